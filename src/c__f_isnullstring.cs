@@ -1,0 +1,19 @@
+public class c__f_isnullstring : Sybase.PowerBuilder.PBFunction_Object
+{
+/// <summary>
+/// Returns true for null text, empty text or text made only of spaces.
+/// </summary>
+[Sybase.PowerBuilder.PBFunction("f_isnullstring", Sybase.PowerBuilder.PBModifier.PUBLIC, Sybase.PowerBuilder.PBFunctionType.STATIC | Sybase.PowerBuilder.PBFunctionType.RETURN | Sybase.PowerBuilder.PBFunctionType.PUBLIC)]
+public static Sybase.PowerBuilder.PBBoolean f_isnullstring(Sybase.PowerBuilder.PBString a_string)
+{
+
+    return Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)a_string) | Sybase.PowerBuilder.PBSystemFunctions.Trim(a_string) == new Sybase.PowerBuilder.PBString("");
+
+}
+
+
+    public c__f_isnullstring()
+    {
+        }
+
+}

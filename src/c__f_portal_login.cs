@@ -1,0 +1,379 @@
+using System;
+using Sybase.PowerBuilder;
+
+[PBGroup("f_portal_login", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
+
+	[PBFunction("f_portal_login", PBModifier.Public, PBFunctionType.Global)]
+	public static c__portal_login f_portal_login(PBString user_id, PBString password) {
+		PBInt i_ptr;
+		PBInt v_ptr;
+		PBInt nibble;
+		PBInt counter;
+		PBByte chartrace;
+		PBBoundedCharArray hex;
+		PBULong g_module;
+		PBBoolean validated;
+		PBLong confg;
+		PBLong i_name_id;
+		PBLong li_pos;
+		PBLong userror;
+		PBString rr;
+		PBString password_for_user;
+		PBString temp_pass;
+		PBString exp_source;
+		PBString company_name;
+		PBString pref_title;
+		PBString surname;
+		PBString given_names;
+		PBString trad_name;
+		PBString tel_num;
+		PBString email_addr;
+		PBString active_ind;
+		PBString user_type;
+		PBString portal_id;
+		PBString postalcode;
+		PBDecimal li_name_id;
+		c__portal_login dw_hold;
+		c__login_result i_login_rtn;
+		c__hash_chk li_obj;
+		IPBValue[] portal_values;
+		IPBValue[] name_values;
+
+		PBBoundedStringArray hexdigits = new PBBoundedStringArray(new PBArray.ArrayBounds(new int[] { 1, 16 }), new PBString[] { new PBString("0"), new PBString("1"), new PBString("2"), new PBString("3"), new PBString("4"), new PBString("5"), new PBString("6"), new PBString("7"), new PBString("8"), new PBString("9"), new PBString("a"), new PBString("b"), new PBString("c"), new PBString("d"), new PBString("e"), new PBString("f") });
+
+		hex = (PBBoundedCharArray)hexdigits.ToBounded(typeof(PBChar), new PBArray.ArrayBounds(new int[] { 0, 15 }));
+
+		i_ptr = PBInt.DefaultValue;
+
+		v_ptr = PBInt.DefaultValue;
+
+		password_for_user = PBString.DefaultValue;
+
+		tel_num = PBString.DefaultValue;
+
+		rr = PBString.DefaultValue;
+
+		i_name_id = PBLong.DefaultValue;
+
+		confg = PBLong.DefaultValue;
+
+		li_pos = PBLong.DefaultValue;
+
+		trad_name = PBString.DefaultValue;
+
+		temp_pass = PBString.DefaultValue;
+
+		exp_source = PBString.DefaultValue;
+
+		chartrace = PBByte.DefaultValue;
+
+		counter = PBInt.DefaultValue;
+
+		g_module = PBULong.DefaultValue;
+
+		validated = PBBoolean.DefaultValue;
+
+		userror = PBLong.DefaultValue;
+
+		nibble = PBInt.DefaultValue;
+
+		li_name_id = new PBDecimal(new decimal(0), 0);
+
+		surname = PBString.DefaultValue;
+
+		given_names = PBString.DefaultValue;
+
+		company_name = PBString.DefaultValue;
+
+		pref_title = PBString.DefaultValue;
+
+		email_addr = PBString.DefaultValue;
+
+		active_ind = PBString.DefaultValue;
+
+		user_type = PBString.DefaultValue;
+
+		portal_id = PBString.DefaultValue;
+
+		postalcode = PBString.DefaultValue;
+
+		dw_hold = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
+
+		i_login_rtn = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+
+		li_obj = (c__hash_chk)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__hash_chk));
+
+		li_pos = PBSystemFunctions.Pos(user_id, new PBString("@"));
+
+		if ((bool)(li_pos > (PBLong)new PBInt(0))) {
+
+			// Merit Portal login.
+
+			i_name_id = (PBLong)c__f_setup_transaction.f_setup_transaction();
+
+			if ((bool)(i_name_id != (PBLong)new PBInt(0))) {
+
+				dw_hold.ws_status = i_name_id;
+
+				dw_hold.ws_message = new PBString("Error connecting to the database");
+
+				dw_hold.s_validated = new PBBoolean(false);
+
+				return dw_hold;
+
+			}
+
+			portal_values = new IPBValue[] { ((IPBValue)email_addr), ((IPBValue)password_for_user), ((IPBValue)active_ind), ((IPBValue)user_type), ((IPBValue)portal_id), ((IPBValue)li_name_id), ((IPBValue)userror), ((IPBValue)exp_source), ((IPBValue)postalcode) };
+
+			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select email_address,password,active_ind,user_type,portal_id,name_id,quest_no,quest_answer,user_address     from sr_portal_user    WHERE email_address = ", " collate SQL_Latin1_General_CP1_CS_AS "}, new IPBValue[]{((IPBValue)user_id)}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{((IPBValue)user_id)}, portal_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Decimal, PBDataType.Long, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+
+			email_addr = (PBString)portal_values[0];
+
+			password_for_user = (PBString)portal_values[1];
+
+			active_ind = (PBString)portal_values[2];
+
+			user_type = (PBString)portal_values[3];
+
+			portal_id = (PBString)portal_values[4];
+
+			li_name_id = (PBDecimal)portal_values[5];
+
+			userror = (PBLong)portal_values[6];
+
+			exp_source = (PBString)portal_values[7];
+
+			postalcode = (PBString)portal_values[8];
+
+			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0))) {
+
+				portal_values = new IPBValue[] { ((IPBValue)email_addr), ((IPBValue)password_for_user), ((IPBValue)active_ind), ((IPBValue)user_type), ((IPBValue)portal_id), ((IPBValue)li_name_id), ((IPBValue)userror), ((IPBValue)exp_source), ((IPBValue)postalcode) };
+
+				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select email_address,password,active_ind,user_type,portal_id,name_id,quest_no,quest_answer,user_address     from sr_portal_user    WHERE email_address = ", " "}, new IPBValue[]{((IPBValue)user_id)}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{((IPBValue)user_id)}, portal_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Decimal, PBDataType.Long, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+
+				email_addr = (PBString)portal_values[0];
+
+				password_for_user = (PBString)portal_values[1];
+
+				active_ind = (PBString)portal_values[2];
+
+				user_type = (PBString)portal_values[3];
+
+				portal_id = (PBString)portal_values[4];
+
+				li_name_id = (PBDecimal)portal_values[5];
+
+				userror = (PBLong)portal_values[6];
+
+				exp_source = (PBString)portal_values[7];
+
+				postalcode = (PBString)portal_values[8];
+
+				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0))) {
+
+					dw_hold.ws_message = new PBString("Error retrieving password data: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+
+					dw_hold.ws_status = (PBLong)new PBInt(-1);
+
+					dw_hold.s_validated = new PBBoolean(false);
+
+					return dw_hold;
+
+				}
+
+			}
+
+			if ((bool)(active_ind != new PBString("Y"))) {
+
+				dw_hold.ws_message = new PBString("Error user not active in Merit Portal. Please contact the Merit Administrator");
+
+				dw_hold.ws_status = (PBLong)new PBInt(-1);
+
+				dw_hold.s_validated = new PBBoolean(false);
+
+				return dw_hold;
+
+			}
+
+			li_obj = (c__hash_chk)PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(password_for_user));
+
+			i_ptr = new PBInt(1);
+
+			while ((bool)(i_ptr <= new PBInt(32))) {
+
+				PBSystemFunctions.GetByte(li_obj.hashblob, (PBULong)i_ptr, ref chartrace);
+
+				v_ptr = (PBInt)chartrace;
+
+				nibble = (PBInt)PBSystemFunctions.Mod((PBDouble)v_ptr, (PBDouble)new PBInt(16));
+
+				counter = (PBInt)((PBDouble)v_ptr / (PBDouble)new PBInt(16));
+
+				temp_pass += (PBString)(PBChar)((PBArray)hex)[(PBLong)counter] + (PBString)(PBChar)((PBArray)hex)[(PBLong)nibble];
+
+				i_ptr += new PBInt(1);
+
+			}
+
+			if ((bool)(password_for_user != password)) {
+
+				if ((bool)(temp_pass != password)) {
+
+					dw_hold.ws_message = new PBString("Error invalid Merit Portal username/password entered");
+
+					dw_hold.ws_status = (PBLong)new PBInt(-1);
+
+					dw_hold.s_validated = new PBBoolean(false);
+
+					return dw_hold;
+
+				}
+
+			}
+
+			dw_hold.s_security_question = PBSystemFunctions.String((PBAny)userror);
+
+			dw_hold.s_sec_quest_answer = exp_source;
+
+			name_values = new IPBValue[] { ((IPBValue)surname), ((IPBValue)given_names), ((IPBValue)company_name), ((IPBValue)pref_title), ((IPBValue)tel_num), ((IPBValue)email_addr) };
+
+			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select surname,given_names,company_name,pref_title,telephone,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[]{((IPBValue)li_name_id)}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{((IPBValue)li_name_id)}, name_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+
+			surname = (PBString)name_values[0];
+
+			given_names = (PBString)name_values[1];
+
+			company_name = (PBString)name_values[2];
+
+			pref_title = (PBString)name_values[3];
+
+			tel_num = (PBString)name_values[4];
+
+			email_addr = (PBString)name_values[5];
+
+			i_name_id = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+
+			if ((bool)(i_name_id == (PBLong)new PBInt(0))) {
+
+				if ((bool)(user_type == new PBString("BUSINESS"))) {
+
+					trad_name = company_name;
+
+				} else {
+
+					if ((bool)(PBSystemFunctions.IsNull((PBAny)(given_names)))) {
+
+						given_names = new PBString("");
+
+					}
+
+					if ((bool)(PBSystemFunctions.IsNull((PBAny)(surname)))) {
+
+						surname = new PBString("");
+
+					}
+
+					trad_name = PBSystemFunctions.Trim(given_names + new PBString(" ") + surname);
+
+				}
+
+				if ((bool)(PBSystemFunctions.IsNull((PBAny)(pref_title)))) {
+
+					pref_title = new PBString("");
+
+				}
+
+				if ((bool)(PBSystemFunctions.IsNull((PBAny)(tel_num)))) {
+
+					tel_num = new PBString("");
+
+				}
+
+				if ((bool)(PBSystemFunctions.IsNull((PBAny)(email_addr)))) {
+
+					email_addr = new PBString("");
+
+				}
+
+				if ((bool)(PBSystemFunctions.IsNull((PBAny)(postalcode)))) {
+
+					postalcode = new PBString("");
+
+				}
+
+				dw_hold.s_customer_address = postalcode;
+
+			} else {
+
+				trad_name = new PBString("");
+
+			}
+
+			c__traveller.closehandle((PBULong)(g_module));
+
+			dw_hold.s_user_id = user_id;
+
+			dw_hold.s_user_type = user_type;
+
+			dw_hold.s_portal_id = portal_id;
+
+			dw_hold.s_responsible_code = new PBString("");
+
+			dw_hold.s_user_name = trad_name;
+
+			dw_hold.s_password = temp_pass;
+
+			dw_hold.s_title = pref_title;
+
+			dw_hold.s_mobile = email_addr;
+
+			dw_hold.s_telephone = tel_num;
+
+			dw_hold.s_name_id.AssignFrom(li_name_id);
+
+			dw_hold.ws_message = new PBString("");
+
+			dw_hold.ws_status = (PBLong)new PBInt(0);
+
+			dw_hold.s_validated = new PBBoolean(true);
+
+		} else {
+
+			//  This is Merit login.
+
+			i_login_rtn = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+
+			validated = i_login_rtn.validated;
+
+			confg = i_login_rtn.ws_status;
+
+			rr = i_login_rtn.ws_message;
+
+			if ((bool)(validated == new PBBoolean(true))) {
+
+				user_type = new PBString("OFFICER");
+
+			}
+
+			// this is a merit user logging in.
+
+			dw_hold.s_user_id = user_id;
+
+			dw_hold.s_user_type = user_type;
+
+			dw_hold.s_portal_id = new PBString("");
+
+			dw_hold.s_validated = validated;
+
+			dw_hold.ws_message = rr;
+
+			dw_hold.ws_status = confg;
+
+		}
+
+		return dw_hold;
+	}
+
+	public c__f_portal_login() {}
+}

@@ -1,0 +1,67 @@
+using System;
+using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.DB;
+using Sybase.PowerBuilder.Web;
+
+
+[PBGroup("f_rs_set_name_no", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+public class c__f_rs_set_name_no : PBFunction_Object
+{
+	/// <summary>
+	/// Returns the current next_name_id and advances the stored value by one.
+	/// </summary>
+	[PBFunction("f_rs_set_name_no", PBModifier.Private, PBFunctionType.Function)]
+	public static PBLong f_rs_set_name_no()
+	{
+		
+		
+		
+		
+		
+		
+		PBLong ll_count = PBLong.DefaultValue;
+		PBLong ll_return = PBLong.DefaultValue;
+		
+		PBLong ll_next = PBLong.DefaultValue;
+		PBLong ll_int = PBLong.DefaultValue;
+		
+		IPBValue[] __outputs__1 = new IPBValue[]{ll_next};
+		DBStatement __statement__1 = new DBStatement(new System.String[]{ "select next_name_id \t   from sr_parameters " }, (IPBValue[]) null);
+		DBStatement __statement__2 = new DBStatement(__statement__1, new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
+		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, __statement__2, (IPBValue[]) null, __outputs__1, new PBDataType[]{PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+		ll_next = (PBLong)(__outputs__1[0]);
+		ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		
+		if ((bool)( ll_count == new PBInt(0) ))
+		{
+			ll_int = ll_next + new PBInt(1);
+			
+			// The WHERE clause on the old value means the update changes no rows if another caller
+			// has already advanced the counter. SQLNRows records that count but it is not checked,
+			// so two callers can receive the same number.
+			DBStatement __statement__3 = new DBStatement(new System.String[]{ "update sr_parameters\t  SET next_name_id = " , "\t  WHERE next_name_id = " , " " }, new IPBValue[]{ll_int, ll_next});
+			PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, __statement__3, new IPBValue[]{ll_int, ll_next}, c__traveller.GetCurrentApplication().sqlca);
+			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLNRows;
+			ll_return = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			
+			if ((bool)( ll_return == new PBInt(0) ))
+			{
+				
+				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			}
+			else
+			{
+				
+				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			}
+		}
+		
+		// The value read is returned even when the select failed or the update did not take
+		// effect.
+		return ll_next;
+	}
+	
+	public c__f_rs_set_name_no()
+	{
+	}
+}

@@ -1,0 +1,48 @@
+using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.Web;
+
+#region  PowerBuilder 
+
+[Group("f_set_othr_no", GroupType.FUNCOBJ, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
+public class c__f_set_othr_no : Sybase.PowerBuilder.PBFunction_Object
+{
+	#region Function: f_set_othr_no
+
+	/// <summary>
+	/// Hands out the current next_other_id from sr_parameters and stores that value plus one, so
+	/// repeated calls return 5, 6, 7 and so on.
+	/// </summary>
+	[Function("f_set_othr_no", Modifier.NONE, FunctionType.FUNCGLOBAL)]
+	public static PBLong f_set_othr_no ()
+	{
+
+		PBLong l_ret_code, l_tmp = PBLong.DefaultValue, l_tmpx; 
+	    {
+	        IPBValue[] l_outvals = new IPBValue[] {l_tmp};
+	        Sybase.PowerBuilder.DB.DBStatement dbstmt_1 = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select next_other_id     from sr_parameters "}, (IPBValue[]) null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
+	        // The select has no where clause and assumes sr_parameters holds one row.
+	        Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, dbstmt_1, (IPBValue[]) null, l_outvals,new PBDataType[] {PBDataType.LONG},  c__traveller.GetCurrentApplication().sqlca);
+	        l_tmp = (PBLong)l_outvals[0];
+	    }
+	    l_ret_code = c__traveller.GetCurrentApplication().sqlca.SQLCode; 
+	    // If the select fails or finds no row, nothing is updated and the default value of l_tmp
+	    // is returned.
+	    if ((bool) ( l_ret_code == new PBInt(0) ))
+	    {
+	        l_tmpx = l_tmp + new PBInt(1); 
+	        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false); 
+	        // The read and the increment are separate statements, so two sessions running between
+	        // them can both receive the same number.
+	        Sybase.PowerBuilder.DB.PBSQL.Update(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]{"update sr_parameters    SET next_other_id = " , " "}, new IPBValue[]{ l_tmpx}), new IPBValue[] { l_tmpx}, c__traveller.GetCurrentApplication().sqlca);
+	        l_ret_code = c__traveller.GetCurrentApplication().sqlca.SQLCode; 
+	        Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+	        l_ret_code = c__traveller.GetCurrentApplication().sqlca.SQLCode; 
+	        c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true); 
+	    }
+	    return l_tmp;
+	}
+
+	#endregion
+}
+
+#endregion

@@ -1,0 +1,267 @@
+using System;
+using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.DB;
+using Sybase.PowerBuilder.Web;
+
+[PBGroup("nvo_search",(PBGroupType)2,"c:\\devt\\merit\\belnenor\\velsavik.pbl",null)]
+public class c__nvo_search : PBNonVisualObject
+{
+    [PBVariable((VariableTypeKind)2,"il_limit",null,"nvo_search",null,null,(PBModifier)0,"")]
+    public PBLong il_limit;
+
+    [PBVariable((VariableTypeKind)2,"istr_property_sys",null,"nvo_search",null,null,(PBModifier)0,"")]
+    public PBString istr_property_sys;
+
+    [PBVariable((VariableTypeKind)2,"istr_search_string",null,"nvo_search",null,null,(PBModifier)0,"")]
+    public PBString istr_search_string;
+
+    [PBVariable((VariableTypeKind)2,"ib_match",null,"nvo_search",null,null,(PBModifier)0,"")]
+    public PBBoolean ib_match;
+
+    [PBVariable((VariableTypeKind)2,"ist_search_list",null,"nvo_search",null,null,(PBModifier)0,"")]
+    public c__search_list ist_search_list;
+
+    [PBVariable((VariableTypeKind)2,"proptransobj",null,"nvo_search",null,null,(PBModifier)0,"")]
+    public PBTransaction proptransobj;
+
+    [PBFunction("of_get_rap_company",(PBModifier)0,(PBFunctionType)4)]
+    public virtual void of_get_rap_company()
+    {    
+        PBLong ll_ids_ctr=new PBLong();
+        
+        PBLong ll_code=new PBLong();
+        
+        PBLong ll_cnt=new PBLong();
+        
+        PBLong ll_nbr=new PBLong();
+        
+        PBLong sqlcode=new PBLong();
+        
+        PBUnboundedLongArray lnghead_ctr=new PBUnboundedLongArray();
+        
+        PBLong lngless100_ctr=new PBLong();
+        
+        PBLong ll_det_cnt=new PBLong();
+        
+        PBString lstr_val=new PBString();
+        
+        PBString lstr_name=new PBString();
+        
+        PBString lstr_sys=new PBString();
+        
+        PBString lstr_srch=new PBString();
+        
+        PBString lstr_upp_strg=new PBString();
+        
+        PBString lstr_desc=new PBString();
+        
+        PBString lstr_1=new PBString();
+        
+        PBString lstr_2=new PBString();
+        
+        PBString lstr_3=new PBString();
+        
+        PBString lstr_4=new PBString();
+        
+        PBString lstr_5=new PBString();
+        
+        PBString lstr_6=new PBString();
+        
+        PBString lstr_7=new PBString();
+        
+        c__search_details lstr_search=(c__search_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_details));
+        
+        DBCursor DBCx82=null;
+        
+        DBCursor DBCx83=null;
+        
+        IPBValue[] arr = null;
+        
+        IPBValue[] arrx = null;
+        
+        IPBValue[] arry = null;
+        
+        IPBValue[] arrz = null;       
+        
+        // Only the property system "P" is searched; any other system value leaves the shared
+        // result list untouched.
+        if ((bool)(this.istr_property_sys != new PBString("P")))
+        {
+            return;
+        }
+        lstr_name=new PBString("Property&Rating Name");
+        lstr_srch=this.istr_search_string;
+        lstr_upp_strg=this.istr_search_string;
+        // An exact match compares whole names case-insensitively; otherwise the text is matched as
+        // a substring.
+        if ((bool)(this.ib_match == new PBBoolean(true)))
+        {
+            lstr_upp_strg=lstr_srch;
+            DBOutputVarInfo[] valuser89 = new DBOutputVarInfo[1];
+            valuser89[0] = new DBOutputVarInfo(false);
+            DBStatement acusy=new DBStatement(valuser89,DBFetchDirection.Next);             
+            // Both sides are upper-cased, so "smith" finds "SMITH" and "Smith".
+            DBCx82=new DBCursor("__DBVARPrefix_c10",new string[]{"   select name_ctr    from nucname    where upper (name)= upper (",")   "},new IPBValue[]{lstr_upp_strg},this.proptransobj);             
+            if (DBCx82==null) 
+            { 
+                DBCx82=new DBCursor("__DBVARPrefix_c10",new string[]{"   select name_ctr    from nucname    where upper (name)= upper (",")   "},new IPBValue[]{lstr_upp_strg},this.proptransobj);
+            }
+            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis,DBCx82);
+            ll_cnt=(PBLong)new PBInt(0);
+            sqlcode=(PBLong)new PBInt(0);
+            // The fetch loop ends on any non-zero SQL code: no more rows, a database error, or the
+            // limit being passed.
+            while ((bool)(sqlcode==(PBLong)new PBInt(0)))
+            {
+                arrx=new IPBValue[]{ll_ids_ctr};
+                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration)DBCx82,acusy,new PBDataType[]{(PBDataType)8},arrx);ll_ids_ctr=(PBLong)arrx[0];
+                sqlcode=this.proptransobj.SQLCode;
+                if ((bool)(sqlcode==(PBLong)new PBInt(0)))
+                {
+                    ll_cnt+=(PBLong)new PBInt(1);
+                    // The row that pushes the count past il_limit is still stored before the loop
+                    // stops, so up to il_limit + 1 keys are kept. For example, a limit of 10 keeps
+                    // 11 keys.
+                    if ((bool)(ll_cnt>this.il_limit))
+                    {
+                        sqlcode=(PBLong)new PBInt(1);
+                    }
+                    ((PBArray) lnghead_ctr)[lnghead_ctr.Extend((int) ll_cnt)]=ll_ids_ctr;
+                }
+            }
+            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration)DBCx82);
+        }else {
+            // Wrapping the text in "%" makes LIKE match it anywhere in the name. For example,
+            // "smi" becomes "%smi%", which matches "GOLDSMITH".
+            lstr_upp_strg=new PBString("%")+lstr_upp_strg+new PBString("%");
+            DBOutputVarInfo[] valuser90 = new DBOutputVarInfo[1];
+            valuser90[0] = new DBOutputVarInfo(false);
+            DBStatement acusz=new DBStatement(valuser90,DBFetchDirection.Next);             
+            DBCx83=new DBCursor("__DBVARPrefix_c9",new string[]{"   select name_ctr    from nucname    where upper (name)like upper (",")   "},new IPBValue[]{lstr_upp_strg},this.proptransobj);             
+            if (DBCx83==null) 
+            { 
+                DBCx83=new DBCursor("__DBVARPrefix_c9",new string[]{"   select name_ctr    from nucname    where upper (name)like upper (",")   "},new IPBValue[]{lstr_upp_strg},this.proptransobj);
+            }
+            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis,DBCx83);
+            ll_cnt=(PBLong)new PBInt(0);
+            sqlcode=(PBLong)new PBInt(0);
+            while ((bool)(sqlcode==(PBLong)new PBInt(0)))
+            {
+                arry=new IPBValue[]{ll_ids_ctr};
+                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration)DBCx83,acusz,new PBDataType[]{(PBDataType)8},arry);ll_ids_ctr=(PBLong)arry[0];
+                sqlcode=this.proptransobj.SQLCode;
+                if ((bool)(sqlcode==(PBLong)new PBInt(0)))
+                {
+                    ll_cnt+=(PBLong)new PBInt(1);
+                    // As in the exact branch, the key that crosses the limit is kept, giving at
+                    // most il_limit + 1 keys.
+                    if ((bool)(ll_cnt>this.il_limit))
+                    {
+                        sqlcode=(PBLong)new PBInt(1);
+                    }
+                    ((PBArray) lnghead_ctr)[lnghead_ctr.Extend((int) ll_cnt)]=ll_ids_ctr;
+                }
+            }
+            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration)DBCx83);            
+        }
+        // UpperBound of the collected keys is the number of matches. With no matches it is 0, the
+        // loop below does not run, and nothing is added.
+        ll_code=PBSystemFunctions.UpperBound((PBAny)(PBArray)lnghead_ctr);
+        ll_cnt=(PBLong)new PBInt(0);
+        while ((bool)(ll_cnt<ll_code))
+        {
+            ll_cnt+=(PBLong)new PBInt(1);
+            ll_nbr=(PBLong)((PBArray) lnghead_ctr)[ll_cnt];
+            arrz=new IPBValue[]{sqlcode};
+            DBOutputVarInfo[] valuser91 = new DBOutputVarInfo[1];
+            valuser91[0] = new DBOutputVarInfo(false);
+            DBStatement acusid=new DBStatement(new DBStatement(new string[]{"select name_id     from sr_new_name    where name_ctr = ","    "},new IPBValue[]{ll_nbr}),valuser91);
+            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,acusid,new IPBValue[]{ll_nbr},arrz,new PBDataType[]{(PBDataType)8},c__traveller.GetCurrentApplication().sqlca);sqlcode=(PBLong)arrz[0];
+            sqlcode=c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            arr=new IPBValue[]{lstr_1,lstr_2,lstr_3,lstr_4,lstr_5,lstr_6,lstr_7};
+            DBOutputVarInfo[] valuser92 = new DBOutputVarInfo[7];
+            for (int li_out = 0; li_out < valuser92.Length; li_out++)
+            {
+                valuser92[li_out] = new DBOutputVarInfo(false);
+            }
+            DBStatement acusname=new DBStatement(new DBStatement(new string[]{"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ","    "},new IPBValue[]{ll_nbr}),valuser92);
+            // The details query runs on proptransobj, the same transaction used for the name
+            // search. The name_id lookup above uses the application's sqlca instead.
+            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,acusname,new IPBValue[]{ll_nbr},arr,new PBDataType[]{(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10},this.proptransobj);lstr_1=(PBString)arr[0];lstr_2=(PBString)arr[1];lstr_3=(PBString)arr[2];lstr_4=(PBString)arr[3];lstr_5=(PBString)arr[4];lstr_6=(PBString)arr[5];lstr_7=(PBString)arr[6];
+            sqlcode=this.proptransobj.SQLCode;
+            // A failed details lookup ends the whole method. Results appended for earlier keys
+            // stay in the shared list; later keys are skipped.
+            if ((bool)(sqlcode!=(PBLong)new PBInt(0)))
+            {
+                return;
+            }
+            // Null columns become empty strings so the concatenations below do not produce null.
+            if ((bool)PBSystemFunctions.IsNull((PBAny)lstr_1))
+            {
+                lstr_1=new PBString("");
+            }
+            if ((bool)PBSystemFunctions.IsNull((PBAny)lstr_2))
+            {
+                lstr_2=new PBString("");
+            }
+            if ((bool)PBSystemFunctions.IsNull((PBAny)lstr_3))
+            {
+                lstr_3=new PBString("");
+            }
+            if ((bool)PBSystemFunctions.IsNull((PBAny)lstr_4))
+            {
+                lstr_4=new PBString("");
+            }
+            if ((bool)PBSystemFunctions.IsNull((PBAny)lstr_5))
+            {
+                lstr_5=new PBString("");
+            }
+            if ((bool)PBSystemFunctions.IsNull((PBAny)lstr_6))
+            {
+                lstr_6=new PBString("");
+            }
+            if ((bool)PBSystemFunctions.IsNull((PBAny)lstr_7))
+            {
+                lstr_7=new PBString("");
+            }
+            lstr_search.key_id=PBSystemFunctions.String((PBAny)ll_nbr);
+            lstr_search.result_type=lstr_name;
+            lstr_search.result_code=new PBString("prname");
+            lstr_val=new PBString("");
+            // The first non-empty phone is picked in order: home, then work, then mobile.
+            if ((bool)(lstr_4!=new PBString("")))
+            {
+                lstr_val=lstr_4;
+            }
+            else if ((bool)(lstr_5!=new PBString("")))
+                {
+                    lstr_val=lstr_5;
+                }
+                else if ((bool)(lstr_6!=new PBString("")))
+                    {
+                        lstr_val=lstr_6;
+                    }
+            lstr_desc=new PBString("");
+            // Parts are joined as title, given names, surname. For example, "Mr" + " " + "John" +
+            // " " + "Smith" gives "Mr John Smith". Trim only strips the ends, so an empty title
+            // leaves no leading space, but empty given names leave a double space in the middle.
+            lstr_sys=PBSystemFunctions.Trim(lstr_3+new PBString(" ")+lstr_2+new PBString(" ")+lstr_1);
+            lstr_desc+=lstr_sys;
+            lngless100_ctr=PBSystemFunctions.Len(lstr_desc);
+            // Descriptions are cut to 100 characters before encoding. For example, a 130-character
+            // name keeps characters 1 to 100.
+            if ((bool)(lngless100_ctr>(PBLong)new PBInt(100)))
+            {
+                lstr_desc=PBSystemFunctions.Mid(lstr_desc,(PBLong)new PBInt(1),(PBLong)new PBInt(100));
+            }
+            // The description is stored base64-encoded, so consumers must decode it.
+            lstr_search.description=c__f_encode_base64_string.f_encode_base64_string(lstr_desc);
+            // New entries go after whatever the shared list already holds, so results from other
+            // searches are preserved.
+            ll_det_cnt=PBSystemFunctions.UpperBound((PBAny)(PBArray) this.ist_search_list.search_dets);
+            ll_det_cnt+=(PBLong)new PBInt(1);
+            ((PBArray) this.ist_search_list.search_dets)[this.ist_search_list.search_dets.Extend((int) ll_det_cnt)]=(c__search_details)PBSystemFunctions.PBClone(lstr_search);
+        }
+    }
+
+}

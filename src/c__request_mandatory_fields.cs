@@ -1,0 +1,378 @@
+using Sybase.PowerBuilder;
+using System;
+
+/// <summary>
+/// PowerBuilder structure holding the details of one new customer request; the ansi and unicode
+/// structs below mirror its fields one to one so it can be passed to native code.
+/// </summary>
+[PBGroup("request_mandatory_fields", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+public class c__request_mandatory_fields : PBStructure
+{
+    public PBString surname = PBString.DefaultValue;
+    public PBString given_name = PBString.DefaultValue;
+    public PBString initials = PBString.DefaultValue;
+    public PBString pref_title = PBString.DefaultValue;
+    public PBString telephone = PBString.DefaultValue;
+    public PBString work_phone = PBString.DefaultValue;
+    public PBString mobile_no = PBString.DefaultValue;
+    public PBString fax = PBString.DefaultValue;
+    public PBString email_address = PBString.DefaultValue;
+    public PBString name_type = PBString.DefaultValue;
+    public PBString company_name = PBString.DefaultValue;
+    public PBString refer_no = PBString.DefaultValue;
+    public PBString house_no = PBString.DefaultValue;
+    public PBString house_suffix = PBString.DefaultValue;
+    public PBString street_name = PBString.DefaultValue;
+    public PBString street_type = PBString.DefaultValue;
+    public PBString locality = PBString.DefaultValue;
+    public PBString request_type = PBString.DefaultValue;
+    public PBString request_description = PBString.DefaultValue;
+    public PBString address_description = PBString.DefaultValue;
+    public PBString ws_message = PBString.DefaultValue;
+    public PBLong ws_status = PBLong.DefaultValue;
+    public PBString location_address = PBString.DefaultValue;
+    public PBString customer_address = PBString.DefaultValue;
+    public PBString facility = PBString.DefaultValue;
+    public PBString need_function = PBString.DefaultValue;
+    public PBBoolean count_only = PBBoolean.DefaultValue;
+    public PBLong adhoc_count = PBLong.DefaultValue;
+    public PBString count_only_flag_value = PBString.DefaultValue;
+
+    /// <summary>
+    /// Copies every field onto the base clone so the copy carries the same values; a field added to
+    /// the class must also be added here or clones will hold its default.
+    /// </summary>
+    public override Object Clone()
+    {
+        c__request_mandatory_fields other = (c__request_mandatory_fields)base.Clone();
+
+        other.surname = this.surname;
+        other.given_name = this.given_name;
+        other.initials = this.initials;
+        other.pref_title = this.pref_title;
+        other.telephone = this.telephone;
+        other.work_phone = this.work_phone;
+        other.mobile_no = this.mobile_no;
+        other.fax = this.fax;
+        other.email_address = this.email_address;
+        other.name_type = this.name_type;
+        other.company_name = this.company_name;
+        other.refer_no = this.refer_no;
+        other.house_no = this.house_no;
+        other.house_suffix = this.house_suffix;
+        other.street_name = this.street_name;
+        other.street_type = this.street_type;
+        other.locality = this.locality;
+        other.request_type = this.request_type;
+        other.request_description = this.request_description;
+        other.address_description = this.address_description;
+        other.ws_message = this.ws_message;
+        other.ws_status = this.ws_status;
+        other.location_address = this.location_address;
+        other.customer_address = this.customer_address;
+        other.facility = this.facility;
+        other.need_function = this.need_function;
+        other.count_only = this.count_only;
+        other.adhoc_count = this.adhoc_count;
+        other.count_only_flag_value = this.count_only_flag_value;
+
+        return other;
+    }
+}
+
+/// <summary>
+/// Native mirror with single-byte packing and the default character set; field order and types must
+/// match the native declaration exactly, since sequential layout maps fields by position.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1)]
+public struct c__request_mandatory_fields_ansi
+{
+    public string surname;
+
+    public string given_name;
+
+    public string initials;
+
+    public string pref_title;
+
+    public string telephone;
+
+    public string work_phone;
+
+    public string mobile_no;
+
+    public string fax;
+
+    public string email_address;
+
+    public string name_type;
+
+    public string company_name;
+
+    public string refer_no;
+
+    public string house_no;
+
+    public string house_suffix;
+
+    public string street_name;
+
+    public string street_type;
+
+    public string locality;
+
+    public string request_type;
+
+    public string request_description;
+
+    public string address_description;
+
+    public string ws_message;
+
+    /// <summary>
+    /// Four-byte integer matching the PowerBuilder long in ws_status.
+    /// </summary>
+    public int ws_status;
+
+    public string location_address;
+
+    public string customer_address;
+
+    public string facility;
+
+    public string need_function;
+
+    /// <summary>
+    /// The boolean travels as a two-byte integer, 1 for true and 0 for false.
+    /// </summary>
+    public short count_only;
+
+    public int adhoc_count;
+
+    public string count_only_flag_value;
+
+    /// <summary>
+    /// Converts the PowerBuilder structure to its native form field by field; adding, removing or
+    /// reordering a field means changing the class, both structs and all four operators together.
+    /// </summary>
+    public static implicit operator c__request_mandatory_fields_ansi(c__request_mandatory_fields other)
+    {
+        c__request_mandatory_fields_ansi ret = new c__request_mandatory_fields_ansi();
+        ret.surname = (string)(PBString)other.surname;
+        ret.given_name = (string)(PBString)other.given_name;
+        ret.initials = (string)(PBString)other.initials;
+        ret.pref_title = (string)(PBString)other.pref_title;
+        ret.telephone = (string)(PBString)other.telephone;
+        ret.work_phone = (string)(PBString)other.work_phone;
+        ret.mobile_no = (string)(PBString)other.mobile_no;
+        ret.fax = (string)(PBString)other.fax;
+        ret.email_address = (string)(PBString)other.email_address;
+        ret.name_type = (string)(PBString)other.name_type;
+        ret.company_name = (string)(PBString)other.company_name;
+        ret.refer_no = (string)(PBString)other.refer_no;
+        ret.house_no = (string)(PBString)other.house_no;
+        ret.house_suffix = (string)(PBString)other.house_suffix;
+        ret.street_name = (string)(PBString)other.street_name;
+        ret.street_type = (string)(PBString)other.street_type;
+        ret.locality = (string)(PBString)other.locality;
+        ret.request_type = (string)(PBString)other.request_type;
+        ret.request_description = (string)(PBString)other.request_description;
+        ret.address_description = (string)(PBString)other.address_description;
+        ret.ws_message = (string)(PBString)other.ws_message;
+        ret.ws_status = (int)(PBLong)other.ws_status;
+        ret.location_address = (string)(PBString)other.location_address;
+        ret.customer_address = (string)(PBString)other.customer_address;
+        ret.facility = (string)(PBString)other.facility;
+        ret.need_function = (string)(PBString)other.need_function;
+        // True becomes 1 and anything else becomes 0, so a false flag and a default one both
+        // arrive as 0.
+        ret.count_only = (short)(((PBBoolean)other.count_only) == true ? PBInt.One : PBInt.Zero);
+        ret.adhoc_count = (int)(PBLong)other.adhoc_count;
+        ret.count_only_flag_value = (string)(PBString)other.count_only_flag_value;
+
+        return ret;
+    }
+
+    /// <summary>
+    /// Converts a native record back; fields not listed here keep the class defaults.
+    /// </summary>
+    public static implicit operator c__request_mandatory_fields(c__request_mandatory_fields_ansi other)
+    {
+        c__request_mandatory_fields ret = new c__request_mandatory_fields();
+        ret.surname = (PBString)other.surname;
+        ret.given_name = (PBString)other.given_name;
+        ret.initials = (PBString)other.initials;
+        ret.pref_title = (PBString)other.pref_title;
+        ret.telephone = (PBString)other.telephone;
+        ret.work_phone = (PBString)other.work_phone;
+        ret.mobile_no = (PBString)other.mobile_no;
+        ret.fax = (PBString)other.fax;
+        ret.email_address = (PBString)other.email_address;
+        ret.name_type = (PBString)other.name_type;
+        ret.company_name = (PBString)other.company_name;
+        ret.refer_no = (PBString)other.refer_no;
+        ret.house_no = (PBString)other.house_no;
+        ret.house_suffix = (PBString)other.house_suffix;
+        ret.street_name = (PBString)other.street_name;
+        ret.street_type = (PBString)other.street_type;
+        ret.locality = (PBString)other.locality;
+        ret.request_type = (PBString)other.request_type;
+        ret.request_description = (PBString)other.request_description;
+        ret.address_description = (PBString)other.address_description;
+        ret.ws_message = (PBString)other.ws_message;
+        ret.ws_status = (PBLong)other.ws_status;
+        ret.location_address = (PBString)other.location_address;
+        ret.customer_address = (PBString)other.customer_address;
+        ret.facility = (PBString)other.facility;
+        ret.need_function = (PBString)other.need_function;
+        // Any nonzero value reads back as true, so 1 and -1 both give true; only 0 gives false.
+        ret.count_only = other.count_only == 0 ? PBBoolean.False : PBBoolean.True;
+        ret.adhoc_count = (PBLong)other.adhoc_count;
+        ret.count_only_flag_value = (PBString)other.count_only_flag_value;
+
+        return ret;
+    }
+}
+
+/// <summary>
+/// Same layout as the ansi struct but with strings marshalled as two-byte characters; the two must
+/// keep identical field order.
+/// </summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+public struct c__request_mandatory_fields_unicode
+{
+    public string surname;
+
+    public string given_name;
+
+    public string initials;
+
+    public string pref_title;
+
+    public string telephone;
+
+    public string work_phone;
+
+    public string mobile_no;
+
+    public string fax;
+
+    public string email_address;
+
+    public string name_type;
+
+    public string company_name;
+
+    public string refer_no;
+
+    public string house_no;
+
+    public string house_suffix;
+
+    public string street_name;
+
+    public string street_type;
+
+    public string locality;
+
+    public string request_type;
+
+    public string request_description;
+
+    public string address_description;
+
+    public string ws_message;
+
+    public int ws_status;
+
+    public string location_address;
+
+    public string customer_address;
+
+    public string facility;
+
+    public string need_function;
+
+    public short count_only;
+
+    public int adhoc_count;
+
+    public string count_only_flag_value;
+
+    /// <summary>
+    /// Same mapping as the ansi conversion, so a change to one conversion has to be repeated here.
+    /// </summary>
+    public static implicit operator c__request_mandatory_fields_unicode(c__request_mandatory_fields other)
+    {
+        c__request_mandatory_fields_unicode ret = new c__request_mandatory_fields_unicode();
+        ret.surname = (string)(PBString)other.surname;
+        ret.given_name = (string)(PBString)other.given_name;
+        ret.initials = (string)(PBString)other.initials;
+        ret.pref_title = (string)(PBString)other.pref_title;
+        ret.telephone = (string)(PBString)other.telephone;
+        ret.work_phone = (string)(PBString)other.work_phone;
+        ret.mobile_no = (string)(PBString)other.mobile_no;
+        ret.fax = (string)(PBString)other.fax;
+        ret.email_address = (string)(PBString)other.email_address;
+        ret.name_type = (string)(PBString)other.name_type;
+        ret.company_name = (string)(PBString)other.company_name;
+        ret.refer_no = (string)(PBString)other.refer_no;
+        ret.house_no = (string)(PBString)other.house_no;
+        ret.house_suffix = (string)(PBString)other.house_suffix;
+        ret.street_name = (string)(PBString)other.street_name;
+        ret.street_type = (string)(PBString)other.street_type;
+        ret.locality = (string)(PBString)other.locality;
+        ret.request_type = (string)(PBString)other.request_type;
+        ret.request_description = (string)(PBString)other.request_description;
+        ret.address_description = (string)(PBString)other.address_description;
+        ret.ws_message = (string)(PBString)other.ws_message;
+        ret.ws_status = (int)(PBLong)other.ws_status;
+        ret.location_address = (string)(PBString)other.location_address;
+        ret.customer_address = (string)(PBString)other.customer_address;
+        ret.facility = (string)(PBString)other.facility;
+        ret.need_function = (string)(PBString)other.need_function;
+        // Stores true as 1 and false as 0, as in the ansi struct.
+        ret.count_only = (short)(((PBBoolean)other.count_only) == true ? PBInt.One : PBInt.Zero);
+        ret.adhoc_count = (int)(PBLong)other.adhoc_count;
+        ret.count_only_flag_value = (string)(PBString)other.count_only_flag_value;
+
+        return ret;
+    }
+
+    public static implicit operator c__request_mandatory_fields(c__request_mandatory_fields_unicode other)
+    {
+        c__request_mandatory_fields ret = new c__request_mandatory_fields();
+        ret.surname = (PBString)other.surname;
+        ret.given_name = (PBString)other.given_name;
+        ret.initials = (PBString)other.initials;
+        ret.pref_title = (PBString)other.pref_title;
+        ret.telephone = (PBString)other.telephone;
+        ret.work_phone = (PBString)other.work_phone;
+        ret.mobile_no = (PBString)other.mobile_no;
+        ret.fax = (PBString)other.fax;
+        ret.email_address = (PBString)other.email_address;
+        ret.name_type = (PBString)other.name_type;
+        ret.company_name = (PBString)other.company_name;
+        ret.refer_no = (PBString)other.refer_no;
+        ret.house_no = (PBString)other.house_no;
+        ret.house_suffix = (PBString)other.house_suffix;
+        ret.street_name = (PBString)other.street_name;
+        ret.street_type = (PBString)other.street_type;
+        ret.locality = (PBString)other.locality;
+        ret.request_type = (PBString)other.request_type;
+        ret.request_description = (PBString)other.request_description;
+        ret.address_description = (PBString)other.address_description;
+        ret.ws_message = (PBString)other.ws_message;
+        ret.ws_status = (PBLong)other.ws_status;
+        ret.location_address = (PBString)other.location_address;
+        ret.customer_address = (PBString)other.customer_address;
+        ret.facility = (PBString)other.facility;
+        ret.need_function = (PBString)other.need_function;
+        // Zero is false and every other value is true.
+        ret.count_only = other.count_only == 0 ? PBBoolean.False : PBBoolean.True;
+        ret.adhoc_count = (PBLong)other.adhoc_count;
+        ret.count_only_flag_value = (PBString)other.count_only_flag_value;
+
+        return ret;
+    }
+}

@@ -1,0 +1,20 @@
+public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualObject
+{
+	[Sybase.PowerBuilder.PBFunction("uf_upd_sr_assigned_to_6", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
+	public virtual Sybase.PowerBuilder.PBLong uf_upd_sr_assigned_to_6(Sybase.PowerBuilder.PBLong a_act_id, Sybase.PowerBuilder.PBString a_no)
+	{
+		Sybase.PowerBuilder.PBLong ll_rtn = Sybase.PowerBuilder.PBLong.DefaultValue;
+		// Auto-commit stays off for the update and commit and is restored before returning.
+		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
+		nint pbthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+		// a_no and a_act_id fill the two gaps in order, setting every row for that action.
+		Sybase.PowerBuilder.DB.PBSQL.Update(pbthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"update sr_assigned_to    SET in_time_ind = ", "    WHERE action_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_no, a_act_id}), new Sybase.PowerBuilder.IPBValue[] {a_no, a_act_id}, c__traveller.GetCurrentApplication().sqlca);
+		ll_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+		// This overwrites the update's status, so the caller gets only the commit's SQLCode.
+		ll_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(true);
+		return ll_rtn;
+	}
+
+}

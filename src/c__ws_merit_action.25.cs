@@ -1,0 +1,243 @@
+using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.DB;
+using Sybase.PowerBuilder.Web;
+
+public partial class c__ws_merit_action : PBNonVisualObject
+{
+    #region Methods
+
+    /// <summary>
+    /// Web service operation that checks the caller's login, then triggers one follow-up action per
+    /// entry in position_no_arr for the given request and action, and reports whether the request
+    /// has any assigned actions afterwards.
+    /// </summary>
+    [PBFunction("ws_trigger_dependant_action_v5", PBModifier.None, PBFunctionType.PBWebServiceOperation)]
+    public virtual c__completed_action ws_trigger_dependant_action_v5(PBString user_id, PBString password, PBLong request_id, PBLong action_id, PBString resp_officer, PBString bypass, [PBArray(typeof(PBLong))] PBUnboundedLongArray position_no_arr, [PBArray(typeof(PBString))] PBUnboundedStringArray action_type_arr, PBString act_type, [PBReadOnly] PBLong position_no, PBString officer_type, PBDateTime due_datetime, [PBArray(typeof(PBString))] PBUnboundedStringArray act_officer_arr, [PBArray(typeof(PBString))] PBUnboundedStringArray act_udf_arr, [PBArray(typeof(PBDateTime))] PBUnboundedDateTimeArray prompt_time_date)
+    {
+        #region Local Variables
+
+        PBLong count = PBLong.DefaultValue;
+
+        PBLong apos_no = PBLong.DefaultValue;
+        PBLong status;
+        PBLong j;
+        PBLong num = PBLong.DefaultValue;
+        PBLong pos;
+
+        PBString sqlerrtext;
+        PBString resp_code = PBString.DefaultValue;
+        PBString service = PBString.DefaultValue;
+        PBString request = PBString.DefaultValue;
+        PBString function = PBString.DefaultValue;
+        PBString task = PBString.DefaultValue;
+        PBString act_reqd = PBString.DefaultValue;
+        PBString oride;
+
+        PBString act_officer_str;
+        PBString act_udf;
+
+        PBBoolean validated;
+
+        PBDateTime prompt_time;
+
+        c__st_rs_req_sum st_rs_req_sum;
+        st_rs_req_sum = (c__st_rs_req_sum)CreateInstance(typeof(c__st_rs_req_sum));
+
+        c__login_result login;
+        login = (c__login_result)CreateInstance(typeof(c__login_result));
+
+        c__completed_action ls_result;
+        ls_result = (c__completed_action)CreateInstance(typeof(c__completed_action));
+
+        #endregion
+
+        #region Execution
+
+        login = (c__login_result)c__f_check_login.f_check_login(user_id, password).PBClone();
+        validated = (PBBoolean)login.validated;
+        status = (PBLong)login.ws_status;
+        sqlerrtext = (PBString)login.ws_message;
+
+        // A failed login returns the status and message from the login check unchanged, and no
+        // database work is done.
+        if ((bool)!validated)
+        {
+            ls_result.ws_status = (PBLong)status;
+            ls_result.ws_message = (PBString)sqlerrtext;
+
+        }
+        else
+        {
+            c__u_rs_nvo_act_process nvo_process = null;
+            nvo_process = (c__u_rs_nvo_act_process)CreateInstance(typeof(c__u_rs_nvo_act_process));
+            IPBValue[] vva178;
+            vva178 = new IPBValue[3];
+            vva178[0] = (IPBValue)apos_no;
+            vva178[1] = (IPBValue)task;
+            vva178[2] = (IPBValue)act_reqd;
+            // Reads the assigned position, outcome code and reason for the given action_id into
+            // apos_no, task and act_reqd.
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select position_no,outcome_code,reason_assigned     from sr_assigned_to    where action_id = ", @" " }, new IPBValue[] { (IPBValue)action_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)action_id }, vva178, new PBDataType[] { PBDataType.PBLong, PBDataType.PBString, PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+            apos_no = (PBLong)vva178[0];
+            task = (PBString)vva178[1];
+            act_reqd = (PBString)vva178[2];
+
+            IPBValue[] vva199;
+            vva199 = new IPBValue[1];
+            vva199[0] = (IPBValue)count;
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select count (action_id)    from sr_assigned_to    where request_id = ", @" " }, new IPBValue[] { (IPBValue)request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, vva199, new PBDataType[] { PBDataType.PBLong }, c__traveller.GetCurrentApplication().sqlca);
+            count = (PBLong)vva199[0];
+
+            IPBValue[] vva206;
+            vva206 = new IPBValue[3];
+            vva206[0] = (IPBValue)service;
+            vva206[1] = (IPBValue)request;
+            vva206[2] = (IPBValue)function;
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select service_code,request_code,function_code     from sr_requests    where request_id = ", @" " }, new IPBValue[] { (IPBValue)request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, vva206, new PBDataType[] { PBDataType.PBString, PBDataType.PBString, PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+            service = (PBString)vva206[0];
+            request = (PBString)vva206[1];
+            function = (PBString)vva206[2];
+
+            // Null codes from sr_requests are turned into empty strings so the function check and
+            // the summary fields never hold null.
+            if ((bool)PBSystemFunctions.IsNull((PBAny)service))
+            {
+                service = (PBString)new PBString(@"");
+            }
+
+            if ((bool)PBSystemFunctions.IsNull((PBAny)request))
+            {
+                request = (PBString)new PBString(@"");
+            }
+
+            if ((bool)PBSystemFunctions.IsNull((PBAny)function))
+            {
+                function = (PBString)new PBString(@"");
+            }
+
+            // oride defaults to "N". It stays that way when the request has no function code, or
+            // when sr_request_fncts gives null or empty.
+            oride = (PBString)new PBString(@"N");
+
+            if ((bool)(function != new PBString(@"")))
+            {
+                IPBValue[] vva225;
+                vva225 = new IPBValue[1];
+                vva225[0] = (IPBValue)oride;
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select oride_ind     from sr_request_fncts    where service_code = ", @"    and request_code = ", @"    and function_code = ", @" " }, new IPBValue[] { (IPBValue)service, (IPBValue)request, (IPBValue)function }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)service, (IPBValue)request, (IPBValue)function }, vva225, new PBDataType[] { PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+                oride = (PBString)vva225[0];
+
+                if ((bool)(PBSystemFunctions.IsNull((PBAny)oride) | oride == new PBString(@"")))
+                {
+                    oride = (PBString)new PBString(@"N");
+                }
+            }
+
+            st_rs_req_sum.s_request_id = (PBLong)request_id;
+            st_rs_req_sum.s_service = (PBString)service;
+            st_rs_req_sum.s_request = (PBString)request;
+            st_rs_req_sum.s_function = (PBString)function;
+            // position_no and apos_no are narrowed to PBInt here, so they must fit its 16-bit
+            // range.
+            st_rs_req_sum.s_position = (PBInt)position_no;
+            st_rs_req_sum.s_apos_no = (PBInt)apos_no;
+            st_rs_req_sum.s_task = (PBString)task;
+            st_rs_req_sum.s_action_id = (PBLong)action_id;
+            st_rs_req_sum.s_return = (PBString)act_type;
+            ((PBArray)st_rs_req_sum.s_anums).AssignFrom((PBArray)position_no_arr);
+            ((PBArray)st_rs_req_sum.s_array).AssignFrom((PBArray)action_type_arr);
+            st_rs_req_sum.s_act_reqd = (PBString)act_reqd;
+            st_rs_req_sum.s_user_id = (PBString)user_id;
+            st_rs_req_sum.s_datetime = (PBDateTime)due_datetime;
+            st_rs_req_sum.s_weekend = (PBString)officer_type;
+            st_rs_req_sum.s_oride = (PBString)oride;
+            st_rs_req_sum.s_user_id = (PBString)user_id;
+
+            // An empty resp_officer falls back to the system-wide responsible_code from
+            // sr_parameters.
+            if ((bool)(resp_officer != new PBString(@"")))
+            {
+                st_rs_req_sum.s_officer_code = (PBString)resp_officer;
+            }
+            else
+            {
+                IPBValue[] vva275;
+                vva275 = new IPBValue[1];
+                vva275[0] = (IPBValue)resp_code;
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select responsible_code     from sr_parameters " }, (IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (IPBValue[])null, vva275, new PBDataType[] { PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+                resp_code = (PBString)vva275[0];
+
+                st_rs_req_sum.s_officer_code = (PBString)resp_code;
+            }
+
+            // The incoming bypass value is replaced with "N" here, so the trigger block below
+            // always runs, whatever the caller sent.
+            bypass = (PBString)new PBString(@"N");
+
+            if ((bool)(bypass == new PBString(@"N")))
+            {
+                if ((bool)(PBSystemFunctions.UpperBound((PBArray)position_no_arr) > new PBInt(0)))
+                {
+                    // PowerBuilder arrays are 1-based. act_officer_arr, act_udf_arr and
+                    // prompt_time_date are read at the same index j, so each must have at least as
+                    // many elements as position_no_arr.
+                    for (j = (PBLong)new PBInt(1); j <= (PBLong)PBSystemFunctions.UpperBound((PBArray)position_no_arr); j = (PBLong)(j + (PBLong)new PBInt(1)))
+                    {
+                        pos = (PBLong)((PBArray)position_no_arr)[j];
+                        act_officer_str = (PBString)((PBArray)act_officer_arr)[j];
+                        act_udf = (PBString)((PBArray)act_udf_arr)[j];
+                        prompt_time = (PBDateTime)((PBArray)prompt_time_date)[j];
+
+                        // A year of 1900 or 1 is treated as "no date", so such placeholder values
+                        // reach the action as a null prompt date, the same as a real null.
+                        if ((bool)(PBSystemFunctions.Year(PBSystemFunctions.Date((PBAny)prompt_time)) == new PBInt(1900) | PBSystemFunctions.Year(PBSystemFunctions.Date((PBAny)prompt_time)) == new PBInt(1) | PBSystemFunctions.IsNull((PBAny)prompt_time)))
+                        {
+                            prompt_time.SetNull();
+                        }
+
+                        // st_rs_req_sum is shared by every pass. Only these four fields change per
+                        // position, so everything else set above is the same for each triggered
+                        // action.
+                        st_rs_req_sum.s_position = (PBInt)pos;
+                        // This replaces the officer code chosen above with the officer for this
+                        // position.
+                        st_rs_req_sum.s_officer_code = (PBString)act_officer_str;
+                        st_rs_req_sum.s_act_udf = (PBString)act_udf;
+                        st_rs_req_sum.s_prompt_date = (PBDateTime)prompt_time;
+
+                        nvo_process.uf_trigger_action(st_rs_req_sum);
+                    }
+                }
+
+                IPBValue[] vva302;
+                vva302 = new IPBValue[1];
+                vva302[0] = (IPBValue)count;
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select count (action_id)    from sr_assigned_to    where request_id = ", @" " }, new IPBValue[] { (IPBValue)request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, vva302, new PBDataType[] { PBDataType.PBLong }, c__traveller.GetCurrentApplication().sqlca);
+                count = (PBLong)vva302[0];
+
+                // num is never assigned and stays at its default of 0, so success means at least
+                // one sr_assigned_to row exists for the request after triggering. Otherwise
+                // ls_result keeps the defaults it was created with.
+                if ((bool)(count > num))
+                {
+                    ls_result.ws_status = (PBLong)new PBInt(0);
+                    ls_result.ws_message = (PBString)new PBString(@"SUCCESS");
+                }
+            }
+
+            // The login message is searched for "database". Pos returns 0 when it is absent, and
+            // only then is the transaction on sqlca stopped.
+            pos = PBSystemFunctions.Pos(sqlerrtext, new PBString(@"database"));
+            if ((bool)(pos == new PBInt(0)))
+            {
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+            }
+        }
+
+        #endregion
+
+        return ls_result;
+    }
+
+    #endregion
+}

@@ -1,0 +1,185 @@
+using System;
+
+public partial class c__ws_merit_request:Sybase.PowerBuilder.PBNonVisualObject
+{
+	/// <summary>
+	/// Web service entry point. It validates the caller's login first, and when login fails it
+	/// returns only the login status and message. Otherwise it fills missing request fields from
+	/// the caller's stored settings and creates the request.
+	/// </summary>
+	[Sybase.PowerBuilder.PBFunctionAttribute("ws_create_request",(Sybase.PowerBuilder.PBModifier)0,(Sybase.PowerBuilder.PBFunctionType)4)]
+	public virtual c__request_creation ws_create_request(Sybase.PowerBuilder.PBString user_id,Sybase.PowerBuilder.PBString password,c__request_input req_input)
+	{
+		Sybase.PowerBuilder.PBLong PBVws_status=Sybase.PowerBuilder.PBLong.DefaultValue;
+		Sybase.PowerBuilder.PBLong PBVpos=Sybase.PowerBuilder.PBLong.DefaultValue;
+		Sybase.PowerBuilder.PBString PBVws_message=Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString PBVinput_by=Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString PBVcentre=Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString PBVhow_received=Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBBoolean PBVvalidated=Sybase.PowerBuilder.PBBoolean.DefaultValue;
+		Sybase.PowerBuilder.PBBoolean PBVsms_sent=new Sybase.PowerBuilder.PBBoolean(false);
+		Sybase.PowerBuilder.PBBoolean PBVemail_sent=new Sybase.PowerBuilder.PBBoolean(false);
+		Sybase.PowerBuilder.PBString PBVsms_message=new Sybase.PowerBuilder.PBString("");
+		Sybase.PowerBuilder.PBString PBVemail_message=new Sybase.PowerBuilder.PBString("");
+		c__login_result PBVlogin_result=(c__login_result)((Sybase.PowerBuilder.IPBSession) Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result
+		));
+		c__request_creation PBVreq_result=(c__request_creation)((Sybase.PowerBuilder.IPBSession) Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance
+		(typeof(c__request_creation));
+		c__oblelix PBVaddrequest=null;
+		Sybase.PowerBuilder.DB.DBCursor PBVcursor=null;
+		PBVlogin_result=(c__login_result) Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+		PBVvalidated=(Sybase.PowerBuilder.PBBoolean) PBVlogin_result.validated;
+		PBVws_status=(Sybase.PowerBuilder.PBLong) PBVlogin_result.ws_status;
+		PBVws_message=(Sybase.PowerBuilder.PBString) PBVlogin_result.ws_message;
+		if ((bool)((Sybase.PowerBuilder.PBBoolean) PBVvalidated==(Sybase.PowerBuilder.PBBoolean)false))
+		{
+			PBVreq_result.ws_status=(Sybase.PowerBuilder.PBLong) PBVws_status;
+			PBVreq_result.ws_message=(Sybase.PowerBuilder.PBString) PBVws_message;
+		}
+		else
+		{
+			PBVaddrequest=(c__oblelix) CreateInstance(typeof(c__oblelix));
+			// The requester is looked up only when the caller left input_by empty. A null input_by
+			// does not equal "" here, so a null value is passed on unchanged.
+			if ((Sybase.PowerBuilder.PBString) req_input.input_by==(Sybase.PowerBuilder.PBString)new Sybase.PowerBuilder.PBString(""))
+			{
+				Sybase.PowerBuilder.IPBValue[] ppParmsIn1=new Sybase.PowerBuilder.IPBValue[]
+				{
+					PBVinput_by
+				}
+				;
+				global::System.IntPtr sessionHandle=((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				Sybase.PowerBuilder.DB.DBUnknownStatement PBSQLStmt1=new Sybase.PowerBuilder.DB.DBUnknownStatement(new string[]
+				{
+					"select responsible_code " +
+					"    from sr_responsible   "+
+					" WHERE Upper (user_id)= Upper (",
+					")"
+				}
+				,new Sybase.PowerBuilder.IPBValue[]
+				{
+					user_id
+				}
+				);
+				Sybase.PowerBuilder.DB.DBOutputVarInfo[] outputInfo=new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
+				{
+					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
+				}
+				;
+				Sybase.PowerBuilder.DB.DBSelectStatement PBSelStmt1=new Sybase.PowerBuilder.DB.DBSelectStatement(PBSQLStmt1,outputInfo);
+				Sybase.PowerBuilder.IPBValue[] ppParmsIn2=new Sybase.PowerBuilder.IPBValue[]
+				{
+					user_id
+				}
+				;
+				Sybase.PowerBuilder.IPBValue[] ppParmsOut1=ppParmsIn1;
+				Sybase.PowerBuilder.PBDataType[] selectTypes=new Sybase.PowerBuilder.PBDataType[]
+				{
+					Sybase.PowerBuilder.PBDataType.String
+				}
+				;
+				Sybase.PowerBuilder.DB.PBSQL.Select(sessionHandle,PBSelStmt1,ppParmsIn2,ppParmsOut1,selectTypes,c__traveller.GetCurrentApplication().sqlca);
+				// Select writes its results into ppParmsOut1, which is the same array as
+				// ppParmsIn1. The value has to be read back from the array, because the local
+				// variable itself is not updated.
+				PBVinput_by=(Sybase.PowerBuilder.PBString) ppParmsOut1[0];
+				req_input.input_by=(Sybase.PowerBuilder.PBString) PBVinput_by;
+			}
+
+			PBVcursor=new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1",new string[]
+			{
+				"select centre_code,received_code from sr_user_options where user_id = ",
+				" "
+			}
+			,new Sybase.PowerBuilder.IPBValue[]
+			{
+				user_id
+			}
+			,c__traveller.GetCurrentApplication().sqlca);
+			// The cursor is built immediately above, so this branch only repeats the same
+			// construction.
+			if (PBVcursor==null)
+			{
+				PBVcursor=new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1",new string[]
+				{
+					"select centre_code,received_code from sr_user_options where user_id = ",
+					" "
+				}
+				,new Sybase.PowerBuilder.IPBValue[]
+				{
+					user_id
+				}
+				,c__traveller.GetCurrentApplication().sqlca);
+			}
+
+			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,PBVcursor);
+			Sybase.PowerBuilder.IPBValue[] ppParmsOut2=new Sybase.PowerBuilder.IPBValue[]
+			{
+				PBVcentre,
+				PBVhow_received
+			}
+			;
+			Sybase.PowerBuilder.PBDataType[] fetchTypes=new Sybase.PowerBuilder.PBDataType[]
+			{
+				Sybase.PowerBuilder.PBDataType.String,
+				Sybase.PowerBuilder.PBDataType.String
+			}
+			;
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,PBVcursor,new Sybase.PowerBuilder.DB.DBFetchStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
+			{
+				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
+				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
+			}
+			,Sybase.PowerBuilder.DB.DBFetchDirection.Forward),fetchTypes,ppParmsOut2);
+			// The fetch fills ppParmsOut2 in column order: centre_code goes to index 0 and
+			// received_code to index 1. If no row is fetched, both locals keep their defaults, and
+			// the checks below then leave req_input unchanged.
+			PBVcentre=(Sybase.PowerBuilder.PBString) ppParmsOut2[0];
+			PBVhow_received=(Sybase.PowerBuilder.PBString) ppParmsOut2[1];
+			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,PBVcursor);
+			// A stored centre overrides the caller's value only when it is neither null nor empty.
+			// Otherwise req_input.centre keeps whatever the caller sent.
+			if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBVcentre) | (Sybase.PowerBuilder.PBString) PBVcentre==new Sybase.PowerBuilder.PBString("")))
+			{
+				req_input.centre=(Sybase.PowerBuilder.PBString)PBVcentre;
+			}
+
+			// How received follows the same rule as the centre: an empty or null stored value
+			// keeps the caller's input.
+			if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBVhow_received) | (Sybase.PowerBuilder.PBString) PBVhow_received==new Sybase.PowerBuilder.PBString("")))
+			{
+				req_input.how_received=(Sybase.PowerBuilder.PBString)PBVhow_received;
+			}
+
+			// The result is cloned so that the returned object does not share state with the
+			// object created by addrequest.
+			PBVreq_result=(c__request_creation) Sybase.PowerBuilder.PBSystemFunctions.PBClone(PBVaddrequest.createrequest(req_input));
+			// The notification flags and messages are copied out and then written back unchanged.
+			// The returned result therefore carries the same SMS and e-mail outcome that
+			// createrequest produced.
+			PBVsms_sent=(Sybase.PowerBuilder.PBBoolean) PBVreq_result.sms_sent;
+			PBVemail_sent=(Sybase.PowerBuilder.PBBoolean) PBVreq_result.email_sent;
+			PBVsms_message=(Sybase.PowerBuilder.PBString) PBVreq_result.sms_message;
+			PBVemail_message=(Sybase.PowerBuilder.PBString) PBVreq_result.email_message;
+			PBVreq_result.sms_sent=(Sybase.PowerBuilder.PBBoolean) PBVsms_sent;
+			PBVreq_result.sms_message=(Sybase.PowerBuilder.PBString) PBVsms_message;
+			PBVreq_result.email_sent=(Sybase.PowerBuilder.PBBoolean) PBVemail_sent;
+			PBVreq_result.email_message=(Sybase.PowerBuilder.PBString) PBVemail_message;
+			// The request is created before this check. Pos returns 0 when "database" does not
+			// appear in the login message, and only in that case is the transaction object
+			// disconnected. For example, the message "database connect failed" gives 8, so Stop is
+			// skipped.
+			PBVpos=(Sybase.PowerBuilder.PBLong) Sybase.PowerBuilder.PBSystemFunctions.Pos((Sybase.PowerBuilder.PBString) PBVws_message,new Sybase.PowerBuilder.PBString("database"));
+			if ((bool)((Sybase.PowerBuilder.PBLong) PBVpos==(Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+			{
+				Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+			}
+
+		}
+
+		// On a failed login, only ws_status and ws_message are set on the new result object. On
+		// success, the result is whatever createrequest returned.
+		return PBVreq_result;
+	}
+
+}

@@ -1,0 +1,216 @@
+using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.DB;
+using Sybase.PowerBuilder.Web;
+
+public partial class c__ws_portal : PBNonVisualObject
+{
+	[PBFunction("ws_get_portal_services_list", PBModifier.Public, PBFunctionType.Instance)]
+	public virtual c__portal_property_list ws_get_portal_services_list(PBString user_id, PBString password, PBString service_id, PBString ext_id, c__pr_assoc_details_input a_assoc_details)
+	{
+		PBLong li_status = PBLong.DefaultValue;
+		PBLong ll_addr = PBLong.DefaultValue;
+		PBLong ll_addr_ctr = PBLong.DefaultValue;
+		PBLong ll_cntr = PBLong.DefaultValue;
+		PBLong ll_pos = PBLong.DefaultValue;
+		PBString ls_message = PBString.DefaultValue;
+		PBString ls_uuser_type = PBString.DefaultValue;
+		PBString ls_cd_guid = PBString.DefaultValue;
+		PBString ls_organise_name = PBString.DefaultValue;
+		PBString ls_statu = PBString.DefaultValue;
+		PBString ls_tus = PBString.DefaultValue;
+		PBString ls_property_no = PBString.DefaultValue;
+		PBString ls_link_desc = PBString.DefaultValue;
+		PBString ls_portal_id = PBString.DefaultValue;
+		PBBoolean ls_validated = PBBoolean.DefaultValue;
+		c__portal_login lo_portal_user = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
+		c__portal_property_list lo_portal_property_list = (c__portal_property_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_property_list));
+		c__pr_assoc_details_list lo_assoc_det_list = (c__pr_assoc_details_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__pr_assoc_details_list));
+		c__u_nvo_ci_portal luo_ci = null;
+		c__name_addr_link_list lo_add_list = (c__name_addr_link_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_addr_link_list));
+		Sybase.PowerBuilder.PBTransaction lsqlca = null;
+		DBCursor lds_organise_link = null;
+		lo_portal_user = (c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
+		ls_validated = lo_portal_user.s_validated;
+		li_status = lo_portal_user.ws_status;
+		ls_message = lo_portal_user.ws_message;
+		ls_uuser_type = lo_portal_user.s_user_type;
+		ls_portal_id = lo_portal_user.s_portal_id;
+		if( !((PBBoolean)(ls_validated == (PBBoolean)true)) )
+		{
+			lo_portal_property_list.ws_status = li_status;
+			lo_portal_property_list.ws_message = ls_message;
+		}
+		else
+		{
+			lsqlca = (Sybase.PowerBuilder.PBTransaction)this.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
+			lsqlca.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
+			lsqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+			lsqlca.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
+			lsqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
+			PBSQL.Start(PBSession.CurrentSession.rtthis, lsqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			luo_ci = (c__u_nvo_ci_portal)this.CreateInstance(typeof(c__u_nvo_ci_portal));
+			service_id = PBSystemFunctions.Upper(service_id);
+			if( (PBBoolean)((PBString)service_id == (PBString)"PR") )
+			{
+				if( (PBBoolean)(PBSystemFunctions.Long(ext_id) > (PBLong)0) )
+				{
+					lo_add_list = (c__name_addr_link_list)PBSystemFunctions.PBClone(luo_ci.uf_ci_name_addr_links((PBString)"NAME", (PBLong)PBSystemFunctions.Long(ext_id)));
+					if( (PBBoolean)((PBLong)PBSystemFunctions.UpperBound(lo_add_list.addr_links) > 0) )
+					{
+						for( ll_cntr = 1 ; ll_cntr <= PBSystemFunctions.UpperBound(lo_add_list.addr_links) ; ll_cntr++ )
+						{
+							ll_addr_ctr = ((c__name_addr_link_details)lo_add_list.addr_links[ll_cntr]).address_ctr;
+							ll_addr = ((c__name_addr_link_details)lo_add_list.addr_links[ll_cntr]).address_id;
+							ls_property_no = ((c__name_addr_link_details)lo_add_list.addr_links[ll_cntr]).property_no;
+							ls_link_desc = ((c__name_addr_link_details)lo_add_list.addr_links[ll_cntr]).link_desc;
+							((c__portal_property_details)lo_portal_property_list.portal_property_dets[lo_portal_property_list.portal_property_dets.Extend(ll_cntr)]).address_txt = ls_link_desc;
+							((c__portal_property_details)lo_portal_property_list.portal_property_dets[lo_portal_property_list.portal_property_dets.Extend(ll_cntr)]).address_ctr = ll_addr_ctr;
+							((c__portal_property_details)lo_portal_property_list.portal_property_dets[lo_portal_property_list.portal_property_dets.Extend(ll_cntr)]).property_no = ls_property_no;
+							((c__portal_property_details)lo_portal_property_list.portal_property_dets[lo_portal_property_list.portal_property_dets.Extend(ll_cntr)]).address_id = ll_addr;
+							((c__portal_property_details)lo_portal_property_list.portal_property_dets[lo_portal_property_list.portal_property_dets.Extend(ll_cntr)]).active_ind = ls_tus;
+						}
+					}
+				}
+			}
+			else
+			{
+				if( (PBBoolean)((PBString)service_id == (PBString)"A" || (PBString)service_id == (PBString)"RAMAP" || (PBString)service_id == (PBString)"DEBTOR") )
+				{
+					lo_assoc_det_list = (c__pr_assoc_details_list)PBSystemFunctions.PBClone(luo_ci.uf_get_ci_association_details_name(a_assoc_details));
+					((c__portal_property_details)lo_portal_property_list.portal_property_dets[lo_portal_property_list.portal_property_dets.Extend(1)]).pr_assoc_details = (c__pr_assoc_details_list)PBSystemFunctions.PBClone(lo_assoc_det_list);
+				}
+				else
+				{
+					if( (PBBoolean)(service_id == (PBString)"COMMUNITY") )
+					{
+						string V__15 = @"__DBVARPrefix_c2";
+						string V__3 = @"select link_key from sr_portal_link where service_name = 'COMMUNITY' and active_ind = 'Y' and portal_id = ";
+						string V__34 = @" ";
+						IPBValue[] V__43 = new IPBValue[1] { ls_portal_id }
+						;
+						lds_organise_link = new DBCursor(V__15, new string[2] { V__3,V__34 }, V__43, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Open(PBSession.CurrentSession.rtthis, lds_organise_link);
+						while( true )
+						{
+							IPBValue[] lv_fetch = new IPBValue[1] { ls_cd_guid };
+							PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_organise_link, new DBStatement(new[] { new DBOutputVarInfo(false) }, DBFetchDirection.Forward), new[] { PBDataType.PBString }, lv_fetch);
+							ls_cd_guid = (PBString)lv_fetch[0];
+							if( (PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0) )
+							{
+								IPBValue[] lv_list = new IPBValue[2] { ls_organise_name, ls_statu };
+								PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { @"select organise_name,cd_status     from sr_cd_list_det    where cd_ldet_guid = ", " " }, new IPBValue[1] { ls_cd_guid }), new[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false) }), new IPBValue[1] { ls_cd_guid }
+								, lv_list
+								, new[] { PBDataType.PBString,PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+								ls_organise_name = (PBString)lv_list[0];
+								ls_statu = (PBString)lv_list[1];
+								if( (PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0) )
+								{
+									IPBValue[] lv_raw = new IPBValue[2] { ls_organise_name, ls_statu };
+									PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { @"select organise_name,cd_status     from sr_cd_raw_det    where cd_ldet_guid = ", " " }, new IPBValue[1] { ls_cd_guid }), new[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false) }), new IPBValue[1] { ls_cd_guid }
+									, lv_raw
+									, new[] { PBDataType.PBString,PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+									ls_organise_name = (PBString)lv_raw[0];
+									ls_statu = (PBString)lv_raw[1];
+								}
+								if( (PBBoolean)(ls_organise_name != "") )
+								{
+									ll_cntr++;
+									((c__portal_property_details)lo_portal_property_list.portal_property_dets[lo_portal_property_list.portal_property_dets.Extend(ll_cntr)]).cd_guid = ls_cd_guid;
+									((c__portal_property_details)lo_portal_property_list.portal_property_dets[lo_portal_property_list.portal_property_dets.Extend(ll_cntr)]).cd_desc = (PBString)"COMMUNITY - " + ls_organise_name;
+									((c__portal_property_details)lo_portal_property_list.portal_property_dets[lo_portal_property_list.portal_property_dets.Extend(ll_cntr)]).cd_status = ls_statu;
+								}
+							}
+							if( (PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0) ) break;
+						}
+						PBSQL.Close(PBSession.CurrentSession.rtthis, lds_organise_link);
+					}
+				}
+			}
+		}
+		ll_pos = PBSystemFunctions.Pos(ls_message, (PBString)"database");
+		if( (PBBoolean)(ll_pos == (PBLong)0) )
+		{
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+		}
+		return lo_portal_property_list;
+	}
+
+	[PBFunction("ws_get_community_dir_details", PBModifier.Public, PBFunctionType.Instance)]
+	public virtual c__com_directory_details ws_get_community_dir_details(PBString user_id, PBString password, PBString com_dir_guid, PBString mode, PBString cd_status)
+	{
+		PBLong li_status = PBLong.DefaultValue;
+		PBLong ll_pos = PBLong.DefaultValue;
+		PBLong ll_org_id = PBLong.DefaultValue;
+		PBString ls_message = PBString.DefaultValue;
+		PBString ls_uuser_type = PBString.DefaultValue;
+		PBString ls_portal_id = PBString.DefaultValue;
+		PBString ls_mode = PBString.DefaultValue;
+		PBString ls_cdstatus = PBString.DefaultValue;
+		PBString ls_cd_status = PBString.DefaultValue;
+		PBBoolean ls_validated = PBBoolean.DefaultValue;
+		c__portal_login lo_portal_user = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
+		c__com_directory_details lo_con_list = (c__com_directory_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__com_directory_details));
+		c__nvo_community_directory luo_cdetails = null;
+		lo_portal_user = (c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
+		ls_validated = lo_portal_user.s_validated;
+		li_status = lo_portal_user.ws_status;
+		ls_message = lo_portal_user.ws_message;
+		ls_uuser_type = lo_portal_user.s_user_type;
+		ls_portal_id = lo_portal_user.s_portal_id;
+		ll_org_id = (PBLong)lo_portal_user.s_name_id;
+		if( (PBBoolean)(ls_validated == (PBBoolean)false) )
+		{
+			lo_con_list.ws_message = ls_message;
+			lo_con_list.ws_status = li_status;
+		}
+		else
+		{
+			luo_cdetails = (c__nvo_community_directory)this.CreateInstance(typeof(c__nvo_community_directory));
+			if( (PBBoolean)(PBSystemFunctions.Upper(mode) == (PBString)"MODIFY") )
+			{
+				ls_cdstatus = PBSystemFunctions.Upper(cd_status);
+				if( (PBBoolean)(ls_cdstatus == (PBString)"APPROVED") )
+				{
+					lo_con_list = (c__com_directory_details)PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details(com_dir_guid));
+				}
+				else
+				{
+					lo_con_list = (c__com_directory_details)PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details_raw(com_dir_guid));
+				}
+			}
+			else
+			{
+				if( (PBBoolean)(PBSystemFunctions.Upper(mode) == (PBString)"LISTING") )
+				{
+					ls_mode = PBSystemFunctions.Upper(cd_status);
+					if( (PBBoolean)(ls_mode == (PBString)"APPROVED") )
+					{
+						lo_con_list = (c__com_directory_details)PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details(com_dir_guid));
+					}
+					else
+					{
+						lo_con_list = (c__com_directory_details)PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details_raw(com_dir_guid));
+					}
+				}
+				else
+				{
+					ls_cd_status = PBSystemFunctions.Upper(cd_status);
+					if( (PBBoolean)(ls_cd_status == (PBString)"NEW" || (PBString)ls_cd_status == (PBString)"INPROGRESS") )
+					{
+						lo_con_list = (c__com_directory_details)PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details_raw(com_dir_guid));
+					}
+					else
+					{
+						lo_con_list = (c__com_directory_details)PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details(com_dir_guid));
+					}
+				}
+			}
+		}
+		ll_pos = PBSystemFunctions.Pos(ls_message, (PBString)"database");
+		if( (PBBoolean)(ll_pos == (PBLong)0) )
+		{
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+		}
+		return lo_con_list;
+	}
+}

@@ -1,0 +1,123 @@
+using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.Web;
+
+public partial class c__ws_portal : PBNonVisualObject
+{
+
+	/// <summary>
+	/// Validates the login first and only touches the business directory when it succeeds. Returns
+	/// the login's status and message on failure, or the directory object's result otherwise.
+	/// </summary>
+	[PBFunctionAttribute("ws_maint_business_directory", PBModifier.Public, PBFunctionType.Function)]
+	public virtual c__ws_result ws_maint_business_directory(PBString user_id, PBString password, c__bus_dir_input bus_dir_input, PBString mode, PBString act_type, c__business_details bus_dets)
+
+	{
+		PBLong local__ws_status;
+		PBLong local__posloc;
+		PBLong local__nameid;
+		PBString local__portalstat;
+		PBString local__message;
+		PBString local__type;
+		PBString local__id;
+		PBBoolean local__valid;
+		c__portal_login local__login = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
+		c__ws_result local__result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
+		c__nvo_business_directory local__portalnvo;
+		local__login = (c__portal_login)PBSystemFunctions.PBClone(( c__portal_login)c__f_portal_login.f_portal_login(user_id, password));
+		local__valid = local__login.s_validated;
+		local__ws_status = local__login.ws_status;
+		local__message = local__login.ws_message;
+		local__type = local__login.s_user_type;
+		local__id = local__login.s_portal_id;
+		local__nameid = (PBLong)local__login.s_name_id;
+		// On a failed login the result carries the login's own status and message, and no
+		// directory object is created.
+		if (local__valid == false)
+		{
+			local__result.ws_message = local__message;
+			local__result.ws_status = local__ws_status;
+		}
+		else
+		{
+			// new directory entry maintennace
+			local__portalnvo = (c__nvo_business_directory)this.CreateInstance(typeof(c__nvo_business_directory));
+			// act_type is upper-cased before comparing, so "new", "New" and "NEW" all match. Any
+			// value other than NEW or UPDATE leaves the result at its defaults.
+			if (PBSystemFunctions.Upper(act_type) == "NEW")
+			{
+				local__result = (c__ws_result)PBSystemFunctions.PBClone((c__ws_result)local__portalnvo.uo_new_bus_directory(bus_dir_input, local__id, local__nameid, mode));
+			}
+
+			// update existing directory entry
+			else if (PBSystemFunctions.Upper(act_type) == "UPDATE")
+			{
+				// The update call receives the caller's user id with a fixed password string in
+				// place of the supplied one.
+				bus_dets.user_id = user_id;
+				bus_dets.password = "PASSWORD"; 
+				local__result = (c__ws_result)PBSystemFunctions.PBClone((c__ws_result)local__portalnvo.uo_modify_bus_directory(bus_dets, "SUBMIT"));
+			}
+			else if (PBSystemFunctions.Upper(act_type) == "MODIFY")
+			{
+			}
+
+		}
+
+		// Checks only the login message, not the directory result's message. Pos returns 0 when
+		// "database" is absent, so any nonzero position stops the application's transaction
+		// object.
+		local__posloc = PBSystemFunctions.Pos(local__message, "database");
+		if (local__posloc != 0)
+		{
+			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, ((c__traveller) c__traveller.GetCurrentApplication()).sqlca);
+		}
+
+		return local__result;
+	}
+
+	[PBEventAttribute("create")]
+	public override void create()
+	{
+		base.create();
+		TriggerEvent("constructor");
+	}
+
+	[PBEventAttribute("destroy")]
+	public override void destroy()
+	{
+		TriggerEvent("destructor");
+		base.destroy();
+	}
+
+	public c__ws_portal() : base()
+	{
+		_init();
+	}
+
+	/// <summary>
+	/// A PBAny holding an unbounded array is rebuilt field by field, and null comes back when
+	/// FromUnboundedAnyArray reports no success. Any other value is cast directly.
+	/// </summary>
+	public static explicit operator c__ws_portal(PBAny v)
+	{
+		PBUnboundedAnyArray arr;
+		c__ws_portal obj;
+		if (v.Value is PBUnboundedAnyArray)
+		{
+			arr = (PBUnboundedAnyArray)v.Value;
+			obj = new c__ws_portal();
+			if (obj.FromUnboundedAnyArray(arr) > 0)
+			{
+				return obj;
+			}
+			else
+			{
+				return null;
+			}
+		}
+		else
+		{
+			return (c__ws_portal)v.Value;
+		}
+	}
+}
