@@ -1,6 +1,5 @@
 using System.Dynamic;
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Interop;
 
 /// <summary>
 /// Global function that maps a function code and operation code from the rights structure to one

@@ -1,6 +1,5 @@
 using System.Dynamic;
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Interop;
 
 /// <summary>
 /// Global function for the work screens, with the same structure as f_rs_chk_actgen: a function and

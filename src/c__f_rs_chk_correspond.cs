@@ -1,5 +1,6 @@
 using System;
 using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.Web;
 
 [PBGroup("f_rs_chk_correspond", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl")]
 public class c__f_rs_chk_correspond : PBFunction_Object

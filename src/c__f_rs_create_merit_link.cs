@@ -3,7 +3,6 @@ using System.Web;
 using System.ComponentModel;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Interop;
    
 [PBGroup("f_rs_create_merit_link", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_create_merit_link : Sybase.PowerBuilder.PBFunction_Object

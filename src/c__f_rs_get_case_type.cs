@@ -1,12 +1,7 @@
 using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Resources;
-using Sybase.PowerBuilder.WebControls;
-using Sybase.PowerBuilder.Runtime.Internals;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.MobileResources;
-using Sybase.PowerBuilder.MobileResources.Internal;
 
 /// <summary>
 /// Maps a case-type code to its name; an unknown code comes back unchanged, so callers cannot tell

@@ -1,12 +1,7 @@
 using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Resources;
-using Sybase.PowerBuilder.WebControls;
-using Sybase.PowerBuilder.Runtime.Internals;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.MobileResources;
-using Sybase.PowerBuilder.MobileResources.Internal;
 
 /// <summary>
 /// Reverse of f_rs_get_case_type: maps a case-type name back to its code, returning the name itself

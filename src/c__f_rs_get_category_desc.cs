@@ -1,12 +1,7 @@
 using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Resources;
-using Sybase.PowerBuilder.WebControls;
-using Sybase.PowerBuilder.Runtime.Internals;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.MobileResources;
-using Sybase.PowerBuilder.MobileResources.Internal;
 
 /// <summary>
 /// Builds a category description from the three codes, preferring sr_look_category text and

@@ -1,10 +1,7 @@
 using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.Runtime;
-using Sybase.PowerBuilder.Runtime.GraphPeer;
 
 [PBGroupAttribute("f_rs_get_event_data", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", default(string))]
 public class c__f_rs_get_event_data : PBFunction_Object

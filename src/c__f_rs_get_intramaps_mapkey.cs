@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 /// <summary>
 /// Global function that builds a map key by joining the lot, plan description and plan number of
 /// the land parcel linked to a property.

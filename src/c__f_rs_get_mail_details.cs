@@ -3,7 +3,6 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using System;
 using System.Runtime.CompilerServices;
-using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 [PBGroup("f_rs_get_mail_details", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl")]
 public class c__f_rs_get_mail_details : PBFunction_Object
 {

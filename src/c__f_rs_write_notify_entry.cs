@@ -4,12 +4,9 @@
 // Library: belnenor/velsavik.pbl
 
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Annotations;
-using Sybase.PowerBuilder.Template;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using PBSession = Sybase.PowerBuilder.Web.PBSession;
-using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 [PBGroup("f_rs_write_notify_entry", PBGroupType.Other, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_write_notify_entry : PBFunction_Object

@@ -4,8 +4,6 @@
 // Library: belnenor/velsavik.pbl
 
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Annotations;
-using Sybase.PowerBuilder.Template;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using PBSession = Sybase.PowerBuilder.Web.PBSession;

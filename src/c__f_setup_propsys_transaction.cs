@@ -4,12 +4,9 @@
 // Library: belnenor/velsavik.pbl
 
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Annotations;
-using Sybase.PowerBuilder.Template;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using PBSession = Sybase.PowerBuilder.Web.PBSession;
-using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using PBWebFunctions = Sybase.PowerBuilder.Web.PBSystemFunctions;
 
 [PBGroup("f_setup_propsys_transaction", PBGroupType.Other, @"c:\devt\merit\belnenor\velsavik.pbl", null)]

@@ -155,15 +155,4 @@ public partial class c__nvo_address_search : PBNonVisualObject
 			}
 		}
 	}
-
-	/// <summary>
-	/// Doubles each single quote so the value stays one SQL string literal, e.g. O'Brien becomes
-	/// O''Brien. A null value is returned as it is.
-	/// </summary>
-	private PBString of_sql_quote(PBString as_value) {
-		if (as_value.Value == null) {
-			return as_value;
-		}
-		return new PBString(as_value.Value.Replace("'", "''"));
-	}
 }

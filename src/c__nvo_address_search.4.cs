@@ -1,6 +1,6 @@
 using Sybase.PowerBuilder;
 [PBGroup("nvo_address_search", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
-public class c__nvo_address_search : PBNonVisualObject {
+public partial class c__nvo_address_search : PBNonVisualObject {
     [PBFunction("of_isvalid_suffix", PBModifier.None, PBFunctionType.Function)]
     public virtual PBBoolean of_isvalid_suffix(PBString suffix) {
         PBBoolean valid = PBBoolean.DefaultValue;

@@ -1,10 +1,7 @@
 using Sybase.PowerBuilder;
 
 [Sybase.PowerBuilder.PBGroupAttribute("nvo_address_search", (Sybase.PowerBuilder.PBGroupType)2, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
-public class c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObject {
-
-	[Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)2, "proptransobj", null, "nvo_address_search", null, null, (Sybase.PowerBuilder.PBModifier)0, "")]
-	public Sybase.PowerBuilder.PBTransaction proptransobj;
+public partial class c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObject {
 
 	[Sybase.PowerBuilder.PBFunctionAttribute("of_build_pro_suffix", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
 	public virtual Sybase.PowerBuilder.PBString of_build_pro_suffix(Sybase.PowerBuilder.PBLong a_param) {

@@ -2,7 +2,6 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Interop;
 
 public partial class c__nvo_address_search : PBNonVisualObject
 {

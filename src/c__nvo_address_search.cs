@@ -3,7 +3,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 using DBSQL = Sybase.PowerBuilder.DB.PBSQL;
-using PBSystemFunctions = Sybase.PowerBuilder.Web.PBSystemFunctions;
 
 
 // PBGroupAttribute

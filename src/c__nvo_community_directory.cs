@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
 [PBGroupAttribute("nvo_community_directory", PBGroupType.NvoGroup, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
-public class c__nvo_community_directory : PBNonVisualObject {
+public partial class c__nvo_community_directory : PBNonVisualObject {
     [PBFunctionAttribute("uo_create_com_request", PBModifier.Public, PBFunctionType.PBFunction)]
     public virtual c__ws_result uo_create_com_request(PBLong name_id, PBString req_desc) {
         PBLong l;

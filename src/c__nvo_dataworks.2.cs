@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
 [PBGroup("nvo_dataworks",PBGroupType.NonVisualObject,"c:\\devt\\merit\\belnenor\\velsavik.pbl",null)]
 
-public class c__nvo_dataworks : PBNonVisualObject
+public partial class c__nvo_dataworks : PBNonVisualObject
 {
 	#region Functions
 	

@@ -1,7 +1,6 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.DB.PBSQL;
 
 public partial class c__nvo_dataworks : PBNonVisualObject
 {

@@ -1,7 +1,7 @@
 using Sybase.PowerBuilder;
 
 [PBGroup("nvo_dorsarix", PBGroupType.NonVisualObject, @"c:\devt\merit\belnenor\velsavik.pbl")]
-public class c__nvo_dorsarix : PBNonVisualObject {
+public partial class c__nvo_dorsarix : PBNonVisualObject {
 
 public PBLong il_cnt = PBLong.DefaultValue;
 [PBArray(typeof(PBString))]

@@ -1,4 +1,5 @@
 using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.Web;
 
 [PBGroup("nvo_dorsarix", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_dorsarix : PBNonVisualObject {

@@ -8,14 +8,8 @@ using Sybase.PowerBuilder.DB;
 /// Library:		belnenor/velsavik.pbl
 /// </summary>
 [PBGroupAttribute("nvo_ecm", PBGroupType.NonVisual, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
-public class c__nvo_ecm : PBNonVisualObject
+public partial class c__nvo_ecm : PBNonVisualObject
 {
-	[PBVariableAttribute(VariableTypeKind.Instance, "istr_repository", null, "nvo_ecm", null, null, PBModifier.Public, "")]
-	public PBString istr_repository;
-
-	[PBVariableAttribute(VariableTypeKind.Instance, "istr_url", null, "nvo_ecm", null, null, PBModifier.Public, "")]
-	public PBString istr_url;
-
 	[PBFunctionAttribute("of_get_linked_docs", PBModifier.Public, PBFunctionType.External)]
 	public virtual c__document_list of_get_linked_docs(PBString user_id, PBString request_id)
 	{

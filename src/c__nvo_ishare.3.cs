@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Common;
     public partial class c__nvo_ishare : PBNonVisualObject {
         
         [PBFunction("of_link_document", PBModifier.Public, PBFunctionType.Object)] 

@@ -1,6 +1,7 @@
 using System;
 using Sybase.PowerBuilder;
-public class c__nvo_ishare : Sybase.PowerBuilder.PBNonVisualObject {
+using Sybase.PowerBuilder.Web;
+public partial class c__nvo_ishare : Sybase.PowerBuilder.PBNonVisualObject {
 
 	#region "User-defined variables"
 

@@ -1,7 +1,7 @@
 using Sybase.PowerBuilder;
 
 [PBGroup("nvo_merit_view", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
-public class c__nvo_merit_view : PBNonVisualObject
+public partial class c__nvo_merit_view : PBNonVisualObject
 {
 	[PBFunction("of_process_output", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__rpt_mview of_process_output()

@@ -1,8 +1,6 @@
 using System;
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Web.Controls;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.DB;
 
 public partial class c__nvo_merit_view : Sybase.PowerBuilder.PBNonVisualObject

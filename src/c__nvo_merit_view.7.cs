@@ -4,7 +4,6 @@ using System.ComponentModel;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.Drawing;
 
 public partial class c__nvo_merit_view : PBNonVisualObject
 {

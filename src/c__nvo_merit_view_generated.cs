@@ -3,7 +3,6 @@ using System.Data;
 using System.ComponentModel;
 
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 

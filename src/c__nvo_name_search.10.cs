@@ -8,42 +8,6 @@ public partial class c__nvo_name_search : PBNonVisualObject
 	//===================================================
 	//   C# Class c__nvo_name_search Declaration
 	//===================================================
-	[PBVariableAttribute(VariableTypeKind.InstanceVariable, "il_srch_limit", null, "nvo_name_search", null, null, PBModifier.Public, "")]
-	public PBLong il_srch_limit;
-
-	[PBVariableAttribute(VariableTypeKind.InstanceVariable, "istr_prop_type", null, "nvo_name_search", null, null, PBModifier.Public, "")]
-	public PBString istr_prop_type;
-
-	[PBVariableAttribute(VariableTypeKind.InstanceVariable, "istr_site", null, "nvo_name_search", null, null, PBModifier.Public, "")]
-	public PBString istr_site;
-
-	[PBVariableAttribute(VariableTypeKind.InstanceVariable, "istr_prop_sys_name", null, "nvo_name_search", null, null, PBModifier.Public, "")]
-	public PBString istr_prop_sys_name;
-
-	[PBVariableAttribute(VariableTypeKind.InstanceVariable, "istr_cloud_enabled", null, "nvo_name_search", null, null, PBModifier.Public, "")]
-	public PBString istr_cloud_enabled;
-
-	[PBVariableAttribute(VariableTypeKind.InstanceVariable, "istr_cloud_url", null, "nvo_name_search", null, null, PBModifier.Public, "")]
-	public PBString istr_cloud_url;
-
-	[PBVariableAttribute(VariableTypeKind.InstanceVariable, "istr_ra_data", null, "nvo_name_search", null, null, PBModifier.Public, "")]
-	public PBString istr_ra_data;
-
-	[PBVariableAttribute(VariableTypeKind.InstanceVariable, "istr_pt_data", null, "nvo_name_search", null, null, PBModifier.Public, "")]
-	public PBString istr_pt_data;
-
-	[PBVariableAttribute(VariableTypeKind.InstanceVariable, "proptransobj", null, "nvo_name_search", null, null, PBModifier.Public, "")]
-	public PBTransaction proptransobj;
-
-	[PBVariableAttribute(VariableTypeKind.InstanceVariable, "dw_comp_list", null, "nvo_name_search", null, null, PBModifier.Public, "")]
-	public c__nvo_datastore dw_comp_list;
-
-	[PBVariableAttribute(VariableTypeKind.InstanceVariable, "dw_list", null, "nvo_name_search", null, null, PBModifier.Public, "")]
-	public c__nvo_datastore dw_list;
-
-	[PBVariableAttribute(VariableTypeKind.InstanceVariable, "invo_zenlebex", null, "nvo_name_search", null, null, PBModifier.Public, "")]
-	public c__nvo_zenlebex invo_zenlebex;
-
 	
 	
 	//===================================================

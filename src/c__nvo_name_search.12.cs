@@ -4,28 +4,8 @@ using Sybase.PowerBuilder.DB;
 using System;
 
 [PBGroup("nvo_name_search", PBGroupType.kArtifactTypeTransient, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
-public class c__nvo_name_search : PBNonVisualObject
+public partial class c__nvo_name_search : PBNonVisualObject
 {
-	/// <summary>
-	/// Address counters already used for the current person or entity. of_chk_if_needed scans it,
-	/// and it is never filled here.
-	/// </summary>
-	[PBArray(typeof(PBLong))]
-	[PBVariable(VariableTypeKind.kClassInstVariable, "il_m_address_ctr", null, "nvo_name_search", null, null, PBModifier.kPublic, "")]
-	public PBUnboundedLongArray il_m_address_ctr;
-	[PBVariable(VariableTypeKind.kClassInstVariable, "istr_part1", null, "nvo_name_search", null, null, PBModifier.kPublic, "")]
-	public PBString istr_part1;
-	[PBVariable(VariableTypeKind.kClassInstVariable, "istr_part2", null, "nvo_name_search", null, null, PBModifier.kPublic, "")]
-	public PBString istr_part2;
-	[PBVariable(VariableTypeKind.kClassInstVariable, "istr_ra_desc", null, "nvo_name_search", null, null, PBModifier.kPublic, "")]
-	[PBArray(typeof(PBString))]
-	public PBUnboundedStringArray istr_ra_desc;
-	[PBArray(typeof(PBString))]
-	[PBVariable(VariableTypeKind.kClassInstVariable, "istr_pt_desc", null, "nvo_name_search", null, null, PBModifier.kPublic, "")]
-	public PBUnboundedStringArray istr_pt_desc;
-	[PBVariable(VariableTypeKind.kClassInstVariable, "proptransobj", null, "nvo_name_search", null, null, PBModifier.kPublic, "")]
-	public PBTransaction proptransobj;
-
 	[PBFunction("of_chk_if_excluded", PBModifier.kPublic, PBFunctionType.kPBFunction)]
 	public virtual PBBoolean of_chk_if_excluded(PBLong a_param)
 	{

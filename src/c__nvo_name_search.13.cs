@@ -1,7 +1,6 @@
 using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.Web;
 
 /// <summary>
@@ -9,42 +8,7 @@ using Sybase.PowerBuilder.Web;
 /// service or from the local property database, and appends them to dw_addr_list.
 /// </summary>
 [Sybase.PowerBuilder.PBGroupAttribute("nvo_name_search", Sybase.PowerBuilder.PBGroupType.Application, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
-public class c__nvo_name_search : PBNonVisualObject {
-    #region Variables
-
-    [PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance, "il_name_ctr", null, "nvo_name_search", (object)null, null, Sybase.PowerBuilder.PBModifier.Private, "")]
-    public PBLong il_name_ctr; //Variable
-
-    [PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance, "istr_prop_type", null, "nvo_name_search", (object)null, null, Sybase.PowerBuilder.PBModifier.Private, "")]
-    public PBString istr_prop_type; //Variable
-
-    [PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance, "istr_site", null, "nvo_name_search", (object)null, null, Sybase.PowerBuilder.PBModifier.Private, "")]
-    public PBString istr_site; //Variable
-
-    [PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance, "istr_prop_sys_name", null, "nvo_name_search", (object)null, null, Sybase.PowerBuilder.PBModifier.Private, "")]
-    public PBString istr_prop_sys_name; //Variable
-
-    [PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance, "istr_cloud_enabled", null, "nvo_name_search", (object)null, null, Sybase.PowerBuilder.PBModifier.Private, "")]
-    public PBString istr_cloud_enabled; //Variable
-
-    [PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance, "istr_cloud_url", null, "nvo_name_search", (object)null, null, Sybase.PowerBuilder.PBModifier.Private, "")]
-    public PBString istr_cloud_url; //Variable
-
-    [PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance, "istr_ra_data", null, "nvo_name_search", (object)null, null, Sybase.PowerBuilder.PBModifier.Private, "")]
-    public PBString istr_ra_data; //Variable
-
-    [PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance, "istr_pt_data", null, "nvo_name_search", (object)null, null, Sybase.PowerBuilder.PBModifier.Private, "")]
-    public PBString istr_pt_data; //Variable
-
-    [PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance, "proptransobj", null, "nvo_name_search", (object)null, null, Sybase.PowerBuilder.PBModifier.Private, "")]
-    public PBTransaction proptransobj; //Variable
-
-    [PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance, "dw_addr_list", null, "nvo_name_search", (object)null, null, Sybase.PowerBuilder.PBModifier.Private, "")]
-    public c__nvo_datastore dw_addr_list; //Variable
-
-    [PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance, "invo_zenlebex", null, "nvo_name_search", (object)null, null, Sybase.PowerBuilder.PBModifier.Private, "")]
-    public c__nvo_zenlebex invo_zenlebex; //Variable
-    #endregion
+public partial class c__nvo_name_search : PBNonVisualObject {
     #region Functions
     /// <summary>
     /// Adds rows to dw_addr_list without clearing it, so rows already there stay in place. Every

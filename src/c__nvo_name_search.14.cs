@@ -7,30 +7,8 @@ using Sybase.PowerBuilder.Web;
 /// address rows it finds.
 /// </summary>
 [PBGroup("nvo_name_search",PBGroupType.NonVisualObject,"c:\\devt\\merit\\belnenor\\velsavik.pbl",null)]
-public class c__nvo_name_search : PBNonVisualObject
+public partial class c__nvo_name_search : PBNonVisualObject
 {
-	[PBVariable(VariableTypeKind.Instance,"il_name_ctr",null,"nvo_name_search",null,null,PBModifier.Empty,"")]
-	public PBLong il_name_ctr;
-	[PBVariable(VariableTypeKind.Instance,"istr_prop_type",null,"nvo_name_search",null,null,PBModifier.Empty,"")]
-	public PBString istr_prop_type;
-	[PBVariable(VariableTypeKind.Instance,"istr_site",null,"nvo_name_search",null,null,PBModifier.Empty,"")]
-	public PBString istr_site;
-	[PBVariable(VariableTypeKind.Instance,"istr_prop_sys_name",null,"nvo_name_search",null,null,PBModifier.Empty,"")]
-	public PBString istr_prop_sys_name;
-	[PBVariable(VariableTypeKind.Instance,"istr_cloud_enabled",null,"nvo_name_search",null,null,PBModifier.Empty,"")]
-	public PBString istr_cloud_enabled;
-	[PBVariable(VariableTypeKind.Instance,"istr_cloud_url",null,"nvo_name_search",null,null,PBModifier.Empty,"")]
-	public PBString istr_cloud_url;
-	[PBVariable(VariableTypeKind.Instance,"istr_ra_data",null,"nvo_name_search",null,null,PBModifier.Empty,"")]
-	public PBString istr_ra_data;
-	[PBVariable(VariableTypeKind.Instance,"istr_pt_data",null,"nvo_name_search",null,null,PBModifier.Empty,"")]
-	public PBString istr_pt_data;
-	[PBVariable(VariableTypeKind.Instance,"proptransobj",null,"nvo_name_search",null,null,PBModifier.Empty,"")]
-	public PBTransaction proptransobj;
-	[PBVariable(VariableTypeKind.Instance,"dw_addr_list",null,"nvo_name_search",null,null,PBModifier.Empty,"")]
-	public c__nvo_datastore dw_addr_list;
-	[PBVariable(VariableTypeKind.Instance,"invo_zenlebex",null,"nvo_name_search",null,null,PBModifier.Empty,"")]
-	public c__nvo_zenlebex invo_zenlebex;
 	/// <summary>
 	/// Appends one row to dw_addr_list for each rated property of the name il_name_ctr. It never
 	/// resets dw_addr_list, so repeated calls add to the rows already there. The local path needs

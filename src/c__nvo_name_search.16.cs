@@ -1,22 +1,13 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Shared;
-using Sybase.PowerBuilder.Drawing;
 
 /// <summary>
 /// Gathers one contact's active property IDs and address IDs into one list, and tests address
 /// suffixes for unit, flat, level, shop, lot or number forms.
 /// </summary>
 [Sybase.PowerBuilder.PBGroupAttribute("nvo_name_search", Sybase.PowerBuilder.PBGroupType.Class, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
-public class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject {
-	[PBVariable(Sybase.PowerBuilder.VariableTypeKind.Instance, "il_name_ctr", null, "nvo_name_search", null, null, 0, "")]
-	public PBLong il_name_ctr;
-	[PBVariable(Sybase.PowerBuilder.VariableTypeKind.Instance, "il_tctl", null, "nvo_name_search", null, null, 0, "")]
-	[PBArray(typeof(PBLong))]
-	public PBUnboundedLongArray il_tctl;
-	[PBVariable(Sybase.PowerBuilder.VariableTypeKind.Instance, "proptransobj", null, "nvo_name_search", null, null, 0, "")]
-	public PBTransaction proptransobj;
+public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject {
 	/// <summary>
 	/// Fills il_tctl for contact il_name_ctr: active properties first as positive IDs, then the
 	/// contact's addresses negated, so -15 is address 15 and 15 is property 15.

@@ -1,7 +1,7 @@
 using Sybase.PowerBuilder;
 
 [PBGroup("nvo_name_search", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl")]
-public class c__nvo_name_search : PBNonVisualObject {
+public partial class c__nvo_name_search : PBNonVisualObject {
     /// <summary>
     /// Returns the number after a slash, else the number before a hyphen, else the text minus one
     /// trailing character when that is numeric; if none of these is numeric the whole input comes

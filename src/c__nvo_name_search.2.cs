@@ -3,7 +3,6 @@ using System.Linq;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using PBReflection = Sybase.PowerBuilder.Reflection;
 
 public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 {

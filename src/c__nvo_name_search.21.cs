@@ -1,5 +1,4 @@
 using System;
-using VJLibrary;
 using Sybase.PowerBuilder;
 
 public partial class c__nvo_name_search : PBNonVisualObject
@@ -168,7 +167,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                                 }
                                 //     Now build up the string as normal where the house number has the unit syntax and the Street
                                 //     Name/type is built up from what is left
-                                li_i = ll_max_part + 1;
+                                li_i = (PBInt)(ll_max_part + 1);
                                 // The tokens between the suffix and the last token are joined into
                                 // the street, each with a leading space, so ls_street starts with
                                 // a space. The last token always becomes the type.

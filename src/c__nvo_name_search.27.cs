@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Database;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Resource;
 using Sybase.PowerBuilder.DB;
 
 public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject

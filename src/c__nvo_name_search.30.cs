@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 public partial class c__nvo_name_search : PBNonVisualObject {
     /// <summary>

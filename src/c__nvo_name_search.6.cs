@@ -1,4 +1,5 @@
 using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.Web;
 
 public partial class c__nvo_name_search : PBNonVisualObject
 {

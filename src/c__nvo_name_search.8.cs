@@ -4,32 +4,8 @@ using Sybase.PowerBuilder;
 
 // Generated for nvo_name_search, a Non-Visual Object (NVO) in library velsavik
 [Sybase.PowerBuilder.PBGroup ("nvo_name_search", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
-public class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
+public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 {
-	[Sybase.PowerBuilder.PBVariable (Sybase.PowerBuilder.VariableTypeKind.Instance, "il_srch_limit", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
-	public Sybase.PowerBuilder.PBLong il_srch_limit;
-	[Sybase.PowerBuilder.PBVariable (Sybase.PowerBuilder.VariableTypeKind.Instance, "istr_prop_type", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
-	public Sybase.PowerBuilder.PBString istr_prop_type;
-	[Sybase.PowerBuilder.PBVariable (Sybase.PowerBuilder.VariableTypeKind.Instance, "istr_site", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
-	public Sybase.PowerBuilder.PBString istr_site;
-	[Sybase.PowerBuilder.PBVariable (Sybase.PowerBuilder.VariableTypeKind.Instance, "istr_prop_sys_name", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
-	public Sybase.PowerBuilder.PBString istr_prop_sys_name;
-	[Sybase.PowerBuilder.PBVariable (Sybase.PowerBuilder.VariableTypeKind.Instance, "istr_cloud_enabled", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
-	public Sybase.PowerBuilder.PBString istr_cloud_enabled;
-	[Sybase.PowerBuilder.PBVariable (Sybase.PowerBuilder.VariableTypeKind.Instance, "istr_cloud_url", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
-	public Sybase.PowerBuilder.PBString istr_cloud_url;
-	[Sybase.PowerBuilder.PBVariable (Sybase.PowerBuilder.VariableTypeKind.Instance, "istr_ra_data", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
-	public Sybase.PowerBuilder.PBString istr_ra_data;
-	[Sybase.PowerBuilder.PBVariable (Sybase.PowerBuilder.VariableTypeKind.Instance, "istr_pt_data", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
-	public Sybase.PowerBuilder.PBString istr_pt_data;
-	[Sybase.PowerBuilder.PBVariable (Sybase.PowerBuilder.VariableTypeKind.Instance, "proptransobj", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
-	public Sybase.PowerBuilder.PBTransaction proptransobj;
-	[Sybase.PowerBuilder.PBVariable (Sybase.PowerBuilder.VariableTypeKind.Instance, "dw_comp_list", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
-	public c__nvo_datastore dw_comp_list;
-	[Sybase.PowerBuilder.PBVariable (Sybase.PowerBuilder.VariableTypeKind.Instance, "dw_list", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
-	public c__nvo_datastore dw_list;
-	[Sybase.PowerBuilder.PBVariable (Sybase.PowerBuilder.VariableTypeKind.Instance, "invo_zenlebex", null, "nvo_name_search", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
-	public c__nvo_zenlebex invo_zenlebex;
 	
 	[Sybase.PowerBuilder.PBFunction ("of_ret_pathway_talvovex", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Subroutine)]
 	public virtual void of_ret_pathway_talvovex(c__name_search a_params)

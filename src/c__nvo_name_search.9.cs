@@ -216,7 +216,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 						dw_comp_list.SetItem(ll_rowcount, @"email", dw_list.GetItemString(ll_row, @"entity_email_address"));
 						dw_comp_list.SetItem(ll_rowcount, @"name_origin", istr_prop_sys_name);
 						dw_comp_list.SetItem(ll_rowcount, @"name_origin_code", istr_prop_type);
-						ll_entity_ctr = dw_list.GetItemNumber(ll_row, @"entity_name_address_id");
+						ll_entity_ctr = (PBLong)dw_list.GetItemNumber(ll_row, @"entity_name_address_id");
 						dw_comp_list.SetItem(ll_rowcount, @"name_ctr", ll_entity_ctr);
 						dw_comp_list.SetItem(ll_rowcount, @"name_id", @"0");
 						// Sequence the resultant datawindow:  Owner=1, Tenant=2, Agent 3...

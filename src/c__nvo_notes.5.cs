@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 [Sybase.PowerBuilder.PBGroup("nvo_notes", (Sybase.PowerBuilder.PBGroupType)2, @"c:\devt\merit\belnenor\velsavik.pbl", (string)null)]
-public class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject {
+public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject {
     private const PBDataType DataTypeDateTime = (PBDataType)4;
     private const PBDataType DataTypeLong = (PBDataType)8;
     private const PBDataType DataTypeString = (PBDataType)10;

@@ -1,6 +1,5 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.Resources;
 using Sybase.PowerBuilder.Web;
 
 public partial class c__nvo_prop_rating_search : PBNonVisualObject 

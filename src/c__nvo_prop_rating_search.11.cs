@@ -1,12 +1,8 @@
 #region Imports
 using System;
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.PBDataWindow;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Web.UI;
-using Sybase.PowerBuilder.Web.DB;
-using Sybase.PowerBuilder.Oleobject;
 #endregion
 
 public partial class c__nvo_prop_rating_search : PBNonVisualObject

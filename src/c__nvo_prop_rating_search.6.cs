@@ -4,18 +4,8 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("nvo_prop_rating_search", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
-public class c__nvo_prop_rating_search : PBNonVisualObject
+public partial class c__nvo_prop_rating_search : PBNonVisualObject
 {
-	[PBVariable(VariableTypeKind.Instance, "il_name_ctr", null, "nvo_prop_rating_search", null, null, PBModifier.None, "")]
-	public PBLong il_name_ctr;
-
-	[PBVariable(VariableTypeKind.Instance, "il_tctl", null, "nvo_prop_rating_search", null, null, PBModifier.None, "")]
-	[PBArray(typeof(PBLong))]
-	public PBUnboundedLongArray il_tctl;
-
-	[PBVariable(VariableTypeKind.Instance, "proptransobj", null, "nvo_prop_rating_search", null, null, PBModifier.None, "")]
-	public PBTransaction proptransobj;
-
 	[PBFunction("of_stack_paddrs", PBModifier.None, PBFunctionType.Public)]
 	public virtual void of_stack_paddrs()
 	{

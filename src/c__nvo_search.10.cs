@@ -4,22 +4,8 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("nvo_search", PBGroupType.Class, @"c:\devt\merit\belnenor\velsavik.pbl")]
-public class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
+public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 {
-	/// <summary>
-	/// The property system code, "B" or "D", which selects which contact schema and query path is
-	/// used.
-	/// </summary>
-	[PBVariable(VariableTypeKind.Instance, "istr_property_sys", "", "nvo_search")]
-	public PBString istr_property_sys;
-
-	/// <summary>
-	/// The transaction used for every query here. Its SQLCode is read after each select and fetch
-	/// to detect success or end of data.
-	/// </summary>
-	[PBVariable(VariableTypeKind.Instance, "proptransobj", "", "nvo_search")]
-	public PBTransaction proptransobj;
-
 	[PBFunction("of_get_pathway_email_addrs", PBModifier.Default, PBFunctionType.Public)]
 	public virtual PBString of_get_pathway_email_addrs(PBLong a_key_id)
 	{

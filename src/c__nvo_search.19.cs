@@ -4,22 +4,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 [PBNonVisualObject(Alias = "nvo_search", Target = "velsavik", Entry = "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
-public class c__nvo_search : PBNonVisualObject {
-
-    [PBVariable(Alias = "il_limit", PBType = typeof(PBLong), Scope = Scope.kInstance)]
-    public PBLong il_limit = default;
-
-    [PBVariable(Alias = "istr_search_string", PBType = typeof(PBString), Scope = Scope.kInstance)]
-    public PBString istr_search_string = default;
-
-    [PBVariable(Alias = "istr_provider", PBType = typeof(PBString), Scope = Scope.kInstance)]
-    public PBString istr_provider = default;
-
-    [PBVariable(Alias = "ib_provider_ind", PBType = typeof(PBBoolean), Scope = Scope.kInstance)]
-    public PBBoolean ib_provider_ind = default;
-
-    [PBVariable(Alias = "ist_search_list", PBType = typeof(c__search_list), Scope = Scope.kInstance)]
-    public c__search_list ist_search_list = default;
+public partial class c__nvo_search : PBNonVisualObject {
 
     private static IntPtr CurrentRuntime {
         get { return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis; }

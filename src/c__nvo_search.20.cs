@@ -4,23 +4,7 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 using System;
 [PBGroup("nvo_search", PBGroupType.Object, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
-public class c__nvo_search : PBNonVisualObject {
-    [PBVariable(VariableTypeKind.Instance, "il_limit", null, "nvo_search")]
-    public PBLong il_limit;
-    [PBVariable(VariableTypeKind.Instance, "istr_property_sys", null, "nvo_search")]
-    public PBString istr_property_sys;
-    [PBVariable(VariableTypeKind.Instance, "istr_part1", null, "nvo_search")]
-    public PBString istr_part1;
-    [PBVariable(VariableTypeKind.Instance, "istr_part2", null, "nvo_search")]
-    public PBString istr_part2;
-    [PBVariable(VariableTypeKind.Instance, "istr_search_string", null, "nvo_search")]
-    public PBString istr_search_string;
-    [PBVariable(VariableTypeKind.Instance, "ib_match", null, "nvo_search")]
-    public PBBoolean ib_match;
-    [PBVariable(VariableTypeKind.Instance, "ist_search_list", null, "nvo_search")]
-    public c__search_list ist_search_list;
-    [PBVariable(VariableTypeKind.Instance, "proptransobj", null, "nvo_search")]
-    public PBTransaction proptransobj;
+public partial class c__nvo_search : PBNonVisualObject {
     [PBFunction("of_get_cm_names", PBModifier.Public)]
     public virtual void of_get_cm_names() {
         PBLong arraycount = PBLong.DefaultValue;

@@ -5,31 +5,9 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
 [PBGroup("nvo_search", "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
-public class c__nvo_search : PBNonVisualObject
+public partial class c__nvo_search : PBNonVisualObject
 {
     #region Sybase.PowerBuilder.PBNonVisualObject implementation
-
-    #region Variable declarations
-
-    [PBVariable(VariableTypeKind.Instance, "il_limit")]
-    public PBLong il_limit;
-    [PBVariable(VariableTypeKind.Instance, "istr_part1")]
-    public PBString istr_part1;
-    [PBVariable(VariableTypeKind.Instance, "istr_part2")]
-    public PBString istr_part2;
-    [PBVariable(VariableTypeKind.Instance, "istr_part3")]
-    public PBString istr_part3;
-    [PBVariable(VariableTypeKind.Instance, "istr_part4")]
-    public PBString istr_part4;
-    [PBVariable(VariableTypeKind.Instance, "istr_search_string")]
-    public PBString istr_search_string;
-    [PBArray(typeof(PBString))]
-    [PBVariable(VariableTypeKind.Instance, "istr_prop_nos")]
-    public PBUnboundedStringArray istr_prop_nos;
-    [PBVariable(VariableTypeKind.Instance, "ist_search_list")]
-    public c__search_list ist_search_list;
-
-    #endregion
 
     #region Methods
 

@@ -4,26 +4,8 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
 [Sybase.PowerBuilder.PBGroup("nvo_search", PBGroupType.Object, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
-public class c__nvo_search : PBNonVisualObject
+public partial class c__nvo_search : PBNonVisualObject
 {
-	[PBVariable(VariableTypeKind.Instance, "istr_search_string", null, "nvo_search")]
-	public PBString istr_search_string;
-
-	[PBVariable(VariableTypeKind.Instance, "istr_data_group", null, "nvo_search")]
-	public PBString istr_data_group;
-
-	[PBVariable(VariableTypeKind.Instance, "istr_provider", null, "nvo_search")]
-	public PBString istr_provider;
-
-	[PBVariable(VariableTypeKind.Instance, "ib_all_data", null, "nvo_search")]
-	public PBBoolean ib_all_data;
-
-	[PBVariable(VariableTypeKind.Instance, "ib_provider_ind", null, "nvo_search")]
-	public PBBoolean ib_provider_ind;
-
-	[PBVariable(VariableTypeKind.Instance, "ist_search_list", null, "nvo_search")]
-	public c__search_list ist_search_list;
-
 	/// <summary>
 	/// Finds the task assignment for the action number in istr_search_string and appends one "Task"
 	/// entry to ist_search_list. Any SQLCode other than zero on either lookup (no row, or an error)

@@ -6,36 +6,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("nvo_search", PBGroupType.Class, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
-public class c__nvo_search : PBNonVisualObject {
-
-	[PBVariable(VariableTypeKind.Instance, "il_limit", null, "nvo_search", null, null, PBModifier.None, "")]
-	public PBLong il_limit;
-
-	[PBVariable(VariableTypeKind.Instance, "istr_property_sys", null, "nvo_search", null, null, PBModifier.None, "")]
-	public PBString istr_property_sys;
-	[PBVariable(VariableTypeKind.Instance, "istr_part1", null, "nvo_search", null, null, PBModifier.None, "")]
-	public PBString istr_part1;
-	[PBVariable(VariableTypeKind.Instance, "istr_part2", null, "nvo_search", null, null, PBModifier.None, "")]
-	public PBString istr_part2;
-	[PBVariable(VariableTypeKind.Instance, "istr_part3", null, "nvo_search", null, null, PBModifier.None, "")]
-	public PBString istr_part3;
-	[PBVariable(VariableTypeKind.Instance, "istr_part4", null, "nvo_search", null, null, PBModifier.None, "")]
-	public PBString istr_part4;
-	[PBVariable(VariableTypeKind.Instance, "ist_search_list", null, "nvo_search", null, null, PBModifier.None, "")]
-	public c__search_list ist_search_list;
-	[PBVariable(VariableTypeKind.Instance, "proptransobj", null, "nvo_search", null, null, PBModifier.None, "")]
-	public PBTransaction proptransobj;
-
-	/// <summary>
-	/// Doubles each single quote so the value can sit inside a quoted SQL literal. A null value is
-	/// returned unchanged.
-	/// </summary>
-	private static PBString of_escape_quotes (PBString as_value) {
-		if (PBSystemFunctions.IsNull(as_value)) {
-			return as_value;
-		}
-		return new PBString(as_value.Value.Replace("'", "''"));
-	}
+public partial class c__nvo_search : PBNonVisualObject {
 
 	[PBFunction("of_get_fuj_addrs", PBModifier.None, PBFunctionType.Function)]
 	public virtual void of_get_fuj_addrs () { 

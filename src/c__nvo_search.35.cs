@@ -243,17 +243,4 @@ public partial class c__nvo_search : PBNonVisualObject
             }
         }
     }
-
-    /// <summary>
-    /// Doubles single quotes so text can be placed inside a SQL string literal. A null value is
-    /// returned as it is.
-    /// </summary>
-    private static PBString of_escape_quotes(PBString as_text)
-    {
-        if ((bool)PBSystemFunctions.IsNull((PBAny)as_text) || as_text.Value == null)
-        {
-            return as_text;
-        }
-        return new PBString(as_text.Value.Replace("'", "''"));
-    }
 }

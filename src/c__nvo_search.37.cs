@@ -283,15 +283,4 @@ public partial class c__nvo_search : PBNonVisualObject {
             ist_search_list.search_dets[ist_search_list.search_dets.Extend((int) l_max)] = (c__search_details) Sys.PBClone(lst_search);
         }
     }
-
-    /// <summary>
-    /// Doubles each single quote so the value can sit inside a quoted SQL literal, turning it's
-    /// into it''s. A null reference or null value is returned unchanged.
-    /// </summary>
-    private PBString of_escape_quotes(PBString as_value) {
-        if ((object) as_value == null || as_value.Value == null) {
-            return as_value;
-        }
-        return new PBString(as_value.Value.Replace("'", "''"));
-    }
 }

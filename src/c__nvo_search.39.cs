@@ -4,26 +4,8 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("nvo_search",(PBGroupType)2,"c:\\devt\\merit\\belnenor\\velsavik.pbl",null)]
-public class c__nvo_search : PBNonVisualObject
+public partial class c__nvo_search : PBNonVisualObject
 {
-    [PBVariable((VariableTypeKind)2,"il_limit",null,"nvo_search",null,null,(PBModifier)0,"")]
-    public PBLong il_limit;
-
-    [PBVariable((VariableTypeKind)2,"istr_property_sys",null,"nvo_search",null,null,(PBModifier)0,"")]
-    public PBString istr_property_sys;
-
-    [PBVariable((VariableTypeKind)2,"istr_search_string",null,"nvo_search",null,null,(PBModifier)0,"")]
-    public PBString istr_search_string;
-
-    [PBVariable((VariableTypeKind)2,"ib_match",null,"nvo_search",null,null,(PBModifier)0,"")]
-    public PBBoolean ib_match;
-
-    [PBVariable((VariableTypeKind)2,"ist_search_list",null,"nvo_search",null,null,(PBModifier)0,"")]
-    public c__search_list ist_search_list;
-
-    [PBVariable((VariableTypeKind)2,"proptransobj",null,"nvo_search",null,null,(PBModifier)0,"")]
-    public PBTransaction proptransobj;
-
     [PBFunction("of_get_rap_company",(PBModifier)0,(PBFunctionType)4)]
     public virtual void of_get_rap_company()
     {    

@@ -1,26 +1,10 @@
+using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("nvo_search", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
-public class c__nvo_search : PBNonVisualObject {
-    [PBVariable(VariableTypeKind.Instance, "il_limit", null, "nvo_search", null, null, PBModifier.None, "")]
-    public PBLong il_limit;
-    [PBVariable(VariableTypeKind.Instance, "istr_property_sys", null, "nvo_search", null, null, PBModifier.None, "")]
-    public PBString istr_property_sys;
-    [PBVariable(VariableTypeKind.Instance, "istr_part1", null, "nvo_search", null, null, PBModifier.None, "")]
-    public PBString istr_part1;
-    [PBVariable(VariableTypeKind.Instance, "istr_part2", null, "nvo_search", null, null, PBModifier.None, "")]
-    public PBString istr_part2;
-    [PBVariable(VariableTypeKind.Instance, "istr_search_string", null, "nvo_search", null, null, PBModifier.None, "")]
-    public PBString istr_search_string;
-    [PBVariable(VariableTypeKind.Instance, "ib_match", null, "nvo_search", null, null, PBModifier.None, "")]
-    public PBBoolean ib_match;
-    [PBVariable(VariableTypeKind.Instance, "ist_search_list", null, "nvo_search", null, null, PBModifier.None, "")]
-    public c__search_list ist_search_list;
-    [PBVariable(VariableTypeKind.Instance, "proptransobj", null, "nvo_search", null, null, PBModifier.None, "")]
-    public PBTransaction proptransobj;
-    
+public partial class c__nvo_search : PBNonVisualObject {
     [PBFunction("of_get_magiq_names", PBModifier.None, PBFunctionType.Forward)]
     public virtual void of_get_magiq_names() {
         PBLong ll_row_count = PBLong.DefaultValue;

@@ -221,19 +221,6 @@ public partial class c__nvo_search : PBNonVisualObject
     }
 
     /// <summary>
-    /// Doubles each single quote so the value can sit inside a single-quoted SQL literal. For
-    /// example, O'Brien becomes O''Brien. A null value is returned unchanged.
-    /// </summary>
-    private PBString of_sql_escape(PBString as_value)
-    {
-        if ((bool)PBSystemFunctions.IsNull((PBAny)as_value))
-        {
-            return as_value;
-        }
-        return new PBString(as_value.Value.Replace("'", "''"));
-    }
-
-    /// <summary>
     /// Returns "title first surname" for the given customer number, trimmed and capped at 500
     /// characters. The result is "" when nothing is found or every part is null.
     /// </summary>

@@ -2,19 +2,13 @@ using System;
 using System.ComponentModel;
 using PB = global::Sybase.PowerBuilder;
 using PBWEB = global::Sybase.PowerBuilder.Web;
-using PBCOM = global::Sybase.PowerBuilder.Interop;
-using PBCN = global::Sybase.PowerBuilder.Common.Native;
 using System.Security.Cryptography;
 using Sybase.PowerBuilder;
 
 
 [PB.PBGroup("nvo_search", (PB.PBGroupType) 2, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string) null)]
-public class c__nvo_search : PB.PBNonVisualObject
+public partial class c__nvo_search : PB.PBNonVisualObject
 {
-	
-	[PB.PBVariable((PB.VariableTypeKind) 2, "proptransobj", (string) null, "nvo_search", null, null, (PB.PBModifier) 0, "")]
-	public PBTransaction proptransobj = null;
-
 
 [PB.PBFunction("of_get_magiq_phone_no", (PB.PBModifier) 0, (PB.PBFunctionType) 4)]
 	public virtual PB.PBString of_get_magiq_phone_no(PB.PBLong a_key_id)

@@ -1,14 +1,10 @@
 using System;
-using Extensions;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("nvo_search", PBGroupType.User, @"c:\devt\merit\belnenor\velsavik.pbl")]
-public class c__nvo_search : PBNonVisualObject {
-    [PBVariable(VariableTypeKind.Instance, "proptransobj")]
-    public PBTransaction proptransobj = null;
-
+public partial class c__nvo_search : PBNonVisualObject {
     #region Function Declarations
     
     [PBFunction("of_get_lynx_email_addrs")]

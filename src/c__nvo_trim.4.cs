@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__nvo_trim : PBNonVisualObject
 {
-    [PBFunction("of_unlink_document", PBModifier.Accessor.Public, PBFunctionType.Function)]
+    [PBFunction("of_unlink_document", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__ws_result of_unlink_document(PBString user_id, PBString request_id, PBString doc_id)
     {
         PBInt getall_x = PBInt.DefaultValue;

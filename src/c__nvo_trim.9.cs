@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 
 [Sybase.PowerBuilder.PBGroup(@"nvo_trim", (Sybase.PowerBuilder.PBGroupType)2, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
-public class c__nvo_trim : PBNonVisualObject
+public partial class c__nvo_trim : PBNonVisualObject
 {
 	#region Variables
 		[PBVariable((VariableTypeKind)2, @"il_cnt", null, @"nvo_trim", null, null, (PBModifier)0, @"")]

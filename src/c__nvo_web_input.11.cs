@@ -16,10 +16,7 @@ using System.Security.Cryptography;
 using System.Management;
 using System.Messaging;
 using System.Security.Cryptography.X509Certificates;
-using connect4.net;
-using Sybase.PowerBuilder.LibraryDirectory;
 using Sybase.PowerBuilder.DB;
-using Sybase.WorkSpace;
 
 // Generated from object nvo_web_input in group UNKNOWN
 [PBGroup("nvo_web_input", PBGroupType.WebForms, @"c:\devt\merit\belnenor\velsavik.pbl", null)]

@@ -1,6 +1,5 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.Web;
 using System;
 

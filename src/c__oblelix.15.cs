@@ -3,7 +3,6 @@ using System.Linq;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.Web.Controls;
 
 [Sybase.PowerBuilder.PBGroupAttribute("oblelix", Sybase.PowerBuilder.PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
 public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject

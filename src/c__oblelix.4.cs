@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 [PBGroup("oblelix",PBGroupType.UserObject,@"c:\devt\merit\belnenor\merit_request_ws.pbl")]
-public class c__oblelix:PBNonVisualObject {
+public partial class c__oblelix:PBNonVisualObject {
 	 [PBFunction("of_process_nas",PBModifier.Private,PBFunctionType.Integer)]
 	 private void of_process_nas() { 
 		PBLong ii = 0;

@@ -2,7 +2,6 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using WebSystemFunctions = Sybase.PowerBuilder.Web.PBSystemFunctions;
 
 public partial class c__oblelix : PBNonVisualObject

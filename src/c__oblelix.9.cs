@@ -3,7 +3,6 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using System;
 using PBSession = Sybase.PowerBuilder.Web.PBSession;
-using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using PBWebFunctions = Sybase.PowerBuilder.Web.PBSystemFunctions;
 
 public partial class c__oblelix : PBNonVisualObject

@@ -2,7 +2,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 [PBGroup("oblelix", PBGroupType.Harness, @"c:\devt\merit\belnenor\merit_request_ws.pbl")]
-public class c__oblelix : PBNonVisualObject {
+public partial class c__oblelix : PBNonVisualObject {
 
     [PBFunction("of_setup_transaction", Sybase.PowerBuilder.PBModifier.Private, Sybase.PowerBuilder.PBFunctionType.Function)]
     private PBInt of_setup_transaction() {

@@ -296,62 +296,80 @@ public class c__officer_options : Sybase.PowerBuilder.PBStructure {
         return __pbvalue;
     }
 
-    public static explicit operator c__officer_options (PBAny v) {
-        if ((v.Value is PBUnboundedArray)) {
-            PBUnboundedArray __pbanyarray = (PBUnboundedArray)(PBArray)v;
-            c__officer_options result = new c__officer_options();
-            result.available_ind = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[1];
-            result.unavailable_from = (Sybase.PowerBuilder.PBDateTime)(PBAny)((PBArray)__pbanyarray)[2];
-            result.unavailable_to = (Sybase.PowerBuilder.PBDateTime)(PBAny)((PBArray)__pbanyarray)[3];
-            result.alternate_officer_code = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[4];
-            result.alternate_officer_name = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[5];
-            result.start_screen = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[6];
-            result.colour_theme = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[7];
-            result.def_req_filter_code = (Sybase.PowerBuilder.PBLong)(PBAny)((PBArray)__pbanyarray)[8];
-            result.def_req_filter_name = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[9];
-            result.def_act_filter_code = (Sybase.PowerBuilder.PBLong)(PBAny)((PBArray)__pbanyarray)[10];
-            result.def_act_filter_name = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[11];
-            result.req_dets_bef_sum = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[12];
-            result.ws_message = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[13];
-            result.ws_status = (Sybase.PowerBuilder.PBLong)(PBAny)((PBArray)__pbanyarray)[14];
-            result.role_code = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[15];
-            result.role_name = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[16];
-            result.tablet_view = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[17];
-            result.session_timeout = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[18];
-            result.start_screen_code = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[19];
-            result.rpt_list_min_row = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[20];
-            result.launch_browser = (Sybase.PowerBuilder.PBString)(PBAny)((PBArray)__pbanyarray)[21];
-            return result;
-        } else {
-            return (c__officer_options)(v.Value);
-        }
-    }
+	/// <summary>
+	/// Reading relies on the same 21-slot order that ToUnboundedAnyArray writes; a shorter list
+	/// fails at the first absent index.
+	/// </summary>
+	public static explicit operator c__officer_options(PBAny v)
+	{
+		if (v.Value is PBUnboundedArray)
+		{
+			PBUnboundedArray ls_val = (PBUnboundedArray)(PBArray)v;
+			c__officer_options ls_ret = new c__officer_options();
+			ls_ret.available_ind = (PBString)(PBAny)((PBArray)ls_val)[((int)(1))];
+			// Slots 2 and 3 must hold date-time values and slots 8, 10 and 14 long values; a
+			// string in any of them fails the cast rather than being converted.
+			ls_ret.unavailable_from = (PBDateTime)(PBAny)((PBArray)ls_val)[((int)(2))];
+			ls_ret.unavailable_to = (PBDateTime)(PBAny)((PBArray)ls_val)[((int)(3))];
+			ls_ret.alternate_officer_code = (PBString)(PBAny)((PBArray)ls_val)[((int)(4))];
+			ls_ret.alternate_officer_name = (PBString)(PBAny)((PBArray)ls_val)[((int)(5))];
+			ls_ret.start_screen = (PBString)(PBAny)((PBArray)ls_val)[((int)(6))];
+			ls_ret.colour_theme = (PBString)(PBAny)((PBArray)ls_val)[((int)(7))];
+			ls_ret.def_req_filter_code = (PBLong)(PBAny)((PBArray)ls_val)[((int)(8))];
+			ls_ret.def_req_filter_name = (PBString)(PBAny)((PBArray)ls_val)[((int)(9))];
+			ls_ret.def_act_filter_code = (PBLong)(PBAny)((PBArray)ls_val)[((int)(10))];
+			ls_ret.def_act_filter_name = (PBString)(PBAny)((PBArray)ls_val)[((int)(11))];
+			ls_ret.req_dets_bef_sum = (PBString)(PBAny)((PBArray)ls_val)[((int)(12))];
+			ls_ret.ws_message = (PBString)(PBAny)((PBArray)ls_val)[((int)(13))];
+			ls_ret.ws_status = (PBLong)(PBAny)((PBArray)ls_val)[((int)(14))];
+			ls_ret.role_code = (PBString)(PBAny)((PBArray)ls_val)[((int)(15))];
+			ls_ret.role_name = (PBString)(PBAny)((PBArray)ls_val)[((int)(16))];
+			ls_ret.tablet_view = (PBString)(PBAny)((PBArray)ls_val)[((int)(17))];
+			// The session timeout and minimum report rows arrive as text, not numbers, so any
+			// parsing happens in the caller.
+			ls_ret.session_timeout = (PBString)(PBAny)((PBArray)ls_val)[((int)(18))];
+			ls_ret.start_screen_code = (PBString)(PBAny)((PBArray)ls_val)[((int)(19))];
+			ls_ret.rpt_list_min_row = (PBString)(PBAny)((PBArray)ls_val)[((int)(20))];
+			ls_ret.launch_browser = (PBString)(PBAny)((PBArray)ls_val)[((int)(21))];
+			return ls_ret;
+		}
+		else
+		{
+			// Non-list values must already hold an options structure.
+			return (c__officer_options)(v.Value);
+		}
+	}
 
-    public override PBUnboundedAnyArray ToUnboundedAnyArray() {
-        PBUnboundedAnyArray __pbanyarray = new PBUnboundedAnyArray();
-        __pbanyarray.Add(new PBAny(this.available_ind));
-        __pbanyarray.Add(new PBAny(this.unavailable_from));
-        __pbanyarray.Add(new PBAny(this.unavailable_to));
-        __pbanyarray.Add(new PBAny(this.alternate_officer_code));
-        __pbanyarray.Add(new PBAny(this.alternate_officer_name));
-        __pbanyarray.Add(new PBAny(this.start_screen));
-        __pbanyarray.Add(new PBAny(this.colour_theme));
-        __pbanyarray.Add(new PBAny(this.def_req_filter_code));
-        __pbanyarray.Add(new PBAny(this.def_req_filter_name));
-        __pbanyarray.Add(new PBAny(this.def_act_filter_code));
-        __pbanyarray.Add(new PBAny(this.def_act_filter_name));
-        __pbanyarray.Add(new PBAny(this.req_dets_bef_sum));
-        __pbanyarray.Add(new PBAny(this.ws_message));
-        __pbanyarray.Add(new PBAny(this.ws_status));
-        __pbanyarray.Add(new PBAny(this.role_code));
-        __pbanyarray.Add(new PBAny(this.role_name));
-        __pbanyarray.Add(new PBAny(this.tablet_view));
-        __pbanyarray.Add(new PBAny(this.session_timeout));
-        __pbanyarray.Add(new PBAny(this.start_screen_code));
-        __pbanyarray.Add(new PBAny(this.rpt_list_min_row));
-        __pbanyarray.Add(new PBAny(this.launch_browser));
-        return __pbanyarray;
-    }
+	/// <summary>
+	/// Writes all 21 fields in the order the explicit operator reads them back, so status and
+	/// message sit at slots 14 and 13, not first as in the notify list.
+	/// </summary>
+	public override PBUnboundedAnyArray ToUnboundedAnyArray()
+	{
+		PBUnboundedAnyArray ls_ret = new PBUnboundedAnyArray();
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.available_ind));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.unavailable_from));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.unavailable_to));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.alternate_officer_code));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.alternate_officer_name));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.start_screen));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.colour_theme));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.def_req_filter_code));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.def_req_filter_name));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.def_act_filter_code));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.def_act_filter_name));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.req_dets_bef_sum));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.ws_message));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.ws_status));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.role_code));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.role_name));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.tablet_view));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.session_timeout));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.start_screen_code));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.rpt_list_min_row));
+		((PBUnboundedArray)ls_ret).Add(new PBAny(this.launch_browser));
+		return ls_ret;
+	}
 
     public c__officer_options () {}
 }

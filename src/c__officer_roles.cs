@@ -33,34 +33,6 @@ public struct c__officer_roles_ansi {
 }
 
 /// <summary>
-/// Unicode twin of the ANSI struct, with the same field order.
-/// </summary>
-[StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
-public struct c__officer_roles_unicode {
-    public int ws_status;
-    
-    public string ws_message;
-    
-    public string security_group;
-
-    public static implicit operator c__officer_roles_unicode (c__officer_roles other) {
-        c__officer_roles_unicode ret;
-        ret.ws_status = (int)other.ws_status;
-        ret.ws_message = (string)other.ws_message;
-        ret.security_group = (string)other.security_group;
-        return ret;
-    }
-
-    public static implicit operator c__officer_roles (c__officer_roles_unicode other) {
-        c__officer_roles ret = new c__officer_roles();
-        ret.ws_status = (Sybase.PowerBuilder.PBLong)other.ws_status;
-        ret.ws_message = (Sybase.PowerBuilder.PBString)other.ws_message;
-        ret.security_group = (Sybase.PowerBuilder.PBString)other.security_group;
-        return ret;
-    }
-}
-
-/// <summary>
 /// Binds this class to the officer_roles structure in the named library.
 /// </summary>
 [Sybase.PowerBuilder.PBGroupAttribute("officer_roles", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]

@@ -4,7 +4,6 @@ using System.Runtime.Versioning;
 using System.Web;
 using Microsoft.Win32;
 using Sybase.PowerBuilder;
-using CrystalDecisions.Shared;
 
 /// <summary>
 /// Plain struct for native calls with ANSI marshalling; field order and types must match the native

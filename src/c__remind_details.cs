@@ -6,7 +6,6 @@ using System.Runtime.Versioning;
 using System.Web;
 using Microsoft.Win32;
 using Sybase.PowerBuilder;
-using CrystalDecisions.Shared;
 
 /// <summary>
 /// Reminder record returned to the caller; besides the input fields it carries ws_status,

@@ -6,7 +6,6 @@ using System.Runtime.Versioning;
 using System.Web;
 using Microsoft.Win32;
 using Sybase.PowerBuilder;
-using CrystalDecisions.Shared;
 
 /// <summary>
 /// Reminder data as sent in by the caller: the first seven fields of remind_details, with no status

@@ -6,7 +6,6 @@ using System.Runtime.Versioning;
 using System.Web;
 using Microsoft.Win32;
 using Sybase.PowerBuilder;
-using CrystalDecisions.Shared;
 
 /// <summary>
 /// Reminder list reply: a status and message, plus an array of remind_details.

@@ -6,7 +6,6 @@ using System.Runtime.Versioning;
 using System.Web;
 using Microsoft.Win32;
 using Sybase.PowerBuilder;
-using CrystalDecisions.Shared;
 
 /// <summary>
 /// A saved report definition; every member but report_no is a string, including

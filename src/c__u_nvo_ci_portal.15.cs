@@ -1,12 +1,9 @@
 using System;
 using System.ComponentModel;
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Serialization;
 using Sybase.PowerBuilder.Web;
 using System.Web.UI;
-using Sybase.PowerBuilder.DataServices;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.DW;
 
 public partial class c__u_nvo_ci_portal : PBNonVisualObject
 {

@@ -2,7 +2,6 @@ using System;
 
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.DB;
 
 //Source file name: velsavik.pbl::u_nvo_ci_portal

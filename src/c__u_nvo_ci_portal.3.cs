@@ -4,11 +4,7 @@ using System.Web.SessionState;
 using System.Web.UI.HtmlControls;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.PFC;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Web.Configuration;
-using Sybase.PowerBuilder.Web.UI;
-using Sybase.PowerBuilder.Web.UI.HtmlControls;
 
 public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 {

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [global::Sybase.PowerBuilder.PBGroup("u_rs_nvo_act_process", global::Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
-public class c__u_rs_nvo_act_process : global::Sybase.PowerBuilder.PBNonVisualObject {
+public partial class c__u_rs_nvo_act_process : global::Sybase.PowerBuilder.PBNonVisualObject {
 	/// <summary>
 	/// Runs a select over the current session's transaction, one output slot per column. The inputs
 	/// are cloned so the call cannot change the caller's array; results come back in outputs, which

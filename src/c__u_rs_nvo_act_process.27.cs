@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.DB;
 using static Sybase.PowerBuilder.PBSystemFunctions;
 

@@ -5,54 +5,9 @@ using Sybase.PowerBuilder.Web;
 
 [PBGroup("u_rs_nvo_dwsrv_output", Sybase.PowerBuilder.PBGroupType.Standard, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 
-public class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
+public partial class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 
 #region variable declarations
-
-	[PBVariable(VariableTypeKind.Instance)]
-	public PBDataStore i_ds_addr_details;
-
-	[PBVariable(VariableTypeKind.Instance)]
-	public PBString istr_house_no;
-
-	[PBVariable(VariableTypeKind.Instance)]
-	public PBString istr_house_suffix;
-
-	[PBVariable(VariableTypeKind.Instance)]
-	public PBString istr_street;
-
-	[PBVariable(VariableTypeKind.Instance)]
-	public PBString istr_street_type;
-
-	[PBVariable(VariableTypeKind.Instance)]
-	public PBString istr_locality;
-
-	[PBVariable(VariableTypeKind.Instance)]
-	public PBString istr_district;
-
-	[PBVariable(VariableTypeKind.Instance)]
-	public PBString istr_postcode;
-
-	[PBVariable(VariableTypeKind.Instance)]
-	public PBString istr_melway_map;
-
-	[PBVariable(VariableTypeKind.Instance)]
-	public PBString istr_melway_ref;
-
-	[PBVariable(VariableTypeKind.Instance)]
-	public PBString istr_addr_desc;
-
-	[PBVariable(VariableTypeKind.Instance)]
-	public PBString istr_prop_no;
-
-	[PBVariable(VariableTypeKind.Instance)]
-	public PBString istr_prop_sys;
-
-	[PBVariable(VariableTypeKind.Instance)]
-	public PBString istr_assess_no;
-
-	[PBVariable(VariableTypeKind.Instance)]
-	public PBString istr_addr;
 
 #endregion variable declarations
 

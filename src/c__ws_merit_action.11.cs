@@ -2,7 +2,6 @@ using System;
 
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Common;
 using Sybase.PowerBuilder.DB;
 
 [PBGroupAttribute("ws_merit_action",PBGroupType.ApplicationObject,"c:\\devt\\merit\\belnenor\\merit_action_ws.pbl",null)]

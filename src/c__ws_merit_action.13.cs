@@ -11,7 +11,7 @@ using PBFunctionType = Sybase.PowerBuilder.PBFunctionType;
 using PBGroupType = Sybase.PowerBuilder.PBGroupType;
 
 [PBGroupAttribute("ws_merit_action", PBGroupType.PBWebService, @"c:\devt\merit\belnenor\merit_action_ws.pbl", null)]
-public class c__ws_merit_action : PBNonVisualObject
+public partial class c__ws_merit_action : PBNonVisualObject
 {
     [PBFunctionAttribute("ws_delete_action", PBModifier.PBScopeModifierPublic, PBFunctionType.PBFunctionTypeWebMethod)]
     public virtual PBString ws_delete_action(PBString user_id, PBString password, PBLong request_id, PBLong action_id, PBString comment_text)

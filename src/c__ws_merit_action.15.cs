@@ -2,7 +2,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 [PBGroupAttribute("ws_merit_action", (PBGroupType)2, "c:\\devt\\merit\\belnenor\\merit_action_ws.pbl", null)]
-public class c__ws_merit_action : PBNonVisualObject
+public partial class c__ws_merit_action : PBNonVisualObject
 {
     /// <summary>
     /// Completes several case tasks in one step after checking the login, that every task is open,

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 using System.ComponentModel;
 
 [PBGroupAttribute("ws_merit_action", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_action_ws.pbl", null)]
-public class c__ws_merit_action : PBNonVisualObject
+public partial class c__ws_merit_action : PBNonVisualObject
 {
 	[PBFunctionAttribute("ws_get_action_completed", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__action_completed_list ws_get_action_completed(PBString user_id, PBString password, PBLong request_id, PBString action_id)

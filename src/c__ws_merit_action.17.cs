@@ -2,7 +2,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 [PBGroup("ws_merit_action", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_action_ws.pbl", null)]
-public class c__ws_merit_action : PBNonVisualObject
+public partial class c__ws_merit_action : PBNonVisualObject
 {
     [PBFunction("ws_resubmit_action", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__ws_result ws_resubmit_action(PBString user_id, PBString password, PBLong request_id, PBLong action_id, PBDateTime resubmit_datetime, PBString comment)

@@ -1,6 +1,5 @@
 using System.Linq;
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Common;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 

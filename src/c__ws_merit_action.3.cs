@@ -3,7 +3,6 @@ using System.Data;
 using System.ComponentModel;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.Resources.Win32;
 using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_merit_action : PBNonVisualObject

@@ -3,7 +3,6 @@ using System.Data;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Interop;
 
 public partial class c__ws_merit_admin : PBNonVisualObject {
 	private const PBModifier pb_public_modifier = (PBModifier)0;

@@ -1,5 +1,4 @@
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Globalization;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 

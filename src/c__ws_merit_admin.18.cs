@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
 [PBGroup("ws_merit_admin", PBGroupType.Target, "c:\\devt\\merit\\belnenor\\merit_admin_ws.pbl", null)]
-public class c__ws_merit_admin : PBNonVisualObject
+public partial class c__ws_merit_admin : PBNonVisualObject
 {
     /// <summary>
     /// Returns Base64 help text, a document name and a Y/N read indicator for a service, request

@@ -1,12 +1,10 @@
 using System;
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Drawing;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using nvo_traveller;
 
 [PBGroup("ws_merit_admin", PBGroupType.WSPBL, @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
-public class c__ws_merit_admin : PBNonVisualObject
+public partial class c__ws_merit_admin : PBNonVisualObject
 {
     /// <summary>
     /// This method sets the officer's default centre after the login check and audits the old and

@@ -2,10 +2,6 @@ using System;
 using System.Data;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.DB.PBSQL;
-using Sybase.PowerBuilder.Data;
-using Sybase.PowerBuilder.ExceptionHandling;
-using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_merit_admin : PBNonVisualObject

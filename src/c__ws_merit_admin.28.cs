@@ -1,7 +1,6 @@
 using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_merit_admin : PBNonVisualObject

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("ws_merit_admin", PBGroupType.Class, @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
-public class c__ws_merit_admin : PBNonVisualObject
+public partial class c__ws_merit_admin : PBNonVisualObject
 {
     [PBFunction("ws_save_subscriptions", PBModifier.None, (PBFunctionType)4)]
     public virtual c__ws_result ws_save_subscriptions(PBString user_id, PBString password, c__mailing_lists sub_list)

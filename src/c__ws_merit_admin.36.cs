@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("ws_merit_admin","c:\\devt\\merit\\belnenor\\merit_admin_ws.pbl")]
-public class c__ws_merit_admin : PBNonVisualObject
+public partial class c__ws_merit_admin : PBNonVisualObject
 {
     [PBFunction("ws_save_business_details")]
     public virtual c__ws_result ws_save_business_details(PBString user_id, PBString password, c__business_details bus_det)

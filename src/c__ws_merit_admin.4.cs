@@ -3,7 +3,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("ws_merit_admin", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_admin_ws.pbl", null)]
-public class c__ws_merit_admin : PBNonVisualObject {
+public partial class c__ws_merit_admin : PBNonVisualObject {
 	[PBFunction("ws_get_officers", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__officers_list ws_get_officers(PBString user_id, PBString password) {
 		PBLong ll_status = PBLong.DefaultValue;

@@ -1,12 +1,9 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Services;
-using Sybase.PowerBuilder.Services.Binding;
-using Sybase.PowerBuilder.Services.Advanced;
 using Sybase.PowerBuilder.DB;
 
 [PBGroup("ws_merit_admin", PBGroupType.LIBRARY, @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
-public class c__ws_merit_admin : PBNonVisualObject
+public partial class c__ws_merit_admin : PBNonVisualObject
 {
 	[PBFunction("ws_get_role_security_v5", PBModifier.None, PBFunctionType.FUNCTION)]
 	public virtual c__traveller_security ws_get_role_security_v5(PBString user_id, PBString password, PBString role)

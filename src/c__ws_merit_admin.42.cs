@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 [PBGroup("ws_merit_admin", PBGroupType.Application, @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
-public class c__ws_merit_admin : PBNonVisualObject
+public partial class c__ws_merit_admin : PBNonVisualObject
 {
 	/// <summary>
 	/// Web-service entry point. It checks the credentials first and only then builds the permission

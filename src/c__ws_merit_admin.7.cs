@@ -7,7 +7,7 @@ using Sybase.PowerBuilder.Web;
 /// Web service object for the admin side; each call reads the current session's SQLCA.
 /// </summary>
 [PBGroup("ws_merit_admin", (PBGroupType)2, "c:\\devt\\merit\\belnenor\\merit_admin_ws.pbl", null)]
-public class c__ws_merit_admin : PBNonVisualObject
+public partial class c__ws_merit_admin : PBNonVisualObject
 {
 /// <summary>
 /// Checks the login, then builds one settings object. Its sources are sr_parameters, the SYSTEMTYPE

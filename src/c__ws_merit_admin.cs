@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 using System;
 
 [PBGroup("ws_merit_admin",PBGroupType.UserObject,"c:\\devt\\merit\\belnenor\\merit_admin_ws.pbl",null)]
-public class c__ws_merit_admin:PBNonVisualObject
+public partial class c__ws_merit_admin:PBNonVisualObject
 {
 	[PBFunction("ws_get_merit_roles",PBModifier.Public,PBFunctionType.kUserFunction)]
 	public virtual c__officer_roles ws_get_merit_roles(PBString user_id, PBString password)
@@ -30,9 +30,9 @@ public class c__ws_merit_admin:PBNonVisualObject
 		PBString ls_error_message=PBString.DefaultValue;
 		PBString ls_security_group=PBString.DefaultValue;
 		PBBoolean lb_ret_val=PBBoolean.DefaultValue;
-		c__officer_roles ls_ws_roles_struc=new c__officer_roles(this.rtthis);
-		c__officer_role_details ls_role_details=new c__officer_role_details(this.rtthis);
-		c__login_result ls_login_result=new c__login_result(this.rtthis);
+		c__officer_roles ls_ws_roles_struc=new c__officer_roles();
+		c__officer_role_details ls_role_details=new c__officer_role_details();
+		c__login_result ls_login_result=new c__login_result();
 		DBCursor ls_to_roles_cursor=null;
 		// The login result is cloned, so later reads come from this method's own copy and not from
 		// the object f_check_login returned.

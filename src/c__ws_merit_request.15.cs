@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 using System;
 
 [PBGroup("ws_merit_request", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
-public class c__ws_merit_request : PBNonVisualObject
+public partial class c__ws_merit_request : PBNonVisualObject
 {
     [PBFunction("ws_recategorise_request", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__request_recategorise ws_recategorise_request(PBString user_id, PBString password, PBLong request_id, PBString new_service, PBString new_request, PBString new_function, PBString email_act_officer, PBString email_resp_officer, PBString comment_text)

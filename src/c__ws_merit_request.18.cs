@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroupAttribute("ws_merit_request", PBGroupType.WebService, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
-public class c__ws_merit_request : PBNonVisualObject
+public partial class c__ws_merit_request : PBNonVisualObject
 {
 	[PBFunctionAttribute("ws_get_workflow", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__workflow_list ws_get_workflow(PBString user_id, PBString password, PBString service_code, PBString request_code, PBString function_code, PBLong request_id)

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("ws_merit_request", PBGroupType.PBNonVisualObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
-public class c__ws_merit_request : PBNonVisualObject {
+public partial class c__ws_merit_request : PBNonVisualObject {
     
     #region Functions
     [PBFunction("ws_get_address_history", PBModifier.Public, PBFunctionType.Function)]

@@ -1,11 +1,8 @@
 using System;
 using PBRoot=Sybase.PowerBuilder;
-using PBNumerics=Sybase.PowerBuilder.Numerics;
-using PBDateTimes=Sybase.PowerBuilder.DateTimes;
-using PBSoap=Sybase.PowerBuilder.Web.Services;
 
 [Sybase.PowerBuilder.PBGroupAttribute("ws_merit_request", Sybase.PowerBuilder.PBGroupType.WEBSERVICE, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
-public class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
+public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 {
 
 	#region 'C' Code

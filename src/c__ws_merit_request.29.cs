@@ -1,11 +1,10 @@
 using System;
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Drawing;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [Sybase.PowerBuilder.PBGroup("ws_merit_request", Sybase.PowerBuilder.PBGroupType.Group, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
-public class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
+public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 {
 	[Sybase.PowerBuilder.PBFunction("ws_modify_address", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual c__ws_result ws_modify_address(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBLong request_id, c__address_details address_dets)

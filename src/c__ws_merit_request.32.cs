@@ -3,7 +3,6 @@ using System.ComponentModel;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Web.UI;
 
 public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 {

@@ -7,7 +7,7 @@ using Sybase.PowerBuilder.Web;
 #pragma warning disable
 
 [PBGroup("ws_merit_request", PBGroupType.WEBSERVICESERVER, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
-public class c__ws_merit_request : PBNonVisualObject {
+public partial class c__ws_merit_request : PBNonVisualObject {
 	
 	[PBFunction("ws_get_booking_details", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__booking_list ws_get_booking_details(PBString user_id, PBString password, PBString service_code, PBString request_code, PBString function_code, PBLong address_id, PBString house_number, PBString house_suffix, PBString street_name, PBString street_type, PBString locality_name, PBDateTime start_datetime) {

@@ -2,7 +2,6 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.Common;
 
 public partial class c__ws_merit_request : PBNonVisualObject
 {

@@ -1,5 +1,5 @@
 [Sybase.PowerBuilder.PBGroupAttribute("ws_merit_request", Sybase.PowerBuilder.PBGroupType.Exe, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl")]
-public class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
+public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 {
 
 	#region methods

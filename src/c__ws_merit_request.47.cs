@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 using System;
 
 [PBGroup("ws_merit_request", PBGroupType.WorkspaceObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
-public class c__ws_merit_request : PBNonVisualObject
+public partial class c__ws_merit_request : PBNonVisualObject
 {
 	#region PowerBuilder methods
 	/// <summary>

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 using DB = Sybase.PowerBuilder.DB;
 
 [PBGroup("ws_merit_request", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
-public class c__ws_merit_request : PBNonVisualObject
+public partial class c__ws_merit_request : PBNonVisualObject
 {
     [PBFunction("ws_get_request_storyboard", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__request_story_list ws_get_request_storyboard(PBString user_id, PBString password, PBLong request_id)

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder.DB;
 using PBSession = Sybase.PowerBuilder.Web.PBSession;
 
 [PBGroup("ws_merit_request", PBGroupType.Object, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
-public class c__ws_merit_request : PBNonVisualObject
+public partial class c__ws_merit_request : PBNonVisualObject
 {
 	[PBFunction("ws_get_booking_dates", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__booking_list ws_get_booking_dates(PBString user_id, PBString password, PBString service_code, PBString request_code, PBString function_code, PBString area_code, PBDateTime start_datetime)

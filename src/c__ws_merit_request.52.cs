@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("ws_merit_request", PBGroupType.Class, @"c:\devt\merit\belnenor\merit_request_ws.pbl")]
-public class c__ws_merit_request : PBNonVisualObject
+public partial class c__ws_merit_request : PBNonVisualObject
 {
 	[PBFunction("ws_get_booking_requests", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__booking_requests ws_get_booking_requests(PBString user_id, PBString password, PBString service_code, PBString request_code, PBString function_code, PBString area_code, PBString provider_no, PBDateTime booking_date)

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("ws_merit_request", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
-public class c__ws_merit_request : PBNonVisualObject
+public partial class c__ws_merit_request : PBNonVisualObject
 {
 	[PBFunction("ws_get_request_attach_v5", PBModifier.None, PBFunctionType.Function)]
 	virtual public c__request_remarks ws_get_request_attach_v5(PBString user_id, PBString password, PBLong request_id)

@@ -874,15 +874,4 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 		}
 		return detail;
 	}
-
-	/// <summary>
-	/// Doubles single quotes so a value can sit inside a quoted SQL literal: O'Brien becomes
-	/// O''Brien. A null value is returned as it is.
-	/// </summary>
-	private static PBString sql_escape(PBString value) {
-		if ((bool)(PBSystemFunctions.IsNull(value))) {
-			return value;
-		}
-		return new PBString(value.Value.Replace("'", "''"));
-	}
 }

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroupAttribute("ws_merit_request", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
-public class c__ws_merit_request : PBNonVisualObject {
+public partial class c__ws_merit_request : PBNonVisualObject {
 
 	[PBFunctionAttribute("ws_rpt_merit_view")]
 	public virtual c__rpt_mview ws_rpt_merit_view(PBString user_id, PBString password, PBLong report_no, PBDate date_from, PBDate date_to)

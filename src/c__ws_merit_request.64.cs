@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroupAttribute("ws_merit_request", (PBGroupType)2, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
-public class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
+public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 {
 	[PBFunctionAttribute("ws_add_adhoc_cust_notify", (PBModifier)0, (PBFunctionType)4)]
 	public virtual c__ws_result ws_add_adhoc_cust_notify(PBString user_id, PBString password, PBLong request_id, [PBArrayAttribute(typeof(PBString))] PBUnboundedStringArray sent_datetime, [PBArrayAttribute(typeof(PBString))] PBUnboundedStringArray notify_text, [PBArrayAttribute(typeof(PBString))] PBUnboundedStringArray email_subject, [PBArrayAttribute(typeof(PBString))] PBUnboundedStringArray notify_type)

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 [PBGroup("ws_merit_request", c__ws_merit_request.group_type_web_service, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
-public class c__ws_merit_request : PBNonVisualObject
+public partial class c__ws_merit_request : PBNonVisualObject
 {
     internal const PBGroupType group_type_web_service = (PBGroupType)2;
     internal const PBModifier modifier_public = (PBModifier)0;

@@ -732,17 +732,4 @@ public partial class c__ws_merit_request : PBNonVisualObject
         return ws_action_intray_list;
     }
 
-    /// <summary>
-    /// Doubles every single quote so a value can sit inside a quoted SQL literal. For example,
-    /// O'Brien becomes O''Brien. A null value is returned unchanged.
-    /// </summary>
-    private static PBString of_sql_literal(PBString as_value)
-    {
-        if ((bool)PBSystemFunctions.IsNull(as_value) || as_value.Value == null)
-        {
-            return as_value;
-        }
-        return new PBString(as_value.Value.Replace("'", "''"));
-    }
-
 }

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.DW;
 using Sybase.PowerBuilder.DB;
 
 public partial class c__ws_portal : PBNonVisualObject {

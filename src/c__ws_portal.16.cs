@@ -1,5 +1,5 @@
 [Sybase.PowerBuilder.PBGroup("ws_portal", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
-public class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
+public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
     /// <summary>
     /// Returns a single reminder's details after validating the portal login. Login failures are
     /// reported through details.ws_status and details.ws_message.

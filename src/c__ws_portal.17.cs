@@ -1,6 +1,5 @@
 using System;
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 

@@ -4,10 +4,10 @@ using System.Data;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using static Sybase.PowerBuilder.PBSystemFunctions;
-using static ralririx.c__traveller;
+using static c__traveller;
 
 [PBGroup("ws_portal", PBGroupType.PowerObject, @"c:\devt\merit\belnenor\traveller.pbl")]
-public class c__ws_portal : PBNonVisualObject
+public partial class c__ws_portal : PBNonVisualObject
 {
     [PBFunction("ws_add_chat_log", PBModifier.Public, PBFunctionType.PBFunction)]
     public virtual c__ws_result ws_add_chat_log(PBString user_id, PBString password, c__chat_input chat_input_dets)

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [Sybase.PowerBuilder.PBGroupAttribute("ws_portal", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
-public class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
+public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 {
 	/// <summary>
 	/// Returns status 0 with the request number as the message, or a negative status with an error

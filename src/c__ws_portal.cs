@@ -6,7 +6,7 @@ using System;
 
 // ObjectType:Web service
 [PBGroup("ws_portal",PBGroupType.NonVisual,@"c:\devt\merit\belnenor\traveller.pbl",null)]
-public class c__ws_portal : PBNonVisualObject
+public partial class c__ws_portal : PBNonVisualObject
 {
 	[PBFunction("ws_merit_login_v5",PBModifier.Local,PBFunctionType.None)]
 	public virtual c__merit_login ws_merit_login_v5(PBString user_id, PBString password, PBString server, PBString database, PBString db_user, PBString db_pwd, PBString ojsyntax, PBString prop_server, PBString prop_database, PBString prop_db_user, PBString prop_db_pwd)

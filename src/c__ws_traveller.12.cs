@@ -4,9 +4,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroupAttribute("ws_traveller", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
-public class c__ws_traveller : PBNonVisualObject {
-    [PBVariableAttribute((VariableTypeKind)VariableTypeKind.INSTANCE, "proptransobj", null, "ws_traveller", null, (Type)null, (PBModifier)PBModifier.PUBLIC, "")]
-    public PBTransaction proptransobj = null;
+public partial class c__ws_traveller : PBNonVisualObject {
     [PBFunctionAttribute("ws_set_traveller_propsys_db_connection", (PBModifier)PBModifier.PUBLIC, (PBFunctionType)PBFunctionType.INSTANCE)]
     public virtual c__db_connection_result ws_set_traveller_propsys_db_connection(PBString user_id, PBString password, PBString server, PBString database, PBString db_user, PBString db_pwd) {
         PBLong return_value;

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 [PBGroupAttribute("ws_traveller", PBGroupType.NonVisual, "c:\\devt\\merit\\belnenor\\traveller.pbl")]
-public class c__ws_traveller : PBNonVisualObject 
+public partial class c__ws_traveller : PBNonVisualObject 
 {
 
 	#region Methods

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
 [PBGroupAttribute("ws_traveller", PBGroupType.UserObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
-public  class c__ws_traveller : PBNonVisualObject
+public  partial class c__ws_traveller : PBNonVisualObject
 {
 	[PBFunctionAttribute("ws_message_send", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__ws_result ws_message_send (PBString user_id, PBString password, [PBArrayAttribute(typeof(PBString))] PBUnboundedStringArray send_to, PBString subject_txt, PBString message_txt, PBLong request_id)

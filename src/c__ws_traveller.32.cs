@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 [PBGroup("ws_traveller", PBGroupType.WebObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
-public class c__ws_traveller : PBNonVisualObject
+public partial class c__ws_traveller : PBNonVisualObject
 {
 	#region " PowerObject Functions "
 	[PBFunctionAttribute("ws_message_sent", PBModifier.Public, PBFunctionType.Function)]

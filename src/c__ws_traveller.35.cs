@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
 [PBGroupAttribute("ws_traveller", PBGroupType.NonVisualObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
-public class c__ws_traveller: PBNonVisualObject
+public partial class c__ws_traveller: PBNonVisualObject
 {
     [PBFunctionAttribute("ws_get_std_note_text", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__ws_result ws_get_std_note_text (PBString user_id, PBString password, PBLong request_id, PBString service_code, PBString request_code, PBString function_code, PBString note_name, PBLong note_no)

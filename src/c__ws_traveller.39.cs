@@ -3,7 +3,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("ws_traveller", PBGroupType.NonVisualObject, @"c:\devt\merit\belnenor\traveller.pbl")]
-public class c__ws_traveller : PBNonVisualObject
+public partial class c__ws_traveller : PBNonVisualObject
 {
     /// <summary>
     /// Returns the number of unfinalised requests for a person, found by id or by exact name and

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.Common;
 
 public partial class c__ws_traveller : PBNonVisualObject
 {

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
 [PBGroupAttribute("ws_traveller", PBGroupType.Object, @"c:\devt\merit\belnenor\traveller.pbl", null)]
-public class c__ws_traveller : PBNonVisualObject
+public partial class c__ws_traveller : PBNonVisualObject
 {
 
     [PBFunctionAttribute("ws_search_proprating_address", PBModifier.Default, PBFunctionType.Public)]

@@ -1,5 +1,5 @@
 [Sybase.PowerBuilder.PBGroupAttribute("ws_traveller", Sybase.PowerBuilder.PBGroupType.Library, @"c:\devt\merit\belnenor\traveller.pbl", null)]
-public class c__ws_traveller
+public partial class c__ws_traveller
     : Sybase.PowerBuilder.PBNonVisualObject
 {
     [Sybase.PowerBuilder.PBFunctionAttribute("ws_update_gen_udf", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Web.UI;
 
 public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 

@@ -1,7 +1,7 @@
 using Sybase.PowerBuilder;
 
 [PBGroup("ws_traveller", PBGroupType.Proxy, @"c:\devt\merit\belnenor\traveller.pbl", null)]
-public class c__ws_traveller : PBNonVisualObject
+public partial class c__ws_traveller : PBNonVisualObject
 {
     /// <summary>
     /// Converts a PowerBuilder any value to this proxy type; unbounded arrays are unpacked into a

@@ -5,10 +5,8 @@ using Sybase.PowerBuilder.Web;
 
 
 [PBGroupAttribute("ws_traveller", PBGroupType.SessionVisual, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
-public class c__ws_traveller : PBNonVisualObject
+public partial class c__ws_traveller : PBNonVisualObject
 {
-	[PBVariableAttribute(VariableTypeKind.Instance, "istr_property_sys", null, "ws_traveller", null, null, PBModifier.None, "")]
-	public PBString istr_property_sys;
 
 	[PBFunctionAttribute("ws_get_external_name", PBModifier.None, PBFunctionType.User)]
 	public virtual c__name_details ws_get_external_name(PBString user_id, PBString password, PBString external_id)

@@ -1,7 +1,5 @@
 using Sybase.PowerBuilder;
 using PBWeb = Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.WebControls;
-using Sybase.PowerBuilder.Web.WebForms;
 using System.Xml.Serialization;
 using System.Data.SqlTypes;
 using Sybase.PowerBuilder.DB;

@@ -1,7 +1,5 @@
 using Sybase.PowerBuilder;
 using PBWeb = Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.WebControls;
-using Sybase.PowerBuilder.Web.WebForms;
 using System.Xml.Serialization;
 using System.Data.SqlTypes;
 [Sybase.PowerBuilder.PBFieldInfoCollectionAttribute(new object[] {"DataObject","d_rs_chk_name_list",typeof(Sybase.PowerBuilder.PBString)})]

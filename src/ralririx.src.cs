@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("ws_merit_request", (PBGroupType)2, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", (string)null)]
-public class c__ws_merit_request : PBNonVisualObject {
+public partial class c__ws_merit_request : PBNonVisualObject {
     /// <summary>
     /// Checks the login, then lists every active request type and overridden function with a
     /// positive yearly allowance, each with its description and the count left for address_id in

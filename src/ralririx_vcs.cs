@@ -1,7 +1,6 @@
 using System;
 
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Interop;
 
 using System.Runtime.InteropServices;
 

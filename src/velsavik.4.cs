@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Types;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 

@@ -10,9 +10,6 @@ using System.Windows.Forms;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.Data;
-using Sybase.PowerBuilder.Web.UI;
-using Sybase.PowerBuilder.Web.UI.HtmlForm;
 [PBGroup("f_rs_gen_notify_portal", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl")]
 public class c__f_rs_gen_notify_portal : PBFunction_Object
 {

@@ -8,9 +8,6 @@ using System.Windows.Forms;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.Data;
-using Sybase.PowerBuilder.Web.UI;
-using Sybase.PowerBuilder.Web.UI.HtmlForm;
 [PBGroup("f_rs_gen_send_sms", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl")]
 public class c__f_rs_gen_send_sms : PBFunction_Object
 {

@@ -3,7 +3,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using System.Web;
 using Sybase.PowerBuilder.DB;
-using ContentType = Sybase.PowerBuilder.PBContentType;
 [PBGroupAttribute("f_get_zenlebex_settings", (PBGroupType)5, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
 public class c__f_get_zenlebex_settings : PBFunction_Object {
     [PBFunctionAttribute("f_get_zenlebex_settings", (PBModifier)(0), (PBFunctionType)(4))]

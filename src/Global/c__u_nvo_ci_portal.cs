@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-namespace Global {
   public partial class c__u_nvo_ci_portal : PBNonVisualObject {
     /// <summary>
     /// Appends one ALIAS summary row per alias type for the name, in description order, with the
@@ -313,4 +312,3 @@ namespace Global {
     public virtual void uf_get_ci_notice_name(PBLong name_ctr) {
     }
   }
-}

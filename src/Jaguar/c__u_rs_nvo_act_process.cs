@@ -4,7 +4,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-namespace Jaguar {
 public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 
 	/// <summary>
@@ -150,4 +149,3 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 
 }
 
-}

@@ -1,4 +1,3 @@
-namespace Merit {
 
 public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisualObject {
 
@@ -232,5 +231,4 @@ public virtual Sybase.PowerBuilder.PBString of_strip_house_no(Sybase.PowerBuilde
     return ls_ret;
 }
 
-}
 }

@@ -3,8 +3,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 using DB = Sybase.PowerBuilder.DB;
-using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
-namespace Merit {
 [PBGroupAttribute("f_rs_who_closed_act", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_who_closed_act : PBFunction_Object
 {
@@ -109,9 +107,7 @@ public class c__f_rs_who_closed_act : PBFunction_Object
 	}
 	#endregion //lBlocked PBFunction
 } // end of class
-} // end of namespace
 
-namespace Merit {
 [PBGroupAttribute("f_rs_write_audit_entry", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_write_audit_entry : PBFunction_Object
 {
@@ -274,9 +270,7 @@ public class c__f_rs_write_audit_entry : PBFunction_Object
 	}
 	#endregion //lBlocked PBFunction
 } // end of class
-} // end of namespace
 
-namespace Merit {
 [PBGroupAttribute("f_rs_write_error_log", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_write_error_log : PBFunction_Object
 {
@@ -317,9 +311,7 @@ public class c__f_rs_write_error_log : PBFunction_Object
 	}
 	#endregion //lBlocked PBFunction
 } // end of class
-} // end of namespace
 
-namespace Merit {
 [PBGroupAttribute("f_rs_write_log_entry", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_write_log_entry : PBFunction_Object
 {
@@ -467,4 +459,3 @@ public class c__f_rs_write_log_entry : PBFunction_Object
 	}
 	#endregion //lBlocked PBFunction
 } // end of class
-} // end of namespace

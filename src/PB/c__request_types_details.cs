@@ -1,5 +1,3 @@
-namespace PB
-{
 using System;
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
@@ -362,4 +360,3 @@ public struct c__request_types_details_unicode
 	}
 }
 
-}

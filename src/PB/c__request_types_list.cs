@@ -1,5 +1,3 @@
-namespace PB
-{
 using System;
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
@@ -117,4 +115,3 @@ public struct c__request_types_list_unicode
 	}
 }
 
-}

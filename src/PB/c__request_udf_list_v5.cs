@@ -1,5 +1,3 @@
-namespace PB
-{
 using System;
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
@@ -123,4 +121,3 @@ public struct c__request_udf_list_v5_unicode
 	}
 }
 
-}

@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
-namespace PBNative
-{
 	// C# structure external/structs/name_list_input
 	[Sybase.PowerBuilder.PBGroupAttribute("name_list_input", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 	public class c__name_list_input:  Sybase.PowerBuilder.PBStructure
@@ -184,7 +182,7 @@ namespace PBNative
 		/// Builds the native layout from the class one field at a time. Only the date fields need
 		/// an explicit cast, and the strings and request_id rely on implicit conversions.
 		/// </summary>
-		public static implicit operator c__name_list_input_ansi(PBNative.c__name_list_input other)
+		public static implicit operator c__name_list_input_ansi(c__name_list_input other)
 		{
 			return new c__name_list_input_ansi() { surname = other.surname,  given_name = other.given_name,  officer_code = other.officer_code,  company = other.company,  email = other.email,  name_type = other.name_type,  phone_no = other.phone_no,  work_no = other.work_no,  mobile_no = other.mobile_no,  request_id = other.request_id,  priority_code = other.priority_code,  status_code = other.status_code,  division_code = other.division_code,  department_code = other.department_code,  provider = other.provider,  service_code = other.service_code,  request_code = other.request_code,  function_code = other.function_code,  request_date_from = (System.DateTime)other.request_date_from,  request_date_to = (System.DateTime)other.request_date_to,  due_date_from = (System.DateTime)other.due_date_from,  due_date_to = (System.DateTime)other.due_date_to,  status_date_from = (System.DateTime)other.status_date_from,  status_date_to = (System.DateTime)other.status_date_to};
 		}
@@ -192,9 +190,9 @@ namespace PBNative
 		/// The reverse conversion starts from a new instance, so the result shares no state with
 		/// any earlier class instance.
 		/// </summary>
-		public static implicit operator PBNative.c__name_list_input(c__name_list_input_ansi other)
+		public static implicit operator c__name_list_input(c__name_list_input_ansi other)
 		{
-			PBNative.c__name_list_input __obj = new PBNative.c__name_list_input();
+			c__name_list_input __obj = new c__name_list_input();
 			__obj.surname = (Sybase.PowerBuilder.PBString)other.surname;
 			__obj.given_name = (Sybase.PowerBuilder.PBString)other.given_name;
 			__obj.officer_code = (Sybase.PowerBuilder.PBString)other.officer_code;
@@ -255,13 +253,13 @@ namespace PBNative
 		/// <summary>
 		/// Keep this mapping in step with the ANSI version so both layouts carry the same values.
 		/// </summary>
-		public static implicit operator c__name_list_input_unicode(PBNative.c__name_list_input other)
+		public static implicit operator c__name_list_input_unicode(c__name_list_input other)
 		{
 			return new c__name_list_input_unicode() { surname = other.surname,  given_name = other.given_name,  officer_code = other.officer_code,  company = other.company,  email = other.email,  name_type = other.name_type,  phone_no = other.phone_no,  work_no = other.work_no,  mobile_no = other.mobile_no,  request_id = other.request_id,  priority_code = other.priority_code,  status_code = other.status_code,  division_code = other.division_code,  department_code = other.department_code,  provider = other.provider,  service_code = other.service_code,  request_code = other.request_code,  function_code = other.function_code,  request_date_from = (System.DateTime)other.request_date_from,  request_date_to = (System.DateTime)other.request_date_to,  due_date_from = (System.DateTime)other.due_date_from,  due_date_to = (System.DateTime)other.due_date_to,  status_date_from = (System.DateTime)other.status_date_from,  status_date_to = (System.DateTime)other.status_date_to};
 		}
-		public static implicit operator PBNative.c__name_list_input(c__name_list_input_unicode other)
+		public static implicit operator c__name_list_input(c__name_list_input_unicode other)
 		{
-			PBNative.c__name_list_input __obj = new PBNative.c__name_list_input();
+			c__name_list_input __obj = new c__name_list_input();
 			__obj.surname = (Sybase.PowerBuilder.PBString)other.surname;
 			__obj.given_name = (Sybase.PowerBuilder.PBString)other.given_name;
 			__obj.officer_code = (Sybase.PowerBuilder.PBString)other.officer_code;
@@ -289,4 +287,3 @@ namespace PBNative
 			return __obj;
 		}
 	}
-}

@@ -1,7 +1,5 @@
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
-namespace PBNative
-{
 	// C# structure external/structs/name_search
 	[Sybase.PowerBuilder.PBGroupAttribute("name_search", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 	public class c__name_search:  Sybase.PowerBuilder.PBStructure
@@ -123,14 +121,14 @@ namespace PBNative
 		public short search_property_rating;
 		public string full_name;
 
-		public static implicit operator c__name_search_ansi(PBNative.c__name_search other)
+		public static implicit operator c__name_search_ansi(c__name_search other)
 		{
 			// Only true maps to 1, and every other value, including false, maps to 0.
 			return new c__name_search_ansi() { name_id = other.name_id,  surname = other.surname,  given_names = other.given_names,  initials = other.initials,  pref_title = other.pref_title,  telephone = other.telephone,  work_phone = other.work_phone,  mobile_no = other.mobile_no,  fax_no = other.fax_no,  email_address = other.email_address,  company_name = other.company_name,  name_ctr = other.name_ctr,  name_origin = other.name_origin,  name_origin_code = other.name_origin_code,  search_property_rating = (short)((bool)(other.search_property_rating == (Sybase.PowerBuilder.PBBoolean)true) ? Sybase.PowerBuilder.PBInt.One : Sybase.PowerBuilder.PBInt.Zero),  full_name = other.full_name};
 		}
-		public static implicit operator PBNative.c__name_search(c__name_search_ansi other)
+		public static implicit operator c__name_search(c__name_search_ansi other)
 		{
-			PBNative.c__name_search __obj = new PBNative.c__name_search();
+			c__name_search __obj = new c__name_search();
 			__obj.name_id = (Sybase.PowerBuilder.PBLong)other.name_id;
 			__obj.surname = (Sybase.PowerBuilder.PBString)other.surname;
 			__obj.given_names = (Sybase.PowerBuilder.PBString)other.given_names;
@@ -152,4 +150,3 @@ namespace PBNative
 			return __obj;
 		}
 	}
-}

@@ -5,7 +5,6 @@ using Sybase.PowerBuilder;
 #pragma warning disable 169
 #pragma warning disable 618
 #pragma warning disable 1591
-namespace PowerBuilder {
     using System;
     using System.ComponentModel;
     using System.Data;
@@ -18,7 +17,7 @@ namespace PowerBuilder {
 /// the database.
 /// </summary>
 [PBGroup("ws_traveller",PBGroupType.Object,@"c:\devt\merit\belnenor\traveller.pbl",(string)null)]
-public class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
+public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
     
     /// <summary>
     /// Mode is compared case-insensitively and must be ADD, DELETE or MODIFY; any other value only
@@ -406,5 +405,4 @@ public class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
         }
         return lnv_ws_result;
     }
-}
 }

@@ -3,7 +3,6 @@ using Sybase.PowerBuilder.DB;
 using static Sybase.PowerBuilder.PBSystemFunctions;
 using WebFunctions = Sybase.PowerBuilder.Web.PBSystemFunctions;
 
-namespace PowerFunctions {
 	public partial class c__nvo_prop_rating_search : PBNonVisualObject
 	{
 
@@ -394,4 +393,3 @@ namespace PowerFunctions {
     #endregion // End of Functions.
     } // End of class c__nvo_prop_rating_search
 
-  } // End of namespace PowerFunctions

@@ -2,8 +2,6 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using Sybase.PowerBuilder;
-namespace RalriRix_dotNet
-{
 	/// <summary>
 	/// Pack=1 removes padding, so each field begins right after the previous one. Field order and
 	/// SizeConst values set the native layout, so they must match the native side exactly.
@@ -700,4 +698,3 @@ namespace RalriRix_dotNet
 
 	}
 
-} // End of namespace

@@ -1,5 +1,4 @@
 using Sybase.PowerBuilder;
-namespace Talrotec {
 /// <summary>
 /// Positional record for a notes reply. The field order in the array cast and in
 /// ToUnboundedAnyArray is the wire layout, so the two must change together.
@@ -162,5 +161,4 @@ public struct  c__notes_list_unicode
         ret.addr_line_2 = (PBString) other.addr_line_2;
         return ret;
     }
-}
 }

@@ -1,5 +1,4 @@
 using Sybase.PowerBuilder;
-namespace Talrotec {
 /// <summary>
 /// One notification entry. Slots 1 to 10 of the generic array map to the fields in declaration
 /// order, and the cast and ToUnboundedAnyArray must agree.
@@ -196,5 +195,4 @@ public struct  c__notification_details_unicode
         ret.generic_from_email = (PBString) other.generic_from_email;
         return ret;
     }
-}
 }

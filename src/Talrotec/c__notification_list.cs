@@ -1,5 +1,4 @@
 using Sybase.PowerBuilder;
-namespace Talrotec {
 /// <summary>
 /// Notifications for one request. The array form holds four slots: request id, details, status and
 /// message.
@@ -118,5 +117,4 @@ public struct  c__notification_list_unicode
         ret.ws_message = (PBString) other.ws_message;
         return ret;
     }
-}
 }

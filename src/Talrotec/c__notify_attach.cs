@@ -1,5 +1,4 @@
 using Sybase.PowerBuilder;
-namespace Talrotec {
 /// <summary>
 /// Attachment notice combining remarks, a document list, officer notify entries, a sender address
 /// and standard letters. Eight positional slots, with message before status, unlike the other
@@ -124,5 +123,4 @@ public struct  c__notify_attach_ansi
         ret.from_email_type = (PBString) other.from_email_type;
         return ret;
     }
-}
 }

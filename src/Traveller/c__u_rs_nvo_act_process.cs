@@ -2,8 +2,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace traveller
-{
     [PBGroupAttribute("u_rs_nvo_act_process", PBGroupType.NonVisualObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
     public partial class c__u_rs_nvo_act_process : PBNonVisualObject
     {
@@ -253,4 +251,3 @@ namespace traveller
             return ret_string;
         }
     }
-}

@@ -1,111 +1,40 @@
 using System;
 using PB = Sybase.PowerBuilder;
-using ST = Sybase.PowerBuilder.Statistics;
-using PBDC = Sybase.PowerBuilder.DataComponents;
-using PBWD = Sybase.PowerBuilder.Web.ClientComponents;
-using ScriptManager = Sybase.PowerBuilder.Web.ScriptManager;
-using Sybase.Sdk;
-using Collections = PB.Collections;
 using SD = System.Drawing;
-using DasServer = Sybase.PowerBuilder.DasServer;
 
 using IPBValue  = Sybase.PowerBuilder.IPBValue;
-using PBToolbarItem  = Sybase.PowerBuilder.PBToolbarItem;
-using IPBToolbarItem  = Sybase.PowerBuilder.IPBToolbarItem;
-using IPBWebCommandButton  = Sybase.PowerBuilder.IPBWebCommandButton;
-using IPBWebResponse  = Sybase.PowerBuilder.IPBWebResponse;
-using IPBWebFile  = Sybase.PowerBuilder.IPBWebFile;
-using PBExternalObject  = Sybase.PowerBuilder.PBExternalObject;
-using PBCallerObject = Sybase.PowerBuilder.PBCallerObject;
-using _PBMenuItem = Sybase.PowerBuilder._PBMenuItem;
-using IDynamicListItem = Sybase.PowerBuilder.IDynamicListItem;
-using UCOMInvokeObject = Sybase.PowerBuilder.UCOMInvokeObject;
-using ISubject = Sybase.PowerBuilder.ISubject;
-using IPBEvalSource6400 = Sybase.PowerBuilder.IPBEvalSource6400;
 using PBNonVisualObject = Sybase.PowerBuilder.PBNonVisualObject;
-using PBResultSet = Sybase.PowerBuilder.PBResultSet;
 
-using IPBResultSet  = Sybase.PowerBuilder.IPBResultSet;
-using IPBAny  = Sybase.PowerBuilder.IPBAny;
-using SQLCAErrBlockShared_620  = Sybase.Sdk.Application.SQLCAErrBlockShared_620;
-using PBSQLCAErrBlock  = Sybase.Sdk.Application.PBSQLCAErrBlock;
-using GDIPlus  = Sybase.Sdk.GDIPlus;
-using PBResultSetBase  = Sybase.PowerBuilder.PBResultSetBase;
-using PBInvocationContext  = Sybase.PowerBuilder.PBInvocationContext;
-using PBArgs  = Sybase.PowerBuilder.PBArgs;
 using VariableTypeKind  = Sybase.PowerBuilder.VariableTypeKind;
-using ISession  = Sybase.PowerBuilder.ISession;
-using IPBResultSetBase  = Sybase.PowerBuilder.IPBResultSetBase;
 using DBFetchDirection  = Sybase.PowerBuilder.DB.DBFetchDirection;
 using DBStatement  = Sybase.PowerBuilder.DB.DBStatement;
 using DBCursor  = Sybase.PowerBuilder.DB.DBCursor;
 using DBOutputVarInfo  = Sybase.PowerBuilder.DB.DBOutputVarInfo;
 using PBDataType  = Sybase.PowerBuilder.PBDataType;
-using DBColumnInfo  = Sybase.PowerBuilder.DB.DBColumnInfo;
-using PBUCHAR  = Sybase.PowerBuilder.PBUCHAR;
 using PBSQL  = Sybase.PowerBuilder.DB.PBSQL;
 using PBUnboundedLongArray  = Sybase.PowerBuilder.PBUnboundedLongArray;
-using PBTypeMethodInfo  = Sybase.PowerBuilder.PBTypeMethodInfo;
-using PBInheritedContext  = Sybase.PowerBuilder.PBInheritedContext;
 using PBEventAttribute  = Sybase.PowerBuilder.PBEventAttribute;
 using PBModifier  = Sybase.PowerBuilder.PBModifier;
 using PBVariableAttribute  = Sybase.PowerBuilder.PBVariableAttribute;
 using PBFunctionAttribute  = Sybase.PowerBuilder.PBFunctionAttribute;
 using PBFunctionType  = Sybase.PowerBuilder.PBFunctionType;
-using PBBackColorAttribute  = Sybase.PowerBuilder.PBBackColorAttribute;
-using PBBorderAttribute  = Sybase.PowerBuilder.PBBorderAttribute;
-using PBEnabledAttribute  = Sybase.PowerBuilder.PBEnabledAttribute;
-using PBTextAttribute  = Sybase.PowerBuilder.PBTextAttribute;
-using PBForeColorAttribute  = Sybase.PowerBuilder.PBForeColorAttribute;
-using PBLayoutPolicyAttribute  = Sybase.PowerBuilder.PBLayoutPolicyAttribute;
-using PBPictureHotAttribute  = Sybase.PowerBuilder.PBPictureHotAttribute;
-using PBVisibleAttribute  = Sybase.PowerBuilder.PBVisibleAttribute;
 using PBDataWindow  = Sybase.PowerBuilder.PBDataWindow;
-using PBWindow  = Sybase.PowerBuilder.PBWindow;
 using PBDecimal  = Sybase.PowerBuilder.PBDecimal;
 using PBDateTime  = Sybase.PowerBuilder.PBDateTime;
 using PBDate  = Sybase.PowerBuilder.PBDate;
 using PBDataStore  = Sybase.PowerBuilder.PBDataStore;
 using PBDouble  = Sybase.PowerBuilder.PBDouble;
-using PBCharacter  = Sybase.PowerBuilder.PBCharacter;
 using PBLong  = Sybase.PowerBuilder.PBLong;
 using PBString  = Sybase.PowerBuilder.PBString;
 using PBBoolean  = Sybase.PowerBuilder.PBBoolean;
-using PBSystemFunctions  = Sybase.PowerBuilder.PBSystemFunctions;
-using PBValidationOptions  = Sybase.PowerBuilder.PBValidationOptions;
 using PBBlob  = Sybase.PowerBuilder.PBBlob;
-using PBDataStoreBuffer  = Sybase.PowerBuilder.PBDataStoreBuffer;
 using PBObject  = Sybase.PowerBuilder.PBObject;
-using DBCandidateCursor  = Sybase.PowerBuilder.DB.DBCandidateCursor;
-using IDBCursor  = Sybase.PowerBuilder.DB.IDBCursor;
-using IDBCandidateCursor  = Sybase.PowerBuilder.DB.IDBCandidateCursor;
-using IDBDeclaration  = Sybase.PowerBuilder.DB.IDBDeclaration;
 using PBUnboundedArray  = Sybase.PowerBuilder.PBUnboundedArray;
-using CSToPBConvert  = Sybase.PowerBuilder.CSToPBConvert;
-using SqlProvider  = Sybase.Sdk.Data.SqlProvider;
-using SqlDataProvider  = Sybase.Sdk.Data.SqlDataProvider;
-using GraphObject  = Sybase.Sdk.Data.GraphObject;
-using DbParameter  = Sybase.Sdk.Data.DbParameter;
-using DbCachedData  = Sybase.Sdk.Data.DbCachedData;
-using DbDynamicDescription  = Sybase.Sdk.Data.DbDynamicDescription;
 
-namespace traveller
-{
 	#region Application object $pbexportheader$u_rs_nvo_dwsrv_output.sru
 	#line 1 "C:\DEVT\MERIT\BELNENOR\$pbexport$\u_rs_nvo_dwsrv_output.sru"
 	using System;
-	using PB = Sybase.PowerBuilder;
-	using ST = Sybase.PowerBuilder.Statistics;
-	using PBDC = Sybase.PowerBuilder.DataComponents;
-	using PBWD = Sybase.PowerBuilder.Web.ClientComponents;
-	using ScriptManager = Sybase.PowerBuilder.Web.ScriptManager;
-	using Sybase.Sdk;
-	using Collections = PB.Collections;
-	using SD = System.Drawing;
-	using DasServer = Sybase.PowerBuilder.DasServer;
 
-	namespace velsavik
-	{
 		public partial class c__u_rs_nvo_dwsrv_output:PBNonVisualObject
 		{
 			#region User-Defined Functions
@@ -429,8 +358,6 @@ namespace traveller
 			#line 1 "C:\DEVT\MERIT\BELNENOR\$pbexport$\u_rs_nvo_dwsrv_output.sru"
 			#endregion
 		}
-	}
 	#line 139 "C:\DEVT\MERIT\BELNENOR\$pbexport$\u_rs_nvo_dwsrv_output.sru"
 	#endregion
 
-}

@@ -1,10 +1,9 @@
 using System;
 using Sybase.PowerBuilder;
 
-namespace traveller {
 
 [Sybase.PowerBuilder.PBGroupAttribute("ws_portal", Sybase.PowerBuilder.PBGroupType.NonVisual, @"c:\devt\merit\belnenor\traveller.pbl", null)]
-public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
+public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 
 	/// <summary>
 	/// Returns the chat log for the caller. A failed login returns only the login's message and
@@ -14,7 +13,7 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 	/// status.
 	/// </summary>
 	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_chat_log", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Container)]
-	public virtual traveller.c__chat_log_list ws_get_chat_log(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBString received_ind, Sybase.PowerBuilder.PBString from_officer_code) {
+	public virtual c__chat_log_list ws_get_chat_log(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBString received_ind, Sybase.PowerBuilder.PBString from_officer_code) {
 		Sybase.PowerBuilder.PBLong rtn = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong i = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong ls_status = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -31,14 +30,14 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 		Sybase.PowerBuilder.PBString ls_from_officer_status = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBBoolean ls_validate = Sybase.PowerBuilder.PBBoolean.DefaultValue;
 		Sybase.PowerBuilder.PBDateTime ls_chat_date = Sybase.PowerBuilder.PBDateTime.DefaultValue;
-		traveller.c__portal_login l_ret_dets = (traveller.c__portal_login)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
-		traveller.c__chat_log_list l_chat_log_list = (traveller.c__chat_log_list)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__chat_log_list));
+		c__portal_login l_ret_dets = (c__portal_login)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
+		c__chat_log_list l_chat_log_list = (c__chat_log_list)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__chat_log_list));
 		Sybase.PowerBuilder.PBTransaction tr_1 = null;
 		Sybase.PowerBuilder.DB.DBCursor csr_1 = null;
 		Sybase.PowerBuilder.DB.DBCursor csr_2 = null;
 		// The login result is cloned, so the fields read below come from a copy of what
 		// f_portal_login returns.
-		l_ret_dets = (traveller.c__portal_login)Sybase.PowerBuilder.PBSystemFunctions.PBClone(traveller.c__f_portal_login.f_portal_login(user_id, password));
+		l_ret_dets = (c__portal_login)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
 		ls_validate = l_ret_dets.s_validated;
 		ls_status = l_ret_dets.ws_status;
 		ls_Message = l_ret_dets.ws_message;
@@ -53,12 +52,12 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 			// tr_1 copies the connection settings of sqlca, so updates go to the same database
 			// over a separate connection.
 			tr_1 = (Sybase.PowerBuilder.PBTransaction)CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
-			tr_1.DBMS = traveller.c__traveller.GetCurrentApplication().sqlca.DBMS;
-			tr_1.Database = traveller.c__traveller.GetCurrentApplication().sqlca.Database;
-			tr_1.LogID = traveller.c__traveller.GetCurrentApplication().sqlca.LogID;
-			tr_1.LogPass = traveller.c__traveller.GetCurrentApplication().sqlca.LogPass;
-			tr_1.DBParm = traveller.c__traveller.GetCurrentApplication().sqlca.DBParm;
-			Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tr_1, (bool)traveller.c__traveller.GetCurrentApplication().FreeDBLibraries);
+			tr_1.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
+			tr_1.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+			tr_1.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
+			tr_1.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
+			tr_1.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
+			Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tr_1, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 			// User type is compared in upper case, so any casing of "officer" passes.
 			if(Sybase.PowerBuilder.PBSystemFunctions.Upper(ls_user_type) == new Sybase.PowerBuilder.PBString("OFFICER")) {
 				Sybase.PowerBuilder.IPBValue[] luv_1 = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)login_to_officer };
@@ -71,7 +70,7 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), 
 				(Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)user_id }, luv_1, 
 				(Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, 
-				traveller.c__traveller.GetCurrentApplication().sqlca);
+				c__traveller.GetCurrentApplication().sqlca);
 				// If no sr_responsible row matches the user id, login_to_officer keeps its initial
 				// value. The cursors are then bound with that value.
 				login_to_officer = (Sybase.PowerBuilder.PBString)luv_1[(int)(0)];
@@ -88,7 +87,7 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 						"     where to_officer = ", 
 						" and received_ind = 'N' ", }, 
 						(Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)login_to_officer }, 
-						traveller.c__traveller.GetCurrentApplication().sqlca);
+						c__traveller.GetCurrentApplication().sqlca);
 					// If the cursor could not be built the first time, it is declared once more
 					// with the same statement and bindings.
 					if(csr_1 == null) {
@@ -99,7 +98,7 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 					"     where to_officer = ", 
 					" and received_ind = 'N' ", }, 
 						(Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)login_to_officer }, 
-						traveller.c__traveller.GetCurrentApplication().sqlca);
+						c__traveller.GetCurrentApplication().sqlca);
 					}
 					Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, csr_1);
 					// Fetches until sqlca reports a non-zero code, meaning no more rows or an
@@ -123,7 +122,7 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 						// Only a successful fetch adds a row. The fetch that ends the loop leaves
 						// the previous row's values in the variables, and they are not appended
 						// again.
-						if(traveller.c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)) {
+						if(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)) {
 							i = i + new Sybase.PowerBuilder.PBInt(1);
 							// Extend grows the array to at least i elements and returns i, so each
 							// fetched row fills the next 1-based slot. For example, the third
@@ -152,7 +151,7 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 								Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tr_1);
 							}
 						}
-					} while(!(traveller.c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
+					} while(!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
 					// Closes the unread-message cursor after the last row has been fetched.
 					Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)csr_1);
 				}
@@ -176,7 +175,7 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 							")" + 
 							"   order by chat_date desc ", }, 
 							(Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)login_to_officer, (Sybase.PowerBuilder.IPBValue)from_officer_code, (Sybase.PowerBuilder.IPBValue)from_officer_code, (Sybase.PowerBuilder.IPBValue)login_to_officer }, 
-							traveller.c__traveller.GetCurrentApplication().sqlca);
+							c__traveller.GetCurrentApplication().sqlca);
 						// If the cursor could not be built the first time, it is declared once
 						// more with the same statement and bindings.
 						if(csr_2 == null) {
@@ -192,7 +191,7 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 						")" + 
 						"   order by chat_date desc ", }, 
 							(Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)login_to_officer, (Sybase.PowerBuilder.IPBValue)from_officer_code, (Sybase.PowerBuilder.IPBValue)from_officer_code, (Sybase.PowerBuilder.IPBValue)login_to_officer }, 
-							traveller.c__traveller.GetCurrentApplication().sqlca);
+							c__traveller.GetCurrentApplication().sqlca);
 						}
 						Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, csr_2);
 						do {
@@ -211,7 +210,7 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 							ls_chat_date = (Sybase.PowerBuilder.PBDateTime)luv_3[(int)(3)];
 							ls_chat_txt = (Sybase.PowerBuilder.PBString)luv_3[(int)(4)];
 							ls_officer_name = (Sybase.PowerBuilder.PBString)luv_3[(int)(5)];
-							if(traveller.c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)) {
+							if(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)) {
 								i = i + new Sybase.PowerBuilder.PBInt(1);
 								l_chat_log_list.chat_log_dets[l_chat_log_list.chat_log_dets.Extend((int)(i))].from_officer_code = ls_from_officer;
 								l_chat_log_list.chat_log_dets[l_chat_log_list.chat_log_dets.Extend((int)(i))].from_officer_name = ls_officer_name;
@@ -230,7 +229,7 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 								}
 								l_chat_log_list.chat_log_dets[l_chat_log_list.chat_log_dets.Extend((int)(i))].chat_status = ls_chat_status;
 							}
-						} while(!(traveller.c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
+						} while(!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
 						// Closes the conversation cursor after the last row has been fetched.
 						Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)csr_2);
 					}
@@ -245,7 +244,7 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), 
 						(Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)from_officer_code }, luv_4, 
 						(Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, 
-						traveller.c__traveller.GetCurrentApplication().sqlca);
+						c__traveller.GetCurrentApplication().sqlca);
 					ls_from_officer_status = (Sybase.PowerBuilder.PBString)luv_4[(int)(0)];
 					// A missing row, a null or an empty online_ind is reported as "N".
 					if(Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_from_officer_status) | ls_from_officer_status == new Sybase.PowerBuilder.PBString("")) {
@@ -260,7 +259,7 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 		// succeeded.
 		rtn = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_Message, new Sybase.PowerBuilder.PBString("database"));
 		if(rtn == new Sybase.PowerBuilder.PBInt(0)) {
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, traveller.c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return l_chat_log_list;
 	}
@@ -270,17 +269,17 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 	/// only the login's message and status.
 	/// </summary>
 	[Sybase.PowerBuilder.PBFunctionAttribute("ws_community_dir_srch", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Container)]
-	public virtual traveller.c__com_directory_srch_list ws_community_dir_srch(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, traveller.c__com_directory_srch_input srch_param) {
+	public virtual c__com_directory_srch_list ws_community_dir_srch(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, c__com_directory_srch_input srch_param) {
 		Sybase.PowerBuilder.PBLong ls_status = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong l_pos = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBString ls_Message = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString ls_user_type = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString ls_portal_id = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBBoolean ls_validate = Sybase.PowerBuilder.PBBoolean.DefaultValue;
-		traveller.c__portal_login l_ret_dets = (traveller.c__portal_login)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
-		traveller.c__com_directory_srch_list l_directory_srch_list = (traveller.c__com_directory_srch_list)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__com_directory_srch_list));
-		traveller.c__nvo_community_directory nvo_1 = null;
-		l_ret_dets = (traveller.c__portal_login)Sybase.PowerBuilder.PBSystemFunctions.PBClone(traveller.c__f_portal_login.f_portal_login(user_id, password));
+		c__portal_login l_ret_dets = (c__portal_login)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
+		c__com_directory_srch_list l_directory_srch_list = (c__com_directory_srch_list)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__com_directory_srch_list));
+		c__nvo_community_directory nvo_1 = null;
+		l_ret_dets = (c__portal_login)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
 		ls_validate = l_ret_dets.s_validated;
 		ls_status = l_ret_dets.ws_status;
 		ls_Message = l_ret_dets.ws_message;
@@ -291,18 +290,17 @@ public class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 			l_directory_srch_list.ws_status = ls_status;
 		}
 		else {
-			nvo_1 = (traveller.c__nvo_community_directory)CreateInstance(typeof(traveller.c__nvo_community_directory));
+			nvo_1 = (c__nvo_community_directory)CreateInstance(typeof(c__nvo_community_directory));
 			// The list returned by the directory object replaces the whole result, including its
 			// message and status.
-			l_directory_srch_list = (traveller.c__com_directory_srch_list)Sybase.PowerBuilder.PBSystemFunctions.PBClone(nvo_1.uo_srch_com_directory(srch_param));
+			l_directory_srch_list = (c__com_directory_srch_list)Sybase.PowerBuilder.PBSystemFunctions.PBClone(nvo_1.uo_srch_com_directory(srch_param));
 		}
 		// As in ws_get_chat_log, sqlca is disconnected only when the login message does not
 		// contain "database".
 		l_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_Message, new Sybase.PowerBuilder.PBString("database"));
 		if(l_pos == new Sybase.PowerBuilder.PBInt(0)) {
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, traveller.c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return l_directory_srch_list;
 	}
-}
 }

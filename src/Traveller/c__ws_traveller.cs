@@ -2,8 +2,6 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-namespace traveller
-{
 public partial class c__ws_traveller : PBNonVisualObject
 {
 	#region Visible Methods
@@ -581,5 +579,4 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 	#endregion
 
-}
 }

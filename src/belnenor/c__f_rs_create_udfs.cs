@@ -2,8 +2,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-namespace belnenor
-{
 	/// <summary>
 	/// Inserts one empty-valued sr_data_udf row per active custom field, for the given key and
 	/// class.
@@ -108,4 +106,3 @@ false), new DBOutputVarInfo(false) }), new IPBValue[]{class_code, row}, _Out0 , 
 
 		#endregion
 	}
-}

@@ -2,8 +2,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace belnenor
-{
 	public partial class c__nvo_address_search : PBNonVisualObject
 	{
 		// ========== nvo_address_search.of_get_rap_addrs()  ==========
@@ -270,4 +268,3 @@ namespace belnenor
 			return new PBString(ll_value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 	}
-}

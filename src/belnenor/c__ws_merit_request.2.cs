@@ -10,15 +10,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.Mail;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.Web.UI;
-using c__userstring = Sybase.PowerBuilder.PBUserString;
-using c__pbdate = Sybase.PowerBuilder.PBUserDate;
-using c__pbtime = Sybase.PowerBuilder.PBUserTime;
-using c__pbdatetime = Sybase.PowerBuilder.PBUserDateTime;
-using c__notread = Sybase.PowerBuilder.PBUserNotRead;
-using c__notspec = Sybase.PowerBuilder.PBUserNotSpecified;
-namespace Belnenor
-{
 	/// <summary>
 	/// 	PowerBuilder class '<code>ws_merit_request</code>'
 	/// </summary>
@@ -36,7 +27,7 @@ namespace Belnenor
 //
 // Return Argument
 //
-			c__audit_list ws_get_audit_details=((c__audit_list)CreateInstance(typeof(Belnenor.c__audit_list)));
+			c__audit_list ws_get_audit_details=((c__audit_list)CreateInstance(typeof(c__audit_list)));
 //
 // Local Variable Declarations
 //
@@ -939,4 +930,3 @@ namespace Belnenor
 			return ws_get_audit_details;
 		}
 	}
-}

@@ -3,11 +3,9 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using DB = Sybase.PowerBuilder.DB;
 
-namespace belnenor
-{
     // nonvisual objects
     [Sybase.PowerBuilder.PBGroup(@"ws_merit_request", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl")]
-    public class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
+    public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
     {
         // PowerScript
         #region PowerScript
@@ -256,4 +254,3 @@ namespace belnenor
         }
         #endregion
     }
-}

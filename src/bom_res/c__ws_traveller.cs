@@ -7,10 +7,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-namespace bom_res
-{
 	[PBGroup("ws_traveller",PBGroupType.Workspace,@"c:\devt\merit\belnenor\traveller.pbl")]
-	public  class 
+	public  partial class 
 	c__ws_traveller : PBNonVisualObject
 	{
 		/// <summary>
@@ -427,4 +425,3 @@ namespace bom_res
 			return ls_message;
 		}
 	}
-}

@@ -2,7 +2,6 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-namespace c {
 	public partial class c__nvo_prop_rating_search : PBNonVisualObject {
 		[PBFunction("of_pick_prop_res", PBModifier.PUBLIC, PBFunctionType.FUNCTION)]
 		public virtual c__property_list of_pick_prop_res(c__st_rs_addr_help a_addr_help) {
@@ -740,4 +739,3 @@ namespace c {
 			return lst_prop_list;
 		}
 	}
-}

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-namespace C {
 	using u_string = System.String;
 	using u_long = System.Int32;
 	using u_char = System.Char;
@@ -285,4 +284,3 @@ namespace C {
 			return ds_details;
 		}
 	}
-}

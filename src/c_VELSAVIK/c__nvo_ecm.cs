@@ -4,8 +4,6 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 using System.IO;
 
-namespace c_VELSAVIK
-	{
 		public partial class c__nvo_ecm : PBNonVisualObject
 		{
 			[PBFunction("of_connect_trans", PBModifier.Public, PBFunctionType.Public)]
@@ -352,4 +350,3 @@ namespace c_VELSAVIK
 				return lstr_web_input_list;
 			}
 		}
-	}

@@ -3,8 +3,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace clarion_ws_common
-{
     [PBGroup("f_new_customer_name")]
     public class c__f_new_customer_name : PBFunction_Object
     {
@@ -567,4 +565,3 @@ namespace clarion_ws_common
 
         #endregion
     }
-}

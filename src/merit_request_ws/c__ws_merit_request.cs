@@ -2,23 +2,21 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-namespace merit_request_ws
-{
 	[Sybase.PowerBuilder.PBGroupAttribute("ws_merit_request",PBGroupType.NonVisualObject,"c:\\devt\\merit\\belnenor\\merit_request_ws.pbl")]
-	public class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
+	public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 	{
 		#region c__ws_merit_request_fns
 		[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_web_input_attachments")]
-		public virtual merit_request_ws.c__attach_list ws_get_web_input_attachments(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBLong request_id)
+		public virtual c__attach_list ws_get_web_input_attachments(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBLong request_id)
 		{
 			PBLong ws_status=default(PBLong);
 			PBLong found=default(PBLong);
 			PBString ws_message=default(PBString);
 			PBBoolean validated=default(PBBoolean);
-			merit_request_ws.c__attach_list attach_list=(merit_request_ws.c__attach_list)this.CreateInstance(typeof(c__attach_list));
-			merit_request_ws.c__login_result login_result=(merit_request_ws.c__login_result)this.CreateInstance(typeof(c__login_result));
-			merit_request_ws.c__nvo_web_input nvo_web_input=null;
-			login_result=(merit_request_ws.c__login_result)(merit_request_ws.c__f_check_login.f_check_login(user_id,password).PBClone());
+			c__attach_list attach_list=(c__attach_list)this.CreateInstance(typeof(c__attach_list));
+			c__login_result login_result=(c__login_result)this.CreateInstance(typeof(c__login_result));
+			c__nvo_web_input nvo_web_input=null;
+			login_result=(c__login_result)(c__f_check_login.f_check_login(user_id,password).PBClone());
 			validated = login_result.validated;
 			ws_status = login_result.ws_status;
 			ws_message = login_result.ws_message;
@@ -29,29 +27,29 @@ namespace merit_request_ws
 			}
 			else
 			{
-				nvo_web_input = (merit_request_ws.c__nvo_web_input)this.CreateInstance(typeof(c__nvo_web_input));
-			    attach_list = (merit_request_ws.c__attach_list)nvo_web_input.of_get_attachments(request_id).PBClone();
+				nvo_web_input = (c__nvo_web_input)this.CreateInstance(typeof(c__nvo_web_input));
+			    attach_list = (c__attach_list)nvo_web_input.of_get_attachments(request_id).PBClone();
 				found = PBSystemFunctions.Pos(ws_message,new PBString("database"));
 				if(found == 0)
 				{
-					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 				}
 			}
 			return attach_list;
 		}
 
 		[Sybase.PowerBuilder.PBFunctionAttribute("ws_update_web_input_attachments")]
-		public virtual merit_request_ws.c__ws_result ws_update_web_input_attachments_c__attach_details(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBLong request_id, [Sybase.PowerBuilder.PBArrayAttribute(typeof(merit_request_ws.c__attach_details))] Sybase.PowerBuilder.PBUnboundedArray attach_dets)
+		public virtual c__ws_result ws_update_web_input_attachments_c__attach_details(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBLong request_id, [Sybase.PowerBuilder.PBArrayAttribute(typeof(c__attach_details))] Sybase.PowerBuilder.PBUnboundedArray attach_dets)
 		{
 			PBLong ws_status=default(PBLong);
 			PBLong found=default(PBLong);
 			PBString ws_message=default(PBString);
 			PBString return_string=default(PBString);
 			PBBoolean validated=default(PBBoolean);
-			merit_request_ws.c__login_result login_result=(merit_request_ws.c__login_result)this.CreateInstance(typeof(c__login_result));
-			merit_request_ws.c__ws_result ws_result=(merit_request_ws.c__ws_result)this.CreateInstance(typeof(c__ws_result));
-			merit_request_ws.c__nvo_web_input nvo_web_input=null;
-			login_result=(merit_request_ws.c__login_result)(merit_request_ws.c__f_check_login.f_check_login(user_id,password).PBClone());
+			c__login_result login_result=(c__login_result)this.CreateInstance(typeof(c__login_result));
+			c__ws_result ws_result=(c__ws_result)this.CreateInstance(typeof(c__ws_result));
+			c__nvo_web_input nvo_web_input=null;
+			login_result=(c__login_result)(c__f_check_login.f_check_login(user_id,password).PBClone());
 			validated = login_result.validated;
 			ws_status = login_result.ws_status;
 			ws_message = login_result.ws_message;
@@ -62,7 +60,7 @@ namespace merit_request_ws
 			}
 			else
 			{
-				nvo_web_input = (merit_request_ws.c__nvo_web_input)this.CreateInstance(typeof(c__nvo_web_input));
+				nvo_web_input = (c__nvo_web_input)this.CreateInstance(typeof(c__nvo_web_input));
 				return_string = nvo_web_input.of_update_attachments_c__attach_details(((PBArray)attach_dets).ToUnbounded(typeof(c__attach_details)),request_id);
 				if(return_string != "")
 				{
@@ -71,14 +69,14 @@ namespace merit_request_ws
 				found = PBSystemFunctions.Pos(ws_message,new PBString("database"));
 				if(found == 0)
 				{
-					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 				}
 			}
 			return ws_result;
 		}
 
 		[Sybase.PowerBuilder.PBFunctionAttribute("ws_reassign_webinput")]
-		public virtual merit_request_ws.c__ws_result ws_reassign_webinput(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBLong request_id, Sybase.PowerBuilder.PBString new_officer_code)
+		public virtual c__ws_result ws_reassign_webinput(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBLong request_id, Sybase.PowerBuilder.PBString new_officer_code)
 		{
 			PBLong ws_status=default(PBLong);
 			PBLong found=default(PBLong);
@@ -87,9 +85,9 @@ namespace merit_request_ws
 			PBString werrtext=default(PBString);
 			PBString responsible_code=default(PBString);
 			PBBoolean validated=default(PBBoolean);
-			merit_request_ws.c__login_result login_result=(merit_request_ws.c__login_result)this.CreateInstance(typeof(c__login_result));
-			merit_request_ws.c__ws_result ws_result=(merit_request_ws.c__ws_result)this.CreateInstance(typeof(c__ws_result));
-			login_result=(merit_request_ws.c__login_result)(merit_request_ws.c__f_check_login.f_check_login(user_id,password).PBClone());
+			c__login_result login_result=(c__login_result)this.CreateInstance(typeof(c__login_result));
+			c__ws_result ws_result=(c__ws_result)this.CreateInstance(typeof(c__ws_result));
+			login_result=(c__login_result)(c__f_check_login.f_check_login(user_id,password).PBClone());
 			validated = login_result.validated;
 			ws_status = login_result.ws_status;
 			ws_message = login_result.ws_message;
@@ -105,7 +103,7 @@ namespace merit_request_ws
 				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{@"select count (responsible_code)
    from sr_responsible
    where responsible_code = ",@"
-"},new IPBValue[]{new_officer_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{new_officer_code},officer_count_out,new PBDataType[]{PBDataType.Long},((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+"},new IPBValue[]{new_officer_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{new_officer_code},officer_count_out,new PBDataType[]{PBDataType.Long},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 				sqlcount = (PBLong)officer_count_out[0];
 				if(PBSystemFunctions.IsNull(sqlcount) || sqlcount == 0)
 				{
@@ -119,7 +117,7 @@ namespace merit_request_ws
 				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{@"select count (request_id)
    from sr_web_input
    where request_id = ",@"
-"},new IPBValue[]{request_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{request_id},request_count_out,new PBDataType[]{PBDataType.Long},((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+"},new IPBValue[]{request_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{request_id},request_count_out,new PBDataType[]{PBDataType.Long},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 				sqlcount = (PBLong)request_count_out[0];
 				if(sqlcount == 0)
 				{
@@ -132,38 +130,38 @@ namespace merit_request_ws
 				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{@"select responsible_code 
     from sr_web_input
    where request_id = ",@"
-"},new IPBValue[]{request_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{request_id},responsible_out,new PBDataType[]{PBDataType.String},((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+"},new IPBValue[]{request_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{request_id},responsible_out,new PBDataType[]{PBDataType.String},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 				responsible_code = (PBString)responsible_out[0];
-				((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca.AutoCommit = false;
+				((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = false;
 				IPBValue[] update_args=new IPBValue[2];
 				update_args[ 0]= new_officer_code;
 				update_args[ 1]= request_id;
 				PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new string[]{@"update sr_web_input
     set responsible_code = ",@"
     where request_id = ",@"
-"},update_args),update_args,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
-				if(((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
+"},update_args),update_args,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+				if(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 				}
 				else
 				{
-					werrtext = ((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca.SQLErrText;
+					werrtext = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLErrText;
 					ws_result.ws_status = -1;
 					ws_result.ws_message = "Error Reassigning allocation request. SQL Error: " + werrtext;
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 				}
 				found = PBSystemFunctions.Pos(ws_message,new PBString("database"));
 				if(found == 0)
 				{
-					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 				}
 			}
 			return ws_result;
 		}
 
 		[Sybase.PowerBuilder.PBFunctionAttribute("ws_delete_web_input")]
-		public virtual merit_request_ws.c__ws_result ws_delete_web_input(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBLong request_id)
+		public virtual c__ws_result ws_delete_web_input(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBLong request_id)
 		{
 			PBLong ws_status=default(PBLong);
 			PBLong found=default(PBLong);
@@ -171,9 +169,9 @@ namespace merit_request_ws
 			PBString srequest_id=default(PBString);
 			PBString werrtext=default(PBString);
 			PBBoolean validated=default(PBBoolean);
-			merit_request_ws.c__ws_result ws_result=(merit_request_ws.c__ws_result)this.CreateInstance(typeof(c__ws_result));
-			merit_request_ws.c__login_result login_result=(merit_request_ws.c__login_result)this.CreateInstance(typeof(c__login_result));
-			login_result=(merit_request_ws.c__login_result)(merit_request_ws.c__f_check_login.f_check_login(user_id,password).PBClone());
+			c__ws_result ws_result=(c__ws_result)this.CreateInstance(typeof(c__ws_result));
+			c__login_result login_result=(c__login_result)this.CreateInstance(typeof(c__login_result));
+			login_result=(c__login_result)(c__f_check_login.f_check_login(user_id,password).PBClone());
 			validated = login_result.validated;
 			ws_status = login_result.ws_status;
 			ws_message = login_result.ws_message;
@@ -188,79 +186,79 @@ namespace merit_request_ws
 				IPBValue[] delete_args=new IPBValue[1];
 				delete_args[ 0]= request_id;
 				PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new string[]{"delete from sr_web_input where request_id = ",@"
-"},delete_args),new IPBValue[]{request_id},((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
-				if(((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
+"},delete_args),new IPBValue[]{request_id},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+				if(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 					ws_message = "Success - Request " + PBSystemFunctions.String(request_id) + " was successfully deleted";
-					((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca.AutoCommit = false;
+					((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = false;
 					IPBValue[] comments_args=new IPBValue[1];
 					comments_args[ 0]= (PBString)srequest_id;
 					PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new string[]{"delete from sr_comments where key_code = ",@"
-"},comments_args),new IPBValue[]{srequest_id},((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
-					if(((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
+"},comments_args),new IPBValue[]{srequest_id},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					if(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 					}
 					IPBValue[] escalate_args=new IPBValue[1];
 					escalate_args[ 0]= request_id;
 					PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new string[]{@"delete from sr_escalate_log
     where request_id = ",@"
     and action_id = 0 
-"},escalate_args),new IPBValue[]{request_id},((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
-					if(((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
+"},escalate_args),new IPBValue[]{request_id},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					if(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 					}
 					IPBValue[] attach_args=new IPBValue[1];
 					attach_args[ 0]= request_id;
 					PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new string[]{"delete from sr_web_attach where request_id = ",@"
-"},attach_args),new IPBValue[]{request_id},((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
-					if(((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
+"},attach_args),new IPBValue[]{request_id},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					if(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 					}
 					IPBValue[] udfs_args=new IPBValue[1];
 					udfs_args[ 0]= request_id;
 					PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new string[]{"delete from sr_web_hold_udfs where request_id = ",@"
-"},udfs_args),new IPBValue[]{request_id},((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
-					if(((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
+"},udfs_args),new IPBValue[]{request_id},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					if(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 					}
 					IPBValue[] udfs_args_again=new IPBValue[1];
 					udfs_args_again[ 0]= request_id;
 					PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new string[]{"delete from sr_web_hold_udfs where request_id = ",@"
-"},udfs_args_again),new IPBValue[]{request_id},((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
-					if(((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
+"},udfs_args_again),new IPBValue[]{request_id},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					if(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 					}
 				}
 				else
 				{
-					werrtext = ((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca.SQLErrText;
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+					werrtext = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLErrText;
+					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 					ws_status = -1;
 				}
 				ws_result.ws_status = ws_status;
@@ -268,7 +266,7 @@ namespace merit_request_ws
 				found = PBSystemFunctions.Pos(ws_message,new PBString("database"));
 				if(found == 0)
 				{
-					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((merit_request_ws.c__traveller)merit_request_ws.c__traveller.GetCurrentApplication()).sqlca);
+					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 				}
 			}
 			return ws_result;
@@ -281,4 +279,3 @@ namespace merit_request_ws
 		#endregion c__ws_merit_request_variables
 
 	} // end of class
-} // end of namespace

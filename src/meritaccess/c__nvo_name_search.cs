@@ -2,8 +2,6 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-namespace meritaccess
-{
     public partial class c__nvo_name_search : PBNonVisualObject
     {
     
@@ -233,4 +231,3 @@ namespace meritaccess
             return ls_result;
         }
     }
-}

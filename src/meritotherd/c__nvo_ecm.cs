@@ -3,8 +3,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace meritotherd
-{
 
 	public partial class c__nvo_ecm : PBNonVisualObject
 	{
@@ -672,4 +670,3 @@ namespace meritotherd
 			return l_web_input_list;
 		}
 	}
-}

@@ -1,15 +1,12 @@
-namespace nspace_velsavik {
     using Sybase.PowerBuilder;
 
     using Sybase.PowerBuilder.DB;
 
     using Sybase.PowerBuilder.Web;
 
-    using Sybase.PowerBuilder.Messaging;
 
     using System;
 
-    using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
     public partial class c__nvo_name_search : PBNonVisualObject {
         [PBFunction("of_get_property_no_2", PBModifier.Public, PBFunctionType.Function)]
@@ -1295,4 +1292,3 @@ namespace nspace_velsavik {
             return lstr_return;
         }
     }
-}

@@ -1,7 +1,6 @@
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace ralririx {
 	/// <summary>
 	/// PowerBuilder structure "bus_dir_input", a new business entry. The field order is shared by
 	/// the array conversion, ToUnboundedAnyArray and the two marshalling structs, so a field added
@@ -225,4 +224,3 @@ namespace ralririx {
 			return newVar;
 		}
 	}
-}

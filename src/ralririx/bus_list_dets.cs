@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace ralririx {
 	/// <summary>
 	/// PowerBuilder structure "bus_list_dets", a business listing with service status and message.
 	/// The field order is shared by the array conversion, ToUnboundedAnyArray and the marshalling
@@ -218,4 +217,3 @@ namespace ralririx {
 			return newVar;
 		}
 	}
-}

@@ -3,8 +3,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace ralririx
-{
 	public partial class c__nvo_address_search : PBNonVisualObject
 	{
 		#region Functions
@@ -232,4 +230,3 @@ namespace ralririx
 		#endregion // Functions
 
 	}
-}

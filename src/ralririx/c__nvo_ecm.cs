@@ -1,8 +1,6 @@
 using Sybase.PowerBuilder;
 using System;
 
-namespace ralririx
-{
 	public partial class c__nvo_ecm : PBNonVisualObject
 	{
 		#region Variable declarations
@@ -161,4 +159,3 @@ namespace ralririx
 		}
 		#endregion CAST OPERATORS
 	}
-}

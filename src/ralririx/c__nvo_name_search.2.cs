@@ -1,7 +1,5 @@
 using System.ComponentModel;
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Windows;
-namespace ralririx {
     public partial class c__nvo_name_search : PBNonVisualObject {
         #region methods
 
@@ -292,4 +290,3 @@ namespace ralririx {
         #endregion
     }
 
-}

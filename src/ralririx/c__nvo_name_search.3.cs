@@ -3,8 +3,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-namespace ralririx
-{
 	public partial class c__nvo_name_search : PBNonVisualObject
 	{
 
@@ -313,4 +311,3 @@ namespace ralririx
 			}
 		}
 	}
-}

@@ -1,7 +1,6 @@
 using System;
 using Sybase.PowerBuilder;
 
-namespace ralririx {
     public partial class c__nvo_name_search : PBNonVisualObject {
         [PBFunctionAttribute("of_ret_linked_merit", PBModifier.Public, PBFunctionType.Function)]
         public virtual void of_ret_linked_merit(c__name_search a_params) {
@@ -222,4 +221,3 @@ namespace ralririx {
             }
         }
     }
-}

@@ -1,5 +1,3 @@
-namespace RalriRix
-{
 
 	public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
 	{
@@ -36,7 +34,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 				__temp6 = new Sybase.PowerBuilder.DB.DBStatement(__temp6, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
 				// If no row matches request_id, ls_code keeps whatever the select leaves in it,
 				// and an entry is still appended.
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp6, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp0, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.CHAR}, RalriRix.c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp6, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp0, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
 				(ls_code) = (Sybase.PowerBuilder.PBString)(__temp0[0]);
 				// Extend(1) here and in the "R" branch places the entry at index 1, unlike the
 				// later branches, which place entries at ll_count.
@@ -54,7 +52,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 					"   where request_id = "
 					, " "}), new Sybase.PowerBuilder.IPBValue[] {request_id}));
 					__temp7 = new Sybase.PowerBuilder.DB.DBStatement(__temp7, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp7, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp1, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.CHAR}, RalriRix.c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp7, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp1, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
 					(ls_code) = (Sybase.PowerBuilder.PBString)(__temp1[0]);
 					name_code[name_code.Extend(1)] = ls_code;
 					name_type[name_type.Extend(1)] = new Sybase.PowerBuilder.PBString("R");
@@ -65,12 +63,12 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 					{
 						inform_user_code = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", (new string[] {"select distinct (responsible_code)" + 
 						"from sr_assigned_to " + 
-						"where request_id = ", " "}), (new Sybase.PowerBuilder.IPBValue[] {request_id}), RalriRix.c__traveller.GetCurrentApplication().sqlca);
+						"where request_id = ", " "}), (new Sybase.PowerBuilder.IPBValue[] {request_id}), c__traveller.GetCurrentApplication().sqlca);
 						if ((inform_user_code == null))
 						{
 							inform_user_code = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", (new string[] {"select distinct (responsible_code)" + 
 							"from sr_assigned_to " + 
-							"where request_id = ", " "}), (new Sybase.PowerBuilder.IPBValue[] {request_id}), RalriRix.c__traveller.GetCurrentApplication().sqlca);
+							"where request_id = ", " "}), (new Sybase.PowerBuilder.IPBValue[] {request_id}), c__traveller.GetCurrentApplication().sqlca);
 						}
 						Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, inform_user_code);
 						do
@@ -83,7 +81,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 							(ls_code) = (Sybase.PowerBuilder.PBString)(__temp2[0]);
 							// Only a successful fetch adds an entry. At the end of the rows, or on
 							// an error, SQLCode is nonzero and the loop ends.
-							if ((RalriRix.c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
+							if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
 							{
 								(ll_count)++;
 								// ll_count starts at 0, so the assigned officers fill indexes 1,
@@ -92,7 +90,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 								name_type[name_type.Extend((int)(ll_count))] = new Sybase.PowerBuilder.PBString("A");
 							}
 						}
-						while(!(RalriRix.c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
+						while(!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
 						Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, inform_user_code);
 					}
 					else
@@ -106,7 +104,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 							"   where request_id = "
 							, " "}), new Sybase.PowerBuilder.IPBValue[] {request_id}));
 							__temp10 = new Sybase.PowerBuilder.DB.DBStatement(__temp10, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-							Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp10, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp3, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.CHAR}, RalriRix.c__traveller.GetCurrentApplication().sqlca);
+							Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp10, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp3, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
 							(ls_code) = (Sybase.PowerBuilder.PBString)(__temp3[0]);
 							(ll_count)++;
 							name_code[name_code.Extend((int)(ll_count))] = ls_code;
@@ -118,7 +116,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 							"   where request_id = "
 							, " "}), new Sybase.PowerBuilder.IPBValue[] {request_id}));
 							__temp11 = new Sybase.PowerBuilder.DB.DBStatement(__temp11, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-							Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp11, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp4, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.CHAR}, RalriRix.c__traveller.GetCurrentApplication().sqlca);
+							Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp11, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp4, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
 							(ls_code) = (Sybase.PowerBuilder.PBString)(__temp4[0]);
 							(ll_count)++;
 							name_code[name_code.Extend((int)(ll_count))] = ls_code;
@@ -127,12 +125,12 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 							// although it runs the same query.
 							inform_client_id = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2", (new string[] {"select distinct (responsible_code)" + 
 							"from sr_assigned_to " + 
-							"where request_id = ", " "}), (new Sybase.PowerBuilder.IPBValue[] {request_id}), RalriRix.c__traveller.GetCurrentApplication().sqlca);
+							"where request_id = ", " "}), (new Sybase.PowerBuilder.IPBValue[] {request_id}), c__traveller.GetCurrentApplication().sqlca);
 							if ((inform_client_id == null))
 							{
 								inform_client_id = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2", (new string[] {"select distinct (responsible_code)" + 
 								"from sr_assigned_to " + 
-								"where request_id = ", " "}), (new Sybase.PowerBuilder.IPBValue[] {request_id}), RalriRix.c__traveller.GetCurrentApplication().sqlca);
+								"where request_id = ", " "}), (new Sybase.PowerBuilder.IPBValue[] {request_id}), c__traveller.GetCurrentApplication().sqlca);
 							}
 							Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, inform_client_id);
 							do
@@ -143,14 +141,14 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 								Sybase.PowerBuilder.DB.DBStatement __temp12 = (new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.PBNext));
 								Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp13, __temp12, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.CHAR}, __temp5);
 								(ls_code) = (Sybase.PowerBuilder.PBString)(__temp5[0]);
-								if ((RalriRix.c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
+								if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
 								{
 									(ll_count)++;
 									name_code[name_code.Extend((int)(ll_count))] = ls_code;
 									name_type[name_type.Extend((int)(ll_count))] = new Sybase.PowerBuilder.PBString("A");
 								}
 							}
-							while(!(RalriRix.c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
+							while(!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
 							Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, inform_client_id);
 						}
 					}
@@ -195,7 +193,7 @@ Sybase.PowerBuilder.PBLong comment_id)
 			}
 			// AutoCommit is switched off so the Commit and Rollback calls below decide each row.
 			// It stays off on the shared transaction object after this method returns.
-			RalriRix.c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
+			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
 			if ((Sybase.PowerBuilder.PBSystemFunctions.UpperBound(filename) > new Sybase.PowerBuilder.PBInt(0)))
 			{
 				// filename and description are matched by index, so description needs at least as
@@ -222,28 +220,28 @@ Sybase.PowerBuilder.PBLong comment_id)
 					, ",   ", ",   ", ",   ", 
 					",   ", ",   ", 
 					")"}), new Sybase.PowerBuilder.IPBValue[] {request_id, action_id, ldt_today, ldt_timestamp, ls_desc, ls_doc_name, officer_code, comment_id})), (new Sybase.PowerBuilder.IPBValue[] {request_id, action_id, ldt_today, ldt_timestamp, ls_desc, ls_doc_name, officer_code, 
-					comment_id}), RalriRix.c__traveller.GetCurrentApplication().sqlca);
-					(ll_sql) = RalriRix.c__traveller.GetCurrentApplication().sqlca.SQLCode;
+					comment_id}), c__traveller.GetCurrentApplication().sqlca);
+					(ll_sql) = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if ((ll_sql == new Sybase.PowerBuilder.PBInt(0)))
 					{
 						// Each attachment row is committed on its own, so earlier successful rows
 						// stay saved when a later one fails and is rolled back.
-						Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, RalriRix.c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 						(lt_now_id) = (lt_now);
 						// The note text is written once for each committed attachment row, using
 						// that row's timestamp, and only when comment is neither null nor empty.
 						if ((!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(comment)) & !(comment == new Sybase.PowerBuilder.PBString(""))))
 						{
-							RalriRix.c__f_rs_set_note_text.f_rs_set_note_text(request_id, action_id, new Sybase.PowerBuilder.PBString("TRAVELLER"), ldt_today, ldt_timestamp, comment, comment_id);
+							c__f_rs_set_note_text.f_rs_set_note_text(request_id, action_id, new Sybase.PowerBuilder.PBString("TRAVELLER"), ldt_today, ldt_timestamp, comment, comment_id);
 						}
 					}
 					else
 					{
-						(ls_mssg) = RalriRix.c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+						(ls_mssg) = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 						(ls_return) = new Sybase.PowerBuilder.PBString("Failed - Attach file to request ") + ls_mssg;
 						// A failure does not stop the loop. ls_return keeps only the last
 						// failure's message, and the later rows are still tried.
-						Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, RalriRix.c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 				}
 			}
@@ -252,4 +250,3 @@ Sybase.PowerBuilder.PBLong comment_id)
 			return ls_return;
 		}
 	}
-}

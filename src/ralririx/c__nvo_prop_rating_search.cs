@@ -3,8 +3,6 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-namespace ralririx
-{
 	public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisualObject
 	{
 		/// <summary>
@@ -224,4 +222,3 @@ namespace ralririx
 		}
 
 	}
-}

@@ -12,70 +12,17 @@ using Sybase.PowerBuilder.DB;
 
 
 
-namespace ralririx
 
-{
     [PBGroup("nvo_search", PBGroupType.USEROBJECT, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
 
-    public class c__nvo_search : PBNonVisualObject
+    public partial class c__nvo_search : PBNonVisualObject
 
     {
 
-        #region Class Variables
-
-        [PBVariable(VariableTypeKind.INSTANCE, "il_limit")]
-
-        public PBLong il_limit;
-
-        [PBVariable(VariableTypeKind.INSTANCE, "istr_property_sys")]
-
-        public PBString istr_property_sys;
-
-        [PBVariable(VariableTypeKind.INSTANCE, "istr_part1")]
-
-        public PBString istr_part1;
-
-        [PBVariable(VariableTypeKind.INSTANCE, "istr_part2")]
-
-        public PBString istr_part2;
-
-        [PBVariable(VariableTypeKind.INSTANCE, "istr_part3")]
-
-        public PBString istr_part3;
-
-        [PBVariable(VariableTypeKind.INSTANCE, "istr_part4")]
-
-        public PBString istr_part4;
-
-        [PBVariable(VariableTypeKind.INSTANCE, "ist_search_list")]
-
-        public c__search_list ist_search_list;
-
-        [PBVariable(VariableTypeKind.INSTANCE, "proptransobj")]
-
-        public PBTransaction proptransobj;
-
-        #endregion
 
 
 
 		#region Class Functions
-
-		/// <summary>
-		/// Returns null input unchanged so callers can concatenate the result without a separate
-		/// null check.
-		/// </summary>
-		private static PBString of_escape_quotes(PBString as_value)
-		{
-			if((bool)PBSystemFunctions.IsNull(as_value) || as_value.Value == null)
-			{
-				return as_value;
-			}
-
-			// Doubling each single quote keeps user text inside the quoted LIKE literal, so
-			// "O'Brien" becomes O''Brien in the SQL.
-			return new PBString(as_value.Value.Replace("'", "''"));
-		}
 
 		[PBFunction("of_get_authority_addrs")]
 		public virtual void of_get_authority_addrs()
@@ -343,4 +290,3 @@ namespace ralririx
 
 	}
 
-}

@@ -3,8 +3,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace ralririx
-{
     public partial class c__nvo_trim : PBNonVisualObject
     {
         [PBFunctionAttribute("of_get_allocation_list", PBModifier.Default, PBFunctionType.User)]
@@ -313,4 +311,3 @@ namespace ralririx
             return cWebInputList;
         }
     }
-}

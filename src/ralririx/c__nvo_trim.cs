@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Sybase.PowerBuilder;
 
-namespace ralririx
-{
 	public partial class c__nvo_trim : PBNonVisualObject
 	{
 		[PBFunctionAttribute(Name = "of_chk_available")]
@@ -288,4 +286,3 @@ namespace ralririx
 			}
 		}
 	}
-}

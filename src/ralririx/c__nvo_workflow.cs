@@ -1,4 +1,3 @@
-namespace ralririx {
 
 public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 	[Sybase.PowerBuilder.PBFunctionAttribute("uo_join_stacks", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Subroutine)]
@@ -181,4 +180,3 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 	}
 }
 
-}

@@ -1,8 +1,6 @@
 using System;
 using Sybase.PowerBuilder;
 
-namespace ralririx
-{
 	public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 	{
 		/// <summary>
@@ -385,4 +383,3 @@ namespace ralririx
 			return ls_srf_ret;
 		}
 	}
-}

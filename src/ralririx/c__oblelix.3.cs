@@ -1,6 +1,4 @@
 using Sybase.PowerBuilder;
-namespace ralririx
-{
 public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 {
 	// Cast operators
@@ -21,4 +19,3 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 	}
 }
 
-}

@@ -1,7 +1,6 @@
 using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
-namespace ralririx {
 public partial class c__oblelix : PBNonVisualObject {
 [PBFunction("functionlist", 0, PBFunctionType.PBFunction)]
 public virtual c__st_rs_service functionlist(PBString service, PBString request) {
@@ -76,5 +75,4 @@ public virtual c__st_rs_service functionlist(PBString service, PBString request)
 }
 
 
-}
 }

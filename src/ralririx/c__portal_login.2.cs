@@ -1,8 +1,6 @@
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace ralririx
-{
 	/// <summary>
 	/// Sequential layout with Pack = 1 makes the field order and types below the native layout.
 	/// Reordering, adding or retyping a field changes what native code reads. With no CharSet
@@ -160,4 +158,3 @@ namespace ralririx
 			return a;
 		}
 	}
-}

@@ -1,5 +1,4 @@
 using Sybase.PowerBuilder;
-namespace ralririx {
 	/// <summary>
 	/// Login and profile record. It holds 18 fields that the PBAny conversion reads at positions 1
 	/// to 18 and ToUnboundedAnyArray writes in the same order. ws_status is at position 9 and
@@ -111,4 +110,3 @@ namespace ralririx {
 		}
 
 	}
-}

@@ -2,8 +2,6 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace ralririx
-{
 	/// <summary>
 	/// Binds this class to the PowerBuilder structure portal_new_service_input. The field order
 	/// below is also the order used for array conversion.
@@ -149,4 +147,3 @@ namespace ralririx
 			return a;
 		}
 	}
-}

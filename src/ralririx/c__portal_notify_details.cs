@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace ralririx
-{
 	/// <summary>
 	/// Eleven fields; the last two are unbounded string arrays for document paths and attachment
 	/// descriptions.
@@ -198,4 +196,3 @@ namespace ralririx
 			return a;
 		}
 	}
-}

@@ -2,8 +2,6 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace ralririx
-{
 	/// <summary>
 	/// Nine fields; the ninth, pr_assoc_details, is a nested list structure.
 	/// </summary>
@@ -139,4 +137,3 @@ namespace ralririx
 			return a;
 		}
 	}
-}

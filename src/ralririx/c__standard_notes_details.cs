@@ -1,4 +1,3 @@
-namespace ralririx {
 	using System.ComponentModel;
 	using PB = Sybase.PowerBuilder;
 
@@ -62,4 +61,3 @@ namespace ralririx {
 			return arr;
 		}
 	}
-}

@@ -2,8 +2,6 @@ using System;
 using Sybase.PowerBuilder;
 using CultureInfo = System.Globalization.CultureInfo;
 using DateTimeStyles = System.Globalization.DateTimeStyles;
-namespace ralririx
-{
 	public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 	{ 
 		/// <summary>
@@ -1150,4 +1148,3 @@ namespace ralririx
 		
 	}
 	
-}

@@ -3,8 +3,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace ralririx
-{
     public partial class c__u_nvo_ci_portal : PBNonVisualObject
     {
         /// <summary>
@@ -221,4 +219,3 @@ namespace ralririx
             return (c__pr_assoc_details_list)(lpr_assoc_details);
         }
     }
-}

@@ -2,8 +2,6 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-namespace ralririx
-{
 	public partial class c__u_nvo_ci_portal : PBNonVisualObject
 	{
 
@@ -163,4 +161,3 @@ namespace ralririx
 			return ll_stubcount;
 		}
 	}
-}

@@ -3,11 +3,8 @@ using Sybase.PowerBuilder;
 using System.Web;
 using System.Web.UI;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Web.UI.Controls;
 using Sybase.PowerBuilder.DB;
 
-namespace ralririx
-{
 	public partial class c__u_nvo_ci_portal
 		: PBNonVisualObject
 	{
@@ -215,4 +212,3 @@ namespace ralririx
 			PBSQL.Close(PBSession.CurrentSession.rtthis, cs_crp_future);
 		}
 	}
-}

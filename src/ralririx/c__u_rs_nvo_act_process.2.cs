@@ -3,8 +3,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace ralririx
-{
 	public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 	{
 		/// <summary>
@@ -344,4 +342,3 @@ namespace ralririx
 			return lstr_answer;
 		}
 	}
-}

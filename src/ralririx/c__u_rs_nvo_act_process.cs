@@ -4,8 +4,6 @@ using System.Linq;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-namespace ralririx
-{
     public partial class c__u_rs_nvo_act_process : PBNonVisualObject
     {
         #region  User-Defined Functions
@@ -352,4 +350,3 @@ namespace ralririx
         }
         #endregion
     }
-}

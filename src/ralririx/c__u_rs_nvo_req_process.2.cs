@@ -1,5 +1,3 @@
-namespace ralririx
-{
 using System;
 using System.ComponentModel;
 using System.Web;
@@ -294,4 +292,3 @@ using Sybase.PowerBuilder.DB;
 			return ld_date;
 		}
 	}
-}

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using Sybase.PowerBuilder;
 
-namespace ralririx
-{
 	public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	{
 		/// <summary>
@@ -532,4 +530,3 @@ namespace ralririx
 			#endregion
 		}
 	}
-}

@@ -1,7 +1,5 @@
 using Sybase.PowerBuilder;
 
-namespace ralririx
-{
 	/// <summary>
 	/// Managed record for one user-defined field; its field order defines the positions used by the
 	/// array conversion and the native mirror structs.
@@ -134,4 +132,3 @@ namespace ralririx
 		}
 
 	}
-} // end of namespace ralririx

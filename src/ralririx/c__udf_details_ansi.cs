@@ -1,8 +1,6 @@
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace ralririx
-{
 	/// <summary>
 	/// Blittable mirror of c__udf_details for native calls, packed with no padding so field offsets
 	/// match the native layout byte for byte; reordering or adding fields changes every later
@@ -93,4 +91,3 @@ namespace ralririx
 		}
 
 	}
-} // end of namespace ralririx

@@ -1,8 +1,6 @@
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace ralririx
-{
 	/// <summary>
 	/// Same layout as the ANSI mirror, but CharSet.Unicode marshals each string as wide characters,
 	/// so the native side must expect UTF-16 text.
@@ -92,4 +90,3 @@ namespace ralririx
 		}
 
 	}
-} // end of namespace ralririx

@@ -1,7 +1,5 @@
 using Sybase.PowerBuilder;
 
-namespace ralririx
-{
 	/// <summary>
 	/// Same fields as udf_details plus act_udfs, which is inserted before showtext_inline, so
 	/// positional indexes from 19 on differ by one from udf_details.
@@ -142,4 +140,3 @@ namespace ralririx
 		}
 
 	}
-} // end of namespace ralririx

@@ -2,8 +2,6 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-namespace ralririx
-{
 	public partial class c__ws_merit_action:PBNonVisualObject
 	{
 		[PBFunction("ws_suspend_action", (PBModifier)0, (PBFunctionType)4)]
@@ -239,4 +237,3 @@ namespace ralririx
 			return wsResult;
 		}
 	}
-}

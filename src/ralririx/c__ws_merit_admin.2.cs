@@ -1,11 +1,7 @@
 using System;
 using Sybase.PowerBuilder;
-using Sybase.PowerBuilder.Classic;
-using Sybase.PowerBuilder.Classic.WinForms;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-namespace ralririx
-{
     public partial class c__ws_merit_admin : PBNonVisualObject
     {
         /// <summary>
@@ -267,4 +263,3 @@ namespace ralririx
             return l_street_list;
         }
     }
-}

@@ -3,8 +3,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace RalriRix
-{
     public partial class c__ws_merit_admin : PBNonVisualObject
     {
         [PBFunction("ws_get_specific_officer", PBModifier.Public, PBFunctionType.Object)]
@@ -211,4 +209,3 @@ namespace RalriRix
             return lstr_dataoverride;
         }
     }
-}

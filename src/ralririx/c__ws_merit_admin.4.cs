@@ -1,7 +1,6 @@
 using Sybase.PowerBuilder;
 using System;
 using Sybase.PowerBuilder.DB;
-namespace ralririx {
 public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 {
 	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_facility_list",Sybase.PowerBuilder.PBModifier.Public,Sybase.PowerBuilder.PBFunctionType.Function)]
@@ -49,7 +48,7 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 "   from sr_new_facility f," +
 "sr_common_codes c " +
 "   where f.facility_type = c.code_code and c.code_type = '37' and f.active_ind = 'Y' " +
-"   order by facility_name "},null,(ralririx.c__traveller.GetCurrentApplication().sqlca));
+"   order by facility_name "},null,(c__traveller.GetCurrentApplication().sqlca));
 			// Both branches build the same cursor, so the retry yields the same statement if
 			// construction gave null.
 			if( cur_facility == null )
@@ -63,7 +62,7 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 "   from sr_new_facility f," +
 "sr_common_codes c " +
 "   where f.facility_type = c.code_code and c.code_type = '37' and f.active_ind = 'Y' " +
-"   order by facility_name "},null,(ralririx.c__traveller.GetCurrentApplication().sqlca));
+"   order by facility_name "},null,(c__traveller.GetCurrentApplication().sqlca));
 			}
 			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_facility);
 			do
@@ -79,7 +78,7 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 				a_facility_name = (Sybase.PowerBuilder.PBString)inputValues[2];
 				a_facility_no = (Sybase.PowerBuilder.PBString)inputValues[3];
 				a_facility_type = (Sybase.PowerBuilder.PBString)inputValues[4];
-				if( ralririx.c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0) )
+				if( c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0) )
 			{
 					// idx counts only successful fetches, so the list is 1-based and has no gaps.
 					// With three active facilities, Extend is called with 1, 2 and 3.
@@ -91,7 +90,7 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 					details.facility_no = (Sybase.PowerBuilder.PBString)(a_facility_no);
 		((Sybase.PowerBuilder.PBArray)(ws_list.facility_det))[ws_list.facility_det.Extend((int)idx)] = (c__facility_list_det)PBSystemFunctions.PBClone( details );
 			}
-		} while ( ! ( ralririx.c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0) ) );
+		} while ( ! ( c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0) ) );
 			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_facility);
 		}
 		
@@ -102,7 +101,7 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 		
 		if( a_pos != new Sybase.PowerBuilder.PBInt(0) )
 	{
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (ralririx.c__traveller.GetCurrentApplication().sqlca));
+			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (c__traveller.GetCurrentApplication().sqlca));
 		}
 		return (c__facility_list)ws_list;
 	}
@@ -145,7 +144,7 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 	"    from sr_responsible" +
 	"    where upper (user_id)= upper (",
 						")"}
-				, new Sybase.PowerBuilder.IPBValue[]{user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{user_id}, inputValues, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, (ralririx.c__traveller.GetCurrentApplication().sqlca));
+				, new Sybase.PowerBuilder.IPBValue[]{user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{user_id}, inputValues, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, (c__traveller.GetCurrentApplication().sqlca));
 				a_security_group = (Sybase.PowerBuilder.PBString)inputValues[0];
 			}
 			
@@ -165,13 +164,13 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 		"    where security_group = ",
 							"    and sys_code = 'SECURITY'" +
 		"    and function_code = 'DATAGRP' "}
-					, new Sybase.PowerBuilder.IPBValue[]{a_security_group}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{a_security_group}, inputValues, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, (ralririx.c__traveller.GetCurrentApplication().sqlca));
+					, new Sybase.PowerBuilder.IPBValue[]{a_security_group}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{a_security_group}, inputValues, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, (c__traveller.GetCurrentApplication().sqlca));
 					ls_wb_code = (Sybase.PowerBuilder.PBString)inputValues[0];
 				}
 			}
 			// The group is passed even when it is null or empty. ls_mode is set from the result
 			// but is never used when building the keyword list.
-			lb_abling = (Sybase.PowerBuilder.PBBoolean)(ralririx.c__f_rs_chk_if_able.f_rs_chk_if_able( new Sybase.PowerBuilder.PBString("TRAVELLER"),new Sybase.PowerBuilder.PBString("MAINT"),new Sybase.PowerBuilder.PBString("EXCLUDE"),a_security_group ));
+			lb_abling = (Sybase.PowerBuilder.PBBoolean)(c__f_rs_chk_if_able.f_rs_chk_if_able( new Sybase.PowerBuilder.PBString("TRAVELLER"),new Sybase.PowerBuilder.PBString("MAINT"),new Sybase.PowerBuilder.PBString("EXCLUDE"),a_security_group ));
 			
 			if( lb_abling == new Sybase.PowerBuilder.PBBoolean(true) )
 		{
@@ -191,7 +190,7 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 "   left outer join sr_request_fncts f on k.service_code = f.service_code and k.request_code = f.request_code and k.function_code = f.function_code " +
 "   left outer join sr_data_service d on k.service_code = d.service_code and k.request_code = d.request_code " +
 "   where d.data_group = ",
-"    order by key_word "},new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.PBString)(ls_wb_code)},(ralririx.c__traveller.GetCurrentApplication().sqlca));
+"    order by key_word "},new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.PBString)(ls_wb_code)},(c__traveller.GetCurrentApplication().sqlca));
 			if( cur_keyword == null )
 		{
 				cur_keyword = new DBCursor("__DBVARPrefix_c1",new string[]
@@ -201,7 +200,7 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 "   left outer join sr_request_fncts f on k.service_code = f.service_code and k.request_code = f.request_code and k.function_code = f.function_code " +
 "   left outer join sr_data_service d on k.service_code = d.service_code and k.request_code = d.request_code " +
 "   where d.data_group = ",
-"    order by key_word "},new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.PBString)(ls_wb_code)},(ralririx.c__traveller.GetCurrentApplication().sqlca));
+"    order by key_word "},new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.PBString)(ls_wb_code)},(c__traveller.GetCurrentApplication().sqlca));
 			}
 			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_keyword);
 			do
@@ -211,13 +210,13 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_keyword, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, inputValues);
 				a_keyword = (Sybase.PowerBuilder.PBString)inputValues[0];
 				
-				if( ralririx.c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0) )
+				if( c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0) )
 			{
 					++idx;
 					details.keyword = (Sybase.PowerBuilder.PBString)(a_keyword);
 		((Sybase.PowerBuilder.PBArray)(ws_list.keyword_det))[ws_list.keyword_det.Extend((int)idx)] = (c__keyword_details)PBSystemFunctions.PBClone( details );
 			}
-		} while ( ! ( ralririx.c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0) ) );
+		} while ( ! ( c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0) ) );
 			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_keyword);
 		}
 		
@@ -227,9 +226,8 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 		// "database"; errors from the queries here do not trigger it.
 		if( a_pos != new Sybase.PowerBuilder.PBInt(0) )
 	{
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (ralririx.c__traveller.GetCurrentApplication().sqlca));
+			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (c__traveller.GetCurrentApplication().sqlca));
 		}
 		return (c__keyword_list)ws_list;
 	}
-}
 }

@@ -1,5 +1,3 @@
-namespace ralririx
-{
 
 public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 {
@@ -83,13 +81,13 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
         Sybase.PowerBuilder.PBDateTime ldt_fun_on_date = Sybase.PowerBuilder.PBDateTime.DefaultValue;
         Sybase.PowerBuilder.PBDateTime ldt_time_check = Sybase.PowerBuilder.PBDateTime.DefaultValue;
         Sybase.PowerBuilder.PBDateTime ldt_complete_date = Sybase.PowerBuilder.PBDateTime.DefaultValue;
-        ralririx.c__keyword_result_list k_result = (ralririx.c__keyword_result_list)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(ralririx.c__keyword_result_list));
-        ralririx.c__keyword_result_details l_detail = (ralririx.c__keyword_result_details)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(ralririx.c__keyword_result_details));
-        ralririx.c__st_rs_book_dt s_book_dt = (ralririx.c__st_rs_book_dt)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(ralririx.c__st_rs_book_dt));
-        ralririx.c__login_result l_login = (ralririx.c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(ralririx.c__login_result));
+        c__keyword_result_list k_result = (c__keyword_result_list)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__keyword_result_list));
+        c__keyword_result_details l_detail = (c__keyword_result_details)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__keyword_result_details));
+        c__st_rs_book_dt s_book_dt = (c__st_rs_book_dt)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_book_dt));
+        c__login_result l_login = (c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
         Sybase.PowerBuilder.PBTransaction l_trans = null;
         Sybase.PowerBuilder.DB.DBCursor ds_req_fun = null;
-        l_login = (ralririx.c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)ralririx.c__f_check_login.f_check_login(user_id, password));
+        l_login = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)c__f_check_login.f_check_login(user_id, password));
         validated = l_login.validated;
         l_ws_status = l_login.ws_status;
         ls_msg = l_login.ws_message;
@@ -105,11 +103,11 @@ else
 // This second transaction takes the connection settings of sqlca. Its only use is the name-type
 // lookups made while the cursor is being fetched.
 l_trans = (Sybase.PowerBuilder.PBTransaction)base.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
-l_trans.DBMS = global::ralririx.c__traveller.GetCurrentApplication().sqlca.DBMS;
-l_trans.Database = global::ralririx.c__traveller.GetCurrentApplication().sqlca.Database;
-l_trans.ServerName = global::ralririx.c__traveller.GetCurrentApplication().sqlca.ServerName;
-l_trans.DBParm = global::ralririx.c__traveller.GetCurrentApplication().sqlca.DBParm;
-Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_trans, (bool)global::ralririx.c__traveller.GetCurrentApplication().FreeDBLibraries);
+l_trans.DBMS = global::c__traveller.GetCurrentApplication().sqlca.DBMS;
+l_trans.Database = global::c__traveller.GetCurrentApplication().sqlca.Database;
+l_trans.ServerName = global::c__traveller.GetCurrentApplication().sqlca.ServerName;
+l_trans.DBParm = global::c__traveller.GetCurrentApplication().sqlca.DBParm;
+Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_trans, (bool)global::c__traveller.GetCurrentApplication().FreeDBLibraries);
 // The current moment is captured once, so every due date in this call is computed from the same
 // starting time.
 ldt_time_check = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Today(), Sybase.PowerBuilder.PBSystemFunctions.Now());
@@ -124,7 +122,7 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
 (Sybase.PowerBuilder.IPBValue)user_id}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
 (Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10}, global::ralririx.c__traveller.GetCurrentApplication().sqlca);
+(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_security_group = (Sybase.PowerBuilder.PBString)_ptr[0];
 ls_responsible_code = (Sybase.PowerBuilder.PBString)_ptr[1];
 // The data group is looked up only when the user has a security group. If none is found,
@@ -139,11 +137,11 @@ Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.P
 (Sybase.PowerBuilder.IPBValue)ls_security_group}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
 (Sybase.PowerBuilder.IPBValue)ls_security_group}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
-(Sybase.PowerBuilder.PBDataType)10}, global::ralririx.c__traveller.GetCurrentApplication().sqlca);
+(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_data_group = (Sybase.PowerBuilder.PBString)_ptr[0];
 }
 // The exclude flag is turned into "Y"/"N" once here and applied to every fetched row.
-exclude = ralririx.c__f_rs_chk_if_able.f_rs_chk_if_able(new Sybase.PowerBuilder.PBString("TRAVELLER"), new Sybase.PowerBuilder.PBString("MAINT"), new Sybase.PowerBuilder.PBString("EXCLUDE"), ls_security_group);
+exclude = c__f_rs_chk_if_able.f_rs_chk_if_able(new Sybase.PowerBuilder.PBString("TRAVELLER"), new Sybase.PowerBuilder.PBString("MAINT"), new Sybase.PowerBuilder.PBString("EXCLUDE"), ls_security_group);
 if ((bool)(exclude == new Sybase.PowerBuilder.PBBoolean(true)))
 {
 ls_ind = new Sybase.PowerBuilder.PBString("Y");
@@ -157,7 +155,7 @@ _ptr = new Sybase.PowerBuilder.IPBValue[]{
 Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 "select wb_ntype     from sr_parameters "}, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])null, _ptr, new Sybase.PowerBuilder.PBDataType[]{
-(Sybase.PowerBuilder.PBDataType)10}, global::ralririx.c__traveller.GetCurrentApplication().sqlca);
+(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_name_type = (Sybase.PowerBuilder.PBString)_ptr[0];
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
 (Sybase.PowerBuilder.IPBValue)ls_name_type_desc};
@@ -167,7 +165,7 @@ Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.P
 (Sybase.PowerBuilder.IPBValue)ls_name_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
 (Sybase.PowerBuilder.IPBValue)ls_name_type}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
-(Sybase.PowerBuilder.PBDataType)10}, global::ralririx.c__traveller.GetCurrentApplication().sqlca);
+(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_name_type_desc = (Sybase.PowerBuilder.PBString)_ptr[0];
 l_keyword = keyword;
 // The data-group condition sits in WHERE, so a keyword row without a matching sr_data_service row
@@ -178,7 +176,7 @@ ds_req_fun = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[
 ")and d.data_group = ", 
 "    ORDER BY k.key_word ASC "}, new Sybase.PowerBuilder.IPBValue[]{
 (Sybase.PowerBuilder.IPBValue)l_keyword, 
-(Sybase.PowerBuilder.IPBValue)ls_data_group}, global::ralririx.c__traveller.GetCurrentApplication().sqlca);
+(Sybase.PowerBuilder.IPBValue)ls_data_group}, global::c__traveller.GetCurrentApplication().sqlca);
 Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ds_req_fun);
 do
 {
@@ -316,7 +314,7 @@ ll_fun_allow_mth = (Sybase.PowerBuilder.PBLong)_ptr[30];
 ldt_fun_on_date = (Sybase.PowerBuilder.PBDateTime)_ptr[31];
 // SQLCode 0 means the fetch returned a row. Any other code, whether end of rows or an error,
 // leaves the bind values unused and ends the do-while below.
-if ((bool)(global::ralririx.c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+if ((bool)(global::c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 {
 // Null codes and names become "" so that the empty-string tests below treat missing join rows as
 // "not set".
@@ -503,7 +501,7 @@ l_detail.function_red_text = ls_function_note;
 // l_count counts only the rows that passed the filters, so the result array stays dense from 1 to
 // l_count.
 l_count += (Sybase.PowerBuilder.PBLong)1;
-((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)] = (ralririx.c__keyword_result_details)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)l_detail);
+((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)] = (c__keyword_result_details)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)l_detail);
 }
 }
 }
@@ -512,29 +510,29 @@ l_count += (Sybase.PowerBuilder.PBLong)1;
 }
 }
 }
-while ((bool)(global::ralririx.c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
+while ((bool)(global::c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
 Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)ds_req_fun);
 // This is a second pass over the stored results, so l_count is reset and now serves as the array
 // index.
 l_count = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
 for ( ; (bool)(l_count <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)k_result.keyword_result)); l_count += (Sybase.PowerBuilder.PBLong)1)
 {
-ls_service_code = ((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).service_code;
+ls_service_code = ((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).service_code;
 // A request code of "", " " or "ALL" is treated as covering all requests. The notification and
 // document lookups then use the literal code "ALL".
-if ((bool)(((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).request_code == new Sybase.PowerBuilder.PBString("") | ((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).request_code == new Sybase.PowerBuilder.PBString("ALL") | ((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).request_code == new Sybase.PowerBuilder.PBString(" ")))
+if ((bool)(((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).request_code == new Sybase.PowerBuilder.PBString("") | ((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).request_code == new Sybase.PowerBuilder.PBString("ALL") | ((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).request_code == new Sybase.PowerBuilder.PBString(" ")))
 {
 ls_request_code = new Sybase.PowerBuilder.PBString("ALL");
 ls_request_name = new Sybase.PowerBuilder.PBString("ALL");
 }
 else
 {
-ls_request_code = ((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).request_code;
-ls_request_name = ((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).request_name;
+ls_request_code = ((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).request_code;
+ls_request_name = ((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).request_name;
 }
 // When there is no specific function, the lookups below use function_code = '' and the results go
 // to the request-level fields. Otherwise they go to the function-level fields.
-if ((bool)(((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).function_code == new Sybase.PowerBuilder.PBString("") | ((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).function_code == new Sybase.PowerBuilder.PBString("ALL") | ((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).function_code == new Sybase.PowerBuilder.PBString(" ")))
+if ((bool)(((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).function_code == new Sybase.PowerBuilder.PBString("") | ((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).function_code == new Sybase.PowerBuilder.PBString("ALL") | ((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).function_code == new Sybase.PowerBuilder.PBString(" ")))
 {
 ls_function_code = new Sybase.PowerBuilder.PBString("ALL");
 ls_function_name = new Sybase.PowerBuilder.PBString("ALL");
@@ -588,7 +586,7 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPB
 (Sybase.PowerBuilder.PBDataType)10, 
 (Sybase.PowerBuilder.PBDataType)10, 
 (Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10}, global::ralririx.c__traveller.GetCurrentApplication().sqlca);
+(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_email_notify = (Sybase.PowerBuilder.PBString)_ptr[0];
 ls_sms_notify = (Sybase.PowerBuilder.PBString)_ptr[1];
 ls_email_notify_message = (Sybase.PowerBuilder.PBString)_ptr[2];
@@ -613,7 +611,7 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPB
 (Sybase.PowerBuilder.IPBValue)ls_service_code, 
 (Sybase.PowerBuilder.IPBValue)ls_request_code}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
 (Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10}, global::ralririx.c__traveller.GetCurrentApplication().sqlca);
+(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_attachment = (Sybase.PowerBuilder.PBString)_ptr[0];
 ls_edms_link = (Sybase.PowerBuilder.PBString)_ptr[1];
 // The notification count ranges from 0 to 2. One is added when either oi flag is "Y" and one when
@@ -627,17 +625,17 @@ if ((bool)(ls_oc_email_ind == new Sybase.PowerBuilder.PBString("Y") | ls_oc_sms_
 {
 l_count_comp++;
 }
-((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).req_notifications_cnt = l_count_comp;
+((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).req_notifications_cnt = l_count_comp;
 // The due date is computed for service plus request only. The empty function argument means
 // request-level timing is used.
-s_book_dt = (ralririx.c__st_rs_book_dt)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)ralririx.c__f_rs_book_date.f_rs_book_date(ls_service_code, ls_request_code, new Sybase.PowerBuilder.PBString(""), new Sybase.PowerBuilder.PBString(""), ldt_time_check));
+s_book_dt = (c__st_rs_book_dt)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)c__f_rs_book_date.f_rs_book_date(ls_service_code, ls_request_code, new Sybase.PowerBuilder.PBString(""), new Sybase.PowerBuilder.PBString(""), ldt_time_check));
 ldt_complete_date = s_book_dt.s_book_dt;
-((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).req_request_completion = new Sybase.PowerBuilder.PBString("Due to be completed by ") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)Sybase.PowerBuilder.PBSystemFunctions.Date((Sybase.PowerBuilder.PBAny)ldt_complete_date), new Sybase.PowerBuilder.PBString("dd-mm-yyyy"));
+((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).req_request_completion = new Sybase.PowerBuilder.PBString("Due to be completed by ") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)Sybase.PowerBuilder.PBSystemFunctions.Date((Sybase.PowerBuilder.PBAny)ldt_complete_date), new Sybase.PowerBuilder.PBString("dd-mm-yyyy"));
 }
 else
 {
-ls_function_code = ((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).function_code;
-ls_function_name = ((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).function_name;
+ls_function_code = ((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).function_code;
+ls_function_name = ((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).function_name;
 ls_email_notify = new Sybase.PowerBuilder.PBString("");
 ls_sms_notify = new Sybase.PowerBuilder.PBString("");
 ls_customer_notify = new Sybase.PowerBuilder.PBString("N");
@@ -692,7 +690,7 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPB
 (Sybase.PowerBuilder.PBDataType)10, 
 (Sybase.PowerBuilder.PBDataType)10, 
 (Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10}, global::ralririx.c__traveller.GetCurrentApplication().sqlca);
+(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_email_notify = (Sybase.PowerBuilder.PBString)_ptr[0];
 ls_sms_notify = (Sybase.PowerBuilder.PBString)_ptr[1];
 ls_email_notify_message = (Sybase.PowerBuilder.PBString)_ptr[2];
@@ -720,7 +718,7 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPB
 (Sybase.PowerBuilder.IPBValue)ls_request_code, 
 (Sybase.PowerBuilder.IPBValue)ls_function_code}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
 (Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10}, global::ralririx.c__traveller.GetCurrentApplication().sqlca);
+(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_attachment = (Sybase.PowerBuilder.PBString)_ptr[0];
 ls_edms_link = (Sybase.PowerBuilder.PBString)_ptr[1];
 l_count_comp = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -732,11 +730,11 @@ if ((bool)(ls_oc_email_ind == new Sybase.PowerBuilder.PBString("Y") | ls_oc_sms_
 {
 l_count_comp++;
 }
-((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).func_notifications_cnt = l_count_comp;
+((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).func_notifications_cnt = l_count_comp;
 // The same due date calculation as the request branch, this time including the function code.
-s_book_dt = (ralririx.c__st_rs_book_dt)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)ralririx.c__f_rs_book_date.f_rs_book_date(ls_service_code, ls_request_code, ls_function_code, new Sybase.PowerBuilder.PBString(""), ldt_time_check));
+s_book_dt = (c__st_rs_book_dt)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)c__f_rs_book_date.f_rs_book_date(ls_service_code, ls_request_code, ls_function_code, new Sybase.PowerBuilder.PBString(""), ldt_time_check));
 ldt_complete_date = s_book_dt.s_book_dt;
-((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).func_request_completion = new Sybase.PowerBuilder.PBString("Due to be completed by ") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)Sybase.PowerBuilder.PBSystemFunctions.Date((Sybase.PowerBuilder.PBAny)ldt_complete_date), new Sybase.PowerBuilder.PBString("dd-mm-yyyy"));
+((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).func_request_completion = new Sybase.PowerBuilder.PBString("Due to be completed by ") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)Sybase.PowerBuilder.PBSystemFunctions.Date((Sybase.PowerBuilder.PBAny)ldt_complete_date), new Sybase.PowerBuilder.PBString("dd-mm-yyyy"));
 }
 if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ls_email_notify_message))
 {
@@ -790,14 +788,14 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBVal
 (Sybase.PowerBuilder.PBDataType)10, 
 (Sybase.PowerBuilder.PBDataType)10, 
 (Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10}, global::ralririx.c__traveller.GetCurrentApplication().sqlca);
+(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_email_subject = (Sybase.PowerBuilder.PBString)_ptr[0];
 ls_email_msg = (Sybase.PowerBuilder.PBString)_ptr[1];
 ls_email_doc = (Sybase.PowerBuilder.PBString)_ptr[2];
 ls_sms_msg = (Sybase.PowerBuilder.PBString)_ptr[3];
 // The defaults are applied only when that default row was found. Each blank message is filled
 // separately; a blank email message also replaces its subject and document together.
-if ((bool)(global::ralririx.c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+if ((bool)(global::c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 {
 if ((bool)(ls_email_notify_message == new Sybase.PowerBuilder.PBString("")))
 {
@@ -811,19 +809,19 @@ ls_sms_notify_message = ls_sms_msg;
 }
 }
 }
-((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).edit_cust_notify = ls_edit_cust_notify_c;
-((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).customer_notify = ls_customer_notify;
-((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).edit_sms_notify = ls_edit_sms_notify_c;
-((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).email_notify_message = ralririx.c__f_encode_base64_string.f_encode_base64_string(ls_email_notify_message);
-((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).email_notify_subject = ralririx.c__f_encode_base64_string.f_encode_base64_string(ls_email_notify_subject);
-((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).email_notify_doc = ralririx.c__f_encode_base64_string.f_encode_base64_string(ls_email_notify_doc);
-((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).sms_notify_message = ralririx.c__f_encode_base64_string.f_encode_base64_string(ls_sms_notify_message);
+((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).edit_cust_notify = ls_edit_cust_notify_c;
+((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).customer_notify = ls_customer_notify;
+((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).edit_sms_notify = ls_edit_sms_notify_c;
+((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).email_notify_message = c__f_encode_base64_string.f_encode_base64_string(ls_email_notify_message);
+((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).email_notify_subject = c__f_encode_base64_string.f_encode_base64_string(ls_email_notify_subject);
+((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).email_notify_doc = c__f_encode_base64_string.f_encode_base64_string(ls_email_notify_doc);
+((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).sms_notify_message = c__f_encode_base64_string.f_encode_base64_string(ls_sms_notify_message);
 // A missing attachment-save setting is reported as "N".
 if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ls_attachment) | ls_attachment == new Sybase.PowerBuilder.PBString("")))
 {
 ls_attachment = new Sybase.PowerBuilder.PBString("N");
 }
-((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).edms_autosave_attach = ls_attachment;
+((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).edms_autosave_attach = ls_attachment;
 // Only whether a document link exists is returned, as "Y" or "N", never the link itself.
 if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ls_edms_link) | ls_edms_link == new Sybase.PowerBuilder.PBString("")))
 {
@@ -833,7 +831,7 @@ else
 {
 ls_edms_link = new Sybase.PowerBuilder.PBString("Y");
 }
-((ralririx.c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).edms_link = ls_edms_link;
+((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).edms_link = ls_edms_link;
 }
 }
         }
@@ -842,9 +840,8 @@ ls_edms_link = new Sybase.PowerBuilder.PBString("Y");
         ll_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_msg, new Sybase.PowerBuilder.PBString("database"));
         if ((bool)(ll_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
         {
-            Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, global::ralririx.c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, global::c__traveller.GetCurrentApplication().sqlca);
         }
         return k_result;
     }
-}
 }

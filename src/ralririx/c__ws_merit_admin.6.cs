@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-namespace ralririx
-{
 
 	public partial class c__ws_merit_admin : PBNonVisualObject
 	{
@@ -438,4 +436,3 @@ namespace ralririx
 					return t_street_types_list;
 		}
 	}
-}

@@ -1,8 +1,6 @@
 using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
-namespace ralririx
-{
 	public partial class c__ws_merit_admin : PBNonVisualObject
 	{
 		#region Instance methods
@@ -2352,4 +2350,3 @@ namespace ralririx
 		}
 		#endregion
 	}
-}

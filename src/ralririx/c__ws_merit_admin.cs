@@ -5,7 +5,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-namespace ralririx {
 	public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 
 		
@@ -256,4 +255,3 @@ namespace ralririx {
 		}
 		#endregion
 	}
-}

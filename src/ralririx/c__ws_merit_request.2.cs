@@ -1,5 +1,3 @@
-namespace ralririx
-{
     using Sybase.PowerBuilder.DB;
     using Sybase.PowerBuilder.Web;
 
@@ -32,12 +30,12 @@ namespace ralririx
             Sybase.PowerBuilder.PBBoolean lb_validated = Sybase.PowerBuilder.PBBoolean.DefaultValue;
             Sybase.PowerBuilder.PBDateTime lstr_time_now = Sybase.PowerBuilder.PBDateTime.DefaultValue;
             Sybase.PowerBuilder.PBDateTime ldt_note_time = Sybase.PowerBuilder.PBDateTime.DefaultValue;
-            ralririx.c__login_result lstr_login_so = (ralririx.c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(ralririx.c__login_result));
-            ralririx.c__st_event_ret lst_event_info = (ralririx.c__st_event_ret)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(ralririx.c__st_event_ret));
+            c__login_result lstr_login_so = (c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+            c__st_event_ret lst_event_info = (c__st_event_ret)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_event_ret));
 
             // The login result is cloned, and its status, message and validated flag are copied
             // out. The message is reused later to decide whether Stop is called.
-            lstr_login_so = (ralririx.c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)ralririx.c__f_check_login.f_check_login(user_id, password));
+            lstr_login_so = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)c__f_check_login.f_check_login(user_id, password));
             lb_validated = lstr_login_so.validated;
             pbl_issueidx = lstr_login_so.ws_status;
             lstr_tmp = lstr_login_so.ws_message;
@@ -76,7 +74,7 @@ namespace ralririx
                 // This looks up the caller's responsible_code without regard to case. If no row
                 // matches, lstr_officer keeps its default value and that value is recorded on the
                 // event.
-                Sybase.PowerBuilder.DB.PBSQL.Select(__id0, __param7, __param8, __param9, __param10, ((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(__id0, __param7, __param8, __param9, __param10, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
                 lstr_officer = (Sybase.PowerBuilder.PBString)__param2[0];
                 // This mask must keep producing the style-120 layout used in every WHERE clause
                 // below. The "mm" after "hh" is read as minutes. If the mask changes, the select,
@@ -85,7 +83,7 @@ namespace ralririx
                 // The current date and time are combined once here for the event descriptions
                 // written later.
                 lstr_time_now = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Today(), Sybase.PowerBuilder.PBSystemFunctions.Now());
-                ((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
+                ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
                 // An action_id greater than 0 makes the action the audited key. Zero or a negative
                 // value falls back to the request. lstr_lookup holds the chosen id as text for the
                 // audit entries.
@@ -165,7 +163,7 @@ namespace ralririx
                 // ldt_note_time below.
                 __param10[3] = Sybase.PowerBuilder.PBDataType.Date_;
                 __param10[4] = Sybase.PowerBuilder.PBDataType.String;
-                Sybase.PowerBuilder.DB.PBSQL.Select(__id1, __param16, __param17, __param18, __param10, ((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(__id1, __param16, __param17, __param18, __param10, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
                 ls_note_code = (Sybase.PowerBuilder.PBString)__param12[0];
                 ls_note_desc = (Sybase.PowerBuilder.PBString)__param12[1];
                 ls_doc_name = (Sybase.PowerBuilder.PBString)__param12[2];
@@ -174,7 +172,7 @@ namespace ralririx
                 // Any nonzero SQLCode counts as not found, whether it means no row or a database
                 // error. The method returns here before any delete, update, audit or event write.
                 // It also skips the Stop call at the end.
-                if ((bool)(((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+                if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
                 {
                     return new Sybase.PowerBuilder.PBString(@"Error - Attachment not found");
                 }
@@ -221,13 +219,13 @@ namespace ralririx
                     __param29[2] = note_code;
                     __param29[3] = ls_note_time;
                     Sybase.PowerBuilder.IPBValue[] __param30 = __param29;
-                    Sybase.PowerBuilder.DB.PBSQL.Delete(__id3, __param27, __param30, ((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-                    if ((bool)(((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+                    Sybase.PowerBuilder.DB.PBSQL.Delete(__id3, __param27, __param30, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                    if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
                     {
                         // The commit happens before the officer lookup, the audit entries and the
                         // event entry. Those later writes are not part of the committed delete and
                         // cannot undo it.
-                        Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
                         Sybase.PowerBuilder.IPBValue[] __param19 = new Sybase.PowerBuilder.IPBValue[2];
                         __param19[0] = ls_officer_name;
                         __param19[1] = ls_surname;
@@ -256,7 +254,7 @@ namespace ralririx
                         __param10 = new Sybase.PowerBuilder.PBDataType[2];
                         __param10[0] = Sybase.PowerBuilder.PBDataType.String;
                         __param10[1] = Sybase.PowerBuilder.PBDataType.String;
-                        Sybase.PowerBuilder.DB.PBSQL.Select(__id2, __param24, __param25, __param26, __param10, ((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Select(__id2, __param24, __param25, __param26, __param10, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
                         ls_officer_name = (Sybase.PowerBuilder.PBString)__param20[0];
                         ls_surname = (Sybase.PowerBuilder.PBString)__param20[1];
                         // Both parts are blanked when null so that the Trim below does not return
@@ -275,14 +273,14 @@ namespace ralririx
                         // Four delete audit entries are written with code "D". Each one passes the
                         // stored value, and where there is one, the caller's value as the last
                         // argument.
-                        ralririx.c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_key_value, new Sybase.PowerBuilder.PBString(@"ATTACHMENT"), new Sybase.PowerBuilder.PBString(@"ATTACHMENT DETAIL"), new Sybase.PowerBuilder.PBString(@"D"), lstr_lookup, ls_new_attach_desc, comment_txt);
+                        c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_key_value, new Sybase.PowerBuilder.PBString(@"ATTACHMENT"), new Sybase.PowerBuilder.PBString(@"ATTACHMENT DETAIL"), new Sybase.PowerBuilder.PBString(@"D"), lstr_lookup, ls_new_attach_desc, comment_txt);
                         // The stored note time is recorded in the audit-friendly layout
                         // "dd-mmm-yyyy hh:mmAM/PM", not the style-120 key layout.
-                        ralririx.c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_key_value, new Sybase.PowerBuilder.PBString(@"ATTACHMENT"), new Sybase.PowerBuilder.PBString(@"ATTACHMENT DATE/TIME"), new Sybase.PowerBuilder.PBString(@"D"), lstr_lookup, Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)ldt_note_time, new Sybase.PowerBuilder.PBString(@"dd-mmm-yyyy hh:mmAM/PM")), new Sybase.PowerBuilder.PBString(@""));
-                        ralririx.c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_key_value, new Sybase.PowerBuilder.PBString(@"ATTACHMENT"), new Sybase.PowerBuilder.PBString(@"ATTACHMENT OFFICER"), new Sybase.PowerBuilder.PBString(@"D"), lstr_lookup, lstr_officer_name, new Sybase.PowerBuilder.PBString(@""));
+                        c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_key_value, new Sybase.PowerBuilder.PBString(@"ATTACHMENT"), new Sybase.PowerBuilder.PBString(@"ATTACHMENT DATE/TIME"), new Sybase.PowerBuilder.PBString(@"D"), lstr_lookup, Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)ldt_note_time, new Sybase.PowerBuilder.PBString(@"dd-mmm-yyyy hh:mmAM/PM")), new Sybase.PowerBuilder.PBString(@""));
+                        c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_key_value, new Sybase.PowerBuilder.PBString(@"ATTACHMENT"), new Sybase.PowerBuilder.PBString(@"ATTACHMENT OFFICER"), new Sybase.PowerBuilder.PBString(@"D"), lstr_lookup, lstr_officer_name, new Sybase.PowerBuilder.PBString(@""));
                         // The stored document name and the caller's doc_name are both recorded,
                         // even on delete.
-                        ralririx.c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_key_value, new Sybase.PowerBuilder.PBString(@"ATTACHMENT"), new Sybase.PowerBuilder.PBString(@"DOCUMENT NAME"), new Sybase.PowerBuilder.PBString(@"D"), lstr_lookup, ls_doc_name, doc_name);
+                        c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_key_value, new Sybase.PowerBuilder.PBString(@"ATTACHMENT"), new Sybase.PowerBuilder.PBString(@"DOCUMENT NAME"), new Sybase.PowerBuilder.PBString(@"D"), lstr_lookup, ls_doc_name, doc_name);
                         // The event class follows the key chosen earlier: "A" with the action id
                         // or "R" with the request id. s_key_id is assigned as a decimal.
                         if ((bool)(ls_key_value == new Sybase.PowerBuilder.PBString(@"ACTION")))
@@ -304,19 +302,19 @@ namespace ralririx
                         // The event carries the caller's responsible_code found at the start of
                         // the method. The audit entries carry the caller's user_id instead.
                         lst_event_info.s_officer = lstr_officer;
-                        ralririx.c__f_set_event_entry.f_set_event_entry(lst_event_info);
+                        c__f_set_event_entry.f_set_event_entry(lst_event_info);
                     }
                     else
                     {
                         // The database error text is appended to the response, and then the open
                         // transaction is rolled back.
-                        lstr_response = new Sybase.PowerBuilder.PBString(@"Error - Attachment Delete ") + ((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLErrText;
-                        Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        lstr_response = new Sybase.PowerBuilder.PBString(@"Error - Attachment Delete ") + ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLErrText;
+                        Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
                     }
                 }
                 else
                 {
-                    ((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
+                    ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
                     System.IntPtr __id4 = (((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis);
                     string[] __param31 = new string[7];
                     __param31[0] = @"update sr_new_attach    set note_code = ";
@@ -347,24 +345,24 @@ namespace ralririx
                     Sybase.PowerBuilder.IPBValue[] __param34 = __param32;
                     // The update matches on request, action and formatted note time only. The new
                     // note_code, note_desc and doc_name replace the stored ones.
-                    Sybase.PowerBuilder.DB.PBSQL.Update(__id4, __param33, __param34, ((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-                    if ((bool)(((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+                    Sybase.PowerBuilder.DB.PBSQL.Update(__id4, __param33, __param34, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                    if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
                     {
-                        Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
                         // Changes are detected without regard to case. Only fields that differ are
                         // audited, each with code "M". A change that only affects case is still
                         // written by the update above but gets no audit entry.
                         if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.Upper(note_code) != Sybase.PowerBuilder.PBSystemFunctions.Upper(ls_note_code)))
                         {
-                            ralririx.c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_key_value, new Sybase.PowerBuilder.PBString(@"ATTACHMENT"), new Sybase.PowerBuilder.PBString(@"ATTACH TYPE"), new Sybase.PowerBuilder.PBString(@"M"), lstr_lookup, ls_note_code, note_code);
+                            c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_key_value, new Sybase.PowerBuilder.PBString(@"ATTACHMENT"), new Sybase.PowerBuilder.PBString(@"ATTACH TYPE"), new Sybase.PowerBuilder.PBString(@"M"), lstr_lookup, ls_note_code, note_code);
                         }
                         if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.Upper(comment_txt) != Sybase.PowerBuilder.PBSystemFunctions.Upper(ls_note_desc)))
                         {
-                            ralririx.c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_key_value, new Sybase.PowerBuilder.PBString(@"ATTACHMENT"), new Sybase.PowerBuilder.PBString(@"SUMMARY"), new Sybase.PowerBuilder.PBString(@"M"), lstr_lookup, ls_note_desc, comment_txt);
+                            c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_key_value, new Sybase.PowerBuilder.PBString(@"ATTACHMENT"), new Sybase.PowerBuilder.PBString(@"SUMMARY"), new Sybase.PowerBuilder.PBString(@"M"), lstr_lookup, ls_note_desc, comment_txt);
                         }
                         if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.Upper(doc_name) != Sybase.PowerBuilder.PBSystemFunctions.Upper(ls_doc_name)))
                         {
-                            ralririx.c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_key_value, new Sybase.PowerBuilder.PBString(@"ATTACHMENT"), new Sybase.PowerBuilder.PBString(@"DOCUMENT NAME"), new Sybase.PowerBuilder.PBString(@"M"), lstr_lookup, ls_doc_name, doc_name);
+                            c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_key_value, new Sybase.PowerBuilder.PBString(@"ATTACHMENT"), new Sybase.PowerBuilder.PBString(@"DOCUMENT NAME"), new Sybase.PowerBuilder.PBString(@"M"), lstr_lookup, ls_doc_name, doc_name);
                         }
                         if ((bool)(ls_key_value == new Sybase.PowerBuilder.PBString(@"ACTION")))
                         {
@@ -382,14 +380,14 @@ namespace ralririx
                         lstr_evnt_desc = new Sybase.PowerBuilder.PBString(@"Attachment was Modified on ") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)lstr_time_now, new Sybase.PowerBuilder.PBString(@"dd-mmm-yyyy hh:mmAM/PM"));
                         lst_event_info.s_desc = lstr_evnt_desc;
                         lst_event_info.s_officer = lstr_officer;
-                        ralririx.c__f_set_event_entry.f_set_event_entry(lst_event_info);
+                        c__f_set_event_entry.f_set_event_entry(lst_event_info);
                     }
                     else
                     {
                         // The response carries the database error text, and the update is rolled
                         // back before the method returns.
-                        lstr_response = new Sybase.PowerBuilder.PBString(@"Error - Attachment Modify ") + ((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLErrText;
-                        Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        lstr_response = new Sybase.PowerBuilder.PBString(@"Error - Attachment Modify ") + ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLErrText;
+                        Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
                     }
                 }
                 // Pos returns 0 when "database" does not appear in the login message, and it is
@@ -398,10 +396,9 @@ namespace ralririx
                 pbl_length = Sybase.PowerBuilder.PBSystemFunctions.Pos(lstr_tmp, new Sybase.PowerBuilder.PBString(@"database"));
                 if ((bool)(pbl_length == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
                 {
-                    Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((ralririx.c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
                 }
             }
             return lstr_response;
         }
     }
-}

@@ -4,8 +4,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-namespace ralririx
-{
 	[PBGroupAttribute("ws_merit_request", PBGroupType.NonVisualGroup, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
 	public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 	{
@@ -74,7 +72,7 @@ namespace ralririx
 			#region actions
 
 			c__ws_result ws_result;
-			ws_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(ralririx.c__ws_result));
+			ws_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 
 			c__login_result login;
 			login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
@@ -452,4 +450,3 @@ namespace ralririx
 
 	}
 
-}

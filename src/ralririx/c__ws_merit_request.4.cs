@@ -2,7 +2,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace ralririx {
 	[PBGroup("ws_merit_request", PBGroupType.WEBSERVICE, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
 	public partial class c__ws_merit_request : PBNonVisualObject {
 		#region "Functions"
@@ -330,4 +329,3 @@ namespace ralririx {
 		
 		#endregion
 	}
-}

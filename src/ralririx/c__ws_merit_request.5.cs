@@ -2,8 +2,6 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-namespace ralririx
-{
     [PBGroup("ws_merit_request", PBGroupType.Service, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
     public partial class c__ws_merit_request : PBNonVisualObject
     {
@@ -260,4 +258,3 @@ namespace ralririx
             return l_rpt_service_standard_list;
         }
     }
-}

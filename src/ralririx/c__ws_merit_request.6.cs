@@ -3,8 +3,6 @@ using System.Data;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-namespace ralririx
-{
 	public partial class c__ws_merit_request : PBNonVisualObject
 	{
 		[PBFunctionAttribute("ws_get_name_history_v5", PBModifier.Public, PBFunctionType.Function)]
@@ -241,4 +239,3 @@ namespace ralririx
 			return lnv_history;
 		}
 	}
-}

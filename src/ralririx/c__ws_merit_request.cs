@@ -4,9 +4,6 @@ using System.Data;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using Sybase.Collections;
-using Sybase.Drawing;
-namespace ralririx {
 	public partial class c__ws_merit_request : PBNonVisualObject {
 		[PBFunctionAttribute("ws_modify_delete_comments", PBModifier.Public, PBFunctionType.Function)]
 		public virtual PBString ws_modify_delete_comments(PBString user_id, PBString password, PBString mode, PBLong note_id, PBString note_class, PBLong note_code, PBString comment_txt) {
@@ -130,4 +127,3 @@ namespace ralririx {
 		}//ws_modify_delete_comments
 
 	}//c__ws_merit_request
-}//ralririx

@@ -4,8 +4,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using DB = Sybase.PowerBuilder.DB;
 
-namespace ralririx
-{
 	public partial class c__ws_portal : PBNonVisualObject
 	{
 		/// <summary>
@@ -183,4 +181,3 @@ namespace ralririx
 			return istr_codes;
 		}
 	}
-}

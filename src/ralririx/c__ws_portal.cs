@@ -7,8 +7,6 @@ using Sybase.PowerBuilder.Web;
 using System.Data;
 using System.Web;
 using System.Linq;
-namespace ralririx
-{
 	public partial class c__ws_portal : PBNonVisualObject
 	{
 		#region "Functions"
@@ -262,4 +260,3 @@ namespace ralririx
 
 
 	}
-}

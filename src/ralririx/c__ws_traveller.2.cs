@@ -2,8 +2,6 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-namespace ralririx
-{
     public partial class c__ws_traveller : PBNonVisualObject
     {
 
@@ -143,4 +141,3 @@ namespace ralririx
 
     }
 
-}

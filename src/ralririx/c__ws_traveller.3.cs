@@ -2,8 +2,6 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-namespace ralririx
-{
     [PBGroupAttribute("ws_traveller", PBGroupType.NonVisualObject, @"c:\devt\merit\belnenor\traveller.pbl")]
     public partial class c__ws_traveller : PBNonVisualObject
     {
@@ -64,4 +62,3 @@ namespace ralririx
             return ds_lookup;
         }
     }
-}

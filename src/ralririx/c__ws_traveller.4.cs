@@ -1,4 +1,3 @@
-namespace ralririx;
 
 using System;
 using Sybase.PowerBuilder;

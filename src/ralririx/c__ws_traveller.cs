@@ -1,8 +1,6 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-namespace ralririx
-{
 	[PBGroup("ws_traveller",PBGroupType.WebService,@"c:\devt\merit\belnenor\traveller.pbl",null)]
 	public partial class c__ws_traveller  : PBNonVisualObject
 	{
@@ -173,4 +171,3 @@ namespace ralririx
 		#endregion
 
 	} // end of type declaration 
-} // end of namespace declaration

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace ralririx {
 	/// <summary>
 	/// PowerBuilder structure "category_det", a listing category. It holds a nested
 	/// c__category_field_options, a payment amount and a kbase_id. The field order is shared by
@@ -236,4 +235,3 @@ namespace ralririx {
 			return newVar;
 		}
 	}
-}

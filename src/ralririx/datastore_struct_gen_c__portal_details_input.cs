@@ -1,32 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
-namespace ralririx {
-	[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi, Pack=1), PBGroup("portal_details_input", PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl")]
-	public partial class c__portal_details_input : PBStructure {
-
-		public override object Clone() {
-			 
-			c__portal_details_input cloned = (c__portal_details_input)base.Clone();
-			cloned.title = this.title;
-			cloned.surname = this.surname;
-			cloned.given_name = this.given_name;
-			cloned.telephone = this.telephone;
-			cloned.mobile_no = this.mobile_no;
-			cloned.user_address = this.user_address;
-			cloned.password = this.password;
-			cloned.security_question = this.security_question;
-			cloned.security_quest_answer = this.security_quest_answer;
-			cloned.email_address = this.email_address;
-			return cloned;
-		}
-		#if NET35
-		public static explicit operator c__portal_details_input(PBAny v) {
-		 	 return (c__portal_details_input)v.Value; 
-		}
-		#endif
-	}
-	
 	[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Unicode, Pack=1)]
 	public struct c__portal_details_input_unicode {
 			[MarshalAs(UnmanagedType.LPWStr)]
@@ -88,4 +62,3 @@ namespace ralririx {
             return new c__portal_details_input() {title = (Sybase.PowerBuilder.PBString)other.title, surname = (Sybase.PowerBuilder.PBString)other.surname, given_name = (Sybase.PowerBuilder.PBString)other.given_name, telephone = (Sybase.PowerBuilder.PBString)other.telephone, mobile_no = (Sybase.PowerBuilder.PBString)other.mobile_no, user_address = (Sybase.PowerBuilder.PBString)other.user_address, password = (Sybase.PowerBuilder.PBString)other.password, security_question = (Sybase.PowerBuilder.PBLong)other.security_question, security_quest_answer = (Sybase.PowerBuilder.PBString)other.security_quest_answer, email_address = (Sybase.PowerBuilder.PBString)other.email_address};
 		}
 	}
-}

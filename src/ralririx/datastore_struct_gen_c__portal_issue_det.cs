@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
-namespace ralririx {
 	/// <summary>
 	/// Record for one reported issue. Field order matters: the explicit conversion from PBAny reads
 	/// positions 1 to 12 and ToUnboundedAnyArray writes them in the same order, so adding, removing
@@ -175,4 +174,3 @@ namespace ralririx {
             return new c__portal_issue_det() {input_date = (Sybase.PowerBuilder.PBDateTime)other.input_date, due_date = (Sybase.PowerBuilder.PBDate)other.due_date, completed_date = (Sybase.PowerBuilder.PBDate)other.completed_date, category_desc = (Sybase.PowerBuilder.PBString)other.category_desc, description_txt = (Sybase.PowerBuilder.PBString)other.description_txt, location_txt = (Sybase.PowerBuilder.PBString)other.location_txt, request_id = (Sybase.PowerBuilder.PBDecimal)other.request_id, reopen = (Sybase.PowerBuilder.PBString)other.reopen, finalised_ind = (Sybase.PowerBuilder.PBString)other.finalised_ind, can_comment = (Sybase.PowerBuilder.PBString)other.can_comment, status_txt = (Sybase.PowerBuilder.PBString)other.status_txt, total_comments = (Sybase.PowerBuilder.PBLong)other.total_comments};
 		}
 	}
-}

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
-namespace ralririx {
 	/// <summary>
 	/// List of issues plus the service's status and message. In a packed value list the positions
 	/// are 1 for issues, 2 for ws_message and 3 for ws_status.
@@ -79,4 +78,3 @@ namespace ralririx {
             return new c__portal_issue_list() {ws_message = (Sybase.PowerBuilder.PBString)other.ws_message, ws_status = (Sybase.PowerBuilder.PBLong)other.ws_status};
 		}
 	}
-}

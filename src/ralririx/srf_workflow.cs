@@ -1,4 +1,3 @@
-namespace ralririx {
 	using System.ComponentModel;
 	using System.Runtime.InteropServices;
 	using PB = Sybase.PowerBuilder;
@@ -109,4 +108,3 @@ namespace ralririx {
 			return val;
 		}
 	}
-}

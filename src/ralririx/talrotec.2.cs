@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
-namespace ralririx {
 	/// <summary>
 	/// The layout is sequential with Pack=1, so field order here is the native layout. Adding,
 	/// removing or reordering fields shifts every later offset for the native side.
@@ -578,4 +577,3 @@ namespace ralririx {
 			return lpbua_array;
 		}
 	}
-}

@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using Sybase.PowerBuilder;
-namespace ralririx
-{
 
 /// <summary>
 /// Maps this class to the runtime structure "officers_list". The field order here, in
@@ -584,4 +582,3 @@ public struct c__officer_details_ansi
 
 }
 
-}

@@ -1,5 +1,3 @@
-namespace Ralririx
-{
 	/// <summary>
 	/// Sequential layout with Pack=1 means field order and types are the native record's layout,
 	/// with no padding between fields; adding, removing or reordering fields changes what native
@@ -21,7 +19,7 @@ namespace Ralririx
 		/// <summary>
 		/// Converts the PowerBuilder record into the native ANSI layout one field at a time.
 		/// </summary>
-		public static implicit operator c__standard_notes_details_ansi(global::Ralririx.c__standard_notes_details other)
+		public static implicit operator c__standard_notes_details_ansi(global::c__standard_notes_details other)
 		{
 			c__standard_notes_details_ansi ret = new c__standard_notes_details_ansi();
 			ret.note_name = (string)other.note_name;
@@ -36,9 +34,9 @@ namespace Ralririx
 		/// Rebuilds a new PowerBuilder record from the native layout; nothing from any earlier
 		/// record is reused.
 		/// </summary>
-		public static implicit operator global::Ralririx.c__standard_notes_details(c__standard_notes_details_ansi other)
+		public static implicit operator global::c__standard_notes_details(c__standard_notes_details_ansi other)
 		{
-			global::Ralririx.c__standard_notes_details ret = new global::Ralririx.c__standard_notes_details();
+			global::c__standard_notes_details ret = new global::c__standard_notes_details();
 			ret.note_name = (Sybase.PowerBuilder.PBString) other.note_name;
 			ret.service_code = (Sybase.PowerBuilder.PBString) other.service_code;
 			ret.request_code = (Sybase.PowerBuilder.PBString) other.request_code;
@@ -64,7 +62,7 @@ namespace Ralririx
 		public int note_no;
 		public string note_text;
 
-		public static implicit operator c__standard_notes_details_unicode(global::Ralririx.c__standard_notes_details other)
+		public static implicit operator c__standard_notes_details_unicode(global::c__standard_notes_details other)
 		{
 			c__standard_notes_details_unicode ret = new c__standard_notes_details_unicode();
 			ret.note_name = (string)other.note_name;
@@ -75,9 +73,9 @@ namespace Ralririx
 			ret.note_text = (string)other.note_text;
 			return ret;
 		}
-		public static implicit operator global::Ralririx.c__standard_notes_details(c__standard_notes_details_unicode other)
+		public static implicit operator global::c__standard_notes_details(c__standard_notes_details_unicode other)
 		{
-			global::Ralririx.c__standard_notes_details ret = new global::Ralririx.c__standard_notes_details();
+			global::c__standard_notes_details ret = new global::c__standard_notes_details();
 			ret.note_name = (Sybase.PowerBuilder.PBString) other.note_name;
 			ret.service_code = (Sybase.PowerBuilder.PBString) other.service_code;
 			ret.request_code = (Sybase.PowerBuilder.PBString) other.request_code;
@@ -102,11 +100,11 @@ namespace Ralririx
 		/// <summary>
 		/// The PBArray attribute and the constructor argument must name the same element type.
 		/// </summary>
-		[Sybase.PowerBuilder.PBArray(typeof(global::Ralririx.c__standard_notes_details))]
-		public Sybase.PowerBuilder.PBUnboundedArray standard_notes_dets = new Sybase.PowerBuilder.PBUnboundedArray(typeof(global::Ralririx.c__standard_notes_details));
+		[Sybase.PowerBuilder.PBArray(typeof(global::c__standard_notes_details))]
+		public Sybase.PowerBuilder.PBUnboundedArray standard_notes_dets = new Sybase.PowerBuilder.PBUnboundedArray(typeof(global::c__standard_notes_details));
 		public override object Clone()
 		{
-			global::Ralririx.c__standard_notes_list clone = (global::Ralririx.c__standard_notes_list) base.Clone();
+			global::c__standard_notes_list clone = (global::c__standard_notes_list) base.Clone();
 			clone.ws_status = this.ws_status;
 			clone.ws_message = this.ws_message;
 			// The detail array is cloned so that the copy and the original do not share one array;
@@ -123,7 +121,7 @@ namespace Ralririx
 			if (v.Value is Sybase.PowerBuilder.PBUnboundedArray)
 			{
 				Sybase.PowerBuilder.PBUnboundedArray array = (Sybase.PowerBuilder.PBUnboundedArray) v;
-				global::Ralririx.c__standard_notes_list newValue = new global::Ralririx.c__standard_notes_list();
+				global::c__standard_notes_list newValue = new global::c__standard_notes_list();
 				// Indices are 1-based and must follow the order of the Add calls in
 				// ToUnboundedAnyArray: status at 1, message at 2, detail array at 3.
 				newValue.ws_status = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBAny)array[1]);
@@ -133,7 +131,7 @@ namespace Ralririx
 			}
 			else
 			{
-				return (global::Ralririx.c__standard_notes_list) v.Value;
+				return (global::c__standard_notes_list) v.Value;
 			}
 		}
 
@@ -160,7 +158,7 @@ namespace Ralririx
 		public int ws_status;
 		public string ws_message;
 
-		public static implicit operator c__standard_notes_list_ansi(global::Ralririx.c__standard_notes_list other)
+		public static implicit operator c__standard_notes_list_ansi(global::c__standard_notes_list other)
 		{
 			c__standard_notes_list_ansi ret = new c__standard_notes_list_ansi();
 			ret.ws_status = (int)other.ws_status;
@@ -171,9 +169,9 @@ namespace Ralririx
 		/// The new list gets only the status and message from the native side; its array stays
 		/// empty.
 		/// </summary>
-		public static implicit operator global::Ralririx.c__standard_notes_list(c__standard_notes_list_ansi other)
+		public static implicit operator global::c__standard_notes_list(c__standard_notes_list_ansi other)
 		{
-			global::Ralririx.c__standard_notes_list ret = new global::Ralririx.c__standard_notes_list();
+			global::c__standard_notes_list ret = new global::c__standard_notes_list();
 			ret.ws_status = (Sybase.PowerBuilder.PBLong) other.ws_status;
 			ret.ws_message = (Sybase.PowerBuilder.PBString) other.ws_message;
 			return ret;
@@ -191,16 +189,16 @@ namespace Ralririx
 		public int ws_status;
 		public string ws_message;
 
-		public static implicit operator c__standard_notes_list_unicode(global::Ralririx.c__standard_notes_list other)
+		public static implicit operator c__standard_notes_list_unicode(global::c__standard_notes_list other)
 		{
 			c__standard_notes_list_unicode ret = new c__standard_notes_list_unicode();
 			ret.ws_status = (int)other.ws_status;
 			ret.ws_message = (string)other.ws_message;
 			return ret;
 		}
-		public static implicit operator global::Ralririx.c__standard_notes_list(c__standard_notes_list_unicode other)
+		public static implicit operator global::c__standard_notes_list(c__standard_notes_list_unicode other)
 		{
-			global::Ralririx.c__standard_notes_list ret = new global::Ralririx.c__standard_notes_list();
+			global::c__standard_notes_list ret = new global::c__standard_notes_list();
 			ret.ws_status = (Sybase.PowerBuilder.PBLong) other.ws_status;
 			ret.ws_message = (Sybase.PowerBuilder.PBString) other.ws_message;
 			return ret;
@@ -230,7 +228,7 @@ namespace Ralririx
 		/// </summary>
 		public override object Clone()
 		{
-			global::Ralririx.c__status_types_details clone = (global::Ralririx.c__status_types_details) base.Clone();
+			global::c__status_types_details clone = (global::c__status_types_details) base.Clone();
 			clone.status_code = this.status_code;
 			clone.status_name = this.status_name;
 			clone.finalised_ind = this.finalised_ind;
@@ -249,7 +247,7 @@ namespace Ralririx
 			if (v.Value is Sybase.PowerBuilder.PBUnboundedArray)
 			{
 				Sybase.PowerBuilder.PBUnboundedArray array = (Sybase.PowerBuilder.PBUnboundedArray) v;
-				global::Ralririx.c__status_types_details newValue = new global::Ralririx.c__status_types_details();
+				global::c__status_types_details newValue = new global::c__status_types_details();
 				newValue.status_code = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBAny)array[1]);
 				newValue.status_name = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBAny)array[2]);
 				newValue.finalised_ind = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBAny)array[3]);
@@ -260,7 +258,7 @@ namespace Ralririx
 			}
 			else
 			{
-				return (global::Ralririx.c__status_types_details) v.Value;
+				return (global::c__status_types_details) v.Value;
 			}
 		}
 
@@ -294,7 +292,7 @@ namespace Ralririx
 		public string log_letter;
 		public string resubmit_ind;
 
-		public static implicit operator c__status_types_details_ansi(global::Ralririx.c__status_types_details other)
+		public static implicit operator c__status_types_details_ansi(global::c__status_types_details other)
 		{
 			c__status_types_details_ansi ret = new c__status_types_details_ansi();
 			ret.status_code = (string)other.status_code;
@@ -305,9 +303,9 @@ namespace Ralririx
 			ret.resubmit_ind = (string)other.resubmit_ind;
 			return ret;
 		}
-		public static implicit operator global::Ralririx.c__status_types_details(c__status_types_details_ansi other)
+		public static implicit operator global::c__status_types_details(c__status_types_details_ansi other)
 		{
-			global::Ralririx.c__status_types_details ret = new global::Ralririx.c__status_types_details();
+			global::c__status_types_details ret = new global::c__status_types_details();
 			ret.status_code = (Sybase.PowerBuilder.PBString) other.status_code;
 			ret.status_name = (Sybase.PowerBuilder.PBString) other.status_name;
 			ret.finalised_ind = (Sybase.PowerBuilder.PBString) other.finalised_ind;
@@ -332,7 +330,7 @@ namespace Ralririx
 		public string log_letter;
 		public string resubmit_ind;
 
-		public static implicit operator c__status_types_details_unicode(global::Ralririx.c__status_types_details other)
+		public static implicit operator c__status_types_details_unicode(global::c__status_types_details other)
 		{
 			c__status_types_details_unicode ret = new c__status_types_details_unicode();
 			ret.status_code = (string)other.status_code;
@@ -343,9 +341,9 @@ namespace Ralririx
 			ret.resubmit_ind = (string)other.resubmit_ind;
 			return ret;
 		}
-		public static implicit operator global::Ralririx.c__status_types_details(c__status_types_details_unicode other)
+		public static implicit operator global::c__status_types_details(c__status_types_details_unicode other)
 		{
-			global::Ralririx.c__status_types_details ret = new global::Ralririx.c__status_types_details();
+			global::c__status_types_details ret = new global::c__status_types_details();
 			ret.status_code = (Sybase.PowerBuilder.PBString) other.status_code;
 			ret.status_name = (Sybase.PowerBuilder.PBString) other.status_name;
 			ret.finalised_ind = (Sybase.PowerBuilder.PBString) other.finalised_ind;
@@ -362,8 +360,8 @@ namespace Ralririx
 	[Sybase.PowerBuilder.PBGroup("status_types_list", (Sybase.PowerBuilder.PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 	public class c__status_types_list : Sybase.PowerBuilder.PBStructure
 	{
-		[Sybase.PowerBuilder.PBArray(typeof(global::Ralririx.c__status_types_details))]
-		public Sybase.PowerBuilder.PBUnboundedArray status_types_det = new Sybase.PowerBuilder.PBUnboundedArray(typeof(global::Ralririx.c__status_types_details));
+		[Sybase.PowerBuilder.PBArray(typeof(global::c__status_types_details))]
+		public Sybase.PowerBuilder.PBUnboundedArray status_types_det = new Sybase.PowerBuilder.PBUnboundedArray(typeof(global::c__status_types_details));
 
 		public Sybase.PowerBuilder.PBLong ws_status = Sybase.PowerBuilder.PBLong.DefaultValue;
 
@@ -373,7 +371,7 @@ namespace Ralririx
 		/// </summary>
 		public override object Clone()
 		{
-			global::Ralririx.c__status_types_list clone = (global::Ralririx.c__status_types_list) base.Clone();
+			global::c__status_types_list clone = (global::c__status_types_list) base.Clone();
 			clone.status_types_det = (Sybase.PowerBuilder.PBUnboundedArray) this.status_types_det.Clone();
 			clone.ws_status = this.ws_status;
 			clone.ws_message = this.ws_message;
@@ -385,7 +383,7 @@ namespace Ralririx
 			if (v.Value is Sybase.PowerBuilder.PBUnboundedArray)
 			{
 				Sybase.PowerBuilder.PBUnboundedArray array = (Sybase.PowerBuilder.PBUnboundedArray) v;
-				global::Ralririx.c__status_types_list newValue = new global::Ralririx.c__status_types_list();
+				global::c__status_types_list newValue = new global::c__status_types_list();
 				// In this type the array comes first, at index 1, and the status and message
 				// follow at 2 and 3, unlike the other list types where the array is third. Keep
 				// this in step with ToUnboundedAnyArray.
@@ -396,7 +394,7 @@ namespace Ralririx
 			}
 			else
 			{
-				return (global::Ralririx.c__status_types_list) v.Value;
+				return (global::c__status_types_list) v.Value;
 			}
 		}
 
@@ -422,7 +420,7 @@ namespace Ralririx
 		public int ws_status;
 		public string ws_message;
 
-		public static implicit operator c__status_types_list_ansi(global::Ralririx.c__status_types_list other)
+		public static implicit operator c__status_types_list_ansi(global::c__status_types_list other)
 		{
 			c__status_types_list_ansi ret = new c__status_types_list_ansi();
 			ret.ws_status = (int)other.ws_status;
@@ -433,9 +431,9 @@ namespace Ralririx
 		/// The new list gets only the status and message from the native side; its array stays
 		/// empty.
 		/// </summary>
-		public static implicit operator global::Ralririx.c__status_types_list(c__status_types_list_ansi other)
+		public static implicit operator global::c__status_types_list(c__status_types_list_ansi other)
 		{
-			global::Ralririx.c__status_types_list ret = new global::Ralririx.c__status_types_list();
+			global::c__status_types_list ret = new global::c__status_types_list();
 			ret.ws_status = (Sybase.PowerBuilder.PBLong) other.ws_status;
 			ret.ws_message = (Sybase.PowerBuilder.PBString) other.ws_message;
 			return ret;
@@ -449,16 +447,16 @@ namespace Ralririx
 		public int ws_status;
 		public string ws_message;
 
-		public static implicit operator c__status_types_list_unicode(global::Ralririx.c__status_types_list other)
+		public static implicit operator c__status_types_list_unicode(global::c__status_types_list other)
 		{
 			c__status_types_list_unicode ret = new c__status_types_list_unicode();
 			ret.ws_status = (int)other.ws_status;
 			ret.ws_message = (string)other.ws_message;
 			return ret;
 		}
-		public static implicit operator global::Ralririx.c__status_types_list(c__status_types_list_unicode other)
+		public static implicit operator global::c__status_types_list(c__status_types_list_unicode other)
 		{
-			global::Ralririx.c__status_types_list ret = new global::Ralririx.c__status_types_list();
+			global::c__status_types_list ret = new global::c__status_types_list();
 			ret.ws_status = (Sybase.PowerBuilder.PBLong) other.ws_status;
 			ret.ws_message = (Sybase.PowerBuilder.PBString) other.ws_message;
 			return ret;
@@ -476,7 +474,7 @@ namespace Ralririx
 		public Sybase.PowerBuilder.PBString document_path = Sybase.PowerBuilder.PBString.DefaultValue;
 		public override object Clone()
 		{
-			global::Ralririx.c__std_letters clone = (global::Ralririx.c__std_letters) base.Clone();
+			global::c__std_letters clone = (global::c__std_letters) base.Clone();
 			clone.document_title = this.document_title;
 			clone.document_path = this.document_path;
 			return clone;
@@ -490,14 +488,14 @@ namespace Ralririx
 			if (v.Value is Sybase.PowerBuilder.PBUnboundedArray)
 			{
 				Sybase.PowerBuilder.PBUnboundedArray array = (Sybase.PowerBuilder.PBUnboundedArray) v;
-				global::Ralririx.c__std_letters newValue = new global::Ralririx.c__std_letters();
+				global::c__std_letters newValue = new global::c__std_letters();
 				newValue.document_title = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBAny)array[1]);
 				newValue.document_path = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBAny)array[2]);
 				return newValue;
 			}
 			else
 			{
-				return (global::Ralririx.c__std_letters) v.Value;
+				return (global::c__std_letters) v.Value;
 			}
 		}
 
@@ -522,16 +520,16 @@ namespace Ralririx
 		public string document_title;
 		public string document_path;
 
-		public static implicit operator c__std_letters_ansi(global::Ralririx.c__std_letters other)
+		public static implicit operator c__std_letters_ansi(global::c__std_letters other)
 		{
 			c__std_letters_ansi ret = new c__std_letters_ansi();
 			ret.document_title = (string)other.document_title;
 			ret.document_path = (string)other.document_path;
 			return ret;
 		}
-		public static implicit operator global::Ralririx.c__std_letters(c__std_letters_ansi other)
+		public static implicit operator global::c__std_letters(c__std_letters_ansi other)
 		{
-			global::Ralririx.c__std_letters ret = new global::Ralririx.c__std_letters();
+			global::c__std_letters ret = new global::c__std_letters();
 			ret.document_title = (Sybase.PowerBuilder.PBString) other.document_title;
 			ret.document_path = (Sybase.PowerBuilder.PBString) other.document_path;
 			return ret;
@@ -548,16 +546,16 @@ namespace Ralririx
 		public string document_title;
 		public string document_path;
 
-		public static implicit operator c__std_letters_unicode(global::Ralririx.c__std_letters other)
+		public static implicit operator c__std_letters_unicode(global::c__std_letters other)
 		{
 			c__std_letters_unicode ret = new c__std_letters_unicode();
 			ret.document_title = (string)other.document_title;
 			ret.document_path = (string)other.document_path;
 			return ret;
 		}
-		public static implicit operator global::Ralririx.c__std_letters(c__std_letters_unicode other)
+		public static implicit operator global::c__std_letters(c__std_letters_unicode other)
 		{
-			global::Ralririx.c__std_letters ret = new global::Ralririx.c__std_letters();
+			global::c__std_letters ret = new global::c__std_letters();
 			ret.document_title = (Sybase.PowerBuilder.PBString) other.document_title;
 			ret.document_path = (Sybase.PowerBuilder.PBString) other.document_path;
 			return ret;
@@ -577,11 +575,11 @@ namespace Ralririx
 		/// <summary>
 		/// Elements are c__std_letters; the attribute and the constructor must agree.
 		/// </summary>
-		[Sybase.PowerBuilder.PBArray(typeof(global::Ralririx.c__std_letters))]
-		public Sybase.PowerBuilder.PBUnboundedArray list = new Sybase.PowerBuilder.PBUnboundedArray(typeof(global::Ralririx.c__std_letters));
+		[Sybase.PowerBuilder.PBArray(typeof(global::c__std_letters))]
+		public Sybase.PowerBuilder.PBUnboundedArray list = new Sybase.PowerBuilder.PBUnboundedArray(typeof(global::c__std_letters));
 		public override object Clone()
 		{
-			global::Ralririx.c__std_letters_list clone = (global::Ralririx.c__std_letters_list) base.Clone();
+			global::c__std_letters_list clone = (global::c__std_letters_list) base.Clone();
 			clone.ws_status = this.ws_status;
 			clone.ws_message = this.ws_message;
 			// The letter array is cloned so that the copy does not share rows with the original.
@@ -597,7 +595,7 @@ namespace Ralririx
 			if (v.Value is Sybase.PowerBuilder.PBUnboundedArray)
 			{
 				Sybase.PowerBuilder.PBUnboundedArray array = (Sybase.PowerBuilder.PBUnboundedArray) v;
-				global::Ralririx.c__std_letters_list newValue = new global::Ralririx.c__std_letters_list();
+				global::c__std_letters_list newValue = new global::c__std_letters_list();
 				newValue.ws_status = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBAny)array[1]);
 				newValue.ws_message = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBAny)array[2]);
 				newValue.list = (Sybase.PowerBuilder.PBUnboundedArray)(Sybase.PowerBuilder.PBUnboundedArray)(Sybase.PowerBuilder.PBAny)array[3];
@@ -605,7 +603,7 @@ namespace Ralririx
 			}
 			else
 			{
-				return (global::Ralririx.c__std_letters_list) v.Value;
+				return (global::c__std_letters_list) v.Value;
 			}
 		}
 
@@ -632,7 +630,7 @@ namespace Ralririx
 		public int ws_status;
 		public string ws_message;
 
-		public static implicit operator c__std_letters_list_ansi(global::Ralririx.c__std_letters_list other)
+		public static implicit operator c__std_letters_list_ansi(global::c__std_letters_list other)
 		{
 			c__std_letters_list_ansi ret = new c__std_letters_list_ansi();
 			ret.ws_status = (int)other.ws_status;
@@ -643,9 +641,9 @@ namespace Ralririx
 		/// The new list gets only the status and message from the native side; its array stays
 		/// empty.
 		/// </summary>
-		public static implicit operator global::Ralririx.c__std_letters_list(c__std_letters_list_ansi other)
+		public static implicit operator global::c__std_letters_list(c__std_letters_list_ansi other)
 		{
-			global::Ralririx.c__std_letters_list ret = new global::Ralririx.c__std_letters_list();
+			global::c__std_letters_list ret = new global::c__std_letters_list();
 			ret.ws_status = (Sybase.PowerBuilder.PBLong) other.ws_status;
 			ret.ws_message = (Sybase.PowerBuilder.PBString) other.ws_message;
 			return ret;
@@ -659,16 +657,16 @@ namespace Ralririx
 		public int ws_status;
 		public string ws_message;
 
-		public static implicit operator c__std_letters_list_unicode(global::Ralririx.c__std_letters_list other)
+		public static implicit operator c__std_letters_list_unicode(global::c__std_letters_list other)
 		{
 			c__std_letters_list_unicode ret = new c__std_letters_list_unicode();
 			ret.ws_status = (int)other.ws_status;
 			ret.ws_message = (string)other.ws_message;
 			return ret;
 		}
-		public static implicit operator global::Ralririx.c__std_letters_list(c__std_letters_list_unicode other)
+		public static implicit operator global::c__std_letters_list(c__std_letters_list_unicode other)
 		{
-			global::Ralririx.c__std_letters_list ret = new global::Ralririx.c__std_letters_list();
+			global::c__std_letters_list ret = new global::c__std_letters_list();
 			ret.ws_status = (Sybase.PowerBuilder.PBLong) other.ws_status;
 			ret.ws_message = (Sybase.PowerBuilder.PBString) other.ws_message;
 			return ret;
@@ -686,7 +684,7 @@ namespace Ralririx
 		public Sybase.PowerBuilder.PBString street_name = Sybase.PowerBuilder.PBString.DefaultValue;
 		public override object Clone()
 		{
-			global::Ralririx.c__street_details clone = (global::Ralririx.c__street_details) base.Clone();
+			global::c__street_details clone = (global::c__street_details) base.Clone();
 			clone.street_code = this.street_code;
 			clone.street_name = this.street_name;
 			return clone;
@@ -700,14 +698,14 @@ namespace Ralririx
 			if (v.Value is Sybase.PowerBuilder.PBUnboundedArray)
 			{
 				Sybase.PowerBuilder.PBUnboundedArray array = (Sybase.PowerBuilder.PBUnboundedArray) v;
-				global::Ralririx.c__street_details newValue = new global::Ralririx.c__street_details();
+				global::c__street_details newValue = new global::c__street_details();
 				newValue.street_code = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBAny)array[1]);
 				newValue.street_name = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBAny)array[2]);
 				return newValue;
 			}
 			else
 			{
-				return (global::Ralririx.c__street_details) v.Value;
+				return (global::c__street_details) v.Value;
 			}
 		}
 
@@ -733,16 +731,16 @@ namespace Ralririx
 		public string street_code;
 		public string street_name;
 
-		public static implicit operator c__street_details_ansi(global::Ralririx.c__street_details other)
+		public static implicit operator c__street_details_ansi(global::c__street_details other)
 		{
 			c__street_details_ansi ret = new c__street_details_ansi();
 			ret.street_code = (string)other.street_code;
 			ret.street_name = (string)other.street_name;
 			return ret;
 		}
-		public static implicit operator global::Ralririx.c__street_details(c__street_details_ansi other)
+		public static implicit operator global::c__street_details(c__street_details_ansi other)
 		{
-			global::Ralririx.c__street_details ret = new global::Ralririx.c__street_details();
+			global::c__street_details ret = new global::c__street_details();
 			ret.street_code = (Sybase.PowerBuilder.PBString) other.street_code;
 			ret.street_name = (Sybase.PowerBuilder.PBString) other.street_name;
 			return ret;
@@ -759,19 +757,18 @@ namespace Ralririx
 		public string street_code;
 		public string street_name;
 
-		public static implicit operator c__street_details_unicode(global::Ralririx.c__street_details other)
+		public static implicit operator c__street_details_unicode(global::c__street_details other)
 		{
 			c__street_details_unicode ret = new c__street_details_unicode();
 			ret.street_code = (string)other.street_code;
 			ret.street_name = (string)other.street_name;
 			return ret;
 		}
-		public static implicit operator global::Ralririx.c__street_details(c__street_details_unicode other)
+		public static implicit operator global::c__street_details(c__street_details_unicode other)
 		{
-			global::Ralririx.c__street_details ret = new global::Ralririx.c__street_details();
+			global::c__street_details ret = new global::c__street_details();
 			ret.street_code = (Sybase.PowerBuilder.PBString) other.street_code;
 			ret.street_name = (Sybase.PowerBuilder.PBString) other.street_name;
 			return ret;
 		}
 	}
-}

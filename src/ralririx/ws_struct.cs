@@ -1,8 +1,6 @@
 using System.Runtime.InteropServices;
 using Sybase.PowerBuilder;
 
-namespace ralririx
-{
 	[PBGroup("kbase_det_input", PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl")]
 	public class c__kbase_det_input : PBStructure
 	{
@@ -511,4 +509,3 @@ namespace ralririx
 		}
 	}
 
-}

@@ -1,8 +1,7 @@
 using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.DB;
 using System;
 using System.Windows.Forms;
-namespace ralririx_NS
-{
 	
 	public partial class c__ws_traveller : PBNonVisualObject
 	{
@@ -601,4 +600,3 @@ namespace ralririx_NS
 		#endregion
 
 	}
-}

@@ -2,10 +2,8 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-namespace traveller_web
-{
     [PBGroupAttribute("ws_merit_admin", PBGroupType.NONVISUALOBJECT, "c:\\devt\\merit\\belnenor\\merit_admin_ws.pbl", null)]
-    public class c__ws_merit_admin : PBNonVisualObject
+    public partial class c__ws_merit_admin : PBNonVisualObject
     {
         [PBFunctionAttribute("ws_get_action_required", PBModifier.PUBLIC, PBFunctionType.INSTANCE)]
         public virtual c__action_reqd_list ws_get_action_required(PBString user_id, PBString password, PBString service, PBString request, PBString func)
@@ -541,4 +539,3 @@ namespace traveller_web
             return gnvo_action_reqd_list;
         }
     }
-}

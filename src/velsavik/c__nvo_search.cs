@@ -3,8 +3,6 @@ using Sybase.PowerBuilder.Web;
 using System;
 using Sybase.PowerBuilder.DB;
 
-namespace velsavik
-{
 	public partial class c__nvo_search : PBNonVisualObject
 	{
 		/// <summary>
@@ -303,4 +301,3 @@ namespace velsavik
 		}
 		
 	}
-}

@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using Sybase.PowerBuilder;
 
-namespace MelviDex.solvinexpb
-{
     using Sybase.PowerBuilder.DB;
     using Sybase.PowerBuilder.Web;
     
@@ -342,4 +340,3 @@ namespace MelviDex.solvinexpb
 		}
 
 	}
-}

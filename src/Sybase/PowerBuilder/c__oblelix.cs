@@ -1,10 +1,9 @@
 using System;
 using System.Web;
 using System.Resources;
+using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-namespace Sybase.PowerBuilder
-{
 	public partial  class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 	{	 
 
@@ -302,4 +301,3 @@ return ls_return;
 #endregion
 
 	}
-}

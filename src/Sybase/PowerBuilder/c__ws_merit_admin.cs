@@ -3,10 +3,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 
-namespace Sybase.PowerBuilder
-{
     [PBGroup("ws_merit_admin", ((Sybase.PowerBuilder.PBGroupType)(2)), @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
-    public class c__ws_merit_admin : PBNonVisualObject
+    public partial class c__ws_merit_admin : PBNonVisualObject
     {
         /// <summary>
         /// Returns the configured back-office links for a validated user, with each link's data
@@ -312,4 +310,3 @@ namespace Sybase.PowerBuilder
             return l_ws_result;
         }
     }
-}

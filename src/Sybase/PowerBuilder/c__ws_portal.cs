@@ -2,8 +2,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace Sybase.PowerBuilder
-{
 	public partial class c__ws_portal : PBNonVisualObject
 	{
 		[PBFunctionAttribute("ws_update_password",PBModifier.PUBLIC,PBFunctionType.FUNCTION)]
@@ -112,4 +110,3 @@ if ((bool)(ll_pos == (PBLong)0))
 return result;
 		}
 	}
-}

@@ -3,10 +3,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-namespace Sybase.PowerBuilder
-{
 	[PBGroupAttribute("ws_traveller", (PBGroupType)2, @"c:\devt\merit\belnenor\traveller.pbl", null)]
-	public class c__ws_traveller : PBNonVisualObject
+	public partial class c__ws_traveller : PBNonVisualObject
 	{
 		[PBFunctionAttribute("ws_message_received", PBModifier.Public, (PBFunctionType)4)]
 		public virtual c__message_list ws_message_received(PBString user_id, PBString password, PBString archived)
@@ -185,4 +183,3 @@ namespace Sybase.PowerBuilder
 			return lr_message_list;
 		}
 	}
-}

@@ -1,7 +1,4 @@
 using Sybase.PowerBuilder;
-using Merit;
-namespace Sybase.PowerBuilder
-{
 	using Sybase.PowerBuilder;
 	public partial class c__nvo_merit_view : PBNonVisualObject
 	{
@@ -25,4 +22,3 @@ namespace Sybase.PowerBuilder
 		}
 	}
 
-}

@@ -1,12 +1,11 @@
-namespace Sybase.PowerBuilder {
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using System.Drawing.Printing;
+using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Web.Security;
 
 public partial class c__ws_portal : PBNonVisualObject {
 
@@ -689,4 +688,3 @@ public partial class c__ws_portal : PBNonVisualObject {
 
 }
 
-}

@@ -1,5 +1,3 @@
-namespace Telvivel.BaseApplications
-{
     #pragma warning disable 1591
     
     using System;
@@ -9,17 +7,11 @@ namespace Telvivel.BaseApplications
     [PBGroupAttribute("nvo_search", PBGroupType.OBJECT, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
     public partial class c__nvo_search : PBNonVisualObject
     {
-        [PBVariableAttribute(VariableTypeKind.INSTANCEVARIABLE, @"istr_property_sys", null, "nvo_search", null, null, PBModifier.NONE, @"")]
-        public PBString istr_property_sys;
-
-        [PBVariableAttribute(VariableTypeKind.INSTANCEVARIABLE, @"proptransobj", null, "nvo_search", null, null, PBModifier.NONE, @"")]
-        public PBTransaction proptransobj;
-
         [PBFunctionAttribute(@"of_connect_prop_sys", PBModifier.NONE, PBFunctionType.FUNCTION)]
-        public virtual Telvivel.BaseApplications.c__db_connection_result of_connect_prop_sys()
+        public virtual c__db_connection_result of_connect_prop_sys()
         {
             #region Local Variables
-            Telvivel.BaseApplications.c__vl_cst_encryptor vl_cst_encryptor = default(Telvivel.BaseApplications.c__vl_cst_encryptor);
+            c__vl_cst_encryptor vl_cst_encryptor = default(c__vl_cst_encryptor);
             PBString l_str_key = PBString.DefaultValue;
             PBString l_str_textfile = PBString.DefaultValue;
             PBString l_passwd = PBString.DefaultValue;
@@ -29,9 +21,9 @@ namespace Telvivel.BaseApplications
             PBLong l_Result = PBLong.DefaultValue;
             // The result is created up front so every path returns an object. Its status is set
             // only on failure, so a caller must treat any other status as success.
-            Telvivel.BaseApplications.c__db_connection_result l_db_connection_result = (Telvivel.BaseApplications.c__db_connection_result)this.GetSession().CreateInstance(typeof(Telvivel.BaseApplications.c__db_connection_result));
+            c__db_connection_result l_db_connection_result = (c__db_connection_result)this.GetSession().CreateInstance(typeof(c__db_connection_result));
             #endregion
-            vl_cst_encryptor = (Telvivel.BaseApplications.c__vl_cst_encryptor)CreateInstance(typeof(Telvivel.BaseApplications.c__vl_cst_encryptor));
+            vl_cst_encryptor = (c__vl_cst_encryptor)CreateInstance(typeof(c__vl_cst_encryptor));
             /*Create new Transaction object and connect to database*/
             this.proptransobj = (PBTransaction)CreateInstance(typeof(PBTransaction));
             l_crypt_key = new  PBString("CHANGE_ME_DECRYPT_KEY");
@@ -45,7 +37,7 @@ namespace Telvivel.BaseApplications
             , (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo( false ) });
             // Reads from the application's default transaction, so that one must already be
             // connected. Only the first value fetched is kept in istr_property_sys.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, temp_statement, (IPBValue[])null, temp_array_1, new PBDataType[] {PBDataType.STRING}, Telvivel.BaseApplications.c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, temp_statement, (IPBValue[])null, temp_array_1, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
             this.istr_property_sys = (PBString)temp_array_1[0];
             l_sys_prefix = PBSystemFunctions.Trim(this.istr_property_sys);
             // Trim first so a padded code such as "A " still matches. The comparisons are exact,
@@ -151,7 +143,7 @@ namespace Telvivel.BaseApplications
             proptransobj.DBParm = new  PBString("ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT',") + Conversions.ToPBString(proptransobj.DBParm);
             /*Connect to the Transaction Server*/
             this.GetSession().DestroyObject(vl_cst_encryptor);
-            PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proptransobj, (bool)Telvivel.BaseApplications.c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
             // SQLCode is zero only for a successful connect; any other value is reported with the
             // driver's error text appended.
             l_Result = proptransobj.SQLCode;
@@ -165,6 +157,5 @@ namespace Telvivel.BaseApplications
         }
 
     }
-}
 
 #pragma warning restore 1591

@@ -1,5 +1,3 @@
-namespace ralririx.velsavik
-{
 	using Sybase.PowerBuilder;
 	using Sybase.PowerBuilder.DB;
 	using Sybase.PowerBuilder.Web;
@@ -287,4 +285,3 @@ namespace ralririx.velsavik
 			return lstr_results;
 		}
 	}
-}

@@ -1,19 +1,17 @@
 using System;
 using PowerBuilder = Sybase.PowerBuilder;
-namespace velsavik.uo
-{
 	[PowerBuilder.PBGroupAttribute("nvo_prop_rating_search", PowerBuilder.PBGroupType.UserObject, "c:\\devt\\src\\belnenor\\velsavik.pbl", null)]
 	public partial class c__nvo_prop_rating_search : PowerBuilder.PBNonVisualObject
 	{
 		[PowerBuilder.PBFunctionAttribute("of_name_search", PowerBuilder.PBModifier.Public, PowerBuilder.PBFunctionType.Function)]
-		public virtual solvinex.uo.c__name_search_result @of_name_search(solvinex.uo.c__name_search a_name_search)
+		public virtual c__name_search_result @of_name_search(c__name_search a_name_search)
 		{
-			solvinex.uo.c__name_search_result result = (solvinex.uo.c__name_search_result)((PowerBuilder.IPBSession)PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(solvinex.uo.c__name_search_result));
-			solvinex.uo.c__db_connection_result connectResult = (solvinex.uo.c__db_connection_result)((PowerBuilder.IPBSession)PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(solvinex.uo.c__db_connection_result));
+			c__name_search_result result = (c__name_search_result)((PowerBuilder.IPBSession)PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search_result));
+			c__db_connection_result connectResult = (c__db_connection_result)((PowerBuilder.IPBSession)PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result));
 			// of_connect_prop_sys must run before the property-code branches below. It sets up
 			// proptransobj, which of_cm_setup queries. Its status is kept in il_prop_connect, and
 			// the method goes on to the lookup and retrieve whatever that status is.
-			connectResult = (solvinex.uo.c__db_connection_result)PowerBuilder.PBSystemFunctions.PBClone(this.of_connect_prop_sys());
+			connectResult = (c__db_connection_result)PowerBuilder.PBSystemFunctions.PBClone(this.of_connect_prop_sys());
 			this.il_prop_connect = connectResult.ws_status;
 			// Select writes its results back into this array rather than into the fields. That is
 			// why the two values are copied out of args_ afterwards. This query runs on the
@@ -34,7 +32,7 @@ namespace velsavik.uo
 			{
 				PowerBuilder.PBDataType.String,
 				PowerBuilder.PBDataType.String
-			}, ralririx.uo.c__traveller.GetCurrentApplication().@sqlca);
+			}, c__traveller.GetCurrentApplication().@sqlca);
 			this.istr_addr_type = (PowerBuilder.PBString)args_[0];
 			this.istr_prop_type = (PowerBuilder.PBString)args_[1];
 			// The code is compared exactly as read, with no Trim. If nothing matches,
@@ -78,7 +76,7 @@ namespace velsavik.uo
 				this.istr_prop_sys_name = new PowerBuilder.PBString("Magiq");
 			}
 			// A clone of of_retrieve's result is returned.
-			result = (solvinex.uo.c__name_search_result)PowerBuilder.PBSystemFunctions.PBClone(this.of_retrieve(a_name_search));
+			result = (c__name_search_result)PowerBuilder.PBSystemFunctions.PBClone(this.of_retrieve(a_name_search));
 			return result;
 		}
 
@@ -187,17 +185,17 @@ namespace velsavik.uo
 		/// connect. Otherwise the result is returned as created.
 		/// </summary>
 		[PowerBuilder.PBFunctionAttribute("of_connect_prop_sys", PowerBuilder.PBModifier.Public, PowerBuilder.PBFunctionType.Function)]
-		public virtual solvinex.uo.c__db_connection_result @of_connect_prop_sys()
+		public virtual c__db_connection_result @of_connect_prop_sys()
 		{
-			solvinex.uo.c__vl_cst_encryptor encryptor = null;
+			c__vl_cst_encryptor encryptor = null;
 			PowerBuilder.PBString sectionName = PowerBuilder.PBString.DefaultValue;
 			PowerBuilder.PBString iniFile = PowerBuilder.PBString.DefaultValue;
 			PowerBuilder.PBString encrypted = PowerBuilder.PBString.DefaultValue;
 			PowerBuilder.PBString iniValue = PowerBuilder.PBString.DefaultValue;
 			PowerBuilder.PBString cryptKey = PowerBuilder.PBString.DefaultValue;
 			PowerBuilder.PBLong sqlCode = PowerBuilder.PBLong.DefaultValue;
-			solvinex.uo.c__db_connection_result result = (solvinex.uo.c__db_connection_result)((PowerBuilder.IPBSession)PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(solvinex.uo.c__db_connection_result));
-			encryptor = (solvinex.uo.c__vl_cst_encryptor)this.CreateInstance(typeof(solvinex.uo.c__vl_cst_encryptor));
+			c__db_connection_result result = (c__db_connection_result)((PowerBuilder.IPBSession)PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result));
+			encryptor = (c__vl_cst_encryptor)this.CreateInstance(typeof(c__vl_cst_encryptor));
 			this.proptransobj = (PowerBuilder.PBTransaction)this.CreateInstance(typeof(PowerBuilder.PBTransaction));
 			cryptKey = new PowerBuilder.PBString("<ENCRYPTION_KEY>");
 			// AutoCommit is off, so any changes made through proptransobj need an explicit commit.
@@ -216,7 +214,7 @@ namespace velsavik.uo
 			}), null, outputs, new PowerBuilder.PBDataType[]
 			{
 				PowerBuilder.PBDataType.String
-			}, ralririx.uo.c__traveller.GetCurrentApplication().@sqlca);
+			}, c__traveller.GetCurrentApplication().@sqlca);
 			this.istr_prop_type = (PowerBuilder.PBString)outputs[0];
 			// Unlike of_name_search, this method trims the code before matching. F and Z share one
 			// section, as do V and W. B and D use separate Pathway sections.
@@ -319,7 +317,7 @@ namespace velsavik.uo
 			((PowerBuilder.IPBSession)PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(encryptor);
 			// The encryptor is destroyed only after all three decrypts are done. A non-zero
 			// SQLCode after the connect is reported along with SQLErrText.
-			PowerBuilder.DB.PBSQL.Start(((PowerBuilder.PBSessionBase)PowerBuilder.Web.PBSession.CurrentSession).rtthis, this.proptransobj, (bool)ralririx.uo.c__traveller.GetCurrentApplication().@FreeDBLibraries);
+			PowerBuilder.DB.PBSQL.Start(((PowerBuilder.PBSessionBase)PowerBuilder.Web.PBSession.CurrentSession).rtthis, this.proptransobj, (bool)c__traveller.GetCurrentApplication().@FreeDBLibraries);
 			sqlCode = this.proptransobj.SQLCode;
 			if (sqlCode != new PowerBuilder.PBInt((int)0))
 			{
@@ -469,4 +467,3 @@ namespace velsavik.uo
 			}
 		}
 	}
-}

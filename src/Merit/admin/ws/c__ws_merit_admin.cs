@@ -1,5 +1,3 @@
-namespace merit.admin.ws
-{
 	public partial class c__ws_merit_admin : global::Sybase.PowerBuilder.PBNonVisualObject
 	{
 		/// <summary>
@@ -259,4 +257,3 @@ namespace merit.admin.ws
 			return ls_help_notes;
 		}
 	}
-}

@@ -1,12 +1,8 @@
 using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
-using Sybase.PowerBuilder.Graphics;
-using Sybase.PowerBuilder.LocalizedResources;
 using Sybase.PowerBuilder.Web;
-using Sybase.PowerBuilder.Collections;
 
-namespace merit.traveller.solvinex {
 	public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 		/// <summary>
 		/// Reverses the effect of action a_act_id on the daily summary of the officer it was
@@ -233,4 +229,3 @@ namespace merit.traveller.solvinex {
 			uf_upd_sr_sum_officer(_ls_officer_code, _ls_officer_type, _ldt_assigned, _ls_service, _ls_request, _ls_function, _ls_request_code, _li_new_call_no, _li_new_refer_no, _li_new_count_no, _li_new_open_no, _li_new_closed_no, _li_new_out_time_no, _li_new_escalated_no);
 		}
 	}
-}

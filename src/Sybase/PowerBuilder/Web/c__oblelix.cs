@@ -1,8 +1,8 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
+using Sybase.PowerBuilder.Web;
 using System;
 
-namespace Sybase.PowerBuilder.Web {
 
 	#region Class c__oblelix
 	public partial class c__oblelix : PBNonVisualObject {
@@ -512,4 +512,3 @@ namespace Sybase.PowerBuilder.Web {
 	}
 	#endregion
 
-}

@@ -1,9 +1,8 @@
 using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
+using Sybase.PowerBuilder.Web;
 
-namespace Sybase.PowerBuilder.Web
-{
 	public partial class c__ws_merit_request : PBNonVisualObject
 	{ 
 		# region PB Instance Variables
@@ -335,4 +334,3 @@ namespace Sybase.PowerBuilder.Web
 
 		#endregion
 	}
-}

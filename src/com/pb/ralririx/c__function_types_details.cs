@@ -4,7 +4,6 @@ using Sybase.PowerBuilder;
 
 #pragma warning disable 0219, 0414, 0618
 
-namespace com.pb.ralririx {
 /// <summary>
 /// Record for one function type within a service request. The attribute ties it to the PowerBuilder
 /// structure group by name, so the class and field names should not be changed independently of
@@ -354,5 +353,4 @@ public class c__function_types_details : PBStructure {
 	}
 
 	#endregion
-}
 }

@@ -3,13 +3,7 @@ using System.ComponentModel;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-using powersoft.merit_webservice.stc;
-using powersoft.dorsarix.nvo;
-using powersoft.trim.nvo;
-using powersoft.dataworks.nvo;
 
-namespace powersoft.merit_webservice.pbl
-{
     public partial class c__ws_merit_request : PBNonVisualObject
     {
         /// <summary>
@@ -761,4 +755,3 @@ namespace powersoft.merit_webservice.pbl
             return web_input_out;
         }
     }
-}
