@@ -17,6 +17,7 @@ public class Jobs : IDisposable
         Directory.CreateDirectory(drive);
         File.Copy(Repo("visiondb.ini"), Path.Combine(drive, "visiondb.ini"));
         Sql(File.ReadAllText(Repo("db/schema.sql")));
+        Db("propsys.db", File.ReadAllText(Repo("db/propsys_schema.sql")), new object[0]);
     }
 
     public void Dispose() => Directory.Delete(drive, true);
@@ -35,9 +36,11 @@ public class Jobs : IDisposable
         return output.ToString().TrimEnd();
     }
 
-    object Sql(string sql, params object[] values)
+    object Sql(string sql, params object[] values) => Db("traveller.db", sql, values);
+
+    object Db(string database, string sql, object[] values)
     {
-        using (SqliteConnection c = new SqliteConnection("Data Source=" + Path.Combine(drive, "traveller.db")))
+        using (SqliteConnection c = new SqliteConnection("Data Source=" + Path.Combine(drive, database)))
         {
             c.Open();
             SqliteCommand cmd = c.CreateCommand();
