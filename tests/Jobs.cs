@@ -28,6 +28,14 @@ public class AccountJobs : JobTest
     }
 
     [Fact]
+    public void J05_officer_without_password_is_refused()
+    {
+        Officer("ann", "secret");
+        Sql("update pb_user set password = null");
+        Assert.Equal("ws_change_password = No password set in Merit", Run("ws_merit_admin", "ws_change_password", "ann", "secret", "n3w"));
+    }
+
+    [Fact]
     public void J05_missing_database_section_gives_connect_error()
     {
         File.WriteAllText(Path.Combine(drive, "visiondb.ini"), "[Databases]\r\ndb1=Nowhere\r\n");
