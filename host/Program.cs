@@ -36,11 +36,13 @@ namespace Host
 
             Type serviceType = typeof(c__traveller).Assembly.GetType("c__" + serviceName);
             if (serviceType == null) { output.WriteLine("no web service " + serviceName); return 2; }
-            MethodInfo method = serviceType.GetMethods().FirstOrDefault(m => m.Name == operation && m.GetParameters().Length == values.Length);
+            MethodInfo method = serviceType.GetMethods().FirstOrDefault(m => (m.Name == operation || m.GetCustomAttribute<PBFunctionAttribute>()?.Name == operation) && m.GetParameters().Length == values.Length);
             if (method == null) { output.WriteLine("no operation " + operation + " with " + values.Length + " arguments on " + serviceName); return 2; }
 
             object service = session.CreateInstance(serviceType);
-            object[] arguments = method.GetParameters().Select((p, i) => Argument(session, p.ParameterType, values[i])).ToArray();
+            object[] arguments;
+            try { arguments = method.GetParameters().Select((p, i) => Argument(session, p.ParameterType, values[i], p.GetCustomAttribute<PBArrayAttribute>()?.PBElementType)).ToArray(); }
+            catch (ArgumentException e) { output.WriteLine(e.Message); return 2; }
             object result;
             try
             {
@@ -75,12 +77,12 @@ namespace Host
         /// <summary>A command-line argument as a value of the parameter's type: PowerBuilder values
         /// from their text, arrays as values separated by '|', structures as field=value pairs
         /// separated by ';'.</summary>
-        static object Argument(IPBSession session, Type type, string text)
+        static object Argument(IPBSession session, Type type, string text, Type elementType = null)
         {
             if (type.IsByRef) type = type.GetElementType();
             if (typeof(PBArray).IsAssignableFrom(type))
             {
-                PBArray array = (PBArray)Activator.CreateInstance(type);
+                PBArray array = type == typeof(PBUnboundedArray) ? new PBUnboundedArray(elementType) : (PBArray)Activator.CreateInstance(type);
                 int i = 1;
                 if (text.Length > 0)
                     foreach (string part in text.Split('|')) array[i++] = Argument(session, array.ElementType, part);
@@ -93,7 +95,8 @@ namespace Host
                 {
                     int eq = pair.IndexOf('=');
                     FieldInfo field = type.GetField(pair.Substring(0, eq).Trim());
-                    field.SetValue(structure, Argument(session, field.FieldType, pair.Substring(eq + 1)));
+                    if (field == null) throw new ArgumentException("no field " + pair.Substring(0, eq).Trim() + " in " + type.Name);
+                    field.SetValue(structure, Argument(session, field.FieldType, pair.Substring(eq + 1), field.GetCustomAttribute<PBArrayAttribute>()?.PBElementType));
                 }
                 return structure;
             }
