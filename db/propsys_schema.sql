@@ -161,6 +161,7 @@ CREATE TABLE cnapcom (
 CREATE TABLE cnapers (
   givenname TEXT COLLATE NOCASE,
   initials TEXT COLLATE NOCASE,
+  isprivate TEXT COLLATE NOCASE,
   surname TEXT COLLATE NOCASE,
   tfkcnaidty INTEGER,
   tfkcnatitl TEXT COLLATE NOCASE
@@ -403,6 +404,7 @@ CREATE TABLE nucaddress (
   house_no_to_suffix TEXT COLLATE NOCASE,
   locality_name TEXT COLLATE NOCASE,
   postcode TEXT COLLATE NOCASE,
+  property_name TEXT COLLATE NOCASE,
   property_no INTEGER,
   street_no INTEGER,
   unit_desc TEXT COLLATE NOCASE,
@@ -685,6 +687,7 @@ CREATE TABLE pr_assessment (
   address_id INTEGER,
   ass_internal_id INTEGER,
   assessment_id TEXT COLLATE NOCASE,
+  house_no_suffix TEXT COLLATE NOCASE,
   house_number INTEGER,
   land_use_id TEXT COLLATE NOCASE,
   street_id INTEGER
@@ -701,6 +704,7 @@ CREATE TABLE pr_property (
   isdefunct INTEGER,
   propertyid INTEGER,
   propertyname TEXT COLLATE NOCASE,
+  property_no TEXT COLLATE NOCASE,
   propertynumber INTEGER,
   streetid INTEGER,
   streetnumber TEXT COLLATE NOCASE,

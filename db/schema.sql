@@ -371,6 +371,7 @@ CREATE TABLE sr_address_spec (
 
 CREATE TABLE sr_appoint_dates (
   appd_cnt INTEGER,
+  appd_date DATETIME,
   appd_dt DATETIME,
   appd_guid TEXT COLLATE NOCASE,
   appt_guid TEXT COLLATE NOCASE
@@ -1031,7 +1032,7 @@ CREATE TABLE sr_merit_ini (
 
 CREATE TABLE sr_message (
   comment_id INTEGER,
-  message_id INTEGER,
+  message_id INTEGER PRIMARY KEY,
   message_txt TEXT COLLATE NOCASE,
   message_type TEXT COLLATE NOCASE,
   read_ind TEXT COLLATE NOCASE,
@@ -1280,6 +1281,7 @@ CREATE TABLE sr_officer_groups (
 );
 
 CREATE TABLE sr_officer_role (
+  officer_code TEXT COLLATE NOCASE,
   sec_grp_code TEXT COLLATE NOCASE
 );
 
@@ -1677,6 +1679,8 @@ CREATE TABLE sr_request_fncts (
   cal_code TEXT COLLATE NOCASE,
   count_ind TEXT COLLATE NOCASE,
   count_only TEXT COLLATE NOCASE,
+  esc_notify TEXT COLLATE NOCASE,
+  esc_officer TEXT COLLATE NOCASE,
   function_code TEXT COLLATE NOCASE,
   function_name TEXT COLLATE NOCASE,
   function_note TEXT COLLATE NOCASE,
@@ -1688,6 +1692,7 @@ CREATE TABLE sr_request_fncts (
   mail_notify TEXT COLLATE NOCASE,
   max_no INTEGER,
   name_type TEXT COLLATE NOCASE,
+  need_function TEXT COLLATE NOCASE,
   need_provider TEXT COLLATE NOCASE,
   normal_hours INTEGER,
   normal_mins INTEGER,
@@ -1701,9 +1706,12 @@ CREATE TABLE sr_request_fncts (
   priority_code TEXT COLLATE NOCASE,
   profile_ind TEXT COLLATE NOCASE,
   request_code TEXT COLLATE NOCASE,
+  resp_from_actns TEXT COLLATE NOCASE,
   responsible_code TEXT COLLATE NOCASE,
   service_code TEXT COLLATE NOCASE,
   service_ind TEXT COLLATE NOCASE,
+  set_esc_ind TEXT COLLATE NOCASE,
+  set_in_out_ind TEXT COLLATE NOCASE,
   web_template BLOB,
   weekend_ind TEXT COLLATE NOCASE
 );
@@ -1737,6 +1745,8 @@ CREATE TABLE sr_request_types (
   cal_code TEXT COLLATE NOCASE,
   count_ind TEXT COLLATE NOCASE,
   count_only TEXT COLLATE NOCASE,
+  esc_notify TEXT COLLATE NOCASE,
+  esc_officer TEXT COLLATE NOCASE,
   include_hols TEXT COLLATE NOCASE,
   include_sat TEXT COLLATE NOCASE,
   include_shols TEXT COLLATE NOCASE,
@@ -1760,9 +1770,12 @@ CREATE TABLE sr_request_types (
   request_code TEXT COLLATE NOCASE,
   request_name TEXT COLLATE NOCASE,
   request_note TEXT COLLATE NOCASE,
+  resp_from_actns TEXT COLLATE NOCASE,
   responsible_code TEXT COLLATE NOCASE,
   service_code TEXT COLLATE NOCASE,
   service_ind TEXT COLLATE NOCASE,
+  set_esc_ind TEXT COLLATE NOCASE,
+  set_in_out_ind TEXT COLLATE NOCASE,
   web_template BLOB,
   weekend_ind TEXT COLLATE NOCASE
 );

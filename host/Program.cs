@@ -76,8 +76,8 @@ namespace Host
 
         /// <summary>A command-line argument as a value of the parameter's type: PowerBuilder values
         /// from their text, arrays as values separated by '|', structures as field=value pairs
-        /// separated by ';'.</summary>
-        static object Argument(IPBSession session, Type type, string text, Type elementType = null)
+        /// separated by ';' (by ',' for a structure inside an array).</summary>
+        static object Argument(IPBSession session, Type type, string text, Type elementType = null, char pairs = ';')
         {
             if (type.IsByRef) type = type.GetElementType();
             if (typeof(PBArray).IsAssignableFrom(type))
@@ -85,13 +85,13 @@ namespace Host
                 PBArray array = type == typeof(PBUnboundedArray) ? new PBUnboundedArray(elementType) : (PBArray)Activator.CreateInstance(type);
                 int i = 1;
                 if (text.Length > 0)
-                    foreach (string part in text.Split('|')) array[i++] = Argument(session, array.ElementType, part);
+                    foreach (string part in text.Split('|')) array[i++] = Argument(session, array.ElementType, part, null, ',');
                 return array;
             }
             if (typeof(PBStructure).IsAssignableFrom(type))
             {
                 object structure = session.CreateInstance(type);
-                foreach (string pair in text.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string pair in text.Split(new[] { pairs }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     int eq = pair.IndexOf('=');
                     FieldInfo field = type.GetField(pair.Substring(0, eq).Trim());

@@ -71,6 +71,7 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 		// SQLCode as set by the fetch.
 		lookupTransaction = (Sybase.PowerBuilder.PBTransaction)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
 		lookupTransaction.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+		lookupTransaction.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 		lookupTransaction.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 		lookupTransaction.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 		lookupTransaction.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;

@@ -79,6 +79,7 @@ public class c__f_rs_create_t1_workorder_web : PBFunction_Object
         // A second transaction with the same connection settings as sqlca. Later lookups run on it
         // while the comment cursor is open on sqlca.
         l_sqlselect.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+        l_sqlselect.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
         l_sqlselect.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
         l_sqlselect.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
         l_sqlselect.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;

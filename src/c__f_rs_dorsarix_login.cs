@@ -62,6 +62,7 @@ public class c__f_rs_dorsarix_login: PBFunction_Object
         
         IPBValue PBVariable5 = l_user;
         IPBValue PBVariable6 = l_password;
+        IPBValue[] PBOutputs;
         DBStatement PB_SELECT = new DBStatement(new string[] {
                 "select fld_no_01,fld_no_02 " + 
                     "    from sr_user_display" + 
@@ -72,11 +73,11 @@ public class c__f_rs_dorsarix_login: PBFunction_Object
         
         PB_SELECT = new DBStatement(PB_SELECT, new DBOutputVarInfo[] {
                 new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-        PBSQL.Select(PBSession.CurrentSession.rtthis, PB_SELECT, new IPBValue[] {user_id}, new IPBValue[] {
+        PBSQL.Select(PBSession.CurrentSession.rtthis, PB_SELECT, new IPBValue[] {user_id}, PBOutputs = new IPBValue[] {
             PBVariable5, PBVariable6}, new PBDataType[] {
             PBDataType.String, PBDataType.String}, traveller_app.sqlca);
-        l_user = (PBString)PBVariable5;
-        l_password = (PBString)PBVariable6;
+        l_user = (PBString)PBOutputs[0];
+        l_password = (PBString)PBOutputs[1];
         
         if (((bool)(traveller_app.sqlca.SQLCode == new PBInt(0))))
         {

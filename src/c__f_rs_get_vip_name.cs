@@ -29,6 +29,7 @@ public class c__f_rs_get_vip_name: PBFunction_Object
         IPBValue PBVariable2 = l_given_names;
         IPBValue PBVariable3 = l_pref_title;
         IPBValue PBVariable4 = l_telephone;
+        IPBValue[] PBOutputs;
         DBStatement PB_SELECT = new DBStatement(new string[] {
                 "select surname,given_names,pref_title,telephone " + 
                     "    from sr_new_name" + 
@@ -40,14 +41,14 @@ public class c__f_rs_get_vip_name: PBFunction_Object
         PB_SELECT = new DBStatement(PB_SELECT, new DBOutputVarInfo[] {
                 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
                     new DBOutputVarInfo(false)});
-        PBSQL.Select(PBSession.CurrentSession.rtthis, PB_SELECT, new IPBValue[] {l_name_id}, new IPBValue[] {
+        PBSQL.Select(PBSession.CurrentSession.rtthis, PB_SELECT, new IPBValue[] {l_name_id}, PBOutputs = new IPBValue[] {
             PBVariable1, PBVariable2, PBVariable3, PBVariable4}, new PBDataType[] {
             PBDataType.String, PBDataType.String, PBDataType.String, 
                 PBDataType.String}, traveller_app.sqlca);
-        l_surname = (PBString)PBVariable1;
-        l_given_names = (PBString)PBVariable2;
-        l_pref_title = (PBString)PBVariable3;
-        l_telephone = (PBString)PBVariable4;
+        l_surname = (PBString)PBOutputs[0];
+        l_given_names = (PBString)PBOutputs[1];
+        l_pref_title = (PBString)PBOutputs[2];
+        l_telephone = (PBString)PBOutputs[3];
         l_rc = traveller_app.sqlca.SQLCode;
         if (((bool)(PBSystemFunctions.IsNull(l_surname))))
         {

@@ -77,6 +77,7 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         // It is used only for the service, request and function name lookups inside the option
         // loop. The option cursor stays open on sqlca while those lookups run.
         lookupTrans = (Sybase.PowerBuilder.PBTransaction)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
+        lookupTrans.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
         lookupTrans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
         lookupTrans.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
         lookupTrans.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
@@ -652,6 +653,7 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         // A separate transaction used only for the per-option name lookups, with connection
         // settings copied from sqlca.
         lookupTrans = (Sybase.PowerBuilder.PBTransaction)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
+        lookupTrans.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
         lookupTrans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
         lookupTrans.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
         lookupTrans.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -305,6 +305,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 		// cursors do not share state with the application transaction. It is not disconnected in
 		// this method.
 		sqlca = (PBTransaction)CreateInstance( typeof( PBTransaction ) );
+		sqlca.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 		sqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 		sqlca.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 		sqlca.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -32,6 +32,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 		// The connection settings are copied from sqlca so that the second transaction reaches the
 		// same database with the same login.
 		keyword_trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+		keyword_trans.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 		keyword_trans.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 		keyword_trans.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 		keyword_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;

@@ -95,6 +95,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 		// after the first category.
 		_pb_trans = (PBTransaction)this.CreateInstance(typeof(PBTransaction));
 		_pb_trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+		_pb_trans.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 		_pb_trans.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 		_pb_trans.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 		_pb_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;

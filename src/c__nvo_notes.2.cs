@@ -68,6 +68,7 @@ public partial class c__nvo_notes : PBNonVisualObject
 		// Defining the DB connection
 		l_sql = (PBTransaction)CreateInstance(typeof(PBTransaction));
 		l_sql.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+		l_sql.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 		l_sql.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 		l_sql.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 		l_sql.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;

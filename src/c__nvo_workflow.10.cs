@@ -67,10 +67,10 @@ public partial class c__nvo_workflow: PBNonVisualObject {
         PBString  surname = PBString.DefaultValue;
         PBString  given_names = PBString.DefaultValue;
         PBString  s_names = PBString.DefaultValue;
-        PBUnboundedStringArray  str_names = new PBUnboundedStringArray();
+        PBBoundedStringArray  str_names = new PBBoundedStringArray(new PBArray.ArrayBounds(1, 6));
         PBString  s_name1 = PBString.DefaultValue;
         PBString  s_name2 = PBString.DefaultValue;
-        PBUnboundedStringArray  str_officer = new PBUnboundedStringArray();
+        PBBoundedStringArray  str_officer = new PBBoundedStringArray(new PBArray.ArrayBounds(1, 6));
         PBString  s_officers = PBString.DefaultValue;
         PBDateTime  dt_over = PBDateTime.DefaultValue;
         PBDateTime  dt_base = PBDateTime.DefaultValue;
@@ -361,7 +361,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
                 given_names = new PBString("");
             }
             s_names = PBSystemFunctions.Trim(given_names) + new PBString(" ") + PBSystemFunctions.Trim(surname);
-            ((PBArray)str_names)[((PBUnboundedArray)str_names).Extend(1)] = s_names;
+            ((PBArray)str_names)[((PBArray)str_names).Extend(1)] = s_names;
         }
         // The request officer's name is looked up by the request_officer argument, not by the
         // value of the notify flag.
@@ -385,7 +385,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
                 given_names = new PBString("");
             }
             s_names = PBSystemFunctions.Trim(given_names) + new PBString(" ") + PBSystemFunctions.Trim(surname);
-            ((PBArray)str_names)[((PBUnboundedArray)str_names).Extend(2)] = s_names;
+            ((PBArray)str_names)[((PBArray)str_names).Extend(2)] = s_names;
         }
         if ((bool)(s_notify_act != new PBString("N"))) {
             name_values = new IPBValue[] { (IPBValue)surname, (IPBValue)given_names };
@@ -407,7 +407,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
                 given_names = new PBString("");
             }
             s_names = PBSystemFunctions.Trim(given_names) + new PBString(" ") + PBSystemFunctions.Trim(surname);
-            ((PBArray)str_names)[((PBUnboundedArray)str_names).Extend(3)] = s_names;
+            ((PBArray)str_names)[((PBArray)str_names).Extend(3)] = s_names;
         }
         // Unlike the other roles, the "other" officer is looked up using the notify value itself
         // as the responsible code. So for this role the rules row holds an officer code rather
@@ -432,7 +432,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
                 given_names = new PBString("");
             }
             s_names = PBSystemFunctions.Trim(given_names) + new PBString(" ") + PBSystemFunctions.Trim(surname);
-            ((PBArray)str_names)[((PBUnboundedArray)str_names).Extend(5)] = s_names;
+            ((PBArray)str_names)[((PBArray)str_names).Extend(5)] = s_names;
         }
         // The supervisor's name is looked up by the code found for the action officer, not by the
         // notify flag.
@@ -456,7 +456,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
                 given_names = new PBString("");
             }
             s_names = PBSystemFunctions.Trim(given_names) + new PBString(" ") + PBSystemFunctions.Trim(surname);
-            ((PBArray)str_names)[((PBUnboundedArray)str_names).Extend(6)] = s_names;
+            ((PBArray)str_names)[((PBArray)str_names).Extend(6)] = s_names;
         }
         // A year of 1900 or 1, or a null date, means no level set a due date. In that case
         // s_datetime keeps its default here.
@@ -492,7 +492,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
             l_count += (PBLong)new PBInt(1);
             if ((bool)(PBSystemFunctions.Len(PBSystemFunctions.Trim((PBString)((PBArray)str_names)[l_count])) != (PBLong)new PBInt(0))) {
                 l_count2 += (PBLong)new PBInt(1);
-                ((PBArray)str_officer)[((PBUnboundedArray)str_officer).Extend((int)l_count2)] = (PBString)((PBArray)str_names)[l_count];
+                ((PBArray)str_officer)[((PBArray)str_officer).Extend((int)l_count2)] = (PBString)((PBArray)str_names)[l_count];
             }
         }
         // The list starts with entry 1 and then adds each later non-blank entry after "; ". For

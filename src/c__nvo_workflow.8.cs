@@ -219,6 +219,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
     // The second transaction copies its connection settings from sqlca, so the nested cursors and
     // the per-row lookups each keep their own result state.
     ltr_workflow = (PBTransaction)base.CreateInstance(typeof(PBTransaction));
+    ltr_workflow.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
     ltr_workflow.Database = c__traveller.GetCurrentApplication().sqlca.Database;
     ltr_workflow.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
     ltr_workflow.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -115,10 +115,10 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 		PBString ls_esc_surname = PBString.DefaultValue;
 		PBString ls_esc_given_names = PBString.DefaultValue;
 		PBString ls_esc_name = PBString.DefaultValue;
-		PBUnboundedStringArray ls_esc_names = new PBUnboundedStringArray();
+		PBBoundedStringArray ls_esc_names = new PBBoundedStringArray(new PBArray.ArrayBounds(1, 6));
 		PBString ls_compare_name = PBString.DefaultValue;
 		PBString ls_current_name = PBString.DefaultValue;
-		PBUnboundedStringArray ls_unique_names = new PBUnboundedStringArray();
+		PBBoundedStringArray ls_unique_names = new PBBoundedStringArray(new PBArray.ArrayBounds(1, 6));
 		PBString ls_escalation_officers = PBString.DefaultValue;
 		PBString ls_notify_act = PBString.DefaultValue;
 		PBString ls_comment_key = PBString.DefaultValue;

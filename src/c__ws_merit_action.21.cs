@@ -120,8 +120,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				ldtt_outcome_date = (PBDateTime) __b4_bindValue[1];
 				ldtt_outcome_time = (PBDateTime) __b4_bindValue[2];
 				ls_assigned_responsible_code = (PBString) __b4_bindValue[3];
-				ldtt_due_datetime = (PBDateTime) __b4_bindValue[4];
-				ldtt_act_date = (PBDateTime) __b4_bindValue[5];
+				ldtt_dt_orig_due = (PBDateTime) __b4_bindValue[4];
+				ldtt_time_orig_due = (PBDateTime) __b4_bindValue[5];
 			}
 			// With AutoCommit off, the action update below is committed or rolled back explicitly
 			// on its SQLCode.

@@ -59,6 +59,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 		{
 			// tr takes its connection settings from the application's sqlca.
 			tr = (Sybase.PowerBuilder.PBTransaction)base.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
+			tr.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 			tr.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			tr.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 			tr.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -66,6 +66,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
             lnv_officers.ws_message = ls_message;
         } else {
             ltr_user = (PBTransaction) base.CreateInstance(typeof(PBTransaction));
+            ltr_user.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
             ltr_user.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             ltr_user.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
             ltr_user.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

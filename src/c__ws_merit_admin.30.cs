@@ -68,6 +68,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				//do customer notification check
 				sqlda = (PBTransaction)CreateInstance(typeof(PBTransaction));
 				sqlda.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+				sqlda.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 				sqlda.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 				sqlda.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 				sqlda.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;

@@ -61,6 +61,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		else
 		{
 			lt_trans = (PBTransaction) CreateInstance( typeof( PBTransaction ) );
+			lt_trans.DBMS = c__traveller.GetCurrentApplication( ).sqlca.DBMS;
 			lt_trans.Database = c__traveller.GetCurrentApplication( ).sqlca.Database;
 			lt_trans.LogID = c__traveller.GetCurrentApplication( ).sqlca.LogID;
 			lt_trans.LogPass = c__traveller.GetCurrentApplication( ).sqlca.LogPass;

@@ -41,6 +41,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		{
 			local_sqlca = (PBTransaction)base.CreateInstance(typeof(PBTransaction));
 			local_sqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+			local_sqlca.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 			local_sqlca.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 			local_sqlca.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 			local_sqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;

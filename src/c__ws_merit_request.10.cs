@@ -130,6 +130,7 @@ public partial class c__ws_merit_request : global::Sybase.PowerBuilder.PBNonVisu
             // shared transaction free while the loop issues nested selects.
             PBTransaction ltr_lookup = (PBTransaction)this.CreateInstance(typeof(PBTransaction));
             ltr_lookup.Database = ltr_sqlca.Database;
+            ltr_lookup.DBMS = ltr_sqlca.DBMS;
             ltr_lookup.LogID = ltr_sqlca.LogID;
             ltr_lookup.LogPass = ltr_sqlca.LogPass;
             ltr_lookup.DBParm = ltr_sqlca.DBParm;

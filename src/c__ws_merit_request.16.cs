@@ -73,6 +73,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		// The lookup transaction copies the application connection's settings. The per-row selects
 		// and the facility cursor then run on their own connection while the main cursor stays
 		// open on sqlca.
+		lt_carm.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 		lt_carm.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 		lt_carm.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 		lt_carm.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -59,6 +59,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// cursor's fetch status stays separate from the selects that run on sqlca inside the
 			// loop.
 			tran_object = (PBTransaction) CreateInstance(typeof(PBTransaction));
+			tran_object.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 			tran_object.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			tran_object.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 			tran_object.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -86,6 +86,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		// create local transaction object
 		PBTransaction sqlca = (PBTransaction)CreateInstance(typeof(PBTransaction));
 		
+		sqlca.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 		sqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 		sqlca.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 		sqlca.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

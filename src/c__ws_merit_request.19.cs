@@ -75,6 +75,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         // service name lookup inside the fetch loop, so that lookup does not overwrite
         // sqlca.SQLCode, which ends the loop.
         sqlsaa = (PBTransaction) CreateInstance(typeof(PBTransaction));
+        sqlsaa.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
         sqlsaa.Database = c__traveller.GetCurrentApplication().sqlca.Database;
         sqlsaa.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
         sqlsaa.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -48,6 +48,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		adbca_transact = (Sybase.PowerBuilder.PBTransaction)this.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
 		adbca_transact.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+		adbca_transact.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 		adbca_transact.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 		adbca_transact.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 		adbca_transact.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;

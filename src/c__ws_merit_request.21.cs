@@ -99,6 +99,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			// follow use the application's sqlca.
 			pBStructInstance_sqlca = (Sybase.PowerBuilder.PBTransaction)base.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
 			pBStructInstance_sqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+			pBStructInstance_sqlca.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 			pBStructInstance_sqlca.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 			pBStructInstance_sqlca.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 			pBStructInstance_sqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;

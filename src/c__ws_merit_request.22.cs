@@ -37,6 +37,7 @@ public partial class c__ws_merit_request: PBNonVisualObject {
             lds_ws_officers_list.ws_message = ls_ws_message;
         } else {
             ic_db = (PBTransaction)this.CreateInstance(typeof(PBTransaction));
+            ic_db.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
             ic_db.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             ic_db.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
             ic_db.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -69,6 +69,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		else {
 			lt_table = (PBTransaction)CreateInstance(typeof(PBTransaction));
 			lt_table.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+			lt_table.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 			lt_table.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 			lt_table.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 			lt_table.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;

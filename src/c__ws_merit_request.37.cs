@@ -189,6 +189,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             {
                 request_tr = (PBTransaction)(object)base.CreateInstance(typeof(PBTransaction));
                 request_tr.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+                request_tr.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
                 request_tr.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
                 request_tr.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
                 request_tr.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;

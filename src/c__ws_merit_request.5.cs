@@ -98,6 +98,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 // connection.
                 l_sqlca = (PBTransaction)CreateInstance(typeof(PBTransaction));
                 l_sqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+                l_sqlca.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
                 l_sqlca.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
                 l_sqlca.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
                 l_sqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;

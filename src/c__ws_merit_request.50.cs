@@ -58,6 +58,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         // A separate transaction is built from the application's sqlca credentials so that the
         // cursor has its own connection.
         transaction = (PBTransaction)base.CreateInstance(typeof(PBTransaction));
+        transaction.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
         transaction.Database = c__traveller.GetCurrentApplication().sqlca.Database;
         transaction.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
         transaction.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -46,6 +46,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// The cursor runs on its own transaction object built from the application's sqlca
 			// settings, so it does not share sqlca's open cursor state.
 			myTrans = (PBTransaction)CreateInstance(typeof(PBTransaction));
+			myTrans.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 			myTrans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			myTrans.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 			myTrans.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -71,6 +71,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				
 				// sqlTraveller copies the connection settings of the application's sqlca, so it
 				// connects to the same database with the same login.
+				sqlTraveller.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 				sqlTraveller.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 				sqlTraveller.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 				sqlTraveller.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -68,6 +68,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// sqlca. The cursors are checked through sqlca.SQLCode, so a lookup on sqlca inside a
 			// loop would overwrite the SQLCode the loop tests.
 			l_tran = (PBTransaction) base.CreateInstance(typeof(PBTransaction));
+			l_tran.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 			l_tran.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			l_tran.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 			l_tran.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

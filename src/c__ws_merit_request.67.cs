@@ -87,6 +87,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// Several lookups inside the fetch loops run on this object rather than the
 			// application one, for the reason given at those loops.
 			sqlca = (PBTransaction)this.CreateInstance(typeof(PBTransaction));
+			sqlca.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 			sqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			sqlca.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 			sqlca.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

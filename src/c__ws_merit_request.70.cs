@@ -73,6 +73,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		// A second transaction is built from sqlca's settings so the facility cursor can run on it
 		// while the outer request cursor is still open on sqlca.
 		trans = (PBTransaction) this.CreateInstance(typeof(PBTransaction));
+		trans.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 		trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 		trans.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 		trans.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

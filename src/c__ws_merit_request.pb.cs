@@ -61,6 +61,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
             // transaction before it connects.
             sqlca2 = (Sybase.PowerBuilder.PBTransaction)(object)base.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
             sqlca2.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+            sqlca2.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
             sqlca2.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
             sqlca2.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
             sqlca2.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;

@@ -49,6 +49,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
       {
         sqlca = (PBTransaction)CreateInstance(typeof(PBTransaction));
         sqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+        sqlca.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
         sqlca.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
         sqlca.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
         sqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;

@@ -82,6 +82,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
             sqlca_other = (Sybase.PowerBuilder.PBTransaction)base.CreateInstance(
                     typeof(Sybase.PowerBuilder.PBTransaction));
             sqlca_other.Database = c__traveller.GetCurrentApplication().sqlca.Database;
+            sqlca_other.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
             sqlca_other.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
             sqlca_other.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
             sqlca_other.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;

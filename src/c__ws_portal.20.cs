@@ -71,12 +71,14 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
             // All three cursors run on my_trans, while the action-name lookups and the datastore
             // use sqlca.
             my_trans = (PBTransaction)this.CreateInstance(typeof(PBTransaction));
+            my_trans.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
             my_trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             my_trans.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
             my_trans.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
             my_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
             Sybase.PowerBuilder.DB.PBSQL.Start((PBSession.CurrentSession).rtthis, my_trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
             my_trans2 = (PBTransaction)this.CreateInstance(typeof(PBTransaction));
+            my_trans2.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
             my_trans2.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             my_trans2.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
             my_trans2.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

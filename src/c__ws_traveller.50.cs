@@ -71,6 +71,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 			// settings. The cursors below run on it rather than on the shared application
 			// transaction.
 			SQLCA = (Sybase.PowerBuilder.PBTransaction)this.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
+			SQLCA.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 			SQLCA.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			SQLCA.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 			SQLCA.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -84,7 +84,9 @@ namespace Sybase.PowerBuilder
             object raw = value is PBAny a ? a.Value : value;
             if (typeof(IPBValue).IsAssignableFrom(t) && !t.IsInstanceOfType(raw))
                 return PBValue.FromNative(t, raw);
-            return raw;
+            // an element holds a copy of the value: the variable it came from may be changed in
+            // place later (SetNull)
+            return raw is PBValue v ? v.Clone() : raw;
         }
 
         public virtual object Clone()

@@ -519,6 +519,8 @@ namespace Sybase.PowerBuilder
 
         void Set(string column, long at, PBAny value)
         {
+            // A write to the row after the last appends a row (Object.col[RowCount() + 1] = x).
+            if (at == ds.RowCount().Value + 1) ds.InsertRow(new PBLong(0));
             if (!ds.SetItemValue(at, ds.ColumnIndex(column), value)) ds.ItemError(column, at);
         }
 

@@ -3,9 +3,10 @@
 // here: a ProgID is served by a small .NET replacement found in a table, and its properties and
 // methods are called by name (case-insensitive, as automation is). XMLHTTP does real HTTP,
 // Persits.MailSender writes each mail as a file into an outbox folder, Base64Lib.Base64 does real
-// base64; Xceed.Hashing is not licensed here and refuses its licence key; the TRIM and ProLink
-// objects are placeholders for systems that are not on this machine and report that. A failure
-// inside a server, or a name it does not have, raises the OLE runtime error.
+// base64, PowerBuilder.Application generates GUIDs; Xceed.Hashing is not licensed here and
+// refuses its licence key; the TRIM and ProLink objects are placeholders for systems that are not
+// on this machine and report that. A failure inside a server, or a name it does not have, raises
+// the OLE runtime error.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -70,6 +71,7 @@ namespace Sybase.PowerBuilder
 			{ "TRIMSDK.Database", typeof(TrimDatabase) }, { "TRIMSDK.Databases", typeof(TrimDatabases) },
 			{ "TRIMSDK.PropertyDef", typeof(TrimPropertyDef) }, { "TRIMSDK.PropertyDefs", typeof(TrimPropertyDefs) },
 			{ "ProLink.ExternalApplication", typeof(ProLinkExternalApplication) },
+			{ "PowerBuilder.Application", typeof(PowerBuilderApplication) },
 		};
 
 		object server;
@@ -145,6 +147,7 @@ namespace Sybase.PowerBuilder
 		static object ToNet(object value, Type type)
 		{
 			object n = PBValue.Native(value);
+			if (type.IsByRef) type = type.GetElementType();
 			if (n is PBOmObject) n = ((PBOmObject)n).server;
 			if (n == null || type == typeof(object) || type.IsInstanceOfType(n)) return n;
 			return Convert.ChangeType(n, type, CultureInfo.InvariantCulture);
@@ -343,6 +346,13 @@ namespace Sybase.PowerBuilder.Ole
 		public int Count { get { return 0; } }
 		public void SelectViewPaneItems(int pane) { }
 		public TrimPropertyDef Item(int index) { throw new ArgumentOutOfRangeException("index", "No TRIM property is available on this machine."); }
+	}
+
+	// PowerBuilder.Application: the runtime's own automation server; GenerateGUID gives a new GUID
+	// in braces through its by-reference argument and returns 1.
+	public class PowerBuilderApplication
+	{
+		public int GenerateGUID(ref string guid) { guid = Guid.NewGuid().ToString("B").ToUpperInvariant(); return 1; }
 	}
 
 	// ProLink.ExternalApplication: the link to Proclaim. Its settings are kept; navigating needs

@@ -145,8 +145,9 @@ namespace Sybase.PowerBuilder
         {
             if (AnyNull(s1, s2, start)) return Nul<PBLong>();
             string a = s1.Value, b = s2.Value;
-            int from = Math.Max(1, start.Value);
-            if (b.Length == 0 || from > a.Length) return 0;
+            int from = start.Value;
+            // a start outside the string (0 included) finds nothing
+            if (b.Length == 0 || from < 1 || from > a.Length) return 0;
             return a.IndexOf(b, from - 1, StringComparison.Ordinal) + 1;
         }
 

@@ -317,7 +317,8 @@ namespace Sybase.PowerBuilder
             else if (value is string s) Value = s.Trim().Equals("true", StringComparison.OrdinalIgnoreCase) || s.Trim() == "1";
             else Value = ToDecimal(value) != 0;
         }
-        public override string ToString() => isNull ? null : (v ? "true" : "false");
+        // The generated code tests conditions as bool.Parse(x.ToString()): a null condition is false.
+        public override string ToString() => isNull ? "false" : (v ? "true" : "false");
 
         public static PBBoolean True => new PBBoolean(true);
         public static PBBoolean TRUE => new PBBoolean(true);

@@ -22,6 +22,7 @@ public abstract class JobTest : IDisposable
         Db("traveller.db", File.ReadAllText(Repo("db/schema.sql")), new object[0]);
         Db("propsys.db", File.ReadAllText(Repo("db/propsys_schema.sql")), new object[0]);
         Environment.SetEnvironmentVariable("PB_DATAWINDOWS", Repo("db/datawindows"));
+        Environment.SetEnvironmentVariable("PB_PROCEDURES", Repo("db/procedures"));
     }
 
     public void Dispose() => Directory.Delete(drive, true);

@@ -103,6 +103,7 @@ using Sybase.PowerBuilder.DB;
 			else {
 				// start the local transaction object //
                 transaction_object = ((PBTransaction)CreateInstance(typeof(PBTransaction)));
+                transaction_object.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
                 transaction_object.Database = c__traveller.GetCurrentApplication().sqlca.Database;
                 transaction_object.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
                 transaction_object.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

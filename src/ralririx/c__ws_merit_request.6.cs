@@ -49,6 +49,7 @@ using Sybase.PowerBuilder.Web;
 			else 
 			{
 				lsqlsa = (PBTransaction)this.CreateInstance(typeof(PBTransaction));
+				lsqlsa.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 				lsqlsa.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 				lsqlsa.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 				lsqlsa.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -78,6 +78,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         // notes cursor and the custom field value lookup run on it, while the other queries use
         // sqlca.
         ltro_transaction = (PBTransaction)this.CreateInstance(typeof(PBTransaction));
+        ltro_transaction.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
         ltro_transaction.Database = c__traveller.GetCurrentApplication().sqlca.Database;
         ltro_transaction.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
         ltro_transaction.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -126,6 +126,8 @@ namespace Sybase.PowerBuilder.DB
         /// passed in, else of its PBDataType); no row gives 100, more than one row -1.</summary>
         public static void Select(object rtthis, DBStatement statement, IPBValue[] inputs, IPBValue[] outputs, PBDataType[] types, IPBTransaction transaction)
         {
+            // the array slots take new values: the variables put in the array may be shared with
+            // structure fields (list rows), so they are not changed in place
             SelectRow(Trans(transaction), statement.Pieces, inputs ?? statement.Inputs, outputs, types, null);
         }
 
@@ -245,8 +247,18 @@ namespace Sybase.PowerBuilder.DB
             Load(cursor, new[] { p.Sql }, inputs, p.Transaction);
         }
 
+        static string proceduresFolder;
+
+        /// <summary>Folder of the stored procedure files (name.sql): set by the start or a test, else
+        /// the environment variable PB_PROCEDURES, else db/procedures under the drive root.</summary>
+        public static string ProceduresFolder
+        {
+            get { return proceduresFolder ?? Environment.GetEnvironmentVariable("PB_PROCEDURES") ?? Path.Combine(PBDrive.Root, "db", "procedures"); }
+            set { proceduresFolder = value; }
+        }
+
         /// <summary>EXECUTE of a declared procedure. The procedures are this product's own logic: each
-        /// is a file procedures/&lt;name&gt;.sql beside the database, one select whose `?` or `?1`..`?n`
+        /// is a file &lt;name&gt;.sql in ProceduresFolder, one select whose `?` or `?1`..`?n`
         /// markers take the arguments; Fetch then reads its rows.</summary>
         public static void Execute(object rtthis, DBProc proc)
         {
@@ -254,7 +266,7 @@ namespace Sybase.PowerBuilder.DB
             if (!Connected(t)) return;
             Match m = Regex.Match(proc.Pieces[0], @"^\s*exec(?:ute)?\s+(?:dbo\.)?([\w#$@]+)", RegexOptions.IgnoreCase);
             string name = m.Success ? m.Groups[1].Value : proc.Name;
-            string file = Path.Combine(Path.GetDirectoryName(t.DatabaseFile), "procedures", name + ".sql");
+            string file = Path.Combine(ProceduresFolder, name + ".sql");
             if (!File.Exists(file)) { Fail(t, -1, 0, "Stored procedure " + name + " is not available: " + file + " not found"); return; }
             Load(proc, new[] { File.ReadAllText(file) }, proc.Inputs, t);
         }

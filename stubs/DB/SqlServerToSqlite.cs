@@ -1,6 +1,7 @@
 // Stand-in for the PowerBuilder runtime's database layer: turns the SQL Server (T-SQL) text the code
 // sends into SQLite's, and registers as C# functions what SQLite lacks (getdate, dateadd, datediff,
-// datepart, datename, year/month/day, convert, len, charindex, left/right, newid).
+// datepart, datename, year/month/day, convert, len, charindex, left/right, newid, concat; and
+// Oracle's initcap and to_char, which the Pathway property system's statements use).
 // Dates are stored and bound as text 'yyyy-MM-dd HH:mm:ss.fff' (DateFormat), so that they order and
 // compare as text. Text columns are declared COLLATE NOCASE in the schema; NOCASE is registered
 // here as SQL Server's default comparison (case-insensitive, trailing spaces ignored); a
@@ -27,7 +28,7 @@ namespace Sybase.PowerBuilder.DB
 
         static readonly Type[] functions = {
             typeof(NoCase), typeof(GetDate), typeof(GetUtcDate), typeof(DateAdd), typeof(DateDiff), typeof(DatePart), typeof(DateName),
-            typeof(Year), typeof(Month), typeof(Day), typeof(ConvertFn), typeof(Len), typeof(CharIndex), typeof(StrLeft), typeof(StrRight), typeof(NewId) };
+            typeof(Year), typeof(Month), typeof(Day), typeof(ConvertFn), typeof(Len), typeof(CharIndex), typeof(StrLeft), typeof(StrRight), typeof(NewId), typeof(Concat), typeof(InitCap), typeof(ToChar) };
 
         public static void Register()
         {
@@ -185,7 +186,8 @@ namespace Sybase.PowerBuilder.DB
                     string w = L(i);
                     int n = Next(i);
                     if (w == "dbo" && At(i + 1) == ".") { T[i] = ""; T[i + 1] = ""; }
-                    else if ((w == "from" || w == "join" || w == "update" || w == "into") && IsWord(At(n)) && At(n + 1) == "." && IsWord(At(n + 2)) && At(n + 3) != ".") { T[n] = ""; T[n + 1] = ""; }
+                    else if ((w == "from" || w == "join" || w == "update" || w == "into" || (w == "," && InFromList(i))) && IsWord(At(n)) && At(n + 1) == "." && IsWord(At(n + 2)) && At(n + 3) != ".") { T[n] = ""; T[n + 1] = ""; }
+                    else if (IsWord(T[i]) && At(i - 1) != "." && At(i + 1) == "." && IsWord(At(i + 2)) && At(i + 3) == "." && IsWord(At(i + 4))) { T[i] = ""; T[i + 1] = ""; }
                     else if (w == "insert" && L(n) != "into") T[i] = "insert into";
                     else if (w == "nolock" && At(Prev(i)) == "(" && At(n) == ")")
                     {
@@ -244,6 +246,20 @@ namespace Sybase.PowerBuilder.DB
                         }
                     }
                 }
+            }
+
+            /// <summary>True when the comma at i separates the tables of a FROM list.</summary>
+            bool InFromList(int i)
+            {
+                int depth = 0;
+                for (int k = i - 1; k >= 0; k--)
+                {
+                    if (T[k] == ")") depth++;
+                    else if (T[k] == "(" && --depth < 0) return false;
+                    else if (depth == 0 && L(k) == "from") return true;
+                    else if (depth == 0 && (L(k) == "select" || L(k) == "where" || L(k) == "on" || L(k) == "set" || L(k) == "by")) return false;
+                }
+                return false;
             }
 
             /// <summary>SELECT [DISTINCT] TOP n ... becomes SELECT ... LIMIT n at the end of that select.</summary>
@@ -371,7 +387,7 @@ namespace Sybase.PowerBuilder.DB
             static bool Keyword(string w) => w == "in" || w == "and" || w == "or" || w == "not" || w == "exists" || w == "when" || w == "then" || w == "else" || w == "select";
 
             static readonly HashSet<string> textFunctions = new HashSet<string> {
-                "ltrim", "rtrim", "trim", "upper", "lower", "substring", "substr", "strleft", "strright", "replace", "datename", "str", "space", "char", "newid" };
+                "ltrim", "rtrim", "trim", "upper", "lower", "substring", "substr", "strleft", "strright", "replace", "datename", "str", "space", "char", "newid", "concat", "initcap", "to_char" };
 
             bool TextFunction(int f, int open, int close)
             {
@@ -749,6 +765,42 @@ namespace Sybase.PowerBuilder.DB
                 if (s == null || a[1] == null || a[1] is DBNull) return null;
                 int n = Math.Max(0, Math.Min(s.Length, Convert.ToInt32(a[1], Inv)));
                 return s.Substring(s.Length - n);
+            }
+        }
+
+        /// <summary>CONCAT takes a null argument as ''.</summary>
+        [SqliteFunction(Name = "concat", Arguments = -1, FuncType = SqlFn.Scalar)]
+        class Concat : SqliteFunction
+        {
+            public override object Invoke(object[] a) => string.Concat(Array.ConvertAll(a, Str));
+        }
+
+        /// <summary>INITCAP (Oracle, in the Pathway system's statements): each word's first letter in
+        /// capitals, the rest in small letters; words are runs of letters and digits.</summary>
+        [SqliteFunction(Name = "initcap", Arguments = 1, FuncType = SqlFn.Scalar)]
+        class InitCap : SqliteFunction
+        {
+            public override object Invoke(object[] a)
+            {
+                string s = Str(a[0]);
+                if (s == null) return null;
+                var b = new StringBuilder(s.Length);
+                for (int i = 0; i < s.Length; i++)
+                    b.Append(i > 0 && char.IsLetterOrDigit(s[i - 1]) ? char.ToLowerInvariant(s[i]) : char.ToUpperInvariant(s[i]));
+                return b.ToString();
+            }
+        }
+
+        /// <summary>TO_CHAR(date, mask) (Oracle, Pathway): the mask parts YYYY, MM, DD, HH24, MI, SS.</summary>
+        [SqliteFunction(Name = "to_char", Arguments = 2, FuncType = SqlFn.Scalar)]
+        class ToChar : SqliteFunction
+        {
+            public override object Invoke(object[] a)
+            {
+                DateTime? d = ToDate(a[0]);
+                string mask = Str(a[1]);
+                if (d == null || mask == null) return null;
+                return Regex.Replace(mask.ToUpperInvariant(), "YYYY|MM|DD|HH24|MI|SS", m => d.Value.ToString(m.Value == "YYYY" ? "yyyy" : m.Value == "DD" ? "dd" : m.Value == "HH24" ? "HH" : m.Value == "MI" ? "mm" : m.Value == "SS" ? "ss" : "MM", Inv));
             }
         }
 

@@ -94,6 +94,7 @@ using Sybase.PowerBuilder.Web;
 				// This method uses its own transaction object, built from the application's
 				// connection settings, for the history query.
 				ltx_SQLCA = (PBTransaction)base.CreateInstance(typeof(PBTransaction));
+				ltx_SQLCA.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 				ltx_SQLCA.Database = c__traveller.GetCurrentApplication().sqlca.Database;  // Connect to the database
 				ltx_SQLCA.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 				ltx_SQLCA.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;

@@ -1,0 +1,220 @@
+// J55 to J71: actions (in-tray, details, create, complete, due date and reassign, suspend and
+// activate, comments, due dates), customers and properties (name and address search, name and
+// address details, property-system data, dated notes, global search), officer workload and home
+// screen.
+using Xunit;
+
+public class ActionCustomerJobs : JobTest
+{
+    /// <summary>An officer, a Roads/Pothole/Fix request (10) of customer Carl Brown at 12 High St,
+    /// with one open INSP action (100) due 5 March 2024, and the codes the action services read.</summary>
+    public ActionCustomerJobs()
+    {
+        Officer("ann", "secret");
+        Sql(@"insert into sr_parameters (next_action_id, next_other_id, sys_property) values (500, 700, 'N');
+insert into sr_service_types (service_code, service_name) values ('RD', 'Roads');
+insert into sr_request_types (service_code, request_code, request_name) values ('RD', 'PH', 'Pothole');
+insert into sr_request_fncts (service_code, request_code, function_code, function_name, oride_ind) values ('RD', 'PH', 'FIX', 'Fix it', 'N');
+insert into sr_status_types (status_code, status_name, finalised_ind) values ('OPEN', 'Open', 'N'), ('CLOSED', 'Closed', 'Y');
+insert into view_sr_actn_reqd (assign_code, assign_name) values ('INSP', 'Inspect');
+insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, active_ind) values ('RD', 'PH', '', 'INSP', 'Inspect', 'Y');
+insert into sr_actn_comp_code (service_code, request_code, function_code, assign_code, action_code, action_name, active_ind, status_code) values ('RD', 'PH', '', 'INSP', 'DONE', 'Done', 'Y', 'CLOSED');
+insert into sr_req_profile (service_code, request_code, function_code, position_no, assign_code) values ('RD', 'PH', '', 10, 'INSP');
+insert into sr_sys_funct_data (security_group, sys_code, function_code, gen_code) values ('ADMIN', 'SECURITY', 'DATAGRP', 'ALL');
+insert into sr_data_service (data_group, service_code, request_code) values ('ALL', 'RD', 'PH');
+insert into sr_new_name (name_id, surname, given_names) values (1, 'Brown', 'Carl'), (2, 'Browning', 'Dee'), (3, 'White', 'Eve');
+insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name, postcode, property_no, address_ctr) values (1, '12', 'High', 'St', 'Springfield', '3000', 'P100', 55), (2, '14', 'High', 'St', 'Springfield', '3000', null, 0), (3, '1', 'Low', 'Rd', 'Shelby', '3001', null, 0);
+insert into sr_name_addrs (name_id, address_id) values (1, 1);
+insert into sr_requests (request_id, service_code, request_code, function_code, request_date, request_time, finalised_ind, responsible_code, name_id, address_id, location_id) values (10, 'RD', 'PH', 'FIX', '2024-03-01 00:00:00', '2024-03-01 09:30:00', 'N', 'ANN', 1, 1, 1);
+insert into sr_req_names (request_id, name_id) values (10, 1);
+insert into sr_req_addrs (request_id, address_id, address_type) values (10, 1, 'L');
+insert into sr_req_ufields (request_id) values (10);
+insert into sr_req_det_texts (request_id, part_no, part_text) values (10, 1, 'Hole in road');
+insert into sr_assigned_to (request_id, action_id, position_no, responsible_code, reason_assigned, assign_date, assign_time, booked_date, booked_time, priority_code, finalised_ind, action_format, status_code) values (10, 100, 10, 'ANN', 'INSP', '2024-03-01 00:00:00', '2024-03-01 09:00:00', '2024-03-05 00:00:00', '2024-03-05 17:00:00', 'P1', 'N', 'A', 'OPEN');");
+    }
+
+    [Fact]
+    public void J55_intray_of_a_saved_filter_lists_the_callers_actions()
+    {
+        // 25 positional filter values: responsible "*rstew*" (the caller), open actions only
+        Sql("insert into sr_filters (filter_no, filter_name, filter_data, filter_share, user_id) values (1, 'Mine', '||*rstew*|N|||0||||||||0|||||||||N|', 'P', 'ann')");
+        string result = Run("ws_merit_action", "ws_get_action_intray", "ann", "secret", "", "1", "2024-01-01", "2024-12-31");
+        Assert.Contains("action_intray_det[1].action_id = 100", result);
+        Assert.Contains("action_intray_det[1].assign_name = Inspect", result);
+        Assert.Contains("action_intray_det[1].service_name = Roads", result);
+        Assert.Contains("action_intray_det[1].request_description = SG9sZSBpbiByb2Fk", result);
+        Assert.DoesNotContain("action_intray_det[2]", result);
+    }
+
+    [Fact]
+    public void J56_action_details_give_officer_reason_and_status()
+    {
+        string result = Run("ws_merit_action", "ws_get_action_details", "ann", "secret", "100");
+        Assert.Contains("ws_get_action_details.action_officer_name = Ann Smith", result);
+        Assert.Contains("ws_get_action_details.reason_assigned_name = Inspect", result);
+        Assert.Contains("ws_get_action_details.status_code = OPEN", result);
+        Assert.Contains("ws_get_action_details.escalation_officer = ", result);
+    }
+
+    [Fact]
+    public void J57_manual_action_takes_next_id_and_position()
+    {
+        string result = Run("ws_merit_action", "ws_create_manual_action", "ann", "secret", "10", "INSP", "ANN", "2024-04-01", "N", "check it", "false");
+        Assert.Contains("ws_create_manual_action.action_id = 500", result);
+        Assert.Equal(501L, Sql("select next_action_id from sr_parameters"));
+        Assert.Equal("20|ANN|INSP|N", Sql("select position_no||'|'||responsible_code||'|'||reason_assigned||'|'||finalised_ind from sr_assigned_to where action_id = 500"));
+    }
+
+    [Fact]
+    public void J57_finalised_request_takes_no_manual_action()
+    {
+        Sql("update sr_requests set finalised_ind = 'Y'");
+        string result = Run("ws_merit_action", "ws_create_manual_action", "ann", "secret", "10", "INSP", "ANN", "2024-04-01", "N", "check it", "false");
+        Assert.Contains("ws_create_manual_action.ws_message = Cannot add manual action to finalised requests", result);
+        Assert.Equal(1L, Sql("select count(*) from sr_assigned_to"));
+    }
+
+    [Fact]
+    public void J58_completing_an_action_sets_outcome_and_finalises_it()
+    {
+        string result = Run("ws_merit_action", "ws_complete_action", "ann", "secret", "100", "10", "DONE", "all fixed", "2024-03-04 10:00:00", "N");
+        Assert.Contains("ws_complete_action.ws_message = Success", result);
+        Assert.Equal("DONE|Y|CLOSED", Sql("select outcome_code||'|'||finalised_ind||'|'||status_code from sr_assigned_to where action_id = 100"));
+        Assert.Equal("all fixed", Sql("select comment_txt from sr_comments where key_code = '100'"));
+    }
+
+    [Fact]
+    public void J59_due_date_change_moves_the_action_and_keeps_the_reason()
+    {
+        Run("ws_merit_action", "ws_change_act_due", "ann", "secret", "10", "100", "2024-05-01 12:00:00", "later");
+        Assert.Equal("2024-05-01 12:00:00.000", Sql("select booked_time || '' from sr_assigned_to where action_id = 100"));
+        Assert.Equal("later", Sql("select comment_txt from sr_comments where key_code = '100' and key_type = 'Change'"));
+    }
+
+    [Fact]
+    public void J59_reassign_hands_the_action_to_another_officer()
+    {
+        Sql("insert into sr_responsible (responsible_code, user_id, surname, given_names, terminate_ind) values ('BOB', 'bob', 'Jones', 'Bob', 'N')");
+        Assert.Equal("ws_reassign_action = SUCCESS", Run("ws_merit_action", "ws_reassign_action", "ann", "secret", "100", "10", "BOB", "S", "O", "N", "N", "N", "on leave"));
+        Assert.Equal("BOB", Sql("select responsible_code from sr_assigned_to where action_id = 100"));
+        Assert.Equal("ANN|BOB", Sql("select old_responsible||'|'||new_responsible from sr_new_reassign"));
+    }
+
+    [Fact]
+    public void J60_activated_action_is_due_later_by_the_suspended_working_days()
+    {
+        Run("ws_merit_action", "ws_suspend_action", "ann", "secret", "10", "100", "2024-03-02 00:00:00", "2024-03-10 00:00:00", "away");
+        Assert.Equal("SUSPENDED", Sql("select status_code from sr_assigned_to where action_id = 100"));
+        Assert.Equal("away", Sql("select part_text from sr_suspend_txt where txt_id = 700"));
+        Run("ws_merit_action", "ws_activate_action", "ann", "secret", "10", "100", "2024-03-04 00:00:00", "back");
+        Assert.Equal("OPEN|2024-03-07 17:00:00.000", Sql("select status_code||'|'||booked_time from sr_assigned_to where action_id = 100"));
+        Assert.Equal("N", Sql("select open_ind from sr_suspend_det"));
+    }
+
+    [Fact]
+    public void J61_comment_is_stored_and_logged_against_the_action()
+    {
+        Assert.Equal("ws_add_action_comment = Success", Run("ws_merit_action", "ws_add_action_comment", "ann", "secret", "Called the customer", "100", "10", "N", "N", "N", "INSP", "N"));
+        Assert.Equal("Called the customer", Sql("select comment_txt from sr_comments where key_code = '100'"));
+        Assert.Equal("Comment", Sql("select event_type from sr_event_det where key_id = 100"));
+    }
+
+    [Fact]
+    public void J62_due_date_skips_the_weekend()
+    {
+        Assert.Equal("ws_calc_due_date = 2024-03-06 09:00:00", Run("ws_merit_action", "ws_calc_due_date", "ann", "secret", "2024-03-01 09:00:00", "3", "0", "N", "N", "N", "N", "", "N"));
+    }
+
+    [Fact]
+    public void J63_name_search_finds_surnames_that_start_with_the_text()
+    {
+        string result = Run("ws_traveller", "ws_name_search", "ann", "secret", "surname=Brown");
+        Assert.Contains("name_search_det[1].surname = Brown", result);
+        Assert.Contains("name_search_det[2].surname = Browning", result);
+        Assert.DoesNotContain("White", result);
+    }
+
+    [Fact]
+    public void J64_address_search_lists_the_matching_addresses()
+    {
+        string result = Run("ws_traveller", "ws_address_search", "ann", "secret", "street_name=High;locality=Springfield");
+        // an address without a property-system counter (linked) sorts before one that has it
+        Assert.Contains("address_list[1].house_number = 14", result);
+        Assert.Contains("address_list[1].origin_name = Linked", result);
+        Assert.Contains("address_list[2].house_number = 12", result);
+        Assert.Contains("address_list[2].origin_name = Merit", result);
+        Assert.DoesNotContain("address_list[3]", result);
+    }
+
+    [Fact]
+    public void J65_name_details_give_addresses_and_requests()
+    {
+        string result = Run("ws_traveller", "ws_get_name_details", "ann", "secret", "1");
+        Assert.Contains("ws_get_name_details.surname = Brown", result);
+        Assert.Contains("address_det[1].street_name = High", result);
+        Assert.Contains("req_dets[1].request_id = 10", result);
+        Assert.Contains("req_dets[1].officer_responsible_name = Ann Smith", result);
+    }
+
+    [Fact]
+    public void J66_address_details_need_the_view_right()
+    {
+        Assert.Contains("ws_get_address_details.address_id = 0", Run("ws_traveller", "ws_get_address_details", "ann", "secret", "1"));
+        Sql("update sr_sys_funct_data set delete_ind = 'Y' where sys_code = 'TRAVELLER' and function_code = 'VIEW'");
+        string result = Run("ws_traveller", "ws_get_address_details", "ann", "secret", "1");
+        Assert.Contains("ws_get_address_details.street_name = High", result);
+        Assert.Contains("name_dets[1].surname = Brown", result);
+        Assert.Contains("req_dets[1].request_id = 10", result);
+    }
+
+    [Fact]
+    public void J67_associations_are_counted_in_the_property_system()
+    {
+        Sql(@"update sr_parameters set sys_property = 'P';
+insert into sr_sys_funct_data (security_group, sys_code, function_code, other4_ind) values ('ADMIN', 'ADDRESS', 'ADDRSUM4', 'Y');");
+        PropSql(@"insert into nucassociationcontrol (association_type, identity1_description, related_table1, related_table2, identity2_form, identity2_keyname) values ('OWN', 'Owner', 'Pr', 'Name', 'w_name', 'name_ctr');
+insert into nucassociation (association_type, key1, key2, date_effective) values ('OWN', 'P100', '9001', '2020-01-01'), ('OWN', 'P100', '9002', '2020-01-01'), ('OWN', 'P999', '9003', '2020-01-01');");
+        string result = Run("ws_traveller", "ws_get_addr_assocs", "ann", "secret", "1", "N");
+        Assert.Contains("assoc_sum_det[1].type_desc = Owner", result);
+        Assert.Contains("assoc_sum_det[1].type_cnt = 2", result);
+    }
+
+    [Fact]
+    public void J68_added_name_note_is_listed_with_its_text()
+    {
+        Run("ws_traveller", "ws_mod_name_notes", "ann", "secret", "1", "0", "2024-01-01 00:00:00", "2024-12-31 00:00:00", "Dog on premises", "ADD");
+        string result = Run("ws_traveller", "ws_get_name_address_notes", "ann", "secret", "NAME", "1");
+        Assert.Contains("notes_dets[1].notes = Dog on premises", result);
+        Assert.Contains("notes_dets[1].set_by = Ann Smith", result);
+        Assert.Contains("ws_get_name_address_notes.name_txt = Brown Carl", result);
+    }
+
+    [Fact]
+    public void J69_global_search_finds_customers_by_name()
+    {
+        Sql("insert into sr_sys_funct_data (security_group, sys_code, function_code, avail_ind, add_ind, modify_ind, delete_ind, other1_ind, other2_ind, other3_ind) values ('ADMIN', 'ENQUIRY', 'KEYSRCH', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y')");
+        string result = Run("ws_traveller", "ws_search", "ann", "secret", "Brown", "10", "NAME");
+        Assert.Contains("search_dets[1].result_type = Name", result);
+        Assert.Contains("search_dets[1].description = Q2FybCBCcm93bg==", result);
+        Assert.Contains("search_dets[2].key_id = 2", result);
+        Assert.DoesNotContain("search_dets[3]", result);
+    }
+
+    [Fact]
+    public void J70_officer_summary_lists_requests_and_actions()
+    {
+        string result = Run("ws_traveller", "ws_get_officer_summary", "ann", "secret", "ANN", "10");
+        Assert.Contains("officer_det.surname = Smith", result);
+        Assert.Contains("request_det[1].request_id = 10", result);
+        Assert.Contains("action_det[1].action_id = 100", result);
+    }
+
+    [Fact]
+    public void J71_home_totals_count_the_callers_open_and_overdue_actions()
+    {
+        string result = Run("ws_traveller", "ws_get_homescrn_totals", "ann", "secret");
+        Assert.Contains("ws_get_homescrn_totals.unfin_act_tot = 1", result);
+        Assert.Contains("ws_get_homescrn_totals.overdue_act_tot = 1", result);
+        Assert.Contains("ws_get_homescrn_totals.esc_act_tot = 0", result);
+    }
+}

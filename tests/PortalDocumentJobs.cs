@@ -1,0 +1,297 @@
+// J72 to J86: document management (a DorsaRix web service on this machine), internal messages,
+// portal chat, appointments, reminders, issues, properties, home tiles, the community and business
+// directories and newsletter subscriptions.
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+public class PortalDocumentJobs : JobTest
+{
+    readonly List<string> dorsarixCalls = new List<string>();
+
+    /// <summary>A customer who logs in to the portal with an e-mail address.</summary>
+    void PortalUser(string email, string password, int nameId, string portalId)
+    {
+        Sql("insert into sr_portal_user (email_address, password, active_ind, user_type, portal_id, name_id) values (@p0, @p1, 'Y', 'RESIDENT', @p2, @p3)", email, password, portalId, nameId);
+        Sql("insert into sr_new_name (name_id, surname, given_names, email_address) values (@p0, 'Brown', 'Jo', @p1)", nameId, email);
+    }
+
+    /// <summary>A DorsaRix web service on this machine, named by the DocMgmt settings: user eddie/pw
+    /// gets ticket TK42, a search page holds document D7, every other call succeeds.</summary>
+    HttpListener DorsaRix()
+    {
+        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        HttpListener http = new HttpListener();
+        http.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        http.Start();
+        new Thread(() =>
+        {
+            while (true)
+            {
+                HttpListenerContext c;
+                try { c = http.GetContext(); } catch { return; }
+                string call = Uri.UnescapeDataString(c.Request.Url.PathAndQuery);
+                lock (dorsarixCalls) dorsarixCalls.Add(call);
+                string body = call.Contains("/AuthenticateUser") ? (call.Contains("UID=eddie&PWD=pw") ? "<r success=\"true\" ticket=\"TK42\"/>" : "<r success=\"false\"/>")
+                    : call.Contains("/GetNextSearchPage") ? "<r success=\"true\" LastPage=\"true\"><document DocumentID=\"D7\" Description=\"Fence plan\" Name=\"fence.pdf\"></document></r>"
+                    : "<r success=\"true\"/>";
+                byte[] bytes = Encoding.UTF8.GetBytes(body);
+                c.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                c.Response.Close();
+            }
+        }) { IsBackground = true }.Start();
+        Sql("insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('DocMgmt', 'System', 'DorsaRix'), ('DocMgmt', 'DorsaRixWSURL', @p0), ('DocMgmt', 'DorsaRixAppURL', 'http://docs/')", "http://127.0.0.1:" + port + "/ws");
+        return http;
+    }
+
+    [Fact]
+    public void J72_edms_login_is_stored_and_document_system_reports_available()
+    {
+        Officer("ann", "secret");
+        Sql("insert into sr_user_display (user_id, window_type) values ('ann', 'X')");
+        using (DorsaRix())
+        {
+            Assert.Contains("ws_update_edms_login.ws_status = 0", Run("ws_merit_admin", "ws_update_edms_login", "ann", "secret", "eddie", "pw"));
+            Assert.Equal("eddie", Sql("select fld_no_01 from sr_user_display where user_id = 'ann'"));
+            string result = Run("ws_traveller", "ws_edms_available", "ann", "secret");
+            Assert.Contains("ws_edms_available.ws_message = Dorsarix available", result);
+            Assert.Contains("ws_edms_available.dorsarix_ticket = TK42", result);
+        }
+    }
+
+    [Fact]
+    public void J72_refused_edms_login_reports_not_available()
+    {
+        Officer("ann", "secret");
+        Sql("insert into sr_user_display (user_id, window_type, fld_no_01, fld_no_02) values ('ann', 'X', 'eddie', 'guess')");
+        using (DorsaRix())
+        {
+            string result = Run("ws_traveller", "ws_edms_available", "ann", "secret");
+            Assert.Contains("ws_edms_available.ws_status = -1", result);
+            Assert.Contains("ws_edms_available.ws_message = DorsaRix not available for user - connection failed!", result);
+        }
+    }
+
+    [Fact]
+    public void J73_edms_search_lists_the_documents_found()
+    {
+        Officer("ann", "secret");
+        Sql("insert into sr_user_display (user_id, window_type, fld_no_01, fld_no_02) values ('ann', 'X', 'eddie', 'pw')");
+        using (DorsaRix())
+        {
+            string result = Run("ws_traveller", "ws_edms_search", "ann", "secret", "fence", "DOCNAME");
+            Assert.Contains("doc_dets[1].document_id = D7", result);
+            Assert.Contains("doc_dets[1].document_desc = Fence plan", result);
+            Assert.Contains("doc_dets[1].document_url = http://docs/inforouter/docs/~DD7", result);
+            Assert.Contains(dorsarixCalls, c => c.StartsWith("/ws/Search?AuthenticationTicket=TK42&xmlcriteria=<SEARCH><ITEM NAME=\"DOCUMENTNAME\" VALUE=\"*fence*\">"));
+        }
+    }
+
+    [Fact]
+    public void J74_linking_a_document_adds_the_request_to_its_property_set()
+    {
+        Officer("ann", "secret");
+        Sql("insert into sr_user_display (user_id, window_type, fld_no_01, fld_no_02) values ('ann', 'X', 'eddie', 'pw')");
+        using (DorsaRix())
+        {
+            Assert.Contains("ws_edms_link_document.ws_message = Document linked to request", Run("ws_traveller", "ws_edms_link_document", "ann", "secret", "12", "D7"));
+            Assert.Contains(dorsarixCalls, c => c.StartsWith("/ws/AddPropertySetRow?AuthenticationTicket=TK42&Path=~DD7&xmlpset=") && c.Contains("<propertyrow CRM_ID=\"12\" />"));
+        }
+    }
+
+    [Fact]
+    public void J75_message_sent_to_an_officer_is_received()
+    {
+        Officer("ann", "secret");
+        Officer("bob", "pw");
+        Assert.Contains("ws_message_send.ws_message = Cannot send message to some receipts because they don't exists", Run("ws_traveller", "ws_message_send", "ann", "secret", "BOB|ZED", "Hello", "See you", "0"));
+        string result = Run("ws_traveller", "ws_message_received", "bob", "pw", "");
+        Assert.Contains("message_dets[1].message_id = 1", result);
+        Assert.Contains("message_dets[1].message_subject = Hello", result);
+        Assert.Contains("message_dets[1].sent_by_code = ANN", result);
+        Assert.Equal(1L, Sql("select count(*) from sr_message"));
+    }
+
+    [Fact]
+    public void J76_portal_chat_is_delivered_once()
+    {
+        Officer("ann", "secret");
+        Officer("bob", "pw");
+        Assert.Contains("ws_add_chat_log.ws_message = SUCCESS", Run("ws_portal", "ws_add_chat_log", "ann", "secret", "to_officer=BOB;chat_txt=Hi Bob"));
+        string result = Run("ws_portal", "ws_get_chat_log", "bob", "pw", "N", "");
+        Assert.Contains("chat_log_dets[1].from_officer_code = ANN", result);
+        Assert.Contains("chat_log_dets[1].chat_txt = Hi Bob", result);
+        Assert.Equal("Y", Sql("select received_ind from sr_portal_chat_log"));
+        Assert.Contains("ws_get_chat_log.chat_log_dets = (empty)", Run("ws_portal", "ws_get_chat_log", "bob", "pw", "N", ""));
+    }
+
+    [Fact]
+    public void J77_booked_appointment_makes_a_request_and_is_listed()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Officer("portal", "x");
+        Sql(@"insert into sr_parameters (next_request_id, next_action_id, next_name_id, next_address_id, priority_code) values (1000, 5000, 700, 800, 'N');
+insert into sr_service_types (service_code, service_name, active_ind) values ('CUS', 'Customer Service', 'Y');
+insert into sr_request_types (service_code, request_code, request_name, need_function, active_ind, normal_response, responsible_code) values ('CUS', 'APPT', 'Appointment', 'N', 'Y', 1, 'PORTAL');
+insert into sr_centre_type (centre_code, centre_name) values ('PORTAL', 'Portal');
+insert into sr_how_received (received_code, received_name, active_ind) values ('PORTAL', 'Portal', 'Y');
+insert into sr_appoint_type (appt_guid, appt_type, appt_reason, appt_location, appt_max_slot, appt_s_code, appt_r_code, appt_f_code, appt_active_ind) values ('AT1', 'PASS', 'NEW', 'Civic Centre', 2, 'CUS', 'APPT', '', 'Y');
+insert into sr_appoint_dates (appd_guid, appt_guid, appd_dt, appd_cnt) values ('AD1', 'AT1', '2027-01-10 09:00:00', 0);
+insert into sr_common_codes (code_type, code_code, code_desc) values ('59', 'PASS', 'Passport'), ('60', 'NEW', 'New application');");
+        Assert.Contains("ws_maint_appointments.ws_message = 1000", Run("ws_portal", "ws_maint_appointments", "jo@home.net", "pw1", "ADD", "appoint_date_guid=AD1;appoint_datetime=2027-01-10 09:00:00"));
+        Assert.Equal(1L, Sql("select appd_cnt from sr_appoint_dates where appd_guid = 'AD1'"));
+        Assert.Equal(new DateTime(2027, 1, 10, 9, 0, 0), Sql("select booked_time from sr_requests where request_id = 1000"));
+        string result = Run("ws_portal", "ws_get_appoint_list", "jo@home.net", "pw1");
+        Assert.Contains("appoint_dets[1].appoint_datetime = 2027-01-10 09:00:00", result);
+        Assert.Contains("appoint_dets[1].appoint_type = Passport", result);
+        Assert.Contains("appoint_dets[1].appoint_location = Civic Centre", result);
+    }
+
+    const string Reminder = "remind_date=2027-01-05 14:30:00;remind_type=BIN;remind_text=QmlucyBvdXQ=;repeat_days=7;repeat_months=0";
+
+    [Fact]
+    public void J78_reminder_is_stored_with_its_timer_task()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql("insert into sr_parameters (next_other_id) values (40)");
+        Assert.Contains("ws_maint_reminder.ws_status = 0", Run("ws_portal", "ws_maint_reminder", "jo@home.net", "pw1", Reminder, "ADD"));
+        Assert.Equal(40L, Sql("select request_id from sr_timer_tasks where process_type = '@'"));
+        Assert.Equal(new DateTime(2027, 1, 5), Sql("select timer_date from sr_timer_tasks"));
+        string result = Run("ws_portal", "ws_get_reminders_list", "jo@home.net", "pw1");
+        Assert.Contains("remind_dets[1].remind_text = Bins out", result);
+        Assert.Contains("remind_dets[1].active_ind = Y", result);
+    }
+
+    [Fact]
+    public void J78_deactivated_reminder_loses_its_timer_task()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql(@"insert into sr_reminders (remind_guid, portal_id, active_ind, notify_id) values ('R1', 'P-JO', 'Y', 40);
+insert into sr_timer_tasks (request_id, process_type) values (40, '@');");
+        Run("ws_portal", "ws_maint_reminder", "jo@home.net", "pw1", Reminder + ";active_ind=N;remind_guid=R1", "MODIFY");
+        Assert.Equal("N", Sql("select active_ind from sr_reminders"));
+        Assert.Equal(0L, Sql("select count(*) from sr_timer_tasks"));
+    }
+
+    [Fact]
+    public void J79_portal_issues_list_the_customers_requests()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql(@"insert into sr_requests (request_id, request_date, service_code, request_code, function_code, booked_date, finalised_ind, status_code) values (900, '2026-12-01 09:00:00', 'WST', 'BIN', '', '2026-12-20 00:00:00', 'N', 'OP');
+insert into sr_req_names (name_id, name_type, request_id) values (501, 'C', 900);
+insert into sr_status_types (status_code, status_name) values ('OP', 'Open');");
+        string result = Run("ws_portal", "ws_get_portal_issues", "jo@home.net", "pw1", "N", "501");
+        Assert.Contains("issues[1].request_id = 900", result);
+        Assert.Contains("issues[1].category_desc = WST - BIN", result);
+        Assert.Contains("issues[1].due_date = 2026-12-20", result);
+        Assert.Contains("issues[1].status_txt = Open", result);
+        Assert.Contains("issues[1].can_comment = Y", result);
+    }
+
+    [Fact]
+    public void J80_portal_properties_come_from_the_property_system()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql("insert into sr_portal_link (portal_id, service_name, link_key, active_ind) values ('P-JO', 'PROPERTY', '7001', 'Y')");
+        PropSql(@"insert into nucassociationcontrol (association_type, identity1_keyname, identity2_keyname, identity2_description) values ('OWN', 'name_ctr', 'address_ctr', 'Owner');
+insert into nucassociation (association_type, key1, key2) values ('OWN', '7001', '3001');
+insert into nucaddress (address_ctr, house_no, street_no, property_no) values (3001, 12, 55, 8001);
+insert into nucstreet (street_no, street_name, locality_ctr) values (55, 'High St', 66);
+insert into nuclocality (locality_ctr, locality_name, postcode) values (66, 'Springvale', '3171');");
+        string result = Run("ws_portal", "ws_get_portal_properties", "jo@home.net", "pw1");
+        Assert.Contains("portal_property_dets[1].address_txt = Property - 12 High St Springvale 3171 (8001)", result);
+        Assert.Contains("portal_property_dets[1].property_no = 8001", result);
+    }
+
+    [Fact]
+    public void J81_home_tiles_leave_out_location_tiles_without_an_address()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql(@"insert into sr_portal_screen (screen_name, user_type, active_ind, item_order, item_name, item_source) values
+('HOME', 'RESIDENT', 'Y', 1, 'Bins', 'BINS'), ('HOME', 'RESIDENT', 'Y', 2, 'My place', 'LOCATION'), ('HOME', 'BUSINESS', 'Y', 3, 'Trade', 'TRADE');");
+        string result = Run("ws_portal", "ws_portal_tiles", "jo@home.net", "pw1", "");
+        Assert.Contains("ws_portal_tiles.tile_no = 1", result);
+        Assert.Contains("ws_portal_tiles.tile_name[1] = Bins", result);
+    }
+
+    [Fact]
+    public void J82_community_search_filters_by_name_and_category()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql(@"insert into sr_cd_list_det (cd_ldet_guid, organise_name, cd_status, list_desc) values ('CD1', 'Central Park Bowls', 'A', 'Lawn bowls club'), ('CD2', 'Park Chess', 'A', 'Chess');
+insert into sr_cd_category (cd_cat_guid, cd_ldet_guid, category_code) values ('C1', 'CD1', 'SPORT'), ('C2', 'CD2', 'GAMES');");
+        string result = Run("ws_portal", "ws_community_dir_srch", "jo@home.net", "pw1", "community_name=park;suburb=ALL;community_category=SPORT");
+        Assert.Contains("com_dir_dets[1].com_dir_guid = CD1", result);
+        Assert.Contains("com_dir_dets[1].list_desc = Lawn bowls club", result);
+        Assert.DoesNotContain("com_dir_dets[2]", result);
+    }
+
+    [Fact]
+    public void J83_new_community_entry_waits_for_approval_on_the_users_list()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Assert.Contains("ws_maint_community_directory.ws_status = 0", Run("ws_portal", "ws_maint_community_directory", "jo@home.net", "pw1", "organisation_name=Springvale Choir;list_desc=Singing", "SAVE", "NEW"));
+        Assert.Equal("NEW", Sql("select cd_status from sr_cd_raw_det where organise_name = 'Springvale Choir' and portal_id = 'P-JO'"));
+        string result = Run("ws_portal", "ws_get_portal_properties", "jo@home.net", "pw1");
+        Assert.Contains(".cd_desc = COMMUNITY - Springvale Choir", result);
+        Assert.Contains(".cd_status = NEW", result);
+    }
+
+    [Fact]
+    public void J84_business_directory_lists_by_name_and_shows_details()
+    {
+        Officer("ann", "secret");
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql(@"insert into sr_new_name (name_id, company_name, telephone) values (600, 'Zed Plumbing', '9555 1234'), (601, 'Acme Bakery', '9555 9999');
+insert into sr_bus_dir_dets (name_id, po_suburb, status_ind, service_desc) values (600, 'Springvale', 'A', 'Pipes'), (601, 'Dandenong', 'P', 'Bread');");
+        string list = Run("ws_merit_admin", "ws_get_business_list", "ann", "secret");
+        Assert.Contains("business_det[1].company_name = Acme Bakery", list);
+        Assert.Contains("business_det[2].company_name = Zed Plumbing", list);
+        string details = Run("ws_merit_admin", "ws_get_business_details", "jo@home.net", "pw1", "600");
+        Assert.Contains("ws_get_business_details.service_desc = Pipes", details);
+        Assert.Contains("ws_get_business_details.telephone = 9555 1234", details);
+    }
+
+    [Fact]
+    public void J85_approval_moves_pending_changes_into_the_directory()
+    {
+        Officer("ann", "secret");
+        Sql(@"insert into sr_new_name (name_id, company_name, telephone) values (600, 'Zed Plumbing', '9555 1234');
+insert into sr_bus_dir_dets (name_id, po_suburb, status_ind) values (600, 'Springvale', 'P');
+insert into sr_bus_dir_dets_pending (name_id, company_name, telephone, email_address, po_suburb, service_desc) values (600, 'Zed Plumbing & Gas', '9555 0000', 'hi@zed.test', 'Noble Park', 'Pipes and gas');");
+        Assert.Contains("ws_approve_bus_dir_changes.ws_status = 0", Run("ws_merit_admin", "ws_approve_bus_dir_changes", "ann", "secret", "600"));
+        Assert.Equal("Noble Park|Y", Sql("select po_suburb || '|' || status_ind from sr_bus_dir_dets"));
+        Assert.Equal("Zed Plumbing & Gas|9555 0000", Sql("select company_name || '|' || telephone from sr_new_name"));
+        Assert.Equal(0L, Sql("select count(*) from sr_bus_dir_dets_pending"));
+    }
+
+    [Fact]
+    public void J85_approval_needs_a_name()
+    {
+        Officer("ann", "secret");
+        Assert.Contains("ws_approve_bus_dir_changes.ws_message = Invalid name_id, unable to create business directory info!", Run("ws_merit_admin", "ws_approve_bus_dir_changes", "ann", "secret", "0"));
+    }
+
+    [Fact]
+    public void J86_subscriptions_saved_change_the_mailing_list()
+    {
+        Officer("ann", "secret");
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql(@"insert into sr_enewsletter (newsletter_id, newsletter_name, active_ind) values ('N1', 'Council News', 'Y'), ('N2', 'Events', 'Y'), ('N3', 'Old', 'N');
+insert into sr_enews_maillist (email_addr, newsletter_id) values ('jo@home.net', 'N2');");
+        Assert.Contains("ws_save_subscriptions.ws_status = 0", Run("ws_merit_admin", "ws_save_subscriptions", "jo@home.net", "pw1", "email_address=jo@home.net;newsletters=newsletter_id=N1,subcribed_ind=Y|newsletter_id=N2,subcribed_ind=N"));
+        Assert.Equal("N1", Sql("select group_concat(newsletter_id) from sr_enews_maillist"));
+        string result = Run("ws_merit_admin", "ws_get_subscriptions", "ann", "secret", "jo@home.net");
+        Assert.Contains("newsletters[1].newsletter_name = Council News", result);
+        Assert.Contains("newsletters[1].subcribed_ind = Y", result);
+        Assert.Contains("newsletters[2].subcribed_ind = N", result);
+        Assert.DoesNotContain("newsletters[3]", result);
+    }
+}

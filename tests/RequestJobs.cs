@@ -1,0 +1,202 @@
+// J28 to J39: service requests (mandatory fields, create, clone, search, in-tray, details, remarks,
+// comments, attachments, edit, customers and addresses on a request).
+using System.IO;
+using System.Linq;
+using Xunit;
+
+public class RequestJobs : JobTest
+{
+    const string Input = "service_type=GEN;request_type=RUB;function_type=COL;centre=HO;request_description=Bin not emptied;refer_no=R1";
+
+    /// <summary>An officer and the set-up a General/Rubbish/Collection request needs: the counters,
+    /// the codes, and a one-step workflow (an INSP action for the officer).</summary>
+    public RequestJobs()
+    {
+        Officer("ann", "secret");
+        Sql(@"insert into sr_parameters (next_request_id, next_action_id, next_name_id, next_address_id, next_other_id, priority_code, sys_property, wb_ntype, wb_atype, wb_ltype, dbms_type) values (100, 500, 200, 300, 900, 'N', 'N', 'CUST', 'HOME', 'LOC', 'S');
+insert into sr_service_types (service_code, service_name, active_ind) values ('GEN', 'General', 'Y');
+insert into sr_request_types (service_code, request_code, request_name, active_ind, need_function, responsible_code, normal_response, priority_code, profile_ind, count_only) values ('GEN', 'RUB', 'Rubbish', 'Y', 'N', 'ANN', 5, 'N', 'Y', 'N');
+insert into sr_request_fncts (service_code, request_code, function_code, function_name, active_ind, oride_ind, responsible_code, normal_response) values ('GEN', 'RUB', 'COL', 'Collection', 'Y', 'N', 'ANN', 5);
+insert into sr_centre_type (centre_code, centre_name) values ('HO', 'Head Office');
+insert into sr_how_received (received_code, received_name, active_ind) values ('PHONE', 'Phone', 'Y');
+insert into sr_priority_codes (priority_code, priority_name) values ('N', 'Normal');
+insert into sr_name_type (name_type, type_desc) values ('CUST', 'Customer');
+insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, trigger_priority, assign_code, responsible_code, response_days, response_hrs, action_format, comments) values ('GEN', 'RUB', '', 1, 0, '', 'INSP', 'ANN', 2, 0, 'D', 'Inspect the site');
+insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, active_ind) values ('GEN', 'RUB', '', 'INSP', 'Inspect', 'Y');");
+    }
+
+    string Create() => Run("ws_merit_request", "ws_create_request", "ann", "secret", Input);
+
+    [Fact]
+    public void J28_mandatory_fields_come_from_field_rules_then_highlights()
+    {
+        Sql(@"update sr_request_types set need_provider = 'C', need_function = 'Y';
+insert into sr_req_fields (service_code, request_code, function_code, field_01, field_05, field_13) values ('GEN', 'RUB', '', 'M', '', 'N');
+insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('APPLICATION', 'HIGHLIGHTS', 'NNNNMNNNNNNNM');");
+        string result = Run("ws_merit_request", "ws_check_request_mandatory_fields", "ann", "secret", "GEN", "RUB", "");
+        Assert.Contains(".surname = Y", result);
+        Assert.Contains(".telephone = Y", result);
+        Assert.Contains(".request_description = N", result);
+        Assert.Contains(".customer_address = Y", result);
+        Assert.Contains(".need_function = Y", result);
+    }
+
+    [Fact]
+    public void J29_create_request_takes_next_number_and_starts_its_workflow()
+    {
+        string result = Create();
+        Assert.Contains("ws_create_request.ws_status = 0", result);
+        Assert.Contains("ws_create_request.request_id = 100", result);
+        Assert.Equal(101L, Sql("select next_request_id from sr_parameters"));
+        Assert.Equal("GEN|RUB|COL|HO|PHONE|ANN|R1|OPEN", Sql("select service_code||'|'||request_code||'|'||function_code||'|'||centre_code||'|'||received_code||'|'||received_by||'|'||refer_no||'|'||status_code from sr_requests where request_id = 100"));
+        Assert.Equal("Bin not emptied", Sql("select part_text from sr_req_det_texts where request_id = 100"));
+        Assert.Equal("500|INSP|ANN", Sql("select action_id||'|'||reason_assigned||'|'||responsible_code from sr_assigned_to where request_id = 100"));
+    }
+
+    [Fact]
+    public void J29_responsible_officer_is_mailed_when_the_request_type_says_so()
+    {
+        Sql("update sr_request_types set mail_notify = 'Y'; update sr_responsible set mail_id = 'ann@example.org'; update sr_parameters set profile_name = 'localhost', responsible_code = 'ANN'");
+        Create();
+        string mail = File.ReadAllText(Directory.GetFiles(Path.Combine(drive, "outbox")).Single());
+        Assert.Contains("To: ann@example.org", mail);
+        Assert.Contains("Subject: Merit Notification (100) You are responsible for this Request", mail);
+        Assert.Equal("F|ANN", Sql("select log_type||'|'||responsible_code from sr_escalate_log where request_id = 100"));
+    }
+
+    [Fact]
+    public void J29_count_only_request_is_completed_without_actions()
+    {
+        Sql("update sr_request_types set count_only = 'Y'");
+        Assert.Contains("ws_create_request.count_only = Y", Create());
+        Assert.Equal("COMPLETED|Y", Sql("select status_code||'|'||finalised_ind from sr_requests where request_id = 100"));
+        Assert.Equal(0L, Sql("select count(*) from sr_assigned_to"));
+    }
+
+    [Fact]
+    public void J29_unknown_centre_is_refused_and_no_number_is_used()
+    {
+        string result = Run("ws_merit_request", "ws_create_request", "ann", "secret", Input.Replace("centre=HO", "centre=XX"));
+        Assert.Contains("ws_create_request.ws_message = CRM data validation/check failed - Invalid/Missing centre", result);
+        Assert.Equal(100L, Sql("select next_request_id from sr_parameters"));
+        Assert.Equal(0L, Sql("select count(*) from sr_requests"));
+    }
+
+    [Fact]
+    public void J30_clone_makes_a_linked_copy_with_new_details()
+    {
+        Create();
+        Assert.Contains("ws_clone_request.request_id = 101", Run("ws_merit_request", "ws_clone_request", "ann", "secret", "100", "GEN", "RUB", "COL", "R", "Second bin"));
+        Assert.Equal("GEN|RUB|COL", Sql("select service_code||'|'||request_code||'|'||function_code from sr_requests where request_id = 101"));
+        Assert.Equal("Second bin", Sql("select part_text from sr_req_det_texts where request_id = 101"));
+        Assert.Equal(2L, Sql("select count(*) from sr_request_link where (request_id = 100 and link_id = 101) or (request_id = 101 and link_id = 100)"));
+    }
+
+    [Fact]
+    public void J31_search_finds_the_request_by_service()
+    {
+        Create();
+        string result = Run("ws_merit_request", "ws_request_search_v5", "ann", "secret", "service_code=GEN", "", "");
+        Assert.Contains("request_search_dets[1].request_id = 100", result);
+        Assert.Contains("request_search_dets[1].officer_code = ANN", result);
+        Assert.DoesNotContain("request_search_dets[2]", result);
+    }
+
+    [Fact]
+    public void J32_intray_lists_the_officers_open_requests()
+    {
+        Create();
+        Sql("insert into sr_filters (filter_no, filter_name, filter_data, filter_share, user_id) values (7, 'Mine', '||*rstew*|N||||||||||||||||||||N||', 'N', 'ann')");
+        string result = Run("ws_merit_request", "ws_get_request_intray", "ann", "secret", "", "7");
+        Assert.Contains("action_intray_det[1].request_id = 100", result);
+        Assert.Contains("action_intray_det[1].request_description = Bin not emptied", result);
+        Assert.DoesNotContain("action_intray_det[2]", result);
+    }
+
+    [Fact]
+    public void J33_details_give_codes_names_and_description()
+    {
+        Create();
+        string result = Run("ws_merit_request", "ws_get_request_details_sb", "ann", "secret", "100", "", "");
+        Assert.Contains(".service_name = General", result);
+        Assert.Contains(".function_name = Collection", result);
+        Assert.Contains(".centre_name = Head Office", result);
+        Assert.Contains(".officer_responsible_name = Ann Smith", result);
+        Assert.Contains(".request_description = QmluIG5vdCBlbXB0aWVk", result);
+    }
+
+    [Fact]
+    public void J34_remarks_list_the_request_comments()
+    {
+        Create();
+        Sql("insert into sr_comments (key_id, key_code, key_class, key_date, key_time, key_type, responsible_code, comment_txt) values (901, '100', 'R', '2024-05-01', '2024-05-01 10:00:00', 'General', 'ANN', 'Rang back')");
+        string result = Run("ws_merit_request", "ws_get_request_remarks", "ann", "secret", "100");
+        Assert.Contains("req_remark_dets[1].note_type = Comment", result);
+        Assert.Contains("req_remark_dets[1].comment = UmFuZyBiYWNr", result);
+    }
+
+    [Fact]
+    public void J35_comment_is_stored_against_the_request()
+    {
+        Create();
+        Assert.Equal("ws_add_req_comment = Success - Request comment successfully added to Request 100", Run("ws_merit_request", "ws_add_req_comment", "ann", "secret", "100", "Rang back", "N", "N"));
+        Assert.Equal("900|R|General|ANN|Rang back", Sql("select key_id||'|'||key_class||'|'||key_type||'|'||responsible_code||'|'||comment_txt from sr_comments where key_code = '100'"));
+    }
+
+    [Fact]
+    public void J36_modified_comment_is_audited()
+    {
+        Create();
+        Sql("insert into sr_comments (key_id, key_code, key_class, key_date, key_time, key_type, responsible_code, comment_txt) values (901, '100', 'R', '2024-05-01', '2024-05-01 10:00:00', 'General', 'ANN', 'Rang back')");
+        Assert.Equal("ws_modify_delete_comments = SUCCESS", Run("ws_merit_request", "ws_modify_delete_comments", "ann", "secret", "MODIFY", "901", "R", "100", "Rang back twice"));
+        Assert.Equal("Rang back twice", Sql("select comment_txt from sr_comments where key_id = 901"));
+        Assert.Equal("Rang back|Rang back twice", Sql("select old_data||'|'||new_data from pb_audit where change_field = 'COMMENT DETAILS'"));
+        Assert.Equal("Modify", Sql("select event_type from sr_event_det where key_id = 100"));
+    }
+
+    [Fact]
+    public void J36_reassign_comment_cannot_be_deleted()
+    {
+        Sql("insert into sr_comments (key_id, key_code, key_class, key_date, key_time, key_type, responsible_code, comment_txt) values (901, '100', 'R', '2024-05-01', '2024-05-01 10:00:00', 'Reassign', 'ANN', 'Moved to Bob')");
+        Assert.Equal("ws_modify_delete_comments = Error - Cannot DELETE Reasssign comments", Run("ws_merit_request", "ws_modify_delete_comments", "ann", "secret", "DELETE", "901", "R", "100", ""));
+        Assert.Equal(1L, Sql("select count(*) from sr_comments"));
+    }
+
+    [Fact]
+    public void J37_attached_file_is_recorded_and_listed()
+    {
+        Create();
+        Assert.Equal("ws_attach_req_file =", Run("ws_traveller", "ws_attach_req_file", "ann", "secret", "100", @"c:\docs\bin.jpg", "Photo"));
+        Assert.Equal("TRAVELLER|Photo|ANN", Sql("select note_code||'|'||note_desc||'|'||officer_code from sr_new_attach where request_id = 100"));
+        Assert.Contains("req_remark_dets[1].file_name = bin.jpg", Run("ws_merit_request", "ws_get_request_attach_v5", "ann", "secret", "100"));
+    }
+
+    [Fact]
+    public void J38_edited_reference_is_saved_and_audited()
+    {
+        Create();
+        Assert.Equal("ws_modify_request_details = SUCCESS", Run("ws_merit_request", "ws_modify_request_details", "ann", "secret", "100", "GENERAL", "", "", "", "", "", "R2", "", ""));
+        Assert.Equal("R2", Sql("select refer_no from sr_requests where request_id = 100"));
+        Assert.Equal("R1|R2", Sql("select old_data||'|'||new_data from pb_audit where change_field = 'REFER NO'"));
+    }
+
+    [Fact]
+    public void J39_customer_is_numbered_and_linked_to_the_request()
+    {
+        Create();
+        Assert.Contains("ws_add_request_customer.ws_status = 0", Run("ws_merit_request", "ws_add_request_customer", "ann", "secret", "100", "surname=Jones;given_names=Bob;telephone=5550123", "CUST"));
+        Assert.Equal("Jones|Bob|5550123", Sql("select surname||'|'||given_names||'|'||telephone from sr_new_name where name_id = 200"));
+        Assert.Equal("CUST", Sql("select name_type from sr_req_names where request_id = 100 and name_id = 200"));
+        Assert.Equal(201L, Sql("select next_name_id from sr_parameters"));
+    }
+
+    [Fact]
+    public void J39_address_is_numbered_and_becomes_the_location()
+    {
+        Create();
+        Assert.Contains("ws_add_request_address.ws_status = 0", Run("ws_merit_request", "ws_add_request_address", "ann", "secret", "100", "house_number=12;street_name=High;street_type=ST;locality=Springfield;address_type_code=LOC"));
+        Assert.Equal("12|High|Springfield", Sql("select house_number||'|'||street_name||'|'||locality_name from sr_new_address where address_id = 300"));
+        Assert.Equal("LOC", Sql("select address_type from sr_req_addrs where request_id = 100 and address_id = 300"));
+        Assert.Equal(300L, Sql("select location_id from sr_requests where request_id = 100"));
+    }
+}

@@ -1,0 +1,270 @@
+// J40 to J54: managing requests (reassign, recategorise, suspend/activate/reopen/delete, links,
+// UDFs, web input, today's lists, bookings, annual allowance, history, audit, reports, workflow,
+// notifications).
+using Xunit;
+
+public class RequestManagementJobs : JobTest
+{
+    /// <summary>Officer ann (password pw), service RD "Roads" with request type POT "Pothole", and
+    /// request 1 of that type held by ann.</summary>
+    void Roads()
+    {
+        Officer("ann", "pw");
+        Sql(@"insert into sr_service_types (service_code, service_name, active_ind) values ('RD', 'Roads', 'A');
+              insert into sr_request_types (service_code, request_code, request_name, need_function, active_ind, count_only) values ('RD', 'POT', 'Pothole', 'N', 'A', 'N');
+              insert into sr_parameters (next_action_id, next_other_id, priority_code, wb_ltype, wb_atype) values (100, 500, 'P3', 'L', 'C');
+              insert into sr_requests (request_id, responsible_code, received_by, service_code, request_code, function_code, status_code, request_date, finalised_ind, count_only)
+                values (1, 'ANN', 'ANN', 'RD', 'POT', '', 'OPEN', '2026-01-10 00:00:00.000', 'N', 'N');");
+    }
+
+    void Bob() => Sql("insert into sr_responsible (responsible_code, user_id, surname, given_names, class_code, security_group, terminate_ind, mail_id) values ('BOB', 'bob', 'Jones', 'Bob', 'OFF', 'ADMIN', 'N', 'bob@council.example')");
+
+    [Fact]
+    public void J40_reassign_moves_request_and_records_it()
+    {
+        Roads();
+        Bob();
+        Assert.Contains("ws_reassign_request.ws_status = 0", Run("ws_merit_request", "ws_reassign_request", "ann", "pw", "1", "BOB"));
+        Assert.Equal("BOB", Sql("select responsible_code from sr_requests where request_id = 1"));
+        Assert.Equal("Reassigned from Ann Smith  to Bob Jones", Sql("select event_desc from sr_event_det where key_id = 1 and event_type = 'Reassign'"));
+        Assert.Equal("Ann Smith|Bob Jones", Sql("select old_data || '|' || new_data from pb_audit where change_field = 'Responsible'"));
+    }
+
+    [Fact]
+    public void J41_recategorise_archives_actions_and_starts_new_profile()
+    {
+        Roads();
+        Sql(@"insert into sr_service_types (service_code, service_name, active_ind) values ('WS', 'Waste', 'A');
+              insert into sr_request_types (service_code, request_code, request_name, need_function, active_ind, count_only) values ('WS', 'BIN', 'Bin', 'N', 'A', 'N');
+              insert into sr_req_profile (service_code, request_code, function_code, position_no, assign_code, responsible_code, response_days, on_input) values ('WS', 'BIN', '', 1, 'INSP', 'ANN', 2, 'Y');
+              insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, active_ind) values ('WS', 'BIN', '', 'INSP', 'Inspect', 'A');
+              insert into sr_assigned_to (action_id, request_id, reason_assigned, responsible_code, finalised_ind, position_no) values (10, 1, 'FIX', 'ANN', 'N', 1);");
+        Assert.Contains(".ws_status = 0", Run("ws_merit_request", "ws_recategorise_request", "ann", "pw", "1", "WS", "BIN", "", "", "", "wrong bin"));
+        Assert.Equal("WS/BIN", Sql("select service_code || '/' || request_code from sr_requests where request_id = 1"));
+        Assert.Equal("INSP", Sql("select group_concat(reason_assigned) from sr_assigned_to where request_id = 1"));
+        Assert.Equal("wrong bin", Sql("select comment_txt from sr_comments where key_type = 'Recategorised'"));
+    }
+
+    [Fact]
+    public void J41_request_type_without_profile_is_refused()
+    {
+        Roads();
+        Sql("insert into sr_request_types (service_code, request_code, request_name, need_function, active_ind, count_only) values ('RD', 'SIGN', 'Sign', 'N', 'A', 'N')");
+        Assert.Contains("A Request must have at least one action before it can be saved.", Run("ws_merit_request", "ws_recategorise_request", "ann", "pw", "1", "RD", "SIGN", "", "", "", "x"));
+        Assert.Equal("POT", Sql("select request_code from sr_requests where request_id = 1"));
+    }
+
+    [Fact]
+    public void J42_suspend_then_activate_request()
+    {
+        Roads();
+        Assert.Contains(".ws_status = 0", Run("ws_merit_request", "ws_suspend_request", "ann", "pw", "1", "2099-01-10 08:00:00", "2099-01-20 08:00:00", "on hold", "Y", "Y"));
+        Assert.Equal("SUSPEND|SUSPENDED", Sql("select reason_assigned || '|' || status_code from sr_assigned_to where request_id = 1"));
+        Assert.Equal("Y|Y", Sql("select group_concat(open_ind, '|') from sr_suspend_det where request_id = 1"));
+        Assert.Contains("ws_activate_request.ws_message = SUCCESS", Run("ws_merit_request", "ws_activate_request", "ann", "pw", "1", "2099-01-12 09:00:00", "back", "Y"));
+        Assert.Equal("N|N", Sql("select group_concat(open_ind, '|') from sr_suspend_det where request_id = 1"));
+        Assert.Equal("ACTIVATED", Sql("select outcome_code from sr_assigned_to where request_id = 1"));
+    }
+
+    [Fact]
+    public void J42_reopen_needs_an_open_action()
+    {
+        Roads();
+        Sql(@"update sr_requests set finalised_ind = 'Y', status_code = 'CLOSED';
+              insert into sr_assigned_to (action_id, request_id, reason_assigned, responsible_code, finalised_ind) values (10, 1, 'FIX', 'ANN', 'Y');");
+        Assert.Equal("ws_reopen_request = Request must have an open action", Run("ws_merit_request", "ws_reopen_request", "ann", "pw", "1", "again", "N"));
+        Sql("update sr_assigned_to set finalised_ind = 'N'");
+        Assert.Equal("ws_reopen_request = SUCCESS", Run("ws_merit_request", "ws_reopen_request", "ann", "pw", "1", "again", "N"));
+        Assert.Equal("N|OPEN", Sql("select finalised_ind || '|' || status_code from sr_requests"));
+    }
+
+    [Fact]
+    public void J42_delete_removes_request_and_its_actions()
+    {
+        Roads();
+        Sql("insert into sr_assigned_to (action_id, request_id, reason_assigned, responsible_code, finalised_ind) values (10, 1, 'FIX', 'ANN', 'N')");
+        Run("ws_merit_request", "ws_delete_request", "ann", "pw", "1", "duplicate", "N", "N");
+        Assert.Equal(0L, Sql("select count(*) from sr_requests"));
+        Assert.Equal(0L, Sql("select count(*) from sr_assigned_to"));
+        Assert.Contains("Reason: duplicate", (string)Sql("select old_data from pb_audit where operation = 'D'"));
+    }
+
+    [Fact]
+    public void J43_link_requests_both_ways_and_refuse_a_second_link()
+    {
+        Roads();
+        Sql("insert into sr_requests (request_id, service_code, request_code, status_code) values (2, 'RD', 'POT', 'OPEN')");
+        Assert.Contains("ws_message = SUCCESS", Run("ws_merit_request", "ws_upd_request_links", "ann", "pw", "1", "2", "LINK", "same hole"));
+        Assert.Equal("1>2,2>1", Sql("select group_concat(request_id || '>' || link_id) from sr_request_link"));
+        Assert.Contains("request_links_dets[1].request_id = 2", Run("ws_merit_request", "ws_get_request_links", "ann", "pw", "1"));
+        Assert.Contains("Request 1 and request 2 is already linked", Run("ws_merit_request", "ws_upd_request_links", "ann", "pw", "1", "2", "LINK", "again"));
+    }
+
+    [Fact]
+    public void J44_request_udfs_show_stored_values()
+    {
+        Roads();
+        Sql(@"insert into sr_assigned_to (action_id, request_id, reason_assigned, responsible_code, finalised_ind, position_no) values (10, 1, 'FIX', 'ANN', 'N', 1);
+              insert into sr_serv_udf (service_code, request_code, function_code, udf_no, order_no, udf_name, udf_type, mandatory_ind, active_ind, act_level_ind, field_size, act_reqd_code)
+                values ('RD', '*ALL*', '*ALL*', 1, 1, 'Depth', 'S', 'Y', 'Y', 'N', 10, null), ('RD', 'POT', '*ALL*', 3, 3, 'Crew', 'S', 'N', 'Y', 'Y', 10, 'FIX');
+              insert into sr_req_udf (request_id, order_no, udf_no, udf_level, udf_type, data_value) values (1, 1, 1, 'S', 'S', '5cm');
+              insert into sr_act_udf (action_id, order_no, udf_no, act_level_ind, udf_type, data_value) values (10, 3, 3, 'R', 'S', 'Team B');");
+        string result = Run("ws_merit_request", "ws_get_request_udfs_v5", "ann", "pw", "1");
+        Assert.Contains("udf_dets[1].udf_data = 5cm", result);
+        Assert.Contains("udf_dets[2].udf_action_id = 10", result);
+        Assert.Contains("udf_dets[2].act_udfs[1].udf_data = Team B", result);
+    }
+
+    [Fact]
+    public void J45_web_input_is_listed_then_allocated_as_a_request()
+    {
+        Roads();
+        Sql(@"insert into sr_web_input (request_id, inp_date, inp_time, desc_issue, service_code, request_code, function_code, responsible_code, surname, given_names, house_no, street_name, type_name, locality_name, status_txt, received_code)
+                values (7, '2026-01-05', '2026-01-05 09:30:00', 'Big pothole', 'RD', 'POT', '', 'ANN', 'Brown', 'Tom', '12', 'High', 'St', 'Town', 'NEW', 'W');
+              insert into sr_req_profile (service_code, request_code, function_code, position_no, assign_code, responsible_code, response_days, on_input) values ('RD', 'POT', '', 1, 'INSP', 'ANN', 2, 'Y');
+              insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, active_ind) values ('RD', 'POT', '', 'INSP', 'Inspect', 'A');");
+        string list = Run("ws_merit_request", "ws_get_web_input_list", "ann", "pw", "ALL");
+        Assert.Contains("web_input_det[1].customer_address = 12 High St Town", list);
+        Assert.Contains("web_input_det[1].srf_name = Roads - Pothole", list);
+        Assert.Contains("ws_allocate_request.request_id = 7", Run("ws_merit_request", "ws_allocate_request", "ann", "pw", "7", "N", "N", "N", "N"));
+        Assert.Equal(0L, Sql("select count(*) from sr_web_input"));
+        Assert.Equal("RD|POT|OPEN", Sql("select service_code || '|' || request_code || '|' || status_code from sr_requests where request_id = 7"));
+        Assert.Equal("INSP", Sql("select reason_assigned from sr_assigned_to where request_id = 7"));
+    }
+
+    [Fact]
+    public void J46_requests_allocated_today_are_listed()
+    {
+        Roads();
+        Sql(@"insert into sr_new_name (name_id, surname, given_names) values (5, 'Brown', 'Tom');
+              insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (6, '12', 'High', 'St', 'Town');
+              insert into sr_requests (request_id, received_by, service_code, request_code, status_code, request_date, name_id, location_id, count_only)
+                values (2, 'ANN', 'RD', 'POT', 'OPEN', date('now', 'localtime') || ' 00:00:00.000', 5, 6, 'N');
+              insert into sr_event_det (key_id, key_class, event_type, event_datetime) values (1, 'R', 'ALLOCATED', '2026-01-10 10:00:00'), (2, 'R', 'ALLOCATED', datetime('now', 'localtime'));");
+        string result = Run("ws_merit_request", "ws_get_allocation_created", "ann", "pw");
+        Assert.Contains("requests_created_dets[1].request_id = 2", result);
+        Assert.Contains("requests_created_dets[1].customer_name = Tom Brown", result);
+        Assert.Contains("requests_created_dets[1].location_address = 12 High St Town", result);
+        Assert.DoesNotContain("requests_created_dets[2]", result);
+    }
+
+    [Fact]
+    public void J47_booking_dates_count_bookings_and_stops()
+    {
+        Officer("ann", "pw");
+        Sql(@"insert into sr_service_types (service_code, service_name, active_ind) values ('WS', 'Waste', 'A');
+              insert into sr_request_types (service_code, request_code, request_name, active_ind, max_no, include_sat, include_sun, include_hols, include_shols) values ('WS', 'HW', 'Hard waste', 'A', 3, 'Y', 'Y', 'Y', 'Y');
+              insert into sr_requests (request_id, service_code, request_code, status_code, booked_date) values
+                (1, 'WS', 'HW', 'OPEN', '2099-03-02 00:00:00.000'), (2, 'WS', 'HW', 'OPEN', '2099-03-02 00:00:00.000'), (3, 'WS', 'HW', 'CANCELLED', '2099-03-02 00:00:00.000');");
+        Assert.Contains("ws_message = Success - booking has stopped", Run("ws_merit_request", "ws_stop_start_booking", "ann", "pw", "WS", "HW", "", "2099-03-03", "STOP"));
+        string result = Run("ws_merit_request", "ws_get_booking_dates", "ann", "pw", "WS", "HW", "", "", "2099-03-01 00:00:00");
+        Assert.Contains("booking_dets[2].booking_date = 2099-03-02\nws_get_booking_dates.booking_dets[2].available_count = 1\nws_get_booking_dates.booking_dets[2].booked_count = 2", result.Replace("\r", ""));
+        Assert.Contains("booking_dets[3].service_stopped = Stopped", result);
+        Assert.Contains("booking_dets[4].available_count = 3", result);
+    }
+
+    [Fact]
+    public void J48_annual_allowance_counts_this_years_use()
+    {
+        Officer("ann", "pw");
+        Sql(@"insert into sr_service_types (service_code, service_name, active_ind) values ('WS', 'Waste', 'A');
+              insert into sr_request_types (service_code, request_code, request_name, active_ind, allow_no, allow_day, allow_mth) values ('WS', 'HW', 'Hard waste', 'Y', 3, 1, 1);
+              insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (6, '12', 'High', 'St', 'Town');
+              insert into sr_addr_allow (address_id, property_no, service_code, request_code, function_code, date_used, no_used) values
+                (6, 'P6', 'WS', 'HW', '', strftime('%Y-01-02 00:00:00.000', 'now', 'localtime'), 1), (6, 'P6', 'WS', 'HW', '', '2020-05-05 00:00:00.000', 1);");
+        string result = Run("ws_merit_request", "ws_get_annual_allowance", "ann", "pw", "6", "P6", "WS", "HW", "", "N");
+        Assert.Contains("ws_get_annual_allowance.available_count = 2", result);
+        Assert.Contains("ws_get_annual_allowance.address_details = 12 High St Town", result);
+        Assert.DoesNotContain("allowance_history[2]", result);
+    }
+
+    [Fact]
+    public void J49_address_history_lists_requests_at_the_address()
+    {
+        Roads();
+        Sql(@"insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (6, '12', 'High', 'St', 'Town'), (7, '14', 'High', 'St', 'Town');
+              insert into sr_requests (request_id, service_code, request_code, request_date, finalised_ind) values (2, 'RD', 'POT', '2026-02-02 00:00:00.000', 'N'), (3, 'RD', 'POT', '2026-02-03 00:00:00.000', 'N');
+              insert into sr_req_addrs (request_id, address_id, address_type) values (1, 6, 'L'), (2, 6, 'L'), (3, 7, 'L');");
+        string result = Run("ws_merit_request", "ws_get_address_history", "ann", "pw", "12", "", "High", "St", "Town");
+        Assert.Contains("address_history_dets[1].request_id = 2", result);
+        Assert.Contains("address_history_dets[1].service_name = Roads", result);
+        Assert.Contains("address_history_dets[2].request_id = 1", result);
+        Assert.DoesNotContain("address_history_dets[3]", result);
+    }
+
+    [Fact]
+    public void J50_audit_details_show_events_and_changes()
+    {
+        Roads();
+        Bob();
+        Run("ws_merit_request", "ws_reassign_request", "ann", "pw", "1", "BOB");
+        Assert.Equal("ws_get_audit_count = 2", Run("ws_merit_request", "ws_get_audit_count", "ann", "pw", "1", "R"));
+        string result = Run("ws_merit_request", "ws_get_audit_details", "ann", "pw", "1", "R");
+        Assert.Contains("audit_dets[1].audit_officer = Ann Smith\nws_get_audit_details.audit_dets[1].audit_description = MODIFY: New Data: Bob Jones; Old Data: Ann Smith", result.Replace("\r", ""));
+        Assert.Contains("audit_description = Reassigned from Ann Smith  to Bob Jones", result);
+        Assert.Contains("audit_description = Request Created", result);
+    }
+
+    [Fact]
+    public void J51_request_volume_report_counts_by_month()
+    {
+        Roads();
+        Sql("insert into sr_requests (request_id, responsible_code, service_code, request_code, function_code, request_date, count_only) values (2, 'ANN', 'RD', 'POT', '', '2026-03-02 00:00:00.000', 'N'), (3, 'ANN', 'RD', 'POT', '', '2025-03-03 00:00:00.000', 'N')");
+        string result = Run("ws_merit_request", "ws_rpt_request_byvolume_month_year", "ann", "pw", "2026", "", "", "", "", "", "", "R", "");
+        Assert.Contains("req_vol_mth_year_dets[1].request_year = 2025", result);
+        Assert.Contains("req_vol_mth_year_dets[1].total_cnt = 1", result);
+        Assert.Contains("req_vol_mth_year_dets[2].jan_cnt = 1", result);
+        Assert.Contains("req_vol_mth_year_dets[2].mar_cnt = 1", result);
+        Assert.Contains("req_vol_mth_year_dets[2].officer_name = Ann Smith", result);
+    }
+
+    [Fact]
+    public void J51_report_list_adds_saved_views_to_the_built_in_reports()
+    {
+        Officer("ann", "pw");
+        Sql("insert into sr_mview_general (view_id, view_name, access, description, date_range) values (7, 'Open potholes', 'E', 'All open potholes', 'M')");
+        string result = Run("ws_traveller", "ws_get_report_list", "ann", "pw", "ADMIN");
+        Assert.Contains("report_dets[4].report_name = Service Standard", result);
+        Assert.Contains("report_dets[5].report_name = Open potholes", result);
+        Assert.Contains("report_dets[5].date_range_name = Next Month", result);
+    }
+
+    [Fact]
+    public void J52_workflow_lists_profile_steps_and_actions_taken()
+    {
+        Roads();
+        Sql(@"insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code, response_days, on_input, mail_notify, cust_email_ind)
+                values ('RD', 'POT', '', 1, 0, 'INSP', 'ANN', 2, 'Y', 'F', 'N'), ('RD', 'POT', '', 2, 1, 'FIX', 'ANN', 5, 'N', 'N', 'Y');
+              insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name) values ('RD', 'POT', '', 'INSP', 'Inspect'), ('RD', 'POT', '', 'FIX', 'Fix');
+              insert into sr_assigned_to (action_id, request_id, reason_assigned, responsible_code, finalised_ind, position_no, booked_time) values (10, 1, 'INSP', 'ANN', 'Y', 1, '2026-02-01 10:00:00');");
+        string result = Run("ws_merit_request", "ws_get_workflow", "ann", "pw", "RD", "POT", "", "1");
+        Assert.Contains("workflow_dets[1].action_name = Inspect", result);
+        Assert.Contains("workflow_dets[1].action_notify = Officer (Full)", result);
+        Assert.Contains("workflow_dets[1].action_status = (Completed) 01-Feb-26 10:00 AM", result);
+        Assert.Contains("workflow_dets[2].due_date = 5 Day/s", result);
+        Assert.Contains("workflow_dets[2].action_status = W/Flow", result);
+        Assert.Contains("workflow_dets[2].action_trigger = Completed", result);
+    }
+
+    [Fact]
+    public void J53_notifications_sent_for_a_request_are_listed()
+    {
+        Roads();
+        Sql("insert into sr_escalate_log (request_id, action_id, escalate_date, escalate_time, responsible_code, officer_type, log_type, comments, auto_ind) values (1, 0, '2026-03-01 00:00:00', '2026-03-01 10:00:00', 'ANN', 'R', 'D', 'Pothole suspended', 'N')");
+        string result = Run("ws_merit_request", "ws_get_request_notifications", "ann", "pw", "1", "0");
+        Assert.Contains("notification_dets[1].reason_sent = Suspend", result);
+        Assert.Contains("notification_dets[1].officer_type = Responsible", result);
+        Assert.Contains("notification_dets[1].comments = UG90aG9sZSBzdXNwZW5kZWQ=", result);   // the text, base64
+        Assert.DoesNotContain("notification_dets[2]", result);
+    }
+
+    [Fact]
+    public void J54_manual_notification_is_queued_for_the_engine()
+    {
+        Roads();
+        Bob();
+        Assert.StartsWith("ws_send_manual_notification = Notification Sent", Run("ws_merit_request", "ws_send_manual_notification", "ann", "pw",
+            "request_id=1;email_subject=Pothole;email_body=Please look;email_from_type=O;email_to=bob@council.example;email_name_type=O;email_name_code=BOB;email_name=Bob Jones;manual_ind=Y"));
+        Assert.Equal("bob@council.example|BOB|Pothole|Please look", Sql("select email_to || '|' || officer_code || '|' || email_subject || '|' || email_body_txt from sr_notify_engine where request_id = 1"));
+    }
+}
