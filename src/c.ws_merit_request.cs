@@ -279,6 +279,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
             {
                 Put(ll_row_act_id, ll_row, (PBLong)new PBInt(0));
                 Put(ls_act_level_arr, ll_row, new PBString("N"));
+                Put(ls_act_reqd_code_arr, ll_row, new PBString(""));
+                Put(ls_act_comp_code_arr, ll_row, new PBString(""));
             }
             // A null depend_on is stored as 0, and 0 marks the row as defined.
             if ((bool)PBSystemFunctions.IsNull((PBAny)li_depend_on))
@@ -359,12 +361,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 lb_defined_actions = new PBBoolean(false);
                 Put(ls_action_reqd_arr, ll_row, (PBString)Get(ls_action_desc_arr, ll_idx));
                 // This action-level entry takes the reason code, and request-level rows leave it
-                // unset.
+                // empty.
                 Put(ls_action_reqd_code_arr, ll_row, (PBString)Get(ls_reason_arr, ll_idx));
             }
             else
             {
                 Put(ls_action_reqd_arr, ll_row, new PBString(""));
+                Put(ls_action_reqd_code_arr, ll_row, new PBString(""));
             }
             Put(ls_showtext_inline_arr, ll_row, ls_showtext_inline);
             Put(ls_show_text_arr, ll_row, ls_show_text);

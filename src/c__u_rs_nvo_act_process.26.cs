@@ -84,10 +84,10 @@ public partial class c__u_rs_nvo_act_process : global::Sybase.PowerBuilder.PBNon
 		PBString ls_surname = PBString.DefaultValue;
 		PBString ls_given_names = PBString.DefaultValue;
 		PBString ls_esc_name = PBString.DefaultValue;
-		PBUnboundedStringArray lsa_esc_name = new PBUnboundedStringArray();
+		PBBoundedStringArray lsa_esc_name = new PBBoundedStringArray(new PBArray.ArrayBounds(1, 6));
 		PBString ls_name_one = PBString.DefaultValue;
 		PBString ls_name_two = PBString.DefaultValue;
-		PBUnboundedStringArray lsa_esc_full_name = new PBUnboundedStringArray();
+		PBBoundedStringArray lsa_esc_full_name = new PBBoundedStringArray(new PBArray.ArrayBounds(1, 6));
 		PBString ls_escalate = PBString.DefaultValue;
 		PBDateTime ldt_esc1 = PBDateTime.DefaultValue;
 		PBDateTime ldt_due = PBDateTime.DefaultValue;

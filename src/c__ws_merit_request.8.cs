@@ -269,6 +269,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     udf_opcode[udf_opcode.Extend((Int32)(numrows))] = op_code;
                     udf_depvalue[udf_depvalue.Extend((Int32)(numrows))] = udf_value;
                     udf_action_required[udf_action_required.Extend((Int32)(numrows))] = (new PBString(""));
+                    act_reqcode[act_reqcode.Extend((Int32)(numrows))] = (new PBString(""));
+                    act_compcode[act_compcode.Extend((Int32)(numrows))] = (new PBString(""));
+                    action_req_code[action_req_code.Extend((Int32)(numrows))] = (new PBString(""));
                     udf_showtext_inline[udf_showtext_inline.Extend((Int32)(numrows))] = showtext_inline;
                     udf_showtext[udf_showtext.Extend((Int32)(numrows))] = show_text;
                 }
@@ -366,6 +369,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     udf_opcode[udf_opcode.Extend((Int32)(numrows))] = op_code;
                     udf_depvalue[udf_depvalue.Extend((Int32)(numrows))] = udf_value;
                     udf_action_required[udf_action_required.Extend((Int32)(numrows))] = (new PBString(""));
+                    act_reqcode[act_reqcode.Extend((Int32)(numrows))] = (new PBString(""));
+                    act_compcode[act_compcode.Extend((Int32)(numrows))] = (new PBString(""));
+                    action_req_code[action_req_code.Extend((Int32)(numrows))] = (new PBString(""));
                     udf_showtext_inline[udf_showtext_inline.Extend((Int32)(numrows))] = showtext_inline;
                     udf_showtext[udf_showtext.Extend((Int32)(numrows))] = show_text;
                 }
@@ -463,6 +469,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     udf_opcode[udf_opcode.Extend((Int32)(numrows))] = op_code;
                     udf_depvalue[udf_depvalue.Extend((Int32)(numrows))] = udf_value;
                     udf_action_required[udf_action_required.Extend((Int32)(numrows))] = (new PBString(""));
+                    act_reqcode[act_reqcode.Extend((Int32)(numrows))] = (new PBString(""));
+                    act_compcode[act_compcode.Extend((Int32)(numrows))] = (new PBString(""));
+                    action_req_code[action_req_code.Extend((Int32)(numrows))] = (new PBString(""));
                     udf_showtext_inline[udf_showtext_inline.Extend((Int32)(numrows))] = showtext_inline;
                     udf_showtext[udf_showtext.Extend((Int32)(numrows))] = show_text;
                 }

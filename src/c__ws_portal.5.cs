@@ -106,6 +106,7 @@ using Sybase.PowerBuilder;
                   ((c__portal_property_details)((Sybase.PowerBuilder.PBArray)ls_portal_property_struct.portal_property_dets)[ls_portal_property_struct.portal_property_dets.Extend((int)ll_cnt)]).address_id = ll_address_id;
                   ((c__portal_property_details)((Sybase.PowerBuilder.PBArray)ls_portal_property_struct.portal_property_dets)[ls_portal_property_struct.portal_property_dets.Extend((int)ll_cnt)]).active_ind = ls_active_ind;
                 }
+                ll_cnt--;
               }
             }
           }

@@ -27,7 +27,7 @@ namespace Sybase.PowerBuilder
         public IPBValue Wrapped => wrapped;
         public virtual bool IsNull() => wrapped != null ? wrapped.IsNull() : isNull;
         public virtual object ToNative() => wrapped?.ToNative();
-        public virtual void SetNull() { isNull = true; }
+        protected internal virtual void SetNullValue() { isNull = true; }
         public bool Null => IsNull();
         /// <summary>A copy of the value.</summary>
         public virtual object Clone() => MemberwiseClone();
@@ -57,7 +57,7 @@ namespace Sybase.PowerBuilder
         public static IPBValue NullOf(Type pbType)
         {
             IPBValue v = CreateDefault(pbType);
-            if (v is PBValue p) p.SetNull();
+            if (v is PBValue p) p.SetNullValue();
             else if (v is PBAny a) a.Value = null;
             return v;
         }
@@ -110,7 +110,7 @@ namespace Sybase.PowerBuilder
         public void Assign(object value)
         {
             object n = Native(value);
-            if (n == null) SetNull(); else SetFromNative(n);
+            if (n == null) SetNullValue(); else SetFromNative(n);
         }
 
         internal static decimal ToDecimal(object v)
@@ -206,7 +206,7 @@ namespace Sybase.PowerBuilder
         public T Value { get => isNull ? default(T) : v; set { v = value; isNull = false; } }
         public T V => Value;
         public override object ToNative() => isNull ? null : (object)v;
-        public override void SetNull() { isNull = true; v = default(T); }
+        protected internal override void SetNullValue() { isNull = true; v = default(T); }
         public T GetValue() => Value;
         public new TSelf Clone() => (TSelf)MemberwiseClone();
 
@@ -221,7 +221,7 @@ namespace Sybase.PowerBuilder
         public static int PBValueType => (int)new TSelf().PBType;
 
         protected static TSelf Make(T value) => Create(value);
-        protected static TSelf MakeNull() { TSelf r = new TSelf(); r.SetNull(); return r; }
+        protected static TSelf MakeNull() { TSelf r = new TSelf(); r.SetNullValue(); return r; }
         protected static bool AnyNull(TSelf a, TSelf b) => IsNullRef(a) || IsNullRef(b);
 
         /// <summary>== and != with a C# null operand compare references; otherwise PB rules.</summary>
@@ -261,7 +261,7 @@ namespace Sybase.PowerBuilder
         public PBString(string value) { if (value == null) isNull = true; else v = value; }
         public PBString(PBPowerObject owner) : this() { }
         public override PBDataType PBType => PBDataType.String;
-        public override void SetNull() { isNull = true; v = null; }
+        protected internal override void SetNullValue() { isNull = true; v = null; }
         protected internal override void SetFromNative(object value) { Value = ToText(value); }
         public override string ToString() => Value;
         public int Length => isNull ? 0 : v.Length;
@@ -368,7 +368,7 @@ namespace Sybase.PowerBuilder
         public new DateTime Value { get => isNull ? BaseDate : v; set { v = Normal(value); isNull = false; } }
         protected internal override void SetFromNative(object value)
         {
-            if (TryDate(value, out DateTime d)) Value = d; else SetNull();
+            if (TryDate(value, out DateTime d)) Value = d; else SetNullValue();
         }
         protected static TSelf From(DateTime d) { TSelf r = new TSelf(); r.Value = d; return r; }
         protected static TSelf From(object o) => o == null ? MakeNull() : o is DateTime d ? From(d) : o is PBPowerObject ? new TSelf() : (TSelf)FromNative(typeof(TSelf), o);
@@ -414,8 +414,8 @@ namespace Sybase.PowerBuilder
     {
         public PBDateTime() { }
         public PBDateTime(DateTime d) { Value = d; }
-        public PBDateTime(object value) { PBDateTime d = From(value); if (d.IsNull()) SetNull(); else Value = d.Value; }
-        public PBDateTime(PBDate date, PBTime time) { if (IsNullRef(date) || IsNullRef(time)) SetNull(); else Value = date.Value.Add(time.Value.TimeOfDay); }
+        public PBDateTime(object value) { PBDateTime d = From(value); if (d.IsNull()) SetNullValue(); else Value = d.Value; }
+        public PBDateTime(PBDate date, PBTime time) { if (IsNullRef(date) || IsNullRef(time)) SetNullValue(); else Value = date.Value.Add(time.Value.TimeOfDay); }
         public override PBDataType PBType => PBDataType.DateTime;
         public override string ToString() => isNull ? null : v.ToString(v.Millisecond != 0 ? "yyyy-MM-dd HH:mm:ss.ffffff" : "yyyy-MM-dd HH:mm:ss", Inv);
         public static implicit operator PBDateTime(DateTime d) => From(d);
@@ -433,14 +433,14 @@ namespace Sybase.PowerBuilder
         public PBBlob() { v = new byte[0]; }
         public PBBlob(byte[] bytes) { if (bytes == null) isNull = true; else v = bytes; }
         public override PBDataType PBType => PBDataType.Blob;
-        public override void SetNull() { isNull = true; v = null; }
+        protected internal override void SetNullValue() { isNull = true; v = null; }
         public int Length => isNull ? 0 : v.Length;
         protected internal override void SetFromNative(object value)
         {
             Value = value is byte[] b ? (byte[])b.Clone() : Encoding.Unicode.GetBytes(ToText(value));
         }
         protected override bool Same(PBBlob other) => System.Linq.Enumerable.SequenceEqual(v, other.v);
-        public void AssignFrom(PBBlob other) { if (IsNullRef(other)) SetNull(); else Value = (byte[])other.v.Clone(); }
+        public void AssignFrom(PBBlob other) { if (IsNullRef(other)) SetNullValue(); else Value = (byte[])other.v.Clone(); }
         public static implicit operator PBBlob(byte[] b) => new PBBlob(b);
         public static explicit operator byte[](PBBlob b) => b.Value;
         public static PBBlob operator +(PBBlob a, PBBlob b)
@@ -514,4 +514,12 @@ namespace Sybase.PowerBuilder
         }
         public static explicit operator string(PBAny a) => PBValue.IsNullRef(a) ? null : PBValue.ToText(a.ToNative());
     }
+}
+
+/// <summary>SetNull of a variable, reachable from every file (some name no namespace). A variable
+/// that holds no value object yet (the code's default(PBDateTime) ...) is null already and stays so;
+/// the values are objects here where the code expects value types.</summary>
+public static class PBValueExtensions
+{
+    public static void SetNull(this Sybase.PowerBuilder.PBValue value) => value?.SetNullValue();
 }

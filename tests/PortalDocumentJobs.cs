@@ -199,7 +199,8 @@ insert into sr_status_types (status_code, status_name) values ('OP', 'Open');");
     public void J80_portal_properties_come_from_the_property_system()
     {
         PortalUser("jo@home.net", "pw1", 501, "P-JO");
-        Sql("insert into sr_portal_link (portal_id, service_name, link_key, active_ind) values ('P-JO', 'PROPERTY', '7001', 'Y')");
+        Sql(@"insert into sr_portal_link (portal_id, service_name, link_key, active_ind) values ('P-JO', 'PROPERTY', '7001', 'Y'), ('P-JO', 'COMMUNITY', 'CD1', 'Y');
+              insert into sr_cd_list_det (cd_ldet_guid, organise_name, cd_status) values ('CD1', 'Central Park Bowls', 'A');");
         PropSql(@"insert into nucassociationcontrol (association_type, identity1_keyname, identity2_keyname, identity2_description) values ('OWN', 'name_ctr', 'address_ctr', 'Owner');
 insert into nucassociation (association_type, key1, key2) values ('OWN', '7001', '3001');
 insert into nucaddress (address_ctr, house_no, street_no, property_no) values (3001, 12, 55, 8001);
@@ -208,6 +209,8 @@ insert into nuclocality (locality_ctr, locality_name, postcode) values (66, 'Spr
         string result = Run("ws_portal", "ws_get_portal_properties", "jo@home.net", "pw1");
         Assert.Contains("portal_property_dets[1].address_txt = Property - 12 High St Springvale 3171 (8001)", result);
         Assert.Contains("portal_property_dets[1].property_no = 8001", result);
+        Assert.Contains("portal_property_dets[2].cd_desc = COMMUNITY - Central Park Bowls", result);
+        Assert.Contains("total_property = 1", result);
     }
 
     [Fact]

@@ -116,6 +116,28 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J44_request_level_udfs_alone_are_listed()
+    {
+        Roads();
+        Sql(@"insert into sr_serv_udf (service_code, request_code, function_code, udf_no, order_no, udf_name, udf_type, mandatory_ind, active_ind, act_level_ind, field_size)
+                values ('RD', '*ALL*', '*ALL*', 1, 1, 'Depth', 'S', 'Y', 'Y', 'N', 10);
+              insert into sr_req_udf (request_id, order_no, udf_no, udf_level, udf_type, data_value) values (1, 1, 1, 'S', 'S', '5cm');");
+        Assert.Contains("udf_dets[1].udf_data = 5cm", Run("ws_merit_request", "ws_get_request_udfs_v5", "ann", "pw", "1"));
+        Assert.Contains("udf_dets[1].udf_name = Depth:", Run("ws_merit_request", "ws_get_srf_udfs", "ann", "pw", "RD", "POT", "", "A"));
+    }
+
+    [Fact]
+    public void J44_update_changes_stored_value_and_audits_it()
+    {
+        Roads();
+        Sql("insert into sr_req_udf (request_id, order_no, udf_no, udf_level, udf_type, data_value) values (1, 1, 1, 'S', 'S', '5cm')");
+        Assert.Contains(".ws_status = 0", Run("ws_merit_request", "ws_update_req_udfs_v5", "ann", "pw", "1", "udf_dets=udf_number=1,udf_order=1,udf_level=S,udf_type=S,udf_name=Depth,udf_data=7cm"));
+        Assert.Equal("7cm", Sql("select data_value from sr_req_udf where request_id = 1"));
+        Assert.Equal("Depth|5cm|7cm", Sql("select change_field || '|' || old_data || '|' || new_data from pb_audit"));
+        Assert.Equal("Modify UDF", Sql("select event_type from sr_event_det where key_id = 1"));
+    }
+
+    [Fact]
     public void J45_web_input_is_listed_then_allocated_as_a_request()
     {
         Roads();

@@ -114,8 +114,8 @@ using Sybase.PowerBuilder.DB;
             // 
             if ((bool)(validated == new PBBoolean(false)))
             {
-                ((c__web_input_details)(object)((PBArray)web_input_out.web_input_det)[web_input_out.web_input_det.Extend((int)count)]).ws_status = status_rc;
-                ((c__web_input_details)(object)((PBArray)web_input_out.web_input_det)[web_input_out.web_input_det.Extend((int)count)]).ws_message = message;
+                ((c__web_input_details)(object)((PBArray)web_input_out.web_input_det)[web_input_out.web_input_det.Extend(1)]).ws_status = status_rc;
+                ((c__web_input_details)(object)((PBArray)web_input_out.web_input_det)[web_input_out.web_input_det.Extend(1)]).ws_message = message;
             }
             else
             {
