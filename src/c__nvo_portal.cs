@@ -202,6 +202,9 @@ public partial class c__nvo_portal : PBNonVisualObject {
                     // Non-action rows have no action-required text, so an empty string keeps this
                     // array aligned with ll_count.
                     ls_action_required[ls_action_required.Extend((int)ll_count)] = new PBString("");
+                    ls_action_reqds[ls_action_reqds.Extend((int)ll_count)] = new PBString("");
+                    ls_action_comps[ls_action_comps.Extend((int)ll_count)] = new PBString("");
+                    ls_act_reqd_codes[ls_act_reqd_codes.Extend((int)ll_count)] = new PBString("");
                     ls_showtext_inline[ls_showtext_inline.Extend((int)ll_count)] = ls_showtext_inline_value;
                     ls_show_text[ls_show_text.Extend((int)ll_count)] = ls_show_text_value;
                 }
@@ -264,6 +267,9 @@ public partial class c__nvo_portal : PBNonVisualObject {
                     ls_op_codes[ls_op_codes.Extend((int)ll_count)] = ls_op_code;
                     ls_dependancies[ls_dependancies.Extend((int)ll_count)] = ls_value;
                     ls_action_required[ls_action_required.Extend((int)ll_count)] = new PBString("");
+                    ls_action_reqds[ls_action_reqds.Extend((int)ll_count)] = new PBString("");
+                    ls_action_comps[ls_action_comps.Extend((int)ll_count)] = new PBString("");
+                    ls_act_reqd_codes[ls_act_reqd_codes.Extend((int)ll_count)] = new PBString("");
                     ls_showtext_inline[ls_showtext_inline.Extend((int)ll_count)] = ls_showtext_inline_value;
                     ls_show_text[ls_show_text.Extend((int)ll_count)] = ls_show_text_value;
                 }
@@ -324,6 +330,9 @@ public partial class c__nvo_portal : PBNonVisualObject {
                     ls_op_codes[ls_op_codes.Extend((int)ll_count)] = ls_op_code;
                     ls_dependancies[ls_dependancies.Extend((int)ll_count)] = ls_value;
                     ls_action_required[ls_action_required.Extend((int)ll_count)] = new PBString("");
+                    ls_action_reqds[ls_action_reqds.Extend((int)ll_count)] = new PBString("");
+                    ls_action_comps[ls_action_comps.Extend((int)ll_count)] = new PBString("");
+                    ls_act_reqd_codes[ls_act_reqd_codes.Extend((int)ll_count)] = new PBString("");
                     ls_showtext_inline[ls_showtext_inline.Extend((int)ll_count)] = ls_showtext_inline_value;
                     ls_show_text[ls_show_text.Extend((int)ll_count)] = ls_show_text_value;
                 }

@@ -220,6 +220,10 @@ public partial class c__nvo_web_input : PBNonVisualObject {
 					ws_mandatory_ind[ws_mandatory_ind.Extend(source_id)] = udf_mandatory_ind;
 					ws_op_code[ws_op_code.Extend(source_id)] = udf_op_code;
 					ws_dependvalue[ws_dependvalue.Extend(source_id)] = udf_value;
+					ws_action_required[ws_action_required.Extend(source_id)] = new PBString("");
+					ws_action_reqd[ws_action_reqd.Extend(source_id)] = new PBString("");
+					ws_action_comp[ws_action_comp.Extend(source_id)] = new PBString("");
+					ws_reqd_codes[ws_reqd_codes.Extend(source_id)] = new PBString("");
 					ws_showtext_inline[ws_showtext_inline.Extend(source_id)] = udf_show_text_inline;
 					ws_show_text[ws_show_text.Extend(source_id)] = udf_show_text;
 				}
@@ -294,6 +298,10 @@ public partial class c__nvo_web_input : PBNonVisualObject {
 					ws_mandatory_ind[ws_mandatory_ind.Extend(source_id)] = udf_mandatory_ind;
 					ws_op_code[ws_op_code.Extend(source_id)] = udf_op_code;
 					ws_dependvalue[ws_dependvalue.Extend(source_id)] = udf_value;
+					ws_action_required[ws_action_required.Extend(source_id)] = new PBString("");
+					ws_action_reqd[ws_action_reqd.Extend(source_id)] = new PBString("");
+					ws_action_comp[ws_action_comp.Extend(source_id)] = new PBString("");
+					ws_reqd_codes[ws_reqd_codes.Extend(source_id)] = new PBString("");
 					ws_showtext_inline[ws_showtext_inline.Extend(source_id)] = udf_show_text_inline;
 					ws_show_text[ws_show_text.Extend(source_id)] = udf_show_text;
 				}
@@ -369,8 +377,11 @@ public partial class c__nvo_web_input : PBNonVisualObject {
 					ws_mandatory_ind[ws_mandatory_ind.Extend(source_id)] = udf_mandatory_ind;
 					ws_op_code[ws_op_code.Extend(source_id)] = udf_op_code;
 					ws_dependvalue[ws_dependvalue.Extend(source_id)] = udf_value;
-					// Only function-level rows get an explicit empty action-required value.
+					// Non-action rows get an explicit empty value in every action field.
 					ws_action_required[ws_action_required.Extend(source_id)] = new PBString("");
+					ws_action_reqd[ws_action_reqd.Extend(source_id)] = new PBString("");
+					ws_action_comp[ws_action_comp.Extend(source_id)] = new PBString("");
+					ws_reqd_codes[ws_reqd_codes.Extend(source_id)] = new PBString("");
 					ws_showtext_inline[ws_showtext_inline.Extend(source_id)] = udf_show_text_inline;
 					ws_show_text[ws_show_text.Extend(source_id)] = udf_show_text;
 				}

@@ -83,6 +83,19 @@ insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('APPLICATION', 
     }
 
     [Fact]
+    public void J29_portal_property_service_creates_a_request_with_its_udfs()
+    {
+        Sql(@"insert into sr_portal_user (email_address, password, active_ind, user_type, portal_id) values ('jo@home.net', 'pw1', 'Y', 'RESIDENT', 'P-JO');
+insert into sr_portal_srf (trigger_type, service_code, request_code, function_code) values ('ADDPROPERTY', 'GEN', 'RUB', 'COL');
+insert into sr_centre_type (centre_code, centre_name) values ('PORTAL', 'Portal');
+insert into sr_how_received (received_code, received_name, active_ind) values ('PORTAL', 'Portal', 'Y');
+insert into sr_responsible (responsible_code, user_id, surname, class_code, terminate_ind) values ('PORTAL', 'portal', 'Portal', 'OFF', 'N');
+insert into sr_serv_udf (service_code, request_code, function_code, udf_no, order_no, udf_name, udf_type, active_ind, act_level_ind) values ('GEN', '*ALL*', '*ALL*', 1, 1, 'Property Number', 'S', 'Y', 'N');");
+        Assert.Contains("ws_add_new_portal_service.ws_message = 100", Run("ws_portal", "ws_add_new_portal_service", "jo@home.net", "pw1", "service_type=PROPERTY;rates_no=R-77"));
+        Assert.Equal("R-77", Sql("select data_value from sr_req_udf where request_id = 100 and udf_no = 1"));
+    }
+
+    [Fact]
     public void J30_clone_makes_a_linked_copy_with_new_details()
     {
         Create();

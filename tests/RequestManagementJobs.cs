@@ -155,6 +155,17 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J45_web_input_details_show_the_stored_udf_values()
+    {
+        Roads();
+        Sql(@"insert into sr_web_input (request_id, service_code, request_code, function_code, desc_issue) values (7, 'RD', 'POT', '', 'Big pothole');
+              insert into sr_serv_udf (service_code, request_code, function_code, udf_no, order_no, udf_name, udf_type, active_ind, act_level_ind) values ('RD', '*ALL*', '*ALL*', 1, 1, 'Depth', 'S', 'Y', 'N');
+              insert into sr_web_inp_udfs (request_id, order_no, udf_no, udf_level, udf_type, data_value) values (7, 1, 1, 'S', 'S', '5cm');");
+        Assert.Contains("udf_dets.udf_dets[1].udf_data = 5cm", Run("ws_merit_request", "ws_get_web_input_summary", "ann", "pw", "7"));
+        Assert.Contains("udf_dets.udf_dets[1].udf_data = 5cm", Run("ws_merit_request", "ws_get_webinput_v5", "ann", "pw", "7"));
+    }
+
+    [Fact]
     public void J46_requests_allocated_today_are_listed()
     {
         Roads();
