@@ -49,8 +49,7 @@ namespace Sybase.PowerBuilder
         {
             IPBValue[] values = (IPBValue[])outputs.Clone();
             DB.PBSQL.Select(rtthis, new DB.DBStatement(sql), new IPBValue[0], values, types, transaction);
-            for (int i = 0; i < outputs.Length; i++)
-                if (!ReferenceEquals(values[i], outputs[i]) && outputs[i] is PBValue) ((PBValue)outputs[i]).Assign(values[i]);
+            PBValue.AssignEach(outputs, values);
         }
 
         public static void Start(IPBTransaction transaction, bool freeDBLibraries) => DB.PBSQL.Start(IntPtr.Zero, transaction, freeDBLibraries);

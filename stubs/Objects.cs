@@ -253,7 +253,7 @@ namespace Sybase.PowerBuilder
 			{
 				IPBValue[] outputs = into.ToArray();
 				PBSQL.Select(IntPtr.Zero, new DBStatement(new DBStatement(Pieces, inputs), Outputs(outputs.Length)), inputs, outputs, TypesOf(outputs), transaction);
-				AssignInPlace(into.ToArray(), outputs);
+				PBValue.AssignEach(into.ToArray(), outputs);
 			}
 		}
 
@@ -266,15 +266,8 @@ namespace Sybase.PowerBuilder
 			{
 				IPBValue[] outputs = (IPBValue[])variables.Clone();
 				PBSQL.Fetch(IntPtr.Zero, cursor, new DBStatement(Outputs(outputs.Length), DBFetchDirection.Next), TypesOf(outputs), outputs);
-				AssignInPlace(variables, outputs);
+				PBValue.AssignEach(variables, outputs);
 			}
-		}
-
-		static void AssignInPlace(IPBValue[] variables, IPBValue[] values)
-		{
-			for (int i = 0; i < variables.Length; i++)
-				if (!ReferenceEquals(variables[i], values[i]) && variables[i] is PBValue)
-					((PBValue)variables[i]).Assign(values[i]);
 		}
 
 		static DBOutputVarInfo[] Outputs(int n)

@@ -25,7 +25,7 @@ namespace Sybase.PowerBuilder
         const string DefaultDate = "dd/mm/yyyy", DefaultTime = "hh:mm:ss";
         static readonly Encoding Ansi = Encoding.GetEncoding(1252);
 
-        static T Nul<T>() where T : PBValue, new() { T r = new T(); r.SetNull(); return r; }
+        static T Nul<T>() where T : PBValue => (T)PBValue.NullOf(typeof(T));
         static bool AnyNull(params object[] values) { foreach (object v in values) if (PBValue.IsNullRef(v)) return true; return false; }
         static object Unwrap(object o) => o is PBAny a ? Unwrap(a.Value) : o;
 

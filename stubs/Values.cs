@@ -113,6 +113,14 @@ namespace Sybase.PowerBuilder
             if (n == null) SetNullValue(); else SetFromNative(n);
         }
 
+        /// <summary>SELECT INTO forms that hand no array back: each variable takes its value in
+        /// place.</summary>
+        internal static void AssignEach(IPBValue[] variables, IPBValue[] values)
+        {
+            for (int i = 0; i < variables.Length; i++)
+                if (!ReferenceEquals(variables[i], values[i]) && variables[i] is PBValue) ((PBValue)variables[i]).Assign(values[i]);
+        }
+
         internal static decimal ToDecimal(object v)
         {
             switch (v)

@@ -118,8 +118,7 @@ namespace Sybase.PowerBuilder.DB
         {
             IPBValue[] values = (IPBValue[])outputs.Clone();
             Select(rtthis, statement, inputs, values, null, null);
-            for (int i = 0; i < outputs.Length; i++)
-                if (!ReferenceEquals(values[i], outputs[i]) && outputs[i] is PBValue) ((PBValue)outputs[i]).Assign(values[i]);
+            PBValue.AssignEach(outputs, values);
         }
 
         /// <summary>SELECT ... INTO: one row fills outputs (each a value of the class of the element
