@@ -46,7 +46,7 @@ namespace Sybase.PowerBuilder.DB
             try
             {
                 c.Open();
-                SqlServerToSqlite.Learn(c);
+                SqlServerToSqlite.Learn(c, path);
             }
             catch (Exception e)
             {

@@ -24,6 +24,7 @@ namespace Sybase.PowerBuilder.DB
         // Column kinds from the connected databases: 'T' text, 'D' date/time, 'N' other, '?' not the
         // same in every table.
         static readonly Dictionary<string, char> columns = new Dictionary<string, char>(StringComparer.OrdinalIgnoreCase);
+        static readonly HashSet<string> learned = new HashSet<string>();
         static bool registered;
 
         static readonly Type[] functions = {
@@ -40,9 +41,11 @@ namespace Sybase.PowerBuilder.DB
             }
         }
 
-        /// <summary>Reads the column types of a connected database for the `+` and date rules.</summary>
-        public static void Learn(SqliteConnection c)
+        /// <summary>Reads the column types of a connected database for the `+` and date rules, once
+        /// per database file (every operation connects again).</summary>
+        public static void Learn(SqliteConnection c, string path)
         {
+            lock (learned) if (learned.Contains(path)) return;
             var tables = new List<string>();
             using (SqliteCommand cmd = c.CreateCommand())
             {
@@ -65,6 +68,7 @@ namespace Sybase.PowerBuilder.DB
                             }
                         }
                 }
+            lock (learned) learned.Add(path);
         }
 
         /// <summary>A .NET value as SQLite stores it: dates as DateFormat text, decimals as reals.</summary>
