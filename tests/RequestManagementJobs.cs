@@ -263,6 +263,30 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J51_request_level_merit_view_gives_one_row_per_request()
+    {
+        Roads();
+        Sql(@"insert into sr_data_service (data_group, service_code, request_code) values ('ALL', 'RD', 'POT');
+              insert into sr_new_name (name_id, name_ctr, surname) values (51, 1, 'Green');
+              insert into sr_requests (request_id, responsible_code, service_code, request_code, function_code, status_code, request_date, finalised_ind, count_only, name_id)
+                values (2, 'ANN', 'RD', 'POT', '', 'OPEN', '2026-01-12 00:00:00.000', 'N', 'N', 51);
+              insert into sr_req_points (request_id, point_desc) values (2, 'north kerb'), (2, 'south kerb');
+              insert into sr_new_facility (facility_id, facility_name) values (70, 'Town Hall');
+              insert into sr_req_facilities (request_id, facility_id, rel_no) values (2, 70, 1);
+              insert into sr_mview_general (view_id, view_name, general_ind, date_range, date_type_ind, title) values ('9', 'Potholes', 'N', 'R', '1', 'Pothole list');
+              insert into sr_mview_fields (field_id, field_name, table_name) values ('10', 'request_id', 'sr_requests'), ('11', 'service_code', 'sr_requests'),
+                ('17', 'surname', 'sr_new_name'), ('20', 'facility_name_1', 'sr_new_facility'), ('22', 'point_desc', 'sr_req_points');
+              insert into sr_mview_output (view_id, field_id, fld_order, heading) values ('9', 10, 1, 'Request'), ('9', 11, 2, 'Service'), ('9', 17, 3, 'Customer'), ('9', 20, 4, 'Facility'), ('9', 22, 5, 'Point');");
+        string result = Run("ws_merit_request", "ws_rpt_merit_view", "ann", "pw", "9", "2026-01-01", "2026-01-31");
+        Assert.Contains("mview_dets[1].data_value[2] = 2", result);
+        Assert.DoesNotContain("data_value[3]", result);   // request 2's two point rows give one row
+        Assert.Contains("mview_dets[2].data_value[1] = Roads", result);
+        Assert.Contains("mview_dets[3].data_value[2] = Green", result);
+        Assert.Contains("mview_dets[4].data_value[2] = Town Hall", result);
+        Assert.Contains("mview_dets[5].data_value[2] = south kerb", result);
+    }
+
+    [Fact]
     public void J52_workflow_lists_profile_steps_and_actions_taken()
     {
         Roads();
