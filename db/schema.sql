@@ -1082,7 +1082,7 @@ CREATE TABLE sr_mview_general (
 );
 
 CREATE TABLE sr_mview_output (
-  field_id INTEGER,
+  field_id TEXT COLLATE NOCASE,
   fld_order INTEGER,
   fld_size INTEGER,
   heading TEXT COLLATE NOCASE,
