@@ -49,11 +49,15 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
     [Fact]
     public void J56_action_details_give_officer_reason_and_status()
     {
+        // level 1 escalation of the request's function to the action officer, one day after a
+        // due time still ahead
+        Sql("insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, active_ind, escalation_ind, if_over_days, over_act_off) values ('RD', 'PH', 'FIX', 'INSP', 'Inspect', 'Y', 'Y', 1, 'Y')");
+        Sql("update sr_assigned_to set booked_time = '2099-03-05 17:00:00'");
         string result = Run("ws_merit_action", "ws_get_action_details", "ann", "secret", "100");
         Assert.Contains("ws_get_action_details.action_officer_name = Ann Smith", result);
         Assert.Contains("ws_get_action_details.reason_assigned_name = Inspect", result);
         Assert.Contains("ws_get_action_details.status_code = OPEN", result);
-        Assert.Contains("ws_get_action_details.escalation_officer = ", result);
+        Assert.Contains("ws_get_action_details.escalation_officer = Smith Ann\nws_get_action_details.escalation_date = 2099-03-06 17:00:00", result);
     }
 
     [Fact]

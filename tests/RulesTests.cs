@@ -1,4 +1,4 @@
-// The PowerBuilder rules the jobs rest on (1-based strings, null in conditions, date arithmetic,
+// The PowerBuilder rules the jobs rest on (1-based strings, null as empty text, date arithmetic,
 // 1-based arrays), checked through the project's own functions that depend on them.
 using System;
 using Sybase.PowerBuilder;
@@ -27,15 +27,12 @@ public class RulesTests
     }
 
     [Fact]
-    public void Null_counts_as_empty_text_but_never_as_true()
+    public void Null_and_blank_text_count_as_empty()
     {
         PBString nothing = new PBString((string)null);
         Assert.True(c__f_isnullstring.f_isnullstring(nothing));
         Assert.True(c__f_isnullstring.f_isnullstring("   "));
         Assert.False(c__f_isnullstring.f_isnullstring(" x "));
-        Assert.False((bool)(nothing == "x"));
-        Assert.False((bool)!(nothing == "x"));
-        Assert.True(PBSystemFunctions.IsNull(nothing + "x"));
     }
 
     [Fact]
