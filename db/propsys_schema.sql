@@ -10,6 +10,7 @@ CREATE TABLE animaster (
   breed_desc TEXT COLLATE NOCASE,
   chip_no TEXT COLLATE NOCASE,
   colour_desc TEXT COLLATE NOCASE,
+  date_first_licenced DATETIME,
   date_of_birth DATETIME,
   description TEXT COLLATE NOCASE,
   desexed TEXT COLLATE NOCASE,

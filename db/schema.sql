@@ -1,5 +1,6 @@
 -- The main database of the traveller services in SQLite's plainest form: every table and column
--- the code reads or writes (views of the original are plain tables here). Text compares as SQL
+-- the code reads or writes (views of the original are plain tables here, but the action-name views
+-- view_sr_actn_reqd and view_sr_actn_comp, one row a code). Text compares as SQL
 -- Server's default collation does: the runtime stand-in registers NOCASE as case- and
 -- trailing-space-insensitive. Dates are stored as text 'yyyy-MM-dd HH:mm:ss.fff'. New keys come from
 -- the counters in sr_parameters, as the code does it.
@@ -2585,12 +2586,8 @@ CREATE TABLE view_mfrbs (
   ratepayer1 TEXT COLLATE NOCASE
 );
 
-CREATE TABLE view_sr_actn_comp (
-  action_code TEXT COLLATE NOCASE,
-  action_name TEXT COLLATE NOCASE
-);
+CREATE VIEW view_sr_actn_comp AS
+  SELECT action_code, action_name FROM sr_actn_comp_code GROUP BY action_code;
 
-CREATE TABLE view_sr_actn_reqd (
-  assign_code TEXT COLLATE NOCASE,
-  assign_name TEXT COLLATE NOCASE
-);
+CREATE VIEW view_sr_actn_reqd AS
+  SELECT assign_code, assign_name FROM sr_actn_reqd_code GROUP BY assign_code;

@@ -16,7 +16,6 @@ insert into sr_service_types (service_code, service_name) values ('RD', 'Roads')
 insert into sr_request_types (service_code, request_code, request_name) values ('RD', 'PH', 'Pothole');
 insert into sr_request_fncts (service_code, request_code, function_code, function_name, oride_ind) values ('RD', 'PH', 'FIX', 'Fix it', 'N');
 insert into sr_status_types (status_code, status_name, finalised_ind) values ('OPEN', 'Open', 'N'), ('CLOSED', 'Closed', 'Y');
-insert into view_sr_actn_reqd (assign_code, assign_name) values ('INSP', 'Inspect');
 insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, active_ind) values ('RD', 'PH', '', 'INSP', 'Inspect', 'Y');
 insert into sr_actn_comp_code (service_code, request_code, function_code, assign_code, action_code, action_name, active_ind, status_code) values ('RD', 'PH', '', 'INSP', 'DONE', 'Done', 'Y', 'CLOSED');
 insert into sr_req_profile (service_code, request_code, function_code, position_no, assign_code) values ('RD', 'PH', '', 10, 'INSP');
@@ -177,6 +176,22 @@ insert into nucassociation (association_type, key1, key2, date_effective) values
         string result = Run("ws_traveller", "ws_get_addr_assocs", "ann", "secret", "1", "N");
         Assert.Contains("assoc_sum_det[1].type_desc = Owner", result);
         Assert.Contains("assoc_sum_det[1].type_cnt = 2", result);
+    }
+
+    [Fact]
+    public void J67_animals_of_a_property_come_with_their_owners()
+    {
+        Sql("update sr_parameters set sys_property = 'P'");
+        PropSql(@"insert into animaster (animal_ctr, animal_name, disposal_desc) values (1, 'Rex', 'Active'), (2, 'Tom', 'Lapsed');
+insert into nucproperty (property_no) values (100);
+insert into nucname (name_ctr, name, given_names) values (9001, 'Brown', 'Carl'), (9002, 'White', 'Eve');
+insert into nucassociation (association_type, key1, key2) values ('aniprop', '1', '100'), ('aniowner', '1', '9001'), ('aniprop', '2', '100'), ('aniowner', '2', '9002');");
+        string result = Run("ws_traveller", "ws_get_ci_animals", "ann", "secret", "100");
+        Assert.Contains("animal_dets[1].animal_name = REX", result);
+        Assert.Contains("animal_dets[1].owner_surname = BROWN", result);
+        Assert.Contains("animal_dets[2].animal_name = TOM", result);
+        Assert.Contains("animal_dets[2].owner_name = EVE", result);
+        Assert.DoesNotContain("animal_dets[3]", result);
     }
 
     [Fact]
