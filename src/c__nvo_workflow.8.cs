@@ -419,11 +419,12 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
           ((PBArray)workflow_weekend_ind)[((PBUnboundedArray)workflow_weekend_ind).Extend((int)ll_row)] = (object)ls_weekend_ind;
           ((PBArray)workflow_after_outcome)[((PBUnboundedArray)workflow_after_outcome).Extend((int)ll_row)] = (object)ls_after_outcome;
           ((PBArray)workflow_after)[((PBUnboundedArray)workflow_after).Extend((int)ll_row)] = (object)ll_after_pos_no;
-          // The customer-notify array is written only for steps that notify by email or SMS, so
-          // other entries stay unset and are read back as null; the null check further down turns
-          // them into "None".
+          // The customer-notify entry is "Customer" for steps that notify by email or SMS and empty
+          // for the others, which the check further down turns into "None".
           if ((bool)(ls_cust_email_ind == new PBString("Y") | ls_cust_sms_ind == new PBString("Y"))) {
              ((PBArray)workflow_notify_customer)[((PBUnboundedArray)workflow_notify_customer).Extend((int)ll_row)] = (object)new PBString("Customer");
+          } else {
+             ((PBArray)workflow_notify_customer)[((PBUnboundedArray)workflow_notify_customer).Extend((int)ll_row)] = (object)new PBString("");
           }
           ((PBArray)workflow_fasttrack)[((PBUnboundedArray)workflow_fasttrack).Extend((int)ll_row)] = (object)ls_fasttrack;
           ((PBArray)workflow_prompt_for_ind)[((PBUnboundedArray)workflow_prompt_for_ind).Extend((int)ll_row)] = (object)ls_prompt_for_time;

@@ -214,6 +214,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				{
 					((PBArray)la_customer)[la_customer.Extend((int)ll_count)] = new PBString("Customer");
 				}
+				else
+				{
+					((PBArray)la_customer)[la_customer.Extend((int)ll_count)] = new PBString("");
+				}
 				
 				((PBArray)la_fasttrack)[la_fasttrack.Extend((int)ll_count)] = ls_fasttrack;
 				((PBArray)la_prompt)[la_prompt.Extend((int)ll_count)] = ls_prompt;

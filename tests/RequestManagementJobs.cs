@@ -291,16 +291,18 @@ public class RequestManagementJobs : JobTest
     {
         Roads();
         Sql(@"insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code, response_days, on_input, mail_notify, cust_email_ind)
-                values ('RD', 'POT', '', 1, 0, 'INSP', 'ANN', 2, 'Y', 'F', 'N'), ('RD', 'POT', '', 2, 1, 'FIX', 'ANN', 5, 'N', 'N', 'Y');
+                values ('RD', 'POT', '', 1, 0, 'INSP', 'ANN', 2, 'Y', 'F', 'Y'), ('RD', 'POT', '', 2, 1, 'FIX', 'ANN', 5, 'N', 'N', 'N');
               insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name) values ('RD', 'POT', '', 'INSP', 'Inspect'), ('RD', 'POT', '', 'FIX', 'Fix');
               insert into sr_assigned_to (action_id, request_id, reason_assigned, responsible_code, finalised_ind, position_no, booked_time) values (10, 1, 'INSP', 'ANN', 'Y', 1, '2026-02-01 10:00:00');");
         string result = Run("ws_merit_request", "ws_get_workflow", "ann", "pw", "RD", "POT", "", "1");
         Assert.Contains("workflow_dets[1].action_name = Inspect", result);
-        Assert.Contains("workflow_dets[1].action_notify = Officer (Full)", result);
+        Assert.Contains("workflow_dets[1].action_notify = Officer (Full) & Customer", result);
+        Assert.Contains("workflow_dets[2].action_notify = None", result);   // the last step has no customer flag
         Assert.Contains("workflow_dets[1].action_status = (Completed) 01-Feb-26 10:00 AM", result);
         Assert.Contains("workflow_dets[2].due_date = 5 Day/s", result);
         Assert.Contains("workflow_dets[2].action_status = W/Flow", result);
         Assert.Contains("workflow_dets[2].action_trigger = Completed", result);
+        Assert.Contains("workflow_dets[2].notify_customer = None", Run("ws_merit_request", "ws_get_workflow_v5", "ann", "pw", "RD", "POT", "", "1"));
     }
 
     [Fact]
