@@ -277,9 +277,24 @@ public partial class c__ws_merit_action : PBNonVisualObject
                             }
                         }
                     }
+                    if ((bool)(ls_override == "N" | PBSystemFunctions.IsNull(ls_function_code)))
+                    {
+                        if ((bool)(ls_dbms_type == "O"))
+                        {
+                            ls_return_type = " ";
+                        }
+                        else
+                        {
+                            ls_return_type = "";
+                        }
+                    }
+                    else
+                    {
+                        ls_return_type = ls_function_code;
+                    }
                     lv_out = new IPBValue[] {ls_notify_type};
                     PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
-"select oi_notify_type     from sr_cust_notify    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = 0    and assign_code = ", "    and action_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ls_reason_assign, completed_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ls_reason_assign, completed_code}, lv_out, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+"select oi_notify_type     from sr_cust_notify    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = 0    and assign_code = ", "    and action_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, ls_reason_assign, completed_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, ls_reason_assign, completed_code}, lv_out, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
                     ls_notify_type = (PBString)lv_out[0];
                     if ((bool)(PBSystemFunctions.IsNull(ls_notify_type) | ls_notify_type == ""))
                     {
@@ -316,7 +331,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     {
                         lv_out = new IPBValue[] {ls_msg_applicant, ls_msg_submitter};
                         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
-"select cust_email_ind,cust_sms_ind     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", "    and assign_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, li_position_no, ls_reason_assign}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, li_position_no, ls_reason_assign}, lv_out, new PBDataType[] {PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+"select cust_email_ind,cust_sms_ind     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", "    and assign_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, li_position_no, ls_reason_assign}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, li_position_no, ls_reason_assign}, lv_out, new PBDataType[] {PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
                         ls_msg_applicant = (PBString)lv_out[0];
                         ls_msg_submitter = (PBString)lv_out[1];
                         lst_gen_notify.s_event = "W";
@@ -391,21 +406,6 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     }
                     else
                     {
-                        if ((bool)(ls_override == "N" | PBSystemFunctions.IsNull(ls_function_code)))
-                        {
-                            if ((bool)(ls_dbms_type == "O"))
-                            {
-                                ls_return_type = " ";
-                            }
-                            else
-                            {
-                                ls_return_type = "";
-                            }
-                        }
-                        else
-                        {
-                            ls_return_type = ls_function_code;
-                        }
                         lst_num_array = (c__st_rs_num_array)PBSystemFunctions.PBClone(iu_act_process.uf_chk_depend_acts(li_position_no, ls_service_code, ls_request_code, ls_return_type, completed_code, action_id, request_id, ls_reason_assign, lb_annual_cancel));
                         la_num_id.AssignFrom(lst_num_array.s_num_id);
                         la_array.AssignFrom(lst_num_array.s_type);

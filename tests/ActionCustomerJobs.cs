@@ -77,8 +77,14 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
     [Fact]
     public void J58_completing_an_action_sets_outcome_and_finalises_it()
     {
+        // The request's function FIX does not override the workflow, so the step's customer flag
+        // and notice text are those of function ''.
+        Sql(@"update sr_requests set notify_cust_ind = 'Y'; update sr_new_name set email_address = 'carl@home.example' where name_id = 1;
+update sr_req_profile set cust_email_ind = 'Y';
+insert into sr_notify_cust (service_code, request_code, function_code, wf_email_subject, wf_email_msg) values ('RD', 'PH', '', 'Pothole', 'Inspected');");
         string result = Run("ws_merit_action", "ws_complete_action", "ann", "secret", "100", "10", "DONE", "all fixed", "2024-03-04 10:00:00", "N");
         Assert.Contains("ws_complete_action.ws_message = Success", result);
+        Assert.Equal("W|carl@home.example|Pothole|Inspected", Sql("select event_type||'|'||email_to||'|'||email_subject||'|'||email_body_txt from sr_notify_engine where request_id = 10"));
         Assert.Equal("DONE|Y|CLOSED", Sql("select outcome_code||'|'||finalised_ind||'|'||status_code from sr_assigned_to where action_id = 100"));
         Assert.Equal("all fixed", Sql("select comment_txt from sr_comments where key_code = '100'"));
     }
