@@ -126,9 +126,12 @@ insert into sr_notify_cust (service_code, request_code, function_code, wf_email_
     }
 
     [Fact]
-    public void J62_due_date_skips_the_weekend()
+    public void J62_due_date_and_working_days_skip_weekends_and_holidays()
     {
         Assert.Equal("ws_calc_due_date = 2024-03-06 09:00:00", Run("ws_merit_action", "ws_calc_due_date", "ann", "secret", "2024-03-01 09:00:00", "3", "0", "N", "N", "N", "N", "", "N"));
+        // Friday 1 to Friday 15 March, Monday 11 a holiday: date_from is not counted, date_to is
+        Sql("insert into sr_special_dates (date_type, special_date, special_name) values ('H', '2024-03-11 00:00:00.000', 'Labour Day')");
+        Assert.Contains("ws_get_working_days.ws_message = 9", Run("ws_traveller", "ws_get_working_days", "ann", "secret", "2024-03-01", "2024-03-15"));
     }
 
     [Fact]
