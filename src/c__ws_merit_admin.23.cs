@@ -30,6 +30,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			return ws_result_instance;
 		}				
 
+		is_active = active_flag;
 		if(PBSystemFunctions.IsNull( active_flag) || new PBString("").Equals( active_flag)) {
 			is_active = new PBString("Y");
 		}
@@ -54,13 +55,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		// Both lookups compare login ids in upper case, so the match ignores case.
 		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,str_0,variable1,variable2,typeVariable0, c__traveller.GetCurrentApplication().sqlca);
 		ls_status = (PBString)variable2[0];
-		// The update runs only when the stored flag differs from is_active. is_active is set to
-		// "Y" only when active_flag is null or empty; otherwise it keeps its default value.
-		// Whatever the flag, the update always writes 'I'.
+		// The update runs only when the stored flag differs from is_active, the given flag ("Y"
+		// when active_flag is null or empty), and writes is_active.
 		if(!ls_status.Equals( is_active)) {
-			DBStatement str_1	= new DBStatement(new string[] { "update pb_user    set active_flag = 'I'    where upper (login_id)= upper (", ")" }, new IPBValue[] { user_id});
+			DBStatement str_1	= new DBStatement(new string[] { "update pb_user    set active_flag = ", "    where upper (login_id)= upper (", ")" }, new IPBValue[] { is_active, user_id});
 			
-			PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,str_1,new IPBValue[] { user_id}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,str_1,new IPBValue[] { is_active, user_id}, c__traveller.GetCurrentApplication().sqlca);
 			// SQLCode 0 means the update succeeded. Only then is it committed and audited; any
 			// other code rolls the change back and writes no audit entry.
 			if(new PBLong(0).Equals( c__traveller.GetCurrentApplication().sqlca.SQLCode)) {

@@ -97,7 +97,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 			input_password = a_details_input.password;
 			input_email = a_details_input.email_address;
 			if(PBSystemFunctions.IsNull(input_email) || input_email == new PBString("")) {
-				input_email = ws_email_address;
+				input_email = user_id;
 			}
 			(c__traveller.GetCurrentApplication().sqlca).AutoCommit = false;
 			DBStatement ls_update12;

@@ -45,9 +45,9 @@ public partial class c__ws_portal : PBNonVisualObject
 		ls_error = ln_login.ws_message;
 		ls_user_type = ln_login.s_user_type;
 		ls_portal_id = ln_login.s_portal_id;
-		// The lookup runs only when s_validated is exactly false. Any other value returns the
-		// login's own status and message in an otherwise empty list.
-		if (!(bool)(lb_false == new PBBoolean(false)))
+		// A failed login (s_validated false) returns the login's own status and message in an
+		// otherwise empty list. The lookup runs only for a valid login.
+		if ((bool)(lb_false == new PBBoolean(false)))
 		{
 			ln_prop_rating_list.ws_message = ls_error;
 			ln_prop_rating_list.ws_status = ll_status;
@@ -190,7 +190,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		ls_error = ln_login.ws_message;
 		ls_user_type = ln_login.s_user_type;
 		ls_portal_id = ln_login.s_portal_id;
-		if (!(bool)(lb_false == new PBBoolean(false)))
+		if ((bool)(lb_false == new PBBoolean(false)))
 		{
 			ln_assoc_sum_list.ws_status = ll_status;
 			ln_assoc_sum_list.ws_message = ls_error;
@@ -241,7 +241,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		ls_error = ln_login.ws_message;
 		ls_user_type = ln_login.s_user_type;
 		ls_portal_id = ln_login.s_portal_id;
-		if (!(bool)(lb_false == new PBBoolean(false)))
+		if ((bool)(lb_false == new PBBoolean(false)))
 		{
 			ln_assoc_details_list.ws_status = ll_status;
 			ln_assoc_details_list.ws_message = ls_error;
@@ -283,7 +283,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		ls_error = ln_login.ws_message;
 		ls_user_type = ln_login.s_user_type;
 		ls_portal_id = ln_login.s_portal_id;
-		if (!(bool)(lb_false == new PBBoolean(false)))
+		if ((bool)(lb_false == new PBBoolean(false)))
 		{
 			ln_portal_services_list.ws_message = ls_error;
 			ln_portal_services_list.ws_status = ll_status;

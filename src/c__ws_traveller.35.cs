@@ -120,8 +120,9 @@ public partial class c__ws_traveller: PBNonVisualObject
                 new PBDataType[] { PBDataType.String },
                 c__traveller.GetCurrentApplication().sqlca);
             // The note text is read back from lv_note_into the same way, from the single output
-            // slot.
+            // slot, and returned in ws_message.
             ls_std_note_text = (PBString)lv_note_into[0];
+            stc_ws_result.ws_message = ls_std_note_text;
 
             //***********************************
             // check login message for a database error

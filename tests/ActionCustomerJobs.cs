@@ -177,6 +177,10 @@ insert into nucassociation (association_type, key1, key2, date_effective) values
         string result = Run("ws_traveller", "ws_get_addr_assocs", "ann", "secret", "1", "N");
         Assert.Contains("assoc_sum_det[1].type_desc = Owner", result);
         Assert.Contains("assoc_sum_det[1].type_cnt = 2", result);
+        Assert.Contains("assoc_sum_det[1].type_cnt = 2", Run("ws_portal", "ws_get_prop_associations", "ann", "secret", "1", "55", "P100"));
+        result = Run("ws_portal", "ws_get_prop_associations", "ann", "guess", "1", "55", "P100");
+        Assert.Contains("ws_get_prop_associations.ws_message = Error invalid Merit username/password entered", result);
+        Assert.Contains("assoc_sum_det = (empty)", result);
     }
 
     [Fact]

@@ -186,13 +186,18 @@ insert into sr_timer_tasks (request_id, process_type) values (40, '@');");
         PortalUser("jo@home.net", "pw1", 501, "P-JO");
         Sql(@"insert into sr_requests (request_id, request_date, service_code, request_code, function_code, booked_date, finalised_ind, status_code) values (900, '2026-12-01 09:00:00', 'WST', 'BIN', '', '2026-12-20 00:00:00', 'N', 'OP');
 insert into sr_req_names (name_id, name_type, request_id) values (501, 'C', 900);
-insert into sr_status_types (status_code, status_name) values ('OP', 'Open');");
+insert into sr_status_types (status_code, status_name) values ('OP', 'Open');
+insert into sr_escalate_log (request_id, officer_type, escalate_time, comments) values (900, 'D', '2026-12-02 10:00:00', 'Bin missed-please collect');
+insert into sr_comments (key_id, key_code, key_class, key_type, key_time, comment_txt) values (1, '900', 'R', 'General', '2026-12-03 11:00:00', 'Called the customer');");
         string result = Run("ws_portal", "ws_get_portal_issues", "jo@home.net", "pw1", "N", "501");
         Assert.Contains("issues[1].request_id = 900", result);
         Assert.Contains("issues[1].category_desc = WST - BIN", result);
         Assert.Contains("issues[1].due_date = 2026-12-20", result);
         Assert.Contains("issues[1].status_txt = Open", result);
         Assert.Contains("issues[1].can_comment = Y", result);
+        result = Run("ws_portal", "ws_get_portal_activity_details_bak", "jo@home.net", "pw1", "900");
+        Assert.Contains("portal_notify_dets[1].comment_txt = Called the customer", result);
+        Assert.Contains("portal_notify_dets[2].description = Bin missed", result);
     }
 
     [Fact]
@@ -211,6 +216,12 @@ insert into nuclocality (locality_ctr, locality_name, postcode) values (66, 'Spr
         Assert.Contains("portal_property_dets[1].property_no = 8001", result);
         Assert.Contains("portal_property_dets[2].cd_desc = COMMUNITY - Central Park Bowls", result);
         Assert.Contains("total_property = 1", result);
+        Sql("insert into sr_portal_services (pserv_guid, service_name, user_type, service_order) values ('S1', 'Bins', 'RESIDENT', 2), ('S2', 'Rates', 'RESIDENT', 1), ('S3', 'Trade', 'BUSINESS', 1)");
+        result = Run("ws_portal", "ws_get_portal_services", "jo@home.net", "pw1");
+        Assert.Contains("portal_services_dets[1].service_desc = Rates", result);
+        Assert.Contains("portal_services_dets[2].service_desc = Bins", result);
+        Assert.DoesNotContain("portal_services_dets[3]", result);
+        Assert.Contains("ws_get_portal_services.ws_message = Error invalid Merit Portal username/password entered", Run("ws_portal", "ws_get_portal_services", "jo@home.net", "guess"));
     }
 
     [Fact]

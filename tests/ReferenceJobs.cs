@@ -223,6 +223,9 @@ insert into sr_help_texts (service_code, request_code, function_code, part_no, p
         Assert.Contains("standard_notes_dets[1].note_name = Standard reply", result);
         Assert.Contains("standard_notes_dets[2].note_text = We will fix it.", result);
         Assert.DoesNotContain("standard_notes_dets[3]", result);
+        Sql("insert into sr_serv_prov_hlp (service_code, area_code, subarea_code, part_no, doc_name, part_text) values ('ALL', 'ALL', 'ALL', 1, 'Standard reply', 'Thanks for your report.'), ('ROADS', 'POT', 'FIX', 2, 'Fix reply', 'Crew booked.')");
+        Assert.Contains("ws_get_std_note_text.ws_message = Thanks for your report.", Run("ws_traveller", "ws_get_std_note_text", "ann", "secret", "0", "", "", "", "standard reply", "1"));
+        Assert.Contains("ws_get_std_note_text.ws_message = Crew booked.", Run("ws_traveller", "ws_get_std_note_text", "ann", "secret", "0", "ROADS", "POT", "FIX", "Fix reply", "2"));
     }
 
     [Fact]

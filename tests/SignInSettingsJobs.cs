@@ -142,10 +142,10 @@ public class SignInSettingsJobs : JobTest
     {
         Sql("insert into sr_new_name (name_id, email_address) values (7, 'bob@example.com')");
         Sql("insert into sr_portal_user (portal_id, user_type, email_address, password, user_status, active_ind, name_id) values ('P1', 'CUSTOMER', 'bob@example.com', 'pw1', 'ACTIVE', 'Y', 7)");
-        string output = Run("ws_portal", "ws_update_portal_details", "bob@example.com", "pw1", "user_address=1 High St;security_question=3;security_quest_answer=Blue;password=pw2;email_address=bob@example.com;title=Mr;surname=Brown;given_name=Bob;telephone=5551234;mobile_no=0400111222");
+        string output = Run("ws_portal", "ws_update_portal_details", "bob@example.com", "pw1", "user_address=1 High St;security_question=3;security_quest_answer=Blue;password=pw2;email_address=;title=Mr;surname=Brown;given_name=Bob;telephone=5551234;mobile_no=0400111222");
         Assert.Contains("ws_update_portal_details.ws_status = 0", output);
-        Assert.Equal("1 High St|3|Blue|pw2", Sql("select user_address || '|' || quest_no || '|' || quest_answer || '|' || password from sr_portal_user"));
-        Assert.Equal("Mr|Bob|Brown|5551234|0400111222", Sql("select pref_title || '|' || given_names || '|' || surname || '|' || telephone || '|' || mobile_no from sr_new_name"));
+        Assert.Equal("1 High St|3|Blue|pw2|bob@example.com", Sql("select user_address || '|' || quest_no || '|' || quest_answer || '|' || password || '|' || email_address from sr_portal_user"));
+        Assert.Equal("Mr|Bob|Brown|5551234|0400111222|bob@example.com", Sql("select pref_title || '|' || given_names || '|' || surname || '|' || telephone || '|' || mobile_no || '|' || email_address from sr_new_name"));
     }
 
     [Fact]
@@ -211,7 +211,9 @@ public class SignInSettingsJobs : JobTest
         Assert.Contains("ws_set_availability.ws_status = 0", Run("ws_merit_admin", "ws_set_availability", "ann", "secret", "N", "2030-07-01 08:00:00", "2030-07-14 17:00:00", "BOB"));
         Assert.Equal("N|2030-07-01 08:00:00.000|BOB", Sql("select status_ind || '|' || unavail_from || '|' || other_officer from sr_responsible where user_id = 'ann'"));
         Assert.Equal("Bob Brown", Sql("select new_data from pb_audit where change_field = 'ALTERNATE OFFICER'"));
-        Run("ws_merit_admin", "ws_set_officer_status", "ann", "secret", "N");
+        Run("ws_merit_admin", "ws_set_officer_status", "ann", "secret", "Y");
+        Assert.Equal("Y|A|Y", Sql("select active_flag || '|' || old_data || '|' || new_data from pb_user, pb_audit where change_field = 'STATUS_IND'"));
+        Run("ws_merit_admin", "ws_set_officer_status", "ann", "secret", "I");
         Assert.Equal("I", Sql("select active_flag from pb_user"));
         Assert.Contains("ws_get_officer_options.ws_message = Error user not active in Merit. Please contact your System Administrator", Run("ws_merit_admin", "ws_get_officer_options", "ann", "secret"));
     }

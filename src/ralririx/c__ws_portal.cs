@@ -43,6 +43,7 @@ using System.Linq;
 			PBString from_userid_2343 = PBString.DefaultValue;
 			PBString key_code_2343 = PBString.DefaultValue;
 			PBString key_txt_2343 = PBString.DefaultValue;
+			PBString key_type_2343 = PBString.DefaultValue;
 			PBString notify_type_2343 = PBString.DefaultValue;
 			PBDateTime input_date_2342 = PBDateTime.DefaultValue;
 			PBDateTime due_date_2342 = PBDateTime.DefaultValue;
@@ -169,7 +170,7 @@ using System.Linq;
 								comments_2343 = PBSystemFunctions.Mid(comments_2343, pos_2343 + (PBLong)1);
 							}
 
-							((PBExtObject)lds_screen_2343.Object)[new PBString("description_txt"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { row_2343 })] = (PBAny)notify_desc_2343;
+							((PBExtObject)lds_screen_2343.Object)[new PBString("description"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { row_2343 })] = (PBAny)notify_desc_2343;
 							((PBExtObject)lds_screen_2343.Object)[new PBString("sent_to"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { row_2343 })] = (PBAny)to_userid_2343;
 							((PBExtObject)lds_screen_2343.Object)[new PBString("sent_from"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { row_2343 })] = (PBAny)from_userid_2343;
 							((PBExtObject)lds_screen_2343.Object)[new PBString("comments"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { row_2343 })] = (PBAny)comments_2343;
@@ -189,12 +190,13 @@ using System.Linq;
 					PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_comments_2343);
 
 					do {
-						query_values = new IPBValue[] { key_id_2343, key_code_2343, key_time_2343, key_txt_2343 };
-						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_comments_2343, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String }, query_values);
+						query_values = new IPBValue[] { key_id_2343, key_code_2343, key_time_2343, key_type_2343, key_txt_2343 };
+						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_comments_2343, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String }, query_values);
 						key_id_2343 = (PBLong)query_values[0];
 						key_code_2343 = (PBString)query_values[1];
 						key_time_2343 = (PBDateTime)query_values[2];
-						key_txt_2343 = (PBString)query_values[3];
+						key_type_2343 = (PBString)query_values[3];
+						key_txt_2343 = (PBString)query_values[4];
 
 						if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0) {
 							row_2343 = row_2343 + (PBLong)1;
