@@ -496,6 +496,8 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
               request_details.email_notify_subject = c__f_encode_base64_string.f_encode_base64_string(oi_email_subject);
               request_details.email_notify_doc = c__f_encode_base64_string.f_encode_base64_string(oi_email_doc);
               request_details.sms_notify_message = c__f_encode_base64_string.f_encode_base64_string(oi_sms_msg);
+              edms_autosave_attach = new PBString("");
+              edms_autoindex = new PBString("");
               IPBValue[] __inParms7 = new IPBValue[] { 
                 null, 
                 null};

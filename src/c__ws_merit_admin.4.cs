@@ -136,6 +136,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					ds_officer_details.level_no = ls_level_no;
 					ds_officer_details.div_code = ls_div_code;
 					ds_officer_details.dep_code = ls_dep_code;
+					ls_dep_name = new PBString( "" );
 					if ( (PBBoolean) ( !( PBSystemFunctions.IsNull( (PBAny) ( ls_div_code ) ) || (PBBoolean) ( ls_div_code == new PBString( "" ) ) ) && !( PBSystemFunctions.IsNull( (PBAny) ( ls_dep_code ) ) || (PBBoolean) ( ls_dep_code == new PBString( "" ) ) ) ) )
 					{
 						IPBValue[] __temp1 = ( IPBValue[] ) ( new IPBValue[] {ls_dep_name} );
@@ -145,8 +146,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 						{
 							ls_dep_name = new PBString( "" );
 						}
-						ds_officer_details.dep_name = ls_dep_name;
 					}
+					ds_officer_details.dep_name = ls_dep_name;
 					ds_officer_details.default_printer = ls_def_printer;
 					ds_officer_details.mobile_no = ls_mobile_no;
 					ds_officer_details.location = ls_location;

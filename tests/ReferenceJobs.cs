@@ -28,6 +28,10 @@ insert into sr_data_service (data_group, service_code, request_code) values ('AL
         Assert.Contains("request_types_det[1].response_days = 5", result);
         Assert.Contains("request_types_det[2].request_code = SIGN", result);
         Assert.DoesNotContain("TREE", result);
+        Sql("insert into sr_request_doc_save (service_code, request_code, function_code, edms_srf_link) values ('ROADS', 'POT', '', 'L1')");
+        string web = Admin("ws_get_wb_request_types", "ann", "secret", "");
+        Assert.Contains("request_types_det[1].edms_link = Y", web);
+        Assert.Contains("request_types_det[2].edms_link = N", web);
     }
 
     [Fact]
@@ -56,13 +60,17 @@ insert into sr_language values ('EN', 'English');");
     }
 
     [Fact]
-    public void J16_partial_street_matches_the_start_of_the_name()
+    public void J16_partial_street_matches_the_start_of_the_name_and_segments_keep_their_ranges()
     {
         Sql("insert into sr_unique_street values ('S1', 'Main'), ('S2', 'Hamilton'), ('S3', 'Marine')");
         string result = Admin("ws_get_partial_street", "ann", "secret", "ma");
         Assert.Contains("street_det[1].street_name = Main", result);
         Assert.Contains("street_det[2].street_name = Marine", result);
         Assert.DoesNotContain("Hamilton", result);
+        Sql("insert into sr_street_detail (street_id, street_code, range_even_low, range_even_high) values (1, 'S1', 2, 98), (2, 'S3', 4, 40)");
+        string segments = Admin("ws_get_street_segment", "ann", "secret");
+        Assert.Contains("street_segment_det[1].range_even_low = 2", segments);
+        Assert.Contains("street_segment_det[1].range_even_high = 98", segments);
     }
 
     [Fact]
@@ -94,6 +102,7 @@ insert into sr_responsible (responsible_code, user_id, surname, given_names, div
         Assert.Contains("merit_officer_details[1].responsible_code = BOB", result);
         Assert.Contains("merit_officer_details[1].dep_name = Roads dept", result);
         Assert.Contains("merit_officer_details[2].responsible_code = ANN", result);
+        Assert.Contains("merit_officer_details[2].dep_name = \n", result);
     }
 
     [Fact]
@@ -136,10 +145,13 @@ insert into sr_req_facilities (request_id, facility_id) values (100, 7), (101, 7
     [Fact]
     public void J23_keyword_finds_its_request_type()
     {
-        Sql("insert into sr_keywords (key_word, service_code, request_code) values ('pothole', 'ROADS', 'POT')");
+        Sql("insert into sr_keywords (key_word, service_code, request_code) values ('pothole', 'ROADS', 'POT'), ('pothole', 'ROADS', 'SIGN')");
+        Sql("insert into sr_request_doc_save (service_code, request_code, function_code, edms_srf_link) values ('ROADS', 'POT', '', 'L1')");
         string result = Admin("ws_get_keyword_hits", "ann", "secret", "POTHOLE");
         Assert.Contains("keyword_result[1].service_name = Roads", result);
         Assert.Contains("keyword_result[1].request_name = Pothole", result);
+        Assert.Contains("keyword_result[1].edms_link = Y", result);
+        Assert.Contains("keyword_result[2].edms_link = N", result);
     }
 
     [Fact]

@@ -548,6 +548,8 @@ ls_email_notify_doc = new Sybase.PowerBuilder.PBString("");
 ls_sms_notify_message = new Sybase.PowerBuilder.PBString("");
 ls_edit_cust_notify_c = new Sybase.PowerBuilder.PBString("N");
 ls_edit_sms_notify_c = new Sybase.PowerBuilder.PBString("N");
+ls_attachment = new Sybase.PowerBuilder.PBString("");
+ls_edms_link = new Sybase.PowerBuilder.PBString("");
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
 (Sybase.PowerBuilder.IPBValue)ls_email_notify, 
 (Sybase.PowerBuilder.IPBValue)ls_sms_notify, 
@@ -649,6 +651,8 @@ ls_email_notify_doc = new Sybase.PowerBuilder.PBString("");
 ls_sms_notify_message = new Sybase.PowerBuilder.PBString("");
 ls_edit_cust_notify_c = new Sybase.PowerBuilder.PBString("N");
 ls_edit_sms_notify_c = new Sybase.PowerBuilder.PBString("N");
+ls_attachment = new Sybase.PowerBuilder.PBString("");
+ls_edms_link = new Sybase.PowerBuilder.PBString("");
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
 (Sybase.PowerBuilder.IPBValue)ls_email_notify, 
 (Sybase.PowerBuilder.IPBValue)ls_sms_notify, 
