@@ -503,7 +503,6 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		ls_service = c__f_rs_get_code_desc.f_rs_get_code_desc(lsta_code);
 	
 		lsta_code.s_code_no = 4;
-		lsta_code.s_key1 = ls_service;
 		lsta_code.s_key2 = ls_request_code;
 		ls_request_code = c__f_rs_get_code_desc.f_rs_get_code_desc(lsta_code);
 	
@@ -514,8 +513,6 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		else
 		{
 			lsta_code.s_code_no = 5;
-			lsta_code.s_key1 = ls_service;
-			lsta_code.s_key2 = ls_request_code;
 			lsta_code.s_key3 = ls_function_code;
 			ls_function_code = c__f_rs_get_code_desc.f_rs_get_code_desc(lsta_code);
 		}
@@ -540,6 +537,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		{
 			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
 		}
+		ls_return = "SUCCESS";
 		return ls_return;
 	
 	}

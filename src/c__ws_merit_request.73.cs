@@ -31,7 +31,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         }
         else
         {
-            // Preset so a validated call that ends in the overlap warning still reports SUCCESS.
+            // Preset; replaced by the suspension object's result or by the overlap warning.
             lnva_ws_result.ws_message =
                 new PBString("SUCCESS");
             IPBValue[] lva_responsible_out = new IPBValue[]
@@ -139,6 +139,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
                                     PBSystemFunctions.Time(date_from)
                                     , new PBString(
                                         "hh:mmAM/PM"));
+                lnva_ws_result.ws_status = (PBLong)new PBInt(-1);
+                lnva_ws_result.ws_message = ls_ws_message;
             }
         }
 

@@ -60,6 +60,8 @@ public class RequestManagementJobs : JobTest
         Roads();
         Assert.Contains(".ws_status = 0", Run("ws_merit_request", "ws_suspend_request", "ann", "pw", "1", "2099-01-10 08:00:00", "2099-01-20 08:00:00", "on hold", "Y", "Y"));
         Assert.Equal("SUSPEND|SUSPENDED", Sql("select reason_assigned || '|' || status_code from sr_assigned_to where request_id = 1"));
+        Assert.Contains("ws_status = -1\nws_suspend_request.ws_message = Warning - The date and time to activate this uspension overlaps an existing Suspension Record that will be triggered on 10-01-2099 09:30AM",
+            Run("ws_merit_request", "ws_suspend_request", "ann", "pw", "1", "2099-01-15 09:30:00", "2099-01-25 08:00:00", "again", "Y", "Y").Replace("\r", ""));
         Assert.Equal("Y|Y", Sql("select group_concat(open_ind, '|') from sr_suspend_det where request_id = 1"));
         Assert.Contains("ws_activate_request.ws_message = SUCCESS", Run("ws_merit_request", "ws_activate_request", "ann", "pw", "1", "2099-01-12 09:00:00", "back", "Y"));
         Assert.Equal("N|N", Sql("select group_concat(open_ind, '|') from sr_suspend_det where request_id = 1"));
@@ -82,11 +84,13 @@ public class RequestManagementJobs : JobTest
     public void J42_delete_removes_request_and_its_actions()
     {
         Roads();
-        Sql("insert into sr_assigned_to (action_id, request_id, reason_assigned, responsible_code, finalised_ind) values (10, 1, 'FIX', 'ANN', 'N')");
-        Run("ws_merit_request", "ws_delete_request", "ann", "pw", "1", "duplicate", "N", "N");
+        Sql(@"insert into sr_assigned_to (action_id, request_id, reason_assigned, responsible_code, finalised_ind) values (10, 1, 'FIX', 'ANN', 'N');
+              insert into sr_request_fncts (service_code, request_code, function_code, function_name) values ('RD', 'POT', 'DEEP', 'Deep');
+              update sr_requests set function_code = 'DEEP';");
+        Assert.Equal("ws_delete_request = SUCCESS", Run("ws_merit_request", "ws_delete_request", "ann", "pw", "1", "duplicate", "N", "N"));
         Assert.Equal(0L, Sql("select count(*) from sr_requests"));
         Assert.Equal(0L, Sql("select count(*) from sr_assigned_to"));
-        Assert.Contains("Reason: duplicate", (string)Sql("select old_data from pb_audit where operation = 'D'"));
+        Assert.Equal("Roads Pothole Deep for Ann Smith Reason: duplicate", Sql("select old_data from pb_audit where operation = 'D'"));
     }
 
     [Fact]
@@ -194,6 +198,10 @@ public class RequestManagementJobs : JobTest
         Assert.Contains("booking_dets[2].booking_date = 2099-03-02\nws_get_booking_dates.booking_dets[2].available_count = 1\nws_get_booking_dates.booking_dets[2].booked_count = 2", result.Replace("\r", ""));
         Assert.Contains("booking_dets[3].service_stopped = Stopped", result);
         Assert.Contains("booking_dets[4].available_count = 3", result);
+        Sql("update sr_requests set provider_no = 'P1'; update sr_requests set function_code = '' where request_id = 2");   // '' as ws_create_request stores it
+        string requests = Run("ws_merit_request", "ws_get_booking_requests", "ann", "pw", "WS", "HW", "", "", "P1", "2099-03-02 00:00:00");
+        Assert.Contains("requests[2].request_id = 2", requests);
+        Assert.DoesNotContain("requests[3]", requests);
     }
 
     [Fact]
