@@ -536,15 +536,15 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
             }
             else
             {
-                // Outside mode "E" or "B", caller text is still e-mailed. So with caller text,
-                // e-mail is always enabled unless the preference below turns it off.
+                // Outside mode "E" or "B", caller text is still e-mailed, but not in mode "S": an
+                // SMS call's text goes by SMS only.
                 if (ls_mode == new PBString("E") | ls_mode == new PBString("B"))
                 {
                     ls_email_subj = ls_subj;
                     ls_email_msg = ls_msg;
                     lb_notify_email = new PBBoolean(true);
                 }
-                else
+                else if (ls_mode != new PBString("S"))
                 {
                     // A missing subject is taken from the "E" resource string. The message stays
                     // as the caller gave it.

@@ -329,7 +329,9 @@ public class RequestManagementJobs : JobTest
         Roads();
         Bob();
         Assert.StartsWith("ws_send_manual_notification = Notification Sent", Run("ws_merit_request", "ws_send_manual_notification", "ann", "pw",
-            "request_id=1;email_subject=Pothole;email_body=Please look;email_from_type=O;email_to=bob@council.example;email_name_type=O;email_name_code=BOB;email_name=Bob Jones;manual_ind=Y"));
+            "request_id=1;email_subject=Pothole;email_body=Please look;email_from_type=O;email_to=bob@council.example;email_name_type=O;email_name_code=BOB;email_name=Bob Jones;manual_ind=Y;" +
+            "sms_message=On my way;sms_mobile_no=0400111222;sms_name=Bob Jones;sms_name_type=O;sms_name_code=BOB"));
         Assert.Equal("bob@council.example|BOB|Pothole|Please look", Sql("select email_to || '|' || officer_code || '|' || email_subject || '|' || email_body_txt from sr_notify_engine where request_id = 1"));
+        Assert.Equal("X|0400111222|On my way", Sql("select group_concat(event_type || '|' || email_subject || '|' || email_body_txt) from sr_notify_engine where event_type <> 'A'"));
     }
 }
