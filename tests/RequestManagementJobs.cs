@@ -135,6 +135,10 @@ public class RequestManagementJobs : JobTest
         Assert.Equal("7cm", Sql("select data_value from sr_req_udf where request_id = 1"));
         Assert.Equal("Depth|5cm|7cm", Sql("select change_field || '|' || old_data || '|' || new_data from pb_audit"));
         Assert.Equal("Modify UDF", Sql("select event_type from sr_event_det where key_id = 1"));
+        foreach (string colour in new[] { "Blue", "Red" })
+            Assert.Contains(".ws_status = 0", Run("ws_traveller", "ws_update_gen_udf", "ann", "pw", "NAME", "7", "udf_dets=udf_number=1,udf_order=1,udf_type=S,udf_name=Colour,udf_data=" + colour, "0"));
+        Assert.Equal("Red", Sql("select data_value from sr_data_udf where key_id = 7 and class_code = 'N'"));
+        Assert.Equal("Blue|Red", Sql("select old_data || '|' || new_data from pb_audit where change_field = 'Colour'"));
     }
 
     [Fact]

@@ -140,6 +140,7 @@ namespace Sybase.PowerBuilder.DB
 
         static void SelectRow(PBTransactionBase t, string[] pieces, IPBValue[] inputs, IPBValue[] outputs, PBDataType[] types, Type[] classes)
         {
+            Unwrap(outputs);
             List<object[]> rows = Query(t, pieces, inputs);
             if (rows == null) return;
             if (rows.Count == 0) { Ok(t, 100, 0); return; }
@@ -294,6 +295,7 @@ namespace Sybase.PowerBuilder.DB
         static void FetchCore(DBDeclaration d, IPBValue[] outputs, PBDataType[] types, Type[] classes)
         {
             PBTransactionBase t = Trans(d.Transaction);
+            Unwrap(outputs);
             if (d.Rows == null) { Fail(t, -1, 0, "Cursor " + d.Name + " is not open"); return; }
             if (d.Position >= d.Rows.Count) { Ok(t, 100, 0); return; }
             object[] row = d.Rows[d.Position++];
@@ -362,8 +364,16 @@ namespace Sybase.PowerBuilder.DB
             return cmd;
         }
 
-        /// <summary>Each output becomes a value of the class the caller's element has (a PBAny keeps
-        /// a PBAny holding the typed value), else of its PBDataType.</summary>
+        /// <summary>A slot that wraps the variable in a PBAny stands for the variable: the code reads
+        /// the slot back as the variable's own type, with or without a row.</summary>
+        static void Unwrap(IPBValue[] outputs)
+        {
+            if (outputs == null) return;
+            for (int i = 0; i < outputs.Length; i++) if (outputs[i] is PBAny a) outputs[i] = a.Value as IPBValue;
+        }
+
+        /// <summary>Each output becomes a value of the class the caller's element has, else of its
+        /// PBDataType.</summary>
         static void Fill(object[] row, IPBValue[] outputs, PBDataType[] types, Type[] classes)
         {
             if (outputs == null) return;
@@ -372,7 +382,6 @@ namespace Sybase.PowerBuilder.DB
                 IPBValue current = outputs[i];
                 Type typed = types != null && i < types.Length ? PBValue.TypeFor(types[i]) : null;
                 if (classes != null) outputs[i] = PBValue.FromNative(classes[Math.Min(i, classes.Length - 1)], row[i]);
-                else if (current is PBAny) outputs[i] = new PBAny(PBValue.FromNative(typed ?? ClassOf(row[i]), row[i]));
                 else if (current != null && current.GetType() != typeof(PBValue)) outputs[i] = PBValue.FromNative(current.GetType(), row[i]);
                 else outputs[i] = PBValue.FromNative(typed ?? ClassOf(row[i]), row[i]);
             }
