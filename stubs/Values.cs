@@ -255,6 +255,7 @@ namespace Sybase.PowerBuilder
         public override bool Equals(object obj)
         {
             if (obj is PBAny a) obj = a.Value;
+            else if (obj is T t) obj = Create(t);
             if (!(obj is TSelf o)) return false;
             if (IsNull() || o.IsNull()) return IsNull() && o.IsNull();
             return Same(o);

@@ -187,6 +187,8 @@ insert into nucassociation (association_type, key1, key2, date_effective) values
         Assert.Contains("notes_dets[1].notes = Dog on premises", result);
         Assert.Contains("notes_dets[1].set_by = Ann Smith", result);
         Assert.Contains("ws_get_name_address_notes.name_txt = Brown Carl", result);
+        Assert.Contains("ws_mod_name_notes.ws_status = 0", Run("ws_traveller", "ws_mod_name_notes", "ann", "secret", "1", "700", "", "", "", "delete"));
+        Assert.Contains("notes_dets = (empty)", Run("ws_traveller", "ws_get_name_address_notes", "ann", "secret", "NAME", "1"));
     }
 
     [Fact]
