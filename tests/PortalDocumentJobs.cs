@@ -95,6 +95,20 @@ public class PortalDocumentJobs : JobTest
     }
 
     [Fact]
+    public void J73_dataworks_lists_the_requests_of_a_document()
+    {
+        Officer("ann", "secret");
+        Sql(@"insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('DocMgmt', 'System', 'Dataworks');
+              insert into sr_requests (request_id, service_code, request_code, request_time, responsible_code) values (12, 'RD', 'POT', '2024-03-01 09:30:00', 'ANN');
+              insert into sr_document_info (doc_link_id, doc_title) values ('D7', 'Fence plan');
+              insert into sr_document_link (doc_link_id, request_id) values ('D7', 12);");
+        string result = Run("ws_traveller", "ws_get_edms_request_list", "ann", "secret", "D7");
+        Assert.Contains("request_dets[1].request_id = 12", result);
+        Assert.Contains("request_dets[1].officer_name = Ann Smith", result);
+        Assert.Contains("ws_get_edms_request_list.document_description = Fence plan", result);
+    }
+
+    [Fact]
     public void J74_linking_a_document_adds_the_request_to_its_property_set()
     {
         Officer("ann", "secret");

@@ -75,14 +75,13 @@ public class SignInSettingsJobs : JobTest
     }
 
     [Fact]
-    public void J02_without_a_database_section_the_written_section_has_no_database_file()
+    public void J02_without_a_database_section_the_written_section_connects_by_its_connect_string()
     {
-        // The code names the new section after the database and writes only the ODBC connect
-        // string; the stand-in connects to the file named by DataBase, which it never writes.
+        // The code names the new section after the database and writes no DataBase, only the
+        // ODBC connect string, whose Database names the file.
         File.WriteAllText(Path.Combine(drive, "visiondb.ini"), "");
-        Assert.Contains("ws_set_traveller_db_connection.ws_message = Database connection test failed!", Run("ws_traveller", "ws_set_traveller_db_connection", "administrator", "<ADMIN_PASSWORD>", "dbhost", "traveller.db", "sa", "pw", ""));
+        Assert.Contains("ws_set_traveller_db_connection.ws_message = Database connection test successful!", Run("ws_traveller", "ws_set_traveller_db_connection", "administrator", "<ADMIN_PASSWORD>", "dbhost", "traveller.db", "sa", "pw", ""));
         Assert.StartsWith("[Databases]\r\ndb1=traveller.db\r\n[traveller.db]\r\nDBMS=ODBC\r\n", Ini);
-        Assert.Contains("Merit Database connection test failed: Database is not set", File.ReadAllText(Path.Combine(drive, "ralririx.log")));
     }
 
     void PortalSettings()

@@ -32,14 +32,17 @@ namespace Sybase.PowerBuilder.DB
         // ---- connection and transaction ----
 
         /// <summary>CONNECT: the transaction's Database is the SQLite file (a Windows path is mapped
-        /// by PBDrive); a missing file is an error, never a new empty database.</summary>
+        /// by PBDrive), else the Database of the ODBC connect string in DBParm
+        /// (ConnectString='...;Database={file};...'); a missing file is an error, never a new empty
+        /// database.</summary>
         public static void Start(object rtthis, IPBTransaction transaction, object freeDBLibraries)
         {
             PBTransactionBase t = Trans(transaction);
             if (t.Connection != null) { Ok(t, 0, 0); return; }
             if (Text(t.DBMS) == "") { Fail(t, -1, 0, "DBMS is not set: no database interface to connect with"); return; }
-            if (Text(t.Database) == "") { Fail(t, -1, 0, "Database is not set"); return; }
-            string path = PBDrive.Map(Text(t.Database));
+            string database = Text(t.Database) != "" ? Text(t.Database) : ConnectStringDatabase(Text(t.DBParm));
+            if (database == "") { Fail(t, -1, 0, "Database is not set"); return; }
+            string path = PBDrive.Map(database);
             SqlServerToSqlite.Register();
             var builder = new SqliteConnectionStringBuilder { DataSource = path, FailIfMissing = true };
             var c = new SqliteConnection(builder.ConnectionString);
@@ -58,6 +61,15 @@ namespace Sybase.PowerBuilder.DB
             t.DatabaseFile = path;
             t.InTransaction = false;
             Ok(t, 0, 0);
+        }
+
+        /// <summary>The Database of DBParm's ConnectString='...' (ODBC syntax: a value may stand in
+        /// braces), or "".</summary>
+        static string ConnectStringDatabase(string dbParm)
+        {
+            string connect = Regex.Match(dbParm, @"\bConnectString\s*=\s*'([^']*)'", RegexOptions.IgnoreCase).Groups[1].Value;
+            Match d = Regex.Match(connect, @"(?:^|;)\s*Database\s*=\s*(?:\{([^}]*)\}|([^;]*))", RegexOptions.IgnoreCase);
+            return (d.Groups[1].Value + d.Groups[2].Value).Trim();
         }
 
         /// <summary>DISCONNECT commits what is pending, then closes.</summary>
