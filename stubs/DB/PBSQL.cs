@@ -32,14 +32,17 @@ namespace Sybase.PowerBuilder.DB
         // ---- connection and transaction ----
 
         /// <summary>CONNECT: the transaction's Database is the SQLite file (a Windows path is mapped
-        /// by PBDrive); a missing file is an error, never a new empty database.</summary>
+        /// by PBDrive), else the Database of the ODBC connect string in DBParm
+        /// (ConnectString='...;Database={file};...'); a missing file is an error, never a new empty
+        /// database.</summary>
         public static void Start(object rtthis, IPBTransaction transaction, object freeDBLibraries)
         {
             PBTransactionBase t = Trans(transaction);
             if (t.Connection != null) { Ok(t, 0, 0); return; }
             if (Text(t.DBMS) == "") { Fail(t, -1, 0, "DBMS is not set: no database interface to connect with"); return; }
-            if (Text(t.Database) == "") { Fail(t, -1, 0, "Database is not set"); return; }
-            string path = PBDrive.Map(Text(t.Database));
+            string database = Text(t.Database) != "" ? Text(t.Database) : ConnectStringDatabase(Text(t.DBParm));
+            if (database == "") { Fail(t, -1, 0, "Database is not set"); return; }
+            string path = PBDrive.Map(database);
             SqlServerToSqlite.Register();
             var builder = new SqliteConnectionStringBuilder { DataSource = path, FailIfMissing = true };
             var c = new SqliteConnection(builder.ConnectionString);
@@ -58,6 +61,15 @@ namespace Sybase.PowerBuilder.DB
             t.DatabaseFile = path;
             t.InTransaction = false;
             Ok(t, 0, 0);
+        }
+
+        /// <summary>The Database of DBParm's ConnectString='...' (ODBC syntax: a value may stand in
+        /// braces), or "".</summary>
+        static string ConnectStringDatabase(string dbParm)
+        {
+            string connect = Regex.Match(dbParm, @"\bConnectString\s*=\s*'([^']*)'", RegexOptions.IgnoreCase).Groups[1].Value;
+            Match d = Regex.Match(connect, @"(?:^|;)\s*Database\s*=\s*(?:\{([^}]*)\}|([^;]*))", RegexOptions.IgnoreCase);
+            return (d.Groups[1].Value + d.Groups[2].Value).Trim();
         }
 
         /// <summary>DISCONNECT commits what is pending, then closes.</summary>
@@ -140,6 +152,7 @@ namespace Sybase.PowerBuilder.DB
 
         static void SelectRow(PBTransactionBase t, string[] pieces, IPBValue[] inputs, IPBValue[] outputs, PBDataType[] types, Type[] classes)
         {
+            Unwrap(outputs);
             List<object[]> rows = Query(t, pieces, inputs);
             if (rows == null) return;
             if (rows.Count == 0) { Ok(t, 100, 0); return; }
@@ -294,6 +307,7 @@ namespace Sybase.PowerBuilder.DB
         static void FetchCore(DBDeclaration d, IPBValue[] outputs, PBDataType[] types, Type[] classes)
         {
             PBTransactionBase t = Trans(d.Transaction);
+            Unwrap(outputs);
             if (d.Rows == null) { Fail(t, -1, 0, "Cursor " + d.Name + " is not open"); return; }
             if (d.Position >= d.Rows.Count) { Ok(t, 100, 0); return; }
             object[] row = d.Rows[d.Position++];
@@ -362,8 +376,16 @@ namespace Sybase.PowerBuilder.DB
             return cmd;
         }
 
-        /// <summary>Each output becomes a value of the class the caller's element has (a PBAny keeps
-        /// a PBAny holding the typed value), else of its PBDataType.</summary>
+        /// <summary>A slot that wraps the variable in a PBAny stands for the variable: the code reads
+        /// the slot back as the variable's own type, with or without a row.</summary>
+        static void Unwrap(IPBValue[] outputs)
+        {
+            if (outputs == null) return;
+            for (int i = 0; i < outputs.Length; i++) if (outputs[i] is PBAny a) outputs[i] = a.Value as IPBValue;
+        }
+
+        /// <summary>Each output becomes a value of the class the caller's element has, else of its
+        /// PBDataType.</summary>
         static void Fill(object[] row, IPBValue[] outputs, PBDataType[] types, Type[] classes)
         {
             if (outputs == null) return;
@@ -372,7 +394,6 @@ namespace Sybase.PowerBuilder.DB
                 IPBValue current = outputs[i];
                 Type typed = types != null && i < types.Length ? PBValue.TypeFor(types[i]) : null;
                 if (classes != null) outputs[i] = PBValue.FromNative(classes[Math.Min(i, classes.Length - 1)], row[i]);
-                else if (current is PBAny) outputs[i] = new PBAny(PBValue.FromNative(typed ?? ClassOf(row[i]), row[i]));
                 else if (current != null && current.GetType() != typeof(PBValue)) outputs[i] = PBValue.FromNative(current.GetType(), row[i]);
                 else outputs[i] = PBValue.FromNative(typed ?? ClassOf(row[i]), row[i]);
             }
