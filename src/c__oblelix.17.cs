@@ -403,6 +403,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
             // ls_count_only, and the result later reports istr_count_only, which is set elsewhere.
             this.count_only_ind = count_only;
             this.description = ls_desc_issue;
+            this.reference = ls_ref_no;
             // These rules apply only when the caller asks for a count-only allocation. Upper makes
             // "y" match as well; any other value skips them and goes straight to saving.
             bv = !(bool)(Sybase.PowerBuilder.PBSystemFunctions.Upper(count_only) == new Sybase.PowerBuilder.PBString("Y"));

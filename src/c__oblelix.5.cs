@@ -518,12 +518,12 @@ public partial class c__oblelix : PBNonVisualObject {
         // The booking indicator decides whether a supplied due_date may replace the calculated
         // booking. It is also stored in booked_ind.
         ls_valid_ind = c__f_rs_chk_book_ind.f_rs_chk_book_ind(istr_service, istr_request, istr_function);
-        ld_booked_date = PBSystemFunctions.Date(due_date);
-        lt_booked_time = PBSystemFunctions.Time(due_date);
         // due_date is only used when the source system is "S" or booking is allowed, and when its
         // date and time parts both parse.
-        if ((bool)((istr_prop_sys == new PBString("S") || ls_valid_ind == new PBString("Y")) && PBSystemFunctions.IsDate(PBSystemFunctions.String(ld_booked_date)) && PBSystemFunctions.IsTime(PBSystemFunctions.String(lt_booked_time))))
+        if ((bool)((istr_prop_sys == new PBString("S") || ls_valid_ind == new PBString("Y")) && PBSystemFunctions.IsDate(PBSystemFunctions.String(PBSystemFunctions.Date(due_date))) && PBSystemFunctions.IsTime(PBSystemFunctions.String(PBSystemFunctions.Time(due_date)))))
         {
+            ld_booked_date = PBSystemFunctions.Date(due_date);
+            lt_booked_time = PBSystemFunctions.Time(due_date);
             if ((bool)(istr_prop_sys == new PBString("S")))
             {
                 // For source system "S", due_date is used only if it is after today. For example,
@@ -555,8 +555,8 @@ public partial class c__oblelix : PBNonVisualObject {
         else
         {
             // When due_date is not usable and is null or carries the year 1900 or 1, the notify
-            // and completion dates are rebuilt from ld_booked_date. Completion uses the current
-            // time of day.
+            // and completion dates are rebuilt from the calculated ld_booked_date. Completion uses
+            // the current time of day.
             if ((bool)(PBSystemFunctions.IsNull(due_date) || PBSystemFunctions.Year(PBSystemFunctions.Date(due_date)) == new PBInt(1900) || PBSystemFunctions.Year(PBSystemFunctions.Date(due_date)) == new PBInt(1)))
             {
                 ldt_notify_time = PBSystemFunctions.DateTime(ld_booked_date);

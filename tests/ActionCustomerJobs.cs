@@ -63,6 +63,9 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
         Assert.Contains("ws_create_manual_action.action_id = 500", result);
         Assert.Equal(501L, Sql("select next_action_id from sr_parameters"));
         Assert.Equal("20|ANN|INSP|N", Sql("select position_no||'|'||responsible_code||'|'||reason_assigned||'|'||finalised_ind from sr_assigned_to where action_id = 500"));
+        // v5 inserts the action itself, with its time_calc as skip_time_taken
+        Assert.Contains("ws_create_manual_action_v5.action_id = 501", Run("ws_merit_action", "ws_create_manual_action_v5", "ann", "secret", "10", "INSP", "ANN", "2024-04-01", "N", "check it", "false", "Y"));
+        Assert.Equal("ANN|INSP|Y", Sql("select responsible_code||'|'||reason_assigned||'|'||skip_time_taken from sr_assigned_to where action_id = 501"));
     }
 
     [Fact]

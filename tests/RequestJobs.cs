@@ -51,6 +51,8 @@ insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('APPLICATION', 
         Assert.Equal("GEN|RUB|COL|HO|PHONE|ANN|R1|OPEN", Sql("select service_code||'|'||request_code||'|'||function_code||'|'||centre_code||'|'||received_code||'|'||received_by||'|'||refer_no||'|'||status_code from sr_requests where request_id = 100"));
         Assert.Equal("Bin not emptied", Sql("select part_text from sr_req_det_texts where request_id = 100"));
         Assert.Equal("500|INSP|ANN", Sql("select action_id||'|'||reason_assigned||'|'||responsible_code from sr_assigned_to where request_id = 100"));
+        // No due date given: the booking date is the calculated one (5 days' response), not 1900-01-01
+        Assert.Equal(5L, Sql("select cast(julianday(booked_date) - julianday(request_date) as integer) from sr_requests where request_id = 100"));
     }
 
     [Fact]
@@ -154,6 +156,18 @@ insert into sr_serv_udf (service_code, request_code, function_code, udf_no, orde
         Create();
         Assert.Equal("ws_add_req_comment = Success - Request comment successfully added to Request 100", Run("ws_merit_request", "ws_add_req_comment", "ann", "secret", "100", "Rang back", "N", "N"));
         Assert.Equal("900|R|General|ANN|Rang back", Sql("select key_id||'|'||key_class||'|'||key_type||'|'||responsible_code||'|'||comment_txt from sr_comments where key_code = '100'"));
+    }
+
+    [Fact]
+    public void J35_portal_comment_and_note_become_actions_on_the_request()
+    {
+        Create();
+        Sql(@"insert into sr_portal_user (email_address, password, active_ind, user_type, portal_id) values ('jo@home.net', 'pw1', 'Y', 'RESIDENT', 'P-JO');
+insert into sr_portal_srf (trigger_type, entry_type, active_ind, task_reqd, time_reqd) values ('COMMENT', 'T', 'Y', 'COMMENT', 2);");
+        Assert.Contains("ws_add_portal_comment.ws_status = 0", Run("ws_portal", "ws_add_portal_comment", "jo@home.net", "pw1", "100", "Still not emptied"));
+        Assert.Contains("ws_add_portal_request_notes.ws_message = 502", Run("ws_portal", "ws_add_portal_request_notes", "jo@home.net", "pw1", "request_id=100;comment=Tm90ZSBmcm9tIEpv"));
+        Assert.Equal("501|COMMENT|ANN|N,502|COMMENT|ANN|N", Sql("select group_concat(action_id||'|'||reason_assigned||'|'||responsible_code||'|'||skip_time_taken) from sr_assigned_to where request_id = 100 and action_id > 500"));
+        Assert.Equal("Note from Jo", Sql("select comment_txt from sr_comments where key_code = '502' and key_class = 'A'"));
     }
 
     [Fact]

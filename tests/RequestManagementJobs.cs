@@ -141,8 +141,8 @@ public class RequestManagementJobs : JobTest
     public void J45_web_input_is_listed_then_allocated_as_a_request()
     {
         Roads();
-        Sql(@"insert into sr_web_input (request_id, inp_date, inp_time, desc_issue, service_code, request_code, function_code, responsible_code, surname, given_names, house_no, street_name, type_name, locality_name, status_txt, received_code)
-                values (7, '2026-01-05', '2026-01-05 09:30:00', 'Big pothole', 'RD', 'POT', '', 'ANN', 'Brown', 'Tom', '12', 'High', 'St', 'Town', 'NEW', 'W');
+        Sql(@"insert into sr_web_input (request_id, inp_date, inp_time, ref_no, desc_issue, service_code, request_code, function_code, responsible_code, surname, given_names, house_no, street_name, type_name, locality_name, status_txt, received_code)
+                values (7, '2026-01-05', '2026-01-05 09:30:00', 'WEB-42', 'Big pothole', 'RD', 'POT', '', 'ANN', 'Brown', 'Tom', '12', 'High', 'St', 'Town', 'NEW', 'W');
               insert into sr_req_profile (service_code, request_code, function_code, position_no, assign_code, responsible_code, response_days, on_input) values ('RD', 'POT', '', 1, 'INSP', 'ANN', 2, 'Y');
               insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, active_ind) values ('RD', 'POT', '', 'INSP', 'Inspect', 'A');");
         string list = Run("ws_merit_request", "ws_get_web_input_list", "ann", "pw", "ALL");
@@ -150,7 +150,7 @@ public class RequestManagementJobs : JobTest
         Assert.Contains("web_input_det[1].srf_name = Roads - Pothole", list);
         Assert.Contains("ws_allocate_request.request_id = 7", Run("ws_merit_request", "ws_allocate_request", "ann", "pw", "7", "N", "N", "N", "N"));
         Assert.Equal(0L, Sql("select count(*) from sr_web_input"));
-        Assert.Equal("RD|POT|OPEN", Sql("select service_code || '|' || request_code || '|' || status_code from sr_requests where request_id = 7"));
+        Assert.Equal("RD|POT|OPEN|WEB-42", Sql("select service_code || '|' || request_code || '|' || status_code || '|' || refer_no from sr_requests where request_id = 7"));
         Assert.Equal("INSP", Sql("select reason_assigned from sr_assigned_to where request_id = 7"));
     }
 
