@@ -452,9 +452,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     		c__f_rs_set_ini_value.f_rs_set_ini_value(ls_officer_key, new PBString("REPORTLISTMINROW"), ls_rpt_list_min_row);
     		c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("OFFICER"), new PBString("DETAIL"), new PBString("REPORTLISTMINROW"), new PBString("M"), ls_officer_key, ls_rpt_list_min_row_bef, ls_rpt_list_min_row);
     	}
-    	if ((bool)(ls_text != new PBString(""))) {
-    		ws_result.ws_status = (PBLong)new PBInt(-1);
-    	}
     	ws_result.ws_message = ls_text;
     	ll_tx = PBSystemFunctions.Pos(ls_message, new PBString("database"));
     	if ((bool)(ll_tx == (PBLong)new PBInt(0))) {

@@ -200,7 +200,6 @@ public class SignInSettingsJobs : JobTest
         Sql("insert into sr_user_display (user_id, window_type, init_filter_no) values ('ann', 'A', 0)");
         Assert.Contains("ws_set_default_filter.ws_message = Invalid filter_no value,filter doesnt exist filter not changed!", Run("ws_merit_admin", "ws_set_default_filter", "ann", "secret", "A", "3"));
         string output = Run("ws_merit_admin", "ws_update_officer_options", "ann", "secret", "new_password=secret;new_def_act_filter=3");
-        Assert.Contains("ws_update_officer_options.ws_status = -1", output);
         Assert.Contains("ws_update_officer_options.ws_message = Invalid Task Filter.", output);
         Assert.Equal(0L, Sql("select init_filter_no from sr_user_display"));
     }
