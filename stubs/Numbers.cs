@@ -14,16 +14,16 @@ namespace Sybase.PowerBuilder
         public static TSelf Convert(object value) => (TSelf)FromNative(typeof(TSelf), value);
         public override string ToString() => isNull ? null : Convert(v);
         static string Convert(T value) => System.Convert.ToString(value, Inv);
-        protected static TSelf Op(TSelf a, TSelf b, Func<T, T, T> f) => AnyNull(a, b) ? MakeNull() : Make(f(a.v, b.v));
-        protected static TSelf Un(TSelf a, Func<T, T> f) => IsNullRef(a) ? MakeNull() : Make(f(a.v));
+        protected static TSelf Op(TSelf a, TSelf b, Func<T, T, T> f) => AnyNull(a = Read(a), b = Read(b)) ? MakeNull() : Make(f(a.v, b.v));
+        protected static TSelf Un(TSelf a, Func<T, T> f) => IsNullRef(a = Read(a)) ? MakeNull() : Make(f(a.v));
         protected static TSelf Div(TSelf a, TSelf b, Func<T, T, T> f)
         {
-            if (AnyNull(a, b)) return MakeNull();
+            if (AnyNull(a = Read(a), b = Read(b))) return MakeNull();
             if (System.Convert.ToDouble(b.v) == 0) throw new DivideByZeroException("Divide by zero");
             return Make(f(a.v, b.v));
         }
         protected static TSelf From<TOther, U>(TOther o) where TOther : PBNumeric<TOther, U>, new() where U : struct
-            => IsNullRef(o) ? MakeNull() : (TSelf)FromNative(typeof(TSelf), o.v);
+            => IsNullRef(o = PBNumeric<TOther, U>.Read(o)) ? MakeNull() : (TSelf)FromNative(typeof(TSelf), o.v);
         public void AssignFrom(TSelf other) => Assign(other);
     }
 

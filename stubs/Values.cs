@@ -231,6 +231,12 @@ namespace Sybase.PowerBuilder
         protected static TSelf Make(T value) => Create(value);
         protected static TSelf MakeNull() { TSelf r = new TSelf(); r.SetNullValue(); return r; }
         protected static bool AnyNull(TSelf a, TSelf b) => IsNullRef(a) || IsNullRef(b);
+        /// <summary>A C# null operand is a variable that holds no value object yet (declared
+        /// `= default`, which C# can't initialise): arithmetic, ++/--, conversions between numbers,
+        /// ordering, concatenation and the boolean operators read it as its type's initial value (0,
+        /// "", false, 1900-01-01), as PowerBuilder reads an unassigned variable. A PowerBuilder null
+        /// is a value object set to null.</summary>
+        protected static TSelf Read(TSelf a) => (object)a == null ? new TSelf() : a;
 
         /// <summary>== and != with a C# null operand compare references; otherwise PB rules.</summary>
         protected static PBBoolean Eq(TSelf a, TSelf b, bool equal)
@@ -242,7 +248,7 @@ namespace Sybase.PowerBuilder
 
         protected static PBBoolean Cmp(TSelf a, TSelf b, Func<int, bool> test)
         {
-            if (AnyNull(a, b)) return new PBBoolean((bool?)null);
+            if (AnyNull(a = Read(a), b = Read(b))) return new PBBoolean((bool?)null);
             return new PBBoolean(test(a.CompareTo(b)));
         }
 
@@ -285,7 +291,7 @@ namespace Sybase.PowerBuilder
         public static implicit operator string(PBString s) => (object)s == null || s.isNull ? null : s.v;
         public static explicit operator PBString(PBChar c) => IsNullRef(c) ? MakeNull() : new PBString(c.Value.ToString());
 
-        public static PBString operator +(PBString a, PBString b) => AnyNull(a, b) ? MakeNull() : new PBString(a.v + b.v);
+        public static PBString operator +(PBString a, PBString b) => AnyNull(a = Read(a), b = Read(b)) ? MakeNull() : new PBString(a.v + b.v);
         public static PBBoolean operator ==(PBString a, PBString b) => Eq(a, b, true);
         public static PBBoolean operator !=(PBString a, PBString b) => Eq(a, b, false);
         public static PBBoolean operator <(PBString a, PBString b) => Cmp(a, b, c => c < 0);
@@ -333,7 +339,7 @@ namespace Sybase.PowerBuilder
         public static PBBoolean False => new PBBoolean(false);
         public static PBBoolean FALSE => new PBBoolean(false);
         bool? Tri => IsNull() ? (bool?)null : v;
-        static bool? T(PBBoolean b) => (object)b == null ? null : b.Tri;
+        static bool? T(PBBoolean b) => Read(b).Tri;
 
         /// <summary>Called by name by some generated code: is the condition true?</summary>
         public static bool op_True(bool condition) => condition;
@@ -453,7 +459,7 @@ namespace Sybase.PowerBuilder
         public static explicit operator byte[](PBBlob b) => b.Value;
         public static PBBlob operator +(PBBlob a, PBBlob b)
         {
-            if (AnyNull(a, b)) return MakeNull();
+            if (AnyNull(a = Read(a), b = Read(b))) return MakeNull();
             byte[] r = new byte[a.v.Length + b.v.Length];
             Buffer.BlockCopy(a.v, 0, r, 0, a.v.Length);
             Buffer.BlockCopy(b.v, 0, r, a.v.Length, b.v.Length);
@@ -525,8 +531,9 @@ namespace Sybase.PowerBuilder
 }
 
 /// <summary>SetNull of a variable, reachable from every file (some name no namespace). A variable
-/// that holds no value object yet (the code's default(PBDateTime) ...) is null already and stays so;
-/// the values are objects here where the code expects value types.</summary>
+/// that holds no value object yet (the code's default(PBDateTime) ...) can't be given one here: it
+/// stays a C# null, which IsNull, host variables and results take as null (PBScalar.Read); the
+/// values are objects here where the code expects value types.</summary>
 public static class PBValueExtensions
 {
     public static void SetNull(this Sybase.PowerBuilder.PBValue value) => value?.SetNullValue();

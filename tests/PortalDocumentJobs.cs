@@ -95,6 +95,19 @@ public class PortalDocumentJobs : JobTest
     }
 
     [Fact]
+    public void J73_edms_links_list_the_documents_of_a_request()
+    {
+        Officer("ann", "secret");
+        Sql("insert into sr_user_display (user_id, window_type, fld_no_01, fld_no_02) values ('ann', 'X', 'eddie', 'pw')");
+        using (DorsaRix())
+        {
+            string result = Run("ws_traveller", "ws_get_edms_links", "ann", "secret", "12");
+            Assert.Contains("doc_dets[1].document_id = D7", result);
+            Assert.Contains("doc_dets[1].document_desc = Fence plan", result);
+        }
+    }
+
+    [Fact]
     public void J74_linking_a_document_adds_the_request_to_its_property_set()
     {
         Officer("ann", "secret");
