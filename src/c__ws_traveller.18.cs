@@ -456,15 +456,14 @@ public partial class c__ws_traveller : PBNonVisualObject {
                                         ws_attrib_det_details.fld_30_data = (PBString)((PBArray)fld_data_tmp)[fld_cnt];
                                     }
                                 }
+                                // Each fetched row is appended to attrib_det_det as a clone of the
+                                // details object.
+                                det_cnt += (PBLong)new PBInt(1);
+                                ((PBArray)ws_attrib_det_list.attrib_det_det)[ws_attrib_det_list.attrib_det_det.Extend((int)det_cnt)] = (c__attrib_det_details)PBSystemFunctions.PBClone((PBPowerObject)ws_attrib_det_details);
                             }
                         }
                         // The cursor is closed once, after the loop ends on a non-zero SQLCode.
                         PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor);
-                        // One entry is appended to attrib_det_det per call, after the cursor
-                        // closes. It is a clone of the details object as the loop last left it. It
-                        // is appended even when no row was fetched.
-                        det_cnt += (PBLong)new PBInt(1);
-                        ((PBArray)ws_attrib_det_list.attrib_det_det)[ws_attrib_det_list.attrib_det_det.Extend((int)det_cnt)] = (c__attrib_det_details)PBSystemFunctions.PBClone((PBPowerObject)ws_attrib_det_details);
                     }
                 }
                 else {

@@ -836,14 +836,18 @@ public partial class c__ws_traveller : PBNonVisualObject
                                 new PBDataType[] { PBDataType.String },
                                 hold_19);
                             ls_desc = (PBString)hold_19[0];
-                            // if isnull (ls_desc) then
-                            if ((bool)PBSystemFunctions.IsNull((PBAny)ls_desc))
+                            // if consultantcommon.SQLCode = 0 then
+                            if ((bool)(consultantcommon.SQLCode == (PBLong)0))
                             {
-                                // ls_desc = ''
-                                ls_desc = new PBString("");
+                                // if isnull (ls_desc) then
+                                if ((bool)PBSystemFunctions.IsNull((PBAny)ls_desc))
+                                {
+                                    // ls_desc = ''
+                                    ls_desc = new PBString("");
+                                }
+                                // ls_request_desc += ls_desc
+                                ls_request_desc += ls_desc;
                             }
-                            // ls_request_desc += ls_desc
-                            ls_request_desc += ls_desc;
                         }
                         while ((bool)!(consultantcommon.SQLCode != (PBLong)0));
                         // lds_request.request_description = f_encode_base64_string (ls_request_desc)
@@ -878,31 +882,35 @@ public partial class c__ws_traveller : PBNonVisualObject
                             ls_com_txt = (PBString)hold_20[3];
                             ls_com_surname = (PBString)hold_20[4];
                             ls_com_given_names = (PBString)hold_20[5];
-                            // Each comment becomes "dd-mmm-yy @ hh:mm AM/PM by Given Surname", a
-                            // CRLF, then the comment text and another CRLF. Null name parts become
-                            // '' so the whole string is not null.
-                            ld_key_date = PBSystemFunctions.Date((PBAny)ldt_key_date);
-                            // ls_request_desc += string (ld_key_date, 'dd-mmm-yy')
-                            ls_desc = PBSystemFunctions.String((PBAny)ld_key_date, new PBString("dd-mmm-yy"));
-                            ls_request_desc += ls_desc;
-                            lt_key_time = PBSystemFunctions.Time((PBAny)ldt_key_time);
-                            // ls_request_desc = ls_request_desc + ' @ ' + string (lt_key_time, 'hh:mm AM/PM')
-                            ls_desc = PBSystemFunctions.String((PBAny)lt_key_time, new PBString("hh:mm AM/PM"));
-                            ls_request_desc = ls_request_desc + new PBString(" @ ") + ls_desc;
-                            // if isnull (ls_com_surname) then
-                            if ((bool)PBSystemFunctions.IsNull((PBAny)ls_com_surname))
+                            // if consultantcommon.SQLCode = 0 then
+                            if ((bool)(consultantcommon.SQLCode == (PBLong)0))
                             {
-                                // ls_com_surname = ''
-                                ls_com_surname = new PBString("");
+                                // Each comment becomes "dd-mmm-yy @ hh:mm AM/PM by Given Surname", a
+                                // CRLF, then the comment text and another CRLF. Null name parts become
+                                // '' so the whole string is not null.
+                                ld_key_date = PBSystemFunctions.Date((PBAny)ldt_key_date);
+                                // ls_request_desc += string (ld_key_date, 'dd-mmm-yy')
+                                ls_desc = PBSystemFunctions.String((PBAny)ld_key_date, new PBString("dd-mmm-yy"));
+                                ls_request_desc += ls_desc;
+                                lt_key_time = PBSystemFunctions.Time((PBAny)ldt_key_time);
+                                // ls_request_desc = ls_request_desc + ' @ ' + string (lt_key_time, 'hh:mm AM/PM')
+                                ls_desc = PBSystemFunctions.String((PBAny)lt_key_time, new PBString("hh:mm AM/PM"));
+                                ls_request_desc = ls_request_desc + new PBString(" @ ") + ls_desc;
+                                // if isnull (ls_com_surname) then
+                                if ((bool)PBSystemFunctions.IsNull((PBAny)ls_com_surname))
+                                {
+                                    // ls_com_surname = ''
+                                    ls_com_surname = new PBString("");
+                                }
+                                // if isnull (ls_com_given_names) then
+                                if ((bool)PBSystemFunctions.IsNull((PBAny)ls_com_given_names))
+                                {
+                                    // ls_com_given_names = ''
+                                    ls_com_given_names = new PBString("");
+                                }
+                                // ls_request_desc = ls_request_desc + ' by ' + ls_com_given_names + ' ' + ls_com_surname + '~r~n' + ls_com_txt + '~r~n'
+                                ls_request_desc = ls_request_desc + new PBString(" by ") + ls_com_given_names + new PBString(" ") + ls_com_surname + new PBString("\r\n") + ls_com_txt + new PBString("\r\n");
                             }
-                            // if isnull (ls_com_given_names) then
-                            if ((bool)PBSystemFunctions.IsNull((PBAny)ls_com_given_names))
-                            {
-                                // ls_com_given_names = ''
-                                ls_com_given_names = new PBString("");
-                            }
-                            // ls_request_desc = ls_request_desc + ' by ' + ls_com_given_names + ' ' + ls_com_surname + '~r~n' + ls_com_txt + '~r~n'
-                            ls_request_desc = ls_request_desc + new PBString(" by ") + ls_com_given_names + new PBString(" ") + ls_com_surname + new PBString("\r\n") + ls_com_txt + new PBString("\r\n");
                         }
                         while ((bool)!(consultantcommon.SQLCode != (PBLong)0));
                         /* select cursor "req_com" close */

@@ -708,15 +708,20 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 							text_values = new Sybase.PowerBuilder.IPBValue[]{temp};
 							PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)text_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.STRING}, text_values);
 							temp = (Sybase.PowerBuilder.PBString)text_values[0];
-		//*					if isnull(temp) then 
-							if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(temp))
+		//*					if SQLCA.SQLCode = 0 then
+							if((bool)(trans.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
 							{
-		//*						temp = ''
-								temp = new Sybase.PowerBuilder.PBString("");
-		//*					end if 
+		//*						if isnull(temp) then 
+								if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(temp))
+								{
+		//*							temp = ''
+									temp = new Sybase.PowerBuilder.PBString("");
+		//*						end if 
+								}
+		//*						text = text + temp
+								text += temp;
+		//*					end if
 							}
-		//*					text = text + temp
-							text += temp;
 		//*				loop while SQLCA.SQLCode = 0
 						}
 						while((bool)(trans.SQLCode == new Sybase.PowerBuilder.PBInt(0)) );
@@ -760,34 +765,39 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 							comment_txt = (Sybase.PowerBuilder.PBString)request_comment_values[3];
 							comment_surname = (Sybase.PowerBuilder.PBString)request_comment_values[4];
 							comment_given_names = (Sybase.PowerBuilder.PBString)request_comment_values[5];
-		//*					key_date = date(key_datetime)
-							key_date = Sybase.PowerBuilder.PBSystemFunctions.Date(key_datetime);
-		//*					temp = string(key_date, "dd-mmm-yy")
-							temp = Sybase.PowerBuilder.PBSystemFunctions.String(key_date, new Sybase.PowerBuilder.PBString("dd-mmm-yy"));
-		//*					text = text + temp
-							text += temp;
-		//*					key_time_of_day = time(key_time)
-							key_time_of_day = Sybase.PowerBuilder.PBSystemFunctions.Time(key_time);
-		//*					temp = string(key_time_of_day, "hh:mm AM/PM")
-							temp = Sybase.PowerBuilder.PBSystemFunctions.String(key_time_of_day, new Sybase.PowerBuilder.PBString("hh:mm AM/PM"));
-		//*					text = text + " @ " + temp
-							text = text + new Sybase.PowerBuilder.PBString(" @ ") + temp;
-		//*					if isnull(comment_surname) then 
-							if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(comment_surname))
+		//*					if SQLCA.SQLCode = 0 then
+							if((bool)(trans.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
 							{
-		//*						comment_surname = ''
-								comment_surname = new Sybase.PowerBuilder.PBString("");
-		//*					end if 
+		//*						key_date = date(key_datetime)
+								key_date = Sybase.PowerBuilder.PBSystemFunctions.Date(key_datetime);
+		//*						temp = string(key_date, "dd-mmm-yy")
+								temp = Sybase.PowerBuilder.PBSystemFunctions.String(key_date, new Sybase.PowerBuilder.PBString("dd-mmm-yy"));
+		//*						text = text + temp
+								text += temp;
+		//*						key_time_of_day = time(key_time)
+								key_time_of_day = Sybase.PowerBuilder.PBSystemFunctions.Time(key_time);
+		//*						temp = string(key_time_of_day, "hh:mm AM/PM")
+								temp = Sybase.PowerBuilder.PBSystemFunctions.String(key_time_of_day, new Sybase.PowerBuilder.PBString("hh:mm AM/PM"));
+		//*						text = text + " @ " + temp
+								text = text + new Sybase.PowerBuilder.PBString(" @ ") + temp;
+		//*						if isnull(comment_surname) then 
+								if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(comment_surname))
+								{
+		//*							comment_surname = ''
+									comment_surname = new Sybase.PowerBuilder.PBString("");
+		//*						end if 
+								}
+		//*						if isnull(comment_given_names) then 
+								if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(comment_given_names))
+								{
+		//*							comment_given_names = ''
+									comment_given_names = new Sybase.PowerBuilder.PBString("");
+		//*						end if 
+								}
+		//*						text = text + " by " + comment_given_names + " " + comment_surname + '~r~n' + comment_txt + '~r~n'
+								text = text + new Sybase.PowerBuilder.PBString(" by ") + comment_given_names + new Sybase.PowerBuilder.PBString(" ") + comment_surname + new Sybase.PowerBuilder.PBString("\r\n") + comment_txt + new Sybase.PowerBuilder.PBString("\r\n");
+		//*					end if
 							}
-		//*					if isnull(comment_given_names) then 
-							if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(comment_given_names))
-							{
-		//*						comment_given_names = ''
-								comment_given_names = new Sybase.PowerBuilder.PBString("");
-		//*					end if 
-							}
-		//*					text = text + " by " + comment_given_names + " " + comment_surname + '~r~n' + comment_txt + '~r~n'
-							text = text + new Sybase.PowerBuilder.PBString(" by ") + comment_given_names + new Sybase.PowerBuilder.PBString(" ") + comment_surname + new Sybase.PowerBuilder.PBString("\r\n") + comment_txt + new Sybase.PowerBuilder.PBString("\r\n");
 		//*				loop while SQLCA.SQLCode = 0
 						}
 						while((bool)(trans.SQLCode == new Sybase.PowerBuilder.PBInt(0)) );

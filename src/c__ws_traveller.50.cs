@@ -134,6 +134,16 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				} while (!(SQLCA.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
 				// The cursor is closed before the next one is opened on the same transaction.
 				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)DYNAMIC_2);
+				// Reads the address parts used to find the whole-street notes below and to build the
+				// two address lines returned with the notes.
+				PBselect_values = new Sybase.PowerBuilder.IPBValue[] {PBs_house_number, PBs_house_no_suffix, PBs_street_name, PBs_type_name, PBs_locality_name, PBs_postcode};
+				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode " + "    from sr_new_address " + "   where address_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {a_id}, PBselect_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBs_house_number = (Sybase.PowerBuilder.PBString)PBselect_values[0];
+				PBs_house_no_suffix = (Sybase.PowerBuilder.PBString)PBselect_values[1];
+				PBs_street_name = (Sybase.PowerBuilder.PBString)PBselect_values[2];
+				PBs_type_name = (Sybase.PowerBuilder.PBString)PBselect_values[3];
+				PBs_locality_name = (Sybase.PowerBuilder.PBString)PBselect_values[4];
+				PBs_postcode = (Sybase.PowerBuilder.PBString)PBselect_values[5];
 				DYNAMIC_3 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c4", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_address_gen " + "   where street_name = ", "    and type_name = ", "    and locality_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {PBs_street_name, PBs_type_name, PBs_locality_name}, (Sybase.PowerBuilder.PBTransaction)(SQLCA));
 				if (DYNAMIC_3 == null)
 				{
@@ -172,16 +182,6 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 					}
 				} while (!(SQLCA.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
 				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)DYNAMIC_3);
-				// Reads the address parts used to build the two address lines returned with the
-				// notes.
-				PBselect_values = new Sybase.PowerBuilder.IPBValue[] {PBs_house_number, PBs_house_no_suffix, PBs_street_name, PBs_type_name, PBs_locality_name, PBs_postcode};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode " + "    from sr_new_address " + "   where address_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {a_id}, PBselect_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-				PBs_house_number = (Sybase.PowerBuilder.PBString)PBselect_values[0];
-				PBs_house_no_suffix = (Sybase.PowerBuilder.PBString)PBselect_values[1];
-				PBs_street_name = (Sybase.PowerBuilder.PBString)PBselect_values[2];
-				PBs_type_name = (Sybase.PowerBuilder.PBString)PBselect_values[3];
-				PBs_locality_name = (Sybase.PowerBuilder.PBString)PBselect_values[4];
-				PBs_postcode = (Sybase.PowerBuilder.PBString)PBselect_values[5];
 				// Null parts are turned into empty strings before they are joined. In
 				// PowerBuilder, a null operand makes the whole concatenation null, which would
 				// blank the entire address line.

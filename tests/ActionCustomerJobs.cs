@@ -135,6 +135,15 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
     }
 
     [Fact]
+    public void J63_name_list_filters_on_the_mobile_number()
+    {
+        Sql("update sr_new_name set mobile_no = '0400111222' where name_id = 1; update sr_new_name set mobile_no = '0400333444' where name_id = 2; insert into sr_req_names (request_id, name_id) values (10, 2);");
+        string result = Run("ws_traveller", "ws_get_name_list", "ann", "secret", "mobile_no=0400111222");
+        Assert.Contains("name_list_dets[1].surname = Brown", result);
+        Assert.DoesNotContain("name_list_dets[2]", result);
+    }
+
+    [Fact]
     public void J64_address_search_lists_the_matching_addresses()
     {
         string result = Run("ws_traveller", "ws_address_search", "ann", "secret", "street_name=High;locality=Springfield");
@@ -160,11 +169,16 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
     public void J66_address_details_need_the_view_right()
     {
         Assert.Contains("ws_get_address_details.address_id = 0", Run("ws_traveller", "ws_get_address_details", "ann", "secret", "1"));
-        Sql("update sr_sys_funct_data set delete_ind = 'Y' where sys_code = 'TRAVELLER' and function_code = 'VIEW'");
+        Sql(@"update sr_sys_funct_data set delete_ind = 'Y' where sys_code = 'TRAVELLER' and function_code = 'VIEW';
+insert into sr_req_det_texts (request_id, part_no, part_text) values (10, 2, ' near school');
+insert into sr_comments (key_class, key_code, key_date, key_time, responsible_code, comment_txt) values ('R', '10', '2024-03-01 00:00:00', '2024-03-01 10:15:00', 'ANN', 'Called customer');");
         string result = Run("ws_traveller", "ws_get_address_details", "ann", "secret", "1");
         Assert.Contains("ws_get_address_details.street_name = High", result);
         Assert.Contains("name_dets[1].surname = Brown", result);
         Assert.Contains("req_dets[1].request_id = 10", result);
+        // each text part and each comment once: "Hole in road near school", "01-Mar-24 @ 10:15 AM by Ann Smith\r\nCalled customer\r\n"
+        Assert.Contains("req_dets[1].request_description = SG9sZSBpbiByb2FkIG5lYXIgc2Nob29s", result);
+        Assert.Contains("req_dets[1].request_comments = MDEtTWFyLTI0IEAgMTA6MTUgQU0gYnkgQW5uIFNtaXRoDQpDYWxsZWQgY3VzdG9tZXINCg==", result);
     }
 
     [Fact]
@@ -180,6 +194,19 @@ insert into nucassociation (association_type, key1, key2, date_effective) values
     }
 
     [Fact]
+    public void J67_attribute_details_list_each_attribute_of_the_type()
+    {
+        Sql(@"update sr_parameters set sys_property = 'P';
+insert into sr_sys_funct_data (security_group, sys_code, function_code, add_ind) values ('ADMIN', 'ADDRESS', 'ADDRSUM5', 'Y');");
+        PropSql(@"insert into nucattributecontrol (attribute_type, description, text1_label) values ('POOL', 'Swimming pool', 'Fence');
+insert into nucattribute (table_no, attribute_ctr, attribute_type, status, text1) values ('P100', 1, 'POOL', 'C', 'Glass'), ('P100', 2, 'POOL', 'C', 'Mesh'), ('P999', 3, 'POOL', 'C', 'Wood');");
+        string result = Run("ws_traveller", "ws_get_attrib_dets", "ann", "secret", "1", "POOL", "Swimming pool", "2", "POOL", "C", "0");
+        Assert.Contains("attrib_det_det[1].fld_01_data = Glass", result);
+        Assert.Contains("attrib_det_det[2].fld_01_data = Mesh", result);
+        Assert.DoesNotContain("attrib_det_det[3]", result);
+    }
+
+    [Fact]
     public void J68_added_name_note_is_listed_with_its_text()
     {
         Run("ws_traveller", "ws_mod_name_notes", "ann", "secret", "1", "0", "2024-01-01 00:00:00", "2024-12-31 00:00:00", "Dog on premises", "ADD");
@@ -187,6 +214,19 @@ insert into nucassociation (association_type, key1, key2, date_effective) values
         Assert.Contains("notes_dets[1].notes = Dog on premises", result);
         Assert.Contains("notes_dets[1].set_by = Ann Smith", result);
         Assert.Contains("ws_get_name_address_notes.name_txt = Brown Carl", result);
+    }
+
+    [Fact]
+    public void J68_address_notes_include_the_whole_street_notes()
+    {
+        Sql(@"insert into sr_address_spec (address_id, link_id, responsible_code) values (1, 41, 'ANN');
+insert into sr_address_gen (street_name, type_name, locality_name, link_id, responsible_code) values ('High', 'St', 'Springfield', 42, 'ANN'), ('Low', 'Rd', 'Shelby', 43, 'ANN');
+insert into sr_address_note (link_id, part_no, part_test) values (41, 1, 'Dog on premises'), (42, 1, 'Road works in March'), (43, 1, 'Other street');");
+        string result = Run("ws_traveller", "ws_get_name_address_notes", "ann", "secret", "ADDRESS", "1");
+        Assert.Contains("notes_dets[1].notes = Dog on premises", result);
+        Assert.Contains("notes_dets[2].note_type = Street", result);
+        Assert.Contains("notes_dets[2].notes = Road works in March", result);
+        Assert.DoesNotContain("notes_dets[3]", result);
     }
 
     [Fact]
@@ -207,6 +247,9 @@ insert into nucassociation (association_type, key1, key2, date_effective) values
         Assert.Contains("officer_det.surname = Smith", result);
         Assert.Contains("request_det[1].request_id = 10", result);
         Assert.Contains("action_det[1].action_id = 100", result);
+        // the one text part once ("Hole in road"), and no comment gives no comment text
+        Assert.Contains("request_det[1].request_description = SG9sZSBpbiByb2Fk" + System.Environment.NewLine, result);
+        Assert.Contains("request_det[1].request_comments = " + System.Environment.NewLine, result);
     }
 
     [Fact]

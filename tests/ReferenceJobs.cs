@@ -123,7 +123,8 @@ insert into sr_actn_comp_code (service_code, request_code, function_code, assign
 insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (5, 12, 'Main', 'Street', 'Springfield');
 insert into sr_new_facility (active_ind, address_id, facility_id, facility_name, facility_no, facility_type, responsible_code) values ('Y', 5, 7, 'Town Hall', 'F7', 'HALL', 'ANN');
 insert into sr_requests (request_id, service_code, request_code, function_code, request_time, responsible_code) values (100, 'ROADS', 'POT', 'FIX', '2024-03-01 09:30:00.000', 'ANN'), (101, 'ROADS', 'SIGN', null, '2024-03-02 10:00:00.000', 'ANN');
-insert into sr_req_facilities (request_id, facility_id) values (100, 7), (101, 7);");
+insert into sr_req_facilities (request_id, facility_id) values (100, 7), (101, 7);
+insert into sr_facility_spec (facility_id, link_id, set_date, set_time, responsible_code, active_ind, from_time, to_time) values (7, 31, '2024-02-01 00:00:00', '2024-02-01 08:15:00', 'ANN', 'Y', '2024-02-01 00:00:00', '2024-12-31 00:00:00');");
         string result = Run("ws_traveller", "ws_get_facility_summary", "ann", "secret", "7", "1");
         Assert.Contains("ws_get_facility_summary.facility_type = Community hall", result);
         Assert.Contains("ws_get_facility_summary.officer_name = Ann Smith", result);
@@ -131,6 +132,9 @@ insert into sr_req_facilities (request_id, facility_id) values (100, 7), (101, 7
         Assert.Contains("ws_get_facility_summary.request_cnt = 2", result);
         Assert.Contains("request_dets[1].function_name = Fix it", result);
         Assert.DoesNotContain("request_dets[2]", result);
+        Assert.Contains("note_dets[1].set_by = Ann Smith", result);
+        Assert.Contains("note_dets[1].to_date = 2024-12-31 00:00:00", result);
+        Assert.Contains("note_dets[1].active_ind = Y", result);
     }
 
     [Fact]

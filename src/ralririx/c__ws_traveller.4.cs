@@ -271,10 +271,10 @@ public partial class c__ws_traveller : PBNonVisualObject
         ll_num_req = (PBLong)new PBInt(0);
         if ((bool)(object.ReferenceEquals(czr_notes, null)))
         {
-            czr_notes = new DBCursor("__DBVARPrefix_c2", new string[] {"select link_id,set_date,set_time,responsible_code,active_ind,from_time,to_time,active_ind    from sr_facility_spec    where facility_id = ", " "}, new IPBValue[] {(IPBValue)facility_id}, ltro_transaction);
+            czr_notes = new DBCursor("__DBVARPrefix_c2", new string[] {"select link_id,set_date,responsible_code,active_ind,from_time,to_time,active_ind    from sr_facility_spec    where facility_id = ", " "}, new IPBValue[] {(IPBValue)facility_id}, ltro_transaction);
             if ((bool)(object.ReferenceEquals(czr_notes, null)))
             {
-                czr_notes = new DBCursor("__DBVARPrefix_c2", new string[] {"select link_id,set_date,set_time,responsible_code,active_ind,from_time,to_time,active_ind    from sr_facility_spec    where facility_id = ", " "}, new IPBValue[] {(IPBValue)facility_id}, ltro_transaction);
+                czr_notes = new DBCursor("__DBVARPrefix_c2", new string[] {"select link_id,set_date,responsible_code,active_ind,from_time,to_time,active_ind    from sr_facility_spec    where facility_id = ", " "}, new IPBValue[] {(IPBValue)facility_id}, ltro_transaction);
             }
         }
         Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, czr_notes);

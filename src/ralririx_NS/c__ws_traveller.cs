@@ -275,7 +275,7 @@ using System.Windows.Forms;
 				}
 				if ((bool)(!(PBSystemFunctions.IsNull(s_mobile_no) || s_mobile_no==new PBString("")))) 
 				{
-					sl_where+=new PBString("andsr_new_name. mobile_no = '")+sql_quote_escape(s_mobile_no)+new PBString("' ");
+					sl_where+=new PBString("and sr_new_name.mobile_no = '")+sql_quote_escape(s_mobile_no)+new PBString("' ");
 				}
 				if ((bool)(!(PBSystemFunctions.IsNull(s_work_no) || s_work_no==new PBString("")))) 
 				{
