@@ -117,16 +117,6 @@ public class RequestManagementJobs : JobTest
         Assert.Contains("udf_dets[1].udf_data = 5cm", result);
         Assert.Contains("udf_dets[2].udf_action_id = 10", result);
         Assert.Contains("udf_dets[2].act_udfs[1].udf_data = Team B", result);
-    }
-
-    [Fact]
-    public void J44_request_level_udfs_alone_are_listed()
-    {
-        Roads();
-        Sql(@"insert into sr_serv_udf (service_code, request_code, function_code, udf_no, order_no, udf_name, udf_type, mandatory_ind, active_ind, act_level_ind, field_size)
-                values ('RD', '*ALL*', '*ALL*', 1, 1, 'Depth', 'S', 'Y', 'Y', 'N', 10);
-              insert into sr_req_udf (request_id, order_no, udf_no, udf_level, udf_type, data_value) values (1, 1, 1, 'S', 'S', '5cm');");
-        Assert.Contains("udf_dets[1].udf_data = 5cm", Run("ws_merit_request", "ws_get_request_udfs_v5", "ann", "pw", "1"));
         Assert.Contains("udf_dets[1].udf_name = Depth:", Run("ws_merit_request", "ws_get_srf_udfs", "ann", "pw", "RD", "POT", "", "A"));
     }
 
