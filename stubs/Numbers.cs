@@ -1,5 +1,5 @@
 // Stand-in for the PowerBuilder .NET runtime: the numeric value types (byte, integer, unsigned
-// integer, long, unsigned long, longlong, decimal, real, double, number) with PowerBuilder rules:
+// integer, long, unsigned long, longlong, decimal, double, number) with PowerBuilder rules:
 // a null operand gives null, comparisons give PBBoolean, a real value becomes an integer by
 // rounding. Integer types widen implicitly to wider ones, narrowing needs a cast. Generated shape:
 // one class per type, because C# operators cannot be shared through a base class.
@@ -30,19 +30,6 @@ namespace Sybase.PowerBuilder
     public class PBByte : PBNumeric<PBByte, byte>
     {
         public PBByte() { }
-        public PBByte(byte value) { v = value; }
-        public PBByte(int value) { v = unchecked((byte)value); }
-        public PBByte(long value) { v = unchecked((byte)value); }
-        public PBByte(PBPowerObject owner) { }
-        public PBByte(PBInt value) { Assign(value); }
-        public PBByte(PBUInt value) { Assign(value); }
-        public PBByte(PBLong value) { Assign(value); }
-        public PBByte(PBULong value) { Assign(value); }
-        public PBByte(PBLongLong value) { Assign(value); }
-        public PBByte(PBDecimal value) { Assign(value); }
-        public PBByte(PBReal value) { Assign(value); }
-        public PBByte(PBDouble value) { Assign(value); }
-        public PBByte(PBNumber value) { Assign(value); }
         public override PBDataType PBType => PBDataType.Byte;
         protected internal override void SetFromNative(object value) => Value = unchecked((byte)ToInteger(value));
         public static implicit operator PBByte(byte x) => Make(x);
@@ -70,7 +57,6 @@ namespace Sybase.PowerBuilder
         public static explicit operator PBByte(PBULong x) => From<PBULong, uint>(x);
         public static explicit operator PBByte(PBLongLong x) => From<PBLongLong, long>(x);
         public static explicit operator PBByte(PBDecimal x) => From<PBDecimal, decimal>(x);
-        public static explicit operator PBByte(PBReal x) => From<PBReal, float>(x);
         public static explicit operator PBByte(PBDouble x) => From<PBDouble, double>(x);
         public static explicit operator PBByte(PBNumber x) => From<PBNumber, double>(x);
         public static PBByte operator +(PBByte a, PBByte b) => Op(a, b, (x, y) => unchecked((byte)(x + y)));
@@ -96,16 +82,7 @@ namespace Sybase.PowerBuilder
         public PBInt(short value) { v = value; }
         public PBInt(int value) { v = unchecked((short)value); }
         public PBInt(long value) { v = unchecked((short)value); }
-        public PBInt(PBPowerObject owner) { }
-        public PBInt(PBByte value) { Assign(value); }
-        public PBInt(PBUInt value) { Assign(value); }
         public PBInt(PBLong value) { Assign(value); }
-        public PBInt(PBULong value) { Assign(value); }
-        public PBInt(PBLongLong value) { Assign(value); }
-        public PBInt(PBDecimal value) { Assign(value); }
-        public PBInt(PBReal value) { Assign(value); }
-        public PBInt(PBDouble value) { Assign(value); }
-        public PBInt(PBNumber value) { Assign(value); }
         public override PBDataType PBType => PBDataType.Int;
         protected internal override void SetFromNative(object value) => Value = unchecked((short)ToInteger(value));
         public static implicit operator PBInt(byte x) => Make(unchecked((short)ToInteger(x)));
@@ -133,7 +110,6 @@ namespace Sybase.PowerBuilder
         public static explicit operator PBInt(PBULong x) => From<PBULong, uint>(x);
         public static explicit operator PBInt(PBLongLong x) => From<PBLongLong, long>(x);
         public static explicit operator PBInt(PBDecimal x) => From<PBDecimal, decimal>(x);
-        public static explicit operator PBInt(PBReal x) => From<PBReal, float>(x);
         public static explicit operator PBInt(PBDouble x) => From<PBDouble, double>(x);
         public static explicit operator PBInt(PBNumber x) => From<PBNumber, double>(x);
         public static PBInt operator +(PBInt a, PBInt b) => Op(a, b, (x, y) => unchecked((short)(x + y)));
@@ -159,16 +135,6 @@ namespace Sybase.PowerBuilder
         public PBUInt(ushort value) { v = value; }
         public PBUInt(int value) { v = unchecked((ushort)value); }
         public PBUInt(long value) { v = unchecked((ushort)value); }
-        public PBUInt(PBPowerObject owner) { }
-        public PBUInt(PBByte value) { Assign(value); }
-        public PBUInt(PBInt value) { Assign(value); }
-        public PBUInt(PBLong value) { Assign(value); }
-        public PBUInt(PBULong value) { Assign(value); }
-        public PBUInt(PBLongLong value) { Assign(value); }
-        public PBUInt(PBDecimal value) { Assign(value); }
-        public PBUInt(PBReal value) { Assign(value); }
-        public PBUInt(PBDouble value) { Assign(value); }
-        public PBUInt(PBNumber value) { Assign(value); }
         public override PBDataType PBType => PBDataType.UInt;
         protected internal override void SetFromNative(object value) => Value = unchecked((ushort)ToInteger(value));
         public static implicit operator PBUInt(byte x) => Make(unchecked((ushort)ToInteger(x)));
@@ -196,7 +162,6 @@ namespace Sybase.PowerBuilder
         public static explicit operator PBUInt(PBULong x) => From<PBULong, uint>(x);
         public static explicit operator PBUInt(PBLongLong x) => From<PBLongLong, long>(x);
         public static explicit operator PBUInt(PBDecimal x) => From<PBDecimal, decimal>(x);
-        public static explicit operator PBUInt(PBReal x) => From<PBReal, float>(x);
         public static explicit operator PBUInt(PBDouble x) => From<PBDouble, double>(x);
         public static explicit operator PBUInt(PBNumber x) => From<PBNumber, double>(x);
         public static PBUInt operator +(PBUInt a, PBUInt b) => Op(a, b, (x, y) => unchecked((ushort)(x + y)));
@@ -221,16 +186,7 @@ namespace Sybase.PowerBuilder
         public PBLong() { }
         public PBLong(int value) { v = value; }
         public PBLong(long value) { v = unchecked((int)value); }
-        public PBLong(PBPowerObject owner) { }
-        public PBLong(PBByte value) { Assign(value); }
         public PBLong(PBInt value) { Assign(value); }
-        public PBLong(PBUInt value) { Assign(value); }
-        public PBLong(PBULong value) { Assign(value); }
-        public PBLong(PBLongLong value) { Assign(value); }
-        public PBLong(PBDecimal value) { Assign(value); }
-        public PBLong(PBReal value) { Assign(value); }
-        public PBLong(PBDouble value) { Assign(value); }
-        public PBLong(PBNumber value) { Assign(value); }
         public override PBDataType PBType => PBDataType.Long;
         protected internal override void SetFromNative(object value) => Value = unchecked((int)ToInteger(value));
         public static implicit operator PBLong(byte x) => Make(unchecked((int)ToInteger(x)));
@@ -258,7 +214,6 @@ namespace Sybase.PowerBuilder
         public static implicit operator PBLong(PBULong x) => From<PBULong, uint>(x);
         public static explicit operator PBLong(PBLongLong x) => From<PBLongLong, long>(x);
         public static explicit operator PBLong(PBDecimal x) => From<PBDecimal, decimal>(x);
-        public static explicit operator PBLong(PBReal x) => From<PBReal, float>(x);
         public static explicit operator PBLong(PBDouble x) => From<PBDouble, double>(x);
         public static explicit operator PBLong(PBNumber x) => From<PBNumber, double>(x);
         public static PBLong operator +(PBLong a, PBLong b) => Op(a, b, (x, y) => unchecked(x + y));
@@ -284,16 +239,6 @@ namespace Sybase.PowerBuilder
         public PBULong(uint value) { v = value; }
         public PBULong(int value) { v = unchecked((uint)value); }
         public PBULong(long value) { v = unchecked((uint)value); }
-        public PBULong(PBPowerObject owner) { }
-        public PBULong(PBByte value) { Assign(value); }
-        public PBULong(PBInt value) { Assign(value); }
-        public PBULong(PBUInt value) { Assign(value); }
-        public PBULong(PBLong value) { Assign(value); }
-        public PBULong(PBLongLong value) { Assign(value); }
-        public PBULong(PBDecimal value) { Assign(value); }
-        public PBULong(PBReal value) { Assign(value); }
-        public PBULong(PBDouble value) { Assign(value); }
-        public PBULong(PBNumber value) { Assign(value); }
         public override PBDataType PBType => PBDataType.ULONG;
         protected internal override void SetFromNative(object value) => Value = unchecked((uint)ToInteger(value));
         public static implicit operator PBULong(byte x) => Make(unchecked((uint)ToInteger(x)));
@@ -321,7 +266,6 @@ namespace Sybase.PowerBuilder
         public static explicit operator PBULong(PBLong x) => From<PBLong, int>(x);
         public static explicit operator PBULong(PBLongLong x) => From<PBLongLong, long>(x);
         public static explicit operator PBULong(PBDecimal x) => From<PBDecimal, decimal>(x);
-        public static explicit operator PBULong(PBReal x) => From<PBReal, float>(x);
         public static explicit operator PBULong(PBDouble x) => From<PBDouble, double>(x);
         public static explicit operator PBULong(PBNumber x) => From<PBNumber, double>(x);
         public static PBULong operator +(PBULong a, PBULong b) => Op(a, b, (x, y) => unchecked(x + y));
@@ -346,16 +290,6 @@ namespace Sybase.PowerBuilder
         public PBLongLong() { }
         public PBLongLong(long value) { v = value; }
         public PBLongLong(int value) { v = unchecked((long)value); }
-        public PBLongLong(PBPowerObject owner) { }
-        public PBLongLong(PBByte value) { Assign(value); }
-        public PBLongLong(PBInt value) { Assign(value); }
-        public PBLongLong(PBUInt value) { Assign(value); }
-        public PBLongLong(PBLong value) { Assign(value); }
-        public PBLongLong(PBULong value) { Assign(value); }
-        public PBLongLong(PBDecimal value) { Assign(value); }
-        public PBLongLong(PBReal value) { Assign(value); }
-        public PBLongLong(PBDouble value) { Assign(value); }
-        public PBLongLong(PBNumber value) { Assign(value); }
         public override PBDataType PBType => PBDataType.LongLong;
         protected internal override void SetFromNative(object value) => Value = unchecked((long)ToInteger(value));
         public static implicit operator PBLongLong(byte x) => Make(unchecked((long)ToInteger(x)));
@@ -383,7 +317,6 @@ namespace Sybase.PowerBuilder
         public static implicit operator PBLongLong(PBLong x) => From<PBLong, int>(x);
         public static implicit operator PBLongLong(PBULong x) => From<PBULong, uint>(x);
         public static explicit operator PBLongLong(PBDecimal x) => From<PBDecimal, decimal>(x);
-        public static explicit operator PBLongLong(PBReal x) => From<PBReal, float>(x);
         public static explicit operator PBLongLong(PBDouble x) => From<PBDouble, double>(x);
         public static explicit operator PBLongLong(PBNumber x) => From<PBNumber, double>(x);
         public static PBLongLong operator +(PBLongLong a, PBLongLong b) => Op(a, b, (x, y) => unchecked(x + y));
@@ -411,16 +344,7 @@ namespace Sybase.PowerBuilder
         public PBDecimal(decimal value, int scale) { v = Math.Round(value, scale, MidpointRounding.AwayFromZero); }
         public PBDecimal(int value) { v = unchecked((decimal)value); }
         public PBDecimal(long value) { v = unchecked((decimal)value); }
-        public PBDecimal(PBPowerObject owner) { }
-        public PBDecimal(PBByte value) { Assign(value); }
-        public PBDecimal(PBInt value) { Assign(value); }
-        public PBDecimal(PBUInt value) { Assign(value); }
         public PBDecimal(PBLong value) { Assign(value); }
-        public PBDecimal(PBULong value) { Assign(value); }
-        public PBDecimal(PBLongLong value) { Assign(value); }
-        public PBDecimal(PBReal value) { Assign(value); }
-        public PBDecimal(PBDouble value) { Assign(value); }
-        public PBDecimal(PBNumber value) { Assign(value); }
         public override PBDataType PBType => PBDataType.Decimal;
         protected internal override void SetFromNative(object value) => Value = ToDecimal(value);
         public static implicit operator PBDecimal(byte x) => Make((decimal)x);
@@ -448,7 +372,6 @@ namespace Sybase.PowerBuilder
         public static implicit operator PBDecimal(PBLong x) => From<PBLong, int>(x);
         public static implicit operator PBDecimal(PBULong x) => From<PBULong, uint>(x);
         public static implicit operator PBDecimal(PBLongLong x) => From<PBLongLong, long>(x);
-        public static explicit operator PBDecimal(PBReal x) => From<PBReal, float>(x);
         public static explicit operator PBDecimal(PBDouble x) => From<PBDouble, double>(x);
         public static explicit operator PBDecimal(PBNumber x) => From<PBNumber, double>(x);
         public static PBDecimal operator +(PBDecimal a, PBDecimal b) => Op(a, b, (x, y) => unchecked(x + y));
@@ -467,84 +390,12 @@ namespace Sybase.PowerBuilder
         public static PBBoolean operator >=(PBDecimal a, PBDecimal b) => Cmp(a, b, c => c >= 0);
     }
 
-    public class PBReal : PBNumeric<PBReal, float>
-    {
-        public PBReal() { }
-        public PBReal(float value) { v = value; }
-        public PBReal(int value) { v = unchecked((float)value); }
-        public PBReal(long value) { v = unchecked((float)value); }
-        public PBReal(PBPowerObject owner) { }
-        public PBReal(PBByte value) { Assign(value); }
-        public PBReal(PBInt value) { Assign(value); }
-        public PBReal(PBUInt value) { Assign(value); }
-        public PBReal(PBLong value) { Assign(value); }
-        public PBReal(PBULong value) { Assign(value); }
-        public PBReal(PBLongLong value) { Assign(value); }
-        public PBReal(PBDecimal value) { Assign(value); }
-        public PBReal(PBDouble value) { Assign(value); }
-        public PBReal(PBNumber value) { Assign(value); }
-        public override PBDataType PBType => PBDataType.Real;
-        protected internal override void SetFromNative(object value) => Value = (float)ToDouble(value);
-        public static implicit operator PBReal(byte x) => Make((float)x);
-        public static explicit operator byte(PBReal x) => (byte)x.Value;
-        public static implicit operator PBReal(short x) => Make((float)x);
-        public static explicit operator short(PBReal x) => (short)x.Value;
-        public static implicit operator PBReal(ushort x) => Make((float)x);
-        public static explicit operator ushort(PBReal x) => (ushort)x.Value;
-        public static implicit operator PBReal(int x) => Make((float)x);
-        public static explicit operator int(PBReal x) => (int)x.Value;
-        public static implicit operator PBReal(uint x) => Make((float)x);
-        public static explicit operator uint(PBReal x) => (uint)x.Value;
-        public static implicit operator PBReal(long x) => Make((float)x);
-        public static explicit operator long(PBReal x) => (long)x.Value;
-        public static explicit operator PBReal(decimal x) => Make((float)x);
-        public static explicit operator decimal(PBReal x) => (decimal)x.Value;
-        public static implicit operator PBReal(float x) => Make(x);
-        public static implicit operator float(PBReal x) => (float)x.Value;
-        public static implicit operator PBReal(double x) => Make((float)x);
-        public static explicit operator double(PBReal x) => (double)x.Value;
-        public static explicit operator bool(PBReal x) => System.Convert.ToDouble(x.Value) != 0;
-        public static implicit operator PBReal(PBByte x) => From<PBByte, byte>(x);
-        public static implicit operator PBReal(PBInt x) => From<PBInt, short>(x);
-        public static implicit operator PBReal(PBUInt x) => From<PBUInt, ushort>(x);
-        public static implicit operator PBReal(PBLong x) => From<PBLong, int>(x);
-        public static implicit operator PBReal(PBULong x) => From<PBULong, uint>(x);
-        public static implicit operator PBReal(PBLongLong x) => From<PBLongLong, long>(x);
-        public static explicit operator PBReal(PBDecimal x) => From<PBDecimal, decimal>(x);
-        public static explicit operator PBReal(PBDouble x) => From<PBDouble, double>(x);
-        public static explicit operator PBReal(PBNumber x) => From<PBNumber, double>(x);
-        public static PBReal operator +(PBReal a, PBReal b) => Op(a, b, (x, y) => unchecked(x + y));
-        public static PBReal operator -(PBReal a, PBReal b) => Op(a, b, (x, y) => unchecked(x - y));
-        public static PBReal operator *(PBReal a, PBReal b) => Op(a, b, (x, y) => unchecked(x * y));
-        public static PBReal operator /(PBReal a, PBReal b) => Div(a, b, (x, y) => x / y);
-        public static PBReal operator -(PBReal a) => Un(a, x => unchecked((float)(-x)));
-        public static PBReal operator +(PBReal a) => a;
-        public static PBReal operator ++(PBReal a) => Un(a, x => unchecked((float)(x + 1)));
-        public static PBReal operator --(PBReal a) => Un(a, x => unchecked((float)(x - 1)));
-        public static PBBoolean operator ==(PBReal a, PBReal b) => Eq(a, b, true);
-        public static PBBoolean operator !=(PBReal a, PBReal b) => Eq(a, b, false);
-        public static PBBoolean operator <(PBReal a, PBReal b) => Cmp(a, b, c => c < 0);
-        public static PBBoolean operator >(PBReal a, PBReal b) => Cmp(a, b, c => c > 0);
-        public static PBBoolean operator <=(PBReal a, PBReal b) => Cmp(a, b, c => c <= 0);
-        public static PBBoolean operator >=(PBReal a, PBReal b) => Cmp(a, b, c => c >= 0);
-    }
-
     public class PBDouble : PBNumeric<PBDouble, double>
     {
         public PBDouble() { }
         public PBDouble(double value) { v = value; }
         public PBDouble(int value) { v = unchecked((double)value); }
         public PBDouble(long value) { v = unchecked((double)value); }
-        public PBDouble(PBPowerObject owner) { }
-        public PBDouble(PBByte value) { Assign(value); }
-        public PBDouble(PBInt value) { Assign(value); }
-        public PBDouble(PBUInt value) { Assign(value); }
-        public PBDouble(PBLong value) { Assign(value); }
-        public PBDouble(PBULong value) { Assign(value); }
-        public PBDouble(PBLongLong value) { Assign(value); }
-        public PBDouble(PBDecimal value) { Assign(value); }
-        public PBDouble(PBReal value) { Assign(value); }
-        public PBDouble(PBNumber value) { Assign(value); }
         public override PBDataType PBType => PBDataType.Double;
         protected internal override void SetFromNative(object value) => Value = (double)ToDouble(value);
         public static implicit operator PBDouble(byte x) => Make((double)x);
@@ -573,7 +424,6 @@ namespace Sybase.PowerBuilder
         public static implicit operator PBDouble(PBULong x) => From<PBULong, uint>(x);
         public static implicit operator PBDouble(PBLongLong x) => From<PBLongLong, long>(x);
         public static implicit operator PBDouble(PBDecimal x) => From<PBDecimal, decimal>(x);
-        public static implicit operator PBDouble(PBReal x) => From<PBReal, float>(x);
         public static explicit operator PBDouble(PBNumber x) => From<PBNumber, double>(x);
         public static PBDouble operator +(PBDouble a, PBDouble b) => Op(a, b, (x, y) => unchecked(x + y));
         public static PBDouble operator -(PBDouble a, PBDouble b) => Op(a, b, (x, y) => unchecked(x - y));
@@ -597,16 +447,6 @@ namespace Sybase.PowerBuilder
         public PBNumber(double value) { v = value; }
         public PBNumber(int value) { v = unchecked((double)value); }
         public PBNumber(long value) { v = unchecked((double)value); }
-        public PBNumber(PBPowerObject owner) { }
-        public PBNumber(PBByte value) { Assign(value); }
-        public PBNumber(PBInt value) { Assign(value); }
-        public PBNumber(PBUInt value) { Assign(value); }
-        public PBNumber(PBLong value) { Assign(value); }
-        public PBNumber(PBULong value) { Assign(value); }
-        public PBNumber(PBLongLong value) { Assign(value); }
-        public PBNumber(PBDecimal value) { Assign(value); }
-        public PBNumber(PBReal value) { Assign(value); }
-        public PBNumber(PBDouble value) { Assign(value); }
         public override PBDataType PBType => PBDataType.Number;
         protected internal override void SetFromNative(object value) => Value = (double)ToDouble(value);
         public static implicit operator PBNumber(byte x) => Make((double)x);
@@ -635,7 +475,6 @@ namespace Sybase.PowerBuilder
         public static explicit operator PBNumber(PBULong x) => From<PBULong, uint>(x);
         public static explicit operator PBNumber(PBLongLong x) => From<PBLongLong, long>(x);
         public static explicit operator PBNumber(PBDecimal x) => From<PBDecimal, decimal>(x);
-        public static explicit operator PBNumber(PBReal x) => From<PBReal, float>(x);
         public static explicit operator PBNumber(PBDouble x) => From<PBDouble, double>(x);
         public static PBNumber operator +(PBNumber a, PBNumber b) => Op(a, b, (x, y) => unchecked(x + y));
         public static PBNumber operator -(PBNumber a, PBNumber b) => Op(a, b, (x, y) => unchecked(x - y));

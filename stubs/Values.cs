@@ -510,7 +510,6 @@ namespace Sybase.PowerBuilder
         public static explicit operator PBLongLong(PBAny a) => To<PBLongLong>(a);
         public static explicit operator PBDecimal(PBAny a) => To<PBDecimal>(a);
         public static explicit operator PBDouble(PBAny a) => To<PBDouble>(a);
-        public static explicit operator PBReal(PBAny a) => To<PBReal>(a);
         public static explicit operator PBNumber(PBAny a) => To<PBNumber>(a);
         public static explicit operator PBArray(PBAny a) => (PBArray)a?.Value;
 
