@@ -58,7 +58,6 @@ namespace Sybase.PowerBuilder.DB
                 return;
             }
             t.Connection = c;
-            t.DatabaseFile = path;
             t.InTransaction = false;
             Ok(t, 0, 0);
         }

@@ -26,22 +26,20 @@ namespace Sybase.PowerBuilder.DB
     {
         public string[] Pieces = new string[0];
         public IPBValue[] Inputs;
-        public DBOutputVarInfo[] Outputs;
-        public DBFetchDirection Direction = DBFetchDirection.Next;
         /// <summary>A cursor name, or a whole statement text.</summary>
         public string Name;
 
         public DBStatement(string text) { Name = text; Pieces = new[] { text }; }
         public DBStatement(string[] pieces) { Pieces = pieces; }
         public DBStatement(string[] pieces, params IPBValue[] inputs) { Pieces = pieces; Inputs = inputs; }
-        public DBStatement(string[] pieces, IPBValue[] inputs, params DBOutputVarInfo[] outputs) { Pieces = pieces; Inputs = inputs; Outputs = outputs; }
+        public DBStatement(string[] pieces, IPBValue[] inputs, params DBOutputVarInfo[] outputs) { Pieces = pieces; Inputs = inputs; }
         public DBStatement(string[] pieces, IPBValue[] inputs, params bool[] flags) { Pieces = pieces; Inputs = inputs; }
         public DBStatement(DBStatement statement, params DBOutputVarInfo[] outputs)
         {
-            Pieces = statement.Pieces; Inputs = statement.Inputs; Name = statement.Name; Outputs = outputs;
+            Pieces = statement.Pieces; Inputs = statement.Inputs; Name = statement.Name;
         }
-        public DBStatement(params DBOutputVarInfo[] outputs) { Outputs = outputs; }
-        public DBStatement(DBOutputVarInfo[] outputs, DBFetchDirection direction) { Outputs = outputs; Direction = direction; }
+        public DBStatement(params DBOutputVarInfo[] outputs) { }
+        public DBStatement(DBOutputVarInfo[] outputs, DBFetchDirection direction) { }
         public DBStatement(DBOutputVarInfo o1, DBOutputVarInfo o2, DBOutputVarInfo o3, DBOutputVarInfo o4, DBFetchDirection direction)
             : this(new[] { o1, o2, o3, o4 }, direction) { }
         public DBStatement(DBOutputVarInfo o1, DBOutputVarInfo o2, DBOutputVarInfo o3, DBOutputVarInfo o4, DBOutputVarInfo o5, DBOutputVarInfo o6, DBFetchDirection direction)

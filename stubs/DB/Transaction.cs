@@ -29,8 +29,6 @@ namespace Sybase.PowerBuilder
         /// <summary>The open SQLite connection (null when not connected); the DataStores run their
         /// SQL on it so that they share this transaction.</summary>
         public SqliteConnection Connection { get; internal set; }
-        /// <summary>The SQLite file this transaction is connected to.</summary>
-        public string DatabaseFile { get; internal set; }
         internal bool InTransaction;
 
         /// <summary>False: statements run inside a transaction that Commit/Rollback ends. Switching
@@ -112,17 +110,5 @@ namespace Sybase.PowerBuilder
     public class PBTransaction : PBSqlca
     {
         public PBTransaction() { }
-        public PBTransaction(object owner) { }
-    }
-
-    /// <summary>SQLCA used as a name: the application's default transaction.</summary>
-    public static class SQLCA
-    {
-        public static PBLong SQLCode => PBTransactionBase.Default.SQLCode;
-        public static PBBoolean AutoCommit
-        {
-            get { return PBTransactionBase.Default.AutoCommit; }
-            set { PBTransactionBase.Default.AutoCommit = value; }
-        }
     }
 }
