@@ -46,18 +46,15 @@ namespace Sybase.PowerBuilder
 
     public class PBDataStore : PBNonVisualObject, IPBDataStore
     {
-        static string definitionFolder;
-
-        /// <summary>Folder of the DataWindow object files (d_x.dw): set by the start or a test, else
-        /// the environment variable PB_DATAWINDOWS, else db/datawindows under the drive root.</summary>
+        /// <summary>Folder of the DataWindow object files (d_x.dw): the environment variable
+        /// PB_DATAWINDOWS, else db/datawindows under the drive root.</summary>
         public static string DefinitionFolder
         {
             get { return DefinitionFolderPath; }
-            set { definitionFolder = value; }
         }
 
         internal static string DefinitionFolderPath =>
-            definitionFolder ?? Environment.GetEnvironmentVariable("PB_DATAWINDOWS") ?? Path.Combine(PBDrive.Root, "db", "datawindows");
+            Environment.GetEnvironmentVariable("PB_DATAWINDOWS") ?? Path.Combine(PBDrive.Root, "db", "datawindows");
 
         PBString dataObject = new PBString("");
         DWSyntax syntax;

@@ -253,8 +253,8 @@ namespace Sybase.PowerBuilder.Ole
 	// Persits.MailSender (AspEmail): Send writes the message as an .eml file into Outbox.
 	public class MailSender
 	{
-		// The folder mail goes to: <drive root>/outbox unless the start sets another.
-		public static string Outbox { get; set; }
+		// The folder mail goes to: <drive root>/outbox.
+		public static string Outbox { get { return Path.Combine(PBDrive.Root, "outbox"); } }
 
 		readonly List<string> addresses = new List<string>();
 		readonly List<string> attachments = new List<string>();
@@ -288,7 +288,7 @@ namespace Sybase.PowerBuilder.Ole
 				message.Subject = Subject ?? "";
 				message.Body = Body ?? "";
 				foreach (string f in attachments) message.Attachments.Add(new Attachment(f));
-				string folder = Path.GetFullPath(Outbox ?? Path.Combine(PBDrive.Root, "outbox"));
+				string folder = Path.GetFullPath(Outbox);
 				Directory.CreateDirectory(folder);
 				using (SmtpClient smtp = new SmtpClient(string.IsNullOrEmpty(Host) ? "localhost" : Host, Port))
 				{

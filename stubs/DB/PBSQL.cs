@@ -258,14 +258,11 @@ namespace Sybase.PowerBuilder.DB
             Load(cursor, new[] { p.Sql }, inputs, p.Transaction);
         }
 
-        static string proceduresFolder;
-
-        /// <summary>Folder of the stored procedure files (name.sql): set by the start or a test, else
-        /// the environment variable PB_PROCEDURES, else db/procedures under the drive root.</summary>
+        /// <summary>Folder of the stored procedure files (name.sql): the environment variable
+        /// PB_PROCEDURES, else db/procedures under the drive root.</summary>
         public static string ProceduresFolder
         {
-            get { return proceduresFolder ?? Environment.GetEnvironmentVariable("PB_PROCEDURES") ?? Path.Combine(PBDrive.Root, "db", "procedures"); }
-            set { proceduresFolder = value; }
+            get { return Environment.GetEnvironmentVariable("PB_PROCEDURES") ?? Path.Combine(PBDrive.Root, "db", "procedures"); }
         }
 
         /// <summary>EXECUTE of a declared procedure. The procedures are this product's own logic: each
