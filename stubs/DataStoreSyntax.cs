@@ -1,6 +1,6 @@
 // Stand-in for the PowerBuilder runtime: DataWindow object definitions. A named object d_x is read
-// from the file d_x.dw in the definitions folder (PBDataStore.DefinitionFolder, else the
-// environment variable PB_DATAWINDOWS, else <drive root>/db/datawindows). The file holds
+// from the file d_x.dw in the definitions folder (PBDataStore.DefinitionFolder: the environment
+// variable PB_DATAWINDOWS, else <drive root>/db/datawindows). The file holds
 // `key: value` lines; '#' starts a comment line:
 //   arguments: al_request_id long, as_codes char(10)[]      (retrieve arguments in order)
 //   column: request_id long                                  (one line per column, in select order)

@@ -81,7 +81,6 @@ namespace Sybase.PowerBuilder
         public PBInt() { }
         public PBInt(short value) { v = value; }
         public PBInt(int value) { v = unchecked((short)value); }
-        public PBInt(long value) { v = unchecked((short)value); }
         public PBInt(PBLong value) { Assign(value); }
         public override PBDataType PBType => PBDataType.Int;
         protected internal override void SetFromNative(object value) => Value = unchecked((short)ToInteger(value));
@@ -134,7 +133,6 @@ namespace Sybase.PowerBuilder
         public PBUInt() { }
         public PBUInt(ushort value) { v = value; }
         public PBUInt(int value) { v = unchecked((ushort)value); }
-        public PBUInt(long value) { v = unchecked((ushort)value); }
         public override PBDataType PBType => PBDataType.UInt;
         protected internal override void SetFromNative(object value) => Value = unchecked((ushort)ToInteger(value));
         public static implicit operator PBUInt(byte x) => Make(unchecked((ushort)ToInteger(x)));
@@ -236,9 +234,7 @@ namespace Sybase.PowerBuilder
     public class PBULong : PBNumeric<PBULong, uint>
     {
         public PBULong() { }
-        public PBULong(uint value) { v = value; }
         public PBULong(int value) { v = unchecked((uint)value); }
-        public PBULong(long value) { v = unchecked((uint)value); }
         public override PBDataType PBType => PBDataType.ULONG;
         protected internal override void SetFromNative(object value) => Value = unchecked((uint)ToInteger(value));
         public static implicit operator PBULong(byte x) => Make(unchecked((uint)ToInteger(x)));
@@ -289,7 +285,6 @@ namespace Sybase.PowerBuilder
     {
         public PBLongLong() { }
         public PBLongLong(long value) { v = value; }
-        public PBLongLong(int value) { v = unchecked((long)value); }
         public override PBDataType PBType => PBDataType.LongLong;
         protected internal override void SetFromNative(object value) => Value = unchecked((long)ToInteger(value));
         public static implicit operator PBLongLong(byte x) => Make(unchecked((long)ToInteger(x)));
@@ -340,10 +335,8 @@ namespace Sybase.PowerBuilder
     {
         public PBDecimal() { }
         public PBDecimal(decimal value) { v = value; }
-        public PBDecimal(double value) { v = (decimal)value; }
         public PBDecimal(decimal value, int scale) { v = Math.Round(value, scale, MidpointRounding.AwayFromZero); }
         public PBDecimal(int value) { v = unchecked((decimal)value); }
-        public PBDecimal(long value) { v = unchecked((decimal)value); }
         public PBDecimal(PBLong value) { Assign(value); }
         public override PBDataType PBType => PBDataType.Decimal;
         protected internal override void SetFromNative(object value) => Value = ToDecimal(value);
@@ -395,7 +388,6 @@ namespace Sybase.PowerBuilder
         public PBDouble() { }
         public PBDouble(double value) { v = value; }
         public PBDouble(int value) { v = unchecked((double)value); }
-        public PBDouble(long value) { v = unchecked((double)value); }
         public override PBDataType PBType => PBDataType.Double;
         protected internal override void SetFromNative(object value) => Value = (double)ToDouble(value);
         public static implicit operator PBDouble(byte x) => Make((double)x);
@@ -444,9 +436,6 @@ namespace Sybase.PowerBuilder
     public class PBNumber : PBNumeric<PBNumber, double>
     {
         public PBNumber() { }
-        public PBNumber(double value) { v = value; }
-        public PBNumber(int value) { v = unchecked((double)value); }
-        public PBNumber(long value) { v = unchecked((double)value); }
         public override PBDataType PBType => PBDataType.Number;
         protected internal override void SetFromNative(object value) => Value = (double)ToDouble(value);
         public static implicit operator PBNumber(byte x) => Make((double)x);
