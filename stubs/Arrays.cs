@@ -140,7 +140,6 @@ namespace Sybase.PowerBuilder
     public class PBUnboundedArray : PBArray
     {
         public PBUnboundedArray(Type elementType) : base(elementType, null) { }
-        public PBUnboundedArray(PBPowerObject owner) : base(typeof(PBAny), null) { }
 
         public void Add(object value) => Set(UpperBound() + 1, value);
 
@@ -160,7 +159,6 @@ namespace Sybase.PowerBuilder
     {
         public PBUnboundedArray() : base(typeof(T)) { }
         public PBUnboundedArray(IEnumerable<T> values) : base(typeof(T)) { foreach (T v in values) Add(v); }
-        public PBUnboundedArray(PBPowerObject owner) : base(typeof(T)) { }
         public T[] Array => items.ConvertAll(o => (T)o).ToArray();
     }
 
@@ -173,15 +171,12 @@ namespace Sybase.PowerBuilder
     public class PBUnboundedStringArray : PBUnboundedArray<PBString>
     {
         public PBUnboundedStringArray() { }
-        public PBUnboundedStringArray(PBString[] values) : base(values) { }
-        public PBUnboundedStringArray(PBPowerObject owner) { }
     }
 
     public class PBUnboundedLongArray : PBUnboundedArray<PBLong>
     {
         public PBUnboundedLongArray() { }
         public PBUnboundedLongArray(params PBLong[] values) : base(values) { }
-        public PBUnboundedLongArray(PBPowerObject owner) { }
     }
 
     public class PBUnboundedIntArray : PBUnboundedArray<PBInt> { }
@@ -195,7 +190,6 @@ namespace Sybase.PowerBuilder
     public class PBUnboundedDateTimeArray : PBUnboundedArray<PBDateTime>
     {
         public PBUnboundedDateTimeArray() { }
-        public PBUnboundedDateTimeArray(PBPowerObject owner) { }
     }
 
     public class PBUnboundedTimeArray : PBUnboundedArray<PBTime> { }

@@ -78,8 +78,6 @@ namespace Sybase.PowerBuilder
 		public string Group { get; set; }
 		public string Declaration { get; set; }
 		public string Alias { get { return PBName; } set { PBName = value; } }
-		public Type PBType { get; set; }
-		public Scope Scope { get; set; }
 
 		public PBVariableAttribute() { }
 		public PBVariableAttribute(VariableTypeKind kind) { PBVariableType = kind; }

@@ -69,7 +69,7 @@ namespace Sybase.PowerBuilder
 		Private = 3, PRIVATE = Private, Private_at_ModifierType = Private, PrivateMode = Private,
 
 		// Words that are not an access level.
-		Local = 4, Instance = Local, Accessor = Local, Prototype = Local,
+		Local = 4, Instance = Local, Prototype = Local,
 	}
 
 	public static class ModifierKind { public const PBModifier Scriptable = PBModifier.Public; }
@@ -148,8 +148,8 @@ namespace Sybase.PowerBuilder
 	public enum VariableTypeKind
 	{
 		Global = 1,
-		Instance = 2, InstanceVariable = Instance, InstanceVariableType = Instance, INSTANCE = Instance,
-		kClassInstVariable = Instance, kInstanceVar = Instance, INSTANCEVARIABLE = Instance,
+		Instance = 2, InstanceVariable = Instance, InstanceVariableType = Instance,
+		kInstanceVar = Instance,
 		Structure = 3,
 	}
 
@@ -171,8 +171,8 @@ namespace Sybase.PowerBuilder
 	public enum PBIcon { Information = 0, StopSign = 1, Exclamation = 2, EXCLAMATION = Exclamation, None = 4 }
 	public enum PBPointer { HourGlass = 8, Hourglass = HourGlass }
 	public enum PBFileMode { LineMode = 0, LINEMODE = LineMode, StreamMode = 1 }
-	public enum PBFileAccess { Read = 0, Write = 1, WRITE = Write }
-	public enum PBFileLock { LockReadWrite = 0, LockWrite = 2, Shared = 3, SHARED = Shared }
+	public enum PBFileAccess { Write = 1, WRITE = Write }
+	public enum PBFileLock { LockWrite = 2, Shared = 3, SHARED = Shared }
 	public enum PBWriteMode { Append = 0, APPEND = Append, Replace = 1 }
 	// Default is the same encoding as ANSI: the code reads one blob column with either spelling.
 	public enum PBEncoding : byte { ANSI = 0, EncodingANSIValue = ANSI, Default = ANSI, UTF8 = 1, UTF16LE = 2, UTF16BE = 3 }
@@ -207,7 +207,6 @@ namespace Sybase.PowerBuilder
 	public enum Modifier { NONE }
 	public enum GroupType { FUNCOBJ }
 	public enum StringValueType { Normal }
-	public enum Scope { kInstance }
 	public enum MethodAccess { Public }
 	public enum PBFunctionReturnType { PBString }
 	public enum PBArgumentAccessType { Value }

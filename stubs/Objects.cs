@@ -374,7 +374,6 @@ namespace Sybase.PowerBuilder
 	{
 		public PBInt Number = new PBInt(0);
 		public PBInt Line = new PBInt(0);
-		public PBString Class = new PBString("");
 		public PBString ObjectName = new PBString("");
 		public PBString RoutineName = new PBString("");
 
@@ -402,7 +401,6 @@ namespace Sybase.PowerBuilder
 		{
 			e.Number = new PBInt((int)code);
 			e.Text = new PBString(text);
-			e.Class = new PBString(e.GetType().Name.Substring(2).ToLowerInvariant());
 			return e;
 		}
 	}

@@ -274,7 +274,6 @@ namespace Sybase.PowerBuilder
     {
         public PBString() { v = ""; }
         public PBString(string value) { if (value == null) isNull = true; else v = value; }
-        public PBString(PBPowerObject owner) : this() { }
         public override PBDataType PBType => PBDataType.String;
         protected internal override void SetNullValue() { isNull = true; v = null; }
         protected internal override void SetFromNative(object value) { Value = ToText(value); }
@@ -324,7 +323,6 @@ namespace Sybase.PowerBuilder
         public PBBoolean() { }
         public PBBoolean(bool value) { v = value; }
         public PBBoolean(bool? value) { if (value.HasValue) v = value.Value; else isNull = true; }
-        public PBBoolean(PBPowerObject owner) { }
         public override PBDataType PBType => PBDataType.Boolean;
         protected internal override void SetFromNative(object value)
         {
@@ -393,7 +391,6 @@ namespace Sybase.PowerBuilder
     {
         public PBDate() { }
         public PBDate(DateTime d) { Value = d; }
-        public PBDate(int year, int month, int day) { Value = new DateTime(year, month, day); }
         public override PBDataType PBType => PBDataType.Date;
         protected override DateTime Normal(DateTime d) => d.Date;
         public override string ToString() => isNull ? null : v.ToString("yyyy-MM-dd", Inv);
@@ -411,7 +408,6 @@ namespace Sybase.PowerBuilder
     {
         public PBTime() { }
         public PBTime(DateTime d) { Value = d; }
-        public PBTime(int hour, int minute, int second) { Value = BaseDate.Add(new TimeSpan(hour, minute, second)); }
         public override PBDataType PBType => PBDataType.Time;
         protected override DateTime Normal(DateTime d) => BaseDate.Add(d.TimeOfDay);
         public override string ToString() => isNull ? null : v.ToString(v.Millisecond != 0 ? "HH:mm:ss.ffffff" : "HH:mm:ss", Inv);
@@ -430,7 +426,6 @@ namespace Sybase.PowerBuilder
         public PBDateTime() { }
         public PBDateTime(DateTime d) { Value = d; }
         public PBDateTime(object value) { PBDateTime d = From(value); if (d.IsNull()) SetNullValue(); else Value = d.Value; }
-        public PBDateTime(PBDate date, PBTime time) { if (IsNullRef(date) || IsNullRef(time)) SetNullValue(); else Value = date.Value.Add(time.Value.TimeOfDay); }
         public override PBDataType PBType => PBDataType.DateTime;
         public override string ToString() => isNull ? null : v.ToString(v.Millisecond != 0 ? "yyyy-MM-dd HH:mm:ss.ffffff" : "yyyy-MM-dd HH:mm:ss", Inv);
         public static implicit operator PBDateTime(DateTime d) => From(d);
