@@ -247,8 +247,11 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 		}
 		else if ((bool)(local_trans.SQLCode == new PBInt(100)))
 		{
-			request_list_local.ws_status = new PBInt(-1);
-			request_list_local.ws_message = new PBString("No Requests found for Document: ") + doc_title_local;
+			if ((bool)(dets_count == new PBInt(0)))
+			{
+				request_list_local.ws_status = new PBInt(-1);
+				request_list_local.ws_message = new PBString("No Requests found for Document: ") + doc_title_local;
+			}
 		}
 		else
 		{

@@ -101,11 +101,16 @@ public class PortalDocumentJobs : JobTest
         Sql(@"insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('DocMgmt', 'System', 'Dataworks');
               insert into sr_requests (request_id, service_code, request_code, request_time, responsible_code) values (12, 'RD', 'POT', '2024-03-01 09:30:00', 'ANN');
               insert into sr_document_info (doc_link_id, doc_title) values ('D7', 'Fence plan');
+              insert into sr_document_info (doc_link_id, doc_title) values ('D8', 'Gate plan');
               insert into sr_document_link (doc_link_id, request_id) values ('D7', 12);");
         string result = Run("ws_traveller", "ws_get_edms_request_list", "ann", "secret", "D7");
+        Assert.Contains("ws_get_edms_request_list.ws_status = 0", result);
         Assert.Contains("request_dets[1].request_id = 12", result);
         Assert.Contains("request_dets[1].officer_name = Ann Smith", result);
         Assert.Contains("ws_get_edms_request_list.document_description = Fence plan", result);
+        string none = Run("ws_traveller", "ws_get_edms_request_list", "ann", "secret", "D8");
+        Assert.Contains("ws_get_edms_request_list.ws_status = -1", none);
+        Assert.Contains("ws_get_edms_request_list.ws_message = No Requests found for Document: Gate plan", none);
     }
 
     [Fact]
