@@ -94,9 +94,12 @@ using Sybase.PowerBuilder.Web;
 			__dataTypes1[5] = PBDataType.String;
 			__dataTypes1[6] = PBDataType.String;
 			__dataTypes1[7] = PBDataType.String;
-			// The SQLCode from this select is not checked. If no assignment row exists, the
-			// outputs keep their default values and those values still key the summary lookup.
+			// If no assignment row exists or the select fails, no summary row is adjusted.
 			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, __dbStatement2, __iPBValues1, __iPBValues2, __dataTypes1, c__traveller.GetCurrentApplication().sqlca);
+			_li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if ((bool)(_li_sqlcode != new PBLong(0))) {
+				return;
+			}
 			_li_request_id = (PBLong)__iPBValues2[0];
 			_ls_officer_code = (PBString)__iPBValues2[1];
 			_ldt_assigned = (PBDateTime)__iPBValues2[2];
