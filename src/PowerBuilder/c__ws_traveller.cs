@@ -97,6 +97,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 if((bool)(PBSystemFunctions.IsNull(comment) | comment=="")){
                     llStatus = -1;
                     lstrMessage = "Error - Please provide a comment for adding a name note";
+                    PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
                     {
                         lnv_ws_result.ws_status = llStatus;
                         lnv_ws_result.ws_message = lstrMessage;
@@ -108,6 +109,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 if((bool)(PBSystemFunctions.IsNull(from_datetime) | PBSystemFunctions.Year(PBSystemFunctions.Date(from_datetime))==1 | PBSystemFunctions.Year(PBSystemFunctions.Date(from_datetime))==1900)){
                     llStatus = -1;
                     lstrMessage = "Error - Please provide a From Date and time";
+                    PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
                     {
                         lnv_ws_result.ws_status = llStatus;
                         lnv_ws_result.ws_message = lstrMessage;
@@ -117,6 +119,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 if((bool)(PBSystemFunctions.IsNull(to_datetime) | PBSystemFunctions.Year(PBSystemFunctions.Date(to_datetime))==1 | PBSystemFunctions.Year(PBSystemFunctions.Date(to_datetime))==1900)){
                     llStatus = -1;
                     lstrMessage = "Error - Please provide a To Date and time";
+                    PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
                     {
                         lnv_ws_result.ws_status = llStatus;
                         lnv_ws_result.ws_message = lstrMessage;
@@ -127,6 +130,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 if(!(bool)(from_datetime<=to_datetime)){
                     llStatus = -1;
                     lstrMessage = "Error - FROM date or time cannot be after TO date or time";
+                    PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
                     {
                         lnv_ws_result.ws_status = llStatus;
                         lnv_ws_result.ws_message = lstrMessage;
@@ -206,6 +210,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                     if(!(bool)(note_id!=0)){
                         llStatus = -1;
                         lstrMessage = "Provide a Note ID ";
+                        PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
                         {
                             lnv_ws_result.ws_status = llStatus;
                             lnv_ws_result.ws_message = lstrMessage;
@@ -238,6 +243,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                         PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
                         llStatus = -1;
                         lstrMessage = "Error Delete Name note. SQL Error: "+lstrError;
+                        PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
                         {
                             lnv_ws_result.ws_status = llStatus;
                             lnv_ws_result.ws_message = lstrMessage;
@@ -326,9 +332,8 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                             ldtDateTo = (PBSystemFunctions.DateTime(PBSystemFunctions.Date(ldtOldTo)));
                             ldtTimeTo = ldtOldTo;
                         }
-                        // Events and audit entries are written only inside this branch, so a
-                        // change to the comment alone is saved but not logged as an event or
-                        // audited.
+                        // Only the range update is done inside this branch; events and audit
+                        // entries follow it, so a change to the comment alone is also logged.
                         if((bool)(lbChanged==true)){
                             // The update also resets the responsible officer and the set date and
                             // time to the current caller and moment.
@@ -355,6 +360,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                             }else{
                                 PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
                             }
+                        }
                             //*****
                             //Write events for any change
                             if((bool)(lbChanged==true | lbCommentChanged==true)){
@@ -391,7 +397,6 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                                     }
                                 }
                             }
-                        }
                     }
                 }
             }
