@@ -399,7 +399,7 @@ using System;
 
 					// Initials and title are merged here even though the officer match above
 					// ignored them.
-					if ((bool)(ls_initials == new PBString(""))) {
+					if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_initials) | ls_initials == new PBString(""))) {
 						ls_initials = ls_db_initials;
 					} else if ((bool)(PBSystemFunctions.Upper(ls_initials) != PBSystemFunctions.Upper(ls_db_initials))) {
 						audit = new PBBoolean(true);
@@ -409,7 +409,7 @@ using System;
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_user, ls_audit_type, ls_audit_reason, ls_audit_field, ls_audit_action, ls_audit_value, ls_audit_old, ls_audit_new);
 					}
 
-					if ((bool)(ls_title == new PBString(""))) {
+					if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_title) | ls_title == new PBString(""))) {
 						ls_title = ls_db_title;
 					} else if ((bool)(PBSystemFunctions.Upper(ls_title) != PBSystemFunctions.Upper(ls_db_title))) {
 						audit = new PBBoolean(true);
@@ -419,7 +419,7 @@ using System;
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_user, ls_audit_type, ls_audit_reason, ls_audit_field, ls_audit_action, ls_audit_value, ls_audit_old, ls_audit_new);
 					}
 
-					if ((bool)(ls_phone == new PBString(""))) {
+					if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_phone) | ls_phone == new PBString(""))) {
 						ls_phone = ls_db_phone;
 					} else if ((bool)(PBSystemFunctions.Upper(ls_phone) != PBSystemFunctions.Upper(ls_db_phone))) {
 						audit = new PBBoolean(true);
@@ -429,7 +429,7 @@ using System;
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_user, ls_audit_type, ls_audit_reason, ls_audit_field, ls_audit_action, ls_audit_value, ls_audit_old, ls_audit_new);
 					}
 
-					if ((bool)(ls_work == new PBString(""))) {
+					if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_work) | ls_work == new PBString(""))) {
 						ls_work = ls_db_work;
 					} else if ((bool)(PBSystemFunctions.Upper(ls_work) != PBSystemFunctions.Upper(ls_db_work))) {
 						audit = new PBBoolean(true);
@@ -439,7 +439,7 @@ using System;
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_user, ls_audit_type, ls_audit_reason, ls_audit_field, ls_audit_action, ls_audit_value, ls_audit_old, ls_audit_new);
 					}
 
-					if ((bool)(ls_mobile == new PBString(""))) {
+					if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_mobile) | ls_mobile == new PBString(""))) {
 						ls_mobile = ls_db_mobile;
 					} else if ((bool)(PBSystemFunctions.Upper(ls_mobile) != PBSystemFunctions.Upper(ls_db_mobile))) {
 						audit = new PBBoolean(true);
@@ -449,7 +449,7 @@ using System;
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_user, ls_audit_type, ls_audit_reason, ls_audit_field, ls_audit_action, ls_audit_value, ls_audit_old, ls_audit_new);
 					}
 
-					if ((bool)(ls_fax == new PBString(""))) {
+					if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_fax) | ls_fax == new PBString(""))) {
 						ls_fax = ls_db_fax;
 					} else if ((bool)(PBSystemFunctions.Upper(ls_fax) != PBSystemFunctions.Upper(ls_db_fax))) {
 						audit = new PBBoolean(true);
@@ -459,7 +459,7 @@ using System;
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_user, ls_audit_type, ls_audit_reason, ls_audit_field, ls_audit_action, ls_audit_value, ls_audit_old, ls_audit_new);
 					}
 
-					if ((bool)(ls_email == new PBString(""))) {
+					if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_email) | ls_email == new PBString(""))) {
 						ls_email = ls_db_email;
 					} else if ((bool)(PBSystemFunctions.Upper(ls_email) != PBSystemFunctions.Upper(ls_db_email))) {
 						audit = new PBBoolean(true);
@@ -469,7 +469,7 @@ using System;
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_user, ls_audit_type, ls_audit_reason, ls_audit_field, ls_audit_action, ls_audit_value, ls_audit_old, ls_audit_new);
 					}
 
-					if ((bool)(ls_company == new PBString(""))) {
+					if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_company) | ls_company == new PBString(""))) {
 						ls_company = ls_db_company;
 					} else if ((bool)(PBSystemFunctions.Upper(ls_company) != PBSystemFunctions.Upper(ls_db_company))) {
 						audit = new PBBoolean(true);
