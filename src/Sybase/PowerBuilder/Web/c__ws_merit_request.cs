@@ -141,11 +141,11 @@ using Sybase.PowerBuilder.Web;
 				gst_address_history.request_open_close = ls_open_ind;
 				if ((bool)!PBSystemFunctions.IsNull((PBAny)ld_old_date))
 				{
-					ls_where += new PBString(" and (sr_requests.request_date >= '") + PBSystemFunctions.String((PBAny)ld_old_date, new PBString("dd-mmm-yyyy'")) + new PBString("')");
+					ls_where += new PBString(" and (sr_requests.request_date >= '") + PBSystemFunctions.String((PBAny)ld_old_date, new PBString("dd-mmm-yyyy")) + new PBString("')");
 				}
 				if ((bool)!PBSystemFunctions.IsNull((PBAny)ld_recent_date))
 				{
-					ls_where += new PBString(" and (sr_requests.request_date <= '") + PBSystemFunctions.String((PBAny)ld_recent_date, new PBString("dd-mmm-yyyy'")) + new PBString("')");
+					ls_where += new PBString(" and (sr_requests.request_date <= '") + PBSystemFunctions.String((PBAny)ld_recent_date, new PBString("dd-mmm-yyyy")) + new PBString("')");
 				}
 				// When no month window is set, both dates stay null and the search falls back to
 				// requests that are not finalised. So "open requests only" and "recent months" are
@@ -305,6 +305,7 @@ using Sybase.PowerBuilder.Web;
 				}
 				while (!(bool)(ltx_SQLCA.SQLCode != (PBLong)new PBInt(0)));
 				PBSQL.Close(((PBSessionBase)(PBSession.CurrentSession)).rtthis, (DBDeclaration)cur_c1);
+				PBSQL.Stop(((PBSessionBase)(PBSession.CurrentSession)).rtthis, ltx_SQLCA);
 				// The session is stopped only when the login message does not contain "database".
 				// Pos returns 0 when the text is absent.
 				ll_count = PBSystemFunctions.Pos(ls_message, new PBString("database"));
