@@ -143,12 +143,13 @@ using Sybase.PowerBuilder.DB;
                 // DBName and DBPath are both read from the Proclaim section with an empty default,
                 // so a missing key and a blank value are rejected the same way.
                 db_name = c__f_rs_get_ini_value.f_rs_get_ini_value(new Sybase.PowerBuilder.PBString("Proclaim"), new Sybase.PowerBuilder.PBString("DBName"), new Sybase.PowerBuilder.PBString(""));
-                // Each configuration failure returns at once, skipping the Stop check at the end
-                // of the method.
+                // Each configuration failure returns at once, after running the same Stop check
+                // as the end of the method.
                 if ((db_name == new Sybase.PowerBuilder.PBString("")))
                 {
                     l_link_url.ws_message = new Sybase.PowerBuilder.PBString("Invalid Proclaim Ci Database Name - The Proclaim Ci Database Name setting is not valid - Unable to launch Proclaim Ci,  please contact your system Administrator");
                     l_link_url.ws_status = new Sybase.PowerBuilder.PBInt(-1);
+                    stop_unless_database(ws_message);
                     return l_link_url;
                 }
                 db_path = c__f_rs_get_ini_value.f_rs_get_ini_value(new Sybase.PowerBuilder.PBString("Proclaim"), new Sybase.PowerBuilder.PBString("DBPath"), new Sybase.PowerBuilder.PBString(""));
@@ -156,6 +157,7 @@ using Sybase.PowerBuilder.DB;
                 {
                     l_link_url.ws_message = new Sybase.PowerBuilder.PBString("Invalid Proclaim Ci configuration Setting - The Proclaim Ci configuration setting is not valid - Unable to launch Proclaim Ci, please contact your system Administrator");
                     l_link_url.ws_status = new Sybase.PowerBuilder.PBInt(-1);
+                    stop_unless_database(ws_message);
                     return l_link_url;
                 }
                 IPBValue[] link_values = new IPBValue[] {link_parameters, link_screen, numeric_ind};
@@ -175,6 +177,7 @@ using Sybase.PowerBuilder.DB;
                 {
                     l_link_url.ws_message = new Sybase.PowerBuilder.PBString("Error - backend link name not found");
                     l_link_url.ws_status = new Sybase.PowerBuilder.PBInt(-1);
+                    stop_unless_database(ws_message);
                     return l_link_url;
                 }
                 // PowerBuilder's "|" is a non-short-circuit OR, so both the null test and the
@@ -183,12 +186,14 @@ using Sybase.PowerBuilder.DB;
                 {
                     l_link_url.ws_message = new Sybase.PowerBuilder.PBString("Config Error - Link parameter is missing or Incorrect");
                     l_link_url.ws_status = new Sybase.PowerBuilder.PBInt(-1);
+                    stop_unless_database(ws_message);
                     return l_link_url;
                 }
                 if (((PBSystemFunctions.IsNull(link_screen) | (link_screen == new Sybase.PowerBuilder.PBString("")))))
                 {
                     l_link_url.ws_message = new Sybase.PowerBuilder.PBString("Config Error - Link screen is missing or Incorrect");
                     l_link_url.ws_status = new Sybase.PowerBuilder.PBInt(-1);
+                    stop_unless_database(ws_message);
                     return l_link_url;
                 }
                 // numeric_ind is required here even though it is not used in the address; a blank
@@ -197,6 +202,7 @@ using Sybase.PowerBuilder.DB;
                 {
                     l_link_url.ws_message = new Sybase.PowerBuilder.PBString("Config Error - Link numeric flag is missing or Incorrect");
                     l_link_url.ws_status = new Sybase.PowerBuilder.PBInt(-1);
+                    stop_unless_database(ws_message);
                     return l_link_url;
                 }
                 l_link_url.backend_url = (((((new Sybase.PowerBuilder.PBString("cilink://") + db_name) + new Sybase.PowerBuilder.PBString("/&d=")) + db_path) + new Sybase.PowerBuilder.PBString("&action=sfun&f=")) + link_screen) + new Sybase.PowerBuilder.PBString("&fhk=");
@@ -308,5 +314,14 @@ using Sybase.PowerBuilder.DB;
                 l_ws_result.ws_message = ws_message;
             }
             return l_ws_result;
+        }
+        
+        private void stop_unless_database(Sybase.PowerBuilder.PBString ws_message)
+        {
+            Sybase.PowerBuilder.PBLong str_pos = PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));
+            if ((str_pos == new Sybase.PowerBuilder.PBInt(0)))
+            {
+                PBSQL.Stop((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), c__traveller.GetCurrentApplication().sqlca);
+            }
         }
     }
