@@ -172,6 +172,7 @@ using Sybase.PowerBuilder.Web;
 					}
 				}
 				while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, temp_trans);
 				// Pos returns 0 when "database" is absent from the login message. Only in that
 				// case is sqlca disconnected here.
 				li_db_error = PBSystemFunctions.Pos(ls_message, new PBString("database"));
