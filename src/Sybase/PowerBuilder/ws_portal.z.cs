@@ -145,6 +145,9 @@ public partial class c__ws_portal : PBNonVisualObject {
 			}
 
 			if ((bool)(ls_user_type == (PBString)"OFFICER")) {
+				IPBValue[] __output_off = new IPBValue[] { ls_portal }; DBStatement __statement_off = new DBStatement(new DBStatement(new string[] { "select responsible_code from sr_responsible where upper (user_id)= upper (", ")" },
+						new IPBValue[] {user_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __statement_off, new IPBValue[] { user_id }, __output_off, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca); ls_portal = (PBString)__output_off[0];
 				string __DBVARPrefix_c2 = "__DBVARPrefix_c2";
 				string[] tmp_c2_sql_string = new string[] { "   select sr_requests.request_date,sr_requests.service_code,sr_requests.request_code,sr_requests.function_code,   sr_requests.booked_date,sr_requests.status_date,sr_requests.location_id,sr_requests.request_id " +
 						"   from sr_requests    where (sr_requests.responsible_code = ", // __DBVAR_1 : PBString
@@ -198,6 +201,8 @@ public partial class c__ws_portal : PBNonVisualObject {
 					ls_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 					if ((bool)(ls_status == (PBLong)new PBInt(0))) {
+						li_counter = li_counter + (PBLong)new PBInt(1);
+						lds_issues.InsertRow((PBLong)new PBInt(0));
 
 						//################################
 						//# Set make-shift description
@@ -305,6 +310,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 						//# Initiate row in datstore
 						//#
 						li_counter = li_counter + (PBLong)new PBInt(1);
+						lds_issues.InsertRow((PBLong)new PBInt(0));
 						ls_categ_desc = (PBString)"";
 
 						//##########################################
@@ -428,7 +434,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 							//#####################################################
 							//# Check for 3 month reopen process
 							//#
-							if ((bool)!(bool)((bool)!(bool)(ll_days > (PBLong)new PBInt(90)))) {
+							if ((bool)!(bool)(ll_days > (PBLong)new PBInt(90))) {
 								((PBExtObject)lds_issues.Object)[(PBString)"reopen", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_counter })] = (PBAny)(PBString)"Y";
 
 							}
@@ -551,6 +557,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 						//# Initiate row in datstore
 						//#
 						li_counter = li_counter + (PBLong)new PBInt(1);
+						lds_issues.InsertRow((PBLong)new PBInt(0));
 						ls_categ_desc = (PBString)"";
 
 						//##########################################
