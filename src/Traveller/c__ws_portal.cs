@@ -253,6 +253,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 					l_chat_log_list.from_officer_status = ls_from_officer_status;
 				}
 			}
+			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tr_1);
 		}
 		// Pos returns 0 when "database" does not appear in the login message. Only in that case is
 		// sqlca disconnected. The same check and disconnect happen whether or not the login
