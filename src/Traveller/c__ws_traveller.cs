@@ -283,13 +283,13 @@ public partial class c__ws_traveller : PBNonVisualObject
 			lst_results.ws_message = "Error - Cannot find address details";
 			return lst_results;
 		}
-		// This select filters only by street parts and not by link_id, so with several notes on
-		// the street the row it returns may belong to a different note than the one deleted.
+		// This select filters by link_id as well as the street parts, so the row it returns
+		// belongs to the note being deleted.
 		lv_values = new IPBValue[] { ldt_old_from_date, ldt_old_to_date, ls_old_responsible };
 		PBSQL.Select(lnv_session.rtthis,
-			new DBStatement(new DBStatement(new string[] { "select from_time,to_time,responsible_code     from sr_address_gen    where upper (street_name)= upper (", ")   and upper (type_name)= upper (", ")   and upper (locality_name)= upper (", ")" }, new IPBValue[] { ls_street_name, ls_type_name, ls_locality_name }),
+			new DBStatement(new DBStatement(new string[] { "select from_time,to_time,responsible_code     from sr_address_gen    where link_id = ", "    and upper (street_name)= upper (", ")   and upper (type_name)= upper (", ")   and upper (locality_name)= upper (", ")" }, new IPBValue[] { note_id, ls_street_name, ls_type_name, ls_locality_name }),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
-			new IPBValue[] { ls_street_name, ls_type_name, ls_locality_name }, lv_values,
+			new IPBValue[] { note_id, ls_street_name, ls_type_name, ls_locality_name }, lv_values,
 			new PBDataType[] { PBDataType.DateTime, PBDataType.DateTime, PBDataType.String },
 			c__traveller.GetCurrentApplication().sqlca);
 		ldt_old_from_date = (PBDateTime)lv_values[0];
@@ -508,6 +508,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		lst_results.ws_status = -1;
 		lst_results.ws_message = "Error updating address note. SQL Error: " + ls_sql_errtext;
 		}
+		}
 		// Events and audits for modify are triggered only by a text change. A date change without
 		// a text change updates the row but writes no event or audit.
 		if (ll_change_ind_text == true || ll_change_ind_other == true)
@@ -558,7 +559,6 @@ public partial class c__ws_traveller : PBNonVisualObject
 		// Set date and set time are always audited here, whether or not the row update ran.
 		c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, "ADDRESS", "NOTE", "Note Set Date", "M", PBSystemFunctions.String(address_id), PBSystemFunctions.String(ldt_old_set_date, "dd-mm-yyyy"), PBSystemFunctions.String(ldt_set_time, "dd-mm-yyyy"));
 		c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, "ADDRESS", "NOTE", "Note Set Time", "M", PBSystemFunctions.String(address_id), PBSystemFunctions.String(ldt_old_set_date, "hh:mm"), PBSystemFunctions.String(ldt_set_time, "hh:mm"));
-		}
 		}
 		}
 		}
