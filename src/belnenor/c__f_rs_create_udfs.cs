@@ -78,10 +78,13 @@ using Sybase.PowerBuilder.DB;
 false), new DBOutputVarInfo(false) }), new IPBValue[]{class_code, row}, _Out0 , new Sybase.PowerBuilder.PBDataType[2] { Sybase.PowerBuilder.PBDataType.Int, Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
 				order_no = (PBLong)(_Out0[0]);
 				udf_type = (PBString)(_Out0[1]);
-				// The SQLCode of this select is overwritten before it is ever checked. If the
-				// field has no row for this class, order_no and udf_type keep their values from
-				// the previous field.
+				// The SQLCode of this select is checked before the insert. If the field has no
+				// row for this class, it is skipped.
 				nr = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+				if( (bool)(nr != 0) )
+				{
+					continue;
+				}
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 				PBSQL.Insert(PBSession.CurrentSession.rtthis,new DBStatement(new string[] {
 "insert INTO sr_data_udf    (key_id,   order_no,   class_code,   udf_no,   udf_type,   data_value)   VALUES (", ",   ", 
