@@ -374,6 +374,11 @@ using Sybase.PowerBuilder.DB;
 				{
                     String[] dbparms = new string[2]; dbparms[0] = @"select request_time,received_by,service_code,request_code,function_code     from sr_requests    where request_id = ";
                     dbparms[1] = " ";
+                    if (a_type == "A")
+                    {
+                        dbparms[0] = @"select request_time,received_by,service_code,request_code,function_code     from sr_requests    where request_id = (select request_id from sr_assigned_to where action_id = ";
+                        dbparms[1] = ")";
+                    }
                     IPBValue[] PBarrayofinputvarvals = new IPBValue[1];
                     PBarrayofinputvarvals[0] = a_id;
                     DBStatement dbstmt = new DBStatement(dbparms, PBarrayofinputvarvals);
@@ -927,6 +932,7 @@ using Sybase.PowerBuilder.DB;
 				{
                     PBSQL.Stop(rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
+				PBSQL.Stop(rtthis, transaction_object);
 			}
 			return ws_get_audit_details;
 		}
