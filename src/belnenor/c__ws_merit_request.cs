@@ -123,6 +123,7 @@ using DB = Sybase.PowerBuilder.DB;
                             lc_ws_get_req_remarks.req_remark_dets[lc_ws_get_req_remarks.req_remark_dets.Extend((int)ll_count)].action_id = ll_actnid;
                             lc_ws_get_req_remarks.req_remark_dets[lc_ws_get_req_remarks.req_remark_dets.Extend((int)ll_count)].note_type = new PBString("Attachment");
                             lc_ws_get_req_remarks.req_remark_dets[lc_ws_get_req_remarks.req_remark_dets.Extend((int)ll_count)].note_datetime = ldt_assigned;
+                            ls_find_resp = new PBString("");
                             Sybase.PowerBuilder.IPBValue[] type_values = new Sybase.PowerBuilder.IPBValue[] { ls_find_resp };
                             DB.DBStatement lst_note_types = new DB.DBStatement(new DB.DBStatement(new string[] { @"select note_name
     from sr_note_types
@@ -141,6 +142,7 @@ using DB = Sybase.PowerBuilder.DB;
                             lc_ws_get_req_remarks.req_remark_dets[lc_ws_get_req_remarks.req_remark_dets.Extend((int)ll_count)].sub_type = ls_note_code;
                             lc_ws_get_req_remarks.req_remark_dets[lc_ws_get_req_remarks.req_remark_dets.Extend((int)ll_count)].officer = ls_official;
                             lc_ws_get_req_remarks.req_remark_dets[lc_ws_get_req_remarks.req_remark_dets.Extend((int)ll_count)].attachment = ls_attachment;
+                            ls_find_attach = ls_attachment;
                             if (bool.Parse((ls_attachment != new Sybase.PowerBuilder.PBString("")).ToString()))
                             {
                                 // The file name is taken from after the last backslash by
@@ -155,6 +157,10 @@ using DB = Sybase.PowerBuilder.DB;
                                     ls_find_attach = PBSystemFunctions.Mid(ls_find_attach, new Sybase.PowerBuilder.PBLong(1), ll_req_len - new PBInt(1));
                                     ls_find_attach = PBSystemFunctions.Reverse(ls_find_attach);
                                 }
+                                else
+                                {
+                                    ls_find_attach = ls_attachment;
+                                }
                             }
                             // A description that contains "@" is replaced by the extracted file
                             // name held in ls_find_attach.
@@ -168,6 +174,7 @@ using DB = Sybase.PowerBuilder.DB;
                     } while (bool.Parse((((c__traveller)PBApplication.GetCurrentApplication()).sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0)).ToString()));
                     // The note cursor is closed before the assignment cursor is opened.
                     Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((DB.DBCursor)(ldbc_note)));
+                    Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_trans_ex);
                     #endregion
                     #region sr_assigned_to,sr_requests,sr_act_udf
                     // Only user-defined fields of type 'G' are returned here, each as an
@@ -215,6 +222,10 @@ using DB = Sybase.PowerBuilder.DB;
                                 {
                                     ls_find_attach = PBSystemFunctions.Mid(ls_find_attach, new Sybase.PowerBuilder.PBLong(1), ll_req_len - new PBInt(1));
                                     ls_find_attach = PBSystemFunctions.Reverse(ls_find_attach);
+                                }
+                                else
+                                {
+                                    ls_find_attach = ls_attachment;
                                 }
                                 lc_ws_get_req_remarks.req_remark_dets[lc_ws_get_req_remarks.req_remark_dets.Extend((int)ll_count)].file_name = ls_find_attach;
                             }
