@@ -556,6 +556,7 @@ using Sybase.PowerBuilder.DB;
 											ls_prop_type = (PBString)lv_values[5];
 											ll_prop_no = (PBLong)lv_values[6];
 											if ((bool)(proptransobj.SQLCode == new PBInt(0))) {
+												ls_dt = new PBString("");
 												if ((bool)!(PBSystemFunctions.IsNull(ll_unit) | ll_unit == new PBInt(0))) {
 													ls_dt = PBSystemFunctions.String(ll_unit);
 												}
@@ -599,7 +600,10 @@ using Sybase.PowerBuilder.DB;
 												ls_sql += new PBString(" (p.Streetnofrom is null and p.streetnoto is null ) AND ");
 											}
 											ls_sql = ls_sql + new PBString("Upper(l.Locality) like '") + ls_locality + new PBString("%' AND ") + new PBString(
-												"s.Name like '") + ls_street_qry + new PBString("' AND t.Type like '") + ls_type + new PBString("'");
+												"s.Name like '") + ls_street_qry + new PBString("'");
+											if ((bool)!(PBSystemFunctions.IsNull(ls_type) | ls_type == new PBString("-") | PBSystemFunctions.Trim(ls_type) == new PBString(""))) {
+												ls_sql = ls_sql + new PBString(" AND t.Type like '") + ls_type + new PBString("'");
+											}
 											c8 = new DBCursor("__DBVARPrefix_c8", c__traveller.GetCurrentApplication().@sqlsa);
 											PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
 											if (c8 == null) {
@@ -676,7 +680,7 @@ using Sybase.PowerBuilder.DB;
 													if ((bool)(li_null > new PBInt(0))) {
 														ls_qry_head = PBSystemFunctions.Mid(ls_street_qry, new PBInt(1), li_null);
 														ls_street_qry = PBSystemFunctions.Mid(ls_street_qry, li_null + new PBInt(1));
-														ls_street_qry = ls_qry_head + new PBString("'") + ls_street_qry;
+														ls_street_qry = ls_qry_head + ls_street_qry;
 													}
 												}
 												ls_sql = new PBString("SELECT house_no, street_address_1 as address , street_address_2 as locality, ") + new PBString(
@@ -731,6 +735,7 @@ using Sybase.PowerBuilder.DB;
 				}
 			}
 			else {
+				ll_prop_count++;
 				lst_prop_list.property_dets[lst_prop_list.property_dets.Extend((int)ll_prop_count)].house_number = PBSystemFunctions.String(li_house);
 				lst_prop_list.property_dets[lst_prop_list.property_dets.Extend((int)ll_prop_count)].street_name = ls_check;
 				lst_prop_list.property_dets[lst_prop_list.property_dets.Extend((int)ll_prop_count)].street_type = ls_type;
