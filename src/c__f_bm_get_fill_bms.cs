@@ -100,14 +100,21 @@ public class c__f_bm_get_fill_bms : PBFunction_Object
                     // the first such sequence after this anchor.
                     ls_params.s_position = l_pos;
                     l_pos_v3 = PBSystemFunctions.Pos(ls_html, ls_val_v5, l_pos);
-                    // Keeps everything up to and including `">` (l_pos_v3 + 1 characters), then
-                    // appends s_data, then resumes at the `<`. For `"><` found at 20, the text is
-                    // split after character 21. The modified HTML is returned in s_name, not
-                    // s_html.
-                    ls_val_v3 = PBSystemFunctions.Mid(ls_html, (PBLong)(PBInt)1, l_pos_v3 + (PBLong)(PBInt)1);
-                    ls_val_v4 = PBSystemFunctions.Mid(ls_html, l_pos_v3 + (PBLong)(PBInt)2);
-                    ls_html = ls_val_v3 + ls_data + ls_val_v4;
-                    ls_params.s_name = ls_html;
+                    if (l_pos_v3 == (PBLong)(PBInt)0)
+                    {
+                        ls_params.s_return = (PBString)"END";
+                    }
+                    else
+                    {
+                        // Keeps everything up to and including `">` (l_pos_v3 + 1 characters), then
+                        // appends s_data, then resumes at the `<`. For `"><` found at 20, the text is
+                        // split after character 21. The modified HTML is returned in s_name, not
+                        // s_html.
+                        ls_val_v3 = PBSystemFunctions.Mid(ls_html, (PBLong)(PBInt)1, l_pos_v3 + (PBLong)(PBInt)1);
+                        ls_val_v4 = PBSystemFunctions.Mid(ls_html, l_pos_v3 + (PBLong)(PBInt)2);
+                        ls_html = ls_val_v3 + ls_data + ls_val_v4;
+                        ls_params.s_name = ls_html;
+                    }
                 }
             }
         }
