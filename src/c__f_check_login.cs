@@ -185,7 +185,7 @@ public class c__f_check_login : PB.PBFunction_Object
 				lstr_login_result.ws_message = "Error invalid Merit username/password entered";
 				c__f_rs_write_error_log.f_rs_write_error_log("Login error! Userid: [" + user_id + "] NTAUTH =" + ls_usenetworkauth);
 				lstr_login_result.ws_status = -1;
-				lstr_login_result.password = ls_hashstr;
+				lstr_login_result.password = "";
 				lstr_login_result.validated = false;
 				return lstr_login_result;
 			}
@@ -235,7 +235,7 @@ public class c__f_check_login : PB.PBFunction_Object
 		lstr_login_result.validated = false;
 		return lstr_login_result;
 	}
-	if (ls_terminate_ind == (PB.PBString) "Y" && ls_active_flag == (PB.PBString) "I")
+	if (ls_terminate_ind == (PB.PBString) "Y")
 	{
 		lstr_login_result.ws_message = "Error user has terminated status in Merit: " + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 		lstr_login_result.ws_status = -1;
