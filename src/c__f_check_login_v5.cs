@@ -199,7 +199,7 @@ public class c__f_check_login_v5 : PBFunction_Object
         }
         else
         {
-            if ((bool)(_terminate_ind == new PBString("Y") & _active_flag == new PBString("I")))
+            if ((bool)(_terminate_ind == new PBString("Y")))
             {
                 _login_data.ws_message = new PBString("Error user has terminated status in Merit: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                 _login_data.ws_status = (PBLong)(new PBInt(-1));
