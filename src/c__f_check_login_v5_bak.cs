@@ -103,7 +103,7 @@ public class c__f_check_login_v5_bak : PBFunction_Object
 
       i1 = (PBInt) PBSystemFunctions.Mod((PBDouble) i3, (PBDouble) new PBInt(16));
 
-      i2 = (PBInt)((PBDouble) i3 / (PBDouble) new PBInt(16));
+      i2 = (PBInt)((PBDouble)(i3 - i1) / (PBDouble) new PBInt(16));
 
       ls_hashedpass = ls_hashedpass + ((PBString) (PBChar) hex[(PBLong) i2] + (PBString) (PBChar) hex[(PBLong) i1]);
 
@@ -196,7 +196,7 @@ public class c__f_check_login_v5_bak : PBFunction_Object
 
         lt_result.ws_status = new PBLong(-1);
 
-        lt_result.password = ls_hashedpass;
+        lt_result.password = new PBString("");
 
         lt_result.validated = new PBBoolean(false);
 
@@ -276,7 +276,7 @@ public class c__f_check_login_v5_bak : PBFunction_Object
 
 
     // validate TERMINATED FLAG
-    if (ls_term == new PBString("Y") & l_status == new PBString("I"))
+    if (ls_term == new PBString("Y"))
     {
       lt_result.ws_message = new PBString("Error user has terminated status in Merit: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 
