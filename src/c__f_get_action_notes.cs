@@ -80,7 +80,10 @@ public class c__f_get_action_notes : Sybase.PowerBuilder.PBFunction_Object {
             ls_action_id = Sybase.PowerBuilder.PBSystemFunctions.String(lst_time, new Sybase.PowerBuilder.PBString("hh:mm AM/PM"));
             ls_ret = ls_ret + new Sybase.PowerBuilder.PBString(" @ ") + ls_action_id;
             // A null name would make the whole concatenated string null, so missing names become
-            // empty. The comment text has no such guard.
+            // empty, and so does missing comment text.
+            if ((Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_comment)).Value) {
+                ls_comment = new Sybase.PowerBuilder.PBString("");
+            }
             if ((Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_surname)).Value) {
                 ls_surname = new Sybase.PowerBuilder.PBString("");
             }
