@@ -185,8 +185,8 @@ filter_type = :filter_type  */
                 row, 
                 name, 
                 share, 
-                sgroup, 
                 slist, 
+                sgroup, 
                 sdata};
                 PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[]{
                 new DBOutputVarInfo(false), 
@@ -199,8 +199,8 @@ filter_type = :filter_type  */
                 row = (PBLong)fetch_values[0];
                 name = (PBString)fetch_values[1];
                 share = (PBString)fetch_values[2];
-                sgroup = (PBString)fetch_values[3];
-                slist = (PBString)fetch_values[4];
+                slist = (PBString)fetch_values[3];
+                sgroup = (PBString)fetch_values[4];
                 sdata = (PBString)fetch_values[5];
                 if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
                 {
