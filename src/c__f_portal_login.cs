@@ -208,7 +208,7 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 				nibble = (PBInt)PBSystemFunctions.Mod((PBDouble)v_ptr, (PBDouble)new PBInt(16));
 
-				counter = (PBInt)((PBDouble)v_ptr / (PBDouble)new PBInt(16));
+				counter = (PBInt)((PBDouble)(v_ptr - nibble) / (PBDouble)new PBInt(16));
 
 				temp_pass += (PBString)(PBChar)((PBArray)hex)[(PBLong)counter] + (PBString)(PBChar)((PBArray)hex)[(PBLong)nibble];
 
