@@ -158,7 +158,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 			current_base_16_digit = (PBInt)PBSystemFunctions.Mod((PBDouble)temp_int, (PBDouble)new PBInt(16));
 		//Get the byte value / 16 for the leading hex character
 
-		current_base_16_remainder = (PBInt)((PBDouble)temp_int / (PBDouble)new PBInt(16));
+		current_base_16_remainder = (PBInt)(((PBDouble)temp_int - (PBDouble)current_base_16_digit) / (PBDouble)new PBInt(16));
 		
 		//Append the leading and trailing hex characters
 
@@ -274,7 +274,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 				current_base_16_digit = (PBInt)PBSystemFunctions.Mod((PBDouble)temp_int, (PBDouble)new PBInt(16));
 			//Get the byte value / 16 for the leading hex character
 
-			current_base_16_remainder = (PBInt)((PBDouble)temp_int / (PBDouble)new PBInt(16));
+			current_base_16_remainder = (PBInt)(((PBDouble)temp_int - (PBDouble)current_base_16_digit) / (PBDouble)new PBInt(16));
 		
 			//Append the leading and trailing hex characters
 
@@ -288,7 +288,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 				{
 					login_result.ws_message = new PBString("Error invalid Merit username/password entered");
 					login_result.ws_status = (PBLong)new PBInt(-1);
-					login_result.password = hex_result_2;
+					login_result.password = new PBString("");
 
 					login_result.validated = new PBBoolean(false);
 					return login_result;
@@ -366,7 +366,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 		{
 			
 			//Check that owing to termination, the user is valid. If terminated then log error.
-			if ((bool)(n_terminate_ind == new PBString("Y") & n_active_flag == new PBString("I"))) 
+			if ((bool)(n_terminate_ind == new PBString("Y"))) 
 			{
 				login_result.ws_message = new PBString("Error user has terminated status in Merit: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 				login_result.ws_status = (PBLong)new PBInt(-1);
