@@ -331,6 +331,7 @@ public class c__f_rs_act_new_timer : PBFunction_Object
           add_days += extra_days;
           add_hrs = rem_hrs;
         }
+        extra_days = new PBInt(0);
         start_time = PBSystemFunctions.Time((PBAny) due_time);
         if ((bool)(add_hrs == new PBInt(0)))
         {
@@ -342,24 +343,22 @@ public class c__f_rs_act_new_timer : PBFunction_Object
           minute = PBSystemFunctions.Minute(start_time);
           second = PBSystemFunctions.Second(start_time);
           // Hours that run past midnight move the timer to the next day. For example, due 22:30
-          // plus 5 hours gives 03:30 one day later. After this step add_hrs holds the clock hour
-          // used for the new time, not the offset.
+          // plus 5 hours gives 03:30 one day later. After this step hour holds the clock hour
+          // used for the new time, and add_hrs keeps the offset.
           hour += add_hrs;
           if ((bool)((PBLong) hour > (PBLong) new PBInt(23)))
           {
-            add_days++;
-            add_hrs = (PBInt)((PBLong) hour - (PBLong) new PBInt(24));
+            extra_days = new PBInt(1);
+            hour = (PBInt)((PBLong) hour - (PBLong) new PBInt(24));
           }
-          else
-            add_hrs = hour;
-          new_time = PBSystemFunctions.Time(add_hrs, minute, second);
+          new_time = PBSystemFunctions.Time(hour, minute, second);
         }
         // Every level's date is counted from the original due date, using the running day total.
         base_date = PBSystemFunctions.Date((PBAny) due_date);
-        if ((bool)(add_days == new PBInt(0)))
+        if ((bool)((PBLong) add_days + (PBLong) extra_days == (PBLong) new PBInt(0)))
           new_date = base_date;
         else
-          new_date = PBSystemFunctions.RelativeDate(base_date, add_days);
+          new_date = PBSystemFunctions.RelativeDate(base_date, (PBInt)((PBLong) add_days + (PBLong) extra_days));
         // timer_date carries the date part only. timer_time carries the full date and time, and
         // both are passed to the timer writer.
         timer_date = PBSystemFunctions.DateTime((PBAny) new_date);
