@@ -369,6 +369,7 @@ public class c__f_rs_build_email_event : PBFunction_Object
 		PBString	ls_event_desc = PBString.DefaultValue;
 		PBString	ls_off_code = PBString.DefaultValue;
 		PBString	ls_off_name = PBString.DefaultValue;
+		PBString	ls_event_date = PBString.DefaultValue;
 		PBString	ls_data = PBString.DefaultValue;
 		PBString	ls_crlf = new PBString("\r\n");
 		PBString	ls_dashes = new PBString("------------------------------------------------");
@@ -508,9 +509,26 @@ public class c__f_rs_build_email_event : PBFunction_Object
 				ls_off_code = (PBString)((PBExtObject)lds_events.Object)[new PBString("responsible_code"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_count}), PBBoolean.True];
 				ls_event_desc = (PBString)((PBExtObject)lds_events.Object)[new PBString("event_desc"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_count}), PBBoolean.True];
 				ls_off_name = c__f_rs_get_officer_name.f_rs_get_officer_name(ls_off_code);
+				ls_event_date = PBSystemFunctions.String((PBAny)ldt_date, new PBString("dd/mm/yyyy  hh:mm AM/PM"));
+				if ((bool)PBSystemFunctions.IsNull((PBAny)ls_event_date))
+				{
+					ls_event_date = new PBString("");
+				}
+				if ((bool)PBSystemFunctions.IsNull((PBAny)ls_event_type))
+				{
+					ls_event_type = new PBString("");
+				}
+				if ((bool)PBSystemFunctions.IsNull((PBAny)ls_off_name))
+				{
+					ls_off_name = new PBString("");
+				}
+				if ((bool)PBSystemFunctions.IsNull((PBAny)ls_event_desc))
+				{
+					ls_event_desc = new PBString("");
+				}
 				// The officer name is looked up once per event by its responsible code; the date
 				// is shown day-first with a 12-hour clock.
-				ls_data += new PBString("Event Date:") + PBSystemFunctions.String((PBAny)ldt_date, new PBString("dd/mm/yyyy  hh:mm AM/PM")) + new PBString(" Event Type:") + ls_event_type + new PBString(" Event Officer:") + ls_off_name + new PBString(" ");
+				ls_data += new PBString("Event Date:") + ls_event_date + new PBString(" Event Type:") + ls_event_type + new PBString(" Event Officer:") + ls_off_name + new PBString(" ");
 				ls_data += new PBString("\r\n") + new PBString("Event Description:") + ls_event_desc + ls_crlf + ls_crlf;
 			}
 		}
