@@ -61,8 +61,14 @@ public class c__f_rs_chk_officer_availability : PBFunction_Object
 			if ((bool)(vs_status_ind == new PBString("N")))
 			{
 				vb_avail_ind = new PBBoolean(false);
-				// Only a period with both ends set can end the unavailability. With either end
-				// null, the count stays at its default of 0 and nothing is updated.
+				// Only a period with both ends set can end the unavailability. An open-ended period
+				// that has already started sets the count to 1; otherwise, with either end null, the
+				// count stays at its default of 0 and nothing is updated.
+				if ((bool)(! PBSystemFunctions.IsNull(vdtm_unavail_from) & PBSystemFunctions.IsNull(vdtm_unmavbl_to)))
+				{
+					if ((bool)(vdtm_now > vdtm_unavail_from))
+						vl_curr_count = new PBInt(1);
+				}
 				if ((bool)(! PBSystemFunctions.IsNull(vdtm_unavail_from) & ! PBSystemFunctions.IsNull(vdtm_unmavbl_to)))
 				{
 					vl_curr_count = new PBInt(0);
