@@ -359,10 +359,10 @@ public class c__f_rs_clone_request : PBFunction_Object
             status_code = new PBString("COMPLETED");
             finalised_ind = new PBString("Y");
             booked_date = request_date;
-            // For count-only requests the booked date and time are both set from the request date,
-            // so the booking computed from the request type is replaced and the booked time
-            // carries the request date's time part.
-            booked_time = request_date;
+            // For count-only requests the booked date and time are set from the request date and
+            // time, so the booking computed from the request type is replaced and the booked time
+            // carries the request time.
+            booked_time = request_time;
         }
 
         // Insert service request details.
