@@ -617,7 +617,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			}
 			else
 			{
-				request_xml += new PBString( "<Field name=\"Longitude\">" ) + sYCoord + new PBString( "</Field>" );
+				request_xml += new PBString( "<Field name=\"Longitude\">" ) + sXCoord + new PBString( "</Field>" );
 			}
 			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sYCoord ) ) | sYCoord == new PBString( "" ) ) )
 			{
@@ -625,7 +625,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			}
 			else
 			{
-				request_xml += new PBString( "<Field name=\"Latitude\">" ) + sXCoord + new PBString( "</Field>" );
+				request_xml += new PBString( "<Field name=\"Latitude\">" ) + sYCoord + new PBString( "</Field>" );
 			}
 			request_xml += new PBString( "</entity></root>" );
 			// With no WebServer entry configured, the function ends here and nothing is sent or
