@@ -321,13 +321,13 @@ public class c__f_rs_create_t1_workorder : PBFunction_Object
         {
             // A location that equals the customer address id or the saved facility id is not used
             // as the other address, so the cursor lookup below runs for a replacement instead.
-            if ((bool)(li_location_id == li_cust_address_id | li_location_id == li_saved_facility_id))
+            if (!(bool)(li_location_id == li_cust_address_id | li_location_id == li_saved_facility_id))
             {
                 ls_proceed = new PBString("N");
             }
         }
 
-        // The proceed flag is only "N" when a nonzero location matched one of those ids. Otherwise
+        // The proceed flag is only "N" when a nonzero location differs from both those ids. Otherwise
         // this takes the first request address of type wb_ltype that is neither the customer
         // address nor the saved facility id.
         if (!(bool)(ls_proceed == new PBString("N")))
