@@ -333,7 +333,7 @@ else if(pbvar2 == new PBString("H"))
 	lstr_location_full = c__f_global_replace.f_global_replace(lstr_location_full, new PBString("&"), new PBString(" "));
 	// The action code joins three parts with hyphens: service, request code and function code. A
 	// blank function code leaves a trailing hyphen, as in "SVC-REQ-".
-	lstr_command = new PBString("COMMAND=MAKEWO&ACTION_CODE=") + lstr_service + new PBString("-") + lstr_request_code + new PBString("-") + lstr_hanaction + new PBString("&DESCRIPTION=") + lstr_description + new PBString("&CUST_DETAILS=") + c__f_rs_get_name.f_rs_get_name(ll_name_id) + new PBString(" ") + lstr_address_full + new PBString("&LOCATION=") + lstr_location_full + new PBString("&CUST_REQ_ID=") + lstr_requestids + new PBString("&DATE_TIME_REPORTED=") + lstr_text;
+	lstr_command = new PBString("COMMAND=MAKEWO&ACTION_CODE=") + lstr_service + new PBString("-") + lstr_request_code + new PBString("-") + lstr_hanaction + new PBString("&DESCRIPTION=") + lstr_description + new PBString("&CUST_DETAILS=") + c__f_global_replace.f_global_replace(c__f_rs_get_name.f_rs_get_name(ll_name_id), new PBString("&"), new PBString(" ")) + new PBString(" ") + lstr_address_full + new PBString("&LOCATION=") + lstr_location_full + new PBString("&CUST_REQ_ID=") + lstr_requestids + new PBString("&DATE_TIME_REPORTED=") + lstr_text;
 	// The queue row is keyed by the action id, not the request id. Its system is 'MERIT' and its
 	// priority is 1.
 	PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new[] {"insert INTO batch_input (input_id,system,command,priority)   VALUES (", ",'MERIT',", ",1)"}, new IPBValue[] {ll_action_id, lstr_command}), new IPBValue[] {ll_action_id, lstr_command}, myassets);
@@ -426,6 +426,10 @@ else if(pbvar2 == new PBString("Q"))
 	{
 		lstr_house = lstr_street_sfx;
 	}
+	else if(lstr_street_no != new PBString("") & lstr_street_sfx == new PBString(""))
+	{
+		lstr_house = lstr_street_no;
+	}
 	// Trim removes the spaces left by empty parts. For example, house "" with "High" and "St"
 	// gives "High St".
 	lstr_street = PBSystemFunctions.Trim(lstr_house + new PBString(" ") + lstr_street_name + new PBString(" ") + lstr_type);
@@ -465,6 +469,7 @@ else if(pbvar2 == new PBString("Q"))
 	if(myassettrans.SQLCode != (PBLong)new PBInt(0))
 	{
 		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, (PBTransaction)myassettrans);
+		return new PBInt(-1);
 	}
 	else
 	{
@@ -491,6 +496,7 @@ else if(pbvar2 == new PBString("Q"))
 		{
 			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
+		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 	}
 	}
 }
