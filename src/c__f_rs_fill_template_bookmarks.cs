@@ -118,7 +118,7 @@ public class c__f_rs_fill_template_bookmarks : PBFunction_Object
 
                     // get the name (move 9 spaces forward, (name = ) length) and
                     // find closing tag
-                    ll_posd = ll_posC - ll_posA - (PBLong)new PBInt(9) ;
+                    ll_posd = ll_posC - ll_posA - (PBLong)new PBInt(10) ;
 
                     // name is between the <a> and </a> tags
                     ls_name = PBSystemFunctions.Mid( ls_html, ll_posA + (PBLong)new PBInt(9), ll_posd)  ;
@@ -207,7 +207,7 @@ public class c__f_rs_fill_template_bookmarks : PBFunction_Object
                                 lst_bms.s_name = ls_html ;
 
                                 // remember this position
-                                lst_bms.s_position = ll_posc;
+                                lst_bms.s_position = PBSystemFunctions.Len( ls_htmlA) + PBSystemFunctions.Len( ls_htmlC) ;
                             }//endif
                         }//endif
                     } else
@@ -270,7 +270,7 @@ public class c__f_rs_fill_template_bookmarks : PBFunction_Object
 
                         lst_bms.s_name = ls_html ;
 
-                        // As in the paired case, the position saved is a plain offset into the
+                        // The position saved here is a plain offset into the
                         // original text, not into the rebuilt string.
                         lst_bms.s_position =  ll_posc ;
                     }//endif
