@@ -692,7 +692,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                                         }
                                         else
                                         {
-                                            if (ls_event == new PBString("C"))
+                                            if (ls_event == new PBString("E"))
                                             {
                                                 ls_notify_event = new PBString("L");
                                             }
@@ -839,6 +839,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
 
                     // Bookmarks in the body and subject are filled in for each address from the
                     // unresolved templates, so each row gets its own substituted text.
+                    l_name_id = (PBLong)((Sybase.PowerBuilder.PBArray)la_email_name_id)[l_i];
                     ls_msg = lu_output.of_get_notify_bookmarks(l_req_id, l_name_id, ls_email_msg, l_act_id);
                     ls_subj = lu_output.of_get_notify_bookmarks(l_req_id, l_name_id, ls_email_subj, l_act_id);
                     ls_email = c__f_global_replace.f_global_replace(ls_email, new PBString(" "), new PBString("")); // remove any white space
