@@ -64,9 +64,8 @@ public class c__f_rs_get_first_actn_note : PBFunction_Object
                },
                local.sqlca);
          PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_cur_first_note);
-         // Fetches row by row until SQLCode is nonzero, either at end of rows or on an error.
-         // Every fetched row overwrites ls_comment. With no matching rows, the function returns
-         // ls_comment still at its default.
+         // Fetches the first row only and then leaves the loop, so ls_comment holds the newest
+         // note. With no matching rows, the function returns ls_comment still at its default.
          while(ll_rtn__ == new PBInt(0))
          {
             IPBValue[] __refargs__ = new IPBValue[] {
@@ -80,6 +79,7 @@ public class c__f_rs_get_first_actn_note : PBFunction_Object
             }, __refargs__);
             ls_comment = (PBString)__refargs__[0];
             ll_rtn__ = local.sqlca.SQLCode;
+            break;
          }
          // Closed on every path so the cursor is not left open on sqlca.
          PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_cur_first_note);
@@ -117,7 +117,7 @@ public class c__f_rs_get_first_actn_note : PBFunction_Object
                },
                local.sqlca);
          PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_cur_all_notes);
-         // Same loop rule as above, so ls_comment is overwritten by every fetched row.
+         // Same loop rule as above, so ls_comment holds the oldest note.
          while(ll_rtn__ == new PBInt(0))
          {
             IPBValue[] __refargs__1 = new IPBValue[] {
@@ -131,6 +131,7 @@ public class c__f_rs_get_first_actn_note : PBFunction_Object
             }, __refargs__1);
             ls_comment = (PBString)__refargs__1[0];
             ll_rtn__ = local.sqlca.SQLCode;
+            break;
          }
          PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_cur_all_notes);
       }
