@@ -353,8 +353,8 @@ public class c__f_rs_get_formatted_name_address :
 							if ((bool)(l_check == new Sybase.PowerBuilder.PBString("2") & 
 								(Sybase.PowerBuilder.PBSystemFunctions.Long((Sybase.PowerBuilder.PBAny)(l_postcode)) >= (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(2600) & 
 									Sybase.PowerBuilder.PBSystemFunctions.Long((Sybase.PowerBuilder.PBAny)(l_postcode)) <= (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(2619) | 
-									Sybase.PowerBuilder.PBSystemFunctions.Long((Sybase.PowerBuilder.PBAny)(l_postcode)) >= (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(2600) & 
-										Sybase.PowerBuilder.PBSystemFunctions.Long((Sybase.PowerBuilder.PBAny)(l_postcode)) <= (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(2619))))
+									Sybase.PowerBuilder.PBSystemFunctions.Long((Sybase.PowerBuilder.PBAny)(l_postcode)) >= (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(2900) & 
+										Sybase.PowerBuilder.PBSystemFunctions.Long((Sybase.PowerBuilder.PBAny)(l_postcode)) <= (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(2920))))
 							{
 								l_state = new Sybase.PowerBuilder.PBString("ACT");
 							}
