@@ -31,6 +31,22 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
         lot = (PBString) p_repl_args[0];
         plan_desc = (PBString) p_repl_args[1];
         plan_number = (PBString) p_repl_args[2];
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
+        {
+            if (PBSystemFunctions.IsNull(lot) == true)
+            {
+                lot = "";
+            }
+            if (PBSystemFunctions.IsNull(plan_desc) == true)
+            {
+                plan_desc = "";
+            }
+            if (PBSystemFunctions.IsNull(plan_number) == true)
+            {
+                plan_number = "";
+            }
+            s_rtrn = PBSystemFunctions.Trim(lot) + PBSystemFunctions.Trim(plan_desc) + PBSystemFunctions.Trim(plan_number);
+        }
         return s_rtrn;
     }
 
