@@ -551,6 +551,7 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         }
         // The cursor is closed after the loop, once the last fetch has returned a nonzero code.
         Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)optionCursor);
+        Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lookupTrans);
         result.s_operation = operation;
         result.s_mode = mode;
         // The picked step and count are stored as decimals. After Back they hold the adjusted
@@ -1093,6 +1094,7 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         // The cursor is closed after fetching ends, and the result is then filled field by field
         // from the locals.
         Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)optionCursor);
+        Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lookupTrans);
         result.s_operation = operation;
         result.s_mode = mode;
         result.s_picked_step.AssignFrom((Sybase.PowerBuilder.PBDecimal)pickedStep);
