@@ -151,7 +151,7 @@ public class c__f_rs_proc_business_verify : PBFunction_Object
                         }
 
                         PBSQL.Delete(PBSession.GetCurrentSession().rtthis,
-                            new DBStatement(new[]{ "delete from sr_bus_dets_pending where name_id = ", " " }, new IPBValue[]{ ll_bus_name_id }),
+                            new DBStatement(new[]{ "delete from sr_bus_dir_dets_pending where name_id = ", " " }, new IPBValue[]{ ll_bus_name_id }),
                             new IPBValue[]{ ll_bus_name_id }, c__traveller.GetCurrentApplication().sqlca);
                         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
                         {
