@@ -486,6 +486,7 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
         }
         else
         {
+            approved = new PBBoolean(true);
             in_html_body = new PBString("Unable to verify - invalid Action completed");
         }
         // approved false means no failure was flagged, so a success event is written. Otherwise
