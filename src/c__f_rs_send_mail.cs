@@ -263,6 +263,7 @@ public class c__f_rs_send_mail : PBFunction_Object {
 			//Check object instantiation is successful
 			if ((bool) (i_ole_status != (PBLong) 0) ) {
 				ls_error = "Error" + "\r\n" + "Could not create mail object";
+				c__f_rs_write_error_log.f_rs_write_error_log(ls_error);
 			}
 			else {
 				// The COM object is already connected at this point, so it is disconnected before
