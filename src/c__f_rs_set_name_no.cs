@@ -37,14 +37,14 @@ public class c__f_rs_set_name_no : PBFunction_Object
 			ll_int = ll_next + new PBInt(1);
 			
 			// The WHERE clause on the old value means the update changes no rows if another caller
-			// has already advanced the counter. SQLNRows records that count but it is not checked,
-			// so two callers can receive the same number.
+			// has already advanced the counter. SQLNRows records that count, and in that case the
+			// read and update are tried again so two callers do not receive the same number.
 			DBStatement __statement__3 = new DBStatement(new System.String[]{ "update sr_parameters\t  SET next_name_id = " , "\t  WHERE next_name_id = " , " " }, new IPBValue[]{ll_int, ll_next});
 			PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, __statement__3, new IPBValue[]{ll_int, ll_next}, c__traveller.GetCurrentApplication().sqlca);
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLNRows;
 			ll_return = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
-			if ((bool)( ll_return == new PBInt(0) ))
+			if ((bool)( ll_return == new PBInt(0) ) && !(bool)( ll_count == new PBInt(0) ))
 			{
 				
 				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
@@ -53,11 +53,14 @@ public class c__f_rs_set_name_no : PBFunction_Object
 			{
 				
 				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				if ((bool)( ll_return == new PBInt(100) ) && !(bool)PBSystemFunctions.IsNull((PBAny)ll_next))
+				{
+					return f_rs_set_name_no();
+				}
 			}
 		}
 		
-		// The value read is returned even when the select failed or the update did not take
-		// effect.
+		// The value read is returned even when the select or the update failed.
 		return ll_next;
 	}
 	
