@@ -114,7 +114,7 @@ public class c__f_rs_set_responsible: PBFunction_Object
 		}
 		// Area rows are matched by function code only when override is on. Otherwise the "*ALL*"
 		// row is used.
-		if ((bool)(PBSystemFunctions.IsNull((PBAny)s_function) | s_function == new PBString("") | s_oride_ind == new PBString("N")))  
+		if ((bool)(PBSystemFunctions.IsNull((PBAny)s_function) | s_function == new PBString("") | PBSystemFunctions.IsNull((PBAny)s_oride_ind) | s_oride_ind == new PBString("N") | s_oride_ind == new PBString("")))  
 		{
 			s_function_key = new PBString("*ALL*");
 		}
