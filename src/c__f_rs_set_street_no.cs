@@ -24,22 +24,25 @@ public class c__f_rs_set_street_no: PBFunction_Object
 
 		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))  
 		{
-			// This commit ends the transaction that holds the read, before the counter is
-			// advanced.
-			PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			// The read and the update are committed together, after the counter is advanced.
 
 			// The stored value is issued and the next one saved. For example, 41 is read, 41 is
 			// returned and 42 is stored.
 			ll_next_id = ll_street_id + (PBLong)new PBInt(1);
 			DBStatement v_update = new DBStatement(new string[] {"update sr_parameters    set next_street_id = ",
-" "}, new IPBValue[] {ll_next_id});
-			PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, v_update, new IPBValue[] {ll_next_id}, c__traveller.GetCurrentApplication().sqlca);
+"    where next_street_id = ", " "}, new IPBValue[] {ll_next_id, ll_street_id});
+			PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, v_update, new IPBValue[] {ll_next_id, ll_street_id}, c__traveller.GetCurrentApplication().sqlca);
 			
-			// A failed update is rolled back, but the number already read is still returned.
+			// A failed update is rolled back, and the number read is not returned.
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
 				PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			} else if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(100)) && !(bool)PBSystemFunctions.IsNull((PBAny)ll_street_id)) {
+				// No row changed: another caller advanced the counter first, so read again.
+				PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				return f_rs_set_street_no();
 			} else {
 				PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				ll_street_id = PBLong.DefaultValue;
 			}
 		} else {
 			PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
