@@ -734,6 +734,7 @@ public class c__f_rs_show_addr_sum : PBFunction_Object
 		{
 			st_addr_out.address_id.AssignFrom (new PBDecimal (0));
 		}
+		PBSQL.Stop (CurrentRt (), sqla);
 		return st_addr_out;
 	}
 
@@ -778,9 +779,9 @@ public class c__f_rs_show_addr_sum : PBFunction_Object
 
 	private static PBAny GetNoteItem (PBDataStore a_ds, PBLong a_row, string a_column)
 	{
-		// The trailing True argument asks for the original value rather than the current one. This
-		// matters only if a row was edited after it was inserted.
-		return ((PBExtObject)a_ds.Object) [new PBString (a_column), new PBUInt ((ushort)1), new PBUnboundedLongArray (new PBLong[] {a_row}), PBBoolean.True];
+		// The trailing False argument asks for the current value rather than the original one.
+		// The original value of an inserted row is still its initial null.
+		return ((PBExtObject)a_ds.Object) [new PBString (a_column), new PBUInt ((ushort)1), new PBUnboundedLongArray (new PBLong[] {a_row}), PBBoolean.False];
 	}
 
 	public c__f_rs_show_addr_sum ()
