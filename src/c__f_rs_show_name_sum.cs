@@ -126,8 +126,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
         sqlca1.Database = c__traveller.GetCurrentApplication().sqlca.Database;
         sqlca1.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
         sqlca1.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-        // Connects sqlca1. It is never disconnected in this function, so each call leaves one more
-        // session's connection open.
+        // Connects sqlca1. It is disconnected just before the function returns.
         global::Sybase.PowerBuilder.DB.PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca1, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
         lv_out = new IPBValue[] {(IPBValue)(object)ls_sys_property};
         global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement((string [])new string[] {@"select sys_property 
@@ -399,6 +398,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                     ((c__udf_details)(object)((PBArray)lst_rs_name.udf_dets)[lst_rs_name.udf_dets.Extend((int)l_cnt_note)]).udf_name = ls_udf_name;
                     ((c__udf_details)(object)((PBArray)lst_rs_name.udf_dets)[lst_rs_name.udf_dets.Extend((int)l_cnt_note)]).udf_order = l_udf_order;
                     ((c__udf_details)(object)((PBArray)lst_rs_name.udf_dets)[lst_rs_name.udf_dets.Extend((int)l_cnt_note)]).udf_type = ls_udf_type;
+                    ls_udf_data = new PBString("");
                     lv_out = new IPBValue[] {(IPBValue)(object)ls_udf_data};
                     // The value lookup runs on sqlca1. That leaves sqlca's SQLCode from the field
                     // fetch intact for the loop condition below.
@@ -496,6 +496,12 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                         ls_road_resp = new PBString("");
                         ls_post_code = new PBString("");
                         ls_locality_post_code = new PBString("");
+                        ls_street_code = new PBString("");
+                        ls_type_code = new PBString("");
+                        ls_locality_code = new PBString("");
+                        ls_road_type_code = new PBString("");
+                        ls_road_resp_code = new PBString("");
+                        ls_group_code = new PBString("");
                         lv_out = new IPBValue[] {(IPBValue)(object)ls_house_no, (IPBValue)(object)ls_house_suffix, (IPBValue)(object)ls_street_name, (IPBValue)(object)ls_type_name, (IPBValue)(object)ls_locality_name, (IPBValue)(object)ls_post_code, (IPBValue)(object)ls_property_no};
                         global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,property_no 
     from sr_new_address
@@ -521,6 +527,9 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                         }
                         if ((bool)global::Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)ls_post_code)) {
                             ls_post_code = new PBString("");
+                        }
+                        if ((bool)global::Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)ls_house_no)) {
+                            ls_house_no = new PBString("");
                         }
                         // A non-empty suffix takes the place of the house number in the
                         // description and in the range lookup below.
@@ -610,7 +619,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                             ls_name = global::c__f_rs_get_code_desc.f_rs_get_code_desc(lst_ret);
                             ls_area_group = ls_name;
                         }
-                        ((c__address_details)(object)((PBArray)lst_rs_name.address_dets)[lst_rs_name.address_dets.Extend((int)l_cnt_note)]).area_group = ls_group_code;
+                        ((c__address_details)(object)((PBArray)lst_rs_name.address_dets)[lst_rs_name.address_dets.Extend((int)l_cnt_note)]).area_group = ls_area_group;
                         ((c__address_details)(object)((PBArray)lst_rs_name.address_dets)[lst_rs_name.address_dets.Extend((int)l_cnt_note)]).road_responsibility = ls_road_resp;
                         ((c__address_details)(object)((PBArray)lst_rs_name.address_dets)[lst_rs_name.address_dets.Extend((int)l_cnt_note)]).road_type = ls_road_type;
                         ls_addr_types = new PBUnboundedStringArray();
@@ -707,6 +716,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
             // fields keep their defaults.
             lst_rs_name.name_id.AssignFrom(new PBDecimal(0));
         }
+        global::Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca1);
         return lst_rs_name;
     }
     public c__f_rs_show_name_sum() {
