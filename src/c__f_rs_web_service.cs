@@ -97,8 +97,8 @@ public class c__f_rs_web_service : PBFunction_Object
 			}
 		}
 
-		// Len counts characters, so "<a/>" gives 4. This count is sent as Content-Length.
-		ll_content_length = PBSystemFunctions.Len(ls_xml);
+		// Content-Length is the UTF-8 byte count of the body, as the HTTP component sends it.
+		ll_content_length = PBSystemFunctions.Len(PBSystemFunctions.Blob(ls_xml, new PBEncodingValue(PBEncoding.UTF8)));
 
 		try
 		{
