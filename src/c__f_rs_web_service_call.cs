@@ -623,7 +623,7 @@ public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
                     }
 
                     // DELETE always uses the UserId and Password settings, even for ECM, and
-                    // builds the credential with the default encoding rather than ANSI.
+                    // builds the credential in ANSI bytes.
                     if (ls_authen_flag == new Sybase.PowerBuilder.PBString("Y"))
                     {
                         ls_authen_string = c__f_rs_get_ini_value.f_rs_get_ini_value(new Sybase.PowerBuilder.PBString("DocMgmt"), new Sybase.PowerBuilder.PBString("UserId"), new Sybase.PowerBuilder.PBString(""));
@@ -634,7 +634,7 @@ public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
                             return new Sybase.PowerBuilder.PBString("Error - Web Authentication is required, please check if a valid UserId and Password has been provided in System Settings >> Integration >> Document.");
                         }
 
-                        lblb_base64.AssignFrom(Sybase.PowerBuilder.PBSystemFunctions.Blob(ls_authen_string + new Sybase.PowerBuilder.PBString(":") + ls_password));
+                        lblb_base64.AssignFrom(Sybase.PowerBuilder.PBSystemFunctions.Blob(ls_authen_string + new Sybase.PowerBuilder.PBString(":") + ls_password, new Sybase.PowerBuilder.PBEncodingValue(Sybase.PowerBuilder.PBEncoding.ANSI)));
                         llosetglobal = c__f_rs_base64_converter.f_rs_base64_converter(new Sybase.PowerBuilder.PBString("E"), ref ls_base64_auth, ref lblb_base64, ref ls_error_trace);
 
                         if (llosetglobal < new Sybase.PowerBuilder.PBInt(0))
