@@ -47,14 +47,15 @@ public class c__f_rs_write_timer_entry : PBFunction_Object
 		DBStatement insert = new DBStatement(ls_insert_sql, lv_insert_args);
 		PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, insert, lv_insert_args, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 		
-		// This insert code is overwritten by the commit's code below, so the value returned
-		// reflects only the commit.
+		// This insert code is kept when the insert fails; otherwise the commit's code below
+		// replaces it.
 		ll_rc = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode;
 		
 		// The commit runs even when the insert fails.
 		PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 		
-		ll_rc = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode;
+		if ((bool)(ll_rc == new PBLong(0)))
+			ll_rc = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode;
 		
 		((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new PBBoolean(true);
 		
