@@ -121,8 +121,8 @@ public class c__f_trigger_act_res : PBFunction_Object
 		ltr_trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 		ltr_trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 		ltr_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-		// This starts the second transaction only. It is never disconnected here, so it stays open
-		// after the function returns.
+		// This starts the second transaction only. It is disconnected before the function
+		// returns.
 		PBSQL.Start(PBSession.CurrentSession.rtthis, ltr_trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
 		lb_skip = new PBBoolean(false);
 		IPBValue[] lv_dbms = new IPBValue[] {ls_dbms_type};
@@ -347,6 +347,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 				// area's value under type "C", the officer choice does not change, but the
 				// due-date calculation gets the new value.
 				PBString ls_assign_type = ls_weekend_ind;
+				lb_skip = new PBBoolean(false);
 				if (ls_assign_type == "O")
 				{
 					// This takes the first officer assigned at position in_id_no of this request.
@@ -438,9 +439,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 								}
 								else
 								{
-									// Type "K" means no assignment is made. lb_skip is not set
-									// back to false, so every later action in the list is skipped
-									// too.
+									// Type "K" means no assignment is made for this action.
 									if (ls_assign_type == "K")
 									{
 										lb_skip = new PBBoolean(true);
@@ -572,6 +571,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 					}
 					else
 					{
+						li_ret = new PBInt(-1);
 						PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					// The timer is started with the new action id whether or not the assignment
@@ -618,7 +618,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 						}
 						else
 						{
-							// This is the only place that sets a failure result. The loop still
+							// This also sets a failure result. The loop still
 							// goes on to the remaining actions.
 							li_ret = new PBInt(-1);
 							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
@@ -628,6 +628,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 				ll_idx += new PBInt(1);
 			}
 		}
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, ltr_trans);
 		return li_ret;
 	}
 
