@@ -274,7 +274,7 @@ public partial class @c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObj
 				ls_locality = Sybase.PowerBuilder.PBSystemFunctions.WordCap(ls_locality);
 				// Each match is written to the row after the current last row. Results from
 				// earlier searches stay in the list, and new ones are appended below them.
-				ll_rowcount = dw_addr_list.RowCount() + (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
+				ll_rowcount = (Sybase.PowerBuilder.PBLong)dw_addr_list.InsertRow((Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0));
 				((Sybase.PowerBuilder.PBExtObject)dw_addr_list.Object)[new Sybase.PowerBuilder.PBString(@"house_number"), new Sybase.PowerBuilder.PBUInt((ushort)1), new Sybase.PowerBuilder.PBUnboundedLongArray(new Sybase.PowerBuilder.PBLong[] { ll_rowcount })] = ls_HseNbr;
 				((Sybase.PowerBuilder.PBExtObject)dw_addr_list.Object)[new Sybase.PowerBuilder.PBString(@"house_no_suffix"), new Sybase.PowerBuilder.PBUInt((ushort)1), new Sybase.PowerBuilder.PBUnboundedLongArray(new Sybase.PowerBuilder.PBLong[] { ll_rowcount })] = ls_houssuff;
 				((Sybase.PowerBuilder.PBExtObject)dw_addr_list.Object)[new Sybase.PowerBuilder.PBString(@"street_name"), new Sybase.PowerBuilder.PBUInt((ushort)1), new Sybase.PowerBuilder.PBUnboundedLongArray(new Sybase.PowerBuilder.PBLong[] { ll_rowcount })] = ls_streetname;
