@@ -68,6 +68,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
 		PBString areaGroup = PBString.DefaultValue;
 		c__db_connection_result connectResult = (c__db_connection_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result));
 		c__address_lookup_det addressDetail = (c__address_lookup_det)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__address_lookup_det));
+		ist_lookup_list = (c__address_lookup_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__address_lookup_result));
 		// The connection status is copied into il_prop_connect, but the search still goes ahead
 		// whatever that status is.
 		connectResult = (c__db_connection_result)PBSystemFunctions.PBClone(of_connect_prop_sys());
@@ -178,8 +179,8 @@ public partial class c__nvo_address_search : PBNonVisualObject
 			ist_lookup_list.address_list[ist_lookup_list.address_list.Extend((int)row)] = (c__address_lookup_det)PBSystemFunctions.PBClone(addressDetail);
 			row += new PBInt(1);
 		}
-		// The rows are added to ist_lookup_list, an instance field, so calling this again on the
-		// same object adds to the results already there.
+		// The rows are added to ist_lookup_list, an instance field that is recreated at the start
+		// of each search.
 		return ist_lookup_list;
 	}
 
@@ -203,8 +204,8 @@ public partial class c__nvo_address_search : PBNonVisualObject
 		while ((bool)(searching == new PBString("Y")))
 		{
 			position -= new PBInt(1);
-			// If no space is found the position drops to zero, part2 stays empty and Mid from 1
-			// with length 0 leaves part1 empty as well.
+			// If no space is found the position drops to zero, part2 stays empty and part1
+			// takes the whole string.
 			if ((bool)(position < new PBInt(1)))
 			{
 				searching = new PBString("N");
@@ -220,6 +221,10 @@ public partial class c__nvo_address_search : PBNonVisualObject
 			}
 		}
 		splitPosition = position;
+		if ((bool)(splitPosition < new PBInt(1)))
+		{
+			splitPosition = length;
+		}
 		istr_part1 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(trimmedParam, new PBInt(1), splitPosition));
 	}
 
