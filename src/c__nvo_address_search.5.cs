@@ -139,17 +139,17 @@ public partial class c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObje
 						l_sproperr = l_sproperr + l_sfloordesc;
 					}
 					l_sproperr = l_sproperr + new PBString(" ") + PBSystemFunctions.String(l_lfloorno);
-					if((bool)(l_sfloorsuffix == (PBString)new PBString(""))) {
+					if((bool)(l_sfloorsuffix != (PBString)new PBString(""))) {
 						l_sproperr = l_sproperr + l_sfloorsuffix;
-						if((bool)(l_lfloornoto != (PBLong)new PBInt(0))) {
-							l_sproperr = l_sproperr + new PBString(" to ");
-							if((bool)(l_sfloorto != (PBString)new PBString(""))) {
-								l_sproperr = l_sproperr + l_sfloorto + new PBString(" ");
-								l_sproperr = l_sproperr + PBSystemFunctions.String(l_lfloornoto);
-								if((bool)(l_sfloorsuffix_to != (PBString)new PBString(""))) {
-									l_sproperr = l_sproperr + l_sfloorsuffix_to;
-								}
-							}
+					}
+					if((bool)(l_lfloornoto != (PBLong)new PBInt(0))) {
+						l_sproperr = l_sproperr + new PBString(" to ");
+						if((bool)(l_sfloorto != (PBString)new PBString(""))) {
+							l_sproperr = l_sproperr + l_sfloorto + new PBString(" ");
+						}
+						l_sproperr = l_sproperr + PBSystemFunctions.String(l_lfloornoto);
+						if((bool)(l_sfloorsuffix_to != (PBString)new PBString(""))) {
+							l_sproperr = l_sproperr + l_sfloorsuffix_to;
 						}
 					}
 				}
