@@ -144,6 +144,8 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 				}
 				// When only one end of the range is filled in, that value is used as the displayed
 				// number. For example, From "12A" and To "" gives "12A".
+				ls_houseno_suffix = new PBString("");
+				ls_streetnotype = new PBString("");
 				if ((bool)(ls_streetno == new PBString("") & ls_houseno != new PBString(""))) {
 					ls_houseno_suffix = ls_houseno;
 				}
@@ -203,6 +205,8 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 				if ((bool)PBSystemFunctions.IsNull((PBAny)ls_streettype)) {
 					ls_streettype = new PBString("");
 				}
+				ls_lochname = new PBString("");
+				ls_locpostcode = new PBString("");
 				la_locality = new IPBValue[2];
 				la_locality[0] = ls_lochname;
 				la_locality[1] = ls_locpostcode;
