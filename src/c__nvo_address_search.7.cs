@@ -155,7 +155,7 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 					// The numeric house number becomes the text shown as house_number; for
 					// example, 12 becomes "12".
 					prop_sys = PBSystemFunctions.String(ll_num);
-					if(hsnum_sfx != "") {
+					if(ll_stract > new PBLong(0)) {
 						ls_hsnum = PBSystemFunctions.String(ll_stract) + "/" + prop_sys;
 					}
 					if(PBSystemFunctions.IsNull(prop_sys)) {
