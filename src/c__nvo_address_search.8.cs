@@ -161,6 +161,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
                 // added stay in the list.
                 if ((proptransobj.SQLCode != (PBLong)new PBInt(0)))
                 {
+                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_c2);
                     return;
                 }
                 PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_c2);
@@ -252,9 +253,9 @@ public partial class c__nvo_address_search : PBNonVisualObject
                 ls_street_name = PBSystemFunctions.WordCap(ls_street_name);
                 ls_street_type = PBSystemFunctions.WordCap(ls_street_type);
                 ls_locality = PBSystemFunctions.WordCap(ls_locality);
-                // The row is addressed by RowCount()+1, which makes each new row follow the rows
-                // already in the list.
-                ll_new = dw_addr_list.RowCount() + (PBLong)new PBInt(1);
+                // The row is inserted at the end of the list, which makes each new row follow the
+                // rows already in the list.
+                ll_new = dw_addr_list.InsertRow((PBLong)new PBInt(0));
                 ((PBExtObject)dw_addr_list.Object)["house_number", (PBUInt)new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_house_number;
                 ((PBExtObject)dw_addr_list.Object)["house_no_suffix", (PBUInt)new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_suffix;
                 ((PBExtObject)dw_addr_list.Object)["street_name", (PBUInt)new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_street_name;
