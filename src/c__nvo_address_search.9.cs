@@ -213,7 +213,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
 				// whatever the list already holds.
 				ll_dw_row = dw_addr_list.RowCount () + (PBLong)(new PBInt (1));
 				dw_addr_list.Object[new PBString (@"house_number"), new PBUInt ((ushort)1), new PBUnboundedLongArray (new PBLong[] { ll_dw_row })] =
-					(PBAny)(PBArray)lsa_house_number;
+					(PBAny)ls_house_number;
 				dw_addr_list.Object[new PBString (@"house_no_suffix"), new PBUInt ((ushort)1), new PBUnboundedLongArray (new PBLong[] { ll_dw_row })] =
 					(PBAny)ls_house_no_suffix;
 				dw_addr_list.Object[new PBString (@"street_name"), new PBUInt ((ushort)1), new PBUnboundedLongArray (new PBLong[] { ll_dw_row })] =
