@@ -20,6 +20,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 		PBString ls_description = PBString.DefaultValue;
 		PBString ls_msg_string = PBString.DefaultValue;
 		PBDateTime ld_date_used = PBDateTime.DefaultValue;
+		PBLong ll_fetch_code = PBLong.DefaultValue;
 		DBCursor __dbcursor0 = null ;
 		IPBValue[] la_fetch = null ;
 		ls_msg_string = new PBString( "" );
@@ -59,11 +60,12 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 			new DBOutputVarInfo( false )}, DBFetchDirection.Next)  ,
 			new PBDataType[]{PBDataType.DateTime}, la_fetch	) ;
 		ld_date_used = (PBDateTime)la_fetch[0];
+		ll_fetch_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		PBSQL.Close( ((PBSessionBase)PBSession.CurrentSession).rtthis , __dbcursor0  ) ;
 		// SQLCode is 0 only when the fetch returned a row. When nothing matched (100) or the
 		// select failed, nothing is deleted and an empty message is returned, so the caller cannot
 		// tell "no usage found" from success.
-		if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0 )
+		if( ll_fetch_code == (PBLong)0 )
 		{
 			// Auto-commit is turned off so the delete can be rolled back on failure. It stays off
 			// on the shared transaction after this method returns.
@@ -114,7 +116,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 		{
 			if( ( PBSystemFunctions.Upper( type_ind ) == new PBString( "MODIFY" ) ) )
 			{
-				if( ! ( PBSystemFunctions.IsNull( allowance_date ) | (	allowance_date == new PBString( "" ) | (	PBSystemFunctions.IsDate( allowance_date ) ) ) ) )
+				if( ! ( PBSystemFunctions.IsNull( allowance_date ) | (	allowance_date == new PBString( "" ) | (	! PBSystemFunctions.IsDate( PBSystemFunctions.Left( allowance_date, (PBLong)10 ) ) ) ) ) )
 				{
 					ls_date =  allowance_date;
 					ld_date =  PBSystemFunctions.DateTime( ls_date );
