@@ -418,7 +418,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
             }
             else
             {
-                lnv_ws_return.ws_status = (PBLong) new PBInt(0);
+                lnv_ws_return.ws_status = (PBLong) new PBInt(-1);
                 lnv_ws_return.ws_message = new PBString("Create failed, SQL Error: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                 PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
