@@ -240,6 +240,10 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 		{
 			ls_referral_desc = new PBString("");
 		}
+		if ((bool)PBSystemFunctions.IsNull(ls_eligibility_desc))
+		{
+			ls_eligibility_desc = new PBString("");
+		}
 		if ((bool)PBSystemFunctions.IsNull(ls_waiting_list_ind))
 		{
 			ls_waiting_list_ind = new PBString("");
@@ -339,7 +343,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 			ls_loc_name2 = ((PBString)lva_loc_name2[0]);
 			if ((bool)PBSystemFunctions.IsNull(ls_loc_name2))
 			{
-				ls_service_area = new PBString("");
+				ls_loc_name2 = new PBString("");
 			}
 			// Languages are replaced wholesale by deleting, then inserting. An empty language
 			// array leaves the listing with no languages, because the delete still runs.
