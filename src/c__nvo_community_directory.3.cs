@@ -456,6 +456,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 			details.ws_status = new PBLong(-1);
 			details.ws_message = error_text;
 		}
+		PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, keyword_trans);
 		return details;
 	}
 }
