@@ -94,6 +94,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 		// If that cursor ran on sqlca, that non-zero code would also end the outer category loop
 		// after the first category.
 		_pb_trans = (PBTransaction)this.CreateInstance(typeof(PBTransaction));
+		_pb_trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 		_pb_trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 		_pb_trans.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 		_pb_trans.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
