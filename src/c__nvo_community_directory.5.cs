@@ -265,6 +265,11 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
             ls_refdesc = "";
         }
 
+        if (PBSystemFunctions.IsNull(ls_eligdesc))
+        {
+            ls_eligdesc = "";
+        }
+
         if (PBSystemFunctions.IsNull(ls_waitind))
         {
             ls_waitind = "";
