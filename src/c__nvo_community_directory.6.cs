@@ -156,7 +156,9 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 			l__insert_parts[40] = ")";
 			
 			// Same values and order as the fetch, so the pending row copies the listing field for
-			// field, including its stored cd_status and finalised_ind.
+			// field, except cd_status and finalised_ind, which take the initial pending values.
+			l__status = "PENDING";
+			l__finalised_ind = "N";
 			IPBValue[] l__values = new IPBValue[] { l__cd_ldet_guid, l__org_name, l__service_name, l__organise_type, l__audience_type, l__list_desc, 
 				l__hrs_of_op, l__loc_addr_txt, l__loc_loc_code, l__po_addr_ind, l__po_addr_txt, l__meet_addr_ind, l__meet_addr_txt, 
 				l__status, l__finalised_ind, l__website_txt, l__facebook_txt, l__twitter_txt, l__portal_id, l__contact_name, l__position_txt, 
