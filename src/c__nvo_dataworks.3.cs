@@ -177,6 +177,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 			lc__web_input_list.ws_status = -1;
 			lc__web_input_list.ws_message = "Error - ECM Data Retrieve -  Error openning cursor for SQL statement & retrieving document information. \r\n" +
 				"SQL Error: " + itrans_dw.SQLErrText;
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, itrans_dw);
 			return lc__web_input_list;
 		}
 
@@ -326,6 +327,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 			ll_rowcount += 1;
 		}
 
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, itrans_dw);
 		return lc__web_input_list;
 	}
 
