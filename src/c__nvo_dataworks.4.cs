@@ -199,8 +199,8 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 		ls_locality_name = locality;
 		ls_property_no = property_no;
 		
-		// ls_building_name is always empty here, because house_suffix is never copied into it. So
-		// both the match and the insert run with an empty suffix.
+		// ls_building_name carries house_suffix, so both the match and the insert use the suffix.
+		ls_building_name = ls_house_suffix;
 		ll_ctr = c__f_rs_chk_addr_all.f_rs_chk_addr_all(ls_house_no, ls_building_name, ls_street_name, ls_street_type, ls_locality_name); //checks for exist but not deleted
 		
 		// A positive return is taken as the id of an existing address that is not deleted. In that
@@ -331,6 +331,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 			else
 			{
 				PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); //try to undo any bad data...
+				c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
 			}
 			// This runs whether or not the insert succeeded, and it uses ll_addr_id with type "A".
 			c__f_rs_create_udfs.f_rs_create_udfs(ll_addr_id, "A");
