@@ -104,14 +104,14 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 					
 					c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref s_operator_id, new PBString("NAME"), new PBString("CUSTOMER NAME"), new PBString("NEW NAME"), new PBString("A"), s_key, "", s_audit_new);
 					
+					// Custom fields are created only for a name id that was stored.
+					c__f_rs_create_udfs.f_rs_create_udfs(l_name_id, new PBString("N"));
+					
 				} else {
 					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					l_name_id = new PBInt(0);
 				}
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
-			
-				// Custom fields are created for the new id even when the insert failed and was
-				// rolled back, since this call sits outside the SQLCode check.
-				c__f_rs_create_udfs.f_rs_create_udfs(l_name_id, new PBString("N"));
 			} else {
 				// An existing name matched by its details is re-linked to the current control
 				// number.
