@@ -98,7 +98,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject {
             "LEFT OUTER JOIN dwschema.I29docs sa      ON d.docsetid = sa.docsetid "+
             "LEFT OUTER JOIN dwschema.I29L1 S1        ON SA.I29L1ID =S1.I29L1ID "+
             "LEFT OUTER JOIN dwschema.I29L2 S2        ON Sa.I29L2ID =S2.I29L2ID "+
-            "LEFT OUTER JOIN dwschema.i70docs a       ON a.docsetid = sa.docsetid "+
+            "LEFT OUTER JOIN dwschema.i70docs a       ON a.docsetid = d.docsetid "+
             "LEFT OUTER JOIN dwschema.i70l1 a1        ON a.i70l1id  = a1.i70l1id "+
             "LEFT OUTER JOIN dwschema.I70L2 A2        ON a.I70L2ID  = A2.I70L2ID "+
             "LEFT OUTER JOIN dwschema.i70l2_detail ad ON a2.f1_sapid= ad.f1_sapid "+
@@ -276,6 +276,8 @@ public partial class c__nvo_dataworks : PBNonVisualObject {
                     ldt_alloc_docdate = ldt_docdate;
                     ls_alloc_author = ls_author;
                 } else {
+                    // The previous document is recorded before its fields are cleared.
+                    this.of_add_dw_input(ll_prev_docid, ls_alloc_precis, ldt_alloc_regdate, ll_propertyno, ll_nameno, ls_alloc_sapid, user_id);
                     // A new DocId starts a fresh document. Every link and allocation field is
                     // cleared first, so values from the previous document cannot carry over when
                     // this document lacks that kind of link.
@@ -330,7 +332,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject {
         // error.
         PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, my_cursor);
 
-        // Only the last document in DocId order is recorded, using the fields gathered from its
+        // The last document in DocId order is recorded here, using the fields gathered from its
         // rows. If no row was fetched, the previous DocId is still 0 and nothing is recorded.
         if((bool)(ll_prev_docid!=(PBLong)new PBInt(0))) {
             // The user id is passed through unchanged. The application link number gathered above
