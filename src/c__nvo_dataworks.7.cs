@@ -19,6 +19,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
         PBLong ll_addr_key = 0;
         PBLong ll_sqlcode = 0;
         PBLong count = 0;
+        PBLong ll_pos = 0;
         PBString cust_house = "";
         PBString cust_suffix = "";
         PBString cust_street = "";
@@ -167,9 +168,22 @@ public partial class c__nvo_dataworks : PBNonVisualObject
                 {
                     ls_address_ctr = PBSystemFunctions.String(ll_addr_key);
                     // The street name fetched from the property database is parked in
-                    // ls_data_source. The street name and type actually used come from istr_part1
-                    // and istr_part2, which the code takes as already split.
+                    // ls_data_source and split at its last space into istr_part1 (street name)
+                    // and istr_part2 (street type).
                     ls_data_source = loc_street;
+                    if (PBSystemFunctions.IsNull(ls_data_source)) { ls_data_source = ""; }
+                    ls_data_source = PBSystemFunctions.Trim(ls_data_source);
+                    ll_pos = PBSystemFunctions.LastPos(ls_data_source, new PBString(" "));
+                    if (ll_pos > 0)
+                    {
+                        istr_part1 = PBSystemFunctions.Left(ls_data_source, ll_pos - 1);
+                        istr_part2 = PBSystemFunctions.Mid(ls_data_source, ll_pos + 1);
+                    }
+                    else
+                    {
+                        istr_part1 = ls_data_source;
+                        istr_part2 = "";
+                    }
                     loc_street = istr_part1;
                     loc_street = PBSystemFunctions.WordCap(loc_street);
                     loc_str_type = istr_part2;
