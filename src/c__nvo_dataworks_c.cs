@@ -249,14 +249,15 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pbdwnocust);
 			if (ib_name == new Sybase.PowerBuilder.PBBoolean(false))
 			{
-				Sybase.PowerBuilder.IPBValue[] nuc_values = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)s_surname, (Sybase.PowerBuilder.IPBValue)s_given_names, (Sybase.PowerBuilder.IPBValue)s_title_desc, (Sybase.PowerBuilder.IPBValue)s_tel, (Sybase.PowerBuilder.IPBValue)s_work, (Sybase.PowerBuilder.IPBValue)s_mobile, (Sybase.PowerBuilder.IPBValue)s_fax, (Sybase.PowerBuilder.IPBValue)s_company, (Sybase.PowerBuilder.IPBValue)s_email};
+				Sybase.PowerBuilder.IPBValue[] nuc_values = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)s_surname, (Sybase.PowerBuilder.IPBValue)s_given, (Sybase.PowerBuilder.IPBValue)s_title_desc, (Sybase.PowerBuilder.IPBValue)s_tel, (Sybase.PowerBuilder.IPBValue)s_work, (Sybase.PowerBuilder.IPBValue)s_mobile, (Sybase.PowerBuilder.IPBValue)s_fax, (Sybase.PowerBuilder.IPBValue)s_company, (Sybase.PowerBuilder.IPBValue)s_email};
 				// This lookup runs against proptransobj, not SQLCA, so it reads the corporate
 				// NUCNAME register through a separate connection. It runs only when sr_new_name
 				// had no row for this customer counter.
 				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select NAME,GIVEN_NAMES,TITLE_DESC,HOME_PHONE,WORK_PHONE,MOBILE_PHONE,FAX_PHONE,NAME_TYPE_DESC,EMAIL_ADDRESS     from NUCNAME    WHERE name_ctr = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_cust}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_cust}, nuc_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, proptransobj);
 				s_surname = (Sybase.PowerBuilder.PBString)nuc_values[0];
-				s_given_names = (Sybase.PowerBuilder.PBString)nuc_values[1];
+				s_given = (Sybase.PowerBuilder.PBString)nuc_values[1];
 				s_title_desc = (Sybase.PowerBuilder.PBString)nuc_values[2];
+				s_cust_title = s_title_desc;
 				s_tel = (Sybase.PowerBuilder.PBString)nuc_values[3];
 				s_work = (Sybase.PowerBuilder.PBString)nuc_values[4];
 				s_mobile = (Sybase.PowerBuilder.PBString)nuc_values[5];
