@@ -377,6 +377,15 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 							l_locality = (PBString)lva_into[3];
 							ls_postcode = (PBString)lva_into[4];
 
+							if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)))
+							{
+								l_suffix = new PBString("");
+								l_street = new PBString("");
+								l_street_type = new PBString("");
+								l_locality = new PBString("");
+								ls_postcode = new PBString("");
+							}
+
 							if ((bool)PBSystemFunctions.IsNull(l_suffix))
 							{
 								l_suffix = new PBString("");
@@ -615,22 +624,22 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 
 							if ((bool)(l_company != new PBString("")))
 							{
-								ls_pset_xml = ls_pset_xml + new PBString("ORGANISATION=\"") + l_company + new PBString("\" ");
+								ls_pset_xml = ls_pset_xml + new PBString("ORGANISATION=\"") + this.of_encode_criteria_value(l_company) + new PBString("\" ");
 							}
 
 							if ((bool)(l_surname != new PBString("")))
 							{
-								ls_pset_xml = ls_pset_xml + new PBString("SURNAME=\"") + l_surname + new PBString("\" ");
+								ls_pset_xml = ls_pset_xml + new PBString("SURNAME=\"") + this.of_encode_criteria_value(l_surname) + new PBString("\" ");
 							}
 
 							if ((bool)(l_givennames != new PBString("")))
 							{
-								ls_pset_xml = ls_pset_xml + new PBString("GIVEN_NAME=\"") + l_givennames + new PBString("\" ");
+								ls_pset_xml = ls_pset_xml + new PBString("GIVEN_NAME=\"") + this.of_encode_criteria_value(l_givennames) + new PBString("\" ");
 							}
 
 							if ((bool)(l_title != new PBString("")))
 							{
-								ls_pset_xml = ls_pset_xml + new PBString("TITLE=\"") + l_title + new PBString("\" ");
+								ls_pset_xml = ls_pset_xml + new PBString("TITLE=\"") + this.of_encode_criteria_value(l_title) + new PBString("\" ");
 							}
 
 							if ((bool)(l_email != new PBString("")))
@@ -806,6 +815,10 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 
 						ls_errors += new PBString("UploadDocument failed -") + ls_error_msg + new PBString("\r\n");
 					}
+					else
+					{
+						ls_errors += new PBString("UploadDocument failed - unrecognised response\r\n");
+					}
 				}
 
 				if ((bool)(lb_locked == new PBBoolean(true)))
@@ -830,6 +843,8 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 
 				if ((bool)(ls_errors != new PBString("")))
 				{
+					lst_ws_result.ws_status = new PBInt(-1);
+
 					lst_ws_result.ws_message = ls_errors;
 				}
 				else
