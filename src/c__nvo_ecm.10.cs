@@ -176,52 +176,70 @@ public partial class c__nvo_ecm : PBNonVisualObject
                                 // folder together.
                                 istr_mt[istr_mt.Extend((Int32)(ll_count4))] = (PBString)"DocumentID";
                                 istr_md[istr_md.Extend((Int32)(ll_count4))] = (PBString)(ls_document_user);
+                                ls_document_desc = (PBString)"";
                                 ll_pos4 = PBSystemFunctions.Pos(ls_obj2, (PBString)"<cmis:propertyString propertyDefinitionId=\"cmis:precis\" localName=\"Precis\" displayName=\"cmis:precis\" queryName=\"cmis:precis\">");
-                                ls_obj = PBSystemFunctions.Mid(ls_obj2, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:propertyString propertyDefinitionId=\"cmis:precis\" localName=\"Precis\" displayName=\"cmis:precis\" queryName=\"cmis:precis\">"));
-                                ll_pos4 = PBSystemFunctions.Pos(ls_obj, (PBString)"<cmis:value>");
-                                ls_obj = PBSystemFunctions.Mid(ls_obj, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:value>"));
-                                ll_pos = PBSystemFunctions.Pos(ls_obj, (PBString)"</cmis:value>");
-                                ls_document_desc = PBSystemFunctions.Mid(ls_obj, (PBLong)((PBInt)1), ll_pos - (PBLong)((PBInt)1));
+                                if (ll_pos4 > (PBLong)((PBInt)0))
+                                {
+                                    ls_obj = PBSystemFunctions.Mid(ls_obj2, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:propertyString propertyDefinitionId=\"cmis:precis\" localName=\"Precis\" displayName=\"cmis:precis\" queryName=\"cmis:precis\">"));
+                                    ll_pos4 = PBSystemFunctions.Pos(ls_obj, (PBString)"<cmis:value>");
+                                    ls_obj = PBSystemFunctions.Mid(ls_obj, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:value>"));
+                                    ll_pos = PBSystemFunctions.Pos(ls_obj, (PBString)"</cmis:value>");
+                                    ls_document_desc = PBSystemFunctions.Mid(ls_obj, (PBLong)((PBInt)1), ll_pos - (PBLong)((PBInt)1));
+                                }
                                 ll_count4 += 1;
                                 istr_mt[istr_mt.Extend((Int32)(ll_count4))] = (PBString)"Description";
                                 istr_md[istr_md.Extend((Int32)(ll_count4))] = (PBString)(ls_document_desc);
+                                ls_document_user = (PBString)"";
                                 ll_pos4 = PBSystemFunctions.Pos(ls_obj2, (PBString)"<cmis:propertyString propertyDefinitionId=\"cmis:author\" localName=\"Author\" displayName=\"cmis:author\" queryName=\"cmis:author\">");
-                                ls_obj = PBSystemFunctions.Mid(ls_obj2, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:propertyString propertyDefinitionId=\"cmis:author\" localName=\"Author\" displayName=\"cmis:author\" queryName=\"cmis:author\">"));
-                                ll_pos4 = PBSystemFunctions.Pos(ls_obj, (PBString)"<cmis:value>");
-                                ls_obj = PBSystemFunctions.Mid(ls_obj, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:value>"));
-                                ll_pos = PBSystemFunctions.Pos(ls_obj, (PBString)"</cmis:value>");
-                                ls_document_user = PBSystemFunctions.Mid(ls_obj, (PBLong)((PBInt)1), ll_pos - (PBLong)((PBInt)1));
+                                if (ll_pos4 > (PBLong)((PBInt)0))
+                                {
+                                    ls_obj = PBSystemFunctions.Mid(ls_obj2, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:propertyString propertyDefinitionId=\"cmis:author\" localName=\"Author\" displayName=\"cmis:author\" queryName=\"cmis:author\">"));
+                                    ll_pos4 = PBSystemFunctions.Pos(ls_obj, (PBString)"<cmis:value>");
+                                    ls_obj = PBSystemFunctions.Mid(ls_obj, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:value>"));
+                                    ll_pos = PBSystemFunctions.Pos(ls_obj, (PBString)"</cmis:value>");
+                                    ls_document_user = PBSystemFunctions.Mid(ls_obj, (PBLong)((PBInt)1), ll_pos - (PBLong)((PBInt)1));
+                                }
                                 ll_count4 += 1;
                                 istr_mt[istr_mt.Extend((Int32)(ll_count4))] = (PBString)"Author";
                                 istr_md[istr_md.Extend((Int32)(ll_count4))] = (PBString)(ls_document_user);
+                                ls_document_date = (PBString)"";
                                 ll_pos4 = PBSystemFunctions.Pos(ls_obj2, (PBString)"<cmis:propertyDateTime propertyDefinitionId=\"cmis:documentDate\" localName=\"DocDate\" displayName=\"cmis:documentDate\" queryName=\"cmis:documentDate\">");
-                                ls_obj = PBSystemFunctions.Mid(ls_obj2, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:propertyDateTime propertyDefinitionId=\"cmis:documentDate\" localName=\"DocDate\" displayName=\"cmis:documentDate\" queryName=\"cmis:documentDate\">"));
-                                ll_pos4 = PBSystemFunctions.Pos(ls_obj, (PBString)"<cmis:value>");
-                                ls_obj = PBSystemFunctions.Mid(ls_obj, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:value>"));
-                                ll_pos = PBSystemFunctions.Pos(ls_obj, (PBString)"</cmis:value>");
-                                ls_document_date = PBSystemFunctions.Mid(ls_obj, (PBLong)((PBInt)1), ll_pos - (PBLong)((PBInt)1));
+                                if (ll_pos4 > (PBLong)((PBInt)0))
+                                {
+                                    ls_obj = PBSystemFunctions.Mid(ls_obj2, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:propertyDateTime propertyDefinitionId=\"cmis:documentDate\" localName=\"DocDate\" displayName=\"cmis:documentDate\" queryName=\"cmis:documentDate\">"));
+                                    ll_pos4 = PBSystemFunctions.Pos(ls_obj, (PBString)"<cmis:value>");
+                                    ls_obj = PBSystemFunctions.Mid(ls_obj, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:value>"));
+                                    ll_pos = PBSystemFunctions.Pos(ls_obj, (PBString)"</cmis:value>");
+                                    ls_document_date = PBSystemFunctions.Mid(ls_obj, (PBLong)((PBInt)1), ll_pos - (PBLong)((PBInt)1));
+                                }
                                 ll_count4 += 1;
                                 istr_mt[istr_mt.Extend((Int32)(ll_count4))] = (PBString)"Created Date";
                                 istr_md[istr_md.Extend((Int32)(ll_count4))] = (PBString)(ls_document_date);
                                 ls_folder_type = (PBString)"";
                                 ls_obj = ls_obj2;
                                 ll_pos4 = PBSystemFunctions.Pos(ls_obj2, (PBString)"<cmis:propertyInteger propertyDefinitionId=\"cmis:classId\" localName=\"cmis:classId\" displayName=\"cmis:classId\" queryName=\"cmis:classId\">");
-                                ls_obj = PBSystemFunctions.Mid(ls_obj2, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:propertyInteger propertyDefinitionId=\"cmis:classId\" localName=\"cmis:classId\" displayName=\"cmis:classId\" queryName=\"cmis:classId\">"));
-                                ll_pos4 = PBSystemFunctions.Pos(ls_obj, (PBString)"<cmis:value>");
-                                ls_obj = PBSystemFunctions.Mid(ls_obj, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:value>"));
-                                ll_pos = PBSystemFunctions.Pos(ls_obj, (PBString)"</cmis:value>");
-                                ls_folder_type = PBSystemFunctions.Mid(ls_obj, (PBLong)((PBInt)1), ll_pos - (PBLong)((PBInt)1));
+                                if (ll_pos4 > (PBLong)((PBInt)0))
+                                {
+                                    ls_obj = PBSystemFunctions.Mid(ls_obj2, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:propertyInteger propertyDefinitionId=\"cmis:classId\" localName=\"cmis:classId\" displayName=\"cmis:classId\" queryName=\"cmis:classId\">"));
+                                    ll_pos4 = PBSystemFunctions.Pos(ls_obj, (PBString)"<cmis:value>");
+                                    ls_obj = PBSystemFunctions.Mid(ls_obj, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:value>"));
+                                    ll_pos = PBSystemFunctions.Pos(ls_obj, (PBString)"</cmis:value>");
+                                    ls_folder_type = PBSystemFunctions.Mid(ls_obj, (PBLong)((PBInt)1), ll_pos - (PBLong)((PBInt)1));
+                                }
                                 ll_count4 += 1;
                                 istr_mt[istr_mt.Extend((Int32)(ll_count4))] = (PBString)"Class";
                                 istr_md[istr_md.Extend((Int32)(ll_count4))] = (PBString)(ls_folder_type);
                                 ls_folder_path = (PBString)"";
                                 ls_obj = ls_obj2;
                                 ll_pos4 = PBSystemFunctions.Pos(ls_obj2, (PBString)"<cmis:propertyString propertyDefinitionId=\"cmis:path\" localName=\"Path\" displayName=\"Path\" queryName=\"cmis:path\">");
-                                ls_obj = PBSystemFunctions.Mid(ls_obj2, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:propertyString propertyDefinitionId=\"cmis:path\" localName=\"Path\" displayName=\"Path\" queryName=\"cmis:path\">"));
-                                ll_pos4 = PBSystemFunctions.Pos(ls_obj, (PBString)"<cmis:value>");
-                                ls_obj = PBSystemFunctions.Mid(ls_obj, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:value>"));
-                                ll_pos = PBSystemFunctions.Pos(ls_obj, (PBString)"</cmis:value>");
-                                ls_folder_path = PBSystemFunctions.Mid(ls_obj, (PBLong)((PBInt)1), ll_pos - (PBLong)((PBInt)1));
+                                if (ll_pos4 > (PBLong)((PBInt)0))
+                                {
+                                    ls_obj = PBSystemFunctions.Mid(ls_obj2, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:propertyString propertyDefinitionId=\"cmis:path\" localName=\"Path\" displayName=\"Path\" queryName=\"cmis:path\">"));
+                                    ll_pos4 = PBSystemFunctions.Pos(ls_obj, (PBString)"<cmis:value>");
+                                    ls_obj = PBSystemFunctions.Mid(ls_obj, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:value>"));
+                                    ll_pos = PBSystemFunctions.Pos(ls_obj, (PBString)"</cmis:value>");
+                                    ls_folder_path = PBSystemFunctions.Mid(ls_obj, (PBLong)((PBInt)1), ll_pos - (PBLong)((PBInt)1));
+                                }
                                 // The first character of the path is dropped and the path is cut
                                 // at the next "/", which keeps the first path segment. For
                                 // example, "/12345/docs/a" gives "12345". A path with no second
@@ -235,11 +253,14 @@ public partial class c__nvo_ecm : PBNonVisualObject
                                 ls_registered = (PBString)"";
                                 ls_obj = ls_obj2;
                                 ll_pos4 = PBSystemFunctions.Pos(ls_obj2, (PBString)"<cmis:propertyBoolean propertyDefinitionId=\"cmis:registered\" localName=\"Registered\" displayName=\"cmis:registered\" queryName=\"cmis:registered\">");
-                                ls_obj = PBSystemFunctions.Mid(ls_obj2, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:propertyBoolean propertyDefinitionId=\"cmis:registered\" localName=\"Registered\" displayName=\"cmis:registered\" queryName=\"cmis:registered\">"));
-                                ll_pos4 = PBSystemFunctions.Pos(ls_obj, (PBString)"<cmis:value>");
-                                ls_obj = PBSystemFunctions.Mid(ls_obj, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:value>"));
-                                ll_pos = PBSystemFunctions.Pos(ls_obj, (PBString)"</cmis:value>");
-                                ls_registered = PBSystemFunctions.Mid(ls_obj, (PBLong)((PBInt)1), ll_pos - (PBLong)((PBInt)1));
+                                if (ll_pos4 > (PBLong)((PBInt)0))
+                                {
+                                    ls_obj = PBSystemFunctions.Mid(ls_obj2, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:propertyBoolean propertyDefinitionId=\"cmis:registered\" localName=\"Registered\" displayName=\"cmis:registered\" queryName=\"cmis:registered\">"));
+                                    ll_pos4 = PBSystemFunctions.Pos(ls_obj, (PBString)"<cmis:value>");
+                                    ls_obj = PBSystemFunctions.Mid(ls_obj, ll_pos4 + PBSystemFunctions.Len((PBString)"<cmis:value>"));
+                                    ll_pos = PBSystemFunctions.Pos(ls_obj, (PBString)"</cmis:value>");
+                                    ls_registered = PBSystemFunctions.Mid(ls_obj, (PBLong)((PBInt)1), ll_pos - (PBLong)((PBInt)1));
+                                }
                                 ll_count4 += 1;
                                 istr_mt[istr_mt.Extend((Int32)(ll_count4))] = (PBString)"Registered";
                                 istr_md[istr_md.Extend((Int32)(ll_count4))] = (PBString)(ls_registered);
