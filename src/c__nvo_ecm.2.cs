@@ -261,6 +261,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		            
 		        }
 		        
+		        officer_name= new PBString("");
 		        if ((bool)!(PBSystemFunctions.IsNull((PBAny)responsible_code) | responsible_code == new PBString("")))
 		        {
 		            officer_name= c__f_rs_get_officer_name.f_rs_get_officer_name(responsible_code);
