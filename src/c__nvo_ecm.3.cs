@@ -397,7 +397,7 @@ public virtual PBLong of_new_address(PBString house_no, PBString house_suffix, P
 				PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 
-			// Autocommit is switched back on only on this path, after the name link has been
+			// Autocommit is switched back on after the name link has been
 			// committed or rolled back.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
@@ -405,6 +405,7 @@ public virtual PBLong of_new_address(PBString house_no, PBString house_suffix, P
 		{
 			// A failed address insert skips the audit entry and the name link.
 			PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
 
 		// This call runs for every new address id, whether or not the insert succeeded.
