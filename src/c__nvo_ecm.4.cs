@@ -7,7 +7,7 @@ public partial class c__nvo_ecm: PBNonVisualObject
 
 	/// <summary>
 	/// Returns the name_id now linked to the record counter: an already linked one, a matching
-	/// existing one, or a newly allocated one; 0 stays only if allocation returns 0.
+	/// existing one, or a newly allocated one; 0 if allocation returns 0 or the new name is not stored.
 	/// </summary>
 	[PBFunction("of_new_name", PBModifier.NONE, PBFunctionType.FUNCTIONByValue)]
 	public virtual PBLong of_new_name(c__st_rs_chk_name st_name, PBString user_id)
@@ -28,6 +28,7 @@ public partial class c__nvo_ecm: PBNonVisualObject
 		PBString ls_ctr = new PBString();
 		PBString ls_change_data = new PBString();
 		DBCursor lds_new_name = null;
+		PBBoolean lb_saved = new PBBoolean(false);
 		
 		ls_user_id = user_id;
 		// Inputs are trimmed and cut to the stored lengths, e.g. a 60-character surname keeps its
@@ -74,6 +75,7 @@ public partial class c__nvo_ecm: PBNonVisualObject
 			{
 				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				
+				lb_saved = new PBBoolean(true);
 				// The audit entry keys on the new name_id, not on the record counter.
 				ls_ctr = PBSystemFunctions.String((PBAny)al_rtn);
 				// A null part would make the concatenation below null, so nulls become empty
@@ -94,9 +96,11 @@ public partial class c__nvo_ecm: PBNonVisualObject
 				c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_user_id, new PBString("NAME"), new PBString("CUSTOMER NAME"), new PBString("NEW NAME"), new PBString("A"), ls_ctr, new PBString(""), ls_change_data);
 			}
 			else
-			{PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);}
+			{PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+			al_rtn = (PBLong)new PBInt(0);}
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit=new PBBoolean(true);
-            // Runs even when the insert failed and was rolled back, using the allocated number.
+            // Runs only when the insert was committed, using the allocated number.
+            if ((bool)lb_saved)
             c__f_rs_create_udfs.f_rs_create_udfs(al_rtn, new PBString("N"));
 			}
 			else
