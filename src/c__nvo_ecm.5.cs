@@ -266,6 +266,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select NAME,GIVEN_NAMES,TITLE_DESC,HOME_PHONE,WORK_PHONE,MOBILE_PHONE,FAX_PHONE,NAME_TYPE_DESC,EMAIL_ADDRESS     from NUCNAME    WHERE name_ctr = ", " " }, new IPBValue[] { cust_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { cust_no }, nuc_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, proptransobj);
 				surname = (PBString)nuc_values[0];
 				nuc_given = (PBString)nuc_values[1];
+				given_names = nuc_given;
 				title_desc = (PBString)nuc_values[2];
 				telephone = (PBString)nuc_values[3];
 				work_phone = (PBString)nuc_values[4];
