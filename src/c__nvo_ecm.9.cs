@@ -87,7 +87,11 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 							// Each property search starts again from ls_meta_data2, the untouched
 							// copy of the block, so the order of properties in the reply does not
 							// matter.
-							ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data2, ldw_tag + PBSystemFunctions.Len((PBString) "<cmis:propertyString propertyDefinitionId=\"cmis:precis\" localName=\"Precis\" displayName=\"cmis:precis\" queryName=\"cmis:precis\">"));
+							if ((bool) (ldw_tag == new PBInt(0))) {
+								ls_meta_data1 = "<cmis:value></cmis:value>";
+							} else {
+								ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data2, ldw_tag + PBSystemFunctions.Len((PBString) "<cmis:propertyString propertyDefinitionId=\"cmis:precis\" localName=\"Precis\" displayName=\"cmis:precis\" queryName=\"cmis:precis\">"));
+							}
 							ldw_tag = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "<cmis:value>");
 							ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data1, ldw_tag + PBSystemFunctions.Len((PBString) "<cmis:value>"));
 							ldw_pos = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "</cmis:value>");
@@ -99,7 +103,11 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 						
 							// Retrieve the author.
 							ldw_tag = PBSystemFunctions.Pos(ls_meta_data2, (PBString) "<cmis:propertyString propertyDefinitionId=\"cmis:author\" localName=\"Author\" displayName=\"cmis:author\" queryName=\"cmis:author\">");
-							ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data2, ldw_tag + PBSystemFunctions.Len((PBString) "<cmis:propertyString propertyDefinitionId=\"cmis:author\" localName=\"Author\" displayName=\"cmis:author\" queryName=\"cmis:author\">"));
+							if ((bool) (ldw_tag == new PBInt(0))) {
+								ls_meta_data1 = "<cmis:value></cmis:value>";
+							} else {
+								ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data2, ldw_tag + PBSystemFunctions.Len((PBString) "<cmis:propertyString propertyDefinitionId=\"cmis:author\" localName=\"Author\" displayName=\"cmis:author\" queryName=\"cmis:author\">"));
+							}
 							ldw_tag = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "<cmis:value>");
 							ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data1, ldw_tag + PBSystemFunctions.Len((PBString) "<cmis:value>"));
 							ldw_pos = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "</cmis:value>");
@@ -111,7 +119,11 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 							
 							// Retrieve the date.
 							ldw_tag = PBSystemFunctions.Pos(ls_meta_data2, (PBString) "<cmis:propertyDateTime propertyDefinitionId=\"cmis:documentDate\" localName=\"DocDate\" displayName=\"cmis:documentDate\" queryName=\"cmis:documentDate\">");
-							ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data2, ldw_tag + PBSystemFunctions.Len((PBString) "<cmis:propertyDateTime propertyDefinitionId=\"cmis:documentDate\" localName=\"DocDate\" displayName=\"cmis:documentDate\" queryName=\"cmis:documentDate\">"));
+							if ((bool) (ldw_tag == new PBInt(0))) {
+								ls_meta_data1 = "<cmis:value></cmis:value>";
+							} else {
+								ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data2, ldw_tag + PBSystemFunctions.Len((PBString) "<cmis:propertyDateTime propertyDefinitionId=\"cmis:documentDate\" localName=\"DocDate\" displayName=\"cmis:documentDate\" queryName=\"cmis:documentDate\">"));
+							}
 							ldw_tag = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "<cmis:value>");
 							ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data1, ldw_tag + PBSystemFunctions.Len((PBString) "<cmis:value>"));
 							ldw_pos = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "</cmis:value>");
@@ -126,7 +138,11 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 							// Reset to the full block, though the next Mid overwrites it anyway.
 							ls_meta_data1 = ls_meta_data2;
 							ldw_tag2 = PBSystemFunctions.Pos(ls_meta_data2, (PBString) "<cmis:propertyInteger propertyDefinitionId=\"cmis:classId\" localName=\"cmis:classId\" displayName=\"cmis:classId\" queryName=\"cmis:classId\">");
-							ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data2, ldw_tag2 + PBSystemFunctions.Len((PBString) "<cmis:propertyInteger propertyDefinitionId=\"cmis:classId\" localName=\"cmis:classId\" displayName=\"cmis:classId\" queryName=\"cmis:classId\">"));
+							if ((bool) (ldw_tag2 == new PBInt(0))) {
+								ls_meta_data1 = "<cmis:value></cmis:value>";
+							} else {
+								ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data2, ldw_tag2 + PBSystemFunctions.Len((PBString) "<cmis:propertyInteger propertyDefinitionId=\"cmis:classId\" localName=\"cmis:classId\" displayName=\"cmis:classId\" queryName=\"cmis:classId\">"));
+							}
 							ldw_tag2 = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "<cmis:value>");
 							ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data1, ldw_tag2 + PBSystemFunctions.Len((PBString) "<cmis:value>"));
 							ldw_pos = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "</cmis:value>");
@@ -140,7 +156,11 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 							ls_stmp = "";
 							ls_meta_data1 = ls_meta_data2;
 							ldw_tag2 = PBSystemFunctions.Pos(ls_meta_data2, (PBString) "<cmis:propertyString propertyDefinitionId=\"cmis:path\" localName=\"Path\" displayName=\"Path\" queryName=\"cmis:path\">");
-							ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data2, ldw_tag2 + PBSystemFunctions.Len((PBString) "<cmis:propertyString propertyDefinitionId=\"cmis:path\" localName=\"Path\" displayName=\"Path\" queryName=\"cmis:path\">"));
+							if ((bool) (ldw_tag2 == new PBInt(0))) {
+								ls_meta_data1 = "<cmis:value></cmis:value>";
+							} else {
+								ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data2, ldw_tag2 + PBSystemFunctions.Len((PBString) "<cmis:propertyString propertyDefinitionId=\"cmis:path\" localName=\"Path\" displayName=\"Path\" queryName=\"cmis:path\">"));
+							}
 							ldw_tag2 = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "<cmis:value>");
 							ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data1, ldw_tag2 + PBSystemFunctions.Len((PBString) "<cmis:value>"));
 							ldw_pos = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "</cmis:value>");
@@ -159,7 +179,11 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 							// Retrieve the registered status.
 							ls_meta_data1 = ls_meta_data2;
 							ldw_tag2 = PBSystemFunctions.Pos(ls_meta_data2, (PBString) "<cmis:propertyBoolean propertyDefinitionId=\"cmis:registered\" localName=\"Registered\" displayName=\"cmis:registered\" queryName=\"cmis:registered\">");
-							ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data2, ldw_tag2 + PBSystemFunctions.Len((PBString) "<cmis:propertyBoolean propertyDefinitionId=\"cmis:registered\" localName=\"Registered\" displayName=\"cmis:registered\" queryName=\"cmis:registered\">"));
+							if ((bool) (ldw_tag2 == new PBInt(0))) {
+								ls_meta_data1 = "<cmis:value></cmis:value>";
+							} else {
+								ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data2, ldw_tag2 + PBSystemFunctions.Len((PBString) "<cmis:propertyBoolean propertyDefinitionId=\"cmis:registered\" localName=\"Registered\" displayName=\"cmis:registered\" queryName=\"cmis:registered\">"));
+							}
 							ldw_tag2 = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "<cmis:value>");
 							ls_meta_data1 = PBSystemFunctions.Mid(ls_meta_data1, ldw_tag2 + PBSystemFunctions.Len((PBString) "<cmis:value>"));
 							ldw_pos = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "</cmis:value>");
