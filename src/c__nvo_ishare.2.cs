@@ -86,8 +86,8 @@ using Sybase.PowerBuilder.Web;
                     // An unrecognised search type leaves entity_type empty, so no request is sent.
                     if (!(entity_type == (PBString)""))
                     {
-                        // web_server keeps this search path, and the fetch path is appended to it
-                        // later.
+                        // web_server keeps this search path until the fetch step replaces it with
+                        // the fetch path.
                         web_server = web_server + (PBString)"/search?";
                         query = (PBString)"objecttypes=document&entitytype=" + entity_type + (PBString)"&entitykey=" + entity_key;
                         // A fresh random value is appended to the query. This makes each request
@@ -129,7 +129,7 @@ using Sybase.PowerBuilder.Web;
                         // no documents and with the status it was created with.
                         if (num_results != new PBString("0"))
                         {
-                            web_server = web_server + (PBString)"/fetchsearch?";
+                            web_server = PBSystemFunctions.Left(web_server, PBSystemFunctions.Len(web_server) - PBSystemFunctions.Len(new PBString("/search?"))) + (PBString)"/fetchsearch?";
                             query = new PBString("");
                             // Asks for the whole result set in one request and closes it on the
                             // server afterwards.
@@ -138,7 +138,7 @@ using Sybase.PowerBuilder.Web;
                             {
                                 query = query + (PBString)"&dummyVal=" + dummy_val;
                             }
-                            response = c__f_rs_web_service.f_rs_web_service(entity_type, web_server, query, request_body, new PBString("DOCUMENT"), new PBString(""));
+                            response = c__f_rs_web_service.f_rs_web_service(new PBString("GET"), web_server, query, request_body, new PBString("DOCUMENT"), new PBString(""));
                             error_pos = PBSystemFunctions.Pos(response, new PBString("<tns:errorResult"));
                             if (error_pos == new PBInt(0))
                             {
