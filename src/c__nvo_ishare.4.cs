@@ -348,6 +348,11 @@ public partial class c__nvo_ishare : PBNonVisualObject {
 					}
 				}
 			}
+
+			if (!(PBSystemFunctions.IsNull((PBAny)ls_message) | ls_message == new PBString(""))) {
+				lnv_status.ws_status = new PBInt(-1);
+				lnv_status.ws_message = ls_message;
+			}
 		}
 		else {
 
