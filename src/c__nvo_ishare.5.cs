@@ -450,6 +450,33 @@ public partial class c__nvo_ishare : PBNonVisualObject
                     {
                         ll_name_id = (PBLong)((PBArray)ul_name_id)[(PBLong)li_i];
 
+                        lv_into = new IPBValue[] { ls_surname, ls_given_names, ls_pref_title };
+                        PBSQL.Select(lp_rtthis,
+                            new DBStatement(new DBStatement(new string[] { "select surname,given_names,pref_title     from sr_new_name    where name_id = ", " " }, new IPBValue[] { ll_name_id }),
+                                new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
+                            new IPBValue[] { ll_name_id }, lv_into,
+                            new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, lnv_sqlca);
+                        ls_surname = (PBString)lv_into[0];
+                        ls_given_names = (PBString)lv_into[1];
+                        ls_pref_title = (PBString)lv_into[2];
+
+                        if (PBSystemFunctions.IsNull((PBAny)ls_surname))
+                        {
+                            ls_surname = new PBString("");
+                        }
+
+                        if (PBSystemFunctions.IsNull((PBAny)ls_given_names))
+                        {
+                            ls_given_names = new PBString("");
+                        }
+
+                        if (PBSystemFunctions.IsNull((PBAny)ls_pref_title))
+                        {
+                            ls_pref_title = new PBString("");
+                        }
+
+                        ls_customer_name = PBSystemFunctions.Trim(ls_pref_title + new PBString(" ") + ls_given_names + new PBString(" ") + ls_surname);
+
                         ls_customer_name = c__f_global_replace.f_global_replace(ls_customer_name, new PBString("&"), new PBString("&amp;"));
 
                         ls_customer_name = c__f_global_replace.f_global_replace(ls_customer_name, new PBString("<"), new PBString("&lt;"));
@@ -695,11 +722,14 @@ public partial class c__nvo_ishare : PBNonVisualObject
                 }
 
                 //Land No
-                lstr_db_connection = (c__db_connection_result)PBSystemFunctions.PBClone(of_connect_prop_sys());
+                if (ls_iShare_include_land_no_ind == new PBString("Y"))
+                {
+                    lstr_db_connection = (c__db_connection_result)PBSystemFunctions.PBClone(of_connect_prop_sys());
 
-                ll_sqlcode = lstr_db_connection.ws_status;
+                    ll_sqlcode = lstr_db_connection.ws_status;
+                }
 
-                if (ll_sqlcode == new PBLong(0))
+                if (ls_iShare_include_land_no_ind == new PBString("Y") && ll_sqlcode == new PBLong(0))
                 {
                     li_i = new PBInt(0);
 
@@ -938,6 +968,12 @@ public partial class c__nvo_ishare : PBNonVisualObject
                     lstr_return.ws_status = new PBLong(0);
 
                     lstr_return.ws_message = new PBString("Success - ") + ls_message;
+                }
+                else
+                {
+                    lstr_return.ws_status = new PBLong(-1);
+
+                    lstr_return.ws_message = new PBString("Error - linking new document to Objective: ") + ls_sender_rc;
                 }
             }
         }
