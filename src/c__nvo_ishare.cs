@@ -121,6 +121,7 @@ public partial class c__nvo_ishare : PBNonVisualObject {
             {
                 
                 ws_request_url = active_directory_base + "/fetchsearch?";
+                url_request_type = "GET";
                 
                 request_param = "";
                 
