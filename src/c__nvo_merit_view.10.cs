@@ -96,6 +96,7 @@ partial class c__nvo_merit_view {
 					// Null and empty comments are skipped, so that assignment adds no entry.
 					if ((bool)!(PBSystemFunctions.IsNull((PBAny)ls_comment) | ls_comment == new PBString(""))) {
 
+						ls_assign_name = new PBString("");
 						la_into = new IPBValue[] { ls_assign_name };
 						la_outinfo = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
 
