@@ -136,15 +136,16 @@ using Sybase.PowerBuilder;
                     li_j = new PBLong(1);
                     while ((bool)(li_j <= PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_layout_col))) {
                         ls_ColName = (PBString)((PBArray)ls_layout_col)[li_j];
-                        // This list leaves out input_dt, due_dt and end_dt. On the first row those
-                        // columns go through the string branch using the String() form of the
-                        // value. On later rows they are written as datetimes.
+                        // Date and time columns, including input_dt, due_dt and end_dt, are
+                        // written as datetimes.
                         if ((bool)(ls_ColName == new PBString("request_date") | ls_ColName == new PBString("booked_date") |
                             ls_ColName == new PBString("status_date") | ls_ColName == new PBString("outcome_date") |
                             ls_ColName == new PBString("booked_date_1") | ls_ColName == new PBString("request_time") |
                             ls_ColName == new PBString("booked_time") | ls_ColName == new PBString("status_time") |
                             ls_ColName == new PBString("outcome_time") | ls_ColName == new PBString("booked_time_1") |
-                            ls_ColName == new PBString("assign_date") | ls_ColName == new PBString("assign_time"))) {
+                            ls_ColName == new PBString("assign_date") | ls_ColName == new PBString("assign_time") |
+                            ls_ColName == new PBString("input_dt") | ls_ColName == new PBString("due_dt") |
+                            ls_ColName == new PBString("end_dt"))) {
                             ldt_rtn = (PBDateTime)((PBArray)ldt_selected)[li_j];
                             dw_layout_2.SetItem(li_filter_row, ls_ColName, (PBAny)ldt_rtn);
                             if ((bool)(ls_ColName == new PBString("request_date") | ls_ColName == new PBString("booked_date") |
@@ -199,6 +200,10 @@ using Sybase.PowerBuilder;
                                 // newest row, later values from the same request all go into it.
                                 li_filter_row = dw_layout_2.InsertRow(new PBLong(0));
                                 lb_changed = new PBBoolean(true);
+                                // Start again from the first column so the new row gets every
+                                // value of this source row.
+                                li_j = new PBLong(1);
+                                continue;
                             }
                         }
                         // An empty or null value is never written in this branch. The current
