@@ -309,13 +309,12 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 				// SyntaxFromSQL reports problems through ls_errors; they are checked only after
 				// the datetime patching.
 				ls_sql = c__traveller.GetCurrentApplication().sqlca.SyntaxFromSQL(ls_data, new PBString("Style(Type=TABULAR)"), ref ls_errors);
-				// Only the first occurrence of each time field name is patched, so a name that is
-				// also a prefix of another column (booked_date within booked_date_1) retypes
-				// whichever appears first.
+				// Only the first occurrence of each time field name followed by a space is
+				// patched, so a longer column such as booked_date_1 does not match booked_date.
 				for (ll_row = (PBLong)new PBInt(1); ll_row <= PBSystemFunctions.UpperBound(ls_time_fld); ll_row += (PBLong)1)
 				{
 					ls_split = (PBString)ls_time_fld[ll_row];
-					ll_pos = PBSystemFunctions.Pos(ls_sql, ls_split);
+					ll_pos = PBSystemFunctions.Pos(ls_sql, ls_split + new PBString(" "));
 					if ((PBBoolean)(ll_pos > (PBLong)new PBInt(0)))
 					{
 						ls_left = PBSystemFunctions.Mid(ls_sql, (PBLong)new PBInt(1), ll_pos - (PBLong)new PBInt(1));
