@@ -12,6 +12,7 @@ public partial class c__nvo_merit_view : Sybase.PowerBuilder.PBNonVisualObject
         Sybase.PowerBuilder.PBLong li_counter = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBLong li_rep_counter = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBLong li_resp_counter = Sybase.PowerBuilder.PBLong.DefaultValue;
+        Sybase.PowerBuilder.PBLong li_filter_count = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBString ls_operator = Sybase.PowerBuilder.PBString.DefaultValue;
         Sybase.PowerBuilder.PBString ls_value = Sybase.PowerBuilder.PBString.DefaultValue;
         Sybase.PowerBuilder.PBString ls_andor = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -188,7 +189,9 @@ public partial class c__nvo_merit_view : Sybase.PowerBuilder.PBNonVisualObject
         // The error text is captured after the close, so it reflects the close rather than the
         // last fetch.
         ls_sqlerr = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-        // Resetting to zero makes the UDF lists start again at index 1.
+        // Resetting to zero makes the UDF lists start again at index 1. The nesting lists continue
+        // after the ordinary filter entries.
+        li_filter_count = li_counter;
         li_counter = (new Sybase.PowerBuilder.PBInt(0));
         {
             string prepareStatementId2 = "__DBVARPrefix_c2";
@@ -262,8 +265,8 @@ public partial class c__nvo_merit_view : Sybase.PowerBuilder.PBNonVisualObject
                 {
                     ((Sybase.PowerBuilder.PBArray)istr_udf_table)[((Sybase.PowerBuilder.PBUnboundedArray)istr_udf_table).Extend((int)(li_counter))] = new Sybase.PowerBuilder.PBString("sr_data_udf");
                 }
-                ((Sybase.PowerBuilder.PBArray)istr_snest)[((Sybase.PowerBuilder.PBUnboundedArray)istr_snest).Extend((int)(li_counter))] = ls_start;
-                ((Sybase.PowerBuilder.PBArray)istr_enest)[((Sybase.PowerBuilder.PBUnboundedArray)istr_enest).Extend((int)(li_counter))] = ls_end;
+                ((Sybase.PowerBuilder.PBArray)istr_snest)[((Sybase.PowerBuilder.PBUnboundedArray)istr_snest).Extend((int)(li_filter_count + li_counter))] = ls_start;
+                ((Sybase.PowerBuilder.PBArray)istr_enest)[((Sybase.PowerBuilder.PBUnboundedArray)istr_enest).Extend((int)(li_filter_count + li_counter))] = ls_end;
             }
             if ((!(c__traveller.GetCurrentApplication().sqlca.SQLCode == (new Sybase.PowerBuilder.PBInt(0)))))
             {
