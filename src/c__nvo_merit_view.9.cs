@@ -301,6 +301,9 @@ public partial class c__nvo_merit_view	:Sybase.PowerBuilder.PBNonVisualObject
 				// Get request UDF's and facilities
 				ll_req_udf_count = dw_req_udf.Retrieve((Sybase.PowerBuilder.PBAny)ll_request_id,new Sybase.PowerBuilder.PBAny[0]);
 				ll_facility_count = dw_req_facilities.Retrieve((Sybase.PowerBuilder.PBAny)ll_request_id,new Sybase.PowerBuilder.PBAny[0]);
+				// Get name and address UDF's for this request
+				dw_name_udf.Retrieve((Sybase.PowerBuilder.PBAny)ll_name_id,new Sybase.PowerBuilder.PBAny[0]);
+				dw_addr_udf.Retrieve((Sybase.PowerBuilder.PBAny)ll_location_id,new Sybase.PowerBuilder.PBAny[0]);
 			}
 			// Add a layout row per request or per activity
 			if(ib_only_act_com==new Sybase.PowerBuilder.PBBoolean(true))
