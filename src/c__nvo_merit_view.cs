@@ -34,6 +34,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
         lsa_days[5] = new PBString("Thursday");
         lsa_days[6] = new PBString("Friday");
         lsa_days[7] = new PBString("Saturday");
+        il_days_per_week = new PBInt(0);
         for (ll_day = new PBInt(0); ll_day < new PBInt(7); ) {
             ll_day++;
             ls_day = (PBString)lsa_days[ll_day];
@@ -70,8 +71,8 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
                 // minute-based value.
                 ll_secs = PBSystemFunctions.SecondsAfter(PBSystemFunctions.Time(ldt_ftime), PBSystemFunctions.Time(ldt_ttime));
                 ll_total_sec += ll_secs;
-                // This counts up on the instance field without resetting it first. Repeated calls
-                // therefore add to the value left by earlier calls.
+                // This counts up on the instance field, which is reset to zero before the loop, so
+                // each call counts the working days afresh.
                 il_days_per_week++;
                 // Minutes and hours come from division and a cast back to long. For example, 30600
                 // seconds is 510 minutes, and 510 / 60 = 8.5 is then converted back to a whole
