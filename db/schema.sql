@@ -1172,7 +1172,6 @@ CREATE TABLE sr_new_facility (
 );
 
 CREATE TABLE sr_new_name (
-  comapny_name TEXT COLLATE NOCASE,
   company_name TEXT COLLATE NOCASE,
   email_address TEXT COLLATE NOCASE,
   fax_no TEXT COLLATE NOCASE,

@@ -146,6 +146,9 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						lobj_into = new object[] { lstr_code };
 						of_select(new string[] { "select request_code     from sr_request_types    where service_code = ", "    and upper (request_name)= upper (", ")" }, new object[] { lstr_service, lstr_tmpval }, lobj_into, new PBDataType[] { PBDataType.String });
 						lstr_code = (PBString) lobj_into[0];
+						if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0)) {
+							lstr_code = (PBString) "";
+						}
 						
 						if (! ((PBSystemFunctions.IsNull(lstr_code) || lstr_code == ""))) {
 							lstr_req = lstr_code;
@@ -179,7 +182,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 									lstr_temp = (PBString) istr_value[li_cnt];
 									
 									lobj_into = new object[] { lstr_req };
-									of_select(new string[] { "select request_code     from sr_request_types    where service_code = ", "    and upper (request_code)= upper (", ")" }, new object[] { lstr_service, lstr_temp }, lobj_into, new PBDataType[] { PBDataType.String });
+									of_select(new string[] { "select request_code     from sr_request_types    where service_code = ", "    and upper (request_name)= upper (", ")" }, new object[] { lstr_service, lstr_temp }, lobj_into, new PBDataType[] { PBDataType.String });
 									lstr_req = (PBString) lobj_into[0];
 									if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0)) {
 										lstr_req = (PBString) "";
@@ -272,7 +275,12 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						lobj_into = new object[] { lstr_code };
 						of_select(new string[] { "select dep_code     from sr_dep_codes    where upper (dep_name)= upper (", ")" }, new object[] { lstr_tmpval }, lobj_into, new PBDataType[] { PBDataType.String });
 						lstr_code = (PBString) lobj_into[0];
-						if ((bool) ((lstr_tmptbl == "sr_requests"))) {
+						if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0)) {
+							lstr_code = (PBString) "";
+						}
+						if ((PBSystemFunctions.IsNull(lstr_code) || lstr_code == "")) {
+						}
+						else if ((bool) ((lstr_tmptbl == "sr_requests"))) {
 							lstr_value += (PBString) "" +
 								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.dep_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
 						}
@@ -398,7 +406,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 										}
 									}
 									
-									if ((bool) ((li_cnt == PBSystemFunctions.UpperBound(istr_crr_status_code)))) {
+									if ((bool) ((li_cnt == PBSystemFunctions.UpperBound(istr_crr_status_code)) && (ll_case_stat > 0))) {
 										lstr_temp = (PBString) "" +
 											"(" + lstr_temp + ")";
 										
@@ -809,7 +817,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 								lstr_tmpval + "%";
 						}
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(n.comapny_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(n.company_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "email_address":
@@ -1027,7 +1035,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 							}
 							else {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (convert(varchar(8), rc.input_dt, 3 )" + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd/mm/yy")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (convert(varchar(8), rc.input_dt, 112 )" + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "yyyymmdd")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
 							}
 						}
 						break;
@@ -1138,7 +1146,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 									}
 								}
 								
-								if ((bool) ((li_cnt == PBSystemFunctions.UpperBound(istr_crr_status_code)))) {
+								if ((bool) ((li_cnt == PBSystemFunctions.UpperBound(istr_crr_status_code)) && (ll_case_stat > 0))) {
 									lstr_temp = (PBString) "" +
 										"(" + lstr_temp + ")";
 									
