@@ -109,6 +109,10 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			else
 			{
 				lstr_telephone = of_fix_quotes(lnv_params.telephone);
+				while(PBSystemFunctions.Pos(lstr_telephone, " ") > 0)
+				{
+					lstr_telephone = PBSystemFunctions.Replace(lstr_telephone, PBSystemFunctions.Pos(lstr_telephone, " "), 1, "");
+				}
 			}
 
 			lstr_sql = "SELECT q.tpkcnaidty, p.GIVENNAME, p.SURNAME, t.TITLE, "
@@ -137,8 +141,8 @@ public partial class c__nvo_name_search : PBNonVisualObject
 
 			if(lstr_telephone != "")
 			{
-				lstr_where = lstr_where + "(replace(b.DESCR,' ','') like "
-				 + "'" + lstr_telephone + "%' )";
+				lstr_where = lstr_where + "(exists (select 1 from cnaccom b2 where b2.tfkcnaidty = q.tpkcnaidty and replace(b2.DESCR,' ','') like "
+				 + "'" + lstr_telephone + "%' ))";
 			}
 
 			if(lstr_comp_name == "" & lstr_fname == "" 
