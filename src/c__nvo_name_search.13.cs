@@ -151,6 +151,9 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                     // The range end is appended after a dash. For example, "3/12" with end "14A"
                     // becomes "3/12-14A".
                     if ((PBBoolean)(!(PBSystemFunctions.IsNull((PBAny)(s_house_no_end)) | (PBBoolean)(s_house_no_end == new PBString(""))))) {
+                        if ((PBBoolean)(s_street_nar == new PBString(""))) {
+                            s_street_nar = s_house_no;
+                        }
                         s_street_nar = s_street_nar + new PBString("-") + s_house_no_end;
                     }
                     // When neither unit nor range produced anything, the label is just the house
@@ -189,9 +192,9 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                     s_street = PBSystemFunctions.WordCap(s_street);
                     s_type_name = PBSystemFunctions.WordCap(s_type_name);
                     s_locality = PBSystemFunctions.WordCap(s_locality);
-                    // The row number is one past the current count, so each fetched address is
+                    // A new row is appended at the end, so each fetched address is
                     // written after the existing rows.
-                    row1 = dw_addr_list.RowCount() + (PBLong)new PBInt(1);	//populate the address list data window
+                    row1 = dw_addr_list.InsertRow((PBLong)new PBInt(0));	//populate the address list data window
                     ((PBExtObject)dw_addr_list.Object)[new PBString("house_number"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{row1})] = (PBAny)s_house_no;
                     ((PBExtObject)dw_addr_list.Object)[new PBString("house_no_suffix"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{row1})] = (PBAny)s_street_nar;
                     ((PBExtObject)dw_addr_list.Object)[new PBString("street_name"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{row1})] = (PBAny)s_street;
