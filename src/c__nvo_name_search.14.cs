@@ -108,6 +108,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				if(ll_sqlcode == (PBLong)(new PBInt(0)))
 				{
 					ls_house_number = new PBString("");
+					ls_end_ass = new PBString("");
 					if((bool)PBSystemFunctions.IsNull(ll_house_number))
 					{
 						ls_house_name = new PBString("");
@@ -115,6 +116,10 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					else
 					{
 						ls_house_name = PBSystemFunctions.String(ll_house_number);
+						if((bool)!(PBSystemFunctions.IsNull(ls_end_suffix) | ls_end_suffix == new PBString("")))
+						{
+							ls_house_name += ls_end_suffix;
+						}
 					}
 					if((bool)!PBSystemFunctions.IsNull(ll_unit_number))
 					{
@@ -176,7 +181,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					// Targets the row after the current last one, so each fetched property goes
 					// below the rows already present.
 					ll_new_ctr = this.dw_addr_list.RowCount() + (PBLong)(new PBInt(1));
-					// house_number receives only the plain house number, while house_no_suffix
+					// house_number receives only the house number with its alpha, while house_no_suffix
 					// receives the combined unit/house-end text.
 					this.dw_addr_list.Object["house_number",(PBUInt)(1), new PBUnboundedLongArray(ll_new_ctr)] = ls_house_name;
                     this.dw_addr_list.Object["house_no_suffix",(PBUInt)(1), new PBUnboundedLongArray(ll_new_ctr)] = ls_house_number;
