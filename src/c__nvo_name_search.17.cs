@@ -222,9 +222,9 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				streetType = c__f_rs_get_str_type.f_rs_get_str_type(PBSystemFunctions.Upper(streetType));
 				streetType = PBSystemFunctions.WordCap(streetType);
 				suburb = PBSystemFunctions.WordCap(suburb);
-				// The target row is one past the current count. Each column is written through the
+				// The target row is appended at the end of the list. Each column is written through the
 				// DataWindow Object property, addressed by column name and that row number.
-				row = dw_addr_list.RowCount() + new PBInt(1);
+				row = dw_addr_list.InsertRow(new PBInt(0));
 				PBDWObject houseNumberObj = dw_addr_list.Object;
 				PBString houseNumberName = new PBString("house_number");
 				PBUInt houseNumberAttr = new PBUInt((ushort)1);
