@@ -249,8 +249,8 @@ public partial class c__nvo_name_search : PBNonVisualObject
 						}
 					}
 
-					// Each kept row is written to the position after the current last row.
-					ll_row = (PBLong)((PBLong)dw_addr_list.RowCount() + (PBLong)(new PBInt((int)1)));
+					// Each kept row is written to a new row inserted after the current last row.
+					ll_row = dw_addr_list.InsertRow((PBLong)(new PBInt((int)0)));
 					dw_addr_list.Object[new PBString((string)"house_number"), new PBUInt((int)1), new PBUnboundedLongArray(new PBLong[1] { ll_row })] = (PBAny)(ls_house_number);
 					dw_addr_list.Object[new PBString((string)"house_no_suffix"), new PBUInt((int)1), new PBUnboundedLongArray(new PBLong[1] { ll_row })] = (PBAny)(ls_house_no_full);
 					dw_addr_list.Object[new PBString((string)"street_name"), new PBUInt((int)1), new PBUnboundedLongArray(new PBLong[1] { ll_row })] = (PBAny)(ls_street_name);
