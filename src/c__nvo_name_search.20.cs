@@ -99,9 +99,9 @@ public virtual void of_get_propgov_addr_dets() //function public
 			}
 			// When a street type is present and also appears inside the street name, the name is
 			// cut just before it and trimmed. For example, "HIGH ST" with type "ST" leaves "HIGH".
-			// Only the first occurrence found by Pos is used, and Pos matches case-sensitively.
+			// Only the last occurrence preceded by a space is used, and the match is case-sensitive.
 			if (!(bool)(PBSystemFunctions.IsNull((PBAny)lc_type) | lc_type == new PBString(""))) {
-				ll_y = PBSystemFunctions.Pos(lc_street_name, lc_type);
+				ll_y = PBSystemFunctions.LastPos(lc_street_name, new PBString(" ") + lc_type);
 				if ((bool)(ll_y > new PBLong(0))) {
 					lc_street_name = PBSystemFunctions.Trim(PBSystemFunctions.Mid(lc_street_name, new PBLong(1), ll_y - new PBLong(1)));
 				}
@@ -169,8 +169,9 @@ public virtual void of_get_propgov_addr_dets() //function public
 		ll_cnt = proptransobj.SQLCode;
 		if ((bool)(ll_cnt == new PBLong(0))) {
 			lb_found = new PBBoolean(false);
-			// The suffix still holds the value from the last property row, so it is only replaced
-			// here when that value is null or empty.
+			// The suffix is cleared first so that no value from an earlier row is carried over,
+			// and it then falls back to the house number.
+			lc_housenumsuffix = new PBString("");
 			if ((bool)(PBSystemFunctions.IsNull((PBAny)lc_housenumsuffix) | lc_housenumsuffix == new PBString(""))) {
 				lc_housenumsuffix = lc_housenumber1;
 			}
@@ -178,7 +179,7 @@ public virtual void of_get_propgov_addr_dets() //function public
 			// A postal address is treated as already listed when street name, street type and
 			// locality all match an existing row; house number and postcode are not compared, so
 			// two addresses on the same street count as one.
-			ll_found = dw_addr_list.Find(new PBString("street_name ='") + lc_street_name + new PBString("'") + new PBString(" and type_name='") + lc_streettype + new PBString("'") + new PBString(" and locality_name='") + lc_locality + new PBString("'"), new PBLong(1), dw_addr_list.RowCount());
+			ll_found = dw_addr_list.Find(new PBString("Upper(street_name) ='") + PBSystemFunctions.Upper(lc_street_name) + new PBString("'") + new PBString(" and Upper(type_name)='") + PBSystemFunctions.Upper(lc_streettype) + new PBString("'") + new PBString(" and Upper(locality_name)='") + PBSystemFunctions.Upper(lc_locality) + new PBString("'"), new PBLong(1), dw_addr_list.RowCount());
 			if ((bool)(ll_found > new PBLong(0))) {
 				lb_found = new PBBoolean(false);
 			} else {
@@ -197,7 +198,7 @@ public virtual void of_get_propgov_addr_dets() //function public
 				lc_type_name = (PBString)_values[0];
 				if (!(bool)(PBSystemFunctions.IsNull((PBAny)lc_type_name) | lc_type_name == new PBString(""))) {
 					lc_streettype = lc_type_name;
-					ll_found = dw_addr_list.Find(new PBString("street_name ='") + lc_street_name + new PBString("'") + new PBString(" and type_name='") + lc_streettype + new PBString("'") + new PBString(" and locality_name='") + lc_locality + new PBString("'"), new PBLong(1), dw_addr_list.RowCount());
+					ll_found = dw_addr_list.Find(new PBString("Upper(street_name) ='") + PBSystemFunctions.Upper(lc_street_name) + new PBString("'") + new PBString(" and Upper(type_name)='") + PBSystemFunctions.Upper(lc_streettype) + new PBString("'") + new PBString(" and Upper(locality_name)='") + PBSystemFunctions.Upper(lc_locality) + new PBString("'"), new PBLong(1), dw_addr_list.RowCount());
 					if ((bool)(ll_found > new PBLong(0))) {
 						lb_found = new PBBoolean(false);
 					} else {
