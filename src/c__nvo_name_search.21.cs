@@ -138,39 +138,39 @@ public partial class c__nvo_name_search : PBNonVisualObject
                                 for (li_i = 1; li_i <= ll_max_part; li_i += 1)
                                 {
                                     // Every token up to and including the suffix gets a trailing
-                                    // space. For "48-50 Absolute Ave Penrith" with "48-50" as the
-                                    // suffix, ls_unit_number is "48-50 ".
+                                    // space, which is trimmed after the loop. For "48-50 Absolute Ave
+                                    // Penrith" with "48-50" as the suffix, ls_unit_number is "48-50".
                                     ls_unit_number = ls_unit_number + lb_address_parts[li_i] + " ";
                                 }
+                                ls_unit_number = PBSystemFunctions.Trim(ls_unit_number);
                                 // check for unit and "C/-" flats, in such case the text after "Unit" or "C/-" becomes the house number
                                 ll_pos = PBSystemFunctions.Pos(PBSystemFunctions.Upper(ls_unit_number), "UNIT");
                                 if (ll_pos != 0)
                                 {
-                                    // Mid copies from just past "UNIT", so the result keeps the
-                                    // separating space and the trailing space. For "Unit 5 " it
-                                    // gives " 5 ".
-                                    ls_house_number = PBSystemFunctions.Mid(ls_unit_number, ll_pos + 4);
+                                    // Mid copies from just past "UNIT" and the result is trimmed.
+                                    // For "Unit 5" it gives "5".
+                                    ls_house_number = PBSystemFunctions.Trim(PBSystemFunctions.Mid(ls_unit_number, ll_pos + 4));
                                 }
                                 // This check runs after the UNIT check, so when both appear the
                                 // text after "C/-" wins.
                                 ll_pos = PBSystemFunctions.Pos(PBSystemFunctions.Upper(ls_unit_number), "C/-");
                                 if (ll_pos != 0)
                                 {
-                                    ls_house_number = PBSystemFunctions.Mid(ls_unit_number, ll_pos + 3);
+                                    ls_house_number = PBSystemFunctions.Trim(PBSystemFunctions.Mid(ls_unit_number, ll_pos + 3));
                                 }
                                 // if house number is blank, we'll put all string in the house number which would then be parsable from that strange format
                                 if (ls_house_number == "")
                                 {
-                                    // With no UNIT or C/- marker, the whole joined prefix,
-                                    // trailing space included, becomes the house number.
+                                    // With no UNIT or C/- marker, the whole joined prefix
+                                    // becomes the house number.
                                     ls_house_number = ls_unit_number;
                                 }
                                 //     Now build up the string as normal where the house number has the unit syntax and the Street
                                 //     Name/type is built up from what is left
                                 li_i = (PBInt)(ll_max_part + 1);
                                 // The tokens between the suffix and the last token are joined into
-                                // the street, each with a leading space, so ls_street starts with
-                                // a space. The last token always becomes the type.
+                                // the street, each with a leading space, and the street is trimmed
+                                // afterwards. The last token always becomes the type.
                                 while (li_i <= PBSystemFunctions.UpperBound(lb_address_parts))
                                 {
                                     if (li_i < PBSystemFunctions.UpperBound(lb_address_parts))
@@ -183,6 +183,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                                     }
                                     li_i = li_i + 1;
                                 }
+                                ls_street = PBSystemFunctions.Trim(ls_street);
                             }
                             else
                             {
