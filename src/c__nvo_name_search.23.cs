@@ -405,6 +405,8 @@ public partial class c__nvo_name_search : PBNonVisualObject
             if ((bool) (this.proptransobj2.SQLCode == (PBLong) new PBInt(0)))
             {
               lb_excluded = this.of_chk_if_excluded(ll_address_ctr);
+              if ((bool) lb_excluded)
+                continue;
               if ((bool) (PBSystemFunctions.IsNull((PBAny) ls_legal_desc) | ls_legal_desc == new PBString("")))
                 ls_legal_desc = this.of_set_legal_desc(PBSystemFunctions.String((PBAny) ll_property_no));
               ls_suffix = this.of_proclaim_get_suffix(PBSystemFunctions.String((PBAny) ll_property_no));
@@ -782,6 +784,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
               lstr_detail.locality = ls_locality;
               lstr_detail.legal_description = ls_legal_desc;
               lstr_detail.assessment_no = new PBString("");
+              ls_property_no = PBSystemFunctions.String((PBAny) ll_property_no);
               lstr_detail.property_no = ls_property_no;
               lstr_detail.postcode = new PBString("");
               ll_address_id = this.of_chk_address_exists(PBSystemFunctions.String((PBAny) li_house_no), ls_suffix, ls_street_name, ls_type, ls_locality, ls_property_no, (PBLong) new PBInt(0), ls_sys_property);
@@ -962,6 +965,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
       }
       else
       {
+        ll_count++;
         lstr_detail = (c__property_details) ((PBArray) lnv_property_list.property_dets)[lnv_property_list.property_dets.Extend((int) ll_count)];
         lstr_detail.house_number = PBSystemFunctions.String((PBAny) li_house_no);
         lstr_detail.street_name = ls_street_name;
