@@ -92,8 +92,11 @@ public virtual c__property_list of_get_property_no(PBLong a_house_number, PBStri
 
 	lstr_rs_addr_help.s_l_house_no = 0;
     lstr_rs_addr_help.s_house_no = li_housenumber;
-	// ls_street, ls_type and ls_locality are never assigned from the arguments, so the lookup
-	// receives blank street details and only the house number.
+	// ls_street, ls_type and ls_locality are taken from the arguments, so the lookup
+	// receives the street details as well as the house number.
+	ls_street = a_street_name;
+	ls_type = a_street_type;
+	ls_locality = a_locality;
 	lstr_rs_addr_help.s_street = ls_street;
 	lstr_rs_addr_help.s_type = ls_type;
 	lstr_rs_addr_help.s_locality = ls_locality;
