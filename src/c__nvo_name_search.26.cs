@@ -153,26 +153,26 @@ public partial class c__nvo_name_search : PBNonVisualObject {
             ls_postcode = ls_street_postcode;
 
             //Remove the state from the locality
-            ll_pos = PBSystemFunctions.LastPos(ls_locality_name, new PBString(" VIC"));
+            ll_pos = PBSystemFunctions.LastPos(ls_locality_name + new PBString(" "), new PBString(" VIC "));
             if ((bool) (ll_pos > new PBInt(0))) {
                 // Mid(s, 1, pos) keeps everything up to and including the space before the state,
                 // e.g. "Geelong VIC" has " VIC" at 8, so the result is "Geelong " and the Trim
                 // below drops the space.
                 ls_locality_name = PBSystemFunctions.Mid(ls_locality_name, new PBInt(1), ll_pos);
             }
-            ll_pos = PBSystemFunctions.LastPos(ls_locality_name, new PBString(" NSW"));
+            ll_pos = PBSystemFunctions.LastPos(ls_locality_name + new PBString(" "), new PBString(" NSW "));
             if ((bool) (ll_pos > new PBInt(0))) {
                 ls_locality_name = PBSystemFunctions.Mid(ls_locality_name, new PBInt(1), ll_pos);
             }
-            ll_pos = PBSystemFunctions.LastPos(ls_locality_name, new PBString(" SA"));
+            ll_pos = PBSystemFunctions.LastPos(ls_locality_name + new PBString(" "), new PBString(" SA "));
             if ((bool) (ll_pos > new PBInt(0))) {
                 ls_locality_name = PBSystemFunctions.Mid(ls_locality_name, new PBInt(1), ll_pos);
             }
-            ll_pos = PBSystemFunctions.LastPos(ls_locality_name, new PBString(" WA"));
+            ll_pos = PBSystemFunctions.LastPos(ls_locality_name + new PBString(" "), new PBString(" WA "));
             if ((bool) (ll_pos > new PBInt(0))) {
                 ls_locality_name = PBSystemFunctions.Mid(ls_locality_name, new PBInt(1), ll_pos);
             }
-            ll_pos = PBSystemFunctions.LastPos(ls_locality_name, new PBString(" QLD"));
+            ll_pos = PBSystemFunctions.LastPos(ls_locality_name + new PBString(" "), new PBString(" QLD "));
             if ((bool) (ll_pos > new PBInt(0))) {
                 ls_locality_name = PBSystemFunctions.Mid(ls_locality_name, new PBInt(1), ll_pos);
             }
@@ -293,23 +293,23 @@ public partial class c__nvo_name_search : PBNonVisualObject {
             ls_postcode = ls_postal_postcode;
 
             //Remove the state from the locality
-            ll_pos = PBSystemFunctions.LastPos(ls_locality_name, new PBString(" VIC"));
+            ll_pos = PBSystemFunctions.LastPos(ls_locality_name + new PBString(" "), new PBString(" VIC "));
             if ((bool) (ll_pos > new PBInt(0))) {
                 ls_locality_name = PBSystemFunctions.Mid(ls_locality_name, new PBInt(1), ll_pos);
             }
-            ll_pos = PBSystemFunctions.LastPos(ls_locality_name, new PBString(" NSW"));
+            ll_pos = PBSystemFunctions.LastPos(ls_locality_name + new PBString(" "), new PBString(" NSW "));
             if ((bool) (ll_pos > new PBInt(0))) {
                 ls_locality_name = PBSystemFunctions.Mid(ls_locality_name, new PBInt(1), ll_pos);
             }
-            ll_pos = PBSystemFunctions.LastPos(ls_locality_name, new PBString(" SA"));
+            ll_pos = PBSystemFunctions.LastPos(ls_locality_name + new PBString(" "), new PBString(" SA "));
             if ((bool) (ll_pos > new PBInt(0))) {
                 ls_locality_name = PBSystemFunctions.Mid(ls_locality_name, new PBInt(1), ll_pos);
             }
-            ll_pos = PBSystemFunctions.LastPos(ls_locality_name, new PBString(" WA"));
+            ll_pos = PBSystemFunctions.LastPos(ls_locality_name + new PBString(" "), new PBString(" WA "));
             if ((bool) (ll_pos > new PBInt(0))) {
                 ls_locality_name = PBSystemFunctions.Mid(ls_locality_name, new PBInt(1), ll_pos);
             }
-            ll_pos = PBSystemFunctions.LastPos(ls_locality_name, new PBString(" QLD"));
+            ll_pos = PBSystemFunctions.LastPos(ls_locality_name + new PBString(" "), new PBString(" QLD "));
             if ((bool) (ll_pos > new PBInt(0))) {
                 ls_locality_name = PBSystemFunctions.Mid(ls_locality_name, new PBInt(1), ll_pos);
             }
