@@ -538,7 +538,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                 // the new code is "Ma04". If nothing matches, it is "Ma01".
                 ls_temp = PBSystemFunctions.Mid(ls_locality_name, new PBLong(1), new PBLong(2)) + new PBString("%");
 
-                cursor_definition_2 = new DBCursor("__DBVARPrefix_c2", new string[] {"   select locality_code    from sr_locality    where locality_code like ", " "}, new IPBValue[] {ls_temp}, c__traveller.GetCurrentApplication().sqlca);
+                cursor_definition_2 = new DBCursor("__DBVARPrefix_c2", new string[] {"   select locality_code    from sr_locality    where locality_code like ", "    order by locality_code desc"}, new IPBValue[] {ls_temp}, c__traveller.GetCurrentApplication().sqlca);
                 PBSQL.Open(of_rtthis(), cursor_definition_2);
                 lv_out = new IPBValue[] {ls_locality_code};
                 PBSQL.Fetch(of_rtthis(), cursor_definition_2, new DBStatement(of_output_info(1), DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lv_out);
@@ -578,7 +578,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                 // with them.
                 ls_temp = PBSystemFunctions.Mid(ls_street_name, new PBLong(1), new PBLong(2)) + new PBString("%");
 
-                cursor_definition_3 = new DBCursor("__DBVARPrefix_c3", new string[] {"   select street_code    from sr_unique_street    where street_code like ", " "}, new IPBValue[] {ls_temp}, c__traveller.GetCurrentApplication().sqlca);
+                cursor_definition_3 = new DBCursor("__DBVARPrefix_c3", new string[] {"   select street_code    from sr_unique_street    where street_code like ", "    order by street_code desc"}, new IPBValue[] {ls_temp}, c__traveller.GetCurrentApplication().sqlca);
                 PBSQL.Open(of_rtthis(), cursor_definition_3);
                 lv_out = new IPBValue[] {ls_unique_street};
                 PBSQL.Fetch(of_rtthis(), cursor_definition_3, new DBStatement(of_output_info(1), DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lv_out);
@@ -637,8 +637,8 @@ public partial class c__nvo_name_search : PBNonVisualObject
 
             ll_street_id = c__f_rs_set_street_no.f_rs_set_street_no();
             // On this path a new segment is always inserted and the officer is always mailed,
-            // whatever the insert result. The mail carries the new street id as its request id and
-            // sets no reason.
+            // whatever the insert result. The mail carries the caller's request id and sets no
+            // reason.
             PBSQL.Insert(of_rtthis(), new DBStatement(new string[] {"insert INTO sr_street_detail (street_id,street_code,type_code,locality_code,range_odd_low,range_odd_high,   range_even_low,range_even_high,municip_code)   VALUES (", ",", ",", ",", ",0,9999,0,9998,", ")"}, new IPBValue[] {ll_street_id, ls_unique_street, ls_street_code, ls_locality_code, ls_locality_code}), new IPBValue[] {ll_street_id, ls_unique_street, ls_street_code, ls_locality_code, ls_locality_code}, c__traveller.GetCurrentApplication().sqlca);
 
             if(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0))
@@ -653,7 +653,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
             PBSQL.Select(of_rtthis(), new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_parameters "}, (IPBValue[])null), of_output_info(1)), (IPBValue[])null, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             ls_responsible_code = (PBString)lv_out[0];
             lstr_mail.s_officer_id = ls_responsible_code;
-            lstr_mail.s_req_id = ll_street_id;
+            lstr_mail.s_req_id = ll_req_id;
             lstr_mail.s_message = new PBString("A Street segment has been added for the following Street/Locality as it did not exist in Merit:\r\n") + new PBString("Street Address: ") + ls_street_name + new PBString(" ") + ls_street_type + new PBString(", ") + ls_locality_name + new PBString("\r\n") + new PBString("Please verify & check the street information in Administration->Address->Street Detail, in particular the low-high house number ranges.");
             c__f_rs_send_mail.f_rs_send_mail(lstr_mail);
         }
