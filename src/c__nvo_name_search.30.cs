@@ -249,7 +249,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                 ), new IPBValue[5] {(IPBValue) ll_street_id, (IPBValue) ls_dirn, (IPBValue) ls_type_code, (IPBValue) ls_loc_code, (IPBValue) ls_loc_code}
                 , c__traveller.GetCurrentApplication().sqlca);
                 // The mail is sent only after a committed insert. A failed insert is rolled back
-                // silently, and the street id keeps the newly issued number.
+                // silently, and the street id falls back to 0.
                 if ((PBBoolean) (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) {
                     PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
                     IPBValue[] slocal67 = new IPBValue[1]; // PBVariant[]
@@ -268,6 +268,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                     c__f_rs_send_mail.f_rs_send_mail(mail_parms);
                 } else {
                     PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    ll_street_id = new PBInt(0);
                 }
             }
             // The address id is looked up only for a positive street id. Otherwise it stays at its
@@ -381,6 +382,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
             , c__traveller.GetCurrentApplication().sqlca);
             if ((PBBoolean) (c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))) {
                 PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                ll_street_id = new PBInt(0);
             } else {
                 PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
@@ -393,11 +395,13 @@ public partial class c__nvo_name_search : PBNonVisualObject {
             , c__traveller.GetCurrentApplication().sqlca);
             ls_officer = (PBString) slocal70[0];
             mail_parms.s_officer_id = ls_officer;
-            // On this path the mail carries the new street id in the request-id field and no
-            // reason.
-            mail_parms.s_req_id = ll_street_id;
+            // On this path the mail carries the request id and a reason.
+            mail_parms.s_req_id = a_req_id;
+            mail_parms.s_reason = "Street segment has been added";
             mail_parms.s_message = "A Street segment has been added for the following Street/Locality as it did not exist in Merit:\r\n" + "Street Address: " + ls_street_name + " " + ls_street_type + ", " + ls_locality + "\r\n" + "Please verify & check the street information in Administration->Address->Street Detail, in particular the low-high house number ranges.";
-            c__f_rs_send_mail.f_rs_send_mail(mail_parms);
+            if ((PBBoolean) (ll_street_id > 0)) {
+                c__f_rs_send_mail.f_rs_send_mail(mail_parms);
+            }
         }
         addrrec.s_house_no = ls_input_no1;
         addrrec.s_house_full = ls_houseno_full;
