@@ -107,8 +107,8 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				ll_streetno = (PBLong)__pbrefdims[1];
 				ll_housenumber = (PBLong)__pbrefdims[2];
 				// The SQLCode values are recorded after each select but never tested. A failed
-				// street or locality lookup still writes a row using whatever values the output
-				// variables hold.
+				// street or locality lookup still writes a row, with the values it would have
+				// read left at their defaults.
 				ll_sqlcode = proptransobj.SQLCode;
 				
 				if (PBSystemFunctions.IsNull(ll_propertyno))
@@ -132,6 +132,10 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				{
 					continue;
 				}
+				ls_stsname = PBString.DefaultValue;
+				ll_localityctr = PBLong.DefaultValue;
+				ls_localityname = PBString.DefaultValue;
+				ls_postcode = PBString.DefaultValue;
 				__pbrefdims = new IPBValue[]{ls_stsname,ll_localityctr};
 				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{"select street_name,locality_ctr     from nucstreet    where street_no = ","    "},new IPBValue[]{ll_streetno}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{ll_streetno},__pbrefdims,new PBDataType[]{PBDataType.String,PBDataType.Long},proptransobj);
 				ls_stsname = (PBString)__pbrefdims[0];
