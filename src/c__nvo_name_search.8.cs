@@ -196,7 +196,15 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 			}
 			if (ls_phone != (new PBString ("")))
 			{
-				ls_where = ls_where + (new PBString ("(replace(b.DESCR,' ','') like ")) + (new PBString ("'")) + ls_phone + (new PBString ("%' )"));
+				ls_where = ls_where + (new PBString ("(replace(b.DESCR,' ','') like ")) + (new PBString ("'")) + ls_phone + (new PBString ("%') AND "));
+			}
+			if (ls_mobile != (new PBString ("")))
+			{
+				ls_where = ls_where + (new PBString ("(exists (select 1 from cnapcom b2 where b2.tfkcnaidty = q.tpkcnaidty and replace(b2.DESCR,' ','') like ")) + (new PBString ("'")) + this.of_fix_quotes (ls_mobile) + (new PBString ("%')) AND "));
+			}
+			if (ls_work != (new PBString ("")))
+			{
+				ls_where = ls_where + (new PBString ("(exists (select 1 from cnapcom b2 where b2.tfkcnaidty = q.tpkcnaidty and replace(b2.DESCR,' ','') like ")) + (new PBString ("'")) + this.of_fix_quotes (ls_work) + (new PBString ("%')) AND "));
 			}
 			if (ls_surname == (new PBString ("")) & ls_given == (new PBString ("")) & ls_init == (new PBString ("")) & ls_pref == (new PBString ("")) & ls_wa == (new PBString ("")) & ls_phone == (new PBString ("")) & ls_mobile == (new PBString ("")) & ls_work == (new PBString ("")) & ls_email == (new PBString ("")))
 			{
