@@ -44,7 +44,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			}
 		}
 		
-		PBString cond1 = istr_prop_type;
+		PBString cond1 = PBSystemFunctions.Trim(istr_prop_type);
 		if ((bool) (cond1 == new PBString("P")))
 		{
 			istr_prop_sys_name = new PBString("Proclaim");
