@@ -111,7 +111,10 @@ public partial class c__nvo_notes : PBNonVisualObject
 			lst_rs_notify_ret.s_officer_code=l_notify_name_code;
 			lst_rs_notify_ret.s_officer_type=l_notify_name_type;
 			lst_rs_notify_ret.s_log_type=new PBString("H");
-			lst_rs_notify_ret.s_class = new PBString("R");
+			if (l_notify_name_type != new PBString("A"))
+			{
+				lst_rs_notify_ret.s_class = new PBString("R");
+			}
 			// Code table 6 keyed by sender_code gives the sender's display name for the log text.
 			lst_rs_code_ret.s_code_no = new PBInt(6);
 			lst_rs_code_ret.s_key1 = sender_code;
@@ -363,6 +366,7 @@ public partial class c__nvo_notes : PBNonVisualObject
 			lst_rs_gen_notify_ret.s_officer_type = l_notify_name_type;
 			lst_rs_gen_notify_ret.s_event_officer = sender_code;
 			lst_rs_gen_notify_ret.s_phone_no = l_mobile_no;
+			l_manual_ind = manual_ind;
 			lst_rs_gen_notify_ret.s_manual_ind = l_manual_ind;
 			lst_rs_gen_notify_ret.s_comment_id = l_comment_id;
 			
