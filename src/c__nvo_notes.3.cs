@@ -176,6 +176,7 @@ public partial class c__nvo_notes : PBNonVisualObject
                         ls_notify_type = new PBString("Officer");
                         break;
                 }
+                ls_sent_to = c__f_rs_get_sent_to.f_rs_get_sent_to(name_id, l_action_id, ldt_escalate_date, ld_req_date);
                 ls_sender_type = new PBString("");
                 if ((bool)(PBSystemFunctions.Pos(PBSystemFunctions.Upper(ls_sent_to), new PBString("MOBILE NO")) > new PBInt(0)))
                     ls_sender_type = new PBString("SMS");
@@ -183,7 +184,6 @@ public partial class c__nvo_notes : PBNonVisualObject
                     ls_sender_type = new PBString("EMAIL");
                 ds_notes_list.Object[new PBString("notify_type"), new PBUInt(1), new PBUnboundedLongArray(i)] = ls_sender_type;
                 ds_notes_list.Object[new PBString("officer_type"), new PBUInt(1), new PBUnboundedLongArray(i)] = ls_notify_type;
-                ls_sent_to = c__f_rs_get_sent_to.f_rs_get_sent_to(name_id, l_action_id, ldt_escalate_date, ld_req_date);
                 // The stored recipient is the looked-up address followed by the label in brackets.
                 // For example, a code of "D" yields "<recipient>(Customer)", and an unmapped code
                 // yields "<recipient>()".
@@ -348,7 +348,7 @@ public partial class c__nvo_notes : PBNonVisualObject
                     ((c__notification_details)((c__notes_details)notes_list.notes_dets[notes_list.notes_dets.Extend((int)i)]).notification_dets[((c__notes_details)notes_list.notes_dets[notes_list.notes_dets.Extend((int)i)]).notification_dets.Extend((int)new PBInt(1))]).reason_sent = ls_sender_type;
                     ((c__notification_details)((c__notes_details)notes_list.notes_dets[notes_list.notes_dets.Extend((int)i)]).notification_dets[((c__notes_details)notes_list.notes_dets[notes_list.notes_dets.Extend((int)i)]).notification_dets.Extend((int)new PBInt(1))]).sent_to = (PBString)ds_notes_list.Object[new PBString("sent_to"), new PBUInt(1), new PBUnboundedLongArray(i), PBBoolean.True];
                     ((c__notification_details)((c__notes_details)notes_list.notes_dets[notes_list.notes_dets.Extend((int)i)]).notification_dets[((c__notes_details)notes_list.notes_dets[notes_list.notes_dets.Extend((int)i)]).notification_dets.Extend((int)new PBInt(1))]).sent_by = (PBString)ds_notes_list.Object[new PBString("officer_name"), new PBUInt(1), new PBUnboundedLongArray(i), PBBoolean.True];
-                    ((c__notification_details)((c__notes_details)notes_list.notes_dets[notes_list.notes_dets.Extend((int)i)]).notification_dets[((c__notes_details)notes_list.notes_dets[notes_list.notes_dets.Extend((int)i)]).notification_dets.Extend((int)new PBInt(1))]).comments = c__f_encode_base64_string.f_encode_base64_string((PBString)ds_notes_list.Object[new PBString("notes"), new PBUInt(1), new PBUnboundedLongArray(i), PBBoolean.True]);
+                    ((c__notification_details)((c__notes_details)notes_list.notes_dets[notes_list.notes_dets.Extend((int)i)]).notification_dets[((c__notes_details)notes_list.notes_dets[notes_list.notes_dets.Extend((int)i)]).notification_dets.Extend((int)new PBInt(1))]).comments = (PBString)ds_notes_list.Object[new PBString("notes"), new PBUInt(1), new PBUnboundedLongArray(i), PBBoolean.True];
                     ((c__notification_details)((c__notes_details)notes_list.notes_dets[notes_list.notes_dets.Extend((int)i)]).notification_dets[((c__notes_details)notes_list.notes_dets[notes_list.notes_dets.Extend((int)i)]).notification_dets.Extend((int)new PBInt(1))]).officer_type = (PBString)ds_notes_list.Object[new PBString("officer_type"), new PBUInt(1), new PBUnboundedLongArray(i), PBBoolean.True];
                     if ((bool)(!(PBSystemFunctions.IsNull(ls_att_copy) || ls_att_copy == new PBString(""))))
                     {
