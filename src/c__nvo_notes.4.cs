@@ -323,9 +323,9 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
                         }
                     }
 
-                    // The channel is chosen from ls_sent_to, which still holds the previous row's
-                    // recipient here because it is only refreshed further down. On the first row
-                    // it is still empty, so the result is EMAIL.
+                    // Recipient text is looked up per name, task and time. The channel is chosen
+                    // from this row's recipient.
+                    ls_sent_to = c__f_rs_get_sent_to.f_rs_get_sent_to((PBDecimal)name_id, (PBDecimal)li_action_id, ld_note_datetime, ld_note_time);
                     if ((bool)(PBSystemFunctions.Pos(PBSystemFunctions.Upper(ls_sent_to), new PBString("MOBILE NO")) > (PBLong)0))
                     {
                         ls_notified_type = new PBString("SMS");
@@ -339,10 +339,8 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
 
                     ((PBExtObject)tempds.Object)[new PBString("officer_type"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_row })] = (PBAny)ls_details;
 
-                    // Recipient text is looked up per name, task and time. The role label is
-                    // appended in parentheses, for example "John Smith" plus Customer gives "John
-                    // Smith(Customer)".
-                    ls_sent_to = c__f_rs_get_sent_to.f_rs_get_sent_to((PBDecimal)name_id, (PBDecimal)li_action_id, ld_note_datetime, ld_note_time);
+                    // The role label is appended in parentheses, for example "John Smith" plus
+                    // Customer gives "John Smith(Customer)".
 
                     ((PBExtObject)tempds.Object)[new PBString("sent_to"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_row })] = (PBAny)(ls_sent_to + new PBString("(") + ls_details + new PBString(")"));
 
@@ -499,7 +497,14 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
 
                         ((PBExtObject)tempds.Object)[new PBString("request_id"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_row })] = (PBAny)li_request_id;
 
-                        ((PBExtObject)tempds.Object)[new PBString("created_from"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_row })] = (PBAny)ls_notes;
+                        if ((bool)(PBSystemFunctions.Trim(ls_key_code) == ls_id))
+                        {
+                            ((PBExtObject)tempds.Object)[new PBString("created_from"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_row })] = (PBAny)new PBString("Request");
+                        }
+                        else
+                        {
+                            ((PBExtObject)tempds.Object)[new PBString("created_from"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_row })] = (PBAny)new PBString("Task");
+                        }
                     }
                 } while (!((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0)));
                 Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempCursor2);
@@ -557,10 +562,8 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
 
                     ls_note_code = (PBString)((PBExtObject)tempds.Object)[new PBString("note_code"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_row }), PBBoolean.True];
 
-                    // The category is looked up with li_request_id. After the comment loop, this
-                    // variable holds the last request id in the array and not this row's request,
-                    // so every entry gets that one category.
-                    ls_category = c__f_rs_get_cat_desc.f_rs_get_cat_desc(li_request_id);
+                    // The category is looked up with this row's request id.
+                    ls_category = c__f_rs_get_cat_desc.f_rs_get_cat_desc(lstr_note.request_id);
 
                     lstr_note.category_txt = ls_category;
 
@@ -678,11 +681,10 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
                         if ((bool)enumNotEqualVar0)
                         {
                             string li_request_idCursor = "__DBVARPrefix_c13";
-                            // Both the request id and the action id are bound to name_id. The time
-                            // bound to the query is ls_notes_raw, which is only assigned inside
-                            // the notification branch, so here it still holds the value from the
-                            // most recent notification row.
-                            tempCursor3 = new Sybase.PowerBuilder.DB.DBCursor(li_request_idCursor, new string[] { "select doc_name from sr_new_attach    where request_id = ", "    and action_id = ", "    and convert (char (16),note_time,120)= ", "    and upper (note_code)= 'EMAILNOT' " }, new Sybase.PowerBuilder.IPBValue[] { name_id, name_id, ls_notes_raw }, esa);
+                            // The request id, the action id and the minute-formatted time bound
+                            // to the query all come from this row.
+                            ls_notes_raw = PBSystemFunctions.String(((PBExtObject)tempds.Object)[new PBString("note_datetime"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_row }), PBBoolean.True], new PBString("yyyy-mm-dd hh:mm"));
+                            tempCursor3 = new Sybase.PowerBuilder.DB.DBCursor(li_request_idCursor, new string[] { "select doc_name from sr_new_attach    where request_id = ", "    and action_id = ", "    and convert (char (16),note_time,120)= ", "    and upper (note_code)= 'EMAILNOT' " }, new Sybase.PowerBuilder.IPBValue[] { lstr_note.request_id, lstr_note.action_id, ls_notes_raw }, esa);
                             Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempCursor3);
                             do
                             {
