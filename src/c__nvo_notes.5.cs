@@ -167,6 +167,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject {
                         ls_key_type += new PBString(" Task");
                     }
                 } else if (!IsMailEntry(ls_key_type)) {
+                    ls_note_name = new PBString("");
                     IPBValue[] noteName = Values(ls_note_name);
                     SelectInto(new string[] { "select note_name     from sr_note_types    where note_code = ", " " }, new object[] { ls_key_type }, noteName, new PBDataType[] { DataTypeString }, sqlca);
                     ls_note_name = Value<PBString>(noteName[0]);
@@ -418,7 +419,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject {
                                     "    and responsible_code = ",
                                     "    and comment_id = ",
                                     " " },
-                                    new object[] { request_id, ls_sent_to, ll_message_comment_id }, messages, new PBDataType[] { DataTypeLong }, sqlca);
+                                    new object[] { request_id, ls_sent_to, ll_comment_id }, messages, new PBDataType[] { DataTypeLong }, sqlca);
                                 ll_message_count = Value<PBLong>(messages[0]);
                                 if ((bool)(ll_message_count > (PBLong)0)) {
                                     ls_notify_type += new PBString("/ Message");
@@ -499,14 +500,13 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject {
                             }
                         }
                     }
-                } else {
-                    // ls_note_time is set only in the notification branch above. Here it holds
-                    // whatever the previously processed row left in it.
+                }
+                if ((bool)(PBSystemFunctions.Upper(ls_note_type) == new PBString("NOTIFICATION") & (PBSystemFunctions.IsNull((PBAny)ll_comment_id) | ll_comment_id == (PBLong)0))) {
+                    // ls_note_time is set in the notification branch above for this row.
                     ls_log_type = (PBString)GetItem(lds_notes, ll_row, "log_type");
                     // Only these log types have emailed attachments, stored with note_code
                     // EMAILNOT and the notification's minute.
                     if (IsOneOf(ls_log_type, "A", "H", "K", "S", "W", "V", "5", "7", "8", "9", "0")) {
-                        ll_attach_count = (PBLong)0;
                         DBCursor mailAttachments = OpenCursor("__DBVARPrefix_c13", new string[] {
                             "select doc_name from sr_new_attach    where request_id = ",
                             "    and action_id = ",
@@ -558,6 +558,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject {
                 }
             }
         }
+        PBSQL.Stop(SessionHandle(), ltr_portal);
         return lstr_notes;
     }
     #endregion
