@@ -97,7 +97,7 @@ public partial class c__nvo_notes : PBNonVisualObject
 		ls_function = new PBString();
 		#line 11 "merit/objects/global/n_notes.sru"
 		PBString ls_sender_code;
-		ls_sender_code = PBString.DefaultValue;
+		ls_sender_code = sender_code;
 		#line 11 "merit/objects/global/n_notes.sru"
 		PBString ls_sender_desc;
 		ls_sender_desc = new PBString();
@@ -225,7 +225,10 @@ public partial class c__nvo_notes : PBNonVisualObject
 					// "H" marks this entry as a history log record.
 					st_notify.s_log_type = "H";
 					#line 85 "merit/objects/global/n_notes.sru"
-					st_notify.s_class = "R";
+					if ((ls_officer_type != "A"))
+					{
+						st_notify.s_class = "R";
+					}
 					#line 87 "merit/objects/global/n_notes.sru"
 					st_code.s_code_no = 6;
 					#line 88 "merit/objects/global/n_notes.sru"
@@ -522,6 +525,7 @@ public partial class c__nvo_notes : PBNonVisualObject
 		#line 238 "merit/objects/global/n_notes.sru"
 		// li_num_notify is never assigned in this method, so the return value is the PBLong
 		// default converted to PBInt.
+		notify_message = ls_message;
 		return (PBInt)(li_num_notify);
 	}
 }
