@@ -113,7 +113,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 					// substring, so the fetch still runs.
 					if(substring != new PBString("0"))
 					{
-						service_url = service_url + new PBString("/fetchsearch?");
+						service_url = PBSystemFunctions.Left(service_url, PBSystemFunctions.Len(service_url) - PBSystemFunctions.Len(new PBString("/search?"))) + new PBString("/fetchsearch?");
 						additional_head = new PBString("");
 						
 						additional_head=new PBString("searchId=") + xml2 + new PBString("&rangestart=0&rangeend=") + substring + new PBString("&closeresultset=true");
@@ -122,9 +122,8 @@ public partial class c__nvo_objective : PBNonVisualObject
                             additional_head = additional_head + new PBString("&dummyVal=") + dummyVal;
                         }
 
-						// The first argument here is search_attrib, where the search call passed
-						// "GET".
-						response = c__f_rs_web_service.f_rs_web_service(search_attrib,service_url,additional_head,xml,new PBString("DOCUMENT"), new PBString(""));
+						// The first argument here is "GET", as in the search call.
+						response = c__f_rs_web_service.f_rs_web_service(new PBString("GET"),service_url,additional_head,xml,new PBString("DOCUMENT"), new PBString(""));
 						
 						pipe_pos = PBSystemFunctions.Pos(response,new PBString("<tns:errorResult"));
 						if(pipe_pos == 0)
@@ -163,6 +162,11 @@ public partial class c__nvo_objective : PBNonVisualObject
 									// still held in meta_tag, but no detail entry is made for
 									// them.
 									docs = PBSystemFunctions.Pos(xml, new PBString("<urn:properties>"));
+									i = PBSystemFunctions.Pos(xml, new PBString("urn:object idObject="));
+									if(i > 0 && i < docs)
+									{
+										docs = (PBLong)0;
+									}
 									if(docs > 0)
 									{
 										substring = new PBString("");
