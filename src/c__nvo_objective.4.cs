@@ -280,6 +280,12 @@ public partial class c__nvo_objective : PBNonVisualObject
 
 		}
 
+		if (!(((bool)(PBSystemFunctions.IsNull((PBAny)ls_error))) || (bool)(((PBString)(ls_error)) == ((PBString)(new PBString(""))))))
+		{
+			ws_result_value.ws_status = (PBLong)(-1);
+			ws_result_value.ws_message = ls_error;
+		}
+
 		return ws_result_value;
 
 	}
