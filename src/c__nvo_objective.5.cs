@@ -371,6 +371,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		for (li_idx_cnt = 1; li_idx_cnt <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound(lua_name_list); li_idx_cnt++)
 		{
 		li_name_id = lua_name_list[li_idx_cnt];
+		ls_formatted_name = c__f_rs_get_formatted_name_address.f_rs_get_formatted_name_address(li_name_id, new PBString("name"));
 		ls_formatted_name = c__f_global_replace.f_global_replace(ls_formatted_name, new PBString("<"), new PBString("&lt;"));
 		ls_formatted_name = c__f_global_replace.f_global_replace(ls_formatted_name, new PBString(">"), new PBString("&gt;"));
 		ls_formatted_name = c__f_global_replace.f_global_replace(ls_formatted_name, new PBString("&"), new PBString("&amp;"));
@@ -550,6 +551,11 @@ public partial class c__nvo_objective : PBNonVisualObject
 		{
 		li_address_id = lua_addr_list[li_idx_cnt];
 		ls_formatted_address = c__f_rs_get_formatted_name_address.f_rs_get_formatted_name_address(li_address_id, new PBString("address"));
+		ls_formatted_address = c__f_global_replace.f_global_replace(ls_formatted_address, new PBString("&"), new PBString("&amp;"));
+		ls_formatted_address = c__f_global_replace.f_global_replace(ls_formatted_address, new PBString("<"), new PBString("&lt;"));
+		ls_formatted_address = c__f_global_replace.f_global_replace(ls_formatted_address, new PBString(">"), new PBString("&gt;"));
+		ls_formatted_address = c__f_global_replace.f_global_replace(ls_formatted_address, new PBString("'"), new PBString("&apos;"));
+		ls_formatted_address = c__f_global_replace.f_global_replace(ls_formatted_address, new PBString("\""), new PBString("&quot;"));
 		if (li_idx_cnt == 1) //then
 		{
 		ls_metadata_mapping = ls_metadata_mapping + new PBString("<urn:property name=\"AddressFull\">") + new PBString("<urn:value>") + ls_formatted_address + new PBString("</urn:value>");
@@ -567,6 +573,8 @@ public partial class c__nvo_objective : PBNonVisualObject
 		ls_metadata_mapping = ls_metadata_mapping + new PBString("</urn:property>");
 		} //end if
 		} //end if
+		if (ls_docmgmt_include_land_no_in_search == new PBString("Y")) //then
+		{
 		lrslt_db_connection = (c__db_connection_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_connect_prop_sys());
 		li_sqlcode = lrslt_db_connection.ws_status;
 		if (li_sqlcode == 0) //then
@@ -599,6 +607,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		} while (proptransobj.SQLCode == 0);
 		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca_p_curs);
 		}
+		} //end if
 		} //end if
 		} //end if
 		if (Sybase.PowerBuilder.PBSystemFunctions.UpperBound(lua_prop_list) > 0) //then
