@@ -148,7 +148,11 @@ if (lstr_result.ws_status == 0) {
 						entity_key = PBSystemFunctions.Mid(entity_key, 1, PBSystemFunctions.Len(entity_key) - 1);
 						// Only objects that carry a properties block become documents; others are
 						// passed over while properties keeps pointing past their id.
-						result_count = PBSystemFunctions.Pos(properties, "<urn:properties>");
+						nTextEnd = PBSystemFunctions.Pos(properties, "urn:object idObject=");
+						if (nTextEnd == 0) {
+							nTextEnd = PBSystemFunctions.Len(properties);
+						} // and;
+						result_count = PBSystemFunctions.Pos(PBSystemFunctions.Left(properties, nTextEnd), "<urn:properties>");
 					if (result_count > 0) {
 						entity_type = "";
 						nTextEnd = PBSystemFunctions.Pos(properties, "</urn:object>");
