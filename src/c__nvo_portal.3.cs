@@ -57,9 +57,12 @@ public partial class c__nvo_portal : Sybase.PowerBuilder.PBNonVisualObject
 			ls_count_only = (Sybase.PowerBuilder.PBString)_sql_temp_var_1[0];
 			ls_responsible_code = (Sybase.PowerBuilder.PBString)_sql_temp_var_1[1];
 			ldt_old_booked_date = (Sybase.PowerBuilder.PBDateTime)_sql_temp_var_1[2];
-			// The SQL code is saved here and again after the update and commit but is never
-			// checked, so a failed statement does not stop the later steps.
+			// The SQL code is saved here and again after the update and commit; a failed select
+			// or update stops the later steps.
 			ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if (ll_sqlcode != new Sybase.PowerBuilder.PBLong(0)) {
+				return l_result;
+			}
 		}
 		ls_no = new Sybase.PowerBuilder.PBString(@"N");
 		ls_state = new Sybase.PowerBuilder.PBString(@"OPEN");
@@ -100,6 +103,12 @@ public partial class c__nvo_portal : Sybase.PowerBuilder.PBNonVisualObject
 				})), _sql_temp_var_2, c__traveller.GetCurrentApplication().sqlca);
 		}
 		ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if (ll_sqlcode != new Sybase.PowerBuilder.PBLong(0)) {
+			PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(true);
+			lnv_request.uf_stats_req_new(request_id);
+			return l_result;
+		}
 		// committ changes
 		PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 		ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
