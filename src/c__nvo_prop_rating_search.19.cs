@@ -375,6 +375,12 @@ public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisual
         }
       }
 
+      if ((bool)(houseNoFrom > new Sybase.PowerBuilder.PBLong(0)))
+      {
+        houseNoText = Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)houseNoFrom);
+      }
+      houseNoSuffixText = houseNoSuffix;
+      houseNo = houseNoText;
       // Trim removes the joining space when either part is empty.
       houseFull = Sybase.PowerBuilder.PBSystemFunctions.Trim(houseNoText + new Sybase.PowerBuilder.PBString(" ") + houseNoSuffixText);
       result.s_house_no = houseNo;
