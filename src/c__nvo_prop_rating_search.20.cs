@@ -9,7 +9,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 	/// <summary>
 	/// Looks up rating details for one property and returns them in a new record. A non-empty
 	/// property_no is used as given. A null or empty property_no makes address_ctr the key instead.
-	/// ws_status is set to -1 only on the two failure paths. The success path leaves it as created.
+	/// ws_status is set to -1 only on the failure paths. The success path leaves it as created.
 	/// </summary>
 	[PBFunction( "of_get_proclaim_address_details", PBModifier.Public, PBFunctionType.Function )]
 	public virtual c__prop_rating_list of_get_proclaim_address_details( PBString property_no, PBLong address_ctr )
@@ -94,6 +94,12 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				// The values go into iArgs by position and are read back by index on the following
 				// lines.
 				PBSQL.Select( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_select, new IPBValue[]{ ls_property_no }, iArgs, new PBDataType[]{PBDataType.STRING,PBDataType.LONG,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING}, this.proptransobj2 );
+				if( this.proptransobj2.SQLCode != 0 )
+				{
+					li_result.ws_status = -1;
+					li_result.ws_message = "Error - Property number doesn't exists";
+					return li_result;
+				}
 				assessment_no = (PBString)iArgs[0];
 				a_address_type = (PBLong)iArgs[1];
 				ls_in = (PBString)iArgs[2];
