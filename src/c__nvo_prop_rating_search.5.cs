@@ -121,7 +121,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 			}
 			if (!!(bool)(lstr_initials != new PBString("")))
 			{
-				lstr_filter_criteria = lstr_filter_criteria + new PBString("(ena_given_names like ") + new PBString("'") + lstr_initials + new PBString("%' AND ");
+				lstr_filter_criteria = lstr_filter_criteria + new PBString("(ena_given_names like ") + new PBString("'") + lstr_initials + new PBString("%') AND ");
 			}
 			if (!!(bool)(lstr_prefix != new PBString("")))
 			{
@@ -129,7 +129,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 			}
 			if (!!(bool)(lstr_company_name != new PBString("")))
 			{
-				lstr_filter_criteria = lstr_filter_criteria + new PBString("ena_surname like ") + new PBString("'") + lstr_company_name + new PBString("%' ");
+				lstr_filter_criteria = lstr_filter_criteria + new PBString("ena_surname like ") + new PBString("'") + lstr_company_name + new PBString("%' AND ");
 			}
 			if (!!(bool)(lstr_phone != new PBString("")))
 			{
