@@ -152,6 +152,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select address_ctr     from nucaddress    where property_no = ",
 				" "}, new IPBValue[]{ll_property_no}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ll_property_no}, lv_fetched, new PBDataType[]{PBDataType.Long}, proptransobj);
 			ll_key = (PBLong)lv_fetched[0];
+			ll_sqlcode = proptransobj.SQLCode;
 
 			// A property's address is added only when no equal key is already held. This covers
 			// keys from either address query and from earlier properties.
@@ -171,11 +172,14 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 
 			if (lb_found == new PBBoolean(false))
 			{
-				// Appends past the current upper bound, not at ll_count, because ll_count indexes
-				// the property list. For example, with 3 addresses held, a new one goes to index
-				// 4.
-				ll_new_index = PBSystemFunctions.UpperBound(ll_addresses) + new PBLong(1);
-				ll_addresses[ll_addresses.Extend((int)ll_new_index)] = ll_key;
+				if (ll_sqlcode == new PBLong(0))
+				{
+					// Appends past the current upper bound, not at ll_count, because ll_count indexes
+					// the property list. For example, with 3 addresses held, a new one goes to index
+					// 4.
+					ll_new_index = PBSystemFunctions.UpperBound(ll_addresses) + new PBLong(1);
+					ll_addresses[ll_addresses.Extend((int)ll_new_index)] = ll_key;
+				}
 			}
 			ll_count += new PBLong(1);
 		}
