@@ -249,6 +249,9 @@ insert into nucattribute (table_no, attribute_ctr, attribute_type, status, text1
         Assert.Contains("notes_dets[1].notes = Dog on premises", result);
         Assert.Contains("notes_dets[1].set_by = Ann Smith", result);
         Assert.Contains("ws_get_name_address_notes.name_txt = Brown Carl", result);
+        // a change of the text alone is saved, logged as an event and audited
+        Run("ws_traveller", "ws_mod_name_notes", "ann", "secret", "1", "700", "2024-01-01 00:00:00", "2024-12-31 00:00:00", "Dog in yard", "MODIFY");
+        Assert.Equal("Dog on premises|Dog in yard", Sql("select old_data||'|'||new_data from pb_audit where change_field = 'Note Details' and operation = 'M'"));
         Assert.Contains("ws_mod_name_notes.ws_status = 0", Run("ws_traveller", "ws_mod_name_notes", "ann", "secret", "1", "700", "", "", "", "delete"));
         Assert.Contains("notes_dets = (empty)", Run("ws_traveller", "ws_get_name_address_notes", "ann", "secret", "NAME", "1"));
     }
