@@ -235,6 +235,11 @@ public class RequestManagementJobs : JobTest
         Assert.Contains("address_history_dets[1].service_name = Roads", result);
         Assert.Contains("address_history_dets[2].request_id = 1", result);
         Assert.DoesNotContain("address_history_dets[3]", result);
+        // v5 with a window of months: requests dated in the window are listed
+        Sql("update sr_merit_ini set ini_data = '600' where ini_name = 'HISTORYSEARCHOPENCLOSED'");   // stored at its default by the first search
+        result = Run("ws_merit_request", "ws_get_address_history_v5", "ann", "pw", "12", "", "High", "St", "Town");
+        Assert.Contains("ws_get_address_history_v5.request_open_close = Y", result);
+        Assert.Contains("address_history_dets[1].request_id = 2", result);
     }
 
     [Fact]
@@ -248,6 +253,10 @@ public class RequestManagementJobs : JobTest
         Assert.Contains("audit_dets[1].audit_officer = Ann Smith\nws_get_audit_details.audit_dets[1].audit_description = MODIFY: New Data: Bob Jones; Old Data: Ann Smith", result.Replace("\r", ""));
         Assert.Contains("audit_description = Reassigned from Ann Smith  to Bob Jones", result);
         Assert.Contains("audit_description = Request Created", result);
+        // an action's history names its task from the request's codes
+        Sql(@"insert into sr_assigned_to (request_id, action_id, reason_assigned, finalised_ind, assign_time) values (1, 10, 'INSP', 'N', '2026-01-10 09:00:00.000');
+              insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name) values ('RD', 'POT', '', 'INSP', 'Inspect');");
+        Assert.Contains("audit_description = Inspect Task Created", Run("ws_merit_request", "ws_get_audit_details", "ann", "pw", "10", "A"));
     }
 
     [Fact]
