@@ -196,6 +196,9 @@ insert into sr_portal_srf (trigger_type, entry_type, active_ind, task_reqd, time
         Assert.Equal("ws_attach_req_file =", Run("ws_traveller", "ws_attach_req_file", "ann", "secret", "100", @"c:\docs\bin.jpg", "Photo"));
         Assert.Equal("TRAVELLER|Photo|ANN", Sql("select note_code||'|'||note_desc||'|'||officer_code from sr_new_attach where request_id = 100"));
         Assert.Contains("req_remark_dets[1].file_name = bin.jpg", Run("ws_merit_request", "ws_get_request_attach_v5", "ann", "secret", "100"));
+        // a file named without a folder keeps its name
+        Sql("insert into sr_act_udf (action_id, udf_type, data_value) values (500, 'G', 'plan.pdf')");
+        Assert.Contains("req_remark_dets[2].file_name = plan.pdf", Run("ws_merit_request", "ws_get_request_attach", "ann", "secret", "100"));
     }
 
     [Fact]
@@ -221,7 +224,10 @@ insert into sr_portal_srf (trigger_type, entry_type, active_ind, task_reqd, time
     public void J39_address_is_numbered_and_becomes_the_location()
     {
         Create();
+        // one active address field; the name field is no address field
+        Sql("insert into sr_gen_udf (udf_no, class_code, active_ind, order_no, udf_type) values (1, 'A', 'Y', 1, 'T'), (2, 'N', 'Y', 2, 'D')");
         Assert.Contains("ws_add_request_address.ws_status = 0", Run("ws_merit_request", "ws_add_request_address", "ann", "secret", "100", "house_number=12;street_name=High;street_type=ST;locality=Springfield;address_type_code=LOC"));
+        Assert.Equal("1|A|1|T", Sql("select group_concat(udf_no||'|'||class_code||'|'||order_no||'|'||udf_type) from sr_data_udf where key_id = 300"));
         Assert.Equal("12|High|Springfield", Sql("select house_number||'|'||street_name||'|'||locality_name from sr_new_address where address_id = 300"));
         Assert.Equal("LOC", Sql("select address_type from sr_req_addrs where request_id = 100 and address_id = 300"));
         Assert.Equal(300L, Sql("select location_id from sr_requests where request_id = 100"));
