@@ -230,6 +230,14 @@ insert into sr_comments (key_id, key_code, key_class, key_type, key_time, commen
         result = Run("ws_portal", "ws_get_portal_activity_details_bak", "jo@home.net", "pw1", "900");
         Assert.Contains("portal_notify_dets[1].comment_txt = Called the customer", result);
         Assert.Contains("portal_notify_dets[2].description = Bin missed", result);
+        // a request finalised 10 days ago may still be reopened
+        Sql(@"insert into sr_requests (request_id, request_date, service_code, request_code, function_code, finalised_ind, status_date) values (902, '2026-11-01 09:00:00', 'WST', 'BIN', '', 'Y', datetime('now', 'localtime', '-10 days'));
+insert into sr_req_names (name_id, name_type, request_id) values (501, 'C', 902);");
+        Assert.Contains("issues[2].reopen = Y", Run("ws_portal", "ws_get_portal_issues", "jo@home.net", "pw1", "N", "501"));
+        // an officer gets the open requests he is responsible for
+        Officer("ann", "secret");
+        Sql("update sr_requests set responsible_code = 'ANN' where request_id = 900");
+        Assert.Contains("issues[1].request_id = 900", Run("ws_portal", "ws_get_portal_issues", "ann", "secret", "N", "0"));
     }
 
     [Fact]
