@@ -100,8 +100,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 
 		// Reads the assignment of this action. It supplies the officer, summary day, action
 		// reason, outcome and the flags that decide which tallies to lower. If no row matches,
-		// these fields keep whatever the select leaves in them and the summaries below are keyed
-		// on those values.
+		// or the select fails, no summary is lowered.
 		IPBValue[] lv_assigned = new IPBValue[] {li_request_id, ls_responsible, ldt_day, ls_action, ls_closed, ls_time, ls_escalated, ls_outcome};
 		DBOutputVarInfo[] lv_assigned_info = new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)};
 		IPBValue[] lv_assigned_key = new IPBValue[] {li_act_id};
@@ -115,6 +114,10 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		ls_time = (PBString)(lv_assigned[5]);
 		ls_escalated = (PBString)(lv_assigned[6]);
 		ls_outcome = (PBString)(lv_assigned[7]);
+		if (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0)
+		{
+			return;
+		}
 		// Every removed action takes exactly one off call_no. The other deltas below are each 0 or
 		// -1 and are shared by all three summaries.
 		li_call_in = -1;
