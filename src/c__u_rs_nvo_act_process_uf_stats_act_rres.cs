@@ -94,7 +94,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
       new DBOutputVarInfo(false)
     });
     // The assignment row supplies the summary date and outcome; if no row exists for the action,
-    // these stay at their defaults and the summary lookup below uses them as they are.
+    // or the select fails, no summary is lowered.
     PBSQL.Select(rtThis, assignedStatement, new IPBValue[1]
     {
       a_act_id1
@@ -117,6 +117,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
     a_in_time = (PBString) assignedValues[5];
     a_escalated = (PBString) assignedValues[6];
     a_outcome_code = (PBString) assignedValues[7];
+    if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)))
+      return;
     // A missing or empty outcome is counted under NORESPONSE, so the summary lookup must use the
     // same substitute to find the row this action was added to.
     if ((bool) (PBSystemFunctions.IsNull((PBAny) a_outcome_code) | a_outcome_code == new PBString("")))
