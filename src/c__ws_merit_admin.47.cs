@@ -468,7 +468,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 				Sybase.PowerBuilder.PBSystemFunctions.GetByte(lstr_hash.hashblob, (Sybase.PowerBuilder.PBULong)li_index, ref lbt_byte);
 				li_byte = (Sybase.PowerBuilder.PBInt)lbt_byte;
 				li_low = (Sybase.PowerBuilder.PBInt)Sybase.PowerBuilder.PBSystemFunctions.Mod((Sybase.PowerBuilder.PBDouble)li_byte, (Sybase.PowerBuilder.PBDouble)new Sybase.PowerBuilder.PBInt(16));
-				li_high = (Sybase.PowerBuilder.PBInt)((Sybase.PowerBuilder.PBDouble)li_byte / (Sybase.PowerBuilder.PBDouble)new Sybase.PowerBuilder.PBInt(16));
+				li_high = (Sybase.PowerBuilder.PBInt)((Sybase.PowerBuilder.PBDouble)(li_byte - li_low) / (Sybase.PowerBuilder.PBDouble)new Sybase.PowerBuilder.PBInt(16));
 				ls_hash_hex += (Sybase.PowerBuilder.PBString)(Sybase.PowerBuilder.PBChar)((Sybase.PowerBuilder.PBArray)lc_hex)[(Sybase.PowerBuilder.PBLong)li_high] + (Sybase.PowerBuilder.PBString)(Sybase.PowerBuilder.PBChar)((Sybase.PowerBuilder.PBArray)lc_hex)[(Sybase.PowerBuilder.PBLong)li_low];
 				++li_index;
 			}
