@@ -105,7 +105,7 @@ public class c__f_check_login : PB.PBFunction_Object
 		PB.PBSystemFunctions.GetByte(hash.hashblob, (PB.PBULong) i, ref hashvalue);
 		hashvalue_int = (PB.PBInt) hashvalue;
 		t = (PB.PBInt) PB.PBSystemFunctions.Mod((PB.PBDouble) hashvalue_int, (PB.PBDouble) (PB.PBInt) 16);
-		p = (PB.PBInt) ((PB.PBDouble) hashvalue_int / (PB.PBDouble) (PB.PBInt) 16);
+		p = (PB.PBInt) ((PB.PBDouble) (hashvalue_int - t) / (PB.PBDouble) (PB.PBInt) 16);
 		ls_password_crypt = ls_password_crypt + (PB.PBString) (PB.PBChar) ((PB.PBArray) ch_lookup)[(PB.PBLong) p] + (PB.PBString) (PB.PBChar) ((PB.PBArray) ch_lookup)[(PB.PBLong) t];
 	}
 
@@ -175,7 +175,7 @@ public class c__f_check_login : PB.PBFunction_Object
 			PB.PBSystemFunctions.GetByte(hash1.hashblob, (PB.PBULong) i, ref hashvalue);
 			hashvalue_int = (PB.PBInt) hashvalue;
 			t = (PB.PBInt) PB.PBSystemFunctions.Mod((PB.PBDouble) hashvalue_int, (PB.PBDouble) (PB.PBInt) 16);
-			p = (PB.PBInt) ((PB.PBDouble) hashvalue_int / (PB.PBDouble) (PB.PBInt) 16);
+			p = (PB.PBInt) ((PB.PBDouble) (hashvalue_int - t) / (PB.PBDouble) (PB.PBInt) 16);
 			ls_hashstr = ls_hashstr + (PB.PBString) (PB.PBChar) ((PB.PBArray) ch_lookup)[(PB.PBLong) p] + (PB.PBString) (PB.PBChar) ((PB.PBArray) ch_lookup)[(PB.PBLong) t];
 		}
 		if (ls_password != password)
