@@ -77,7 +77,7 @@ public class c__f_check_login_v5 : PBFunction_Object
             PBSystemFunctions.GetByte(_hash_rec.hashblob, (PBULong)_i, ref _ch);
             _dec = (PBInt)_ch;
             _hi = (PBInt)(PBSystemFunctions.Mod((PBDouble)(_dec), (PBDouble)(new PBInt(16))));
-            _lo = (PBInt)((PBDouble)(_dec) / (PBDouble)(new PBInt(16)));
+            _lo = (PBInt)((PBDouble)(_dec - _hi) / (PBDouble)(new PBInt(16)));
             _integration_hash += (PBString)(PBChar)((PBArray)_b)[(PBLong)_lo] + (PBString)(PBChar)((PBArray)_b)[(PBLong)_hi];
             _i += (PBInt)(short)1;
         }
@@ -142,7 +142,7 @@ public class c__f_check_login_v5 : PBFunction_Object
                 PBSystemFunctions.GetByte(_hash_rec_plain.hashblob, (PBULong)_i, ref _ch);
                 _dec = (PBInt)_ch;
                 _hi = (PBInt)(PBSystemFunctions.Mod((PBDouble)(_dec), (PBDouble)(new PBInt(16))));
-                _lo = (PBInt)((PBDouble)(_dec) / (PBDouble)(new PBInt(16)));
+                _lo = (PBInt)((PBDouble)(_dec - _hi) / (PBDouble)(new PBInt(16)));
                 _password_hash += (PBString)(PBChar)((PBArray)_b)[(PBLong)_lo] + (PBString)(PBChar)((PBArray)_b)[(PBLong)_hi];
                 _i += (PBInt)(short)1;
             }
