@@ -104,6 +104,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "Please provide a comment for address notes";
+			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		// Year 1 and year 1900 are treated as unset dates, as well as null, so callers sending a
@@ -112,12 +113,14 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "Please provide a correct From Date";
+			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		if ( (PBSystemFunctions.IsNull(to_datetime) || PBSystemFunctions.Year(PBSystemFunctions.Date(to_datetime)) == 1 || PBSystemFunctions.Year(PBSystemFunctions.Date(to_datetime)) == 1900))
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "Please provide a correct To Date";
+			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		// Equal from and to values pass; only a to value earlier than the from value is rejected.
@@ -125,6 +128,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "To date cannot be before the From Date";
+			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		}
@@ -191,6 +195,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "Error - Address Not found";
+			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		PBSQL.Insert(lnv_session.rtthis,
@@ -250,6 +255,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "Error - Please provide the note id";
+			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
@@ -281,6 +287,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "Error - Cannot find address details";
+			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		// This select filters by link_id as well as the street parts, so the row it returns
@@ -400,6 +407,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "Error - Cannot find address details";
+			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		lv_values = new IPBValue[] { ls_old_responsible, ldt_old_from_date, ldt_old_to_date, ls_active_ind, ldt_old_set_date };
