@@ -2,6 +2,7 @@
 // activate, comments, due dates), customers and properties (name and address search, name and
 // address details, property-system data, dated notes, global search), officer workload and home
 // screen.
+using System.IO;
 using Xunit;
 
 public class ActionCustomerJobs : JobTest
@@ -93,6 +94,64 @@ insert into sr_notify_cust (service_code, request_code, function_code, wf_email_
         Assert.Equal("W|carl@home.example|Pothole|Inspected", Sql("select event_type||'|'||email_to||'|'||email_subject||'|'||email_body_txt from sr_notify_engine where request_id = 10"));
         Assert.Equal("DONE|Y|CLOSED", Sql("select outcome_code||'|'||finalised_ind||'|'||status_code from sr_assigned_to where action_id = 100"));
         Assert.Equal("all fixed", Sql("select comment_txt from sr_comments where key_code = '100'"));
+    }
+
+    /// <summary>Completes action 100, which starts a follow-up WORK action (500) of format W: a work
+    /// order in the asset system assetType, whose database is this one and whose web server is a
+    /// closed local port, so each payload sent is written to AssetError.log. Gives that log.</summary>
+    string CompleteWithWorkOrder(string assetType)
+    {
+        File.AppendAllText(Path.Combine(drive, "visiondb.ini"), "\n[" + assetType + "]\nDBMS=ODBC\nDataBase=traveller.db\nDBParm=\n");
+        Sql(@"insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, active_ind) values ('RD', 'PH', '', 'WORK', 'Work', 'Y');
+insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code, response_days, action_format) values ('RD', 'PH', '', 20, 10, 'WORK', 'ANN', 2, 'W');
+insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('Asset', 'WebServer', 'http://127.0.0.1:1/');");
+        Sql("insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('APPLICATION', 'ASSETTYPE', @p0)", assetType);
+        Assert.Contains("ws_complete_action.ws_message = Success", Run("ws_merit_action", "ws_complete_action", "ann", "secret", "100", "10", "DONE", "all fixed", "2024-03-04 10:00:00", "N"));
+        string log = Path.Combine(drive, "AssetError.log");
+        return File.Exists(log) ? File.ReadAllText(log) : "";
+    }
+
+    [Fact]
+    public void J58_t1_work_order_keeps_the_requests_own_location()
+    {
+        Sql("update sr_requests set location_id = 2; update sr_parameters set wb_ltype = 'L'; insert into sr_req_addrs (request_id, address_id, address_type) values (10, 3, 'L'), (10, 2, 'L')");
+        CompleteWithWorkOrder("T1 Assets");
+        Assert.Equal("14 High St Springfield", Sql("select other_addr from create_wo"));
+    }
+
+    [Fact]
+    public void J58_hansen_work_order_keeps_an_ampersand_in_the_name_out_of_the_command_pairs()
+    {
+        Sql("update sr_new_name set surname = 'Brown & Sons' where name_id = 1");
+        CompleteWithWorkOrder("Hansen");
+        Assert.Contains("&CUST_DETAILS=Carl Brown   Sons 12 High St Springfield 3000&LOCATION=", (string)Sql("select command from batch_input"));
+    }
+
+    [Fact]
+    public void J58_failed_conquest_work_order_is_not_recorded_as_created()
+    {
+        CompleteWithWorkOrder("Conquest");   // no p_insertrequest procedure: the Conquest insert fails
+        Assert.Equal(0L, Sql("select count(*) from sr_event_det where event_type = 'New Workorder'"));
+    }
+
+    [Fact]
+    public void J58_wms_work_order_is_sent_for_a_private_customer()
+    {
+        Assert.Contains("<customerType></customerType><customerCompanyName></customerCompanyName>", CompleteWithWorkOrder("FieldTec - WMS"));
+    }
+
+    [Fact]
+    public void J58_reflect_work_order_sends_x_as_longitude_and_y_as_latitude()
+    {
+        Sql("update sr_requests set status_code = 'OPEN'; insert into sr_req_points (request_id, x_coord_txt, y_coord_txt) values (10, '145.1', '-37.8')");
+        Assert.Contains("<Field name=\"Longitude\">145.1</Field><Field name=\"Latitude\">-37.8</Field>", CompleteWithWorkOrder("Reflect"));
+    }
+
+    [Fact]
+    public void J58_assetic_work_order_escapes_an_ampersand_in_the_request_type()
+    {
+        Sql("update sr_request_types set request_name = 'Pot & hole'; update sr_requests set received_code = 'PHONE'; insert into sr_how_received (received_code, received_name) values ('PHONE', 'Phone')");
+        Assert.Contains(">Pot &amp; hole</RequestType>", CompleteWithWorkOrder("Assetic"));
     }
 
     [Fact]
