@@ -433,6 +433,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 			_com_directory_details.ws_status = new PBInt(-1);
 			_com_directory_details.ws_message = _arraystring;
 		}
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, _pb_trans);
 		// Returned in both outcomes. On error the caller must check ws_status, because the detail
 		// fields hold only their defaults.
 		return _com_directory_details;
