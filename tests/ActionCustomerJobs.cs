@@ -3,6 +3,7 @@
 // address details, property-system data, dated notes, global search), officer workload and home
 // screen.
 using System.IO;
+using System.Linq;
 using Xunit;
 
 public class ActionCustomerJobs : JobTest
@@ -47,6 +48,16 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
     }
 
     [Fact]
+    public void J55_group_filters_keep_their_name_and_group_apart()
+    {
+        Sql(@"insert into sr_serv_offs (officer_code, group_code) values ('ANN', 'ROADS');
+insert into sr_filters (filter_no, filter_type, filter_share, filter_name, group_code, filter_data, user_id) values (3, 'ACTION', 'G', 'Road crew', 'ROADS', 'x', 'bob');");
+        string result = Run("ws_merit_action", "ws_get_officer_filters", "ann", "secret", "ACTION");
+        Assert.Contains("filter_det[1].filter_name = Road crew", result);
+        Assert.Contains("filter_det[1].group_code = ROADS", result);
+    }
+
+    [Fact]
     public void J56_action_details_give_officer_reason_and_status()
     {
         // level 1 escalation of the request's function to the action officer, one day after a
@@ -58,6 +69,16 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
         Assert.Contains("ws_get_action_details.reason_assigned_name = Inspect", result);
         Assert.Contains("ws_get_action_details.status_code = OPEN", result);
         Assert.Contains("ws_get_action_details.escalation_officer = Smith Ann\nws_get_action_details.escalation_date = 2099-03-06 17:00:00", result);
+    }
+
+    [Fact]
+    public void J56_action_notes_keep_the_other_notes_when_one_has_no_text()
+    {
+        Sql(@"insert into sr_comments (key_class, key_code, key_date, key_time, responsible_code, comment_txt) values ('A', '100', '2024-03-02 00:00:00', '2024-03-02 10:15:00', 'ANN', 'Rang the customer'), ('A', '100', '2024-03-03 00:00:00', '2024-03-03 11:00:00', 'ANN', null);");
+        string result = Run("ws_merit_action", "ws_get_action_details", "ann", "secret", "100");
+        string notes = System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(result.Split('\n').First(l => l.StartsWith("ws_get_action_details.action_comments = ")).Substring(40)));
+        Assert.Contains("Rang the customer", notes);
+        Assert.Contains("03-Mar-24 @ 11:00 AM by Ann Smith", notes);
     }
 
     [Fact]
