@@ -261,6 +261,20 @@ insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('Asset', 'WebSe
     }
 
     [Fact]
+    public void J65_name_summary_gives_each_field_and_address_its_own_values()
+    {
+        // two active name fields, only the first with a value; a second address without a house number
+        Sql(@"insert into sr_gen_udf (class_code, active_ind, udf_no, udf_name, udf_type, order_no) values ('N', 'Y', 1, 'Pension', 'S', 1), ('N', 'Y', 2, 'Pet', 'S', 2);
+insert into sr_data_udf (key_id, class_code, udf_no, udf_type, order_no, data_value) values (1, 'N', 1, 'S', 1, 'PC-9');
+insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name, postcode) values (4, null, 'Long', 'Rd', 'Shelby', '3001');
+insert into sr_name_addrs (name_id, address_id) values (1, 4);");
+        string result = Run("ws_traveller", "ws_get_name_summary", "ann", "secret", "1", "10");
+        Assert.Contains("udf_dets[1].udf_data = PC-9", result);
+        Assert.Contains("udf_dets[2].udf_data = \n", result + "\n");
+        Assert.Contains("address_dets[2].address_desc = Long Rd Shelby 3001", result);
+    }
+
+    [Fact]
     public void J66_address_details_need_the_view_right()
     {
         Assert.Contains("ws_get_address_details.address_id = 0", Run("ws_traveller", "ws_get_address_details", "ann", "secret", "1"));
