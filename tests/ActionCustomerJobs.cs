@@ -307,6 +307,17 @@ insert into nucassociation (association_type, key1, key2, date_effective) values
     }
 
     [Fact]
+    public void J67_rating_details_of_an_unknown_property_are_refused()
+    {
+        Sql("update sr_parameters set sys_property = 'P'");
+        PropSql("insert into nucproperty (property_no, assessment_no) values (100, 'A-1')");
+        Assert.Contains("prop_rating_dets[1].assessment_no = A-1", Run("ws_portal", "ws_get_propsys_addr_details", "ann", "secret", "1", "0", "100"));
+        string result = Run("ws_portal", "ws_get_propsys_addr_details", "ann", "secret", "1", "0", "999");
+        Assert.Contains("ws_get_propsys_addr_details.ws_status = -1", result);
+        Assert.Contains("ws_get_propsys_addr_details.ws_message = Error - Property number doesn't exists", result);
+    }
+
+    [Fact]
     public void J67_animals_of_a_property_come_with_their_owners()
     {
         Sql("update sr_parameters set sys_property = 'P'");
