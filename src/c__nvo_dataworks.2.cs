@@ -197,6 +197,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 					loc_addr_txt = c__f_rs_get_address.f_rs_get_address(loc_id);
 				}
 			}
+			officer_name = "";
 			if ((bool)!(PBSystemFunctions.IsNull(responsible_code) | responsible_code == ""))
 			{
 				officer_name = c__f_rs_get_officer_name.f_rs_get_officer_name(responsible_code);
