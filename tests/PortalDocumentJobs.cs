@@ -51,6 +51,45 @@ public class PortalDocumentJobs : JobTest
         return http;
     }
 
+    /// <summary>An ECM (CMIS) repository R1 on this machine, named by the DOCMGMT settings: every query
+    /// finds customer folder F1, F1 holds folder D1, and D1 holds document 42, which has an author,
+    /// a date, a class and a path but no precis and no registered flag.</summary>
+    HttpListener Ecm()
+    {
+        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        HttpListener http = new HttpListener();
+        http.Prefixes.Add("http://*:" + port + "/"); // ECM calls send the fixed Host docserver.example
+        http.Start();
+        const string doc = "<cmisra:object><cmis:properties>"
+            + "<cmis:propertyInteger propertyDefinitionId=\"cmis:documentId\" localName=\"DocId\" displayName=\"cmis:documentId\" queryName=\"cmis:documentId\"><cmis:value>42</cmis:value></cmis:propertyInteger>"
+            + "<cmis:propertyString propertyDefinitionId=\"cmis:author\" localName=\"Author\" displayName=\"cmis:author\" queryName=\"cmis:author\"><cmis:value>Ann Smith</cmis:value></cmis:propertyString>"
+            + "<cmis:propertyDateTime propertyDefinitionId=\"cmis:documentDate\" localName=\"DocDate\" displayName=\"cmis:documentDate\" queryName=\"cmis:documentDate\"><cmis:value>2024-03-01</cmis:value></cmis:propertyDateTime>"
+            + "<cmis:propertyInteger propertyDefinitionId=\"cmis:classId\" localName=\"cmis:classId\" displayName=\"cmis:classId\" queryName=\"cmis:classId\"><cmis:value>7</cmis:value></cmis:propertyInteger>"
+            + "<cmis:propertyString propertyDefinitionId=\"cmis:path\" localName=\"Path\" displayName=\"Path\" queryName=\"cmis:path\"><cmis:value>/555/plan.pdf</cmis:value></cmis:propertyString>"
+            + "</cmis:properties></cmisra:object>";
+        new Thread(() =>
+        {
+            while (true)
+            {
+                HttpListenerContext c;
+                try { c = http.GetContext(); } catch { return; }
+                string call = Uri.UnescapeDataString(c.Request.Url.PathAndQuery);
+                string body = call.Contains("servicedoc") ? "<cmis:repositoryId>R1</cmis:repositoryId>"
+                    : call.Contains("/query/") ? "<cmisra:object><cmis:properties><cmis:propertyString propertyDefinitionId=\"cmis:name\" localName=\"Name\" displayName=\"Name\" queryName=\"cmis:name\"><cmis:value>Brown Jo</cmis:value></cmis:propertyString><cmis:propertyId propertyDefinitionId=\"cmis:objectId\" localName=\"ObjectId\" displayName=\"Object Id\" queryName=\"cmis:objectId\"><cmis:value>F1</cmis:value></cmis:propertyId></cmis:properties></cmisra:object>"
+                    : call.Contains("id=F1") ? "<cmisra:object><cmis:properties><cmis:propertyId propertyDefinitionId=\"cmis:objectId\" localName=\"ObjectId\" displayName=\"Object Id\" queryName=\"cmis:objectId\"><cmis:value>D1</cmis:value></cmis:propertyId></cmis:properties></cmisra:object>"
+                    : doc;
+                byte[] bytes = Encoding.UTF8.GetBytes(body);
+                c.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                c.Response.Close();
+            }
+        }) { IsBackground = true }.Start();
+        Sql("insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('DocMgmt', 'System', 'ECM'), ('DOCMGMT', 'ECMCMISURL', @p0), ('DOCMGMT', 'ECMCMISREPOSITORY', 'R1')", "http://127.0.0.1:" + port + "/cmis/");
+        return http;
+    }
+
     [Fact]
     public void J72_edms_login_is_stored_and_document_system_reports_available()
     {
@@ -95,6 +134,23 @@ public class PortalDocumentJobs : JobTest
     }
 
     [Fact]
+    public void J73_ecm_search_leaves_the_properties_a_document_lacks_empty()
+    {
+        Officer("ann", "secret");
+        using (Ecm())
+        {
+            string result = Run("ws_traveller", "ws_edms_search", "ann", "secret", "Jo Brown", "CUSTOMER");
+            Assert.Contains("doc_dets[1].document_id = 42", result);
+            Assert.Contains("doc_dets[1].document_metadata[2].meta_tag = Description", result);
+            Assert.Contains("doc_dets[1].document_metadata[2].meta_data = \n", result);
+            Assert.Contains("doc_dets[1].document_metadata[3].meta_data = Ann Smith", result);
+            Assert.Contains("doc_dets[1].document_metadata[6].meta_data = 555", result);
+            Assert.Contains("doc_dets[1].document_metadata[7].meta_tag = Registered", result);
+            Assert.Contains("doc_dets[1].document_metadata[7].meta_data = \n", result);
+        }
+    }
+
+    [Fact]
     public void J73_dataworks_lists_the_requests_of_a_document()
     {
         Officer("ann", "secret");
@@ -111,6 +167,21 @@ public class PortalDocumentJobs : JobTest
         string none = Run("ws_traveller", "ws_get_edms_request_list", "ann", "secret", "D8");
         Assert.Contains("ws_get_edms_request_list.ws_status = -1", none);
         Assert.Contains("ws_get_edms_request_list.ws_message = No Requests found for Document: Gate plan", none);
+    }
+
+    [Fact]
+    public void J73_dataworks_request_with_no_officer_shows_no_officer()
+    {
+        Officer("ann", "secret");
+        Sql(@"insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('DocMgmt', 'System', 'Dataworks');
+              insert into sr_requests (request_id, service_code, request_code, request_time, responsible_code) values (12, 'RD', 'POT', '2024-03-01 09:30:00', 'ANN');
+              insert into sr_requests (request_id, service_code, request_code, request_time) values (13, 'RD', 'POT', '2024-03-02 09:30:00');
+              insert into sr_document_info (doc_link_id, doc_title) values ('D7', 'Fence plan');
+              insert into sr_document_link (doc_link_id, request_id) values ('D7', 12), ('D7', 13);");
+        string result = Run("ws_traveller", "ws_get_edms_request_list", "ann", "secret", "D7");
+        Assert.Contains("request_dets[1].officer_name = Ann Smith", result);
+        Assert.Contains("request_dets[2].request_id = 13", result);
+        Assert.Contains("request_dets[2].officer_name = \n", result);
     }
 
     [Fact]
