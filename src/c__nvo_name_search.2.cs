@@ -214,7 +214,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 			if (il_prop_connect == 0)
 			{
 				// Type codes not listed here query no property system and produce no message.
-				PBString type = istr_prop_type;
+				PBString type = PBSystemFunctions.Trim(istr_prop_type);
 				if (type == new PBString("P"))
 				{
 					of_ret_proclaim(ist_chk_name);
