@@ -65,7 +65,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
     PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
         istr_addr_type = (PBString)pblVariable0[0];
-        istr_prop_type = (PBString)pblVariable0[1];
+        istr_prop_type = PBSystemFunctions.Trim((PBString)pblVariable0[1]);
         #endregion SQL statement
 
 
