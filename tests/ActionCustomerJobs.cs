@@ -239,6 +239,25 @@ insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('Asset', 'WebSe
     }
 
     [Fact]
+    public void J63_name_lookup_in_the_pathway_system_finds_mobile_and_spaced_phone_numbers()
+    {
+        Sql("update sr_parameters set sys_property = 'D'");
+        PropSql(@"insert into cnaidty values (1), (2);
+insert into cnapers (givenname, initials, surname, tfkcnaidty) values ('Carl', 'C', 'Brown', 1);
+insert into cnacpny (compname, tfkcnaidty) values ('Acme', 2);
+insert into cnacomt values ('Mobile Phone', 'M'), ('Home Phone', 'H'), ('E-mail', 'E');
+insert into cnapcom values ('0400 111 222', 'M', 1, '1');
+insert into cnaccom values ('03 9555 7777', 'H', 2, '1'), ('info@acme.example', 'E', 2, '2');");
+        // a person by the mobile number alone
+        string result = Run("ws_traveller", "ws_name_lookup", "ann", "secret", "mobile_no=0400111222");
+        Assert.Contains("name_search_det[1].mobile_no = 0400 111 222", result);
+        Assert.Contains("name_search_det[1].name_origin = Pathway", result);
+        // a company by a telephone number typed with spaces together with its e-mail address
+        result = Run("ws_traveller", "ws_name_lookup", "ann", "secret", "telephone=03 9555 7777;email_address=info@acme.example");
+        Assert.Contains("name_search_det[1].company_name = Acme", result);
+    }
+
+    [Fact]
     public void J64_address_search_lists_the_matching_addresses()
     {
         string result = Run("ws_traveller", "ws_address_search", "ann", "secret", "street_name=High;locality=Springfield");
@@ -248,6 +267,16 @@ insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('Asset', 'WebSe
         Assert.Contains("address_list[2].house_number = 12", result);
         Assert.Contains("address_list[2].origin_name = Merit", result);
         Assert.DoesNotContain("address_list[3]", result);
+    }
+
+    [Fact]
+    public void J64_property_lookup_without_a_property_system_connection_gives_the_typed_address()
+    {
+        // no [MagiQ] section in visiondb.ini, so the property system can't be connected
+        Sql("update sr_parameters set sys_property = 'X'");
+        string result = Run("ws_traveller", "ws_get_property", "ann", "secret", "0", "12", "High", "St", "Springfield");
+        Assert.Contains("ws_get_property.property_dets[1].house_number = 12", result);
+        Assert.Contains("ws_get_property.property_dets[1].locality = Springfield", result);
     }
 
     [Fact]
