@@ -138,7 +138,7 @@ public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
         ls_errlog = new Sybase.PowerBuilder.PBString("Y");
         // The length is counted once here and reused for every Content-Length header below, so it
         // must be taken from the final a_xml.
-        llxmlsize = Sybase.PowerBuilder.PBSystemFunctions.Len(ls_xml);
+        llxmlsize = Sybase.PowerBuilder.PBSystemFunctions.Len(Sybase.PowerBuilder.PBSystemFunctions.Blob(ls_xml, new Sybase.PowerBuilder.PBEncodingValue(Sybase.PowerBuilder.PBEncoding.UTF8)));
 
         try
         {
