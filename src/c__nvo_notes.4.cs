@@ -636,10 +636,9 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
 
                         lstr_notification.sent_by = (PBString)((PBExtObject)tempds.Object)[new PBString("officer_name"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_row }), PBBoolean.True];
 
-                        // The notes column is already base64. It is encoded again for the comments
-                        // field, so this field is double-encoded while lstr_note.notes is
-                        // single-encoded.
-                        lstr_notification.comments = c__f_encode_base64_string.f_encode_base64_string((PBString)((PBExtObject)tempds.Object)[new PBString("notes"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_row }), PBBoolean.True]);
+                        // The notes column is already base64, so the comments field takes it as
+                        // it is, like lstr_note.notes.
+                        lstr_notification.comments = (PBString)((PBExtObject)tempds.Object)[new PBString("notes"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_row }), PBBoolean.True];
 
                         lstr_notification.officer_type = (PBString)((PBExtObject)tempds.Object)[new PBString("officer_type"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_row }), PBBoolean.True];
 
