@@ -402,6 +402,7 @@ public partial class c__nvo_notes : PBNonVisualObject
                 }
             }
         }
+        PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lsqlca);
         return notes_list;
     }
 }

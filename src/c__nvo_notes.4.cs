@@ -709,6 +709,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
             }
         }
 
+        Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, esa);
         return lstr_notes_list;
     }
 }
