@@ -1049,7 +1049,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 							}
 							else {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (convert(varchar(8), rc.end_dt, 3) " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd/mm/yy")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (convert(varchar(8), rc.end_dt, 112) " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "yyyymmdd")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
 							}
 						}
 						break;
@@ -1063,7 +1063,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 							}
 							else {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (convert(varchar(8), rc.due_dt, 3) " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd/mm/yy")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (convert(varchar(8), rc.due_dt, 112) " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "yyyymmdd")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
 							}
 						}
 						break;
