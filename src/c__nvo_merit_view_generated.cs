@@ -1186,7 +1186,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 										}
 									}
 									
-									if ((bool) ((li_cnt == PBSystemFunctions.UpperBound(istr_instruc_code)))) {
+									if ((bool) ((li_cnt == PBSystemFunctions.UpperBound(istr_instruc_code)) && (ll_case_stat > 0))) {
 										lstr_temp = (PBString) "" +
 											"(" + lstr_temp + ")";
 										
