@@ -105,6 +105,9 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						lobj_into = new object[] { lstr_code };
 						of_select(new string[] { "select service_code     from sr_service_types    where upper (service_name)= Upper (", ")" }, new object[] { lstr_tmpval }, lobj_into, new PBDataType[] { PBDataType.String });
 						lstr_code = (PBString) lobj_into[0];
+						if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0)) {
+							lstr_code = (PBString) "";
+						}
 						
 						if ((PBSystemFunctions.IsNull(lstr_code) || lstr_code == "")) {
 							lobj_into = new object[] { ll_fldcnt };
@@ -196,6 +199,9 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						of_select(new string[] { "select function_code,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and upper (function_name)= upper (", ")" }, new object[] { lstr_service, lstr_req, lstr_tmpval }, lobj_into, new PBDataType[] { PBDataType.String, PBDataType.String });
 						lstr_code = (PBString) lobj_into[0];
 						lstr_oride_ind = (PBString) lobj_into[1];
+						if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0)) {
+							lstr_code = (PBString) "";
+						}
 						
 						if (! ((PBSystemFunctions.IsNull(lstr_code) || lstr_code == ""))) {
 							lstr_function = lstr_code;
