@@ -171,6 +171,15 @@ insert into sr_portal_srf (trigger_type, entry_type, active_ind, task_reqd, time
     }
 
     [Fact]
+    public void J35_note_to_the_task_officer_is_logged_against_the_task()
+    {
+        Create();
+        Assert.Contains("ws_add_request_notes.ws_status = 0", Run("ws_merit_request", "ws_add_request_notes", "ann", "secret",
+            "request_id=100;action_id=500;comment=Q2FsbGVkIGJhY2s=;note_type=NOTES;notify_to=ann@x.org;notify_name_type=A;notify_name_code=ANN;notify_name=Ann Smith;mobile_no= ;notify_attach= ;email_type=T"));
+        Assert.Equal("A|500", Sql("select key_class||'|'||key_id from sr_event_det where event_type = 'Notify'"));
+    }
+
+    [Fact]
     public void J36_modified_comment_is_audited()
     {
         Create();

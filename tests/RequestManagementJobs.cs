@@ -308,6 +308,24 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J51_merit_view_filters_on_the_company_name()
+    {
+        Roads();
+        Sql(@"insert into sr_data_service (data_group, service_code, request_code) values ('ALL', 'RD', 'POT');
+              insert into sr_new_name (name_id, name_ctr, surname, company_name) values (51, 1, 'Green', 'Green Ltd'), (52, 1, 'White', 'White Pty');
+              insert into sr_requests (request_id, responsible_code, service_code, request_code, function_code, status_code, request_date, finalised_ind, count_only, name_id)
+                values (2, 'ANN', 'RD', 'POT', '', 'OPEN', '2026-01-12 00:00:00.000', 'N', 'N', 51), (3, 'ANN', 'RD', 'POT', '', 'OPEN', '2026-01-13 00:00:00.000', 'N', 'N', 52);
+              insert into sr_mview_general (view_id, view_name, general_ind, date_range, date_type_ind, title) values ('9', 'Potholes', 'N', 'R', '1', 'Pothole list');
+              insert into sr_mview_fields (field_id, field_name, table_name) values ('10', 'request_id', 'sr_requests'), ('17', 'surname', 'sr_new_name'), ('18', 'company_name', 'sr_new_name');
+              insert into sr_mview_output (view_id, field_id, fld_order, heading) values ('9', 10, 1, 'Request'), ('9', 17, 2, 'Customer');
+              insert into sr_mview_filter (view_id, field_id, operator, value, and_or, order_no) values ('9', '18', '1', 'Green Ltd', '', 1);");
+        string result = Run("ws_merit_request", "ws_rpt_merit_view", "ann", "pw", "9", "2026-01-01", "2026-01-31");
+        Assert.Contains("mview_dets[1].data_value[1] = 2", result);
+        Assert.Contains("mview_dets[2].data_value[1] = Green", result);
+        Assert.DoesNotContain("data_value[2]", result);
+    }
+
+    [Fact]
     public void J52_workflow_lists_profile_steps_and_actions_taken()
     {
         Roads();
@@ -336,6 +354,30 @@ public class RequestManagementJobs : JobTest
         Assert.Contains("notification_dets[1].officer_type = Responsible", result);
         Assert.Contains("notification_dets[1].comments = UG90aG9sZSBzdXNwZW5kZWQ=", result);   // the text, base64
         Assert.DoesNotContain("notification_dets[2]", result);
+    }
+
+    [Fact]
+    public void J53_portal_notifications_give_each_request_its_own_category_and_origin()
+    {
+        Roads();
+        Sql(@"insert into sr_request_types (service_code, request_code, request_name, need_function, active_ind, count_only) values ('RD', 'KRB', 'Kerb', 'N', 'A', 'N');
+              insert into sr_requests (request_id, responsible_code, service_code, request_code, function_code, status_code, request_date, finalised_ind, count_only) values (2, 'ANN', 'RD', 'KRB', '', 'OPEN', '2026-01-11 00:00:00.000', 'N', 'N');
+              insert into sr_portal_user (email_address, password, active_ind, user_type, portal_id, name_id) values ('jo@home.net', 'pw1', 'Y', 'RESIDENT', 'P-JO', 51);
+              insert into sr_req_names (request_id, name_id) values (1, 51), (2, 51);
+              insert into sr_comments (key_id, key_code, key_class, key_date, key_time, key_type, responsible_code, comment_txt) values
+                (901, '1', 'R', '2026-02-01', '2026-02-01 09:00:00', 'General', 'ANN', 'Pothole filled'), (902, '2', 'R', '2026-02-02', '2026-02-02 09:00:00', 'General', 'ANN', 'Kerb next week');");
+        string result = Run("ws_portal", "ws_get_portal_notifications", "jo@home.net", "pw1");
+        Assert.Contains("notify_dets[1].category_txt = Roads - Kerb", result);
+        Assert.Contains("notify_dets[2].category_txt = Roads - Pothole", result);
+        Assert.Contains("notify_dets[2].created_from = Request", result);
+    }
+
+    [Fact]
+    public void J53_customer_notification_comments_are_encoded_once()
+    {
+        Roads();
+        Sql("insert into sr_escalate_log (request_id, action_id, escalate_date, escalate_time, responsible_code, officer_type, log_type, comments, auto_ind, sender_code) values (51, 51, '2026-03-01 00:00:00', '2026-03-01 10:00:00', '', 'D', 'D', 'Pothole filled', 'N', 'ANN')");
+        Assert.Contains("notification_dets[1].comments = UG90aG9sZSBmaWxsZWQ=", Run("ws_traveller", "ws_get_customer_notifications", "ann", "pw", "51"));
     }
 
     [Fact]
