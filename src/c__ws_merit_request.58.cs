@@ -509,10 +509,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						lstr_notification.sent_to = (PBString)((PBExtObject)lds_notes.Object)[new PBString("sent_to"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {l_dew_row}), new PBBoolean(true)];
 						lstr_notification.sent_by = (PBString)((PBExtObject)lds_notes.Object)[new PBString("officer_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {l_dew_row}), new PBBoolean(true)];
 						// The notes column already holds the base64 form made when the row was
-						// built. This line encodes it once more, so comments carries the text
-						// encoded twice, while the notes field of notes_dets carries it encoded
-						// once.
-						lstr_notification.comments = c__f_encode_base64_string.f_encode_base64_string((PBString)((PBExtObject)lds_notes.Object)[new PBString("notes"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {l_dew_row}), new PBBoolean(true)]);
+						// built, so comments takes it as it is, like the notes field of notes_dets.
+						lstr_notification.comments = (PBString)((PBExtObject)lds_notes.Object)[new PBString("notes"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {l_dew_row}), new PBBoolean(true)];
 						lstr_notification.officer_type = (PBString)((PBExtObject)lds_notes.Object)[new PBString("officer_type"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {l_dew_row}), new PBBoolean(true)];
 						// The attachment list is split a second time with its own count starting
 						// again at 0. The attachments field of the notification entry is therefore
