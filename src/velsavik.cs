@@ -129,21 +129,21 @@ public class c__f_rs_build_pro_suffix : PBFunction_Object
                 l_new_address += l_floor_desc;
             }
             l_new_address=l_new_address + " " + PBSystemFunctions.String(l_floor_no);
-            if (SS.CheckCondition(l_floor_suffix == ""))
+            if (SS.CheckCondition(l_floor_suffix != ""))
             {
                 l_new_address += l_floor_suffix;
-                if (SS.CheckCondition(l_floor_no_to != (PBLong)new PBInt((Int32)0)))
+            }
+            if (SS.CheckCondition(l_floor_no_to != (PBLong)new PBInt((Int32)0)))
+            {
+                l_new_address+=" to ";
+                if (SS.CheckCondition(l_floor_to_desc != ""))
                 {
-                    l_new_address+=" to ";
-                    if (SS.CheckCondition(l_floor_to_desc != ""))
-                    {
-                        l_new_address=l_new_address + l_floor_to_desc + " ";
-                    }
-                    l_new_address += PBSystemFunctions.String(l_floor_no_to);
-                    if (SS.CheckCondition(l_floor_suffix_to != ""))
-                    {
-                        l_new_address += l_floor_suffix_to;
-                    }
+                    l_new_address=l_new_address + l_floor_to_desc + " ";
+                }
+                l_new_address += PBSystemFunctions.String(l_floor_no_to);
+                if (SS.CheckCondition(l_floor_suffix_to != ""))
+                {
+                    l_new_address += l_floor_suffix_to;
                 }
             }
         }
