@@ -131,22 +131,21 @@ public partial class c__nvo_search : PBNonVisualObject {
 
 				}
 			lrs_suffix += " " + PBSystemFunctions.String(floorno);
-			if(floorno_suffix == "") 
+			if(floorno_suffix != "") 
 				{
 				lrs_suffix += floorno_suffix;
-				if(floorno_to != 0) 
+				}
+			if(floorno_to != 0) 
+				{
+				lrs_suffix += " to ";
+				if(floorno_to_desc != "") 
 					{
-					lrs_suffix += " to ";
-					if(floorno_to_desc != "") 
-						{
-						lrs_suffix += floorno_to_desc + " ";
-						}
-					lrs_suffix += PBSystemFunctions.String(floorno_to);
-					if(floorno_suffix_to != "") 
-						{
-						lrs_suffix += floorno_suffix_to;
-						}
-
+					lrs_suffix += floorno_to_desc + " ";
+					}
+				lrs_suffix += PBSystemFunctions.String(floorno_to);
+				if(floorno_suffix_to != "") 
+					{
+					lrs_suffix += floorno_suffix_to;
 					}
 
 				}
