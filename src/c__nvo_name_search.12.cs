@@ -181,8 +181,12 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			}
 		}
 		first_space = pos_;
-		// When no space exists, pos_ ends at 0, so this Mid takes zero characters and both parts
-		// stay empty. For "SMITH JOHN PAUL" the last space is at 11, giving part1 "SMITH JOHN" and
+		if (first_space < new PBInt(1))
+		{
+			first_space = len;
+		}
+		// When no space exists, pos_ ends at 0, so part1 takes the whole string and part2 stays
+		// empty. For "SMITH JOHN PAUL" the last space is at 11, giving part1 "SMITH JOHN" and
 		// part2 "PAUL".
 		istr_part1 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(as_match, new PBInt(1), first_space));
 	}
