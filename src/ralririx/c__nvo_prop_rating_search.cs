@@ -112,9 +112,13 @@ using Sybase.PowerBuilder.DB;
 					}
 				}
 			}
-			// With no space ll_ctr is 0, so Mid(name, 1, 0) leaves istr_part1 empty, and
-			// istr_part2 stays empty because it was reset above.
+			// With no space ll_ctr is 0, so istr_part1 takes the whole name, and istr_part2
+			// stays empty because it was reset above.
 			ll_spacepos = ll_ctr;
+			if (ll_spacepos < (PBLong)1)
+			{
+				ll_spacepos = ll_len;
+			}
 			istr_part1 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(lstr_name, (PBLong)1, ll_spacepos));
 		}
 
