@@ -173,6 +173,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject {
         if((bool)(this.itrans_dw.SQLCode!=(PBLong)new PBInt(0))) {
             ls_web_input_list.ws_status = (PBLong)new PBInt(-1);
             ls_web_input_list.ws_message = new PBString("Error openning cursor for SQL statment & retrieving document information. SQL Error: ")+this.itrans_dw.SQLErrText;
+            PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, this.itrans_dw);
             return ls_web_input_list;
         }
 
@@ -341,6 +342,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject {
         }
 
         // On success the list is returned without setting a status or message here.
+        PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, this.itrans_dw);
         return ls_web_input_list;
     }
 }
