@@ -188,6 +188,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 			
 			ln_web_input.ws_status = new PBInt(- 1);
 			ln_web_input.ws_message = new PBString("Error preparing SQL statement & retrieving document information. SQL Error: ") + itrans_dw.SQLErrText;
+			PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, itrans_dw);
 			return ln_web_input;
 		}
 		
@@ -205,6 +206,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 			
 			ln_web_input.ws_status = new PBInt(- 1);
 			ln_web_input.ws_message = new PBString("Error openning cursor for SQL statment & retrieving document information. SQL Error: ") + itrans_dw.SQLErrText;
+			PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, itrans_dw);
 			return ln_web_input;
 		}
 					  
@@ -363,6 +365,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 				if(ll_sqlcode!=new PBInt(100)) {
 					ln_web_input.ws_status = new PBInt(- 1);
 					ln_web_input.ws_message = new PBString("Error retrieving document information from ECM. SQL Error: ") + itrans_dw.SQLErrText;
+					PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, itrans_dw);
 					return ln_web_input;
 					
 				}
@@ -381,6 +384,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 		
 		
 		
+		PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, itrans_dw);
 		return ln_web_input;
 	}
 
