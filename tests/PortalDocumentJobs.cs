@@ -12,6 +12,8 @@ using Xunit;
 public class PortalDocumentJobs : JobTest
 {
     readonly List<string> dorsarixCalls = new List<string>();
+    readonly List<string> dorsarixPropertySets = new List<string>();
+    string dorsarixUploadReply = "<r success=\"true\" DocumentID=\"D9\"/>";
 
     /// <summary>A customer who logs in to the portal with an e-mail address.</summary>
     void PortalUser(string email, string password, int nameId, string portalId)
@@ -21,7 +23,8 @@ public class PortalDocumentJobs : JobTest
     }
 
     /// <summary>A DorsaRix web service on this machine, named by the DocMgmt settings: user eddie/pw
-    /// gets ticket TK42, a search page holds document D7, every other call succeeds.</summary>
+    /// gets ticket TK42, a search page holds document D7, no uploaded file exists yet, an upload
+    /// gets dorsarixUploadReply, every other call succeeds.</summary>
     HttpListener DorsaRix()
     {
         TcpListener free = new TcpListener(IPAddress.Loopback, 0);
@@ -39,7 +42,10 @@ public class PortalDocumentJobs : JobTest
                 try { c = http.GetContext(); } catch { return; }
                 string call = Uri.UnescapeDataString(c.Request.Url.PathAndQuery);
                 lock (dorsarixCalls) dorsarixCalls.Add(call);
-                string body = call.Contains("/AuthenticateUser") ? (call.Contains("UID=eddie&PWD=pw") ? "<r success=\"true\" ticket=\"TK42\"/>" : "<r success=\"false\"/>")
+                if (c.Request.QueryString["xmlpset"] != null) lock (dorsarixCalls) dorsarixPropertySets.Add(c.Request.QueryString["xmlpset"]);
+                string body = c.Request.HttpMethod == "POST" ? dorsarixUploadReply
+                    : call.Contains("/DocumentExists") ? "<r success=\"false\"/>"
+                    : call.Contains("/AuthenticateUser") ? (call.Contains("UID=eddie&PWD=pw") ? "<r success=\"true\" ticket=\"TK42\"/>" : "<r success=\"false\"/>")
                     : call.Contains("/GetNextSearchPage") ? "<r success=\"true\" LastPage=\"true\"><document DocumentID=\"D7\" Description=\"Fence plan\" Name=\"fence.pdf\"></document></r>"
                     : "<r success=\"true\"/>";
                 byte[] bytes = Encoding.UTF8.GetBytes(body);
@@ -206,6 +212,47 @@ public class PortalDocumentJobs : JobTest
         {
             Assert.Contains("ws_edms_link_document.ws_message = Document linked to request", Run("ws_traveller", "ws_edms_link_document", "ann", "secret", "12", "D7"));
             Assert.Contains(dorsarixCalls, c => c.StartsWith("/ws/AddPropertySetRow?AuthenticationTicket=TK42&Path=~DD7&xmlpset=") && c.Contains("<propertyrow CRM_ID=\"12\" />"));
+        }
+    }
+
+    /// <summary>Request 12 (Roads/Pothole) whose documents are saved in folder F1, with customer 1,
+    /// a company called Smith &amp; Sons.</summary>
+    void RequestWithDocumentFolder()
+    {
+        Sql(@"insert into sr_requests (request_id, service_code, request_code, function_code, name_id, location_id) values (12, 'RD', 'PH', '', 1, 0);
+insert into sr_request_doc_save (service_code, request_code, function_code, edms_srf_link) values ('RD', 'PH', '', 'F1');
+insert into sr_name_type (name_type, officer_ind) values ('C', 'N');
+insert into sr_req_names (request_id, name_id, name_type) values (12, 1, 'C');
+insert into sr_new_name (name_id, surname, given_names, company_name) values (1, 'Smith', 'Jo', 'Smith & Sons');");
+    }
+
+    [Fact]
+    public void J74_new_document_names_its_customer_in_a_well_formed_property_set()
+    {
+        Officer("ann", "secret");
+        Sql("insert into sr_user_display (user_id, window_type, fld_no_01, fld_no_02) values ('ann', 'X', 'eddie', 'pw')");
+        RequestWithDocumentFolder();
+        using (DorsaRix())
+        {
+            Run("ws_traveller", "ws_edms_link_new_document", "ann", "secret", "12", "aGVsbG8=", "plan.pdf");
+            Assert.Contains(dorsarixPropertySets, p => p.Contains("ORGANISATION=\"Smith &amp; Sons\" SURNAME=\"Smith\" GIVEN_NAME=\"Jo\""));
+        }
+    }
+
+    [Fact]
+    public void J74_new_document_whose_upload_fails_reports_the_error()
+    {
+        Officer("ann", "secret");
+        Sql("insert into sr_user_display (user_id, window_type, fld_no_01, fld_no_02) values ('ann', 'X', 'eddie', 'pw')");
+        RequestWithDocumentFolder();
+        using (DorsaRix())
+        {
+            dorsarixUploadReply = "<r success=\"false\" error=\"disk full\"/>";
+            string result = Run("ws_traveller", "ws_edms_link_new_document", "ann", "secret", "12", "aGVsbG8=", "plan.pdf");
+            Assert.Contains("ws_edms_link_new_document.ws_status = -1", result);
+            Assert.Contains("UploadDocument failed -disk full", result);
+            dorsarixUploadReply = "<r/>";
+            Assert.Contains("ws_edms_link_new_document.ws_status = -1", Run("ws_traveller", "ws_edms_link_new_document", "ann", "secret", "12", "aGVsbG8=", "plan.pdf"));
         }
     }
 
