@@ -280,6 +280,38 @@ insert into cnaccom values ('03 9555 7777', 'H', 2, '1'), ('info@acme.example', 
     }
 
     [Fact]
+    public void J64_lynx_address_search_gives_each_property_its_own_number_and_locality()
+    {
+        // 102 has both ends of its number range and a locality of another council
+        Sql("update sr_parameters set sys_property = 'L'");
+        PropSql(@"insert into propertys (property, streetid, streetnofrom, streetnoto, unitno) values (101, 1, '12A', '', 3), (102, 2, '20', '22', null);
+insert into streets (id, locality, name, type) values (1, 1, 'MAIN', 1), (2, 2, 'MAIN', 1);
+insert into streettype (id, type) values (1, 'ST');
+insert into localities (council, id, locality, postcode) values (1, 1, 'SPRINGFIELD', '3000'), (2, 2, 'SHELBY', '3001');");
+        string result = Run("ws_traveller", "ws_address_search", "ann", "secret", "street_name=Main");
+        Assert.Contains("address_list[1].house_number = 3/12\n", result);
+        Assert.Contains("address_list[1].locality = Springfield\n", result);
+        Assert.Contains("address_list[2].property_no = 102", result);
+        Assert.Contains("address_list[2].house_number = \n", result);
+        Assert.Contains("address_list[2].house_suffix = \n", result);
+        Assert.Contains("address_list[2].locality = \n", result);
+    }
+
+    [Fact]
+    public void J64_pathway_address_search_keeps_the_unit_number()
+    {
+        Sql("update sr_parameters set sys_property = 'D'");
+        PropSql(@"insert into lpaaddr (strhousnum, strunitnum, tfklpastrt, tfklpasubr, tpklpaaddr) values (12, 3, 'S1', 'B1', 900);
+insert into lpastrt (streetname, tpklpastrt) values ('BROADWAY', 'S1');
+insert into lpasubr (suburbname, tpklpasubr) values ('SPRINGFIELD', 'B1');
+insert into lpaadpr (tfklpaaddr, tfklpaprop) values (900, 'P9');
+insert into lpaprop (status, tpklpaprop) values ('C', 'P9');");
+        string result = Run("ws_traveller", "ws_address_search", "ann", "secret", "street_name=Broad");
+        Assert.Contains("address_list[1].house_number = 12\n", result);
+        Assert.Contains("address_list[1].house_suffix = 3/12\n", result);
+    }
+
+    [Fact]
     public void J65_name_details_give_addresses_and_requests()
     {
         string result = Run("ws_traveller", "ws_get_name_details", "ann", "secret", "1");
