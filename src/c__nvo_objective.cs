@@ -119,9 +119,8 @@ if (lstr_result.ws_status == 0) {
 			lv_ws_target= lv_ws_target + "&dummyVal=" + lv_dummy_val;
 		} // and;
 
-		// lv_doc_type is still its initial value here, so the method argument passed to the
-		// service call is that value.
-		lv_linked_docs = c__f_rs_web_service.f_rs_web_service(lv_doc_type, lv_linked_docs, lv_ws_target, lv_ws_soap, "DOCUMENT", "");
+		// The first argument here is "GET", as in the search call.
+		lv_linked_docs = c__f_rs_web_service.f_rs_web_service("GET", lv_linked_docs, lv_ws_target, lv_ws_soap, "DOCUMENT", "");
 		nFind = PBSystemFunctions.Pos(lv_linked_docs, "<tns:errorResult");
 		if (nFind == 0) {
 			nFind = PBSystemFunctions.Pos(lv_linked_docs, "<urn:failure");
