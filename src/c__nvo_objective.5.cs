@@ -720,6 +720,11 @@ public partial class c__nvo_objective : PBNonVisualObject
 		Sybase.PowerBuilder.Web.PBSystemFunctions.FileClose(li_file_num);
 		lrslt_return.ws_status = 0;
 		lrslt_return.ws_message = new PBString("Success - ") + lws_successmsg;
+		}
+		else
+		{
+		lrslt_return.ws_status = -1;
+		lrslt_return.ws_message = new PBString("Error - linking new document to Objective: ") + lws_ws_results;
 		} //end if
 		} //end if
 		}
