@@ -24,7 +24,8 @@ public class PortalDocumentJobs : JobTest
 
     /// <summary>A DorsaRix web service on this machine, named by the DocMgmt settings: user eddie/pw
     /// gets ticket TK42, a search page holds document D7, no uploaded file exists yet, an upload
-    /// gets dorsarixUploadReply, every other call succeeds.</summary>
+    /// gets dorsarixUploadReply, an Objective search finds object A9 (Site plan), every other call
+    /// succeeds.</summary>
     HttpListener DorsaRix()
     {
         TcpListener free = new TcpListener(IPAddress.Loopback, 0);
@@ -47,6 +48,8 @@ public class PortalDocumentJobs : JobTest
                     : call.Contains("/DocumentExists") ? "<r success=\"false\"/>"
                     : call.Contains("/AuthenticateUser") ? (call.Contains("UID=eddie&PWD=pw") ? "<r success=\"true\" ticket=\"TK42\"/>" : "<r success=\"false\"/>")
                     : call.Contains("/GetNextSearchPage") ? "<r success=\"true\" LastPage=\"true\"><document DocumentID=\"D7\" Description=\"Fence plan\" Name=\"fence.pdf\"></document></r>"
+                    : call.Contains("/fetchsearch?") ? "<urn:object idObject=\"A9\"><urn:properties><urn:property name=\"name\"><urn:value>Site plan</urn:value></urn:property></urn:properties></urn:object>"
+                    : call.Contains("/search?") ? "<urn:searchId>S1</urn:searchId><urn:numresults>1</urn:numresults>"
                     : "<r success=\"true\"/>";
                 byte[] bytes = Encoding.UTF8.GetBytes(body);
                 c.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -200,6 +203,10 @@ public class PortalDocumentJobs : JobTest
             string result = Run("ws_traveller", "ws_get_edms_links", "ann", "secret", "12");
             Assert.Contains("doc_dets[1].document_id = D7", result);
             Assert.Contains("doc_dets[1].document_desc = Fence plan", result);
+            Sql("update sr_merit_ini set ini_data = 'Objective' where ini_name = 'System'; insert into sr_merit_ini (ini_group, ini_name, ini_data) select 'DocMgmt', 'WebServer', ini_data from sr_merit_ini where ini_name = 'DorsaRixWSURL'");
+            string objective = Run("ws_traveller", "ws_get_edms_links", "ann", "secret", "12");
+            Assert.Contains("doc_dets[1].document_id = A9", objective);
+            Assert.Contains("doc_dets[1].document_desc = Site plan", objective);
         }
     }
 
