@@ -813,7 +813,9 @@ public partial class c__nvo_name_search : PBNonVisualObject
             ls_sql = ls_sql + new PBString(" ((p.Streetnofrom = '") + PBSystemFunctions.String((PBAny) li_house_no) + new PBString("' ) OR (p.Streetnoto = '") + PBSystemFunctions.String((PBAny) li_house_no) + new PBString("') ) AND ");
           else
             ls_sql += new PBString(" (p.Streetnofrom is null and p.streetnoto is null ) AND ");
-          ls_sql = ls_sql + new PBString("Upper(l.Locality) like '") + ls_locality + new PBString("%' AND ") + new PBString("s.Name like '") + ls_street_pattern + new PBString("' AND t.Type like '") + ls_type + new PBString("'");
+          ls_sql = ls_sql + new PBString("Upper(l.Locality) like '") + ls_locality + new PBString("%' AND ") + new PBString("s.Name like '") + ls_street_pattern + new PBString("'");
+          if ((bool) !(PBSystemFunctions.IsNull((PBAny) ls_type) | ls_type == new PBString("-") | PBSystemFunctions.Trim(ls_type) == new PBString("")))
+            ls_sql = ls_sql + new PBString(" AND t.Type like '") + ls_type + new PBString("'");
           cursor_c8 = new DBCursor("__DBVARPrefix_c8", c__traveller.GetCurrentApplication().sqlsa);
           PBSQL.Prepare(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
           PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, cursor_c8);
