@@ -773,6 +773,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
             ll_property_no = (PBLong) fetchValues[6];
             if ((bool) (this.proptransobj.SQLCode == (PBLong) new PBInt(0)))
             {
+              ls_suffix = new PBString("");
               if ((bool) !(PBSystemFunctions.IsNull((PBAny) ll_unit) | ll_unit == (PBLong) new PBInt(0)))
                 ls_suffix = PBSystemFunctions.String((PBAny) ll_unit);
               ll_count++;
