@@ -134,6 +134,9 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                     }
                     else {
                         s_house_no = PBSystemFunctions.String((PBAny)(i_house_number));
+                        if ((PBBoolean)(!(PBSystemFunctions.IsNull((PBAny)(s_house_alpha)) | (PBBoolean)(s_house_alpha == new PBString(""))))) {
+                            s_house_no = s_house_no + s_house_alpha;
+                        }
                     }
                     if ((PBBoolean)(!PBSystemFunctions.IsNull((PBAny)(i_house_no_end)))) {
                         s_house_no_end = PBSystemFunctions.String((PBAny)(i_house_no_end));
