@@ -154,6 +154,10 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 			{
 				ls_phone = ds_search.telephone;
 				ls_phone = this.of_fix_quotes (ls_phone);
+				while (PBSystemFunctions.Pos (ls_phone, (new PBString (" "))) > (new PBInt (0)))
+				{
+					ls_phone = PBSystemFunctions.Replace (ls_phone, PBSystemFunctions.Pos (ls_phone, (new PBString (" "))), (new PBInt (1)), (new PBString ("")));
+				}
 			}
 			if (PBSystemFunctions.IsNull (ds_search.mobile_no) | ds_search.mobile_no == (new PBString ("")))
 			{
@@ -196,7 +200,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 			}
 			if (ls_phone != (new PBString ("")))
 			{
-				ls_where = ls_where + (new PBString ("(replace(b.DESCR,' ','') like ")) + (new PBString ("'")) + ls_phone + (new PBString ("%') AND "));
+				ls_where = ls_where + (new PBString ("(exists (select 1 from cnapcom b2 where b2.tfkcnaidty = q.tpkcnaidty and replace(b2.DESCR,' ','') like ")) + (new PBString ("'")) + ls_phone + (new PBString ("%')) AND "));
 			}
 			if (ls_mobile != (new PBString ("")))
 			{
