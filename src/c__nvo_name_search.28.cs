@@ -495,8 +495,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                 PBSQL.Insert(of_rtthis(), new DBStatement(new string[] {"insert INTO sr_street_detail (street_id,street_code,type_code,locality_code,range_odd_low,range_odd_high,range_even_low,range_even_high,municip_code)   VALUES (", ",", ",", ",", ",0,9999,0,9998,", ")"}, new IPBValue[] {ll_street_id, ls_unique_street, ls_street_code, ls_locality_code, ls_locality_code}), new IPBValue[] {ll_street_id, ls_unique_street, ls_street_code, ls_locality_code, ls_locality_code}, c__traveller.GetCurrentApplication().sqlca);
 
                 // The responsible officer is mailed only after a successful commit. A failed
-                // insert is rolled back and leaves ll_street_id holding the new number, which is
-                // still greater than zero.
+                // insert is rolled back and ll_street_id falls back to 0.
                 if(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))
                 {
                     PBSQL.Commit(of_rtthis(), c__traveller.GetCurrentApplication().sqlca);
@@ -512,6 +511,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                 else
                 {
                     PBSQL.Rollback(of_rtthis(), c__traveller.GetCurrentApplication().sqlca);
+                    ll_street_id = new PBLong(0);
                 }
             }
 
@@ -636,14 +636,14 @@ public partial class c__nvo_name_search : PBNonVisualObject
             /* create sr_street_detail */
 
             ll_street_id = c__f_rs_set_street_no.f_rs_set_street_no();
-            // On this path a new segment is always inserted and the officer is always mailed,
-            // whatever the insert result. The mail carries the caller's request id and sets no
-            // reason.
+            // On this path a new segment is always inserted and the officer is mailed only when
+            // the insert succeeds. The mail carries the caller's request id and sets no reason.
             PBSQL.Insert(of_rtthis(), new DBStatement(new string[] {"insert INTO sr_street_detail (street_id,street_code,type_code,locality_code,range_odd_low,range_odd_high,   range_even_low,range_even_high,municip_code)   VALUES (", ",", ",", ",", ",0,9999,0,9998,", ")"}, new IPBValue[] {ll_street_id, ls_unique_street, ls_street_code, ls_locality_code, ls_locality_code}), new IPBValue[] {ll_street_id, ls_unique_street, ls_street_code, ls_locality_code, ls_locality_code}, c__traveller.GetCurrentApplication().sqlca);
 
             if(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0))
             {
                 PBSQL.Rollback(of_rtthis(), c__traveller.GetCurrentApplication().sqlca);
+                ll_street_id = new PBLong(0);
             }
             else
             {
@@ -655,7 +655,10 @@ public partial class c__nvo_name_search : PBNonVisualObject
             lstr_mail.s_officer_id = ls_responsible_code;
             lstr_mail.s_req_id = ll_req_id;
             lstr_mail.s_message = new PBString("A Street segment has been added for the following Street/Locality as it did not exist in Merit:\r\n") + new PBString("Street Address: ") + ls_street_name + new PBString(" ") + ls_street_type + new PBString(", ") + ls_locality_name + new PBString("\r\n") + new PBString("Please verify & check the street information in Administration->Address->Street Detail, in particular the low-high house number ranges.");
-            c__f_rs_send_mail.f_rs_send_mail(lstr_mail);
+            if(ll_street_id > new PBLong(0))
+            {
+                c__f_rs_send_mail.f_rs_send_mail(lstr_mail);
+            }
         }
         lstr_addr.s_house_no = ls_house_no;
         lstr_addr.s_house_full = ls_house_full;
