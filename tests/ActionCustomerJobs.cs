@@ -246,7 +246,7 @@ insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('Asset', 'WebSe
 insert into cnapers (givenname, initials, surname, tfkcnaidty) values ('Carl', 'C', 'Brown', 1);
 insert into cnacpny (compname, tfkcnaidty) values ('Acme', 2);
 insert into cnacomt values ('Mobile Phone', 'M'), ('Home Phone', 'H'), ('E-mail', 'E');
-insert into cnapcom values ('0400 111 222', 'M', 1, '1');
+insert into cnapcom values ('0400 111 222', 'M', 1, '1'), ('03 9555 1234', 'H', 1, '2'), ('carl@x.example', 'E', 1, '3');
 insert into cnaccom values ('03 9555 7777', 'H', 2, '1'), ('info@acme.example', 'E', 2, '2');");
         // a person by the mobile number alone
         string result = Run("ws_traveller", "ws_name_lookup", "ann", "secret", "mobile_no=0400111222");
@@ -255,6 +255,9 @@ insert into cnaccom values ('03 9555 7777', 'H', 2, '1'), ('info@acme.example', 
         // a company by a telephone number typed with spaces together with its e-mail address
         result = Run("ws_traveller", "ws_name_lookup", "ann", "secret", "telephone=03 9555 7777;email_address=info@acme.example");
         Assert.Contains("name_search_det[1].company_name = Acme", result);
+        // a person the same way
+        result = Run("ws_traveller", "ws_name_lookup", "ann", "secret", "telephone=03 9555 1234;email_address=carl@x.example");
+        Assert.Contains("name_search_det[1].surname = Brown", result);
     }
 
     [Fact]
@@ -277,6 +280,19 @@ insert into cnaccom values ('03 9555 7777', 'H', 2, '1'), ('info@acme.example', 
         string result = Run("ws_traveller", "ws_get_property", "ann", "secret", "0", "12", "High", "St", "Springfield");
         Assert.Contains("ws_get_property.property_dets[1].house_number = 12", result);
         Assert.Contains("ws_get_property.property_dets[1].locality = Springfield", result);
+    }
+
+    [Fact]
+    public void J64_council_manager_property_lookup_gives_a_property_without_unit_no_unit()
+    {
+        Sql("update sr_parameters set sys_property = 'M'");
+        PropSql(@"insert into pr_property (propertynumber, streetid, streetnumber, suburbid, unitnumber) values (201, 1, '3/12', 1, 3), (202, 1, '5', 1, null);
+insert into pr_street (name, streetid) values ('HIGH', 1);
+insert into pr_suburb (name, suburbid) values ('SPRINGFIELD', 1);");
+        string result = Run("ws_traveller", "ws_get_property", "ann", "secret", "0", "0", "HIGH", "-", "SPRINGFIELD");
+        Assert.Contains("property_dets[1].house_suffix = 3\n", result);
+        Assert.Contains("property_dets[2].property_no = 202", result);
+        Assert.Contains("property_dets[2].house_suffix = \n", result);
     }
 
     [Fact]
