@@ -86,6 +86,7 @@ using Sybase.PowerBuilder.DB;
                 if ((lli_code == 0)) {
 
                     lstr_street_number = "";
+                    lstr_sn = "";
                     // A null house number becomes an empty string so that it can be joined into
                     // the street number below without null propagating.
                     if (PBSystemFunctions.IsNull(lli_house_number)) {
@@ -94,9 +95,11 @@ using Sybase.PowerBuilder.DB;
                     } else {
 
                         lstr_house_number = PBSystemFunctions.String(lli_house_number);
+                        if (!(PBSystemFunctions.IsNull(lstr_house_alpha) | (lstr_house_alpha == ""))) {
+
+                            lstr_house_number = lstr_house_number + lstr_house_alpha;
+                        }
                     }
-                    // lstr_sn is declared once outside the loop and is assigned only here. A row
-                    // with no end number therefore keeps the value set on an earlier row.
                     if (!PBSystemFunctions.IsNull(lli_house_end_number)) {
 
                         lstr_sn = PBSystemFunctions.String(lli_house_end_number);
