@@ -152,6 +152,7 @@ using Sybase.PowerBuilder.DB;
 				if (ll_funct == (PBLong)0)
 				{
 					lstr_parceldets = "";
+					lstr_houseend = "";
 					if (PBSystemFunctions.IsNull((PBAny)ll_houseno))
 					{
 						lstr_workhse = "";
@@ -159,9 +160,11 @@ using Sybase.PowerBuilder.DB;
 					else
 					{
 						lstr_workhse = PBSystemFunctions.String((PBAny)ll_houseno);
+						if (!(PBSystemFunctions.IsNull((PBAny)lstr_houselet) | lstr_houselet == ""))
+						{
+							lstr_workhse += lstr_houselet;
+						}
 					}
-					// lstr_houseend is not reset between rows, so when this row has no end number
-					// the previous row's value carries over.
 					if (!PBSystemFunctions.IsNull((PBAny)ll_houseend))
 					{
 						lstr_houseend = PBSystemFunctions.String((PBAny)ll_houseend);
