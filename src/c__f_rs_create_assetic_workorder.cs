@@ -683,8 +683,8 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
         }
     }
 
-    // Escapes text for use as element content, with "&" first.
-    private static PBString of_xml_escape(PBString as_text)
+    // Escapes text for use as element content, with "&" first. The WMS work order uses it too.
+    internal static PBString of_xml_escape(PBString as_text)
     {
         as_text = c__f_global_replace.f_global_replace(as_text, new PBString("&"), new PBString("&amp;"));
         as_text = c__f_global_replace.f_global_replace(as_text, new PBString("<"), new PBString("&lt;"));

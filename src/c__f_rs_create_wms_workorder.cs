@@ -480,9 +480,9 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 			// The PowerBuilder mask uses "mm" as the month here because it follows "yyyy-"; the
 			// ".000Z" suffix is appended as literal text to the UTC time read above.
 			ls_xml = ls_xml + new PBString("<requestDate>") + PBSystemFunctions.String(ldt_status_time,new PBString("yyyy-mm-dd\"T\"hh:mm:ss")) + new PBString(".000Z</requestDate>");
-			ls_xml = ls_xml + new PBString("<service>") + of_escape(ls_service_desc) + new PBString("</service>");
-			ls_xml = ls_xml + new PBString("<request>") + of_escape(ls_request_desc) + new PBString("</request>");
-			ls_xml = ls_xml + new PBString("<function>") + of_escape(ls_function_desc) + new PBString("</function>");
+			ls_xml = ls_xml + new PBString("<service>") + c__f_rs_create_assetic_workorder.of_xml_escape(ls_service_desc) + new PBString("</service>");
+			ls_xml = ls_xml + new PBString("<request>") + c__f_rs_create_assetic_workorder.of_xml_escape(ls_request_desc) + new PBString("</request>");
+			ls_xml = ls_xml + new PBString("<function>") + c__f_rs_create_assetic_workorder.of_xml_escape(ls_function_desc) + new PBString("</function>");
 			ls_xml = ls_xml + new PBString("<description>") + ls_query_receipt + new PBString("</description>");
 			ls_xml = ls_xml + new PBString("<additionalDetails>") + ls_req_udf + new PBString("</additionalDetails>");
 			ls_xml = ls_xml + new PBString("<instructions>") + ls_inst + new PBString("</instructions>");
@@ -491,27 +491,27 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 			ls_xml = ls_xml + new PBString("<EnquiryLocation>") + ls_address + new PBString("</EnquiryLocation>");
 			ls_xml = ls_xml + new PBString("<locationAddressUnitNo>") + ls_address_struct.s_house_no_suffix + new PBString("</locationAddressUnitNo>");
 			ls_xml = ls_xml + new PBString("<locationAddressStreetNo>") + ls_address_struct.s_house_number + new PBString("</locationAddressStreetNo>");
-			ls_xml = ls_xml + new PBString("<locationAddressStreet>") + of_escape(PBSystemFunctions.Trim(ls_address_struct.s_street_code + new PBString(" ") + ls_address_struct.s_type_code)) + new PBString("</locationAddressStreet>");
-			ls_xml = ls_xml + new PBString("<locationAddressSuburb>") + of_escape(ls_address_struct.s_locality_code) + new PBString("</locationAddressSuburb>");
+			ls_xml = ls_xml + new PBString("<locationAddressStreet>") + c__f_rs_create_assetic_workorder.of_xml_escape(PBSystemFunctions.Trim(ls_address_struct.s_street_code + new PBString(" ") + ls_address_struct.s_type_code)) + new PBString("</locationAddressStreet>");
+			ls_xml = ls_xml + new PBString("<locationAddressSuburb>") + c__f_rs_create_assetic_workorder.of_xml_escape(ls_address_struct.s_locality_code) + new PBString("</locationAddressSuburb>");
 			ls_xml = ls_xml + new PBString("<locationAddressState>") + ls_state1 + new PBString("</locationAddressState>");
 			ls_xml = ls_xml + new PBString("<locationAddressPostcode>") + ls_address_struct.s_postcode + new PBString("</locationAddressPostcode>");
-			ls_xml = ls_xml + new PBString("<locationAddressLocationDescription>") + of_escape(ls_address_struct.s_addr_description) + new PBString("</locationAddressLocationDescription>");
+			ls_xml = ls_xml + new PBString("<locationAddressLocationDescription>") + c__f_rs_create_assetic_workorder.of_xml_escape(ls_address_struct.s_addr_description) + new PBString("</locationAddressLocationDescription>");
 			ls_xml = ls_xml + new PBString("<customerAddressUnitNo>") + ls_address_struct1.s_house_no_suffix + new PBString("</customerAddressUnitNo>");
 			ls_xml = ls_xml + new PBString("<customerAddressStreetNo>") + ls_address_struct1.s_house_number + new PBString("</customerAddressStreetNo>");
-			ls_xml = ls_xml + new PBString("<customerAddressStreet>") + of_escape(PBSystemFunctions.Trim(ls_address_struct1.s_street_code + new PBString(" ") + ls_address_struct1.s_type_code)) + new PBString("</customerAddressStreet>");
-			ls_xml = ls_xml + new PBString("<customerAddressSuburb>") + of_escape(ls_address_struct1.s_locality_code) + new PBString("</customerAddressSuburb>");
+			ls_xml = ls_xml + new PBString("<customerAddressStreet>") + c__f_rs_create_assetic_workorder.of_xml_escape(PBSystemFunctions.Trim(ls_address_struct1.s_street_code + new PBString(" ") + ls_address_struct1.s_type_code)) + new PBString("</customerAddressStreet>");
+			ls_xml = ls_xml + new PBString("<customerAddressSuburb>") + c__f_rs_create_assetic_workorder.of_xml_escape(ls_address_struct1.s_locality_code) + new PBString("</customerAddressSuburb>");
 			ls_xml = ls_xml + new PBString("<customerAddressState>") + ls_state2 + new PBString("</customerAddressState>");
 			ls_xml = ls_xml + new PBString("<customerAddressPostcode>") + ls_address_struct1.s_postcode + new PBString("</customerAddressPostcode>");
-			ls_xml = ls_xml + new PBString("<customerAddressLocationDescription>") + of_escape(ls_address_struct1.s_addr_description) + new PBString("</customerAddressLocationDescription>");
+			ls_xml = ls_xml + new PBString("<customerAddressLocationDescription>") + c__f_rs_create_assetic_workorder.of_xml_escape(ls_address_struct1.s_addr_description) + new PBString("</customerAddressLocationDescription>");
 			ls_xml = ls_xml + new PBString("<customerTitle>") + ls_title + new PBString("</customerTitle>");
 			ls_xml = ls_xml + new PBString("<customerSurname>") + ls_lastname + new PBString("</customerSurname>");
 			ls_xml = ls_xml + new PBString("<customerFirstName>") + ls_firstname + new PBString("</customerFirstName>");
 			ls_xml = ls_xml + new PBString("<customerPhone>") + ls_phone + new PBString("</customerPhone>");
 			ls_xml = ls_xml + new PBString("<customerPhoneMobile>") + ls_mobile + new PBString("</customerPhoneMobile>");
 			ls_xml = ls_xml + new PBString("<customerPhoneWork>") + ls_work + new PBString("</customerPhoneWork>");
-			ls_xml = ls_xml + new PBString("<customerEmail>") + of_escape(ls_email) + new PBString("</customerEmail>");
-			ls_xml = ls_xml + new PBString("<customerType>") + of_escape(ls_name_type) + new PBString("</customerType>");
-			ls_xml = ls_xml + new PBString("<customerCompanyName>") + of_escape(ls_company) + new PBString("</customerCompanyName>");
+			ls_xml = ls_xml + new PBString("<customerEmail>") + c__f_rs_create_assetic_workorder.of_xml_escape(ls_email) + new PBString("</customerEmail>");
+			ls_xml = ls_xml + new PBString("<customerType>") + c__f_rs_create_assetic_workorder.of_xml_escape(ls_name_type) + new PBString("</customerType>");
+			ls_xml = ls_xml + new PBString("<customerCompanyName>") + c__f_rs_create_assetic_workorder.of_xml_escape(ls_company) + new PBString("</customerCompanyName>");
 			ls_xml = ls_xml + new PBString("<customerAdditionalDetails>") + ls_gen_udf + new PBString("</customerAdditionalDetails>");
 			ls_xml += new PBString("</RequestBean>");
 			ls_xml = ls_xml + new PBString("</") + ls_method + new PBString(">");
@@ -770,18 +770,5 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 	private static void of_update (string[] as_sql, IPBValue[] a_args)
 	{
 		PBSQL.Update(of_runtime(), new DBStatement(as_sql, a_args), (IPBValue[])a_args.Clone(), c__traveller.GetCurrentApplication().sqlca);
-	}
-
-	/// <summary>
-	/// This replaces the XML special characters in as_text with entities, "&" first.
-	/// </summary>
-	private static PBString of_escape (PBString as_text)
-	{
-		as_text = c__f_global_replace.f_global_replace(as_text,new PBString("&"),new PBString("&amp;"));
-		as_text = c__f_global_replace.f_global_replace(as_text,new PBString("<"),new PBString("&lt;"));
-		as_text = c__f_global_replace.f_global_replace(as_text,new PBString(">"),new PBString("&gt;"));
-		as_text = c__f_global_replace.f_global_replace(as_text,new PBString("'"),new PBString("&apos;"));
-		as_text = c__f_global_replace.f_global_replace(as_text,new PBString("\""),new PBString("&quot;"));
-		return as_text;
 	}
 }
