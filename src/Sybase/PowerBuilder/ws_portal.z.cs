@@ -145,9 +145,12 @@ public partial class c__ws_portal : PBNonVisualObject {
 			}
 
 			if ((bool)(ls_user_type == (PBString)"OFFICER")) {
-				IPBValue[] __output_off = new IPBValue[] { ls_portal }; DBStatement __statement_off = new DBStatement(new DBStatement(new string[] { "select responsible_code from sr_responsible where upper (user_id)= upper (", ")" },
+				// An officer's issues are found by the officer's responsible code.
+				IPBValue[] __output_off = new IPBValue[] { ls_portal };
+				DBStatement __statement_off = new DBStatement(new DBStatement(new string[] { "select responsible_code from sr_responsible where upper (user_id)= upper (", ")" },
 						new IPBValue[] {user_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __statement_off, new IPBValue[] { user_id }, __output_off, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca); ls_portal = (PBString)__output_off[0];
+				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __statement_off, new IPBValue[] { user_id }, __output_off, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				ls_portal = (PBString)__output_off[0];
 				string __DBVARPrefix_c2 = "__DBVARPrefix_c2";
 				string[] tmp_c2_sql_string = new string[] { "   select sr_requests.request_date,sr_requests.service_code,sr_requests.request_code,sr_requests.function_code,   sr_requests.booked_date,sr_requests.status_date,sr_requests.location_id,sr_requests.request_id " +
 						"   from sr_requests    where (sr_requests.responsible_code = ", // __DBVAR_1 : PBString
