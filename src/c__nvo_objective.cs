@@ -43,7 +43,6 @@ PBString lv_linked_docs = new PBString();
 PBString lv_search_id = new PBString();
 PBString lv_web_server = new PBString();
 PBString lv_get_url = new PBString();
-PBString lv_doc_type = new PBString();
 PBString lv_doc_desc = new PBString();
 PBString lv_meta_tag = new PBString();
 PBString lv_meta_data = new PBString();
