@@ -158,6 +158,11 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
 
         lnv_encrypt = (c__vl_cst_encryptor) this.CreateInstance(typeof(c__vl_cst_encryptor));
 
+        if (PBSystemFunctions.IsValid(proptransobj))
+        {
+            PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, this.proptransobj);
+            this.DestroyObject(this.proptransobj);
+        }
         this.proptransobj = (PBTransaction) this.CreateInstance(typeof(PBTransaction));
         ls_key = new PBString("<ENCRYPTION_KEY>");
         // AutoCommit is off, so any changes made through this transaction need an explicit commit.
