@@ -87,6 +87,16 @@ public partial class c__nvo_search : PBNonVisualObject
         }
         else
         {
+            // A quoted search ('Town Hall') is compared without its opening and closing quotes.
+            ls_search = PBSystemFunctions.Trim(istr_search_string);
+            if ((bool)(PBSystemFunctions.Left(ls_search, (PBLong)new PBInt(1)) == new PBString("'")))
+            {
+                ls_search = PBSystemFunctions.Mid(ls_search, (PBLong)new PBInt(2));
+                if ((bool)(PBSystemFunctions.Right(ls_search, (PBLong)new PBInt(1)) == new PBString("'")))
+                {
+                    ls_search = PBSystemFunctions.Left(ls_search, PBSystemFunctions.Len(ls_search) - (PBLong)new PBInt(1));
+                }
+            }
             ls_sql = ls_sql + new PBString(" where Upper(facility_name) = '") + of_escape_quotes(PBSystemFunctions.Upper(ls_search)) + new PBString("' ");
         }
         lc_cursor = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
