@@ -336,7 +336,6 @@ CREATE TABLE na_associate (
   companyname TEXT COLLATE NOCASE,
   firstname TEXT COLLATE NOCASE,
   lastname TEXT COLLATE NOCASE,
-  surname TEXT COLLATE NOCASE,
   title TEXT COLLATE NOCASE
 );
 

@@ -100,13 +100,13 @@ public partial class c__nvo_search : PBNonVisualObject {
                 // matches the words in that order with anything in between.
                 ls_name_pat = c__f_global_replace.f_global_replace( ls_var, (PBString)(" "), (PBString)("%") );
                 ls_name_pat = (PBString)("%") + ls_name_pat + (PBString)("%");
-                c2_cm = (DBCursor)(new DBCursor( "__DBVARPrefix_c9", new string[]{"   select NA_Associate.AssociateID    from NA_Associate    where (Upper (LastName + \" \" + Surname)like upper (", 
-                "))or (Upper (Surname + \" \" + LastName)like upper (", 
+                c2_cm = (DBCursor)(new DBCursor( "__DBVARPrefix_c9", new string[]{"   select NA_Associate.AssociateID    from NA_Associate    where (Upper (LastName + \" \" + FirstName)like upper (", 
+                "))or (Upper (FirstName + \" \" + LastName)like upper (", 
                 "))   "}, new IPBValue[]{(IPBValue)((PBString)(ls_name_pat)), 
                 (IPBValue)((PBString)(ls_name_pat))}, this.proptransobj ));
                 if ((object)(c2_cm) == null) {
-                    c2_cm = (DBCursor)(new DBCursor( "__DBVARPrefix_c9", new string[]{"   select NA_Associate.AssociateID    from NA_Associate    where (Upper (LastName + \" \" + Surname)like upper (", 
-                    "))or (Upper (Surname + \" \" + LastName)like upper (", 
+                    c2_cm = (DBCursor)(new DBCursor( "__DBVARPrefix_c9", new string[]{"   select NA_Associate.AssociateID    from NA_Associate    where (Upper (LastName + \" \" + FirstName)like upper (", 
+                    "))or (Upper (FirstName + \" \" + LastName)like upper (", 
                     "))   "}, new IPBValue[]{(IPBValue)((PBString)(ls_name_pat)), 
                     (IPBValue)((PBString)(ls_name_pat))}, this.proptransobj ));
                 }
