@@ -173,8 +173,9 @@ public partial class c__nvo_search : PBNonVisualObject {
       if ((bool)PBSystemFunctions.IsNull((PBAny)ls_fax))           ls_fax = new PBString("");
       if ((bool)PBSystemFunctions.IsNull((PBAny)ls_email))         ls_email = new PBString("");
 
-      // lstr_type_name is never reset inside the loop, so a client with a null or zero title keeps
-      // the title text of the previous client that had one.
+      // lstr_type_name is reset for each client, so a client with a null or zero title has no title
+      // text.
+      lstr_type_name = new PBString("");
       if (!(bool)(PBSystemFunctions.IsNull((PBAny)ll_title_type) | ll_title_type == (PBLong)new PBInt(0))) {
         IPBValue[] type_into = new IPBValue[]{(IPBValue)(object) lstr_type_name};
         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
