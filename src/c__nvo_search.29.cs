@@ -51,15 +51,15 @@ public partial class c__nvo_search : PBNonVisualObject
             ls_string2 = PBSystemFunctions.Trim(istr_part2);
             ls_string3 = PBSystemFunctions.Trim(istr_part3);
             ls_string4 = PBSystemFunctions.Trim(istr_part4);
-            // The house number is taken from the whole first part, before any '%' token is split
-            // off below.
+            // The house number is taken from the whole first part here, and replaced below when a
+            // numeric '%' token is split off.
             ll_houseno = PBSystemFunctions.Long(ls_string1);
             ls_str1 = PBSystemFunctions.Trim(PBSystemFunctions.Trim(ls_string2) + PBSystemFunctions.Trim(ls_string3));
             ls_sourceaddrs = ls_string1;
             // f_get_token takes the text before the first '%'. If that text is numeric, it becomes
             // the first part, and the numeric branch is chosen.
             ls_houseno_no = c__f_get_token.f_get_token(ref ls_sourceaddrs, new PBString("%"));
-            if (PBSystemFunctions.IsNumber(ls_houseno_no)) { ls_string1 = ls_houseno_no; }
+            if (PBSystemFunctions.IsNumber(ls_houseno_no)) { ls_string1 = ls_houseno_no; ll_houseno = PBSystemFunctions.Long(ls_string1); }
             ls_Sqlstmt = new PBString("Select nucaddress.address_ctr from nucaddress, nucstreet where (");
             if (PBSystemFunctions.IsNumber(ls_string1))
             {
