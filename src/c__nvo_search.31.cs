@@ -48,9 +48,9 @@ public partial class c__nvo_search : PBNonVisualObject {
 					ls_sql = ls_sql + new PBString(" and pr_street.description like '%") + of_escape_quotes(ls_part2) + new PBString("%'");
 				}
 			} else {
-				// When part1 is not a number, Long yields 0 for the house number, so only
-				// addresses stored with house number 0 and a street matching part1 can match.
-				ls_sql = ls_sql + new PBString(" and ut_address.house_number = ") + PBSystemFunctions.String(ll_n) + new PBString(" ") + new PBString(" and upper(pr_street.street) like upper('%") + of_escape_quotes(ls_part1) + new PBString("%')");
+				// When part1 is not a number, it is taken as street text and matched against the
+				// street description without regard to case.
+				ls_sql = ls_sql + new PBString(" and upper(pr_street.description) like upper('%") + of_escape_quotes(ls_part1) + new PBString("%')");
 			}
 			// Closes the bracket opened at the start of the where clause, so it must come after
 			// every added condition.
