@@ -142,7 +142,8 @@ public partial class c__nvo_search : PBNonVisualObject {
 				ls_unit = new PBString("");
 			}//endif
 			// A single street number is picked only when exactly one of From/To is set; when both
-			// or neither are set, ls_street_no keeps whatever it held from the previous property.
+			// or neither are set, ls_street_no is left empty.
+			ls_street_no = new PBString("");
 			if(ls_from==(PBString)""&ls_to!=(PBString)"") {
 				ls_street_no = ls_to;
 			}//endif
