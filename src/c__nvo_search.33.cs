@@ -143,7 +143,7 @@ public partial class c__nvo_search : PBNonVisualObject
                         ls_unit = new PBString("");
                     }
                     ls_housestr = PBSystemFunctions.String(ll_house);
-                    if (ls_unit != new PBString(""))
+                    if (ll_propno > new PBInt(0))
                     {
                         ls_addstr = PBSystemFunctions.String(ll_propno) + new PBString("/") + ls_housestr;
                     }
