@@ -150,10 +150,10 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 				}
 				if ((bool)(ls_street_type_abbreviation != new Sybase.PowerBuilder.PBString("")))
 				{
-					// This cuts the street name at the first place the abbreviation appears. For
+					// This cuts the street name at the last place the abbreviation appears. For
 					// example, "SMITH ST" with "ST" gives position 7, so Mid keeps characters 1 to
 					// 6, "SMITH ". The trims that follow remove the trailing space.
-					ll_pos = PBSystemFunctions.Pos(ls_streetname, ls_street_type_abbreviation);
+					ll_pos = PBSystemFunctions.LastPos(ls_streetname, ls_street_type_abbreviation);
 					if ((bool)(ll_pos > (Sybase.PowerBuilder.PBLong)0))
 					{
 						ls_streetname = PBSystemFunctions.Mid(ls_streetname, (Sybase.PowerBuilder.PBLong)1, ll_pos - (Sybase.PowerBuilder.PBLong)1);
