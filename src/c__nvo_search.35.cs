@@ -141,10 +141,11 @@ public partial class c__nvo_search : PBNonVisualObject
                 lva_assessment = new IPBValue[] { ll_property_no };
                 PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)c3, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lva_assessment);
                 ll_property_no = (PBLong)lva_assessment[0];
-                // A parcel with no assessment row also ends the whole search. The return comes
-                // before Close, so the cursor is left open.
+                // A parcel with no assessment row also ends the whole search. The cursor is
+                // closed before the return.
                 if ((bool)(this.proptransobj.SQLCode != (PBLong)(new PBInt(0))))
                 {
+                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)c3);
                     return;
                 }
                 PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)c3);
