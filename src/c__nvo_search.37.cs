@@ -83,17 +83,15 @@ public partial class c__nvo_search : PBNonVisualObject {
         if (lb_date == new PBBoolean(true)) {
             if (lb_like == new PBBoolean(true)) {
                 ls_sql = ls_sql + new PBString(" where Upper(data_value) like '") + Sys.Upper(ls_search_string) + new PBString("%' ");
-            } else {
-                if (lb_yesno == new PBBoolean(true)) {
-                    ls_sql = ls_sql + new PBString(" where Upper(data_value) = '") + Sys.Upper(ls_yesno_value) + new PBString("' ");
-                } else {
-                    ls_sql = ls_sql + new PBString(" where Upper(data_value) like '") + of_escape_quotes(ls_value) + new PBString("'");
-                }
             }
         } else {
-            // Non-date searches need an exact, case-insensitive match on the raw
-            // istr_search_string, with quotes doubled. For example, O'Neil becomes O''NEIL.
-            ls_sql = ls_sql + new PBString(" where Upper(data_value) = '") + Sys.Upper(of_escape_quotes(istr_search_string)) + new PBString("' ");
+            if (lb_yesno == new PBBoolean(true)) {
+                ls_sql = ls_sql + new PBString(" where Upper(data_value) = '") + Sys.Upper(ls_yesno_value) + new PBString("' ");
+            } else {
+                // Other non-date searches use a case-insensitive wildcard match on the
+                // prepared ls_value, with quotes doubled. For example, O'Neil becomes O''NEIL.
+                ls_sql = ls_sql + new PBString(" where Upper(data_value) like '") + Sys.Upper(of_escape_quotes(ls_value)) + new PBString("' ");
+            }
         }
         my_cursor1 = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
         // The statement must be prepared on sqlsa before the cursor declared on sqlsa is opened.
