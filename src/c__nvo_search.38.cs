@@ -83,8 +83,8 @@ public partial class c__nvo_search : PBNonVisualObject
         + new PBString(" from sr_req_udf ");
 
         // Date terms are matched as a prefix of the uppercased value; the term plus a trailing %
-        // forms the LIKE pattern.
-        if (lb_is_date == new PBBoolean(true))
+        // forms the LIKE pattern. A yes or no term matches a stored Y or N.
+        if (lb_is_date == new PBBoolean(true) || lb_is_no == new PBBoolean(true))
         {
             if (lb_is_yes == new PBBoolean(true))
             {
@@ -107,9 +107,9 @@ public partial class c__nvo_search : PBNonVisualObject
         }
         else
         {
-            // Non-date terms need an exact, case-insensitive match against the whole stored value.
-            ls_sql = ls_sql + new PBString(" where Upper(data_value) = ? ");
-            ls_param = PBSystemFunctions.Upper(istr_search_string);
+            // Other terms use the case-insensitive wildcard pattern against the stored value.
+            ls_sql = ls_sql + new PBString(" where Upper(data_value) like ? ");
+            ls_param = PBSystemFunctions.Upper(ls_upper_search_string);
         }
 
         my_cursor = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
