@@ -53,7 +53,7 @@ public partial class c__nvo_search : PBNonVisualObject
 
 		if (((bool)(this.ib_provider_ind == new PBBoolean(true))))
 		{
-			pbs_sql = new PBString("select sr_web_input.request_id,'N',service_code,request_code,function_code,inp_time,category_txt ") + new PBString(" from sr_requests ") + new PBString(" where provider_no = ? ");
+			pbs_sql = new PBString("select sr_web_input.request_id,'N',service_code,request_code,function_code,inp_time,category_txt ") + new PBString(" from sr_web_input ") + new PBString(" where provider_no = ? ");
 			pbva_sql_args.Add(this.istr_provider);
 
 			if (((bool)(this.ib_like1 == new PBBoolean(true))))
