@@ -235,8 +235,7 @@ public partial class c__nvo_search : PBNonVisualObject {
             if (ls_system_no == new PBString("3")) {
                 ls_result_type = new PBString("Officer");
                 IPBValue[] lv_officer = of_phone_values(ls_surname, ls_given_names, ls_telephone, ls_mobile, ls_terminate_ind, ls_user_id);
-                // The result code of this select is not checked. A missing officer still adds an
-                // entry, built from whatever the output values hold.
+                // A missing officer skips only this rel_no and the loop goes on.
                 ll_rc = of_select_phone_row(
                     c__traveller.GetCurrentApplication().sqlca,
                     "select surname,given_names,telephone,mobile_no,terminate_ind,user_id     from sr_responsible    where responsible_code = ",
@@ -250,6 +249,9 @@ public partial class c__nvo_search : PBNonVisualObject {
                 ls_mobile = of_phone_read<PBString>(lv_officer, 3);
                 ls_terminate_ind = of_phone_read<PBString>(lv_officer, 4);
                 ls_user_id = of_phone_read<PBString>(lv_officer, 5);
+                if (ll_rc != of_phone_long(0)) {
+                    continue;
+                }
                 // terminate_ind and user_id are read but are not used in the description.
                 ls_surname = of_phone_nvl(ls_surname);
                 ls_given_names = of_phone_nvl(ls_given_names);
@@ -305,34 +307,39 @@ public partial class c__nvo_search : PBNonVisualObject {
                     of_add_property_phone_result(lstr_detail, ls_result_type, ll_key_id, ref ll_row);
                 } else if (ls_property_sys == new PBString("M")) {
                     ls_result_type = new PBString("Council Manager Name");
-                    // The property-system helpers return the raw description. It is used as the
-                    // search detail only once of_add_property_phone_result builds the entry.
+                    // The property-system helpers return the raw description. It is stored as the
+                    // search detail before of_add_property_phone_result builds the entry.
                     ls_description = of_get_cm_phone_no(ll_key_id);
                     if (ls_description != new PBString("")) {
+                        lstr_detail.description = of_phone_description(ls_description);
                         of_add_property_phone_result(lstr_detail, ls_result_type, ll_key_id, ref ll_row);
                     }
                 } else if (ls_property_sys == new PBString("L")) {
                     ls_result_type = new PBString("Lynx Name");
                     ls_description = of_get_lynx_phone_no(ll_key_id);
                     if (ls_description != new PBString("")) {
+                        lstr_detail.description = of_phone_description(ls_description);
                         of_add_property_phone_result(lstr_detail, ls_result_type, ll_key_id, ref ll_row);
                     }
                 } else if (ls_property_sys == new PBString("B") || ls_property_sys == new PBString("D")) {
                     ls_result_type = new PBString("Pathway Name");
                     ls_description = of_get_pathway_phone_no(ll_key_id);
                     if (ls_description != new PBString("")) {
+                        lstr_detail.description = of_phone_description(ls_description);
                         of_add_property_phone_result(lstr_detail, ls_result_type, ll_key_id, ref ll_row);
                     }
                 } else if (ls_property_sys == new PBString("G")) {
                     ls_result_type = new PBString("PropGov Name");
                     ls_description = of_get_propgov_phone_no(ll_key_id);
                     if (ls_description != new PBString("")) {
+                        lstr_detail.description = of_phone_description(ls_description);
                         of_add_property_phone_result(lstr_detail, ls_result_type, ll_key_id, ref ll_row);
                     }
                 } else if (ls_property_sys == new PBString("V") || ls_property_sys == new PBString("W")) {
                     ls_result_type = new PBString("Authority Name");
                     ls_description = of_get_authority_phone_no(ll_key_id);
                     if (ls_description != new PBString("")) {
+                        lstr_detail.description = of_phone_description(ls_description);
                         of_add_property_phone_result(lstr_detail, ls_result_type, ll_key_id, ref ll_row);
                     }
                 } else {
