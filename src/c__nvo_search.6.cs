@@ -51,7 +51,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		ls_first_name_3 = new PBString("");
 		// Trim drops only outer blanks. With an empty title, "  Ann Lee" becomes "Ann Lee", but
 		// with an empty first name, "Mr  Lee" keeps its double inner space.
-		ls_name = PBSystemFunctions.Trim(ls_first_name_2 + (new PBString(" ")) + ls_first_name_1 + (new PBString(" ")) + ls_first_name);
+		ls_name = PBSystemFunctions.Trim(ls_first_name_2 + (new PBString(" ")) + ls_first_name + (new PBString(" ")) + ls_first_name_1);
 		ls_first_name_3 += ls_name;
 		// li_sqlcode now holds the length, and the SQLCode read earlier is not consulted again.
 		li_sqlcode = PBSystemFunctions.Len(ls_first_name_3);
