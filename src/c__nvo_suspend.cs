@@ -1407,7 +1407,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 
 			// The hold task (reason SUSPEND) is never reopened. Only real tasks return to OPEN and
 			// are rescheduled, mailed and notified.
-			if ( !(bool)( ls_message == new PBString( "SUSPEND" ) ) )
+			if ( (bool)( ll_create == (PBLong)new PBInt( 0 ) ) && !(bool)( ls_message == new PBString( "SUSPEND" ) ) )
 			{
 				ls_new_status = new PBString( "OPEN" );
 
