@@ -287,6 +287,7 @@ public partial class c__nvo_trim : PBNonVisualObject {
                         if (lb_doc_link_exists == new PBBoolean(true)) {
                             if ((PBBoolean)((PBExtObject)lole_trimcontainer).__invoke_method(new PBString("verify"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True) == new PBBoolean(true)) {
                                 ((PBExtObject)lole_trimcontainer).__invoke_method(new PBString("save"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
+                                ll_uri = (PBLong)((PBExtObject)lole_trimcontainer)[new PBString("uri"), PBBoolean.True];
                             } else {
                                 if (lb_request_link_there == new PBBoolean(true)) {
                                     // The log path is relative, so the file lands in the process's
