@@ -88,9 +88,9 @@ public partial class c__nvo_trim : PBNonVisualObject
                             {
                                 // Only a relationship of type 8 whose related title contains the
                                 // built name is removed, so the title built earlier must match how
-                                // the link was named. Pos is a substring test: a request id of 12
-                                // also matches the title for request 123.
-                                if ((bool)((PBInt) ((PBExtObject) lobj_rel)[new PBString("relationtype"), PBBoolean.True] == new PBInt(8) & PBSystemFunctions.Pos((PBString) ((PBExtObject) lobj_rel)[new PBString("relatedtitle"), PBBoolean.True], getall_l_request_name) > (PBLong) new PBInt(0)))
+                                // the link was named. The name must be followed by a space or end
+                                // the title, so a request id of 12 does not match request 123.
+                                if ((bool)((PBInt) ((PBExtObject) lobj_rel)[new PBString("relationtype"), PBBoolean.True] == new PBInt(8) & PBSystemFunctions.Pos((PBString) ((PBExtObject) lobj_rel)[new PBString("relatedtitle"), PBBoolean.True] + new PBString(" "), getall_l_request_name + new PBString(" ")) > (PBLong) new PBInt(0)))
                                 {
                                     ((PBExtObject) lobj_rel).__invoke_method(new PBString("delete"), new PBUInt(0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
                                     ((PBExtObject) lobj_rec).__invoke_method(new PBString("save"), new PBUInt(0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
