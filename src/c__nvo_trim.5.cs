@@ -70,6 +70,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 			{
 				lstr_results.ws_status = (PBLong) (-1);
 				lstr_results.ws_message = ls_log;
+				return lstr_results;
 			}
 			ls_file_name.Assign(PBSystemFunctions.Reverse(file_name));
 			foreach (string ls_separator in new string[] { "\\", "/", ":" })
@@ -307,6 +308,16 @@ public partial class c__nvo_trim : PBNonVisualObject
 							{
 								lstr_results = (c__ws_result) PBSystemFunctions.PBClone(of_link_document(user_id, PBSystemFunctions.String(request_id), PBSystemFunctions.String(ll_rand)));
 							}
+							else
+							{
+								lstr_results.ws_status = (PBLong) (-1);
+								lstr_results.ws_message = (PBString) "Error - Trim Document Save Error. No record number returned";
+							}
+						}
+						else
+						{
+							lstr_results.ws_status = (PBLong) (-1);
+							lstr_results.ws_message = (PBString) "Error - Trim Document Connection Error: " + PBSystemFunctions.String(ll_connect);
 						}
 					}
 					catch (PBOLERuntimeErrorE ex)
