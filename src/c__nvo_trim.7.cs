@@ -186,8 +186,8 @@ public partial class c__nvo_trim : PBNonVisualObject
 				// Same zero-based bound as the property loop: a record type with no user fields
 				// adds nothing.
 				li_ctrmax = (PBInt)(((PBExtObject)obj_userfields)[new PBString("count"), PBBoolean.True] - (PBAny)new PBInt(1));
-				// Cleared once before the loop, not per field; a format code outside 0 to 6 leaves
-				// ls_string from the previous field, so that field repeats the prior value.
+				// Cleared once before the loop, not per field; ls_string is cleared per field, so a
+				// format code outside 0 to 6 stores an empty value.
 				ls_value = new PBString("");
 				for(li_ctr = new PBInt(0);(bool)(li_ctr <= li_ctrmax);li_ctr += (PBInt)((short)1))
 				{
@@ -195,6 +195,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 				ls_caption = (PBString)(((PBExtObject)obj_field)[new PBString("name"), PBBoolean.True]);
 				if(!(bool)(PBSystemFunctions.Pos(PBSystemFunctions.Upper(ls_exclude),PBSystemFunctions.Upper(ls_caption)) > (PBLong)new PBInt(0))) {
 					ll_type = (PBLong)(((PBExtObject)obj_field)[new PBString("format"), PBBoolean.True]);
+					ls_string = new PBString("");
 					// Each format code is read into a variable of the matching PowerBuilder type
 					// and then turned into text, so the metadata array holds strings only. Codes 3
 					// and 4 are both read as a date-time.
