@@ -147,9 +147,9 @@ public partial class c__nvo_trim : PBNonVisualObject
                 (PBLong) new PBInt(0)}),
                                     PBBoolean.True];
                     
-                    // With |, an item that is either valid or non-null is enough to go on into the
+                    // With &, an item must be both valid and non-null to go on into the
                     // contained search.
-                    if ((bool) (PBSystemFunctions.IsValid(lole_item) | !PBSystemFunctions.IsNull(lole_item)))
+                    if ((bool) (PBSystemFunctions.IsValid(lole_item) & !PBSystemFunctions.IsNull(lole_item)))
                     {
                         // A fresh search object is made so the user-field clause from the first
                         // search does not also filter the contained-records search.
