@@ -107,6 +107,7 @@ public partial class c__nvo_web_input : PBNonVisualObject {
                 ls_filedescription = (PBString)ls_descriptions[lli_rtn];
                 ls_officer = (PBString)ls_officers[lli_rtn];
                 ld_datetime = (PBDateTime)ld_datetimes[lli_rtn];
+                ls_encod_msg = default;
                 ld_date = PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)ld_datetime), PBSystemFunctions.Time((PBString)"00:00:00"));
 
                 ((c__attach_details)attachments_list_ret.attach_dets[attachments_list_ret.attach_dets.Extend((int)lli_rtn)])
