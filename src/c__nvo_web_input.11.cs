@@ -217,6 +217,9 @@ public partial class c__nvo_web_input : PBNonVisualObject
 						if (c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)) {
 							Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("Error"), new PBString("Error attaching image"), new PBIconValue(PBIcon.Exclamation));
 						}
+						else {
+							PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+						}
 					}
 				}
 			}
