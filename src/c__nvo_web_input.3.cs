@@ -464,6 +464,10 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
             if (PBSystemFunctions.Len(lerr_info) > new PBInt(0))
             {
                 Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox("Property Integration Error", lerr_info);
+                lst_return.s_ass_int_id = new PBLong(0);
+                lst_return.s_count = new PBLong(0);
+                lst_return.s_ass_id = "";
+                return lst_return;
             }
             else
             {
@@ -576,6 +580,10 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
             if (PBSystemFunctions.Len(lerr_info) > new PBInt(0))
             {
                 Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox("Property Integration Error", lerr_info);
+                lst_return.s_ass_int_id = new PBLong(0);
+                lst_return.s_count = new PBLong(0);
+                lst_return.s_ass_id = "";
+                return lst_return;
             }
             else
             {
