@@ -419,7 +419,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 				// An empty input keeps the stored value, so callers can send only the fields they
 				// change. A difference only in letter case does not count as a change and writes
 				// no audit entry.
-				if ((bool)(ls_initials2 == new PBString("")))
+				if ((bool)(PBSystemFunctions.IsNull(ls_initials2) | ls_initials2 == new PBString("")))
 				{
 					ls_initials2 = ls_curr_initials;
 				}
@@ -505,7 +505,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 					if ((bool)(PBSystemFunctions.Upper(ls_fax2) != PBSystemFunctions.Upper(ls_curr_fax)))
 					{
 						lb_modified = new PBBoolean(true);
-						ls_colname = new PBString("MOBILE NO");
+						ls_colname = new PBString("FAX NO");
 						ls_oldvalue = ls_curr_fax;
 						ls_newvalue = ls_fax2;
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_id, ls_table_name, ls_audit_section, ls_colname, ls_audit_type, ls_name_key, ls_oldvalue, ls_newvalue);
@@ -548,6 +548,14 @@ public partial class c__nvo_web_input : PBNonVisualObject
 				{
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 					PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement( new string[]{"update sr_new_name    SET initials = ", ",   pref_title = ", ",   telephone = ", ",   work_phone = ", ",   mobile_no = ", ",   fax_no = ", ",   email_address = ", ",   company_name = ", "    WHERE (name_id = ", ")"}, new IPBValue[]{ls_initials2, ls_title2, ls_phone2, ls_work2, ls_mobile2, ls_fax2, ls_email2, ls_company2, name_id}), new IPBValue[]{ls_initials2, ls_title2, ls_phone2, ls_work2, ls_mobile2, ls_fax2, ls_email2, ls_company2, name_id}, c__traveller.GetCurrentApplication().sqlca);
+					if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0)))
+					{
+						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					}
+					else
+					{
+						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					}
 				}
 			}
 		}
