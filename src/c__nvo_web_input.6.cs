@@ -400,10 +400,10 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
 					street + new PBString(" ") + 
 					street_type + new PBString(" ") + 
 					locality);
-				house_no = new PBString("");
+				house_no = old_house_number;
 				if ((bool)(old_suffix != new PBString("")))
 				{
-					house_no = old_suffix;
+					house_no = house_no + old_suffix;
 				}
 				NewAddr = PBSystemFunctions.Trim(
 					house_no + new PBString(" ") + 
@@ -442,7 +442,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id,
 							new PBString("REQUEST"),
 							new PBString("ALLOCATION"),
-							new PBString("ADDRESS"),
+							change_field,
 							new PBString("M"),
 							csql_record_key,
 							OldAddr,
