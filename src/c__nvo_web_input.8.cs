@@ -78,7 +78,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 
 			// Auto-commit is turned off so the delete can be committed or rolled back as one unit.
 			// It is switched back on only after a successful commit; after a rollback it stays off
-			// for the rest of the loop.
+			// for the rest of the loop. A delete that fails with an error returns the error status.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			IPBValue[] params2 = new IPBValue[1];
 			params2[0] = request_id;
@@ -92,9 +92,17 @@ public partial class c__nvo_web_input : PBNonVisualObject
 				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 			}
-			else
+			else if(PBCont.cb((c__traveller.GetCurrentApplication().sqlca.SQLCode)==(new PBInt(100))))
 			{
 				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			}
+			else
+			{
+				lt_errmsg = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				lnv_stat.ws_status = new PBInt(-1);
+				lnv_stat.ws_message = new PBString("Error updating udf data. SQL Error: ")+lt_errmsg;
+				return lnv_stat;
 			}
 
 			// PowerBuilder arrays are 1-based, so the loop runs from 1 through UpperBound
@@ -152,6 +160,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 					// example, a name of "Colour" gives "UDF-Colour".
 					ls_temp = new PBString("UDF-")+(PBString)((PBArray)l_udf_names)[l_Counter];
 
+					ls_data_value = PBString.DefaultValue ;
 					IPBValue[] args2 = new IPBValue[1];
 					args2[0] = ls_data_value;
 
