@@ -83,6 +83,13 @@ public partial class c__nvo_web_input : PBNonVisualObject
                     request_filter = request_code;
                     function_filter = function_code;
                 }
+                udf_name = PBString.DefaultValue;
+                look_type = PBString.DefaultValue;
+                depend_on = PBLong.DefaultValue;
+                op_code = PBString.DefaultValue;
+                udf_value = PBString.DefaultValue;
+                field_size = PBLong.DefaultValue;
+                mandatory_ind = PBString.DefaultValue;
                 IPBValue[] selected = new IPBValue[] { udf_name, look_type, depend_on, op_code, udf_value, field_size, mandatory_ind };
                 IPBValue[] arguments = new IPBValue[] { service_code, request_filter, function_filter, udf_no, order_no };
                 // The definition is looked up by service, filtered request and function codes, udf
@@ -144,6 +151,8 @@ public partial class c__nvo_web_input : PBNonVisualObject
             empty.udf_fld_size = (PBLong) new PBInt(0);
             empty.udf_data = new PBString("");
         }
+        PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, transaction);
+        ((IPBSession) PBSession.CurrentSession).DestroyObject(transaction);
         return list;
     }
 
