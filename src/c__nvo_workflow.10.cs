@@ -250,6 +250,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
         // level 1 at 2 days 4 hours and level 2 at 1 day 0 hours give level 2 a deadline of 3 days
         // 4 hours from the base. A level whose indicator is not "Y" adds nothing and leaves its
         // deadline unset.
+        dt_base = booked_time;
         if ((bool)(s_escalation_ind == new PBString("Y"))) {
             l_om += (PBLong)i_om;
             l_oh += (PBLong)i_oh;
