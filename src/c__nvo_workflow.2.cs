@@ -170,6 +170,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
 			}
 		}
 		PBSQL.Close(PBSession.CurrentSession.rtthis, curiwprofile);
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, srqlca);
 	}
 	
 	/// <summary>
