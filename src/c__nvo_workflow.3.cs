@@ -124,7 +124,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
 		}
 		
 		// Header colour falls through in order: finalised "Y" wins over a SUSPENDED status, which
-		// wins over the booked-after-status check; otherwise the first colour set here stays.
+		// wins over the overdue check; otherwise the first colour set here stays.
 		this.il_hcolour = PBSystemFunctions.RGB(this.ii_ortr, this.ii_ortg, this.ii_ortb);
 		
 		// Only an exact "Y" counts here, while the date choice above treats any value but null,
@@ -141,9 +141,9 @@ public partial class c__nvo_workflow : PBNonVisualObject
 			}
 			else
 			{
-				// ldt_status is never assigned in this method, so this compares booked_time
-				// against its default value.
-				if ((bool)(ldt_booked > ldt_status))
+				// Overdue once booked_time has passed, as for an action's step.
+				ldt_status = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
+				if ((bool)(ldt_booked < ldt_status))
 				{
 					this.il_hcolour = PBSystemFunctions.RGB(this.ii_drtr, this.ii_drtg, this.ii_drtb);
 				}
