@@ -303,7 +303,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
                     l_s_how = l_s_how + " " + l_s_udf_no;
                 }
 
-                if (ib_udf == true)
+                else if (ib_udf == true)
                 {
                     l_s_how = l_s_how + l_s_udf_no;
                 }
