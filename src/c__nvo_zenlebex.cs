@@ -23,6 +23,7 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 		PBString _body = PBString.DefaultValue;
 		PBString _response = PBString.DefaultValue;
 		PBString _rec_buf = PBString.DefaultValue;
+		PBString _rest_buf = PBString.DefaultValue;
 		PBString _house_number = PBString.DefaultValue;
 		PBString _house_suffix = PBString.DefaultValue;
 		PBString _street_name = PBString.DefaultValue;
@@ -88,10 +89,15 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 						_set_obj = new PBBoolean(false); 
 						_pos_start = PBSystemFunctions.Pos(_rec_buf, new PBString(@"<prop_rating_details>")); 
 						if ( _pos_start > new PBInt(0) ) { 
-							_pos_end = PBSystemFunctions.Pos(_rec_buf, new PBString(@"</prop_rating_datetails>")); 
+							_pos_end = PBSystemFunctions.Pos(_rec_buf, new PBString(@"</prop_rating_details>")); 
 							// Drops everything up to and including the opening tag, so the next
 							// pass finds the following record.
 							_rec_buf = PBSystemFunctions.Mid(_rec_buf, _pos_start+PBSystemFunctions.Len(new PBString(@"<prop_rating_details>"))); 
+							// Fields are read only from this record; the rest is kept for the next pass.
+							_pos_end = PBSystemFunctions.Pos(_rec_buf, new PBString(@"</prop_rating_details>")); 
+							if ( _pos_end > new PBInt(0) ) { 
+								_rest_buf = PBSystemFunctions.Mid(_rec_buf, _pos_end); 
+								_rec_buf = PBSystemFunctions.Mid(_rec_buf, new PBInt(1), _pos_end-new PBInt(1)); }
 							// Fields are looked for in a fixed order within what remains of the
 							// buffer. Each one is optional.
 							_endofrec_pos = PBSystemFunctions.Pos(_rec_buf, new PBString(@"<house_number>")); 
@@ -209,7 +215,9 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 								((c__prop_rating_details)a_prop_rating_list.prop_rating_dets[a_prop_rating_list.prop_rating_dets.Extend((int)_order_ctr)]).order_no = new PBInt(2); 
 								((c__prop_rating_details)a_prop_rating_list.prop_rating_dets[a_prop_rating_list.prop_rating_dets.Extend((int)_order_ctr)]).name_origin_code = _name_origin_code; 
 								((c__prop_rating_details)a_prop_rating_list.prop_rating_dets[a_prop_rating_list.prop_rating_dets.Extend((int)_order_ctr)]).name_origin = _name_origin; 
-								}}
+								}
+							if ( _pos_end > new PBInt(0) ) { 
+								_rec_buf = _rest_buf; }}
 					} }}}
 		// The caller checks ws_status for -1 on failure. On success, entries are read from
 		// prop_rating_dets.
