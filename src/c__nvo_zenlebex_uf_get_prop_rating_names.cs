@@ -101,9 +101,12 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 			// The SOAPAction argument must name the same operation as the body element.
 			_response = c__f_rs_web_service.f_rs_web_service(new PBString(@"POST"), _url, new PBString(@""), _body, new PBString(@"DORSARIX"), new PBString(@"http://tempurl.org/ws_prop_name_search")); }
 		if ( _response != new PBString(@"") ) { 
-			// Any "err" text in the reply, even inside a name or email, is treated as failure. The
+			// Any "err" text in the reply before the first record is treated as failure. The
 			// full reply is stored in ws_message.
-			_pos_end = PBSystemFunctions.Pos(_response, new PBString(@"err")); 
+			_pos_start = PBSystemFunctions.Pos(_response, new PBString(@"<prop_rating_details>")); 
+			if ( _pos_start == new PBInt(0) ) {
+				_pos_start = PBSystemFunctions.Len(_response)+new PBInt(1); }
+			_pos_end = PBSystemFunctions.Pos(PBSystemFunctions.Mid(_response, new PBInt(1), _pos_start-new PBInt(1)), new PBString(@"err")); 
 			if ( _pos_end > new PBInt(0) ) { 
 				a_prop_rating_list.ws_status = new PBInt(-1); 
 				a_prop_rating_list.ws_message = _response; }
