@@ -19,6 +19,7 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 		PBString _body = PBString.DefaultValue;
 		PBString _response = PBString.DefaultValue;
 		PBString _response_buf = PBString.DefaultValue;
+		PBString _rest_buf = PBString.DefaultValue;
 		PBString _house_number = PBString.DefaultValue;
 		PBString _house_suffix = PBString.DefaultValue;
 		PBString _street_name = PBString.DefaultValue;
@@ -85,9 +86,9 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 			new PBString(@"</soap:Envelope> "); 
 			_response = c__f_rs_web_service.f_rs_web_service(new PBString(@"POST"), _url, new PBString(@""), _body, new PBString(@"DORSARIX"), new PBString(@"http://tempurl.org/ws_get_property")); }
 		if ( _response != new PBString(@"") ) { 
-			// Any "err" text in the reply, data included, is treated as a failure response.
+			// Any "err" text before the first property_details block is treated as a failure response.
 			_pos_end = PBSystemFunctions.Pos(_response, new PBString(@"err")); 
-			if ( _pos_end > new PBInt(0) ) { 
+			if ( _pos_end > new PBInt(0) && PBSystemFunctions.Pos(PBSystemFunctions.Mid(_response, new PBInt(1), _pos_end), new PBString(@"<property_details>")) == new PBInt(0) ) { 
 				a_property_list.ws_status = new PBInt(-1); 
 				a_property_list.ws_message = _response; }
 			else { 
@@ -102,14 +103,28 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 					_pos_start = PBSystemFunctions.Pos(_response_buf, new PBString(@"<property_details>")); 
 					if ( _pos_start > new PBInt(0) ) { 
 						_pos_end = PBSystemFunctions.Pos(_response_buf, new PBString(@"</property_details>")); 
-						// Moves the buffer past the opening tag so that repeated passes advance.
-						_response_buf = PBSystemFunctions.Mid(_response_buf, _pos_start+PBSystemFunctions.Len(new PBString(@"<property_details>"))); 
+						// Keeps only this block's contents; the text after it is kept for the next pass.
+						_rest_buf = PBSystemFunctions.Mid(_response_buf, _pos_end+PBSystemFunctions.Len(new PBString(@"</property_details>"))); 
+						_response_buf = PBSystemFunctions.Mid(_response_buf, _pos_start+PBSystemFunctions.Len(new PBString(@"<property_details>")), _pos_end-_pos_start-PBSystemFunctions.Len(new PBString(@"<property_details>"))); 
+						_house_number = new PBString(@""); 
+						_house_suffix = new PBString(@""); 
+						_street_name = new PBString(@""); 
+						_street_type = new PBString(@""); 
+						_locality = new PBString(@""); 
+						_postcode = new PBString(@""); 
+						_property_no = new PBString(@""); 
+						_address_ctr = new PBString(@""); 
+						_legal = new PBString(@""); 
+						_assessment_no = new PBString(@""); 
+						_rate_analysis = new PBString(@""); 
+						_prop_type = new PBString(@""); 
+						_status = new PBString(@""); 
 						// Fields are read in this fixed order. Each is optional and searched in
-						// the rest of the buffer.
+						// the rest of the block.
 						_endofrec_pos = PBSystemFunctions.Pos(_response_buf, new PBString(@"<house_number>")); 
 						if ( _endofrec_pos > new PBInt(0) ) { 
-							// A field is reset only when found, so a record without it inherits
-							// the earlier record's value.
+							// Every field is cleared at the start of the block, so a record
+							// without it leaves that value empty.
 							_house_number = new PBString(@""); 
 							_house_number = PBSystemFunctions.Mid(_response_buf, _endofrec_pos+PBSystemFunctions.Len(new PBString(@"<house_number>"))); 
 							// This position is counted within the extracted tail. For example,
@@ -248,7 +263,8 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 							((c__property_details)a_property_list.property_dets[a_property_list.property_dets.Extend((int)_order_ctr)]).assessment_no = _assessment_no; 
 							((c__property_details)a_property_list.property_dets[a_property_list.property_dets.Extend((int)_order_ctr)]).rate_analysis = _rate_analysis; 
 							((c__property_details)a_property_list.property_dets[a_property_list.property_dets.Extend((int)_order_ctr)]).status = _status; 
-							((c__property_details)a_property_list.property_dets[a_property_list.property_dets.Extend((int)_order_ctr)]).prop_type = _prop_type; }}
+							((c__property_details)a_property_list.property_dets[a_property_list.property_dets.Extend((int)_order_ctr)]).prop_type = _prop_type; }
+						_response_buf = _rest_buf; }
 				} }}
 		// The caller tests ws_status for -1. Otherwise property_dets holds the entries in reply
 		// order.
