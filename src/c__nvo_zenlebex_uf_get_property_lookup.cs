@@ -50,10 +50,11 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 				new PBString(@"</soap:Envelope> "); 
 			_response = c__f_rs_web_service.f_rs_web_service(new PBString(@"POST"), _url, new PBString(@""), _body, new PBString(@"DORSARIX"), new PBString(@"http://tempurl.org/ws_get_property_lookup")); 
 			if ( _response != new PBString(@"") ) { 
-				// A reply containing "err" leaves the result untouched. This function has no
-				// status field to report through.
+				// A reply containing "err" ahead of any result tag leaves the result untouched.
+				// This function has no status field to report through.
 				_pos_end = PBSystemFunctions.Pos(_response, new PBString(@"err")); 
-				if ( _pos_end > new PBInt(0) ) { 
+				_pos_start = PBSystemFunctions.Pos(_response, new PBString(@"<s_")); 
+				if ( _pos_end > new PBInt(0) && (_pos_start == new PBInt(0) || _pos_end < _pos_start) ) { 
 				}
 				else { 
 					_response_buf = _response; 
