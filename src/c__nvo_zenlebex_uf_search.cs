@@ -32,9 +32,9 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 			_url = cloud_url+new PBString(@"ws_merit_property.asmx"); 
 			_body = new PBString(@"<?xml version=""1.0"" encoding=""utf-8""?>")+ 
 				new PBString(@"<soap:Envelope xmlns:soap=")+ 
-				new PBString(@"""http://schemas.xmlsoap.org/soap/envelope/"" xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema""><soap:Body>""")+ 
+				new PBString(@"""http://schemas.xmlsoap.org/soap/envelope/"" xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema""><soap:Body>")+ 
 				new PBString(@"<ws_search xmlns=")+ 
-				new PBString(@"""http://tempurl.org""> """); 
+				new PBString(@"""http://tempurl.org""> "); 
 			_body = _body+ 
 				new PBString(@"<user_id>")+of_xml_text(user_id)+new PBString(@"</user_id> ")+ 
 				new PBString(@"<prop_sys>")+of_xml_text(prop_sys)+new PBString(@"</prop_sys> ")+ 
@@ -64,9 +64,10 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 			new PBString(@"</soap:Envelope> "); 
 			_response = c__f_rs_web_service.f_rs_web_service(new PBString(@"POST"), _url, new PBString(@""), _body, new PBString(@"DORSARIX"), new PBString(@"http://tempurl.org/ws_search")); }
 		if ( _response != new PBString(@"") ) { 
-			// Any "err" text in the reply is treated as failure and copied whole into ws_message.
+			// Any "err" text before the first search_details block is treated as failure, and the reply is copied whole into ws_message.
 			_pos_end = PBSystemFunctions.Pos(_response, new PBString(@"err")); 
-			if ( _pos_end > new PBInt(0) ) { 
+			_pos_start = PBSystemFunctions.Pos(_response, new PBString(@"<search_details>")); 
+			if ( _pos_end > new PBInt(0) && (_pos_start == new PBInt(0) || _pos_end < _pos_start) ) { 
 				a_search_list.ws_status = new PBInt(-1); 
 				a_search_list.ws_message = _response; }
 			else { 
@@ -92,8 +93,9 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 							_response_buf = PBSystemFunctions.Mid(_response_buf, _pos_start+PBSystemFunctions.Len(new PBString(@"<search_details>"))); 
 							// The four fields are read in order. A missing field keeps the earlier
 							// block's value, because resets happen only when a tag is found.
+							_pos_end = PBSystemFunctions.Pos(_response_buf, new PBString(@"</search_details>")); 
 							_endofrec_pos = PBSystemFunctions.Pos(_response_buf, new PBString(@"<result_type>")); 
-							if ( _endofrec_pos > new PBInt(0) ) { 
+							if ( _endofrec_pos > new PBInt(0) && _endofrec_pos < _pos_end ) { 
 								_result_type = new PBString(@""); 
 								_result_type = PBSystemFunctions.Mid(_response_buf, _endofrec_pos+PBSystemFunctions.Len(new PBString(@"<result_type>"))); 
 								// This position is relative to the extracted tail. For example,
@@ -103,8 +105,9 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 								_response_buf = PBSystemFunctions.Mid(_response_buf, _error_pos+PBSystemFunctions.Len(new PBString(@"</result_type>"))); 
 								if ( _set_obj == new PBBoolean(false) ) {
 									_set_obj = new PBBoolean(true); }}
+							_pos_end = PBSystemFunctions.Pos(_response_buf, new PBString(@"</search_details>")); 
 							_endofrec_pos = PBSystemFunctions.Pos(_response_buf, new PBString(@"<key_id>")); 
-							if ( _endofrec_pos > new PBInt(0) ) { 
+							if ( _endofrec_pos > new PBInt(0) && _endofrec_pos < _pos_end ) { 
 								_key_id = new PBString(@""); 
 								_key_id = PBSystemFunctions.Mid(_response_buf, _endofrec_pos+PBSystemFunctions.Len(new PBString(@"<key_id>"))); 
 								_error_pos = PBSystemFunctions.Pos(_key_id, new PBString(@"</key_id>")); 
@@ -112,8 +115,9 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 								_response_buf = PBSystemFunctions.Mid(_response_buf, _error_pos+PBSystemFunctions.Len(new PBString(@"</key_id>"))); 
 								if ( _set_obj == new PBBoolean(false) ) {
 									_set_obj = new PBBoolean(true); }}
+							_pos_end = PBSystemFunctions.Pos(_response_buf, new PBString(@"</search_details>")); 
 							_endofrec_pos = PBSystemFunctions.Pos(_response_buf, new PBString(@"<description>")); 
-							if ( _endofrec_pos > new PBInt(0) ) { 
+							if ( _endofrec_pos > new PBInt(0) && _endofrec_pos < _pos_end ) { 
 								_description = new PBString(@""); 
 								_description = PBSystemFunctions.Mid(_response_buf, _endofrec_pos+PBSystemFunctions.Len(new PBString(@"<description>"))); 
 								_error_pos = PBSystemFunctions.Pos(_description, new PBString(@"</description>")); 
@@ -121,8 +125,9 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 								_response_buf = PBSystemFunctions.Mid(_response_buf, _error_pos+PBSystemFunctions.Len(new PBString(@"</description>"))); 
 								if ( _set_obj == new PBBoolean(false) ) {
 									_set_obj = new PBBoolean(true); }}
+							_pos_end = PBSystemFunctions.Pos(_response_buf, new PBString(@"</search_details>")); 
 							_endofrec_pos = PBSystemFunctions.Pos(_response_buf, new PBString(@"<result_code>")); 
-							if ( _endofrec_pos > new PBInt(0) ) { 
+							if ( _endofrec_pos > new PBInt(0) && _endofrec_pos < _pos_end ) { 
 								_result_code = new PBString(@""); 
 								_result_code = PBSystemFunctions.Mid(_response_buf, _endofrec_pos+PBSystemFunctions.Len(new PBString(@"<result_code>"))); 
 								_error_pos = PBSystemFunctions.Pos(_result_code, new PBString(@"</result_code>")); 
