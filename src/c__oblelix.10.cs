@@ -211,6 +211,7 @@ public partial class c__oblelix : PBNonVisualObject {
 		Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg11, new IPBValue[] {ls_responsible_code}, tempArg9, new PBDataType[] {PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
 		ls_div = (PBString)tempArg9[0];
 		ls_dep = (PBString)tempArg9[1];
+		ls_provider_no = ls_provider;
 		// If Provider Provided Get 'sr_parameters' default if not... 20-04-04
 		if((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)ls_provider_no) | ls_provider_no == new PBString("")))
 		{
