@@ -102,6 +102,10 @@ public partial class c__oblelix : PBNonVisualObject
 		lv_output = new IPBValue[]{ls_wrk_to_email};
 		DB.PBSQL.Select(rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select email_address     from sr_new_name    join sr_requests on sr_new_name.name_id = sr_requests.name_id    where request_id = ", " "}, new IPBValue[]{a_request_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{a_request_id}, lv_output, new PBDataType[]{PBCommon.Char}, c__traveller.GetCurrentApplication().sqlca);
 		ls_wrk_to_email = (PBString) lv_output[0];
+		if ((bool) Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny) ls_wrk_to_email))
+		{
+			ls_wrk_to_email = new PBString("");
+		}
 		// Stripping is skipped for null or empty values; those then fail the address pattern and
 		// go to the officer instead.
 		if (!(bool) (Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny) ls_wrk_to_email) | ls_wrk_to_email == new PBString("")))
