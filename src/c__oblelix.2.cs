@@ -116,6 +116,8 @@ public partial class c__oblelix : PBNonVisualObject
 					// it as the street name. For example, "MAIN ST" gives "S" and "MAIN". The loop
 					// stops at position 0 if there is no space.
 					i_temp_i = ((int)PBSystemFunctions.Len(s_contname) + 1);
+					s_syntax = "";
+					s_syntax_dsb = "";
 					s_strtemp = "Y";
 					while (s_strtemp == "Y")
 					{
@@ -336,6 +338,10 @@ public partial class c__oblelix : PBNonVisualObject
 						if (PBSystemFunctions.Len(s_syntax_err) > 0)
 						{
 							Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("Property Integration Error"), s_syntax_err);
+							lst_retn.s_ass_int_id = 0;
+							lst_retn.s_count = 0;
+							lst_retn.s_ass_id = "";
+							return lst_retn;
 						}
 						else
 						{
@@ -449,6 +455,10 @@ public partial class c__oblelix : PBNonVisualObject
 								if (PBSystemFunctions.Len(s_syntax_err) > 0)
 								{
 									Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("Property Integration Error"), s_syntax_err);
+									lst_retn.s_ass_int_id = 0;
+									lst_retn.s_count = 0;
+									lst_retn.s_ass_id = "";
+									return lst_retn;
 								}
 								else
 								{
