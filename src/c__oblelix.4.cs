@@ -129,9 +129,10 @@ public partial class c__oblelix:PBNonVisualObject {
 				//blank name so don't bother with it
 				jj = jj + 1;
 				// A blank name still takes a slot holding 0 so later names keep their position
-				// relative to the address list. lsa_name_type is not extended here, so it can be
-				// shorter than ila_name_ids.
+				// relative to the address list. lsa_name_type gets an empty type in the same slot.
 				ila_name_ids[((PBUnboundedArray)ila_name_ids).Extend((int)(jj))]  = new PBInt(0);
+				lsa_name_type[((PBUnboundedArray)lsa_name_type).Extend((int)(jj))]  = "";
+				continue;
 			} else {
 				if (ill_temp_name_id > 0) {
 					//name already exists
