@@ -135,6 +135,10 @@ public partial class c__oblelix : PBNonVisualObject {
                     ls_notify_email_ind = new PBString("N");
                 }
             }
+            else
+            {
+                ls_notify_email_ind = new PBString("N");
+            }
         }
         ls_oi_email_ind = new PBString("");
         ls_oi_sms_ind = new PBString("");
@@ -663,6 +667,8 @@ public partial class c__oblelix : PBNonVisualObject {
             ib_db_save = new PBBoolean(false);
             ls_messages = new PBString("\r\n") + PBSystemFunctions.String(a_req_id) + new PBString(",") + PBSystemFunctions.String(ldt_now) + new PBString(",") + PBSystemFunctions.String(ldt_request_date) + new PBString(",") + istr_service + new PBString(",") + istr_request + new PBString(",") + ls_provider + new PBString(",") + PBSystemFunctions.String(ldt_notify_time) + new PBString(",\r\n") + PBSystemFunctions.String(ldt_complete_date) + new PBString(",") + ls_status + new PBString(",") + PBSystemFunctions.String(ldt_request_time) + new PBString(",") + PBSystemFunctions.String(il_req_address_id) + new PBString(",") + PBSystemFunctions.String(il_req_name_id) + new PBString(",") + istr_resp_officer + new PBString(",\r\n") + ls_priority_code + new PBString(",") + istr_received_via + new PBString(",") + istr_inp_officer + new PBString(",") + istr_function + istr_centre + new PBString(",") + ls_area + new PBString(",") + ls_subarea + new PBString(",") + PBSystemFunctions.String(il_req_location_id) + new PBString(",\r\n") + PBSystemFunctions.String(ldt_complete_time) + new PBString(",") + ls_ref + new PBString(",") + ls_valid_ind + new PBString(",") + ls_serv_div + new PBString(",") + ls_serv_dep + new PBString(",") + PBSystemFunctions.String(ll_taken_hrs) + new PBString(",") + PBSystemFunctions.String(ll_over_hrs) + new PBString(",") + PBSystemFunctions.String(ll_under_hrs) + new PBString(",") + ls_notify_officer;
             errormessage = new PBString("Insert into sr_requests failed: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + ls_messages;
+            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            error_status = new PBInt(-1);
         }
         else
         {
@@ -710,14 +716,14 @@ public partial class c__oblelix : PBNonVisualObject {
                 {
                     ls_entity = new PBString("Request");
                 }
-                l_st_rs_req_mail.s_officer_id = ls_resp_officer;
+                l_st_rs_req_mail.s_officer_id = istr_resp_officer;
                 l_st_rs_req_mail.s_req_id = a_req_id;
                 l_st_rs_req_mail.s_message = c__f_rs_build_email_body.f_rs_build_email_body(a_req_id, new PBInt(0), new PBString("You are responsible for this ") + ls_entity, new PBString(""), ls_mail_noti);
                 l_st_rs_req_mail.s_reason = new PBString("You are responsible for this ") + ls_entity;
                 c__f_rs_send_mail.f_rs_send_mail(l_st_rs_req_mail);
                 l_st_rs_notify_ret.s_request_id = a_req_id;
                 l_st_rs_notify_ret.s_action_id = new PBInt(0);
-                l_st_rs_notify_ret.s_officer_code = ls_resp_officer;
+                l_st_rs_notify_ret.s_officer_code = istr_resp_officer;
                 l_st_rs_notify_ret.s_officer_type = new PBString("R");
                 l_st_rs_notify_ret.s_log_type = new PBString("F");
                 l_st_rs_notify_ret.s_comments = new PBString("You are responsible for this ") + ls_entity;
