@@ -38,7 +38,8 @@ public partial class c__oblelix : PBNonVisualObject
 			")"},new IPBValue[]{il_req_id, il_addr_id, ls_addr_type, ls_addr_class, ls_addr_desc}), 
 			new IPBValue[]{il_req_id, il_addr_id, ls_addr_type, ls_addr_class, ls_addr_desc}, 
 			c__traveller.GetCurrentApplication().sqlca);
-		// A zero SQLCode means the insert succeeded; any other value rolls it back.
+		// A zero SQLCode means the insert succeeded; any other value rolls it back and clears
+		// ib_db_save.
 		if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0)
 		{
 			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
@@ -46,6 +47,7 @@ public partial class c__oblelix : PBNonVisualObject
 		else
 		{
 			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			ib_db_save = new PBBoolean(false);
 		}
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 	}
@@ -180,11 +182,11 @@ public partial class c__oblelix : PBNonVisualObject
 
 		l_connectresult = of_setup_transaction();
 		// On a connect failure the list carries diagnostics instead of names. Entry 1 holds the
-		// result code and the SQL error text, and entry 2 holds DBParm.
+		// result code and the SQL error text, and entry 2 is empty.
 		if(l_connectresult != new PBInt(0))
 		{
 			st_svcelist.service_name[st_svcelist.service_name.Extend(1)] = PBSystemFunctions.String(l_connectresult) + new PBString("/") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-			st_svcelist.service_name[st_svcelist.service_name.Extend(2)] = c__traveller.GetCurrentApplication().sqlca.DBParm;
+			st_svcelist.service_name[st_svcelist.service_name.Extend(2)] = new PBString("");
 			return st_svcelist;
 		}
 		ib_db_connection = new PBBoolean(true);
