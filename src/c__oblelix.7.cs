@@ -32,10 +32,9 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 		if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(istr_ins_officer)) {
 			istr_ins_officer = new Sybase.PowerBuilder.PBString("");
 		}
-		// This copies rec_by as it stands before the input is read. rec_by is only overwritten
-		// from web.input_by further down, so moving this line below that step would change which
-		// value it gets.
-		istr_inp_officer = rec_by;
+		// This copies the submitted input officer directly from web.input_by. rec_by is only set
+		// from web.input_by further down.
+		istr_inp_officer = web.input_by;
 		// Copies map points into four parallel instance arrays. A point is dropped if either
 		// coordinate is "0" or empty, so a position in istr_point_x does not have to match the
 		// same position in web.req_points.
