@@ -187,6 +187,7 @@ public partial class c__oblelix : PBNonVisualObject
         }
         else
         {
+            ls_use_fnct = new PBString("N");
             lv_out = new IPBValue[] { (IPBValue)ls_need_prov, (IPBValue)ls_oride_ind };
             PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
                 new DBStatement(
