@@ -153,21 +153,21 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 				
 				//  select the property ctrs that this name is associated with 
 				ldb_list2 = new DBCursor("__DBVARPrefix_c2", new string[]{
-"   select nucAssociation.key2,nucAssociationControl.identity2_description    from nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociationControl.association_type = nucAssociation.association_type    where nucAssociationControl.identity1_keyname = 'name_ctr'    and nucAssociationControl.identity2_keyname in ('address_ctr','property_no')   and nucAssociation.key1 = "
-,"    and nucAssociation.association_type NOT LIKE 'Inf%'    and (nucAssociation.date_effective is null or nucAssociation.date_effective <= getdate ())   and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   union    select nucAssociation.key1,nucAssociationControl.identity1_description    from nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociationControl.association_type = nucAssociation.association_type    where nucAssociationControl.identity2_keyname = 'name_ctr'    and nucAssociationControl.identity1_keyname in ('address_ctr','property_no')   and nucAssociation.key2 = "
+"   select nucAssociation.key2,nucAssociationControl.identity2_description    from nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociationControl.association_type = nucAssociation.association_type    where nucAssociationControl.identity1_keyname = 'name_ctr'    and nucAssociationControl.identity2_keyname in ('address_ctr')   and nucAssociation.key1 = "
+,"    and nucAssociation.association_type NOT LIKE 'Inf%'    and (nucAssociation.date_effective is null or nucAssociation.date_effective <= getdate ())   and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   union    select nucAssociation.key1,nucAssociationControl.identity1_description    from nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociationControl.association_type = nucAssociation.association_type    where nucAssociationControl.identity2_keyname = 'name_ctr'    and nucAssociationControl.identity1_keyname in ('address_ctr')   and nucAssociation.key2 = "
 ,"    and nucAssociation.association_type NOT LIKE 'Inf%'    and (nucAssociation.date_effective is null or nucAssociation.date_effective <= getdate ())   and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())",
 }, new IPBValue[] {prop_ctr, prop_ctr}, transobj);
 				// Same fallback as the first cursor, so that Open always gets a cursor.
 				if(ldb_list2 == null)
 				{
 					ldb_list2 = new DBCursor("__DBVARPrefix_c2", new string[]{
-"   select nucAssociation.key2,nucAssociationControl.identity2_description    from nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociationControl.association_type = nucAssociation.association_type    where nucAssociationControl.identity1_keyname = 'name_ctr'    and nucAssociationControl.identity2_keyname in ('address_ctr','property_no')   and nucAssociation.key1 = "
-,"    and nucAssociation.association_type NOT LIKE 'Inf%'    and (nucAssociation.date_effective is null or nucAssociation.date_effective <= getdate ())   and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   union    select nucAssociation.key1,nucAssociationControl.identity1_description    from nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociationControl.association_type = nucAssociation.association_type    where nucAssociationControl.identity2_keyname = 'name_ctr'    and nucAssociationControl.identity1_keyname in ('address_ctr','property_no')   and nucAssociation.key2 = "
+"   select nucAssociation.key2,nucAssociationControl.identity2_description    from nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociationControl.association_type = nucAssociation.association_type    where nucAssociationControl.identity1_keyname = 'name_ctr'    and nucAssociationControl.identity2_keyname in ('address_ctr')   and nucAssociation.key1 = "
+,"    and nucAssociation.association_type NOT LIKE 'Inf%'    and (nucAssociation.date_effective is null or nucAssociation.date_effective <= getdate ())   and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   union    select nucAssociation.key1,nucAssociationControl.identity1_description    from nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociationControl.association_type = nucAssociation.association_type    where nucAssociationControl.identity2_keyname = 'name_ctr'    and nucAssociationControl.identity1_keyname in ('address_ctr')   and nucAssociation.key2 = "
 ,"    and nucAssociation.association_type NOT LIKE 'Inf%'    and (nucAssociation.date_effective is null or nucAssociation.date_effective <= getdate ())   and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())",
 }, new IPBValue[] {prop_ctr, prop_ctr}, transobj);
 				}
-				// Every key linked to the name, in either direction, whether address_ctr or
-				// property_no, is appended to l_addr_ctrs from index 1.
+				// Every address_ctr key linked to the name, in either direction, is
+				// appended to l_addr_ctrs from index 1.
 				PBSQL.Open( PBSession.CurrentSession.rtthis, ldb_list2);
 				do
 				{
