@@ -62,10 +62,13 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 	{
 		SqlSelect (this, "select Count (*)    from nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)"+
 		"on nucAssociation.association_type = nucAssociationControl.association_type    where nucAssociationControl.related_table1 = 'N'    and "+
-		"nucAssociation.key1 = 121080    and nucAssociation.association_type not like '%inf%'    and "+
+		"nucAssociation.key1 = "+
+		" @" + "name_ctr " +
+		"    and nucAssociation.association_type not like '%inf%'    and "+
 		"(nucAssociation.date_ended is null or nucAssociation.date_ended > "+
 		" @" + "pdt_null " +
-		")   ", pdt_null, 
+		")   ", name_ctr,
+		pdt_null, 
 		out li_rtn, transobj);
 	}
 
@@ -100,8 +103,10 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 	{
 		SqlSelect (this, "select Count (*)    from nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)"+
 		"on nucAssociation.association_type = nucAssociationControl.association_type    where nucAssociationControl.related_table2 = 'N'    and "+
-		"nucAssociation.key2 = 121080    and nucAssociation.association_type not like '%inf%'    and "+
-		"nucAssociation.date_effective > getdate ()   ", 
+		"nucAssociation.key2 = "+
+		" @" + "name_ctr " +
+		"    and nucAssociation.association_type not like '%inf%'    and "+
+		"nucAssociation.date_effective > getdate ()   ", name_ctr, 
 		out li_rtn, transobj);
 	}
 
