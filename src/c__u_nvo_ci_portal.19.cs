@@ -994,12 +994,12 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             la_lookup_list.field_txt[la_lookup_list.field_txt.Extend(5)] = "Synopsis";
             if (((li_type_cd == 1) || (li_type_cd == 2)))
             {
-                // The bound values here are ld_null_date, ls_key and the association type, in that
-                // order.
-                msg_c15 = new DBCursor("__DBVARPrefix_c15", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_null_date, ls_key, ls_join_sql}, transobj);
+                // The bound values here are ld_null_date, ls_name_ctr and the association type, in
+                // that order.
+                msg_c15 = new DBCursor("__DBVARPrefix_c15", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_null_date, ls_name_ctr, ls_join_sql}, transobj);
                 if ((msg_c15 == null))
                 {
-                    msg_c15 = new DBCursor("__DBVARPrefix_c15", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_null_date, ls_key, ls_join_sql}, transobj);
+                    msg_c15 = new DBCursor("__DBVARPrefix_c15", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_null_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
                 PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c15);
@@ -1052,12 +1052,12 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             }
             else
             {
-                // This cursor compares date_ended with getdate() and binds only ls_key and the
+                // This cursor compares date_ended with getdate() and binds only ls_name_ctr and the
                 // association type.
-                msg_c16 = new DBCursor("__DBVARPrefix_c16", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_key, ls_join_sql}, transobj);
+                msg_c16 = new DBCursor("__DBVARPrefix_c16", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
                 if ((msg_c16 == null))
                 {
-                    msg_c16 = new DBCursor("__DBVARPrefix_c16", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_key, ls_join_sql}, transobj);
+                    msg_c16 = new DBCursor("__DBVARPrefix_c16", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
                 }
 
                 PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c16);
