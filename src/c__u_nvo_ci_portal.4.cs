@@ -141,7 +141,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend((int)assoc_idx)].type_code = 2;
                 ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend((int)assoc_idx)].form_name = form_name;
                 ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend((int)assoc_idx)].key_name = key_name;
-                ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend((int)assoc_idx)].assoc_type = "ASSOCATION";
+                ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend((int)assoc_idx)].assoc_type = "ASSOCIATION";
                 ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend((int)assoc_idx)].property_no = property_no;
                 ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend((int)assoc_idx)].address_ctr = address_ctr;
                 ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend((int)assoc_idx)].sys_name = "CI";
