@@ -34,9 +34,10 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			
 			global::Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			
-			// This replaces the SQLCode of the Update above, so the value returned reports only
-			// the outcome of the Commit.
-			il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			// This replaces the SQLCode of the Update above only when the Update succeeded, so a
+			// failed Update is still reported.
+			if ((bool)(il_rc == new PBLong(0)))
+				il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 			// AutoCommit is set back to true whatever it was before the call, so a caller that had
 			// it off will find it on afterwards.
