@@ -10,9 +10,16 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		// a_no and a_act_id fill the two gaps in order, setting every row for that action.
 		Sybase.PowerBuilder.DB.PBSQL.Update(pbthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"update sr_assigned_to    SET in_time_ind = ", "    WHERE action_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_no, a_act_id}), new Sybase.PowerBuilder.IPBValue[] {a_no, a_act_id}, c__traveller.GetCurrentApplication().sqlca);
 		ll_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-		// This overwrites the update's status, so the caller gets only the commit's SQLCode.
-		ll_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if (ll_rtn < new Sybase.PowerBuilder.PBLong(0))
+		{
+			Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+		}
+		else
+		{
+			Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+			// After a successful update, the caller gets the commit's SQLCode.
+			ll_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		}
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(true);
 		return ll_rtn;
 	}
