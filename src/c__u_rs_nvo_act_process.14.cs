@@ -464,6 +464,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 								// action id. Any other value, null included, reads the
 								// request-level value keyed by the request id. Both reads go
 								// through lt_create, not sqlca.
+								ls_db_val = new PBString("");
 								if ((bool)(ls_udf_act == new PBString("A")))
 								{
 									lv_values = new IPBValue[]{ls_db_val};
@@ -863,6 +864,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 			}
 		}
 		
+		PBSQL.Stop(((PBSessionBase)(PBSession.CurrentSession)).rtthis, lt_create);
 		// Returns an empty structure when nothing matched.
 		return lst_out;
 	}
