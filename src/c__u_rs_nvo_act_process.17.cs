@@ -313,6 +313,10 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		// Example with a window of 08:00 to 17:00 and an assignment at 07:30 that ends on a later
 		// day: 08:00 to 17:00 gives 32400 seconds.
 		ll_secs = PBSystemFunctions.SecondsAfter((lt_start), (lt_end));
+		if ((bool)(ll_secs < (int)0))
+		{
+			ll_secs = (int)0;
+		}
 		((PBArray)(il_day_tot))[(PBLong)li_day] = ll_secs;
 	}
 
