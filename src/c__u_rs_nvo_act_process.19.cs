@@ -312,13 +312,12 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 								ld_buffer = PBSystemFunctions.RelativeDate(ld_process_dt, new PBInt(1));
 							}
 
-							// The date is checked before it advances. A day that fails the check
-							// leaves ld_process_dt where it is, so this branch repeats on the same
-							// date.
-							if ((bool) (uf_chk_date_ok(ld_process_dt, ls_include_sat, ls_include_sun, ls_include_hols, ls_include_shols) == new PBBoolean(true))) {
+							// The date advances on every pass, and only a day that passes the
+							// check uses up a response day.
+							if ((bool) (uf_chk_date_ok(ld_buffer, ls_include_sat, ls_include_sun, ls_include_hols, ls_include_shols) == new PBBoolean(true))) {
 								ll_resp_days -= (PBLong) new PBInt(1);
-								ld_process_dt = ld_buffer;
 							}
+							ld_process_dt = ld_buffer;
 						} else {
 							if ((bool) (lb_past == new PBBoolean(true))) {
 								lb_past = new PBBoolean(false);
@@ -391,6 +390,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 											// remainder carries to the next day.
 											ll_resp_secs -= ll_duration;
 										}
+									} else {
+										lt_current_time = (PBTime) ((PBArray) lta_time_from)[(PBLong) li_i];
 									}
 								}
 							}
