@@ -190,7 +190,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
             l_include_shols = (PBString)l_profile[7];
 
             l_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-            if (l_ret != new PBLong(0))
+            if (l_ret == new PBLong(0))
             {
             }
             else
@@ -478,8 +478,14 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                                 // time is subtracted and the rest is carried to the next working
                                 // day.
                                 l_specified_secs -= l_total_days_secs;
+                                l_base_date = l_orig_next_date;
                             }
                             
+                        }
+                        else
+                        {
+                            l_base_date = l_orig_next_date;
+                            l_now_time = PBSystemFunctions.Time(new PBString("00:00:00"));
                         }
                     }
                     
@@ -593,6 +599,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                                 else
                                 {
                                     l_specified_secs -= l_total_days_secs;
+                                    l_base_date = l_orig_next_date;
                                 }
                                 
                             }
