@@ -231,8 +231,9 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 				// come from the profile, so each pass reads exactly one source.
 				if ((bool)(ls_act == new PBString("M")))
 				{
-					// prompt_for_time and skip_time_taken are not in this select, so an "M" action
-					// keeps whatever values the previous iteration left.
+					// prompt_for_time is not in this select, so an "M" action starts with no prompt
+					// mode. skip_time_taken keeps whatever value the previous iteration left.
+					prompt_for_time = new PBString("");
 					lval = uf_select(
 						new string[] {
 							"select position_no,assign_code,responsible_code,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no     from sr_req_manual_act    where request_id = ",
@@ -443,8 +444,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 					rem_date_act_time = PBSystemFunctions.DateTime(date_var, TimePart);
 				}
 
-				// Prompt modes A, D and C send the action back for a date. A date of year 1900 or
-				// year 1 already supplied for the position sets the flag to "N" and stores that
+				// Prompt modes A, D and C send the action back for a date. A date other than year 1900
+				// or year 1 already supplied for the position sets the flag to "N" and stores that
 				// date in s_prompt_date. notify_prompt itself stays true.
 				if ((bool)(prompt_for_time == new PBString("A") || prompt_for_time == new PBString("D") || prompt_for_time == new PBString("C")))
 				{
@@ -458,7 +459,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 							if ((bool)(ll_position_no == (PBLong)pos_no))
 							{
 								prompt_date = (PBDateTime)((PBArray)a_param.s_date_array)[ll_adhoc];
-								if ((bool)(PBSystemFunctions.Year(PBSystemFunctions.Date((PBAny)prompt_date)) == new PBInt(1900) | PBSystemFunctions.Year(PBSystemFunctions.Date((PBAny)prompt_date)) == new PBInt(1)))
+								if ((bool)!(PBSystemFunctions.Year(PBSystemFunctions.Date((PBAny)prompt_date)) == new PBInt(1900) | PBSystemFunctions.Year(PBSystemFunctions.Date((PBAny)prompt_date)) == new PBInt(1)))
 								{
 									ls_notify_prompt_flag = new PBString("N");
 									a_param.s_prompt_date = prompt_date;
