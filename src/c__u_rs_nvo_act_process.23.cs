@@ -1402,5 +1402,6 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
             PBSQL.Rollback(SessionHandle, c__traveller.GetCurrentApplication().sqlca);
             lst_update_sue_param.s_return = new PBString("Failed - ") + ls_err_msg;
         }
+        PBSQL.Stop(SessionHandle, transx);
     }
 }
