@@ -16,6 +16,7 @@ public virtual PBString uf_cancel_annual_allowance (PBLong address_id, PBLong re
 	PBDateTime ldt_date_used = PBDateTime.DefaultValue;
 	DBCursor __DBVARPrefix_c1 = null;
 	IPBValue[] lv_fetched;
+	bool lb_fetched;
 	
 	// An empty string means success to the caller.
 	ls_error = new PBString("");
@@ -35,10 +36,11 @@ public virtual PBString uf_cancel_annual_allowance (PBLong address_id, PBLong re
 	// day.
 	PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, __DBVARPrefix_c1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime}, lv_fetched);
 	ldt_date_used = (PBDateTime) lv_fetched[0];
+	lb_fetched = (bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
 	PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, __DBVARPrefix_c1);
 	// When no row is found or the select fails, the method returns the empty string, the same as
 	// on success, and it deletes nothing and writes no audit entry.
-	if (!(bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
+	if (!lb_fetched)
 		return ls_error;
 	
 	// AutoCommit is turned off so the delete can be rolled back if it fails.
