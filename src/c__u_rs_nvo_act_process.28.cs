@@ -224,6 +224,12 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                             overrideInd = (PBString)orideOut[0];
                         }
 
+                        statusCode = PBString.DefaultValue;
+                        newServiceCode = PBString.DefaultValue;
+                        newRequestCode = PBString.DefaultValue;
+                        newFunctionCode = PBString.DefaultValue;
+                        newRequestInd = PBString.DefaultValue;
+
                         // When override is "N", completion rules are taken from rows whose
                         // function_code is blank, written either as '' or ' '. Otherwise the row
                         // for the exact function code is used.
@@ -338,6 +344,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                             // Rows with position_no 0 give an action-specific notification rule. A
                             // missing, null or empty value becomes "N" and falls through to the
                             // request profile lookup.
+                            notifyType = new PBString("N");
                             IPBValue[] notifyOut = new IPBValue[] { notifyType };
                             PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
                                 new DBStatement(new DBStatement(new string[] { "select oi_notify_type     from sr_cust_notify    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = 0    and assign_code = ", "    and action_code = ", " " }, new IPBValue[] { serviceCode, requestCode, functionCode, reasonAssigned, completedCode }),
@@ -377,6 +384,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                             }
                             else
                             {
+                                emailInd = new PBString("N");
+                                smsInd = new PBString("N");
                                 IPBValue[] profileOut = new IPBValue[] { emailInd, smsInd };
                                 PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
                                     new DBStatement(new DBStatement(new string[] { "select cust_email_ind,cust_sms_ind     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", "    and assign_code = ", " " }, new IPBValue[] { serviceCode, requestCode, functionCode, positionNo, reasonAssigned }),
