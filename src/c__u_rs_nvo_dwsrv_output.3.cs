@@ -32,7 +32,7 @@ public partial class c__u_rs_nvo_dwsrv_output:PBNonVisualObject {
 			// "a<xy>b" gives 3 and "xy".
 			ll_end2 = PBSystemFunctions.Pos(ls_new_txt, ">");
 			ls_coded_txt = PBSystemFunctions.Mid(ls_new_txt, 1, ll_end2 - 1);
-			if (!((bool)(PBSystemFunctions.IsNull(ls_coded_txt) | ls_coded_txt == ""))) {
+			if (ll_start > 0 && !((bool)(PBSystemFunctions.IsNull(ls_coded_txt) | ls_coded_txt == ""))) {
 				if (ls_coded_txt == "request_id") {
 					ls_value = PBSystemFunctions.String(ll_req_id);
 				}
@@ -40,10 +40,13 @@ public partial class c__u_rs_nvo_dwsrv_output:PBNonVisualObject {
 					ls_value = of_get_notify_bm_data(ll_req_id,ll_style_id,ls_coded_txt,a_act_id);
 				}
 				ls_before_val = PBSystemFunctions.Mid(ls_ret, 1, ll_start - 1);
-				// The tail is cut after the first ">" in the whole text, not the one ending the
+				// The tail is cut after the ">" that ends the
 				// tag.
-				ls_after_val = PBSystemFunctions.Mid(ls_ret, ll_end + 1);
+				ls_after_val = PBSystemFunctions.Mid(ls_ret, ll_start + ll_end2 + 1);
 				ls_ret = ls_before_val + ls_value + ls_after_val;
+			}
+			else {
+				break;
 			}
 		}
 		return ls_ret;
