@@ -42,7 +42,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         // Commit acts on the shared application transaction object, so it also commits any other
         // work pending on it.
         PBSQL.Commit(t6, c__traveller.GetCurrentApplication().sqlca);
-        li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        if ((li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         // Autocommit is turned back on so other code using the shared transaction object finds it
         // in its usual mode.
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
@@ -77,7 +77,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         var t6 = (PBSession.CurrentSession.rtthis);
         PBSQL.Commit(t6, c__traveller.GetCurrentApplication().sqlca);
-        li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        if ((li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
         return li_rc;
@@ -109,7 +109,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         var t6 = (PBSession.CurrentSession.rtthis);
         PBSQL.Commit(t6, c__traveller.GetCurrentApplication().sqlca);
-        li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        if ((li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
         return li_rc;
@@ -139,7 +139,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         var t6 = (PBSession.CurrentSession.rtthis);
         PBSQL.Commit(t6, c__traveller.GetCurrentApplication().sqlca);
-        li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        if ((li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
         return li_rc;
@@ -168,7 +168,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         var t6 = (PBSession.CurrentSession.rtthis);
         PBSQL.Commit(t6, c__traveller.GetCurrentApplication().sqlca);
-        li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        if ((li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
         return li_rc;
@@ -199,7 +199,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         var t6 = (PBSession.CurrentSession.rtthis);
         PBSQL.Commit(t6, c__traveller.GetCurrentApplication().sqlca);
-        li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        if ((li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
         return li_rc;
@@ -230,7 +230,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         var t6 = (PBSession.CurrentSession.rtthis);
         PBSQL.Commit(t6, c__traveller.GetCurrentApplication().sqlca);
-        li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        if ((li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
         return li_rc;
