@@ -37,7 +37,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			// The Commit runs and AutoCommit is restored whether or not the insert succeeded.
-			pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
 		
@@ -69,7 +69,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				new IPBValue[] {a_type, a_datetime, a_service, a_request, a_function, a_pcode}, c__traveller.GetCurrentApplication().sqlca);
 			pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-			pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
 		
@@ -98,7 +98,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			new IPBValue[] {a_status_code, a_status_name, a_finalised, ls_letter, ls_letter}, c__traveller.GetCurrentApplication().sqlca);
 		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		
 		return pi_status;
