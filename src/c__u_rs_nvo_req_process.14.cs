@@ -8,7 +8,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 {
 	/// <summary>
 	/// Inserts one officer assignment row into sr_assigned_to and commits it. It returns the
-	/// SQLCode from the commit, so the return value is the last database result code.
+	/// SQLCode from the insert when that fails, and otherwise the SQLCode from the commit.
 	/// </summary>
 	[PBFunction("uf_ins_sr_assigned_to", PBModifier.None, PBFunctionType.Function)]
 	public virtual PBLong uf_ins_sr_assigned_to(PBLong a_req_id, PBString a_officer, PBDateTime a_dt_out_date, PBDateTime a_dt_out_time, PBString a_task, PBString a_noresp, PBDateTime a_dt_blank_1, PBDateTime a_dt_blank_2, PBString a_open, PBString a_comments, PBString a_no_1, PBString a_blank_3, PBDateTime a_dt_blank_4, PBString a_no_2, PBDateTime a_dt_book_date, PBDateTime a_dt_book_time, PBString a_notify, PBString a_priority, PBString a_act_format, PBInt a_zero_1, PBString a_blank_5, PBInt a_pos_no, PBInt a_after_no, PBDecimal a_amount, PBString a_intime, PBString a_escalate, PBDecimal a_length, PBDecimal a_width, PBLong a_act_id, PBString a_div, PBString a_dep, PBInt a_zero_2, PBInt a_zero_3, PBInt a_zero_4, PBString a_no_3, PBString a_change_booked_date, PBString a_change_action_reqd, PBString a_change_action_officer, PBString a_change_priority, PBString a_skip_time_taken)
@@ -35,9 +35,16 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		// DBStatement above.
 		PBSQL.Insert(rtthis, db, new IPBValue[] {a_req_id, a_officer, a_dt_out_date, a_dt_out_time, a_task, a_noresp, a_dt_blank_1, a_dt_blank_2, a_open, a_comments, a_no_1, a_blank_3, a_dt_blank_4, a_no_2, a_dt_book_date, a_dt_book_time, a_notify, a_priority, a_act_format, a_zero_1, a_blank_5, a_pos_no, a_after_no, a_amount, a_intime, a_escalate, a_length, a_width, a_act_id, a_div, a_dep, a_zero_2, a_zero_3, a_zero_4, a_no_3, a_change_booked_date, a_change_action_reqd, a_change_action_officer, a_change_priority, a_skip_time_taken, istr_udf_act}, c__traveller.GetCurrentApplication().sqlca);
 		result = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		// This runs even when the insert reports an error code.
-		PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-		result = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		// The commit runs only when the insert succeeds; otherwise the insert is rolled back.
+		if (!result.Equals(new PBLong(0)))
+		{
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+		}
+		else
+		{
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+			result = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		}
 
 		// Always sets autocommit back to true on return, regardless of its setting before the
 		// call.
