@@ -6,7 +6,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 {
 	/// <summary>
 	/// Inserts one sr_actn_reqd_code row. The five arguments fill the key and name columns, and
-	/// every other column gets an empty string or 0.00. Returns the SQLCode left by the commit.
+	/// every other column gets an empty string or 0.00. Returns the insert's SQLCode if it failed,
+	/// otherwise the SQLCode left by the commit.
 	/// </summary>
 	[PBFunction("uf_ins_sr_actn_reqd_code", PBModifier.None, PBFunctionType.Event)]
 	public virtual PBLong uf_ins_sr_actn_reqd_code(PBString a_service, PBString a_request, PBString a_function, PBString a_assign, PBString a_name) {
@@ -189,7 +190,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 
 		//System Generated Code - Begin: CommitTrans();
 		PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-		ll_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if (ll_ret == 0) {
+			ll_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		}
 		//System Generated Code - End: CommitTrans();
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
 
