@@ -69,14 +69,14 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             if (SQLCode == new PBInt(0))
             {
-                // Across all assignments, the last row with a non-empty value other than "N" wins;
-                // if no row has one, the default "Y" set above stays.
-                if (!PBSystemFunctions.IsNull(ls_in_time) && !(ls_in_time == new PBString("") || ls_in_time == new PBString("N"))
+                // Across all assignments, the last row with a non-empty value wins until a row has
+                // "N", which then stays; if no row has one, the default "Y" set above stays.
+                if (!PBSystemFunctions.IsNull(ls_in_time) && !(ls_in_time == new PBString("") || s_in_time == new PBString("N"))
                         )
                 {
                     s_in_time = ls_in_time;
                 }
-                // The same rule applies here, but the default is "N", so any flagged assignment
+                // Here rows with "N" are skipped and the default is "N", so any flagged assignment
                 // marks the whole request as escalated.
                 if (!PBSystemFunctions.IsNull(ls_escalate) && !(ls_escalate == new PBString("") || ls_escalate == new PBString("N"))
                         )
