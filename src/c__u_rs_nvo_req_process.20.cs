@@ -33,6 +33,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     PBString s_description_all = PBString.DefaultValue;
     PBString s_desc = PBString.DefaultValue;
     PBString s_finalised = PBString.DefaultValue;
+    PBString s_service_desc = PBString.DefaultValue;
+    PBString s_request_desc = PBString.DefaultValue;
 
     c__st_rs_req_mail ls_req_info = (c__st_rs_req_mail) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_req_mail));
     c__st_rs_code_ret sr_code_ret = (c__st_rs_code_ret) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
@@ -764,18 +766,17 @@ while(     ((bool) (l_count <= PBSystemFunctions.UpperBound((PBArray) l_txt_list
     {
         PBSQL.Rollback(rtthis, c__traveller.GetCurrentApplication().sqlca);
     }
-    // The codes read at the start are turned into descriptions through lookup levels 3 to 6. Each
-    // level overwrites the variable it read, so the later lookups receive the earlier descriptions
-    // rather than the raw codes as keys.
+    // The codes read at the start are turned into descriptions through lookup levels 3 to 6. The
+    // service and request descriptions are held apart until the lookups are done, so the later
+    // lookups receive the raw codes as keys.
     sr_code_ret.s_code_no = new PBInt(3);
     sr_code_ret.s_key1 = s_v_service;
-    s_v_service = (PBString) (PBString) c__f_rs_get_code_desc.f_rs_get_code_desc(sr_code_ret);
+    s_service_desc = (PBString) (PBString) c__f_rs_get_code_desc.f_rs_get_code_desc(sr_code_ret);
     sr_code_ret.s_code_no = new PBInt(4);
-    // At this point s_v_service already holds the level-3 description returned above, not the
-    // service code.
+    // At this point s_v_service still holds the service code.
     sr_code_ret.s_key1 = s_v_service;
     sr_code_ret.s_key2 = s_v_request;
-    s_v_request = (PBString) (PBString) c__f_rs_get_code_desc.f_rs_get_code_desc(sr_code_ret);
+    s_request_desc = (PBString) (PBString) c__f_rs_get_code_desc.f_rs_get_code_desc(sr_code_ret);
     // A null or empty function code skips the level-5 lookup and contributes an empty string to
     // the text below.
     if(     ((bool) !((bool) (PBSystemFunctions.IsNull((PBAny) s_v_function) | s_v_function == new PBString("")))))
@@ -790,6 +791,8 @@ while(     ((bool) (l_count <= PBSystemFunctions.UpperBound((PBArray) l_txt_list
     {
         s_v_function = new PBString("");
     }
+    s_v_service = s_service_desc;
+    s_v_request = s_request_desc;
     // The responsible code itself is kept in s_resp_code for the final mail. Only its description
     // goes into s_desc.
     sr_code_ret.s_code_no = new PBInt(6);
