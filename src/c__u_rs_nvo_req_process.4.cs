@@ -154,10 +154,14 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         // The SQLCode from the summary select decides whether to insert. Nothing may run against
         // sqlca between that select and this check.
         li_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        if ((bool)(li_rtn != new PBLong(0)) && (bool)(li_rtn != new PBLong(100)))
+        {
+            return;
+        }
         if ((bool)(li_rtn != new PBLong(0)))
         {
-            // Any nonzero SQLCode, not only "row not found", lands here, so a failed read also
-            // triggers the insert and then counts from zero. The insert must come before the
+            // Only "row not found" lands here, so the insert runs and counting starts from zero.
+            // The insert must come before the
             // update below, because the update only changes an existing row.
             uf_ins_sr_sum_officer(ls_officer_code, ls_officer_type, ld_request_date, ls_service, ls_request_code, ls_function, ls_action_code);
             ll_o_call_no = new PBLong(0);
