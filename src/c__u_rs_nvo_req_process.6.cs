@@ -96,6 +96,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				TYPE_DATETIME, TYPE_STRING, TYPE_STRING, TYPE_STRING, TYPE_LONG, TYPE_LONG,
 				TYPE_STRING, TYPE_STRING, TYPE_STRING, TYPE_STRING, TYPE_STRING, TYPE_STRING,
 				TYPE_LONG, TYPE_STRING, TYPE_STRING, TYPE_STRING, TYPE_STRING, TYPE_STRING });
+		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero)) {
+			return;
+		}
 		ldt_today = (PBDateTime)(object)la_request[0];
 		ls_service = (PBString)(object)la_request[1];
 		ls_request = (PBString)(object)la_request[2];
