@@ -113,7 +113,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			}
 		}
 		//get info from req_type..........................
-		if ((bool)(v_oride == new PBString(@"N")))
+		if (!(bool)(v_oride == new PBString(@"Y")))
 		{
 			{
 				IPBValue[] lv_into = new IPBValue[]{v_inc_sat, v_inc_sun, v_inc_hols, v_inc_shols};
@@ -143,7 +143,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		}
 		// from request_fnct then type then default
 		v_diff = PBSystemFunctions.DaysAfter(v_t_request_date, v_t_ocome_date);
-		v_weeks = (PBLong)((PBDouble) v_diff / (PBDouble)new PBInt(7));
+		v_weeks = (PBLong) PBSystemFunctions.Truncate((PBDouble) v_diff / (PBDouble)new PBInt(7), new PBInt(0));
 		v_rmdr = v_diff - v_weeks * new PBLong(7);
 		v_number = PBSystemFunctions.DayNumber(v_t_request_date);
 		//find public hols
@@ -233,7 +233,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			v_end_time = v_t_book_time_d;
 		}
 		v_diff = PBSystemFunctions.DaysAfter(v_start_date, v_end_date);
-		v_weeks = (PBLong)((PBDouble)v_diff / (PBDouble)new PBInt(7));
+		v_weeks = (PBLong) PBSystemFunctions.Truncate((PBDouble)v_diff / (PBDouble)new PBInt(7), new PBInt(0));
 		v_rmdr = v_diff - v_weeks * new PBLong(7);
 		v_number = PBSystemFunctions.DayNumber(v_start_date);
 		//find public hols

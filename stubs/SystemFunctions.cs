@@ -476,6 +476,9 @@ namespace Sybase.PowerBuilder
         public static PBInt Sign(PBLong x) => AnyNull(x) ? Nul<PBInt>() : Math.Sign(x.Value);
         /// <summary>The largest whole number less than or equal to x.</summary>
         public static PBInt Int(PBDouble x) => AnyNull(x) ? Nul<PBInt>() : unchecked((short)Math.Floor(x.Value));
+        /// <summary>x cut to n decimal places, without rounding.</summary>
+        public static PBDouble Truncate(PBDouble x, PBInt n)
+            => AnyNull(x, n) ? Nul<PBDouble>() : new PBDouble(Math.Truncate(x.Value * Math.Pow(10, n.Value)) / Math.Pow(10, n.Value));
 
         static Random random = new Random();
 
