@@ -239,7 +239,7 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
             s_priority = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)a_filter_data)[(Sybase.PowerBuilder.PBLong)8];
             from_date_due = Sybase.PowerBuilder.PBSystemFunctions.Date((Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)a_filter_data)[(Sybase.PowerBuilder.PBLong)10]);
             to_date_due = Sybase.PowerBuilder.PBSystemFunctions.Date((Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)a_filter_data)[(Sybase.PowerBuilder.PBLong)11]);
-            if ((bool)(s_provider_type == new Sybase.PowerBuilder.PBString("8")))
+            if ((bool)(level_no == new Sybase.PowerBuilder.PBString("8")))
             {
                s_provider_no = computer_point;
             }
@@ -935,7 +935,8 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
             Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)my_cursor);
          }
       }
-      // The connection is stopped only when the login message does not contain "database".
+      Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca2);
+      // The application connection is stopped only when the login message does not contain "database".
       i = Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));
       if ((bool)(i == (Sybase.PowerBuilder.PBLong)0))
       {
