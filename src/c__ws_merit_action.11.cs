@@ -113,6 +113,9 @@ public partial class c__ws_merit_action : PBNonVisualObject {
             if (lslongrows == (PBLong)new PBInt(0)) {
                 manaction.ws_status = (PBLong)new PBInt(-1);
                 manaction.ws_message = new PBString("Action Required not found");
+                if (PBSystemFunctions.Pos(message, new PBString("database")) == (PBLong)new PBInt(0)) {
+                    PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                }
                 return manaction;
             }
 
@@ -126,6 +129,9 @@ public partial class c__ws_merit_action : PBNonVisualObject {
             if (status_ind == new PBString("N") | terminate_ind == new PBString("Y")) {
                 manaction.ws_status = (PBLong)new PBInt(-1);
                 manaction.ws_message = new PBString("Officer not available");
+                if (PBSystemFunctions.Pos(message, new PBString("database")) == (PBLong)new PBInt(0)) {
+                    PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                }
                 return manaction;
             }
 
@@ -139,6 +145,9 @@ public partial class c__ws_merit_action : PBNonVisualObject {
                 if (lsstring == new PBString("Y")) {
                     manaction.ws_status = (PBLong)new PBInt(-1);
                     manaction.ws_message = new PBString("Cannot add manual action to finalised requests");
+                    if (PBSystemFunctions.Pos(message, new PBString("database")) == (PBLong)new PBInt(0)) {
+                        PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    }
                     return manaction;
                 }
             }
