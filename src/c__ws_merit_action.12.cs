@@ -269,11 +269,13 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
 		if (ll_sqlcode == (PBLong)(new Sybase.PowerBuilder.PBInt(0)))
 		{
 			Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca);
+			sqlca.AutoCommit = (PBBoolean)(true);
 		}
 		else 
 		{
 			ls_response = "Error - " + sqlca.SQLErrText;
 			Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca);
+			sqlca.AutoCommit = (PBBoolean)(true);
 			return ls_response;
 		}
 		lnv_action.uf_act_new_timer(action_id, request_id, ldt_due_datetime, ldt_escalate_datetime, reason_assigned, service_code, request_code, ls_function_code);
