@@ -213,8 +213,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 , "FINALISED"
                 , "M"
                 , PBSystemFunctions.String(action_id)
-                , "N"
-                , "Y");
+                , "Y"
+                , "N");
 
         }
         else
