@@ -57,9 +57,9 @@ lu_pos_no.AssignFrom((PBArray)action_complete.position_no);  // DataType is Long
 pb_or_pnd_entered.AssignFrom((PBArray)action_complete.prompt_for_time);  // DataType is DateTime[]
 bypass = action_complete.bypass;
 ls_error = new PBString("");
-// Validation runs only for two or more actions; a single action, or an empty list, goes straight
+// Validation runs for one or more actions; an empty list goes straight
 // to completion without the finalised or reason checks.
-if ((bool)(PBSystemFunctions.UpperBound((PBAny)lu_action_id) > (PBLong)new PBInt(1)))
+if ((bool)(PBSystemFunctions.UpperBound((PBAny)lu_action_id) > (PBLong)new PBInt(0)))
     {
 lstr_reason_prev = new PBString("");
 ll_pos = (PBLong)new PBInt(1);
