@@ -68,8 +68,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		else
 		{
 			// i__trans copies sqlca's connection settings so the lookups inside the cursor loop
-			// can run on their own transaction. PBSQL.Start connects it here, and nothing in this
-			// method disconnects it.
+			// can run on their own transaction. PBSQL.Start connects it here, and PBSQL.Stop
+			// disconnects it before the method returns.
 			i__trans = ((PBTransaction)CreateInstance(typeof(PBTransaction)));
 			i__trans.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 			i__trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
@@ -104,6 +104,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			{
 				i__completed.ws_status = ((PBLong)new PBInt(-1));
 				i__completed.ws_message = new PBString("Error - Cannot Process SUSPENDED action");
+				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, i__trans);
 				return i__completed;
 			}
 			PBDataType[] __dt_3 = new PBDataType[3];
@@ -226,8 +227,12 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					// original path. For example, "c:\docs\form.pdf" reverses to
 					// "fdp.mrof\scod\:c", the first backslash is at position 9, Mid takes
 					// characters 1 to 8 ("fdp.mrof"), and reversing that gives "form.pdf". A path
-					// with no backslash gives Pos 0, so the length is -1.
+					// with no backslash gives Pos 0, so the whole name is used as the file name.
 					i__doc_filename = PBSystemFunctions.Reverse(PBSystemFunctions.Mid(i__doc_filename, ((PBLong)new PBInt(1)), PBSystemFunctions.Pos(i__doc_filename, new PBString(@"\")) - ((PBLong)new PBInt(1))));
+					if((bool)(PBSystemFunctions.Pos(i__doc_path, new PBString(@"\")) == new PBLong((int)0)))
+					{
+						i__doc_filename = i__doc_path;
+					}
 					i__completed.doc_filename = i__doc_filename;
 				}
 			}
@@ -520,6 +525,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				}
 			} while ((bool)!(((c__traveller.GetCurrentApplication().sqlca).SQLCode != new PBLong((int)0))));
 			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((DBDeclaration)i__p_curs));
+			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, i__trans);
 			// The login message is reused as the marker for whether to stop the shared connection:
 			// Stop runs only when it does not contain "database". This way a connection the login
 			// check reports as already set up for this call is not torn down here.
