@@ -324,7 +324,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     // lands in pos_no when fetched.
                     if (pos_no > (PBLong) new PBInt(0))
                     {
-                        selectstring = new PBString("SELECT true_pos_no, after_pos_no_outcome, assign_code, responsible_code, weekend_ind, in_id_no, prompt_for_time, udf_no, udf_level, udf_srf_level, op_code, udf_value, notify_client from sr_req_profile " + "WHERE service_code = ? " + "AND request_code = ? " + "AND (function_code = '' or function_code = ' ' or function_code is null) " + "AND position_no = ?");
+                        selectstring = new PBString("SELECT position_no, after_pos_no_outcome, assign_code, responsible_code, weekend_ind, in_id_no, prompt_for_time, udf_no, udf_level, udf_srf_level, op_code, udf_value, notify_client from sr_req_profile " + "WHERE service_code = ? " + "AND request_code = ? " + "AND (function_code = '' or function_code = ' ' or function_code is null) " + "AND position_no = ?");
                         select_args = new IPBValue[] {service_code, request_code, pos_no};
                     }
                 }
@@ -464,7 +464,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     }
                     if (pos_no > (PBLong) new PBInt(0))
                     {
-                        selectstring = new PBString("SELECT true_pos_no, after_pos_no_outcome, assign_code, responsible_code, weekend_ind, in_id_no, prompt_for_time, udf_no, udf_level, udf_srf_level, op_code, udf_value, notify_client from sr_req_profile " + "WHERE service_code = ? " + "AND request_code = ? " + "AND function_code = ? " + "AND position_no = ?");
+                        selectstring = new PBString("SELECT position_no, after_pos_no_outcome, assign_code, responsible_code, weekend_ind, in_id_no, prompt_for_time, udf_no, udf_level, udf_srf_level, op_code, udf_value, notify_client from sr_req_profile " + "WHERE service_code = ? " + "AND request_code = ? " + "AND function_code = ? " + "AND position_no = ?");
                         select_args = new IPBValue[] {service_code, request_code, function_code, pos_no};
                     }
                 }
@@ -555,6 +555,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                             // Only udf_level "A" reads the action-level value keyed by action_id.
                             // Any other level reads the request-level value keyed by request_id.
                             // Both lookups filter their level column by udf_srf_level.
+                            udf_data = new PBString("");
                             if (udf_level == new PBString("A"))
                             {
                                 into = new IPBValue[] {udf_data};
@@ -799,6 +800,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             }
             while (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0));
             Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration) cur);
+            Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tx);
             ((PBArray) outputs.next_action_code).AssignFrom((PBArray) next_code_array);
             ((PBArray) outputs.next_action_name).AssignFrom((PBArray) next_name_array);
             ((PBArray) outputs.next_action_officer).AssignFrom((PBArray) next_resp_name);
@@ -815,6 +817,11 @@ public partial class c__ws_merit_action : PBNonVisualObject
             if (finalised_ind != new PBString("Y"))
             {
                 outputs.request_status = new PBString("Request will remain open as further Task(s) will be created if this Outcome is selected.");
+                subpos = PBSystemFunctions.Pos(message, new PBString("database"));
+                if (subpos == (PBLong) new PBInt(0))
+                {
+                    Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                }
                 return outputs;
             }
             open_tasks = (PBLong) new PBInt(0);
@@ -835,6 +842,11 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 }
                 outputs.bypass_message = new PBString("Request will remain open (due to other open Task(s)) if bypass is selected).");
                 outputs.last_action = new PBString("N");
+                subpos = PBSystemFunctions.Pos(message, new PBString("database"));
+                if (subpos == (PBLong) new PBInt(0))
+                {
+                    Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                }
                 return outputs;
             }
             // With no other open tasks, bypassing would finalise the request. last_action then
