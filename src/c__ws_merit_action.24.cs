@@ -520,6 +520,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				{
 					ws_action_intray.ws_status = (PBLong)new PBInt(0);
 					ws_action_intray.ws_message = new PBString("No Data retrieved");
+					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, transaction_1);
 					return ws_action_intray;
 				}
 				// The id list replaces every clause built so far for this view.
@@ -1662,6 +1663,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			ws_action_intray.min_intray_date = (PBDate)((PBExtObject)ds_my_data.Object)[new PBString("booked_date"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { (PBLong)new PBInt(1) }), PBBoolean.True];
 			ws_action_intray.max_intray_date = (PBDate)((PBExtObject)ds_my_data.Object)[new PBString("booked_date"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { ds_my_data.RowCount() }), PBBoolean.True];
 		}
+		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, transaction_1);
 		// The session is stopped only when the login message does not mention "database".
 		l_posn = PBSystemFunctions.Pos(ls_ws_message, new PBString("database"));
 		if ((bool)(l_posn == (PBLong)new PBInt(0)))
