@@ -124,9 +124,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			ld_completed_date = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
 		}
 		ls_error_msg = new PBString("");
-		// The finalised check runs only when more than one action id is sent; a single task skips
-		// it and goes straight to the bulk call.
-		if (((PBBoolean)(PBSystemFunctions.UpperBound(lla_action_id) > new PBInt(1))))
+		// The finalised check runs whenever at least one action id is sent, before the bulk call.
+		if (((PBBoolean)(PBSystemFunctions.UpperBound(lla_action_id) >= new PBInt(1))))
 		{
 			ls_reason_error = new PBString("");
 			li_count = new PBInt(1);
