@@ -45,6 +45,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		PBString newOfficerFullName = PBString.DefaultValue;
 		PBString otherOfficerName = PBString.DefaultValue;
 		PBBoolean validated = PBBoolean.DefaultValue;
+		PBBoolean priorActive = PBBoolean.DefaultValue;
 		PBDateTime currentDate = PBDateTime.DefaultValue;
 		PBDateTime currentTime = PBDateTime.DefaultValue;
 		PBDateTime change_time = PBDateTime.DefaultValue;
@@ -325,7 +326,21 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			for (lrow = (PBLong)new PBInt(1); (bool)(lrow <= PBSystemFunctions.UpperBound((PBAny)(PBArray)actions)); lrow++)
 			{
 				fetchedActionId = (PBLong)((PBArray)actions)[lrow];
+				action_id = fetchedActionId;
 				oldOfficer = (PBString)((PBArray)actionOfficers)[lrow];
+				outputs = new IPBValue[] { (IPBValue)change_date, (IPBValue)change_time };
+				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select change_date,change_time     from sr_new_reassign    where request_id = ", "    and action_id = ", "    and active_ind = 'Y' " }, new IPBValue[] { (IPBValue)request_id, (IPBValue)action_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[]
+				{
+					(IPBValue)request_id,
+					(IPBValue)action_id
+				}, outputs, new PBDataType[]
+				{
+					PBDataType.DateTime,
+					PBDataType.DateTime
+				}, c__traveller.GetCurrentApplication().sqlca);
+				change_date = (PBDateTime)outputs[0];
+				change_time = (PBDateTime)outputs[1];
+				priorActive = new PBBoolean((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 				PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]
 				{
@@ -368,19 +383,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 				{
 					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-					outputs = new IPBValue[] { (IPBValue)change_date, (IPBValue)change_time };
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select change_date,change_time     from sr_new_reassign    where request_id = ", "    and action_id = ", "    and active_ind = 'Y' " }, new IPBValue[] { (IPBValue)request_id, (IPBValue)action_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[]
-					{
-						(IPBValue)request_id,
-						(IPBValue)action_id
-					}, outputs, new PBDataType[]
-					{
-						PBDataType.DateTime,
-						PBDataType.DateTime
-					}, c__traveller.GetCurrentApplication().sqlca);
-					change_date = (PBDateTime)outputs[0];
-					change_time = (PBDateTime)outputs[1];
-					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
+					if ((bool)priorActive)
 					{
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 						PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]
