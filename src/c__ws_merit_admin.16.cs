@@ -289,6 +289,8 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
               (restrict_request_ind == new PBString("Y") & count_only == new PBString(
               "Y"))) {
               type_count = type_count + new PBInt(1);
+              request_details = (c__request_types_details) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_types_details));
+              officer_count = (PBLong) new PBInt (0);
               request_details.service_code = service_code;
               request_details.request_code = request_code;
               request_details.request_name = request_name;
@@ -573,6 +575,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
         }while ( !((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt (0)))) ;
         PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
       }
+      PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, comms);
     }
     pos_no = PBSystemFunctions.Pos (ws_message, new PBString ("database"));
     if ((bool) (pos_no == (PBLong) new PBInt (0))) {
