@@ -186,6 +186,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 						}
 						if ((bool) !(ls_allow == new PBString("Y") & ls_counts_only == new PBString("Y"))) {
 							li_rows++;
+							li_responsible = new PBLong(0);
+							ltd_data = (c__function_types_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__function_types_details));
 							ltd_data.service_code = ls_service_code;
 							ltd_data.request_code = ls_request_code;
 							ltd_data.function_code = ls_function_code;
@@ -327,6 +329,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
 				PBSQL.Close(PBSession.CurrentSession.rtthis, compute_3);
 			}
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, sqlado);
 		}
 		pos_no = PBSystemFunctions.Pos(ls_rtnmsgsql, new PBString("database"));
 		if ((bool) (pos_no != new PBInt(0))) {
