@@ -166,6 +166,8 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 						// Otherwise officer_name stays "".
 						if ((bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(officer_code) | officer_code == new Sybase.PowerBuilder.PBString("")))
 						{
+							emp_surname = new Sybase.PowerBuilder.PBString("");
+							emp_given = new Sybase.PowerBuilder.PBString("");
 							sqlca10 = new IPBValue[]{emp_surname, emp_given};
 							// This lookup runs on tr, while the cursor runs on the application's
 							// sqlca.
@@ -256,6 +258,8 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 						officer_name = new Sybase.PowerBuilder.PBString("");
 						if ((bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(officer_code) | officer_code == new Sybase.PowerBuilder.PBString("")))
 						{
+							emp_surname = new Sybase.PowerBuilder.PBString("");
+							emp_given = new Sybase.PowerBuilder.PBString("");
 							sqlca12 = new IPBValue[]{emp_surname, emp_given};
 							PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names " + "    from sr_responsible " + "   where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, sqlca12, new Sybase.PowerBuilder.PBDataType[]{(Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10}, tr);
 							emp_surname = (Sybase.PowerBuilder.PBString)sqlca12[0];
@@ -284,6 +288,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 				while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
 				PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_faclity);
 			}
+			PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tr);
 			
 		}
 		
