@@ -113,7 +113,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 }
                 else
                 {
-                    send_result.ws_status=new PBInt(0);
+                    send_result.ws_status=-1;
                     send_result.ws_message="Update failed, SQL Error: "+c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                     // The message carries the database error text, and the rollback undoes the
                     // update on this transaction.
@@ -240,7 +240,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 }
                 else
                 {
-                    send_result.ws_status=new PBInt(0);
+                    send_result.ws_status=-1;
                     send_result.ws_message="Update failed, SQL Error: "+c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                     // The message carries the database error text, and the rollback undoes the
                     // update on this transaction.
