@@ -361,6 +361,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
                 } while (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0));
                 PBSQL.Close(PBSession.CurrentSession.rtthis, lc_all_officers);
             }
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, ltr_user);
         }
         ll_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
         if ((bool) (ll_pos == (PBLong) new PBInt(0))) {
