@@ -176,9 +176,9 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
 
 			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dc_cursor);
+			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lu_trans);
 
-			// Same test as in ws_get_intray_colours. The transaction started on lu_trans above is
-			// not the one passed to Stop here; Stop receives the application's sqlca.
+			// Same test as in ws_get_intray_colours.
 			ll_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 			if (ll_pos == new PBInt(0))
 			{
