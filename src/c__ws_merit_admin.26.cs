@@ -208,7 +208,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     		lva_sqlselect = new IPBValue[] { (IPBValue)ls_password_bef };
     		PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select password     from pb_user    where upper (login_id)= upper (", ")" }, new IPBValue[] { (IPBValue)user_id }, 1), new IPBValue[] { (IPBValue)user_id }, lva_sqlselect, new PBDataType[] { PB_STRING }, c__traveller.GetCurrentApplication().sqlca);
     		ls_password_bef = (PBString)lva_sqlselect[0];
-    		if ((bool)(PBSystemFunctions.Upper(ls_password_bef) != PBSystemFunctions.Upper(ls_new_password))) {
+    		if ((bool)(ls_new_password != new PBString("") & PBSystemFunctions.Upper(ls_password_bef) != PBSystemFunctions.Upper(ls_new_password))) {
     			PBSQL.Update(SessionRuntime(), new DBStatement(new string[] { "update pb_user    set password = ", ",   date_last_changed = ", "    where upper (login_id)= upper (", ")" }, new IPBValue[] { (IPBValue)ls_new_password, (IPBValue)ldt_now, (IPBValue)user_id }), new IPBValue[] { (IPBValue)ls_new_password, (IPBValue)ldt_now, (IPBValue)user_id }, c__traveller.GetCurrentApplication().sqlca);
     			if (SqlOk()) {
     				PBSQL.Commit(SessionRuntime(), c__traveller.GetCurrentApplication().sqlca);
