@@ -141,6 +141,8 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 					}
 					else
 					{
+						surname=new Sybase.PowerBuilder.PBString("");
+						forename=new Sybase.PowerBuilder.PBString("");
 						Sybase.PowerBuilder.IPBValue[] temp13;
 						temp13 = new Sybase.PowerBuilder.IPBValue[]{surname,forename};
 						// Uses the local transaction object
@@ -162,6 +164,11 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 						officer_name=Sybase.PowerBuilder.PBSystemFunctions.Trim(surname+new Sybase.PowerBuilder.PBString(" ")+forename);
 					}
 					li_facility_list_det.officer_name=officer_name;
+					li_facility_list_det.full_house_no=new Sybase.PowerBuilder.PBString("");
+					li_facility_list_det.street_name=new Sybase.PowerBuilder.PBString("");
+					li_facility_list_det.street_type=new Sybase.PowerBuilder.PBString("");
+					li_facility_list_det.locality_name=new Sybase.PowerBuilder.PBString("");
+					li_facility_list_det.postcode=new Sybase.PowerBuilder.PBString("");
 					// A null or zero address_id means the facility has no address, so the lookup
 					// is skipped.
 					if ((bool)((Sybase.PowerBuilder.PBSystemFunctions.IsNull(address_id) | (address_id==(Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))))
@@ -169,6 +176,12 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 					}
 					else
 					{
+						full_house_no=new Sybase.PowerBuilder.PBString("");
+						house_no_suffix=new Sybase.PowerBuilder.PBString("");
+						street_name=new Sybase.PowerBuilder.PBString("");
+						street_type=new Sybase.PowerBuilder.PBString("");
+						locality_name=new Sybase.PowerBuilder.PBString("");
+						postcode=new Sybase.PowerBuilder.PBString("");
 						Sybase.PowerBuilder.IPBValue[] temp14;
 						temp14 = new Sybase.PowerBuilder.IPBValue[]{full_house_no,house_no_suffix,street_name,street_type,locality_name,postcode};
 						// Uses the local transaction object
@@ -202,6 +215,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			}
 			while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode!=(Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
 			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,mycursor);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,ltr_localtransaction);
 		}
 		// Disconnect the remote connection.
 		l_position=Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message,new Sybase.PowerBuilder.PBString("database"));
