@@ -53,8 +53,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             sqlca1.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             sqlca1.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
             sqlca1.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            // sqlca1 is connected here, but the Stop call at the end of this branch names the
-            // application's sqlca, not sqlca1.
+            // sqlca1 is connected here and disconnected after the types cursor is closed.
             PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, (PBTransaction)sqlca1, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
             closure_types = new DBCursor("__DBVARPrefix_c2", new string[1] { "select system_type,description from sr_syst_closure " }, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
             // This repeats the same cursor construction if the first attempt gave null. The SQL
@@ -173,6 +172,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             }
             while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
             PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)closure_types);
+            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca1);
             // The application's sqlca is disconnected only when the login message does not contain
             // "database". ctr is reused here only as the search result.
             ctr = PBSystemFunctions.Pos(ws_message, new PBString("database"));
