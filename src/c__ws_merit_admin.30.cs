@@ -341,7 +341,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 						l_in = new IPBValue[] { service_code, request_code, function_code, position_no };
 						l_out = new IPBValue[] { notify_type, email_msg, sms_msg, sms_edit, email_edit, email_subject, email_doc };
 						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-							new DBStatement(new DBStatement(new string[] { "select oi_notify_type,oi_email_msg,oi_sms_msg,oi_sms_edit,oi_email_edit,oi_email_subject,oi_email_doc     from sr_cust_notify    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", "    and oi_notify_type = 'Y' " }, l_in),
+							new DBStatement(new DBStatement(new string[] { "select oi_notify_type,oi_email_msg,oi_sms_msg,oi_sms_edit,oi_email_edit,oi_email_subject,oi_email_doc     from sr_cust_notify    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " " }, l_in),
 								new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 							l_in, l_out, new PBDataType[] { PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING }, c__traveller.GetCurrentApplication().sqlca);
 						notify_type = (PBString)l_out[0];
@@ -435,6 +435,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 									attach_file_name = new PBString("");
 								}
 								
+								reg_tots++;
 								notify_type_upper = PBSystemFunctions.Upper(notify_type);
 								
 								if ((bool)(notify_type_upper == new PBString("E"))) {
@@ -469,7 +470,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 								}
 								
 								/* add customer record to the list */
-								reg_tots++;
 								((c__cust_notify_details)((PBArray)l_cust_notify_list.cust_notify_dets)[l_cust_notify_list.cust_notify_dets.Extend((int)reg_tots)]).notification_datetime = b_date;
 								((c__cust_notify_details)((PBArray)l_cust_notify_list.cust_notify_dets)[l_cust_notify_list.cust_notify_dets.Extend((int)reg_tots)]).notification_method = notify_type;
 								((c__cust_notify_details)((PBArray)l_cust_notify_list.cust_notify_dets)[l_cust_notify_list.cust_notify_dets.Extend((int)reg_tots)]).notification_reason = assign_name;
@@ -523,7 +523,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					}
 					
 					if ((bool)(PBSystemFunctions.IsNull((PBAny)email_ind) | email_ind == new PBString(""))) {
-						email_ind = new PBString("");
+						email_ind = new PBString("N");
 					}
 					
 					if ((bool)(sms_ind == new PBString("N"))) {
@@ -604,6 +604,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 						((c__cust_notify_details)((PBArray)l_cust_notify_list.cust_notify_dets)[l_cust_notify_list.cust_notify_dets.Extend((int)reg_tots)]).notification_msg = c__f_encode_base64_string.f_encode_base64_string(notification_msg);
 					}
 				}
+				
+				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlda);
 				
 				pos_to_use = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 				if ((bool)(pos_to_use != (PBLong)0)) {
