@@ -116,8 +116,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             ls_company_name = ((PBString)(__tmpVars_1[26]));
             ls_email_address = ((PBString)(__tmpVars_1[27]));
             ls_telephone = ((PBString)(__tmpVars_1[28]));
-            // If this check fails (no pending row, or an error), no status or message is set and
-            // the result keeps its defaults.
+            // If this check fails (no pending row, or an error), status -1 and a message are set
+            // and no table is changed.
             if(Convert.ToBoolean(c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBInt(0))))
             {
                 // Null columns become empty strings so the update writes "" rather than null into
@@ -268,7 +268,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                         else
                         {
                             // A logo failure sets status -1 and rolls back only the logo write.
-                            // The name update and the pending delete still run afterwards.
+                            // The name update still runs afterwards.
                             lstr_result.ws_message = (new PBString("Database error adding logo image: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText);
                             lstr_result.ws_status = ((PBLong)(new PBInt(-1)));
                             PBSQL.Rollback(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
@@ -291,32 +291,40 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                         lstr_result.ws_message = (new PBString("Error updating sr_new_name details, SQL Error: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText);
                         PBSQL.Rollback(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
-                    // The pending row is deleted even after a logo or sr_new_name failure. A retry
-                    // therefore cannot re-apply those parts from this row.
-                    DBStatement __sqlStmt_7 = new DBStatement(new string[] {"delete from sr_bus_dir_dets_pending where name_id = ", " "}, new IPBValue[] {name_id});
-                    IPBValue[] __tmpVars_12 = {name_id};
-                    PBSQL.Delete(((PBSession)(PBSession.CurrentSession)).rtthis, __sqlStmt_7, __tmpVars_12, c__traveller.GetCurrentApplication().sqlca);
-                    if(Convert.ToBoolean(c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBInt(0))))
+                    // The pending row is deleted only when the logo and sr_new_name steps did not
+                    // fail, so a retry can re-apply those parts from this row.
+                    if(Convert.ToBoolean(lstr_result.ws_status != (new PBInt(-1))))
                     {
-                        PBSQL.Commit(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
-                    }
-                    else
-                    {
-                        // A failed delete leaves the pending row in place while the live listing
-                        // is already updated and committed.
-                        lstr_result.ws_status = ((PBLong)(new PBInt(-1)));
-                        lstr_result.ws_message = (new PBString("Error deleting pending record: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText);
-                        PBSQL.Rollback(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        DBStatement __sqlStmt_7 = new DBStatement(new string[] {"delete from sr_bus_dir_dets_pending where name_id = ", " "}, new IPBValue[] {name_id});
+                        IPBValue[] __tmpVars_12 = {name_id};
+                        PBSQL.Delete(((PBSession)(PBSession.CurrentSession)).rtthis, __sqlStmt_7, __tmpVars_12, c__traveller.GetCurrentApplication().sqlca);
+                        if(Convert.ToBoolean(c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBInt(0))))
+                        {
+                            PBSQL.Commit(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        }
+                        else
+                        {
+                            // A failed delete leaves the pending row in place while the live listing
+                            // is already updated and committed.
+                            lstr_result.ws_status = ((PBLong)(new PBInt(-1)));
+                            lstr_result.ws_message = (new PBString("Error deleting pending record: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText);
+                            PBSQL.Rollback(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        }
                     }
                 }
                 else
                 {
-                    // Status here is 0, not -1, so callers cannot tell this failure apart by a
-                    // negative status alone. Only the message shows it. The pending row is kept.
-                    lstr_result.ws_status = ((PBLong)(new PBInt(0)));
+                    // Status here is -1, so callers can tell this failure apart by a negative
+                    // status. The pending row is kept.
+                    lstr_result.ws_status = ((PBLong)(new PBInt(-1)));
                     lstr_result.ws_message = (new PBString("Business Directory update failed, SQL Error: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText);
                     PBSQL.Rollback(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
+            }
+            else
+            {
+                lstr_result.ws_status = ((PBLong)(new PBInt(-1)));
+                lstr_result.ws_message = (new PBString("Unable to read pending business directory details, SQL Error: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText);
             }
         }
         // ls_ws_message is only ever set from the login result, so this test looks at the login
