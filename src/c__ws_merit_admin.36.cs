@@ -128,7 +128,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 							",   password = ",
 							",   ebulletin_ind = ",
 							",   search_string = ",
-							",   heard_about = ",
 							"    where name_id = ",
 							" "}, new IPBValue[] {
 					ls_po_addr_1,
@@ -155,7 +154,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     ls_password,
                     ls_ebulletin_ind,
                     ls_search_string,
-                    ls_heard_about,
                     l_name_id}),new IPBValue[] {
 					ls_po_addr_1,
                     ls_po_addr_2,
@@ -181,7 +179,6 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     ls_password,
                     ls_ebulletin_ind,
                     ls_search_string,
-                    ls_heard_about,
                     l_name_id},c__traveller.GetCurrentApplication().sqlca);
                 if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0)
                 {
@@ -277,6 +274,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 }
                 lst_result.ws_status = 0;
                 lst_result.ws_message = "";
+            }
+            else
+            {
+                // Not found or error
+                lst_result.ws_status = -1;
+                lst_result.ws_message = (PBString)"Business directory details not found: " + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
             }
         }
 
