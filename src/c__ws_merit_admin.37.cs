@@ -66,11 +66,11 @@ ls_bus_cat_det.active_ind = active_ind;
 PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_bus_l1);
 } else {
 l_bus_cat_code = business_category_code;
-IPBValue[] select_values = new IPBValue[] {sl_bus_cat_level1, sl_bus_cat_level2, sl_bus_cat_level3};
+IPBValue[] select_values = new IPBValue[] {sl_bus_cat_level1, sl_bus_cat_level2, sl_bus_cat_level3, active_ind};
 // Reads the level names of the requested category. If no row matches, SQLCode is non-zero, every
 // branch below is skipped, and the list comes back empty with status 0.
-PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select category_1,category_2,category_3     from sr_bus_dir_cats    where category_id = ", " "},new IPBValue[] {l_bus_cat_code}),new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),new IPBValue[] {l_bus_cat_code},select_values,new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING},c__traveller.GetCurrentApplication().sqlca);
-sl_bus_cat_level1 = (PBString)(select_values[0]);sl_bus_cat_level2 = (PBString)(select_values[1]);sl_bus_cat_level3 = (PBString)(select_values[2]);
+PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select category_1,category_2,category_3,active_ind     from sr_bus_dir_cats    where category_id = ", " "},new IPBValue[] {l_bus_cat_code}),new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),new IPBValue[] {l_bus_cat_code},select_values,new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING},c__traveller.GetCurrentApplication().sqlca);
+sl_bus_cat_level1 = (PBString)(select_values[0]);sl_bus_cat_level2 = (PBString)(select_values[1]);sl_bus_cat_level3 = (PBString)(select_values[2]);active_ind = (PBString)(select_values[3]);
 if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) {
 // Null levels become "" so that the empty/non-empty tests below choose the depth of the category.
 if((bool)(PBSystemFunctions.IsNull(sl_bus_cat_level1))) {
@@ -82,7 +82,7 @@ sl_bus_cat_level2 = new PBString("");
 if((bool)(PBSystemFunctions.IsNull(sl_bus_cat_level3))) {
 sl_bus_cat_level3 = new PBString("");
 }
-// active_ind is not read by the select above, so in this path it keeps its initial value.
+// active_ind is read by the select above together with the level names.
 if((bool)(current_only == new PBString("Y"))) {
 ix = ix + 1;
 ls_bus_cat_det.bus_cat_code = l_bus_cat_code;
@@ -93,14 +93,18 @@ ls_bus_cat_det.active_ind = active_ind;
 ((PBArray)ls_bus_cat_list.bus_categories)[ls_bus_cat_list.bus_categories.Extend((int)(ix))] = (c__bus_category_det)(PBSystemFunctions.PBClone((c__bus_category_det)(ls_bus_cat_det)));
 ls_bus_cat_list.ws_status = new PBLong(0);
 ls_bus_cat_list.ws_message = new PBString("");
+pos = PBSystemFunctions.Pos(ls_error_msg, new PBString("database"));
+if((bool)(pos == new PBInt(0))) {
+PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+}
 return ls_bus_cat_list;
 }
 // A level-1 category, for example ("Food", "", ""), lists the rows under it that have a category_2
 // and no category_3.
 if((bool)(sl_bus_cat_level1 != new PBString("") & sl_bus_cat_level2 == new PBString("") & sl_bus_cat_level3 == new PBString(""))) {
-cur_bus_l2 = new DBCursor("__DBVARPrefix_c2",new string[] {"select category_id,category_2,active_ind    from sr_bus_dir_cats    where (category_1 = ", ")and (category_2 is not null)and (category_3 = '' or category_3 is null)   order by category_2 "},new IPBValue[] {sl_bus_cat_level1},c__traveller.GetCurrentApplication().sqlca);
+cur_bus_l2 = new DBCursor("__DBVARPrefix_c2",new string[] {"select category_id,category_2,active_ind    from sr_bus_dir_cats    where (category_1 = ", ")and (category_2 is not null and category_2 <> '')and (category_3 = '' or category_3 is null)   order by category_2 "},new IPBValue[] {sl_bus_cat_level1},c__traveller.GetCurrentApplication().sqlca);
 if((object)(cur_bus_l2) == null) {
-cur_bus_l2 = new DBCursor("__DBVARPrefix_c2",new string[] {"select category_id,category_2,active_ind    from sr_bus_dir_cats    where (category_1 = ", ")and (category_2 is not null)and (category_3 = '' or category_3 is null)   order by category_2 "},new IPBValue[] {sl_bus_cat_level1},c__traveller.GetCurrentApplication().sqlca);
+cur_bus_l2 = new DBCursor("__DBVARPrefix_c2",new string[] {"select category_id,category_2,active_ind    from sr_bus_dir_cats    where (category_1 = ", ")and (category_2 is not null and category_2 <> '')and (category_3 = '' or category_3 is null)   order by category_2 "},new IPBValue[] {sl_bus_cat_level1},c__traveller.GetCurrentApplication().sqlca);
 }
 PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_bus_l2);
 while((bool)(i_post_check == new PBLong(0))) {
@@ -125,9 +129,9 @@ PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_bus_l2);
 // A level-2 category lists its level-3 rows. A category that already has all three levels matches
 // neither branch and returns no entries.
 if((bool)(sl_bus_cat_level1 != new PBString("") & sl_bus_cat_level2 != new PBString("") & sl_bus_cat_level3 == new PBString(""))) {
-cur_bus_l3 = new DBCursor("__DBVARPrefix_c3",new string[] {"select category_id,category_3,active_ind    from sr_bus_dir_cats    where (category_1 = ", ")and (category_2 = ", ")and (category_3 is not null)   order by category_3 "},new IPBValue[] {sl_bus_cat_level1, sl_bus_cat_level2},c__traveller.GetCurrentApplication().sqlca);
+cur_bus_l3 = new DBCursor("__DBVARPrefix_c3",new string[] {"select category_id,category_3,active_ind    from sr_bus_dir_cats    where (category_1 = ", ")and (category_2 = ", ")and (category_3 is not null and category_3 <> '')   order by category_3 "},new IPBValue[] {sl_bus_cat_level1, sl_bus_cat_level2},c__traveller.GetCurrentApplication().sqlca);
 if((object)(cur_bus_l3) == null) {
-cur_bus_l3 = new DBCursor("__DBVARPrefix_c3",new string[] {"select category_id,category_3,active_ind    from sr_bus_dir_cats    where (category_1 = ", ")and (category_2 = ", ")and (category_3 is not null)   order by category_3 "},new IPBValue[] {sl_bus_cat_level1, sl_bus_cat_level2},c__traveller.GetCurrentApplication().sqlca);
+cur_bus_l3 = new DBCursor("__DBVARPrefix_c3",new string[] {"select category_id,category_3,active_ind    from sr_bus_dir_cats    where (category_1 = ", ")and (category_2 = ", ")and (category_3 is not null and category_3 <> '')   order by category_3 "},new IPBValue[] {sl_bus_cat_level1, sl_bus_cat_level2},c__traveller.GetCurrentApplication().sqlca);
 }
 PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_bus_l3);
 while((bool)(i_post_check == new PBLong(0))) {
