@@ -25,6 +25,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
             if (condition) {
                 l_ws_result.ws_status = new PBInt(-1);
                 l_ws_result.ws_message = new PBString("Invalid name_id, unable to create business directory info!");
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 return l_ws_result;
             }
             IPBValue[] select_outputs = new IPBValue[] { bus_name_id };
@@ -39,6 +40,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
             if (condition) {
                 l_ws_result.ws_status = new PBInt(-1);
                 l_ws_result.ws_message = new PBString("Business Directory entry already exists!, unable to create business directory info!");
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 return l_ws_result;
             }
             PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert into sr_bus_dir_dets (name_id,user_id,password,status_ind,heard_about,po_addr_1,po_addr_2,po_suburb,po_pcode)" + "values    (", ",", ",", ",'D',", ",", ",", ",", ",", ")" }, new IPBValue[] { name_id, bus_user_id, bus_password, bus_heard, bus_addr_1, bus_addr_2, bus_suburb, bus_postcode }), new IPBValue[] { name_id, bus_user_id, bus_password, bus_heard, bus_addr_1, bus_addr_2, bus_suburb, bus_postcode }, c__traveller.GetCurrentApplication().sqlca);
