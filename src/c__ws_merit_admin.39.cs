@@ -237,6 +237,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 							{
 								customer_notify = new PBString("N");
 								ll_request_det_ix++;
+								struct_request_type_det = (c__request_types_details)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_types_details)));
 								struct_request_type_det.service_code = ls_service_code;
 								struct_request_type_det.request_code = ls_request_code;
 								struct_request_type_det.request_name = request_name;
@@ -464,6 +465,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					}
 					PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, request_cursor_hold);
 				}
+				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, dsempactr);
 			}
 			ll_Find = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 			if ((bool)(ll_Find == (PBLong)new PBInt(0)))
