@@ -165,6 +165,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				}
 			} while ( (PBBoolean) ( c__traveller.GetCurrentApplication( ).sqlca.SQLCode == (PBLong) new PBInt( 0 ) ) );
 			Sybase.PowerBuilder.DB.PBSQL.Close( PBSession.CurrentSession.rtthis , c1 );
+			Sybase.PowerBuilder.DB.PBSQL.Stop( PBSession.CurrentSession.rtthis , lt_trans );
 		}
 		ll_pos = PBSystemFunctions.Pos( ls_ws_message , new PBString( "database" ) );
 		if ( (PBBoolean) ( ll_pos == (PBLong) new PBInt( 0 ) ) )
