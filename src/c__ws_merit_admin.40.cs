@@ -446,6 +446,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 						if (!(bool)(excludeCountOnly == new PBString("Y") & countOnly == new PBString("Y")))
 						{
 							functionCount++;
+							details = (c__function_types_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__function_types_details));
 							details.service_code = fnServiceCode;
 							details.request_code = fnRequestCode;
 							details.function_code = functionCode;
@@ -724,6 +725,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				while ((bool)!(trans.SQLCode != (PBLong)new PBInt(0)));
 				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)functionCursor);
 			}
+			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, trans);
 		}
 		messagePos = PBSystemFunctions.Pos(wsMessage, new PBString("database"));
 		if ((bool)(messagePos == (PBLong)new PBInt(0)))
