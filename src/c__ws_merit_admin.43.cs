@@ -170,6 +170,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		        }
 		    } while ((bool)((@c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)(new PBInt(0)))) == false);
 		    PBSQL.Close(((@PBSessionBase)PBSession.CurrentSession).rtthis,((DBDeclaration)sr_closure_systype));
+		    PBSQL.Stop(((@PBSessionBase)PBSession.CurrentSession).rtthis,w_trans);
 		    v_count = (PBLong)(new PBInt(0));
 		    sr_div = new DBCursor(@"__DBVARPrefix_c10",new string[] {@"select div_code,div_name from sr_div_codes order by div_name "},(IPBValue[])null,@c__traveller.GetCurrentApplication().sqlca);
 		    if ((sr_div == null))
