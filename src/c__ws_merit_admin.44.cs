@@ -312,6 +312,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			else {
 				ls_catalog.input_log = new Sybase.PowerBuilder.PBString("N");
 			}
+			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.PBTransaction)sqlta);
 		}
 		//close database connection
 		s1 = (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBSystemFunctions.Pos(err_text, new Sybase.PowerBuilder.PBString("database"));
