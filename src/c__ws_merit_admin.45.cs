@@ -307,6 +307,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			}
 
 			PBSQL.Close(((PBSessionBase)PBWebSession.CurrentSession).rtthis, street_cursor);
+
+			PBSQL.Stop(((PBSessionBase)PBWebSession.CurrentSession).rtthis, x_merit_type_sel);
 		}
 		// ws_message keeps the login's message, so this check applies on both the failed and
 		// successful paths.
