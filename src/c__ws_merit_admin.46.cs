@@ -62,7 +62,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 
 		sql_values = new Sybase.PowerBuilder.IPBValue[] { need_provider, need_function, count_only };
 		SelectInto(new string[] {
-			"select request_code,need_function,count_only " + "    from sr_request_types " + "   where service_code = ",
+			"select need_provider,need_function,count_only " + "    from sr_request_types " + "   where service_code = ",
 			"    and request_code = ",
 			" " }, new Sybase.PowerBuilder.IPBValue[] {
 			lc_service_code, lc_request_code }, sql_values);
