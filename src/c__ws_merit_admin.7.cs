@@ -310,8 +310,8 @@ public virtual c__merit_settings ws_get_merit_settings(PBString user_id, PBStrin
 				}
 			}
 
-			lo_set.t_request_id = ls_t_entity;
-			lo_set.t_req_id = ls_t_request_id;
+			lo_set.t_request_id = ls_t_request_id;
+			lo_set.t_req_id = ls_t_req_id;
 			lo_set.t_service = ls_t_service;
 			lo_set.t_request = ls_t_request;
 			lo_set.t_function = ls_t_function;
