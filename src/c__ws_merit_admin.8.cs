@@ -363,6 +363,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					((c__user_display)((PBArray)user_opts.user_disp)[user_opts.user_disp.Extend((int)window_type_cnt)]).init_filter_no = complaint_filter_no;
 				}
 			}
+			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, local_sqlca);
 		}
 
 		// statement block: line: 668, column: 1 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
