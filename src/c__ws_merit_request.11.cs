@@ -104,6 +104,10 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                 result.ws_message = (PBString) "";
                 result.count_only = (PBBoolean) (bool) true;
                 result.flag_value = vl_co_only;
+                v_dp = PBSystemFunctions.Pos(v_message, (PBString) "database");
+                if ((bool)(v_dp == (PBLong) (int) 0)) {
+                    PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                }
                 return result;
             }
             // "S" means a full request is needed. It also returns straight away, without
@@ -113,6 +117,10 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                 result.ws_message = (PBString) "";
                 result.count_only = (PBBoolean) (bool) false;
                 result.flag_value = vl_co_only;
+                v_dp = PBSystemFunctions.Pos(v_message, (PBString) "database");
+                if ((bool)(v_dp == (PBLong) (int) 0)) {
+                    PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                }
                 return result;
             }
             // With no override, the count is of profile rows that have a blank or null function
