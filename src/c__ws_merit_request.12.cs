@@ -71,6 +71,11 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			
 			lo_adhoc.ws_status = li_status;
 			lo_adhoc.ws_message = ls_ws;
+			li_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_ws, new Sybase.PowerBuilder.PBString("database"));
+			if ((bool)(li_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+			{
+				Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			}
 			return lo_adhoc;
 		}
 		
@@ -213,6 +218,11 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			lo_adhoc.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			lo_adhoc.ws_message = new Sybase.PowerBuilder.PBString("");
 			lo_adhoc.adhoc_count = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
+			li_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_ws, new Sybase.PowerBuilder.PBString("database"));
+			if ((bool)(li_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+			{
+				Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			}
 			return lo_adhoc;
 		}
 		
