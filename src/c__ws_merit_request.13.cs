@@ -114,9 +114,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				if (((PBLong)((PBArray)ll_action_id)[li_Counter] == (PBLong)(PBInt)0))
 				{
 					IPBValue[] values1 = new IPBValue[1];
-					// ls_udf_value is the target for the selected data_value and carries over from
-					// the previous loop pass.
-					values1[0] = (IPBValue)ls_udf_value;
+					// The target for the selected data_value starts empty on every loop pass.
+					values1[0] = (IPBValue)(PBString)"";
 					nint rtargetsess1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
 					string[] rcmdtext1 = new string[6];
 					rcmdtext1[0] = "select data_value     from sr_req_udf    where request_id = ";
@@ -190,6 +189,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					PBSQL.Select(rtargetsess2, rnewsqlstat2, rparams2, rinto2, rcoltypes2, c__traveller.GetCurrentApplication().sqlca);
 					ls_udf_value = (PBString)values2[0];
 					rc__ = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+					if (rc__ != (PBLong)(PBInt)0) ls_udf_value = (PBString)"";
 				}
 				// The comparison is exact and case-sensitive. An "Input" save requires fields
 				// marked "I", a "Final" save requires fields marked "Y", and any other save type
