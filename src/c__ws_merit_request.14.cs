@@ -363,6 +363,15 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// </statement>
 			
 			// <statement>
+			if ((bool)(ll_sqlcode != new PBInt(0)) || (bool)(c__traveller.GetCurrentApplication().sqlca.SQLNRows == new PBInt(0)) ) { // IF
+				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+				tv_reqprocess.uf_stats_req_new(request_id);
+				return new PBString("Request could not be reopened");
+			} /* end if */
+			// </statement>
+			
+			// <statement>
 			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			// </statement>
 			
