@@ -99,6 +99,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		else {
 			ll_rtn = (Sybase.PowerBuilder.PBLong) (int.Parse("-1"));
 			ls_message_text = "Error - Officer not found";
+			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lt_carm);
 			lo_created_list.ws_status = ll_rtn;
 			lo_created_list.ws_message = ls_message_text;
 			return lo_created_list;	
@@ -194,6 +195,9 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				{
 				}
 				else {
+					ls_surname = "";
+					ls_given_names = "";
+					ls_pref_title = "";
 					Sybase.PowerBuilder.IPBValue[] __arg_7 = { ls_surname, ls_given_names, ls_pref_title };
 
 				    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select surname,given_names,pref_title     from sr_new_name    where name_id = ",
@@ -306,6 +310,11 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				// the request's own or one borrowed from a facility above.
 				if (!((bool) (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny) ll_address_id) | ll_address_id == (Sybase.PowerBuilder.PBLong) (int.Parse("0")))))
 				{
+					ls_house_no = "";
+					ls_house_no_suffix = "";
+					ls_street_name = "";
+					ls_type_name = "";
+					ls_locality_name = "";
 					Sybase.PowerBuilder.IPBValue[] __arg_10 = { ls_house_no, ls_house_no_suffix, ls_street_name, ls_type_name, ls_locality_name };
 				    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ",
     " "}, new Sybase.PowerBuilder.IPBValue[]{ll_address_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[]{ll_address_id}, __arg_10, (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBString}, lt_carm);
@@ -359,6 +368,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		} while((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong) (int.Parse("0"))));
 		// The main cursor is closed once fetching stops, whether by end-of-data or by error.
 		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curr);
+		Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lt_carm);
 		
 		// sqlca is stopped only when the login message contains "database". Otherwise the
 		// application connection is left as it is.
