@@ -184,8 +184,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						{
 							// This lookup runs on sqlca, not on the cursor's tran_object, so it
 							// does not reset tran_object.SQLCode that drives the loop. If the code
-							// is not found, the previous row's uspec, uval and unit may be left in
-							// the outputs, so the null checks below only cover null columns.
+							// is not found, uspec, uval and unit keep the empty values set before
+							// the select, and the null checks below cover null columns.
+							uspec = "";
+							uval = "";
 							IPBValue[] responsible_values = new IPBValue[] { uspec, uval, unit };
 							PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select surname,given_names,mail_id     from sr_responsible    where responsible_code = " , " " }, new IPBValue[] { officer_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { officer_code }, responsible_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 							uspec = (PBString) responsible_values[0];
@@ -313,6 +315,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						}
 						else
 						{
+							uspec = "";
+							uval = "";
 							IPBValue[] responsible_values = new IPBValue[] { uspec, uval, unit };
 							PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select surname,given_names,mail_id     from sr_responsible    where responsible_code = " , " " }, new IPBValue[] { officer_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { officer_code }, responsible_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 							uspec = (PBString) responsible_values[0];
@@ -345,7 +349,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			}
 			// sqlca is only stopped when the login message contains "database". The search is
 			// case-sensitive, so the wording of the login message decides whether the shared
-			// connection is closed. tran_object is never stopped here.
+			// connection is closed. tran_object is stopped here once its cursor is closed.
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, tran_object);
 			idx = PBSystemFunctions.Pos(msg, "database");
 			if (idx != 0)
 			{
