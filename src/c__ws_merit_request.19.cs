@@ -164,12 +164,12 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         {
             // The dates go into the SQL as literal text, not as "?" parameters, so they take no
             // slot in lv_params.
-            ls_sqlins += new PBString(" and (sr_requests.request_date >= '") + PBSystemFunctions.String((PBAny) ld_start_date, new PBString("dd-mmm-yyyy'")) + new PBString("')");
+            ls_sqlins += new PBString(" and (sr_requests.request_date >= '") + PBSystemFunctions.String((PBAny) ld_start_date, new PBString("dd-mmm-yyyy")) + new PBString("')");
         }
         
         if (!(bool) PBSystemFunctions.IsNull((PBAny) ld_end_date))
         {
-            ls_sqlins += new PBString(" and (sr_requests.request_date <= '") + PBSystemFunctions.String((PBAny) ld_end_date, new PBString("dd-mmm-yyyy'")) + new PBString("')");
+            ls_sqlins += new PBString(" and (sr_requests.request_date <= '") + PBSystemFunctions.String((PBAny) ld_end_date, new PBString("dd-mmm-yyyy")) + new PBString("')");
         }
         
         // The date window and the open-only filter never apply together. With a window, both open
@@ -283,6 +283,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         } while (!(((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)))));
         // The cursor is closed after the loop, whether it ended at the last row or on an error.
         PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dbc_address_hist);
+        PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlsaa);
         
         // ws_message still holds the login message. sqlca is disconnected only when that message
         // contains "database".
