@@ -73,6 +73,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		Sybase.PowerBuilder.PBBoolean pBBoolean_from_table_fac = Sybase.PowerBuilder.PBBoolean.DefaultValue;
 		Sybase.PowerBuilder.PBBoolean pBBoolean_no_wildcard = new Sybase.PowerBuilder.PBBoolean(false);
 		Sybase.PowerBuilder.PBBoolean pBBoolean_wild_up_to_here = Sybase.PowerBuilder.PBBoolean.DefaultValue;
+		Sybase.PowerBuilder.PBBoolean pBBoolean_udf_open = new Sybase.PowerBuilder.PBBoolean(false);
 		Sybase.PowerBuilder.PBDateTime pBDateTime_input_date = Sybase.PowerBuilder.PBDateTime.DefaultValue;
 
 		Sybase.PowerBuilder.PBTransaction pBStructInstance_sqlca = null;
@@ -381,7 +382,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			if((bool)(pBString_act_off != new Sybase.PowerBuilder.PBString(""))) {
 				pBString_where_clause += new Sybase.PowerBuilder.PBString(" and (sr_assigned_to.responsible_code = '") + of_sql_text(pBString_act_off) + new Sybase.PowerBuilder.PBString("')");
 			}
-			// The custom-field conditions form one group. The first opens " and ((", later ones
+			// The custom-field conditions form one group. The first with data opens " and ((", later ones
 			// add " or (", and the last index closes it with ")". A row therefore matches if any
 			// one criterion matches, but each criterion joins its own alias.
 			if((bool)(Sybase.PowerBuilder.PBSystemFunctions.UpperBound(input_search.udf_dets) > new Sybase.PowerBuilder.PBInt(0))) {
@@ -400,15 +401,16 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 						}
 					}
 					if((bool)(pBString_udf_data != new Sybase.PowerBuilder.PBString(""))) {
-						if((bool)(pBLong_cntr == new Sybase.PowerBuilder.PBInt(1))) {
+						if((bool)(pBBoolean_udf_open == new Sybase.PowerBuilder.PBBoolean(false))) {
 							pBString_where_clause += new Sybase.PowerBuilder.PBString(" and ((") + pBString_lock_udf_sql + new Sybase.PowerBuilder.PBString(".udf_no = ") + Sybase.PowerBuilder.PBSystemFunctions.String(pBLong_udf_no) + new Sybase.PowerBuilder.PBString(" and ") + pBString_lock_udf_sql + new Sybase.PowerBuilder.PBString(".udf_type = '") + of_sql_text(pBString_udf_type) + new Sybase.PowerBuilder.PBString("' and upper(") + pBString_lock_udf_sql + new Sybase.PowerBuilder.PBString(" .data_value) like '") + of_sql_text(Sybase.PowerBuilder.PBSystemFunctions.Upper(pBString_udf_data)) + new Sybase.PowerBuilder.PBString("')");
+							pBBoolean_udf_open = new Sybase.PowerBuilder.PBBoolean(true);
 						} else {
 							pBString_where_clause += new Sybase.PowerBuilder.PBString(" or (") + pBString_lock_udf_sql + new Sybase.PowerBuilder.PBString(".udf_no = ") + Sybase.PowerBuilder.PBSystemFunctions.String(pBLong_udf_no) + new Sybase.PowerBuilder.PBString(" and ") + pBString_lock_udf_sql + new Sybase.PowerBuilder.PBString(".udf_type = '") + of_sql_text(pBString_udf_type) + new Sybase.PowerBuilder.PBString("' and upper(") + pBString_lock_udf_sql + new Sybase.PowerBuilder.PBString(" .data_value) like '") + of_sql_text(Sybase.PowerBuilder.PBSystemFunctions.Upper(pBString_udf_data)) + new Sybase.PowerBuilder.PBString("')");
 						}
 					}
-					// The group is closed at the last index even when that entry's data is empty.
-					// The opening "((" is added only when entry 1 has data.
-					if((bool)(pBLong_cntr == Sybase.PowerBuilder.PBSystemFunctions.UpperBound(input_search.udf_dets))) {
+					// The group, once opened, is closed at the last index even when that entry's
+					// data is empty. The opening "((" is added by the first entry that has data.
+					if((bool)(pBLong_cntr == Sybase.PowerBuilder.PBSystemFunctions.UpperBound(input_search.udf_dets) & pBBoolean_udf_open == new Sybase.PowerBuilder.PBBoolean(true))) {
 						pBString_where_clause += new Sybase.PowerBuilder.PBString(") ");
 					}
 				}
@@ -419,7 +421,9 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			// Mid from position 5 drops the first four characters, which is the leading " and"
 			// that every filter adds. For example, " and (sr_requests.request_id=7) and (...)"
 			// becomes "WHERE  (sr_requests.request_id=7) and (...)".
-			pBString_where_clause = new Sybase.PowerBuilder.PBString("WHERE ") + Sybase.PowerBuilder.PBSystemFunctions.Mid(pBString_where_clause, new Sybase.PowerBuilder.PBInt(5));
+			if((bool)(pBString_where_clause != new Sybase.PowerBuilder.PBString(""))) {
+				pBString_where_clause = new Sybase.PowerBuilder.PBString("WHERE ") + Sybase.PowerBuilder.PBSystemFunctions.Mid(pBString_where_clause, new Sybase.PowerBuilder.PBInt(5));
+			}
 			pBString_order_by = new Sybase.PowerBuilder.PBString(" ORDER BY sr_requests.request_date");
 			pBLong_cntr = new Sybase.PowerBuilder.PBInt(0);
 			pBString_sql = pBString_select_clause + pBString_from_clause + pBString_where_clause + pBString_order_by;
