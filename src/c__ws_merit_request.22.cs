@@ -202,6 +202,10 @@ public partial class c__ws_merit_request: PBNonVisualObject {
             ((c__officer_notify_details)((PBArray)lds_ws_officers_list.officer_notify_dets)[lds_ws_officers_list.officer_notify_dets.Extend((int)(ll_off_num))]).officer_type = new PBString("I");
             ((c__officer_notify_details)((PBArray)lds_ws_officers_list.officer_notify_dets)[lds_ws_officers_list.officer_notify_dets.Extend((int)(ll_off_num))]).officer_type_name = new PBString("Input");
 
+            ls_surname = new PBString("");
+            ls_name = new PBString("");
+            ls_email = new PBString("");
+            ls_mobile = new PBString("");
             IPBValue[] lv_input_details = {
                 ls_surname,
                 ls_name,
@@ -307,6 +311,7 @@ public partial class c__ws_merit_request: PBNonVisualObject {
             if ((bool)(ll_pos == new PBInt(0))) {
                 PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
+            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, (PBTransaction)ic_db);
         }
         return lds_ws_officers_list;
     }
