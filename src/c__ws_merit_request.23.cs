@@ -146,6 +146,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					ls_officer_name = (PBString)((PBArray)notify_input.email_name)[ll_position];
 					ls_name_code = (PBString)((PBArray)notify_input.email_name_code)[ll_position];
 					ls_email_name_type = (PBString)((PBArray)notify_input.email_name_type)[ll_position];
+					ll_name_id = PBLong.DefaultValue;
 					if ( ls_email_name_type == new PBString("D") ) {
 						ll_name_id = PBSystemFunctions.Long((PBAny)ls_name_code);
 						ls_name_code = new PBString("");
@@ -196,6 +197,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					ls_officer_name = (PBString)((PBArray)notify_input.sms_name)[ll_position];
 					ls_name_code = (PBString)((PBArray)notify_input.sms_name_code)[ll_position];
 					ls_email_name_type = (PBString)((PBArray)notify_input.sms_name_type)[ll_position];
+					ll_name_id = PBLong.DefaultValue;
 					if ( ls_email_name_type == new PBString("D") ) {
 						ll_name_id = PBSystemFunctions.Long((PBAny)ls_name_code);
 						ls_name_code = new PBString("");
