@@ -192,10 +192,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     c__traveller.GetCurrentApplication().sqlca);
                 ls_need_provider = (PBString) lpb_request_fnct[0];
                 ls_oride_ind = (PBString) lpb_request_fnct[1];
+                ls_function_place = "N";
                 // Placement is decided only when the select succeeds. If no row is found or an
-                // error occurs, ls_function_place keeps its initial value, so the "N" test below
-                // does not fire. ls_need_provider then keeps whatever the failed select left in
-                // it.
+                // error occurs, ls_function_place stays "N", so need_provider is re-read from
+                // the request type row below.
                 if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) 0))
                 {
                     // A null or empty override indicator is treated as "N". Only an explicit "Y"
