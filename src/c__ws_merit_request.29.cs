@@ -41,6 +41,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		Sybase.PowerBuilder.PBString s_keyfield = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString s_oldvalue = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString s_newvalue = Sybase.PowerBuilder.PBString.DefaultValue;
+		bool detail_failed = false;
 		Sybase.PowerBuilder.PBBoolean validated = Sybase.PowerBuilder.PBBoolean.DefaultValue;
 		//------------------------------------------------------------------
 		//  Description		:	Procedure to modify certain part of new address details.
@@ -145,6 +146,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			{
 				ws_modify_address_result.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(-1);
 				ws_modify_address_result.ws_message = sqlca.SQLErrText;
+				detail_failed = true;
 			}
 		}
 
@@ -178,8 +180,11 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			if ((bool)(sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 			{
 				Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca);
-				ws_modify_address_result.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-				ws_modify_address_result.ws_message = new Sybase.PowerBuilder.PBString("Success");
+				if (!detail_failed)
+				{
+					ws_modify_address_result.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
+					ws_modify_address_result.ws_message = new Sybase.PowerBuilder.PBString("Success");
+				}
 				if ((bool)(new_addr_desc != old_addr_desc))
 					c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, s_table, s_addresstype, new Sybase.PowerBuilder.PBString("ADDR DESCRIPTION"), new Sybase.PowerBuilder.PBString("M"), s_keyfield, old_addr_desc, new_addr_desc);
 				if ((bool)(new_addr_type != old_addr_type))
