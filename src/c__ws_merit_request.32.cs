@@ -100,7 +100,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			// The caller's responsible code is looked up by user id, with a case-insensitive
 			// match, and it is used only as the author of audit entries.
 			IPBValue[] responsible_out = new IPBValue[] {s_responsible};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (", ")= ", " "}, new IPBValue[] {user_id,user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id,user_id}, responsible_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ") "}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, responsible_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			s_responsible = (PBString)responsible_out[0];
 			
 			
