@@ -324,11 +324,11 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						break;
 					}
 					// A suspension row applies when its request code is "ALL" or equals the
-					// caller's request code, or when its function code is "ALL" or equals the
+					// caller's request code, and its function code is "ALL" or equals the
 					// effective function. The effective function is "*ALL*" when no function code
 					// was given. The first row that matches ends the fetch loop, and its comments
 					// become the reason.
-					if(ls_cal_name == new PBString("ALL") | request_code == ls_cal_name | ls_func == new PBString("ALL") | ls_request == ls_func) {
+					if((ls_cal_name == new PBString("ALL") | request_code == ls_cal_name) & (ls_func == new PBString("ALL") | ls_request == ls_func)) {
 						ls_service_stopped = new PBString("Suspended");
 						ls_reason = ls_comments;
 						lc_stopped = new PBBoolean(true);
