@@ -213,12 +213,12 @@ public partial class @c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObj
 				}
 				if (ls_streettypeabbr != new Sybase.PowerBuilder.PBString(@""))
 				{
-					// Pos returns the 1-based position of the first occurrence of the
+					// LastPos returns the 1-based position of the last occurrence of the
 					// abbreviation. Mid then keeps only the characters before it. For example,
-					// "Main St" with "St" gives Pos 6 and keeps "Main ", including its trailing
-					// space. When the abbreviation is not found, Pos returns 0 and the name is
+					// "Main St" with "St" gives LastPos 6 and keeps "Main ", including its trailing
+					// space. When the abbreviation is not found, LastPos returns 0 and the name is
 					// left unchanged.
-					ll_UnitPos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_streetname, ls_streettypeabbr);
+					ll_UnitPos = Sybase.PowerBuilder.PBSystemFunctions.LastPos(ls_streetname, ls_streettypeabbr);
 					if (ll_UnitPos > new Sybase.PowerBuilder.PBInt(0))
 					{
 						ls_streetname = Sybase.PowerBuilder.PBSystemFunctions.Mid(ls_streetname, (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1), ll_UnitPos - (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1));
