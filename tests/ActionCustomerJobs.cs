@@ -463,6 +463,17 @@ insert into sr_address_note (link_id, part_no, part_test) values (41, 1, 'Dog on
     }
 
     [Fact]
+    public void J69_udf_search_for_yes_finds_requests_and_tasks_with_a_yes_field()
+    {
+        Sql(@"insert into sr_sys_funct_data (security_group, sys_code, function_code, avail_ind, add_ind, modify_ind, delete_ind, other1_ind, other2_ind, other3_ind, other4_ind, other5_ind) values ('ADMIN', 'ENQUIRY', 'KEYSRH4', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y');
+insert into sr_req_udf (request_id, order_no, udf_no, udf_type, data_value) values (10, 1, 1, 'Y', 'Y');
+insert into sr_act_udf (action_id, order_no, udf_no, udf_type, data_value) values (100, 1, 1, 'Y', 'Y');");
+        string result = Run("ws_traveller", "ws_search", "ann", "secret", "yes", "10", "UDF");
+        Assert.Contains("search_dets[1].key_id = 10", result);
+        Assert.Contains("search_dets[2].result_type = Task", result);
+    }
+
+    [Fact]
     public void J70_officer_summary_lists_requests_and_actions()
     {
         string result = Run("ws_traveller", "ws_get_officer_summary", "ann", "secret", "ANN", "10");
