@@ -474,6 +474,16 @@ insert into sr_act_udf (action_id, order_no, udf_no, udf_type, data_value) value
     }
 
     [Fact]
+    public void J69_quoted_facility_search_finds_that_facility_only()
+    {
+        Sql(@"insert into sr_sys_funct_data (security_group, sys_code, function_code, avail_ind, add_ind, modify_ind, delete_ind, other1_ind, other2_ind, other3_ind) values ('ADMIN', 'ENQUIRY', 'KEYSRCH', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y');
+insert into sr_new_facility (facility_id, facility_name, facility_desc, active_ind, facility_no) values (7, 'Pool', 'Swimming pool', 'Y', 'F7'), (8, 'Pool Kiosk', 'Kiosk', 'Y', 'F8');");
+        string result = Run("ws_traveller", "ws_search", "ann", "secret", "'Pool'", "10", "FACILITY");
+        Assert.Contains("search_dets[1].key_id = 7", result);
+        Assert.DoesNotContain("search_dets[2]", result);
+    }
+
+    [Fact]
     public void J70_officer_summary_lists_requests_and_actions()
     {
         string result = Run("ws_traveller", "ws_get_officer_summary", "ann", "secret", "ANN", "10");
