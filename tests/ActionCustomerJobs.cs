@@ -484,6 +484,18 @@ insert into sr_new_facility (facility_id, facility_name, facility_desc, active_i
     }
 
     [Fact]
+    public void J69_request_number_search_of_a_provider_officer_finds_its_unallocated_web_request()
+    {
+        Sql(@"insert into sr_sys_funct_data (security_group, sys_code, function_code, avail_ind, add_ind, modify_ind, delete_ind, other1_ind, other2_ind, other3_ind, other4_ind, other5_ind) values ('ADMIN', 'ENQUIRY', 'ICONSRCH', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y');
+update sr_responsible set computer_point = 'PRV1';
+insert into sr_providers (provider_no, provider_name) values ('PRV1', 'Acme');
+insert into sr_web_input (request_id, provider_no, category_txt, inp_time) values (55, 'PRV1', 'Broken light', '2024-03-01 09:30:00');");
+        string result = Run("ws_traveller", "ws_search", "ann", "secret", "55", "10", "REQUEST");
+        Assert.Contains("search_dets[1].result_type = Unallocated Request", result);
+        Assert.Contains("search_dets[1].key_id = 55", result);
+    }
+
+    [Fact]
     public void J70_officer_summary_lists_requests_and_actions()
     {
         string result = Run("ws_traveller", "ws_get_officer_summary", "ann", "secret", "ANN", "10");
