@@ -496,6 +496,16 @@ insert into sr_web_input (request_id, provider_no, category_txt, inp_time) value
     }
 
     [Fact]
+    public void J69_phone_search_skips_a_number_of_an_officer_that_no_longer_exists()
+    {
+        Sql(@"insert into sr_sys_funct_data (security_group, sys_code, function_code, avail_ind, add_ind, modify_ind, delete_ind, other1_ind, other2_ind, other3_ind, other4_ind, other5_ind) values ('ADMIN', 'ENQUIRY', 'KEYSRH2', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y', 'Y');
+insert into sr_telephone_nos (rel_no, telephone_no, system_no, key_id, key_code) values (1, 399991234, 1, 1, null), (2, 399991234, 3, null, 'GONE');");
+        string result = Run("ws_traveller", "ws_search", "ann", "secret", "399991234", "10", "NAME");
+        Assert.Contains("search_dets[1].result_type = Name", result);
+        Assert.DoesNotContain("search_dets[2]", result);
+    }
+
+    [Fact]
     public void J70_officer_summary_lists_requests_and_actions()
     {
         string result = Run("ws_traveller", "ws_get_officer_summary", "ann", "secret", "ANN", "10");
