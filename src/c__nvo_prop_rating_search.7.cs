@@ -113,6 +113,9 @@ using Sybase.PowerBuilder.DB;
                     if (!PBSystemFunctions.IsNull(lli_unit_number)) {
 
                         lstr_street_number = PBSystemFunctions.String(lli_unit_number) + "/" + lstr_house_number;
+                    } else {
+
+                        lstr_street_number = lstr_house_number;
                     }
                     // The end of the range is added after a dash. For example, "3/12" with end
                     // number 14 and end alpha "A" gives "3/12-14A".
@@ -270,7 +273,7 @@ using Sybase.PowerBuilder.DB;
 
                             if (PBSystemFunctions.IsNull(lstr_assessment)) {
 
-                                lstr_address = "";
+                                lstr_assessment = "";
                             }
 
                             // Skip entries without a property number
@@ -283,8 +286,8 @@ using Sybase.PowerBuilder.DB;
 
                                 lstr_street_name};
 
-                            // The SQLCode of this lookup is stored but not checked before the
-                            // suburb lookup runs.
+                            // If this lookup finds no row, the street name is cleared; the
+                            // suburb lookup still runs.
                             PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
 
                                 "select Name     from PR_Street    where StreetID = ", "    "}, new Sybase.PowerBuilder.IPBValue[] {
@@ -300,6 +303,10 @@ using Sybase.PowerBuilder.DB;
                             lstr_street_name = (Sybase.PowerBuilder.PBString) lval_selected[0];
 
                             lli_code = this.proptransobj.SQLCode;
+                            if ((lli_code != 0)) {
+
+                                lstr_street_name = "";
+                            }
 
                             lval_selected = new Sybase.PowerBuilder.IPBValue[] {
 
@@ -320,6 +327,10 @@ using Sybase.PowerBuilder.DB;
                             lstr_suburb = (Sybase.PowerBuilder.PBString) lval_selected[0];
 
                             lli_code = this.proptransobj.SQLCode;
+                            if ((lli_code != 0)) {
+
+                                lstr_suburb = "";
+                            }
                         }
 
                         if (PBSystemFunctions.IsNull(lstr_unit_number)) {
@@ -383,7 +394,7 @@ using Sybase.PowerBuilder.DB;
                         lli_code = this.proptransobj.SQLCode;
 
                         // The suburb name and postcode are looked up only when the address row was
-                        // found. Otherwise they keep their earlier values.
+                        // found. Otherwise the address lines, suburb and postcode are cleared.
                         if ((lli_code == 0)) {
 
                             lval_selected = new Sybase.PowerBuilder.IPBValue[] {
@@ -404,6 +415,12 @@ using Sybase.PowerBuilder.DB;
 
                             lstr_suburb = (Sybase.PowerBuilder.PBString) lval_selected[0];
                             lstr_postcode = (Sybase.PowerBuilder.PBString) lval_selected[1];
+                        } else {
+
+                            lstr_street_name = "";
+                            lstr_address_line2 = "";
+                            lstr_suburb = "";
+                            lstr_postcode = "";
                         }
 
                         if (PBSystemFunctions.IsNull(lstr_address_line2)) {
