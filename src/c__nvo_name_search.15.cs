@@ -171,7 +171,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					{
 						if (PBSystemFunctions.IsNull(ls_hn))
 						{
-							ls_add3 = new PBString("");
+							ls_hn = new PBString("");
 						}
 						
 						// A property whose PropertyNumber is empty is left out of the list
@@ -195,9 +195,12 @@ public partial class c__nvo_name_search : PBNonVisualObject
 						
 						ls_street = (PBString)(object)__dbvars__SELECT2[0];
 						// The street and suburb lookups reuse proptransobj. A failed lookup does
-						// not stop the row from being added, because ll_sqlcode is overwritten
-						// here and not tested again.
+						// not stop the row from being added; it clears the name it looked for.
 						ll_sqlcode = proptransobj.SQLCode;
+						if (ll_sqlcode != (PBLong)new PBInt(0))
+						{
+							ls_street = new PBString("");
+						}
 						
 						// Get Suburb from Suburb ID on property
 						
@@ -213,6 +216,10 @@ public partial class c__nvo_name_search : PBNonVisualObject
 						
 						ls_suburb = (PBString)(object)__dbvars__SELECT3[0];
 						ll_sqlcode = proptransobj.SQLCode;
+						if (ll_sqlcode != (PBLong)new PBInt(0))
+						{
+							ls_suburb = new PBString("");
+						}
 					}
 					
 					if (PBSystemFunctions.IsNull(ls_unit))
@@ -266,8 +273,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					ll_sqlcode = proptransobj.SQLCode;
 					
 					// Suburb name and postcode are looked up only when the address row was read
-					// without error. Otherwise the values from the previous entry remain in
-					// ls_suburb and ls_postcode.
+					// without error. Otherwise the address lines, suburb and postcode are cleared.
 					if (ll_sqlcode == (PBLong)new PBInt(0))
 					{
 						IPBValue[] __dbvars__SELECT5 = new IPBValue[] { (IPBValue)(object)ls_suburb, (IPBValue)(object)ls_postcode };
@@ -283,6 +289,13 @@ public partial class c__nvo_name_search : PBNonVisualObject
 						ls_suburb = (PBString)(object)__dbvars__SELECT5[0];
 						ls_postcode = (PBString)(object)__dbvars__SELECT5[1];
 						
+					}
+					else
+					{
+						ls_street = new PBString("");
+						ls_add2 = new PBString("");
+						ls_suburb = new PBString("");
+						ls_postcode = new PBString("");
 					}
 					
 					if (PBSystemFunctions.IsNull(ls_add2))
