@@ -66,9 +66,8 @@ public partial class c__nvo_trim : PBNonVisualObject
         {
 
             lobj_rec = (PBOleObject) (PBPowerObject) ((PBExtObject) gobj_trim).__invoke_method(new PBString("getrecord"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[] { (PBAny) getall_l_doc_id }), PBBoolean.True);
-            // This proceeds when either test passes, so a valid object or any non-null one is
-            // accepted.
-            if ((bool)(PBSystemFunctions.IsValid((PBPowerObject) lobj_rec) | !PBSystemFunctions.IsNull((PBAny)(PBPowerObject) lobj_rec)))
+            // This proceeds only when both tests pass, so the object must be valid and non-null.
+            if ((bool)(PBSystemFunctions.IsValid((PBPowerObject) lobj_rec) & !PBSystemFunctions.IsNull((PBAny)(PBPowerObject) lobj_rec)))
             {
                 getall_ls_msg = (PBString) ((PBExtObject) lobj_rec)[new PBString("number"), PBBoolean.True];
 
