@@ -45,7 +45,7 @@ public partial class c__nvo_trim : PBNonVisualObject
                     (PBAny)ll_doc_id
                 }), PBBoolean.True);
 
-                if (PBSystemFunctions.IsValid(lobj_document) | !PBSystemFunctions.IsNull(lobj_document))
+                if (PBSystemFunctions.IsValid(lobj_document) & !PBSystemFunctions.IsNull(lobj_document))
                 {
 
                     ls_file_name = (PBString)lobj_document[new PBString("number"), PBBoolean.True];
