@@ -43,9 +43,9 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 			_url = cloud_url+new PBString(@"ws_merit_property.asmx"); 
 			_body = new PBString(@"<?xml version=""1.0"" encoding=""utf-8""?>")+ 
 				new PBString(@"<soap:Envelope xmlns:soap=")+ 
-				new PBString(@"""http://schemas.xmlsoap.org/soap/envelope/"" xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema""><soap:Body>""")+ 
+				new PBString(@"""http://schemas.xmlsoap.org/soap/envelope/"" xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema""><soap:Body>")+ 
 				new PBString(@"<ws_prop_address_search xmlns=")+ 
-				new PBString(@"""http://tempurl.org""> """); 
+				new PBString(@"""http://tempurl.org""> "); 
 				// Every caller-supplied string goes through of_xml_text, so that characters such
 				// as & or < cannot break the envelope. name_ctr is numeric and is written as is.
 				_body = _body+ 
