@@ -40,9 +40,9 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 		_url = cloud_url+new PBString(@"ws_merit_property.asmx"); 
 		_body = new PBString(@"<?xml version=""1.0"" encoding=""utf-8""?>")+ 
 			new PBString(@"<soap:Envelope xmlns:soap=")+ 
-			new PBString(@"""http://schemas.xmlsoap.org/soap/envelope/"" xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema""><soap:Body>""")+ 
+			new PBString(@"""http://schemas.xmlsoap.org/soap/envelope/"" xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema""><soap:Body>")+ 
 			new PBString(@"<ws_prop_name_search xmlns=")+ 
-			new PBString(@"""http://tempurl.org""> """); 
+			new PBString(@"""http://tempurl.org""> "); 
 		// The fixed header fields are always sent, even when empty. of_xml_text leaves null as
 		// null.
 		_body = _body+ 
