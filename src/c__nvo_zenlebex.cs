@@ -61,9 +61,12 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 				_response = c__f_rs_web_service.f_rs_web_service(new PBString(@"POST"), _url, new PBString(@""), _body, new PBString(@"DORSARIX"), new PBString(@"http://tempurl.org/ws_prop_address_search")); }
 		// An empty reply skips parsing entirely and leaves ws_status untouched.
 		if ( _response != new PBString(@"") ) { 
-			// Any occurrence of the letters "err" anywhere in the reply, including inside data
-			// values, sends it down the failure path. The whole reply is kept as the message.
-			_pos_end = PBSystemFunctions.Pos(_response, new PBString(@"err")); 
+			// Any occurrence of the letters "err" in the reply before the first record sends it
+			// down the failure path. The whole reply is kept as the message.
+			_pos_start = PBSystemFunctions.Pos(_response, new PBString(@"<prop_rating_details>")); 
+			if ( _pos_start == new PBInt(0) ) {
+				_pos_start = PBSystemFunctions.Len(_response)+new PBInt(1); }
+			_pos_end = PBSystemFunctions.Pos(PBSystemFunctions.Mid(_response, new PBInt(1), _pos_start-new PBInt(1)), new PBString(@"err")); 
 			if ( _pos_end > new PBInt(0) ) { 
 				a_prop_rating_list.ws_status = new PBInt(-1); 
 				a_prop_rating_list.ws_message = _response; }
