@@ -101,13 +101,22 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 							if ( _pos_end > new PBInt(0) ) { 
 								_rest_buf = PBSystemFunctions.Mid(_rec_buf, _pos_end); 
 								_rec_buf = PBSystemFunctions.Mid(_rec_buf, new PBInt(1), _pos_end-new PBInt(1)); }
+							_house_number = new PBString(@""); 
+							_house_suffix = new PBString(@""); 
+							_street_name = new PBString(@""); 
+							_street_type = new PBString(@""); 
+							_locality_name = new PBString(@""); 
+							_postcode = new PBString(@""); 
+							_property_no = new PBString(@""); 
+							_address_ctr = new PBString(@""); 
+							_name_origin_code = new PBString(@""); 
+							_name_origin = new PBString(@""); 
 							// Fields are looked for in a fixed order within what remains of the
 							// buffer. Each one is optional.
 							_endofrec_pos = PBSystemFunctions.Pos(_rec_buf, new PBString(@"<house_number>")); 
 							if ( _endofrec_pos > new PBInt(0) ) { 
-								// Locals are only reset when their tag is found. A field missing
-								// from a record therefore keeps the value read for an earlier
-								// record.
+								// Every field is cleared at the start of the record, so a record
+								// without it leaves that value empty.
 								_house_number = new PBString(@""); 
 								_house_number = PBSystemFunctions.Mid(_rec_buf, _endofrec_pos+PBSystemFunctions.Len(new PBString(@"<house_number>"))); 
 								// The closing tag is searched for inside the extracted tail, so
