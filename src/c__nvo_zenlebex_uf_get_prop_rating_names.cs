@@ -20,6 +20,7 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 		PBString _params_buf = PBString.DefaultValue;
 		PBString _response = PBString.DefaultValue;
 		PBString _rec_buf = PBString.DefaultValue;
+		PBString _rest_buf = PBString.DefaultValue;
 		PBString _surname = PBString.DefaultValue;
 		PBString _given_names = PBString.DefaultValue;
 		PBString _title = PBString.DefaultValue;
@@ -133,8 +134,12 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 							// Cuts the buffer past the opening tag so that the next search moves
 							// forward.
 							_rec_buf = PBSystemFunctions.Mid(_rec_buf, _pos_start+PBSystemFunctions.Len(new PBString(@"<prop_rating_details>"))); 
-							// Fields are matched in this fixed order. Each search runs over the
-							// rest of the buffer, which may reach into later records.
+							// Fields are read only from this record; the rest is kept for the next pass.
+							_pos_end = PBSystemFunctions.Pos(_rec_buf, new PBString(@"</prop_rating_details>")); 
+							if ( _pos_end > new PBInt(0) ) { 
+								_rest_buf = PBSystemFunctions.Mid(_rec_buf, _pos_end); 
+								_rec_buf = PBSystemFunctions.Mid(_rec_buf, new PBInt(1), _pos_end-new PBInt(1)); }
+							// Fields are matched in this fixed order within this record.
 							_endofrec_pos = PBSystemFunctions.Pos(_rec_buf, new PBString(@"<surname>")); 
 							if ( _endofrec_pos > new PBInt(0) ) { 
 								// The value is cleared only when the tag exists. A missing field
@@ -279,7 +284,9 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 								((c__prop_rating_details)a_prop_rating_list.prop_rating_dets[a_prop_rating_list.prop_rating_dets.Extend((int)_order_ctr)]).order_no = new PBInt(2); 
 								((c__prop_rating_details)a_prop_rating_list.prop_rating_dets[a_prop_rating_list.prop_rating_dets.Extend((int)_order_ctr)]).name_origin_code = _name_origin_code; 
 								((c__prop_rating_details)a_prop_rating_list.prop_rating_dets[a_prop_rating_list.prop_rating_dets.Extend((int)_order_ctr)]).name_origin = _name_origin; 
-								}}
+								}
+							if ( _pos_end > new PBInt(0) ) { 
+								_rec_buf = _rest_buf; }}
 					} }}}
 		// On failure ws_status is -1. Otherwise the parsed entries are in prop_rating_dets.
 		return a_prop_rating_list;
