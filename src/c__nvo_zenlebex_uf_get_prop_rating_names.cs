@@ -139,11 +139,24 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 							if ( _pos_end > new PBInt(0) ) { 
 								_rest_buf = PBSystemFunctions.Mid(_rec_buf, _pos_end); 
 								_rec_buf = PBSystemFunctions.Mid(_rec_buf, new PBInt(1), _pos_end-new PBInt(1)); }
+							_surname = new PBString(@""); 
+							_given_names = new PBString(@""); 
+							_title = new PBString(@""); 
+							_initials = new PBString(@""); 
+							_telephone = new PBString(@""); 
+							_work_phone = new PBString(@""); 
+							_mobile_phone = new PBString(@""); 
+							_fax_no = new PBString(@""); 
+							_email = new PBString(@""); 
+							_company_name = new PBString(@""); 
+							_name_ctr = new PBString(@""); 
+							_name_origin_code = new PBString(@""); 
+							_name_origin = new PBString(@""); 
 							// Fields are matched in this fixed order within this record.
 							_endofrec_pos = PBSystemFunctions.Pos(_rec_buf, new PBString(@"<surname>")); 
 							if ( _endofrec_pos > new PBInt(0) ) { 
-								// The value is cleared only when the tag exists. A missing field
-								// keeps the previous record's value.
+								// Every field is cleared at the start of the record, so a record
+								// without it leaves that value empty.
 								_surname = new PBString(@""); 
 								_surname = PBSystemFunctions.Mid(_rec_buf, _endofrec_pos+PBSystemFunctions.Len(new PBString(@"<surname>"))); 
 								// This position is relative to the extracted tail, not to
