@@ -91,8 +91,12 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 						if ( _pos_start > new PBInt(0) ) { 
 							_pos_end = PBSystemFunctions.Pos(_response_buf, new PBString(@"</search_details>")); 
 							_response_buf = PBSystemFunctions.Mid(_response_buf, _pos_start+PBSystemFunctions.Len(new PBString(@"<search_details>"))); 
-							// The four fields are read in order. A missing field keeps the earlier
-							// block's value, because resets happen only when a tag is found.
+							// The four fields are read in order. Each is cleared first, so a
+							// missing field leaves that value empty.
+							_result_type = new PBString(@""); 
+							_key_id = new PBString(@""); 
+							_description = new PBString(@""); 
+							_result_code = new PBString(@""); 
 							_pos_end = PBSystemFunctions.Pos(_response_buf, new PBString(@"</search_details>")); 
 							_endofrec_pos = PBSystemFunctions.Pos(_response_buf, new PBString(@"<result_type>")); 
 							if ( _endofrec_pos > new PBInt(0) && _endofrec_pos < _pos_end ) { 
