@@ -1236,6 +1236,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
        }
        r_workflow.responsible_name = ls_responsible_name;
     }
+    PBSQL.Stop(uo_wf_rtthis(), ltr_workflow);
     return r_workflow;
 }
 
