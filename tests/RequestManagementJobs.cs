@@ -345,6 +345,17 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J52_escalation_is_due_a_day_after_the_action_is_due()
+    {
+        Roads();
+        Sql(@"insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code, response_days) values ('RD', 'POT', '', 1, 0, 'INSP', 'ANN', 2);
+              insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, escalation_ind, if_over_days, if_over_hrs, over_res_off) values ('RD', 'POT', '', 'INSP', 'Inspect', 'Y', 1, 0, 'Y');
+              insert into sr_assigned_to (action_id, request_id, reason_assigned, responsible_code, finalised_ind, position_no, booked_time) values (10, 1, 'INSP', 'ANN', 'N', 1, '2026-02-03 10:00:00');");
+        string result = Run("ws_merit_request", "ws_get_workflow_v5", "ann", "pw", "RD", "POT", "", "1");
+        Assert.Contains("action_dets[1].escalation_datetime = 2026-02-04 10:00:00", result);   // a day after the action's due time
+    }
+
+    [Fact]
     public void J53_notifications_sent_for_a_request_are_listed()
     {
         Roads();
