@@ -390,6 +390,21 @@ insert into nuclocality (locality_ctr, locality_name, postcode) values (66, 'Spr
     }
 
     [Fact]
+    public void J80_portal_properties_leave_out_an_address_that_only_shares_the_property_number()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql("insert into sr_portal_link (portal_id, service_name, link_key, active_ind) values ('P-JO', 'PROPERTY', '7001', 'Y')");
+        PropSql(@"insert into nucassociationcontrol (association_type, identity1_keyname, identity2_keyname) values ('RATE', 'name_ctr', 'property_no');
+insert into nucassociation (association_type, key1, key2) values ('RATE', '7001', '8001');
+insert into nucaddress (address_ctr, house_no, street_no, property_no) values (3001, 12, 55, 8001), (8001, 5, 55, 9999);
+insert into nucstreet (street_no, street_name, locality_ctr) values (55, 'High St', 66);
+insert into nuclocality (locality_ctr, locality_name, postcode) values (66, 'Springvale', '3171');");
+        string result = Run("ws_portal", "ws_get_portal_properties", "jo@home.net", "pw1");
+        Assert.Contains("portal_property_dets[1].address_txt = Property - 12 High St Springvale 3171 (8001)", result);
+        Assert.Contains("total_property = 1", result);   // not also 5 High St, whose address counter is 8001
+    }
+
+    [Fact]
     public void J81_home_tiles_leave_out_location_tiles_without_an_address()
     {
         PortalUser("jo@home.net", "pw1", 501, "P-JO");
