@@ -117,6 +117,16 @@ insert into sr_notify_cust (service_code, request_code, function_code, wf_email_
         Assert.Equal("all fixed", Sql("select comment_txt from sr_comments where key_code = '100'"));
     }
 
+    [Fact]
+    public void J58_customer_notice_with_a_greater_than_sign_is_sent_as_written()
+    {
+        Sql(@"update sr_requests set notify_cust_ind = 'Y'; update sr_new_name set email_address = 'carl@home.example' where name_id = 1;
+update sr_req_profile set cust_email_ind = 'Y';
+insert into sr_notify_cust (service_code, request_code, function_code, wf_email_subject, wf_email_msg) values ('RD', 'PH', '', 'Pothole', 'Depth > 5cm');");
+        Assert.Contains("ws_complete_action.ws_message = Success", Run("ws_merit_action", "ws_complete_action", "ann", "secret", "100", "10", "DONE", "all fixed", "2024-03-04 10:00:00", "N"));
+        Assert.Equal("Depth > 5cm", Sql("select email_body_txt from sr_notify_engine where request_id = 10"));
+    }
+
     /// <summary>Completes action 100, which starts a follow-up WORK action (500) of format W: a work
     /// order in the asset system assetType, whose database is this one and whose web server is a
     /// closed local port, so each payload sent is written to AssetError.log. Gives that log.</summary>
