@@ -753,6 +753,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 						{
 							if ((bool)((PBLong)(li_udf_no) > new PBLong(0)))
 							{
+								ls_db_val = new PBString("");
 								if ((bool)(ls_udf_act == new PBString("A")))
 								{
 									lv_values = new IPBValue[]{ls_db_val};
