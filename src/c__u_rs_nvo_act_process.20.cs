@@ -603,6 +603,11 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                                 }
                                 
                             }
+                            else
+                            {
+                                l_base_date = l_orig_next_date;
+                                l_now_time = PBSystemFunctions.Time(new PBString("00:00:00"));
+                            }
                         }
                         
                     }
