@@ -389,9 +389,11 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 											// This day's open seconds are used up, and the
 											// remainder carries to the next day.
 											ll_resp_secs -= ll_duration;
+											ld_process_dt = ld_buffer;
 										}
 									} else {
 										lt_current_time = (PBTime) ((PBArray) lta_time_from)[(PBLong) li_i];
+										ld_process_dt = ld_buffer;
 									}
 								}
 							}
