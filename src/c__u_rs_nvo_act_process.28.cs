@@ -264,6 +264,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                             newRequestInd = (PBString)compOut[4];
                         }
 
+                        finalisedInd = PBString.DefaultValue;
                         IPBValue[] finalisedOut = new IPBValue[] { finalisedInd };
                         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
                             new DBStatement(new DBStatement(new string[] { "select finalised_ind     from sr_status_types    where status_code = ", " " }, new IPBValue[] { statusCode }),
