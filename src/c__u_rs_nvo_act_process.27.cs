@@ -134,6 +134,11 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 							PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select oride_ind     from sr_request_fncts    where service_code = ", @"    and request_code = ", @"    and function_code = ", @" "}, new IPBValue[] {(IPBValue)ls_service, (IPBValue)ls_request, (IPBValue)ls_function}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_service, (IPBValue)ls_request, (IPBValue)ls_function}, __temp_arg_5, new PBDataType[] {PBDataType.PBSTRING_TYPE}, c__traveller.@GetCurrentApplication().sqlca);
 							ls_flag = (PBString)(__temp_arg_5[0]);
 						}
+						ok_ind = PBString.DefaultValue;
+						clone_service_code = PBString.DefaultValue;
+						clone_request_code = PBString.DefaultValue;
+						clone_function_code = PBString.DefaultValue;
+						clone_request_ind = PBString.DefaultValue;
 						// ls_flag stays "N" when the request has no function code or the override
 						// lookup returns "N"; then the completion code is read from the row with a
 						// blank function_code, otherwise from the row for this function code.
@@ -157,6 +162,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 							clone_function_code = (PBString)(__temp_arg_7[3]);
 							clone_request_ind = (PBString)(__temp_arg_7[4]);
 						}
+						finalised_ind = PBString.DefaultValue;
 						IPBValue[] __temp_arg_8=new IPBValue[] {(IPBValue)finalised_ind};
 						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select finalised_ind     from sr_status_types    where status_code = ", @" "}, new IPBValue[] {(IPBValue)ok_ind}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ok_ind}, __temp_arg_8, new PBDataType[] {PBDataType.PBSTRING_TYPE}, c__traveller.@GetCurrentApplication().sqlca);
 						finalised_ind = (PBString)(__temp_arg_8[0]);
@@ -232,6 +238,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 									luo_rs_act.@uf_cancel_annual_allowance(ll_address, ll_row, ls_service, ls_request, ls_function, ldt_cust_req_date, user_id);
 								}
 							}
+							lst_emails = new PBString(@"N");
 							IPBValue[] __temp_arg_10=new IPBValue[] {(IPBValue)lst_emails};
 							PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select oi_notify_type     from sr_cust_notify    where service_code = ", @"    and request_code = ", @"    and function_code = ", @"    and position_no = 0    and assign_code = ", @"    and action_code = ", @" "}, new IPBValue[] {(IPBValue)ls_service, (IPBValue)ls_request, (IPBValue)ls_function, (IPBValue)ls_actreq, (IPBValue)completed_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_service, (IPBValue)ls_request, (IPBValue)ls_function, (IPBValue)ls_actreq, (IPBValue)completed_code}, __temp_arg_10, new PBDataType[] {PBDataType.PBSTRING_TYPE}, c__traveller.@GetCurrentApplication().sqlca);
 							lst_emails = (PBString)(__temp_arg_10[0]);
@@ -274,6 +281,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 							}
 							else
 							{
+								lb_email = new PBString(@"N");
+								lb_sms = new PBString(@"N");
 								IPBValue[] __temp_arg_11=new IPBValue[] {(IPBValue)lb_email, (IPBValue)lb_sms};
 								PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select cust_email_ind,cust_sms_ind     from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and function_code = ", @"    and position_no = ", @"    and assign_code = ", @" "}, new IPBValue[] {(IPBValue)ls_service, (IPBValue)ls_request, (IPBValue)ls_function, (IPBValue)ll_position, (IPBValue)ls_actreq}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_service, (IPBValue)ls_request, (IPBValue)ls_function, (IPBValue)ll_position, (IPBValue)ls_actreq}, __temp_arg_11, new PBDataType[] {PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE}, c__traveller.@GetCurrentApplication().sqlca);
 								lb_email = (PBString)(__temp_arg_11[0]);
