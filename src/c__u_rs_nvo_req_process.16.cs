@@ -265,6 +265,10 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             lt_process_to_time = (PBTime)(it_ttime[li_day_int]);
         }
         li_run_time = (PBLong)(PBSystemFunctions.SecondsAfter(lt_process_frm_time, lt_process_to_time));
+        if (li_run_time < (PBLong)(new PBInt(0)))
+        {
+            li_run_time = (PBLong)(new PBInt(0));
+        }
         // The result is stored under the weekday number, so a later call for the same weekday
         // overwrites it.
         il_day_tot[li_day_int] = (object)(li_run_time);
@@ -312,6 +316,10 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         // The count runs from opening time up to the outcome time, capped at that day's closing
         // time.
         li_run_time = (PBLong)(PBSystemFunctions.SecondsAfter(lt_process_frm_time, lt_process_to_time));
+        if (li_run_time < (PBLong)(new PBInt(0)))
+        {
+            li_run_time = (PBLong)(new PBInt(0));
+        }
         il_day_tot[li_day_int] = (object)(li_run_time);
         return;
     }
