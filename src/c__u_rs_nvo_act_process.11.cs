@@ -71,7 +71,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			
 			global::Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			
-			il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if ((bool)(il_rc == new PBLong(0))) il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new global::Sybase.PowerBuilder.PBBoolean(true);
 		}
@@ -102,7 +102,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			
 			global::Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			
-			il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if ((bool)(il_rc == new PBLong(0))) il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new global::Sybase.PowerBuilder.PBBoolean(true);
 		}
@@ -133,7 +133,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			
 			global::Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			
-			il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if ((bool)(il_rc == new PBLong(0))) il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new global::Sybase.PowerBuilder.PBBoolean(true);
 		}
@@ -166,7 +166,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			
 			global::Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			
-			il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if ((bool)(il_rc == new PBLong(0))) il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new global::Sybase.PowerBuilder.PBBoolean(true);
 		}
@@ -183,7 +183,8 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new global::Sybase.PowerBuilder.PBBoolean(false);
 
 		// This removes every text row for the action and is not gated by CalculateStats. The
-		// return value is the SQLCode of the Commit that follows.
+		// return value is the SQLCode of the delete when that fails, otherwise that of the Commit
+		// that follows.
 		global::System.String[] __DELSTMT = { "delete from sr_action_text WHERE (action_id = ", ")" };
 		global::Sybase.PowerBuilder.IPBValue[] __DELVAR = { ll_action_id };
 		global::Sybase.PowerBuilder.DB.DBStatement __DELDB = new global::Sybase.PowerBuilder.DB.DBStatement( __DELSTMT, __DELVAR );
@@ -194,7 +195,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		
 		global::Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		
-		il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if ((bool)(il_rc == new PBLong(0))) il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new global::Sybase.PowerBuilder.PBBoolean(true);
 		return il_rc;
@@ -219,7 +220,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		
 		global::Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		
-		il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if ((bool)(il_rc == new PBLong(0))) il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new global::Sybase.PowerBuilder.PBBoolean(true);
 		return il_rc;
@@ -244,7 +245,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		
 		global::Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		
-		il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if ((bool)(il_rc == new PBLong(0))) il_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new global::Sybase.PowerBuilder.PBBoolean(true);
 		return il_rc;
