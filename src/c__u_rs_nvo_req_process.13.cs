@@ -124,7 +124,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			new IPBValue[] {a_yes, a_req_id}, c__traveller.GetCurrentApplication().sqlca);
 		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		
 		return pi_status;
@@ -149,7 +149,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			new IPBValue[] {a_no, a_req_id}, c__traveller.GetCurrentApplication().sqlca);
 		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		
 		return pi_status;
@@ -185,7 +185,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			new IPBValue[] {a_status_code, a_finalised_ind, a_count_only, a_status_date, a_status_time, a_escalated_ind, a_in_time_ind, a_taken_hrs, a_over_hrs, a_under_hrs, a_req_id}, c__traveller.GetCurrentApplication().sqlca);
 		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		
 		return pi_status;
@@ -220,7 +220,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			new IPBValue[] {a_status, a_dt_ocome_date, a_dt_ocome_time, a_esc, a_intime, a_final, a_taken, a_over, a_under, a_req_id}, c__traveller.GetCurrentApplication().sqlca);
 		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		
 		return pi_status;
@@ -245,7 +245,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			new IPBValue[] {a_next_id}, c__traveller.GetCurrentApplication().sqlca);
 		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		
 		return pi_status;
