@@ -53,8 +53,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	}
 
 	/// <summary>
-	/// Inserts one action completion code row and commits it. Like the other inserts, it returns
-	/// the SQLCode from the commit.
+	/// Inserts one action completion code row and commits it. It returns the SQLCode from the
+	/// insert when that fails, and otherwise the SQLCode from the commit.
 	/// </summary>
 	[PBFunction("uf_ins_sr_actn_comp_code", PBModifier.None, PBFunctionType.Function)]
 	public virtual PBLong uf_ins_sr_actn_comp_code(PBString a_service, PBString a_request, PBString a_function, PBString a_assign, PBString a_action, PBString a_name, PBString a_status, PBString a_active)
@@ -74,7 +74,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		PBSQL.Insert(rtthis, db, new IPBValue[] {a_service, a_request, a_function, a_assign, a_action, a_name, a_status, a_active}, c__traveller.GetCurrentApplication().sqlca);
 		result = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-		result = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if ((bool)(result == new PBLong(0))) result = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		return result;
@@ -82,7 +82,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 
 	/// <summary>
 	/// Inserts one note type, made of a code and a name, and commits it. It returns the SQLCode
-	/// from the commit.
+	/// from the insert when that fails, and otherwise the SQLCode from the commit.
 	/// </summary>
 	[PBFunction("uf_ins_sr_note_types", PBModifier.None, PBFunctionType.Function)]
 	public virtual PBLong uf_ins_sr_note_types(PBString a_code, PBString a_name)
@@ -98,7 +98,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		PBSQL.Insert(rtthis, db, new IPBValue[] {a_code, a_name}, c__traveller.GetCurrentApplication().sqlca);
 		result = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-		result = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if ((bool)(result == new PBLong(0))) result = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		return result;
