@@ -171,9 +171,12 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				")" },
 			uf_values(ls_provider, ls_service, ls_request, ls_function, ldt_today),
 			ref ll_call, ref ll_refer, ref ll_count, ref ll_open, ref ll_closed, ref ll_out_time, ref ll_escalated);
-		// A nonzero SQLCode means no summary row matched, or the select failed. The row is
+		// A failed select ends the method. "No row" means no summary row matched: the row is
 		// inserted and the stored values are treated as zero, so the update below writes the bare
 		// deltas. A missing row therefore ends up with counts such as -1.
+		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero) && (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(100))) {
+			return;
+		}
 		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero)) {
 			uf_ins_sr_sum_provider(ls_provider, ls_service, ls_request, ls_function, ldt_today);
 			ll_call = ll_zero;
@@ -217,6 +220,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				")" },
 			uf_values(ls_service, ls_request, ls_function, ldt_today),
 			ref ll_call, ref ll_refer, ref ll_count, ref ll_open, ref ll_closed, ref ll_out_time, ref ll_escalated);
+		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero) && (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(100))) {
+			return;
+		}
 		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero)) {
 			uf_ins_sr_sum_service(ls_service, ls_request, ls_function, ldt_today);
 			ll_call = ll_zero;
@@ -258,6 +264,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				")" },
 			uf_values(ls_centre, ldt_today, ls_service, ls_request, ls_function),
 			ref ll_call, ref ll_refer, ref ll_count, ref ll_open, ref ll_closed, ref ll_out_time, ref ll_escalated);
+		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero) && (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(100))) {
+			return;
+		}
 		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero)) {
 			uf_ins_sr_sum_centre(ls_centre, ldt_today, ls_service, ls_request, ls_function);
 			ll_call = ll_zero;
@@ -301,6 +310,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				")" },
 			uf_values(ls_div, ls_dep, ldt_today, ls_service, ls_request, ls_function),
 			ref ll_call, ref ll_refer, ref ll_count, ref ll_open, ref ll_closed, ref ll_out_time, ref ll_escalated);
+		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero) && (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(100))) {
+			return;
+		}
 		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero)) {
 			uf_ins_sr_sum_structure(ls_div, ls_dep, ldt_today, ls_service, ls_request, ls_function);
 			ll_call = ll_zero;
@@ -360,6 +372,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 					")" },
 				uf_values(ls_person_type, ldt_today, ls_service, ls_request, ls_function),
 				ref ll_call, ref ll_refer, ref ll_count, ref ll_open, ref ll_closed, ref ll_out_time, ref ll_escalated);
+			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero) && (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(100))) {
+				return;
+			}
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero)) {
 				uf_ins_sr_sum_client(ls_person_type, ldt_today, ls_service, ls_request, ls_function);
 				ll_call = ll_zero;
@@ -469,6 +484,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 					")" },
 				uf_values(ls_locality, ldt_today, ls_service, ls_request, ls_function, ls_postcode),
 				ref ll_call, ref ll_refer, ref ll_count, ref ll_open, ref ll_closed, ref ll_out_time, ref ll_escalated);
+			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero) && (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(100))) {
+				return;
+			}
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero)) {
 				uf_ins_sr_sum_locality(ls_locality, ldt_today, ls_service, ls_request, ls_function, ls_postcode);
 				ll_call = ll_zero;
@@ -517,6 +535,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				")" },
 			uf_values(ls_received_by, ls_officer_type, ldt_today, ls_service, ls_request, ls_function, ls_action),
 			ref ll_call, ref ll_refer, ref ll_count, ref ll_open, ref ll_closed, ref ll_out_time, ref ll_escalated);
+		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero) && (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(100))) {
+			return;
+		}
 		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero)) {
 			uf_ins_sr_sum_officer(ls_received_by, ls_officer_type, ldt_today, ls_service, ls_request, ls_function, ls_action);
 			ll_call = ll_zero;
@@ -564,6 +585,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				")" },
 			uf_values(ls_responsible, ls_officer_type, ldt_today, ls_service, ls_request, ls_function, ls_action),
 			ref ll_call, ref ll_refer, ref ll_count, ref ll_open, ref ll_closed, ref ll_out_time, ref ll_escalated);
+		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero) && (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(100))) {
+			return;
+		}
 		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != ll_zero)) {
 			uf_ins_sr_sum_officer(ls_responsible, ls_officer_type, ldt_today, ls_service, ls_request, ls_function, ls_action);
 			ll_call = ll_zero;
