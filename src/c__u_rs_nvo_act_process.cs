@@ -179,11 +179,15 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		li_close_out = (PBLong)(lv_action[4]);
 		li_time_out = (PBLong)(lv_action[5]);
 		li_escalated_out = (PBLong)(lv_action[6]);
-		// Any non-zero SQLCode, whether no row was found or the select failed, is taken as a
-		// missing summary row. The row is inserted and its tallies start at zero, so the update
+		// A failed select ends the method. No row found is taken as a missing summary row. The
+		// row is inserted and its tallies start at zero, so the update
 		// below writes -1 for each tally this action touched. Example: a missing row with count
 		// "Y", open and not escalated ends as call -1, count -1, refer 0, open -1, closed 0.
 		li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if (li_sqlcode != (PBLong)0 && li_sqlcode != (PBLong)100)
+		{
+			return;
+		}
 		if (li_sqlcode != (PBLong)0)
 		{
 			uf_ins_sr_sum_action(ls_action, ldt_day, ls_scode, ls_code, ls_function);
@@ -228,6 +232,10 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		li_time_out = (PBLong)(lv_outcome[5]);
 		li_escalated_out = (PBLong)(lv_outcome[6]);
 		li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if (li_sqlcode != (PBLong)0 && li_sqlcode != (PBLong)100)
+		{
+			return;
+		}
 		// As with the action summary, a missing outcome row is created and treated as all zeros
 		// before the decrement.
 		if (li_sqlcode != (PBLong)0)
@@ -270,6 +278,10 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		li_time_out = (PBLong)(lv_officer[5]);
 		li_escalated_out = (PBLong)(lv_officer[6]);
 		li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		if (li_sqlcode != (PBLong)0 && li_sqlcode != (PBLong)100)
+		{
+			return;
+		}
 		// A missing officer row is created and treated as all zeros before the decrement.
 		if (li_sqlcode != (PBLong)0)
 		{
