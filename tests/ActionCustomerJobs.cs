@@ -186,6 +186,16 @@ insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('Asset', 'WebSe
     }
 
     [Fact]
+    public void J58_bulk_completion_gives_an_action_without_a_completion_rule_no_status_of_the_one_before()
+    {
+        // action 101 (CALL) has no completion rule for DONE, unlike action 100 (INSP)
+        Sql("insert into sr_assigned_to (request_id, action_id, position_no, responsible_code, reason_assigned, assign_date, assign_time, booked_date, booked_time, finalised_ind, status_code) values (10, 101, 20, 'ANN', 'CALL', '2024-03-01 00:00:00', '2024-03-01 09:00:00', '2024-03-05 00:00:00', '2024-03-05 17:00:00', 'N', 'OPEN')");
+        Run("ws_merit_action", "ws_bulk_complete_actions_offline", "ann", "secret", "action_id=100|101;request_id=10|10;completed_code=DONE|DONE;comments=|;completed_date=2024-03-04 10:00:00;position_no=10|20");
+        Assert.Equal("CLOSED|Y", Sql("select status_code||'|'||finalised_ind from sr_assigned_to where action_id = 100"));
+        Assert.Equal("|N", Sql("select status_code||'|'||finalised_ind from sr_assigned_to where action_id = 101"));
+    }
+
+    [Fact]
     public void J59_due_date_change_moves_the_action_and_keeps_the_reason()
     {
         Run("ws_merit_action", "ws_change_act_due", "ann", "secret", "10", "100", "2024-05-01 12:00:00", "later");
