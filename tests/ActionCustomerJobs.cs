@@ -196,6 +196,18 @@ insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('Asset', 'WebSe
     }
 
     [Fact]
+    public void J58_bulk_completion_mails_the_customer_only_for_the_step_that_asks_for_it()
+    {
+        // step 10 of function FIX mails the customer; action 101 is at step 20, which has no row
+        Sql(@"update sr_requests set notify_cust_ind = 'Y'; update sr_new_name set email_address = 'carl@home.example' where name_id = 1;
+insert into sr_req_profile (service_code, request_code, function_code, position_no, assign_code, cust_email_ind) values ('RD', 'PH', 'FIX', 10, 'INSP', 'Y');
+insert into sr_notify_cust (service_code, request_code, function_code, wf_email_subject, wf_email_msg) values ('RD', 'PH', '', 'Pothole', 'Inspected');
+insert into sr_assigned_to (request_id, action_id, position_no, responsible_code, reason_assigned, assign_date, assign_time, booked_date, booked_time, finalised_ind, status_code) values (10, 101, 20, 'ANN', 'INSP', '2024-03-01 00:00:00', '2024-03-01 09:00:00', '2024-03-05 00:00:00', '2024-03-05 17:00:00', 'N', 'OPEN');");
+        Run("ws_merit_action", "ws_bulk_complete_actions_offline", "ann", "secret", "action_id=100|101;request_id=10|10;completed_code=DONE|DONE;comments=|;completed_date=2024-03-04 10:00:00;position_no=10|20");
+        Assert.Equal("100", Sql("select group_concat(action_id) from sr_notify_engine"));
+    }
+
+    [Fact]
     public void J59_due_date_change_moves_the_action_and_keeps_the_reason()
     {
         Run("ws_merit_action", "ws_change_act_due", "ann", "secret", "10", "100", "2024-05-01 12:00:00", "later");
