@@ -103,9 +103,12 @@ l_closed_no = (Sybase.PowerBuilder.PBLong)tmp_1[4];
 l_out_time_no = (Sybase.PowerBuilder.PBLong)tmp_1[5];
 l_escalated_no = (Sybase.PowerBuilder.PBLong)tmp_1[6];
 }
-// Any nonzero SQLCode takes the insert path and starts the totals at zero, not only the not-found
-// case. Whatever the select left in the variables is then discarded.
+// A failed select ends the method. "No row" takes the insert path and starts the totals at zero.
+// Whatever the select left in the variables is then discarded.
 l_i_return = (Sybase.PowerBuilder.PBLong)((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode;
+if ((bool)(l_i_return != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) && (bool)(l_i_return != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(100))) {
+return;
+}
 if ((bool)(l_i_return != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
 // add record -- OK
 uf_ins_sr_sum_action(s_action_code, d_assign_date, s_service, s_request, s_function);
@@ -147,8 +150,11 @@ l_closed_no = (Sybase.PowerBuilder.PBLong)tmp_2[4];
 l_out_time_no = (Sybase.PowerBuilder.PBLong)tmp_2[5];
 l_escalated_no = (Sybase.PowerBuilder.PBLong)tmp_2[6];
 }
-// As with the action table, any nonzero SQLCode is treated as "no row" and leads to an insert.
+// As with the action table, "no row" leads to an insert.
 l_i_return = (Sybase.PowerBuilder.PBLong)((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode;
+if ((bool)(l_i_return != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) && (bool)(l_i_return != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(100))) {
+return;
+}
 if ((bool)(l_i_return != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
 // add record -- OK
 uf_ins_sr_sum_outcome(s_outcome_code, d_assign_date, s_service, s_request, s_function);
@@ -186,8 +192,11 @@ l_closed_no = (Sybase.PowerBuilder.PBLong)tmp_3[4];
 l_out_time_no = (Sybase.PowerBuilder.PBLong)tmp_3[5];
 l_escalated_no = (Sybase.PowerBuilder.PBLong)tmp_3[6];
 }
-// As with the other two tables, any nonzero SQLCode leads to an insert and a zero start.
+// As with the other two tables, "no row" leads to an insert and a zero start.
 l_i_return = (Sybase.PowerBuilder.PBLong)((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode;
+if ((bool)(l_i_return != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) && (bool)(l_i_return != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(100))) {
+return;
+}
 if ((bool)(l_i_return != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
 // add record -- OK
 uf_ins_sr_sum_officer(s_responsible_code, s_officer_type, d_assign_date, s_service, s_request, s_function, s_action_code);
