@@ -208,11 +208,14 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	local_18_closed_no = (Sybase.PowerBuilder.PBLong)(lv7[4]);
     	local_19_out_time_no = (Sybase.PowerBuilder.PBLong)(lv7[5]);
     	local_20_escalated_no = (Sybase.PowerBuilder.PBLong)(lv7[6]);
-    	// SQLCode is read right after the summary select. Any nonzero value is treated as "no
-    	// summary row": that covers not found (100) and also a database error (-1). In both cases
-    	// a new row is inserted and the counters restart from zero. So a failed select can add a
-    	// second row for the same key instead of stopping.
+    	// SQLCode is read right after the summary select. A database error ends the method. Not
+    	// found (100) means "no summary row": a new row is inserted and the counters restart from
+    	// zero.
     	local_1_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+    	if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) && (bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(100)))
+    	{
+    		return;
+    	}
     	if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
     	{
     		// The insert creates the provider row with the same five key values used by the
@@ -272,6 +275,10 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	local_19_out_time_no = (Sybase.PowerBuilder.PBLong)(lv13[5]);
     	local_20_escalated_no = (Sybase.PowerBuilder.PBLong)(lv13[6]);
     	local_1_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+    	if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) && (bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(100)))
+    	{
+    		return;
+    	}
     	if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
     	{
     		uf_ins_sr_sum_service(local_30_service_code, local_31_request_code, local_37_function_code, local_48_request_date);
@@ -322,6 +329,10 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	local_19_out_time_no = (Sybase.PowerBuilder.PBLong)(lv19[5]);
     	local_20_escalated_no = (Sybase.PowerBuilder.PBLong)(lv19[6]);
     	local_1_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+    	if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) && (bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(100)))
+    	{
+    		return;
+    	}
     	if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
     	{
     		uf_ins_sr_sum_centre(local_39_centre_code, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code);
@@ -371,6 +382,10 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	local_19_out_time_no = (Sybase.PowerBuilder.PBLong)(lv25[5]);
     	local_20_escalated_no = (Sybase.PowerBuilder.PBLong)(lv25[6]);
     	local_1_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+    	if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) && (bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(100)))
+    	{
+    		return;
+    	}
     	if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
     	{
     		uf_ins_sr_sum_structure(local_44_div_code, local_45_dep_code, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code);
@@ -443,6 +458,10 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		local_19_out_time_no = (Sybase.PowerBuilder.PBLong)(lv37[5]);
     		local_20_escalated_no = (Sybase.PowerBuilder.PBLong)(lv37[6]);
     		local_1_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+    		if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) && (bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(100)))
+    		{
+    			return;
+    		}
     		if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
     		{
     			uf_ins_sr_sum_client(local_46_name_type, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code);
@@ -600,6 +619,10 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		local_19_out_time_no = (Sybase.PowerBuilder.PBLong)(lv61[5]);
     		local_20_escalated_no = (Sybase.PowerBuilder.PBLong)(lv61[6]);
     		local_1_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+    		if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) && (bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(100)))
+    		{
+    			return;
+    		}
     		if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
     		{
     			uf_ins_sr_sum_locality(local_47_locality_code, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code, local_43_postcode);
@@ -654,6 +677,10 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	local_19_out_time_no = (Sybase.PowerBuilder.PBLong)(lv67[5]);
     	local_20_escalated_no = (Sybase.PowerBuilder.PBLong)(lv67[6]);
     	local_1_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+    	if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) && (bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(100)))
+    	{
+    		return;
+    	}
     	if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
     	{
     		// The insert arguments must match the select's key order, so the update that follows
@@ -710,6 +737,10 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	local_19_out_time_no = (Sybase.PowerBuilder.PBLong)(lv73[5]);
     	local_20_escalated_no = (Sybase.PowerBuilder.PBLong)(lv73[6]);
     	local_1_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+    	if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) && (bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(100)))
+    	{
+    		return;
+    	}
     	if ((bool)(local_1_sql_code != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
     	{
     		uf_ins_sr_sum_officer(local_32_responsible_code, local_38_officer_type, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code, local_33_action_code);
