@@ -169,10 +169,14 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         ll_out_time_no = (PBLong)lv_into[5];
         ll_escalated_no = (PBLong)lv_into[6];
 
-        // A nonzero SQLCode means the select found no outcome row. One is inserted and the counts
-        // start from zero, so the first finalised action for this key stores 1 in call, 1 in count
-        // or referral, and 1 in closed.
+        // A failed select ends the method. "No row" means the select found no outcome row. One is
+        // inserted and the counts start from zero, so the first finalised action for this key
+        // stores 1 in call, 1 in count or referral, and 1 in closed.
         ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        if ((bool)(ll_sqlcode != new PBLong(0)) && (bool)(ll_sqlcode != new PBLong(100)))
+        {
+            return;
+        }
         if ((bool)(ll_sqlcode != new PBLong(0)))
         {
             this.uf_ins_sr_sum_outcome(ls_outcome, ldt_assign, ls_service, ls_request, ls_function);
