@@ -106,9 +106,12 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
         ll_closed_no = (Sybase.PowerBuilder.PBLong) returnArray[4];
         ll_out_time_no = (Sybase.PowerBuilder.PBLong) returnArray[5];
         ll_escalated_no = (Sybase.PowerBuilder.PBLong) returnArray[6];
-        // Any non-zero SQLCode (no matching row, or a failed select) is treated as a missing
-        // summary row. The row is inserted and the totals restart from zero, so this action's
-        // counts become the first values in it.
+        // A failed select ends the method. No matching row is treated as a missing summary row.
+        // The row is inserted and the totals restart from zero, so this action's counts become the
+        // first values in it.
+        if (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0 && c__traveller.GetCurrentApplication().sqlca.SQLCode != 100) {
+            return;
+        }
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) {
             this.uf_ins_sr_sum_officer(ls_responsible_code, ls_type, ls_assigned_date, ls_service, ls_request, ls_function
                 , ls_assigned_act);
