@@ -217,12 +217,14 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		local_integer_l_refer_no = (Sybase.PowerBuilder.PBLong) SELECT_result2[1];
 		local_integer_l_count_no = (Sybase.PowerBuilder.PBLong) SELECT_result2[2];
 		local_integer_l_open_no = (Sybase.PowerBuilder.PBLong) SELECT_result2[3];
-		// A changed SQLCode of anything other than 0 (no row, or a database error) is treated as a
-		// missing summary row: a row is inserted and the running totals start from zero, so a
-		// failed read can reset an existing row's totals to this action's increments.
+		// A database error ends the method. No row is treated as a missing summary row: a row is
+		// inserted and the running totals start from zero.
 		local_integer_l_closed_no = (Sybase.PowerBuilder.PBLong) SELECT_result2[4];
 		local_integer_l_out_time_no = (Sybase.PowerBuilder.PBLong) SELECT_result2[5];
 		local_integer_l_escalated_no = (Sybase.PowerBuilder.PBLong) SELECT_result2[6];
+		if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong) new Sybase.PowerBuilder.PBInt(0)) && (bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong) new Sybase.PowerBuilder.PBInt(100))) {
+			return;
+		}
 		if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong) new Sybase.PowerBuilder.PBInt(0))) {
 			// The inserted row's totals are not read back; all seven stored values are taken as
 			// zero, so the update below writes exactly this action's increments.
