@@ -224,9 +224,12 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
     // SQLCode is read right after the summary select and before any other statement runs, because
     // any later SQL call would overwrite it.
     ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-    // A nonzero SQLCode means no summary row matched (or the select failed), so the row is created
-    // and every tally starts from zero; the reversal then stores -1 values rather than skipping
-    // the row.
+    // A failed select ends the method. No summary row matched means the row is created and every
+    // tally starts from zero; the reversal then stores -1 values rather than skipping the row.
+    if ((bool) (ll_sqlcode != (PBLong) new PBInt(0)) && (bool) (ll_sqlcode != (PBLong) new PBInt(100)))
+    {
+      return;
+    }
     if ((bool) (ll_sqlcode != (PBLong) new PBInt(0)))
     {
       this.uf_ins_sr_sum_outcome(a_outcome_code, a_sumdate, a_service_code, a_request_code, a_function_code);
