@@ -134,9 +134,13 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		.Using(SQLCA)
 		.Execute( s_responsible , Const_r , Ldtm_date , s_service , s_request , s_function , Const_response );
 		ll_ret = SQLCA.SQLCode;
-		// Any nonzero SQLCode, including 100 for no matching row, is taken as a missing summary
+		// A database error ends the method. 100 for no matching row is taken as a missing summary
 		// row: one is inserted and the totals start from zero, so the update below always has a
 		// row to write to.
+		if ((bool)(ll_ret != (PBLong)new PBInt(0) ) && (bool)(ll_ret != (PBLong)new PBInt(100) ) )
+		{
+			return ;
+		}
 		if ((bool)(ll_ret != (PBLong)new PBInt(0) ) )
 		{
 			uf_ins_sr_sum_officer(s_responsible, Const_r, Ldtm_date, s_service, s_request, s_function, Const_response) ;
