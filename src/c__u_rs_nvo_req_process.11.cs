@@ -9,7 +9,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	/// <summary>
 	/// Each public function here overwrites one day's figures for one key in a sr_sum_* table and
 	/// commits at once. It only updates, so a key with no existing row gets no figures. It returns
-	/// the commit's SQLCode, or the PBLong default when statistics are off.
+	/// the update's SQLCode when that fails, otherwise the commit's, or the PBLong default when
+	/// statistics are off.
 	/// </summary>
 	[PBFunctionAttribute("uf_upd_sr_sum_provider", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBLong uf_upd_sr_sum_provider(PBString a_prov, PBString a_service, PBString a_request, PBString a_function, PBDateTime a_datetime, PBLong a_call, PBLong a_refer, PBLong a_count, PBLong a_open, PBLong a_closed, PBLong a_outtime, PBLong a_escalate)
@@ -82,13 +83,13 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			__valc[10] =((IPBValue) (a_function));
 			__valc[11] =((IPBValue) (a_datetime));
 			PBSQL.Update(___t, __dws, __valc,  c__traveller.GetCurrentApplication().sqlca);
-			// This code is replaced two lines down, so the caller receives the commit's code, not
-			// the update's.
+			// This code is replaced two lines down only when the update succeeded, so the caller
+			// receives a failed update's code.
 			rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			// The commit runs whether or not the update succeeded.
 			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if ((bool)(rtn_code == new PBLong(0))) rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			// Autocommit is restored even when the update or the commit set an error code.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
@@ -160,8 +161,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			// As in the provider function, the returned code is the commit's.
-			rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			// As in the provider function, the returned code is the commit's after a successful
+			// update.
+			if ((bool)(rtn_code == new PBLong(0))) rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
 		
@@ -236,7 +238,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if ((bool)(rtn_code == new PBLong(0))) rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
 		
@@ -313,7 +315,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if ((bool)(rtn_code == new PBLong(0))) rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
 		
@@ -386,7 +388,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if ((bool)(rtn_code == new PBLong(0))) rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
 		
