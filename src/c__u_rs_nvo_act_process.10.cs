@@ -216,8 +216,9 @@ new IPBValue[] {a_dt_date,a_dt_time,a_req_id,a_act_id,a_type}
 
 		li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-		// This replaces the insert's SQLCode, so the value returned reflects the commit.
-		li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		// This replaces the insert's SQLCode only when the insert succeeded, so a failed insert is
+		// still reported.
+		if ((bool)(li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		return li_rc;
 	}
@@ -247,9 +248,9 @@ new IPBValue[] {a_resp,a_type,a_datetime,a_service,a_request,a_function,a_action
 
 			li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-			// As in uf_ins_sr_timer_tasks, the returned code is the commit's SQLCode. AutoCommit
-			// is restored afterwards.
-			li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			// As in uf_ins_sr_timer_tasks, a failed insert's SQLCode is kept, otherwise the
+			// returned code is the commit's. AutoCommit is restored afterwards.
+			if ((bool)(li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
 		return li_rc;
