@@ -206,9 +206,12 @@ using Sybase.PowerBuilder.Web;
 			_li_out_time_no = (PBLong)__iPBValues4[5];
 			_li_escalated_no = (PBLong)__iPBValues4[6];
 			_li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			// Any nonzero SQLCode, whether no matching row or a database error, creates the
-			// summary row and treats every stored counter as zero, so the decrements below are
-			// applied from zero. For example, a missing row gives a call count of 0 + (-1) = -1.
+			// A database error ends the method. No matching row creates the summary row and treats
+			// every stored counter as zero, so the decrements below are applied from zero. For
+			// example, a missing row gives a call count of 0 + (-1) = -1.
+			if ((bool)(_li_sqlcode != new PBLong(0)) && (bool)(_li_sqlcode != new PBLong(100))) {
+				return;
+			}
 			if ((bool)(_li_sqlcode != new PBLong(0))) {
 				uf_ins_sr_sum_officer(_ls_officer_code, _ls_officer_type, _ldt_assigned, _ls_service, _ls_request, _ls_function, _ls_request_code);
 				_li_call_no = new PBLong(0);
