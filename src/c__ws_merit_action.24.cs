@@ -600,7 +600,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					ls_priority_code = (PBString)((PBArray)str_array)[(PBLong)new PBInt(8)];
 					ld_filter_date_from = PBSystemFunctions.Date((PBString)((PBArray)str_array)[(PBLong)new PBInt(10)]);
 					ld_filter_date_to = PBSystemFunctions.Date((PBString)((PBArray)str_array)[(PBLong)new PBInt(11)]);
-					if ((bool)(ls_status_type == new PBString("8")))
+					if ((bool)(ls_level_no == new PBString("8")))
 					{
 						ls_provider = ls_computer_point;
 					}
