@@ -58,6 +58,17 @@ insert into sr_filters (filter_no, filter_type, filter_share, filter_name, group
     }
 
     [Fact]
+    public void J55_level_8_officer_sees_only_actions_of_their_own_provider()
+    {
+        Sql("update sr_responsible set level_no = '8', computer_point = 'P1' where responsible_code = 'ANN'");
+        Sql("update sr_requests set provider_no = 'P2'");
+        Sql("insert into sr_filters (filter_no, filter_name, filter_data, filter_share, user_id) values (1, 'Mine', '||*rstew*|N|||0||||||||0|||||||||N|', 'P', 'ann')");
+        Assert.DoesNotContain("action_intray_det[1]", Run("ws_merit_action", "ws_get_action_intray", "ann", "secret", "", "1", "2024-01-01", "2024-12-31"));
+        Sql("update sr_requests set provider_no = 'P1'");
+        Assert.Contains("action_intray_det[1].action_id = 100", Run("ws_merit_action", "ws_get_action_intray", "ann", "secret", "", "1", "2024-01-01", "2024-12-31"));
+    }
+
+    [Fact]
     public void J56_action_details_give_officer_reason_and_status()
     {
         // level 1 escalation of the request's function to the action officer, one day after a
