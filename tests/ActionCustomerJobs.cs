@@ -93,6 +93,17 @@ insert into sr_filters (filter_no, filter_type, filter_share, filter_name, group
     }
 
     [Fact]
+    public void J56_next_actions_of_a_branch_outcome_give_the_branch_position()
+    {
+        // outcome DONE takes branch A of step 10, which jumps to step 30 (whose own branch A is 40)
+        Sql(@"update sr_actn_comp_code set true_false_ind = 'A';
+update sr_req_profile set true_pos_no = 30;
+insert into sr_req_profile (service_code, request_code, function_code, position_no, assign_code, true_pos_no) values ('RD', 'PH', '', 30, 'INSP', 40);");
+        string result = Run("ws_merit_action", "ws_get_next_actions", "ann", "secret", "10", "100", "DONE", "N");
+        Assert.Contains("ws_get_next_actions.adhoc_position_no[1] = 30", result);
+    }
+
+    [Fact]
     public void J57_manual_action_takes_next_id_and_position()
     {
         string result = Run("ws_merit_action", "ws_create_manual_action", "ann", "secret", "10", "INSP", "ANN", "2024-04-01", "N", "check it", "false");
