@@ -149,6 +149,14 @@ insert into sr_notify_cust (service_code, request_code, function_code, wf_email_
         Assert.Equal("Depth > 5cm", Sql("select email_body_txt from sr_notify_engine where request_id = 10"));
     }
 
+    [Fact]
+    public void J58_bulk_complete_refuses_a_single_finalised_action()
+    {
+        Sql("update sr_assigned_to set finalised_ind = 'Y', outcome_code = 'DONE', status_code = 'CLOSED'");
+        string result = Run("ws_merit_action", "ws_bulk_complete_actions", "ann", "secret", "request_id=10;action_id=100;completed_code=DONE;comments=again;completed_date=2024-03-04 10:00:00;bypass=N");
+        Assert.Contains("ws_bulk_complete_actions.ws_message = Error - One or more tasks is finalised. All tasks needs to be open for bulk Complete", result);
+    }
+
     /// <summary>Completes action 100, which starts a follow-up WORK action (500) of format W: a work
     /// order in the asset system assetType, whose database is this one and whose web server is a
     /// closed local port, so each payload sent is written to AssetError.log. Gives that log.</summary>
