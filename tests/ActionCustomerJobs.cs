@@ -255,6 +255,15 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
     }
 
     [Fact]
+    public void J59_reassigning_all_actions_of_a_request_logs_each_as_the_active_reassignment()
+    {
+        Sql(@"insert into sr_responsible (responsible_code, user_id, surname, given_names, terminate_ind) values ('BOB', 'bob', 'Jones', 'Bob', 'N');
+insert into sr_assigned_to (request_id, action_id, position_no, responsible_code, reason_assigned, finalised_ind, status_code) values (10, 101, 20, 'ANN', 'INSP', 'N', 'OPEN');");
+        Assert.Equal("ws_reassign_action = SUCCESS", Run("ws_merit_action", "ws_reassign_action", "ann", "secret", "100", "10", "BOB", "A", "O", "N", "N", "N", "on leave"));
+        Assert.Equal("100|Y,101|Y", Sql("select group_concat(action_id||'|'||active_ind) from (select * from sr_new_reassign order by action_id)"));
+    }
+
+    [Fact]
     public void J60_activated_action_is_due_later_by_the_suspended_working_days()
     {
         Run("ws_merit_action", "ws_suspend_action", "ann", "secret", "10", "100", "2024-03-02 00:00:00", "2024-03-10 00:00:00", "away");
