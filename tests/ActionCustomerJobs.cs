@@ -275,6 +275,15 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
     }
 
     [Fact]
+    public void J60_reopened_action_is_audited_as_finalised_y_to_n()
+    {
+        Sql("update sr_assigned_to set finalised_ind = 'Y', outcome_code = 'DONE', status_code = 'CLOSED'");
+        Run("ws_merit_action", "ws_reopen_action", "ann", "secret", "10", "100", "ANN", "again");
+        Assert.Equal("N", Sql("select finalised_ind from sr_assigned_to where action_id = 100"));
+        Assert.Equal("Y|N", Sql("select old_data||'|'||new_data from pb_audit where entity = 'ACTION' and change_field = 'FINALISED'"));
+    }
+
+    [Fact]
     public void J61_comment_is_stored_and_logged_against_the_action()
     {
         Assert.Equal("ws_add_action_comment = Success", Run("ws_merit_action", "ws_add_action_comment", "ann", "secret", "Called the customer", "100", "10", "N", "N", "N", "INSP", "N"));
