@@ -205,6 +205,14 @@ public class SignInSettingsJobs : JobTest
     }
 
     [Fact]
+    public void J09_options_saved_without_a_new_password_keep_the_password()
+    {
+        Officer("ann", "secret");
+        Run("ws_merit_admin", "ws_update_officer_options", "ann", "secret", "new_start_screen=W");
+        Assert.Equal("secret", Sql("select password from pb_user"));
+    }
+
+    [Fact]
     public void J10_officer_sets_availability_and_goes_inactive()
     {
         Officer("ann", "secret");
