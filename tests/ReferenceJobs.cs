@@ -44,6 +44,15 @@ insert into sr_data_service (data_group, service_code, request_code) values ('AL
     }
 
     [Fact]
+    public void J14_web_request_types_list_only_their_own_adhoc_officers()
+    {
+        Sql("insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, weekend_ind, assign_code) values ('ROADS', 'POT', '', 1, 0, 'K', 'INSP')");
+        string web = Admin("ws_get_wb_request_types", "ann", "secret", "");
+        Assert.Contains("request_types_det[1].adhoc_officers[1].action_reqd = INSP", web);
+        Assert.DoesNotContain("request_types_det[2].adhoc_officers[1]", web);
+    }
+
+    [Fact]
     public void J15_code_lists_come_in_one_call_with_the_next_request_number()
     {
         Sql(@"insert into sr_parameters (next_request_id) values (100);
