@@ -467,6 +467,17 @@ insert into sr_bus_dir_dets_pending (name_id, company_name, telephone, email_add
     }
 
     [Fact]
+    public void J85_saving_business_details_keeps_how_the_business_heard_of_the_directory()
+    {
+        Officer("ann", "secret");
+        Sql(@"insert into sr_new_name (name_id, company_name) values (600, 'Zed Plumbing');
+insert into sr_bus_dir_dets (name_id, po_suburb, status_ind, heard_about) values (600, 'Springvale', 'A', 'Radio');
+insert into sr_bus_dir_dets_pending (name_id, po_suburb) values (600, 'Noble Park');");
+        Assert.Contains("ws_save_business_details.ws_status = 0", Run("ws_merit_admin", "ws_save_business_details", "ann", "secret", "name_id=600;po_suburb=Noble Park;company_name=Zed Plumbing"));
+        Assert.Equal("Noble Park|Radio", Sql("select po_suburb || '|' || heard_about from sr_bus_dir_dets"));
+    }
+
+    [Fact]
     public void J85_approval_needs_a_name()
     {
         Officer("ann", "secret");
