@@ -42,6 +42,13 @@ insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('APPLICATION', 
     }
 
     [Fact]
+    public void J28_unknown_function_takes_the_address_rules_of_its_request_type()
+    {
+        Sql("update sr_request_types set need_provider = 'C'");
+        Assert.Contains("ws_get_srf_chk.customer_address = Y", Run("ws_merit_admin", "ws_get_srf_chk", "ann", "secret", "GEN", "RUB", "XYZ"));
+    }
+
+    [Fact]
     public void J29_create_request_takes_next_number_and_starts_its_workflow()
     {
         string result = Create();
