@@ -384,6 +384,18 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J53_customer_notification_set_for_a_workflow_step_is_listed_as_email()
+    {
+        Roads();
+        Sql(@"insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code) values ('RD', 'POT', '', 1, 0, 'INSP', 'ANN');
+              insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name) values ('RD', 'POT', '', 'INSP', 'Inspect');
+              insert into sr_cust_notify (service_code, request_code, function_code, position_no, oi_notify_type, oi_email_msg, oi_email_subject) values ('RD', 'POT', '', 1, 'E', 'We will look', 'Pothole');");
+        string result = Run("ws_merit_admin", "ws_get_customer_notifications", "ann", "pw", "RD", "POT", "", "1");
+        Assert.Contains("cust_notify_dets[1].notification_method = Email", result);
+        Assert.Contains("cust_notify_dets[1].notification_subject = UG90aG9sZQ==", result);   // "Pothole", base64
+    }
+
+    [Fact]
     public void J53_customer_notification_comments_are_encoded_once()
     {
         Roads();
