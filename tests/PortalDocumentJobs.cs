@@ -454,6 +454,16 @@ insert into sr_bus_dir_dets (name_id, po_suburb, status_ind, service_desc) value
     }
 
     [Fact]
+    public void J84_a_category_lists_its_subcategories_but_not_itself()
+    {
+        Officer("ann", "secret");
+        Sql("insert into sr_bus_dir_cats (category_id, category_1, category_2, category_3, active_ind) values ('C1', 'Food', '', '', 'Y'), ('C2', 'Food', 'Bakery', '', 'Y')");
+        string result = Run("ws_merit_admin", "ws_get_business_category", "ann", "secret", "C1", "N");
+        Assert.Contains("bus_categories[1].bus_cat_level2 = Bakery", result);
+        Assert.DoesNotContain("bus_categories[2]", result);
+    }
+
+    [Fact]
     public void J85_approval_moves_pending_changes_into_the_directory()
     {
         Officer("ann", "secret");
