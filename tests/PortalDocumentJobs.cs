@@ -488,6 +488,14 @@ insert into sr_bus_dir_dets_pending (name_id, po_suburb) values (600, 'Noble Par
     }
 
     [Fact]
+    public void J85_approval_without_pending_changes_is_not_reported_done()
+    {
+        Officer("ann", "secret");
+        Sql("insert into sr_bus_dir_dets (name_id, po_suburb, status_ind) values (600, 'Springvale', 'P')");
+        Assert.Contains("ws_approve_bus_dir_changes.ws_status = -1", Run("ws_merit_admin", "ws_approve_bus_dir_changes", "ann", "secret", "600"));
+    }
+
+    [Fact]
     public void J85_approval_needs_a_name()
     {
         Officer("ann", "secret");
