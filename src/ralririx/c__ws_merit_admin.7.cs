@@ -2291,6 +2291,7 @@ using Sybase.PowerBuilder.DB;
 				{
 					lsrt_merit_login.show_address_udf = "Y";
 				}
+				Sybase.PowerBuilder.DB.PBSQL.Stop(of_bak_rtthis(), PrpTransObj);
 			}
 			ll_chk = (PBLong)0;
 			
