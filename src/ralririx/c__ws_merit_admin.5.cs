@@ -837,6 +837,7 @@ ls_edms_link = new Sybase.PowerBuilder.PBString("Y");
 }
 ((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).edms_link = ls_edms_link;
 }
+Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_trans);
 }
         }
         // Pos returns 0 when the text is absent. The database stop is skipped when the login
