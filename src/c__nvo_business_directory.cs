@@ -516,7 +516,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
         l_pending_id = (PBLong) lv_outputs[0];
         if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
         {
-            lv_inputs = new IPBValue[28]
+            lv_inputs = new IPBValue[27]
             {
                 (IPBValue) l_po_addr_1,
                 (IPBValue) l_po_addr_2,
@@ -541,13 +541,12 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                 (IPBValue) l_password,
                 (IPBValue) l_eb_ind,
                 (IPBValue) l_search_string,
-                (IPBValue) l_heard,
                 (IPBValue) l_company_name,
                 (IPBValue) l_email_add,
                 (IPBValue) l_telephone,
                 (IPBValue) l_name_id
             };
-            PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[29]
+            PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[28]
             {
                 "update sr_bus_dir_dets_pending set    po_addr_1 = ",
                 ",   po_addr_2 = ",
@@ -572,7 +571,6 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                 ",   password = ",
                 ",   ebulletin_ind = ",
                 ",   search_string = ",
-                ",   heard_about = ",
                 ",   company_name = ",
                 ",   email_address = ",
                 ",   telephone = ",
