@@ -717,6 +717,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				}
 			} while((bool)(pBStructInstance_sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)));
 			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dBCursor_my_cursor);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pBStructInstance_sqlca);
 			// The application connection is stopped only when the login message does not contain
 			// "database".
 			pBLong_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(pBString_ws_message, new Sybase.PowerBuilder.PBString("database"));
