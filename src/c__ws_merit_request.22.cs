@@ -72,6 +72,10 @@ public partial class c__ws_merit_request: PBNonVisualObject {
                     ((c__officer_notify_details)((PBArray)lds_ws_officers_list.officer_notify_dets)[lds_ws_officers_list.officer_notify_dets.Extend((int)(ll_off_num))]).officer_code = ls_off_code;
                     ((c__officer_notify_details)((PBArray)lds_ws_officers_list.officer_notify_dets)[lds_ws_officers_list.officer_notify_dets.Extend((int)(ll_off_num))]).officer_type = new PBString("A");
                     ((c__officer_notify_details)((PBArray)lds_ws_officers_list.officer_notify_dets)[lds_ws_officers_list.officer_notify_dets.Extend((int)(ll_off_num))]).officer_type_name = new PBString("Action");
+                    ls_surname = new PBString("");
+                    ls_name = new PBString("");
+                    ls_email = new PBString("");
+                    ls_mobile = new PBString("");
                     IPBValue[] lv_officer_details = {
                         ls_surname,
                         ls_name,
@@ -140,6 +144,10 @@ public partial class c__ws_merit_request: PBNonVisualObject {
                     ((c__officer_notify_details)((PBArray)lds_ws_officers_list.officer_notify_dets)[lds_ws_officers_list.officer_notify_dets.Extend((int)(ll_off_num))]).officer_code = PBSystemFunctions.String(ll_type_present);
                     ((c__officer_notify_details)((PBArray)lds_ws_officers_list.officer_notify_dets)[lds_ws_officers_list.officer_notify_dets.Extend((int)(ll_off_num))]).officer_type = new PBString("D");
                     ((c__officer_notify_details)((PBArray)lds_ws_officers_list.officer_notify_dets)[lds_ws_officers_list.officer_notify_dets.Extend((int)(ll_off_num))]).officer_type_name = new PBString("Customer");
+                    ls_surname = new PBString("");
+                    ls_name = new PBString("");
+                    ls_email = new PBString("");
+                    ls_mobile = new PBString("");
                     IPBValue[] lv_name_details = {
                         ls_surname,
                         ls_name,
@@ -247,6 +255,10 @@ public partial class c__ws_merit_request: PBNonVisualObject {
             ((c__officer_notify_details)((PBArray)lds_ws_officers_list.officer_notify_dets)[lds_ws_officers_list.officer_notify_dets.Extend((int)(ll_off_num))]).officer_type = new PBString("R");
             ((c__officer_notify_details)((PBArray)lds_ws_officers_list.officer_notify_dets)[lds_ws_officers_list.officer_notify_dets.Extend((int)(ll_off_num))]).officer_type_name = new PBString("Request");
 
+            ls_surname = new PBString("");
+            ls_name = new PBString("");
+            ls_email = new PBString("");
+            ls_mobile = new PBString("");
             IPBValue[] lv_request_details = {
                 ls_surname,
                 ls_name,
