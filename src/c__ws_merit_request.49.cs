@@ -578,11 +578,11 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                         break;
                     }
                     // A suspension row applies when its request code is "ALL" or matches this
-                    // request, or when its function code is "ALL" or matches the effective
+                    // request, and its function code is "ALL" or matches the effective
                     // function code. An empty function code is matched as "*ALL*". The request
                     // code is fetched into ls_cal_name, so ls_cal_name holds a request code here
                     // and not a calendar name.
-                    if ((bool)(ls_cal_name == new Sybase.PowerBuilder.PBString("ALL") | request_code == ls_cal_name | ls_susp_function == new Sybase.PowerBuilder.PBString("ALL") | ls_fnct_code == ls_susp_function)) {
+                    if ((bool)((ls_cal_name == new Sybase.PowerBuilder.PBString("ALL") | request_code == ls_cal_name) & (ls_susp_function == new Sybase.PowerBuilder.PBString("ALL") | ls_fnct_code == ls_susp_function))) {
                         ls_service_stopped = new Sybase.PowerBuilder.PBString("Suspended");
                         ls_day_reason = ls_comments;
                         lb_suspended = new Sybase.PowerBuilder.PBBoolean(true);
