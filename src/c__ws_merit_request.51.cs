@@ -296,10 +296,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					{
 						break;
 					}
-					// A row suspends the day when either code is "ALL", the request code matches,
-					// or the function code matches. A null fun_code matches only through "ALL" or
-					// the request code.
-					if (code_name == new PBString("ALL") || request_code == code_name || susp_function == new PBString("ALL") || fun_code == susp_function)
+					// A row suspends the day when its request code is "ALL" or matches, and its
+					// function code is "ALL" or matches. A null fun_code matches only through
+					// "ALL".
+					if ((code_name == new PBString("ALL") || request_code == code_name) && (susp_function == new PBString("ALL") || fun_code == susp_function))
 					{
 						stopped = new PBString("Suspended");
 						reason = susp_reason;
