@@ -211,12 +211,12 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 ls_result.request_open_close = request_open_close;
                 if ((bool)(!Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ld_from_date))) {
                     auto_free_days += new Sybase.PowerBuilder.PBString(@" and (sr_requests.request_date >= '") + Sybase.PowerBuilder.PBSystemFunctions.String(
-                    (Sybase.PowerBuilder.PBAny)ld_from_date, new Sybase.PowerBuilder.PBString(@"dd-mmm-yyyy'"
+                    (Sybase.PowerBuilder.PBAny)ld_from_date, new Sybase.PowerBuilder.PBString(@"dd-mmm-yyyy"
                     )) + new Sybase.PowerBuilder.PBString(@"')");
                 }
                 if ((bool)(!Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ld_to_date))) {
                     auto_free_days += new Sybase.PowerBuilder.PBString(@" and (sr_requests.request_date <= '") + Sybase.PowerBuilder.PBSystemFunctions.String(
-                    (Sybase.PowerBuilder.PBAny)ld_to_date, new Sybase.PowerBuilder.PBString(@"dd-mmm-yyyy'"
+                    (Sybase.PowerBuilder.PBAny)ld_to_date, new Sybase.PowerBuilder.PBString(@"dd-mmm-yyyy"
                     )) + new Sybase.PowerBuilder.PBString(@"')");
                 }
                 // The open-only filter applies only when neither date bound was set. So a date
