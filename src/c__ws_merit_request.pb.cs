@@ -393,6 +393,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication()
                 .sqlca);
             }
+            Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, sqlca2);
         }
         return ls_result;
     }
