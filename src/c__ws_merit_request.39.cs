@@ -365,6 +365,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			if (database_pos == (new PBInt(0))) {
 				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
+			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, transaction);
 		}
 		return ws_get_annual_allowance;
 	}
