@@ -119,6 +119,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			if ((bool)(ll_idx == new PBInt(0))) {
 				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
+			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, ltraa_sqlca);
 		
 		}
 		// The list is always returned. Login failures show up only through ws_status and
