@@ -1109,6 +1109,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
             if ((bool)(database_pos == (PBLong)new PBInt(0))) {
                 PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
+            PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, notes_db);
         }
         return notes_details;
     }
