@@ -213,6 +213,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			{
 				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
+			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, lpbt_transaction);
 		}
 		return lwcc_req_vol_mth_year;
 	}
