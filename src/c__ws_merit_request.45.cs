@@ -292,11 +292,11 @@ public partial class c__ws_merit_request:PBNonVisualObject {
 			ll_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 			// Only stops the shared sqlca when the login message does not mention "database". The
 			// procedure was declared and fetched on sqlca while the name lookup used ltr_trans,
-			// and ltr_trans is never stopped here, so changing either condition affects which
-			// connection stays open.
+			// which is stopped after this check.
 			if((bool)(ll_pos == (PBLong)new PBInt(0))) {
 				Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
+			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ltr_trans);
 		}
 		return lnv_result;
 	}
