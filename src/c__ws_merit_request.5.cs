@@ -102,7 +102,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 l_sqlca.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
                 l_sqlca.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
                 l_sqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-                // l_sqlca is started here and is not stopped in this method.
+                // l_sqlca is started here and stopped once the comment cursor is closed.
                 DB.PBSQL.Start(PBSession.CurrentSession.rtthis, l_sqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
                 // Attachments with action_id 0 are the ones tied to the request as a whole. The
                 // inner join on sr_note_types drops any attachment whose note code has no type,
@@ -302,6 +302,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 } while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
 
                 DB.PBSQL.Close(PBSession.CurrentSession.rtthis, lc_comment);
+                DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, l_sqlca);
             } else {
                 // The status stays as the login result gave it, and only the message changes.
                 l_error = "Inadequate Data Security to view request.";
