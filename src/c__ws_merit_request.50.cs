@@ -332,11 +332,12 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 
         DB.PBSQL.Close(CurrentRuntime(), (DB.DBDeclaration)cursor);
         // The shared connection is stopped only when the login message does not contain
-        // "database". The separate cursor transaction is never stopped here.
+        // "database". The separate cursor transaction is stopped after this check.
         databasePos = PBSystemFunctions.Pos(loginMessage, new PBString("database"));
         if ((bool)(databasePos == (PBLong)new PBInt(0))) {
             DB.PBSQL.Stop(CurrentRuntime(), c__traveller.GetCurrentApplication().sqlca);
         }
+        DB.PBSQL.Stop(CurrentRuntime(), transaction);
         return result;
     }
 
