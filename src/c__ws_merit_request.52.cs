@@ -135,6 +135,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			{
 		    PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, myTrans);
 		}
 		// A login with no matching requests returns the empty list, and its ws_status is left
 		// unset.
