@@ -223,6 +223,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				{
 					PBSQL.Stop (PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
 				}
+				PBSQL.Stop (PBSession.CurrentSession.rtthis, sqlTraveller);
 		}
 	 return booking_requests;
 	}
