@@ -757,6 +757,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			else
 			{
 			}
+			PBSQL.Stop( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_tran);
 		}
 		// The same object is returned on every path. Callers can tell failure apart by ws_status
 		// and ws_message, which are set only when login fails.
