@@ -212,6 +212,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					((c__request_remark_details)((PBArray)lnv_remarks.req_remark_dets)[lnv_remarks.req_remark_dets.Extend((int)ll_row)]).officer = c__f_rs_get_officer_name.f_rs_get_officer_name(((c__request_remark_details)((PBArray)lnv_remarks.req_remark_dets)[ll_row]).officer);
 					ll_row += new PBLong(1);
 				}
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, lt_trans);
 			}
 			else
 			{
