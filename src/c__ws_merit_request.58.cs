@@ -791,12 +791,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				}
 			}
 			// The ws_message from the login check decides the shutdown. If it contains "database",
-			// sqlca is disconnected before returning. lt_sql is not stopped here.
+			// sqlca is disconnected before returning. lt_sql is stopped after this check.
 			l_dew_row = PBSystemFunctions.Pos(lv_ws_message, new PBString("database"));
 			if (l_dew_row != new PBLong(0))
 			{
 				Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
+			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, lt_sql);
 		}
 		return return_value;
 	}
