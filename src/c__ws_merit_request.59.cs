@@ -375,6 +375,7 @@
              {
                  PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
              }
+             PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, pbTransaction);
          }
          return annual_allowance_details;
      }
