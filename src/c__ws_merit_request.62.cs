@@ -865,6 +865,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				detail.min_intray_date = (PBDate)((PBExtObject)ds_data.Object)[new PBString("booked_date"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{new PBLong(1)}), PBBoolean.True];
 				detail.max_intray_date = (PBDate)((PBExtObject)ds_data.Object)[new PBString("booked_date"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{ds_data.RowCount()}), PBBoolean.True];
 			}
+			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqldyn);
 		}
 		// The session is stopped only when the message does not contain "database". The early
 		// return for an empty OUTLOOK result leaves before this point.
