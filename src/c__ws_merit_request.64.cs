@@ -269,6 +269,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 			}
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, v_sql_transaction);
 		}
 
 		return v_result;
