@@ -792,6 +792,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			if ((bool)(tmpLong == new PBLong(0))) {
 				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
+			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca);
 		}
 
 		// The same result object is returned on every path. Sections the chosen path did not fill
