@@ -727,6 +727,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             {
                 PBSQL.Stop(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
+            PBSQL.Stop(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqla_intranet);
         }
 
         return ws_action_intray_list;
