@@ -309,6 +309,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		{
 			PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
+		PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, trans);
 		return requests_created_list;
 	}
 
