@@ -181,6 +181,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         {
           PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
+        PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
       }
       // Return value:
       return ls_result;
