@@ -743,12 +743,13 @@ using Sybase.PowerBuilder.DB;
                 }
                 // The sqlca connection is stopped only when the login message does not contain
                 // "database". Pos is case-sensitive, so "Database" does not count as a match.
-                // sqldorsarix is not stopped anywhere in this method.
+                // sqldorsarix is stopped after this check.
                 db_pos = PBSystemFunctions.Pos(message, new PBString(@"database"));
                 if ((bool)(db_pos == (PBLong)new PBInt(0)))
                 {
                     PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
+                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, sqldorsarix);
             }
             // The same object is returned on both paths. On a failed login it holds only the
             // status and message set above.
