@@ -323,6 +323,7 @@ using Sybase.PowerBuilder.Web;
 			if ((bool)(ll_rtn == (PBLong)0)) {
 				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
+			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, trans);
 			
 			return report_detail;
 		}
