@@ -252,6 +252,7 @@ using Sybase.PowerBuilder.DB;
                 {
                     PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
+                PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _legacySqlTransaction);
             }
             // The caller always gets a list back, whether the login failed, the execute failed or
             // rows were fetched.
