@@ -230,6 +230,7 @@ using Sybase.PowerBuilder.Web;
 					}
 				} while ((bool)!(lsqlsa.SQLCode != (PBLong)new PBInt(0)));
 				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_history);
+				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, lsqlsa);
 			}
 			lnv_history.total_count = li_count;
 			li_count1 = PBSystemFunctions.Pos(ls_debug, new PBString("database"));
