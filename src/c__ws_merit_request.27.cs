@@ -220,10 +220,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[4] { "select need_provider,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[3] { request_type_code, request_code, function_name }), new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[3] { request_type_code, request_code, function_name }, output_values, new PBDataType[2] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 current_field = (PBString)output_values[0];
                 override_ind = (PBString)output_values[1];
+                display_rows = new PBString("N");
 
-                // display_rows is set only when this lookup succeeds. If it fails, display_rows
-                // keeps its default, which is not "N". The request-level read below is then
-                // skipped, and current_field keeps whatever this select left in it.
+                // display_rows is decided only when this lookup succeeds. If it fails, display_rows
+                // stays "N", so need_provider is read from the request type row below.
                 if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
                 {
                     // A null or empty oride_ind is treated as "N".
