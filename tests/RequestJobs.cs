@@ -49,6 +49,13 @@ insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('APPLICATION', 
     }
 
     [Fact]
+    public void J28_function_without_its_own_row_takes_the_request_types_provider_flags()
+    {
+        Sql("update sr_request_types set need_provider = 'C'");
+        Assert.Contains(".customer_address = Y", Run("ws_merit_request", "ws_check_request_mandatory_fields", "ann", "secret", "GEN", "RUB", "SKIP"));
+    }
+
+    [Fact]
     public void J29_create_request_takes_next_number_and_starts_its_workflow()
     {
         string result = Create();
