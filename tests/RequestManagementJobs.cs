@@ -136,6 +136,15 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J44_mandatory_check_reports_a_missing_field_after_a_filled_one()
+    {
+        Roads();
+        Sql("insert into sr_req_udf (request_id, order_no, udf_no, udf_level, udf_type, data_value) values (1, 1, 1, 'S', 'S', '5cm')");
+        string fields = "udf_dets=udf_number=1,udf_order=1,udf_level=S,udf_type=S,udf_mandatory_ind=Y,udf_action_id=0|udf_number=2,udf_order=2,udf_level=S,udf_type=S,udf_mandatory_ind=Y,udf_action_id=0";
+        Assert.Contains("ws_message = Failed Error - Mandatory Fields needs to be entered", Run("ws_merit_request", "ws_check_mandatory_udfs", "ann", "pw", "1", fields, "Final"));
+    }
+
+    [Fact]
     public void J45_web_input_is_listed_then_allocated_as_a_request()
     {
         Roads();
