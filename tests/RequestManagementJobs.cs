@@ -218,6 +218,18 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J47_booking_days_ignore_suspensions_of_other_request_types()
+    {
+        Officer("ann", "pw");
+        Sql(@"insert into sr_service_types (service_code, service_name, active_ind) values ('WS', 'Waste', 'A');
+              insert into sr_request_types (service_code, request_code, request_name, active_ind, max_no, include_sat, include_sun, include_hols, include_shols) values ('WS', 'HW', 'Hard waste', 'A', 3, 'Y', 'Y', 'Y', 'Y');
+              insert into sr_service_susp (service_code, request_code, function_code, from_date, to_date, comments) values ('WS', 'BIN', 'ALL', '2099-03-01 00:00:00.000', '2099-03-20 00:00:00.000', 'Bin truck off');");
+        string result = Run("ws_merit_request", "ws_get_booking_details", "ann", "pw", "WS", "HW", "", "0", "12", "", "High", "St", "Town", "2099-03-01 00:00:00");
+        Assert.Contains("booking_dets[1].available_count = 3", result);
+        Assert.DoesNotContain("Suspended", result);
+    }
+
+    [Fact]
     public void J48_annual_allowance_counts_this_years_use()
     {
         Officer("ann", "pw");
