@@ -264,6 +264,16 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J49_address_history_with_a_window_of_months_lists_requests()
+    {
+        Roads();
+        Sql(@"insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (6, '12', 'High', 'St', 'Town');
+              insert into sr_req_addrs (request_id, address_id, address_type) values (1, 6, 'L');
+              insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('APPLICATION', 'HISTORYSEARCHOPENCLOSED', '600');");
+        Assert.Contains("address_history_dets[1].request_id = 1", Run("ws_merit_request", "ws_get_address_history", "ann", "pw", "12", "", "High", "St", "Town"));
+    }
+
+    [Fact]
     public void J50_audit_details_show_events_and_changes()
     {
         Roads();
