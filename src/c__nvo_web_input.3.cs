@@ -168,12 +168,14 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                 // "SMITH" and type letter "S".
                 li_pos = (PBInt)PBSystemFunctions.Len(ls_str_desc);
                 li_gov = (PBInt)(li_pos + 1);
+                ls_str_part = "";
+                ls_attach_fill = "";
                 ls_temp = "Y";
                 while (ls_temp == "Y")
                 {
                     li_gov = (PBInt)(li_gov - 1);
-                    // With no space in the description, the scan ends without setting ls_str_part
-                    // or ls_attach_fill on this row.
+                    // With no space in the description, the scan ends with ls_str_part and
+                    // ls_attach_fill left empty for this row.
                     if (li_gov < 1)
                     {
                         ls_temp = "N";
