@@ -191,6 +191,8 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 							// the name "HIGH" and the type character "S".
 							li_len = (PBInt) PBSystemFunctions.Len(ls_address);
 							li_pos = (PBInt) (li_len + 1);
+							ls_street_name = "";
+							ls_type_char = "";
 							ls_scan = "Y";
 							while (ls_scan == "Y")
 							{
@@ -418,6 +420,10 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				if (PBSystemFunctions.Len(ls_errors) > 0)
 				{
 					Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox("Property Integration Error", ls_errors);
+					lstr_rs_prop_retn.s_ass_int_id = 0;
+					lstr_rs_prop_retn.s_count = 0;
+					lstr_rs_prop_retn.s_ass_id = "";
+					return lstr_rs_prop_retn;
 				}
 				else
 				{
@@ -574,6 +580,10 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				if (PBSystemFunctions.Len(ls_errors) > 0)
 				{
 					Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox("Property Integration Error", ls_errors);
+					lstr_rs_prop_retn.s_ass_int_id = 0;
+					lstr_rs_prop_retn.s_count = 0;
+					lstr_rs_prop_retn.s_ass_id = "";
+					return lstr_rs_prop_retn;
 				}
 				else
 				{
