@@ -259,6 +259,10 @@
 
                                         li_pos = (PBInt)(li_len + 1);
 
+                                        ls_str_part = "";
+
+                                        ls_type_char = "";
+
                                         ls_value = "Y";
 
                                         while ((bool)(ls_value == "Y"))
@@ -534,6 +538,10 @@
                             if ((bool)(PBSystemFunctions.Len(ls_error_string) > 0))
                             {
                                 Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("Property Integration Error"), ls_error_string);
+                                lstr_return.s_ass_int_id = 0;
+                                lstr_return.s_count = 0;
+                                lstr_return.s_ass_id = "";
+                                return lstr_return;
                             }
                             else
                             {
@@ -715,6 +723,10 @@
                             if ((bool)(PBSystemFunctions.Len(ls_error_string) > 0))
                             {
                                 Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("Property Integration Error"), ls_error_string);
+                                lstr_return.s_ass_int_id = 0;
+                                lstr_return.s_count = 0;
+                                lstr_return.s_ass_id = "";
+                                return lstr_return;
                             }
                             else
                             {
