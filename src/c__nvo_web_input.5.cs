@@ -436,7 +436,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_id, ls_table_name, ls_audit_section, ls_colname, ls_audit_type, ls_name_key, ls_oldvalue, ls_newvalue);
 					}
 				}
-				if ((bool)(ls_title2 == new PBString("")))
+				if ((bool)(PBSystemFunctions.IsNull(ls_title2) | ls_title2 == new PBString("")))
 				{
 					ls_title2 = ls_curr_title;
 				}
@@ -451,7 +451,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_id, ls_table_name, ls_audit_section, ls_colname, ls_audit_type, ls_name_key, ls_oldvalue, ls_newvalue);
 					}
 				}
-				if ((bool)(ls_phone2 == new PBString("")))
+				if ((bool)(PBSystemFunctions.IsNull(ls_phone2) | ls_phone2 == new PBString("")))
 				{
 					ls_phone2 = ls_curr_phone;
 				}
@@ -466,7 +466,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_id, ls_table_name, ls_audit_section, ls_colname, ls_audit_type, ls_name_key, ls_oldvalue, ls_newvalue);
 					}
 				}
-				if ((bool)(ls_work2 == new PBString("")))
+				if ((bool)(PBSystemFunctions.IsNull(ls_work2) | ls_work2 == new PBString("")))
 				{
 					ls_work2 = ls_curr_work;
 				}
@@ -481,7 +481,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_id, ls_table_name, ls_audit_section, ls_colname, ls_audit_type, ls_name_key, ls_oldvalue, ls_newvalue);
 					}
 				}
-				if ((bool)(ls_mobile2 == new PBString("")))
+				if ((bool)(PBSystemFunctions.IsNull(ls_mobile2) | ls_mobile2 == new PBString("")))
 				{
 					ls_mobile2 = ls_curr_mobile;
 				}
@@ -496,7 +496,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_id, ls_table_name, ls_audit_section, ls_colname, ls_audit_type, ls_name_key, ls_oldvalue, ls_newvalue);
 					}
 				}
-				if ((bool)(ls_fax2 == new PBString("")))
+				if ((bool)(PBSystemFunctions.IsNull(ls_fax2) | ls_fax2 == new PBString("")))
 				{
 					ls_fax2 = ls_curr_fax;
 				}
@@ -511,7 +511,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_id, ls_table_name, ls_audit_section, ls_colname, ls_audit_type, ls_name_key, ls_oldvalue, ls_newvalue);
 					}
 				}
-				if ((bool)(ls_email2 == new PBString("")))
+				if ((bool)(PBSystemFunctions.IsNull(ls_email2) | ls_email2 == new PBString("")))
 				{
 					ls_email2 = ls_curr_email;
 				}
@@ -526,7 +526,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_audit_id, ls_table_name, ls_audit_section, ls_colname, ls_audit_type, ls_name_key, ls_oldvalue, ls_newvalue);
 					}
 				}
-				if ((bool)(ls_company2 == new PBString("")))
+				if ((bool)(PBSystemFunctions.IsNull(ls_company2) | ls_company2 == new PBString("")))
 				{
 					ls_company2 = ls_curr_company;
 				}
