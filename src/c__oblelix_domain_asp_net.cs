@@ -94,6 +94,7 @@ public partial class c__oblelix : PBNonVisualObject
             else
             {
                 PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                ib_db_save = new PBBoolean(false);
             }
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
