@@ -46,6 +46,20 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J41_recategorise_keeps_the_requests_provider()
+    {
+        Roads();
+        Sql(@"update sr_requests set provider_no = 'PRV1' where request_id = 1;
+              update sr_parameters set default_prov = 'DEF';
+              insert into sr_service_types (service_code, service_name, active_ind) values ('WS', 'Waste', 'A');
+              insert into sr_request_types (service_code, request_code, request_name, need_function, active_ind, count_only) values ('WS', 'BIN', 'Bin', 'N', 'A', 'N');
+              insert into sr_req_profile (service_code, request_code, function_code, position_no, assign_code, responsible_code, response_days, on_input) values ('WS', 'BIN', '', 1, 'INSP', 'ANN', 2, 'Y');
+              insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, active_ind) values ('WS', 'BIN', '', 'INSP', 'Inspect', 'A');");
+        Assert.Contains(".ws_status = 0", Run("ws_merit_request", "ws_recategorise_request", "ann", "pw", "1", "WS", "BIN", "", "", "", "wrong bin"));
+        Assert.Equal("PRV1", Sql("select provider_no from sr_requests where request_id = 1"));
+    }
+
+    [Fact]
     public void J41_request_type_without_profile_is_refused()
     {
         Roads();
