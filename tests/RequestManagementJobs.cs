@@ -197,6 +197,18 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J45_empty_attachment_does_not_show_the_previous_files_content()
+    {
+        Roads();
+        Sql(@"insert into sr_web_input (request_id, service_code, request_code, function_code, desc_issue) values (7, 'RD', 'POT', '', 'Big pothole');
+              insert into sr_web_attach (request_id, file_id, filename, officer_code, attach_date, note_desc, attach_data) values
+                (7, 3, 'plan.txt', 'ANN', '2026-01-05 09:30:00', 'Site plan', X'48656C6C6F'), (7, 4, 'empty.txt', 'ANN', '2026-01-05 09:31:00', 'Nothing', X'');");
+        string result = Run("ws_merit_request", "ws_get_webinput_v5", "ann", "pw", "7");
+        Assert.Contains("web_attach.attach_dets[1].attach_content = SGVsbG8=", result);
+        Assert.DoesNotContain("web_attach.attach_dets[2].attach_content = SGVsbG8=", result);
+    }
+
+    [Fact]
     public void J46_requests_allocated_today_are_listed()
     {
         Roads();
