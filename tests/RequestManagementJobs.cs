@@ -176,6 +176,21 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J45_customer_without_email_has_the_notice_sent_to_the_officer()
+    {
+        Roads();
+        Sql(@"update sr_responsible set mail_id = 'ann@council.example' where responsible_code = 'ANN';
+              update sr_request_types set responsible_code = 'ANN';
+              insert into sr_new_name (name_id, surname, given_names) values (5, 'Brown', 'Tom');
+              insert into sr_web_input (request_id, inp_date, inp_time, desc_issue, service_code, request_code, function_code, responsible_code, surname, given_names, status_txt, received_code, notify_cust_ind, name_id)
+                values (7, '2026-01-05', '2026-01-05 09:30:00', 'Big pothole', 'RD', 'POT', '', 'ANN', 'Brown', 'Tom', 'NEW', 'W', 'Y', 5);
+              insert into sr_req_profile (service_code, request_code, function_code, position_no, assign_code, responsible_code, response_days, on_input) values ('RD', 'POT', '', 1, 'INSP', 'ANN', 2, 'Y');
+              insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name, active_ind) values ('RD', 'POT', '', 'INSP', 'Inspect', 'A');");
+        Assert.Contains("ws_allocate_request.request_id = 7", Run("ws_merit_request", "ws_allocate_request", "ann", "pw", "7", "N", "N", "N", "N"));
+        Assert.Equal("ann@council.example", Sql("select email_to from sr_notify_engine where request_id = 7"));
+    }
+
+    [Fact]
     public void J45_web_input_details_show_the_stored_udf_values()
     {
         Roads();
