@@ -81,6 +81,18 @@ insert into sr_merit_ini (ini_group, ini_name, ini_data) values ('APPLICATION', 
     }
 
     [Fact]
+    public void J29_responsibility_mail_goes_to_the_officer_who_takes_over()
+    {
+        Sql(@"update sr_request_types set mail_notify = 'Y', responsible_code = 'CAT'; update sr_request_fncts set responsible_code = 'CAT';
+update sr_parameters set profile_name = 'localhost', responsible_code = 'ANN'; update sr_responsible set mail_id = 'ann@example.org';
+insert into sr_responsible (responsible_code, user_id, surname, given_names, class_code, terminate_ind, other_officer, mail_id) values ('CAT', 'cat', 'Gray', 'Cat', 'OFF', 'Y', 'BOB', 'cat@example.org'), ('BOB', 'bob', 'Jones', 'Bob', 'OFF', 'N', null, 'bob@example.org');");
+        Create();
+        Assert.Equal("BOB", Sql("select responsible_code from sr_requests where request_id = 100"));
+        Assert.Contains("To: bob@example.org", File.ReadAllText(Directory.GetFiles(Path.Combine(drive, "outbox")).Single()));
+        Assert.Equal("F|BOB", Sql("select log_type||'|'||responsible_code from sr_escalate_log where request_id = 100"));
+    }
+
+    [Fact]
     public void J29_count_only_request_is_completed_without_actions()
     {
         Sql("update sr_request_types set count_only = 'Y'");
