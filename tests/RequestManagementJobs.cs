@@ -191,6 +191,17 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J45_updated_web_field_without_a_held_value_is_audited_from_empty()
+    {
+        Roads();
+        Sql(@"insert into sr_web_input (request_id, service_code, request_code, function_code, desc_issue) values (7, 'RD', 'POT', '', 'Big pothole');
+              insert into sr_web_hold_udfs (request_id, service_code, request_code, function_code, order_no, udf_level, udf_no, udf_type, data_value) values (7, 'RD', 'POT', '', 1, 'S', 1, 'S', '5cm');");
+        Run("ws_merit_request", "ws_update_web_input", "ann", "pw", "7", "service_code=RD;request_code=POT;issue_desc=Big pothole;udf_dets=udf_number=1,udf_order=1,udf_level=S,udf_type=S,udf_name=Depth,udf_data=5cm|udf_number=2,udf_order=2,udf_level=S,udf_type=S,udf_name=Width,udf_data=1m");
+        Assert.Equal("1m", Sql("select data_value from sr_web_inp_udfs where request_id = 7 and udf_no = 2"));
+        Assert.Equal("|1m", Sql("select ifnull(old_data, '') || '|' || new_data from pb_audit where change_field = 'UDF-Width'"));
+    }
+
+    [Fact]
     public void J45_web_input_details_show_the_stored_udf_values()
     {
         Roads();
