@@ -532,7 +532,7 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
         }
         else
         {
-            ls_back = ls_back + new PBString("<DefectLocation xmlns=\"urn://webservices.assetic.com/Data\">") + of_xml_escape(ls_addr_desc) + new PBString("</DefectLocation>");
+            ls_back = ls_back + new PBString("<DefectLocation xmlns=\"urn://webservices.assetic.com/Data\">") + c__nvo_ishare.of_xml_escape_text(ls_addr_desc) + new PBString("</DefectLocation>");
         }
         // The action id is sent as ExternalID, with the fixed ExternalType "Merit". That pairing
         // is what links the remote request back to this action.
@@ -548,16 +548,16 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
         {
             ls_back = ls_back + new PBString("<RequestDescription xmlns=\"urn://webservices.assetic.com/Data\">") + ls_request_detail + new PBString("</RequestDescription>");
         }
-        ls_back = ls_back + new PBString("<RequestSource xmlns=\"urn://webservices.assetic.com/Data\">") + of_xml_escape(ls_req_src_code) + new PBString("</RequestSource>");
+        ls_back = ls_back + new PBString("<RequestSource xmlns=\"urn://webservices.assetic.com/Data\">") + c__nvo_ishare.of_xml_escape_text(ls_req_src_code) + new PBString("</RequestSource>");
         if (ls_request_subtype == new PBString(""))
         {
             ls_back = ls_back + new PBString("<RequestSubType  xsi:nil=\"true\"  xmlns=\"urn://webservices.assetic.com/Data\"/>");
         }
         else
         {
-            ls_back = ls_back + new PBString("<RequestSubType xmlns=\"urn://webservices.assetic.com/Data\">") + of_xml_escape(ls_request_subtype) + new PBString("</RequestSubType>");
+            ls_back = ls_back + new PBString("<RequestSubType xmlns=\"urn://webservices.assetic.com/Data\">") + c__nvo_ishare.of_xml_escape_text(ls_request_subtype) + new PBString("</RequestSubType>");
         }
-        ls_back = ls_back + new PBString("<RequestType xmlns=\"urn://webservices.assetic.com/Data\">") + of_xml_escape(ls_request_type) + new PBString("</RequestType>");
+        ls_back = ls_back + new PBString("<RequestType xmlns=\"urn://webservices.assetic.com/Data\">") + c__nvo_ishare.of_xml_escape_text(ls_request_type) + new PBString("</RequestType>");
         // Only the request time value is formatted, and it includes the date. ".000Z" is appended
         // as literal text, and no time-zone conversion is done. For example, 14:05:09 on 2 March
         // is sent as "...-03-02T14:05:09.000Z".
@@ -681,17 +681,6 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
                 }
             }
         }
-    }
-
-    // Escapes text for use as element content, with "&" first. The WMS work order uses it too.
-    internal static PBString of_xml_escape(PBString as_text)
-    {
-        as_text = c__f_global_replace.f_global_replace(as_text, new PBString("&"), new PBString("&amp;"));
-        as_text = c__f_global_replace.f_global_replace(as_text, new PBString("<"), new PBString("&lt;"));
-        as_text = c__f_global_replace.f_global_replace(as_text, new PBString(">"), new PBString("&gt;"));
-        as_text = c__f_global_replace.f_global_replace(as_text, new PBString("'"), new PBString("&apos;"));
-        as_text = c__f_global_replace.f_global_replace(as_text, new PBString("\""), new PBString("&quot;"));
-        return as_text;
     }
     #endregion
 }

@@ -990,8 +990,9 @@ public partial class c__nvo_ishare : PBNonVisualObject
     /// <summary>
     /// This escapes the five XML special characters, with "&amp;" first so that no entity is
     /// escaped twice. A null input is returned unchanged rather than turned into an empty string.
+    /// The Assetic and WMS work orders use it too.
     /// </summary>
-    private static PBString of_xml_escape_text(PBString as_text)
+    internal static PBString of_xml_escape_text(PBString as_text)
     {
         if (PBSystemFunctions.IsNull((PBAny)as_text))
         {
