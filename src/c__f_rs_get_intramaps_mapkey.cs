@@ -33,19 +33,7 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
         plan_number = (PBString) p_repl_args[2];
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
         {
-            if (PBSystemFunctions.IsNull(lot) == true)
-            {
-                lot = "";
-            }
-            if (PBSystemFunctions.IsNull(plan_desc) == true)
-            {
-                plan_desc = "";
-            }
-            if (PBSystemFunctions.IsNull(plan_number) == true)
-            {
-                plan_number = "";
-            }
-            s_rtrn = PBSystemFunctions.Trim(lot) + PBSystemFunctions.Trim(plan_desc) + PBSystemFunctions.Trim(plan_number);
+            s_rtrn = of_join_key(lot, plan_desc, plan_number);
         }
         return s_rtrn;
     }
@@ -76,23 +64,7 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
         // found" (100) and errors.
         if (prop_tran.SQLCode == 0)
         {
-            // Null parts are turned into "" so that one missing part does not make the whole
-            // joined key null.
-            if (PBSystemFunctions.IsNull(lot) == true)
-            {
-                lot = "";
-            }
-            if (PBSystemFunctions.IsNull(plan_desc) == true)
-            {
-                plan_desc = "";
-            }
-            if (PBSystemFunctions.IsNull(plan_number) == true)
-            {
-                plan_number = "";
-            }
-            // Each part is trimmed and joined with no separator. For example, lot "12 ", plan_desc
-            // "DP" and plan_number " 34567" give "12DP34567".
-            s_rtrn = PBSystemFunctions.Trim(lot) + PBSystemFunctions.Trim(plan_desc) + PBSystemFunctions.Trim(plan_number);
+            s_rtrn = of_join_key(lot, plan_desc, plan_number);
         }
         else
         {
@@ -108,19 +80,7 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
             plan_number = (PBString) p_repl_args[2];
             if (prop_tran.SQLCode == 0)
             {
-                if (PBSystemFunctions.IsNull(lot) == true)
-                {
-                    lot = "";
-                }
-                if (PBSystemFunctions.IsNull(plan_desc) == true)
-                {
-                    plan_desc = "";
-                }
-                if (PBSystemFunctions.IsNull(plan_number) == true)
-                {
-                    plan_number = "";
-                }
-                s_rtrn = PBSystemFunctions.Trim(lot) + PBSystemFunctions.Trim(plan_desc) + PBSystemFunctions.Trim(plan_number);
+                s_rtrn = of_join_key(lot, plan_desc, plan_number);
             }
             else
             {
@@ -130,5 +90,27 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
             }
         }
         return s_rtrn;
+    }
+
+    /// <summary>
+    /// The map key of a parcel: each part trimmed and joined with no separator, a null part
+    /// counting as "", so that one missing part does not make the whole key null. For example,
+    /// lot "12 ", plan_desc "DP" and plan_number " 34567" give "12DP34567".
+    /// </summary>
+    private static PBString of_join_key(PBString lot, PBString plan_desc, PBString plan_number)
+    {
+        if (PBSystemFunctions.IsNull(lot) == true)
+        {
+            lot = "";
+        }
+        if (PBSystemFunctions.IsNull(plan_desc) == true)
+        {
+            plan_desc = "";
+        }
+        if (PBSystemFunctions.IsNull(plan_number) == true)
+        {
+            plan_number = "";
+        }
+        return PBSystemFunctions.Trim(lot) + PBSystemFunctions.Trim(plan_desc) + PBSystemFunctions.Trim(plan_number);
     }
 }
