@@ -104,11 +104,9 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 		if ( _response != new PBString(@"") ) { 
 			// Any "err" text in the reply before the first record is treated as failure. The
 			// full reply is stored in ws_message.
+			_pos_end = PBSystemFunctions.Pos(_response, new PBString(@"err")); 
 			_pos_start = PBSystemFunctions.Pos(_response, new PBString(@"<prop_rating_details>")); 
-			if ( _pos_start == new PBInt(0) ) {
-				_pos_start = PBSystemFunctions.Len(_response)+new PBInt(1); }
-			_pos_end = PBSystemFunctions.Pos(PBSystemFunctions.Mid(_response, new PBInt(1), _pos_start-new PBInt(1)), new PBString(@"err")); 
-			if ( _pos_end > new PBInt(0) ) { 
+			if ( _pos_end > new PBInt(0) && (_pos_start == new PBInt(0) || _pos_end < _pos_start) ) { 
 				a_prop_rating_list.ws_status = new PBInt(-1); 
 				a_prop_rating_list.ws_message = _response; }
 			else { 

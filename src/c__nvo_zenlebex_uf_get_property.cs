@@ -88,7 +88,8 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 		if ( _response != new PBString(@"") ) { 
 			// Any "err" text before the first property_details block is treated as a failure response.
 			_pos_end = PBSystemFunctions.Pos(_response, new PBString(@"err")); 
-			if ( _pos_end > new PBInt(0) && PBSystemFunctions.Pos(PBSystemFunctions.Mid(_response, new PBInt(1), _pos_end), new PBString(@"<property_details>")) == new PBInt(0) ) { 
+			_pos_start = PBSystemFunctions.Pos(_response, new PBString(@"<property_details>")); 
+			if ( _pos_end > new PBInt(0) && (_pos_start == new PBInt(0) || _pos_end < _pos_start) ) { 
 				a_property_list.ws_status = new PBInt(-1); 
 				a_property_list.ws_message = _response; }
 			else { 
