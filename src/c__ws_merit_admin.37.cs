@@ -93,10 +93,7 @@ ls_bus_cat_det.active_ind = active_ind;
 ((PBArray)ls_bus_cat_list.bus_categories)[ls_bus_cat_list.bus_categories.Extend((int)(ix))] = (c__bus_category_det)(PBSystemFunctions.PBClone((c__bus_category_det)(ls_bus_cat_det)));
 ls_bus_cat_list.ws_status = new PBLong(0);
 ls_bus_cat_list.ws_message = new PBString("");
-pos = PBSystemFunctions.Pos(ls_error_msg, new PBString("database"));
-if((bool)(pos == new PBInt(0))) {
-PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-}
+stop_unless_database(ls_error_msg);
 return ls_bus_cat_list;
 }
 // A level-1 category, for example ("Food", "", ""), lists the rows under it that have a category_2
