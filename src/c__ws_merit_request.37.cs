@@ -853,6 +853,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
                             full_name = PBSystemFunctions.Trim(given_names + new PBString(" ") + surname);
                             customer_det.full_name = full_name;
+                            cust_address_id = (PBLong)new PBInt(0);
+                            customer_det.address = new PBString("");
 
                             // The address is one of this customer's own addresses for this
                             // request, with the wb_ltype address type excluded. Those addresses
@@ -871,7 +873,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             }, c__traveller.GetCurrentApplication().sqlca);
                             cust_address_id = (PBLong)(object)select_out[0];
                             // A null or zero address_id means no address was found, so
-                            // customer_det.address is not assigned for this customer.
+                            // customer_det.address stays empty for this customer.
                             if ((bool)!(PBSystemFunctions.IsNull((PBAny)cust_address_id) | cust_address_id == (PBLong)new PBInt(0)))
                             {
                                 select_out = new IPBValue[] {
@@ -1157,6 +1159,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             address_det.address_ctr = addr_ctr;
                             address_det.address_desc = address_desc;
                             address_det.address_type_code = address_type_code;
+                            street_code = new PBString("");
+                            type_code = new PBString("");
+                            locality_code = new PBString("");
+                            locality_postcode = new PBString("");
 
                             select_out = new IPBValue[] { street_code };
                             // Street, street type and locality are matched to their codes
@@ -1209,6 +1215,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             if ((bool)(street_code != new PBString("") & type_code != new PBString("") & locality_code != new PBString("")))
                             {
                                 house_no = PBSystemFunctions.Long((PBAny)house_number);
+                                road_type_code = new PBString("");
+                                road_resp_code = new PBString("");
+                                group_code = new PBString("");
                                 //get road_type and road_responsibility from street_no tables
                                 if ((bool)(house_no == (PBLong)new PBInt(0)))
                                 {
@@ -1399,8 +1408,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         facility_det.gis_y_coord = gis_y_coord;
                         facility_det.address_ctr = addr_ctr;
                         // The officer name is set only when responsible_code is present and found
-                        // in sr_responsible. facility_det is reused, so a facility without an
-                        // officer keeps the previous facility's officer_name.
+                        // in sr_responsible. facility_det is reused, so officer_name is cleared
+                        // first for each facility.
+                        facility_det.officer_name = new PBString("");
                         if ((bool)!(PBSystemFunctions.IsNull((PBAny)responsible_code) | responsible_code == new PBString("")))
                         {
                             officer_name = new PBString("");
