@@ -242,6 +242,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
 				if ((bool)(lb_change == new PBBoolean(true)))
 				{
+					if ((bool)(ll_new_name_ctr <= (PBLong)new PBInt(0)))
+					{
+						ll_new_name_ctr = ll_name_ctr;
+					}
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 					string[] ls_temp_1 = {
 						"update sr_new_name    set surname = ",
