@@ -95,15 +95,17 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					}
 					ls_responsible_name = PBSystemFunctions.Trim(ls_confirm + new PBString(" ") + ls_surname);
 					((c__action_details)((PBArray)ln_previous_actions.action_dets)[ln_previous_actions.action_dets.Extend((int)(al_count))]).action_officer_name = ls_responsible_name;
+					ls_reason_assigned_name = new PBString("");
 					__temp_2 = new IPBValue[] {ls_reason_assigned_name};
 					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select assign_name     from view_sr_actn_reqd    where assign_code = ", " "}, new IPBValue[] {ls_reason_assigned}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_reason_assigned}, __temp_2, new PBDataType[] {PBDataType.String}, ltraa_sqlca);
-					// If no matching row exists in view_sr_actn_reqd, this keeps whatever value
-					// the variable held before, which may be the previous action's name.
+					// If no matching row exists in view_sr_actn_reqd, this keeps the empty value
+					// set just before the select.
 					ls_reason_assigned_name = (PBString)__temp_2[0];
 					((c__action_details)((PBArray)ln_previous_actions.action_dets)[ln_previous_actions.action_dets.Extend((int)(al_count))]).reason_assigned_name = ls_reason_assigned_name;
+					ls_outcome_name = new PBString("");
 					__temp_3 = new IPBValue[] {ls_outcome_name};
 					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select action_name     from view_sr_actn_comp    where action_code = ", " "}, new IPBValue[] {ls_outcome_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_outcome_code}, __temp_3, new PBDataType[] {PBDataType.String}, ltraa_sqlca);
-					// As with the reason name, a missing view_sr_actn_comp row leaves the earlier
+					// As with the reason name, a missing view_sr_actn_comp row leaves the empty
 					// value in place.
 					ls_outcome_name = (PBString)__temp_3[0];
 					((c__action_details)((PBArray)ln_previous_actions.action_dets)[ln_previous_actions.action_dets.Extend((int)(al_count))]).outcome_name = ls_outcome_name;
