@@ -769,7 +769,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					}
 					else
 					{
-						if((idt_now >= idt_otc))
+						if((idt_now >= PBSystemFunctions.DateTime(PBSystemFunctions.Date(idt_out),PBSystemFunctions.Time(idt_otc))))
 						{
 							ls_short_code = new PBString("ReqSumBandODue");
 							ls_bg_light_color = new PBString("ReqSumBandBODue");
