@@ -179,7 +179,10 @@ public partial class c__ws_merit_request:PBNonVisualObject
 						case null:
 						break;
 						case var case3Value0 when case3Value0 == new PBString("X"):
-							l_attach_file = (PBString)((PBArray)(l_file_attach))[i];
+							if (i <= PBSystemFunctions.UpperBound(l_file_attach))
+							{
+								l_attach_file = (PBString)((PBArray)(l_file_attach))[i];
+							}
 							if (PBSystemFunctions.UpperBound(l_attachment) > new PBInt(0))
 							{
 								l_attach_file = l_nvo_notes.uo_note_attachment((PBLong)(l_request_id), (PBLong)(l_action_id), (PBUnboundedStringArray)(l_attachment), (PBUnboundedStringArray)(l_attach_description), (PBString)(l_notify_text), (PBString)(l_resp_code), (PBLong)(l));
