@@ -178,7 +178,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 					// The two directions are removed independently. A missing row in one direction
 					// is skipped silently, so a one-way link can still be cleared. A failed delete
-					// is neither rolled back nor reported, and the result stays "SUCCESS".
+					// is rolled back and reported with a status of -1.
 					if((l_Count > new PBInt (0)))
 					{
 						PBSQL.Delete(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement (new string[]{"delete from sr_request_link where request_id = ", "    and link_id = ", " "}, new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id}), new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id}, c__traveller.GetCurrentApplication().sqlca);
@@ -197,6 +197,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							I_Event.s_officer = l_Officer;
 							c__f_rs_set_event_entry.f_rs_set_event_entry(I_Event);
 							c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString ("REQUEST"), new PBString ("LINK"), new PBString ("LINK"), new PBString ("D"), PBSystemFunctions.String (request_id), new PBString ("Request link deleted ") + PBSystemFunctions.String (request_id) + new PBString (" to ") + PBSystemFunctions.String (link_id), new PBString (""));
+						}
+						else
+						{
+							l_Err = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+							PBSQL.Rollback(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							nWsResult.ws_status = ((PBLong)(new PBInt (- 1)));
+							nWsResult.ws_message = new PBString ("Error unlinking request ") + PBSystemFunctions.String (request_id) + new PBString (" to ") + PBSystemFunctions.String (link_id);
+							return nWsResult;
 						}
 
 					}
@@ -225,6 +233,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							I_Event.s_officer = l_Officer;
 							c__f_rs_set_event_entry.f_rs_set_event_entry(I_Event);
 							c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString ("REQUEST"), new PBString ("LINK"), new PBString ("LINK"), new PBString ("D"), PBSystemFunctions.String (link_id), new PBString ("Request link deleted ") + PBSystemFunctions.String (link_id) + new PBString (" to ") + PBSystemFunctions.String (request_id), new PBString (""));
+						}
+						else
+						{
+							l_Err = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+							PBSQL.Rollback(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							nWsResult.ws_status = ((PBLong)(new PBInt (- 1)));
+							nWsResult.ws_message = new PBString ("Error unlinking request ") + PBSystemFunctions.String (link_id) + new PBString (" to ") + PBSystemFunctions.String (request_id);
+							return nWsResult;
 						}
 
 					}
