@@ -180,7 +180,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				{
 					request_id = ((c__request_header)((PBArray)booking_requests.requests)[pbl_multiplicity]).request_id;
 					
-					IPBValue[] status_values = new IPBValue[] { local_ret };
+					IPBValue[] status_values = new IPBValue[] { new PBString ("") };
 					// The status is the custom field value at the Attendees level and attribute
 					// from f_rs_get_event_data, read through sqlca rather than sqlTraveller.
 					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement (new DBStatement (new string[] {"select sr_req_udf.data_value " +
@@ -192,7 +192,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					local_ret = (PBString)status_values[0];
 					((c__request_header)((PBArray)booking_requests.requests)[booking_requests.requests.Extend((int)pbl_multiplicity)]).ws_status = PBSystemFunctions.Long(local_ret);
 					
-					IPBValue[] message_values = new IPBValue[] { local_ret };
+					IPBValue[] message_values = new IPBValue[] { new PBString ("") };
 					// The message is the custom field value at the Transport level and attribute
 					// for the same request.
 					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement (new DBStatement (new string[] {"select sr_req_udf.data_value " +
