@@ -56,10 +56,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		{
 			// The output buffer is rebuilt each pass so Fetch fills fresh values; column order
 			// matches the select, so slot 0 receives letter_name and slot 1 receives doc_name.
-			ioBase = new IPBValue[]{doc_name,letter_name};
+			ioBase = new IPBValue[]{letter_name,doc_name};
 			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, get_letter, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String}, ioBase);
-			doc_name = (PBString)ioBase[0];
-			letter_name = (PBString)ioBase[1];
+			letter_name = (PBString)ioBase[0];
+			doc_name = (PBString)ioBase[1];
 			// Only a zero SQLCode means a row was read; end of data or an error leaves the loop
 			// without adding an entry.
 			if(c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0))
@@ -74,8 +74,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				// Both assignments index the same new row, so each fetched letter adds exactly one
 				// entry; cnt is a PBInt, so the count is bounded by its range.
 				cnt = (PBInt)((PBLong)(cnt)+(PBLong)(new PBInt(1)));
-				((c__std_letters)std_ltrlist.list[std_ltrlist.list.Extend((int)(PBLong)cnt)]).document_title = doc_name;
-				((c__std_letters)std_ltrlist.list[std_ltrlist.list.Extend((int)(PBLong)cnt)]).document_path = letter_name;
+				((c__std_letters)std_ltrlist.list[std_ltrlist.list.Extend((int)(PBLong)cnt)]).document_title = letter_name;
+				((c__std_letters)std_ltrlist.list[std_ltrlist.list.Extend((int)(PBLong)cnt)]).document_path = doc_name;
 			}
 			
 		}
