@@ -526,8 +526,8 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 							ls_house_number2 = new PBString("");
 						}
 						// If the number is still empty, it falls back to the suffix. A null suffix
-						// can reach this point, so the number can become null again.
-						if ((bool)(ls_house_number2 == new PBString(""))) {
+						// is skipped, so the number cannot become null again.
+						if ((bool)(ls_house_number2 == new PBString("") & !PBSystemFunctions.IsNull((PBAny)ls_house_suffix2))) {
 							ls_house_number2 = ls_house_suffix2;
 						}
 						if ((bool)PBSystemFunctions.IsNull((PBAny)ls_street_name2)) {
@@ -613,16 +613,16 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					lstr_facility.officer_name = ls_responsible_name;
 					lstr_facility.facility_description = ls_facility_desc;
 					lstr_facility.facility_no = ls_facility_no;
-					// The ...2 variables are cleared only when the facility has an address id.
-					// Without one, they keep whatever the location lookup left in them.
+					// The ...2 variables are cleared first, so without an address id the facility
+					// address stays empty.
+					ls_house_number2 = new PBString("");
+					ls_house_suffix2 = new PBString("");
+					ls_street_name2 = new PBString("");
+					ls_street_type2 = new PBString("");
+					ls_locality2 = new PBString("");
+					ls_postcode2 = new PBString("");
+					ls_property_no2 = new PBString("");
 					if ((bool)!(PBSystemFunctions.IsNull((PBAny)ll_fac_address_id) | ll_fac_address_id == (PBLong)new PBInt(0))) {
-						ls_house_number2 = new PBString("");
-						ls_house_suffix2 = new PBString("");
-						ls_street_name2 = new PBString("");
-						ls_street_type2 = new PBString("");
-						ls_locality2 = new PBString("");
-						ls_postcode2 = new PBString("");
-						ls_property_no2 = new PBString("");
 						lo_values = new object[] { ls_house_number2, ls_house_suffix2, ls_street_name2, ls_street_type2, ls_locality2, ls_postcode2, ls_property_no2 };
 						of_select_summary(new string[] { "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,property_no     from sr_new_address    where address_id = ", " " }, new object[] { ll_fac_address_id }, lo_values, new PBDataType[] { PB_STRING, PB_STRING, PB_STRING, PB_STRING, PB_STRING, PB_STRING, PB_STRING });
 						ls_house_number2 = (PBString)lo_values[0];
@@ -632,6 +632,21 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						ls_locality2 = (PBString)lo_values[4];
 						ls_postcode2 = (PBString)lo_values[5];
 						ls_property_no2 = (PBString)lo_values[6];
+						if ((bool)PBSystemFunctions.IsNull((PBAny)ls_house_number2)) {
+							ls_house_number2 = new PBString("");
+						}
+						if ((bool)PBSystemFunctions.IsNull((PBAny)ls_street_name2)) {
+							ls_street_name2 = new PBString("");
+						}
+						if ((bool)PBSystemFunctions.IsNull((PBAny)ls_street_type2)) {
+							ls_street_type2 = new PBString("");
+						}
+						if ((bool)PBSystemFunctions.IsNull((PBAny)ls_locality2)) {
+							ls_locality2 = new PBString("");
+						}
+						if ((bool)PBSystemFunctions.IsNull((PBAny)ls_postcode2)) {
+							ls_postcode2 = new PBString("");
+						}
 					}
 					// Here the roles are reversed. An empty suffix falls back to the house number,
 					// and the suffix is what gets returned as full_house_no and used in
@@ -684,9 +699,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					s_return.req_count_only = ls_req_count_only;
 					s_return.req_note = ls_serv_notes;
 					s_return.req_auto_help_notes = ls_serv_auto_help_notes;
-					// req_name_type is filled from ls_req_name_type_desc, not from the name_type
-					// column read into ls_req_name_type.
-					s_return.req_name_type = ls_req_name_type_desc;
+					s_return.req_name_type = ls_req_name_type;
 					s_return.req_count_ind = ls_req_count_ind;
 					s_return.req_allowance_no = ll_req_allow_no;
 					s_return.req_on_date = ldt_req_on_date;
@@ -755,7 +768,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					ls_req_count_only = new PBString("");
 					ls_serv_notes = new PBString("");
 					ls_serv_auto_help_notes = new PBString("");
-					ls_req_name_type_desc = new PBString("");
+					ls_req_name_type = new PBString("");
 					ls_req_count_ind = new PBString("");
 					ll_req_allow_no = (PBLong)new PBInt(0);
 					ldt_req_on_date.SetNull();
@@ -773,7 +786,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					s_return.func_count_only = ls_req_count_only;
 					s_return.func_note = ls_serv_notes;
 					s_return.func_auto_help_notes = ls_serv_auto_help_notes;
-					s_return.func_name_type = ls_req_name_type_desc;
+					s_return.func_name_type = ls_req_name_type;
 					s_return.func_count_ind = ls_req_count_ind;
 					s_return.func_allowance_no = ll_req_allow_no;
 					s_return.func_on_date = ldt_req_on_date;
