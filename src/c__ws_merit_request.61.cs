@@ -750,7 +750,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						// record was created or a different id was supplied. The old values come
 						// from the web input row read earlier.
 						if ((bool) (l_name_id_orig != l_name_id)) {
-							l_web_input.of_audit_name_changes (request_id, l_surname_orig, l_given_names_orig, l_pref_title_orig, l_telephone_orig, l_workphone_orig, l_mobile_no_orig, l_email_orig, l_company_name, user_id);
+							l_web_input.of_audit_name_changes (request_id, l_surname_orig, l_given_names_orig, l_pref_title_orig, l_telephone_orig, l_workphone_orig, l_mobile_no_orig, l_email_orig, l_company_name_orig, user_id);
 						}
 						// The address and the location are audited under separate labels, each
 						// with its own original fields.
