@@ -328,6 +328,10 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					if ((bool)(rids == new PBString(""))) {
 						detail.ws_status = new PBInt(0);
 						detail.ws_message = new PBString("No Data retrieved");
+						Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqldyn);
+						if ((bool)(PBSystemFunctions.Pos(ws_message, new PBString("database")) == new PBInt(0))) {
+							Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						}
 						return detail;
 					}
 					// This assignment replaces the whole clause, so the OUTLOOK view shows every
@@ -392,7 +396,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					// in the filter's group. Those officers are collected here, and the marker
 					// "*group*" is set.
 					if ((bool)(filter_share == new PBString("R"))) {
-						if ((bool)(f_responsible_code == new PBString("*rstew*"))) {
+						if ((bool)((PBString)((PBArray)filter_para)[new PBInt(3)] == new PBString("*rstew*"))) {
 							string my_cursor_var_name = "__DBVARPrefix_c1";
 							string[] my_cursor_stmt = new string[]{
 								"select officer_code from sr_serv_offs where group_code = ",
@@ -736,6 +740,10 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				// loop condition tests this saved value, so those later statements cannot end the
 				// loop early.
 				fetch_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+				if ((bool)(fetch_status == new PBInt(-1))) {
+					detail.ws_status = fetch_status;
+					detail.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+				}
 				if ((bool)(fetch_status == new PBInt(0))) {
 					// ds_data only collects booked dates. After the loop it is sorted to find the
 					// earliest and latest due dates, and it is never retrieved from the database.
@@ -868,7 +876,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqldyn);
 		}
 		// The session is stopped only when the message does not contain "database". The early
-		// return for an empty OUTLOOK result leaves before this point.
+		// return for an empty OUTLOOK result makes the same stops before it leaves.
 		l_by = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 		if ((bool)(l_by == new PBInt(0))) {
 			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
