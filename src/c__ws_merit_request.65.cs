@@ -651,6 +651,7 @@ partial class c__ws_merit_request
                     item.due_time = due_time;
                     if ((bool)(PBSystemFunctions.Upper(search_type) == new PBString("OUTLOOK")))
                     {
+                        item.auto_edms = new PBString("");
                         if ((bool)PBSystemFunctions.IsNull((PBAny)function_code))
                         {
                             function_code = new PBString("");
@@ -670,7 +671,7 @@ partial class c__ws_merit_request
                             }
                             //***Code Entry for: Select statement 
                             {
-                                IPBValue[] matchingtemp = new IPBValue[]{auto_edms_save, edms_srf_link};
+                                IPBValue[] matchingtemp = new IPBValue[]{new PBString(""), new PBString("")};
                                 SelectSearchValues(new string[]{"select rwb_attach_save,edms_srf_link     from sr_request_doc_save    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{service_code, request_code, function_code}, matchingtemp, new PBDataType[]{PBDataType.StringType, PBDataType.StringType}, SqlTransaction);
                                 auto_edms_save = (PBString) matchingtemp[0];
                                 edms_srf_link = (PBString) matchingtemp[1];
