@@ -21,6 +21,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		PBLong li_status = PBLong.DefaultValue;
 		PBUnboundedLongArray li_size_array = new PBUnboundedLongArray();
 		PBLong li_pos = PBLong.DefaultValue;
+		PBLong li_act = PBLong.DefaultValue;
 		PBString ls_status = PBString.DefaultValue;
 		PBString ls_value = PBString.DefaultValue;
 		PBUnboundedStringArray ls_action_required_1_array = new PBUnboundedStringArray();
@@ -93,7 +94,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				ls_action_comp_array[ls_action_comp_array.Extend((int)li_level)] = lst_udf_dets.udf_action_comp;
 				ls_udf_data_array[ls_udf_data_array.Extend((int)li_level)] = lst_udf_dets.udf_data;
 				ls_udf_level_array[ls_udf_level_array.Extend((int)li_level)] = lst_udf_dets.udf_level;
-				lds_action_udf_dets.AssignFrom(lst_udf_dets.act_udfs);
+				for( li_act = (PBLong)new PBInt(1);
+					(bool)(li_act <= PBSystemFunctions.UpperBound(lst_udf_dets.act_udfs));
+					li_act += (PBLong)1 )
+				{
+					lds_action_udf_dets[lds_action_udf_dets.Extend((int)(PBSystemFunctions.UpperBound(lds_action_udf_dets) + (PBLong)1))] = (c__udf_details)(lst_udf_dets.act_udfs[li_act]);
+				}
 			}
 			//Now insert / update every one of the lists
 			for( li_level = (PBLong)new PBInt(0);
@@ -275,6 +281,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					}
 				}
 			}
+			lds_empty_udf_list.ws_status = li_status;
+			lds_empty_udf_list.ws_message = ls_status;
 			//Now we are all done - so log off the session in case we are using pooled connections
 			li_pos = PBSystemFunctions.Pos(ls_action_err_msg, new PBString("database"));
 			if( (bool)(li_pos == (PBLong)new PBInt(0)) )
