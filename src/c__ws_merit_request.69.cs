@@ -599,8 +599,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             ls_house_number2 = new PBString("");
                         }
                         // When the number is empty this copies the suffix, which by this point is
-                        // blank or null.
-                        if((bool)(ls_house_number2 == new PBString("")))
+                        // blank, unless the suffix is null.
+                        if((bool)(ls_house_number2 == new PBString("")) && !(bool)PBSystemFunctions.IsNull((PBAny)ls_house_suffix2))
                         {
                             ls_house_number2 = ls_house_suffix2;
                         }
@@ -691,18 +691,17 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     lstr_facility.officer_name = ls_officer_name;
                     lstr_facility.facility_description = ls_facility_desc;
                     lstr_facility.facility_no = ls_facility_no;
+                    // These are cleared before reuse because the location lookup above may
+                    // have filled them.
+                    ls_house_number2 = new PBString("");
+                    ls_house_suffix2 = new PBString("");
+                    ls_street_name2 = new PBString("");
+                    ls_type_name2 = new PBString("");
+                    ls_locality_name2 = new PBString("");
+                    ls_postcode2 = new PBString("");
+                    ls_property_no2 = new PBString("");
                     if(!(bool)(PBSystemFunctions.IsNull((PBAny)ll_fac_address_id) | ll_fac_address_id == (PBLong)new PBInt(0)))
                     {
-                        // These are cleared before reuse because the location lookup above may
-                        // have filled them. When the facility has no address id they are not
-                        // cleared, and the location values flow into the facility address.
-                        ls_house_number2 = new PBString("");
-                        ls_house_suffix2 = new PBString("");
-                        ls_street_name2 = new PBString("");
-                        ls_type_name2 = new PBString("");
-                        ls_locality_name2 = new PBString("");
-                        ls_postcode2 = new PBString("");
-                        ls_property_no2 = new PBString("");
                         lv_values = of_select(new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,property_no     from sr_new_address    where address_id = ", " "},
                             new IPBValue[] {ll_fac_address_id},
                             new IPBValue[] {ls_house_number2, ls_house_suffix2, ls_street_name2, ls_type_name2, ls_locality_name2, ls_postcode2, ls_property_no2},
@@ -919,6 +918,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     lst_request_dets.req_email_notify_subject = c__f_encode_base64_string.f_encode_base64_string(ls_oi_email_subject);
                     lst_request_dets.req_email_notify_doc = c__f_encode_base64_string.f_encode_base64_string(ls_oi_email_doc);
                     lst_request_dets.req_sms_notify_message = c__f_encode_base64_string.f_encode_base64_string(ls_oi_sms_msg);
+                    ls_attach_save = new PBString("");
+                    ls_edms_link = new PBString("");
                     lv_values = of_select(new string[] {"select rwb_attach_save,edms_srf_link     from sr_request_doc_save    where service_code = ", "    and request_code = ", "    and function_code = ", " "},
                         new IPBValue[] {ls_service_code, ls_request_code, ls_notify_function_code},
                         new IPBValue[] {ls_attach_save, ls_edms_link},
