@@ -224,7 +224,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 // clause below.
                 if ((bool)(ls_filter_share == new PBString("R")))
                 {
-                    if ((bool)(ls_responsible_filter == new PBString("*rstew*")))
+                    if ((bool)((PBString)ls_filter_params[new PBLong(3)] == new PBString("*rstew*")))
                     {
                         group_cursor = new DBCursor("__DBVARPrefix_c1", new string[] { "select officer_code from sr_serv_offs where group_code = ", " " }, new IPBValue[] { ls_group_code }, c__traveller.GetCurrentApplication().sqlca);
                         PBSQL.Open(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, group_cursor);
@@ -477,23 +477,23 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         {
                             // Both bounds are set at 00:00:00, so the upper bound is midnight at
                             // the start of period_to.
-                            ls_sql_select += new PBString(" and (sr_requests.request_date >= TO_DATE('") + PBSystemFunctions.String(ls_period_from) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
-                            ls_sql_select += new PBString(" and (sr_requests.request_date <= TO_DATE ('") + PBSystemFunctions.String(ls_period_to) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.request_date >= TO_DATE('") + PBSystemFunctions.String(ls_period_from, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.request_date <= TO_DATE ('") + PBSystemFunctions.String(ls_period_to, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
                         }
                         else if ((bool)(ls_temp == new PBString("DUE")))
                         {
-                            ls_sql_select += new PBString(" and (sr_requests.booked_date >= TO_DATE('") + PBSystemFunctions.String(ls_period_from) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
-                            ls_sql_select += new PBString(" and (sr_requests.booked_date <= TO_DATE ('") + PBSystemFunctions.String(ls_period_to) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.booked_date >= TO_DATE('") + PBSystemFunctions.String(ls_period_from, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.booked_date <= TO_DATE ('") + PBSystemFunctions.String(ls_period_to, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
                         }
                         else if ((bool)(ls_temp == new PBString("STAGE")))
                         {
-                            ls_sql_select += new PBString(" and (sr_requests.status_date >= TO_DATE('") + PBSystemFunctions.String(ls_period_from) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
-                            ls_sql_select += new PBString(" and (sr_requests.status_date <= TO_DATE ('") + PBSystemFunctions.String(ls_period_to) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.status_date >= TO_DATE('") + PBSystemFunctions.String(ls_period_from, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.status_date <= TO_DATE ('") + PBSystemFunctions.String(ls_period_to, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
                         }
                         else if ((bool)(ls_temp == PBSystemFunctions.Upper(ls_system_type) + new PBString(" TYPE")))
                         {
-                            ls_sql_select += new PBString(" and (sr_requests.date_notified >= TO_DATE('") + PBSystemFunctions.String(ls_period_from) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
-                            ls_sql_select += new PBString(" and (sr_requests.date_notified <= TO_DATE ('") + PBSystemFunctions.String(ls_period_to) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.date_notified >= TO_DATE('") + PBSystemFunctions.String(ls_period_from, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.date_notified <= TO_DATE ('") + PBSystemFunctions.String(ls_period_to, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
                         }
                     }
                     else
@@ -631,7 +631,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         ls_action_intray_det.priority = ls_priority;
                         // Service, status, centre and division names come from lookups on
                         // sqla_intranet. A code that is not found gives an empty name.
-                        lv_values = new IPBValue[] { ls_service };
+                        lv_values = new IPBValue[] { new PBString("") };
                         PBSQL.Select(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select service_name     from sr_service_types    where service_code = ", " " }, new IPBValue[] { ls_service_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_service_code }, lv_values, new PBDataType[] { PBDataType.String }, sqla_intranet);
                         ls_service = (PBString)lv_values[0];
                         if ((bool)PBSystemFunctions.IsNull(ls_service))
@@ -646,7 +646,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         ls_action_intray_det.date_notified = ldtm_date_notified;
                         ls_action_intray_det.due_date = ldtm_due_date;
                         ls_action_intray_det.due_time = ldtm_due_time;
-                        lv_values = new IPBValue[] { ls_status };
+                        lv_values = new IPBValue[] { new PBString("") };
                         PBSQL.Select(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select status_name     from sr_status_types    where status_code = ", " " }, new IPBValue[] { ls_status_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_status_code }, lv_values, new PBDataType[] { PBDataType.String }, sqla_intranet);
                         ls_status = (PBString)lv_values[0];
                         if ((bool)PBSystemFunctions.IsNull(ls_status))
@@ -657,7 +657,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         ls_action_intray_det.status_code = ls_status_code;
                         ls_action_intray_det.status_date = ldtm_status_date;
                         ls_action_intray_det.status_time = ldtm_status_time;
-                        lv_values = new IPBValue[] { ls_centre_name };
+                        lv_values = new IPBValue[] { new PBString("") };
                         PBSQL.Select(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select centre_name     from sr_centre_type    where centre_code = ", " " }, new IPBValue[] { ls_centre_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_centre_code }, lv_values, new PBDataType[] { PBDataType.String }, sqla_intranet);
                         ls_centre_name = (PBString)lv_values[0];
                         if ((bool)PBSystemFunctions.IsNull(ls_centre_name))
@@ -669,7 +669,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         ls_action_intray_det.count_only = ls_count_only;
                         ls_action_intray_det.in_time_ind = ls_in_time_ind;
                         ls_action_intray_det.escalated_ind = ls_escalated_ind;
-                        lv_values = new IPBValue[] { ls_division };
+                        lv_values = new IPBValue[] { new PBString("") };
                         PBSQL.Select(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select div_name     from sr_div_codes    where div_code = ", " " }, new IPBValue[] { ls_div_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_div_code }, lv_values, new PBDataType[] { PBDataType.String }, sqla_intranet);
                         ls_division = (PBString)lv_values[0];
                         if ((bool)PBSystemFunctions.IsNull(ls_division))
