@@ -88,7 +88,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		else
 		{
 			// The result reports SUCCESS even when no open suspension is found or a later update
-			// is rolled back; only a failed login changes it.
+			// is rolled back; only a failed login or a failed suspension detail update changes it.
 			lstr_ws_result.ws_message = (PBString)"SUCCESS";
 			luo_utilities = ((c__u_rs_nvo_req_process)(CreateInstance(typeof(c__u_rs_nvo_req_process))));
 			IPBValue[] lv_out_responsible = new IPBValue[] {ls_responsible_code};
@@ -146,12 +146,15 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				else
 				{
 					ls_sql_err_text = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+					lstr_ws_result.ws_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+					lstr_ws_result.ws_message = ls_sql_err_text;
 					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis
 						, c__traveller.GetCurrentApplication().sqlca);
+					goto lbl_finish;
 				}
 				ld_activate_date = PBSystemFunctions.Date(ldt_activate_datetime);
 				lt_activate_time = PBSystemFunctions.Time(ldt_activate_time);
-				// An event entry is written whether or not the update above committed.
+				// An event entry is written only after the update above committed.
 				lstr_event_ret.s_key_id.AssignFrom(request_id);
 				lstr_event_ret.s_class = (PBString)"R";
 				lstr_event_ret.s_type = (PBString)"Activate";
@@ -412,6 +415,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		}
 		// Pos returns 0 when "database" is absent from the login message. In that case the
 		// transaction is stopped before the result is returned.
+		lbl_finish:
 		ll_pos = PBSystemFunctions.Pos(ls_message, (PBString)"database");
 		if ((ll_pos == (PBLong)0))
 		{
