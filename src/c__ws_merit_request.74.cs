@@ -465,11 +465,13 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 										{
 											xdate = PBSystemFunctions.Today();
 											// The attachment timestamp is the current time plus
-											// two seconds. Together with req_id it is the only key
+											// one second more than the attachment's position, so
+											// each attachment of a request gets its own time.
+											// Together with req_id it is the only key
 											// the blob update uses to find this row, so the same
 											// ws_date value must go to both the insert and the
 											// update.
-											xtime = PBSystemFunctions.RelativeTime(PBSystemFunctions.Now(), (PBLong)2);
+											xtime = PBSystemFunctions.RelativeTime(PBSystemFunctions.Now(), (PBLong)1 + xfd);
 											ws_date = PBSystemFunctions.DateTime(xdate, xtime);
 											// At most the first 50 characters of the description
 											// are stored as the note.
