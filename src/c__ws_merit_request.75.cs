@@ -509,9 +509,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				}
 			}
 			// Any collected error text replaces the "SUCCESS" or request-number message. ws_status
-			// is not changed here.
+			// is set to -1.
 			if ((bool)(ls_error_message != new PBString("")))
 			{
+				lstr_ws_result.ws_status = (PBLong)(-1);
 				lstr_ws_result.ws_message = ls_error_message;
 			}
 		}
