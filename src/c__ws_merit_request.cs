@@ -101,6 +101,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						return_obj.reassign_dets[return_obj.reassign_dets.Extend((int)count)].active_ind = active_ind;
 					}
 				} while (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, cr_reassigns);
 			}
 			else
 			{
