@@ -234,7 +234,10 @@ public partial class c__ws_portal : PBNonVisualObject
                         ls_note_type_upper = PBSystemFunctions.Upper(ls_note_type);
                         if ((PBBoolean)(ls_note_type_upper == new PBString("X")))
                         {
-                            ls_link_item = (PBString)lsa_link_to[ll_index];
+                            if ((PBBoolean)(PBSystemFunctions.UpperBound(lsa_link_to) >= ll_index))
+                            {
+                                ls_link_item = (PBString)lsa_link_to[ll_index];
+                            }
                             if ((PBBoolean)(PBSystemFunctions.UpperBound(lsa_attachment) > (PBLong)new PBInt(0)))
                             {
                                 ls_ret = lnv_notes.uo_note_attachment(ll_request_id, ll_ret, (PBUnboundedStringArray)lsa_attachment.ToUnbounded(typeof(PBString)), (PBUnboundedStringArray)lsa_attach_description.ToUnbounded(typeof(PBString)), ls_notes_xml_desc, ls_responsible_code, ll_notes_index);
@@ -270,6 +273,13 @@ public partial class c__ws_portal : PBNonVisualObject
                     ln_ws_result.ws_status = li_ws_status;
                     ln_ws_result.ws_message = ls_ws_message;
                 }
+            }
+            else
+            {
+                li_ws_status = ln_task_result.ws_status;
+                ls_ws_message = ln_task_result.ws_message;
+                ln_ws_result.ws_status = li_ws_status;
+                ln_ws_result.ws_message = ls_ws_message;
             }
             ll_dot_pos = PBSystemFunctions.Pos(ls_ws_message, new PBString("database"));
             if ((PBBoolean)(ll_dot_pos == (PBLong)new PBInt(0)))
