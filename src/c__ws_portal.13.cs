@@ -558,6 +558,11 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                 ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
                 c__traveller.GetCurrentApplication().sqlca);
         }
+        if (sqlca_other != null) {
+            Sybase.PowerBuilder.DB.PBSQL.Stop(
+                ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                sqlca_other);
+        }
         return lnv_rsp_activity_detail;
     }
 }
