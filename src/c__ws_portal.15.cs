@@ -208,7 +208,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 
 						// request_id holds the notify_id read from the reminder row above.
 						query_string_4[0] = "delete from sr_timer_tasks where request_id = ";
-						query_string_4[1] = "    and process_type = \"@\" ";
+						query_string_4[1] = "    and process_type = '@' ";
 						string[] query_5 = query_string_4;
 						IPBValue[] input_variable_list_5 = new IPBValue[1];
 
@@ -356,6 +356,12 @@ public partial class c__ws_portal : PBNonVisualObject {
 					// alone.
 					if (!((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)))
 					{
+						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == -1))
+						{
+							ls_sql_err_text = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+							lds_result.ws_status = new PBInt(-1);
+							lds_result.ws_message = new PBString("Error deleting reminder. SQL Error: ") + ls_sql_err_text;
+						}
 						PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					else
