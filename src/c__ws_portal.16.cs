@@ -155,14 +155,14 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                 request_args[0] = (Sybase.PowerBuilder.IPBValue)request_id;
                 request_args[1] = (Sybase.PowerBuilder.IPBValue)action_id;
                 // The join requires both the request and the given action under it. If nothing
-                // matches, the five codes keep their default values and are still inserted. Any
-                // nonzero SQLCode from this select is overwritten by the insert below.
+                // matches or the select fails, no entry is inserted and an error status is returned.
                 Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select service_code,request_code,function_code,reason_assigned,outcome_code     from sr_requests    join sr_assigned_to on sr_requests.request_id = sr_assigned_to.request_id    where sr_requests.request_id = ", "    and sr_assigned_to.action_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)request_id, (Sybase.PowerBuilder.IPBValue)action_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), request_args, request_values, new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
                 service_code = (Sybase.PowerBuilder.PBString)request_values[0];
                 request_code = (Sybase.PowerBuilder.PBString)request_values[1];
                 function_code = (Sybase.PowerBuilder.PBString)request_values[2];
                 reason_assigned = (Sybase.PowerBuilder.PBString)request_values[3];
                 outcome_code = (Sybase.PowerBuilder.PBString)request_values[4];
+                if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
                 // AutoCommit is turned off so that the insert can be committed or rolled back
                 // explicitly below. It is not set back afterwards, so later work on the shared
                 // sqlca runs in this mode.
@@ -198,6 +198,11 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                     Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     // The -1 status and SQL error text are set only here. A successful insert
                     // returns the result object's default status and message.
+                    result.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(-1);
+                    result.ws_message = new Sybase.PowerBuilder.PBString("Error adding to Knowledge base. SQLError: ") + sql_error;
+                }
+                } else {
+                    sql_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                     result.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(-1);
                     result.ws_message = new Sybase.PowerBuilder.PBString("Error adding to Knowledge base. SQLError: ") + sql_error;
                 }
