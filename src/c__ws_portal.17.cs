@@ -33,6 +33,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		c__u_nvo_ci_portal portal_ci;
 		c__portal_services_list l_str_portal_dets;
 		c__portal_services_list l_str_all_portal_dets;
+		c__portal_services_list l_str_prop_dets;
 		PBTransaction current_sqlca = null;
 		IPBValue[] out_values;
 		
@@ -231,7 +232,11 @@ public partial class c__ws_portal : PBNonVisualObject
 								// The property links for this key are held in a separate list and
 								// appended after the loop. This keeps them after every other
 								// service in the result.
-								l_str_all_portal_dets = (c__portal_services_list)PBSystemFunctions.PBClone(portal_ci.uf_get_portal_prop_links(PBSystemFunctions.Long((PBAny)link_key)));
+								l_str_prop_dets = (c__portal_services_list)PBSystemFunctions.PBClone(portal_ci.uf_get_portal_prop_links(PBSystemFunctions.Long((PBAny)link_key)));
+								for ( idx  = 1 ; (bool) (idx   <= PBSystemFunctions.UpperBound((PBAny)l_str_prop_dets.portal_services_dets)) ; idx  = idx  + 1)
+								{
+									l_str_all_portal_dets.portal_services_dets[l_str_all_portal_dets.portal_services_dets.Extend((int)(PBSystemFunctions.UpperBound((PBAny)l_str_all_portal_dets.portal_services_dets) + 1))] = (c__portal_services_details)PBSystemFunctions.PBClone(l_str_prop_dets.portal_services_dets[idx]);
+								}
 							}
 					
 						}
@@ -240,6 +245,7 @@ public partial class c__ws_portal : PBNonVisualObject
 				
 			}  while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0) );
 			PBSQL.Close( PBSession.CurrentSession.rtthis, portal_links);
+			PBSQL.Stop( PBSession.CurrentSession.rtthis, current_sqlca );
 
 // v1.0.1 - More property for Open Community added
 
