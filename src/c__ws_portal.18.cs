@@ -12,6 +12,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		PBLong ll_addr_ctr = PBLong.DefaultValue;
 		PBLong ll_cntr = PBLong.DefaultValue;
 		PBLong ll_pos = PBLong.DefaultValue;
+		PBLong ll_links = PBLong.DefaultValue;
 		PBString ls_message = PBString.DefaultValue;
 		PBString ls_uuser_type = PBString.DefaultValue;
 		PBString ls_cd_guid = PBString.DefaultValue;
@@ -52,7 +53,16 @@ public partial class c__ws_portal : PBNonVisualObject
 			service_id = PBSystemFunctions.Upper(service_id);
 			if( (PBBoolean)((PBString)service_id == (PBString)"PR") )
 			{
-				if( (PBBoolean)(PBSystemFunctions.Long(ext_id) > (PBLong)0) )
+				ll_links = 1;
+				if( (PBBoolean)(ls_uuser_type != (PBString)"OFFICER") )
+				{
+					IPBValue[] lv_links = new IPBValue[1] { ll_links };
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3] { @"select count(*)     from sr_portal_link    where upper(service_name) = 'PROPERTY' and active_ind = 'Y' and portal_id = ", "    and link_key = ", " " }, new IPBValue[2] { ls_portal_id, ext_id }), new[] { new DBOutputVarInfo(false) }), new IPBValue[2] { ls_portal_id, ext_id }
+					, lv_links
+					, new[] { PBDataType.PBLong }, c__traveller.GetCurrentApplication().sqlca);
+					ll_links = (PBLong)lv_links[0];
+				}
+				if( (PBBoolean)(PBSystemFunctions.Long(ext_id) > (PBLong)0 && ll_links > (PBLong)0) )
 				{
 					lo_add_list = (c__name_addr_link_list)PBSystemFunctions.PBClone(luo_ci.uf_ci_name_addr_links((PBString)"NAME", (PBLong)PBSystemFunctions.Long(ext_id)));
 					if( (PBBoolean)((PBLong)PBSystemFunctions.UpperBound(lo_add_list.addr_links) > 0) )
@@ -95,8 +105,11 @@ public partial class c__ws_portal : PBNonVisualObject
 							IPBValue[] lv_fetch = new IPBValue[1] { ls_cd_guid };
 							PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_organise_link, new DBStatement(new[] { new DBOutputVarInfo(false) }, DBFetchDirection.Forward), new[] { PBDataType.PBString }, lv_fetch);
 							ls_cd_guid = (PBString)lv_fetch[0];
+							if( (PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0) ) break;
 							if( (PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0) )
 							{
+								ls_organise_name = "";
+								ls_statu = "";
 								IPBValue[] lv_list = new IPBValue[2] { ls_organise_name, ls_statu };
 								PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { @"select organise_name,cd_status     from sr_cd_list_det    where cd_ldet_guid = ", " " }, new IPBValue[1] { ls_cd_guid }), new[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false) }), new IPBValue[1] { ls_cd_guid }
 								, lv_list
@@ -120,12 +133,12 @@ public partial class c__ws_portal : PBNonVisualObject
 									((c__portal_property_details)lo_portal_property_list.portal_property_dets[lo_portal_property_list.portal_property_dets.Extend(ll_cntr)]).cd_status = ls_statu;
 								}
 							}
-							if( (PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0) ) break;
 						}
 						PBSQL.Close(PBSession.CurrentSession.rtthis, lds_organise_link);
 					}
 				}
 			}
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, lsqlca);
 		}
 		ll_pos = PBSystemFunctions.Pos(ls_message, (PBString)"database");
 		if( (PBBoolean)(ll_pos == (PBLong)0) )
