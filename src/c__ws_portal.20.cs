@@ -280,6 +280,8 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
             }
             while (!(bool)(my_trans.SQLCode != (PBLong)new PBInt(0)));
             Sybase.PowerBuilder.DB.PBSQL.Close((PBSession.CurrentSession).rtthis, (DBDeclaration)dynamicCursor3);
+            Sybase.PowerBuilder.DB.PBSQL.Stop((PBSession.CurrentSession).rtthis, my_trans);
+            Sybase.PowerBuilder.DB.PBSQL.Stop((PBSession.CurrentSession).rtthis, my_trans2);
             // Sorting happens only when rows exist. With none, knowledge_dets stays empty and the
             // result still returns.
             if ((bool)(ds_knowledge.RowCount() > (PBLong)new PBInt(0)))
