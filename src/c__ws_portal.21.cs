@@ -104,6 +104,7 @@ public partial class c__ws_portal : PBNonVisualObject
                 while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
                 PBSQL.Close(PBSession.CurrentSession.rtthis, cur_appt_avail);
             }
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, ltr_trvl);
         }
         if (PBSystemFunctions.Pos(ws_message, new PBString("database")) == new PBInt(0))
         {
