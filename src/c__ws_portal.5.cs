@@ -13,6 +13,7 @@ using Sybase.PowerBuilder;
       Sybase.PowerBuilder.PBLong ll_address_id = Sybase.PowerBuilder.PBLong.DefaultValue;
       Sybase.PowerBuilder.PBLong ll_address_ctr = Sybase.PowerBuilder.PBLong.DefaultValue;
       Sybase.PowerBuilder.PBLong ll_cnt = Sybase.PowerBuilder.PBLong.DefaultValue;
+      Sybase.PowerBuilder.PBLong ll_row = Sybase.PowerBuilder.PBLong.DefaultValue;
       Sybase.PowerBuilder.PBLong ll_ident_guid = Sybase.PowerBuilder.PBLong.DefaultValue;
       Sybase.PowerBuilder.PBLong ll_pos = Sybase.PowerBuilder.PBLong.DefaultValue;
       Sybase.PowerBuilder.PBString ls_message = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -90,6 +91,7 @@ using Sybase.PowerBuilder;
                 // Array indexes here start at 1, so this runs from 1 through UpperBound inclusive.
                 for (ll_cnt = (Sybase.PowerBuilder.PBLong)1; (bool)(ll_cnt <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)ls_name_addr_links.addr_links)); ll_cnt += (Sybase.PowerBuilder.PBLong)1)
                 {
+                  ll_row++;
                   ll_address_ctr = ((c__name_addr_link_details)((Sybase.PowerBuilder.PBArray)ls_name_addr_links.addr_links)[ll_cnt]).address_ctr;
                   ll_address_id = ((c__name_addr_link_details)((Sybase.PowerBuilder.PBArray)ls_name_addr_links.addr_links)[ll_cnt]).address_id;
                   ls_property_no = ((c__name_addr_link_details)((Sybase.PowerBuilder.PBArray)ls_name_addr_links.addr_links)[ll_cnt]).property_no;
@@ -100,11 +102,11 @@ using Sybase.PowerBuilder;
                   {
                     ls_address_txt = new Sybase.PowerBuilder.PBString(@"Property - ") + ls_address_txt;
                   }
-                  ((c__portal_property_details)((Sybase.PowerBuilder.PBArray)ls_portal_property_struct.portal_property_dets)[ls_portal_property_struct.portal_property_dets.Extend((int)ll_cnt)]).address_txt = ls_address_txt;
-                  ((c__portal_property_details)((Sybase.PowerBuilder.PBArray)ls_portal_property_struct.portal_property_dets)[ls_portal_property_struct.portal_property_dets.Extend((int)ll_cnt)]).address_ctr = ll_address_ctr;
-                  ((c__portal_property_details)((Sybase.PowerBuilder.PBArray)ls_portal_property_struct.portal_property_dets)[ls_portal_property_struct.portal_property_dets.Extend((int)ll_cnt)]).property_no = ls_property_no;
-                  ((c__portal_property_details)((Sybase.PowerBuilder.PBArray)ls_portal_property_struct.portal_property_dets)[ls_portal_property_struct.portal_property_dets.Extend((int)ll_cnt)]).address_id = ll_address_id;
-                  ((c__portal_property_details)((Sybase.PowerBuilder.PBArray)ls_portal_property_struct.portal_property_dets)[ls_portal_property_struct.portal_property_dets.Extend((int)ll_cnt)]).active_ind = ls_active_ind;
+                  ((c__portal_property_details)((Sybase.PowerBuilder.PBArray)ls_portal_property_struct.portal_property_dets)[ls_portal_property_struct.portal_property_dets.Extend((int)ll_row)]).address_txt = ls_address_txt;
+                  ((c__portal_property_details)((Sybase.PowerBuilder.PBArray)ls_portal_property_struct.portal_property_dets)[ls_portal_property_struct.portal_property_dets.Extend((int)ll_row)]).address_ctr = ll_address_ctr;
+                  ((c__portal_property_details)((Sybase.PowerBuilder.PBArray)ls_portal_property_struct.portal_property_dets)[ls_portal_property_struct.portal_property_dets.Extend((int)ll_row)]).property_no = ls_property_no;
+                  ((c__portal_property_details)((Sybase.PowerBuilder.PBArray)ls_portal_property_struct.portal_property_dets)[ls_portal_property_struct.portal_property_dets.Extend((int)ll_row)]).address_id = ll_address_id;
+                  ((c__portal_property_details)((Sybase.PowerBuilder.PBArray)ls_portal_property_struct.portal_property_dets)[ls_portal_property_struct.portal_property_dets.Extend((int)ll_row)]).active_ind = ls_active_ind;
                 }
                 ll_cnt--;
               }
@@ -113,8 +115,9 @@ using Sybase.PowerBuilder;
         } while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0));
         // The cursor is closed after the loop, whichever way the loop ended.
         NDB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ljdbc_cinfo_c1);
-        // Records the value of the counter at the point the property loop finishes.
-        ls_portal_property_struct.total_property = ll_cnt;
+        // Records the number of property rows written.
+        ls_portal_property_struct.total_property = ll_row;
+        ll_cnt = ll_row;
 
         // Reads the active COMMUNITY link keys for the same portal id, using a cursor with its own
         // name.
@@ -144,6 +147,8 @@ using Sybase.PowerBuilder;
             // then read from the raw details table and marked PENDING.
             if ((bool)(lsqlca_dynamic.SQLCode != (Sybase.PowerBuilder.PBLong)0))
             {
+              ls_organise_name = new Sybase.PowerBuilder.PBString(@"");
+              ls_cd_status = new Sybase.PowerBuilder.PBString(@"");
               Sybase.PowerBuilder.IPBValue[] lv_raw_det = new Sybase.PowerBuilder.IPBValue[]{ls_organise_name, ls_cd_status};
               NDB.DBStatement lst_raw_det = new NDB.DBStatement(new NDB.DBStatement(new string[]{@"select organise_name,cd_status     from sr_cd_raw_det    where cd_ldet_guid = ", @" "}, new Sybase.PowerBuilder.IPBValue[]{ls_cd_guid}), new NDB.DBOutputVarInfo[]{new NDB.DBOutputVarInfo(false), new NDB.DBOutputVarInfo(false)});
               NDB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_raw_det, new Sybase.PowerBuilder.IPBValue[]{ls_cd_guid}, lv_raw_det, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lsqlca_dynamic);
@@ -169,6 +174,7 @@ using Sybase.PowerBuilder;
           }
         } while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0));
         NDB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ljdbc_cdet_c1);
+        NDB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lsqlca_dynamic);
       }
       else
       {
