@@ -90,9 +90,17 @@ public partial class c__ws_portal : PBNonVisualObject
 				{
 					ls_house_no_suffix = new PBString("");
 				}
+				if ((bool)(PBSystemFunctions.IsNull(ls_street_name)))
+				{
+					ls_street_name = new PBString("");
+				}
 				if ((bool)(PBSystemFunctions.IsNull(ls_type_name)))
 				{
 					ls_type_name = new PBString("");
+				}
+				if ((bool)(PBSystemFunctions.IsNull(ls_postcode)))
+				{
+					ls_postcode = new PBString("");
 				}
 				if ((bool)(PBSystemFunctions.IsNull(ls_locality_name)))
 				{
