@@ -153,6 +153,7 @@ public partial class c__ws_portal : PBNonVisualObject
 						// The count is reset for each row. payment_amt is set to 100 only when at
 						// least one active 'PAYMENT AMOUNT' field exists.
 						l_payment_amt = (PBLong)(new PBInt( 0 ));;
+						luo_category_det.payment_amt = (PBLong)(new PBInt( 0 ));;
 						// The payment lookup runs only when both service_code and request_code are
 						// non-blank. function_code is bound as fetched, even when it is blank.
 						if( (bool)( !(bool) ( PBSystemFunctions.IsNull( l_service_code ) || l_service_code == (PBString)(new PBString( "" )) ) && !(bool) ( PBSystemFunctions.IsNull( l_request_code ) || l_request_code == (PBString)(new PBString( "" )) ) ) ) 
@@ -537,6 +538,7 @@ public partial class c__ws_portal : PBNonVisualObject
 			}
 			// The cursor is closed only on the validated path, because it is opened only there.
 			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_list);
+			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, ltr_sql);;
 			// The validated path always ends with status 11 and an empty message, whether or not
 			// any row matched. Zero rows give an empty categories array.
 			luo_category_list.ws_status = (PBLong)(new PBInt( 11 ));;
