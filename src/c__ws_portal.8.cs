@@ -243,6 +243,11 @@ public partial class c__ws_portal : PBNonVisualObject
 
 							c__f_rs_gen_notify_portal.f_rs_gen_notify_portal(ls_portal_id, (PBLong)l_senior_id, new PBString("COMMENT"), request_id, l_control);
 						}
+						else
+						{
+							l_result_info.ws_status = l_action_result_info.ws_status;
+							l_result_info.ws_message = l_action_result_info.ws_message;
+						}
 					}
 				}
 				else
