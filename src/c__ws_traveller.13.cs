@@ -496,6 +496,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         if ((bool)(local_o_1 == (PBLong)(new PBInt(0)))) {
             PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
+        PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, local_l_addr_transobj);
         }
         // The list is returned on every path. Callers tell success from failure by ws_status and
         // by whether assoc_sum_det has any entries.
