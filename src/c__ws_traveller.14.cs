@@ -1268,6 +1268,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					assoc_det_list.ws_message = ll_db_connection_result.ws_message;
 				}
 			}
+			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, proptrans);
 			// The disconnect of the shared sqlca runs only when the login message does not contain
 			// the word "database". If Pos finds it at any position above 0, Stop is skipped. This
 			// check reads the message from the login step, not from the property-system
