@@ -321,6 +321,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 					}
 				}
 			}
+			PBSQL.Stop (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lx_sqlca);
 			// Pos returns 0 when "database" does not occur in the login message. Only then is Stop
 			// called on the application's sqlca.
 			l_pos = PBSystemFunctions.Pos (l_ws_message, new PBString ("database"));
