@@ -175,6 +175,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 			{
 				Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
+			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, ltr_trans);
 		}
 		return lstr_alias_list;
 	}
