@@ -130,13 +130,14 @@ public partial class c__ws_traveller : PBNonVisualObject
                     ltr_attrib_sum_list.ws_message = ltr_db_connection_result.ws_message;
                 }
             }
-            // The connection opened at the start is stopped only when the login message contains
+            // sqlca is stopped only when the login message contains
             // "database"; with any other message sqlca is left open on return.
             i_start_pos = PBSystemFunctions.Pos(ls_temp_message, new PBString("database"));
             if ((long)(i_start_pos) != 0)
             {
                 PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, lt_transobj);
         }
 
         // The list is always returned, never null; callers tell success from failure by its status
