@@ -477,6 +477,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             if ((bool)(db_pos == (PBLong)new PBInt(0))) {
                 PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
+            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, newsqlca);
         }
         return ws_attrib_det_list;
     }
