@@ -84,7 +84,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			// from of_name_search.
 			r_query_result = (c__name_search_result)PBSystemFunctions.PBClone(lnv_object.of_name_search(search_param));
 		}
-		((IPBSession)PBSession.CurrentSession).DestroyObject(c__traveller.GetCurrentApplication().nvo_name_search) ;
+		((IPBSession)PBSession.CurrentSession).DestroyObject(lnv_object) ;
 	}
 	// check if datawindow query failed due to database 
 	// problems - if so cause service to abort
