@@ -420,6 +420,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						PBSQL.Close(PBSession.CurrentSession.rtthis, ck);
 						// The comment text is base64-encoded like the description.
 						cb.request_comments = c__f_encode_base64_string.f_encode_base64_string(aq);
+						aq = new PBString("");
 						// e here has been incremented once per fetched request, so req_dets stays
 						// aligned with the request ids collected in h.
 						bz.req_dets[bz.req_dets.Extend((int)e)] = (c__request_details)PBSystemFunctions.PBClone(cb);
@@ -502,6 +503,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 			if ((bool)(f == (PBLong)new PBInt(0))) {
 				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, by);
 		}
 		return bz;
 	}
