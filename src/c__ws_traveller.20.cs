@@ -850,6 +850,8 @@ public partial class c__ws_traveller : PBNonVisualObject
                             }
                         }
                         while ((bool)!(consultantcommon.SQLCode != (PBLong)0));
+                        /* select cursor "req_desc" close */
+                        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, req_desc);
                         // lds_request.request_description = f_encode_base64_string (ls_request_desc)
                         lds_request.request_description = c__f_encode_base64_string.f_encode_base64_string(ls_request_desc);
                         // ls_request_desc = ''
@@ -1168,6 +1170,8 @@ public partial class c__ws_traveller : PBNonVisualObject
                 // disconnect using sqlca;
                 PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
+            // disconnect using consultantcommon;
+            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, consultantcommon);
         }
         // The summary is always returned, including on login failure. Callers read ws_status and
         // ws_message for the outcome.
