@@ -122,6 +122,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 			{
 				result.ws_message=new PBString("Invalid Officer Code");
 				result.ws_status=new PBLong(-1);
+				PBSQL.Stop(RtThis, trans);
+				if ((bool)(PBSystemFunctions.Pos(validation,new PBString("database")) == new PBInt(0)))
+				{
+					PBSQL.Stop(RtThis,c__traveller.GetCurrentApplication().sqlca);
+				}
 				return result;
 			}
 			else
@@ -231,6 +236,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 				officer_det.action_count=action_count;
 				result.officer_det=(c__officer_details)PBSystemFunctions.PBClone(officer_det);
+				PBSQL.Stop(RtThis, trans);
 			}
 		}
 		
