@@ -106,7 +106,8 @@ public partial class c__ws_traveller : PB::PBNonVisualObject {
 				lpo_officer_request_sum.ws_message = new PB::PBString("Invalid Officer Code");
 				lpo_officer_request_sum.ws_status = new PB::PBInt(-1);
 				// This early return skips the Stop at the end of the method, so lt_sql, which was
-				// started above, is not stopped on this path.
+				// started above, is stopped here first.
+				DB::PBSQL.Stop(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_sql);
 				return lpo_officer_request_sum;
 			}
 			v_request_cnt = new PB::PBInt(0);
@@ -157,9 +158,9 @@ public partial class c__ws_traveller : PB::PBNonVisualObject {
 					}
 					lo_request_details.request_name = ls_temp;
 					// The function name is looked up only when a function code is present.
-					// Otherwise function_name keeps whatever the reused details object last held,
-					// so a request without a function code can carry the previous request's
-					// function name.
+					// Otherwise function_name is left empty, so a request without a function code
+					// does not carry the previous request's function name.
+					lo_request_details.function_name = new PB::PBString("");
 					if ((bool)!(PB::PBSystemFunctions.IsNull(vs_function_code) | vs_function_code == new PB::PBString(""))) {
 						ls_temp = new PB::PBString("");
 						DB::PBSQL.Select(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DB::DBStatement(new DB::DBStatement(new string[] { "select function_name     from sr_request_fncts    where service_code = "
@@ -270,6 +271,7 @@ public partial class c__ws_traveller : PB::PBNonVisualObject {
 				}
 			} while (!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PB::PBInt(0)));
 			DB::PBSQL.Close(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
+			DB::PBSQL.Stop(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_sql);
 		}
 		// Stop on sqlca is skipped when the login message contains "database". Both the
 		// failed-login and successful paths reach this check.
