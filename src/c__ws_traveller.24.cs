@@ -153,6 +153,7 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 				if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) 
 				{ 
 					ll_actions ++;
+							lds_action_details = (c__action_details)this.CreateInstance(typeof(c__action_details));
 							lds_action_details.action_id = ll_action;
 							lds_action_details.request_id = ll_request_id;
 							lds_action_details.action_officer_code = ls_owner;
@@ -278,6 +279,9 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 							// Request names are keyed by service plus request, and function names
 							// by service, request and function. Each lookup is therefore nested
 							// inside the check for the codes it needs.
+							ls_service_name = new PBString("");
+							ls_request_name = new PBString("");
+							ls_funct_name = new PBString("");
 							if ((bool) (!(PBSystemFunctions.IsNull(ls_service) | ls_service == new PBString("")))) 
 							{
 								Sybase.PowerBuilder.IPBValue[] p10 = {ls_service_name};
@@ -345,7 +349,7 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 							lt_time = PBSystemFunctions.Time(ldt_key_time);
 							ls_rtn = PBSystemFunctions.String(lt_time, new PBString("hh:mm AM/PM"));
 							ls_comments = ls_comments + new PBString(" @ ") + ls_rtn;
-							// Given name and surname are blanked when null so that the
+							// Given name, surname and comment text are blanked when null so that the
 							// concatenation below does not become null and wipe the accumulated
 							// history.
 							if ((bool) PBSystemFunctions.IsNull(ls_given)) 
@@ -355,6 +359,10 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 							if ((bool) PBSystemFunctions.IsNull(ls_surname)) 
 							{
 								ls_surname = new PBString("");
+							}
+							if ((bool) PBSystemFunctions.IsNull(ls_comment_txt)) 
+							{
+								ls_comment_txt = new PBString("");
 							}
 							ls_comments = ls_comments + new PBString(" by ") + ls_given + new PBString(" ") + ls_surname + new PBString("\r\n") + ls_comment_txt + new PBString("\r\n");
 					}
