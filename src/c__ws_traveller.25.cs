@@ -63,10 +63,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 		}
 
 		// Remove the street type abbreviation and everything after it from the street name. For
-		// example, "Main St" with abbreviation "St" gives Pos 6, so Mid(1, 5) trims to "Main".
+		// example, "Main St" with abbreviation "St" finds the whole word " St " at Pos 5, so
+		// Mid(1, 4) trims to "Main".
 		if (!PBSystemFunctions.IsNull(ls_add_stype) & ls_add_stype != new PBString(""))
 		{
-			ll_point_g = PBSystemFunctions.Pos(ls_stname, ls_add_stype);
+			ll_point_g = PBSystemFunctions.Pos(ls_stname + new PBString(" "), new PBString(" ") + ls_add_stype + new PBString(" "));
 			if ((bool)(ll_point_g > new PBInt(0)))
 			{
 
