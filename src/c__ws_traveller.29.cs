@@ -112,10 +112,10 @@ public partial class c__ws_traveller : PBNonVisualObject {
 					ll_days_in_month = (PBLong)new PBInt(29);
 				}
 			}
-			// Upper bound for the per-day queries: the last day of the month at 00:00:00, for
-			// example 2024/3/31 00:00:00. The <= comparisons below compare against this exact
+			// Upper bound for the per-day queries: the last day of the month at 23:59:59, for
+			// example 2024/3/31 23:59:59. The <= comparisons below compare against this exact
 			// instant.
-			workdate_end = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.String((PBAny)ll_year) + new PBString("/") + PBSystemFunctions.String((PBAny)ll_month) + new PBString("/") + PBSystemFunctions.String((PBAny)ll_days_in_month)), PBSystemFunctions.Time(new PBString("00:00:00")));
+			workdate_end = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.String((PBAny)ll_year) + new PBString("/") + PBSystemFunctions.String((PBAny)ll_month) + new PBString("/") + PBSystemFunctions.String((PBAny)ll_days_in_month)), PBSystemFunctions.Time(new PBString("23:59:59")));
 			// Every day slot is reset to zero and stamped with its date before any rows are read.
 			// A day with no rows therefore still reports zero, and the queries only overwrite the
 			// slots they return. Slots past the end of the month are still stamped, and the Date
@@ -469,10 +469,10 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			tot_tmrw_all = (PBLong)lv_out[0];
 			lns_graph.tmrw_all = tot_tmrw_all;
 
-			// The two-to-five window runs from graph_date + 1 to graph_date + 5, both at midnight
-			// with no time part, compared inclusively. For graph_date 2024/03/15 that is 03/16
+			// The two-to-five window runs from graph_date + 2 to graph_date + 5, both at midnight
+			// with no time part, compared inclusively. For graph_date 2024/03/15 that is 03/17
 			// 00:00 through 03/20 00:00.
-			tmrw_start = PBSystemFunctions.DateTime((PBAny)PBSystemFunctions.RelativeDate(PBSystemFunctions.Date((PBAny)graph_date), new PBInt(1)));
+			tmrw_start = PBSystemFunctions.DateTime((PBAny)PBSystemFunctions.RelativeDate(PBSystemFunctions.Date((PBAny)graph_date), new PBInt(2)));
 			tmrw_end = PBSystemFunctions.DateTime((PBAny)PBSystemFunctions.RelativeDate(PBSystemFunctions.Date((PBAny)graph_date), new PBInt(5)));
 
 			lv_in = new IPBValue[] { lc_user_id, tmrw_start, tmrw_end, ls_data_code };
@@ -499,7 +499,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			lns_graph.twofive_all = tot_twofive_all;
 
 			// tmrw_start is reused as the start of the six-plus window, graph_date + 6 at
-			// midnight. The "my" count uses >= on this date, and the "all" count uses >.
+			// midnight. Both the "my" and the "all" counts use >= on this date.
 			tmrw_start = PBSystemFunctions.DateTime((PBAny)PBSystemFunctions.RelativeDate(PBSystemFunctions.Date((PBAny)graph_date), new PBInt(6)));
 
 			lv_in = new IPBValue[] { lc_user_id, tmrw_start, ls_data_code };
@@ -516,7 +516,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			lv_in = new IPBValue[] { tmrw_start, ls_data_code };
 			lv_out = new IPBValue[] { tot_sixplus_all };
 			PBSQL.Select(lp_rtthis, new DBStatement(new DBStatement(new string[] {
-				"select count (action_id)    from sr_assigned_to    inner join sr_requests on sr_requests.request_id = sr_assigned_to.request_id    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code    and sr_requests.request_code = sr_data_service.request_code       where sr_assigned_to.finalised_ind = 'N'    and sr_assigned_to.booked_date > ",
+				"select count (action_id)    from sr_assigned_to    inner join sr_requests on sr_requests.request_id = sr_assigned_to.request_id    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code    and sr_requests.request_code = sr_data_service.request_code       where sr_assigned_to.finalised_ind = 'N'    and sr_assigned_to.booked_date >= ",
 				" and sr_data_service.data_group = ",
 				" " }, lv_in), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 				lv_in, lv_out, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
