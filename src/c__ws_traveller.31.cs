@@ -108,6 +108,8 @@ public  partial class c__ws_traveller : PBNonVisualObject
 						else 
 						{
 							PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 		
+							retvar.ws_status = -1;
+							error_message = "Error - Message could not be saved for some recipients";
 						} 
 						
 					}
@@ -115,8 +117,8 @@ public  partial class c__ws_traveller : PBNonVisualObject
 					i = i +1;
 				}
 		
-				// When every recipient is known, the message stays empty and ws_status keeps its
-				// default.
+				// When every recipient is known and stored, the message stays empty and ws_status
+				// keeps its default.
 				retvar.ws_message = error_message;
 			}
 			else
