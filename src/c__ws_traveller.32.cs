@@ -227,6 +227,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 			}
 		} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)));
 		
+		PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlcaError_temp);
+		
 		// The application transaction is stopped only when the login message does not contain the
 		// word "database". Pos is case-sensitive and returns 0 when the text is absent.
 		li_ctr = PBSystemFunctions.Pos(ls_message, new PBString("database"));
