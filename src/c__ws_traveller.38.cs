@@ -566,6 +566,7 @@ public partial class c__ws_traveller: PBNonVisualObject
 				Sybase.PowerBuilder.DB.PBSQL.Close( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lcur_queries);
 				// AUTOGEN - END CONVERSION CODE
 			}
+			Sybase.PowerBuilder.DB.PBSQL.Stop( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ltr);
 			// err_num is now the position of "database" in the login message, and 0 means the word
 			// does not appear. The transaction stop below runs only in that case.
 			err_num = PBSystemFunctions.Pos(ls_error, new PBString("database"));
