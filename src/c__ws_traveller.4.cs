@@ -108,10 +108,10 @@ public partial class @c__ws_traveller : PBNonVisualObject
 
 			do
 			{
-				@attach_values = new IPBValue[]{@ll_action_id, @ls_key_code, @ldt_doc_datetime, @ls_description, @ls_doc_name, @ls_responsible};
+				@attach_values = new IPBValue[]{@ll_action_id, @ls_note_code, @ldt_doc_datetime, @ls_description, @ls_doc_name, @ls_responsible};
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, @csr2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String}, @attach_values);
 				@ll_action_id = (PBLong) @attach_values[0];
-				@ls_key_code = (PBString) @attach_values[1];
+				@ls_note_code = (PBString) @attach_values[1];
 				@ldt_doc_datetime = (PBDateTime) @attach_values[2];
 				@ls_description = (PBString) @attach_values[3];
 				@ls_doc_name = (PBString) @attach_values[4];
