@@ -96,6 +96,12 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 				ls_class_code = new PBString("F");
 				ls_ref_desc = new PBString("Facility");
 			}
+			else
+			{
+				lnv_ud.ws_message = new PBString("Error - Please provide for which udf needs to be modified (Address, Name or Facility?)");
+				lnv_ud.ws_status = new PBInt(-1);
+				return lnv_ud;
+			}
 			
 			ls_type_cd = new PBString("Defined Field");
 			// For an empty or unset list, UpperBound gives 0, so both loops are skipped and
@@ -235,9 +241,11 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 						} 
 						else 
 						{
-							// Failures are only added to the trace string. The loop then carries
-							// on with the next field.
+							// Failures are added to the trace string and set an error status on
+							// the result. The loop then carries on with the next field.
 							ls_db_value = ls_db_value + (new PBString("failed error ")) + c__traveller.GetCurrentApplication().sqlca.SQLErrText + (new PBString("|"));
+							lnv_ud.ws_status = new PBInt(-3);
+							lnv_ud.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 							// EXECSQL rollback;
 							Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
@@ -301,6 +309,8 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 					else 
 					{
 						ls_db_value = ls_db_value + (new PBString("failed error ")) + c__traveller.GetCurrentApplication().sqlca.SQLErrText + (new PBString("|"));
+						lnv_ud.ws_status = new PBInt(-3);
+						lnv_ud.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 						// EXECSQL rollback;
 						Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
@@ -316,8 +326,8 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 				Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
-		// Apart from the empty-class case, the login status and message are the only values this
-		// method sets on the returned object.
+		// Apart from the class checks and failed writes, the login status and message are the only
+		// values this method sets on the returned object.
 		return lnv_ud;
 	}
 	// PROTOTYPE:public function c__edms_request_list ws_get_edms_request_list(string user_id,string password,string doc_id)
