@@ -173,6 +173,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					{
 						
 						row = (PBLong)( row + 1 );
+						ds_report_list.InsertRow(0);
 						ds_report_list.Object[new PBString("report_no"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_report_no;
 						ds_report_list.Object[new PBString("report_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_report_name;
 						ds_report_list.Object[new PBString("report_type"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = "MERIT VIEW";
@@ -361,7 +362,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 							
 						}
 						//-----Get Next Scheduled report
-						ls_scheduled_report = c__f_rs_chk_if_scheduled.f_rs_chk_if_scheduled(ls_type, (PBString)PBSystemFunctions.@String((PBAny)ll_report_no), user_id);
+						ls_scheduled_report = c__f_rs_chk_if_scheduled.f_rs_chk_if_scheduled("MVIEW", ls_report_no, user_id);
 						// A missing schedule is stored as an empty string, so
 						// next_scheduled_report is never null.
 						if (PBSystemFunctions.IsNull(ls_scheduled_report) == true)
@@ -409,10 +410,10 @@ public partial class c__ws_traveller : PBNonVisualObject
 						//-----Determines if the report is group and belongs to others other than the same group	
 						process_admin = false;
 						// A private view reaches a non-admin only when its owner code equals the
-						// user_id passed in, exactly and with case. The display code further down
+						// user's responsible code, exactly and with case. The display code further down
 						// upper-cases the access flag, but this test does not, so only an
 						// upper-case P is restricted here.
-						if ((PBString)ls_listed == "P" & (PBString)ls_userid != user_id)
+						if ((PBString)ls_listed == "P" & (PBString)ls_userid != ls_responsible_id)
 						{
 							
 							//-----Restricted due to PRIVATE 
@@ -448,6 +449,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 						if (process_admin == true)
 						{
 							row = (PBLong)( row + 1 );
+							ds_report_list.InsertRow(0);
 							ds_report_list.Object[new PBString("report_no"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_report_no;
 							ds_report_list.Object[new PBString("report_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_report_name;
 							ds_report_list.Object[new PBString("report_type"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = "MERIT VIEW";
@@ -626,7 +628,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 								
 							}
 							//-----Get Next Scheduled report
-							ls_scheduled_report = c__f_rs_chk_if_scheduled.f_rs_chk_if_scheduled(ls_type, (PBString)PBSystemFunctions.@String((PBAny)ll_report_no), user_id);
+							ls_scheduled_report = c__f_rs_chk_if_scheduled.f_rs_chk_if_scheduled("MVIEW", ls_report_no, user_id);
 							// A missing schedule becomes an empty string before it is stored.
 							if (PBSystemFunctions.IsNull(ls_scheduled_report) == true)
 							{
@@ -638,6 +640,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				} while (lt_sqlca.SQLCode == 0);
 				PBSQL.Close(PBSession.CurrentSession.rtthis, c2);
 			}
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, lt_sqlca);
 			// With no saved views visible, the list holds only the four built-in reports.
 			if (ds_report_list.RowCount() > 0)
 			{
