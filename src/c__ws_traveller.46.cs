@@ -93,6 +93,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     address_det.locality = ls_suburb;
                     address_det.postcode = ls_postcode;
                 }
+                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, dc_get_prop_by_rating_addr);
             }
         }
 
