@@ -448,6 +448,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 						// code lookup keys on service, request and reason only.
 						if( !(PBSystemFunctions.IsNull(function_code) | function_code == new PBString("")) )
 						{
+							dup_flag = new PBString("N");
 							IPBValue[] lrp_9;
 							lrp_9 = new IPBValue[1];
 							lrp_9[0] = dup_flag;
@@ -490,7 +491,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 				} while (sqlcsa.SQLCode == new PBInt(0));
 				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_action_details);
 			}
-			// The connection is stopped only when the login message does not contain "database".
+			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlcsa);
+			// The sqlca connection is stopped only when the login message does not contain "database".
 			error_pos = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 			if( error_pos == new PBInt(0) )
 			{
