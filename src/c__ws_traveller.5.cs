@@ -166,9 +166,10 @@ public partial class c__ws_traveller : PBNonVisualObject
 				owner_work_phone = (PBString)(__DBTEMP_c_1[18]);
 				property_no = (PBString)(__DBTEMP_c_1[19]);
 				address = (PBString)(__DBTEMP_c_1[20]);
+				PBLong fetch_status = this.proptransobj.SQLCode;
 				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
 				// A record is added only when SQLCode is 0. Any other code leaves the list empty.
-				if ((bool)(this.proptransobj.SQLCode == (PBLong)new PBInt(0)))
+				if ((bool)(fetch_status == (PBLong)new PBInt(0)))
 				{
 					animalrec.animal_no = animal_no;
 					animalrec.animal_type = PBSystemFunctions.Trim(animal_type);
