@@ -62,6 +62,12 @@ public partial class c__ws_traveller
             {
                 udf_class_code = (Sybase.PowerBuilder.PBString)new Sybase.PowerBuilder.PBString("F");;
             }
+            else
+            {
+                l_ret_udf_data.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(-1);;
+                l_ret_udf_data.ws_message = (Sybase.PowerBuilder.PBString)new Sybase.PowerBuilder.PBString("Error- Please provide a udf class (ADDRESS, NAME OR FACILITY)");;
+                return l_ret_udf_data;
+            }
             if ((Sybase.PowerBuilder.PBBoolean)(a_id == new Sybase.PowerBuilder.PBInt(0)))
             {
                 if ((Sybase.PowerBuilder.PBBoolean)(udf_class_code == new Sybase.PowerBuilder.PBString("A") | udf_class_code == new Sybase.PowerBuilder.PBString("N")))
@@ -162,6 +168,11 @@ public partial class c__ws_traveller
                 }
                 l_ret_udf_data.ws_message = (Sybase.PowerBuilder.PBString)udf_message;;
                 l_ret_udf_data.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);;
+            }
+            else
+            {
+                l_ret_udf_data.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(-1);;
+                l_ret_udf_data.ws_message = (Sybase.PowerBuilder.PBString)new Sybase.PowerBuilder.PBString("Error- No record found for the given id");;
             }
             db_pos = (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));;
             if ((Sybase.PowerBuilder.PBBoolean)(db_pos != new Sybase.PowerBuilder.PBInt(0)))
