@@ -224,10 +224,11 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 				animal_address = (Sybase.PowerBuilder.PBString)(sqlCachedFetch_c__ws_traveller_0[20]);;
 				// The cursor is closed straight after the single fetch, before any output is
 				// built.
+				Sybase.PowerBuilder.PBLong fetch_code = (Sybase.PowerBuilder.PBLong)(proptransobj.SQLCode);
 				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,(animal_cur));
 				// Fields are added only when SQLCode is 0. Otherwise the result holds no fields,
 				// and its ws_status and ws_message are not set in this branch.
-				if ((Sybase.PowerBuilder.PBBoolean)(proptransobj.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
+				if ((Sybase.PowerBuilder.PBBoolean)(fetch_code == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
 					// Nulls are replaced with "" before Trim, because a PowerBuilder function
 					// given a null argument returns null.
 					if ((Sybase.PowerBuilder.PBBoolean)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(owner_home_phone))) {
