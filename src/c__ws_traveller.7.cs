@@ -72,6 +72,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 			// FETCH c1 INTO :l_name_count ;
 			// CLOSE c1 ;
 			l_get_name_cur = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new String[]{"select name_id from sr_new_name    where upper (surname)= upper (", ")and upper (given_names)= upper (", ")and name_ctr = ", "    order by name_id desc "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_surname, (Sybase.PowerBuilder.IPBValue)l_given_names, (Sybase.PowerBuilder.IPBValue)l_name_ctr}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, l_get_name_cur);
 			l_sql_values = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_count};
 			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, l_get_name_cur, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next_at_DBFetchDirection), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long_at_PBDataTypeEnum}, l_sql_values
 			);
