@@ -88,9 +88,15 @@ public partial class c__ws_traveller : PBNonVisualObject
 						response = (c__name_details)PBSystemFunctions.PBClone(ws_get_propgov_name(PBSystemFunctions.Long(external_id)));
 					}
 				}
+				else
+				{
+					response.ws_status = ws_status;
+					response.ws_message = lpo_result_2.ws_message;
+				}
 				// These are read back from response even when the connection failed or
-				// istr_property_sys matched neither "P" nor "G"; in that case response is still
-				// the fresh instance, so name_id keeps its default and the name query is skipped.
+				// istr_property_sys matched neither "P" nor "G"; in that case name_id keeps its
+				// default and the name query is skipped. A failed connection's status and message
+				// are copied into response first.
 				ll_name_id = response.name_id;
 				ws_status = response.ws_status;
 				ws_message = response.ws_message;
