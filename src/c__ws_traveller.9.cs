@@ -105,7 +105,8 @@ public partial class c__ws_traveller : PBNonVisualObject
         if ((bool) lb_ret)
         {
           // Only modes "P" and "G" fetch an address. With any other mode, or when the connection
-          // status is not 0, lnv_address_details stays the instance created at the top. Its
+          // status is not 0, lnv_address_details stays the instance created at the top. A failed
+          // connection copies its status and message onto that instance. Its
           // address_id then decides whether the enrichment below runs.
           ls_title_mode = istr_property_sys;
           lb_ret = ls_title_mode == new PBString("P");
@@ -121,6 +122,11 @@ public partial class c__ws_traveller : PBNonVisualObject
               lnv_address_details = (c__address_details) PBSystemFunctions.PBClone((PBPowerObject) this.ws_get_propgov_address(PBSystemFunctions.Long((PBAny) external_id)));
             }
           }
+        }
+        else
+        {
+          lnv_address_details.ws_status = lnv_db_conn.ws_status;
+          lnv_address_details.ws_message = lnv_db_conn.ws_message;
         }
         // From here on the address id comes from the property system result, not from the count
         // query. The row is then reloaded from sr_new_address by this id, so only a positive id
