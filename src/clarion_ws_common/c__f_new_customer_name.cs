@@ -77,6 +77,8 @@ using Sybase.PowerBuilder.Web;
                 {
                     // use existing record
                     l_name_id = l_chk_name_no;
+                    l_ws_result.ws_status = l_name_id;
+                    l_ws_result.ws_message = new PBString("success");
                 }
                 else
                 {
@@ -282,6 +284,8 @@ using Sybase.PowerBuilder.Web;
                     if ((bool)(l_chk_name_no != new PBLong(0)))
                     {
                         l_name_id = l_chk_name_no;
+                        l_ws_result.ws_status = l_name_id;
+                        l_ws_result.ws_message = new PBString("success");
                     }
                     else
                     {
