@@ -154,6 +154,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 		}
 		while(!(((PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode!=new PBInt(0)))));
 		PBSQL.Close(((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, (DBDeclaration)c1);
+		PBSQL.Stop(((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, lnv_sqlca);
 		return lstr_results;
 	}
 	#endregion
