@@ -37,9 +37,9 @@ public partial class c__nvo_datastore : Sybase.PowerBuilder.PBDataStore
 		{
 			istr_err=sqlerrtext;
 		}
-		// Returning 0 lets processing continue without the default error display, leaving the
+		// Returning 1 lets processing continue without the default error display, leaving the
 		// caller to read istr_err.
-		return new PBLong(0);
+		return new PBLong(1);
 	}
 	#endregion
 	#region "Error Event"
