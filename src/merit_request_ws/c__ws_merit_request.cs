@@ -64,6 +64,7 @@ using Sybase.PowerBuilder.Web;
 				return_string = nvo_web_input.of_update_attachments_c__attach_details(((PBArray)attach_dets).ToUnbounded(typeof(c__attach_details)),request_id);
 				if(return_string != "")
 				{
+					ws_result.ws_status = -1;
 					ws_result.ws_message = "Error - " + return_string;
 				}
 				found = PBSystemFunctions.Pos(ws_message,new PBString("database"));
@@ -109,6 +110,11 @@ using Sybase.PowerBuilder.Web;
 				{
 					ws_result.ws_status = -1;
 					ws_result.ws_message = "Error - Officer not found in Merit";
+					found = PBSystemFunctions.Pos(ws_message,new PBString("database"));
+					if(found == 0)
+					{
+						PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					}
 					return ws_result;
 				}
 				sqlcount=0;
@@ -123,6 +129,11 @@ using Sybase.PowerBuilder.Web;
 				{
 					ws_result.ws_status = -1;
 					ws_result.ws_message = "Error - Request not found";
+					found = PBSystemFunctions.Pos(ws_message,new PBString("database"));
+					if(found == 0)
+					{
+						PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					}
 					return ws_result;
 				}
 				IPBValue[] responsible_out=new IPBValue[1];
