@@ -178,7 +178,7 @@ using Sybase.PowerBuilder.Web;
 					{
 						ls_addr_ctr = PBSystemFunctions.String((PBAny)(ll_addr_ctr));
 						ls_source = ls_loc_street;
-						ls_loc_street = PBSystemFunctions.WordCap(ls_street);
+						ls_loc_street = PBSystemFunctions.WordCap(ls_source);
 						ls_loc_str_type = istr_part2;
 						ls_loc_str_type = c__f_rs_get_str_type.f_rs_get_str_type(PBSystemFunctions.Upper(ls_loc_str_type));
 						ls_loc_str_type = PBSystemFunctions.WordCap(ls_loc_str_type);
