@@ -210,12 +210,13 @@ using Sybase.PowerBuilder;
                 }
 
                 // When every criterion is empty no SQL is built and no retrieve runs, so the local
-                // path never issues a WHERE clause with nothing after it. dw_list is then only
-                // read for rows it may still hold from an earlier call.
+                // path never issues a WHERE clause with nothing after it. dw_list is then
+                // cleared, so rows from an earlier call are not added again.
                 if (ls_sname == "" & ls_fname == "" & ls_lname == "" & ls_title == "" & ls_rc_type == "" & ls_cname == ""
-                        & ls_phone == "" & ls_wphone == "" & ls_mobile == "")
+                        & ls_phone == "" & ls_wphone == "" & ls_mobile == "") {
                     ls_right = "";
-                else {
+                    this.dw_list.Reset();
+                } else {
                     // Trims the trailing " AND " left by the last condition appended. Mid from
                     // Len-4 for 5 chars is the final five characters; for a 20-character string
                     // that is positions 16 to 20, and the kept part is the first 15.
