@@ -158,7 +158,8 @@ using Sybase.PowerBuilder;
                     new PBString("replace(FAX_NO,' ','') like ") + new PBString("'") + ls_work_phone + new PBString("%') AND ");
             }
             if ((bool)(ls_surname == new PBString("") & ls_given == new PBString("") & ls_initials == new PBString("") & ls_pref == new PBString("") &
-                 ls_empty == new PBString("") & ls_co == new PBString("") & ls_tel == new PBString("") & ls_email == new PBString(""))) {
+                 ls_empty == new PBString("") & ls_co == new PBString("") & ls_tel == new PBString("") & ls_email == new PBString("") &
+                 ls_mobile == new PBString("") & ls_work_phone == new PBString(""))) {
                 ls_sql = new PBString("");
             } else {
                 if ((bool)(PBSystemFunctions.Mid(ls_all, PBSystemFunctions.Len(ls_all) - new PBInt(4), (PBLong)new PBInt(5)) == new PBString(" AND "))) {
@@ -179,7 +180,7 @@ using Sybase.PowerBuilder;
                             ls_pref = dw_comp_list.GetItemString(ll_row, new PBString("title")); //this is title
                             ls_tel = dw_list2.GetItemString(i, new PBString("telephone")); //this is telephone
                             ls_work_phone = dw_list2.GetItemString(i, new PBString("work_phone")); //this is work_phone
-                            ls_mobile = dw_list2.GetItemString(i, new PBString("mobile_phone")); //this is mobile phone
+                            ls_mobile = dw_list2.GetItemString(i, new PBString("mobile_no")); //this is mobile phone
                             ls_phone = dw_list2.GetItemString(i, new PBString("fax_no")); //this is fax
                             ls_email = dw_list2.GetItemString(i, new PBString("email_address")); //this is email
                             ls_co = dw_list2.GetItemString(i, new PBString("company_name")); //this is company
