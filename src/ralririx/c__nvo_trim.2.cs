@@ -134,6 +134,13 @@ using Sybase.PowerBuilder.Web;
                                             lt_created = PBSystemFunctions.Time((PBAny) ldt_created);
                                             ldt_inp_time = PBSystemFunctions.DateTime(ld_created, lt_created);
                                             lole_author = (PBOleObject) (PBPowerObject) ((PBExtObject) lole_record).__invoke_method(new PBString("authorloc"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
+                                            ls_surname = PBString.DefaultValue;
+                                            ls_given_names = PBString.DefaultValue;
+                                            ls_pref_title = PBString.DefaultValue;
+                                            ls_email = PBString.DefaultValue;
+                                            ls_telephone = PBString.DefaultValue;
+                                            ls_mobile = PBString.DefaultValue;
+                                            ls_address = PBString.DefaultValue;
                                             // Contact fields are filled only when the record has
                                             // an author location.
                                             if ((bool)(PBSystemFunctions.IsValid((PBPowerObject) lole_author) & !PBSystemFunctions.IsNull((PBAny) (PBPowerObject) lole_author)))
