@@ -241,16 +241,6 @@ using Sybase.PowerBuilder;
 							((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(gobj_trim);
 							ws_result.ws_status = (PBLong)new PBInt(-1);
 							ws_result.ws_message = new PBString("Trim Context Connection Error - Connection to TRIM database [") + database + new PBString("] unsuccessful, document integration is disabled!\r\n") + new PBString("Trim Error Message: ") + err_msg + new PBString("\r\nPlease contact your system administrator");
-							// This second teardown runs on an object already destroyed above; any
-							// OLE error it raises is caught below and overwrites the message set
-							// here.
-							flag = !(bool)((PBBoolean)((PBExtObject)gobj_trim)[new PBString("isconnected"), PBBoolean.True] == new PBBoolean(true));
-							if (!flag)
-							{
-								((PBExtObject)gobj_trim).__invoke_method(new PBString("disconnect"), new PBUInt(0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
-							}
-							((PBOmObject)gobj_trim).disconnectObject();
-							((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(gobj_trim);
 							return ws_result;
 						}
 					}
