@@ -99,10 +99,10 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 			// one, so rows are numbered 1, 2, 3 and so on.
 			li_pos = ( Sybase.PowerBuilder.PBLong )0;
 			ll_rows = ( Sybase.PowerBuilder.PBLong )0;
-			// ld_date stays null and is bound as the date_ended bound in the animal, address and
-			// RAM queries. "date_ended > NULL" is never true in SQL, so in those queries only
-			// associations with no end date are listed.
-			ld_date.SetNull( );
+			// ld_date holds today's date and is bound as the date_ended bound in the animal,
+			// address and RAM queries, so those queries list associations with no end date or
+			// one after today.
+			ld_date = PBSystemFunctions.Today( );
 			
 			// Only this key is compared case by case ("a" or "A"). Every later key is matched
 			// through Upper, so any casing works for those.
@@ -330,15 +330,15 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 2 ) ] = new Sybase.PowerBuilder.PBString( "Address Detail" );
 				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 3 ) ] = new Sybase.PowerBuilder.PBString( "Address Ctr" );
 				
-				// In both directions the shown queries join address_ctr to key1 and filter on
-				// key2.
+				// Direction works as for animals: 1 or 2 joins address_ctr to key2 and filters on
+				// key1, any other value joins to key1 and filters on key2.
 				if( ll_eisf_cnt == ( Sybase.PowerBuilder.PBLong )1 || ll_eisf_cnt == ( Sybase.PowerBuilder.PBLong )2 )
 				{ 
 					//Address search
 					
 					nucAddress = new Sybase.PowerBuilder.DB.DBCursor( "__DBVARPrefix_c11", new string[] {
-						"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > "
-						 , ")   and nucAssociation.key2 = "
+						"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > "
+						 , ")   and nucAssociation.key1 = "
 						 , "    and nucAssociation.association_type = "
 						 , "    "
 					}, new Sybase.PowerBuilder.IPBValue[]{ld_date, ls_ctr, ls_type_text}, transobj );
