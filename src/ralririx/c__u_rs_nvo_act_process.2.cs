@@ -157,6 +157,10 @@ using Sybase.PowerBuilder.Web;
 						base_lab_num = (PBString)ps[0];
 						dummy_label = new PBString(@"**In Person**");
 					}
+					else
+					{
+						return lstr_answer;
+					}
 				}
 			}
 			// The double negation is the same as a plain IsNull test. A null assign code is
