@@ -164,7 +164,7 @@ using Sybase.PowerBuilder.DB;
             }
             // One occurrence at day_up, then one more every seven days: 20 days with day_up 4
             // gives 1 + 16/7, truncated to 3.
-            ll_wks = (PBLong)((PBDouble)1 + ((PBDouble)ll_days - (PBDouble)ll_day_up) / (PBDouble)7);
+            ll_wks = (PBLong)(PBSystemFunctions.Truncate((PBDouble)1 + ((PBDouble)ll_days - (PBDouble)ll_day_up) / (PBDouble)7, 0));
             ll_back_up = 0;
             // Days left after the last counted week, used to decide whether one more occurrence
             // falls in the tail.
