@@ -438,8 +438,9 @@ using Sybase.PowerBuilder;
 			}
 
 			#region Sequence Line  : 170
-			// A span under 8 days can hold the weekday at most once. For example, Monday to
-			// Thursday (3 days) holds Wednesday (offset 2) once.
+			// A span under 8 days holds the weekday at most once, or twice when it spans exactly
+			// 7 days from that weekday. For example, Monday to Thursday (3 days) holds Wednesday
+			// (offset 2) once.
 			if ((bool)(ll_days < (PBLong)new Sybase.PowerBuilder.PBInt(8)))
 			#endregion
 			{
@@ -449,6 +450,10 @@ using Sybase.PowerBuilder;
 				{
 					#region Sequence Line  : 170
 					ll_return = (PBLong)new Sybase.PowerBuilder.PBInt(1);
+					if ((bool)(ll_days - ll_mod >= (PBLong)new Sybase.PowerBuilder.PBInt(7)))
+					{
+						ll_return += (PBLong)new Sybase.PowerBuilder.PBInt(1);
+					}
 					#endregion
 				}
 				else
