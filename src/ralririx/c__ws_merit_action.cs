@@ -67,8 +67,8 @@ using Sybase.PowerBuilder.Web;
 				selectValues[1] = outcomeDate;
 				selectValues[2] = outcomeTime;
 				selectValues[3] = responsibleCode;
-				// Reads the current assignment for the action; if no row matches, the four values
-				// keep their defaults and the audit records the description of an empty status.
+				// Reads the current assignment for the action; if no row matches or the select
+				// fails, an error is returned and nothing further is written.
 				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
 				{
 					"select status_code,outcome_date,outcome_time,responsible_code     from sr_assigned_to    where action_id = ",
@@ -96,6 +96,14 @@ using Sybase.PowerBuilder.Web;
 				outcomeDate = (PBDateTime)selectValues[1];
 				outcomeTime = (PBDateTime)selectValues[2];
 				responsibleCode = (PBString)selectValues[3];
+				succeeded = (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0));
+				if (!succeeded)
+				{
+					sqlErrText = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+					wsResult.ws_status = (PBLong)new PBInt(-1);
+					wsResult.ws_message = new PBString("Error reading action - ") + sqlErrText;
+					goto disconnect;
+				}
 				auditUser = user_id;
 				auditTable = new PBString("ACTION");
 				auditSection = new PBString("DETAIL");
@@ -228,6 +236,7 @@ using Sybase.PowerBuilder.Web;
 				// The session is disconnected only when the login message does not contain
 				// "database"; this runs after every path past login, success or failure, so the
 				// return value must already be set here.
+				disconnect:
 				position = PBSystemFunctions.Pos(loginMessage, new PBString("database"));
 				if ((bool)(position == (PBLong)new PBInt(0)))
 				{
