@@ -119,7 +119,7 @@ using Sybase.PowerBuilder.DB;
                     name_search_result = (c__name_search_result)PBSystemFunctions.PBClone(ln_name_search.of_name_search(search_param));
                 }
 
-                ((IPBSession)PBSession.CurrentSession).DestroyObject(c__traveller.GetCurrentApplication().nvo_name_search);
+                ((IPBSession)PBSession.CurrentSession).DestroyObject(ln_name_search);
             }
 
             // check for database error - if so return text in message
