@@ -204,13 +204,13 @@
 				if ((ll_suspends == 0)) {
 					ld_suspend = PBSystemFunctions.Date(ldt_suspend);
 					ld_activate = PBSystemFunctions.Date(ldt_activate);
-					// A suspension that is reactivated on or before the start date, or suspended
-					// on or after the end date, is dropped; the comparison uses dates only, so it
-					// does not look at the time of day.
-					if (ld_activate <= ld_assign_day) {
+					// A suspension that is reactivated on or before the start, or suspended
+					// on or after the end, is dropped; the comparison uses the full date and
+					// time of day.
+					if (ldt_activate <= ldt_assign_dt) {
 						continue;
 					}
-					if (ld_suspend >= ld_return_day) {
+					if (ldt_suspend >= ldt_return_dt) {
 						continue;
 					}
 					// A suspension that runs past either end of the assigned period is clipped to
