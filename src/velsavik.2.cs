@@ -81,6 +81,10 @@ public class c__f_rs_get_actn_notes : PBFunction_Object
 				{
 					ls_given = new PBString("");
 				}
+				if ((bool)(PBSystemFunctions.IsNull(ls_comments)))
+				{
+					ls_comments = new PBString("");
+				}
 				// Each entry has the form "05-Mar-24 @ 02:30 PM by given surname", CRLF, the
 				// comment text, then CRLF. The entries follow key_time order, not key_date order.
 				ls_notes = (PBString)(ls_notes + new PBString(" by ") + ls_given + new PBString(" ") + ls_surname + new PBString("\r\n") + ls_comments + new PBString("\r\n"));
