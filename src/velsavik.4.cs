@@ -58,6 +58,7 @@ public class c__f_rs_get_gen_udf : PBFunction_Object
 			if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 			{
 				l_count = l_count + 1;
+				l_data_value = "";
 				l_out = new IPBValue[] { (IPBValue)l_data_value };
 				// This lookup runs on the separate transaction, so it leaves the outer cursor and
 				// the application transaction's SQLCode alone; the do-while condition still reads
