@@ -400,10 +400,12 @@ using PowerBuilder = Sybase.PowerBuilder;
 						if (splitPos == new PowerBuilder.PBInt((int)0))
 						{
 							item = text;
+							remainder = new PowerBuilder.PBString("");
 						}
 						else
 						{
-							item = PowerBuilder.PBSystemFunctions.Trim(PowerBuilder.PBSystemFunctions.Mid(text, new PowerBuilder.PBInt((int)1), splitPos));
+							remainder = PowerBuilder.PBSystemFunctions.Trim(PowerBuilder.PBSystemFunctions.Mid(text, new PowerBuilder.PBInt((int)1), splitPos - new PowerBuilder.PBInt((int)1)));
+							item = PowerBuilder.PBSystemFunctions.Trim(PowerBuilder.PBSystemFunctions.Mid(text, splitPos + new PowerBuilder.PBInt((int)1)));
 						}
 						index += new PowerBuilder.PBInt((int)1);
 						// index restarts at 0 for each list, so entries start at element 1. Extend
@@ -454,10 +456,12 @@ using PowerBuilder = Sybase.PowerBuilder;
 						if (splitPos == new PowerBuilder.PBInt((int)0))
 						{
 							item = text;
+							remainder = new PowerBuilder.PBString("");
 						}
 						else
 						{
-							item = PowerBuilder.PBSystemFunctions.Trim(PowerBuilder.PBSystemFunctions.Mid(text, new PowerBuilder.PBInt((int)1), splitPos));
+							remainder = PowerBuilder.PBSystemFunctions.Trim(PowerBuilder.PBSystemFunctions.Mid(text, new PowerBuilder.PBInt((int)1), splitPos - new PowerBuilder.PBInt((int)1)));
+							item = PowerBuilder.PBSystemFunctions.Trim(PowerBuilder.PBSystemFunctions.Mid(text, splitPos + new PowerBuilder.PBInt((int)1)));
 						}
 						index += new PowerBuilder.PBInt((int)1);
 						this.istr_pt_desc[this.istr_pt_desc.Extend((int)index)] = item;
