@@ -131,6 +131,9 @@ public class c__f_rs_set_addr_no : PBFunction_Object {
         PBLong addressId = PBLong.DefaultValue;
         var sqlca = c__traveller.GetCurrentApplication().sqlca;
 
+        bool retry = true;
+        while (retry) {
+        retry = false;
         IPBValue[] outputValues = new IPBValue[] { (IPBValue)(object)addressId };
         nint session = ((PBSessionBase)PBSession.CurrentSession).rtthis;
         DBStatement selectStatement = new DBStatement(
@@ -152,13 +155,23 @@ public class c__f_rs_set_addr_no : PBFunction_Object {
             PBSQL.Update(updateSession, updateStatement,
                 new IPBValue[] { (IPBValue)(object)nextAddressId, (IPBValue)(object)addressId }, sqlca);
             // A non-zero SQLCode from the update rolls it back, leaving the counter unchanged.
-            if ((bool)(sqlca.SQLCode == (PBLong)new PBInt(0))) {
+            PBLong updateCode = sqlca.SQLCode;
+            if ((bool)(updateCode == (PBLong)new PBInt(0))) {
                 PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
             } else {
                 PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+                // SQLCode 100: the update changed no row because another caller moved the
+                // counter first.
+                if ((bool)(updateCode == (PBLong)new PBInt(100)) && !(bool)PBSystemFunctions.IsNull((PBAny)addressId)) {
+                    retry = true;
+                } else {
+                    addressId = PBLong.DefaultValue;
+                }
             }
         }
-        // The value read is returned whatever the outcome of the update.
+        }
+        // The value read is returned only once the counter has been moved past it; another
+        // caller having moved it first causes a fresh read.
         return addressId;
     }
     public c__f_rs_set_addr_no() {
