@@ -90,7 +90,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("OFFICER"), new PBString("OFFICER OPTIONS"), new PBString("START SCREEN"), new PBString("M"), ls_security_level, ls_old_start_screen, initial_screen);
 				}
 			} else {
-				lst_return.ws_status = new PBInt(0);
+				lst_return.ws_status = new PBInt(-1);
 				lst_return.ws_message = new PBString("Update failed, SQL Error: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
@@ -224,7 +224,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("OFFICER"), new PBString("DETAIL"), new PBString("AVAILABILITY"), new PBString("M"), ls_security_level, ls_old_avail_to, ls_new_avail_to);
 				}
 			} else {
-				lst_return.ws_status = new PBInt(0);
+				lst_return.ws_status = new PBInt(-1);
 				lst_return.ws_message = new PBString("Update failed, SQL Error: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
