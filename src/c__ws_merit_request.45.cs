@@ -249,6 +249,8 @@ public partial class c__ws_merit_request:PBNonVisualObject {
 						// The name lookup runs only for rows with a non-empty officer code; rows
 						// without one leave officer_name unset in the detail entry.
 						if((bool)(!(PBSystemFunctions.IsNull((PBAny)ls_officer_code) | ls_officer_code == new PBString("")))) {
+							ls_surname = new PBString("");
+							ls_given_names = new PBString("");
 							lv_values = new IPBValue[] {
 								(IPBValue)ls_surname,
 								(IPBValue)ls_given_names
