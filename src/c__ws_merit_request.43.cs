@@ -175,6 +175,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						// stays empty.
 						if (!(bool)(PBSystemFunctions.IsNull(ls_response_code) | ls_response_code == new PBString("")))
 						{
+							ls_resp_surname = new PBString("");
+							ls_resp_given_names = new PBString("");
 							lpbv_select_values = new IPBValue[] {ls_resp_surname, ls_resp_given_names};
 							// This lookup uses the separate transaction, not sqlca, so it does not
 							// disturb the SQLCode that drives the fetch loop.
