@@ -80,6 +80,8 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					((c__action_details)((PBArray)ln_previous_actions.action_dets)[ln_previous_actions.action_dets.Extend((int)(al_count))]).action_id = ll_action_id;
 					((c__action_details)((PBArray)ln_previous_actions.action_dets)[ln_previous_actions.action_dets.Extend((int)(al_count))]).assign_datetime = ldt_time;
 					((c__action_details)((PBArray)ln_previous_actions.action_dets)[ln_previous_actions.action_dets.Extend((int)(al_count))]).outcome_datetime = ldt_finalised;
+					ls_surname = new PBString("");
+					ls_confirm = new PBString("");
 					__temp_1 = new IPBValue[] {ls_surname, ls_confirm};
 					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_responsible_code}, __temp_1, new PBDataType[] {PBDataType.String, PBDataType.String}, ltraa_sqlca);
 					ls_surname = (PBString)__temp_1[0];
