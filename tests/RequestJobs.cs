@@ -267,4 +267,19 @@ insert into sr_portal_srf (trigger_type, entry_type, active_ind, task_reqd, time
         Assert.Equal("LOC", Sql("select address_type from sr_req_addrs where request_id = 100 and address_id = 300"));
         Assert.Equal(300L, Sql("select location_id from sr_requests where request_id = 100"));
     }
+
+    [Fact]
+    public void J33_customer_without_an_address_gets_no_other_customers_address()
+    {
+        Create();
+        Sql(@"insert into sr_new_name (name_id, surname, given_names) values (200, 'Jones', 'Bob'), (201, 'White', 'Sue');
+insert into sr_req_names (request_id, name_id, name_type) values (100, 200, 'CUST'), (100, 201, 'CUST');
+insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (300, '12', 'High', 'St', 'Springfield');
+insert into sr_req_addrs (request_id, address_id, address_type) values (100, 300, 'HOME');
+insert into sr_name_addrs (name_id, address_id) values (200, 300);");
+        string result = Run("ws_merit_request", "ws_get_request_details_sb", "ann", "secret", "100", "", "");
+        Assert.Contains(".customer_name_det[1].address = 12 High St Springfield", result);
+        Assert.Contains(".customer_name_det[2].full_name = Sue White", result);
+        Assert.DoesNotContain(".customer_name_det[2].address = 12", result);
+    }
 }
