@@ -282,4 +282,13 @@ insert into sr_name_addrs (name_id, address_id) values (200, 300);");
         Assert.Contains(".customer_name_det[2].full_name = Sue White", result);
         Assert.DoesNotContain(".customer_name_det[2].address = 12", result);
     }
+
+    [Fact]
+    public void J35_note_of_type_x_without_notify_attachments_is_stored()
+    {
+        Create();
+        Run("ws_merit_request", "ws_add_request_notes", "ann", "secret",
+            "request_id=100;action_id=500;comment=Q2FsbGVkIGJhY2s=;note_type=X;notify_to=ann@x.org;notify_name_type=A;notify_name_code=ANN;notify_name=Ann Smith;mobile_no= ;notify_attach= ;email_type=T");
+        Assert.Equal("Called back", Sql("select comment_txt from sr_comments where key_code = '100' and key_class = 'R'"));
+    }
 }
