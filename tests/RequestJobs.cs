@@ -291,4 +291,13 @@ insert into sr_name_addrs (name_id, address_id) values (200, 300);");
             "request_id=100;action_id=500;comment=Q2FsbGVkIGJhY2s=;note_type=X;notify_to=ann@x.org;notify_name_type=A;notify_name_code=ANN;notify_name=Ann Smith;mobile_no= ;notify_attach= ;email_type=T");
         Assert.Equal("Called back", Sql("select comment_txt from sr_comments where key_code = '100' and key_class = 'R'"));
     }
+
+    [Fact]
+    public void J39_name_change_without_a_counter_keeps_the_stored_counter()
+    {
+        Create();
+        Sql("insert into sr_new_name (name_id, surname, given_names, name_ctr) values (200, 'Jones', 'Bob', 7)");
+        Assert.Contains("ws_modify_name.ws_message = Success - Name updated", Run("ws_merit_request", "ws_modify_name", "ann", "secret", "100", "name_id=200;surname=Jones;given_names=Robert", "N"));
+        Assert.Equal("Robert|7", Sql("select given_names||'|'||name_ctr from sr_new_name where name_id = 200"));
+    }
 }
