@@ -300,4 +300,16 @@ insert into sr_name_addrs (name_id, address_id) values (200, 300);");
         Assert.Contains("ws_modify_name.ws_message = Success - Name updated", Run("ws_merit_request", "ws_modify_name", "ann", "secret", "100", "name_id=200;surname=Jones;given_names=Robert", "N"));
         Assert.Equal("Robert|7", Sql("select given_names||'|'||name_ctr from sr_new_name where name_id = 200"));
     }
+
+    [Fact]
+    public void J33_previous_action_without_a_known_reason_gets_no_earlier_reason_name()
+    {
+        Create();
+        Sql(@"update sr_assigned_to set finalised_ind = 'Y' where action_id = 500;
+insert into sr_assigned_to (request_id, action_id, responsible_code, reason_assigned, finalised_ind) values (100, 501, 'ANN', 'GONE', 'Y');");
+        string result = Run("ws_merit_request", "ws_get_previous_actions", "ann", "secret", "100");
+        Assert.Contains("action_dets[1].reason_assigned_name = Inspect", result);
+        Assert.Contains("action_dets[2].action_id = 501", result);
+        Assert.DoesNotContain("action_dets[2].reason_assigned_name = Inspect", result);
+    }
 }
