@@ -282,6 +282,11 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					{
 						lv_notify_type = new PBString("Officer");
 					}
+					// The recipient text comes from the request, the action and the escalation
+					// date and time of this log row. The stored value gets the officer role
+					// appended in brackets, so "J Smith" for a customer row becomes "J
+					// Smith(Customer)".
+					lv_sent_to = c__f_rs_get_sent_to.f_rs_get_sent_to((PBDecimal)request_id, (PBDecimal)l_action_id, l_escalate_date, l_escalate_time);
 					lv_notify_type2 = new PBString("");
 					// The channel is taken from the recipient text: any value containing "MOBILE
 					// NO", in any letter case, is reported as SMS and everything else as EMAIL.
@@ -297,11 +302,6 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					}
 					((PBExtObject)lds_notes.Object)[new PBString("notify_type"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {l_dew_row})] = (PBAny)lv_notify_type2;
 					((PBExtObject)lds_notes.Object)[new PBString("officer_type"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {l_dew_row})] = (PBAny)lv_notify_type;
-					// The recipient text comes from the request, the action and the escalation
-					// date and time of this log row. The stored value gets the officer role
-					// appended in brackets, so "J Smith" for a customer row becomes "J
-					// Smith(Customer)".
-					lv_sent_to = c__f_rs_get_sent_to.f_rs_get_sent_to((PBDecimal)request_id, (PBDecimal)l_action_id, l_escalate_date, l_escalate_time);
 					((PBExtObject)lds_notes.Object)[new PBString("sent_to"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {l_dew_row})] = (PBAny)(lv_sent_to + new PBString("(") + lv_notify_type + new PBString(")"));
 					lv_notify_type = new PBString("");
 					lv_notify_type = c__f_rs_get_notify_type.f_rs_get_notify_type(lv_log_type, ls_email_t_entity, ls_email_actn_code);
