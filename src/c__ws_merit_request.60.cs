@@ -823,6 +823,8 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					s_return.req_email_notify_subject = c__f_encode_base64_string.f_encode_base64_string(ls_oi_notify_email_subject);
 					s_return.req_email_notify_doc = c__f_encode_base64_string.f_encode_base64_string(ls_oi_notify_email_doc);
 					s_return.req_sms_notify_message = c__f_encode_base64_string.f_encode_base64_string(ls_oi_notify_sms_msg);
+					ls_save_attachments_to = new PBString("");
+					ls_edms_link = new PBString("");
 					lo_values = new object[] { ls_save_attachments_to, ls_edms_link };
 					of_select_summary(new string[] { "select rwb_attach_save,edms_srf_link     from sr_request_doc_save    where service_code = ", "    and request_code = ", "    and function_code = '' " }, new object[] { ls_service_code, ls_request_code }, lo_values, new PBDataType[] { PB_STRING, PB_STRING });
 					ls_save_attachments_to = (PBString)lo_values[0];
