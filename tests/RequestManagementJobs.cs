@@ -497,4 +497,17 @@ public class RequestManagementJobs : JobTest
         Assert.Equal("bob@council.example|BOB|Pothole|Please look", Sql("select email_to || '|' || officer_code || '|' || email_subject || '|' || email_body_txt from sr_notify_engine where request_id = 1"));
         Assert.Equal("X|0400111222|On my way", Sql("select group_concat(event_type || '|' || email_subject || '|' || email_body_txt) from sr_notify_engine where event_type <> 'A'"));
     }
+
+    [Fact]
+    public void J47_event_request_without_attendee_or_transport_values_shows_none()
+    {
+        Officer("ann", "pw");
+        Sql(@"insert into sr_serv_udf (service_code, request_code, function_code, udf_no, udf_name) values ('WS', '*ALL*', '*ALL*', 1, 'Attendees'), ('WS', '*ALL*', '*ALL*', 2, 'Transport');
+              insert into sr_requests (request_id, service_code, request_code, function_code, status_code, booked_date) values
+                (1, 'WS', 'EV', '', 'OPEN', '2099-03-02 00:00:00.000'), (2, 'WS', 'EV', '', 'OPEN', '2099-03-02 00:00:00.000');
+              insert into sr_req_udf (request_id, udf_level, udf_no, data_value) values (1, 'S', 1, '4'), (1, 'S', 2, 'Bus');");
+        string result = Run("ws_merit_request", "ws_get_event_requests", "ann", "pw", "WS", "EV", "", "2099-03-02 00:00:00").Replace("\r", "");
+        Assert.Contains("requests[1].ws_status = 4\nws_get_event_requests.requests[1].ws_message = Bus", result);
+        Assert.Contains("requests[2].ws_status = 0\nws_get_event_requests.requests[2].ws_message = \n", result + "\n");
+    }
 }
