@@ -510,4 +510,17 @@ public class RequestManagementJobs : JobTest
         Assert.Contains("requests[1].ws_status = 4\nws_get_event_requests.requests[1].ws_message = Bus", result);
         Assert.Contains("requests[2].ws_status = 0\nws_get_event_requests.requests[2].ws_message = \n", result + "\n");
     }
+
+    [Fact]
+    public void J45_web_input_summary_gives_the_location_without_number_and_a_facility_without_address()
+    {
+        Roads();
+        Sql(@"insert into sr_new_address (address_id, street_name, type_name, locality_name, postcode) values (8, 'High', 'St', 'Town', '3000');
+              insert into sr_new_facility (facility_id, facility_name) values (9, 'Depot');
+              insert into sr_web_input (request_id, service_code, request_code, function_code, desc_issue, location_id, facility_id) values (7, 'RD', 'POT', '', 'Big pothole', 8, 9);");
+        string result = Run("ws_merit_request", "ws_get_web_input_summary", "ann", "pw", "7");
+        Assert.Contains("ws_get_web_input_summary.mert_loc_addr = High St Town 3000", result);
+        Assert.Contains("facility_det[1].facility_name = Depot", result);
+        Assert.DoesNotContain("facility_address = High", result);
+    }
 }
