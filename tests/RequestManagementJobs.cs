@@ -523,4 +523,15 @@ public class RequestManagementJobs : JobTest
         Assert.Contains("facility_det[1].facility_name = Depot", result);
         Assert.DoesNotContain("facility_address = High", result);
     }
+
+    [Fact]
+    public void J45_new_customer_on_web_input_audits_the_original_company()
+    {
+        Roads();
+        Sql(@"update sr_parameters set next_name_id = 200;
+              insert into sr_web_input (request_id, service_code, request_code, function_code, desc_issue, pref_title, surname, given_names, telephone, work_phone, mobile_no, e_mail, company)
+                values (7, 'RD', 'POT', '', 'Big pothole', '', 'Brown', 'Tom', '', '', '', '', 'Old Co');");
+        Run("ws_merit_request", "ws_update_web_input", "ann", "pw", "7", "service_code=RD;request_code=POT;issue_desc=Big pothole;customer_det=surname=Brown,given_names=Tom,company_name=New Co");
+        Assert.Equal("Tom Brown Old Co(Company)", Sql("select old_data from pb_audit where change_field = 'NAME'"));
+    }
 }
