@@ -534,4 +534,16 @@ public class RequestManagementJobs : JobTest
         Run("ws_merit_request", "ws_update_web_input", "ann", "pw", "7", "service_code=RD;request_code=POT;issue_desc=Big pothole;customer_det=surname=Brown,given_names=Tom,company_name=New Co");
         Assert.Equal("Tom Brown Old Co(Company)", Sql("select old_data from pb_audit where change_field = 'NAME'"));
     }
+
+    [Fact]
+    public void J53_customer_communications_give_each_notification_its_own_channel()
+    {
+        Roads();
+        Sql(@"insert into sr_escalate_log (request_id, action_id, escalate_date, escalate_time, responsible_code, officer_type, log_type, comments, auto_ind, sent_to) values
+                (1, 0, '2026-03-01 00:00:00.000', '2026-03-01 10:00:00.000', 'ANN', 'D', 'D', 'Pothole suspended', 'N', 'Mobile No 0400111222'),
+                (1, 0, '2026-03-02 00:00:00.000', '2026-03-02 10:00:00.000', 'ANN', 'D', 'D', 'Pothole filled', 'N', 'jo@home.net')");
+        string result = Run("ws_merit_request", "ws_get_customer_coms", "ann", "pw", "1", "Y");
+        Assert.Contains("notes_dets[1].notify_type = EMAIL", result);   // newest first: the e-mail
+        Assert.Contains("notes_dets[2].notify_type = SMS", result);
+    }
 }
