@@ -311,5 +311,16 @@ insert into sr_assigned_to (request_id, action_id, responsible_code, reason_assi
         Assert.Contains("action_dets[1].reason_assigned_name = Inspect", result);
         Assert.Contains("action_dets[2].action_id = 501", result);
         Assert.DoesNotContain("action_dets[2].reason_assigned_name = Inspect", result);
+    public void J32_group_filter_lists_the_requests_of_every_officer_in_the_group()
+    {
+        Create();
+        Create();
+        Sql(@"insert into sr_responsible (responsible_code, user_id, surname, given_names, class_code, security_group, terminate_ind) values ('BOB', 'bob', 'Jones', 'Bob', 'OFF', 'ADMIN', 'N');
+update sr_requests set responsible_code = 'BOB' where request_id = 101;
+insert into sr_serv_offs (group_code, officer_code) values ('ROADS', 'ANN'), ('ROADS', 'BOB');
+insert into sr_filters (filter_no, filter_name, filter_data, filter_share, group_code, user_id) values (7, 'Team', '||*rstew*|N||||||||||||||||||||N||', 'R', 'ROADS', 'ann')");
+        string result = Run("ws_merit_request", "ws_get_request_intray_v5", "ann", "secret", "", "7", "", "1900-01-01", "1900-01-01", "");
+        Assert.Contains("action_intray_det[1].request_id = 101", result);
+        Assert.Contains("action_intray_det[2].request_id = 100", result);
     }
 }
