@@ -521,6 +521,10 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					ws_action_intray.ws_status = (PBLong)new PBInt(0);
 					ws_action_intray.ws_message = new PBString("No Data retrieved");
 					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, transaction_1);
+					if ((bool)(PBSystemFunctions.Pos(ls_ws_message, new PBString("database")) == (PBLong)new PBInt(0)))
+					{
+						PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					}
 					return ws_action_intray;
 				}
 				// The id list replaces every clause built so far for this view.
