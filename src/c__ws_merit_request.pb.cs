@@ -269,34 +269,34 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 if ((bool)(!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)street_name) | street_name == new Sybase.PowerBuilder.PBString(
                 @"")))) {
                     if ((bool)(addr_type_string == new Sybase.PowerBuilder.PBString(@""))) {
-                        addr_type_string += new Sybase.PowerBuilder.PBString(@"  (sr_new_address.street_name = '") + of_sql_literal(street_name) + new Sybase.PowerBuilder.PBString(
-                        @"')");
+                        addr_type_string += new Sybase.PowerBuilder.PBString(@"  (upper (sr_new_address.street_name) = upper ('") + of_sql_literal(street_name) + new Sybase.PowerBuilder.PBString(
+                        @"'))");
                     }
                     else {
-                        addr_type_string += new Sybase.PowerBuilder.PBString(@" and (sr_new_address.street_name = '") + of_sql_literal(street_name) + new Sybase.PowerBuilder.PBString(
-                        @"')");
+                        addr_type_string += new Sybase.PowerBuilder.PBString(@" and (upper (sr_new_address.street_name) = upper ('") + of_sql_literal(street_name) + new Sybase.PowerBuilder.PBString(
+                        @"'))");
                     }
                 }
                 if ((bool)(!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)street_type) | street_type == new Sybase.PowerBuilder.PBString(
                 @"")))) {
                     if ((bool)(addr_type_string == new Sybase.PowerBuilder.PBString(@""))) {
-                        addr_type_string += new Sybase.PowerBuilder.PBString(@" (sr_new_address.type_name = '") + of_sql_literal(street_type) + new Sybase.PowerBuilder.PBString(
-                        @"')");
+                        addr_type_string += new Sybase.PowerBuilder.PBString(@" (upper (sr_new_address.type_name) = upper ('") + of_sql_literal(street_type) + new Sybase.PowerBuilder.PBString(
+                        @"'))");
                     }
                     else {
-                        addr_type_string += new Sybase.PowerBuilder.PBString(@" and (sr_new_address.type_name = '") + of_sql_literal(street_type) + new Sybase.PowerBuilder.PBString(
-                        @"')");
+                        addr_type_string += new Sybase.PowerBuilder.PBString(@" and (upper (sr_new_address.type_name) = upper ('") + of_sql_literal(street_type) + new Sybase.PowerBuilder.PBString(
+                        @"'))");
                     }
                 }
                 if ((bool)(!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)locality) | locality == new Sybase.PowerBuilder.PBString(
                 @"")))) {
                     if ((bool)(addr_type_string == new Sybase.PowerBuilder.PBString(@""))) {
-                        addr_type_string += new Sybase.PowerBuilder.PBString(@" (sr_new_address.locality_name = '") + of_sql_literal(locality) + new Sybase.PowerBuilder.PBString(
-                        @"')");
+                        addr_type_string += new Sybase.PowerBuilder.PBString(@" (upper (sr_new_address.locality_name) = upper ('") + of_sql_literal(locality) + new Sybase.PowerBuilder.PBString(
+                        @"'))");
                     }
                     else {
-                        addr_type_string += new Sybase.PowerBuilder.PBString(@" and (sr_new_address.locality_name = '") + of_sql_literal(locality) + new Sybase.PowerBuilder.PBString(
-                        @"')");
+                        addr_type_string += new Sybase.PowerBuilder.PBString(@" and (upper (sr_new_address.locality_name) = upper ('") + of_sql_literal(locality) + new Sybase.PowerBuilder.PBString(
+                        @"'))");
                     }
                 }
                 auto_free_days = auto_free_days + addr_type_string + new Sybase.PowerBuilder.PBString(@")");
