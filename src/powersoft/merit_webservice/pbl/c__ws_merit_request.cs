@@ -701,14 +701,13 @@ using Sybase.PowerBuilder.DB;
                         // missing middle part leaves a double space.
                         customer_address = PBSystemFunctions.Trim(house_no + new PBString(@" ") + street_name + new PBString(@" ") + type_name + new PBString(@" ") + locality_name);
                         out_det.customer_address = customer_address;
-                        // The location parts are taken from the output element, not from the
-                        // datastore row.
-                        loc_house_no = out_det.loc_house_no;
-                        loc_suffix = out_det.loc_suffix;
-                        loc_street = out_det.loc_street;
-                        loc_str_type = out_det.loc_str_type;
-                        loc_locality = out_det.loc_locality;
-                        loc_desc = out_det.loc_desc;
+                        // The location parts are taken from the datastore row.
+                        loc_house_no = (PBString)((PBExtObject)ds.Object)[new PBString(@"house_no1"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { count }), PBBoolean.True];
+                        loc_suffix = (PBString)((PBExtObject)ds.Object)[new PBString(@"house_no_suffix1"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { count }), PBBoolean.True];
+                        loc_street = (PBString)((PBExtObject)ds.Object)[new PBString(@"loc_name"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { count }), PBBoolean.True];
+                        loc_str_type = (PBString)((PBExtObject)ds.Object)[new PBString(@"loc_type"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { count }), PBBoolean.True];
+                        loc_locality = (PBString)((PBExtObject)ds.Object)[new PBString(@"loc_suburb"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { count }), PBBoolean.True];
+                        loc_desc = (PBString)((PBExtObject)ds.Object)[new PBString(@"loc_no_desc"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { count }), PBBoolean.True];
                         if ((bool)PBSystemFunctions.IsNull((PBAny)loc_house_no))
                         {
                             loc_house_no = new PBString(@"");
