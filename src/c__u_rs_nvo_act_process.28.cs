@@ -528,10 +528,11 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                                     if ((bool)(convertResult == (PBLong)new PBInt(1)))
                                     {
                                         today = PBSystemFunctions.Today();
-                                        // attach_date is the current time plus two seconds.
-                                        // Together with request_id it identifies the row that the
-                                        // blob update targets.
-                                        attachTime = PBSystemFunctions.RelativeTime(PBSystemFunctions.Now(), (PBLong)new PBInt(2));
+                                        // attach_date is the current time plus one second more
+                                        // than the action's position, so each attachment of a
+                                        // request gets its own time. Together with request_id it
+                                        // identifies the row that the blob update targets.
+                                        attachTime = PBSystemFunctions.RelativeTime(PBSystemFunctions.Now(), (PBLong)new PBInt(1) + idx);
                                         attachDate = PBSystemFunctions.DateTime(today, attachTime);
                                         timerDate = PBSystemFunctions.DateTime(today, PBSystemFunctions.Time(new PBString("00:00:00")));
                                         // The description is cut to its first 50 characters. The
