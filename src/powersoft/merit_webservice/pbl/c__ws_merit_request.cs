@@ -566,9 +566,8 @@ using Sybase.PowerBuilder.DB;
                         out_det.received_by = received_by;
                         priority_code = (PBString)((PBExtObject)ds.Object)[new PBString(@"priority_code"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { count }), PBBoolean.True];
                         // The select writes into priority_values, so the result is copied back
-                        // below. An unmatched code leaves priority_name with the value from the
-                        // previous row.
-                        IPBValue[] priority_values = new IPBValue[] { priority_name };
+                        // below. An unmatched code gives an empty priority_name.
+                        IPBValue[] priority_values = new IPBValue[] { new PBString(@"") };
                         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
                             new DBStatement(new DBStatement(new string[] {
                                 "select priority_name     from sr_priority_codes    where priority_code = ",
