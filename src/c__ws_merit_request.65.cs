@@ -622,7 +622,7 @@ partial class c__ws_merit_request
                     item.priority = priority_code;
                     //***Code Entry for: Select statement 
                     {
-                        IPBValue[] matchingtemp = new IPBValue[]{service_name};
+                        IPBValue[] matchingtemp = new IPBValue[]{new PBString("")};
                         SelectSearchValues(new string[]{"select service_name     from sr_service_types    where service_code = ", " "}, new IPBValue[]{service_code}, matchingtemp, new PBDataType[]{PBDataType.StringType}, SqlTransaction);
                         service_name = (PBString) matchingtemp[0];
                     }
@@ -697,7 +697,7 @@ partial class c__ws_merit_request
                     }
                     //***Code Entry for: Select statement 
                     {
-                        IPBValue[] matchingtemp = new IPBValue[]{status_name};
+                        IPBValue[] matchingtemp = new IPBValue[]{new PBString("")};
                         SelectSearchValues(new string[]{"select status_name     from sr_status_types    where status_code = ", " "}, new IPBValue[]{status_code}, matchingtemp, new PBDataType[]{PBDataType.StringType}, SqlTransaction);
                         status_name = (PBString) matchingtemp[0];
                     }
@@ -712,7 +712,7 @@ partial class c__ws_merit_request
                     item.status_time = status_time;
                     //***Code Entry for: Select statement 
                     {
-                        IPBValue[] matchingtemp = new IPBValue[]{centre_name};
+                        IPBValue[] matchingtemp = new IPBValue[]{new PBString("")};
                         SelectSearchValues(new string[]{"select centre_name     from sr_centre_type    where centre_code = ", " "}, new IPBValue[]{centre_code}, matchingtemp, new PBDataType[]{PBDataType.StringType}, SqlTransaction);
                         centre_name = (PBString) matchingtemp[0];
                     }
@@ -728,7 +728,7 @@ partial class c__ws_merit_request
                     item.escalated_ind = escalated_ind;
                     //***Code Entry for: Select statement 
                     {
-                        IPBValue[] matchingtemp = new IPBValue[]{division_name};
+                        IPBValue[] matchingtemp = new IPBValue[]{new PBString("")};
                         SelectSearchValues(new string[]{"select div_name     from sr_div_codes    where div_code = ", " "}, new IPBValue[]{div_code}, matchingtemp, new PBDataType[]{PBDataType.StringType}, SqlTransaction);
                         division_name = (PBString) matchingtemp[0];
                     }
