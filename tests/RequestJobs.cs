@@ -322,5 +322,24 @@ insert into sr_filters (filter_no, filter_name, filter_data, filter_share, group
         string result = Run("ws_merit_request", "ws_get_request_intray_v5", "ann", "secret", "", "7", "", "1900-01-01", "1900-01-01", "");
         Assert.Contains("action_intray_det[1].request_id = 101", result);
         Assert.Contains("action_intray_det[2].request_id = 100", result);
+    public void J29_web_template_request_with_an_unknown_category_fails()
+    {
+        string result = Run("ws_merit_request", "ws_create_web_temp_requests", "ann", "secret", "NOPE", "");
+        Assert.Contains("ws_create_web_temp_requests.ws_status = -1", result);
+        Assert.Contains("ws_create_web_temp_requests.ws_message = Create failed: Invalid Category provided", result);
+    }
+
+    [Fact]
+    public void J32_intray_row_with_an_unknown_centre_shows_no_centre_name()
+    {
+        Create();
+        Create();
+        Sql(@"update sr_requests set centre_code = 'ZZ' where request_id = 100;
+insert into sr_filters (filter_no, filter_name, filter_data, filter_share, user_id) values (7, 'Mine', '||*rstew*|N||||||||||||||||||||N||', 'N', 'ann')");
+        string result = Run("ws_merit_request", "ws_get_request_intray", "ann", "secret", "", "7");
+        Assert.Contains("action_intray_det[1].request_id = 101", result);
+        Assert.Contains("action_intray_det[1].centre_name = Head Office", result);
+        Assert.Contains("action_intray_det[2].request_id = 100", result);
+        Assert.Contains("action_intray_det[2].centre_name = \n", result.Replace("\r", "") + "\n");
     }
 }
