@@ -545,5 +545,11 @@ public class RequestManagementJobs : JobTest
         string result = Run("ws_merit_request", "ws_get_customer_coms", "ann", "pw", "1", "Y");
         Assert.Contains("notes_dets[1].notify_type = EMAIL", result);   // newest first: the e-mail
         Assert.Contains("notes_dets[2].notify_type = SMS", result);
+    public void J45_web_input_list_shows_the_location_address()
+    {
+        Roads();
+        Sql(@"insert into sr_web_input (request_id, inp_date, inp_time, desc_issue, service_code, request_code, function_code, responsible_code, surname, house_no, street_name, type_name, locality_name, house_no1, loc_name, loc_type, loc_suburb, status_txt, received_code)
+                values (7, '2026-01-05', '2026-01-05 09:30:00', 'Big pothole', 'RD', 'POT', '', 'ANN', 'Brown', '12', 'High', 'St', 'Town', '40', 'Low', 'Rd', 'Village', 'NEW', 'W');");
+        Assert.Contains("web_input_det[1].location_address = 40 Low Rd Village", Run("ws_merit_request", "ws_get_web_input_list", "ann", "pw", "ALL"));
     }
 }
