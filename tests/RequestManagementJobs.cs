@@ -552,4 +552,18 @@ public class RequestManagementJobs : JobTest
                 values (7, '2026-01-05', '2026-01-05 09:30:00', 'Big pothole', 'RD', 'POT', '', 'ANN', 'Brown', '12', 'High', 'St', 'Town', '40', 'Low', 'Rd', 'Village', 'NEW', 'W');");
         Assert.Contains("web_input_det[1].location_address = 40 Low Rd Village", Run("ws_merit_request", "ws_get_web_input_list", "ann", "pw", "ALL"));
     }
+
+    [Fact]
+    public void J45_web_input_facility_without_an_address_shows_no_address()
+    {
+        Roads();
+        Sql(@"insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (6, '12', 'High', 'St', 'Town');
+              insert into sr_new_facility (facility_id, facility_name, address_id) values (9, 'Town Hall', 0);
+              insert into sr_web_input (request_id, service_code, request_code, function_code, desc_issue, location_id, facility_id) values (7, 'RD', 'POT', '', 'Big pothole', 6, 9);");
+        string result = Run("ws_merit_request", "ws_get_webinput_v5", "ann", "pw", "7");
+        Assert.Contains(".mert_loc_addr = 12 High St Town", result);
+        Assert.Contains(".facility_det[1].facility_name = Town Hall", result);
+        Assert.Contains(".facility_det[1].street_name = \n", result.Replace("\r", "") + "\n");
+        Assert.Contains(".facility_address = \n", result.Replace("\r", "") + "\n");
+    }
 }
