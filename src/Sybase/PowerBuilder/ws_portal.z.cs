@@ -680,6 +680,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 					((PBArray)lvo_return.issues)[lvo_return.issues.Extend((int)ll_row)] = (c__portal_issue_det)PBSystemFunctions.PBClone((PBPowerObject)str_issue);
 				}
 			}
+			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, SQLCH);
 		}
 
 		//#######################################
