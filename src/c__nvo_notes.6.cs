@@ -7,8 +7,8 @@ public partial class c__nvo_notes : PBNonVisualObject {
     /// <summary>
     /// Adds a task for a portal user's free-text comment on a service request and returns a result
     /// whose message holds the new action's status when one is created. An unknown request or a
-    /// missing comment entry type gives status -1 with an error message; other failures leave the
-    /// result at its defaults.
+    /// missing comment entry type gives status -1 with an error message, as does a task that can't be
+    /// created (its own status and message); other failures leave the result at its defaults.
     /// </summary>
     [PBFunctionAttribute("uo_add_portal_comment_task", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__ws_result uo_add_portal_comment_task(PBLong request_id, PBString portal_id, PBString user_type
@@ -48,7 +48,7 @@ public partial class c__nvo_notes : PBNonVisualObject {
         PBDateTime ldt_book_day = PBDateTime.DefaultValue;
         c__u_rs_nvo_act_process lnvo_function = null;
         c__nvo_portal lnvo_portal = null;
-        // The returned result; its status is set only on the two error paths, so a successful call
+        // The returned result; its status is set only on the error paths, so a successful call
         // relies on the defaults of a new instance.
         c__ws_result iws_request = (c__ws_result)((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
         c__ws_result lws_comp = (c__ws_result)((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
@@ -355,6 +355,9 @@ public partial class c__nvo_notes : PBNonVisualObject {
                                                                          ,
                                                                          ll_status);
                         iws_request.ws_message = PBSystemFunctions.String((PBAny) ll_status);
+                    } else {
+                        iws_request.ws_status = ll_status;
+                        iws_request.ws_message = lws_comp.ws_message;
                     }
                 }
             } else {
