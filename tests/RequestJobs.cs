@@ -341,5 +341,14 @@ insert into sr_filters (filter_no, filter_name, filter_data, filter_share, user_
         Assert.Contains("action_intray_det[1].centre_name = Head Office", result);
         Assert.Contains("action_intray_det[2].request_id = 100", result);
         Assert.Contains("action_intray_det[2].centre_name = \n", result.Replace("\r", "") + "\n");
+    public void J35_portal_comment_that_cannot_become_a_task_says_why()
+    {
+        Create();
+        Sql(@"insert into sr_portal_user (email_address, password, active_ind, user_type, portal_id) values ('jo@home.net', 'pw1', 'Y', 'RESIDENT', 'P-JO');
+insert into sr_portal_srf (trigger_type, entry_type, active_ind, task_reqd, time_reqd) values ('COMMENT', 'T', 'Y', 'COMMENT', 2);
+update sr_responsible set terminate_ind = 'Y' where responsible_code = 'ANN';");
+        string result = Run("ws_portal", "ws_add_portal_comment", "jo@home.net", "pw1", "100", "Still not emptied");
+        Assert.Contains("ws_add_portal_comment.ws_status = -1", result);
+        Assert.Contains("ws_add_portal_comment.ws_message = Officer not available", result);
     }
 }
