@@ -351,4 +351,16 @@ update sr_responsible set terminate_ind = 'Y' where responsible_code = 'ANN';");
         Assert.Contains("ws_add_portal_comment.ws_status = -1", result);
         Assert.Contains("ws_add_portal_comment.ws_message = Officer not available", result);
     }
+
+    [Fact]
+    public void J35_portal_note_of_type_X_is_stored_on_the_request()
+    {
+        Create();
+        Sql(@"insert into sr_portal_user (email_address, password, active_ind, user_type, portal_id) values ('jo@home.net', 'pw1', 'Y', 'RESIDENT', 'P-JO');
+insert into sr_portal_srf (trigger_type, entry_type, active_ind, task_reqd, time_reqd) values ('COMMENT', 'T', 'Y', 'COMMENT', 2);");
+        string result = Run("ws_portal", "ws_add_portal_request_notes", "jo@home.net", "pw1",
+            "request_id=100;comment=Tm90ZSBmcm9tIEpv;note_type=X;notify_to= ;notify_name_type= ;notify_name_code= ;notify_name= ;mobile_no= ;notify_attach= ;email_type=T");
+        Assert.Contains("ws_add_portal_request_notes.ws_status = 0", result);
+        Assert.Equal("Note from Jo", Sql("select comment_txt from sr_comments where key_code = '100' and key_class = 'R'"));
+    }
 }
