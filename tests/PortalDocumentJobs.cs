@@ -517,4 +517,20 @@ insert into sr_enews_maillist (email_addr, newsletter_id) values ('jo@home.net',
         Assert.Contains("newsletters[2].subcribed_ind = N", result);
         Assert.DoesNotContain("newsletters[3]", result);
     }
+
+    [Fact]
+    public void J80_portal_properties_list_the_addresses_of_every_property_link()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql("insert into sr_portal_link (portal_id, service_name, link_key, active_ind) values ('P-JO', 'PROPERTY', '7001', 'Y'), ('P-JO', 'PROPERTY', '7002', 'Y')");
+        PropSql(@"insert into nucassociationcontrol (association_type, identity1_keyname, identity2_keyname, identity2_description) values ('OWN', 'name_ctr', 'address_ctr', 'Owner');
+insert into nucassociation (association_type, key1, key2) values ('OWN', '7001', '3001'), ('OWN', '7002', '3002');
+insert into nucaddress (address_ctr, house_no, street_no, property_no) values (3001, 12, 55, 8001), (3002, 14, 55, 8002);
+insert into nucstreet (street_no, street_name, locality_ctr) values (55, 'High St', 66);
+insert into nuclocality (locality_ctr, locality_name, postcode) values (66, 'Springvale', '3171');");
+        string result = Run("ws_portal", "ws_get_portal_properties", "jo@home.net", "pw1");
+        Assert.Contains("portal_property_dets[1].property_no = 8001", result);
+        Assert.Contains("portal_property_dets[2].property_no = 8002", result);
+        Assert.Contains("total_property = 2", result);
+    }
 }
