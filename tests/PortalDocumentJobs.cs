@@ -533,4 +533,15 @@ insert into nuclocality (locality_ctr, locality_name, postcode) values (66, 'Spr
         Assert.Contains("portal_property_dets[2].property_no = 8002", result);
         Assert.Contains("total_property = 2", result);
     }
+
+    [Fact]
+    public void J80_community_services_go_on_past_a_link_without_details()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql(@"insert into sr_portal_link (portal_id, service_name, link_key, active_ind) values ('P-JO', 'COMMUNITY', 'CD0', 'Y'), ('P-JO', 'COMMUNITY', 'CD1', 'Y'), ('P-JO', 'COMMUNITY', 'CD2', 'Y');
+              insert into sr_cd_list_det (cd_ldet_guid, organise_name, cd_status) values ('CD1', 'Central Park Bowls', 'A');");
+        string result = Run("ws_portal", "ws_get_portal_services_list", "jo@home.net", "pw1", "COMMUNITY", "", "");
+        Assert.Contains("portal_property_dets[1].cd_desc = COMMUNITY - Central Park Bowls", result);
+        Assert.DoesNotContain("portal_property_dets[2]", result);
+    }
 }
