@@ -544,4 +544,20 @@ insert into nuclocality (locality_ctr, locality_name, postcode) values (66, 'Spr
         Assert.Contains("portal_property_dets[1].cd_desc = COMMUNITY - Central Park Bowls", result);
         Assert.DoesNotContain("portal_property_dets[2]", result);
     }
+
+    [Fact]
+    public void J80_service_links_hold_the_property_services_of_every_property_link()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        Sql(@"insert into sr_parameters (sys_property) values ('P');
+insert into sr_portal_link (portal_id, service_name, link_key, active_ind) values ('P-JO', 'PROPERTY', '7001', 'Y'), ('P-JO', 'PROPERTY', '7002', 'Y');");
+        PropSql(@"insert into nucassociationcontrol (association_type, identity1_keyname, identity2_keyname, identity2_description) values ('OWN', 'name_ctr', 'address_ctr', 'Owner');
+insert into nucassociation (association_type, key1, key2) values ('OWN', '7001', '3001'), ('OWN', '7002', '3002');
+insert into nucaddress (address_ctr, house_no, street_no, property_no) values (3001, 12, 55, 8001), (3002, 14, 55, 8002);
+insert into nucstreet (street_no, street_name, locality_ctr) values (55, 'High St', 66);
+insert into nuclocality (locality_ctr, locality_name, postcode) values (66, 'Springvale', '3171');");
+        string result = Run("ws_portal", "ws_get_portal_service_links", "jo@home.net", "pw1");
+        Assert.Contains("portal_services_dets[1].ext_id = 7001", result);
+        Assert.Contains("portal_services_dets[2].ext_id = 7002", result);
+    }
 }
