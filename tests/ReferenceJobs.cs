@@ -263,4 +263,13 @@ insert into sr_help_texts (service_code, request_code, function_code, part_no, p
         Assert.Contains("bmarks[9].bookmark_data = Pothole", result);
         Assert.Contains("bmarks[10].bookmark_data = Fix it", result);
     }
+
+    [Fact]
+    public void J26_knowledge_for_an_action_not_on_the_request_is_refused()
+    {
+        Sql(@"insert into sr_requests (request_id, service_code, request_code, function_code) values (100, 'ROADS', 'POT', 'FIX');
+insert into sr_assigned_to (request_id, action_id, reason_assigned, outcome_code) values (100, 1, 'INSP', 'DONE');");
+        Assert.Contains("ws_add_knowledge.ws_status = -1", Run("ws_portal", "ws_add_knowledge", "ann", "secret", "Fill with cold mix first", "100", "2"));
+        Assert.Equal(0L, Sql("select count(*) from sr_portal_know"));
+    }
 }
