@@ -363,4 +363,16 @@ insert into sr_portal_srf (trigger_type, entry_type, active_ind, task_reqd, time
         Assert.Contains("ws_add_portal_request_notes.ws_status = 0", result);
         Assert.Equal("Note from Jo", Sql("select comment_txt from sr_comments where key_code = '100' and key_class = 'R'"));
     }
+
+    [Fact]
+    public void J35_portal_note_that_cannot_become_a_task_says_why()
+    {
+        Create();
+        Sql(@"insert into sr_portal_user (email_address, password, active_ind, user_type, portal_id) values ('jo@home.net', 'pw1', 'Y', 'RESIDENT', 'P-JO');
+insert into sr_portal_srf (trigger_type, entry_type, active_ind, task_reqd, time_reqd) values ('COMMENT', 'T', 'Y', 'COMMENT', 2);
+update sr_responsible set terminate_ind = 'Y' where responsible_code = 'ANN';");
+        string result = Run("ws_portal", "ws_add_portal_request_notes", "jo@home.net", "pw1", "request_id=100;comment=Tm90ZSBmcm9tIEpv");
+        Assert.Contains("ws_add_portal_request_notes.ws_status = -1", result);
+        Assert.Contains("ws_add_portal_request_notes.ws_message = Officer not available", result);
+    }
 }
