@@ -105,9 +105,12 @@ public partial class c__ws_traveller : PB::PBNonVisualObject {
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PB::PBInt(0))) {
 				lpo_officer_request_sum.ws_message = new PB::PBString("Invalid Officer Code");
 				lpo_officer_request_sum.ws_status = new PB::PBInt(-1);
-				// This early return skips the Stop at the end of the method, so lt_sql, which was
-				// started above, is stopped here first.
+				// This early return skips the Stops at the end of the method, so lt_sql, which was
+				// started above, and sqlca, under the same "database" test, are stopped here first.
 				DB::PBSQL.Stop(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_sql);
+				if ((bool)(PB::PBSystemFunctions.Pos(v_ws_message, new PB::PBString("database")) == new PB::PBInt(0))) {
+					DB::PBSQL.Stop(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+				}
 				return lpo_officer_request_sum;
 			}
 			v_request_cnt = new PB::PBInt(0);
