@@ -99,7 +99,7 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 				Sybase.PowerBuilder.IPBValue[] p0 = {ls_name};
 				// The officer check runs on sqlca, and any nonzero SQLCode (row not found or a
 				// database error) is reported as an invalid officer code. The early return stops
-				// lt_app but skips the sqlca handling at the end of the method.
+				// lt_app, and sqlca as at the end of the method.
 				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select responsible_code     from sr_responsible    where responsible_code = ","    order by surname,given_names "}, new Sybase.PowerBuilder.IPBValue[]{officer_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{officer_code}, p0, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_name = (PBString)p0[0];
 				if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0))) 
@@ -107,6 +107,10 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 					ls_action_sum.ws_message = new PBString("Invalid Officer Code");
 					ls_action_sum.ws_status = (PBLong)new PBInt(-1);
 					Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lt_app);
+					if ((bool) (PBSystemFunctions.Pos(ls_message, new PBString("database")) == (PBLong)new PBInt(0))) 
+					{ 
+						Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					} 
 					return ls_action_sum;
 				}
 				ll_actions = (PBLong)new PBInt(0); 
