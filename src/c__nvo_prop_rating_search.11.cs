@@ -278,10 +278,10 @@ while ((lv_sql_code == new PBInt(0)))
         }
         if (!(PBSystemFunctions.IsNull(lv_street_type) | lv_street_type == new PBString("")))
         {
-            // Keeps only the text before the first case-sensitive match of the street type,
-            // trimmed. For example, "Main Street" with "Street" gives "Main". If there is no
-            // match, the text is left as is.
-            lv_house_no_pos = PBSystemFunctions.Pos(lv_house_number_2, lv_street_type);
+            // Keeps only the text before the first case-sensitive match of the street type as a
+            // whole word, trimmed. For example, "Main Street" with "Street" gives "Main". If there
+            // is no match, the text is left as is.
+            lv_house_no_pos = PBSystemFunctions.Pos(lv_house_number_2 + new PBString(" "), new PBString(" ") + lv_street_type + new PBString(" "));
             if (lv_house_no_pos > new PBInt(0))
             {
                 lv_house_number_2 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(lv_house_number_2, new PBInt(1), lv_house_no_pos - new PBInt(1)));
