@@ -635,4 +635,17 @@ insert into sr_telephone_nos (rel_no, telephone_no, system_no, key_id, key_code)
         Assert.Contains("ws_get_homescrn_totals.overdue_act_tot = 1", result);
         Assert.Contains("ws_get_homescrn_totals.esc_act_tot = 0", result);
     }
+
+    [Fact]
+    public void J65_name_details_give_each_request_only_its_own_description()
+    {
+        // a newer request 11 of the same customer with one comment; request 10 comes second
+        Sql(@"insert into sr_requests (request_id, service_code, request_code, function_code, request_date, request_time, finalised_ind, responsible_code, name_id, address_id) values (11, 'RD', 'PH', 'FIX', '2024-04-01 00:00:00', '2024-04-01 09:30:00', 'N', 'ANN', 1, 1);
+insert into sr_req_names (request_id, name_id) values (11, 1);
+insert into sr_comments (key_class, key_code, key_date, key_time, responsible_code, comment_txt) values ('R', '11', '2024-04-01 00:00:00', '2024-04-01 10:15:00', 'ANN', 'Called customer');");
+        string result = Run("ws_traveller", "ws_get_name_details", "ann", "secret", "1");
+        Assert.Contains("req_dets[2].request_id = 10", result);
+        // "Hole in road", without request 11's comment before it
+        Assert.Contains("req_dets[2].request_description = SG9sZSBpbiByb2Fk" + System.Environment.NewLine, result);
+    }
 }
