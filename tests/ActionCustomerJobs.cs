@@ -648,4 +648,13 @@ insert into sr_comments (key_class, key_code, key_date, key_time, responsible_co
         // "Hole in road", without request 11's comment before it
         Assert.Contains("req_dets[2].request_description = SG9sZSBpbiByb2Fk" + System.Environment.NewLine, result);
     }
+
+    [Fact]
+    public void J66_external_address_keeps_a_street_name_that_starts_with_its_type()
+    {
+        Sql("update sr_parameters set sys_property = 'G', next_address_id = 40");
+        PropSql("insert into merit_property_addresses (assessment_id, assess_number, addr_house_number_1, addr_house_number, street_namex, street_type_name, locality_name, locality_postcode, street_type_abbreviation) values (900, 1234, 7, '7', 'STANLEY ST', 'STREET', 'SHELBY', 3001, 'ST')");
+        string result = Run("ws_traveller", "ws_get_external_address", "ann", "secret", "900");
+        Assert.Contains("ws_get_external_address.street_name = Stanley" + System.Environment.NewLine, result);
+    }
 }
