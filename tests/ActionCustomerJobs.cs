@@ -657,4 +657,14 @@ insert into sr_comments (key_class, key_code, key_date, key_time, responsible_co
         string result = Run("ws_traveller", "ws_get_external_address", "ann", "secret", "900");
         Assert.Contains("ws_get_external_address.street_name = Stanley" + System.Environment.NewLine, result);
     }
+
+    [Fact]
+    public void J70_officer_requests_give_no_function_name_to_a_request_without_one()
+    {
+        Sql("insert into sr_requests (request_id, service_code, request_code, function_code, request_date, request_time, finalised_ind, responsible_code) values (11, 'RD', 'PH', '', '2024-03-02 00:00:00', '2024-03-02 09:30:00', 'N', 'ANN')");
+        string result = Run("ws_traveller", "ws_get_officer_requests", "ann", "secret", "ANN");
+        Assert.Contains("request_det[1].function_name = Fix it", result);
+        Assert.Contains("request_det[2].request_id = 11", result);
+        Assert.Contains("request_det[2].function_name = " + System.Environment.NewLine, result);
+    }
 }
