@@ -667,4 +667,18 @@ insert into sr_comments (key_class, key_code, key_date, key_time, responsible_co
         Assert.Contains("request_det[2].request_id = 11", result);
         Assert.Contains("request_det[2].function_name = " + System.Environment.NewLine, result);
     }
+
+    [Fact]
+    public void J70_officer_actions_give_an_action_without_codes_none_of_the_previous_names()
+    {
+        // action 101 on request 11, which has no function code, and with no status code
+        Sql(@"insert into sr_requests (request_id, service_code, request_code, function_code, request_date, request_time, finalised_ind, responsible_code) values (11, 'RD', 'PH', '', '2024-03-02 00:00:00', '2024-03-02 09:30:00', 'N', 'ANN');
+insert into sr_assigned_to (request_id, action_id, position_no, responsible_code, reason_assigned, assign_date, assign_time, booked_date, booked_time, finalised_ind, action_format) values (11, 101, 10, 'ANN', 'INSP', '2024-03-02 00:00:00', '2024-03-02 09:00:00', '2024-03-06 00:00:00', '2024-03-06 17:00:00', 'N', 'A');");
+        string result = Run("ws_traveller", "ws_get_officer_actions", "ann", "secret", "ANN");
+        Assert.Contains("action_det[1].status = Open", result);
+        Assert.Contains("action_det[1].function_name = Fix it", result);
+        Assert.Contains("action_det[2].action_id = 101", result);
+        Assert.Contains("action_det[2].status = " + System.Environment.NewLine, result);
+        Assert.Contains("action_det[2].function_name = " + System.Environment.NewLine, result);
+    }
 }
