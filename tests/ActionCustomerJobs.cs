@@ -681,4 +681,13 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
         Assert.Contains("action_det[2].status = " + System.Environment.NewLine, result);
         Assert.Contains("action_det[2].function_name = " + System.Environment.NewLine, result);
     }
+
+    [Fact]
+    public void J70_officer_actions_keep_the_comment_history_when_a_comment_has_no_text()
+    {
+        Sql("insert into sr_comments (key_class, key_code, key_date, key_time, responsible_code, comment_txt) values ('A', '100', '2024-03-01 00:00:00', '2024-03-01 10:15:00', 'ANN', 'Called customer'), ('A', '100', '2024-03-01 00:00:00', '2024-03-01 11:15:00', 'ANN', null)");
+        string result = Run("ws_traveller", "ws_get_officer_actions", "ann", "secret", "ANN");
+        // "01-Mar-24 @ 10:15 AM by Ann Smith\r\nCalled customer\r\n01-Mar-24 @ 11:15 AM by Ann Smith\r\n\r\n"
+        Assert.Contains("action_det[1].action_comments = MDEtTWFyLTI0IEAgMTA6MTUgQU0gYnkgQW5uIFNtaXRoDQpDYWxsZWQgY3VzdG9tZXINCjAxLU1hci0yNCBAIDExOjE1IEFNIGJ5IEFubiBTbWl0aA0KDQo=", result);
+    }
 }
