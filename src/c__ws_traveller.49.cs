@@ -312,6 +312,11 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				summary.ws_message = new Sybase.PowerBuilder.PBString("Invalid Officer Code");
 		//*		summary.ws_status = -1
 				summary.ws_status = new Sybase.PowerBuilder.PBInt(-1);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, trans);
+				if((bool)(Sybase.PowerBuilder.PBSystemFunctions.Pos(login_message, new Sybase.PowerBuilder.PBString("database")) == new Sybase.PowerBuilder.PBInt(0)))
+				{
+					Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				}
 		//*		return summary
 				return summary;
 		//*	end if
@@ -1175,6 +1180,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 			while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)) );
 		//*	close mycursor6;
 			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)action_cursor);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, trans);
 		//* end if
 		}
 		pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(login_message, new Sybase.PowerBuilder.PBString("database"));
