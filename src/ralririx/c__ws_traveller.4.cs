@@ -366,6 +366,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         {
             Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
+        Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ltro_transaction);
         return lnv_facility;
     }
 
