@@ -584,6 +584,7 @@ using System.Windows.Forms;
 				{
 					PBSQL.Stop(base.rtthis,c__traveller.GetCurrentApplication().sqlca);
 				}
+				PBSQL.Stop(base.rtthis,ltr_search);
 			}
 			return lst_name_list;
 		}
