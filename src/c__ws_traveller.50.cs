@@ -307,6 +307,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 					}
 				}
 			}
+			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, SQLCA);
 		}
 		// Every path returns the same list object. When the login fails it carries only the status
 		// and message.
