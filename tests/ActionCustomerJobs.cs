@@ -690,4 +690,12 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
         // "01-Mar-24 @ 10:15 AM by Ann Smith\r\nCalled customer\r\n01-Mar-24 @ 11:15 AM by Ann Smith\r\n\r\n"
         Assert.Contains("action_det[1].action_comments = MDEtTWFyLTI0IEAgMTA6MTUgQU0gYnkgQW5uIFNtaXRoDQpDYWxsZWQgY3VzdG9tZXINCjAxLU1hci0yNCBAIDExOjE1IEFNIGJ5IEFubiBTbWl0aA0KDQo=", result);
     }
+    public void J71_graph_counts_actions_due_late_on_the_last_day_of_the_month()
+    {
+        Sql("insert into sr_assigned_to (request_id, action_id, responsible_code, reason_assigned, booked_date, booked_time, finalised_ind) values (10, 101, 'ANN', 'INSP', '2024-03-31 00:00:00.000', '2024-03-31 10:00:00.000', 'N')");
+        string result = Run("ws_traveller", "ws_get_homescrn_graph", "ann", "secret", "2024-03-15");
+        Assert.Contains("tot_dayofmonth[5].act_due_cnt = 1", result);
+        Assert.Contains("tot_dayofmonth[31].act_due_cnt = 1", result);
+    }
+
 }
