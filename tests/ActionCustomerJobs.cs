@@ -698,4 +698,15 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
         Assert.Contains("tot_dayofmonth[31].act_due_cnt = 1", result);
     }
 
+    [Fact]
+    public void J71_graph_puts_each_open_action_in_one_due_bucket()
+    {
+        // graph date 14 March: action 101 is due tomorrow (15 March), action 102 in six days (20 March)
+        Sql("insert into sr_assigned_to (request_id, action_id, responsible_code, reason_assigned, booked_date, booked_time, finalised_ind) values (10, 101, 'ANN', 'INSP', '2024-03-15 00:00:00.000', '2024-03-15 09:00:00.000', 'N'), (10, 102, 'ANN', 'INSP', '2024-03-20 00:00:00.000', '2024-03-20 09:00:00.000', 'N')");
+        string result = Run("ws_traveller", "ws_get_homescrn_graph", "ann", "secret", "2024-03-14");
+        Assert.Contains("ws_get_homescrn_graph.tmrw_all = 1", result);
+        Assert.Contains("ws_get_homescrn_graph.twofive_all = 0", result);
+        Assert.Contains("ws_get_homescrn_graph.sixplus_my = 1", result);
+        Assert.Contains("ws_get_homescrn_graph.sixplus_all = 1", result);
+    }
 }
