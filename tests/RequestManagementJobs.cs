@@ -566,4 +566,13 @@ public class RequestManagementJobs : JobTest
         Assert.Contains(".facility_det[1].street_name = \n", result.Replace("\r", "") + "\n");
         Assert.Contains(".facility_address = \n", result.Replace("\r", "") + "\n");
     }
+    public void J44_other_udfs_of_an_unknown_class_are_refused()
+    {
+        Roads();
+        string result = Run("ws_traveller", "ws_update_other_udfs", "ann", "pw", "7", "Property", "udf_dets=udf_number=1,udf_order=1,udf_type=S,udf_name=Colour,udf_data=Red");
+        Assert.Contains("ws_update_other_udfs.ws_status = -1", result);
+        Assert.Equal(0L, Sql("select count(*) from sr_data_udf"));
+    }
+
+
 }
