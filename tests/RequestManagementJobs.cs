@@ -574,5 +574,13 @@ public class RequestManagementJobs : JobTest
         Assert.Equal(0L, Sql("select count(*) from sr_data_udf"));
     }
 
+    [Fact]
+    public void J44_name_udfs_of_a_request_without_a_customer_report_an_error()
+    {
+        Roads();
+        string result = Run("ws_traveller", "ws_update_gen_udf", "ann", "pw", "NAME", "0", "udf_dets=udf_number=1,udf_order=1,udf_type=S,udf_name=Colour,udf_data=Red", "1");
+        Assert.Contains("ws_update_gen_udf.ws_status = -1", result);
+        Assert.Equal(0L, Sql("select count(*) from sr_data_udf"));
+    }
 
 }
