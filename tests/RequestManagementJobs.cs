@@ -583,4 +583,11 @@ public class RequestManagementJobs : JobTest
         Assert.Equal(0L, Sql("select count(*) from sr_data_udf"));
     }
 
+    [Fact]
+    public void J51_report_list_shows_the_callers_own_private_view()
+    {
+        Officer("ann", "pw");
+        Sql("insert into sr_mview_general (view_id, view_name, access, description, date_range, officer_code) values (8, 'My potholes', 'P', 'Mine only', 'M', 'ANN')");
+        Assert.Contains("report_dets[5].report_name = My potholes", Run("ws_traveller", "ws_get_report_list", "ann", "pw", "OFFICER"));
+    }
 }
