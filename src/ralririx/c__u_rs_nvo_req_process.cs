@@ -469,8 +469,8 @@ using Sybase.PowerBuilder;
 
 			#region Sequence Line  : 176
 			// Counts the first occurrence plus the whole weeks after it. For example, days 20 and
-			// offset 2 give 1 + 18/7, with the quotient converted to a long.
-			ll_cnt_wts = (PBLong)((PBDouble)new Sybase.PowerBuilder.PBInt(1) + ((PBDouble)ll_days - (PBDouble)ll_mod) / (PBDouble)new Sybase.PowerBuilder.PBInt(7));
+			// offset 2 give 1 + 18/7, truncated to 3.
+			ll_cnt_wts = (PBLong)(PBSystemFunctions.Truncate((PBDouble)new Sybase.PowerBuilder.PBInt(1) + ((PBDouble)ll_days - (PBDouble)ll_mod) / (PBDouble)new Sybase.PowerBuilder.PBInt(7), 0));
 			#endregion
 
 			#region Sequence Line  : 178
