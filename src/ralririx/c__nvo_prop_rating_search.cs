@@ -179,6 +179,10 @@ using Sybase.PowerBuilder.DB;
 						// "3/12-14A".
 						lstr_parceldets = PBSystemFunctions.String((PBAny)ll_unit) + "/" + lstr_workhse;
 					}
+					else
+					{
+						lstr_parceldets = lstr_workhse;
+					}
 					if (!(PBSystemFunctions.IsNull((PBAny)lstr_houseend) | lstr_houseend == ""))
 					{
 						lstr_parceldets += "-" + lstr_houseend;
