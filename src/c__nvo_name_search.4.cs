@@ -213,6 +213,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
             if (PBObject.IsTrue( laa_params_surname == (PBString)"" & laa_params_given_name == (PBString)"" & ls_initials == (PBString)"" & laa_params_title == (PBString)"" & ls_name_type_desc == (PBString)"" & laa_params_company_name == (PBString)"" & laa_params_telephone == (PBString)"" & laa_params_mob == (PBString)"" & laa_params_work_phone == (PBString)"" & laa_params_email_address == (PBString)""))
             {
                 pSQL = (PBString)"";
+                dw_list.Reset();
             }
             else
             {
