@@ -559,5 +559,14 @@ insert into nuclocality (locality_ctr, locality_name, postcode) values (66, 'Spr
         string result = Run("ws_portal", "ws_get_portal_service_links", "jo@home.net", "pw1");
         Assert.Contains("portal_services_dets[1].ext_id = 7001", result);
         Assert.Contains("portal_services_dets[2].ext_id = 7002", result);
+    public void J80_portal_association_list_keeps_links_that_end_in_the_future()
+    {
+        PortalUser("jo@home.net", "pw1", 501, "P-JO");
+        PropSql(@"insert into nucassociation (association_type, key1, key2, date_ended) values ('OWN', '7001', '3001', '2099-01-01 00:00:00'), ('OWN', '7001', '3002', null), ('OWN', '7001', '3003', '2001-01-01 00:00:00');
+insert into nucaddress (address_ctr, property_no, address_detail, locality_name, postcode) values (3001, 8001, '12 High St', 'Springvale', '3171'), (3002, 8002, '14 High St', 'Springvale', '3171'), (3003, 8003, '16 High St', 'Springvale', '3171');");
+        string result = Run("ws_portal", "ws_get_portal_services_list", "jo@home.net", "pw1", "A", "", "type_key=ADDR;type_code=1;type_text=OWN;name_ctr=7001");
+        Assert.Contains("pr_assoc_details.assoc_details[1].data3 = 3001", result);
+        Assert.Contains("pr_assoc_details.assoc_details[2].data3 = 3002", result);
+        Assert.DoesNotContain("assoc_details[3]", result);   // the link that ended in 2001
     }
 }
