@@ -708,5 +708,18 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
         Assert.Contains("ws_get_homescrn_graph.twofive_all = 0", result);
         Assert.Contains("ws_get_homescrn_graph.sixplus_my = 1", result);
         Assert.Contains("ws_get_homescrn_graph.sixplus_all = 1", result);
+    public void J63_name_search_by_mobile_number_alone_finds_a_linked_customer()
+    {
+        Sql("insert into sr_new_name (name_id, surname, given_names, mobile_no, name_ctr) values (4, 'Green', 'Gil', '0400 999 888', 77)");
+        string result = Run("ws_traveller", "ws_name_search", "ann", "secret", "mobile_no=0400999888");
+        Assert.Contains("name_search_det[1].surname = Green", result);
+        Assert.Contains("name_search_det[1].name_origin = Linked", result);
+    }
+
+    [Fact]
+    public void J60_suspending_an_unknown_action_writes_no_audit_entry()
+    {
+        Assert.Contains("ws_suspend_action.ws_status = -1", Run("ws_merit_action", "ws_suspend_action", "ann", "secret", "10", "999", "2024-03-02 00:00:00", "2024-03-10 00:00:00", "away"));
+        Assert.Equal(0L, Sql("select count(*) from pb_audit"));
     }
 }
