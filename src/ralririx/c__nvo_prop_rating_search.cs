@@ -179,12 +179,12 @@ using Sybase.PowerBuilder.DB;
 						// "3/12-14A".
 						lstr_parceldets = PBSystemFunctions.String((PBAny)ll_unit) + "/" + lstr_workhse;
 					}
-					else
-					{
-						lstr_parceldets = lstr_workhse;
-					}
 					if (!(PBSystemFunctions.IsNull((PBAny)lstr_houseend) | lstr_houseend == ""))
 					{
+						if (lstr_parceldets == "")
+						{
+							lstr_parceldets = lstr_workhse;
+						}
 						lstr_parceldets += "-" + lstr_houseend;
 					}
 					if (PBSystemFunctions.IsNull((PBAny)lstr_parceldets) | lstr_parceldets == "")
