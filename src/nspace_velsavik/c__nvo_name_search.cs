@@ -944,6 +944,10 @@
                             if ((bool)(PBSystemFunctions.Len(ls_error_string) > 0))
                             {
                                 Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("Property Integration Error"), ls_error_string);
+                                lstr_return.s_ass_int_id = 0;
+                                lstr_return.s_count = 0;
+                                lstr_return.s_ass_id = "";
+                                return lstr_return;
                             }
                             else
                             {
@@ -1043,6 +1047,10 @@
                             if ((bool)(PBSystemFunctions.Len(ls_error_string) > 0))
                             {
                                 Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("Property Integration Error"), ls_error_string);
+                                lstr_return.s_ass_int_id = 0;
+                                lstr_return.s_count = 0;
+                                lstr_return.s_ass_id = "";
+                                return lstr_return;
                             }
                             else
                             {
@@ -1126,6 +1134,10 @@
                             if ((bool)(PBSystemFunctions.Len(ls_error_string) > 0))
                             {
                                 Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("Property Integration Error"), ls_error_string);
+                                lstr_return.s_ass_int_id = 0;
+                                lstr_return.s_count = 0;
+                                lstr_return.s_ass_id = "";
+                                return lstr_return;
                             }
                             else
                             {
@@ -1211,6 +1223,10 @@
                             if ((bool)(PBSystemFunctions.Len(ls_error_string) > 0))
                             {
                                 Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("Property Integration Error"), ls_error_string);
+                                lstr_return.s_ass_int_id = 0;
+                                lstr_return.s_count = 0;
+                                lstr_return.s_ass_id = "";
+                                return lstr_return;
                             }
                             else
                             {
