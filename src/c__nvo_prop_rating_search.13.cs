@@ -759,6 +759,10 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				if (PBSystemFunctions.Len(ls_errors) > 0)
 				{
 					Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox("Property Integration Error", ls_errors);
+					lstr_rs_prop_retn.s_ass_int_id = 0;
+					lstr_rs_prop_retn.s_count = 0;
+					lstr_rs_prop_retn.s_ass_id = "";
+					return lstr_rs_prop_retn;
 				}
 				else
 				{
@@ -831,6 +835,10 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				if (PBSystemFunctions.Len(ls_errors) > 0)
 				{
 					Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox("Property Integration Error", ls_errors);
+					lstr_rs_prop_retn.s_ass_int_id = 0;
+					lstr_rs_prop_retn.s_count = 0;
+					lstr_rs_prop_retn.s_ass_id = "";
+					return lstr_rs_prop_retn;
 				}
 				else
 				{
@@ -898,6 +906,10 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				if (PBSystemFunctions.Len(ls_errors) > 0)
 				{
 					Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox("Property Integration Error", ls_errors);
+					lstr_rs_prop_retn.s_ass_int_id = 0;
+					lstr_rs_prop_retn.s_count = 0;
+					lstr_rs_prop_retn.s_ass_id = "";
+					return lstr_rs_prop_retn;
 				}
 				else
 				{
@@ -968,6 +980,10 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				if (PBSystemFunctions.Len(ls_errors) > 0)
 				{
 					Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox("Property Integration Error", ls_errors);
+					lstr_rs_prop_retn.s_ass_int_id = 0;
+					lstr_rs_prop_retn.s_count = 0;
+					lstr_rs_prop_retn.s_ass_id = "";
+					return lstr_rs_prop_retn;
 				}
 				else
 				{
