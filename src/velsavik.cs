@@ -146,6 +146,7 @@ public class c__f_rs_build_pro_suffix : PBFunction_Object
                     l_new_address += l_floor_suffix_to;
                 }
             }
+            l_new_address+=" ";
         }
         // All the different options for unit numbers.
         if (SS.CheckCondition(l_street_no > (PBLong)new PBInt((Int32)0) & (l_unit_no != (PBLong)new PBInt((Int32)0) | l_unit_no_suffix != "")))
