@@ -152,6 +152,7 @@ public partial class c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObje
 							l_sproperr = l_sproperr + l_sfloorsuffix_to;
 						}
 					}
+					l_sproperr = l_sproperr + new PBString(" ");
 				}
 				// The unit part appears when there is either a unit number or a unit suffix. The
 				// "Unit " label is used only when no description exists and the number is

@@ -150,6 +150,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 
 				}
 
+			lrs_suffix += " ";
 			}
 		// A unit section is written when there is either a unit number or a unit suffix, so a
 		// suffix-only unit such as "B" still appears.
@@ -220,7 +221,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 			lrs_suffix += " ";
 
 			}
-		// Trailing spaces left by the unit and house sections are removed, so "Unit 5A-7 12-14 "
+		// Trailing spaces left by the floor, unit and house sections are removed, so "Unit 5A-7 12-14 "
 		// comes back as "Unit 5A-7 12-14".
 		lrs_suffix = PBSystemFunctions.Trim(lrs_suffix);
 		return lrs_suffix;
