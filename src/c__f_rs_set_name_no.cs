@@ -57,10 +57,12 @@ public class c__f_rs_set_name_no : PBFunction_Object
 				{
 					return f_rs_set_name_no();
 				}
+				ll_next = new PBLong(0);
 			}
 		}
 		
-		// The value read is returned even when the select or the update failed.
+		// The value read is returned only when the counter was moved past it; a failed update
+		// gives 0.
 		return ll_next;
 	}
 	
