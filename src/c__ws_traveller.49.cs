@@ -799,6 +799,10 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 									comment_given_names = new Sybase.PowerBuilder.PBString("");
 		//*						end if 
 								}
+								if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(comment_txt))
+								{
+									comment_txt = new Sybase.PowerBuilder.PBString("");
+								}
 		//*						text = text + " by " + comment_given_names + " " + comment_surname + '~r~n' + comment_txt + '~r~n'
 								text = text + new Sybase.PowerBuilder.PBString(" by ") + comment_given_names + new Sybase.PowerBuilder.PBString(" ") + comment_surname + new Sybase.PowerBuilder.PBString("\r\n") + comment_txt + new Sybase.PowerBuilder.PBString("\r\n");
 		//*					end if
@@ -1161,6 +1165,10 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		//*						comment_given_names = ''
 							comment_given_names = new Sybase.PowerBuilder.PBString("");
 		//*					end if 
+						}
+						if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(comment_txt))
+						{
+							comment_txt = new Sybase.PowerBuilder.PBString("");
 						}
 		//*					text = text + " by " + comment_given_names + " " + comment_surname + '~r~n' + comment_txt + '~r~n'
 						text = text + new Sybase.PowerBuilder.PBString(" by ") + comment_given_names + new Sybase.PowerBuilder.PBString(" ") + comment_surname + new Sybase.PowerBuilder.PBString("\r\n") + comment_txt + new Sybase.PowerBuilder.PBString("\r\n");
