@@ -84,6 +84,7 @@ public class c__f_rs_get_gen_udf : PBFunction_Object
 			}
 		} while ((c__traveller.GetCurrentApplication().sqlca.SQLCode == 0));
 		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, l_sqlca);
 		return l_string;
 		#endregion
 	}
