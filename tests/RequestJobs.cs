@@ -374,5 +374,13 @@ update sr_responsible set terminate_ind = 'Y' where responsible_code = 'ANN';");
         string result = Run("ws_portal", "ws_add_portal_request_notes", "jo@home.net", "pw1", "request_id=100;comment=Tm90ZSBmcm9tIEpv");
         Assert.Contains("ws_add_portal_request_notes.ws_status = -1", result);
         Assert.Contains("ws_add_portal_request_notes.ws_message = Officer not available", result);
+    public void J39_customer_matching_an_existing_name_is_linked_with_that_number()
+    {
+        Create();
+        Run("ws_merit_request", "ws_add_request_customer", "ann", "secret", "100", "surname=Jones;given_names=Bob;telephone=5550123", "CUST");
+        Run("ws_merit_request", "ws_create_request", "ann", "secret", Input);
+        Assert.Contains("ws_add_request_customer.ws_status = 0", Run("ws_merit_request", "ws_add_request_customer", "ann", "secret", "101", "surname=Jones;given_names=Bob;telephone=5550123", "CUST"));
+        Assert.Equal("CUST", Sql("select name_type from sr_req_names where request_id = 101 and name_id = 200"));
+        Assert.Equal(201L, Sql("select next_name_id from sr_parameters"));
     }
 }
