@@ -721,5 +721,13 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
     {
         Assert.Contains("ws_suspend_action.ws_status = -1", Run("ws_merit_action", "ws_suspend_action", "ann", "secret", "10", "999", "2024-03-02 00:00:00", "2024-03-10 00:00:00", "away"));
         Assert.Equal(0L, Sql("select count(*) from pb_audit"));
+    public void J70_officer_summary_keeps_request_comments_beside_one_without_text()
+    {
+        Sql(@"insert into sr_comments (key_id, key_code, key_class, key_date, key_time, responsible_code, comment_txt) values (1, '10', 'R', '2024-03-01 00:00:00', '2024-03-01 10:00:00', 'ANN', 'Crew booked');
+insert into sr_comments (key_id, key_code, key_class, key_date, key_time, responsible_code, comment_txt) values (2, '10', 'R', '2024-03-02 00:00:00', '2024-03-02 11:00:00', 'ANN', null)");
+        string result = Run("ws_traveller", "ws_get_officer_summary", "ann", "secret", "ANN", "10");
+        string line = result.Split('\n').First(l => l.Contains(".request_det[1].request_comments = "));
+        string comments = line.Substring(line.IndexOf(" = ") + 3).Trim();
+        Assert.Contains("Crew booked", System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(comments)));
     }
 }
