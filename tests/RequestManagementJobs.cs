@@ -589,5 +589,15 @@ public class RequestManagementJobs : JobTest
         Officer("ann", "pw");
         Sql("insert into sr_mview_general (view_id, view_name, access, description, date_range, officer_code) values (8, 'My potholes', 'P', 'Mine only', 'M', 'ANN')");
         Assert.Contains("report_dets[5].report_name = My potholes", Run("ws_traveller", "ws_get_report_list", "ann", "pw", "OFFICER"));
+    public void J52_action_notes_keep_the_comments_beside_one_without_text()
+    {
+        Roads();
+        Sql(@"insert into sr_req_profile (service_code, request_code, function_code, position_no, after_pos_no, assign_code, responsible_code, response_days) values ('RD', 'POT', '', 1, 0, 'INSP', 'ANN', 2);
+              insert into sr_actn_reqd_code (service_code, request_code, function_code, assign_code, assign_name) values ('RD', 'POT', '', 'INSP', 'Inspect');
+              insert into sr_assigned_to (action_id, request_id, reason_assigned, responsible_code, finalised_ind, position_no, booked_time) values (10, 1, 'INSP', 'ANN', 'N', 1, '2026-02-03 10:00:00');
+              insert into sr_comments (key_id, key_code, key_class, key_date, key_time, responsible_code, comment_txt) values (1, '10', 'A', '2026-02-01 00:00:00', '2026-02-01 09:00:00', 'ANN', 'Site checked'), (2, '10', 'A', '2026-02-02 00:00:00', '2026-02-02 09:00:00', 'ANN', null);");
+        string result = Run("ws_merit_request", "ws_get_workflow_v5", "ann", "pw", "RD", "POT", "", "1");
+        string line = System.Linq.Enumerable.First(result.Split('\n'), l => l.Contains(".action_dets[1].comments = "));
+        Assert.Contains("Site checked", System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(line.Substring(line.IndexOf(" = ") + 3).Trim())));
     }
 }
