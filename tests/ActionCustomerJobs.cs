@@ -730,4 +730,15 @@ insert into sr_comments (key_id, key_code, key_class, key_date, key_time, respon
         string comments = line.Substring(line.IndexOf(" = ") + 3).Trim();
         Assert.Contains("Crew booked", System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(comments)));
     }
+
+    [Fact]
+    public void J64_proclaim_address_on_a_floor_keeps_the_floor_apart_from_the_house_number()
+    {
+        Sql("update sr_parameters set sys_property = 'P'");
+        PropSql(@"insert into nucaddress (address_ctr, property_no, street_no, house_no, floor_no) values (77, 100, 7, 12, 3);
+insert into nucstreet (street_no, street_name, locality_ctr) values (7, 'BROADWAY', 1);
+insert into nuclocality (locality_ctr, locality_name, postcode) values (1, 'SPRINGFIELD', '3000');");
+        string result = Run("ws_traveller", "ws_address_search", "ann", "secret", "street_name=Broad");
+        Assert.Contains("address_list[1].house_suffix = Floor 3 12\n", result + "\n");
+    }
 }
