@@ -690,6 +690,8 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
         // "01-Mar-24 @ 10:15 AM by Ann Smith\r\nCalled customer\r\n01-Mar-24 @ 11:15 AM by Ann Smith\r\n\r\n"
         Assert.Contains("action_det[1].action_comments = MDEtTWFyLTI0IEAgMTA6MTUgQU0gYnkgQW5uIFNtaXRoDQpDYWxsZWQgY3VzdG9tZXINCjAxLU1hci0yNCBAIDExOjE1IEFNIGJ5IEFubiBTbWl0aA0KDQo=", result);
     }
+
+    [Fact]
     public void J71_graph_counts_actions_due_late_on_the_last_day_of_the_month()
     {
         Sql("insert into sr_assigned_to (request_id, action_id, responsible_code, reason_assigned, booked_date, booked_time, finalised_ind) values (10, 101, 'ANN', 'INSP', '2024-03-31 00:00:00.000', '2024-03-31 10:00:00.000', 'N')");
@@ -708,6 +710,9 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
         Assert.Contains("ws_get_homescrn_graph.twofive_all = 0", result);
         Assert.Contains("ws_get_homescrn_graph.sixplus_my = 1", result);
         Assert.Contains("ws_get_homescrn_graph.sixplus_all = 1", result);
+    }
+
+    [Fact]
     public void J63_name_search_by_mobile_number_alone_finds_a_linked_customer()
     {
         Sql("insert into sr_new_name (name_id, surname, given_names, mobile_no, name_ctr) values (4, 'Green', 'Gil', '0400 999 888', 77)");
@@ -721,6 +726,9 @@ insert into sr_assigned_to (request_id, action_id, position_no, responsible_code
     {
         Assert.Contains("ws_suspend_action.ws_status = -1", Run("ws_merit_action", "ws_suspend_action", "ann", "secret", "10", "999", "2024-03-02 00:00:00", "2024-03-10 00:00:00", "away"));
         Assert.Equal(0L, Sql("select count(*) from pb_audit"));
+    }
+
+    [Fact]
     public void J70_officer_summary_keeps_request_comments_beside_one_without_text()
     {
         Sql(@"insert into sr_comments (key_id, key_code, key_class, key_date, key_time, responsible_code, comment_txt) values (1, '10', 'R', '2024-03-01 00:00:00', '2024-03-01 10:00:00', 'ANN', 'Crew booked');

@@ -559,6 +559,9 @@ insert into nuclocality (locality_ctr, locality_name, postcode) values (66, 'Spr
         string result = Run("ws_portal", "ws_get_portal_service_links", "jo@home.net", "pw1");
         Assert.Contains("portal_services_dets[1].ext_id = 7001", result);
         Assert.Contains("portal_services_dets[2].ext_id = 7002", result);
+    }
+
+    [Fact]
     public void J80_portal_association_list_keeps_links_that_end_in_the_future()
     {
         PortalUser("jo@home.net", "pw1", 501, "P-JO");

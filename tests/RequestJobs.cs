@@ -311,6 +311,9 @@ insert into sr_assigned_to (request_id, action_id, responsible_code, reason_assi
         Assert.Contains("action_dets[1].reason_assigned_name = Inspect", result);
         Assert.Contains("action_dets[2].action_id = 501", result);
         Assert.DoesNotContain("action_dets[2].reason_assigned_name = Inspect", result);
+    }
+
+    [Fact]
     public void J32_group_filter_lists_the_requests_of_every_officer_in_the_group()
     {
         Create();
@@ -322,6 +325,9 @@ insert into sr_filters (filter_no, filter_name, filter_data, filter_share, group
         string result = Run("ws_merit_request", "ws_get_request_intray_v5", "ann", "secret", "", "7", "", "1900-01-01", "1900-01-01", "");
         Assert.Contains("action_intray_det[1].request_id = 101", result);
         Assert.Contains("action_intray_det[2].request_id = 100", result);
+    }
+
+    [Fact]
     public void J29_web_template_request_with_an_unknown_category_fails()
     {
         string result = Run("ws_merit_request", "ws_create_web_temp_requests", "ann", "secret", "NOPE", "");
@@ -341,6 +347,9 @@ insert into sr_filters (filter_no, filter_name, filter_data, filter_share, user_
         Assert.Contains("action_intray_det[1].centre_name = Head Office", result);
         Assert.Contains("action_intray_det[2].request_id = 100", result);
         Assert.Contains("action_intray_det[2].centre_name = \n", result.Replace("\r", "") + "\n");
+    }
+
+    [Fact]
     public void J35_portal_comment_that_cannot_become_a_task_says_why()
     {
         Create();
@@ -374,6 +383,9 @@ update sr_responsible set terminate_ind = 'Y' where responsible_code = 'ANN';");
         string result = Run("ws_portal", "ws_add_portal_request_notes", "jo@home.net", "pw1", "request_id=100;comment=Tm90ZSBmcm9tIEpv");
         Assert.Contains("ws_add_portal_request_notes.ws_status = -1", result);
         Assert.Contains("ws_add_portal_request_notes.ws_message = Officer not available", result);
+    }
+
+    [Fact]
     public void J39_customer_matching_an_existing_name_is_linked_with_that_number()
     {
         Create();

@@ -545,6 +545,9 @@ public class RequestManagementJobs : JobTest
         string result = Run("ws_merit_request", "ws_get_customer_coms", "ann", "pw", "1", "Y");
         Assert.Contains("notes_dets[1].notify_type = EMAIL", result);   // newest first: the e-mail
         Assert.Contains("notes_dets[2].notify_type = SMS", result);
+    }
+
+    [Fact]
     public void J45_web_input_list_shows_the_location_address()
     {
         Roads();
@@ -566,6 +569,8 @@ public class RequestManagementJobs : JobTest
         Assert.Contains(".facility_det[1].street_name = \n", result.Replace("\r", "") + "\n");
         Assert.Contains(".facility_address = \n", result.Replace("\r", "") + "\n");
     }
+
+    [Fact]
     public void J44_other_udfs_of_an_unknown_class_are_refused()
     {
         Roads();
@@ -589,6 +594,9 @@ public class RequestManagementJobs : JobTest
         Officer("ann", "pw");
         Sql("insert into sr_mview_general (view_id, view_name, access, description, date_range, officer_code) values (8, 'My potholes', 'P', 'Mine only', 'M', 'ANN')");
         Assert.Contains("report_dets[5].report_name = My potholes", Run("ws_traveller", "ws_get_report_list", "ann", "pw", "OFFICER"));
+    }
+
+    [Fact]
     public void J52_action_notes_keep_the_comments_beside_one_without_text()
     {
         Roads();
