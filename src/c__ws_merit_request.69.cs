@@ -713,6 +713,26 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         ls_locality_name2 = (PBString)lv_values[4];
                         ls_postcode2 = (PBString)lv_values[5];
                         ls_property_no2 = (PBString)lv_values[6];
+                        if((bool)PBSystemFunctions.IsNull((PBAny)ls_house_number2))
+                        {
+                            ls_house_number2 = new PBString("");
+                        }
+                        if((bool)PBSystemFunctions.IsNull((PBAny)ls_street_name2))
+                        {
+                            ls_street_name2 = new PBString("");
+                        }
+                        if((bool)PBSystemFunctions.IsNull((PBAny)ls_type_name2))
+                        {
+                            ls_type_name2 = new PBString("");
+                        }
+                        if((bool)PBSystemFunctions.IsNull((PBAny)ls_locality_name2))
+                        {
+                            ls_locality_name2 = new PBString("");
+                        }
+                        if((bool)PBSystemFunctions.IsNull((PBAny)ls_postcode2))
+                        {
+                            ls_postcode2 = new PBString("");
+                        }
                     }
                     // Here, unlike the other addresses, the number fills a blank suffix, and
                     // full_house_no takes the suffix.
