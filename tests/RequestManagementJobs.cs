@@ -571,6 +571,16 @@ public class RequestManagementJobs : JobTest
     }
 
     [Fact]
+    public void J45_web_input_facility_address_with_a_null_column_is_still_given()
+    {
+        Roads();
+        Sql(@"insert into sr_new_address (address_id, house_number, street_name, type_name, locality_name) values (6, '12', 'High', 'St', 'Town'), (8, '5', 'Low', 'Rd', 'Town');
+              insert into sr_new_facility (facility_id, facility_name, address_id) values (9, 'Town Hall', 8);
+              insert into sr_web_input (request_id, service_code, request_code, function_code, desc_issue, location_id, facility_id) values (7, 'RD', 'POT', '', 'Big pothole', 6, 9);");
+        Assert.Contains(".facility_address = 5 Low Rd Town\n", Run("ws_merit_request", "ws_get_webinput_v5", "ann", "pw", "7").Replace("\r", "") + "\n");
+    }
+
+    [Fact]
     public void J44_other_udfs_of_an_unknown_class_are_refused()
     {
         Roads();
