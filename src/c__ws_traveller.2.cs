@@ -414,6 +414,9 @@ public partial class c__ws_traveller: PBNonVisualObject {
 								if ((bool)PBSystemFunctions.IsNull(av)) {
 									av = new PBString("");
 								}
+								if ((bool)PBSystemFunctions.IsNull(at)) {
+									at = new PBString("");
+								}
 								aq = aq + new PBString(" by ") + av + new PBString(" ") + au + new PBString("\r\n") + at + new PBString("\r\n");
 							}
 						} while ((bool)(by.SQLCode == (PBLong)new PBInt(0)));

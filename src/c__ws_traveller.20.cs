@@ -910,6 +910,10 @@ public partial class c__ws_traveller : PBNonVisualObject
                                     // ls_com_given_names = ''
                                     ls_com_given_names = new PBString("");
                                 }
+                                if ((bool)PBSystemFunctions.IsNull((PBAny)ls_com_txt))
+                                {
+                                    ls_com_txt = new PBString("");
+                                }
                                 // ls_request_desc = ls_request_desc + ' by ' + ls_com_given_names + ' ' + ls_com_surname + '~r~n' + ls_com_txt + '~r~n'
                                 ls_request_desc = ls_request_desc + new PBString(" by ") + ls_com_given_names + new PBString(" ") + ls_com_surname + new PBString("\r\n") + ls_com_txt + new PBString("\r\n");
                             }

@@ -257,6 +257,9 @@ public partial class c__ws_traveller : PB::PBNonVisualObject {
 							if ((bool)PB::PBSystemFunctions.IsNull(firstname)) {
 								firstname = new PB::PBString("");
 							}
+							if ((bool)PB::PBSystemFunctions.IsNull(ls_comment_text)) {
+								ls_comment_text = new PB::PBString("");
+							}
 							// CRLF separates the header from the text and each comment from the
 							// next, so the decoded history reads as line pairs.
 							v_request_comments = v_request_comments + new PB::PBString(" by ") + firstname + new PB::PBString(" ") + lastname + new PB::PBString("\r\n") + ls_comment_text + new PB::PBString("\r\n");
