@@ -102,9 +102,9 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
         ls_name_ctr = PBSystemFunctions.String(a_params.name_ctr);
         li_id = 0;
         li_ctr = 0;
-        // ld_date stays null and is bound into the date_ended test. "date_ended > null" is never
-        // true in SQL, so these queries match only associations whose date_ended is null.
-        ld_date.SetNull();
+        // ld_date holds today's date and is bound into the date_ended test, so these queries match
+        // associations with no end date or one after today.
+        ld_date = PBSystemFunctions.Today();
         // The animal subtype is compared to both cases directly. The other subtypes are
         // upper-cased before they are compared.
         if ((ls_subtype_cd == "a" || ls_subtype_cd == "A"))
@@ -327,10 +327,10 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             la_lookup_list.field_txt[la_lookup_list.field_txt.Extend(3)] = "Address Ctr";
             if (((li_type_cd == 1) || (li_type_cd == 2)))
             {
-                msg_c11 = new DBCursor("__DBVARPrefix_c11", new string[]{"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                msg_c11 = new DBCursor("__DBVARPrefix_c11", new string[]{"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 if ((msg_c11 == null))
                 {
-                    msg_c11 = new DBCursor("__DBVARPrefix_c11", new string[]{"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
+                    msg_c11 = new DBCursor("__DBVARPrefix_c11", new string[]{"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
                 PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c11);
