@@ -191,7 +191,7 @@ public partial class c__ws_merit_request:PBNonVisualObject
 							{
 								l_rc = c__f_rs_set_comment.f_rs_set_comment((PBString)(l_resp_desc), (PBString)(new PBString("R")), (PBString)(new PBString("General")), (PBString)(l_notify_text), (PBString)(l_resp_code));
 							}
-							if (l_rc == new PBInt(0))
+							if (l_rc >= new PBInt(0))
 							{
 								l_ws_result.ws_message = new PBString("Success - Request comment successfully added to Request ") + PBSystemFunctions.String((PBAny)(l_request_id));
 								l_nvo_notes.uo_note_notify_new((PBString)(l_resp_code), (PBString)(l_mail_id), (PBString)(l_note_type), ref l_notify_result, (PBString)(l_notify_to_item), (PBString)(l_notify_name_type_item), (PBString)(l_notify_name_code_item), (PBString)(l_notify_name_item), (PBUnboundedStringArray)(l_attachment), (PBString)(l_email_from_type), (PBString)(l_email_from), (PBString)(l_email_subject), (PBString)(l_link_to), (PBString)(l_manual_ind), (PBString)(l_mobile_no), (PBString)(l_notify_attach_item), (PBLong)(l_request_id), (PBLong)(l_action_id), (PBLong)(l), (PBString)(email_type_bk), (PBString)(l_reason_type));

@@ -246,7 +246,7 @@ public partial class c__ws_portal : PBNonVisualObject
                             {
                                 ll_task_status = c__f_rs_set_comment.f_rs_set_comment(ls_request_id, new PBString("R"), new PBString("General"), ls_notes_xml_desc, ls_responsible_code);
                             }
-                            if ((PBBoolean)(ll_task_status == (PBLong)new PBInt(0)))
+                            if ((PBBoolean)(ll_task_status >= (PBLong)new PBInt(0)))
                             {
                                 ln_ws_result.ws_message = new PBString("Success - Request comment successfully added to Request ") + PBSystemFunctions.String(ll_request_id);
                                 lnv_notes.uo_note_notify_new(ls_responsible_code, ls_email_address, ls_note_type, ref ls_notify_message, ls_notify_to, ls_notify_name_type, ls_notify_name_code, ls_notify_name, (PBUnboundedStringArray)lsa_attachment.ToUnbounded(typeof(PBString)), ls_email_from_type, ls_email_from, ls_email_subject, ls_link_to, ls_manual_ind, ls_mobile_no, ls_notify_attach, ll_request_id, ll_ret, ll_notes_index, ls_email_type, ls_reason_type);
