@@ -287,8 +287,8 @@ insert into sr_name_addrs (name_id, address_id) values (200, 300);");
     public void J35_note_of_type_x_without_notify_attachments_is_stored()
     {
         Create();
-        Run("ws_merit_request", "ws_add_request_notes", "ann", "secret",
-            "request_id=100;action_id=500;comment=Q2FsbGVkIGJhY2s=;note_type=X;notify_to=ann@x.org;notify_name_type=A;notify_name_code=ANN;notify_name=Ann Smith;mobile_no= ;notify_attach= ;email_type=T");
+        Assert.Contains("ws_add_request_notes.ws_message = Success - Request comment successfully added to Request 100", Run("ws_merit_request", "ws_add_request_notes", "ann", "secret",
+            "request_id=100;action_id=500;comment=Q2FsbGVkIGJhY2s=;note_type=X;notify_to=ann@x.org;notify_name_type=A;notify_name_code=ANN;notify_name=Ann Smith;mobile_no= ;notify_attach= ;email_type=T"));
         Assert.Equal("Called back", Sql("select comment_txt from sr_comments where key_code = '100' and key_class = 'R'"));
     }
 
@@ -370,6 +370,7 @@ insert into sr_portal_srf (trigger_type, entry_type, active_ind, task_reqd, time
         string result = Run("ws_portal", "ws_add_portal_request_notes", "jo@home.net", "pw1",
             "request_id=100;comment=Tm90ZSBmcm9tIEpv;note_type=X;notify_to= ;notify_name_type= ;notify_name_code= ;notify_name= ;mobile_no= ;notify_attach= ;email_type=T");
         Assert.Contains("ws_add_portal_request_notes.ws_status = 0", result);
+        Assert.Contains("ws_add_portal_request_notes.ws_message = Success - Request comment successfully added to Request 100", result);
         Assert.Equal("Note from Jo", Sql("select comment_txt from sr_comments where key_code = '100' and key_class = 'R'"));
     }
 
