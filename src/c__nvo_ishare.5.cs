@@ -51,9 +51,6 @@ public partial class c__nvo_ishare : PBNonVisualObject
         PBString ls_service_code = PBString.DefaultValue;
         PBString ls_request_code = PBString.DefaultValue;
         PBString ls_function_code = PBString.DefaultValue;
-        PBString ls_surname = PBString.DefaultValue;
-        PBString ls_given_names = PBString.DefaultValue;
-        PBString ls_pref_title = PBString.DefaultValue;
         PBString ls_name_id2 = PBString.DefaultValue;
         PBString ls_save_function_code = PBString.DefaultValue;
         PBString ls_rqst_func_link_status = PBString.DefaultValue;
@@ -173,32 +170,7 @@ public partial class c__nvo_ishare : PBNonVisualObject
 
             if (ll_name_id > new PBLong(0))
             {
-                lv_into = new IPBValue[] { ls_surname, ls_given_names, ls_pref_title };
-                PBSQL.Select(lp_rtthis,
-                    new DBStatement(new DBStatement(new string[] { "select surname,given_names,pref_title     from sr_new_name    where name_id = ", " " }, new IPBValue[] { ll_name_id }),
-                        new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
-                    new IPBValue[] { ll_name_id }, lv_into,
-                    new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, lnv_sqlca);
-                ls_surname = (PBString)lv_into[0];
-                ls_given_names = (PBString)lv_into[1];
-                ls_pref_title = (PBString)lv_into[2];
-
-                if (PBSystemFunctions.IsNull((PBAny)ls_surname))
-                {
-                    ls_surname = new PBString("");
-                }
-
-                if (PBSystemFunctions.IsNull((PBAny)ls_given_names))
-                {
-                    ls_given_names = new PBString("");
-                }
-
-                if (PBSystemFunctions.IsNull((PBAny)ls_pref_title))
-                {
-                    ls_pref_title = new PBString("");
-                }
-
-                ls_name_id2 = PBSystemFunctions.Trim(ls_pref_title + new PBString(" ") + ls_given_names + new PBString(" ") + ls_surname);
+                ls_name_id2 = of_get_name_text(ll_name_id);
             }
 
             // The function code takes part in the document-save lookup only when sr_request_fncts
@@ -450,32 +422,7 @@ public partial class c__nvo_ishare : PBNonVisualObject
                     {
                         ll_name_id = (PBLong)((PBArray)ul_name_id)[(PBLong)li_i];
 
-                        lv_into = new IPBValue[] { ls_surname, ls_given_names, ls_pref_title };
-                        PBSQL.Select(lp_rtthis,
-                            new DBStatement(new DBStatement(new string[] { "select surname,given_names,pref_title     from sr_new_name    where name_id = ", " " }, new IPBValue[] { ll_name_id }),
-                                new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
-                            new IPBValue[] { ll_name_id }, lv_into,
-                            new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, lnv_sqlca);
-                        ls_surname = (PBString)lv_into[0];
-                        ls_given_names = (PBString)lv_into[1];
-                        ls_pref_title = (PBString)lv_into[2];
-
-                        if (PBSystemFunctions.IsNull((PBAny)ls_surname))
-                        {
-                            ls_surname = new PBString("");
-                        }
-
-                        if (PBSystemFunctions.IsNull((PBAny)ls_given_names))
-                        {
-                            ls_given_names = new PBString("");
-                        }
-
-                        if (PBSystemFunctions.IsNull((PBAny)ls_pref_title))
-                        {
-                            ls_pref_title = new PBString("");
-                        }
-
-                        ls_customer_name = PBSystemFunctions.Trim(ls_pref_title + new PBString(" ") + ls_given_names + new PBString(" ") + ls_surname);
+                        ls_customer_name = of_get_name_text(ll_name_id);
 
                         ls_customer_name = c__f_global_replace.f_global_replace(ls_customer_name, new PBString("&"), new PBString("&amp;"));
 
@@ -985,6 +932,40 @@ public partial class c__nvo_ishare : PBNonVisualObject
         }
 
         return lstr_return;
+    }
+
+    /// <summary>
+    /// This gives the name held under a name id as "title given-names surname", trimmed; a null
+    /// part counts as empty, and an id with no row gives an empty string.
+    /// </summary>
+    private static PBString of_get_name_text(PBLong al_name_id)
+    {
+        IPBValue[] lv_into = new IPBValue[] { PBString.DefaultValue, PBString.DefaultValue, PBString.DefaultValue };
+        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+            new DBStatement(new DBStatement(new string[] { "select surname,given_names,pref_title     from sr_new_name    where name_id = ", " " }, new IPBValue[] { al_name_id }),
+                new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
+            new IPBValue[] { al_name_id }, lv_into,
+            new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBString ls_surname = (PBString)lv_into[0];
+        PBString ls_given_names = (PBString)lv_into[1];
+        PBString ls_pref_title = (PBString)lv_into[2];
+
+        if (PBSystemFunctions.IsNull((PBAny)ls_surname))
+        {
+            ls_surname = new PBString("");
+        }
+
+        if (PBSystemFunctions.IsNull((PBAny)ls_given_names))
+        {
+            ls_given_names = new PBString("");
+        }
+
+        if (PBSystemFunctions.IsNull((PBAny)ls_pref_title))
+        {
+            ls_pref_title = new PBString("");
+        }
+
+        return PBSystemFunctions.Trim(ls_pref_title + new PBString(" ") + ls_given_names + new PBString(" ") + ls_surname);
     }
 
     /// <summary>
