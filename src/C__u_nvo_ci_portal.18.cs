@@ -9,7 +9,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
     /// Builds the portal service list for property prop_ctr. On success ws_status is left as
     /// created; if the connection fails, ws_status is -1 with a message and the list is empty.
     /// </summary>
-    [PBFunction("uf_get_portal_prop_links", PBModifier.Public, PBFunctionType.UserFunction)]
+    [PBFunction("uf_get_portal_prop_links", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__portal_services_list uf_get_portal_prop_links(PBLong prop_ctr)
     {
         PBLong i = PBLong.DefaultValue;

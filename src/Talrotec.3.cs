@@ -5,7 +5,7 @@ using Sybase.PowerBuilder;
 /// The generic value list for this structure holds status, message and entries at positions 1 to 3.
 /// The explicit operator and ToUnboundedAnyArray must keep that order.
 /// </summary>
-[PBGroupAttribute("com_directory_srch_list",(PBGroupType)6,@"c:\devt\merit\belnenor\talrotec.pbl",null)]
+[PBGroupAttribute("com_directory_srch_list",PBGroupType.Structure,@"c:\devt\merit\belnenor\talrotec.pbl",null)]
 public class c__com_directory_srch_list
  : Sybase.PowerBuilder.PBStructure
 {
@@ -165,7 +165,7 @@ public struct c__com_directory_srch_list_unicode
 /// The value list has 17 positions, and udf_dets is at position 14. The explicit operator and
 /// ToUnboundedAnyArray both rely on that order.
 /// </summary>
-[PBGroupAttribute("customer_name_details",(PBGroupType)6,@"c:\devt\merit\belnenor\talrotec.pbl",null)]
+[PBGroupAttribute("customer_name_details",PBGroupType.Structure,@"c:\devt\merit\belnenor\talrotec.pbl",null)]
 public class c__customer_name_details
  : Sybase.PowerBuilder.PBStructure
 {
@@ -512,7 +512,7 @@ public struct c__customer_name_details_unicode
 /// The order here is message first, then status, which is the reverse of the directory search list.
 /// Code that reads value lists by position must not assume the two records match.
 /// </summary>
-[PBGroupAttribute("customer_notifications",(PBGroupType)6,@"c:\devt\merit\belnenor\talrotec.pbl",null)]
+[PBGroupAttribute("customer_notifications",PBGroupType.Structure,@"c:\devt\merit\belnenor\talrotec.pbl",null)]
 public class c__customer_notifications
  : Sybase.PowerBuilder.PBStructure
 {
@@ -649,7 +649,7 @@ public struct c__customer_notifications_unicode
 /// This record has 13 positions in its value list, from notification_datetime at [1] to sms_edit at
 /// [13]. It holds no arrays, so Clone only assigns the fields.
 /// </summary>
-[PBGroupAttribute("cust_notify_details",(PBGroupType)6,@"c:\devt\merit\belnenor\talrotec.pbl",null)]
+[PBGroupAttribute("cust_notify_details",PBGroupType.Structure,@"c:\devt\merit\belnenor\talrotec.pbl",null)]
 public class c__cust_notify_details
  : Sybase.PowerBuilder.PBStructure
 {

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 /// This binds the class to the PowerBuilder structure address_summary in talrotec.pbl, and
 /// PowerBuilder matches it by that name. Renaming the structure here breaks the mapping.
 /// </summary>
-[PBGroup("address_summary", PBGroupType.PBStructure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
+[PBGroup("address_summary", PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
 public class c__address_summary : PBStructure
 {
     /// <summary>

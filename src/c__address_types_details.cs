@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
     /// Runtime structure for one address type entry; the attribute ties it to the named structure
     /// in the library.
     /// </summary>
-    [PBGroupAttribute("address_types_details", PBGroupType.Struct, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+    [PBGroupAttribute("address_types_details", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
     public class c__address_types_details : PBStructure
     {
 		/// <summary>

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
     /// <summary>
     /// Runtime structure holding a list of address type entries with a status code and message.
     /// </summary>
-    [PBGroupAttribute("address_types_list", PBGroupType.Struct, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+    [PBGroupAttribute("address_types_list", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
     public class c__address_types_list : PBStructure
     {
 		public override object Clone()

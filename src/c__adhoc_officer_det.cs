@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
     /// <summary>
     /// Runtime structure for one ad-hoc officer assignment: position, required action and officer.
     /// </summary>
-    [PBGroupAttribute("adhoc_officer_det", PBGroupType.Struct, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+    [PBGroupAttribute("adhoc_officer_det", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
     public class c__adhoc_officer_det : PBStructure
     {
 		/// <summary>

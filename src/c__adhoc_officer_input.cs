@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
     /// Input record for an ad-hoc officer, as the detail record plus prompt_for_time held as a
     /// string.
     /// </summary>
-    [PBGroupAttribute("adhoc_officer_input", PBGroupType.Struct, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+    [PBGroupAttribute("adhoc_officer_input", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
     public class c__adhoc_officer_input : PBStructure
     {
 		/// <summary>

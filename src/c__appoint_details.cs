@@ -2,7 +2,7 @@
 /// Record for one booked appointment. Field order is the wire order: the array conversion below
 /// reads position N+1 into the Nth field, so reordering fields here breaks both directions.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("appoint_details", Sybase.PowerBuilder.PBGroupType.PBSTRUCTURE, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("appoint_details", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__appoint_details : Sybase.PowerBuilder.PBStructure
 {
 	public Sybase.PowerBuilder.PBDateTime appoint_datetime = Sybase.PowerBuilder.PBDateTime.DefaultValue;

@@ -2,7 +2,7 @@
 /// Booking request record. Attachments and their descriptions are two parallel string arrays;
 /// nothing here checks that their lengths agree.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("appoint_input", Sybase.PowerBuilder.PBGroupType.PBSTRUCTURE, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("appoint_input", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__appoint_input : Sybase.PowerBuilder.PBStructure
 {
 	public Sybase.PowerBuilder.PBString appoint_date_guid = Sybase.PowerBuilder.PBString.DefaultValue;

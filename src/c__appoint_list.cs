@@ -2,7 +2,7 @@
 /// Service reply listing a client's appointments, with a status code and message alongside the
 /// detail rows.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("appoint_list", Sybase.PowerBuilder.PBGroupType.PBSTRUCTURE, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("appoint_list", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__appoint_list : Sybase.PowerBuilder.PBStructure
 {
 	public Sybase.PowerBuilder.PBString ws_message = Sybase.PowerBuilder.PBString.DefaultValue;

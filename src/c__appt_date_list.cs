@@ -2,7 +2,7 @@
 /// Reply listing open dates at a location. The location is last in positional order even though it
 /// describes the whole list.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("appt_date_list", Sybase.PowerBuilder.PBGroupType.PBSTRUCTURE, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("appt_date_list", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__appt_date_list : Sybase.PowerBuilder.PBStructure
 {
 	public Sybase.PowerBuilder.PBString ws_message = Sybase.PowerBuilder.PBString.DefaultValue;

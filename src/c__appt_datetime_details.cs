@@ -2,7 +2,7 @@
 /// Open slots on one date. The times and slot identifiers are parallel arrays, so entry i of each
 /// describes the same slot; keep them the same length.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("appt_datetime_details", Sybase.PowerBuilder.PBGroupType.PBSTRUCTURE, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("appt_datetime_details", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__appt_datetime_details : Sybase.PowerBuilder.PBStructure
 {
 	public Sybase.PowerBuilder.PBDate appt_date = Sybase.PowerBuilder.PBDate.DefaultValue;

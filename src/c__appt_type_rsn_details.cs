@@ -1,7 +1,7 @@
 /// <summary>
 /// One code and its description, used for both appointment type lists and appointment reason lists.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("appt_type_rsn_details", Sybase.PowerBuilder.PBGroupType.PBSTRUCTURE, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("appt_type_rsn_details", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__appt_type_rsn_details : Sybase.PowerBuilder.PBStructure
 {
 	public Sybase.PowerBuilder.PBString code_code = Sybase.PowerBuilder.PBString.DefaultValue;

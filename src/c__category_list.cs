@@ -3,7 +3,7 @@
 /// is the message and slot 3 is the status. Copying index code from centre_list would swap the
 /// types and fail the casts.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("category_list", (Sybase.PowerBuilder.PBGroupType) 6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("category_list", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__category_list : Sybase.PowerBuilder.PBStructure
 {	
 	[Sybase.PowerBuilder.PBArray(typeof(c__category_det))]

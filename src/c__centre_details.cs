@@ -2,7 +2,7 @@
 /// Maps the PowerBuilder structure centre_details. The order of the two fields is the order used by
 /// the array conversions below, so reordering the fields means changing both of them.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("centre_details", (Sybase.PowerBuilder.PBGroupType) 6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("centre_details", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__centre_details : Sybase.PowerBuilder.PBStructure
 {	
 	public Sybase.PowerBuilder.PBString centre_code = Sybase.PowerBuilder.PBString.DefaultValue;

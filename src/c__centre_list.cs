@@ -2,7 +2,7 @@
 /// Wraps a list of centre_details together with the call outcome in ws_status and ws_message. The
 /// array slot order is centre_det, ws_status, ws_message.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("centre_list", (Sybase.PowerBuilder.PBGroupType) 6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("centre_list", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__centre_list : Sybase.PowerBuilder.PBStructure
 {	
 	[Sybase.PowerBuilder.PBArray(typeof(c__centre_details))]

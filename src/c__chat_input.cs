@@ -2,7 +2,7 @@
 /// Structure chat_input, a chat message addressed to to_officer. The array slot order is
 /// to_officer, then chat_txt.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("chat_input", (Sybase.PowerBuilder.PBGroupType) 6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("chat_input", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__chat_input : Sybase.PowerBuilder.PBStructure
 {	
 	public Sybase.PowerBuilder.PBString to_officer = Sybase.PowerBuilder.PBString.DefaultValue;

@@ -2,7 +2,7 @@
 /// Structure chat_log_details, one logged chat entry. Its five array slots, in order, are sender
 /// code, sender name, text, timestamp and status.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("chat_log_details", (Sybase.PowerBuilder.PBGroupType) 6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("chat_log_details", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__chat_log_details : Sybase.PowerBuilder.PBStructure
 {	
 	public Sybase.PowerBuilder.PBString from_officer_code = Sybase.PowerBuilder.PBString.DefaultValue;

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder;
 /// Links this class to the PowerBuilder structure com_directory_input so the runtime can map it as
 /// a structure type.
 /// </summary>
-[PBGroupAttribute("com_directory_input",PBGroupType.PBStruct, @"c:\devt\merit\belnenor\talrotec.pbl",null)]
+[PBGroupAttribute("com_directory_input",PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl",null)]
 public class c__com_directory_input : PBStructure
 {
 	public PBString	organisation_name = PBString.DefaultValue;

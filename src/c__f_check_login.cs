@@ -2,10 +2,10 @@ using PB = Sybase.PowerBuilder;
 using DB = Sybase.PowerBuilder.DB;
 using vw = Sybase.PowerBuilder.Web;
 
-[PB.PBGroupAttribute("f_check_login", PB.PBGroupType.function, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
+[PB.PBGroupAttribute("f_check_login", PB.PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
 public class c__f_check_login : PB.PBFunction_Object
 {
-    [PB.PBFunctionAttribute("f_check_login", PB.PBModifier.Unknown, PB.PBFunctionType.function)]
+    [PB.PBFunctionAttribute("f_check_login", PB.PBModifier.None, PB.PBFunctionType.Function)]
     public static c__login_result f_check_login(PB.PBString user_id, PB.PBString password)
 {
 	PB.PBULong loid = (PB.PBULong) 3;
@@ -85,7 +85,7 @@ public class c__f_check_login : PB.PBFunction_Object
 	{
 		//SELECT crm_user INTO :ls_crm_user FROM sr_responsible WHERE upper(user_id) = upper(:user_id);
 		__temp1 = new PB.IPBValue[]{ls_crm_user};
-		PB.DB.PBSQL.Select(((PB.PBSessionBase) vw.PBSession.CurrentSession).rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select crm_user     from sr_responsible    where upper (user_id)= upper (" , ")"}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp1, new PB.PBDataType[]{PB.PBDataType.StringType}, c__traveller.GetCurrentApplication().sqlca);
+		PB.DB.PBSQL.Select(((PB.PBSessionBase) vw.PBSession.CurrentSession).rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select crm_user     from sr_responsible    where upper (user_id)= upper (" , ")"}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp1, new PB.PBDataType[]{PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_crm_user=(PB.PBString) __temp1[0];
 
 		if (PB.PBSystemFunctions.IsNull(ls_crm_user) | (ls_crm_user == (PB.PBString) ""))
@@ -138,7 +138,7 @@ public class c__f_check_login : PB.PBFunction_Object
 	{
 		//SELECT login_id, password, active_flag INTO :ls_login_id, :ls_password, :ls_active_flag FROM pb_user WHERE login_id = :user_id collate SQL_Latin1_General_CP1_CS_AS;
 		__temp2 = new PB.IPBValue[]{ls_login_id,ls_password,ls_active_flag};
-		PB.DB.PBSQL.Select(((PB.PBSessionBase) vw.PBSession.CurrentSession).rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " collate SQL_Latin1_General_CP1_CS_AS "}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp2, new PB.PBDataType[]{PB.PBDataType.StringType, PB.PBDataType.StringType, PB.PBDataType.StringType}, c__traveller.GetCurrentApplication().sqlca);
+		PB.DB.PBSQL.Select(((PB.PBSessionBase) vw.PBSession.CurrentSession).rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " collate SQL_Latin1_General_CP1_CS_AS "}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp2, new PB.PBDataType[]{PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_login_id=(PB.PBString) __temp2[0];
 		ls_password=(PB.PBString) __temp2[1];
 		ls_active_flag=(PB.PBString) __temp2[2];
@@ -148,7 +148,7 @@ public class c__f_check_login : PB.PBFunction_Object
 			// Try again?
 			//SELECT login_id, password, active_flag INTO :ls_login_id, :ls_password, :ls_active_flag FROM pb_user WHERE login_id = :user_id;
 			__temp3 = new PB.IPBValue[]{ls_login_id,ls_password,ls_active_flag};
-			PB.DB.PBSQL.Select(((PB.PBSessionBase) vw.PBSession.CurrentSession).rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " "}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp3, new PB.PBDataType[]{PB.PBDataType.StringType, PB.PBDataType.StringType, PB.PBDataType.StringType}, c__traveller.GetCurrentApplication().sqlca);
+			PB.DB.PBSQL.Select(((PB.PBSessionBase) vw.PBSession.CurrentSession).rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " "}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp3, new PB.PBDataType[]{PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_login_id=(PB.PBString) __temp3[0];
 			ls_password=(PB.PBString) __temp3[1];
 			ls_active_flag=(PB.PBString) __temp3[2];
@@ -202,7 +202,7 @@ public class c__f_check_login : PB.PBFunction_Object
 	{
 		//SELECT login_id, password, active_flag INTO :ls_login_id, :ls_password, :ls_active_flag FROM pb_user WHERE login_id = :user_id;
 		__temp4 = new PB.IPBValue[]{ls_login_id,ls_password,ls_active_flag};
-		PB.DB.PBSQL.Select(((PB.PBSessionBase) vw.PBSession.CurrentSession).rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " "}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp4, new PB.PBDataType[]{PB.PBDataType.StringType, PB.PBDataType.StringType, PB.PBDataType.StringType}, c__traveller.GetCurrentApplication().sqlca);
+		PB.DB.PBSQL.Select(((PB.PBSessionBase) vw.PBSession.CurrentSession).rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " "}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp4, new PB.PBDataType[]{PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_login_id=(PB.PBString) __temp4[0];
 		ls_password=(PB.PBString) __temp4[1];
 		ls_active_flag=(PB.PBString) __temp4[2];
@@ -219,7 +219,7 @@ public class c__f_check_login : PB.PBFunction_Object
 
 	//SELECT responsible_code, surname, given_names, responsible_code, class_code, security_group, terminate_ind FROM sr_responsible WHERE upper(user_id) = upper(:user_id);
 	__temp5 = new PB.IPBValue[]{ls_responsible_code,ls_surname,ls_given_names,ls_cpref,ls_class_code,ls_security_group,ls_terminate_ind};
-	PB.DB.PBSQL.Select(((PB.PBSessionBase) vw.PBSession.CurrentSession).rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select responsible_code,surname,given_names,responsible_code,class_code,security_group,terminate_ind     from sr_responsible    WHERE Upper (user_id)= Upper (", ")"}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp5, new PB.PBDataType[]{PB.PBDataType.StringType, PB.PBDataType.StringType, PB.PBDataType.StringType, PB.PBDataType.StringType, PB.PBDataType.StringType, PB.PBDataType.StringType, PB.PBDataType.StringType}, c__traveller.GetCurrentApplication().sqlca);
+	PB.DB.PBSQL.Select(((PB.PBSessionBase) vw.PBSession.CurrentSession).rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select responsible_code,surname,given_names,responsible_code,class_code,security_group,terminate_ind     from sr_responsible    WHERE Upper (user_id)= Upper (", ")"}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp5, new PB.PBDataType[]{PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 	ls_responsible_code=(PB.PBString) __temp5[0];
 	ls_surname=(PB.PBString) __temp5[1];
 	ls_given_names=(PB.PBString) __temp5[2];

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 [PBGroup("f_check_login_v5", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_check_login_v5 : PBFunction_Object
 {
-    [PBFunction("f_check_login_v5", PBModifier.Public, PBFunctionType.kGlobalFunction)]
+    [PBFunction("f_check_login_v5", PBModifier.Public, PBFunctionType.GlobalFunction)]
     public static c__login_result f_check_login_v5(PBString user_id, PBString password)
     {
 

@@ -1,9 +1,9 @@
 using System.ComponentModel;
 using Sybase.PowerBuilder;
-[Sybase.PowerBuilder.PBGroupAttribute("f_chk_email_addr", ((Sybase.PowerBuilder.PBGroupType)(5)), "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("f_chk_email_addr", (Sybase.PowerBuilder.PBGroupType.Function), "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_chk_email_addr : PBFunction_Object
 {
-    [Sybase.PowerBuilder.PBFunctionAttribute("f_chk_email_addr", ((Sybase.PowerBuilder.PBModifier)(0)), ((Sybase.PowerBuilder.PBFunctionType)(4)))]
+    [Sybase.PowerBuilder.PBFunctionAttribute("f_chk_email_addr", (Sybase.PowerBuilder.PBModifier.None), (Sybase.PowerBuilder.PBFunctionType.Function))]
     public static PBBoolean f_chk_email_addr(PBString email)
     {
         Sybase.PowerBuilder.PBString ls_email = Sybase.PowerBuilder.PBString.DefaultValue;

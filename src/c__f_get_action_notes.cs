@@ -5,7 +5,7 @@
 /// </summary>
 [Sybase.PowerBuilder.PBGroupAttribute("f_get_action_notes", Sybase.PowerBuilder.PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_get_action_notes : Sybase.PowerBuilder.PBFunction_Object {
-    [Sybase.PowerBuilder.PBFunctionAttribute("f_get_action_notes", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.User)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("f_get_action_notes", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public static Sybase.PowerBuilder.PBString f_get_action_notes(Sybase.PowerBuilder.PBLong action_id) {
         Sybase.PowerBuilder.PBLong ll_cnt = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBString ls_action_id = Sybase.PowerBuilder.PBString.DefaultValue;

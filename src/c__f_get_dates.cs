@@ -4,7 +4,7 @@ public class c__f_get_dates : Sybase.PowerBuilder.PBFunction_Object {
     /// Fills from_date and to_date for a preset range code; the calculation itself is in
     /// uf_calc_dates.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("f_get_dates", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.User)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("f_get_dates", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public static void f_get_dates(Sybase.PowerBuilder.PBString code, ref Sybase.PowerBuilder.PBDate from_date, ref Sybase.PowerBuilder.PBDate to_date) {
         Sybase.PowerBuilder.PBString ls_code = Sybase.PowerBuilder.PBString.DefaultValue;
         Sybase.PowerBuilder.PBDate ld_from_date = Sybase.PowerBuilder.PBDate.DefaultValue;

@@ -4,7 +4,7 @@ public class c__f_get_facility : Sybase.PowerBuilder.PBFunction_Object {
     /// Returns the facility name in s_key1, its type description in s_key2 and a one-line address
     /// in s_key3 for a request. Any field that has no value comes back as an empty string.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("f_get_facility", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.User)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("f_get_facility", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public static c__st_rs_code_ret f_get_facility(Sybase.PowerBuilder.PBLong a_request_id, Sybase.PowerBuilder.PBTransaction transobj) {
         Sybase.PowerBuilder.PBLong ll_request_id = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBString ls_full_title = Sybase.PowerBuilder.PBString.DefaultValue;

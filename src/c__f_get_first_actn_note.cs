@@ -5,7 +5,7 @@ public class c__f_get_first_actn_note : Sybase.PowerBuilder.PBFunction_Object {
     /// "Y", otherwise the earliest. Only Notes and General comments in classes A and Y are
     /// considered.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("f_get_first_actn_note", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.User)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("f_get_first_actn_note", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public static Sybase.PowerBuilder.PBString f_get_first_actn_note(Sybase.PowerBuilder.PBLong a_act_id, Sybase.PowerBuilder.PBString a_show_last_act_comment, Sybase.PowerBuilder.PBTransaction transobj) {
         Sybase.PowerBuilder.PBString ls_act_id = Sybase.PowerBuilder.PBString.DefaultValue;
         Sybase.PowerBuilder.PBString ls_ret = Sybase.PowerBuilder.PBString.DefaultValue;

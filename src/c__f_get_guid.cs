@@ -4,7 +4,7 @@ public class c__f_get_guid : Sybase.PowerBuilder.PBFunction_Object {
     /// Returns a GUID without its braces. If the OLE server cannot be started, the result is
     /// "UNKNOWN".
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("f_get_guid", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.User)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("f_get_guid", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public static Sybase.PowerBuilder.PBString f_get_guid() {
         Sybase.PowerBuilder.PBLong ll_ret = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBString ls_guid = Sybase.PowerBuilder.PBString.DefaultValue;

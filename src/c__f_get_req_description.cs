@@ -4,7 +4,7 @@ public class c__f_get_req_description : Sybase.PowerBuilder.PBFunction_Object
 	/// Reads a request's description, stored as numbered text parts, and joins them in part order.
 	/// Returns an empty string when the request has no parts.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunction("f_get_req_description", Sybase.PowerBuilder.PBModifier.PUBLIC, Sybase.PowerBuilder.PBFunctionType.STATIC | Sybase.PowerBuilder.PBFunctionType.RETURN | Sybase.PowerBuilder.PBFunctionType.PUBLIC)]
+	[Sybase.PowerBuilder.PBFunction("f_get_req_description", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Other | Sybase.PowerBuilder.PBFunctionType.Other | Sybase.PowerBuilder.PBFunctionType.Other)]
 	public static Sybase.PowerBuilder.PBString f_get_req_description(Sybase.PowerBuilder.PBLong request_id)
 	{
 		Sybase.PowerBuilder.DB.DBCursor __DBCursor__;
@@ -38,7 +38,7 @@ public class c__f_get_req_description : Sybase.PowerBuilder.PBFunction_Object
 		{
 		// PRECOMPILER_CONTINUE
 			Sybase.PowerBuilder.IPBValue[] __outvars__ = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)s_text};
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __DBCursor__, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.AUTOMATIC), new Sybase.PowerBuilder.PBDataType[]{(Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.STRING}, __outvars__);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __DBCursor__, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{(Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.String}, __outvars__);
 			s_text = (Sybase.PowerBuilder.PBString)__outvars__[0];
 			// SQLCode is read right after the fetch, before anything else can touch the shared
 			// transaction object.

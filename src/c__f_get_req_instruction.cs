@@ -4,7 +4,7 @@ public class c__f_get_req_instruction : Sybase.PowerBuilder.PBFunction_Object
 /// Same as f_get_req_description but reads the instruction parts. Returns the parts joined in part
 /// order, or an empty string if there are none.
 /// </summary>
-[Sybase.PowerBuilder.PBFunction("f_get_req_instruction", Sybase.PowerBuilder.PBModifier.PUBLIC, Sybase.PowerBuilder.PBFunctionType.STATIC | Sybase.PowerBuilder.PBFunctionType.RETURN | Sybase.PowerBuilder.PBFunctionType.PUBLIC)]
+[Sybase.PowerBuilder.PBFunction("f_get_req_instruction", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Other | Sybase.PowerBuilder.PBFunctionType.Other | Sybase.PowerBuilder.PBFunctionType.Other)]
 public static Sybase.PowerBuilder.PBString f_get_req_instruction(Sybase.PowerBuilder.PBLong request_id)
 {
 
@@ -40,7 +40,7 @@ l_code = Sybase.PowerBuilder.PBLong.DefaultValue;
 			{
 				// PRECOMPILER_CONTINUE
 				Sybase.PowerBuilder.IPBValue[] __outvars__ = new Sybase.PowerBuilder.IPBValue[] {(Sybase.PowerBuilder.IPBValue)s_text} ;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __DBCursor__, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)} , Sybase.PowerBuilder.DB.DBFetchDirection.AUTOMATIC), new Sybase.PowerBuilder.PBDataType[] {(Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.STRING} , __outvars__ );
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __DBCursor__, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)} , Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {(Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.String} , __outvars__ );
 				s_text = (Sybase.PowerBuilder.PBString)__outvars__[0];
 				l_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if ((int)l_code == (int)0)

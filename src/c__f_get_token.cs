@@ -4,7 +4,7 @@ public class c__f_get_token : Sybase.PowerBuilder.PBFunction_Object
 /// Takes the text before the first separator and removes it, plus the separator, from source. With
 /// no separator, returns all of source and leaves it empty.
 /// </summary>
-[Sybase.PowerBuilder.PBFunction("f_get_token", Sybase.PowerBuilder.PBModifier.PUBLIC, Sybase.PowerBuilder.PBFunctionType.STATIC | Sybase.PowerBuilder.PBFunctionType.RETURN | Sybase.PowerBuilder.PBFunctionType.PUBLIC)]
+[Sybase.PowerBuilder.PBFunction("f_get_token", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Other | Sybase.PowerBuilder.PBFunctionType.Other | Sybase.PowerBuilder.PBFunctionType.Other)]
 public static Sybase.PowerBuilder.PBString f_get_token(ref Sybase.PowerBuilder.PBString source, Sybase.PowerBuilder.PBString separator)
 {
 

@@ -4,7 +4,7 @@ public class c__f_global_replace : Sybase.PowerBuilder.PBFunction_Object
 /// Each search restarts just past the inserted text, so a replacement that contains look_for is not
 /// replaced again.
 /// </summary>
-[Sybase.PowerBuilder.PBFunction("f_global_replace", Sybase.PowerBuilder.PBModifier.PUBLIC, Sybase.PowerBuilder.PBFunctionType.STATIC | Sybase.PowerBuilder.PBFunctionType.RETURN | Sybase.PowerBuilder.PBFunctionType.PUBLIC)]
+[Sybase.PowerBuilder.PBFunction("f_global_replace", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Other | Sybase.PowerBuilder.PBFunctionType.Other | Sybase.PowerBuilder.PBFunctionType.Other)]
 public static Sybase.PowerBuilder.PBString f_global_replace(Sybase.PowerBuilder.PBString source, Sybase.PowerBuilder.PBString look_for, Sybase.PowerBuilder.PBString replace_with)
 {
 

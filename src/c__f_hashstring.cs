@@ -4,7 +4,7 @@ public class c__f_hashstring : Sybase.PowerBuilder.PBFunction_Object
 /// Hashes the ANSI bytes of hash_value with a 256-bit hash and returns the result in a c__hash_chk
 /// holding the blob, its string form, a status and a message.
 /// </summary>
-[Sybase.PowerBuilder.PBFunction("f_hashstring", Sybase.PowerBuilder.PBModifier.PUBLIC, Sybase.PowerBuilder.PBFunctionType.STATIC | Sybase.PowerBuilder.PBFunctionType.RETURN | Sybase.PowerBuilder.PBFunctionType.PUBLIC)]
+[Sybase.PowerBuilder.PBFunction("f_hashstring", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Other | Sybase.PowerBuilder.PBFunctionType.Other | Sybase.PowerBuilder.PBFunctionType.Other)]
 public static c__hash_chk f_hashstring(Sybase.PowerBuilder.PBString hash_value)
 {
 
@@ -39,7 +39,7 @@ l_oleerror = (Sybase.PowerBuilder.PBOLERuntimeError)null;
 
     // The text is turned into bytes as ANSI, so the same input must be encoded the same way
     // wherever the hash is compared.
-    lblob_enc_data.AssignFrom(Sybase.PowerBuilder.PBSystemFunctions.Blob(ls_to_encrypt, new Sybase.PowerBuilder.PBEncodingValue(Sybase.PowerBuilder.PBEncoding.EncodingANSIValue)));
+    lblob_enc_data.AssignFrom(Sybase.PowerBuilder.PBSystemFunctions.Blob(ls_to_encrypt, new Sybase.PowerBuilder.PBEncodingValue(Sybase.PowerBuilder.PBEncoding.ANSI)));
 
     encryptor = (Sybase.PowerBuilder.PBOleObject)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).CreateInstance(typeof(Sybase.PowerBuilder.PBOleObject));
 

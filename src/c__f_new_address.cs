@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-[PBGroup("f_new_address", PBGroupType.PointerlessFunction, @"c:\devt\merit\belnenor\velsavik.pbl")]
+[PBGroup("f_new_address", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl")]
 public class c__f_new_address: PBFunction_Object
 {
 	#region PowerBuilder function "f_new_address" ("velsavik.pbl") [c:\devt\merit\belnenor\velsavik.pbl]

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 [PBGroup("f_portal_login", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
-	[PBFunction("f_portal_login", PBModifier.Public, PBFunctionType.Global)]
+	[PBFunction("f_portal_login", PBModifier.Public, PBFunctionType.GlobalFunction)]
 	public static c__portal_login f_portal_login(PBString user_id, PBString password) {
 		PBInt i_ptr;
 		PBInt v_ptr;

@@ -12,7 +12,7 @@ using Sybase.PowerBuilder.Web;
 [PBGroupAttribute("f_portal_login_bak", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 {
-	[PBFunctionAttribute("f_portal_login_bak", default(PBModifier), PBFunctionType.PublicFunction)]
+	[PBFunctionAttribute("f_portal_login_bak", default(PBModifier), PBFunctionType.Function)]
 	public static c__login_result f_portal_login_bak(PBString user_id, PBString password)
 	{
 

@@ -9,12 +9,12 @@ using Sybase.PowerBuilder.DB;
 [PBGroup("f_rs_act_new_timer", c__f_rs_act_new_timer.FunctionGroup, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string) null)]
 public class c__f_rs_act_new_timer : PBFunction_Object
 {
-  internal const PBGroupType FunctionGroup = (PBGroupType) 5;
-  internal const PBModifier PublicModifier = (PBModifier) 0;
-  internal const PBFunctionType GlobalFunction = (PBFunctionType) 4;
-  private static readonly PBDataType SqlNumber = (PBDataType) 7;
-  private static readonly PBDataType SqlString = (PBDataType) 10;
-  private static readonly PBIcon StopSignIcon = (PBIcon) 1;
+  internal const PBGroupType FunctionGroup = PBGroupType.Function;
+  internal const PBModifier PublicModifier = PBModifier.None;
+  internal const PBFunctionType GlobalFunction = PBFunctionType.Function;
+  private static readonly PBDataType SqlNumber = PBDataType.ULONG;
+  private static readonly PBDataType SqlString = PBDataType.String;
+  private static readonly PBIcon StopSignIcon = PBIcon.StopSign;
 
   /// <summary>
   /// a_dbms_type decides how a blank function code is written in the lookup: "O" uses a single

@@ -2,9 +2,9 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 
-[PBGroupAttribute("f_rs_base64_converter", (PBGroupType)5, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroupAttribute("f_rs_base64_converter", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_base64_converter : PBFunction_Object {
-    [PBFunctionAttribute("f_rs_base64_converter", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunctionAttribute("f_rs_base64_converter", PBModifier.None, PBFunctionType.Function)]
     public static PBLong f_rs_base64_converter(PBString as_type, ref PBString as_string, ref PBBlob ab_blob, ref PBString err_msg) {
         PBLong ll_obj = PBLong.DefaultValue;
         PBOleObject lole_base64 = null;
@@ -49,15 +49,15 @@ public class c__f_rs_base64_converter : PBFunction_Object {
             catch (DivideByZeroException ) {
                 // Each .NET exception is rethrown as the matching PowerBuilder runtime error so
                 // the outer handlers can trap it; the plain Exception after it is never reached.
-                PBRuntimeError.Throw(RuntimeErrorCode.DIVIDE_BY_ZERO);
+                PBRuntimeError.Throw(RuntimeErrorCode.DivideByZero);
                 throw new Exception();
             }
             catch (NullReferenceException ) {
-                PBRuntimeError.Throw(RuntimeErrorCode.NULL_OBJECT_REFERENCE);
+                PBRuntimeError.Throw(RuntimeErrorCode.NullObjectReference);
                 throw new Exception();
             }
             catch (IndexOutOfRangeException ) {
-                PBRuntimeError.Throw(RuntimeErrorCode.ARRAY_BOUNDS_EXCEEDED);
+                PBRuntimeError.Throw(RuntimeErrorCode.ArrayBoundsExceeded);
                 throw new Exception();
             }
         }

@@ -70,7 +70,7 @@ public class c__f_rs_build_email_event : PBFunction_Object
 		while ((bool)(ll_row == (PBLong)new PBInt(0)))
 		{
 			lva_fetch = new IPBValue[]{ii_udf_no, ii_order_no, ls_udf_name, ls_udf_type};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_udfs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Integer, PBDataType.Integer, PBDataType.String, PBDataType.String}, lva_fetch);
+			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_udfs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String}, lva_fetch);
 			ii_udf_no = (PBInt)lva_fetch[0];
 			ii_order_no = (PBInt)lva_fetch[1];
 			ls_udf_name = (PBString)lva_fetch[2];
@@ -103,7 +103,7 @@ public class c__f_rs_build_email_event : PBFunction_Object
 		while ((bool)(ll_row == (PBLong)new PBInt(0)))
 		{
 			lva_fetch = new IPBValue[]{ii_udf_no, ii_order_no, ls_udf_name, ls_udf_type};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_udfs_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Integer, PBDataType.Integer, PBDataType.String, PBDataType.String}, lva_fetch);
+			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_udfs_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String}, lva_fetch);
 			ii_udf_no = (PBInt)lva_fetch[0];
 			ii_order_no = (PBInt)lva_fetch[1];
 			ls_udf_name = (PBString)lva_fetch[2];
@@ -134,7 +134,7 @@ public class c__f_rs_build_email_event : PBFunction_Object
 		while ((bool)(ll_row == (PBLong)new PBInt(0)))
 		{
 			lva_fetch = new IPBValue[]{ii_udf_no, ii_order_no, ls_udf_name, ls_udf_type};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_udfs_3, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Integer, PBDataType.Integer, PBDataType.String, PBDataType.String}, lva_fetch);
+			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_udfs_3, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String}, lva_fetch);
 			ii_udf_no = (PBInt)lva_fetch[0];
 			ii_order_no = (PBInt)lva_fetch[1];
 			ls_udf_name = (PBString)lva_fetch[2];
@@ -248,7 +248,7 @@ public class c__f_rs_build_email_event : PBFunction_Object
 			while ((bool)(ll_row == (PBLong)new PBInt(0)))
 			{
 				lva_fetch = new IPBValue[]{ls_data_value, ls_udf_type, ii_udf_no, ii_order_no, ls_act_level_ind};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_act_udfs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.Integer, PBDataType.Integer, PBDataType.String}, lva_fetch);
+				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_act_udfs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int, PBDataType.String}, lva_fetch);
 				ls_data_value = (PBString)lva_fetch[0];
 				ls_udf_type = (PBString)lva_fetch[1];
 				ii_udf_no = (PBInt)lva_fetch[2];

@@ -5,14 +5,14 @@ using Sybase.PowerBuilder.DB;
 [PBGroup("f_rs_build_email_name_addr", c__f_rs_build_email_name_addr.FunctionGroup, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_build_email_name_addr : PBFunction_Object
 {
-    internal const PBGroupType FunctionGroup = (PBGroupType)5;
-    internal const PBModifier PublicAccess = (PBModifier)0;
-    internal const PBFunctionType GlobalFunction = (PBFunctionType)4;
+    internal const PBGroupType FunctionGroup = PBGroupType.Function;
+    internal const PBModifier PublicAccess = PBModifier.None;
+    internal const PBFunctionType GlobalFunction = PBFunctionType.Function;
 
-    private const PBDataType PBIntType = (PBDataType)7;
-    private const PBDataType PBLongType = (PBDataType)8;
-    private const PBDataType PBStringType = (PBDataType)10;
-    private const DBFetchDirection FetchNext = (DBFetchDirection)1;
+    private const PBDataType PBIntType = PBDataType.ULONG;
+    private const PBDataType PBLongType = PBDataType.Long;
+    private const PBDataType PBStringType = PBDataType.String;
+    private const DBFetchDirection FetchNext = DBFetchDirection.Next;
 
     [PBFunction("f_rs_build_email_event", PublicAccess, GlobalFunction)]
     public static PBString f_rs_build_email_event(PBLong a_request_id, PBString a_service, PBString a_request, PBString a_function)

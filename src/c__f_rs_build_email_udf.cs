@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Web;
 [PBGroup("f_rs_build_email_udf", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_build_email_udf : PBFunction_Object
 {
-    [PBFunction("f_rs_build_email_udf", PBModifier.Public, PBFunctionType.System)]
+    [PBFunction("f_rs_build_email_udf", PBModifier.Public, PBFunctionType.GlobalFunction)]
     public static PBString f_rs_build_email_udf(PBLong a_request_id, PBString a_service, PBString a_request, PBString a_function)
     {
         PBLong ll_request_id = PBLong.DefaultValue;

@@ -7,7 +7,7 @@ using Sybase.PowerBuilder.Web;
 public class c__f_rs_chk_addr_all : PBFunction_Object
 {
 
-[PBFunctionAttribute("f_rs_chk_addr_all", 0, PBFunctionType.PowerScript)]
+[PBFunctionAttribute("f_rs_chk_addr_all", 0, PBFunctionType.GlobalFunction)]
 public static PBLong  f_rs_chk_addr_all(PBString astr_house, PBString astr_suffix, PBString astr_street, PBString astr_type, PBString astr_locality)
 {
 	PBLong l_id_new=PBLong.DefaultValue;
@@ -47,7 +47,7 @@ public static PBLong  f_rs_chk_addr_all(PBString astr_house, PBString astr_suffi
 	IPBValue[] l_fetched = new IPBValue[1]{ l_id_new};
 	// Only the first row is fetched, so if duplicate addresses exist, which id comes back depends
 	// on the database row order.
-	PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, __DBVARPrefix_c10, new DBStatement(new DBOutputVarInfo[1]{ new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1]{ PBDataType.PBLong}, l_fetched);
+	PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, __DBVARPrefix_c10, new DBStatement(new DBOutputVarInfo[1]{ new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1]{ PBDataType.Long}, l_fetched);
 	l_id_new = (PBLong)l_fetched[0];
 	// Any nonzero SQLCode (100 for no row, -1 for an error) gives 0, so callers cannot tell "not
 	// found" from "query failed".

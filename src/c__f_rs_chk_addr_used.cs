@@ -7,7 +7,7 @@ using Sybase.PowerBuilder.Web;
 public class c__f_rs_chk_addr_used : PBFunction_Object
 {
 
-[PBFunctionAttribute("f_rs_chk_addr_used", 0, PBFunctionType.PowerScript)]
+[PBFunctionAttribute("f_rs_chk_addr_used", 0, PBFunctionType.GlobalFunction)]
 public static PBLong  f_rs_chk_addr_used(PBString astr_house, PBString astr_suffix, PBString astr_street, PBString astr_type, PBString astr_locality)
 {
 	PBLong l_id_new=PBLong.DefaultValue;
@@ -47,7 +47,7 @@ public static PBLong  f_rs_chk_addr_used(PBString astr_house, PBString astr_suff
 		    ")"}, new IPBValue[5]{ v_house,v_suffix,v_street,v_type,v_locality}, c__traveller.GetCurrentApplication().sqlca);
 	PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, __DBVARPrefix_c10);
 	IPBValue[] l_fetched = new IPBValue[1]{ l_id_new};
-	PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, __DBVARPrefix_c10, new DBStatement(new DBOutputVarInfo[1]{ new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1]{ PBDataType.PBLong}, l_fetched);
+	PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, __DBVARPrefix_c10, new DBStatement(new DBOutputVarInfo[1]{ new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1]{ PBDataType.Long}, l_fetched);
 	l_id_new = (PBLong)l_fetched[0];
 	// Returns the first matching id, or 0 when there is no match or SQLCode is nonzero.
 	if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))

@@ -7,7 +7,7 @@ using Sybase.PowerBuilder.Web;
 public class c__f_rs_chk_book_ind : PBFunction_Object
 {
 
-[PBFunctionAttribute("f_rs_chk_book_ind", 0, PBFunctionType.PowerScript)]
+[PBFunctionAttribute("f_rs_chk_book_ind", 0, PBFunctionType.GlobalFunction)]
 public static PBString  f_rs_chk_book_ind(PBString a_service, PBString a_request, PBString a_function)
 {
 	PBString lstr_oride_ind=PBString.DefaultValue;
@@ -30,7 +30,7 @@ public static PBString  f_rs_chk_book_ind(PBString a_service, PBString a_request
 		    "    and request_code = ",
 		    "    and function_code = ",
 		    " "}, new IPBValue[3]{ a_service,a_request,a_function}), new DBOutputVarInfo[2]{ new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),
-		    new IPBValue[3]{ a_service,a_request,a_function}, l_outputs, new PBDataType[2]{ PBDataType.PBString,PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+		    new IPBValue[3]{ a_service,a_request,a_function}, l_outputs, new PBDataType[2]{ PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		lstr_oride_ind = (PBString)l_outputs[0];
 		lstr_count_ind = (PBString)l_outputs[1];
 		// A missing row or a null oride_ind both count as "N". A failed select leaves the outputs
@@ -55,7 +55,7 @@ public static PBString  f_rs_chk_book_ind(PBString a_service, PBString a_request
 		    "    where service_code = ",
 		    "    and request_code = ",
 		    " "}, new IPBValue[2]{ a_service,a_request}), new DBOutputVarInfo[1]{ new DBOutputVarInfo(false)}),
-		    new IPBValue[2]{ a_service,a_request}, l_outputs, new PBDataType[1]{ PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+		    new IPBValue[2]{ a_service,a_request}, l_outputs, new PBDataType[1]{ PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		lstr_ret_count_ind = (PBString)l_outputs[0];
 	}
 	// Covers no request-type row, a null column, or an override row whose count_ind is empty; for

@@ -2,7 +2,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1812:AvoidUninstantiatedInternalClasses")]
-[PBGroupAttribute("f_rs_chk_book_max", PBGroupType.PBFunction, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroupAttribute("f_rs_chk_book_max", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 {
 	/// <summary>
@@ -11,7 +11,7 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 	/// area row, then function or request type, then the whole service, and the first non-zero
 	/// limit wins.
 	/// </summary>
-	[PBFunctionAttribute("f_rs_chk_book_max", PBModifier.None, PBFunctionType.PBSubroutine)]
+	[PBFunctionAttribute("f_rs_chk_book_max", PBModifier.None, PBFunctionType.Subroutine)]
 	public static Sybase.PowerBuilder.PBBoolean f_rs_chk_book_max(Sybase.PowerBuilder.PBString a_service, Sybase.PowerBuilder.PBString a_request, Sybase.PowerBuilder.PBString a_area, Sybase.PowerBuilder.PBDate a_date, Sybase.PowerBuilder.PBString a_function, Sybase.PowerBuilder.PBString a_oride)
 	{
 		Sybase.PowerBuilder.PBLong l_max = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -76,7 +76,7 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 
         {
             IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_max;
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_function, l_area}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_function, l_area}, ___obj5, new PBDataType[]{PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_function, l_area}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_function, l_area}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
             l_max = (PBLong)___obj5[0];
         }
 
@@ -90,7 +90,7 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
                     IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_tot;
                     // The date is bound to both bounds, so only requests booked on that exact day
                     // count; any time portion stored in booked_date decides whether a row matches.
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND request_code = ", "    AND area_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_area, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_area, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND request_code = ", "    AND area_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_area, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_area, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                     l_tot = (PBLong)___obj5[0];
                 }
 
@@ -106,7 +106,7 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 			{
                 {
                     IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_max;
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_request_types    WHERE service_code = ", "    AND request_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type}, ___obj5, new PBDataType[]{PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_request_types    WHERE service_code = ", "    AND request_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                     l_max = (PBLong)___obj5[0];
                 }
 
@@ -117,7 +117,7 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 					l_finstd = new Sybase.PowerBuilder.PBString("Y");
                     {
                         IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_tot;
-                        Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND request_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND request_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                         l_tot = (PBLong)___obj5[0];
                     }
 				}
@@ -129,7 +129,7 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 			{
                 {
                     IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_max;
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_request_fncts    WHERE service_code = ", "    AND request_code = ", "    AND function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_function}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_function}, ___obj5, new PBDataType[]{PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_request_fncts    WHERE service_code = ", "    AND request_code = ", "    AND function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_function}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_function}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                     l_max = (PBLong)___obj5[0];
                 }
 		
@@ -138,7 +138,7 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 					l_finstd = new Sybase.PowerBuilder.PBString("Y");
                     {
                         IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_tot;
-                        Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND request_code = ", "    AND function_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_function, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_function, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND request_code = ", "    AND function_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_function, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_function, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                         l_tot = (PBLong)___obj5[0];
                     }
 				}
@@ -151,7 +151,7 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 		{
             {
                 IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_max;
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_service_types    WHERE service_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service}, ___obj5, new PBDataType[]{PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_service_types    WHERE service_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                 l_max = (PBLong)___obj5[0];
             }
 
@@ -160,7 +160,7 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 			{
                 {
                     IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_tot;
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                     l_tot = (PBLong)___obj5[0];
                 }
 			}

@@ -2,7 +2,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1812:AvoidUninstantiatedInternalClasses")]
-[PBGroupAttribute("f_rs_chk_calendar", PBGroupType.PBFunction, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroupAttribute("f_rs_chk_calendar", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_chk_calendar : Sybase.PowerBuilder.PBFunction_Object
 {
 	/// <summary>
@@ -10,7 +10,7 @@ public class c__f_rs_chk_calendar : Sybase.PowerBuilder.PBFunction_Object
 	/// SQLCode is tested, so both "no row" and a database error give false; the selected code
 	/// itself is ignored.
 	/// </summary>
-	[PBFunctionAttribute("f_rs_chk_calendar", PBModifier.None, PBFunctionType.PBSubroutine)]
+	[PBFunctionAttribute("f_rs_chk_calendar", PBModifier.None, PBFunctionType.Subroutine)]
 	public static Sybase.PowerBuilder.PBBoolean f_rs_chk_calendar(Sybase.PowerBuilder.PBString a_calendar)
 	{
 		Sybase.PowerBuilder.PBString l_cal = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -26,7 +26,7 @@ public class c__f_rs_chk_calendar : Sybase.PowerBuilder.PBFunction_Object
 		l_date = Sybase.PowerBuilder.PBSystemFunctions.Today();
         {
             IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_code;
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select cal_code     from sr_cal_dates    where cal_code = ", "    and cal_date = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_cal, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_cal, l_date}, ___obj5, new PBDataType[]{PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select cal_code     from sr_cal_dates    where cal_code = ", "    and cal_date = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_cal, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_cal, l_date}, ___obj5, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             l_code = (PBString)___obj5[0];
         }
 

@@ -19,7 +19,7 @@ public class c__f_rs_chk_correspond : PBFunction_Object
 	/// Returns true only when the flag mapped to the requested function and operation equals "Y";
 	/// any pair not listed here returns false.
 	/// </summary>
-	[PBFunction("f_rs_chk_correspond", PBModifier.Unspecified, PBFunctionType.Boolean)]
+	[PBFunction("f_rs_chk_correspond", PBModifier.None, PBFunctionType.Other)]
 	public static PBBoolean f_rs_chk_correspond(c__st_rs_set_ret a_param)
 	{
 		PBString s_sys = PBString.DefaultValue;

@@ -18,7 +18,7 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 	/// first, then single function/operation pairs. Each matched branch returns at once, so a pair
 	/// never reaches a later test. Any pair that matches nothing falls through to FALSE.
 	/// </summary>
-	[PBFunctionAttribute("f_rs_chk_enquiry",0,PBFunctionType.PBFunctionLocal)]
+	[PBFunctionAttribute("f_rs_chk_enquiry",0,PBFunctionType.GlobalFunction)]
 	public static PBBoolean f_rs_chk_enquiry(c__st_rs_set_ret a_param)
 	{
 

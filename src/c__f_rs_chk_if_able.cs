@@ -10,7 +10,7 @@ public class c__f_rs_chk_if_able : PBFunction_Object
 	/// case-sensitive, while the WORKBENCH defaults for other4 and other5 compare upper-cased
 	/// values.
 	/// </summary>
-	[PBFunction("f_rs_chk_if_able", PBModifier.Instance, PBFunctionType.Function)]
+	[PBFunction("f_rs_chk_if_able", PBModifier.Local, PBFunctionType.Function)]
 	public static PBBoolean f_rs_chk_if_able(PBString a_system, PBString a_type, PBString a_op, PBString a_group)
 	{
 		// default assignments
@@ -117,16 +117,16 @@ public class c__f_rs_chk_if_able : PBFunction_Object
 
 		// binding information
 		dtList = new PBDataType[10];
-		dtList[0] = PBDataType.PBString;
-		dtList[1] = PBDataType.PBString;
-		dtList[2] = PBDataType.PBString;
-		dtList[3] = PBDataType.PBString;
-		dtList[4] = PBDataType.PBString;
-		dtList[5] = PBDataType.PBString;
-		dtList[6] = PBDataType.PBString;
-		dtList[7] = PBDataType.PBString;
-		dtList[8] = PBDataType.PBString;
-		dtList[9] = PBDataType.PBString;
+		dtList[0] = PBDataType.String;
+		dtList[1] = PBDataType.String;
+		dtList[2] = PBDataType.String;
+		dtList[3] = PBDataType.String;
+		dtList[4] = PBDataType.String;
+		dtList[5] = PBDataType.String;
+		dtList[6] = PBDataType.String;
+		dtList[7] = PBDataType.String;
+		dtList[8] = PBDataType.String;
+		dtList[9] = PBDataType.String;
 
 		PBSQL.Select(rtThis, dbStatement, varList, indList, dtList, c__traveller.GetCurrentApplication().sqlca);
 

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 [PBGroup("f_rs_chk_if_scheduled", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_chk_if_scheduled : PBFunction_Object
 {
-	[PBFunction("f_rs_chk_if_scheduled", PBModifier.Instance, PBFunctionType.Function)]
+	[PBFunction("f_rs_chk_if_scheduled", PBModifier.Local, PBFunctionType.Function)]
 	public static PBString f_rs_chk_if_scheduled(PBString a_rpt_type, PBString a_rpt_code, PBString user_id)
 	{
 		// default assignments
@@ -92,9 +92,9 @@ public class c__f_rs_chk_if_scheduled : PBFunction_Object
 		dtList = new PBDataType[3];
 		// The first two outputs are datetimes. The date comes from timer_date and the time from
 		// timer_time; a separate date and time are taken from them below.
-		dtList[0] = PBDataType.PBDateTime;
-		dtList[1] = PBDataType.PBDateTime;
-		dtList[2] = PBDataType.PBString;
+		dtList[0] = PBDataType.DateTime;
+		dtList[1] = PBDataType.DateTime;
+		dtList[2] = PBDataType.String;
 
 		PBSQL.Select(rtThis, dbStatement, varList, indList, dtList, c__traveller.GetCurrentApplication().sqlca);
 		ldt_from = (PBDateTime)indList[0];

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 [PBGroup("f_rs_chk_in_group", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_chk_in_group : PBFunction_Object
 {
-	[PBFunction("f_rs_chk_in_group", PBModifier.Instance, PBFunctionType.Function)]
+	[PBFunction("f_rs_chk_in_group", PBModifier.Local, PBFunctionType.Function)]
 	public static PBBoolean f_rs_chk_in_group(PBString a_param, PBString a_resp_code)
 	{
 		// default assignments
@@ -73,7 +73,7 @@ public class c__f_rs_chk_in_group : PBFunction_Object
 
 		// binding information
 		dtList = new PBDataType[1];
-		dtList[0] = PBDataType.PBLong;
+		dtList[0] = PBDataType.Long;
 
 		PBSQL.Select(rtThis, dbStatement, varList, indList, dtList, c__traveller.GetCurrentApplication().sqlca);
 		ll_count = (PBLong)indList[0];

@@ -7,7 +7,7 @@ using Sybase.PowerBuilder.Web;
 /// Returns false only when the officer is inside an unavailability period; in every other case it
 /// returns true, including when no officer code is given.
 /// </summary>
-[PBGroup("f_rs_chk_officer_availability", PBGroupType.PBFunction, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("f_rs_chk_officer_availability", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_chk_officer_availability : PBFunction_Object
 {
 	[PBFunction("f_rs_chk_officer_availability")]
@@ -43,9 +43,9 @@ public class c__f_rs_chk_officer_availability : PBFunction_Object
 				new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {
 				vs_officer_code
 				}, vv_select_into, new PBDataType[] {
-				PBDataType.PBTYPE_DATETIME, 
-				PBDataType.PBTYPE_DATETIME, 
-				PBDataType.PBTYPE_STRING
+				PBDataType.DateTime, 
+				PBDataType.DateTime, 
+				PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 			vdtm_unavail_from = (PBDateTime)vv_select_into[0];
 			vdtm_unmavbl_to = (PBDateTime)vv_select_into[1];

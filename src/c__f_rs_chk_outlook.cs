@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Web;
 /// Maps a menu function and operation pair to one permission flag and grants the operation only
 /// when that flag is exactly "Y".
 /// </summary>
-[PBGroup("f_rs_chk_outlook", PBGroupType.PBFunction, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("f_rs_chk_outlook", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_chk_outlook : PBFunction_Object
 {
 	[PBFunction("f_rs_chk_outlook")]

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Web;
 /// Returns the address_id whose house number, suffix, street name, street type, locality and
 /// property number all match. It returns 0 when no row matches.
 /// </summary>
-[PBGroup("f_rs_chk_propno_all", PBGroupType.PBFunction, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("f_rs_chk_propno_all", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_chk_propno_all : PBFunction_Object
 {
 	[PBFunction("f_rs_chk_propno_all")]
@@ -66,7 +66,7 @@ public class c__f_rs_chk_propno_all : PBFunction_Object
 			vl_aid
 			};
 		// Only the first row is fetched; if several rows match, the others are ignored.
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, vc_address, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.PBTYPE_LONG}, vv_fetch_into);
+		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, vc_address, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, vv_fetch_into);
 		vl_aid = (PBLong)vv_fetch_into[0];
 		// Any non-zero SQLCode, such as 100 for no row, yields 0. A failed fetch is therefore
 		// reported as no match.

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder;
 public class c__f_rs_chk_report : PBFunction_Object {
     #region User Object Function
 
-[PBFunction("f_rs_chk_report", PBModifier.Unknown, PBFunctionType.UserObject_f)]
+[PBFunction("f_rs_chk_report", PBModifier.None, PBFunctionType.Other)]
 public static PBBoolean f_rs_chk_report(c__st_rs_set_ret a_param) {
 PBString l_str_sys = PBString.DefaultValue;
 PBString l_str_funct = PBString.DefaultValue;

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using Sybase.PowerBuilder;
 
-[PBGroup(@"f_rs_chk_traveller", PBGroupType.FunctionGlobal, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup(@"f_rs_chk_traveller", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_chk_traveller : PBFunction_Object
 {
     /// <summary>
@@ -10,7 +10,7 @@ public class c__f_rs_chk_traveller : PBFunction_Object
     /// exactly "Y". Any other flag value, an unknown group, or an operation code not listed under
     /// its group returns false.
     /// </summary>
-    [PBFunction(@"f_rs_chk_traveller", 0, PBFunctionType.Boolean)]
+    [PBFunction(@"f_rs_chk_traveller", 0, PBFunctionType.Other)]
     public static PBBoolean f_rs_chk_traveller(c__st_rs_set_ret a_param)
     {
         PBString ls_sys = PBString.DefaultValue;

@@ -5,10 +5,10 @@ using System.ComponentModel;
 /// Callers reach this check by the name "f_rs_chk_workbench" in this attribute, not by the C# class
 /// name, so renaming the attribute's first argument breaks every lookup.
 /// </summary>
-[PBGroupAttribute("f_rs_chk_workbench",PBGroupType.FUNCTION,"c:\\devt\\merit\\belnenor\\velsavik.pbl",null)]
+[PBGroupAttribute("f_rs_chk_workbench",PBGroupType.Function,"c:\\devt\\merit\\belnenor\\velsavik.pbl",null)]
 public class c__f_rs_chk_workbench : PBFunction_Object
 {
-    [PBFunctionAttribute("f_rs_chk_workbench",PBModifier.PUBLIC,PBFunctionType.BOOLEAN)]
+    [PBFunctionAttribute("f_rs_chk_workbench",PBModifier.Public,PBFunctionType.Other)]
     public static PBBoolean f_rs_chk_workbench(c__st_rs_set_ret a_param)
     {
         PBString s_sys = PBString.DefaultValue;

@@ -3,10 +3,10 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("f_rs_clone_all", PBGroupType.SourceFile, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("f_rs_clone_all", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_clone_all : PBFunction_Object {
 
-  [PBFunction("f_rs_clone_all", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.ObjectConstructor)]
+  [PBFunction("f_rs_clone_all", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
   public static PBLong f_rs_clone_all(PBLong a_req_id, PBString a_service, PBString a_request, PBString a_function, PBString a_count_only_clone, PBString a_input_officer) {
 
     PBLong li_ret = PBLong.DefaultValue;

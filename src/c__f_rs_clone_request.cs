@@ -165,11 +165,11 @@ public class c__f_rs_clone_request : PBFunction_Object
                 " " }, new IPBValue[] { req_id }), request_outputs),
             new IPBValue[] { req_id }, request_values,
             new PBDataType[] {
-                PBDataType.DateTimeType, PBDataType.DateTimeType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.DateTimeType, PBDataType.DateTimeType, PBDataType.StringType, PBDataType.DateTimeType, PBDataType.LongType,
-                PBDataType.LongType, PBDataType.LongType, PBDataType.DateTimeType, PBDataType.StringType, PBDataType.LongType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType,
-                PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.DateTimeType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType,
-                PBDataType.StringType, PBDataType.LongType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.DateTimeType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType,
-                PBDataType.StringType, PBDataType.LongType, PBDataType.LongType, PBDataType.LongType, PBDataType.DecimalType, PBDataType.DecimalType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType },
+                PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.Long,
+                PBDataType.Long, PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+                PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String,
+                PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+                PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Decimal, PBDataType.Decimal, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String },
             c__traveller.GetCurrentApplication().sqlca);
         // The order of these casts must match both request_values and the column list of the
         // select. A column added to one list must be added at the same position in all of them,
@@ -252,7 +252,7 @@ public class c__f_rs_clone_request : PBFunction_Object
         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
             new DBStatement(new DBStatement(new string[] { "select status_code     from sr_status_types    WHERE Upper (status_name)= ", " " }, new IPBValue[] { default_status_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
             new IPBValue[] { default_status_code }, status_values,
-            new PBDataType[] { PBDataType.StringType },
+            new PBDataType[] { PBDataType.String },
             c__traveller.GetCurrentApplication().sqlca);
         default_status_code = (PBString)status_values[0];
         sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -326,7 +326,7 @@ public class c__f_rs_clone_request : PBFunction_Object
         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
             new DBStatement(new DBStatement(new string[] { "select count_only     from sr_request_types    where service_code = ", "    and request_code = ", " " }, new IPBValue[] { service_code, request_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
             new IPBValue[] { service_code, request_code }, type_values,
-            new PBDataType[] { PBDataType.StringType },
+            new PBDataType[] { PBDataType.String },
             c__traveller.GetCurrentApplication().sqlca);
         count_only = (PBString)type_values[0];
 
@@ -338,7 +338,7 @@ public class c__f_rs_clone_request : PBFunction_Object
             PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
                 new DBStatement(new DBStatement(new string[] { "select count_only,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[] { service_code, request_code, function_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                 new IPBValue[] { service_code, request_code, function_code }, fnct_values,
-                new PBDataType[] { PBDataType.StringType, PBDataType.StringType },
+                new PBDataType[] { PBDataType.String, PBDataType.String },
                 c__traveller.GetCurrentApplication().sqlca);
             fnct_count_only = (PBString)fnct_values[0];
             oride_ind = (PBString)fnct_values[1];
@@ -398,7 +398,7 @@ public class c__f_rs_clone_request : PBFunction_Object
         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
             new DBStatement(new DBStatement(new string[] { "select language_code     from sr_req_ufields    where request_id = ", " " }, new IPBValue[] { req_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
             new IPBValue[] { req_id }, language_values,
-            new PBDataType[] { PBDataType.StringType },
+            new PBDataType[] { PBDataType.String },
             c__traveller.GetCurrentApplication().sqlca);
         language_code = (PBString)language_values[0];
 
@@ -424,7 +424,7 @@ public class c__f_rs_clone_request : PBFunction_Object
             IPBValue[] udf_values = new IPBValue[] { order_no, udf_level, udf_no, udf_type, data_value };
             PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_udf,
                 new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
-                new PBDataType[] { PBDataType.LongType, PBDataType.StringType, PBDataType.LongType, PBDataType.StringType, PBDataType.StringType },
+                new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String },
                 udf_values);
             order_no = (PBLong)udf_values[0];
             udf_level = (PBString)udf_values[1];
@@ -485,7 +485,7 @@ public class c__f_rs_clone_request : PBFunction_Object
                 IPBValue[] addr_values = new IPBValue[] { address_id, address_type, address_class, addr_description };
                 PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_addrs,
                     new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
-                    new PBDataType[] { PBDataType.LongType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType },
+                    new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String },
                     addr_values);
                 address_id = (PBLong)addr_values[0];
                 address_type = (PBString)addr_values[1];
@@ -535,7 +535,7 @@ public class c__f_rs_clone_request : PBFunction_Object
             IPBValue[] facility_values = new IPBValue[] { facility_id, rel_no, address_id };
             PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_facilities,
                 new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
-                new PBDataType[] { PBDataType.LongType, PBDataType.LongType, PBDataType.LongType },
+                new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.Long },
                 facility_values);
             facility_id = (PBLong)facility_values[0];
             rel_no = (PBLong)facility_values[1];
@@ -586,7 +586,7 @@ public class c__f_rs_clone_request : PBFunction_Object
                 IPBValue[] text_values = new IPBValue[] { part_no, part_text };
                 PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_inst_texts,
                     new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
-                    new PBDataType[] { PBDataType.LongType, PBDataType.StringType },
+                    new PBDataType[] { PBDataType.Long, PBDataType.String },
                     text_values);
                 part_no = (PBLong)text_values[0];
                 part_text = (PBString)text_values[1];
@@ -629,7 +629,7 @@ public class c__f_rs_clone_request : PBFunction_Object
                 IPBValue[] name_values = new IPBValue[] { name_id, name_type };
                 PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_names,
                     new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
-                    new PBDataType[] { PBDataType.LongType, PBDataType.StringType },
+                    new PBDataType[] { PBDataType.Long, PBDataType.String },
                     name_values);
                 name_id = (PBLong)name_values[0];
                 name_type = (PBString)name_values[1];
@@ -673,7 +673,7 @@ public class c__f_rs_clone_request : PBFunction_Object
             IPBValue[] point_values = new IPBValue[] { x_coord_txt, y_coord_txt, nearest_addr, point_desc };
             PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_points,
                 new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
-                new PBDataType[] { PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType },
+                new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String },
                 point_values);
             x_coord_txt = (PBString)point_values[0];
             y_coord_txt = (PBString)point_values[1];
@@ -723,7 +723,7 @@ public class c__f_rs_clone_request : PBFunction_Object
             IPBValue[] link_values = new IPBValue[] { link_id };
             PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_select_sr_request_link,
                 new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next),
-                new PBDataType[] { PBDataType.LongType },
+                new PBDataType[] { PBDataType.Long },
                 link_values);
             link_id = (PBLong)link_values[0];
             sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;

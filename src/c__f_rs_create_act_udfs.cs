@@ -1,14 +1,14 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-[PBGroup("f_rs_create_act_udfs", PBGroupType.GLOBAL, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroup("f_rs_create_act_udfs", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_create_act_udfs : PBFunction_Object
 {
 	/// <summary>
 	/// Creates one sr_act_udf row per applicable action-level field definition for the action
 	/// a_key_id.
 	/// </summary>
-	[PBFunction("f_rs_create_act_udfs", PBModifier.NONE, PBFunctionType.GLOBAL_FUNCTION)]
+	[PBFunction("f_rs_create_act_udfs", PBModifier.None, PBFunctionType.GlobalFunction)]
 	public static void f_rs_create_act_udfs(PBLong a_key_id)
 	{
 		PBLong ll_sqlcode = PBLong.DefaultValue;
@@ -46,13 +46,13 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
 		IPBValue[] assigned = new IPBValue[] {ll_request_id, ls_reason_assigned, ls_outcome_code};
 		// If no assignment row exists for the action, the request id and codes keep their defaults
 		// and the later lookups find nothing.
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select request_id,reason_assigned,outcome_code     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {ll_action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_action_id}, assigned, new PBDataType[] {PBDataType.LONG, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select request_id,reason_assigned,outcome_code     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {ll_action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_action_id}, assigned, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ll_request_id = (PBLong) assigned[0];
 		ls_reason_assigned = (PBString) assigned[1];
 		ls_outcome_code = (PBString) assigned[2];
 		ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		IPBValue[] codes = new IPBValue[] {service_code, request_code, function_code};
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {ll_request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_request_id}, codes, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {ll_request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_request_id}, codes, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		service_code = (PBString) codes[0];
 		request_code = (PBString) codes[1];
 		function_code = (PBString) codes[2];
@@ -66,7 +66,7 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
 		else
 		{
 			IPBValue[] oride = new IPBValue[] {oride_ind};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {service_code, request_code, function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code}, oride, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {service_code, request_code, function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code}, oride, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			oride_ind = (PBString) oride[0];
 			ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			// A missing function row or a null flag also counts as N.
@@ -90,7 +90,7 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
 		while ((bool)(ll_sqlcode == (PBLong) new PBInt(0)))
 		{
 			IPBValue[] row = new IPBValue[] {ll_udf_no, ls_act_reqd_code, ls_act_comp_code, ll_order_no, ls_fetched_type, service_code, request_code, function_code};
-			PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, csr_udf, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), new PBDataType[] {PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, row);
+			PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, csr_udf, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, row);
 			ll_udf_no = (PBLong) row[0];
 			ls_act_reqd_code = (PBString) row[1];
 			ls_act_comp_code = (PBString) row[2];

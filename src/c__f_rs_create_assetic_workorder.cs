@@ -18,7 +18,7 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
 	/// the envelope, as CRMNumber and ExternalID, and are then used to find the sr_wor_batch row to
 	/// update.
 	/// </summary>
-	[PBFunction("f_rs_create_assetic_workorder", PBModifier.Public, PBFunctionType.SubRoutine)]
+	[PBFunction("f_rs_create_assetic_workorder", PBModifier.Public, PBFunctionType.Subroutine)]
     public static void f_rs_create_assetic_workorder(PBLong a_req_id, PBLong a_act_id)
 	{
 		PBLong ll_action_id = PBLong.DefaultValue;
@@ -98,7 +98,7 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
         DBStatement lstmt_sql_evt_hdr2 = new DBStatement(lstmt_sql_evt_hdr, new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)});
         lv_out = new IPBValue[]{ldtm_req_dt, ldtm_req_tm, ls_service_code, ls_request_code, ls_function_code, ls_status_code, ll_address_id, ll_location_id, ll_name_id, ls_centre_code, ls_req_src_code, ls_priority_code};
 		// Every later lookup is keyed on the columns fetched here, so this row must be read first.
-		PBSQL.Select(rtthis, lstmt_sql_evt_hdr2, new IPBValue[]{ll_request_id}, lv_out, new PBDataType[]{ PBDataType.DATETIME, PBDataType.DATETIME, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(rtthis, lstmt_sql_evt_hdr2, new IPBValue[]{ll_request_id}, lv_out, new PBDataType[]{ PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ldtm_req_dt = (PBDateTime)lv_out[0];
         ldtm_req_tm = (PBDateTime)lv_out[1];
         ls_service_code = (PBString)lv_out[2];
@@ -148,7 +148,7 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
         // This overwrites the received code with its display name. RequestSource in the envelope
         // therefore carries the name, not the code.
         lv_out = new IPBValue[]{ls_req_src_code};
-        PBSQL.Select(rtthis, lstmt_sql_evt_code, new IPBValue[]{ls_req_src_code}, lv_out, new PBDataType[]{ PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(rtthis, lstmt_sql_evt_code, new IPBValue[]{ls_req_src_code}, lv_out, new PBDataType[]{ PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_req_src_code = (PBString)lv_out[0];
 
         //service name
@@ -156,7 +156,7 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
         DBStatement lstmt_sql_req_src = new DBStatement(new DBStatement(new string[]{"select service_name     from sr_service_types    where service_code = ",
 		" "}, new IPBValue[]{ls_service_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
         lv_out = new IPBValue[]{ls_request_text};
-        PBSQL.Select(rtthis, lstmt_sql_req_src, new IPBValue[]{ls_service_code}, lv_out, new PBDataType[]{ PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(rtthis, lstmt_sql_req_src, new IPBValue[]{ls_service_code}, lv_out, new PBDataType[]{ PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_request_text = (PBString)lv_out[0];
 
         // In PowerBuilder, concatenating a null string gives null. Each looked-up text is
@@ -171,7 +171,7 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
         DBStatement lstmt_sql_req_desc = new DBStatement(new DBStatement(new string[]{"select request_name     from sr_request_types    where service_code = ",
 		" and    request_code = ", " "}, new IPBValue[]{ls_service_code, ls_request_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
         lv_out = new IPBValue[]{ls_request_type};
-        PBSQL.Select(rtthis, lstmt_sql_req_desc, new IPBValue[]{ls_service_code, ls_request_code}, lv_out, new PBDataType[]{ PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(rtthis, lstmt_sql_req_desc, new IPBValue[]{ls_service_code, ls_request_code}, lv_out, new PBDataType[]{ PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_request_type = (PBString)lv_out[0];
 
         if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)ls_request_type))
@@ -186,7 +186,7 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
             DBStatement lstmt_sql_req_sub = new DBStatement(new DBStatement(new string[]{"select function_name,oride_ind     from sr_request_fncts    where service_code = ",
 		" and    request_code = ", " and    function_code = ", " "}, new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)});
             lv_out = new IPBValue[]{ls_request_subtype, ls_interface};
-            PBSQL.Select(rtthis, lstmt_sql_req_sub, new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, lv_out, new PBDataType[]{ PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(rtthis, lstmt_sql_req_sub, new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, lv_out, new PBDataType[]{ PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             ls_request_subtype = (PBString)lv_out[0];
             ls_interface = (PBString)lv_out[1];
 
@@ -201,7 +201,7 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
         DBStatement lstmt_sql_req_stat = new DBStatement(new DBStatement(new string[]{"select status_name     from sr_status_types    where status_code = ",
 		" "}, new IPBValue[]{ls_status_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
         lv_out = new IPBValue[]{ls_status_text};
-        PBSQL.Select(rtthis, lstmt_sql_req_stat, new IPBValue[]{ls_status_code}, lv_out, new PBDataType[]{ PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(rtthis, lstmt_sql_req_stat, new IPBValue[]{ls_status_code}, lv_out, new PBDataType[]{ PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_status_text = (PBString)lv_out[0];
 
         if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)ls_status_text))
@@ -213,7 +213,7 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
         DBStatement lstmt_sql_pri = new DBStatement(new DBStatement(new string[]{"select priority_name     from sr_priority_codes    where priority_code = ",
 		" "}, new IPBValue[]{ls_priority_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
         lv_out = new IPBValue[]{ls_priority_text};
-        PBSQL.Select(rtthis, lstmt_sql_pri, new IPBValue[]{ls_priority_code}, lv_out, new PBDataType[]{ PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(rtthis, lstmt_sql_pri, new IPBValue[]{ls_priority_code}, lv_out, new PBDataType[]{ PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_priority_text = (PBString)lv_out[0];
 
         if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)ls_priority_text))
@@ -293,7 +293,7 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
         DBStatement lstmt_sql_fac = new DBStatement(new DBStatement(new string[]{"select top 1 facility_no     from sr_new_facility    where address_id = ",
 		" "}, new IPBValue[]{ll_location_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
         lv_out = new IPBValue[]{ls_new_facility};
-        PBSQL.Select(rtthis, lstmt_sql_fac, new IPBValue[]{ll_location_id}, lv_out, new PBDataType[]{ PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(rtthis, lstmt_sql_fac, new IPBValue[]{ll_location_id}, lv_out, new PBDataType[]{ PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_new_facility = (PBString)lv_out[0];
 
         // The original address id is read separately from the location id, because the two differ
@@ -379,7 +379,7 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
         DBStatement lstmt_sql_rel_nme = new DBStatement(new DBStatement(new string[]{"select n.surname,n.given_names,n.pref_title,n.telephone,n.mobile_no,n.work_phone,n.email_address,rn.name_type,n.company_name     from sr_new_name n,sr_req_names rn    WHERE n.name_id = ",
 		" and    n.name_id = rn.name_id and    rn.request_id = ", " "}, new IPBValue[]{ll_name_id, ll_request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)});
         lv_out = new IPBValue[]{ls_surname, ls_given_nm, ls_title, ls_home_ph, ls_mob_ph, ls_biz_ph, ls_email, ls_name_type, ls_company};
-        PBSQL.Select(rtthis, lstmt_sql_rel_nme, new IPBValue[]{ll_name_id, ll_request_id}, lv_out, new PBDataType[]{ PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(rtthis, lstmt_sql_rel_nme, new IPBValue[]{ll_name_id, ll_request_id}, lv_out, new PBDataType[]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_surname = (PBString)lv_out[0];
         ls_given_nm = (PBString)lv_out[1];
         ls_title = (PBString)lv_out[2];
@@ -659,7 +659,7 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
                     DBStatement lstmt_sql_wko1_rel = new DBStatement(new DBStatement(new string[]{"select rel_no     from sr_wor_batch    WHERE request_id = ",
 		" and    action_id = ", " "}, new IPBValue[]{ls_req_id, ls_action_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
                     lv_out = new IPBValue[]{ll_work_order};
-                    PBSQL.Select(rtthis, lstmt_sql_wko1_rel, new IPBValue[]{ls_req_id, ls_action_id}, lv_out, new PBDataType[]{ PBDataType.LONG}, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(rtthis, lstmt_sql_wko1_rel, new IPBValue[]{ls_req_id, ls_action_id}, lv_out, new PBDataType[]{ PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                     ll_work_order = (PBLong)lv_out[0];
 
                     DBStatement lstmt_sql_wor_bat = new DBStatement(new string[]{"update sr_wor_t1_batch    set wko_tid = ",

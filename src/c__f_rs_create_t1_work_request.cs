@@ -1,7 +1,7 @@
 using System;
 using Sybase.PowerBuilder;
 
-[Sybase.PowerBuilder.PBGroupAttribute("f_rs_create_t1_work_request", (Sybase.PowerBuilder.PBGroupType)5, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("f_rs_create_t1_work_request", Sybase.PowerBuilder.PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
 public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Object
 {
 	/// <summary>
@@ -10,7 +10,7 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 	/// when no web server is configured, when either update fails, or when no request number is
 	/// found in the response; only the last case writes a retry timer entry.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("f_rs_create_t1_work_request", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("f_rs_create_t1_work_request", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public static Sybase.PowerBuilder.PBInt f_rs_create_t1_work_request(Sybase.PowerBuilder.PBLong a_request_id, Sybase.PowerBuilder.PBLong a_action_id, Sybase.PowerBuilder.PBLong a_rel_no, Sybase.PowerBuilder.PBLong a_property_no)
 	{
 		Sybase.PowerBuilder.PBLong requestId = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -95,7 +95,7 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 		batchStatement = new Sybase.PowerBuilder.DB.DBStatement(batchStatement, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
 		// Reads the address, location and description for this rel_no/request/action combination.
 		// If no row is found, the values stay null and are turned into empty strings below.
-		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, batchStatement, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)relNo, (Sybase.PowerBuilder.IPBValue)requestId, (Sybase.PowerBuilder.IPBValue)actionId }, batchValues, new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, batchStatement, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)relNo, (Sybase.PowerBuilder.IPBValue)requestId, (Sybase.PowerBuilder.IPBValue)actionId }, batchValues, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		addressText = (Sybase.PowerBuilder.PBString)batchValues[0];
 		locationText = (Sybase.PowerBuilder.PBString)batchValues[1];
 		requestDesc = (Sybase.PowerBuilder.PBString)batchValues[2];
@@ -149,7 +149,7 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 		requestStatement = new Sybase.PowerBuilder.DB.DBStatement(requestStatement, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
 		// Reads the customer name id, the classification codes, and the request and booking times
 		// for the request.
-		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, requestStatement, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)requestId }, requestValues, new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)8, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)4, (Sybase.PowerBuilder.PBDataType)4 }, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, requestStatement, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)requestId }, requestValues, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
 		nameId = (Sybase.PowerBuilder.PBLong)requestValues[0];
 		serviceCode = (Sybase.PowerBuilder.PBString)requestValues[1];
 		requestCode = (Sybase.PowerBuilder.PBString)requestValues[2];
@@ -212,7 +212,7 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 			Sybase.PowerBuilder.IPBValue[] nameValues = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)surname, (Sybase.PowerBuilder.IPBValue)givenNames, (Sybase.PowerBuilder.IPBValue)telephone, (Sybase.PowerBuilder.IPBValue)mobileNo, (Sybase.PowerBuilder.IPBValue)workPhone, (Sybase.PowerBuilder.IPBValue)emailAddress, (Sybase.PowerBuilder.IPBValue)nameCtr };
 			Sybase.PowerBuilder.DB.DBStatement nameStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select surname,given_names,telephone,mobile_no,work_phone,email_address,name_ctr     from sr_new_name    where name_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)nameId });
 			nameStatement = new Sybase.PowerBuilder.DB.DBStatement(nameStatement, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, nameStatement, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)nameId }, nameValues, new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)8 }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, nameStatement, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)nameId }, nameValues, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			surname = (Sybase.PowerBuilder.PBString)nameValues[0];
 			givenNames = (Sybase.PowerBuilder.PBString)nameValues[1];
 			telephone = (Sybase.PowerBuilder.PBString)nameValues[2];
@@ -297,8 +297,8 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 		do
 		{
 			Sybase.PowerBuilder.IPBValue[] fetchValues = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)keyTime, (Sybase.PowerBuilder.IPBValue)responsibleCode, (Sybase.PowerBuilder.IPBValue)buffer };
-			Sybase.PowerBuilder.DB.DBStatement fetchStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, (Sybase.PowerBuilder.DB.DBFetchDirection)1);
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)commentsCursor, fetchStatement, new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)4, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10 }, fetchValues);
+			Sybase.PowerBuilder.DB.DBStatement fetchStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)commentsCursor, fetchStatement, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, fetchValues);
 			keyTime = (Sybase.PowerBuilder.PBDateTime)fetchValues[0];
 			responsibleCode = (Sybase.PowerBuilder.PBString)fetchValues[1];
 			buffer = (Sybase.PowerBuilder.PBString)fetchValues[2];
@@ -330,7 +330,7 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 				// sqlca.SQLCode to decide whether to keep fetching, so a select on sqlca here
 				// would overwrite the fetch status and could end the loop early or keep it
 				// running.
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, responsibleStatement, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)responsibleCode }, responsibleValues, new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10 }, lookupTransaction);
+				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, responsibleStatement, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)responsibleCode }, responsibleValues, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, lookupTransaction);
 				surname = (Sybase.PowerBuilder.PBString)responsibleValues[0];
 				givenNames = (Sybase.PowerBuilder.PBString)responsibleValues[1];
 				if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)surname))
@@ -444,7 +444,7 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 			// still written.
 			Sybase.PowerBuilder.DB.DBStatement confirmStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select confirm_description,code_type     from merit_confirm_lookup    where upper (wko_status_txt)= \'UNACTIONED\' " }, (Sybase.PowerBuilder.IPBValue[])null);
 			confirmStatement = new Sybase.PowerBuilder.DB.DBStatement(confirmStatement, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, confirmStatement, (Sybase.PowerBuilder.IPBValue[])null, confirmValues, new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)8 }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, confirmStatement, (Sybase.PowerBuilder.IPBValue[])null, confirmValues, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			confirmDescription = (Sybase.PowerBuilder.PBString)confirmValues[0];
 			statusId = (Sybase.PowerBuilder.PBLong)confirmValues[1];
 			// AutoCommit is turned off so each of the two updates below is committed or rolled

@@ -10,10 +10,10 @@ public class c__f_rs_create_t1_workorder : PBFunction_Object
     /// Raw PowerBuilder data type and fetch direction codes, passed as the type list for each
     /// output column.
     /// </summary>
-    private const PBDataType DateTimeType = (PBDataType)4;
-    private const PBDataType LongType = (PBDataType)8;
-    private const PBDataType StringType = (PBDataType)10;
-    private const DBFetchDirection FetchNext = (DBFetchDirection)1;
+    private const PBDataType DateTimeType = PBDataType.DateTime;
+    private const PBDataType LongType = PBDataType.Long;
+    private const PBDataType StringType = PBDataType.String;
+    private const DBFetchDirection FetchNext = DBFetchDirection.Next;
 
     /// <summary>
     /// The address id is appended after "address_id = " as the single bound input. SelectAddress

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 [PBGroupAttribute("f_rs_create_wms_workorder", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_create_wms_workorder : PBFunction_Object
 {
-	[PBFunctionAttribute("f_rs_create_wms_workorder", PBModifier.Public, PBFunctionType.kGlobalFunction)]
+	[PBFunctionAttribute("f_rs_create_wms_workorder", PBModifier.Public, PBFunctionType.GlobalFunction)]
 	public static void f_rs_create_wms_workorder (PBLong a_req_id, PBLong a_act_id, PBString a_mode)
 	{
 		PBLong ll_act_id = PBLong.DefaultValue;

@@ -4,10 +4,10 @@ using Sybase.PowerBuilder.Web;
 using System;
 using System.ComponentModel;
 
-[PBGroupAttribute("f_rs_create_workorder", (PBGroupType)5, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroupAttribute("f_rs_create_workorder", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_create_workorder : PBFunction_Object
 {
-[PBFunctionAttribute("f_rs_create_workorder", PBModifier.Public, (PBFunctionType)4)]
+[PBFunctionAttribute("f_rs_create_workorder", PBModifier.Public, PBFunctionType.Function)]
 public static PBInt f_rs_create_workorder (PBLong request_id, PBLong action_id, PBString officer, PBString action_format)
 {
 PBLong ll_request_id = PBLong.DefaultValue;

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Web;
 /// Holds the f_rs_gen_notify function, which decides how a customer is told about a service request
 /// and queues the notification rows.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("f_rs_gen_notify", (Sybase.PowerBuilder.PBGroupType)5, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("f_rs_gen_notify", Sybase.PowerBuilder.PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
 
 {
@@ -17,7 +17,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
     /// flags and messages filled in. If notification is switched off, the copy comes back
     /// unchanged.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("f_rs_gen_notify", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("f_rs_gen_notify", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public static c__st_rs_gen_notify_ret f_rs_gen_notify(c__st_rs_gen_notify_ret a_params)
     {
         // <LOCALVARIABLE Name="l_req_id" Type="PBLong">
@@ -215,9 +215,9 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                     // <INPUTVAR>
                     (Sybase.PowerBuilder.IPBValue)(l_req_id)
                 }, la_web_input, new Sybase.PowerBuilder.PBDataType[] {
-                    (Sybase.PowerBuilder.PBDataType)10,
-                    (Sybase.PowerBuilder.PBDataType)10,
-                    (Sybase.PowerBuilder.PBDataType)10
+                    Sybase.PowerBuilder.PBDataType.String,
+                    Sybase.PowerBuilder.PBDataType.String,
+                    Sybase.PowerBuilder.PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
             ls_service_code = (PBString)la_web_input[0];
             ls_request_code = (PBString)la_web_input[1];
@@ -241,7 +241,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                     // <INPUTVAR>
                     (Sybase.PowerBuilder.IPBValue)(ls_category)
                 }, la_submit_text, new Sybase.PowerBuilder.PBDataType[] {
-                    (Sybase.PowerBuilder.PBDataType)10
+                    Sybase.PowerBuilder.PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
             // This category text is only a starting value. The resource-string branches further
             // down may replace it.
@@ -280,10 +280,10 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                     // <INPUTVAR>
                     (Sybase.PowerBuilder.IPBValue)(l_req_id)
                 }, la_request, new Sybase.PowerBuilder.PBDataType[] {
-                    (Sybase.PowerBuilder.PBDataType)10,
-                    (Sybase.PowerBuilder.PBDataType)10,
-                    (Sybase.PowerBuilder.PBDataType)10,
-                    (Sybase.PowerBuilder.PBDataType)10
+                    Sybase.PowerBuilder.PBDataType.String,
+                    Sybase.PowerBuilder.PBDataType.String,
+                    Sybase.PowerBuilder.PBDataType.String,
+                    Sybase.PowerBuilder.PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
             // On this path the codes in sr_requests take precedence over the ones passed in, and
             // notify_cust_ind decides whether the customer is told at all.
@@ -344,7 +344,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                     // <INPUTVAR>
                     (Sybase.PowerBuilder.IPBValue)(ls_function_code)
                 }, la_oride, new Sybase.PowerBuilder.PBDataType[] {
-                    (Sybase.PowerBuilder.PBDataType)10
+                    Sybase.PowerBuilder.PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
             ls_oride_ind = (PBString)la_oride[0];
             if (ls_oride_ind == new PBString("N"))
@@ -593,7 +593,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                     }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                     }), (Sybase.PowerBuilder.IPBValue[])null, la_respon_code, new Sybase.PowerBuilder.PBDataType[] {
-                        (Sybase.PowerBuilder.PBDataType)10
+                        Sybase.PowerBuilder.PBDataType.String
                     }, c__traveller.GetCurrentApplication().sqlca);
                 ls_respon_code = (PBString)la_respon_code[0];
 
@@ -615,7 +615,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                         // <INPUTVAR>
                         (Sybase.PowerBuilder.IPBValue)(ls_respon_code)
                     }, la_mail_id, new Sybase.PowerBuilder.PBDataType[] {
-                        (Sybase.PowerBuilder.PBDataType)10
+                        Sybase.PowerBuilder.PBDataType.String
                     }, c__traveller.GetCurrentApplication().sqlca);
                 ls_respon_email_add = (PBString)la_mail_id[0];
                 ls_from_email_add = ls_respon_email_add;

@@ -7,13 +7,13 @@ using DB = Sybase.PowerBuilder.DB;
 public class c__f_rs_gen_subject:
     Sybase.PowerBuilder.PBFunction_Object
 {
-    internal const PBGroupType FunctionGroupType = (PBGroupType)5;
+    internal const PBGroupType FunctionGroupType = PBGroupType.Function;
 
-    internal const PBModifier FunctionModifier = (PBModifier)0;
+    internal const PBModifier FunctionModifier = PBModifier.None;
 
-    internal const PBFunctionType FunctionKind = (PBFunctionType)4;
+    internal const PBFunctionType FunctionKind = PBFunctionType.Function;
 
-    internal const PBDataType SelectOutputType = (PBDataType)10;
+    internal const PBDataType SelectOutputType = PBDataType.String;
 
     // Begin f_rs_gen_subject (c:\devt\merit\belnenor\velsavik.pbl)
     [PBFunctionAttribute("f_rs_gen_subject", FunctionModifier, FunctionKind)]

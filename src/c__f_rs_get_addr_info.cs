@@ -10,7 +10,7 @@ public class c__f_rs_get_addr_info : PBFunction_Object
 	/// The structure is passed by ref. It is read for s_address_id and then overwritten with the
 	/// looked-up parts.
 	/// </summary>
-	[PBFunctionAttribute("f_rs_get_addr_info",PBModifier.Public,PBFunctionType._Function)]
+	[PBFunctionAttribute("f_rs_get_addr_info",PBModifier.Public,PBFunctionType.Function)]
 	public static PBInt f_rs_get_addr_info<T0>(
 		ref T0 a_st_addr) where T0 : c__st_rs_other_addr
 	{
@@ -27,7 +27,7 @@ public class c__f_rs_get_addr_info : PBFunction_Object
 
 		ll_address_id = a_st_addr.s_address_id;
 		IPBValue[] la_out = new IPBValue[]{ ls_number, ls_numsuf, ls_strname, ls_type, ls_suburb, ls_post, ls_prop };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{ "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,property_no     from sr_new_address    where address_id = ", " " }, new IPBValue[]{ ll_address_id }), new DBOutputVarInfo[]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[]{ ll_address_id }, la_out, new PBDataType[]{ PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{ "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,property_no     from sr_new_address    where address_id = ", " " }, new IPBValue[]{ ll_address_id }), new DBOutputVarInfo[]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[]{ ll_address_id }, la_out, new PBDataType[]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_number = (PBString)la_out[0];
 		ls_numsuf = (PBString)la_out[1];
 		ls_strname = (PBString)la_out[2];

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Web;
 public class c__f_rs_get_addr_text : PBFunction_Object
 {
 	
-	[PBFunctionAttribute("f_rs_get_addr_text",PBModifier.Public,PBFunctionType._Function)]
+	[PBFunctionAttribute("f_rs_get_addr_text",PBModifier.Public,PBFunctionType.Function)]
 	public static PBString f_rs_get_addr_text(PBLong a_link_id)
 	{
 		PBLong ll_sqlcode = PBLong.DefaultValue;
@@ -26,7 +26,7 @@ public class c__f_rs_get_addr_text : PBFunction_Object
 		while (ll_sqlcode == new PBInt(0))
 		{
 			IPBValue[] la_out = new IPBValue[]{ ls_part };
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_1 , new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[]{ PBDataType.PBString }, la_out);
+			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_1 , new DBStatement(new DBOutputVarInfo[]{ new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[]{ PBDataType.String }, la_out);
 			ls_part = (PBString)la_out[0];
 			ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if ((bool)(ll_sqlcode != new PBInt(0)))

@@ -28,7 +28,7 @@ public class c__f_rs_get_code_desc : PBFunction_Object {
         PBSQL.Select(lp_this, l_stmt, a_args, a_into, l_types, c__traveller.GetCurrentApplication().sqlca);
     }
 
-    [PBFunction("f_rs_get_code_desc",PBModifier.Default,PBFunctionType.Function)]
+    [PBFunction("f_rs_get_code_desc",PBModifier.None,PBFunctionType.Function)]
     public static PBString f_rs_get_code_desc(c__st_rs_code_ret a_param) {
         PBLong sql_code1 = PBLong.DefaultValue; //PBLocal
         PBLong ll_code = PBLong.DefaultValue; //PBLocal

@@ -12,7 +12,7 @@ public class c__f_rs_get_event_data : PBFunction_Object
 /// and function. It returns 0 when the field is not defined at any level or when no numeric values
 /// are found.
 /// </summary>
-[PBFunctionAttribute("f_rs_get_event_data", PBModifier.Default, PBFunctionType.Instance)]
+[PBFunctionAttribute("f_rs_get_event_data", PBModifier.None, PBFunctionType.Function)]
 public static PBInt f_rs_get_event_data(PBString a_service_code, PBString a_request_code, PBString a_function_code)
 {
 	PBInt li_rtn = PBInt.DefaultValue;
@@ -197,7 +197,7 @@ public static PBInt f_rs_get_event_data(PBString a_service_code, PBString a_requ
 /// udf_number holds whatever the last lookup left. The return value is always 0, so callers must
 /// check udf_number rather than the result.
 /// </summary>
-[PBFunctionAttribute("f_rs_get_event_data", PBModifier.Default, PBFunctionType.Instance)]
+[PBFunctionAttribute("f_rs_get_event_data", PBModifier.None, PBFunctionType.Function)]
 public static PBInt f_rs_get_event_data(PBString udf_name, PBString a_service_code, PBString a_request_code, PBString a_function_code, ref PBLong udf_number, ref PBString level)
 {
 	PBLong udf_number_v = PBLong.DefaultValue;

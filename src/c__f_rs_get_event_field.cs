@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 [PBGroup("f_rs_get_event_field",PBGroupType.Function,@"c:\devt\merit\belnenor\velsavik.pbl",null)]
 public class c__f_rs_get_event_field : PBFunction_Object
 {
-	[PBFunction("f_rs_get_event_field",PBModifier.None,PBFunctionType.Local)]
+	[PBFunction("f_rs_get_event_field",PBModifier.None,PBFunctionType.GlobalFunction)]
 	public static c__st_rs_enotify_ret f_rs_get_event_field(c__st_rs_enotify_ret a_params){
 
 	PBLong ll_from=PBLong.DefaultValue,ll_start=PBLong.DefaultValue,ll_end=PBLong.DefaultValue,ll_i=PBLong.DefaultValue,ll_last=PBLong.DefaultValue,

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 [PBGroup("f_rs_get_event_places",PBGroupType.Function,@"c:\devt\merit\belnenor\velsavik.pbl",null)]
 public class c__f_rs_get_event_places : PBFunction_Object
 {
-	[PBFunction("f_rs_get_event_places",PBModifier.None,PBFunctionType.Local)]
+	[PBFunction("f_rs_get_event_places",PBModifier.None,PBFunctionType.GlobalFunction)]
 	public static PBInt f_rs_get_event_places(PBString a_service_code,PBString a_request_code,PBString a_function_code){
 	DBCursor lc_retrieve=null,lc_retrieve2=null;
 
@@ -21,7 +21,7 @@ public class c__f_rs_get_event_places : PBFunction_Object
 
 // Service level first (request and function both '*ALL*'), then request level, then function
 // level; the first match sets udf_level to "S", "R" or "F".
-;;PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = "," and    request_code = '*ALL*' and    function_code = '*ALL*' and    udf_name = "," "},new IPBValue[]{a_service_code,ls_udf_name}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code,ls_udf_name}, pri_11, new PBDataType[]{PBDataType.LongType},c__traveller.GetCurrentApplication().sqlca);
+;;PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = "," and    request_code = '*ALL*' and    function_code = '*ALL*' and    udf_name = "," "},new IPBValue[]{a_service_code,ls_udf_name}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code,ls_udf_name}, pri_11, new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);
 	ll_num_vals = (PBLong)pri_11[0];
 	if (ll_num_vals > new PBInt(0))
 	{
@@ -36,7 +36,7 @@ public class c__f_rs_get_event_places : PBFunction_Object
 	{
 	IPBValue[] pri_12={ll_num_vals};
 
-	;;PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = "," and    request_code = "," and    function_code = '*ALL*' and    udf_name = "," "},new IPBValue[]{a_service_code,a_request_code,ls_udf_name}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code,a_request_code,ls_udf_name}, pri_12, new PBDataType[]{PBDataType.LongType},c__traveller.GetCurrentApplication().sqlca);
+	;;PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = "," and    request_code = "," and    function_code = '*ALL*' and    udf_name = "," "},new IPBValue[]{a_service_code,a_request_code,ls_udf_name}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code,a_request_code,ls_udf_name}, pri_12, new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);
 		ll_num_vals = (PBLong)pri_12[0];
 		if (ll_num_vals > new PBInt(0))
 		{
@@ -49,7 +49,7 @@ public class c__f_rs_get_event_places : PBFunction_Object
 		{
 		IPBValue[] pri_13={ll_num_vals};
 
-		;;PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = "," and    request_code = "," and    function_code = "," and    udf_name = "," "},new IPBValue[]{a_service_code,a_request_code,a_function_code,ls_udf_name}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code,a_request_code,a_function_code,ls_udf_name}, pri_13, new PBDataType[]{PBDataType.LongType},c__traveller.GetCurrentApplication().sqlca);
+		;;PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = "," and    request_code = "," and    function_code = "," and    udf_name = "," "},new IPBValue[]{a_service_code,a_request_code,a_function_code,ls_udf_name}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code,a_request_code,a_function_code,ls_udf_name}, pri_13, new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);
 			ll_num_vals = (PBLong)pri_13[0];
 			if (ll_num_vals > new PBInt(0))
 			{
@@ -82,7 +82,7 @@ public class c__f_rs_get_event_places : PBFunction_Object
 	{
 	IPBValue[] pri_14={ls_data_value};
 
-	;;PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_retrieve, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)},DBFetchDirection.Next), new PBDataType[]{PBDataType.StringType}, pri_14);
+	;;PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_retrieve, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)},DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, pri_14);
 	ls_data_value = (PBString)pri_14[0];
 	ll_udf_no = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 	if(ll_udf_no == new PBInt(0))
@@ -112,7 +112,7 @@ PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_retrieve2);
 	{
 	IPBValue[] pri_15={ls_data_value};
 
-	;;PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_retrieve2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)},DBFetchDirection.Next), new PBDataType[]{PBDataType.StringType}, pri_15);
+	;;PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_retrieve2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)},DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, pri_15);
 	ls_data_value = (PBString)pri_15[0];
 	ll_udf_no = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 	if(ll_udf_no == new PBInt(0))

@@ -1,10 +1,10 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-[PBGroupAttribute("f_rs_get_formatted_doc_title", (PBGroupType)5, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroupAttribute("f_rs_get_formatted_doc_title", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_get_formatted_doc_title : PBFunction_Object
 {
-	[PBFunctionAttribute("f_rs_get_formatted_doc_title", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunctionAttribute("f_rs_get_formatted_doc_title", PBModifier.None, PBFunctionType.Function)]
 	public static PBString f_rs_get_formatted_doc_title(c__st_rs_set_ret a_param)
 	{
 		PBLong ll_request_id = PBLong.DefaultValue;
@@ -110,13 +110,13 @@ public class c__f_rs_get_formatted_doc_title : PBFunction_Object
 					};
 					PBDataType[] valueTypes = new PBDataType[7]
 					{
-						(PBDataType)10,
-						(PBDataType)10,
-						(PBDataType)10,
-						(PBDataType)10,
-						(PBDataType)10,
-						(PBDataType)10,
-						(PBDataType)10
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String
 					};
 					PBSQL.Select(rtthis, stmt2, args, array, valueTypes, c__traveller.GetCurrentApplication().sqlca);
 					ls_house_number = (PBString)(object)array[0];
@@ -204,9 +204,9 @@ public class c__f_rs_get_formatted_doc_title : PBFunction_Object
 					};
 					PBDataType[] valueTypes2 = new PBDataType[3]
 					{
-						(PBDataType)10,
-						(PBDataType)10,
-						(PBDataType)10
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String
 					};
 					PBSQL.Select(rtthis2, stmt4, args2, array6, valueTypes2, c__traveller.GetCurrentApplication().sqlca);
 					ls_surname = (PBString)(object)array6[0];

@@ -10,7 +10,7 @@ using Sybase.PowerBuilder.Web;
 [PBGroup("f_rs_get_intramaps_mapkey", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl")]
 public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
 {
-    [PBFunction("f_rs_get_intramaps_mapkey", PBModifier.Unknown, PBFunctionType.Global)]
+    [PBFunction("f_rs_get_intramaps_mapkey", PBModifier.None, PBFunctionType.GlobalFunction)]
     public static PBString f_rs_get_intramaps_mapkey(PBString property_no)
     {
         PBString lot = PBString.DefaultValue;
@@ -42,7 +42,7 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
     /// Overload that runs on a caller-supplied transaction. It returns "" when no active parcel
     /// link is found in either direction.
     /// </summary>
-    [PBFunction("f_rs_get_intramaps_mapkey", PBModifier.Unknown, PBFunctionType.Global)]
+    [PBFunction("f_rs_get_intramaps_mapkey", PBModifier.None, PBFunctionType.GlobalFunction)]
     public static PBString f_rs_get_intramaps_mapkey(PBString property_no, PBTransaction prop_tran)
     {
         PBString lot = PBString.DefaultValue;

@@ -11,7 +11,7 @@ public class c__f_rs_get_mail_details : PBFunction_Object
 	/// Returns the mail profile name and password. They come either from a per-user ini file or
 	/// from the user's record, with system defaults as a last resort.
 	/// </summary>
-	[PBFunction("f_rs_get_mail_details", PBModifier.Unknown, PBFunctionType.Global)]
+	[PBFunction("f_rs_get_mail_details", PBModifier.None, PBFunctionType.GlobalFunction)]
 	public static c__st_rs_mail_details f_rs_get_mail_details()
 	{
 		PBString ls_profile_name = PBString.DefaultValue;

@@ -98,7 +98,7 @@ public class c__f_rs_get_old_name : PBFunction_Object
 			IPBValue[] la_fetch = new IPBValue[2];
 			la_fetch[0] = (IPBValue) ls_change_field;
 			la_fetch[1] = (IPBValue) ls_old_value;
-			PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_audit, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), new PBDataType[] {PBDataType.String, PBDataType.String}, la_fetch);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_audit, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String}, la_fetch);
 			ls_change_field = (PBString) la_fetch[0];
 			ls_old_value = (PBString) la_fetch[1];
 			ll_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;

@@ -32,7 +32,7 @@ public class c__f_rs_get_prov_help : PBFunction_Object
 			IPBValue[] la_fetch = new IPBValue[2];
 			la_fetch[0] = (IPBValue) ls_part;
 			la_fetch[1] = (IPBValue) ls_doc;
-			PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_help, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), new PBDataType[] {PBDataType.String, PBDataType.String}, la_fetch);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_help, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String}, la_fetch);
 			ls_part = (PBString) la_fetch[0];
 			ls_doc = (PBString) la_fetch[1];
 			ll_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;

@@ -64,7 +64,7 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 		
 		IPBValue[] pblvsa_3 = new IPBValue[]{ls_servcode, ls_reqcode, ls_fncode};
 		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "},
-			new IPBValue[]{request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{request_id}, pblvsa_3, new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}
+			new IPBValue[]{request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{request_id}, pblvsa_3, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}
 		, c__traveller.GetCurrentApplication().sqlca);
 		ls_servcode = (PBString)pblvsa_3[0];
 		ls_reqcode = (PBString)pblvsa_3[1];
@@ -91,7 +91,7 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 			IPBValue[] pblvsa_4 = new IPBValue[]{ls_countind};
 			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count_ind     from sr_request_types    Where service_code = ",
 				"    and request_code = ",
-				" "}, new IPBValue[]{ls_servcode, ls_reqcode}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_servcode, ls_reqcode}, pblvsa_4, new PBDataType[]{PBDataType.STRING}
+				" "}, new IPBValue[]{ls_servcode, ls_reqcode}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_servcode, ls_reqcode}, pblvsa_4, new PBDataType[]{PBDataType.String}
 			, c__traveller.GetCurrentApplication().sqlca);
 			ls_countind = (PBString)pblvsa_4[0];
 		}
@@ -101,7 +101,7 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind,count_ind     from sr_request_fncts    where service_code = ",
 				"    and request_code = ",
 				"    and function_code = ",
-				" "}, new IPBValue[]{ls_servcode, ls_reqcode, ls_fncode}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_servcode, ls_reqcode, ls_fncode}, pblvsa_5, new PBDataType[]{PBDataType.STRING, PBDataType.STRING}
+				" "}, new IPBValue[]{ls_servcode, ls_reqcode, ls_fncode}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_servcode, ls_reqcode, ls_fncode}, pblvsa_5, new PBDataType[]{PBDataType.String, PBDataType.String}
 			, c__traveller.GetCurrentApplication().sqlca);
 			ls_orideind = (PBString)pblvsa_5[0];
 			ls_countind = (PBString)pblvsa_5[1];
@@ -147,7 +147,7 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 		
 		while((bool)(ll_sqlcode == (PBLong)new PBInt(0))){
 		IPBValue[] pblvsa_6 = new IPBValue[]{udfno, orderno, udfname, udftype, mandind, dependon, ls_opcode, ls_udfvalue, ls_lktype, fieldsize};
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, serv_udf, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.ANY}, pblvsa_6)
+		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, serv_udf, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, pblvsa_6)
 		;
 		udfno = (PBInt)pblvsa_6[0];
 		orderno = (PBInt)pblvsa_6[1];
@@ -252,7 +252,7 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 		
 		while((bool)(ll_sqlcode == (PBLong)new PBInt(0))){
 		IPBValue[] pblvsa_7 = new IPBValue[]{udfno, orderno, udfname, udftype, mandind, dependon, ls_opcode, ls_udfvalue, ls_lktype, fieldsize};
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, serv_udf1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.ANY}, pblvsa_7)
+		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, serv_udf1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, pblvsa_7)
 		;
 		udfno = (PBInt)pblvsa_7[0];
 		orderno = (PBInt)pblvsa_7[1];
@@ -351,7 +351,7 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 		
 		while((bool)(ll_sqlcode == (PBLong)new PBInt(0))){
 		IPBValue[] pblvsa_8 = new IPBValue[]{udfno, orderno, udfname, udftype, mandind, dependon, ls_opcode, ls_udfvalue, ls_lktype, fieldsize};
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, serv_udf2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.ANY}, pblvsa_8)
+		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, serv_udf2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, pblvsa_8)
 		;
 		udfno = (PBInt)pblvsa_8[0];
 		orderno = (PBInt)pblvsa_8[1];
@@ -451,7 +451,7 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 					" and    udf_level = ",
 					" and    udf_type = ",
 					" ",
-				}, new IPBValue[]{request_id, (PBLong)xorder[xorder.Extend((int)i)], (PBLong)udfnoarr[udfnoarr.Extend((int)i)], (PBString)level[level.Extend((int)i)], (PBString)type[type.Extend((int)i)]}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{request_id, (PBLong)xorder[xorder.Extend((int)i)], (PBLong)udfnoarr[udfnoarr.Extend((int)i)], (PBString)level[level.Extend((int)i)], (PBString)type[type.Extend((int)i)]}, pblvsa_9, new PBDataType[]{PBDataType.STRING}
+				}, new IPBValue[]{request_id, (PBLong)xorder[xorder.Extend((int)i)], (PBLong)udfnoarr[udfnoarr.Extend((int)i)], (PBString)level[level.Extend((int)i)], (PBString)type[type.Extend((int)i)]}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{request_id, (PBLong)xorder[xorder.Extend((int)i)], (PBLong)udfnoarr[udfnoarr.Extend((int)i)], (PBString)level[level.Extend((int)i)], (PBString)type[type.Extend((int)i)]}, pblvsa_9, new PBDataType[]{PBDataType.String}
 				, c__traveller.GetCurrentApplication().sqlca);
 				ls_datavalue = (PBString)pblvsa_9[0];
 				// On no row or an error, datastr keeps its empty string, so an unset field still

@@ -14,7 +14,7 @@ public class c__f_rs_get_req_udf_name : PBFunction_Object
     /// Returns the udf_name from sr_serv_udf for one field of one request. If no level matches, it
     /// returns whatever the last select left in l_udf_value.
     /// </summary>
-    [PBFunctionAttribute("f_rs_get_req_udf_name", PBModifier.Public, PBFunctionType.Global)]
+    [PBFunctionAttribute("f_rs_get_req_udf_name", PBModifier.Public, PBFunctionType.GlobalFunction)]
     public static PBString f_rs_get_req_udf_name(PBLong a_request_id, PBString a_service, PBString a_request, PBString a_function, PBInt a_order_no, PBInt a_udf_no, PBString a_udf_type)
     {
         // The arguments are copied into locals because the embedded SQL binds these locals as its

@@ -14,7 +14,7 @@ public class c__f_rs_get_scrn_text : PBFunction_Object
     /// These are upper case and compared for exact equality. Any other entity returns the empty
     /// string.
     /// </summary>
-    [PBFunctionAttribute("f_rs_get_scrn_text", PBModifier.Public, PBFunctionType.Global)]
+    [PBFunctionAttribute("f_rs_get_scrn_text", PBModifier.Public, PBFunctionType.GlobalFunction)]
     public static PBString f_rs_get_scrn_text(PBString a_entity, PBInt a_screen)
     {
         // The same screen number means different tabs for different entities. For example, screen

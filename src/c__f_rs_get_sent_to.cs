@@ -54,8 +54,8 @@ public class c__f_rs_get_sent_to : PBFunction_Object
 			ldt_escalate_time}, lpbvReturns_1 = new IPBValue[] {
 			ls_org_code,
 			ls_org_desc}, new PBDataType[] {
-			PBDataType.PBStringType, 
-			PBDataType.PBStringType}, c__traveller.GetCurrentApplication().sqlca);
+			PBDataType.String, 
+			PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
 
 		ls_org_code = (PBString)lpbvReturns_1[0];

@@ -37,7 +37,7 @@ public class c__f_rs_get_str_locality : PBFunction_Object
 			" "}
 			, new IPBValue[] {ls_locality_code}), new DBOutputVarInfo[] {
 			new DBOutputVarInfo(false)}), new IPBValue[] {ls_locality_code}, lpbvReturns_4 = new IPBValue[] {ls_name}, new PBDataType[] {
-			PBDataType.PBStringType}, c__traveller.GetCurrentApplication().sqlca);
+			PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
 
 		ls_name = (PBString)lpbvReturns_4[0];

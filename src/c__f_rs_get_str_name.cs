@@ -36,7 +36,7 @@ public class c__f_rs_get_str_name : PBFunction_Object
 			" "}
 			, new IPBValue[] {ls_street_code}), new DBOutputVarInfo[] {
 			new DBOutputVarInfo(false)}), new IPBValue[] {ls_street_code}, lpbvReturns_5 = new IPBValue[] {ls_name}, new PBDataType[] {
-			PBDataType.PBStringType}, c__traveller.GetCurrentApplication().sqlca);
+			PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
 
 		ls_name = (PBString)lpbvReturns_5[0];

@@ -3,14 +3,14 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-[PBGroup("f_rs_get_str_type", PBGroupType.FUNCTION, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("f_rs_get_str_type", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_get_str_type : PBFunction_Object
 {
   /// <summary>
   /// Returns the trimmed street type name for a code, or the code itself when the lookup fails or
   /// finds no row.
   /// </summary>
-  [PBFunction("f_rs_get_str_type", PBModifier.PUBLIC, PBFunctionType.UNSPECIFIED)]
+  [PBFunction("f_rs_get_str_type", PBModifier.Public, PBFunctionType.Other)]
   public static PBString f_rs_get_str_type ( PBString a_type )
   {
     PBLong ll_rc = (PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -33,7 +33,7 @@ public class c__f_rs_get_str_type : PBFunction_Object
     (IPBValue)ls_type}), new DBOutputVarInfo[] {
     new DBOutputVarInfo(false)}), new IPBValue[] {
     (IPBValue)ls_type}, __input_rs_sct, new PBDataType[] {
-    PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+    PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
     ls_type_name = (PBString)__input_rs_sct[0];
     ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     // Any nonzero SQLCode, including 100 for no row, falls back to the code passed in.

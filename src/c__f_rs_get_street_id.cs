@@ -80,11 +80,11 @@ public class c__f_rs_get_street_id : PBFunction_Object
 					new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
-					PBDataType.PBLongType, 
-					PBDataType.PBIntType, 
-					PBDataType.PBIntType, 
-					PBDataType.PBIntType, 
-					PBDataType.PBIntType}, lpbvReturns_3 = new IPBValue[] {
+					PBDataType.Long, 
+					PBDataType.Int, 
+					PBDataType.Int, 
+					PBDataType.Int, 
+					PBDataType.Int}, lpbvReturns_3 = new IPBValue[] {
 					ll_id,
 					li_odd_lo,
 					li_odd_hi,

@@ -2,13 +2,13 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-[PBGroup("f_rs_get_sus_act_text", PBGroupType.FUNCTION, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("f_rs_get_sus_act_text", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_get_sus_act_text : PBFunction_Object
 {
   /// <summary>
   /// Joins every stored text part of one suspension action into a single string, in part_no order.
   /// </summary>
-  [PBFunction("f_rs_get_sus_act_text", PBModifier.PUBLIC, PBFunctionType.UNSPECIFIED)]
+  [PBFunction("f_rs_get_sus_act_text", PBModifier.Public, PBFunctionType.Other)]
   public static PBString f_rs_get_sus_act_text ( PBLong a_txt_id )
   {
     PBString ls_retval = (PBString)Sybase.PowerBuilder.PBString.DefaultValue;
@@ -36,8 +36,8 @@ public class c__f_rs_get_sus_act_text : PBFunction_Object
       IPBValue[] __input_cfilter = new IPBValue[1];
       __input_cfilter[0] = (IPBValue)ls_txt;
       PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_txt, new DBStatement(new DBOutputVarInfo[] {
-      new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), new PBDataType[] {
-      PBDataType.STRING}, __input_cfilter);
+      new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
+      PBDataType.String}, __input_cfilter);
       ls_txt = (PBString)__input_cfilter[0];
       ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
       if ((bool)(ll_rc != (PBLong)new PBInt(0)))

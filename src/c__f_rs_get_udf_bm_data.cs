@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-[PBGroup("f_rs_get_udf_bm_data", PBGroupType.FUNCTION, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("f_rs_get_udf_bm_data", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_get_udf_bm_data : PBFunction_Object
 {
   /// <summary>
@@ -11,7 +11,7 @@ public class c__f_rs_get_udf_bm_data : PBFunction_Object
   /// A, B and C read action UDFs for every action on the request; any other letter reads the
   /// request's own UDF. a_pic is set true when the value names an image file.
   /// </summary>
-  [PBFunction("f_rs_get_udf_bm_data", PBModifier.PUBLIC, PBFunctionType.UNSPECIFIED)]
+  [PBFunction("f_rs_get_udf_bm_data", PBModifier.Public, PBFunctionType.Other)]
   public static PBString f_rs_get_udf_bm_data ( PBString a_bm, PBLong a_key, ref PBBoolean a_pic )
   {
     PBLong ll_rc = (PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -80,8 +80,8 @@ public class c__f_rs_get_udf_bm_data : PBFunction_Object
         __input_cfilter[1] = (IPBValue)ls_data_type;
         __input_cfilter[2] = (IPBValue)ls_action_id;
         PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_outcome, new DBStatement(new DBOutputVarInfo[] {
-        new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), new PBDataType[] {
-        PBDataType.LONG, PBDataType.STRING, PBDataType.STRING}, __input_cfilter);
+        new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
+        PBDataType.Long, PBDataType.String, PBDataType.String}, __input_cfilter);
         ll_action = (PBLong)__input_cfilter[0];
         ls_data_type = (PBString)__input_cfilter[1];
         ls_action_id = (PBString)__input_cfilter[2];
@@ -117,7 +117,7 @@ public class c__f_rs_get_udf_bm_data : PBFunction_Object
         (IPBValue)ll_action,
         (IPBValue)ll_udf_no,
         (IPBValue)ls_ind}, __input_cfilter, new PBDataType[] {
-        PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+        PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_udf_txt = (PBString)__input_cfilter[0];
         ls_text = (PBString)__input_cfilter[1];
         ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -176,7 +176,7 @@ public class c__f_rs_get_udf_bm_data : PBFunction_Object
       (IPBValue)ll_key,
       (IPBValue)ls_udf_type,
       (IPBValue)ll_udf_no}, __input_cfilter, new PBDataType[] {
-      PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+      PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
       ls_udf_txt = (PBString)__input_cfilter[0];
       ls_data = (PBString)__input_cfilter[1];
       ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;

@@ -1,11 +1,11 @@
 [Sybase.PowerBuilder.PBGroupAttribute("f_rs_kbase_det_v5", c__f_rs_kbase_det_v5.GroupKind, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
-    internal const Sybase.PowerBuilder.PBGroupType GroupKind = (Sybase.PowerBuilder.PBGroupType)5;
-    internal const Sybase.PowerBuilder.PBModifier FunctionModifier = (Sybase.PowerBuilder.PBModifier)0;
-    internal const Sybase.PowerBuilder.PBFunctionType FunctionKind = (Sybase.PowerBuilder.PBFunctionType)4;
-    private const Sybase.PowerBuilder.PBDataType LongColumn = (Sybase.PowerBuilder.PBDataType)8;
-    private const Sybase.PowerBuilder.PBDataType StringColumn = (Sybase.PowerBuilder.PBDataType)10;
-    private const Sybase.PowerBuilder.DB.DBFetchDirection CursorFetchDirection = (Sybase.PowerBuilder.DB.DBFetchDirection)1;
+    internal const Sybase.PowerBuilder.PBGroupType GroupKind = Sybase.PowerBuilder.PBGroupType.Function;
+    internal const Sybase.PowerBuilder.PBModifier FunctionModifier = Sybase.PowerBuilder.PBModifier.None;
+    internal const Sybase.PowerBuilder.PBFunctionType FunctionKind = Sybase.PowerBuilder.PBFunctionType.Function;
+    private const Sybase.PowerBuilder.PBDataType LongColumn = Sybase.PowerBuilder.PBDataType.Long;
+    private const Sybase.PowerBuilder.PBDataType StringColumn = Sybase.PowerBuilder.PBDataType.String;
+    private const Sybase.PowerBuilder.DB.DBFetchDirection CursorFetchDirection = Sybase.PowerBuilder.DB.DBFetchDirection.Next;
 
     [Sybase.PowerBuilder.PBFunctionAttribute("f_rs_kbase_det_v5", FunctionModifier, FunctionKind)]
     public static c__st_rs_kbase_det f_rs_kbase_det_v5(c__st_rs_kbase_det a_param) {

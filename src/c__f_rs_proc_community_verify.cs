@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.DB;
 [PBGroup("f_rs_proc_community_verify", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_proc_community_verify : PBFunction_Object
 {
-    [PBFunction("f_rs_proc_community_verify", PBModifier.Default, PBFunctionType.FunctionGlobal)]
+    [PBFunction("f_rs_proc_community_verify", PBModifier.None, PBFunctionType.GlobalFunction)]
     public static void f_rs_proc_community_verify(PBLong act_id)
     {
         PBLong name_id = PBLong.DefaultValue;

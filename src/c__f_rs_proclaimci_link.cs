@@ -1,6 +1,6 @@
 using Sybase.PowerBuilder;
 
-[PBGroupAttribute("f_rs_proclaimci_link" , PBGroupType.Target , "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroupAttribute("f_rs_proclaimci_link" , PBGroupType.UserObject , "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_proclaimci_link : Sybase.PowerBuilder.PBFunction_Object
 {
 	[PBFunctionAttribute("f_rs_proclaimci_link" , PBModifier.Public , PBFunctionType.Function)]

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 
-[PBGroup("f_rs_req_final", PBGroupType.Global, @"c:\devt\merit\belnenor\velsavik.pbl")]
+[PBGroup("f_rs_req_final", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl")]
 public class c__f_rs_req_final: Sybase.PowerBuilder.PBFunction_Object {
 	[PBFunction("f_rs_req_final", PBModifier.None, PBFunctionType.Function)]
 	public static c__st_rs_req_final f_rs_req_final(PBLong a_req_id) {
@@ -111,7 +111,7 @@ public class c__f_rs_req_final: Sybase.PowerBuilder.PBFunction_Object {
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false),
-				new DBOutputVarInfo(false)},DBFetchDirection.NEXT), new PBDataType[]{
+				new DBOutputVarInfo(false)},DBFetchDirection.Next), new PBDataType[]{
 				PBDataType.DateTime,
 				PBDataType.DateTime,
 				PBDataType.String,

@@ -1,10 +1,10 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-[PBGroup("f_rs_send_mail", Sybase.PowerBuilder.PBGroupType.PBFunction, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroup("f_rs_send_mail", Sybase.PowerBuilder.PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_send_mail : PBFunction_Object {
 
-	[PBFunction("f_rs_send_mail", PBModifier.Public, PBFunctionType.PBSubroutine)]
+	[PBFunction("f_rs_send_mail", PBModifier.Public, PBFunctionType.Subroutine)]
 	public static void f_rs_send_mail(c__st_rs_req_mail a_req_mail) {
 
 		PBLong ls_req_id = PBLong.DefaultValue;
@@ -83,7 +83,7 @@ public class c__f_rs_send_mail : PBFunction_Object {
 							"    from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] {
 						new DBOutputVarInfo( /*BindMode=*/false) 
 										}), (IPBValue[]) null, lv_values
-				, new PBDataType[] {PBDataType.PBText}
+				, new PBDataType[] {PBDataType.String}
 				, c__traveller.GetCurrentApplication().sqlca);
 			ls_responsible_code = (PBString) lv_values[0];
 
@@ -100,7 +100,7 @@ public class c__f_rs_send_mail : PBFunction_Object {
 								" "}, new IPBValue[] {ls_responsible_code}), new DBOutputVarInfo[] {
 							new DBOutputVarInfo( /*BindMode=*/false) 
 											}), new IPBValue[] {ls_responsible_code}, lv_values
-					, new PBDataType[] {PBDataType.PBText}
+					, new PBDataType[] {PBDataType.String}
 					, c__traveller.GetCurrentApplication().sqlca);
 				ls_from_address = (PBString) lv_values[0];
 				}
@@ -138,7 +138,7 @@ public class c__f_rs_send_mail : PBFunction_Object {
 					new DBOutputVarInfo( /*BindMode=*/false) 
 									}), new IPBValue[] {ls_interface_type}
 			, lv_values
-			, new PBDataType[] {PBDataType.PBText, PBDataType.PBText, PBDataType.PBText, PBDataType.PBText, PBDataType.PBText}
+			, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}
 			, c__traveller.GetCurrentApplication().sqlca);
 		ls_header = (PBString) lv_values[0];
 		ls_footer = (PBString) lv_values[1];
@@ -178,7 +178,7 @@ public class c__f_rs_send_mail : PBFunction_Object {
 						new DBOutputVarInfo( /*BindMode=*/false) 
 										}), new IPBValue[] {ls_officer_id}
 				, lv_values
-				, new PBDataType[] {PBDataType.PBText, PBDataType.PBText, PBDataType.PBText}
+				, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}
 				, c__traveller.GetCurrentApplication().sqlca);
 			ls_surname = (PBString) lv_values[0];
 			ls_given_names = (PBString) lv_values[1];
@@ -208,7 +208,7 @@ public class c__f_rs_send_mail : PBFunction_Object {
 						new DBOutputVarInfo( /*BindMode=*/false) 
 										}), new IPBValue[] {ls_provider_no}
 				, lv_values
-				, new PBDataType[] {PBDataType.PBText, PBDataType.PBText}
+				, new PBDataType[] {PBDataType.String, PBDataType.String}
 				, c__traveller.GetCurrentApplication().sqlca);
 			ls_surname = (PBString) lv_values[0];
 			ls_mail_id = (PBString) lv_values[1];
@@ -245,7 +245,7 @@ public class c__f_rs_send_mail : PBFunction_Object {
 						new DBOutputVarInfo( /*BindMode=*/false) 
 										}), (IPBValue[]) null
 				, lv_values
-				, new PBDataType[] {PBDataType.PBText, PBDataType.PBText}
+				, new PBDataType[] {PBDataType.String, PBDataType.String}
 				, c__traveller.GetCurrentApplication().sqlca);
 			ls_profile_name = (PBString) lv_values[0];
 			ls_profile_password = (PBString) lv_values[1];
@@ -319,7 +319,7 @@ public class c__f_rs_send_mail : PBFunction_Object {
 							new DBOutputVarInfo( /*BindMode=*/false) 
 											}), new IPBValue[] {ls_sender_code}
 					, lv_values
-					, new PBDataType[] {PBDataType.PBText}
+					, new PBDataType[] {PBDataType.String}
 					, c__traveller.GetCurrentApplication().sqlca);
 				ls_resp_email = (PBString) lv_values[0];
 
@@ -338,15 +338,15 @@ public class c__f_rs_send_mail : PBFunction_Object {
 							}
 						}
 						catch (System.DivideByZeroException) {
-							PBRuntimeError.Throw(RuntimeErrorCode.DivideByZeroX);
+							PBRuntimeError.Throw(RuntimeErrorCode.DivideByZero);
 							throw;
 						}
 						catch (System.NullReferenceException) {
-							PBRuntimeError.Throw(RuntimeErrorCode.NullObjectReferenceX);
+							PBRuntimeError.Throw(RuntimeErrorCode.NullObjectReference);
 							throw;
 						}
 						catch (System.IndexOutOfRangeException) {
-							PBRuntimeError.Throw(RuntimeErrorCode.ArrayBoundsX);
+							PBRuntimeError.Throw(RuntimeErrorCode.ArrayBoundsExceeded);
 							throw;
 						}
 					}
@@ -394,15 +394,15 @@ public class c__f_rs_send_mail : PBFunction_Object {
 						myMail.__invoke_method("send", new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[] {}), PBBoolean.True);
 					}
 					catch (System.DivideByZeroException) {
-						PBRuntimeError.Throw(RuntimeErrorCode.DivideByZeroX);
+						PBRuntimeError.Throw(RuntimeErrorCode.DivideByZero);
 						throw;
 					}
 					catch (System.NullReferenceException) {
-						PBRuntimeError.Throw(RuntimeErrorCode.NullObjectReferenceX);
+						PBRuntimeError.Throw(RuntimeErrorCode.NullObjectReference);
 						throw;
 					}
 					catch (System.IndexOutOfRangeException) {
-						PBRuntimeError.Throw(RuntimeErrorCode.ArrayBoundsX);
+						PBRuntimeError.Throw(RuntimeErrorCode.ArrayBoundsExceeded);
 						throw;
 					}
 				}

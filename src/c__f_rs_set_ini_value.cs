@@ -35,7 +35,7 @@ public class c__f_rs_set_ini_value : PBFunction_Object
 		IPBValue[] __outputs__1 = new IPBValue[]{ls_value};
 		DBStatement __statement__1 = new DBStatement(new System.String[]{ "select ini_data \t   from sr_merit_ini\t  WHERE Upper (ini_group)= " , "\t  and Upper (ini_name)= " , " " }, new IPBValue[]{ls_group, ls_name});
 		DBStatement __statement__2 = new DBStatement(__statement__1, new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, __statement__2, new IPBValue[]{ls_group, ls_name}, __outputs__1, new PBDataType[]{PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, __statement__2, new IPBValue[]{ls_group, ls_name}, __outputs__1, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_value = (PBString)(__outputs__1[0]);
 		ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		

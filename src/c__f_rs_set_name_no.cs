@@ -28,7 +28,7 @@ public class c__f_rs_set_name_no : PBFunction_Object
 		IPBValue[] __outputs__1 = new IPBValue[]{ll_next};
 		DBStatement __statement__1 = new DBStatement(new System.String[]{ "select next_name_id \t   from sr_parameters " }, (IPBValue[]) null);
 		DBStatement __statement__2 = new DBStatement(__statement__1, new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, __statement__2, (IPBValue[]) null, __outputs__1, new PBDataType[]{PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, __statement__2, (IPBValue[]) null, __outputs__1, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 		ll_next = (PBLong)(__outputs__1[0]);
 		ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		

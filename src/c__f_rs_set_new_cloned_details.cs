@@ -51,11 +51,11 @@ public class c__f_rs_set_new_cloned_details : PBFunction_Object
 			new DBOutputVarInfo(false), 
 			new DBOutputVarInfo(false), 
 			new DBOutputVarInfo(false)}), new IPBValue[] {ll_old_request_id}, lv_request_values, new PBDataType[] {
-			PBDataType.LONG, 
-			PBDataType.LONG, 
-			PBDataType.STRING, 
-			PBDataType.STRING, 
-			PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			PBDataType.Long, 
+			PBDataType.Long, 
+			PBDataType.String, 
+			PBDataType.String, 
+			PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ll_address_id = (PBLong) lv_request_values[0];
 		ll_location_id = (PBLong) lv_request_values[1];
 		ls_service_code = (PBString) lv_request_values[2];
@@ -86,10 +86,10 @@ public class c__f_rs_set_new_cloned_details : PBFunction_Object
 			new DBOutputVarInfo(false), 
 			new DBOutputVarInfo(false), 
 			new DBOutputVarInfo(false)}), new IPBValue[] {ll_lookup_id}, lv_address_values, new PBDataType[] {
-			PBDataType.LONG, 
-			PBDataType.STRING, 
-			PBDataType.STRING, 
-			PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			PBDataType.Long, 
+			PBDataType.String, 
+			PBDataType.String, 
+			PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ll_house_no = (PBLong) lv_address_values[0];
 		ls_road_name = (PBString) lv_address_values[1];
 		ls_road_type = (PBString) lv_address_values[2];
@@ -110,7 +110,7 @@ public class c__f_rs_set_new_cloned_details : PBFunction_Object
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select default_prov " +
 				"    from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false)}), (IPBValue[]) null, lv_provider_values, new PBDataType[] {
-				PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_s_provider = (PBString) lv_provider_values[0];
 		}
 
@@ -121,7 +121,7 @@ public class c__f_rs_set_new_cloned_details : PBFunction_Object
 			"    where request_id = ", 
 			" "}, new IPBValue[] {ll_old_request_id}), new DBOutputVarInfo[] {
 			new DBOutputVarInfo(false)}), new IPBValue[] {ll_old_request_id}, lv_received_values, new PBDataType[] {
-			PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_received_by = (PBString) lv_received_values[0];
 
 		// The receiving officer's code is passed in as the starting responsible code; the returned
@@ -142,8 +142,8 @@ public class c__f_rs_set_new_cloned_details : PBFunction_Object
 			" "}, new IPBValue[] {ls_disrespcode}), new DBOutputVarInfo[] {
 			new DBOutputVarInfo(false), 
 			new DBOutputVarInfo(false)}), new IPBValue[] {ls_disrespcode}, lv_responsible_values, new PBDataType[] {
-			PBDataType.STRING, 
-			PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			PBDataType.String, 
+			PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_div_code = (PBString) lv_responsible_values[0];
 		ls_dep_code = (PBString) lv_responsible_values[1];
 

@@ -25,7 +25,7 @@ public class c__f_rs_set_next_no : PBFunction_Object
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select next_request_id " +
 				"    from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false)}), (IPBValue[]) null, lv_next_values, new PBDataType[] {
-				PBDataType.LONG}, c__traveller.GetCurrentApplication().sqlca);
+				PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			ll_nextno = (PBLong) lv_next_values[0];
 
 			ll_rtc = c__traveller.GetCurrentApplication().sqlca.SQLCode;

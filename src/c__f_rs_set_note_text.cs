@@ -4,11 +4,11 @@ using Sybase.PowerBuilder.Web;
 using static Sybase.PowerBuilder.PBSystemFunctions;
 
 [PBGroup(
-    "f_rs_set_note_text",    PBGroupType.PBGlobalFunction,
+    "f_rs_set_note_text",    PBGroupType.Function,
     "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
 public class c__f_rs_set_note_text : PBFunction_Object
 {
-[PBFunction("f_rs_set_note_text", PBModifier.None, PBFunctionType.PBGlobalFunction)]
+[PBFunction("f_rs_set_note_text", PBModifier.None, PBFunctionType.GlobalFunction)]
     public static void f_rs_set_note_text(PBLong a_req_id, PBLong a_act_id, PBString a_code, PBDateTime a_date1, PBDateTime a_date2, PBString a_text, PBLong a_comment_id)
     {
         PBLong r__z_id = PBLong.DefaultValue;

@@ -4,17 +4,17 @@ using Sybase.PowerBuilder.Web;
 using static Sybase.PowerBuilder.PBSystemFunctions;
 
 [PBGroup(
-    "f_rs_set_othr_no",    PBGroupType.PBGlobalFunction,
+    "f_rs_set_othr_no",    PBGroupType.Function,
     "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
 public class c__f_rs_set_othr_no : PBFunction_Object
 {
-    private static readonly PBDataType NextOtherIdDataType = (PBDataType)8;
+    private static readonly PBDataType NextOtherIdDataType = PBDataType.Long;
 
 /// <summary>
 /// Returns the current next_other_id and stores that value plus one, so each caller gets the number
 /// before the increment.
 /// </summary>
-[PBFunction("f_rs_set_othr_no", PBModifier.None, PBFunctionType.PBGlobalFunction)]
+[PBFunction("f_rs_set_othr_no", PBModifier.None, PBFunctionType.GlobalFunction)]
     public static PBLong f_rs_set_othr_no()
     {
         PBLong r__z_id = PBLong.DefaultValue;

@@ -9,7 +9,7 @@ public class c__f_rs_set_responsible: PBFunction_Object
 	/// <summary>
 	/// Single-argument overload. It ignores a_officer and always returns an empty default string.
 	/// </summary>
-	[PBFunction("f_rs_set_responsible", PBModifier.Public, PBFunctionType.BinaryObject_)]
+	[PBFunction("f_rs_set_responsible", PBModifier.Public, PBFunctionType.Other)]
 	public static PBString f_rs_set_responsible(PBString a_officer)
 	{
 	PBString v_err = PBString.DefaultValue;
@@ -22,7 +22,7 @@ public class c__f_rs_set_responsible: PBFunction_Object
 	/// area, system parameter, then a_officer. Hand-overs are then followed away from terminated or
 	/// inactive officers. Returns the officer in s_key1 and the priority in s_key2.
 	/// </summary>
-	[PBFunction("f_rs_set_responsible", PBModifier.Public, PBFunctionType.BinaryObject_)]
+	[PBFunction("f_rs_set_responsible", PBModifier.Public, PBFunctionType.Other)]
 	public static c__st_rs_code_ret f_rs_set_responsible(PBString a_officer, PBString a_area, PBString a_prov, PBString a_service_code, PBString a_request_code, PBString a_function_code)
 	{
 	PBLong v_loop = PBLong.DefaultValue;

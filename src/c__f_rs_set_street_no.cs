@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 [PBGroup("f_rs_set_street_no", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_set_street_no: PBFunction_Object
 {
-	[PBFunction("f_rs_set_street_no", PBModifier.Public, PBFunctionType.BinaryObject_)]
+	[PBFunction("f_rs_set_street_no", PBModifier.Public, PBFunctionType.Other)]
 	public static PBLong f_rs_set_street_no()
 	{
 	PBLong ll_street_id = PBLong.DefaultValue;

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.DB;
 [PBGroupAttribute ("f_rs_show_addr_sum", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_show_addr_sum : PBFunction_Object
 {
-	[PBFunctionAttribute ("f_rs_show_addr_sum", PBModifier.Public, PBFunctionType.kGlobalFunction)]
+	[PBFunctionAttribute ("f_rs_show_addr_sum", PBModifier.Public, PBFunctionType.GlobalFunction)]
 	public static c__st_rs_addr_out f_rs_show_addr_sum (PBLong a_address_id, PBLong a_req_max)
 	{
 		// PB local variable declarations

@@ -2,9 +2,9 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using System;
 
-[PBGroupAttribute("f_rs_show_name_sum", (PBGroupType)5, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
+[PBGroupAttribute("f_rs_show_name_sum", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
 public  class c__f_rs_show_name_sum: PBFunction_Object {
-    [PBFunctionAttribute("f_rs_show_name_sum", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunctionAttribute("f_rs_show_name_sum", PBModifier.None, PBFunctionType.Function)]
     public static c__st_rs_name_out f_rs_show_name_sum(PBLong a_name_id, PBLong a_req_max) {
         PBLong l_cnt = PBLong.DefaultValue;
         PBLong l_cnt_note = PBLong.DefaultValue;
@@ -130,7 +130,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
         global::Sybase.PowerBuilder.DB.PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca1, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
         lv_out = new IPBValue[] {(IPBValue)(object)ls_sys_property};
         global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement((string [])new string[] {@"select sys_property 
-    from sr_parameters "}, (IPBValue [])null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), (IPBValue [])null, lv_out, new PBDataType[] {(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+    from sr_parameters "}, (IPBValue [])null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), (IPBValue [])null, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_sys_property = (PBString)(object)lv_out[0];
         // SQLCode from the parameter read is stored in l_cnt but nothing checks it; the name
         // lookup below runs either way.
@@ -139,7 +139,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
         global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,initials,pref_title,telephone,work_phone, 
   mobile_no,fax_no,email_address,company_name,responsible_code,name_ctr 
     from sr_new_name 
-   where name_id = ", @" "}, new IPBValue[] {(IPBValue)(object)ll_min}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ll_min}, lv_out, new PBDataType[] {(PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)8}, c__traveller.GetCurrentApplication().sqlca);
+   where name_id = ", @" "}, new IPBValue[] {(IPBValue)(object)ll_min}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ll_min}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
         ls_surname = (PBString)(object)lv_out[0];
         ls_given_names = (PBString)(object)lv_out[1];
         ls_initial = (PBString)(object)lv_out[2];
@@ -160,7 +160,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
             lv_out = new IPBValue[] {(IPBValue)(object)ls_surname, (IPBValue)(object)ls_given_name, (IPBValue)(object)ls_title};
             global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,pref_title 
     from sr_new_name 
-   where name_id = ", @" "}, new IPBValue[] {(IPBValue)(object)ll_min}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ll_min}, lv_out, new PBDataType[] {(PBDataType)10, (PBDataType)10, (PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+   where name_id = ", @" "}, new IPBValue[] {(IPBValue)(object)ll_min}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ll_min}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             ls_surname = (PBString)(object)lv_out[0];
             ls_given_name = (PBString)(object)lv_out[1];
             ls_title = (PBString)(object)lv_out[2];
@@ -215,7 +215,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
             // (100) and an error (-1), so an error part-way returns only the rows read so far.
             while ((bool)(l_cnt == (PBLong)new PBInt(0))) {
                 lv_out = new IPBValue[] {(IPBValue)(object)ls_name_type, (IPBValue)(object)l_request_id, (IPBValue)(object)ldt_req_dtm, (IPBValue)(object)ldt_req_tm, (IPBValue)(object)ldt_booked_dtm, (IPBValue)(object)ldt_booked_tm, (IPBValue)(object)ldt_status_dtm, (IPBValue)(object)ldt_status_tm, (IPBValue)(object)ls_finalised_ind, (IPBValue)(object)ls_intime_ind, (IPBValue)(object)ls_escalated_ind, (IPBValue)(object)l_addr_id, (IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code, (IPBValue)(object)ls_responsible, (IPBValue)(object)ls_status_code};
-                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c8, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, (DBFetchDirection)1), new PBDataType[] {(PBDataType)10, (PBDataType)8, (PBDataType)4, (PBDataType)4, (PBDataType)4, (PBDataType)4, (PBDataType)4, (PBDataType)4, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)8, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10}, lv_out);
+                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c8, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_out);
                 ls_name_type = (PBString)(object)lv_out[0];
                 l_request_id = (PBLong)(object)lv_out[1];
                 ldt_req_dtm = (PBDateTime)(object)lv_out[2];
@@ -361,7 +361,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                     lv_out = new IPBValue[] {(IPBValue)(object)ls_status_name};
                     global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select status_name 
     from sr_status_types
-   where status_code = ", @" "}, new IPBValue[] {(IPBValue)(object)ls_status_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_status_code}, lv_out, new PBDataType[] {(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+   where status_code = ", @" "}, new IPBValue[] {(IPBValue)(object)ls_status_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_status_code}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_status_name = (PBString)(object)lv_out[0];
                     if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
                         ((c__request_header)(object)((PBArray)lst_rs_name.request_dets)[lst_rs_name.request_dets.Extend((int)ll_cnt)]).request_status = ls_status_name;
@@ -385,7 +385,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
             global::Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sr_c1);
             do {
                 lv_out = new IPBValue[] {(IPBValue)(object)l_udf_no, (IPBValue)(object)ls_udf_name, (IPBValue)(object)ls_udf_type, (IPBValue)(object)l_udf_order};
-                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, (DBFetchDirection)1), new PBDataType[] {(PBDataType)8, (PBDataType)10, (PBDataType)10, (PBDataType)8}, lv_out);
+                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long}, lv_out);
                 l_udf_no = (PBLong)(object)lv_out[0];
                 ls_udf_name = (PBString)(object)lv_out[1];
                 ls_udf_type = (PBString)(object)lv_out[2];
@@ -408,7 +408,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
     and class_code = 'N'
     and udf_no = ", @"
     and udf_type = ", @"
-    and order_no = ", @" "}, new IPBValue[] {(IPBValue)(object)a_name_id, (IPBValue)(object)l_udf_no, (IPBValue)(object)ls_udf_type, (IPBValue)(object)l_udf_order}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_name_id, (IPBValue)(object)l_udf_no, (IPBValue)(object)ls_udf_type, (IPBValue)(object)l_udf_order}, lv_out, new PBDataType[] {(PBDataType)10}, sqlca1);
+    and order_no = ", @" "}, new IPBValue[] {(IPBValue)(object)a_name_id, (IPBValue)(object)l_udf_no, (IPBValue)(object)ls_udf_type, (IPBValue)(object)l_udf_order}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_name_id, (IPBValue)(object)l_udf_no, (IPBValue)(object)ls_udf_type, (IPBValue)(object)l_udf_order}, lv_out, new PBDataType[] {PBDataType.String}, sqlca1);
                     ls_udf_data = (PBString)(object)lv_out[0];
                     // A field with no stored value comes back as empty text, not null.
                     if ((bool)global::Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)ls_udf_data)) {
@@ -433,7 +433,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
             global::Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sr_c3);
             do {
                 lv_out = new IPBValue[] {(IPBValue)(object)l_note_id, (IPBValue)(object)ldt_set_dtm, (IPBValue)(object)ls_set_by, (IPBValue)(object)ls_active_ind, (IPBValue)(object)ldt_from_date, (IPBValue)(object)ldt_to_date};
-                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, (DBFetchDirection)1), new PBDataType[] {(PBDataType)8, (PBDataType)4, (PBDataType)10, (PBDataType)10, (PBDataType)4, (PBDataType)4}, lv_out);
+                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime}, lv_out);
                 l_note_id = (PBLong)(object)lv_out[0];
                 ldt_set_dtm = (PBDateTime)(object)lv_out[1];
                 ls_set_by = (PBString)(object)lv_out[2];
@@ -471,7 +471,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
             global::Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sr_c2);
             do {
                 lv_out = new IPBValue[] {(IPBValue)(object)l_name_addr_id};
-                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, (DBFetchDirection)1), new PBDataType[] {(PBDataType)8}, lv_out);
+                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lv_out);
                 l_name_addr_id = (PBLong)(object)lv_out[0];
                 if ((bool)(sqlca1.SQLCode == (PBLong)new PBInt(0))) {
                     ls_name = new PBString("");
@@ -505,7 +505,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                         lv_out = new IPBValue[] {(IPBValue)(object)ls_house_no, (IPBValue)(object)ls_house_suffix, (IPBValue)(object)ls_street_name, (IPBValue)(object)ls_type_name, (IPBValue)(object)ls_locality_name, (IPBValue)(object)ls_post_code, (IPBValue)(object)ls_property_no};
                         global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,property_no 
     from sr_new_address
-   where address_id = ", @" "}, new IPBValue[] {(IPBValue)(object)l_name_addr_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)l_name_addr_id}, lv_out, new PBDataType[] {(PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+   where address_id = ", @" "}, new IPBValue[] {(IPBValue)(object)l_name_addr_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)l_name_addr_id}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                         ls_house_no = (PBString)(object)lv_out[0];
                         ls_house_suffix = (PBString)(object)lv_out[1];
                         ls_street_name = (PBString)(object)lv_out[2];
@@ -544,17 +544,17 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                         // Street, type and locality codes are matched on the names ignoring case.
                         global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select street_code 
     from sr_unique_street
-   where upper (street_name)= upper (", @")"}, new IPBValue[] {(IPBValue)(object)ls_street_name}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_street_name}, lv_out, new PBDataType[] {(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+   where upper (street_name)= upper (", @")"}, new IPBValue[] {(IPBValue)(object)ls_street_name}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_street_name}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                         ls_street_code = (PBString)(object)lv_out[0];
                         lv_out = new IPBValue[] {(IPBValue)(object)ls_type_code};
                         global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select type_code 
     from sr_street_type
-   where upper (type_name)= upper (", @")"}, new IPBValue[] {(IPBValue)(object)ls_type_name}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_type_name}, lv_out, new PBDataType[] {(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+   where upper (type_name)= upper (", @")"}, new IPBValue[] {(IPBValue)(object)ls_type_name}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_type_name}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                         ls_type_code = (PBString)(object)lv_out[0];
                         lv_out = new IPBValue[] {(IPBValue)(object)ls_locality_code, (IPBValue)(object)ls_locality_post_code};
                         global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select locality_code,postcode 
     from sr_locality
-   where upper (locality_name)= upper (", @")"}, new IPBValue[] {(IPBValue)(object)ls_locality_name}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_locality_name}, lv_out, new PBDataType[] {(PBDataType)10, (PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+   where upper (locality_name)= upper (", @")"}, new IPBValue[] {(IPBValue)(object)ls_locality_name}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_locality_name}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                         ls_locality_code = (PBString)(object)lv_out[0];
                         ls_locality_post_code = (PBString)(object)lv_out[1];
                         // A blank postcode on the address falls back to the postcode held for its
@@ -580,7 +580,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
     and range_odd_low = 0
     and range_odd_high = 0
     and range_even_low = 0
-    and range_even_high = 0 "}, new IPBValue[] {(IPBValue)(object)ls_street_code, (IPBValue)(object)ls_type_code, (IPBValue)(object)ls_locality_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_street_code, (IPBValue)(object)ls_type_code, (IPBValue)(object)ls_locality_code}, lv_out, new PBDataType[] {(PBDataType)10, (PBDataType)10, (PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+    and range_even_high = 0 "}, new IPBValue[] {(IPBValue)(object)ls_street_code, (IPBValue)(object)ls_type_code, (IPBValue)(object)ls_locality_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_street_code, (IPBValue)(object)ls_type_code, (IPBValue)(object)ls_locality_code}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                                 ls_road_type_code = (PBString)(object)lv_out[0];
                                 ls_road_resp_code = (PBString)(object)lv_out[1];
                                 ls_group_code = (PBString)(object)lv_out[2];
@@ -596,7 +596,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
     and type_code = ", @"
     and locality_code = ", @"
     and ((", @" >= range_odd_low and ", @" <= range_odd_high)
-   or (", @" >= range_even_low and ", @" <= range_even_high))"}, new IPBValue[] {(IPBValue)(object)ls_street_code, (IPBValue)(object)ls_type_code, (IPBValue)(object)ls_locality_code, (IPBValue)(object)ll_house_no, (IPBValue)(object)ll_house_no, (IPBValue)(object)ll_house_no, (IPBValue)(object)ll_house_no}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_street_code, (IPBValue)(object)ls_type_code, (IPBValue)(object)ls_locality_code, (IPBValue)(object)ll_house_no, (IPBValue)(object)ll_house_no, (IPBValue)(object)ll_house_no, (IPBValue)(object)ll_house_no}, lv_out, new PBDataType[] {(PBDataType)10, (PBDataType)10, (PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+   or (", @" >= range_even_low and ", @" <= range_even_high))"}, new IPBValue[] {(IPBValue)(object)ls_street_code, (IPBValue)(object)ls_type_code, (IPBValue)(object)ls_locality_code, (IPBValue)(object)ll_house_no, (IPBValue)(object)ll_house_no, (IPBValue)(object)ll_house_no, (IPBValue)(object)ll_house_no}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_street_code, (IPBValue)(object)ls_type_code, (IPBValue)(object)ls_locality_code, (IPBValue)(object)ll_house_no, (IPBValue)(object)ll_house_no, (IPBValue)(object)ll_house_no, (IPBValue)(object)ll_house_no}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                                 ls_road_type_code = (PBString)(object)lv_out[0];
                                 ls_road_resp_code = (PBString)(object)lv_out[1];
                                 ls_group_code = (PBString)(object)lv_out[2];
@@ -633,7 +633,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                         global::Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sr_c5);
                         do {
                             lv_out = new IPBValue[] {(IPBValue)(object)ls_addr_type};
-                            global::Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c5, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, (DBFetchDirection)1), new PBDataType[] {(PBDataType)10}, lv_out);
+                            global::Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c5, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lv_out);
                             ls_addr_type = (PBString)(object)lv_out[0];
                             // ls_addr_types is recreated for each address above, so types from a
                             // previous address never carry over.
@@ -672,7 +672,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
     from sr_escalate_log
    where request_id = ", @"
     and action_id = ", @"
-    and officer_type = 'D' "}, new IPBValue[] {(IPBValue)(object)a_name_id, (IPBValue)(object)a_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_name_id, (IPBValue)(object)a_name_id}, lv_out, new PBDataType[] {(PBDataType)8}, c__traveller.GetCurrentApplication().sqlca);
+    and officer_type = 'D' "}, new IPBValue[] {(IPBValue)(object)a_name_id, (IPBValue)(object)a_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_name_id, (IPBValue)(object)a_name_id}, lv_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
             ll_cust_reforward_cnt = (PBLong)(object)lv_out[0];
             // cust_notify_cnt takes the count of sr_escalate_log rows with officer type 'D' that
             // match the given id.
@@ -683,20 +683,20 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
             global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select count (record_key) 
     from pb_audit
    where upper (entity)= 'NAME'
-    and record_key = ", @" "}, new IPBValue[] {(IPBValue)(object)ls_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_name_id}, lv_out, new PBDataType[] {(PBDataType)8}, c__traveller.GetCurrentApplication().sqlca);
+    and record_key = ", @" "}, new IPBValue[] {(IPBValue)(object)ls_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_name_id}, lv_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
             ll_count = (PBLong)(object)lv_out[0];
             lst_rs_name.audit_cnt = ll_count;
             lv_out = new IPBValue[] {(IPBValue)(object)ll_cnt_tenant};
             global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select count (key_id) 
     from sr_event_det
    where key_id = ", @"
-    and key_class = 'N' "}, new IPBValue[] {(IPBValue)(object)a_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_name_id}, lv_out, new PBDataType[] {(PBDataType)8}, c__traveller.GetCurrentApplication().sqlca);
+    and key_class = 'N' "}, new IPBValue[] {(IPBValue)(object)a_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_name_id}, lv_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
             ll_cnt_tenant = (PBLong)(object)lv_out[0];
             lv_out = new IPBValue[] {(IPBValue)(object)ll_cnt_rte};
             global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select count (*) 
     from sr_request_look
    where record_key = ", @"
-    and entity = 'NAME' "}, new IPBValue[] {(IPBValue)(object)a_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_name_id}, lv_out, new PBDataType[] {(PBDataType)8}, c__traveller.GetCurrentApplication().sqlca);
+    and entity = 'NAME' "}, new IPBValue[] {(IPBValue)(object)a_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_name_id}, lv_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
             ll_cnt_rte = (PBLong)(object)lv_out[0];
             // audit_cnt overwrites the value set just above with the sum of three counts: audit
             // rows, event rows and request-lookup rows for the name. For example 3 + 1 + 2 gives
@@ -707,7 +707,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
             // limit applied to request_dets.
             global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select count (request_id) 
     from sr_req_names
-   where name_id = ", @" "}, new IPBValue[] {(IPBValue)(object)a_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_name_id}, lv_out, new PBDataType[] {(PBDataType)8}, c__traveller.GetCurrentApplication().sqlca);
+   where name_id = ", @" "}, new IPBValue[] {(IPBValue)(object)a_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_name_id}, lv_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
             l_cnt_req = (PBLong)(object)lv_out[0];
             lst_rs_name.request_cnt = l_cnt_req;
         }

@@ -22,7 +22,7 @@ public class c__f_rs_web_service : PBFunction_Object
 	/// and any other mode sends nothing. a_type picks the INI section. a_soap_action is used only
 	/// when SOAP is on. On failure the returned text contains "errorResult".
 	/// </summary>
-	[PBFunction("f_rs_web_service", PBModifier.Public, PBFunctionType.Function_Returning_String)]
+	[PBFunction("f_rs_web_service", PBModifier.Public, PBFunctionType.Function)]
 	public static PBString f_rs_web_service (PBString a_mode, PBString a_url, PBString a_args, PBString a_xml, PBString a_type, PBString a_soap_action)
 	{
 		PBLong il_post_result = PBLong.DefaultValue;

@@ -2,10 +2,10 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 
-[Sybase.PowerBuilder.PBGroupAttribute("f_rs_web_service_call", Sybase.PowerBuilder.PBGroupType.FUNCTION, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("f_rs_web_service_call", Sybase.PowerBuilder.PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
 {
-    [Sybase.PowerBuilder.PBFunctionAttribute("f_rs_web_service_call", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.FUNCTION)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("f_rs_web_service_call", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
     public static Sybase.PowerBuilder.PBString f_rs_web_service_call(c__st_rs_web_service a_params)
     {
         Sybase.PowerBuilder.PBLong llxmlsize = PBLong.DefaultValue;
@@ -161,7 +161,7 @@ public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
 
                     if (ls_debugon == new Sybase.PowerBuilder.PBString("Y") && lb_diff_xmlserv == new Sybase.PowerBuilder.PBBoolean(false))
                     {
-                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL/ARGS")), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL: ") + ls_url + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("Args: ") + ls_arguments + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("URL/ARGS: ") + ls_url + ls_arguments), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.EXCLAMATION)));
+                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL/ARGS")), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL: ") + ls_url + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("Args: ") + ls_arguments + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("URL/ARGS: ") + ls_url + ls_arguments), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.Exclamation)));
                     }
 
                     // Only the DOCUMENT branch reads UseWebAuthentication, so GIS, DORSARIX and
@@ -294,7 +294,7 @@ public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
                     {
                         if (lb_diff_xmlserv == new Sybase.PowerBuilder.PBBoolean(false) && ls_debugon == new Sybase.PowerBuilder.PBString("Y"))
                         {
-                            Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("GET Request Failed")), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString(" <tns:errorResult Error>") + new Sybase.PowerBuilder.PBString("Status Code: ") + Sybase.PowerBuilder.PBSystemFunctions.String(llrc) + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("Response: ") + ls_response), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.EXCLAMATION)));
+                            Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("GET Request Failed")), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString(" <tns:errorResult Error>") + new Sybase.PowerBuilder.PBString("Status Code: ") + Sybase.PowerBuilder.PBSystemFunctions.String(llrc) + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("Response: ") + ls_response), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.Exclamation)));
                         }
 
                         ls_response = new Sybase.PowerBuilder.PBString("errorResult ") + ls_response;
@@ -302,14 +302,14 @@ public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
 
                     if (ls_debugon == new Sybase.PowerBuilder.PBString("Y") && lb_diff_xmlserv == new Sybase.PowerBuilder.PBBoolean(false))
                     {
-                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("GET Response")), (Sybase.PowerBuilder.PBAny)(ls_response), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.EXCLAMATION)));
+                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("GET Response")), (Sybase.PowerBuilder.PBAny)(ls_response), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.Exclamation)));
                     }
                 }
                 else if (ls_mode == new Sybase.PowerBuilder.PBString("POST"))
                 {
                     if (ls_debugon == new Sybase.PowerBuilder.PBString("Y") && lb_diff_xmlserv == new Sybase.PowerBuilder.PBBoolean(false))
                     {
-                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL/ARGS")), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL: ") + ls_url + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("XML: ") + ls_xml), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.EXCLAMATION)));
+                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL/ARGS")), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL: ") + ls_url + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("XML: ") + ls_xml), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.Exclamation)));
                     }
 
                     if (ls_authen_flag == new Sybase.PowerBuilder.PBString("Y"))
@@ -438,7 +438,7 @@ public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
 
                     if (ls_debugon == new Sybase.PowerBuilder.PBString("Y") && lb_diff_xmlserv == new Sybase.PowerBuilder.PBBoolean(false))
                     {
-                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL/ARGS")), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL: ") + ls_url + new Sybase.PowerBuilder.PBString("\r\n") + ls_xmlhdr + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("XML: ") + ls_xml), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.EXCLAMATION)));
+                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL/ARGS")), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL: ") + ls_url + new Sybase.PowerBuilder.PBString("\r\n") + ls_xmlhdr + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("XML: ") + ls_xml), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.Exclamation)));
                     }
 
                     // A POST always sends a_xml, even when it is empty.
@@ -467,7 +467,7 @@ public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
                 {
                     if (ls_debugon == new Sybase.PowerBuilder.PBString("Y") && lb_diff_xmlserv == new Sybase.PowerBuilder.PBBoolean(false))
                     {
-                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL/ARGS")), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL: ") + ls_url + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("XML: ") + ls_xml), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.EXCLAMATION)));
+                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL/ARGS")), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL: ") + ls_url + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("XML: ") + ls_xml), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.Exclamation)));
                     }
 
                     if (ls_authen_flag == new Sybase.PowerBuilder.PBString("Y"))
@@ -619,7 +619,7 @@ public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
                 {
                     if (ls_debugon == new Sybase.PowerBuilder.PBString("Y") && lb_diff_xmlserv == new Sybase.PowerBuilder.PBBoolean(false))
                     {
-                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL/ARGS")), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL: ") + ls_url + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("XML: ") + ls_xml), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.EXCLAMATION)));
+                        Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox((Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL/ARGS")), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBString("URL: ") + ls_url + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("XML: ") + ls_xml), (Sybase.PowerBuilder.PBAny)(new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.Exclamation)));
                     }
 
                     // DELETE always uses the UserId and Password settings, even for ECM, and
@@ -700,15 +700,15 @@ public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
             }
             catch (DivideByZeroException)
             {
-                PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.DIVISION_BY_ZERO);
+                PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.DivideByZero);
             }
             catch (NullReferenceException)
             {
-                PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.NULLOBJECTREFERENCE);
+                PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.NullObjectReference);
             }
             catch (IndexOutOfRangeException)
             {
-                PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.INDEXOUTOFRANGE);
+                PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.ArrayBoundsExceeded);
             }
         }
         catch (PBRuntimeErrorE x250sas_ex)
@@ -794,7 +794,7 @@ public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
 
                 // The path is relative, so the file lands in the process's current directory.
                 // Append mode with shared locking lets several calls add to the same file.
-                lif = Sybase.PowerBuilder.Web.PBSystemFunctions.FileOpen(ls_logfile, new Sybase.PowerBuilder.PBFileModeValue(Sybase.PowerBuilder.PBFileMode.LINEMODE), new Sybase.PowerBuilder.PBFileAccessValue(Sybase.PowerBuilder.PBFileAccess.WRITE), new Sybase.PowerBuilder.PBFileLockValue(Sybase.PowerBuilder.PBFileLock.SHARED), new Sybase.PowerBuilder.PBWriteModeValue(Sybase.PowerBuilder.PBWriteMode.APPEND));
+                lif = Sybase.PowerBuilder.Web.PBSystemFunctions.FileOpen(ls_logfile, new Sybase.PowerBuilder.PBFileModeValue(Sybase.PowerBuilder.PBFileMode.LineMode), new Sybase.PowerBuilder.PBFileAccessValue(Sybase.PowerBuilder.PBFileAccess.Write), new Sybase.PowerBuilder.PBFileLockValue(Sybase.PowerBuilder.PBFileLock.Shared), new Sybase.PowerBuilder.PBWriteModeValue(Sybase.PowerBuilder.PBWriteMode.Append));
                 ls_logentry = Sybase.PowerBuilder.PBSystemFunctions.String(Sybase.PowerBuilder.PBSystemFunctions.Today()) + new Sybase.PowerBuilder.PBString(" ") + Sybase.PowerBuilder.PBSystemFunctions.String(Sybase.PowerBuilder.PBSystemFunctions.Now()) + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("URL: ") + ls_url + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("StatusCode: ") + Sybase.PowerBuilder.PBSystemFunctions.String(llrc) + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("XML: ") + ls_displayxml + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("Response/Error: ") + ls_response + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("XMLOBJECT: ") + ls_xmlobject + new Sybase.PowerBuilder.PBString("\r\n") + new Sybase.PowerBuilder.PBString("PROXY: ") + ls_proxy + new Sybase.PowerBuilder.PBString("\r\n");
                 Sybase.PowerBuilder.Web.PBSystemFunctions.FileWrite(lif, ls_logentry);
                 Sybase.PowerBuilder.Web.PBSystemFunctions.FileClose(lif);

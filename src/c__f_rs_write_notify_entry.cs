@@ -8,7 +8,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using PBSession = Sybase.PowerBuilder.Web.PBSession;
 
-[PBGroup("f_rs_write_notify_entry", PBGroupType.Other, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("f_rs_write_notify_entry", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_write_notify_entry : PBFunction_Object
 {
 	#region Construction
@@ -153,9 +153,9 @@ public class c__f_rs_write_notify_entry : PBFunction_Object
 ,new DBOutputVarInfo(false)
 ,new DBOutputVarInfo(false)});
 			
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, select, lv_select_args, lv_select_values, new PBDataType[]{PBDataType.STRING_TYPE
-,PBDataType.STRING_TYPE
-,PBDataType.STRING_TYPE}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, select, lv_select_args, lv_select_values, new PBDataType[]{PBDataType.String
+,PBDataType.String
+,PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 			ls_entity = (PBString)lv_select_values[0];
 			ls_actn = (PBString)lv_select_values[1];
 			ls_site_officer = (PBString)lv_select_values[2];

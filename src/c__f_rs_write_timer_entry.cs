@@ -8,7 +8,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using PBSession = Sybase.PowerBuilder.Web.PBSession;
 
-[PBGroup("f_rs_write_timer_entry", PBGroupType.Other, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("f_rs_write_timer_entry", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_write_timer_entry : PBFunction_Object
 {
 	#region Construction

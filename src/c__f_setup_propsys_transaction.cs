@@ -9,7 +9,7 @@ using Sybase.PowerBuilder.Web;
 using PBSession = Sybase.PowerBuilder.Web.PBSession;
 using PBWebFunctions = Sybase.PowerBuilder.Web.PBSystemFunctions;
 
-[PBGroup("f_setup_propsys_transaction", PBGroupType.Other, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("f_setup_propsys_transaction", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_setup_propsys_transaction : PBFunction_Object
 {
 	#region Construction
@@ -52,7 +52,7 @@ public class c__f_setup_propsys_transaction : PBFunction_Object
 		
 		DBStatement select = new DBStatement(new DBStatement(ls_select_sql, null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
 		
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, select, null, lv_select_values, new PBDataType[]{PBDataType.STRING_TYPE}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, select, null, lv_select_values, new PBDataType[]{PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
 		ls_sys_property = (PBString)lv_select_values[0];
 		
 		// The value is trimmed so that padded codes such as "A " still match.

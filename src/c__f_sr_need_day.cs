@@ -90,7 +90,7 @@ public class c__f_sr_need_day : Sybase.PowerBuilder.PBFunction_Object
 	            {
 	                IPBValue[] l_outvals_1 = new IPBValue[] {l_holder};
 	                Sybase.PowerBuilder.DB.DBStatement dbstmt_1 = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select special_ind     from sr_holiday_dates    where holiday_date = " , " "}, new IPBValue[]{ l_new}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-	                Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, dbstmt_1, new IPBValue[] { l_new}, l_outvals_1,new PBDataType[] { PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+	                Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, dbstmt_1, new IPBValue[] { l_new}, l_outvals_1,new PBDataType[] { PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 	                l_holder = (PBString)l_outvals_1[0];
 	            }
 	            if ((bool) ( c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0) ))
@@ -114,7 +114,7 @@ public class c__f_sr_need_day : Sybase.PowerBuilder.PBFunction_Object
 	            {
 	                IPBValue[] l_outvals_2 = new IPBValue[] {l_holder};
 	                Sybase.PowerBuilder.DB.DBStatement dbstmt_2 = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select special_ind     from sr_holiday_dates    where holiday_date = " , " "}, new IPBValue[]{ l_new}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-	                Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, dbstmt_2, new IPBValue[] { l_new}, l_outvals_2,new PBDataType[] { PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+	                Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, dbstmt_2, new IPBValue[] { l_new}, l_outvals_2,new PBDataType[] { PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 	                l_holder = (PBString)l_outvals_2[0];
 	            }
 	            if ((bool) ( c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0) ))
@@ -154,7 +154,7 @@ public class c__f_sr_need_day : Sybase.PowerBuilder.PBFunction_Object
 	            {
 	                IPBValue[] l_outvals_3 = new IPBValue[] {l_holder};
 	                Sybase.PowerBuilder.DB.DBStatement dbstmt_3 = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select special_ind     from sr_holiday_dates    where holiday_date = " , " "}, new IPBValue[]{ l_new}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-	                Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, dbstmt_3, new IPBValue[] { l_new}, l_outvals_3,new PBDataType[] { PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+	                Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, dbstmt_3, new IPBValue[] { l_new}, l_outvals_3,new PBDataType[] { PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 	                l_holder = (PBString)l_outvals_3[0];
 	            }
 	            if ((bool) ( c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0) ))
@@ -171,7 +171,7 @@ public class c__f_sr_need_day : Sybase.PowerBuilder.PBFunction_Object
 	            {
 	                IPBValue[] l_outvals_4 = new IPBValue[] {l_holder};
 	                Sybase.PowerBuilder.DB.DBStatement dbstmt_4 = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select special_ind     from sr_holiday_dates    where holiday_date = " , " "}, new IPBValue[]{ l_new}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-	                Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, dbstmt_4, new IPBValue[] { l_new}, l_outvals_4,new PBDataType[] { PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+	                Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, dbstmt_4, new IPBValue[] { l_new}, l_outvals_4,new PBDataType[] { PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 	                l_holder = (PBString)l_outvals_4[0];
 	            }
 	            if ((bool) ( c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0) ))

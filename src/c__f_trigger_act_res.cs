@@ -4,11 +4,11 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 using DB = Sybase.PowerBuilder.DB;
 
-[PBGroup("f_trigger_act_res", PBGroupType.FUNCTION, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
+[PBGroup("f_trigger_act_res", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
 public class c__f_trigger_act_res : PBFunction_Object
 {
 	// Function f_trigger_act_res
-	[PBFunction("f_trigger_act_res", PBModifier.PUBLIC, PBFunctionType.GLOBAL)]
+	[PBFunction("f_trigger_act_res", PBModifier.Public, PBFunctionType.GlobalFunction)]
 	public static PBInt f_trigger_act_res(c__st_rs_req_sum a_param)
 	{
 		PBLong ll_idx = PBLong.DefaultValue;
@@ -130,7 +130,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 			IPBValue[] lv_out = lv_dbms;
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DB.DBStatement(
 				new DB.DBStatement(new string[] {"select dbms_type     from sr_parameters "}, null),
-				new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), null, lv_out, new PBDataType[] {PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+				new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), null, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			lv_dbms = lv_out;
 		}
 		// The DBMS type is read once. It decides later whether an empty function code is stored as
@@ -141,7 +141,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 			IPBValue[] lv_out = lv_params;
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DB.DBStatement(
 				new DB.DBStatement(new string[] {"select responsible_code,priority_code     from sr_parameters "}, null),
-				new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}), null, lv_out, new PBDataType[] {PBDataType.CHAR,PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+				new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}), null, lv_out, new PBDataType[] {PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			lv_params = lv_out;
 		}
 		ls_def_responsible = (PBString)lv_params[0];
@@ -161,7 +161,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 			IPBValue[] lv_out = lv_area;
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DB.DBStatement(
 				new DB.DBStatement(new string[] {"select action_officer,norm_days,norm_hrs,inc_sat,inc_sun,inc_hols,inc_shols,cal_code,weekend_Ind     from sr_service_area    where service_code = ","    and request_code = ","    and function_code = ","    and area_code = ","    and provider_no = "," "}, new IPBValue[] {(IPBValue)ls_service,(IPBValue)ls_request,(IPBValue)ls_function,(IPBValue)ls_area,(IPBValue)ls_flag}),
-				new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_service,(IPBValue)ls_request,(IPBValue)ls_function,(IPBValue)ls_area,(IPBValue)ls_flag}, lv_out, new PBDataType[] {PBDataType.CHAR,PBDataType.DECIMAL,PBDataType.DECIMAL,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+				new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_service,(IPBValue)ls_request,(IPBValue)ls_function,(IPBValue)ls_area,(IPBValue)ls_flag}, lv_out, new PBDataType[] {PBDataType.String,PBDataType.Int,PBDataType.Int,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			lv_area = lv_out;
 		}
 		ls_action_officer = (PBString)lv_area[0];
@@ -214,7 +214,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 						IPBValue[] lv_out = lv_action;
 						PBSQL.Select(PBSession.CurrentSession.rtthis, new DB.DBStatement(
 							new DB.DBStatement(new string[] {"select position_no,assign_code,responsible_code,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no     from sr_req_manual_act    where request_id = ","    and position_no = "," "}, new IPBValue[] {(IPBValue)ll_request_id,(IPBValue)li_position}),
-							new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ll_request_id,(IPBValue)li_position}, lv_out, new PBDataType[] {PBDataType.DECIMAL,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.DECIMAL,PBDataType.DECIMAL,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.DECIMAL,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.DECIMAL}, c__traveller.GetCurrentApplication().sqlca);
+							new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ll_request_id,(IPBValue)li_position}, lv_out, new PBDataType[] {PBDataType.Int,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Int,PBDataType.Int,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Int,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 						lv_action = lv_out;
 					}
 					li_position_no = (PBInt)lv_action[0];
@@ -250,7 +250,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 						IPBValue[] lv_out = lv_action;
 						PBSQL.Select(PBSession.CurrentSession.rtthis, new DB.DBStatement(
 							new DB.DBStatement(new string[] {"select position_no,assign_code,responsible_code,comments,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,comments,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no,   prompt_for_time,skip_time_taken     from sr_req_profile    where service_code = ","    and request_code = ","    and function_code = ","    and position_no = "," "}, new IPBValue[] {(IPBValue)ls_service,(IPBValue)ls_request,(IPBValue)ls_function,(IPBValue)li_position}),
-							new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_service,(IPBValue)ls_request,(IPBValue)ls_function,(IPBValue)li_position}, lv_out, new PBDataType[] {PBDataType.DECIMAL,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.DECIMAL,PBDataType.DECIMAL,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.DECIMAL,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.DECIMAL,PBDataType.CHAR,PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+							new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_service,(IPBValue)ls_request,(IPBValue)ls_function,(IPBValue)li_position}, lv_out, new PBDataType[] {PBDataType.Int,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Int,PBDataType.Int,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Int,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Int,PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						lv_action = lv_out;
 					}
 					li_position_no = (PBInt)lv_action[0];
@@ -296,7 +296,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 						IPBValue[] lv_out = lv_action;
 						PBSQL.Select(PBSession.CurrentSession.rtthis, new DB.DBStatement(
 							new DB.DBStatement(new string[] {"select position_no,assign_code,responsible_code,comments,mail_notify,priority_code,   response_days,response_hrs,include_sat,include_sun,include_hols,   action_format,notify_client,acknowledge_code,comments,weekend_ind,   after_pos_no,include_shols,cal_code,change_booked_date,change_action_officer,change_action_reqd,change_priority,in_id_no,   prompt_for_time,skip_time_taken     from sr_req_profile    where service_code = ","    and request_code = ","    and (function_code = "," or function_code = ",")   and position_no = "," "}, new IPBValue[] {(IPBValue)ls_service,(IPBValue)ls_request,(IPBValue)ls_func_empty,(IPBValue)ls_func_space,(IPBValue)li_position}),
-							new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_service,(IPBValue)ls_request,(IPBValue)ls_func_empty,(IPBValue)ls_func_space,(IPBValue)li_position}, lv_out, new PBDataType[] {PBDataType.DECIMAL,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.DECIMAL,PBDataType.DECIMAL,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.DECIMAL,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.DECIMAL,PBDataType.CHAR,PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+							new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_service,(IPBValue)ls_request,(IPBValue)ls_func_empty,(IPBValue)ls_func_space,(IPBValue)li_position}, lv_out, new PBDataType[] {PBDataType.Int,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Int,PBDataType.Int,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Int,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Int,PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						lv_action = lv_out;
 					}
 					li_position_no = (PBInt)lv_action[0];
@@ -356,7 +356,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 					lc_responsible = new DBCursor("__DBVARPrefix_c3", new string[] {"   select responsible_code    from sr_assigned_to    where request_id = ","    and position_no = "," "}, new IPBValue[] {(IPBValue)ll_request_id,(IPBValue)li_in_id_no}, c__traveller.GetCurrentApplication().sqlca);
 					PBSQL.Open(PBSession.CurrentSession.rtthis, lc_responsible);
 					IPBValue[] lv_fetch = new IPBValue[] {ls_temp};
-					PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_responsible, new DB.DBStatement(new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}, DBFetchDirection.NEXT), new PBDataType[] {PBDataType.CHAR}, lv_fetch);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_responsible, new DB.DBStatement(new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lv_fetch);
 					ls_temp = (PBString)lv_fetch[0];
 					ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if (ll_sqlcode == new PBInt(0))
@@ -370,7 +370,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 							IPBValue[] lv_out = lv_request;
 							PBSQL.Select(PBSession.CurrentSession.rtthis, new DB.DBStatement(
 								new DB.DBStatement(new string[] {"select responsible_code     from sr_requests    where request_id = "," "}, new IPBValue[] {(IPBValue)ll_request_id}),
-								new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ll_request_id}, lv_out, new PBDataType[] {PBDataType.CHAR}, ltr_trans);
+								new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ll_request_id}, lv_out, new PBDataType[] {PBDataType.String}, ltr_trans);
 							lv_request = lv_out;
 						}
 						ls_officer = (PBString)lv_request[0];
@@ -387,7 +387,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 							IPBValue[] lv_out = lv_assigned;
 							PBSQL.Select(PBSession.CurrentSession.rtthis, new DB.DBStatement(
 								new DB.DBStatement(new string[] {"select responsible_code     from sr_assigned_to    where action_id = "," "}, new IPBValue[] {(IPBValue)ll_parent_action_id}),
-								new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ll_parent_action_id}, lv_out, new PBDataType[] {PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+								new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ll_parent_action_id}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 							lv_assigned = lv_out;
 						}
 						ls_officer = (PBString)lv_assigned[0];
@@ -403,7 +403,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 								IPBValue[] lv_out = lv_request;
 								PBSQL.Select(PBSession.CurrentSession.rtthis, new DB.DBStatement(
 									new DB.DBStatement(new string[] {"select responsible_code     from sr_requests    where request_id = "," "}, new IPBValue[] {(IPBValue)ll_request_id}),
-									new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ll_request_id}, lv_out, new PBDataType[] {PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+									new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ll_request_id}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								lv_request = lv_out;
 							}
 							ls_officer = (PBString)lv_request[0];
@@ -417,7 +417,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 									IPBValue[] lv_out = lv_received;
 									PBSQL.Select(PBSession.CurrentSession.rtthis, new DB.DBStatement(
 										new DB.DBStatement(new string[] {"select received_by     from sr_requests    where request_id = "," "}, new IPBValue[] {(IPBValue)ll_request_id}),
-										new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ll_request_id}, lv_out, new PBDataType[] {PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+										new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ll_request_id}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 									lv_received = lv_out;
 								}
 								ls_officer = (PBString)lv_received[0];
@@ -502,7 +502,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 						IPBValue[] lv_out = lv_responsible;
 						PBSQL.Select(PBSession.CurrentSession.rtthis, new DB.DBStatement(
 							new DB.DBStatement(new string[] {"select terminate_ind,other_officer,status_ind,div_code,dep_code     from sr_responsible    where responsible_code = "," "}, new IPBValue[] {(IPBValue)ls_assigned}),
-							new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_assigned}, lv_out, new PBDataType[] {PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR,PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+							new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false),new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_assigned}, lv_out, new PBDataType[] {PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						lv_responsible = lv_out;
 					}
 					ls_terminate_ind = (PBString)lv_responsible[0];
@@ -600,7 +600,7 @@ public class c__f_trigger_act_res : PBFunction_Object
 						IPBValue[] lv_out = lv_comp;
 						PBSQL.Select(PBSession.CurrentSession.rtthis, new DB.DBStatement(
 							new DB.DBStatement(new string[] {"select service_code     from sr_actn_comp_code    where service_code = ","    and request_code = ","    and function_code = ","    and assign_code = ","    and action_code = "," "}, new IPBValue[] {(IPBValue)ls_service,(IPBValue)ls_request,(IPBValue)ls_comp_function,(IPBValue)ls_assign_code,(IPBValue)ls_outcome}),
-							new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_service,(IPBValue)ls_request,(IPBValue)ls_comp_function,(IPBValue)ls_assign_code,(IPBValue)ls_outcome}, lv_out, new PBDataType[] {PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+							new DB.DBOutputVarInfo[] {new DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_service,(IPBValue)ls_request,(IPBValue)ls_comp_function,(IPBValue)ls_assign_code,(IPBValue)ls_outcome}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						lv_comp = lv_out;
 					}
 					ls_comp_service = (PBString)lv_comp[0];

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 [Sybase.PowerBuilder.PBGroup("f_wordcap",Sybase.PowerBuilder.PBGroupType.Function,"c:\\devt\\merit\\belnenor\\velsavik.pbl",null)]
 public class c__f_wordcap : PBFunction_Object
 {
-	[PBFunction("f_wordcap",PBModifier.Public,PBFunctionType.Global)]
+	[PBFunction("f_wordcap",PBModifier.Public,PBFunctionType.GlobalFunction)]
 	public static PBString f_wordcap(PBString a_string)
 	{
 		// Rewrites each word's first letter in place and returns the string. Example: "hello

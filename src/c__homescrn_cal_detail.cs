@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 /// Structure bound to the PowerBuilder group homescrn_cal_detail; one instance holds a total for
 /// one type within a calendar period.
 /// </summary>
-[PBGroup("homescrn_cal_detail", PBGroupType.STRUCTURE, "c:\\devt\\merit\\belnenor\\talrotec.pbl")]
+[PBGroup("homescrn_cal_detail", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl")]
 public class c__homescrn_cal_detail : PBStructure
 {
     #region Constructors

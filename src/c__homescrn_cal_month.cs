@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 /// Structure bound to homescrn_cal_month; carries a web service status and message, then twelve
 /// monthly detail arrays and a year total array.
 /// </summary>
-[PBGroup("homescrn_cal_month", PBGroupType.STRUCTURE, "c:\\devt\\merit\\belnenor\\talrotec.pbl")]
+[PBGroup("homescrn_cal_month", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl")]
 public class c__homescrn_cal_month : PBStructure
 {
     #region Constructors

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 /// Structure bound to homescrn_graph; chart data of totals per day and per hour, plus counts in
 /// pairs of the user's own items and everyone's.
 /// </summary>
-[PBGroup("homescrn_graph", PBGroupType.STRUCTURE, "c:\\devt\\merit\\belnenor\\talrotec.pbl")]
+[PBGroup("homescrn_graph", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl")]
 public class c__homescrn_graph : PBStructure
 {
     #region Constructors

@@ -314,7 +314,7 @@ public class c__login_result : PBStructure
 	public PBString surname = PBString.DefaultValue;
 	public PBString given_name = PBString.DefaultValue;
 	public PBString responsible_code = PBString.DefaultValue;
-	[global::Sybase.PowerBuilder.PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Structure, "class", null, "login_result", null, null, Sybase.PowerBuilder.PBModifier.Unspecified, "")]
+	[global::Sybase.PowerBuilder.PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Structure, "class", null, "login_result", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
 	public PBString @class = PBString.DefaultValue;
 	public PBString data_group = PBString.DefaultValue;
 	public PBString security_group = PBString.DefaultValue;

@@ -5,7 +5,7 @@ public partial class @c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObj
 	/// search fields. It does this only when istr_property_sys is "G". Rows already in the list are
 	/// kept.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("of_get_propgov_addrs", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.PBFunction)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("of_get_propgov_addrs", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual void of_get_propgov_addrs()
 	{
 		Sybase.PowerBuilder.PBLong ll_postcode = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -117,7 +117,7 @@ public partial class @c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObj
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
-				}, Sybase.PowerBuilder.DB.DBFetchDirection.NoContinuity), new Sybase.PowerBuilder.PBDataType[] 
+				}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] 
 				{
 					Sybase.PowerBuilder.PBDataType.Long,
 					Sybase.PowerBuilder.PBDataType.Decimal,

@@ -60,7 +60,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
 		_init();
 	}
 
-	[PBFunction("of_start_search", PBModifier.Public, PBFunctionType.Object)]
+	[PBFunction("of_start_search", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__address_lookup_result of_start_search(c__address_search a_address_search)
 	{
 		PBLong rowCount = PBLong.DefaultValue;
@@ -184,7 +184,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
 		return ist_lookup_list;
 	}
 
-	[PBFunction("of_divide_parts", PBModifier.Public, PBFunctionType.Object)]
+	[PBFunction("of_divide_parts", PBModifier.Public, PBFunctionType.Function)]
 	public virtual void of_divide_parts(PBString a_param)
 	{
 		PBLong position = PBLong.DefaultValue;
@@ -228,7 +228,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
 		istr_part1 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(trimmedParam, new PBInt(1), splitPosition));
 	}
 
-	[PBFunction("of_split_address", PBModifier.Public, PBFunctionType.Object)]
+	[PBFunction("of_split_address", PBModifier.Public, PBFunctionType.Function)]
 	public virtual void of_split_address(PBString a_orig_address, PBString a_house_no, PBString a_house_suffix, PBString a_street, PBString a_type)
 	{
 		PBString address = PBString.DefaultValue;

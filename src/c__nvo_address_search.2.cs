@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__nvo_address_search : PBNonVisualObject
 {
-	[PBFunction("of_get_merit_address", PBModifier.PUBLIC, PBFunctionType.ON)]
+	[PBFunction("of_get_merit_address", PBModifier.Public, PBFunctionType.Other)]
 	public virtual void of_get_merit_address(c__address_search a_search_address) {
 		PBLong ll_address_id = PBLong.DefaultValue, ll_rows = PBLong.DefaultValue, ll_total_rows = PBLong.DefaultValue, ll_count = PBLong.DefaultValue, ll_counter = PBLong.DefaultValue;
 		PBUnboundedLongArray ll_address = new PBUnboundedLongArray();
@@ -76,7 +76,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
 		// error both stop the fetch loop.
 		while (ll_rows == (PBLong)new PBInt(0)) {
 			IPBValue[] lv_fetch_values = new IPBValue[] {ll_address_id};
-			global::Sybase.PowerBuilder.DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.UNSIGNEDLONG}, lv_fetch_values);
+			global::Sybase.PowerBuilder.DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lv_fetch_values);
 			ll_address_id = (PBLong)lv_fetch_values[0];
 			ll_rows = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if (ll_rows == (PBLong)new PBInt(0)) {
@@ -95,7 +95,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
 			// house number, and it is the key for the single-row lookup below.
 			ll_house_no = (PBLong)ll_address[ll_total_rows];
 			IPBValue[] lv_select_values = new IPBValue[] {ls_house_no, ls_suffix, ls_street_name, ls_street_type, ls_suburb, ls_pcode, ll_prop_ctr, ls_prop_no};
-			global::Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,address_ctr,property_no     from sr_new_address    where address_id = ", " "}, new IPBValue[] {ll_house_no}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_house_no}, lv_select_values, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.UNSIGNEDLONG, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			global::Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,address_ctr,property_no     from sr_new_address    where address_id = ", " "}, new IPBValue[] {ll_house_no}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_house_no}, lv_select_values, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_house_no = (PBString)lv_select_values[0];
 			ls_suffix = (PBString)lv_select_values[1];
 			ls_street_name = (PBString)lv_select_values[2];

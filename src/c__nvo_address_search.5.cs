@@ -1,9 +1,9 @@
 using Sybase.PowerBuilder;
 
-[Sybase.PowerBuilder.PBGroupAttribute("nvo_address_search", (Sybase.PowerBuilder.PBGroupType)2, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("nvo_address_search", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObject {
 
-	[Sybase.PowerBuilder.PBFunctionAttribute("of_build_pro_suffix", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("of_build_pro_suffix", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual Sybase.PowerBuilder.PBString of_build_pro_suffix(Sybase.PowerBuilder.PBLong a_param) {
 		Sybase.PowerBuilder.PBLong l_lret1 = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong l_lst_street = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -51,8 +51,8 @@ public partial class c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObje
 		};
 		// The type codes 8 and 10 are the runtime's long and string kinds used for each output
 		// slot.
-		Sybase.PowerBuilder.PBDataType l_tlong = (Sybase.PowerBuilder.PBDataType)8;
-		Sybase.PowerBuilder.PBDataType l_tstring = (Sybase.PowerBuilder.PBDataType)10;
+		Sybase.PowerBuilder.PBDataType l_tlong = Sybase.PowerBuilder.PBDataType.Long;
+		Sybase.PowerBuilder.PBDataType l_tstring = Sybase.PowerBuilder.PBDataType.String;
 		Sybase.PowerBuilder.PBDataType[] l_types = new Sybase.PowerBuilder.PBDataType[] {
 			l_tlong, l_tlong, l_tstring, l_tlong, l_tstring, l_tstring, l_tlong, l_tstring, l_tlong,
 			l_tstring, l_tstring, l_tlong, l_tstring, l_tstring, l_tlong, l_tstring, l_tlong

@@ -10,7 +10,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
     /// Runs only when istr_property_sys is "W". Each parcel whose address matches every filled
     /// search field gets one row appended to dw_addr_list, so rows already in the list are kept.
     /// </summary>
-    [PBFunction("of_get_authority_addrs_ass", PBModifier.None, PBFunctionType.userfunction)]
+    [PBFunction("of_get_authority_addrs_ass", PBModifier.None, PBFunctionType.Function)]
     public virtual void of_get_authority_addrs_ass()
     {
         // Local variable declarations

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__nvo_address_search : PBNonVisualObject
 {
-	[PBFunctionAttribute (@"of_get_magiq_addrs", PBModifier.None, PBFunctionType.UserFunction)]
+	[PBFunctionAttribute (@"of_get_magiq_addrs", PBModifier.None, PBFunctionType.Function)]
     public virtual void of_get_magiq_addrs ()
 	{
 		PBLong ll_postcode = PBLong.DefaultValue;

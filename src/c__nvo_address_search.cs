@@ -7,7 +7,7 @@ using DBSQL = Sybase.PowerBuilder.DB.PBSQL;
 
 // PBGroupAttribute
 
-[PBGroupAttribute("nvo_address_search", PBGroupType.NVO, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroupAttribute("nvo_address_search", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_address_search : PBNonVisualObject {
   
   [PBFunctionAttribute("of_connect_prop_sys", PBModifier.None, PBFunctionType.Function)]

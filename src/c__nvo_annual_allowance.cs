@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[ PBGroup( "nvo_annual_allowance" , PBGroupType.NonVisualObject , "c:\\devt\\merit\\belnenor\\velsavik.pbl" , null )]
+[ PBGroup( "nvo_annual_allowance" , PBGroupType.UserObject , "c:\\devt\\merit\\belnenor\\velsavik.pbl" , null )]
 public partial class c__nvo_annual_allowance : PBNonVisualObject 
 {
 	/// <summary>
@@ -12,7 +12,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 	/// entry with action "D". Returns an empty string on success or when no usage matched, and an
 	/// error message only when the delete fails.
 	/// </summary>
-	[ PBFunction( "uf_cancel_annual_allowance", PBModifier.Public, PBFunctionType.kUserFunction )]
+	[ PBFunction( "uf_cancel_annual_allowance", PBModifier.Public, PBFunctionType.Function )]
 	public virtual PBString uf_cancel_annual_allowance ( PBLong address_id, PBLong request_id, PBString service_code, PBString request_code, PBString function_code, PBDate allowance_date, PBString user_id )
 	{
 		PBString ls_SQLCode = PBString.DefaultValue;
@@ -106,7 +106,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 	/// existing row. Any other value inserts a new row stamped with the current date and time. A
 	/// non-positive address_id returns the default result without touching the database.
 	/// </summary>
-	[ PBFunction( "uf_update_annual_allowance", PBModifier.Public, PBFunctionType.kUserFunction )]
+	[ PBFunction( "uf_update_annual_allowance", PBModifier.Public, PBFunctionType.Function )]
 	public virtual c__ws_result uf_update_annual_allowance ( PBLong address_id, PBString service_code, PBString request_code, PBString function_code, PBString property_no, PBString allowance_date, PBLong number_used, PBString type_ind )
 	{
 		PBString ls_date = PBString.DefaultValue;
@@ -207,7 +207,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 	/// Returns the total no_used for an address and service/request/function since the most recent
 	/// yearly reset date, given as a_day/a_mth. Returns 0 when no rows match.
 	/// </summary>
-	[ PBFunction( "uf_calc_used", PBModifier.Public, PBFunctionType.kUserFunction )]
+	[ PBFunction( "uf_calc_used", PBModifier.Public, PBFunctionType.Function )]
 	public virtual PBLong uf_calc_used ( PBString service_code, PBString request_code, PBString function_code, PBLong a_day, PBLong a_mth, PBLong address_id )
 	{
 		PBLong ll_period_day = PBLong.DefaultValue;
@@ -281,7 +281,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 	/// active request function that has allow_no &gt; 0, and the full usage history with readable
 	/// names.
 	/// </summary>
-	[ PBFunction( "uf_get_annual_allowance_history", PBModifier.Public, PBFunctionType.kUserFunction )]
+	[ PBFunction( "uf_get_annual_allowance_history", PBModifier.Public, PBFunctionType.Function )]
 	public virtual c__annual_allowance_details uf_get_annual_allowance_history ( PBLong address_id )
 	{
 		PBLong ll_cnt = PBLong.DefaultValue;

@@ -4,10 +4,10 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("nvo_business_directory", (PBGroupType)2, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
+[PBGroup("nvo_business_directory", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
 public partial class c__nvo_business_directory : PBNonVisualObject
 {
-    [PBFunction("uo_create_bus_request", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("uo_create_bus_request", PBModifier.None, PBFunctionType.Function)]
     public virtual c__ws_result uo_create_bus_request(PBLong name_id, PBString req_desc)
     {
         PBLong l_request_id = PBLong.DefaultValue;
@@ -44,10 +44,10 @@ public partial class c__nvo_business_directory : PBNonVisualObject
             new DBOutputVarInfo(false)
         }), (IPBValue[]) null, lv_outputs, new PBDataType[4]
         {
-            (PBDataType) 10,
-            (PBDataType) 10,
-            (PBDataType) 10,
-            (PBDataType) 10
+            PBDataType.String,
+            PBDataType.String,
+            PBDataType.String,
+            PBDataType.String
         }, c__traveller.GetCurrentApplication().sqlca);
         l_entry_type = (PBString) lv_outputs[0];
         l_service_code = (PBString) lv_outputs[1];
@@ -78,7 +78,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                     new DBOutputVarInfo(false)
                 }), (IPBValue[]) null, lv_outputs, new PBDataType[1]
                 {
-                    (PBDataType) 10
+                    PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
                 l_notify_type = (PBString) lv_outputs[0];
                 if ((bool) PBSystemFunctions.IsNull((PBAny) l_notify_type))
@@ -101,9 +101,9 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                     new DBOutputVarInfo(false)
                 }), lv_inputs, lv_outputs, new PBDataType[3]
                 {
-                    (PBDataType) 10,
-                    (PBDataType) 10,
-                    (PBDataType) 10
+                    PBDataType.String,
+                    PBDataType.String,
+                    PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
                 l_surname = (PBString) lv_outputs[0];
                 l_given_names = (PBString) lv_outputs[1];
@@ -139,10 +139,10 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                     new DBOutputVarInfo(false)
                 }), lv_inputs, lv_outputs, new PBDataType[4]
                 {
-                    (PBDataType) 10,
-                    (PBDataType) 10,
-                    (PBDataType) 10,
-                    (PBDataType) 10
+                    PBDataType.String,
+                    PBDataType.String,
+                    PBDataType.String,
+                    PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
                 l_notify_ind = (PBString) lv_outputs[0];
                 l_service_code = (PBString) lv_outputs[1];
@@ -168,7 +168,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                         new DBOutputVarInfo(false)
                     }), lv_inputs, lv_outputs, new PBDataType[1]
                     {
-                        (PBDataType) 10
+                        PBDataType.String
                     }, c__traveller.GetCurrentApplication().sqlca);
                     l_cust_notify = (PBString) lv_outputs[0];
                     if ((bool) (l_cust_notify == new PBString("E")))
@@ -199,7 +199,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
         return lnv_ws_return;
     }
 
-    [PBFunction("uo_new_bus_directory", (PBModifier) 0, (PBFunctionType) 4)]
+    [PBFunction("uo_new_bus_directory", PBModifier.None, PBFunctionType.Function)]
     public virtual c__ws_result uo_new_bus_directory(c__bus_dir_input a_input, PBString portal_user, PBLong name_id, PBString mode)
     {
         PBLong l_request_id = PBLong.DefaultValue;
@@ -249,10 +249,10 @@ public partial class c__nvo_business_directory : PBNonVisualObject
             new DBOutputVarInfo(false)
         }), lv_inputs, lv_outputs, new PBDataType[4]
         {
-            (PBDataType) 10,
-            (PBDataType) 10,
-            (PBDataType) 10,
-            (PBDataType) 10
+            PBDataType.String,
+            PBDataType.String,
+            PBDataType.String,
+            PBDataType.String
         }, c__traveller.GetCurrentApplication().sqlca);
         l_surname = (PBString) lv_outputs[0];
         l_given_names = (PBString) lv_outputs[1];
@@ -274,7 +274,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
             new DBOutputVarInfo(false)
         }), lv_inputs, lv_outputs, new PBDataType[1]
         {
-            (PBDataType) 10
+            PBDataType.String
         }, c__traveller.GetCurrentApplication().sqlca);
         l_password = (PBString) lv_outputs[0];
         l_company_name = a_input.bus_name;
@@ -305,7 +305,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
             new DBOutputVarInfo(false)
         }), lv_inputs, lv_outputs, new PBDataType[1]
         {
-            (PBDataType) 8
+            PBDataType.Long
         }, c__traveller.GetCurrentApplication().sqlca);
         l_rec_count = (PBLong) lv_outputs[0];
         if ((bool) (l_rec_count > (PBLong) new PBInt(0)))
@@ -328,7 +328,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                 new DBOutputVarInfo(false)
             }), lv_inputs, lv_outputs, new PBDataType[1]
             {
-                (PBDataType) 8
+                PBDataType.Long
             }, c__traveller.GetCurrentApplication().sqlca);
             l_bus_name_id = (PBLong) lv_outputs[0];
             if ((bool) PBSystemFunctions.IsNull((PBAny) l_bus_name_id))
@@ -426,7 +426,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
         return lnv_ws_return;
     }
 
-    [PBFunction("uo_modify_bus_directory", (PBModifier) 0, (PBFunctionType) 4)]
+    [PBFunction("uo_modify_bus_directory", PBModifier.None, PBFunctionType.Function)]
     public virtual c__ws_result uo_modify_bus_directory(c__business_details bus_det, PBString mode)
     {
         PBLong l_name_id = PBLong.DefaultValue;
@@ -511,7 +511,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
             new DBOutputVarInfo(false)
         }), lv_inputs, lv_outputs, new PBDataType[1]
         {
-            (PBDataType) 8
+            PBDataType.Long
         }, c__traveller.GetCurrentApplication().sqlca);
         l_pending_id = (PBLong) lv_outputs[0];
         if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
@@ -728,8 +728,8 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                     new DBOutputVarInfo(false)
                 }), lv_inputs, lv_outputs, new PBDataType[2]
                 {
-                    (PBDataType) 10,
-                    (PBDataType) 10
+                    PBDataType.String,
+                    PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
                 l_surname = (PBString) lv_outputs[0];
                 l_given_names = (PBString) lv_outputs[1];

@@ -10,7 +10,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 	/// ws_message only when a request was created and recorded. On every other path the result is
 	/// returned as freshly created.
 	/// </summary>
-	[PBFunction("uo_update_com_directory", PBModifier.Public, PBFunctionType.forwardFunction)]
+	[PBFunction("uo_update_com_directory", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__ws_result uo_update_com_directory(c__com_directory_input a_input, PBString portal_user, PBLong name_id, PBString mode)
 	{
 		PBLong ll_index = new PBLong();

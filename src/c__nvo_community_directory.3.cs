@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__nvo_community_directory : PBNonVisualObject
 {
-	[PBFunction("uo_get_com_directory_details", PBModifier.Public, PBFunctionType.Forward)]
+	[PBFunction("uo_get_com_directory_details", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__com_directory_details uo_get_com_directory_details(PBString cd_guid)
 	{
 		// Scale 2 matches the decimal column service_amt that is read into position 26 of
@@ -53,7 +53,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 			new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 			new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {
 			cd_guid}, detail_values, new PBDataType[] {
-			PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DECIMAL, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		// The fetched values come back through detail_values, so each one is copied back into its
 		// local by the same index used in the select list.
 		organise_name = ((PBString) detail_values[0]);
@@ -153,7 +153,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 				organise_type}), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false)}), new IPBValue[] {
 				organise_type}, org_type_values, new PBDataType[] {
-				PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			org_type_name = ((PBString) org_type_values[0]);
 			details.org_type_name = org_type_name;
 			IPBValue[] audience_values = new IPBValue[] {
@@ -163,7 +163,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 				audience_type}), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false)}), new IPBValue[] {
 				audience_type}, audience_values, new PBDataType[] {
-				PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			audience_name = ((PBString) audience_values[0]);
 			details.audience_name = audience_name;
 			// The locality table is read twice, once for the location locality and once for the
@@ -175,7 +175,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 				loc_loc_code}), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false)}), new IPBValue[] {
 				loc_loc_code}, locality_values, new PBDataType[] {
-				PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			locality_name = ((PBString) locality_values[0]);
 			details.locality_name = locality_name;
 			IPBValue[] serv_area_values = new IPBValue[] {
@@ -185,7 +185,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 				service_area}), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false)}), new IPBValue[] {
 				service_area}, serv_area_values, new PBDataType[] {
-				PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			serv_area_name = ((PBString) serv_area_values[0]);
 			details.serv_area_name = serv_area_name;
 			// Only the exact values "N", "Y" and "X" are mapped, to "No", "Yes" and "NA". Any
@@ -290,8 +290,8 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 				PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, category_cursor, new DBStatement(new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
-					PBDataType.STRING,
-					PBDataType.STRING}, category_values);
+					PBDataType.String,
+					PBDataType.String}, category_values);
 				category_name = ((PBString) category_values[0]);
 				category_code = ((PBString) category_values[1]);
 				if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))
@@ -327,8 +327,8 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 						PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, keyword_cursor, new DBStatement(new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false),
 							new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
-							PBDataType.STRING,
-							PBDataType.STRING}, keyword_values);
+							PBDataType.String,
+							PBDataType.String}, keyword_values);
 						keyword = ((PBString) keyword_values[0]);
 						keyword_code = ((PBString) keyword_values[1]);
 						if ((bool) (keyword_trans.SQLCode == new PBLong(0)))
@@ -371,8 +371,8 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 				PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, language_cursor, new DBStatement(new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
-					PBDataType.STRING,
-					PBDataType.STRING}, language_values);
+					PBDataType.String,
+					PBDataType.String}, language_values);
 				language_name = ((PBString) language_values[0]);
 				language_code = ((PBString) language_values[1]);
 				if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))
@@ -417,12 +417,12 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 					new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
-					PBDataType.STRING,
-					PBDataType.STRING,
-					PBDataType.STRING,
-					PBDataType.STRING,
-					PBDataType.STRING,
-					PBDataType.STRING}, contact_values);
+					PBDataType.String,
+					PBDataType.String,
+					PBDataType.String,
+					PBDataType.String,
+					PBDataType.String,
+					PBDataType.String}, contact_values);
 				add_contact_name = ((PBString) contact_values[0]);
 				add_position_txt = ((PBString) contact_values[1]);
 				add_email_addr = ((PBString) contact_values[2]);

@@ -12,7 +12,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 	/// database error (SQLCode other than 0 on the main select) only ws_status and ws_message are
 	/// set. On success ws_status is never assigned here.
 	/// </summary>
-	[PBFunctionAttribute("uo_get_com_directory_details_raw", PBModifier.None, PBFunctionType.Public)]
+	[PBFunctionAttribute("uo_get_com_directory_details_raw", PBModifier.None, PBFunctionType.Other)]
 	public virtual c__com_directory_details uo_get_com_directory_details_raw(PBString cd_guid)
 	{
 		#region Local Variables

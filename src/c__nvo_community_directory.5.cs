@@ -459,7 +459,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                 ls_org_type
             }, lcoll_outputvars, new Sybase.PowerBuilder.PBDataType[]
             {
-                Sybase.PowerBuilder.PBDataType.STRING
+                Sybase.PowerBuilder.PBDataType.String
             }, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
             ls_org_type_desc = (Sybase.PowerBuilder.PBString) lcoll_outputvars[0];
             if (PBSystemFunctions.IsNull(ls_org_type_desc))
@@ -483,7 +483,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                 ls_aud_type
             }, lcoll_outputvars, new Sybase.PowerBuilder.PBDataType[]
             {
-                Sybase.PowerBuilder.PBDataType.STRING
+                Sybase.PowerBuilder.PBDataType.String
             }, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
             ls_aud_type_desc = (Sybase.PowerBuilder.PBString) lcoll_outputvars[0];
             if (PBSystemFunctions.IsNull(ls_aud_type_desc))
@@ -508,7 +508,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                 ls_loc
             }, lcoll_outputvars, new Sybase.PowerBuilder.PBDataType[]
             {
-                Sybase.PowerBuilder.PBDataType.STRING
+                Sybase.PowerBuilder.PBDataType.String
             }, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
             ls_loc_name = (Sybase.PowerBuilder.PBString) lcoll_outputvars[0];
             if (PBSystemFunctions.IsNull(ls_loc_name))
@@ -531,7 +531,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                 ls_servarea
             }, lcoll_outputvars, new Sybase.PowerBuilder.PBDataType[]
             {
-                Sybase.PowerBuilder.PBDataType.STRING
+                Sybase.PowerBuilder.PBDataType.String
             }, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
             ls_servarea_name = (Sybase.PowerBuilder.PBString) lcoll_outputvars[0];
             if (PBSystemFunctions.IsNull(ls_servarea_name))

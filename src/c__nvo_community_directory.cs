@@ -3,9 +3,9 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-[PBGroupAttribute("nvo_community_directory", PBGroupType.NvoGroup, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroupAttribute("nvo_community_directory", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_community_directory : PBNonVisualObject {
-    [PBFunctionAttribute("uo_create_com_request", PBModifier.Public, PBFunctionType.PBFunction)]
+    [PBFunctionAttribute("uo_create_com_request", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__ws_result uo_create_com_request(PBLong name_id, PBString req_desc) {
         PBLong l;
         PBString st, in_type, req_type, func_type, oi, sixt, sp, sn, ste, st_type, oi_api, mobile_no;

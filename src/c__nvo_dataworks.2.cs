@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("nvo_dataworks",PBGroupType.NonVisualObject,"c:\\devt\\merit\\belnenor\\velsavik.pbl",null)]
+[PBGroup("nvo_dataworks",PBGroupType.UserObject,"c:\\devt\\merit\\belnenor\\velsavik.pbl",null)]
 
 public partial class c__nvo_dataworks : PBNonVisualObject
 {

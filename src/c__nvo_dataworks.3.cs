@@ -187,8 +187,8 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 		while (true)
 		{
 			PBDataType[] pbtypes1 = new PBDataType[] {
-        PBDataType.PBLong,
-        PBDataType.PBLong
+        PBDataType.Long,
+        PBDataType.Long
       };
 			IPBValue[] pbvalues1 = new IPBValue[] {
         ll_docset,
@@ -253,9 +253,9 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 				new IPBValue[] { ll_doc_id, ll_docset },
 				pbvalues2,
 				new PBDataType[] {
-					PBDataType.PBString,
-					PBDataType.PBDateTime,
-					PBDataType.PBString
+					PBDataType.String,
+					PBDataType.DateTime,
+					PBDataType.String
 				}, itrans_dw);
 			ls_precis = (PBString)pbvalues2[0];
 			ldt_regdat = (PBDateTime)pbvalues2[1];
@@ -273,7 +273,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 				new IPBValue[] { ll_doc_id, ll_docset },
 				pbvalues3,
-				new PBDataType[] { PBDataType.PBLong },
+				new PBDataType[] { PBDataType.Long },
 				itrans_dw);
 			ll_name_number = (PBLong)pbvalues3[0];
 
@@ -298,7 +298,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 				new IPBValue[] { ll_doc_id, ll_docset },
 				pbvalues4,
-				new PBDataType[] { PBDataType.PBLong },
+				new PBDataType[] { PBDataType.Long },
 				itrans_dw);
 			ll_property_no = (PBLong)pbvalues4[0];
 

@@ -11,7 +11,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
     /// then fills proptransobj from that section and connects. A ws_status of -1 means failure and
     /// ws_message says why.
     /// </summary>
-    [PBFunction("of_connect_prop_sys", PBModifier.Public, PBFunctionType.UserFunction)]
+    [PBFunction("of_connect_prop_sys", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__db_connection_result of_connect_prop_sys()
     {
 		c__vl_cst_encryptor uo_cst_encryptor = null;
@@ -38,7 +38,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
 			new DBStatement(new DBStatement(new string[]{"select sys_property " +
 			"    from sr_parameters "}, null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
-			null, lv_into, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			null, lv_into, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_propertydbms = (PBString)lv_into[0];
 		
 		//check property system flag
@@ -166,7 +166,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
     /// sr_new_address row is created and linked to il_name_id. property_no is stored but is not
     /// used for matching.
     /// </summary>
-    [PBFunction("of_new_address", PBModifier.Public, PBFunctionType.UserFunction)]
+    [PBFunction("of_new_address", PBModifier.Public, PBFunctionType.Function)]
     public virtual PBLong of_new_address(PBString house_no, PBString house_suffix, PBString street_name, PBString street_type, PBString locality, PBString property_no, PBLong addr_ctr, PBString user_id)
     { 
 		PBLong ll_add_addr_ctr = PBLong.DefaultValue;
@@ -221,7 +221,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 				new DBStatement(new DBStatement(new string[]{"select street_code " +
 				"    from sr_unique_street" +
 				"    where Upper (street_name)= ", " "}, new IPBValue[]{ls_upper_uprn}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
-				new IPBValue[]{ls_upper_uprn}, lv_into, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				new IPBValue[]{ls_upper_uprn}, lv_into, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_unique_street_name = (PBString)lv_into[0];
 			if ((bool)(ls_unique_street_name == ""))
 			{
@@ -234,7 +234,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 				new DBStatement(new DBStatement(new string[]{"select type_code " +
 				"    from sr_street_type" +
 				"    where Upper (type_name)= ", " "}, new IPBValue[]{ls_upper_uprn}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
-				new IPBValue[]{ls_upper_uprn}, lv_into, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				new IPBValue[]{ls_upper_uprn}, lv_into, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_street_type_name = (PBString)lv_into[0];
 			if ((bool)(ls_street_type_name == ""))
 			{
@@ -247,7 +247,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 				new DBStatement(new DBStatement(new string[]{"select locality_code " +
 				"    from sr_locality" +
 				"    where Upper (locality_name)= ", " "}, new IPBValue[]{ls_upper_uprn}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
-				new IPBValue[]{ls_upper_uprn}, lv_into, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				new IPBValue[]{ls_upper_uprn}, lv_into, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_locality_code = (PBString)lv_into[0];
 			if ((bool)(ls_locality_code == ""))
 			{

@@ -5,45 +5,45 @@ using Sybase.PowerBuilder.DB;
 public partial class c__nvo_dataworks : PBNonVisualObject
 {
 #region   PB Instance Variables
-	[ PBVariableAttribute(VariableTypeKind.InstanceVariable,
+	[ PBVariableAttribute(VariableTypeKind.Instance,
                "il_cnt")]
 	public PBLong il_cnt =        PBLong.DefaultValue;
 
-	[ PBVariableAttribute(VariableTypeKind.InstanceVariable,
+	[ PBVariableAttribute(VariableTypeKind.Instance,
                "il_name_id")]
 	public PBLong il_name_id =        PBLong.DefaultValue;
 
-	[ PBVariableAttribute(VariableTypeKind.InstanceVariable,
+	[ PBVariableAttribute(VariableTypeKind.Instance,
                "istr_mt")]
 	[ PBArrayAttribute(typeof(PBString))]
 	public PBUnboundedStringArray istr_mt =        new PBUnboundedStringArray();
 
-	[ PBVariableAttribute(VariableTypeKind.InstanceVariable,
+	[ PBVariableAttribute(VariableTypeKind.Instance,
                "istr_md")]
 	[ PBArrayAttribute(typeof(PBString))]
 	public PBUnboundedStringArray istr_md =        new PBUnboundedStringArray();
 
-	[ PBVariableAttribute(VariableTypeKind.InstanceVariable,
+	[ PBVariableAttribute(VariableTypeKind.Instance,
                "istr_header")]
 	public PBString istr_header =        PBString.DefaultValue;
 
-	[ PBVariableAttribute(VariableTypeKind.InstanceVariable,
+	[ PBVariableAttribute(VariableTypeKind.Instance,
                "istr_part1")]
 	public PBString istr_part1 =        PBString.DefaultValue;
 
-	[ PBVariableAttribute(VariableTypeKind.InstanceVariable,
+	[ PBVariableAttribute(VariableTypeKind.Instance,
                "istr_part2")]
 	public PBString istr_part2 =        PBString.DefaultValue;
 
-	[ PBVariableAttribute(VariableTypeKind.InstanceVariable,
+	[ PBVariableAttribute(VariableTypeKind.Instance,
                "ib_connected")]
 	public PBBoolean ib_connected =        new PBBoolean(false);
 
-	[ PBVariableAttribute(VariableTypeKind.InstanceVariable,
+	[ PBVariableAttribute(VariableTypeKind.Instance,
                "itrans_dw")]
 	public PBTransaction itrans_dw = null;
 
-	[ PBVariableAttribute(VariableTypeKind.InstanceVariable,
+	[ PBVariableAttribute(VariableTypeKind.Instance,
                "proptransobj")]
 	public PBTransaction proptransobj = null;
 #endregion
@@ -85,7 +85,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 	/// table and its "not yet linked" test. Only an unlinked record is changed, so a document
 	/// already tied to a request keeps its number.
 	/// </summary>
-	[PBFunctionAttribute("of_update_dw_docs",PBModifier.None,PBFunctionType.kUserFunction)]
+	[PBFunctionAttribute("of_update_dw_docs",PBModifier.None,PBFunctionType.Function)]
 	public virtual void of_update_dw_docs(PBLong a_req_id, PBString a_doc_id, PBString query_mode)
 	{
 		PBLong ll_req_id = PBLong.DefaultValue;

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("nvo_dataworks",PBGroupType.NVO,@"c:\devt\merit\belnenor\velsavik.pbl")]
+[PBGroup("nvo_dataworks",PBGroupType.UserObject,@"c:\devt\merit\belnenor\velsavik.pbl")]
 public partial class c__nvo_dataworks : PBNonVisualObject
 {
 	public virtual c__document_list of_get_linked_docs( PBString user_id, PBString request_id)

@@ -1,6 +1,6 @@
 public partial class c__nvo_dorsarix : Sybase.PowerBuilder.PBNonVisualObject
 {
-    [Sybase.PowerBuilder.PBFunctionAttribute("of_search", Sybase.PowerBuilder.PBModifier.@public, Sybase.PowerBuilder.PBFunctionType.@public)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("of_search", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Other)]
     public virtual c__document_list of_search(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString search_param, Sybase.PowerBuilder.PBString search_type)
     {
         Sybase.PowerBuilder.PBLong ll_metaidx = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -450,7 +450,7 @@ public partial class c__nvo_dorsarix : Sybase.PowerBuilder.PBNonVisualObject
     /// Links a document to a request by adding a property set row that holds the request id in the
     /// configured field. If login fails, the login result is returned unchanged.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("of_link_document", Sybase.PowerBuilder.PBModifier.@public, Sybase.PowerBuilder.PBFunctionType.@public)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("of_link_document", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Other)]
     public virtual c__ws_result of_link_document(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString request_id, Sybase.PowerBuilder.PBString doc_id)
     {
         Sybase.PowerBuilder.PBString idwo_response = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -529,7 +529,7 @@ public partial class c__nvo_dorsarix : Sybase.PowerBuilder.PBNonVisualObject
     /// Availability is judged only by whether login returns a non-empty ticket. No other service
     /// call is made.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("of_chk_available", Sybase.PowerBuilder.PBModifier.@public, Sybase.PowerBuilder.PBFunctionType.@public)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("of_chk_available", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Other)]
     public virtual c__ws_result of_chk_available(Sybase.PowerBuilder.PBString user_id)
     {
         Sybase.PowerBuilder.PBString ls_token = Sybase.PowerBuilder.PBString.DefaultValue;

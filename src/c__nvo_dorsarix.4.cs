@@ -284,7 +284,7 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_c1, new DBStatement(new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false)},
-						DBFetchDirection.NEXT), new PBDataType[] { PBDataType.Long,
+						DBFetchDirection.Next), new PBDataType[] { PBDataType.Long,
 						PBDataType.String }, lva_into);
 
 					l_name_id = (PBLong)lva_into[0];
@@ -441,7 +441,7 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 
 					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_c2, new DBStatement(new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false)},
-					DBFetchDirection.NEXT), new PBDataType[] { PBDataType.Long },
+					DBFetchDirection.Next), new PBDataType[] { PBDataType.Long },
 					lva_into);
 
 					l_address_id = (PBLong)lva_into[0];

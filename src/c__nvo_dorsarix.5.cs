@@ -1,6 +1,6 @@
 using Sybase.PowerBuilder;
 
-[PBGroup("nvo_dorsarix", PBGroupType.NonVisualObject, @"c:\devt\merit\belnenor\velsavik.pbl")]
+[PBGroup("nvo_dorsarix", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl")]
 public partial class c__nvo_dorsarix : PBNonVisualObject {
 
 public PBLong il_cnt = PBLong.DefaultValue;

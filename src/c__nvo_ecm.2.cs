@@ -10,7 +10,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 	/// customer name, addresses, officer, dates, status text and details. ws_status is -1 when
 	/// there are no requests or on an SQL error.
 	/// </summary>
-	[PBFunction("of_get_edms_request_list", PBModifier.Default, PBFunctionType.Function)]
+	[PBFunction("of_get_edms_request_list", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__edms_request_list of_get_edms_request_list (PBString user_id, PBString doc_id)
 	{
 		PBLong request_id = PBLong.DefaultValue,
@@ -59,7 +59,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		IPBValue[] lv_title = new IPBValue[] { doc_title };
 		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select doc_title     from sr_document_info    where doc_link_id = ",
 		" " }, new IPBValue [] { doc_id }), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue [] { doc_id }, lv_title,
-		new PBDataType[] { PBDataType.STRING_TYPE }, c__traveller.GetCurrentApplication().sqlca);
+		new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		doc_title = (PBString)lv_title[0];
 		// The title is set to empty when the document is not found, so the "No Requests found"
 		// message still builds and is not turned into null by concatenation.
@@ -86,10 +86,10 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		    DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) ,
 		    new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)
 		     , new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {
-		    PBDataType.LONG_TYPE, PBDataType.DATETIME_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE,
-		    PBDataType.STRING_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE, PBDataType.LONG_TYPE,
-		    PBDataType.LONG_TYPE, PBDataType.LONG_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE,
-		    PBDataType.STRING_TYPE, PBDataType.DATETIME_TYPE }, lv_row);
+		    PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String,
+		    PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long,
+		    PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String,
+		    PBDataType.String, PBDataType.DateTime }, lv_row);
 		    request_id = (PBLong)lv_row[0];
 		    received_date = (PBDateTime)lv_row[1];
 		    service_code = (PBString)lv_row[2];
@@ -188,7 +188,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		            IPBValue[] lv_name = new IPBValue[] { surname, given_names };
 		            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names     from sr_new_name    where name_id = ",
 		            " " }, new IPBValue [] { name_id }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
-		            new IPBValue [] { name_id }, lv_name, new PBDataType[] { PBDataType.STRING_TYPE, PBDataType.STRING_TYPE },
+		            new IPBValue [] { name_id }, lv_name, new PBDataType[] { PBDataType.String, PBDataType.String },
 		            c__traveller.GetCurrentApplication().sqlca);
 		            surname = (PBString)lv_name[0];
 		            given_names = (PBString)lv_name[1];
@@ -226,7 +226,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis,  get_customer_address);
 		            IPBValue[] lv_address = new IPBValue[] { address_id };
 		            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)get_customer_address, new DBStatement(new DBOutputVarInfo[]{new
-		            DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.LONG_TYPE }, lv_address);
+		            DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lv_address);
 		            address_id = (PBLong)lv_address[0];
 		            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)get_customer_address);
 		            if ((bool)(address_id > (PBLong)new PBInt(0)))
@@ -251,7 +251,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis,  get_location_address);
 		            IPBValue[] lv_location = new IPBValue[] { location_id };
 		            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)get_location_address, new DBStatement(new DBOutputVarInfo[]{new
-		            DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.LONG_TYPE }, lv_location);
+		            DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lv_location);
 		            location_id = (PBLong)lv_location[0];
 		            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)get_location_address);
 		            if ((bool)(location_id > (PBLong)new PBInt(0)))

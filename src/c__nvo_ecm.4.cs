@@ -9,7 +9,7 @@ public partial class c__nvo_ecm: PBNonVisualObject
 	/// Returns the name_id now linked to the record counter: an already linked one, a matching
 	/// existing one, or a newly allocated one; 0 if allocation returns 0 or the new name is not stored.
 	/// </summary>
-	[PBFunction("of_new_name", PBModifier.NONE, PBFunctionType.FUNCTIONByValue)]
+	[PBFunction("of_new_name", PBModifier.None, PBFunctionType.Function)]
 	public virtual PBLong of_new_name(c__st_rs_chk_name st_name, PBString user_id)
 	{
 		PBLong al_rtn = new PBLong();

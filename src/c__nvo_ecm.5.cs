@@ -9,7 +9,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 	/// name, adding either of these when it is missing. It returns a list holding the new request,
 	/// or an empty list when the insert fails.
 	/// </summary>
-	[PBFunction("of_add_dw_input_valsadex", PBModifier.empty, PBFunctionType.__function)]
+	[PBFunction("of_add_dw_input_valsadex", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__web_input_list of_add_dw_input_valsadex(PBLong doc_id, PBString doc_title, PBDateTime doc_datetime, PBLong property_no, PBLong customer_no, PBString asset_id, PBString user_id)
 	{
 		PBLong prop_no = PBLong.DefaultValue;

@@ -7,7 +7,7 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 	/// from the reply. Those lists are cleared again before returning, but only when the reply had
 	/// no "ERROR".
 	/// </summary>
-	[PBFunctionAttribute(Name = "of_search_doc_id", FunctionType = (PBFunctionType)4)]
+	[PBFunctionAttribute(Name = "of_search_doc_id", FunctionType = PBFunctionType.Function)]
 	public new virtual c__document_list of_search_doc_id(PBString doc_id) {
 		PBLong ldw_pos = PBLong.DefaultValue, ldw_tag = PBLong.DefaultValue, ldw_tag2 = PBLong.DefaultValue, ldw_temp = PBLong.DefaultValue, ldw_temp2 = PBLong.DefaultValue, ldw_properties = PBLong.DefaultValue;
 		PBLong i = PBLong.DefaultValue, li_meta_count = PBLong.DefaultValue;

@@ -7,7 +7,7 @@ using Sybase.PowerBuilder.DB;
 /// Target:		belnenor
 /// Library:		belnenor/velsavik.pbl
 /// </summary>
-[PBGroupAttribute("nvo_ecm", PBGroupType.NonVisual, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroupAttribute("nvo_ecm", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_ecm : PBNonVisualObject
 {
 	[PBFunctionAttribute("of_get_linked_docs", PBModifier.Public, PBFunctionType.External)]

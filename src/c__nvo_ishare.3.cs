@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
     public partial class c__nvo_ishare : PBNonVisualObject {
         
-        [PBFunction("of_link_document", PBModifier.Public, PBFunctionType.Object)] 
+        [PBFunction("of_link_document", PBModifier.Public, PBFunctionType.Function)] 
         public virtual c__ws_result of_link_document(PBString user_id, PBString request_id, PBString doc_id) {
             // TYPE variable declarations...
             PBLong request_id_l = PBLong.DefaultValue;
@@ -229,7 +229,7 @@ using Sybase.PowerBuilder.Web;
         /// <summary>
         /// Always reports status 0 with the message "Success".
         /// </summary>
-        [PBFunction("of_chk_available", PBModifier.Public, PBFunctionType.Object)] 
+        [PBFunction("of_chk_available", PBModifier.Public, PBFunctionType.Function)] 
         public virtual c__ws_result of_chk_available() {
             c__ws_result ws_result = (c__ws_result)(Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 

@@ -10,7 +10,7 @@ public partial class c__nvo_ishare : PBNonVisualObject
     /// is always sent first. The content goes inline when the base64 text is within the configured
     /// size; otherwise it is streamed in 70000-character chunks.
     /// </summary>
-    [PBFunctionAttribute("of_link_new_document", PBModifier.None, PBFunctionType.User)]
+    [PBFunctionAttribute("of_link_new_document", PBModifier.None, PBFunctionType.Function)]
     public virtual c__ws_result of_link_new_document(PBString user_id, PBLong request_id, PBString base64_document, PBString file_name)
     {
         PBLong ll_iShare_max_doc_size = PBLong.DefaultValue;

@@ -1,7 +1,7 @@
 using System;
 using Sybase.PowerBuilder;
 
-[PBGroup("nvo_ishare", PBGroupType.NonVisualObjectType, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("nvo_ishare", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_ishare : PBNonVisualObject {
     #region Methods
 
@@ -10,7 +10,7 @@ public partial class c__nvo_ishare : PBNonVisualObject {
     /// document list, one entry per document with its metadata and accessors. On any error,
     /// ws_status is -1 and ws_message carries the raw service response.
     /// </summary>
-    [PBFunction("of_get_linked_docs", PBModifier.PUBLIC, PBFunctionType.Function)]
+    [PBFunction("of_get_linked_docs", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__document_list of_get_linked_docs(PBString user_id, PBString request_id) {
         PBLong pos_val = default(PBLong);
         PBLong pos_val_start = default(PBLong);

@@ -5,9 +5,9 @@ using Sybase.PowerBuilder.Web;
 
 partial class c__nvo_merit_view {
 
-	private static readonly PBDataType ldt_long = (PBDataType)8;
-	private static readonly PBDataType ldt_string = (PBDataType)10;
-	private static readonly DBFetchDirection i_fetch_direction = (DBFetchDirection)1;
+	private static readonly PBDataType ldt_long = PBDataType.Long;
+	private static readonly PBDataType ldt_string = PBDataType.String;
+	private static readonly DBFetchDirection i_fetch_direction = DBFetchDirection.Next;
 
 	/// <summary>
 	/// Builds one string of "(assignee)comment" entries joined by " ;", one for each assignment of

@@ -14,7 +14,7 @@ public partial class c__nvo_merit_view : Sybase.PowerBuilder.PBNonVisualObject
 	/// when ib_crr is true. The arrays are written over from index 1 and never shrunk here, so any
 	/// entries past the rows fetched on this call keep their earlier values.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("of_get_lookup_codes", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.SubRoutine)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("of_get_lookup_codes", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Subroutine)]
 	public virtual void of_get_lookup_codes()
 	{		
 		Sybase.PowerBuilder.PBLong ll_row = Sybase.PowerBuilder.PBLong.DefaultValue;

@@ -8,7 +8,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
     /// then function, then general class. Duplicate ids from different queries are kept as separate
     /// entries.
     /// </summary>
-    [PBFunction("of_get_udfs", PBModifier.DefaultModifier, PBFunctionType.PublicFunction)]
+    [PBFunction("of_get_udfs", PBModifier.None, PBFunctionType.Function)]
     public virtual c__st_rs_merit_view of_get_udfs(PBString a_serv_code, PBString a_req_code, PBString a_func_code, PBString a_act_level) {
         PBLong li_count = PBLong.DefaultValue;
         PBLong li_id_no = PBLong.DefaultValue;
@@ -231,7 +231,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
         DBStatement lv_statement = new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next);
         // The fetch fills lv_values, so the arguments are taken back from that array afterwards.
         // On a failed or empty fetch, SQLCode reports it to the caller's loop.
-        PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)a_cursor, lv_statement, new PBDataType[] { PBDataType.LongType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType }, lv_values);
+        PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)a_cursor, lv_statement, new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String }, lv_values);
         al_id_no = (PBLong)(object)lv_values[0];
         as_udf_name = (PBString)(object)lv_values[1];
         as_act_level_ind = (PBString)(object)lv_values[2];

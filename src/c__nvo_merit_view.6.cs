@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 public partial class c__nvo_merit_view : PBNonVisualObject {
-    [PBFunctionAttribute("of_set_time_taken", PBModifier.Public, PBFunctionType.PBFunction)]
+    [PBFunctionAttribute("of_set_time_taken", PBModifier.Public, PBFunctionType.Function)]
     public virtual void of_set_time_taken(PBLong a_req_id, PBLong a_act_id, PBString a_type) {
         PBLong ll_secs = PBLong.DefaultValue;
         PBString ls_service_code = PBString.DefaultValue;

@@ -37,7 +37,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 			la_out = new IPBValue[] { ls_comment };
 			// Ordering by key_time descending with top 1 keeps only the latest comment when a
 			// request has several.
-			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] { "select top 1 comment_txt     from sr_comments    where key_code = ", "    and key_class = 'R'    order by key_time desc " }, new IPBValue[] { ls_req_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_req_id }, la_out, new PBDataType[] { PBDataType.ofString }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] { "select top 1 comment_txt     from sr_comments    where key_code = ", "    and key_class = 'R'    order by key_time desc " }, new IPBValue[] { ls_req_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_req_id }, la_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_comment = (PBString)la_out[0];
 			// A missing row or a null column leaves the output null, which is turned into "" so
 			// callers always get a string.
@@ -57,19 +57,19 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 			la_out = new IPBValue[] { ll_com_id };
 			// The case comment is read only when the event log holds at least one Comment event
 			// for this case.
-			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] { "select count (*)    from sr_event_det    where key_id = ", "    and key_class = 'C'    and event_type = 'Comment' " }, new IPBValue[] { la_req_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { la_req_id }, la_out, new PBDataType[] { PBDataType.ofLong }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] { "select count (*)    from sr_event_det    where key_id = ", "    and key_class = 'C'    and event_type = 'Comment' " }, new IPBValue[] { la_req_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { la_req_id }, la_out, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			ll_com_id = (PBLong)la_out[0];
 			if((bool)(ll_com_id > (PBLong)0))
 			{
 				la_out = new IPBValue[] { ll_case_num };
 				// Here ll_case_num holds a comment_id, not a case number; zero or null means no
 				// comment is linked.
-				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] { "select comment_id     from sr_crr_case_dets    where request_id = ", " " }, new IPBValue[] { la_req_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { la_req_id }, la_out, new PBDataType[] { PBDataType.ofLong }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] { "select comment_id     from sr_crr_case_dets    where request_id = ", " " }, new IPBValue[] { la_req_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { la_req_id }, la_out, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 				ll_case_num = (PBLong)la_out[0];
 				if((bool)(ll_case_num > (PBLong)0))
 				{
 					la_out = new IPBValue[] { ls_comment };
-					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] { "select com_txt     from sr_crr_comments    where com_id = ", " " }, new IPBValue[] { ll_case_num }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ll_case_num }, la_out, new PBDataType[] { PBDataType.ofString }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] { "select com_txt     from sr_crr_comments    where com_id = ", " " }, new IPBValue[] { ll_case_num }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ll_case_num }, la_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					ls_comment = (PBString)la_out[0];
 					if((bool)PBSystemFunctions.IsNull((PBAny)ls_comment))
 					{
@@ -91,7 +91,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 			{
 				la_out = new IPBValue[] { ll_actv_id };
 				PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next),
-					new PBDataType[] {PBDataType.ofLong}, la_out);
+					new PBDataType[] {PBDataType.Long}, la_out);
 				ll_actv_id = (PBLong)la_out[0];
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
 				{
@@ -117,7 +117,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 						// zero or less adds nothing.
 						ls_req_id = new PBString("");
 						la_out = new IPBValue[] { ls_req_id };
-						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] { "select comment_txt     from sr_comments    where key_code = ", "    and key_class = 'L' " }, new IPBValue[] { ls_dummy }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_dummy }, la_out, new PBDataType[] { PBDataType.ofString }, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] { "select comment_txt     from sr_comments    where key_code = ", "    and key_class = 'L' " }, new IPBValue[] { ls_dummy }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_dummy }, la_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 						ls_req_id = (PBString)la_out[0];
 						if((bool)PBSystemFunctions.IsNull((PBAny)ls_req_id))
 						{

@@ -10,7 +10,7 @@ public partial class c__nvo_merit_view
 	/// Returns the readable description for a field's code. For example, ("service_code", "X")
 	/// returns the cached name paired with "X", and falls back to "X" if there is none.
 	/// </summary>
-	[PBFunction("of_get_code_desc", PBModifier.Undefined, PBFunctionType.Function)]
+	[PBFunction("of_get_code_desc", PBModifier.None, PBFunctionType.Function)]
 	public virtual PBString of_get_code_desc(PBString a_field, PBString a_code, PBString a_code_2, PBString a_code_3)
 	{
 		#region Locals

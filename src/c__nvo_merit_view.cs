@@ -43,7 +43,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 "    from sr_special_dates " +
 "   where special_name = ", " " }, new IPBValue[] { ls_day });
             lstmtb_sql = new DBStatement(lstmtb_sql, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-            PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, lstmtb_sql, new IPBValue[] { ls_day }, lpba_values, new PBDataType[] { PBDataType.DATETIME, PBDataType.DATETIME }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, lstmtb_sql, new IPBValue[] { ls_day }, lpba_values, new PBDataType[] { PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
             ldt_ftime = (PBDateTime)lpba_values[0];
             ldt_ttime = (PBDateTime)lpba_values[1];
             ll_fret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -131,7 +131,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 "    from sr_mview_general " +
 "   where view_id = ", " " }, new IPBValue[] { view_id });
         lstmtb_sql = new DBStatement(lstmtb_sql, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-        PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, lstmtb_sql, new IPBValue[] { view_id }, lpba_values, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, lstmtb_sql, new IPBValue[] { view_id }, lpba_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         istr_view_name = (PBString)lpba_values[0];
         istr_show = (PBString)lpba_values[1];
         istr_data_group = (PBString)lpba_values[2];

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using Sybase.PowerBuilder;
 
-[PBGroupAttribute("nvo_name_search", PBGroupType.userobject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroupAttribute("nvo_name_search", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_name_search : PBNonVisualObject 
 {
 	//===================================================
@@ -13,7 +13,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 	//===================================================
 	//   C# Method Implementation of of_ret_pathway_talvovex_company()
 	//===================================================
-	[PBFunctionAttribute("of_ret_pathway_talvovex_company", PBModifier.Public, PBFunctionType.UserFunction)]
+	[PBFunctionAttribute("of_ret_pathway_talvovex_company", PBModifier.Public, PBFunctionType.Function)]
 	
 	public virtual void of_ret_pathway_talvovex_company(c__name_search a_params)
 	

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("nvo_name_search", PBGroupType.NVO, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroup("nvo_name_search", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_name_search : PBNonVisualObject {
     /// <summary>
     /// Builds the address list for one person: local addresses first when the origin is the local

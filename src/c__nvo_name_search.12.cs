@@ -3,10 +3,10 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 using System;
 
-[PBGroup("nvo_name_search", PBGroupType.kArtifactTypeTransient, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroup("nvo_name_search", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_name_search : PBNonVisualObject
 {
-	[PBFunction("of_chk_if_excluded", PBModifier.kPublic, PBFunctionType.kPBFunction)]
+	[PBFunction("of_chk_if_excluded", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBBoolean of_chk_if_excluded(PBLong a_param)
 	{
 		PBLong ll_upperbound_ra = PBLong.DefaultValue;
@@ -31,7 +31,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			DBStatement stmt6 = new DBStatement(strsql6, new IPBValue[]{a_long_number});
 			stmt6 = new DBStatement(stmt6, new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
 			PBSQL.Select(rthandle6, stmt6, new IPBValue[]{a_long_number}, arguments1, 
-				new PBDataType[]{PBDataType.kLong}, proptransobj);
+				new PBDataType[]{PBDataType.Long}, proptransobj);
 			ll_property_no = (PBLong)arguments1[0];
 		}
 		{
@@ -43,7 +43,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			stmt7 = new DBStatement(stmt7, new DBOutputVarInfo[]{new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false)});
 			PBSQL.Select(rthandle7, stmt7, new IPBValue[]{ll_property_no}, arguments2, 
-				new PBDataType[]{PBDataType.kString, PBDataType.kString}, proptransobj);
+				new PBDataType[]{PBDataType.String, PBDataType.String}, proptransobj);
 			ls_ra = (PBString)arguments2[0];
 			ls_pt = (PBString)arguments2[1];
 		}
@@ -97,7 +97,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 
 	}
 
-	[PBFunction("of_chk_if_needed", PBModifier.kPublic, PBFunctionType.kPBFunction)]
+	[PBFunction("of_chk_if_needed", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBBoolean of_chk_if_needed(PBLong a_param)
 	{
 		PBLong ll_upperbound = PBLong.DefaultValue;
@@ -136,7 +136,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		return lb_found;
 	}
 
-	[PBFunction("of_divide_parts", PBModifier.kPublic, PBFunctionType.kPBFunction)]
+	[PBFunction("of_divide_parts", PBModifier.Public, PBFunctionType.Function)]
 	public virtual void of_divide_parts(PBString a_param)
 	{
 		PBLong pos_ = PBLong.DefaultValue;

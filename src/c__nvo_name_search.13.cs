@@ -7,14 +7,14 @@ using Sybase.PowerBuilder.Web;
 /// Lists the rated property addresses linked to the name counter il_name_ctr, taken from the cloud
 /// service or from the local property database, and appends them to dw_addr_list.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("nvo_name_search", Sybase.PowerBuilder.PBGroupType.Application, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("nvo_name_search", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_name_search : PBNonVisualObject {
     #region Functions
     /// <summary>
     /// Adds rows to dw_addr_list without clearing it, so rows already there stay in place. Every
     /// new row gets order_no 2.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("of_get_authority_addr_dets", PBModifier.Private, Sybase.PowerBuilder.PBFunctionType.Standard)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("of_get_authority_addr_dets", PBModifier.Private, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual void of_get_authority_addr_dets() {
         PBLong i_house_number = PBLong.DefaultValue;
         PBLong i_rpt_number = PBLong.DefaultValue;

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Web;
 /// Non-visual object holding the inputs of a name search and the datastore that receives the
 /// address rows it finds.
 /// </summary>
-[PBGroup("nvo_name_search",PBGroupType.NonVisualObject,"c:\\devt\\merit\\belnenor\\velsavik.pbl",null)]
+[PBGroup("nvo_name_search",PBGroupType.UserObject,"c:\\devt\\merit\\belnenor\\velsavik.pbl",null)]
 public partial class c__nvo_name_search : PBNonVisualObject
 {
 	/// <summary>
@@ -14,7 +14,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 	/// resets dw_addr_list, so repeated calls add to the rows already there. The local path needs
 	/// proptransobj connected.
 	/// </summary>
-	[PBFunction("of_get_authority_ass_addr_dets",PBModifier.Empty,PBFunctionType.PublicInstanceFunction)]
+	[PBFunction("of_get_authority_ass_addr_dets",PBModifier.None,PBFunctionType.Function)]
 	public virtual void of_get_authority_ass_addr_dets()
 	{
 		#region Local Variables

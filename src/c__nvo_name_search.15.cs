@@ -157,7 +157,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 							new IPBValue[] { (IPBValue)(object)ll_address }),
 						new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
 					
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbstmnt__SELECT1, new IPBValue[] { (IPBValue)(object)ll_address }, __dbvars__SELECT1, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Integer, PBDataType.Integer }, proptransobj);
+					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbstmnt__SELECT1, new IPBValue[] { (IPBValue)(object)ll_address }, __dbvars__SELECT1, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int }, proptransobj);
 					
 					ls_hn = (PBString)(object)__dbvars__SELECT1[0];
 					ls_num = (PBString)(object)__dbvars__SELECT1[1];
@@ -264,7 +264,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 							new IPBValue[] { (IPBValue)(object)ll_pid }),
 						new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
 					
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbstmnt__SELECT4, new IPBValue[] { (IPBValue)(object)ll_pid }, __dbvars__SELECT4, new PBDataType[] { PBDataType.Integer, PBDataType.String, PBDataType.String }, proptransobj);
+					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbstmnt__SELECT4, new IPBValue[] { (IPBValue)(object)ll_pid }, __dbvars__SELECT4, new PBDataType[] { PBDataType.Int, PBDataType.String, PBDataType.String }, proptransobj);
 					
 					ll_suburbid = (PBLong)(object)__dbvars__SELECT4[0];
 					ls_street = (PBString)(object)__dbvars__SELECT4[1];

@@ -6,13 +6,13 @@ using Sybase.PowerBuilder.Web;
 /// Gathers one contact's active property IDs and address IDs into one list, and tests address
 /// suffixes for unit, flat, level, shop, lot or number forms.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("nvo_name_search", Sybase.PowerBuilder.PBGroupType.Class, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("nvo_name_search", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject {
 	/// <summary>
 	/// Fills il_tctl for contact il_name_ctr: active properties first as positive IDs, then the
 	/// contact's addresses negated, so -15 is address 15 and 15 is property 15.
 	/// </summary>
-	[PBFunction("of_stack_cm_addrs", 0, Sybase.PowerBuilder.PBFunctionType.Public)]
+	[PBFunction("of_stack_cm_addrs", 0, Sybase.PowerBuilder.PBFunctionType.Other)]
 
 	public virtual void
 	of_stack_cm_addrs ()
@@ -71,7 +71,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
 	/// Returns true when the upper-cased suffix contains UNIT, FLAT, LEVEL, SHOP or LOT anywhere,
 	/// or has a numeric form; e.g. "3/12" and "12-14" pass.
 	/// </summary>
-	[PBFunction("of_is_valid_suffix", 0, Sybase.PowerBuilder.PBFunctionType.Public)]
+	[PBFunction("of_is_valid_suffix", 0, Sybase.PowerBuilder.PBFunctionType.Other)]
 
 	public virtual PBBoolean
 	of_is_valid_suffix (PBString suffix)

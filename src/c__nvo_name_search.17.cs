@@ -3,7 +3,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__nvo_name_search : PBNonVisualObject
 {
-	[PBFunction("of_get_pathway_addr_dets", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunction("of_get_pathway_addr_dets", PBModifier.None, PBFunctionType.Function)]
 	public virtual void of_get_pathway_addr_dets()
 	{
 		PBLong sqlCode = PBLong.DefaultValue;
@@ -144,16 +144,16 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false)
-				}, (DBFetchDirection)1), new PBDataType[8]
+				}, DBFetchDirection.Next), new PBDataType[8]
 				{
-					(PBDataType)10,
-					(PBDataType)10,
-					(PBDataType)10,
-					(PBDataType)10,
-					(PBDataType)10,
-					(PBDataType)10,
-					(PBDataType)10,
-					(PBDataType)10
+					PBDataType.String,
+					PBDataType.String,
+					PBDataType.String,
+					PBDataType.String,
+					PBDataType.String,
+					PBDataType.String,
+					PBDataType.String,
+					PBDataType.String
 				}, values);
 				propertyId = (PBString)(object)values[0];
 				unit = (PBString)(object)values[1];

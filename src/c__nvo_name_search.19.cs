@@ -7,7 +7,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
     /// trailing character when that is numeric; if none of these is numeric the whole input comes
     /// back unchanged.
     /// </summary>
-    [PBFunction("of_strip_house_no", PBModifier.PUBLIC, PBFunctionType.FUNCTION)]
+    [PBFunction("of_strip_house_no", PBModifier.Public, PBFunctionType.Function)]
     public virtual PBString of_strip_house_no(PBString a_full_house_no) {
         PBLong ll_pos;
         PBLong _ll_len;
@@ -64,7 +64,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
         return ls_number;
     }
 
-    [PBFunction("of_get_house_no", PBModifier.PUBLIC, PBFunctionType.FUNCTION)]
+    [PBFunction("of_get_house_no", PBModifier.Public, PBFunctionType.Function)]
     public virtual PBString of_get_house_no(PBString a_house_suffix) {
         PBString ls_number;
         PBString ls_suffix;

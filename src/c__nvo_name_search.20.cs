@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__nvo_name_search : PBNonVisualObject
 {
-[PBFunction("of_get_propgov_addr_dets", PBModifier.Public, PBFunctionType.User)]
+[PBFunction("of_get_propgov_addr_dets", PBModifier.Public, PBFunctionType.Function)]
 public virtual void of_get_propgov_addr_dets() //function public
 {
 	PBLong ll_addr_id = PBLong.DefaultValue;
@@ -58,7 +58,7 @@ public virtual void of_get_propgov_addr_dets() //function public
 		new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 		new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 		new DBOutputVarInfo(false)},
-		DBFetchDirection.ForwardOnly), _pbl_types, _values);
+		DBFetchDirection.Next), _pbl_types, _values);
 		// Values are copied back out of the array after each fetch, because the fetch writes into
 		// _values rather than into the locals.
 		ll_addr_id = (PBLong)_values[0];
@@ -160,7 +160,7 @@ public virtual void of_get_propgov_addr_dets() //function public
 		PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proplist2, new DBStatement(new DBOutputVarInfo[]{
 		new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 		new DBOutputVarInfo(false)},
-		DBFetchDirection.ForwardOnly), _pbl_types, _values);
+		DBFetchDirection.Next), _pbl_types, _values);
 		lc_housenumber1 = (PBString)_values[0];
 		lc_street_name = (PBString)_values[1];
 		lc_streettype = (PBString)_values[2];

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 public partial class c__nvo_name_search : PBNonVisualObject
 {
     #region "Functions"
-    [PBFunctionAttribute("of_split_address", PBModifier.PUBLIC, PBFunctionType.Subroutine)]
+    [PBFunctionAttribute("of_split_address", PBModifier.Public, PBFunctionType.Subroutine)]
     public virtual void of_split_address(PBString a_orig_address, ref PBString a_house_no, ref PBString a_house_suffix, ref PBString a_street, ref PBString a_type)
     {
         //  Function: of_split_address

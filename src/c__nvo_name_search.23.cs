@@ -5,7 +5,7 @@ using PBSession = Sybase.PowerBuilder.Web.PBSession;
 
 public partial class c__nvo_name_search : PBNonVisualObject
 {
-  [PBFunction("of_pick_prop_res", PBModifier.Public, PBFunctionType.User)]
+  [PBFunction("of_pick_prop_res", PBModifier.Public, PBFunctionType.Function)]
   public virtual c__property_list of_pick_prop_res(c__st_rs_addr_help a_addr_help)
   {
     PBLong ll_house = PBLong.DefaultValue;

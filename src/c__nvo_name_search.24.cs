@@ -39,7 +39,7 @@ public virtual c__property_list of_get_property_no(PBLong a_house_number, PBStri
 	// would be rejected as not supported.
 	PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
 		new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-		(IPBValue[])null, lv_into, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+		(IPBValue[])null, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 	ls_ato_use_proclaim_id = (PBString)lv_into[0];
    ls_ato_use_proclaim_id =  PBSystemFunctions.Trim(ls_ato_use_proclaim_id);
 
@@ -369,7 +369,7 @@ public virtual c__property_list of_get_property_no(PBLong a_house_number, PBStri
 		lv_into[0] = istr_prop_type;
 		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
 			new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-			(IPBValue[])null, lv_into, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+			(IPBValue[])null, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		istr_prop_type = (PBString)lv_into[0];
 		ls_prop_type = PBSystemFunctions.Trim(istr_prop_type);
 		

@@ -5,8 +5,8 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__nvo_name_search : PBNonVisualObject {
 
-    private const PBDataType SQLTYPE_LONG = (PBDataType) 8;
-    private const PBDataType SQLTYPE_STRING = (PBDataType) 10;
+    private const PBDataType SQLTYPE_LONG = PBDataType.Long;
+    private const PBDataType SQLTYPE_STRING = PBDataType.String;
 
     /// <summary>
     /// Adds candidate address rows to dw_addr_list for the customer in il_name_ctr; it never clears

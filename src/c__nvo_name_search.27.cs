@@ -8,7 +8,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 {
-	[Sybase.PowerBuilder.PBFunctionAttribute("of_chk_address_exists", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.PBShortFunction)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("of_chk_address_exists", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual Sybase.PowerBuilder.PBLong of_chk_address_exists(Sybase.PowerBuilder.PBString a_house_no, Sybase.PowerBuilder.PBString a_suffix, Sybase.PowerBuilder.PBString a_street, Sybase.PowerBuilder.PBString a_type, Sybase.PowerBuilder.PBString a_locality, Sybase.PowerBuilder.PBString a_propno, Sybase.PowerBuilder.PBLong a_address_ctr, Sybase.PowerBuilder.PBString a_prop_sys)
 	{
 		Sybase.PowerBuilder.PBLong l_ret = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -71,7 +71,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 	/// connection fails, the system code is neither P nor V, the property number is not numeric for
 	/// V, no row is found, or the value is null.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("of_get_assess_no", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.PBShortFunction)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("of_get_assess_no", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual Sybase.PowerBuilder.PBString of_get_assess_no(Sybase.PowerBuilder.PBString property_no, Sybase.PowerBuilder.PBString property_system)
 	{
 		Sybase.PowerBuilder.PBLong l_ret = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -158,7 +158,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 	/// Calls the database function once for the property and returns its text, or an empty string
 	/// when it yields null.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("of_get_proclaim_legal_desc", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.PBShortFunction)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("of_get_proclaim_legal_desc", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual Sybase.PowerBuilder.PBString of_get_proclaim_legal_desc(Sybase.PowerBuilder.PBString a_property_no)
 	{
 		Sybase.PowerBuilder.PBInt l_count = Sybase.PowerBuilder.PBInt.DefaultValue;

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 
 public partial class c__nvo_name_search : PBNonVisualObject
 {
-	[PBFunction("of_ret_merit",(PBModifier.Protected), PBFunctionType.Normal)]
+	[PBFunction("of_ret_merit",(PBModifier.Protected), PBFunctionType.Function)]
 	public virtual void of_ret_merit(c__name_search a_params)
 	{
 		#region Local Variables
@@ -229,7 +229,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		} 
 	}
 
-	[PBFunction("of_fix_quotes",(PBModifier.Protected), PBFunctionType.Normal)]
+	[PBFunction("of_fix_quotes",(PBModifier.Protected), PBFunctionType.Function)]
 	public virtual PBString of_fix_quotes(PBString a_string)
 	{
 		#region Local Variables

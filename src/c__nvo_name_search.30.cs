@@ -92,7 +92,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
             , new IPBValue[1] {(IPBValue) ls_input}
             ), new DBOutputVarInfo[9] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}
             ), new IPBValue[1] {(IPBValue) ls_input}
-            , slocal62, new PBDataType[9] {PBDataType.LongType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType}
+            , slocal62, new PBDataType[9] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}
             , this.proptransobj);
             ll_rtn = (PBLong) slocal62[0];
             ls_input_unit = (PBString) slocal62[1];
@@ -147,7 +147,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
         , new IPBValue[1] {(IPBValue) ls_locality}
         ), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}
         ), new IPBValue[1] {(IPBValue) ls_locality}
-        , slocal63, new PBDataType[1] {PBDataType.StringType}
+        , slocal63, new PBDataType[1] {PBDataType.String}
         , c__traveller.GetCurrentApplication().sqlca);
         ls_loc_code = (PBString) slocal63[0];
         if ((PBBoolean) (c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))) {
@@ -162,7 +162,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
         , new IPBValue[1] {(IPBValue) ls_street_type}
         ), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}
         ), new IPBValue[1] {(IPBValue) ls_street_type}
-        , slocal64, new PBDataType[1] {PBDataType.StringType}
+        , slocal64, new PBDataType[1] {PBDataType.String}
         , c__traveller.GetCurrentApplication().sqlca);
         ls_type_code = (PBString) slocal64[0];
         if ((PBBoolean) (c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))) {
@@ -174,7 +174,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
         , new IPBValue[1] {(IPBValue) ls_street_name}
         ), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}
         ), new IPBValue[1] {(IPBValue) ls_street_name}
-        , slocal65, new PBDataType[1] {PBDataType.StringType}
+        , slocal65, new PBDataType[1] {PBDataType.String}
         , c__traveller.GetCurrentApplication().sqlca);
         ls_dirn = (PBString) slocal65[0];
         if ((PBBoolean) (c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))) {
@@ -230,7 +230,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                 PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, d_02);
                 IPBValue[] slocal66 = new IPBValue[1]; // PBVariant[]
                 slocal66[0] = ll_street_id; // PBLong
-                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, d_02, new DBStatement(new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1] {PBDataType.LongType}, slocal66);
+                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, d_02, new DBStatement(new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1] {PBDataType.Long}, slocal66);
                 ll_street_id = (PBLong) slocal66[0];
                 // No matching row is treated as id 0, which sends the request on to create a new
                 // segment.
@@ -257,7 +257,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                     PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_parameters "}
                     , (IPBValue[]) null), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}
                     ), (IPBValue[]) null
-                    , slocal67, new PBDataType[1] {PBDataType.StringType}
+                    , slocal67, new PBDataType[1] {PBDataType.String}
                     , c__traveller.GetCurrentApplication().sqlca);
                     ls_officer = (PBString) slocal67[0];
                     mail_parms.s_officer_id = ls_officer;
@@ -297,7 +297,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                 PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, d_03);
                 IPBValue[] slocal68 = new IPBValue[1]; // PBVariant[]
                 slocal68[0] = ls_loc_code; // PBString
-                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, d_03, new DBStatement(new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1] {PBDataType.StringType}, slocal68);
+                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, d_03, new DBStatement(new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1] {PBDataType.String}, slocal68);
                 ls_loc_code = (PBString) slocal68[0];
                 if ((PBBoolean) (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) {
                     // Mid from position 3 drops the two-character prefix. The rest is trimmed and
@@ -335,7 +335,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                 PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, d_04);
                 IPBValue[] slocal69 = new IPBValue[1]; // PBVariant[]
                 slocal69[0] = ls_dirn; // PBString
-                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, d_04, new DBStatement(new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1] {PBDataType.StringType}, slocal69);
+                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, d_04, new DBStatement(new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1] {PBDataType.String}, slocal69);
                 ls_dirn = (PBString) slocal69[0];
                 if ((PBBoolean) (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) {
                     li_ctr = PBSystemFunctions.Integer(PBSystemFunctions.Trim(PBSystemFunctions.Mid(ls_dirn, new PBInt(3))));
@@ -391,7 +391,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
             PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_parameters "}
             , (IPBValue[]) null), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}
             ), (IPBValue[]) null
-            , slocal70, new PBDataType[1] {PBDataType.StringType}
+            , slocal70, new PBDataType[1] {PBDataType.String}
             , c__traveller.GetCurrentApplication().sqlca);
             ls_officer = (PBString) slocal70[0];
             mail_parms.s_officer_id = ls_officer;

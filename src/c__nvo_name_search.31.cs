@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 
 public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject {
-    [Sybase.PowerBuilder.PBFunctionAttribute("of_setup_propsys_connection", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("of_setup_propsys_connection", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual Sybase.PowerBuilder.PBInt of_setup_propsys_connection () {
         c__vl_cst_encryptor obj_encrypt = null;
         PBString ls_value = PBString.DefaultValue;
@@ -133,7 +133,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
         ll_dbrc = proptransobj.SQLCode;
         return (PBInt)ll_dbrc;
     }
-    [Sybase.PowerBuilder.PBFunctionAttribute("of_check_cloud_settings", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("of_check_cloud_settings", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual void of_check_cloud_settings () {        
         c__zenlebex_settings lstr_cloud = (c__zenlebex_settings)(((Sybase.PowerBuilder.IPBSession)(PBSession.CurrentSession)).CreateInstance(typeof(c__zenlebex_settings)));
         // The cloud settings are cloned, so later changes to the returned structure do not reach

@@ -10,7 +10,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 	/// The online branch is taken only when istr_cloud_enabled is exactly "Y"; any other value,
 	/// including empty, reads the local tables.
 	/// </summary>
-	[PBFunction("of_get_proclaim_addr_dets", PBModifier.Public, PBFunctionType.ObjectFunction)]
+	[PBFunction("of_get_proclaim_addr_dets", PBModifier.Public, PBFunctionType.Function)]
 	public virtual void of_get_proclaim_addr_dets(PBLong name_ctr)
 	{
 		PBLong ailrows = PBLong.DefaultValue;

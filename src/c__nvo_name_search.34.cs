@@ -6,7 +6,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 	/// Fills il_tctl with the Proclaim address counters of contact il_name_ctr. The search is the
 	/// one of nvo_prop_rating_search, run on this object's name and transaction.
 	/// </summary>
-	[PBFunction("of_stack_paddrs", PBModifier.None, PBFunctionType.Public)]
+	[PBFunction("of_stack_paddrs", PBModifier.None, PBFunctionType.Other)]
 	public virtual void of_stack_paddrs()
 	{
 		c__nvo_prop_rating_search lnv_search = (c__nvo_prop_rating_search)CreateInstance(typeof(c__nvo_prop_rating_search));

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 
 public partial class c__nvo_name_search : PBNonVisualObject
 {
-    [PBFunction("of_ret_proclaim", PBModifier.Default, PBFunctionType.Function)]
+    [PBFunction("of_ret_proclaim", PBModifier.None, PBFunctionType.Function)]
     public virtual void of_ret_proclaim( c__name_search a_params )
     {
         PBLong li_rc = PBLong.DefaultValue;

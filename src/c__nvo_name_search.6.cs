@@ -6,7 +6,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 
 #region Methods
 
-[PBFunction("of_ret_council_manager", PBModifier.None, PBFunctionType.UNKNOWN)]
+[PBFunction("of_ret_council_manager", PBModifier.None, PBFunctionType.Other)]
 public virtual void of_ret_council_manager(c__name_search a_params)
 {
     PBLong ll_rows = PBLong.DefaultValue;

@@ -10,7 +10,7 @@ public partial class c__nvo_notes : PBNonVisualObject
 	/// EMAIL, SMS or MSG. Any other value does nothing. num_ret_val is never assigned, so every
 	/// path returns its default value.
 	/// </summary>
-	[PBFunction("uo_note_notify_new",PBModifier.Public,PBFunctionType.Instance)]
+	[PBFunction("uo_note_notify_new",PBModifier.Public,PBFunctionType.Function)]
 	public virtual PBInt uo_note_notify_new(PBString sender_code, PBString sender_mail_id, PBString note_type, ref PBString notify_message, PBString notify_to_mail_id, PBString notify_name_type, PBString notify_name_code, PBString notify_name, [PBArray(typeof(PBString))]PBUnboundedStringArray attachment_arr, PBString email_from_type, PBString email_from, PBString email_subject, PBString link_to, PBString manual_ind, PBString mobile_no, PBString attach, PBLong request_id, PBLong action_id, PBLong comment_id, PBString email_type, PBString reason_type)
 	{
 		#region Variable initializations
@@ -261,7 +261,7 @@ public partial class c__nvo_notes : PBNonVisualObject
 			IPBValue[] l_select_vals = new IPBValue[] { l_s_service, l_s_request, l_s_function };
 			// Reads the request's service, request and function codes through the shared sqlca,
 			// not the separate transaction built above.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select service_code,request_code,function_code     from sr_requests    where request_id = ", " " }, new IPBValue[] { l_req_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { l_req_id }, l_select_vals, new PBDataType[] { (PBDataType)10, (PBDataType)10, (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select service_code,request_code,function_code     from sr_requests    where request_id = ", " " }, new IPBValue[] { l_req_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { l_req_id }, l_select_vals, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			l_s_service = (PBString)l_select_vals[0];
 			l_s_request = (PBString)l_select_vals[1];
 			l_s_function = (PBString)l_select_vals[2];
@@ -290,7 +290,7 @@ public partial class c__nvo_notes : PBNonVisualObject
 					PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,l_cur_check_name);
 					IPBValue[] l_fetch_vals = new IPBValue[] { l_name_id };
 					// Only the first matching row is fetched. With no match, name_id stays 0.
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,l_cur_check_name,new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)},(DBFetchDirection)1),new PBDataType[] {(PBDataType)8},l_fetch_vals);
+					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,l_cur_check_name,new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)},DBFetchDirection.Next),new PBDataType[] {PBDataType.Long},l_fetch_vals);
 					l_name_id = (PBLong)l_fetch_vals[0];
 					PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,l_cur_check_name);
 				}

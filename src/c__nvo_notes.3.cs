@@ -10,7 +10,7 @@ public partial class c__nvo_notes : PBNonVisualObject
     /// and attachment list. If no rows are found, the returned list has no entries and total_notes
     /// is left unset.
     /// </summary>
-    [PBFunction("uo_get_customer_notifications", PBModifier.Public, PBFunctionType.UserObject)]
+    [PBFunction("uo_get_customer_notifications", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__notes_list uo_get_customer_notifications(PBLong name_id)
     {
         PBLong i = PBLong.DefaultValue;

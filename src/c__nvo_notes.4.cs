@@ -11,7 +11,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
     /// returned when the name has no linked requests, and also when those requests have no rows at
     /// all; total_notes then stays at its default.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunction("uo_get_portal_cust_notifications", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.FunctionPublic)]
+    [Sybase.PowerBuilder.PBFunction("uo_get_portal_cust_notifications", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual c__notes_list uo_get_portal_cust_notifications(PBLong name_id)
     {
         PBLong li_found = PBLong.DefaultValue;

@@ -3,15 +3,15 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-[Sybase.PowerBuilder.PBGroup("nvo_notes", (Sybase.PowerBuilder.PBGroupType)2, @"c:\devt\merit\belnenor\velsavik.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroup("nvo_notes", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", (string)null)]
 public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject {
-    private const PBDataType DataTypeDateTime = (PBDataType)4;
-    private const PBDataType DataTypeLong = (PBDataType)8;
-    private const PBDataType DataTypeString = (PBDataType)10;
-    private const DBFetchDirection FetchNext = (DBFetchDirection)1;
+    private const PBDataType DataTypeDateTime = PBDataType.DateTime;
+    private const PBDataType DataTypeLong = PBDataType.Long;
+    private const PBDataType DataTypeString = PBDataType.String;
+    private const DBFetchDirection FetchNext = DBFetchDirection.Next;
 
     #region Function Members
-    [Sybase.PowerBuilder.PBFunction("uo_get_portal_activities", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunction("uo_get_portal_activities", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual new global::c__notes_list uo_get_portal_activities(Sybase.PowerBuilder.PBLong request_id) {
         PBLong ll_row = PBLong.DefaultValue;
         PBLong ll_note_id = PBLong.DefaultValue;

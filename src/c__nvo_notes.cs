@@ -10,7 +10,7 @@ public partial class c__nvo_notes : PBNonVisualObject
 	/// Sends notifications for a note on a request; the branch taken depends on ls_sender_code
 	/// compared case-insensitively with NOTES, EMAIL or SMS.
 	/// </summary>
-	[PBFunction("uo_note_notify", PBModifier.Public, PBFunctionType.FunctionDefinition)]
+	[PBFunction("uo_note_notify", PBModifier.Public, PBFunctionType.Function)]
 	#line 1 "merit/objects/global/n_notes.sru"
 	public virtual PBInt uo_note_notify(c__notes_input a_notes_input, PBString sender_code, PBString sender_mail_id, ref PBString notify_message)
 	{

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 
 public partial class c__nvo_objective : PBNonVisualObject
 {
-	[Sybase.PowerBuilder.PBFunctionAttribute("of_search", Sybase.PowerBuilder.PBModifier.PUBLIC, Sybase.PowerBuilder.PBFunctionType.FUNCTION)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("of_search", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual c__document_list of_search(PBString user_id, PBString search_param, PBString search_type)
 	{
 		// user_id - NOTE: Not used for Objective.

@@ -7,7 +7,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__nvo_objective : PBNonVisualObject
 {
-	[PBFunction("of_unlink_document", PBModifier.Public, PBFunctionType.kUserFunction)]
+	[PBFunction("of_unlink_document", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__ws_result of_unlink_document(PBString user_id, PBString request_id, PBString doc_id)
 	{
 		PBLong idx = PBLong.DefaultValue;

@@ -1,7 +1,7 @@
 using System;
 using Sybase.PowerBuilder;
 
-[PBGroup("nvo_objective", PBGroupType.APP, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroup("nvo_objective", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_objective : PBNonVisualObject {
 
 /// <summary>
@@ -19,7 +19,7 @@ private c__doc_meta_data of_get_doc_meta(c__document_details astr_doc, PBLong al
 	return (c__doc_meta_data)((PBArray)astr_doc.document_metadata)[astr_doc.document_metadata.Extend((int)al_index)];
 }
 
-[PBFunction("of_get_linked_docs", PBModifier.PUBLIC, PBFunctionType.FUNCTION)]
+[PBFunction("of_get_linked_docs", PBModifier.Public, PBFunctionType.Function)]
 public virtual c__document_list of_get_linked_docs(PBString user_id, PBString request_id) {
 #region Standard Initialization
 PBLong pivot = new PBLong();

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__nvo_portal : PBNonVisualObject
 {
-    private const PBDataType StringDataType = (PBDataType)10;
+    private const PBDataType StringDataType = PBDataType.String;
 
     /// <summary>
     /// Saves the custom field values in a_data for request request_id. Entries with a zero

@@ -53,7 +53,7 @@ public partial class c__nvo_portal : Sybase.PowerBuilder.PBNonVisualObject
 					request_id
 				})), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (new Sybase.PowerBuilder.IPBValue[] {
 					request_id
-				}), _sql_temp_var_1, new Sybase.PowerBuilder.PBDataType[]{(Sybase.PowerBuilder.PBDataType)10,(Sybase.PowerBuilder.PBDataType)10,(Sybase.PowerBuilder.PBDataType)4}, c__traveller.GetCurrentApplication().sqlca);
+				}), _sql_temp_var_1, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca);
 			ls_count_only = (Sybase.PowerBuilder.PBString)_sql_temp_var_1[0];
 			ls_responsible_code = (Sybase.PowerBuilder.PBString)_sql_temp_var_1[1];
 			ldt_old_booked_date = (Sybase.PowerBuilder.PBDateTime)_sql_temp_var_1[2];

@@ -10,7 +10,7 @@ public partial class c__nvo_portal : PBNonVisualObject {
     /// Null codes are treated as empty. The result always holds at least one entry: a placeholder
     /// when nothing matched.
     /// </summary>
-    [PBFunctionAttribute("uo_get_srf_udf", PBModifier.Public, PBFunctionType.UserFunction)]
+    [PBFunctionAttribute("uo_get_srf_udf", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__request_udf_list uo_get_srf_udf(PBString s_code, PBString r_code, PBString f_code, PBString access_type, PBString user_id) {
         PBLong ll_count = PBLong.DefaultValue;
         PBLong ll_sqlcode = PBLong.DefaultValue;

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 public partial class c__nvo_prop_rating_search : PBNonVisualObject 
 {
    [
-    PBFunction("of_get_pathway_addr_dets", PBModifier.PUBLIC, PBFunctionType.FUNCTION)
+    PBFunction("of_get_pathway_addr_dets", PBModifier.Public, PBFunctionType.Function)
    ]
    public virtual void of_get_pathway_addr_dets() 
    {
@@ -69,14 +69,14 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
             lstr_status
          };
          PBSQL.Fetch(PBSession.CurrentSession.rtthis, _ldbc_c1, _odbs_0, new PBDataType[] {
-            PBDataType.STRING,
-            PBDataType.STRING,
-            PBDataType.STRING,
-            PBDataType.STRING,
-            PBDataType.STRING,
-            PBDataType.STRING,
-            PBDataType.STRING,
-            PBDataType.STRING
+            PBDataType.String,
+            PBDataType.String,
+            PBDataType.String,
+            PBDataType.String,
+            PBDataType.String,
+            PBDataType.String,
+            PBDataType.String,
+            PBDataType.String
          }, _odbi_0);
          lstr_part = (PBString)_odbi_0[0];
          lstr_unit = (PBString)_odbi_0[1];

@@ -225,7 +225,7 @@ while ((lv_sql_code == new PBInt(0)))
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false)}, 
         DBFetchDirection.Next), 
-        new PBDataType[]{PBDataType.LONG, PBDataType.DECIMAL, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG},
+        new PBDataType[]{PBDataType.Long, PBDataType.Int, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long},
         lv_fetch_values);
     // The fetch returns its values through the array, so each local is reloaded from it.
     lv_found_property = (PBLong)lv_fetch_values[0];

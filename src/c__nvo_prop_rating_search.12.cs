@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 public partial class c__nvo_prop_rating_search : PBNonVisualObject
 {
      #region Functions
-    [PBFunction("of_split_address", PBModifier.None, PBFunctionType.Protected)]
+    [PBFunction("of_split_address", PBModifier.None, PBFunctionType.Other)]
     public virtual void of_split_address(PBString a_orig_address, ref PBString a_house_no, ref PBString a_house_suffix, ref PBString a_street, ref PBString a_type)
     {
         PBString s_address = PBString.DefaultValue;

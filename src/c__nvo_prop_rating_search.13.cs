@@ -7,7 +7,7 @@ using Sybase.PowerBuilder.DB;
 public partial class c__nvo_prop_rating_search : PBNonVisualObject
 {
 	#region Functions
-	[ PBFunction("of_get_property_no_2", PBModifier.none, PBFunctionType.userfunction) ]
+	[ PBFunction("of_get_property_no_2", PBModifier.None, PBFunctionType.Function) ]
 	public virtual c__st_rs_prop_retn of_get_property_no_2 (
 		c__st_rs_addr_help a_input,
 		PBString a_prop_sys) 

@@ -1,7 +1,7 @@
 using System;
 using Sybase.PowerBuilder;
 
-[PBGroup("nvo_prop_rating_search", PBGroupType.Service, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroup("nvo_prop_rating_search", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_prop_rating_search : PBNonVisualObject {
 
 	/// <summary>

@@ -72,7 +72,7 @@ Sybase.PowerBuilder.PBLong e_unit_nbr = Sybase.PowerBuilder.PBLong.DefaultValue;
 Sybase.PowerBuilder.PBLong ss_unit_nbr = Sybase.PowerBuilder.PBLong.DefaultValue;
 
 
-Sybase.PowerBuilder.Web.PBSystemFunctions.SetPointer(new Sybase.PowerBuilder.PBPointerValue(Sybase.PowerBuilder.PBPointer.Hourglass));
+Sybase.PowerBuilder.Web.PBSystemFunctions.SetPointer(new Sybase.PowerBuilder.PBPointerValue(Sybase.PowerBuilder.PBPointer.HourGlass));
 
 property_no =  a_property_no;
 

@@ -4,7 +4,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
     /// <summary>
     /// of_ret_magiq
     /// </summary>
-    [PBFunction("of_ret_magiq", (PBModifier) 0, (PBFunctionType) 4),]
+    [PBFunction("of_ret_magiq", PBModifier.None, PBFunctionType.Function),]
 	public virtual void of_ret_magiq( c__name_search a_params) {
 		PBString v1_surname_part1 = PBString.DefaultValue;
 		PBString v2_sql = PBString.DefaultValue;

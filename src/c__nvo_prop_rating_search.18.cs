@@ -95,7 +95,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 						pBLong3
 					}, array, new PBDataType[]
 					{
-						PBDataType.Number
+						PBDataType.Long
 					}, proptransobj);
 					pBLong2 = (PBLong)array[0];
 					if ((bool)(proptransobj.SQLCode != new PBInt(0)))

@@ -7,13 +7,13 @@ using Sybase.PowerBuilder.DB;
 public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisualObject
 {
 
-    [PBFunction("of_get_proclaim_address_lookup", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [PBFunction("of_get_proclaim_address_lookup", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual c__st_rs_assno_addr of_get_proclaim_address_lookup(Sybase.PowerBuilder.PBString a_input, Sybase.PowerBuilder.PBLong a_req_id)
     {
-      const Sybase.PowerBuilder.PBDataType StringColumn = (Sybase.PowerBuilder.PBDataType)10;
-      const Sybase.PowerBuilder.PBDataType LongColumn = (Sybase.PowerBuilder.PBDataType)8;
-      const Sybase.PowerBuilder.PBPointer BusyPointer = (Sybase.PowerBuilder.PBPointer)8;
-      const Sybase.PowerBuilder.PBIcon AlertIcon = (Sybase.PowerBuilder.PBIcon)2;
+      const Sybase.PowerBuilder.PBDataType StringColumn = Sybase.PowerBuilder.PBDataType.String;
+      const Sybase.PowerBuilder.PBDataType LongColumn = Sybase.PowerBuilder.PBDataType.Long;
+      const Sybase.PowerBuilder.PBPointer BusyPointer = Sybase.PowerBuilder.PBPointer.HourGlass;
+      const Sybase.PowerBuilder.PBIcon AlertIcon = Sybase.PowerBuilder.PBIcon.Exclamation;
 
       Sybase.PowerBuilder.PBString remainingName = PBString.DefaultValue;
       Sybase.PowerBuilder.PBUnboundedStringArray streetTokens = new Sybase.PowerBuilder.PBUnboundedStringArray();

@@ -2,7 +2,7 @@ using Sybase.PowerBuilder;
 
 public partial class c__nvo_prop_rating_search : PBNonVisualObject
 {
-    [PBFunction(@"of_ret_proclaim", PBModifier.Public, PBFunctionType.FunctionGlobal)]
+    [PBFunction(@"of_ret_proclaim", PBModifier.Public, PBFunctionType.GlobalFunction)]
     public virtual void of_ret_proclaim(c__name_search a_params)
     {
         PBString lstr_surname = PBString.DefaultValue;
@@ -191,12 +191,12 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
         }
     }
 
-    [PBFunction(@"of_ret_linked_merit", PBModifier.Public, PBFunctionType.FunctionGlobal)]
+    [PBFunction(@"of_ret_linked_merit", PBModifier.Public, PBFunctionType.GlobalFunction)]
     public virtual void of_ret_linked_merit(c__name_search a_params)
     {
     }
 
-    [PBFunction(@"of_ret_authority", PBModifier.Public, PBFunctionType.FunctionGlobal)]
+    [PBFunction(@"of_ret_authority", PBModifier.Public, PBFunctionType.GlobalFunction)]
     public virtual void of_ret_authority(c__name_search a_params)
     {
         PBString lstr_surname = PBString.DefaultValue;

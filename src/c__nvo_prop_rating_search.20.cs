@@ -51,7 +51,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				lds_select = new DBStatement( new DBStatement( new string[]{ "select property_no     from nucaddress    where address_ctr = ", " " }, new IPBValue[]{ address_ctr } ), new DBOutputVarInfo[]{ new DBOutputVarInfo( false ) } );
 				// This address lookup runs on the application's default transaction. The property
 				// select further down uses proptransobj2.
-				PBSQL.Select( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_select, new IPBValue[]{ address_ctr }, iArgs, new PBDataType[]{ PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca );
+				PBSQL.Select( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_select, new IPBValue[]{ address_ctr }, iArgs, new PBDataType[]{ PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca );
 				ll_address_ctr = (PBLong)iArgs[0];
 				// A null or zero result counts as no match and leaves ls_property_no empty.
 				if( ! ( PBSystemFunctions.IsNull( ll_address_ctr ) | ll_address_ctr == 0 ) )
@@ -93,7 +93,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				lds_select = new DBStatement( new DBStatement( new string[]{ "select assessment_no,bank_reference_no,status,charge_balance,override_legal_description,additional_description,   property_type_desc,rate_notice_desc,rate_recovery_desc,rate_analysis_desc     from nucProperty    where property_no = ", " " }, new IPBValue[]{ ls_property_no } ), lo_outputs );
 				// The values go into iArgs by position and are read back by index on the following
 				// lines.
-				PBSQL.Select( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_select, new IPBValue[]{ ls_property_no }, iArgs, new PBDataType[]{PBDataType.STRING,PBDataType.LONG,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING}, this.proptransobj2 );
+				PBSQL.Select( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_select, new IPBValue[]{ ls_property_no }, iArgs, new PBDataType[]{PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, this.proptransobj2 );
 				if( this.proptransobj2.SQLCode != 0 )
 				{
 					li_result.ws_status = -1;

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 
 public partial class c__nvo_prop_rating_search : PBNonVisualObject {
 
-    [PBFunctionAttribute("of_ret_council_manager", PBModifier.CIsPublic, PBFunctionType.EventFunction)]
+    [PBFunctionAttribute("of_ret_council_manager", PBModifier.Public, PBFunctionType.Event)]
     public virtual void of_ret_council_manager(c__name_search a_params) {
         PBString sqlkey_initials = PBString.DefaultValue;
         PBString sqlkey_given_names = PBString.DefaultValue;
@@ -134,7 +134,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
         w_whr = a_sql + sqlkey + new PBString(" ORDER BY NA_Associate.AssociateID ASC,NA_Associate.LastName ASC, NA_Associate.FirstName ASC");
     }
 
-    [PBFunctionAttribute("of_ret_lynx", PBModifier.CIsPublic, PBFunctionType.EventFunction)]
+    [PBFunctionAttribute("of_ret_lynx", PBModifier.Public, PBFunctionType.Event)]
     public virtual void of_ret_lynx(c__name_search a_params) {
         PBString sqlkey_initials = PBString.DefaultValue;
         PBString sqlkey_given_names = PBString.DefaultValue;

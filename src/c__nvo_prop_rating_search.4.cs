@@ -2,7 +2,7 @@ using Sybase.PowerBuilder;
 
 public partial class c__nvo_prop_rating_search : PBNonVisualObject {
     
-    [PBFunctionAttribute("of_ret_pathway", PBModifier.None, PBFunctionType.HasInstanceParms)]
+    [PBFunctionAttribute("of_ret_pathway", PBModifier.None, PBFunctionType.Other)]
     public virtual void of_ret_pathway(c__name_search a_params) {
 		// Declarations
 		PBString ls_surname = PBString.DefaultValue;
@@ -123,7 +123,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
 		}
 	}
     
-    [PBFunctionAttribute("of_ret_pathway_talvovex", PBModifier.None, PBFunctionType.HasInstanceParms)]
+    [PBFunctionAttribute("of_ret_pathway_talvovex", PBModifier.None, PBFunctionType.Other)]
     public virtual void of_ret_pathway_talvovex(c__name_search a_params) {
 		// Declarations
 		PBString ls_surname = PBString.DefaultValue;

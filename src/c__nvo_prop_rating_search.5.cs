@@ -258,7 +258,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 			IntPtr l_runtime = ((PBSessionBase)PBSession.CurrentSession).rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select wb_atype,sys_property     from sr_parameters " }, null);
 			DBStatement l_select = new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-			PBSQL.Select(l_runtime, l_select, null, l_into_values, new PBDataType[] { (PBDataType)10, (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(l_runtime, l_select, null, l_into_values, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			this.istr_addr_type = (PBString)l_into_values[0];
 			this.istr_prop_type = (PBString)l_into_values[1];
 			PBString _ptype = this.istr_prop_type;

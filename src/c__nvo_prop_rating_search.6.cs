@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Web;
 [PBGroup("nvo_prop_rating_search", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_prop_rating_search : PBNonVisualObject
 {
-	[PBFunction("of_stack_paddrs", PBModifier.None, PBFunctionType.Public)]
+	[PBFunction("of_stack_paddrs", PBModifier.None, PBFunctionType.Other)]
 	public virtual void of_stack_paddrs()
 	{
 		PBLong ll_sqlcode = PBLong.DefaultValue;

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 
     public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisualObject
     {
-        [PBFunctionAttribute("of_get_authority_ass_addr_dets", PBModifier.Public, PBFunctionType.Integer)]
+        [PBFunctionAttribute("of_get_authority_ass_addr_dets", PBModifier.Public, PBFunctionType.Other)]
         public virtual void of_get_authority_ass_addr_dets ()
         {
             // Declaration of local variables
@@ -178,7 +178,7 @@ using Sybase.PowerBuilder.DB;
         /// pointer is treated as a PR_Property PropertyID. A zero or negative pointer is treated as
         /// a negated NA_Address AddressID.
         /// </summary>
-        [PBFunctionAttribute("of_get_cm_addr_dets", PBModifier.Public, PBFunctionType.Integer)]
+        [PBFunctionAttribute("of_get_cm_addr_dets", PBModifier.Public, PBFunctionType.Other)]
         public virtual void of_get_cm_addr_dets ()
         {
             // Declaration of local variables

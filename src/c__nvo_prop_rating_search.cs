@@ -2,7 +2,7 @@ using Sybase.PowerBuilder;
 
 public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisualObject
   {
-	[Sybase.PowerBuilder.PBFunctionAttribute("of_retrieve", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.PBObject)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("of_retrieve", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual c__name_search_result of_retrieve(c__name_search a_name_search)
 	{
 		Sybase.PowerBuilder.PBBoolean lb_prop;
@@ -64,7 +64,7 @@ public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisual
 		return retval_c__name_search_result;
 	}
 
-	[Sybase.PowerBuilder.PBFunctionAttribute("of_ret_merit", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.PBObject)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("of_ret_merit", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual void of_ret_merit(c__name_search a_params)
 	{
 		Sybase.PowerBuilder.PBString ls_surname;
@@ -230,7 +230,7 @@ public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisual
 		}
 	}
 
-	[Sybase.PowerBuilder.PBFunctionAttribute("of_fix_quotes", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.PBObject)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("of_fix_quotes", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual Sybase.PowerBuilder.PBString of_fix_quotes(Sybase.PowerBuilder.PBString a_string)
 	{
 		/* Function to double up on any single quotes found in the string. Used to avoid

@@ -34,7 +34,7 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
         _init();
     }
 
-    [PBFunctionAttribute("of_init_prolink", PBModifier.Public, PBFunctionType.Any)]
+    [PBFunctionAttribute("of_init_prolink", PBModifier.Public, PBFunctionType.Other)]
     public virtual PBInt of_init_prolink()
     {
         PBLong pbl_errcode = PBLong.DefaultValue;
@@ -144,7 +144,7 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
         return new PBInt(0);
     }
 
-    [PBFunctionAttribute("of_connect_prop_sys", PBModifier.Public, PBFunctionType.Any)]
+    [PBFunctionAttribute("of_connect_prop_sys", PBModifier.Public, PBFunctionType.Other)]
     public virtual c__db_connection_result of_connect_prop_sys()
     {
         c__vl_cst_encryptor lnv_encrypt = null;
@@ -337,7 +337,7 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
         return l_connection_result;
     }
 
-    [PBFunctionAttribute("of_link_proclaim", PBModifier.Public, PBFunctionType.Any)]
+    [PBFunctionAttribute("of_link_proclaim", PBModifier.Public, PBFunctionType.Other)]
     public virtual c__ws_result of_link_proclaim(PBString link_name, PBString link_value)
     {
         PBLong pbl_property_ctr = PBLong.DefaultValue;
@@ -578,7 +578,7 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
         return l_result;
     }
 
-    [PBFunctionAttribute("of_link_authority", PBModifier.Public, PBFunctionType.Any)]
+    [PBFunctionAttribute("of_link_authority", PBModifier.Public, PBFunctionType.Other)]
     public virtual c__ws_result of_link_authority(PBString link_name, PBString link_param)
     {
         PBString ls_link_param = PBString.DefaultValue;
@@ -666,7 +666,7 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
         return l_result;
     }
 
-    [PBFunctionAttribute("of_link_council_manager", PBModifier.Public, PBFunctionType.Any)]
+    [PBFunctionAttribute("of_link_council_manager", PBModifier.Public, PBFunctionType.Other)]
     public virtual c__ws_result of_link_council_manager(PBString link_name, PBString link_param)
     {
         PBString ls_link_param = PBString.DefaultValue;
@@ -678,7 +678,7 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
         return l_result;
     }
 
-    [PBFunctionAttribute("of_link_systems", PBModifier.Public, PBFunctionType.Any)]
+    [PBFunctionAttribute("of_link_systems", PBModifier.Public, PBFunctionType.Other)]
     public virtual c__ws_result of_link_systems(PBString link_name, PBString link_param)
     {
         PBInt li_ret = PBInt.DefaultValue;

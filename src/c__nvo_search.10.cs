@@ -3,10 +3,10 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("nvo_search", PBGroupType.Class, @"c:\devt\merit\belnenor\velsavik.pbl")]
+[PBGroup("nvo_search", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl")]
 public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 {
-	[PBFunction("of_get_pathway_email_addrs", PBModifier.Default, PBFunctionType.Public)]
+	[PBFunction("of_get_pathway_email_addrs", PBModifier.None, PBFunctionType.Other)]
 	public virtual PBString of_get_pathway_email_addrs(PBLong a_key_id)
 	{
 		PBLong ll_key = PBLong.DefaultValue;
@@ -34,7 +34,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 		{
 			IPBValue[] lv_names = new IPBValue[8]{ ls_surname, ls_givenname, ls_title, ls_home, ls_business, ls_mobile, ls_fax, ls_email };
 			DBStatement lds_select = new DBStatement(new DBStatement(new string[2]{ "select Surname,Given_Name,Title,Phone_H,Phone_W,Phone_M,Fax,Email     from Infodbo.Names    where Name_key = ", "    " }, new IPBValue[1]{ ll_key }), new DBOutputVarInfo[8]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-			PBSQL.Select(PBSession.CurrentSession.rtthis, lds_select, new IPBValue[1]{ ll_key }, lv_names, new PBDataType[8]{ PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType }, proptransobj);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, lds_select, new IPBValue[1]{ ll_key }, lv_names, new PBDataType[8]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, proptransobj);
 			ls_surname = (PBString) lv_names[0];
 			ls_givenname = (PBString) lv_names[1];
 			ls_title = (PBString) lv_names[2];
@@ -64,7 +64,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 				while (!(bool) (ll_sqlcode != (PBLong) 0))
 				{
 					IPBValue[] lv_phone_row = new IPBValue[7]{ ls_surname, ls_givenname, ls_title, ls_commtype, ls_descr, ls_compname, ls_initials };
-					PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration) lds_phones, new DBStatement(new DBOutputVarInfo[7]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[7]{ PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType }, lv_phone_row);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration) lds_phones, new DBStatement(new DBOutputVarInfo[7]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[7]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_phone_row);
 					ls_surname = (PBString) lv_phone_row[0];
 					ls_givenname = (PBString) lv_phone_row[1];
 					ls_title = (PBString) lv_phone_row[2];
@@ -128,7 +128,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 					while (!(bool) (ll_sqlcode != (PBLong) 0))
 					{
 						IPBValue[] lv_company_row = new IPBValue[7]{ ls_surname, ls_givenname, ls_title, ls_commtype, ls_descr, ls_compname, ls_initials };
-						PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration) lds_emails, new DBStatement(new DBOutputVarInfo[7]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[7]{ PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType, PBDataType.RuntimeStringType }, lv_company_row);
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration) lds_emails, new DBStatement(new DBOutputVarInfo[7]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[7]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_company_row);
 						// This pass overwrites the name fields with whatever the company rows
 						// return. Phone, fax and e-mail slots already filled by the personal pass
 						// are kept, because of the first-value rule.

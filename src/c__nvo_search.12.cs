@@ -64,7 +64,7 @@ public partial class c__nvo_search : PBNonVisualObject
             while ((bool)(appcount == new PBLong(0)))
             {
                 IPBValue[] fetchvalues = new IPBValue[] { (IPBValue)nameid };
-                PBSQL.Fetch(rtthis, Cursor_curNames, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.LONG }, fetchvalues);
+                PBSQL.Fetch(rtthis, Cursor_curNames, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, fetchvalues);
                 nameid = (PBLong)fetchvalues[0];
                 appcount = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 if ((bool)(appcount == new PBLong(0)))
@@ -85,7 +85,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     IPBValue[] selectvalues = new IPBValue[] { (IPBValue)surname, (IPBValue)given, (IPBValue)title, (IPBValue)telephone, (IPBValue)workphone, (IPBValue)mobile, (IPBValue)companyname };
                     DBStatement namestatement = new DBStatement(new string[] {
                         "select surname,given_names,pref_title,telephone,work_phone,mobile_no,company_name     from sr_new_name    where name_id = ", " " }, new IPBValue[] { (IPBValue)nameid });
-                    PBSQL.Select(rtthis, new DBStatement(namestatement, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)nameid }, selectvalues, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(rtthis, new DBStatement(namestatement, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)nameid }, selectvalues, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                     surname = (PBString)selectvalues[0];
                     given = (PBString)selectvalues[1];
                     title = (PBString)selectvalues[2];

@@ -9,7 +9,7 @@ public partial class c__nvo_search : PBNonVisualObject
 	/// encoded description per id to ist_search_list.search_dets. Existing entries in that list are
 	/// kept and new ones go after them.
 	/// </summary>
-	[PBFunction("of_get_ref_nos", PBModifier.Public, PBFunctionType.Normal)]
+	[PBFunction("of_get_ref_nos", PBModifier.Public, PBFunctionType.Function)]
 	public virtual void of_get_ref_nos() {
 		var ll_count = PBLong.DefaultValue;
 		var ll_request_id = PBLong.DefaultValue;
@@ -53,7 +53,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				// out, negative on error) ends the loop, and so does forcing i to 1 at the limit.
 				while ((bool)(i == new PBLong(0))) {
 					lva_fetch = new IPBValue[] {ll_request_id};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs1,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.PBLong},lva_fetch);
+					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs1,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.Long},lva_fetch);
 					ll_request_id = (PBLong)lva_fetch[0];
 					i = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if ((bool)(i == new PBLong(0))) {
@@ -79,7 +79,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				i = new PBLong(0);
 				while ((bool)(i == new PBLong(0))) {
 					lva_fetch = new IPBValue[] {ll_request_id};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs2,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.PBLong},lva_fetch);
+					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs2,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.Long},lva_fetch);
 					ll_request_id = (PBLong)lva_fetch[0];
 					i = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if ((bool)(i == new PBLong(0))) {
@@ -101,7 +101,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				i = new PBLong(0);
 				while ((bool)(i == new PBLong(0))) {
 					lva_fetch = new IPBValue[] {ll_request_id};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs3,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.PBLong},lva_fetch);
+					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs3,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.Long},lva_fetch);
 					ll_request_id = (PBLong)lva_fetch[0];
 					i = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if ((bool)(i == new PBLong(0))) {
@@ -121,7 +121,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				i = new PBLong(0);
 				while ((bool)(i == new PBLong(0))) {
 					lva_fetch = new IPBValue[] {ll_request_id};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs4,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.PBLong},lva_fetch);
+					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs4,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.Long},lva_fetch);
 					ll_request_id = (PBLong)lva_fetch[0];
 					i = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if ((bool)(i == new PBLong(0))) {
@@ -144,7 +144,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			ll_request_id = (PBLong)lla_request_ids[ll_count];
 			lva_into = new IPBValue[] {ls_finalised,ls_service,ls_request,ls_function,ldtm_req_time,ls_refer};
 			// A second lookup per id fetches the fields needed for the description.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select finalised_ind,service_code,request_code,function_code,request_time,refer_no     from sr_requests    where request_id = "," "},new IPBValue[] {ll_request_id}),new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),new IPBValue[] {ll_request_id},lva_into,new PBDataType[] {PBDataType.PBString,PBDataType.PBString,PBDataType.PBString,PBDataType.PBString,PBDataType.PBDateTime,PBDataType.PBString},c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select finalised_ind,service_code,request_code,function_code,request_time,refer_no     from sr_requests    where request_id = "," "},new IPBValue[] {ll_request_id}),new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),new IPBValue[] {ll_request_id},lva_into,new PBDataType[] {PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.DateTime,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 			ls_finalised = (PBString)lva_into[0];
 			ls_service = (PBString)lva_into[1];
 			ls_request = (PBString)lva_into[2];

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__nvo_search : PBNonVisualObject
 {
-  [PBFunction("of_get_prop_no", PBModifier.None, PBFunctionType.Instance)]
+  [PBFunction("of_get_prop_no", PBModifier.None, PBFunctionType.Function)]
   public virtual void of_get_prop_no()
   {
     PBLong l_row = PBLong.DefaultValue; // long
@@ -185,7 +185,7 @@ public partial class c__nvo_search : PBNonVisualObject
     }
   }
 
-  [PBFunction("of_get_fac_nos", PBModifier.None, PBFunctionType.Instance)]
+  [PBFunction("of_get_fac_nos", PBModifier.None, PBFunctionType.Function)]
   public virtual void of_get_fac_nos()
   {
     PBLong l_row = PBLong.DefaultValue; // long

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__nvo_search : PBNonVisualObject
 {
-    [PBFunctionAttribute("of_get_fac_names", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunctionAttribute("of_get_fac_names", PBModifier.None, PBFunctionType.Function)]
     public virtual void of_get_fac_names()
     {
         PBLong ll_rc = PBLong.DefaultValue;
@@ -56,7 +56,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 (IPBValue)(object)istr_search_string
             }, args, new PBDataType[1]
             {
-                (PBDataType)10
+                PBDataType.String
             }, c__traveller.GetCurrentApplication().sqlca);
             ls_type_code = (PBString)(object)args[0];
         }
@@ -119,9 +119,9 @@ public partial class c__nvo_search : PBNonVisualObject
             PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_cursor, new DBStatement(new DBOutputVarInfo[1]
             {
                 new DBOutputVarInfo(false)
-            }, (DBFetchDirection)1), new PBDataType[1]
+            }, DBFetchDirection.Next), new PBDataType[1]
             {
-                (PBDataType)8
+                PBDataType.Long
             }, args4);
             ll_fetch_id = (PBLong)(object)args4[0];
             ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -174,11 +174,11 @@ public partial class c__nvo_search : PBNonVisualObject
                 (IPBValue)(object)ll_key
             }, args5, new PBDataType[5]
             {
-                (PBDataType)10,
-                (PBDataType)10,
-                (PBDataType)10,
-                (PBDataType)10,
-                (PBDataType)10
+                PBDataType.String,
+                PBDataType.String,
+                PBDataType.String,
+                PBDataType.String,
+                PBDataType.String
             }, c__traveller.GetCurrentApplication().sqlca);
             ls_facility_type = (PBString)(object)args5[0];
             ls_facility_name = (PBString)(object)args5[1];

@@ -10,7 +10,7 @@ public partial class c__nvo_search : PBNonVisualObject
 	/// result per matching address and bin pair to ist_search_list.search_dets, up to il_limit
 	/// rows.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute ( "of_get_bin_nos", Sybase.PowerBuilder.PBModifier.Default, Sybase.PowerBuilder.PBFunctionType.Function )]
+	[Sybase.PowerBuilder.PBFunctionAttribute ( "of_get_bin_nos", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function )]
 	public virtual void of_get_bin_nos ()
 	{
 		PBLong result_no = PBLong.DefaultValue;
@@ -59,7 +59,7 @@ public partial class c__nvo_search : PBNonVisualObject
 
 			PBSQL.Fetch ( ((PBSessionBase)PBSession.CurrentSession).rtthis, 
 				DECLARE_bins, 
-				new DBStatement ( new DBOutputVarInfo[] {new DBOutputVarInfo ( false ),new DBOutputVarInfo ( false )}, DBFetchDirection.NextRow ), 
+				new DBStatement ( new DBOutputVarInfo[] {new DBOutputVarInfo ( false ),new DBOutputVarInfo ( false )}, DBFetchDirection.Next ), 
 				new PBDataType[] {PBDataType.Long,PBDataType.String}, 
 				fetch_values );
 
@@ -212,7 +212,7 @@ public partial class c__nvo_search : PBNonVisualObject
 	/// Treats istr_search_string as a work order number and appends one "WorkOrder" result per
 	/// batch row, up to il_limit rows, to ist_search_list.search_dets.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute ( "of_get_work_nos", Sybase.PowerBuilder.PBModifier.Default, Sybase.PowerBuilder.PBFunctionType.Function )]
+	[Sybase.PowerBuilder.PBFunctionAttribute ( "of_get_work_nos", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function )]
 	public virtual void of_get_work_nos ()
 	{
 		PBLong work_no = PBLong.DefaultValue;
@@ -251,7 +251,7 @@ public partial class c__nvo_search : PBNonVisualObject
 
 			PBSQL.Fetch ( ((PBSessionBase)PBSession.CurrentSession).rtthis, 
 				DECLARE_work, 
-				new DBStatement ( new DBOutputVarInfo[] {new DBOutputVarInfo ( false )}, DBFetchDirection.NextRow ), 
+				new DBStatement ( new DBOutputVarInfo[] {new DBOutputVarInfo ( false )}, DBFetchDirection.Next ), 
 				new PBDataType[] {PBDataType.Long}, 
 				fetch_values );
 

@@ -8,7 +8,7 @@ public partial class c__nvo_search : PBNonVisualObject
 	/// Collects matching name_id values first, then reads each record and appends one entry per id
 	/// to ist_search_list.search_dets; entries already in the list are kept.
 	/// </summary>
-	[PBFunction("of_get_cust_names", PBModifier.NONE, PBFunctionType.PROTECTED)]
+	[PBFunction("of_get_cust_names", PBModifier.None, PBFunctionType.Other)]
 	public virtual void of_get_cust_names ()
 	{
 		PBLong			ll_length = PBLong.DefaultValue, ll_part2_length = PBLong.DefaultValue, ll_current_row = PBLong.DefaultValue;
@@ -82,7 +82,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			// failed open yields no ids rather than an error.
 			while (ll_current_row == 0) {
                 lo_fetch_val    = new IPBValue[] { ll_name_found };
-                PBSQL.Fetch ( ((PBSessionBase)PBSession.CurrentSession).rtthis, ld_main_cur, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo ( false ) }, DBFetchDirection.NEXT ), new PBDataType[] { PBDataType.LONG }, lo_fetch_val )  ;
+                PBSQL.Fetch ( ((PBSessionBase)PBSession.CurrentSession).rtthis, ld_main_cur, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo ( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.Long }, lo_fetch_val )  ;
                 ll_name_found   = (PBLong) lo_fetch_val[0];
 				
 				ll_current_row  = c__traveller.GetCurrentApplication() . sqlca.SQLCode;
@@ -117,7 +117,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			// ll_current_row still holds its default here, so the loop runs at least once.
 			while (ll_current_row == 0) {
                 lo_fetch_val    = new IPBValue[] { ll_name_found };
-                PBSQL.Fetch ( ((PBSessionBase)PBSession.CurrentSession).rtthis, ld_main_cur, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo ( false ) }, DBFetchDirection.NEXT ), new PBDataType[] { PBDataType.LONG }, lo_fetch_val )  ;
+                PBSQL.Fetch ( ((PBSessionBase)PBSession.CurrentSession).rtthis, ld_main_cur, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo ( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.Long }, lo_fetch_val )  ;
                 ll_name_found   = (PBLong) lo_fetch_val[0];
 				
 				ll_current_row  = c__traveller.GetCurrentApplication() . sqlca.SQLCode;
@@ -144,8 +144,8 @@ public partial class c__nvo_search : PBNonVisualObject
 			new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 			new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 			new IPBValue[] { ll_posn }, lo_ret_val,
-			new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING,
-			PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca)  ;
+			new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+			PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca)  ;
 			//---- Persist the value of the following output variables to their corresponding variables:
 			ls_surname          = (PBString) lo_ret_val[0];
 			ls_given_names      = (PBString) lo_ret_val[1];

@@ -61,7 +61,7 @@ public partial class c__nvo_search : PBNonVisualObject {
             // ends it, and on either one nothing is stored.
             while ((bool)(al_sqlcode == (PBLong)new PBInt(0))) {
                 IPBValue[] lv_fetch = {ls_prov};
-                PBSQL.Fetch(CurrentRuntime, c_get_provname, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.kNext), new PBDataType[] {PBDataType.kString}, lv_fetch);
+                PBSQL.Fetch(CurrentRuntime, c_get_provname, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lv_fetch);
                 ls_prov = (PBString)lv_fetch[0];
                 al_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 if ((bool)(al_sqlcode == (PBLong)new PBInt(0))) {
@@ -88,7 +88,7 @@ public partial class c__nvo_search : PBNonVisualObject {
             al_sqlcode = (PBLong)new PBInt(0);
             while ((bool)(al_sqlcode == (PBLong)new PBInt(0))) {
                 IPBValue[] lv_fetch = {ls_prov};
-                PBSQL.Fetch(CurrentRuntime, c_get_provname_wild, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.kNext), new PBDataType[] {PBDataType.kString}, lv_fetch);
+                PBSQL.Fetch(CurrentRuntime, c_get_provname_wild, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lv_fetch);
                 ls_prov = (PBString)lv_fetch[0];
                 al_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 if ((bool)(al_sqlcode == (PBLong)new PBInt(0))) {
@@ -108,7 +108,7 @@ public partial class c__nvo_search : PBNonVisualObject {
             ll_cnt = (PBLong)(ll_cnt + (PBLong)new PBInt(1));
             ls_prov = (PBString)ler_tmp_list[ll_cnt];
             IPBValue[] lv_select = {ls_prov_no, ls_name, ls_addr1, ls_addr2, ls_postcode, ls_bh_tel, ls_ah_tel, ls_contact_nm, ls_contact_phone, ls_contact_mobile};
-            PBSQL.Select(CurrentRuntime, new DBStatement(new DBStatement(new string[] {"select provider_no,provider_name,address_line_1,address_line_2,postcode,bh_telephone,ah_telephone,   contact_name,contact_phone,contact_mobile     from sr_providers    where provider_no = ", " "}, new IPBValue[] {ls_prov}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_prov}, lv_select, new PBDataType[] {PBDataType.kString, PBDataType.kString, PBDataType.kString, PBDataType.kString, PBDataType.kString, PBDataType.kString, PBDataType.kString, PBDataType.kString, PBDataType.kString, PBDataType.kString}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(CurrentRuntime, new DBStatement(new DBStatement(new string[] {"select provider_no,provider_name,address_line_1,address_line_2,postcode,bh_telephone,ah_telephone,   contact_name,contact_phone,contact_mobile     from sr_providers    where provider_no = ", " "}, new IPBValue[] {ls_prov}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_prov}, lv_select, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             ls_prov_no = (PBString)lv_select[0];
             ls_name = (PBString)lv_select[1];
             ls_addr1 = (PBString)lv_select[2];

@@ -7,7 +7,7 @@ public partial class c__nvo_search : PBNonVisualObject {
     /// Adds at most one entry to ist_search_list for the request number held in istr_search_string,
     /// and adds nothing when the select does not return exactly the row it expects.
     /// </summary>
-    [PBFunction("of_get_req_ids", PBModifier.Default, (PBFunctionType)4)]
+    [PBFunction("of_get_req_ids", PBModifier.None, PBFunctionType.Function)]
     public virtual void of_get_req_ids() {
         PBLong ll_sqlcode = PBLong.DefaultValue;
         PBLong ll_loop_cnt = PBLong.DefaultValue;
@@ -66,11 +66,11 @@ public partial class c__nvo_search : PBNonVisualObject {
                             istr_provider, 
                             ll_loop_cnt
                         }, lv_into, new PBDataType[] {
-                            (PBDataType)10, 
-                            (PBDataType)10, 
-                            (PBDataType)10, 
-                            (PBDataType)10, 
-                            (PBDataType)4
+                            PBDataType.String, 
+                            PBDataType.String, 
+                            PBDataType.String, 
+                            PBDataType.String, 
+                            PBDataType.DateTime
                         }, c__traveller.GetCurrentApplication().sqlca);
                 ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             } else {
@@ -91,11 +91,11 @@ public partial class c__nvo_search : PBNonVisualObject {
                             istr_data_group, 
                             ll_loop_cnt
                         }, lv_into, new PBDataType[] {
-                            (PBDataType)10, 
-                            (PBDataType)10, 
-                            (PBDataType)10, 
-                            (PBDataType)10, 
-                            (PBDataType)4
+                            PBDataType.String, 
+                            PBDataType.String, 
+                            PBDataType.String, 
+                            PBDataType.String, 
+                            PBDataType.DateTime
                         }, c__traveller.GetCurrentApplication().sqlca);
                 ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             }
@@ -118,11 +118,11 @@ public partial class c__nvo_search : PBNonVisualObject {
                         ll_loop_cnt, 
                         istr_provider
                     }, lv_into, new PBDataType[] {
-                        (PBDataType)10, 
-                        (PBDataType)10, 
-                        (PBDataType)10, 
-                        (PBDataType)10, 
-                        (PBDataType)4
+                        PBDataType.String, 
+                        PBDataType.String, 
+                        PBDataType.String, 
+                        PBDataType.String, 
+                        PBDataType.DateTime
                     }, c__traveller.GetCurrentApplication().sqlca);
             ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         } else {
@@ -140,11 +140,11 @@ public partial class c__nvo_search : PBNonVisualObject {
                     }), new IPBValue[] {
                         ll_loop_cnt
                     }, lv_into, new PBDataType[] {
-                        (PBDataType)10, 
-                        (PBDataType)10, 
-                        (PBDataType)10, 
-                        (PBDataType)10, 
-                        (PBDataType)4
+                        PBDataType.String, 
+                        PBDataType.String, 
+                        PBDataType.String, 
+                        PBDataType.String, 
+                        PBDataType.DateTime
                     }, c__traveller.GetCurrentApplication().sqlca);
             ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         }

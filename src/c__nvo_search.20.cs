@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 using System;
-[PBGroup("nvo_search", PBGroupType.Object, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("nvo_search", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_search : PBNonVisualObject {
     [PBFunction("of_get_cm_names", PBModifier.Public)]
     public virtual void of_get_cm_names() {

@@ -19,7 +19,7 @@ public partial class c__nvo_search:PBNonVisualObject {
 	/// sr_new_name already holds. Entries already in the list are kept and new ones are appended
 	/// after them.
 	/// </summary>
-	[PBFunctionAttribute("of_get_fuj_names", PBModifier.Public, PBFunctionType.Instance)]
+	[PBFunctionAttribute("of_get_fuj_names", PBModifier.Public, PBFunctionType.Function)]
 	public virtual void of_get_fuj_names () {
 		PBLong il_find_id = Sybase.PowerBuilder.PBLong.DefaultValue;
 		PBLong ll_find_id = Sybase.PowerBuilder.PBLong.DefaultValue;

@@ -89,7 +89,7 @@ public partial class c__nvo_search : PBNonVisualObject {
       IPBValue[] fetch_into = new IPBValue[]{(IPBValue)(object) ll_client_id};
       PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)declare_lynx_names,
                   new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next),
-                  new PBDataType[]{PBDataType.LONG}, fetch_into);
+                  new PBDataType[]{PBDataType.Long}, fetch_into);
       ll_client_id = (PBLong)(object)fetch_into[0];
       ll_sqlerrcode = proptransobj.SQLCode;
       if ((bool)(ll_sqlerrcode == (PBLong)new PBInt(0))) {
@@ -121,7 +121,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                                                      @"    "
                                                    }, new IPBValue[]{(IPBValue)(object) ll_found}),
                                    new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
-                   new IPBValue[]{(IPBValue)(object) ll_found}, name_into, new PBDataType[]{PBDataType.LONG},
+                   new IPBValue[]{(IPBValue)(object) ll_found}, name_into, new PBDataType[]{PBDataType.Long},
                    c__traveller.GetCurrentApplication().sqlca);
       // The name_id value read here is overwritten on the next line; only the SQLCode of the
       // lookup is used.
@@ -147,8 +147,8 @@ public partial class c__nvo_search : PBNonVisualObject {
                                                          new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                                                          new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
                    new IPBValue[]{(IPBValue)(object) ll_found}, client_into,
-                   new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING,
-                                    PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING},
+                   new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String,
+                                    PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String},
                    proptransobj);
       ls_surname     = (PBString)(object)client_into[0];
       ls_name1       = (PBString)(object)client_into[1];
@@ -186,7 +186,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                                                        @" "
                                                      }, new IPBValue[]{(IPBValue)(object) ll_title_type}),
                                      new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
-                     new IPBValue[]{(IPBValue)(object) ll_title_type}, type_into, new PBDataType[]{PBDataType.STRING},
+                     new IPBValue[]{(IPBValue)(object) ll_title_type}, type_into, new PBDataType[]{PBDataType.String},
                      proptransobj);
         lstr_type_name = (PBString)(object)type_into[0];
         if ((bool)PBSystemFunctions.IsNull((PBAny)lstr_type_name)) {

@@ -11,7 +11,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 /// ist_search_list. Up to il_limit + 1 matching keys are gathered, then each one not already in
 /// sr_new_name gets one entry.
 /// </summary>
-[PBFunctionAttribute("of_get_pathway_names", PBModifier.PUBLIC, PBFunctionType.NON_UNIVERSAL)]
+[PBFunctionAttribute("of_get_pathway_names", PBModifier.Public, PBFunctionType.Other)]
 public virtual void of_get_pathway_names() {
 	PBLong li_limit = PBLong.DefaultValue;
 	PBLong ll_code = PBLong.DefaultValue;
@@ -84,7 +84,7 @@ public virtual void of_get_pathway_names() {
 			// SQLCode 0 means a row was fetched; 100 (end of rows) or an error ends the loop.
 			while ((bool)(ll_code == (PBLong)(new PBInt(0)))) {
 				IPBValue[] lv_fetch = new IPBValue[] { li_name_id };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ldbc0, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), new PBDataType[] { PBDataType.LONG}, lv_fetch); //indentationOp
+				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ldbc0, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long}, lv_fetch); //indentationOp
 				li_name_id = (PBLong)lv_fetch[0];
 				ll_code = proptransobj.SQLCode; //indentationOp
 				if ((bool)(ll_code == (PBLong)(new PBInt(0)))) {
@@ -121,7 +121,7 @@ public virtual void of_get_pathway_names() {
 			ll_code = (PBLong)(new PBInt(0)); //indentationOp
 			while ((bool)(ll_code == (PBLong)(new PBInt(0)))) {
 				IPBValue[] lv_fetch = new IPBValue[] { li_name_id };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ldbc1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), new PBDataType[] { PBDataType.LONG}, lv_fetch); //indentationOp
+				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ldbc1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long}, lv_fetch); //indentationOp
 				li_name_id = (PBLong)lv_fetch[0];
 				ll_code = proptransobj.SQLCode; //indentationOp
 				if ((bool)(ll_code == (PBLong)(new PBInt(0)))) {
@@ -143,11 +143,11 @@ public virtual void of_get_pathway_names() {
 			ll_mark = (PBLong)la_nos[li_limit]; //indentationOp
 			// A row found in sr_new_name means the person is already recorded there and is
 			// skipped; any other SQLCode, including an error, lets the person through.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select name_id     from sr_new_name    where name_ctr = ", "    " }, new IPBValue[] { ll_mark }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ll_mark}, new IPBValue[] { li_name_id }, new PBDataType[] { PBDataType.LONG}, c__traveller.GetCurrentApplication().sqlca); //indentationOp
+			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select name_id     from sr_new_name    where name_ctr = ", "    " }, new IPBValue[] { ll_mark }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ll_mark}, new IPBValue[] { li_name_id }, new PBDataType[] { PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca); //indentationOp
 			ll_code = c__traveller.GetCurrentApplication().sqlca.SQLCode; //indentationOp
 			if ((bool)(ll_code == (PBLong)(new PBInt(0)))) continue; //inline
 			IPBValue[] lv_names = new IPBValue[] { ls_sn, ls_gn, ls_ttl, ls_hph, ls_phw, ls_ph, ls_fax, ls_email };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select Surname,Given_Name,Title,Phone_H,Phone_W,Phone_M,Fax,Email     from Infodbo.Names    where Name_key = ", "    " }, new IPBValue[] { ll_mark }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] {ll_mark}, lv_names, new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, proptransobj); //indentationOp
+			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select Surname,Given_Name,Title,Phone_H,Phone_W,Phone_M,Fax,Email     from Infodbo.Names    where Name_key = ", "    " }, new IPBValue[] { ll_mark }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] {ll_mark}, lv_names, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, proptransobj); //indentationOp
 			ls_sn = (PBString)lv_names[0];
 			ls_gn = (PBString)lv_names[1];
 			ls_ttl = (PBString)lv_names[2];

@@ -69,7 +69,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					IPBValue[] lva_fetch = new IPBValue[] {ll_ctr};
 					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, trans_name, new DBStatement(new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
-						PBDataType.kPBValueTypeLong}, lva_fetch);
+						PBDataType.Long}, lva_fetch);
 					// Fetched values come back through the array, so copy the id out before
 					// storing it.
 					ll_ctr = (PBLong)lva_fetch[0];
@@ -105,7 +105,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					IPBValue[] lva_fetch = new IPBValue[] {ll_ctr};
 					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, trans_name2, new DBStatement(new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
-						PBDataType.kPBValueTypeLong}, lva_fetch);
+						PBDataType.Long}, lva_fetch);
 					ll_ctr = (PBLong)lva_fetch[0];
 					ll_return = proptransobj.SQLCode;
 					if((bool)(ll_return == 0))
@@ -134,7 +134,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					new DBOutputVarInfo(false)}), new IPBValue[] {
 					ll_name_ctr}, new IPBValue[] {
 					ll_return}, new PBDataType[] {
-					PBDataType.kPBValueTypeLong}, c__traveller.GetCurrentApplication().sqlca);
+					PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				ll_return = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if(!(bool)(ll_return == 0))
 				{
@@ -148,14 +148,14 @@ public partial class c__nvo_search : PBNonVisualObject
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {
 						ll_name_ctr}, lva_details, new PBDataType[] {
-						PBDataType.kPBValueTypeString,
-						PBDataType.kPBValueTypeString,
-						PBDataType.kPBValueTypeString,
-						PBDataType.kPBValueTypeString,
-						PBDataType.kPBValueTypeString,
-						PBDataType.kPBValueTypeString,
-						PBDataType.kPBValueTypeString,
-						PBDataType.kPBValueTypeString}, proptransobj);
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String}, proptransobj);
 					lstr_ln = (PBString)lva_details[0];
 					lstr_fn = (PBString)lva_details[1];
 					lstr_title = (PBString)lva_details[2];

@@ -10,7 +10,7 @@ public partial class c__nvo_search : PBNonVisualObject
     /// is found as name_ctr in sr_new_name, and appends one c__search_details per remaining name to
     /// ist_search_list.search_dets. Runs only when istr_property_sys is "V" or "W".
     /// </summary>
-    [PBFunction("of_get_authority_names", PBModifier.None, PBFunctionType.IPBDefinedScript)]
+    [PBFunction("of_get_authority_names", PBModifier.None, PBFunctionType.Other)]
     public virtual void of_get_authority_names()
     {
         PBLong name_id__26 = PBLong.DefaultValue;
@@ -93,9 +93,9 @@ public partial class c__nvo_search : PBNonVisualObject
                 {
                     new DBOutputVarInfo(false)
                 };
-                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) __DBVARPrefix_c8, new DBStatement(value1, DBFetchDirection.FetchNext), new PBDataType[1]
+                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) __DBVARPrefix_c8, new DBStatement(value1, DBFetchDirection.Next), new PBDataType[1]
                 {
-                    PBDataType.PBLong
+                    PBDataType.Long
                 }, ipbValueArray);
                 il_name_num__31 = (PBLong) ipbValueArray[0];
                 SQLCode__27 = this.proptransobj.SQLCode;
@@ -142,9 +142,9 @@ public partial class c__nvo_search : PBNonVisualObject
                 {
                     new DBOutputVarInfo(false)
                 };
-                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) __DBVARPrefix_c9, new DBStatement(value1, DBFetchDirection.FetchNext), new PBDataType[1]
+                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) __DBVARPrefix_c9, new DBStatement(value1, DBFetchDirection.Next), new PBDataType[1]
                 {
-                    PBDataType.PBLong
+                    PBDataType.Long
                 }, ipbValueArray);
                 il_name_num__31 = (PBLong) ipbValueArray[0];
                 SQLCode__27 = this.proptransobj.SQLCode;
@@ -186,7 +186,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 (IPBValue) ll_search_loop__32
             }, ipbValueArray1, new PBDataType[1]
             {
-                PBDataType.PBLong
+                PBDataType.Long
             }, c__traveller.GetCurrentApplication().sqlca);
             SQLCode__27 = (PBLong) ipbValueArray1[0];
             SQLCode__27 = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -225,15 +225,15 @@ public partial class c__nvo_search : PBNonVisualObject
             });
             PBDataType[] pbDataTypeArray1 = new PBDataType[9]
             {
-                PBDataType.PBString,
-                PBDataType.PBString,
-                PBDataType.PBString,
-                PBDataType.PBString,
-                PBDataType.PBString,
-                PBDataType.PBString,
-                PBDataType.PBString,
-                PBDataType.PBString,
-                PBDataType.PBString
+                PBDataType.String,
+                PBDataType.String,
+                PBDataType.String,
+                PBDataType.String,
+                PBDataType.String,
+                PBDataType.String,
+                PBDataType.String,
+                PBDataType.String,
+                PBDataType.String
             };
             // Bound in the order of the select list. The eighth column is bus_fax and the ninth is
             // email_adr, so they land in lstr_email__45 and lstr_bus_fax__46 in that order.

@@ -96,7 +96,7 @@
 				ll_dbcode = 0;
 				while (ll_dbcode == 0)
 				{
-					PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.INTEGER}, lpbv_args2 = new IPBValue[]{ll_cnt});
+					PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lpbv_args2 = new IPBValue[]{ll_cnt});
 					ll_cnt = (PBLong) lpbv_args2[0];
 					ll_dbcode = this.proptransobj.SQLCode;
 					if (ll_dbcode == 0)
@@ -128,7 +128,7 @@
 				ll_dbcode = 0;
 				while (ll_dbcode == 0)
 				{
-					PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.INTEGER}, lpbv_args4 = new IPBValue[]{ll_cnt});
+					PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lpbv_args4 = new IPBValue[]{ll_cnt});
 					ll_cnt = (PBLong) lpbv_args4[0];
 					ll_dbcode = this.proptransobj.SQLCode;
 					if (ll_dbcode == 0)
@@ -152,7 +152,7 @@
 				ll_ret = (PBLong) la_ret[ll_xax];
 				// This is run against the application sqlca, not proptransobj. SQLCode 0 means the
 				// key is already recorded in sr_new_name, and such a key is skipped.
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select name_id     from sr_new_name    where name_ctr = ", "    "}, lpbv_args = new IPBValue[]{ll_ret}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), lpbv_args, lpbv_args5 = new IPBValue[]{ll_dbcode}, new PBDataType[]{PBDataType.INTEGER}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select name_id     from sr_new_name    where name_ctr = ", "    "}, lpbv_args = new IPBValue[]{ll_ret}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), lpbv_args, lpbv_args5 = new IPBValue[]{ll_dbcode}, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				ll_dbcode = (PBLong) lpbv_args5[0];
 				ll_dbcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (ll_dbcode == 0)
@@ -170,7 +170,7 @@
 					ll_dbcode = 0;
 					while (ll_dbcode == 0)
 					{
-						PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local3, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, lpbv_args = new IPBValue[]{ls_surname, ls_given_name, ls_title, ls_comm_type, ls_desc, ls_comp_name, ls_initials});
+						PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local3, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lpbv_args = new IPBValue[]{ls_surname, ls_given_name, ls_title, ls_comm_type, ls_desc, ls_comp_name, ls_initials});
 						ls_surname = (PBString) lpbv_args[0];
 						ls_given_name = (PBString) lpbv_args[1];
 						ls_title = (PBString) lpbv_args[2];
@@ -250,7 +250,7 @@
 						ll_dbcode = 0;
 						while (ll_dbcode == 0)
 						{
-							PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local4, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, lpbv_args = new IPBValue[]{ls_surname, ls_given_name, ls_title, ls_comm_type, ls_desc, ls_comp_name, ls_initials});
+							PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local4, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lpbv_args = new IPBValue[]{ls_surname, ls_given_name, ls_title, ls_comm_type, ls_desc, ls_comp_name, ls_initials});
 							ls_surname = (PBString) lpbv_args[0];
 							ls_given_name = (PBString) lpbv_args[1];
 							ls_title = (PBString) lpbv_args[2];

@@ -75,7 +75,7 @@ public partial class c__nvo_search : PBNonVisualObject
         while (li_sqlcode == new PBInt(0))
         {
             IPBValue[] lv_fetch_values = new IPBValue[] { li_address_id, ls_prop_no };
-            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.PBLONG_TYPE, PBDataType.PBSTRING_TYPE}, lv_fetch_values);
+            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String}, lv_fetch_values);
             li_address_id = (PBLong)lv_fetch_values[0];
             ls_prop_no = (PBString)lv_fetch_values[1];
             li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -111,7 +111,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                 new IPBValue[] { li_address_id },
                 lv_select_values,
-                new PBDataType[] { PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE, PBDataType.PBLONG_TYPE },
+                new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long },
                 c__traveller.GetCurrentApplication().sqlca);
             ls_house_number = (PBString)lv_select_values[0];
             ls_house_no_suffix = (PBString)lv_select_values[1];

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-[Sybase.PowerBuilder.PBGroup("nvo_search", PBGroupType.Object, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
+[Sybase.PowerBuilder.PBGroup("nvo_search", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
 public partial class c__nvo_search : PBNonVisualObject
 {
 	/// <summary>
@@ -11,7 +11,7 @@ public partial class c__nvo_search : PBNonVisualObject
 	/// entry to ist_search_list. Any SQLCode other than zero on either lookup (no row, or an error)
 	/// returns without adding anything.
 	/// </summary>
-	[PBFunction("of_get_act_ids", PBModifier.Default, PBFunctionType.Instance)]
+	[PBFunction("of_get_act_ids", PBModifier.None, PBFunctionType.Function)]
 	public virtual void of_get_act_ids()
 	{
 		PBLong ll_finalised = PBLong.DefaultValue;
@@ -54,7 +54,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					DBOutputVarInfo[] lOutputInfo = new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)};
 					IPBValue[] pBSQLVariables = { istr_data_group, istr_provider, ll_action_id};
-					PBDataType[] pBSQLNull = { PBDataType.VarChar, PBDataType.VarChar, PBDataType.VarChar, PBDataType.Long, PBDataType.DateTime};
+					PBDataType[] pBSQLNull = { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime};
 					PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[] { "select sr_assigned_to.finalised_ind,sr_assigned_to.reason_assigned,sr_assigned_to.resp" +
 							"onsible_code,sr_assigned_to.request_id,sr_assigned_to.assign_time" +
 							"     from sr_assigned_to,sr_requests,sr_data_service" +
@@ -81,7 +81,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					DBOutputVarInfo[] lOutputInfo = new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)};
 					IPBValue[] pBSQLVariables = { istr_data_group, ll_action_id};
-					PBDataType[] pBSQLNull = { PBDataType.VarChar, PBDataType.VarChar, PBDataType.VarChar, PBDataType.Long, PBDataType.DateTime};
+					PBDataType[] pBSQLNull = { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime};
 					PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[] { "select sr_assigned_to.finalised_ind,sr_assigned_to.reason_assigned,sr_assigned_to.resp" +
 							"onsible_code,sr_assigned_to.request_id,sr_assigned_to.assign_time" +
 							"     from sr_assigned_to,sr_requests,sr_data_service" +
@@ -106,7 +106,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				DBOutputVarInfo[] lOutputInfo = new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)};
 				IPBValue[] pBSQLVariables = { istr_provider, ll_action_id};
-				PBDataType[] pBSQLNull = { PBDataType.VarChar, PBDataType.VarChar, PBDataType.VarChar, PBDataType.Long, PBDataType.DateTime};
+				PBDataType[] pBSQLNull = { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime};
 				PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[] { "select sr_assigned_to.finalised_ind,sr_assigned_to.reason_assigned,sr_assigned_to.resp" +
 						"onsible_code,sr_assigned_to.request_id,sr_assigned_to.assign_time" +
 						"     from sr_assigned_to,sr_requests" +
@@ -127,7 +127,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				DBOutputVarInfo[] lOutputInfo = new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)};
 				IPBValue[] pBSQLVariables = { ll_action_id};
-				PBDataType[] pBSQLNull = { PBDataType.VarChar, PBDataType.VarChar, PBDataType.VarChar, PBDataType.Long, PBDataType.DateTime};
+				PBDataType[] pBSQLNull = { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime};
 				PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[] { "select finalised_ind,reason_assigned,responsible_code,request_id,a" +
 						"ssign_time" +
 						"     from sr_assigned_to" +
@@ -151,7 +151,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			DBOutputVarInfo[] lOutputInfo = new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)};
 			IPBValue[] pBSQLVariables = { ll_request_id};
-			PBDataType[] pBSQLNull = { PBDataType.VarChar, PBDataType.VarChar, PBDataType.VarChar};
+			PBDataType[] pBSQLNull = { PBDataType.String, PBDataType.String, PBDataType.String};
 			PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[] { "select service_code,request_code,function_code" +
 					"     from sr_requests" +
 					"    where request_id = ", " " }, pBSQLVariables), lOutputInfo), new IPBValue[] { ll_request_id}, pBSQLResult, pBSQLNull, c__traveller.GetCurrentApplication()
@@ -197,7 +197,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				DBOutputVarInfo[] lOutputInfo = new DBOutputVarInfo[] {new DBOutputVarInfo(false)};
 				IPBValue[] pBSQLVariables = { ls_service_code, ls_request_code, ls_function_code};
-				PBDataType[] pBSQLNull = { PBDataType.VarChar};
+				PBDataType[] pBSQLNull = { PBDataType.String};
 				PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[] { "select oride_ind" +
 						"     from sr_request_fncts" +
 						"    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, pBSQLVariables), lOutputInfo), new IPBValue[] {

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("nvo_search", PBGroupType.Class, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroup("nvo_search", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_search : PBNonVisualObject {
 
 	[PBFunction("of_get_fuj_addrs", PBModifier.None, PBFunctionType.Function)]

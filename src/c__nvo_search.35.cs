@@ -9,7 +9,7 @@ using Sybase.PowerBuilder.Web;
 public partial class c__nvo_search : PBNonVisualObject
 {
     // methods
-    [PBFunctionAttribute("of_get_authority_addrs_ass", PBModifier.Public, PBFunctionType.ObjectFunction)]
+    [PBFunctionAttribute("of_get_authority_addrs_ass", PBModifier.Public, PBFunctionType.Function)]
     public virtual void of_get_authority_addrs_ass()
     {
         PBLong ll_parcel_number = PBLong.DefaultValue;

@@ -10,7 +10,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
     /// and by licence number. The first runs only for a numeric key; the chip and licence searches
     /// always run. Entries are only added, never cleared, so earlier results stay in the list.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("of_get_rap_animals", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.UserEventFunction)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("of_get_rap_animals", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Event)]
     public virtual void of_get_rap_animals(PBString a_key_id)
     {
         PBLong ll_key_id = PBLong.DefaultValue;
@@ -69,12 +69,12 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                         }), new IPBValue[] {
                         (IPBValue) (ll_key_id)
                     }, __valbuf0, new PBDataType[] {
-                        PBDataType.StringType,
-                        PBDataType.StringType,
-                        PBDataType.StringType,
-                        PBDataType.StringType,
-                        PBDataType.StringType,
-                        PBDataType.StringType
+                        PBDataType.String,
+                        PBDataType.String,
+                        PBDataType.String,
+                        PBDataType.String,
+                        PBDataType.String,
+                        PBDataType.String
                     }, proptransobj);
                 ls_type = (PBString) (__valbuf0[0]);
                 ls_breed = (PBString) (__valbuf0[1]);
@@ -136,7 +136,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                                 }), new IPBValue[] {
                                 (IPBValue) (ls_breed)
                             }, __valbuf1, new PBDataType[] {
-                                PBDataType.StringType
+                                PBDataType.String
                             }, proptransobj);
                         ls_breed_desc = (PBString) (__valbuf1[0]);
                     }
@@ -167,7 +167,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                                 }), new IPBValue[] {
                                 (IPBValue) (ls_colour)
                             }, __valbuf2, new PBDataType[] {
-                                PBDataType.StringType
+                                PBDataType.String
                             }, proptransobj);
                         ls_colour_desc = (PBString) (__valbuf2[0]);
                     }
@@ -244,7 +244,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                 PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, c_get_animal_details, new DBStatement(new DBOutputVarInfo[] {
                             new DBOutputVarInfo(false)
                         }, DBFetchDirection.Next), new PBDataType[] {
-                        PBDataType.StringType
+                        PBDataType.String
                     }, __valbuf3);
                 ls_chip_no = (PBString) (__valbuf3[0]);
             }
@@ -296,12 +296,12 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                                 }), new IPBValue[] {
                                 (IPBValue) (ls_chip_no)
                             }, __valbuf4, new PBDataType[] {
-                                PBDataType.StringType,
-                                PBDataType.StringType,
-                                PBDataType.StringType,
-                                PBDataType.StringType,
-                                PBDataType.StringType,
-                                PBDataType.LongType
+                                PBDataType.String,
+                                PBDataType.String,
+                                PBDataType.String,
+                                PBDataType.String,
+                                PBDataType.String,
+                                PBDataType.Long
                             }, proptransobj);
                         ls_type = (PBString) (__valbuf4[0]);
                         ls_breed = (PBString) (__valbuf4[1]);
@@ -353,7 +353,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                                         }), new IPBValue[] {
                                         (IPBValue) (ls_breed)
                                     }, __valbuf5, new PBDataType[] {
-                                        PBDataType.StringType
+                                        PBDataType.String
                                     }, proptransobj);
                                 ls_breed_desc = (PBString) (__valbuf5[0]);
                             }
@@ -382,7 +382,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                                         }), new IPBValue[] {
                                         (IPBValue) (ls_colour)
                                     }, __valbuf6, new PBDataType[] {
-                                        PBDataType.StringType
+                                        PBDataType.String
                                     }, proptransobj);
                                 ls_colour_desc = (PBString) (__valbuf6[0]);
                             }
@@ -450,7 +450,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                 PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, c_licence_animal_details, new DBStatement(new DBOutputVarInfo[] {
                             new DBOutputVarInfo(false)
                         }, DBFetchDirection.Next), new PBDataType[] {
-                        PBDataType.StringType
+                        PBDataType.String
                     }, __valbuf7);
                 ls_empty = (PBString) (__valbuf7[0]);
             }
@@ -495,12 +495,12 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                                 }), new IPBValue[] {
                                 (IPBValue) (ls_licence_no)
                             }, __valbuf8, new PBDataType[] {
-                                PBDataType.StringType,
-                                PBDataType.StringType,
-                                PBDataType.StringType,
-                                PBDataType.StringType,
-                                PBDataType.StringType,
-                                PBDataType.LongType
+                                PBDataType.String,
+                                PBDataType.String,
+                                PBDataType.String,
+                                PBDataType.String,
+                                PBDataType.String,
+                                PBDataType.Long
                             }, proptransobj);
                         ls_type = (PBString) (__valbuf8[0]);
                         ls_breed = (PBString) (__valbuf8[1]);
@@ -552,7 +552,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                                         }), new IPBValue[] {
                                         (IPBValue) (ls_breed)
                                     }, __valbuf9, new PBDataType[] {
-                                        PBDataType.StringType
+                                        PBDataType.String
                                     }, proptransobj);
                                 ls_breed_desc = (PBString) (__valbuf9[0]);
                             }
@@ -581,7 +581,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                                         }), new IPBValue[] {
                                         (IPBValue) (ls_colour)
                                     }, __valbuf10, new PBDataType[] {
-                                        PBDataType.StringType
+                                        PBDataType.String
                                     }, proptransobj);
                                 ls_colour_desc = (PBString) (__valbuf10[0]);
                             }

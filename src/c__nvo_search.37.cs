@@ -6,14 +6,14 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using Sys = Sybase.PowerBuilder.PBSystemFunctions;
 
-[PBGroup("nvo_search", PBGroupType.NONVISUALOBJECT, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroup("nvo_search", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_search : PBNonVisualObject {
     /// <summary>
     /// Finds task custom-field rows whose value matches the search text and appends one encoded
     /// result per match to ist_search_list.search_dets. It stops without error on the first failed
     /// or empty lookup, so matches already appended stay in the list and later ones are not added.
     /// </summary>
-    [PBFunction("of_get_act_udf_data", PBModifier.PUBLIC, PBFunctionType.FUNCTION)]
+    [PBFunction("of_get_act_udf_data", PBModifier.Public, PBFunctionType.Function)]
     public virtual void of_get_act_udf_data() {
         PBLong ll_sqlcode = PBLong.DefaultValue;
         PBLong l_act_id = PBLong.DefaultValue;
@@ -111,7 +111,7 @@ public partial class c__nvo_search : PBNonVisualObject {
             local_p37_1[2] = (IPBValue) (ll_udf_no);
             local_p37_1[3] = (IPBValue) (ls_udf_type);
             local_p37_1[4] = (IPBValue) (ls_data_value);
-            PBSQL.Fetch(PBSession.CurrentSession.rtthis, my_cursor1, new DBStatement((new DBOutputVarInfo[5]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))}), DBFetchDirection.NEXT), (new PBDataType[5]  {PBDataType.LONG,PBDataType.LONG,PBDataType.LONG,PBDataType.STRING,PBDataType.STRING}), local_p37_1);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, my_cursor1, new DBStatement((new DBOutputVarInfo[5]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))}), DBFetchDirection.Next), (new PBDataType[5]  {PBDataType.Long,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String}), local_p37_1);
             l_id = (PBLong)local_p37_1[0];
             ll_order_no = (PBLong)local_p37_1[1];
             ll_udf_no = (PBLong)local_p37_1[2];
@@ -160,7 +160,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                     // This is a singleton select. The request_id column is read into l_id, so from
                     // here on l_id holds the request id, not the action id. The action id stays in
                     // l_act_id.
-                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[4]  {"select sr_assigned_to.finalised_ind,sr_assigned_to.reason_assigned,sr_assigned_to.responsible_code,sr_assigned_to.request_id,sr_assigned_to.assign_time     from sr_assigned_to,sr_requests,sr_data_service    where ((sr_assigned_to.request_id = sr_requests.request_id and sr_requests.service_code = sr_data_service.service_code and sr_requests.request_code = sr_data_service.request_code)   and sr_data_service.data_group = ", "    and sr_requests.provider_no = ", "    and sr_assigned_to.action_id = ", ")"}, new IPBValue[3]  {istr_data_group,istr_provider,l_act_id}), (new DBOutputVarInfo[5]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))})), new IPBValue[3]  {istr_data_group,istr_provider,l_act_id}, local_p37_2, (new PBDataType[5]  {PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.LONG,PBDataType.DATETIME}), c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[4]  {"select sr_assigned_to.finalised_ind,sr_assigned_to.reason_assigned,sr_assigned_to.responsible_code,sr_assigned_to.request_id,sr_assigned_to.assign_time     from sr_assigned_to,sr_requests,sr_data_service    where ((sr_assigned_to.request_id = sr_requests.request_id and sr_requests.service_code = sr_data_service.service_code and sr_requests.request_code = sr_data_service.request_code)   and sr_data_service.data_group = ", "    and sr_requests.provider_no = ", "    and sr_assigned_to.action_id = ", ")"}, new IPBValue[3]  {istr_data_group,istr_provider,l_act_id}), (new DBOutputVarInfo[5]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))})), new IPBValue[3]  {istr_data_group,istr_provider,l_act_id}, local_p37_2, (new PBDataType[5]  {PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.DateTime}), c__traveller.GetCurrentApplication().sqlca);
                     ls_final = (PBString)local_p37_2[0];
                     ls_assigned = (PBString)local_p37_2[1];
                     ls_resp_code = (PBString)local_p37_2[2];
@@ -174,7 +174,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                     local_p37_3[2] = (IPBValue) (ls_resp_code);
                     local_p37_3[3] = (IPBValue) (l_id);
                     local_p37_3[4] = (IPBValue) (ldt_assign);
-                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3]  {"select sr_assigned_to.finalised_ind,sr_assigned_to.reason_assigned,sr_assigned_to.responsible_code,sr_assigned_to.request_id,sr_assigned_to.assign_time     from sr_assigned_to,sr_requests,sr_data_service    where ((sr_assigned_to.request_id = sr_requests.request_id and sr_requests.service_code = sr_data_service.service_code and sr_requests.request_code = sr_data_service.request_code)   and sr_data_service.data_group = ", "    and sr_assigned_to.action_id = ", ")"}, new IPBValue[2]  {istr_data_group,l_act_id}), (new DBOutputVarInfo[5]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))})), new IPBValue[2]  {istr_data_group,l_act_id}, local_p37_3, (new PBDataType[5]  {PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.LONG,PBDataType.DATETIME}), c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3]  {"select sr_assigned_to.finalised_ind,sr_assigned_to.reason_assigned,sr_assigned_to.responsible_code,sr_assigned_to.request_id,sr_assigned_to.assign_time     from sr_assigned_to,sr_requests,sr_data_service    where ((sr_assigned_to.request_id = sr_requests.request_id and sr_requests.service_code = sr_data_service.service_code and sr_requests.request_code = sr_data_service.request_code)   and sr_data_service.data_group = ", "    and sr_assigned_to.action_id = ", ")"}, new IPBValue[2]  {istr_data_group,l_act_id}), (new DBOutputVarInfo[5]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))})), new IPBValue[2]  {istr_data_group,l_act_id}, local_p37_3, (new PBDataType[5]  {PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.DateTime}), c__traveller.GetCurrentApplication().sqlca);
                     ls_final = (PBString)local_p37_3[0];
                     ls_assigned = (PBString)local_p37_3[1];
                     ls_resp_code = (PBString)local_p37_3[2];
@@ -190,7 +190,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                     local_p37_4[2] = (IPBValue) (ls_resp_code);
                     local_p37_4[3] = (IPBValue) (l_id);
                     local_p37_4[4] = (IPBValue) (ldt_assign);
-                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3]  {"select sr_assigned_to.finalised_ind,sr_assigned_to.reason_assigned,sr_assigned_to.responsible_code,sr_assigned_to.request_id,sr_assigned_to.assign_time     from sr_assigned_to,sr_requests    where (sr_assigned_to.request_id = sr_requests.request_id    and sr_requests.provider_no = ", "    and sr_assigned_to.action_id = ", ")"}, new IPBValue[2]  {istr_provider,l_act_id}), (new DBOutputVarInfo[5]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))})), new IPBValue[2]  {istr_provider,l_act_id}, local_p37_4, (new PBDataType[5]  {PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.LONG,PBDataType.DATETIME}), c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3]  {"select sr_assigned_to.finalised_ind,sr_assigned_to.reason_assigned,sr_assigned_to.responsible_code,sr_assigned_to.request_id,sr_assigned_to.assign_time     from sr_assigned_to,sr_requests    where (sr_assigned_to.request_id = sr_requests.request_id    and sr_requests.provider_no = ", "    and sr_assigned_to.action_id = ", ")"}, new IPBValue[2]  {istr_provider,l_act_id}), (new DBOutputVarInfo[5]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))})), new IPBValue[2]  {istr_provider,l_act_id}, local_p37_4, (new PBDataType[5]  {PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.DateTime}), c__traveller.GetCurrentApplication().sqlca);
                     ls_final = (PBString)local_p37_4[0];
                     ls_assigned = (PBString)local_p37_4[1];
                     ls_resp_code = (PBString)local_p37_4[2];
@@ -205,7 +205,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                     local_p37_5[3] = (IPBValue) (l_id);
                     local_p37_5[4] = (IPBValue) (ldt_assign);
                     // With no filter, only the assignment row for the action is read.
-                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]  {"select finalised_ind,reason_assigned,responsible_code,request_id,assign_time     from sr_assigned_to    where action_id = ", " "}, new IPBValue[1]  {l_act_id}), (new DBOutputVarInfo[5]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))})), new IPBValue[1]  {l_act_id}, local_p37_5, (new PBDataType[5]  {PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.LONG,PBDataType.DATETIME}), c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]  {"select finalised_ind,reason_assigned,responsible_code,request_id,assign_time     from sr_assigned_to    where action_id = ", " "}, new IPBValue[1]  {l_act_id}), (new DBOutputVarInfo[5]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))})), new IPBValue[1]  {l_act_id}, local_p37_5, (new PBDataType[5]  {PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.DateTime}), c__traveller.GetCurrentApplication().sqlca);
                     ls_final = (PBString)local_p37_5[0];
                     ls_assigned = (PBString)local_p37_5[1];
                     ls_resp_code = (PBString)local_p37_5[2];
@@ -225,7 +225,7 @@ public partial class c__nvo_search : PBNonVisualObject {
             local_p39_1[2] = (IPBValue) (ls_function);
             // The service, request and function codes are read using the request id taken from the
             // assignment row.
-            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]  {"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[1]  {l_id}), (new DBOutputVarInfo[3]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))})), new IPBValue[1]  {l_id}, local_p39_1, (new PBDataType[3]  {PBDataType.STRING,PBDataType.STRING,PBDataType.STRING}), c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]  {"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[1]  {l_id}), (new DBOutputVarInfo[3]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))})), new IPBValue[1]  {l_id}, local_p39_1, (new PBDataType[3]  {PBDataType.String,PBDataType.String,PBDataType.String}), c__traveller.GetCurrentApplication().sqlca);
             ls_service = (PBString)local_p39_1[0];
             ls_request = (PBString)local_p39_1[1];
             ls_function = (PBString)local_p39_1[2];
@@ -260,7 +260,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                 ls_ind = new PBString("N");
                 IPBValue[] local_p39_2;
                 (local_p39_2 = new IPBValue[1])[0] = (IPBValue) ls_ind;
-                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[4]  {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[3]  {ls_service,ls_request,ls_function}), (new DBOutputVarInfo[1]  {(new DBOutputVarInfo(false))})), new IPBValue[3]  {ls_service,ls_request,ls_function}, local_p39_2, (new PBDataType[1]  {PBDataType.STRING}), c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[4]  {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[3]  {ls_service,ls_request,ls_function}), (new DBOutputVarInfo[1]  {(new DBOutputVarInfo(false))})), new IPBValue[3]  {ls_service,ls_request,ls_function}, local_p39_2, (new PBDataType[1]  {PBDataType.String}), c__traveller.GetCurrentApplication().sqlca);
                 ls_ind = (PBString)local_p39_2[0];
                 if (Sys.IsNull((PBAny) ls_ind) | ls_ind == new PBString("") | ls_ind == new PBString("N")) {
                     ls_function = new PBString("");

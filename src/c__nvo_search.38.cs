@@ -132,7 +132,7 @@ public partial class c__nvo_search : PBNonVisualObject
         while (ll_cnt == (PBLong) new PBInt(0))
         {
             IPBValue[] la_fetch_values = new IPBValue[5] { ll_request_id, ll_order_no, ll_udf_no, ls_result_type, ls_val };
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[5] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NEXT), new PBDataType[5] { PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING }, la_fetch_values);
+            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[5] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[5] { PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String }, la_fetch_values);
             ll_request_id = (PBLong)la_fetch_values[0];
             ll_order_no = (PBLong)la_fetch_values[1];
             ll_udf_no = (PBLong)la_fetch_values[2];
@@ -193,7 +193,7 @@ public partial class c__nvo_search : PBNonVisualObject
             // against sr_requests.
             PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select finalised_ind,service_code,request_code,function_code,request_time,refer_no " +
     " from sr_requests " +
-    " where request_id = ", " " }, new IPBValue[1] { i }), new DBOutputVarInfo[6] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[1] { i }, la_select_values, new PBDataType[6] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DATETIME, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+    " where request_id = ", " " }, new IPBValue[1] { i }), new DBOutputVarInfo[6] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[1] { i }, la_select_values, new PBDataType[6] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_code = (PBString)la_select_values[0];
             ls_serv_code = (PBString)la_select_values[1];
             ls_req_code = (PBString)la_select_values[2];

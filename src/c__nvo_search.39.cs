@@ -3,10 +3,10 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("nvo_search",(PBGroupType)2,"c:\\devt\\merit\\belnenor\\velsavik.pbl",null)]
+[PBGroup("nvo_search",PBGroupType.UserObject,"c:\\devt\\merit\\belnenor\\velsavik.pbl",null)]
 public partial class c__nvo_search : PBNonVisualObject
 {
-    [PBFunction("of_get_rap_company",(PBModifier)0,(PBFunctionType)4)]
+    [PBFunction("of_get_rap_company",PBModifier.None,PBFunctionType.Function)]
     public virtual void of_get_rap_company()
     {    
         PBLong ll_ids_ctr=new PBLong();
@@ -96,7 +96,7 @@ public partial class c__nvo_search : PBNonVisualObject
             while ((bool)(sqlcode==(PBLong)new PBInt(0)))
             {
                 arrx=new IPBValue[]{ll_ids_ctr};
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration)DBCx82,acusy,new PBDataType[]{(PBDataType)8},arrx);ll_ids_ctr=(PBLong)arrx[0];
+                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration)DBCx82,acusy,new PBDataType[]{PBDataType.Long},arrx);ll_ids_ctr=(PBLong)arrx[0];
                 sqlcode=this.proptransobj.SQLCode;
                 if ((bool)(sqlcode==(PBLong)new PBInt(0)))
                 {
@@ -130,7 +130,7 @@ public partial class c__nvo_search : PBNonVisualObject
             while ((bool)(sqlcode==(PBLong)new PBInt(0)))
             {
                 arry=new IPBValue[]{ll_ids_ctr};
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration)DBCx83,acusz,new PBDataType[]{(PBDataType)8},arry);ll_ids_ctr=(PBLong)arry[0];
+                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration)DBCx83,acusz,new PBDataType[]{PBDataType.Long},arry);ll_ids_ctr=(PBLong)arry[0];
                 sqlcode=this.proptransobj.SQLCode;
                 if ((bool)(sqlcode==(PBLong)new PBInt(0)))
                 {
@@ -158,7 +158,7 @@ public partial class c__nvo_search : PBNonVisualObject
             DBOutputVarInfo[] valuser91 = new DBOutputVarInfo[1];
             valuser91[0] = new DBOutputVarInfo(false);
             DBStatement acusid=new DBStatement(new DBStatement(new string[]{"select name_id     from sr_new_name    where name_ctr = ","    "},new IPBValue[]{ll_nbr}),valuser91);
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,acusid,new IPBValue[]{ll_nbr},arrz,new PBDataType[]{(PBDataType)8},c__traveller.GetCurrentApplication().sqlca);sqlcode=(PBLong)arrz[0];
+            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,acusid,new IPBValue[]{ll_nbr},arrz,new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);sqlcode=(PBLong)arrz[0];
             sqlcode=c__traveller.GetCurrentApplication().sqlca.SQLCode;
             arr=new IPBValue[]{lstr_1,lstr_2,lstr_3,lstr_4,lstr_5,lstr_6,lstr_7};
             DBOutputVarInfo[] valuser92 = new DBOutputVarInfo[7];
@@ -169,7 +169,7 @@ public partial class c__nvo_search : PBNonVisualObject
             DBStatement acusname=new DBStatement(new DBStatement(new string[]{"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ","    "},new IPBValue[]{ll_nbr}),valuser92);
             // The details query runs on proptransobj, the same transaction used for the name
             // search. The name_id lookup above uses the application's sqlca instead.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,acusname,new IPBValue[]{ll_nbr},arr,new PBDataType[]{(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10},this.proptransobj);lstr_1=(PBString)arr[0];lstr_2=(PBString)arr[1];lstr_3=(PBString)arr[2];lstr_4=(PBString)arr[3];lstr_5=(PBString)arr[4];lstr_6=(PBString)arr[5];lstr_7=(PBString)arr[6];
+            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,acusname,new IPBValue[]{ll_nbr},arr,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},this.proptransobj);lstr_1=(PBString)arr[0];lstr_2=(PBString)arr[1];lstr_3=(PBString)arr[2];lstr_4=(PBString)arr[3];lstr_5=(PBString)arr[4];lstr_6=(PBString)arr[5];lstr_7=(PBString)arr[6];
             sqlcode=this.proptransobj.SQLCode;
             // A failed details lookup ends the whole method. Results appended for earlier keys
             // stay in the shared list; later keys are skipped.

@@ -8,7 +8,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 	/// ist_search_list.search_dets. If the select does not return SQLCode 0, for example when no
 	/// row matches or the query fails, the method returns and nothing is appended.
 	/// </summary>
-	[PBFunction("of_get_name_ids", 0, PBFunctionType.User)]
+	[PBFunction("of_get_name_ids", 0, PBFunctionType.Function)]
 	public virtual void of_get_name_ids() {
 		PBLong ll_key = PBLong.DefaultValue;
 		PBLong ll_upb = PBLong.DefaultValue;
@@ -38,13 +38,13 @@ public partial class c__nvo_search : PBNonVisualObject {
 			};
 		IPBValue[] OUT_BIND_54 = (IPBValue[])rs_rowvalue;
 		PBDataType[] OUT_TYPES_54 = {
-			PBDataType.STRING,
-			PBDataType.STRING,
-			PBDataType.STRING,
-			PBDataType.STRING,
-			PBDataType.STRING,
-			PBDataType.STRING,
-			PBDataType.STRING
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String
 		};
 		DB.PBSQL.Select(ah_sqlca, _s2, REF_BIND_53, OUT_BIND_54, OUT_TYPES_54, c__traveller.GetCurrentApplication().sqlca);
 		ls_surname = (PBString)OUT_BIND_54[0];
@@ -115,7 +115,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 	/// Looks up the address row whose id is in istr_search_string and appends one "address" result.
 	/// A nonzero SQLCode returns without appending anything.
 	/// </summary>
-	[PBFunction("of_get_addr_ids", 0, PBFunctionType.User)]
+	[PBFunction("of_get_addr_ids", 0, PBFunctionType.Function)]
 	public virtual void of_get_addr_ids() {
 		PBLong ll_key = PBLong.DefaultValue;
 		PBLong ll_upb = PBLong.DefaultValue;
@@ -145,13 +145,13 @@ public partial class c__nvo_search : PBNonVisualObject {
 			};
 		IPBValue[] OUT_BIND_59 = (IPBValue[])rs_rowvalue;
 		PBDataType[] OUT_TYPES_59 = {
-			PBDataType.STRING,
-			PBDataType.STRING,
-			PBDataType.STRING,
-			PBDataType.STRING,
-			PBDataType.STRING,
-			PBDataType.STRING,
-			PBDataType.STRING
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String
 		};
 		DB.PBSQL.Select(ah_sqlca, _s2, REF_BIND_58, OUT_BIND_59, OUT_TYPES_59, c__traveller.GetCurrentApplication().sqlca);
 		ls_hno = (PBString)OUT_BIND_59[0];
@@ -225,7 +225,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 	/// Looks up the facility row whose id is in istr_search_string and appends one "facility"
 	/// result. A nonzero SQLCode returns without appending anything.
 	/// </summary>
-	[PBFunction("of_get_fac_ids", 0, PBFunctionType.User)]
+	[PBFunction("of_get_fac_ids", 0, PBFunctionType.Function)]
 	public virtual void of_get_fac_ids() {
 		PBLong ll_key = PBLong.DefaultValue;
 		PBLong ll_upb = PBLong.DefaultValue;
@@ -253,10 +253,10 @@ public partial class c__nvo_search : PBNonVisualObject {
 			};
 		IPBValue[] OUT_BIND_64 = (IPBValue[])rs_rowvalue;
 		PBDataType[] OUT_TYPES_64 = {
-			PBDataType.STRING,
-			PBDataType.STRING,
-			PBDataType.STRING,
-			PBDataType.STRING
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String
 		};
 		DB.PBSQL.Select(ah_sqlca, _s2, REF_BIND_63, OUT_BIND_64, OUT_TYPES_64, c__traveller.GetCurrentApplication().sqlca);
 		ls_ftype = (PBString)OUT_BIND_64[0];

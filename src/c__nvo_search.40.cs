@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
 [PBGroup("nvo_search", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_search : PBNonVisualObject {
-    [PBFunction("of_get_magiq_names", PBModifier.None, PBFunctionType.Forward)]
+    [PBFunction("of_get_magiq_names", PBModifier.None, PBFunctionType.Function)]
     public virtual void of_get_magiq_names() {
         PBLong ll_row_count = PBLong.DefaultValue;
         PBLong ll_sqlcode = PBLong.DefaultValue;
@@ -100,7 +100,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                 PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_customers, new DBStatement(new DBOutputVarInfo[] {
                     new DBOutputVarInfo(false)
                 }, DBFetchDirection.Next), new global::Sybase.PowerBuilder.PBDataType[] {
-                    global::Sybase.PowerBuilder.PBDataType.PBLong
+                    global::Sybase.PowerBuilder.PBDataType.Long
                 }, pi_customer_id);
                 ll_customer_id = (PBLong) pi_customer_id[0];
                 ll_sqlcode = proptransobj.SQLCode;
@@ -153,7 +153,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                 PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_fuzzy, new DBStatement(new DBOutputVarInfo[] {
                     new DBOutputVarInfo(false)
                 }, DBFetchDirection.Next), new global::Sybase.PowerBuilder.PBDataType[] {
-                    global::Sybase.PowerBuilder.PBDataType.PBLong
+                    global::Sybase.PowerBuilder.PBDataType.Long
                 }, pi_customer_id);
                 ll_customer_id = (PBLong) pi_customer_id[0];
                 ll_sqlcode = proptransobj.SQLCode;
@@ -189,7 +189,7 @@ public partial class c__nvo_search : PBNonVisualObject {
             }), new DBOutputVarInfo[] {
                 new DBOutputVarInfo(false)
             }), pi_g_arch_name_ctr, pi_customer_id, new global::Sybase.PowerBuilder.PBDataType[] {
-                global::Sybase.PowerBuilder.PBDataType.PBLong
+                global::Sybase.PowerBuilder.PBDataType.Long
             }, c__traveller.GetCurrentApplication().sqlca);
             ll_sqlcode = (PBLong) pi_customer_id[0];
             ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -221,13 +221,13 @@ public partial class c__nvo_search : PBNonVisualObject {
             }), new IPBValue[] {
                 (IPBValue) ll_last_ctr
             }, pi_customer_id, new global::Sybase.PowerBuilder.PBDataType[] {
-                global::Sybase.PowerBuilder.PBDataType.PBString,
-                global::Sybase.PowerBuilder.PBDataType.PBString,
-                global::Sybase.PowerBuilder.PBDataType.PBString,
-                global::Sybase.PowerBuilder.PBDataType.PBString,
-                global::Sybase.PowerBuilder.PBDataType.PBString,
-                global::Sybase.PowerBuilder.PBDataType.PBString,
-                global::Sybase.PowerBuilder.PBDataType.PBString
+                global::Sybase.PowerBuilder.PBDataType.String,
+                global::Sybase.PowerBuilder.PBDataType.String,
+                global::Sybase.PowerBuilder.PBDataType.String,
+                global::Sybase.PowerBuilder.PBDataType.String,
+                global::Sybase.PowerBuilder.PBDataType.String,
+                global::Sybase.PowerBuilder.PBDataType.String,
+                global::Sybase.PowerBuilder.PBDataType.String
             }, proptransobj);
             ls_surname = (PBString) pi_customer_id[0];
             ls_firstname = (PBString) pi_customer_id[1];

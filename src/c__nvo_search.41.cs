@@ -95,7 +95,7 @@ public partial class c__nvo_search : PBNonVisualObject
             while ((bool)(pl_keyid == (PBLong)new PBInt(0)))
             {
                 IPBValue[] lv_fetch_values = new IPBValue[] { ll_house_numeric, ps_houseno, ps_addr_line1, ps_locality, ll_postcode, ps_desc, ll_property_id, ps_assessment_id };
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NextRecord), new PBDataType[] { PBDataType.PBLong, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBLong, PBDataType.PBString, PBDataType.PBLong, PBDataType.PBString }, lv_fetch_values);
+                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String }, lv_fetch_values);
                 ll_house_numeric = (PBLong)lv_fetch_values[0];
                 ps_houseno = (PBString)lv_fetch_values[1];
                 ps_addr_line1 = (PBString)lv_fetch_values[2];
@@ -245,7 +245,7 @@ public partial class c__nvo_search : PBNonVisualObject
         // The customer_id is passed as a bound value, not joined into the SQL text.
         PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select surname,first_name,title,phone,work_phone,mobile_phone,email " +
             "    from vn_view_merit_customers " +
-            "   where customer_id = ", "    "}, new IPBValue[] { ll_keyid }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_keyid }, lv_select_values, new PBDataType[] { PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString }, proptransobj);
+            "   where customer_id = ", "    "}, new IPBValue[] { ll_keyid }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_keyid }, lv_select_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, proptransobj);
         ls_surname = (PBString)lv_select_values[0];
         ls_firstname = (PBString)lv_select_values[1];
         ls_title = (PBString)lv_select_values[2];

@@ -6,11 +6,11 @@ using System.Security.Cryptography;
 using Sybase.PowerBuilder;
 
 
-[PB.PBGroup("nvo_search", (PB.PBGroupType) 2, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string) null)]
+[PB.PBGroup("nvo_search", PB.PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string) null)]
 public partial class c__nvo_search : PB.PBNonVisualObject
 {
 
-[PB.PBFunction("of_get_magiq_phone_no", (PB.PBModifier) 0, (PB.PBFunctionType) 4)]
+[PB.PBFunction("of_get_magiq_phone_no", PB.PBModifier.None, PB.PBFunctionType.Function)]
 	public virtual PB.PBString of_get_magiq_phone_no(PB.PBLong a_key_id)
 	{
 		PB.PBLong local_a = PB.PBLong.DefaultValue;
@@ -68,13 +68,13 @@ public partial class c__nvo_search : PB.PBNonVisualObject
 		PB.IPBValue[] inp_var_vals = inp_param_vals;
 		PB.PBDataType[] out_var_types = new PB.PBDataType[7]
 										{
-											(PB.PBDataType) 10,
-											(PB.PBDataType) 10,
-											(PB.PBDataType) 10,
-											(PB.PBDataType) 10,
-											(PB.PBDataType) 10,
-											(PB.PBDataType) 10,
-											(PB.PBDataType) 10
+											PB.PBDataType.String,
+											PB.PBDataType.String,
+											PB.PBDataType.String,
+											PB.PBDataType.String,
+											PB.PBDataType.String,
+											PB.PBDataType.String,
+											PB.PBDataType.String
 										};
 		// Runs the select with the customer id bound as the one parameter; on success the seven
 		// columns are written back into inp_param_vals in select-list order, so the array order

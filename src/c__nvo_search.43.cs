@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 {
-    [Sybase.PowerBuilder.PBFunctionAttribute("of_start_search", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("of_start_search", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual c__search_list of_start_search(Sybase.PowerBuilder.PBString a_search_string, Sybase.PowerBuilder.PBString a_user_id, Sybase.PowerBuilder.PBInt a_search_limit, [Sybase.PowerBuilder.PBArrayAttribute(typeof(Sybase.PowerBuilder.PBString))]Sybase.PowerBuilder.PBUnboundedStringArray a_search_type)
     {
         Sybase.PowerBuilder.PBLong ll_part_cnt = (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;

@@ -1,14 +1,14 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-[PBGroup("nvo_search", PBGroupType.NONVISUALOBJECT, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("nvo_search", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_search : PBNonVisualObject {
 	/// <summary>
 	/// Collects the property's associations from four cursors: current ones with the property or
 	/// address on the key1 side, future ones on that side, then the same two for the key2 side.
 	/// Each row found is appended to a set of parallel arrays indexed by one running counter.
 	/// </summary>
-	[PBFunction("of_get_proprating_assoc", PBModifier.PUBLIC, PBFunctionType.FUNCTION)]
+	[PBFunction("of_get_proprating_assoc", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__st_property_rating of_get_proprating_assoc(PBString property_no, PBLong address_ctr, PBBoolean show_history) {
 		PBLong ll_count = PBLong.DefaultValue;
 		PBLong ll_counter = PBLong.DefaultValue;
@@ -76,8 +76,8 @@ public partial class c__nvo_search : PBNonVisualObject {
 					// put values into the wrong variables.
 					la_values = new IPBValue[] {ls_association_type, ls_identity1_descr, ll_item_count, ls_table2, ls_form2, ls_keyname2};
 					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_prop,
-						new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, (DBFetchDirection)1),
-						new PBDataType[] {(PBDataType)10, (PBDataType)10, (PBDataType)8, (PBDataType)10, (PBDataType)10, (PBDataType)10}, la_values);
+						new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next),
+						new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, la_values);
 					ls_association_type = (PBString)la_values[0];
 					ls_identity1_descr = (PBString)la_values[1];
 					ll_item_count = (PBLong)la_values[2];
@@ -118,8 +118,8 @@ public partial class c__nvo_search : PBNonVisualObject {
 				while ((bool)(ll_count == (PBLong)(new PBInt(0)))) {
 					la_values = new IPBValue[] {ls_association_type, ls_identity1_descr, ll_item_count, ls_table2, ls_form2, ls_keyname2};
 					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_eprop,
-						new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, (DBFetchDirection)1),
-						new PBDataType[] {(PBDataType)10, (PBDataType)10, (PBDataType)8, (PBDataType)10, (PBDataType)10, (PBDataType)10}, la_values);
+						new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next),
+						new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, la_values);
 					ls_association_type = (PBString)la_values[0];
 					ls_identity1_descr = (PBString)la_values[1];
 					ll_item_count = (PBLong)la_values[2];
@@ -158,8 +158,8 @@ public partial class c__nvo_search : PBNonVisualObject {
 				while ((bool)(ll_count == (PBLong)(new PBInt(0)))) {
 					la_values = new IPBValue[] {ls_association_type, ls_identity1_descr, ll_item_count, ls_table2, ls_form2, ls_keyname2};
 					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_addr,
-						new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, (DBFetchDirection)1),
-						new PBDataType[] {(PBDataType)10, (PBDataType)10, (PBDataType)8, (PBDataType)10, (PBDataType)10, (PBDataType)10}, la_values);
+						new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next),
+						new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, la_values);
 					ls_association_type = (PBString)la_values[0];
 					ls_identity1_descr = (PBString)la_values[1];
 					ll_item_count = (PBLong)la_values[2];
@@ -192,8 +192,8 @@ public partial class c__nvo_search : PBNonVisualObject {
 				while ((bool)(ll_count == (PBLong)(new PBInt(0)))) {
 					la_values = new IPBValue[] {ls_association_type, ls_identity1_descr, ll_item_count, ls_table2, ls_form2, ls_keyname2};
 					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_eaddr,
-						new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, (DBFetchDirection)1),
-						new PBDataType[] {(PBDataType)10, (PBDataType)10, (PBDataType)8, (PBDataType)10, (PBDataType)10, (PBDataType)10}, la_values);
+						new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next),
+						new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, la_values);
 					ls_association_type = (PBString)la_values[0];
 					ls_identity1_descr = (PBString)la_values[1];
 					ll_item_count = (PBLong)la_values[2];

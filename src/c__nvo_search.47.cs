@@ -1,7 +1,7 @@
 using Sybase.PowerBuilder;
 
 
-[PBGroupAttribute("nvo_search", PBGroupType.NonVisualClass, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroupAttribute("nvo_search", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_search : PBNonVisualObject {
 
 #region "Variable Declarations"

@@ -3,15 +3,15 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 public partial class c__nvo_search : PBNonVisualObject {
-    private static readonly PBDataType idt_phone_long = (PBDataType)8;
-    private static readonly PBDataType idt_phone_string = (PBDataType)10;
-    private static readonly DBFetchDirection ifd_phone_next = (DBFetchDirection)1;
+    private static readonly PBDataType idt_phone_long = PBDataType.Long;
+    private static readonly PBDataType idt_phone_string = PBDataType.String;
+    private static readonly DBFetchDirection ifd_phone_next = DBFetchDirection.Next;
 
     /// <summary>
     /// Collects every record linked to the trimmed phone number in istr_search_string and appends
     /// one entry per match to ist_search_list.search_dets, after any entries already there.
     /// </summary>
-    [PBFunctionAttribute("of_get_phone_nos", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunctionAttribute("of_get_phone_nos", PBModifier.None, PBFunctionType.Function)]
     public virtual void of_get_phone_nos() {
         PBLong ll_rc = PBLong.DefaultValue;
         PBLong ll_rel_no = PBLong.DefaultValue;

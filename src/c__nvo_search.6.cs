@@ -9,7 +9,7 @@ public partial class c__nvo_search : PBNonVisualObject
 	/// Reads FirstName, LastName and Title for the associate whose AssociateID equals a_key_id and
 	/// returns "Title FirstName LastName", trimmed and capped at 100 characters.
 	/// </summary>
-	[PBFunction("of_get_cm_phone_no", PBModifier.None, PBFunctionType.PUBLIC_FUNC)]
+	[PBFunction("of_get_cm_phone_no", PBModifier.None, PBFunctionType.Function)]
 	public virtual PBString of_get_cm_phone_no(PBLong a_key_id)
 	{
 		PBLong li_associateid = PBLong.DefaultValue;
@@ -26,7 +26,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		// read back by position.
 		IPBValue[] pbboundvalue2000482 = new IPBValue[4] { ls_first_name, ls_first_name_1, ls_first_name_2, ls_first_name_3 };
 		IPBValue[] pbboundvalue2000484 = new IPBValue[1] { li_associateid };
-		PBDataType[] pboutputtypes2000483 = new PBDataType[4] { PBDataType.ANY_STRING, PBDataType.ANY_STRING, PBDataType.ANY_STRING, PBDataType.ANY_STRING };
+		PBDataType[] pboutputtypes2000483 = new PBDataType[4] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String };
 		n_cst_sqlstatement100001 = new DBStatement(new DBStatement(new string[2] { "select FirstName,LastName,Title,CompanyName     from NA_Associate    where AssociateID = ", " " }, new IPBValue[1] { li_associateid }), new DBOutputVarInfo[4] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
 		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, n_cst_sqlstatement100001, pbboundvalue2000484, pbboundvalue2000482, pboutputtypes2000483, proptransobj);
 		ls_first_name = (PBString)pbboundvalue2000482[0];
@@ -67,7 +67,7 @@ public partial class c__nvo_search : PBNonVisualObject
 	/// Reads the client row for a_key_id, resolves the numeric Title code to its text through
 	/// Types, and returns "TitleText Name1 Surname", capped at 100 characters.
 	/// </summary>
-	[PBFunction("of_get_lynx_phone_no", PBModifier.None, PBFunctionType.PUBLIC_FUNC)]
+	[PBFunction("of_get_lynx_phone_no", PBModifier.None, PBFunctionType.Function)]
 	public virtual PBString of_get_lynx_phone_no(PBLong a_key_id)
 	{
 		PBLong li_clientid = PBLong.DefaultValue;
@@ -91,7 +91,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		IPBValue[] pbboundvalue2000485 = new IPBValue[9] { ls_first_name_1, ls_first_name_2, li_type, ls_first_name_3, ls_first_name_4, ls_first_name_5, ls_first_name_6, ls_first_name_8, ls_first_name_7 };
 		IPBValue[] pbboundvalue2000487 = new IPBValue[1] { li_clientid };
 		// Title is the only INTEGER column, since it holds a Types code rather than text.
-		PBDataType[] pboutputtypes2000486 = new PBDataType[9] { PBDataType.ANY_STRING, PBDataType.ANY_STRING, PBDataType.INTEGER, PBDataType.ANY_STRING, PBDataType.ANY_STRING, PBDataType.ANY_STRING, PBDataType.ANY_STRING, PBDataType.ANY_STRING, PBDataType.ANY_STRING };
+		PBDataType[] pboutputtypes2000486 = new PBDataType[9] { PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String };
 		n_cst_sqlstatement100001 = new DBStatement(new DBStatement(new string[2] { "select Surname,Name1,Title,PhoneAH,PhoneBH,PhoneMobile,Fax,Email,CompanyName     from Clients    where Client = ", "    " }, new IPBValue[1] { li_clientid }), new DBOutputVarInfo[9] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
 		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, n_cst_sqlstatement100001, pbboundvalue2000487, pbboundvalue2000485, pboutputtypes2000486, proptransobj);
 		ls_first_name_1 = (PBString)pbboundvalue2000485[0];
@@ -142,7 +142,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			DBStatement n_cst_sqlstatement100002;
 			IPBValue[] pbboundvalue2000488 = new IPBValue[1] { ls_first_name };
 			IPBValue[] pbboundvalue2000490 = new IPBValue[1] { li_type };
-			PBDataType[] pboutputtypes2000489 = new PBDataType[1] { PBDataType.ANY_STRING };
+			PBDataType[] pboutputtypes2000489 = new PBDataType[1] { PBDataType.String };
 			n_cst_sqlstatement100002 = new DBStatement(new DBStatement(new string[2] { "select TName     from Types    where Type = ", " " }, new IPBValue[1] { li_type }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) });
 			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, n_cst_sqlstatement100002, pbboundvalue2000490, pbboundvalue2000488, pboutputtypes2000489, proptransobj);
 			ls_first_name = (PBString)pbboundvalue2000488[0];

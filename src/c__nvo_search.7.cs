@@ -49,14 +49,14 @@ public partial class c__nvo_search : PBNonVisualObject
 		__query2_input[0] = ( IPBValue )vl_key_id;
 		IPBValue[] __query2_output = __query2_value;
 		PBDataType[] __query2_resultsets = new PBDataType[8];
-		__query2_resultsets[0] = PBDataType.PBString;
-		__query2_resultsets[1] = PBDataType.PBString;
-		__query2_resultsets[2] = PBDataType.PBString;
-		__query2_resultsets[3] = PBDataType.PBString;
-		__query2_resultsets[4] = PBDataType.PBString;
-		__query2_resultsets[5] = PBDataType.PBString;
-		__query2_resultsets[6] = PBDataType.PBString;
-		__query2_resultsets[7] = PBDataType.PBString;
+		__query2_resultsets[0] = PBDataType.String;
+		__query2_resultsets[1] = PBDataType.String;
+		__query2_resultsets[2] = PBDataType.String;
+		__query2_resultsets[3] = PBDataType.String;
+		__query2_resultsets[4] = PBDataType.String;
+		__query2_resultsets[5] = PBDataType.String;
+		__query2_resultsets[6] = PBDataType.String;
+		__query2_resultsets[7] = PBDataType.String;
 		// Select writes results into the array slots, so the locals are read back from the array
 		// afterwards rather than relied on directly.
 		PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlselect, __query2_input, __query2_output, __query2_resultsets, proptransobj );
@@ -148,15 +148,15 @@ public partial class c__nvo_search : PBNonVisualObject
 		__query3_input[0] = ( IPBValue )vl_key_id;
 		IPBValue[] __query3_output = __query3_value;
 		PBDataType[] __query3_resultsets = new PBDataType[9];
-		__query3_resultsets[0] = PBDataType.PBString;
-		__query3_resultsets[1] = PBDataType.PBString;
-		__query3_resultsets[2] = PBDataType.PBString;
-		__query3_resultsets[3] = PBDataType.PBString;
-		__query3_resultsets[4] = PBDataType.PBString;
-		__query3_resultsets[5] = PBDataType.PBString;
-		__query3_resultsets[6] = PBDataType.PBString;
-		__query3_resultsets[7] = PBDataType.PBString;
-		__query3_resultsets[8] = PBDataType.PBString;
+		__query3_resultsets[0] = PBDataType.String;
+		__query3_resultsets[1] = PBDataType.String;
+		__query3_resultsets[2] = PBDataType.String;
+		__query3_resultsets[3] = PBDataType.String;
+		__query3_resultsets[4] = PBDataType.String;
+		__query3_resultsets[5] = PBDataType.String;
+		__query3_resultsets[6] = PBDataType.String;
+		__query3_resultsets[7] = PBDataType.String;
+		__query3_resultsets[8] = PBDataType.String;
 		// Results come back in the array slots, not in the locals bound before the call.
 		PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlselect, __query3_input, __query3_output, __query3_resultsets, proptransobj );
 		vl_surname = ( PBString )__query3_value[0];

@@ -8,7 +8,7 @@ public partial class c__nvo_search : PBNonVisualObject
 	/// rel_nos first, then resolves each one to a person, provider, officer or property-system name
 	/// and appends one entry to ist_search_list.search_dets.
 	/// </summary>
-	[PBFunction(@"of_get_email_addrs", PBModifier.Default, PBFunctionType.Function)]
+	[PBFunction(@"of_get_email_addrs", PBModifier.None, PBFunctionType.Function)]
 	public virtual void of_get_email_addrs()
 	{
 		PBLong ll_email_rel_no = PBLong.DefaultValue;
@@ -58,7 +58,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		while (ll_cnt == (PBLong)new PBInt(0))
 		{
 			IPBValue[] _temp_Fetch1 = new IPBValue[] {ll_email_rel_no};
-			PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _lc_email, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.PBLong},  _temp_Fetch1);
+			PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _lc_email, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long},  _temp_Fetch1);
 			ll_email_rel_no = (PBLong)_temp_Fetch1[0];
 			ll_cnt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			// A nonzero SQLCode (100 at end of rows, -1 on error) ends the fetch before the count
@@ -94,7 +94,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			// Looks up the record kind (system_no), numeric key (key_id) and code key (key_code)
 			// for this rel_no; the kind chooses which branch below builds the result.
 			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select system_no,key_id,key_code     from sr_email_addrs    where rel_no = ", @" "}, new IPBValue[] {ll_email_rel_no}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
-		false)}),  new IPBValue[] {ll_email_rel_no}, _temp_Select1,  new PBDataType[] {PBDataType.PBString, PBDataType.PBLong, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+		false)}),  new IPBValue[] {ll_email_rel_no}, _temp_Select1,  new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_nucmin = (PBString)_temp_Select1[0];
 			ll_name_id = (PBLong)_temp_Select1[1];
 			ls_nuccoid = (PBString)_temp_Select1[2];
@@ -113,7 +113,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				IPBValue[] _temp_Select2 = new IPBValue[] {ls_surname, ls_given_names, ls_pref_title, ls_telephone, ls_work_phone, ls_mobile_no, ls_company_name};
 				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,pref_title,telephone,work_phone,mobile_no,company_name     from sr_new_name    where name_id = ", @" "}, new IPBValue[] {ll_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
 		false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
-		false)}),  new IPBValue[] {ll_name_id}, _temp_Select2,  new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+		false)}),  new IPBValue[] {ll_name_id}, _temp_Select2,  new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_surname = (PBString)_temp_Select2[0];
 				ls_given_names = (PBString)_temp_Select2[1];
 				ls_pref_title = (PBString)_temp_Select2[2];
@@ -206,7 +206,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				IPBValue[] _temp_Select3 = new IPBValue[] {ls_provider_no, ls_org_name, ls_address_line1, ls_address_line2, ls_postcode, ls_nucctel1x, ls_nucctel2x, ls_contact_name, ls_contact_no, ls_mobile_tel_no};
 				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select provider_no,provider_name,address_line_1,address_line_2,postcode,bh_telephone,ah_telephone,   contact_name,contact_phone,contact_mobile     from sr_providers    where provider_no = ", @" "}, new IPBValue[] {ls_nuccoid}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
 		false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
-		false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),  new IPBValue[] {ls_nuccoid}, _temp_Select3,  new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+		false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),  new IPBValue[] {ls_nuccoid}, _temp_Select3,  new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_provider_no = (PBString)_temp_Select3[0];
 				ls_org_name = (PBString)_temp_Select3[1];
 				ls_address_line1 = (PBString)_temp_Select3[2];
@@ -309,7 +309,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				ls_type = new PBString("Officer");
 				IPBValue[] _temp_Select4 = new IPBValue[] {ls_surname, ls_given_names, ls_telephone, ls_mobile_no, ls_terminate_ind, ls_user_id};
 				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,telephone,mobile_no,terminate_ind,user_id     from sr_responsible    where responsible_code = ", @" "}, new IPBValue[] {ls_nuccoid}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
-		false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),  new IPBValue[] {ls_nuccoid}, _temp_Select4,  new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+		false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),  new IPBValue[] {ls_nuccoid}, _temp_Select4,  new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_surname = (PBString)_temp_Select4[0];
 				ls_given_names = (PBString)_temp_Select4[1];
 				ls_telephone = (PBString)_temp_Select4[2];
@@ -376,7 +376,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					// on sqlca; the name column fills both the surname slot and the company slot.
 					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ", @"    "}, new IPBValue[] {ll_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
 		false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
-		false)}),  new IPBValue[] {ll_name_id}, _temp_Select5,  new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, proptransobj);
+		false)}),  new IPBValue[] {ll_name_id}, _temp_Select5,  new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
 					ls_surname = (PBString)_temp_Select5[0];
 					ls_given_names = (PBString)_temp_Select5[1];
 					ls_pref_title = (PBString)_temp_Select5[2];

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("nvo_search", PBGroupType.User, @"c:\devt\merit\belnenor\velsavik.pbl")]
+[PBGroup("nvo_search", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl")]
 public partial class c__nvo_search : PBNonVisualObject {
     #region Function Declarations
     

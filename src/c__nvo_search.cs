@@ -8,7 +8,7 @@ public partial class c__nvo_search : PBNonVisualObject
 	/// Every output is reset first, so an empty or all-space search leaves all parts "" and
 	/// il_part_cnt 0.
 	/// </summary>
-	[PBFunction("of_split_find", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunction("of_split_find", PBModifier.None, PBFunctionType.Function)]
 	public virtual void of_split_find()
 	{
 		PBLong ll_len = PBLong.DefaultValue;

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("nvo_suspend", PBGroupType.Custom, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null) ]
+[PBGroup("nvo_suspend", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null) ]
 public partial class c__nvo_suspend : PBNonVisualObject
 {
 

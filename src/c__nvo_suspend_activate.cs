@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-[PBGroupAttribute("nvo_suspend_activate", PBGroupType.NVO, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroupAttribute("nvo_suspend_activate", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_suspend_activate : PBNonVisualObject {
     [PBVariableAttribute(VariableTypeKind.Instance,@"istr_email_type",null,"nvo_suspend_activate",null,null,PBModifier.None,"")]
     public PBString istr_email_type=PBString.DefaultValue;

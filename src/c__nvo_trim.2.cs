@@ -8,7 +8,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 	/// details and metadata. Failures are reported through ws_status = -1 and ws_message rather
 	/// than thrown.
 	/// </summary>
-	[PBFunction("of_search", PBModifier.Public, PBFunctionType.kUserFunction)]
+	[PBFunction("of_search", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__document_list of_search(PBString user_id, PBString search_param, PBString search_type)
 
 	{

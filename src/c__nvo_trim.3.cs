@@ -92,7 +92,7 @@ public partial class c__nvo_trim : PBNonVisualObject {
             // empty, the site lookup is skipped and the name falls back to "Request".
             PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null
             , lv_trim_merit
-            , new PBDataType[] { PBDataType.STRING }
+            , new PBDataType[] { PBDataType.String }
             , c__traveller.GetCurrentApplication().sqlca
             );
             ls_trim_merit = (PBString)lv_trim_merit[0];
@@ -100,7 +100,7 @@ public partial class c__nvo_trim : PBNonVisualObject {
                 IPBValue[] lv_foldertypename = new IPBValue[] { ls_foldertypename };
                 PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select t_entity     from sr_site_setup    where system_code = ", " " }, new IPBValue[] { ls_trim_merit }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_trim_merit }
                 , lv_foldertypename
-                , new PBDataType[] { PBDataType.STRING }
+                , new PBDataType[] { PBDataType.String }
                 , c__traveller.GetCurrentApplication().sqlca
                 );
                 ls_foldertypename = (PBString)lv_foldertypename[0];
@@ -348,7 +348,7 @@ public partial class c__nvo_trim : PBNonVisualObject {
                     // matches, the event is recorded with whatever value ls_responsible holds.
                     PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }
                     , lv_responsible
-                    , new PBDataType[] { PBDataType.STRING }
+                    , new PBDataType[] { PBDataType.String }
                     , c__traveller.GetCurrentApplication().sqlca
                     );
                     ls_responsible = (PBString)lv_responsible[0];

@@ -119,7 +119,7 @@ public partial class c__nvo_trim : PBNonVisualObject
         }
         catch (System.IndexOutOfRangeException)
         {
-            PBRuntimeError.Throw(RuntimeErrorCode.ArrayBoundaryExceeded);
+            PBRuntimeError.Throw(RuntimeErrorCode.ArrayBoundsExceeded);
             throw new Exception();
         }
         catch (PBOLERuntimeErrorE ex)

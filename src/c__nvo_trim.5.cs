@@ -140,7 +140,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 					"select service_code,request_code,function_code,location_id,name_id     from sr_requests    where request_id = ",
 					" "}, new IPBValue[] { (IPBValue) request_id });
 				DBStatement lst_request_out = new DBStatement(lst_request, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-				PBSQL.Select(lp_request, lst_request_out, new IPBValue[] { (IPBValue) request_id }, lv_request_data, new PBDataType[] { PBDataType.Char, PBDataType.Char, PBDataType.Char, PBDataType.Long, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(lp_request, lst_request_out, new IPBValue[] { (IPBValue) request_id }, lv_request_data, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 				ls_service = (PBString) lv_request_data[0];
 				ls_request = (PBString) lv_request_data[1];
 				ls_function = (PBString) lv_request_data[2];
@@ -157,7 +157,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 						"select surname,given_names,pref_title     from sr_new_name    where name_id = ",
 						" "}, new IPBValue[] { (IPBValue) ll_name_id });
 					DBStatement lst_name_out = new DBStatement(lst_name, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-					PBSQL.Select(lp_name, lst_name_out, new IPBValue[] { (IPBValue) ll_name_id }, lv_name_data, new PBDataType[] { PBDataType.Char, PBDataType.Char, PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(lp_name, lst_name_out, new IPBValue[] { (IPBValue) ll_name_id }, lv_name_data, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					ls_surname = (PBString) lv_name_data[0];
 					ls_given_names = (PBString) lv_name_data[1];
 					ls_pref_title = (PBString) lv_name_data[2];
@@ -190,7 +190,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 						"    and function_code = ",
 						" "}, new IPBValue[] { (IPBValue) ls_service, (IPBValue) ls_request, (IPBValue) ls_function });
 					DBStatement lst_fnct_out = new DBStatement(lst_fnct, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-					PBSQL.Select(lp_fnct, lst_fnct_out, new IPBValue[] { (IPBValue) ls_service, (IPBValue) ls_request, (IPBValue) ls_function }, lv_fnct_data, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(lp_fnct, lst_fnct_out, new IPBValue[] { (IPBValue) ls_service, (IPBValue) ls_request, (IPBValue) ls_function }, lv_fnct_data, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					ls_edms_srf_link_yn = (PBString) lv_fnct_data[0];
 					if ((PBBoolean) (ls_edms_srf_link_yn == "Y"))
 					{
@@ -212,7 +212,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 					"    and function_code = ",
 					" "}, new IPBValue[] { (IPBValue) ls_service, (IPBValue) ls_request, (IPBValue) ls_edms_container });
 				DBStatement lst_save_out = new DBStatement(lst_save, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-				PBSQL.Select(lp_save, lst_save_out, new IPBValue[] { (IPBValue) ls_service, (IPBValue) ls_request, (IPBValue) ls_edms_container }, lv_save_data, new PBDataType[] { PBDataType.Char, PBDataType.Char, PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(lp_save, lst_save_out, new IPBValue[] { (IPBValue) ls_service, (IPBValue) ls_request, (IPBValue) ls_edms_container }, lv_save_data, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_rwb_attach_save = (PBString) lv_save_data[0];
 				ls_user_def_dtype = (PBString) lv_save_data[1];
 				ls_edms_srf_link = (PBString) lv_save_data[2];

@@ -3,7 +3,7 @@ using System;
 
 public partial class c__nvo_trim : PBNonVisualObject
 {
-    [PBFunction("of_view_document", PBModifier.Unspecified, PBFunctionType.FUNCTION)]
+    [PBFunction("of_view_document", PBModifier.None, PBFunctionType.Function)]
     public virtual c__trim_view of_view_document(PBString user_id, PBString doc_id, PBLong request_id)
     {
         // Declaration(s)
@@ -119,21 +119,21 @@ public partial class c__nvo_trim : PBNonVisualObject
             catch (System.DivideByZeroException e1)
             {
 
-                PBRuntimeError.Throw(RuntimeErrorCode.DIVIDE_BY_ZERO);
+                PBRuntimeError.Throw(RuntimeErrorCode.DivideByZero);
                 throw new Exception();
 
             }
             catch (System.NullReferenceException e2)
             {
 
-                PBRuntimeError.Throw(RuntimeErrorCode.NULL_OBJECT_REFERENCE);
+                PBRuntimeError.Throw(RuntimeErrorCode.NullObjectReference);
                 throw new Exception();
 
             }
             catch (System.IndexOutOfRangeException e3)
             {
 
-                PBRuntimeError.Throw(RuntimeErrorCode.OUTOFBOUNDS);
+                PBRuntimeError.Throw(RuntimeErrorCode.ArrayBoundsExceeded);
                 throw new Exception();
 
             }

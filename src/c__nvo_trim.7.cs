@@ -154,15 +154,15 @@ public partial class c__nvo_trim : PBNonVisualObject
 				}
 				catch(System.DivideByZeroException)
 				{
-					PBRuntimeError.Throw(RuntimeErrorCode.dividebyzero);
+					PBRuntimeError.Throw(RuntimeErrorCode.DivideByZero);
 				}
 				catch(System.NullReferenceException)
 				{
-					PBRuntimeError.Throw(RuntimeErrorCode.nullobjectreference);
+					PBRuntimeError.Throw(RuntimeErrorCode.NullObjectReference);
 				}
 				catch(System.IndexOutOfRangeException)
 				{
-					PBRuntimeError.Throw(RuntimeErrorCode.outofbounds);
+					PBRuntimeError.Throw(RuntimeErrorCode.ArrayBoundsExceeded);
 				}
 				}
 				catch(PBRuntimeErrorE _exception)

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__nvo_trim : PBNonVisualObject
 {
-    [PBFunction("of_get_edms_request_list", PBModifier.None, PBFunctionType.Public)]
+    [PBFunction("of_get_edms_request_list", PBModifier.None, PBFunctionType.Other)]
     public virtual c__edms_request_list of_get_edms_request_list(PBString user_id, PBString doc_id)
     {
         PBLong i_doc_id = PBLong.DefaultValue;

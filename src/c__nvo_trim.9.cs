@@ -1,28 +1,28 @@
 using System;
 using Sybase.PowerBuilder;
 
-[Sybase.PowerBuilder.PBGroup(@"nvo_trim", (Sybase.PowerBuilder.PBGroupType)2, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[Sybase.PowerBuilder.PBGroup(@"nvo_trim", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_trim : PBNonVisualObject
 {
 	#region Variables
-		[PBVariable((VariableTypeKind)2, @"il_cnt", null, @"nvo_trim", null, null, (PBModifier)0, @"")]
+		[PBVariable(VariableTypeKind.Instance, @"il_cnt", null, @"nvo_trim", null, null, PBModifier.None, @"")]
 		public PBLong il_cnt = PBLong.DefaultValue;
 
-		[PBVariable((VariableTypeKind)2, @"istr_mt", null, @"nvo_trim", null, null, (PBModifier)0, @"")]
+		[PBVariable(VariableTypeKind.Instance, @"istr_mt", null, @"nvo_trim", null, null, PBModifier.None, @"")]
 		[Sybase.PowerBuilder.PBArray(typeof(Sybase.PowerBuilder.PBString))]
 		public PBUnboundedStringArray istr_mt = new PBUnboundedStringArray();
 
-		[PBVariable((VariableTypeKind)2, @"istr_md", null, @"nvo_trim", null, null, (PBModifier)0, @"")]
+		[PBVariable(VariableTypeKind.Instance, @"istr_md", null, @"nvo_trim", null, null, PBModifier.None, @"")]
 		[Sybase.PowerBuilder.PBArray(typeof(Sybase.PowerBuilder.PBString))]
 		public PBUnboundedStringArray istr_md = new PBUnboundedStringArray();
 
-		[PBVariable((VariableTypeKind)2, @"istr_header", null, @"nvo_trim", null, null, (PBModifier)0, @"")]
+		[PBVariable(VariableTypeKind.Instance, @"istr_header", null, @"nvo_trim", null, null, PBModifier.None, @"")]
 		public PBString istr_header = PBString.DefaultValue;
 
-		[PBVariable((VariableTypeKind)2, @"ib_connected", null, @"nvo_trim", false, typeof(Sybase.PowerBuilder.PBBoolean), (PBModifier)0, @"ib_connected = false")]
+		[PBVariable(VariableTypeKind.Instance, @"ib_connected", null, @"nvo_trim", false, typeof(Sybase.PowerBuilder.PBBoolean), PBModifier.None, @"ib_connected = false")]
 		public PBBoolean ib_connected = new PBBoolean(false);
 
-		[PBVariable((VariableTypeKind)2, @"gobj_trim", null, @"nvo_trim", null, null, (PBModifier)0, @"")]
+		[PBVariable(VariableTypeKind.Instance, @"gobj_trim", null, @"nvo_trim", null, null, PBModifier.None, @"")]
 		public PBOleObject gobj_trim = null;
 
 	#endregion
@@ -64,7 +64,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 
 	#region User Functions
 
-		[PBFunction("of_clean_phone_no", (PBModifier)0, (PBFunctionType)4)]
+		[PBFunction("of_clean_phone_no", PBModifier.None, PBFunctionType.Function)]
 		public virtual PBString of_clean_phone_no(PBString a_phone)
 		{
 			PBLong pos = PBLong.DefaultValue;

@@ -2,10 +2,10 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-[PBGroupAttribute("nvo_trim", PBGroupType.NonVisualObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroupAttribute("nvo_trim", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_trim : PBNonVisualObject
 {
-    [PBFunctionAttribute("of_get_linked_docs", PBModifier.Public, PBFunctionType.PBFunction)]
+    [PBFunctionAttribute("of_get_linked_docs", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__document_list of_get_linked_docs(PBString user_id, PBString request_id)
     {
         PBUnboundedLongArray ll_uri_list = new PBUnboundedLongArray();

@@ -19,13 +19,13 @@ using System.Security.Cryptography.X509Certificates;
 using Sybase.PowerBuilder.DB;
 
 // Generated from object nvo_web_input in group UNKNOWN
-[PBGroup("nvo_web_input", PBGroupType.WebForms, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("nvo_web_input", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_web_input : PBNonVisualObject
 {
-	[PBVariable(VariableTypeKind.InstanceVariable, "istr_prop_sys", null, "nvo_web_input", null, null, PBModifier.Public, "")]
+	[PBVariable(VariableTypeKind.Instance, "istr_prop_sys", null, "nvo_web_input", null, null, PBModifier.Public, "")]
 	public PBString istr_prop_sys = PBString.DefaultValue;
 
-	[PBVariable(VariableTypeKind.InstanceVariable, "proptransobj", null, "nvo_web_input", null, null, PBModifier.Public, "")]
+	[PBVariable(VariableTypeKind.Instance, "proptransobj", null, "nvo_web_input", null, null, PBModifier.Public, "")]
 	public PBTransaction proptransobj = null;
 
 	public c__nvo_web_input() {
@@ -47,7 +47,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 		base.destroy();
 	}
 
-	[PBFunction("of_create_udfs", PBModifier.Public, PBFunctionType.Instance)]
+	[PBFunction("of_create_udfs", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBString of_create_udfs(PBLong request_id, PBString resp_code) {
 		#region Method Body
 		PBLong ll_cnt = PBLong.DefaultValue;

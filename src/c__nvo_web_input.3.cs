@@ -138,10 +138,10 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                         new DBOutputVarInfo(false)
                     }, DBFetchDirection.Next), new PBDataType[]
                     {
-                        PBDataType.STRING,
-                        PBDataType.LONG,
-                        PBDataType.STRING,
-                        PBDataType.STRING
+                        PBDataType.String,
+                        PBDataType.Long,
+                        PBDataType.String,
+                        PBDataType.String
                     },
                     lv_fetch);
                 ls_str_desc = (PBString)lv_fetch[0];
@@ -278,9 +278,9 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                             new DBOutputVarInfo(false)
                         }, DBFetchDirection.Next), new PBDataType[]
                         {
-                            PBDataType.LONG,
-                            PBDataType.STRING,
-                            PBDataType.STRING
+                            PBDataType.Long,
+                            PBDataType.String,
+                            PBDataType.String
                         },
                         lv_fetch);
                     l_fetch_id = (PBLong)lv_fetch[0];
@@ -350,9 +350,9 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                             new DBOutputVarInfo(false)
                         }, DBFetchDirection.Next), new PBDataType[]
                         {
-                            PBDataType.LONG,
-                            PBDataType.STRING,
-                            PBDataType.STRING
+                            PBDataType.Long,
+                            PBDataType.String,
+                            PBDataType.String
                         },
                         lv_fetch);
                     l_fetch_id = (PBLong)lv_fetch[0];

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__nvo_web_input: PBNonVisualObject {
 
-	[PBFunction("of_new_address", PBModifier.None, PBFunctionType.Public)]
+	[PBFunction("of_new_address", PBModifier.None, PBFunctionType.Other)]
 	virtual public PBLong of_new_address( PBLong a_addr_id,  PBLong a_street_id,  PBString a_house_no,  PBString a_suffix,  PBString a_street,  PBString a_type,  PBString a_locality,  PBString a_pcode,  PBString a_prop_no,  PBString a_road_type,  PBString a_x_coord,  PBString a_y_coord,  PBLong a_address_ctr,  PBString user_id )
 	{
 	PBLong f_rs_get_property_no;
@@ -92,7 +92,7 @@ public partial class c__nvo_web_input: PBNonVisualObject {
 			"property_no," +
 			"road_type_code " +
 			"    from sr_new_address " +
-			"   where address_id = ", " "}, new IPBValue[]{l_original_address_id}), new DBOutputVarInfo[]{ new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{l_original_address_id}, _refparm0_, new PBDataType[]{PBDataType.StringLongChar,PBDataType.StringLongChar,PBDataType.NumberReal,PBDataType.StringLongChar,PBDataType.StringLongChar,PBDataType.StringLongChar,PBDataType.StringLongChar,PBDataType.StringLongChar,PBDataType.StringLongChar,}, c__traveller.GetCurrentApplication().sqlca);
+			"   where address_id = ", " "}, new IPBValue[]{l_original_address_id}), new DBOutputVarInfo[]{ new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{l_original_address_id}, _refparm0_, new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.Decimal,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,}, c__traveller.GetCurrentApplication().sqlca);
 		l_new_house_no = (PBString)_refparm0_[0];
 		l_new_suffix = (PBString)_refparm0_[1];
 		l_new_street_id = (PBLong)_refparm0_[2];

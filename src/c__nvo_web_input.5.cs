@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroupAttribute("nvo_web_input", PBGroupType.NVO, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroupAttribute("nvo_web_input", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_web_input : PBNonVisualObject
 {
 	#region User-Defined Functions
@@ -13,7 +13,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 	/// the method reuses a matching row or creates one. Any other id is treated as a known contact,
 	/// whose details are updated and audited.
 	/// </summary>
-	[PBFunctionAttribute("of_new_name", PBModifier.PUBLIC, PBFunctionType.LONGFUNCTION)]
+	[PBFunctionAttribute("of_new_name", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBLong of_new_name(PBLong a_name_id, PBString a_surname, PBString a_given, PBString a_initials, PBString a_title, PBString a_phone, PBString a_work, PBString a_mobile, PBString a_fax, PBString a_email, PBString a_company, PBLong a_name_ctr, PBString a_officer, PBString user_id)
 	{
 		var name_id = PBLong.DefaultValue;
@@ -94,7 +94,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ((DBDeclaration)lds_name));
 				IPBValue[] la_into = new IPBValue[1];
 				la_into[0] = ll_name_id2;
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ((DBDeclaration)lds_name), new DBStatement( new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), new PBDataType[]{PBDataType.LONGDATATYPE}, la_into);
+				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ((DBDeclaration)lds_name), new DBStatement( new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, la_into);
 				ll_name_id2 = (PBLong)la_into[0];
 				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ((DBDeclaration)lds_name));
 			}
@@ -160,7 +160,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 					la_row[7] = ls_found_email;
 					la_row[8] = ls_found_company;
 					la_row[9] = ls_found_responsible_code;
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ((DBDeclaration)lds_name2), new DBStatement( new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), new PBDataType[]{PBDataType.LONGDATATYPE, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, la_row);
+					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ((DBDeclaration)lds_name2), new DBStatement( new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, la_row);
 					ll_found_id = (PBLong)la_row[0];
 					ls_found_surname = (PBString)la_row[1];
 					ls_found_given_names = (PBString)la_row[2];
@@ -234,7 +234,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 				// The stored counter is read so that an existing non-zero count is never
 				// overwritten.
 				DBStatement lst_ctr = new DBStatement(new DBStatement(new string[]{"select name_ctr     from sr_new_name    where name_id = ", " "}, new IPBValue[]{name_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_ctr, new IPBValue[]{name_id}, la_ctr, new PBDataType[]{PBDataType.LONGDATATYPE}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_ctr, new IPBValue[]{name_id}, la_ctr, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				li_name_ctr2 = (PBLong)la_ctr[0];
 				// A null counter is treated as 0, so the caller's counter can fill it.
 				if ((bool)(PBSystemFunctions.IsNull(li_name_ctr2)))
@@ -304,7 +304,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 			la_current[9] = ls_curr_company;
 			la_current[10] = li_name_ctr2;
 			DBStatement lst_current = new DBStatement(new DBStatement(new string[]{"select surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,fax_no,   email_address,company_name,name_ctr     from sr_new_name    where name_id = ", " "}, new IPBValue[]{name_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_current, new IPBValue[]{name_id}, la_current, new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONGDATATYPE}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_current, new IPBValue[]{name_id}, la_current, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			ls_curr_surname = (PBString)la_current[0];
 			ls_curr_given_names = (PBString)la_current[1];
 			ls_curr_initials = (PBString)la_current[2];
@@ -374,7 +374,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 					IPBValue[] la_ctr = new IPBValue[1];
 					la_ctr[0] = li_name_ctr2;
 					DBStatement lst_ctr = new DBStatement(new DBStatement(new string[]{"select name_ctr     from sr_new_name    where name_id = ", " "}, new IPBValue[]{name_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_ctr, new IPBValue[]{name_id}, la_ctr, new PBDataType[]{PBDataType.LONGDATATYPE}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_ctr, new IPBValue[]{name_id}, la_ctr, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 					li_name_ctr2 = (PBLong)la_ctr[0];
 					if ((bool)(PBSystemFunctions.IsNull(li_name_ctr2)))
 					{

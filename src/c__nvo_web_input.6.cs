@@ -218,7 +218,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
 							new DBOutputVarInfo[] {new DBOutputVarInfo(false)}),
 						new IPBValue[] {csql_record_key},
 						outputs,
-						new PBDataType[] {PBDataType.Integer},
+						new PBDataType[] {PBDataType.Int},
 						c__traveller.GetCurrentApplication().sqlca);
 
 					iInt = (PBInt)outputs[0];
@@ -432,7 +432,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
 						new IPBValue[] {change_field,
 							csql_record_key},
 						outputs,
-						new PBDataType[] {PBDataType.Integer},
+						new PBDataType[] {PBDataType.Int},
 						c__traveller.GetCurrentApplication().sqlca);
 
 					iInt = (PBInt)outputs[0];

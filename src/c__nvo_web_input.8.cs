@@ -50,7 +50,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 			DBStatement stmt1 = new DBStatement(
 				new DBStatement(new string[]{"select service_code,request_code,function_code     from sr_web_input    where request_id = ", " "}, params1),
 				new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, stmt1, params1, args1, new PBDataType[]{PBDataType.CharType,PBDataType.CharType,PBDataType.CharType}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, stmt1, params1, args1, new PBDataType[]{PBDataType.PBChar,PBDataType.PBChar,PBDataType.PBChar}, c__traveller.GetCurrentApplication().sqlca);
 			l_service = (PBString)args1[0];
 			l_request = (PBString)args1[1];
 			l_function = (PBString)args1[2];
@@ -185,7 +185,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 							"    and udf_no = ",
 							" "}, params4),
 						new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, stmt4, params4, args2, new PBDataType[]{PBDataType.CharType}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, stmt4, params4, args2, new PBDataType[]{PBDataType.PBChar}, c__traveller.GetCurrentApplication().sqlca);
 					ls_data_value = (PBString)args2[0];
 
 					// An audit entry is only written or updated when the submitted value differs
@@ -207,7 +207,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 								"    and operation = 'M'    and record_key = ",
 								" "}, params5),
 							new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, stmt5, params5, args3, new PBDataType[]{PBDataType.IntType}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, stmt5, params5, args3, new PBDataType[]{PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 						li_count = (PBInt)args3[0];
 
 						// With no existing entry, a new one is written that records both the held

@@ -10,7 +10,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
     /// from sr_actn_reqd_code and are keyed on reason, service, request and function codes.
     /// Working-day rules come from the request-type or request-function calendar.
     /// </summary>
-    [PBFunction("uo_get_escalation_details", PBModifier.PUBLIC, PBFunctionType.FUNCTION)]
+    [PBFunction("uo_get_escalation_details", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__st_rs_req_sum uo_get_escalation_details(PBString service_code, PBString request_code, PBString function_code, PBString reason_assigned, PBString request_officer, PBString input_officer, PBString action_officer, PBDateTime booked_time) {
         PBInt  i_om = PBInt.DefaultValue;
         PBInt  i_oh = PBInt.DefaultValue;
@@ -121,7 +121,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
         sql_select = new DBStatement(sql_stmt, out_info);
         sql_args = new IPBValue[] { (IPBValue)reason_assigned, (IPBValue)service_code, (IPBValue)request_code, (IPBValue)function_code };
-        out_types = new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.INTEGER, PBDataType.INTEGER, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.INTEGER, PBDataType.INTEGER, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.INTEGER, PBDataType.INTEGER, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.INTEGER, PBDataType.INTEGER};
+        out_types = new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long};
         // Results come back through esc_values, not through the locals it was built from, so the
         // locals are only valid after the reassignments that follow.
         PBSQL.Select(rt_this, sql_select, sql_args, esc_values, out_types, c__traveller.GetCurrentApplication().sqlca);
@@ -176,7 +176,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
             out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             sql_select = new DBStatement(sql_stmt, out_info);
             sql_args = new IPBValue[] { (IPBValue)service_code, (IPBValue)request_code };
-            out_types = new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING};
+            out_types = new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String};
             PBSQL.Select(rt_this, sql_select, sql_args, cal_values, out_types, c__traveller.GetCurrentApplication().sqlca);
             incl_sat = (PBString)cal_values[0];
             incl_sun = (PBString)cal_values[1];
@@ -197,7 +197,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
             out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             sql_select = new DBStatement(sql_stmt, out_info);
             sql_args = new IPBValue[] { (IPBValue)service_code, (IPBValue)request_code, (IPBValue)function_code };
-            out_types = new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING};
+            out_types = new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String};
             PBSQL.Select(rt_this, sql_select, sql_args, cal_values, out_types, c__traveller.GetCurrentApplication().sqlca);
             incl_sat = (PBString)cal_values[0];
             incl_sun = (PBString)cal_values[1];
@@ -216,7 +216,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
         out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
         sql_select = new DBStatement(sql_stmt, out_info);
         sql_args = new IPBValue[] { (IPBValue)action_officer };
-        out_types = new PBDataType[] {PBDataType.STRING};
+        out_types = new PBDataType[] {PBDataType.String};
         PBSQL.Select(rt_this, sql_select, sql_args, sup_values, out_types, c__traveller.GetCurrentApplication().sqlca);
         s_supervisor = (PBString)sup_values[0];
         // Null day or hour amounts from the rules row become 0, so they add nothing to the running
@@ -348,7 +348,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
             out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             sql_select = new DBStatement(sql_stmt, out_info);
             sql_args = new IPBValue[] { (IPBValue)input_officer };
-            out_types = new PBDataType[] {PBDataType.STRING, PBDataType.STRING};
+            out_types = new PBDataType[] {PBDataType.String, PBDataType.String};
             PBSQL.Select(rt_this, sql_select, sql_args, name_values, out_types, c__traveller.GetCurrentApplication().sqlca);
             surname = (PBString)name_values[0];
             given_names = (PBString)name_values[1];
@@ -375,7 +375,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
             out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             sql_select = new DBStatement(sql_stmt, out_info);
             sql_args = new IPBValue[] { (IPBValue)request_officer };
-            out_types = new PBDataType[] {PBDataType.STRING, PBDataType.STRING};
+            out_types = new PBDataType[] {PBDataType.String, PBDataType.String};
             PBSQL.Select(rt_this, sql_select, sql_args, name_values, out_types, c__traveller.GetCurrentApplication().sqlca);
             surname = (PBString)name_values[0];
             given_names = (PBString)name_values[1];
@@ -397,7 +397,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
             out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             sql_select = new DBStatement(sql_stmt, out_info);
             sql_args = new IPBValue[] { (IPBValue)action_officer };
-            out_types = new PBDataType[] {PBDataType.STRING, PBDataType.STRING};
+            out_types = new PBDataType[] {PBDataType.String, PBDataType.String};
             PBSQL.Select(rt_this, sql_select, sql_args, name_values, out_types, c__traveller.GetCurrentApplication().sqlca);
             surname = (PBString)name_values[0];
             given_names = (PBString)name_values[1];
@@ -422,7 +422,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
             out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             sql_select = new DBStatement(sql_stmt, out_info);
             sql_args = new IPBValue[] { (IPBValue)s_notify_oth };
-            out_types = new PBDataType[] {PBDataType.STRING, PBDataType.STRING};
+            out_types = new PBDataType[] {PBDataType.String, PBDataType.String};
             PBSQL.Select(rt_this, sql_select, sql_args, name_values, out_types, c__traveller.GetCurrentApplication().sqlca);
             surname = (PBString)name_values[0];
             given_names = (PBString)name_values[1];
@@ -446,7 +446,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
             out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             sql_select = new DBStatement(sql_stmt, out_info);
             sql_args = new IPBValue[] { (IPBValue)s_supervisor };
-            out_types = new PBDataType[] {PBDataType.STRING, PBDataType.STRING};
+            out_types = new PBDataType[] {PBDataType.String, PBDataType.String};
             PBSQL.Select(rt_this, sql_select, sql_args, name_values, out_types, c__traveller.GetCurrentApplication().sqlca);
             surname = (PBString)name_values[0];
             given_names = (PBString)name_values[1];

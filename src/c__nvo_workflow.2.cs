@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__nvo_workflow : PBNonVisualObject
 {
-	[PBFunction("uo_stack_wflow_acts", PBModifier.Public, PBFunctionType.Instance)]
+	[PBFunction("uo_stack_wflow_acts", PBModifier.Public, PBFunctionType.Function)]
 	public virtual void uo_stack_wflow_acts()
 	{
 		PBLong ll_actions = new PBLong();
@@ -178,7 +178,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
 	/// It uses the same skip rule and officer rules as the profile steps, but only knows the labels
 	/// A, I, K and R.
 	/// </summary>
-	[PBFunction("uo_stack_manual_acts", PBModifier.Public, PBFunctionType.Instance)]
+	[PBFunction("uo_stack_manual_acts", PBModifier.Public, PBFunctionType.Function)]
 	public virtual void uo_stack_manual_acts()
 	{
 		PBLong ll_actions = new PBLong();
@@ -317,7 +317,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
 	/// when that array is empty. For example, with il_all_ord_no = {10, 20}, 20 gives false and 30
 	/// gives true.
 	/// </summary>
-	[PBFunction("uo_chk_if_needed", PBModifier.Public, PBFunctionType.Instance)]
+	[PBFunction("uo_chk_if_needed", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBBoolean uo_chk_if_needed(PBLong a_ord_no)
 	{
 		PBLong ll_idx = new PBLong();

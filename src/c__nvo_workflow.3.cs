@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__nvo_workflow : PBNonVisualObject
 {
-	[PBFunction(name=@"uo_process_stack", extendedProperties=(int)PBModifier.Default, type=PBFunctionType.Event)]
+	[PBFunction(name=@"uo_process_stack", extendedProperties=(int)PBModifier.None, type=PBFunctionType.Event)]
 	public virtual void uo_process_stack()
 	{
 		PBLong ll_sqlca_code=PBLong.DefaultValue;
@@ -70,7 +70,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
 		
 		// Reads one sr_requests row for il_request into the eight locals below, in column order;
 		// the result code is kept in ll_sqlca_code but no branch here checks it.
-		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select service_code,request_code,function_code,booked_date,status_date,finalised_ind,status_code,booked_time     from sr_requests    where request_id = ", " "}, new IPBValue[]{this.il_request}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{this.il_request}, lvals_into, new PBDataType[]{(PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)4, (PBDataType)4, (PBDataType)10, (PBDataType)10, (PBDataType)4}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select service_code,request_code,function_code,booked_date,status_date,finalised_ind,status_code,booked_time     from sr_requests    where request_id = ", " "}, new IPBValue[]{this.il_request}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{this.il_request}, lvals_into, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca);
 		
 		lstr_service_code = (PBString)lvals_into[0];
 		
@@ -212,7 +212,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
 		this.uo_insert_json_foot();
 	}
 
-	[PBFunction(name=@"uo_insert_json_head", extendedProperties=(int)PBModifier.Default, type=PBFunctionType.Event)]
+	[PBFunction(name=@"uo_insert_json_head", extendedProperties=(int)PBModifier.None, type=PBFunctionType.Event)]
 	public virtual void uo_insert_json_head()
 	{
 		// Opens the top-level object and its "nodes" array; the closing brackets are left to

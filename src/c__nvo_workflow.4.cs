@@ -105,7 +105,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 		new DBOutputVarInfo[] { new DBOutputVarInfo( false )}),
 		new IPBValue[] { ls_act_code},
 		PB_EvalVar1,
-		new PBDataType[] { PBDataType.STRING_TYPE}
+		new PBDataType[] { PBDataType.String}
 		,
 		 c__traveller.GetCurrentApplication().sqlca);
 			ls_act_desc = (PBString)PB_EvalVar1[0];}
@@ -202,7 +202,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 		new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false )}),
 		new IPBValue[] { ll_act_id},
 		PB_EvalVar2,
-		new PBDataType[] { PBDataType.LONG_TYPE, PBDataType.LONG_TYPE, PBDataType.LONG_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE
+		new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String
 }
 		,
 		 c__traveller.GetCurrentApplication().sqlca);
@@ -234,7 +234,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 		new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false )}),
 		new IPBValue[] { istr_service, istr_request, istr_function, ll_ord_no},
 		PB_EvalVar3,
-		new PBDataType[] { PBDataType.LONG_TYPE, PBDataType.LONG_TYPE, PBDataType.LONG_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE
+		new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String
 }
 		,
 		 c__traveller.GetCurrentApplication().sqlca);
@@ -265,7 +265,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 		new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false )}),
 		new IPBValue[] { ll_act_id},
 		PB_EvalVar4,
-		new PBDataType[] { PBDataType.LONG_TYPE, PBDataType.LONG_TYPE, PBDataType.LONG_TYPE
+		new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.Long
 }
 		,
 		 c__traveller.GetCurrentApplication().sqlca);
@@ -390,7 +390,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 		new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false )}),
 		new IPBValue[] { ll_act_id},
 		PB_EvalVar5,
-		new PBDataType[] { PBDataType.STRING_TYPE, PBDataType.STRING_TYPE, PBDataType.DATETIME_TYPE, PBDataType.STRING_TYPE, PBDataType.DATETIME_TYPE, PBDataType.STRING_TYPE
+		new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.String
 }
 		,
 		 c__traveller.GetCurrentApplication().sqlca);
@@ -524,7 +524,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 		new DBOutputVarInfo[] { new DBOutputVarInfo( false )}),
 		new IPBValue[] { ls_assigned_outcome},
 		PB_EvalVar6,
-		new PBDataType[] { PBDataType.STRING_TYPE}
+		new PBDataType[] { PBDataType.String}
 		,
 		 c__traveller.GetCurrentApplication().sqlca);
 					ls_outcome_name = (PBString)PB_EvalVar6[0];}
@@ -634,7 +634,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 		new DBOutputVarInfo[] { new DBOutputVarInfo( false )}),
 		new IPBValue[] { ll_act_id},
 		PB_EvalVar7,
-		new PBDataType[] { PBDataType.LONG_TYPE}
+		new PBDataType[] { PBDataType.Long}
 		,
 		 c__traveller.GetCurrentApplication().sqlca);
 		ll_count = (PBLong)PB_EvalVar7[0];}

@@ -1,4 +1,4 @@
-[Sybase.PowerBuilder.PBGroupAttribute("nvo_workflow", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("nvo_workflow", Sybase.PowerBuilder.PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject
 {
 
@@ -8,7 +8,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject
 	/// when there is no match. For example, with {40, 17, 40}, a value of 40 gives 1 and 99 gives
 	/// 0.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("uo_get_parent_key", Sybase.PowerBuilder.PBModifier.Public, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("uo_get_parent_key", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual Sybase.PowerBuilder.PBLong uo_get_parent_key(Sybase.PowerBuilder.PBLong a_after_pos)
 	{
 		Sybase.PowerBuilder.PBLong ll_i=Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -48,7 +48,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject
 	/// once, after the last array element has been added to istr_json. Calling it twice appends the
 	/// characters twice.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("uo_insert_json_foot", Sybase.PowerBuilder.PBModifier.Public, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("uo_insert_json_foot", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual void uo_insert_json_foot()
 	{
 
@@ -62,7 +62,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject
 	/// entry is expected as three three-digit fields at fixed offsets, e.g. "255,128,000", which
 	/// gives 255, 128 and 0.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("uo_get_colours", Sybase.PowerBuilder.PBModifier.Public, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("uo_get_colours", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual void uo_get_colours()
 	{
 		Sybase.PowerBuilder.PBString ls_colour=Sybase.PowerBuilder.PBString.DefaultValue;

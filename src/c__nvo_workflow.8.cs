@@ -55,7 +55,7 @@ private static bool uo_wf_sqlca_ok() {
     return (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0);
 }
 
-[PBFunction("uo_build_workflow", (PBModifier)0, (PBFunctionType)4)]
+[PBFunction("uo_build_workflow", PBModifier.None, PBFunctionType.Function)]
 public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString request_code, PBString function_code, PBLong request_id) {
 
     PBLong ll_row = PBLong.DefaultValue;
@@ -246,16 +246,16 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
              "   where request_id = ",
              " "}, new IPBValue[] {
              request_id}, lv_out, new PBDataType[] {
-             (PBDataType)10,
-             (PBDataType)10,
-             (PBDataType)10,
-             (PBDataType)10,
-             (PBDataType)10,
-             (PBDataType)10,
-             (PBDataType)10,
-             (PBDataType)4,
-             (PBDataType)4,
-             (PBDataType)10});
+             PBDataType.String,
+             PBDataType.String,
+             PBDataType.String,
+             PBDataType.String,
+             PBDataType.String,
+             PBDataType.String,
+             PBDataType.String,
+             PBDataType.DateTime,
+             PBDataType.DateTime,
+             PBDataType.String});
        ls_service_code = (PBString)lv_out[0];
        ls_request_code = (PBString)lv_out[1];
        ls_function_code = (PBString)lv_out[2];
@@ -294,11 +294,11 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
              ls_service_code,
              ls_request_code,
              ls_function_code}, lv_out, new PBDataType[] {
-             (PBDataType)10,
-             (PBDataType)10,
-             (PBDataType)8,
-             (PBDataType)8,
-             (PBDataType)10});
+             PBDataType.String,
+             PBDataType.String,
+             PBDataType.Long,
+             PBDataType.Long,
+             PBDataType.String});
        ls_oride_ind = (PBString)lv_out[0];
        ls_req_priority_code = (PBString)lv_out[1];
        ll_normal_response = (PBLong)lv_out[2];
@@ -329,10 +329,10 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
              " "}, new IPBValue[] {
              ls_service_code,
              ls_request_code}, lv_out, new PBDataType[] {
-             (PBDataType)10,
-             (PBDataType)8,
-             (PBDataType)8,
-             (PBDataType)10});
+             PBDataType.String,
+             PBDataType.Long,
+             PBDataType.Long,
+             PBDataType.String});
        ls_req_priority_code = (PBString)lv_out[0];
        ll_normal_response = (PBLong)lv_out[1];
        ll_normal_hours = (PBLong)lv_out[2];
@@ -370,22 +370,22 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
              ll_in_id_no,
              ls_priority_code};
        uo_wf_fetch(c2, lv_out, new PBDataType[] {
-             (PBDataType)8,
-             (PBDataType)10,
-             (PBDataType)10,
-             (PBDataType)10,
-             (PBDataType)8,
-             (PBDataType)8,
-             (PBDataType)10,
-             (PBDataType)10,
-             (PBDataType)10,
-             (PBDataType)8,
-             (PBDataType)10,
-             (PBDataType)10,
-             (PBDataType)10,
-             (PBDataType)10,
-             (PBDataType)8,
-             (PBDataType)10});
+             PBDataType.Long,
+             PBDataType.String,
+             PBDataType.String,
+             PBDataType.String,
+             PBDataType.Long,
+             PBDataType.Long,
+             PBDataType.String,
+             PBDataType.String,
+             PBDataType.String,
+             PBDataType.Long,
+             PBDataType.String,
+             PBDataType.String,
+             PBDataType.String,
+             PBDataType.String,
+             PBDataType.Long,
+             PBDataType.String});
        ll_position_no = (PBLong)lv_out[0];
        ls_assign_code = (PBString)lv_out[1];
        ls_responsible_code = (PBString)lv_out[2];
@@ -439,7 +439,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
           ls_req_priority_name};
     uo_wf_select(ls_priority_sql, new IPBValue[] {
           ls_req_priority_code}, lv_out, new PBDataType[] {
-          (PBDataType)10});
+          PBDataType.String});
     ls_req_priority_name = (PBString)lv_out[0];
     ls_responsible_name = c__f_rs_get_officer_name.f_rs_get_officer_name(ls_req_responsible_code);
     // An upper bound above zero means at least one profile step was fetched; only then are the
@@ -523,7 +523,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                    ls_priority_name};
              uo_wf_select(ls_priority_sql, new IPBValue[] {
                    ls_priority_code}, lv_out, new PBDataType[] {
-                   (PBDataType)10});
+                   PBDataType.String});
              ls_priority_name = (PBString)lv_out[0];
              if (uo_wf_sqlca_ok()) {
                 lstr_det.priority = ls_priority_name;
@@ -730,20 +730,20 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                       ls_status_code,
                       ls_change_booked};
                 uo_wf_fetch(c3, lv_out, new PBDataType[] {
-                      (PBDataType)8,
-                      (PBDataType)10,
-                      (PBDataType)10,
-                      (PBDataType)10,
-                      (PBDataType)10,
-                      (PBDataType)10,
-                      (PBDataType)10,
-                      (PBDataType)10,
-                      (PBDataType)10,
-                      (PBDataType)4,
-                      (PBDataType)4,
-                      (PBDataType)4,
-                      (PBDataType)10,
-                      (PBDataType)10});
+                      PBDataType.Long,
+                      PBDataType.String,
+                      PBDataType.String,
+                      PBDataType.String,
+                      PBDataType.String,
+                      PBDataType.String,
+                      PBDataType.String,
+                      PBDataType.String,
+                      PBDataType.String,
+                      PBDataType.DateTime,
+                      PBDataType.DateTime,
+                      PBDataType.DateTime,
+                      PBDataType.String,
+                      PBDataType.String});
                 ll_action_id = (PBLong)lv_out[0];
                 ls_act_responsible = (PBString)lv_out[1];
                 ls_reason_assigned = (PBString)lv_out[2];
@@ -792,7 +792,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                          ls_status};
                    uo_wf_select(ls_status_sql, new IPBValue[] {
                          ls_status_code}, lv_out, new PBDataType[] {
-                         (PBDataType)10});
+                         PBDataType.String});
                    ls_status = (PBString)lv_out[0];
                    if (uo_wf_sqlca_ok()) {
                       lstr_act.status = ls_status;
@@ -803,8 +803,8 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                             ls_given_names};
                       uo_wf_select(ls_responsible_sql, new IPBValue[] {
                             ls_act_responsible}, lv_out, new PBDataType[] {
-                            (PBDataType)10,
-                            (PBDataType)10});
+                            PBDataType.String,
+                            PBDataType.String});
                       ls_surname = (PBString)lv_out[0];
                       ls_given_names = (PBString)lv_out[1];
                       if (uo_wf_sqlca_ok()) {
@@ -826,7 +826,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                             ls_priority_name};
                       uo_wf_select(ls_priority_sql, new IPBValue[] {
                             ls_act_priority_code}, lv_out, new PBDataType[] {
-                            (PBDataType)10});
+                            PBDataType.String});
                       ls_priority_name = (PBString)lv_out[0];
                       if (uo_wf_sqlca_ok()) {
                          lstr_act.priority = ls_priority_name;
@@ -880,7 +880,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                             ls_request_code,
                             ls_function_code,
                             ls_reason_assigned}, lv_out, new PBDataType[] {
-                            (PBDataType)10});
+                            PBDataType.String});
                       ls_assign_name = (PBString)lv_out[0];
                       if (uo_wf_sqlca_ok()) {
                          lstr_act.action_required = ls_assign_name;
@@ -892,7 +892,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                             ls_outcome_name};
                       uo_wf_select(ls_action_name_sql, new IPBValue[] {
                             ls_outcome_code}, lv_out, new PBDataType[] {
-                            (PBDataType)10});
+                            PBDataType.String});
                       ls_outcome_name = (PBString)lv_out[0];
                       if (uo_wf_sqlca_ok()) {
                          lstr_act.action_completed = ls_outcome_name;
@@ -1016,20 +1016,20 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                    ls_status_code,
                    ls_change_booked};
              uo_wf_fetch(c4, lv_out, new PBDataType[] {
-                   (PBDataType)8,
-                   (PBDataType)10,
-                   (PBDataType)10,
-                   (PBDataType)10,
-                   (PBDataType)10,
-                   (PBDataType)10,
-                   (PBDataType)10,
-                   (PBDataType)10,
-                   (PBDataType)10,
-                   (PBDataType)4,
-                   (PBDataType)4,
-                   (PBDataType)4,
-                   (PBDataType)10,
-                   (PBDataType)10});
+                   PBDataType.Long,
+                   PBDataType.String,
+                   PBDataType.String,
+                   PBDataType.String,
+                   PBDataType.String,
+                   PBDataType.String,
+                   PBDataType.String,
+                   PBDataType.String,
+                   PBDataType.String,
+                   PBDataType.DateTime,
+                   PBDataType.DateTime,
+                   PBDataType.DateTime,
+                   PBDataType.String,
+                   PBDataType.String});
              ll_action_id = (PBLong)lv_out[0];
              ls_act_responsible = (PBString)lv_out[1];
              ls_reason_assigned = (PBString)lv_out[2];
@@ -1077,7 +1077,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                       ls_status};
                 uo_wf_select(ls_status_sql, new IPBValue[] {
                       ls_status_code}, lv_out, new PBDataType[] {
-                      (PBDataType)10});
+                      PBDataType.String});
                 ls_status = (PBString)lv_out[0];
                 if (uo_wf_sqlca_ok()) {
                    lstr_act.status = ls_status;
@@ -1088,8 +1088,8 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                          ls_given_names};
                    uo_wf_select(ls_responsible_sql, new IPBValue[] {
                          ls_act_responsible}, lv_out, new PBDataType[] {
-                         (PBDataType)10,
-                         (PBDataType)10});
+                         PBDataType.String,
+                         PBDataType.String});
                    ls_surname = (PBString)lv_out[0];
                    ls_given_names = (PBString)lv_out[1];
                    if (uo_wf_sqlca_ok()) {
@@ -1108,7 +1108,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                          ls_priority_name};
                    uo_wf_select(ls_priority_sql, new IPBValue[] {
                          ls_act_priority_code}, lv_out, new PBDataType[] {
-                         (PBDataType)10});
+                         PBDataType.String});
                    ls_priority_name = (PBString)lv_out[0];
                    if (uo_wf_sqlca_ok()) {
                       lstr_act.priority = ls_priority_name;
@@ -1123,7 +1123,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                          ls_request_code,
                          ls_function_code,
                          ls_reason_assigned}, lv_out, new PBDataType[] {
-                         (PBDataType)10});
+                         PBDataType.String});
                    ls_assign_name = (PBString)lv_out[0];
                    if (uo_wf_sqlca_ok()) {
                       lstr_act.action_required = ls_assign_name;
@@ -1135,7 +1135,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                          ls_outcome_name};
                    uo_wf_select(ls_action_name_sql, new IPBValue[] {
                          ls_outcome_code}, lv_out, new PBDataType[] {
-                         (PBDataType)10});
+                         PBDataType.String});
                    ls_outcome_name = (PBString)lv_out[0];
                    if (uo_wf_sqlca_ok()) {
                       lstr_act.action_completed = ls_outcome_name;

@@ -9,7 +9,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
 	/// Appends one item object to istr_json per call, so items appear in call order and the text
 	/// only grows.
 	/// </summary>
-	[PBFunction("uo_insert_json_data", PBModifier.None,PBFunctionType.Integer)]
+	[PBFunction("uo_insert_json_data", PBModifier.None,PBFunctionType.Other)]
 	public virtual void uo_insert_json_data(PBLong key, PBLong parent_key, PBString title_1,PBString title_2, PBString title_3, PBString title_4, PBString status, PBInt count, PBString action_format, PBString overdue, PBString date_info)
 	{
 		// A length under 20 counts as "no item written yet", so the first object gets no leading

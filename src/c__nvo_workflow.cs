@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 [PBGroup("nvo_workflow", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
 public partial class c__nvo_workflow : PBNonVisualObject
 {
-	[PBFunction("uo_build_wflow_json", PBModifier.Unknown, PBFunctionType.Event)]
+	[PBFunction("uo_build_wflow_json", PBModifier.None, PBFunctionType.Event)]
 	public virtual PBString uo_build_wflow_json(PBLong request_id)
 	{
 		// The request id is kept on the instance because the stacking steps below read it rather
@@ -40,7 +40,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
 		return istr_json;
 	}
 
-	[PBFunction("uo_stack_active_acts", PBModifier.Unknown, PBFunctionType.Event)]
+	[PBFunction("uo_stack_active_acts", PBModifier.None, PBFunctionType.Event)]
 	public virtual void uo_stack_active_acts()
 	{
 		PBLong sqlcode = PBLong.DefaultValue;

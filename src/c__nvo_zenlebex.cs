@@ -1,7 +1,7 @@
 using System;
 using Sybase.PowerBuilder;
 
-[PBGroup(@"nvo_zenlebex", PBGroupType.NONVISUALOBJECT, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup(@"nvo_zenlebex", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_zenlebex : PBNonVisualObject {
 
 	/// <summary>
@@ -9,7 +9,7 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 	/// request by hand, posts it, and scans the XML reply as plain text. The site argument is
 	/// accepted but never written into this request.
 	/// </summary>
-	[PBFunctionAttribute(@"uf_get_prop_rating_address", PBModifier.PUBLIC,PBFunctionType.FUNCTION)]
+	[PBFunctionAttribute(@"uf_get_prop_rating_address", PBModifier.Public,PBFunctionType.Function)]
 	public virtual c__prop_rating_list uf_get_prop_rating_address(PBLong name_ctr, PBString prop_sys, PBString cloud_url, PBString user_id, PBString proc_exclude_ra, PBString proc_exclude_pt, PBString site){
 		// Positions below come from Pos and Mid. Both are 1-based, and Pos returns 0 when the text
 		// is not found, so every "> 0" test means "tag present".

@@ -7,7 +7,7 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 	/// Searches property ratings by name details. Only non-empty search fields are sent. A request
 	/// is made only if at least one of them is set.
 	/// </summary>
-	[PBFunctionAttribute(@"uf_get_prop_rating_names", PBModifier.PUBLIC,PBFunctionType.FUNCTION)]
+	[PBFunctionAttribute(@"uf_get_prop_rating_names", PBModifier.Public,PBFunctionType.Function)]
 	public virtual c__prop_rating_list uf_get_prop_rating_names(c__name_search a_params, PBString prop_sys, PBLong search_limit, PBString cloud_url, PBString user_id, PBString proc_exclude_ra, PBString proc_exclude_pt, PBString site){
 		PBLong _pos_start = PBLong.DefaultValue;
 		PBLong _pos_end = PBLong.DefaultValue;

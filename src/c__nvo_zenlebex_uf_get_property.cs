@@ -7,7 +7,7 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 	/// Fetches property details matching partial address data. Every property_details block in the
 	/// reply becomes one entry.
 	/// </summary>
-	[PBFunctionAttribute(@"uf_get_property", PBModifier.PUBLIC,PBFunctionType.FUNCTION)]
+	[PBFunctionAttribute(@"uf_get_property", PBModifier.Public,PBFunctionType.Function)]
 	public virtual c__property_list uf_get_property(PBString user_id, PBString prop_sys, PBString cloud_url, PBString proc_exclude_ra, PBString proc_exclude_pt, c__st_rs_addr_help a_addr_help){
 		PBLong _pos_start = PBLong.DefaultValue;
 		PBLong _pos_end = PBLong.DefaultValue;

@@ -6,7 +6,7 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 	/// Looks up one property's address and assessment details by its property number, and fills a
 	/// single result structure.
 	/// </summary>
-	[PBFunctionAttribute(@"uf_get_property_lookup", PBModifier.PUBLIC,PBFunctionType.FUNCTION)]
+	[PBFunctionAttribute(@"uf_get_property_lookup", PBModifier.Public,PBFunctionType.Function)]
 	public virtual c__st_rs_assno_addr uf_get_property_lookup(PBString user_id, PBString prop_sys, PBString cloud_url, PBString property_no){
 		PBLong _pos_start = PBLong.DefaultValue;
 		PBLong _pos_end = PBLong.DefaultValue;

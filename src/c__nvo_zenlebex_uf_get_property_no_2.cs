@@ -7,7 +7,7 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 	/// Looks up an assessment id and a match count from partial address details. It reads a single
 	/// result, not a list of records.
 	/// </summary>
-	[PBFunctionAttribute(@"uf_get_property_no_2", PBModifier.PUBLIC,PBFunctionType.FUNCTION)]
+	[PBFunctionAttribute(@"uf_get_property_no_2", PBModifier.Public,PBFunctionType.Function)]
 	public virtual c__prop_rating_list uf_get_property_no_2(PBString user_id, PBString prop_sys, PBString cloud_url, PBString proc_exclude_ra, PBString proc_exclude_pt, c__st_rs_addr_help a_addr_help){
 		PBLong _pos_start = PBLong.DefaultValue;
 		PBLong _pos_end = PBLong.DefaultValue;

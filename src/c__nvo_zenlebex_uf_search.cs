@@ -6,7 +6,7 @@ public partial class c__nvo_zenlebex : PBNonVisualObject {
 	/// Runs a general search with a type, a parameter and an optional list of property numbers.
 	/// Each search_details block in the reply becomes one result.
 	/// </summary>
-	[PBFunctionAttribute(@"uf_search", PBModifier.PUBLIC,PBFunctionType.FUNCTION)]
+	[PBFunctionAttribute(@"uf_search", PBModifier.Public,PBFunctionType.Function)]
 	public virtual c__search_list uf_search(PBString user_id, PBString prop_sys, PBString cloud_url, PBString search_type, PBString search_param, [PBArrayAttribute(typeof(PBString))] PBUnboundedStringArray prop_nos){
 		PBLong _pos_start = PBLong.DefaultValue;
 		PBLong _pos_end = PBLong.DefaultValue;

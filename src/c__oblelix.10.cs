@@ -124,7 +124,7 @@ public partial class c__oblelix : PBNonVisualObject {
 			+ "    from sr_responsible "
 			+ "   where responsible_code = ", " "}, new IPBValue[] {officer_code});
 		DBStatement tempArg3 = new DBStatement(tempArg2, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-		Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg3, new IPBValue[] {officer_code}, tempArg1, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg3, new IPBValue[] {officer_code}, tempArg1, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_update_by = (PBString)tempArg1[0];
 		// This helper removes the request from the statistics before the change and adds it back
 		// under the new codes afterwards.
@@ -163,9 +163,9 @@ public partial class c__oblelix : PBNonVisualObject {
 			new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 		// The output order must match the select column list and tempArg4 slot for slot;
 		// booked_time lands in ldt_due_date, the value the due date is compared against later.
-		Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg7, new IPBValue[] {a_request_id}, tempArg5, new PBDataType[] {PBDataType.DATETIME, PBDataType.DATETIME, PBDataType.STRING,
-			PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING,
-			PBDataType.STRING, PBDataType.DATETIME, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg7, new IPBValue[] {a_request_id}, tempArg5, new PBDataType[] {PBDataType.DateTime, PBDataType.DateTime, PBDataType.String,
+			PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+			PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ldt_status_date = (PBDateTime)tempArg5[0];
 		ldt_status_time = (PBDateTime)tempArg5[1];
 		ls_old_div = (PBString)tempArg5[2];
@@ -208,7 +208,7 @@ public partial class c__oblelix : PBNonVisualObject {
 		DBStatement tempArg11 = new DBStatement(tempArg10, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 		// The division and department are taken from the newly chosen responsible officer, not
 		// from the request, so they follow the reassignment.
-		Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg11, new IPBValue[] {ls_responsible_code}, tempArg9, new PBDataType[] {PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg11, new IPBValue[] {ls_responsible_code}, tempArg9, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_div = (PBString)tempArg9[0];
 		ls_dep = (PBString)tempArg9[1];
 		ls_provider_no = ls_provider;
@@ -221,7 +221,7 @@ public partial class c__oblelix : PBNonVisualObject {
 			DBStatement tempArg14 = new DBStatement(new string[] {"select default_prov "
 				+ "    from sr_parameters "}, (IPBValue[])null);
 			DBStatement tempArg15 = new DBStatement(tempArg14, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg15, (IPBValue[])null, tempArg13, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg15, (IPBValue[])null, tempArg13, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_prov = (PBString)tempArg13[0];
 			ls_provider_no = ls_prov;
 		}
@@ -400,10 +400,10 @@ public partial class c__oblelix : PBNonVisualObject {
 			tempArg17[3] = ls_u_data;
 			IPBValue[] tempArg18 = tempArg17;
 			DBCursor cursor1 = lcur_udf;
-			DBStatement tempArg19 = new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.NEXT);
+			DBStatement tempArg19 = new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next);
 			// order_no and udf_no are fetched as decimals into long variables. The loop stops on
 			// the first non-zero SQLCode, whether 100 for end of data or an error.
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor1, tempArg19, new PBDataType[] {PBDataType.DECIMAL, PBDataType.STRING, PBDataType.DECIMAL, PBDataType.STRING}, tempArg18);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor1, tempArg19, new PBDataType[] {PBDataType.Int, PBDataType.String, PBDataType.Int, PBDataType.String}, tempArg18);
 			ll_order = (PBLong)tempArg17[0];
 			ls_u_type = (PBString)tempArg17[1];
 			ll_udf_no = (PBLong)tempArg17[2];
@@ -444,7 +444,7 @@ public partial class c__oblelix : PBNonVisualObject {
 					+ "    and function_code = '*ALL*'"
 					+ "    and order_no = ", "    and udf_no = ", " "}, new IPBValue[] {ls_service_code, ll_order, ll_udf_no});
 				DBStatement tempArg23 = new DBStatement(tempArg22, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg23, new IPBValue[] {ls_service_code, ll_order, ll_udf_no}, tempArg21, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg23, new IPBValue[] {ls_service_code, ll_order, ll_udf_no}, tempArg21, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_udf_name = (PBString)tempArg21[0];
 			}
 			else if((bool)(ls_u_type == new PBString("R")))
@@ -457,7 +457,7 @@ public partial class c__oblelix : PBNonVisualObject {
 					+ "   where service_code = ", "    and request_code = ", "    and function_code = '*ALL*'"
 					+ "    and order_no = ", "    and udf_no = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ll_order, ll_udf_no});
 				DBStatement tempArg27 = new DBStatement(tempArg26, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg27, new IPBValue[] {ls_service_code, ls_request_code, ll_order, ll_udf_no}, tempArg25, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg27, new IPBValue[] {ls_service_code, ls_request_code, ll_order, ll_udf_no}, tempArg25, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_udf_name = (PBString)tempArg25[0];
 			}
 			else if((bool)(ls_u_type == new PBString("F")))
@@ -469,7 +469,7 @@ public partial class c__oblelix : PBNonVisualObject {
 					+ "    from sr_serv_udf "
 					+ "   where service_code = ", "    and request_code = ", "    and function_code = ", "    and order_no = ", "    and udf_no = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ll_order, ll_udf_no});
 				DBStatement tempArg31 = new DBStatement(tempArg30, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg31, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ll_order, ll_udf_no}, tempArg29, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg31, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ll_order, ll_udf_no}, tempArg29, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_udf_name = (PBString)tempArg29[0];
 			}
 			// Uses the SQLCode of the last statement. If udf_level is none of S, R or F, no select
@@ -505,7 +505,7 @@ public partial class c__oblelix : PBNonVisualObject {
 			+ "    from sr_responsible "
 			+ "   where responsible_code = ", " "}, new IPBValue[] {officer_code});
 		DBStatement tempArg36 = new DBStatement(tempArg35, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-		Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg36, new IPBValue[] {officer_code}, tempArg34, new PBDataType[] {PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg36, new IPBValue[] {officer_code}, tempArg34, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_sname = (PBString)tempArg34[0];
 		ls_givennames = (PBString)tempArg34[1];
 		if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)ls_sname))

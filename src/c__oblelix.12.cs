@@ -6,7 +6,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[Sybase.PowerBuilder.PBGroupAttribute("oblelix", (Sybase.PowerBuilder.PBGroupType)2, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("oblelix", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
 public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
 	[PBFunctionAttribute("recategorise_request", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__request_recategorise recategorise_request(PBLong a_request_id, PBString new_service, PBString new_request, PBString new_function, PBString comment_text, PBString officer_code, PBString email_act_officers, PBString email_resp_officer) {
@@ -40,9 +40,9 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
 			new DBOutputVarInfo(false),
 			new DBOutputVarInfo(false)}), new IPBValue[] {
 			a_request_id}, host__1, new PBDataType[] {
-			PBDataType.DataType__S,
-			PBDataType.DataType__S,
-			PBDataType.DataType__S}, 
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String}, 
 			c__traveller.GetCurrentApplication().sqlca);
 			// The current codes are read back from the host array after the select. They describe
 			// the old category, which the archive step below needs.
@@ -75,7 +75,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
 		// ws_status and ws_message.
 		return request_cat;
 	}
-	[PBFunctionAttribute("of_new_address", PBModifier.PrivateMode, PBFunctionType.Function)]
+	[PBFunctionAttribute("of_new_address", PBModifier.Private, PBFunctionType.Function)]
     private PBLong of_new_address(PBLong a_addr_id, PBLong a_street_id, PBString a_house_no, PBString a_suffix, PBString a_street, PBString a_type, PBString a_locality, PBString a_pcode, PBString a_prop_no, PBString a_road_type, PBString a_x_coord, PBString a_y_coord, PBLong a_address_ctr) {
         PBLong addrid = PBLong.DefaultValue;
         PBLong streetid = PBLong.DefaultValue;
@@ -196,15 +196,15 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
             new DBOutputVarInfo(false),
             new DBOutputVarInfo(false)}), new IPBValue[] {
             addrid}, host__1, new PBDataType[] {
-            PBDataType.DataType__S,
-            PBDataType.DataType__S,
-            PBDataType.DataType__L,
-            PBDataType.DataType__S,
-            PBDataType.DataType__S,
-            PBDataType.DataType__S,
-            PBDataType.DataType__S,
-            PBDataType.DataType__S,
-            PBDataType.DataType__S}, 
+            PBDataType.String,
+            PBDataType.String,
+            PBDataType.Long,
+            PBDataType.String,
+            PBDataType.String,
+            PBDataType.String,
+            PBDataType.String,
+            PBDataType.String,
+            PBDataType.String}, 
             c__traveller.GetCurrentApplication().sqlca);
             oldhouseno = (PBString)host__1[0];
             oldsuffix = (PBString)host__1[1];

@@ -20,7 +20,7 @@ using Sybase.PowerBuilder.Web;
 		/// Appends one contact to the parallel instance arrays; every array gets the same new
 		/// index, so they stay aligned row for row.
 		/// </summary>
-		[PBFunctionAttribute("addnamedetails", PBModifier.PUBLIC_NONE, PBFunctionType.SUBROUTINE)]
+		[PBFunctionAttribute("addnamedetails", PBModifier.None, PBFunctionType.Subroutine)]
 		public virtual void addnamedetails (PBString a_surname, PBString a_given, PBString a_initials, PBString a_title, PBString a_phone, PBString a_work, PBString a_mobile, PBString a_company, PBString a_email, PBString a_name_type, PBString a_fax, PBLong a_name_ctr, PBLong a_name_id, PBString a_responsible_code)
 		{
 			#region Locals
@@ -53,7 +53,7 @@ using Sybase.PowerBuilder.Web;
 				IPBValue[] uArg1 = new IPBValue[1];
 				uArg1[0] = ls_type;
 				// First treats the input as a description and fetches its code.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select name_type     from sr_name_type    where type_desc = ",@" " }, new IPBValue[] {ls_desc}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ls_desc}, uArg1, new PBDataType[] { PBDataType.STRING_TYPE }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select name_type     from sr_name_type    where type_desc = ",@" " }, new IPBValue[] {ls_desc}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ls_desc}, uArg1, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_type = (PBString)uArg1[0];
 			if (!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0)))
 			{
@@ -73,7 +73,7 @@ using Sybase.PowerBuilder.Web;
 				IPBValue[] uArg2 = new IPBValue[1];
 				uArg2[0] = ls_type;
 				// This lookup passes ls_desc, which still holds the original input, as the code.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select type_desc     from sr_name_type    where name_type = ",@" " }, new IPBValue[] {ls_desc}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ls_desc}, uArg2, new PBDataType[] { PBDataType.STRING_TYPE }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select type_desc     from sr_name_type    where name_type = ",@" " }, new IPBValue[] {ls_desc}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ls_desc}, uArg2, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_type = (PBString)uArg2[0];
 			// Matching neither a description nor a code falls back to the default name type; on
 			// success ls_desc keeps the input code unchanged.

@@ -56,7 +56,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 				,
 			new Sybase.PowerBuilder.IPBValue[] {
 				(Sybase.PowerBuilder.IPBValue)a_request_id}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
-				Sybase.PowerBuilder.PBDataType.PBString,Sybase.PowerBuilder.PBDataType.PBString,Sybase.PowerBuilder.PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_service = (Sybase.PowerBuilder.PBString)lv_into[0];
 		ls_request = (Sybase.PowerBuilder.PBString)lv_into[1];
 		ls_function = (Sybase.PowerBuilder.PBString)lv_into[2];
@@ -118,7 +118,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 				,
 			new Sybase.PowerBuilder.IPBValue[] {
 				(Sybase.PowerBuilder.IPBValue)service_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
-				Sybase.PowerBuilder.PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 		li_row_count = (Sybase.PowerBuilder.PBLong)lv_into[0];
 		
 		/*IF & */
@@ -150,7 +150,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 				,
 			new Sybase.PowerBuilder.IPBValue[] {
 				(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
-				Sybase.PowerBuilder.PBDataType.PBString,Sybase.PowerBuilder.PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_count_only1 = (Sybase.PowerBuilder.PBString)lv_into[0];
 		ls_mail_notify = (Sybase.PowerBuilder.PBString)lv_into[1];
 		
@@ -191,7 +191,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 					,
 				new Sybase.PowerBuilder.IPBValue[] {
 					(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code,(Sybase.PowerBuilder.IPBValue)function_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
-					Sybase.PowerBuilder.PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			li_row_count = (Sybase.PowerBuilder.PBLong)lv_into[0];
 			
 			/*IF & */
@@ -222,7 +222,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 					,
 				new Sybase.PowerBuilder.IPBValue[] {
 					(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code,(Sybase.PowerBuilder.IPBValue)function_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
-					Sybase.PowerBuilder.PBDataType.PBString,Sybase.PowerBuilder.PBDataType.PBString,Sybase.PowerBuilder.PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_oride_ind = (Sybase.PowerBuilder.PBString)lv_into[0];
 			ls_count_only1 = (Sybase.PowerBuilder.PBString)lv_into[1];
 			ls_mail_notify1 = (Sybase.PowerBuilder.PBString)lv_into[2];
@@ -244,7 +244,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 					,
 				new Sybase.PowerBuilder.IPBValue[] {
 					(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
-					Sybase.PowerBuilder.PBDataType.PBString,Sybase.PowerBuilder.PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_count_only1 = (Sybase.PowerBuilder.PBString)lv_into[0];
 			ls_mail_notify1 = (Sybase.PowerBuilder.PBString)lv_into[1];
 		}
@@ -264,7 +264,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 					,
 				new Sybase.PowerBuilder.IPBValue[] {
 					(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
-					Sybase.PowerBuilder.PBDataType.PBString,Sybase.PowerBuilder.PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_count_only = (Sybase.PowerBuilder.PBString)lv_into[0];
 			ls_mail_notify1 = (Sybase.PowerBuilder.PBString)lv_into[1];
 		}
@@ -305,7 +305,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 						,
 					new Sybase.PowerBuilder.IPBValue[] {
 						(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
-						Sybase.PowerBuilder.PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				li_row_count1 = (Sybase.PowerBuilder.PBLong)lv_into[0];
 			}
 			else
@@ -322,7 +322,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 						,
 					new Sybase.PowerBuilder.IPBValue[] {
 						(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code,(Sybase.PowerBuilder.IPBValue)function_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
-						Sybase.PowerBuilder.PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				li_row_count1 = (Sybase.PowerBuilder.PBLong)lv_into[0];
 			}
 			

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__oblelix : PBNonVisualObject
 {
-	[PBFunctionAttribute("recategorise_request_v5", PBModifier.Public, PBFunctionType.NamedFunction)]
+	[PBFunctionAttribute("recategorise_request_v5", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__request_recategorise recategorise_request_v5(PBLong a_request_id, PBString new_service, PBString new_request, PBString new_function, PBString comment_text, PBString officer_code, PBString email_act_officers, PBString email_resp_officer) {
 		PBLong rtn = PBLong.DefaultValue;
 		PBString holdmessage = PBString.DefaultValue;
@@ -36,9 +36,9 @@ public partial class c__oblelix : PBNonVisualObject
 		PBSQL.Select(session_1, statement_1, 
 			new IPBValue[]{(IPBValue)(object)a_request_id}, 
 			args_1, 
-			new PBDataType[]{PBDataType.StringType, 
-				PBDataType.StringType, 
-				PBDataType.StringType}, 
+			new PBDataType[]{PBDataType.String, 
+				PBDataType.String, 
+				PBDataType.String}, 
 			c__traveller.GetCurrentApplication().sqlca);
 		// PBSQL.Select writes the fetched values into args_1, not into the locals, so they have to
 		// be copied back after the call. Skipping this leaves the locals at their defaults.
@@ -65,7 +65,7 @@ public partial class c__oblelix : PBNonVisualObject
 		// On success, ws_status and ws_message keep the defaults from CreateInstance.
 		return result;
 	}
-	[PBFunctionAttribute("of_check_basics_allocate", PBModifier.Private, PBFunctionType.NamedFunction)]
+	[PBFunctionAttribute("of_check_basics_allocate", PBModifier.Private, PBFunctionType.Function)]
 	private PBBoolean of_check_basics_allocate(ref PBString a_service_code, PBString a_request_code, PBString a_function_code) {
 		PBBoolean rtn = PBBoolean.DefaultValue;
 		PBString okfunction = PBString.DefaultValue;
@@ -97,7 +97,7 @@ public partial class c__oblelix : PBNonVisualObject
 		PBSQL.Select(session_1, statement_1, 
 			new IPBValue[]{(IPBValue)(object)a_service_code, (IPBValue)(object)a_request_code}, 
 			args_1, 
-			new PBDataType[]{PBDataType.StringType}, 
+			new PBDataType[]{PBDataType.String}, 
 			c__traveller.GetCurrentApplication().sqlca);
 		okfunction = (PBString)(object)args_1[0];
 		
@@ -129,7 +129,7 @@ public partial class c__oblelix : PBNonVisualObject
 			PBSQL.Select(session_2, statement_2, 
 				new IPBValue[]{(IPBValue)(object)a_service_code, (IPBValue)(object)a_request_code, (IPBValue)(object)a_function_code}, 
 				args_2, 
-				new PBDataType[]{PBDataType.StringType}, 
+				new PBDataType[]{PBDataType.String}, 
 				c__traveller.GetCurrentApplication().sqlca);
 			holdstring = (PBString)(object)args_2[0];
 			
@@ -161,7 +161,7 @@ public partial class c__oblelix : PBNonVisualObject
 		}
 		return rtn;
 	}
-	[PBFunctionAttribute("of_check_cloud_settings", PBModifier.Public, PBFunctionType.NamedFunction)]
+	[PBFunctionAttribute("of_check_cloud_settings", PBModifier.Public, PBFunctionType.Function)]
 	public virtual void of_check_cloud_settings() {
 		var cloud_settings = (c__zenlebex_settings)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__zenlebex_settings));
 		// The object from CreateInstance is replaced by a clone of the shared settings. Changes
@@ -170,7 +170,7 @@ public partial class c__oblelix : PBNonVisualObject
 		istr_cloud_enabled = cloud_settings.cloud_enabled;
 		istr_cloud_url = cloud_settings.cloud_url;
 	}
-	[PBFunctionAttribute("addaddressdetails", PBModifier.Public, PBFunctionType.NamedFunction)]
+	[PBFunctionAttribute("addaddressdetails", PBModifier.Public, PBFunctionType.Function)]
 	public virtual void addaddressdetails(PBString a_house_no, PBString a_house_suffix, PBString a_street_name, PBString a_street_type, PBString a_locality, PBString a_postcode, PBString a_addr_desc, PBString a_addr_type, PBString a_x_coord, PBString a_y_coord, PBLong a_facility, PBLong a_address_id, PBLong a_address_ctr, PBString a_property_no) {
 		PBLong orec = PBLong.DefaultValue;
 		// An address with every text field empty and facility 0 still adds a row, with blank and

@@ -5,7 +5,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
     /// an event, and then removes or renumbers the pending row. The returned structure carries
     /// ws_status (0 or an error code) and any messages.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("allocate_request", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("allocate_request", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual c__request_creation allocate_request(Sybase.PowerBuilder.PBLong a_request_id, Sybase.PowerBuilder.PBString allocate_more, Sybase.PowerBuilder.PBString count_only, Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString notify_ins_off, Sybase.PowerBuilder.PBString notify_customer) {
         Sybase.PowerBuilder.PBLong ll_request_id;
         ll_request_id = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -173,7 +173,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
         lv_responsible_args[0] = (Sybase.PowerBuilder.IPBValue)(object)user_id;
         Sybase.PowerBuilder.PBDataType[] ltype_responsible;
         ltype_responsible = new Sybase.PowerBuilder.PBDataType[1];
-        ltype_responsible[0] = (Sybase.PowerBuilder.PBDataType)10;
+        ltype_responsible[0] = Sybase.PowerBuilder.PBDataType.String;
         // If the user has no responsible row, ls_user_responsible keeps its default value, and
         // that value is later used as the received-by default and as the event officer.
         Sybase.PowerBuilder.DB.PBSQL.Select(lp_responsible, lst_responsible_select, lv_responsible_args, lv_responsible_out, ltype_responsible, c__traveller.GetCurrentApplication().sqlca);
@@ -255,16 +255,16 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
         Sybase.PowerBuilder.PBDataType[] ltype_web_input;
         ltype_web_input = new Sybase.PowerBuilder.PBDataType[48];
         for (int li_col = 0; li_col < 48; li_col++) {
-            ltype_web_input[li_col] = (Sybase.PowerBuilder.PBDataType)10;
+            ltype_web_input[li_col] = Sybase.PowerBuilder.PBDataType.String;
         }
         // Column types follow the select list: request_id, facility_id and the three link ids are
         // read as longs, inp_time as a datetime, and every other column as a string.
-        ltype_web_input[0] = (Sybase.PowerBuilder.PBDataType)8;
-        ltype_web_input[1] = (Sybase.PowerBuilder.PBDataType)4;
-        ltype_web_input[17] = (Sybase.PowerBuilder.PBDataType)8;
-        ltype_web_input[45] = (Sybase.PowerBuilder.PBDataType)8;
-        ltype_web_input[46] = (Sybase.PowerBuilder.PBDataType)8;
-        ltype_web_input[47] = (Sybase.PowerBuilder.PBDataType)8;
+        ltype_web_input[0] = Sybase.PowerBuilder.PBDataType.Long;
+        ltype_web_input[1] = Sybase.PowerBuilder.PBDataType.DateTime;
+        ltype_web_input[17] = Sybase.PowerBuilder.PBDataType.Long;
+        ltype_web_input[45] = Sybase.PowerBuilder.PBDataType.Long;
+        ltype_web_input[46] = Sybase.PowerBuilder.PBDataType.Long;
+        ltype_web_input[47] = Sybase.PowerBuilder.PBDataType.Long;
         Sybase.PowerBuilder.DB.PBSQL.Select(lp_web_input, lst_web_input_select, lv_web_input_args, lv_web_input_out, ltype_web_input, c__traveller.GetCurrentApplication().sqlca);
         ll_request_id = (Sybase.PowerBuilder.PBLong)(object)lv_web_input_out[0];
         ldt_inp_time = (Sybase.PowerBuilder.PBDateTime)(object)lv_web_input_out[1];
@@ -357,10 +357,10 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
             linfo_centre = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
             linfo_centre[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
             Sybase.PowerBuilder.DB.DBStatement lst_centre_fetch;
-            lst_centre_fetch = new Sybase.PowerBuilder.DB.DBStatement(linfo_centre, (Sybase.PowerBuilder.DB.DBFetchDirection)1);
+            lst_centre_fetch = new Sybase.PowerBuilder.DB.DBStatement(linfo_centre, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
             Sybase.PowerBuilder.PBDataType[] ltype_centre;
             ltype_centre = new Sybase.PowerBuilder.PBDataType[1];
-            ltype_centre[0] = (Sybase.PowerBuilder.PBDataType)10;
+            ltype_centre[0] = Sybase.PowerBuilder.PBDataType.String;
             Sybase.PowerBuilder.DB.PBSQL.Fetch(lp_centre, (Sybase.PowerBuilder.DB.DBDeclaration)lc_centre, lst_centre_fetch, ltype_centre, lv_centre_out);
             ls_user_centre = (Sybase.PowerBuilder.PBString)(object)lv_centre_out[0];
             Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lc_centre);
@@ -445,8 +445,8 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                     lv_function_args[2] = (Sybase.PowerBuilder.IPBValue)(object)ls_function_code;
                     Sybase.PowerBuilder.PBDataType[] ltype_function;
                     ltype_function = new Sybase.PowerBuilder.PBDataType[2];
-                    ltype_function[0] = (Sybase.PowerBuilder.PBDataType)10;
-                    ltype_function[1] = (Sybase.PowerBuilder.PBDataType)10;
+                    ltype_function[0] = Sybase.PowerBuilder.PBDataType.String;
+                    ltype_function[1] = Sybase.PowerBuilder.PBDataType.String;
                     Sybase.PowerBuilder.DB.PBSQL.Select(lp_function, lst_function_select, lv_function_args, lv_function_out, ltype_function, c__traveller.GetCurrentApplication().sqlca);
                     ls_count_only = (Sybase.PowerBuilder.PBString)(object)lv_function_out[0];
                     ls_override_ind = (Sybase.PowerBuilder.PBString)(object)lv_function_out[1];
@@ -486,7 +486,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                     lv_type_args[1] = (Sybase.PowerBuilder.IPBValue)(object)ls_request_code;
                     Sybase.PowerBuilder.PBDataType[] ltype_type;
                     ltype_type = new Sybase.PowerBuilder.PBDataType[1];
-                    ltype_type[0] = (Sybase.PowerBuilder.PBDataType)10;
+                    ltype_type[0] = Sybase.PowerBuilder.PBDataType.String;
                     Sybase.PowerBuilder.DB.PBSQL.Select(lp_type, lst_type_select, lv_type_args, lv_type_out, ltype_type, c__traveller.GetCurrentApplication().sqlca);
                     ls_count_only = (Sybase.PowerBuilder.PBString)(object)lv_type_out[0];
                 }
@@ -524,7 +524,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                 lst_officer_select = new Sybase.PowerBuilder.DB.DBStatement(lst_officer, linfo_officer);
                 Sybase.PowerBuilder.PBDataType[] ltype_officer;
                 ltype_officer = new Sybase.PowerBuilder.PBDataType[1];
-                ltype_officer[0] = (Sybase.PowerBuilder.PBDataType)10;
+                ltype_officer[0] = Sybase.PowerBuilder.PBDataType.String;
                 Sybase.PowerBuilder.DB.PBSQL.Select(lp_officer, lst_officer_select, (Sybase.PowerBuilder.IPBValue[])null, lv_officer_out, ltype_officer, c__traveller.GetCurrentApplication().sqlca);
                 this.istr_ins_officer = (Sybase.PowerBuilder.PBString)(object)lv_officer_out[0];
             }
@@ -674,7 +674,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                         lv_count_args[1] = (Sybase.PowerBuilder.IPBValue)(object)ll_address_id;
                         Sybase.PowerBuilder.PBDataType[] ltype_count;
                         ltype_count = new Sybase.PowerBuilder.PBDataType[1];
-                        ltype_count[0] = (Sybase.PowerBuilder.PBDataType)8;
+                        ltype_count[0] = Sybase.PowerBuilder.PBDataType.Long;
                         Sybase.PowerBuilder.DB.PBSQL.Select(lp_count, lst_count_select, lv_count_args, lv_count_out, ltype_count, c__traveller.GetCurrentApplication().sqlca);
                         ll_name_addr_count = (Sybase.PowerBuilder.PBLong)(object)lv_count_out[0];
                         bv = !(bool)(ll_name_addr_count == ll_zero);
@@ -775,7 +775,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                     lv_facility_args[0] = (Sybase.PowerBuilder.IPBValue)(object)ll_facility_id;
                     Sybase.PowerBuilder.PBDataType[] ltype_facility;
                     ltype_facility = new Sybase.PowerBuilder.PBDataType[1];
-                    ltype_facility[0] = (Sybase.PowerBuilder.PBDataType)8;
+                    ltype_facility[0] = Sybase.PowerBuilder.PBDataType.Long;
                     Sybase.PowerBuilder.DB.PBSQL.Select(lp_facility, lst_facility_select, lv_facility_args, lv_facility_out, ltype_facility, c__traveller.GetCurrentApplication().sqlca);
                     ll_facility_address_id = (Sybase.PowerBuilder.PBLong)(object)lv_facility_out[0];
                     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);

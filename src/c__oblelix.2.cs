@@ -93,7 +93,7 @@ public partial class c__oblelix : PBNonVisualObject
 			while (s_more_recs == "Y")
 			{
 				IPBValue[] v_into_a = new IPBValue[] {(IPBValue)s_contname, (IPBValue)l_ass_int_id, (IPBValue)s_LUC_landuse_id, (IPBValue)s_assessment_id};
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycur_a, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING}, v_into_a);
+				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycur_a, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String}, v_into_a);
 				s_contname = ((PBString)v_into_a[0]);
 				l_ass_int_id = ((PBLong)v_into_a[1]);
 				s_LUC_landuse_id = ((PBString)v_into_a[2]);
@@ -188,7 +188,7 @@ public partial class c__oblelix : PBNonVisualObject
 					while (s_more_recs == "Y")
 					{
 						IPBValue[] v_into_za = new IPBValue[] {(IPBValue)l_ass_int_id, (IPBValue)s_LUC_landuse_id, (IPBValue)s_assessment_id};
-						PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycur_za, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.LONG, PBDataType.STRING, PBDataType.STRING}, v_into_za);
+						PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycur_za, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String}, v_into_za);
 						l_ass_int_id = ((PBLong)v_into_za[0]);
 						s_LUC_landuse_id = ((PBString)v_into_za[1]);
 						s_assessment_id = ((PBString)v_into_za[2]);
@@ -226,7 +226,7 @@ public partial class c__oblelix : PBNonVisualObject
 					while (s_more_recs == "Y")
 					{
 						IPBValue[] v_into_zb = new IPBValue[] {(IPBValue)l_ass_int_id, (IPBValue)s_LUC_landuse_id, (IPBValue)s_assessment_id};
-						PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycur_zb, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.LONG, PBDataType.STRING, PBDataType.STRING}, v_into_zb);
+						PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycur_zb, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String}, v_into_zb);
 						l_ass_int_id = ((PBLong)v_into_zb[0]);
 						s_LUC_landuse_id = ((PBString)v_into_zb[1]);
 						s_assessment_id = ((PBString)v_into_zb[2]);

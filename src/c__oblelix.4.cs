@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 
 [PBGroup("oblelix",PBGroupType.UserObject,@"c:\devt\merit\belnenor\merit_request_ws.pbl")]
 public partial class c__oblelix:PBNonVisualObject {
-	 [PBFunction("of_process_nas",PBModifier.Private,PBFunctionType.Integer)]
+	 [PBFunction("of_process_nas",PBModifier.Private,PBFunctionType.Other)]
 	 private void of_process_nas() { 
 		PBLong ii = 0;
 		PBLong jj = 0;

@@ -1,7 +1,7 @@
-[Sybase.PowerBuilder.PBGroup("oblelix", Sybase.PowerBuilder.PBGroupType.Object, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
+[Sybase.PowerBuilder.PBGroup("oblelix", Sybase.PowerBuilder.PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
 public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 {
-	[Sybase.PowerBuilder.PBFunction("of_load_input", Sybase.PowerBuilder.PBModifier.Protected, Sybase.PowerBuilder.PBFunctionType.Any)]
+	[Sybase.PowerBuilder.PBFunction("of_load_input", Sybase.PowerBuilder.PBModifier.Protected, Sybase.PowerBuilder.PBFunctionType.Other)]
 	private void of_load_input(c__request_input web)
 	{
 		Sybase.PowerBuilder.PBInt ll_cnt = Sybase.PowerBuilder.PBInt.DefaultValue;

@@ -109,7 +109,7 @@ public partial class c__oblelix : PBNonVisualObject
 		PBSQL.Select(l_rtthis,l_prepared_select
 			,null
 			,l_ret_data
-			,new PBDataType[] {PBDataType.PBStringDataType},
+			,new PBDataType[] {PBDataType.String},
 			c__traveller.GetCurrentApplication().sqlca);
 		l_prop = (PBString)(l_ret_data[0]);
 		// The untrimmed value is kept, while the trimmed copy is used for matching.

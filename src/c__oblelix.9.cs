@@ -12,7 +12,7 @@ public partial class c__oblelix : PBNonVisualObject
     /// Comments are read in full before any update, so the open cursor never sees rows the loop
     /// rewrites.
     /// </summary>
-    [PBFunction("of_archive_act_comments", PBModifier.None, PBFunctionType.HasReturn)]
+    [PBFunction("of_archive_act_comments", PBModifier.None, PBFunctionType.Other)]
     public virtual void of_archive_act_comments(PBLong action_id, PBLong a_request_id, PBString officer_code)
     {
         PBLong ll_action_id = PBLong.DefaultValue;
@@ -180,7 +180,7 @@ public partial class c__oblelix : PBNonVisualObject
     /// <summary>
     /// Always returns 0 and records nothing.
     /// </summary>
-    [PBFunction("of_create_audit", PBModifier.None, PBFunctionType.HasReturn)]
+    [PBFunction("of_create_audit", PBModifier.None, PBFunctionType.Other)]
     public virtual PBInt of_create_audit()
     {
         return new PBInt(0);

@@ -1,7 +1,7 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-[PBGroup("oblelix", PBGroupType.Harness, @"c:\devt\merit\belnenor\merit_request_ws.pbl")]
+[PBGroup("oblelix", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl")]
 public partial class c__oblelix : PBNonVisualObject {
 
     [PBFunction("of_setup_transaction", Sybase.PowerBuilder.PBModifier.Private, Sybase.PowerBuilder.PBFunctionType.Function)]

@@ -5,9 +5,9 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__oblelix : PBNonVisualObject
 {
-    private const PBFunctionType UserFunctionType = (PBFunctionType)4;
-    private const PBDataType LongDataType = (PBDataType)8;
-    private const PBDataType StringDataType = (PBDataType)10;
+    private const PBFunctionType UserFunctionType = PBFunctionType.Function;
+    private const PBDataType LongDataType = PBDataType.Long;
+    private const PBDataType StringDataType = PBDataType.String;
 
     /// <summary>
     /// Links a facility to a request. It also records the facility's address on the request when

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 /// This maps the class to the PowerBuilder structure pr_assoc_details. The thirty-two public fields
 /// are its members, and their names and order are what the runtime binds to.
 /// </summary>
-[PBGroup("pr_assoc_details", PBGroupType.STRUCTURE, @"c:\devt\merit\belnenor\talrotec.pbl")]
+[PBGroup("pr_assoc_details", PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl")]
 public class c__pr_assoc_details:PBStructure {
 /// <summary>
 /// Each field starts at PBString.DefaultValue, so a new instance or one built by a conversion has a

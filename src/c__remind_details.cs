@@ -11,7 +11,7 @@ using Sybase.PowerBuilder;
 /// Reminder record returned to the caller; besides the input fields it carries ws_status,
 /// ws_message and sent_ind.
 /// </summary>
-[PBGroupAttribute("remind_details", PBGroupType.Struct, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
+[PBGroupAttribute("remind_details", PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
 public class c__remind_details : PBStructure
 {
 

@@ -11,7 +11,7 @@ using Sybase.PowerBuilder;
 /// Reminder data as sent in by the caller: the first seven fields of remind_details, with no status
 /// or sent fields.
 /// </summary>
-[PBGroupAttribute("remind_input", PBGroupType.Struct, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
+[PBGroupAttribute("remind_input", PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
 public class c__remind_input : PBStructure
 {
 

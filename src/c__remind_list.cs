@@ -10,7 +10,7 @@ using Sybase.PowerBuilder;
 /// <summary>
 /// Reminder list reply: a status and message, plus an array of remind_details.
 /// </summary>
-[PBGroupAttribute("remind_list", PBGroupType.Struct, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
+[PBGroupAttribute("remind_list", PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
 public class c__remind_list : PBStructure
 {
 

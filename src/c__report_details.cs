@@ -11,7 +11,7 @@ using Sybase.PowerBuilder;
 /// A saved report definition; every member but report_no is a string, including
 /// next_scheduled_report.
 /// </summary>
-[PBGroupAttribute("report_details", PBGroupType.Struct, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
+[PBGroupAttribute("report_details", PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
 public class c__report_details : PBStructure
 {
 

@@ -10,7 +10,7 @@ using Sybase.PowerBuilder;
 /// The runtime relies on this mapping to pass it between scripts and to pack or unpack it as an
 /// any-array.
 /// </summary>
-[PBGroup("request_profile_details", PBGroupType.STRUCTURE, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[PBGroup("request_profile_details", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__request_profile_details : PBStructure
 {
 	public PBString service_code = PBString.DefaultValue;

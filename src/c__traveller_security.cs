@@ -1,7 +1,7 @@
 using System;
 using Sybase.PowerBuilder;
 
-[PBGroup(@"traveller_security", PBGroupType.structure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
+[PBGroup(@"traveller_security", PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
 public class c__traveller_security : PBStructure 
 {
 	/// <summary>

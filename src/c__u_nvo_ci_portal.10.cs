@@ -10,7 +10,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject {
 // Object type: Function (user)
 // Function:    uf_get_ci_alias_details_name
 // 
-[PBFunction("uf_get_ci_alias_details_name", PBModifier.Public, PBFunctionType.Normal)]
+[PBFunction("uf_get_ci_alias_details_name", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__pr_assoc_details_list uf_get_ci_alias_details_name(c__pr_assoc_details_input a_params) {
         // Of the values copied from a_params, only name_ctr and type_text reach the query. The
         // rest, along with l_i and ld_null, are never read.

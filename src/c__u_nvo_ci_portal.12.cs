@@ -10,7 +10,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject {
 /// amounts and ten texts. Only fields with a non-empty label are kept, and they are packed in order
 /// into data3 to data32.
 /// </summary>
-[PBFunction("uf_get_ci_attrib_details_name", PBModifier.None, PBFunctionType.Private)]
+[PBFunction("uf_get_ci_attrib_details_name", PBModifier.None, PBFunctionType.Other)]
 public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_assoc_details_input a_params) {
 	
 	// Local variables

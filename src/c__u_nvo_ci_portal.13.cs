@@ -11,7 +11,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
     /// Returns one detail row per memo matching the given property, memo type and status, plus a
     /// header list in field_txt. With no matching memos only the two fixed headers are returned.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("uf_get_ci_memo_details", PBModifier.Public, PBFunctionType.pbFunction)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("uf_get_ci_memo_details", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__pr_assoc_details_list uf_get_ci_memo_details(c__pr_assoc_details_input a_params)
     {
         PBLong l_rtn = PBLong.DefaultValue;
@@ -99,13 +99,13 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             addrs[4] = (IPBValue)l_desc;
             addrs[5] = (IPBValue)l_memo_status;
             addrs[6] = (IPBValue)ldt_date;
-            types[0] = PBDataType.LONG;
-            types[1] = PBDataType.LONG;
-            types[2] = PBDataType.STRING;
-            types[3] = PBDataType.STRING;
-            types[4] = PBDataType.STRING;
-            types[5] = PBDataType.STRING;
-            types[6] = PBDataType.DATETIME;
+            types[0] = PBDataType.Long;
+            types[1] = PBDataType.Long;
+            types[2] = PBDataType.String;
+            types[3] = PBDataType.String;
+            types[4] = PBDataType.String;
+            types[5] = PBDataType.String;
+            types[6] = PBDataType.DateTime;
             // Slot layout per label n (1..10): date label at 5+2n and date at 6+2n (slots 7..26),
             // value label at 25+2n and value at 26+2n (slots 27..46), then text label, text,
             // descriptor type and descriptor description at 43+4n..46+4n (slots 47..86). For n = 1
@@ -120,16 +120,16 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 addrs[44 + 4 * l_slot] = (IPBValue)((PBArray)lbounds_text_val)[(PBLong)l_slot];
                 addrs[45 + 4 * l_slot] = (IPBValue)((PBArray)lbounds_desc_type)[(PBLong)l_slot];
                 addrs[46 + 4 * l_slot] = (IPBValue)((PBArray)lbounds_desc_val)[(PBLong)l_slot];
-                types[5 + 2 * l_slot] = PBDataType.STRING;
-                types[6 + 2 * l_slot] = PBDataType.DATETIME;
-                types[25 + 2 * l_slot] = PBDataType.STRING;
-                types[26 + 2 * l_slot] = PBDataType.DECIMAL;
-                types[43 + 4 * l_slot] = PBDataType.STRING;
-                types[44 + 4 * l_slot] = PBDataType.STRING;
-                types[45 + 4 * l_slot] = PBDataType.STRING;
-                types[46 + 4 * l_slot] = PBDataType.STRING;
+                types[5 + 2 * l_slot] = PBDataType.String;
+                types[6 + 2 * l_slot] = PBDataType.DateTime;
+                types[25 + 2 * l_slot] = PBDataType.String;
+                types[26 + 2 * l_slot] = PBDataType.Int;
+                types[43 + 4 * l_slot] = PBDataType.String;
+                types[44 + 4 * l_slot] = PBDataType.String;
+                types[45 + 4 * l_slot] = PBDataType.String;
+                types[46 + 4 * l_slot] = PBDataType.String;
             }
-            DBStatement statement_0 = new DBStatement(outputInfo, DBFetchDirection.NEXT);
+            DBStatement statement_0 = new DBStatement(outputInfo, DBFetchDirection.Next);
 
             PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_0, statement_0, types, addrs);
 

@@ -37,7 +37,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                                                               "  where property_no = ", " " }, new IPBValue[] { ll_pno });
             stmt = new DBStatement(stmt, new DBOutputVarInfo[]{new DBOutputVarInfo( false )} );
 
-            PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, stmt, new IPBValue[1] { ll_pno }, _params1_db, new PBDataType[] {PBDataType.LONG}, transobj);
+            PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, stmt, new IPBValue[1] { ll_pno }, _params1_db, new PBDataType[] {PBDataType.Long}, transobj);
             // The selected address_ctr lands in ll_proid, which is what the method returns;
             // li_address_ctr only holds the connection status.
             ll_proid = (PBLong)_params1_db[0];
@@ -88,7 +88,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                                                                           "  where property_no = ", " " }, new IPBValue[] { ll_pno });
                         stmt = new DBStatement(stmt, new DBOutputVarInfo[]{new DBOutputVarInfo( false )} );
 
-                        PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, stmt, new IPBValue[1] { ll_pno }, _params1_db, new PBDataType[] {PBDataType.LONG}, transobj);
+                        PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, stmt, new IPBValue[1] { ll_pno }, _params1_db, new PBDataType[] {PBDataType.Long}, transobj);
                         // Unlike uf_get_address_ctr, a null result is not replaced with 0 here
                         // before it is passed to the association lookup.
                         ll_proid = (PBLong)_params1_db[0];
@@ -139,7 +139,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                                                                               "   where name_id = ", " " }, new IPBValue[] { merit_id });
                             stmt = new DBStatement(stmt, new DBOutputVarInfo[]{new DBOutputVarInfo( false )} );
 
-                            PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, stmt, new IPBValue[1] { merit_id }, _params2_db, new PBDataType[] {PBDataType.LONG}, transobj);
+                            PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, stmt, new IPBValue[1] { merit_id }, _params2_db, new PBDataType[] {PBDataType.Long}, transobj);
                             ll_name = (PBLong)_params2_db[0];
                             // The MERIT connection is closed before the CI connection below is
                             // opened for the summary queries.

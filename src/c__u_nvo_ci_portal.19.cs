@@ -10,7 +10,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
     /// the association holds the key. If the subtype matches no branch, the list comes back with no
     /// labels and no rows.
     /// </summary>
-    [PBFunction("uf_get_portal_assoc_details_name", PBModifier.none, PBFunctionType.Event)]
+    [PBFunction("uf_get_portal_assoc_details_name", PBModifier.None, PBFunctionType.Event)]
     public virtual c__pr_assoc_details_list uf_get_portal_assoc_details_name(c__pr_assoc_details_input a_params)
     {
         PBLong li_ctr = (int)0;
@@ -144,7 +144,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     // The current values are passed in as output slots. After the fetch, they are
                     // read back by position, so this order must match the select list.
                     IPBValue[] la_values = new IPBValue[]{li_item_ctr, ls_animal_class, ls_animal_type, ls_breed_desc, ls_colour_desc, ls_animal_name, ls_gender, ls_licence_no, ls_disposal_desc};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING}, la_values);
+                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
                     li_item_ctr = (PBLong)la_values[0];
                     ls_animal_class = (PBString)la_values[1];
                     ls_animal_type = (PBString)la_values[2];
@@ -242,7 +242,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_item_ctr, ls_animal_class, ls_animal_type, ls_breed_desc, ls_colour_desc, ls_animal_name, ls_gender, ls_licence_no, ls_disposal_desc};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING}, la_values);
+                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
                     li_item_ctr = (PBLong)la_values[0];
                     ls_animal_class = (PBString)la_values[1];
                     ls_animal_type = (PBString)la_values[2];
@@ -340,7 +340,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     // The three address text columns are address_detail, locality_name and
                     // postcode, in that order.
                     IPBValue[] la_values = new IPBValue[]{li_address_ctr, li_property_no, ls_addr_text1, ls_addr_text2, ls_addr_text3};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c11, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.OBJECT,PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING}, la_values);
+                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c11, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
                     li_address_ctr = (PBLong)la_values[0];
                     li_property_no = (PBLong)la_values[1];
                     ls_addr_text1 = (PBString)la_values[2];
@@ -376,7 +376,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_address_ctr, li_property_no, ls_addr_text1, ls_addr_text2, ls_addr_text3};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c12, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.OBJECT,PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING}, la_values);
+                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c12, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
                     li_address_ctr = (PBLong)la_values[0];
                     li_property_no = (PBLong)la_values[1];
                     ls_addr_text1 = (PBString)la_values[2];
@@ -474,7 +474,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     // Counters, year and number are fetched as longs and turned into strings for
                     // display. Only the string columns are defaulted when null.
                     IPBValue[] la_values = new IPBValue[]{li_ram_process_ctr, li_parent_ctr, ls_primary_group, ls_primary_category, ls_ram_id, li_ram_year, li_ram_number, ls_decision, ls_status};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c5, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.OBJECT,PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.OBJECT,PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING}, la_values);
+                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c5, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_ram_process_ctr = (PBLong)la_values[0];
                     li_parent_ctr = (PBLong)la_values[1];
                     ls_primary_group = (PBString)la_values[2];
@@ -543,7 +543,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_ram_process_ctr, li_parent_ctr, ls_primary_group, ls_primary_category, ls_ram_id, li_ram_year, li_ram_number, ls_decision, ls_status};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c6, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.OBJECT,PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.OBJECT,PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING}, la_values);
+                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c6, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_ram_process_ctr = (PBLong)la_values[0];
                     li_parent_ctr = (PBLong)la_values[1];
                     ls_primary_group = (PBString)la_values[2];
@@ -624,7 +624,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_debtor_ctr, ls_debtor_no, ls_debtor_type, ls_credit_status, li_terms_in_days, lc_credit_limit, lc_current_balance};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c7, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.OBJECT,PBDataType.NUMBER,PBDataType.NUMBER}, la_values);
+                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c7, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Decimal,PBDataType.Decimal}, la_values);
                     li_debtor_ctr = (PBLong)la_values[0];
                     ls_debtor_no = (PBString)la_values[1];
                     ls_debtor_type = (PBString)la_values[2];
@@ -695,7 +695,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_debtor_ctr, ls_debtor_no, ls_debtor_type, ls_credit_status, li_terms_in_days, lc_credit_limit, lc_current_balance};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c8, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.OBJECT,PBDataType.NUMBER,PBDataType.NUMBER}, la_values);
+                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c8, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Decimal,PBDataType.Decimal}, la_values);
                     li_debtor_ctr = (PBLong)la_values[0];
                     ls_debtor_no = (PBString)la_values[1];
                     ls_debtor_type = (PBString)la_values[2];
@@ -778,7 +778,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     // reference, status, balance. charge_balance is read as text and shown as
                     // stored.
                     IPBValue[] la_values = new IPBValue[]{li_property_no, ls_assessment_no, li_bank_reference_no, ls_status, ls_charge_balance};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c13, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.OBJECT,PBDataType.STRING,PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING}, la_values);
+                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c13, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_property_no = (PBLong)la_values[0];
                     ls_assessment_no = (PBString)la_values[1];
                     li_bank_reference_no = (PBLong)la_values[2];
@@ -830,7 +830,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_property_no, ls_assessment_no, li_bank_reference_no, ls_status, ls_charge_balance};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c14, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.OBJECT,PBDataType.STRING,PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING}, la_values);
+                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c14, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_property_no = (PBLong)la_values[0];
                     ls_assessment_no = (PBString)la_values[1];
                     li_bank_reference_no = (PBLong)la_values[2];
@@ -894,7 +894,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_property_no, ls_assessment_no, li_bank_reference_no, ls_status, ls_charge_balance};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c17, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.OBJECT,PBDataType.STRING,PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING}, la_values);
+                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c17, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_property_no = (PBLong)la_values[0];
                     ls_assessment_no = (PBString)la_values[1];
                     li_bank_reference_no = (PBLong)la_values[2];
@@ -944,7 +944,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_property_no, ls_assessment_no, li_bank_reference_no, ls_status, ls_charge_balance};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c18, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.OBJECT,PBDataType.STRING,PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING}, la_values);
+                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c18, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_property_no = (PBLong)la_values[0];
                     ls_assessment_no = (PBString)la_values[1];
                     li_bank_reference_no = (PBLong)la_values[2];
@@ -1008,7 +1008,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 {
                     // theme_no sits fourth in the select list, but it goes into data1.
                     IPBValue[] la_values = new IPBValue[]{li_theme_ctr, ls_theme_type, ls_theme_desc, li_theme_no, ls_status, ls_synopsis};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c15, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING,PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING}, la_values);
+                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c15, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_theme_ctr = (PBLong)la_values[0];
                     ls_theme_type = (PBString)la_values[1];
                     ls_theme_desc = (PBString)la_values[2];
@@ -1065,7 +1065,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_theme_ctr, ls_theme_type, ls_theme_desc, li_theme_no, ls_status, ls_synopsis};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c16, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING,PBDataType.OBJECT,PBDataType.STRING,PBDataType.STRING}, la_values);
+                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c16, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_theme_ctr = (PBLong)la_values[0];
                     ls_theme_type = (PBString)la_values[1];
                     ls_theme_desc = (PBString)la_values[2];

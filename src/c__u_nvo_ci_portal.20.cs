@@ -15,9 +15,9 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject {
     TriggerEvent(new PBString("destructor"));
     base.destroy();
   }
-  [PBVariable(VariableTypeKind.InstanceVariable, "transobj", null, "u_nvo_ci_portal", null, null, PBModifier.Public, "")]
+  [PBVariable(VariableTypeKind.Instance, "transobj", null, "u_nvo_ci_portal", null, null, PBModifier.Public, "")]
   public PBTransaction transobj = null;
-  [PBVariable(VariableTypeKind.InstanceVariable, "ist_assoc_list", null, "u_nvo_ci_portal", null, null, PBModifier.Public, "")]
+  [PBVariable(VariableTypeKind.Instance, "ist_assoc_list", null, "u_nvo_ci_portal", null, null, PBModifier.Public, "")]
   public c__assoc_sum_list ist_assoc_list = (c__assoc_sum_list) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__assoc_sum_list));
   public c__u_nvo_ci_portal() {
     _init();

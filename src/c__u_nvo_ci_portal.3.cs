@@ -49,7 +49,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
         while (true)
         {
             IPBValue[] fetchvarlist1 = { ls_type_text, ls_type_desc, lcnt };
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lds_sum, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NEXT), new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.LONG }, fetchvarlist1);
+            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lds_sum, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long }, fetchvarlist1);
             ls_type_text = (PBString)fetchvarlist1[0];
             ls_type_desc = (PBString)fetchvarlist1[1];
             lcnt = (PBLong)fetchvarlist1[2];

@@ -14,7 +14,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
     /// 4 is future links where it is key2. Within each group, rows come sorted by description. Only
     /// the list is changed; the method reports no error.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("uf_get_ci_associations", PBModifier.Public, PBFunctionType.PBSubroutine)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("uf_get_ci_associations", PBModifier.Public, PBFunctionType.Subroutine)]
     public virtual void uf_get_ci_associations(PBString property_no, PBLong address_ctr, PBString history_ind)
     {
         PBLong assoc_idx = PBLong.DefaultValue;
@@ -69,7 +69,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             fetch_values = new IPBValue[] {type_text, type_desc, res, type_key, form_name, key_name};
             // The six output types must match the SELECT column order: type, description, count
             // (Long), related table, form, key name.
-            PBSQL.Fetch(PBSession.CurrentSession.rtthis, assoc_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.ForwardOnly), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, assoc_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
             type_text = (PBString)fetch_values[0];
             type_desc = (PBString)fetch_values[1];
             res = (PBLong)fetch_values[2];
@@ -120,7 +120,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
         while (err_rtn2 == 0)
         {
             fetch_values = new IPBValue[] {type_text, type_desc, res, type_key, form_name, key_name};
-            PBSQL.Fetch(PBSession.CurrentSession.rtthis, assoc_future_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.ForwardOnly), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, assoc_future_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
             type_text = (PBString)fetch_values[0];
             type_desc = (PBString)fetch_values[1];
             res = (PBLong)fetch_values[2];
@@ -163,7 +163,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
         while (err_rtn2 == 0)
         {
             fetch_values = new IPBValue[] {type_text, type_desc, res, type_key, form_name, key_name};
-            PBSQL.Fetch(PBSession.CurrentSession.rtthis, assoc_us_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.ForwardOnly), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, assoc_us_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
             type_text = (PBString)fetch_values[0];
             type_desc = (PBString)fetch_values[1];
             res = (PBLong)fetch_values[2];
@@ -203,7 +203,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
         while (err_rtn2 == 0)
         {
             fetch_values = new IPBValue[] {type_text, type_desc, res, type_key, form_name, key_name};
-            PBSQL.Fetch(PBSession.CurrentSession.rtthis, assoc_future_us_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.ForwardOnly), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, assoc_future_us_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
             type_text = (PBString)fetch_values[0];
             type_desc = (PBString)fetch_values[1];
             res = (PBLong)fetch_values[2];

@@ -11,7 +11,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 //
 // Class body starts here
 //
-	[PBFunction("uf_get_ci_associations_name", PBModifier.DEFAULT, PBFunctionType.SUBROUTINE)]
+	[PBFunction("uf_get_ci_associations_name", PBModifier.None, PBFunctionType.Subroutine)]
 	public virtual void uf_get_ci_associations_name(PBLong name_ctr, PBString history_ind)
 	{
 		c__db_connection_result ist_db_connection_result =
@@ -138,15 +138,15 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 					(false),
 				 new DBOutputVarInfo
 					(false)},
-				 DBFetchDirection.NEXT),
+				 DBFetchDirection.Next),
 				 new PBDataType[]
 				 {
-				 PBDataType.STRING_TYPE,
-				 PBDataType.STRING_TYPE,
-				 PBDataType.LONG_TYPE,
-				 PBDataType.STRING_TYPE,
-				 PBDataType.STRING_TYPE,
-				 PBDataType.STRING_TYPE},
+				 PBDataType.String,
+				 PBDataType.String,
+				 PBDataType.Long,
+				 PBDataType.String,
+				 PBDataType.String,
+				 PBDataType.String},
 				 lv_fetch_values);
 			// A value is copied even when the fetch found no row. It is written to the list only
 			// when SQLCode is 0, so values left over from a failed fetch are never appended.
@@ -253,15 +253,15 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 					(false),
 				 new DBOutputVarInfo
 					(false)},
-				 DBFetchDirection.NEXT),
+				 DBFetchDirection.Next),
 				 new PBDataType[]
 				 {
-				 PBDataType.STRING_TYPE,
-				 PBDataType.STRING_TYPE,
-				 PBDataType.LONG_TYPE,
-				 PBDataType.STRING_TYPE,
-				 PBDataType.STRING_TYPE,
-				 PBDataType.STRING_TYPE},
+				 PBDataType.String,
+				 PBDataType.String,
+				 PBDataType.Long,
+				 PBDataType.String,
+				 PBDataType.String,
+				 PBDataType.String},
 				 lv_fetch_values);
 			ls_association_type = (PBString)lv_fetch_values[0];
 			ls_type_description = (PBString)lv_fetch_values[1];
@@ -363,15 +363,15 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 					(false),
 				 new DBOutputVarInfo
 					(false)},
-				 DBFetchDirection.NEXT),
+				 DBFetchDirection.Next),
 				 new PBDataType[]
 				 {
-				 PBDataType.STRING_TYPE,
-				 PBDataType.STRING_TYPE,
-				 PBDataType.LONG_TYPE,
-				 PBDataType.STRING_TYPE,
-				 PBDataType.STRING_TYPE,
-				 PBDataType.STRING_TYPE},
+				 PBDataType.String,
+				 PBDataType.String,
+				 PBDataType.Long,
+				 PBDataType.String,
+				 PBDataType.String,
+				 PBDataType.String},
 				 lv_fetch_values);
 			ls_association_type = (PBString)lv_fetch_values[0];
 			ls_type_description = (PBString)lv_fetch_values[1];
@@ -467,15 +467,15 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 					(false),
 				 new DBOutputVarInfo
 					(false)},
-				 DBFetchDirection.NEXT),
+				 DBFetchDirection.Next),
 				 new PBDataType[]
 				 {
-				 PBDataType.STRING_TYPE,
-				 PBDataType.STRING_TYPE,
-				 PBDataType.LONG_TYPE,
-				 PBDataType.STRING_TYPE,
-				 PBDataType.STRING_TYPE,
-				 PBDataType.STRING_TYPE},
+				 PBDataType.String,
+				 PBDataType.String,
+				 PBDataType.Long,
+				 PBDataType.String,
+				 PBDataType.String,
+				 PBDataType.String},
 				 lv_fetch_values);
 			ls_association_type = (PBString)lv_fetch_values[0];
 			ls_type_description = (PBString)lv_fetch_values[1];

@@ -9,7 +9,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 /// Returns status -1 with a message when sys_name is neither MERIT nor CI (any case) or the
 /// connection fails.
 /// </summary>
-[PBFunctionAttribute("uf_connect_sys", PBModifier.Public, PBFunctionType.UserFunction)]
+[PBFunctionAttribute("uf_connect_sys", PBModifier.Public, PBFunctionType.Function)]
 public virtual c__db_connection_result uf_connect_sys (PBString sys_name)
 {
 	IPBSession current;

@@ -1,6 +1,6 @@
 using Sybase.PowerBuilder;
 
-[PBGroup("u_nvo_preset_dates", PBGroupType.NonVisualObject,
+[PBGroup("u_nvo_preset_dates", PBGroupType.UserObject,
 	@"c:\devt\merit\belnenor\velsavik.pbl",
 	null)]
 
@@ -11,7 +11,7 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 	/// Each label added here needs a matching entry in both the encode and decode functions, or it
 	/// will save as "N".
 	/// </summary>
-	[PBFunction("uf_pop_date_ddlb", PBModifier.Public, PBFunctionType.Method)]
+	[PBFunction("uf_pop_date_ddlb", PBModifier.Public, PBFunctionType.Function)]
 	public virtual Sybase.PowerBuilder.PBInt uf_pop_date_ddlb_Sybase_PowerBuilder_Web_PBDropDownListBox<T0> ( ref T0 a_ddlb ) where T0 : Sybase.PowerBuilder.Web.PBDropDownListBox
 	{
 		Sybase.PowerBuilder.PBUnboundedStringArray la_date_range = new Sybase.PowerBuilder.PBUnboundedStringArray ();
@@ -33,7 +33,7 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 	/// numeric codes cover the past and current ranges, while letters mark the rest. Any label that
 	/// is not recognised encodes as "N", the same as "Not Applied".
 	/// </summary>
-	[PBFunction("uf_encode_date_preset", PBModifier.Public, PBFunctionType.Method)]
+	[PBFunction("uf_encode_date_preset", PBModifier.Public, PBFunctionType.Function)]
 	public virtual Sybase.PowerBuilder.PBString uf_encode_date_preset ( Sybase.PowerBuilder.PBString a_range )
 	{
 		Sybase.PowerBuilder.PBString ls_code = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -116,7 +116,7 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 	/// Sets a_date_from and a_date_to, both inclusive, for a preset code relative to Today(). The
 	/// codes are the ones produced by uf_encode_date_preset.
 	/// </summary>
-	[PBFunction("uf_calc_dates", PBModifier.Public, PBFunctionType.Method)]
+	[PBFunction("uf_calc_dates", PBModifier.Public, PBFunctionType.Function)]
 	public virtual Sybase.PowerBuilder.PBInt uf_calc_dates ( Sybase.PowerBuilder.PBString a_range_code, ref Sybase.PowerBuilder.PBDate a_date_from, ref Sybase.PowerBuilder.PBDate a_date_to )
 	{
 		Sybase.PowerBuilder.PBDate ld_this_day = Sybase.PowerBuilder.PBDate.DefaultValue;
@@ -413,7 +413,7 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 	/// Reverses uf_encode_date_preset. A code that is not recognised decodes to "Unknown", which is
 	/// not a list label, so it will not re-encode to the same code.
 	/// </summary>
-	[PBFunction("uf_decode_date_preset", PBModifier.Public, PBFunctionType.Method)]
+	[PBFunction("uf_decode_date_preset", PBModifier.Public, PBFunctionType.Function)]
 	public virtual Sybase.PowerBuilder.PBString uf_decode_date_preset ( Sybase.PowerBuilder.PBString a_code )
 	{
 		Sybase.PowerBuilder.PBString ls_range = Sybase.PowerBuilder.PBString.DefaultValue;

@@ -18,8 +18,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
         PBDateTime ldt_timer_date = PBDateTime.DefaultValue, ldt_timer_time = PBDateTime.DefaultValue;
         PBBoolean lb_override = PBBoolean.DefaultValue;
         PBUnboundedArray loc_est = new PBUnboundedArray(typeof(c__s_actionreq_esc));
-        PBDataType l_type_int = (PBDataType)7;
-        PBDataType l_type_string = (PBDataType)10;
+        PBDataType l_type_int = PBDataType.ULONG;
+        PBDataType l_type_string = PBDataType.String;
         IPBValue[] lv_out;
         c__s_actionreq_esc lstr_esc;
         ls_function = a_function;
@@ -268,7 +268,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
             // Whatever values the outputs then hold are made safe further down: null days and
             // hours become 0, and a null indicator becomes "N".
             if ((bool)(ll_sqlcode != (PBLong)new PBInt(0))) {
-                Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("System Setup Problem!"), gstr_t_actn + new PBString(" required missing for ") + a_service + new PBString("/") + a_request + new PBString("/") + ls_function + new PBString("/") + a_assigned + new PBString(" Call your system administrator!"), new PBIconValue((PBIcon)1));
+                Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("System Setup Problem!"), gstr_t_actn + new PBString(" required missing for ") + a_service + new PBString("/") + a_request + new PBString("/") + ls_function + new PBString("/") + a_assigned + new PBString(" Call your system administrator!"), new PBIconValue(PBIcon.StopSign));
             }
         }
         // select action_format from sr_assigned_to where action_id = :a_act_id into :ls_action_format

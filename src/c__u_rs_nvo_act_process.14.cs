@@ -94,7 +94,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select true_false_ind     from sr_actn_comp_code    where service_code = ", 
 			"    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " "}, 
 			new IPBValue[]{ls_service, ls_request, ls_function, ls_action_taken, ls_act_comp}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), 
-			new IPBValue[]{ls_service, ls_request, ls_function, ls_action_taken, ls_act_comp}, lv_values, new PBDataType[]{PBDataType.PString}, 
+			new IPBValue[]{ls_service, ls_request, ls_function, ls_action_taken, ls_act_comp}, lv_values, new PBDataType[]{PBDataType.String}, 
 			c__traveller.GetCurrentApplication().sqlca);
 		ls_ret = (PBString)lv_values[0];
 		ll_rowcount = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -133,9 +133,9 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 			lv_values = new IPBValue[]{li_man_pos, li_stu_act_id, ls_assign_code, ls_after_outcome, ls_on_reject, ll_after_act_id, ldt_trig_date, ldt_trig_time, ls_create_now};
 			PBSQL.Fetch(((PBSessionBase)(PBSession.CurrentSession)).rtthis, (DBDeclaration)c_dep, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
-				new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.PInt, 
-				PBDataType.PInt, PBDataType.PString, PBDataType.PString, PBDataType.PString, PBDataType.PLong, PBDataType.PDateTime, PBDataType.PDateTime, 
-				PBDataType.PString}, lv_values);
+				new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int, 
+				PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, 
+				PBDataType.String}, lv_values);
 			li_man_pos = (PBInt)lv_values[0];
 			li_stu_act_id = (PBInt)lv_values[1];
 			ls_assign_code = (PBString)lv_values[2];
@@ -232,7 +232,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 			PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind     from sr_request_fncts    where service_code = ", 
 				"    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{ls_service, ls_request, ls_function}), 
 				new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_service, ls_request, ls_function}, lv_values, 
-				new PBDataType[]{PBDataType.PString}, c__traveller.GetCurrentApplication().sqlca);
+				new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_oride_ind = (PBString)lv_values[0];
 			if ((bool)(ls_oride_ind == new PBString("Y")))
 			{
@@ -259,9 +259,9 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 					new IPBValue[]{ls_service, ls_request, ls_function, li_pos}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), 
-					new IPBValue[]{ls_service, ls_request, ls_function, li_pos}, lv_values, new PBDataType[]{PBDataType.PInt, PBDataType.PInt, PBDataType.PInt, 
-					PBDataType.PInt, PBDataType.PInt, PBDataType.PInt, PBDataType.PInt, PBDataType.PInt, PBDataType.PInt, PBDataType.PInt, PBDataType.PInt, 
-					PBDataType.PInt}, c__traveller.GetCurrentApplication().sqlca);
+					new IPBValue[]{ls_service, ls_request, ls_function, li_pos}, lv_values, new PBDataType[]{PBDataType.Int, PBDataType.Int, PBDataType.Int, 
+					PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, 
+					PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 				li_true_pos = (PBInt)lv_values[0];
 				li_false_pos = (PBInt)lv_values[1];
 				li_posc = (PBInt)lv_values[2];
@@ -427,8 +427,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 					lv_values = new IPBValue[]{li_udf_pos, ls_after_outcome, li_udf_no, ls_udf_act, ls_udf_lvl, ls_op, ls_udf_val};
 					PBSQL.Fetch(((PBSessionBase)(PBSession.CurrentSession)).rtthis, (DBDeclaration)c_dep_act_udf, new DBStatement(new DBOutputVarInfo[]{
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
-						new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.PInt, PBDataType.PString, 
-						PBDataType.PInt, PBDataType.PString, PBDataType.PString, PBDataType.PString, PBDataType.PString}, lv_values);
+						new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int, PBDataType.String, 
+						PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_values);
 					li_udf_pos = (PBInt)lv_values[0];
 					ls_after_outcome = (PBString)lv_values[1];
 					li_udf_no = (PBInt)lv_values[2];
@@ -471,7 +471,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 									PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_act_udf    where udf_no = ", 
 										"    and act_level_ind = ", "    and action_id = ", " "}, new IPBValue[]{li_udf_no, ls_udf_lvl, ll_act_id}), 
 										new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{li_udf_no, ls_udf_lvl, ll_act_id}, lv_values, 
-										new PBDataType[]{PBDataType.PString}, lt_create);
+										new PBDataType[]{PBDataType.String}, lt_create);
 									ls_db_val = (PBString)lv_values[0];
 								}
 								else
@@ -480,7 +480,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 									PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_req_udf    where udf_no = ", 
 										"    and udf_level = ", "    and request_id = ", " "}, new IPBValue[]{li_udf_no, ls_udf_lvl, ll_req}), 
 										new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{li_udf_no, ls_udf_lvl, ll_req}, lv_values, 
-										new PBDataType[]{PBDataType.PString}, lt_create);
+										new PBDataType[]{PBDataType.String}, lt_create);
 									ls_db_val = (PBString)lv_values[0];
 								}
 								// A configured value that parses as a date is rewritten as
@@ -599,9 +599,9 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 					new IPBValue[]{ls_service, ls_request, ls_rtn, ls_act, li_pos}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), 
-					new IPBValue[]{ls_service, ls_request, ls_rtn, ls_act, li_pos}, lv_values, new PBDataType[]{PBDataType.PInt, PBDataType.PInt, PBDataType.PInt, 
-					PBDataType.PInt, PBDataType.PInt, PBDataType.PInt, PBDataType.PInt, PBDataType.PInt, PBDataType.PInt, PBDataType.PInt, PBDataType.PInt, 
-					PBDataType.PInt}, c__traveller.GetCurrentApplication().sqlca);
+					new IPBValue[]{ls_service, ls_request, ls_rtn, ls_act, li_pos}, lv_values, new PBDataType[]{PBDataType.Int, PBDataType.Int, PBDataType.Int, 
+					PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, 
+					PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 				li_true_pos = (PBInt)lv_values[0];
 				li_false_pos = (PBInt)lv_values[1];
 				li_posc = (PBInt)lv_values[2];
@@ -726,8 +726,8 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 					lv_values = new IPBValue[]{li_udf_pos, ls_after_outcome, li_udf_no, ls_udf_act, ls_udf_lvl, ls_op, ls_udf_val};
 					PBSQL.Fetch(((PBSessionBase)(PBSession.CurrentSession)).rtthis, (DBDeclaration)c_dep_udf, new DBStatement(new DBOutputVarInfo[]{
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
-						new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.PInt, PBDataType.PString, 
-						PBDataType.PInt, PBDataType.PString, PBDataType.PString, PBDataType.PString, PBDataType.PString}, lv_values);
+						new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int, PBDataType.String, 
+						PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_values);
 					li_udf_pos = (PBInt)lv_values[0];
 					ls_after_outcome = (PBString)lv_values[1];
 					li_udf_no = (PBInt)lv_values[2];
@@ -760,7 +760,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 									PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_act_udf    where udf_no = ", 
 										"    and act_level_ind = ", "    and action_id = ", " "}, new IPBValue[]{li_udf_no, ls_udf_lvl, ll_act_id}), 
 										new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{li_udf_no, ls_udf_lvl, ll_act_id}, lv_values, 
-										new PBDataType[]{PBDataType.PString}, lt_create);
+										new PBDataType[]{PBDataType.String}, lt_create);
 									ls_db_val = (PBString)lv_values[0];
 								}
 								else
@@ -769,7 +769,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 									PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_req_udf    where udf_no = ", 
 										"    and udf_level = ", "    and request_id = ", " "}, new IPBValue[]{li_udf_no, ls_udf_lvl, ll_req}), 
 										new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{li_udf_no, ls_udf_lvl, ll_req}, lv_values, 
-										new PBDataType[]{PBDataType.PString}, lt_create);
+										new PBDataType[]{PBDataType.String}, lt_create);
 									ls_db_val = (PBString)lv_values[0];
 								}
 								if ((bool)(PBSystemFunctions.IsDate(ls_udf_val)))

@@ -10,7 +10,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 	/// passes uf_chk_date_ok, or to the first date listed in sr_cal_dates for istr_cal_code when a
 	/// calendar code is set.
 	/// </summary>
-	[PBFunction("uf_find_start_date", PBModifier.Public, PBFunctionType.UserFunction)]
+	[PBFunction("uf_find_start_date", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBDateTime uf_find_start_date()
 	{
 		PBLong ll_rc = PBLong.DefaultValue;
@@ -121,7 +121,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 	/// Mirrors uf_find_start_date, but it walks backward from idt_ocome and pulls times down to
 	/// closing.
 	/// </summary>
-	[PBFunction("uf_find_end_date", PBModifier.Public, PBFunctionType.UserFunction)]
+	[PBFunction("uf_find_end_date", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBDateTime uf_find_end_date()
 	{
 		PBLong ll_rc = PBLong.DefaultValue;
@@ -225,7 +225,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 	/// Returns the latest date in sr_cal_dates for a_code that is strictly before a_date, or null
 	/// if no row is fetched.
 	/// </summary>
-	[PBFunction("uf_get_prev_cal_date", PBModifier.Public, PBFunctionType.UserFunction)]
+	[PBFunction("uf_get_prev_cal_date", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBDate uf_get_prev_cal_date(PBString a_code, PBDate a_date)
 	{
 		PBLong ll_rc = PBLong.DefaultValue;
@@ -272,7 +272,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 	/// Stores the working seconds of the assigned day in il_day_tot under that day's weekday
 	/// number.
 	/// </summary>
-	[PBFunction("uf_calc_first_day_time", PBModifier.Public, PBFunctionType.UserFunction)]
+	[PBFunction("uf_calc_first_day_time", PBModifier.Public, PBFunctionType.Function)]
 	public virtual void uf_calc_first_day_time()
 	{
 		PBLong ll_secs = PBLong.DefaultValue;
@@ -324,7 +324,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 	/// Stores the working seconds of the outcome day, counted from opening to the outcome time,
 	/// under its weekday number.
 	/// </summary>
-	[PBFunction("uf_calc_last_day_time", PBModifier.Public, PBFunctionType.UserFunction)]
+	[PBFunction("uf_calc_last_day_time", PBModifier.Public, PBFunctionType.Function)]
 	public virtual void uf_calc_last_day_time()
 	{
 		PBLong ll_secs = PBLong.DefaultValue;

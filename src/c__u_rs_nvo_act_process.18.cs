@@ -13,7 +13,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 /// (1 = Sunday, 7 = Saturday). With no calendar code, both the first and last dates are left out,
 /// since those partial days are handled on their own.
 /// </summary>
-[PBFunction("uf_calc_full_day_time", PBModifier.None, PBFunctionType.UserObject)]
+[PBFunction("uf_calc_full_day_time", PBModifier.None, PBFunctionType.Function)]
 public virtual void uf_calc_full_day_time ()
 {
 	PBLong ll_SQLCode = new PBLong();
@@ -152,7 +152,7 @@ public virtual void uf_calc_full_day_time ()
 /// Net working time for activity a_act_id: the time taken less the time suspended, with the under
 /// and over hours from uf_calc_under_over.
 /// </summary>
-[PBFunction("uf_calc_final_time", PBModifier.None, PBFunctionType.UserObject)]
+[PBFunction("uf_calc_final_time", PBModifier.None, PBFunctionType.Function)]
 public virtual c__st_rs_taken uf_calc_final_time (PBLong a_act_id)
 {
 	PBLong ll_taken_hrs = new PBLong(), ll_under_hrs = new PBLong(), ll_over_hrs = new PBLong(), ll_temp = new PBLong();
@@ -180,7 +180,7 @@ public virtual c__st_rs_taken uf_calc_final_time (PBLong a_act_id)
 /// the due date it is counted as under, otherwise as over. This overwrites idt_assign and
 /// idt_ocome, so it has to run after the time-taken steps that read them.
 /// </summary>
-[PBFunction("uf_calc_under_over", PBModifier.None, PBFunctionType.UserObject)]
+[PBFunction("uf_calc_under_over", PBModifier.None, PBFunctionType.Function)]
 public virtual c__st_rs_taken uf_calc_under_over ()
 {
 	PBLong ll_SQLCode = new PBLong();

@@ -18,7 +18,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
     /// </code>
     /// </example>
     /// </summary>
-    [PBFunctionAttribute("uf_chk_if_over", PBModifier.Public, PBFunctionType.PBFunction)]
+    [PBFunctionAttribute("uf_chk_if_over", PBModifier.Public, PBFunctionType.Function)]
     public virtual PBBoolean uf_chk_if_over(PBDateTime a_due_date, PBDateTime a_due_time, PBDateTime a_out_date, PBDateTime a_out_time)
     {
         PBString ls_cur_date = PBString.DefaultValue; PBDate ld_due_date = PBDate.DefaultValue; PBDate ld_cur_date = PBDate.DefaultValue;

@@ -41,7 +41,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 	/// notice are collected into the returned structure with s_return "adhoc". When s_anums is
 	/// empty, only the final SMS or e-mail check runs and its results are returned.
 	/// </summary>
-	[PBFunction("uf_process_dependant_actions", PBModifier.Default, PBFunctionType.Function)]
+	[PBFunction("uf_process_dependant_actions", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__st_rs_req_sum uf_process_dependant_actions(c__st_rs_req_sum a_param)
 	{
 		// define variables

@@ -4,11 +4,11 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 {
-	private const PBModifier PB_MODIFIER_PUBLIC = (PBModifier)0;
-	private const PBFunctionType PB_FUNCTION_TYPE = (PBFunctionType)4;
-	private const PBDataType PBT_INT = (PBDataType)7;
-	private const PBDataType PBT_STRING = (PBDataType)10;
-	private const DBFetchDirection PB_FETCH_DIRECTION = (DBFetchDirection)1;
+	private const PBModifier PB_MODIFIER_PUBLIC = PBModifier.None;
+	private const PBFunctionType PB_FUNCTION_TYPE = PBFunctionType.Function;
+	private const PBDataType PBT_INT = PBDataType.ULONG;
+	private const PBDataType PBT_STRING = PBDataType.String;
+	private const DBFetchDirection PB_FETCH_DIRECTION = DBFetchDirection.Next;
 
 	private static System.IntPtr uf_runtime()
 	{

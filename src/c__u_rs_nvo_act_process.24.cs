@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 
-[Sybase.PowerBuilder.PBFunctionAttribute("uf_cancel_annual_allowance", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.PBFunction)]
+[Sybase.PowerBuilder.PBFunctionAttribute("uf_cancel_annual_allowance", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 public virtual PBString uf_cancel_annual_allowance (PBLong address_id, PBLong request_id, PBString service_code, PBString request_code, PBString function_code, PBDateTime allowance_date, PBString user_id)
 {
 	PBString ls_format;

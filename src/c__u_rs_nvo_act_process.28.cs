@@ -12,7 +12,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
     /// whole batch, so each per-action field ends up holding the value from the last action that
     /// set it.
     /// </summary>
-    [PBFunction("uf_bulk_complete_action_offline", PBModifier.Default, PBFunctionType.Forward)]
+    [PBFunction("uf_bulk_complete_action_offline", PBModifier.None, PBFunctionType.Function)]
     public virtual c__completed_action uf_bulk_complete_action_offline_c__attach_details([PBArray(typeof(PBLong))] PBUnboundedLongArray request_id, [PBArray(typeof(PBLong))] PBUnboundedLongArray action_id, [PBArray(typeof(PBLong))] PBUnboundedLongArray pos_no, [PBArray(typeof(PBString))] PBUnboundedStringArray adhoc_officer, [PBArray(typeof(PBDateTime))] PBUnboundedDateTimeArray prompt_for_time, PBDateTime completed_date, [PBArray(typeof(PBString))] PBUnboundedStringArray comments, [PBArray(typeof(PBString))] PBUnboundedStringArray completed_code, PBString user_id, PBString bypass, [PBArray(typeof(c__attach_details))] PBUnboundedArray attach_det)
     {
         PBLong sqlCode = PBLong.DefaultValue;
@@ -113,7 +113,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
             new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-            new IPBValue[] { user_id }, officerOut, new PBDataType[] { PBDataType.DBString }, c__traveller.GetCurrentApplication().sqlca);
+            new IPBValue[] { user_id }, officerOut, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         officerCode = (PBString)officerOut[0];
         eventOfficer = officerCode;
 
@@ -121,7 +121,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
             new DBStatement(new DBStatement(new string[] { "select dbms_type     from sr_parameters " }, (IPBValue[])null),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-            (IPBValue[])null, dbmsOut, new PBDataType[] { PBDataType.DBString }, c__traveller.GetCurrentApplication().sqlca);
+            (IPBValue[])null, dbmsOut, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         dbmsType = (PBString)dbmsOut[0];
 
         // With an empty action_id array the loop is skipped and the result carries status 0 and
@@ -142,7 +142,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                     new DBStatement(new DBStatement(new string[] { "select action_format,responsible_code,position_no,booked_date,booked_time,   assign_date,assign_time,reason_assigned,outcome_code     from sr_assigned_to    where action_id = ", " " }, new IPBValue[] { actionId }),
                         new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                     new IPBValue[] { actionId }, assignedOut,
-                    new PBDataType[] { PBDataType.DBString, PBDataType.DBString, PBDataType.DBInt, PBDataType.DBDateTime, PBDataType.DBDateTime, PBDataType.DBDateTime, PBDataType.DBDateTime, PBDataType.DBString, PBDataType.DBString },
+                    new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String },
                     c__traveller.GetCurrentApplication().sqlca);
                 actionFormat = (PBString)assignedOut[0];
                 responsibleCode = (PBString)assignedOut[1];
@@ -198,7 +198,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                             new DBStatement(new DBStatement(new string[] { "select service_code,request_code,function_code,provider_no,area_code,subarea_code,notify_cust_ind,address_id,request_date,location_id     from sr_requests    where request_id = ", " " }, new IPBValue[] { requestId }),
                                 new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                             new IPBValue[] { requestId }, requestOut,
-                            new PBDataType[] { PBDataType.DBString, PBDataType.DBString, PBDataType.DBString, PBDataType.DBString, PBDataType.DBString, PBDataType.DBString, PBDataType.DBString, PBDataType.DBLong, PBDataType.DBDateTime, PBDataType.DBLong },
+                            new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.Long },
                             c__traveller.GetCurrentApplication().sqlca);
                         serviceCode = (PBString)requestOut[0];
                         requestCode = (PBString)requestOut[1];
@@ -220,7 +220,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                             PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
                                 new DBStatement(new DBStatement(new string[] { "select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[] { serviceCode, requestCode, functionCode }),
                                     new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-                                new IPBValue[] { serviceCode, requestCode, functionCode }, orideOut, new PBDataType[] { PBDataType.DBString }, c__traveller.GetCurrentApplication().sqlca);
+                                new IPBValue[] { serviceCode, requestCode, functionCode }, orideOut, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                             overrideInd = (PBString)orideOut[0];
                         }
 
@@ -240,7 +240,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                                 new DBStatement(new DBStatement(new string[] { "select status_code,new_service_code,new_request_code,new_function_code,new_request_ind     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and (function_code = '' or function_code = ' ')   and assign_code = ", "    and action_code = ", " " }, new IPBValue[] { serviceCode, requestCode, reasonAssigned, completedCode }),
                                     new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                                 new IPBValue[] { serviceCode, requestCode, reasonAssigned, completedCode }, compOut,
-                                new PBDataType[] { PBDataType.DBString, PBDataType.DBString, PBDataType.DBString, PBDataType.DBString, PBDataType.DBString },
+                                new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String },
                                 c__traveller.GetCurrentApplication().sqlca);
                             statusCode = (PBString)compOut[0];
                             newServiceCode = (PBString)compOut[1];
@@ -255,7 +255,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                                 new DBStatement(new DBStatement(new string[] { "select status_code,new_service_code,new_request_code,new_function_code,new_request_ind     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " " }, new IPBValue[] { serviceCode, requestCode, functionCode, reasonAssigned, completedCode }),
                                     new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                                 new IPBValue[] { serviceCode, requestCode, functionCode, reasonAssigned, completedCode }, compOut,
-                                new PBDataType[] { PBDataType.DBString, PBDataType.DBString, PBDataType.DBString, PBDataType.DBString, PBDataType.DBString },
+                                new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String },
                                 c__traveller.GetCurrentApplication().sqlca);
                             statusCode = (PBString)compOut[0];
                             newServiceCode = (PBString)compOut[1];
@@ -269,7 +269,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
                             new DBStatement(new DBStatement(new string[] { "select finalised_ind     from sr_status_types    where status_code = ", " " }, new IPBValue[] { statusCode }),
                                 new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-                            new IPBValue[] { statusCode }, finalisedOut, new PBDataType[] { PBDataType.DBString }, c__traveller.GetCurrentApplication().sqlca);
+                            new IPBValue[] { statusCode }, finalisedOut, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                         finalisedInd = (PBString)finalisedOut[0];
 
                         // Any finalised_ind other than "Y" or "N", null included, is stored as
@@ -350,7 +350,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                             PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
                                 new DBStatement(new DBStatement(new string[] { "select oi_notify_type     from sr_cust_notify    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = 0    and assign_code = ", "    and action_code = ", " " }, new IPBValue[] { serviceCode, requestCode, functionCode, reasonAssigned, completedCode }),
                                     new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-                                new IPBValue[] { serviceCode, requestCode, functionCode, reasonAssigned, completedCode }, notifyOut, new PBDataType[] { PBDataType.DBString }, c__traveller.GetCurrentApplication().sqlca);
+                                new IPBValue[] { serviceCode, requestCode, functionCode, reasonAssigned, completedCode }, notifyOut, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                             notifyType = (PBString)notifyOut[0];
 
                             if ((bool)(PBSystemFunctions.IsNull(notifyType) | notifyType == new PBString("")))
@@ -392,7 +392,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                                     new DBStatement(new DBStatement(new string[] { "select cust_email_ind,cust_sms_ind     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", "    and assign_code = ", " " }, new IPBValue[] { serviceCode, requestCode, functionCode, positionNo, reasonAssigned }),
                                         new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                                     new IPBValue[] { serviceCode, requestCode, functionCode, positionNo, reasonAssigned }, profileOut,
-                                    new PBDataType[] { PBDataType.DBString, PBDataType.DBString }, c__traveller.GetCurrentApplication().sqlca);
+                                    new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                                 emailInd = (PBString)profileOut[0];
                                 smsInd = (PBString)profileOut[1];
                                 notifyRet.s_event = new PBString("W");

@@ -12,7 +12,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 	/// Returns true when at least one assignment on the request has finalised_ind other than 'Y',
 	/// and false when none do or the request has no assignments.
 	/// </summary>
-	[PBFunction("uf_chk_all_acts_finished", PBModifier.None, PBFunctionType.Public)]
+	[PBFunction("uf_chk_all_acts_finished", PBModifier.None, PBFunctionType.Other)]
 	public virtual PBBoolean uf_chk_all_acts_finished(PBLong a_req_id)
 	{
 		#region Method Body
@@ -60,7 +60,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 	/// Reads the action's request and that request's codes, then removes the action text, its
 	/// statistics and the assignment row.
 	/// </summary>
-	[PBFunction("uf_delete_action", PBModifier.None, PBFunctionType.Public)]
+	[PBFunction("uf_delete_action", PBModifier.None, PBFunctionType.Other)]
 	public virtual void uf_delete_action(PBLong a_act_id)
 	{
 		#region Method Body

@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-[PBGroup("u_rs_nvo_act_process", PBGroupType.Application, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("u_rs_nvo_act_process", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 {
     /// <summary>
@@ -11,7 +11,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
     /// service, request and function. Each summary is keyed by the assignment date. Finally it
     /// marks the assignment as counted.
     /// </summary>
-    [PBFunction("uf_stats_act_esc", PBModifier.Default, PBFunctionType.Local)]
+    [PBFunction("uf_stats_act_esc", PBModifier.None, PBFunctionType.GlobalFunction)]
     public virtual void uf_stats_act_esc(PBLong a_act_id, PBString a_service, PBString a_request, PBString a_function, PBString a_count)
     {
         PBLong call_no = PBLong.DefaultValue;

@@ -4,7 +4,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 	/// service, request and function code. The row is created on first use, then overwritten with
 	/// the stored totals plus this action's increments.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("uf_stats_act_nres", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.ObjectFunction)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("uf_stats_act_nres", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual void uf_stats_act_nres(Sybase.PowerBuilder.PBLong a_act_id, Sybase.PowerBuilder.PBString a_service, Sybase.PowerBuilder.PBString a_request, Sybase.PowerBuilder.PBString a_function, Sybase.PowerBuilder.PBString a_count) {
 		Sybase.PowerBuilder.PBLong local_integer_lil_request = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong local_integer_lil_act_id = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -87,14 +87,14 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		Sybase.PowerBuilder.IPBValue[] __where_host_var_value__ = __sql_host_var_values__;
 		Sybase.PowerBuilder.IPBValue[] __select_host_var_values__ = SELECT_result;
 		Sybase.PowerBuilder.PBDataType[] __sql_data_type__ = new Sybase.PowerBuilder.PBDataType[] {
-			Sybase.PowerBuilder.PBDataType.PBLONG,
-			Sybase.PowerBuilder.PBDataType.PBSTRING,
-			Sybase.PowerBuilder.PBDataType.PBDATETIME,
-			Sybase.PowerBuilder.PBDataType.PBSTRING,
-			Sybase.PowerBuilder.PBDataType.PBSTRING,
-			Sybase.PowerBuilder.PBDataType.PBSTRING,
-			Sybase.PowerBuilder.PBDataType.PBSTRING,
-			Sybase.PowerBuilder.PBDataType.PBSTRING
+			Sybase.PowerBuilder.PBDataType.Long,
+			Sybase.PowerBuilder.PBDataType.String,
+			Sybase.PowerBuilder.PBDataType.DateTime,
+			Sybase.PowerBuilder.PBDataType.String,
+			Sybase.PowerBuilder.PBDataType.String,
+			Sybase.PowerBuilder.PBDataType.String,
+			Sybase.PowerBuilder.PBDataType.String,
+			Sybase.PowerBuilder.PBDataType.String
 		};
 		// Reads the assignment for the action. If no row matches, the outputs keep their defaults,
 		// and the outcome then falls back to "NORESPONSE" below.
@@ -202,13 +202,13 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		__where_host_var_value__ = __sql_host_var_values__;
 		__select_host_var_values__ = SELECT_result2;
 		__sql_data_type__ = new Sybase.PowerBuilder.PBDataType[] {
-			Sybase.PowerBuilder.PBDataType.PBLONG,
-			Sybase.PowerBuilder.PBDataType.PBLONG,
-			Sybase.PowerBuilder.PBDataType.PBLONG,
-			Sybase.PowerBuilder.PBDataType.PBLONG,
-			Sybase.PowerBuilder.PBDataType.PBLONG,
-			Sybase.PowerBuilder.PBDataType.PBLONG,
-			Sybase.PowerBuilder.PBDataType.PBLONG
+			Sybase.PowerBuilder.PBDataType.Long,
+			Sybase.PowerBuilder.PBDataType.Long,
+			Sybase.PowerBuilder.PBDataType.Long,
+			Sybase.PowerBuilder.PBDataType.Long,
+			Sybase.PowerBuilder.PBDataType.Long,
+			Sybase.PowerBuilder.PBDataType.Long,
+			Sybase.PowerBuilder.PBDataType.Long
 		};
 		// Reads the current totals for the summary key. The summary date is the assignment's
 		// assign_date as stored, so every distinct datetime value gets its own row.

@@ -8,7 +8,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 	/// officer daily summaries, then updates the assignment with a closed flag of "N". A summary
 	/// row is updated only if it already exists, and none is ever inserted.
 	/// </summary>
-	[PBFunctionAttribute("uf_stats_act_out", PBModifier.Public, PBFunctionType.kUserFunction)]
+	[PBFunctionAttribute("uf_stats_act_out", PBModifier.Public, PBFunctionType.Function)]
 	public virtual void uf_stats_act_out(PBLong a_act_id, PBString a_service, PBString a_request, PBString a_function, PBString a_count)
 	{
 		// Declaration area 

@@ -14,7 +14,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
   /// date, service, request and function. Every call lowers the call tally by one, so calling it
   /// twice for the same action subtracts twice.
   /// </summary>
-  [PBFunction("uf_stats_act_rres", PBModifier.Default, PBFunctionType.Function)]
+  [PBFunction("uf_stats_act_rres", PBModifier.None, PBFunctionType.Function)]
   public virtual void uf_stats_act_rres(PBLong a_act_id, PBString a_service, PBString a_request, PBString a_function, PBString a_count)
   {
     PBLong ll_sqlcode = PBLong.DefaultValue,

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("u_rs_nvo_dwsrv_output", Sybase.PowerBuilder.PBGroupType.Standard, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("u_rs_nvo_dwsrv_output", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 
 public partial class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 

@@ -9,7 +9,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     /// callers must pass running totals, not increments. The key is a_type, a_datetime, a_service,
     /// a_request, a_function and a_pcode.
     /// </summary>
-    [PBFunction("uf_upd_sr_sum_locality", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("uf_upd_sr_sum_locality", PBModifier.None, PBFunctionType.Function)]
 #pragma warning disable 979
     public virtual PBLong uf_upd_sr_sum_locality(PBString a_type, PBDateTime a_datetime, PBString a_service, PBString a_request, PBString a_function, PBString a_pcode, PBLong a_call, PBLong a_refer, PBLong a_count, PBLong a_open, PBLong a_closed, PBLong a_outtime, PBLong a_escalate)
 #pragma warning restore 979
@@ -55,7 +55,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     /// Overwrites the seven counters of one existing sr_sum_officer row with the totals passed. The
     /// key also includes officer_type and action_code.
     /// </summary>
-    [PBFunction("uf_upd_sr_sum_officer", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("uf_upd_sr_sum_officer", PBModifier.None, PBFunctionType.Function)]
 #pragma warning disable 979
     public virtual PBLong uf_upd_sr_sum_officer(PBString a_resp, PBString a_type, PBDateTime a_datetime, PBString a_service, PBString a_request, PBString a_function, PBString a_action, PBLong a_call, PBLong a_refer, PBLong a_count, PBLong a_open, PBLong a_closed, PBLong a_outtime, PBLong a_escalate)
 #pragma warning restore 979
@@ -87,7 +87,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     /// Creates the sr_sum_officer row that uf_upd_sr_sum_officer later updates, with every counter
     /// at zero. An update on a key with no row changes nothing.
     /// </summary>
-    [PBFunction("uf_ins_sr_sum_officer", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("uf_ins_sr_sum_officer", PBModifier.None, PBFunctionType.Function)]
 #pragma warning disable 979
     public virtual PBLong uf_ins_sr_sum_officer(PBString a_resp, PBString a_type, PBDateTime a_datetime, PBString a_service, PBString a_request, PBString a_function, PBString a_action)
 #pragma warning restore 979
@@ -118,7 +118,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     /// <summary>
     /// Creates a zeroed daily sr_sum_provider row for one provider, service, request and function.
     /// </summary>
-    [PBFunction("uf_ins_sr_sum_provider", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("uf_ins_sr_sum_provider", PBModifier.None, PBFunctionType.Function)]
 #pragma warning disable 979
     public virtual PBLong uf_ins_sr_sum_provider(PBString a_prov, PBString a_service, PBString a_request, PBString a_function, PBDateTime a_datetime)
 #pragma warning restore 979
@@ -148,7 +148,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     /// <summary>
     /// Creates a zeroed daily sr_sum_service row keyed by service, request, function and date only.
     /// </summary>
-    [PBFunction("uf_ins_sr_sum_service", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("uf_ins_sr_sum_service", PBModifier.None, PBFunctionType.Function)]
 #pragma warning disable 979
     public virtual PBLong uf_ins_sr_sum_service(PBString a_service, PBString a_request, PBString a_function, PBDateTime a_datetime)
 #pragma warning restore 979
@@ -177,7 +177,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     /// <summary>
     /// Creates a zeroed daily sr_sum_centre row for one centre.
     /// </summary>
-    [PBFunction("uf_ins_sr_sum_centre", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("uf_ins_sr_sum_centre", PBModifier.None, PBFunctionType.Function)]
 #pragma warning disable 979
     public virtual PBLong uf_ins_sr_sum_centre(PBString a_centre, PBDateTime a_datetime, PBString a_service, PBString a_request, PBString a_function)
 #pragma warning restore 979
@@ -208,7 +208,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     /// <summary>
     /// Creates a zeroed daily sr_sum_structure row for one organisational unit.
     /// </summary>
-    [PBFunction("uf_ins_sr_sum_structure", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("uf_ins_sr_sum_structure", PBModifier.None, PBFunctionType.Function)]
 #pragma warning disable 979
     public virtual PBLong uf_ins_sr_sum_structure(PBString a_div, PBString a_dept, PBDateTime a_datetime, PBString a_service, PBString a_request, PBString a_function)
 #pragma warning restore 979

@@ -9,7 +9,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	/// <summary>
 	/// Adds one zeroed summary row per client key, only when the CalculateStats setting allows it.
 	/// </summary>
-	[PBFunction("uf_ins_sr_sum_client", PBModifier.Public, PBFunctionType.ObjectFunction)]
+	[PBFunction("uf_ins_sr_sum_client", PBModifier.Public, PBFunctionType.Function)]
 	virtual public PBLong uf_ins_sr_sum_client(PBString a_type, PBDateTime a_datetime, PBString a_service, PBString a_request, PBString a_function)
 	{
 		
@@ -47,7 +47,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	/// <summary>
 	/// Same as the client summary, but keyed by locality and postcode.
 	/// </summary>
-	[PBFunction("uf_ins_sr_sum_locality", PBModifier.Public, PBFunctionType.ObjectFunction)]
+	[PBFunction("uf_ins_sr_sum_locality", PBModifier.Public, PBFunctionType.Function)]
 	virtual public PBLong uf_ins_sr_sum_locality(PBString a_type, PBDateTime a_datetime, PBString a_service, PBString a_request, PBString a_function, PBString a_pcode)
 	{
 		
@@ -79,7 +79,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	/// <summary>
 	/// Adds a status type with no letter attached.
 	/// </summary>
-	[PBFunction("uf_ins_sr_status_types", PBModifier.Public, PBFunctionType.ObjectFunction)]
+	[PBFunction("uf_ins_sr_status_types", PBModifier.Public, PBFunctionType.Function)]
 	virtual public PBLong uf_ins_sr_status_types(PBString a_status_code, PBString a_status_name, PBString a_finalised)
 	{
 		
@@ -108,7 +108,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	/// <summary>
 	/// Sets only escalated_ind on one request, keyed by request_id.
 	/// </summary>
-	[PBFunction("uf_upd_sr_requests_6", PBModifier.Public, PBFunctionType.ObjectFunction)]
+	[PBFunction("uf_upd_sr_requests_6", PBModifier.Public, PBFunctionType.Function)]
 	virtual public PBLong uf_upd_sr_requests_6(PBLong a_req_id, PBString a_yes)
 	{
 		
@@ -133,7 +133,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	/// <summary>
 	/// Sets only in_time_ind on one request, keyed by request_id.
 	/// </summary>
-	[PBFunction("uf_upd_sr_requests_7", PBModifier.Public, PBFunctionType.ObjectFunction)]
+	[PBFunction("uf_upd_sr_requests_7", PBModifier.Public, PBFunctionType.Function)]
 	virtual public PBLong uf_upd_sr_requests_7(PBLong a_req_id, PBString a_no)
 	{
 		
@@ -158,7 +158,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	/// <summary>
 	/// Full status update on one request. Unlike uf_upd_sr_requests_3, it also sets count_only.
 	/// </summary>
-	[PBFunction("uf_upd_sr_requests_8", PBModifier.Public, PBFunctionType.ObjectFunction)]
+	[PBFunction("uf_upd_sr_requests_8", PBModifier.Public, PBFunctionType.Function)]
 	virtual public PBLong uf_upd_sr_requests_8(PBLong a_req_id, PBString a_status_code, PBString a_finalised_ind, PBString a_count_only, PBDateTime a_status_date, PBDateTime a_status_time, PBString a_escalated_ind, PBString a_in_time_ind, PBInt a_taken_hrs, PBInt a_over_hrs, PBInt a_under_hrs)
 	{
 		
@@ -195,7 +195,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	/// Records an outcome on one request. The outcome date and time go into status_date and
 	/// status_time as separate values, and count_only is left unchanged.
 	/// </summary>
-	[PBFunction("uf_upd_sr_requests_3", PBModifier.Public, PBFunctionType.ObjectFunction)]
+	[PBFunction("uf_upd_sr_requests_3", PBModifier.Public, PBFunctionType.Function)]
 	virtual public PBLong uf_upd_sr_requests_3(PBLong a_req_id, PBString a_status, PBDateTime a_dt_ocome_date, PBDateTime a_dt_ocome_time, PBString a_esc, PBString a_intime, PBString a_final, PBInt a_taken, PBInt a_over, PBInt a_under)
 	{
 		
@@ -229,7 +229,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	/// <summary>
 	/// Stores the next action number in sr_parameters.
 	/// </summary>
-	[PBFunction("uf_upd_sr_parameters_2", PBModifier.Public, PBFunctionType.ObjectFunction)]
+	[PBFunction("uf_upd_sr_parameters_2", PBModifier.Public, PBFunctionType.Function)]
 	virtual public PBLong uf_upd_sr_parameters_2(PBLong a_next_id)
 	{
 		

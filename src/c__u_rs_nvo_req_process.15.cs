@@ -238,7 +238,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		IPBValue[] lv_fetched = new IPBValue[2] { ldt_datetime, ll_action };
 		// Only the first row is read, so the sort order decides which row counts. Descending order
 		// gives the latest outcome_time.
-		PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_date, new DBStatement(new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), }, DBFetchDirection.First), new PBDataType[2] { PBDataType.Datetime, PBDataType.Long, },
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_date, new DBStatement(new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), }, DBFetchDirection.Next), new PBDataType[2] { PBDataType.DateTime, PBDataType.Long, },
 			lv_fetched);
 		ldt_datetime = (PBDateTime)lv_fetched[0];
 		ll_action = (PBLong)lv_fetched[1];
@@ -297,7 +297,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		//System Generated Code - Begin: fetch lds_date into ldt_datetime, ll_action;
 		IPBValue[] lv_fetched = new IPBValue[2] { ldt_datetime, ll_action };
 		// Only the first row is read. Ascending assign_time makes it the earliest assignment.
-		PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_date, new DBStatement(new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), }, DBFetchDirection.First), new PBDataType[2] { PBDataType.Datetime, PBDataType.Long, },
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_date, new DBStatement(new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), }, DBFetchDirection.Next), new PBDataType[2] { PBDataType.DateTime, PBDataType.Long, },
 			lv_fetched);
 		ldt_datetime = (PBDateTime)lv_fetched[0];
 		ll_action = (PBLong)lv_fetched[1];

@@ -53,12 +53,12 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
                                             , new DBOutputVarInfo(false)
                                             , new DBOutputVarInfo(false)
                                             , new DBOutputVarInfo(false)}, DBFetchDirection.Next);
-                PBSQL.Fetch(PBSession.CurrentSession.rtthis, c9_cur, temp2, new PBDataType[] {PBDataType.StringType
-                                            , PBDataType.StringType
-                                            , PBDataType.LongType
-                                            , PBDataType.LongType
-                                            , PBDataType.LongType
-                                            , PBDataType.StringType}, temp1);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, c9_cur, temp2, new PBDataType[] {PBDataType.String
+                                            , PBDataType.String
+                                            , PBDataType.Long
+                                            , PBDataType.Long
+                                            , PBDataType.Long
+                                            , PBDataType.String}, temp1);
                 ls_in_time = (PBString)temp1[0];
                 ls_escalate = (PBString)temp1[1];
                 li_taken_hrs = (PBLong)temp1[2];
@@ -154,8 +154,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
                 IPBValue[] temp1 = new IPBValue[] {ldt_fromdate, ldt_todate};
                 DBStatement temp2 = new DBStatement(new DBStatement(temp0, new IPBValue[] {ls_dayname}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)
                                                     , new DBOutputVarInfo(false)});
-                PBSQL.Select(PBSession.CurrentSession.rtthis, temp2, new IPBValue[] {ls_dayname}, temp1, new PBDataType[] {PBDataType.DateTimeType
-                                                    , PBDataType.DateTimeType}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, temp2, new IPBValue[] {ls_dayname}, temp1, new PBDataType[] {PBDataType.DateTime
+                                                    , PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca);
                 ldt_fromdate = (PBDateTime)temp1[0];
                 ldt_todate = (PBDateTime)temp1[1];
             }

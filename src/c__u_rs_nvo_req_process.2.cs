@@ -80,24 +80,24 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
                                      ls_api_location_ind};
     lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
     ldb_select = new DBStatement(new DBStatement(new string[] {"select request_date,service_code,request_code,provider_no,address_id,   name_id,responsible_code,received_code,received_by,finalised_ind,   function_code,centre_code,location_id,count_only,in_time_ind,   escalated_ind,div_code,dep_code     from sr_requests    where request_id = ", " "},new IPBValue[] {li_req_id}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
-    PBDataType[] ipbTypes = new PBDataType[18] {PBDataType.PBDateTime,
-                                         PBDataType.PBString,
-                                         PBDataType.PBString,
-                                         PBDataType.PBString,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBString,
-                                         PBDataType.PBString,
-                                         PBDataType.PBString,
-                                         PBDataType.PBString,
-                                         PBDataType.PBString,
-                                         PBDataType.PBString,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBString,
-                                         PBDataType.PBString,
-                                         PBDataType.PBString,
-                                         PBDataType.PBString,
-                                         PBDataType.PBString};
+    PBDataType[] ipbTypes = new PBDataType[18] {PBDataType.DateTime,
+                                         PBDataType.String,
+                                         PBDataType.String,
+                                         PBDataType.String,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.String,
+                                         PBDataType.String,
+                                         PBDataType.String,
+                                         PBDataType.String,
+                                         PBDataType.String,
+                                         PBDataType.String,
+                                         PBDataType.Long,
+                                         PBDataType.String,
+                                         PBDataType.String,
+                                         PBDataType.String,
+                                         PBDataType.String,
+                                         PBDataType.String};
     PBSQL.Select (lp_rtthis, ldb_select, new IPBValue[] {li_req_id}, ipbArgs, ipbTypes, c__traveller.GetCurrentApplication ().sqlca);
     // ld_curr_date holds the request's own request_date, and every summary level below uses it as
     // sum_date. The escalation is therefore counted on the day the request was made, not the day
@@ -142,13 +142,13 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
     // The values in the IPBValue array fill the gaps between the string fragments in order. The
     // same values, in the same order, must also be passed to PBSQL.Select below.
     ldb_select = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_provider    WHERE (provider_no = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (sum_date = ", ")"},new IPBValue[] {ls_provider_no,ls_service_code,ls_request_code,ls_function_code,ld_curr_date}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
-    ipbTypes = new PBDataType[7] {PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong};
+    ipbTypes = new PBDataType[7] {PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long};
     PBSQL.Select (lp_rtthis, ldb_select, new IPBValue[] {ls_provider_no,ls_service_code,ls_request_code,ls_function_code,ld_curr_date}, ipbArgs, ipbTypes, c__traveller.GetCurrentApplication ().sqlca);
     li_call_no = (PBLong)ipbArgs [0];
     li_refer_no = (PBLong)ipbArgs [1];
@@ -178,13 +178,13 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
                                      li_escalated_no};
     lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
     ldb_select = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_service    WHERE (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (sum_date = ", ")"},new IPBValue[] {ls_service_code,ls_request_code,ls_function_code,ld_curr_date}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
-    ipbTypes = new PBDataType[7] {PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong};
+    ipbTypes = new PBDataType[7] {PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long};
     PBSQL.Select (lp_rtthis, ldb_select, new IPBValue[] {ls_service_code,ls_request_code,ls_function_code,ld_curr_date}, ipbArgs, ipbTypes, c__traveller.GetCurrentApplication ().sqlca);
     li_call_no = (PBLong)ipbArgs [0];
     li_refer_no = (PBLong)ipbArgs [1];
@@ -211,13 +211,13 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
     // uf_upd_sr_sum_centre arguments follow this order, with the centre code first and the date
     // second.
     ldb_select = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_centre    WHERE (centre_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")"},new IPBValue[] {ls_centre_code,ld_curr_date,ls_service_code,ls_request_code,ls_function_code}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
-    ipbTypes = new PBDataType[7] {PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong};
+    ipbTypes = new PBDataType[7] {PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long};
     PBSQL.Select (lp_rtthis, ldb_select, new IPBValue[] {ls_centre_code,ld_curr_date,ls_service_code,ls_request_code,ls_function_code}, ipbArgs, ipbTypes, c__traveller.GetCurrentApplication ().sqlca);
     li_call_no = (PBLong)ipbArgs [0];
     li_refer_no = (PBLong)ipbArgs [1];
@@ -244,13 +244,13 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
     // ls_api_function_ind and ls_api_location_ind, so the same two variables go to
     // uf_upd_sr_sum_structure in that order.
     ldb_select = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_structure    WHERE (div_code = ", ")AND    (dep_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")"},new IPBValue[] {ls_api_function_ind,ls_api_location_ind,ld_curr_date,ls_service_code,ls_request_code,ls_function_code}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
-    ipbTypes = new PBDataType[7] {PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong};
+    ipbTypes = new PBDataType[7] {PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long};
     PBSQL.Select (lp_rtthis, ldb_select, new IPBValue[] {ls_api_function_ind,ls_api_location_ind,ld_curr_date,ls_service_code,ls_request_code,ls_function_code}, ipbArgs, ipbTypes, c__traveller.GetCurrentApplication ().sqlca);
     li_call_no = (PBLong)ipbArgs [0];
     li_refer_no = (PBLong)ipbArgs [1];
@@ -273,7 +273,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
         ipbArgs = new IPBValue[1] {ls_type};
         lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
         ldb_select = new DBStatement(new DBStatement(new string[] {"select name_type     from sr_name    where name_id = ", " "},new IPBValue[] {li_name_id}),new DBOutputVarInfo[] {new DBOutputVarInfo (false)});
-        ipbTypes = new PBDataType[1] {PBDataType.PBString};
+        ipbTypes = new PBDataType[1] {PBDataType.String};
         PBSQL.Select (lp_rtthis, ldb_select, new IPBValue[] {li_name_id}, ipbArgs, ipbTypes, c__traveller.GetCurrentApplication ().sqlca);
         ls_type = (PBString)ipbArgs [0];
 
@@ -292,13 +292,13 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
                                          li_escalated_no};
         lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
         ldb_select = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_client    WHERE (name_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")"},new IPBValue[] {ls_type,ld_curr_date,ls_service_code,ls_request_code,ls_function_code}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
-        ipbTypes = new PBDataType[7] {PBDataType.PBLong,
-                                             PBDataType.PBLong,
-                                             PBDataType.PBLong,
-                                             PBDataType.PBLong,
-                                             PBDataType.PBLong,
-                                             PBDataType.PBLong,
-                                             PBDataType.PBLong};
+        ipbTypes = new PBDataType[7] {PBDataType.Long,
+                                             PBDataType.Long,
+                                             PBDataType.Long,
+                                             PBDataType.Long,
+                                             PBDataType.Long,
+                                             PBDataType.Long,
+                                             PBDataType.Long};
         PBSQL.Select (lp_rtthis, ldb_select, new IPBValue[] {ls_type,ld_curr_date,ls_service_code,ls_request_code,ls_function_code}, ipbArgs, ipbTypes, c__traveller.GetCurrentApplication ().sqlca);
         li_call_no = (PBLong)ipbArgs [0];
         li_refer_no = (PBLong)ipbArgs [1];
@@ -339,7 +339,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
         lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
         // The chosen id is looked up by address_id even when it came from location_id.
         ldb_select = new DBStatement(new DBStatement(new string[] {"select street_id     from sr_address    where address_id = ", " "},new IPBValue[] {li_loc_address_id}),new DBOutputVarInfo[] {new DBOutputVarInfo (false)});
-        ipbTypes = new PBDataType[1] {PBDataType.PBLong};
+        ipbTypes = new PBDataType[1] {PBDataType.Long};
         PBSQL.Select (lp_rtthis, ldb_select, new IPBValue[] {li_loc_address_id}, ipbArgs, ipbTypes, c__traveller.GetCurrentApplication ().sqlca);
         li_street_id = (PBLong)ipbArgs [0];
 
@@ -352,7 +352,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
             // The locality code comes from the street's detail record, not from the address
             // itself.
             ldb_select = new DBStatement(new DBStatement(new string[] {"select locality_code     from sr_street_detail    where street_id = ", " "},new IPBValue[] {li_street_id}),new DBOutputVarInfo[] {new DBOutputVarInfo (false)});
-            ipbTypes = new PBDataType[1] {PBDataType.PBString};
+            ipbTypes = new PBDataType[1] {PBDataType.String};
             PBSQL.Select (lp_rtthis, ldb_select, new IPBValue[] {li_street_id}, ipbArgs, ipbTypes, c__traveller.GetCurrentApplication ().sqlca);
             ls_location_code = (PBString)ipbArgs [0];
 
@@ -363,7 +363,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
                 ipbArgs = new IPBValue[1] {ls_postcode1};
                 lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
                 ldb_select = new DBStatement(new DBStatement(new string[] {"select postcode     from sr_locality    where locality_code = ", " "},new IPBValue[] {ls_location_code}),new DBOutputVarInfo[] {new DBOutputVarInfo (false)});
-                ipbTypes = new PBDataType[1] {PBDataType.PBString};
+                ipbTypes = new PBDataType[1] {PBDataType.String};
                 PBSQL.Select (lp_rtthis, ldb_select, new IPBValue[] {ls_location_code}, ipbArgs, ipbTypes, c__traveller.GetCurrentApplication ().sqlca);
                 ls_postcode1 = (PBString)ipbArgs [0];
             }
@@ -389,13 +389,13 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
                                          li_escalated_no};
         lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
         ldb_select = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_locality    WHERE (locality_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (postcode = ", ")"},new IPBValue[] {ls_location_code,ld_curr_date,ls_service_code,ls_request_code,ls_function_code,ls_postcode1}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
-        ipbTypes = new PBDataType[7] {PBDataType.PBLong,
-                                             PBDataType.PBLong,
-                                             PBDataType.PBLong,
-                                             PBDataType.PBLong,
-                                             PBDataType.PBLong,
-                                             PBDataType.PBLong,
-                                             PBDataType.PBLong};
+        ipbTypes = new PBDataType[7] {PBDataType.Long,
+                                             PBDataType.Long,
+                                             PBDataType.Long,
+                                             PBDataType.Long,
+                                             PBDataType.Long,
+                                             PBDataType.Long,
+                                             PBDataType.Long};
         PBSQL.Select (lp_rtthis, ldb_select, new IPBValue[] {ls_location_code,ld_curr_date,ls_service_code,ls_request_code,ls_function_code,ls_postcode1}, ipbArgs, ipbTypes, c__traveller.GetCurrentApplication ().sqlca);
         li_call_no = (PBLong)ipbArgs [0];
         li_refer_no = (PBLong)ipbArgs [1];
@@ -427,13 +427,13 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
     // A null officer code matches no row under SQL equality, so this level is then skipped in the
     // same way as a missing row.
     ldb_select = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_officer    WHERE (officer_code = ", ")AND    (officer_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (action_code = ", ")"},new IPBValue[] {ls_received_by,ls_actioned_by_code,ld_curr_date,ls_service_code,ls_request_code,ls_function_code,ls_action_code}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
-    ipbTypes = new PBDataType[7] {PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong};
+    ipbTypes = new PBDataType[7] {PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long};
     PBSQL.Select (lp_rtthis, ldb_select, new IPBValue[] {ls_received_by,ls_actioned_by_code,ld_curr_date,ls_service_code,ls_request_code,ls_function_code,ls_action_code}, ipbArgs, ipbTypes, c__traveller.GetCurrentApplication ().sqlca);
     li_call_no = (PBLong)ipbArgs [0];
     li_refer_no = (PBLong)ipbArgs [1];
@@ -463,13 +463,13 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
                                      li_escalated_no};
     lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
     ldb_select = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_officer    WHERE (officer_code = ", ")AND    (officer_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (action_code = ", ")"},new IPBValue[] {ls_responsible_code,ls_actioned_by_code,ld_curr_date,ls_service_code,ls_request_code,ls_function_code,ls_action_code}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
-    ipbTypes = new PBDataType[7] {PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong,
-                                         PBDataType.PBLong};
+    ipbTypes = new PBDataType[7] {PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long,
+                                         PBDataType.Long};
     PBSQL.Select (lp_rtthis, ldb_select, new IPBValue[] {ls_responsible_code,ls_actioned_by_code,ld_curr_date,ls_service_code,ls_request_code,ls_function_code,ls_action_code}, ipbArgs, ipbTypes, c__traveller.GetCurrentApplication ().sqlca);
     li_call_no = (PBLong)ipbArgs [0];
     li_refer_no = (PBLong)ipbArgs [1];

@@ -11,7 +11,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
   /// earlier committed deletes stay in place. The return value is i_ret, which is never assigned
   /// here, so callers always receive its default value.
   /// </summary>
-  [PBFunction("uf_delete_request", PBModifier.PUBLIC, PBFunctionType.OBJECTLEVELFUNCTION)]
+  [PBFunction("uf_delete_request", PBModifier.Public, PBFunctionType.Function)]
   public virtual PBInt uf_delete_request(PBLong request_id, PBString comment) {
     PBLong l_act_id = PBLong.DefaultValue;
     PBLong i_error = PBLong.DefaultValue;
@@ -75,10 +75,10 @@ new DBOutputVarInfo(false)
 }), new IPBValue[1]{
 (IPBValue) request_id
 }, (IPBValue[]) ppv0, new PBDataType[4]{
-PBDataType.STRING, 
-PBDataType.STRING, 
-PBDataType.STRING, 
-PBDataType.STRING
+PBDataType.String, 
+PBDataType.String, 
+PBDataType.String, 
+PBDataType.String
 }, c__traveller.GetCurrentApplication().sqlca);
     s_v_service = (PBString) ppv0[0];
     s_v_request = (PBString) ppv0[1];
@@ -114,10 +114,10 @@ while(     true)
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false)
-}, DBFetchDirection.NEXT), new PBDataType[3]{
-PBDataType.LONG, 
-PBDataType.STRING, 
-PBDataType.STRING
+}, DBFetchDirection.Next), new PBDataType[3]{
+PBDataType.Long, 
+PBDataType.String, 
+PBDataType.String
 }, ppv1);
     l_act_id = (PBLong) ppv1[0];
     s_opstaff_id = (PBString) ppv1[1];
@@ -553,9 +553,9 @@ while(     true)
     PBSQL.Fetch(rtthis, (DBDeclaration) SQLCursor_got25, new DBStatement(new DBOutputVarInfo[2]{
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false)
-}, DBFetchDirection.NEXT), new PBDataType[2]{
-PBDataType.LONG, 
-PBDataType.LONG
+}, DBFetchDirection.Next), new PBDataType[2]{
+PBDataType.Long, 
+PBDataType.Long
 }, ppv2);
     l_sus_id = (PBLong) ppv2[0];
     l_txt_id = (PBLong) ppv2[1];

@@ -8,9 +8,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	/// These are the type codes passed to the select for each output variable. Each one must match
 	/// the PB type of the variable it fills.
 	/// </summary>
-	private const PBDataType TYPE_DATETIME = (PBDataType)4;
-	private const PBDataType TYPE_LONG = (PBDataType)8;
-	private const PBDataType TYPE_STRING = (PBDataType)10;
+	private const PBDataType TYPE_DATETIME = PBDataType.DateTime;
+	private const PBDataType TYPE_LONG = PBDataType.Long;
+	private const PBDataType TYPE_STRING = PBDataType.String;
 
 	/// <summary>
 	/// Takes one removed request's contribution back out of every daily summary table it was
@@ -19,7 +19,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	/// request_date, not the current date. Client and locality rows are touched only when the
 	/// request has a name or a resolvable locality.
 	/// </summary>
-	[PBFunctionAttribute("uf_stats_req_rem", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunctionAttribute("uf_stats_req_rem", PBModifier.None, PBFunctionType.Function)]
 	public virtual void uf_stats_req_rem(PBLong a_req_id)
 	{
 		#region "Local Variable definitions"

@@ -8,7 +8,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	/// Reverses one response in the responsible officer's daily summary for the request's date,
 	/// service, request type and function, with officer type "R" and action "RESPONSE".
 	/// </summary>
-	[PBFunction("uf_stats_req_rres", PBModifier.Public, PBFunctionType.Void)]
+	[PBFunction("uf_stats_req_rres", PBModifier.Public, PBFunctionType.Subroutine)]
 	public virtual void uf_stats_req_rres(PBLong a_req_id)
 	{
 	// <function>

@@ -87,14 +87,14 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false)
 			},DBFetchDirection.Next),new PBDataType[]{
-				PBDataType.PBDateTime,
-				PBDataType.PBDateTime,
-				PBDataType.PBString,
-				PBDataType.PBString,
-				PBDataType.PBString,
-				PBDataType.PBInt,
-				PBDataType.PBInt,
-				PBDataType.PBInt
+				PBDataType.DateTime,
+				PBDataType.DateTime,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.Int,
+				PBDataType.Int,
+				PBDataType.Int
 			},fetched_values);
 			ldt_out_date=(PBDateTime)fetched_values[0];
 			ldt_out_time=(PBDateTime)fetched_values[1];
@@ -316,14 +316,14 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false)
 			},DBFetchDirection.Next),new PBDataType[]{
-				PBDataType.PBDateTime,
-				PBDataType.PBDateTime,
-				PBDataType.PBString,
-				PBDataType.PBString,
-				PBDataType.PBString,
-				PBDataType.PBLong,
-				PBDataType.PBLong,
-				PBDataType.PBLong
+				PBDataType.DateTime,
+				PBDataType.DateTime,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.Long,
+				PBDataType.Long,
+				PBDataType.Long
 			},fetched_values);
 			ldt_out_date=(PBDateTime)fetched_values[0];
 			ldt_out_time=(PBDateTime)fetched_values[1];

@@ -17,7 +17,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 
 	#endregion
 	#region Functions
-	[PBFunction("uf_req_fin_hrs", PBModifier.Default, PBFunctionType.Public)]
+	[PBFunction("uf_req_fin_hrs", PBModifier.None, PBFunctionType.Other)]
 	public virtual c__st_rs_req_final uf_req_fin_hrs(PBDateTime a_request_time, PBDateTime a_book_time, PBDateTime a_ocome_time, PBLong a_req_id, PBString a_service, PBString a_request, PBString a_function)
 	{
 		#region Variables

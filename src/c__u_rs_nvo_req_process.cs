@@ -10,7 +10,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     /// a_close decides between closing now and keeping the stored status; a_change decides only the
     /// in-tolerance flag.
     /// </summary>
-    [PBFunction("uf_close_request", PBModifier.None, PBFunctionType.UserObjectFunction)]
+    [PBFunction("uf_close_request", PBModifier.None, PBFunctionType.Function)]
     public virtual void uf_close_request(PBLong a_req_id, PBBoolean a_close, PBBoolean a_change)
     {
         /*** local variables (explicit) ***/
@@ -76,7 +76,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             DBStatement select_stmt = new DBStatement(
                 new DBStatement(new string[] { "select finalised_ind,status_code,status_date,status_time     from sr_requests    where request_id = ", " " }, new IPBValue[] { req_id }),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, select_stmt, new IPBValue[] { req_id }, select_into, new PBDataType[] { PBDataType.StringType, PBDataType.StringType, PBDataType.DateTimeType, PBDataType.DateTimeType }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, select_stmt, new IPBValue[] { req_id }, select_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
             s_fin_ind = (PBString)select_into[0];
             status_code = (PBString)select_into[1];
             status_date = (PBDateTime)select_into[2];

@@ -4,14 +4,14 @@ using Sybase.PowerBuilder;
 /////////////////////////////////////////////////////////////////////
 // User Object Class: vl_cst_encryptor
 /////////////////////////////////////////////////////////////////////
-[PBGroup("vl_cst_encryptor", PBGroupType.NonVisualType, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroup("vl_cst_encryptor", PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__vl_cst_encryptor : PBNonVisualObject
 {
-    [PBVariable(VariableTypeKind.kInstanceVar, "is_raw", null, "vl_cst_encryptor", null, null, PBModifier.Public, "")]
+    [PBVariable(VariableTypeKind.Instance, "is_raw", null, "vl_cst_encryptor", null, null, PBModifier.Public, "")]
     public PBString is_raw = PBString.DefaultValue;
-    [PBVariable(VariableTypeKind.kInstanceVar, "is_encrypted", null, "vl_cst_encryptor", null, null, PBModifier.Public, "")]
+    [PBVariable(VariableTypeKind.Instance, "is_encrypted", null, "vl_cst_encryptor", null, null, PBModifier.Public, "")]
     public PBString is_encrypted = PBString.DefaultValue;
-    [PBVariable(VariableTypeKind.kInstanceVar, "is_key", null, "vl_cst_encryptor", "<ENCRYPTION_KEY>", typeof(PBString), PBModifier.Public, "is_key = \"<ENCRYPTION_KEY>\"")]
+    [PBVariable(VariableTypeKind.Instance, "is_key", null, "vl_cst_encryptor", "<ENCRYPTION_KEY>", typeof(PBString), PBModifier.Public, "is_key = \"<ENCRYPTION_KEY>\"")]
     public PBString is_key = new PBString("<ENCRYPTION_KEY>");
 
     public c__vl_cst_encryptor()

@@ -1,4 +1,4 @@
-[Sybase.PowerBuilder.PBGroupAttribute(@"web_input_details",(Sybase.PowerBuilder.PBGroupType)6,"c:\\devt\\merit\\belnenor\\talrotec.pbl",null)]
+[Sybase.PowerBuilder.PBGroupAttribute(@"web_input_details",Sybase.PowerBuilder.PBGroupType.Structure,"c:\\devt\\merit\\belnenor\\talrotec.pbl",null)]
 public class c__web_input_details : Sybase.PowerBuilder.PBStructure
 {
 	/// <summary>

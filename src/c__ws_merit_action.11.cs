@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-[PBGroupAttribute("ws_merit_action",PBGroupType.ApplicationObject,"c:\\devt\\merit\\belnenor\\merit_action_ws.pbl",null)]
+[PBGroupAttribute("ws_merit_action",PBGroupType.UserObject,"c:\\devt\\merit\\belnenor\\merit_action_ws.pbl",null)]
 public partial class c__ws_merit_action : PBNonVisualObject {
 
     /// <summary>

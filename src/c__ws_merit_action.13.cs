@@ -10,10 +10,10 @@ using PBModifier = Sybase.PowerBuilder.PBModifier;
 using PBFunctionType = Sybase.PowerBuilder.PBFunctionType;
 using PBGroupType = Sybase.PowerBuilder.PBGroupType;
 
-[PBGroupAttribute("ws_merit_action", PBGroupType.PBWebService, @"c:\devt\merit\belnenor\merit_action_ws.pbl", null)]
+[PBGroupAttribute("ws_merit_action", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_action_ws.pbl", null)]
 public partial class c__ws_merit_action : PBNonVisualObject
 {
-    [PBFunctionAttribute("ws_delete_action", PBModifier.PBScopeModifierPublic, PBFunctionType.PBFunctionTypeWebMethod)]
+    [PBFunctionAttribute("ws_delete_action", PBModifier.Public, PBFunctionType.WebServiceFunction)]
     public virtual PBString ws_delete_action(PBString user_id, PBString password, PBLong request_id, PBLong action_id, PBString comment_text)
     {
 		PBLong ws_status=PBLong.DefaultValue, xspp=PBLong.DefaultValue, openx=PBLong.DefaultValue;

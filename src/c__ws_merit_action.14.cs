@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroupAttribute("ws_merit_action", PBGroupType.SessionObject, "c:\\devt\\merit\\belnenor\\merit_action_ws.pbl", null)]
+[PBGroupAttribute("ws_merit_action", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_action_ws.pbl", null)]
 public partial class c__ws_merit_action : PBNonVisualObject
 {
     

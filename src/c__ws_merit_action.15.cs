@@ -1,14 +1,14 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-[PBGroupAttribute("ws_merit_action", (PBGroupType)2, "c:\\devt\\merit\\belnenor\\merit_action_ws.pbl", null)]
+[PBGroupAttribute("ws_merit_action", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_action_ws.pbl", null)]
 public partial class c__ws_merit_action : PBNonVisualObject
 {
     /// <summary>
     /// Completes several case tasks in one step after checking the login, that every task is open,
     /// and that all share the same assigned reason.
     /// </summary>
-    [PBFunctionAttribute("ws_bulk_complete_actions", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunctionAttribute("ws_bulk_complete_actions", PBModifier.None, PBFunctionType.Function)]
     public virtual c__ws_result ws_bulk_complete_actions(PBString user_id, PBString password, c__bulk_action_complete action_complete)
     {
 PBLong lvli_ws_status = PBLong.DefaultValue;
@@ -73,7 +73,7 @@ DBStatement lo_statement = new DBStatement(
         new string[] { "select reason_assigned,finalised_ind     from sr_assigned_to    where action_id = ", " " },
         new IPBValue[] { (IPBValue)(object)ll_act_id }),
     new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lo_statement, new IPBValue[] { (IPBValue)(object)ll_act_id }, lo_select_into, new PBDataType[] { (PBDataType)10, (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lo_statement, new IPBValue[] { (IPBValue)(object)ll_act_id }, lo_select_into, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 lstr_reason_cur = (PBString)(object)lo_select_into[0];
 finalised_ind_cur = (PBString)(object)lo_select_into[1];
 // A finalised task sets the error, but the reason comparison still runs for this task and may

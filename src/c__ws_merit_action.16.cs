@@ -385,7 +385,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
-				new DBOutputVarInfo(false)}, DBFetchDirection.NextRow), __dt_19, __arg_20);
+				new DBOutputVarInfo(false)}, DBFetchDirection.Next), __dt_19, __arg_20);
 				i__action_code = (PBString)__arg_20[0];
 				i__action_name = (PBString)__arg_20[1];
 				i__note_ind = (PBString)__arg_20[2];

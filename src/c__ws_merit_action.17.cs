@@ -47,7 +47,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 IPBValue[] l_outputMMValues_0 = new IPBValue[] { responsible_code };
                 PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code " +
                         "    from sr_responsible " +
-                        "   where upper (user_id)= upper (", ")" }, l_inputMMValues_0), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), l_inputMMValues_0, l_outputMMValues_0, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
+                        "   where upper (user_id)= upper (", ")" }, l_inputMMValues_0), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), l_inputMMValues_0, l_outputMMValues_0, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 responsible_code = (PBString)l_outputMMValues_0[0];
             }
             // Autocommit is switched off so the insert can be committed or rolled back below. It
@@ -85,7 +85,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     // then serves as the assign_code key for the next lookup.
                     PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select reason_assigned " +
                             "    from sr_assigned_to " +
-                            "   where action_id = ", " " }, l_inputMMValues_2), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), l_inputMMValues_2, l_outputMMValues_1, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
+                            "   where action_id = ", " " }, l_inputMMValues_2), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), l_inputMMValues_2, l_outputMMValues_1, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                     responsible_name = (PBString)l_outputMMValues_1[0];
                 }
                 // The assign_name lookup is skipped when there is no assignment value, so
@@ -97,7 +97,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                         IPBValue[] l_outputMMValues_2 = new IPBValue[] { reason_assigned };
                         PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select assign_name " +
                                 "    from view_sr_actn_reqd " +
-                                "   where assign_code = ", " " }, l_inputMMValues_3), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), l_inputMMValues_3, l_outputMMValues_2, new PBDataType[] { PBDataType.Char }, c__traveller.GetCurrentApplication().sqlca);
+                                "   where assign_code = ", " " }, l_inputMMValues_3), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), l_inputMMValues_3, l_outputMMValues_2, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                         reason_assigned = (PBString)l_outputMMValues_2[0];
                     }
                 }

@@ -26,8 +26,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		PBDateTime booked_date = PBDateTime.DefaultValue;
 		PBBoolean ll_mail = PBBoolean.DefaultValue;
 		#endregion
-		const PBDataType stringType = (PBDataType)10;
-		const PBDataType dateTimeType = (PBDataType)4;
+		const PBDataType stringType = PBDataType.String;
+		const PBDataType dateTimeType = PBDataType.DateTime;
 		c__login_result lst_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		c__ws_result lst_return = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 		c__st_rs_event_ret	lst_event = (c__st_rs_event_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_event_ret));

@@ -166,7 +166,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 					}), new IPBValue[1] {
 					(IPBValue) user_id
 				}, lv_group_out, new PBDataType[1] {
-					PBDataType.STRING
+					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 			ls_security_group = (PBString) lv_group_out[0];
 			IPBValue[] lv_action_out = new IPBValue[22] {
@@ -221,28 +221,28 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 					}), new IPBValue[1] {
 					(IPBValue) action_id
 				}, lv_action_out, new PBDataType[22] {
-					PBDataType.LONG, 
-					PBDataType.STRING, 
-					PBDataType.DATETIME, 
-					PBDataType.DATETIME, 
-					PBDataType.DATETIME, 
-					PBDataType.LONG, 
-					PBDataType.LONG, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING
+					PBDataType.Long, 
+					PBDataType.String, 
+					PBDataType.DateTime, 
+					PBDataType.DateTime, 
+					PBDataType.DateTime, 
+					PBDataType.Long, 
+					PBDataType.Long, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 			ll_request_id = (PBLong) lv_action_out[0];
 			ls_officer_code = (PBString) lv_action_out[1];
@@ -316,11 +316,11 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						}), new IPBValue[1] {
 						(IPBValue) ll_request_id
 					}, lv_request_out, new PBDataType[5] {
-						PBDataType.STRING, 
-						PBDataType.STRING, 
-						PBDataType.STRING, 
-						PBDataType.STRING, 
-						PBDataType.STRING
+						PBDataType.String, 
+						PBDataType.String, 
+						PBDataType.String, 
+						PBDataType.String, 
+						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
 				ls_received_by = (PBString) lv_request_out[0];
 				ls_service_code = (PBString) lv_request_out[1];
@@ -360,13 +360,13 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 							(IPBValue) ls_request_code,
 							(IPBValue) ls_function_code
 						}, lv_fnct_out, new PBDataType[7] {
-						PBDataType.STRING, 
-						PBDataType.STRING, 
-						PBDataType.STRING, 
-						PBDataType.STRING, 
-						PBDataType.STRING, 
-						PBDataType.STRING, 
-						PBDataType.STRING
+						PBDataType.String, 
+						PBDataType.String, 
+						PBDataType.String, 
+						PBDataType.String, 
+						PBDataType.String, 
+						PBDataType.String, 
+						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
 					ls_oride_ind = (PBString) lv_fnct_out[0];
 					ls_include_sat = (PBString) lv_fnct_out[1];
@@ -408,12 +408,12 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 							(IPBValue) ls_service_code,
 							(IPBValue) ls_request_code
 						}, lv_type_out, new PBDataType[6] {
-						PBDataType.STRING, 
-						PBDataType.STRING, 
-						PBDataType.STRING, 
-						PBDataType.STRING, 
-						PBDataType.STRING, 
-						PBDataType.STRING
+						PBDataType.String, 
+						PBDataType.String, 
+						PBDataType.String, 
+						PBDataType.String, 
+						PBDataType.String, 
+						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
 					ls_include_sat = (PBString) lv_type_out[0];
 					ls_include_sun = (PBString) lv_type_out[1];
@@ -434,8 +434,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						}), new IPBValue[1] {
 						(IPBValue) ls_officer_code
 					}, lv_officer_out, new PBDataType[2] {
-						PBDataType.STRING, 
-						PBDataType.STRING
+						PBDataType.String, 
+						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
 				ls_surname = (PBString) lv_officer_out[0];
 				ls_given_names = (PBString) lv_officer_out[1];
@@ -460,7 +460,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 							}), new IPBValue[1] {
 							(IPBValue) ls_priority_code
 						}, lv_priority_out, new PBDataType[1] {
-						PBDataType.STRING
+						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
 					ls_priority_name = (PBString) lv_priority_out[0];
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0))) {
@@ -478,7 +478,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 							}), new IPBValue[1] {
 							(IPBValue) ls_div_code
 						}, lv_div_out, new PBDataType[1] {
-						PBDataType.STRING
+						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
 					ls_div_name = (PBString) lv_div_out[0];
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0))) {
@@ -498,7 +498,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 							(IPBValue) ls_div_code,
 							(IPBValue) ls_dep_code
 						}, lv_dep_out, new PBDataType[1] {
-						PBDataType.STRING
+						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
 					ls_dep_name = (PBString) lv_dep_out[0];
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0))) {
@@ -524,7 +524,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 							(IPBValue) ls_reason_assigned,
 							(IPBValue) ls_outcome_code
 						}, lv_outcome_out, new PBDataType[1] {
-						PBDataType.STRING
+						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
 					ls_action_name = (PBString) lv_outcome_out[0];
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0))) {
@@ -556,7 +556,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 							}), new IPBValue[1] {
 							(IPBValue) ls_reason_assigned
 						}, lv_reason_out, new PBDataType[1] {
-						PBDataType.STRING
+						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
 					ls_assign_name = (PBString) lv_reason_out[0];
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0))) {
@@ -613,8 +613,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 							}), new IPBValue[1] {
 							(IPBValue) ls_received_by
 						}, lv_input_out, new PBDataType[2] {
-						PBDataType.STRING, 
-						PBDataType.STRING
+						PBDataType.String, 
+						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
 					ls_surname = (PBString) lv_input_out[0];
 					ls_given_names = (PBString) lv_input_out[1];
@@ -646,8 +646,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 							(IPBValue) ll_request_id,
 							(IPBValue) ll_after_pos_no
 						}, lv_prev_action_out, new PBDataType[2] {
-						PBDataType.STRING, 
-						PBDataType.LONG
+						PBDataType.String, 
+						PBDataType.Long
 					}, c__traveller.GetCurrentApplication().sqlca);
 					ls_prev_officer_code = (PBString) lv_prev_action_out[0];
 					ll_prev_action_id = (PBLong) lv_prev_action_out[1];
@@ -667,8 +667,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 								}), new IPBValue[1] {
 								(IPBValue) ls_prev_officer_code
 							}, lv_prev_officer_out, new PBDataType[2] {
-							PBDataType.STRING, 
-							PBDataType.STRING
+							PBDataType.String, 
+							PBDataType.String
 						}, c__traveller.GetCurrentApplication().sqlca);
 						ls_surname = (PBString) lv_prev_officer_out[0];
 						ls_given_names = (PBString) lv_prev_officer_out[1];
@@ -699,9 +699,9 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 							}), new IPBValue[1] {
 							(IPBValue) ls_prev_comment_key
 						}, lv_comment_out, new PBDataType[3] {
-						PBDataType.DATETIME, 
-						PBDataType.STRING, 
-						PBDataType.STRING
+						PBDataType.DateTime, 
+						PBDataType.String, 
+						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
 					ldt_comment = (PBDateTime) lv_comment_out[0];
 					ls_comment_officer = (PBString) lv_comment_out[1];
@@ -722,8 +722,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 								}), new IPBValue[1] {
 								(IPBValue) ls_comment_officer
 							}, lv_comment_officer_out, new PBDataType[2] {
-							PBDataType.STRING, 
-							PBDataType.STRING
+							PBDataType.String, 
+							PBDataType.String
 						}, c__traveller.GetCurrentApplication().sqlca);
 						ls_surname = (PBString) lv_comment_officer_out[0];
 						ls_given_names = (PBString) lv_comment_officer_out[1];
@@ -752,7 +752,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						}), new IPBValue[1] {
 						(IPBValue) action_id
 					}, lv_event_out, new PBDataType[1] {
-						PBDataType.LONG
+						PBDataType.Long
 					}, c__traveller.GetCurrentApplication().sqlca);
 				ll_event_cnt = (PBLong) lv_event_out[0];
 				IPBValue[] lv_audit_out = new IPBValue[1] {
@@ -765,7 +765,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						}), new IPBValue[1] {
 						(IPBValue) ls_audit_key
 					}, lv_audit_out, new PBDataType[1] {
-						PBDataType.LONG
+						PBDataType.Long
 					}, c__traveller.GetCurrentApplication().sqlca);
 				ll_audit_cnt = (PBLong) lv_audit_out[0];
 				// The audit count is event rows for the action plus pb_audit rows whose record key
@@ -786,7 +786,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						(IPBValue) ll_request_id,
 						(IPBValue) action_id
 					}, lv_escalate_out, new PBDataType[1] {
-						PBDataType.LONG
+						PBDataType.Long
 					}, c__traveller.GetCurrentApplication().sqlca);
 				ll_escalate_cnt = (PBLong) lv_escalate_out[0];
 				IPBValue[] lv_comment_cnt_out = new IPBValue[1] {
@@ -799,7 +799,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						}), new IPBValue[1] {
 						(IPBValue) ls_comment_key
 					}, lv_comment_cnt_out, new PBDataType[1] {
-						PBDataType.LONG
+						PBDataType.Long
 					}, c__traveller.GetCurrentApplication().sqlca);
 				ll_notify_cnt = (PBLong) lv_comment_cnt_out[0];
 				IPBValue[] lv_attach_out = new IPBValue[1] {
@@ -814,7 +814,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						(IPBValue) ll_request_id,
 						(IPBValue) action_id
 					}, lv_attach_out, new PBDataType[1] {
-						PBDataType.LONG
+						PBDataType.Long
 					}, c__traveller.GetCurrentApplication().sqlca);
 				ll_attach_cnt = (PBLong) lv_attach_out[0];
 				lnv_details.attach_cnt = ll_attach_cnt;
@@ -837,7 +837,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						(IPBValue) ll_position_no,
 						(IPBValue) ll_request_id
 					}, lv_prev_cnt_out, new PBDataType[1] {
-						PBDataType.LONG
+						PBDataType.Long
 					}, c__traveller.GetCurrentApplication().sqlca);
 				ll_prev_actions_cnt = (PBLong) lv_prev_cnt_out[0];
 				lnv_details.previous_actions_cnt = ll_prev_actions_cnt;
@@ -871,8 +871,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 					}), new IPBValue[1] {
 					(IPBValue) ls_officer_code
 				}, lv_sup_other_out, new PBDataType[2] {
-					PBDataType.STRING, 
-					PBDataType.STRING
+					PBDataType.String, 
+					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 			ls_supervisor = (PBString) lv_sup_other_out[0];
 			ls_other_officer = (PBString) lv_sup_other_out[1];
@@ -892,8 +892,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						}), new IPBValue[1] {
 						(IPBValue) ls_supervisor
 					}, lv_supervisor_out, new PBDataType[2] {
-					PBDataType.STRING, 
-					PBDataType.STRING
+					PBDataType.String, 
+					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 				ls_surname = (PBString) lv_supervisor_out[0];
 				ls_given_names = (PBString) lv_supervisor_out[1];
@@ -922,8 +922,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						}), new IPBValue[1] {
 						(IPBValue) ls_other_officer
 					}, lv_other_out, new PBDataType[2] {
-					PBDataType.STRING, 
-					PBDataType.STRING
+					PBDataType.String, 
+					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 				ls_surname = (PBString) lv_other_out[0];
 				ls_given_names = (PBString) lv_other_out[1];
@@ -950,7 +950,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 					(IPBValue) ls_request_code,
 					(IPBValue) ls_function_code
 				}, lv_attach_save_out, new PBDataType[1] {
-					PBDataType.STRING
+					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 			ls_attach_save = (PBString) lv_attach_save_out[0];
 			// A missing autosave setting is reported as "N".
@@ -976,7 +976,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						(IPBValue) ls_function_code,
 						(IPBValue) ll_position_no
 					}, lv_doc_out, new PBDataType[1] {
-					PBDataType.STRING
+					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 				ls_doc_name = (PBString) lv_doc_out[0];
 				lnv_details.doc_name = ls_doc_name;
@@ -1068,42 +1068,42 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 					(IPBValue) ls_request_code,
 					(IPBValue) ls_function_code
 				}, lv_escalation_out, new PBDataType[36] {
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.INT, 
-					PBDataType.INT, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.INT, 
-					PBDataType.INT, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.INT, 
-					PBDataType.INT, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.STRING, 
-					PBDataType.INT, 
-					PBDataType.INT
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.Int, 
+					PBDataType.Int, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.Int, 
+					PBDataType.Int, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.Int, 
+					PBDataType.Int, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.String, 
+					PBDataType.Int, 
+					PBDataType.Int
 				}, c__traveller.GetCurrentApplication().sqlca);
 			ls_over_log = (PBString) lv_escalation_out[0];
 			ls_esc2_log = (PBString) lv_escalation_out[1];
@@ -1151,7 +1151,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 					}), new IPBValue[1] {
 					(IPBValue) ls_officer_code
 				}, lv_sup_code_out, new PBDataType[1] {
-					PBDataType.STRING
+					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 			ls_supervisor_code = (PBString) lv_sup_code_out[0];
 			// Null day and hour counts are set to zero so the running totals stay non-null. If a
@@ -1281,8 +1281,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						}), new IPBValue[1] {
 						(IPBValue) ls_received_by
 					}, lv_inp_out, new PBDataType[2] {
-					PBDataType.STRING, 
-					PBDataType.STRING
+					PBDataType.String, 
+					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 				ls_esc_surname = (PBString) lv_inp_out[0];
 				ls_esc_given_names = (PBString) lv_inp_out[1];
@@ -1311,8 +1311,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						}), new IPBValue[1] {
 						(IPBValue) ls_request_officer
 					}, lv_res_out, new PBDataType[2] {
-					PBDataType.STRING, 
-					PBDataType.STRING
+					PBDataType.String, 
+					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 				ls_esc_surname = (PBString) lv_res_out[0];
 				ls_esc_given_names = (PBString) lv_res_out[1];
@@ -1341,8 +1341,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						}), new IPBValue[1] {
 						(IPBValue) ls_officer_code
 					}, lv_act_out, new PBDataType[2] {
-					PBDataType.STRING, 
-					PBDataType.STRING
+					PBDataType.String, 
+					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 				ls_esc_surname = (PBString) lv_act_out[0];
 				ls_esc_given_names = (PBString) lv_act_out[1];
@@ -1371,8 +1371,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						}), new IPBValue[1] {
 						(IPBValue) ls_notify_oth
 					}, lv_oth_out, new PBDataType[2] {
-					PBDataType.STRING, 
-					PBDataType.STRING
+					PBDataType.String, 
+					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 				ls_esc_surname = (PBString) lv_oth_out[0];
 				ls_esc_given_names = (PBString) lv_oth_out[1];
@@ -1401,8 +1401,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						}), new IPBValue[1] {
 						(IPBValue) ls_supervisor_code
 					}, lv_sup_out, new PBDataType[2] {
-					PBDataType.STRING, 
-					PBDataType.STRING
+					PBDataType.String, 
+					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 				ls_esc_surname = (PBString) lv_sup_out[0];
 				ls_esc_given_names = (PBString) lv_sup_out[1];

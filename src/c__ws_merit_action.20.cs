@@ -60,14 +60,14 @@ lo_out = new IPBValue[] { ls_who };
 // and comment entries as it comes back.
 PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
     new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-    new IPBValue[] { user_id }, lo_out, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+    new IPBValue[] { user_id }, lo_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 ls_who = (PBString)lo_out[0];
 // select to get responsible  code 
 // select to get current priority code 
 lo_out = new IPBValue[] { ls_priority };
 PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
     new DBStatement(new DBStatement(new string[] { "select priority_code     from sr_assigned_to    where request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-    new IPBValue[] { request_id, action_id }, lo_out, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+    new IPBValue[] { request_id, action_id }, lo_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 ls_priority = (PBString)lo_out[0];
 // select to get current priority code 
 if (PBSystemFunctions.IsNull(ls_priority) == true)

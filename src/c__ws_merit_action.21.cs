@@ -71,7 +71,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 					{
 						(IPBValue) ls_responsible_code
 					};
-				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _sql1, new IPBValue[] {user_id}, __b0_bindValue, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _sql1, new IPBValue[] {user_id}, __b0_bindValue, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_responsible_code = (PBString) __b0_bindValue[0];
 			}
 			ls_status_code_suspended = new PBString("Y");
@@ -88,7 +88,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 					{
 						(IPBValue) ldtt_time_suspend_to
 					};
-				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _sql2, new IPBValue[] {request_id, action_id}, __b2_bindValue, new PBDataType[] {PBDataType.PBDateTime}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _sql2, new IPBValue[] {request_id, action_id}, __b2_bindValue, new PBDataType[] {PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca);
 				ldtt_time_suspend_to = (PBDateTime) __b2_bindValue[0];
 			}
 			// Only the date part of activate_date is kept here. activate_date is written as
@@ -115,7 +115,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						(IPBValue) ldtt_due_datetime,
 						(IPBValue) ldtt_act_date
 					};
-				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _sql3, new IPBValue[] {action_id}, __b4_bindValue, new PBDataType[] {PBDataType.PBString, PBDataType.PBDateTime, PBDataType.PBDateTime, PBDataType.PBString, PBDataType.PBDateTime, PBDataType.PBDateTime}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _sql3, new IPBValue[] {action_id}, __b4_bindValue, new PBDataType[] {PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca);
 				ls_status_code = (PBString) __b4_bindValue[0];
 				ldtt_outcome_date = (PBDateTime) __b4_bindValue[1];
 				ldtt_outcome_time = (PBDateTime) __b4_bindValue[2];

@@ -13,7 +13,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
   /// Returns "SUCCESS" or a message beginning "Error -", or the login message when the login check
   /// fails.
   /// </summary>
-  [PBFunction("ws_reopen_action_v5", PBModifier.None, PBFunctionType.PBM_UNDEFINED)]
+  [PBFunction("ws_reopen_action_v5", PBModifier.None, PBFunctionType.Other)]
   public virtual PBString ws_reopen_action_v5(PBString user_id, PBString password, PBLong request_id, PBLong action_id, PBString action_officer, PBString comment_text)
   {
     PBLong ws_status = PBLong.DefaultValue;
@@ -64,7 +64,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
       }, new IPBValue[1]{ (IPBValue) user_id }), new DBOutputVarInfo[1]
       {
         new DBOutputVarInfo(false)
-      }), new IPBValue[1]{ (IPBValue) user_id }, officer_out, new PBDataType[1]{ PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+      }), new IPBValue[1]{ (IPBValue) user_id }, officer_out, new PBDataType[1]{ PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
       // user_officer is the responsible code whose user_id matches the caller, ignoring case. It
       // is later recorded as the officer on the comment and the events.
       user_officer = (PBString) officer_out[0];
@@ -85,9 +85,9 @@ public partial class c__ws_merit_action : PBNonVisualObject
         new DBOutputVarInfo(false)
       }), new IPBValue[1]{ (IPBValue) action_id }, assigned_out, new PBDataType[3]
       {
-        PBDataType.PBString,
-        PBDataType.PBString,
-        PBDataType.PBString
+        PBDataType.String,
+        PBDataType.String,
+        PBDataType.String
       }, c__traveller.GetCurrentApplication().sqlca);
       // These hold the action's current assignment. old_officer is compared with the new officer
       // later to decide whether a change audit entry is written.
@@ -119,12 +119,12 @@ public partial class c__ws_merit_action : PBNonVisualObject
         new DBOutputVarInfo(false)
       }), new IPBValue[1]{ (IPBValue) action_officer }, responsible_out, new PBDataType[6]
       {
-        PBDataType.PBString,
-        PBDataType.PBString,
-        PBDataType.PBString,
-        PBDataType.PBString,
-        PBDataType.PBString,
-        PBDataType.PBString
+        PBDataType.String,
+        PBDataType.String,
+        PBDataType.String,
+        PBDataType.String,
+        PBDataType.String,
+        PBDataType.String
       }, c__traveller.GetCurrentApplication().sqlca);
       terminate_ind = (PBString) responsible_out[0];
       status_ind = (PBString) responsible_out[1];
@@ -165,7 +165,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
           }, new IPBValue[1]{ (IPBValue) request_id }), new DBOutputVarInfo[1]
           {
             new DBOutputVarInfo(false)
-          }), new IPBValue[1]{ (IPBValue) request_id }, finalised_out, new PBDataType[1]{ PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+          }), new IPBValue[1]{ (IPBValue) request_id }, finalised_out, new PBDataType[1]{ PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
           request_finalised = (PBString) finalised_out[0];
           status_code = new PBString("REOPEN");
           IPBValue[] status_out = new IPBValue[1]{ (IPBValue) temp_text };
@@ -176,7 +176,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
           }, new IPBValue[1]{ (IPBValue) status_code }), new DBOutputVarInfo[1]
           {
             new DBOutputVarInfo(false)
-          }), new IPBValue[1]{ (IPBValue) status_code }, status_out, new PBDataType[1]{ PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+          }), new IPBValue[1]{ (IPBValue) status_code }, status_out, new PBDataType[1]{ PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
           temp_text = (PBString) status_out[0];
           sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
           // Any non-zero SQLCode, including "no row found", leads to an insert of the REOPEN

@@ -14,7 +14,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
     /// Returns a c__action_manual that holds either the new action_id, or ws_status -1 with a
     /// message explaining the failure.
     /// </summary>
-    [PBFunctionAttribute("ws_create_manual_action_v5", PBModifier.Default, PBFunctionType.PBForward)]
+    [PBFunctionAttribute("ws_create_manual_action_v5", PBModifier.None, PBFunctionType.Function)]
     public virtual c__action_manual ws_create_manual_action_v5(PBString user_id, PBString password, PBLong request_id, PBString action_required, PBString officer_assigned, PBDate due_date, PBString email_officer, PBString comment_text, PBBoolean reopen, PBString time_calc)
     {
         // Locals
@@ -68,7 +68,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     new DBStatement(new DBStatement(new string[]{ "select responsible_code " +
                     "    from sr_responsible " +
                     "   where user_id = ", " " }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-                    new IPBValue[] { user_id }, lv_into, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+                    new IPBValue[] { user_id }, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 ls_responsible_code = (PBString)lv_into[0];
             }
             lnv_ws_result = (c__ws_result)PBSystemFunctions.PBClone(lnv_act_process.uf_create_manual_action(request_id, action_required, officer_assigned, due_date, email_officer, comment_text, reopen, time_calc, ls_responsible_code));

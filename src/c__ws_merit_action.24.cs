@@ -11,7 +11,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 	/// view or a saved filter plus dates. It then returns one detail entry per assigned action,
 	/// together with the earliest and latest due dates.
 	/// </summary>
-	[PBFunction("ws_get_action_intray_v5", PBModifier.None, PBFunctionType.PBDWFUNCTION)]
+	[PBFunction("ws_get_action_intray_v5", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__action_intray_list ws_get_action_intray_v5(PBString user_id, PBString password, PBString data_group, PBLong filter_no, PBDateTime from_date, PBDateTime to_date, PBString filter_name, PBString date_type)
 	{
 		PBLong l_ws_status = PBLong.DefaultValue;
@@ -200,7 +200,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				data_group
 			}, lv_into, new PBDataType[]
 			{
-				PBDataType.STRING
+				PBDataType.String
 			}, c__traveller.GetCurrentApplication().sqlca);
 			ls_data_group = (PBString)lv_into[0];
 			if ((bool)PBSystemFunctions.IsNull(ls_data_group))
@@ -221,7 +221,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			new DBOutputVarInfo(false)
 		}), (IPBValue[])null, lv_into, new PBDataType[]
 		{
-			PBDataType.STRING
+			PBDataType.String
 		}, c__traveller.GetCurrentApplication().sqlca);
 		ls_dbms_type = (PBString)lv_into[0];
 		// The user id is matched without regard to case. Responsible code, level and computer
@@ -244,9 +244,9 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			user_id
 		}, lv_into, new PBDataType[]
 		{
-			PBDataType.STRING,
-			PBDataType.STRING,
-			PBDataType.STRING
+			PBDataType.String,
+			PBDataType.String,
+			PBDataType.String
 		}, c__traveller.GetCurrentApplication().sqlca);
 		ls_responsible_code = (PBString)lv_into[0];
 		ls_level_no = (PBString)lv_into[1];
@@ -260,7 +260,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			new DBOutputVarInfo(false)
 		}), (IPBValue[])null, lv_into, new PBDataType[]
 		{
-			PBDataType.STRING
+			PBDataType.String
 		}, c__traveller.GetCurrentApplication().sqlca);
 		ls_merit_type = (PBString)lv_into[0];
 		// When the system type is missing it defaults to "S".
@@ -284,7 +284,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			ls_merit_type
 		}, lv_into, new PBDataType[]
 		{
-			PBDataType.STRING
+			PBDataType.String
 		}, c__traveller.GetCurrentApplication().sqlca);
 		ls_channel_code = (PBString)lv_into[0];
 		// When no channel code is set up, "REQUEST" is used. It takes part in the date-type match
@@ -302,7 +302,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			new DBOutputVarInfo(false)
 		}), (IPBValue[])null, lv_into, new PBDataType[]
 		{
-			PBDataType.STRING
+			PBDataType.String
 		}, c__traveller.GetCurrentApplication().sqlca);
 		ls_show_last_action_comment = (PBString)lv_into[0];
 		// A filter number of 0 means a named view chosen by filter_name. Any other number loads a
@@ -485,7 +485,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 						new DBOutputVarInfo(false)
 					}, DBFetchDirection.Next), new PBDataType[]
 					{
-						PBDataType.LONG
+						PBDataType.Long
 					}, lv_into);
 					l_request_id = (PBLong)lv_into[0];
 					// Only fetches that return code 0 add an id. Any other code ends the loop.
@@ -554,9 +554,9 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				filter_no
 			}, lv_into, new PBDataType[]
 			{
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String
 			}, c__traveller.GetCurrentApplication().sqlca);
 			ls_filter_data = (PBString)lv_into[0];
 			ls_filter_share = (PBString)lv_into[1];
@@ -577,7 +577,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 						new DBOutputVarInfo(false)
 					}), (IPBValue[])null, lv_into, new PBDataType[]
 					{
-						PBDataType.STRING
+						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
 					ls_include_workorders = (PBString)lv_into[0];
 					if ((bool)PBSystemFunctions.IsNull(ls_include_workorders))
@@ -653,7 +653,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 									new DBOutputVarInfo(false)
 								}, DBFetchDirection.Next), new PBDataType[]
 								{
-									PBDataType.STRING
+									PBDataType.String
 								}, lv_into);
 								ls_value = (PBString)lv_into[0];
 								if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
@@ -1142,64 +1142,64 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				new DBOutputVarInfo(false)
 			}, DBFetchDirection.Next), new PBDataType[]
 			{
-				PBDataType.LONG,
-				PBDataType.LONG,
+				PBDataType.Long,
+				PBDataType.Long,
 				PBDataType.DateTime,
 				PBDataType.DateTime,
 				PBDataType.DateTime,
 				PBDataType.DateTime,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
 				PBDataType.DateTime,
 				PBDataType.DateTime,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.LONG,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.LONG,
-				PBDataType.LONG,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.Long,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.Long,
+				PBDataType.Long,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
 				PBDataType.DateTime,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING,
-				PBDataType.STRING
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String,
+				PBDataType.String
 			}, lv_into);
 			l_request_id = (PBLong)lv_into[0];
 			l_action_id = (PBLong)lv_into[1];
@@ -1294,7 +1294,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					ls_priority_code
 				}, lv_into, new PBDataType[]
 				{
-					PBDataType.STRING
+					PBDataType.String
 				}, transaction_1);
 				ls_priority_name = (PBString)lv_into[0];
 				action_intray.priority_name = ls_priority_name;
@@ -1337,7 +1337,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					ls_provider_no
 				}, lv_into, new PBDataType[]
 				{
-					PBDataType.STRING
+					PBDataType.String
 				}, transaction_1);
 				ls_value = (PBString)lv_into[0];
 				// When the provider lookup does not return code 0, an empty provider name is
@@ -1371,7 +1371,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					ls_div_code
 				}, lv_into, new PBDataType[]
 				{
-					PBDataType.STRING
+					PBDataType.String
 				}, transaction_1);
 				ls_value = (PBString)lv_into[0];
 				// Same rule for the division name: it is empty unless the lookup succeeds.
@@ -1496,7 +1496,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					ls_action_id_str
 				}, lv_into, new PBDataType[]
 				{
-					PBDataType.LONG
+					PBDataType.Long
 				}, transaction_1);
 				l_notes_cnt1 = (PBLong)lv_into[0];
 				lv_into = new IPBValue[] { l_notes_cnt2 };
@@ -1518,7 +1518,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					l_action_id
 				}, lv_into, new PBDataType[]
 				{
-					PBDataType.LONG
+					PBDataType.Long
 				}, transaction_1);
 				l_notes_cnt2 = (PBLong)lv_into[0];
 				lv_into = new IPBValue[] { l_notes_cnt3 };
@@ -1540,7 +1540,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					l_action_id
 				}, lv_into, new PBDataType[]
 				{
-					PBDataType.LONG
+					PBDataType.Long
 				}, transaction_1);
 				l_notes_cnt3 = (PBLong)lv_into[0];
 				// The notes count is the sum of three counts: comments of class A or Y,
@@ -1591,7 +1591,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					ls_outcome_code
 				}, lv_into, new PBDataType[]
 				{
-					PBDataType.STRING
+					PBDataType.String
 				}, transaction_1);
 				ls_action_name = (PBString)lv_into[0];
 				action_intray.outcome_name = ls_action_name;
@@ -1631,8 +1631,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
 						new DBOutputVarInfo(false)
 					}, DBFetchDirection.Next), new PBDataType[]
 					{
-						PBDataType.STRING,
-						PBDataType.STRING
+						PBDataType.String,
+						PBDataType.String
 					}, lv_into);
 					ls_outcome_code = (PBString)lv_into[0];
 					ls_action_name = (PBString)lv_into[1];

@@ -11,7 +11,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
     /// entry in position_no_arr for the given request and action, and reports whether the request
     /// has any assigned actions afterwards.
     /// </summary>
-    [PBFunction("ws_trigger_dependant_action_v5", PBModifier.None, PBFunctionType.PBWebServiceOperation)]
+    [PBFunction("ws_trigger_dependant_action_v5", PBModifier.None, PBFunctionType.WebServiceFunction)]
     public virtual c__completed_action ws_trigger_dependant_action_v5(PBString user_id, PBString password, PBLong request_id, PBLong action_id, PBString resp_officer, PBString bypass, [PBArray(typeof(PBLong))] PBUnboundedLongArray position_no_arr, [PBArray(typeof(PBString))] PBUnboundedStringArray action_type_arr, PBString act_type, [PBReadOnly] PBLong position_no, PBString officer_type, PBDateTime due_datetime, [PBArray(typeof(PBString))] PBUnboundedStringArray act_officer_arr, [PBArray(typeof(PBString))] PBUnboundedStringArray act_udf_arr, [PBArray(typeof(PBDateTime))] PBUnboundedDateTimeArray prompt_time_date)
     {
         #region Local Variables
@@ -77,7 +77,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             vva178[2] = (IPBValue)act_reqd;
             // Reads the assigned position, outcome code and reason for the given action_id into
             // apos_no, task and act_reqd.
-            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select position_no,outcome_code,reason_assigned     from sr_assigned_to    where action_id = ", @" " }, new IPBValue[] { (IPBValue)action_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)action_id }, vva178, new PBDataType[] { PBDataType.PBLong, PBDataType.PBString, PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select position_no,outcome_code,reason_assigned     from sr_assigned_to    where action_id = ", @" " }, new IPBValue[] { (IPBValue)action_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)action_id }, vva178, new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             apos_no = (PBLong)vva178[0];
             task = (PBString)vva178[1];
             act_reqd = (PBString)vva178[2];
@@ -85,7 +85,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             IPBValue[] vva199;
             vva199 = new IPBValue[1];
             vva199[0] = (IPBValue)count;
-            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select count (action_id)    from sr_assigned_to    where request_id = ", @" " }, new IPBValue[] { (IPBValue)request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, vva199, new PBDataType[] { PBDataType.PBLong }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select count (action_id)    from sr_assigned_to    where request_id = ", @" " }, new IPBValue[] { (IPBValue)request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, vva199, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
             count = (PBLong)vva199[0];
 
             IPBValue[] vva206;
@@ -93,7 +93,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             vva206[0] = (IPBValue)service;
             vva206[1] = (IPBValue)request;
             vva206[2] = (IPBValue)function;
-            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select service_code,request_code,function_code     from sr_requests    where request_id = ", @" " }, new IPBValue[] { (IPBValue)request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, vva206, new PBDataType[] { PBDataType.PBString, PBDataType.PBString, PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select service_code,request_code,function_code     from sr_requests    where request_id = ", @" " }, new IPBValue[] { (IPBValue)request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, vva206, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             service = (PBString)vva206[0];
             request = (PBString)vva206[1];
             function = (PBString)vva206[2];
@@ -124,7 +124,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 IPBValue[] vva225;
                 vva225 = new IPBValue[1];
                 vva225[0] = (IPBValue)oride;
-                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select oride_ind     from sr_request_fncts    where service_code = ", @"    and request_code = ", @"    and function_code = ", @" " }, new IPBValue[] { (IPBValue)service, (IPBValue)request, (IPBValue)function }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)service, (IPBValue)request, (IPBValue)function }, vva225, new PBDataType[] { PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select oride_ind     from sr_request_fncts    where service_code = ", @"    and request_code = ", @"    and function_code = ", @" " }, new IPBValue[] { (IPBValue)service, (IPBValue)request, (IPBValue)function }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)service, (IPBValue)request, (IPBValue)function }, vva225, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 oride = (PBString)vva225[0];
 
                 if ((bool)(PBSystemFunctions.IsNull((PBAny)oride) | oride == new PBString(@"")))
@@ -164,7 +164,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 IPBValue[] vva275;
                 vva275 = new IPBValue[1];
                 vva275[0] = (IPBValue)resp_code;
-                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select responsible_code     from sr_parameters " }, (IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (IPBValue[])null, vva275, new PBDataType[] { PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select responsible_code     from sr_parameters " }, (IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (IPBValue[])null, vva275, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 resp_code = (PBString)vva275[0];
 
                 st_rs_req_sum.s_officer_code = (PBString)resp_code;
@@ -212,7 +212,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 IPBValue[] vva302;
                 vva302 = new IPBValue[1];
                 vva302[0] = (IPBValue)count;
-                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select count (action_id)    from sr_assigned_to    where request_id = ", @" " }, new IPBValue[] { (IPBValue)request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, vva302, new PBDataType[] { PBDataType.PBLong }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select count (action_id)    from sr_assigned_to    where request_id = ", @" " }, new IPBValue[] { (IPBValue)request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, vva302, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
                 count = (PBLong)vva302[0];
 
                 // num is never assigned and stays at its default of 0, so success means at least

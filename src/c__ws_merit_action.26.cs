@@ -103,16 +103,16 @@ public partial class c__ws_merit_action : PBNonVisualObject
         ls_msg = "Success";
         lv_out = new IPBValue[] {ls_soe_officer};
         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
-"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lv_out, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_soe_officer = (PBString)lv_out[0];
         ls_event_officer = ls_soe_officer;
         lv_out = new IPBValue[] {ls_dbms_type};
         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
-"select dbms_type     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), (IPBValue[])null, lv_out, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+"select dbms_type     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), (IPBValue[])null, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_dbms_type = (PBString)lv_out[0];
         lv_out = new IPBValue[] {ls_action_format, ls_responsible_code, li_position_no, ldt_booked_date, ldt_booked_time, ldt_assign_date, ldt_assign_time, ls_reason_assign, ls_outcome_code};
         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
-"select action_format,responsible_code,position_no,booked_date,booked_time,   assign_date,assign_time,reason_assigned,outcome_code     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {action_id}, lv_out, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBInt, PBDataType.PBDateTime, PBDataType.PBDateTime, PBDataType.PBDateTime, PBDataType.PBDateTime, PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+"select action_format,responsible_code,position_no,booked_date,booked_time,   assign_date,assign_time,reason_assigned,outcome_code     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {action_id}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_action_format = (PBString)lv_out[0];
         ls_responsible_code = (PBString)lv_out[1];
         li_position_no = (PBInt)lv_out[2];
@@ -161,7 +161,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 iu_act_process = (c__u_rs_nvo_act_process)CreateInstance(typeof(c__u_rs_nvo_act_process));
                 lv_out = new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ls_prov, ls_area, ls_sarea, ls_notify_cust, ll_address_id, ldt_request_date, ll_location_id};
                 PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
-"select service_code,request_code,function_code,provider_no,area_code,subarea_code,notify_cust_ind,address_id,request_date,location_id     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lv_out, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBLong, PBDataType.PBDateTime, PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+"select service_code,request_code,function_code,provider_no,area_code,subarea_code,notify_cust_ind,address_id,request_date,location_id     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                 ls_service_code = (PBString)lv_out[0];
                 ls_request_code = (PBString)lv_out[1];
                 ls_function_code = (PBString)lv_out[2];
@@ -177,14 +177,14 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 {
                     lv_out = new IPBValue[] {ls_override};
                     PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
-"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_function_code}, lv_out, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_function_code}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_override = (PBString)lv_out[0];
                 }
                 if ((bool)(ls_override == "N"))
                 {
                     lv_out = new IPBValue[] {ls_status, ls_new_service, ls_new_request, ls_new_function, ls_new_request_ind};
                     PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
-"select status_code,new_service_code,new_request_code,new_function_code,new_request_ind     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and (function_code = '' or function_code = ' ')   and assign_code = ", "    and action_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_reason_assign, completed_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_reason_assign, completed_code}, lv_out, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+"select status_code,new_service_code,new_request_code,new_function_code,new_request_ind     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and (function_code = '' or function_code = ' ')   and assign_code = ", "    and action_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_reason_assign, completed_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_reason_assign, completed_code}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_status = (PBString)lv_out[0];
                     ls_new_service = (PBString)lv_out[1];
                     ls_new_request = (PBString)lv_out[2];
@@ -195,7 +195,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 {
                     lv_out = new IPBValue[] {ls_status, ls_new_service, ls_new_request, ls_new_function, ls_new_request_ind};
                     PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
-"select status_code,new_service_code,new_request_code,new_function_code,new_request_ind     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ls_reason_assign, completed_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ls_reason_assign, completed_code}, lv_out, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+"select status_code,new_service_code,new_request_code,new_function_code,new_request_ind     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ls_reason_assign, completed_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ls_reason_assign, completed_code}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_status = (PBString)lv_out[0];
                     ls_new_service = (PBString)lv_out[1];
                     ls_new_request = (PBString)lv_out[2];
@@ -204,7 +204,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 }
                 lv_out = new IPBValue[] {ls_finalised_ind};
                 PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
-"select finalised_ind     from sr_status_types    where status_code = ", " "}, new IPBValue[] {ls_status}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_status}, lv_out, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+"select finalised_ind     from sr_status_types    where status_code = ", " "}, new IPBValue[] {ls_status}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_status}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 ls_finalised_ind = (PBString)lv_out[0];
                 if ((bool)!(ls_finalised_ind == "N" | ls_finalised_ind == "Y"))
                 {
@@ -294,7 +294,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     }
                     lv_out = new IPBValue[] {ls_notify_type};
                     PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
-"select oi_notify_type     from sr_cust_notify    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = 0    and assign_code = ", "    and action_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, ls_reason_assign, completed_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, ls_reason_assign, completed_code}, lv_out, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+"select oi_notify_type     from sr_cust_notify    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = 0    and assign_code = ", "    and action_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, ls_reason_assign, completed_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, ls_reason_assign, completed_code}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_notify_type = (PBString)lv_out[0];
                     if ((bool)(PBSystemFunctions.IsNull(ls_notify_type) | ls_notify_type == ""))
                     {
@@ -331,7 +331,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     {
                         lv_out = new IPBValue[] {ls_msg_applicant, ls_msg_submitter};
                         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
-"select cust_email_ind,cust_sms_ind     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", "    and assign_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, li_position_no, ls_reason_assign}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, li_position_no, ls_reason_assign}, lv_out, new PBDataType[] {PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+"select cust_email_ind,cust_sms_ind     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", "    and assign_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, li_position_no, ls_reason_assign}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, li_position_no, ls_reason_assign}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                         ls_msg_applicant = (PBString)lv_out[0];
                         ls_msg_submitter = (PBString)lv_out[1];
                         lst_gen_notify.s_event = "W";

@@ -10,7 +10,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
    /// case-insensitively) or moved to new_resubmit_date. Only a committed change is audited and
    /// logged as an event.
    /// </summary>
-   [PBFunctionAttribute("ws_modify_resubmit", PBModifier.NONE, PBFunctionType.PBFT_FUNCTION)]
+   [PBFunctionAttribute("ws_modify_resubmit", PBModifier.None, PBFunctionType.Function)]
    public virtual c__ws_result ws_modify_resubmit( PBString user_id, PBString password, PBLong request_id, PBLong action_id, PBString mode, PBDateTime new_resubmit_date)
    {
       PBLong ws_status= PBLong.DefaultValue;
@@ -66,7 +66,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             IPBValue[] assign_name_out = new IPBValue[] {assign_name};
             // Only the first row is fetched. If several views rows share the code, one name is
             // taken and the rest are ignored.
-            PBSQL.Fetch(/* rt thispointer */PBSession.CurrentSession.rtthis, assign_name_select, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)} , DBFetchDirection.NEXT), new PBDataType[] {PBDataType.String}, assign_name_out);
+            PBSQL.Fetch(/* rt thispointer */PBSession.CurrentSession.rtthis, assign_name_select, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)} , DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, assign_name_out);
             assign_name = (PBString)assign_name_out[0];
             
             PBSQL.Close(/* rt thispointer */PBSession.CurrentSession.rtthis, assign_name_select);
@@ -84,7 +84,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
          IPBValue[] old_resubmit_out = new IPBValue[] {old_resubmit_date};
          // With no pending timer, old_resubmit_date keeps its default. The audit entry and message
          // then carry that default, formatted, as the old date.
-         PBSQL.Fetch(/* rt thispointer */PBSession.CurrentSession.rtthis, get_resubmit, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)} , DBFetchDirection.NEXT), new PBDataType[] {PBDataType.DateTime}, old_resubmit_out);
+         PBSQL.Fetch(/* rt thispointer */PBSession.CurrentSession.rtthis, get_resubmit, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)} , DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime}, old_resubmit_out);
          old_resubmit_date = (PBDateTime)old_resubmit_out[0];
          
          PBSQL.Close(/* rt thispointer */PBSession.CurrentSession.rtthis, get_resubmit);

@@ -136,7 +136,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				li_len = (PBLong)lla_action_id[li_count];
 				IPBValue[] lva_outputs = new IPBValue[]{ls_reason, ls_finalised};
 				DBStatement ldb_select = new DBStatement(new DBStatement(new string[]{"select reason_assigned,finalised_ind     from sr_assigned_to    where action_id = ", " "}, new IPBValue[]{li_len}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, ldb_select, new IPBValue[]{li_len}, lva_outputs, new PBDataType[]{PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, ldb_select, new IPBValue[]{li_len}, lva_outputs, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_reason = (PBString)lva_outputs[0];
 				ls_finalised = (PBString)lva_outputs[1];
 				

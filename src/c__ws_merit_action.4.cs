@@ -11,7 +11,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 /// optionally mails and records notifications for the action officer, the request's responsible
 /// officer, and the officers of the request's other open actions.
 /// </summary>
-[PBFunction("ws_add_action_comment",(PBModifier)0,(PBFunctionType)4)]
+[PBFunction("ws_add_action_comment",PBModifier.None,PBFunctionType.Function)]
 public virtual PBString ws_add_action_comment(  PBString user_id,   PBString password,   PBString comment_text,   PBLong action_id,   PBLong request_id,   PBString email_act_officer,   PBString email_resp_officer,   PBString email_all_officer,   PBString action_required,   PBString t_action) {
 PBLong ws_status=PBLong.DefaultValue;
 PBLong l_counter=PBLong.DefaultValue;
@@ -66,7 +66,7 @@ new string[] {
 "   where upper (user_id)= upper (", ")" }, new IPBValue [] { user_id });
 DBStatement pBStatement__1 = new DBStatement(statement, 
 new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pBStatement__1, new IPBValue [] { user_id }, outputs, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pBStatement__1, new IPBValue [] { user_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 l_officer=(PBString)outputs[0];
 l_message=c__f_rs_set_actn_notes.f_rs_set_actn_notes( action_id,comment_text,l_officer);
 // The comparison is upper-cased, so any casing of "success" counts. The event log and all
@@ -90,7 +90,7 @@ new string[] {
 "   where action_id = ", " " }, new IPBValue [] { action_id });
 pBStatement__1 = new DBStatement(statement, 
 new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pBStatement__1, new IPBValue [] { action_id }, outputs, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pBStatement__1, new IPBValue [] { action_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 // If the select finds no row, l_act_off keeps its previous value, which on this path is its
 // default.
 l_act_off=(PBString)outputs[0];
@@ -136,7 +136,7 @@ new string[] {
 "   where request_id = ", " " }, new IPBValue [] { request_id });
 pBStatement__1 = new DBStatement(statement, 
 new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pBStatement__1, new IPBValue [] { request_id }, outputs, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pBStatement__1, new IPBValue [] { request_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 l_resp_off=(PBString)outputs[0];
 st_mail.s_officer_id=l_resp_off;
 st_mail.s_req_id=request_id;
@@ -188,7 +188,7 @@ l_counter= new PBInt(0);
 // is stored only when SQLCODE is 0, so the final failed fetch adds nothing.
 do {
 fetched = new IPBValue [] {  l_val , l_act_id  };
-PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_act_list, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false) }, (DBFetchDirection)1), new PBDataType[] { (PBDataType)10,(PBDataType)8 },fetched);
+PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_act_list, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String,PBDataType.Long },fetched);
 l_val=(PBString)fetched[0];
 l_act_id=(PBLong)fetched[1];
 if (c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0)) {
@@ -217,7 +217,7 @@ curs_act_off_list =new DBCursor("__DBVARPrefix_c2",new string[] {
 l_counter= new PBInt(0);
 do {
 fetched = new IPBValue [] {  l_val , l_act_id  };
-PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_act_off_list, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false) }, (DBFetchDirection)1), new PBDataType[] { (PBDataType)10,(PBDataType)8 },fetched);
+PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_act_off_list, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String,PBDataType.Long },fetched);
 l_val=(PBString)fetched[0];
 l_act_id=(PBLong)fetched[1];
 if (c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0)) {
@@ -247,7 +247,7 @@ new string[] {
 "   where request_id = ", " " }, new IPBValue [] { request_id });
 pBStatement__1 = new DBStatement(statement, 
 new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pBStatement__1, new IPBValue [] { request_id }, outputs, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pBStatement__1, new IPBValue [] { request_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 l_resp_off=(PBString)outputs[0];
 st_mail.s_officer_id=l_val;
 st_mail.s_req_id=request_id;

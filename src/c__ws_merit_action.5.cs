@@ -10,7 +10,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
     /// This returns every remark for one action, made up of comments, escalation notifications and
     /// events. The caller's credentials are checked first.
     /// </summary>
-    [PBFunctionAttribute("ws_get_action_remarks", PBModifier.None, PBFunctionType.Public)]
+    [PBFunctionAttribute("ws_get_action_remarks", PBModifier.None, PBFunctionType.Other)]
     public virtual c__action_remarks ws_get_action_remarks(PBString user_id, PBString password, PBLong action_id)
     {
         PBLong ws_status = (PBLong)PBLong.DefaultValue;

@@ -2,9 +2,9 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("ws_merit_action", PBGroupType.WebService, @"c:\devt\merit\belnenor\merit_action_ws.pbl")]
+[PBGroup("ws_merit_action", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_action_ws.pbl")]
 public partial class c__ws_merit_action : PBNonVisualObject {
-	[PBFunction("ws_calc_due_date", PBModifier.Public, PBFunctionType.WebService)]
+	[PBFunction("ws_calc_due_date", PBModifier.Public, PBFunctionType.WebServiceFunction)]
 	public virtual PBDateTime ws_calc_due_date(PBString user_id, PBString password, PBDateTime assign_datetime, PBLong days, PBLong hours, PBString inc_sat, PBString inc_sun, PBString inc_holidays, PBString inc_sholidays, PBString calendar, PBString weekend) {
 		c__nvo_interval nvo_interval_obj = default(c__nvo_interval);
 		PBDateTime date_completed = default(PBDateTime);

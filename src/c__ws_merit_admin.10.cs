@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.DB;
 public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 
 #region Global Functions
-  [PBFunction("ws_get_request_types", PBModifier.Public, PBFunctionType.Public)]
+  [PBFunction("ws_get_request_types", PBModifier.Public, PBFunctionType.Other)]
   public virtual c__request_types_list ws_get_request_types(PBString user_id, PBString password, PBString role) {
       PBLong ll_ret = PBLong.DefaultValue;
       PBLong ll_counter = PBLong.DefaultValue;

@@ -5,12 +5,12 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_merit_admin : PBNonVisualObject {
-	private const PBModifier pb_public_modifier = (PBModifier)0;
-	private const PBFunctionType pb_ws_function_type = (PBFunctionType)4;
-	private const PBDataType pb_string_type = (PBDataType)10;
-	private const PBDataType pb_long_type = (PBDataType)8;
-	private const PBDataType pb_datetime_type = (PBDataType)4;
-	private const DBFetchDirection pb_fetch_next = (DBFetchDirection)1;
+	private const PBModifier pb_public_modifier = PBModifier.None;
+	private const PBFunctionType pb_ws_function_type = PBFunctionType.Function;
+	private const PBDataType pb_string_type = PBDataType.String;
+	private const PBDataType pb_long_type = PBDataType.Long;
+	private const PBDataType pb_datetime_type = PBDataType.DateTime;
+	private const DBFetchDirection pb_fetch_next = DBFetchDirection.Next;
 
 	[PBFunction("ws_get_function_types",pb_public_modifier,pb_ws_function_type)]
 	public virtual c__function_types_list ws_get_function_types(PBString user_id,PBString password,PBString role) {

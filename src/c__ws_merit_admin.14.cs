@@ -8,7 +8,7 @@ using Sybase.PowerBuilder.Web;
 public partial class c__ws_merit_admin : PBNonVisualObject
 {
 
-[PBFunctionAttribute("ws_change_password", (PBModifier)0, (PBFunctionType)4)]
+[PBFunctionAttribute("ws_change_password", PBModifier.None, PBFunctionType.Function)]
 public virtual PBString ws_change_password (PBString user_id, PBString password, PBString new_password)
 {
 	PBLong li_count=PBLong.DefaultValue, li_pos=PBLong.DefaultValue;
@@ -29,7 +29,7 @@ public virtual PBString ws_change_password (PBString user_id, PBString password,
 		ldt_date_now = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
 		IPBValue[] refArray_3_all = { (IPBValue)(li_count) };
 		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select count (*)    from pb_user    where login_id = ", 
-				" "}, new IPBValue[] { (IPBValue)(user_id) }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(user_id) }, refArray_3_all, new PBDataType[] {(PBDataType)8}, c__traveller.GetCurrentApplication().sqlca);
+				" "}, new IPBValue[] { (IPBValue)(user_id) }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(user_id) }, refArray_3_all, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 		li_count = (PBLong)((IPBValue)refArray_3_all[0]);
 		if( (bool)(li_count > (PBLong)1) )
 		{
@@ -51,7 +51,7 @@ public virtual PBString ws_change_password (PBString user_id, PBString password,
 				ls_return_value = new PBString("Success");
 				IPBValue[] refArray_17_all = { (IPBValue)(ls_responsible_code) };
 				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    where upper (user_id)= upper (", 
-					")"}, new IPBValue[] { (IPBValue)(user_id) }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(user_id) }, refArray_17_all, new PBDataType[] {(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+					")"}, new IPBValue[] { (IPBValue)(user_id) }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(user_id) }, refArray_17_all, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_responsible_code = (PBString)((IPBValue)refArray_17_all[0]);
 				c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref  user_id, new PBString("OFFICER"), new PBString("OFFICER OPTIONS"), new PBString("PASSWORD"), new PBString("M"), ls_responsible_code, new PBString(""), new PBString(""));
 			}
@@ -73,7 +73,7 @@ public virtual PBString ws_change_password (PBString user_id, PBString password,
 
 
 
-[PBFunctionAttribute("ws_get_version", (PBModifier)0, (PBFunctionType)4)]
+[PBFunctionAttribute("ws_get_version", PBModifier.None, PBFunctionType.Function)]
 public virtual c__version_details ws_get_version (PBString user_id, PBString password)
 {
 	PBLong li_major=PBLong.DefaultValue, li_pos=PBLong.DefaultValue;
@@ -113,7 +113,7 @@ public virtual c__version_details ws_get_version (PBString user_id, PBString pas
 
 
 
-[PBFunctionAttribute("ws_set_version", (PBModifier)0, (PBFunctionType)4)]
+[PBFunctionAttribute("ws_set_version", PBModifier.None, PBFunctionType.Function)]
 public virtual c__version_details ws_set_version (PBString user_id, PBString password, PBLong major_version, PBLong minor_version, PBLong build_version)
 {
 	PBLong li_major=PBLong.DefaultValue, li_pos=PBLong.DefaultValue;

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_merit_admin : PBNonVisualObject
 {
-    [PBFunction("ws_get_wb_service_types", PBModifier.DefaultAccess, PBFunctionType.Function)]
+    [PBFunction("ws_get_wb_service_types", PBModifier.None, PBFunctionType.Function)]
     public virtual c__service_types_list ws_get_wb_service_types(PBString user_id, PBString password, PBString role)
     {
         PBLong ws_status = PBLong.DefaultValue;
@@ -61,7 +61,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     user_id
                 }, securityOutput, new PBDataType[]
                 {
-                    PBDataType.STRING
+                    PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
                 security_group = (PBString)securityOutput[0];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))
@@ -94,7 +94,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     role
                 }, dataGroupOutput, new PBDataType[]
                 {
-                    PBDataType.STRING
+                    PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
                 data_group = (PBString)dataGroupOutput[0];
             }
@@ -139,13 +139,13 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                         new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false)
-                    }, DBFetchDirection.NEXT), new PBDataType[]
+                    }, DBFetchDirection.Next), new PBDataType[]
                     {
-                        PBDataType.STRING,
-                        PBDataType.STRING,
-                        PBDataType.STRING,
-                        PBDataType.STRING,
-                        PBDataType.STRING
+                        PBDataType.String,
+                        PBDataType.String,
+                        PBDataType.String,
+                        PBDataType.String,
+                        PBDataType.String
                     }, fetchOutput);
                     service_code = (PBString)fetchOutput[0];
                     service_name = (PBString)fetchOutput[1];

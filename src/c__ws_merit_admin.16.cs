@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
     
-  [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_wb_request_types", Sybase.PowerBuilder.PBModifier.DEFAULT, Sybase.PowerBuilder.PBFunctionType.FUNCTION)]
+  [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_wb_request_types", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual c__request_types_list ws_get_wb_request_types (PBString user_id, PBString password, PBString role) {
         
         PBLong ws_status = PBLong.DefaultValue;
@@ -113,7 +113,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
           new DBOutputVarInfo (false)}), 
           new IPBValue[] { 
           user_id}, __inParms0, new PBDataType[] { 
-          PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+          PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         user_security_group = (PBString) __inParms0[0];
         if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt (0))) {
           role = user_security_group;
@@ -136,7 +136,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
           new DBOutputVarInfo (false)}), 
           new IPBValue[] { 
           role}, __inParms1, new PBDataType[] { 
-          PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+          PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         data_group = (PBString) __inParms1[0];
       }
       use_right_service = c__f_rs_chk_if_able.f_rs_chk_if_able (new PBString(
@@ -157,7 +157,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
            (IPBValue[]) null), new DBOutputVarInfo[] { 
           new DBOutputVarInfo (false)}), 
           (IPBValue[]) null, __inParms2, new PBDataType[] { 
-          PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+          PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
       ws_role = (PBString) __inParms2[0];
 
       if ((bool) !(PBSystemFunctions.IsNull((PBAny) data_group) | data_group == new PBString(""))) {
@@ -235,17 +235,17 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
           for (int col = 0; col < __outInfo3.Length; col++) {
             __outInfo3[col] = new DBOutputVarInfo (false);
           }
-          PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1, new DBStatement (__outInfo3, DBFetchDirection.NEXT), 
+          PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1, new DBStatement (__outInfo3, DBFetchDirection.Next), 
             new PBDataType[] {
-            PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING,
-            PBDataType.LONG, PBDataType.LONG, PBDataType.LONG,
-            PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING,
-            PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING,
-            PBDataType.DATETIME, PBDataType.LONG,
-            PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING,
-            PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING,
-            PBDataType.STRING, PBDataType.STRING, PBDataType.STRING,
-            PBDataType.LONG, PBDataType.LONG, PBDataType.LONG}, 
+            PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+            PBDataType.Long, PBDataType.Long, PBDataType.Long,
+            PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+            PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+            PBDataType.DateTime, PBDataType.Long,
+            PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+            PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+            PBDataType.String, PBDataType.String, PBDataType.String,
+            PBDataType.Long, PBDataType.Long, PBDataType.Long}, 
             __inParms3);
           service_code = (PBString) __inParms3[0];
           request_code = (PBString) __inParms3[1];
@@ -348,7 +348,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
                   new DBOutputVarInfo (false)}), 
                   new IPBValue[] { 
                   name_type}, __inParms4, new PBDataType[] { 
-                  PBDataType.STRING}, comms);
+                  PBDataType.String}, comms);
                 name_type_desc = (PBString) __inParms4[0];
                 if ((bool) 
                   (!(PBSystemFunctions.IsNull((PBAny) name_type_desc) | name_type_desc == new PBString("")))) {
@@ -397,14 +397,14 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
                   new IPBValue[] { 
                   service_code, 
                   request_code}, __inParms5, new PBDataType[] { 
-                  PBDataType.STRING, 
-                  PBDataType.STRING, 
-                  PBDataType.STRING, 
-                  PBDataType.STRING, 
-                  PBDataType.STRING, 
-                  PBDataType.STRING, 
-                  PBDataType.STRING, 
-                  PBDataType.STRING}, comms);
+                  PBDataType.String, 
+                  PBDataType.String, 
+                  PBDataType.String, 
+                  PBDataType.String, 
+                  PBDataType.String, 
+                  PBDataType.String, 
+                  PBDataType.String, 
+                  PBDataType.String}, comms);
               oi_email_ind = (PBString) __inParms5[0];
               oi_sms_ind = (PBString) __inParms5[1];
               oi_email_msg = (PBString) __inParms5[2];
@@ -472,10 +472,10 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
                     new DBOutputVarInfo (false), 
                     new DBOutputVarInfo (false)}), (IPBValue[]) null, 
                     __inParms6, new PBDataType[] { 
-                    PBDataType.STRING, 
-                    PBDataType.STRING, 
-                    PBDataType.STRING, 
-                    PBDataType.STRING}, comms);
+                    PBDataType.String, 
+                    PBDataType.String, 
+                    PBDataType.String, 
+                    PBDataType.String}, comms);
                 default_email_subject = (PBString) __inParms6[0];
                 default_email_msg = (PBString) __inParms6[1];
                 default_email_doc = (PBString) __inParms6[2];
@@ -518,8 +518,8 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
                   new IPBValue[] { 
                   service_code, 
                   request_code}, __inParms7, new PBDataType[] { 
-                  PBDataType.STRING, 
-                  PBDataType.STRING}, comms);
+                  PBDataType.String, 
+                  PBDataType.String}, comms);
               edms_autosave_attach = (PBString) __inParms7[0];
               edms_autoindex = (PBString) __inParms7[1];
               if ((bool) 
@@ -553,10 +553,10 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
                 __inParms8[1] = assign_to_input_officer;
                 PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c2, new DBStatement (new DBOutputVarInfo[] { 
                   new DBOutputVarInfo (false), 
-                  new DBOutputVarInfo (false)}, DBFetchDirection.NEXT), 
+                  new DBOutputVarInfo (false)}, DBFetchDirection.Next), 
                   new PBDataType[] { 
-                  PBDataType.INT, 
-                  PBDataType.STRING}, 
+                  PBDataType.Int, 
+                  PBDataType.String}, 
                   __inParms8);
                 position_no = (PBInt) __inParms8[0];
                 assign_to_input_officer = (PBString) __inParms8[1];

@@ -3,14 +3,14 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-[PBGroup("ws_merit_admin", PBGroupType.Target, "c:\\devt\\merit\\belnenor\\merit_admin_ws.pbl", null)]
+[PBGroup("ws_merit_admin", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_admin_ws.pbl", null)]
 public partial class c__ws_merit_admin : PBNonVisualObject
 {
     /// <summary>
     /// Returns Base64 help text, a document name and a Y/N read indicator for a service, request
     /// and function after checking the caller's login.
     /// </summary>
-    [PBFunction("ws_get_help_notes", PBModifier.None, PBFunctionType.Public)]
+    [PBFunction("ws_get_help_notes", PBModifier.None, PBFunctionType.Other)]
     public virtual c__help_notes ws_get_help_notes(PBString user_id, PBString password, PBString service, PBString request, PBString func)
     {
         PBLong ll_user_count = PBLong.DefaultValue;
@@ -55,7 +55,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             Sybase.PowerBuilder.IPBValue[] INSQLArray2 = INSQLArray1;
             Sybase.PowerBuilder.IPBValue[] OUTSQLArray0 = INSQLArray0;
             PBDataType[] INDAType0 = new PBDataType[1];
-            INDAType0[0] = PBDataType.PBString;
+            INDAType0[0] = PBDataType.String;
             // If the user has no sr_responsible row the output variable keeps its default, and the
             // read count below is then done with that value.
             Sybase.PowerBuilder.DB.PBSQL.Select(nativeDCOMInterface0, sql_reference1, INSQLArray2, OUTSQLArray0, INDAType0, c__traveller.GetCurrentApplication().sqlca);
@@ -142,7 +142,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 INSQLArray4[3] = ls_function;
                 Sybase.PowerBuilder.IPBValue[] INSQLArray5 = INSQLArray4;
                 PBDataType[] INDAType1 = new PBDataType[1];
-                INDAType1[0] = PBDataType.PBLong;
+                INDAType1[0] = PBDataType.Long;
                 Sybase.PowerBuilder.DB.PBSQL.Select(nativeDCOMInterface1, sql_reference3, INSQLArray5, OUTSQLArray1, INDAType1, c__traveller.GetCurrentApplication().sqlca);
                 ll_help_count = (PBLong)INSQLArray3[0];
                 // Any matching sr_read_help row, whatever the count, means the user has read this
@@ -180,7 +180,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     /// <summary>
     /// Lists facility type codes and names for a caller who has logged in.
     /// </summary>
-    [PBFunction("ws_get_facility_types", PBModifier.None, PBFunctionType.Public)]
+    [PBFunction("ws_get_facility_types", PBModifier.None, PBFunctionType.Other)]
     public virtual c__facility_type_list ws_get_facility_types(PBString user_id, PBString password)
     {
         PBLong ll_user_count = PBLong.DefaultValue;
@@ -236,8 +236,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 outvType2[1] = new DBOutputVarInfo(false);
                 DBStatement stmt_def0= new DBStatement(outvType2, DBFetchDirection.Next);
                 PBDataType[] INDAType2 = new PBDataType[2];
-                INDAType2[0] = PBDataType.PBString;
-                INDAType2[1] = PBDataType.PBString;
+                INDAType2[0] = PBDataType.String;
+                INDAType2[1] = PBDataType.String;
                 Sybase.PowerBuilder.DB.PBSQL.Fetch(nativeDCOMInterface2, cursor0, stmt_def0, INDAType2, INSQLArray6);
                 ls_facility_type_code = (PBString)INSQLArray6[0];
                 ls_facility_type_name = (PBString)INSQLArray6[1];
@@ -270,7 +270,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     /// Reports with Y or N in workflow_ind whether the given service, request and function has a
     /// follow-on step in sr_req_profile.
     /// </summary>
-    [PBFunction("ws_chk_if_workflow", PBModifier.None, PBFunctionType.Public)]
+    [PBFunction("ws_chk_if_workflow", PBModifier.None, PBFunctionType.Other)]
     public virtual c__srf_workflow ws_chk_if_workflow(PBString user_id, PBString password, PBString service, PBString request, PBString func)
     {
         PBLong ll_user_count = PBLong.DefaultValue;
@@ -322,7 +322,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 INSQLArray8[2] = func;
                 Sybase.PowerBuilder.IPBValue[] INSQLArray9 = INSQLArray8;
                 PBDataType[] INDAType3 = new PBDataType[1];
-                INDAType3[0] = PBDataType.PBString;
+                INDAType3[0] = PBDataType.String;
                 Sybase.PowerBuilder.DB.PBSQL.Select(nativeDCOMInterface3, sql_reference5, INSQLArray9, OUTSQLArray2, INDAType3, c__traveller.GetCurrentApplication().sqlca);
                 chk_oride = (PBString)INSQLArray7[0];
                 // A missing or blank oride_ind counts as "N", which sends the check to the rows
@@ -379,7 +379,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 INSQLArray11[4] = aft_func_code;
                 Sybase.PowerBuilder.IPBValue[] INSQLArray12 = INSQLArray11;
                 PBDataType[] INDAType4 = new PBDataType[1];
-                INDAType4[0] = PBDataType.PBLong;
+                INDAType4[0] = PBDataType.Long;
                 Sybase.PowerBuilder.DB.PBSQL.Select(nativeDCOMInterface4, sql_reference7, INSQLArray12, OUTSQLArray3, INDAType4, c__traveller.GetCurrentApplication().sqlca);
                 ll_aft_count = (PBLong)INSQLArray10[0];
             }
@@ -413,7 +413,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 INSQLArray14[3] = li_after_pos_no;
                 Sybase.PowerBuilder.IPBValue[] INSQLArray15 = INSQLArray14;
                 PBDataType[] INDAType5 = new PBDataType[1];
-                INDAType5[0] = PBDataType.PBLong;
+                INDAType5[0] = PBDataType.Long;
                 Sybase.PowerBuilder.DB.PBSQL.Select(nativeDCOMInterface5, sql_reference9, INSQLArray15, OUTSQLArray4, INDAType5, c__traveller.GetCurrentApplication().sqlca);
                 ll_aft_count = (PBLong)INSQLArray13[0];
             }

@@ -11,7 +11,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 	/// limited to one facility type. When login fails, the list carries only the status and message
 	/// from the login check and has no entries.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_partial_facility", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_partial_facility", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual c__facility_list ws_get_partial_facility(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBString facility, Sybase.PowerBuilder.PBString facility_type)
 	{
 		// ===== BEGIN METHOD SCOPE =====
@@ -81,7 +81,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 			{
 				sqlca8 = new IPBValue[] {facility_type_code};
 				PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select code_code " +
-				"    from sr_common_codes " + "   where upper (code_desc)= upper (", ")   and code_type = '37' "}, new IPBValue[]{facility_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{facility_type}, sqlca8, new Sybase.PowerBuilder.PBDataType[]{(Sybase.PowerBuilder.PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+				"    from sr_common_codes " + "   where upper (code_desc)= upper (", ")   and code_type = '37' "}, new IPBValue[]{facility_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{facility_type}, sqlca8, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				facility_type_code = (Sybase.PowerBuilder.PBString)sqlca8[0];
 				if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(facility_type_code))
 				{
@@ -138,7 +138,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 					// The array is rebuilt on every pass so the fetch gets the current variables
 					// as its targets.
 					sqlca9 = new IPBValue[]{facility_id, address_id, facility_name, facility_desc, officer_code, type_desc};
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_faclity_like, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{(Sybase.PowerBuilder.PBDataType)8, (Sybase.PowerBuilder.PBDataType)8, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10}, sqlca9);
+					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_faclity_like, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, sqlca9);
 					facility_id = (Sybase.PowerBuilder.PBLong)sqlca9[0];
 					address_id = (Sybase.PowerBuilder.PBLong)sqlca9[1];
 					facility_name = (Sybase.PowerBuilder.PBString)sqlca9[2];
@@ -171,7 +171,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 							sqlca10 = new IPBValue[]{emp_surname, emp_given};
 							// This lookup runs on tr, while the cursor runs on the application's
 							// sqlca.
-							PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names " + "    from sr_responsible " + "   where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, sqlca10, new Sybase.PowerBuilder.PBDataType[]{(Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10}, tr);
+							PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names " + "    from sr_responsible " + "   where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, sqlca10, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, tr);
 							emp_surname = (Sybase.PowerBuilder.PBString)sqlca10[0];
 							emp_given = (Sybase.PowerBuilder.PBString)sqlca10[1];
 							if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(emp_surname))
@@ -238,7 +238,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 				do
 				{
 					sqlca11 = new IPBValue[]{facility_id, address_id, facility_name, type_desc, officer_code, facility_desc};
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_faclity, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{(Sybase.PowerBuilder.PBDataType)8, (Sybase.PowerBuilder.PBDataType)8, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10}, sqlca11);
+					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_faclity, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, sqlca11);
 					facility_id = (Sybase.PowerBuilder.PBLong)sqlca11[0];
 					address_id = (Sybase.PowerBuilder.PBLong)sqlca11[1];
 					facility_name = (Sybase.PowerBuilder.PBString)sqlca11[2];
@@ -261,7 +261,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 							emp_surname = new Sybase.PowerBuilder.PBString("");
 							emp_given = new Sybase.PowerBuilder.PBString("");
 							sqlca12 = new IPBValue[]{emp_surname, emp_given};
-							PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names " + "    from sr_responsible " + "   where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, sqlca12, new Sybase.PowerBuilder.PBDataType[]{(Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10}, tr);
+							PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names " + "    from sr_responsible " + "   where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, sqlca12, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, tr);
 							emp_surname = (Sybase.PowerBuilder.PBString)sqlca12[0];
 							emp_given = (Sybase.PowerBuilder.PBString)sqlca12[1];
 							if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(emp_surname))

@@ -7,7 +7,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_merit_admin : PBNonVisualObject
 {
-	[PBFunction("ws_merit_login", PBModifier.Public, PBFunctionType.Custom)]
+	[PBFunction("ws_merit_login", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__login_result ws_merit_login(PBString user_id, PBString password)
 	{
 		PBLong ws_status = PBLong.DefaultValue;
@@ -73,7 +73,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			 new DBOutputVarInfo(false) }), new IPBValue[] {
 			 user_id }, __ipbvalues = new IPBValue[] {
 			 ls_code }, new PBDataType[] {
-			 PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+			 PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_code = (PBString)__ipbvalues[0];
 
 			ini_name = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString(@"APPLICATION"), new PBString(@"TravellerLoginCheckLoginAttempts"), new PBString(@"Y"));
@@ -89,7 +89,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				new DBOutputVarInfo(false) }), new IPBValue[] {
 				user_id }, __ipbvalues = new IPBValue[] {
 				 login_attempts}, new PBDataType[] {
-				PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 				login_attempts = (PBLong)__ipbvalues[0];
 
 				if ((bool)(login_attempts == ( PBLong)( new PBInt(0) )))
@@ -124,7 +124,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					new DBOutputVarInfo(false) }), new IPBValue[] {
 					user_id }, __ipbvalues = new IPBValue[] {
 					 ini_data}, new PBDataType[] {
-					PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+					PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					ini_data = (PBString)__ipbvalues[0];
 
 					login_attempts = (PBLong) (PBSystemFunctions.Integer((PBAny)ini_data));
@@ -168,7 +168,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 						 new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false) }), new IPBValue[] {
 						 user_id }, __ipbvalues = new IPBValue[] {
 						 ls_code,mail_officer,surname,given_names}, new PBDataType[] {
-						PBDataType.STRING ,PBDataType.STRING ,PBDataType.STRING ,PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+						PBDataType.String ,PBDataType.String ,PBDataType.String ,PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 						ls_code = (PBString)__ipbvalues[0];
 						mail_officer = (PBString)__ipbvalues[1];
 						surname = (PBString)__ipbvalues[2];
@@ -213,7 +213,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
      from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] {
 						 		new DBOutputVarInfo(false) }), (IPBValue[])null, __ipbvalues = new IPBValue[] {
 						 		 ls_update}, new PBDataType[] {
-						 		PBDataType.STRING  }, c__traveller.GetCurrentApplication().sqlca);
+						 		PBDataType.String  }, c__traveller.GetCurrentApplication().sqlca);
 								ls_update = (PBString)__ipbvalues[0];
 								//send mail, if 3 failed no. of attempts
 								if ((bool)(!(PBSystemFunctions.IsNull((PBAny)ls_update)|ls_update == (new PBString(@"")))))
@@ -228,7 +228,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 						 		 new DBOutputVarInfo(false) }), new IPBValue[] {
 						 		 ls_update }, __ipbvalues = new IPBValue[] {
 						 		 mail_faddress}, new PBDataType[] {
-						 		PBDataType.STRING  }, c__traveller.GetCurrentApplication().sqlca);
+						 		PBDataType.String  }, c__traveller.GetCurrentApplication().sqlca);
 						 			mail_faddress = (PBString)__ipbvalues[0];
 
 									mailstr.s_officer_id = ls_update;
@@ -263,7 +263,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {
 			 user_id }, __ipbvalues = new IPBValue[] {
 			 responsible_code,surname,given_names,responsible_code,class_code,sec_group,status_ind,ldt_from,ldt_to,date_group}, new PBDataType[] {
-			PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.DATETIME,PBDataType.DATETIME,PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.DateTime,PBDataType.DateTime,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			responsible_code = (PBString)__ipbvalues[0];
 			surname = (PBString)__ipbvalues[1];
 			given_names = (PBString)__ipbvalues[2];
@@ -317,7 +317,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			 new DBOutputVarInfo(false) }), new IPBValue[] {
 			 user_id }, __ipbvalues = new IPBValue[] {
 			ls_password}, new PBDataType[] {
-			PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+			PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_password = (PBString)__ipbvalues[0];
 
 			__ipbvalues = new IPBValue[] {
@@ -331,7 +331,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			IPBValue[] {sec_group }), new DBOutputVarInfo[] {
 			new DBOutputVarInfo(false) }), new IPBValue[] {sec_group }, __ipbvalues = new IPBValue[] {
 			 responsible_name }, new PBDataType[] {
-			PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+			PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			responsible_name = (PBString)__ipbvalues[0];
 			if ((bool)(PBSystemFunctions.IsNull((PBAny)responsible_name))) { responsible_name = new PBString(@"");}
 			__ipbvalues = new IPBValue[] {
@@ -342,7 +342,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     where user_id = ", @" "}, new IPBValue[] {user_id }), new DBOutputVarInfo[] {
 			 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] {user_id }, __ipbvalues = new IPBValue[] {
 			centre,receipt,screen,status_colour}, new PBDataType[] {
-			PBDataType.STRING,PBDataType.STRING,PBDataType.STRING,PBDataType.INT}, c__traveller.GetCurrentApplication().sqlca);
+			PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 
 			centre = (PBString)__ipbvalues[0];receipt = (PBString)__ipbvalues[1];screen = (PBString)__ipbvalues[2];status_colour = (PBInt)__ipbvalues[3];
 
@@ -424,7 +424,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				 sec_group }), new DBOutputVarInfo[] {
 				 new DBOutputVarInfo(false) }), new IPBValue[] {
 				sec_group }, __ipbvalues = new IPBValue[] { class_code_text }, new PBDataType[] {
-				PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+				PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				class_code_text = (PBString)__ipbvalues[0];
 				ls_result.default_role_name = class_code_text;
 			}
@@ -456,7 +456,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     where system_code = 'S' "}, (IPBValue[])null), new DBOutputVarInfo[] {
 			new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), (IPBValue[])null, __ipbvalues = new IPBValue[] {
 				ls_div,ls_dept}, new PBDataType[] {
-				PBDataType.STRING,PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
 			ls_div = (PBString)__ipbvalues[0];ls_dept = (PBString)__ipbvalues[1];
 			//35440 Choose Display text for Division/Department setting
@@ -478,8 +478,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject
      from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] {
 			new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), (IPBValue[])null, __ipbvalues = new IPBValue[] {
 				ls_insurance, ls_notify_type,ls_address_type,ls_location_type,ls_prop_no},
-				 new PBDataType[] { PBDataType.STRING,PBDataType.STRING,
-				PBDataType.STRING,PBDataType.STRING,PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				 new PBDataType[] { PBDataType.String,PBDataType.String,
+				PBDataType.String,PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
 			ls_insurance = (PBString)__ipbvalues[0];ls_notify_type = (PBString)__ipbvalues[1];ls_address_type = (PBString)__ipbvalues[2];
 			ls_location_type = (PBString)__ipbvalues[3];ls_prop_no = (PBString)__ipbvalues[4];
@@ -510,7 +510,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
    and upper (ini_name)= 'TRAVELLERLOGINATTEMPTS' "}, new IPBValue[] {
 				user_id }), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false) }), new IPBValue[] {user_id }, __ipbvalues = new
-				 IPBValue[] {login_attempts}, new PBDataType[] {PBDataType.LONG},
+				 IPBValue[] {login_attempts}, new PBDataType[] {PBDataType.Long},
 				c__traveller.GetCurrentApplication().sqlca);
 			login_attempts = (PBLong)__ipbvalues[0];
 
@@ -562,8 +562,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
 				__ipbvalues = new IPBValue[] {
 				 ini_name,ini_data}; PBSQL.Fetch(((PBSessionBase)((PBSession)PBSession.CurrentSession)).rtthis, (DBDeclaration)(icl_availability), new
-				DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), new
-				PBDataType[] {PBDataType.STRING,PBDataType.STRING}, __ipbvalues = new IPBValue[] {
+				DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new
+				PBDataType[] {PBDataType.String,PBDataType.String}, __ipbvalues = new IPBValue[] {
 				ini_name,ini_data});ini_name = (PBString)__ipbvalues[0];ini_data = (PBString)__ipbvalues[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == ( PBLong)( new PBInt(0) )))
 				{

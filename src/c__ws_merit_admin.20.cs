@@ -3,14 +3,14 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-[PBGroup("ws_merit_admin", PBGroupType.WSPBL, @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
+[PBGroup("ws_merit_admin", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
 public partial class c__ws_merit_admin : PBNonVisualObject
 {
     /// <summary>
     /// This method sets the officer's default centre after the login check and audits the old and
     /// new descriptions when the value changes.
     /// </summary>
-    [PBFunction("ws_set_default_centre", PBModifier.Public, PBFunctionType.FunctionAbstract)]
+    [PBFunction("ws_set_default_centre", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__ws_result ws_set_default_centre(PBString user_id, PBString password, PBString centre_code)
     {
         // Local variable declarations
@@ -135,7 +135,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     /// This method sets the officer's default how-received code after the login check and audits
     /// the old and new descriptions when the value changes.
     /// </summary>
-    [PBFunction("ws_set_default_how_received", PBModifier.Public, PBFunctionType.FunctionAbstract)]
+    [PBFunction("ws_set_default_how_received", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__ws_result ws_set_default_how_received(PBString user_id, PBString password, PBString how_received_code)
     {
         // Local variable declarations

@@ -102,7 +102,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
                 do {
                     IPBValue[] lv_group = new IPBValue[1];
                     lv_group[0] = ls_serv_group;
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_groups, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Forward), new PBDataType[] {(PBDataType) PBString.PBValueType}, lv_group);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_groups, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {(PBDataType) PBString.PBValueType}, lv_group);
                     ls_serv_group = (PBString) lv_group[0];
                     if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0))) {
                         ll_count++;
@@ -167,7 +167,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
                             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
-                            new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Forward), new PBDataType[] {
+                            new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
                             (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType,
                             (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType,
                             (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType,
@@ -293,7 +293,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
-                        new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Forward), new PBDataType[] {
+                        new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
                         (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType,
                         (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType,
                         (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType, (PBDataType) PBString.PBValueType,

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-[PBGroup("ws_merit_admin", PBGroupType.GROUP_USER, "c:\\devt\\merit\\belnenor\\merit_admin_ws.pbl", null)]
+[PBGroup("ws_merit_admin", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_admin_ws.pbl", null)]
 public partial class c__ws_merit_admin : PBNonVisualObject
 {		
 	[PBFunction("ws_set_officer_status", PBModifier.Public, PBFunctionType.Other)]
@@ -51,7 +51,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		IPBValue[] variable2 = new IPBValue[1];
 		variable2[0] = ls_status;
 		PBDataType[] typeVariable0 = new PBDataType[1];
-		typeVariable0[0] = PBDataType.PBSTRING_TYPE;
+		typeVariable0[0] = PBDataType.String;
 		// Both lookups compare login ids in upper case, so the match ignores case.
 		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,str_0,variable1,variable2,typeVariable0, c__traveller.GetCurrentApplication().sqlca);
 		ls_status = (PBString)variable2[0];
@@ -81,7 +81,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				IPBValue[] variable7 = new IPBValue[1];
 				variable7[0] = ls_resp;
 				PBDataType[] typeVariable1 = new PBDataType[1];
-				typeVariable1[0] = PBDataType.PBSTRING_TYPE;
+				typeVariable1[0] = PBDataType.String;
 				// ls_resp is the responsible code for the audit entry. If no sr_responsible row
 				// matches, ls_resp keeps its prior value.
 				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,str_2,variable6,variable7,typeVariable1, c__traveller.GetCurrentApplication().sqlca);
@@ -167,7 +167,7 @@ variable0[1] = ls_description;
 variable0[2] = ls_service;
 variable0[3] = ls_request;
 variable0[4] = ls_function;
-PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Default), new PBDataType[] { PBDataType.PBLONG_TYPE, PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE, PBDataType.PBSTRING_TYPE}, variable0);
+PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, variable0);
 order_no = (PBLong)variable0[0];
 ls_description = (PBString)variable0[1];
 ls_service = (PBString)variable0[2];
@@ -255,7 +255,7 @@ IPBValue[] variable1 = new IPBValue[] { user_id};
 IPBValue[] variable2 = new IPBValue[1];
 variable2[0] = ll_old_theme_code;
 PBDataType[] typeVariable0 = new PBDataType[1];
-typeVariable0[0] = PBDataType.PBLONG_TYPE;
+typeVariable0[0] = PBDataType.Long;
 PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,str_0,variable1,variable2,typeVariable0, c__traveller.GetCurrentApplication().sqlca);
 ll_old_theme_code = (PBLong)variable2[0];
 // The stored code is mapped back to a name so the audit entry holds names rather than numbers. A
@@ -305,7 +305,7 @@ IPBValue[] variable5 = new IPBValue[] { user_id};
 IPBValue[] variable6 = new IPBValue[1];
 variable6[0] = ls_resp;
 PBDataType[] typeVariable1 = new PBDataType[1];
-typeVariable1[0] = PBDataType.PBSTRING_TYPE;
+typeVariable1[0] = PBDataType.String;
 PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,str_2,variable5,variable6,typeVariable1, c__traveller.GetCurrentApplication().sqlca);
 ls_resp = (PBString)variable6[0];
 

@@ -60,7 +60,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			// The first output is responsible_code but it lands in ls_security_group, and
 			// security_group lands in ls_role_code; the six outputs bind by position, so
 			// reordering the column list or ipbva2 changes which field each value reaches.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,security_group,status_ind,unavail_from,unavail_to,other_officer     from sr_responsible    WHERE Upper (user_id)= Upper (", ")"}, new IPBValue[] { user_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { user_id}, ipbva2, new PBDataType[] { PBDataType.TYPE_STRING, PBDataType.TYPE_STRING, PBDataType.TYPE_STRING, PBDataType.TYPE_DATETIME, PBDataType.TYPE_DATETIME, PBDataType.TYPE_STRING}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,security_group,status_ind,unavail_from,unavail_to,other_officer     from sr_responsible    WHERE Upper (user_id)= Upper (", ")"}, new IPBValue[] { user_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { user_id}, ipbva2, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_security_group = (PBString)ipbva2[0];
 			ls_role_code = (PBString)ipbva2[1];
 			ls_available_ind = (PBString)ipbva2[2];
@@ -81,7 +81,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			ipbva3[0] = ls_role_name;
 			// Looks up the role description using the value read from the second column of the
 			// previous select, not the first.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", " "}, new IPBValue[] { ls_role_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false)}), new IPBValue[] { ls_role_code}, ipbva3, new PBDataType[] { PBDataType.TYPE_STRING}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", " "}, new IPBValue[] { ls_role_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false)}), new IPBValue[] { ls_role_code}, ipbva3, new PBDataType[] { PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_role_name = (PBString)ipbva3[0];
 			ann_officer_options.role_name = ls_role_name;
 			ls_alternate_name = c__f_rs_get_officer_name.f_rs_get_officer_name(ls_alternate);
@@ -91,7 +91,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			ipbva4[1] = colour_theme;
 			// Unlike the responsible lookup, this compares user_id exactly, without Upper, so a
 			// differently cased login finds no option row.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select start_window,merit_theme     from sr_user_options    where user_id = ", " "}, new IPBValue[] { user_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { user_id}, ipbva4, new PBDataType[] { PBDataType.TYPE_STRING, PBDataType.TYPE_INT}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select start_window,merit_theme     from sr_user_options    where user_id = ", " "}, new IPBValue[] { user_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { user_id}, ipbva4, new PBDataType[] { PBDataType.String, PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 			ls_start_screen_code = (PBString)ipbva4[0];
 			colour_theme = (PBInt)ipbva4[1];
 			// A missing user option row or a null start window becomes an empty string so Upper
@@ -165,7 +165,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				IPBValue[] ipbva9 = new IPBValue[2];
 				ipbva9[0] = ll_filter_no;
 				ipbva9[1] = ls_entry;
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, da_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.TYPE_LONG, PBDataType.TYPE_STRING}, ipbva9);
+				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, da_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String}, ipbva9);
 				ll_filter_no = (PBLong)ipbva9[0];
 				ls_entry = (PBString)ipbva9[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0))) {
@@ -214,7 +214,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				IPBValue[] ipbva17 = new IPBValue[2];
 				ipbva17[0] = ls_filter_name;
 				ipbva17[1] = ll_filter_no;
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, da_mycursor2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.TYPE_STRING, PBDataType.TYPE_LONG}, ipbva17);
+				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, da_mycursor2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.Long}, ipbva17);
 				ls_filter_name = (PBString)ipbva17[0];
 				ll_filter_no = (PBLong)ipbva17[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0))) {

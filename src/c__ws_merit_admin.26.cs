@@ -5,13 +5,13 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__ws_merit_admin : PBNonVisualObject
 {
-    private const PBDataType PB_DATETIME = (PBDataType)4;
-    private const PBDataType PB_INT = (PBDataType)7;
-    private const PBDataType PB_LONG = (PBDataType)8;
-    private const PBDataType PB_STRING = (PBDataType)10;
+    private const PBDataType PB_DATETIME = PBDataType.DateTime;
+    private const PBDataType PB_INT = PBDataType.ULONG;
+    private const PBDataType PB_LONG = PBDataType.Long;
+    private const PBDataType PB_STRING = PBDataType.String;
 
     #region Auto-Generated Functions
-    [PBFunction("ws_update_officer_options", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("ws_update_officer_options", PBModifier.None, PBFunctionType.Function)]
     public virtual c__ws_result ws_update_officer_options (PBString user_id, PBString password, c__officer_options_input options_input) {
     	PBLong lb_result = PBLong.DefaultValue;
     	PBLong ll_new_exp_filter = PBLong.DefaultValue;
@@ -352,7 +352,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     	PBSQL.Open(SessionRuntime(), lc_user_display);
     	do {
     		lva_sqlselect = new IPBValue[] { (IPBValue)ll_filter_no, (IPBValue)ls_window_type };
-    		PBSQL.Fetch(SessionRuntime(), (DBDeclaration)lc_user_display, new DBStatement(NewOutputVars(2), (DBFetchDirection)1), new PBDataType[] { PB_LONG, PB_STRING }, lva_sqlselect);
+    		PBSQL.Fetch(SessionRuntime(), (DBDeclaration)lc_user_display, new DBStatement(NewOutputVars(2), DBFetchDirection.Next), new PBDataType[] { PB_LONG, PB_STRING }, lva_sqlselect);
     		ll_filter_no = (PBLong)lva_sqlselect[0];
     		ls_window_type = (PBString)lva_sqlselect[1];
     		if (SqlOk()) {

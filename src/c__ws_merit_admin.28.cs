@@ -9,7 +9,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     /// Checks the login, then returns every closure type, each with its closure codes in order. If
     /// the login fails, only ws_status and ws_message are filled and the lists stay empty.
     /// </summary>
-    [PBFunction("ws_get_closure_codes", PBModifier.Default, PBFunctionType.Function)]
+    [PBFunction("ws_get_closure_codes", PBModifier.None, PBFunctionType.Function)]
     public virtual c__other_stats_list ws_get_closure_codes(PBString user_id, PBString password)
     {
         PBLong ws_status = PBLong.DefaultValue;
@@ -75,8 +75,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 };
                 DBStatement statement1 = new DBStatement(outputVariables1, DBFetchDirection.Next);
                 PBDataType[] type1 = new PBDataType[2];
-                type1[0] = PBDataType.TypeString;
-                type1[1] = PBDataType.TypeString;
+                type1[0] = PBDataType.String;
+                type1[1] = PBDataType.String;
                 PBDataType[] obj2 = type1;
                 IPBValue[] variables1 = obj1;
                 PBSQL.Fetch(pBSessionRtthis1, cursorInfo1, statement1, obj2, variables1);
@@ -124,11 +124,11 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                         };
                         DBStatement statement2 = new DBStatement(outputVariables2, DBFetchDirection.Next);
                         PBDataType[] type2 = new PBDataType[5];
-                        type2[0] = PBDataType.TypeDecimal;
-                        type2[1] = PBDataType.TypeString;
-                        type2[2] = PBDataType.TypeString;
-                        type2[3] = PBDataType.TypeString;
-                        type2[4] = PBDataType.TypeString;
+                        type2[0] = PBDataType.Decimal;
+                        type2[1] = PBDataType.String;
+                        type2[2] = PBDataType.String;
+                        type2[3] = PBDataType.String;
+                        type2[4] = PBDataType.String;
                         PBDataType[] obj4 = type2;
                         IPBValue[] variables2 = obj3;
                         PBSQL.Fetch(pBSessionRtthis2, cursorInfo2, statement2, obj4, variables2);
@@ -188,7 +188,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     /// matches the given value. If the login fails, only ws_status and ws_message are filled. If
     /// nothing matches, the provider list comes back empty and no status or message is set.
     /// </summary>
-    [PBFunction("ws_get_provider_summary", PBModifier.Default, PBFunctionType.Function)]
+    [PBFunction("ws_get_provider_summary", PBModifier.None, PBFunctionType.Function)]
     public virtual c__provider_list ws_get_provider_summary(PBString user_id, PBString password, PBString provider_no)
     {
         PBLong ws_status = PBLong.DefaultValue;
@@ -277,19 +277,19 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 };
                 DBStatement statement = new DBStatement(outputVariables, DBFetchDirection.Next);
                 PBDataType[] type = new PBDataType[13];
-                type[0] = PBDataType.TypeString;
-                type[1] = PBDataType.TypeString;
-                type[2] = PBDataType.TypeString;
-                type[3] = PBDataType.TypeString;
-                type[4] = PBDataType.TypeString;
-                type[5] = PBDataType.TypeString;
-                type[6] = PBDataType.TypeString;
-                type[7] = PBDataType.TypeString;
-                type[8] = PBDataType.TypeString;
-                type[9] = PBDataType.TypeString;
-                type[10] = PBDataType.TypeString;
-                type[11] = PBDataType.TypeString;
-                type[12] = PBDataType.TypeString;
+                type[0] = PBDataType.String;
+                type[1] = PBDataType.String;
+                type[2] = PBDataType.String;
+                type[3] = PBDataType.String;
+                type[4] = PBDataType.String;
+                type[5] = PBDataType.String;
+                type[6] = PBDataType.String;
+                type[7] = PBDataType.String;
+                type[8] = PBDataType.String;
+                type[9] = PBDataType.String;
+                type[10] = PBDataType.String;
+                type[11] = PBDataType.String;
+                type[12] = PBDataType.String;
                 PBDataType[] obj2 = type;
                 IPBValue[] variables = obj1;
                 PBSQL.Fetch(pBSessionRtthis, cursorInfo, statement, obj2, variables);

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 
-[PBGroup("ws_merit_admin", PBGroupType.DataWindow, @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
+[PBGroup("ws_merit_admin", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
 public partial class c__ws_merit_admin : PBNonVisualObject {
     /// <summary>
     /// Records when the logged-in user last viewed help for a service, request and function. On a

@@ -90,7 +90,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
 						new DBStatement(new DBStatement(new string[] { "select oride_ind,responsible_code     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, l_in),
 							new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
-						l_in, l_out, new PBDataType[] { PBDataType.PBSTRING, PBDataType.PBSTRING }, c__traveller.GetCurrentApplication().sqlca);
+						l_in, l_out, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					oride_ind = (PBString)l_out[0];
 					officer_code = (PBString)l_out[1];
 					
@@ -105,7 +105,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
 						new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_request_types    where service_code = ", "    and request_code = ", " " }, l_in),
 							new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-						l_in, l_out, new PBDataType[] { PBDataType.PBSTRING }, c__traveller.GetCurrentApplication().sqlca);
+						l_in, l_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					officer_code = (PBString)l_out[0];
 					function_code = new PBString("");
 				}
@@ -131,7 +131,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
 					new DBStatement(new DBStatement(new string[] { "select oi_email_msg,oi_sms_msg,oi_sms_edit,oi_email_edit,oi_email_subject,oi_email_doc,oi_email_ind,oi_sms_ind     from sr_notify_cust    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, l_in),
 						new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
-					l_in, l_out, new PBDataType[] { PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING }, c__traveller.GetCurrentApplication().sqlca);
+					l_in, l_out, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				email_msg = (PBString)l_out[0];
 				sms_msg = (PBString)l_out[1];
 				sms_edit = (PBString)l_out[2];
@@ -306,7 +306,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					l_out = new IPBValue[] { assign_code, position_no };
 					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Customer_csr,
 						new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
-						new PBDataType[] { PBDataType.PBSTRING, PBDataType.PBLONG }, l_out);
+						new PBDataType[] { PBDataType.String, PBDataType.Long }, l_out);
 					assign_code = (PBString)l_out[0];
 					position_no = (PBLong)l_out[1];
 					
@@ -331,7 +331,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
 							new DBStatement(new DBStatement(new string[] { "select assign_name     from sr_actn_reqd_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", " " }, l_in),
 								new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-							l_in, l_out, new PBDataType[] { PBDataType.PBSTRING }, c__traveller.GetCurrentApplication().sqlca);
+							l_in, l_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 						assign_name = (PBString)l_out[0];
 						
 						if ((bool)PBSystemFunctions.IsNull((PBAny)assign_name)) {
@@ -343,7 +343,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
 							new DBStatement(new DBStatement(new string[] { "select oi_notify_type,oi_email_msg,oi_sms_msg,oi_sms_edit,oi_email_edit,oi_email_subject,oi_email_doc     from sr_cust_notify    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " " }, l_in),
 								new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
-							l_in, l_out, new PBDataType[] { PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING }, c__traveller.GetCurrentApplication().sqlca);
+							l_in, l_out, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 						notify_type = (PBString)l_out[0];
 						email_msg = (PBString)l_out[1];
 						sms_msg = (PBString)l_out[2];
@@ -492,7 +492,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
 					new DBStatement(new DBStatement(new string[] { "select oc_email_msg,oc_sms_msg,oc_sms_edit,oc_email_edit,oc_sms_ind,oc_email_ind     from sr_notify_cust    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, l_in),
 						new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
-					l_in, l_out, new PBDataType[] { PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING, PBDataType.PBSTRING }, c__traveller.GetCurrentApplication().sqlca);
+					l_in, l_out, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				email_msg = (PBString)l_out[0];
 				sms_msg = (PBString)l_out[1];
 				sms_edit = (PBString)l_out[2];

@@ -415,9 +415,9 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
 internal static class BusinessDirectorySql
 {
-	internal const PBFunctionType ServiceFunction = (PBFunctionType)4;
-	internal const PBDataType LongColumn = (PBDataType)8;
-	internal const PBDataType StringColumn = (PBDataType)10;
+	internal const PBFunctionType ServiceFunction = PBFunctionType.Function;
+	internal const PBDataType LongColumn = PBDataType.Long;
+	internal const PBDataType StringColumn = PBDataType.String;
 
 	internal static IPBValue AsValue(object value)
 	{

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
 // Generated from ws_merit_admin
-[PBGroup("ws_merit_admin", PBGroupType.WebServiceType, @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
+[PBGroup("ws_merit_admin", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
 public partial class c__ws_merit_admin : PBNonVisualObject {
 
 #region  ws_merit_admin [Functions] 

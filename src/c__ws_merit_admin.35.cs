@@ -2,10 +2,10 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("ws_merit_admin", PBGroupType.Class, @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
+[PBGroup("ws_merit_admin", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
 public partial class c__ws_merit_admin : PBNonVisualObject
 {
-    [PBFunction("ws_save_subscriptions", PBModifier.None, (PBFunctionType)4)]
+    [PBFunction("ws_save_subscriptions", PBModifier.None, PBFunctionType.Function)]
     public virtual c__ws_result ws_save_subscriptions(PBString user_id, PBString password, c__mailing_lists sub_list)
     {
         PBLong int_num = PBLong.DefaultValue;
@@ -70,7 +70,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                         new string[] { "select email_addr     from sr_enews_maillist    where email_addr = ", " and newsletter_id = ", " " },
                         HostValues(ls_email_address, ls_newsletter_id));
                     lstmt_select = new DBStatement(lstmt_select, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lstmt_select, HostValues(ls_email_address, ls_newsletter_id), lv_found, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lstmt_select, HostValues(ls_email_address, ls_newsletter_id), lv_found, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                     ls_found_email = (PBString)(object)lv_found[0];
 
                     if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0)))
@@ -97,7 +97,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                         new string[] { "select email_addr     from sr_enews_maillist    where email_addr = ", " and newsletter_id = ", " " },
                         HostValues(ls_email_address, ls_newsletter_id));
                     lstmt_select = new DBStatement(lstmt_select, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lstmt_select, HostValues(ls_email_address, ls_newsletter_id), lv_found, new PBDataType[] { (PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lstmt_select, HostValues(ls_email_address, ls_newsletter_id), lv_found, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                     ls_found_email = (PBString)(object)lv_found[0];
 
                     if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))

@@ -98,7 +98,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 						" "}, new IPBValue[] {
 				bus_det.name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}),new IPBValue[] {
 				bus_det.name_id}, lv_select_into, new PBDataType[] {
-				PBDataType.LongType},c__traveller.GetCurrentApplication().sqlca);
+				PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);
             l_len = (PBLong)lv_select_into[0];
             if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0)
             {

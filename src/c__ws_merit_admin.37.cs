@@ -47,7 +47,7 @@ PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_bus_l1);
 // the same way. i_post_check is shared by all three loops, but at most one loop runs per call.
 while((bool)(i_post_check == new PBLong(0))) {
 IPBValue[] fetch_values = new IPBValue[] {sl_bus_cat_code, sl_category, active_ind};
-PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_bus_l1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)},DBFetchDirection.FetchNext),new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING},fetch_values);
+PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_bus_l1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)},DBFetchDirection.Next),new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String},fetch_values);
 // Fetch writes into the array, not into the locals, so the values are copied back after each row.
 sl_bus_cat_code = (PBString)(fetch_values[0]);sl_category = (PBString)(fetch_values[1]);active_ind = (PBString)(fetch_values[2]);
 if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))) {
@@ -69,7 +69,7 @@ l_bus_cat_code = business_category_code;
 IPBValue[] select_values = new IPBValue[] {sl_bus_cat_level1, sl_bus_cat_level2, sl_bus_cat_level3, active_ind};
 // Reads the level names of the requested category. If no row matches, SQLCode is non-zero, every
 // branch below is skipped, and the list comes back empty with status 0.
-PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select category_1,category_2,category_3,active_ind     from sr_bus_dir_cats    where category_id = ", " "},new IPBValue[] {l_bus_cat_code}),new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),new IPBValue[] {l_bus_cat_code},select_values,new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING},c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select category_1,category_2,category_3,active_ind     from sr_bus_dir_cats    where category_id = ", " "},new IPBValue[] {l_bus_cat_code}),new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),new IPBValue[] {l_bus_cat_code},select_values,new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 sl_bus_cat_level1 = (PBString)(select_values[0]);sl_bus_cat_level2 = (PBString)(select_values[1]);sl_bus_cat_level3 = (PBString)(select_values[2]);active_ind = (PBString)(select_values[3]);
 if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) {
 // Null levels become "" so that the empty/non-empty tests below choose the depth of the category.
@@ -106,7 +106,7 @@ cur_bus_l2 = new DBCursor("__DBVARPrefix_c2",new string[] {"select category_id,c
 PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_bus_l2);
 while((bool)(i_post_check == new PBLong(0))) {
 IPBValue[] fetch_values = new IPBValue[] {sl_bus_cat_code, sl_category, active_ind};
-PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_bus_l2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)},DBFetchDirection.FetchNext),new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING},fetch_values);
+PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_bus_l2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)},DBFetchDirection.Next),new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String},fetch_values);
 sl_bus_cat_code = (PBString)(fetch_values[0]);sl_category = (PBString)(fetch_values[1]);active_ind = (PBString)(fetch_values[2]);
 if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))) {
 i_post_check = new PBLong(1);
@@ -133,7 +133,7 @@ cur_bus_l3 = new DBCursor("__DBVARPrefix_c3",new string[] {"select category_id,c
 PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_bus_l3);
 while((bool)(i_post_check == new PBLong(0))) {
 IPBValue[] fetch_values = new IPBValue[] {sl_bus_cat_code, sl_category, active_ind};
-PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_bus_l3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)},DBFetchDirection.FetchNext),new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING},fetch_values);
+PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_bus_l3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)},DBFetchDirection.Next),new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String},fetch_values);
 sl_bus_cat_code = (PBString)(fetch_values[0]);sl_category = (PBString)(fetch_values[1]);active_ind = (PBString)(fetch_values[2]);
 if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))) {
 i_post_check = new PBLong(1);

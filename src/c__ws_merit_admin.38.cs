@@ -3,7 +3,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_merit_admin : PBNonVisualObject {
-    [PBFunction("ws_create_bus_dir_entry", PBModifier.Public, PBFunctionType.InstanceFunction)]
+    [PBFunction("ws_create_bus_dir_entry", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__ws_result ws_create_bus_dir_entry(PBString user_id, PBString password, PBLong name_id, PBString bus_user_id, PBString bus_password, PBString bus_heard, PBString bus_addr_1, PBString bus_addr_2, PBString bus_suburb, PBString bus_postcode) {
         PBLong ali_status = PBLong.DefaultValue;
         PBLong pos_position = PBLong.DefaultValue;

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_merit_admin : PBNonVisualObject
     {
-		[PBFunction("ws_get_wb_request_types_v5", PBModifier.Public, PBFunctionType.PBRecordFunction)]
+		[PBFunction("ws_get_wb_request_types_v5", PBModifier.Public, PBFunctionType.Function)]
 		public virtual c__request_types_list ws_get_wb_request_types_v5(PBString user_id, PBString password, PBString role, PBString service_code)
 		{
 			PBLong ll_status = PBLong.DefaultValue, ll_request_det_ix = PBLong.DefaultValue, max_no = PBLong.DefaultValue;
@@ -66,7 +66,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 								}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)
 							}), new IPBValue[] {
 									user_id
-								}, lv_role, new PBDataType[] {PBDataType.PBStringType
+								}, lv_role, new PBDataType[] {PBDataType.String
 							}, c__traveller.GetCurrentApplication().sqlca);
 					ls_role = (PBString)lv_role[0];
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
@@ -92,7 +92,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 								}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)
 							}), new IPBValue[] {
 									role
-								}, lv_data_group, new PBDataType[] {PBDataType.PBStringType
+								}, lv_data_group, new PBDataType[] {PBDataType.String
 							}, c__traveller.GetCurrentApplication().sqlca);
 					ls_data_group = (PBString)lv_data_group[0];
 				}
@@ -111,7 +111,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     from sr_parameters
 "
 							}, (IPBValue[])null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)
-						}), (IPBValue[])null, lv_wb_ntype, new PBDataType[] {PBDataType.PBStringType
+						}), (IPBValue[])null, lv_wb_ntype, new PBDataType[] {PBDataType.String
 						}, c__traveller.GetCurrentApplication().sqlca);
 				ls_wb_ntype = (PBString)lv_wb_ntype[0];
 				if (!((bool)(PBSystemFunctions.IsNull(ls_data_group) | ls_data_group == new PBString(""))))
@@ -170,17 +170,17 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 									new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 									new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 									new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)
-								}, DBFetchDirection.DBFetchNext), new PBDataType[] {
-									PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType,
-									PBDataType.PBLongType, PBDataType.PBLongType, PBDataType.PBLongType, PBDataType.PBStringType, PBDataType.PBStringType,
-									PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType,
-									PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBDateTimeType, PBDataType.PBLongType,
-									PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType,
-									PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType,
-									PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBLongType, PBDataType.PBLongType,
-									PBDataType.PBLongType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType,
-									PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType,
-									PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType
+								}, DBFetchDirection.Next), new PBDataType[] {
+									PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+									PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String,
+									PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+									PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.Long,
+									PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+									PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+									PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long,
+									PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+									PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+									PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String
 								}, lv_request);
 						ls_service_code = (PBString)lv_request[0];
 						ls_request_code = (PBString)lv_request[1];
@@ -340,7 +340,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 "
 												}, (IPBValue[])null), new DBOutputVarInfo[] {
 													new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)
-												}), (IPBValue[])null, lv_notify, new PBDataType[] {PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType, PBDataType.PBStringType
+												}), (IPBValue[])null, lv_notify, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String
 												}, c__traveller.GetCurrentApplication().sqlca);
 									subject_orig = (PBString)lv_notify[0];
 									msg_orig = (PBString)lv_notify[1];
@@ -395,7 +395,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 									IPBValue[] lv_position = new IPBValue[] {position_no, assign_code};
 									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, position_cursor, new DBStatement(new DBOutputVarInfo[] {
 													new DBOutputVarInfo(false), new DBOutputVarInfo(false)
-												}, DBFetchDirection.DBFetchNext), new PBDataType[] {PBDataType.PBIntType, PBDataType.PBStringType
+												}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Int, PBDataType.String
 											}, lv_position);
 									position_no = (PBInt)lv_position[0];
 									assign_code = (PBString)lv_position[1];
@@ -440,7 +440,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 													}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)
 												}), new IPBValue[] {
 														ls_service_code, ls_request_code, position_no
-													}, lv_notify_type, new PBDataType[] {PBDataType.PBStringType
+													}, lv_notify_type, new PBDataType[] {PBDataType.String
 												}, c__traveller.GetCurrentApplication().sqlca);
 										oi_notify_type = (PBString)lv_notify_type[0];
 										if ((bool)PBSystemFunctions.IsNull(oi_notify_type))

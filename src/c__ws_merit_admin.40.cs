@@ -4,14 +4,14 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_merit_admin : PBNonVisualObject
 {
-	[PBFunction("ws_get_wb_function_types_v5", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunction("ws_get_wb_function_types_v5", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__function_types_list ws_get_wb_function_types_v5(PBString user_id, PBString password, PBString role, PBString service_code, PBString request_code)
 	{
-		const PBDataType typeString = (PBDataType)10;
-		const PBDataType typeLong = (PBDataType)8;
-		const PBDataType typeInt = (PBDataType)7;
-		const PBDataType typeDateTime = (PBDataType)4;
-		const DBFetchDirection fetchNext = (DBFetchDirection)1;
+		const PBDataType typeString = PBDataType.String;
+		const PBDataType typeLong = PBDataType.Long;
+		const PBDataType typeInt = PBDataType.ULONG;
+		const PBDataType typeDateTime = PBDataType.DateTime;
+		const DBFetchDirection fetchNext = DBFetchDirection.Next;
 		PBLong wsStatus = PBLong.DefaultValue;
 		PBLong functionCount = PBLong.DefaultValue;
 		PBLong maxNo = PBLong.DefaultValue;

@@ -2,10 +2,10 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-[PBGroup("ws_merit_admin", PBGroupType.LIBRARY, @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
+[PBGroup("ws_merit_admin", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
 public partial class c__ws_merit_admin : PBNonVisualObject
 {
-	[PBFunction("ws_get_role_security_v5", PBModifier.None, PBFunctionType.FUNCTION)]
+	[PBFunction("ws_get_role_security_v5", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__traveller_security ws_get_role_security_v5(PBString user_id, PBString password, PBString role)
 	{
 		PBLong l__ws_status=PBLong.DefaultValue;

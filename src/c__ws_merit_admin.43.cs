@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 public partial class c__ws_merit_admin : PBNonVisualObject
 {
 
-	[PBFunctionAttribute("ws_get_req_codes",(PBModifier)0,(PBFunctionType)4)]
+	[PBFunctionAttribute("ws_get_req_codes",PBModifier.None,PBFunctionType.Function)]
 	public virtual c__request_codes ws_get_req_codes (PBString user_id, PBString password)
 	{
 		PBLong p_status = new PBLong();

@@ -10,7 +10,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     /// as "ACTION". An id of zero or below is rejected with status -1. A record already logged
     /// today returns the default result, with no status or message set by this method.
     /// </summary>
-    [PBFunction("ws_update_viewed_by", PBModifier.PUBLIC, PBFunctionType.EVENT)]
+    [PBFunction("ws_update_viewed_by", PBModifier.Public, PBFunctionType.Event)]
     public virtual c__ws_result ws_update_viewed_by(PBString user_id, PBString password, PBString mode, PBLong id)
 	{
 		PBLong status = PBLong.DefaultValue;
@@ -53,7 +53,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
 			// If the user has no sr_responsible row, responsible_code stays at its default. The
 			// count and insert then run with that value, and no error is raised here.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, code_select, new IPBValue[]{user_id}, code_into, new PBDataType[]{(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, code_select, new IPBValue[]{user_id}, code_into, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			responsible_code = (PBString)code_into[0];
 
 			if (id > new PBInt(0))
@@ -67,7 +67,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				DBStatement cnt_select = new DBStatement(
 					new DBStatement(new string[]{"select COUNT (*)    from sr_request_look    where convert (char (10),date_time_stamp,120)= ", "    and record_key = ", "    and entity = ", "    AND scrn_no = 1    and responsible_code = ", " "}, new IPBValue[]{sqlnrows, id, ls_mode, responsible_code}),
 					new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, cnt_select, new IPBValue[]{sqlnrows, id, ls_mode, responsible_code}, cnt_into, new PBDataType[]{(PBDataType)8}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, cnt_select, new IPBValue[]{sqlnrows, id, ls_mode, responsible_code}, cnt_into, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				cnt = (PBLong)cnt_into[0];
 
                 // The insert only happens when today's count is zero, which keeps at most one row
@@ -115,7 +115,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 	/// Lists every view of a record, newest first, with each viewer's full name and screen text.
 	/// Mode "TASK" is queried as "ACTION", but each detail row echoes the caller's mode unchanged.
 	/// </summary>
-	[PBFunction("ws_get_viewed_by_list", PBModifier.PUBLIC, PBFunctionType.EVENT)]
+	[PBFunction("ws_get_viewed_by_list", PBModifier.Public, PBFunctionType.Event)]
     public virtual c__viewedby_list ws_get_viewed_by_list(PBString user_id, PBString password, PBString mode, PBLong id)
 	{
 		PBLong status = PBLong.DefaultValue;
@@ -165,12 +165,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					cnt,
 					officer_name
 				};
-				DBStatement row_fetch = new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, (DBFetchDirection)1);
+				DBStatement row_fetch = new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next);
 				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, db_viewed_by_list, row_fetch, new PBDataType[]
 				{
-					(PBDataType)4,
-					(PBDataType)8,
-					(PBDataType)10
+					PBDataType.DateTime,
+					PBDataType.Long,
+					PBDataType.String
 				}, row_into);
 				today_now = (PBDateTime)row_into[0];
 				cnt = (PBLong)row_into[1];
@@ -203,7 +203,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 	/// Returns the officer's launch_browser flag. A null or empty flag, or no matching user row,
 	/// gives "N". Status is 0 whenever login succeeds.
 	/// </summary>
-	[PBFunction("ws_chk_launch_browser", PBModifier.PUBLIC, PBFunctionType.EVENT)]
+	[PBFunction("ws_chk_launch_browser", PBModifier.Public, PBFunctionType.Event)]
     public virtual c__officer_options ws_chk_launch_browser(PBString user_id, PBString password)
 	{
 		PBLong status = PBLong.DefaultValue;
@@ -228,7 +228,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			DBStatement browser_select = new DBStatement(
 				new DBStatement(new string[]{"select launch_browser     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}),
 				new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, browser_select, new IPBValue[]{user_id}, browser_into, new PBDataType[]{(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, browser_select, new IPBValue[]{user_id}, browser_into, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			launch_browser = (PBString)browser_into[0];
 			if (PBSystemFunctions.IsNull(launch_browser) | launch_browser == new PBString(""))
 			{

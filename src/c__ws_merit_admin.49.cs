@@ -1,5 +1,5 @@
 public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
-    [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_web_template", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_web_template", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual c__web_template ws_get_web_template(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBLong category_id) {
       Sybase.PowerBuilder.PBLong l_ret = Sybase.PowerBuilder.PBLong.DefaultValue;
       Sybase.PowerBuilder.PBLong l_pos = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -33,7 +33,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
           po_ret59[1] = (Sybase.PowerBuilder.IPBValue)ls_request_code;
           po_ret59[2] = (Sybase.PowerBuilder.IPBValue)ls_function_code;
           po_ret59[3] = (Sybase.PowerBuilder.IPBValue)ls_category_txt;
-          Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select service_code,request_code,function_code,category_txt " + "    from sr_look_category" + "    where category_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)category_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)category_id}, po_ret59, new Sybase.PowerBuilder.PBDataType[]{(Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+          Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select service_code,request_code,function_code,category_txt " + "    from sr_look_category" + "    where category_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)category_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)category_id}, po_ret59, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
           ls_service_code = (Sybase.PowerBuilder.PBString)po_ret59[0];
           ls_request_code = (Sybase.PowerBuilder.PBString)po_ret59[1];
           ls_function_code = (Sybase.PowerBuilder.PBString)po_ret59[2];
@@ -62,7 +62,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
             if (ls_function_code != new Sybase.PowerBuilder.PBString("")) {
               Sybase.PowerBuilder.IPBValue[] po_ret99 = new Sybase.PowerBuilder.IPBValue[1];
               po_ret99[0] = (Sybase.PowerBuilder.IPBValue)ls_override_ind;
-              Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select oride_ind " + "    from sr_request_fncts" + "    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)ls_service_code, (Sybase.PowerBuilder.IPBValue)ls_request_code, (Sybase.PowerBuilder.IPBValue)ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)ls_service_code, (Sybase.PowerBuilder.IPBValue)ls_request_code, (Sybase.PowerBuilder.IPBValue)ls_function_code}, po_ret99, new Sybase.PowerBuilder.PBDataType[]{(Sybase.PowerBuilder.PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+              Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select oride_ind " + "    from sr_request_fncts" + "    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)ls_service_code, (Sybase.PowerBuilder.IPBValue)ls_request_code, (Sybase.PowerBuilder.IPBValue)ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)ls_service_code, (Sybase.PowerBuilder.IPBValue)ls_request_code, (Sybase.PowerBuilder.IPBValue)ls_function_code}, po_ret99, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
               ls_override_ind = (Sybase.PowerBuilder.PBString)po_ret99[0];
               // A missing row, a null column or an empty value are all treated as "N", so the
               // template then comes from sr_request_types.
@@ -88,7 +88,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
             // The blob is converted to a string with encoding 0 before encoding. An empty result
             // is returned as "" without Base64 encoding, so callers receive "" rather than an
             // encoded empty value.
-            ls_template_data = Sybase.PowerBuilder.PBSystemFunctions.String(lblb_web_template, new Sybase.PowerBuilder.PBEncodingValue((Sybase.PowerBuilder.PBEncoding)0));
+            ls_template_data = Sybase.PowerBuilder.PBSystemFunctions.String(lblb_web_template, new Sybase.PowerBuilder.PBEncodingValue(Sybase.PowerBuilder.PBEncoding.ANSI));
             if (ls_template_data != new Sybase.PowerBuilder.PBString("")) {
               ls_template_data = c__f_encode_base64_string.f_encode_base64_string(ls_template_data);
             }
@@ -113,7 +113,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
       return lstr_web_template;
     }
     
-    [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_web_template_bookmarks", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_web_template_bookmarks", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual c__web_template_bm_list ws_get_web_template_bookmarks(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password) {
       Sybase.PowerBuilder.PBLong l_ret = Sybase.PowerBuilder.PBLong.DefaultValue;
       Sybase.PowerBuilder.PBLong l_pos = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -150,7 +150,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
           po_ret311[0] = (Sybase.PowerBuilder.IPBValue)ls_field_code;
           po_ret311[1] = (Sybase.PowerBuilder.IPBValue)ls_field_type;
           po_ret311[2] = (Sybase.PowerBuilder.IPBValue)ls_field_desc;
-          Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c1_field_select, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, (Sybase.PowerBuilder.DB.DBFetchDirection)1), new Sybase.PowerBuilder.PBDataType[]{(Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10}, po_ret311);
+          Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c1_field_select, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, po_ret311);
           ls_field_code = (Sybase.PowerBuilder.PBString)po_ret311[0];
           ls_field_type = (Sybase.PowerBuilder.PBString)po_ret311[1];
           ls_field_desc = (Sybase.PowerBuilder.PBString)po_ret311[2];
@@ -191,7 +191,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
       base.destroy();
     }
     
-    [Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)2, "proptransobj", null, "ws_merit_admin", null, (System.Type)null, (Sybase.PowerBuilder.PBModifier)0, (string)"")]
+    [Sybase.PowerBuilder.PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance, "proptransobj", null, "ws_merit_admin", null, (System.Type)null, Sybase.PowerBuilder.PBModifier.None, (string)"")]
     public Sybase.PowerBuilder.PBTransaction proptransobj = null;
     
     public c__ws_merit_admin() {

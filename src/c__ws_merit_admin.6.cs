@@ -7,7 +7,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     /// Web service operation. It checks the login and then returns every sr_req_profile row in the
     /// order the database gives them, since the select has no order by.
     /// </summary>
-    [PBFunctionAttribute(@"ws_get_request_profile", PBModifier.none, PBFunctionType.function)]
+    [PBFunctionAttribute(@"ws_get_request_profile", PBModifier.None, PBFunctionType.Function)]
     public virtual c__request_profile_list ws_get_request_profile(PBString user_id, PBString password)
     {
         // Every local starts at its PowerBuilder default. rowcount starts at 0, and the array
@@ -95,7 +95,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 // Columns bind by position, not by name. The select list, req_prof_values and the
                 // PBDataType array each hold 27 entries in the same order. Adding or moving a
                 // column means changing all three together.
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)req_prof_csr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false) }, DBFetchDirection.next),  new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.LONG, PBDataType.STRING }, req_prof_values);
+                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)req_prof_csr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false) }, DBFetchDirection.Next),  new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String }, req_prof_values);
 
                 service_code = (PBString)req_prof_values[0];
                 request_code = (PBString)req_prof_values[1];
@@ -191,7 +191,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     /// Web service operation. It checks the login and then returns every sr_status_types row sorted
     /// by status_name.
     /// </summary>
-    [PBFunctionAttribute(@"ws_get_status_types", PBModifier.none, PBFunctionType.function)]
+    [PBFunctionAttribute(@"ws_get_status_types", PBModifier.None, PBFunctionType.Function)]
     public virtual c__status_types_list ws_get_status_types(PBString user_id, PBString password)
     {
         PBLong ws_status = PBLong.DefaultValue;
@@ -250,7 +250,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             {
                 IPBValue[] status_values = new IPBValue[] { status_code,  status_name,  finalised_ind,  letter_code,  log_letter,  resubmit_ind };
 
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)status_types_csr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false) }, DBFetchDirection.next),  new PBDataType[] { PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, status_values);
+                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)status_types_csr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false) }, DBFetchDirection.Next),  new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, status_values);
 
                 status_code = (PBString)status_values[0];
                 status_name = (PBString)status_values[1];

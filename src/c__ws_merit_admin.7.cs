@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Web;
 /// <summary>
 /// Web service object for the admin side; each call reads the current session's SQLCA.
 /// </summary>
-[PBGroup("ws_merit_admin", (PBGroupType)2, "c:\\devt\\merit\\belnenor\\merit_admin_ws.pbl", null)]
+[PBGroup("ws_merit_admin", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_admin_ws.pbl", null)]
 public partial class c__ws_merit_admin : PBNonVisualObject
 {
 /// <summary>
@@ -15,10 +15,10 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 /// setup select does not succeed. A settings object is always returned; a failed login is reported
 /// only through ws_status and ws_message.
 /// </summary>
-[PBFunction("ws_get_merit_settings", (PBModifier)0, (PBFunctionType)4)]
+[PBFunction("ws_get_merit_settings", PBModifier.None, PBFunctionType.Function)]
 public virtual c__merit_settings ws_get_merit_settings(PBString user_id, PBString password)
 {
-	const PBDataType        lt_string_type = (PBDataType)10;
+	const PBDataType        lt_string_type = PBDataType.String;
 	PBLong                  il_status = PBLong.DefaultValue;
 	PBLong                  il_tasks = PBLong.DefaultValue;
 	PBString                ls_message = PBString.DefaultValue;

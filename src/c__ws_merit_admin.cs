@@ -6,7 +6,7 @@ using System;
 [PBGroup("ws_merit_admin",PBGroupType.UserObject,"c:\\devt\\merit\\belnenor\\merit_admin_ws.pbl",null)]
 public partial class c__ws_merit_admin:PBNonVisualObject
 {
-	[PBFunction("ws_get_merit_roles",PBModifier.Public,PBFunctionType.kUserFunction)]
+	[PBFunction("ws_get_merit_roles",PBModifier.Public,PBFunctionType.Function)]
 	public virtual c__officer_roles ws_get_merit_roles(PBString user_id, PBString password)
 	{
 		PBLong ll_nbr=PBLong.DefaultValue;

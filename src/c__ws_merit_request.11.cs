@@ -6,10 +6,10 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using System.Xml.Serialization;
 
-[PBGroup("ws_merit_request", PBGroupType.WebService, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
+[PBGroup("ws_merit_request", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : PBNonVisualObject {
     /// <returns>c__request_countonly</returns>
-    [PBFunction("ws_chk_count_only", PBModifier.Public, PBFunctionType.predefined)]
+    [PBFunction("ws_chk_count_only", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__request_countonly ws_chk_count_only(PBString user_id, PBString password, PBString s_code, PBString r_code, PBString f_code) {
         PBLong v_rtn = PBLong.DefaultValue;
         PBLong v_cnt = PBLong.DefaultValue;

@@ -147,7 +147,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					IPBValue[] rparams1 = rvalues1;
 					IPBValue[] rinto1 = values1;
 					PBDataType[] rcoltypes1 = new PBDataType[1];
-					rcoltypes1[0] = PBDataType.PBString;
+					rcoltypes1[0] = PBDataType.String;
 					PBSQL.Select(rtargetsess1, rnewsqlstat1, rparams1, rinto1, rcoltypes1, c__traveller.GetCurrentApplication().sqlca);
 					ls_udf_value = (PBString)values1[0];
 				}
@@ -185,7 +185,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					IPBValue[] rparams2 = rvalues2;
 					IPBValue[] rinto2 = values2;
 					PBDataType[] rcoltypes2 = new PBDataType[1];
-					rcoltypes2[0] = PBDataType.PBString;
+					rcoltypes2[0] = PBDataType.String;
 					PBSQL.Select(rtargetsess2, rnewsqlstat2, rparams2, rinto2, rcoltypes2, c__traveller.GetCurrentApplication().sqlca);
 					ls_udf_value = (PBString)values2[0];
 					rc__ = c__traveller.GetCurrentApplication().sqlca.SQLCode;

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_merit_request : PBNonVisualObject
 {
-	[PBFunctionAttribute("ws_modify_req_description", PBModifier.Public, PBFunctionType.FunctionObject)]
+	[PBFunctionAttribute("ws_modify_req_description", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBString ws_modify_req_description(PBString user_id, PBString password, PBLong request_id, PBString comment_text)
 	{
 		PBLong ll_status = PBLong.DefaultValue;
@@ -42,7 +42,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						"select responsible_code     from sr_responsible    where upper (user_id)= upper (",
 						")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false)
-						}), new IPBValue[]{user_id}, SelectInto0, new PBDataType[] {PBDataType.StringType}, c__traveller.GetCurrentApplication().sqlca);
+						}), new IPBValue[]{user_id}, SelectInto0, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_officer = (PBString)SelectInto0[0];
 			// </statement>
 			
@@ -122,7 +122,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		// </statement>
 	}
 
-	[PBFunctionAttribute("ws_modify_req_instruction", PBModifier.Public, PBFunctionType.FunctionObject)]
+	[PBFunctionAttribute("ws_modify_req_instruction", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBString ws_modify_req_instruction(PBString user_id, PBString password, PBLong request_id, PBString comment_text)
 	{
 		PBLong ll_status = PBLong.DefaultValue;
@@ -166,7 +166,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						"select responsible_code     from sr_responsible    where upper (user_id)= upper (",
 						")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false)
-						}), new IPBValue[]{user_id}, SelectInto0, new PBDataType[] {PBDataType.StringType}, c__traveller.GetCurrentApplication().sqlca);
+						}), new IPBValue[]{user_id}, SelectInto0, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_officer = (PBString)SelectInto0[0];
 			// </statement>
 			
@@ -242,7 +242,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		// </statement>
 	}
 
-	[PBFunctionAttribute("ws_reopen_request", PBModifier.Public, PBFunctionType.FunctionObject)]
+	[PBFunctionAttribute("ws_reopen_request", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBString ws_reopen_request(PBString user_id, PBString password, PBLong request_id, PBString comment_text, PBString email_resp_officer)
 	{
 		PBLong ll_status = PBLong.DefaultValue, ll_open_actions = PBLong.DefaultValue, ll_sqlcode = PBLong.DefaultValue, ll_pos = PBLong.DefaultValue;
@@ -289,7 +289,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						"select count (action_id)    from sr_assigned_to    where request_id = ",
 						"    and finalised_ind = 'N' "}, new IPBValue[]{request_id}), new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false)
-						}), new IPBValue[]{request_id}, SelectInto0, new PBDataType[] {PBDataType.IntegerType}, c__traveller.GetCurrentApplication().sqlca);
+						}), new IPBValue[]{request_id}, SelectInto0, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			ll_open_actions = (PBLong)SelectInto0[0];
 			// </statement>
 			
@@ -311,7 +311,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						"select responsible_code     from sr_responsible    where user_id = ",
 						" "}, new IPBValue[]{user_id}), new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false)
-						}), new IPBValue[]{user_id}, SelectInto1, new PBDataType[] {PBDataType.StringType}, c__traveller.GetCurrentApplication().sqlca);
+						}), new IPBValue[]{user_id}, SelectInto1, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_officer = (PBString)SelectInto1[0];
 			// </statement>
 			
@@ -323,7 +323,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						"select count_only,responsible_code     from sr_requests    where request_id = ",
 						" "}, new IPBValue[]{request_id}), new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false), new DBOutputVarInfo(false)
-						}), new IPBValue[]{request_id}, SelectInto2, new PBDataType[] {PBDataType.StringType, PBDataType.StringType}, c__traveller.GetCurrentApplication().sqlca);
+						}), new IPBValue[]{request_id}, SelectInto2, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_count_only = (PBString)SelectInto2[0];
 			ls_resp_officer = (PBString)SelectInto2[1];
 			// </statement>

@@ -4,7 +4,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 	/// Returns today's requests recorded by the officer linked to user_id. On a login failure or an
 	/// unknown officer, the list comes back with only ws_status and ws_message set and no rows.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_requests_created", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.kUserFunction)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_requests_created", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual c__requests_created_list ws_get_requests_created (Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password)
 	{
 		Sybase.PowerBuilder.PBLong ll_rtn = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -88,7 +88,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 	    // The officer lookup compares user_id case-insensitively on both sides and runs on sqlca,
 	    // not lt_carm.
 	    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (",
-    ")"}, new Sybase.PowerBuilder.IPBValue[]{user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[]{user_id}, __arg_1, (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+    ")"}, new Sybase.PowerBuilder.IPBValue[]{user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[]{user_id}, __arg_1, (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_userid = (Sybase.PowerBuilder.PBString) __arg_1[0];
 
 		// Any non-zero SQLCode, including 100 for no matching row, is treated as "officer not
@@ -123,7 +123,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		do {
 			Sybase.PowerBuilder.IPBValue[] __arg_3 = { ll_request_id, ls_service_code, ls_request_code, ls_function_code, ll_name_id, ll_address_id, ls_count_only };
 
-		    Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curr, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.PBLong, Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBLong, Sybase.PowerBuilder.PBDataType.PBLong, Sybase.PowerBuilder.PBDataType.PBString}, __arg_3);
+		    Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curr, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String}, __arg_3);
 			ll_request_id = (Sybase.PowerBuilder.PBLong) __arg_3[0];
 			ls_service_code = (Sybase.PowerBuilder.PBString) __arg_3[1];
 			ls_request_code = (Sybase.PowerBuilder.PBString) __arg_3[2];
@@ -157,7 +157,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			    // Service and request names are looked up without checking SQLCode. A missing type
 			    // row leaves the name as the value the select hands back.
 			    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select service_name     from sr_service_types    where service_code = ",
-    " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code}, __arg_4, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.PBString}, lt_carm);
+    " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code}, __arg_4, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, lt_carm);
 				ls_service_name = (Sybase.PowerBuilder.PBString) __arg_4[0];
 
 				// Get the request_name
@@ -165,7 +165,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 
 			    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select request_name     from sr_request_types    where service_code = ",
     "    and request_code = ",
-    " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code}, __arg_5, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.PBString}, lt_carm);
+    " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code}, __arg_5, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, lt_carm);
 				ls_request_name = (Sybase.PowerBuilder.PBString) __arg_5[0];
 
 				// Get the function_name (if any...)
@@ -180,7 +180,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select function_name     from sr_request_fncts    where service_code = ",
     "    and request_code = ",
     "    and function_code = ",
-    " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, __arg_6, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.PBString}, lt_carm);
+    " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, __arg_6, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, lt_carm);
 					ls_function_name = (Sybase.PowerBuilder.PBString) __arg_6[0];
 				}
 				lo_created_details.service_name = ls_service_name;
@@ -201,7 +201,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					Sybase.PowerBuilder.IPBValue[] __arg_7 = { ls_surname, ls_given_names, ls_pref_title };
 
 				    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select surname,given_names,pref_title     from sr_new_name    where name_id = ",
-    " "}, new Sybase.PowerBuilder.IPBValue[]{ll_name_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[]{ll_name_id}, __arg_7, (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBString}, lt_carm);
+    " "}, new Sybase.PowerBuilder.IPBValue[]{ll_name_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[]{ll_name_id}, __arg_7, (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lt_carm);
 					ls_surname = (Sybase.PowerBuilder.PBString) __arg_7[0];
 					ls_given_names = (Sybase.PowerBuilder.PBString) __arg_7[1];
 					ls_pref_title = (Sybase.PowerBuilder.PBString) __arg_7[2];
@@ -242,7 +242,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				do {
 					Sybase.PowerBuilder.IPBValue[] __arg_9 = { ls_fname, ls_ftype, ll_faddress_id };
 
-			      Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curr_facility, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBLong}, __arg_9);
+			      Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curr_facility, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long}, __arg_9);
 					ls_fname = (Sybase.PowerBuilder.PBString) __arg_9[0];
 					ls_ftype = (Sybase.PowerBuilder.PBString) __arg_9[1];
 					ll_faddress_id = (Sybase.PowerBuilder.PBLong) __arg_9[2];
@@ -317,7 +317,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					ls_locality_name = "";
 					Sybase.PowerBuilder.IPBValue[] __arg_10 = { ls_house_no, ls_house_no_suffix, ls_street_name, ls_type_name, ls_locality_name };
 				    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ",
-    " "}, new Sybase.PowerBuilder.IPBValue[]{ll_address_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[]{ll_address_id}, __arg_10, (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBString}, lt_carm);
+    " "}, new Sybase.PowerBuilder.IPBValue[]{ll_address_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[]{ll_address_id}, __arg_10, (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lt_carm);
 					ls_house_no = (Sybase.PowerBuilder.PBString) __arg_10[0];
 					ls_house_no_suffix = (Sybase.PowerBuilder.PBString) __arg_10[1];
 					ls_street_name = (Sybase.PowerBuilder.PBString) __arg_10[2];

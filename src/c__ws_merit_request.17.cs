@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_merit_request : PBNonVisualObject
 {
-	[PBFunctionAttribute("ws_get_request_notifications",PBModifier.Default,PBFunctionType.Public)]
+	[PBFunctionAttribute("ws_get_request_notifications",PBModifier.None,PBFunctionType.Other)]
 	public virtual c__notification_list ws_get_request_notifications(PBString user_id, PBString password, PBLong request_id, PBLong action_id)
 	{
 		PBLong status = 0;

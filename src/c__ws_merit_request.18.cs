@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroupAttribute("ws_merit_request", PBGroupType.WebService, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
+[PBGroupAttribute("ws_merit_request", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : PBNonVisualObject
 {
 	[PBFunctionAttribute("ws_get_workflow", PBModifier.None, PBFunctionType.Function)]
@@ -101,7 +101,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		if( ((bool)(request_id > (PBLong)new PBInt(0))) )
 		{
 			IPBValue[] la_codes = new IPBValue[]{(IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[]{(IPBValue)(object)request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)request_id}, la_codes, new PBDataType[]{PBDataType.StringEnum, PBDataType.StringEnum, PBDataType.StringEnum}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[]{(IPBValue)(object)request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)request_id}, la_codes, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_service_code = (PBString)(object)la_codes[0];
 			ls_request_code = (PBString)(object)la_codes[1];
 			ls_function_code = (PBString)(object)la_codes[2];
@@ -124,7 +124,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		if( ((bool)(ls_function_code != new PBString(""))) )
 		{
 			IPBValue[] la_override = new IPBValue[]{(IPBValue)(object)ls_override};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{(IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code}, la_override, new PBDataType[]{PBDataType.StringEnum}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{(IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code}, la_override, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_override = (PBString)(object)la_override[0];
 			if( ((bool)(ls_override == new PBString("N"))) )
 			{
@@ -147,7 +147,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		do
 		{
 			IPBValue[] la_fetch = new IPBValue[]{(IPBValue)(object)ll_position_no, (IPBValue)(object)ls_assign, (IPBValue)(object)ls_resp, (IPBValue)(object)ls_mail, (IPBValue)(object)ll_response_days, (IPBValue)(object)ll_response_hrs, (IPBValue)(object)ls_action, (IPBValue)(object)ls_weekend, (IPBValue)(object)ls_after_outcome, (IPBValue)(object)ll_after_position, (IPBValue)(object)ls_email, (IPBValue)(object)ls_sms, (IPBValue)(object)ls_fasttrack, (IPBValue)(object)ls_prompt, (IPBValue)(object)ll_inid};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lcur_profile, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.LongEnum, PBDataType.StringEnum, PBDataType.StringEnum, PBDataType.StringEnum, PBDataType.LongEnum, PBDataType.LongEnum, PBDataType.StringEnum, PBDataType.StringEnum, PBDataType.StringEnum, PBDataType.LongEnum, PBDataType.StringEnum, PBDataType.StringEnum, PBDataType.StringEnum, PBDataType.StringEnum, PBDataType.LongEnum}, la_fetch);
+			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lcur_profile, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, la_fetch);
 			ll_position_no = (PBLong)(object)la_fetch[0];
 			ls_assign = (PBString)(object)la_fetch[1];
 			ls_resp = (PBString)(object)la_fetch[2];
@@ -179,7 +179,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				{
 					// Select actions already taken for this request_id and position
 					IPBValue[] la_taken = new IPBValue[]{(IPBValue)(object)ll_actionid, (IPBValue)(object)ls_assign, (IPBValue)(object)ls_outcome, (IPBValue)(object)ll_position_no, (IPBValue)(object)ldt_rundate, (IPBValue)(object)ls_action, (IPBValue)(object)ls_resp, (IPBValue)(object)ll_after_position, (IPBValue)(object)ls_booking_status, (IPBValue)(object)ls_outcome};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select action_id,reason_assigned,outcome_code,position_no,booked_time,action_format,responsible_code,after_pos_no,finalised_ind,outcome_code     from sr_assigned_to    where request_id = ", " and position_no = ", " "}, new IPBValue[]{(IPBValue)(object)request_id, (IPBValue)(object)ll_position_no}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)request_id, (IPBValue)(object)ll_position_no}, la_taken, new PBDataType[]{PBDataType.LongEnum, PBDataType.StringEnum, PBDataType.StringEnum, PBDataType.LongEnum, PBDataType.DateTimeEnum, PBDataType.StringEnum, PBDataType.StringEnum, PBDataType.LongEnum, PBDataType.StringEnum, PBDataType.StringEnum}, sqlca);
+					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select action_id,reason_assigned,outcome_code,position_no,booked_time,action_format,responsible_code,after_pos_no,finalised_ind,outcome_code     from sr_assigned_to    where request_id = ", " and position_no = ", " "}, new IPBValue[]{(IPBValue)(object)request_id, (IPBValue)(object)ll_position_no}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)request_id, (IPBValue)(object)ll_position_no}, la_taken, new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String}, sqlca);
 					ll_actionid = (PBLong)(object)la_taken[0];
 					ls_assign = (PBString)(object)la_taken[1];
 					ls_outcome = (PBString)(object)la_taken[2];

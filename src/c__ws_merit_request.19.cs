@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("ws_merit_request", PBGroupType.PBNonVisualObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
+[PBGroup("ws_merit_request", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : PBNonVisualObject {
     
     #region Functions
@@ -92,7 +92,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         ld_start_date.SetNull();
         
         lv_outputs = new IPBValue[] { ls_entity, ls_action };
-        PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select t_entity,t_actn " + "    from sr_site_setup " + "   where system_code = ", " "}, new IPBValue[] { ls_system_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { ls_system_code}, lv_outputs, new PBDataType[] { PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select t_entity,t_actn " + "    from sr_site_setup " + "   where system_code = ", " "}, new IPBValue[] { ls_system_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { ls_system_code}, lv_outputs, new PBDataType[] { PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_entity = (PBString) lv_outputs[0];
         ls_action = (PBString) lv_outputs[1];
         
@@ -100,7 +100,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         lv_outputs = new IPBValue[] { ls_address_type_new, ls_address_type_list, ls_address_type_curr };
         // This query has no WHERE clause, so it assumes sr_parameters holds a single row of
         // address type codes.
-        PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select wb_ntype,wb_ltype,wb_atype " + "    from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), (IPBValue[]) null, lv_outputs, new PBDataType[] { PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select wb_ntype,wb_ltype,wb_atype " + "    from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), (IPBValue[]) null, lv_outputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_address_type_new = (PBString) lv_outputs[0];
         ls_address_type_list = (PBString) lv_outputs[1];
         ls_address_type_curr = (PBString) lv_outputs[2];
@@ -227,7 +227,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
             // The order of these variables, the PBDataType list and the SELECT columns must all
             // match position for position.
             lv_outputs = new IPBValue[] { ld_service_code, ld_request_code, ld_function_code, ll_request_id, ldt_request_date, ldt_booked_date, ld_finalised_ind, ld_count_only, ld_house_number, ld_house_suffix, ld_street_name, ld_street_type, ld_locality, ld_postcode, ld_request_name, ld_function_name, ll_address_id };
-            PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dbc_address_hist, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBLong, PBDataType.PBDateTime, PBDataType.PBDateTime, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBLong}, lv_outputs);
+            PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dbc_address_hist, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, lv_outputs);
             ld_service_code = (PBString) lv_outputs[0];
             ld_request_code = (PBString) lv_outputs[1];
             ld_function_code = (PBString) lv_outputs[2];
@@ -268,7 +268,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                 lv_outputs = new IPBValue[] { ld_service_name };
                 // The service name is looked up once for each row, through sqlsaa. A missing
                 // service code gives a null name here.
-                PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select service_name " + "    from sr_service_types " + "   where service_code = ", " "}, new IPBValue[] { ld_service_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false)}), new IPBValue[] { ld_service_code}, lv_outputs, new PBDataType[] { PBDataType.PBString}, sqlsaa);
+                PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select service_name " + "    from sr_service_types " + "   where service_code = ", " "}, new IPBValue[] { ld_service_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false)}), new IPBValue[] { ld_service_code}, lv_outputs, new PBDataType[] { PBDataType.String}, sqlsaa);
                 ld_service_name = (PBString) lv_outputs[0];
                 // A null name becomes an empty string, so callers never receive a null
                 // service_name.

@@ -69,9 +69,9 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					"    from sr_site_setup    where system_code = "
 , " "}, new IPBValue[] {lstr_system_type}), new [] {new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
-, new DBOutputVarInfo(false)}), new IPBValue[] {lstr_system_type}, select_values, new [] {PBDataType.DATA_STRING
-, PBDataType.DATA_STRING
-, PBDataType.DATA_STRING}, c__traveller.GetCurrentApplication().sqlca);
+, new DBOutputVarInfo(false)}), new IPBValue[] {lstr_system_type}, select_values, new [] {PBDataType.String
+, PBDataType.String
+, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				lstr_t_type = (PBString)select_values[0];
 				lstr_t_actn = (PBString)select_values[1];
 				lstr_t_officer = (PBString)select_values[2];
@@ -121,11 +121,11 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
-, new DBOutputVarInfo(false)}, DBFetchDirection.FETCH_NEXT), new [] {PBDataType.DATA_STRING
-, PBDataType.DATA_DATETIME
-, PBDataType.DATA_STRING
-, PBDataType.DATA_STRING
-, PBDataType.DATA_STRING}, fetch_values);
+, new DBOutputVarInfo(false)}, DBFetchDirection.Next), new [] {PBDataType.String
+, PBDataType.DateTime
+, PBDataType.String
+, PBDataType.String
+, PBDataType.String}, fetch_values);
 					lstr_key_code = (PBString)fetch_values[0];
 					ldtm_date_time = (PBDateTime)fetch_values[1];
 					lstr_key_type = (PBString)fetch_values[2];
@@ -191,12 +191,12 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
-, new DBOutputVarInfo(false)}, DBFetchDirection.FETCH_NEXT), new [] {PBDataType.DATA_LONG
-, PBDataType.DATA_DATETIME
-, PBDataType.DATA_STRING
-, PBDataType.DATA_STRING
-, PBDataType.DATA_STRING
-, PBDataType.DATA_STRING}, fetch_values);
+, new DBOutputVarInfo(false)}, DBFetchDirection.Next), new [] {PBDataType.Long
+, PBDataType.DateTime
+, PBDataType.String
+, PBDataType.String
+, PBDataType.String
+, PBDataType.String}, fetch_values);
 					ll_action_id = (PBLong)fetch_values[0];
 					ldtm_date_time = (PBDateTime)fetch_values[1];
 					lstr_key_type = (PBString)fetch_values[2];
@@ -247,12 +247,12 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
-, new DBOutputVarInfo(false)}, DBFetchDirection.FETCH_NEXT), new [] {PBDataType.DATA_LONG
-, PBDataType.DATA_STRING
-, PBDataType.DATA_DATETIME
-, PBDataType.DATA_STRING
-, PBDataType.DATA_STRING
-, PBDataType.DATA_STRING}, fetch_values);
+, new DBOutputVarInfo(false)}, DBFetchDirection.Next), new [] {PBDataType.Long
+, PBDataType.String
+, PBDataType.DateTime
+, PBDataType.String
+, PBDataType.String
+, PBDataType.String}, fetch_values);
 					ll_action_id = (PBLong)fetch_values[0];
 					lstr_key_class = (PBString)fetch_values[1];
 					ldtm_date_time = (PBDateTime)fetch_values[2];
@@ -306,12 +306,12 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
-, new DBOutputVarInfo(false)}, DBFetchDirection.FETCH_NEXT), new [] {PBDataType.DATA_LONG
-, PBDataType.DATA_STRING
-, PBDataType.DATA_DATETIME
-, PBDataType.DATA_STRING
-, PBDataType.DATA_STRING
-, PBDataType.DATA_STRING}, fetch_values);
+, new DBOutputVarInfo(false)}, DBFetchDirection.Next), new [] {PBDataType.Long
+, PBDataType.String
+, PBDataType.DateTime
+, PBDataType.String
+, PBDataType.String
+, PBDataType.String}, fetch_values);
 					ll_action_id = (PBLong)fetch_values[0];
 					lstr_note_code = (PBString)fetch_values[1];
 					ldtm_date_time = (PBDateTime)fetch_values[2];

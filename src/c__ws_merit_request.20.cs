@@ -1,7 +1,7 @@
-[Sybase.PowerBuilder.PBGroupAttribute("ws_merit_request", Sybase.PowerBuilder.PBGroupType.PBObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("ws_merit_request", Sybase.PowerBuilder.PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 {
-	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_address_history_count", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.PBFunction)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_address_history_count", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual c__address_history_list ws_get_address_history_count(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBString service_code, Sybase.PowerBuilder.PBString request_code, Sybase.PowerBuilder.PBString function_code, Sybase.PowerBuilder.PBString house_no, Sybase.PowerBuilder.PBString house_suffix, Sybase.PowerBuilder.PBString street_name, Sybase.PowerBuilder.PBString street_type, Sybase.PowerBuilder.PBString locality)
 	{
 		Sybase.PowerBuilder.PBLong ll_release_code = Sybase.PowerBuilder.PBLong.DefaultValue;

@@ -137,7 +137,7 @@ public partial class c__ws_merit_request: PBNonVisualObject {
 
             do {
                 IPBValue[] lv_fetch_name = { ll_type_present };
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_new_name_deatils_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Int32 }, lv_fetch_name);
+                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_new_name_deatils_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Int }, lv_fetch_name);
                 ll_type_present = (PBLong)lv_fetch_name[0];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) {
                     ll_off_num++;

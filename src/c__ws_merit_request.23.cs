@@ -7,7 +7,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 {
 	#region Public Functions
 
-	[PBFunctionAttribute("ws_send_manual_notification", PBFunctionType.PBFunction)]
+	[PBFunctionAttribute("ws_send_manual_notification", PBFunctionType.Function)]
 	public virtual PBString ws_send_manual_notification (PBString user_id, PBString password, c__notify_input notify_input) {
 		#region Locals
 

@@ -1,7 +1,7 @@
 using System;
 using PBRoot=Sybase.PowerBuilder;
 
-[Sybase.PowerBuilder.PBGroupAttribute("ws_merit_request", Sybase.PowerBuilder.PBGroupType.WEBSERVICE, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("ws_merit_request", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 {
 

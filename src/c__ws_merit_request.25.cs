@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-[PBGroup(@"ws_merit_request", PBGroupType.Library, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
+[PBGroup(@"ws_merit_request", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : PBNonVisualObject
 {
 	#region PowerBuilder Function Aliases

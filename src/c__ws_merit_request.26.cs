@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 public partial class c__ws_merit_request : PBNonVisualObject {
-    private static readonly PBDataType SelectColumnType = (PBDataType)10;
+    private static readonly PBDataType SelectColumnType = PBDataType.String;
 
 /// <summary>
 /// Reads, and for MODIFY also saves, a user's default centre and how-received codes.

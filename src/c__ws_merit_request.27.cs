@@ -10,7 +10,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
     /// result is "Y" or "N". The ws_message field is "SUCCESS", a "; "-separated list of missing or
     /// invalid entries, or the login failure message.
     /// </summary>
-    [PBFunction("ws_check_request_mandatory_fields_old", PBModifier.Default, PBFunctionType.Function)]
+    [PBFunction("ws_check_request_mandatory_fields_old", PBModifier.None, PBFunctionType.Function)]
     public virtual c__request_mandatory_fields ws_check_request_mandatory_fields_old(PBString user_id, PBString password, c__request_input web)
     {
         // Returns the Mandatory Fields for a Merit Connection

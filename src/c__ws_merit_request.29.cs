@@ -3,13 +3,13 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[Sybase.PowerBuilder.PBGroup("ws_merit_request", Sybase.PowerBuilder.PBGroupType.Group, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
+[Sybase.PowerBuilder.PBGroup("ws_merit_request", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 {
 	[Sybase.PowerBuilder.PBFunction("ws_modify_address", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual c__ws_result ws_modify_address(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBLong request_id, c__address_details address_dets)
 	{
-		const Sybase.PowerBuilder.PBDataType string_type = (Sybase.PowerBuilder.PBDataType)10;
+		const Sybase.PowerBuilder.PBDataType string_type = Sybase.PowerBuilder.PBDataType.String;
 		Sybase.PowerBuilder.PBLong ws_status = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong address_id = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong nPos = Sybase.PowerBuilder.PBLong.DefaultValue;

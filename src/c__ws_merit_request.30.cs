@@ -6,10 +6,10 @@ using PBWebSession = Sybase.PowerBuilder.Web.PBSession;
 
 public partial class c__ws_merit_request : PBNonVisualObject 
 {
-	private const PBModifier PublicModifier = (PBModifier)0;
-	private const PBFunctionType UserFunctionType = (PBFunctionType)4;
-	private const PBDataType LongDataType = (PBDataType)8;
-	private const PBDataType StringDataType = (PBDataType)10;
+	private const PBModifier PublicModifier = PBModifier.None;
+	private const PBFunctionType UserFunctionType = PBFunctionType.Function;
+	private const PBDataType LongDataType = PBDataType.Long;
+	private const PBDataType StringDataType = PBDataType.String;
 
 	/// <summary>
 	/// Links a facility to a request after checking the login: adds a sr_req_facilities row with

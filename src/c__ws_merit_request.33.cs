@@ -61,7 +61,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		a_output[0] = new DBOutputVarInfo(false);
 		IPBValue[] a_args = new IPBValue[1];
 		a_args[0] = user_id;
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(a_statement, a_output), a_args, a_vars, new PBDataType[] { PBDataType.StringType }, sqlca);
+		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(a_statement, a_output), a_args, a_vars, new PBDataType[] { PBDataType.String }, sqlca);
 		ls_responsibility_code = (PBString)a_vars[0];
 	
 		IPBValue[] a_vars2 = new IPBValue[4];
@@ -77,7 +77,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		a_output2[3] = new DBOutputVarInfo(false);
 		IPBValue[] a_args2 = new IPBValue[1];
 		a_args2[0] = request_id;
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(a_statement2, a_output2), a_args2, a_vars2, new PBDataType[] { PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType }, sqlca);
+		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(a_statement2, a_output2), a_args2, a_vars2, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, sqlca);
 		ls_service = (PBString)a_vars2[0];
 		ls_request_code = (PBString)a_vars2[1];
 		ls_function_code = (PBString)a_vars2[2];
@@ -91,7 +91,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			ia_vars[0] = l_action_id;
 			ia_vars[1] = ls_active;
 			ia_vars[2] = ls_new;
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, jc_actions_to_delete, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.LongType, PBDataType.StringType, PBDataType.StringType }, ia_vars);
+			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, jc_actions_to_delete, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String }, ia_vars);
 			l_action_id = (PBLong)ia_vars[0];
 			ls_active = (PBString)ia_vars[1];
 			ls_new = (PBString)ia_vars[2];
@@ -353,7 +353,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			IPBValue[] ia_vars2 = new IPBValue[2];
 			ia_vars2[0] = l_fid;
 			ia_vars2[1] = l_task;
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, jc_requests_to_delete, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.LongType, PBDataType.LongType }, ia_vars2);
+			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, jc_requests_to_delete, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, ia_vars2);
 			l_fid = (PBLong)ia_vars2[0];
 			l_task = (PBLong)ia_vars2[1];
 	

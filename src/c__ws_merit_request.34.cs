@@ -5,13 +5,13 @@ using Sybase.PowerBuilder.DB;
 [PBGroupAttribute("ws_merit_request", c__ws_merit_request.WS_GROUP_TYPE, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : PBNonVisualObject
 {
-    internal const PBGroupType WS_GROUP_TYPE = (PBGroupType)2;
-    internal const PBModifier WS_FUNCTION_MODIFIER = (PBModifier)0;
-    internal const PBFunctionType WS_FUNCTION_TYPE = (PBFunctionType)4;
+    internal const PBGroupType WS_GROUP_TYPE = PBGroupType.UserObject;
+    internal const PBModifier WS_FUNCTION_MODIFIER = PBModifier.None;
+    internal const PBFunctionType WS_FUNCTION_TYPE = PBFunctionType.Function;
 
-    private const PBDataType PB_TYPE_DATETIME = (PBDataType)4;
-    private const PBDataType PB_TYPE_INT = (PBDataType)7;
-    private const PBDataType PB_TYPE_STRING = (PBDataType)10;
+    private const PBDataType PB_TYPE_DATETIME = PBDataType.DateTime;
+    private const PBDataType PB_TYPE_INT = PBDataType.ULONG;
+    private const PBDataType PB_TYPE_STRING = PBDataType.String;
 
     // Functions
     [PBFunctionAttribute("ws_notify_insurance_officer", WS_FUNCTION_MODIFIER, WS_FUNCTION_TYPE)]

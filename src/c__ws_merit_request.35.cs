@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Web;
 
 #pragma warning disable
 
-[PBGroup("ws_merit_request", PBGroupType.WEBSERVICESERVER, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
+[PBGroup("ws_merit_request", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : PBNonVisualObject {
 	
 	[PBFunction("ws_get_booking_details", PBModifier.Public, PBFunctionType.Function)]
@@ -83,7 +83,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			// then ignored. Any null columns returned are made empty just below.
 			if(address_id > new PBInt(0)) {
 				ls_values_ = new IPBValue[5] {lc_house_number, lc_house_number_suffix, ls_street_name, ls_street_type, ls_locality};
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ", " ", }, new IPBValue[1] {address_id}), new DBOutputVarInfo[5] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[1] {address_id}, ls_values_, new PBDataType[5] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ", " ", }, new IPBValue[1] {address_id}), new DBOutputVarInfo[5] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[1] {address_id}, ls_values_, new PBDataType[5] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				lc_house_number = (PBString) ls_values_[0];
 				lc_house_number_suffix = (PBString) ls_values_[1];
 				ls_street_name = (PBString) ls_values_[2];
@@ -134,13 +134,13 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			ls_values_ = new IPBValue[1] {ls_street_no};
 			// Street, type and locality names are matched case-insensitively to get their codes
 			// for the service-area lookup. When there is no match, the code is left unset.
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select street_code     from sr_unique_street    where upper (street_name)= upper (", ")", }, new IPBValue[1] {ls_street_name}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[1] {ls_street_name}, ls_values_, new PBDataType[1] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select street_code     from sr_unique_street    where upper (street_name)= upper (", ")", }, new IPBValue[1] {ls_street_name}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[1] {ls_street_name}, ls_values_, new PBDataType[1] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_street_no = (PBString) ls_values_[0];
 			ls_values_ = new IPBValue[1] {ls_street_type_code};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select type_code     from sr_street_type    where upper (type_name)= upper (", ")", }, new IPBValue[1] {ls_street_type}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[1] {ls_street_type}, ls_values_, new PBDataType[1] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select type_code     from sr_street_type    where upper (type_name)= upper (", ")", }, new IPBValue[1] {ls_street_type}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[1] {ls_street_type}, ls_values_, new PBDataType[1] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_street_type_code = (PBString) ls_values_[0];
 			ls_values_ = new IPBValue[1] {ls_locality_code};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select locality_code     from sr_locality    where upper (locality_name)= upper (", ")", }, new IPBValue[1] {ls_locality}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[1] {ls_locality}, ls_values_, new PBDataType[1] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select locality_code     from sr_locality    where upper (locality_name)= upper (", ")", }, new IPBValue[1] {ls_locality}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[1] {ls_locality}, ls_values_, new PBDataType[1] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_locality_code = (PBString) ls_values_[0];
 			lst_area_prov = (c__st_rs_area_prov) PBSystemFunctions.PBClone(c__f_rs_serv_area.f_rs_serv_area(ll_house_no, ls_street_no, ls_street_type_code, ls_locality_code, service_code, request_code, function_code));
 	
@@ -151,11 +151,11 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			// only when the area is also present. Otherwise both names are returned unset.
 			if(!(PBSystemFunctions.IsNull(ls_area) | ls_area == new PBString(""))) {
 				ls_values_ = new IPBValue[1] {ls_area_name};
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select area_name     from sr_area_types    where area_code = ", " ", }, new IPBValue[1] {ls_area}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[1] {ls_area}, ls_values_, new PBDataType[1] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select area_name     from sr_area_types    where area_code = ", " ", }, new IPBValue[1] {ls_area}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[1] {ls_area}, ls_values_, new PBDataType[1] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_area_name = (PBString) ls_values_[0];
 				if(!(PBSystemFunctions.IsNull(ls_subarea) | ls_subarea == new PBString(""))) {
 					ls_values_ = new IPBValue[1] {ls_subarea_name};
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select subarea_name     from sr_sarea_types    where area_code = ", "    and subarea_code = ", " ", }, new IPBValue[2] {ls_area, ls_subarea}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[2] {ls_area, ls_subarea}, ls_values_, new PBDataType[1] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select subarea_name     from sr_sarea_types    where area_code = ", "    and subarea_code = ", " ", }, new IPBValue[2] {ls_area, ls_subarea}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[2] {ls_area, ls_subarea}, ls_values_, new PBDataType[1] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_subarea_name = (PBString) ls_values_[0];
 				}
 			}
@@ -164,11 +164,11 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			// provider number was chosen.
 			if((PBSystemFunctions.IsNull(ls_prov) | ls_prov == new PBString("") | ls_prov == new PBString(" "))) {
 				ls_values_ = new IPBValue[1] {ls_prov};
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select default_prov     from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), null, ls_values_, new PBDataType[1] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select default_prov     from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), null, ls_values_, new PBDataType[1] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_prov = (PBString) ls_values_[0];
 			}
 			ls_values_ = new IPBValue[1] {ls_provider};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select provider_name     from sr_providers    where provider_no = ", " ", }, new IPBValue[1] {ls_prov}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[1] {ls_prov}, ls_values_, new PBDataType[1] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select provider_name     from sr_providers    where provider_no = ", " ", }, new IPBValue[1] {ls_prov}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[1] {ls_prov}, ls_values_, new PBDataType[1] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_provider = (PBString) ls_values_[0];
 			// A missing function code is searched as "*ALL*" in the service-area table. That row
 			// is then the area-wide setting for the request.
@@ -178,7 +178,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				ls_request = function_code;
 			}
 			ls_values_ = new IPBValue[8] {ll_max, ls_cal_code, ls_inc_sat, ls_inc_sun, ls_inc_hols, ls_inc_shols, ll_norm_days, ll_norm_hrs};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select max_no,cal_code,inc_sat,inc_sun,inc_hols,inc_shols,norm_days,norm_hrs     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", " ", }, new IPBValue[4] {service_code, request_code, ls_request, ls_area}), new DBOutputVarInfo[8] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[4] {service_code, request_code, ls_request, ls_area}, ls_values_, new PBDataType[8] {PBDataType.INTEGER, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.ULONG, PBDataType.ULONG}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select max_no,cal_code,inc_sat,inc_sun,inc_hols,inc_shols,norm_days,norm_hrs     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", " ", }, new IPBValue[4] {service_code, request_code, ls_request, ls_area}), new DBOutputVarInfo[8] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[4] {service_code, request_code, ls_request, ls_area}, ls_values_, new PBDataType[8] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.ULONG, PBDataType.ULONG}, c__traveller.GetCurrentApplication().sqlca);
 			ll_max = (PBLong) ls_values_[0];
 			ls_cal_code = (PBString) ls_values_[1];
 			ls_inc_sat = (PBString) ls_values_[2];
@@ -201,7 +201,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				ll_norm_days = new PBInt(0);
 				ll_norm_hrs = new PBInt(0);
 				ls_values_ = new IPBValue[9] {ll_max2, ls_oride_ind, ls_cal_code, ls_inc_sat, ls_inc_sun, ls_inc_hols, ls_inc_shols, ll_norm_days, ll_norm_hrs};
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select max_no,oride_ind,cal_code,include_sat,include_sun,include_hols,include_shols,normal_response,normal_hours     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " ", }, new IPBValue[3] {service_code, request_code, function_code}), new DBOutputVarInfo[9] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[3] {service_code, request_code, function_code}, ls_values_, new PBDataType[9] {PBDataType.INTEGER, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.ULONG, PBDataType.ULONG}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select max_no,oride_ind,cal_code,include_sat,include_sun,include_hols,include_shols,normal_response,normal_hours     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " ", }, new IPBValue[3] {service_code, request_code, function_code}), new DBOutputVarInfo[9] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[3] {service_code, request_code, function_code}, ls_values_, new PBDataType[9] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.ULONG, PBDataType.ULONG}, c__traveller.GetCurrentApplication().sqlca);
 				ll_max2 = (PBLong) ls_values_[0];
 				ls_oride_ind = (PBString) ls_values_[1];
 				ls_cal_code = (PBString) ls_values_[2];
@@ -227,7 +227,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				ll_norm_days = new PBInt(0);
 				ll_norm_hrs = new PBInt(0);
 				ls_values_ = new IPBValue[8] {ll_max, ls_cal_code, ls_inc_sat, ls_inc_sun, ls_inc_hols, ls_inc_shols, ll_norm_days, ll_norm_hrs};
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select max_no,cal_code,include_sat,include_sun,include_hols,include_shols,normal_response,normal_hours     from sr_request_types    where service_code = ", "    and request_code = ", " ", }, new IPBValue[2] {service_code, request_code}), new DBOutputVarInfo[8] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[2] {service_code, request_code}, ls_values_, new PBDataType[8] {PBDataType.INTEGER, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.ULONG, PBDataType.ULONG}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select max_no,cal_code,include_sat,include_sun,include_hols,include_shols,normal_response,normal_hours     from sr_request_types    where service_code = ", "    and request_code = ", " ", }, new IPBValue[2] {service_code, request_code}), new DBOutputVarInfo[8] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[2] {service_code, request_code}, ls_values_, new PBDataType[8] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.ULONG, PBDataType.ULONG}, c__traveller.GetCurrentApplication().sqlca);
 				ll_max = (PBLong) ls_values_[0];
 				ls_cal_code = (PBString) ls_values_[1];
 				ls_inc_sat = (PBString) ls_values_[2];
@@ -243,7 +243,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			if(ll_max == new PBInt(0)) {
 				ls_cal_code = new PBString("");
 				ls_values_ = new IPBValue[1] {ll_max};
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select max_no     from sr_service_types    where service_code = ", " "}, new IPBValue[1] {service_code}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[1] {service_code}, ls_values_, new PBDataType[1] {PBDataType.INTEGER}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select max_no     from sr_service_types    where service_code = ", " "}, new IPBValue[1] {service_code}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[1] {service_code}, ls_values_, new PBDataType[1] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				ll_max = (PBLong) ls_values_[0];
 			}
 			// Hours are used for the response text only when there are no normal days. When days
@@ -253,7 +253,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			} else {
 				if(ls_inc_hol_ovride == new PBString("Y")) {
 					ls_values_ = new IPBValue[1] {ls_next_weekend};
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select next_weekend     from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), null, ls_values_, new PBDataType[1] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select next_weekend     from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), null, ls_values_, new PBDataType[1] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_next_weekend = (PBString) ls_values_[0];
 					ls_response = new PBString("Week ending ") + ls_next_weekend + new PBString(" ");
 				} else {
@@ -269,7 +269,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						if(PBSystemFunctions.IsNull(ls_cal_code) | ls_cal_code == new PBString("")) {
 						} else {
 							ls_values_ = new IPBValue[1] {ls_cal_name};
-							PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select cal_name     from sr_calendars    where cal_code = ", " "}, new IPBValue[1] {ls_cal_code}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[1] {ls_cal_code}, ls_values_, new PBDataType[1] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select cal_name     from sr_calendars    where cal_code = ", " "}, new IPBValue[1] {ls_cal_code}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[1] {ls_cal_code}, ls_values_, new PBDataType[1] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 							ls_cal_name = (PBString) ls_values_[0];
 							ls_response = new PBString("By calendar ") + ls_cal_name + new PBString(" ");
 						}
@@ -304,7 +304,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				// Bookings are counted for the service and request, not the function. A null area
 				// or provider matches every row, so an unresolved area counts bookings across all
 				// areas. Cancelled requests are not counted.
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where booked_date = ", "    and service_code = ", "    and request_code = ", "    and (area_code = ", " or ", " is null)   and (provider_no = ", " or ", " is null)   and (status_code <> 'CANCELLED')"}, new IPBValue[7] {ld_date, service_code, request_code, ls_area, ls_area, ls_prov, ls_prov}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[7] {ld_date, service_code, request_code, ls_area, ls_area, ls_prov, ls_prov}, ls_values_, new PBDataType[1] {PBDataType.INTEGER}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select count (*)    from sr_requests    where booked_date = ", "    and service_code = ", "    and request_code = ", "    and (area_code = ", " or ", " is null)   and (provider_no = ", " or ", " is null)   and (status_code <> 'CANCELLED')"}, new IPBValue[7] {ld_date, service_code, request_code, ls_area, ls_area, ls_prov, ls_prov}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[7] {ld_date, service_code, request_code, ls_area, ls_area, ls_prov, ls_prov}, ls_values_, new PBDataType[1] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				ll_booked_count = (PBLong) ls_values_[0];
 				// The cursor selects suspensions whose date range covers this day, with both ends
 				// included.
@@ -313,7 +313,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				ll_code = new PBLong(0);
 				while(ll_code == new PBLong(0)) {
 					ls_values_ = new IPBValue[3] {ls_cal_name, ls_func, ls_comments};
-					PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_fncts, new DBStatement(new DBOutputVarInfo[3] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.DBFETCH_NEXT), new PBDataType[3] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, ls_values_);
+					PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_fncts, new DBStatement(new DBOutputVarInfo[3] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[3] {PBDataType.String, PBDataType.String, PBDataType.String}, ls_values_);
 					ls_cal_name = (PBString) ls_values_[0];
 					ls_func = (PBString) ls_values_[1];
 					ls_comments = (PBString) ls_values_[2];
@@ -341,7 +341,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_fncts);
 	
 				ls_values_ = new IPBValue[1] {ls_comments};
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select service_code     from sr_stop_booking    where service_code = ", "    and request_code = ", "    and book_date = ", " "}, new IPBValue[3] {service_code, request_code, ld_date}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[3] {service_code, request_code, ld_date}, ls_values_, new PBDataType[1] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select service_code     from sr_stop_booking    where service_code = ", "    and request_code = ", "    and book_date = ", " "}, new IPBValue[3] {service_code, request_code, ld_date}), new DBOutputVarInfo[1] {new DBOutputVarInfo(false)}), new IPBValue[3] {service_code, request_code, ld_date}, ls_values_, new PBDataType[1] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_comments = (PBString) ls_values_[0];
 				// A row in the stop table for this service, request and date marks the day
 				// "Stopped". This replaces any "Suspended" text and clears the reason. It leaves

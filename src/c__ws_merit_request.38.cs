@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("ws_merit_request", PBGroupType.Library, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
+[PBGroup("ws_merit_request", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : PBNonVisualObject
 {
 

@@ -93,7 +93,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				// The fetched value replaces address_id, so every query below uses the address
 				// that was found.
 				values = new IPBValue[] { address_id };
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, address_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.PBLong }, values);
+				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, address_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, values);
 				address_id = (PBLong)values[0];
 				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, address_cursor);
 			}
@@ -101,7 +101,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			values = new IPBValue[] { house_number, house_suffix, street_name, type_name, locality_name };
 			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(
 			new string[] { "select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ", " " }, new IPBValue[] { address_id }),
-			new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { address_id }, values, new PBDataType[] { PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+			new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { address_id }, values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			house_number = (PBString)values[0];
 			house_suffix = (PBString)values[1];
 			street_name = (PBString)values[2];
@@ -160,7 +160,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				// description from that row's codes.
 				do {
 					values = new IPBValue[] { date_used, number_used, used_service_code, used_request_code, used_function_code };
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, history_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.PBDateTime, PBDataType.PBLong, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString }, values);
+					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, history_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String }, values);
 					date_used = (PBDateTime)values[0];
 					number_used = (PBLong)values[1];
 					used_service_code = (PBString)values[2];
@@ -190,7 +190,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					new string[] { "select allow_no,allow_day,allow_mth     from sr_request_types    where service_code = ",
 					"    and request_code = ",
 					"    and active_ind = 'Y'    and allow_no > 0 " }, new IPBValue[] { service_code, request_code }),
-					new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { service_code, request_code }, values, new PBDataType[] { PBDataType.PBInt, PBDataType.PBInt, PBDataType.PBInt }, c__traveller.GetCurrentApplication().sqlca);
+					new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { service_code, request_code }, values, new PBDataType[] { PBDataType.Int, PBDataType.Int, PBDataType.Int }, c__traveller.GetCurrentApplication().sqlca);
 					allow_no = (PBInt)values[0];
 					allow_day = (PBInt)values[1];
 					allow_month = (PBInt)values[2];
@@ -209,7 +209,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					"    and request_code = ",
 					"    and function_code = ",
 					"    and active_ind = 'Y'    and oride_ind = 'Y'    and allow_no > 0 " }, new IPBValue[] { service_code, request_code, function_code }),
-					new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { service_code, request_code, function_code }, values, new PBDataType[] { PBDataType.PBInt, PBDataType.PBInt, PBDataType.PBInt }, c__traveller.GetCurrentApplication().sqlca);
+					new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { service_code, request_code, function_code }, values, new PBDataType[] { PBDataType.Int, PBDataType.Int, PBDataType.Int }, c__traveller.GetCurrentApplication().sqlca);
 					allow_no = (PBInt)values[0];
 					allow_day = (PBInt)values[1];
 					allow_month = (PBInt)values[2];
@@ -223,7 +223,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						new string[] { "select allow_no,allow_day,allow_mth     from sr_request_types    where service_code = ",
 						"    and request_code = ",
 						"    and active_ind = 'Y'    and allow_no > 0 " }, new IPBValue[] { service_code, request_code }),
-						new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { service_code, request_code }, values, new PBDataType[] { PBDataType.PBInt, PBDataType.PBInt, PBDataType.PBInt }, c__traveller.GetCurrentApplication().sqlca);
+						new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { service_code, request_code }, values, new PBDataType[] { PBDataType.Int, PBDataType.Int, PBDataType.Int }, c__traveller.GetCurrentApplication().sqlca);
 						allow_no = (PBInt)values[0];
 						allow_day = (PBInt)values[1];
 						allow_month = (PBInt)values[2];
@@ -286,7 +286,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					"    and function_code = ",
 					"    and date_used >= ",
 					" " }, new IPBValue[] { address_id, property_no, service_code, request_code, function_code, date_used }),
-					new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { address_id, property_no, service_code, request_code, function_code, date_used }, values, new PBDataType[] { PBDataType.PBLong }, c__traveller.GetCurrentApplication().sqlca);
+					new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { address_id, property_no, service_code, request_code, function_code, date_used }, values, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 					total_used = (PBLong)values[0];
 					// SUM over no rows returns NULL, so no usage is treated as 0 used.
 					if (PBSystemFunctions.IsNull(total_used)) {
@@ -324,7 +324,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				// step and use 1-based indexes.
 				do {
 					values = new IPBValue[] { date_used, number_used };
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, allow_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.PBDateTime, PBDataType.PBLong }, values);
+					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, allow_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime, PBDataType.Long }, values);
 					date_used = (PBDateTime)values[0];
 					number_used = (PBLong)values[1];
 					if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBInt(0))) {

@@ -7,7 +7,7 @@ public partial class c__ws_merit_request:Sybase.PowerBuilder.PBNonVisualObject
 	/// returns only the login status and message. Otherwise it fills missing request fields from
 	/// the caller's stored settings and creates the request.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("ws_create_request",(Sybase.PowerBuilder.PBModifier)0,(Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("ws_create_request",Sybase.PowerBuilder.PBModifier.None,Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual c__request_creation ws_create_request(Sybase.PowerBuilder.PBString user_id,Sybase.PowerBuilder.PBString password,c__request_input req_input)
 	{
 		Sybase.PowerBuilder.PBLong PBVws_status=Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -130,7 +130,7 @@ public partial class c__ws_merit_request:Sybase.PowerBuilder.PBNonVisualObject
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 			}
-			,Sybase.PowerBuilder.DB.DBFetchDirection.Forward),fetchTypes,ppParmsOut2);
+			,Sybase.PowerBuilder.DB.DBFetchDirection.Next),fetchTypes,ppParmsOut2);
 			// The fetch fills ppParmsOut2 in column order: centre_code goes to index 0 and
 			// received_code to index 1. If no row is fetched, both locals keep their defaults, and
 			// the checks below then leave req_input unchanged.

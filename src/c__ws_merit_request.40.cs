@@ -3,7 +3,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_merit_request : PBNonVisualObject {
-	[PBFunction("ws_get_previous_actions", PBModifier.Public, PBFunctionType.Public)]
+	[PBFunction("ws_get_previous_actions", PBModifier.Public, PBFunctionType.Other)]
 	public virtual c__previous_action_list ws_get_previous_actions(PBString user_id, PBString password, PBLong request_id) {
 		PBLong al_count = 0;
 		PBLong ll_action_id = 0;
@@ -131,7 +131,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 		return ln_previous_actions;
 	}
 
-	[PBFunction("ws_get_next_request_id", PBModifier.Public, PBFunctionType.Public)]
+	[PBFunction("ws_get_next_request_id", PBModifier.Public, PBFunctionType.Other)]
 	public virtual c__ws_result ws_get_next_request_id(PBString user_id, PBString password) {
 		PBLong ll_err_num = 0;
 		PBLong ll_request_id = 0;

@@ -5,7 +5,7 @@ public partial class c__ws_merit_request:PBNonVisualObject
 {
 	#region User-Defined Functions
 	#region ws_add_request_notes
-	[PBFunctionAttribute("ws_add_request_notes", PBModifier.PUBLIC, PBFunctionType.FUNCTION)]
+	[PBFunctionAttribute("ws_add_request_notes", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__ws_result ws_add_request_notes(PBString user_id, PBString password, c__notes_input a_notes_input)
 	{
 		PBLong l_ws_status = PBLong.DefaultValue;
@@ -68,7 +68,7 @@ public partial class c__ws_merit_request:PBNonVisualObject
 			l_nvo_notes = (c__nvo_notes)this.CreateInstance(typeof(c__nvo_notes));
 			IPBValue[] l_select_into = new IPBValue[]{(IPBValue)l_resp_code, (IPBValue)l_mail_id};
 			DBStatement l_select = new DBStatement(new DBStatement(new string[]{"select responsible_code,mail_id     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[]{(IPBValue)user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_select, new IPBValue[]{(IPBValue)user_id}, l_select_into, new PBDataType[]{PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_select, new IPBValue[]{(IPBValue)user_id}, l_select_into, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			l_resp_code = (PBString)l_select_into[0];
 			l_mail_id = (PBString)l_select_into[1];
 			l_notes_input = (c__notes_input)PBSystemFunctions.PBClone((PBPowerObject)a_notes_input);
@@ -220,7 +220,7 @@ public partial class c__ws_merit_request:PBNonVisualObject
 	#endregion
 
 	#region ws_get_workflow_v5
-	[PBFunctionAttribute("ws_get_workflow_v5", PBModifier.PUBLIC, PBFunctionType.FUNCTION)]
+	[PBFunctionAttribute("ws_get_workflow_v5", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__workflow_v5 ws_get_workflow_v5(PBString user_id, PBString password, PBString service_code, PBString request_code, PBString function_code, PBLong request_id)
 	{
 		PBLong l_ws_status = PBLong.DefaultValue;

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 
 
 public partial class c__ws_merit_request:PBNonVisualObject {
-	[PBFunctionAttribute("ws_rpt_historical_trend", PBModifier.DEFAULT, PBFunctionType.WEB_METHOD)]
+	[PBFunctionAttribute("ws_rpt_historical_trend", PBModifier.None, PBFunctionType.WebServiceFunction)]
 	public virtual c__rpt_historical_trend_list ws_rpt_historical_trend(PBString user_id, PBString password, PBDate end_date, PBString officer_code, PBString service_name, PBString request_name, PBString function_name, PBString division_name, PBString department_name, PBString report_type) {
 		PBLong ll_status = PBLong.DefaultValue;
 		PBLong ll_date_year = PBLong.DefaultValue;
@@ -181,25 +181,25 @@ public partial class c__ws_merit_request:PBNonVisualObject {
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
-					}, Sybase.PowerBuilder.DB.DBFetchDirection.DBFetchNext), new PBDataType[] {
-						PBDataType.DATETIME,
-						PBDataType.STRING,
-						PBDataType.LONG,
-						PBDataType.LONG,
-						PBDataType.LONG,
-						PBDataType.LONG,
-						PBDataType.LONG,
-						PBDataType.LONG,
-						PBDataType.LONG,
-						PBDataType.LONG,
-						PBDataType.LONG,
-						PBDataType.STRING,
-						PBDataType.STRING,
-						PBDataType.STRING,
-						PBDataType.STRING,
-						PBDataType.STRING,
-						PBDataType.STRING,
-						PBDataType.STRING
+					}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[] {
+						PBDataType.DateTime,
+						PBDataType.String,
+						PBDataType.Long,
+						PBDataType.Long,
+						PBDataType.Long,
+						PBDataType.Long,
+						PBDataType.Long,
+						PBDataType.Long,
+						PBDataType.Long,
+						PBDataType.Long,
+						PBDataType.Long,
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String,
+						PBDataType.String
 					}, lv_values);
 					ldt_report = (PBDateTime)lv_values[0];
 					ls_month_name = (PBString)lv_values[1];
@@ -270,8 +270,8 @@ public partial class c__ws_merit_request:PBNonVisualObject {
 							}), new IPBValue[] {
 								(IPBValue)ls_officer_code
 							}, lv_values, new PBDataType[] {
-								PBDataType.STRING,
-								PBDataType.STRING
+								PBDataType.String,
+								PBDataType.String
 							}, ltr_trans);
 							ls_surname = (PBString)lv_values[0];
 							ls_given_names = (PBString)lv_values[1];

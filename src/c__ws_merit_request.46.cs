@@ -1,4 +1,4 @@
-[Sybase.PowerBuilder.PBGroupAttribute("ws_merit_request", Sybase.PowerBuilder.PBGroupType.Exe, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl")]
+[Sybase.PowerBuilder.PBGroupAttribute("ws_merit_request", Sybase.PowerBuilder.PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl")]
 public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 {
 

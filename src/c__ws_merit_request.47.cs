@@ -3,7 +3,7 @@ using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder;
 using System;
 
-[PBGroup("ws_merit_request", PBGroupType.WorkspaceObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
+[PBGroup("ws_merit_request", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : PBNonVisualObject
 {
 	#region PowerBuilder methods
@@ -12,7 +12,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 	/// its own row in sr_request_link, its own comment, event and audit entry. The result carries a
 	/// status of -1 and a message on failure, or the message "SUCCESS" otherwise.
 	/// </summary>
-	[PBFunction("ws_upd_request_links", PBModifier.Prototype, PBFunctionType.Public)]
+	[PBFunction("ws_upd_request_links", PBModifier.Local, PBFunctionType.Other)]
 	public virtual c__ws_result ws_upd_request_links(PBString user_id, PBString password, PBLong request_id, PBLong link_id, PBString mode, PBString comment)
 	{
 		PBLong l_Status = PBLong.DefaultValue;
@@ -55,7 +55,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// The user id is matched case-insensitively. If the caller has no row in
 			// sr_responsible, l_Officer keeps its default value and is passed that way to the
 			// comment and event calls.
-			PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {(IPBValue)user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)user_id}, l_OfficerOut, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {(IPBValue)user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)user_id}, l_OfficerOut, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			l_Officer = ((PBString)l_OfficerOut[0]);
 			l_Upper = PBSystemFunctions.Upper(mode);
 			if((l_Upper == new PBString("LINK")))
@@ -70,7 +70,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				l_CountOut = new IPBValue[] {l_Count};
 				// The count covers both directions, so a link is refused if even one of the two
 				// rows already exists.
-				PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_request_link    where (request_id = ", " and link_id = ", ")   or (request_id = ", " and link_id = ", ")"}, new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id, (IPBValue)link_id, (IPBValue)request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id, (IPBValue)link_id, (IPBValue)request_id}, l_CountOut, new PBDataType[] {PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_request_link    where (request_id = ", " and link_id = ", ")   or (request_id = ", " and link_id = ", ")"}, new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id, (IPBValue)link_id, (IPBValue)request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id, (IPBValue)link_id, (IPBValue)request_id}, l_CountOut, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				l_Count = ((PBLong)l_CountOut[0]);
 				if((l_Count > new PBInt (0)))
 				{
@@ -86,7 +86,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					l_CountOut = new IPBValue[] {l_Count};
 					// Only link_id is checked for existence here. request_id is not looked up
 					// before the insert.
-					PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_requests    where request_id = ", " "}, new IPBValue[] {(IPBValue)link_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)link_id}, l_CountOut, new PBDataType[] {PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_requests    where request_id = ", " "}, new IPBValue[] {(IPBValue)link_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)link_id}, l_CountOut, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 					l_Count = ((PBLong)l_CountOut[0]);
 					if((l_Count == new PBInt (0)))
 					{
@@ -173,7 +173,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				if((l_Upper == new PBString ("UNLINK")))
 				{
 					l_CountOut = new IPBValue[] {l_Count};
-					PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_request_link    where request_id = ", " and link_id = ", " "}, new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id}, l_CountOut, new PBDataType[] {PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_request_link    where request_id = ", " and link_id = ", " "}, new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id}, l_CountOut, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 					l_Count = ((PBLong)l_CountOut[0]);
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 					// The two directions are removed independently. A missing row in one direction
@@ -213,7 +213,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// swapped, so this query reads the link_id to request_id row.
 					l_Count = (new PBInt (0));
 					l_CountOut = new IPBValue[] {l_Count};
-					PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_request_link    where request_id = ", " and link_id = ", " "}, new IPBValue[] {(IPBValue)link_id, (IPBValue)request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)link_id, (IPBValue)request_id}, l_CountOut, new PBDataType[] {PBDataType.PBLong}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_request_link    where request_id = ", " and link_id = ", " "}, new IPBValue[] {(IPBValue)link_id, (IPBValue)request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)link_id, (IPBValue)request_id}, l_CountOut, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 					l_Count = ((PBLong)l_CountOut[0]);
 					if((l_Count > new PBInt (0)))
 					{

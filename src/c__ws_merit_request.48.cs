@@ -83,7 +83,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
               new DBOutputVarInfo(false)}), 
          new IPBValue[] { (IPBValue) request_id }, 
          request_out, 
-         new PBDataType[] { PBDataType.STRING_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE, PBDataType.LONG_TYPE, PBDataType.LONG_TYPE, PBDataType.LONG_TYPE }, 
+         new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long }, 
          c__traveller.GetCurrentApplication().sqlca);
       scode = (PBString) request_out[0];
       rcode = (PBString) request_out[1];
@@ -113,7 +113,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
               new DBOutputVarInfo(false)}), 
          new IPBValue[] { (IPBValue) scode }, 
          service_out, 
-         new PBDataType[] { PBDataType.STRING_TYPE }, 
+         new PBDataType[] { PBDataType.String }, 
          c__traveller.GetCurrentApplication().sqlca);
       sname = (PBString) service_out[0];
 
@@ -135,7 +135,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
               new DBOutputVarInfo(false)}), 
          new IPBValue[] { (IPBValue) scode, (IPBValue) rcode }, 
          request_type_out, 
-         new PBDataType[] { PBDataType.STRING_TYPE }, 
+         new PBDataType[] { PBDataType.String }, 
          c__traveller.GetCurrentApplication().sqlca);
       rname = (PBString) request_type_out[0];
 
@@ -155,7 +155,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
               new DBOutputVarInfo(false)}), 
          new IPBValue[] { (IPBValue) scode, (IPBValue) rcode, (IPBValue) fcode }, 
          function_out, 
-         new PBDataType[] { PBDataType.STRING_TYPE }, 
+         new PBDataType[] { PBDataType.String }, 
          c__traveller.GetCurrentApplication().sqlca);
       fname = (PBString) function_out[0];
 
@@ -196,7 +196,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     new DBOutputVarInfo(false)}), 
                new IPBValue[] { (IPBValue) name_id }, 
                name_out, 
-               new PBDataType[] { PBDataType.STRING_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE }, 
+               new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, 
                c__traveller.GetCurrentApplication().sqlca);
             pref_title = (PBString) name_out[0];
             surname = (PBString) name_out[1];
@@ -256,7 +256,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     new DBOutputVarInfo(false)}), 
                new IPBValue[] { (IPBValue) addr_id }, 
                address_out, 
-               new PBDataType[] { PBDataType.STRING_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE, PBDataType.STRING_TYPE }, 
+               new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, 
                c__traveller.GetCurrentApplication().sqlca);
             hsenbr = (PBString) address_out[0];
             hsenbrsfx = (PBString) address_out[1];
@@ -309,7 +309,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                      new DBOutputVarInfo[] {
                      new DBOutputVarInfo(false)},
                      DBFetchDirection.Next),
-                  new PBDataType[] { PBDataType.STRING_TYPE },
+                  new PBDataType[] { PBDataType.String },
                   postcode_out);
                postcode = (PBString) postcode_out[0];
 

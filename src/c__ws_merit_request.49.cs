@@ -6,7 +6,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
     /// bookable days from start_datetime. For each day it gives the booked count, free slots, and
     /// any suspension or stop with its reason.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_booking_detail_v5", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_booking_detail_v5", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual c__booking_list ws_get_booking_detail_v5(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBString service_code, Sybase.PowerBuilder.PBString request_code, Sybase.PowerBuilder.PBString function_code, Sybase.PowerBuilder.PBLong address_id, Sybase.PowerBuilder.PBString house_number, Sybase.PowerBuilder.PBString house_suffix, Sybase.PowerBuilder.PBString street_name, Sybase.PowerBuilder.PBString street_type, Sybase.PowerBuilder.PBString locality_name, Sybase.PowerBuilder.PBDateTime start_datetime) {
         #region "Locals"
 
@@ -288,8 +288,8 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     Sybase.PowerBuilder.PBDataType.String, 
                     Sybase.PowerBuilder.PBDataType.String, 
                     Sybase.PowerBuilder.PBDataType.String, 
-                    Sybase.PowerBuilder.PBDataType.Integer, 
-                    Sybase.PowerBuilder.PBDataType.Integer}, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.PBDataType.Int, 
+                    Sybase.PowerBuilder.PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
                 li_max_no = (Sybase.PowerBuilder.PBLong)lv_service_area[0];
                 ls_cal_code = (Sybase.PowerBuilder.PBString)lv_service_area[1];
                 ls_include_sat = (Sybase.PowerBuilder.PBString)lv_service_area[2];
@@ -351,8 +351,8 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     Sybase.PowerBuilder.PBDataType.String, 
                     Sybase.PowerBuilder.PBDataType.String, 
                     Sybase.PowerBuilder.PBDataType.String, 
-                    Sybase.PowerBuilder.PBDataType.Integer, 
-                    Sybase.PowerBuilder.PBDataType.Integer}, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.PBDataType.Int, 
+                    Sybase.PowerBuilder.PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
                 li_max_no1 = (Sybase.PowerBuilder.PBLong)lv_request_fncts[0];
                 ls_fnct_oride_ind = (Sybase.PowerBuilder.PBString)lv_request_fncts[1];
                 ls_cal_code = (Sybase.PowerBuilder.PBString)lv_request_fncts[2];
@@ -407,8 +407,8 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     Sybase.PowerBuilder.PBDataType.String, 
                     Sybase.PowerBuilder.PBDataType.String, 
                     Sybase.PowerBuilder.PBDataType.String, 
-                    Sybase.PowerBuilder.PBDataType.Integer, 
-                    Sybase.PowerBuilder.PBDataType.Integer}, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.PBDataType.Int, 
+                    Sybase.PowerBuilder.PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
                 li_max_no = (Sybase.PowerBuilder.PBLong)lv_request_types[0];
                 ls_cal_code = (Sybase.PowerBuilder.PBString)lv_request_types[1];
                 ls_include_sat = (Sybase.PowerBuilder.PBString)lv_request_types[2];

@@ -127,7 +127,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 // added for it.
                 do {
                     IPBValue[] lv_att_values = new IPBValue[] { lsg_note_time, lsg_first_n, lsg_last_n, lsg_note_code, lsg_note_name };
-                    DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_att, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime_, PBDataType.String_, PBDataType.String_, PBDataType.String_, PBDataType.String_ }, lv_att_values);
+                    DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_att, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_att_values);
                     lsg_note_time = (PBDateTime)lv_att_values[0];
                     lsg_first_n = (PBString)lv_att_values[1];
                     lsg_last_n = (PBString)lv_att_values[2];
@@ -179,7 +179,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         DB.PBSQL.Open(PBSession.CurrentSession.rtthis, lc_text);
                         do {
                             IPBValue[] lv_text_values = new IPBValue[] { ls_notes };
-                            DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_text, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.String_ }, lv_text_values);
+                            DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_text, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, lv_text_values);
                             ls_notes = (PBString)lv_text_values[0];
 
                             // The note text cursor runs on l_sqlca while the outer attachment loop
@@ -217,7 +217,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     // attachment loop; each fetch overwrites them, so a row's entry only sees that
                     // row's values.
                     IPBValue[] lv_state_values = new IPBValue[] { lsg_note_time, ll_action_id, ls_outcome_notes, ldt_outcome_date, lsg_last_n, lsg_first_n, lsg_action_state, ldt_due_date, lsg_note_name };
-                    DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_state, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime_, PBDataType.Long_, PBDataType.String_, PBDataType.DateTime_, PBDataType.String_, PBDataType.String_, PBDataType.String_, PBDataType.DateTime_, PBDataType.String_ }, lv_state_values);
+                    DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_state, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime, PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.String }, lv_state_values);
                     lsg_note_time = (PBDateTime)lv_state_values[0];
                     ll_action_id = (PBLong)lv_state_values[1];
                     ls_outcome_notes = (PBString)lv_state_values[2];
@@ -268,7 +268,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
                 do {
                     IPBValue[] lv_comment_values = new IPBValue[] { lsg_note_time, lsg_note_name, lsg_last_n, lsg_first_n, ls_action_notes };
-                    DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_comment, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime_, PBDataType.String_, PBDataType.String_, PBDataType.String_, PBDataType.String_ }, lv_comment_values);
+                    DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_comment, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_comment_values);
                     lsg_note_time = (PBDateTime)lv_comment_values[0];
                     lsg_note_name = (PBString)lv_comment_values[1];
                     lsg_last_n = (PBString)lv_comment_values[2];

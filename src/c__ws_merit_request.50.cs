@@ -5,10 +5,10 @@ using DB = Sybase.PowerBuilder.DB;
 public partial class c__ws_merit_request : PBNonVisualObject {
     [PBFunction("ws_get_bookings_list", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__bookings_list ws_get_bookings_list(PBString user_id, PBString password) {
-        const PBDataType stringType = (PBDataType)10;
-        const PBDataType dateTimeType = (PBDataType)4;
-        const PBDataType longType = (PBDataType)8;
-        const PBDataType intType = (PBDataType)7;
+        const PBDataType stringType = PBDataType.String;
+        const PBDataType dateTimeType = PBDataType.DateTime;
+        const PBDataType longType = PBDataType.Long;
+        const PBDataType intType = PBDataType.ULONG;
         const DB.DBFetchDirection fetchNext = (DB.DBFetchDirection)1;
 
         PBLong maxNumber = PBLong.DefaultValue;

@@ -2,7 +2,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using PBSession = Sybase.PowerBuilder.Web.PBSession;
 
-[PBGroup("ws_merit_request", PBGroupType.Object, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
+[PBGroup("ws_merit_request", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : PBNonVisualObject
 {
 	[PBFunction("ws_get_booking_dates", PBModifier.None, PBFunctionType.Function)]

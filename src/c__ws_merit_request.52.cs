@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("ws_merit_request", PBGroupType.Class, @"c:\devt\merit\belnenor\merit_request_ws.pbl")]
+[PBGroup("ws_merit_request", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl")]
 public partial class c__ws_merit_request : PBNonVisualObject
 {
 	[PBFunction("ws_get_booking_requests", PBModifier.Public, PBFunctionType.Function)]

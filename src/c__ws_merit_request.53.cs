@@ -1,7 +1,7 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-[PBGroup ("ws_merit_request", Sybase.PowerBuilder.PBGroupType.Application, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
+[PBGroup ("ws_merit_request", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 {
 	[PBFunction("ws_get_event_requests", Modifier = PBModifier.Public, FunctionType = PBFunctionType.Function)]

@@ -82,7 +82,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			l_outputs = new IPBValue[] {(PBLong) l_count};
 			// This fetches the request_id itself rather than a count. l_count is nonzero only when
 			// the row exists and its id is nonzero.
-			PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select request_id     from sr_requests    where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) request_id}, l_outputs, new PBDataType[] {PBDataType.LONG}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select request_id     from sr_requests    where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) request_id}, l_outputs, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			l_count = (PBLong) l_outputs[0];
 			// The new-request path runs when the caller passes 0 or the id has no row. Either way,
 			// staff are resolved from service, request and function codes instead of from request
@@ -119,14 +119,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// A null or missing sr_request_types row leaves the responsible code as it was
 					// fetched, and it is still added as the "R" entry below.
 					l_outputs = new IPBValue[] {(PBString) ls_responsible_code};
-					PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[] {(PBString) service_code, (PBString) request_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) service_code, (PBString) request_code}, l_outputs, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[] {(PBString) service_code, (PBString) request_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) service_code, (PBString) request_code}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_responsible_code = (PBString) l_outputs[0];
 					// A function-level row in sr_request_fncts can replace the request-type
 					// officer, but only when its oride_ind is "Y".
 					if ((((bool) (function_code != new PBString("")))))
 					{
 						l_outputs = new IPBValue[] {(PBString) ls_assigned_to, (PBString) ls_oride_ind};
-						PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {(PBString) service_code, (PBString) request_code, (PBString) function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) service_code, (PBString) request_code, (PBString) function_code}, l_outputs, new PBDataType[] {PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {(PBString) service_code, (PBString) request_code, (PBString) function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) service_code, (PBString) request_code, (PBString) function_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						ls_assigned_to = (PBString) l_outputs[0];
 						ls_oride_ind = (PBString) l_outputs[1];
 						// Only "Y" overrides. For any other value, or when no function row exists,
@@ -144,7 +144,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("R");
 					((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Request");
 					l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
-					PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_responsible_code}, l_outputs, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_responsible_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_surname = (PBString) l_outputs[0];
 					ls_given_names = (PBString) l_outputs[1];
 					ls_mail_id = (PBString) l_outputs[2];
@@ -175,7 +175,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						l_outputs = new IPBValue[] {(PBString) ls_code_desc};
 						// code_type '07' picks the security-group descriptions from the shared
 						// code table.
-						PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						ls_code_desc = (PBString) l_outputs[0];
 						((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 					}
@@ -206,7 +206,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					do
 					{
 						l_outputs = new IPBValue[] {(PBString) ls_responsible_code};
-						PBSQL.Fetch( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__0, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.STRING}, l_outputs);
+						PBSQL.Fetch( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__0, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, l_outputs);
 						ls_responsible_code = (PBString) l_outputs[0];
 						if ((((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))))
 						{
@@ -217,7 +217,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
 							// This lookup runs on l_tran so it does not reset sqlca.SQLCode, which
 							// the loop condition reads after this block.
-							PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_responsible_code}, l_outputs, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, l_tran);
+							PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_responsible_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_tran);
 							ls_surname = (PBString) l_outputs[0];
 							ls_given_names = (PBString) l_outputs[1];
 							ls_mail_id = (PBString) l_outputs[2];
@@ -242,7 +242,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							{
 								ls_code_desc = new PBString("");
 								l_outputs = new IPBValue[] {(PBString) ls_code_desc};
-								PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.STRING}, l_tran);
+								PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, l_tran);
 								ls_code_desc = (PBString) l_outputs[0];
 								((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 							}
@@ -286,14 +286,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								l_outputs = new IPBValue[] {(PBString) ls_officer_code};
 								// The request's own responsible officer. These lookups use sqlca
 								// and are not inside a cursor loop.
-								PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) request_id}, l_outputs, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) request_id}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								ls_officer_code = (PBString) l_outputs[0];
 								li_ctr = li_ctr + (PBLong)new PBInt(1);
 								((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_code = ls_officer_code;
 								((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("R");
 								((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Request");
 								l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
-								PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								ls_surname = (PBString) l_outputs[0];
 								ls_given_names = (PBString) l_outputs[1];
 								ls_mail_id = (PBString) l_outputs[2];
@@ -318,7 +318,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								{
 									ls_code_desc = new PBString("");
 									l_outputs = new IPBValue[] {(PBString) ls_code_desc};
-									PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 									ls_code_desc = (PBString) l_outputs[0];
 									((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 								}
@@ -340,7 +340,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 									do
 									{
 										l_outputs = new IPBValue[] {(PBString) ls_officer_code};
-										PBSQL.Fetch( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.STRING}, l_outputs);
+										PBSQL.Fetch( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, l_outputs);
 										ls_officer_code = (PBString) l_outputs[0];
 										if ((((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))))
 										{
@@ -351,7 +351,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 											l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
 											// l_tran keeps sqlca.SQLCode as the cursor left it, so
 											// the loop test reflects the fetch.
-											PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, l_tran);
+											PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_tran);
 											ls_surname = (PBString) l_outputs[0];
 											ls_given_names = (PBString) l_outputs[1];
 											ls_mail_id = (PBString) l_outputs[2];
@@ -376,7 +376,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 											{
 												ls_code_desc = new PBString("");
 												l_outputs = new IPBValue[] {(PBString) ls_code_desc};
-												PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.STRING}, l_tran);
+												PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, l_tran);
 												ls_code_desc = (PBString) l_outputs[0];
 												((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 											}
@@ -401,14 +401,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 										// The input officer is the request's received_by code,
 										// which is resolved against sr_responsible like the other
 										// staff.
-										PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) request_id}, l_outputs, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+										PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) request_id}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 										ls_received_by = (PBString) l_outputs[0];
 										li_ctr = li_ctr + (PBLong)new PBInt(1);
 										((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_code = ls_received_by;
 										((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("I");
 										((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Input");
 										l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
-										PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_received_by}, l_outputs, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+										PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_received_by}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 										ls_surname = (PBString) l_outputs[0];
 										ls_given_names = (PBString) l_outputs[1];
 										ls_mail_id = (PBString) l_outputs[2];
@@ -433,7 +433,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 										{
 											ls_code_desc = new PBString("");
 											l_outputs = new IPBValue[] {(PBString) ls_code_desc};
-											PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+											PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 											ls_code_desc = (PBString) l_outputs[0];
 											((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 										}
@@ -457,7 +457,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 											do
 											{
 												l_outputs = new IPBValue[] {(PBLong) l_count};
-												PBSQL.Fetch( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.LONG}, l_outputs);
+												PBSQL.Fetch( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, l_outputs);
 												l_count = (PBLong) l_outputs[0];
 												if ((((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))))
 												{
@@ -470,7 +470,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 													l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no};
 													// The customer lookup runs on l_tran so that
 													// sqlca.SQLCode still reflects the cursor fetch.
-													PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {(PBLong) l_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) l_count}, l_outputs, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, l_tran);
+													PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {(PBLong) l_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) l_count}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_tran);
 													ls_surname = (PBString) l_outputs[0];
 													ls_given_names = (PBString) l_outputs[1];
 													ls_mail_id = (PBString) l_outputs[2];
@@ -517,7 +517,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 												do
 												{
 													l_outputs = new IPBValue[] {(PBString) ls_officer_code};
-													PBSQL.Fetch( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.STRING}, l_outputs);
+													PBSQL.Fetch( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, l_outputs);
 													ls_officer_code = (PBString) l_outputs[0];
 													if ((((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))))
 													{
@@ -526,7 +526,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 														((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("A");
 														((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Action");
 														l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
-														PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, l_tran);
+														PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_tran);
 														ls_surname = (PBString) l_outputs[0];
 														ls_given_names = (PBString) l_outputs[1];
 														ls_mail_id = (PBString) l_outputs[2];
@@ -551,7 +551,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 														{
 															ls_code_desc = new PBString("");
 															l_outputs = new IPBValue[] {(PBString) ls_code_desc};
-															PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.STRING}, l_tran);
+															PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, l_tran);
 															ls_code_desc = (PBString) l_outputs[0];
 															((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 														}
@@ -570,7 +570,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 												// Read after the cursor is closed, so this sqlca
 												// select cannot disturb the loop's SQLCode test.
 												l_outputs = new IPBValue[] {(PBString) ls_officer_code, (PBString) ls_received_by};
-												PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) request_id}, l_outputs, new PBDataType[] {PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+												PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) request_id}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 												ls_officer_code = (PBString) l_outputs[0];
 												ls_received_by = (PBString) l_outputs[1];
 												li_ctr = li_ctr + (PBLong)new PBInt(1);
@@ -578,7 +578,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 												((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("I");
 												((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Input");
 												l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
-												PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_received_by}, l_outputs, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+												PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_received_by}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 												ls_surname = (PBString) l_outputs[0];
 												ls_given_names = (PBString) l_outputs[1];
 												ls_mail_id = (PBString) l_outputs[2];
@@ -603,7 +603,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 												{
 													ls_code_desc = new PBString("");
 													l_outputs = new IPBValue[] {(PBString) ls_code_desc};
-													PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+													PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 													ls_code_desc = (PBString) l_outputs[0];
 													((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 												}
@@ -622,7 +622,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 												((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("R");
 												((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Request");
 												l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
-												PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+												PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 												ls_surname = (PBString) l_outputs[0];
 												ls_given_names = (PBString) l_outputs[1];
 												ls_mail_id = (PBString) l_outputs[2];
@@ -647,7 +647,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 												{
 													ls_code_desc = new PBString("");
 													l_outputs = new IPBValue[] {(PBString) ls_code_desc};
-													PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+													PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 													ls_code_desc = (PBString) l_outputs[0];
 													((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 												}
@@ -666,7 +666,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 													do
 													{
 														l_outputs = new IPBValue[] {(PBLong) l_count};
-														PBSQL.Fetch( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__4, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.LONG}, l_outputs);
+														PBSQL.Fetch( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__4, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, l_outputs);
 														l_count = (PBLong) l_outputs[0];
 														if ((((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))))
 														{
@@ -675,7 +675,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 															((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("D");
 															((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Customer");
 															l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no};
-															PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {(PBLong) l_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) l_count}, l_outputs, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, l_tran);
+															PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {(PBLong) l_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) l_count}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_tran);
 															ls_surname = (PBString) l_outputs[0];
 															ls_given_names = (PBString) l_outputs[1];
 															ls_mail_id = (PBString) l_outputs[2];
@@ -735,7 +735,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					l_outputs = new IPBValue[] {(PBString) ls_from_email};
 					// The user id is matched case-insensitively. If no row matches, the value
 					// fetched is kept while the type still becomes PERSONAL.
-					PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select mail_id     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {(PBString) user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) user_id}, l_outputs, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select mail_id     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {(PBString) user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) user_id}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_from_email = (PBString) l_outputs[0];
 					ls_from_email_type = new PBString("PERSONAL");
 				}

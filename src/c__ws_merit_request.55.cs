@@ -4,14 +4,14 @@ using Sybase.PowerBuilder;
 
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-[PBGroup("ws_merit_request", PBGroupType.ComponentOnly, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
+[PBGroup("ws_merit_request", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : PBNonVisualObject
 {
 	/// <summary>
 	/// Returns the standard letter list, or on a failed login an empty list carrying the login
 	/// status and message.
 	/// </summary>
-	[PBFunctionAttribute("ws_get_std_letters", PBModifier.Unknown, PBFunctionType.Unknown)]
+	[PBFunctionAttribute("ws_get_std_letters", PBModifier.None, PBFunctionType.Other)]
 	public virtual c__std_letters_list ws_get_std_letters(PBString user_id, PBString password)
 	{
 		PBLong ws_status=PBLong.DefaultValue;
@@ -95,7 +95,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		return std_ltrlist;
 		
 	}
-	[PBFunctionAttribute("ws_get_bookmarks", PBModifier.Unknown, PBFunctionType.Unknown)]
+	[PBFunctionAttribute("ws_get_bookmarks", PBModifier.None, PBFunctionType.Other)]
 	public virtual c__request_bookmarks ws_get_bookmarks(PBString user_id, PBString password, PBLong request_id)
 	{
 		PBLong ws_status=PBLong.DefaultValue;

@@ -11,7 +11,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 	/// an event entry and an audit entry. A failed update sets status -1 and returns the SQL error
 	/// text.
 	/// </summary>
-	[PBFunctionAttribute("ws_reassign_request", PBModifier.PUBLIC, PBFunctionType.FUNCTION_WEB_METHOD)]
+	[PBFunctionAttribute("ws_reassign_request", PBModifier.Public, PBFunctionType.WebServiceFunction)]
 	public virtual c__ws_result ws_reassign_request(PBString user_id, PBString password, PBLong request_id, PBString new_request_officer)
 	{
 		PBLong ll_ws_status = PBLong.DefaultValue;
@@ -147,7 +147,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 	/// Recategorises a request on behalf of the officer linked to the login user id. The work and
 	/// its result come from recategorise_request_v5.
 	/// </summary>
-	[PBFunctionAttribute("ws_recategorise_request_v5", PBModifier.PUBLIC, PBFunctionType.FUNCTION_WEB_METHOD)]
+	[PBFunctionAttribute("ws_recategorise_request_v5", PBModifier.Public, PBFunctionType.WebServiceFunction)]
 	public virtual c__request_recategorise ws_recategorise_request_v5(PBString user_id, PBString password, PBLong request_id, PBString new_service, PBString new_request, PBString new_function, PBString email_act_officer, PBString email_resp_officer, PBString comment_text)
 	{
 		PBLong ll_ws_status = PBLong.DefaultValue;

@@ -193,7 +193,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false),
-						new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), 
+						new DBOutputVarInfo(false)}, DBFetchDirection.Next), 
 					new PBDataType[] {PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String}, 
 					l_note_values);
 				l_action_id = (PBLong)l_note_values[0];
@@ -555,7 +555,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 									((PBSessionBase)PBSession.CurrentSession).rtthis, 
 									(DBDeclaration)lc_attach, 
 									new DBStatement(new DBOutputVarInfo[] { 
-										new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), 
+										new DBOutputVarInfo(false)}, DBFetchDirection.Next), 
 									new PBDataType[] {PBDataType.String}, 
 									l_doc_values);
 								lv_doc_list = (PBString)l_doc_values[0];
@@ -636,7 +636,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							(DBDeclaration)lc_profile, 
 							new DBStatement(new DBOutputVarInfo[] { 
 								new DBOutputVarInfo(false),
-								new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), 
+								new DBOutputVarInfo(false)}, DBFetchDirection.Next), 
 							new PBDataType[] {PBDataType.Long, PBDataType.String}, 
 							l_profile_values);
 						l_position_no = (PBLong)l_profile_values[0];

@@ -5,7 +5,7 @@
 
  public partial class c__ws_merit_request : PBNonVisualObject
  {
-     private const PBFunctionType annual_allowance_v5_function_type = (PBFunctionType)4;
+     private const PBFunctionType annual_allowance_v5_function_type = PBFunctionType.Function;
 
      /// <summary>
      /// This web method needs a valid login. It returns address text, the allowance and
@@ -15,10 +15,10 @@
      [PBFunctionAttribute("ws_get_annual_allowance_v5", default(PBModifier), annual_allowance_v5_function_type)]
      public virtual c__annual_allowance_details ws_get_annual_allowance_v5(PBString user_id, PBString password, PBLong address_id, PBString property_no, PBString service_code, PBString request_code, PBString function_code, PBLong allowance_year)
      {
-         const PBDataType int_type = (PBDataType)7;
-         const PBDataType long_type = (PBDataType)8;
-         const PBDataType string_type = (PBDataType)10;
-         const DBFetchDirection fetch_next = (DBFetchDirection)1;
+         const PBDataType int_type = PBDataType.ULONG;
+         const PBDataType long_type = PBDataType.Long;
+         const PBDataType string_type = PBDataType.String;
+         const DBFetchDirection fetch_next = DBFetchDirection.Next;
 
          PBLong login_status = PBLong.DefaultValue;
          PBLong sql_code = PBLong.DefaultValue;

@@ -13,9 +13,9 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 	/// </summary>
 	[PBFunction("ws_get_web_input_summary", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__web_input_details ws_get_web_input_summary(PBString user_id, PBString password, PBLong request_id) {
-		const PBDataType PB_DATETIME = (PBDataType)4;
-		const PBDataType PB_LONG = (PBDataType)8;
-		const PBDataType PB_STRING = (PBDataType)10;
+		const PBDataType PB_DATETIME = PBDataType.DateTime;
+		const PBDataType PB_LONG = PBDataType.Long;
+		const PBDataType PB_STRING = PBDataType.String;
 		PBLong ll_ws_status = PBLong.DefaultValue;
 		PBLong ll_facility_id = PBLong.DefaultValue;
 		PBLong ll_name_id = PBLong.DefaultValue;

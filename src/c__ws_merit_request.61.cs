@@ -6,7 +6,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-[PBGroupAttribute("ws_merit_request", PBGroupType.Library, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", default(string))]
+[PBGroupAttribute("ws_merit_request", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", default(string))]
 public partial class c__ws_merit_request : PBNonVisualObject {
 #region Functions
     [PBFunctionAttribute("ws_update_web_input", PBModifier.Public, PBFunctionType.Function)]

@@ -133,7 +133,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			// value stays empty and no data group join is added.
 			if ((bool)(!(PBSystemFunctions.IsNull(data_group) | data_group == new PBString("")))) {
 				sql_out = new IPBValue[]{data_group_code};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select gen_code     from sr_sys_funct_data    where security_group = ", "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "}, new IPBValue[]{data_group}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{data_group}, sql_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select gen_code     from sr_sys_funct_data    where security_group = ", "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "}, new IPBValue[]{data_group}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{data_group}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				data_group_code = (PBString)sql_out[0];
 				if ((bool)(PBSystemFunctions.IsNull(data_group_code))) {
 					data_group_code = (PBString)"";
@@ -142,15 +142,15 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				data_group_code = (PBString)"";
 			}
 			sql_out = new IPBValue[]{server_type};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select dbms_type     from sr_parameters "}, (IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, sql_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select dbms_type     from sr_parameters "}, (IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			server_type = (PBString)sql_out[0];
 			sql_out = new IPBValue[]{res_id, level_no, computer_point};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select responsible_code,level_no,computer_point     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{user_id}, sql_out, new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select responsible_code,level_no,computer_point     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{user_id}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			res_id = (PBString)sql_out[0];
 			level_no = (PBString)sql_out[1];
 			computer_point = (PBString)sql_out[2];
 			sql_out = new IPBValue[]{system_type};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' "}, (IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, sql_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' "}, (IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			system_type = (PBString)sql_out[0];
 			// With no SYSTEMTYPE setting, "S" is used. With no entity name, "REQUEST" is used. The
 			// entity name is part of the date type compared in the saved filter branch.
@@ -158,7 +158,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				system_type = (PBString)"S";
 			}
 			sql_out = new IPBValue[]{entity_name};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select t_entity     from sr_site_setup    where system_code = ", " "}, new IPBValue[]{system_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{system_type}, sql_out, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select t_entity     from sr_site_setup    where system_code = ", " "}, new IPBValue[]{system_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{system_type}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			entity_name = (PBString)sql_out[0];
 			if ((bool)(PBSystemFunctions.IsNull(entity_name) | entity_name == new PBString(""))) {
 				entity_name = (PBString)"REQUEST";
@@ -300,7 +300,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					// rows (100) or an error. An id is only stored when the fetch succeeded.
 					do {
 						sql_out = new IPBValue[]{request_id};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_befor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.LONG}, sql_out);
+						Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_befor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, sql_out);
 						request_id = (PBLong)sql_out[0];
 						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) {
 							tot_rows = tot_rows + 1;
@@ -343,7 +343,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				where_buff = (PBString)(where_buff + " and (sr_req_det_texts.part_no = 1 or sr_req_det_texts.part_no is null)");
 			} else {
 				sql_out = new IPBValue[]{filter_data, filter_share, fil_grp_code};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select filter_data,filter_share,group_code     from sr_filters    where filter_no = ", " "}, new IPBValue[]{filter_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{filter_no}, sql_out, new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select filter_data,filter_share,group_code     from sr_filters    where filter_no = ", " "}, new IPBValue[]{filter_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{filter_no}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				filter_data = (PBString)sql_out[0];
 				filter_share = (PBString)sql_out[1];
 				fil_grp_code = (PBString)sql_out[2];
@@ -420,7 +420,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 							Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_after);
 							do {
 								sql_out = new IPBValue[]{work_code};
-								Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_after, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.STRING}, sql_out);
+								Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_after, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, sql_out);
 								work_code = (PBString)sql_out[0];
 								if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) {
 									rcount = rcount + 1;
@@ -689,7 +689,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				for (int col = 0; col < fetch_vars.Length; col++) {
 					fetch_vars[col] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_data, new Sybase.PowerBuilder.DB.DBStatement(fetch_vars, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.LONG, PBDataType.DATETIME, PBDataType.DATETIME, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DATETIME, PBDataType.DATETIME, PBDataType.DATETIME, PBDataType.STRING, PBDataType.DATETIME, PBDataType.DATETIME, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, sql_out);
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_data, new Sybase.PowerBuilder.DB.DBStatement(fetch_vars, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
 				request_id = (PBLong)sql_out[0];
 				request_date = (PBDateTime)sql_out[1];
 				request_time = (PBDateTime)sql_out[2];
@@ -852,7 +852,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					// This runs on sqldyn, not sqlca, so it does not disturb the open cursor on
 					// sqlca. It only counts this user's assignments, through res_id, not the
 					// request's officer.
-					Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select count (action_id)    from sr_assigned_to    where responsible_code = ", "    and request_id = ", " "}, new IPBValue[]{res_id, request_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{res_id, request_id}, sql_out, new PBDataType[]{PBDataType.LONG}, sqldyn);
+					Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select count (action_id)    from sr_assigned_to    where responsible_code = ", "    and request_id = ", " "}, new IPBValue[]{res_id, request_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{res_id, request_id}, sql_out, new PBDataType[]{PBDataType.Long}, sqldyn);
 					rcount = (PBLong)sql_out[0];
 					if ((bool)(rcount > new PBInt(0))) {
 						work_code = (PBString)"Y";

@@ -83,7 +83,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				// The caller's responsible_code is matched on user_id case-insensitively and is
 				// passed to the clone as the reason code.
 				DBStatement stmt0 = new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-				PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, stmt0, new IPBValue[] {user_id}, InOutArray0, new PBDataType[] {PBDataType.PBSTRING}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, stmt0, new IPBValue[] {user_id}, InOutArray0, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				passed_reason_code = (PBString)InOutArray0[0];
 			}
 			// Indicators C and O set lb_ISwap. C, R, O and Q set lb_IRwhi.
@@ -130,7 +130,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				// no error has been set.
 				IPBValue[] InOutArray1 = { reqFnc, reqdet };
 				DBStatement stmt1 = new DBStatement(new DBStatement(new string[] { "select need_function,count_only     from sr_request_types    where service_code = ", "    and request_code = ", " " }, new IPBValue[] { new_service_code, new_request_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-				PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, stmt1, new IPBValue[] {new_service_code, new_request_code}, InOutArray1, new PBDataType[] {PBDataType.PBSTRING, PBDataType.PBSTRING}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, stmt1, new IPBValue[] {new_service_code, new_request_code}, InOutArray1, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				reqFnc = (PBString)InOutArray1[0];
 				reqdet = (PBString)InOutArray1[1];
 			}
@@ -164,7 +164,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					{
 						IPBValue[] InOutArray2 = { OverrideAllow, rreqdetails };
 						DBStatement stmt2 = new DBStatement(new DBStatement(new string[] { "select oride_ind,count_only     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[] { new_service_code, new_request_code, new_function_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-						PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, stmt2, new IPBValue[] {new_service_code, new_request_code, new_function_code}, InOutArray2, new PBDataType[] {PBDataType.PBSTRING, PBDataType.PBSTRING}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, stmt2, new IPBValue[] {new_service_code, new_request_code, new_function_code}, InOutArray2, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						OverrideAllow = (PBString)InOutArray2[0];
 						rreqdetails = (PBString)InOutArray2[1];
 					}

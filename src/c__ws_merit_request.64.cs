@@ -5,10 +5,10 @@ using Sybase;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroupAttribute("ws_merit_request", (PBGroupType)2, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
+[PBGroupAttribute("ws_merit_request", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 {
-	[PBFunctionAttribute("ws_add_adhoc_cust_notify", (PBModifier)0, (PBFunctionType)4)]
+	[PBFunctionAttribute("ws_add_adhoc_cust_notify", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__ws_result ws_add_adhoc_cust_notify(PBString user_id, PBString password, PBLong request_id, [PBArrayAttribute(typeof(PBString))] PBUnboundedStringArray sent_datetime, [PBArrayAttribute(typeof(PBString))] PBUnboundedStringArray notify_text, [PBArrayAttribute(typeof(PBString))] PBUnboundedStringArray email_subject, [PBArrayAttribute(typeof(PBString))] PBUnboundedStringArray notify_type)
 	{
 		PBLong v_notify_id = PBLong.DefaultValue;
@@ -108,7 +108,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 
 					IPBValue[] lvarg_values__3 = new IPBValue[]{(IPBValue)v_name_id};
 
-					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cr_cust, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, (DBFetchDirection)1), new PBDataType[]{PBDataType.Long}, lvarg_values__3);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cr_cust, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lvarg_values__3);
 					v_name_id = (PBLong)lvarg_values__3[0];
 
 					if( ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) 0 )) )

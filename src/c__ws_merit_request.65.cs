@@ -5,7 +5,7 @@ using System.ComponentModel;
 
 partial class c__ws_merit_request
 {
-    [Sybase.PowerBuilder.PBFunctionAttribute("ws_request_search_v5", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.kUserFunction)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("ws_request_search_v5", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual c__request_search_list_v5 ws_request_search_v5(PBString user_id, PBString password, c__search_input_v5 input_search, PBString search_type, PBString role)
     {
         PBLong login_status = PBLong.DefaultValue;
@@ -141,7 +141,7 @@ partial class c__ws_merit_request
             //***Code Entry for: Select statement 
             {
                 IPBValue[] matchingtemp = new IPBValue[]{dbms_type, wb_atype, wb_ltype};
-                SelectSearchValues(new string[]{"select dbms_type,wb_atype,wb_ltype     from sr_parameters "}, null, matchingtemp, new PBDataType[]{PBDataType.StringType, PBDataType.StringType, PBDataType.StringType}, c__traveller.GetCurrentApplication().sqlca);
+                SelectSearchValues(new string[]{"select dbms_type,wb_atype,wb_ltype     from sr_parameters "}, null, matchingtemp, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 dbms_type = (PBString) matchingtemp[0];
                 wb_atype = (PBString) matchingtemp[1];
                 wb_ltype = (PBString) matchingtemp[2];
@@ -150,7 +150,7 @@ partial class c__ws_merit_request
             //***Code Entry for: Select statement 
             {
                 IPBValue[] matchingtemp = new IPBValue[]{responsible_code, level_no, computer_point, security_group};
-                SelectSearchValues(new string[]{"select responsible_code,level_no,computer_point,security_group     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}, matchingtemp, new PBDataType[]{PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType}, c__traveller.GetCurrentApplication().sqlca);
+                SelectSearchValues(new string[]{"select responsible_code,level_no,computer_point,security_group     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}, matchingtemp, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 responsible_code = (PBString) matchingtemp[0];
                 level_no = (PBString) matchingtemp[1];
                 computer_point = (PBString) matchingtemp[2];
@@ -166,7 +166,7 @@ partial class c__ws_merit_request
                 //***Code Entry for: Select statement 
                 {
                     IPBValue[] matchingtemp = new IPBValue[]{data_grp};
-                    SelectSearchValues(new string[]{"select gen_code     from sr_sys_funct_data    where security_group = ", "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "}, new IPBValue[]{security_group}, matchingtemp, new PBDataType[]{PBDataType.StringType}, c__traveller.GetCurrentApplication().sqlca);
+                    SelectSearchValues(new string[]{"select gen_code     from sr_sys_funct_data    where security_group = ", "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "}, new IPBValue[]{security_group}, matchingtemp, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     data_grp = (PBString) matchingtemp[0];
                 }
                 //**** Code Entry End
@@ -182,7 +182,7 @@ partial class c__ws_merit_request
             //***Code Entry for: Select statement 
             {
                 IPBValue[] matchingtemp = new IPBValue[]{system_type};
-                SelectSearchValues(new string[]{"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' "}, null, matchingtemp, new PBDataType[]{PBDataType.StringType}, c__traveller.GetCurrentApplication().sqlca);
+                SelectSearchValues(new string[]{"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' "}, null, matchingtemp, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 system_type = (PBString) matchingtemp[0];
             }
             //**** Code Entry End
@@ -193,7 +193,7 @@ partial class c__ws_merit_request
             //***Code Entry for: Select statement 
             {
                 IPBValue[] matchingtemp = new IPBValue[]{entity_type};
-                SelectSearchValues(new string[]{"select t_entity     from sr_site_setup    where system_code = ", " "}, new IPBValue[]{system_type}, matchingtemp, new PBDataType[]{PBDataType.StringType}, c__traveller.GetCurrentApplication().sqlca);
+                SelectSearchValues(new string[]{"select t_entity     from sr_site_setup    where system_code = ", " "}, new IPBValue[]{system_type}, matchingtemp, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 entity_type = (PBString) matchingtemp[0];
             }
             //**** Code Entry End
@@ -269,7 +269,7 @@ partial class c__ws_merit_request
                     {
                         {
                             IPBValue[] matchingtemp = new IPBValue[]{sr_requests_request_id};
-                            FetchSearchValues(l_cursor, matchingtemp, new PBDataType[]{PBDataType.LongType});
+                            FetchSearchValues(l_cursor, matchingtemp, new PBDataType[]{PBDataType.Long});
                             sr_requests_request_id = (PBLong) matchingtemp[0];
                         }
                         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
@@ -386,7 +386,7 @@ partial class c__ws_merit_request
                 //***Code Entry for: Select statement 
                 {
                     IPBValue[] matchingtemp = new IPBValue[]{facility_type_code};
-                    SelectSearchValues(new string[]{"select code_code     from sr_common_codes    where upper (code_desc)= upper (", ")   and code_type = '37' "}, new IPBValue[]{facility_type}, matchingtemp, new PBDataType[]{PBDataType.StringType}, c__traveller.GetCurrentApplication().sqlca);
+                    SelectSearchValues(new string[]{"select code_code     from sr_common_codes    where upper (code_desc)= upper (", ")   and code_type = '37' "}, new IPBValue[]{facility_type}, matchingtemp, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     facility_type_code = (PBString) matchingtemp[0];
                 }
                 //**** Code Entry End
@@ -573,7 +573,7 @@ partial class c__ws_merit_request
             {
                 {
                     IPBValue[] matchingtemp = new IPBValue[]{sr_requests_request_id, request_date, request_time, priority_code, service_code, request_name, function_name, provider, provider_notified, date_notified, due_date, due_time, status_code, status_date, status_time, centre_code, finalised_ind, count_only, in_time_ind, escalated_ind, div_code, location_id, refer_no, officer_code, request_code, function_code, department_name, officer_surname, officer_given_names, customer_surname, customer_given_names, house_number, house_no_suffix, street_name, street_type, locality_name, officer_user_id, request_text};
-                    FetchSearchValues(i_cursor, matchingtemp, new PBDataType[]{PBDataType.LongType, PBDataType.DateTimeType, PBDataType.DateTimeType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.DateTimeType, PBDataType.DateTimeType, PBDataType.DateTimeType, PBDataType.StringType, PBDataType.DateTimeType, PBDataType.DateTimeType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.LongType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType, PBDataType.StringType});
+                    FetchSearchValues(i_cursor, matchingtemp, new PBDataType[]{PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String});
                     sr_requests_request_id = (PBLong) matchingtemp[0];
                     request_date = (PBDateTime) matchingtemp[1];
                     request_time = (PBDateTime) matchingtemp[2];
@@ -623,7 +623,7 @@ partial class c__ws_merit_request
                     //***Code Entry for: Select statement 
                     {
                         IPBValue[] matchingtemp = new IPBValue[]{new PBString("")};
-                        SelectSearchValues(new string[]{"select service_name     from sr_service_types    where service_code = ", " "}, new IPBValue[]{service_code}, matchingtemp, new PBDataType[]{PBDataType.StringType}, SqlTransaction);
+                        SelectSearchValues(new string[]{"select service_name     from sr_service_types    where service_code = ", " "}, new IPBValue[]{service_code}, matchingtemp, new PBDataType[]{PBDataType.String}, SqlTransaction);
                         service_name = (PBString) matchingtemp[0];
                     }
                     //**** Code Entry End
@@ -661,7 +661,7 @@ partial class c__ws_merit_request
                             //***Code Entry for: Select statement 
                             {
                                 IPBValue[] matchingtemp = new IPBValue[]{security_status};
-                                SelectSearchValues(new string[]{"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{service_code, request_code, function_code}, matchingtemp, new PBDataType[]{PBDataType.StringType}, SqlTransaction);
+                                SelectSearchValues(new string[]{"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{service_code, request_code, function_code}, matchingtemp, new PBDataType[]{PBDataType.String}, SqlTransaction);
                                 security_status = (PBString) matchingtemp[0];
                             }
                             //**** Code Entry End
@@ -672,7 +672,7 @@ partial class c__ws_merit_request
                             //***Code Entry for: Select statement 
                             {
                                 IPBValue[] matchingtemp = new IPBValue[]{new PBString(""), new PBString("")};
-                                SelectSearchValues(new string[]{"select rwb_attach_save,edms_srf_link     from sr_request_doc_save    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{service_code, request_code, function_code}, matchingtemp, new PBDataType[]{PBDataType.StringType, PBDataType.StringType}, SqlTransaction);
+                                SelectSearchValues(new string[]{"select rwb_attach_save,edms_srf_link     from sr_request_doc_save    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{service_code, request_code, function_code}, matchingtemp, new PBDataType[]{PBDataType.String, PBDataType.String}, SqlTransaction);
                                 auto_edms_save = (PBString) matchingtemp[0];
                                 edms_srf_link = (PBString) matchingtemp[1];
                             }
@@ -698,7 +698,7 @@ partial class c__ws_merit_request
                     //***Code Entry for: Select statement 
                     {
                         IPBValue[] matchingtemp = new IPBValue[]{new PBString("")};
-                        SelectSearchValues(new string[]{"select status_name     from sr_status_types    where status_code = ", " "}, new IPBValue[]{status_code}, matchingtemp, new PBDataType[]{PBDataType.StringType}, SqlTransaction);
+                        SelectSearchValues(new string[]{"select status_name     from sr_status_types    where status_code = ", " "}, new IPBValue[]{status_code}, matchingtemp, new PBDataType[]{PBDataType.String}, SqlTransaction);
                         status_name = (PBString) matchingtemp[0];
                     }
                     //**** Code Entry End
@@ -713,7 +713,7 @@ partial class c__ws_merit_request
                     //***Code Entry for: Select statement 
                     {
                         IPBValue[] matchingtemp = new IPBValue[]{new PBString("")};
-                        SelectSearchValues(new string[]{"select centre_name     from sr_centre_type    where centre_code = ", " "}, new IPBValue[]{centre_code}, matchingtemp, new PBDataType[]{PBDataType.StringType}, SqlTransaction);
+                        SelectSearchValues(new string[]{"select centre_name     from sr_centre_type    where centre_code = ", " "}, new IPBValue[]{centre_code}, matchingtemp, new PBDataType[]{PBDataType.String}, SqlTransaction);
                         centre_name = (PBString) matchingtemp[0];
                     }
                     //**** Code Entry End
@@ -729,7 +729,7 @@ partial class c__ws_merit_request
                     //***Code Entry for: Select statement 
                     {
                         IPBValue[] matchingtemp = new IPBValue[]{new PBString("")};
-                        SelectSearchValues(new string[]{"select div_name     from sr_div_codes    where div_code = ", " "}, new IPBValue[]{div_code}, matchingtemp, new PBDataType[]{PBDataType.StringType}, SqlTransaction);
+                        SelectSearchValues(new string[]{"select div_name     from sr_div_codes    where div_code = ", " "}, new IPBValue[]{div_code}, matchingtemp, new PBDataType[]{PBDataType.String}, SqlTransaction);
                         division_name = (PBString) matchingtemp[0];
                     }
                     //**** Code Entry End
@@ -790,7 +790,7 @@ partial class c__ws_merit_request
                     //***Code Entry for: Select statement 
                     {
                         IPBValue[] matchingtemp = new IPBValue[]{action_count};
-                        SelectSearchValues(new string[]{"select count (action_id)    from sr_assigned_to    where responsible_code = ", "    and request_id = ", " "}, new IPBValue[]{responsible_code, sr_requests_request_id}, matchingtemp, new PBDataType[]{PBDataType.LongType}, SqlTransaction);
+                        SelectSearchValues(new string[]{"select count (action_id)    from sr_assigned_to    where responsible_code = ", "    and request_id = ", " "}, new IPBValue[]{responsible_code, sr_requests_request_id}, matchingtemp, new PBDataType[]{PBDataType.Long}, SqlTransaction);
                         action_count = (PBLong) matchingtemp[0];
                     }
                     //**** Code Entry End

@@ -7,7 +7,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
     /// Checks the login first; a rejected login returns only its status and message, with no rows
     /// and no database query run.
     /// </summary>
-    [PBFunction("ws_get_request_links", PBModifier.None, PBFunctionType.UserFunction)]
+    [PBFunction("ws_get_request_links", PBModifier.None, PBFunctionType.Function)]
     public virtual c__request_links_list ws_get_request_links(PBString user_id, PBString password, PBLong request_id) {
         PBLong li_ws_status = PBLong.DefaultValue;
         PBLong li_err_no = PBLong.DefaultValue;
@@ -42,7 +42,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                 PBSQL.Fetch(
                     ((PBSessionBase)PBSession.CurrentSession).rtthis, 
                     lc_request_links, 
-                    new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.ForwardOnly), 
+                    new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), 
                     new PBDataType[] { PBDataType.Long, PBDataType.String }, 
                     lv_fetch_values);
                 ll_link_id = (PBLong)lv_fetch_values[0];

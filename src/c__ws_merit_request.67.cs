@@ -122,14 +122,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				// documents or letters.
 				if ((bool)(service_code != new PBString("") & request_code != new PBString(""))) {
 					lvals = new IPBValue[] {lvc_responsible_code};
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[] {service_code, request_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code}, lvals, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[] {service_code, request_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					lvc_responsible_code = (PBString)lvals[0];
 					
 					// A function code is optional. Without one, the responsible officer comes from
 					// the request type alone.
 					if ((bool)(function_code != new PBString(""))) {
 						lvals = new IPBValue[] {lvc_fnct_responsible_code, lvc_oride_ind};
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {service_code, request_code, function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code}, lvals, new PBDataType[] {PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {service_code, request_code, function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						lvc_fnct_responsible_code = (PBString)lvals[0];
 						lvc_oride_ind = (PBString)lvals[1];
 						
@@ -148,7 +148,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type = new PBString("R");
 					((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type_name = new PBString("Request");
 					lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no, lvc_security_group};
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					lvc_surname = (PBString)lvals[0];
 					lvc_given_names = (PBString)lvals[1];
 					lvc_mail_id = (PBString)lvals[2];
@@ -172,7 +172,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// in sr_common_codes maps a security group to its description.
 					if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 						lvals = new IPBValue[] {lvc_officer_role};
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						lvc_officer_role = (PBString)lvals[0];
 						((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 					}
@@ -198,7 +198,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// while SQLCode is 0.
 					do {
 						lvals = new IPBValue[] {lvc_responsible_code};
-						PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.PBString}, lvals);
+						PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lvals);
 						lvc_responsible_code = (PBString)lvals[0];
 						
 						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))) {
@@ -211,7 +211,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							// transaction. The loop condition reads the application transaction's
 							// SQLCode, which the cursor fetch sets, and these lookups leave that
 							// value alone.
-							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, sqlca);
+							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sqlca);
 							lvc_surname = (PBString)lvals[0];
 							lvc_given_names = (PBString)lvals[1];
 							lvc_mail_id = (PBString)lvals[2];
@@ -231,7 +231,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 								lvc_officer_role = new PBString("");
 								lvals = new IPBValue[] {lvc_officer_role};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.PBString}, sqlca);
+								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, sqlca);
 								lvc_officer_role = (PBString)lvals[0];
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 							}
@@ -262,14 +262,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							// request's responsible officer.
 							if ((bool)(ls_upper_type == new PBString("R"))) {
 								lvals = new IPBValue[] {lvc_responsible_code};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lvals, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								lvc_responsible_code = (PBString)lvals[0];
 								cnt++;
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_code = lvc_responsible_code;
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type = new PBString("R");
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type_name = new PBString("Request");
 								lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no, lvc_security_group};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								lvc_surname = (PBString)lvals[0];
 								lvc_given_names = (PBString)lvals[1];
 								lvc_mail_id = (PBString)lvals[2];
@@ -289,7 +289,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 									lvc_officer_role = new PBString("");
 									lvals = new IPBValue[] {lvc_officer_role};
-									PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 									lvc_officer_role = (PBString)lvals[0];
 									((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 								}
@@ -305,7 +305,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								
 								do {
 									lvals = new IPBValue[] {lvc_responsible_code};
-									PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications21, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.PBString}, lvals);
+									PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications21, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lvals);
 									lvc_responsible_code = (PBString)lvals[0];
 									
 									if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))) {
@@ -316,7 +316,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 										lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no, lvc_security_group};
 										// This runs on the local transaction so it does not change
 										// the SQLCode that the surrounding fetch loop tests.
-										PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, sqlca);
+										PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sqlca);
 										lvc_surname = (PBString)lvals[0];
 										lvc_given_names = (PBString)lvals[1];
 										lvc_mail_id = (PBString)lvals[2];
@@ -336,7 +336,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 										if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 											lvc_officer_role = new PBString("");
 											lvals = new IPBValue[] {lvc_officer_role};
-											PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.PBString}, sqlca);
+											PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, sqlca);
 											lvc_officer_role = (PBString)lvals[0];
 											((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 										}
@@ -354,14 +354,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								// That officer's details come from the same officer table as the
 								// others.
 								lvals = new IPBValue[] {lvc_received_by};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lvals, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								lvc_received_by = (PBString)lvals[0];
 								cnt++;
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_code = lvc_received_by;
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type = new PBString("I");
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type_name = new PBString("Input");
 								lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no, lvc_security_group};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_received_by}, lvals, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_received_by}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								lvc_surname = (PBString)lvals[0];
 								lvc_given_names = (PBString)lvals[1];
 								lvc_mail_id = (PBString)lvals[2];
@@ -381,7 +381,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 									lvc_officer_role = new PBString("");
 									lvals = new IPBValue[] {lvc_officer_role};
-									PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 									lvc_officer_role = (PBString)lvals[0];
 									((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 								}
@@ -411,7 +411,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 										// Customers have no security group, so customer entries
 										// never get an officer role.
 										lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no};
-										PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {li_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {li_count}, lvals, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, sqlca);
+										PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {li_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {li_count}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sqlca);
 										lvc_surname = (PBString)lvals[0];
 										lvc_given_names = (PBString)lvals[1];
 										lvc_mail_id = (PBString)lvals[2];
@@ -442,7 +442,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								
 								do {
 									lvals = new IPBValue[] {lvc_responsible_code};
-									PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications41, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.PBString}, lvals);
+									PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications41, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lvals);
 									lvc_responsible_code = (PBString)lvals[0];
 									
 									if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))) {
@@ -453,7 +453,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 										lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no, lvc_security_group};
 										// This runs on the local transaction, for the same reason
 										// as in the other fetch loops.
-										PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, sqlca);
+										PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sqlca);
 										lvc_surname = (PBString)lvals[0];
 										lvc_given_names = (PBString)lvals[1];
 										lvc_mail_id = (PBString)lvals[2];
@@ -473,7 +473,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 										if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 											lvc_officer_role = new PBString("");
 											lvals = new IPBValue[] {lvc_officer_role};
-											PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.PBString}, sqlca);
+											PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, sqlca);
 											lvc_officer_role = (PBString)lvals[0];
 											((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 										}
@@ -490,7 +490,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								// gives both the request's responsible officer and the officer who
 								// received it.
 								lvals = new IPBValue[] {lvc_responsible_code, lvc_received_by};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lvals, new PBDataType[] {PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								lvc_responsible_code = (PBString)lvals[0];
 								lvc_received_by = (PBString)lvals[1];
 								// Fixed order for this type: the input officer entry comes first,
@@ -500,7 +500,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type = new PBString("I");
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type_name = new PBString("Input");
 								lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no, lvc_security_group};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_received_by}, lvals, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_received_by}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								lvc_surname = (PBString)lvals[0];
 								lvc_given_names = (PBString)lvals[1];
 								lvc_mail_id = (PBString)lvals[2];
@@ -520,7 +520,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 									lvc_officer_role = new PBString("");
 									lvals = new IPBValue[] {lvc_officer_role};
-									PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 									lvc_officer_role = (PBString)lvals[0];
 									((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 								}
@@ -536,7 +536,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type = new PBString("R");
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type_name = new PBString("Request");
 								lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no, lvc_security_group};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								lvc_surname = (PBString)lvals[0];
 								lvc_given_names = (PBString)lvals[1];
 								lvc_mail_id = (PBString)lvals[2];
@@ -556,7 +556,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 									lvc_officer_role = new PBString("");
 									lvals = new IPBValue[] {lvc_officer_role};
-									PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 									lvc_officer_role = (PBString)lvals[0];
 									((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 								}
@@ -585,7 +585,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 											lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no};
 											// This runs on the local transaction so the fetch
 											// status of the customer cursor is preserved.
-											PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {li_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {li_count}, lvals, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, sqlca);
+											PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {li_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {li_count}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sqlca);
 											lvc_surname = (PBString)lvals[0];
 											lvc_given_names = (PBString)lvals[1];
 											lvc_mail_id = (PBString)lvals[2];
@@ -624,7 +624,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// The caller's login name is matched case-insensitively to find their officer
 					// record. If there is no match, the sender e-mail comes back null and is still
 					// marked "PERSONAL".
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select mail_id     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lvals, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select mail_id     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_from_email = (PBString)lvals[0];
 					ls_from_email_type = new PBString("PERSONAL");
 				}
@@ -635,7 +635,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				// sr_site_setup row that is read below.
 				ls_sys_type = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("SYSTEMTYPE"), new PBString("S"));
 				lvals = new IPBValue[] {ls_t_entity, ls_t_actn, ls_t_officer};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ", " "}, new IPBValue[] {ls_sys_type}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_sys_type}, lvals, new PBDataType[] {PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ", " "}, new IPBValue[] {ls_sys_type}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_sys_type}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_t_entity = (PBString)lvals[0];
 				ls_t_actn = (PBString)lvals[1];
 				ls_t_officer = (PBString)lvals[2];
@@ -657,7 +657,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				
 				do {
 					lvals = new IPBValue[] {ll_pos, ls_note_code, ldt_note_time, ls_note_desc, ls_doc_name, ls_officer_code};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications61, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.PBString, PBDataType.DateTime, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString}, lvals);
+					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications61, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String}, lvals);
 					ll_pos = (PBLong)lvals[0];
 					ls_note_code = (PBString)lvals[1];
 					ldt_note_time = (PBDateTime)lvals[2];
@@ -673,7 +673,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						lvals = new IPBValue[] {ls_note_name};
 						// This runs on the local transaction so the cursor's fetch status stays
 						// intact.
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select note_name     from sr_note_types    where note_code = ", " "}, new IPBValue[] {ls_note_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_note_code}, lvals, new PBDataType[] {PBDataType.PBString}, sqlca);
+						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select note_name     from sr_note_types    where note_code = ", " "}, new IPBValue[] {ls_note_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_note_code}, lvals, new PBDataType[] {PBDataType.String}, sqlca);
 						ls_note_name = (PBString)lvals[0];
 						
 						// The note type's name replaces its code only when a name is found.
@@ -763,7 +763,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				
 				do {
 					lvals = new IPBValue[] {lvc_full_name, ls_file_name};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications7, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.PBString, PBDataType.PBString}, lvals);
+					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications7, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String}, lvals);
 					lvc_full_name = (PBString)lvals[0];
 					ls_file_name = (PBString)lvals[1];
 					

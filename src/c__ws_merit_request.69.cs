@@ -5,12 +5,12 @@ using Sybase.PowerBuilder.DB;
 [PBGroup("ws_merit_request", c__ws_merit_request.group_type_web_service, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : PBNonVisualObject
 {
-    internal const PBGroupType group_type_web_service = (PBGroupType)2;
-    internal const PBModifier modifier_public = (PBModifier)0;
-    internal const PBFunctionType function_type_function = (PBFunctionType)4;
-    private const PBDataType pbtype_datetime = (PBDataType)4;
-    private const PBDataType pbtype_long = (PBDataType)8;
-    private const PBDataType pbtype_string = (PBDataType)10;
+    internal const PBGroupType group_type_web_service = PBGroupType.UserObject;
+    internal const PBModifier modifier_public = PBModifier.None;
+    internal const PBFunctionType function_type_function = PBFunctionType.Function;
+    private const PBDataType pbtype_datetime = PBDataType.DateTime;
+    private const PBDataType pbtype_long = PBDataType.Long;
+    private const PBDataType pbtype_string = PBDataType.String;
 
     /// <summary>
     /// Runs a singleton SELECT against the application transaction and returns the outputs array.

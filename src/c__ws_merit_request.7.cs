@@ -8,7 +8,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
     /// Checks the login, builds a request query from the saved filter filter_no, optionally limited
     /// by data_group, and returns the matching requests with the newest first.
     /// </summary>
-    [PBFunction("ws_get_request_intray", PBModifier.None, PBFunctionType.ActionMethod)]
+    [PBFunction("ws_get_request_intray", PBModifier.None, PBFunctionType.Function)]
     public virtual c__action_intray_list ws_get_request_intray(PBString user_id, PBString password, PBString data_group, PBString filter_no)
     {
         PBLong ws_status = PBLong.DefaultValue;

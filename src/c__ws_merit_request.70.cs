@@ -17,7 +17,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 	/// officer linked to user_id. It always returns a list, with ws_status and ws_message set only
 	/// on login or officer lookup failure.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute(Name="ws_get_allocation_created", Type=PBFunctionType.RemoteFunction, Modifier=PBModifier.Public)]
+	[Sybase.PowerBuilder.PBFunctionAttribute(Name="ws_get_allocation_created", Type=PBFunctionType.External, Modifier=PBModifier.Public)]
 	public virtual c__requests_created_list ws_get_allocation_created(PBString user_id, PBString password)
 	{
 		PBLong ws_status = PBLong.DefaultValue;
@@ -89,7 +89,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		DBStatement sqlStatement = new DBStatement(new DBStatement(sqlParts, new IPBValue[] {(IPBValue) user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
 		// The user id is compared case-insensitively. With no matching row sqlca.SQLCode is
 		// non-zero, which the next check reports as officer not found.
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, sqlStatement, new IPBValue[] {(IPBValue) user_id}, functionParms, new PBDataType[] {PBDataType.cString}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, sqlStatement, new IPBValue[] {(IPBValue) user_id}, functionParms, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		responsible_code = (PBString) functionParms[0];
 		if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)))
 		{
@@ -149,7 +149,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				functionParms2[9] = (IPBValue) street_name;
 				functionParms2[10] = (IPBValue) street_type;
 				functionParms2[11] = (IPBValue) locality;
-				PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) curs1, new DBStatement((DBOutputVarInfo[]) new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.cLong, PBDataType.cString, PBDataType.cString, PBDataType.cString, PBDataType.cString, PBDataType.cLong, PBDataType.cString, PBDataType.cString, PBDataType.cString, PBDataType.cString, PBDataType.cString, PBDataType.cString}, functionParms2);
+				PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) curs1, new DBStatement((DBOutputVarInfo[]) new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, functionParms2);
 				request_id = (PBLong) functionParms2[0];
 				service_name = (PBString) functionParms2[1];
 				request_name = (PBString) functionParms2[2];
@@ -196,7 +196,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						functionParms3[0] = (IPBValue) facility_name;
 						functionParms3[1] = (IPBValue) facility_type;
 						functionParms3[2] = (IPBValue) x_id;
-						PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) curs2, new DBStatement((DBOutputVarInfo[]) new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.cString, PBDataType.cString, PBDataType.cLong}, functionParms3);
+						PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) curs2, new DBStatement((DBOutputVarInfo[]) new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long}, functionParms3);
 						facility_name = (PBString) functionParms3[0];
 						facility_type = (PBString) functionParms3[1];
 						x_id = (PBLong) functionParms3[2];

@@ -9,7 +9,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
     /// Checks the login first; only a validated caller reaches the allocation, otherwise the
     /// returned object carries just the login status and message.
     /// </summary>
-    [PBFunction("ws_allocate_request", PBModifier.Default, PBFunctionType.FunctionType_NonVisual)]
+    [PBFunction("ws_allocate_request", PBModifier.None, PBFunctionType.Function)]
     public virtual c__request_creation ws_allocate_request(PBString user_id, PBString password, PBLong request_id, PBString allocate_more, PBString count_only, PBString notify_ins_officer, PBString notify_customer)
     {
         //////////////////////////////////////////////////////////////////////////

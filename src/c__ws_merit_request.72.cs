@@ -114,7 +114,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// shifting the booking.
 			IPBValue[] lv_out_suspend = new IPBValue[] {action_id, ldt_assigned_datetime, ldt_suspend_datetime};
 			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis
-				, ldc_sus_acts, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Forward), new PBDataType[] {PBLong.GetDataType(), PBDateTime.GetDataType(), PBDateTime.GetDataType()}, lv_out_suspend);
+				, ldc_sus_acts, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBLong.GetDataType(), PBDateTime.GetDataType(), PBDateTime.GetDataType()}, lv_out_suspend);
 			action_id = (PBLong)lv_out_suspend[0];
 			ldt_assigned_datetime = (PBDateTime)lv_out_suspend[1];
 			ldt_suspend_datetime = (PBDateTime)lv_out_suspend[2];
@@ -272,7 +272,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							, cur_assigned_to);
 						IPBValue[] lv_out_assigned = new IPBValue[] {ls_notify_officer};
 						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis
-							, cur_assigned_to, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Forward), new PBDataType[] {PBString.GetDataType()}, lv_out_assigned);
+							, cur_assigned_to, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBString.GetDataType()}, lv_out_assigned);
 						ls_notify_officer = (PBString)lv_out_assigned[0];
 						PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis
 							, cur_assigned_to);

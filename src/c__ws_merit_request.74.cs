@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject {
-	[Sybase.PowerBuilder.PBFunctionAttribute("ws_create_offline_requests", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Parameter)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("ws_create_offline_requests", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Other)]
 	public virtual c__ws_result ws_create_offline_requests_c__new_request(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, [Sybase.PowerBuilder.PBArrayAttribute(typeof(c__new_request))] Sybase.PowerBuilder.PBUnboundedArray new_request_inp, Sybase.PowerBuilder.PBString app_id)
 	{
 		Sybase.PowerBuilder.PBLong ws_status = PBLong.DefaultValue;

@@ -13,13 +13,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
 	/// text. With bypass_alloc "Y" on the category the request is created at once. Otherwise it is
 	/// queued in sr_web_input as 'Unallocated'.
 	/// </summary>
-	[PBFunctionAttribute("ws_create_web_temp_requests", PBModifier.Public, PBFunctionType.kUserFunction)]
+	[PBFunctionAttribute("ws_create_web_temp_requests", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__ws_result ws_create_web_temp_requests_c__web_template_bm_details(PBString user_id, PBString password, PBString category_id, [PBArrayAttribute(typeof(c__web_template_bm_details))] PBUnboundedArray web_temp_bm_inp)
 	{
 		// These are the runtime type codes used to bind select outputs: 10 for string results and
 		// 8 for the count.
-		const PBDataType PB_STRING_TYPE = (PBDataType)10;
-		const PBDataType PB_LONG_TYPE = (PBDataType)8;
+		const PBDataType PB_STRING_TYPE = PBDataType.String;
+		const PBDataType PB_LONG_TYPE = PBDataType.Long;
 
 		PBDateTime ldt_time = PBDateTime.DefaultValue;
 		PBDateTime ldt_today = PBDateTime.DefaultValue;

@@ -933,15 +933,15 @@ public partial class c__ws_merit_request : PBNonVisualObject
     /// </summary>
     private static class SrfUdfDb
     {
-        public const PBModifier PublicModifier = (PBModifier)0;
-        public const PBFunctionType FunctionKind = (PBFunctionType)4;
-        private const PBDataType IntType = (PBDataType)7;
-        private const PBDataType LongType = (PBDataType)8;
-        private const PBDataType StringType = (PBDataType)10;
+        public const PBModifier PublicModifier = PBModifier.None;
+        public const PBFunctionType FunctionKind = PBFunctionType.Function;
+        private const PBDataType IntType = PBDataType.ULONG;
+        private const PBDataType LongType = PBDataType.Long;
+        private const PBDataType StringType = PBDataType.String;
         /// <summary>
         /// Every fetch moves forward one row.
         /// </summary>
-        private const DBFetchDirection NextRow = (DBFetchDirection)1;
+        private const DBFetchDirection NextRow = DBFetchDirection.Next;
 
         /// <summary>
         /// The native runtime handle of the current session is needed by every PBSQL call.

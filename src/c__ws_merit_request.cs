@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_merit_request : PBNonVisualObject
 {
-	[PBFunctionAttribute("ws_get_request_reassigns", PBModifier.Public, PBFunctionType.kUserFunction)]
+	[PBFunctionAttribute("ws_get_request_reassigns", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__reassign_list ws_get_request_reassigns ( PBString user_id, PBString password, PBLong request_id )
 	{
 		PBLong request_id_ = 0;
@@ -64,7 +64,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				do
 				{
 					fetched = new IPBValue [] {request_id_, action_id, change_date, change_time, change_officer, reassign_type, reassign_code, old_responsible, new_responsible, reassign_comments, active_ind};
-					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cr_reassigns, new DBStatement(new DBOutputVarInfo [] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType []{PBDataType.PBLong,PBDataType.PBLong,PBDataType.PBDateTime,PBDataType.PBDateTime,PBDataType.PBString,PBDataType.PBString,PBDataType.PBString,PBDataType.PBString,PBDataType.PBString,PBDataType.PBString,PBDataType.PBString}, fetched);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cr_reassigns, new DBStatement(new DBOutputVarInfo [] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType []{PBDataType.Long,PBDataType.Long,PBDataType.DateTime,PBDataType.DateTime,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, fetched);
 					request_id_ = (PBLong)fetched[0];
 					action_id = (PBLong)fetched[1];
 					change_date = (PBDateTime)fetched[2];

@@ -87,7 +87,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
             }), new Sybase.PowerBuilder.IPBValue[] {
                 (Sybase.PowerBuilder.IPBValue)(object)ls_system_type
             }, values, new Sybase.PowerBuilder.PBDataType[] {
-                Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBString
+                Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String
             }, c__traveller.GetCurrentApplication().sqlca);
             // These values hold the site's entity and action settings read for this system type.
             lc_ltype = (Sybase.PowerBuilder.PBString)(object)values[0];
@@ -131,8 +131,8 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, (
                 Sybase.PowerBuilder.DB.DBDeclaration)my_cursor
                 , new Sybase.PowerBuilder.DB.DBStatement(new[] {
-                            new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[] {
-                        Sybase.PowerBuilder.PBDataType.PBLong}, values);
+                            new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {
+                        Sybase.PowerBuilder.PBDataType.Long}, values);
                 ll_request_id = (Sybase.PowerBuilder.PBLong)(object)values[0];
                 // Only a successful fetch stores a value. The loop ends on the first non-zero
                 // SQLCode, which covers both the end of the rows and a database error. The value
@@ -176,7 +176,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                 })
                 , (Sybase.PowerBuilder.IPBValue[])null, values, new Sybase.PowerBuilder.PBDataType[] {
-                    Sybase.PowerBuilder.PBDataType.PBString, Sybase.PowerBuilder.PBDataType.PBString
+                    Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
                 wb_ltype = (Sybase.PowerBuilder.PBString)(object)values[0];
                 wb_atype = (Sybase.PowerBuilder.PBString)(object)values[1];
@@ -327,8 +327,8 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 // Exactly one row comes back from the count, so a single fetch is enough.
                 Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, (
                 Sybase.PowerBuilder.DB.DBDeclaration)my_cursor2, new Sybase.PowerBuilder.DB.DBStatement(new[] {
-                            new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[] {
-                        Sybase.PowerBuilder.PBDataType.PBLong}, values);
+                            new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {
+                        Sybase.PowerBuilder.PBDataType.Long}, values);
                 count = (Sybase.PowerBuilder.PBLong)(object)values[0];
                 Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, (
                 Sybase.PowerBuilder.DB.DBDeclaration)(my_cursor2));
@@ -378,8 +378,8 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     };
                     Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, (
                     Sybase.PowerBuilder.DB.DBDeclaration)my_cursor3, new Sybase.PowerBuilder.DB.DBStatement(new[] {
-                                new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.NEXT), new Sybase.PowerBuilder.PBDataType[] {
-                            Sybase.PowerBuilder.PBDataType.PBLong}, values);
+                                new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {
+                            Sybase.PowerBuilder.PBDataType.Long}, values);
                     ll_count_doc = (Sybase.PowerBuilder.PBLong)(object)values[0];
                     Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, (
                     Sybase.PowerBuilder.DB.DBDeclaration)(my_cursor3));

@@ -3,9 +3,9 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("ws_portal", PBGroupType.Web, @"c:\devt\northwind\northwindweb\traveller.pbl", null)]
+[PBGroup("ws_portal", PBGroupType.UserObject, @"c:\devt\northwind\northwindweb\traveller.pbl", null)]
 public partial class c__ws_portal : PBNonVisualObject {
-	[PBFunction("ws_update_portal_details", PBModifier.Public, PBFunctionType.Native)]
+	[PBFunction("ws_update_portal_details", PBModifier.Public, PBFunctionType.External)]
 	public virtual c__ws_result ws_update_portal_details(PBString user_id, PBString password, c__portal_details_input a_details_input)
 	{
 		PBLong res_num = PBLong.DefaultValue;

@@ -9,7 +9,7 @@ public partial class c__ws_portal : PBNonVisualObject
 /// Checks the login, then returns the keywords of one category. A failed login returns only the
 /// login status and message, with an empty keyword list.
 /// </summary>
-[PBFunction("ws_get_community_dir_keywords",PBFunctionType.RPCFUNCTION)]
+[PBFunction("ws_get_community_dir_keywords",PBFunctionType.External)]
 public virtual c__com_directory_keyword_list ws_get_community_dir_keywords (PBString user_id , PBString password , PBString category_code )
 {
 	PBLong i_row = PBLong.DefaultValue;
@@ -52,7 +52,7 @@ public virtual c__com_directory_keyword_list ws_get_community_dir_keywords (PBSt
 		// fetch adds no blank entry.
 		do {
 			IPBValue[] l_values = new IPBValue[]{l_keyword_id,l_keyword_cat,l_keyword};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, keyword_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), new PBDataType[]{PBDataType.StringClass,PBDataType.StringClass,PBDataType.StringClass}, l_values);
+			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, keyword_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String}, l_values);
 			l_keyword_id = (PBString)l_values[0];
 			l_keyword_cat = (PBString)l_values[1];
 			l_keyword = (PBString)l_values[2];
@@ -83,7 +83,7 @@ public virtual c__com_directory_keyword_list ws_get_community_dir_keywords (PBSt
 /// Checks the login, then fills every code list for the community directory in one response. A
 /// failed login returns only the status and message.
 /// </summary>
-[PBFunction("ws_get_community_dir_codes",PBFunctionType.RPCFUNCTION)]
+[PBFunction("ws_get_community_dir_codes",PBFunctionType.External)]
 public virtual c__com_directory_list ws_get_community_dir_codes (PBString user_id , PBString password )
 {
 	PBLong i_row = PBLong.DefaultValue;
@@ -139,7 +139,7 @@ public virtual c__com_directory_list ws_get_community_dir_codes (PBString user_i
 		// fetched with SQLCode 0 are stored.
 		do {
 			IPBValue[] l_code_values = new IPBValue[]{l_code_code,l_code_desc,l_code_type};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, code_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), new PBDataType[]{PBDataType.StringClass,PBDataType.StringClass,PBDataType.StringClass}, l_code_values);
+			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, code_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String}, l_code_values);
 			l_code_code = (PBString)l_code_values[0];
 			l_code_desc = (PBString)l_code_values[1];
 			l_code_type = (PBString)l_code_values[2];
@@ -178,7 +178,7 @@ public virtual c__com_directory_list ws_get_community_dir_codes (PBString user_i
 		// from the join.
 		do {
 			IPBValue[] l_fac_values = new IPBValue[]{l_facility_id,l_address_id,l_facility_name,l_facility_no,l_facility_type};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, fac_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), new PBDataType[]{PBDataType.IntegerClass,PBDataType.IntegerClass,PBDataType.StringClass,PBDataType.StringClass,PBDataType.StringClass}, l_fac_values);
+			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, fac_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String}, l_fac_values);
 			l_facility_id = (PBLong)l_fac_values[0];
 			l_address_id = (PBLong)l_fac_values[1];
 			l_facility_name = (PBString)l_fac_values[2];
@@ -208,7 +208,7 @@ public virtual c__com_directory_list ws_get_community_dir_codes (PBString user_i
 		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, loc_cur);
 		do {
 			IPBValue[] l_loc_values = new IPBValue[]{l_locality_id,l_locality,l_postcode};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, loc_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.NEXT), new PBDataType[]{PBDataType.StringClass,PBDataType.StringClass,PBDataType.StringClass}, l_loc_values);
+			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, loc_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String}, l_loc_values);
 			l_locality_id = (PBString)l_loc_values[0];
 			l_locality = (PBString)l_loc_values[1];
 			l_postcode = (PBString)l_loc_values[2];

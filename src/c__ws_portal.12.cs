@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 public partial class c__ws_portal : PBNonVisualObject
 {
     #region methods
-    [PBFunction("ws_add_portal_request_notes", PBModifier.Public, PBFunctionType.FunctionMain)]
+    [PBFunction("ws_add_portal_request_notes", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__ws_result ws_add_portal_request_notes(PBString user_id, PBString password, c__notes_input a_notes_input)
     {
         PBLong li_ws_status = PBLong.DefaultValue;
@@ -290,7 +290,7 @@ public partial class c__ws_portal : PBNonVisualObject
         return ln_ws_result;
     }
 
-    [PBFunction("ws_maint_community_directory", PBModifier.Public, PBFunctionType.FunctionMain)]
+    [PBFunction("ws_maint_community_directory", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__ws_result ws_maint_community_directory(PBString user_id, PBString password, c__com_directory_input com_dir_input, PBString mode, PBString act_type)
     {
         PBLong li_ws_status = PBLong.DefaultValue;

@@ -112,8 +112,8 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                 new Sybase.PowerBuilder.IPBValue[] { ls_systemtype },
                 lv_outputs,
                 new Sybase.PowerBuilder.PBDataType[] {
-                    Sybase.PowerBuilder.PBDataType.STRING, 
-                    Sybase.PowerBuilder.PBDataType.STRING
+                    Sybase.PowerBuilder.PBDataType.String, 
+                    Sybase.PowerBuilder.PBDataType.String
                 },
                 c__traveller.GetCurrentApplication().sqlca);
 #pragma warning restore
@@ -162,16 +162,16 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                 new Sybase.PowerBuilder.IPBValue[] { request_id },
                 lv_outputs,
                 new Sybase.PowerBuilder.PBDataType[] {
-                    Sybase.PowerBuilder.PBDataType.DATETIME, 
-                    Sybase.PowerBuilder.PBDataType.STRING, 
-                    Sybase.PowerBuilder.PBDataType.STRING, 
-                    Sybase.PowerBuilder.PBDataType.STRING, 
-                    Sybase.PowerBuilder.PBDataType.DATETIME, 
-                    Sybase.PowerBuilder.PBDataType.DATETIME, 
-                    Sybase.PowerBuilder.PBDataType.LONG, 
-                    Sybase.PowerBuilder.PBDataType.LONG, 
-                    Sybase.PowerBuilder.PBDataType.STRING, 
-                    Sybase.PowerBuilder.PBDataType.STRING
+                    Sybase.PowerBuilder.PBDataType.DateTime, 
+                    Sybase.PowerBuilder.PBDataType.String, 
+                    Sybase.PowerBuilder.PBDataType.String, 
+                    Sybase.PowerBuilder.PBDataType.String, 
+                    Sybase.PowerBuilder.PBDataType.DateTime, 
+                    Sybase.PowerBuilder.PBDataType.DateTime, 
+                    Sybase.PowerBuilder.PBDataType.Long, 
+                    Sybase.PowerBuilder.PBDataType.Long, 
+                    Sybase.PowerBuilder.PBDataType.String, 
+                    Sybase.PowerBuilder.PBDataType.String
                 },
                 c__traveller.GetCurrentApplication().sqlca);
 #pragma warning restore
@@ -207,7 +207,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                             }),
                         new Sybase.PowerBuilder.IPBValue[] { ls_service_code, ls_request_code },
                         lv_outputs,
-                        new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING },
+                        new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String },
                         c__traveller.GetCurrentApplication().sqlca);
 #pragma warning restore
                     ls_desc = (Sybase.PowerBuilder.PBString)lv_outputs[0];
@@ -230,7 +230,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                             }),
                         new Sybase.PowerBuilder.IPBValue[] { ls_service_code, ls_request_code, ls_function_code },
                         lv_outputs,
-                        new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING },
+                        new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String },
                         c__traveller.GetCurrentApplication().sqlca);
 #pragma warning restore
                     ls_desc = (Sybase.PowerBuilder.PBString)lv_outputs[0];
@@ -274,7 +274,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                             }),
                         new Sybase.PowerBuilder.IPBValue[] { ls_status },
                         lv_outputs,
-                        new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING },
+                        new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String },
                         c__traveller.GetCurrentApplication().sqlca);
 #pragma warning restore
                     ls_state_txt = (Sybase.PowerBuilder.PBString)lv_outputs[0];
@@ -328,14 +328,14 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                                 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                             },
                             Sybase.PowerBuilder.DB.DBFetchDirection.Next),
-                        new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.LONG, 
-                            Sybase.PowerBuilder.PBDataType.DATETIME, 
-                            Sybase.PowerBuilder.PBDataType.STRING, 
-                            Sybase.PowerBuilder.PBDataType.STRING, 
-                            Sybase.PowerBuilder.PBDataType.STRING, 
-                            Sybase.PowerBuilder.PBDataType.STRING, 
-                            Sybase.PowerBuilder.PBDataType.STRING, 
-                            Sybase.PowerBuilder.PBDataType.STRING
+                        new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long, 
+                            Sybase.PowerBuilder.PBDataType.DateTime, 
+                            Sybase.PowerBuilder.PBDataType.String, 
+                            Sybase.PowerBuilder.PBDataType.String, 
+                            Sybase.PowerBuilder.PBDataType.String, 
+                            Sybase.PowerBuilder.PBDataType.String, 
+                            Sybase.PowerBuilder.PBDataType.String, 
+                            Sybase.PowerBuilder.PBDataType.String
                         }, 
                         lv_outputs);
                     ll_action_id = (Sybase.PowerBuilder.PBLong)lv_outputs[0];
@@ -438,11 +438,11 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                                 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                             },
                             Sybase.PowerBuilder.DB.DBFetchDirection.Next),
-                        new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.LONG, 
-                            Sybase.PowerBuilder.PBDataType.STRING, 
-                            Sybase.PowerBuilder.PBDataType.DATETIME, 
-                            Sybase.PowerBuilder.PBDataType.STRING, 
-                            Sybase.PowerBuilder.PBDataType.STRING
+                        new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long, 
+                            Sybase.PowerBuilder.PBDataType.String, 
+                            Sybase.PowerBuilder.PBDataType.DateTime, 
+                            Sybase.PowerBuilder.PBDataType.String, 
+                            Sybase.PowerBuilder.PBDataType.String
                         }, 
                         lv_outputs);
                     ll_comment_id = (Sybase.PowerBuilder.PBLong)lv_outputs[0];
@@ -511,8 +511,8 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                                             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                                         },
                                         Sybase.PowerBuilder.DB.DBFetchDirection.Next),
-                                    new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.STRING, 
-                                        Sybase.PowerBuilder.PBDataType.STRING
+                                    new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, 
+                                        Sybase.PowerBuilder.PBDataType.String
                                     }, 
                                     lv_outputs);
                                 ls_new_grp = (Sybase.PowerBuilder.PBString)lv_outputs[0];

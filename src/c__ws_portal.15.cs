@@ -8,7 +8,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 	///<summary>
 	///add, modify and delete traveller reminders
 	///</summary>
-	[PBFunctionAttribute("ws_maint_reminder", PBModifier.Normal, PBFunctionType.Function)]
+	[PBFunctionAttribute("ws_maint_reminder", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__ws_result ws_maint_reminder(PBString user_id, PBString password, c__remind_input remind_inp, PBString mode) {
 		#region Local variable declaration and default value assignments
 

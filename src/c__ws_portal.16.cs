@@ -1,10 +1,10 @@
-[Sybase.PowerBuilder.PBGroup("ws_portal", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
+[Sybase.PowerBuilder.PBGroup("ws_portal", Sybase.PowerBuilder.PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
 public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
     /// <summary>
     /// Returns a single reminder's details after validating the portal login. Login failures are
     /// reported through details.ws_status and details.ws_message.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunction("ws_get_reminders_details", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunction("ws_get_reminders_details", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual c__remind_details ws_get_reminders_details(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBString reminder_guid) {
         Sybase.PowerBuilder.PBLong status = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBLong row_count = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -59,7 +59,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                     fetch_values[6] = (Sybase.PowerBuilder.IPBValue)remind_guid;
                     // The seven output types and the fetch_values slots must stay in the same
                     // order as the seven columns in the cursor's select list.
-                    Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, reminder_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, (Sybase.PowerBuilder.DB.DBFetchDirection)1), new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)4, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)8, (Sybase.PowerBuilder.PBDataType)8, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10 }, fetch_values);
+                    Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, reminder_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, fetch_values);
                     remind_date = (Sybase.PowerBuilder.PBDateTime)fetch_values[0];
                     remind_type = (Sybase.PowerBuilder.PBString)fetch_values[1];
                     remind_text = (Sybase.PowerBuilder.PBString)fetch_values[2];
@@ -103,7 +103,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
     /// Records a knowledge-base entry for one assigned action of a request, tagged with the
     /// caller's responsible code. The request codes are copied into the entry at write time.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunction("ws_add_knowledge", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunction("ws_add_knowledge", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual c__ws_result ws_add_knowledge(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBString knowledge_txt, Sybase.PowerBuilder.PBLong request_id, Sybase.PowerBuilder.PBLong action_id) {
         Sybase.PowerBuilder.PBLong status = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBLong message_pos = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -141,7 +141,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                 // The user id is matched case-insensitively against sr_responsible. If no row
                 // matches, responsible_code keeps its default value and the insert still goes
                 // ahead with it.
-                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)user_id }, responsible_values, new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)user_id }, responsible_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 responsible_code = (Sybase.PowerBuilder.PBString)responsible_values[0];
                 // Today() and Now() are combined into one timestamp, which is stored as pknow_dt.
                 know_date = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Today(), Sybase.PowerBuilder.PBSystemFunctions.Now());
@@ -156,7 +156,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                 request_args[1] = (Sybase.PowerBuilder.IPBValue)action_id;
                 // The join requires both the request and the given action under it. If nothing
                 // matches or the select fails, no entry is inserted and an error status is returned.
-                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select service_code,request_code,function_code,reason_assigned,outcome_code     from sr_requests    join sr_assigned_to on sr_requests.request_id = sr_assigned_to.request_id    where sr_requests.request_id = ", "    and sr_assigned_to.action_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)request_id, (Sybase.PowerBuilder.IPBValue)action_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), request_args, request_values, new Sybase.PowerBuilder.PBDataType[] { (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10, (Sybase.PowerBuilder.PBDataType)10 }, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select service_code,request_code,function_code,reason_assigned,outcome_code     from sr_requests    join sr_assigned_to on sr_requests.request_id = sr_assigned_to.request_id    where sr_requests.request_id = ", "    and sr_assigned_to.action_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)request_id, (Sybase.PowerBuilder.IPBValue)action_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), request_args, request_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 service_code = (Sybase.PowerBuilder.PBString)request_values[0];
                 request_code = (Sybase.PowerBuilder.PBString)request_values[1];
                 function_code = (Sybase.PowerBuilder.PBString)request_values[2];

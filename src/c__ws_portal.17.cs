@@ -11,7 +11,7 @@ public partial class c__ws_portal : PBNonVisualObject
 
 #region User Functions 
 
-    [PBFunction("ws_get_portal_service_links", PBModifier.Public, PBFunctionType.User)]
+    [PBFunction("ws_get_portal_service_links", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__portal_services_list ws_get_portal_service_links(PBString user_id, PBString password)
 	{
 		// Local variables
@@ -80,7 +80,7 @@ public partial class c__ws_portal : PBNonVisualObject
 			out_values = new IPBValue[] { pos_val };
 			// The request count uses the application transaction before any cursor is open. A
 			// count of zero means no Activity entry is added.
-			PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new []{"select count (n.request_id)    from sr_req_names n    join sr_requests r on n.request_id = r.request_id    where n.name_id = ", " "}, new IPBValue[] { name_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { name_id } , out_values , new PBDataType[] { PBDataType.INT }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new []{"select count (n.request_id)    from sr_req_names n    join sr_requests r on n.request_id = r.request_id    where n.name_id = ", " "}, new IPBValue[] { name_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { name_id } , out_values , new PBDataType[] { PBDataType.Int }, c__traveller.GetCurrentApplication().sqlca);
 			pos_val = (PBLong)out_values[0];
 			if ((bool) (pos_val > 0) )
 			{
@@ -108,7 +108,7 @@ public partial class c__ws_portal : PBNonVisualObject
 			do
 			{
 				out_values = new IPBValue[] { link_key };
-				PBSQL.Fetch( PBSession.CurrentSession.rtthis, portal_communities, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.STRING }, out_values);
+				PBSQL.Fetch( PBSession.CurrentSession.rtthis, portal_communities, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, out_values);
 				link_key = (PBString)out_values[0];
 				if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0) )
 				{
@@ -116,7 +116,7 @@ public partial class c__ws_portal : PBNonVisualObject
 					// empty and the link is skipped, rather than reusing the previous row's name.
 					organise_name = new PBString("");
 					out_values = new IPBValue[] { organise_name, cd_status };
-					PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new []{"select organise_name,cd_status     from sr_cd_list_det    where cd_ldet_guid = ", " "}, new IPBValue[] { link_key }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { link_key } , out_values , new PBDataType[] { PBDataType.STRING ,PBDataType.STRING }, current_sqlca);
+					PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new []{"select organise_name,cd_status     from sr_cd_list_det    where cd_ldet_guid = ", " "}, new IPBValue[] { link_key }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { link_key } , out_values , new PBDataType[] { PBDataType.String ,PBDataType.String }, current_sqlca);
 					organise_name = (PBString)out_values[0];
 					cd_status = (PBString)out_values[1];
 					// When the link is not in the listed details, the raw details table is tried
@@ -124,7 +124,7 @@ public partial class c__ws_portal : PBNonVisualObject
 					if ((bool) (current_sqlca.SQLCode != 0) )
 					{
 						out_values = new IPBValue[] { organise_name, cd_status };
-						PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new []{"select organise_name,cd_status     from sr_cd_raw_det    where cd_ldet_guid = ", " "}, new IPBValue[] { link_key }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { link_key } , out_values , new PBDataType[] { PBDataType.STRING ,PBDataType.STRING }, current_sqlca);
+						PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new []{"select organise_name,cd_status     from sr_cd_raw_det    where cd_ldet_guid = ", " "}, new IPBValue[] { link_key }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { link_key } , out_values , new PBDataType[] { PBDataType.String ,PBDataType.String }, current_sqlca);
 						organise_name = (PBString)out_values[0];
 						cd_status = (PBString)out_values[1];
 					}
@@ -156,7 +156,7 @@ public partial class c__ws_portal : PBNonVisualObject
 			do
 			{
 				out_values = new IPBValue[] { link_key };
-				PBSQL.Fetch( PBSession.CurrentSession.rtthis, portal_businesses, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.STRING }, out_values);
+				PBSQL.Fetch( PBSession.CurrentSession.rtthis, portal_businesses, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, out_values);
 				link_key = (PBString)out_values[0];
 				// This loop follows the same fetch rules as the community loop. Business names
 				// come from sr_new_name, where the link key is compared to name_id.
@@ -165,7 +165,7 @@ public partial class c__ws_portal : PBNonVisualObject
 					organise_name = new PBString("");
 
 					out_values = new IPBValue[] { organise_name };
-					PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new []{"select company_name     from sr_new_name    where name_id = ", " "}, new IPBValue[] { link_key }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { link_key } , out_values , new PBDataType[] { PBDataType.STRING }, current_sqlca);
+					PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new []{"select company_name     from sr_new_name    where name_id = ", " "}, new IPBValue[] { link_key }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { link_key } , out_values , new PBDataType[] { PBDataType.String }, current_sqlca);
 					organise_name = (PBString)out_values[0];
 					if ((bool) (organise_name != new PBString("")) )
 					{
@@ -191,7 +191,7 @@ public partial class c__ws_portal : PBNonVisualObject
 			out_values = new IPBValue[] { lstr_sys_prop };
 			// The system property flag is read once before the link cursor opens, so the loop can
 			// test it on every row without another query.
-			PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new []{"select sys_property     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null , out_values , new PBDataType[] { PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new []{"select sys_property     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null , out_values , new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			lstr_sys_prop = (PBString)out_values[0];
 
 			// This cursor returns every active link for the portal, but only PROPERTY rows are
@@ -207,7 +207,7 @@ public partial class c__ws_portal : PBNonVisualObject
 			do
 			{
 				out_values = new IPBValue[] { link_key, service_name };
-				PBSQL.Fetch( PBSession.CurrentSession.rtthis, portal_links, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.STRING ,PBDataType.STRING }, out_values);
+				PBSQL.Fetch( PBSession.CurrentSession.rtthis, portal_links, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String ,PBDataType.String }, out_values);
 				link_key = (PBString)out_values[0];
 				service_name = (PBString)out_values[1];
 				if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0) )

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_portal : PBNonVisualObject
 {
-	[PBFunction("ws_get_portal_services_list", PBModifier.Public, PBFunctionType.Instance)]
+	[PBFunction("ws_get_portal_services_list", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__portal_property_list ws_get_portal_services_list(PBString user_id, PBString password, PBString service_id, PBString ext_id, c__pr_assoc_details_input a_assoc_details)
 	{
 		PBLong li_status = PBLong.DefaultValue;
@@ -59,7 +59,7 @@ public partial class c__ws_portal : PBNonVisualObject
 					IPBValue[] lv_links = new IPBValue[1] { ll_links };
 					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3] { @"select count(*)     from sr_portal_link    where upper(service_name) = 'PROPERTY' and active_ind = 'Y' and portal_id = ", "    and link_key = ", " " }, new IPBValue[2] { ls_portal_id, ext_id }), new[] { new DBOutputVarInfo(false) }), new IPBValue[2] { ls_portal_id, ext_id }
 					, lv_links
-					, new[] { PBDataType.PBLong }, c__traveller.GetCurrentApplication().sqlca);
+					, new[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 					ll_links = (PBLong)lv_links[0];
 				}
 				if( (PBBoolean)(PBSystemFunctions.Long(ext_id) > (PBLong)0 && ll_links > (PBLong)0) )
@@ -103,7 +103,7 @@ public partial class c__ws_portal : PBNonVisualObject
 						while( true )
 						{
 							IPBValue[] lv_fetch = new IPBValue[1] { ls_cd_guid };
-							PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_organise_link, new DBStatement(new[] { new DBOutputVarInfo(false) }, DBFetchDirection.Forward), new[] { PBDataType.PBString }, lv_fetch);
+							PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_organise_link, new DBStatement(new[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new[] { PBDataType.String }, lv_fetch);
 							ls_cd_guid = (PBString)lv_fetch[0];
 							if( (PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0) ) break;
 							if( (PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0) )
@@ -113,7 +113,7 @@ public partial class c__ws_portal : PBNonVisualObject
 								IPBValue[] lv_list = new IPBValue[2] { ls_organise_name, ls_statu };
 								PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { @"select organise_name,cd_status     from sr_cd_list_det    where cd_ldet_guid = ", " " }, new IPBValue[1] { ls_cd_guid }), new[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false) }), new IPBValue[1] { ls_cd_guid }
 								, lv_list
-								, new[] { PBDataType.PBString,PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+								, new[] { PBDataType.String,PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 								ls_organise_name = (PBString)lv_list[0];
 								ls_statu = (PBString)lv_list[1];
 								if( (PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0) )
@@ -121,7 +121,7 @@ public partial class c__ws_portal : PBNonVisualObject
 									IPBValue[] lv_raw = new IPBValue[2] { ls_organise_name, ls_statu };
 									PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { @"select organise_name,cd_status     from sr_cd_raw_det    where cd_ldet_guid = ", " " }, new IPBValue[1] { ls_cd_guid }), new[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false) }), new IPBValue[1] { ls_cd_guid }
 									, lv_raw
-									, new[] { PBDataType.PBString,PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+									, new[] { PBDataType.String,PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 									ls_organise_name = (PBString)lv_raw[0];
 									ls_statu = (PBString)lv_raw[1];
 								}
@@ -148,7 +148,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		return lo_portal_property_list;
 	}
 
-	[PBFunction("ws_get_community_dir_details", PBModifier.Public, PBFunctionType.Instance)]
+	[PBFunction("ws_get_community_dir_details", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__com_directory_details ws_get_community_dir_details(PBString user_id, PBString password, PBString com_dir_guid, PBString mode, PBString cd_status)
 	{
 		PBLong li_status = PBLong.DefaultValue;

@@ -6,10 +6,10 @@ using Sybase.PowerBuilder.Web;
 using static Sybase.PowerBuilder.PBSystemFunctions;
 using static c__traveller;
 
-[PBGroup("ws_portal", PBGroupType.PowerObject, @"c:\devt\merit\belnenor\traveller.pbl")]
+[PBGroup("ws_portal", PBGroupType.UserObject, @"c:\devt\merit\belnenor\traveller.pbl")]
 public partial class c__ws_portal : PBNonVisualObject
 {
-    [PBFunction("ws_add_chat_log", PBModifier.Public, PBFunctionType.PBFunction)]
+    [PBFunction("ws_add_chat_log", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__ws_result ws_add_chat_log(PBString user_id, PBString password, c__chat_input chat_input_dets)
     {
         PBLong ll_portal_login_result=PBLong.DefaultValue;

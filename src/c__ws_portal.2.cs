@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__ws_portal : PBNonVisualObject
 {
-[PBFunctionAttribute("of_get_request_type",PBModifier.PUBLIC,PBFunctionType.INSTANCE)]
+[PBFunctionAttribute("of_get_request_type",PBModifier.Public,PBFunctionType.Function)]
 public virtual PBString of_get_request_type(
 	PBString a_service_code,
 	PBString a_request_code)
@@ -30,7 +30,7 @@ public virtual PBString of_get_request_type(
 	IPBValue[] param1 = new IPBValue[1];
 	param1[0] = (IPBValue)(object)ls_srf_type;
 	
-	PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select request_name     from sr_request_types    WHERE service_code = ","    AND request_code = "," "}, new IPBValue[] { (IPBValue)(object)ls_service_code,(IPBValue)(object)ls_request_code} ),new DBOutputVarInfo[] { new DBOutputVarInfo(false)} ), new IPBValue[] { (IPBValue)(object)ls_service_code,(IPBValue)(object)ls_request_code}, param1,new PBDataType[] { PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select request_name     from sr_request_types    WHERE service_code = ","    AND request_code = "," "}, new IPBValue[] { (IPBValue)(object)ls_service_code,(IPBValue)(object)ls_request_code} ),new DBOutputVarInfo[] { new DBOutputVarInfo(false)} ), new IPBValue[] { (IPBValue)(object)ls_service_code,(IPBValue)(object)ls_request_code}, param1,new PBDataType[] { PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 	
 	ls_srf_type = (PBString)(object)param1[0];
 	ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -54,7 +54,7 @@ public virtual PBString of_get_request_type(
 	
 }
 
-[PBFunctionAttribute("of_get_function_type",PBModifier.PUBLIC,PBFunctionType.INSTANCE)]
+[PBFunctionAttribute("of_get_function_type",PBModifier.Public,PBFunctionType.Function)]
 public virtual PBString of_get_function_type(
 	PBString a_service_code,
 	PBString a_request_code,
@@ -74,7 +74,7 @@ public virtual PBString of_get_function_type(
 		IPBValue[] param1 = new IPBValue[1];
 		param1[0] = (IPBValue)(object)ls_srf_type;
 		
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select function_name     from sr_request_fncts    WHERE service_code = ","    AND request_code = ","    AND function_code = "," "}, new IPBValue[] { (IPBValue)(object)a_service_code,(IPBValue)(object)a_request_code,(IPBValue)(object)a_function_code} ),new DBOutputVarInfo[] { new DBOutputVarInfo(false)} ), new IPBValue[] { (IPBValue)(object)a_service_code,(IPBValue)(object)a_request_code,(IPBValue)(object)a_function_code}, param1,new PBDataType[] { PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select function_name     from sr_request_fncts    WHERE service_code = ","    AND request_code = ","    AND function_code = "," "}, new IPBValue[] { (IPBValue)(object)a_service_code,(IPBValue)(object)a_request_code,(IPBValue)(object)a_function_code} ),new DBOutputVarInfo[] { new DBOutputVarInfo(false)} ), new IPBValue[] { (IPBValue)(object)a_service_code,(IPBValue)(object)a_request_code,(IPBValue)(object)a_function_code}, param1,new PBDataType[] { PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		
 		ls_srf_type = (PBString)(object)param1[0];
 		ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -96,7 +96,7 @@ public virtual PBString of_get_function_type(
 
 }
 
-[PBFunctionAttribute("of_get_srf_desc",PBModifier.PUBLIC,PBFunctionType.INSTANCE)]
+[PBFunctionAttribute("of_get_srf_desc",PBModifier.Public,PBFunctionType.Function)]
 public virtual PBString of_get_srf_desc(
 	PBString a_service_code,
 	PBString a_request_code,
@@ -141,7 +141,7 @@ public virtual PBString of_get_srf_desc(
 	return ls_return;
 }
 
-[PBFunctionAttribute("ws_get_portal_notifications",PBModifier.PUBLIC,PBFunctionType.INSTANCE)]
+[PBFunctionAttribute("ws_get_portal_notifications",PBModifier.Public,PBFunctionType.Function)]
 public virtual c__customer_notifications ws_get_portal_notifications(
 	PBString user_id,
 	PBString password)
@@ -191,7 +191,7 @@ public virtual c__customer_notifications ws_get_portal_notifications(
 		// Looks up the customer's name_id from the portal id carried in s_portal_id. If no row
 		// matches, ll_name_id keeps its initial value and notes are fetched for that id; the
 		// SQLCode read here is not checked.
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select name_id     from sr_portal_user    where portal_id = "," "}, new IPBValue[] { (IPBValue)(object)lc_message} ),new DBOutputVarInfo[] { new DBOutputVarInfo(false)} ), new IPBValue[] { (IPBValue)(object)lc_message}, param2,new PBDataType[] { PBDataType.LONG}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select name_id     from sr_portal_user    where portal_id = "," "}, new IPBValue[] { (IPBValue)(object)lc_message} ),new DBOutputVarInfo[] { new DBOutputVarInfo(false)} ), new IPBValue[] { (IPBValue)(object)lc_message}, param2,new PBDataType[] { PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 		
 		ll_name_id = (PBLong)(object)param2[0];
 		ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;

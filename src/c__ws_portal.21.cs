@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_portal : PBNonVisualObject
 {
-    [PBFunction("ws_get_appt_dates", PBModifier.Public, PBFunctionType.InstanceFunction)]
+    [PBFunction("ws_get_appt_dates", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__appt_date_list ws_get_appt_dates(PBString user_id, PBString password, PBString appt_reason, PBString appt_type)
     {
         PBLong ws_status = PBLong.DefaultValue;
@@ -56,7 +56,7 @@ public partial class c__ws_portal : PBNonVisualObject
                 {
                     IPBValue[] temp;
                     temp = new IPBValue[]{appt_guids, appt_location, appt_max};
-                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_appt_avail, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false) /* appt_guid */, new DBOutputVarInfo(false) /* appt_location */, new DBOutputVarInfo(false) /* appt_max_slot */}, DBFetchDirection.Next), new PBDataType[]{PBDataType.PBString, PBDataType.PBString, PBDataType.PBLong}, temp);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_appt_avail, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false) /* appt_guid */, new DBOutputVarInfo(false) /* appt_location */, new DBOutputVarInfo(false) /* appt_max_slot */}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.Long}, temp);
                     appt_guids = (PBString) temp[0];
                     appt_location = (PBString) temp[1];
                     appt_max = (PBLong) temp[2];
@@ -75,7 +75,7 @@ public partial class c__ws_portal : PBNonVisualObject
                         {
                             IPBValue[] temp1;
                             temp1 = new IPBValue[]{appd_guid, appd_dt, appd_cnt};
-                            PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_appt_dates, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false) /* appd_guid */, new DBOutputVarInfo(false) /* appd_dt */, new DBOutputVarInfo(false) /* appd_cnt */}, DBFetchDirection.Next), new PBDataType[]{PBDataType.PBString, PBDataType.PBDateTime, PBDataType.PBLong}, temp1);
+                            PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_appt_dates, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false) /* appd_guid */, new DBOutputVarInfo(false) /* appd_dt */, new DBOutputVarInfo(false) /* appd_cnt */}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.DateTime, PBDataType.Long}, temp1);
                             appd_guid = (PBString) temp1[0];
                             appd_dt = (PBDateTime) temp1[1];
                             appd_cnt = (PBLong) temp1[2];

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 public partial class c__ws_portal : PBNonVisualObject
 {
 
-    [ PBFunction( "ws_portal_to_submit", 0, PBFunctionType.PBFT_FUNCTION ) ]
+    [ PBFunction( "ws_portal_to_submit", 0, PBFunctionType.Function ) ]
     public virtual PBString ws_portal_to_submit( PBString user_id, PBString password, PBInt quest_no, PBString quest_answer )
     {
         PBLong li_rc = PBLong.DefaultValue;
@@ -104,7 +104,7 @@ public partial class c__ws_portal : PBNonVisualObject
     }  // ws_portal_to_submit
     //----------------------------------------------------------------------------
 
-    [PBFunction("ws_prep_pw_reset", 0, PBFunctionType.PBFT_FUNCTION)]
+    [PBFunction("ws_prep_pw_reset", 0, PBFunctionType.Function)]
     public virtual c__portal_pw_reset ws_prep_pw_reset(PBString user_id)
     {
         PBLong li_rc = PBLong.DefaultValue;
@@ -188,7 +188,7 @@ public partial class c__ws_portal : PBNonVisualObject
         return lnv_reset_data;
     }  // ws_prep_pw_reset
 
-    [PBFunction("ws_portal_pw_reset", 0, PBFunctionType.PBFT_FUNCTION)]
+    [PBFunction("ws_portal_pw_reset", 0, PBFunctionType.Function)]
     public virtual c__portal_pw_reset ws_portal_pw_reset(PBString user_id, PBString answer_txt)
     {
         PBLong li_rc = PBLong.DefaultValue;
@@ -276,7 +276,7 @@ public partial class c__ws_portal : PBNonVisualObject
         return lnv_reset_data;  // message to get back out to user and REST client program to do something with.
     }
 
-	[PBFunction("ws_portal_pw_new", 0, PBFunctionType.PBFT_FUNCTION)]
+	[PBFunction("ws_portal_pw_new", 0, PBFunctionType.Function)]
 	public virtual c__portal_pw_reset ws_portal_pw_new(PBString user_id, PBString new_password)
 	{
 		PBLong li_rc = PBLong.DefaultValue;

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder;
 #pragma warning disable 109
 
   public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
-    [Sybase.PowerBuilder.PBFunctionAttribute(@"ws_get_portal_properties",Sybase.PowerBuilder.PBModifier.Public,Sybase.PowerBuilder.PBFunctionType.UserFunction)]
+    [Sybase.PowerBuilder.PBFunctionAttribute(@"ws_get_portal_properties",Sybase.PowerBuilder.PBModifier.Public,Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual c__portal_property_list ws_get_portal_properties(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password)
     {
       Sybase.PowerBuilder.PBLong ll_ws_status = Sybase.PowerBuilder.PBLong.DefaultValue;

@@ -11,13 +11,13 @@ public partial class c__ws_portal : PBNonVisualObject
 	/// <summary>
 	/// This is the data type given for each fetched string column.
 	/// </summary>
-	private static readonly PBDataType pbstring = (PBDataType)10;
+	private static readonly PBDataType pbstring = PBDataType.String;
 	/// <summary>
 	/// This fetch direction is used to read the cursor one row at a time.
 	/// </summary>
-	private static readonly DBFetchDirection fetch_next = (DBFetchDirection)1;
+	private static readonly DBFetchDirection fetch_next = DBFetchDirection.Next;
 	
-	[PBFunction("ws_get_propsys_addr_details", PBModifier.@public, PBFunctionType.function)]
+	[PBFunction("ws_get_propsys_addr_details", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__prop_rating_list ws_get_propsys_addr_details(PBString user_id, PBString password, PBLong address_id, PBLong address_ctr, PBString property_no)
 	{
 		PBLong ll_status = PBLong.DefaultValue;
@@ -180,7 +180,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		return ln_prop_rating_list;
 	}
 	
-	[PBFunction("ws_get_prop_associations", PBModifier.@public, PBFunctionType.function)]
+	[PBFunction("ws_get_prop_associations", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__assoc_sum_list ws_get_prop_associations(PBString user_id, PBString password, PBLong address_id, PBLong address_ctr, PBString property_no)
 	{
 		PBLong ll_status = PBLong.DefaultValue;
@@ -231,7 +231,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		return ln_assoc_sum_list;
 	}
 	
-	[PBFunction("ws_get_prop_assoction_details", PBModifier.@public, PBFunctionType.function)]
+	[PBFunction("ws_get_prop_assoction_details", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__pr_assoc_details_list ws_get_prop_assoction_details(PBString user_id, PBString password, c__pr_assoc_details_input search_params)
 	{
 		PBLong ll_status = PBLong.DefaultValue;
@@ -268,7 +268,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		return ln_assoc_details_list;
 	}
 	
-	[PBFunction("ws_get_portal_services", PBModifier.@public, PBFunctionType.function)]
+	[PBFunction("ws_get_portal_services", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__portal_services_list ws_get_portal_services(PBString user_id, PBString password)
 	{
 		PBLong ll_status = PBLong.DefaultValue;

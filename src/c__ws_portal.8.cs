@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_portal : PBNonVisualObject
 {
-	[PBFunctionAttribute("ws_add_portal_comment", PBModifier.Public, PBFunctionType.UserDefinedFunction)]
+	[PBFunctionAttribute("ws_add_portal_comment", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__ws_result ws_add_portal_comment(PBString user_id, PBString password, PBLong request_id, PBString comment_txt)
 	{
 		PBLong l_result = PBLong.DefaultValue;

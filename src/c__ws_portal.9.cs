@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[Sybase.PowerBuilder.PBGroupAttribute("ws_portal", (Sybase.PowerBuilder.PBGroupType)2, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("ws_portal", Sybase.PowerBuilder.PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
 public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 {
 	/// <summary>
@@ -11,7 +11,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 	/// message. If the request cannot be created, the defaults of the result structure are
 	/// returned.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("ws_add_new_portal_service", Sybase.PowerBuilder.PBModifier.None, (Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("ws_add_new_portal_service", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
 
 	public virtual c__ws_result ws_add_new_portal_service(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, c__portal_new_service_input new_service)
 	{
@@ -124,7 +124,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 					new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), 
 					new IPBValue[] {lstr_type}, 
 					lp3_PBL_Stringarg, 
-					new PBDataType[] {(PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+					new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			// The output values are read back from the argument array after the select, because
 			// the select writes its results into that array and not into the original variables.
 			lstr_entry_type=(PBString)lp3_PBL_Stringarg[0];
@@ -163,7 +163,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 					new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), 
 					new IPBValue[] {ld_name_id}, 
 					lp10_PBL_Stringarg, 
-					new PBDataType[] {(PBDataType)10, (PBDataType)10, (PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+					new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					lstr_surname=(PBString)lp10_PBL_Stringarg[0];
 					lstr_given_name=(PBString)lp10_PBL_Stringarg[1];
 					lstr_email_address=(PBString)lp10_PBL_Stringarg[2];

@@ -5,10 +5,10 @@ using Sybase.PowerBuilder.Web;
 using System;
 
 // ObjectType:Web service
-[PBGroup("ws_portal",PBGroupType.NonVisual,@"c:\devt\merit\belnenor\traveller.pbl",null)]
+[PBGroup("ws_portal",PBGroupType.UserObject,@"c:\devt\merit\belnenor\traveller.pbl",null)]
 public partial class c__ws_portal : PBNonVisualObject
 {
-	[PBFunction("ws_merit_login_v5",PBModifier.Local,PBFunctionType.None)]
+	[PBFunction("ws_merit_login_v5",PBModifier.Local,PBFunctionType.Other)]
 	public virtual c__merit_login ws_merit_login_v5(PBString user_id, PBString password, PBString server, PBString database, PBString db_user, PBString db_pwd, PBString ojsyntax, PBString prop_server, PBString prop_database, PBString prop_db_user, PBString prop_db_pwd)
 	{
 		c__merit_login l_status = (c__merit_login)(object)((IPBSession)PBSession.GetCurrentSession()).CreateInstance(typeof(c__merit_login));
@@ -16,7 +16,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		return l_status;
 	}
 
-	[PBFunction("of_start_portal",PBModifier.Local,PBFunctionType.None)]
+	[PBFunction("of_start_portal",PBModifier.Local,PBFunctionType.Other)]
 	public virtual c__login_result of_start_portal(PBString user_id, PBString password)
 	{
 		PBLong l_sqlcode = PBLong.DefaultValue;
@@ -181,7 +181,7 @@ public partial class c__ws_portal : PBNonVisualObject
 	}
 
 
-	[PBFunction("of_get_address_txt",PBModifier.Local,PBFunctionType.None)]
+	[PBFunction("of_get_address_txt",PBModifier.Local,PBFunctionType.Other)]
 	public virtual PBString of_get_address_txt(PBLong a_addr_id)
 	{
 		PBLong l_status = PBLong.DefaultValue;
@@ -312,7 +312,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		return ls_ret;
 	}
 
-	[PBFunction("of_get_request_desc",PBModifier.Local,PBFunctionType.None)]
+	[PBFunction("of_get_request_desc",PBModifier.Local,PBFunctionType.Other)]
 	public virtual PBString of_get_request_desc(PBLong a_req_id)
 	{
 		PBString ls_part = PBString.DefaultValue;
@@ -370,7 +370,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		return ls_ret;
 	}
 
-	[PBFunction("of_get_service_type",PBModifier.Local,PBFunctionType.None)]
+	[PBFunction("of_get_service_type",PBModifier.Local,PBFunctionType.Other)]
 	public virtual PBString of_get_service_type(PBString a_service_code)
 	{
 		PBLong l_status = PBLong.DefaultValue;

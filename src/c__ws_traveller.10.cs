@@ -4,10 +4,10 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__ws_traveller : PBNonVisualObject
 {
-	private const PBModifier WsPrivateModifier = (PBModifier)2;
-	private const PBFunctionType WsSubroutineType = (PBFunctionType)4;
-	private static readonly PBDataType WsLongDataType = (PBDataType)8;
-	private static readonly PBDataType WsStringDataType = (PBDataType)10;
+	private const PBModifier WsPrivateModifier = PBModifier.Protected;
+	private const PBFunctionType WsSubroutineType = PBFunctionType.Function;
+	private static readonly PBDataType WsLongDataType = PBDataType.Long;
+	private static readonly PBDataType WsStringDataType = PBDataType.String;
 
 	[PBFunctionAttribute("ws_divide_parts", WsPrivateModifier, WsSubroutineType)]
 	private void ws_divide_parts(PBString a_param)

@@ -65,7 +65,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 					temp_statement_temp_0[0] = ls_segment_no;
 					IntPtr temp_reference_temp_0 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
 					DBStatement temp_fetch_temp_0 = new DBStatement(new DBStatement(new string[] {@"select sys_property     from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-					PBSQL.Select(temp_reference_temp_0, temp_fetch_temp_0, (IPBValue[]) null, temp_statement_temp_0, new PBDataType[] { PBDataType.CHAR }
+					PBSQL.Select(temp_reference_temp_0, temp_fetch_temp_0, (IPBValue[]) null, temp_statement_temp_0, new PBDataType[] { PBDataType.String }
 						, c__traveller.GetCurrentApplication().sqlca);
 					ls_segment_no = ((PBString) temp_statement_temp_0[0]);
 				}
@@ -87,7 +87,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 				DBStatement temp_fetch_temp_1 = new DBStatement(new DBStatement(new string[] {@"select street_code     from sr_unique_street    WHERE street_name = ", @" "}, new IPBValue[] { ls_street_name }), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}
 					);
 				PBSQL.Select(temp_reference_temp_1, temp_fetch_temp_1, new IPBValue[] { ls_street_name }
-					, temp_statement_temp_1, new PBDataType[] { PBDataType.CHAR }, c__traveller.GetCurrentApplication().sqlca)
+					, temp_statement_temp_1, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca)
 					;
 				ls_code = ((PBString) temp_statement_temp_1[0]);
 				li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -103,7 +103,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 				DBStatement temp_fetch_temp_2 = new DBStatement(new DBStatement(new string[] {@"select type_code     from sr_street_type    WHERE type_name = ", @" "}, new IPBValue[] { ls_street_type }), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}
 					);
 				PBSQL.Select(temp_reference_temp_2, temp_fetch_temp_2, new IPBValue[] { ls_street_type }
-					, temp_statement_temp_2, new PBDataType[] { PBDataType.CHAR }, c__traveller.GetCurrentApplication().sqlca)
+					, temp_statement_temp_2, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca)
 					;
 				ls_code = ((PBString) temp_statement_temp_2[0]);
 				li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -116,7 +116,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 				DBStatement temp_fetch_temp_3 = new DBStatement(new DBStatement(new string[] {@"select locality_code     from sr_locality    WHERE locality_name = ", @" "}, new IPBValue[] { ls_locality }), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}
 					);
 				PBSQL.Select(temp_reference_temp_3, temp_fetch_temp_3, new IPBValue[] { ls_locality }
-					, temp_statement_temp_3, new PBDataType[] { PBDataType.CHAR }, c__traveller.GetCurrentApplication().sqlca)
+					, temp_statement_temp_3, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca)
 					;
 				ls_code = ((PBString) temp_statement_temp_3[0]);
 				li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -146,7 +146,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						// Only the first row is fetched; when several street_detail rows match,
 						// whichever the database returns first wins.
 						DBStatement temp_fetch_temp_4 = new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next);
-						PBSQL.Fetch(temp_reference_temp_4, temp_cursor_temp_4, temp_fetch_temp_4, new PBDataType[] { PBDataType.LONG }, temp_statement_temp_4);
+						PBSQL.Fetch(temp_reference_temp_4, temp_cursor_temp_4, temp_fetch_temp_4, new PBDataType[] { PBDataType.Long }, temp_statement_temp_4);
 						li_found_str_id = ((PBLong) temp_statement_temp_4[0]);
 						// Any non-zero SQLCode, including "no rows", makes the found id 0 so the
 						// caller falls back to street id 0.
@@ -195,7 +195,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						dbstatement = new DBStatement(new DBStatement(new string[] {@"select property_no,address_ctr     from sr_new_address    where address_id = ", @" "}, new IPBValue[] { li_addr_id }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}
 							);
 						PBSQL.Select(temp_reference_temp_5, dbstatement, new IPBValue[] { li_addr_id }
-							, temp_statement_temp_5, new PBDataType[] { PBDataType.CHAR, PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca)
+							, temp_statement_temp_5, new PBDataType[] { PBDataType.String, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca)
 							;
 						ls_db_property_no = ((PBString) temp_statement_temp_5[0]);
 						li_prop_no = ((PBLong) temp_statement_temp_5[1]);

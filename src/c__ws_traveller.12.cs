@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
 [PBGroupAttribute("ws_traveller", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
 public partial class c__ws_traveller : PBNonVisualObject {
-    [PBFunctionAttribute("ws_set_traveller_propsys_db_connection", (PBModifier)PBModifier.PUBLIC, (PBFunctionType)PBFunctionType.INSTANCE)]
+    [PBFunctionAttribute("ws_set_traveller_propsys_db_connection", (PBModifier)PBModifier.Public, (PBFunctionType)PBFunctionType.Function)]
     public virtual c__db_connection_result ws_set_traveller_propsys_db_connection(PBString user_id, PBString password, PBString server, PBString database, PBString db_user, PBString db_pwd) {
         PBLong return_value;
         PBString l_ini;
@@ -23,7 +23,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         command_line = "";
         {
             IPBValue[] _T = { (IPBValue)command_line };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null, _T, new PBDataType[] { (PBDataType)PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null, _T, new PBDataType[] { (PBDataType)PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             command_line = (PBString)_T[0];
         }
         l_profile = Sybase.PowerBuilder.PBSystemFunctions.Trim(command_line);
@@ -110,7 +110,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         string s = value.ToString();
         return s.IndexOf('\'') >= 0 || s.IndexOfAny(new char[] { '\r', '\n', '\0' }) >= 0;
     }
-    [PBFunctionAttribute("of_setup_propsys_connection", (PBModifier)PBModifier.PUBLIC, (PBFunctionType)PBFunctionType.INSTANCE)]
+    [PBFunctionAttribute("of_setup_propsys_connection", (PBModifier)PBModifier.Public, (PBFunctionType)PBFunctionType.Function)]
     public virtual PBInt of_setup_propsys_connection() {
         c__vl_cst_encryptor ifl_encrypt = null;
         PBString l_power;
@@ -128,7 +128,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         lc_null = "";
         {
             IPBValue[] _T = { (IPBValue)lc_null };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null, _T, new PBDataType[] { (PBDataType)PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null, _T, new PBDataType[] { (PBDataType)PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             lc_null = (PBString)_T[0];
         }
         lc_null = Sybase.PowerBuilder.PBSystemFunctions.Trim(lc_null);
@@ -188,7 +188,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         lc_null_handling = this.proptransobj.SQLCode;
         return (PBInt)(lc_null_handling);
     }
-    [PBFunctionAttribute("of_get_code_desc", (PBModifier)PBModifier.PUBLIC, (PBFunctionType)PBFunctionType.INSTANCE)]
+    [PBFunctionAttribute("of_get_code_desc", (PBModifier)PBModifier.Public, (PBFunctionType)PBFunctionType.Function)]
     public virtual PBString of_get_code_desc(PBString a_type, PBString a_code) {
         PBString lc_description = PBString.DefaultValue;
         PBString lc_ret;
@@ -199,7 +199,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         lc_ret = new PBString("");
         {
             IPBValue[] _T = { (IPBValue)lc_description };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select description     from nucdescriptor    where descriptor_type = ", "    and descriptor_value = ", "    " }, new IPBValue[] { (IPBValue)li_type, (IPBValue)ll_ri }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)li_type, (IPBValue)ll_ri }, _T, new PBDataType[] { (PBDataType)PBDataType.STRING }, this.proptransobj);
+            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select description     from nucdescriptor    where descriptor_type = ", "    and descriptor_value = ", "    " }, new IPBValue[] { (IPBValue)li_type, (IPBValue)ll_ri }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)li_type, (IPBValue)ll_ri }, _T, new PBDataType[] { (PBDataType)PBDataType.String }, this.proptransobj);
             lc_description = (PBString)_T[0];
         }
         if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)lc_description))) {

@@ -12,7 +12,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
     /// ended associations. Any other value, including null or lower case "y", counts only those not
     /// ended as at today.
     /// </summary>
-    [PBFunction("ws_get_addr_assocs", PBModifier.None, PBFunctionType.kUserFunction)]
+    [PBFunction("ws_get_addr_assocs", PBModifier.None, PBFunctionType.Function)]
     virtual public c__assoc_sum_list ws_get_addr_assocs(PBString user_id, PBString password, PBLong address_id, PBString history_ind) {
         PBLong local_loop_cnt = PBLong.DefaultValue;
         PBLong local_assoc_cnt = PBLong.DefaultValue;

@@ -46,7 +46,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 			temp3 = new IPBValue[]{l_address_ctr};
 			var temp7 = temp3;
 			var temp8 = temp0;
-			PBDataType[] temp9 = { PBDataType.PBLong, PBDataType.PBLong, PBDataType.PBString, PBDataType.PBString, PBDataType.PBLong, PBDataType.PBString};
+			PBDataType[] temp9 = { PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String};
 			PBSQL.Select (temp2_handle, temp6, temp7, temp8, temp9, proptransobj);
 			l_street_no = (@PBLong) temp0 [0];
 			l_house_no = (@PBLong) temp0 [1];
@@ -79,7 +79,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 			temp13 = new IPBValue[]{l_street_no};
 			var temp17 = temp13;
 			var temp18 = temp10;
-			PBDataType[] temp19 = { PBDataType.PBString, PBDataType.PBLong};
+			PBDataType[] temp19 = { PBDataType.String, PBDataType.Long};
 			PBSQL.Select (temp12_handle, temp16, temp17, temp18, temp19, proptransobj);
 			l_street_name = (@PBString) temp10 [0];
 			l_locality_ctr = (@PBLong) temp10 [1];
@@ -108,7 +108,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 			temp23 = new IPBValue[]{l_locality_ctr};
 			var temp27 = temp23;
 			var temp28 = temp20;
-			PBDataType[] temp29 = { PBDataType.PBString, PBDataType.PBString};
+			PBDataType[] temp29 = { PBDataType.String, PBDataType.String};
 			PBSQL.Select (temp22_handle, temp26, temp27, temp28, temp29, proptransobj);
 			l_locality_name = (@PBString) temp20 [0];
 			l_postcode = (@PBString) temp20 [1];
@@ -224,7 +224,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 				temp3 = new IPBValue[]{user_id};
 				var temp7 = temp3;
 				var temp8 = temp0;
-				PBDataType[] temp9 = { PBDataType.PBString, PBDataType.PBString};
+				PBDataType[] temp9 = { PBDataType.String, PBDataType.String};
 				PBSQL.Select (temp2_handle, temp6, temp7, temp8, temp9, c__traveller.GetCurrentApplication().sqlca);
 				l_last_user = (@PBString) temp0 [0];
 				l_current_group = (@PBString) temp0 [1];
@@ -250,7 +250,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 					temp13 = new IPBValue[]{address_id};
 					var temp17 = temp13;
 					var temp18 = temp10;
-					PBDataType[] temp19 = { PBDataType.PBString, PBDataType.PBLong};
+					PBDataType[] temp19 = { PBDataType.String, PBDataType.Long};
 					PBSQL.Select (temp12_handle, temp16, temp17, temp18, temp19, c__traveller.GetCurrentApplication().sqlca);
 					l_status_ind = (@PBString) temp10 [0];
 					l_int = (@PBLong) temp10 [1];
@@ -290,7 +290,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 								temp25 [1] = new DBOutputVarInfo (false);
 								temp25 [2] = new DBOutputVarInfo (false);
 								var temp23 = new DBStatement (temp25, DBFetchDirection.Next);
-								PBDataType[] temp24 = { PBDataType.PBString, PBDataType.PBString, PBDataType.PBLong};
+								PBDataType[] temp24 = { PBDataType.String, PBDataType.String, PBDataType.Long};
 								PBSQL.Fetch (temp22_handle, lds_alias, temp23, temp24, temp20);
 								l_alias_type = (@PBString) temp20 [0];
 								l_description = (@PBString) temp20 [1];

@@ -71,7 +71,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 			// the rights check below.
 			string[] pbselectsql111001 = new string[] { "select security_group,responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" };
 			IPBValue[] ppbselectby111001= new IPBValue[] { user_id };
-			PBDataType[] pbselecttype111001 = new PBDataType[] { PBDataType.ENUM_STRING, PBDataType.ENUM_STRING };
+			PBDataType[] pbselecttype111001 = new PBDataType[] { PBDataType.String, PBDataType.String };
 			PBSQL.Select(pbsessionthis111001, new DBStatement(new DBStatement(pbselectsql111001, ppbselectby111001), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), ppbselectby111001, ppbselectparms111000_0, pbselecttype111001, c__traveller.GetCurrentApplication().sqlca);
 			ls_security_group = (PBString) ppbselectparms111000_0[0];
 			ls_responsible_code = (PBString) ppbselectparms111000_0[1];
@@ -87,7 +87,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 				IntPtr pbsessionthis111010 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
 				string[] pbselectsql111010 = new string[] { "select property_no,address_ctr     from sr_new_address    where address_id = ", " " };
 				IPBValue[] ppbselectby111010= new IPBValue[] { address_id };
-				PBDataType[] pbselecttype111010 = new PBDataType[] { PBDataType.ENUM_STRING, PBDataType.ENUM_LONG };
+				PBDataType[] pbselecttype111010 = new PBDataType[] { PBDataType.String, PBDataType.Long };
 				PBSQL.Select(pbsessionthis111010, new DBStatement(new DBStatement(pbselectsql111010, ppbselectby111010), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), ppbselectby111010, ppbselectparms111000_1, pbselecttype111010, c__traveller.GetCurrentApplication().sqlca);
 				ls_property_no = (PBString) ppbselectparms111000_1[0];
 				ll_address_ctr = (PBLong) ppbselectparms111000_1[1];
@@ -134,7 +134,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 							DBOutputVarInfo[] varinfo = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
 							DBStatement pbfetchby112001 = new DBStatement(varinfo, DBFetchDirection.Next);
 							// PBFetch var types
-							PBDataType[] pbfetchtype112001 = new PBDataType[] { PBDataType.ENUM_LONG, PBDataType.ENUM_STRING, PBDataType.ENUM_STRING, PBDataType.ENUM_STRING };
+							PBDataType[] pbfetchtype112001 = new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String };
 							PBSQL.Fetch(pbsessionthis112001, pbfetchdeclare112001, pbfetchby112001, pbfetchtype112001, ppbfetchparms112001_0);
 							ll_alias_ctr = (PBLong) ppbfetchparms112001_0[0];
 							ls_alias_type = (PBString) ppbfetchparms112001_0[1];

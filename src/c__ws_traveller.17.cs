@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_traveller : PBNonVisualObject
 {
-    [PBFunction("ws_get_addr_attributes", PBModifier.Public, PBFunctionType.UserDefined)]
+    [PBFunction("ws_get_addr_attributes", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__attrib_sum_list ws_get_addr_attributes(PBString user_id, PBString password, PBLong address_id, PBString history_ind)
     {
         PBLong ws_status = PBLong.DefaultValue, zero = PBLong.DefaultValue, type_cnt = PBLong.DefaultValue, i_start_pos = PBLong.DefaultValue, li_prop_cnt = PBLong.DefaultValue;
@@ -92,7 +92,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                         while ((long)(i_start_pos) == 0)
                         {
                             la_values = new IPBValue[] { type_txt, type_desc, type_cnt, type_key, status_ind };
-                            PBSQL.Fetch(PBSession.CurrentSession.rtthis, prop_attrib_cur, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Forward), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, la_values);
+                            PBSQL.Fetch(PBSession.CurrentSession.rtthis, prop_attrib_cur, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, la_values);
                             type_txt = (PBString)la_values[0];
                             type_desc = (PBString)la_values[1];
                             type_cnt = (PBLong)la_values[2];

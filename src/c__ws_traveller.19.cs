@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.DB;
 
 //  Begin Definition of ws_traveller
 public partial class c__ws_traveller : PBNonVisualObject {
-  [PBFunction(@"ws_name_lookup", PBModifier.Public, PBFunctionType.UserFunction)]
+  [PBFunction(@"ws_name_lookup", PBModifier.Public, PBFunctionType.Function)]
   public virtual c__name_search_result ws_name_lookup(PBString user_id, PBString password, c__name_search search_param) {
 	PBLong ws_status = PBLong.DefaultValue, name_id = PBLong.DefaultValue, name_wild_start = PBLong.DefaultValue;
 	PBString ls_message = PBString.DefaultValue, sepa = PBString.DefaultValue, fore_name = PBString.DefaultValue, second_name = PBString.DefaultValue, initials = PBString.DefaultValue, telephone = PBString.DefaultValue, work_phone = PBString.DefaultValue, mobile_no = PBString.DefaultValue, fax_no = PBString.DefaultValue, email_address = PBString.DefaultValue, company_name = PBString.DefaultValue;
@@ -97,7 +97,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 	return r_query_result;
 }
 
-  [PBFunction(@"ws_address_lookup", PBModifier.Public, PBFunctionType.UserFunction)]
+  [PBFunction(@"ws_address_lookup", PBModifier.Public, PBFunctionType.Function)]
   public virtual c__address_lookup_result ws_address_lookup(PBString user_id, PBString password, PBString name_origin, PBLong name_id, PBLong name_ctr) {
 	PBLong ws_status = PBLong.DefaultValue, name_wild_start = PBLong.DefaultValue;
 	PBString ls_message = PBString.DefaultValue;

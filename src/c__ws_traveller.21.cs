@@ -9,7 +9,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
     /// the second key, each split into current and later-starting links. For example, 2, 1, 3 and 0
     /// from the four queries return 6.
     /// </summary>
-    [PBFunction("of_get_addr_assoc_cnt", 0, PBFunctionType.PublicFunction)]
+    [PBFunction("of_get_addr_assoc_cnt", 0, PBFunctionType.Function)]
     public virtual PBLong of_get_addr_assoc_cnt(PBLong address_id, PBLong address_ctr, PBString property_no) {
         PBLong addr_assoc_cnt = PBLong.DefaultValue;
         // Each query's result is added to this running total, which the method returns.
@@ -73,7 +73,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
     /// Counts attributes on a property or address whose status is one of three codes. The codes are
     /// passed as bound values rather than written into the SQL.
     /// </summary>
-    [PBFunction("of_get_attrib_cnt", 0, PBFunctionType.PublicFunction)]
+    [PBFunction("of_get_attrib_cnt", 0, PBFunctionType.Function)]
     public virtual PBLong of_get_attrib_cnt(PBString property_no) {
         PBLong attrib_cnt = PBLong.DefaultValue;
         PBString table_no = PBString.DefaultValue;
@@ -103,7 +103,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
     /// Counts the aliases linked to a property or address through the alias control table, keyed
     /// only by the table number.
     /// </summary>
-    [PBFunction("of_get_alias_cnt", 0, PBFunctionType.PublicFunction)]
+    [PBFunction("of_get_alias_cnt", 0, PBFunctionType.Function)]
     public virtual PBLong of_get_alias_cnt(PBString property_no) {
         PBLong alias_cnt = PBLong.DefaultValue;
         PBString table_no = PBString.DefaultValue;

@@ -3,7 +3,7 @@ using System.Data;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-[PBGroupAttribute("ws_traveller", PBGroupType.NonVisual, "c:\\devt\\merit\\belnenor\\traveller.pbl")]
+[PBGroupAttribute("ws_traveller", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\traveller.pbl")]
 public partial class c__ws_traveller : PBNonVisualObject 
 {
 

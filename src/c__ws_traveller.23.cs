@@ -2,7 +2,7 @@
 using System;
 using PB = global::Sybase.PowerBuilder;
 using DB = global::Sybase.PowerBuilder.DB;
-[global::Sybase.PowerBuilder.PBGroupAttribute("ws_traveller", global::Sybase.PowerBuilder.PBGroupType.Service, @"c:\devt\merit\belnenor\traveller.pbl", null)]
+[global::Sybase.PowerBuilder.PBGroupAttribute("ws_traveller", global::Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
 public partial class c__ws_traveller : PB::PBNonVisualObject {
 	[global::Sybase.PowerBuilder.PBFunctionAttribute("ws_get_officer_requests", global::Sybase.PowerBuilder.PBModifier.None, global::Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual c__officer_request_sum ws_get_officer_requests(PB::PBString user_id, PB::PBString password, PB::PBString officer_code) {

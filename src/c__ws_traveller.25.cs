@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 public partial class c__ws_traveller : PBNonVisualObject
 {
 
-	[PBFunctionAttribute("ws_get_propgov_address", PBModifier.PRIVATE, PBFunctionType.GENERIC)]
+	[PBFunctionAttribute("ws_get_propgov_address", PBModifier.Private, PBFunctionType.Function)]
 	private c__address_details ws_get_propgov_address(PBLong address_ctr)
 	{
 		PBLong ll_rtn = PBLong.DefaultValue;
@@ -32,7 +32,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		// The selected columns fill the variables by position, not by name: Assessment_id goes to
 		// ll_new, Assess_Number to lc_val, Addr_House_Number_1 to ll_address_id, Addr_House_Number
 		// to ls_no, and so on. Reordering either list silently mixes up the fields.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] { "select Assessment_id,Assess_Number,Addr_House_Number_1,Addr_House_Number,Street_NameX,Street_Type_Name,Locality_name,locality_postcode,street_type_abbreviation     from Merit_Property_Addresses    where assessment_id = ", " " }, new IPBValue[] {address_ctr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {address_ctr}, __sql__, new PBDataType[] {PBDataType.LONG, PBDataType.DECIMAL, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, proptransobj);
+		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] { "select Assessment_id,Assess_Number,Addr_House_Number_1,Addr_House_Number,Street_NameX,Street_Type_Name,Locality_name,locality_postcode,street_type_abbreviation     from Merit_Property_Addresses    where assessment_id = ", " " }, new IPBValue[] {address_ctr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {address_ctr}, __sql__, new PBDataType[] {PBDataType.Long, PBDataType.Int, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
 		ll_new = (PBLong)__sql__[0];
 		lc_val = (PBDecimal)__sql__[1];
 		ll_address_id = (PBLong)__sql__[2];
@@ -163,7 +163,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		return lstr;
 	}
 
-	[PBFunctionAttribute("ws_get_propgov_name", PBModifier.PRIVATE, PBFunctionType.GENERIC)]
+	[PBFunctionAttribute("ws_get_propgov_name", PBModifier.Private, PBFunctionType.Function)]
 	private c__name_details ws_get_propgov_name(PBLong name_ctr)
 	{
 		PBLong ll_sqlcode = PBLong.DefaultValue;
@@ -186,7 +186,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		IPBValue[] __sql__ = {ls_surname, ls_gname, ls_title, ls_telephone, ls_work_phone, ls_mobile_no, ls_fax_no, ls_email_address};
 		// The name record is looked up by Entity_Name_Address_Id, and columns map to variables by
 		// position as listed.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] { "select ENA_Surname,ENA_Given_Names,ENA_Title,Entity_Phone_number_Private,Entity_Phone_Number_Business,   Entity_Phone_Number_Mobile,Entity_Fax_Number,Entity_Email_Address     from Merit_Names    where Entity_Name_Address_Id = ", "    " }, new IPBValue[] {name_ctr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {name_ctr}, __sql__, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, proptransobj);
+		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] { "select ENA_Surname,ENA_Given_Names,ENA_Title,Entity_Phone_number_Private,Entity_Phone_Number_Business,   Entity_Phone_Number_Mobile,Entity_Fax_Number,Entity_Email_Address     from Merit_Names    where Entity_Name_Address_Id = ", "    " }, new IPBValue[] {name_ctr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {name_ctr}, __sql__, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
 		ls_surname = (PBString)__sql__[0];
 		ls_gname = (PBString)__sql__[1];
 		ls_title = (PBString)__sql__[2];
@@ -336,7 +336,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		return name;
 	}
 
-	[PBFunctionAttribute("ws_get_edms_links", PBModifier.PUBLIC, PBFunctionType.GENERIC)]
+	[PBFunctionAttribute("ws_get_edms_links", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__document_list ws_get_edms_links(PBString user_id, PBString password, PBString request_id)
 	{
 		PBLong ll_sqlcode = PBLong.DefaultValue;

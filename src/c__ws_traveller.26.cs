@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 public partial class c__ws_traveller : PBNonVisualObject
 {
 
-    [PBFunctionAttribute("ws_attach_req_file", PBModifier.Public, PBFunctionType.Object)]
+    [PBFunctionAttribute("ws_attach_req_file", PBModifier.Public, PBFunctionType.Function)]
     public virtual PBString ws_attach_req_file(PBString user_id, PBString password, PBLong request_id, PBString filename, PBString description)
 	{
 		PBLong li_status = PBLong.DefaultValue;
@@ -49,7 +49,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					user_id}), new DBOutputVarInfo[1] {
 					new DBOutputVarInfo(false)}), new IPBValue[1] {
 					user_id}, lv_outputs, new PBDataType[1] {
-					PBDataType.PBCharacter}, c__traveller.GetCurrentApplication().sqlca);
+					PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			// If no sr_responsible row matches the user, the output keeps its default and the
 			// attachment is still inserted with that officer code.
 			ls_responsible_code = (PBString) lv_outputs[0];
@@ -110,7 +110,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		return ls_result; 
 	}
 
-    [PBFunctionAttribute("ws_edms_unlink_document", PBModifier.Public, PBFunctionType.Object)]
+    [PBFunctionAttribute("ws_edms_unlink_document", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__ws_result ws_edms_unlink_document(PBString user_id, PBString password, PBString request_id, PBString doc_id)
 	{
 		PBLong li_status = PBLong.DefaultValue;

@@ -2,9 +2,9 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-[PBGroup("ws_traveller", PBGroupType.Application, @"c:\devt\merit\belnenor\traveller.pbl", null)]
+[PBGroup("ws_traveller", PBGroupType.UserObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
 public partial class c__ws_traveller : PBNonVisualObject {
-    [PBFunction("ws_get_homescrn_totals", PBModifier.Public, PBFunctionType.FunctionUserObject)]
+    [PBFunction("ws_get_homescrn_totals", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__homescrn_totals ws_get_homescrn_totals(PBString user_id, PBString password) {
         // ws_status and ls_message are set only from the login result; none of the queries below
         // changes them.

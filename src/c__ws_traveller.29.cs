@@ -80,7 +80,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			PBSQL.Select(lp_rtthis, new DBStatement(new DBStatement(new string[] {
 				"select responsible_code,security_group     from sr_responsible    WHERE Upper (user_id)= Upper (",
 				")" }, lv_in), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
-				lv_in, lv_out, new PBDataType[] { PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+				lv_in, lv_out, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			lc_user_id = (PBString)lv_out[0];
 			ls_security_group = (PBString)lv_out[1];
 
@@ -91,7 +91,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			PBSQL.Select(lp_rtthis, new DBStatement(new DBStatement(new string[] {
 				"select gen_code     from sr_sys_funct_data    where security_group = ",
 				"    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' " }, lv_in), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-				lv_in, lv_out, new PBDataType[] { PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+				lv_in, lv_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_data_code = (PBString)lv_out[0];
 
 			ll_month = (PBLong)PBSystemFunctions.Month(PBSystemFunctions.Date((PBAny)graph_date));
@@ -157,7 +157,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			// the loop, so an empty result leaves the zeroed counts in place.
 			do {
 				lv_out = new IPBValue[] { ll_day, ll_count };
-				PBSQL.Fetch(lp_rtthis, lc_hrs_rcvd, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.LONG, PBDataType.LONG }, lv_out);
+				PBSQL.Fetch(lp_rtthis, lc_hrs_rcvd, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, lv_out);
 				ll_day = (PBLong)lv_out[0];
 				ll_count = (PBLong)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
@@ -177,7 +177,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			PBSQL.Open(lp_rtthis, lc_hrs_due);
 			do {
 				lv_out = new IPBValue[] { ll_day, ll_count };
-				PBSQL.Fetch(lp_rtthis, lc_hrs_due, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.LONG, PBDataType.LONG }, lv_out);
+				PBSQL.Fetch(lp_rtthis, lc_hrs_due, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, lv_out);
 				ll_day = (PBLong)lv_out[0];
 				ll_count = (PBLong)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
@@ -197,7 +197,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			PBSQL.Open(lp_rtthis, lc_hrs_comp);
 			do {
 				lv_out = new IPBValue[] { ll_day, ll_count };
-				PBSQL.Fetch(lp_rtthis, lc_hrs_comp, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.LONG, PBDataType.LONG }, lv_out);
+				PBSQL.Fetch(lp_rtthis, lc_hrs_comp, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, lv_out);
 				ll_day = (PBLong)lv_out[0];
 				ll_count = (PBLong)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
@@ -217,7 +217,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			PBSQL.Open(lp_rtthis, lc_req_rcvd);
 			do {
 				lv_out = new IPBValue[] { ll_day, ll_count };
-				PBSQL.Fetch(lp_rtthis, lc_req_rcvd, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.LONG, PBDataType.LONG }, lv_out);
+				PBSQL.Fetch(lp_rtthis, lc_req_rcvd, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, lv_out);
 				ll_day = (PBLong)lv_out[0];
 				ll_count = (PBLong)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
@@ -237,7 +237,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			PBSQL.Open(lp_rtthis, lc_req_due);
 			do {
 				lv_out = new IPBValue[] { ll_day, ll_count };
-				PBSQL.Fetch(lp_rtthis, lc_req_due, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.LONG, PBDataType.LONG }, lv_out);
+				PBSQL.Fetch(lp_rtthis, lc_req_due, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, lv_out);
 				ll_day = (PBLong)lv_out[0];
 				ll_count = (PBLong)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
@@ -256,7 +256,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			PBSQL.Open(lp_rtthis, lc_req_comp);
 			do {
 				lv_out = new IPBValue[] { ll_day, ll_count };
-				PBSQL.Fetch(lp_rtthis, lc_req_comp, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.LONG, PBDataType.LONG }, lv_out);
+				PBSQL.Fetch(lp_rtthis, lc_req_comp, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, lv_out);
 				ll_day = (PBLong)lv_out[0];
 				ll_count = (PBLong)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
@@ -281,7 +281,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			PBSQL.Open(lp_rtthis, lc_day_hrs_rcvd);
 			do {
 				lv_out = new IPBValue[] { ll_hour, ll_count };
-				PBSQL.Fetch(lp_rtthis, lc_day_hrs_rcvd, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.LONG, PBDataType.LONG }, lv_out);
+				PBSQL.Fetch(lp_rtthis, lc_day_hrs_rcvd, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, lv_out);
 				ll_hour = (PBLong)lv_out[0];
 				ll_count = (PBLong)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
@@ -303,7 +303,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			PBSQL.Open(lp_rtthis, lc_day_hrs_due);
 			do {
 				lv_out = new IPBValue[] { ll_hour, ll_count };
-				PBSQL.Fetch(lp_rtthis, lc_day_hrs_due, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.LONG, PBDataType.LONG }, lv_out);
+				PBSQL.Fetch(lp_rtthis, lc_day_hrs_due, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, lv_out);
 				ll_hour = (PBLong)lv_out[0];
 				ll_count = (PBLong)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
@@ -322,7 +322,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			PBSQL.Open(lp_rtthis, lc_day_hrs_comp);
 			do {
 				lv_out = new IPBValue[] { ll_hour, ll_count };
-				PBSQL.Fetch(lp_rtthis, lc_day_hrs_comp, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.LONG, PBDataType.LONG }, lv_out);
+				PBSQL.Fetch(lp_rtthis, lc_day_hrs_comp, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, lv_out);
 				ll_hour = (PBLong)lv_out[0];
 				ll_count = (PBLong)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
@@ -343,7 +343,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			PBSQL.Open(lp_rtthis, lc_day_req_rcvd);
 			do {
 				lv_out = new IPBValue[] { ll_hour, ll_count };
-				PBSQL.Fetch(lp_rtthis, lc_day_req_rcvd, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.LONG, PBDataType.LONG }, lv_out);
+				PBSQL.Fetch(lp_rtthis, lc_day_req_rcvd, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, lv_out);
 				ll_hour = (PBLong)lv_out[0];
 				ll_count = (PBLong)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
@@ -362,7 +362,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			PBSQL.Open(lp_rtthis, lc_day_req_due);
 			do {
 				lv_out = new IPBValue[] { ll_hour, ll_count };
-				PBSQL.Fetch(lp_rtthis, lc_day_req_due, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.LONG, PBDataType.LONG }, lv_out);
+				PBSQL.Fetch(lp_rtthis, lc_day_req_due, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, lv_out);
 				ll_hour = (PBLong)lv_out[0];
 				ll_count = (PBLong)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
@@ -381,7 +381,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			PBSQL.Open(lp_rtthis, lc_day_req_comp);
 			do {
 				lv_out = new IPBValue[] { ll_hour, ll_count };
-				PBSQL.Fetch(lp_rtthis, lc_day_req_comp, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.LONG, PBDataType.LONG }, lv_out);
+				PBSQL.Fetch(lp_rtthis, lc_day_req_comp, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, lv_out);
 				ll_hour = (PBLong)lv_out[0];
 				ll_count = (PBLong)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
@@ -402,7 +402,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 				"select count (action_id)    from sr_assigned_to    inner join sr_requests on sr_requests.request_id = sr_assigned_to.request_id    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code    and sr_requests.request_code = sr_data_service.request_code    where sr_assigned_to.responsible_code = ",
 				"    and sr_assigned_to.booked_time < GetDate ()   and sr_assigned_to.finalised_ind = 'N'    and sr_data_service.data_group = ",
 				" " }, lv_in), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-				lv_in, lv_out, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				lv_in, lv_out, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			tot_over_my = (PBLong)lv_out[0];
 			lns_graph.over_my = tot_over_my;
 
@@ -413,7 +413,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			PBSQL.Select(lp_rtthis, new DBStatement(new DBStatement(new string[] {
 				"select count (action_id)    from sr_assigned_to    inner join sr_requests on sr_requests.request_id = sr_assigned_to.request_id    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code    and sr_requests.request_code = sr_data_service.request_code       where sr_assigned_to.booked_time < GetDate ()   and sr_assigned_to.finalised_ind = 'N'    and sr_data_service.data_group = ",
 				" " }, lv_in), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-				lv_in, lv_out, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				lv_in, lv_out, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			tot_over_all = (PBLong)lv_out[0];
 			lns_graph.over_all = tot_over_all;
 
@@ -429,7 +429,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 				"    and sr_assigned_to.finalised_ind = 'N'    and convert (char (10),sr_assigned_to.booked_date,111)= ",
 				" and sr_data_service.data_group = ",
 				" " }, lv_in), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-				lv_in, lv_out, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				lv_in, lv_out, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			tot_today_my = (PBLong)lv_out[0];
 			lns_graph.today_my = tot_today_my;
 
@@ -439,7 +439,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 				"select count (action_id)    from sr_assigned_to    inner join sr_requests on sr_requests.request_id = sr_assigned_to.request_id    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code    and sr_requests.request_code = sr_data_service.request_code       where sr_assigned_to.finalised_ind = 'N'    and convert (char (10),sr_assigned_to.booked_date,111)= ",
 				" and sr_data_service.data_group = ",
 				" " }, lv_in), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-				lv_in, lv_out, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				lv_in, lv_out, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			tot_today_all = (PBLong)lv_out[0];
 			lns_graph.today_all = tot_today_all;
 
@@ -455,7 +455,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 				"    and sr_assigned_to.finalised_ind = 'N'    and convert (char (10),sr_assigned_to.booked_date,111)= ",
 				" and sr_data_service.data_group = ",
 				" " }, lv_in), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-				lv_in, lv_out, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				lv_in, lv_out, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			tot_tmrw_my = (PBLong)lv_out[0];
 			lns_graph.tmrw_my = tot_tmrw_my;
 
@@ -465,7 +465,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 				"select count (action_id)    from sr_assigned_to    inner join sr_requests on sr_requests.request_id = sr_assigned_to.request_id    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code    and sr_requests.request_code = sr_data_service.request_code       where sr_assigned_to.finalised_ind = 'N'    and convert (char (10),sr_assigned_to.booked_date,111)= ",
 				" and sr_data_service.data_group = ",
 				" " }, lv_in), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-				lv_in, lv_out, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				lv_in, lv_out, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			tot_tmrw_all = (PBLong)lv_out[0];
 			lns_graph.tmrw_all = tot_tmrw_all;
 
@@ -483,7 +483,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 				" and sr_assigned_to.booked_date <= ",
 				" and sr_data_service.data_group = ",
 				" " }, lv_in), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-				lv_in, lv_out, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				lv_in, lv_out, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			tot_twofive_my = (PBLong)lv_out[0];
 			lns_graph.twofive_my = tot_twofive_my;
 
@@ -494,7 +494,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 				" and sr_assigned_to.booked_date <= ",
 				" and sr_data_service.data_group = ",
 				" " }, lv_in), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-				lv_in, lv_out, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				lv_in, lv_out, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			tot_twofive_all = (PBLong)lv_out[0];
 			lns_graph.twofive_all = tot_twofive_all;
 
@@ -509,7 +509,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 				"    and sr_assigned_to.finalised_ind = 'N'    and sr_assigned_to.booked_date >= ",
 				" and sr_data_service.data_group = ",
 				" " }, lv_in), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-				lv_in, lv_out, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				lv_in, lv_out, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			tot_sixplus_my = (PBLong)lv_out[0];
 			lns_graph.sixplus_my = tot_sixplus_my;
 
@@ -519,7 +519,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 				"select count (action_id)    from sr_assigned_to    inner join sr_requests on sr_requests.request_id = sr_assigned_to.request_id    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code    and sr_requests.request_code = sr_data_service.request_code       where sr_assigned_to.finalised_ind = 'N'    and sr_assigned_to.booked_date >= ",
 				" and sr_data_service.data_group = ",
 				" " }, lv_in), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-				lv_in, lv_out, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				lv_in, lv_out, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			tot_sixplus_all = (PBLong)lv_out[0];
 			lns_graph.sixplus_all = tot_sixplus_all;
 		}

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 {
-	[PBFunction("ws_get_name_remarks", PBModifier.publicAccess, PBFunctionType.Function)]
+	[PBFunction("ws_get_name_remarks", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__request_remarks ws_get_name_remarks(PBString user_id, PBString password, PBLong name_id)
 	{
 		PBLong l_status = PBLong.DefaultValue;

@@ -11,7 +11,7 @@ public partial class c__ws_traveller : PBNonVisualObject
     /// jobs and one row for everyone's unfinished jobs. Each row is split into twelve months plus a
     /// year total.
     /// </summary>
-    [PBFunctionAttribute("ws_get_homescrn_cal_month", PBModifier.@public, PBFunctionType.function)]
+    [PBFunctionAttribute("ws_get_homescrn_cal_month", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__homescrn_cal_month ws_get_homescrn_cal_month(PBString user_id, PBString password, PBString start_date)
     {
         PBLong ll_ws_status = PBLong.DefaultValue;

@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-[PBGroup("ws_traveller", PBGroupType.WebObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
+[PBGroup("ws_traveller", PBGroupType.UserObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
 public partial class c__ws_traveller : PBNonVisualObject
 {
 	#region " PowerObject Functions "

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-[PBGroupAttribute("ws_traveller", PBGroupType.NonVisualObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
+[PBGroupAttribute("ws_traveller", PBGroupType.UserObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
 public partial class c__ws_traveller: PBNonVisualObject
 {
     [PBFunctionAttribute("ws_get_std_note_text", PBModifier.Public, PBFunctionType.Function)]

@@ -2,14 +2,14 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("ws_traveller", PBGroupType.NonVisualObject, @"c:\devt\merit\belnenor\traveller.pbl")]
+[PBGroup("ws_traveller", PBGroupType.UserObject, @"c:\devt\merit\belnenor\traveller.pbl")]
 public partial class c__ws_traveller : PBNonVisualObject
 {
     /// <summary>
     /// Returns the number of unfinalised requests for a person, found by id or by exact name and
     /// contact details, after the caller's login is checked.
     /// </summary>
-    [PBFunction("ws_get_name_history_cnt", PBModifier.None, PBFunctionType.Public)]
+    [PBFunction("ws_get_name_history_cnt", PBModifier.None, PBFunctionType.Other)]
 public virtual c__name_history_list ws_get_name_history_cnt(PBString user_id, PBString password, PBLong name_id, PBString surname, PBString given_name, PBString telephone, PBString work_phone, PBString mobile_no, PBString email_address)
 {
 	PBLong ll_status = default, ll_count = default, ll_name_id = default, ll_pos = default;
@@ -92,7 +92,7 @@ public virtual c__name_history_list ws_get_name_history_cnt(PBString user_id, PB
 				// Only the first matching row is fetched, so if several sr_new_name rows match,
 				// the rest are ignored. With no match ll_name_id keeps its prior value, 0 by
 				// default, and no count is run.
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, surname_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.FetchNext), new PBDataType[] { PBDataType.Long }, fetch_into);
+				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, surname_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, fetch_into);
 				ll_name_id = (PBLong)fetch_into[0];
 				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, surname_cursor);
 				if (ll_name_id > new PBInt(0))
@@ -117,7 +117,7 @@ public virtual c__name_history_list ws_get_name_history_cnt(PBString user_id, PB
 	return lnvo_name_history;
 }
 
-    [PBFunction("ws_property_lookup", PBModifier.None, PBFunctionType.Public)]
+    [PBFunction("ws_property_lookup", PBModifier.None, PBFunctionType.Other)]
 public virtual c__address_lookup_result ws_property_lookup(PBString user_id, PBString password, PBString property_no, PBLong request_id)
 {
 	PBLong ll_status = default, ll_pos = default;

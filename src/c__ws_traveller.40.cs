@@ -9,7 +9,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
     /// Web method for GET.SEARCH. Login failure returns the login status and message unchanged. A
     /// null or empty search_param returns -1. Otherwise the search object's list is returned.
     /// </summary>
-    [PBFunctionAttribute("ws_search", PBModifier.Public, PBFunctionType.UserFunction)]
+    [PBFunctionAttribute("ws_search", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__search_list ws_search ( PBString user_id, PBString password, PBString search_param, PBInt search_limit, [PBArrayAttribute(typeof(PBString))] PBUnboundedStringArray search_type) {
         //// Interface:  Traveller
         //// Function :  GET.SEARCH
@@ -70,7 +70,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
     /// Web method for GET.PROPERTY.RATING.LINKS. It uses the same login, empty-parameter and
     /// disconnect rules as ws_search.
     /// </summary>
-    [PBFunctionAttribute("ws_show_proprating", PBModifier.Public, PBFunctionType.UserFunction)]
+    [PBFunctionAttribute("ws_show_proprating", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__ws_result ws_show_proprating(PBString user_id, PBString password, PBString search_param, PBString link_name)
     {
     	

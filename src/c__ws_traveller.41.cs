@@ -7,7 +7,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
     #region PowerBuilder -> .NET API
 	// PowerScript functions
 	// PROTOTYPE:public function c__request_udf_list ws_update_other_udfs(string user_id,string password,long key_id,string udf_class,c__request_udf_list a_data)
-	[PBFunction("ws_update_other_udfs", PBModifier.Public, PBFunctionType.poFunction)]
+	[PBFunction("ws_update_other_udfs", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__request_udf_list ws_update_other_udfs(PBString user_id, PBString password, PBLong key_id, PBString udf_class, c__request_udf_list a_data)
 	{
 		//       string (detailed error message)
@@ -158,7 +158,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 						(IPBValue)(PBLong)li_udf_number[li_cnt],
 						(IPBValue)(PBString)lc_udf_type[li_cnt],
 						(IPBValue)ls_class_code}, 
-						_31out, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.pbString}, c__traveller.GetCurrentApplication().sqlca);
+						_31out, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
 					ls_data_value = (PBString)_31out[0];
 				}
@@ -331,7 +331,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 		return lnv_ud;
 	}
 	// PROTOTYPE:public function c__edms_request_list ws_get_edms_request_list(string user_id,string password,string doc_id)
-	[PBFunction("ws_get_edms_request_list", PBModifier.Public, PBFunctionType.poFunction)]
+	[PBFunction("ws_get_edms_request_list", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__edms_request_list ws_get_edms_request_list(PBString user_id, PBString password, PBString doc_id)
 	{
 		//       string (detailed error message)

@@ -8,7 +8,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 	/// Checks the login, then builds the list of active custom fields for one record class, ordered
 	/// by order_no, with each field's stored value for record a_id.
 	/// </summary>
-	[PBFunction("ws_get_gen_udfs", PBModifier.None, PBFunctionType.Proxy)]
+	[PBFunction("ws_get_gen_udfs", PBModifier.None, PBFunctionType.External)]
 	public virtual c__request_udf_list_v5 ws_get_gen_udfs(PBString user_id, PBString password, PBString udf_class, PBLong a_id)
 	{
 		PBLong ll_status = PBLong.DefaultValue;
@@ -173,7 +173,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			new DBOutputVarInfo(false),
 			new DBOutputVarInfo(false),
 			new DBOutputVarInfo(false),
-			new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.INT, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG}, lvo_fetch);
+			new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, lvo_fetch);
 
 				ll_udf_no = (PBLong)lvo_fetch[0];
 
@@ -305,7 +305,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 							"select data_value "+
 							"    from sr_data_udf "+
 							"   where key_id = ", " and    order_no = ", " and    udf_no = ", " and    udf_type = ", " and    class_code = ", " "}, lvo_args), new DBOutputVarInfo[]{
-							new DBOutputVarInfo(false)}), lvo_args, lvo_1, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+							new DBOutputVarInfo(false)}), lvo_args, lvo_1, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
 							ls_data_value = (PBString)lvo_1[0];
 

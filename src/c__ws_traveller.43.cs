@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__ws_traveller : PBNonVisualObject
 {
-	[PBFunctionAttribute("ws_get_report_list", PBModifier.PUBLIC, PBFunctionType.FUNCTION)]
+	[PBFunctionAttribute("ws_get_report_list", PBModifier.Public, PBFunctionType.Function)]
 	public virtual c__report_list ws_get_report_list(PBString user_id, PBString password, PBString def_role )
 	{
 		// Start of PowerBuilder variable declarations
@@ -70,7 +70,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			// ls_responsible_id keeps its default and later feeds the group membership check.
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code " +
 			"    from sr_responsible " +
-			"   where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, responsible_values, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+			"   where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, responsible_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_responsible_id = (PBString)responsible_values[0];
 			
 			//-----Add the base REPORTS to the drop down list i.e. Historical, Organisation, RequestVolume and Service as these are hard coded in Programs
@@ -158,7 +158,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					// returns date_range sixth and officer_code eighth, while the non-admin cursor
 					// selects them in the opposite positions.
 					IPBValue[] fetch_values = new IPBValue[]{ls_report_no, ls_report_name, ls_listed, ls_desc, ls_title, ls_date_range_type, ls_group, ls_userid};
-					PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, fetch_values);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
 					ls_report_no =  (PBString)fetch_values[0] ;
 					ls_report_name =  (PBString)fetch_values[1] ;
 					ls_listed =  (PBString)fetch_values[2] ;
@@ -316,7 +316,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 							IPBValue[] name_values = new IPBValue[]{ls_surname, ls_given};
 							PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_name " +
 							"    from sr_responsible " +
-							"   where responsible_code = ", " "}, new IPBValue[]{ls_userid}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_userid}, name_values, new PBDataType[]{PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+							"   where responsible_code = ", " "}, new IPBValue[]{ls_userid}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_userid}, name_values, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 							ls_surname = (PBString)name_values[0];
 							ls_given = (PBString)name_values[1];
 							{
@@ -347,7 +347,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 								IPBValue[] group_values = new IPBValue[]{ls_group_name};
 								PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select group_name " +
 								"    from sr_officer_groups " +
-								"   Where group_code = ", " "}, new IPBValue[]{ls_group}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_group}, group_values, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+								"   Where group_code = ", " "}, new IPBValue[]{ls_group}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_group}, group_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								ls_group_name = (PBString)group_values[0];
 								// access_for carries the group's display name, not its code.
 								ds_report_list.Object[new PBString("access_for"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_group_name;
@@ -393,7 +393,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				{
 					
 					IPBValue[] fetch_values = new IPBValue[]{ls_report_no, ls_report_name, ls_listed, ls_desc, ls_title, ls_userid, ls_group, ls_date_range_type};
-					PBSQL.Fetch(PBSession.CurrentSession.rtthis, c2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, fetch_values);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, c2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
 					ls_report_no =  (PBString)fetch_values[0] ;
 					ls_report_name =  (PBString)fetch_values[1] ;
 					ls_listed =  (PBString)fetch_values[2] ;
@@ -587,7 +587,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 								IPBValue[] name_values = new IPBValue[]{ls_surname, ls_given};
 								PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_name " +
 								"    from sr_responsible " +
-								"   where responsible_code = ", " "}, new IPBValue[]{ls_userid}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_userid}, name_values, new PBDataType[]{PBDataType.STRING, PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+								"   where responsible_code = ", " "}, new IPBValue[]{ls_userid}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_userid}, name_values, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								ls_surname = (PBString)name_values[0];
 								ls_given = (PBString)name_values[1];
 								{
@@ -614,7 +614,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 									IPBValue[] group_values = new IPBValue[]{ls_group_name};
 									PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select group_name " +
 									"    from sr_officer_groups " +
-									"   Where group_code = ", " "}, new IPBValue[]{ls_group}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_group}, group_values, new PBDataType[]{PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+									"   Where group_code = ", " "}, new IPBValue[]{ls_group}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_group}, group_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 									ls_group_name = (PBString)group_values[0];
 									ds_report_list.Object[new PBString("access_for"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_group_name;
 								}

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__ws_traveller: PBNonVisualObject 
 {
-	[PBFunction("ws_get_ci_animals", PBModifier.None, PBFunctionType.FUNCTION)]
+	[PBFunction("ws_get_ci_animals", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__animal_list ws_get_ci_animals(PBString user_id, PBString password, PBString property_no) {
 	PBLong ws_status_local = PBLong.DefaultValue;
 	PBLong ws_status_prop_local = PBLong.DefaultValue;
@@ -108,7 +108,7 @@ public partial class c__ws_traveller: PBNonVisualObject
 				reg_date_values = new IPBValue[] {current_reg_date_local};
 				// Fetches one string column, in style 106 (for example "09 Apr 2025"), into
 				// current_reg_date_local.
-				PBSQL.Fetch( ((PBSessionBase) PBSession.CurrentSession).rtthis, cursor0, new DBStatement( new DBOutputVarInfo[] {new DBOutputVarInfo( false )}, DBFetchDirection.NEXT ), new PBDataType[] {PBDataType.STRING}, reg_date_values );
+				PBSQL.Fetch( ((PBSessionBase) PBSession.CurrentSession).rtthis, cursor0, new DBStatement( new DBOutputVarInfo[] {new DBOutputVarInfo( false )}, DBFetchDirection.Next ), new PBDataType[] {PBDataType.String}, reg_date_values );
 				current_reg_date_local = (PBString) reg_date_values[0];
 				// The cursor is closed before the value is checked, so it is released even when
 				// the date turns out unusable.
@@ -212,7 +212,7 @@ public partial class c__ws_traveller: PBNonVisualObject
 						// from 0).
 						animal_values = new IPBValue[] {animal_status_local, animal_stage_local, animal_type_local, dob_local, licence_expire_local, 
 						date_first_licenced_local, animal_no_local, animal_name_local, breed_desc_local, colour_desc_local, animal_description_local, animal_age_local, animal_class_local, reg_date_local, renewal_desc_local, desexed_local, licence_expiry_local, chip_no_local, owner_surname_local, owner_given_names_local, owner_mobile_local, owner_email_local, property_no_local, owner_key_local, next_reg_date_local, first_mon_after_next_roll_local, date_today_local};
-						PBSQL.Fetch( ((PBSessionBase) PBSession.CurrentSession).rtthis, cursor1, new DBStatement( new DBOutputVarInfo[] {new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false )}, DBFetchDirection.NEXT ), new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.DATETIME, PBDataType.DATETIME, PBDataType.DATETIME, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, animal_values );
+						PBSQL.Fetch( ((PBSessionBase) PBSession.CurrentSession).rtthis, cursor1, new DBStatement( new DBOutputVarInfo[] {new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false )}, DBFetchDirection.Next ), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, animal_values );
 						animal_status_local = (PBString) animal_values[0];
 						animal_stage_local = (PBString) animal_values[1];
 						animal_type_local = (PBString) animal_values[2];

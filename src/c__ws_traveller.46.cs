@@ -3,11 +3,11 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-[PBGroupAttribute("ws_traveller", PBGroupType.Object, @"c:\devt\merit\belnenor\traveller.pbl", null)]
+[PBGroupAttribute("ws_traveller", PBGroupType.UserObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
 public partial class c__ws_traveller : PBNonVisualObject
 {
 
-    [PBFunctionAttribute("ws_search_proprating_address", PBModifier.Default, PBFunctionType.Public)]
+    [PBFunctionAttribute("ws_search_proprating_address", PBModifier.None, PBFunctionType.Other)]
     public virtual c__address_list ws_search_proprating_address(PBString user_id, PBString password, PBString address_text)
     {
         PBLong ll_status = PBLong.DefaultValue;
@@ -59,7 +59,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     // Fetch writes each column into the matching slot of data. The types array
                     // must keep the same order and length as data and the output var infos, 11
                     // entries each, with the address counter as a Long in position 3.
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, dc_get_prop_by_rating_addr, st_get_prop_by_rating_addr, new PBDataType[] {PBDataType.MaxVarChar, PBDataType.MaxVarChar, PBDataType.Long, PBDataType.MaxVarChar, PBDataType.MaxVarChar, PBDataType.MaxVarChar, PBDataType.MaxVarChar, PBDataType.MaxVarChar, PBDataType.MaxVarChar, PBDataType.MaxVarChar, PBDataType.MaxVarChar}, data);
+                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, dc_get_prop_by_rating_addr, st_get_prop_by_rating_addr, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, data);
                     ls_address = (PBString)data[0];
                     ls_prop = (PBString)data[1];
                     ll_addr_ctr = (PBLong)data[2];
@@ -109,7 +109,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         return rs_address_list;
     }
 
-    [PBFunctionAttribute("ws_get_kbase_details", PBModifier.Default, PBFunctionType.Public)]
+    [PBFunctionAttribute("ws_get_kbase_details", PBModifier.None, PBFunctionType.Other)]
     public virtual c__st_rs_kbase_det ws_get_kbase_details(PBString user_id, PBString password, c__st_rs_kbase_det kbase_det)
     {
         PBLong ll_status = PBLong.DefaultValue;

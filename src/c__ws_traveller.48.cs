@@ -1,9 +1,9 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
-[PBGroup("ws_traveller", PBGroupType.Source, @"c:\devt\merit\belnenor\traveller.pbl", null)]
+[PBGroup("ws_traveller", PBGroupType.UserObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
 public partial class c__ws_traveller : PBNonVisualObject
 {
-	[PBFunction("ws_get_name_summary", PBModifier.Public, PBFunctionType.Web)]
+	[PBFunction("ws_get_name_summary", PBModifier.Public, PBFunctionType.WebServiceFunction)]
 	public virtual c__name_summary ws_get_name_summary(PBString user_id, PBString password, PBLong name_id, PBLong max_req)
 	{
 		PBLong ll_validated = PBLong.DefaultValue;
@@ -83,7 +83,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		return lo_name_summary;
 	}
 
-	[PBFunction("ws_get_customer_notifications", PBModifier.Public, PBFunctionType.Web)]
+	[PBFunction("ws_get_customer_notifications", PBModifier.Public, PBFunctionType.WebServiceFunction)]
 	public virtual c__customer_notifications ws_get_customer_notifications(
 		PBString user_id,
 		PBString password,
@@ -126,7 +126,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		return lo_notify;
 	}
 
-	[PBFunction("ws_get_address_summary", PBModifier.Public, PBFunctionType.Web)]
+	[PBFunction("ws_get_address_summary", PBModifier.Public, PBFunctionType.WebServiceFunction)]
 	public virtual c__address_summary ws_get_address_summary(PBString user_id, PBString password, PBLong address_id, PBLong max_req)
 	{
 		PBLong ll_validated = PBLong.DefaultValue;

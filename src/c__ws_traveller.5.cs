@@ -3,7 +3,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__ws_traveller : PBNonVisualObject
 {
-	[Sybase.PowerBuilder.PBFunction("ws_get_animal_details", Sybase.PowerBuilder.PBModifier.PUBLIC, Sybase.PowerBuilder.PBFunctionType.FUNCTION)]
+	[Sybase.PowerBuilder.PBFunction("ws_get_animal_details", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual c__animal_list ws_get_animal_details(PBString user_id, PBString password, PBLong animal_id)
 	{
 		PBLong ws_status = PBLong.DefaultValue;
@@ -115,31 +115,31 @@ public partial class c__ws_traveller : PBNonVisualObject
 				__DBTEMP_c_1[18] = owner_work_phone;
 				__DBTEMP_c_1[19] = property_no;
 				__DBTEMP_c_1[20] = address;
-				DBStatement fetch_c_1 = new DBStatement(new DBOutputVarInfo[] {__DBOF_c_1_0, __DBOF_c_1_1, __DBOF_c_1_2, __DBOF_c_1_3, __DBOF_c_1_4, __DBOF_c_1_5, __DBOF_c_1_6, __DBOF_c_1_7, __DBOF_c_1_8, __DBOF_c_1_9, __DBOF_c_1_10, __DBOF_c_1_11, __DBOF_c_1_12, __DBOF_c_1_13, __DBOF_c_1_14, __DBOF_c_1_15, __DBOF_c_1_16, __DBOF_c_1_17, __DBOF_c_1_18, __DBOF_c_1_19, __DBOF_c_1_20}, DBFetchDirection.NEXT);
+				DBStatement fetch_c_1 = new DBStatement(new DBOutputVarInfo[] {__DBOF_c_1_0, __DBOF_c_1_1, __DBOF_c_1_2, __DBOF_c_1_3, __DBOF_c_1_4, __DBOF_c_1_5, __DBOF_c_1_6, __DBOF_c_1_7, __DBOF_c_1_8, __DBOF_c_1_9, __DBOF_c_1_10, __DBOF_c_1_11, __DBOF_c_1_12, __DBOF_c_1_13, __DBOF_c_1_14, __DBOF_c_1_15, __DBOF_c_1_16, __DBOF_c_1_17, __DBOF_c_1_18, __DBOF_c_1_19, __DBOF_c_1_20}, DBFetchDirection.Next);
 				// Every column is fetched as a string. The DOB is turned into a date only when the
 				// record is filled.
 				PBDataType[] __DBTYPE_c_1 = new PBDataType[21];
-				__DBTYPE_c_1[0] = PBDataType.STRING;
-				__DBTYPE_c_1[1] = PBDataType.STRING;
-				__DBTYPE_c_1[2] = PBDataType.STRING;
-				__DBTYPE_c_1[3] = PBDataType.STRING;
-				__DBTYPE_c_1[4] = PBDataType.STRING;
-				__DBTYPE_c_1[5] = PBDataType.STRING;
-				__DBTYPE_c_1[6] = PBDataType.STRING;
-				__DBTYPE_c_1[7] = PBDataType.STRING;
-				__DBTYPE_c_1[8] = PBDataType.STRING;
-				__DBTYPE_c_1[9] = PBDataType.STRING;
-				__DBTYPE_c_1[10] = PBDataType.STRING;
-				__DBTYPE_c_1[11] = PBDataType.STRING;
-				__DBTYPE_c_1[12] = PBDataType.STRING;
-				__DBTYPE_c_1[13] = PBDataType.STRING;
-				__DBTYPE_c_1[14] = PBDataType.STRING;
-				__DBTYPE_c_1[15] = PBDataType.STRING;
-				__DBTYPE_c_1[16] = PBDataType.STRING;
-				__DBTYPE_c_1[17] = PBDataType.STRING;
-				__DBTYPE_c_1[18] = PBDataType.STRING;
-				__DBTYPE_c_1[19] = PBDataType.STRING;
-				__DBTYPE_c_1[20] = PBDataType.STRING;
+				__DBTYPE_c_1[0] = PBDataType.String;
+				__DBTYPE_c_1[1] = PBDataType.String;
+				__DBTYPE_c_1[2] = PBDataType.String;
+				__DBTYPE_c_1[3] = PBDataType.String;
+				__DBTYPE_c_1[4] = PBDataType.String;
+				__DBTYPE_c_1[5] = PBDataType.String;
+				__DBTYPE_c_1[6] = PBDataType.String;
+				__DBTYPE_c_1[7] = PBDataType.String;
+				__DBTYPE_c_1[8] = PBDataType.String;
+				__DBTYPE_c_1[9] = PBDataType.String;
+				__DBTYPE_c_1[10] = PBDataType.String;
+				__DBTYPE_c_1[11] = PBDataType.String;
+				__DBTYPE_c_1[12] = PBDataType.String;
+				__DBTYPE_c_1[13] = PBDataType.String;
+				__DBTYPE_c_1[14] = PBDataType.String;
+				__DBTYPE_c_1[15] = PBDataType.String;
+				__DBTYPE_c_1[16] = PBDataType.String;
+				__DBTYPE_c_1[17] = PBDataType.String;
+				__DBTYPE_c_1[18] = PBDataType.String;
+				__DBTYPE_c_1[19] = PBDataType.String;
+				__DBTYPE_c_1[20] = PBDataType.String;
 				// A single fetch takes only the first row. If an animal has more than one current
 				// owner or property, the extra rows are ignored.
 				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1, fetch_c_1, __DBTYPE_c_1, __DBTEMP_c_1);

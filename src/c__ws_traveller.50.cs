@@ -4,7 +4,7 @@ using System;
 using System.Data;
 
 
-[global::Sybase.PowerBuilder.PBGroupAttribute("ws_traveller", global::Sybase.PowerBuilder.PBGroupType.Project, @"c:\devt\merit\belnenor\traveller.pbl", null)]
+[global::Sybase.PowerBuilder.PBGroupAttribute("ws_traveller", global::Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
 public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 {
 	/// <summary>

@@ -1,4 +1,4 @@
-[Sybase.PowerBuilder.PBGroupAttribute("ws_traveller", Sybase.PowerBuilder.PBGroupType.Library, @"c:\devt\merit\belnenor\traveller.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("ws_traveller", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
 public partial class c__ws_traveller
     : Sybase.PowerBuilder.PBNonVisualObject
 {

@@ -9,7 +9,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 	/// Checks the login, then fills a fixed template's bookmarks with fixed values; the session is
 	/// stopped at the end unless the login message mentions "database".
 	/// </summary>
-	[PBFunctionAttribute("ws_get_html_bookmarks", PBModifier.None, PBFunctionType.Object)]
+	[PBFunctionAttribute("ws_get_html_bookmarks", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__ws_result ws_get_html_bookmarks(PBString user_id, PBString password)
 	{
 		c__st_bm_gf_bms st_get = (c__st_bm_gf_bms)PBSession.GetCurrentSession().CreateInstance(typeof(c__st_bm_gf_bms));
@@ -65,7 +65,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 		lb_blob = (PBBlob)lv_blob_values[0];
 
-		ls_html = PBSystemFunctions.String(lb_blob, new PBEncodingValue((byte)PBEncoding.Default));
+		ls_html = PBSystemFunctions.String(lb_blob, new PBEncodingValue((byte)PBEncoding.ANSI));
 
 		// A null or empty template skips all bookmark filling and leaves ls_html as it is.
 		if (((PBBoolean)(!PBSystemFunctions.IsNull(ls_html) & ((PBString)ls_html != "")) != false))

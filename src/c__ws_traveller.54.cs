@@ -1,6 +1,6 @@
 using Sybase.PowerBuilder;
 
-[PBGroup("ws_traveller", PBGroupType.Proxy, @"c:\devt\merit\belnenor\traveller.pbl", null)]
+[PBGroup("ws_traveller", PBGroupType.UserObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
 public partial class c__ws_traveller : PBNonVisualObject
 {
     /// <summary>

@@ -175,29 +175,29 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
-				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)},Sybase.PowerBuilder.DB.DBFetchDirection.Forward);
+				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)},Sybase.PowerBuilder.DB.DBFetchDirection.Next);
 				Sybase.PowerBuilder.PBDataType[] sqlCachedFetch_c__ws_traveller_0_t = new Sybase.PowerBuilder.PBDataType[21];
-				sqlCachedFetch_c__ws_traveller_0_t[0] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[1] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[2] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[3] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[4] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[5] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[6] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[7] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[8] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[9] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[10] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[11] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[12] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[13] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[14] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[15] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[16] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[17] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[18] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[19] = Sybase.PowerBuilder.PBDataType.StringType;
-				sqlCachedFetch_c__ws_traveller_0_t[20] = Sybase.PowerBuilder.PBDataType.StringType;
+				sqlCachedFetch_c__ws_traveller_0_t[0] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[1] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[2] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[3] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[4] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[5] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[6] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[7] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[8] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[9] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[10] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[11] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[12] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[13] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[14] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[15] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[16] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[17] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[18] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[19] = Sybase.PowerBuilder.PBDataType.String;
+				sqlCachedFetch_c__ws_traveller_0_t[20] = Sybase.PowerBuilder.PBDataType.String;
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,animal_cur,sqlCachedFetch_c__ws_traveller_0_s,sqlCachedFetch_c__ws_traveller_0_t,sqlCachedFetch_c__ws_traveller_0);
 				// The fetched values are read back from the same slots they were bound to. If a
 				// column is moved in the select list, these lines must move with it.

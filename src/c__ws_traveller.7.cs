@@ -9,7 +9,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 	/// Finds or creates an sr_new_name record for the supplied details and returns the same object
 	/// with name_id, ws_status and ws_message filled in.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("ws_new_name", Sybase.PowerBuilder.PBModifier.Private_at_ModifierType, Sybase.PowerBuilder.PBFunctionType.Public_at_FunctionType)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("ws_new_name", Sybase.PowerBuilder.PBModifier.Private, Sybase.PowerBuilder.PBFunctionType.Function)]
 	private c__name_details ws_new_name(c__name_details a_name_details) {
 		// Declare local variables
 		Sybase.PowerBuilder.PBLong l_name_ctr = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -74,7 +74,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 			l_get_name_cur = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new String[]{"select name_id from sr_new_name    where upper (surname)= upper (", ")and upper (given_names)= upper (", ")and name_ctr = ", "    order by name_id desc "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_surname, (Sybase.PowerBuilder.IPBValue)l_given_names, (Sybase.PowerBuilder.IPBValue)l_name_ctr}, c__traveller.GetCurrentApplication().sqlca);
 			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, l_get_name_cur);
 			l_sql_values = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_count};
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, l_get_name_cur, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next_at_DBFetchDirection), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long_at_PBDataTypeEnum}, l_sql_values
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, l_get_name_cur, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long}, l_sql_values
 			);
 			// The fetched name_id is written back into l_name_count, so from here on a positive
 			// l_name_count holds a record id rather than a count, and the next test relies on
@@ -93,7 +93,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 			//   FROM sr_new_name  
 			//  WHERE name_id = :l_name_id   
 			l_sql_values = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_found_ctr};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new String[]{"select name_ctr     from sr_new_name    where name_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_id}, l_sql_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long_at_PBDataTypeEnum}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new String[]{"select name_ctr     from sr_new_name    where name_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_id}, l_sql_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			l_found_ctr = (Sybase.PowerBuilder.PBLong)l_sql_values[0];
 			// A stored null name_ctr is treated as 0 so that the following test can decide whether
 			// to attach the caller's name_ctr.
@@ -179,7 +179,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 	/// Loads a person from nucname by name_ctr, normalises the fields, and then passes them through
 	/// ws_new_name so the result carries a name_id and status.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_p_name_dets", Sybase.PowerBuilder.PBModifier.Private_at_ModifierType, Sybase.PowerBuilder.PBFunctionType.Public_at_FunctionType)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_p_name_dets", Sybase.PowerBuilder.PBModifier.Private, Sybase.PowerBuilder.PBFunctionType.Function)]
 	private c__name_details ws_get_p_name_dets(Sybase.PowerBuilder.PBLong name_ctr) {
 		// Declare local variables
 		Sybase.PowerBuilder.PBLong l_len = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -219,7 +219,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 		//   FROM nucname  
 		//  WHERE name_ctr = :name_ctr  
 		//     ;
-		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new String[]{"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,fax_phone,email_address,name_type_desc     from nucname    where name_ctr = ", "    "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)name_ctr}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)name_ctr}, l_sql_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String_at_PBDataTypeEnum, Sybase.PowerBuilder.PBDataType.String_at_PBDataTypeEnum, Sybase.PowerBuilder.PBDataType.String_at_PBDataTypeEnum, Sybase.PowerBuilder.PBDataType.String_at_PBDataTypeEnum, Sybase.PowerBuilder.PBDataType.String_at_PBDataTypeEnum, Sybase.PowerBuilder.PBDataType.String_at_PBDataTypeEnum, Sybase.PowerBuilder.PBDataType.String_at_PBDataTypeEnum, Sybase.PowerBuilder.PBDataType.String_at_PBDataTypeEnum, Sybase.PowerBuilder.PBDataType.String_at_PBDataTypeEnum}, proptransobj
+		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new String[]{"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,fax_phone,email_address,name_type_desc     from nucname    where name_ctr = ", "    "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)name_ctr}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)name_ctr}, l_sql_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, proptransobj
 		);
 		l_surname = (Sybase.PowerBuilder.PBString)l_sql_values[0];
 		l_given_names = (Sybase.PowerBuilder.PBString)l_sql_values[1];

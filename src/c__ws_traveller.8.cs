@@ -4,11 +4,11 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 
-[PBGroupAttribute("ws_traveller", PBGroupType.SessionVisual, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
+[PBGroupAttribute("ws_traveller", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
 public partial class c__ws_traveller : PBNonVisualObject
 {
 
-	[PBFunctionAttribute("ws_get_external_name", PBModifier.None, PBFunctionType.User)]
+	[PBFunctionAttribute("ws_get_external_name", PBModifier.None, PBFunctionType.Function)]
 	public virtual c__name_details ws_get_external_name(PBString user_id, PBString password, PBString external_id)
 	{
 		PBLong lcount = PBLong.DefaultValue;

@@ -11,7 +11,7 @@ public partial class c__ws_traveller : PBNonVisualObject
   /// login returns the login status and message. A counter that is already on file returns -1 along
   /// with the stored address id.
   /// </summary>
-  [PBFunctionAttribute("ws_get_external_address", PBModifier.Public, PBFunctionType.CopyReference)]
+  [PBFunctionAttribute("ws_get_external_address", PBModifier.Public, PBFunctionType.Other)]
   public virtual c__address_details ws_get_external_address(PBString user_id, PBString password, PBString external_id)
   {
     PBLong ll_rowcount_1 = PBLong.DefaultValue;

@@ -3,12 +3,12 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("ws_traveller", PBGroupType.Instance, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
+[PBGroup("ws_traveller", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
 public partial class c__ws_traveller : PBNonVisualObject
 {
 	#region User Methods
 	//----------------         ws_connect_prop_sys                        ------       @line 22 @file ws_traveller.srf
-	[PBFunction("ws_connect_prop_sys", PBModifier.Private, PBFunctionType.PBReturnType)]
+	[PBFunction("ws_connect_prop_sys", PBModifier.Private, PBFunctionType.Other)]
 	private c__db_connection_result ws_connect_prop_sys()
 	{
 		//--------------------------------------------------------------
@@ -38,7 +38,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		IPBValue[] lv_outputs = new IPBValue[] { ls_property_sys = (PBString)(PBString.DefaultValue) };
 		// The parameter row is read through the application's default transaction, so that
 		// connection must already be open before this call.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select sys_property     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null, lv_outputs, new PBDataType[] { PBDataType.PBString }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select sys_property     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null, lv_outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_property_sys = (PBString)lv_outputs[0];
 		istr_property_sys = ls_property_sys;
 

@@ -1,6 +1,6 @@
 using Sybase.PowerBuilder;
  
-[Sybase.PowerBuilder.PBGroupAttribute("prop_rating_list", (Sybase.PowerBuilder.PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("prop_rating_list", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
 public class c__prop_rating_list : Sybase.PowerBuilder.PBStructure
 {
     public PBString ws_message = PBString.DefaultValue;
@@ -166,7 +166,7 @@ public struct c__prop_rating_list_unicode
 /// <summary>
 /// One service provider with contact details, all held as strings, including notify_ind.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("provider_details", (Sybase.PowerBuilder.PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("provider_details", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
 public class c__provider_details : Sybase.PowerBuilder.PBStructure
 {
     public PBString provider_no = PBString.DefaultValue;
@@ -374,7 +374,7 @@ public struct c__provider_details_unicode
 /// for provider_det, 2 for ws_status and 3 for ws_message, a different order from
 /// c__prop_rating_list.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("provider_list", (Sybase.PowerBuilder.PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("provider_list", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
 public class c__provider_list : Sybase.PowerBuilder.PBStructure
 {
     [Sybase.PowerBuilder.PBArrayAttribute(typeof(c__provider_details))]

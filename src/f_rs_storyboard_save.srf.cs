@@ -11,7 +11,7 @@ public class c__f_rs_storyboard_save:PBFunction_Object {
 	/// DocMgmt/System is one of the five listed systems and the matching storyboard-save setting is
 	/// "Y". Returns silently in every other case.
 	/// </summary>
-	[PBFunctionAttribute( "f_rs_storyboard_save", PBModifier.Public, PBFunctionType.User)]
+	[PBFunctionAttribute( "f_rs_storyboard_save", PBModifier.Public, PBFunctionType.Function)]
 	public static void f_rs_storyboard_save(PBLong a_request_id, PBString a_service_code, PBString a_request_code, PBString a_function_code)
 	{
 		PBString lc_storyboard_ind = PBString.DefaultValue;

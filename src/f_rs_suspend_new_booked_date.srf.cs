@@ -11,7 +11,7 @@ public class c__f_rs_suspend_new_booked_date:PBFunction_Object {
 	/// c__f_rs_calc_resp_day using the weekend and holiday flags from the function-level
 	/// configuration when its override is "Y", and from the request-type configuration otherwise.
 	/// </summary>
-	[PBFunctionAttribute( "f_rs_suspend_new_booked_date", PBModifier.Public, PBFunctionType.User)]
+	[PBFunctionAttribute( "f_rs_suspend_new_booked_date", PBModifier.Public, PBFunctionType.Function)]
 	public static PBDateTime f_rs_suspend_new_booked_date(PBLong request_id, PBLong action_id, PBLong susp_days, PBDateTime orig_book_date)
 	{
 		PBString lc_service_code = PBString.DefaultValue;

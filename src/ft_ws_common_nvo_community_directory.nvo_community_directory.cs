@@ -7,7 +7,7 @@ using Sybase.PowerBuilder.DB;
 public partial class c__nvo_community_directory : PBNonVisualObject
 {
 	#region "Instance Variables"
-	[Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)2,"istr_cd_guid",null,"nvo_community_directory",null,null,(Sybase.PowerBuilder.PBModifier)0,"")]
+	[Sybase.PowerBuilder.PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance,"istr_cd_guid",null,"nvo_community_directory",null,null,Sybase.PowerBuilder.PBModifier.None,"")]
 	public PBString istr_cd_guid = PBString.DefaultValue;
 	#endregion
 	#region "Events"
@@ -28,7 +28,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 	#endregion
 	#region "Functions"
 	#region "uo_srch_com_directory Function"
-	[Sybase.PowerBuilder.PBFunctionAttribute("uo_srch_com_directory",(Sybase.PowerBuilder.PBModifier)0,(Sybase.PowerBuilder.PBFunctionType)4)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("uo_srch_com_directory",Sybase.PowerBuilder.PBModifier.None,Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual  c__com_directory_srch_list uo_srch_com_directory(c__com_directory_srch_input srch_params) {
 		c__com_directory_srch_list lstr_results = (c__com_directory_srch_list)((Sybase.PowerBuilder.IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__com_directory_srch_list));
 		PBLong ll_count=PBLong.DefaultValue;
@@ -120,10 +120,10 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 						new DBOutputVarInfo(false), 
 						new DBOutputVarInfo(false), 
 						new DBOutputVarInfo(false)  
-					}, DBFetchDirection.Forward), new Sybase.PowerBuilder.PBDataType[] {
-						(Sybase.PowerBuilder.PBDataType)10, 
-						(Sybase.PowerBuilder.PBDataType)10, 
-						(Sybase.PowerBuilder.PBDataType)10 }, values2);
+					}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {
+						Sybase.PowerBuilder.PBDataType.String, 
+						Sybase.PowerBuilder.PBDataType.String, 
+						Sybase.PowerBuilder.PBDataType.String }, values2);
 			lstr_cd_guid=(PBString)(values2[(PBInt)0]);
 			lstr_organisation_name=(PBString)(values2[(PBInt)1]);
 			lstr_cd_status=(PBString)(values2[(PBInt)2]);
@@ -142,7 +142,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 				// listing found.
 				PBSQL.Select(((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select list_desc     from sr_cd_list_det    where cd_ldet_guid = ", " "},new IPBValue[] {lstr_cd_guid}), new DBOutputVarInfo[] {
 		new DBOutputVarInfo(false)}), new IPBValue[] {lstr_cd_guid}, values3, new Sybase.PowerBuilder.PBDataType[] {
-						(Sybase.PowerBuilder.PBDataType)10 }, lnv_sqlca);
+						Sybase.PowerBuilder.PBDataType.String }, lnv_sqlca);
 				lstr_list_desc=(PBString)(values3[(PBInt)0]);
 				// A missing description becomes an empty string so callers never see null.
 				if(((PBBoolean)IsNull(ref lstr_list_desc)))

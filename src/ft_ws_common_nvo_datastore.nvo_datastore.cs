@@ -3,11 +3,11 @@ using PBWeb = Sybase.PowerBuilder.Web;
 using System.Xml.Serialization;
 using System.Data.SqlTypes;
 [Sybase.PowerBuilder.PBFieldInfoCollectionAttribute(new object[] {"DataObject","d_rs_chk_name_list",typeof(Sybase.PowerBuilder.PBString)})]
-[Sybase.PowerBuilder.PBGroupAttribute("nvo_datastore",(Sybase.PowerBuilder.PBGroupType)2,"c:\\devt\\merit\\belnenor\\velsavik.pbl",null)]
+[Sybase.PowerBuilder.PBGroupAttribute("nvo_datastore",Sybase.PowerBuilder.PBGroupType.UserObject,"c:\\devt\\merit\\belnenor\\velsavik.pbl",null)]
 public partial class c__nvo_datastore : Sybase.PowerBuilder.PBDataStore
 {
 	#region "Instance Variables"
-	[Sybase.PowerBuilder.PBVariableAttribute((Sybase.PowerBuilder.VariableTypeKind)2,"istr_err",null,"nvo_datastore",null,null,(Sybase.PowerBuilder.PBModifier)0,"")]
+	[Sybase.PowerBuilder.PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance,"istr_err",null,"nvo_datastore",null,null,Sybase.PowerBuilder.PBModifier.None,"")]
 	public PBString istr_err = PBString.DefaultValue;
 	#endregion
 	#region "Events"

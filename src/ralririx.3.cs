@@ -57,7 +57,7 @@ public class c__subscription_list : PBStructure {
 	}
 }
 
-[PBGroup("traveller", PBGroupType.Application, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
+[PBGroup("traveller", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
 [PBFieldInfoCollection(new object[] { "AppName", "traveller", typeof(PBString) })]
 public partial class c__traveller : PBApplication {
 	[PBVariable(VariableTypeKind.Global, "sqlca", null, "traveller", 

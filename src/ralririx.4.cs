@@ -365,7 +365,7 @@ public struct c__traveller_security_unicode {
 /// Binds this class to the PowerBuilder structure named trim_view in the given library. Renaming
 /// the class without keeping this attribute breaks that binding.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("trim_view", PBGroupType.Struct, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("trim_view", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
  
 public class c__trim_view : Sybase.PowerBuilder.PBStructure {
 
@@ -518,7 +518,7 @@ public struct c__trim_view_unicode {
 /// <summary>
 /// Binds this class to the PowerBuilder structure named udf_ddlb_list in the same library.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("udf_ddlb_list", PBGroupType.Struct, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("udf_ddlb_list", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
  
 public class c__udf_ddlb_list : Sybase.PowerBuilder.PBStructure {
 

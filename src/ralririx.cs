@@ -1,4 +1,4 @@
-[Sybase.PowerBuilder.PBGroupAttribute("com_directory_catkey_dets", (Sybase.PowerBuilder.PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("com_directory_catkey_dets", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
 public class c__com_directory_catkey_dets : Sybase.PowerBuilder.PBStructure {
     public override object Clone() {
         // base.Clone supplies the new instance. Every field is then copied explicitly, so a new
@@ -116,7 +116,7 @@ public struct c__com_directory_catkey_dets_unicode {
     }
 }
 
-[Sybase.PowerBuilder.PBGroupAttribute("com_directory_codes_details", (Sybase.PowerBuilder.PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("com_directory_codes_details", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
 public class c__com_directory_codes_details : Sybase.PowerBuilder.PBStructure {
     public override object Clone() {
         // All three fields are strings, so plain assignment is the whole copy.
@@ -204,7 +204,7 @@ public struct c__com_directory_codes_details_unicode {
     }
 }
 
-[Sybase.PowerBuilder.PBGroupAttribute("com_directory_contacts", (Sybase.PowerBuilder.PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("com_directory_contacts", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
 public class c__com_directory_contacts : Sybase.PowerBuilder.PBStructure {
     public override object Clone() {
         // Every field is a string, so each is assigned directly. A field added later must also be

@@ -3,14 +3,14 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("ws_merit_request", (PBGroupType)2, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", (string)null)]
+[PBGroup("ws_merit_request", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", (string)null)]
 public partial class c__ws_merit_request : PBNonVisualObject {
     /// <summary>
     /// Checks the login, then lists every active request type and overridden function with a
     /// positive yearly allowance, each with its description and the count left for address_id in
     /// the current allowance year.
     /// </summary>
-    [PBFunction("ws_get_annual_allowance_avail", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunction("ws_get_annual_allowance_avail", PBModifier.None, PBFunctionType.Function)]
     public virtual c__annual_allowance_details ws_get_annual_allowance_avail(PBString user_id, PBString password, PBLong address_id) {
         PBLong ll_status = PBLong.DefaultValue;
         PBLong ll_sqlcode = PBLong.DefaultValue;
@@ -80,7 +80,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                 typeValues[2] = (IPBValue)ll_allow_no;
                 typeValues[3] = (IPBValue)ll_allow_day;
                 typeValues[4] = (IPBValue)ll_allow_mth;
-                PBSQL.Fetch(PBSession.CurrentSession.rtthis, typesCursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, (DBFetchDirection)1), new PBDataType[] { (PBDataType)10, (PBDataType)10, (PBDataType)8, (PBDataType)8, (PBDataType)8 }, typeValues);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, typesCursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long }, typeValues);
                 ls_service_code = (PBString)typeValues[0];
                 ls_request_code = (PBString)typeValues[1];
                 ll_allow_no = (PBLong)typeValues[2];
@@ -127,7 +127,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                 functionValues[3] = (IPBValue)ll_allow_no;
                 functionValues[4] = (IPBValue)ll_allow_day;
                 functionValues[5] = (IPBValue)ll_allow_mth;
-                PBSQL.Fetch(PBSession.CurrentSession.rtthis, functionsCursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, (DBFetchDirection)1), new PBDataType[] { (PBDataType)10, (PBDataType)10, (PBDataType)10, (PBDataType)8, (PBDataType)8, (PBDataType)8 }, functionValues);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, functionsCursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long }, functionValues);
                 ls_service_code = (PBString)functionValues[0];
                 ls_request_code = (PBString)functionValues[1];
                 ls_function_code = (PBString)functionValues[2];
@@ -188,7 +188,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                 // Sums uses for this address and this exact type and function key from the start
                 // date on. Uses recorded under another function code of the same type do not count
                 // here.
-                PBSQL.Select(PBSession.CurrentSession.rtthis, (new DBStatement((new DBStatement(new string[] { "select Sum (no_used)    from sr_addr_allow    where address_id = ", "    and service_code = ", "    and request_code = ", "    and function_code = ", "    and date_used >= ", " " }, new IPBValue[] { (IPBValue)address_id, (IPBValue)ls_service_code, (IPBValue)ls_request_code, (IPBValue)ls_function_code, (IPBValue)ldt_start })), new DBOutputVarInfo[] { new DBOutputVarInfo(false) })), (new IPBValue[] { (IPBValue)address_id, (IPBValue)ls_service_code, (IPBValue)ls_request_code, (IPBValue)ls_function_code, (IPBValue)ldt_start }), sumValues, new PBDataType[] { (PBDataType)8 }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, (new DBStatement((new DBStatement(new string[] { "select Sum (no_used)    from sr_addr_allow    where address_id = ", "    and service_code = ", "    and request_code = ", "    and function_code = ", "    and date_used >= ", " " }, new IPBValue[] { (IPBValue)address_id, (IPBValue)ls_service_code, (IPBValue)ls_request_code, (IPBValue)ls_function_code, (IPBValue)ldt_start })), new DBOutputVarInfo[] { new DBOutputVarInfo(false) })), (new IPBValue[] { (IPBValue)address_id, (IPBValue)ls_service_code, (IPBValue)ls_request_code, (IPBValue)ls_function_code, (IPBValue)ldt_start }), sumValues, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
                 ll_used_sum = (PBLong)(sumValues[0]);
                 ll_used = ll_used_sum;
                 // Sum over no matching rows returns null, so null is read as zero uses.

@@ -93,7 +93,7 @@ public struct c__request_codes_unicode
 /// This record holds the status reply, the next request id, an input log, and eight lookup lists
 /// used to log a request. The group attribute ties it to the named structure in the library.
 /// </summary>
-[PBGroup("request_codes_1", PBGroupType.Struct, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
+[PBGroup("request_codes_1", PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
 public class c__request_codes_1 : PBStructure
 {
     public PBString ws_message = PBString.DefaultValue;
@@ -279,7 +279,7 @@ public struct c__request_codes_1_unicode
 /// This record holds the status reply plus the keyword, facility type, service type and street
 /// lists.
 /// </summary>
-[PBGroup("request_codes_2", PBGroupType.Struct, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
+[PBGroup("request_codes_2", PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
 public class c__request_codes_2 : PBStructure
 {
     public PBString ws_message = PBString.DefaultValue;
@@ -416,7 +416,7 @@ public struct c__request_codes_2_unicode
 /// This record holds the status reply and the count-only flag for a query, along with a flag_value
 /// string.
 /// </summary>
-[PBGroup("request_countonly", PBGroupType.Struct, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
+[PBGroup("request_countonly", PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
 public class c__request_countonly : PBStructure
 {
     public PBLong ws_status = PBLong.DefaultValue;

@@ -3,7 +3,7 @@
 /// department combination. The field order below is the wire order used by the array conversions,
 /// so all three places must change together.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("rpt_historical_trend_details", Sybase.PowerBuilder.PBGroupType.GroupTypeStructure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("rpt_historical_trend_details", Sybase.PowerBuilder.PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
 public class c__rpt_historical_trend_details : Sybase.PowerBuilder.PBStructure
 {
 	

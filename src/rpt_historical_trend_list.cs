@@ -1,7 +1,7 @@
 /// <summary>
 /// Web-service reply wrapping a status, a message and the list of historical trend detail records.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("rpt_historical_trend_list", Sybase.PowerBuilder.PBGroupType.GroupTypeStructure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("rpt_historical_trend_list", Sybase.PowerBuilder.PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
 public class c__rpt_historical_trend_list : Sybase.PowerBuilder.PBStructure
 {
 	

@@ -2,7 +2,7 @@
 /// Matrix report reply with a status, a message, rows of named string values, and a title,
 /// description and date text for display.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("rpt_mview", Sybase.PowerBuilder.PBGroupType.GroupTypeStructure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("rpt_mview", Sybase.PowerBuilder.PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
 public class c__rpt_mview : Sybase.PowerBuilder.PBStructure
 {
 	

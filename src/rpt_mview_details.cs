@@ -1,7 +1,7 @@
 /// <summary>
 /// One matrix row: a field name plus a variable-length list of string cell values.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("rpt_mview_details", Sybase.PowerBuilder.PBGroupType.GroupTypeStructure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("rpt_mview_details", Sybase.PowerBuilder.PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
 public class c__rpt_mview_details : Sybase.PowerBuilder.PBStructure
 {
 	

@@ -72,7 +72,7 @@ return pbStructOther;
 }
 }
 
-[PBGroupAttribute("name_history_details", PBGroupType.structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[PBGroupAttribute("name_history_details", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__name_history_details : PBStructure
 {
 public override object Clone()
@@ -286,7 +286,7 @@ return pbStructOther;
 }
 }
 
-[PBGroupAttribute("name_history_list", PBGroupType.structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[PBGroupAttribute("name_history_list", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__name_history_list : PBStructure
 {
 public override object Clone()
@@ -424,7 +424,7 @@ return pbStructOther;
 }
 }
 
-[PBGroupAttribute("name_list", PBGroupType.structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[PBGroupAttribute("name_list", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__name_list : PBStructure
 {
 public override object Clone()

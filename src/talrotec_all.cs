@@ -1,7 +1,7 @@
 using Sybase.PowerBuilder;
 using System;
 using System.Runtime.InteropServices;
-[PBGroup("bookings_info", (PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[PBGroup("bookings_info", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__bookings_info : PBStructure
 {
     public PBString service_code = PBString.DefaultValue;
@@ -204,7 +204,7 @@ public struct c__bookings_info_unicode
 /// <summary>
 /// The service reply: a status, a message and an unbounded array of c__bookings_info entries.
 /// </summary>
-[PBGroup("bookings_list", (PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[PBGroup("bookings_list", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__bookings_list : PBStructure
 {
     public PBLong ws_status = PBLong.DefaultValue;
@@ -290,7 +290,7 @@ public struct c__bookings_list_unicode
 /// Per-day slot counts: the date, how many slots are available and booked, and a stopped flag with
 /// its reason.
 /// </summary>
-[PBGroup("booking_details", (PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+[PBGroup("booking_details", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__booking_details : PBStructure
 {
     public PBDate booking_date = PBDate.DefaultValue;

@@ -12,7 +12,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     /// when it has no profile. Otherwise it returns "N" after the tasks are created, so the result
     /// does not show whether any task was made.
     /// </summary>
-    [PBFunctionAttribute("uf_req_profile_fasttrack", (PBModifier)0, (PBFunctionType)4)]
+    [PBFunctionAttribute("uf_req_profile_fasttrack", PBModifier.None, PBFunctionType.Function)]
     public virtual PBString uf_req_profile_fasttrack(c__st_rs_action a_params ) {
     //
     // Determine fasttrack based upon inputs

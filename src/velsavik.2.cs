@@ -11,7 +11,7 @@ using Sybase.PowerBuilder.DB;
 [PBGroupAttribute("f_rs_get_actn_notes", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
 public class c__f_rs_get_actn_notes : PBFunction_Object
 {
-	[PBFunctionAttribute("f_rs_get_actn_notes", PBModifier.Public, PBFunctionType.Local)]
+	[PBFunctionAttribute("f_rs_get_actn_notes", PBModifier.Public, PBFunctionType.GlobalFunction)]
 	public static PBString f_rs_get_actn_notes(PBLong a_act_id)
 	{
 		PBLong li_sqlcode = PBLong.DefaultValue;
@@ -98,7 +98,7 @@ public class c__f_rs_get_actn_notes : PBFunction_Object
 [PBGroupAttribute("f_rs_get_act_udf_data", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
 public class c__f_rs_get_act_udf_data : PBFunction_Object
 {
-	[PBFunctionAttribute("f_rs_get_act_udf_data", PBModifier.Public, PBFunctionType.Local)]
+	[PBFunctionAttribute("f_rs_get_act_udf_data", PBModifier.Public, PBFunctionType.GlobalFunction)]
 	public static PBString f_rs_get_act_udf_data(PBLong a_action_id, PBInt a_order_no, PBInt a_udf_no, PBString a_udf_type)
 	{
 		PBString ls_udf_type = PBString.DefaultValue;
@@ -145,7 +145,7 @@ public class c__f_rs_get_act_udf_data : PBFunction_Object
 [PBGroupAttribute("f_rs_get_address", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
 public class c__f_rs_get_address : PBFunction_Object
 {
-	[PBFunctionAttribute("f_rs_get_address", PBModifier.Public, PBFunctionType.Local)]
+	[PBFunctionAttribute("f_rs_get_address", PBModifier.Public, PBFunctionType.GlobalFunction)]
 	public static PBString f_rs_get_address(PBLong a_address_id)
 	{
 		PBLong li_sqlcode = PBLong.DefaultValue;

@@ -13,7 +13,7 @@ public class c__f_rs_get_gen_udf : PBFunction_Object
 	/// order_no order, with each value read for record a_id; gives an empty string when there are
 	/// no active fields.
 	/// </summary>
-	[PBFunction("f_rs_get_gen_udf", PBModifier.None, PBFunctionType.System)]
+	[PBFunction("f_rs_get_gen_udf", PBModifier.None, PBFunctionType.GlobalFunction)]
 	public static PBString f_rs_get_gen_udf(PBString a_type, PBLong a_id)
 	{
 		#region "Initialize Local Variables"
@@ -100,7 +100,7 @@ public class c__f_rs_get_help_text : PBFunction_Object
 	/// Joins the help text parts for a service and request, optionally narrowed to one function
 	/// code, and returns them together with a document name.
 	/// </summary>
-	[PBFunction("f_rs_get_help_text", PBModifier.None, PBFunctionType.System)]
+	[PBFunction("f_rs_get_help_text", PBModifier.None, PBFunctionType.GlobalFunction)]
 	public static c__st_rs_help_ret f_rs_get_help_text(PBString a_service, PBString a_request, PBString a_function)
 	{
 		#region "Initialize Local Variables"
@@ -176,7 +176,7 @@ public class c__f_rs_get_ini_value : PBFunction_Object
 	/// Reads a setting by group and name without regard to case. When the read fails, it returns
 	/// a_default and stores it as the new setting.
 	/// </summary>
-	[PBFunction("f_rs_get_ini_value", PBModifier.None, PBFunctionType.System)]
+	[PBFunction("f_rs_get_ini_value", PBModifier.None, PBFunctionType.GlobalFunction)]
 	public static PBString f_rs_get_ini_value(PBString a_group, PBString a_name, PBString a_default)
 	{
 		#region "Initialize Local Variables"
@@ -231,7 +231,7 @@ public class c__f_rs_get_inst_text : PBFunction_Object
 	/// Joins the instruction text parts of request a_req_id in part_no order. It returns an empty
 	/// string when the request has no parts.
 	/// </summary>
-	[PBFunction("f_rs_get_inst_text", PBModifier.None, PBFunctionType.System)]
+	[PBFunction("f_rs_get_inst_text", PBModifier.None, PBFunctionType.GlobalFunction)]
 	public static PBString f_rs_get_inst_text(PBLong a_req_id)
 	{
 		#region "Initialize Local Variables"

@@ -140,7 +140,7 @@ public struct c__st_rs_other_addr_unicode
 /// Fields start at their type's default values, so a structure built with new and never assigned
 /// still converts cleanly to either fixed-layout form.
 /// </summary>
-[PBGroupAttribute("st_rs_other_addr", PBGroupType.Struct, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroupAttribute("st_rs_other_addr", PBGroupType.Structure, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__st_rs_other_addr : PBStructure
 {
     #region Constructor
@@ -318,7 +318,7 @@ public struct c__st_rs_prop_addr_unicode
     }
 }
 
-[PBGroupAttribute("st_rs_prop_addr", PBGroupType.Struct, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroupAttribute("st_rs_prop_addr", PBGroupType.Structure, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__st_rs_prop_addr : PBStructure
 {
     #region Constructor
@@ -451,7 +451,7 @@ public struct c__st_rs_prop_retn_unicode
     }
 }
 
-[PBGroupAttribute("st_rs_prop_retn", PBGroupType.Struct, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroupAttribute("st_rs_prop_retn", PBGroupType.Structure, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__st_rs_prop_retn : PBStructure
 {
     #region Constructor
@@ -612,7 +612,7 @@ public struct c__st_rs_req_final_unicode
     }
 }
 
-[PBGroupAttribute("st_rs_req_final", PBGroupType.Struct, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroupAttribute("st_rs_req_final", PBGroupType.Structure, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__st_rs_req_final : PBStructure
 {
     #region Constructor

@@ -6,101 +6,101 @@ public partial class c__u_rs_nvo_req_process: Sybase.PowerBuilder.PBNonVisualObj
 /// including the gstr_ fields, because they are declared as instance variables. iu_act_process
 /// starts as null and must be assigned before use.
 /// </summary>
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="iu_act_process", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="iu_act_process", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public c__u_rs_nvo_act_process iu_act_process = null;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="il_act_id", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="il_act_id", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBLong il_act_id = PBLong.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="il_req_id", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="il_req_id", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBLong il_req_id = PBLong.DefaultValue;
 /// <summary>
 /// Bounded 1 to 7, giving one slot per day of the week. Indexes outside 1 to 7 are out of bounds.
 /// </summary>
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="il_dwork_secs", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="il_dwork_secs", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 [PBArrayAttribute(PBArrayBoundsList=new int[]{1,7}, PBElementType = typeof(PBLong))]
 public PBBoundedLongArray il_dwork_secs = new PBBoundedLongArray(new PBArray.ArrayBounds(new int[]{1,7}));
 /// <summary>
 /// Bounded 1 to 7 like il_dwork_secs, with one total per weekday slot.
 /// </summary>
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="il_day_tot", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="il_day_tot", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 [PBArrayAttribute(PBArrayBoundsList=new int[]{1,7}, PBElementType = typeof(PBLong))]
 public PBBoundedLongArray il_day_tot = new PBBoundedLongArray(new PBArray.ArrayBounds(new int[]{1,7}));
 /// <summary>
 /// Bounded 1 to 7, with one count per weekday slot, indexed the same way as il_day_tot.
 /// </summary>
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="il_day_cnt", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="il_day_cnt", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 [PBArrayAttribute(PBArrayBoundsList=new int[]{1,7}, PBElementType = typeof(PBLong))]
 public PBBoundedLongArray il_day_cnt = new PBBoundedLongArray(new PBArray.ArrayBounds(new int[]{1,7}));
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="ii_pos_no", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="ii_pos_no", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBInt ii_pos_no = PBInt.DefaultValue;
 /// <summary>
 /// Unbounded array, which grows as higher indexes are assigned.
 /// </summary>
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="ii_hrs_a_day", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="ii_hrs_a_day", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 [PBArrayAttribute(PBElementType = typeof(PBInt))]
 public PBUnboundedIntArray ii_hrs_a_day = new PBUnboundedIntArray();
 /// <summary>
 /// Unbounded array. Its entries are positions that line up with istr_adhoc_officer only if both are
 /// filled together.
 /// </summary>
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="ii_adhoc_pos", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="ii_adhoc_pos", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 [PBArrayAttribute(PBElementType = typeof(PBInt))]
 public PBUnboundedIntArray ii_adhoc_pos = new PBUnboundedIntArray();
 /// <summary>
 /// One description per weekday slot, bounded 1 to 7 like the other day arrays.
 /// </summary>
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="istr_day_desc", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="istr_day_desc", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 [PBArrayAttribute(PBArrayBoundsList=new int[]{1,7}, PBElementType = typeof(PBString))]
 public PBBoundedStringArray istr_day_desc = new PBBoundedStringArray(new PBArray.ArrayBounds(new int[]{1,7}));
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="istr_service", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="istr_service", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBString istr_service = PBString.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="istr_request", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="istr_request", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBString istr_request = PBString.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="istr_function", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="istr_function", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBString istr_function = PBString.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="istr_cal_code", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="istr_cal_code", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBString istr_cal_code = PBString.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="istr_inc_sat", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="istr_inc_sat", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBString istr_inc_sat = PBString.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="istr_inc_sun", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="istr_inc_sun", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBString istr_inc_sun = PBString.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="istr_inc_hol", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="istr_inc_hol", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBString istr_inc_hol = PBString.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="istr_inc_shol", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="istr_inc_shol", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBString istr_inc_shol = PBString.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="istr_prompt_for_time", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="istr_prompt_for_time", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBString istr_prompt_for_time = PBString.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="istr_adhoc_officer", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="istr_adhoc_officer", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 [PBArrayAttribute(PBElementType = typeof(PBString))]
 public PBUnboundedStringArray istr_adhoc_officer = new PBUnboundedStringArray();
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="istr_udf_act", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="istr_udf_act", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBString istr_udf_act = PBString.DefaultValue;
 /// <summary>
 /// Start time for each weekday slot from 1 to 7. It pairs by index with it_ttime.
 /// </summary>
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="it_ftime", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="it_ftime", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 [PBArrayAttribute(PBArrayBoundsList=new int[]{1,7}, PBElementType = typeof(PBTime))]
 public PBBoundedTimeArray it_ftime = new PBBoundedTimeArray(new PBArray.ArrayBounds(new int[]{1,7}));
 /// <summary>
 /// End time for each weekday slot from 1 to 7. It pairs by index with it_ftime.
 /// </summary>
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="it_ttime", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="it_ttime", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 [PBArrayAttribute(PBArrayBoundsList=new int[]{1,7}, PBElementType = typeof(PBTime))]
 public PBBoundedTimeArray it_ttime = new PBBoundedTimeArray(new PBArray.ArrayBounds(new int[]{1,7}));
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="idt_assign", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="idt_assign", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBDateTime idt_assign = PBDateTime.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="idt_due", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="idt_due", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBDateTime idt_due = PBDateTime.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="idt_ocome", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="idt_ocome", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBDateTime idt_ocome = PBDateTime.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="il_days_per_week", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="il_days_per_week", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBLong il_days_per_week = PBLong.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="il_wk_mins", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="il_wk_mins", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBLong il_wk_mins = PBLong.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="il_wk_hrs", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="il_wk_hrs", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBLong il_wk_hrs = PBLong.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="gstr_dbms", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="gstr_dbms", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBString gstr_dbms = PBString.DefaultValue;
-[PBVariableAttribute(PBVariableType=VariableTypeKind.InstanceVariableType, PBName="gstr_t_actn", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
+[PBVariableAttribute(PBVariableType=VariableTypeKind.Instance, PBName="gstr_t_actn", PBScript=null, PBComponent="u_rs_nvo_req_process", PBValueType=null, PBOrigValueType=null, PBModifer=PBModifier.None, PBComment="")]
 public PBString gstr_t_actn = PBString.DefaultValue;
 #pragma warning disable 0109 
 	[PBEventAttribute("create")]

@@ -3,10 +3,10 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("f_rs_build_pro_suffix", PBGroupType.FUNCTION, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroup("f_rs_build_pro_suffix", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_build_pro_suffix : PBFunction_Object
 {
-    [PBFunction("f_rs_build_pro_suffix", PBModifier.PUBLIC, PBFunctionType.FUNCTION)]
+    [PBFunction("f_rs_build_pro_suffix", PBModifier.Public, PBFunctionType.Function)]
     public static PBString f_rs_build_pro_suffix(PBLong a_param, PBTransaction proptransobj) {
         PBLong l_error = PBLong.DefaultValue;
         PBLong l_house_no = PBLong.DefaultValue;
@@ -48,7 +48,7 @@ public class c__f_rs_build_pro_suffix : PBFunction_Object
         
         // The select writes the fetched values into the output array, so each local is read back
         // from its slot afterwards.
-        PBSQL.Select(x_callerid_1_1, ls_select1_1, ( new IPBValue[]{l_address_ctr}), x_icaa_1_1, new PBDataType[] {PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.LONG}, proptransobj);
+        PBSQL.Select(x_callerid_1_1, ls_select1_1, ( new IPBValue[]{l_address_ctr}), x_icaa_1_1, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long}, proptransobj);
         l_property_no = (PBLong)x_icaa_1_1[0];
         l_house_no = (PBLong)x_icaa_1_1[1];
         l_house_no_suffix = (PBString)x_icaa_1_1[2];
@@ -216,14 +216,14 @@ public class c__f_rs_build_pro_suffix : PBFunction_Object
     }
 }
 
-[PBGroup("f_rs_calc_resp_day", PBGroupType.FUNCTION, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+[PBGroup("f_rs_calc_resp_day", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_calc_resp_day : PBFunction_Object
 {
     /// <summary>
     /// Works out a response due date from an assignment time and day/hour allowances, passing the
     /// Saturday, Sunday, holiday and calendar options through to the interval object.
     /// </summary>
-    [PBFunction("f_rs_calc_resp_day", PBModifier.PUBLIC, PBFunctionType.FUNCTION)]
+    [PBFunction("f_rs_calc_resp_day", PBModifier.Public, PBFunctionType.Function)]
     public static PBDateTime f_rs_calc_resp_day(PBDateTime a_assign, PBInt a_days, PBInt a_hours, PBString a_inc_sat, PBString a_inc_sun, PBString a_inc_hols, PBString a_inc_shols, PBString a_calendar, PBString a_wend_ind) {
         c__nvo_interval l_interval = null;
         PBDateTime l_return = PBDateTime.DefaultValue;

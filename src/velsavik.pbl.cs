@@ -13,7 +13,7 @@ using Sybase.PowerBuilder.DB;
 [PBGroup("f_rs_gen_notify_portal", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl")]
 public class c__f_rs_gen_notify_portal : PBFunction_Object
 {
-	[PBFunction("f_rs_gen_notify_portal", (PBModifier)0, PBFunctionType.Global)]
+	[PBFunction("f_rs_gen_notify_portal", PBModifier.None, PBFunctionType.GlobalFunction)]
 	public static c__st_rs_gen_notify_ret f_rs_gen_notify_portal(PBString portal_id, PBLong name_id, PBString mode, PBLong request_id, PBLong action_id)
 	{
 		PBLong ll_notify_id = new PBLong();

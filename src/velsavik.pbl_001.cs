@@ -13,7 +13,7 @@ using Sybase.PowerBuilder.DB;
 [PBGroup("f_rs_gen_phone_nos", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl")]
 public class c__f_rs_gen_phone_nos : PBFunction_Object
 {
-	[PBFunction("f_rs_gen_phone_nos", (PBModifier)0, PBFunctionType.Global)]
+	[PBFunction("f_rs_gen_phone_nos", PBModifier.None, PBFunctionType.GlobalFunction)]
 	public static c__st_rs_code_ret f_rs_gen_phone_nos(PBLong a_req_id, PBLong a_name_id)
 	{
 		PBLong ll_sqlcode = new PBLong();
@@ -72,7 +72,7 @@ public class c__f_rs_gen_phone_nos : PBFunction_Object
 						IPBValue[] lv_fetch_out = {ll_cur_name_id};
 						nint ll_fetch_handle=PBSession.CurrentSession.rtthis;
 								DBOutputVarInfo[] lv_fetch_info={new DBOutputVarInfo(false)};
-						DBStatement lst_fetch = new DBStatement(lv_fetch_info,DBFetchDirection.ForwardOnly);
+						DBStatement lst_fetch = new DBStatement(lv_fetch_info,DBFetchDirection.Next);
 						PBSQL.Fetch(ll_fetch_handle,lc_names,lst_fetch,new PBDataType[] {PBDataType.Long}
 							,lv_fetch_out);
 						ll_cur_name_id = (PBLong)(lv_fetch_out[0])

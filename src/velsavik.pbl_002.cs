@@ -11,7 +11,7 @@ using Sybase.PowerBuilder.DB;
 [PBGroup("f_rs_gen_send_sms", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl")]
 public class c__f_rs_gen_send_sms : PBFunction_Object
 {
-	[PBFunction("f_rs_gen_send_sms", (PBModifier)0, PBFunctionType.Global)]
+	[PBFunction("f_rs_gen_send_sms", PBModifier.None, PBFunctionType.GlobalFunction)]
 	public static PBBoolean f_rs_gen_send_sms(PBLong a_req_id, PBString a_phone_no, PBString a_msg, PBString a_doc, PBString 
 		a_from)
 	{
@@ -21,7 +21,7 @@ public class c__f_rs_gen_send_sms : PBFunction_Object
 		PBString ls_phone_no = new PBString();
 		PBBoolean lb_result = new PBBoolean();
 		// Sets the hourglass pointer while the gateway call runs.
-		Sybase.PowerBuilder.Web.PBSystemFunctions.SetPointer(new PBPointerValue((PBPointer)8));
+		Sybase.PowerBuilder.Web.PBSystemFunctions.SetPointer(new PBPointerValue(PBPointer.HourGlass));
 		ll_req_id = a_req_id;
 		ls_phone_no = a_phone_no;
 		ls_msg = a_msg;

@@ -3,9 +3,9 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using System.Web;
 using Sybase.PowerBuilder.DB;
-[PBGroupAttribute("f_get_zenlebex_settings", (PBGroupType)5, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
+[PBGroupAttribute("f_get_zenlebex_settings", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
 public class c__f_get_zenlebex_settings : PBFunction_Object {
-    [PBFunctionAttribute("f_get_zenlebex_settings", (PBModifier)(0), (PBFunctionType)(4))]
+    [PBFunctionAttribute("f_get_zenlebex_settings", PBModifier.None, PBFunctionType.Function)]
     public static c__zenlebex_settings f_get_zenlebex_settings() {
         PBString l_cloud_enabled = PBString.DefaultValue;
         PBString l_cloud_url = PBString.DefaultValue;
@@ -28,9 +28,9 @@ public class c__f_get_zenlebex_settings : PBFunction_Object {
     public c__f_get_zenlebex_settings() {
     }
 }
-[PBGroupAttribute("f_get_next_act_position_no", (PBGroupType)5, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
+[PBGroupAttribute("f_get_next_act_position_no", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
 public class c__f_get_next_act_position_no : PBFunction_Object {
-    [PBFunctionAttribute("f_get_next_act_position_no", (PBModifier)(0), (PBFunctionType)(4))]
+    [PBFunctionAttribute("f_get_next_act_position_no", PBModifier.None, PBFunctionType.Function)]
     public static PBLong f_get_next_act_position_no(PBLong request_id, PBLong action_id, PBString oride_ind, PBString service_code, PBString request_code, PBString function_code) {
         PBLong l_rcode = PBLong.DefaultValue;
         PBLong l_m_max = PBLong.DefaultValue;
@@ -52,7 +52,7 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
             DBStatement temp7 = new DBStatement(temp5, temp6);
             IPBValue[] temp8 = new IPBValue[1] { (IPBValue)request_id };
             IPBValue[] temp9 = temp0;
-            PBDataType[] temp10 = new PBDataType[1] { (PBDataType)8 };
+            PBDataType[] temp10 = new PBDataType[1] { PBDataType.Long };
             PBSQL.Select(temp1, temp7, temp8, temp9, temp10, c__traveller.GetCurrentApplication().sqlca);
             // The select writes its result into temp0, not into l_m_max, so the value has to be
             // read back from the array.
@@ -74,7 +74,7 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
             DBStatement temp18 = new DBStatement(temp16, temp17);
             IPBValue[] temp19 = new IPBValue[1] { (IPBValue)request_id };
             IPBValue[] temp20 = temp11;
-            PBDataType[] temp21 = new PBDataType[1] { (PBDataType)8 };
+            PBDataType[] temp21 = new PBDataType[1] { PBDataType.Long };
             PBSQL.Select(temp12, temp18, temp19, temp20, temp21, c__traveller.GetCurrentApplication().sqlca);
             l_p_max = (PBLong)(temp11[0]);
         }
@@ -104,7 +104,7 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
                 PBString temp31 = request_code;
                 IPBValue[] temp32 = new IPBValue[2] { (IPBValue)temp30, (IPBValue)temp31 };
                 IPBValue[] temp33 = temp22;
-                PBDataType[] temp34 = new PBDataType[1] { (PBDataType)8 };
+                PBDataType[] temp34 = new PBDataType[1] { PBDataType.Long };
                 PBSQL.Select(temp23, temp29, temp32, temp33, temp34, c__traveller.GetCurrentApplication().sqlca);
                 l_prof_max = (PBLong)(temp22[0]);
             }
@@ -125,7 +125,7 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
                 PBString temp46 = function_code;
                 IPBValue[] temp47 = new IPBValue[3] { (IPBValue)temp44, (IPBValue)temp45, (IPBValue)temp46 };
                 IPBValue[] temp48 = temp35;
-                PBDataType[] temp49 = new PBDataType[1] { (PBDataType)8 };
+                PBDataType[] temp49 = new PBDataType[1] { PBDataType.Long };
                 PBSQL.Select(temp36, temp43, temp47, temp48, temp49, c__traveller.GetCurrentApplication().sqlca);
                 l_prof_max = (PBLong)(temp35[0]);
             }
@@ -162,7 +162,7 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
         l_new_max = l_highest_avail + (PBLong)(new PBInt(10));
         return l_new_max;
     }
-    [PBFunctionAttribute("f_get_next_act_position_no", (PBModifier)(0), (PBFunctionType)(4))]
+    [PBFunctionAttribute("f_get_next_act_position_no", PBModifier.None, PBFunctionType.Function)]
     public static PBLong f_get_next_act_position_no(PBLong request_id, PBString oride_ind, PBString service_code, PBString request_code, PBString function_code) {
         PBLong l_rcode = PBLong.DefaultValue;
         PBLong l_m_max = PBLong.DefaultValue;
@@ -184,7 +184,7 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
             DBStatement temp57 = new DBStatement(temp55, temp56);
             IPBValue[] temp58 = new IPBValue[1] { (IPBValue)request_id };
             IPBValue[] temp59 = temp50;
-            PBDataType[] temp60 = new PBDataType[1] { (PBDataType)8 };
+            PBDataType[] temp60 = new PBDataType[1] { PBDataType.Long };
             PBSQL.Select(temp51, temp57, temp58, temp59, temp60, c__traveller.GetCurrentApplication().sqlca);
             l_m_max = (PBLong)(temp50[0]);
         }
@@ -203,7 +203,7 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
             DBStatement temp68 = new DBStatement(temp66, temp67);
             IPBValue[] temp69 = new IPBValue[1] { (IPBValue)request_id };
             IPBValue[] temp70 = temp61;
-            PBDataType[] temp71 = new PBDataType[1] { (PBDataType)8 };
+            PBDataType[] temp71 = new PBDataType[1] { PBDataType.Long };
             PBSQL.Select(temp62, temp68, temp69, temp70, temp71, c__traveller.GetCurrentApplication().sqlca);
             l_p_max = (PBLong)(temp61[0]);
         }
@@ -231,7 +231,7 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
                 PBString temp81 = request_code;
                 IPBValue[] temp82 = new IPBValue[2] { (IPBValue)temp80, (IPBValue)temp81 };
                 IPBValue[] temp83 = temp72;
-                PBDataType[] temp84 = new PBDataType[1] { (PBDataType)8 };
+                PBDataType[] temp84 = new PBDataType[1] { PBDataType.Long };
                 PBSQL.Select(temp73, temp79, temp82, temp83, temp84, c__traveller.GetCurrentApplication().sqlca);
                 l_prof_max = (PBLong)(temp72[0]);
             }
@@ -252,7 +252,7 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
                 PBString temp96 = function_code;
                 IPBValue[] temp97 = new IPBValue[3] { (IPBValue)temp94, (IPBValue)temp95, (IPBValue)temp96 };
                 IPBValue[] temp98 = temp85;
-                PBDataType[] temp99 = new PBDataType[1] { (PBDataType)8 };
+                PBDataType[] temp99 = new PBDataType[1] { PBDataType.Long };
                 PBSQL.Select(temp86, temp93, temp97, temp98, temp99, c__traveller.GetCurrentApplication().sqlca);
                 l_prof_max = (PBLong)(temp85[0]);
             }

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 /////////////////////////////////////////////////////////////////////
 // Structure Class: viewedby_list
 /////////////////////////////////////////////////////////////////////
-[PBGroup("viewedby_list", PBGroupType.PublicStructure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
+[PBGroup("viewedby_list", PBGroupType.Structure, @"c:\devt\merit\belnenor\talrotec.pbl", null)]
 public class c__viewedby_list : PBStructure
 {
     public PBString ws_message = PBString.DefaultValue;

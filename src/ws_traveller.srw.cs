@@ -5,7 +5,7 @@ using PBSession = Sybase.PowerBuilder.Web.PBSession;
 [Sybase.PowerBuilder.PBGroupAttribute("ws_traveller", Sybase.PowerBuilder.PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\traveller.pbl", (string)null)]
 public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 {
-    [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_homescrn_cal_day", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Public)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_homescrn_cal_day", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Other)]
     public virtual c__homescrn_cal_day ws_get_homescrn_cal_day(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBString start_date)
     {
         Sybase.PowerBuilder.PBLong ls_ws_status;

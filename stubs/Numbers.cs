@@ -436,7 +436,7 @@ namespace Sybase.PowerBuilder
     public class PBNumber : PBNumeric<PBNumber, double>
     {
         public PBNumber() { }
-        public override PBDataType PBType => PBDataType.Number;
+        public override PBDataType PBType => PBDataType.Long;
         protected internal override void SetFromNative(object value) => Value = (double)ToDouble(value);
         public static implicit operator PBNumber(byte x) => Make((double)x);
         public static explicit operator byte(PBNumber x) => (byte)x.Value;

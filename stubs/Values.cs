@@ -86,7 +86,7 @@ namespace Sybase.PowerBuilder
             if (dt == PBDataType.Decimal) return typeof(PBDecimal);
             if (dt == PBDataType.Date) return typeof(PBDate);
             if (dt == PBDataType.Double) return typeof(PBDouble);
-            if (dt == PBDataType.CharType) return typeof(PBChar);
+            if (dt == PBDataType.PBChar) return typeof(PBChar);
             if (dt == PBDataType.ULONG) return typeof(PBULong);
             return typeof(PBString);
         }
@@ -304,7 +304,7 @@ namespace Sybase.PowerBuilder
     {
         public PBChar() { }
         public PBChar(char value) { v = value; }
-        public override PBDataType PBType => PBDataType.CharType;
+        public override PBDataType PBType => PBDataType.PBChar;
         protected internal override void SetFromNative(object value)
         {
             string s = value as string;

@@ -10,7 +10,7 @@ using Sybase.PowerBuilder.DB;
     /// per-type count from the query; type_key and status_ind stay empty because this query returns
     /// neither.
     /// </summary>
-    [PBFunction("uf_get_ci_alias_name", (PBModifier) 0, (PBFunctionType) 4)]
+    [PBFunction("uf_get_ci_alias_name", PBModifier.None, PBFunctionType.Function)]
     public virtual void uf_get_ci_alias_name(PBString name_ctr) {
       PBLong li_count = PBLong.DefaultValue;
       PBLong li_sqlcode = PBLong.DefaultValue;
@@ -65,7 +65,7 @@ using Sybase.PowerBuilder.DB;
       PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_0);
       do {
         fetched = new IPBValue[3] { (IPBValue) ls_type_text, (IPBValue) ls_type_desc, (IPBValue) li_sqlcode };
-        PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_0, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, (DBFetchDirection) 1), new PBDataType[] { (PBDataType) 10, (PBDataType) 10, (PBDataType) 8 }, fetched);
+        PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_0, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long }, fetched);
         // The cursor's third column is COUNT(*), so in this method li_sqlcode holds the group's
         // row count, not a status; the loop is controlled by transobj.SQLCode instead.
         ls_type_text = (PBString) fetched[0];
@@ -92,7 +92,7 @@ using Sybase.PowerBuilder.DB;
     /// Appends one ATTRIBUTE summary row per attribute type and status for the name, limited to
     /// statuses C, F and P, ordered by the control description.
     /// </summary>
-    [PBFunction("uf_get_ci_attrib_name", (PBModifier) 0, (PBFunctionType) 4)]
+    [PBFunction("uf_get_ci_attrib_name", PBModifier.None, PBFunctionType.Function)]
     public virtual void uf_get_ci_attrib_name(PBString name_ctr) {
       PBLong li_count = PBLong.DefaultValue;
       PBLong li_sqlcode = PBLong.DefaultValue;
@@ -171,7 +171,7 @@ using Sybase.PowerBuilder.DB;
         fetched = new IPBValue[5] { (IPBValue) ls_type_text, (IPBValue) ls_type_desc, (IPBValue) li_cnt, (IPBValue) ls_type_key, (IPBValue) ls_status_ind };
         // Column types must line up with the five select columns: strings for type, description,
         // related_table and status, a long for the count.
-        PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_0, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, (DBFetchDirection) 1), new PBDataType[] { (PBDataType) 10, (PBDataType) 10, (PBDataType) 8, (PBDataType) 10, (PBDataType) 10 }, fetched);
+        PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_0, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, fetched);
         ls_type_text = (PBString) fetched[0];
         ls_type_desc = (PBString) fetched[1];
         li_cnt = (PBLong) fetched[2];
@@ -203,7 +203,7 @@ using Sybase.PowerBuilder.DB;
     /// Appends one MEMO summary row per memo type and status for the name, limited to statuses C, F
     /// and P, with the same shape as the attribute rows.
     /// </summary>
-    [PBFunction("uf_get_ci_memo_name", (PBModifier) 0, (PBFunctionType) 4)]
+    [PBFunction("uf_get_ci_memo_name", PBModifier.None, PBFunctionType.Function)]
     public virtual void uf_get_ci_memo_name(PBString name_ctr) {
       PBLong li_count = PBLong.DefaultValue;
       PBLong li_sqlcode = PBLong.DefaultValue;
@@ -280,7 +280,7 @@ using Sybase.PowerBuilder.DB;
       li_sqlcode = new PBLong(0);
       while (li_sqlcode == 0) {
         fetched = new IPBValue[5] { (IPBValue) ls_type_text, (IPBValue) ls_type_desc, (IPBValue) li_cnt, (IPBValue) ls_type_key, (IPBValue) ls_status_ind };
-        PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_0, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, (DBFetchDirection) 1), new PBDataType[] { (PBDataType) 10, (PBDataType) 10, (PBDataType) 8, (PBDataType) 10, (PBDataType) 10 }, fetched);
+        PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_0, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, fetched);
         ls_type_text = (PBString) fetched[0];
         ls_type_desc = (PBString) fetched[1];
         li_cnt = (PBLong) fetched[2];
@@ -308,7 +308,7 @@ using Sybase.PowerBuilder.DB;
     /// Takes name_ctr as a long, unlike the other three methods which take a string; the body is
     /// empty, so calling it adds no rows.
     /// </summary>
-    [PBFunction("uf_get_ci_notice_name", (PBModifier) 0, (PBFunctionType) 4)]
+    [PBFunction("uf_get_ci_notice_name", PBModifier.None, PBFunctionType.Function)]
     public virtual void uf_get_ci_notice_name(PBLong name_ctr) {
     }
   }

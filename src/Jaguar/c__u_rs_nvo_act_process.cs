@@ -10,7 +10,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 	/// Returns true only when the date passes every enabled exclusion. A flag excludes its kind of
 	/// day only when it is exactly "N"; any other value, null included, lets that kind through.
 	/// </summary>
-	[PBFunctionAttribute("uf_chk_date_ok", PBModifier.PUBLIC, PBFunctionType.PBFunction_TYPE_FUNCTION)]
+	[PBFunctionAttribute("uf_chk_date_ok", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBBoolean uf_chk_date_ok(PBDate a_date, PBString a_inc_sat, PBString a_inc_sun, PBString a_inc_hol, PBString a_inc_shol) {
 		PBLong ll_sqlcode = PBLong.DefaultValue ;
 		PBInt li_day = PBInt.DefaultValue ;
@@ -53,7 +53,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 				DBStatement dBStatementTemp1 = new DBStatement(dBStatementTemp0,new DBOutputVarInfo[1]{new DBOutputVarInfo(false)});
 				IPBValue[] _In = new IPBValue[2]{ Convert.ToBoolean((IPBValue)ldt_special_date != null)?(IPBValue)(ldt_special_date)   :ldt_special_date ,Convert.ToBoolean((IPBValue)ls_date_type != null)?(IPBValue)(ls_date_type)   :ls_date_type };
 				IPBValue[] _Out = new IPBValue[1]{ Convert.ToBoolean((IPBValue)ls_date_type1 != null)?(IPBValue)(ls_date_type1)   :ls_date_type1};
-				PBDataType[] _Types = new PBDataType[1]{ (PBDataType)(PBDataType.STRING)};
+				PBDataType[] _Types = new PBDataType[1]{ (PBDataType)(PBDataType.String)};
 				PBSQL.Select(__sess.rtthis, dBStatementTemp1, _In, _Out, _Types, c__traveller.GetCurrentApplication().sqlca);
 		
 				ls_date_type1 = (PBString)_Out[0];
@@ -81,7 +81,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 					DBStatement dBStatementTemp3 = new DBStatement(dBStatementTemp2,new DBOutputVarInfo[1]{new DBOutputVarInfo(false)});
 					IPBValue[] _In1 = new IPBValue[2]{ Convert.ToBoolean((IPBValue)ldt_special_date != null)?(IPBValue)(ldt_special_date)   :ldt_special_date ,Convert.ToBoolean((IPBValue)ls_date_type != null)?(IPBValue)(ls_date_type)   :ls_date_type };
 					IPBValue[] _Out1 = new IPBValue[1]{ Convert.ToBoolean((IPBValue)ls_date_type1 != null)?(IPBValue)(ls_date_type1)   :ls_date_type1};
-					PBDataType[] _Types1 = new PBDataType[1]{ (PBDataType)(PBDataType.STRING)};
+					PBDataType[] _Types1 = new PBDataType[1]{ (PBDataType)(PBDataType.String)};
 					PBSQL.Select(__sess1.rtthis, dBStatementTemp3, _In1, _Out1, _Types1, c__traveller.GetCurrentApplication().sqlca);
 			
 					ls_date_type1 = (PBString)_Out1[0];
@@ -102,7 +102,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 	/// With an empty calendar code, walks forward one day at a time from the day after a_current
 	/// until uf_chk_date_ok accepts a day. If every day is rejected the loop never ends.
 	/// </summary>
-	[PBFunctionAttribute("uf_get_next_day", PBModifier.PUBLIC, PBFunctionType.PBFunction_TYPE_FUNCTION)]
+	[PBFunctionAttribute("uf_get_next_day", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBDate uf_get_next_day(PBDate a_current, PBString a_cal_code, PBString a_inc_sat, PBString a_inc_sun, PBString a_inc_hol, PBString a_inc_shol) {
 		PBString ls_cal_code = PBString.DefaultValue ;
 		PBString ls_inc_sat = PBString.DefaultValue ;

@@ -1,7 +1,7 @@
 
 public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisualObject {
 
-[Sybase.PowerBuilder.PBFunction("of_get_pathway_addr_dets_talvovex", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Instance)]
+[Sybase.PowerBuilder.PBFunction("of_get_pathway_addr_dets_talvovex", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 public virtual void of_get_pathway_addr_dets_talvovex() {
     Sybase.PowerBuilder.PBLong li_rc = Sybase.PowerBuilder.PBLong.DefaultValue;
     Sybase.PowerBuilder.PBLong li_null = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -171,7 +171,7 @@ public virtual void of_get_pathway_addr_dets_talvovex() {
 /// unchanged when that fails. For example, "12/34" gives "34", "12-14" gives "12", "5/12-14" gives
 /// "12", "1/2A" gives "2", "12A" gives "12", and "12AB" gives "12AB".
 /// </summary>
-[Sybase.PowerBuilder.PBFunction("of_strip_house_no", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Instance)]
+[Sybase.PowerBuilder.PBFunction("of_strip_house_no", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 public virtual Sybase.PowerBuilder.PBString of_strip_house_no(Sybase.PowerBuilder.PBString a_full_house_no) {
     Sybase.PowerBuilder.PBLong li_pos = Sybase.PowerBuilder.PBLong.DefaultValue;
     Sybase.PowerBuilder.PBLong li_len = Sybase.PowerBuilder.PBLong.DefaultValue;

@@ -7,7 +7,7 @@ using DB = Sybase.PowerBuilder.DB;
 public class c__f_rs_who_closed_act : PBFunction_Object
 {
 	#region PBFunction 
-	[PBFunctionAttribute(@"f_rs_who_closed_act", PBModifier.Public, PBFunctionType.PBOthers)]
+	[PBFunctionAttribute(@"f_rs_who_closed_act", PBModifier.Public, PBFunctionType.Other)]
 	public static PBString f_rs_who_closed_act(PBLong a_param)
 	{
 		PBLong ll_action; 
@@ -67,7 +67,7 @@ public class c__f_rs_who_closed_act : PBFunction_Object
 		 PBSQL.Fetch(
                PBSession.CurrentSession.rtthis	
 		, db_action	, new DB.DBStatement( new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo( false )} 
-					, DB.DBFetchDirection.Forward)
+					, DB.DBFetchDirection.Next)
 		, new PBDataType[] {
 		     PBDataType.String
 		}, lva_fetch_values); 
@@ -112,7 +112,7 @@ public class c__f_rs_who_closed_act : PBFunction_Object
 public class c__f_rs_write_audit_entry : PBFunction_Object
 {
 	#region PBFunction 
-	[PBFunctionAttribute(@"f_rs_write_audit_entry", PBModifier.Public, PBFunctionType.PBOthers)]
+	[PBFunctionAttribute(@"f_rs_write_audit_entry", PBModifier.Public, PBFunctionType.Other)]
 	public static void f_rs_write_audit_entry(ref PBString a_officer, PBString a_entity, PBString a_sub_entity, PBString a_field, PBString a_operation, PBString a_key, PBString a_old, PBString a_new)
 	{
 		PBLong error_return; 
@@ -275,7 +275,7 @@ public class c__f_rs_write_audit_entry : PBFunction_Object
 public class c__f_rs_write_error_log : PBFunction_Object
 {
 	#region PBFunction 
-	[PBFunctionAttribute(@"f_rs_write_error_log", PBModifier.Public, PBFunctionType.PBOthers)]
+	[PBFunctionAttribute(@"f_rs_write_error_log", PBModifier.Public, PBFunctionType.Other)]
 	public static void f_rs_write_error_log(PBString error_message)
 	{
 		PBInt ll_filenumber; 
@@ -316,7 +316,7 @@ public class c__f_rs_write_error_log : PBFunction_Object
 public class c__f_rs_write_log_entry : PBFunction_Object
 {
 	#region PBFunction 
-	[PBFunctionAttribute(@"f_rs_write_log_entry", PBModifier.Public, PBFunctionType.PBOthers)]
+	[PBFunctionAttribute(@"f_rs_write_log_entry", PBModifier.Public, PBFunctionType.Other)]
 	public static void f_rs_write_log_entry(PBString a_user_id)
 	{
 		PBInt name; 

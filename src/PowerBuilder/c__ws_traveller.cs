@@ -16,14 +16,14 @@ using Sybase.PowerBuilder;
 /// Non-visual web service object; every entry point checks the caller's credentials before touching
 /// the database.
 /// </summary>
-[PBGroup("ws_traveller",PBGroupType.Object,@"c:\devt\merit\belnenor\traveller.pbl",(string)null)]
+[PBGroup("ws_traveller",PBGroupType.UserObject,@"c:\devt\merit\belnenor\traveller.pbl",(string)null)]
 public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
     
     /// <summary>
     /// Mode is compared case-insensitively and must be ADD, DELETE or MODIFY; any other value only
     /// passes validation and returns a result with no status or message set.
     /// </summary>
-    [PBFunction("ws_mod_name_notes",PBModifier.Default,PBFunctionType.FunctionProtoType)]
+    [PBFunction("ws_mod_name_notes",PBModifier.None,PBFunctionType.Function)]
     public virtual c__ws_result ws_mod_name_notes(PBString user_id,PBString password,PBLong name_id,PBLong note_id,PBDateTime from_datetime,PBDateTime to_datetime,PBString comment,PBString mode){
         PBLong llStatus = PBLong.DefaultValue;
         PBLong llRowFound = PBLong.DefaultValue;
@@ -75,7 +75,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
             // value and is still written as the note officer.
             PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
                                               "select responsible_code     from sr_responsible    where upper (user_id)= upper (",
-                                              ")"},new IPBValue[]{user_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{user_id},lvOfficer,new PBDataType[]{(PBDataType)10},c__traveller.GetCurrentApplication().sqlca);
+                                              ")"},new IPBValue[]{user_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{user_id},lvOfficer,new PBDataType[]{PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
             lstrOfficerCode = (PBString)lvOfficer[0];
 
             //*****
@@ -226,7 +226,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                     PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
                                                   "select responsible_code,set_time,from_time,to_time     from sr_name_spec    where name_id = ",
                                                   "    and link_id = ",
-                                                  " "},new IPBValue[]{name_id,note_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{name_id,note_id},lvOld,new PBDataType[]{(PBDataType)10,(PBDataType)4,(PBDataType)4,(PBDataType)4},c__traveller.GetCurrentApplication().sqlca);
+                                                  " "},new IPBValue[]{name_id,note_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{name_id,note_id},lvOld,new PBDataType[]{PBDataType.String,PBDataType.DateTime,PBDataType.DateTime,PBDataType.DateTime},c__traveller.GetCurrentApplication().sqlca);
                     lstrOldOfficer = (PBString)lvOld[0];
                     ldtOldSet = (PBDateTime)lvOld[1];
                     ldtOldFrom = (PBDateTime)lvOld[2];
@@ -296,7 +296,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                         PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
                                                       "select responsible_code,set_time,from_time,to_time     from sr_name_spec    where name_id = ",
                                                       "    and link_id = ",
-                                                      " "},new IPBValue[]{name_id,note_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{name_id,note_id},lvOld,new PBDataType[]{(PBDataType)10,(PBDataType)4,(PBDataType)4,(PBDataType)4},c__traveller.GetCurrentApplication().sqlca);
+                                                      " "},new IPBValue[]{name_id,note_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{name_id,note_id},lvOld,new PBDataType[]{PBDataType.String,PBDataType.DateTime,PBDataType.DateTime,PBDataType.DateTime},c__traveller.GetCurrentApplication().sqlca);
                         lstrOldOfficer = (PBString)lvOld[0];
                         ldtOldSet = (PBDateTime)lvOld[1];
                         ldtOldFrom = (PBDateTime)lvOld[2];

@@ -7,7 +7,7 @@ using System.Web;
 
 namespace Traveller
 {
-    [PBGroup("f_rs_gen_log_notify", (PBGroupType)5, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+    [PBGroup("f_rs_gen_log_notify", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
     public class c__f_rs_gen_log_notify : PBFunction_Object
     {
 #region PowerBuilder global functions (code from 'velsavik' PBL)
@@ -15,7 +15,7 @@ namespace Traveller
         #region : f_rs_gen_log_notify
         // f_rs_gen_log_notify
         // (from 'velsavik')
-        [PBFunction("f_rs_gen_log_notify", (PBModifier)0, (PBFunctionType)4)]
+        [PBFunction("f_rs_gen_log_notify", PBModifier.None, PBFunctionType.Function)]
         public static void f_rs_gen_log_notify(c__st_rs_gen_notify_ret a_params)
         {
             //add this code to process notify and attach attachment
@@ -219,8 +219,8 @@ namespace Traveller
                     new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
                 PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldb_name_select,
                     new IPBValue[] { ll_name_id }, lva_name_into, new PBDataType[] {
-                        (PBDataType)10, 
-                        (PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+                        PBDataType.String, 
+                        PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 ls_surname = (PBString)lva_name_into[0];
                 ls_given_names = (PBString)lva_name_into[1];
                 if (PBSystemFunctions.IsNull(ls_surname))
@@ -260,8 +260,8 @@ namespace Traveller
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
             PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldb_officer_select,
                 new IPBValue[] { ls_officer }, lva_officer_into, new PBDataType[] {
-                    (PBDataType)10, 
-                    (PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+                    PBDataType.String, 
+                    PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             ls_surname = (PBString)lva_officer_into[0];
             ls_given_names = (PBString)lva_officer_into[1];
             if (PBSystemFunctions.IsNull(ls_surname))

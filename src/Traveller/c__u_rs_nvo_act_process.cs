@@ -2,7 +2,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-    [PBGroupAttribute("u_rs_nvo_act_process", PBGroupType.NonVisualObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
+    [PBGroupAttribute("u_rs_nvo_act_process", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
     public partial class c__u_rs_nvo_act_process : PBNonVisualObject
     {
         /// <summary>
@@ -10,7 +10,7 @@ using Sybase.PowerBuilder.Web;
         /// "SUCCESS", or "Error - " plus the database text if the main insert fails. Email and the
         /// notify log are only written when email_officer is exactly "Y".
         /// </summary>
-        [PBFunction(Modifier = Sybase.PowerBuilder.PBModifier.PBPublic)]
+        [PBFunction(Modifier = Sybase.PowerBuilder.PBModifier.Public)]
         public virtual PBString uf_create_action(PBLong action_id, PBLong request_id, PBString service_code, PBString request_code, PBString function_code, PBString reason_assigned, PBString oride_ind, PBString officer_assign, PBString officer, PBString email_officer, PBString comment_text, PBLong order_no, PBBoolean reopen, PBString time_calc)
         {
             PBLong sqlcode = PBLong.DefaultValue;
@@ -71,7 +71,7 @@ using Sybase.PowerBuilder.Web;
             sql_into = new Sybase.PowerBuilder.IPBValue[] {div_code, dep_code};
             // Division and department come from the assigned officer and are copied onto the
             // action.
-            PBSQL.Select(((PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] {"select div_code,dep_code     from sr_responsible    where responsible_code = ", " "}, sql_values), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), sql_values, sql_into, new PBDataType[] {PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(((PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] {"select div_code,dep_code     from sr_responsible    where responsible_code = ", " "}, sql_values), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), sql_values, sql_into, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             div_code = (PBString)sql_into[0];
             dep_code = (PBString)sql_into[1];
             sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -89,7 +89,7 @@ using Sybase.PowerBuilder.Web;
             // reason_assigned fills the assign_code column.
             sql_values = new Sybase.PowerBuilder.IPBValue[] {service_code, request_code, assign_code, reason_assigned};
             sql_into = new Sybase.PowerBuilder.IPBValue[] {priority_code, assign_name};
-            PBSQL.Select(((PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] {"select priority_code,assign_name     from sr_actn_reqd_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", " "}, sql_values), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), sql_values, sql_into, new PBDataType[] {PBDataType.PBString, PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(((PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] {"select priority_code,assign_name     from sr_actn_reqd_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", " "}, sql_values), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), sql_values, sql_into, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             priority_code = (PBString)sql_into[0];
             assign_name = (PBString)sql_into[1];
             sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -99,7 +99,7 @@ using Sybase.PowerBuilder.Web;
             {
                 sql_values = null;
                 sql_into = new Sybase.PowerBuilder.IPBValue[] {priority_code};
-                PBSQL.Select(((PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] {"select priority_code     from sr_parameters "}, sql_values), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), sql_values, sql_into, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(((PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] {"select priority_code     from sr_parameters "}, sql_values), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), sql_values, sql_into, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 priority_code = (PBString)sql_into[0];
             }
             // A null name would spread into the mail subject and reason, so it becomes empty.
@@ -112,7 +112,7 @@ using Sybase.PowerBuilder.Web;
             action_code = new PBString("NORESPONSE");
             sql_values = new Sybase.PowerBuilder.IPBValue[] {service_code, request_code, assign_code, reason_assigned, action_code};
             sql_into = new Sybase.PowerBuilder.IPBValue[] {notify_comments};
-            PBSQL.Select(((PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] {"select action_code     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " "}, sql_values), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), sql_values, sql_into, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(((PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] {"select action_code     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " "}, sql_values), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), sql_values, sql_into, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             notify_comments = (PBString)sql_into[0];
             sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             // If no NORESPONSE row exists for this action type, it is created here and committed
@@ -132,7 +132,7 @@ using Sybase.PowerBuilder.Web;
             // The OPEN status type must exist for the new row's status.
             sql_values = new Sybase.PowerBuilder.IPBValue[] {status_code};
             sql_into = new Sybase.PowerBuilder.IPBValue[] {notify_comments};
-            PBSQL.Select(((PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] {"select status_name     from sr_status_types    where status_code = ", " "}, sql_values), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), sql_values, sql_into, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(((PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] {"select status_name     from sr_status_types    where status_code = ", " "}, sql_values), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), sql_values, sql_into, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             notify_comments = (PBString)sql_into[0];
             sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             // If OPEN is missing, it is added as "Open", not finalised, with no letter, and

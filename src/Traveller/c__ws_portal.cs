@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 
 
-[Sybase.PowerBuilder.PBGroupAttribute("ws_portal", Sybase.PowerBuilder.PBGroupType.NonVisual, @"c:\devt\merit\belnenor\traveller.pbl", null)]
+[Sybase.PowerBuilder.PBGroupAttribute("ws_portal", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
 public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 
 	/// <summary>
@@ -12,7 +12,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 	/// value returns the full conversation with from_officer_code, plus that officer's online
 	/// status.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_chat_log", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Container)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_chat_log", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual c__chat_log_list ws_get_chat_log(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBString received_ind, Sybase.PowerBuilder.PBString from_officer_code) {
 		Sybase.PowerBuilder.PBLong rtn = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong i = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -269,7 +269,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 	/// Searches the community directory for a logged-in user of any type. A failed login returns
 	/// only the login's message and status.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute("ws_community_dir_srch", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Container)]
+	[Sybase.PowerBuilder.PBFunctionAttribute("ws_community_dir_srch", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual c__com_directory_srch_list ws_community_dir_srch(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, c__com_directory_srch_input srch_param) {
 		Sybase.PowerBuilder.PBLong ls_status = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong l_pos = Sybase.PowerBuilder.PBLong.DefaultValue;

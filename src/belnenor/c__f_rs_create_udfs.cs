@@ -75,7 +75,7 @@ using Sybase.PowerBuilder.DB;
 
 				PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {
 "select order_no,udf_type     from sr_gen_udf    where class_code = ", "    and udf_no = ", " "}, new IPBValue[]{class_code, row}), new DBOutputVarInfo[2] { new DBOutputVarInfo(
-false), new DBOutputVarInfo(false) }), new IPBValue[]{class_code, row}, _Out0 , new Sybase.PowerBuilder.PBDataType[2] { Sybase.PowerBuilder.PBDataType.Int, Sybase.PowerBuilder.PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+false), new DBOutputVarInfo(false) }), new IPBValue[]{class_code, row}, _Out0 , new Sybase.PowerBuilder.PBDataType[2] { Sybase.PowerBuilder.PBDataType.Int, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				order_no = (PBLong)(_Out0[0]);
 				udf_type = (PBString)(_Out0[1]);
 				// The SQLCode of this select is checked before the insert. If the field has no

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Web;
 	{
 		// ========== nvo_address_search.of_get_rap_addrs()  ==========
 		
-		[PBFunction("of_get_rap_addrs",PBFunctionType.PrivateFunction)]
+		[PBFunction("of_get_rap_addrs",PBFunctionType.Function)]
 		public virtual void of_get_rap_addrs()
 		{
 			// <variables>

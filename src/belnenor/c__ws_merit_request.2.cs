@@ -176,7 +176,7 @@ using Sybase.PowerBuilder.DB;
                         outputvar[0] = new DBOutputVarInfo(false);
                         IPBValue[] PBouputvals = new IPBValue[1];
                         PBouputvals[0] = ls_counter;
-						PBSQL.Fetch(rtthis, dcsr_audits,new DBStatement(outputvar,DBFetchDirection.NEXT),new PBDataType[]{ PBDataType.LONG },PBouputvals);
+						PBSQL.Fetch(rtthis, dcsr_audits,new DBStatement(outputvar,DBFetchDirection.Next),new PBDataType[]{ PBDataType.Long },PBouputvals);
 
 
                         ls_counter = (PBLong)PBouputvals[0];
@@ -273,7 +273,7 @@ using Sybase.PowerBuilder.DB;
                             PBouputvals[1] = ls_field;
                             PBouputvals[2] = ls_resp_code;
                             PBouputvals[3] = ls_desc;
-							PBSQL.Fetch(rtthis, dcsr_audit,new DBStatement(outputvar,DBFetchDirection.NEXT),new PBDataType[]{ PBDataType.DATETIME, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING },PBouputvals);
+							PBSQL.Fetch(rtthis, dcsr_audit,new DBStatement(outputvar,DBFetchDirection.Next),new PBDataType[]{ PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String },PBouputvals);
 
                             ldt_request = (PBDateTime)PBouputvals[0];
                             ls_field = (PBString)PBouputvals[1];
@@ -306,7 +306,7 @@ using Sybase.PowerBuilder.DB;
                                     IPBValue[] PBouputvals1 = new IPBValue[2];
                                     PBouputvals1[0] = ls_surname;
                                     PBouputvals1[1] = ls_given_names;
-                                    PBSQL.Select(rtthis, new DBStatement(dbstmt, outputvar1), PBarrayofinputvarvals1, PBouputvals1, new PBDataType[] { PBDataType.STRING, PBDataType.STRING }, transaction_object);
+                                    PBSQL.Select(rtthis, new DBStatement(dbstmt, outputvar1), PBarrayofinputvarvals1, PBouputvals1, new PBDataType[] { PBDataType.String, PBDataType.String }, transaction_object);
 
                                     ls_surname = (PBString)PBouputvals1[0];
                                     ls_given_names = (PBString)PBouputvals1[1];
@@ -398,7 +398,7 @@ using Sybase.PowerBuilder.DB;
                     PBouputvals[3] = ls_request_code;
                     PBouputvals[4] = ls_function;
 
-                    PBSQL.Select(rtthis, new DBStatement(dbstmt, outputvar), PBarrayofinputvarvals, PBouputvals, new PBDataType[] { PBDataType.DATETIME, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(rtthis, new DBStatement(dbstmt, outputvar), PBarrayofinputvarvals, PBouputvals, new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 
                     ldt_created = (PBDateTime)PBouputvals[0];
                     ls_received = (PBString)PBouputvals[1];
@@ -447,7 +447,7 @@ using Sybase.PowerBuilder.DB;
                             PBouputvals[3] = ls_old_data;
                             PBouputvals[4] = ls_new_data;
                             PBouputvals[5] = ls_op;
-                            PBSQL.Fetch(rtthis, dcsr_security,new DBStatement(outputvar,DBFetchDirection.NEXT),new PBDataType[]{ PBDataType.DATETIME, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING },PBouputvals);
+                            PBSQL.Fetch(rtthis, dcsr_security,new DBStatement(outputvar,DBFetchDirection.Next),new PBDataType[]{ PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String },PBouputvals);
 
                             ldt_request = (PBDateTime)PBouputvals[0];
                             ls_user_id = (PBString)PBouputvals[1];
@@ -477,7 +477,7 @@ using Sybase.PowerBuilder.DB;
                                     IPBValue[] PBouputvals1 = new IPBValue[2];
                                     PBouputvals1[0] = ls_surname;
                                     PBouputvals1[1] = ls_given_names;
-                                    PBSQL.Select(rtthis, new DBStatement(dbstmt, outputvar1), PBarrayofinputvarvals1, PBouputvals1, new PBDataType[] { PBDataType.STRING, PBDataType.STRING }, transaction_object);
+                                    PBSQL.Select(rtthis, new DBStatement(dbstmt, outputvar1), PBarrayofinputvarvals1, PBouputvals1, new PBDataType[] { PBDataType.String, PBDataType.String }, transaction_object);
                                     ls_surname = (PBString)PBouputvals1[0];
                                     ls_given_names = (PBString)PBouputvals1[1];
 
@@ -641,7 +641,7 @@ using Sybase.PowerBuilder.DB;
                                 PBouputvals1[2] = ls_ass_to;
                                 PBouputvals1[3] = ls_fin_ind;
                                 PBouputvals1[4] = ls_reason;
-                                PBSQL.Select(rtthis,new DBStatement(dbstmt,outputvar1),PBarrayofinputvarvals1,PBouputvals1,new PBDataType[]{PBDataType.DATETIME,PBDataType.DATETIME,PBDataType.STRING,PBDataType.STRING,PBDataType.STRING},c__traveller.GetCurrentApplication().sqlca);
+                                PBSQL.Select(rtthis,new DBStatement(dbstmt,outputvar1),PBarrayofinputvarvals1,PBouputvals1,new PBDataType[]{PBDataType.DateTime,PBDataType.DateTime,PBDataType.String,PBDataType.String,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
                                 ldt_assigned = (PBDateTime)PBouputvals1[0];
                                 ldt_action = (PBDateTime)PBouputvals1[1];
                                 ls_ass_to = (PBString)PBouputvals1[2];
@@ -808,7 +808,7 @@ using Sybase.PowerBuilder.DB;
                             PBouputvals[0] = ldt_request;
                             PBouputvals[1] = ll_scrn_no;
                             PBouputvals[2] = ls_desc_by;
-                            PBSQL.Fetch(rtthis, dcsr_requests,new DBStatement(outputvar,DBFetchDirection.NEXT),new PBDataType[]{ PBDataType.DATETIME, PBDataType.LONG, PBDataType.STRING },PBouputvals);
+                            PBSQL.Fetch(rtthis, dcsr_requests,new DBStatement(outputvar,DBFetchDirection.Next),new PBDataType[]{ PBDataType.DateTime, PBDataType.Long, PBDataType.String },PBouputvals);
 
                             ldt_request = (PBDateTime)PBouputvals[0];
                             ll_scrn_no = (PBLong)PBouputvals[1];

@@ -73,7 +73,7 @@ using DB = Sybase.PowerBuilder.DB;
                     DB.DBStatement lst_site_setup = new DB.DBStatement(new DB.DBStatement(new string[] { @"select t_entity,t_actn,t_officer
     from sr_site_setup
     where system_code = ", @" " }, new Sybase.PowerBuilder.IPBValue[] { ls_classf }), new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) });
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_site_setup, new Sybase.PowerBuilder.IPBValue[] { ls_classf }, site_values, new Sybase.PowerBuilder.PBDataType[] { PBDataType.PBString, PBDataType.PBString, PBDataType.PBString }, ((c__traveller)PBApplication.GetCurrentApplication()).sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_site_setup, new Sybase.PowerBuilder.IPBValue[] { ls_classf }, site_values, new Sybase.PowerBuilder.PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, ((c__traveller)PBApplication.GetCurrentApplication()).sqlca);
                     ls_notecode = (PBString)site_values[0];
                     ls_official = (PBString)site_values[1];
                     ls_agency = (PBString)site_values[2];
@@ -104,7 +104,7 @@ using DB = Sybase.PowerBuilder.DB;
                         // doc_name in ls_attachment and officer_code in ls_official, so their
                         // earlier values are overwritten by the first fetched row.
                         Sybase.PowerBuilder.IPBValue[] note_values = new Sybase.PowerBuilder.IPBValue[] { ll_actnid, ls_note_code, ldt_assigned, ls_agency, ls_attachment, ls_official };
-                        Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_note, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.PBLong, PBDataType.PBString, PBDataType.PBDateTime, PBDataType.PBString, PBDataType.PBString, PBDataType.PBString }, note_values);
+                        Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_note, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String }, note_values);
                         ll_actnid = (PBLong)note_values[0];
                         ls_note_code = (PBString)note_values[1];
                         ldt_assigned = (PBDateTime)note_values[2];
@@ -130,7 +130,7 @@ using DB = Sybase.PowerBuilder.DB;
     where note_code = ", @" " }, new Sybase.PowerBuilder.IPBValue[] { ls_note_code }), new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false) });
                             // The note-code lookup uses l_trans_ex rather than sqlca, so it does
                             // not disturb the open cursor's SQLCode.
-                            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_note_types, new Sybase.PowerBuilder.IPBValue[] { ls_note_code }, type_values, new PBDataType[] { PBDataType.PBString }, l_trans_ex);
+                            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_note_types, new Sybase.PowerBuilder.IPBValue[] { ls_note_code }, type_values, new PBDataType[] { PBDataType.String }, l_trans_ex);
                             ls_find_resp = (PBString)type_values[0];
                             // The readable note name replaces the code only when the lookup
                             // returned a non-null, non-empty value. Otherwise the raw note code is
@@ -196,7 +196,7 @@ using DB = Sybase.PowerBuilder.DB;
                         // The UDF data_value is read into ls_attachment and responsible_code into
                         // ls_official, which later becomes the officer name.
                         Sybase.PowerBuilder.IPBValue[] asgn_values = new Sybase.PowerBuilder.IPBValue[] { ll_actnid, ldt_assigned, ls_attachment, ls_official };
-                        Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_asgn, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.PBLong, PBDataType.PBDateTime, PBDataType.PBString, PBDataType.PBString }, asgn_values);
+                        Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_asgn, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String }, asgn_values);
                         ll_actnid = (PBLong)asgn_values[0];
                         ldt_assigned = (PBDateTime)asgn_values[1];
                         ls_attachment = (PBString)asgn_values[2];

@@ -7,7 +7,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-	[PBGroup("ws_traveller",PBGroupType.Workspace,@"c:\devt\merit\belnenor\traveller.pbl")]
+	[PBGroup("ws_traveller",PBGroupType.UserObject,@"c:\devt\merit\belnenor\traveller.pbl")]
 	public  partial class 
 	c__ws_traveller : PBNonVisualObject
 	{

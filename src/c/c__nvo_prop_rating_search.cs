@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 	public partial class c__nvo_prop_rating_search : PBNonVisualObject {
-		[PBFunction("of_pick_prop_res", PBModifier.PUBLIC, PBFunctionType.FUNCTION)]
+		[PBFunction("of_pick_prop_res", PBModifier.Public, PBFunctionType.Function)]
 		public virtual c__property_list of_pick_prop_res(c__st_rs_addr_help a_addr_help) {
 			#region Declare Local Variables
 			PBLong ll_house = PBLong.DefaultValue;
@@ -126,7 +126,7 @@ using Sybase.PowerBuilder.DB;
 						do {
 							ls_prop_no = new PBString("");
 							lv_values = new IPBValue[] { ls_address, ls_legal_description, ls_prop_no, ls_assess, ll_house, ls_suffix, ll_house_end, ll_unit, ls_db_street, ls_db_locality, ll_prop_key };
-							PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NEXT), new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG }, lv_values);
+							PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long }, lv_values);
 							ls_address = (PBString)lv_values[0];
 							ls_legal_description = (PBString)lv_values[1];
 							ls_prop_no = (PBString)lv_values[2];
@@ -151,7 +151,7 @@ using Sybase.PowerBuilder.DB;
 								lst_prop_list.property_dets[lst_prop_list.property_dets.Extend((int)ll_prop_count)].property_no = ls_prop_no;
 								if ((bool)((PBSystemFunctions.IsNull(li_house) | li_house == new PBInt(0)) & ls_prop_no != new PBString(""))) {
 									lv_values = new IPBValue[] { ls_address_desc };
-									PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select lot     from Property    where TPKLPAPROP = ", "    " }, new IPBValue[] { ls_prop_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_prop_no }, lv_values, new PBDataType[] {PBDataType.STRING}, proptransobj2);
+									PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select lot     from Property    where TPKLPAPROP = ", "    " }, new IPBValue[] { ls_prop_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_prop_no }, lv_values, new PBDataType[] {PBDataType.String}, proptransobj2);
 									ls_address_desc = (PBString)lv_values[0];
 									if ((bool)PBSystemFunctions.IsNull(ls_address_desc)) {
 										ls_address_desc = new PBString("");
@@ -184,7 +184,7 @@ using Sybase.PowerBuilder.DB;
 						PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c2);
 						do {
 							lv_values = new IPBValue[] { ls_address, ls_legal_description, ls_prop_no, ll_house, ll_unit, ls_suffix, ll_house_end, ls_db_street, ls_db_locality };
-							PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NEXT), new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING }, lv_values);
+							PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, lv_values);
 							ls_address = (PBString)lv_values[0];
 							ls_legal_description = (PBString)lv_values[1];
 							ls_prop_no = (PBString)lv_values[2];
@@ -252,7 +252,7 @@ using Sybase.PowerBuilder.DB;
 						PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c3);
 						do {
 							lv_values = new IPBValue[] { ll_house, ls_db_street, ls_db_locality, ls_postcode, ll_prop_no, ls_prop_type, ls_rate_analysis, ls_status, ls_assess, ls_legal_description, ll_address_ctr };
-							PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c3, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NEXT), new PBDataType[] {PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG }, lv_values);
+							PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c3, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, lv_values);
 							ll_house = (PBLong)lv_values[0];
 							ls_db_street = (PBString)lv_values[1];
 							ls_db_locality = (PBString)lv_values[2];
@@ -319,7 +319,7 @@ using Sybase.PowerBuilder.DB;
 							PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c4);
 							do {
 								lv_values = new IPBValue[] { ls_prefix, ls_unit, ls_db_house, ls_dt, ls_db_street, ls_db_type, ls_db_locality, ls_postcode, ls_prop_no, ls_legal_description, ls_assess };
-								PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c4, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NEXT), new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, lv_values);
+								PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c4, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_values);
 								ls_prefix = (PBString)lv_values[0];
 								ls_unit = (PBString)lv_values[1];
 								ls_db_house = (PBString)lv_values[2];
@@ -381,7 +381,7 @@ using Sybase.PowerBuilder.DB;
 								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c5);
 								do {
 									lv_values = new IPBValue[] { ll_prop_no, ll_unit, ls_unt_alp, ll_house, ls_hou_alp, ll_hou_end, ls_end_alp, ls_db_street, ls_db_type, ls_db_locality, ls_postcode, ll_ass, ls_legal_description };
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c5, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NEXT), new PBDataType[] {PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING }, lv_values);
+									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c5, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String }, lv_values);
 									ll_prop_no = (PBLong)lv_values[0];
 									ll_unit = (PBLong)lv_values[1];
 									ls_unt_alp = (PBString)lv_values[2];
@@ -476,7 +476,7 @@ using Sybase.PowerBuilder.DB;
 									PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c6);
 									do {
 										lv_values = new IPBValue[] { ldc_lot, ls_address, ls_db_locality, ls_postcode, ls_legal_description, ls_check_status };
-										PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c6, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NEXT), new PBDataType[] {PBDataType.DECIMAL, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, lv_values);
+										PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c6, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_values);
 										ldc_lot = (PBDecimal)lv_values[0];
 										ls_address = (PBString)lv_values[1];
 										ls_db_locality = (PBString)lv_values[2];
@@ -547,7 +547,7 @@ using Sybase.PowerBuilder.DB;
 										PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c7);
 										do {
 											lv_values = new IPBValue[] { ll_unit, ll_house, ls_db_street, ls_db_locality, ls_legal_description, ls_prop_type, ll_prop_no };
-											PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c7, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NEXT), new PBDataType[] {PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG }, lv_values);
+											PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c7, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, lv_values);
 											ll_unit = (PBLong)lv_values[0];
 											ll_house = (PBLong)lv_values[1];
 											ls_db_street = (PBString)lv_values[2];
@@ -612,7 +612,7 @@ using Sybase.PowerBuilder.DB;
 											PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c8);
 											do {
 												lv_values = new IPBValue[] { ll_unit, ls_house_from, ls_house_to, ls_db_street, ls_db_type, ls_db_locality, ls_postcode, ls_legal_description, ll_prop_no };
-												PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c8, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NEXT), new PBDataType[] {PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG }, lv_values);
+												PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c8, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, lv_values);
 												ll_unit = (PBLong)lv_values[0];
 												ls_house_from = (PBString)lv_values[1];
 												ls_house_to = (PBString)lv_values[2];
@@ -698,7 +698,7 @@ using Sybase.PowerBuilder.DB;
 												PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c9);
 												do {
 													lv_values = new IPBValue[] { ls_dt, ls_db_street, ls_db_locality, ls_postcode, ls_legal_description, ll_prop_no };
-													PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c9, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NEXT), new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG }, lv_values);
+													PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c9, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, lv_values);
 													ls_dt = (PBString)lv_values[0];
 													ls_db_street = (PBString)lv_values[1];
 													ls_db_locality = (PBString)lv_values[2];

@@ -259,7 +259,7 @@ using Sybase.PowerBuilder.DB;
 			// fetch just returns the rows gathered so far.
 			while (li_line_ret == (PBInt)0) {
 				IPBValue[] lc_args = new IPBValue[4] { li_alias_ctr, ls_alias_type, ls_alias_desc, ls_alias };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor5, new DBStatement(new DBOutputVarInfo[4] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Fetch), new PBDataType[4] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String }, lc_args);
+				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor5, new DBStatement(new DBOutputVarInfo[4] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[4] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String }, lc_args);
 				li_alias_ctr = (PBLong)lc_args[0];
 				ls_alias_type = (PBString)lc_args[1];
 				ls_alias_desc = (PBString)lc_args[2];

@@ -6,7 +6,7 @@ using System.IO;
 
 		public partial class c__nvo_ecm : PBNonVisualObject
 		{
-			[PBFunction("of_connect_trans", PBModifier.Public, PBFunctionType.Public)]
+			[PBFunction("of_connect_trans", PBModifier.Public, PBFunctionType.Other)]
 			public virtual 	c__db_connection_result of_connect_trans (
 				PBString a_database)
 			{
@@ -88,7 +88,7 @@ using System.IO;
 				return lstr_connection_result;
 			}
 
-			[PBFunction("of_get_allocation_list_pitt", PBModifier.Public, PBFunctionType.Public)]
+			[PBFunction("of_get_allocation_list_pitt", PBModifier.Public, PBFunctionType.Other)]
 			public virtual 	c__web_input_list of_get_allocation_list_pitt (
 				PBString user_id)
 			{
@@ -176,8 +176,8 @@ using System.IO;
 								false)}, 
 							DBFetchDirection.Next), 
 						new PBDataType[] {
-							PBDataType.DBLong,
-							PBDataType.DBLong}, 
+							PBDataType.Long,
+							PBDataType.Long}, 
 						lv_fetch_values);
 
 					// Fetch writes its results into the array slots, so the values are read back
@@ -233,9 +233,9 @@ using System.IO;
 						ln_document_number,
 						ll_docset_number}, lv_document_values, 
 						new PBDataType[] {
-						PBDataType.DBString,
-						PBDataType.DBDateTime,
-						PBDataType.DBString}, this.itrans_dw);
+						PBDataType.String,
+						PBDataType.DateTime,
+						PBDataType.String}, this.itrans_dw);
 
 					// Precis, date and author are taken back from the output array after the
 					// select. All three are reassigned for every document.
@@ -270,7 +270,7 @@ using System.IO;
 						ln_document_number,
 						ll_docset_number}, lv_name_values, 
 						new PBDataType[] {
-						PBDataType.DBLong}, this.itrans_dw);
+						PBDataType.Long}, this.itrans_dw);
 
 					// The value is taken before SQLCode is checked. Any nonzero code, including
 					// 100 for no row, ends the whole list with ws_status -1. The property lookup
@@ -310,7 +310,7 @@ using System.IO;
 						ln_document_number,
 						ll_docset_number}, lv_property_values, 
 						new PBDataType[] {
-						PBDataType.DBLong}, this.itrans_dw);
+						PBDataType.Long}, this.itrans_dw);
 
 					ln_i33l1id = (PBLong)lv_property_values[0];
 					if (this.itrans_dw.SQLCode != 0) {

@@ -198,16 +198,16 @@ using Sybase.PowerBuilder.Web;
                     new IPBValue[] { (IPBValue)l_name_id },
                     l_old_values,
                     new PBDataType[] {
-                        PBDataType.STRING_TYPE,
-                        PBDataType.STRING_TYPE,
-                        PBDataType.STRING_TYPE,
-                        PBDataType.STRING_TYPE,
-                        PBDataType.STRING_TYPE,
-                        PBDataType.STRING_TYPE,
-                        PBDataType.STRING_TYPE,
-                        PBDataType.STRING_TYPE,
-                        PBDataType.STRING_TYPE,
-                        PBDataType.STRING_TYPE},
+                        PBDataType.String,
+                        PBDataType.String,
+                        PBDataType.String,
+                        PBDataType.String,
+                        PBDataType.String,
+                        PBDataType.String,
+                        PBDataType.String,
+                        PBDataType.String,
+                        PBDataType.String,
+                        PBDataType.String},
                       c__traveller.GetCurrentApplication().sqlca
                 );
                 // The Select fills the l_old_values array in place, so each element has to be

@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-	[Sybase.PowerBuilder.PBGroupAttribute("ws_merit_request",PBGroupType.NonVisualObject,"c:\\devt\\merit\\belnenor\\merit_request_ws.pbl")]
+	[Sybase.PowerBuilder.PBGroupAttribute("ws_merit_request",PBGroupType.UserObject,"c:\\devt\\merit\\belnenor\\merit_request_ws.pbl")]
 	public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 	{
 		#region c__ws_merit_request_fns

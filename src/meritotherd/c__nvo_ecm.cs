@@ -13,7 +13,7 @@ using Sybase.PowerBuilder.Web;
 		/// sqlca and the property and name system through proptransobj. Any address or name not yet
 		/// held locally is recorded before the request row is written.
 		/// </summary>
-		[PBFunction("of_add_dw_input", PBModifier.Public, PBFunctionType.kUserFunction)]
+		[PBFunction("of_add_dw_input", PBModifier.Public, PBFunctionType.Function)]
 		public virtual c__web_input_list of_add_dw_input(PBLong doc_id, PBString doc_title, PBDateTime doc_datetime, PBLong property_no, PBLong customer_no, PBString asset_id, PBString user_id)
 		{
 			PBLong ll_prop = PBLong.DefaultValue;

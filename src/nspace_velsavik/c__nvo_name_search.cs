@@ -164,7 +164,7 @@
                                         ls_ass_id
                                     };
 
-                                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_prim, new DBStatement(new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.STRING}, PBCallArgs);
+                                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_prim, new DBStatement(new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.String}, PBCallArgs);
 
                                 ls_ass_id = (PBString)PBCallArgs[0];
 
@@ -233,7 +233,7 @@
                             {
                                 IPBValue[] PBCallArgs = new IPBValue[] { ls_str, ll_rs_num, ls_land_use, ls_assessment_id };
 
-                                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_sec_a, new DBStatement(new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.STRING,PBDataType.LONG,PBDataType.STRING,PBDataType.STRING}, PBCallArgs);
+                                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_sec_a, new DBStatement(new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, PBCallArgs);
 
                                 ls_str = (PBString)PBCallArgs[0];
 
@@ -355,7 +355,7 @@
                                 {
                                     IPBValue[] PBCallArgs = new IPBValue[] { ll_rs_num, ls_land_use, ls_assessment_id };
 
-                                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_sec_b, new DBStatement(new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.LONG,PBDataType.STRING,PBDataType.STRING}, PBCallArgs);
+                                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_sec_b, new DBStatement(new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.Long,PBDataType.String,PBDataType.String}, PBCallArgs);
 
                                     ll_rs_num = (PBLong)PBCallArgs[0];
 
@@ -418,7 +418,7 @@
                                 {
                                     IPBValue[] PBCallArgs = new IPBValue[] { ll_rs_num, ls_land_use, ls_assessment_id };
 
-                                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_sec_z, new DBStatement(new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.LONG,PBDataType.STRING,PBDataType.STRING}, PBCallArgs);
+                                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_sec_z, new DBStatement(new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.Long,PBDataType.String,PBDataType.String}, PBCallArgs);
 
                                     ll_rs_num = (PBLong)PBCallArgs[0];
 

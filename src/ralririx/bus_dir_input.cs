@@ -8,7 +8,7 @@ using Sybase.PowerBuilder;
 	/// </summary>
 	[PBGroup(
 		"bus_dir_input",
-		PBGroupType.StructureType,
+		PBGroupType.Structure,
 		"c:\\devt\\merit\\belnenor\\talrotec.pbl",
 		null
 	)]

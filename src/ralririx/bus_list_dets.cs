@@ -9,7 +9,7 @@ using Sybase.PowerBuilder;
 	/// </summary>
 	[PBGroup(
 		"bus_list_dets",
-		PBGroupType.StructureType,
+		PBGroupType.Structure,
 		"c:\\devt\\merit\\belnenor\\talrotec.pbl",
 		null
 	)]

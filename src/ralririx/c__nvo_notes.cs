@@ -8,7 +8,7 @@
 		/// "A" for each distinct assigned officer. inform_type "A" adds all three groups in that
 		/// order. Any other inform_type adds nothing. The return value is always an empty string.
 		/// </summary>
-		[Sybase.PowerBuilder.PBFunctionAttribute("uo_get_inform_officers", Sybase.PowerBuilder.PBModifier.PBPublic, Sybase.PowerBuilder.PBFunctionType.PBFunction)]
+		[Sybase.PowerBuilder.PBFunctionAttribute("uo_get_inform_officers", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 		public virtual Sybase.PowerBuilder.PBString uo_get_inform_officers(Sybase.PowerBuilder.PBString inform_type, Sybase.PowerBuilder.PBLong request_id, [Sybase.PowerBuilder.PBArray(typeof(Sybase.PowerBuilder.PBString))] 
 ref Sybase.PowerBuilder.PBUnboundedStringArray name_code, [Sybase.PowerBuilder.PBArray(typeof(Sybase.PowerBuilder.PBString))] 
 ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
@@ -34,7 +34,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 				__temp6 = new Sybase.PowerBuilder.DB.DBStatement(__temp6, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
 				// If no row matches request_id, ls_code keeps whatever the select leaves in it,
 				// and an entry is still appended.
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp6, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp0, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp6, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp0, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				(ls_code) = (Sybase.PowerBuilder.PBString)(__temp0[0]);
 				// Extend(1) here and in the "R" branch places the entry at index 1, unlike the
 				// later branches, which place entries at ll_count.
@@ -52,7 +52,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 					"   where request_id = "
 					, " "}), new Sybase.PowerBuilder.IPBValue[] {request_id}));
 					__temp7 = new Sybase.PowerBuilder.DB.DBStatement(__temp7, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp7, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp1, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp7, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp1, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					(ls_code) = (Sybase.PowerBuilder.PBString)(__temp1[0]);
 					name_code[name_code.Extend(1)] = ls_code;
 					name_type[name_type.Extend(1)] = new Sybase.PowerBuilder.PBString("R");
@@ -76,8 +76,8 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 							__temp2 = new Sybase.PowerBuilder.IPBValue[1];
 							__temp2[0] = ls_code;
 							Sybase.PowerBuilder.DB.DBCursor __temp9 = inform_user_code;
-							Sybase.PowerBuilder.DB.DBStatement __temp8 = (new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.PBNext));
-							Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp9, __temp8, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.CHAR}, __temp2);
+							Sybase.PowerBuilder.DB.DBStatement __temp8 = (new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next));
+							Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp9, __temp8, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, __temp2);
 							(ls_code) = (Sybase.PowerBuilder.PBString)(__temp2[0]);
 							// Only a successful fetch adds an entry. At the end of the rows, or on
 							// an error, SQLCode is nonzero and the loop ends.
@@ -104,7 +104,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 							"   where request_id = "
 							, " "}), new Sybase.PowerBuilder.IPBValue[] {request_id}));
 							__temp10 = new Sybase.PowerBuilder.DB.DBStatement(__temp10, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-							Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp10, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp3, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+							Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp10, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp3, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 							(ls_code) = (Sybase.PowerBuilder.PBString)(__temp3[0]);
 							(ll_count)++;
 							name_code[name_code.Extend((int)(ll_count))] = ls_code;
@@ -116,7 +116,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 							"   where request_id = "
 							, " "}), new Sybase.PowerBuilder.IPBValue[] {request_id}));
 							__temp11 = new Sybase.PowerBuilder.DB.DBStatement(__temp11, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-							Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp11, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp4, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.CHAR}, c__traveller.GetCurrentApplication().sqlca);
+							Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp11, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp4, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 							(ls_code) = (Sybase.PowerBuilder.PBString)(__temp4[0]);
 							(ll_count)++;
 							name_code[name_code.Extend((int)(ll_count))] = ls_code;
@@ -138,8 +138,8 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 								__temp5 = new Sybase.PowerBuilder.IPBValue[1];
 								__temp5[0] = ls_code;
 								Sybase.PowerBuilder.DB.DBCursor __temp13 = inform_client_id;
-								Sybase.PowerBuilder.DB.DBStatement __temp12 = (new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.PBNext));
-								Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp13, __temp12, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.CHAR}, __temp5);
+								Sybase.PowerBuilder.DB.DBStatement __temp12 = (new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next));
+								Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp13, __temp12, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, __temp5);
 								(ls_code) = (Sybase.PowerBuilder.PBString)(__temp5[0]);
 								if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
 								{
@@ -161,7 +161,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 		/// Inserts one sr_new_attach row per entry in filename, with note_code fixed to
 		/// 'TRAVELLER'. Returns an empty string, or the message of the last failed insert.
 		/// </summary>
-		[Sybase.PowerBuilder.PBFunctionAttribute("uo_note_attachment", Sybase.PowerBuilder.PBModifier.PBPublic, Sybase.PowerBuilder.PBFunctionType.PBFunction)]
+		[Sybase.PowerBuilder.PBFunctionAttribute("uo_note_attachment", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 		public virtual Sybase.PowerBuilder.PBString uo_note_attachment(Sybase.PowerBuilder.PBLong request_id, Sybase.PowerBuilder.PBLong action_id,
 [Sybase.PowerBuilder.PBArray(typeof(Sybase.PowerBuilder.PBString))] 
 Sybase.PowerBuilder.PBUnboundedStringArray filename, [Sybase.PowerBuilder.PBArray(typeof(Sybase.PowerBuilder.PBString))] 

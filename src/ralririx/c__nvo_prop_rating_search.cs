@@ -9,7 +9,7 @@ using Sybase.PowerBuilder.DB;
 		/// Returns true when the address's property has a rate-analysis or property-type
 		/// description listed in istr_ra_desc or istr_pt_desc.
 		/// </summary>
-		[PBFunction("of_chk_if_excluded", PBModifier.None, PBFunctionType.User)]
+		[PBFunction("of_chk_if_excluded", PBModifier.None, PBFunctionType.Function)]
 		public virtual PBBoolean of_chk_if_excluded(PBLong a_param)
 		{
 			PBLong ll_upper = PBLong.DefaultValue, ll_ctr = PBLong.DefaultValue, ll_param = PBLong.DefaultValue, ll_prop = PBLong.DefaultValue;
@@ -70,7 +70,7 @@ using Sybase.PowerBuilder.DB;
 			return lb_ok;
 		}
 
-		[PBFunction("of_chk_if_needed", PBModifier.None, PBFunctionType.User)]
+		[PBFunction("of_chk_if_needed", PBModifier.None, PBFunctionType.Function)]
 		public virtual PBBoolean of_chk_if_needed(PBLong a_param)
 		{
 			PBBoolean lb_ok = PBBoolean.DefaultValue;
@@ -82,7 +82,7 @@ using Sybase.PowerBuilder.DB;
 		/// everything up to it to istr_part1. For "John Smith", part1 is "John" and part2 is
 		/// "Smith".
 		/// </summary>
-		[PBFunction("of_divide_parts", PBModifier.None, PBFunctionType.User)]
+		[PBFunction("of_divide_parts", PBModifier.None, PBFunctionType.Function)]
 		public virtual void of_divide_parts(PBString a_param)
 		{
 			PBLong ll_len = PBLong.DefaultValue, ll_ctr = PBLong.DefaultValue, ll_spacepos = PBLong.DefaultValue;
@@ -122,7 +122,7 @@ using Sybase.PowerBuilder.DB;
 			istr_part1 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(lstr_name, (PBLong)1, ll_spacepos));
 		}
 
-		[PBFunction("of_get_authority_addr_dets", PBModifier.None, PBFunctionType.User)]
+		[PBFunction("of_get_authority_addr_dets", PBModifier.None, PBFunctionType.Function)]
 		public virtual void of_get_authority_addr_dets()
 		{
 			PBLong ll_funct = PBLong.DefaultValue, ll_houseno = PBLong.DefaultValue, ll_houseend = PBLong.DefaultValue, ll_unit = PBLong.DefaultValue, ll_parcelno = PBLong.DefaultValue;

@@ -13,7 +13,7 @@ using Sybase.PowerBuilder.DB;
 
 
 
-    [PBGroup("nvo_search", PBGroupType.USEROBJECT, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
+    [PBGroup("nvo_search", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
 
     public partial class c__nvo_search : PBNonVisualObject
 
@@ -119,8 +119,8 @@ using Sybase.PowerBuilder.DB;
 
                 Sybase.PowerBuilder.IPBValue[] __pbvar_param_list = new Sybase.PowerBuilder.IPBValue[1];
                 __pbvar_param_list[0] = ll_prop_no;
-                Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Forward), 
-                    new PBDataType[] { PBDataType.LONG }, 
+                Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), 
+                    new PBDataType[] { PBDataType.Long }, 
                     __pbvar_param_list);
                 // The fetched value is copied back out of the parameter array because Fetch fills
                 // the array slot, not the local variable.
@@ -166,7 +166,7 @@ using Sybase.PowerBuilder.DB;
                 Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select house_number,formatted_house_number,parcel_number,street_name,street_type_desc,suburb,postcode " +
                     "    from av_prop_address   " +
                     " where parcel_number = "," " }, new Sybase.PowerBuilder.IPBValue[] { ll_prop_property_no, }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_prop_property_no, }, __pbvar_param_list, 
-                    new PBDataType[] { PBDataType.LONG, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, proptransobj);
+                    new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, proptransobj);
                 ll_prop_house_no = (PBLong) __pbvar_param_list[0];
 				ls_prop_formatted_house_no = (PBString) __pbvar_param_list[1];
 				ll_prop_property_no = (PBLong) __pbvar_param_list[2];
@@ -196,7 +196,7 @@ using Sybase.PowerBuilder.DB;
                 Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select property_no " +
                     "    from sr_new_address   " +
                     " where property_no = ","    " }, new Sybase.PowerBuilder.IPBValue[] { ls_suffix, }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_suffix, }, __pbvar_param_list2, 
-                    new PBDataType[] { PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+                    new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 ls_property_no = (PBString) __pbvar_param_list2[0];
 				ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				// A SQLCode of 0 means a matching row was found, so the parcel is skipped.

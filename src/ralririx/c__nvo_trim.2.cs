@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
     public partial class c__nvo_trim : PBNonVisualObject
     {
-        [PBFunctionAttribute("of_get_allocation_list", PBModifier.Default, PBFunctionType.User)]
+        [PBFunctionAttribute("of_get_allocation_list", PBModifier.None, PBFunctionType.Function)]
         public virtual c__web_input_list of_get_allocation_list(PBString user_id)
         {
             PBLong ll_uri = PBLong.DefaultValue;
@@ -283,7 +283,7 @@ using Sybase.PowerBuilder.Web;
                     }
                     catch (NullReferenceException)
                     {
-                        PBRuntimeError.Throw(RuntimeErrorCode.NullObject);
+                        PBRuntimeError.Throw(RuntimeErrorCode.NullObjectReference);
                         throw new Exception();
                     }
                     catch (IndexOutOfRangeException)

@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 public partial class c__oblelix : PBNonVisualObject {
-[PBFunction("functionlist", 0, PBFunctionType.PBFunction)]
+[PBFunction("functionlist", 0, PBFunctionType.Function)]
 public virtual c__st_rs_service functionlist(PBString service, PBString request) {
     PBLong l_sql_error = PBLong.DefaultValue;
     PBInt li_counter = PBInt.DefaultValue;

@@ -57,7 +57,7 @@ using Sybase.PowerBuilder.DB;
 				// The output slots are filled positionally from the four selected columns, in
 				// select order: association_type, description, count, then related table.
 				IPBValue[] __DBFetch0 = new IPBValue[4] { (IPBValue)table, (IPBValue)type_desc, (IPBValue)cnt, (IPBValue)type_text };
-				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cs_ci, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NEXT), new PBDataType[] { PBDataType.STRING_CATEGORY, PBDataType.STRING_CATEGORY, PBDataType.INT_CATEGORY, PBDataType.STRING_CATEGORY }, __DBFetch0);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cs_ci, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.String }, __DBFetch0);
 				table = (PBString)__DBFetch0[0];
 				type_desc = (PBString)__DBFetch0[1];
 				cnt = (PBLong)__DBFetch0[2];
@@ -106,7 +106,7 @@ using Sybase.PowerBuilder.DB;
 			{
 				
 				IPBValue[] __DBFetch1 = new IPBValue[4] { (IPBValue)table, (IPBValue)type_desc, (IPBValue)cnt, (IPBValue)type_text };
-				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cs_ci_future, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NEXT), new PBDataType[] { PBDataType.STRING_CATEGORY, PBDataType.STRING_CATEGORY, PBDataType.INT_CATEGORY, PBDataType.STRING_CATEGORY }, __DBFetch1);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cs_ci_future, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.String }, __DBFetch1);
 				table = (PBString)__DBFetch1[0];
 				type_desc = (PBString)__DBFetch1[1];
 				cnt = (PBLong)__DBFetch1[2];
@@ -147,7 +147,7 @@ using Sybase.PowerBuilder.DB;
 			{
 				
 				IPBValue[] __DBFetch2 = new IPBValue[4] { (IPBValue)table, (IPBValue)type_desc, (IPBValue)cnt, (IPBValue)type_text };
-				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cs_crp, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NEXT), new PBDataType[] { PBDataType.STRING_CATEGORY, PBDataType.STRING_CATEGORY, PBDataType.INT_CATEGORY, PBDataType.STRING_CATEGORY }, __DBFetch2);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cs_crp, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.String }, __DBFetch2);
 				table = (PBString)__DBFetch2[0];
 				type_desc = (PBString)__DBFetch2[1];
 				cnt = (PBLong)__DBFetch2[2];
@@ -185,7 +185,7 @@ using Sybase.PowerBuilder.DB;
 			{
 				
 				IPBValue[] __DBFetch3 = new IPBValue[4] { (IPBValue)table, (IPBValue)type_desc, (IPBValue)cnt, (IPBValue)type_text };
-				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cs_crp_future, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.NEXT), new PBDataType[] { PBDataType.STRING_CATEGORY, PBDataType.STRING_CATEGORY, PBDataType.INT_CATEGORY, PBDataType.STRING_CATEGORY }, __DBFetch3);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cs_crp_future, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.String }, __DBFetch3);
 				table = (PBString)__DBFetch3[0];
 				type_desc = (PBString)__DBFetch3[1];
 				cnt = (PBLong)__DBFetch3[2];

@@ -129,7 +129,7 @@ using Sybase.PowerBuilder.Web;
 				IPBValue[] ps = new IPBValue[] {base_lab_num}, ph_parms1 = new IPBValue[] {service_code, request_code, our_own_code}, ph_parms2 = new IPBValue[] {service_code, request_code, our_own_code};
 				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBStatement)new DBStatement((DBStatement)new DBStatement(new string[] {"select assign_code "+
 				"    from sr_actn_reqd_code "+
-				"   where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_name = '**Phone**' "}, ph_parms1), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), ph_parms2, ps, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+				"   where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_name = '**Phone**' "}, ph_parms1), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), ph_parms2, ps, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				// When no row matches, the output stays null and is normalised to an empty string
 				// below.
 				base_lab_num = (PBString)ps[0];
@@ -142,7 +142,7 @@ using Sybase.PowerBuilder.Web;
 					IPBValue[] ps = new IPBValue[] {base_lab_num}, ph_parms1 = new IPBValue[] {service_code, request_code, our_own_code}, ph_parms2 = new IPBValue[] {service_code, request_code, our_own_code};
 					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBStatement)new DBStatement((DBStatement)new DBStatement(new string[] {"select assign_code "+
 					"    from sr_actn_reqd_code "+
-					"   where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_name = '**Letter**' "}, ph_parms1), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), ph_parms2, ps, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+					"   where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_name = '**Letter**' "}, ph_parms1), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), ph_parms2, ps, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					base_lab_num = (PBString)ps[0];
 					dummy_label = new PBString(@"**Letter**");
 				}
@@ -153,7 +153,7 @@ using Sybase.PowerBuilder.Web;
 						IPBValue[] ps = new IPBValue[] {base_lab_num}, ph_parms1 = new IPBValue[] {service_code, request_code, our_own_code}, ph_parms2 = new IPBValue[] {service_code, request_code, our_own_code};
 						PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBStatement)new DBStatement((DBStatement)new DBStatement(new string[] {"select assign_code "+
 						"    from sr_actn_reqd_code "+
-						"   where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_name = '**In Person**' "}, ph_parms1), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), ph_parms2, ps, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+						"   where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_name = '**In Person**' "}, ph_parms1), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), ph_parms2, ps, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						base_lab_num = (PBString)ps[0];
 						dummy_label = new PBString(@"**In Person**");
 					}
@@ -283,7 +283,7 @@ using Sybase.PowerBuilder.Web;
 					// assign code.
 					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBStatement)new DBStatement((DBStatement)new DBStatement(new string[] {"select action_name "+
 					"    from sr_actn_comp_code "+
-					"   Where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = 'NORESPONSE' "}, ph_parms), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), ph_parms_in, ps_out, new PBDataType[] {PBDataType.PBString}, c__traveller.GetCurrentApplication().sqlca);
+					"   Where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = 'NORESPONSE' "}, ph_parms), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), ph_parms_in, ps_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					action_name = (PBString)ps_out[0];
 					// Any nonzero SQLCode leads to inserting the entry, including the not-found
 					// result.

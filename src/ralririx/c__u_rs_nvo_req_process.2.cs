@@ -17,7 +17,7 @@ using Sybase.PowerBuilder.DB;
 		/// Saturday 10:00 with Saturdays excluded and Friday hours of 09:00 to 17:00, so the result
 		/// is Friday 17:00.
 		/// </summary>
-		[Sybase.PowerBuilder.PBFunctionAttribute("uf_find_end_date",(Sybase.PowerBuilder.PBModifier)0,(Sybase.PowerBuilder.PBFunctionType)4)]
+		[Sybase.PowerBuilder.PBFunctionAttribute("uf_find_end_date",Sybase.PowerBuilder.PBModifier.None,Sybase.PowerBuilder.PBFunctionType.Function)]
 		public virtual Sybase.PowerBuilder.PBDateTime uf_find_end_date()
 		{
 			PBLong ll_SQLCode = PBLong.DefaultValue;
@@ -100,7 +100,7 @@ using Sybase.PowerBuilder.DB;
 						"select cal_code     from sr_cal_dates    where cal_code = ",
 						"    and cal_date = ",
 						" "},lv_params),new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,lstm_select,lv_params,lv_into,new PBDataType[] {(PBDataType)10},c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,lstm_select,lv_params,lv_into,new PBDataType[] {PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 					ls_cal_code = (PBString)lv_into[0];
 					ll_SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					// SQLCode 0 means the date is present in the calendar, so it is a working day
@@ -145,7 +145,7 @@ using Sybase.PowerBuilder.DB;
 		/// True when a_date may be used. DayNumber gives 1 for Sunday and 7 for Saturday. A flag of
 		/// "N" excludes that day type, and any other value includes it.
 		/// </summary>
-		[Sybase.PowerBuilder.PBFunctionAttribute("uf_chk_date_ok",(Sybase.PowerBuilder.PBModifier)0,(Sybase.PowerBuilder.PBFunctionType)4)]
+		[Sybase.PowerBuilder.PBFunctionAttribute("uf_chk_date_ok",Sybase.PowerBuilder.PBModifier.None,Sybase.PowerBuilder.PBFunctionType.Function)]
 		public virtual Sybase.PowerBuilder.PBBoolean uf_chk_date_ok(Sybase.PowerBuilder.PBDate a_date,Sybase.PowerBuilder.PBString a_inc_sat,Sybase.PowerBuilder.PBString a_inc_sun,Sybase.PowerBuilder.PBString a_inc_hol,Sybase.PowerBuilder.PBString a_inc_shol)
 		{
 			PBLong ll_SQLCode = PBLong.DefaultValue;
@@ -184,7 +184,7 @@ using Sybase.PowerBuilder.DB;
 				"select date_type     from sr_special_dates    where special_date = ",
 				"    and date_type = ",
 				" "},lv_params),new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,lstm_select,lv_params,lv_into,new PBDataType[] {(PBDataType)10},c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,lstm_select,lv_params,lv_into,new PBDataType[] {PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 			ls_cal_code = (PBString)lv_into[0];
 			ll_SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			// A row in sr_special_dates with type "H" marks a holiday. It excludes the day only
@@ -202,7 +202,7 @@ using Sybase.PowerBuilder.DB;
 				"select date_type     from sr_special_dates    where special_date = ",
 				"    and date_type = ",
 				" "},lv_params1),new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,lstm_select1,lv_params1,lv_into1,new PBDataType[] {(PBDataType)10},c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,lstm_select1,lv_params1,lv_into1,new PBDataType[] {PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 			ls_cal_code = (PBString)lv_into1[0];
 			ll_SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if (ll_SQLCode == 0 && ls_shol == "N")
@@ -217,7 +217,7 @@ using Sybase.PowerBuilder.DB;
 		/// <summary>
 		/// Returns the earliest calendar date after a_date for a_code, or null when there is none.
 		/// </summary>
-		[Sybase.PowerBuilder.PBFunctionAttribute("uf_get_next_cal_date",(Sybase.PowerBuilder.PBModifier)0,(Sybase.PowerBuilder.PBFunctionType)4)]
+		[Sybase.PowerBuilder.PBFunctionAttribute("uf_get_next_cal_date",Sybase.PowerBuilder.PBModifier.None,Sybase.PowerBuilder.PBFunctionType.Function)]
 		public virtual Sybase.PowerBuilder.PBDate uf_get_next_cal_date(Sybase.PowerBuilder.PBString a_code,Sybase.PowerBuilder.PBDate a_date)
 		{
 			PBLong ll_SQLCode = PBLong.DefaultValue;
@@ -237,7 +237,7 @@ using Sybase.PowerBuilder.DB;
 			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,(DBDeclaration)sqlfunc);
 			IPBValue[] lv_into = new IPBValue[] {ldt_next_cal_date};
 			// Only the first row is fetched. The ascending order makes it the nearest later date.
-			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,(DBDeclaration)sqlfunc,new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)},(DBFetchDirection)1),new PBDataType[] {(PBDataType)4},lv_into);
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,(DBDeclaration)sqlfunc,new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)},DBFetchDirection.Next),new PBDataType[] {PBDataType.DateTime},lv_into);
 			ldt_next_cal_date = (PBDateTime)lv_into[0];
 			ll_SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			// The SQLCode is read before Close, so the fetch result is tested and not the close
@@ -258,7 +258,7 @@ using Sybase.PowerBuilder.DB;
 		/// Returns the latest calendar date before a_date for a_code, or null when there is none.
 		/// The descending order makes the single fetched row the nearest earlier date.
 		/// </summary>
-		[Sybase.PowerBuilder.PBFunctionAttribute("uf_get_prev_cal_date",(Sybase.PowerBuilder.PBModifier)0,(Sybase.PowerBuilder.PBFunctionType)4)]
+		[Sybase.PowerBuilder.PBFunctionAttribute("uf_get_prev_cal_date",Sybase.PowerBuilder.PBModifier.None,Sybase.PowerBuilder.PBFunctionType.Function)]
 		public virtual Sybase.PowerBuilder.PBDate uf_get_prev_cal_date(Sybase.PowerBuilder.PBString a_code,Sybase.PowerBuilder.PBDate a_date)
 		{
 			PBLong ll_SQLCode = PBLong.DefaultValue;
@@ -277,7 +277,7 @@ using Sybase.PowerBuilder.DB;
 				"    order by cal_date desc "},new IPBValue[] {ls_code,ld_date},c__traveller.GetCurrentApplication().sqlca);
 			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,(DBDeclaration)sqlfunc);
 			IPBValue[] lv_into = new IPBValue[] {ldt_prev_cal_date};
-			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,(DBDeclaration)sqlfunc,new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)},(DBFetchDirection)1),new PBDataType[] {(PBDataType)4},lv_into);
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,(DBDeclaration)sqlfunc,new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)},DBFetchDirection.Next),new PBDataType[] {PBDataType.DateTime},lv_into);
 			ldt_prev_cal_date = (PBDateTime)lv_into[0];
 			ll_SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,(DBDeclaration)sqlfunc);

@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 	public partial class c__ws_merit_action:PBNonVisualObject
 	{
-		[PBFunction("ws_suspend_action", (PBModifier)0, (PBFunctionType)4)]
+		[PBFunction("ws_suspend_action", PBModifier.None, PBFunctionType.Function)]
 		public virtual c__ws_result ws_suspend_action(PBString user_id, PBString password, PBLong request_id, PBLong action_id, PBDateTime date_from, PBDateTime date_to, PBString comments)
 		{
 			IPBValue[] selectValues;
@@ -87,10 +87,10 @@ using Sybase.PowerBuilder.Web;
 					action_id
 				}, selectValues, new PBDataType[]
 				{
-					(PBDataType)10,
-					(PBDataType)4,
-					(PBDataType)4,
-					(PBDataType)10
+					PBDataType.String,
+					PBDataType.DateTime,
+					PBDataType.DateTime,
+					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 				statusCode = (PBString)selectValues[0];
 				outcomeDate = (PBDateTime)selectValues[1];

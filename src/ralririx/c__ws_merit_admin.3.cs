@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
     public partial class c__ws_merit_admin : PBNonVisualObject
     {
-        [PBFunction("ws_get_specific_officer", PBModifier.Public, PBFunctionType.Object)]
+        [PBFunction("ws_get_specific_officer", PBModifier.Public, PBFunctionType.Function)]
         public virtual c__officers_list ws_get_specific_officer(PBString user_id, PBString password, PBString responsible_code)
         {
             PBLong ll_count = PBLong.DefaultValue, ll_macro_cnt = PBLong.DefaultValue, ll_data_pos = PBLong.DefaultValue;
@@ -156,7 +156,7 @@ using Sybase.PowerBuilder.Web;
             return lstr_merit_officer_details;
         }
 
-        [PBFunction("ws_chk_override_ind", PBModifier.Public, PBFunctionType.Object)]
+        [PBFunction("ws_chk_override_ind", PBModifier.Public, PBFunctionType.Function)]
         public virtual c__srf_override ws_chk_override_ind(PBString user_id, PBString password, PBString service, PBString request, PBString func)
         {
             PBLong ll_count = PBLong.DefaultValue, ll_data_pos = PBLong.DefaultValue;

@@ -7,7 +7,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
     /// empty result list. Otherwise each kept row carries its settings, notification texts,
     /// document-save flags and due completion text.
     /// </summary>
-    [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_keyword_hits", (Sybase.PowerBuilder.PBModifier)0, (Sybase.PowerBuilder.PBFunctionType)4)]
+    [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_keyword_hits", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual c__keyword_result_list ws_get_keyword_hits(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBString keyword)
     {
         Sybase.PowerBuilder.PBLong l_ws_status = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -121,8 +121,8 @@ Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.P
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
 (Sybase.PowerBuilder.IPBValue)user_id}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_security_group = (Sybase.PowerBuilder.PBString)_ptr[0];
 ls_responsible_code = (Sybase.PowerBuilder.PBString)_ptr[1];
 // The data group is looked up only when the user has a security group. If none is found,
@@ -137,7 +137,7 @@ Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.P
 (Sybase.PowerBuilder.IPBValue)ls_security_group}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
 (Sybase.PowerBuilder.IPBValue)ls_security_group}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
-(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
+Sybase.PowerBuilder.PBDataType.String}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_data_group = (Sybase.PowerBuilder.PBString)_ptr[0];
 }
 // The exclude flag is turned into "Y"/"N" once here and applied to every fetched row.
@@ -155,7 +155,7 @@ _ptr = new Sybase.PowerBuilder.IPBValue[]{
 Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 "select wb_ntype     from sr_parameters "}, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])null, _ptr, new Sybase.PowerBuilder.PBDataType[]{
-(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
+Sybase.PowerBuilder.PBDataType.String}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_name_type = (Sybase.PowerBuilder.PBString)_ptr[0];
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
 (Sybase.PowerBuilder.IPBValue)ls_name_type_desc};
@@ -165,7 +165,7 @@ Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.P
 (Sybase.PowerBuilder.IPBValue)ls_name_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
 (Sybase.PowerBuilder.IPBValue)ls_name_type}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
-(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
+Sybase.PowerBuilder.PBDataType.String}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_name_type_desc = (Sybase.PowerBuilder.PBString)_ptr[0];
 l_keyword = keyword;
 // The data-group condition sits in WHERE, so a keyword row without a matching sr_data_service row
@@ -245,39 +245,39 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
-new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, (Sybase.PowerBuilder.DB.DBFetchDirection)1), new Sybase.PowerBuilder.PBDataType[]{
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)8, 
-(Sybase.PowerBuilder.PBDataType)8, 
-(Sybase.PowerBuilder.PBDataType)8, 
-(Sybase.PowerBuilder.PBDataType)4, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)8, 
-(Sybase.PowerBuilder.PBDataType)8, 
-(Sybase.PowerBuilder.PBDataType)8, 
-(Sybase.PowerBuilder.PBDataType)4}, _ptr);
+new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.Long, 
+Sybase.PowerBuilder.PBDataType.Long, 
+Sybase.PowerBuilder.PBDataType.Long, 
+Sybase.PowerBuilder.PBDataType.DateTime, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.Long, 
+Sybase.PowerBuilder.PBDataType.Long, 
+Sybase.PowerBuilder.PBDataType.Long, 
+Sybase.PowerBuilder.PBDataType.DateTime}, _ptr);
 // The bind positions must follow the SELECT column order, 32 columns in all. Adding or moving a
 // column means changing the SQL, the type list and these indexes together.
 l_keyword = (Sybase.PowerBuilder.PBString)_ptr[0];
@@ -445,7 +445,7 @@ Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.P
 (Sybase.PowerBuilder.IPBValue)ls_req_name_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
 (Sybase.PowerBuilder.IPBValue)ls_req_name_type}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
-(Sybase.PowerBuilder.PBDataType)10}, l_trans);
+Sybase.PowerBuilder.PBDataType.String}, l_trans);
 ls_request_name_type_desc = (Sybase.PowerBuilder.PBString)_ptr[0];
 }
 // The function name type follows the same fallback rule as the request name type.
@@ -464,7 +464,7 @@ Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.P
 (Sybase.PowerBuilder.IPBValue)ls_fun_name_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
 (Sybase.PowerBuilder.IPBValue)ls_fun_name_type}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
-(Sybase.PowerBuilder.PBDataType)10}, l_trans);
+Sybase.PowerBuilder.PBDataType.String}, l_trans);
 ls_function_name_type_desc = (Sybase.PowerBuilder.PBString)_ptr[0];
 }
 // l_detail is reused for every fetched row. Every field is assigned on each pass, so no value from
@@ -579,16 +579,16 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
 (Sybase.PowerBuilder.IPBValue)ls_service_code, 
 (Sybase.PowerBuilder.IPBValue)ls_request_code}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_email_notify = (Sybase.PowerBuilder.PBString)_ptr[0];
 ls_sms_notify = (Sybase.PowerBuilder.PBString)_ptr[1];
 ls_email_notify_message = (Sybase.PowerBuilder.PBString)_ptr[2];
@@ -612,8 +612,8 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
 (Sybase.PowerBuilder.IPBValue)ls_service_code, 
 (Sybase.PowerBuilder.IPBValue)ls_request_code}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_attachment = (Sybase.PowerBuilder.PBString)_ptr[0];
 ls_edms_link = (Sybase.PowerBuilder.PBString)_ptr[1];
 // The notification count ranges from 0 to 2. One is added when either oi flag is "Y" and one when
@@ -685,16 +685,16 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPB
 (Sybase.PowerBuilder.IPBValue)ls_service_code, 
 (Sybase.PowerBuilder.IPBValue)ls_request_code, 
 (Sybase.PowerBuilder.IPBValue)ls_function_code}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_email_notify = (Sybase.PowerBuilder.PBString)_ptr[0];
 ls_sms_notify = (Sybase.PowerBuilder.PBString)_ptr[1];
 ls_email_notify_message = (Sybase.PowerBuilder.PBString)_ptr[2];
@@ -721,8 +721,8 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPB
 (Sybase.PowerBuilder.IPBValue)ls_service_code, 
 (Sybase.PowerBuilder.IPBValue)ls_request_code, 
 (Sybase.PowerBuilder.IPBValue)ls_function_code}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_attachment = (Sybase.PowerBuilder.PBString)_ptr[0];
 ls_edms_link = (Sybase.PowerBuilder.PBString)_ptr[1];
 l_count_comp = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -789,10 +789,10 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])null, _ptr, new Sybase.PowerBuilder.PBDataType[]{
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10, 
-(Sybase.PowerBuilder.PBDataType)10}, global::c__traveller.GetCurrentApplication().sqlca);
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String, 
+Sybase.PowerBuilder.PBDataType.String}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_email_subject = (Sybase.PowerBuilder.PBString)_ptr[0];
 ls_email_msg = (Sybase.PowerBuilder.PBString)_ptr[1];
 ls_email_doc = (Sybase.PowerBuilder.PBString)_ptr[2];

@@ -196,14 +196,14 @@ using Sybase.PowerBuilder.DB;
 				lsrt_merit_login.login_dets.ws_status = ll_status;
 				lsrt_merit_login.login_dets.ws_message = ls_message;
 				lpb_out = of_bak_select(new string[]{"select responsible_code from sr_responsible where upper(user_id) = upper(", ")"},
-					new IPBValue[]{user_id}, new IPBValue[]{ls_responsible_code}, PBDataType.String_type);
+					new IPBValue[]{user_id}, new IPBValue[]{ls_responsible_code}, PBDataType.String);
 				ls_responsible_code = (PBString)lpb_out[0];
 				ls_login_count = c__f_rs_get_ini_value.f_rs_get_ini_value("APPLICATION", "TravellerLoginCheckLoginAttempts", "Y");
 				
 				if (ls_login_count == "Y") 
 				{
 					lpb_out = of_bak_select(new string[]{"select count(*) from sr_merit_ini where upper(ini_group) = upper(", ") and upper(ini_name) = 'TRAVELLERLOGINATTEMPTS'"},
-						new IPBValue[]{user_id}, new IPBValue[]{ll_count}, PBDataType.Long_type);
+						new IPBValue[]{user_id}, new IPBValue[]{ll_count}, PBDataType.Long);
 					ll_count = (PBLong)lpb_out[0];
 					
 					if (ll_count == (PBLong)0) 
@@ -224,7 +224,7 @@ using Sybase.PowerBuilder.DB;
 					else 
 					{
 						lpb_out = of_bak_select(new string[]{"select ini_data from sr_merit_ini where upper(ini_group) = upper(", ") and ini_name = 'TRAVELLERLOGINATTEMPTS'"},
-							new IPBValue[]{user_id}, new IPBValue[]{ls_count}, PBDataType.String_type);
+							new IPBValue[]{user_id}, new IPBValue[]{ls_count}, PBDataType.String);
 						ls_count = (PBString)lpb_out[0];
 						ll_count = (PBLong)PBSystemFunctions.Integer(ls_count);
 						ll_count++;
@@ -252,7 +252,7 @@ using Sybase.PowerBuilder.DB;
 							Sybase.PowerBuilder.DB.PBSQL.Commit(of_bak_rtthis(), of_bak_sqlca());
 							lpb_out = of_bak_select(new string[]{"select responsible_code, status_ind, surname, given_names from sr_responsible where upper(user_id) = upper(", ")"},
 								new IPBValue[]{user_id}, new IPBValue[]{ls_responsible_code, ls_status_ind, ls_surname, ls_given_name},
-								PBDataType.String_type, PBDataType.String_type, PBDataType.String_type, PBDataType.String_type);
+								PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String);
 							ls_responsible_code = (PBString)lpb_out[0];
 							ls_status_ind = (PBString)lpb_out[1];
 							ls_surname = (PBString)lpb_out[2];
@@ -277,13 +277,13 @@ using Sybase.PowerBuilder.DB;
 									Sybase.PowerBuilder.DB.PBSQL.Commit(of_bak_rtthis(), of_bak_sqlca());
 									c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, "OFFICER", "AVAILABILITY", "CRMWEB LOGIN ATTEMPT", "M", ls_responsible_code, "Status: Active", "Status: Inactive due to 3 consective failed log-in attempts");
 									lpb_out = of_bak_select(new string[]{"select responsible_code from sr_parameters"},
-										null, new IPBValue[]{ls_admin_officer}, PBDataType.String_type);
+										null, new IPBValue[]{ls_admin_officer}, PBDataType.String);
 									ls_admin_officer = (PBString)lpb_out[0];
 									
 									if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_admin_officer) || ls_admin_officer == "")) 
 									{
 										lpb_out = of_bak_select(new string[]{"select mail_id from sr_responsible where responsible_code = ", " "},
-											new IPBValue[]{ls_admin_officer}, new IPBValue[]{ls_mail_id}, PBDataType.String_type);
+											new IPBValue[]{ls_admin_officer}, new IPBValue[]{ls_mail_id}, PBDataType.String);
 										ls_mail_id = (PBString)lpb_out[0];
 										lstr_rs_req_mail.s_officer_id = ls_admin_officer;
 										lstr_rs_req_mail.s_provider = "LOGIN ATTEMPT";
@@ -309,7 +309,7 @@ using Sybase.PowerBuilder.DB;
 				// check the properties setting
 				ls_inipath = "c:\\visiondb.ini";
 				lpb_out = of_bak_select(new string[]{"select sys_property from sr_parameters"},
-					null, new IPBValue[]{ls_prop_topic}, PBDataType.String_type);
+					null, new IPBValue[]{ls_prop_topic}, PBDataType.String);
 				ls_prop_topic = (PBString)lpb_out[0];
 				ls_topic = PBSystemFunctions.Trim(ls_prop_topic);
 				
@@ -446,8 +446,8 @@ using Sybase.PowerBuilder.DB;
 				lpb_out = of_bak_select(new string[]{"select responsible_code, surname, given_names, responsible_code, class_code, security_group, status_ind, unavail_from, unavail_to, other_officer from sr_responsible WHERE Upper(user_id) = Upper(", ")"},
 					new IPBValue[]{user_id},
 					new IPBValue[]{ls_responsible_code, ls_surname, ls_given_name, ls_officer_code, ls_class, ls_security_group, ls_available_ind, ldt_unavail_from, ldt_unavail_to, ls_alternate_officer},
-					PBDataType.String_type, PBDataType.String_type, PBDataType.String_type, PBDataType.String_type, PBDataType.String_type,
-					PBDataType.String_type, PBDataType.String_type, PBDataType.DateTime_type, PBDataType.DateTime_type, PBDataType.String_type);
+					PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
+					PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String);
 				ls_responsible_code = (PBString)lpb_out[0];
 				ls_surname = (PBString)lpb_out[1];
 				ls_given_name = (PBString)lpb_out[2];
@@ -497,10 +497,10 @@ using Sybase.PowerBuilder.DB;
 				// Security group - default initial screen
 				
 				lpb_out = of_bak_select(new string[]{"select password from pb_user WHERE login_id = ", " "},
-					new IPBValue[]{user_id}, new IPBValue[]{ls_password}, PBDataType.String_type);
+					new IPBValue[]{user_id}, new IPBValue[]{ls_password}, PBDataType.String);
 				ls_password = (PBString)lpb_out[0];
 				lpb_out = of_bak_select(new string[]{"select gen_code from sr_sys_funct_data where security_group = ", " and sys_code = 'SECURITY' and function_code = 'DATAGRP'"},
-					new IPBValue[]{ls_security_group}, new IPBValue[]{ls_data_group}, PBDataType.String_type);
+					new IPBValue[]{ls_security_group}, new IPBValue[]{ls_data_group}, PBDataType.String);
 				ls_data_group = (PBString)lpb_out[0];
 				
 				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_data_group)) 
@@ -509,7 +509,7 @@ using Sybase.PowerBuilder.DB;
 				}
 				lpb_out = of_bak_select(new string[]{"select centre_code, received_code, start_window, merit_theme from sr_user_options where user_id = ", " "},
 					new IPBValue[]{user_id}, new IPBValue[]{ls_centre_code, ls_how_received_code, ls_start_screen, li_theme},
-					PBDataType.String_type, PBDataType.String_type, PBDataType.String_type, PBDataType.Int_type);
+					PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int);
 				ls_centre_code = (PBString)lpb_out[0];
 				ls_how_received_code = (PBString)lpb_out[1];
 				ls_start_screen = (PBString)lpb_out[2];
@@ -592,7 +592,7 @@ using Sybase.PowerBuilder.DB;
 				if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_security_group) || ls_security_group == "")) 
 				{
 					lpb_out = of_bak_select(new string[]{"select code_desc from sr_common_codes where code_code = ", " and code_type = '07'"},
-						new IPBValue[]{ls_security_group}, new IPBValue[]{ls_role_name}, PBDataType.String_type);
+						new IPBValue[]{ls_security_group}, new IPBValue[]{ls_role_name}, PBDataType.String);
 					ls_role_name = (PBString)lpb_out[0];
 					lsrt_merit_login.login_dets.default_role_name = ls_role_name;
 				}
@@ -629,7 +629,7 @@ using Sybase.PowerBuilder.DB;
 				if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_centre_code) || ls_centre_code == "")) 
 				{
 					lpb_out = of_bak_select(new string[]{"select centre_name from sr_centre_type where centre_code = ", " "},
-						new IPBValue[]{ls_centre_code}, new IPBValue[]{ls_centre_name}, PBDataType.String_type);
+						new IPBValue[]{ls_centre_code}, new IPBValue[]{ls_centre_name}, PBDataType.String);
 					ls_centre_name = (PBString)lpb_out[0];
 					lsrt_merit_login.login_dets.centre_name = ls_centre_name;
 				}
@@ -637,12 +637,12 @@ using Sybase.PowerBuilder.DB;
 				if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_how_received_code) || ls_how_received_code == "")) 
 				{
 					lpb_out = of_bak_select(new string[]{"select received_name from sr_how_received where received_code = ", " "},
-						new IPBValue[]{ls_how_received_code}, new IPBValue[]{ls_how_received_name}, PBDataType.String_type);
+						new IPBValue[]{ls_how_received_code}, new IPBValue[]{ls_how_received_name}, PBDataType.String);
 					ls_how_received_name = (PBString)lpb_out[0];
 					lsrt_merit_login.login_dets.how_received_name = ls_how_received_name;
 				}
 				lpb_out = of_bak_select(new string[]{"select t_div, t_dep from sr_site_setup where system_code = 'S'"},
-					null, new IPBValue[]{ls_div_name, ls_dept_name}, PBDataType.String_type, PBDataType.String_type);
+					null, new IPBValue[]{ls_div_name, ls_dept_name}, PBDataType.String, PBDataType.String);
 				ls_div_name = (PBString)lpb_out[0];
 				ls_dept_name = (PBString)lpb_out[1];
 				
@@ -659,7 +659,7 @@ using Sybase.PowerBuilder.DB;
 				lsrt_merit_login.login_dets.dept_name = ls_dept_name;
 				lpb_out = of_bak_select(new string[]{"select insurance_officer, wb_ntype, wb_atype, wb_ltype, sys_property from sr_parameters"},
 					null, new IPBValue[]{ls_insurance_officer, ls_name_type, ls_address_type, ls_location_type, ls_map_type},
-					PBDataType.String_type, PBDataType.String_type, PBDataType.String_type, PBDataType.String_type, PBDataType.String_type);
+					PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String);
 				ls_insurance_officer = (PBString)lpb_out[0];
 				ls_name_type = (PBString)lpb_out[1];
 				ls_address_type = (PBString)lpb_out[2];
@@ -688,7 +688,7 @@ using Sybase.PowerBuilder.DB;
 				lsrt_merit_login.login_dets.def_address_type = ls_address_type;
 				lsrt_merit_login.login_dets.def_location_type = ls_location_type;
 				lpb_out = of_bak_select(new string[]{"select count(*) from sr_merit_ini where upper(ini_group) = upper(", ") and upper(ini_name) = 'TRAVELLERLOGINATTEMPTS'"},
-					new IPBValue[]{user_id}, new IPBValue[]{ll_count}, PBDataType.Long_type);
+					new IPBValue[]{user_id}, new IPBValue[]{ll_count}, PBDataType.Long);
 				ll_count = (PBLong)lpb_out[0];
 				of_bak_sqlca().AutoCommit = (PBBoolean)false;
 				if (ll_count == (PBLong)0) 
@@ -726,7 +726,7 @@ using Sybase.PowerBuilder.DB;
 				lc_cursor = of_bak_open("__DBVARPrefix_c1", new string[]{"select ini_name, ini_data from sr_merit_ini where upper(ini_group) = 'SITE COLOUR'"}, null);
 				do
 				{
-					lpb_out = of_bak_fetch(lc_cursor, new IPBValue[]{ls_ini_name, ls_ini_data}, PBDataType.String_type, PBDataType.String_type);
+					lpb_out = of_bak_fetch(lc_cursor, new IPBValue[]{ls_ini_name, ls_ini_data}, PBDataType.String, PBDataType.String);
 					ls_ini_name = (PBString)lpb_out[0];
 					ls_ini_data = (PBString)lpb_out[1];
 					
@@ -863,7 +863,7 @@ using Sybase.PowerBuilder.DB;
 				lc_cursor = of_bak_open("__DBVARPrefix_c5", new string[]{"select ini_group, ini_name, ini_data from sr_merit_ini where upper(ini_group) = 'APPLICATION'"}, null);
 				do
 				{
-					lpb_out = of_bak_fetch(lc_cursor, new IPBValue[]{ls_ini_group, ls_ini_name, ls_ini_data}, PBDataType.String_type, PBDataType.String_type, PBDataType.String_type);
+					lpb_out = of_bak_fetch(lc_cursor, new IPBValue[]{ls_ini_group, ls_ini_name, ls_ini_data}, PBDataType.String, PBDataType.String, PBDataType.String);
 					ls_ini_group = (PBString)lpb_out[0];
 					ls_ini_name = (PBString)lpb_out[1];
 					ls_ini_data = (PBString)lpb_out[2];
@@ -890,13 +890,13 @@ using Sybase.PowerBuilder.DB;
 				lsrt_merit_login.officer_option_dets.alternate_officer_code = ls_alternate_officer;
 				lsrt_merit_login.officer_option_dets.role_code = ls_security_group;
 				lpb_out = of_bak_select(new string[]{"select code_desc from sr_common_codes where code_code = ", " "},
-					new IPBValue[]{ls_security_group}, new IPBValue[]{ls_role_name}, PBDataType.String_type);
+					new IPBValue[]{ls_security_group}, new IPBValue[]{ls_role_name}, PBDataType.String);
 				ls_role_name = (PBString)lpb_out[0];
 				lsrt_merit_login.officer_option_dets.role_name = ls_role_name;
 				ls_alternate_officer_name = c__f_rs_get_officer_name.f_rs_get_officer_name(ls_alternate_officer);
 				lsrt_merit_login.officer_option_dets.alternate_officer_name = ls_alternate_officer_name;
 				lpb_out = of_bak_select(new string[]{"select start_window, merit_theme from sr_user_options where user_id = ", " "},
-					new IPBValue[]{user_id}, new IPBValue[]{ls_start_screen, li_theme}, PBDataType.String_type, PBDataType.Int_type);
+					new IPBValue[]{user_id}, new IPBValue[]{ls_start_screen, li_theme}, PBDataType.String, PBDataType.Int);
 				ls_start_screen = (PBString)lpb_out[0];
 				li_theme = (PBInt)lpb_out[1];
 				
@@ -992,7 +992,7 @@ using Sybase.PowerBuilder.DB;
 				lc_cursor = of_bak_open("__DBVARPrefix_c6", new string[]{"select init_filter_no, window_type from sr_user_display where user_id = ", " and window_type in ('A','C')"}, new IPBValue[]{user_id});
 				do
 				{
-					lpb_out = of_bak_fetch(lc_cursor, new IPBValue[]{ll_filter_no, ls_filter_type}, PBDataType.Long_type, PBDataType.String_type);
+					lpb_out = of_bak_fetch(lc_cursor, new IPBValue[]{ll_filter_no, ls_filter_type}, PBDataType.Long, PBDataType.String);
 					ll_filter_no = (PBLong)lpb_out[0];
 					ls_filter_type = (PBString)lpb_out[1];
 					
@@ -1038,7 +1038,7 @@ using Sybase.PowerBuilder.DB;
 				Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(of_bak_rtthis(), lc_cursor, new DBStatement("__DBVARPrefix_mycursor"), (IPBValue[])null);
 				do
 				{
-					lpb_out = of_bak_fetch(lc_cursor, new IPBValue[]{ls_filter_name, ll_filter_no}, PBDataType.String_type, PBDataType.Long_type);
+					lpb_out = of_bak_fetch(lc_cursor, new IPBValue[]{ls_filter_name, ll_filter_no}, PBDataType.String, PBDataType.Long);
 					ls_filter_name = (PBString)lpb_out[0];
 					ll_filter_no = (PBLong)lpb_out[1];
 					
@@ -1081,7 +1081,7 @@ using Sybase.PowerBuilder.DB;
 				lc_cursor = of_bak_open("__DBVARPrefix_c7", new string[]{"select sec_grp_code, code_desc from sr_officer_role left join sr_common_codes on sr_officer_role.sec_grp_code = sr_common_codes.code_code where officer_code = ", " order by code_desc asc"}, new IPBValue[]{ls_responsible_code});
 				do
 				{
-					lpb_out = of_bak_fetch(lc_cursor, new IPBValue[]{ls_role_code, ls_role_name}, PBDataType.String_type, PBDataType.String_type);
+					lpb_out = of_bak_fetch(lc_cursor, new IPBValue[]{ls_role_code, ls_role_name}, PBDataType.String, PBDataType.String);
 					ls_role_code = (PBString)lpb_out[0];
 					ls_role_name = (PBString)lpb_out[1];
 					
@@ -2232,7 +2232,7 @@ using Sybase.PowerBuilder.DB;
 				ll_rec_count = (PBLong)0;
 				
 				lpb_out = of_bak_select(new string[]{"select count(*) from sr_backend_link"},
-					null, new IPBValue[]{ll_count}, PBDataType.Long_type);
+					null, new IPBValue[]{ll_count}, PBDataType.Long);
 				ll_count = (PBLong)lpb_out[0];
 				
 				if (ll_count == (PBLong)0) 
@@ -2244,7 +2244,7 @@ using Sybase.PowerBuilder.DB;
 					lc_cursor = of_bak_open("__DBVARPrefix_c20", new string[]{"SELECT order_no, link_name, numeric_ind FROM sr_backend_link order by order_no"}, null);
 					do
 					{
-						lpb_out = of_bak_fetch(lc_cursor, new IPBValue[]{ll_order, ls_link_name, ls_numeric}, PBDataType.Long_type, PBDataType.String_type, PBDataType.String_type);
+						lpb_out = of_bak_fetch(lc_cursor, new IPBValue[]{ll_order, ls_link_name, ls_numeric}, PBDataType.Long, PBDataType.String, PBDataType.String);
 						ll_order = (PBLong)lpb_out[0];
 						ls_link_name = (PBString)lpb_out[1];
 						ls_numeric = (PBString)lpb_out[2];
@@ -2268,7 +2268,7 @@ using Sybase.PowerBuilder.DB;
 				}
 				
 				lpb_out = of_bak_select(new string[]{"select count(*) from sr_gen_udf where class_code = 'N'"},
-					null, new IPBValue[]{ll_chk}, PBDataType.Long_type);
+					null, new IPBValue[]{ll_chk}, PBDataType.Long);
 				ll_chk = (PBLong)lpb_out[0];
 				if (ll_chk == (PBLong)0) 
 				{
@@ -2281,7 +2281,7 @@ using Sybase.PowerBuilder.DB;
 				ll_chk = (PBLong)0;
 				
 				lpb_out = of_bak_select(new string[]{"select count(*) from sr_gen_udf where class_code = 'A'"},
-					null, new IPBValue[]{ll_chk}, PBDataType.Long_type);
+					null, new IPBValue[]{ll_chk}, PBDataType.Long);
 				ll_chk = (PBLong)lpb_out[0];
 				if (ll_chk == (PBLong)0) 
 				{
@@ -2296,7 +2296,7 @@ using Sybase.PowerBuilder.DB;
 			ll_chk = (PBLong)0;
 			
 			lpb_out = of_bak_select(new string[]{"select count(*) from sr_gen_udf where class_code = 'F'"},
-				null, new IPBValue[]{ll_chk}, PBDataType.Long_type);
+				null, new IPBValue[]{ll_chk}, PBDataType.Long);
 			ll_chk = (PBLong)lpb_out[0];
 			if (ll_chk == (PBLong)0) 
 			{

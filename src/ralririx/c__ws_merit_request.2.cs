@@ -161,7 +161,7 @@
                 __param10[2] = Sybase.PowerBuilder.PBDataType.String;
                 // The note time column is fetched with the Date_ type and read back into
                 // ldt_note_time below.
-                __param10[3] = Sybase.PowerBuilder.PBDataType.Date_;
+                __param10[3] = Sybase.PowerBuilder.PBDataType.Date;
                 __param10[4] = Sybase.PowerBuilder.PBDataType.String;
                 Sybase.PowerBuilder.DB.PBSQL.Select(__id1, __param16, __param17, __param18, __param10, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
                 ls_note_code = (Sybase.PowerBuilder.PBString)__param12[0];

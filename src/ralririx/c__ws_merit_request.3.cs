@@ -4,11 +4,11 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 
-	[PBGroupAttribute("ws_merit_request", PBGroupType.NonVisualGroup, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
+	[PBGroupAttribute("ws_merit_request", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
 	public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 	{
 
-		[PBFunctionAttribute("ws_add_request_customer_address", PBModifier.ModifierNone, PBFunctionType.FunctionTypeGlobal)]
+		[PBFunctionAttribute("ws_add_request_customer_address", PBModifier.None, PBFunctionType.GlobalFunction)]
 		public virtual c__ws_result ws_add_request_customer_address(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBLong request_id, c__name_details name_dets, c__address_details address_dets)
 		{
 

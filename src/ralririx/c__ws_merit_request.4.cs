@@ -2,7 +2,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-	[PBGroup("ws_merit_request", PBGroupType.WEBSERVICE, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
+	[PBGroup("ws_merit_request", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
 	public partial class c__ws_merit_request : PBNonVisualObject {
 		#region "Functions"
 		/// <summary>
@@ -10,7 +10,7 @@ using Sybase.PowerBuilder.Web;
 		/// the optional filters. Returns first-row grand totals and one detail entry for each later
 		/// row, or the login status and message if validation fails.
 		/// </summary>
-		[PBFunction("ws_rpt_organisation", PBModifier.PUBLIC, PBFunctionType.FUNCTION)]
+		[PBFunction("ws_rpt_organisation", PBModifier.Public, PBFunctionType.Function)]
 		public virtual c__rpt_organisation_list ws_rpt_organisation(PBString user_id, PBString password, PBDate start_date, PBDate end_date, PBString report_type, PBString count_only, PBString division_name, PBString department_name, PBString officer_code, PBString service_name, PBString request_name, PBString function_name) {
 			// Create Temp Variables
 			PBLong ll_rtn=PBLong.DefaultValue;
@@ -224,27 +224,27 @@ using Sybase.PowerBuilder.Web;
 								new DBOutputVarInfo(false), 
 								new DBOutputVarInfo(false), 
 								new DBOutputVarInfo(false), 
-								new DBOutputVarInfo(false)}, DBFetchDirection.NEXT);
+								new DBOutputVarInfo(false)}, DBFetchDirection.Next);
 					
 					PBDataType[] receiveDataTypes1 = new PBDataType[] {
-								 PBDataType.STRING, 
-								 PBDataType.STRING, 
-								 PBDataType.STRING, 
-								 PBDataType.LONG, 
-								 PBDataType.LONG, 
-								 PBDataType.LONG, 
-								 PBDataType.LONG, 
-								 PBDataType.LONG, 
-								 PBDataType.LONG, 
-								 PBDataType.LONG, 
-								 PBDataType.LONG, 
-								 PBDataType.LONG, 
-								 PBDataType.LONG, 
-								 PBDataType.STRING, 
-								 PBDataType.STRING, 
-								 PBDataType.STRING, 
-								 PBDataType.STRING, 
-								 PBDataType.STRING};
+								 PBDataType.String, 
+								 PBDataType.String, 
+								 PBDataType.String, 
+								 PBDataType.Long, 
+								 PBDataType.Long, 
+								 PBDataType.Long, 
+								 PBDataType.Long, 
+								 PBDataType.Long, 
+								 PBDataType.Long, 
+								 PBDataType.Long, 
+								 PBDataType.Long, 
+								 PBDataType.Long, 
+								 PBDataType.Long, 
+								 PBDataType.String, 
+								 PBDataType.String, 
+								 PBDataType.String, 
+								 PBDataType.String, 
+								 PBDataType.String};
 					
 					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, organisation_report_cur, fetchStatement1, receiveDataTypes1, fetchValues1);
 					

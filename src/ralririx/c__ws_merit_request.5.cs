@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-    [PBGroup("ws_merit_request", PBGroupType.Service, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
+    [PBGroup("ws_merit_request", PBGroupType.UserObject, @"c:\devt\merit\belnenor\merit_request_ws.pbl", null)]
     public partial class c__ws_merit_request : PBNonVisualObject
     {
         /// <summary>
@@ -11,7 +11,7 @@ using Sybase.PowerBuilder.DB;
         /// detail entry. On a failed login it returns only ws_status and ws_message from the login
         /// check, with no totals or details.
         /// </summary>
-        [PBFunction("ws_rpt_service_standard", PBModifier.None, PBFunctionType.Lfunc)]
+        [PBFunction("ws_rpt_service_standard", PBModifier.None, PBFunctionType.GlobalFunction)]
         public virtual c__rpt_service_standard_list ws_rpt_service_standard(PBString user_id, PBString password, PBDate start_date, PBDate end_date, PBString report_type, PBString count_only, PBString division_name, PBString department_name, PBString officer_code, PBString service_name, PBString request_name, PBString function_name)
         {
             PBLong ws_status = PBLong.DefaultValue, service_standard = PBLong.DefaultValue, intime_closed_cnt = PBLong.DefaultValue, outtime_closed = PBLong.DefaultValue;
@@ -137,7 +137,7 @@ using Sybase.PowerBuilder.DB;
                         // column order. A column added, removed or moved in the procedure needs
                         // all three updated together. Otherwise values land in the wrong fields or
                         // are converted as the wrong type.
-                        PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, LocalDBConstraintVarrptservicestandard, LocalDBStatement, new PBDataType [] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING}, SQLValue);
+                        PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, LocalDBConstraintVarrptservicestandard, LocalDBStatement, new PBDataType [] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, SQLValue);
                         l_agree_service = (PBString)SQLValue[0];
                         l_request = (PBString)SQLValue[1];
                         l_div_name = (PBString)SQLValue[2];

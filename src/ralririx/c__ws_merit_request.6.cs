@@ -66,7 +66,7 @@ using Sybase.PowerBuilder.Web;
 							new DBOutputVarInfo(false)}), 
 					new IPBValue[]{ (IPBValue)ls_service_code }, 
 					lv_site_values, 
-					new PBDataType[]{ PBDataType.STRING_STYPE, PBDataType.STRING_STYPE }, 
+					new PBDataType[]{ PBDataType.String, PBDataType.String }, 
 					c__traveller.GetCurrentApplication().sqlca);
 				ls_service_name = (PBString)lv_site_values[0];
 				ls_action = (PBString)lv_site_values[1];
@@ -184,19 +184,19 @@ using Sybase.PowerBuilder.Web;
 							DBFetchDirection.Next), 
 						new PBDataType[]
 						{
-							PBDataType.STRING_STYPE, 
-							PBDataType.STRING_STYPE, 
-							PBDataType.STRING_STYPE, 
-							PBDataType.LONG_STYPE, 
-							PBDataType.DATETIME_STYPE, 
-							PBDataType.DATETIME_STYPE, 
-							PBDataType.STRING_STYPE, 
-							PBDataType.STRING_STYPE, 
-							PBDataType.LONG_STYPE, 
-							PBDataType.LONG_STYPE, 
-							PBDataType.LONG_STYPE, 
-							PBDataType.STRING_STYPE, 
-							PBDataType.STRING_STYPE}, 
+							PBDataType.String, 
+							PBDataType.String, 
+							PBDataType.String, 
+							PBDataType.Long, 
+							PBDataType.DateTime, 
+							PBDataType.DateTime, 
+							PBDataType.String, 
+							PBDataType.String, 
+							PBDataType.Long, 
+							PBDataType.Long, 
+							PBDataType.Long, 
+							PBDataType.String, 
+							PBDataType.String}, 
 						lv_fetch_values);
 					ls_service_code = (PBString)lv_fetch_values[0]; 
 					ls_request_code = (PBString)lv_fetch_values[1]; 

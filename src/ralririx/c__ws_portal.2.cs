@@ -10,7 +10,7 @@ using DB = Sybase.PowerBuilder.DB;
 		/// Logs the user in and returns their appointments, oldest first by appointment date-time;
 		/// on a failed login, returns only the login status and message.
 		/// </summary>
-		[PBFunctionAttribute("ws_get_appoint_list", PBModifier.None, PBFunctionType.FunctionReturn)]
+		[PBFunctionAttribute("ws_get_appoint_list", PBModifier.None, PBFunctionType.Function)]
 		public virtual c__appoint_list ws_get_appoint_list (PBString user_id, PBString password)
 		{
 			PBLong ll_appoint_count = PBLong.DefaultValue;
@@ -105,7 +105,7 @@ using DB = Sybase.PowerBuilder.DB;
 		/// Logs the user in and returns code lists for appointment types (code type 59) and reasons
 		/// (code type 60); on a failed login, returns only the login status and message.
 		/// </summary>
-		[PBFunctionAttribute("ws_get_appt_type_reason", PBModifier.None, PBFunctionType.FunctionReturn)]
+		[PBFunctionAttribute("ws_get_appt_type_reason", PBModifier.None, PBFunctionType.Function)]
 		public virtual c__appt_type_rsn_list ws_get_appt_type_reason (PBString user_id, PBString password)
 		{
 			PBLong ll_type_count = PBLong.DefaultValue;

@@ -11,7 +11,7 @@ using System.Linq;
 	{
 		#region "Functions"
 
-		[PBFunction("ws_get_portal_activity_details_bak", PBModifier.Public, PBFunctionType.kUserFunction)]
+		[PBFunction("ws_get_portal_activity_details_bak", PBModifier.Public, PBFunctionType.Function)]
 		public virtual c__portal_activity_details ws_get_portal_activity_details_bak(
 			PBString user_id
 			,PBString password

@@ -79,7 +79,7 @@ using Sybase.PowerBuilder.DB;
 									{
 										"select security_group     from sr_responsible    where upper (user_id)= upper (",
 										")"
-									}, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, lv_group_id, new PBDataType[]{PBDataType.Char}, c__traveller.GetCurrentApplication().sqlca);
+									}, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, lv_group_id, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 ls_group_id = (PBString)lv_group_id[0];
 
                 // set that this validation has passed

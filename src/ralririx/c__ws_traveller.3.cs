@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
-    [PBGroupAttribute("ws_traveller", PBGroupType.NonVisualObject, @"c:\devt\merit\belnenor\traveller.pbl")]
+    [PBGroupAttribute("ws_traveller", PBGroupType.UserObject, @"c:\devt\merit\belnenor\traveller.pbl")]
     public partial class c__ws_traveller : PBNonVisualObject
     {
         [PBFunctionAttribute("ws_address_search", PBModifier.Public, PBFunctionType.Event)]

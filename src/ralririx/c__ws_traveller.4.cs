@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 
 public partial class c__ws_traveller : PBNonVisualObject
 {
-    [PBFunctionAttribute("ws_get_facility_summary", PBModifier.Unknown, PBFunctionType.Function)]
+    [PBFunctionAttribute("ws_get_facility_summary", PBModifier.None, PBFunctionType.Function)]
     public virtual c__facility_details ws_get_facility_summary(PBString user_id, PBString password, PBLong facility_id, PBLong max_req)
     {
         PBLong ll_status = 0;

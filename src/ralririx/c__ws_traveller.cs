@@ -1,7 +1,7 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-	[PBGroup("ws_traveller",PBGroupType.WebService,@"c:\devt\merit\belnenor\traveller.pbl",null)]
+	[PBGroup("ws_traveller",PBGroupType.UserObject,@"c:\devt\merit\belnenor\traveller.pbl",null)]
 	public partial class c__ws_traveller  : PBNonVisualObject
 	{
 		#region FunctionsAndSubroutines

@@ -9,7 +9,7 @@ using Sybase.PowerBuilder;
 	/// </summary>
 	[PBGroup(
 		"category_det",
-		PBGroupType.StructureType,
+		PBGroupType.Structure,
 		"c:\\devt\\merit\\belnenor\\talrotec.pbl",
 		null
 	)]

@@ -90,7 +90,7 @@
 	/// A standard notes reply: a status, a message and the detail rows, each row typed as
 	/// c__standard_notes_details.
 	/// </summary>
-	[Sybase.PowerBuilder.PBGroup("standard_notes_list", (Sybase.PowerBuilder.PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+	[Sybase.PowerBuilder.PBGroup("standard_notes_list", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 	public class c__standard_notes_list : Sybase.PowerBuilder.PBStructure
 	{
 		public Sybase.PowerBuilder.PBLong ws_status = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -209,7 +209,7 @@
 	/// One status type row: code, name, finalised, letter and resubmit settings, all held as
 	/// strings.
 	/// </summary>
-	[Sybase.PowerBuilder.PBGroup("status_types_details", (Sybase.PowerBuilder.PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+	[Sybase.PowerBuilder.PBGroup("status_types_details", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 	public class c__status_types_details : Sybase.PowerBuilder.PBStructure
 	{
 		public Sybase.PowerBuilder.PBString status_code = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -357,7 +357,7 @@
 	/// <summary>
 	/// A status types reply: the detail rows, then the status and message.
 	/// </summary>
-	[Sybase.PowerBuilder.PBGroup("status_types_list", (Sybase.PowerBuilder.PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+	[Sybase.PowerBuilder.PBGroup("status_types_list", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 	public class c__status_types_list : Sybase.PowerBuilder.PBStructure
 	{
 		[Sybase.PowerBuilder.PBArray(typeof(global::c__status_types_details))]
@@ -466,7 +466,7 @@
 	/// <summary>
 	/// One standard letter: a title and a path, both strings.
 	/// </summary>
-	[Sybase.PowerBuilder.PBGroup("std_letters", (Sybase.PowerBuilder.PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+	[Sybase.PowerBuilder.PBGroup("std_letters", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 	public class c__std_letters : Sybase.PowerBuilder.PBStructure
 	{
 		public Sybase.PowerBuilder.PBString document_title = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -565,7 +565,7 @@
 	/// <summary>
 	/// A standard letters reply: a status, a message and the letter rows.
 	/// </summary>
-	[Sybase.PowerBuilder.PBGroup("std_letters_list", (Sybase.PowerBuilder.PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+	[Sybase.PowerBuilder.PBGroup("std_letters_list", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 	public class c__std_letters_list : Sybase.PowerBuilder.PBStructure
 	{
 		public Sybase.PowerBuilder.PBLong ws_status = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -676,7 +676,7 @@
 	/// <summary>
 	/// One street row: a code and a name, both strings.
 	/// </summary>
-	[Sybase.PowerBuilder.PBGroup("street_details", (Sybase.PowerBuilder.PBGroupType)6, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
+	[Sybase.PowerBuilder.PBGroup("street_details", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 	public class c__street_details : Sybase.PowerBuilder.PBStructure
 	{
 		public Sybase.PowerBuilder.PBString street_code = Sybase.PowerBuilder.PBString.DefaultValue;

@@ -16,7 +16,7 @@ using System.Windows.Forms;
 		/// Web service operation. It validates the caller, then returns the names linked to service
 		/// requests that match every supplied filter. Null or empty filters are ignored.
 		/// </summary>
-		[PBFunctionAttribute(@"ws_get_name_list",(PBModifier)0,(PBFunctionType)4)]
+		[PBFunctionAttribute(@"ws_get_name_list",PBModifier.None,PBFunctionType.Function)]
 		public virtual c__name_list ws_get_name_list (PBString user_id ,PBString password ,c__name_list_input a_search )
 		{
 			//Declaration area
@@ -457,7 +457,7 @@ using System.Windows.Forms;
 						// SELECT column list exactly. Adding, removing or reordering a column
 						// means changing the select text, this array, the type list and the
 						// read-back assignments together.
-						PBSQL.Fetch(base.rtthis,lds_a,new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)},(DBFetchDirection)1),new PBDataType[]{(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)8,(PBDataType)8,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)4,(PBDataType)4,(PBDataType)4,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)10},ref_PBVals);
+						PBSQL.Fetch(base.rtthis,lds_a,new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)},DBFetchDirection.Next),new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.DateTime,PBDataType.DateTime,PBDataType.DateTime,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},ref_PBVals);
 						sl_surname=(PBString) ref_PBVals[0];
 						sl_given_name=(PBString) ref_PBVals[1];
 						l_pref_title=(PBString) ref_PBVals[2];

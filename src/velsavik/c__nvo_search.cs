@@ -9,7 +9,7 @@ using Sybase.PowerBuilder.DB;
 		/// Looks up the contact by key in the database chosen by istr_property_sys. Returns "title
 		/// given-name surname", trimmed and cut to at most 100 characters.
 		/// </summary>
-		[PBFunction("of_get_pathway_phone_no", PBModifier.None, PBFunctionType.FunctionUserEvent)]
+		[PBFunction("of_get_pathway_phone_no", PBModifier.None, PBFunctionType.Event)]
 		public virtual PBString of_get_pathway_phone_no(PBLong a_key_id)
 		{
 			PBLong ll_key_id = PBLong.DefaultValue;
@@ -44,7 +44,7 @@ using Sybase.PowerBuilder.DB;
                                     new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 				// This is a single-row select. SQLCode reports whether a row was found; on no row,
 				// the output variables are not used to mark it.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] {ll_key_id}, lv_select, new PBDataType[] {PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type}, proptransobj );
+				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] {ll_key_id}, lv_select, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj );
 				ls_sur_name = (PBString)lv_select[0];
 				ls_forname = (PBString)lv_select[1];
 				ls_title = (PBString)lv_select[2];
@@ -90,7 +90,7 @@ using Sybase.PowerBuilder.DB;
 					IPBValue[] lv_names = new IPBValue[] {ls_sur_name, ls_forname, ls_title, ls_commtype, ls_type, ls_coname, ls_initials};
 					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_names, 
                        new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), 
-                       new PBDataType[] {PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type}, lv_names );
+                       new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_names );
 					// Each fetch replaces these, so after the loop they hold the values from the
 					// last fetch made.
 					ls_sur_name = (PBString)lv_names[0];
@@ -186,7 +186,7 @@ using Sybase.PowerBuilder.DB;
 						IPBValue[] lv_description = new IPBValue[] {ls_sur_name, ls_forname, ls_title, ls_commtype, ls_type, ls_coname, ls_initials};
 						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_description, 
                         new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), 
-                        new PBDataType[] {PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type, PBDataType.String_Type}, lv_description );
+                        new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_description );
 						// Name, title and company are overwritten by every fetched row, so their
 						// final values come from the last fetch this loop makes.
 						ls_sur_name = (PBString)lv_description[0];

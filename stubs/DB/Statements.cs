@@ -7,12 +7,10 @@ using System.Collections.Generic;
 
 namespace Sybase.PowerBuilder.DB
 {
-    /// <summary>Every spelling is the one FETCH NEXT that embedded SQL does.</summary>
+    /// <summary>The one FETCH NEXT that embedded SQL does.</summary>
     public enum DBFetchDirection
     {
-        Next = 1, NEXT = 1, next = 1, kNext = 1, FetchNext = 1, FETCH_NEXT = 1, NextRecord = 1, NextRow = 1,
-        DBFetchNext = 1, PBNext = 1, Next_at_DBFetchDirection = 1, DBFETCH_NEXT = 1, Forward = 1, ForwardOnly = 1,
-        NoScroll = 1, First = 1, AUTOMATIC = 1, Relative = 1, NoContinuity = 1, Fetch = 1, Default = 1
+        Next = 1
     }
 
     public class DBOutputVarInfo

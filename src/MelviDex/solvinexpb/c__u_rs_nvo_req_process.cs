@@ -13,7 +13,7 @@ using Sybase.PowerBuilder;
 		/// and response officer rows. A summary row that is not found is left alone, and no row is
 		/// inserted here.
 		/// </summary>
-		[PBFunction("uf_stats_req_fin", PBModifier.PUBLIC, PBFunctionType.nonstaticfunction)]
+		[PBFunction("uf_stats_req_fin", PBModifier.Public, PBFunctionType.Function)]
 		public virtual void uf_stats_req_fin(PBLong a_req_id)
 		{
 			PBLong li_sqlcode = PBLong.DefaultValue;
@@ -42,7 +42,7 @@ using Sybase.PowerBuilder;
 			// The 18 columns are copied back by position into lv_row and matched against the type
 			// list. Adding or reordering a column means changing the select list, lv_row, the type
 			// array and the unpacking below together.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select request_date,service_code,request_code,provider_no,address_id,   name_id,responsible_code,received_code,received_by,finalised_ind,   function_code,centre_code,location_id,count_only,in_time_ind,   escalated_ind,div_code,dep_code     from sr_requests    where request_id = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_row, new PBDataType[] { PBDataType.DATETIME, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.LONG, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select request_date,service_code,request_code,provider_no,address_id,   name_id,responsible_code,received_code,received_by,finalised_ind,   function_code,centre_code,location_id,count_only,in_time_ind,   escalated_ind,div_code,dep_code     from sr_requests    where request_id = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_row, new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ldt_req_date = (PBDateTime)lv_row[0];
 			ls_service = (PBString)lv_row[1];
 			ls_request = (PBString)lv_row[2];
@@ -89,7 +89,7 @@ using Sybase.PowerBuilder;
 			// sum_date is compared for equality with the request date. The closing is therefore
 			// counted on the row for the day the request was raised, not the day it was finalised,
 			// and any time part of request_date must equal the stored sum_date.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_provider    WHERE (provider_no = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (sum_date = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_provider    WHERE (provider_no = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (sum_date = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			li_call_no = (PBLong)lv_sum[0];
 			li_refer_no = (PBLong)lv_sum[1];
 			li_count_no = (PBLong)lv_sum[2];
@@ -111,7 +111,7 @@ using Sybase.PowerBuilder;
 			// Summarising by service
 			lv_sum = new IPBValue[] { li_call_no, li_refer_no, li_count_no, li_open_no, li_closed_no, li_out_time_no, li_escalated_no };
 			lv_args = new IPBValue[] { ls_service, ls_request, ls_function, ldt_req_date };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_service    WHERE (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (sum_date = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_service    WHERE (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (sum_date = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			li_call_no = (PBLong)lv_sum[0];
 			li_refer_no = (PBLong)lv_sum[1];
 			li_count_no = (PBLong)lv_sum[2];
@@ -131,7 +131,7 @@ using Sybase.PowerBuilder;
 			// Here sum_date is the second placeholder, unlike the provider and service lookups, so
 			// the argument order changes to match.
 			lv_args = new IPBValue[] { ls_centre, ldt_req_date, ls_service, ls_request, ls_function };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_centre    WHERE (centre_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_centre    WHERE (centre_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			li_call_no = (PBLong)lv_sum[0];
 			li_refer_no = (PBLong)lv_sum[1];
 			li_count_no = (PBLong)lv_sum[2];
@@ -149,7 +149,7 @@ using Sybase.PowerBuilder;
 			// Summarising by structure
 			lv_sum = new IPBValue[] { li_call_no, li_refer_no, li_count_no, li_open_no, li_closed_no, li_out_time_no, li_escalated_no };
 			lv_args = new IPBValue[] { ls_div, ls_dep, ldt_req_date, ls_service, ls_request, ls_function };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_structure    WHERE (div_code = ", ")AND    (dep_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_structure    WHERE (div_code = ", ")AND    (dep_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			li_call_no = (PBLong)lv_sum[0];
 			li_refer_no = (PBLong)lv_sum[1];
 			li_count_no = (PBLong)lv_sum[2];
@@ -175,7 +175,7 @@ using Sybase.PowerBuilder;
 				// Get the type of the person
 				lv_out = new IPBValue[] { ls_name_type };
 				lv_args = new IPBValue[] { ll_client };
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select name_type     from sr_name    where name_id = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_out, new PBDataType[] { PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select name_type     from sr_name    where name_id = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_name_type = (PBString)lv_out[0];
 				// A client without a name_type is summarised under an empty name_type, because
 				// comparing name_type to NULL would match no row.
@@ -185,7 +185,7 @@ using Sybase.PowerBuilder;
 				} // End If
 				lv_sum = new IPBValue[] { li_call_no, li_refer_no, li_count_no, li_open_no, li_closed_no, li_out_time_no, li_escalated_no };
 				lv_args = new IPBValue[] { ls_name_type, ldt_req_date, ls_service, ls_request, ls_function };
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_client    WHERE (name_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_client    WHERE (name_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 				li_call_no = (PBLong)lv_sum[0];
 				li_refer_no = (PBLong)lv_sum[1];
 				li_count_no = (PBLong)lv_sum[2];
@@ -239,7 +239,7 @@ using Sybase.PowerBuilder;
 				// is kept in li_address_id and then used as the key into sr_street_detail. For
 				// example, address 42 gives street 7, street 7 gives a locality code, and that
 				// code gives the postcode.
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select street_id     from sr_address    where address_id = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_out, new PBDataType[] { PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select street_id     from sr_address    where address_id = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_out, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 				li_address_id = (PBLong)lv_out[0];
 				// A null or zero street_id ends the chain here, and ls_street_id stays null.
 				if ((bool)(PBSystemFunctions.IsNull((PBAny)li_address_id) | li_address_id == (PBLong)new PBInt(0)))
@@ -250,7 +250,7 @@ using Sybase.PowerBuilder;
 				{
 					lv_out = new IPBValue[] { ls_street_id };
 					lv_args = new IPBValue[] { li_address_id };
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select locality_code     from sr_street_detail    where street_id = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_out, new PBDataType[] { PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select locality_code     from sr_street_detail    where street_id = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					ls_street_id = (PBString)lv_out[0];
 					if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_street_id) | ls_street_id == new PBString("")))
 					{
@@ -260,7 +260,7 @@ using Sybase.PowerBuilder;
 					{
 						lv_out = new IPBValue[] { ls_postcode };
 						lv_args = new IPBValue[] { ls_street_id };
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select postcode     from sr_locality    where locality_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_out, new PBDataType[] { PBDataType.STRING }, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select postcode     from sr_locality    where locality_code = ", " " }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), lv_args, lv_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 						ls_postcode = (PBString)lv_out[0];
 					} // End If
 				} // End If
@@ -281,7 +281,7 @@ using Sybase.PowerBuilder;
 				} // End If
 				lv_sum = new IPBValue[] { li_call_no, li_refer_no, li_count_no, li_open_no, li_closed_no, li_out_time_no, li_escalated_no };
 				lv_args = new IPBValue[] { ls_street_id, ldt_req_date, ls_service, ls_request, ls_function, ls_postcode };
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_locality    WHERE (locality_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (postcode = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_locality    WHERE (locality_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (postcode = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 				li_call_no = (PBLong)lv_sum[0];
 				li_refer_no = (PBLong)lv_sum[1];
 				li_count_no = (PBLong)lv_sum[2];
@@ -302,7 +302,7 @@ using Sybase.PowerBuilder;
 			ls_action = new PBString("INPUT");
 			lv_sum = new IPBValue[] { li_call_no, li_refer_no, li_count_no, li_open_no, li_closed_no, li_out_time_no, li_escalated_no };
 			lv_args = new IPBValue[] { ls_received_by, ls_officer_type, ldt_req_date, ls_service, ls_request, ls_function, ls_action };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_officer    WHERE (officer_code = ", ")AND    (officer_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (action_code = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_officer    WHERE (officer_code = ", ")AND    (officer_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (action_code = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			li_call_no = (PBLong)lv_sum[0];
 			li_refer_no = (PBLong)lv_sum[1];
 			li_count_no = (PBLong)lv_sum[2];
@@ -322,7 +322,7 @@ using Sybase.PowerBuilder;
 			ls_action = new PBString("RESPONSE");
 			lv_sum = new IPBValue[] { li_call_no, li_refer_no, li_count_no, li_open_no, li_closed_no, li_out_time_no, li_escalated_no };
 			lv_args = new IPBValue[] { ls_responsible, ls_officer_type, ldt_req_date, ls_service, ls_request, ls_function, ls_action };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_officer    WHERE (officer_code = ", ")AND    (officer_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (action_code = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG, PBDataType.LONG }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_officer    WHERE (officer_code = ", ")AND    (officer_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (action_code = ", ")" }, lv_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), lv_args, lv_sum, new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			li_call_no = (PBLong)lv_sum[0];
 			li_refer_no = (PBLong)lv_sum[1];
 			li_count_no = (PBLong)lv_sum[2];

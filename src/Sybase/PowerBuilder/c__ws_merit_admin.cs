@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 
-    [PBGroup("ws_merit_admin", ((Sybase.PowerBuilder.PBGroupType)(2)), @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
+    [PBGroup("ws_merit_admin", (Sybase.PowerBuilder.PBGroupType.UserObject), @"c:\devt\merit\belnenor\merit_admin_ws.pbl", null)]
     public partial class c__ws_merit_admin : PBNonVisualObject
     {
         /// <summary>
@@ -11,7 +11,7 @@ using Sybase.PowerBuilder.DB;
         /// type derived from numeric_ind. When login fails or no links exist, only the status and
         /// message are set.
         /// </summary>
-        [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_backend_links", ((Sybase.PowerBuilder.PBModifier)(0)), ((Sybase.PowerBuilder.PBFunctionType)(4)))]
+        [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_backend_links", (Sybase.PowerBuilder.PBModifier.None), (Sybase.PowerBuilder.PBFunctionType.Function))]
         public virtual c__link_list ws_get_backend_links(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password)
         {
             Sybase.PowerBuilder.PBLong ws_status = Sybase.PowerBuilder.PBLong.DefaultValue;    // Local variable
@@ -45,7 +45,7 @@ using Sybase.PowerBuilder.DB;
                 IPBValue[] count_values = new IPBValue[] {count_backend_links};
                 // The count is only used to detect an empty table; the list itself is built from
                 // the cursor below.
-                PBSQL.Select((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), new DBStatement(new DBStatement(new string [] {"select count (*)" + "    from sr_backend_link "}, ((IPBValue[])(null))), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), null, count_values, new PBDataType[] {((Sybase.PowerBuilder.PBDataType)(8))}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), new DBStatement(new DBStatement(new string [] {"select count (*)" + "    from sr_backend_link "}, ((IPBValue[])(null))), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), null, count_values, new PBDataType[] {(Sybase.PowerBuilder.PBDataType.Long)}, c__traveller.GetCurrentApplication().sqlca);
                 count_backend_links = ((Sybase.PowerBuilder.PBLong)(count_values[0]));
                 // With no configured links, the method returns early with status -1 and skips the
                 // Stop check at the end.
@@ -67,7 +67,7 @@ using Sybase.PowerBuilder.DB;
                     IPBValue[] fetch_values = new IPBValue[] {order_no, link_name, numeric_ind};
                     // The fetch goes forward, and each fetch overwrites order_no, link_name and
                     // numeric_ind through fetch_values.
-                    PBSQL.Fetch((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), cu_backend_links, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, ((Sybase.PowerBuilder.DB.DBFetchDirection)(1))), new Sybase.PowerBuilder.PBDataType[] {((Sybase.PowerBuilder.PBDataType)(8)), ((Sybase.PowerBuilder.PBDataType)(10)), ((Sybase.PowerBuilder.PBDataType)(10))}, fetch_values);
+                    PBSQL.Fetch((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), cu_backend_links, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, (Sybase.PowerBuilder.DB.DBFetchDirection.Next)), new Sybase.PowerBuilder.PBDataType[] {(Sybase.PowerBuilder.PBDataType.Long), (Sybase.PowerBuilder.PBDataType.String), (Sybase.PowerBuilder.PBDataType.String)}, fetch_values);
                     order_no = ((Sybase.PowerBuilder.PBLong)(fetch_values[0]));
                     link_name = ((Sybase.PowerBuilder.PBString)(fetch_values[1]));
                     numeric_ind = ((Sybase.PowerBuilder.PBString)(fetch_values[2]));
@@ -115,7 +115,7 @@ using Sybase.PowerBuilder.DB;
         /// Builds a launch address for one configured link. Each missing setting or column returns
         /// status -1 with a specific message; on success, status is left at its initial value.
         /// </summary>
-        [Sybase.PowerBuilder.PBFunctionAttribute("ws_build_backend_url", ((Sybase.PowerBuilder.PBModifier)(0)), ((Sybase.PowerBuilder.PBFunctionType)(4)))]
+        [Sybase.PowerBuilder.PBFunctionAttribute("ws_build_backend_url", (Sybase.PowerBuilder.PBModifier.None), (Sybase.PowerBuilder.PBFunctionType.Function))]
         public virtual c__link_url ws_build_backend_url(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBString link_name, Sybase.PowerBuilder.PBString link_data)
         {
             Sybase.PowerBuilder.PBLong ws_status = Sybase.PowerBuilder.PBLong.DefaultValue;    // Local variable
@@ -167,7 +167,7 @@ using Sybase.PowerBuilder.DB;
                     "select link_param,link_screen,numeric_ind " + 
                     "    from sr_backend_link " + 
                     "   where link_name = ", 
-                    " "}, new IPBValue[] {link_name}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {link_name}, link_values, new PBDataType[] {((Sybase.PowerBuilder.PBDataType)(10)), ((Sybase.PowerBuilder.PBDataType)(10)), ((Sybase.PowerBuilder.PBDataType)(10))}, c__traveller.GetCurrentApplication().sqlca);
+                    " "}, new IPBValue[] {link_name}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {link_name}, link_values, new PBDataType[] {(Sybase.PowerBuilder.PBDataType.String), (Sybase.PowerBuilder.PBDataType.String), (Sybase.PowerBuilder.PBDataType.String)}, c__traveller.GetCurrentApplication().sqlca);
                 link_parameters = ((Sybase.PowerBuilder.PBString)(link_values[0]));
                 link_screen = ((Sybase.PowerBuilder.PBString)(link_values[1]));
                 numeric_ind = ((Sybase.PowerBuilder.PBString)(link_values[2]));
@@ -222,7 +222,7 @@ using Sybase.PowerBuilder.DB;
         /// Stores document-system credentials for the user and then signs that user in. Status is 0
         /// on success, and -1 on a failed login, a failed update or rejected credentials.
         /// </summary>
-        [Sybase.PowerBuilder.PBFunctionAttribute("ws_update_edms_login", ((Sybase.PowerBuilder.PBModifier)(0)), ((Sybase.PowerBuilder.PBFunctionType)(4)))]
+        [Sybase.PowerBuilder.PBFunctionAttribute("ws_update_edms_login", (Sybase.PowerBuilder.PBModifier.None), (Sybase.PowerBuilder.PBFunctionType.Function))]
         public virtual c__ws_result ws_update_edms_login(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBString edms_user_id, Sybase.PowerBuilder.PBString edms_password)
         {
             Sybase.PowerBuilder.PBLong str_pos = Sybase.PowerBuilder.PBLong.DefaultValue;    // Local variable

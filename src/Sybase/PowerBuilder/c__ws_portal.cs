@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 
 	public partial class c__ws_portal : PBNonVisualObject
 	{
-		[PBFunctionAttribute("ws_update_password",PBModifier.PUBLIC,PBFunctionType.FUNCTION)]
+		[PBFunctionAttribute("ws_update_password",PBModifier.Public,PBFunctionType.Function)]
 		public virtual c__ws_result ws_update_password(PBString user_id,PBString password,PBString new_password)
 		{
 PBLong ll_status = PBLong.DefaultValue;

@@ -3,10 +3,10 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-	[PBGroupAttribute("ws_traveller", (PBGroupType)2, @"c:\devt\merit\belnenor\traveller.pbl", null)]
+	[PBGroupAttribute("ws_traveller", PBGroupType.UserObject, @"c:\devt\merit\belnenor\traveller.pbl", null)]
 	public partial class c__ws_traveller : PBNonVisualObject
 	{
-		[PBFunctionAttribute("ws_message_received", PBModifier.Public, (PBFunctionType)4)]
+		[PBFunctionAttribute("ws_message_received", PBModifier.Public, PBFunctionType.Function)]
 		public virtual c__message_list ws_message_received(PBString user_id, PBString password, PBString archived)
 		{
 			PBLong ls_status = PBLong.DefaultValue;

@@ -4,10 +4,10 @@
     using Sybase.PowerBuilder;
     using Sybase.PowerBuilder.DB;
     
-    [PBGroupAttribute("nvo_search", PBGroupType.OBJECT, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
+    [PBGroupAttribute("nvo_search", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
     public partial class c__nvo_search : PBNonVisualObject
     {
-        [PBFunctionAttribute(@"of_connect_prop_sys", PBModifier.NONE, PBFunctionType.FUNCTION)]
+        [PBFunctionAttribute(@"of_connect_prop_sys", PBModifier.None, PBFunctionType.Function)]
         public virtual c__db_connection_result of_connect_prop_sys()
         {
             #region Local Variables
@@ -37,7 +37,7 @@
             , (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo( false ) });
             // Reads from the application's default transaction, so that one must already be
             // connected. Only the first value fetched is kept in istr_property_sys.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, temp_statement, (IPBValue[])null, temp_array_1, new PBDataType[] {PBDataType.STRING}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, temp_statement, (IPBValue[])null, temp_array_1, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             this.istr_property_sys = (PBString)temp_array_1[0];
             l_sys_prefix = PBSystemFunctions.Trim(this.istr_property_sys);
             // Trim first so a padded code such as "A " still matches. The comparisons are exact,

@@ -31,9 +31,7 @@ using Sybase.PowerBuilder.Web;
 
 		#region PB User Functions
 
-		[PBFunction("ws_get_address_history_v5",(PBModifier)
-		0,(PBFunctionType)
-		4)]
+		[PBFunction("ws_get_address_history_v5",PBModifier.None,PBFunctionType.Function)]
 		public virtual c__address_history_list ws_get_address_history_v5(PBString user_id, PBString password, PBString house_no, PBString house_suffix, PBString street_name, PBString street_type, PBString locality)
 		{
 			PBLong ls_status = PBLong.DefaultValue;
@@ -104,11 +102,11 @@ using Sybase.PowerBuilder.Web;
 				ld_recent_date.SetNull();
 				ld_old_date.SetNull();
 				lv_site_setup = new IPBValue[]{(IPBValue)(object)ls_entity,(IPBValue)(object)ls_action};
-				PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select t_entity,t_actn     from sr_site_setup    where system_code = ", " "}, new IPBValue[]{(IPBValue)(object)ls_system_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)ls_system_type}, lv_site_setup, new PBDataType[]{(PBDataType)10,(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select t_entity,t_actn     from sr_site_setup    where system_code = ", " "}, new IPBValue[]{(IPBValue)(object)ls_system_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)ls_system_type}, lv_site_setup, new PBDataType[]{PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_entity = (PBString)(object)lv_site_setup[0];
 				ls_action = (PBString)(object)lv_site_setup[1];
 				lv_parameters = new IPBValue[]{(IPBValue)(object)ls_ltype,(IPBValue)(object)ls_atype};
-				PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select wb_ltype,wb_atype     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), (IPBValue[])null, lv_parameters, new PBDataType[]{(PBDataType)10,(PBDataType)10}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select wb_ltype,wb_atype     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), (IPBValue[])null, lv_parameters, new PBDataType[]{PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_ltype = (PBString)(object)lv_parameters[0];
 				ls_atype = (PBString)(object)lv_parameters[1];
 				ld_recent_date.SetNull();
@@ -250,7 +248,7 @@ using Sybase.PowerBuilder.Web;
 					// fetch call and to the index reads below. Adding or moving a column means
 					// changing all three together.
 					lv_fetch = new IPBValue[]{(IPBValue)(object)ls_service_code,(IPBValue)(object)ls_request_code,(IPBValue)(object)ls_function_code,(IPBValue)(object)ll_request_id,(IPBValue)(object)ldt_date,(IPBValue)(object)ldt_due_date,(IPBValue)(object)ls_finalized,(IPBValue)(object)ls_count_only,(IPBValue)(object)ll_address_id,(IPBValue)(object)ll_location_id,(IPBValue)(object)ll_name_id,(IPBValue)(object)ls_request_name,(IPBValue)(object)ls_function_name};
-					PBSQL.Fetch(((PBSessionBase)(PBSession.CurrentSession)).rtthis, (DBDeclaration)cur_c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{(PBDataType)10,(PBDataType)10,(PBDataType)10,(PBDataType)8,(PBDataType)4,(PBDataType)4,(PBDataType)10,(PBDataType)10,(PBDataType)8,(PBDataType)8,(PBDataType)8,(PBDataType)10,(PBDataType)10}, lv_fetch);
+					PBSQL.Fetch(((PBSessionBase)(PBSession.CurrentSession)).rtthis, (DBDeclaration)cur_c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.DateTime,PBDataType.DateTime,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String}, lv_fetch);
 					ls_service_code = (PBString)(object)lv_fetch[0];
 					ls_request_code = (PBString)(object)lv_fetch[1];
 					ls_function_code = (PBString)(object)lv_fetch[2];
@@ -295,7 +293,7 @@ using Sybase.PowerBuilder.Web;
 							// The display address uses the suffix in place of the house number
 							// whenever a suffix is present. Null street, type or locality parts
 							// become empty text, so the joined string is not made null by them.
-							PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select case when house_no_suffix IS not null then house_no_suffix else house_number end + ' ' + ISNULL (street_name,'')+ ' ' + ISNULL (type_name,'')+ ' ' + ISNULL (locality_name,''),property_no     from sr_new_address    where address_id = ", " "}, new IPBValue[]{(IPBValue)(object)ll_location_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)ll_location_id}, lv_address, new PBDataType[]{(PBDataType)10,(PBDataType)8}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select case when house_no_suffix IS not null then house_no_suffix else house_number end + ' ' + ISNULL (street_name,'')+ ' ' + ISNULL (type_name,'')+ ' ' + ISNULL (locality_name,''),property_no     from sr_new_address    where address_id = ", " "}, new IPBValue[]{(IPBValue)(object)ll_location_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)ll_location_id}, lv_address, new PBDataType[]{PBDataType.String,PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 							ls_location = (PBString)(object)lv_address[0];
 							ll_property_no = (PBLong)(object)lv_address[1];
 							((c__address_history_details)((PBArray)gst_address_history.address_history_dets)[gst_address_history.address_history_dets.Extend((int)ll_total_count)]).location = ls_location;
