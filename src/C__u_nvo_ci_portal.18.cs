@@ -22,13 +22,13 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
         c__name_addr_link_list lstr_name_links = (c__name_addr_link_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_addr_link_list));
         c__db_connection_result lstr_property_conn = (c__db_connection_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result));
         // Only a ws_status of 0 counts as connected; any other value takes the error branch.
-        lstr_property_conn = (c__db_connection_result)PBSystemFunctions.PBClone(this.uf_connect_sys(new PBString("CI")));
+        lstr_property_conn = PBSystemFunctions.PBClone(this.uf_connect_sys(new PBString("CI")));
         i = lstr_property_conn.ws_status;
         if (PBBoolean.op_True(i == 0))
         {
             // Any name-address link at all marks an owner; the Property entry is added only after
             // the association loop, so it always comes last.
-            lstr_name_links = (c__name_addr_link_list)PBSystemFunctions.PBClone(this.uf_ci_name_addr_links(new PBString("NAME"), prop_ctr));
+            lstr_name_links = PBSystemFunctions.PBClone(this.uf_ci_name_addr_links(new PBString("NAME"), prop_ctr));
             if (PBBoolean.op_True(PBSystemFunctions.UpperBound(lstr_name_links.addr_links) > 0))
             {
                 lb_owner = new PBBoolean(true);
@@ -59,7 +59,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                             ((c__portal_services_details)lstr_services.portal_services_dets[lstr_services.portal_services_dets.Extend((int)k)]).service_id = new PBString("A");
                             ((c__portal_services_details)lstr_services.portal_services_dets[lstr_services.portal_services_dets.Extend((int)k)]).service_desc = new PBString("Animal");
                             ((c__portal_services_details)lstr_services.portal_services_dets[lstr_services.portal_services_dets.Extend((int)k)]).ext_id = PBSystemFunctions.String(prop_ctr);
-                            ((c__portal_services_details)lstr_services.portal_services_dets[lstr_services.portal_services_dets.Extend((int)k)]).assoc_sum_dets = (c__assoc_sum_details)PBSystemFunctions.PBClone((c__assoc_sum_details)this.ist_assoc_list.assoc_sum_det[j]);
+                            ((c__portal_services_details)lstr_services.portal_services_dets[lstr_services.portal_services_dets.Extend((int)k)]).assoc_sum_dets = PBSystemFunctions.PBClone((c__assoc_sum_details)this.ist_assoc_list.assoc_sum_det[j]);
                             lb_animal = new PBBoolean(true);
                         }
                         // Skips the remaining type checks once an animal type has matched,
@@ -74,7 +74,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                         ((c__portal_services_details)lstr_services.portal_services_dets[lstr_services.portal_services_dets.Extend((int)k)]).service_id = new PBString("ramAP");
                         ((c__portal_services_details)lstr_services.portal_services_dets[lstr_services.portal_services_dets.Extend((int)k)]).service_desc = new PBString("Building");
                         ((c__portal_services_details)lstr_services.portal_services_dets[lstr_services.portal_services_dets.Extend((int)k)]).ext_id = PBSystemFunctions.String(prop_ctr);
-                        ((c__portal_services_details)lstr_services.portal_services_dets[lstr_services.portal_services_dets.Extend((int)k)]).assoc_sum_dets = (c__assoc_sum_details)PBSystemFunctions.PBClone((c__assoc_sum_details)this.ist_assoc_list.assoc_sum_det[j]);
+                        ((c__portal_services_details)lstr_services.portal_services_dets[lstr_services.portal_services_dets.Extend((int)k)]).assoc_sum_dets = PBSystemFunctions.PBClone((c__assoc_sum_details)this.ist_assoc_list.assoc_sum_det[j]);
                         continue;
                     }
                     // Each DEBTOR association likewise adds a separate Accounts entry.
@@ -84,7 +84,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                         ((c__portal_services_details)lstr_services.portal_services_dets[lstr_services.portal_services_dets.Extend((int)k)]).service_id = new PBString("Debtor");
                         ((c__portal_services_details)lstr_services.portal_services_dets[lstr_services.portal_services_dets.Extend((int)k)]).service_desc = new PBString("Accounts");
                         ((c__portal_services_details)lstr_services.portal_services_dets[lstr_services.portal_services_dets.Extend((int)k)]).ext_id = PBSystemFunctions.String(prop_ctr);
-                        ((c__portal_services_details)lstr_services.portal_services_dets[lstr_services.portal_services_dets.Extend((int)k)]).assoc_sum_dets = (c__assoc_sum_details)PBSystemFunctions.PBClone((c__assoc_sum_details)this.ist_assoc_list.assoc_sum_det[j]);
+                        ((c__portal_services_details)lstr_services.portal_services_dets[lstr_services.portal_services_dets.Extend((int)k)]).assoc_sum_dets = PBSystemFunctions.PBClone((c__assoc_sum_details)this.ist_assoc_list.assoc_sum_det[j]);
                     }
                 }
             }
@@ -104,7 +104,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             lstr_services.ws_message = new PBString("Error Connecting to the Property System");
         }
         // Runs on both branches, including after a failed connection, before the list is returned.
-        PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, transobj);
+        PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, transobj);
         return lstr_services;
     }
 }

@@ -52,7 +52,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			if( PBSystemFunctions.IsNull((PBAny)role) || role == (new PBString("")) )
 			{
 				IPBValue[] selectParms = new IPBValue[]{group_id};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{"select security_group     from sr_responsible    where upper (user_id)= upper (",")"},new IPBValue[]{user_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{user_id},selectParms,new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca );
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{"select security_group     from sr_responsible    where upper (user_id)= upper (",")"},new IPBValue[]{user_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{user_id},selectParms,new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca );
 				group_id = (PBString)selectParms[0];
 				if ( c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBInt(0)) )
 				{
@@ -64,7 +64,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			if( !(PBSystemFunctions.IsNull((PBAny)role) || role == (new PBString(""))) )
 			{
 				IPBValue[] selectParms = new IPBValue[]{ls_data_group};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{"select gen_code     from sr_sys_funct_data    where security_group = ","    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "},new IPBValue[]{role}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{role},selectParms,new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca );
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{"select gen_code     from sr_sys_funct_data    where security_group = ","    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "},new IPBValue[]{role}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{role},selectParms,new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca );
 				ls_data_group = (PBString)selectParms[0];
 			}
 			
@@ -77,7 +77,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				{
 					ls_dyn_sql = new DBCursor("__DBVARPrefix_c1",new string[]{"select distinct (a.service_code),a.service_name,a.service_note,a.active_ind    from sr_service_types a,sr_data_service b    where a.service_code = b.service_code    and b.data_group = "," order by a.service_name "},new IPBValue[]{ls_data_group}, c__traveller.GetCurrentApplication().sqlca );
 				}
-				PBSQL.Open( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,  ls_dyn_sql  );
+				PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  ls_dyn_sql  );
 
 				// The loop runs the fetch at least once. A row is added only when SQLCode is 0, so
 				// the final fetch that ends the cursor adds nothing.
@@ -85,7 +85,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				{
 					IPBValue[] fetchParms;
 					fetchParms = new IPBValue[]{ls_service_code,ls_service_name,ls_service_note,ls_active_ind};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)ls_dyn_sql,new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ls_dyn_sql,new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false)}, DBFetchDirection.Next)
@@ -104,18 +104,18 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			
 						// The same details object is reused on every row. Each row is stored as a
 						// clone, so later rows do not overwrite earlier entries.
-						l_service_types_details.service_code = (PBString)(ls_service_code);
-						l_service_types_details.service_name = (PBString)(ls_service_name);
-						l_service_types_details.service_note = (PBString)(ls_service_note);
-						l_service_types_details.active_ind = (PBString)(ls_active_ind);
+						l_service_types_details.service_code = ls_service_code;
+						l_service_types_details.service_name = ls_service_name;
+						l_service_types_details.service_note = ls_service_note;
+						l_service_types_details.active_ind = ls_active_ind;
 			
-						((PBArray)l_service_types.service_types_det)[l_service_types.service_types_det.Extend((int)ll_count)] = (object)(c__service_types_details)(PBSystemFunctions.PBClone((PBPowerObject)l_service_types_details));
+						((PBArray)l_service_types.service_types_det)[l_service_types.service_types_det.Extend((int)ll_count)] = (c__service_types_details)(PBSystemFunctions.PBClone((PBPowerObject)l_service_types_details));
 					}
 				}
 				while (c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBInt(0)) );
 
 				// The cursor is closed only on the path that opened it.
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)ls_dyn_sql );
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ls_dyn_sql );
 			}
 		}
 
@@ -124,7 +124,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		ll_loc = PBSystemFunctions.Pos(ls_login_message,new PBString("database"));
 		if ( ll_loc != (new PBInt(0)) )
 		{
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 		}
 		
 		return l_service_types;

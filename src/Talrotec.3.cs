@@ -65,7 +65,7 @@ public class c__com_directory_srch_list
 		_values_.Add(new PBAny(ws_message)); 
 		// The array is wrapped as a PBArray, so the operator above can cast it straight back to
 		// PBUnboundedArray.
-		_values_.Add(new PBAny((PBArray)com_dir_dets));
+		_values_.Add(new PBAny(com_dir_dets));
 		return _values_;
 	}
 
@@ -257,7 +257,7 @@ public class c__customer_name_details
 		_values_.Add(new PBAny(company_name)); 
 		_values_.Add(new PBAny(name_ctr)); 
 		_values_.Add(new PBAny(name_type)); 
-		_values_.Add(new PBAny((PBArray)udf_dets)); 
+		_values_.Add(new PBAny(udf_dets)); 
 		_values_.Add(new PBAny(address)); 
 		_values_.Add(new PBAny(full_name)); 
 		_values_.Add(new PBAny(responsible_code));
@@ -558,7 +558,7 @@ public class c__customer_notifications
 		// The message is added first, to match the read order in the explicit operator.
 		_values_.Add(new PBAny(ws_message)); 
 		_values_.Add(new PBAny(ws_status)); 
-		_values_.Add(new PBAny((PBArray)notify_dets));
+		_values_.Add(new PBAny(notify_dets));
 		return _values_;
 	}
 

@@ -17,7 +17,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
     private static IntPtr Runtime
     {
-        get { return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis; }
+        get { return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis; }
     }
 
     /// <summary>
@@ -63,12 +63,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
     private static void FetchNext(DBCursor cursor, IPBValue[] targets, PBDataType[] types)
     {
         DBStatement statement = new DBStatement(NewOutputInfo(targets.Length), DBFetchDirection.Next);
-        PBSQL.Fetch(Runtime, (DBDeclaration)cursor, statement, types, targets);
+        PBSQL.Fetch(Runtime, cursor, statement, types, targets);
     }
 
     private static void CloseCursor(DBCursor cursor)
     {
-        PBSQL.Close(Runtime, (DBDeclaration)cursor);
+        PBSQL.Close(Runtime, cursor);
     }
 
     /// <summary>
@@ -198,9 +198,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
         PBBoolean lb_valid = PBBoolean.DefaultValue;
         PBBoolean lb_oride = PBBoolean.DefaultValue;
         PBBoolean lb_defined_actions = PBBoolean.DefaultValue;
-        c__st_rs_code_ret lrs_common_rs = (c__st_rs_code_ret)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
-        c__login_result lu_check = (c__login_result)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-        c__request_udf_list_v5 ds_udf_list = (c__request_udf_list_v5)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_udf_list_v5));
+        c__st_rs_code_ret lrs_common_rs = (c__st_rs_code_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
+        c__login_result lu_check = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+        c__request_udf_list_v5 ds_udf_list = (c__request_udf_list_v5)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_udf_list_v5));
         PBUnboundedArray ll_v1_udf_list = new PBUnboundedArray(typeof(c__udf_details_v5));
         DBCursor c1 = null;
         DBCursor c2 = null;
@@ -561,10 +561,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 // Looks up each action's reason description using code table 32. The function key
                 // is only used when the request function allows override, and empty text is passed
                 // otherwise.
-                if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_reason_arr) > (PBLong)new PBInt(0)))
+                if ((bool)(PBSystemFunctions.UpperBound((PBAny)ls_reason_arr) > (PBLong)new PBInt(0)))
                 {
                     ll_idx = (PBLong)new PBInt(1);
-                    while ((bool)(ll_idx <= PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_reason_arr)))
+                    while ((bool)(ll_idx <= PBSystemFunctions.UpperBound((PBAny)ls_reason_arr)))
                     {
                         lrs_common_rs.s_code_no = new PBInt(32);
                         lrs_common_rs.s_key1 = ls_service_code;
@@ -587,7 +587,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 // field with no required action code applies to every action, so it shows once per
                 // action. A field with a code only applies to actions whose reason matches it.
                 ll_idx = (PBLong)new PBInt(1);
-                while ((bool)(ll_idx <= PBSystemFunctions.UpperBound((PBAny)(PBArray)ll_act_id)))
+                while ((bool)(ll_idx <= PBSystemFunctions.UpperBound((PBAny)ll_act_id)))
                 {
                     ls_reason = (PBString)Get(ls_reason_arr, ll_idx);
 
@@ -769,7 +769,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     ds_udf_list.ws_status = (PBLong)new PBInt(-1);
                     ds_udf_list.ws_message = new PBString("No Defined Fields");
                 }
-                ((PBArray)ds_udf_list.udf_dets).AssignFrom((PBArray)ll_v1_udf_list);
+                ds_udf_list.udf_dets.AssignFrom(ll_v1_udf_list);
             }
             else
             {

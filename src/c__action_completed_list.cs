@@ -18,7 +18,7 @@ using Sybase.PowerBuilder;
 
 		public override object Clone () {
 			c__action_completed_list _structure = (c__action_completed_list)base.Clone ();
-			_structure.action_completed_det = (PBUnboundedArray)((PBArray)this.action_completed_det).Clone ();
+			_structure.action_completed_det = (PBUnboundedArray)(this.action_completed_det).Clone ();
 			_structure.ws_status = ws_status;
 			_structure.ws_message = ws_message;
 			_structure.assign_name = assign_name;
@@ -50,7 +50,7 @@ using Sybase.PowerBuilder;
 
 		public override PBUnboundedAnyArray ToUnboundedAnyArray () {
 			PBUnboundedAnyArray _array = new PBUnboundedAnyArray();
-			_array.Add(new PBAny((PBArray)this.action_completed_det));
+			_array.Add(new PBAny(this.action_completed_det));
 			_array.Add(new PBAny(this.ws_status));
 			_array.Add(new PBAny(this.ws_message));
 			_array.Add(new PBAny(this.assign_name));

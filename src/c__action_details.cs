@@ -228,7 +228,7 @@ public class c__action_details : Sybase.PowerBuilder.PBStructure
 		{
 			// When the PBAny does not wrap an array, its value must already be a
 			// c__action_details, or this cast fails.
-			return (c__action_details)((PBAny)v).Value;
+			return (c__action_details)(v).Value;
 		}
 	}
 	
@@ -286,7 +286,7 @@ public class c__action_details : Sybase.PowerBuilder.PBStructure
 		a.Add(new PBAny(status_intime));
 		// The string array is stored as one element wrapping the whole array, not spread out item
 		// by item. That keeps every later field at a fixed position whatever the array's length.
-		a.Add(new PBAny((PBArray)new_status_options));
+		a.Add(new PBAny(new_status_options));
 		a.Add(new PBAny(request_input_officer));
 		a.Add(new PBAny(previous_action_officer));
 		a.Add(new PBAny(comments_cnt));

@@ -89,8 +89,8 @@ public class c__action_intray_details : PBStructure
 		// assigned directly.
 		temp.function_code = function_code;
 		temp.priority_name = priority_name;
-		temp.outcome_code_list = (PBUnboundedStringArray) ((PBArray)this.outcome_code_list).Clone ();
-		temp.outcome_name_list = (PBUnboundedStringArray) ((PBArray)this.outcome_name_list).Clone ();
+		temp.outcome_code_list = (PBUnboundedStringArray) (this.outcome_code_list).Clone ();
+		temp.outcome_name_list = (PBUnboundedStringArray) (this.outcome_name_list).Clone ();
 		temp.company_name = company_name;
 		temp.facility_address = facility_address;
 		return temp;
@@ -283,8 +283,8 @@ public class c__action_intray_details : PBStructure
 		// Each list is stored as a single entry that wraps the whole array, so the list length
 		// never changes the position of the fields after it: company_name stays at 74 and
 		// facility_address at 75.
-		array.Add (new PBAny ((PBArray)outcome_code_list));
-		array.Add (new PBAny ((PBArray)outcome_name_list));
+		array.Add (new PBAny (outcome_code_list));
+		array.Add (new PBAny (outcome_name_list));
 		array.Add (new PBAny (company_name));
 		array.Add (new PBAny (facility_address));
 		return array;

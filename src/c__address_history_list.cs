@@ -23,7 +23,7 @@ public class c__address_history_list : PBStructure
         ret.ws_message = this.ws_message;
         // The detail array is cloned rather than shared, so editing the copy's entries leaves the
         // original list unchanged.
-        ret.address_history_dets = (PBUnboundedArray) ((PBArray) this.address_history_dets).Clone();
+        ret.address_history_dets = (PBUnboundedArray) (this.address_history_dets).Clone();
         ret.total_count = this.total_count;
         ret.auto_show_count = this.auto_show_count;
         ret.request_open_close = this.request_open_close;
@@ -62,7 +62,7 @@ public class c__address_history_list : PBStructure
         ret.Add(new PBAny(this.ws_message));
         // The detail array is boxed as a single element, giving a six-element list whatever the
         // number of entries.
-        ret.Add(new PBAny((PBArray) this.address_history_dets));
+        ret.Add(new PBAny(this.address_history_dets));
         ret.Add(new PBAny(this.total_count));
         ret.Add(new PBAny(this.auto_show_count));
         ret.Add(new PBAny(this.request_open_close));

@@ -19,7 +19,7 @@ public class c__address_list : PBStructure
         ret.ws_status = this.ws_status;
         ret.ws_message = this.ws_message;
         // Clones the detail array so the copy and the original never share entries.
-        ret.address_list_dets = (PBUnboundedArray) ((PBArray) this.address_list_dets).Clone();
+        ret.address_list_dets = (PBUnboundedArray) (this.address_list_dets).Clone();
         return ret;
     }
 
@@ -50,7 +50,7 @@ public class c__address_list : PBStructure
         ret.Add(new PBAny(this.ws_status));
         ret.Add(new PBAny(this.ws_message));
         // The whole array goes in as one element, so the list always has three elements.
-        ret.Add(new PBAny((PBArray) this.address_list_dets));
+        ret.Add(new PBAny(this.address_list_dets));
         return ret;
     }
 

@@ -39,7 +39,7 @@ using Sybase.PowerBuilder;
 			PBUnboundedAnyArray arr__ = new PBUnboundedAnyArray();
 			// Array is wrapped as a single slot so the three-slot layout matches the conversion
 			// above.
-			arr__.Add(new PBAny((PBArray)this.address_types_det));
+			arr__.Add(new PBAny(this.address_types_det));
 			arr__.Add(new PBAny(this.ws_status));
 			arr__.Add(new PBAny(this.ws_message));
 			return arr__;

@@ -19,7 +19,7 @@ public class c__annual_list : Sybase.PowerBuilder.PBStructure
 	public override Object Clone() // by value
 	{
 		c__annual_list t = (c__annual_list)base.Clone();
-		t.annuals = (PBUnboundedArray)((PBArray)(annuals)).Clone();
+		t.annuals = (PBUnboundedArray)(annuals).Clone();
 		t.ws_message = ws_message;
 		t.ws_status = ws_status;
 		return t;

@@ -66,7 +66,7 @@ public class c__category_field_options : Sybase.PowerBuilder.PBStructure
 	/// </summary>
 	public override object Clone()
 	{
-		c__category_field_options a = (c__category_field_options)(object)base.Clone();
+		c__category_field_options a = (c__category_field_options)base.Clone();
 		a.mand_description = this.mand_description;
 		a.mand_loc_unit_no = this.mand_loc_unit_no;
 		a.mand_loc_street_no = this.mand_loc_street_no;

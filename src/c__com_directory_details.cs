@@ -50,14 +50,14 @@ public class c__com_directory_details : PBStructure
         __clone.more_info_desc = this.more_info_desc;
         __clone.comment_txt = this.comment_txt;
         __clone.mode = this.mode;
-        __clone.category = (PBUnboundedStringArray)((PBArray)this.category).Clone();
-        __clone.language = (PBUnboundedStringArray)((PBArray)this.language).Clone();
+        __clone.category = (PBUnboundedStringArray)(this.category).Clone();
+        __clone.language = (PBUnboundedStringArray)(this.language).Clone();
         // additional_contacts holds c__com_directory_contacts elements; the clone goes through
         // PBArray.Clone, so how deep the element copy goes depends on that method, not on this
         // class.
-        __clone.additional_contacts = (PBUnboundedArray)((PBArray)this.additional_contacts).Clone();
+        __clone.additional_contacts = (PBUnboundedArray)(this.additional_contacts).Clone();
         __clone.com_dir_guid = this.com_dir_guid;
-        __clone.keywords = (PBUnboundedStringArray)((PBArray)this.keywords).Clone();
+        __clone.keywords = (PBUnboundedStringArray)(this.keywords).Clone();
         __clone.meet_addr_ind = this.meet_addr_ind;
         __clone.meet_addr_txt = this.meet_addr_txt;
         __clone.website_txt = this.website_txt;
@@ -72,10 +72,10 @@ public class c__com_directory_details : PBStructure
         __clone.wchair_txt = this.wchair_txt;
         __clone.pub_trans_txt = this.pub_trans_txt;
         __clone.volunteer_txt = this.volunteer_txt;
-        __clone.category_code = (PBUnboundedStringArray)((PBArray)this.category_code).Clone();
-        __clone.keywords_code = (PBUnboundedStringArray)((PBArray)this.keywords_code).Clone();
-        __clone.language_code = (PBUnboundedStringArray)((PBArray)this.language_code).Clone();
-        __clone.cat_key_dets = (PBUnboundedArray)((PBArray)this.cat_key_dets).Clone();
+        __clone.category_code = (PBUnboundedStringArray)(this.category_code).Clone();
+        __clone.keywords_code = (PBUnboundedStringArray)(this.keywords_code).Clone();
+        __clone.language_code = (PBUnboundedStringArray)(this.language_code).Clone();
+        __clone.cat_key_dets = (PBUnboundedArray)(this.cat_key_dets).Clone();
         return __clone;
     }
     /// <summary>

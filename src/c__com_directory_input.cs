@@ -115,16 +115,16 @@ public class c__com_directory_input : PBStructure
 		// Arrays are cloned one level deep through PBArray.Clone. Whether the nested
 		// c__com_directory_contacts and c__com_directory_catkey_dets elements are copied as well
 		// depends on that method.
-		clonedValue.category = (PBUnboundedStringArray) ((PBArray)this.category).Clone();
-		clonedValue.language = (PBUnboundedStringArray) ((PBArray)this.language).Clone();
-		clonedValue.additional_contacts = (PBUnboundedArray) ((PBArray)this.additional_contacts).Clone();
+		clonedValue.category = (PBUnboundedStringArray) (this.category).Clone();
+		clonedValue.language = (PBUnboundedStringArray) (this.language).Clone();
+		clonedValue.additional_contacts = (PBUnboundedArray) (this.additional_contacts).Clone();
 		clonedValue.com_dir_guid = this.com_dir_guid;
-		clonedValue.keywords = (PBUnboundedStringArray) ((PBArray)this.keywords).Clone();
+		clonedValue.keywords = (PBUnboundedStringArray) (this.keywords).Clone();
 		clonedValue.meet_addr_ind = this.meet_addr_ind;
 		clonedValue.meet_addr_txt = this.meet_addr_txt;
 		clonedValue.website_txt = this.website_txt;
 		clonedValue.involvement = this.involvement;
-		clonedValue.cat_key_dets = (PBUnboundedArray) ((PBArray)this.cat_key_dets).Clone();
+		clonedValue.cat_key_dets = (PBUnboundedArray) (this.cat_key_dets).Clone();
 		return clonedValue;
 	}
 
@@ -242,16 +242,16 @@ public class c__com_directory_input : PBStructure
 		arg.Add(new PBAny(this.mode));
 		// Arrays go in as a single entry each, wrapped whole, not expanded element by element, so
 		// the list length stays 45 whatever the array sizes are.
-		arg.Add(new PBAny((PBArray)this.category));
-		arg.Add(new PBAny((PBArray)this.language));
-		arg.Add(new PBAny((PBArray)this.additional_contacts));
+		arg.Add(new PBAny(this.category));
+		arg.Add(new PBAny(this.language));
+		arg.Add(new PBAny(this.additional_contacts));
 		arg.Add(new PBAny(this.com_dir_guid));
-		arg.Add(new PBAny((PBArray)this.keywords));
+		arg.Add(new PBAny(this.keywords));
 		arg.Add(new PBAny(this.meet_addr_ind));
 		arg.Add(new PBAny(this.meet_addr_txt));
 		arg.Add(new PBAny(this.website_txt));
 		arg.Add(new PBAny(this.involvement));
-		arg.Add(new PBAny((PBArray)this.cat_key_dets));
+		arg.Add(new PBAny(this.cat_key_dets));
 		return arg;
 	}
 }

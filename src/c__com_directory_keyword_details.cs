@@ -6,7 +6,7 @@ using Sybase.PowerBuilder;
 /// Generic structure for one keyword entry. Its three fields travel as an ordered value array, so
 /// field order is the wire order.
 /// </summary>
-[PBGroup("com_directory_keyword_details", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[PBGroup("com_directory_keyword_details", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__com_directory_keyword_details : PBStructure
 {
 	

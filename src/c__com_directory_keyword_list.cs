@@ -5,7 +5,7 @@ using Sybase.PowerBuilder;
 /// <summary>
 /// Keyword search result: a status message and code, plus the matching keyword entries.
 /// </summary>
-[PBGroup("com_directory_keyword_list", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[PBGroup("com_directory_keyword_list", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__com_directory_keyword_list : PBStructure
 {
 	
@@ -33,7 +33,7 @@ public class c__com_directory_keyword_list : PBStructure
 		clone.ws_status = this.ws_status;
 		// The array is cloned so the copy and the original do not share one element list. The
 		// scalar fields are assigned as they are.
-		clone.com_dir_keyword_dets = (PBUnboundedArray)((PBArray)this.com_dir_keyword_dets).Clone();
+		clone.com_dir_keyword_dets = (PBUnboundedArray)(this.com_dir_keyword_dets).Clone();
 		return clone;
 	}
 	
@@ -62,7 +62,7 @@ public class c__com_directory_keyword_list : PBStructure
 		arr.Add(new PBAny(ws_message));
 		arr.Add(new PBAny(ws_status));
 		// The array is wrapped as a PBArray so it travels as one value in position 3.
-		arr.Add(new PBAny((PBArray)com_dir_keyword_dets));
+		arr.Add(new PBAny(com_dir_keyword_dets));
 		return arr;
 	}
 }

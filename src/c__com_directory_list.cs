@@ -7,7 +7,7 @@ using Sybase.PowerBuilder;
 /// organisations and languages share one element type. Facilities and localities each have their
 /// own.
 /// </summary>
-[PBGroup("com_directory_list", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[PBGroup("com_directory_list", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__com_directory_list : PBStructure
 {
 	
@@ -50,12 +50,12 @@ public class c__com_directory_list : PBStructure
 		var clone = (c__com_directory_list)base.Clone();
 		clone.ws_message = this.ws_message;
 		clone.ws_status = this.ws_status;
-		clone.category_list = (PBUnboundedArray)((PBArray)this.category_list).Clone();
-		clone.audience_list = (PBUnboundedArray)((PBArray)this.audience_list).Clone();
-		clone.organisation_list = (PBUnboundedArray)((PBArray)this.organisation_list).Clone();
-		clone.languages_list = (PBUnboundedArray)((PBArray)this.languages_list).Clone();
-		clone.facility_list = (PBUnboundedArray)((PBArray)this.facility_list).Clone();
-		clone.locality_list = (PBUnboundedArray)((PBArray)this.locality_list).Clone();
+		clone.category_list = (PBUnboundedArray)(this.category_list).Clone();
+		clone.audience_list = (PBUnboundedArray)(this.audience_list).Clone();
+		clone.organisation_list = (PBUnboundedArray)(this.organisation_list).Clone();
+		clone.languages_list = (PBUnboundedArray)(this.languages_list).Clone();
+		clone.facility_list = (PBUnboundedArray)(this.facility_list).Clone();
+		clone.locality_list = (PBUnboundedArray)(this.locality_list).Clone();
 		return clone;
 	}
 	
@@ -89,12 +89,12 @@ public class c__com_directory_list : PBStructure
 		var arr = new PBUnboundedAnyArray();
 		arr.Add(new PBAny(ws_message));
 		arr.Add(new PBAny(ws_status));
-		arr.Add(new PBAny((PBArray)category_list));
-		arr.Add(new PBAny((PBArray)audience_list));
-		arr.Add(new PBAny((PBArray)organisation_list));
-		arr.Add(new PBAny((PBArray)languages_list));
-		arr.Add(new PBAny((PBArray)facility_list));
-		arr.Add(new PBAny((PBArray)locality_list));
+		arr.Add(new PBAny(category_list));
+		arr.Add(new PBAny(audience_list));
+		arr.Add(new PBAny(organisation_list));
+		arr.Add(new PBAny(languages_list));
+		arr.Add(new PBAny(facility_list));
+		arr.Add(new PBAny(locality_list));
 		return arr;
 	}
 }

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder;
 /// <summary>
 /// Search criteria. Each criterion is a separate string, sent in a fixed order.
 /// </summary>
-[PBGroup("com_directory_srch_input", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[PBGroup("com_directory_srch_input", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__com_directory_srch_input : PBStructure
 {
 	

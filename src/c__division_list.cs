@@ -103,7 +103,7 @@ public class c__division_list : Sybase.PowerBuilder.PBStructure
 		Sybase.PowerBuilder.PBUnboundedAnyArray __pballarr = new Sybase.PowerBuilder.PBUnboundedAnyArray();
 		// The array is stored as one element, so the result always has three entries however many
 		// divisions there are, none included.
-		__pballarr.Add(new Sybase.PowerBuilder.PBAny((Sybase.PowerBuilder.PBUnboundedArray) this.division_det));
+		__pballarr.Add(new Sybase.PowerBuilder.PBAny(this.division_det));
 		__pballarr.Add(new Sybase.PowerBuilder.PBAny(this.ws_status));
 		__pballarr.Add(new Sybase.PowerBuilder.PBAny(this.ws_message));
 		return __pballarr;

@@ -32,7 +32,7 @@ public class c__f_bm_get_fill_bms : PBFunction_Object
         c__st_bm_gf_bms ls_params = (c__st_bm_gf_bms)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_bm_gf_bms)); ;
         // *** End-of: Local Variables
 
-        ls_params = (c__st_bm_gf_bms)PBSystemFunctions.PBClone(a_params);
+        ls_params = PBSystemFunctions.PBClone(a_params);
         ls_anchorstart = (PBString)"<a name=\"";
         ls_anchorstop = (PBString)"\" />";
         ls_val_v5 = (PBString)"\"><";

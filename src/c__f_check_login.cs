@@ -45,7 +45,7 @@ public class c__f_check_login : PB.PBFunction_Object
 	PB.IPBValue[] __temp4;
 	PB.IPBValue[] __temp5;
 	
-	ch_lookup = (PB.PBBoundedCharArray) (object) ((PB.PBArray) new PB.PBBoundedStringArray(new PB.PBArray.ArrayBounds(new int[]{1, 16}), new PB.PBString[]{new PB.PBString("0"), new PB.PBString("1"), new PB.PBString("2"), new PB.PBString("3"), new PB.PBString("4"), new PB.PBString("5"), new PB.PBString("6"), new PB.PBString("7"), new PB.PBString("8"), new PB.PBString("9"), new PB.PBString("a"), new PB.PBString("b"), new PB.PBString("c"), new PB.PBString("d"), new PB.PBString("e"), new PB.PBString("f")})).ToBounded(typeof(PB.PBChar), new PB.PBArray.ArrayBounds(new int[]{0, 15}));
+	ch_lookup = (PB.PBBoundedCharArray) (object) (new PB.PBBoundedStringArray(new PB.PBArray.ArrayBounds(new int[]{1, 16}), new PB.PBString[]{new PB.PBString("0"), new PB.PBString("1"), new PB.PBString("2"), new PB.PBString("3"), new PB.PBString("4"), new PB.PBString("5"), new PB.PBString("6"), new PB.PBString("7"), new PB.PBString("8"), new PB.PBString("9"), new PB.PBString("a"), new PB.PBString("b"), new PB.PBString("c"), new PB.PBString("d"), new PB.PBString("e"), new PB.PBString("f")})).ToBounded(typeof(PB.PBChar), new PB.PBArray.ArrayBounds(new int[]{0, 15}));
 	hproperty = PB.PBULong.DefaultValue;
 	ntvalid = PB.PBBoolean.DefaultValue;
 	ls_message = PB.PBLong.DefaultValue;
@@ -85,7 +85,7 @@ public class c__f_check_login : PB.PBFunction_Object
 	{
 		//SELECT crm_user INTO :ls_crm_user FROM sr_responsible WHERE upper(user_id) = upper(:user_id);
 		__temp1 = new PB.IPBValue[]{ls_crm_user};
-		PB.DB.PBSQL.Select(((PB.PBSessionBase) vw.PBSession.CurrentSession).rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select crm_user     from sr_responsible    where upper (user_id)= upper (" , ")"}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp1, new PB.PBDataType[]{PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PB.DB.PBSQL.Select(vw.PBSession.CurrentSession.rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select crm_user     from sr_responsible    where upper (user_id)= upper (" , ")"}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp1, new PB.PBDataType[]{PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_crm_user=(PB.PBString) __temp1[0];
 
 		if (PB.PBSystemFunctions.IsNull(ls_crm_user) | (ls_crm_user == (PB.PBString) ""))
@@ -98,7 +98,7 @@ public class c__f_check_login : PB.PBFunction_Object
 		}
 	}
 
-	hash = (c__hash_chk) PB.PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring((PB.PBString) "MeritOutlookIntegration-" + user_id));
+	hash = PB.PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring((PB.PBString) "MeritOutlookIntegration-" + user_id));
 
 	for (i = 1; i <= 32; i = i + (PB.PBInt) (short) 1)
 	{
@@ -138,7 +138,7 @@ public class c__f_check_login : PB.PBFunction_Object
 	{
 		//SELECT login_id, password, active_flag INTO :ls_login_id, :ls_password, :ls_active_flag FROM pb_user WHERE login_id = :user_id collate SQL_Latin1_General_CP1_CS_AS;
 		__temp2 = new PB.IPBValue[]{ls_login_id,ls_password,ls_active_flag};
-		PB.DB.PBSQL.Select(((PB.PBSessionBase) vw.PBSession.CurrentSession).rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " collate SQL_Latin1_General_CP1_CS_AS "}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp2, new PB.PBDataType[]{PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PB.DB.PBSQL.Select(vw.PBSession.CurrentSession.rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " collate SQL_Latin1_General_CP1_CS_AS "}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp2, new PB.PBDataType[]{PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_login_id=(PB.PBString) __temp2[0];
 		ls_password=(PB.PBString) __temp2[1];
 		ls_active_flag=(PB.PBString) __temp2[2];
@@ -148,7 +148,7 @@ public class c__f_check_login : PB.PBFunction_Object
 			// Try again?
 			//SELECT login_id, password, active_flag INTO :ls_login_id, :ls_password, :ls_active_flag FROM pb_user WHERE login_id = :user_id;
 			__temp3 = new PB.IPBValue[]{ls_login_id,ls_password,ls_active_flag};
-			PB.DB.PBSQL.Select(((PB.PBSessionBase) vw.PBSession.CurrentSession).rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " "}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp3, new PB.PBDataType[]{PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PB.DB.PBSQL.Select(vw.PBSession.CurrentSession.rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " "}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp3, new PB.PBDataType[]{PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_login_id=(PB.PBString) __temp3[0];
 			ls_password=(PB.PBString) __temp3[1];
 			ls_active_flag=(PB.PBString) __temp3[2];
@@ -169,7 +169,7 @@ public class c__f_check_login : PB.PBFunction_Object
 			return lstr_login_result;
 		}			
 
-		hash1 = (c__hash_chk) PB.PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(ls_password));
+		hash1 = PB.PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(ls_password));
 		for (i = 1; i <= 32; i = i + (PB.PBInt) (short) 1)
 		{
 			PB.PBSystemFunctions.GetByte(hash1.hashblob, (PB.PBULong) i, ref hashvalue);
@@ -202,7 +202,7 @@ public class c__f_check_login : PB.PBFunction_Object
 	{
 		//SELECT login_id, password, active_flag INTO :ls_login_id, :ls_password, :ls_active_flag FROM pb_user WHERE login_id = :user_id;
 		__temp4 = new PB.IPBValue[]{ls_login_id,ls_password,ls_active_flag};
-		PB.DB.PBSQL.Select(((PB.PBSessionBase) vw.PBSession.CurrentSession).rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " "}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp4, new PB.PBDataType[]{PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PB.DB.PBSQL.Select(vw.PBSession.CurrentSession.rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " "}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp4, new PB.PBDataType[]{PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_login_id=(PB.PBString) __temp4[0];
 		ls_password=(PB.PBString) __temp4[1];
 		ls_active_flag=(PB.PBString) __temp4[2];
@@ -219,7 +219,7 @@ public class c__f_check_login : PB.PBFunction_Object
 
 	//SELECT responsible_code, surname, given_names, responsible_code, class_code, security_group, terminate_ind FROM sr_responsible WHERE upper(user_id) = upper(:user_id);
 	__temp5 = new PB.IPBValue[]{ls_responsible_code,ls_surname,ls_given_names,ls_cpref,ls_class_code,ls_security_group,ls_terminate_ind};
-	PB.DB.PBSQL.Select(((PB.PBSessionBase) vw.PBSession.CurrentSession).rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select responsible_code,surname,given_names,responsible_code,class_code,security_group,terminate_ind     from sr_responsible    WHERE Upper (user_id)= Upper (", ")"}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp5, new PB.PBDataType[]{PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+	PB.DB.PBSQL.Select(vw.PBSession.CurrentSession.rtthis, new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select responsible_code,surname,given_names,responsible_code,class_code,security_group,terminate_ind     from sr_responsible    WHERE Upper (user_id)= Upper (", ")"}, new PB.IPBValue[]{user_id}), new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false), new PB.DB.DBOutputVarInfo(false)}), new PB.IPBValue[]{user_id}, __temp5, new PB.PBDataType[]{PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String, PB.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 	ls_responsible_code=(PB.PBString) __temp5[0];
 	ls_surname=(PB.PBString) __temp5[1];
 	ls_given_names=(PB.PBString) __temp5[2];

@@ -16,7 +16,7 @@ public class c__f_check_login_v5 : PBFunction_Object
         PBInt _lo = 0;
         PBInt _dec = 0;
         PBByte _ch = 0;
-        PBBoundedCharArray _b = (PBBoundedCharArray)((PBArray)(new PBBoundedStringArray(
+        PBBoundedCharArray _b = (PBBoundedCharArray)((new PBBoundedStringArray(
         new PBArray.ArrayBounds(new int[] { 1, 16 })
         , new PBString[] { new PBString("0"), new PBString("1"), new PBString("2"), new PBString("3"), new PBString("4"), new PBString("5"), new PBString("6"), new PBString("7"), new PBString("8"), new PBString("9"), new PBString("a"), new PBString("b"), new PBString("c"), new PBString("d"), new PBString("e"), new PBString("f") }
         ))).ToBounded(typeof(PBChar), new PBArray.ArrayBounds(new int[] { 0, 15 }));
@@ -52,13 +52,13 @@ public class c__f_check_login_v5 : PBFunction_Object
         _login_data = ((c__login_result)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result))));
         _hash_rec = ((c__hash_chk)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__hash_chk))));
         _hash_rec_plain = ((c__hash_chk)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__hash_chk))));
-        _use_windows_flag = ((PBString)(c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("UseNTAuth"), new PBString("N"))));
-        _nt_fails_use_crm_pass = ((PBString)(c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("TravellerNTFailsUseCRMPass"), new PBString("N"))));
-        _domain = ((PBString)(c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("TravellerNTDomain"), new PBString(""))));
+        _use_windows_flag = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("UseNTAuth"), new PBString("N"));
+        _nt_fails_use_crm_pass = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("TravellerNTFailsUseCRMPass"), new PBString("N"));
+        _domain = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("TravellerNTDomain"), new PBString(""));
         if ((bool)(_use_windows_flag == new PBString("Y")))
         {
             _crm_values = new IPBValue[] { _crm_user };
-            PBSQL.Select(((PBSessionBase)(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] { "select crm_user     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, _crm_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select crm_user     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, _crm_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             _crm_user = ((PBString)(_crm_values[0]));
             if ((bool)(PBSystemFunctions.IsNull((PBAny)_crm_user) | _crm_user == new PBString("")))
             {
@@ -109,14 +109,14 @@ public class c__f_check_login_v5 : PBFunction_Object
         if ((bool)(!_found | _use_windows_flag == new PBString("Y") & _found == new PBBoolean(false)))
         {
             _login_values = new IPBValue[] { _login_id, _db_password, _active_flag };
-            PBSQL.Select(((PBSessionBase)(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] { "select login_id,password,active_flag     from pb_user    WHERE login_id = ", " collate SQL_Latin1_General_CP1_CS_AS " }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, _login_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select login_id,password,active_flag     from pb_user    WHERE login_id = ", " collate SQL_Latin1_General_CP1_CS_AS " }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, _login_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             _login_id = ((PBString)(_login_values[0]));
             _db_password = ((PBString)(_login_values[1]));
             _active_flag = ((PBString)(_login_values[2]));
             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)(new PBInt(0))))
             {
                 _login_values_retry = new IPBValue[] { _login_id, _db_password, _active_flag };
-                PBSQL.Select(((PBSessionBase)(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] { "select login_id,password,active_flag     from pb_user    WHERE login_id = ", " " }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, _login_values_retry, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select login_id,password,active_flag     from pb_user    WHERE login_id = ", " " }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, _login_values_retry, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 _login_id = ((PBString)(_login_values_retry[0]));
                 _db_password = ((PBString)(_login_values_retry[1]));
                 _active_flag = ((PBString)(_login_values_retry[2]));
@@ -167,7 +167,7 @@ public class c__f_check_login_v5 : PBFunction_Object
         else
         {
             _nt_login_values = new IPBValue[] { _login_id, _db_password, _active_flag };
-            PBSQL.Select(((PBSessionBase)(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] { "select login_id,password,active_flag     from pb_user    WHERE login_id = ", " " }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, _nt_login_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select login_id,password,active_flag     from pb_user    WHERE login_id = ", " " }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, _nt_login_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             _login_id = ((PBString)(_nt_login_values[0]));
             _db_password = ((PBString)(_nt_login_values[1]));
             _active_flag = ((PBString)(_nt_login_values[2]));
@@ -182,7 +182,7 @@ public class c__f_check_login_v5 : PBFunction_Object
         c__traveller.closehandle(_chk);
 
         _responsible_values = new IPBValue[] { _responsible_code, _surname, _given_names, _responsible_code_copy, _class_code, _security_group, _terminate_ind };
-        PBSQL.Select(((PBSessionBase)(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code,surname,given_names,responsible_code,class_code,security_group,terminate_ind     from sr_responsible    WHERE Upper (user_id)= Upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, _responsible_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code,surname,given_names,responsible_code,class_code,security_group,terminate_ind     from sr_responsible    WHERE Upper (user_id)= Upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, _responsible_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         _responsible_code = ((PBString)(_responsible_values[0]));
         _surname = ((PBString)(_responsible_values[1]));
         _given_names = ((PBString)(_responsible_values[2]));

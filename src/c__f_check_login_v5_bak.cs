@@ -74,7 +74,7 @@ public class c__f_check_login_v5_bak : PBFunction_Object
     {
       lv_values = new IPBValue[] {ls_crm_user};
 
-      PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select crm_user     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lv_values, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select crm_user     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lv_values, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
       ls_crm_user = (PBString) lv_values[0];
 
@@ -90,7 +90,7 @@ public class c__f_check_login_v5_bak : PBFunction_Object
       }
     }
 
-    lb_hash = (c__hash_chk) PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(new PBString("HASH_PREFIX_PLACEHOLDER-") + user_id));
+    lb_hash = PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(new PBString("HASH_PREFIX_PLACEHOLDER-") + user_id));
 
     i = new PBInt(1);
 
@@ -147,7 +147,7 @@ public class c__f_check_login_v5_bak : PBFunction_Object
       //Merit has been upgraded to Sql Server 2008 and the database has a different collations CS_AS instead of SQL_U_....
       lv_values = new IPBValue[] {l_loginname, l_password, l_status};
 
-      PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " collate SQL_Latin1_General_CP1_CS_AS "}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lv_values, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " collate SQL_Latin1_General_CP1_CS_AS "}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lv_values, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
       l_loginname = (PBString) lv_values[0];
 
@@ -159,7 +159,7 @@ public class c__f_check_login_v5_bak : PBFunction_Object
       {
         lv_values = new IPBValue[] {l_loginname, l_password, l_status};
 
-        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " "}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lv_values, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " "}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lv_values, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
         l_loginname = (PBString) lv_values[0];
 
@@ -222,7 +222,7 @@ public class c__f_check_login_v5_bak : PBFunction_Object
     {
       lv_values = new IPBValue[] {l_loginname, l_password, l_status};
 
-      PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " "}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lv_values, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select login_id,password,active_flag     from pb_user    WHERE login_id = ", " "}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lv_values, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
       l_loginname = (PBString) lv_values[0];
 
@@ -247,7 +247,7 @@ public class c__f_check_login_v5_bak : PBFunction_Object
     //load the user information
     lv_values = new IPBValue[] {ls_resp_code, ls_surname, ls_given, ls_resp_code, ls_class, ls_security, ls_term};
 
-    PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,surname,given_names,responsible_code,class_code,security_group,terminate_ind     from sr_responsible    WHERE Upper (user_id)= Upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lv_values, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,surname,given_names,responsible_code,class_code,security_group,terminate_ind     from sr_responsible    WHERE Upper (user_id)= Upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lv_values, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
     ls_resp_code = (PBString) lv_values[0];
 

@@ -27,7 +27,7 @@ public class c__f_chk_data_secgroup : PBFunction_Object
 
     lv_values = new IPBValue[] {l_request_id};
 
-    PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select r.request_id     from sr_requests r inner join sr_data_service d on r.service_code = d.service_code and    r.request_code = d.request_code and    (d.data_group = ", ")   where request_id = ", " "}, new IPBValue[] {data_group, request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {data_group, request_id}, lv_values, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select r.request_id     from sr_requests r inner join sr_data_service d on r.service_code = d.service_code and    r.request_code = d.request_code and    (d.data_group = ", ")   where request_id = ", " "}, new IPBValue[] {data_group, request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {data_group, request_id}, lv_values, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 
     l_request_id = (PBLong) lv_values[0];
 

@@ -46,7 +46,7 @@ public class c__f_chk_final_act : PBFunction_Object
         lstr_notify.s_function = (bool)(a_oride == new PBString("Y")) ? a_function : new PBString("");
         lstr_notify.s_assign_code = a_act_reqd;
         lstr_notify.s_event_officer = ls_officer;
-        lstr_notify = (c__st_rs_gen_notify_ret)PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(lstr_notify));
+        lstr_notify = PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(lstr_notify));
         a_sms_sent = lstr_notify.s_sms_sent;
         a_email_sent = lstr_notify.s_email_sent;
         a_sms_msg = lstr_notify.s_sms_msg;

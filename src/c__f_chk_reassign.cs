@@ -28,7 +28,7 @@ Sybase.PowerBuilder.IPBValue[] reassign_values = new Sybase.PowerBuilder.IPBValu
 					l_old_responsible, 
 					l_new_responsible};
 // Fetches the active reassignment rule for this request and action.
-Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
 				new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 				@"select reassign_type,reassign_code,old_responsible,new_responsible     from sr_new_reassign    where request_id = ", 
 				"    and action_id = ", 
@@ -59,7 +59,7 @@ l_old_responsible = (Sybase.PowerBuilder.PBString)reassign_values[2];
 l_new_responsible = (Sybase.PowerBuilder.PBString)reassign_values[3];
 // Any nonzero SQLCode, whether no active rule or a database error, yields an empty string rather
 // than a null or an exception.
-if ((bool)(((Sybase.PowerBuilder.PBLong)c__traveller.GetCurrentApplication ().sqlca.SQLCode) != new Sybase.PowerBuilder.PBInt(0)))
+if ((bool)(c__traveller.GetCurrentApplication ().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0)))
 {
 return is_new_resp;
 }
@@ -89,7 +89,7 @@ if ((bool)(l_reassign_code == new Sybase.PowerBuilder.PBString("I")))
 // Code "I" hands the request to whoever is recorded in received_by for this request.
 Sybase.PowerBuilder.IPBValue[] received_values = new Sybase.PowerBuilder.IPBValue[] {
 						l_new_responsible};
-Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
 					new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 					@"select received_by     from sr_requests    where request_id = ", 
 					@" "}, 
@@ -112,7 +112,7 @@ if ((bool)(l_reassign_code == new Sybase.PowerBuilder.PBString("P")))
 // Code "P" hands the action to its responsible_code in sr_assigned_to.
 Sybase.PowerBuilder.IPBValue[] assigned_values = new Sybase.PowerBuilder.IPBValue[] {
 						l_new_responsible};
-Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
 					new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 					@"select responsible_code     from sr_assigned_to    where action_id = ", 
 					@" "}, 

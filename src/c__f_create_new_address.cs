@@ -71,7 +71,7 @@ public class c__f_create_new_address : PBFunction_Object
         PBSQL.Select(PBSession.CurrentSession.rtthis,
                                     new DBStatement(new DBStatement(new string[]{"select sys_property " 
                                                                                  +"    from sr_parameters "}, 
-                                                                    (IPBValue[])null),
+                                                                    null),
                                                     new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), 
                                     null, 
                                     lv_values,
@@ -172,7 +172,7 @@ public class c__f_create_new_address : PBFunction_Object
                                                         ls_locality,
                                                         ls_locality}, 
                                           c__traveller.GetCurrentApplication().sqlca);
-                if ((object)lds_unique == null)
+                if (lds_unique == null)
                 {
                     lds_unique = new DBCursor("__DBVARPrefix_c1",
                                               new string[]{"   select street_id" +

@@ -14,8 +14,8 @@ public class c__f_get_action_id : PBFunction_Object
         PBLong ll_action_id = PBLong.DefaultValue;
         PBLong ll_next_id = PBLong.DefaultValue;
         IPBValue[] lv_into = new IPBValue[] { ll_action_id };
-        PBSQL.Select(PBSessionBase.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select next_action_id     from sr_parameters " }, (IPBValue[])null),
-            new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null, lv_into, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSessionBase.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select next_action_id     from sr_parameters " }, null),
+            new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, lv_into, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
         ll_action_id = (PBLong)lv_into[0];
         if ((bool)(PBSystemFunctions.IsNull(ll_action_id) | ll_action_id < new PBLong(1)))
         {

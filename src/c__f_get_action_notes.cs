@@ -35,7 +35,7 @@ public class c__f_get_action_notes : Sybase.PowerBuilder.PBFunction_Object {
                 "    and (sr_comments.key_class = 'Y' or sr_comments.key_class = 'A') " +
                     "  order by sr_comments.key_time asc "}, new Sybase.PowerBuilder.IPBValue[] {
                 ls_action_id}, c__traveller.GetCurrentApplication().sqlca);
-        Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dyn_c1);
+        Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dyn_c1);
         // ll_cnt holds the SQLCode of the last fetch; the loop stops on the first nonzero code,
         // whether that is end of data or an error.
         while (ll_cnt == new Sybase.PowerBuilder.PBInt(0)) {
@@ -48,7 +48,7 @@ public class c__f_get_action_notes : Sybase.PowerBuilder.PBFunction_Object {
                     ls_comment,
                     ls_surname,
                     ls_given_names};
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dyn_c1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dyn_c1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -93,7 +93,7 @@ public class c__f_get_action_notes : Sybase.PowerBuilder.PBFunction_Object {
             // Example: "03-Mar-21 @ 09:15 AM by Jo Smith", CRLF, then the note, CRLF.
             ls_ret = ls_ret + new Sybase.PowerBuilder.PBString(" by ") + ls_given_names + new Sybase.PowerBuilder.PBString(" ") + ls_surname + new Sybase.PowerBuilder.PBString("\r\n") + ls_comment + new Sybase.PowerBuilder.PBString("\r\n");
         }
-        Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dyn_c1);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dyn_c1);
         return ls_ret;
     }
 }

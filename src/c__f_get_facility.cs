@@ -33,7 +33,7 @@ public class c__f_get_facility : Sybase.PowerBuilder.PBFunction_Object {
                     "   where sr_req_facilities.request_id = ",
                 " "}, new Sybase.PowerBuilder.IPBValue[] {
                 ll_request_id}, transobj);
-        Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dyn_c1);
+        Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dyn_c1);
         lv_values = new Sybase.PowerBuilder.IPBValue[] {
                 ls_facility_name,
                 ls_code_desc,
@@ -45,7 +45,7 @@ public class c__f_get_facility : Sybase.PowerBuilder.PBFunction_Object {
                 ls_postcode};
         // Only the first row is fetched, so when a request has several facilities the one returned
         // depends on the row order the database gives.
-        Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dyn_c1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+        Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dyn_c1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
                 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
                 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -72,7 +72,7 @@ public class c__f_get_facility : Sybase.PowerBuilder.PBFunction_Object {
         ls_postcode = (Sybase.PowerBuilder.PBString)lv_values[7];
         // If no row is found, the fetch leaves the variables at their defaults, and the null
         // checks below turn any null into an empty string.
-        Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dyn_c1);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dyn_c1);
         // Each part is changed from null to empty before the concatenation, since a single null
         // would make the whole address null.
         if ((Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_facility_name)).Value) {

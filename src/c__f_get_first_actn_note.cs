@@ -28,16 +28,16 @@ public class c__f_get_first_actn_note : Sybase.PowerBuilder.PBFunction_Object {
                         "  and key_type in ('Notes','General') " +
                         "  order by key_time desc "}, new Sybase.PowerBuilder.IPBValue[] {
                     ls_act_id}, transobj);
-            Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dyn_c2);
+            Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dyn_c2);
             lv_values = new Sybase.PowerBuilder.IPBValue[] {
                     ls_notes};
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dyn_c2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dyn_c2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {
                     Sybase.PowerBuilder.PBDataType.String}, lv_values);
             // If there is no matching comment, ls_notes keeps its default value. ls_ret is never
             // returned.
             ls_notes = (Sybase.PowerBuilder.PBString)lv_values[0];
-            Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dyn_c2);
+            Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dyn_c2);
         } else {
             dyn_c1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] {
                     "   select comment_txt " +
@@ -47,14 +47,14 @@ public class c__f_get_first_actn_note : Sybase.PowerBuilder.PBFunction_Object {
                         "  and key_type in ('Notes','General') " +
                         "  order by key_time asc "}, new Sybase.PowerBuilder.IPBValue[] {
                     ls_act_id}, transobj);
-            Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dyn_c1);
+            Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dyn_c1);
             lv_values = new Sybase.PowerBuilder.IPBValue[] {
                     ls_notes};
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dyn_c1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dyn_c1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {
                     Sybase.PowerBuilder.PBDataType.String}, lv_values);
             ls_notes = (Sybase.PowerBuilder.PBString)lv_values[0];
-            Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dyn_c1);
+            Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dyn_c1);
         }
         return ls_notes;
     }

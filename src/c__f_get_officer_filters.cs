@@ -51,14 +51,14 @@ public class c__f_get_officer_filters : PBFunction_Object
         " "}, new IPBValue[]{officer_code}, c__traveller.GetCurrentApplication().sqlca);if (c1 == null) { c1 = new DBCursor("__DBVARPrefix_c1", new string[]{
         "   select group_code from sr_serv_offs where officer_code = ", 
         " "}, new IPBValue[]{officer_code}, c__traveller.GetCurrentApplication().sqlca);}
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
         do
         {
             fetch_values = new IPBValue[]{
             sgroup};
             // The loop ends on any non-zero SQLCode: 100 at the end of the rows, or an error.
             // Either way, only the rows fetched before that point are kept.
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[]{
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[]{
             new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{
             PBDataType.String}, fetch_values);
             sgroup = (PBString)fetch_values[0];
@@ -75,14 +75,14 @@ public class c__f_get_officer_filters : PBFunction_Object
             }
         }
         while(true);
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
         #endregion
         // Builds one "?" placeholder per group, matched in order by an argument in sql_args. For
         // three groups this gives "?, ?, ?" with args [g1, g2, g3]. The codes go in as bound
         // arguments, never as SQL text.
-        if (PBSystemFunctions.UpperBound((PBArray)group_list) > new PBInt(0))
+        if (PBSystemFunctions.UpperBound(group_list) > new PBInt(0))
         {
-            for(group_cnt = 1; group_cnt <= PBSystemFunctions.UpperBound((PBArray)group_list); group_cnt++)
+            for(group_cnt = 1; group_cnt <= PBSystemFunctions.UpperBound(group_list); group_cnt++)
             {
                 if (group_cnt == new PBInt(1))
                 {
@@ -116,7 +116,7 @@ filter_type = :filter_type  */
             "   select filter_no,filter_type,filter_share,filter_name,filter_data    from sr_filters    where ((user_id = ", 
             " and filter_share = 'P')or    (filter_share in ('E','G')))and    filter_type = ", 
             " "}, new IPBValue[]{user_id, filter_type}, c__traveller.GetCurrentApplication().sqlca);}
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c2);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, c2);
             do
             {
                 // Values are bound by position: the filter_type column goes into "name" and the
@@ -128,7 +128,7 @@ filter_type = :filter_type  */
                 share, 
                 slist, 
                 sdata};
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c2, new DBStatement(new DBOutputVarInfo[]{
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, c2, new DBStatement(new DBOutputVarInfo[]{
                 new DBOutputVarInfo(false), 
                 new DBOutputVarInfo(false), 
                 new DBOutputVarInfo(false), 
@@ -149,7 +149,7 @@ filter_type = :filter_type  */
                     lfil_det.filter_share = share;
                     lfil_det.filter_name = slist;
                     lfil_det.filter_data = sdata;
-                    filter_det.filter_det[filter_det.filter_det.Extend((int)ncount)] = (c__filter_details)PBSystemFunctions.PBClone(lfil_det);
+                    filter_det.filter_det[filter_det.filter_det.Extend((int)ncount)] = PBSystemFunctions.PBClone(lfil_det);
                 }
                 if (c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))
                 {
@@ -157,7 +157,7 @@ filter_type = :filter_type  */
                 }
             }
             while(true);
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c2);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, c2);
             #endregion
         }
         else
@@ -171,12 +171,12 @@ filter_type = :filter_type  */
             // A dynamic cursor is needed because the number of placeholders depends on how many
             // groups the officer has.
             my_cursor = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
-            PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, sql1.Value, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, sql1.Value, c__traveller.GetCurrentApplication().sqlca);
             if (my_cursor == null)
             {
                 my_cursor = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
             }
-            PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor, new DBStatement("__DBVARPrefix_my_cursor"), sql_args.ToArray());
+            PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, my_cursor, new DBStatement("__DBVARPrefix_my_cursor"), sql_args.ToArray());
             do
             {
                 // sgroup is reused here to receive each row's group_code. Its placeholder text is
@@ -188,7 +188,7 @@ filter_type = :filter_type  */
                 slist, 
                 sgroup, 
                 sdata};
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[]{
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[]{
                 new DBOutputVarInfo(false), 
                 new DBOutputVarInfo(false), 
                 new DBOutputVarInfo(false), 
@@ -213,7 +213,7 @@ filter_type = :filter_type  */
                     lfil_det.filter_name = slist;
                     lfil_det.group_code = sgroup;
                     lfil_det.filter_data = sdata;
-                    filter_det.filter_det[filter_det.filter_det.Extend((int)ncount)] = (c__filter_details)PBSystemFunctions.PBClone(lfil_det);
+                    filter_det.filter_det[filter_det.filter_det.Extend((int)ncount)] = PBSystemFunctions.PBClone(lfil_det);
                 }
                 if (c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))
                 {
@@ -221,7 +221,7 @@ filter_type = :filter_type  */
                 }
             }
             while(true);
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, my_cursor);
         }
         return filter_det;
     }

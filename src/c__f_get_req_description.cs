@@ -25,20 +25,20 @@ public class c__f_get_req_description : Sybase.PowerBuilder.PBFunction_Object
 		s_description = new Sybase.PowerBuilder.PBString("");
 		// The request id is bound as a parameter; ordering by part number is what puts the parts
 		// back in their written sequence.
-		__DBCursor__ = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c9", new string[]{"   select part_text    from " + "sr_req_det_texts    where request_id = ","    " + "order by request_id,part_no asc "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)request_id}, c__traveller.GetCurrentApplication().sqlca);
+		__DBCursor__ = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c9", new string[]{"   select part_text    from " + "sr_req_det_texts    where request_id = ","    " + "order by request_id,part_no asc "}, new Sybase.PowerBuilder.IPBValue[]{request_id}, c__traveller.GetCurrentApplication().sqlca);
 		if (__DBCursor__ == null)
 		{
 		// PRECOMPILER_CONTINUE
-			__DBCursor__ = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c9", new string[]{"   select part_text    from " + "sr_req_det_texts    where request_id = ","    " + "order by request_id,part_no asc "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)request_id}, c__traveller.GetCurrentApplication().sqlca);
+			__DBCursor__ = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c9", new string[]{"   select part_text    from " + "sr_req_det_texts    where request_id = ","    " + "order by request_id,part_no asc "}, new Sybase.PowerBuilder.IPBValue[]{request_id}, c__traveller.GetCurrentApplication().sqlca);
 		}
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __DBCursor__);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __DBCursor__);
 		// l_code starts at its default of zero, so the loop runs at least one fetch; any non-zero
 		// SQLCode, such as end of rows or an error, ends it.
 		while((int)l_code == 0)
 		{
 		// PRECOMPILER_CONTINUE
-			Sybase.PowerBuilder.IPBValue[] __outvars__ = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)s_text};
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __DBCursor__, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{(Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.String}, __outvars__);
+			Sybase.PowerBuilder.IPBValue[] __outvars__ = new Sybase.PowerBuilder.IPBValue[]{s_text};
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __DBCursor__, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, __outvars__);
 			s_text = (Sybase.PowerBuilder.PBString)__outvars__[0];
 			// SQLCode is read right after the fetch, before anything else can touch the shared
 			// transaction object.
@@ -56,7 +56,7 @@ public class c__f_get_req_description : Sybase.PowerBuilder.PBFunction_Object
 		}
 		// The cursor is closed on every path out of the loop, whether rows ran out or the fetch
 		// failed.
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __DBCursor__);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __DBCursor__);
 		return s_description;
 	}
 

@@ -26,24 +26,24 @@ l_code = Sybase.PowerBuilder.PBLong.DefaultValue;
     		// Parameters and ordering match the description query; only the table differs, so a
     		// change to one usually belongs in both.
     		__DBCursor__ = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] {"   select part_text    from " + "sr_req_inst_texts    where request_id = ", 
-    		"    " + "order by request_id,part_no asc "} , new Sybase.PowerBuilder.IPBValue[] {(Sybase.PowerBuilder.IPBValue)request_id} , c__traveller.GetCurrentApplication().sqlca) ;
+    		"    " + "order by request_id,part_no asc "} , new Sybase.PowerBuilder.IPBValue[] {request_id} , c__traveller.GetCurrentApplication().sqlca) ;
     		if (__DBCursor__ == null)
 			{
 				// PRECOMPILER_CONTINUE
 				__DBCursor__ = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] {"   select part_text    from " + "sr_req_inst_texts    where request_id = ", 
-    		"    " + "order by request_id,part_no asc "} , new Sybase.PowerBuilder.IPBValue[] {(Sybase.PowerBuilder.IPBValue)request_id} , c__traveller.GetCurrentApplication().sqlca);
+    		"    " + "order by request_id,part_no asc "} , new Sybase.PowerBuilder.IPBValue[] {request_id} , c__traveller.GetCurrentApplication().sqlca);
 			}
-    		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __DBCursor__);
+    		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __DBCursor__);
     		// The loop relies on l_code defaulting to zero so that the first fetch always happens;
     		// a non-zero SQLCode from end of data or an error stops it.
-    		while ((int)l_code == (int)0)
+    		while ((int)l_code == 0)
 			{
 				// PRECOMPILER_CONTINUE
-				Sybase.PowerBuilder.IPBValue[] __outvars__ = new Sybase.PowerBuilder.IPBValue[] {(Sybase.PowerBuilder.IPBValue)s_text} ;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __DBCursor__, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)} , Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {(Sybase.PowerBuilder.PBDataType)Sybase.PowerBuilder.PBDataType.String} , __outvars__ );
+				Sybase.PowerBuilder.IPBValue[] __outvars__ = new Sybase.PowerBuilder.IPBValue[] {s_text} ;
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __DBCursor__, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)} , Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String} , __outvars__ );
 				s_text = (Sybase.PowerBuilder.PBString)__outvars__[0];
 				l_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-				if ((int)l_code == (int)0)
+				if ((int)l_code == 0)
 				{
 					// PRECOMPILER_CONTINUE
 					if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)s_text))
@@ -56,7 +56,7 @@ l_code = Sybase.PowerBuilder.PBLong.DefaultValue;
 			}
     		// Closing here covers both normal end of rows and a failed fetch, since either one
     		// leaves the loop.
-    		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __DBCursor__);
+    		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __DBCursor__);
     		return s_instruction;
 }
 

@@ -52,7 +52,7 @@ order by sr_comments.key_time desc  */
         "    and sr_comments.key_class = 'R'    order by sr_comments.key_time desc "}, new IPBValue[]{ls_row}, c__traveller.GetCurrentApplication().sqlca);if (dbmtk_cursor1 == null) { dbmtk_cursor1 = new DBCursor("__DBVARPrefix_c1", new string[]{
         "   select sr_comments.key_date,sr_comments.key_time,sr_comments.responsible_code,sr_comments.co"+"mment_txt,sr_responsible.surname,sr_responsible.given_names    from sr_comments,sr_responsible   "+" where sr_comments.responsible_code = sr_responsible.responsible_code    and sr_comments.key_code "+"= ", 
         "    and sr_comments.key_class = 'R'    order by sr_comments.key_time desc "}, new IPBValue[]{ls_row}, c__traveller.GetCurrentApplication().sqlca);}
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbmtk_cursor1);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, dbmtk_cursor1);
         // sqlcode starts at 0, so the first fetch always runs. The loop stops on the first
         // non-zero code, which is 100 at the end of the rows or an error.
         for(; sqlcode == new PBInt(0); )
@@ -64,7 +64,7 @@ order by sr_comments.key_time desc  */
             ls_ic_comment, 
             ls_f_name, 
             ls_l_name};
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, dbmtk_cursor1, new DBStatement(new DBOutputVarInfo[]{
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbmtk_cursor1, new DBStatement(new DBOutputVarInfo[]{
             new DBOutputVarInfo(false), 
             new DBOutputVarInfo(false), 
             new DBOutputVarInfo(false), 
@@ -108,7 +108,7 @@ order by sr_comments.key_time desc  */
             ls_uname = ls_uname + " by " + ls_l_name + " " + ls_f_name + "\r\n" + ls_ic_comment + "\r\n";
         }
         #endregion
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, dbmtk_cursor1);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, dbmtk_cursor1);
         return ls_uname;
     }
 

@@ -25,7 +25,7 @@ Sybase.PowerBuilder.PBString ls_text;
 
     l_ctr = (Sybase.PowerBuilder.PBInt)Sybase.PowerBuilder.PBSystemFunctions.Pos(source, separator);
 
-    if ((int)l_ctr == (int)0)
+    if ((int)l_ctr == 0)
     {
     // PRECOMPILER_CONTINUE
         ls_text = source;
@@ -34,11 +34,11 @@ Sybase.PowerBuilder.PBString ls_text;
     else
     {
     // PRECOMPILER_CONTINUE
-        ls_text = Sybase.PowerBuilder.PBSystemFunctions.Left(source, (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBLong)l_ctr - (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBInt)1)));
+        ls_text = Sybase.PowerBuilder.PBSystemFunctions.Left(source, ((Sybase.PowerBuilder.PBLong)l_ctr - (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBInt)1)));
 
         // Example: source "a,b,c" with separator "," gives l_ctr 2, returns "a" and leaves "b,c"
         // in source.
-        source = Sybase.PowerBuilder.PBSystemFunctions.Mid(source, (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBLong)l_ctr + (Sybase.PowerBuilder.PBLong)l_len));
+        source = Sybase.PowerBuilder.PBSystemFunctions.Mid(source, ((Sybase.PowerBuilder.PBLong)l_ctr + (Sybase.PowerBuilder.PBLong)l_len));
     }
 
     return ls_text;

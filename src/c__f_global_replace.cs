@@ -36,7 +36,7 @@ Sybase.PowerBuilder.PBLong l_len;
         source = Sybase.PowerBuilder.PBSystemFunctions.Replace(source, l_pos, l_len, replace_with);
         // Example: "aXbX" with "X" replaced by "YY" finds 2, gives "aYYbX", then searches from 4
         // and finds 5.
-        l_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(source, look_for, (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBLong)l_pos + (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBSystemFunctions.Len(replace_with)));
+        l_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(source, look_for, (l_pos + Sybase.PowerBuilder.PBSystemFunctions.Len(replace_with)));
     }
 
     return source;

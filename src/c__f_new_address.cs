@@ -106,7 +106,7 @@ public class c__f_new_address: PBFunction_Object
 			}
 			// The result is cloned so the returned structure is separate from the callee's
 			// instance.
-			@st_ws_result = (c__ws_result)PBSystemFunctions.PBClone(c__f_create_new_address.f_create_new_address(@llSid, @lsHouseNo, @lsSuffix, @lsStreet, @lsType, @lsLoc, @lsPostcode, @lsProp, @lsRoadType, @lsXCoord, @lsYCoord));
+			@st_ws_result = PBSystemFunctions.PBClone(c__f_create_new_address.f_create_new_address(@llSid, @lsHouseNo, @lsSuffix, @lsStreet, @lsType, @lsLoc, @lsPostcode, @lsProp, @lsRoadType, @lsXCoord, @lsYCoord));
 			// call f_create_new_address to get new/existing sr_new_address entry
 		}
 		else
@@ -115,7 +115,7 @@ public class c__f_new_address: PBFunction_Object
 			@lvSelectInto = new IPBValue[] {@lsHouseNoOld, @lsSuffixOld, @llSidOld, @lsStreetOld, @lsTypeOld, @lsLocOld, @lsPostcodeOld, @lsPropOld, @lsRoadTypeOld};
 			// This loads the stored row for the address id. Its values are compared below to
 			// decide between building a new entry and an in-place update.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				"select house_number,house_no_suffix,street_id,street_name,type_name,   locality_name,postcode,property_no,road_type_code     from sr_new_address    where address_id = ",
 				" "}, new IPBValue[] {@a_addr_id}), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -145,7 +145,7 @@ public class c__f_new_address: PBFunction_Object
 			if (@lsHouseNo != @lsHouseNoOld || @lsSuffix != @lsSuffixOld || @lsStreet != @lsStreetOld || @lsType != @lsTypeOld || @lsLoc != @lsLocOld)
 			{
 				// create a new sr_new_address entry
-				@st_ws_result = (c__ws_result)PBSystemFunctions.PBClone(c__f_create_new_address.f_create_new_address(@llSid, @lsHouseNo, @lsSuffix, @lsStreet, @lsType, @lsLoc, @lsPostcode, @lsProp, @lsRoadType, @lsXCoord, @lsYCoord));
+				@st_ws_result = PBSystemFunctions.PBClone(c__f_create_new_address.f_create_new_address(@llSid, @lsHouseNo, @lsSuffix, @lsStreet, @lsType, @lsLoc, @lsPostcode, @lsProp, @lsRoadType, @lsXCoord, @lsYCoord));
 			}
 			else
 			{
@@ -226,7 +226,7 @@ public class c__f_new_address: PBFunction_Object
 					// All three columns are always written together. Fields left empty were
 					// already filled from the stored row above, so only the changed ones take new
 					// values.
-					PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[] {
+					PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[] {
 						"update sr_new_address    SET postcode = ",
 						",   property_no = ",
 						",   road_type_code = ",
@@ -234,7 +234,7 @@ public class c__f_new_address: PBFunction_Object
 						")"}, new IPBValue[] {@lsPostcode, @lsProp, @lsRoadType, @a_addr_id}), new IPBValue[] {@lsPostcode, @lsProp, @lsRoadType, @a_addr_id}, c__traveller.GetCurrentApplication().sqlca);
 					if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))
 					{
-						PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						// On success the status carries the address id itself. On failure it is -1
 						// and the message holds the database error text.
 						@st_ws_result.ws_status = @a_addr_id;
@@ -244,7 +244,7 @@ public class c__f_new_address: PBFunction_Object
 					{
 						@st_ws_result.ws_status = new PBLong(-1);
 						@st_ws_result.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-						PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 				}
 			}

@@ -124,9 +124,9 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 			}
 
-			portal_values = new IPBValue[] { ((IPBValue)email_addr), ((IPBValue)password_for_user), ((IPBValue)active_ind), ((IPBValue)user_type), ((IPBValue)portal_id), ((IPBValue)li_name_id), ((IPBValue)userror), ((IPBValue)exp_source), ((IPBValue)postalcode) };
+			portal_values = new IPBValue[] { email_addr, password_for_user, active_ind, user_type, portal_id, li_name_id, userror, exp_source, postalcode };
 
-			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select email_address,password,active_ind,user_type,portal_id,name_id,quest_no,quest_answer,user_address     from sr_portal_user    WHERE email_address = ", " collate SQL_Latin1_General_CP1_CS_AS "}, new IPBValue[]{((IPBValue)user_id)}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{((IPBValue)user_id)}, portal_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Decimal, PBDataType.Long, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select email_address,password,active_ind,user_type,portal_id,name_id,quest_no,quest_answer,user_address     from sr_portal_user    WHERE email_address = ", " collate SQL_Latin1_General_CP1_CS_AS "}, new IPBValue[]{user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{user_id}, portal_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Decimal, PBDataType.Long, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
 			email_addr = (PBString)portal_values[0];
 
@@ -148,9 +148,9 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0))) {
 
-				portal_values = new IPBValue[] { ((IPBValue)email_addr), ((IPBValue)password_for_user), ((IPBValue)active_ind), ((IPBValue)user_type), ((IPBValue)portal_id), ((IPBValue)li_name_id), ((IPBValue)userror), ((IPBValue)exp_source), ((IPBValue)postalcode) };
+				portal_values = new IPBValue[] { email_addr, password_for_user, active_ind, user_type, portal_id, li_name_id, userror, exp_source, postalcode };
 
-				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select email_address,password,active_ind,user_type,portal_id,name_id,quest_no,quest_answer,user_address     from sr_portal_user    WHERE email_address = ", " "}, new IPBValue[]{((IPBValue)user_id)}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{((IPBValue)user_id)}, portal_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Decimal, PBDataType.Long, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select email_address,password,active_ind,user_type,portal_id,name_id,quest_no,quest_answer,user_address     from sr_portal_user    WHERE email_address = ", " "}, new IPBValue[]{user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{user_id}, portal_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Decimal, PBDataType.Long, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
 				email_addr = (PBString)portal_values[0];
 
@@ -196,7 +196,7 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 			}
 
-			li_obj = (c__hash_chk)PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(password_for_user));
+			li_obj = PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(password_for_user));
 
 			i_ptr = new PBInt(1);
 
@@ -236,9 +236,9 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 			dw_hold.s_sec_quest_answer = exp_source;
 
-			name_values = new IPBValue[] { ((IPBValue)surname), ((IPBValue)given_names), ((IPBValue)company_name), ((IPBValue)pref_title), ((IPBValue)tel_num), ((IPBValue)email_addr) };
+			name_values = new IPBValue[] { surname, given_names, company_name, pref_title, tel_num, email_addr };
 
-			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select surname,given_names,company_name,pref_title,telephone,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[]{((IPBValue)li_name_id)}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{((IPBValue)li_name_id)}, name_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select surname,given_names,company_name,pref_title,telephone,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[]{li_name_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{li_name_id}, name_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
 			surname = (PBString)name_values[0];
 
@@ -310,7 +310,7 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 			}
 
-			c__traveller.closehandle((PBULong)(g_module));
+			c__traveller.closehandle(g_module);
 
 			dw_hold.s_user_id = user_id;
 
@@ -342,7 +342,7 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 			//  This is Merit login.
 
-			i_login_rtn = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			i_login_rtn = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 
 			validated = i_login_rtn.validated;
 

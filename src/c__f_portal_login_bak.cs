@@ -32,7 +32,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 		PBULong logon_provider = (PBULong)new PBInt(0);
 
 		PBBoundedStringArray hex_chars = new PBBoundedStringArray(new PBArray.ArrayBounds(new int[] { 1, 16 }), new PBString[] { new PBString("0"), new PBString("1"), new PBString("2"), new PBString("3"), new PBString("4"), new PBString("5"), new PBString("6"), new PBString("7"), new PBString("8"), new PBString("9"), new PBString("a"), new PBString("b"), new PBString("c"), new PBString("d"), new PBString("e"), new PBString("f") });
-		PBBoundedCharArray hex_chars_enum = (PBBoundedCharArray)((PBArray)hex_chars).ToBounded(typeof(PBChar), new PBArray.ArrayBounds(new int[] { 0, 15 }));
+		PBBoundedCharArray hex_chars_enum = (PBBoundedCharArray)(hex_chars).ToBounded(typeof(PBChar), new PBArray.ArrayBounds(new int[] { 0, 15 }));
 
 		PBULong fileHandle = PBULong.DefaultValue;
 
@@ -113,7 +113,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 
 			//Get the crm_user field on the sr_responsible table in Merit/CRM
 			crm_values = new IPBValue[] { n_crm_user };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(
 					new DBStatement(new string[] { "select crm_user     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }),
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
@@ -211,7 +211,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 		if ((bool)(!b_check_result | ntauth == new PBString("Y") & b_check_result == new PBBoolean(false))) 
 		{
 			password_values = new IPBValue[] { n_login_id, n_password, n_active_flag };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(
 					new DBStatement(new string[] { "select login_id,password,active_flag     from pb_user    WHERE login_id = ", " collate SQL_Latin1_General_CP1_CS_AS " }, new IPBValue[] { user_id }),
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
@@ -227,7 +227,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 			{
 				//Retry the select without the case sensitive collation
 				password_values = new IPBValue[] { n_login_id, n_password, n_active_flag };
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(
 						new DBStatement(new string[] { "select login_id,password,active_flag     from pb_user    WHERE login_id = ", " " }, new IPBValue[] { user_id }),
 						new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
@@ -310,7 +310,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 		{
 
 			user_values = new IPBValue[] { n_login_id, n_password, n_active_flag };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(
 					new DBStatement(new string[] { "select login_id,password,active_flag     from pb_user    WHERE login_id = ", " " }, new IPBValue[] { user_id }),
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
@@ -338,7 +338,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 
 		//Go fetch information for the valid login
 		user_values = new IPBValue[] { dw_login_name, n_surname, n_given_names, n_responsible_code, n_class_code, n_security_group, n_terminate_ind };
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(
 				new DBStatement(new string[] { "select responsible_code,surname,given_names,responsible_code,class_code,security_group,terminate_ind     from sr_responsible    WHERE Upper (user_id)= Upper (", ")" }, new IPBValue[] { user_id }),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.DB;
 /// A global function that builds every timer for a newly created service request action. It writes
 /// the due timer, one timer per active escalation level, and optional warning timers.
 /// </summary>
-[PBGroup("f_rs_act_new_timer", c__f_rs_act_new_timer.FunctionGroup, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string) null)]
+[PBGroup("f_rs_act_new_timer", c__f_rs_act_new_timer.FunctionGroup, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_act_new_timer : PBFunction_Object
 {
   internal const PBGroupType FunctionGroup = PBGroupType.Function;
@@ -89,7 +89,7 @@ public class c__f_rs_act_new_timer : PBFunction_Object
       // The function code is then dropped.
       oride_ind = new PBString("N");
       IPBValue[] orideOutputs = new IPBValue[] { oride_ind };
-      IntPtr orideSession = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+      IntPtr orideSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
       string[] orideSql = new string[]
       {
         "select oride_ind     from sr_request_fncts    where service_code = ",
@@ -132,7 +132,7 @@ public class c__f_rs_act_new_timer : PBFunction_Object
       esc4_over_days, esc4_over_hrs, esc4_esc_ind,
       esc5_over_days, esc5_over_hrs, esc5_esc_ind
     };
-    IntPtr escSession = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+    IntPtr escSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     string[] escSql = new string[]
     {
       "select if_over_days,if_over_hrs,if_under_days,if_under_hrs,escalation_ind,esc2_over_days,esc2_over_hrs,   esc2_esc_ind,esc3_over_days,esc3_over_hrs,esc3_esc_ind,esc4_over_days,esc4_over_hrs,esc4_esc_ind,   esc5_over_days,esc5_over_hrs,esc5_esc_ind     from sr_actn_reqd_code    where service_code = ",
@@ -187,7 +187,7 @@ public class c__f_rs_act_new_timer : PBFunction_Object
         esc4_over_days, esc4_over_hrs, esc4_esc_ind,
         esc5_over_days, esc5_over_hrs, esc5_esc_ind
       };
-      IntPtr retrySession = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+      IntPtr retrySession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
       string[] retrySql = new string[]
       {
         "select if_over_days,if_over_hrs,if_under_days,if_under_hrs,escalation_ind,esc2_over_days,esc2_over_hrs,   esc2_esc_ind,esc3_over_days,esc3_over_hrs,esc3_esc_ind,esc4_over_days,esc4_over_hrs,esc4_esc_ind,   esc5_over_days,esc5_over_hrs,esc5_esc_ind     from sr_actn_reqd_code    where service_code = ",
@@ -308,7 +308,7 @@ public class c__f_rs_act_new_timer : PBFunction_Object
     // the levels before it, so every escalation timer falls at or after the previous one. Levels
     // marked "N" add nothing and write no timer.
     index = new PBInt(1);
-    while ((bool)(index <= (PBInt) PBSystemFunctions.UpperBound((PBAny)(PBArray) esc_list)))
+    while ((bool)(index <= (PBInt) PBSystemFunctions.UpperBound((PBAny)esc_list)))
     {
       c__s_actionreq_esc current = (c__s_actionreq_esc)(object)((PBArray) esc_list)[(PBLong) index];
       if (!(bool)(current.esc_ind == new PBString("N")))

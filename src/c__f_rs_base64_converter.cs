@@ -27,12 +27,12 @@ public class c__f_rs_base64_converter : PBFunction_Object {
                     // Only the first letter of as_type matters, case-insensitively: "D" decodes
                     // as_string into ab_blob; any other value, including an empty one, encodes
                     // ab_blob into as_string.
-                    if ((bool)((bool)(PBSystemFunctions.Upper(PBSystemFunctions.Left(as_type, (PBLong)(new PBInt(1)))) == new PBString("D"))))
+                    if ((bool)(PBSystemFunctions.Upper(PBSystemFunctions.Left(as_type, (PBLong)(new PBInt(1)))) == new PBString("D")))
                     {
-                        ab_blob.AssignFrom((PBBlob)(((PBExtObject)(lole_base64)).__invoke_method(new PBString("decodearr"), (PBUInt)(new PBUInt(1)), new PBUnboundedAnyArray(new PBAny[]{as_string}), (PBBoolean)(PBBoolean.True))));
+                        ab_blob.AssignFrom((PBBlob)(lole_base64.__invoke_method(new PBString("decodearr"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[]{as_string}), PBBoolean.True)));
                     }
                     else {
-                        as_string = (PBString)(((PBExtObject)(lole_base64)).__invoke_method(new PBString("encodearr"), (PBUInt)(new PBUInt(1)), new PBUnboundedAnyArray(new PBAny[]{ab_blob}), (PBBoolean)(PBBoolean.True)));
+                        as_string = (PBString)(lole_base64.__invoke_method(new PBString("encodearr"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[]{ab_blob}), PBBoolean.True));
                     }
                     // connectToNewObject returns 0 on success, so ll_obj is moved to 1 to serve as
                     // the success flag checked after the finally block.
@@ -99,8 +99,8 @@ public class c__f_rs_base64_converter : PBFunction_Object {
         finally {
             // Runs on success and failure alike, so the OLE object is always released once
             // created.
-            if ((bool)(PBSystemFunctions.IsValid((PBPowerObject)lole_base64))) {
-                ((IPBSession)PBSession.CurrentSession).DestroyObject((System.Object)lole_base64);
+            if ((bool)(PBSystemFunctions.IsValid(lole_base64))) {
+                ((IPBSession)PBSession.CurrentSession).DestroyObject(lole_base64);
             }
         }
         // Success path: ll_obj was set to 1 only after a conversion completed, so the caller gets

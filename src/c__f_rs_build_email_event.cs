@@ -63,14 +63,14 @@ public class c__f_rs_build_email_event : PBFunction_Object
 			"   select udf_no,order_no,udf_name,udf_type    from sr_serv_udf    where service_code = ",
 			"    and request_code = '*ALL*'    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'N'    and udf_type not in ('C','E')   order by order_no asc "},
 			new IPBValue[]{ls_service}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_udfs);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, cdbc_udfs);
 		ll_row = (PBLong)new PBInt(0);
 		// Fetching stops at the first non-zero SQLCode, so 100 (no more rows) and an error both
 		// end the loop; only a successful fetch adds an entry.
 		while ((bool)(ll_row == (PBLong)new PBInt(0)))
 		{
 			lva_fetch = new IPBValue[]{ii_udf_no, ii_order_no, ls_udf_name, ls_udf_type};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_udfs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String}, lva_fetch);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, cdbc_udfs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String}, lva_fetch);
 			ii_udf_no = (PBInt)lva_fetch[0];
 			ii_order_no = (PBInt)lva_fetch[1];
 			ls_udf_name = (PBString)lva_fetch[2];
@@ -89,7 +89,7 @@ public class c__f_rs_build_email_event : PBFunction_Object
 				((PBArray)lsa_udf_data_value)[lsa_udf_data_value.Extend((int)ll_max_udf)] = new PBString("");
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_udfs);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, cdbc_udfs);
 
 		// Request-level definitions: the request matches exactly while the function is still the
 		// "*ALL*" wildcard. Entries are appended after the service-level ones.
@@ -98,12 +98,12 @@ public class c__f_rs_build_email_event : PBFunction_Object
 			"    and request_code = ",
 			"    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'N'    and udf_type not in ('C','E')   order by order_no asc "},
 			new IPBValue[]{ls_service, ls_request}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_udfs_2);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, cdbc_udfs_2);
 		ll_row = (PBLong)new PBInt(0);
 		while ((bool)(ll_row == (PBLong)new PBInt(0)))
 		{
 			lva_fetch = new IPBValue[]{ii_udf_no, ii_order_no, ls_udf_name, ls_udf_type};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_udfs_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String}, lva_fetch);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, cdbc_udfs_2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String}, lva_fetch);
 			ii_udf_no = (PBInt)lva_fetch[0];
 			ii_order_no = (PBInt)lva_fetch[1];
 			ls_udf_name = (PBString)lva_fetch[2];
@@ -120,7 +120,7 @@ public class c__f_rs_build_email_event : PBFunction_Object
 				((PBArray)lsa_udf_data_value)[lsa_udf_data_value.Extend((int)ll_max_udf)] = new PBString("");
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_udfs_2);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, cdbc_udfs_2);
 
 		// Function-level definitions match all three codes exactly.
 		cdbc_udfs_3 = new DBCursor("__DBVARPrefix_c9", new string[]{
@@ -129,12 +129,12 @@ public class c__f_rs_build_email_event : PBFunction_Object
 			"    and function_code = ",
 			"    and active_ind = 'Y'    and act_level_ind = 'N'    and udf_type not in ('C','E')   order by order_no asc "},
 			new IPBValue[]{ls_service, ls_request, ls_function}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_udfs_3);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, cdbc_udfs_3);
 		ll_row = (PBLong)new PBInt(0);
 		while ((bool)(ll_row == (PBLong)new PBInt(0)))
 		{
 			lva_fetch = new IPBValue[]{ii_udf_no, ii_order_no, ls_udf_name, ls_udf_type};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_udfs_3, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String}, lva_fetch);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, cdbc_udfs_3, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String}, lva_fetch);
 			ii_udf_no = (PBInt)lva_fetch[0];
 			ii_order_no = (PBInt)lva_fetch[1];
 			ls_udf_name = (PBString)lva_fetch[2];
@@ -151,7 +151,7 @@ public class c__f_rs_build_email_event : PBFunction_Object
 				((PBArray)lsa_udf_data_value)[lsa_udf_data_value.Extend((int)ll_max_udf)] = new PBString("");
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_udfs_3);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, cdbc_udfs_3);
 
 		// Build the UDF comments and values in the email.
 		for (ll_count = (PBLong)new PBInt(1) ; (bool)(ll_count <= ll_max_udf) ; ll_count += (PBLong)1)
@@ -162,7 +162,7 @@ public class c__f_rs_build_email_event : PBFunction_Object
 			{
 				lva_select = new IPBValue[]{ls_data_value};
 				lva_args = new IPBValue[]{ll_request_id, (PBInt)((PBArray)lia_order_no)[ll_count], (PBInt)((PBArray)lia_udf_no)[ll_count], (PBString)((PBArray)lsa_udf_level)[ll_count], (PBString)((PBArray)lsa_udf_type)[ll_count]};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
 					"select data_value     from sr_req_udf    where request_id = ",
 					" and    order_no = ",
 					" and    udf_no = ",
@@ -184,7 +184,7 @@ public class c__f_rs_build_email_event : PBFunction_Object
 		}
 
 		ls_data += ls_hdr + ls_crlf + new PBString("UDF Details") + ls_crlf + ls_hdr;
-		for (ll_count = (PBLong)new PBInt(1) ; (bool)(ll_count <= PBSystemFunctions.UpperBound((PBAny)(PBArray)lsa_udf_data_value)) ; ll_count += (PBLong)1)
+		for (ll_count = (PBLong)new PBInt(1) ; (bool)(ll_count <= PBSystemFunctions.UpperBound((PBAny)lsa_udf_data_value)) ; ll_count += (PBLong)1)
 		{
 			ls_data_value = (PBString)((PBArray)lsa_udf_data_value)[ll_count];
 			ls_udf_name = (PBString)((PBArray)lsa_udf_name)[ll_count];
@@ -210,12 +210,12 @@ public class c__f_rs_build_email_event : PBFunction_Object
 			"   select action_id from sr_assigned_to where request_id = ",
 			" "},
 			new IPBValue[]{ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_actions);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, cdbc_actions);
 		ll_row = (PBLong)new PBInt(0);
 		while ((bool)(ll_row == (PBLong)new PBInt(0)))
 		{
 			lva_fetch = new IPBValue[]{ll_action_id};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_actions, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lva_fetch);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, cdbc_actions, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lva_fetch);
 			ll_action_id = (PBLong)lva_fetch[0];
 			ll_row = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if ((bool)(ll_row == (PBLong)new PBInt(0)))
@@ -224,17 +224,17 @@ public class c__f_rs_build_email_event : PBFunction_Object
 				((PBArray)lla_actions)[lla_actions.Extend((int)ll_count)] = ll_action_id;
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_actions);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, cdbc_actions);
 
 		// The arrays are emptied and reused for action-level values. lsa_udf_name is not cleared,
 		// and the loop below does not read it.
 		ll_max_udf = (PBLong)new PBInt(0);
-		((PBArray)lsa_udf_data_value).AssignFrom((PBArray)nulllsa);
-		((PBArray)lsa_udf_type).AssignFrom((PBArray)nulllsa);
-		((PBArray)lsa_udf_level).AssignFrom((PBArray)nulllsa);
-		((PBArray)lia_udf_no).AssignFrom((PBArray)nullla);
-		((PBArray)lia_order_no).AssignFrom((PBArray)nullla);
-		for (ll_count = (PBLong)new PBInt(1) ; (bool)(ll_count <= PBSystemFunctions.UpperBound((PBAny)(PBArray)lla_actions)) ; ll_count += (PBLong)1)
+		lsa_udf_data_value.AssignFrom(nulllsa);
+		lsa_udf_type.AssignFrom(nulllsa);
+		lsa_udf_level.AssignFrom(nulllsa);
+		lia_udf_no.AssignFrom(nullla);
+		lia_order_no.AssignFrom(nullla);
+		for (ll_count = (PBLong)new PBInt(1) ; (bool)(ll_count <= PBSystemFunctions.UpperBound((PBAny)lla_actions)) ; ll_count += (PBLong)1)
 		{
 			ll_action_id = (PBLong)((PBArray)lla_actions)[ll_count];
 			// One cursor is opened and closed per action; values from every action are appended to
@@ -243,12 +243,12 @@ public class c__f_rs_build_email_event : PBFunction_Object
 				"   select data_value,udf_type,udf_no,order_no,act_level_ind    from sr_act_udf where action_id = ",
 				" "},
 				new IPBValue[]{ll_action_id}, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_act_udfs);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, cdbc_act_udfs);
 			ll_row = (PBLong)new PBInt(0);
 			while ((bool)(ll_row == (PBLong)new PBInt(0)))
 			{
 				lva_fetch = new IPBValue[]{ls_data_value, ls_udf_type, ii_udf_no, ii_order_no, ls_act_level_ind};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_act_udfs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int, PBDataType.String}, lva_fetch);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cdbc_act_udfs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int, PBDataType.String}, lva_fetch);
 				ls_data_value = (PBString)lva_fetch[0];
 				ls_udf_type = (PBString)lva_fetch[1];
 				ii_udf_no = (PBInt)lva_fetch[2];
@@ -266,10 +266,10 @@ public class c__f_rs_build_email_event : PBFunction_Object
 					((PBArray)lla_act_id)[lla_act_id.Extend((int)ll_max_udf)] = ll_action_id;
 				}
 			}
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_act_udfs);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, cdbc_act_udfs);
 		}
 
-		for (ll_count = (PBLong)new PBInt(1) ; (bool)(ll_count <= PBSystemFunctions.UpperBound((PBAny)(PBArray)lsa_udf_data_value)) ; ll_count += (PBLong)1)
+		for (ll_count = (PBLong)new PBInt(1) ; (bool)(ll_count <= PBSystemFunctions.UpperBound((PBAny)lsa_udf_data_value)) ; ll_count += (PBLong)1)
 		{
 			ls_data_value = (PBString)((PBArray)lsa_udf_data_value)[ll_count];
 			ls_act_level_ind = (PBString)((PBArray)lsa_udf_level)[ll_count];
@@ -283,7 +283,7 @@ public class c__f_rs_build_email_event : PBFunction_Object
 			{
 				lva_select = new IPBValue[]{ls_udf_name};
 				lva_args = new IPBValue[]{ls_service, ii_udf_no, ii_order_no, ls_udf_type};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
 					"select udf_name     from sr_serv_udf    where service_code = ",
 					"    and request_code = '*ALL*'    and function_code = '*ALL*'    and udf_no = ",
 					"    and order_no = ",
@@ -295,7 +295,7 @@ public class c__f_rs_build_email_event : PBFunction_Object
 			{
 				lva_select = new IPBValue[]{ls_udf_name};
 				lva_args = new IPBValue[]{ls_service, ls_request, ii_udf_no, ii_order_no, ls_udf_type};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
 					"select udf_name     from sr_serv_udf    where service_code = ",
 					"    and request_code = ",
 					"    and function_code = '*ALL*'    and udf_no = ",
@@ -308,7 +308,7 @@ public class c__f_rs_build_email_event : PBFunction_Object
 			{
 				lva_select = new IPBValue[]{ls_udf_name};
 				lva_args = new IPBValue[]{ls_service, ls_request, ls_function, ii_udf_no, ii_order_no, ls_udf_type};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
 					"select udf_name     from sr_serv_udf    where service_code = ",
 					"    and request_code = ",
 					"    and function_code = ",
@@ -387,12 +387,12 @@ public class c__f_rs_build_email_event : PBFunction_Object
 			"   select distinct (action_id)   from sr_assigned_to where request_id = ",
 			" "},
 			new IPBValue[]{ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_actions);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, cdbc_actions);
 		ll_row = (PBLong)new PBInt(0);
 		while ((bool)(ll_row == (PBLong)new PBInt(0)))
 		{
 			lva_fetch = new IPBValue[]{ll_action_id};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_actions, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lva_fetch);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, cdbc_actions, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lva_fetch);
 			ll_action_id = (PBLong)lva_fetch[0];
 			ll_row = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if ((bool)(ll_row == (PBLong)new PBInt(0)))
@@ -401,11 +401,11 @@ public class c__f_rs_build_email_event : PBFunction_Object
 				((PBArray)lla_actions)[lla_actions.Extend((int)ll_found)] = ll_action_id;
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_actions);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, cdbc_actions);
 
 		// The retrieve arguments are arrays, so an empty list is replaced by a single 0 and the
 		// object type is blanked; "A" is passed only when at least one action was found.
-		if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)lla_actions) == (PBLong)new PBInt(0)))
+		if ((bool)(PBSystemFunctions.UpperBound((PBAny)lla_actions) == (PBLong)new PBInt(0)))
 		{
 			((PBArray)lla_actions)[lla_actions.Extend(1)] = (PBLong)new PBInt(0);
 			ls_object_type = new PBString("");
@@ -421,14 +421,14 @@ public class c__f_rs_build_email_event : PBFunction_Object
 			"   select distinct (name_id)   from sr_req_names where request_id = ",
 			" "},
 			new IPBValue[]{ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_names);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, cdbc_names);
 		ll_row = (PBLong)new PBInt(0);
 		while ((bool)(ll_row == (PBLong)new PBInt(0)))
 		{
 			// ll_action_id is reused here to receive name ids; its previous value is overwritten
 			// on every fetch.
 			lva_fetch = new IPBValue[]{ll_action_id};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_names, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lva_fetch);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, cdbc_names, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lva_fetch);
 			ll_action_id = (PBLong)lva_fetch[0];
 			ll_row = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if ((bool)(ll_row == (PBLong)new PBInt(0)))
@@ -437,11 +437,11 @@ public class c__f_rs_build_email_event : PBFunction_Object
 				((PBArray)lla_names)[lla_names.Extend((int)ll_found)] = ll_action_id;
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_names);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, cdbc_names);
 
 		// Same convention as the action list: a lone 0 with a blank contact indicator when the
 		// request has no names, otherwise "N".
-		if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)lla_names) == (PBLong)new PBInt(0)))
+		if ((bool)(PBSystemFunctions.UpperBound((PBAny)lla_names) == (PBLong)new PBInt(0)))
 		{
 			((PBArray)lla_names)[lla_names.Extend(1)] = (PBLong)new PBInt(0);
 			ls_contact_ind = new PBString("");
@@ -457,13 +457,13 @@ public class c__f_rs_build_email_event : PBFunction_Object
 			"   select distinct (address_id)   from sr_req_addrs where request_id = ",
 			" "},
 			new IPBValue[]{ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_addrs);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, cdbc_addrs);
 		ll_row = (PBLong)new PBInt(0);
 		while ((bool)(ll_row == (PBLong)new PBInt(0)))
 		{
 			// ll_action_id is reused again, this time for address ids.
 			lva_fetch = new IPBValue[]{ll_action_id};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_addrs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lva_fetch);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, cdbc_addrs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lva_fetch);
 			ll_action_id = (PBLong)lva_fetch[0];
 			ll_row = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if ((bool)(ll_row == (PBLong)new PBInt(0)))
@@ -472,11 +472,11 @@ public class c__f_rs_build_email_event : PBFunction_Object
 				((PBArray)lla_addrs)[lla_addrs.Extend((int)ll_found)] = ll_action_id;
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cdbc_addrs);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, cdbc_addrs);
 
 		// Same convention for addresses: a lone 0 with a blank indicator when none exist,
 		// otherwise "P".
-		if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)lla_addrs) == (PBLong)new PBInt(0)))
+		if ((bool)(PBSystemFunctions.UpperBound((PBAny)lla_addrs) == (PBLong)new PBInt(0)))
 		{
 			((PBArray)lla_addrs)[lla_addrs.Extend(1)] = (PBLong)new PBInt(0);
 			ls_addr_ind = new PBString("");
@@ -491,7 +491,7 @@ public class c__f_rs_build_email_event : PBFunction_Object
 		lds_events.SetTransObject(c__traveller.GetCurrentApplication().sqlca);
 		// The first extra argument is the constant "R", followed by the three id lists, each
 		// paired with its indicator in the same order they were built.
-		ll_retrieved_count = lds_events.Retrieve((PBAny)ll_request_id, new PBAny[]{(PBAny)new PBString("R"), (PBAny)(PBArray)lla_actions, (PBAny)ls_object_type, (PBAny)(PBArray)lla_names, (PBAny)ls_contact_ind, (PBAny)(PBArray)lla_addrs, (PBAny)ls_addr_ind});
+		ll_retrieved_count = lds_events.Retrieve((PBAny)ll_request_id, new PBAny[]{(PBAny)new PBString("R"), (PBAny)lla_actions, (PBAny)ls_object_type, (PBAny)lla_names, (PBAny)ls_contact_ind, (PBAny)lla_addrs, (PBAny)ls_addr_ind});
 		ls_data += ls_crlf + ls_dashes + ls_crlf + new PBString("Events") + ls_crlf + ls_dashes + ls_crlf;
 		// The count is taken from RowCount rather than the Retrieve result, so a failed retrieve
 		// (negative return) still yields zero rows and prints only the header.

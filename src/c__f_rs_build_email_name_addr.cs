@@ -284,7 +284,7 @@ public class c__f_rs_build_email_name_addr : PBFunction_Object
         lds_events.SetTransObject(c__traveller.GetCurrentApplication().sqlca); 
         // The whole id array is passed as one retrieval argument. d_rs_email_events must therefore
         // accept a list of ids.
-        lds_events.Retrieve((PBAny)(PBArray)lual_request_ids, new PBAny[0]);
+        lds_events.Retrieve((PBAny)lual_request_ids, new PBAny[0]);
         ls_msg += ls_cr + ls_bar + ls_cr + new PBString("Events") + ls_cr + ls_bar;
 
         ll_rows = lds_events.RowCount();
@@ -548,7 +548,7 @@ public class c__f_rs_build_email_name_addr : PBFunction_Object
     private static IntPtr RtThis
     {
         // The session runtime handle is required by every PBSQL call in this class.
-        get { return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis; }
+        get { return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis; }
     }
 
     private static PBLong SqlCode()

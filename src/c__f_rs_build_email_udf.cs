@@ -58,7 +58,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
         while ((bool)(ll_sqlcode == (PBLong)0))
         {
             IPBValue[] lva_fetch = new IPBValue[] { li_udf_no, li_order_no, ls_udf_name, ls_udf_type };
-            PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)dbc_service_udf, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String }, lva_fetch);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_service_udf, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String }, lva_fetch);
             li_udf_no = (PBInt)lva_fetch[0];
             li_order_no = (PBInt)lva_fetch[1];
             ls_udf_name = (PBString)lva_fetch[2];
@@ -78,7 +78,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
                 ((PBArray)lsa_data_value)[lsa_data_value.Extend((int)ll_count)] = new PBString("");
             }
         }
-        PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)dbc_service_udf);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_service_udf);
 
         // Fields defined for the request type
         dbc_request_udf = new DBCursor("__DBVARPrefix_c8", new string[] { "   select udf_no,order_no,udf_name,udf_type    from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'N'    and udf_type not in ('C','E')   order by order_no asc " }, new IPBValue[] { ls_service, ls_request }, c__traveller.GetCurrentApplication().sqlca);
@@ -87,7 +87,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
         while ((bool)(ll_sqlcode == (PBLong)0))
         {
             IPBValue[] lva_fetch = new IPBValue[] { li_udf_no, li_order_no, ls_udf_name, ls_udf_type };
-            PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)dbc_request_udf, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String }, lva_fetch);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_request_udf, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String }, lva_fetch);
             li_udf_no = (PBInt)lva_fetch[0];
             li_order_no = (PBInt)lva_fetch[1];
             ls_udf_name = (PBString)lva_fetch[2];
@@ -104,7 +104,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
                 ((PBArray)lsa_data_value)[lsa_data_value.Extend((int)ll_count)] = new PBString("");
             }
         }
-        PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)dbc_request_udf);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_request_udf);
 
         // Fields defined for the function
         dbc_function_udf = new DBCursor("__DBVARPrefix_c9", new string[] { "   select udf_no,order_no,udf_name,udf_type    from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = ", "    and active_ind = 'Y'    and act_level_ind = 'N'    and udf_type not in ('C','E')   order by order_no asc " }, new IPBValue[] { ls_service, ls_request, ls_function }, c__traveller.GetCurrentApplication().sqlca);
@@ -113,7 +113,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
         while ((bool)(ll_sqlcode == (PBLong)0))
         {
             IPBValue[] lva_fetch = new IPBValue[] { li_udf_no, li_order_no, ls_udf_name, ls_udf_type };
-            PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)dbc_function_udf, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String }, lva_fetch);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_function_udf, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Int, PBDataType.Int, PBDataType.String, PBDataType.String }, lva_fetch);
             li_udf_no = (PBInt)lva_fetch[0];
             li_order_no = (PBInt)lva_fetch[1];
             ls_udf_name = (PBString)lva_fetch[2];
@@ -130,7 +130,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
                 ((PBArray)lsa_data_value)[lsa_data_value.Extend((int)ll_count)] = new PBString("");
             }
         }
-        PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)dbc_function_udf);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_function_udf);
 
         // Values entered on the request
         ll_idx = (PBLong)1;
@@ -166,7 +166,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
         ls_result += ls_separator + ls_crlf + new PBString("UDF Details") + ls_crlf + ls_separator;
 
         ll_idx = (PBLong)1;
-        while ((bool)(ll_idx <= PBSystemFunctions.UpperBound((PBAny)(PBArray)lsa_data_value)))
+        while ((bool)(ll_idx <= PBSystemFunctions.UpperBound((PBAny)lsa_data_value)))
         {
             ls_data_value = (PBString)((PBArray)lsa_data_value)[ll_idx];
             ls_udf_name = (PBString)((PBArray)lsa_udf_name)[ll_idx];
@@ -197,7 +197,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
         while ((bool)(ll_sqlcode == (PBLong)0))
         {
             IPBValue[] lva_fetch = new IPBValue[] { ll_action_id };
-            PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)dbc_action, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lva_fetch);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_action, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lva_fetch);
             ll_action_id = (PBLong)lva_fetch[0];
             ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             if ((bool)(ll_sqlcode == (PBLong)0))
@@ -206,23 +206,23 @@ public class c__f_rs_build_email_udf : PBFunction_Object
                 ((PBArray)lla_action_ids)[lla_action_ids.Extend((int)ll_idx)] = ll_action_id;
             }
         }
-        PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)dbc_action);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_action);
 
         // The parallel arrays are emptied so they can be reused for action values, and ll_count
         // restarts at 0 so their indices begin at 1 again. Without this, the loop at 236 would
         // walk the request-level entries a second time. When there are no actions, the arrays stay
         // empty and nothing more is printed.
         ll_count = (PBLong)0;
-        ((PBArray)lsa_data_value).AssignFrom((PBArray)lsa_empty);
-        ((PBArray)lsa_udf_type).AssignFrom((PBArray)lsa_empty);
-        ((PBArray)lsa_udf_level).AssignFrom((PBArray)lsa_empty);
-        ((PBArray)lia_udf_no).AssignFrom((PBArray)lla_empty);
-        ((PBArray)lia_order_no).AssignFrom((PBArray)lla_empty);
+        lsa_data_value.AssignFrom(lsa_empty);
+        lsa_udf_type.AssignFrom(lsa_empty);
+        lsa_udf_level.AssignFrom(lsa_empty);
+        lia_udf_no.AssignFrom(lla_empty);
+        lia_order_no.AssignFrom(lla_empty);
 
         // Values entered on the assigned actions
         ll_idx = (PBLong)1;
         // The loop is skipped when the request has no assigned actions.
-        while ((bool)(ll_idx <= PBSystemFunctions.UpperBound((PBAny)(PBArray)lla_action_ids)))
+        while ((bool)(ll_idx <= PBSystemFunctions.UpperBound((PBAny)lla_action_ids)))
         {
             ll_action_id = (PBLong)((PBArray)lla_action_ids)[ll_idx];
             // A new cursor is declared for each action and closed at 231 before the next one is
@@ -233,7 +233,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
             while ((bool)(ll_sqlcode == (PBLong)0))
             {
                 IPBValue[] lva_fetch = new IPBValue[] { ls_data_value, ls_udf_type, li_udf_no, li_order_no, ls_udf_level };
-                PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)dbc_action_udf, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int, PBDataType.String }, lva_fetch);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_action_udf, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int, PBDataType.String }, lva_fetch);
                 ls_data_value = (PBString)lva_fetch[0];
                 ls_udf_type = (PBString)lva_fetch[1];
                 li_udf_no = (PBInt)lva_fetch[2];
@@ -253,7 +253,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
                     ((PBArray)lla_udf_action_id)[lla_udf_action_id.Extend((int)ll_count)] = ll_action_id;
                 }
             }
-            PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)dbc_action_udf);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_action_udf);
             ll_idx += (PBLong)1;
         }
 
@@ -261,7 +261,7 @@ public class c__f_rs_build_email_udf : PBFunction_Object
         // This bound comes from lsa_data_value, which now holds only action values.
         // lla_udf_action_id is filled at the same indices, so its entries stay aligned with the
         // other arrays.
-        while ((bool)(ll_idx <= PBSystemFunctions.UpperBound((PBAny)(PBArray)lsa_data_value)))
+        while ((bool)(ll_idx <= PBSystemFunctions.UpperBound((PBAny)lsa_data_value)))
         {
             ls_data_value = (PBString)((PBArray)lsa_data_value)[ll_idx];
             ls_udf_level = (PBString)((PBArray)lsa_udf_level)[ll_idx];

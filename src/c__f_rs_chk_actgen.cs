@@ -30,7 +30,7 @@ public class c__f_rs_chk_actgen:PBFunction_Object {
 		// ever read.
 		c__st_rs_set_ret luo_rs= (c__st_rs_set_ret)((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__st_rs_set_ret));
 		// Reading from a clone means nothing in this function can change the caller's structure.
-		luo_rs=(c__st_rs_set_ret)PBSystemFunctions.PBClone(a_param);
+		luo_rs=PBSystemFunctions.PBClone(a_param);
 		//	Set internal variables
 		s_avail_ind=luo_rs.s_avail_ind;
 		s_add_ind=luo_rs.s_add_ind;

@@ -25,7 +25,7 @@ public class c__f_rs_chk_actwork:PBFunction_Object {
 		PBBoolean l_return=new PBBoolean(false);
 		// Replaced right away by the clone below, so this created instance is never read.
 		c__st_rs_set_ret luo_rs= (c__st_rs_set_ret)((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__st_rs_set_ret));
-		luo_rs=(c__st_rs_set_ret)PBSystemFunctions.PBClone(a_param);
+		luo_rs=PBSystemFunctions.PBClone(a_param);
 		//	Set internal variables
 		s_avail_ind=luo_rs.s_avail_ind;
 		s_add_ind=luo_rs.s_add_ind;

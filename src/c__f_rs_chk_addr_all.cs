@@ -43,11 +43,11 @@ public static PBLong  f_rs_chk_addr_all(PBString astr_house, PBString astr_suffi
 		    "    and type_name = ",
 		    "    and locality_name = ",
 		    " "}, new IPBValue[5]{ v_house,v_suffix,v_street,v_type,v_locality}, c__traveller.GetCurrentApplication().sqlca);
-	PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, __DBVARPrefix_c10);
+	PBSQL.Open(PBSession.CurrentSession.rtthis, __DBVARPrefix_c10);
 	IPBValue[] l_fetched = new IPBValue[1]{ l_id_new};
 	// Only the first row is fetched, so if duplicate addresses exist, which id comes back depends
 	// on the database row order.
-	PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, __DBVARPrefix_c10, new DBStatement(new DBOutputVarInfo[1]{ new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1]{ PBDataType.Long}, l_fetched);
+	PBSQL.Fetch(PBSession.CurrentSession.rtthis, __DBVARPrefix_c10, new DBStatement(new DBOutputVarInfo[1]{ new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1]{ PBDataType.Long}, l_fetched);
 	l_id_new = (PBLong)l_fetched[0];
 	// Any nonzero SQLCode (100 for no row, -1 for an error) gives 0, so callers cannot tell "not
 	// found" from "query failed".
@@ -60,7 +60,7 @@ public static PBLong  f_rs_chk_addr_all(PBString astr_house, PBString astr_suffi
 		l_return = (PBLong)new PBInt(0);
 	}
 	// The cursor is closed on every path because nothing above returns early.
-	PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, __DBVARPrefix_c10);
+	PBSQL.Close(PBSession.CurrentSession.rtthis, __DBVARPrefix_c10);
 	return l_return;
 }
 

@@ -45,9 +45,9 @@ public static PBLong  f_rs_chk_addr_used(PBString astr_house, PBString astr_suff
 		    ")   and Upper (type_name)= Upper (",
 		    ")   and Upper (locality_name)= Upper (",
 		    ")"}, new IPBValue[5]{ v_house,v_suffix,v_street,v_type,v_locality}, c__traveller.GetCurrentApplication().sqlca);
-	PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, __DBVARPrefix_c10);
+	PBSQL.Open(PBSession.CurrentSession.rtthis, __DBVARPrefix_c10);
 	IPBValue[] l_fetched = new IPBValue[1]{ l_id_new};
-	PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, __DBVARPrefix_c10, new DBStatement(new DBOutputVarInfo[1]{ new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1]{ PBDataType.Long}, l_fetched);
+	PBSQL.Fetch(PBSession.CurrentSession.rtthis, __DBVARPrefix_c10, new DBStatement(new DBOutputVarInfo[1]{ new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1]{ PBDataType.Long}, l_fetched);
 	l_id_new = (PBLong)l_fetched[0];
 	// Returns the first matching id, or 0 when there is no match or SQLCode is nonzero.
 	if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
@@ -58,7 +58,7 @@ public static PBLong  f_rs_chk_addr_used(PBString astr_house, PBString astr_suff
 	{
 		l_return = (PBLong)new PBInt(0);
 	}
-	PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, __DBVARPrefix_c10);
+	PBSQL.Close(PBSession.CurrentSession.rtthis, __DBVARPrefix_c10);
 	return l_return;
 }
 

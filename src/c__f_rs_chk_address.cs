@@ -34,7 +34,7 @@ public class c__f_rs_chk_address : Sybase.PowerBuilder.PBFunction_Object
         c__st_rs_set_ret l_param = (c__st_rs_set_ret)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__st_rs_set_ret));
 
         // Statements
-        l_param = (c__st_rs_set_ret)PBSystemFunctions.PBClone(a_param);
+        l_param = PBSystemFunctions.PBClone(a_param);
         // The five generic flags plus the four "otherN" flags are reused under different meanings
         // for each function code. Their meaning comes from the operation paired with them, not
         // from their names.

@@ -23,7 +23,7 @@ public static PBString  f_rs_chk_book_ind(PBString a_service, PBString a_request
 	else
 	{
 		l_outputs = new IPBValue[2]{ lstr_oride_ind,lstr_count_ind};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[4]{
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[4]{
 		    "select oride_ind,count_ind" + 
 		    "     from sr_request_fncts" + 
 		    "    where service_code = ",
@@ -49,7 +49,7 @@ public static PBString  f_rs_chk_book_ind(PBString a_service, PBString a_request
 	else
 	{
 		l_outputs = new IPBValue[1]{ lstr_ret_count_ind};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[3]{
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[3]{
 		    "select count_ind" + 
 		    "     from sr_request_types" + 
 		    "    where service_code = ",

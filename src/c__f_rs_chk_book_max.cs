@@ -75,8 +75,8 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 		}
 
         {
-            IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_max;
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_function, l_area}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_function, l_area}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+            IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = l_max;
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_function, l_area}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_function, l_area}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
             l_max = (PBLong)___obj5[0];
         }
 
@@ -87,10 +87,10 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 			if (!(bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(l_max) | (l_max == (PBLong)0)))
 			{
                 {
-                    IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_tot;
+                    IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = l_tot;
                     // The date is bound to both bounds, so only requests booked on that exact day
                     // count; any time portion stored in booked_date decides whether a row matches.
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND request_code = ", "    AND area_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_area, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_area, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND request_code = ", "    AND area_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_area, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_area, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                     l_tot = (PBLong)___obj5[0];
                 }
 
@@ -105,8 +105,8 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 			if ((bool)(l_finstd == new Sybase.PowerBuilder.PBString("N")))
 			{
                 {
-                    IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_max;
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_request_types    WHERE service_code = ", "    AND request_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                    IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = l_max;
+                    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_request_types    WHERE service_code = ", "    AND request_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                     l_max = (PBLong)___obj5[0];
                 }
 
@@ -116,8 +116,8 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 					// the count query fails.
 					l_finstd = new Sybase.PowerBuilder.PBString("Y");
                     {
-                        IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_tot;
-                        Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND request_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                        IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = l_tot;
+                        Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND request_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                         l_tot = (PBLong)___obj5[0];
                     }
 				}
@@ -128,8 +128,8 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 			if ((bool)(l_finstd == new Sybase.PowerBuilder.PBString("N")))
 			{
                 {
-                    IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_max;
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_request_fncts    WHERE service_code = ", "    AND request_code = ", "    AND function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_function}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_function}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                    IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = l_max;
+                    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_request_fncts    WHERE service_code = ", "    AND request_code = ", "    AND function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_function}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_function}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                     l_max = (PBLong)___obj5[0];
                 }
 		
@@ -137,8 +137,8 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 				{
 					l_finstd = new Sybase.PowerBuilder.PBString("Y");
                     {
-                        IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_tot;
-                        Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND request_code = ", "    AND function_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_function, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_function, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                        IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = l_tot;
+                        Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND request_code = ", "    AND function_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_request_type, l_function, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_request_type, l_function, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                         l_tot = (PBLong)___obj5[0];
                     }
 				}
@@ -150,8 +150,8 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 		if ((bool)(l_finstd == new Sybase.PowerBuilder.PBString("N")))
 		{
             {
-                IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_max;
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_service_types    WHERE service_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = l_max;
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_service_types    WHERE service_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                 l_max = (PBLong)___obj5[0];
             }
 
@@ -159,8 +159,8 @@ public class c__f_rs_chk_book_max : Sybase.PowerBuilder.PBFunction_Object
 			if (!(bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(l_max) | (l_max == (PBLong)0)))
 			{
                 {
-                    IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_tot;
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                    IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = l_tot;
+                    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id)    from sr_requests    WHERE service_code = ", "    AND finalised_ind = ", "    AND booked_ind = ", "    AND booked_date >= ", "    AND booked_date <= ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_service, l_bstd, l_fin_ind, l_date, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_service, l_bstd, l_fin_ind, l_date, l_date}, ___obj5, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                     l_tot = (PBLong)___obj5[0];
                 }
 			}

@@ -25,8 +25,8 @@ public class c__f_rs_chk_calendar : Sybase.PowerBuilder.PBFunction_Object
 		// Today() is the date on the machine running the code, not the database server date.
 		l_date = Sybase.PowerBuilder.PBSystemFunctions.Today();
         {
-            IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = (IPBValue)l_code;
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select cal_code     from sr_cal_dates    where cal_code = ", "    and cal_date = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_cal, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_cal, l_date}, ___obj5, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            IPBValue[] ___obj5 = new IPBValue[1]; ___obj5[0] = l_code;
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select cal_code     from sr_cal_dates    where cal_code = ", "    and cal_date = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_cal, l_date}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[]{l_cal, l_date}, ___obj5, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             l_code = (PBString)___obj5[0];
         }
 

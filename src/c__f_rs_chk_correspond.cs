@@ -40,7 +40,7 @@ public class c__f_rs_chk_correspond : PBFunction_Object
 		c__st_rs_set_ret lst_rs_set_ret = (c__st_rs_set_ret) PBSession.GetCurrentSession().CreateInstance(typeof(c__st_rs_set_ret));
 
 		// Works on a clone so reading the flags never touches the caller's structure.
-		lst_rs_set_ret = (c__st_rs_set_ret) PBSystemFunctions.PBClone(a_param);
+		lst_rs_set_ret = PBSystemFunctions.PBClone(a_param);
 
 		s_avail_ind = lst_rs_set_ret.s_avail_ind;
 		s_add_ind = lst_rs_set_ret.s_add_ind;

@@ -84,7 +84,7 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 		c__st_rs_set_ret lst_local = (c__st_rs_set_ret) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_set_ret));
 		// The fields are read from this clone, so nothing in this function writes into the
 		// caller's structure.
-		lst_local = (c__st_rs_set_ret) Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_param);
+		lst_local = Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_param);
 
 
 		l_s_avail_ind = lst_local.@s_avail_ind;
@@ -115,11 +115,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 		l_b_chk = new PBBoolean(false)
 		;
 		// < s_op = "ICON" and (s_funct= "GENERAL" or s_funct= "QBFREQ" or s_funct= "QBFADD" or s_funct= "QBFCUS" or s_funct= "QBFACT" or s_funct= "QBFATT" or s_funct= "QBFTEX" or s_funct= "QBFDIS" or s_funct= "QBFUDF" or s_funct= "QBFWORK" or s_funct= "QBFEXTRA" or s_funct = "FACILITY") >
-		if ((bool) ((PBBoolean) (( l_s_op == new PBString("ICON") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY"))))))
+		if ((bool) (( l_s_op == new PBString("ICON") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY")))))
 		{
 
 			// < Y st_rs_set_ret.s_avail_ind >
-			if (!((bool) ((PBBoolean) (l_s_avail_ind == new PBString("Y")))))
+			if (!((bool) ((l_s_avail_ind == new PBString("Y")))))
 			{
 				// < RETURN FALSE ;>
 				return new PBBoolean(false);
@@ -138,11 +138,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 			// ALLOW on the group functions is gated by s_add_ind. The group list is repeated in
 			// full for each operation, so adding a function to the group means adding it to every
 			// one of the eight group tests.
-			if ((bool) ((PBBoolean) (( l_s_op == new PBString("ALLOW") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY"))))))
+			if ((bool) (( l_s_op == new PBString("ALLOW") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY")))))
 			{
 
 				// < Y st_rs_set_ret.s_add_ind >
-				if (!((bool) ((PBBoolean) (l_s_add_ind == new PBString("Y")))))
+				if (!((bool) ((l_s_add_ind == new PBString("Y")))))
 				{
 					// < RETURN FALSE ;>
 					return new PBBoolean(false);
@@ -159,11 +159,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 			else
 			{
 				// PRINT on the group functions is gated by s_modify_ind.
-				if ((bool) ((PBBoolean) (( l_s_op == new PBString("PRINT") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY"))))))
+				if ((bool) (( l_s_op == new PBString("PRINT") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY")))))
 				{
 
 					// < Y st_rs_set_ret.s_modify_ind >
-					if (!((bool) ((PBBoolean) (l_s_modify_ind == new PBString("Y")))))
+					if (!((bool) ((l_s_modify_ind == new PBString("Y")))))
 					{
 						// < RETURN FALSE ;>
 						return new PBBoolean(false);
@@ -180,11 +180,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 				else
 				{
 					// DN on the group functions is gated by s_delete_ind.
-					if ((bool) ((PBBoolean) (( l_s_op == new PBString("DN") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY"))))))
+					if ((bool) (( l_s_op == new PBString("DN") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY")))))
 					{
 
 						// < Y st_rs_set_ret.s_delete_ind >
-						if (!((bool) ((PBBoolean) (l_s_delete_ind == new PBString("Y")))))
+						if (!((bool) ((l_s_delete_ind == new PBString("Y")))))
 						{
 							// < RETURN FALSE ;>
 							return new PBBoolean(false);
@@ -201,11 +201,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 					else
 					{
 						// MERGE on the group functions is gated by s_other1_ind.
-						if ((bool) ((PBBoolean) (( l_s_op == new PBString("MERGE") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY"))))))
+						if ((bool) (( l_s_op == new PBString("MERGE") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY")))))
 						{
 
 							// < Y st_rs_set_ret.s_other1_ind >
-							if (!((bool) ((PBBoolean) (l_s_other1_ind == new PBString("Y")))))
+							if (!((bool) ((l_s_other1_ind == new PBString("Y")))))
 							{
 								// < RETURN FALSE ;>
 								return new PBBoolean(false);
@@ -222,11 +222,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 						else
 						{
 							// EXPORT on the group functions is gated by s_other2_ind.
-							if ((bool) ((PBBoolean) (( l_s_op == new PBString("EXPORT") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY"))))))
+							if ((bool) (( l_s_op == new PBString("EXPORT") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY")))))
 							{
 
 								// < Y st_rs_set_ret.s_other2_ind >
-								if (!((bool) ((PBBoolean) (l_s_other2_ind == new PBString("Y")))))
+								if (!((bool) ((l_s_other2_ind == new PBString("Y")))))
 								{
 									// < RETURN FALSE ;>
 									return new PBBoolean(false);
@@ -243,11 +243,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 							else
 							{
 								// PREVIEW on the group functions is gated by s_other3_ind.
-								if ((bool) ((PBBoolean) (( l_s_op == new PBString("PREVIEW") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY"))))))
+								if ((bool) (( l_s_op == new PBString("PREVIEW") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY")))))
 								{
 
 									// < Y st_rs_set_ret.s_other3_ind >
-									if (!((bool) ((PBBoolean) (l_s_other3_ind == new PBString("Y")))))
+									if (!((bool) ((l_s_other3_ind == new PBString("Y")))))
 									{
 										// < RETURN FALSE ;>
 										return new PBBoolean(false);
@@ -264,11 +264,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 								else
 								{
 									// GIS on the group functions is gated by s_other4_ind.
-									if ((bool) ((PBBoolean) (( l_s_op == new PBString("GIS") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY"))))))
+									if ((bool) (( l_s_op == new PBString("GIS") & (l_s_funct == new PBString("GENERAL") | l_s_funct == new PBString("QBFREQ") | l_s_funct == new PBString("QBFADD") | l_s_funct == new PBString("QBFCUS") | l_s_funct == new PBString("QBFACT") | l_s_funct == new PBString("QBFATT") | l_s_funct == new PBString("QBFTEX") | l_s_funct == new PBString("QBFDIS") | l_s_funct == new PBString("QBFUDF") | l_s_funct == new PBString("QBFWORK") | l_s_funct == new PBString("QBFEXTRA") | l_s_funct == new PBString("FACILITY")))))
 									{
 
 										// < Y st_rs_set_ret.s_other4_ind >
-										if (!((bool) ((PBBoolean) (l_s_other4_ind == new PBString("Y")))))
+										if (!((bool) ((l_s_other4_ind == new PBString("Y")))))
 										{
 											// < RETURN FALSE ;>
 											return new PBBoolean(false);
@@ -287,11 +287,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 										// GOOGLE is allowed only under QBFEXTRA, not the whole
 										// group. For example, GOOGLE under GENERAL matches nothing
 										// and is refused even when s_other5_ind is "Y".
-										if ((bool) ((PBBoolean) (( l_s_op == new PBString("GOOGLE") & l_s_funct == new PBString("QBFEXTRA")))))
+										if ((bool) (( l_s_op == new PBString("GOOGLE") & l_s_funct == new PBString("QBFEXTRA"))))
 										{
 
 											// < Y st_rs_set_ret.s_other5_ind >
-											if (!((bool) ((PBBoolean) (l_s_other5_ind == new PBString("Y")))))
+											if (!((bool) ((l_s_other5_ind == new PBString("Y")))))
 											{
 												// < RETURN FALSE ;>
 												return new PBBoolean(false);
@@ -311,11 +311,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 											// tests have failed. Because ICONSRCH is not in the
 											// group, the ICON test at the top does not catch it,
 											// so this branch is reached.
-											if ((bool) ((PBBoolean) (( l_s_funct == new PBString("ICONSRCH") & l_s_op == new PBString("ICON")))))
+											if ((bool) (( l_s_funct == new PBString("ICONSRCH") & l_s_op == new PBString("ICON"))))
 											{
 
 												// < Y st_rs_set_ret.s_avail_ind >
-												if (!((bool) ((PBBoolean) (l_s_avail_ind == new PBString("Y")))))
+												if (!((bool) ((l_s_avail_ind == new PBString("Y")))))
 												{
 													// < RETURN FALSE ;>
 													return new PBBoolean(false);
@@ -332,11 +332,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 											else
 											{
 												// ICONSRCH/ACTION is gated by s_modify_ind.
-												if ((bool) ((PBBoolean) (( l_s_funct == new PBString("ICONSRCH") & l_s_op == new PBString("ACTION")))))
+												if ((bool) (( l_s_funct == new PBString("ICONSRCH") & l_s_op == new PBString("ACTION"))))
 												{
 
 													// < Y st_rs_set_ret.s_modify_ind >
-													if (!((bool) ((PBBoolean) (l_s_modify_ind == new PBString("Y")))))
+													if (!((bool) ((l_s_modify_ind == new PBString("Y")))))
 													{
 														// < RETURN FALSE ;>
 														return new PBBoolean(false);
@@ -353,11 +353,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 												else
 												{
 													// ICONSRCH/REQUEST is gated by s_delete_ind.
-													if ((bool) ((PBBoolean) (( l_s_funct == new PBString("ICONSRCH") & l_s_op == new PBString("REQUEST")))))
+													if ((bool) (( l_s_funct == new PBString("ICONSRCH") & l_s_op == new PBString("REQUEST"))))
 													{
 
 														// < Y st_rs_set_ret.s_delete_ind >
-														if (!((bool) ((PBBoolean) (l_s_delete_ind == new PBString("Y")))))
+														if (!((bool) ((l_s_delete_ind == new PBString("Y")))))
 														{
 															// < RETURN FALSE ;>
 															return new PBBoolean(false);
@@ -374,11 +374,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 													else
 													{
 														// ICONSRCH/CLIENT is gated by s_other1_ind.
-														if ((bool) ((PBBoolean) (( l_s_funct == new PBString("ICONSRCH") & l_s_op == new PBString("CLIENT")))))
+														if ((bool) (( l_s_funct == new PBString("ICONSRCH") & l_s_op == new PBString("CLIENT"))))
 														{
 
 															// < Y st_rs_set_ret.s_other1_ind >
-															if (!((bool) ((PBBoolean) (l_s_other1_ind == new PBString("Y")))))
+															if (!((bool) ((l_s_other1_ind == new PBString("Y")))))
 															{
 																// < RETURN FALSE ;>
 																return new PBBoolean(false);
@@ -395,11 +395,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 														else
 														{
 															// ICONSRCH/PROPERTY is gated by s_other2_ind.
-															if ((bool) ((PBBoolean) (( l_s_funct == new PBString("ICONSRCH") & l_s_op == new PBString("PROPERTY")))))
+															if ((bool) (( l_s_funct == new PBString("ICONSRCH") & l_s_op == new PBString("PROPERTY"))))
 															{
 
 																// < Y st_rs_set_ret.s_other2_ind >
-																if (!((bool) ((PBBoolean) (l_s_other2_ind == new PBString("Y")))))
+																if (!((bool) ((l_s_other2_ind == new PBString("Y")))))
 																{
 																	// < RETURN FALSE ;>
 																	return new PBBoolean(false);
@@ -416,11 +416,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 															else
 															{
 																// ICONSRCH/REF is gated by s_other3_ind.
-																if ((bool) ((PBBoolean) (( l_s_funct == new PBString("ICONSRCH") & l_s_op == new PBString("REF")))))
+																if ((bool) (( l_s_funct == new PBString("ICONSRCH") & l_s_op == new PBString("REF"))))
 																{
 
 																	// < Y st_rs_set_ret.s_other3_ind >
-																	if (!((bool) ((PBBoolean) (l_s_other3_ind == new PBString("Y")))))
+																	if (!((bool) ((l_s_other3_ind == new PBString("Y")))))
 																	{
 																		// < RETURN FALSE ;>
 																		return new PBBoolean(false);
@@ -439,11 +439,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																	// DINTRAY has only one operation. ALLOW here uses
 																	// s_avail_ind, unlike the group ALLOW, which uses
 																	// s_add_ind.
-																	if ((bool) ((PBBoolean) (( l_s_funct == new PBString("DINTRAY") & l_s_op == new PBString("ALLOW")))))
+																	if ((bool) (( l_s_funct == new PBString("DINTRAY") & l_s_op == new PBString("ALLOW"))))
 																	{
 
 																		// < Y st_rs_set_ret.s_avail_ind >
-																		if (!((bool) ((PBBoolean) (l_s_avail_ind == new PBString("Y")))))
+																		if (!((bool) ((l_s_avail_ind == new PBString("Y")))))
 																		{
 																			// < RETURN FALSE ;>
 																			return new PBBoolean(false);
@@ -463,11 +463,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																		// QUICK pairs appear further down, after the KEYSRCH
 																		// block; that order has no effect because every pair
 																		// is distinct.
-																		if ((bool) ((PBBoolean) (( l_s_funct == new PBString("QUICK") & l_s_op == new PBString("ICON")))))
+																		if ((bool) (( l_s_funct == new PBString("QUICK") & l_s_op == new PBString("ICON"))))
 																		{
 
 																			// < Y st_rs_set_ret.s_avail_ind >
-																			if (!((bool) ((PBBoolean) (l_s_avail_ind == new PBString("Y")))))
+																			if (!((bool) ((l_s_avail_ind == new PBString("Y")))))
 																			{
 																				// < RETURN FALSE ;>
 																				return new PBBoolean(false);
@@ -484,11 +484,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																		else
 																		{
 																			// QUICK/ALLOW is gated by s_other1_ind.
-																			if ((bool) ((PBBoolean) (( l_s_funct == new PBString("QUICK") & l_s_op == new PBString("ALLOW")))))
+																			if ((bool) (( l_s_funct == new PBString("QUICK") & l_s_op == new PBString("ALLOW"))))
 																			{
 
 																				// < Y st_rs_set_ret.s_other1_ind >
-																				if (!((bool) ((PBBoolean) (l_s_other1_ind == new PBString("Y")))))
+																				if (!((bool) ((l_s_other1_ind == new PBString("Y")))))
 																				{
 																					// < RETURN FALSE ;>
 																					return new PBBoolean(false);
@@ -509,11 +509,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																				// uses avail, FACID add, FACNO modify, CUSTNAM
 																				// delete, USRNAM other1, PROVNAM other2, ADRNAM
 																				// other3, BINNO other4 and WORD other5.
-																				if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("ADDRID")))))
+																				if ((bool) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("ADDRID"))))
 																				{
 
 																					// < Y st_rs_set_ret.s_avail_ind >
-																					if (!((bool) ((PBBoolean) (l_s_avail_ind == new PBString("Y")))))
+																					if (!((bool) ((l_s_avail_ind == new PBString("Y")))))
 																					{
 																						// < RETURN FALSE ;>
 																						return new PBBoolean(false);
@@ -530,11 +530,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																				else
 																				{
 																					// KEYSRCH/FACID is gated by s_add_ind.
-																					if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("FACID")))))
+																					if ((bool) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("FACID"))))
 																					{
 
 																						// < Y st_rs_set_ret.s_add_ind >
-																						if (!((bool) ((PBBoolean) (l_s_add_ind == new PBString("Y")))))
+																						if (!((bool) ((l_s_add_ind == new PBString("Y")))))
 																						{
 																							// < RETURN FALSE ;>
 																							return new PBBoolean(false);
@@ -551,11 +551,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																					else
 																					{
 																						// KEYSRCH/FACNO is gated by s_modify_ind.
-																						if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("FACNO")))))
+																						if ((bool) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("FACNO"))))
 																						{
 
 																							// < Y st_rs_set_ret.s_modify_ind >
-																							if (!((bool) ((PBBoolean) (l_s_modify_ind == new PBString("Y")))))
+																							if (!((bool) ((l_s_modify_ind == new PBString("Y")))))
 																							{
 																								// < RETURN FALSE ;>
 																								return new PBBoolean(false);
@@ -572,11 +572,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																						else
 																						{
 																							// KEYSRCH/CUSTNAM is gated by s_delete_ind.
-																							if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("CUSTNAM")))))
+																							if ((bool) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("CUSTNAM"))))
 																							{
 
 																								// < Y st_rs_set_ret.s_delete_ind >
-																								if (!((bool) ((PBBoolean) (l_s_delete_ind == new PBString("Y")))))
+																								if (!((bool) ((l_s_delete_ind == new PBString("Y")))))
 																								{
 																									// < RETURN FALSE ;>
 																									return new PBBoolean(false);
@@ -593,11 +593,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																							else
 																							{
 																								// KEYSRCH/USRNAM is gated by s_other1_ind.
-																								if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("USRNAM")))))
+																								if ((bool) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("USRNAM"))))
 																								{
 
 																									// < Y st_rs_set_ret.s_other1_ind >
-																									if (!((bool) ((PBBoolean) (l_s_other1_ind == new PBString("Y")))))
+																									if (!((bool) ((l_s_other1_ind == new PBString("Y")))))
 																									{
 																										// < RETURN FALSE ;>
 																										return new PBBoolean(false);
@@ -614,11 +614,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																								else
 																								{
 																									// KEYSRCH/PROVNAM is gated by s_other2_ind.
-																									if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("PROVNAM")))))
+																									if ((bool) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("PROVNAM"))))
 																									{
 
 																										// < Y st_rs_set_ret.s_other2_ind >
-																										if (!((bool) ((PBBoolean) (l_s_other2_ind == new PBString("Y")))))
+																										if (!((bool) ((l_s_other2_ind == new PBString("Y")))))
 																										{
 																											// < RETURN FALSE ;>
 																											return new PBBoolean(false);
@@ -635,11 +635,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																									else
 																									{
 																										// KEYSRCH/ADRNAM is gated by s_other3_ind.
-																										if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("ADRNAM")))))
+																										if ((bool) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("ADRNAM"))))
 																										{
 
 																											// < Y st_rs_set_ret.s_other3_ind >
-																											if (!((bool) ((PBBoolean) (l_s_other3_ind == new PBString("Y")))))
+																											if (!((bool) ((l_s_other3_ind == new PBString("Y")))))
 																											{
 																												// < RETURN FALSE ;>
 																												return new PBBoolean(false);
@@ -656,11 +656,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																										else
 																										{
 																											// KEYSRCH/BINNO is gated by s_other4_ind.
-																											if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("BINNO")))))
+																											if ((bool) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("BINNO"))))
 																											{
 
 																												// < Y st_rs_set_ret.s_other4_ind >
-																												if (!((bool) ((PBBoolean) (l_s_other4_ind == new PBString("Y")))))
+																												if (!((bool) ((l_s_other4_ind == new PBString("Y")))))
 																												{
 																													// < RETURN FALSE ;>
 																													return new PBBoolean(false);
@@ -677,11 +677,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																											else
 																											{
 																												// KEYSRCH/WORD is gated by s_other5_ind.
-																												if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("WORD")))))
+																												if ((bool) (( l_s_funct == new PBString("KEYSRCH") & l_s_op == new PBString("WORD"))))
 																												{
 
 																													// < Y st_rs_set_ret.s_other5_ind >
-																													if (!((bool) ((PBBoolean) (l_s_other5_ind == new PBString("Y")))))
+																													if (!((bool) ((l_s_other5_ind == new PBString("Y")))))
 																													{
 																														// < RETURN FALSE ;>
 																														return new PBBoolean(false);
@@ -698,11 +698,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																												else
 																												{
 																													// QUICK/PHONE is gated by s_other2_ind.
-																													if ((bool) ((PBBoolean) (( l_s_funct == new PBString("QUICK") & l_s_op == new PBString("PHONE")))))
+																													if ((bool) (( l_s_funct == new PBString("QUICK") & l_s_op == new PBString("PHONE"))))
 																													{
 
 																														// < Y st_rs_set_ret.s_other2_ind >
-																														if (!((bool) ((PBBoolean) (l_s_other2_ind == new PBString("Y")))))
+																														if (!((bool) ((l_s_other2_ind == new PBString("Y")))))
 																														{
 																															// < RETURN FALSE ;>
 																															return new PBBoolean(false);
@@ -719,11 +719,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																													else
 																													{
 																														// QUICK/PICON is gated by s_other3_ind.
-																														if ((bool) ((PBBoolean) (( l_s_funct == new PBString("QUICK") & l_s_op == new PBString("PICON")))))
+																														if ((bool) (( l_s_funct == new PBString("QUICK") & l_s_op == new PBString("PICON"))))
 																														{
 
 																															// < Y st_rs_set_ret.s_other3_ind >
-																															if (!((bool) ((PBBoolean) (l_s_other3_ind == new PBString("Y")))))
+																															if (!((bool) ((l_s_other3_ind == new PBString("Y")))))
 																															{
 																																// < RETURN FALSE ;>
 																																return new PBBoolean(false);
@@ -740,11 +740,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																														else
 																														{
 																															// QUICK/RAPNAM is gated by s_other4_ind.
-																															if ((bool) ((PBBoolean) (( l_s_funct == new PBString("QUICK") & l_s_op == new PBString("RAPNAM")))))
+																															if ((bool) (( l_s_funct == new PBString("QUICK") & l_s_op == new PBString("RAPNAM"))))
 																															{
 
 																																// < Y st_rs_set_ret.s_other4_ind >
-																																if (!((bool) ((PBBoolean) (l_s_other4_ind == new PBString("Y")))))
+																																if (!((bool) ((l_s_other4_ind == new PBString("Y")))))
 																																{
 																																	// < RETURN FALSE ;>
 																																	return new PBBoolean(false);
@@ -761,11 +761,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																															else
 																															{
 																																// QUICK/RAPADR is gated by s_other5_ind.
-																																if ((bool) ((PBBoolean) (( l_s_funct == new PBString("QUICK") & l_s_op == new PBString("RAPADR")))))
+																																if ((bool) (( l_s_funct == new PBString("QUICK") & l_s_op == new PBString("RAPADR"))))
 																																{
 
 																																	// < Y st_rs_set_ret.s_other5_ind >
-																																	if (!((bool) ((PBBoolean) (l_s_other5_ind == new PBString("Y")))))
+																																	if (!((bool) ((l_s_other5_ind == new PBString("Y")))))
 																																	{
 																																		// < RETURN FALSE ;>
 																																		return new PBBoolean(false);
@@ -784,11 +784,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																																	// KEYSRH2/PHONE is gated by s_avail_ind. The same
 																																	// PHONE operation under QUICK uses s_other2_ind
 																																	// instead.
-																																	if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRH2") & l_s_op == new PBString("PHONE")))))
+																																	if ((bool) (( l_s_funct == new PBString("KEYSRH2") & l_s_op == new PBString("PHONE"))))
 																																	{
 
 																																		// < Y st_rs_set_ret.s_avail_ind >
-																																		if (!((bool) ((PBBoolean) (l_s_avail_ind == new PBString("Y")))))
+																																		if (!((bool) ((l_s_avail_ind == new PBString("Y")))))
 																																		{
 																																			// < RETURN FALSE ;>
 																																			return new PBBoolean(false);
@@ -805,11 +805,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																																	else
 																																	{
 																																		// KEYSRH2/INPUT is gated by s_other1_ind.
-																																		if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRH2") & l_s_op == new PBString("INPUT")))))
+																																		if ((bool) (( l_s_funct == new PBString("KEYSRH2") & l_s_op == new PBString("INPUT"))))
 																																		{
 
 																																			// < Y st_rs_set_ret.s_other1_ind >
-																																			if (!((bool) ((PBBoolean) (l_s_other1_ind == new PBString("Y")))))
+																																			if (!((bool) ((l_s_other1_ind == new PBString("Y")))))
 																																			{
 																																				// < RETURN FALSE ;>
 																																				return new PBBoolean(false);
@@ -826,11 +826,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																																		else
 																																		{
 																																			// KEYSRH2/UNHIDE is gated by s_other2_ind.
-																																			if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRH2") & l_s_op == new PBString("UNHIDE")))))
+																																			if ((bool) (( l_s_funct == new PBString("KEYSRH2") & l_s_op == new PBString("UNHIDE"))))
 																																			{
 
 																																				// < Y st_rs_set_ret.s_other2_ind >
-																																				if (!((bool) ((PBBoolean) (l_s_other2_ind == new PBString("Y")))))
+																																				if (!((bool) ((l_s_other2_ind == new PBString("Y")))))
 																																				{
 																																					// < RETURN FALSE ;>
 																																					return new PBBoolean(false);
@@ -847,11 +847,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																																			else
 																																			{
 																																				// KEYSRH2/POWER is gated by s_other3_ind.
-																																				if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRH2") & l_s_op == new PBString("POWER")))))
+																																				if ((bool) (( l_s_funct == new PBString("KEYSRH2") & l_s_op == new PBString("POWER"))))
 																																				{
 
 																																					// < Y st_rs_set_ret.s_other3_ind >
-																																					if (!((bool) ((PBBoolean) (l_s_other3_ind == new PBString("Y")))))
+																																					if (!((bool) ((l_s_other3_ind == new PBString("Y")))))
 																																					{
 																																						// < RETURN FALSE ;>
 																																						return new PBBoolean(false);
@@ -869,11 +869,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																																				{
 																																					// KEYSRH3/ACTION is gated by s_avail_ind. Under
 																																					// ICONSRCH, ACTION uses s_modify_ind instead.
-																																					if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("ACTION")))))
+																																					if ((bool) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("ACTION"))))
 																																					{
 
 																																						// < Y st_rs_set_ret.s_avail_ind >
-																																						if (!((bool) ((PBBoolean) (l_s_avail_ind == new PBString("Y")))))
+																																						if (!((bool) ((l_s_avail_ind == new PBString("Y")))))
 																																						{
 																																							// < RETURN FALSE ;>
 																																							return new PBBoolean(false);
@@ -890,11 +890,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																																					else
 																																					{
 																																						// KEYSRH3/NAME is gated by s_add_ind.
-																																						if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("NAME")))))
+																																						if ((bool) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("NAME"))))
 																																						{
 
 																																							// < Y st_rs_set_ret.s_add_ind >
-																																							if (!((bool) ((PBBoolean) (l_s_add_ind == new PBString("Y")))))
+																																							if (!((bool) ((l_s_add_ind == new PBString("Y")))))
 																																							{
 																																								// < RETURN FALSE ;>
 																																								return new PBBoolean(false);
@@ -912,11 +912,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																																						{
 																																							// KEYSRH3/ADD is gated by s_modify_ind, not
 																																							// s_add_ind.
-																																							if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("ADD")))))
+																																							if ((bool) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("ADD"))))
 																																							{
 
 																																								// < Y st_rs_set_ret.s_modify_ind >
-																																								if (!((bool) ((PBBoolean) (l_s_modify_ind == new PBString("Y")))))
+																																								if (!((bool) ((l_s_modify_ind == new PBString("Y")))))
 																																								{
 																																									// < RETURN FALSE ;>
 																																									return new PBBoolean(false);
@@ -936,11 +936,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																																								// s_delete_ind. In the group tests FACILITY is a
 																																								// function code. The two never collide, because here
 																																								// the function code must be KEYSRH3.
-																																								if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("FACILITY")))))
+																																								if ((bool) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("FACILITY"))))
 																																								{
 
 																																									// < Y st_rs_set_ret.s_delete_ind >
-																																									if (!((bool) ((PBBoolean) (l_s_delete_ind == new PBString("Y")))))
+																																									if (!((bool) ((l_s_delete_ind == new PBString("Y")))))
 																																									{
 																																										// < RETURN FALSE ;>
 																																										return new PBBoolean(false);
@@ -957,11 +957,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																																								else
 																																								{
 																																									// KEYSRH3/KEY is gated by s_other1_ind.
-																																									if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("KEY")))))
+																																									if ((bool) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("KEY"))))
 																																									{
 
 																																										// < Y st_rs_set_ret.s_other1_ind >
-																																										if (!((bool) ((PBBoolean) (l_s_other1_ind == new PBString("Y")))))
+																																										if (!((bool) ((l_s_other1_ind == new PBString("Y")))))
 																																										{
 																																											// < RETURN FALSE ;>
 																																											return new PBBoolean(false);
@@ -978,11 +978,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																																									else
 																																									{
 																																										// KEYSRH3/MYDATA is gated by s_other2_ind.
-																																										if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("MYDATA")))))
+																																										if ((bool) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("MYDATA"))))
 																																										{
 
 																																											// < Y st_rs_set_ret.s_other2_ind >
-																																											if (!((bool) ((PBBoolean) (l_s_other2_ind == new PBString("Y")))))
+																																											if (!((bool) ((l_s_other2_ind == new PBString("Y")))))
 																																											{
 																																												// < RETURN FALSE ;>
 																																												return new PBBoolean(false);
@@ -999,11 +999,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																																										else
 																																										{
 																																											// KEYSRH3/OFFICER is gated by s_other3_ind.
-																																											if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("OFFICER")))))
+																																											if ((bool) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("OFFICER"))))
 																																											{
 
 																																												// < Y st_rs_set_ret.s_other3_ind >
-																																												if (!((bool) ((PBBoolean) (l_s_other3_ind == new PBString("Y")))))
+																																												if (!((bool) ((l_s_other3_ind == new PBString("Y")))))
 																																												{
 																																													// < RETURN FALSE ;>
 																																													return new PBBoolean(false);
@@ -1020,11 +1020,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																																											else
 																																											{
 																																												// KEYSRH3/PROVIDER is gated by s_other4_ind.
-																																												if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("PROVIDER")))))
+																																												if ((bool) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("PROVIDER"))))
 																																												{
 
 																																													// < Y st_rs_set_ret.s_other4_ind >
-																																													if (!((bool) ((PBBoolean) (l_s_other4_ind == new PBString("Y")))))
+																																													if (!((bool) ((l_s_other4_ind == new PBString("Y")))))
 																																													{
 																																														// < RETURN FALSE ;>
 																																														return new PBBoolean(false);
@@ -1042,11 +1042,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																																												{
 																																													// KEYSRH3/REQUEST is gated by s_other5_ind. Under
 																																													// ICONSRCH, REQUEST uses s_delete_ind instead.
-																																													if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("REQUEST")))))
+																																													if ((bool) (( l_s_funct == new PBString("KEYSRH3") & l_s_op == new PBString("REQUEST"))))
 																																													{
 
 																																														// < Y st_rs_set_ret.s_other5_ind >
-																																														if (!((bool) ((PBBoolean) (l_s_other5_ind == new PBString("Y")))))
+																																														if (!((bool) ((l_s_other5_ind == new PBString("Y")))))
 																																														{
 																																															// < RETURN FALSE ;>
 																																															return new PBBoolean(false);
@@ -1064,11 +1064,11 @@ public class c__f_rs_chk_enquiry : PBFunction_Object
 																																													{
 																																														// Last listed pair. KEYSRH4 has only UDF, gated by
 																																														// s_other1_ind.
-																																														if ((bool) ((PBBoolean) (( l_s_funct == new PBString("KEYSRH4") & l_s_op == new PBString("UDF")))))
+																																														if ((bool) (( l_s_funct == new PBString("KEYSRH4") & l_s_op == new PBString("UDF"))))
 																																														{
 
 																																															// < Y st_rs_set_ret.s_other1_ind >
-																																															if (!((bool) ((PBBoolean) (l_s_other1_ind == new PBString("Y")))))
+																																															if (!((bool) ((l_s_other1_ind == new PBString("Y")))))
 																																															{
 																																																// < RETURN FALSE ;>
 																																																return new PBBoolean(false);

@@ -30,7 +30,7 @@ public class c__f_rs_chk_mview : PBFunction_Object {
         c__st_rs_set_ret lstr_empty = (c__st_rs_set_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_set_ret));
 
         // Works on a clone, so nothing read here can change the caller's structure.
-        lstr_empty = ((c__st_rs_set_ret)PBSystemFunctions.PBClone(a_param));
+        lstr_empty = PBSystemFunctions.PBClone(a_param);
 
 
         ls_avail_ind=lstr_empty.@s_avail_ind;

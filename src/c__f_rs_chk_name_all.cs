@@ -44,14 +44,14 @@ public class c__f_rs_chk_name_all : PBFunction_Object {
         a_fax, 
         a_email, 
         a_company}, c__traveller.GetCurrentApplication().sqlca ) ;
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, declare_c1);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, declare_c1);
         IPBValue[] __arg1 = new IPBValue[] { ll_name_id};
         // Only the first row is fetched. When several records match, which one is returned depends
         // on the database's row order.
-        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, declare_c1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, __arg1);
+        PBSQL.Fetch(PBSession.CurrentSession.rtthis, declare_c1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, __arg1);
         // When no row is found, the fetch leaves the value at 0, and 0 is returned.
         ll_name_id=(PBLong)__arg1[0] ;
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, declare_c1);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, declare_c1);
         return ll_name_id;
 
     }

@@ -31,11 +31,11 @@ public class c__f_rs_chk_officer : PBFunction_Object {
         // sr_parameters is returned.
         if((bool)(PBSystemFunctions.IsNull(ls_officer_to_use) | ls_officer_to_use == (new PBString("")) | ls_officer_to_use == (new PBString(" ")))){
             IPBValue[] __arg1 = new IPBValue[] { ls_resp};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(
-                    new DBStatement(new string[] {"select responsible_code     from sr_parameters "}, (IPBValue[])null),
+                    new DBStatement(new string[] {"select responsible_code     from sr_parameters "}, null),
                     new DBOutputVarInfo[] {new DBOutputVarInfo(false)}),
-                (IPBValue[])null,
+                null,
                 __arg1,
                 new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca ) ;
             ls_resp=(PBString)__arg1[0] ;
@@ -45,7 +45,7 @@ public class c__f_rs_chk_officer : PBFunction_Object {
         }
         else{
             IPBValue[] __arg2 = new IPBValue[] { ls_status, ls_other, ls_terminate, ls_calendar_code};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(new string[] {"select status_ind,other_officer,terminate_ind,calendar_code     from sr_responsible    where responsible_code = ", 
                         " "}, new IPBValue[] { ls_officer_to_use}), 
@@ -61,11 +61,11 @@ public class c__f_rs_chk_officer : PBFunction_Object {
             // An unknown code, or a failed query, also falls back to the default.
             if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (new PBInt(0)))){
                 IPBValue[] __arg3 = new IPBValue[] { ls_resp};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(
-                        new DBStatement(new string[] {"select responsible_code     from sr_parameters "}, (IPBValue[])null),
+                        new DBStatement(new string[] {"select responsible_code     from sr_parameters "}, null),
                         new DBOutputVarInfo[] {new DBOutputVarInfo(false)}),
-                        (IPBValue[])null, 
+                        null, 
                         __arg3, 
                         new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca ) ;
                 ls_resp=(PBString)__arg3[0] ;
@@ -132,7 +132,7 @@ public class c__f_rs_chk_officer : PBFunction_Object {
                     }
                     else{
                         IPBValue[] __arg4 = new IPBValue[] { ls_status, ls_other, ls_terminate, ls_calendar_code};
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                        PBSQL.Select(PBSession.CurrentSession.rtthis,
                             new DBStatement(
                                 new DBStatement(new string[] {"select status_ind,other_officer,terminate_ind,calendar_code     from sr_responsible    where responsible_code = ", 
                                     " "}, new IPBValue[] { ls_officer_to_use}), 
@@ -213,11 +213,11 @@ public class c__f_rs_chk_officer : PBFunction_Object {
                 // hop limit.
                 if((bool)(PBSystemFunctions.IsNull(ls_resp) | ls_resp == (new PBString("")) | ls_resp == (new PBString(" ")))){
                     IPBValue[] __arg5 = new IPBValue[] { ls_resp};
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                    PBSQL.Select(PBSession.CurrentSession.rtthis,
                             new DBStatement(
-                                new DBStatement(new string[] {"select responsible_code     from sr_parameters "}, (IPBValue[])null),
+                                new DBStatement(new string[] {"select responsible_code     from sr_parameters "}, null),
                                 new DBOutputVarInfo[] {new DBOutputVarInfo(false)}),
-                            (IPBValue[])null, 
+                            null, 
                     __arg5, 
                     new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca ) ;
                     ls_resp=(PBString)__arg5[0] ;

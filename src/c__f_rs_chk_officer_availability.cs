@@ -37,7 +37,7 @@ public class c__f_rs_chk_officer_availability : PBFunction_Object
 				vdtm_unavail_from,
 				vdtm_unmavbl_to, vs_status_ind
 				};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				"select unavail_from,unavail_to,status_ind     from sr_responsible    where responsible_code = ",
 				" "}, new IPBValue[] {vs_officer_code}), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {
@@ -89,7 +89,7 @@ public class c__f_rs_chk_officer_availability : PBFunction_Object
 					// period.
 					if ((bool)(vdtm_now > vdtm_unavail_from & vdtm_unmavbl_to < vdtm_now))
 					{
-						PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {
+						PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {
 							"update sr_responsible    Set status_ind = 'Y',unavail_from = ",
 							",unavail_to = ",
 							"    where responsible_code = ",
@@ -125,7 +125,7 @@ public class c__f_rs_chk_officer_availability : PBFunction_Object
 					// Records the period by setting status N. The next call then follows the N
 					// branch, which resets the status once the period ends.
 					vb_allow_update = new PBBoolean(false);
-					PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {
+					PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {
 						"update sr_responsible    Set status_ind = 'N'    where responsible_code = ",
 						" "}, new IPBValue[] {vs_officer_code}), new IPBValue[] {
 						vs_officer_code

@@ -27,7 +27,7 @@ public class c__f_rs_chk_outlook : PBFunction_Object
 		PBBoolean vb_allow_update = PBBoolean.DefaultValue;
 		// The parameter is cloned, so reading the flags never touches the caller's structure.
 		c__st_rs_set_ret lst_set_ret = (c__st_rs_set_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_set_ret));
-		lst_set_ret = (c__st_rs_set_ret)(PBSystemFunctions.PBClone(a_param));
+		lst_set_ret = PBSystemFunctions.PBClone(a_param);
 		vs_avail_ind = lst_set_ret.s_avail_ind;
 		vs_add_ind = lst_set_ret.s_add_ind;
 		vs_modify_ind = lst_set_ret.s_modify_ind;

@@ -61,12 +61,12 @@ public class c__f_rs_chk_propno_all : PBFunction_Object
 				vs_locality, vs_property_no
 				}, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, vc_address);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, vc_address);
 		vv_fetch_into = new IPBValue[] {
 			vl_aid
 			};
 		// Only the first row is fetched; if several rows match, the others are ignored.
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, vc_address, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, vv_fetch_into);
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, vc_address, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, vv_fetch_into);
 		vl_aid = (PBLong)vv_fetch_into[0];
 		// Any non-zero SQLCode, such as 100 for no row, yields 0. A failed fetch is therefore
 		// reported as no match.
@@ -75,7 +75,7 @@ public class c__f_rs_chk_propno_all : PBFunction_Object
 		else
 			vl_count = new PBInt(0);
 		// The cursor is closed on every path before the result is returned.
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, vc_address);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, vc_address);
 		return vl_count;
 	}
 }

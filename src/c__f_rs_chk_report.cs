@@ -25,7 +25,7 @@ c__st_rs_set_ret lst_r_set_ret;
 lst_r_set_ret = new c__st_rs_set_ret();
 // The record is cloned before its fields are read, so nothing done here can alter the caller's
 // structure.
-lst_r_set_ret = (c__st_rs_set_ret)PBSystemFunctions.PBClone(a_param);
+lst_r_set_ret = PBSystemFunctions.PBClone(a_param);
 l_str_avail_ind = lst_r_set_ret.s_avail_ind;
 l_str_add_ind = lst_r_set_ret.s_add_ind;
 l_str_modify_ind = lst_r_set_ret.s_modify_ind;

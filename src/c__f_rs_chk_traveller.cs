@@ -31,7 +31,7 @@ public class c__f_rs_chk_traveller : PBFunction_Object
 
         // The flags and codes are read from a clone of a_param. Any change made through lst_ret
         // never reaches the caller's structure.
-        lst_ret = (c__st_rs_set_ret)PBSystemFunctions.PBClone(a_param);
+        lst_ret = PBSystemFunctions.PBClone(a_param);
         ls_avail_ind = lst_ret.s_avail_ind;
         ls_add_ind = lst_ret.s_add_ind;
         ls_modify_ind = lst_ret.s_modify_ind;

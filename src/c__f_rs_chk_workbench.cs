@@ -30,7 +30,7 @@ public class c__f_rs_chk_workbench : PBFunction_Object
         c__st_rs_set_ret ws_set_ret = (c__st_rs_set_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_set_ret));
         // The function works on a clone of a_param. Nothing below writes back to it, so the
         // caller's structure is never changed by this check.
-        ws_set_ret = (c__st_rs_set_ret)PBSystemFunctions.PBClone(a_param);
+        ws_set_ret = PBSystemFunctions.PBClone(a_param);
 
         // The indicators are copied into locals only to keep the branch tests short. They are read
         // once and never modified.

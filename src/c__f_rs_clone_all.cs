@@ -52,23 +52,23 @@ public class c__f_rs_clone_all : PBFunction_Object {
     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
     // First link row, new to source. For example, copying request 100 into 205 stores (205, 100)
     // here and (100, 205) below, so the link can be found from either request.
-    PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"insert INTO sr_request_link    (request_id,link_id)   VALUES (", ",", ")"}, new IPBValue[]{ll_new_request_id, ll_request_id}), new IPBValue[]{ll_new_request_id, ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert INTO sr_request_link    (request_id,link_id)   VALUES (", ",", ")"}, new IPBValue[]{ll_new_request_id, ll_request_id}), new IPBValue[]{ll_new_request_id, ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
     li_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-    PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
     li_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
     // Second link row, the reverse direction. It is committed on its own, so it does not depend on
     // the first row succeeding.
-    PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"insert INTO sr_request_link    (request_id,link_id)   VALUES (", ",", ")"}, new IPBValue[]{ll_request_id, ll_new_request_id}), new IPBValue[]{ll_request_id, ll_new_request_id}, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert INTO sr_request_link    (request_id,link_id)   VALUES (", ",", ")"}, new IPBValue[]{ll_request_id, ll_new_request_id}), new IPBValue[]{ll_request_id, ll_new_request_id}, c__traveller.GetCurrentApplication().sqlca);
     li_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-    PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
     li_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
     IPBValue[] lv_request_values = new IPBValue[]{ldtm_assign_date, ldtm_assign_time, ls_area_code, ls_subarea_code, ls_provider_no, ls_responsible_code, ls_priority_code, ls_count_only, ld_est_length, ld_est_width};
     // Reads the values back from the new row rather than the source. The profile step and the
     // mails then see what the copy actually holds.
-    PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select request_date,request_time,area_code,subarea_code,provider_no,responsible_code,priority_code,   count_only,est_length,est_width     from sr_requests    where request_id = ", " "}, new IPBValue[]{ll_new_request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ll_new_request_id}, lv_request_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Date, Sybase.PowerBuilder.PBDataType.Date, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Decimal, Sybase.PowerBuilder.PBDataType.Decimal}, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select request_date,request_time,area_code,subarea_code,provider_no,responsible_code,priority_code,   count_only,est_length,est_width     from sr_requests    where request_id = ", " "}, new IPBValue[]{ll_new_request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ll_new_request_id}, lv_request_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Date, Sybase.PowerBuilder.PBDataType.Date, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Decimal, Sybase.PowerBuilder.PBDataType.Decimal}, c__traveller.GetCurrentApplication().sqlca);
     ldtm_assign_date = (PBDateTime)lv_request_values[0];
     ldtm_assign_time = (PBDateTime)lv_request_values[1];
     ls_area_code = (PBString)lv_request_values[2];
@@ -83,7 +83,7 @@ public class c__f_rs_clone_all : PBFunction_Object {
     // Only "C" and "O" close the copy; any other value, including null, leaves it open.
     if ((bool)(ls_count_only_clone == new PBString("C") | ls_count_only_clone == new PBString("O"))) {
       // Marks the copy as count-only, finalised and COMPLETED in one update.
-      PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"update sr_requests set count_only = 'Y',finalised_ind = 'Y',status_code = 'COMPLETED'    where request_id = ", " "}, new IPBValue[]{ll_new_request_id}), new IPBValue[]{ll_new_request_id}, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update sr_requests set count_only = 'Y',finalised_ind = 'Y',status_code = 'COMPLETED'    where request_id = ", " "}, new IPBValue[]{ll_new_request_id}), new IPBValue[]{ll_new_request_id}, c__traveller.GetCurrentApplication().sqlca);
       // Sets the local flag to match the update, so the action profile below is skipped even
       // though the value read above came from before the update.
       ls_count_only = new PBString("Y");
@@ -92,7 +92,7 @@ public class c__f_rs_clone_all : PBFunction_Object {
     // Request-type defaults. mail_notify goes into ls_order_type, notify_officer into
     // ls_rs_officer and notify_off_ind into ls_rs_caller. The branches below test these three
     // variables under these names.
-    PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select mail_notify,notify_officer,notify_off_ind     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[]{ls_service_code, ls_request_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_service_code, ls_request_code}, lv_type_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select mail_notify,notify_officer,notify_off_ind     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[]{ls_service_code, ls_request_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_service_code, ls_request_code}, lv_type_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
     ls_order_type = (PBString)lv_type_values[0];
     ls_rs_officer = (PBString)lv_type_values[1];
     ls_rs_caller = (PBString)lv_type_values[2];
@@ -102,13 +102,13 @@ public class c__f_rs_clone_all : PBFunction_Object {
       ls_workorder = new PBString("N");
       // Starts as "N", so only a stored "Y" switches to the function-level settings.
       IPBValue[] lv_oride_values = new IPBValue[]{ls_workorder};
-      PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, lv_oride_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, lv_oride_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
       ls_workorder = (PBString)lv_oride_values[0];
       if ((bool)(ls_workorder == new PBString("Y"))) {
         IPBValue[] lv_fnct_values = new IPBValue[]{ls_order_type, ls_rs_officer, ls_rs_caller};
         // Function-level settings replace all three request-type values together. The two levels
         // are never mixed.
-        PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select mail_notify,notify_officer,notify_off_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, lv_fnct_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select mail_notify,notify_officer,notify_off_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, lv_fnct_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_order_type = (PBString)lv_fnct_values[0];
         ls_rs_officer = (PBString)lv_fnct_values[1];
         ls_rs_caller = (PBString)lv_fnct_values[2];
@@ -119,7 +119,7 @@ public class c__f_rs_clone_all : PBFunction_Object {
     IPBValue[] lv_count_values = new IPBValue[]{ll_oride_ind};
     // Counts profile rows for this service, request and function at position 10 with action format
     // 'B'. Any such row marks the action as a work order.
-    PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select Count (*)    from sr_req_profile    Where service_code = ", " and request_code = ", " and function_code = ", "    and position_no = 10 and action_format = 'B' "}, new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, lv_count_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select Count (*)    from sr_req_profile    Where service_code = ", " and request_code = ", " and function_code = ", "    and position_no = 10 and action_format = 'B' "}, new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, lv_count_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
     ll_oride_ind = (PBLong)lv_count_values[0];
     if ((bool)(ll_oride_ind > (PBLong)new PBInt(0))) {
       lb_workorder = new PBBoolean(true);
@@ -194,7 +194,7 @@ public class c__f_rs_clone_all : PBFunction_Object {
     }
     // The provider comes from the copy's own row, so a copy with no provider finds nothing here.
     IPBValue[] lv_provider_values = new IPBValue[]{ls_email, ls_notify_ind};
-    PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select email_address,notify_ind     from sr_providers    where provider_no = ", " "}, new IPBValue[]{ls_provider_no}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_provider_no}, lv_provider_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select email_address,notify_ind     from sr_providers    where provider_no = ", " "}, new IPBValue[]{ls_provider_no}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_provider_no}, lv_provider_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
     ls_email = (PBString)lv_provider_values[0];
     ls_notify_ind = (PBString)lv_provider_values[1];
     // Needs notify_ind "Y" and a non-null, non-empty e-mail address. Both checks apply together.

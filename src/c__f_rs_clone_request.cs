@@ -159,7 +159,7 @@ public class c__f_rs_clone_request : PBFunction_Object
         {
             request_outputs[col] = new DBOutputVarInfo(false);
         }
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(new string[] {
                 "select request_date,request_time,service_code,request_code,provider_no,   booked_date,booked_time,status_code,status_date,address_id,name_id,   collect_extras,week_ending,comments,weeks_to_collect,responsible_code,   priority_code,received_code,acknowledge_code,received_by,from_code,   member_code,member_notified,finalised_ind,serial_no,provider_notified,   date_notified,function_code,centre_code,area_code,subarea_code,   location_id,count_only,in_time_ind,escalated_ind,status_time,officer_notified,   refer_no,booked_ind,div_code,dep_code,taken_hrs,over_hrs,under_hrs,   est_length,est_width,sec_cont_ind,notify_officer,notify_off_ind,notify_cust_ind     from sr_requests    where request_id = ",
                 " " }, new IPBValue[] { req_id }), request_outputs),
@@ -249,7 +249,7 @@ public class c__f_rs_clone_request : PBFunction_Object
         // The default status is looked up by name, comparing against the upper-cased status_name.
         // If no row matches, default_status_code keeps the literal "OPEN", because the output
         // array was seeded with it.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(new string[] { "select status_code     from sr_status_types    WHERE Upper (status_name)= ", " " }, new IPBValue[] { default_status_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
             new IPBValue[] { default_status_code }, status_values,
             new PBDataType[] { PBDataType.String },
@@ -323,7 +323,7 @@ public class c__f_rs_clone_request : PBFunction_Object
         // count_only is read again from the request type of the new service and request codes,
         // replacing the value copied from the source row. If this select finds no row, the copied
         // value is kept.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(new string[] { "select count_only     from sr_request_types    where service_code = ", "    and request_code = ", " " }, new IPBValue[] { service_code, request_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
             new IPBValue[] { service_code, request_code }, type_values,
             new PBDataType[] { PBDataType.String },
@@ -335,7 +335,7 @@ public class c__f_rs_clone_request : PBFunction_Object
         if (!(bool)(PBSystemFunctions.IsNull((PBAny)function_code) | function_code == new PBString("")))
         {
             IPBValue[] fnct_values = new IPBValue[] { fnct_count_only, oride_ind };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(new string[] { "select count_only,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[] { service_code, request_code, function_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                 new IPBValue[] { service_code, request_code, function_code }, fnct_values,
                 new PBDataType[] { PBDataType.String, PBDataType.String },
@@ -386,16 +386,16 @@ public class c__f_rs_clone_request : PBFunction_Object
         // back on. Every row is therefore committed separately, and a failure part way leaves the
         // rows already written in place.
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-        PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(request_parts, request_row), request_row, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(request_parts, request_row), request_row, c__traveller.GetCurrentApplication().sqlca);
         sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 
         // Clone request language code.
 
         IPBValue[] language_values = new IPBValue[] { language_code };
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(new string[] { "select language_code     from sr_req_ufields    where request_id = ", " " }, new IPBValue[] { req_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
             new IPBValue[] { req_id }, language_values,
             new PBDataType[] { PBDataType.String },
@@ -404,16 +404,16 @@ public class c__f_rs_clone_request : PBFunction_Object
 
         IPBValue[] language_row = new IPBValue[] { new_req_id, language_code };
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-        PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_req_ufields    (request_id,language_code)   VALUES (", ",", ")" }, language_row), language_row, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_req_ufields    (request_id,language_code)   VALUES (", ",", ")" }, language_row), language_row, c__traveller.GetCurrentApplication().sqlca);
         sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-        PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 
         // Clone service request udf data.
 
         c_sr_req_udf = new DBCursor("__DBVARPrefix_c3", new string[] { "   select order_no,udf_level,udf_no,udf_type,data_value    from sr_req_udf    where request_id = ", " " }, new IPBValue[] { req_id }, c__traveller.GetCurrentApplication().sqlca);
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_udf);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, c_sr_req_udf);
 
         i = new PBLong(0);
         sqlcode = new PBLong(0);
@@ -422,7 +422,7 @@ public class c__f_rs_clone_request : PBFunction_Object
         while ((bool)(sqlcode == new PBLong(0)))
         {
             IPBValue[] udf_values = new IPBValue[] { order_no, udf_level, udf_no, udf_type, data_value };
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_udf,
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_sr_req_udf,
                 new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                 new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String },
                 udf_values);
@@ -444,7 +444,7 @@ public class c__f_rs_clone_request : PBFunction_Object
                 data_values[data_values.Extend((int)i)] = data_value;
             }
         }
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_udf);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, c_sr_req_udf);
 
         // With no rows fetched UpperBound is 0 and the insert loop does not run.
         its = PBSystemFunctions.UpperBound((PBAny)order_nos);
@@ -462,9 +462,9 @@ public class c__f_rs_clone_request : PBFunction_Object
             // and value are copied unchanged.
             IPBValue[] udf_row = new IPBValue[] { s_req_id, order_no, udf_level, udf_no, udf_type, data_value };
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-            PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_req_udf    (request_id,   order_no,   udf_level,   udf_no,   udf_type,   data_value)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, udf_row), udf_row, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_req_udf    (request_id,   order_no,   udf_level,   udf_no,   udf_type,   data_value)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, udf_row), udf_row, c__traveller.GetCurrentApplication().sqlca);
             sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
@@ -476,14 +476,14 @@ public class c__f_rs_clone_request : PBFunction_Object
             // Clone service request addresses.
 
             c_sr_req_addrs = new DBCursor("__DBVARPrefix_c4", new string[] { "   select address_id,address_type,address_class,addr_description    from sr_req_addrs    where request_id = ", " " }, new IPBValue[] { req_id }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_addrs);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, c_sr_req_addrs);
 
             i = new PBLong(0);
             sqlcode = new PBLong(0);
             while ((bool)(sqlcode == new PBLong(0)))
             {
                 IPBValue[] addr_values = new IPBValue[] { address_id, address_type, address_class, addr_description };
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_addrs,
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_sr_req_addrs,
                     new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                     new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String },
                     addr_values);
@@ -501,7 +501,7 @@ public class c__f_rs_clone_request : PBFunction_Object
                     addr_descriptions[addr_descriptions.Extend((int)i)] = addr_description;
                 }
             }
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_addrs);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, c_sr_req_addrs);
 
             its = PBSystemFunctions.UpperBound((PBAny)address_ids);
             i = new PBLong(0);
@@ -515,9 +515,9 @@ public class c__f_rs_clone_request : PBFunction_Object
 
                 IPBValue[] addr_row = new IPBValue[] { s_req_id, address_id, address_type, address_class, addr_description };
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_req_addrs    (request_id,   address_id,   address_type,   address_class,   addr_description)   VALUES (", ",   ", ",   ", ",   ", ",   ", ")" }, addr_row), addr_row, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_req_addrs    (request_id,   address_id,   address_type,   address_class,   addr_description)   VALUES (", ",   ", ",   ", ",   ", ",   ", ")" }, addr_row), addr_row, c__traveller.GetCurrentApplication().sqlca);
                 sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
             }
@@ -526,14 +526,14 @@ public class c__f_rs_clone_request : PBFunction_Object
         // Clone service request facilities.
 
         c_sr_req_facilities = new DBCursor("__DBVARPrefix_c6", new string[] { "   select facility_id,rel_no,address_id    from sr_req_facilities    where request_id = ", " " }, new IPBValue[] { req_id }, c__traveller.GetCurrentApplication().sqlca);
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_facilities);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, c_sr_req_facilities);
 
         i = new PBLong(0);
         sqlcode = new PBLong(0);
         while ((bool)(sqlcode == new PBLong(0)))
         {
             IPBValue[] facility_values = new IPBValue[] { facility_id, rel_no, address_id };
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_facilities,
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_sr_req_facilities,
                 new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                 new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.Long },
                 facility_values);
@@ -549,7 +549,7 @@ public class c__f_rs_clone_request : PBFunction_Object
                 address_ids[address_ids.Extend((int)i)] = address_id;
             }
         }
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_facilities);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, c_sr_req_facilities);
 
         its = PBSystemFunctions.UpperBound((PBAny)facility_ids);
         i = new PBLong(0);
@@ -562,9 +562,9 @@ public class c__f_rs_clone_request : PBFunction_Object
 
             IPBValue[] facility_row = new IPBValue[] { s_req_id, facility_id, rel_no, address_id };
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-            PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_req_facilities    (request_id,   facility_id,   rel_no,   address_id)   VALUES (", ",   ", ",   ", ",   ", ")" }, facility_row), facility_row, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_req_facilities    (request_id,   facility_id,   rel_no,   address_id)   VALUES (", ",   ", ",   ", ",   ", ")" }, facility_row), facility_row, c__traveller.GetCurrentApplication().sqlca);
             sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
@@ -574,7 +574,7 @@ public class c__f_rs_clone_request : PBFunction_Object
             // Clone service request instructions/text.
 
             c_sr_req_inst_texts = new DBCursor("__DBVARPrefix_c7", new string[] { "   select part_no,part_text    from sr_req_inst_texts    where request_id = ", " " }, new IPBValue[] { req_id }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_inst_texts);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, c_sr_req_inst_texts);
 
             i = new PBLong(0);
             sqlcode = new PBLong(0);
@@ -584,7 +584,7 @@ public class c__f_rs_clone_request : PBFunction_Object
             while ((bool)(sqlcode == new PBLong(0)))
             {
                 IPBValue[] text_values = new IPBValue[] { part_no, part_text };
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_inst_texts,
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_sr_req_inst_texts,
                     new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                     new PBDataType[] { PBDataType.Long, PBDataType.String },
                     text_values);
@@ -598,7 +598,7 @@ public class c__f_rs_clone_request : PBFunction_Object
                     part_texts[part_texts.Extend((int)i)] = part_text;
                 }
             }
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_inst_texts);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, c_sr_req_inst_texts);
 
             its = PBSystemFunctions.UpperBound((PBAny)part_nos);
             i = new PBLong(0);
@@ -610,9 +610,9 @@ public class c__f_rs_clone_request : PBFunction_Object
 
                 IPBValue[] text_row = new IPBValue[] { s_req_id, part_no, part_text };
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_req_inst_texts    (request_id,   part_no,   part_text)   VALUES (", ",   ", ",   ", ")" }, text_row), text_row, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_req_inst_texts    (request_id,   part_no,   part_text)   VALUES (", ",   ", ",   ", ")" }, text_row), text_row, c__traveller.GetCurrentApplication().sqlca);
                 sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
             }
@@ -620,14 +620,14 @@ public class c__f_rs_clone_request : PBFunction_Object
             // Clone service request names.
 
             c_sr_req_names = new DBCursor("__DBVARPrefix_c8", new string[] { "   select name_id,name_type    from sr_req_names    where request_id = ", " " }, new IPBValue[] { req_id }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_names);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, c_sr_req_names);
 
             i = new PBLong(0);
             sqlcode = new PBLong(0);
             while ((bool)(sqlcode == new PBLong(0)))
             {
                 IPBValue[] name_values = new IPBValue[] { name_id, name_type };
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_names,
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_sr_req_names,
                     new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                     new PBDataType[] { PBDataType.Long, PBDataType.String },
                     name_values);
@@ -641,7 +641,7 @@ public class c__f_rs_clone_request : PBFunction_Object
                     name_types[name_types.Extend((int)i)] = name_type;
                 }
             }
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_names);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, c_sr_req_names);
 
             its = PBSystemFunctions.UpperBound((PBAny)name_ids);
             i = new PBLong(0);
@@ -653,9 +653,9 @@ public class c__f_rs_clone_request : PBFunction_Object
 
                 IPBValue[] name_row = new IPBValue[] { s_req_id, name_id, name_type };
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_req_names    (request_id,   name_id,   name_type)   VALUES (", ",   ", ",   ", ")" }, name_row), name_row, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_req_names    (request_id,   name_id,   name_type)   VALUES (", ",   ", ",   ", ")" }, name_row), name_row, c__traveller.GetCurrentApplication().sqlca);
                 sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
             }
@@ -664,14 +664,14 @@ public class c__f_rs_clone_request : PBFunction_Object
         // Clone service request points.
 
         c_sr_req_points = new DBCursor("__DBVARPrefix_c9", new string[] { "   select x_coord_txt,y_coord_txt,nearest_addr,point_desc    from sr_req_points    where request_id = ", " " }, new IPBValue[] { req_id }, c__traveller.GetCurrentApplication().sqlca);
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_points);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, c_sr_req_points);
 
         i = new PBLong(0);
         sqlcode = new PBLong(0);
         while ((bool)(sqlcode == new PBLong(0)))
         {
             IPBValue[] point_values = new IPBValue[] { x_coord_txt, y_coord_txt, nearest_addr, point_desc };
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_points,
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_sr_req_points,
                 new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                 new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String },
                 point_values);
@@ -689,7 +689,7 @@ public class c__f_rs_clone_request : PBFunction_Object
                 point_descs[point_descs.Extend((int)i)] = point_desc;
             }
         }
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_sr_req_points);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, c_sr_req_points);
 
         its = PBSystemFunctions.UpperBound((PBAny)x_coord_txts);
         i = new PBLong(0);
@@ -703,9 +703,9 @@ public class c__f_rs_clone_request : PBFunction_Object
 
             IPBValue[] point_row = new IPBValue[] { s_req_id, x_coord_txt, y_coord_txt, nearest_addr, point_desc };
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-            PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_req_points    (request_id,   x_coord_txt,   y_coord_txt,   nearest_addr,   point_desc)   VALUES (", ",   ", ",   ", ",   ", ",   ", ")" }, point_row), point_row, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_req_points    (request_id,   x_coord_txt,   y_coord_txt,   nearest_addr,   point_desc)   VALUES (", ",   ", ",   ", ",   ", ",   ", ")" }, point_row), point_row, c__traveller.GetCurrentApplication().sqlca);
             sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
@@ -713,7 +713,7 @@ public class c__f_rs_clone_request : PBFunction_Object
         // Clone service request linked requests.
 
         c_select_sr_request_link = new DBCursor("__DBVARPrefix_c10", new string[] { "   select link_id    from sr_request_link    where request_id = ", " " }, new IPBValue[] { req_id }, c__traveller.GetCurrentApplication().sqlca);
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_select_sr_request_link);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, c_select_sr_request_link);
 
         i = new PBLong(0);
         sqlcode = new PBLong(0);
@@ -721,7 +721,7 @@ public class c__f_rs_clone_request : PBFunction_Object
         while ((bool)(sqlcode == new PBLong(0)))
         {
             IPBValue[] link_values = new IPBValue[] { link_id };
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_select_sr_request_link,
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_select_sr_request_link,
                 new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                 new PBDataType[] { PBDataType.Long },
                 link_values);
@@ -733,7 +733,7 @@ public class c__f_rs_clone_request : PBFunction_Object
                 link_ids[link_ids.Extend((int)i)] = link_id;
             }
         }
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_select_sr_request_link);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, c_select_sr_request_link);
 
         its = PBSystemFunctions.UpperBound((PBAny)link_ids);
         i = new PBLong(0);
@@ -744,9 +744,9 @@ public class c__f_rs_clone_request : PBFunction_Object
 
             IPBValue[] link_row = new IPBValue[] { s_req_id, link_id };
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-            PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_request_link    (request_id,   link_id)   VALUES (", ",   ", ")" }, link_row), link_row, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_request_link    (request_id,   link_id)   VALUES (", ",   ", ")" }, link_row), link_row, c__traveller.GetCurrentApplication().sqlca);
             sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }

@@ -46,13 +46,13 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
 		IPBValue[] assigned = new IPBValue[] {ll_request_id, ls_reason_assigned, ls_outcome_code};
 		// If no assignment row exists for the action, the request id and codes keep their defaults
 		// and the later lookups find nothing.
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select request_id,reason_assigned,outcome_code     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {ll_action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_action_id}, assigned, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select request_id,reason_assigned,outcome_code     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {ll_action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_action_id}, assigned, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ll_request_id = (PBLong) assigned[0];
 		ls_reason_assigned = (PBString) assigned[1];
 		ls_outcome_code = (PBString) assigned[2];
 		ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		IPBValue[] codes = new IPBValue[] {service_code, request_code, function_code};
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {ll_request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_request_id}, codes, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {ll_request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_request_id}, codes, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		service_code = (PBString) codes[0];
 		request_code = (PBString) codes[1];
 		function_code = (PBString) codes[2];
@@ -66,7 +66,7 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
 		else
 		{
 			IPBValue[] oride = new IPBValue[] {oride_ind};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {service_code, request_code, function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code}, oride, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {service_code, request_code, function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code}, oride, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			oride_ind = (PBString) oride[0];
 			ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			// A missing function row or a null flag also counts as N.
@@ -83,14 +83,14 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
 		}
 		ll_count = (PBLong) new PBInt(0);
 		csr_udf = new DBCursor("__DBVARPrefix_c1", new string[] {"   select udf_no,act_reqd_code,act_comp_code,order_no,udf_type,service_code,request_code,function_code    from sr_serv_udf    where service_code = ", "    and (request_code = ", " or request_code = '*ALL*')   and (function_code = ", " or function_code = '*ALL*')   and act_level_ind = ", "    and active_ind = ", " "}, new IPBValue[] {service_code, request_code, function_code, ls_level_ind, ls_level_ind}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, csr_udf);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, csr_udf);
 		ll_sqlcode = (PBLong) new PBInt(0);
 		// Reading stops at the first nonzero SQLCode, whether end of data (100) or an error; only
 		// rows fetched with code 0 are stored.
 		while ((bool)(ll_sqlcode == (PBLong) new PBInt(0)))
 		{
 			IPBValue[] row = new IPBValue[] {ll_udf_no, ls_act_reqd_code, ls_act_comp_code, ll_order_no, ls_fetched_type, service_code, request_code, function_code};
-			PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, csr_udf, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, row);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, csr_udf, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, row);
 			ll_udf_no = (PBLong) row[0];
 			ls_act_reqd_code = (PBString) row[1];
 			ls_act_comp_code = (PBString) row[2];
@@ -140,7 +140,7 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
 				la_level_ind[la_level_ind.Extend((int) ll_count)] = ls_level_ind;
 			}
 		}
-		PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, csr_udf);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, csr_udf);
 		ll_upper = PBSystemFunctions.UpperBound((PBAny) la_udf_no);
 		// With no matching definitions nothing is inserted.
 		if (!(bool)(ll_upper < (PBLong) new PBInt(1)))
@@ -175,8 +175,8 @@ public class c__f_rs_create_act_udfs : PBFunction_Object
 				// Each insert is committed on its own with autocommit off, then autocommit is
 				// restored to true for later callers.
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-				PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"insert INTO sr_act_udf    (action_id,   order_no,   udf_no,   udf_type,   data_value,   act_level_ind)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {ll_action_id, ll_order_no, ll_udf_no, ls_udf_type, ls_data_value, ls_level_ind}), new IPBValue[] {ll_action_id, ll_order_no, ll_udf_no, ls_udf_type, ls_data_value, ls_level_ind}, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"insert INTO sr_act_udf    (action_id,   order_no,   udf_no,   udf_type,   data_value,   act_level_ind)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {ll_action_id, ll_order_no, ll_udf_no, ls_udf_type, ls_data_value, ls_level_ind}), new IPBValue[] {ll_action_id, ll_order_no, ll_udf_no, ls_udf_type, ls_data_value, ls_level_ind}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 			}

@@ -81,7 +81,7 @@ public class c__f_rs_create_assetic_workorder : PBFunction_Object
 		c__st_rs_other_addr lst_orig_addr = (c__st_rs_other_addr)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_other_addr));
         c__st_rs_web_service lst_web = (c__st_rs_web_service)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_web_service));
 
-        IntPtr rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         IPBValue[] lv_out;
 
         ll_request_id = a_req_id;

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.DB;
 /// Binds this class to the PowerBuilder global function of the same name so the runtime can resolve
 /// calls to it by that name.
 /// </summary>
-[PBGroup( "f_rs_create_reflect_workorder", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", ( string )null )]
+[PBGroup( "f_rs_create_reflect_workorder", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null )]
 public class c__f_rs_create_reflect_workorder : PBFunction_Object
 {
 	/// <summary>
@@ -14,7 +14,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 	/// </summary>
 	private static IntPtr CurrentRuntime()
 	{
-		return ( ( PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis;
+		return ( Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis;
 	}
 
 	[PBFunction( "f_rs_create_reflect_workorder", PBModifier.Public, PBFunctionType.Function )]
@@ -111,7 +111,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 		sReceivedBy = ( PBString )ls_into[12];
 		// Any non-zero SQLCode means the request row was not found or the select failed. In either
 		// case nothing is built or sent.
-		if( ( PBBoolean )( c__traveller.GetCurrentApplication().sqlca.SQLCode != ( PBLong )new PBInt( 0 ) ) )
+		if( ( c__traveller.GetCurrentApplication().sqlca.SQLCode != ( PBLong )new PBInt( 0 ) ) )
 		{
 			//No data to process, exit
 		}
@@ -119,7 +119,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 		{
 			// A null function code is set to an empty string. This lets the function lookup
 			// further down be skipped with a plain comparison to "".
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sFunctionCode ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( sFunctionCode ) ) )
 			{
 				sFunctionCode = new PBString( "" );
 			}
@@ -148,7 +148,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			ls_sql = new DBStatement( new DBStatement( new string[] { "select service_name     from sr_service_types    where service_code = ", " " }, new IPBValue[] { sServiceCode } ), new DBOutputVarInfo[] { new DBOutputVarInfo( false ) } );
 			PBSQL.Select( CurrentRuntime(), ls_sql, new IPBValue[] { sServiceCode }, ls_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 			sServiceName = ( PBString )ls_into[0];
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sServiceName ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( sServiceName ) ) )
 			{
 				sServiceName = new PBString( "" );
 			}
@@ -156,25 +156,25 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			ls_sql = new DBStatement( new DBStatement( new string[] { "select request_name     from sr_request_types    where service_code = ", " and    request_code = ", " " }, new IPBValue[] { sServiceCode, sRequestCode } ), new DBOutputVarInfo[] { new DBOutputVarInfo( false ) } );
 			PBSQL.Select( CurrentRuntime(), ls_sql, new IPBValue[] { sServiceCode, sRequestCode }, ls_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 			sRequestName = ( PBString )ls_into[0];
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sRequestName ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( sRequestName ) ) )
 			{
 				sRequestName = new PBString( "" );
 			}
 			// Only requests that carry a function code look up a function name. When the override
 			// indicator is 'Y', the function name takes the place of the request name in the
 			// "Merit Request" field.
-			if( ( PBBoolean )( sFunctionCode != new PBString( "" ) ) )
+			if( ( sFunctionCode != new PBString( "" ) ) )
 			{
 				ls_into = new IPBValue[] { sFunctionName, sOverrideInd };
 				ls_sql = new DBStatement( new DBStatement( new string[] { "select function_name,oride_ind     from sr_request_fncts    where service_code = ", " and    request_code = ", " and    function_code = ", " " }, new IPBValue[] { sServiceCode, sRequestCode, sFunctionCode } ), new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } );
 				PBSQL.Select( CurrentRuntime(), ls_sql, new IPBValue[] { sServiceCode, sRequestCode, sFunctionCode }, ls_into, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 				sFunctionName = ( PBString )ls_into[0];
 				sOverrideInd = ( PBString )ls_into[1];
-				if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sFunctionName ) ) ) )
+				if( PBSystemFunctions.IsNull( ( PBAny )( sFunctionName ) ) )
 				{
 					sFunctionName = new PBString( "" );
 				}
-				if( ( PBBoolean )( sOverrideInd == new PBString( "Y" ) ) )
+				if( ( sOverrideInd == new PBString( "Y" ) ) )
 				{
 					sRequestName = sFunctionName;
 				}
@@ -183,7 +183,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			ls_sql = new DBStatement( new DBStatement( new string[] { "select status_name     from sr_status_types    where status_code = ", " " }, new IPBValue[] { sStatusCode } ), new DBOutputVarInfo[] { new DBOutputVarInfo( false ) } );
 			PBSQL.Select( CurrentRuntime(), ls_sql, new IPBValue[] { sStatusCode }, ls_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 			sStatusName = ( PBString )ls_into[0];
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sStatusName ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( sStatusName ) ) )
 			{
 				sStatusName = new PBString( "" );
 			}
@@ -191,14 +191,14 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			ls_sql = new DBStatement( new DBStatement( new string[] { "select priority_name     from sr_priority_codes    where priority_code = ", " " }, new IPBValue[] { sPriorityCode } ), new DBOutputVarInfo[] { new DBOutputVarInfo( false ) } );
 			PBSQL.Select( CurrentRuntime(), ls_sql, new IPBValue[] { sPriorityCode }, ls_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 			sPriorityName = ( PBString )ls_into[0];
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sPriorityName ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( sPriorityName ) ) )
 			{
 				sPriorityName = new PBString( "" );
 			}
 			sOfficerName = c__f_rs_get_officer_name.f_rs_get_officer_name( sReceivedBy );
 			// If the request has no separate location, the request address is used as the
 			// location. Both address blocks in the XML then describe the same place.
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( lLocation_id ) ) | lLocation_id == ( PBLong )new PBInt( 0 ) ) )
+			if( ( PBSystemFunctions.IsNull( ( PBAny )( lLocation_id ) ) | lLocation_id == ( PBLong )new PBInt( 0 ) ) )
 			{
 				lLocation_id = lAddr_id;
 			}
@@ -213,36 +213,36 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			// The state is worked out from the first digit of the postcode. 1 and 2 give NSW, 3
 			// and 8 give VIC, 4 and 9 give QLD, 5 gives SA, 6 gives WA, and 7 gives TAS. An empty
 			// postcode leaves the state unset.
-			if( ( PBBoolean )( str_location.s_postcode != new PBString( "" ) ) )
+			if( ( str_location.s_postcode != new PBString( "" ) ) )
 			{
 				sPostcode = new PBString( "" );
 				sPostcode = PBSystemFunctions.Mid( str_location.s_postcode , ( PBLong )new PBInt( 1 ) , ( PBLong )new PBInt( 1 ) );
-				if( ( PBBoolean )( sPostcode == new PBString( "1" ) || sPostcode == new PBString( "2" ) ) )
+				if( ( sPostcode == new PBString( "1" ) || sPostcode == new PBString( "2" ) ) )
 				{
 					sLocationState = new PBString( "NSW" );
 				}
 				else
-					if( ( PBBoolean )( sPostcode == new PBString( "3" ) || sPostcode == new PBString( "8" ) ) )
+					if( ( sPostcode == new PBString( "3" ) || sPostcode == new PBString( "8" ) ) )
 					{
 						sLocationState = new PBString( "VIC" );
 					}
 					else
-						if( ( PBBoolean )( sPostcode == new PBString( "4" ) || sPostcode == new PBString( "9" ) ) )
+						if( ( sPostcode == new PBString( "4" ) || sPostcode == new PBString( "9" ) ) )
 						{
 							sLocationState = new PBString( "QLD" );
 						}
 						else
-							if( ( PBBoolean )( sPostcode == new PBString( "5" ) ) )
+							if( ( sPostcode == new PBString( "5" ) ) )
 							{
 								sLocationState = new PBString( "SA" );
 							}
 							else
-								if( ( PBBoolean )( sPostcode == new PBString( "6" ) ) )
+								if( ( sPostcode == new PBString( "6" ) ) )
 								{
 									sLocationState = new PBString( "WA" );
 								}
 								else
-									if( ( PBBoolean )( sPostcode == new PBString( "7" ) ) )
+									if( ( sPostcode == new PBString( "7" ) ) )
 									{
 										sLocationState = new PBString( "TAS" );
 									}
@@ -250,17 +250,17 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 				// example, "2605" is first set to NSW and then changed to ACT. Postcodes starting
 				// with 0 only get a state inside 0200–0299 (ACT) or 0800–0999 (NT). Long() drops
 				// the leading zero, so "0820" compares as 820.
-				if( ( PBBoolean )( sPostcode == new PBString( "0" ) & PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) >= ( PBLong )new PBInt( 200 ) & PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) <= ( PBLong )new PBInt( 299 ) ) )
+				if( ( sPostcode == new PBString( "0" ) & PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) >= ( PBLong )new PBInt( 200 ) & PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) <= ( PBLong )new PBInt( 299 ) ) )
 				{
 					sLocationState = new PBString( "ACT" );
 				}
 				else
-					if( ( PBBoolean )( sPostcode == new PBString( "0" ) & PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) >= ( PBLong )new PBInt( 800 ) & PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) <= ( PBLong )new PBInt( 999 ) ) )
+					if( ( sPostcode == new PBString( "0" ) & PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) >= ( PBLong )new PBInt( 800 ) & PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) <= ( PBLong )new PBInt( 999 ) ) )
 					{
 						sLocationState = new PBString( "NT" );
 					}
 					else
-						if( ( PBBoolean )( sPostcode == new PBString( "2" ) & ( PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) >= ( PBLong )new PBInt( 2600 ) & PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) <= ( PBLong )new PBInt( 2619 ) | PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) >= ( PBLong )new PBInt( 2900 ) & PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) <= ( PBLong )new PBInt( 2919 ) ) ) )
+						if( ( sPostcode == new PBString( "2" ) & ( PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) >= ( PBLong )new PBInt( 2600 ) & PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) <= ( PBLong )new PBInt( 2619 ) | PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) >= ( PBLong )new PBInt( 2900 ) & PBSystemFunctions.Long( ( PBAny )str_location.s_postcode ) <= ( PBLong )new PBInt( 2919 ) ) ) )
 						{
 							sLocationState = new PBString( "ACT" );
 						}
@@ -276,72 +276,72 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			// Null address parts are set to empty strings so the equality tests that choose
 			// between empty and filled XML fields behave predictably. Only the request address
 			// parts are treated this way; the location parts are used as returned.
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( str_addr.s_house_no_suffix ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( str_addr.s_house_no_suffix ) ) )
 			{
 				str_addr.s_house_no_suffix = new PBString( "" );
 			}
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( str_addr.s_street_code ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( str_addr.s_street_code ) ) )
 			{
 				str_addr.s_street_code = new PBString( "" );
 			}
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( str_addr.s_type_code ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( str_addr.s_type_code ) ) )
 			{
 				str_addr.s_type_code = new PBString( "" );
 			}
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( str_addr.s_locality_code ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( str_addr.s_locality_code ) ) )
 			{
 				str_addr.s_locality_code = new PBString( "" );
 			}
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( str_addr.s_property_no ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( str_addr.s_property_no ) ) )
 			{
 				str_addr.s_property_no = new PBString( "" );
 			}
 			// This uses the same postcode-to-state rules as the location block above, applied to
 			// the request address.
-			if( ( PBBoolean )( str_addr.s_postcode != new PBString( "" ) ) )
+			if( ( str_addr.s_postcode != new PBString( "" ) ) )
 			{
 				sPostcode = new PBString( "" );
 				sPostcode = PBSystemFunctions.Mid( str_addr.s_postcode , ( PBLong )new PBInt( 1 ) , ( PBLong )new PBInt( 1 ) );
-				if( ( PBBoolean )( sPostcode == new PBString( "1" ) || sPostcode == new PBString( "2" ) ) )
+				if( ( sPostcode == new PBString( "1" ) || sPostcode == new PBString( "2" ) ) )
 				{
 					sRequestState = new PBString( "NSW" );
 				}
 				else
-					if( ( PBBoolean )( sPostcode == new PBString( "3" ) || sPostcode == new PBString( "8" ) ) )
+					if( ( sPostcode == new PBString( "3" ) || sPostcode == new PBString( "8" ) ) )
 					{
 						sRequestState = new PBString( "VIC" );
 					}
 					else
-						if( ( PBBoolean )( sPostcode == new PBString( "4" ) || sPostcode == new PBString( "9" ) ) )
+						if( ( sPostcode == new PBString( "4" ) || sPostcode == new PBString( "9" ) ) )
 						{
 							sRequestState = new PBString( "QLD" );
 						}
 						else
-							if( ( PBBoolean )( sPostcode == new PBString( "5" ) ) )
+							if( ( sPostcode == new PBString( "5" ) ) )
 							{
 								sRequestState = new PBString( "SA" );
 							}
 							else
-								if( ( PBBoolean )( sPostcode == new PBString( "6" ) ) )
+								if( ( sPostcode == new PBString( "6" ) ) )
 								{
 									sRequestState = new PBString( "WA" );
 								}
 								else
-									if( ( PBBoolean )( sPostcode == new PBString( "7" ) ) )
+									if( ( sPostcode == new PBString( "7" ) ) )
 									{
 										sRequestState = new PBString( "TAS" );
 									}
-				if( ( PBBoolean )( sPostcode == new PBString( "0" ) & PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) >= ( PBLong )new PBInt( 200 ) & PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) <= ( PBLong )new PBInt( 299 ) ) )
+				if( ( sPostcode == new PBString( "0" ) & PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) >= ( PBLong )new PBInt( 200 ) & PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) <= ( PBLong )new PBInt( 299 ) ) )
 				{
 					sRequestState = new PBString( "ACT" );
 				}
 				else
-					if( ( PBBoolean )( sPostcode == new PBString( "0" ) & PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) >= ( PBLong )new PBInt( 800 ) & PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) <= ( PBLong )new PBInt( 999 ) ) )
+					if( ( sPostcode == new PBString( "0" ) & PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) >= ( PBLong )new PBInt( 800 ) & PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) <= ( PBLong )new PBInt( 999 ) ) )
 					{
 						sRequestState = new PBString( "NT" );
 					}
 					else
-						if( ( PBBoolean )( sPostcode == new PBString( "2" ) & ( PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) >= ( PBLong )new PBInt( 2600 ) & PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) <= ( PBLong )new PBInt( 2619 ) | PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) >= ( PBLong )new PBInt( 2900 ) & PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) <= ( PBLong )new PBInt( 2919 ) ) ) )
+						if( ( sPostcode == new PBString( "2" ) & ( PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) >= ( PBLong )new PBInt( 2600 ) & PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) <= ( PBLong )new PBInt( 2619 ) | PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) >= ( PBLong )new PBInt( 2900 ) & PBSystemFunctions.Long( ( PBAny )str_addr.s_postcode ) <= ( PBLong )new PBInt( 2919 ) ) ) )
 						{
 							sRequestState = new PBString( "ACT" );
 						}
@@ -361,41 +361,41 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			sEmail = ( PBString )ls_into[6];
 			sNameType = ( PBString )ls_into[7];
 			sCompanyName = ( PBString )ls_into[8];
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sSurname ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( sSurname ) ) )
 			{
 				sSurname = new PBString( "" );
 			}
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sGivenNames ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( sGivenNames ) ) )
 			{
 				sGivenNames = new PBString( "" );
 			}
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sTitle ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( sTitle ) ) )
 			{
 				sTitle = new PBString( "" );
 			}
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sTelephone ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( sTelephone ) ) )
 			{
 				sTelephone = new PBString( "" );
 			}
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sMobile ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( sMobile ) ) )
 			{
 				sMobile = new PBString( "" );
 			}
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sWorkPhone ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( sWorkPhone ) ) )
 			{
 				sWorkPhone = new PBString( "" );
 			}
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sEmail ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( sEmail ) ) )
 			{
 				sEmail = new PBString( "" );
 			}
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sCompanyName ) ) ) )
+			if( PBSystemFunctions.IsNull( ( PBAny )( sCompanyName ) ) )
 			{
 				sCompanyName = new PBString( "" );
 			}
 			// When there is no surname but there is a company name, the company name is sent as
 			// the surname. This ensures an organisation contact still fills "Request Surname".
-			if( ( PBBoolean )( sSurname == new PBString( "" ) & sCompanyName != new PBString( "" ) ) )
+			if( ( sSurname == new PBString( "" ) & sCompanyName != new PBString( "" ) ) )
 			{
 				sSurname = sCompanyName;
 			}
@@ -430,7 +430,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			request_xml += new PBString( "<Field name=\"Request Status\">" ) + sStatusCode + new PBString( "</Field>" );
 			request_xml += new PBString( "<Field name=\"Merit Service\">" ) + sServiceName + new PBString( "</Field>" );
 			request_xml += new PBString( "<Field name=\"Merit Request\">" ) + sRequestName + new PBString( "</Field>" );
-			if( ( PBBoolean )( sFunctionName == new PBString( "" ) ) )
+			if( ( sFunctionName == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Merit Function\"></Field>" );
 			}
@@ -438,7 +438,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Merit Function\">" ) + sFunctionName + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( sDetailText == new PBString( "" ) ) )
+			if( ( sDetailText == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Request Comments\"></Field>" );
 			}
@@ -450,7 +450,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			// This is a fixed note that repeats the request number, so the work order can be
 			// traced back to the request.
 			request_xml += new PBString( "<Field name=\"Merit Request Notes\">" ) + new PBString( "Generated by Merit Request: " ) + PBSystemFunctions.String( ( PBAny )lReq_id ) + new PBString( "</Field>" );
-			if( ( PBBoolean )( sLocationAddr == new PBString( "" ) ) )
+			if( ( sLocationAddr == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Location Address\"></Field>" );
 			}
@@ -458,7 +458,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Location Address\">" ) + sLocationAddr + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( str_location.s_property_no == new PBString( "" ) ) )
+			if( ( str_location.s_property_no == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Location Prop Number\"></Field>" );
 			}
@@ -466,7 +466,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Location Prop Number\">" ) + str_location.s_property_no + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( str_location.s_house_no_suffix == new PBString( "" ) ) )
+			if( ( str_location.s_house_no_suffix == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Location Street Number\"></Field>" );
 			}
@@ -474,7 +474,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Location Street Number\">" ) + str_location.s_house_no_suffix + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( str_location.s_street_code == new PBString( "" ) ) )
+			if( ( str_location.s_street_code == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Location Street Name\"></Field>" );
 			}
@@ -482,7 +482,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Location Street Name\">" ) + str_location.s_street_code + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( str_location.s_type_code == new PBString( "" ) ) )
+			if( ( str_location.s_type_code == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Location Street Type\"></Field>" );
 			}
@@ -490,7 +490,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Location Street Type\">" ) + str_location.s_type_code + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( str_location.s_locality_code == new PBString( "" ) ) )
+			if( ( str_location.s_locality_code == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Location Suburb\"></Field>" );
 			}
@@ -498,7 +498,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Location Suburb\">" ) + str_location.s_locality_code + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( str_location.s_postcode == new PBString( "" ) ) )
+			if( ( str_location.s_postcode == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Location Postcode\"></Field>" );
 			}
@@ -506,7 +506,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Location Postcode\">" ) + str_location.s_postcode + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( sSurname == new PBString( "" ) ) )
+			if( ( sSurname == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Request Surname\"></Field>" );
 			}
@@ -514,7 +514,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Request Surname\">" ) + sSurname + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( sGivenNames == new PBString( "" ) ) )
+			if( ( sGivenNames == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Request Given Name\"></Field>" );
 			}
@@ -522,7 +522,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Request Given Name\">" ) + sGivenNames + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( sTelephone == new PBString( "" ) ) )
+			if( ( sTelephone == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Request Telephone\"></Field>" );
 			}
@@ -530,7 +530,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Request Telephone\">" ) + sTelephone + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( sMobile == new PBString( "" ) ) )
+			if( ( sMobile == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Request Mobile\"></Field>" );
 			}
@@ -538,7 +538,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Request Mobile\">" ) + sMobile + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( sWorkPhone == new PBString( "" ) ) )
+			if( ( sWorkPhone == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Request Workphone\"></Field>" );
 			}
@@ -546,7 +546,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Request Workphone\">" ) + sWorkPhone + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( sEmail == new PBString( "" ) ) )
+			if( ( sEmail == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Request Email\"></Field>" );
 			}
@@ -554,7 +554,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Request Email\">" ) + sEmail + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( sRequestAddr == new PBString( "" ) ) )
+			if( ( sRequestAddr == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Request Address\"></Field>" );
 			}
@@ -562,7 +562,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Request Address\">" ) + sRequestAddr + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( str_addr.s_property_no == new PBString( "" ) ) )
+			if( ( str_addr.s_property_no == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Request Prop Number\"></Field>" );
 			}
@@ -570,7 +570,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Request Prop Number\">" ) + str_addr.s_property_no + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( str_addr.s_house_no_suffix == new PBString( "" ) ) )
+			if( ( str_addr.s_house_no_suffix == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Request Street Number\"></Field>" );
 			}
@@ -578,7 +578,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Request Street Number\">" ) + str_addr.s_house_no_suffix + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( str_addr.s_street_code == new PBString( "" ) ) )
+			if( ( str_addr.s_street_code == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Request Street Name\"></Field>" );
 			}
@@ -586,7 +586,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Request Street Name\">" ) + str_addr.s_street_code + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( str_addr.s_type_code == new PBString( "" ) ) )
+			if( ( str_addr.s_type_code == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Request Street Type\"></Field>" );
 			}
@@ -594,7 +594,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Request Street Type\">" ) + str_addr.s_type_code + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( str_addr.s_locality_code == new PBString( "" ) ) )
+			if( ( str_addr.s_locality_code == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Request Suburb\"></Field>" );
 			}
@@ -602,7 +602,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Request Suburb\">" ) + str_addr.s_locality_code + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( str_addr.s_postcode == new PBString( "" ) ) )
+			if( ( str_addr.s_postcode == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Request Postcode\"></Field>" );
 			}
@@ -611,7 +611,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 				request_xml += new PBString( "<Field name=\"Request Postcode\">" ) + str_addr.s_postcode + new PBString( "</Field>" );
 			}
 			// Each coordinate field is written empty when its tested value is null or blank.
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sXCoord ) ) | sXCoord == new PBString( "" ) ) )
+			if( ( PBSystemFunctions.IsNull( ( PBAny )( sXCoord ) ) | sXCoord == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Longitude\"></Field>" );
 			}
@@ -619,7 +619,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			{
 				request_xml += new PBString( "<Field name=\"Longitude\">" ) + sXCoord + new PBString( "</Field>" );
 			}
-			if( ( PBBoolean )( PBSystemFunctions.IsNull( ( PBAny )( sYCoord ) ) | sYCoord == new PBString( "" ) ) )
+			if( ( PBSystemFunctions.IsNull( ( PBAny )( sYCoord ) ) | sYCoord == new PBString( "" ) ) )
 			{
 				request_xml += new PBString( "<Field name=\"Latitude\"></Field>" );
 			}
@@ -631,7 +631,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			// With no WebServer entry configured, the function ends here and nothing is sent or
 			// stored.
 			sWebServer = c__f_rs_get_ini_value.f_rs_get_ini_value( new PBString( "Asset" ) , new PBString( "WebServer" ) , new PBString( "" ) );
-			if( ( PBBoolean )( sWebServer == new PBString( "" ) ) )
+			if( ( sWebServer == new PBString( "" ) ) )
 			{
 				return;
 			}
@@ -646,12 +646,12 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 			s_response = c__f_rs_web_service_call.f_rs_web_service_call( webservice );
 			// An explicit failure flag in the response ends the function quietly. No message is
 			// shown and the database is not changed.
-			if( ( PBBoolean )( PBSystemFunctions.Pos( s_response , new PBString( "<Success>false</Success>" ) , ( PBLong )new PBInt( 1 ) ) > ( PBLong )new PBInt( 0 ) ) )
+			if( ( PBSystemFunctions.Pos( s_response , new PBString( "<Success>false</Success>" ) , ( PBLong )new PBInt( 1 ) ) > ( PBLong )new PBInt( 0 ) ) )
 			{
 				return;
 			}
 			// An error result is shown to the user in full, and no work-order number is stored.
-			if( ( PBBoolean )( PBSystemFunctions.Pos( s_response , new PBString( "errorResult" ) , ( PBLong )new PBInt( 1 ) ) > ( PBLong )new PBInt( 0 ) ) )
+			if( ( PBSystemFunctions.Pos( s_response , new PBString( "errorResult" ) , ( PBLong )new PBInt( 1 ) ) > ( PBLong )new PBInt( 0 ) ) )
 			{
 				Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox( new PBString( "WorkOrder Creation Error" ) , new PBString( "A problem was encountered calling the Reflect web service:\r\n\r\n" ) + s_response , new PBIconValue( PBIcon.Exclamation ) );
 			}
@@ -661,7 +661,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 				// </Field> tag. The tag is 29 characters long, so if it starts at position 100,
 				// the number starts at 129. If the closing tag is at 137, the length is 8.
 				lPos = PBSystemFunctions.Pos( s_response , new PBString( "<Field name=\"Request Number\">" ) , ( PBLong )new PBInt( 1 ) );
-				if( ( PBBoolean )( lPos > ( PBLong )new PBInt( 0 ) ) )
+				if( ( lPos > ( PBLong )new PBInt( 0 ) ) )
 				{
 					lIdx = PBSystemFunctions.Pos( s_response , new PBString( "</Field>" ) , lPos + ( PBLong )new PBInt( 1 ) );
 					lStart = lPos + ( PBLong )new PBInt( 29 );
@@ -674,13 +674,13 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 				lWko_id = ( PBLong )new PBInt( 0 );
 				sStatusName = new PBString( "Open" );
 				// Nothing is stored unless a request number was found in the response.
-				if( ( PBBoolean )( sAssetSrn != new PBString( "" ) ) )
+				if( ( sAssetSrn != new PBString( "" ) ) )
 				{
 					// Each update is committed or rolled back separately. As a result, the batch
 					// row can be updated even when the detail row update later fails.
 					ls_sql = new DBStatement( new string[] { "update sr_wor_batch    SET wko_id = ", ",status_id = ", ",finalised_ind = 'N'    WHERE request_id = ", " and    action_id = ", " " }, new IPBValue[] { lWko_id, lStatus_id, sReq_id, sAct_id } );
 					PBSQL.Update( CurrentRuntime(), ls_sql, new IPBValue[] { lWko_id, lStatus_id, sReq_id, sAct_id }, c__traveller.GetCurrentApplication().sqlca );
-					if( ( PBBoolean )( c__traveller.GetCurrentApplication().sqlca.SQLCode == ( PBLong )new PBInt( 0 ) ) )
+					if( ( c__traveller.GetCurrentApplication().sqlca.SQLCode == ( PBLong )new PBInt( 0 ) ) )
 					{
 						PBSQL.Commit( CurrentRuntime(), c__traveller.GetCurrentApplication().sqlca );
 					}
@@ -696,7 +696,7 @@ public class c__f_rs_create_reflect_workorder : PBFunction_Object
 					lRel_no = ( PBLong )ls_into[0];
 					ls_sql = new DBStatement( new string[] { "update sr_wor_t1_batch    set wko_tid = ", ",wko_user_tid = ", ",wko_status_txt = ", "    where rel_no = ", " " }, new IPBValue[] { sAssetSrn, sWkoUserTid, sStatusName, lRel_no } );
 					PBSQL.Update( CurrentRuntime(), ls_sql, new IPBValue[] { sAssetSrn, sWkoUserTid, sStatusName, lRel_no }, c__traveller.GetCurrentApplication().sqlca );
-					if( ( PBBoolean )( c__traveller.GetCurrentApplication().sqlca.SQLCode == ( PBLong )new PBInt( 0 ) ) )
+					if( ( c__traveller.GetCurrentApplication().sqlca.SQLCode == ( PBLong )new PBInt( 0 ) ) )
 					{
 						PBSQL.Commit( CurrentRuntime(), c__traveller.GetCurrentApplication().sqlca );
 					}

@@ -1,7 +1,7 @@
 using System;
 using Sybase.PowerBuilder;
 
-[Sybase.PowerBuilder.PBGroupAttribute("f_rs_create_t1_work_request", Sybase.PowerBuilder.PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("f_rs_create_t1_work_request", Sybase.PowerBuilder.PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Object
 {
 	/// <summary>
@@ -75,7 +75,7 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 		lookupTransaction.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 		lookupTransaction.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 		lookupTransaction.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-		Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lookupTransaction, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lookupTransaction, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		requestId = a_request_id;
 		actionId = a_action_id;
 		relNo = a_rel_no;
@@ -90,12 +90,12 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 			propertyNoText = Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)a_property_no);
 		}
 
-		Sybase.PowerBuilder.IPBValue[] batchValues = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)addressText, (Sybase.PowerBuilder.IPBValue)locationText, (Sybase.PowerBuilder.IPBValue)requestDesc };
-		Sybase.PowerBuilder.DB.DBStatement batchStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select address_text,location_text,request_desc     from sr_wor_batch    where rel_no = ", "    and request_id = ", "    and action_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)relNo, (Sybase.PowerBuilder.IPBValue)requestId, (Sybase.PowerBuilder.IPBValue)actionId });
+		Sybase.PowerBuilder.IPBValue[] batchValues = new Sybase.PowerBuilder.IPBValue[] { addressText, locationText, requestDesc };
+		Sybase.PowerBuilder.DB.DBStatement batchStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select address_text,location_text,request_desc     from sr_wor_batch    where rel_no = ", "    and request_id = ", "    and action_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { relNo, requestId, actionId });
 		batchStatement = new Sybase.PowerBuilder.DB.DBStatement(batchStatement, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
 		// Reads the address, location and description for this rel_no/request/action combination.
 		// If no row is found, the values stay null and are turned into empty strings below.
-		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, batchStatement, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)relNo, (Sybase.PowerBuilder.IPBValue)requestId, (Sybase.PowerBuilder.IPBValue)actionId }, batchValues, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, batchStatement, new Sybase.PowerBuilder.IPBValue[] { relNo, requestId, actionId }, batchValues, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		addressText = (Sybase.PowerBuilder.PBString)batchValues[0];
 		locationText = (Sybase.PowerBuilder.PBString)batchValues[1];
 		requestDesc = (Sybase.PowerBuilder.PBString)batchValues[2];
@@ -144,12 +144,12 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 			requestDesc = c__f_global_replace.f_global_replace(requestDesc, new Sybase.PowerBuilder.PBString("\""), new Sybase.PowerBuilder.PBString("&quot;"));
 		}
 
-		Sybase.PowerBuilder.IPBValue[] requestValues = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)nameId, (Sybase.PowerBuilder.IPBValue)serviceCode, (Sybase.PowerBuilder.IPBValue)requestCode, (Sybase.PowerBuilder.IPBValue)functionCode, (Sybase.PowerBuilder.IPBValue)requestTime, (Sybase.PowerBuilder.IPBValue)bookedTime };
-		Sybase.PowerBuilder.DB.DBStatement requestStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select name_id,service_code,request_code,function_code,request_time,booked_time     from sr_requests    where request_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)requestId });
+		Sybase.PowerBuilder.IPBValue[] requestValues = new Sybase.PowerBuilder.IPBValue[] { nameId, serviceCode, requestCode, functionCode, requestTime, bookedTime };
+		Sybase.PowerBuilder.DB.DBStatement requestStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select name_id,service_code,request_code,function_code,request_time,booked_time     from sr_requests    where request_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { requestId });
 		requestStatement = new Sybase.PowerBuilder.DB.DBStatement(requestStatement, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
 		// Reads the customer name id, the classification codes, and the request and booking times
 		// for the request.
-		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, requestStatement, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)requestId }, requestValues, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, requestStatement, new Sybase.PowerBuilder.IPBValue[] { requestId }, requestValues, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
 		nameId = (Sybase.PowerBuilder.PBLong)requestValues[0];
 		serviceCode = (Sybase.PowerBuilder.PBString)requestValues[1];
 		requestCode = (Sybase.PowerBuilder.PBString)requestValues[2];
@@ -209,10 +209,10 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 		// and counter fields keep their declared defaults.
 		if ((bool)(nameId > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
-			Sybase.PowerBuilder.IPBValue[] nameValues = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)surname, (Sybase.PowerBuilder.IPBValue)givenNames, (Sybase.PowerBuilder.IPBValue)telephone, (Sybase.PowerBuilder.IPBValue)mobileNo, (Sybase.PowerBuilder.IPBValue)workPhone, (Sybase.PowerBuilder.IPBValue)emailAddress, (Sybase.PowerBuilder.IPBValue)nameCtr };
-			Sybase.PowerBuilder.DB.DBStatement nameStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select surname,given_names,telephone,mobile_no,work_phone,email_address,name_ctr     from sr_new_name    where name_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)nameId });
+			Sybase.PowerBuilder.IPBValue[] nameValues = new Sybase.PowerBuilder.IPBValue[] { surname, givenNames, telephone, mobileNo, workPhone, emailAddress, nameCtr };
+			Sybase.PowerBuilder.DB.DBStatement nameStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select surname,given_names,telephone,mobile_no,work_phone,email_address,name_ctr     from sr_new_name    where name_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { nameId });
 			nameStatement = new Sybase.PowerBuilder.DB.DBStatement(nameStatement, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, nameStatement, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)nameId }, nameValues, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nameStatement, new Sybase.PowerBuilder.IPBValue[] { nameId }, nameValues, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			surname = (Sybase.PowerBuilder.PBString)nameValues[0];
 			givenNames = (Sybase.PowerBuilder.PBString)nameValues[1];
 			telephone = (Sybase.PowerBuilder.PBString)nameValues[2];
@@ -291,14 +291,14 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 		// Collects comments filed against the request itself (class R, keyed by the request id as
 		// text) plus those filed against any of its assigned actions (classes A and Y).
 		// requestIdText is bound for key_code and the numeric requestId for the sub-select.
-		commentsCursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { "   SELECT key_time,responsible_code,comment_txt    FROM sr_comments    where (key_code = ", " and key_class = \'R\')or (key_code in (Select action_id from sr_assigned_to where request_id = ", ")and key_class in (\'A\',\'Y\'))" }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)requestIdText, (Sybase.PowerBuilder.IPBValue)requestId }, c__traveller.GetCurrentApplication().sqlca);
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, commentsCursor);
+		commentsCursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { "   SELECT key_time,responsible_code,comment_txt    FROM sr_comments    where (key_code = ", " and key_class = \'R\')or (key_code in (Select action_id from sr_assigned_to where request_id = ", ")and key_class in (\'A\',\'Y\'))" }, new Sybase.PowerBuilder.IPBValue[] { requestIdText, requestId }, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, commentsCursor);
 		bool fetched;
 		do
 		{
-			Sybase.PowerBuilder.IPBValue[] fetchValues = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)keyTime, (Sybase.PowerBuilder.IPBValue)responsibleCode, (Sybase.PowerBuilder.IPBValue)buffer };
+			Sybase.PowerBuilder.IPBValue[] fetchValues = new Sybase.PowerBuilder.IPBValue[] { keyTime, responsibleCode, buffer };
 			Sybase.PowerBuilder.DB.DBStatement fetchStatement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)commentsCursor, fetchStatement, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, fetchValues);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, commentsCursor, fetchStatement, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, fetchValues);
 			keyTime = (Sybase.PowerBuilder.PBDateTime)fetchValues[0];
 			responsibleCode = (Sybase.PowerBuilder.PBString)fetchValues[1];
 			buffer = (Sybase.PowerBuilder.PBString)fetchValues[2];
@@ -323,14 +323,14 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 				// surname and givenNames are reused here for the responsible person. This is
 				// harmless only because customerName was already built from the customer's names
 				// earlier.
-				Sybase.PowerBuilder.IPBValue[] responsibleValues = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)surname, (Sybase.PowerBuilder.IPBValue)givenNames };
-				Sybase.PowerBuilder.DB.DBStatement responsibleStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select surname,given_names     from sr_responsible    where responsible_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)responsibleCode });
+				Sybase.PowerBuilder.IPBValue[] responsibleValues = new Sybase.PowerBuilder.IPBValue[] { surname, givenNames };
+				Sybase.PowerBuilder.DB.DBStatement responsibleStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select surname,given_names     from sr_responsible    where responsible_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] { responsibleCode });
 				responsibleStatement = new Sybase.PowerBuilder.DB.DBStatement(responsibleStatement, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
 				// This select runs on lookupTransaction, not sqlca. The loop below tests
 				// sqlca.SQLCode to decide whether to keep fetching, so a select on sqlca here
 				// would overwrite the fetch status and could end the loop early or keep it
 				// running.
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, responsibleStatement, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)responsibleCode }, responsibleValues, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, lookupTransaction);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, responsibleStatement, new Sybase.PowerBuilder.IPBValue[] { responsibleCode }, responsibleValues, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, lookupTransaction);
 				surname = (Sybase.PowerBuilder.PBString)responsibleValues[0];
 				givenNames = (Sybase.PowerBuilder.PBString)responsibleValues[1];
 				if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)surname))
@@ -353,7 +353,7 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 			fetched = (bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0));
 		} while (fetched);
 		// The cursor is closed before the web call so it is not held open across the request.
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)commentsCursor);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, commentsCursor);
 
 		webConfig = c__f_rs_get_ini_value.f_rs_get_ini_value(new Sybase.PowerBuilder.PBString("Asset"), new Sybase.PowerBuilder.PBString("WebConfig"), new Sybase.PowerBuilder.PBString(""));
 		userId = c__f_rs_get_ini_value.f_rs_get_ini_value(new Sybase.PowerBuilder.PBString("Asset"), new Sybase.PowerBuilder.PBString("UserID"), new Sybase.PowerBuilder.PBString(""));
@@ -438,13 +438,13 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 		// send and falls through to the timer entry.
 		if ((bool)(buffer != new Sybase.PowerBuilder.PBString("")))
 		{
-			Sybase.PowerBuilder.IPBValue[] confirmValues = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)confirmDescription, (Sybase.PowerBuilder.IPBValue)statusId };
+			Sybase.PowerBuilder.IPBValue[] confirmValues = new Sybase.PowerBuilder.IPBValue[] { confirmDescription, statusId };
 			// Both the status text and the status id come from the lookup row whose status text is
 			// UNACTIONED in upper case. If no such row exists, both stay at their defaults and are
 			// still written.
-			Sybase.PowerBuilder.DB.DBStatement confirmStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select confirm_description,code_type     from merit_confirm_lookup    where upper (wko_status_txt)= \'UNACTIONED\' " }, (Sybase.PowerBuilder.IPBValue[])null);
+			Sybase.PowerBuilder.DB.DBStatement confirmStatement = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select confirm_description,code_type     from merit_confirm_lookup    where upper (wko_status_txt)= \'UNACTIONED\' " }, null);
 			confirmStatement = new Sybase.PowerBuilder.DB.DBStatement(confirmStatement, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, confirmStatement, (Sybase.PowerBuilder.IPBValue[])null, confirmValues, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, confirmStatement, null, confirmValues, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			confirmDescription = (Sybase.PowerBuilder.PBString)confirmValues[0];
 			statusId = (Sybase.PowerBuilder.PBLong)confirmValues[1];
 			// AutoCommit is turned off so each of the two updates below is committed or rolled
@@ -454,28 +454,28 @@ public class c__f_rs_create_t1_work_request : Sybase.PowerBuilder.PBFunction_Obj
 
 			// Stores the returned request number and the confirm description against every
 			// sr_wor_t1_batch row with this rel_no.
-			Sybase.PowerBuilder.DB.DBStatement t1BatchUpdate = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "update sr_wor_t1_batch    set wko_request_id = ", ",   wko_request_status_txt = ", "    where rel_no = ", " " }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)buffer, (Sybase.PowerBuilder.IPBValue)confirmDescription, (Sybase.PowerBuilder.IPBValue)relNo });
-			Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, t1BatchUpdate, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)buffer, (Sybase.PowerBuilder.IPBValue)confirmDescription, (Sybase.PowerBuilder.IPBValue)relNo }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.DBStatement t1BatchUpdate = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "update sr_wor_t1_batch    set wko_request_id = ", ",   wko_request_status_txt = ", "    where rel_no = ", " " }, new Sybase.PowerBuilder.IPBValue[] { buffer, confirmDescription, relNo });
+			Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, t1BatchUpdate, new Sybase.PowerBuilder.IPBValue[] { buffer, confirmDescription, relNo }, c__traveller.GetCurrentApplication().sqlca);
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				return new Sybase.PowerBuilder.PBInt(-1);
 			}
 
 			// Moves every sr_wor_batch row with this rel_no to the status id found above.
-			Sybase.PowerBuilder.DB.DBStatement batchUpdate = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "update sr_wor_batch    set status_id = ", "    where rel_no = ", " " }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)statusId, (Sybase.PowerBuilder.IPBValue)relNo });
-			Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, batchUpdate, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)statusId, (Sybase.PowerBuilder.IPBValue)relNo }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.DBStatement batchUpdate = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "update sr_wor_batch    set status_id = ", "    where rel_no = ", " " }, new Sybase.PowerBuilder.IPBValue[] { statusId, relNo });
+			Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, batchUpdate, new Sybase.PowerBuilder.IPBValue[] { statusId, relNo }, c__traveller.GetCurrentApplication().sqlca);
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				return new Sybase.PowerBuilder.PBInt(-1);
 			}
 		}

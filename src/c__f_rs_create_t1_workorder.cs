@@ -359,7 +359,7 @@ public class c__f_rs_create_t1_workorder : PBFunction_Object
         PBTransaction ltx_assetdb = c__f_rs_connect_assetdb.f_rs_connect_assetdb();
         // Only the insert and commit run on the asset transaction. Every lookup above uses the
         // application's sqlca through SelectInto and FetchFirst.
-        PBSQL.Start(RuntimeHandle(), ltx_assetdb, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(RuntimeHandle(), ltx_assetdb, c__traveller.GetCurrentApplication().FreeDBLibraries);
         if ((bool)(ltx_assetdb.SQLCode != Zero()))
         {
             lb_failed = true;
@@ -452,7 +452,7 @@ public class c__f_rs_create_t1_workorder : PBFunction_Object
 
     private static System.IntPtr RuntimeHandle()
     {
-        return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
     }
 
     private static PBTransaction Sqlca()

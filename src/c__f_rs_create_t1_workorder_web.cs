@@ -84,7 +84,7 @@ public class c__f_rs_create_t1_workorder_web : PBFunction_Object
         l_sqlselect.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
         l_sqlselect.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 
-        PBSQL.Start(((PBSessionBase) PBSession.CurrentSession).rtthis, l_sqlselect, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(PBSession.CurrentSession.rtthis, l_sqlselect, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
         l_request_id = a_request_id;
         l_action_id = a_action_id;
@@ -96,7 +96,7 @@ public class c__f_rs_create_t1_workorder_web : PBFunction_Object
 
         // If no batch row matches rel_no, request_id and action_id, the output values stay null or
         // default, and the null checks below turn them into "".
-        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select address_text,location_text,request_desc     from sr_wor_batch    where rel_no = ", "    and request_id = ", "    and action_id = ", " "}, new IPBValue[] {l_rel_no, l_request_id, l_action_id}), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {l_rel_no, l_request_id, l_action_id}, l_batch_values, new[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select address_text,location_text,request_desc     from sr_wor_batch    where rel_no = ", "    and request_id = ", "    and action_id = ", " "}, new IPBValue[] {l_rel_no, l_request_id, l_action_id}), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {l_rel_no, l_request_id, l_action_id}, l_batch_values, new[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         
         l_address = (PBString) l_batch_values[0];
         l_location = (PBString) l_batch_values[1];
@@ -156,7 +156,7 @@ public class c__f_rs_create_t1_workorder_web : PBFunction_Object
             l_request_values[2] = l_request_code;
             l_request_values[3] = l_function_code;
 
-        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select name_id,service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {l_request_id}), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {l_request_id}, l_request_values, new[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select name_id,service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {l_request_id}), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {l_request_id}, l_request_values, new[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         
         l_name_id = (PBLong) l_request_values[0];
         l_service_code = (PBString) l_request_values[1];
@@ -210,7 +210,7 @@ public class c__f_rs_create_t1_workorder_web : PBFunction_Object
             l_name_values[4] = l_work_phone;
             l_name_values[5] = l_email_address;
 
-            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select surname,given_names,telephone,mobile_no,work_phone,email_address     from sr_new_name    where name_id = ", " "}, new IPBValue[] {l_name_id}), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {l_name_id}, l_name_values, new[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select surname,given_names,telephone,mobile_no,work_phone,email_address     from sr_new_name    where name_id = ", " "}, new IPBValue[] {l_name_id}), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {l_name_id}, l_name_values, new[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             
             l_surname = (PBString) l_name_values[0];
             l_given_names = (PBString) l_name_values[1];
@@ -275,7 +275,7 @@ public class c__f_rs_create_t1_workorder_web : PBFunction_Object
               }, c__traveller.GetCurrentApplication().sqlca);
 
         }
-        PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, l_cursor);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, l_cursor);
 
         // The body always runs at least once. When no comment rows exist, the first fetch sets a
         // non-zero SQLCode, nothing is added, and the comments stay "".
@@ -286,7 +286,7 @@ public class c__f_rs_create_t1_workorder_web : PBFunction_Object
             l_comment_values[1] = l_responsible_code;
             l_comment_values[2] = l_text;
 
-            PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, l_cursor, new DBStatement(new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new[]
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_cursor, new DBStatement(new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new[]
                 {PBDataType.DateTime, PBDataType.String, PBDataType.String}, l_comment_values);
             
             l_key_time = (PBDateTime) l_comment_values[0];
@@ -317,7 +317,7 @@ public class c__f_rs_create_t1_workorder_web : PBFunction_Object
                 // which controls the fetch loop, and does not disturb the open cursor. It reuses
                 // the surname and given-name variables, so the contact name has to be built before
                 // this loop.
-                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {l_responsible_code}), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {l_responsible_code}, l_responsible_values, new[] {PBDataType.String, PBDataType.String}, l_sqlselect);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {l_responsible_code}), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {l_responsible_code}, l_responsible_values, new[] {PBDataType.String, PBDataType.String}, l_sqlselect);
                 l_surname = (PBString) l_responsible_values[0];
                 l_given_names = (PBString) l_responsible_values[1];
                 if ((bool) PBSystemFunctions.IsNull(l_surname))
@@ -340,7 +340,7 @@ public class c__f_rs_create_t1_workorder_web : PBFunction_Object
 
         } while (!(bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)));
 
-        PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, l_cursor);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, l_cursor);
 
         // Asset system credentials and configuration come from the "Asset" ini section and default
         // to "".
@@ -465,7 +465,7 @@ public class c__f_rs_create_t1_workorder_web : PBFunction_Object
 
             // The status id and description stored against the batch come from the confirm lookup
             // row with code 'D'.
-            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select code_type,confirm_description     from merit_confirm_lookup    where confirm_code = 'D' "}, (IPBValue[]) null), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), null, l_status_values, new[] {PBDataType.Long, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select code_type,confirm_description     from merit_confirm_lookup    where confirm_code = 'D' "}, null), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), null, l_status_values, new[] {PBDataType.Long, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             l_status_id = (PBLong) l_status_values[0];
             l_status_desc = (PBString) l_status_values[1];
             // With AutoCommit off, each update is committed or rolled back explicitly below.
@@ -473,31 +473,31 @@ public class c__f_rs_create_t1_workorder_web : PBFunction_Object
 
             // The update is keyed only by rel_no. The task number and status text go into
             // sr_wor_t1_batch.
-            PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new[] {"update sr_wor_t1_batch    set wko_tid = ", ",   wko_status_txt = ", "    where rel_no = ", " "}, new IPBValue[] {l_task_number, l_status_desc, l_rel_no}), new IPBValue[] {l_task_number, l_status_desc, l_rel_no}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new[] {"update sr_wor_t1_batch    set wko_tid = ", ",   wko_status_txt = ", "    where rel_no = ", " "}, new IPBValue[] {l_task_number, l_status_desc, l_rel_no}), new IPBValue[] {l_task_number, l_status_desc, l_rel_no}, c__traveller.GetCurrentApplication().sqlca);
             if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
             {
                 // This commit happens before the second update. If the second update fails, its
                 // rollback does not undo this one.
-                PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             else
             {
                 PBWebFunctions.MessageBox(new PBString("Error"), new PBString("Error updating work order id\r\n") + c__traveller.GetCurrentApplication().sqlca.SQLErrText, new PBIconValue(PBIcon.StopSign));
-                PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 return new PBInt(-1);
             }
 
             // Sets the batch status to the looked-up status id for every sr_wor_batch row with
             // this rel_no.
-            PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new[] {"update sr_wor_batch    set status_id = ", "    where rel_no = ", " "}, new IPBValue[] {l_status_id, l_rel_no}), new IPBValue[] {l_status_id, l_rel_no}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new[] {"update sr_wor_batch    set status_id = ", "    where rel_no = ", " "}, new IPBValue[] {l_status_id, l_rel_no}), new IPBValue[] {l_status_id, l_rel_no}, c__traveller.GetCurrentApplication().sqlca);
             if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
             {
-                PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             else
             {
                 PBWebFunctions.MessageBox(new PBString("Error"), new PBString("Error  updateing work order status\r\n") + c__traveller.GetCurrentApplication().sqlca.SQLErrText, new PBIconValue(PBIcon.StopSign));
-                PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 return new PBInt(-1);
             }
 

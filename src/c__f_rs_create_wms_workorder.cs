@@ -742,7 +742,7 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 	/// </summary>
 	private static System.IntPtr of_runtime ()
 	{
-		return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
 	}
 
 	/// <summary>

@@ -171,7 +171,7 @@ _pbarr1[8] = ldt_bookdate;
 _pbarr1[9] = lstr_priority;
 _pbarr1[10] = lstr_received_code;
 _pbarr1[11] = lstr_status;
-PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select service_code,request_code,function_code,location_id,name_id,received_by,address_id,request_time,booked_time,   priority_code,received_code,status_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {ll_request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_request_id}, _pbarr1, new[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select service_code,request_code,function_code,location_id,name_id,received_by,address_id,request_time,booked_time,   priority_code,received_code,status_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {ll_request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_request_id}, _pbarr1, new[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 lstr_service = (PBString)_pbarr1[0];
 lstr_request_code = (PBString)_pbarr1[1];
 lstr_hanaction = (PBString)_pbarr1[2];
@@ -193,7 +193,7 @@ IPBValue[] _pbarr3 = new IPBValue[1];
 _pbarr3[0] = ll_batchno;
 // The next rel_no is the highest existing value plus one. For example, a maximum of 41 gives 42.
 // An empty table returns null, which is reset to 0, so the first batch number is 1.
-PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select max (rel_no)    from sr_wor_batch "}, (IPBValue[])null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), (IPBValue[])null, _pbarr3, new[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select max (rel_no)    from sr_wor_batch "}, null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), null, _pbarr3, new[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 ll_batchno = (PBLong)_pbarr3[0];
 if(PBSystemFunctions.IsNull((PBAny)ll_batchno))
 {
@@ -248,7 +248,7 @@ else
 	lstr_location_text = lstr_text;
 	IPBValue[] _pbarr4 = new IPBValue[1];
 	_pbarr4[0] = lstr_prop_num;
-	PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select property_no     from sr_new_address    where address_id = ", " "}, new IPBValue[] {ll_appid}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ll_appid}, _pbarr4, new[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select property_no     from sr_new_address    where address_id = ", " "}, new IPBValue[] {ll_appid}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ll_appid}, _pbarr4, new[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 	lstr_prop_num = (PBString)_pbarr4[0];
 }
 lstr_text = c__f_rs_get_addr_desc.f_rs_get_addr_desc(ll_request_id, ll_appid);
@@ -279,11 +279,11 @@ lstr_doc_links = new PBString("");
 // in both outcomes before anything else uses sqlca.
 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 DBStatement _pbstmt1 = new DBStatement(new[] {"insert INTO sr_wor_batch    (rel_no,   request_id,   action_id,   date_created,   merit_officer,   address_text,   location_text,   cust_name_text,   request_desc,   request_doc_links,   status_id)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {ll_relno, lstr_requestids, lstr_requesttypes, ldt_created, lstr_officer_name, lstr_address_text, lstr_location_text, lstr_cust_name, lstr_description, lstr_doc_links, ll_asgn_sec_id});
-PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, _pbstmt1, new IPBValue[] {ll_relno, lstr_requestids, lstr_requesttypes, ldt_created, lstr_officer_name, lstr_address_text, lstr_location_text, lstr_cust_name, lstr_description, lstr_doc_links, ll_asgn_sec_id}, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Insert(PBSession.CurrentSession.rtthis, _pbstmt1, new IPBValue[] {ll_relno, lstr_requestids, lstr_requesttypes, ldt_created, lstr_officer_name, lstr_address_text, lstr_location_text, lstr_cust_name, lstr_description, lstr_doc_links, ll_asgn_sec_id}, c__traveller.GetCurrentApplication().sqlca);
 if(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0))
 {
 	c__f_rs_write_error_log.f_rs_write_error_log(new PBString("Asset Work Order creation failure: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString(" Request/Relno=") + lstr_requestids + new PBString("/") + PBSystemFunctions.String((PBAny)ll_relno));
-	PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 	// The failed insert has been rolled back, so no batch row exists and nothing is sent to any
 	// asset system.
@@ -291,7 +291,7 @@ if(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0))
 }
 else
 {
-PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 PBString pbvar2 = lstr_assetdesc;
 // The "Asset" system needs nothing beyond the sr_wor_batch row already committed.
@@ -303,7 +303,7 @@ else if(pbvar2 == new PBString("H"))
 	myassets = c__f_rs_connect_assetdb.f_rs_connect_assetdb();
 	// By this point the batch row is already committed. Returning -1 on a connect failure leaves
 	// that row in place without any events.
-	PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, myassets, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+	PBSQL.Start(PBSession.CurrentSession.rtthis, myassets, c__traveller.GetCurrentApplication().FreeDBLibraries);
 	if(myassets.SQLCode != (PBLong)new PBInt(0))
 	{
 		return new PBInt(-1);
@@ -336,20 +336,20 @@ else if(pbvar2 == new PBString("H"))
 	lstr_command = new PBString("COMMAND=MAKEWO&ACTION_CODE=") + lstr_service + new PBString("-") + lstr_request_code + new PBString("-") + lstr_hanaction + new PBString("&DESCRIPTION=") + lstr_description + new PBString("&CUST_DETAILS=") + c__f_global_replace.f_global_replace(c__f_rs_get_name.f_rs_get_name(ll_name_id), new PBString("&"), new PBString(" ")) + new PBString(" ") + lstr_address_full + new PBString("&LOCATION=") + lstr_location_full + new PBString("&CUST_REQ_ID=") + lstr_requestids + new PBString("&DATE_TIME_REPORTED=") + lstr_text;
 	// The queue row is keyed by the action id, not the request id. Its system is 'MERIT' and its
 	// priority is 1.
-	PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new[] {"insert INTO batch_input (input_id,system,command,priority)   VALUES (", ",'MERIT',", ",1)"}, new IPBValue[] {ll_action_id, lstr_command}), new IPBValue[] {ll_action_id, lstr_command}, myassets);
+	PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new[] {"insert INTO batch_input (input_id,system,command,priority)   VALUES (", ",'MERIT',", ",1)"}, new IPBValue[] {ll_action_id, lstr_command}), new IPBValue[] {ll_action_id, lstr_command}, myassets);
 	if(myassets.SQLCode != (PBLong)new PBInt(0))
 	{
-		PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, myassets);
+		PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, myassets);
 		return new PBInt(-1);
 	}
-	PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-	PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, myassets);
+	PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Stop(PBSession.CurrentSession.rtthis, myassets);
 }
 else if(pbvar2 == new PBString("Q"))
 {
-	myassettrans = (c__u_nvo_asset_trans_object)c__f_rs_connect_asset_transobj.f_rs_connect_asset_transobj();
-	PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, (PBTransaction)myassettrans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+	myassettrans = c__f_rs_connect_asset_transobj.f_rs_connect_asset_transobj();
+	PBSQL.Start(PBSession.CurrentSession.rtthis, myassettrans, c__traveller.GetCurrentApplication().FreeDBLibraries);
 	if(myassettrans.SQLCode != (PBLong)new PBInt(0))
 	{
 		return new PBInt(-1);
@@ -372,7 +372,7 @@ else if(pbvar2 == new PBString("Q"))
 	_pbarr5[5] = lstr_work_phone;
 	_pbarr5[6] = lstr_mobile;
 	_pbarr5[7] = lstr_fax;
-	PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select surname,given_names,pref_title,email_address,telephone,work_phone,mobile_no,fax_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {ll_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_name_id}, _pbarr5, new[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select surname,given_names,pref_title,email_address,telephone,work_phone,mobile_no,fax_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {ll_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_name_id}, _pbarr5, new[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 	lstr_surname = (PBString)_pbarr5[0];
 	lstr_given_names = (PBString)_pbarr5[1];
 	lstr_pref_title = (PBString)_pbarr5[2];
@@ -388,7 +388,7 @@ else if(pbvar2 == new PBString("Q"))
 	_pbarr7[3] = lstr_type;
 	_pbarr7[4] = lstr_locality;
 	_pbarr7[5] = lstr_postcode;
-	PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode     from sr_new_address    where address_id = ", " "}, new IPBValue[] {ll_address}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_address}, _pbarr7, new[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode     from sr_new_address    where address_id = ", " "}, new IPBValue[] {ll_address}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_address}, _pbarr7, new[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 	lstr_street_no = (PBString)_pbarr7[0];
 	lstr_street_sfx = (PBString)_pbarr7[1];
 	lstr_street_name = (PBString)_pbarr7[2];
@@ -438,7 +438,7 @@ else if(pbvar2 == new PBString("Q"))
 	// sr_conq_look_xref maps this application's codes to Conquest codes. Type 1 maps priority,
 	// type 2 maps the received code to a request type, and type 3 maps status to a category. A
 	// code with no mapping becomes 0.
-	PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select conquest_code     from sr_conq_look_xref    where type_code = 1    and merit_code = ", " "}, new IPBValue[] {lstr_priority}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lstr_priority}, _pbarr9, new[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select conquest_code     from sr_conq_look_xref    where type_code = 1    and merit_code = ", " "}, new IPBValue[] {lstr_priority}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lstr_priority}, _pbarr9, new[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 	ll_requestor_pri = (PBLong)_pbarr9[0];
 	if(PBSystemFunctions.IsNull((PBAny)ll_requestor_pri))
 	{
@@ -446,7 +446,7 @@ else if(pbvar2 == new PBString("Q"))
 	}
 	IPBValue[] _pbarr10 = new IPBValue[1];
 	_pbarr10[0] = ll_requesttype;
-	PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select conquest_code     from sr_conq_look_xref    where type_code = 2    and merit_code = ", " "}, new IPBValue[] {lstr_received_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lstr_received_code}, _pbarr10, new[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select conquest_code     from sr_conq_look_xref    where type_code = 2    and merit_code = ", " "}, new IPBValue[] {lstr_received_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lstr_received_code}, _pbarr10, new[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 	ll_requesttype = (PBLong)_pbarr10[0];
 	if(PBSystemFunctions.IsNull((PBAny)ll_requesttype))
 	{
@@ -454,7 +454,7 @@ else if(pbvar2 == new PBString("Q"))
 	}
 	IPBValue[] _pbarr11 = new IPBValue[1];
 	_pbarr11[0] = ll_requestcat;
-	PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select conquest_code     from sr_conq_look_xref    where type_code = 3    and merit_code = ", " "}, new IPBValue[] {lstr_status}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lstr_status}, _pbarr11, new[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select conquest_code     from sr_conq_look_xref    where type_code = 3    and merit_code = ", " "}, new IPBValue[] {lstr_status}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lstr_status}, _pbarr11, new[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 	ll_requestcat = (PBLong)_pbarr11[0];
 	if(PBSystemFunctions.IsNull((PBAny)ll_requestcat))
 	{
@@ -468,12 +468,12 @@ else if(pbvar2 == new PBString("Q"))
 	ll_result = myassettrans.p_insertrequest(lstr_surname, lstr_description, lstr_req_name, lstr_email_addr, (PBInt)ll_ckreq, ldt_reqdate, (PBInt)ll_requesttype, lstr_requestids, lstr_given_names, lstr_street, lstr_locality, lstr_postcode, lstr_phone, lstr_work_phone, lstr_mobile, lstr_fax, lstr_batchstring, (PBInt)ll_requestor_type, (PBInt)ll_requestor_cat, lstr_location_text, ldt_bookdate, (PBInt)ll_requestorsec, (PBInt)ll_requestor_pri, (PBInt)ll_requestcat, (PBByte)ll_ckreq, lstr_pref_title, ldt_actdate, ref lstr_wko_ref);
 	if(myassettrans.SQLCode != (PBLong)new PBInt(0))
 	{
-		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, (PBTransaction)myassettrans);
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, myassettrans);
 		return new PBInt(-1);
 	}
 	else
 	{
-	PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, (PBTransaction)myassettrans);
+	PBSQL.Stop(PBSession.CurrentSession.rtthis, myassettrans);
 	// The Conquest reference is trimmed and converted to a number before being stored as wko_id.
 	ll_wkoid = PBSystemFunctions.Long((PBAny)PBSystemFunctions.Trim(lstr_wko_ref));
 	ll_count = (PBLong)new PBInt(0);
@@ -481,20 +481,20 @@ else if(pbvar2 == new PBString("Q"))
 	_pbarr12[0] = ll_count;
 	// The row is checked for by its full key (rel_no, request and action) before wko_id is
 	// written. If the count is 0, nothing is updated.
-	PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select count (*)    from sr_wor_batch    where rel_no = ", "    and request_id = ", "    and action_id = ", " "}, new IPBValue[] {ll_relno, ll_request_id, ll_action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ll_relno, ll_request_id, ll_action_id}, _pbarr12, new[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select count (*)    from sr_wor_batch    where rel_no = ", "    and request_id = ", "    and action_id = ", " "}, new IPBValue[] {ll_relno, ll_request_id, ll_action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ll_relno, ll_request_id, ll_action_id}, _pbarr12, new[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 	ll_count = (PBLong)_pbarr12[0];
 	if(ll_count > (PBLong)new PBInt(0))
 	{
 		// Autocommit is turned off here so the update can be committed or rolled back explicitly.
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-		PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new[] {"update sr_wor_batch    Set wko_id = ", "    Where rel_no = ", "    and request_id = ", "    and action_id = ", " "}, new IPBValue[] {ll_wkoid, ll_relno, ll_request_id, ll_action_id}), new IPBValue[] {ll_wkoid, ll_relno, ll_request_id, ll_action_id}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new[] {"update sr_wor_batch    Set wko_id = ", "    Where rel_no = ", "    and request_id = ", "    and action_id = ", " "}, new IPBValue[] {ll_wkoid, ll_relno, ll_request_id, ll_action_id}), new IPBValue[] {ll_wkoid, ll_relno, ll_request_id, ll_action_id}, c__traveller.GetCurrentApplication().sqlca);
 		if(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0))
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		else
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 	}
@@ -511,14 +511,14 @@ else
 	if(pbvar3)
 	{
 	// The helper runs whether or not this marker insert succeeded.
-	PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new[] {"insert into sr_wor_t1_batch (rel_no)VALUES (", ")"}, new IPBValue[] {ll_relno}), new IPBValue[] {ll_relno}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new[] {"insert into sr_wor_t1_batch (rel_no)VALUES (", ")"}, new IPBValue[] {ll_relno}), new IPBValue[] {ll_relno}, c__traveller.GetCurrentApplication().sqlca);
 	if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
 	{
-		PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	}
 	else
 	{
-		PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	}
 	if(lstr_assetdesc == new PBString("S"))
 	{
@@ -539,40 +539,40 @@ else
 	{
 	// WMS, Reflect and Assetic also record a marker row in sr_wor_t1_batch before calling their
 	// helper.
-	PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new[] {"insert into sr_wor_t1_batch (rel_no)VALUES (", ")"}, new IPBValue[] {ll_relno}), new IPBValue[] {ll_relno}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new[] {"insert into sr_wor_t1_batch (rel_no)VALUES (", ")"}, new IPBValue[] {ll_relno}), new IPBValue[] {ll_relno}, c__traveller.GetCurrentApplication().sqlca);
 	if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
 	{
-		PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	}
 	else
 	{
-		PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	}
 	c__f_rs_create_wms_workorder.f_rs_create_wms_workorder(ll_request_id, ll_action_id, new PBString("CREATE"));
 	}
 	else if(pbvar2 == new PBString("R"))
 	{
-	PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new[] {"insert into sr_wor_t1_batch (rel_no)VALUES (", ")"}, new IPBValue[] {ll_relno}), new IPBValue[] {ll_relno}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new[] {"insert into sr_wor_t1_batch (rel_no)VALUES (", ")"}, new IPBValue[] {ll_relno}), new IPBValue[] {ll_relno}, c__traveller.GetCurrentApplication().sqlca);
 	if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
 	{
-		PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	}
 	else
 	{
-		PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	}
 	c__f_rs_create_reflect_workorder.f_rs_create_reflect_workorder(ll_request_id, ll_action_id);
 	}
 	else if(pbvar2 == new PBString("E"))
 	{
-	PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new[] {"insert into sr_wor_t1_batch (rel_no)VALUES (", ")"}, new IPBValue[] {ll_relno}), new IPBValue[] {ll_relno}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new[] {"insert into sr_wor_t1_batch (rel_no)VALUES (", ")"}, new IPBValue[] {ll_relno}), new IPBValue[] {ll_relno}, c__traveller.GetCurrentApplication().sqlca);
 	if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
 	{
-		PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	}
 	else
 	{
-		PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	}
 	c__f_rs_create_assetic_workorder.f_rs_create_assetic_workorder(ll_request_id, ll_action_id);
 	}

@@ -2,14 +2,14 @@ using System;
 using System.ComponentModel;
 using Sybase.PowerBuilder;
 
-[PBGroupAttribute("f_rs_ecm_login", (PBGroupType) PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroupAttribute("f_rs_ecm_login", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_ecm_login : PBFunction_Object
 {
     /// <summary>
     /// Returns the configured repository ID only when the service document confirms it; an empty
     /// string means no URL is configured or the ID was not found in the response.
     /// </summary>
-    [PBFunctionAttribute("f_rs_ecm_login", (PBModifier) PBModifier.Public, (PBFunctionType) PBFunctionType.Function)]
+    [PBFunctionAttribute("f_rs_ecm_login", PBModifier.Public, PBFunctionType.Function)]
     public static PBString f_rs_ecm_login()
     {
         //********************************************************************

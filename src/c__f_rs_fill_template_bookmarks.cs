@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using Sybase.PowerBuilder;
 
-[PBGroupAttribute("f_rs_fill_template_bookmarks", (PBGroupType) PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroupAttribute("f_rs_fill_template_bookmarks", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_fill_template_bookmarks : PBFunction_Object
 {
     /// <summary>
@@ -11,7 +11,7 @@ public class c__f_rs_fill_template_bookmarks : PBFunction_Object
     /// Mode "G" reads the next bookmark name, mode "F" fills the next bookmark; any other mode
     /// returns the clone unchanged.
     /// </summary>
-    [PBFunctionAttribute("f_rs_fill_template_bookmarks", (PBModifier) PBModifier.Public, (PBFunctionType) PBFunctionType.Function)]
+    [PBFunctionAttribute("f_rs_fill_template_bookmarks", PBModifier.Public, PBFunctionType.Function)]
     public static c__st_bm_gf_bms f_rs_fill_template_bookmarks(c__st_bm_gf_bms a_params)
     {
         //********************************************************************
@@ -47,7 +47,7 @@ public class c__f_rs_fill_template_bookmarks : PBFunction_Object
         c__st_bm_gf_bms lst_bms = (c__st_bm_gf_bms)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_bm_gf_bms));
 
 
-        lst_bms = (c__st_bm_gf_bms)PBSystemFunctions.PBClone(a_params) ;
+        lst_bms = PBSystemFunctions.PBClone(a_params) ;
 
         ls_aname = new PBString("<a name=\"");
         ls_bname = new PBString("/>");

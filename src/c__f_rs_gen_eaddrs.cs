@@ -5,7 +5,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroupAttribute("f_rs_gen_eaddrs", (PBGroupType) PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
+[PBGroupAttribute("f_rs_gen_eaddrs", PBGroupType.Function, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public class c__f_rs_gen_eaddrs : PBFunction_Object
 {
     /// <summary>
@@ -13,7 +13,7 @@ public class c__f_rs_gen_eaddrs : PBFunction_Object
     /// of every name on the request. s_array receives the non-empty addresses and s_narray the name
     /// IDs that were read.
     /// </summary>
-    [PBFunctionAttribute("f_rs_gen_eaddrs", (PBModifier) PBModifier.Public, (PBFunctionType) PBFunctionType.Function)]
+    [PBFunctionAttribute("f_rs_gen_eaddrs", PBModifier.Public, PBFunctionType.Function)]
     public static c__st_rs_code_ret f_rs_gen_eaddrs(PBLong a_req_id, PBLong a_name_id)
     {
         //********************************************************************
@@ -50,7 +50,7 @@ public class c__f_rs_gen_eaddrs : PBFunction_Object
             // select e-mail from sr_new_name
 
             IPBValue[] lv_email = new IPBValue[] { ls_email };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(new string[]{"select email_address " +
                           "    from sr_new_name " +
                           "   where name_id = ", " "},
@@ -66,7 +66,7 @@ public class c__f_rs_gen_eaddrs : PBFunction_Object
             {
             } else
             {
-                ((PBArray)lds_array)[((PBUnboundedArray)lds_array).Extend(1)] = ls_email ;
+                ((PBArray)lds_array)[lds_array.Extend(1)] = ls_email ;
             } //endif
         } else
         {
@@ -78,7 +78,7 @@ public class c__f_rs_gen_eaddrs : PBFunction_Object
                 "   where request_id = "," "},          new IPBValue[] {  ll_req_id },
                 c__traveller.GetCurrentApplication().sqlca);
             // The cursor is declared here each call, so the null check always creates it.
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dc_fill);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, dc_fill);
 
             ll_cnt = (PBLong)new PBInt(0) ;
             ll_clrsqlcode = (PBLong)new PBInt(0) ;
@@ -88,7 +88,7 @@ public class c__f_rs_gen_eaddrs : PBFunction_Object
             while ((bool)(ll_clrsqlcode == (PBLong)new PBInt(0)))
             {
                 IPBValue[] lv_src = new IPBValue[] { ll_src };
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dc_fill, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long},
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, dc_fill, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long},
                     lv_src);
                 ll_src = (PBLong)lv_src[0];
 
@@ -98,15 +98,15 @@ public class c__f_rs_gen_eaddrs : PBFunction_Object
                 if ((bool)(ll_clrsqlcode == (PBLong)new PBInt(0)))
                 {
                     ll_cnt += (PBLong)new PBInt(1) ;
-                    ((PBArray)lll_array)[((PBUnboundedArray)lll_array).Extend((int)ll_cnt)] = ll_src ;
+                    ((PBArray)lll_array)[lll_array.Extend((int)ll_cnt)] = ll_src ;
 
                 } //endif
             } //endwhile
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dc_fill);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, dc_fill);
 
 
             //get each address
-            ll_num_rec_add = PBSystemFunctions.UpperBound((PBAny)(PBArray)lll_array) ;
+            ll_num_rec_add = PBSystemFunctions.UpperBound((PBAny)lll_array) ;
 
             ll_cnt = (PBLong)new PBInt(0) ;
             ll_arraytofill = (PBLong)new PBInt(0) ;
@@ -121,7 +121,7 @@ public class c__f_rs_gen_eaddrs : PBFunction_Object
                 ls_email = new PBString("") ;
 
                 IPBValue[] lv_email = new IPBValue[] { ls_email };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[]{"select email_address " +
                               "    from sr_new_name " +
                               "   where name_id = ", " "},
@@ -141,15 +141,15 @@ public class c__f_rs_gen_eaddrs : PBFunction_Object
 
                     // A separate counter keeps the address array dense when names are skipped.
                     ll_arraytofill += (PBLong)new PBInt(1) ;
-                    ((PBArray)lds_array)[((PBUnboundedArray)lds_array).Extend((int)ll_arraytofill)] = ls_email ;
+                    ((PBArray)lds_array)[lds_array.Extend((int)ll_arraytofill)] = ls_email ;
 
                 } //endif
             } //endwhile
         } //endif
 
         //save the e-mail addresses and the name ids
-        ((PBArray)lst_parm.s_array).AssignFrom( ( PBArray)lds_array) ;
-        ((PBArray)lst_parm.s_narray).AssignFrom( ( PBArray)lll_array) ;
+        lst_parm.s_array.AssignFrom( lds_array) ;
+        lst_parm.s_narray.AssignFrom( lll_array) ;
 
         return lst_parm;
 

@@ -150,7 +150,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
 
         //   Description              :  This function creates everything necessary to Notify
 
-        l_params = (c__st_rs_gen_notify_ret)Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_params);
+        l_params = Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_params);
 
         l_req_id = l_params.s_req_id;
         l_act_id = l_params.s_act_id;
@@ -195,25 +195,25 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
             // so we need these values in order to check for it.
             // <SQLSTATEMENT>
             Sybase.PowerBuilder.IPBValue[] la_web_input = new Sybase.PowerBuilder.IPBValue[] {
-                (Sybase.PowerBuilder.IPBValue)(ls_service_code),
-                (Sybase.PowerBuilder.IPBValue)(ls_request_code),
-                (Sybase.PowerBuilder.IPBValue)(ls_function_code)
+                ls_service_code,
+                ls_request_code,
+                ls_function_code
             };
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select service_code,request_code,function_code " +
                     "    from sr_web_input " +
                     "   where request_id = ",
                     " "
                 }, new Sybase.PowerBuilder.IPBValue[] {
                     // <INPUTVAR>
-                    (Sybase.PowerBuilder.IPBValue)(l_req_id)
+                    l_req_id
                 }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                 }), new Sybase.PowerBuilder.IPBValue[] {
                     // <INPUTVAR>
-                    (Sybase.PowerBuilder.IPBValue)(l_req_id)
+                    l_req_id
                 }, la_web_input, new Sybase.PowerBuilder.PBDataType[] {
                     Sybase.PowerBuilder.PBDataType.String,
                     Sybase.PowerBuilder.PBDataType.String,
@@ -225,21 +225,21 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
 
             // <SQLSTATEMENT>
             Sybase.PowerBuilder.IPBValue[] la_submit_text = new Sybase.PowerBuilder.IPBValue[] {
-                (Sybase.PowerBuilder.IPBValue)(ls_email_msg)
+                ls_email_msg
             };
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select notify_on_submit_text " +
                     "    from sr_look_category " +
                     "   where upper (category_txt)= upper (",
                     ")"
                 }, new Sybase.PowerBuilder.IPBValue[] {
                     // <INPUTVAR>
-                    (Sybase.PowerBuilder.IPBValue)(ls_category)
+                    ls_category
                 }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                 }), new Sybase.PowerBuilder.IPBValue[] {
                     // <INPUTVAR>
-                    (Sybase.PowerBuilder.IPBValue)(ls_category)
+                    ls_category
                 }, la_submit_text, new Sybase.PowerBuilder.PBDataType[] {
                     Sybase.PowerBuilder.PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
@@ -258,19 +258,19 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
         {
             // <SQLSTATEMENT>
             Sybase.PowerBuilder.IPBValue[] la_request = new Sybase.PowerBuilder.IPBValue[] {
-                (Sybase.PowerBuilder.IPBValue)(ls_service_code),
-                (Sybase.PowerBuilder.IPBValue)(ls_request_code),
-                (Sybase.PowerBuilder.IPBValue)(ls_function_code),
-                (Sybase.PowerBuilder.IPBValue)(ls_notify_cust_ind)
+                ls_service_code,
+                ls_request_code,
+                ls_function_code,
+                ls_notify_cust_ind
             };
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select service_code,request_code,function_code,notify_cust_ind " +
                     "    from sr_requests " +
                     "   where request_id = ",
                     " "
                 }, new Sybase.PowerBuilder.IPBValue[] {
                     // <INPUTVAR>
-                    (Sybase.PowerBuilder.IPBValue)(l_req_id)
+                    l_req_id
                 }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -278,7 +278,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                 }), new Sybase.PowerBuilder.IPBValue[] {
                     // <INPUTVAR>
-                    (Sybase.PowerBuilder.IPBValue)(l_req_id)
+                    l_req_id
                 }, la_request, new Sybase.PowerBuilder.PBDataType[] {
                     Sybase.PowerBuilder.PBDataType.String,
                     Sybase.PowerBuilder.PBDataType.String,
@@ -318,9 +318,9 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
         {
             // <SQLSTATEMENT>
             Sybase.PowerBuilder.IPBValue[] la_oride = new Sybase.PowerBuilder.IPBValue[] {
-                (Sybase.PowerBuilder.IPBValue)(ls_oride_ind)
+                ls_oride_ind
             };
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select oride_ind " +
                     "    from sr_request_fncts " +
                     "   where service_code = ",
@@ -329,20 +329,20 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                     " "
                 }, new Sybase.PowerBuilder.IPBValue[] {
                     // <INPUTVAR>
-                    (Sybase.PowerBuilder.IPBValue)(ls_service_code),
+                    ls_service_code,
                     // <INPUTVAR>
-                    (Sybase.PowerBuilder.IPBValue)(ls_request_code),
+                    ls_request_code,
                     // <INPUTVAR>
-                    (Sybase.PowerBuilder.IPBValue)(ls_function_code)
+                    ls_function_code
                 }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                 }), new Sybase.PowerBuilder.IPBValue[] {
                     // <INPUTVAR>
-                    (Sybase.PowerBuilder.IPBValue)(ls_service_code),
+                    ls_service_code,
                     // <INPUTVAR>
-                    (Sybase.PowerBuilder.IPBValue)(ls_request_code),
+                    ls_request_code,
                     // <INPUTVAR>
-                    (Sybase.PowerBuilder.IPBValue)(ls_function_code)
+                    ls_function_code
                 }, la_oride, new Sybase.PowerBuilder.PBDataType[] {
                     Sybase.PowerBuilder.PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
@@ -369,7 +369,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
         // the other. The SMS loop depends on this.
         if (ls_phone_no == new PBString(""))
         {
-            lst_rs_code_ret = (c__st_rs_code_ret)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_gen_phone_nos.f_rs_gen_phone_nos(l_req_id, l_name_id));
+            lst_rs_code_ret = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_gen_phone_nos.f_rs_gen_phone_nos(l_req_id, l_name_id));
 
             la_tel_no.AssignFrom(lst_rs_code_ret.s_array);
             la_phone_no_name_id.AssignFrom(lst_rs_code_ret.s_narray);
@@ -392,7 +392,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
         // two arrays stay index-aligned.
         if (ls_email == new PBString(""))
         {
-            lst_rs_code_ret = (c__st_rs_code_ret)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_gen_eaddrs.f_rs_gen_eaddrs(l_req_id, l_name_id));
+            lst_rs_code_ret = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_gen_eaddrs.f_rs_gen_eaddrs(l_req_id, l_name_id));
 
             la_email_addr.AssignFrom(lst_rs_code_ret.s_array);
             la_email_name_id.AssignFrom(lst_rs_code_ret.s_narray);
@@ -419,7 +419,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
             lb_notify_sms = new PBBoolean(false);
             lb_notify_email = new PBBoolean(false);
 
-            lst_rs_code_ret = (c__st_rs_code_ret)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_gen_subject.f_rs_gen_subject(l_req_id, l_act_id, ls_event, new PBString(""), ls_service_code, ls_request_code, ls_function_code, l_position_no, ls_assign_code, ls_action_code));
+            lst_rs_code_ret = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_gen_subject.f_rs_gen_subject(l_req_id, l_act_id, ls_event, new PBString(""), ls_service_code, ls_request_code, ls_function_code, l_position_no, ls_assign_code, ls_action_code));
 
             ls_tmp = lst_rs_code_ret.s_key4;
             if (ls_tmp == new PBString("B"))
@@ -471,7 +471,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                 if (lb_both == new PBBoolean(true))
                 {
                     // build resource string
-                    lst_rs_code_ret = (c__st_rs_code_ret)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_gen_subject.f_rs_gen_subject(l_req_id, l_act_id, ls_event, new PBString("S"), ls_service_code, ls_request_code, ls_function_code, l_position_no, ls_assign_code, ls_action_code));
+                    lst_rs_code_ret = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_gen_subject.f_rs_gen_subject(l_req_id, l_act_id, ls_event, new PBString("S"), ls_service_code, ls_request_code, ls_function_code, l_position_no, ls_assign_code, ls_action_code));
 
                     ls_sms_subj = lst_rs_code_ret.s_key1;
                     ls_sms_msg = lst_rs_code_ret.s_key2;
@@ -521,7 +521,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                 if (lb_both == new PBBoolean(true))
                 {
                     // build resource string
-                    lst_rs_code_ret = (c__st_rs_code_ret)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_gen_subject.f_rs_gen_subject(l_req_id, l_act_id, ls_event, new PBString("E"), ls_service_code, ls_request_code, ls_function_code, l_position_no, ls_assign_code, ls_action_code));
+                    lst_rs_code_ret = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_gen_subject.f_rs_gen_subject(l_req_id, l_act_id, ls_event, new PBString("E"), ls_service_code, ls_request_code, ls_function_code, l_position_no, ls_assign_code, ls_action_code));
 
                     ls_email_subj = lst_rs_code_ret.s_key1;
                     ls_email_msg = lst_rs_code_ret.s_key2;
@@ -550,7 +550,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                     // as the caller gave it.
                     if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_subj) | ls_subj == new PBString(""))
                     {
-                        lst_rs_code_ret = (c__st_rs_code_ret)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_gen_subject.f_rs_gen_subject(l_req_id, l_act_id, ls_event, new PBString("E"), ls_service_code, ls_request_code, ls_function_code, l_position_no, ls_assign_code, ls_action_code));
+                        lst_rs_code_ret = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_gen_subject.f_rs_gen_subject(l_req_id, l_act_id, ls_event, new PBString("E"), ls_service_code, ls_request_code, ls_function_code, l_position_no, ls_assign_code, ls_action_code));
                         ls_subj = lst_rs_code_ret.s_key1;
                     }
                     ls_email_subj = ls_subj;
@@ -583,37 +583,37 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                 lb_from_eadd = new PBBoolean(true);
                 // <SQLSTATEMENT>
                 Sybase.PowerBuilder.IPBValue[] la_respon_code = new Sybase.PowerBuilder.IPBValue[] {
-                    (Sybase.PowerBuilder.IPBValue)(ls_respon_code)
+                    ls_respon_code
                 };
                 // sr_parameters is read without a filter and the single value is taken as the
                 // responsible code.
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                         "select responsible_code " +
                         "    from sr_parameters "
-                    }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+                    }, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
-                    }), (Sybase.PowerBuilder.IPBValue[])null, la_respon_code, new Sybase.PowerBuilder.PBDataType[] {
+                    }), null, la_respon_code, new Sybase.PowerBuilder.PBDataType[] {
                         Sybase.PowerBuilder.PBDataType.String
                     }, c__traveller.GetCurrentApplication().sqlca);
                 ls_respon_code = (PBString)la_respon_code[0];
 
                 // <SQLSTATEMENT>
                 Sybase.PowerBuilder.IPBValue[] la_mail_id = new Sybase.PowerBuilder.IPBValue[] {
-                    (Sybase.PowerBuilder.IPBValue)(ls_respon_email_add)
+                    ls_respon_email_add
                 };
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                         "select mail_id " +
                         "    from sr_responsible " +
                         "   where responsible_code = ",
                         " "
                     }, new Sybase.PowerBuilder.IPBValue[] {
                         // <INPUTVAR>
-                        (Sybase.PowerBuilder.IPBValue)(ls_respon_code)
+                        ls_respon_code
                     }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                     }), new Sybase.PowerBuilder.IPBValue[] {
                         // <INPUTVAR>
-                        (Sybase.PowerBuilder.IPBValue)(ls_respon_code)
+                        ls_respon_code
                     }, la_mail_id, new Sybase.PowerBuilder.PBDataType[] {
                         Sybase.PowerBuilder.PBDataType.String
                     }, c__traveller.GetCurrentApplication().sqlca);
@@ -722,7 +722,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                     // with e-mail rows.
                     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
                     // <SQLSTATEMENT>
-                    Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                    Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                         "insert into sr_notify_engine (notify_id,request_id,action_id,name_id,event_type,event_officer,email_subject,email_from,email_body_txt,officer_type,officer_code,comment_id) " +
                         "  values (",
                         ",",
@@ -739,54 +739,54 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                         ")"
                     }, new Sybase.PowerBuilder.IPBValue[] {
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_othr_no),
+                            l_othr_no,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_req_id),
+                            l_req_id,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_act_id),
+                            l_act_id,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_tmp_name_id),
+                            l_tmp_name_id,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_notify_event),
+                            ls_notify_event,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_event_officer),
+                            ls_event_officer,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_phone_no),
+                            ls_phone_no,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_from_email_add),
+                            ls_from_email_add,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_sms_msg),
+                            ls_sms_msg,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_officer_type),
+                            ls_officer_type,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_officer_code),
+                            ls_officer_code,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_ctr)
+                            l_ctr
                     }), new Sybase.PowerBuilder.IPBValue[] {
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_othr_no),
+                            l_othr_no,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_req_id),
+                            l_req_id,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_act_id),
+                            l_act_id,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_tmp_name_id),
+                            l_tmp_name_id,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_notify_event),
+                            ls_notify_event,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_event_officer),
+                            ls_event_officer,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_phone_no),
+                            ls_phone_no,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_from_email_add),
+                            ls_from_email_add,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_sms_msg),
+                            ls_sms_msg,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_officer_type),
+                            ls_officer_type,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_officer_code),
+                            ls_officer_code,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_ctr)
+                            l_ctr
                     }, c__traveller.GetCurrentApplication().sqlca);
 
                     // SQLCode 0 means the insert succeeded. Only then is the row committed and
@@ -794,7 +794,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))
                     {
                         // <SQLSTATEMENT>
-                        Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
                         // The timer entry covers today from midnight up to the current time,
                         // against the new notify id, with the fixed values "8" and "TRAVELLER".
@@ -814,7 +814,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                         l_params.s_sms_sent = new PBBoolean(false);
                         l_params.s_sms_msg = new PBString("");
                         // <SQLSTATEMENT>
-                        Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
             }
@@ -874,7 +874,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                         }
 
                         // <SQLSTATEMENT>
-                        Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                        Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                             "insert into sr_notify_engine (notify_id,request_id,action_id,name_id,event_type,event_officer,email_to,email_from,email_subject,email_body_txt,email_attach,officer_type,officer_code,link_to,comment_id) " +
                             "  values (",
                             ",",
@@ -894,66 +894,66 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                             ")"
                         }, new Sybase.PowerBuilder.IPBValue[] {
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_othr_no),
+                            l_othr_no,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_req_id),
+                            l_req_id,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_act_id),
+                            l_act_id,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_name_id),
+                            l_name_id,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_event_type),
+                            ls_event_type,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_event_officer),
+                            ls_event_officer,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_email),
+                            ls_email,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_from_email_add),
+                            ls_from_email_add,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_subj),
+                            ls_subj,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_msg),
+                            ls_msg,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_email_attach),
+                            ls_email_attach,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_officer_type),
+                            ls_officer_type,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_officer_code),
+                            ls_officer_code,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_link_to),
+                            ls_link_to,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_ctr)
+                            l_ctr
                         }), new Sybase.PowerBuilder.IPBValue[] {
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_othr_no),
+                            l_othr_no,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_req_id),
+                            l_req_id,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_act_id),
+                            l_act_id,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_name_id),
+                            l_name_id,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_event_type),
+                            ls_event_type,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_event_officer),
+                            ls_event_officer,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_email),
+                            ls_email,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_from_email_add),
+                            ls_from_email_add,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_subj),
+                            ls_subj,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_msg),
+                            ls_msg,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_email_attach),
+                            ls_email_attach,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_officer_type),
+                            ls_officer_type,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_officer_code),
+                            ls_officer_code,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(ls_link_to),
+                            ls_link_to,
                             // <INPUTVAR>
-                            (Sybase.PowerBuilder.IPBValue)(l_ctr)
+                            l_ctr
                         }, c__traveller.GetCurrentApplication().sqlca);
 
                         // Same commit, rollback and timer handling as for SMS, with each row
@@ -961,7 +961,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))
                         {
                             // <SQLSTATEMENT>
-                            Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                             lb_all_well = new PBBoolean(true);
 
                             ldt_start = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Today(), Sybase.PowerBuilder.PBSystemFunctions.Time(new PBString("00:00:00")));
@@ -980,7 +980,7 @@ public class c__f_rs_gen_notify : Sybase.PowerBuilder.PBFunction_Object
                             l_params.s_email_msg = new PBString("");
 
                             // <SQLSTATEMENT>
-                            Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                     }
                 }

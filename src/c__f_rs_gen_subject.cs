@@ -230,7 +230,7 @@ public class c__f_rs_gen_subject:
 
                 System.IntPtr rtthis1;
 
-                rtthis1 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                rtthis1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
                 string[] param2 = {
                         "select oi_notify_type,oi_email_subject,oi_email_msg,oi_email_doc,oi_sms_msg,   " + 
@@ -500,7 +500,7 @@ public class c__f_rs_gen_subject:
 
                 System.IntPtr rtthis1;
 
-                rtthis1 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                rtthis1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
                 string[] param2 = {
                         "select oi_email_ind,oi_sms_ind,oi_email_subject,oi_email_msg,oi_email_doc,oi_sms_msg,oi_sms_doc,   " + 
@@ -689,7 +689,7 @@ public class c__f_rs_gen_subject:
 
                     System.IntPtr rtthis2;
 
-                    rtthis2 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    rtthis2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
                     string[] param6 = {
                             "select oi_email_subject,oi_email_msg,oi_email_doc,oi_sms_msg,   " + 

@@ -31,7 +31,7 @@ public class c__f_rs_get_addr_desc : PBFunction_Object
 		IPBValue[] la_out = new IPBValue[]{ ls_addr_desc };
 		// Any non-zero SQLCode, including no matching row, makes the result an empty string rather
 		// than a stale or partial value.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{ "select addr_description " + "    from sr_req_addrs " + "   where request_id = ", "    and address_id = ", " " }, new IPBValue[]{ ll_request_id, ll_address_id }), new DBOutputVarInfo[]{ new DBOutputVarInfo(false) }), new IPBValue[]{ ll_request_id, ll_address_id }, la_out, new PBDataType[]{ PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{ "select addr_description " + "    from sr_req_addrs " + "   where request_id = ", "    and address_id = ", " " }, new IPBValue[]{ ll_request_id, ll_address_id }), new DBOutputVarInfo[]{ new DBOutputVarInfo(false) }), new IPBValue[]{ ll_request_id, ll_address_id }, la_out, new PBDataType[]{ PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_addr_desc = (PBString)la_out[0];
 		ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if ((bool)(ll_sqlcode != new PBInt(0)))

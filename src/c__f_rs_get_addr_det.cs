@@ -23,7 +23,7 @@ public class c__f_rs_get_addr_det : PBFunction_Object
 		ll_address_id = a_address_id;
 
 		IPBValue[] la_out = new IPBValue[]{ ls_house_num, ls_house_num_suffix, ls_street_name, ls_type_name, ls_locality, ls_postcode };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{ "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode " + "    from sr_new_address " + "   where address_id = ", " " }, new IPBValue[]{ ll_address_id }), new DBOutputVarInfo[]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[]{ ll_address_id }, la_out, new PBDataType[]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{ "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode " + "    from sr_new_address " + "   where address_id = ", " " }, new IPBValue[]{ ll_address_id }), new DBOutputVarInfo[]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[]{ ll_address_id }, la_out, new PBDataType[]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_house_num = (PBString)la_out[0];
 		ls_house_num_suffix = (PBString)la_out[1];
 		ls_street_name = (PBString)la_out[2];

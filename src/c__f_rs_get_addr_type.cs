@@ -33,7 +33,7 @@ public class c__f_rs_get_addr_type : PBFunction_Object
 		IPBValue[] la_out = new IPBValue[]{ ls_desc };
 		// ll_sqlcode is read but not checked. A failed lookup is seen only through an empty or
 		// null ls_desc.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{ "select code_desc " + "    from sr_common_codes " + "   where code_code = ", "    and code_type = ", " " }, new IPBValue[]{ ls_status, ls_code }), new DBOutputVarInfo[]{ new DBOutputVarInfo(false) }), new IPBValue[]{ ls_status, ls_code }, la_out, new PBDataType[]{ PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{ "select code_desc " + "    from sr_common_codes " + "   where code_code = ", "    and code_type = ", " " }, new IPBValue[]{ ls_status, ls_code }), new DBOutputVarInfo[]{ new DBOutputVarInfo(false) }), new IPBValue[]{ ls_status, ls_code }, la_out, new PBDataType[]{ PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_desc = (PBString)la_out[0];
 		ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		// The "Facility" fallback applies only to class "F". For other classes a missing or null

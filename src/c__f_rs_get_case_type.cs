@@ -35,7 +35,7 @@ public class c__f_rs_get_case_type : PBFunction_Object
         // Any nonzero SQLCODE, including 100 for no row, returns the input code as given; only a
         // found name is trimmed.
         if ((bool)(SQLCODE == 0))
-            ls_ret = (PBString)(PBSystemFunctions.Trim(lsCaseType));
+            ls_ret = PBSystemFunctions.Trim(lsCaseType);
         else
             ls_ret = l_code;
         return ls_ret;

@@ -35,7 +35,7 @@ public class c__f_rs_get_case_type_name : PBFunction_Object
         // SQLCODE 100 (not found) or an error both fall back to the input; only a successful
         // select is trimmed.
         if ((bool)(SQLCODE == 0))
-            ls_ret = (PBString)(PBSystemFunctions.Trim(lsCaseType));
+            ls_ret = PBSystemFunctions.Trim(lsCaseType);
         else
             ls_ret = l_code;
         return ls_ret;

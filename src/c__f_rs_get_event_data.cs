@@ -33,7 +33,7 @@ public static PBInt f_rs_get_event_data(PBString a_service_code, PBString a_requ
 	//          sr_serv_udf.udf_name = :udf_name_v  
 	//  ;
 	IPBValue[] arg_udf_number_v1 = new IPBValue[]{udf_number_v};
-	PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = " , " and    request_code = '*ALL*' and    function_code = '*ALL*' and    udf_name = " , " "}, new IPBValue[]{a_service_code, udf_name_v}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code, udf_name_v}, arg_udf_number_v1, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = " , " and    request_code = '*ALL*' and    function_code = '*ALL*' and    udf_name = " , " "}, new IPBValue[]{a_service_code, udf_name_v}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code, udf_name_v}, arg_udf_number_v1, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 	udf_number_v = (PBLong) arg_udf_number_v1[0];
 	// The field's definition is searched from widest to narrowest: service-wide ('*ALL*' request
 	// and function), then request-wide, then the specific function. The first lookup that yields a
@@ -59,7 +59,7 @@ public static PBInt f_rs_get_event_data(PBString a_service_code, PBString a_requ
 		// The request-level lookup runs only when no service-wide definition was found. It
 		// requires function_code '*ALL*', so function-specific definitions are left to the next
 		// lookup.
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = " , " and    request_code = " , " and    function_code = '*ALL*' and    udf_name = " , " "}, new IPBValue[]{a_service_code, a_request_code, udf_name_v}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code, a_request_code, udf_name_v}, arg_udf_number_v2, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = " , " and    request_code = " , " and    function_code = '*ALL*' and    udf_name = " , " "}, new IPBValue[]{a_service_code, a_request_code, udf_name_v}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code, a_request_code, udf_name_v}, arg_udf_number_v2, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 		udf_number_v = (PBLong) arg_udf_number_v2[0];
 		if ((bool)(udf_number_v > 0))
 		{
@@ -81,7 +81,7 @@ public static PBInt f_rs_get_event_data(PBString a_service_code, PBString a_requ
 			IPBValue[] arg_udf_number_v3 = new IPBValue[]{udf_number_v};
 			// This last lookup matches on the exact function code, and a positive udf_no here
 			// makes the later sum require that exact function on each request.
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = " , " and    request_code = " , " and    function_code = " , " and    udf_name = " , " "}, new IPBValue[]{a_service_code, a_request_code, a_function_code, udf_name_v}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code, a_request_code, a_function_code, udf_name_v}, arg_udf_number_v3, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = " , " and    request_code = " , " and    function_code = " , " and    udf_name = " , " "}, new IPBValue[]{a_service_code, a_request_code, a_function_code, udf_name_v}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code, a_request_code, a_function_code, udf_name_v}, arg_udf_number_v3, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			udf_number_v = (PBLong) arg_udf_number_v3[0];
 			if ((bool)(udf_number_v > 0))
 			{
@@ -116,7 +116,7 @@ public static PBInt f_rs_get_event_data(PBString a_service_code, PBString a_requ
 			//          sr_req_udf.udf_no = :udf_number_v
 			// ;
 			c_udf_values = new DBCursor("__DBVARPrefix_c1", new string[]{"   select data_value    from sr_requests,sr_req_udf    where sr_requests.request_id = sr_req_udf.request_id and    sr_requests.service_code = " , " and    sr_requests.request_code = " , " and    (sr_requests.function_code = " , " or sr_requests.function_code is null)and    sr_req_udf.udf_level = " , " and    sr_req_udf.udf_no = " , " "}, new IPBValue[]{service_code_v, request_code_v, function_code_v, level_v, udf_number_v}, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, c_udf_values);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, c_udf_values);
 			SQLCode = 0;
 			// SQLCode is set to 0 first so the loop runs at least once. Any non-zero fetch result,
 			// whether 100 at the end of the rows or -1 on an error, ends the loop, and a failing
@@ -126,7 +126,7 @@ public static PBInt f_rs_get_event_data(PBString a_service_code, PBString a_requ
 				// FETCH c_udf_values INTO :attribute_v;
 				// SQLCode = SQLCA.SQLCode;
 				IPBValue[] arg_attribute_v = new IPBValue[]{attribute_v};
-				PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, c_udf_values, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, arg_attribute_v);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_udf_values, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, arg_attribute_v);
 				attribute_v = (PBString) arg_attribute_v[0];
 				SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				// The value is only added after a successful fetch, because on end of rows
@@ -144,7 +144,7 @@ public static PBInt f_rs_get_event_data(PBString a_service_code, PBString a_requ
 				}
 			}
 			// The cursor is closed whatever ended the loop, so the next call can open it again.
-			PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, c_udf_values);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, c_udf_values);
 		}
 		else
 		{
@@ -160,14 +160,14 @@ public static PBInt f_rs_get_event_data(PBString a_service_code, PBString a_requ
 			//          sr_req_udf.udf_no = :udf_number_v
 			// ;
 			c1 = new DBCursor("__DBVARPrefix_c2", new string[]{"   select data_value    from sr_requests,sr_req_udf    where sr_requests.request_id = sr_req_udf.request_id and    sr_requests.service_code = " , " and    sr_requests.request_code = " , " and    sr_requests.function_code = " , " and    sr_req_udf.udf_level = " , " and    sr_req_udf.udf_no = " , " "}, new IPBValue[]{service_code_v, request_code_v, function_code_v, level_v, udf_number_v}, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, c1);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
 			SQLCode = 0;
 			while((bool)(SQLCode == 0))
 			{
 				// FETCH c1 INTO :attribute_v;
 				// SQLCode = SQLCA.SQLCode;
 				IPBValue[] arg_attribute_v1 = new IPBValue[]{attribute_v};
-				PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, arg_attribute_v1);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, arg_attribute_v1);
 				attribute_v = (PBString) arg_attribute_v1[0];
 				SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if ((bool)(SQLCode == 0))
@@ -178,7 +178,7 @@ public static PBInt f_rs_get_event_data(PBString a_service_code, PBString a_requ
 					}
 				}
 			}
-			PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, c1);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
 		}
 	}
 	// A null value read from a row could make the running total null, so a null total is reported
@@ -215,7 +215,7 @@ public static PBInt f_rs_get_event_data(PBString udf_name, PBString a_service_co
 	//          sr_serv_udf.udf_name = :udf_name_v  
 	//  ;
 	IPBValue[] arg_udf_number_v = new IPBValue[]{udf_number_v};
-	PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = " , " and    request_code = '*ALL*' and    function_code = '*ALL*' and    udf_name = " , " "}, new IPBValue[]{a_service_code, udf_name_v}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code, udf_name_v}, arg_udf_number_v, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = " , " and    request_code = '*ALL*' and    function_code = '*ALL*' and    udf_name = " , " "}, new IPBValue[]{a_service_code, udf_name_v}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code, udf_name_v}, arg_udf_number_v, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 	udf_number_v = (PBLong) arg_udf_number_v[0];
 	if ((bool)(udf_number_v > 0))
 	{
@@ -235,7 +235,7 @@ public static PBInt f_rs_get_event_data(PBString udf_name, PBString a_service_co
 		//          sr_serv_udf.udf_name = :udf_name_v  
 		//  ;
 		IPBValue[] arg_udf_number_v1 = new IPBValue[]{udf_number_v};
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = " , " and    request_code = " , " and    function_code = '*ALL*' and    udf_name = " , " "}, new IPBValue[]{a_service_code, a_request_code, udf_name_v}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code, a_request_code, udf_name_v}, arg_udf_number_v1, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = " , " and    request_code = " , " and    function_code = '*ALL*' and    udf_name = " , " "}, new IPBValue[]{a_service_code, a_request_code, udf_name_v}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code, a_request_code, udf_name_v}, arg_udf_number_v1, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 		udf_number_v = (PBLong) arg_udf_number_v1[0];
 		if ((bool)(udf_number_v > 0))
 		{
@@ -255,7 +255,7 @@ public static PBInt f_rs_get_event_data(PBString udf_name, PBString a_service_co
 			//          sr_serv_udf.udf_name = :udf_name_v  
 			//  ;
 			IPBValue[] arg_udf_number_v2 = new IPBValue[]{udf_number_v};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = " , " and    request_code = " , " and    function_code = " , " and    udf_name = " , " "}, new IPBValue[]{a_service_code, a_request_code, a_function_code, udf_name_v}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code, a_request_code, a_function_code, udf_name_v}, arg_udf_number_v2, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = " , " and    request_code = " , " and    function_code = " , " and    udf_name = " , " "}, new IPBValue[]{a_service_code, a_request_code, a_function_code, udf_name_v}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code, a_request_code, a_function_code, udf_name_v}, arg_udf_number_v2, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			udf_number_v = (PBLong) arg_udf_number_v2[0];
 			if ((bool)(udf_number_v > 0))
 			{

@@ -15,7 +15,7 @@ public class c__f_rs_get_event_field : PBFunction_Object
 	c__st_rs_enotify_ret lu_params=null;
 	lu_params =(c__st_rs_enotify_ret) ((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_enotify_ret));
 
-	lu_params = (c__st_rs_enotify_ret)PBSystemFunctions.PBClone(a_params);
+	lu_params = PBSystemFunctions.PBClone(a_params);
 
 	ls_current_txt = lu_params.s_current_txt;
 	ll_from = lu_params.s_from;

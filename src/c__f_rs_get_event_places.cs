@@ -21,7 +21,7 @@ public class c__f_rs_get_event_places : PBFunction_Object
 
 // Service level first (request and function both '*ALL*'), then request level, then function
 // level; the first match sets udf_level to "S", "R" or "F".
-;;PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = "," and    request_code = '*ALL*' and    function_code = '*ALL*' and    udf_name = "," "},new IPBValue[]{a_service_code,ls_udf_name}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code,ls_udf_name}, pri_11, new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);
+;;PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = "," and    request_code = '*ALL*' and    function_code = '*ALL*' and    udf_name = "," "},new IPBValue[]{a_service_code,ls_udf_name}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code,ls_udf_name}, pri_11, new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);
 	ll_num_vals = (PBLong)pri_11[0];
 	if (ll_num_vals > new PBInt(0))
 	{
@@ -36,7 +36,7 @@ public class c__f_rs_get_event_places : PBFunction_Object
 	{
 	IPBValue[] pri_12={ll_num_vals};
 
-	;;PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = "," and    request_code = "," and    function_code = '*ALL*' and    udf_name = "," "},new IPBValue[]{a_service_code,a_request_code,ls_udf_name}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code,a_request_code,ls_udf_name}, pri_12, new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);
+	;;PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = "," and    request_code = "," and    function_code = '*ALL*' and    udf_name = "," "},new IPBValue[]{a_service_code,a_request_code,ls_udf_name}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code,a_request_code,ls_udf_name}, pri_12, new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);
 		ll_num_vals = (PBLong)pri_12[0];
 		if (ll_num_vals > new PBInt(0))
 		{
@@ -49,7 +49,7 @@ public class c__f_rs_get_event_places : PBFunction_Object
 		{
 		IPBValue[] pri_13={ll_num_vals};
 
-		;;PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = "," and    request_code = "," and    function_code = "," and    udf_name = "," "},new IPBValue[]{a_service_code,a_request_code,a_function_code,ls_udf_name}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code,a_request_code,a_function_code,ls_udf_name}, pri_13, new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);
+		;;PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select udf_no     from sr_serv_udf    where service_code = "," and    request_code = "," and    function_code = "," and    udf_name = "," "},new IPBValue[]{a_service_code,a_request_code,a_function_code,ls_udf_name}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{a_service_code,a_request_code,a_function_code,ls_udf_name}, pri_13, new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);
 			ll_num_vals = (PBLong)pri_13[0];
 			if (ll_num_vals > new PBInt(0))
 			{
@@ -73,7 +73,7 @@ public class c__f_rs_get_event_places : PBFunction_Object
 		{
 			lc_retrieve = new DBCursor("__DBVARPrefix_c1",new string[]{"   select data_value    from sr_requests,sr_req_udf    where sr_requests.request_id = sr_req_udf.request_id and    sr_requests.service_code = "," and    sr_requests.request_code = "," and    (sr_requests.function_code = "," or sr_requests.function_code is null)and    sr_req_udf.udf_level = "," and    sr_req_udf.udf_no = "," "},new IPBValue[]{ls_serv_code,ls_rc,ls_fc,ls_req,ll_num_vals},c__traveller.GetCurrentApplication().sqlca);
 		}
-	PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_retrieve);
+	PBSQL.Open(PBSession.CurrentSession.rtthis, lc_retrieve);
 	ll_udf_no = new PBInt(0);
 
 	// SQLCode stays 0 while rows are fetched; 100 at end of data or a negative error ends the
@@ -82,7 +82,7 @@ public class c__f_rs_get_event_places : PBFunction_Object
 	{
 	IPBValue[] pri_14={ls_data_value};
 
-	;;PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_retrieve, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)},DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, pri_14);
+	;;PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_retrieve, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)},DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, pri_14);
 	ls_data_value = (PBString)pri_14[0];
 	ll_udf_no = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 	if(ll_udf_no == new PBInt(0))
@@ -96,7 +96,7 @@ public class c__f_rs_get_event_places : PBFunction_Object
 	}
 	}
 	}
-	PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_retrieve);
+	PBSQL.Close(PBSession.CurrentSession.rtthis, lc_retrieve);
 	}
 	else
 	{
@@ -106,13 +106,13 @@ public class c__f_rs_get_event_places : PBFunction_Object
 	{
 		lc_retrieve2 = new DBCursor("__DBVARPrefix_c2",new string[]{"   select data_value    from sr_requests,sr_req_udf    where sr_requests.request_id = sr_req_udf.request_id and    sr_requests.service_code = "," and    sr_requests.request_code = "," and    sr_requests.function_code = "," and    sr_req_udf.udf_level = "," and    sr_req_udf.udf_no = "," "},new IPBValue[]{ls_serv_code,ls_rc,ls_fc,ls_req,ll_num_vals},c__traveller.GetCurrentApplication().sqlca);
 	}
-PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_retrieve2);
+PBSQL.Open(PBSession.CurrentSession.rtthis, lc_retrieve2);
 	ll_udf_no = new PBInt(0);
 	while(ll_udf_no == new PBInt(0))
 	{
 	IPBValue[] pri_15={ls_data_value};
 
-	;;PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_retrieve2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)},DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, pri_15);
+	;;PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_retrieve2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)},DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, pri_15);
 	ls_data_value = (PBString)pri_15[0];
 	ll_udf_no = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 	if(ll_udf_no == new PBInt(0))
@@ -123,7 +123,7 @@ PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_retrieve2);
 	}
 	}
 	}
-	PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_retrieve2);
+	PBSQL.Close(PBSession.CurrentSession.rtthis, lc_retrieve2);
 	}
 	}
 

@@ -45,7 +45,7 @@ public class c__f_rs_get_first_actn_note : PBFunction_Object
                "   order by key_time desc "
             },
             new IPBValue[] {
-               (IPBValue)ls_key_code
+               ls_key_code
             },
             local.sqlca);
          if (dbc_cur_first_note == null)
@@ -60,7 +60,7 @@ public class c__f_rs_get_first_actn_note : PBFunction_Object
                   "   order by key_time desc "
                },
                new IPBValue[] {
-                  (IPBValue)ls_key_code
+                  ls_key_code
                },
                local.sqlca);
          PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_cur_first_note);
@@ -69,7 +69,7 @@ public class c__f_rs_get_first_actn_note : PBFunction_Object
          while(ll_rtn__ == new PBInt(0))
          {
             IPBValue[] __refargs__ = new IPBValue[] {
-               (IPBValue)ls_comment
+               ls_comment
             };
             PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_cur_first_note, new DBStatement(
                new DBOutputVarInfo[] {
@@ -98,7 +98,7 @@ public class c__f_rs_get_first_actn_note : PBFunction_Object
                "   order by key_time asc "
             },
             new IPBValue[] {
-               (IPBValue)ls_key_code
+               ls_key_code
             },
             local.sqlca);
          if (dbc_cur_all_notes == null)
@@ -113,7 +113,7 @@ public class c__f_rs_get_first_actn_note : PBFunction_Object
                   "   order by key_time asc "
                },
                new IPBValue[] {
-                  (IPBValue)ls_key_code
+                  ls_key_code
                },
                local.sqlca);
          PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_cur_all_notes);
@@ -121,7 +121,7 @@ public class c__f_rs_get_first_actn_note : PBFunction_Object
          while(ll_rtn__ == new PBInt(0))
          {
             IPBValue[] __refargs__1 = new IPBValue[] {
-               (IPBValue)ls_comment
+               ls_comment
             };
             PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_cur_all_notes, new DBStatement(
                new DBOutputVarInfo[] {

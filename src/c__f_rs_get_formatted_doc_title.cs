@@ -33,8 +33,8 @@ public class c__f_rs_get_formatted_doc_title : PBFunction_Object
 		PBString ls_service = PBString.DefaultValue;
 		PBString ls_request = PBString.DefaultValue;
 		PBString ls_function = PBString.DefaultValue;
-		c__st_rs_enotify_ret lst_notify = (c__st_rs_enotify_ret)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_enotify_ret));
-		c__st_rs_set_ret lst_param = (c__st_rs_set_ret)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_set_ret));
+		c__st_rs_enotify_ret lst_notify = (c__st_rs_enotify_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_enotify_ret));
+		c__st_rs_set_ret lst_param = (c__st_rs_set_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_set_ret));
 		// Work on a clone so that nothing done here changes the caller's structure.
 		lst_param = (c__st_rs_set_ret)(object)PBSystemFunctions.PBClone((PBPowerObject)a_param);
 		ll_request_id = (PBLong)lst_param.s_request_id;
@@ -84,7 +84,7 @@ public class c__f_rs_get_formatted_doc_title : PBFunction_Object
 						(IPBValue)(object)ls_property_no,
 						(IPBValue)(object)ls_postcode
 					};
-					nint rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					nint rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					string[] array2 = new string[2]
 					{
 						"select house_number,house_no_suffix,street_name,type_name,locality_name,property_no,postcode     from sr_new_address    where address_id = ",
@@ -182,7 +182,7 @@ public class c__f_rs_get_formatted_doc_title : PBFunction_Object
 						(IPBValue)(object)ls_given_names,
 						(IPBValue)(object)ls_pref_title
 					};
-					nint rtthis2 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					nint rtthis2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					string[] array7 = new string[2]
 					{
 						"select surname,given_names,pref_title     from sr_new_name    where name_id = ",

@@ -61,12 +61,12 @@ public class c__f_rs_get_formatted_name_address :
 				// The Select writes its results back into this array, so the values are copied out
 				// of it afterwards. The local variables are not updated directly.
 				Sybase.PowerBuilder.IPBValue[] l_into0 = new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_surname,
-					(Sybase.PowerBuilder.IPBValue)l_given_names,
-					(Sybase.PowerBuilder.IPBValue)l_pref_title,
-					(Sybase.PowerBuilder.IPBValue)l_company_name};
+					l_surname,
+					l_given_names,
+					l_pref_title,
+					l_company_name};
 				
-				System.IntPtr l_rtthis0 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				System.IntPtr l_rtthis0 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				
 				Sybase.PowerBuilder.DB.DBStatement 
 					l_statement0 = new Sybase.PowerBuilder.DB.DBStatement(
@@ -75,7 +75,7 @@ public class c__f_rs_get_formatted_name_address :
 				"select surname,given_names,pref_title,company_name " +
 				"    from sr_new_name" +
 				"    where name_id = ", " "},
-					new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_id}),
+					new Sybase.PowerBuilder.IPBValue[]{l_name_id}),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -83,7 +83,7 @@ public class c__f_rs_get_formatted_name_address :
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
 				
 				Sybase.PowerBuilder.DB.PBSQL.Select(l_rtthis0, l_statement0, 
-					new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_id}, 
+					new Sybase.PowerBuilder.IPBValue[]{l_name_id}, 
 					l_into0, 
 					new Sybase.PowerBuilder.PBDataType[]{
 						Sybase.PowerBuilder.PBDataType.String,
@@ -141,14 +141,14 @@ public class c__f_rs_get_formatted_name_address :
 				
 				// Same write-back pattern as the name query, here with six address columns.
 				Sybase.PowerBuilder.IPBValue[] l_into1 = new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)l_house_number,
-					(Sybase.PowerBuilder.IPBValue)l_house_no_suffix,
-					(Sybase.PowerBuilder.IPBValue)l_street_name,
-					(Sybase.PowerBuilder.IPBValue)l_type_name,
-					(Sybase.PowerBuilder.IPBValue)l_locality_name,
-					(Sybase.PowerBuilder.IPBValue)l_postcode};
+					l_house_number,
+					l_house_no_suffix,
+					l_street_name,
+					l_type_name,
+					l_locality_name,
+					l_postcode};
 				
-				System.IntPtr l_rtthis1 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				System.IntPtr l_rtthis1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				
 				Sybase.PowerBuilder.DB.DBStatement
 					l_statement1 = new Sybase.PowerBuilder.DB.DBStatement(
@@ -156,7 +156,7 @@ public class c__f_rs_get_formatted_name_address :
 				"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode " +
 				"    from sr_new_address" +
 				"    where address_id = ", " "},
-					new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_id}),
+					new Sybase.PowerBuilder.IPBValue[]{l_name_id}),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -166,7 +166,7 @@ public class c__f_rs_get_formatted_name_address :
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
 				
 				Sybase.PowerBuilder.DB.PBSQL.Select(l_rtthis1, l_statement1, 
-					new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_id}, 
+					new Sybase.PowerBuilder.IPBValue[]{l_name_id}, 
 					l_into1, 
 					new Sybase.PowerBuilder.PBDataType[]{
 						Sybase.PowerBuilder.PBDataType.String,
@@ -242,9 +242,9 @@ public class c__f_rs_get_formatted_name_address :
 					l_locality_name != new Sybase.PowerBuilder.PBString("")))
 				{
 					Sybase.PowerBuilder.IPBValue[] l_into2 = new Sybase.PowerBuilder.IPBValue[]{
-						(Sybase.PowerBuilder.IPBValue)l_vchar};
+						l_vchar};
 					
-					System.IntPtr l_rtthis2 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					System.IntPtr l_rtthis2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					
 					Sybase.PowerBuilder.DB.DBStatement
 						l_statement2 = new Sybase.PowerBuilder.DB.DBStatement(
@@ -252,12 +252,12 @@ public class c__f_rs_get_formatted_name_address :
 						new string[]{"select postcode " +
 						"    from sr_locality" +
 						"    where upper (locality_name)= upper (", ")"},
-						new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_locality_name}),
+						new Sybase.PowerBuilder.IPBValue[]{l_locality_name}),
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 							new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
 					
 					Sybase.PowerBuilder.DB.PBSQL.Select(l_rtthis2, l_statement2, 
-						new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_locality_name}, 
+						new Sybase.PowerBuilder.IPBValue[]{l_locality_name}, 
 						l_into2, 
 						new Sybase.PowerBuilder.PBDataType[]{
 							Sybase.PowerBuilder.PBDataType.String}, 

@@ -34,10 +34,10 @@ public class c__f_rs_get_function_type :
 			//The function to return
 			
 			Sybase.PowerBuilder.IPBValue[] l_into0 = new Sybase.PowerBuilder.IPBValue[]{
-				(Sybase.PowerBuilder.IPBValue)l_query_function};
+				l_query_function};
 			
 			// The runtime handle of the current web session is needed by the embedded SQL call.
-			System.IntPtr l_rtthis = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			System.IntPtr l_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			
 			Sybase.PowerBuilder.DB.DBStatement
 				l_statement0 = new Sybase.PowerBuilder.DB.DBStatement(
@@ -48,17 +48,17 @@ public class c__f_rs_get_function_type :
 				"    AND function_code = ",
 				" "},
 				new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)a_service,
-					(Sybase.PowerBuilder.IPBValue)a_request,
-					(Sybase.PowerBuilder.IPBValue)a_function}),
+					a_service,
+					a_request,
+					a_function}),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
 			
 			Sybase.PowerBuilder.DB.PBSQL.Select(l_rtthis, l_statement0, 
 				new Sybase.PowerBuilder.IPBValue[]{
-					(Sybase.PowerBuilder.IPBValue)a_service,
-					(Sybase.PowerBuilder.IPBValue)a_request,
-					(Sybase.PowerBuilder.IPBValue)a_function}, 
+					a_service,
+					a_request,
+					a_function}, 
 				l_into0, 
 				new Sybase.PowerBuilder.PBDataType[]{
 					Sybase.PowerBuilder.PBDataType.String}, 

@@ -21,7 +21,7 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
         // The property number is bound as a host variable, so it is passed as a value and not
         // spliced into the SQL text.
         s_prty = property_no;
-        IntPtr rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        IntPtr rtthis = PBSession.CurrentSession.rtthis;
         IPBValue[] p_repl_args = new IPBValue[] { lot, plan_desc, plan_number };
         IPBValue[] p_host_vars = new IPBValue[] { s_prty };
         // Only active links count: no end date, or an end date still in the future. "top 1" keeps
@@ -51,7 +51,7 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
         PBString s_rtrn = PBString.DefaultValue;
         PBString s_prty = PBString.DefaultValue;
         s_prty = property_no;
-        IntPtr rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        IntPtr rtthis = PBSession.CurrentSession.rtthis;
         IPBValue[] p_repl_args = new IPBValue[] { lot, plan_desc, plan_number };
         IPBValue[] p_host_vars = new IPBValue[] { s_prty };
         // In this first attempt, the property sits in key1 and the land number in key2.
@@ -68,7 +68,7 @@ public class c__f_rs_get_intramaps_mapkey : PBFunction_Object
         }
         else
         {
-            IntPtr p_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            IntPtr p_rtthis = PBSession.CurrentSession.rtthis;
             p_repl_args = new IPBValue[] { lot, plan_desc, plan_number };
             p_host_vars = new IPBValue[] { s_prty };
             // This retry swaps the link direction: the property is matched on key2 and the land

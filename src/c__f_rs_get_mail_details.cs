@@ -24,7 +24,7 @@ public class c__f_rs_get_mail_details : PBFunction_Object
 		// The hourglass pointer is shown while the database lookups run.
 		Sybase.PowerBuilder.Web.PBSystemFunctions.SetPointer(new PBPointerValue(PBPointer.HourGlass));
 		IPBValue[] p_host_vars = new IPBValue[] { ls_use_alt_file };
-		IntPtr rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		IntPtr rtthis = PBSession.CurrentSession.rtthis;
 		// USE_LOCAL_INI picks the source. "Y" reads a settings file; any other value, including
 		// null, reads the user's record.
 		DBStatement statement1 = new DBStatement(new DBStatement(new string[] { "select USE_LOCAL_INI     from SR_RESPONSIBLE    WHERE USER_ID = ", " " }, new IPBValue[] { s_username }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
@@ -33,7 +33,7 @@ public class c__f_rs_get_mail_details : PBFunction_Object
 		if (ls_use_alt_file == "Y")
 		{
 			p_host_vars = new IPBValue[] { ls_profile_path };
-			IntPtr p_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			IntPtr p_rtthis = PBSession.CurrentSession.rtthis;
 			DBStatement statement2 = new DBStatement(new DBStatement(new string[] { "select LOCAL_INI_FILE     from SR_RESPONSIBLE    WHERE USER_ID = ", " " }, new IPBValue[] { s_username }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 			PBSQL.Select(p_rtthis, statement2, new IPBValue[] { s_username }, p_host_vars, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_profile_path = (PBString) p_host_vars[0];
@@ -55,12 +55,12 @@ public class c__f_rs_get_mail_details : PBFunction_Object
 		else
 		{
 			p_host_vars = new IPBValue[] { ls_profile_name };
-			IntPtr p_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			IntPtr p_rtthis = PBSession.CurrentSession.rtthis;
 			DBStatement statement2 = new DBStatement(new DBStatement(new string[] { "select PROFILE_NAME     from SR_RESPONSIBLE    WHERE USER_ID = ", " " }, new IPBValue[] { s_username }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 			PBSQL.Select(p_rtthis, statement2, new IPBValue[] { s_username }, p_host_vars, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_profile_name = (PBString) p_host_vars[0];
 			p_host_vars = new IPBValue[] { ls_profile_password };
-			p_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			p_rtthis = PBSession.CurrentSession.rtthis;
 			DBStatement statement3 = new DBStatement(new DBStatement(new string[] { "select PROFILE_PASSWORD     from SR_RESPONSIBLE    WHERE USER_ID = ", " " }, new IPBValue[] { s_username }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 			PBSQL.Select(p_rtthis, statement3, new IPBValue[] { s_username }, p_host_vars, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_profile_password = (PBString) p_host_vars[0];
@@ -70,13 +70,13 @@ public class c__f_rs_get_mail_details : PBFunction_Object
 			if (PBSystemFunctions.IsNull(ls_profile_name) | (PBSystemFunctions.Len(ls_profile_name) < 1))
 			{
 				p_host_vars = new IPBValue[] { ls_profile_name };
-				p_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+				p_rtthis = PBSession.CurrentSession.rtthis;
 				// There is no WHERE clause, so this expects SR_PARAMETERS to hold a single row.
 				DBStatement statement4 = new DBStatement(new DBStatement(new string[] { "select PROFILE_NAME     from SR_PARAMETERS " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 				PBSQL.Select(p_rtthis, statement4, null, p_host_vars, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_profile_name = (PBString) p_host_vars[0];
 				p_host_vars = new IPBValue[] { ls_profile_password };
-				p_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+				p_rtthis = PBSession.CurrentSession.rtthis;
 				DBStatement statement = new DBStatement(new DBStatement(new string[] { "select PROFILE_PASSWORD     from SR_PARAMETERS " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 				PBSQL.Select(p_rtthis, statement, null, p_host_vars, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_profile_password = (PBString) p_host_vars[0];

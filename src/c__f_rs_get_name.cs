@@ -58,7 +58,7 @@ public class c__f_rs_get_name : pb::PBFunction_Object
         // names, title, telephone. Reordering either list would swap fields.
         @pb::IPBValue[] l_output = new @pb::IPBValue[] {
 			l_surname, l_given_names, l_title, l_telephone};
-        system::IntPtr l_session = ((@pb::PBSessionBase)@pb::Web.PBSession.CurrentSession).rtthis;
+        system::IntPtr l_session = @pb::Web.PBSession.CurrentSession.rtthis;
         string[] l_sql = new string[] {
 			"select surname,given_names,pref_title,telephone     from sr_new_name    WHERE name_id = ", " "};
         @pb::DB.DBStatement l_statement = new @pb::DB.DBStatement(l_sql, new @pb::IPBValue[] { l_requery });

@@ -47,7 +47,7 @@ public class c__f_rs_get_name_type : pb::PBFunction_Object
         // The output starts as "" so that a lookup with no matching type leaves whatever the
         // select writes, or the empty starting value.
         @pb::IPBValue[] l_output = new @pb::IPBValue[] { l_name_desc };
-        system::IntPtr l_session = ((@pb::PBSessionBase)@pb::Web.PBSession.CurrentSession).rtthis;
+        system::IntPtr l_session = @pb::Web.PBSession.CurrentSession.rtthis;
         string[] l_sql = new string[] { "select type_desc     from sr_name_type    where name_type = ", " " };
         @pb::DB.DBStatement l_statement = new @pb::DB.DBStatement(l_sql, new @pb::IPBValue[] { l_name_type });
         @pb::DB.DBOutputVarInfo[] l_output_info = new @pb::DB.DBOutputVarInfo[] {

@@ -79,19 +79,19 @@ public class c__f_rs_get_note_text : pb::PBFunction_Object
 			a_req_id, a_act_id, a_note, l_date, l_new_note_time};
         c_1 = new @pb::DB.DBCursor("__DBVARPrefix_c1", l_sql, l_arguments, c__traveller.GetCurrentApplication().sqlca);
 
-        @pb::DB.PBSQL.Open(((@pb::PBSessionBase)@pb::Web.PBSession.CurrentSession).rtthis, c_1);
+        @pb::DB.PBSQL.Open(@pb::Web.PBSession.CurrentSession.rtthis, c_1);
 
         // l_sqlcode starts at its default value of 0, so the loop body runs at least once.
         while ((bool)(l_sqlcode == new @pb::PBLong(0)))
         {
             @pb::IPBValue[] l_output = new @pb::IPBValue[] { l_part_text };
-            system::IntPtr l_session = ((@pb::PBSessionBase)@pb::Web.PBSession.CurrentSession).rtthis;
+            system::IntPtr l_session = @pb::Web.PBSession.CurrentSession.rtthis;
             @pb::DB.DBOutputVarInfo[] l_output_info = new @pb::DB.DBOutputVarInfo[] {
 			new @pb::DB.DBOutputVarInfo(false)};
             @pb::DB.DBStatement l_fetch = new @pb::DB.DBStatement(l_output_info, @pb::DB.DBFetchDirection.Next);
             @pb::PBDataType[] l_types = new @pb::PBDataType[] {
 			@pb::PBDataType.String};
-            @pb::DB.PBSQL.Fetch(l_session, (@pb::DB.DBDeclaration)c_1, l_fetch, l_types, l_output);
+            @pb::DB.PBSQL.Fetch(l_session, c_1, l_fetch, l_types, l_output);
             l_part_text = (@pb::PBString)l_output[0];
             // A non-zero SQLCode, whether from end of data (100) or an error, stops the loop. In
             // both cases the text gathered so far is returned, which is "" when there are no rows.
@@ -106,7 +106,7 @@ public class c__f_rs_get_note_text : pb::PBFunction_Object
         }
 
         // The cursor is closed on every path, because the loop only exits by way of the break.
-        @pb::DB.PBSQL.Close(((@pb::PBSessionBase)@pb::Web.PBSession.CurrentSession).rtthis, (@pb::DB.DBDeclaration)c_1);
+        @pb::DB.PBSQL.Close(@pb::Web.PBSession.CurrentSession.rtthis, c_1);
 
         return l_note_text;
 

@@ -31,9 +31,9 @@ public class c__f_rs_get_officer_name : PBFunction_Object
 		}
 
 		IPBValue[] la_outputs = new IPBValue[2];
-		la_outputs[0] = (IPBValue) l_surname;
-		la_outputs[1] = (IPBValue) l_civtitle;
-		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(IPBValue) l_staff}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue) l_staff}, la_outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		la_outputs[0] = l_surname;
+		la_outputs[1] = l_civtitle;
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {l_staff}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {l_staff}, la_outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		l_surname = (PBString) la_outputs[0];
 		l_civtitle = (PBString) la_outputs[1];
 		// A non-zero SQLCode, such as no row found, sends the lookup on to match the same value as
@@ -43,9 +43,9 @@ public class c__f_rs_get_officer_name : PBFunction_Object
 		if (ll_rtn != 0)
 		{
 			IPBValue[] la_user_outputs = new IPBValue[2];
-			la_user_outputs[0] = (IPBValue) l_surname;
-			la_user_outputs[1] = (IPBValue) l_civtitle;
-			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where user_id = ", " "}, new IPBValue[] {(IPBValue) l_staff}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue) l_staff}, la_user_outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			la_user_outputs[0] = l_surname;
+			la_user_outputs[1] = l_civtitle;
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where user_id = ", " "}, new IPBValue[] {l_staff}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {l_staff}, la_user_outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			l_surname = (PBString) la_user_outputs[0];
 			l_civtitle = (PBString) la_user_outputs[1];
 			ll_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;

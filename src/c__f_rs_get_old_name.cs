@@ -42,9 +42,9 @@ public class c__f_rs_get_old_name : PBFunction_Object
 		ls_return = "N";
 
 		IPBValue[] la_request = new IPBValue[2];
-		la_request[0] = (IPBValue) ls_finalised;
-		la_request[1] = (IPBValue) ldt_status_time;
-		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select finalised_ind,status_time     from sr_requests    where request_id = ", " "}, new IPBValue[] {(IPBValue) ll_req_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue) ll_req_id}, la_request, new PBDataType[] {PBDataType.String, PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca);
+		la_request[0] = ls_finalised;
+		la_request[1] = ldt_status_time;
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select finalised_ind,status_time     from sr_requests    where request_id = ", " "}, new IPBValue[] {ll_req_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_req_id}, la_request, new PBDataType[] {PBDataType.String, PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca);
 		ls_finalised = (PBString) la_request[0];
 		ldt_status_time = (PBDateTime) la_request[1];
 		ll_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -60,15 +60,15 @@ public class c__f_rs_get_old_name : PBFunction_Object
 
 
 		IPBValue[] la_name = new IPBValue[8];
-		la_name[0] = (IPBValue) ls_phone;
-		la_name[1] = (IPBValue) ls_work;
-		la_name[2] = (IPBValue) ls_mobile;
-		la_name[3] = (IPBValue) ls_fax;
-		la_name[4] = (IPBValue) ls_company;
-		la_name[5] = (IPBValue) ls_email;
-		la_name[6] = (IPBValue) ls_given;
-		la_name[7] = (IPBValue) ls_surname;
-		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select telephone,work_phone,mobile_no,fax_no,company_name,email_address,given_names,surname     from sr_new_name    where name_id = ", " "}, new IPBValue[] {(IPBValue) ll_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue) ll_name_id}, la_name, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		la_name[0] = ls_phone;
+		la_name[1] = ls_work;
+		la_name[2] = ls_mobile;
+		la_name[3] = ls_fax;
+		la_name[4] = ls_company;
+		la_name[5] = ls_email;
+		la_name[6] = ls_given;
+		la_name[7] = ls_surname;
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select telephone,work_phone,mobile_no,fax_no,company_name,email_address,given_names,surname     from sr_new_name    where name_id = ", " "}, new IPBValue[] {ll_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_name_id}, la_name, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_phone = (PBString) la_name[0];
 		ls_work = (PBString) la_name[1];
 		ls_mobile = (PBString) la_name[2];
@@ -88,7 +88,7 @@ public class c__f_rs_get_old_name : PBFunction_Object
 		ls_name_id = PBSystemFunctions.String(ll_name_id);
 
 		// Only changes stamped after the request's status time are read, newest first.
-		lc_audit = new DBCursor("__DBVARPrefix_c9", new string[] {"   select change_field,old_data    from pb_audit    where entity = ", "    and sub_entity = ", "    and record_key = ", "    and date_time_stamp > ", "    order by date_time_stamp desc "}, new IPBValue[] {(IPBValue) ls_name, (IPBValue) ls_detail, (IPBValue) ls_name_id, (IPBValue) ldt_status_time}, c__traveller.GetCurrentApplication().sqlca);
+		lc_audit = new DBCursor("__DBVARPrefix_c9", new string[] {"   select change_field,old_data    from pb_audit    where entity = ", "    and sub_entity = ", "    and record_key = ", "    and date_time_stamp > ", "    order by date_time_stamp desc "}, new IPBValue[] {ls_name, ls_detail, ls_name_id, ldt_status_time}, c__traveller.GetCurrentApplication().sqlca);
 		PBSQL.Open(PBSession.CurrentSession.rtthis, lc_audit);
 		// Each matching row overwrites the field, so the oldest change applied last wins and
 		// restores the value at status time. For example, if the surname changed from A to B and
@@ -96,8 +96,8 @@ public class c__f_rs_get_old_name : PBFunction_Object
 		while (ll_rtn == 0)
 		{ 
 			IPBValue[] la_fetch = new IPBValue[2];
-			la_fetch[0] = (IPBValue) ls_change_field;
-			la_fetch[1] = (IPBValue) ls_old_value;
+			la_fetch[0] = ls_change_field;
+			la_fetch[1] = ls_old_value;
 			PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_audit, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String}, la_fetch);
 			ls_change_field = (PBString) la_fetch[0];
 			ls_old_value = (PBString) la_fetch[1];

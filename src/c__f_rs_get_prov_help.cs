@@ -23,15 +23,15 @@ public class c__f_rs_get_prov_help : PBFunction_Object
 
 		// Only rows whose area and subarea are 'ALL' are read, and the parts are ordered by
 		// part_no so the text joins in sequence.
-		lc_help = new DBCursor("__DBVARPrefix_c1", new string[] {"   select part_text,doc_name    from sr_serv_prov_hlp    where service_code = ", "    and area_code = 'ALL'    and subarea_code = 'ALL'    order by service_code,area_code,subarea_code,part_no asc "}, new IPBValue[] {(IPBValue) a_service}, c__traveller.GetCurrentApplication().sqlca);
+		lc_help = new DBCursor("__DBVARPrefix_c1", new string[] {"   select part_text,doc_name    from sr_serv_prov_hlp    where service_code = ", "    and area_code = 'ALL'    and subarea_code = 'ALL'    order by service_code,area_code,subarea_code,part_no asc "}, new IPBValue[] {a_service}, c__traveller.GetCurrentApplication().sqlca);
 		PBSQL.Open(PBSession.CurrentSession.rtthis, lc_help);
 		// ll_rtn starts at its default of 0, so the first fetch always runs.
 		while (ll_rtn == 0)
 		{ 
 
 			IPBValue[] la_fetch = new IPBValue[2];
-			la_fetch[0] = (IPBValue) ls_part;
-			la_fetch[1] = (IPBValue) ls_doc;
+			la_fetch[0] = ls_part;
+			la_fetch[1] = ls_doc;
 			PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_help, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String}, la_fetch);
 			ls_part = (PBString) la_fetch[0];
 			ls_doc = (PBString) la_fetch[1];

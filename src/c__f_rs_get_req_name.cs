@@ -41,7 +41,7 @@ public class c__f_rs_get_req_name: PBFunction_Object
 
 				Sybase.PowerBuilder.IPBValue[] values = new Sybase.PowerBuilder.IPBValue[] 
 				{ 
-					(Sybase.PowerBuilder.IPBValue)surname, (Sybase.PowerBuilder.IPBValue)given_names, (Sybase.PowerBuilder.IPBValue)pre_title, (Sybase.PowerBuilder.IPBValue)initials, (Sybase.PowerBuilder.IPBValue)phone, (Sybase.PowerBuilder.IPBValue)work_phone, (Sybase.PowerBuilder.IPBValue)mobile_no
+					surname, given_names, pre_title, initials, phone, work_phone, mobile_no
 				};
 				nint thisPtr__sqlc_af_rs_get_req_name_1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement _sqlc_af_rs_get_req_name_1_Statement
@@ -90,7 +90,7 @@ public class c__f_rs_get_req_name: PBFunction_Object
 			// The updated-contact lookup runs only when a row was found. When it returns "Y", its
 			// three phone numbers replace the selected ones. The name parts always stay as
 			// selected.
-			r_lst_old_name = (c__st_rs_chk_name)PBSystemFunctions.PBClone(c__f_rs_get_old_name.f_rs_get_old_name(v_name_id, v_req_id));
+			r_lst_old_name = PBSystemFunctions.PBClone(c__f_rs_get_old_name.f_rs_get_old_name(v_name_id, v_req_id));
 			new_name_yn = r_lst_old_name.s_return;
 			if ((bool) (new_name_yn == new PBString("Y")))
 			{

@@ -63,7 +63,7 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 		// Get list of udfs - used to display required UDFs for a service/request/function in Enquiry
 		
 		IPBValue[] pblvsa_3 = new IPBValue[]{ls_servcode, ls_reqcode, ls_fncode};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "},
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "},
 			new IPBValue[]{request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{request_id}, pblvsa_3, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}
 		, c__traveller.GetCurrentApplication().sqlca);
 		ls_servcode = (PBString)pblvsa_3[0];
@@ -89,7 +89,7 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 		{
 			validrequest = new PBBoolean(false);
 			IPBValue[] pblvsa_4 = new IPBValue[]{ls_countind};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count_ind     from sr_request_types    Where service_code = ",
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select count_ind     from sr_request_types    Where service_code = ",
 				"    and request_code = ",
 				" "}, new IPBValue[]{ls_servcode, ls_reqcode}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_servcode, ls_reqcode}, pblvsa_4, new PBDataType[]{PBDataType.String}
 			, c__traveller.GetCurrentApplication().sqlca);
@@ -98,7 +98,7 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 		else
 		{
 			IPBValue[] pblvsa_5 = new IPBValue[]{ls_orideind, ls_countind};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind,count_ind     from sr_request_fncts    where service_code = ",
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind,count_ind     from sr_request_fncts    where service_code = ",
 				"    and request_code = ",
 				"    and function_code = ",
 				" "}, new IPBValue[]{ls_servcode, ls_reqcode, ls_fncode}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ls_servcode, ls_reqcode, ls_fncode}, pblvsa_5, new PBDataType[]{PBDataType.String, PBDataType.String}
@@ -140,14 +140,14 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 			"    order by order_no asc ",
 		},
 		new IPBValue[]{ls_servcode}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, serv_udf);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, serv_udf);
 		// The code is reset to 0 so that the while test starts the loop; the fetch sets the real
 		// value on each pass.
 		ll_sqlcode = (PBLong)new PBInt(0);
 		
 		while((bool)(ll_sqlcode == (PBLong)new PBInt(0))){
 		IPBValue[] pblvsa_6 = new IPBValue[]{udfno, orderno, udfname, udftype, mandind, dependon, ls_opcode, ls_udfvalue, ls_lktype, fieldsize};
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, serv_udf, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, pblvsa_6)
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, serv_udf, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, pblvsa_6)
 		;
 		udfno = (PBInt)pblvsa_6[0];
 		orderno = (PBInt)pblvsa_6[1];
@@ -233,7 +233,7 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 		shortname[shortname.Extend((int)rowcount)] = ls_udfvalue;
 		qual[qual.Extend((int)rowcount)] = new PBString("");
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, serv_udf);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, serv_udf);
 		// Get UDFS for this service/request combination
 		//Decalare UDF Cursor
 		serv_udf1 = new DBCursor("__DBVARPrefix_c2", new string[]{"   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code, " +
@@ -247,12 +247,12 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 			"    order by order_no asc ",
 		},
 		new IPBValue[]{ls_servcode, ls_reqcode}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, serv_udf1);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, serv_udf1);
 		ll_sqlcode = (PBLong)new PBInt(0);
 		
 		while((bool)(ll_sqlcode == (PBLong)new PBInt(0))){
 		IPBValue[] pblvsa_7 = new IPBValue[]{udfno, orderno, udfname, udftype, mandind, dependon, ls_opcode, ls_udfvalue, ls_lktype, fieldsize};
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, serv_udf1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, pblvsa_7)
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, serv_udf1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, pblvsa_7)
 		;
 		udfno = (PBInt)pblvsa_7[0];
 		orderno = (PBInt)pblvsa_7[1];
@@ -332,7 +332,7 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 		shortname[shortname.Extend((int)rowcount)] = ls_udfvalue;
 		qual[qual.Extend((int)rowcount)] = new PBString("");
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, serv_udf1);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, serv_udf1);
 		// Now get all udfs for function code
 		//Declare UDF Cursor
 		serv_udf2 = new DBCursor("__DBVARPrefix_c3", new string[]{"   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code, " +
@@ -346,12 +346,12 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 			"    order by order_no asc ",
 		},
 		new IPBValue[]{ls_servcode, ls_reqcode, ls_fncode}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, serv_udf2);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, serv_udf2);
 		ll_sqlcode = (PBLong)new PBInt(0);
 		
 		while((bool)(ll_sqlcode == (PBLong)new PBInt(0))){
 		IPBValue[] pblvsa_8 = new IPBValue[]{udfno, orderno, udfname, udftype, mandind, dependon, ls_opcode, ls_udfvalue, ls_lktype, fieldsize};
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, serv_udf2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, pblvsa_8)
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, serv_udf2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, pblvsa_8)
 		;
 		udfno = (PBInt)pblvsa_8[0];
 		orderno = (PBInt)pblvsa_8[1];
@@ -431,7 +431,7 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 		shortname[shortname.Extend((int)rowcount)] = ls_udfvalue;
 		qual[qual.Extend((int)rowcount)] = new PBString("");
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, serv_udf2);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, serv_udf2);
 		// Finished getting all udfs.
 		// Now get data for each udf which has been set.
 		i = (PBLong)new PBInt(1);
@@ -445,7 +445,7 @@ public class c__f_rs_get_req_udf : PBFunction_Object
 				IPBValue[] pblvsa_9 = new IPBValue[]{ls_datavalue};
 				// The stored value is matched on level and type as well as udf_no and order_no, so
 				// the same udf_no defined at two levels is read as two separate values.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_req_udf    where request_id = ",
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_req_udf    where request_id = ",
 					" and    order_no = ",
 					" and    udf_no = ",
 					" and    udf_level = ",

@@ -42,7 +42,7 @@ public class c__f_rs_get_req_udf_name : PBFunction_Object
         // service definitions whose request and function codes are both '*ALL*'. The SELECT
         // DISTINCT means two definitions with different names for the same field return more than
         // one row, so sqlcode is not 0.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(new string[]{
                 "select distinct sr_serv_udf.udf_name     from sr_req_udf,sr_serv_udf    where sr_req_udf.order_no = sr_serv_udf.order_no and    sr_req_udf.udf_no = sr_serv_udf.udf_no and    sr_req_udf.udf_type = sr_serv_udf.udf_type and    sr_req_udf.udf_level = 'S' and    sr_serv_udf.service_code = ",
                 " and    sr_serv_udf.request_code = '*ALL*' and    sr_serv_udf.function_code = '*ALL*' and    sr_req_udf.order_no = ",
@@ -63,7 +63,7 @@ public class c__f_rs_get_req_udf_name : PBFunction_Object
             // This is the request-level fallback. It runs only when the service-level select set a
             // nonzero sqlcode, such as no row, more than one row, or an error. It matches level
             // 'R' rows against definitions for this request code with function code '*ALL*'.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(new string[]{
                     "select distinct sr_serv_udf.udf_name     from sr_req_udf,sr_serv_udf    where sr_req_udf.order_no = sr_serv_udf.order_no and    sr_req_udf.udf_no = sr_serv_udf.udf_no and    sr_req_udf.udf_type = sr_serv_udf.udf_type and    sr_req_udf.udf_level = 'R' and    sr_serv_udf.service_code = ",
                     " and    sr_serv_udf.request_code = ",
@@ -85,7 +85,7 @@ public class c__f_rs_get_req_udf_name : PBFunction_Object
                 // This is the last fallback. It matches level 'F' rows against definitions keyed
                 // on service, request and function codes all together. Its sqlcode is not checked,
                 // so a miss here falls through to the return.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[]{
                         "select distinct sr_serv_udf.udf_name     from sr_req_udf,sr_serv_udf    where sr_req_udf.order_no = sr_serv_udf.order_no and    sr_req_udf.udf_no = sr_serv_udf.udf_no and    sr_req_udf.udf_type = sr_serv_udf.udf_type and    sr_req_udf.udf_level = 'F' and    sr_serv_udf.service_code = ",
                         " and    sr_serv_udf.request_code = ",

@@ -46,7 +46,7 @@ public class c__f_rs_get_request_type: PBFunction_Object
 
 				Sybase.PowerBuilder.IPBValue[] values = new Sybase.PowerBuilder.IPBValue[] 
 				{ 
-					(Sybase.PowerBuilder.IPBValue)r_st__f_name
+					r_st__f_name
 				};
 				nint thisPtr_sqlc_af_rs_get_request_type_1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement sqlc_af_rs_get_request_type_1_Statement

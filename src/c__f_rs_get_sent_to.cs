@@ -47,7 +47,7 @@ public class c__f_rs_get_sent_to : PBFunction_Object
 		DBStatement dbsLocalStatement2 = new DBStatement(dbsLocalStatement1, new DBOutputVarInfo[] {
 			new DBOutputVarInfo(false), 
 			new DBOutputVarInfo(false)});
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, dbsLocalStatement2, new IPBValue[] {
+		PBSQL.Select(PBSession.CurrentSession.rtthis, dbsLocalStatement2, new IPBValue[] {
 			ll_request_id,
 			ll_action_id,
 			ldt_escalate_date,

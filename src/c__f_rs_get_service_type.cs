@@ -31,7 +31,7 @@ public class c__f_rs_get_service_type : PBFunction_Object
 		#region 'SELECT service_name .INTO :ls_name FROM sr_service_types WHERE service_code = :ls_service_code  ';
 		IPBValue[] lpbvReturns_2;
 
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 			"select service_name" + "     from sr_service_types" + "    WHERE service_code = ", 
 			" "}
 			, new IPBValue[] {ls_service_code}), new DBOutputVarInfo[] {

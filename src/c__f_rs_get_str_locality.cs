@@ -32,7 +32,7 @@ public class c__f_rs_get_str_locality : PBFunction_Object
 		#region 'SELECT locality_name .INTO :ls_name FROM sr_locality WHERE locality_code = :ls_locality_code  ';
 		IPBValue[] lpbvReturns_4;
 
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 			"select locality_name" + "     from sr_locality" + "    WHERE locality_code = ", 
 			" "}
 			, new IPBValue[] {ls_locality_code}), new DBOutputVarInfo[] {

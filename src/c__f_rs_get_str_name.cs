@@ -31,7 +31,7 @@ public class c__f_rs_get_str_name : PBFunction_Object
 		#region 'SELECT street_name .INTO :ls_name FROM sr_unique_street WHERE street_code = :ls_street_code  ';
 		IPBValue[] lpbvReturns_5;
 
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 			"select street_name" + "     from sr_unique_street" + "    WHERE street_code = ", 
 			" "}
 			, new IPBValue[] {ls_street_code}), new DBOutputVarInfo[] {

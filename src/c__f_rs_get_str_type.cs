@@ -13,10 +13,10 @@ public class c__f_rs_get_str_type : PBFunction_Object
   [PBFunction("f_rs_get_str_type", PBModifier.Public, PBFunctionType.Other)]
   public static PBString f_rs_get_str_type ( PBString a_type )
   {
-    PBLong ll_rc = (PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;
-    PBString ls_type = (PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-    PBString ls_retval = (PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-    PBString ls_type_name = (PBString)Sybase.PowerBuilder.PBString.DefaultValue;
+    PBLong ll_rc = Sybase.PowerBuilder.PBLong.DefaultValue;
+    PBString ls_type = Sybase.PowerBuilder.PBString.DefaultValue;
+    PBString ls_retval = Sybase.PowerBuilder.PBString.DefaultValue;
+    PBString ls_type_name = Sybase.PowerBuilder.PBString.DefaultValue;
     ls_retval = new PBString("");
     ls_type = a_type;
     // A null code is turned into an empty string so the query binds a value and a failed lookup
@@ -26,13 +26,13 @@ public class c__f_rs_get_str_type : PBFunction_Object
       ls_type = new PBString("");
     }
     IPBValue[] __input_rs_sct = new IPBValue[1];
-    __input_rs_sct[0] = (IPBValue)ls_type_name;
-    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+    __input_rs_sct[0] = ls_type_name;
+    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
     "select type_name     from sr_street_type    WHERE type_code = ",
     " "}, new IPBValue[] {
-    (IPBValue)ls_type}), new DBOutputVarInfo[] {
+    ls_type}), new DBOutputVarInfo[] {
     new DBOutputVarInfo(false)}), new IPBValue[] {
-    (IPBValue)ls_type}, __input_rs_sct, new PBDataType[] {
+    ls_type}, __input_rs_sct, new PBDataType[] {
     PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
     ls_type_name = (PBString)__input_rs_sct[0];
     ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;

@@ -64,7 +64,7 @@ public class c__f_rs_get_street_id : PBFunction_Object
 				a_type,
 				a_locality,
 				a_locality}, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_get_street_id);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, lc_get_street_id);
 			#endregion
 
 			il_rc = new PBInt(0);
@@ -74,7 +74,7 @@ public class c__f_rs_get_street_id : PBFunction_Object
 
 				#region 'FETCH lc_get_street_id INTO :ll_id,:li_odd_lo,:li_odd_hi,:li_even_lo,:li_even_hi';
 				IPBValue[] lpbvReturns_3;
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_get_street_id, new DBStatement(new DBOutputVarInfo[] {
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_get_street_id, new DBStatement(new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false), 
@@ -135,7 +135,7 @@ public class c__f_rs_get_street_id : PBFunction_Object
 			#region 'CLOSE lc_get_street_id';
 
 			// The cursor is closed on every path out of the loop.
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_get_street_id);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, lc_get_street_id);
 			#endregion
 
 		}

@@ -14,26 +14,26 @@ public class c__f_rs_get_udf_bm_data : PBFunction_Object
   [PBFunction("f_rs_get_udf_bm_data", PBModifier.Public, PBFunctionType.Other)]
   public static PBString f_rs_get_udf_bm_data ( PBString a_bm, PBLong a_key, ref PBBoolean a_pic )
   {
-    PBLong ll_rc = (PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;
-    PBLong ll_key = (PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;
-    PBLong ll_action = (PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;
+    PBLong ll_rc = Sybase.PowerBuilder.PBLong.DefaultValue;
+    PBLong ll_key = Sybase.PowerBuilder.PBLong.DefaultValue;
+    PBLong ll_action = Sybase.PowerBuilder.PBLong.DefaultValue;
     PBUnboundedLongArray ala_action_id = new PBUnboundedLongArray();
-    PBLong ll_pos = (PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;
-    PBInt ll_udf_no = (PBInt)Sybase.PowerBuilder.PBInt.DefaultValue;
-    PBInt ll_count = (PBInt)Sybase.PowerBuilder.PBInt.DefaultValue;
-    PBString ls_udf_no = (PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-    PBString ls_retval = (PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-    PBString ls_smry_bm = (PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-    PBString ls_udf_type = (PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-    PBString ls_udf_txt = (PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-    PBString ls_text = (PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-    PBString ls_data = (PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-    PBString ls_data_type = (PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-    PBString ls_action_id = (PBString)Sybase.PowerBuilder.PBString.DefaultValue;
+    PBLong ll_pos = Sybase.PowerBuilder.PBLong.DefaultValue;
+    PBInt ll_udf_no = Sybase.PowerBuilder.PBInt.DefaultValue;
+    PBInt ll_count = Sybase.PowerBuilder.PBInt.DefaultValue;
+    PBString ls_udf_no = Sybase.PowerBuilder.PBString.DefaultValue;
+    PBString ls_retval = Sybase.PowerBuilder.PBString.DefaultValue;
+    PBString ls_smry_bm = Sybase.PowerBuilder.PBString.DefaultValue;
+    PBString ls_udf_type = Sybase.PowerBuilder.PBString.DefaultValue;
+    PBString ls_udf_txt = Sybase.PowerBuilder.PBString.DefaultValue;
+    PBString ls_text = Sybase.PowerBuilder.PBString.DefaultValue;
+    PBString ls_data = Sybase.PowerBuilder.PBString.DefaultValue;
+    PBString ls_data_type = Sybase.PowerBuilder.PBString.DefaultValue;
+    PBString ls_action_id = Sybase.PowerBuilder.PBString.DefaultValue;
     PBUnboundedStringArray alu_udf_type = new PBUnboundedStringArray();
     PBUnboundedStringArray alu_data_value = new PBUnboundedStringArray();
-    PBString ls_udf_data = (PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-    PBString ls_ind = (PBString)Sybase.PowerBuilder.PBString.DefaultValue;
+    PBString ls_udf_data = Sybase.PowerBuilder.PBString.DefaultValue;
+    PBString ls_ind = Sybase.PowerBuilder.PBString.DefaultValue;
     DBCursor c_outcome = null;
     ls_smry_bm = a_bm;
     ll_key = a_key;
@@ -61,25 +61,25 @@ public class c__f_rs_get_udf_bm_data : PBFunction_Object
       c_outcome = new DBCursor("__DBVARPrefix_c1", new string[] {
       "   Select action_id,reason_assigned,outcome_code    From sr_assigned_to Where request_id = ",
       " "}, new IPBValue[] {
-      (IPBValue)ll_key}, c__traveller.GetCurrentApplication().sqlca);
-      if ((bool)(c_outcome == null))
+      ll_key}, c__traveller.GetCurrentApplication().sqlca);
+      if ((c_outcome == null))
       {
         c_outcome = new DBCursor("__DBVARPrefix_c1", new string[] {
         "   Select action_id,reason_assigned,outcome_code    From sr_assigned_to Where request_id = ",
         " "}, new IPBValue[] {
-        (IPBValue)ll_key}, c__traveller.GetCurrentApplication().sqlca);
+        ll_key}, c__traveller.GetCurrentApplication().sqlca);
       }
-      PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_outcome);
+      PBSQL.Open(PBSession.CurrentSession.rtthis, c_outcome);
       ll_rc = new PBInt(0);
       // Pass 1 reads all actions into arrays before any per-action select, so only one cursor is
       // open at a time.
       while ((bool)(ll_rc == (PBLong)new PBInt(0)))
       {
         IPBValue[] __input_cfilter = new IPBValue[3];
-        __input_cfilter[0] = (IPBValue)ll_action;
-        __input_cfilter[1] = (IPBValue)ls_data_type;
-        __input_cfilter[2] = (IPBValue)ls_action_id;
-        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_outcome, new DBStatement(new DBOutputVarInfo[] {
+        __input_cfilter[0] = ll_action;
+        __input_cfilter[1] = ls_data_type;
+        __input_cfilter[2] = ls_action_id;
+        PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_outcome, new DBStatement(new DBOutputVarInfo[] {
         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
         PBDataType.Long, PBDataType.String, PBDataType.String}, __input_cfilter);
         ll_action = (PBLong)__input_cfilter[0];
@@ -96,27 +96,27 @@ public class c__f_rs_get_udf_bm_data : PBFunction_Object
           ll_count = ll_count + (PBInt)(short)1;
         }
       }
-      PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_outcome);
+      PBSQL.Close(PBSession.CurrentSession.rtthis, c_outcome);
       ll_count = new PBInt(1);
       // Pass 2 looks up the UDF for each action and joins the non-empty values.
-      while ((bool)(ll_count <= (PBInt)PBSystemFunctions.UpperBound((PBAny)(PBUnboundedLongArray)ala_action_id)))
+      while ((bool)(ll_count <= (PBInt)PBSystemFunctions.UpperBound((PBAny)ala_action_id)))
       {
         ll_action = (PBLong)((PBArray)ala_action_id)[(PBLong)(ll_count)];
         IPBValue[] __input_cfilter = new IPBValue[2];
-        __input_cfilter[0] = (IPBValue)ls_udf_txt;
-        __input_cfilter[1] = (IPBValue)ls_text;
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+        __input_cfilter[0] = ls_udf_txt;
+        __input_cfilter[1] = ls_text;
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
         "select udf_type,data_value     from sr_act_udf    Where action_id = ",
         "    And udf_no = ",
         "    And act_level_ind = ",
         " "}, new IPBValue[] {
-        (IPBValue)ll_action,
-        (IPBValue)ll_udf_no,
-        (IPBValue)ls_ind}), new DBOutputVarInfo[] {
+        ll_action,
+        ll_udf_no,
+        ls_ind}), new DBOutputVarInfo[] {
         new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {
-        (IPBValue)ll_action,
-        (IPBValue)ll_udf_no,
-        (IPBValue)ls_ind}, __input_cfilter, new PBDataType[] {
+        ll_action,
+        ll_udf_no,
+        ls_ind}, __input_cfilter, new PBDataType[] {
         PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_udf_txt = (PBString)__input_cfilter[0];
         ls_text = (PBString)__input_cfilter[1];
@@ -162,20 +162,20 @@ public class c__f_rs_get_udf_bm_data : PBFunction_Object
     else
     {
       IPBValue[] __input_cfilter = new IPBValue[2];
-      __input_cfilter[0] = (IPBValue)ls_udf_txt;
-      __input_cfilter[1] = (IPBValue)ls_data;
-      PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+      __input_cfilter[0] = ls_udf_txt;
+      __input_cfilter[1] = ls_data;
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
       "select udf_type,data_value     from sr_req_udf    where request_id = ",
       "    and udf_level = ",
       "    and udf_no = ",
       " "}, new IPBValue[] {
-      (IPBValue)ll_key,
-      (IPBValue)ls_udf_type,
-      (IPBValue)ll_udf_no}), new DBOutputVarInfo[] {
+      ll_key,
+      ls_udf_type,
+      ll_udf_no}), new DBOutputVarInfo[] {
       new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {
-      (IPBValue)ll_key,
-      (IPBValue)ls_udf_type,
-      (IPBValue)ll_udf_no}, __input_cfilter, new PBDataType[] {
+      ll_key,
+      ls_udf_type,
+      ll_udf_no}, __input_cfilter, new PBDataType[] {
       PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
       ls_udf_txt = (PBString)__input_cfilter[0];
       ls_data = (PBString)__input_cfilter[1];

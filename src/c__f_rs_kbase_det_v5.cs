@@ -82,7 +82,7 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         lookupTrans.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
         lookupTrans.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
         lookupTrans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-        Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lookupTrans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lookupTrans, c__traveller.GetCurrentApplication().FreeDBLibraries);
         mode = a_param.s_mode;
         // A null or empty mode falls back to "O". Later branches test only for "C", so any value
         // other than "C" also gets the "O" wording.
@@ -96,8 +96,8 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)pickedStep)) {
             pickedStep = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
         }
-        ((Sybase.PowerBuilder.PBArray)calledFrom).AssignFrom((Sybase.PowerBuilder.PBArray)result.s_called_from);
-        ((Sybase.PowerBuilder.PBArray)selectedSteps).AssignFrom((Sybase.PowerBuilder.PBArray)result.s_selected_steps);
+        calledFrom.AssignFrom(result.s_called_from);
+        selectedSteps.AssignFrom(result.s_selected_steps);
         // Back ("B") steps the trail down one level and re-shows that level. The trail is reloaded
         // from the entry before the one being left. Example: with count 3 and selected steps
         // [10,20,30], count becomes 2 and the picked step becomes 20. Step 20 is then re-queried,
@@ -118,33 +118,33 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         if ((bool)(pickedStep == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
             lookupKey = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
             arrayCount = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-            ((Sybase.PowerBuilder.PBArray)selectedSteps).AssignFrom((Sybase.PowerBuilder.PBArray)emptyLongs);
-            ((Sybase.PowerBuilder.PBArray)calledFrom).AssignFrom((Sybase.PowerBuilder.PBArray)emptyLongs);
+            selectedSteps.AssignFrom(emptyLongs);
+            calledFrom.AssignFrom(emptyLongs);
         } else {
             lookupKey = pickedStep;
         }
         // Output holders for the header select. Their order must match the column list in
         // headerSql and the types in headerTypes: two longs first, then fifteen strings.
         Sybase.PowerBuilder.IPBValue[] headerValues = new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)headerKey, 
-            (Sybase.PowerBuilder.IPBValue)headerCalledBy, 
-            (Sybase.PowerBuilder.IPBValue)curSCode, 
-            (Sybase.PowerBuilder.IPBValue)curRCode, 
-            (Sybase.PowerBuilder.IPBValue)curFCode, 
-            (Sybase.PowerBuilder.IPBValue)cName, 
-            (Sybase.PowerBuilder.IPBValue)cHeading, 
-            (Sybase.PowerBuilder.IPBValue)cTopText, 
-            (Sybase.PowerBuilder.IPBValue)cBottomText, 
-            (Sybase.PowerBuilder.IPBValue)oName, 
-            (Sybase.PowerBuilder.IPBValue)oHeading, 
-            (Sybase.PowerBuilder.IPBValue)oTopText, 
-            (Sybase.PowerBuilder.IPBValue)oBottomText, 
-            (Sybase.PowerBuilder.IPBValue)backInd, 
-            (Sybase.PowerBuilder.IPBValue)nextInd, 
-            (Sybase.PowerBuilder.IPBValue)curUrl, 
-            (Sybase.PowerBuilder.IPBValue)curDoc
+            headerKey, 
+            headerCalledBy, 
+            curSCode, 
+            curRCode, 
+            curFCode, 
+            cName, 
+            cHeading, 
+            cTopText, 
+            cBottomText, 
+            oName, 
+            oHeading, 
+            oTopText, 
+            oBottomText, 
+            backInd, 
+            nextInd, 
+            curUrl, 
+            curDoc
         };
-        nint headerSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        nint headerSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         // The header is the single 'H' row whose called-by key equals the lookup key. The picked
         // step therefore names the parent of the page shown, not the page itself. At start, key 0
         // selects the top-level header.
@@ -153,7 +153,7 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
             " "
         };
         Sybase.PowerBuilder.DB.DBStatement headerQuery = new Sybase.PowerBuilder.DB.DBStatement(headerSql, new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)lookupKey
+            lookupKey
         });
         Sybase.PowerBuilder.DB.DBOutputVarInfo[] headerOutputs = new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -176,7 +176,7 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         };
         Sybase.PowerBuilder.DB.DBStatement headerStatement = new Sybase.PowerBuilder.DB.DBStatement(headerQuery, headerOutputs);
         Sybase.PowerBuilder.IPBValue[] headerInputs = new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)lookupKey
+            lookupKey
         };
         Sybase.PowerBuilder.PBDataType[] headerTypes = new Sybase.PowerBuilder.PBDataType[]{
             LongColumn, 
@@ -238,9 +238,9 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         // used to find it.
         result.s_cur_step = headerKey;
         Sybase.PowerBuilder.IPBValue[] parentValues = new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)prevStep
+            prevStep
         };
-        nint parentSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        nint parentSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         // This finds the called-by key of the row whose key is the lookup key, which is one level
         // above the picked step.
         string[] parentSql = new string[]{
@@ -248,20 +248,20 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
             " "
         };
         Sybase.PowerBuilder.DB.DBStatement parentQuery = new Sybase.PowerBuilder.DB.DBStatement(parentSql, new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)lookupKey
+            lookupKey
         });
         Sybase.PowerBuilder.DB.DBStatement parentStatement = new Sybase.PowerBuilder.DB.DBStatement(parentQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
         });
         Sybase.PowerBuilder.IPBValue[] parentInputs = new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)lookupKey
+            lookupKey
         };
         Sybase.PowerBuilder.DB.PBSQL.Select(parentSession, parentStatement, parentInputs, parentValues, new Sybase.PowerBuilder.PBDataType[]{ LongColumn }, c__traveller.GetCurrentApplication().sqlca);
         prevStep = (Sybase.PowerBuilder.PBLong)parentValues[0];
         Sybase.PowerBuilder.IPBValue[] grandParentValues = new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)prevStep
+            prevStep
         };
-        nint grandParentSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        nint grandParentSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         // This repeats the lookup on the result, so the previous step is two levels above the
         // lookup key. Example: with header H under picked step P, and P under Q, and Q under R,
         // s_prev_step becomes R.
@@ -270,13 +270,13 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
             " "
         };
         Sybase.PowerBuilder.DB.DBStatement grandParentQuery = new Sybase.PowerBuilder.DB.DBStatement(grandParentSql, new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)prevStep
+            prevStep
         });
         Sybase.PowerBuilder.DB.DBStatement grandParentStatement = new Sybase.PowerBuilder.DB.DBStatement(grandParentQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
         });
         Sybase.PowerBuilder.IPBValue[] grandParentInputs = new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)prevStep
+            prevStep
         };
         Sybase.PowerBuilder.DB.PBSQL.Select(grandParentSession, grandParentStatement, grandParentInputs, grandParentValues, new Sybase.PowerBuilder.PBDataType[]{ LongColumn }, c__traveller.GetCurrentApplication().sqlca);
         prevStep = (Sybase.PowerBuilder.PBLong)grandParentValues[0];
@@ -285,19 +285,19 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         // index is used for both the selected-steps and called-from arrays, so they stay parallel.
         // Extend grows the array to that size and returns the index.
         arrayCount += (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
-        ((Sybase.PowerBuilder.PBArray)selectedSteps)[((Sybase.PowerBuilder.PBUnboundedArray)selectedSteps).Extend((int)arrayCount)] = headerKey;
-        ((Sybase.PowerBuilder.PBArray)calledFrom)[((Sybase.PowerBuilder.PBUnboundedArray)calledFrom).Extend((int)arrayCount)] = headerCalledBy;
-        ((Sybase.PowerBuilder.PBArray)optSteps).AssignFrom((Sybase.PowerBuilder.PBArray)emptyLongs);
-        ((Sybase.PowerBuilder.PBArray)optTexts).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)optUrls).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)optDocs).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)optSCodes).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)optRCodes).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)optFCodes).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)sNames).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)rNames).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)fNames).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)optNextInds).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
+        ((Sybase.PowerBuilder.PBArray)selectedSteps)[selectedSteps.Extend((int)arrayCount)] = headerKey;
+        ((Sybase.PowerBuilder.PBArray)calledFrom)[calledFrom.Extend((int)arrayCount)] = headerCalledBy;
+        optSteps.AssignFrom(emptyLongs);
+        optTexts.AssignFrom(emptyStrings);
+        optUrls.AssignFrom(emptyStrings);
+        optDocs.AssignFrom(emptyStrings);
+        optSCodes.AssignFrom(emptyStrings);
+        optRCodes.AssignFrom(emptyStrings);
+        optFCodes.AssignFrom(emptyStrings);
+        sNames.AssignFrom(emptyStrings);
+        rNames.AssignFrom(emptyStrings);
+        fNames.AssignFrom(emptyStrings);
+        optNextInds.AssignFrom(emptyStrings);
         // All option arrays are emptied above and filled in lockstep below. Index i in each array
         // describes the same option row, for i from 1 to optionCount.
         optionCount = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -309,10 +309,10 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
             "    and kb_type = 'D'    order by kb_order_no "
         };
         Sybase.PowerBuilder.IPBValue[] cursorInputs = new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)headerKey
+            headerKey
         };
         optionCursor = new Sybase.PowerBuilder.DB.DBCursor(cursorPrefix, cursorSql, cursorInputs, c__traveller.GetCurrentApplication().sqlca);
-        Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, optionCursor);
+        Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, optionCursor);
         optionCount = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
         // The code is seeded with 0 so the loop enters at least once. The loop ends at the first
         // nonzero fetch code, which covers both end of rows and an error.
@@ -321,19 +321,19 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
             // Fetch holders in cursor column order: one long key, then ten strings. This order
             // must match the type list passed to Fetch.
             Sybase.PowerBuilder.IPBValue[] optionValues = new Sybase.PowerBuilder.IPBValue[]{
-                (Sybase.PowerBuilder.IPBValue)optKey, 
-                (Sybase.PowerBuilder.IPBValue)optSCode, 
-                (Sybase.PowerBuilder.IPBValue)optRCode, 
-                (Sybase.PowerBuilder.IPBValue)optFCode, 
-                (Sybase.PowerBuilder.IPBValue)optCName, 
-                (Sybase.PowerBuilder.IPBValue)optCUrl, 
-                (Sybase.PowerBuilder.IPBValue)optCDoc, 
-                (Sybase.PowerBuilder.IPBValue)optOName, 
-                (Sybase.PowerBuilder.IPBValue)optOUrl, 
-                (Sybase.PowerBuilder.IPBValue)optODoc, 
-                (Sybase.PowerBuilder.IPBValue)optNextInd
+                optKey, 
+                optSCode, 
+                optRCode, 
+                optFCode, 
+                optCName, 
+                optCUrl, 
+                optCDoc, 
+                optOName, 
+                optOUrl, 
+                optODoc, 
+                optNextInd
             };
-            nint fetchSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            nint fetchSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             Sybase.PowerBuilder.DB.DBCursor fetchCursor = optionCursor;
             Sybase.PowerBuilder.DB.DBOutputVarInfo[] fetchOutputs = new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
                 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -349,7 +349,7 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
                 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
             };
             Sybase.PowerBuilder.DB.DBStatement fetchStatement = new Sybase.PowerBuilder.DB.DBStatement(fetchOutputs, CursorFetchDirection);
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(fetchSession, (Sybase.PowerBuilder.DB.DBDeclaration)fetchCursor, fetchStatement, new Sybase.PowerBuilder.PBDataType[]{
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(fetchSession, fetchCursor, fetchStatement, new Sybase.PowerBuilder.PBDataType[]{
                 LongColumn, 
                 StringColumn, 
                 StringColumn, 
@@ -386,40 +386,40 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
                 // The customer branch stores the c-prefixed name, url and doc. The codes and next
                 // indicator are stored the same way in both branches.
                 if ((bool)(mode == new Sybase.PowerBuilder.PBString("C"))) {
-                    ((Sybase.PowerBuilder.PBArray)optSteps)[((Sybase.PowerBuilder.PBUnboundedArray)optSteps).Extend((int)optionCount)] = optKey;
-                    ((Sybase.PowerBuilder.PBArray)optTexts)[((Sybase.PowerBuilder.PBUnboundedArray)optTexts).Extend((int)optionCount)] = optCName;
-                    ((Sybase.PowerBuilder.PBArray)optUrls)[((Sybase.PowerBuilder.PBUnboundedArray)optUrls).Extend((int)optionCount)] = optCUrl;
-                    ((Sybase.PowerBuilder.PBArray)optDocs)[((Sybase.PowerBuilder.PBUnboundedArray)optDocs).Extend((int)optionCount)] = optCDoc;
-                    ((Sybase.PowerBuilder.PBArray)optSCodes)[((Sybase.PowerBuilder.PBUnboundedArray)optSCodes).Extend((int)optionCount)] = optSCode;
-                    ((Sybase.PowerBuilder.PBArray)optRCodes)[((Sybase.PowerBuilder.PBUnboundedArray)optRCodes).Extend((int)optionCount)] = optRCode;
-                    ((Sybase.PowerBuilder.PBArray)optFCodes)[((Sybase.PowerBuilder.PBUnboundedArray)optFCodes).Extend((int)optionCount)] = optFCode;
-                    ((Sybase.PowerBuilder.PBArray)optNextInds)[((Sybase.PowerBuilder.PBUnboundedArray)optNextInds).Extend((int)optionCount)] = optNextInd;
+                    ((Sybase.PowerBuilder.PBArray)optSteps)[optSteps.Extend((int)optionCount)] = optKey;
+                    ((Sybase.PowerBuilder.PBArray)optTexts)[optTexts.Extend((int)optionCount)] = optCName;
+                    ((Sybase.PowerBuilder.PBArray)optUrls)[optUrls.Extend((int)optionCount)] = optCUrl;
+                    ((Sybase.PowerBuilder.PBArray)optDocs)[optDocs.Extend((int)optionCount)] = optCDoc;
+                    ((Sybase.PowerBuilder.PBArray)optSCodes)[optSCodes.Extend((int)optionCount)] = optSCode;
+                    ((Sybase.PowerBuilder.PBArray)optRCodes)[optRCodes.Extend((int)optionCount)] = optRCode;
+                    ((Sybase.PowerBuilder.PBArray)optFCodes)[optFCodes.Extend((int)optionCount)] = optFCode;
+                    ((Sybase.PowerBuilder.PBArray)optNextInds)[optNextInds.Extend((int)optionCount)] = optNextInd;
                     Sybase.PowerBuilder.IPBValue[] serviceValues = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)sName
+                        sName
                     };
-                    nint serviceSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    nint serviceSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] serviceSql = new string[]{
                         "select service_name     from sr_service_types    where service_code = ", 
                         " "
                     };
                     Sybase.PowerBuilder.DB.DBStatement serviceQuery = new Sybase.PowerBuilder.DB.DBStatement(serviceSql, new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode
+                        optSCode
                     });
                     Sybase.PowerBuilder.DB.DBStatement serviceStatement = new Sybase.PowerBuilder.DB.DBStatement(serviceQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                     });
                     Sybase.PowerBuilder.IPBValue[] serviceInputs = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode
+                        optSCode
                     };
                     // The name lookups go through lookupTrans, not sqlca. This way they do not
                     // disturb the open cursor on sqlca or the SQLCode read that controls the loop.
                     Sybase.PowerBuilder.DB.PBSQL.Select(serviceSession, serviceStatement, serviceInputs, serviceValues, new Sybase.PowerBuilder.PBDataType[]{ StringColumn }, lookupTrans);
                     sName = (Sybase.PowerBuilder.PBString)serviceValues[0];
-                    ((Sybase.PowerBuilder.PBArray)sNames)[((Sybase.PowerBuilder.PBUnboundedArray)sNames).Extend((int)optionCount)] = sName;
+                    ((Sybase.PowerBuilder.PBArray)sNames)[sNames.Extend((int)optionCount)] = sName;
                     Sybase.PowerBuilder.IPBValue[] requestValues = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)rName
+                        rName
                     };
-                    nint requestSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    nint requestSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     // The request name is keyed by both the service code and the request code.
                     string[] requestSql = new string[]{
                         "select request_name     from sr_request_types    where service_code = ", 
@@ -427,23 +427,23 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
                         " "
                     };
                     Sybase.PowerBuilder.DB.DBStatement requestQuery = new Sybase.PowerBuilder.DB.DBStatement(requestSql, new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode
+                        optSCode, 
+                        optRCode
                     });
                     Sybase.PowerBuilder.DB.DBStatement requestStatement = new Sybase.PowerBuilder.DB.DBStatement(requestQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                     });
                     Sybase.PowerBuilder.IPBValue[] requestInputs = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode
+                        optSCode, 
+                        optRCode
                     };
                     Sybase.PowerBuilder.DB.PBSQL.Select(requestSession, requestStatement, requestInputs, requestValues, new Sybase.PowerBuilder.PBDataType[]{ StringColumn }, lookupTrans);
                     rName = (Sybase.PowerBuilder.PBString)requestValues[0];
-                    ((Sybase.PowerBuilder.PBArray)rNames)[((Sybase.PowerBuilder.PBUnboundedArray)rNames).Extend((int)optionCount)] = rName;
+                    ((Sybase.PowerBuilder.PBArray)rNames)[rNames.Extend((int)optionCount)] = rName;
                     Sybase.PowerBuilder.IPBValue[] functionValues = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)fName
+                        fName
                     };
-                    nint functionSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    nint functionSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     // The function name is keyed by the service, request and function codes
                     // together.
                     string[] functionSql = new string[]{
@@ -453,77 +453,77 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
                         " "
                     };
                     Sybase.PowerBuilder.DB.DBStatement functionQuery = new Sybase.PowerBuilder.DB.DBStatement(functionSql, new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode, 
-                        (Sybase.PowerBuilder.IPBValue)optFCode
+                        optSCode, 
+                        optRCode, 
+                        optFCode
                     });
                     Sybase.PowerBuilder.DB.DBStatement functionStatement = new Sybase.PowerBuilder.DB.DBStatement(functionQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                     });
                     Sybase.PowerBuilder.IPBValue[] functionInputs = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode, 
-                        (Sybase.PowerBuilder.IPBValue)optFCode
+                        optSCode, 
+                        optRCode, 
+                        optFCode
                     };
                     Sybase.PowerBuilder.DB.PBSQL.Select(functionSession, functionStatement, functionInputs, functionValues, new Sybase.PowerBuilder.PBDataType[]{ StringColumn }, lookupTrans);
                     fName = (Sybase.PowerBuilder.PBString)functionValues[0];
-                    ((Sybase.PowerBuilder.PBArray)fNames)[((Sybase.PowerBuilder.PBUnboundedArray)fNames).Extend((int)optionCount)] = fName;
+                    ((Sybase.PowerBuilder.PBArray)fNames)[fNames.Extend((int)optionCount)] = fName;
                 } else {
-                    ((Sybase.PowerBuilder.PBArray)optSteps)[((Sybase.PowerBuilder.PBUnboundedArray)optSteps).Extend((int)optionCount)] = optKey;
-                    ((Sybase.PowerBuilder.PBArray)optTexts)[((Sybase.PowerBuilder.PBUnboundedArray)optTexts).Extend((int)optionCount)] = optOName;
-                    ((Sybase.PowerBuilder.PBArray)optUrls)[((Sybase.PowerBuilder.PBUnboundedArray)optUrls).Extend((int)optionCount)] = optOUrl;
-                    ((Sybase.PowerBuilder.PBArray)optDocs)[((Sybase.PowerBuilder.PBUnboundedArray)optDocs).Extend((int)optionCount)] = optODoc;
-                    ((Sybase.PowerBuilder.PBArray)optSCodes)[((Sybase.PowerBuilder.PBUnboundedArray)optSCodes).Extend((int)optionCount)] = optSCode;
-                    ((Sybase.PowerBuilder.PBArray)optRCodes)[((Sybase.PowerBuilder.PBUnboundedArray)optRCodes).Extend((int)optionCount)] = optRCode;
-                    ((Sybase.PowerBuilder.PBArray)optFCodes)[((Sybase.PowerBuilder.PBUnboundedArray)optFCodes).Extend((int)optionCount)] = optFCode;
-                    ((Sybase.PowerBuilder.PBArray)optNextInds)[((Sybase.PowerBuilder.PBUnboundedArray)optNextInds).Extend((int)optionCount)] = optNextInd;
+                    ((Sybase.PowerBuilder.PBArray)optSteps)[optSteps.Extend((int)optionCount)] = optKey;
+                    ((Sybase.PowerBuilder.PBArray)optTexts)[optTexts.Extend((int)optionCount)] = optOName;
+                    ((Sybase.PowerBuilder.PBArray)optUrls)[optUrls.Extend((int)optionCount)] = optOUrl;
+                    ((Sybase.PowerBuilder.PBArray)optDocs)[optDocs.Extend((int)optionCount)] = optODoc;
+                    ((Sybase.PowerBuilder.PBArray)optSCodes)[optSCodes.Extend((int)optionCount)] = optSCode;
+                    ((Sybase.PowerBuilder.PBArray)optRCodes)[optRCodes.Extend((int)optionCount)] = optRCode;
+                    ((Sybase.PowerBuilder.PBArray)optFCodes)[optFCodes.Extend((int)optionCount)] = optFCode;
+                    ((Sybase.PowerBuilder.PBArray)optNextInds)[optNextInds.Extend((int)optionCount)] = optNextInd;
                     Sybase.PowerBuilder.IPBValue[] serviceValues = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)sName
+                        sName
                     };
-                    nint serviceSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    nint serviceSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] serviceSql = new string[]{
                         "select service_name     from sr_service_types    where service_code = ", 
                         " "
                     };
                     Sybase.PowerBuilder.DB.DBStatement serviceQuery = new Sybase.PowerBuilder.DB.DBStatement(serviceSql, new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode
+                        optSCode
                     });
                     Sybase.PowerBuilder.DB.DBStatement serviceStatement = new Sybase.PowerBuilder.DB.DBStatement(serviceQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                     });
                     Sybase.PowerBuilder.IPBValue[] serviceInputs = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode
+                        optSCode
                     };
                     Sybase.PowerBuilder.DB.PBSQL.Select(serviceSession, serviceStatement, serviceInputs, serviceValues, new Sybase.PowerBuilder.PBDataType[]{ StringColumn }, lookupTrans);
                     sName = (Sybase.PowerBuilder.PBString)serviceValues[0];
-                    ((Sybase.PowerBuilder.PBArray)sNames)[((Sybase.PowerBuilder.PBUnboundedArray)sNames).Extend((int)optionCount)] = sName;
+                    ((Sybase.PowerBuilder.PBArray)sNames)[sNames.Extend((int)optionCount)] = sName;
                     Sybase.PowerBuilder.IPBValue[] requestValues = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)rName
+                        rName
                     };
-                    nint requestSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    nint requestSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] requestSql = new string[]{
                         "select request_name     from sr_request_types    where service_code = ", 
                         "    and request_code = ", 
                         " "
                     };
                     Sybase.PowerBuilder.DB.DBStatement requestQuery = new Sybase.PowerBuilder.DB.DBStatement(requestSql, new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode
+                        optSCode, 
+                        optRCode
                     });
                     Sybase.PowerBuilder.DB.DBStatement requestStatement = new Sybase.PowerBuilder.DB.DBStatement(requestQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                     });
                     Sybase.PowerBuilder.IPBValue[] requestInputs = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode
+                        optSCode, 
+                        optRCode
                     };
                     Sybase.PowerBuilder.DB.PBSQL.Select(requestSession, requestStatement, requestInputs, requestValues, new Sybase.PowerBuilder.PBDataType[]{ StringColumn }, lookupTrans);
                     rName = (Sybase.PowerBuilder.PBString)requestValues[0];
-                    ((Sybase.PowerBuilder.PBArray)rNames)[((Sybase.PowerBuilder.PBUnboundedArray)rNames).Extend((int)optionCount)] = rName;
+                    ((Sybase.PowerBuilder.PBArray)rNames)[rNames.Extend((int)optionCount)] = rName;
                     Sybase.PowerBuilder.IPBValue[] functionValues = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)fName
+                        fName
                     };
-                    nint functionSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    nint functionSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] functionSql = new string[]{
                         "select function_name     from sr_request_fncts    where service_code = ", 
                         "    and request_code = ", 
@@ -531,35 +531,35 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
                         " "
                     };
                     Sybase.PowerBuilder.DB.DBStatement functionQuery = new Sybase.PowerBuilder.DB.DBStatement(functionSql, new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode, 
-                        (Sybase.PowerBuilder.IPBValue)optFCode
+                        optSCode, 
+                        optRCode, 
+                        optFCode
                     });
                     Sybase.PowerBuilder.DB.DBStatement functionStatement = new Sybase.PowerBuilder.DB.DBStatement(functionQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                     });
                     Sybase.PowerBuilder.IPBValue[] functionInputs = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode, 
-                        (Sybase.PowerBuilder.IPBValue)optFCode
+                        optSCode, 
+                        optRCode, 
+                        optFCode
                     };
                     Sybase.PowerBuilder.DB.PBSQL.Select(functionSession, functionStatement, functionInputs, functionValues, new Sybase.PowerBuilder.PBDataType[]{ StringColumn }, lookupTrans);
                     fName = (Sybase.PowerBuilder.PBString)functionValues[0];
-                    ((Sybase.PowerBuilder.PBArray)fNames)[((Sybase.PowerBuilder.PBUnboundedArray)fNames).Extend((int)optionCount)] = fName;
+                    ((Sybase.PowerBuilder.PBArray)fNames)[fNames.Extend((int)optionCount)] = fName;
                 }
             }
         }
         // The cursor is closed after the loop, once the last fetch has returned a nonzero code.
-        Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)optionCursor);
-        Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lookupTrans);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, optionCursor);
+        Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lookupTrans);
         result.s_operation = operation;
         result.s_mode = mode;
         // The picked step and count are stored as decimals. After Back they hold the adjusted
         // values, not the ones sent in.
         result.s_picked_step.AssignFrom((Sybase.PowerBuilder.PBDecimal)pickedStep);
         result.s_array_cnt.AssignFrom((Sybase.PowerBuilder.PBDecimal)arrayCount);
-        ((Sybase.PowerBuilder.PBArray)result.s_selected_steps).AssignFrom((Sybase.PowerBuilder.PBArray)selectedSteps);
-        ((Sybase.PowerBuilder.PBArray)result.s_called_from).AssignFrom((Sybase.PowerBuilder.PBArray)calledFrom);
+        result.s_selected_steps.AssignFrom(selectedSteps);
+        result.s_called_from.AssignFrom(calledFrom);
         result.s_head_txt = headText;
         result.s_cur_name = curName;
         result.s_top_txt = topText;
@@ -571,17 +571,17 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         result.s_cur_fcode = curFCode;
         result.s_cur_url = curUrl;
         result.s_cur_doc = curDoc;
-        ((Sybase.PowerBuilder.PBArray)result.s_opt_step).AssignFrom((Sybase.PowerBuilder.PBArray)optSteps);
-        ((Sybase.PowerBuilder.PBArray)result.s_opt_txt).AssignFrom((Sybase.PowerBuilder.PBArray)optTexts);
-        ((Sybase.PowerBuilder.PBArray)result.s_opt_url).AssignFrom((Sybase.PowerBuilder.PBArray)optUrls);
-        ((Sybase.PowerBuilder.PBArray)result.s_opt_doc).AssignFrom((Sybase.PowerBuilder.PBArray)optDocs);
-        ((Sybase.PowerBuilder.PBArray)result.s_s_code).AssignFrom((Sybase.PowerBuilder.PBArray)optSCodes);
-        ((Sybase.PowerBuilder.PBArray)result.s_r_code).AssignFrom((Sybase.PowerBuilder.PBArray)optRCodes);
-        ((Sybase.PowerBuilder.PBArray)result.s_f_code).AssignFrom((Sybase.PowerBuilder.PBArray)optFCodes);
-        ((Sybase.PowerBuilder.PBArray)result.s_s_name).AssignFrom((Sybase.PowerBuilder.PBArray)sNames);
-        ((Sybase.PowerBuilder.PBArray)result.s_r_name).AssignFrom((Sybase.PowerBuilder.PBArray)rNames);
-        ((Sybase.PowerBuilder.PBArray)result.s_f_name).AssignFrom((Sybase.PowerBuilder.PBArray)fNames);
-        ((Sybase.PowerBuilder.PBArray)result.s_opt_next_ind).AssignFrom((Sybase.PowerBuilder.PBArray)optNextInds);
+        result.s_opt_step.AssignFrom(optSteps);
+        result.s_opt_txt.AssignFrom(optTexts);
+        result.s_opt_url.AssignFrom(optUrls);
+        result.s_opt_doc.AssignFrom(optDocs);
+        result.s_s_code.AssignFrom(optSCodes);
+        result.s_r_code.AssignFrom(optRCodes);
+        result.s_f_code.AssignFrom(optFCodes);
+        result.s_s_name.AssignFrom(sNames);
+        result.s_r_name.AssignFrom(rNames);
+        result.s_f_name.AssignFrom(fNames);
+        result.s_opt_next_ind.AssignFrom(optNextInds);
         return result;
     }
     /// <summary>
@@ -659,7 +659,7 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         lookupTrans.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
         lookupTrans.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
         lookupTrans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-        Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lookupTrans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lookupTrans, c__traveller.GetCurrentApplication().FreeDBLibraries);
         mode = a_param.s_mode;
         // A null or empty mode defaults to "O". Only "C" selects the customer wording.
         if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)mode) | mode == new Sybase.PowerBuilder.PBString(""))) {
@@ -672,8 +672,8 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)pickedStep)) {
             pickedStep = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
         }
-        ((Sybase.PowerBuilder.PBArray)calledFrom).AssignFrom((Sybase.PowerBuilder.PBArray)a_param.s_called_from);
-        ((Sybase.PowerBuilder.PBArray)selectedSteps).AssignFrom((Sybase.PowerBuilder.PBArray)a_param.s_selected_steps);
+        calledFrom.AssignFrom(a_param.s_called_from);
+        selectedSteps.AssignFrom(a_param.s_selected_steps);
         // Back moves to the previous trail entry. At the first level the count is held at 1 and
         // the step is kept.
         if ((bool)(operation == new Sybase.PowerBuilder.PBString("B"))) {
@@ -688,31 +688,31 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         if ((bool)(pickedStep == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
             lookupKey = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
             arrayCount = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-            ((Sybase.PowerBuilder.PBArray)selectedSteps).AssignFrom((Sybase.PowerBuilder.PBArray)emptyLongs);
-            ((Sybase.PowerBuilder.PBArray)calledFrom).AssignFrom((Sybase.PowerBuilder.PBArray)emptyLongs);
+            selectedSteps.AssignFrom(emptyLongs);
+            calledFrom.AssignFrom(emptyLongs);
         } else {
             lookupKey = pickedStep;
         }
         Sybase.PowerBuilder.IPBValue[] headerValues = new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)headerKey, 
-            (Sybase.PowerBuilder.IPBValue)headerCalledBy, 
-            (Sybase.PowerBuilder.IPBValue)curSCode, 
-            (Sybase.PowerBuilder.IPBValue)curRCode, 
-            (Sybase.PowerBuilder.IPBValue)curFCode, 
-            (Sybase.PowerBuilder.IPBValue)cName, 
-            (Sybase.PowerBuilder.IPBValue)cHeading, 
-            (Sybase.PowerBuilder.IPBValue)cTopText, 
-            (Sybase.PowerBuilder.IPBValue)cBottomText, 
-            (Sybase.PowerBuilder.IPBValue)oName, 
-            (Sybase.PowerBuilder.IPBValue)oHeading, 
-            (Sybase.PowerBuilder.IPBValue)oTopText, 
-            (Sybase.PowerBuilder.IPBValue)oBottomText, 
-            (Sybase.PowerBuilder.IPBValue)backInd, 
-            (Sybase.PowerBuilder.IPBValue)nextInd, 
-            (Sybase.PowerBuilder.IPBValue)curUrl, 
-            (Sybase.PowerBuilder.IPBValue)curDoc
+            headerKey, 
+            headerCalledBy, 
+            curSCode, 
+            curRCode, 
+            curFCode, 
+            cName, 
+            cHeading, 
+            cTopText, 
+            cBottomText, 
+            oName, 
+            oHeading, 
+            oTopText, 
+            oBottomText, 
+            backInd, 
+            nextInd, 
+            curUrl, 
+            curDoc
         };
-        nint headerSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        nint headerSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         // This selects the 'H' row whose called-by key is the lookup key, meaning the child header
         // of the picked step.
         string[] headerSql = new string[]{
@@ -720,7 +720,7 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
             " "
         };
         Sybase.PowerBuilder.DB.DBStatement headerQuery = new Sybase.PowerBuilder.DB.DBStatement(headerSql, new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)lookupKey
+            lookupKey
         });
         Sybase.PowerBuilder.DB.DBOutputVarInfo[] headerOutputs = new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -743,7 +743,7 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         };
         Sybase.PowerBuilder.DB.DBStatement headerStatement = new Sybase.PowerBuilder.DB.DBStatement(headerQuery, headerOutputs);
         Sybase.PowerBuilder.IPBValue[] headerInputs = new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)lookupKey
+            lookupKey
         };
         Sybase.PowerBuilder.PBDataType[] headerTypes = new Sybase.PowerBuilder.PBDataType[]{
             LongColumn, 
@@ -800,60 +800,60 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         }
         result.s_cur_step = headerKey;
         Sybase.PowerBuilder.IPBValue[] parentValues = new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)prevStep
+            prevStep
         };
-        nint parentSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        nint parentSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         // Two chained lookups of the called-by key give the step two levels above the lookup key.
         string[] parentSql = new string[]{
             "select kb_called_by_key     from sr_kbase_det    where kb_key = ", 
             " "
         };
         Sybase.PowerBuilder.DB.DBStatement parentQuery = new Sybase.PowerBuilder.DB.DBStatement(parentSql, new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)lookupKey
+            lookupKey
         });
         Sybase.PowerBuilder.DB.DBStatement parentStatement = new Sybase.PowerBuilder.DB.DBStatement(parentQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
         });
         Sybase.PowerBuilder.IPBValue[] parentInputs = new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)lookupKey
+            lookupKey
         };
         Sybase.PowerBuilder.DB.PBSQL.Select(parentSession, parentStatement, parentInputs, parentValues, new Sybase.PowerBuilder.PBDataType[]{ LongColumn }, c__traveller.GetCurrentApplication().sqlca);
         prevStep = (Sybase.PowerBuilder.PBLong)parentValues[0];
         Sybase.PowerBuilder.IPBValue[] grandParentValues = new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)prevStep
+            prevStep
         };
-        nint grandParentSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        nint grandParentSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         string[] grandParentSql = new string[]{
             "select kb_called_by_key     from sr_kbase_det    where kb_key = ", 
             " "
         };
         Sybase.PowerBuilder.DB.DBStatement grandParentQuery = new Sybase.PowerBuilder.DB.DBStatement(grandParentSql, new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)prevStep
+            prevStep
         });
         Sybase.PowerBuilder.DB.DBStatement grandParentStatement = new Sybase.PowerBuilder.DB.DBStatement(grandParentQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
         });
         Sybase.PowerBuilder.IPBValue[] grandParentInputs = new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)prevStep
+            prevStep
         };
         Sybase.PowerBuilder.DB.PBSQL.Select(grandParentSession, grandParentStatement, grandParentInputs, grandParentValues, new Sybase.PowerBuilder.PBDataType[]{ LongColumn }, c__traveller.GetCurrentApplication().sqlca);
         prevStep = (Sybase.PowerBuilder.PBLong)grandParentValues[0];
         result.s_prev_step = prevStep;
         // The header is appended at count plus one, in both trail arrays at the same index.
         arrayCount += (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
-        ((Sybase.PowerBuilder.PBArray)selectedSteps)[((Sybase.PowerBuilder.PBUnboundedArray)selectedSteps).Extend((int)arrayCount)] = headerKey;
-        ((Sybase.PowerBuilder.PBArray)calledFrom)[((Sybase.PowerBuilder.PBUnboundedArray)calledFrom).Extend((int)arrayCount)] = headerCalledBy;
-        ((Sybase.PowerBuilder.PBArray)optSteps).AssignFrom((Sybase.PowerBuilder.PBArray)emptyLongs);
-        ((Sybase.PowerBuilder.PBArray)optTexts).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)optUrls).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)optDocs).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)optSCodes).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)optRCodes).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)optFCodes).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)sNames).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)rNames).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)fNames).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
-        ((Sybase.PowerBuilder.PBArray)optNextInds).AssignFrom((Sybase.PowerBuilder.PBArray)emptyStrings);
+        ((Sybase.PowerBuilder.PBArray)selectedSteps)[selectedSteps.Extend((int)arrayCount)] = headerKey;
+        ((Sybase.PowerBuilder.PBArray)calledFrom)[calledFrom.Extend((int)arrayCount)] = headerCalledBy;
+        optSteps.AssignFrom(emptyLongs);
+        optTexts.AssignFrom(emptyStrings);
+        optUrls.AssignFrom(emptyStrings);
+        optDocs.AssignFrom(emptyStrings);
+        optSCodes.AssignFrom(emptyStrings);
+        optRCodes.AssignFrom(emptyStrings);
+        optFCodes.AssignFrom(emptyStrings);
+        sNames.AssignFrom(emptyStrings);
+        rNames.AssignFrom(emptyStrings);
+        fNames.AssignFrom(emptyStrings);
+        optNextInds.AssignFrom(emptyStrings);
         optionCount = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
         string cursorPrefix = "__DBVARPrefix_c9";
         // The options are the 'D' rows under the header, in kb_order_no order. All option arrays
@@ -863,28 +863,28 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
             "    and kb_type = 'D'    order by kb_order_no "
         };
         Sybase.PowerBuilder.IPBValue[] cursorInputs = new Sybase.PowerBuilder.IPBValue[]{
-            (Sybase.PowerBuilder.IPBValue)headerKey
+            headerKey
         };
         optionCursor = new Sybase.PowerBuilder.DB.DBCursor(cursorPrefix, cursorSql, cursorInputs, c__traveller.GetCurrentApplication().sqlca);
-        Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, optionCursor);
+        Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, optionCursor);
         optionCount = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
         // Seeded with 0 so the first fetch runs. Any nonzero fetch code stops the loop.
         sqlCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
         while ((bool)(sqlCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
             Sybase.PowerBuilder.IPBValue[] optionValues = new Sybase.PowerBuilder.IPBValue[]{
-                (Sybase.PowerBuilder.IPBValue)optKey, 
-                (Sybase.PowerBuilder.IPBValue)optSCode, 
-                (Sybase.PowerBuilder.IPBValue)optRCode, 
-                (Sybase.PowerBuilder.IPBValue)optFCode, 
-                (Sybase.PowerBuilder.IPBValue)optCName, 
-                (Sybase.PowerBuilder.IPBValue)optCUrl, 
-                (Sybase.PowerBuilder.IPBValue)optCDoc, 
-                (Sybase.PowerBuilder.IPBValue)optOName, 
-                (Sybase.PowerBuilder.IPBValue)optOUrl, 
-                (Sybase.PowerBuilder.IPBValue)optODoc, 
-                (Sybase.PowerBuilder.IPBValue)optNextInd
+                optKey, 
+                optSCode, 
+                optRCode, 
+                optFCode, 
+                optCName, 
+                optCUrl, 
+                optCDoc, 
+                optOName, 
+                optOUrl, 
+                optODoc, 
+                optNextInd
             };
-            nint fetchSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            nint fetchSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             Sybase.PowerBuilder.DB.DBCursor fetchCursor = optionCursor;
             Sybase.PowerBuilder.DB.DBOutputVarInfo[] fetchOutputs = new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
                 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -900,7 +900,7 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
                 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
             };
             Sybase.PowerBuilder.DB.DBStatement fetchStatement = new Sybase.PowerBuilder.DB.DBStatement(fetchOutputs, CursorFetchDirection);
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(fetchSession, (Sybase.PowerBuilder.DB.DBDeclaration)fetchCursor, fetchStatement, new Sybase.PowerBuilder.PBDataType[]{
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(fetchSession, fetchCursor, fetchStatement, new Sybase.PowerBuilder.PBDataType[]{
                 LongColumn, 
                 StringColumn, 
                 StringColumn, 
@@ -933,61 +933,61 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
                 rName = new Sybase.PowerBuilder.PBString("");
                 fName = new Sybase.PowerBuilder.PBString("");
                 if ((bool)(mode == new Sybase.PowerBuilder.PBString("C"))) {
-                    ((Sybase.PowerBuilder.PBArray)optSteps)[((Sybase.PowerBuilder.PBUnboundedArray)optSteps).Extend((int)optionCount)] = optKey;
-                    ((Sybase.PowerBuilder.PBArray)optTexts)[((Sybase.PowerBuilder.PBUnboundedArray)optTexts).Extend((int)optionCount)] = optCName;
-                    ((Sybase.PowerBuilder.PBArray)optUrls)[((Sybase.PowerBuilder.PBUnboundedArray)optUrls).Extend((int)optionCount)] = optCUrl;
-                    ((Sybase.PowerBuilder.PBArray)optDocs)[((Sybase.PowerBuilder.PBUnboundedArray)optDocs).Extend((int)optionCount)] = optCDoc;
-                    ((Sybase.PowerBuilder.PBArray)optSCodes)[((Sybase.PowerBuilder.PBUnboundedArray)optSCodes).Extend((int)optionCount)] = optSCode;
-                    ((Sybase.PowerBuilder.PBArray)optRCodes)[((Sybase.PowerBuilder.PBUnboundedArray)optRCodes).Extend((int)optionCount)] = optRCode;
-                    ((Sybase.PowerBuilder.PBArray)optFCodes)[((Sybase.PowerBuilder.PBUnboundedArray)optFCodes).Extend((int)optionCount)] = optFCode;
-                    ((Sybase.PowerBuilder.PBArray)optNextInds)[((Sybase.PowerBuilder.PBUnboundedArray)optNextInds).Extend((int)optionCount)] = optNextInd;
+                    ((Sybase.PowerBuilder.PBArray)optSteps)[optSteps.Extend((int)optionCount)] = optKey;
+                    ((Sybase.PowerBuilder.PBArray)optTexts)[optTexts.Extend((int)optionCount)] = optCName;
+                    ((Sybase.PowerBuilder.PBArray)optUrls)[optUrls.Extend((int)optionCount)] = optCUrl;
+                    ((Sybase.PowerBuilder.PBArray)optDocs)[optDocs.Extend((int)optionCount)] = optCDoc;
+                    ((Sybase.PowerBuilder.PBArray)optSCodes)[optSCodes.Extend((int)optionCount)] = optSCode;
+                    ((Sybase.PowerBuilder.PBArray)optRCodes)[optRCodes.Extend((int)optionCount)] = optRCode;
+                    ((Sybase.PowerBuilder.PBArray)optFCodes)[optFCodes.Extend((int)optionCount)] = optFCode;
+                    ((Sybase.PowerBuilder.PBArray)optNextInds)[optNextInds.Extend((int)optionCount)] = optNextInd;
                     Sybase.PowerBuilder.IPBValue[] serviceValues = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)sName
+                        sName
                     };
-                    nint serviceSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    nint serviceSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] serviceSql = new string[]{
                         "select service_name     from sr_service_types    where service_code = ", 
                         " "
                     };
                     Sybase.PowerBuilder.DB.DBStatement serviceQuery = new Sybase.PowerBuilder.DB.DBStatement(serviceSql, new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode
+                        optSCode
                     });
                     Sybase.PowerBuilder.DB.DBStatement serviceStatement = new Sybase.PowerBuilder.DB.DBStatement(serviceQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                     });
                     Sybase.PowerBuilder.IPBValue[] serviceInputs = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode
+                        optSCode
                     };
                     Sybase.PowerBuilder.DB.PBSQL.Select(serviceSession, serviceStatement, serviceInputs, serviceValues, new Sybase.PowerBuilder.PBDataType[]{ StringColumn }, lookupTrans);
                     sName = (Sybase.PowerBuilder.PBString)serviceValues[0];
-                    ((Sybase.PowerBuilder.PBArray)sNames)[((Sybase.PowerBuilder.PBUnboundedArray)sNames).Extend((int)optionCount)] = sName;
+                    ((Sybase.PowerBuilder.PBArray)sNames)[sNames.Extend((int)optionCount)] = sName;
                     Sybase.PowerBuilder.IPBValue[] requestValues = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)rName
+                        rName
                     };
-                    nint requestSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    nint requestSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] requestSql = new string[]{
                         "select request_name     from sr_request_types    where service_code = ", 
                         "    and request_code = ", 
                         " "
                     };
                     Sybase.PowerBuilder.DB.DBStatement requestQuery = new Sybase.PowerBuilder.DB.DBStatement(requestSql, new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode
+                        optSCode, 
+                        optRCode
                     });
                     Sybase.PowerBuilder.DB.DBStatement requestStatement = new Sybase.PowerBuilder.DB.DBStatement(requestQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                     });
                     Sybase.PowerBuilder.IPBValue[] requestInputs = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode
+                        optSCode, 
+                        optRCode
                     };
                     Sybase.PowerBuilder.DB.PBSQL.Select(requestSession, requestStatement, requestInputs, requestValues, new Sybase.PowerBuilder.PBDataType[]{ StringColumn }, lookupTrans);
                     rName = (Sybase.PowerBuilder.PBString)requestValues[0];
-                    ((Sybase.PowerBuilder.PBArray)rNames)[((Sybase.PowerBuilder.PBUnboundedArray)rNames).Extend((int)optionCount)] = rName;
+                    ((Sybase.PowerBuilder.PBArray)rNames)[rNames.Extend((int)optionCount)] = rName;
                     Sybase.PowerBuilder.IPBValue[] functionValues = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)fName
+                        fName
                     };
-                    nint functionSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    nint functionSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] functionSql = new string[]{
                         "select function_name     from sr_request_fncts    where service_code = ", 
                         "    and request_code = ", 
@@ -995,77 +995,77 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
                         " "
                     };
                     Sybase.PowerBuilder.DB.DBStatement functionQuery = new Sybase.PowerBuilder.DB.DBStatement(functionSql, new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode, 
-                        (Sybase.PowerBuilder.IPBValue)optFCode
+                        optSCode, 
+                        optRCode, 
+                        optFCode
                     });
                     Sybase.PowerBuilder.DB.DBStatement functionStatement = new Sybase.PowerBuilder.DB.DBStatement(functionQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                     });
                     Sybase.PowerBuilder.IPBValue[] functionInputs = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode, 
-                        (Sybase.PowerBuilder.IPBValue)optFCode
+                        optSCode, 
+                        optRCode, 
+                        optFCode
                     };
                     Sybase.PowerBuilder.DB.PBSQL.Select(functionSession, functionStatement, functionInputs, functionValues, new Sybase.PowerBuilder.PBDataType[]{ StringColumn }, lookupTrans);
                     fName = (Sybase.PowerBuilder.PBString)functionValues[0];
-                    ((Sybase.PowerBuilder.PBArray)fNames)[((Sybase.PowerBuilder.PBUnboundedArray)fNames).Extend((int)optionCount)] = fName;
+                    ((Sybase.PowerBuilder.PBArray)fNames)[fNames.Extend((int)optionCount)] = fName;
                 } else {
-                    ((Sybase.PowerBuilder.PBArray)optSteps)[((Sybase.PowerBuilder.PBUnboundedArray)optSteps).Extend((int)optionCount)] = optKey;
-                    ((Sybase.PowerBuilder.PBArray)optTexts)[((Sybase.PowerBuilder.PBUnboundedArray)optTexts).Extend((int)optionCount)] = optOName;
-                    ((Sybase.PowerBuilder.PBArray)optUrls)[((Sybase.PowerBuilder.PBUnboundedArray)optUrls).Extend((int)optionCount)] = optOUrl;
-                    ((Sybase.PowerBuilder.PBArray)optDocs)[((Sybase.PowerBuilder.PBUnboundedArray)optDocs).Extend((int)optionCount)] = optODoc;
-                    ((Sybase.PowerBuilder.PBArray)optSCodes)[((Sybase.PowerBuilder.PBUnboundedArray)optSCodes).Extend((int)optionCount)] = optSCode;
-                    ((Sybase.PowerBuilder.PBArray)optRCodes)[((Sybase.PowerBuilder.PBUnboundedArray)optRCodes).Extend((int)optionCount)] = optRCode;
-                    ((Sybase.PowerBuilder.PBArray)optFCodes)[((Sybase.PowerBuilder.PBUnboundedArray)optFCodes).Extend((int)optionCount)] = optFCode;
-                    ((Sybase.PowerBuilder.PBArray)optNextInds)[((Sybase.PowerBuilder.PBUnboundedArray)optNextInds).Extend((int)optionCount)] = optNextInd;
+                    ((Sybase.PowerBuilder.PBArray)optSteps)[optSteps.Extend((int)optionCount)] = optKey;
+                    ((Sybase.PowerBuilder.PBArray)optTexts)[optTexts.Extend((int)optionCount)] = optOName;
+                    ((Sybase.PowerBuilder.PBArray)optUrls)[optUrls.Extend((int)optionCount)] = optOUrl;
+                    ((Sybase.PowerBuilder.PBArray)optDocs)[optDocs.Extend((int)optionCount)] = optODoc;
+                    ((Sybase.PowerBuilder.PBArray)optSCodes)[optSCodes.Extend((int)optionCount)] = optSCode;
+                    ((Sybase.PowerBuilder.PBArray)optRCodes)[optRCodes.Extend((int)optionCount)] = optRCode;
+                    ((Sybase.PowerBuilder.PBArray)optFCodes)[optFCodes.Extend((int)optionCount)] = optFCode;
+                    ((Sybase.PowerBuilder.PBArray)optNextInds)[optNextInds.Extend((int)optionCount)] = optNextInd;
                     Sybase.PowerBuilder.IPBValue[] serviceValues = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)sName
+                        sName
                     };
-                    nint serviceSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    nint serviceSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] serviceSql = new string[]{
                         "select service_name     from sr_service_types    where service_code = ", 
                         " "
                     };
                     Sybase.PowerBuilder.DB.DBStatement serviceQuery = new Sybase.PowerBuilder.DB.DBStatement(serviceSql, new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode
+                        optSCode
                     });
                     Sybase.PowerBuilder.DB.DBStatement serviceStatement = new Sybase.PowerBuilder.DB.DBStatement(serviceQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                     });
                     Sybase.PowerBuilder.IPBValue[] serviceInputs = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode
+                        optSCode
                     };
                     Sybase.PowerBuilder.DB.PBSQL.Select(serviceSession, serviceStatement, serviceInputs, serviceValues, new Sybase.PowerBuilder.PBDataType[]{ StringColumn }, lookupTrans);
                     sName = (Sybase.PowerBuilder.PBString)serviceValues[0];
-                    ((Sybase.PowerBuilder.PBArray)sNames)[((Sybase.PowerBuilder.PBUnboundedArray)sNames).Extend((int)optionCount)] = sName;
+                    ((Sybase.PowerBuilder.PBArray)sNames)[sNames.Extend((int)optionCount)] = sName;
                     Sybase.PowerBuilder.IPBValue[] requestValues = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)rName
+                        rName
                     };
-                    nint requestSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    nint requestSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] requestSql = new string[]{
                         "select request_name     from sr_request_types    where service_code = ", 
                         "    and request_code = ", 
                         " "
                     };
                     Sybase.PowerBuilder.DB.DBStatement requestQuery = new Sybase.PowerBuilder.DB.DBStatement(requestSql, new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode
+                        optSCode, 
+                        optRCode
                     });
                     Sybase.PowerBuilder.DB.DBStatement requestStatement = new Sybase.PowerBuilder.DB.DBStatement(requestQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                     });
                     Sybase.PowerBuilder.IPBValue[] requestInputs = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode
+                        optSCode, 
+                        optRCode
                     };
                     Sybase.PowerBuilder.DB.PBSQL.Select(requestSession, requestStatement, requestInputs, requestValues, new Sybase.PowerBuilder.PBDataType[]{ StringColumn }, lookupTrans);
                     rName = (Sybase.PowerBuilder.PBString)requestValues[0];
-                    ((Sybase.PowerBuilder.PBArray)rNames)[((Sybase.PowerBuilder.PBUnboundedArray)rNames).Extend((int)optionCount)] = rName;
+                    ((Sybase.PowerBuilder.PBArray)rNames)[rNames.Extend((int)optionCount)] = rName;
                     Sybase.PowerBuilder.IPBValue[] functionValues = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)fName
+                        fName
                     };
-                    nint functionSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    nint functionSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] functionSql = new string[]{
                         "select function_name     from sr_request_fncts    where service_code = ", 
                         "    and request_code = ", 
@@ -1073,34 +1073,34 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
                         " "
                     };
                     Sybase.PowerBuilder.DB.DBStatement functionQuery = new Sybase.PowerBuilder.DB.DBStatement(functionSql, new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode, 
-                        (Sybase.PowerBuilder.IPBValue)optFCode
+                        optSCode, 
+                        optRCode, 
+                        optFCode
                     });
                     Sybase.PowerBuilder.DB.DBStatement functionStatement = new Sybase.PowerBuilder.DB.DBStatement(functionQuery, new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                     });
                     Sybase.PowerBuilder.IPBValue[] functionInputs = new Sybase.PowerBuilder.IPBValue[]{
-                        (Sybase.PowerBuilder.IPBValue)optSCode, 
-                        (Sybase.PowerBuilder.IPBValue)optRCode, 
-                        (Sybase.PowerBuilder.IPBValue)optFCode
+                        optSCode, 
+                        optRCode, 
+                        optFCode
                     };
                     Sybase.PowerBuilder.DB.PBSQL.Select(functionSession, functionStatement, functionInputs, functionValues, new Sybase.PowerBuilder.PBDataType[]{ StringColumn }, lookupTrans);
                     fName = (Sybase.PowerBuilder.PBString)functionValues[0];
-                    ((Sybase.PowerBuilder.PBArray)fNames)[((Sybase.PowerBuilder.PBUnboundedArray)fNames).Extend((int)optionCount)] = fName;
+                    ((Sybase.PowerBuilder.PBArray)fNames)[fNames.Extend((int)optionCount)] = fName;
                 }
             }
         }
         // The cursor is closed after fetching ends, and the result is then filled field by field
         // from the locals.
-        Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)optionCursor);
-        Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lookupTrans);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, optionCursor);
+        Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lookupTrans);
         result.s_operation = operation;
         result.s_mode = mode;
         result.s_picked_step.AssignFrom((Sybase.PowerBuilder.PBDecimal)pickedStep);
         result.s_array_cnt.AssignFrom((Sybase.PowerBuilder.PBDecimal)arrayCount);
-        ((Sybase.PowerBuilder.PBArray)result.s_selected_steps).AssignFrom((Sybase.PowerBuilder.PBArray)selectedSteps);
-        ((Sybase.PowerBuilder.PBArray)result.s_called_from).AssignFrom((Sybase.PowerBuilder.PBArray)calledFrom);
+        result.s_selected_steps.AssignFrom(selectedSteps);
+        result.s_called_from.AssignFrom(calledFrom);
         result.s_head_txt = headText;
         result.s_cur_name = curName;
         result.s_top_txt = topText;
@@ -1112,17 +1112,17 @@ public class c__f_rs_kbase_det_v5 : Sybase.PowerBuilder.PBFunction_Object {
         result.s_cur_fcode = curFCode;
         result.s_cur_url = curUrl;
         result.s_cur_doc = curDoc;
-        ((Sybase.PowerBuilder.PBArray)result.s_opt_step).AssignFrom((Sybase.PowerBuilder.PBArray)optSteps);
-        ((Sybase.PowerBuilder.PBArray)result.s_opt_txt).AssignFrom((Sybase.PowerBuilder.PBArray)optTexts);
-        ((Sybase.PowerBuilder.PBArray)result.s_opt_url).AssignFrom((Sybase.PowerBuilder.PBArray)optUrls);
-        ((Sybase.PowerBuilder.PBArray)result.s_opt_doc).AssignFrom((Sybase.PowerBuilder.PBArray)optDocs);
-        ((Sybase.PowerBuilder.PBArray)result.s_s_code).AssignFrom((Sybase.PowerBuilder.PBArray)optSCodes);
-        ((Sybase.PowerBuilder.PBArray)result.s_r_code).AssignFrom((Sybase.PowerBuilder.PBArray)optRCodes);
-        ((Sybase.PowerBuilder.PBArray)result.s_f_code).AssignFrom((Sybase.PowerBuilder.PBArray)optFCodes);
-        ((Sybase.PowerBuilder.PBArray)result.s_s_name).AssignFrom((Sybase.PowerBuilder.PBArray)sNames);
-        ((Sybase.PowerBuilder.PBArray)result.s_r_name).AssignFrom((Sybase.PowerBuilder.PBArray)rNames);
-        ((Sybase.PowerBuilder.PBArray)result.s_f_name).AssignFrom((Sybase.PowerBuilder.PBArray)fNames);
-        ((Sybase.PowerBuilder.PBArray)result.s_opt_next_ind).AssignFrom((Sybase.PowerBuilder.PBArray)optNextInds);
+        result.s_opt_step.AssignFrom(optSteps);
+        result.s_opt_txt.AssignFrom(optTexts);
+        result.s_opt_url.AssignFrom(optUrls);
+        result.s_opt_doc.AssignFrom(optDocs);
+        result.s_s_code.AssignFrom(optSCodes);
+        result.s_r_code.AssignFrom(optRCodes);
+        result.s_f_code.AssignFrom(optFCodes);
+        result.s_s_name.AssignFrom(sNames);
+        result.s_r_name.AssignFrom(rNames);
+        result.s_f_name.AssignFrom(fNames);
+        result.s_opt_next_ind.AssignFrom(optNextInds);
         return result;
     }
 }

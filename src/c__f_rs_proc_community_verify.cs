@@ -63,8 +63,8 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
         PBString notify_cust_ind = PBString.DefaultValue;
         PBBoolean approved = PBBoolean.DefaultValue;
         c__st_rs_event_ret event_rec = (c__st_rs_event_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_event_ret));
-        IPBValue[] outcomeOut = new IPBValue[] { (IPBValue)act_outcome };
-        IntPtr outcomeRt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        IPBValue[] outcomeOut = new IPBValue[] { act_outcome };
+        IntPtr outcomeRt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         string[] outcomeParts = new string[2];
         // Statement text is split at each bound value. Here act_id goes between part 0 and the
         // trailing space in part 1.
@@ -73,13 +73,13 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
     "code = a.outcome_code " +
     "   where a.action_id = ";
         outcomeParts[1] = " ";
-        IPBValue[] outcomeIn = new IPBValue[] { (IPBValue)act_id };
+        IPBValue[] outcomeIn = new IPBValue[] { act_id };
         DBStatement outcomeStmt = new DBStatement(outcomeParts, outcomeIn);
         DBOutputVarInfo[] outcomeVars = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
         DBStatement outcomeSelect = new DBStatement(outcomeStmt, outcomeVars);
         // The input array is rebuilt with the same act_id before Select runs; the same pattern
         // repeats for every statement below.
-        outcomeIn = new IPBValue[] { (IPBValue)act_id };
+        outcomeIn = new IPBValue[] { act_id };
         PBDataType[] outcomeTypes = new PBDataType[] { PBDataType.String };
         global::Sybase.PowerBuilder.DB.PBSQL.Select(outcomeRt, outcomeSelect, outcomeIn, outcomeOut, outcomeTypes, c__traveller.GetCurrentApplication().sqlca);
         act_outcome = (PBString)outcomeOut[0];
@@ -103,8 +103,8 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
         {
             // Outputs are matched by position to requestTypes: four strings around two longs
             // (name_id, request_id).
-            IPBValue[] requestOut = new IPBValue[] { (IPBValue)service_code, (IPBValue)request_code, (IPBValue)function_code, (IPBValue)name_id, (IPBValue)request_id, (IPBValue)notify_cust_ind };
-            IntPtr requestRt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            IPBValue[] requestOut = new IPBValue[] { service_code, request_code, function_code, name_id, request_id, notify_cust_ind };
+            IntPtr requestRt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             string[] requestParts = new string[2];
             requestParts[0] = "select r.service_code,r.request_code,r.function_code,r.name_id,r.request_id,r.notify_" +
     "cust_ind " +
@@ -112,11 +112,11 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
     "r.request_id " +
     "   where a.action_id = ";
             requestParts[1] = " ";
-            IPBValue[] requestIn = new IPBValue[] { (IPBValue)act_id };
+            IPBValue[] requestIn = new IPBValue[] { act_id };
             DBStatement requestStmt = new DBStatement(requestParts, requestIn);
             DBOutputVarInfo[] requestVars = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             DBStatement requestSelect = new DBStatement(requestStmt, requestVars);
-            requestIn = new IPBValue[] { (IPBValue)act_id };
+            requestIn = new IPBValue[] { act_id };
             PBDataType[] requestTypes = new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String };
             // This select's SQLCode is never checked, so a missing request leaves these variables
             // at their prior values for the lookups that follow.
@@ -127,18 +127,18 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
             name_id = (PBLong)requestOut[3];
             request_id = (PBLong)requestOut[4];
             notify_cust_ind = (PBString)requestOut[5];
-            IPBValue[] userOut = new IPBValue[] { (IPBValue)portal_id, (IPBValue)user_type, (IPBValue)email_addr };
-            IntPtr userRt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            IPBValue[] userOut = new IPBValue[] { portal_id, user_type, email_addr };
+            IntPtr userRt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             string[] userParts = new string[2];
             userParts[0] = "select portal_id,user_type,email_address " +
     "    from sr_portal_user " +
     "   where name_id = ";
             userParts[1] = " ";
-            IPBValue[] userIn = new IPBValue[] { (IPBValue)name_id };
+            IPBValue[] userIn = new IPBValue[] { name_id };
             DBStatement userStmt = new DBStatement(userParts, userIn);
             DBOutputVarInfo[] userVars = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             DBStatement userSelect = new DBStatement(userStmt, userVars);
-            userIn = new IPBValue[] { (IPBValue)name_id };
+            userIn = new IPBValue[] { name_id };
             PBDataType[] userTypes = new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String };
             global::Sybase.PowerBuilder.DB.PBSQL.Select(userRt, userSelect, userIn, userOut, userTypes, c__traveller.GetCurrentApplication().sqlca);
             portal_id = (PBString)userOut[0];
@@ -153,8 +153,8 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
             }
             else
             {
-                IPBValue[] serviceOut = new IPBValue[] { (IPBValue)service_name };
-                IntPtr serviceRt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                IPBValue[] serviceOut = new IPBValue[] { service_name };
+                IntPtr serviceRt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 string[] serviceParts = new string[5];
                 serviceParts[0] = "select service_name " +
     "    from sr_portal_services " +
@@ -168,11 +168,11 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
                 serviceParts[4] = " ";
                 // The service must be registered for this exact combination of user type, service,
                 // request and function codes. Otherwise the submission is not touched.
-                IPBValue[] serviceIn = new IPBValue[] { (IPBValue)user_type, (IPBValue)service_code, (IPBValue)request_code, (IPBValue)function_code };
+                IPBValue[] serviceIn = new IPBValue[] { user_type, service_code, request_code, function_code };
                 DBStatement serviceStmt = new DBStatement(serviceParts, serviceIn);
                 DBOutputVarInfo[] serviceVars = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
                 DBStatement serviceSelect = new DBStatement(serviceStmt, serviceVars);
-                serviceIn = new IPBValue[] { (IPBValue)user_type, (IPBValue)service_code, (IPBValue)request_code, (IPBValue)function_code };
+                serviceIn = new IPBValue[] { user_type, service_code, request_code, function_code };
                 PBDataType[] serviceTypes = new PBDataType[] { PBDataType.String };
                 global::Sybase.PowerBuilder.DB.PBSQL.Select(serviceRt, serviceSelect, serviceIn, serviceOut, serviceTypes, c__traveller.GetCurrentApplication().sqlca);
                 service_name = (PBString)serviceOut[0];
@@ -185,8 +185,8 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
                 }
                 else
                 {
-                    IPBValue[] guidOut = new IPBValue[] { (IPBValue)cd_ldet_guid };
-                    IntPtr guidRt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    IPBValue[] guidOut = new IPBValue[] { cd_ldet_guid };
+                    IntPtr guidRt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] guidParts = new string[2];
                     // The submission is keyed by request_id. The GUID found here drives every
                     // later delete, count, insert and update.
@@ -194,11 +194,11 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
     "    from sr_cd_raw_det " +
     "   where request_id = ";
                     guidParts[1] = " ";
-                    IPBValue[] guidIn = new IPBValue[] { (IPBValue)request_id };
+                    IPBValue[] guidIn = new IPBValue[] { request_id };
                     DBStatement guidStmt = new DBStatement(guidParts, guidIn);
                     DBOutputVarInfo[] guidVars = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
                     DBStatement guidSelect = new DBStatement(guidStmt, guidVars);
-                    guidIn = new IPBValue[] { (IPBValue)request_id };
+                    guidIn = new IPBValue[] { request_id };
                     PBDataType[] guidTypes = new PBDataType[] { PBDataType.String };
                     // The SQLCode of this select is not checked. The guard on cd_ldet_guid further
                     // down applies only to the approval path, while the denial path uses the value
@@ -216,40 +216,40 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
                     // Neither failure sets approved, so the event is still logged as successful.
                     if ((bool)(PBSystemFunctions.Upper(act_outcome) == new PBString("APPLICATION DENIED")))
                     {
-                        IntPtr linkRt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                        IntPtr linkRt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                         string[] linkParts = new string[3];
                         // Only the portal link of type COMMUNITY for this user and GUID is
                         // removed.
                         linkParts[0] = "delete from sr_portal_link where portal_id = ";
                         linkParts[1] = "    and link_key = ";
                         linkParts[2] = "    and service_name = 'COMMUNITY' ";
-                        IPBValue[] linkIn = new IPBValue[] { (IPBValue)portal_id, (IPBValue)cd_ldet_guid };
+                        IPBValue[] linkIn = new IPBValue[] { portal_id, cd_ldet_guid };
                         DBStatement linkStmt = new DBStatement(linkParts, linkIn);
-                        linkIn = new IPBValue[] { (IPBValue)portal_id, (IPBValue)cd_ldet_guid };
+                        linkIn = new IPBValue[] { portal_id, cd_ldet_guid };
                         global::Sybase.PowerBuilder.DB.PBSQL.Delete(linkRt, linkStmt, linkIn, c__traveller.GetCurrentApplication().sqlca);
                         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
                         {
-                            global::Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            global::Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                         else
                         {
-                            global::Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            global::Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
-                        IntPtr rawDeleteRt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                        IntPtr rawDeleteRt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                         string[] rawDeleteParts = new string[2];
                         rawDeleteParts[0] = "delete from sr_cd_raw_det where cd_ldet_guid = ";
                         rawDeleteParts[1] = " ";
-                        IPBValue[] rawDeleteIn = new IPBValue[] { (IPBValue)cd_ldet_guid };
+                        IPBValue[] rawDeleteIn = new IPBValue[] { cd_ldet_guid };
                         DBStatement rawDeleteStmt = new DBStatement(rawDeleteParts, rawDeleteIn);
-                        rawDeleteIn = new IPBValue[] { (IPBValue)cd_ldet_guid };
+                        rawDeleteIn = new IPBValue[] { cd_ldet_guid };
                         global::Sybase.PowerBuilder.DB.PBSQL.Delete(rawDeleteRt, rawDeleteStmt, rawDeleteIn, c__traveller.GetCurrentApplication().sqlca);
                         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
                         {
-                            global::Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            global::Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                         else
                         {
-                            global::Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            global::Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                     }
                     else if ((bool)!(PBSystemFunctions.IsNull((PBAny)cd_ldet_guid) | cd_ldet_guid == new PBString("")))
@@ -264,8 +264,8 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
                         // The output order must match the select column list one to one: 39
                         // values, with service_amt at index 26. Adding or moving a column means
                         // changing this array, rawTypes and the casts below together.
-                        IPBValue[] rawOut = new IPBValue[] { (IPBValue)cd_ldet_guid, (IPBValue)organise_name, (IPBValue)cd_service_name, (IPBValue)organise_type, (IPBValue)audience_type, (IPBValue)list_desc, (IPBValue)hrs_of_op, (IPBValue)loc_addr_txt, (IPBValue)loc_loc_code, (IPBValue)po_addr_ind, (IPBValue)po_addr_txt, (IPBValue)meet_addr_ind, (IPBValue)meet_addr_txt, (IPBValue)finalised_ind, (IPBValue)website_txt, (IPBValue)facebook_txt, (IPBValue)twitter_txt, (IPBValue)portal_id, (IPBValue)contact_name, (IPBValue)position_txt, (IPBValue)cd_email_addr, (IPBValue)phone_no, (IPBValue)mobile_no, (IPBValue)fax_no, (IPBValue)service_area, (IPBValue)free_ind, (IPBValue)service_amt, (IPBValue)service_cost_desc, (IPBValue)referral_desc, (IPBValue)eligibility_desc, (IPBValue)waiting_list_ind, (IPBValue)volunteer_op_ind, (IPBValue)wchair_acc_ind, (IPBValue)pub_tran_acc_ind, (IPBValue)affiliate_txt, (IPBValue)agm_desc, (IPBValue)more_info_desc, (IPBValue)comment_txt, (IPBValue)involvement };
-                        IntPtr rawRt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                        IPBValue[] rawOut = new IPBValue[] { cd_ldet_guid, organise_name, cd_service_name, organise_type, audience_type, list_desc, hrs_of_op, loc_addr_txt, loc_loc_code, po_addr_ind, po_addr_txt, meet_addr_ind, meet_addr_txt, finalised_ind, website_txt, facebook_txt, twitter_txt, portal_id, contact_name, position_txt, cd_email_addr, phone_no, mobile_no, fax_no, service_area, free_ind, service_amt, service_cost_desc, referral_desc, eligibility_desc, waiting_list_ind, volunteer_op_ind, wchair_acc_ind, pub_tran_acc_ind, affiliate_txt, agm_desc, more_info_desc, comment_txt, involvement };
+                        IntPtr rawRt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                         string[] rawParts = new string[2];
                         rawParts[0] = "select cd_ldet_guid,   organise_name,   service_name,   organise_type,   audience_type," +
     "   list_desc,   hrs_of_op,   loc_addr_txt,   loc_loc_code,   po_addr_ind,   po_addr_txt," +
@@ -277,7 +277,7 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
     "    from sr_cd_raw_det " +
     "   where cd_ldet_guid = ";
                         rawParts[1] = " ";
-                        IPBValue[] rawIn = new IPBValue[] { (IPBValue)cd_ldet_guid };
+                        IPBValue[] rawIn = new IPBValue[] { cd_ldet_guid };
                         DBStatement rawStmt = new DBStatement(rawParts, rawIn);
                         // 39 output slots, one per selected column. A mismatch with the select
                         // list would misalign every later value.
@@ -287,7 +287,7 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
                             rawVars[col] = new DBOutputVarInfo(false);
                         }
                         DBStatement rawSelect = new DBStatement(rawStmt, rawVars);
-                        rawIn = new IPBValue[] { (IPBValue)cd_ldet_guid };
+                        rawIn = new IPBValue[] { cd_ldet_guid };
                         PBDataType[] rawTypes = new PBDataType[39];
                         for (int col = 0; col < rawTypes.Length; col++)
                         {
@@ -346,24 +346,24 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
                             // This count of existing live rows with the same GUID decides between
                             // insert and update. A count of 0 inserts a new row, and any other
                             // count updates the rows with that GUID.
-                            IPBValue[] countOut = new IPBValue[] { (IPBValue)duplicates };
-                            IntPtr countRt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                            IPBValue[] countOut = new IPBValue[] { duplicates };
+                            IntPtr countRt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                             string[] countParts = new string[2];
                             countParts[0] = "select count (cd_ldet_guid)" +
     "    from sr_cd_list_det " +
     "   where cd_ldet_guid = ";
                             countParts[1] = " ";
-                            IPBValue[] countIn = new IPBValue[] { (IPBValue)cd_ldet_guid };
+                            IPBValue[] countIn = new IPBValue[] { cd_ldet_guid };
                             DBStatement countStmt = new DBStatement(countParts, countIn);
                             DBOutputVarInfo[] countVars = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
                             DBStatement countSelect = new DBStatement(countStmt, countVars);
-                            countIn = new IPBValue[] { (IPBValue)cd_ldet_guid };
+                            countIn = new IPBValue[] { cd_ldet_guid };
                             PBDataType[] countTypes = new PBDataType[] { PBDataType.Long };
                             global::Sybase.PowerBuilder.DB.PBSQL.Select(countRt, countSelect, countIn, countOut, countTypes, c__traveller.GetCurrentApplication().sqlca);
                             duplicates = (PBLong)countOut[0];
                             if ((bool)(duplicates == (PBLong)new PBInt(0)))
                             {
-                                IntPtr insertRt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                                IntPtr insertRt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                                 // The statement is split at each bound value, so parts = values +
                                 // 1. Part 0 holds the column list up to "values (", parts 1 to 39
                                 // are the separators, and part 40 closes the list. That gives 41
@@ -385,14 +385,14 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
                                 // Values bind in column-list order. Compared with the raw select,
                                 // cd_status is added at index 13, so everything after it shifts by
                                 // one against rawOut.
-                                IPBValue[] insertIn = new IPBValue[] { (IPBValue)cd_ldet_guid, (IPBValue)organise_name, (IPBValue)cd_service_name, (IPBValue)organise_type, (IPBValue)audience_type, (IPBValue)list_desc, (IPBValue)hrs_of_op, (IPBValue)loc_addr_txt, (IPBValue)loc_loc_code, (IPBValue)po_addr_ind, (IPBValue)po_addr_txt, (IPBValue)meet_addr_ind, (IPBValue)meet_addr_txt, (IPBValue)cd_status, (IPBValue)finalised_ind, (IPBValue)website_txt, (IPBValue)facebook_txt, (IPBValue)twitter_txt, (IPBValue)portal_id, (IPBValue)contact_name, (IPBValue)position_txt, (IPBValue)cd_email_addr, (IPBValue)phone_no, (IPBValue)mobile_no, (IPBValue)fax_no, (IPBValue)service_area, (IPBValue)free_ind, (IPBValue)service_amt, (IPBValue)service_cost_desc, (IPBValue)referral_desc, (IPBValue)eligibility_desc, (IPBValue)waiting_list_ind, (IPBValue)volunteer_op_ind, (IPBValue)wchair_acc_ind, (IPBValue)pub_tran_acc_ind, (IPBValue)affiliate_txt, (IPBValue)agm_desc, (IPBValue)more_info_desc, (IPBValue)comment_txt, (IPBValue)involvement };
+                                IPBValue[] insertIn = new IPBValue[] { cd_ldet_guid, organise_name, cd_service_name, organise_type, audience_type, list_desc, hrs_of_op, loc_addr_txt, loc_loc_code, po_addr_ind, po_addr_txt, meet_addr_ind, meet_addr_txt, cd_status, finalised_ind, website_txt, facebook_txt, twitter_txt, portal_id, contact_name, position_txt, cd_email_addr, phone_no, mobile_no, fax_no, service_area, free_ind, service_amt, service_cost_desc, referral_desc, eligibility_desc, waiting_list_ind, volunteer_op_ind, wchair_acc_ind, pub_tran_acc_ind, affiliate_txt, agm_desc, more_info_desc, comment_txt, involvement };
                                 DBStatement insertStmt = new DBStatement(insertParts, insertIn);
-                                insertIn = new IPBValue[] { (IPBValue)cd_ldet_guid, (IPBValue)organise_name, (IPBValue)cd_service_name, (IPBValue)organise_type, (IPBValue)audience_type, (IPBValue)list_desc, (IPBValue)hrs_of_op, (IPBValue)loc_addr_txt, (IPBValue)loc_loc_code, (IPBValue)po_addr_ind, (IPBValue)po_addr_txt, (IPBValue)meet_addr_ind, (IPBValue)meet_addr_txt, (IPBValue)cd_status, (IPBValue)finalised_ind, (IPBValue)website_txt, (IPBValue)facebook_txt, (IPBValue)twitter_txt, (IPBValue)portal_id, (IPBValue)contact_name, (IPBValue)position_txt, (IPBValue)cd_email_addr, (IPBValue)phone_no, (IPBValue)mobile_no, (IPBValue)fax_no, (IPBValue)service_area, (IPBValue)free_ind, (IPBValue)service_amt, (IPBValue)service_cost_desc, (IPBValue)referral_desc, (IPBValue)eligibility_desc, (IPBValue)waiting_list_ind, (IPBValue)volunteer_op_ind, (IPBValue)wchair_acc_ind, (IPBValue)pub_tran_acc_ind, (IPBValue)affiliate_txt, (IPBValue)agm_desc, (IPBValue)more_info_desc, (IPBValue)comment_txt, (IPBValue)involvement };
+                                insertIn = new IPBValue[] { cd_ldet_guid, organise_name, cd_service_name, organise_type, audience_type, list_desc, hrs_of_op, loc_addr_txt, loc_loc_code, po_addr_ind, po_addr_txt, meet_addr_ind, meet_addr_txt, cd_status, finalised_ind, website_txt, facebook_txt, twitter_txt, portal_id, contact_name, position_txt, cd_email_addr, phone_no, mobile_no, fax_no, service_area, free_ind, service_amt, service_cost_desc, referral_desc, eligibility_desc, waiting_list_ind, volunteer_op_ind, wchair_acc_ind, pub_tran_acc_ind, affiliate_txt, agm_desc, more_info_desc, comment_txt, involvement };
                                 global::Sybase.PowerBuilder.DB.PBSQL.Insert(insertRt, insertStmt, insertIn, c__traveller.GetCurrentApplication().sqlca);
                             }
                             else
                             {
-                                IntPtr updateRt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                                IntPtr updateRt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                                 // 41 parts for 40 values. Parts 0 to 38 are the 39 assignments,
                                 // part 39 begins the where clause, and the GUID is bound last.
                                 string[] updateParts = new string[41];
@@ -440,9 +440,9 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
                                 updateParts[40] = " ";
                                 // The GUID must stay last because it fills the where clause, not
                                 // an assignment.
-                                IPBValue[] updateIn = new IPBValue[] { (IPBValue)organise_name, (IPBValue)cd_service_name, (IPBValue)organise_type, (IPBValue)audience_type, (IPBValue)list_desc, (IPBValue)hrs_of_op, (IPBValue)loc_addr_txt, (IPBValue)loc_loc_code, (IPBValue)po_addr_ind, (IPBValue)po_addr_txt, (IPBValue)meet_addr_ind, (IPBValue)meet_addr_txt, (IPBValue)cd_status, (IPBValue)finalised_ind, (IPBValue)website_txt, (IPBValue)facebook_txt, (IPBValue)twitter_txt, (IPBValue)portal_id, (IPBValue)contact_name, (IPBValue)position_txt, (IPBValue)cd_email_addr, (IPBValue)phone_no, (IPBValue)mobile_no, (IPBValue)fax_no, (IPBValue)service_area, (IPBValue)free_ind, (IPBValue)service_amt, (IPBValue)service_cost_desc, (IPBValue)referral_desc, (IPBValue)eligibility_desc, (IPBValue)waiting_list_ind, (IPBValue)volunteer_op_ind, (IPBValue)wchair_acc_ind, (IPBValue)pub_tran_acc_ind, (IPBValue)affiliate_txt, (IPBValue)agm_desc, (IPBValue)more_info_desc, (IPBValue)comment_txt, (IPBValue)involvement, (IPBValue)cd_ldet_guid };
+                                IPBValue[] updateIn = new IPBValue[] { organise_name, cd_service_name, organise_type, audience_type, list_desc, hrs_of_op, loc_addr_txt, loc_loc_code, po_addr_ind, po_addr_txt, meet_addr_ind, meet_addr_txt, cd_status, finalised_ind, website_txt, facebook_txt, twitter_txt, portal_id, contact_name, position_txt, cd_email_addr, phone_no, mobile_no, fax_no, service_area, free_ind, service_amt, service_cost_desc, referral_desc, eligibility_desc, waiting_list_ind, volunteer_op_ind, wchair_acc_ind, pub_tran_acc_ind, affiliate_txt, agm_desc, more_info_desc, comment_txt, involvement, cd_ldet_guid };
                                 DBStatement updateStmt = new DBStatement(updateParts, updateIn);
-                                updateIn = new IPBValue[] { (IPBValue)organise_name, (IPBValue)cd_service_name, (IPBValue)organise_type, (IPBValue)audience_type, (IPBValue)list_desc, (IPBValue)hrs_of_op, (IPBValue)loc_addr_txt, (IPBValue)loc_loc_code, (IPBValue)po_addr_ind, (IPBValue)po_addr_txt, (IPBValue)meet_addr_ind, (IPBValue)meet_addr_txt, (IPBValue)cd_status, (IPBValue)finalised_ind, (IPBValue)website_txt, (IPBValue)facebook_txt, (IPBValue)twitter_txt, (IPBValue)portal_id, (IPBValue)contact_name, (IPBValue)position_txt, (IPBValue)cd_email_addr, (IPBValue)phone_no, (IPBValue)mobile_no, (IPBValue)fax_no, (IPBValue)service_area, (IPBValue)free_ind, (IPBValue)service_amt, (IPBValue)service_cost_desc, (IPBValue)referral_desc, (IPBValue)eligibility_desc, (IPBValue)waiting_list_ind, (IPBValue)volunteer_op_ind, (IPBValue)wchair_acc_ind, (IPBValue)pub_tran_acc_ind, (IPBValue)affiliate_txt, (IPBValue)agm_desc, (IPBValue)more_info_desc, (IPBValue)comment_txt, (IPBValue)involvement, (IPBValue)cd_ldet_guid };
+                                updateIn = new IPBValue[] { organise_name, cd_service_name, organise_type, audience_type, list_desc, hrs_of_op, loc_addr_txt, loc_loc_code, po_addr_ind, po_addr_txt, meet_addr_ind, meet_addr_txt, cd_status, finalised_ind, website_txt, facebook_txt, twitter_txt, portal_id, contact_name, position_txt, cd_email_addr, phone_no, mobile_no, fax_no, service_area, free_ind, service_amt, service_cost_desc, referral_desc, eligibility_desc, waiting_list_ind, volunteer_op_ind, wchair_acc_ind, pub_tran_acc_ind, affiliate_txt, agm_desc, more_info_desc, comment_txt, involvement, cd_ldet_guid };
                                 global::Sybase.PowerBuilder.DB.PBSQL.Update(updateRt, updateStmt, updateIn, c__traveller.GetCurrentApplication().sqlca);
                             }
                             // This checks whichever of insert or update ran. The raw submission is
@@ -453,31 +453,31 @@ public class c__f_rs_proc_community_verify : PBFunction_Object
                                 // The live row is committed before the raw row is deleted. If the
                                 // cleanup delete fails, only that delete is rolled back and the
                                 // published listing remains.
-                                global::Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-                                IntPtr cleanupRt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                                global::Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                IntPtr cleanupRt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                                 string[] cleanupParts = new string[2];
                                 cleanupParts[0] = "delete from sr_cd_raw_det where cd_ldet_guid = ";
                                 cleanupParts[1] = " ";
-                                IPBValue[] cleanupIn = new IPBValue[] { (IPBValue)cd_ldet_guid };
+                                IPBValue[] cleanupIn = new IPBValue[] { cd_ldet_guid };
                                 DBStatement cleanupStmt = new DBStatement(cleanupParts, cleanupIn);
-                                cleanupIn = new IPBValue[] { (IPBValue)cd_ldet_guid };
+                                cleanupIn = new IPBValue[] { cd_ldet_guid };
                                 global::Sybase.PowerBuilder.DB.PBSQL.Delete(cleanupRt, cleanupStmt, cleanupIn, c__traveller.GetCurrentApplication().sqlca);
                                 // A cleanup failure does not set approved, so the event still
                                 // reports success.
                                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
                                 {
-                                    global::Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                    global::Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                                 }
                                 else
                                 {
-                                    global::Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                    global::Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                                 }
                             }
                             else
                             {
                                 // A failed insert or update is rolled back without setting
                                 // approved or a message, so it is logged as successful.
-                                global::Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                global::Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                             }
                         }
                     }

@@ -28,7 +28,7 @@ public class c__f_rs_proc_portal_verify : PBFunction_Object
         IPBValue[] outputs;
         
         outputs = new IPBValue[] {ls_act_comp};
-        rtThis = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        rtThis = PBSession.CurrentSession.rtthis;
         // The left outer join returns a row even when the outcome code has no match in
         // view_sr_actn_comp. In that case action_name is null, which fails the VERIFIED test
         // below.
@@ -51,7 +51,7 @@ public class c__f_rs_proc_portal_verify : PBFunction_Object
         if ((bool) (PBSystemFunctions.Upper(ls_act_comp) == new PBString("VERIFIED")))
         {
             outputs = new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, l_name_id};
-            rtThis = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+            rtThis = PBSession.CurrentSession.rtthis;
             statement = new DBStatement(new DBStatement(new string[] {"select r.service_code,r.request_code,r.function_code,r.name_id     from sr_assigned_to a left outer join sr_requests r on a.request_id = r.request_id    where a.action_id = ", " "}, new IPBValue[] {act_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
             // This select's SQLCode is never checked. If the action has no request row, the codes
             // and name_id keep their defaults and the failure shows up later as a missing key or
@@ -64,7 +64,7 @@ public class c__f_rs_proc_portal_verify : PBFunction_Object
             // "Key" is the udf_name that every level of the lookup below matches in sr_serv_udf.
             ls_key = new PBString("Key");
             outputs = new IPBValue[] {ls_key_value};
-            rtThis = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+            rtThis = PBSession.CurrentSession.rtthis;
             statement = new DBStatement(new DBStatement(new string[] {"select sr_act_udf.data_value     from sr_act_udf,sr_serv_udf    where sr_act_udf.order_no = sr_serv_udf.order_no and    sr_act_udf.udf_no = sr_serv_udf.udf_no and    sr_act_udf.udf_type = sr_serv_udf.udf_type and    sr_act_udf.act_level_ind = 'S' and    sr_serv_udf.service_code = ", " and    sr_serv_udf.request_code = '*ALL*' and    sr_serv_udf.function_code = '*ALL*' and    sr_serv_udf.udf_name = ", " and    sr_act_udf.action_id = ", " "}, new IPBValue[] {ls_service_code, ls_key, act_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
             PBSQL.Select(rtThis, statement, new IPBValue[] {ls_service_code, ls_key, act_id}, outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             ls_key_value = (PBString) outputs[0];
@@ -75,14 +75,14 @@ public class c__f_rs_proc_portal_verify : PBFunction_Object
             if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)))
             {
                 outputs = new IPBValue[] {ls_key_value};
-                rtThis = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+                rtThis = PBSession.CurrentSession.rtthis;
                 statement = new DBStatement(new DBStatement(new string[] {"select sr_act_udf.data_value     from sr_act_udf,sr_serv_udf    where sr_act_udf.order_no = sr_serv_udf.order_no and    sr_act_udf.udf_no = sr_serv_udf.udf_no and    sr_act_udf.udf_type = sr_serv_udf.udf_type and    sr_act_udf.act_level_ind = 'R' and    sr_serv_udf.service_code = ", " and    sr_serv_udf.request_code = ", " and    sr_serv_udf.function_code = '*ALL*' and    sr_serv_udf.udf_name = ", " and    sr_act_udf.action_id = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_key, act_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
                 PBSQL.Select(rtThis, statement, new IPBValue[] {ls_service_code, ls_request_code, ls_key, act_id}, outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 ls_key_value = (PBString) outputs[0];
                 if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)))
                 {
                     outputs = new IPBValue[] {ls_key_value};
-                    rtThis = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+                    rtThis = PBSession.CurrentSession.rtthis;
                     statement = new DBStatement(new DBStatement(new string[] {"select sr_act_udf.data_value     from sr_act_udf,sr_serv_udf    where sr_act_udf.order_no = sr_serv_udf.order_no and    sr_act_udf.udf_no = sr_serv_udf.udf_no and    sr_act_udf.udf_type = sr_serv_udf.udf_type and    sr_act_udf.act_level_ind = 'F' and    sr_serv_udf.service_code = ", " and    sr_serv_udf.request_code = ", " and    sr_serv_udf.function_code = ", " and    sr_serv_udf.udf_name = ", " and    sr_act_udf.action_id = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ls_key, act_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
                     PBSQL.Select(rtThis, statement, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ls_key, act_id}, outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_key_value = (PBString) outputs[0];
@@ -98,7 +98,7 @@ public class c__f_rs_proc_portal_verify : PBFunction_Object
             if ((bool) (ls_key_value != new PBString("")))
             {
                 outputs = new IPBValue[] {ls_portal, ls_user_type, ls_email_addr};
-                rtThis = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+                rtThis = PBSession.CurrentSession.rtthis;
                 statement = new DBStatement(new DBStatement(new string[] {"select portal_id,user_type,email_address     from sr_portal_user    where name_id = ", " "}, new IPBValue[] {l_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
                 // A failure here means the requester's name_id has no portal account. The
                 // account's user_type is needed to find the service name, and its email is used
@@ -115,7 +115,7 @@ public class c__f_rs_proc_portal_verify : PBFunction_Object
                 else
                 {
                     outputs = new IPBValue[] {ls_service_name};
-                    rtThis = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+                    rtThis = PBSession.CurrentSession.rtthis;
                     // The service name is resolved per user type and per exact service, request
                     // and function code. A match that relies only on the '*ALL*' wildcard is not
                     // tried here.
@@ -129,7 +129,7 @@ public class c__f_rs_proc_portal_verify : PBFunction_Object
                     }
                     else
                     {
-                        rtThis = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+                        rtThis = PBSession.CurrentSession.rtthis;
                         // NEWID() makes the database generate the link GUID. Every new link is
                         // created active ('Y'); existing links for the same portal user and key
                         // are not checked here, so running this again adds another row.
@@ -140,13 +140,13 @@ public class c__f_rs_proc_portal_verify : PBFunction_Object
                         // other path runs only selects, so it neither commits nor rolls back.
                         if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
                         {
-                            PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                         else
                         {
                             lb_error = new PBBoolean(true);
                             ls_result = new PBString("SQL Error - ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                            PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                     }
                 }

@@ -70,7 +70,7 @@ public class c__f_rs_req_final: Sybase.PowerBuilder.PBFunction_Object {
 					req_id
 				}, 
 				c__traveller.GetCurrentApplication().sqlca);
-		}		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, pb_db);
+		}		PBSQL.Open(PBSession.CurrentSession.rtthis, pb_db);
 		// set counter to init
 		// sum number of hours and mins contributed
 		// set indicators to true and change if any assginee states false
@@ -102,7 +102,7 @@ public class c__f_rs_req_final: Sybase.PowerBuilder.PBFunction_Object {
 			  over_hrs,
 			  under_hrs,
 			  reason_assigned};
-		  PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis,pb_db, new DBStatement(new DBOutputVarInfo[]{
+		  PBSQL.Fetch(PBSession.CurrentSession.rtthis,pb_db, new DBStatement(new DBOutputVarInfo[]{
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false),
@@ -223,7 +223,7 @@ public class c__f_rs_req_final: Sybase.PowerBuilder.PBFunction_Object {
 
 		}
 		// Closed after the loop whichever way it ended, including on a fetch error.
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, pb_db);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, pb_db);
 		today = PBSystemFunctions.Today();
 		// initlaise if not in
 		if ((bool)PBSystemFunctions.IsNull(fin_date)) {

@@ -77,12 +77,11 @@ public class c__f_rs_send_mail : PBFunction_Object {
 		if ((bool) ((ls_from_address = c__f_rs_get_ini_value.f_rs_get_ini_value("Application", "NotifyOfficerSystemFromEmail", "")) == "")) {
 
 			lv_values = new IPBValue[] {ls_responsible_code};
-			PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement((string[]) 
-					new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 						"select responsible_code "+
-							"    from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] {
+							"    from sr_parameters "}, null), new DBOutputVarInfo[] {
 						new DBOutputVarInfo( /*BindMode=*/false) 
-										}), (IPBValue[]) null, lv_values
+										}), null, lv_values
 				, new PBDataType[] {PBDataType.String}
 				, c__traveller.GetCurrentApplication().sqlca);
 			ls_responsible_code = (PBString) lv_values[0];
@@ -92,8 +91,7 @@ public class c__f_rs_send_mail : PBFunction_Object {
 			if (!(bool) (PBSystemFunctions.IsNull((PBAny) ls_responsible_code) | ls_responsible_code == "") ) {
 
 				lv_values = new IPBValue[] {ls_from_address};
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement((string[]) 
-						new string[] {
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 							"select mail_id "+
 								"    from sr_responsible "+
 								"   where responsible_code = ", 
@@ -121,8 +119,7 @@ public class c__f_rs_send_mail : PBFunction_Object {
 		// Site header, footer and URL text are chosen by SYSTEMTYPE, which defaults to "S". If no
 		// sr_site_setup row matches, the variables keep whatever the select leaves in them.
 		lv_values = new IPBValue[] {ls_header, ls_footer, ls_institution, ls_hospital, ls_numurl};
-		PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement((string[]) 
-				new string[] {
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 					"select t_request_id, "+
 						"       t_officer, "+
 						"       t_entity, "+
@@ -165,8 +162,7 @@ public class c__f_rs_send_mail : PBFunction_Object {
 		if ((bool) (ls_officer_id != "") ) {
 
 			lv_values = new IPBValue[] {ls_surname, ls_given_names, ls_mail_id};
-			PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement((string[]) 
-					new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 						"select surname, "+
 							"       given_names, "+
 							"       mail_id "+
@@ -197,8 +193,7 @@ public class c__f_rs_send_mail : PBFunction_Object {
 		else if ((bool) (ls_provider_no != "") ) {
 
 			lv_values = new IPBValue[] {ls_surname, ls_mail_id};
-			PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement((string[]) 
-					new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 						"select provider_name, "+
 							"       email_address "+
 							"    from sr_providers "+
@@ -236,14 +231,13 @@ public class c__f_rs_send_mail : PBFunction_Object {
 		if ((bool) (ls_fax_no == "L")) {
 
 			lv_values = new IPBValue[] {ls_profile_name, ls_profile_password};
-			PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement((string[]) 
-					new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 						"select profile_name, "+
 							"       profile_password "+
-							"    from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] {
+							"    from sr_parameters "}, null), new DBOutputVarInfo[] {
 						new DBOutputVarInfo( /*BindMode=*/false) ,
 						new DBOutputVarInfo( /*BindMode=*/false) 
-										}), (IPBValue[]) null
+										}), null
 				, lv_values
 				, new PBDataType[] {PBDataType.String, PBDataType.String}
 				, c__traveller.GetCurrentApplication().sqlca);
@@ -310,8 +304,7 @@ public class c__f_rs_send_mail : PBFunction_Object {
 				lv_values = new IPBValue[] {ls_resp_email};
 				// Looked up by sender code. If no row matches, ls_resp_email is left as the select
 				// leaves it.
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement((string[]) 
-						new string[] {
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 							"select mail_id "+
 								"    from sr_responsible "+
 								"   where responsible_code = ", 
@@ -352,7 +345,7 @@ public class c__f_rs_send_mail : PBFunction_Object {
 					}
 					catch (PBRuntimeErrorE pBRuntimeErrorE) {
 						OLERunTimeError = pBRuntimeErrorE.E;
-						ls_error = new PBString("Mail Error - Unable to Send mail") + new PBString("\r\n") + ((PBThrowable) OLERunTimeError).GetMessage() + new PBString("\r\nSMTP Email Authentication is enabled in Merit but the current interface to SMTP ") + new PBString(" doesnt support SMTP Authentication, contact your system administrator.");
+						ls_error = new PBString("Mail Error - Unable to Send mail") + new PBString("\r\n") + OLERunTimeError.GetMessage() + new PBString("\r\nSMTP Email Authentication is enabled in Merit but the current interface to SMTP ") + new PBString(" doesnt support SMTP Authentication, contact your system administrator.");
 						c__f_rs_write_error_log.f_rs_write_error_log(ls_error);
 
 						return;
@@ -378,11 +371,11 @@ public class c__f_rs_send_mail : PBFunction_Object {
 
 				//Loop through the attachments and add them one at a time waiting for each one to attach
 				//otherwise mail has a shouty fit
-				if ((bool) (PBSystemFunctions.UpperBound((PBAny) (PBArray) lnv_attachment_list) > (PBLong) 0) ) {
+				if ((bool) (PBSystemFunctions.UpperBound((PBAny) lnv_attachment_list) > (PBLong) 0) ) {
 
 					// PowerBuilder arrays are 1-based, so the loop runs from 1 to UpperBound. Each
 					// attachment is added by its own call, one at a time.
-					for (li_segment = (PBLong) 1; (bool) (li_segment <= PBSystemFunctions.UpperBound((PBAny) (PBArray) lnv_attachment_list)); li_segment += (PBLong) 1) {
+					for (li_segment = (PBLong) 1; (bool) (li_segment <= PBSystemFunctions.UpperBound((PBAny) lnv_attachment_list)); li_segment += (PBLong) 1) {
 						ls_attachment = (PBString)(((PBArray) lnv_attachment_list))[li_segment];
 						myMail.__invoke_method("addattachment", new PBUInt((ushort) 1), new PBUnboundedAnyArray(new PBAny[] {(PBAny) ls_attachment}), PBBoolean.True);
 					}

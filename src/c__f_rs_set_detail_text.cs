@@ -33,7 +33,7 @@ public class c__f_rs_set_detail_text : PBFunction_Object
             // Parts hold up to 250 characters: 600 characters give parts 1-250, 251-500 and
             // 501-600.
             ls_part = PBSystemFunctions.Mid(ls_str, ll_start, new PBLong(250));
-            li_part = (PBInt)(li_part + new PBInt(1));
+            li_part = (li_part + new PBInt(1));
             ll_start = ll_start + new PBLong(250);
             PBSQL.Insert(PBSessionBase.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_req_det_texts    (request_id,   part_no,   part_text)   VALUES (", ",   ", ",   ", ")" },
                 new IPBValue[] { a_req_id, li_part, ls_part }), new IPBValue[] { a_req_id, li_part, ls_part }, c__traveller.GetCurrentApplication().sqlca);

@@ -30,7 +30,7 @@ public class c__f_rs_set_event_entry : PBFunction_Object
 		
 		
 		// Working on a clone leaves the caller's structure untouched.
-		st_event = (c__st_rs_event_ret)(PBSystemFunctions.PBClone(a_param));
+		st_event = PBSystemFunctions.PBClone(a_param);
 		
 		ll_key_id = (PBLong)st_event.s_key_id;
 		ls_class = st_event.s_class;
@@ -47,12 +47,12 @@ public class c__f_rs_set_event_entry : PBFunction_Object
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 		
 		DBStatement __statement__1 = new DBStatement(new System.String[]{ "insert INTO sr_event_det\t(key_id,\t key_class,\t event_datetime,\t event_type,\t responsible_code,\t event_desc) \t VALUES (" , ",\t " , ",\t " , ",\t " , ",\t " , ",\t " , ")" }, new IPBValue[]{ll_key_id, ls_class, ldtm_datetime, ls_type, ls_officer, ls_desc});
-		PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, __statement__1, new IPBValue[]{ll_key_id, ls_class, ldtm_datetime, ls_type, ls_officer, ls_desc}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Insert(PBSession.CurrentSession.rtthis, __statement__1, new IPBValue[]{ll_key_id, ls_class, ldtm_datetime, ls_type, ls_officer, ls_desc}, c__traveller.GetCurrentApplication().sqlca);
 		// The SQL code is read but never checked, so a failed insert still goes on to commit and
 		// the caller is not told.
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		
-		PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		
 		// Autocommit is turned back on for the shared transaction object after the commit.

@@ -35,7 +35,7 @@ public class c__f_rs_set_ini_value : PBFunction_Object
 		IPBValue[] __outputs__1 = new IPBValue[]{ls_value};
 		DBStatement __statement__1 = new DBStatement(new System.String[]{ "select ini_data \t   from sr_merit_ini\t  WHERE Upper (ini_group)= " , "\t  and Upper (ini_name)= " , " " }, new IPBValue[]{ls_group, ls_name});
 		DBStatement __statement__2 = new DBStatement(__statement__1, new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, __statement__2, new IPBValue[]{ls_group, ls_name}, __outputs__1, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, __statement__2, new IPBValue[]{ls_group, ls_name}, __outputs__1, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_value = (PBString)(__outputs__1[0]);
 		ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		
@@ -50,10 +50,10 @@ public class c__f_rs_set_ini_value : PBFunction_Object
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			
 			DBStatement __statement__3 = new DBStatement(new System.String[]{ "insert INTO sr_merit_ini\t(ini_group,\t ini_name,\t ini_data) \t VALUES (" , ",\t " , ",\t " , ")" }, new IPBValue[]{ls_group, ls_name, ls_value});
-			PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, __statement__3, new IPBValue[]{ls_group, ls_name, ls_value}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Insert(PBSession.CurrentSession.rtthis, __statement__3, new IPBValue[]{ls_group, ls_name, ls_value}, c__traveller.GetCurrentApplication().sqlca);
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
@@ -66,11 +66,11 @@ public class c__f_rs_set_ini_value : PBFunction_Object
 			// The update matches every row whose upper-cased group and name agree, so mixed-case
 			// duplicates all receive the new value.
 			DBStatement __statement__4 = new DBStatement(new System.String[]{ "update sr_merit_ini\t  SET ini_data = " , "\t   WHERE Upper (ini_group)= " , "\t  and Upper (ini_name)= " , " " }, new IPBValue[]{ls_default, ls_group, ls_name});
-			PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, __statement__4, new IPBValue[]{ls_default, ls_group, ls_name}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Update(PBSession.CurrentSession.rtthis, __statement__4, new IPBValue[]{ls_default, ls_group, ls_name}, c__traveller.GetCurrentApplication().sqlca);
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);

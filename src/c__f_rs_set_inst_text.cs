@@ -42,10 +42,10 @@ public class c__f_rs_set_inst_text : PBFunction_Object
 		// The delete is committed on its own before any insert, so a later failure leaves the
 		// request with no text or only some parts.
 		DBStatement __statement__1 = new DBStatement(new System.String[]{ "delete from sr_req_inst_texts WHERE (request_id = " , ")" }, new IPBValue[]{ll_request_id});
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, __statement__1, new IPBValue[]{ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, __statement__1, new IPBValue[]{ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		
-		PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
@@ -77,13 +77,13 @@ public class c__f_rs_set_inst_text : PBFunction_Object
 		{
 			// Example: for length 600, parts are 1–250, 251–500, then 501–600. Here li_end is 500,
 			// which is not past 600, so the full 250 is used.
-			li_end = (PBInt) (li_start + new PBInt(249));
+			li_end = (li_start + new PBInt(249));
 			
 			if ((bool) ( li_end > li_length ))
 			{
 				// li_end now holds a count rather than an end position. With start 501 and length
 				// 600, 600 - 501 + 1 = 100 characters remain.
-				li_end = (PBInt) (li_length - li_start + new PBInt(1));
+				li_end = (li_length - li_start + new PBInt(1));
 				
 				ls_contd = new PBString("N");
 			}
@@ -100,20 +100,20 @@ public class c__f_rs_set_inst_text : PBFunction_Object
 			
 			
 			// Part numbers start at 1 and stay in step with the insert order.
-			li__ct = (PBInt) (li__ct + new PBInt(1));
+			li__ct = (li__ct + new PBInt(1));
 			
-			li_start = (PBInt) (li_start + li_end);
+			li_start = (li_start + li_end);
 			
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			
 			DBStatement __statement__3 = new DBStatement(new System.String[]{ "insert INTO sr_req_inst_texts\t(request_id,\t part_no,  \t part_text) \t VALUES (" , ",\t " , ",  \t " , ")" }, new IPBValue[]{ll_request_id, li__ct, ls_part});
-			PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, __statement__3, new IPBValue[]{ll_request_id, li__ct, ls_part}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Insert(PBSession.CurrentSession.rtthis, __statement__3, new IPBValue[]{ll_request_id, li__ct, ls_part}, c__traveller.GetCurrentApplication().sqlca);
 			ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			if ((bool) ( ll_sql_code == new PBInt(0) ))
 			{
 				
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{

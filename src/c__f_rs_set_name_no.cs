@@ -26,9 +26,9 @@ public class c__f_rs_set_name_no : PBFunction_Object
 		PBLong ll_int = PBLong.DefaultValue;
 		
 		IPBValue[] __outputs__1 = new IPBValue[]{ll_next};
-		DBStatement __statement__1 = new DBStatement(new System.String[]{ "select next_name_id \t   from sr_parameters " }, (IPBValue[]) null);
+		DBStatement __statement__1 = new DBStatement(new System.String[]{ "select next_name_id \t   from sr_parameters " }, null);
 		DBStatement __statement__2 = new DBStatement(__statement__1, new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, __statement__2, (IPBValue[]) null, __outputs__1, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, __statement__2, null, __outputs__1, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 		ll_next = (PBLong)(__outputs__1[0]);
 		ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		
@@ -40,19 +40,19 @@ public class c__f_rs_set_name_no : PBFunction_Object
 			// has already advanced the counter. SQLNRows records that count, and in that case the
 			// read and update are tried again so two callers do not receive the same number.
 			DBStatement __statement__3 = new DBStatement(new System.String[]{ "update sr_parameters\t  SET next_name_id = " , "\t  WHERE next_name_id = " , " " }, new IPBValue[]{ll_int, ll_next});
-			PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, __statement__3, new IPBValue[]{ll_int, ll_next}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Update(PBSession.CurrentSession.rtthis, __statement__3, new IPBValue[]{ll_int, ll_next}, c__traveller.GetCurrentApplication().sqlca);
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLNRows;
 			ll_return = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			if ((bool)( ll_return == new PBInt(0) ) && !(bool)( ll_count == new PBInt(0) ))
 			{
 				
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
 				
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				if ((bool)( ll_return == new PBInt(100) ) && !(bool)PBSystemFunctions.IsNull((PBAny)ll_next))
 				{
 					return f_rs_set_name_no();

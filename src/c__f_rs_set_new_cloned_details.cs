@@ -96,7 +96,7 @@ public class c__f_rs_set_new_cloned_details : PBFunction_Object
 		ls_locality = (PBString) lv_address_values[3];
 
 		// The returned structure is cloned, so later reads do not share the callee's instance.
-		lnv_area_prov = (c__st_rs_area_prov) PBSystemFunctions.PBClone(c__f_rs_serv_area.f_rs_serv_area(ll_house_no, ls_road_name, ls_road_type, ls_locality, ls_service_code, ls_request_code, ls_function_code));
+		lnv_area_prov = PBSystemFunctions.PBClone(c__f_rs_serv_area.f_rs_serv_area(ll_house_no, ls_road_name, ls_road_type, ls_locality, ls_service_code, ls_request_code, ls_function_code));
 		ls_s_area = lnv_area_prov.s_area;
 		ls_s_subarea = lnv_area_prov.s_subarea;
 		ls_s_provider = lnv_area_prov.s_provider;
@@ -108,8 +108,8 @@ public class c__f_rs_set_new_cloned_details : PBFunction_Object
 			IPBValue[] lv_provider_values = new IPBValue[] {
 				ls_s_provider};
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select default_prov " +
-				"    from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] {
-				new DBOutputVarInfo(false)}), (IPBValue[]) null, lv_provider_values, new PBDataType[] {
+				"    from sr_parameters "}, null), new DBOutputVarInfo[] {
+				new DBOutputVarInfo(false)}), null, lv_provider_values, new PBDataType[] {
 				PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_s_provider = (PBString) lv_provider_values[0];
 		}
@@ -127,7 +127,7 @@ public class c__f_rs_set_new_cloned_details : PBFunction_Object
 		// The receiving officer's code is passed in as the starting responsible code; the returned
 		// s_key1 replaces it, and s_key2 becomes the priority.
 		ls_disrespcode = ls_received_by;
-		lnv_resp = (c__st_rs_code_ret) PBSystemFunctions.PBClone(c__f_rs_set_responsible.f_rs_set_responsible(ls_disrespcode, ls_s_area, ls_s_provider, ls_service_code, ls_request_code, ls_function_code));
+		lnv_resp = PBSystemFunctions.PBClone(c__f_rs_set_responsible.f_rs_set_responsible(ls_disrespcode, ls_s_area, ls_s_provider, ls_service_code, ls_request_code, ls_function_code));
 		ls_disrespcode = lnv_resp.s_key1;
 		ls_priority_code = lnv_resp.s_key2;
 

@@ -23,8 +23,8 @@ public class c__f_rs_set_next_no : PBFunction_Object
 			IPBValue[] lv_next_values = new IPBValue[] {
 				ll_nextno};
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select next_request_id " +
-				"    from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] {
-				new DBOutputVarInfo(false)}), (IPBValue[]) null, lv_next_values, new PBDataType[] {
+				"    from sr_parameters "}, null), new DBOutputVarInfo[] {
+				new DBOutputVarInfo(false)}), null, lv_next_values, new PBDataType[] {
 				PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			ll_nextno = (PBLong) lv_next_values[0];
 
@@ -59,7 +59,7 @@ public class c__f_rs_set_next_no : PBFunction_Object
 			}
 			// Success needs both a clean SQL code and exactly one updated row; anything else waits
 			// a second and tries again, up to five attempts in all.
-			if (!(bool) (((bool)(ll_rtc == (PBLong)(new PBInt(0)))) && ((bool)(ll_updt == (PBLong)(new PBInt(1))))))
+			if (!(((bool)(ll_rtc == (PBLong)(new PBInt(0)))) && ((bool)(ll_updt == (PBLong)(new PBInt(1))))))
 			{
 				PBSystemFunctions.Sleep((PBLong) new PBInt(1));
 				ll_count = ll_count + (PBLong) 1;

@@ -32,10 +32,10 @@ public class c__f_rs_set_note_text : PBFunction_Object
         l_time1 = a_date2;
         l_item = a_text;
         // DELETE
-        PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_new_note_text where request_id = ", "    and action_id = ", "    and note_code = ", "    and note_date = ", "    and note_time = ", " " }, new IPBValue[] { l_req_id, l_act_id, l_code, l_date1, l_time1 }), new IPBValue[] { l_req_id, l_act_id, l_code, l_date1, l_time1 }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_new_note_text where request_id = ", "    and action_id = ", "    and note_code = ", "    and note_date = ", "    and note_time = ", " " }, new IPBValue[] { l_req_id, l_act_id, l_code, l_date1, l_time1 }), new IPBValue[] { l_req_id, l_act_id, l_code, l_date1, l_time1 }, c__traveller.GetCurrentApplication().sqlca);
         // The delete is committed on its own, before any part is inserted, so a failed insert
         // later still leaves the old note gone.
-        PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         // TO SPLIT LINES UP FOR TABLE
         l__z_text = Trim(l_item);
         l__z_len = (PBInt)Len(l__z_text);
@@ -54,12 +54,12 @@ public class c__f_rs_set_note_text : PBFunction_Object
                 // Each part holds at most 250 characters; this is the position of the last
                 // character a full part would end on, so reaching the text length means this part
                 // is the final one.
-                l_num_chars = (PBInt)(l_start_pos + new PBInt(249));
+                l_num_chars = (l_start_pos + new PBInt(249));
                 if ((bool)(l_num_chars >= l__z_len))
                 {
                     // Take only what is left. With a 600 character text the parts start at 1, 251
                     // and 501, and the third takes 600 - 501 + 1 = 100 characters.
-                    l_num_chars = (PBInt)(l__z_len - l_start_pos + new PBInt(1));
+                    l_num_chars = (l__z_len - l_start_pos + new PBInt(1));
                     l_more = new PBString("N");
                 }
                 else
@@ -69,17 +69,17 @@ public class c__f_rs_set_note_text : PBFunction_Object
                 l_part_text = Mid(l__z_text, l_start_pos, l_num_chars);
                 // Part numbers start at 1 and rise by one per insert, giving the order in which
                 // the parts join back into the text.
-                l_part_no = (PBInt)(l_part_no + new PBInt(1));
-                l_start_pos = (PBInt)(l_start_pos + l_num_chars);
+                l_part_no = (l_part_no + new PBInt(1));
+                l_start_pos = (l_start_pos + l_num_chars);
                 // Each part is inserted and committed separately, then autocommit is restored for
                 // the rest of the session.
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
                 //INSERT
-                PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_new_note_text " + "   (request_id,  " + " action_id,  " + " note_code,  " + " note_date,  " + " note_time,  " + " part_no,  " + " part_text,  " + " comment_id)  " + " VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { l_req_id, l_act_id, l_code, l_date1, l_time1, l_part_no, l_part_text, a_comment_id }), new IPBValue[] { l_req_id, l_act_id, l_code, l_date1, l_time1, l_part_no, l_part_text, a_comment_id }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_new_note_text " + "   (request_id,  " + " action_id,  " + " note_code,  " + " note_date,  " + " note_time,  " + " part_no,  " + " part_text,  " + " comment_id)  " + " VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { l_req_id, l_act_id, l_code, l_date1, l_time1, l_part_no, l_part_text, a_comment_id }), new IPBValue[] { l_req_id, l_act_id, l_code, l_date1, l_time1, l_part_no, l_part_text, a_comment_id }, c__traveller.GetCurrentApplication().sqlca);
                 // The status codes are read but nothing here acts on them, so a failed insert does
                 // not stop the loop.
                 r__z_id = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 r__z_id = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
             }

@@ -22,7 +22,7 @@ public class c__f_rs_set_othr_no : PBFunction_Object
         PBLong l__z_num = PBLong.DefaultValue;
         // select
         IPBValue[] l_into = new IPBValue[] { l__z_en };
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select next_other_id " + "    " + "from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, l_into, new PBDataType[] { NextOtherIdDataType }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select next_other_id " + "    " + "from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, l_into, new PBDataType[] { NextOtherIdDataType }, c__traveller.GetCurrentApplication().sqlca);
         l__z_en = (PBLong)l_into[0];
         r__z_id = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         // The counter is only advanced when the select succeeded; otherwise the value from the
@@ -34,9 +34,9 @@ public class c__f_rs_set_othr_no : PBFunction_Object
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
             // The read and the update run as separate statements with no lock between them, so two
             // callers in between can both receive the same number.
-            PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "update sr_parameters " + "   SET next_other_id = ", " " }, new IPBValue[] { l__z_num }), new IPBValue[] { l__z_num }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_parameters " + "   SET next_other_id = ", " " }, new IPBValue[] { l__z_num }), new IPBValue[] { l__z_num }, c__traveller.GetCurrentApplication().sqlca);
             r__z_id = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             r__z_id = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }

@@ -273,7 +273,7 @@ public class c__f_rs_set_responsible: PBFunction_Object
 	private static void f_select_into(string[] a_sql, IPBValue[] a_inputs, IPBValue[] a_outputs, PBDataType a_type)
 	{
 	// rtthis is the runtime handle that PBSQL needs for every call.
-	IntPtr v_handle = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+	IntPtr v_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 	DBOutputVarInfo[] v_output_info = new DBOutputVarInfo[a_outputs.Length];
 	PBDataType[] v_types = new PBDataType[a_outputs.Length];
 	IPBValue[] v_inputs = null;

@@ -19,7 +19,7 @@ public class c__f_rs_set_street_no: PBFunction_Object
 		IPBValue[] v_values = new IPBValue[] {ll_street_id};
 		DBOutputVarInfo[] v_output_info = new DBOutputVarInfo[] {new DBOutputVarInfo(false)};
 		DBStatement v_select = new DBStatement(new DBStatement(new string[] {"select next_street_id     from sr_parameters "}, v_no_inputs), v_output_info);
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, v_select, v_no_inputs, v_values, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, v_select, v_no_inputs, v_values, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 		ll_street_id = (PBLong)v_values[0];
 
 		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))  
@@ -31,21 +31,21 @@ public class c__f_rs_set_street_no: PBFunction_Object
 			ll_next_id = ll_street_id + (PBLong)new PBInt(1);
 			DBStatement v_update = new DBStatement(new string[] {"update sr_parameters    set next_street_id = ",
 "    where next_street_id = ", " "}, new IPBValue[] {ll_next_id, ll_street_id});
-			PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, v_update, new IPBValue[] {ll_next_id, ll_street_id}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, v_update, new IPBValue[] {ll_next_id, ll_street_id}, c__traveller.GetCurrentApplication().sqlca);
 			
 			// A failed update is rolled back, and the number read is not returned.
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
-				PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			} else if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(100)) && !(bool)PBSystemFunctions.IsNull((PBAny)ll_street_id)) {
 				// No row changed: another caller advanced the counter first, so read again.
-				PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				return f_rs_set_street_no();
 			} else {
-				PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				ll_street_id = PBLong.DefaultValue;
 			}
 		} else {
-			PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		// This is the value read before the increment, not the one stored.
 		return ll_street_id;

@@ -36,7 +36,7 @@ public static void f_rs_set_sus_act_text(PBLong a_txt_id, PBString a_text) {
 
    // The old pieces are removed first so that a shorter new note leaves no stale higher part_no
    // rows behind.
-   PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis,
+   PBSQL.Delete(PBSession.CurrentSession.rtthis,
 
     new DBStatement(new string[] {"delete from sr_suspend_txt WHERE (txt_id = ",    ")"}, new IPBValue[] {ll_txt_id}),
 
@@ -44,7 +44,7 @@ public static void f_rs_set_sus_act_text(PBLong a_txt_id, PBString a_text) {
 
     ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
-   PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+   PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
     ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
@@ -110,7 +110,7 @@ public static void f_rs_set_sus_act_text(PBLong a_txt_id, PBString a_text) {
 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
 // Each piece is committed on its own. A failure part way through leaves the earlier pieces stored.
-PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis,
+PBSQL.Insert(PBSession.CurrentSession.rtthis,
 
         new DBStatement(new string[] {"insert INTO sr_suspend_txt    (txt_id,   part_no,   part_text)   VALUES (",      ",   ",    ",   ",    ")"}, new IPBValue[] {ll_txt_id,  li_partnum,  ls_part}),
 
@@ -124,7 +124,7 @@ PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis,
 
 ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode; 
 
-        PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 

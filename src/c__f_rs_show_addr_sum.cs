@@ -130,7 +130,7 @@ public class c__f_rs_show_addr_sum : PBFunction_Object
 		sqla.Database = c__traveller.GetCurrentApplication ().sqlca.Database;
 		sqla.ServerName = c__traveller.GetCurrentApplication ().sqlca.ServerName;
 		sqla.DBParm = c__traveller.GetCurrentApplication ().sqlca.DBParm;
-		PBSQL.Start (CurrentRt (), sqla, (bool)c__traveller.GetCurrentApplication ().FreeDBLibraries);
+		PBSQL.Start (CurrentRt (), sqla, c__traveller.GetCurrentApplication ().FreeDBLibraries);
 		nvo_name_search = (c__nvo_name_search) ((IPBSession) Sybase.PowerBuilder.Web.PBSession.CurrentSession).CreateInstance (typeof (c__nvo_name_search)); // Autocreate variable 'nvo_name_search'
 		nvo_search = (c__nvo_search) ((IPBSession) Sybase.PowerBuilder.Web.PBSession.CurrentSession).CreateInstance (typeof (c__nvo_search)); // Autocreate variable 'nvo_search'
 		ds_addr_notes = (PBDataStore) ((IPBSession) Sybase.PowerBuilder.Web.PBSession.CurrentSession).CreateInstance (typeof (PBDataStore)); // Autocreate variable 'ds_addr_notes'
@@ -362,7 +362,7 @@ public class c__f_rs_show_addr_sum : PBFunction_Object
 			}
 			cur_requests = new DBCursor ("__DBVARPrefix_c8", c__traveller.GetCurrentApplication ().sqlsa);
 			PBSQL.Prepare (CurrentRt (), c__traveller.GetCurrentApplication ().sqlsa, s_sql_syntax.Value, c__traveller.GetCurrentApplication ().sqlca);
-			PBSQL.OpenDynamically3 (CurrentRt (), cur_requests, new DBStatement ("__DBVARPrefix_c8"), (IPBValue[])null);
+			PBSQL.OpenDynamically3 (CurrentRt (), cur_requests, new DBStatement ("__DBVARPrefix_c8"), null);
 			// SQLCode is reset to 0 so the loop runs at least once. The loop ends on the first
 			// fetch that returns anything other than 0, meaning end of rows or an error.
 			i_sqlcode = (PBLong)0;
@@ -394,36 +394,36 @@ public class c__f_rs_show_addr_sum : PBFunction_Object
 					// index. The cursor is closed before the per-request lookups below, which run
 					// their own queries.
 					i_req_count += (PBLong)1;
-					((PBArray)s_req_type) [((PBUnboundedArray)s_req_type).Extend ((int)i_req_count)] = s_request_type;
-					((PBArray)i_req_id) [((PBUnboundedArray)i_req_id).Extend ((int)i_req_count)] = i_reqid;
-					((PBArray)dt_req_dates) [((PBUnboundedArray)dt_req_dates).Extend ((int)i_req_count)] = dt_req_date;
-					((PBArray)dt_req_times) [((PBUnboundedArray)dt_req_times).Extend ((int)i_req_count)] = dt_req_time;
-					((PBArray)dt_booked_dates) [((PBUnboundedArray)dt_booked_dates).Extend ((int)i_req_count)] = dt_booked_date;
-					((PBArray)dt_booked_times) [((PBUnboundedArray)dt_booked_times).Extend ((int)i_req_count)] = dt_booked_time;
-					((PBArray)dt_status_dates) [((PBUnboundedArray)dt_status_dates).Extend ((int)i_req_count)] = dt_status_date;
-					((PBArray)dt_status_times) [((PBUnboundedArray)dt_status_times).Extend ((int)i_req_count)] = dt_status_time;
-					((PBArray)s_req_complete) [((PBUnboundedArray)s_req_complete).Extend ((int)i_req_count)] = s_complete;
-					((PBArray)s_req_intime) [((PBUnboundedArray)s_req_intime).Extend ((int)i_req_count)] = s_intime;
-					((PBArray)s_req_escalated) [((PBUnboundedArray)s_req_escalated).Extend ((int)i_req_count)] = s_escalated;
-					((PBArray)i_name_ids) [((PBUnboundedArray)i_name_ids).Extend ((int)i_req_count)] = i_name_id;
-					((PBArray)s_req_service) [((PBUnboundedArray)s_req_service).Extend ((int)i_req_count)] = s_service_code;
-					((PBArray)s_req_request) [((PBUnboundedArray)s_req_request).Extend ((int)i_req_count)] = s_request_code;
-					((PBArray)s_req_function) [((PBUnboundedArray)s_req_function).Extend ((int)i_req_count)] = s_function_code;
-					((PBArray)s_offrs) [((PBUnboundedArray)s_offrs).Extend ((int)i_req_count)] = s_offr;
+					((PBArray)s_req_type) [s_req_type.Extend ((int)i_req_count)] = s_request_type;
+					((PBArray)i_req_id) [i_req_id.Extend ((int)i_req_count)] = i_reqid;
+					((PBArray)dt_req_dates) [dt_req_dates.Extend ((int)i_req_count)] = dt_req_date;
+					((PBArray)dt_req_times) [dt_req_times.Extend ((int)i_req_count)] = dt_req_time;
+					((PBArray)dt_booked_dates) [dt_booked_dates.Extend ((int)i_req_count)] = dt_booked_date;
+					((PBArray)dt_booked_times) [dt_booked_times.Extend ((int)i_req_count)] = dt_booked_time;
+					((PBArray)dt_status_dates) [dt_status_dates.Extend ((int)i_req_count)] = dt_status_date;
+					((PBArray)dt_status_times) [dt_status_times.Extend ((int)i_req_count)] = dt_status_time;
+					((PBArray)s_req_complete) [s_req_complete.Extend ((int)i_req_count)] = s_complete;
+					((PBArray)s_req_intime) [s_req_intime.Extend ((int)i_req_count)] = s_intime;
+					((PBArray)s_req_escalated) [s_req_escalated.Extend ((int)i_req_count)] = s_escalated;
+					((PBArray)i_name_ids) [i_name_ids.Extend ((int)i_req_count)] = i_name_id;
+					((PBArray)s_req_service) [s_req_service.Extend ((int)i_req_count)] = s_service_code;
+					((PBArray)s_req_request) [s_req_request.Extend ((int)i_req_count)] = s_request_code;
+					((PBArray)s_req_function) [s_req_function.Extend ((int)i_req_count)] = s_function_code;
+					((PBArray)s_offrs) [s_offrs.Extend ((int)i_req_count)] = s_offr;
 				}
 			}
-			PBSQL.Close (CurrentRt (), (DBDeclaration)cur_requests);
+			PBSQL.Close (CurrentRt (), cur_requests);
 
 			i_req_count = (PBLong)0;
-			i_rowcount = PBSystemFunctions.UpperBound ((PBAny)(PBArray)s_req_type);
+			i_rowcount = PBSystemFunctions.UpperBound ((PBAny)s_req_type);
 			while ((bool)(i_req_count < i_rowcount))
 			{
 				i_req_count += (PBLong)1;
 				s_request_type = (PBString) ((PBArray)s_req_type) [i_req_count];
 				s_search = c__f_rs_get_addr_type.f_rs_get_addr_type (new PBString ("A"), s_request_type);
-				((PBArray)st_addr_out.req_addr_type) [((PBUnboundedArray)st_addr_out.req_addr_type).Extend ((int)i_req_count)] = s_search;
+				((PBArray)st_addr_out.req_addr_type) [st_addr_out.req_addr_type.Extend ((int)i_req_count)] = s_search;
 				i_reqid = (PBLong) ((PBArray)i_req_id) [i_req_count];
-				((PBArray)st_addr_out.req_id) [((PBUnboundedArray)st_addr_out.req_id).Extend ((int)i_req_count)] = (PBDecimal)i_reqid;
+				((PBArray)st_addr_out.req_id) [st_addr_out.req_id.Extend ((int)i_req_count)] = (PBDecimal)i_reqid;
 				s_complete = (PBString) ((PBArray)s_req_complete) [i_req_count];
 				s_intime = (PBString) ((PBArray)s_req_intime) [i_req_count];
 				// A missing in-time flag counts as "Y", and a missing escalated flag counts as
@@ -448,7 +448,7 @@ public class c__f_rs_show_addr_sum : PBFunction_Object
 				{
 					s_search = new PBString ("Yes");
 				}
-				((PBArray)st_addr_out.req_comp_ind) [((PBUnboundedArray)st_addr_out.req_comp_ind).Extend ((int)i_req_count)] = s_search;
+				((PBArray)st_addr_out.req_comp_ind) [st_addr_out.req_comp_ind.Extend ((int)i_req_count)] = s_search;
 				dt_req_date = (PBDateTime) ((PBArray)dt_req_dates) [i_req_count];
 				dt_req_time = (PBDateTime) ((PBArray)dt_req_times) [i_req_count];
 				// The received date-time is built from the date part of the request date and the
@@ -457,7 +457,7 @@ public class c__f_rs_show_addr_sum : PBFunction_Object
 				d_set_date = PBSystemFunctions.Date ((PBAny)dt_req_date);
 				t_set_time = PBSystemFunctions.Time ((PBAny)dt_req_time);
 				dt_result = PBSystemFunctions.DateTime (d_set_date, t_set_time);
-				((PBArray)st_addr_out.req_recv_dt) [((PBUnboundedArray)st_addr_out.req_recv_dt).Extend ((int)i_req_count)] = dt_result;
+				((PBArray)st_addr_out.req_recv_dt) [st_addr_out.req_recv_dt.Extend ((int)i_req_count)] = dt_result;
 				dt_booked_date = (PBDateTime) ((PBArray)dt_booked_dates) [i_req_count];
 				dt_booked_time = (PBDateTime) ((PBArray)dt_booked_times) [i_req_count];
 				dt_status_date = (PBDateTime) ((PBArray)dt_status_dates) [i_req_count];
@@ -476,19 +476,19 @@ public class c__f_rs_show_addr_sum : PBFunction_Object
 					t_set_time = PBSystemFunctions.Time ((PBAny)dt_status_time);
 					dt_result = PBSystemFunctions.DateTime (d_set_date, t_set_time);
 				}
-				((PBArray)st_addr_out.req_due_dt) [((PBUnboundedArray)st_addr_out.req_due_dt).Extend ((int)i_req_count)] = dt_result;
+				((PBArray)st_addr_out.req_due_dt) [st_addr_out.req_due_dt.Extend ((int)i_req_count)] = dt_result;
 				i_name_id = (PBLong) ((PBArray)i_name_ids) [i_req_count];
 				s_search = c__f_rs_get_name.f_rs_get_name (i_name_id);
-				((PBArray)st_addr_out.req_name_txt) [((PBUnboundedArray)st_addr_out.req_name_txt).Extend ((int)i_req_count)] = s_search;
+				((PBArray)st_addr_out.req_name_txt) [st_addr_out.req_name_txt.Extend ((int)i_req_count)] = s_search;
 				s_service_code = (PBString) ((PBArray)s_req_service) [i_req_count];
 				s_request_code = (PBString) ((PBArray)s_req_request) [i_req_count];
 				s_function_code = (PBString) ((PBArray)s_req_function) [i_req_count];
 				s_search = c__f_rs_get_srf_desc.f_rs_get_srf_desc (s_service_code, s_request_code, s_function_code);
-				((PBArray)st_addr_out.req_srf_txt) [((PBUnboundedArray)st_addr_out.req_srf_txt).Extend ((int)i_req_count)] = s_search;
+				((PBArray)st_addr_out.req_srf_txt) [st_addr_out.req_srf_txt.Extend ((int)i_req_count)] = s_search;
 				s_offr = (PBString) ((PBArray)s_offrs) [i_req_count];
-				((PBArray)st_addr_out.req_offr_id) [((PBUnboundedArray)st_addr_out.req_offr_id).Extend ((int)i_req_count)] = s_offr;
+				((PBArray)st_addr_out.req_offr_id) [st_addr_out.req_offr_id.Extend ((int)i_req_count)] = s_offr;
 				s_search = c__f_rs_get_officer_name.f_rs_get_officer_name (s_offr);
-				((PBArray)st_addr_out.req_offr_txt) [((PBUnboundedArray)st_addr_out.req_offr_txt).Extend ((int)i_req_count)] = s_search;
+				((PBArray)st_addr_out.req_offr_txt) [st_addr_out.req_offr_txt.Extend ((int)i_req_count)] = s_search;
 				// The in-time text is "Yes" unless the flag is "N". An escalated request shows
 				// "Escalated" in place of either value.
 				if ((bool)(s_intime == new PBString ("N")))
@@ -503,11 +503,11 @@ public class c__f_rs_show_addr_sum : PBFunction_Object
 				{
 					s_search = new PBString ("Escalated");
 				}
-				((PBArray)st_addr_out.req_intime_txt) [((PBUnboundedArray)st_addr_out.req_intime_txt).Extend ((int)i_req_count)] = s_search;
+				((PBArray)st_addr_out.req_intime_txt) [st_addr_out.req_intime_txt.Extend ((int)i_req_count)] = s_search;
 			}
 
 			i_count = (PBLong)0;
-			cur_udfs = new DBCursor ("__DBVARPrefix_c1", new string[] {"select udf_no,udf_name,udf_type,order_no from sr_gen_udf where class_code = 'A' and active_ind = 'Y' order by order_no asc "}, (IPBValue[])null, c__traveller.GetCurrentApplication ().sqlca);
+			cur_udfs = new DBCursor ("__DBVARPrefix_c1", new string[] {"select udf_no,udf_name,udf_type,order_no from sr_gen_udf where class_code = 'A' and active_ind = 'Y' order by order_no asc "}, null, c__traveller.GetCurrentApplication ().sqlca);
 			PBSQL.Open (CurrentRt (), cur_udfs);
 			// The user-defined field loop uses do-while. A fetch is tried even when the cursor is
 			// empty; SQLCode then stops the loop before any entry is added.
@@ -550,7 +550,7 @@ public class c__f_rs_show_addr_sum : PBFunction_Object
 				}
 			}
 			while ((bool)(c__traveller.GetCurrentApplication ().sqlca.SQLCode == (PBLong)0));
-			PBSQL.Close (CurrentRt (), (DBDeclaration)cur_udfs);
+			PBSQL.Close (CurrentRt (), cur_udfs);
 			st_addr_out.udf_cnt = i_count;
 
 			// The name, address-note and street-note cursors run on sqla. Their loops therefore
@@ -613,7 +613,7 @@ public class c__f_rs_show_addr_sum : PBFunction_Object
 				}
 			}
 			while ((bool)(sqla.SQLCode == (PBLong)0));
-			PBSQL.Close (CurrentRt (), (DBDeclaration)cur_names);
+			PBSQL.Close (CurrentRt (), cur_names);
 
 			i_count = (PBLong)0;
 			cur_addr_notes = new DBCursor ("__DBVARPrefix_c3", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time    from sr_address_spec    where address_id = ", "    order by from_date desc "}, new IPBValue[] {a_address_id}, sqla);
@@ -646,7 +646,7 @@ public class c__f_rs_show_addr_sum : PBFunction_Object
 				}
 			}
 			while ((bool)(sqla.SQLCode == (PBLong)0));
-			PBSQL.Close (CurrentRt (), (DBDeclaration)cur_addr_notes);
+			PBSQL.Close (CurrentRt (), cur_addr_notes);
 
 			// Street notes are matched by the address's street, type and locality names after
 			// nulls were replaced by empty strings. They go into the same datastore as the address
@@ -684,7 +684,7 @@ public class c__f_rs_show_addr_sum : PBFunction_Object
 				}
 			}
 			while ((bool)(sqla.SQLCode == (PBLong)0));
-			PBSQL.Close (CurrentRt (), (DBDeclaration)cur_street_notes);
+			PBSQL.Close (CurrentRt (), cur_street_notes);
 			// The note count is taken from the last row number inserted. If no notes exist, it is
 			// still the value left over from the udf loop.
 			st_addr_out.notes_cnt = i_count;
@@ -740,7 +740,7 @@ public class c__f_rs_show_addr_sum : PBFunction_Object
 
 	private static IntPtr CurrentRt ()
 	{
-		return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
 	}
 
 	private static DBOutputVarInfo[] NewColumns (int a_count)
@@ -765,7 +765,7 @@ public class c__f_rs_show_addr_sum : PBFunction_Object
 	{
 		// Each call fetches the next row into the output variables. The caller checks the
 		// connection's SQLCode to detect the end of rows.
-		PBSQL.Fetch (CurrentRt (), (DBDeclaration)a_cursor, new DBStatement (NewColumns (a_outargs.Length), DBFetchDirection.Next), a_types, a_outargs);
+		PBSQL.Fetch (CurrentRt (), a_cursor, new DBStatement (NewColumns (a_outargs.Length), DBFetchDirection.Next), a_types, a_outargs);
 	}
 
 	/// <summary>

@@ -2,7 +2,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using System;
 
-[PBGroupAttribute("f_rs_show_name_sum", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
+[PBGroupAttribute("f_rs_show_name_sum", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public  class c__f_rs_show_name_sum: PBFunction_Object {
     [PBFunctionAttribute("f_rs_show_name_sum", PBModifier.None, PBFunctionType.Function)]
     public static c__st_rs_name_out f_rs_show_name_sum(PBLong a_name_id, PBLong a_req_max) {
@@ -106,8 +106,8 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
         PBDateTime ldt_set_dtm = PBDateTime.DefaultValue;
         PBDateTime ldt_from_date = PBDateTime.DefaultValue;
         PBDateTime ldt_to_date = PBDateTime.DefaultValue;
-        c__st_rs_name_out lst_rs_name = (c__st_rs_name_out)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_name_out));
-        c__st_rs_code_ret lst_ret = (c__st_rs_code_ret)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
+        c__st_rs_name_out lst_rs_name = (c__st_rs_name_out)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_name_out));
+        c__st_rs_code_ret lst_ret = (c__st_rs_code_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
         PBTransaction sqlca1 = null;
         DBCursor sr_c8 = null;
         DBCursor sr_c1 = null;
@@ -121,22 +121,22 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
         // A second transaction is built from the application's connection settings. The nested
         // loops below run their inner queries on a different transaction from their cursor. That
         // way an inner query cannot overwrite the SQLCode that ends the outer loop.
-        sqlca1 = (PBTransaction)(object)((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).CreateInstance(typeof(PBTransaction));
+        sqlca1 = (PBTransaction)((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).CreateInstance(typeof(PBTransaction));
         sqlca1.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
         sqlca1.Database = c__traveller.GetCurrentApplication().sqlca.Database;
         sqlca1.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
         sqlca1.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
         // Connects sqlca1. It is disconnected just before the function returns.
-        global::Sybase.PowerBuilder.DB.PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca1, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        global::Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca1, c__traveller.GetCurrentApplication().FreeDBLibraries);
         lv_out = new IPBValue[] {(IPBValue)(object)ls_sys_property};
-        global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement((string [])new string[] {@"select sys_property 
-    from sr_parameters "}, (IPBValue [])null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), (IPBValue [])null, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select sys_property 
+    from sr_parameters "}, null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), null, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_sys_property = (PBString)(object)lv_out[0];
         // SQLCode from the parameter read is stored in l_cnt but nothing checks it; the name
         // lookup below runs either way.
         l_cnt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         lv_out = new IPBValue[] {(IPBValue)(object)ls_surname, (IPBValue)(object)ls_given_names, (IPBValue)(object)ls_initial, (IPBValue)(object)ls_pref_title, (IPBValue)(object)ls_phone_no, (IPBValue)(object)ls_work_no, (IPBValue)(object)ls_mobile_no, (IPBValue)(object)ls_fax_no, (IPBValue)(object)ls_email_address, (IPBValue)(object)ls_company_name, (IPBValue)(object)ls_responsible, (IPBValue)(object)l_name_ctr};
-        global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,initials,pref_title,telephone,work_phone, 
+        global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,initials,pref_title,telephone,work_phone, 
   mobile_no,fax_no,email_address,company_name,responsible_code,name_ctr 
     from sr_new_name 
    where name_id = ", @" "}, new IPBValue[] {(IPBValue)(object)ll_min}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ll_min}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
@@ -158,7 +158,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
             lst_rs_name.name_id.AssignFrom((PBDecimal)ll_min);
             lv_out = new IPBValue[] {(IPBValue)(object)ls_surname, (IPBValue)(object)ls_given_name, (IPBValue)(object)ls_title};
-            global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,pref_title 
+            global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,pref_title 
     from sr_new_name 
    where name_id = ", @" "}, new IPBValue[] {(IPBValue)(object)ll_min}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ll_min}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             ls_surname = (PBString)(object)lv_out[0];
@@ -204,18 +204,18 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
             sr_c8 = new DBCursor("__DBVARPrefix_c8", c__traveller.GetCurrentApplication().sqlsa);
             // Dynamic cursor: the text is prepared into sqlsa and the cursor opens that prepared
             // statement, on sqlca.
-            global::Sybase.PowerBuilder.DB.PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
-            if ((object)sr_c8 == null) {
+            global::Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+            if (sr_c8 == null) {
                 sr_c8 = new DBCursor("__DBVARPrefix_c8", c__traveller.GetCurrentApplication().sqlsa);
             }
-            global::Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sr_c8, new DBStatement("__DBVARPrefix_c8"), (IPBValue [])null);
+            global::Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sr_c8, new DBStatement("__DBVARPrefix_c8"), null);
             l_cnt = (PBLong)new PBInt(0);
             ll_cnt = (PBLong)new PBInt(0);
             // The fetch loop ends on the first non-zero SQLCode. That covers both end of rows
             // (100) and an error (-1), so an error part-way returns only the rows read so far.
             while ((bool)(l_cnt == (PBLong)new PBInt(0))) {
                 lv_out = new IPBValue[] {(IPBValue)(object)ls_name_type, (IPBValue)(object)l_request_id, (IPBValue)(object)ldt_req_dtm, (IPBValue)(object)ldt_req_tm, (IPBValue)(object)ldt_booked_dtm, (IPBValue)(object)ldt_booked_tm, (IPBValue)(object)ldt_status_dtm, (IPBValue)(object)ldt_status_tm, (IPBValue)(object)ls_finalised_ind, (IPBValue)(object)ls_intime_ind, (IPBValue)(object)ls_escalated_ind, (IPBValue)(object)l_addr_id, (IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code, (IPBValue)(object)ls_responsible, (IPBValue)(object)ls_status_code};
-                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c8, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_out);
+                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sr_c8, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_out);
                 ls_name_type = (PBString)(object)lv_out[0];
                 l_request_id = (PBLong)(object)lv_out[1];
                 ldt_req_dtm = (PBDateTime)(object)lv_out[2];
@@ -242,31 +242,31 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                 // All the parallel arrays share index ll_cnt, so element i of every array belongs
                 // to the same fetched request row.
                 ll_cnt += (PBLong)new PBInt(1);
-                ((PBArray)ls_name_type_arr)[((PBUnboundedArray)ls_name_type_arr).Extend((int)ll_cnt)] = (object)ls_name_type;
-                ((PBArray)l_req_id)[((PBUnboundedArray)l_req_id).Extend((int)ll_cnt)] = (object)l_request_id;
-                ((PBArray)ldt_req_date_arr)[((PBUnboundedArray)ldt_req_date_arr).Extend((int)ll_cnt)] = (object)ldt_req_dtm;
-                ((PBArray)ldt_req_time_arr)[((PBUnboundedArray)ldt_req_time_arr).Extend((int)ll_cnt)] = (object)ldt_req_tm;
-                ((PBArray)ldt_booked_date_arr)[((PBUnboundedArray)ldt_booked_date_arr).Extend((int)ll_cnt)] = (object)ldt_booked_dtm;
-                ((PBArray)ldt_booked_time_arr)[((PBUnboundedArray)ldt_booked_time_arr).Extend((int)ll_cnt)] = (object)ldt_booked_tm;
-                ((PBArray)ldt_status_date_arr)[((PBUnboundedArray)ldt_status_date_arr).Extend((int)ll_cnt)] = (object)ldt_status_dtm;
-                ((PBArray)ldt_status_time_arr)[((PBUnboundedArray)ldt_status_time_arr).Extend((int)ll_cnt)] = (object)ldt_status_tm;
-                ((PBArray)ls_finalised_arr)[((PBUnboundedArray)ls_finalised_arr).Extend((int)ll_cnt)] = (object)ls_finalised_ind;
-                ((PBArray)ls_intime_arr)[((PBUnboundedArray)ls_intime_arr).Extend((int)ll_cnt)] = (object)ls_intime_ind;
-                ((PBArray)ls_escalated_arr)[((PBUnboundedArray)ls_escalated_arr).Extend((int)ll_cnt)] = (object)ls_escalated_ind;
-                ((PBArray)ll_addr_id)[((PBUnboundedArray)ll_addr_id).Extend((int)ll_cnt)] = (object)l_addr_id;
-                ((PBArray)ls_service_arr)[((PBUnboundedArray)ls_service_arr).Extend((int)ll_cnt)] = (object)ls_service_code;
-                ((PBArray)ls_request_arr)[((PBUnboundedArray)ls_request_arr).Extend((int)ll_cnt)] = (object)ls_request_code;
-                ((PBArray)ls_function_arr)[((PBUnboundedArray)ls_function_arr).Extend((int)ll_cnt)] = (object)ls_function_code;
-                ((PBArray)ls_officer_code)[((PBUnboundedArray)ls_officer_code).Extend((int)ll_cnt)] = (object)ls_responsible;
-                ((PBArray)ls_status_arr)[((PBUnboundedArray)ls_status_arr).Extend((int)ll_cnt)] = (object)ls_status_code;
+                ((PBArray)ls_name_type_arr)[ls_name_type_arr.Extend((int)ll_cnt)] = ls_name_type;
+                ((PBArray)l_req_id)[l_req_id.Extend((int)ll_cnt)] = l_request_id;
+                ((PBArray)ldt_req_date_arr)[ldt_req_date_arr.Extend((int)ll_cnt)] = ldt_req_dtm;
+                ((PBArray)ldt_req_time_arr)[ldt_req_time_arr.Extend((int)ll_cnt)] = ldt_req_tm;
+                ((PBArray)ldt_booked_date_arr)[ldt_booked_date_arr.Extend((int)ll_cnt)] = ldt_booked_dtm;
+                ((PBArray)ldt_booked_time_arr)[ldt_booked_time_arr.Extend((int)ll_cnt)] = ldt_booked_tm;
+                ((PBArray)ldt_status_date_arr)[ldt_status_date_arr.Extend((int)ll_cnt)] = ldt_status_dtm;
+                ((PBArray)ldt_status_time_arr)[ldt_status_time_arr.Extend((int)ll_cnt)] = ldt_status_tm;
+                ((PBArray)ls_finalised_arr)[ls_finalised_arr.Extend((int)ll_cnt)] = ls_finalised_ind;
+                ((PBArray)ls_intime_arr)[ls_intime_arr.Extend((int)ll_cnt)] = ls_intime_ind;
+                ((PBArray)ls_escalated_arr)[ls_escalated_arr.Extend((int)ll_cnt)] = ls_escalated_ind;
+                ((PBArray)ll_addr_id)[ll_addr_id.Extend((int)ll_cnt)] = l_addr_id;
+                ((PBArray)ls_service_arr)[ls_service_arr.Extend((int)ll_cnt)] = ls_service_code;
+                ((PBArray)ls_request_arr)[ls_request_arr.Extend((int)ll_cnt)] = ls_request_code;
+                ((PBArray)ls_function_arr)[ls_function_arr.Extend((int)ll_cnt)] = ls_function_code;
+                ((PBArray)ls_officer_code)[ls_officer_code.Extend((int)ll_cnt)] = ls_responsible;
+                ((PBArray)ls_status_arr)[ls_status_arr.Extend((int)ll_cnt)] = ls_status_code;
             }
             // The cursor is closed before the per-request lookups run, because those lookups issue
             // their own statements on sqlca.
-            global::Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c8);
+            global::Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sr_c8);
             ll_cnt = (PBLong)new PBInt(0);
             // Second pass over the buffered rows. request_dets grows to the same index as the
             // fetch arrays, keeping request order newest first.
-            ll_max = global::Sybase.PowerBuilder.PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_name_type_arr);
+            ll_max = global::Sybase.PowerBuilder.PBSystemFunctions.UpperBound((PBAny)ls_name_type_arr);
             while ((bool)(ll_cnt < ll_max)) {
                 ll_cnt += (PBLong)new PBInt(1);
                 ls_name_type = (PBString)(object)((PBArray)ls_name_type_arr)[ll_cnt];
@@ -359,7 +359,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                 // name.
                 if ((bool)!(global::Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)ls_status_code) | ls_status_code == new PBString(""))) {
                     lv_out = new IPBValue[] {(IPBValue)(object)ls_status_name};
-                    global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select status_name 
+                    global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select status_name 
     from sr_status_types
    where status_code = ", @" "}, new IPBValue[] {(IPBValue)(object)ls_status_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_status_code}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_status_name = (PBString)(object)lv_out[0];
@@ -378,14 +378,14 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
             // addresses. It is reset to 0 before each list.
             l_cnt_note = (PBLong)new PBInt(0);
             // Only active custom fields for class 'N' are listed, in their configured order.
-            sr_c1 = new DBCursor("__DBVARPrefix_c1", new string[] {@"select udf_no,udf_name,udf_type,order_no from sr_gen_udf where class_code = 'N' and active_ind = 'Y' order by order_no asc "}, (IPBValue [])null, c__traveller.GetCurrentApplication().sqlca);
-            if ((object)sr_c1 == null) {
-                sr_c1 = new DBCursor("__DBVARPrefix_c1", new string[] {@"select udf_no,udf_name,udf_type,order_no from sr_gen_udf where class_code = 'N' and active_ind = 'Y' order by order_no asc "}, (IPBValue [])null, c__traveller.GetCurrentApplication().sqlca);
+            sr_c1 = new DBCursor("__DBVARPrefix_c1", new string[] {@"select udf_no,udf_name,udf_type,order_no from sr_gen_udf where class_code = 'N' and active_ind = 'Y' order by order_no asc "}, null, c__traveller.GetCurrentApplication().sqlca);
+            if (sr_c1 == null) {
+                sr_c1 = new DBCursor("__DBVARPrefix_c1", new string[] {@"select udf_no,udf_name,udf_type,order_no from sr_gen_udf where class_code = 'N' and active_ind = 'Y' order by order_no asc "}, null, c__traveller.GetCurrentApplication().sqlca);
             }
-            global::Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sr_c1);
+            global::Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sr_c1);
             do {
                 lv_out = new IPBValue[] {(IPBValue)(object)l_udf_no, (IPBValue)(object)ls_udf_name, (IPBValue)(object)ls_udf_type, (IPBValue)(object)l_udf_order};
-                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long}, lv_out);
+                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sr_c1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long}, lv_out);
                 l_udf_no = (PBLong)(object)lv_out[0];
                 ls_udf_name = (PBString)(object)lv_out[1];
                 ls_udf_type = (PBString)(object)lv_out[2];
@@ -402,7 +402,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                     lv_out = new IPBValue[] {(IPBValue)(object)ls_udf_data};
                     // The value lookup runs on sqlca1. That leaves sqlca's SQLCode from the field
                     // fetch intact for the loop condition below.
-                    global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select data_value 
+                    global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select data_value 
     from sr_data_udf
    where key_id = ", @"
     and class_code = 'N'
@@ -417,7 +417,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                     ((c__udf_details)(object)((PBArray)lst_rs_name.udf_dets)[lst_rs_name.udf_dets.Extend((int)l_cnt_note)]).udf_data = ls_udf_data;
                 }
             } while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
-            global::Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c1);
+            global::Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sr_c1);
             lst_rs_name.udf_cnt = l_cnt_note;
             l_cnt_note = (PBLong)new PBInt(0);
             // Note cursor on sqlca1. Its loop tests sqlca1's SQLCode, which the officer and text
@@ -425,15 +425,15 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
             sr_c3 = new DBCursor("__DBVARPrefix_c3", new string[] {@"select link_id,set_time,responsible_code,active_ind,from_time,to_time 
     from sr_name_spec
    where name_id = ", @" "}, new IPBValue[] {(IPBValue)(object)a_name_id}, sqlca1);
-            if ((object)sr_c3 == null) {
+            if (sr_c3 == null) {
                 sr_c3 = new DBCursor("__DBVARPrefix_c3", new string[] {@"select link_id,set_time,responsible_code,active_ind,from_time,to_time 
     from sr_name_spec
    where name_id = ", @" "}, new IPBValue[] {(IPBValue)(object)a_name_id}, sqlca1);
             }
-            global::Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sr_c3);
+            global::Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sr_c3);
             do {
                 lv_out = new IPBValue[] {(IPBValue)(object)l_note_id, (IPBValue)(object)ldt_set_dtm, (IPBValue)(object)ls_set_by, (IPBValue)(object)ls_active_ind, (IPBValue)(object)ldt_from_date, (IPBValue)(object)ldt_to_date};
-                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime}, lv_out);
+                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sr_c3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime}, lv_out);
                 l_note_id = (PBLong)(object)lv_out[0];
                 ldt_set_dtm = (PBDateTime)(object)lv_out[1];
                 ls_set_by = (PBString)(object)lv_out[2];
@@ -459,19 +459,19 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                     }
                 }
             } while ((bool)(sqlca1.SQLCode == (PBLong)new PBInt(0)));
-            global::Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c3);
+            global::Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sr_c3);
             lst_rs_name.notes_cnt = l_cnt_note;
             l_cnt_note = (PBLong)new PBInt(0);
             // Linked-address cursor on sqlca1. The per-address queries inside all use sqlca, so
             // they cannot end this loop early.
             sr_c2 = new DBCursor("__DBVARPrefix_c2", new string[] {@"select address_id from sr_name_addrs where name_id = ", @" "}, new IPBValue[] {(IPBValue)(object)a_name_id}, sqlca1);
-            if ((object)sr_c2 == null) {
+            if (sr_c2 == null) {
                 sr_c2 = new DBCursor("__DBVARPrefix_c2", new string[] {@"select address_id from sr_name_addrs where name_id = ", @" "}, new IPBValue[] {(IPBValue)(object)a_name_id}, sqlca1);
             }
-            global::Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sr_c2);
+            global::Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sr_c2);
             do {
                 lv_out = new IPBValue[] {(IPBValue)(object)l_name_addr_id};
-                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lv_out);
+                global::Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sr_c2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lv_out);
                 l_name_addr_id = (PBLong)(object)lv_out[0];
                 if ((bool)(sqlca1.SQLCode == (PBLong)new PBInt(0))) {
                     ls_name = new PBString("");
@@ -503,7 +503,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                         ls_road_resp_code = new PBString("");
                         ls_group_code = new PBString("");
                         lv_out = new IPBValue[] {(IPBValue)(object)ls_house_no, (IPBValue)(object)ls_house_suffix, (IPBValue)(object)ls_street_name, (IPBValue)(object)ls_type_name, (IPBValue)(object)ls_locality_name, (IPBValue)(object)ls_post_code, (IPBValue)(object)ls_property_no};
-                        global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,property_no 
+                        global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,property_no 
     from sr_new_address
    where address_id = ", @" "}, new IPBValue[] {(IPBValue)(object)l_name_addr_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)l_name_addr_id}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                         ls_house_no = (PBString)(object)lv_out[0];
@@ -542,17 +542,17 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                         ((c__address_details)(object)((PBArray)lst_rs_name.address_dets)[lst_rs_name.address_dets.Extend((int)l_cnt_note)]).property_no = ls_property_no;
                         lv_out = new IPBValue[] {(IPBValue)(object)ls_street_code};
                         // Street, type and locality codes are matched on the names ignoring case.
-                        global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select street_code 
+                        global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select street_code 
     from sr_unique_street
    where upper (street_name)= upper (", @")"}, new IPBValue[] {(IPBValue)(object)ls_street_name}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_street_name}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                         ls_street_code = (PBString)(object)lv_out[0];
                         lv_out = new IPBValue[] {(IPBValue)(object)ls_type_code};
-                        global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select type_code 
+                        global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select type_code 
     from sr_street_type
    where upper (type_name)= upper (", @")"}, new IPBValue[] {(IPBValue)(object)ls_type_name}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_type_name}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                         ls_type_code = (PBString)(object)lv_out[0];
                         lv_out = new IPBValue[] {(IPBValue)(object)ls_locality_code, (IPBValue)(object)ls_locality_post_code};
-                        global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select locality_code,postcode 
+                        global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select locality_code,postcode 
     from sr_locality
    where upper (locality_name)= upper (", @")"}, new IPBValue[] {(IPBValue)(object)ls_locality_name}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_locality_name}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                         ls_locality_code = (PBString)(object)lv_out[0];
@@ -572,7 +572,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                             ll_house_no = global::Sybase.PowerBuilder.PBSystemFunctions.Long((PBAny)ls_house_no);
                             if ((bool)(ll_house_no == (PBLong)new PBInt(0))) {
                                 lv_out = new IPBValue[] {(IPBValue)(object)ls_road_type_code, (IPBValue)(object)ls_road_resp_code, (IPBValue)(object)ls_group_code};
-                                global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select road_type_code,road_resp_code,group_code 
+                                global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select road_type_code,road_resp_code,group_code 
     from sr_street_detail
    where street_code = ", @"
     and type_code = ", @"
@@ -590,7 +590,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                                 // A numeric house number matches a detail row whose odd or even
                                 // range contains it. For example 12 matches a row with even range
                                 // 2 to 40, and also any row whose odd range spans 12.
-                                global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select road_type_code,road_resp_code,group_code 
+                                global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select road_type_code,road_resp_code,group_code 
     from sr_street_detail
    where street_code = ", @"
     and type_code = ", @"
@@ -627,29 +627,29 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                         // Distinct address types recorded on requests for this address are
                         // gathered first, then joined into one text.
                         sr_c5 = new DBCursor("__DBVARPrefix_c5", new string[] {@"select distinct (address_type)from sr_req_addrs where address_id = ", @" "}, new IPBValue[] {(IPBValue)(object)l_name_addr_id}, c__traveller.GetCurrentApplication().sqlca);
-                        if ((object)sr_c5 == null) {
+                        if (sr_c5 == null) {
                             sr_c5 = new DBCursor("__DBVARPrefix_c5", new string[] {@"select distinct (address_type)from sr_req_addrs where address_id = ", @" "}, new IPBValue[] {(IPBValue)(object)l_name_addr_id}, c__traveller.GetCurrentApplication().sqlca);
                         }
-                        global::Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sr_c5);
+                        global::Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sr_c5);
                         do {
                             lv_out = new IPBValue[] {(IPBValue)(object)ls_addr_type};
-                            global::Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c5, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lv_out);
+                            global::Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sr_c5, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lv_out);
                             ls_addr_type = (PBString)(object)lv_out[0];
                             // ls_addr_types is recreated for each address above, so types from a
                             // previous address never carry over.
                             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
                                 l_cnt_addr++;
-                                ((PBArray)ls_addr_types)[((PBUnboundedArray)ls_addr_types).Extend((int)l_cnt_addr)] = (object)ls_addr_type;
+                                ((PBArray)ls_addr_types)[ls_addr_types.Extend((int)l_cnt_addr)] = ls_addr_type;
                             }
                         } while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
-                        global::Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c5);
+                        global::Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sr_c5);
                         l_cnt_addr = (PBLong)new PBInt(0);
                         // address_type is set only when at least one type exists. Otherwise it is
                         // left unset.
-                        if ((bool)(global::Sybase.PowerBuilder.PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_addr_types) > (PBLong)new PBInt(0))) {
+                        if ((bool)(global::Sybase.PowerBuilder.PBSystemFunctions.UpperBound((PBAny)ls_addr_types) > (PBLong)new PBInt(0))) {
                             ls_addr_type_txt = new PBString("");
                             l_cnt_addr = (PBLong)new PBInt(1);
-                            while ((bool)(l_cnt_addr <= global::Sybase.PowerBuilder.PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_addr_types))) {
+                            while ((bool)(l_cnt_addr <= global::Sybase.PowerBuilder.PBSystemFunctions.UpperBound((PBAny)ls_addr_types))) {
                                 ls_addr_type = (PBString)(object)((PBArray)ls_addr_types)[l_cnt_addr];
                                 if ((bool)(l_cnt_addr == (PBLong)new PBInt(1))) {
                                     // Types are joined with ", ", e.g. two types give "Home,
@@ -666,9 +666,9 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
                     }
                 }
             } while ((bool)(sqlca1.SQLCode == (PBLong)new PBInt(0)));
-            global::Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)sr_c2);
+            global::Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sr_c2);
             lv_out = new IPBValue[] {(IPBValue)(object)ll_cust_reforward_cnt};
-            global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select count (request_id) 
+            global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select count (request_id) 
     from sr_escalate_log
    where request_id = ", @"
     and action_id = ", @"
@@ -680,20 +680,20 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
             // pb_audit keys are text, so the id is converted to a string for the comparison.
             ls_name_id = global::Sybase.PowerBuilder.PBSystemFunctions.String((PBAny)a_name_id);
             lv_out = new IPBValue[] {(IPBValue)(object)ll_count};
-            global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select count (record_key) 
+            global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select count (record_key) 
     from pb_audit
    where upper (entity)= 'NAME'
     and record_key = ", @" "}, new IPBValue[] {(IPBValue)(object)ls_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_name_id}, lv_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
             ll_count = (PBLong)(object)lv_out[0];
             lst_rs_name.audit_cnt = ll_count;
             lv_out = new IPBValue[] {(IPBValue)(object)ll_cnt_tenant};
-            global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select count (key_id) 
+            global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select count (key_id) 
     from sr_event_det
    where key_id = ", @"
     and key_class = 'N' "}, new IPBValue[] {(IPBValue)(object)a_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_name_id}, lv_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
             ll_cnt_tenant = (PBLong)(object)lv_out[0];
             lv_out = new IPBValue[] {(IPBValue)(object)ll_cnt_rte};
-            global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select count (*) 
+            global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select count (*) 
     from sr_request_look
    where record_key = ", @"
     and entity = 'NAME' "}, new IPBValue[] {(IPBValue)(object)a_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_name_id}, lv_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
@@ -705,7 +705,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
             lv_out = new IPBValue[] {(IPBValue)(object)l_cnt_req};
             // request_cnt counts every request linked to the name, regardless of the a_req_max
             // limit applied to request_dets.
-            global::Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select count (request_id) 
+            global::Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select count (request_id) 
     from sr_req_names
    where name_id = ", @" "}, new IPBValue[] {(IPBValue)(object)a_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_name_id}, lv_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
             l_cnt_req = (PBLong)(object)lv_out[0];
@@ -716,7 +716,7 @@ public  class c__f_rs_show_name_sum: PBFunction_Object {
             // fields keep their defaults.
             lst_rs_name.name_id.AssignFrom(new PBDecimal(0));
         }
-        global::Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca1);
+        global::Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca1);
         return lst_rs_name;
     }
     public c__f_rs_show_name_sum() {

@@ -103,7 +103,7 @@ public class c__f_rs_web_service : PBFunction_Object
 		try
 		{
 
-			ole_obj = (PBOleObject)(object)((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).CreateInstance(typeof(PBOleObject));
+			ole_obj = (PBOleObject)((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).CreateInstance(typeof(PBOleObject));
 			// The ProgID string comes from the INI, so changing it switches the HTTP component
 			// without code changes.
 			il_post_result = (PBLong)ole_obj.connectToNewObject(ls_xmlobject);
@@ -132,7 +132,7 @@ public class c__f_rs_web_service : PBFunction_Object
 				// shows a pop-up, whatever the debug setting.
 				if ((bool)(il_status >= (PBLong)new PBInt(300)))
 				{
-					Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("GET Request Failed"), new PBString(" <tns:errorResult Error>") + new PBString("Status Code: ") + PBSystemFunctions.String((PBAny)(PBLong)il_status) + new PBString("\r\n") + new PBString("Response: ") + ls_response, new PBIconValue(PBIcon.Exclamation));
+					Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("GET Request Failed"), new PBString(" <tns:errorResult Error>") + new PBString("Status Code: ") + PBSystemFunctions.String((PBAny)il_status) + new PBString("\r\n") + new PBString("Response: ") + ls_response, new PBIconValue(PBIcon.Exclamation));
 					// The "errorResult " prefix lets callers, and the log check below, tell a
 					// failed call from a normal response by text alone.
 					ls_response = new PBString("errorResult ") + ls_response;
@@ -198,7 +198,7 @@ public class c__f_rs_web_service : PBFunction_Object
 					if ((bool)(il_status >= (PBLong)new PBInt(300)))
 					{
 						// Unlike GET, the response pop-up below appears only on success.
-						Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("POST Request Failed"), new PBString("<tns:errorResult Error>") + new PBString("Status Code: ") + PBSystemFunctions.String((PBAny)(PBLong)il_status) + new PBString("\r\n") + new PBString("Response: ") + ls_response);
+						Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("POST Request Failed"), new PBString("<tns:errorResult Error>") + new PBString("Status Code: ") + PBSystemFunctions.String((PBAny)il_status) + new PBString("\r\n") + new PBString("Response: ") + ls_response);
 						ls_response = new PBString("errorResult ") + ls_response;
 					}
 					else
@@ -233,7 +233,7 @@ public class c__f_rs_web_service : PBFunction_Object
 						ls_response = (PBString)((PBExtObject)ole_obj)[new PBString("responsetext"), PBBoolean.True];
 						if ((bool)(il_status >= (PBLong)new PBInt(300)))
 						{
-							Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("PUT Request Failed"), new PBString("<tns:errorResult Error>") + new PBString("Status Code: ") + PBSystemFunctions.String((PBAny)(PBLong)il_status) + new PBString("\r\n") + new PBString("Response: ") + ls_response);
+							Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("PUT Request Failed"), new PBString("<tns:errorResult Error>") + new PBString("Status Code: ") + PBSystemFunctions.String((PBAny)il_status) + new PBString("\r\n") + new PBString("Response: ") + ls_response);
 							ls_response = new PBString("errorResult ") + ls_response;
 						}
 						else

@@ -54,7 +54,7 @@ public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
 
         // The work is done on a clone so that changes here, such as the null-to-empty fix for
         // a_web_service, never reach the caller's structure.
-        lstr_xsas250_params = ((c__st_rs_web_service)Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_params));
+        lstr_xsas250_params = Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_params);
         ls_mode = lstr_xsas250_params.a_mode;
         ls_url = lstr_xsas250_params.a_url;
         ls_arguments = lstr_xsas250_params.a_arguments;
@@ -720,11 +720,11 @@ public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
             // assigned, so the "Upto:" part stays empty.
             if (ls_response == new Sybase.PowerBuilder.PBString(""))
             {
-                ls_response = new Sybase.PowerBuilder.PBString("<tns:errorResult Error Connecting to Web Service>: ") + ((Sybase.PowerBuilder.PBThrowable)x250sas_err).GetMessage() + new Sybase.PowerBuilder.PBString("\r\nLine:") + Sybase.PowerBuilder.PBSystemFunctions.String(x250sas_err.Line) + new Sybase.PowerBuilder.PBString("\rUpto:") + ls_upto;
+                ls_response = new Sybase.PowerBuilder.PBString("<tns:errorResult Error Connecting to Web Service>: ") + x250sas_err.GetMessage() + new Sybase.PowerBuilder.PBString("\r\nLine:") + Sybase.PowerBuilder.PBSystemFunctions.String(x250sas_err.Line) + new Sybase.PowerBuilder.PBString("\rUpto:") + ls_upto;
             }
             else
             {
-                ls_response += new Sybase.PowerBuilder.PBString("\r\n<tns:errorResult Error Connecting to Web Service>: ") + ((Sybase.PowerBuilder.PBThrowable)x250sas_err).GetMessage() + new Sybase.PowerBuilder.PBString("\r\nLine:") + Sybase.PowerBuilder.PBSystemFunctions.String(x250sas_err.Line) + new Sybase.PowerBuilder.PBString("\rUpto:") + ls_upto;
+                ls_response += new Sybase.PowerBuilder.PBString("\r\n<tns:errorResult Error Connecting to Web Service>: ") + x250sas_err.GetMessage() + new Sybase.PowerBuilder.PBString("\r\nLine:") + Sybase.PowerBuilder.PBSystemFunctions.String(x250sas_err.Line) + new Sybase.PowerBuilder.PBString("\rUpto:") + ls_upto;
             }
         }
 

@@ -98,7 +98,7 @@ public class c__f_rs_write_notify_entry : PBFunction_Object
 		
 		ldt_time = PBSystemFunctions.DateTime(ld_today, lt_now).Clone();
 		
-		((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new PBBoolean(false); 
+		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false); 
 		
 		string[] ls_insert_sql = new string[]{"insert INTO sr_escalate_log    (request_id,   action_id,   escalate_date,   escalate_time,   responsible_code,   officer_type,   log_type,   comments,   auto_ind,   sender_code,   sent_to,   sent_from)   VALUES ("
 ,",   "
@@ -127,17 +127,17 @@ public class c__f_rs_write_notify_entry : PBFunction_Object
 ,ls_sent_from};
 		
 		DBStatement insert = new DBStatement(ls_insert_sql, lv_insert_args);
-		PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, insert, lv_insert_args, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+		PBSQL.Insert(PBSession.CurrentSession.rtthis, insert, lv_insert_args, c__traveller.GetCurrentApplication().sqlca);
 		
 		// SQLCode is read straight after the insert; a nonzero code takes the rollback branch and
 		// writes no event entry.
-		ll_rc = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode;
+		ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		
 		if(ll_rc == (PBLong)(new PBInt(0)))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
-			((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new PBBoolean(true);
+			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 			
 			ls_system = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("SYSTEMTYPE"), new PBString("S"));
 			IPBValue[] lv_select_values = new IPBValue[]{ls_entity
@@ -153,9 +153,9 @@ public class c__f_rs_write_notify_entry : PBFunction_Object
 ,new DBOutputVarInfo(false)
 ,new DBOutputVarInfo(false)});
 			
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, select, lv_select_args, lv_select_values, new PBDataType[]{PBDataType.String
+			PBSQL.Select(PBSession.CurrentSession.rtthis, select, lv_select_args, lv_select_values, new PBDataType[]{PBDataType.String
 ,PBDataType.String
-,PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_entity = (PBString)lv_select_values[0];
 			ls_actn = (PBString)lv_select_values[1];
 			ls_site_officer = (PBString)lv_select_values[2];
@@ -221,7 +221,7 @@ public class c__f_rs_write_notify_entry : PBFunction_Object
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 	}
 

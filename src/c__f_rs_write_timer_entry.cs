@@ -28,7 +28,7 @@ public class c__f_rs_write_timer_entry : PBFunction_Object
 	{
 		PBLong ll_rc = PBLong.DefaultValue;
 		
-		((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new PBBoolean(false); 
+		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false); 
 
 		string[] ls_insert_sql = new string[]{"insert INTO sr_timer_tasks    (timer_date,   timer_time,   request_id,   action_id,   process_type,   course_code)   VALUES ("
 ,",   "
@@ -45,19 +45,19 @@ public class c__f_rs_write_timer_entry : PBFunction_Object
 ,a_course_code};
 		
 		DBStatement insert = new DBStatement(ls_insert_sql, lv_insert_args);
-		PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, insert, lv_insert_args, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+		PBSQL.Insert(PBSession.CurrentSession.rtthis, insert, lv_insert_args, c__traveller.GetCurrentApplication().sqlca);
 		
 		// This insert code is kept when the insert fails; otherwise the commit's code below
 		// replaces it.
-		ll_rc = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode;
+		ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		
 		// The commit runs even when the insert fails.
-		PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+		PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		
 		if ((bool)(ll_rc == new PBLong(0)))
-			ll_rc = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode;
+			ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		
-		((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new PBBoolean(true);
+		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		
 		return ll_rc;
 	}

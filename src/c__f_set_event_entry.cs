@@ -23,7 +23,7 @@ public class c__f_set_event_entry : Sybase.PowerBuilder.PBFunction_Object
 	    PBTime l_t1; 
 	    PBDateTime l_ldt1; 
 	    c__st_event_ret l_st_ret = (c__st_event_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_event_ret)); 
-	    l_st_ret = (c__st_event_ret)PBSystemFunctions.PBClone(a_param); 
+	    l_st_ret = PBSystemFunctions.PBClone(a_param); 
 	    l_ki = (PBLong)l_st_ret.s_key_id; 
 	    l_event_class = l_st_ret.s_class; 
 	    l_event_type = l_st_ret.s_type; 

@@ -19,9 +19,9 @@ public class c__f_set_othr_no : Sybase.PowerBuilder.PBFunction_Object
 		PBLong l_ret_code, l_tmp = PBLong.DefaultValue, l_tmpx; 
 	    {
 	        IPBValue[] l_outvals = new IPBValue[] {l_tmp};
-	        Sybase.PowerBuilder.DB.DBStatement dbstmt_1 = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select next_other_id     from sr_parameters "}, (IPBValue[]) null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
+	        Sybase.PowerBuilder.DB.DBStatement dbstmt_1 = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select next_other_id     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
 	        // The select has no where clause and assumes sr_parameters holds one row.
-	        Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, dbstmt_1, (IPBValue[]) null, l_outvals,new PBDataType[] {PBDataType.Long},  c__traveller.GetCurrentApplication().sqlca);
+	        Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, dbstmt_1, null, l_outvals,new PBDataType[] {PBDataType.Long},  c__traveller.GetCurrentApplication().sqlca);
 	        l_tmp = (PBLong)l_outvals[0];
 	    }
 	    l_ret_code = c__traveller.GetCurrentApplication().sqlca.SQLCode; 

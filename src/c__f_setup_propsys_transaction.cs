@@ -52,7 +52,7 @@ public class c__f_setup_propsys_transaction : PBFunction_Object
 		
 		DBStatement select = new DBStatement(new DBStatement(ls_select_sql, null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
 		
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, select, null, lv_select_values, new PBDataType[]{PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, select, null, lv_select_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_sys_property = (PBString)lv_select_values[0];
 		
 		// The value is trimmed so that padded codes such as "A " still match.
@@ -160,7 +160,7 @@ public class c__f_setup_propsys_transaction : PBFunction_Object
 		((IPBSession)PBSession.CurrentSession).DestroyObject(lvl_cst_encryptor);
 		
 		// Connecting uses the application's FreeDBLibraries setting.
-		PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, ltran_pathway, (bool)(((c__traveller)c__traveller.GetCurrentApplication()).FreeDBLibraries));
+		PBSQL.Start(PBSession.CurrentSession.rtthis, ltran_pathway, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		
 		ll_sqlcode = ltran_pathway.SQLCode;
 		return (PBInt)ll_sqlcode;

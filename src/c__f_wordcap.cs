@@ -29,7 +29,7 @@ public class c__f_wordcap : PBFunction_Object
 		// Mid there yields an empty string.
 		do
 		{
-			ll_pos2 = (PBInt)(ll_pos2 + new PBInt(1));
+			ll_pos2 = (ll_pos2 + new PBInt(1));
 			ls_char = PBSystemFunctions.Mid(ls_string, (PBLong)ll_pos2, (PBLong)new PBInt(1));
 			// Only a plain space separates words. Tabs and other punctuation do not start a new
 			// word.

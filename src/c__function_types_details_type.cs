@@ -393,7 +393,7 @@ public class c__function_types_list : PBStructure
         c__function_types_list clone = (c__function_types_list)base.Clone();
         // The cast through PBArray is needed because Clone returns the base array type, while the
         // field is declared as PBUnboundedArray.
-        clone.function_types_det = (PBUnboundedArray)((PBArray)this.function_types_det).Clone();
+        clone.function_types_det = (PBUnboundedArray)(this.function_types_det).Clone();
         clone.ws_status = this.ws_status;
         clone.ws_message = this.ws_message;
         return clone;
@@ -428,9 +428,9 @@ public class c__function_types_list : PBStructure
     public override PBUnboundedAnyArray ToUnboundedAnyArray()
     {
         PBUnboundedAnyArray result = new PBUnboundedAnyArray();
-        result.Add(new PBAny((PBArray)this.function_types_det));
-        result.Add(new PBAny((PBLong)this.ws_status));
-        result.Add(new PBAny((PBString)this.ws_message));
+        result.Add(new PBAny(this.function_types_det));
+        result.Add(new PBAny(this.ws_status));
+        result.Add(new PBAny(this.ws_message));
         return result;
     }
 

@@ -12,7 +12,7 @@ public class c__generic_udf_list : PBStructure
 		retval.ws_status = this.ws_status;
 		retval.ws_message = this.ws_message;
 		retval.request_id = this.request_id;
-		retval.udf_dets = (PBUnboundedArray)((PBArray)this.udf_dets).Clone();
+		retval.udf_dets = (PBUnboundedArray)(this.udf_dets).Clone();
 		return retval;
 	}
 	public static explicit operator c__generic_udf_list(PBAny v)

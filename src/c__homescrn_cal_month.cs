@@ -25,19 +25,19 @@ public class c__homescrn_cal_month : PBStructure
         c__homescrn_cal_month varCloned = (c__homescrn_cal_month)(base.Clone());
         varCloned.ws_message = this.ws_message;
         varCloned.ws_status = this.ws_status;
-        varCloned.month_01 = (PBUnboundedArray)(((PBArray)this.month_01).Clone());
-        varCloned.month_02 = (PBUnboundedArray)(((PBArray)this.month_02).Clone());
-        varCloned.month_03 = (PBUnboundedArray)(((PBArray)this.month_03).Clone());
-        varCloned.month_04 = (PBUnboundedArray)(((PBArray)this.month_04).Clone());
-        varCloned.month_05 = (PBUnboundedArray)(((PBArray)this.month_05).Clone());
-        varCloned.month_06 = (PBUnboundedArray)(((PBArray)this.month_06).Clone());
-        varCloned.month_07 = (PBUnboundedArray)(((PBArray)this.month_07).Clone());
-        varCloned.month_08 = (PBUnboundedArray)(((PBArray)this.month_08).Clone());
-        varCloned.month_09 = (PBUnboundedArray)(((PBArray)this.month_09).Clone());
-        varCloned.month_10 = (PBUnboundedArray)(((PBArray)this.month_10).Clone());
-        varCloned.month_11 = (PBUnboundedArray)(((PBArray)this.month_11).Clone());
-        varCloned.month_12 = (PBUnboundedArray)(((PBArray)this.month_12).Clone());
-        varCloned.year_total = (PBUnboundedArray)(((PBArray)this.year_total).Clone());
+        varCloned.month_01 = (PBUnboundedArray)(this.month_01.Clone());
+        varCloned.month_02 = (PBUnboundedArray)(this.month_02.Clone());
+        varCloned.month_03 = (PBUnboundedArray)(this.month_03.Clone());
+        varCloned.month_04 = (PBUnboundedArray)(this.month_04.Clone());
+        varCloned.month_05 = (PBUnboundedArray)(this.month_05.Clone());
+        varCloned.month_06 = (PBUnboundedArray)(this.month_06.Clone());
+        varCloned.month_07 = (PBUnboundedArray)(this.month_07.Clone());
+        varCloned.month_08 = (PBUnboundedArray)(this.month_08.Clone());
+        varCloned.month_09 = (PBUnboundedArray)(this.month_09.Clone());
+        varCloned.month_10 = (PBUnboundedArray)(this.month_10.Clone());
+        varCloned.month_11 = (PBUnboundedArray)(this.month_11.Clone());
+        varCloned.month_12 = (PBUnboundedArray)(this.month_12.Clone());
+        varCloned.year_total = (PBUnboundedArray)(this.year_total.Clone());
         return varCloned;
     }
 

@@ -24,8 +24,8 @@ public class c__homescrn_graph : PBStructure
         c__homescrn_graph varCloned = (c__homescrn_graph)(base.Clone());
         varCloned.ws_message = this.ws_message;
         varCloned.ws_status = this.ws_status;
-        varCloned.tot_dayofmonth = (PBBoundedArray)(((PBArray)this.tot_dayofmonth).Clone());
-        varCloned.tot_hrofday = (PBBoundedArray)(((PBArray)this.tot_hrofday).Clone());
+        varCloned.tot_dayofmonth = (PBBoundedArray)(this.tot_dayofmonth.Clone());
+        varCloned.tot_hrofday = (PBBoundedArray)(this.tot_hrofday.Clone());
         varCloned.graph_title = this.graph_title;
         varCloned.date_used = this.date_used;
         varCloned.over_my = this.over_my;

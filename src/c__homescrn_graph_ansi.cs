@@ -48,7 +48,7 @@ public struct c__homescrn_graph_ansi
 		ls_new.ws_status = (int) other.ws_status;
 		// The managed array takes its length from the source array, but the loop below always
 		// writes 31 slots, so a source shorter than 31 fails on the copy.
-		ls_new.tot_dayofmonth = new c__hsg_totals_ansi[((PBArray)other.tot_dayofmonth).GetArray().LongLength];
+		ls_new.tot_dayofmonth = new c__hsg_totals_ansi[other.tot_dayofmonth.GetArray().LongLength];
 		for (li_idx = 0; li_idx < 31; li_idx += 1)
 		{
 			// Runtime index li_idx + 1 maps to managed index li_idx: day 1 lands in element 0 and
@@ -56,7 +56,7 @@ public struct c__homescrn_graph_ansi
 			ls_new.tot_dayofmonth[li_idx] = (c__hsg_totals_ansi) (c__hsg_totals) ((PBArray)other.tot_dayofmonth)[li_idx + 1];
 		}
 		// Same sizing rule as the day array; the loop below always writes 24 slots.
-		ls_new.tot_hrofday = new c__hsg_totals_ansi[((PBArray)other.tot_hrofday).GetArray().LongLength];
+		ls_new.tot_hrofday = new c__hsg_totals_ansi[other.tot_hrofday.GetArray().LongLength];
 		for (li_idx = 0; li_idx < 24; li_idx += 1)
 		{
 			ls_new.tot_hrofday[li_idx] = (c__hsg_totals_ansi) (c__hsg_totals) ((PBArray)other.tot_hrofday)[li_idx + 1];

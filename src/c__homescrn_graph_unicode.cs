@@ -46,14 +46,14 @@ public struct c__homescrn_graph_unicode
 		ls_new.ws_status = (int) other.ws_status;
 		// Length comes from the source array, but the loop writes a fixed 31 elements, so the
 		// source must hold at least 31.
-		ls_new.tot_dayofmonth = new c__hsg_totals_unicode[((PBArray)other.tot_dayofmonth).GetArray().LongLength];
+		ls_new.tot_dayofmonth = new c__hsg_totals_unicode[other.tot_dayofmonth.GetArray().LongLength];
 		for (li_idx = 0; li_idx < 31; li_idx += 1)
 		{
 			// Runtime element li_idx + 1 goes to managed element li_idx, so day 1 is element 0.
 			ls_new.tot_dayofmonth[li_idx] = (c__hsg_totals_unicode) (c__hsg_totals) ((PBArray)other.tot_dayofmonth)[li_idx + 1];
 		}
 		// Sized from the source like the day array; the following loop always writes 24 elements.
-		ls_new.tot_hrofday = new c__hsg_totals_unicode[((PBArray)other.tot_hrofday).GetArray().LongLength];
+		ls_new.tot_hrofday = new c__hsg_totals_unicode[other.tot_hrofday.GetArray().LongLength];
 		for (li_idx = 0; li_idx < 24; li_idx += 1)
 		{
 			ls_new.tot_hrofday[li_idx] = (c__hsg_totals_unicode) (c__hsg_totals) ((PBArray)other.tot_hrofday)[li_idx + 1];

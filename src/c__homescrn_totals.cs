@@ -135,31 +135,31 @@ public class c__homescrn_totals : PBStructure
 
 		pbunboundedanyarray = new PBUnboundedAnyArray();
 
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(ws_status));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(ws_message));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(unfin_act_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(overdue_act_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(esc_act_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(due_today_act_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(due_1_5_act_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(due_6_plus_act_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(fin_act_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(created_act_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(amend_act_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(overall_act_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(unfin_req_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(overdue_req_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(due_today_req_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(due_1_5_req_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(due_6_plus_req_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(fin_req_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(created_req_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(amend_req_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(overall_req_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(all_unalloc_req_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(my_unalloc_req_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(esc_req_tot));
-		((PBUnboundedArray)pbunboundedanyarray).Add(new PBAny(my_req_created));
+		pbunboundedanyarray.Add(new PBAny(ws_status));
+		pbunboundedanyarray.Add(new PBAny(ws_message));
+		pbunboundedanyarray.Add(new PBAny(unfin_act_tot));
+		pbunboundedanyarray.Add(new PBAny(overdue_act_tot));
+		pbunboundedanyarray.Add(new PBAny(esc_act_tot));
+		pbunboundedanyarray.Add(new PBAny(due_today_act_tot));
+		pbunboundedanyarray.Add(new PBAny(due_1_5_act_tot));
+		pbunboundedanyarray.Add(new PBAny(due_6_plus_act_tot));
+		pbunboundedanyarray.Add(new PBAny(fin_act_tot));
+		pbunboundedanyarray.Add(new PBAny(created_act_tot));
+		pbunboundedanyarray.Add(new PBAny(amend_act_tot));
+		pbunboundedanyarray.Add(new PBAny(overall_act_tot));
+		pbunboundedanyarray.Add(new PBAny(unfin_req_tot));
+		pbunboundedanyarray.Add(new PBAny(overdue_req_tot));
+		pbunboundedanyarray.Add(new PBAny(due_today_req_tot));
+		pbunboundedanyarray.Add(new PBAny(due_1_5_req_tot));
+		pbunboundedanyarray.Add(new PBAny(due_6_plus_req_tot));
+		pbunboundedanyarray.Add(new PBAny(fin_req_tot));
+		pbunboundedanyarray.Add(new PBAny(created_req_tot));
+		pbunboundedanyarray.Add(new PBAny(amend_req_tot));
+		pbunboundedanyarray.Add(new PBAny(overall_req_tot));
+		pbunboundedanyarray.Add(new PBAny(all_unalloc_req_tot));
+		pbunboundedanyarray.Add(new PBAny(my_unalloc_req_tot));
+		pbunboundedanyarray.Add(new PBAny(esc_req_tot));
+		pbunboundedanyarray.Add(new PBAny(my_req_created));
 
 		return pbunboundedanyarray;
 	}

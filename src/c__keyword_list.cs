@@ -24,9 +24,9 @@ public class c__keyword_list : PBStructure
 		c__keyword_list retVal = (c__keyword_list) base.Clone();
 		// The detail array is cloned separately, so edits to the copy's rows do not show up in
 		// this list.
-		retVal.keyword_det = (PBUnboundedArray) ((PBArray)this.keyword_det).Clone();
-		retVal.ws_message = (PBString) this.ws_message;
-		retVal.ws_status = (PBLong) this.ws_status;
+		retVal.keyword_det = (PBUnboundedArray) (this.keyword_det).Clone();
+		retVal.ws_message = this.ws_message;
+		retVal.ws_status = this.ws_status;
 		return retVal;
 	}
 
@@ -67,7 +67,7 @@ public class c__keyword_list : PBStructure
 	public override PBUnboundedAnyArray ToUnboundedAnyArray()
 	{
 		PBUnboundedAnyArray u = new PBUnboundedAnyArray();
-		u.Add (new PBAny ((PBArray) this.keyword_det));
+		u.Add (new PBAny (this.keyword_det));
 		u.Add (new PBAny (this.ws_message));
 		u.Add (new PBAny (this.ws_status));
 		return u;

@@ -45,7 +45,7 @@ public class c__knowledge_list : PBStructure {
 		a.Add(new PBAny(this.ws_message));
 		a.Add(new PBAny(this.ws_status));
 		// Order must match the explicit operator above, or a round trip swaps fields.
-		a.Add(new PBAny((PBArray)this.knowledge_dets));
+		a.Add(new PBAny(this.knowledge_dets));
 		return a;
 	}
 }

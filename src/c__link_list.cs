@@ -44,7 +44,7 @@ public class c__link_list : PBStructure {
 		a.Add(new PBAny(this.ws_message));
 		a.Add(new PBAny(this.ws_status));
 		// Must follow the same order as the reading side above.
-		a.Add(new PBAny((PBArray)this.link_det));
+		a.Add(new PBAny(this.link_det));
 		return a;
 	}
 }

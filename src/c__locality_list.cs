@@ -42,7 +42,7 @@ public class c__locality_list : PBStructure {
 	public override PBUnboundedAnyArray ToUnboundedAnyArray() {
 		PBUnboundedAnyArray a = new PBUnboundedAnyArray();
 		// Order must match the explicit operator: array, status, message.
-		a.Add(new PBAny((PBArray)this.locality_det));
+		a.Add(new PBAny(this.locality_det));
 		a.Add(new PBAny(this.ws_status));
 		a.Add(new PBAny(this.ws_message));
 		return a;

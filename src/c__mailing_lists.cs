@@ -27,7 +27,7 @@ public class c__mailing_lists : PBStructure
 		me_clone.ws_status = ws_status;
 		me_clone.ws_message = ws_message;
 		me_clone.email_address = email_address;
-		me_clone.newsletters = (PBUnboundedArray)((PBArray)newsletters).Clone();
+		me_clone.newsletters = (PBUnboundedArray)(newsletters).Clone();
 		return me_clone;
 	}
 	public static explicit operator c__mailing_lists(PBAny v)
@@ -59,10 +59,10 @@ public class c__mailing_lists : PBStructure
 	{
 		PBUnboundedAnyArray any_arg = new PBUnboundedAnyArray();
 
-		((PBUnboundedArray)any_arg).Add(new PBAny(ws_status));
-		((PBUnboundedArray)any_arg).Add(new PBAny(ws_message));
-		((PBUnboundedArray)any_arg).Add(new PBAny(email_address));
-		((PBUnboundedArray)any_arg).Add(new PBAny((PBArray)newsletters));
+		any_arg.Add(new PBAny(ws_status));
+		any_arg.Add(new PBAny(ws_message));
+		any_arg.Add(new PBAny(email_address));
+		any_arg.Add(new PBAny(newsletters));
 		return any_arg;
 	}
 }

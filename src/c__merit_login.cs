@@ -80,7 +80,7 @@ public class c__merit_login : PBStructure
     cMeritLogin.show_facility_udf = this.show_facility_udf;
     cMeritLogin.asset_system = this.asset_system;
     cMeritLogin.show_facility = this.show_facility;
-    return (object) cMeritLogin;
+    return cMeritLogin;
   }
 
   /// <summary>
@@ -134,18 +134,18 @@ public class c__merit_login : PBStructure
     PBUnboundedAnyArray unboundedAnyArray = new PBUnboundedAnyArray();
     unboundedAnyArray.Add(new PBAny(this.ws_message));
     unboundedAnyArray.Add(new PBAny(this.ws_status));
-    unboundedAnyArray.Add(new PBAny((PBPowerObject) this.merit_db_connection_result));
-    unboundedAnyArray.Add(new PBAny((PBPowerObject) this.prop_db_connection_result));
-    unboundedAnyArray.Add(new PBAny((PBPowerObject) this.login_dets));
-    unboundedAnyArray.Add(new PBAny((PBArray) this.merit_ini_det));
-    unboundedAnyArray.Add(new PBAny((PBPowerObject) this.officer_option_dets));
-    unboundedAnyArray.Add(new PBAny((PBArray) this.screen_dets));
-    unboundedAnyArray.Add(new PBAny((PBArray) this.merit_roles));
-    unboundedAnyArray.Add(new PBAny((PBPowerObject) this.traveller_security_det));
-    unboundedAnyArray.Add(new PBAny((PBPowerObject) this.screen_settings_det));
+    unboundedAnyArray.Add(new PBAny(this.merit_db_connection_result));
+    unboundedAnyArray.Add(new PBAny(this.prop_db_connection_result));
+    unboundedAnyArray.Add(new PBAny(this.login_dets));
+    unboundedAnyArray.Add(new PBAny(this.merit_ini_det));
+    unboundedAnyArray.Add(new PBAny(this.officer_option_dets));
+    unboundedAnyArray.Add(new PBAny(this.screen_dets));
+    unboundedAnyArray.Add(new PBAny(this.merit_roles));
+    unboundedAnyArray.Add(new PBAny(this.traveller_security_det));
+    unboundedAnyArray.Add(new PBAny(this.screen_settings_det));
     unboundedAnyArray.Add(new PBAny(this.ws_edms_system));
     unboundedAnyArray.Add(new PBAny(this.edms_message));
-    unboundedAnyArray.Add(new PBAny((PBArray) this.link_det));
+    unboundedAnyArray.Add(new PBAny(this.link_det));
     unboundedAnyArray.Add(new PBAny(this.backend_link_message));
     unboundedAnyArray.Add(new PBAny(this.property_system));
     unboundedAnyArray.Add(new PBAny(this.show_name_udf));

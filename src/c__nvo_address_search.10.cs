@@ -83,12 +83,12 @@ public partial class @c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObj
 			lc_mycursor = new Sybase.PowerBuilder.DB.@DBCursor(@"__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 			// The SQL text is prepared into the application's dynamic staging area before the
 			// cursor is opened. OpenDynamically3 then executes whatever text was prepared there.
-			Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_text.Value, proptransobj);
+			Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_text.Value, proptransobj);
 			if ((lc_mycursor == null))
 			{
 				lc_mycursor = new Sybase.PowerBuilder.DB.@DBCursor(@"__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, lc_mycursor, new Sybase.PowerBuilder.DB.@DBStatement(@"__DBVARPrefix_lc_mycursor"), null as Sybase.PowerBuilder.IPBValue[]);
+			Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor, new Sybase.PowerBuilder.DB.@DBStatement(@"__DBVARPrefix_lc_mycursor"), null as Sybase.PowerBuilder.IPBValue[]);
 			ll_L = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			ll_FetchCode = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			do
@@ -106,7 +106,7 @@ public partial class @c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObj
 				__DBVAROutVar[6] = ls_locality;
 				__DBVAROutVar[7] = ll_postcode;
 				__DBVAROutVar[8] = ls_streettypeabbr;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, lc_mycursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] 
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] 
 				{
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -142,7 +142,7 @@ public partial class @c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObj
 				ls_streettypeabbr = (Sybase.PowerBuilder.PBString)__DBVAROutVar[8];
 				// SQLCode 0 means a row was fetched. Any other code, whether end of data or an
 				// error, ends the loop, and the values from that failed fetch are not stored.
-				ll_FetchCode = (Sybase.PowerBuilder.PBLong)proptransobj.SQLCode;
+				ll_FetchCode = proptransobj.SQLCode;
 				if ((ll_FetchCode == new Sybase.PowerBuilder.PBInt(0)))
 				{
 					ll_L += (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
@@ -163,7 +163,7 @@ public partial class @c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObj
 			while (ll_FetchCode == new Sybase.PowerBuilder.PBInt(0));
 			// The cursor is closed only after the last fetch, because the loop reads rows one at a
 			// time from the open cursor.
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, lc_mycursor);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor);
 			// The count comes from the assessment id array. Every array was extended in step with
 			// it, so all of them have this upper bound.
 			ll_CountAssess = Sybase.PowerBuilder.PBSystemFunctions.UpperBound(ll_assmntid);
@@ -274,7 +274,7 @@ public partial class @c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObj
 				ls_locality = Sybase.PowerBuilder.PBSystemFunctions.WordCap(ls_locality);
 				// Each match is written to the row after the current last row. Results from
 				// earlier searches stay in the list, and new ones are appended below them.
-				ll_rowcount = (Sybase.PowerBuilder.PBLong)dw_addr_list.InsertRow((Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0));
+				ll_rowcount = dw_addr_list.InsertRow((Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0));
 				((Sybase.PowerBuilder.PBExtObject)dw_addr_list.Object)[new Sybase.PowerBuilder.PBString(@"house_number"), new Sybase.PowerBuilder.PBUInt((ushort)1), new Sybase.PowerBuilder.PBUnboundedLongArray(new Sybase.PowerBuilder.PBLong[] { ll_rowcount })] = ls_HseNbr;
 				((Sybase.PowerBuilder.PBExtObject)dw_addr_list.Object)[new Sybase.PowerBuilder.PBString(@"house_no_suffix"), new Sybase.PowerBuilder.PBUInt((ushort)1), new Sybase.PowerBuilder.PBUnboundedLongArray(new Sybase.PowerBuilder.PBLong[] { ll_rowcount })] = ls_houssuff;
 				((Sybase.PowerBuilder.PBExtObject)dw_addr_list.Object)[new Sybase.PowerBuilder.PBString(@"street_name"), new Sybase.PowerBuilder.PBUInt((ushort)1), new Sybase.PowerBuilder.PBUnboundedLongArray(new Sybase.PowerBuilder.PBLong[] { ll_rowcount })] = ls_streetname;

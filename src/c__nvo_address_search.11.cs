@@ -71,7 +71,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
 		ist_lookup_list = (c__address_lookup_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__address_lookup_result));
 		// The connection status is copied into il_prop_connect, but the search still goes ahead
 		// whatever that status is.
-		connectResult = (c__db_connection_result)PBSystemFunctions.PBClone(of_connect_prop_sys());
+		connectResult = PBSystemFunctions.PBClone(of_connect_prop_sys());
 		il_prop_connect = connectResult.ws_status;
 		istr_house_no = a_address_search.house_number;
 		// The suffix is taken from the caller's full address, not from a separate suffix field.
@@ -94,7 +94,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
 			string[] sqlParts = new string[2] { "select group_code     from sr_area_group    where group_name = ", " " };
 			DBStatement statement = new DBStatement(sqlParts, new IPBValue[1] { areaGroup });
 			DBStatement selectStatement = new DBStatement(statement, new DBOutputVarInfo[1] { new DBOutputVarInfo(false) });
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, selectStatement, new IPBValue[1] { areaGroup }, outputValues, new PBDataType[1] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, selectStatement, new IPBValue[1] { areaGroup }, outputValues, new PBDataType[1] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			istr_area_code = (PBString)outputValues[0];
 			if ((bool)PBSystemFunctions.IsNull(istr_area_code))
 			{
@@ -176,7 +176,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
 			addressDetail.origin_name = dw_addr_list.GetItemString(row, new PBString("prop_name"));
 			// Each row is cloned because one addressDetail object is reused for every row; without
 			// the clone every entry would point at the last row's values.
-			ist_lookup_list.address_list[ist_lookup_list.address_list.Extend((int)row)] = (c__address_lookup_det)PBSystemFunctions.PBClone(addressDetail);
+			ist_lookup_list.address_list[ist_lookup_list.address_list.Extend((int)row)] = PBSystemFunctions.PBClone(addressDetail);
 			row += new PBInt(1);
 		}
 		// The rows are added to ist_lookup_list, an instance field that is recreated at the start

@@ -65,7 +65,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
 		ls_sql = new PBString("Select address_id from sr_new_address where ") + ls_build_sql;
 		lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 		global::Sybase.PowerBuilder.DB.PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
-		if ((object)lc_mycursor == null) {
+		if (lc_mycursor == null) {
 			lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 		}
 		global::Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);

@@ -13,29 +13,29 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 	/// </summary>
 	[PBFunction("of_get_cm_addrs", PBModifier.Public, PBFunctionType.Function)]
 	public virtual void of_get_cm_addrs() {
-		PBLong prop_id = (PBLong) PBLong.DefaultValue;
-		PBLong dw_rows = (PBLong) PBLong.DefaultValue;
+		PBLong prop_id = PBLong.DefaultValue;
+		PBLong dw_rows = PBLong.DefaultValue;
 		PBUnboundedLongArray arr_prop_ids = new PBUnboundedLongArray();
-		PBLong i_count = (PBLong) PBLong.DefaultValue;
-		PBLong j_count = (PBLong) PBLong.DefaultValue;
-		PBLong rows = (PBLong) PBLong.DefaultValue;
-		PBLong street_id = (PBLong) PBLong.DefaultValue;
-		PBLong scode = (PBLong) PBLong.DefaultValue;
-		PBLong suburb_id = (PBLong) PBLong.DefaultValue;
-		PBLong address_id = (PBLong) PBLong.DefaultValue;
-		PBString prop_sys_name = (PBString) PBString.DefaultValue;
-		PBString test_str = (PBString) PBString.DefaultValue;
-		PBString str_wk = (PBString) PBString.DefaultValue;
-		PBString str_num = (PBString) PBString.DefaultValue;
-		PBString str_suffix = (PBString) PBString.DefaultValue;
-		PBString str_name = (PBString) PBString.DefaultValue;
-		PBString str_type = (PBString) PBString.DefaultValue;
-		PBString str_sn = (PBString) PBString.DefaultValue;
-		PBString locality_name = (PBString) PBString.DefaultValue;
-		PBString postcode = (PBString) PBString.DefaultValue;
-		PBString prop_number = (PBString) PBString.DefaultValue;
-		PBString whereclause = (PBString) PBString.DefaultValue;
-		DBCursor myCursor = (DBCursor) null;
+		PBLong i_count = PBLong.DefaultValue;
+		PBLong j_count = PBLong.DefaultValue;
+		PBLong rows = PBLong.DefaultValue;
+		PBLong street_id = PBLong.DefaultValue;
+		PBLong scode = PBLong.DefaultValue;
+		PBLong suburb_id = PBLong.DefaultValue;
+		PBLong address_id = PBLong.DefaultValue;
+		PBString prop_sys_name = PBString.DefaultValue;
+		PBString test_str = PBString.DefaultValue;
+		PBString str_wk = PBString.DefaultValue;
+		PBString str_num = PBString.DefaultValue;
+		PBString str_suffix = PBString.DefaultValue;
+		PBString str_name = PBString.DefaultValue;
+		PBString str_type = PBString.DefaultValue;
+		PBString str_sn = PBString.DefaultValue;
+		PBString locality_name = PBString.DefaultValue;
+		PBString postcode = PBString.DefaultValue;
+		PBString prop_number = PBString.DefaultValue;
+		PBString whereclause = PBString.DefaultValue;
+		DBCursor myCursor = null;
 		IPBValue[] _Param0, _Param1, _Param2, _Param3, _Param4, _Param5, _Param6;
 		// Only the "M" property system is handled. For any other value the method returns without
 		// touching the list.
@@ -47,28 +47,28 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 			// keeps its default and the suburb clause below is skipped.
 			if (!(PBSystemFunctions.IsNull((PBAny) istr_locality) | istr_locality == new PBString(""))) {
 				_Param0 = new IPBValue[1];
-				_Param0[(int) 0] = (IPBValue) (PBLong) suburb_id;
-				IntPtr app0 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+				_Param0[0] = suburb_id;
+				IntPtr app0 = PBSession.CurrentSession.rtthis;
 				string[] ss0 = new string[2];
-				ss0[(int) 0] = "select SuburbID     from PR_Suburb    where upper (Name)= upper (";
-				ss0[(int) 1] = ")   ";
+				ss0[0] = "select SuburbID     from PR_Suburb    where upper (Name)= upper (";
+				ss0[1] = ")   ";
 				string[] initialSquery0 = ss0;
 				_Param4 = new IPBValue[1];
-				_Param4[(int) 0] = (IPBValue) (PBString) istr_locality;
+				_Param4[0] = istr_locality;
 				DBStatement sqlsa0 = new DBStatement(initialSquery0, _Param4);
 				DBOutputVarInfo[] into0 = new DBOutputVarInfo[1];
-				into0[(int) 0] = new DBOutputVarInfo(false);
+				into0[0] = new DBOutputVarInfo(false);
 				sqlsa0 = new DBStatement(sqlsa0, into0);
 				_Param4 = new IPBValue[1];
-				_Param4[(int) 0] = (IPBValue) (PBString) istr_locality;
+				_Param4[0] = istr_locality;
 				IPBValue[] arg0 = _Param4;
 				IPBValue[] into1 = _Param0;
 				PBDataType[] types0 = new PBDataType[1];
-				types0[(int) 0] = (PBDataType) PBDataType.Long;
+				types0[0] = PBDataType.Long;
 				// The locality is compared case-insensitively on both sides, so "north" and
 				// "NORTH" find the same suburb.
 				PBSQL.Select(app0, sqlsa0, arg0, into1, types0, proptransobj);
-				suburb_id = (PBLong) _Param0[(int) 0];
+				suburb_id = (PBLong) _Param0[0];
 			}
 			// Single quotes are doubled so the value stays inside the SQL literal, e.g. 12'A
 			// becomes 12''A.
@@ -87,10 +87,10 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 			test_str = new PBString("Select PR_Property.PropertyID from PR_Property,  PR_Street where PR_Property.StreetID = PR_Street.StreetID and PR_Property.PropertyNumber <> '' ");
 			test_str += whereclause;
 			myCursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-			PBSQL.Prepare(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, test_str .Value, proptransobj);
+			PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, test_str .Value, proptransobj);
 			if (myCursor == null) 
 				myCursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-			PBSQL.OpenDynamically3(((PBSessionBase) PBSession.CurrentSession).rtthis, myCursor, new DBStatement("__DBVARPrefix_lc_mycursor"), (IPBValue[]) null);
+			PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, myCursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
 			i_count = (PBLong) new PBInt(0);
 			j_count = (PBLong) new PBInt(0);
 			// The loop fetches until SQLCode becomes non-zero, either end of rows or an error. The
@@ -98,27 +98,27 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 			// transaction.
 			while (j_count == (PBLong) new PBInt(0)) {
 				_Param0 = new IPBValue[1];
-				_Param0[(int) 0] = (IPBValue) (PBLong) prop_id;
-				IntPtr app1 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+				_Param0[0] = prop_id;
+				IntPtr app1 = PBSession.CurrentSession.rtthis;
 				DBCursor into2 = myCursor;
 				DBOutputVarInfo[] into3 = new DBOutputVarInfo[1];
-				into3[(int) 0] = new DBOutputVarInfo(false);
+				into3[0] = new DBOutputVarInfo(false);
 				PBDataType[] types1 = new PBDataType[1];
-				types1[(int) 0] = (PBDataType) PBDataType.Long;
-				PBSQL.Fetch(app1, (DBDeclaration) into2, new DBStatement(into3, DBFetchDirection.Next), types1, _Param0);
-				prop_id = (PBLong) _Param0[(int) 0];
+				types1[0] = PBDataType.Long;
+				PBSQL.Fetch(app1, into2, new DBStatement(into3, DBFetchDirection.Next), types1, _Param0);
+				prop_id = (PBLong) _Param0[0];
 				j_count = proptransobj.SQLCode;
 				if (j_count == (PBLong) new PBInt(0)) {
 					i_count += (PBLong) new PBInt(1);
 					// Extend grows the array one slot per fetched ID, so the IDs sit at positions
 					// 1 to i_count in fetch order.
-					arr_prop_ids [((PBUnboundedArray) arr_prop_ids).Extend((int) i_count)] = prop_id;
+					arr_prop_ids [arr_prop_ids.Extend((int) i_count)] = prop_id;
 				}
 			}
-			PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) myCursor);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, myCursor);
 			// The array is 1-based and filled without gaps, so its upper bound equals the number
 			// of fetched IDs. It is 0 when nothing matched.
-			dw_rows = PBSystemFunctions.UpperBound((PBAny) (PBArray) arr_prop_ids);
+			dw_rows = PBSystemFunctions.UpperBound((PBAny) arr_prop_ids);
 			i_count = (PBLong) new PBInt(0);
 			while (i_count < dw_rows) {
 				i_count += (PBLong) new PBInt(1);
@@ -129,42 +129,42 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 				// AddressID 57.
 				if (PBSystemFunctions.Sign((PBDouble) prop_id) == (PBLong) new PBInt(1)) {
 					_Param1 = new IPBValue[5];
-					_Param1[(int) 0] = (IPBValue) (PBString) prop_number;
-					_Param1[(int) 1] = (IPBValue) (PBString) str_num;
-					_Param1[(int) 2] = (IPBValue) (PBString) str_suffix;
-					_Param1[(int) 3] = (IPBValue) (PBLong) street_id;
-					_Param1[(int) 4] = (IPBValue) (PBLong) suburb_id;
-					IntPtr app2 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+					_Param1[0] = prop_number;
+					_Param1[1] = str_num;
+					_Param1[2] = str_suffix;
+					_Param1[3] = street_id;
+					_Param1[4] = suburb_id;
+					IntPtr app2 = PBSession.CurrentSession.rtthis;
 					string[] ss1 = new string[2];
-					ss1[(int) 0] = "select PropertyNumber,StreetNumber,UnitNumber,StreetID,SuburbID     from PR_Property    where PropertyID = ";
-					ss1[(int) 1] = "    ";
+					ss1[0] = "select PropertyNumber,StreetNumber,UnitNumber,StreetID,SuburbID     from PR_Property    where PropertyID = ";
+					ss1[1] = "    ";
 					string[] initialSquery1 = ss1;
 					_Param4 = new IPBValue[1];
-					_Param4[(int) 0] = (IPBValue) (PBLong) prop_id;
+					_Param4[0] = prop_id;
 					DBStatement sqlsa1 = new DBStatement(initialSquery1, _Param4);
 					DBOutputVarInfo[] into4 = new DBOutputVarInfo[5];
-					into4[(int) 0] = new DBOutputVarInfo(false);
-					into4[(int) 1] = new DBOutputVarInfo(false);
-					into4[(int) 2] = new DBOutputVarInfo(false);
-					into4[(int) 3] = new DBOutputVarInfo(false);
-					into4[(int) 4] = new DBOutputVarInfo(false);
+					into4[0] = new DBOutputVarInfo(false);
+					into4[1] = new DBOutputVarInfo(false);
+					into4[2] = new DBOutputVarInfo(false);
+					into4[3] = new DBOutputVarInfo(false);
+					into4[4] = new DBOutputVarInfo(false);
 					sqlsa1 = new DBStatement(sqlsa1, into4);
 					_Param4 = new IPBValue[1];
-					_Param4[(int) 0] = (IPBValue) (PBLong) prop_id;
+					_Param4[0] = prop_id;
 					IPBValue[] arg1 = _Param4;
 					IPBValue[] into5 = _Param1;
 					PBDataType[] types2 = new PBDataType[5];
-					types2[(int) 0] = (PBDataType) PBDataType.String;
-					types2[(int) 1] = (PBDataType) PBDataType.String;
-					types2[(int) 2] = (PBDataType) PBDataType.String;
-					types2[(int) 3] = (PBDataType) PBDataType.Long;
-					types2[(int) 4] = (PBDataType) PBDataType.Long;
+					types2[0] = PBDataType.String;
+					types2[1] = PBDataType.String;
+					types2[2] = PBDataType.String;
+					types2[3] = PBDataType.Long;
+					types2[4] = PBDataType.Long;
 					PBSQL.Select(app2, sqlsa1, arg1, into5, types2, proptransobj);
-					prop_number = (PBString) _Param1[(int) 0];
-					str_num = (PBString) _Param1[(int) 1];
-					str_suffix = (PBString) _Param1[(int) 2];
-					street_id = (PBLong) _Param1[(int) 3];
-					suburb_id = (PBLong) _Param1[(int) 4];
+					prop_number = (PBString) _Param1[0];
+					str_num = (PBString) _Param1[1];
+					str_suffix = (PBString) _Param1[2];
+					street_id = (PBLong) _Param1[3];
+					suburb_id = (PBLong) _Param1[4];
 					scode = proptransobj.SQLCode;
 					// The street and suburb names are only read when the property row itself was
 					// found.
@@ -174,48 +174,48 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 						if (prop_number == (PBString) "") 
 							continue;
 						_Param2 = new IPBValue[1];
-						_Param2[(int) 0] = (IPBValue) (PBString) str_name;
-						IntPtr app3 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+						_Param2[0] = str_name;
+						IntPtr app3 = PBSession.CurrentSession.rtthis;
 						string[] ss2 = new string[2];
-						ss2[(int) 0] = "select Name     from PR_Street    where StreetID = ";
-						ss2[(int) 1] = "    ";
+						ss2[0] = "select Name     from PR_Street    where StreetID = ";
+						ss2[1] = "    ";
 						string[] initialSquery2 = ss2;
 						_Param4 = new IPBValue[1];
-						_Param4[(int) 0] = (IPBValue) (PBLong) street_id;
+						_Param4[0] = street_id;
 						DBStatement sqlsa2 = new DBStatement(initialSquery2, _Param4);
 						DBOutputVarInfo[] into6 = new DBOutputVarInfo[1];
-						into6[(int) 0] = new DBOutputVarInfo(false);
+						into6[0] = new DBOutputVarInfo(false);
 						sqlsa2 = new DBStatement(sqlsa2, into6);
 						_Param4 = new IPBValue[1];
-						_Param4[(int) 0] = (IPBValue) (PBLong) street_id;
+						_Param4[0] = street_id;
 						IPBValue[] arg2 = _Param4;
 						IPBValue[] into7 = _Param2;
 						PBDataType[] types3 = new PBDataType[1];
-						types3[(int) 0] = (PBDataType) PBDataType.String;
+						types3[0] = PBDataType.String;
 						PBSQL.Select(app3, sqlsa2, arg2, into7, types3, proptransobj);
-						str_name = (PBString) _Param2[(int) 0];
+						str_name = (PBString) _Param2[0];
 						scode = proptransobj.SQLCode;
 						_Param3 = new IPBValue[1];
-						_Param3[(int) 0] = (IPBValue) (PBString) locality_name;
-						IntPtr app4 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+						_Param3[0] = locality_name;
+						IntPtr app4 = PBSession.CurrentSession.rtthis;
 						string[] ss3 = new string[2];
-						ss3[(int) 0] = "select Name     from PR_Suburb    where SuburbID = ";
-						ss3[(int) 1] = "    ";
+						ss3[0] = "select Name     from PR_Suburb    where SuburbID = ";
+						ss3[1] = "    ";
 						string[] initialSquery3 = ss3;
 						_Param4 = new IPBValue[1];
-						_Param4[(int) 0] = (IPBValue) (PBLong) suburb_id;
+						_Param4[0] = suburb_id;
 						DBStatement sqlsa3 = new DBStatement(initialSquery3, _Param4);
 						DBOutputVarInfo[] into8 = new DBOutputVarInfo[1];
-						into8[(int) 0] = new DBOutputVarInfo(false);
+						into8[0] = new DBOutputVarInfo(false);
 						sqlsa3 = new DBStatement(sqlsa3, into8);
 						_Param4 = new IPBValue[1];
-						_Param4[(int) 0] = (IPBValue) (PBLong) suburb_id;
+						_Param4[0] = suburb_id;
 						IPBValue[] arg3 = _Param4;
 						IPBValue[] into9 = _Param3;
 						PBDataType[] types4 = new PBDataType[1];
-						types4[(int) 0] = (PBDataType) PBDataType.String;
+						types4[0] = PBDataType.String;
 						PBSQL.Select(app4, sqlsa3, arg3, into9, types4, proptransobj);
-						locality_name = (PBString) _Param3[(int) 0];
+						locality_name = (PBString) _Param3[0];
 						scode = proptransobj.SQLCode;
 					}
 					// A null suffix is turned into "" first so the next test can treat both cases
@@ -240,62 +240,62 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 					// Abs turns the negative key back into the AddressID stored in NA_Address.
 					address_id = (PBLong) PBSystemFunctions.Abs((PBDouble) prop_id);
 					_Param5 = new IPBValue[3];
-					_Param5[(int) 0] = (IPBValue) (PBLong) suburb_id;
-					_Param5[(int) 1] = (IPBValue) (PBString) str_name;
-					_Param5[(int) 2] = (IPBValue) (PBString) str_sn;
-					IntPtr app5 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+					_Param5[0] = suburb_id;
+					_Param5[1] = str_name;
+					_Param5[2] = str_sn;
+					IntPtr app5 = PBSession.CurrentSession.rtthis;
 					string[] ss4 = new string[2];
-					ss4[(int) 0] = "select SuburbID,AddressLine1,AddressLine2     from NA_Address    where AddressID = ";
-					ss4[(int) 1] = " ";
+					ss4[0] = "select SuburbID,AddressLine1,AddressLine2     from NA_Address    where AddressID = ";
+					ss4[1] = " ";
 					string[] initialSquery4 = ss4;
 					_Param4 = new IPBValue[1];
-					_Param4[(int) 0] = (IPBValue) (PBLong) address_id;
+					_Param4[0] = address_id;
 					DBStatement sqlsa4 = new DBStatement(initialSquery4, _Param4);
 					DBOutputVarInfo[] into10 = new DBOutputVarInfo[3];
-					into10[(int) 0] = new DBOutputVarInfo(false);
-					into10[(int) 1] = new DBOutputVarInfo(false);
-					into10[(int) 2] = new DBOutputVarInfo(false);
+					into10[0] = new DBOutputVarInfo(false);
+					into10[1] = new DBOutputVarInfo(false);
+					into10[2] = new DBOutputVarInfo(false);
 					sqlsa4 = new DBStatement(sqlsa4, into10);
 					_Param4 = new IPBValue[1];
-					_Param4[(int) 0] = (IPBValue) (PBLong) address_id;
+					_Param4[0] = address_id;
 					IPBValue[] arg4 = _Param4;
 					IPBValue[] into11 = _Param5;
 					PBDataType[] types5 = new PBDataType[3];
-					types5[(int) 0] = (PBDataType) PBDataType.Long;
-					types5[(int) 1] = (PBDataType) PBDataType.String;
-					types5[(int) 2] = (PBDataType) PBDataType.String;
+					types5[0] = PBDataType.Long;
+					types5[1] = PBDataType.String;
+					types5[2] = PBDataType.String;
 					PBSQL.Select(app5, sqlsa4, arg4, into11, types5, proptransobj);
-					suburb_id = (PBLong) _Param5[(int) 0];
-					str_name = (PBString) _Param5[(int) 1];
-					str_sn = (PBString) _Param5[(int) 2];
+					suburb_id = (PBLong) _Param5[0];
+					str_name = (PBString) _Param5[1];
+					str_sn = (PBString) _Param5[2];
 					scode = proptransobj.SQLCode;
 					// Locality and postcode are only read when the address row was found.
 					if (scode == (PBLong) new PBInt(0)) {
 						_Param6 = new IPBValue[2];
-						_Param6[(int) 0] = (IPBValue) (PBString) locality_name;
-						_Param6[(int) 1] = (IPBValue) (PBString) postcode;
-						IntPtr app6 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+						_Param6[0] = locality_name;
+						_Param6[1] = postcode;
+						IntPtr app6 = PBSession.CurrentSession.rtthis;
 						string[] ss5 = new string[2];
-						ss5[(int) 0] = "select Name,Postcode     from NA_Suburb    where SuburbID = ";
-						ss5[(int) 1] = " ";
+						ss5[0] = "select Name,Postcode     from NA_Suburb    where SuburbID = ";
+						ss5[1] = " ";
 						string[] initialSquery5 = ss5;
 						_Param4 = new IPBValue[1];
-						_Param4[(int) 0] = (IPBValue) (PBLong) suburb_id;
+						_Param4[0] = suburb_id;
 						DBStatement sqlsa5 = new DBStatement(initialSquery5, _Param4);
 						DBOutputVarInfo[] into12 = new DBOutputVarInfo[2];
-						into12[(int) 0] = new DBOutputVarInfo(false);
-						into12[(int) 1] = new DBOutputVarInfo(false);
+						into12[0] = new DBOutputVarInfo(false);
+						into12[1] = new DBOutputVarInfo(false);
 						sqlsa5 = new DBStatement(sqlsa5, into12);
 						_Param4 = new IPBValue[1];
-						_Param4[(int) 0] = (IPBValue) (PBLong) suburb_id;
+						_Param4[0] = suburb_id;
 						IPBValue[] arg5 = _Param4;
 						IPBValue[] into13 = _Param6;
 						PBDataType[] types6 = new PBDataType[2];
-						types6[(int) 0] = (PBDataType) PBDataType.String;
-						types6[(int) 1] = (PBDataType) PBDataType.String;
+						types6[0] = PBDataType.String;
+						types6[1] = PBDataType.String;
 						PBSQL.Select(app6, sqlsa5, arg5, into13, types6, proptransobj);
-						locality_name = (PBString) _Param6[(int) 0];
-						postcode = (PBString) _Param6[(int) 1];
+						locality_name = (PBString) _Param6[0];
+						postcode = (PBString) _Param6[1];
 					}
 					// A null second line is cleared so it is not appended.
 					if (PBSystemFunctions.IsNull((PBAny) str_sn)) 
@@ -317,18 +317,18 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 				// Each result goes into the row after the current last row, so rows already in the
 				// list are kept and new ones follow in fetch order.
 				rows = dw_addr_list.RowCount() + (PBLong) new PBInt(1);
-				((PBExtObject) dw_addr_list.Object)[new PBString("house_number"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {(PBLong) rows })] = (PBAny) (PBString) str_num;
-				((PBExtObject) dw_addr_list.Object)[new PBString("house_no_suffix"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {(PBLong) rows })] = (PBAny) (PBString) str_suffix;
-				((PBExtObject) dw_addr_list.Object)[new PBString("street_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {(PBLong) rows })] = (PBAny) (PBString) str_wk;
-				((PBExtObject) dw_addr_list.Object)[new PBString("type_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {(PBLong) rows })] = (PBAny) (PBString) str_type;
-				((PBExtObject) dw_addr_list.Object)[new PBString("locality_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {(PBLong) rows })] = (PBAny) (PBString) locality_name;
-				((PBExtObject) dw_addr_list.Object)[new PBString("postcode"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {(PBLong) rows })] = (PBAny) (PBString) postcode;
-				((PBExtObject) dw_addr_list.Object)[new PBString("property_no"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {(PBLong) rows })] = (PBAny) (PBString) prop_number;
-				((PBExtObject) dw_addr_list.Object)[new PBString("address_id"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {(PBLong) rows })] = (PBAny) (PBInt) new PBInt(0);
-				((PBExtObject) dw_addr_list.Object)[new PBString("address_ctr"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {(PBLong) rows })] = (PBAny) (PBLong) prop_id;
-				((PBExtObject) dw_addr_list.Object)[new PBString("prop_sys"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {(PBLong) rows })] = (PBAny) new PBString("M");
-				((PBExtObject) dw_addr_list.Object)[new PBString("prop_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {(PBLong) rows })] = (PBAny) (PBString) istr_prop_sys_name;
-				((PBExtObject) dw_addr_list.Object)[new PBString("order_no"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {(PBLong) rows })] = (PBAny) (PBInt) new PBInt(2);
+				((PBExtObject) dw_addr_list.Object)[new PBString("house_number"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {rows })] = (PBAny) str_num;
+				((PBExtObject) dw_addr_list.Object)[new PBString("house_no_suffix"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {rows })] = (PBAny) str_suffix;
+				((PBExtObject) dw_addr_list.Object)[new PBString("street_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {rows })] = (PBAny) str_wk;
+				((PBExtObject) dw_addr_list.Object)[new PBString("type_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {rows })] = (PBAny) str_type;
+				((PBExtObject) dw_addr_list.Object)[new PBString("locality_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {rows })] = (PBAny) locality_name;
+				((PBExtObject) dw_addr_list.Object)[new PBString("postcode"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {rows })] = (PBAny) postcode;
+				((PBExtObject) dw_addr_list.Object)[new PBString("property_no"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {rows })] = (PBAny) prop_number;
+				((PBExtObject) dw_addr_list.Object)[new PBString("address_id"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {rows })] = (PBAny) new PBInt(0);
+				((PBExtObject) dw_addr_list.Object)[new PBString("address_ctr"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {rows })] = (PBAny) prop_id;
+				((PBExtObject) dw_addr_list.Object)[new PBString("prop_sys"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {rows })] = (PBAny) new PBString("M");
+				((PBExtObject) dw_addr_list.Object)[new PBString("prop_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {rows })] = (PBAny) istr_prop_sys_name;
+				((PBExtObject) dw_addr_list.Object)[new PBString("order_no"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {rows })] = (PBAny) new PBInt(2);
 			}
 		}
 	}

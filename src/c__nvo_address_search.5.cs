@@ -67,7 +67,7 @@ public partial class c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObje
 		};
 		Sybase.PowerBuilder.IPBValue[] l_params = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)l_propno };
 		Sybase.PowerBuilder.DB.DBStatement l_statement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(l_sqlparts, l_params), l_outinfo);
-		System.IntPtr l_session = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		System.IntPtr l_session = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		// The counter is passed both inside the statement and as the select's input list. On
 		// return the output columns may hold new values, so the locals are re-read from the array
 		// below, not used as bound.
@@ -133,22 +133,22 @@ public partial class c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObje
 				// other parts.
 				if((bool)(l_lst_street > (PBLong)new PBInt(0) & (l_lfloorno != (PBLong)new PBInt(0)))) {
 					// A blank floor description falls back to the word "Floor".
-					if((bool)(l_sfloordesc == (PBString)new PBString(""))) {
+					if((bool)(l_sfloordesc == new PBString(""))) {
 						l_sproperr = l_sproperr + new PBString("Floor");
 					} else {
 						l_sproperr = l_sproperr + l_sfloordesc;
 					}
 					l_sproperr = l_sproperr + new PBString(" ") + PBSystemFunctions.String(l_lfloorno);
-					if((bool)(l_sfloorsuffix != (PBString)new PBString(""))) {
+					if((bool)(l_sfloorsuffix != new PBString(""))) {
 						l_sproperr = l_sproperr + l_sfloorsuffix;
 					}
 					if((bool)(l_lfloornoto != (PBLong)new PBInt(0))) {
 						l_sproperr = l_sproperr + new PBString(" to ");
-						if((bool)(l_sfloorto != (PBString)new PBString(""))) {
+						if((bool)(l_sfloorto != new PBString(""))) {
 							l_sproperr = l_sproperr + l_sfloorto + new PBString(" ");
 						}
 						l_sproperr = l_sproperr + PBSystemFunctions.String(l_lfloornoto);
-						if((bool)(l_sfloorsuffix_to != (PBString)new PBString(""))) {
+						if((bool)(l_sfloorsuffix_to != new PBString(""))) {
 							l_sproperr = l_sproperr + l_sfloorsuffix_to;
 						}
 					}
@@ -157,8 +157,8 @@ public partial class c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObje
 				// The unit part appears when there is either a unit number or a unit suffix. The
 				// "Unit " label is used only when no description exists and the number is
 				// positive, so a suffix-only unit prints bare.
-				if((bool)(l_lst_street > (PBLong)new PBInt(0) & (l_lunitno != (PBLong)new PBInt(0) | l_sunitnosuffix != (PBString)new PBString("")))) {
-					if((bool)(l_sunitdesc != (PBString)new PBString(""))) {
+				if((bool)(l_lst_street > (PBLong)new PBInt(0) & (l_lunitno != (PBLong)new PBInt(0) | l_sunitnosuffix != new PBString("")))) {
+					if((bool)(l_sunitdesc != new PBString(""))) {
 						l_sproperr = l_sproperr + l_sunitdesc + new PBString(" ");
 					} else {
 						if((bool)(l_lunitno > (PBLong)new PBInt(0))) {
@@ -168,19 +168,19 @@ public partial class c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObje
 					if((bool)(l_lunitno > (PBLong)new PBInt(0))) {
 						l_sproperr = l_sproperr + PBSystemFunctions.String(l_lunitno);
 					}
-					if((bool)(l_sunitnosuffix != (PBString)new PBString(""))) {
+					if((bool)(l_sunitnosuffix != new PBString(""))) {
 						l_sproperr = l_sproperr + l_sunitnosuffix;
 					}
 					// The dash appears when either the end number or the end suffix is present.
 					// For example, unit 5, suffix "A", end 12, end suffix "B" and no description
 					// give "Unit 5A-12B ".
-					if((bool)(l_lunitnoto > (PBLong)new PBInt(0) | l_sunitnoto != (PBString)new PBString(""))) {
+					if((bool)(l_lunitnoto > (PBLong)new PBInt(0) | l_sunitnoto != new PBString(""))) {
 						l_sproperr = l_sproperr + new PBString("-");
 					}
 					if((bool)(l_lunitnoto > (PBLong)new PBInt(0))) {
 						l_sproperr = l_sproperr + PBSystemFunctions.String(l_lunitnoto);
 					}
-					if((bool)(l_sunitnoto != (PBString)new PBString(""))) {
+					if((bool)(l_sunitnoto != new PBString(""))) {
 						l_sproperr = l_sproperr + l_sunitnoto;
 					}
 					// The trailing space separates the unit part from the house number that
@@ -191,7 +191,7 @@ public partial class c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObje
 				// and end number 12 give "10A-12".
 				if((bool)(l_lst_street > (PBLong)new PBInt(0) & (l_lhouseno != (PBLong)new PBInt(0)))) {
 					l_sproperr = l_sproperr + PBSystemFunctions.String(l_lhouseno);
-					if((bool)(l_shousenosuffix != (PBString)new PBString(""))) {
+					if((bool)(l_shousenosuffix != new PBString(""))) {
 						l_sproperr = l_sproperr + l_shousenosuffix;
 					}
 					if((bool)(l_lhouseno2 != (PBLong)new PBInt(0))) {
@@ -199,7 +199,7 @@ public partial class c__nvo_address_search : Sybase.PowerBuilder.PBNonVisualObje
 						// added even if there is no end number.
 						l_sproperr = l_sproperr + new PBString("-") + PBSystemFunctions.String(l_lhouseno2);
 					}
-					if((bool)(l_shousenosuffix_to != (PBString)new PBString(""))) {
+					if((bool)(l_shousenosuffix_to != new PBString(""))) {
 						l_sproperr = l_sproperr + l_shousenosuffix_to;
 					}
 					l_sproperr = l_sproperr + new PBString(" ");

@@ -73,14 +73,14 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 			// only after all conditions are built.
 			ls_lynxsqlselect1 += ls_lynxsqlselect3;
 			mycursor_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-			PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_lynxsqlselect1.Value, this.proptransobj);
+			PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_lynxsqlselect1.Value, this.proptransobj);
 
 			if (mycursor_mycursor == null) {
 				mycursor_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 			}
 
-			PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, mycursor_mycursor
-				, new DBStatement("__DBVARPrefix_lc_mycursor"), (IPBValue[])null);
+			PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, mycursor_mycursor
+				, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
 
 			li_entryno = (PBLong)(new PBInt(0));
 			li_rtn = (PBLong)(new PBInt(0));
@@ -90,7 +90,7 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 			while ((bool)(li_rtn == (PBLong)(new PBInt(0)))) {
 				la_fetch = new IPBValue[1];
 				la_fetch[0] = li_fetchprop;
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, mycursor_mycursor
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, mycursor_mycursor
 					, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next)
 					, new PBDataType[] { PBDataType.Long }, la_fetch);
 				li_fetchprop = (PBLong)la_fetch[0];
@@ -100,9 +100,9 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 					((PBArray)lla_properties)[lla_properties.Extend((int)li_entryno)] = li_fetchprop;
 				}
 			}
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, mycursor_mycursor);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, mycursor_mycursor);
 			// When nothing matched, UpperBound is 0 and the lookup loop below does not run.
-			li_numofprop = PBSystemFunctions.UpperBound((PBAny)(PBArray)lla_properties);
+			li_numofprop = PBSystemFunctions.UpperBound((PBAny)lla_properties);
 			li_entryno = (PBLong)(new PBInt(0));
 			while ((bool)(li_entryno < li_numofprop)) {
 				li_entryno = li_entryno + (PBLong)(new PBInt(1));
@@ -113,7 +113,7 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 				la_property[2] = li_property;
 				la_property[3] = li_streetid;
 				la_property[4] = ls_lochno;
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis
+				PBSQL.Select(PBSession.CurrentSession.rtthis
 					, new DBStatement(new DBStatement(new string[] { "select StreetNoFrom,StreetNoTo,Property,StreetID,UnitNo     from Propertys    where Property = ", " " }
 						, new IPBValue[] { li_strownum })
 					, new DBOutputVarInfo[] {
@@ -178,7 +178,7 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 				la_street[2] = li_localityid;
 				// The street lookup's SQLCode is read but not checked. A null name falls back to
 				// an empty string, so the row is still written.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis
+				PBSQL.Select(PBSession.CurrentSession.rtthis
 					, new DBStatement(new DBStatement(new string[] { "select Name,Type,Locality     from Streets    where ID = ", "    " }
 						, new IPBValue[] { li_streetid })
 					, new DBOutputVarInfo[] {
@@ -196,7 +196,7 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 				}
 				la_streettype = new IPBValue[1];
 				la_streettype[0] = ls_streettype;
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis
+				PBSQL.Select(PBSession.CurrentSession.rtthis
 					, new DBStatement(new DBStatement(new string[] { "select Type     from StreetType    Where ID = ", " " }
 						, new IPBValue[] { li_streettypeid })
 					, new DBOutputVarInfo[] { new DBOutputVarInfo(false) })
@@ -212,7 +212,7 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 				la_locality[1] = ls_locpostcode;
 				// Only localities with Council = 1 are returned, which matches the filter used in
 				// the search query.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis
+				PBSQL.Select(PBSession.CurrentSession.rtthis
 					, new DBStatement(new DBStatement(new string[] { "select Locality,Postcode     from Localities    where ID = ", " and Council = 1    " }
 						, new IPBValue[] { li_localityid })
 					, new DBOutputVarInfo[] {

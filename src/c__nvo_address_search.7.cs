@@ -38,7 +38,7 @@ public partial class c__nvo_address_search : PBNonVisualObject {
 		PBString hsnum_sfx = PBString.DefaultValue;
 		PBString ls_where = new PBString("");
 		IPBValue[] lv_values;
-		IntPtr lp_this = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		IntPtr lp_this = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		c__search_details lnv_search = (c__search_details) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_details));
 
 		// ls_prop_sys_name is set once for both systems. It becomes the result_type of every

@@ -89,11 +89,11 @@ public partial class c__nvo_address_search : PBNonVisualObject
             
             lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
             
-            PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sqlselect.Value, proptransobj);
+            PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sqlselect.Value, proptransobj);
             
             // With no filters set, null is passed so the statement runs without any bound
             // parameters.
-            PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), lv_params.Count > 0 ? lv_params.ToArray() : null);
+            PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), lv_params.Count > 0 ? lv_params.ToArray() : null);
             ll_rows = (PBLong)new PBInt(0);
             ll_sql = (PBLong)new PBInt(0);
             
@@ -102,7 +102,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
             while ((ll_sql == (PBLong)new PBInt(0)))
             {
                 lv_fetch = new IPBValue[]{ll_parcel};
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lv_fetch);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lv_fetch);
                 ll_parcel = (PBLong)lv_fetch[0];
                 ll_sql = proptransobj.SQLCode;
                 if ((ll_sql == (PBLong)new PBInt(0)))
@@ -113,7 +113,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
             }
             // The match cursor is closed before the per-parcel lookups, which run their own
             // statements on proptransobj.
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycursor);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, lc_mycursor);
             
             ll_upper = PBSystemFunctions.UpperBound(ll_house_nr);
             ll_rows = (PBLong)new PBInt(0);
@@ -127,7 +127,7 @@ public partial class c__nvo_address_search : PBNonVisualObject
                 ls_house_number = "";
                 ls_suffix = "";
                 lv_select = new IPBValue[]{ll_house_number, ls_suffix, ls_street_name, ls_street_type, ls_locality, ls_postcode};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(
                         new DBStatement(new string[]{"select house_number,formatted_house_number,street_name,street_type_desc,suburb,postcode     from av_prop_address    where parcel_number = ", " "}, new IPBValue[]{ll_prop_sys}),
                         new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
@@ -153,18 +153,18 @@ public partial class c__nvo_address_search : PBNonVisualObject
                 // rest are not read.
                 lc_c2 = new DBCursor("__DBVARPrefix_c2", new string[]{"select assessment from av_property where parcel_number = ", " "}, new IPBValue[]{ll_prop_sys}, proptransobj);
                 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_c2);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, lc_c2);
                 lv_fetch = new IPBValue[]{ll_f_ctr};
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_c2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lv_fetch);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_c2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lv_fetch);
                 ll_f_ctr = (PBLong)lv_fetch[0];
                 // If the parcel has no av_property row, the method returns here. Rows already
                 // added stay in the list.
                 if ((proptransobj.SQLCode != (PBLong)new PBInt(0)))
                 {
-                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_c2);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, lc_c2);
                     return;
                 }
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_c2);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, lc_c2);
                 
                 // String() of a null house number gives null, so the check below turns it into an
                 // empty string before comparing it with the suffix.
@@ -256,18 +256,18 @@ public partial class c__nvo_address_search : PBNonVisualObject
                 // The row is inserted at the end of the list, which makes each new row follow the
                 // rows already in the list.
                 ll_new = dw_addr_list.InsertRow((PBLong)new PBInt(0));
-                ((PBExtObject)dw_addr_list.Object)["house_number", (PBUInt)new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_house_number;
-                ((PBExtObject)dw_addr_list.Object)["house_no_suffix", (PBUInt)new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_suffix;
-                ((PBExtObject)dw_addr_list.Object)["street_name", (PBUInt)new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_street_name;
-                ((PBExtObject)dw_addr_list.Object)["type_name", (PBUInt)new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_street_type;
-                ((PBExtObject)dw_addr_list.Object)["locality_name", (PBUInt)new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_locality;
-                ((PBExtObject)dw_addr_list.Object)["postcode", (PBUInt)new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_postcode;
-                ((PBExtObject)dw_addr_list.Object)["property_no", (PBUInt)new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_certno;
-                ((PBExtObject)dw_addr_list.Object)["address_id", (PBUInt)new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = new PBInt(0);
-                ((PBExtObject)dw_addr_list.Object)["address_ctr", (PBUInt)new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ll_f_ctr;
-                ((PBExtObject)dw_addr_list.Object)["prop_sys", (PBUInt)new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = "W";
-                ((PBExtObject)dw_addr_list.Object)["prop_name", (PBUInt)new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = istr_prop_sys_name;
-                ((PBExtObject)dw_addr_list.Object)["order_no", (PBUInt)new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = new PBInt(2);
+                ((PBExtObject)dw_addr_list.Object)["house_number", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_house_number;
+                ((PBExtObject)dw_addr_list.Object)["house_no_suffix", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_suffix;
+                ((PBExtObject)dw_addr_list.Object)["street_name", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_street_name;
+                ((PBExtObject)dw_addr_list.Object)["type_name", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_street_type;
+                ((PBExtObject)dw_addr_list.Object)["locality_name", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_locality;
+                ((PBExtObject)dw_addr_list.Object)["postcode", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_postcode;
+                ((PBExtObject)dw_addr_list.Object)["property_no", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ls_certno;
+                ((PBExtObject)dw_addr_list.Object)["address_id", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = new PBInt(0);
+                ((PBExtObject)dw_addr_list.Object)["address_ctr", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = ll_f_ctr;
+                ((PBExtObject)dw_addr_list.Object)["prop_sys", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = "W";
+                ((PBExtObject)dw_addr_list.Object)["prop_name", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = istr_prop_sys_name;
+                ((PBExtObject)dw_addr_list.Object)["order_no", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ll_new})] = new PBInt(2);
             }
         }
     }

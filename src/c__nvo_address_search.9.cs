@@ -84,13 +84,13 @@ public partial class c__nvo_address_search : PBNonVisualObject
 			}
 			ls_sql += ls_tmp;
 			lc_mycursor = new DBCursor ("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication ().sqlsa);
-			PBSQL.Prepare (((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication ().sqlsa, ls_sql.Value, proptransobj);
+			PBSQL.Prepare (PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication ().sqlsa, ls_sql.Value, proptransobj);
 			if (lc_mycursor == null)
 			{
 				lc_mycursor = new DBCursor ("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication ().sqlsa);
 			}
-			PBSQL.OpenDynamically3 (((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement ("__DBVARPrefix_lc_mycursor"),
-									(IPBValue[]) null);
+			PBSQL.OpenDynamically3 (PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement ("__DBVARPrefix_lc_mycursor"),
+									null);
 			ll_row = (PBLong)(new PBInt (0));
 			ll_sqlcode = (PBLong)(new PBInt (0));
 			// Fetching stops at the first non-zero SQLCode, whether that means no more rows or an
@@ -100,15 +100,15 @@ public partial class c__nvo_address_search : PBNonVisualObject
 				// The fetch slots must follow the SELECT column order and the data type list
 				// passed to Fetch. Reordering one without the others misassigns the columns.
 				la_fetch_values = new IPBValue[8];
-				la_fetch_values[0] = (IPBValue)(ll_house_numeric);
-				la_fetch_values[1] = (IPBValue)(ls_house_no);
-				la_fetch_values[2] = (IPBValue)(ls_street_name);
-				la_fetch_values[3] = (IPBValue)(ls_locality_name);
-				la_fetch_values[4] = (IPBValue)(ll_postcode);
-				la_fetch_values[5] = (IPBValue)(ls_description);
-				la_fetch_values[6] = (IPBValue)(ll_prop_id);
-				la_fetch_values[7] = (IPBValue)(ls_assessment_id);
-				PBSQL.Fetch (((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycursor,
+				la_fetch_values[0] = ll_house_numeric;
+				la_fetch_values[1] = ls_house_no;
+				la_fetch_values[2] = ls_street_name;
+				la_fetch_values[3] = ls_locality_name;
+				la_fetch_values[4] = ll_postcode;
+				la_fetch_values[5] = ls_description;
+				la_fetch_values[6] = ll_prop_id;
+				la_fetch_values[7] = ls_assessment_id;
+				PBSQL.Fetch (PBSession.CurrentSession.rtthis, lc_mycursor,
 							 new DBStatement (new DBOutputVarInfo[] {
 								new DBOutputVarInfo (false),
 								new DBOutputVarInfo (false), new DBOutputVarInfo (false),
@@ -143,10 +143,10 @@ public partial class c__nvo_address_search : PBNonVisualObject
 					lla_house_numeric[lla_house_numeric.Extend ((int)ll_row)] = ll_house_numeric;
 				}
 			}
-			PBSQL.Close (((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycursor);
+			PBSQL.Close (PBSession.CurrentSession.rtthis, lc_mycursor);
 			// The row count comes from the property id array. When no rows were fetched it is
 			// zero, and the loop below adds nothing.
-			ll_rowcount = PBSystemFunctions.UpperBound ((PBAny)(PBArray)lla_prop_id);
+			ll_rowcount = PBSystemFunctions.UpperBound ((PBAny)lla_prop_id);
 			// ll_row is reused here as a 1-based index into the arrays filled above.
 			ll_row = (PBLong)(new PBInt (1));
 			while ((bool)(ll_row <= ll_rowcount))

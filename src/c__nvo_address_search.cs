@@ -40,7 +40,7 @@ public partial class c__nvo_address_search : PBNonVisualObject {
     IPBValue[] lpv_outputs = new IPBValue[]{this.istr_property_sys};
     // Reads sys_property from sr_parameters over the application's own SQLCA; the code is trimmed
     // before matching, so padded values such as "A " still match.
-    DBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select sys_property     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), (IPBValue[])null, lpv_outputs, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+    DBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select sys_property     from sr_parameters "}, null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), null, lpv_outputs, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
     this.istr_property_sys = (PBString)lpv_outputs[0];
     ls_code = Sybase.PowerBuilder.PBSystemFunctions.Trim(this.istr_property_sys);
     {
@@ -160,7 +160,7 @@ public partial class c__nvo_address_search : PBNonVisualObject {
     this.proptransobj.DBParm = new PBString("ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT',") + this.proptransobj.DBParm;
     ((IPBSession)PBSession.CurrentSession).DestroyObject(local_encryptor_);
     // This next commits a NEW connection - seems a little rude for a c/get
-    DBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, this.proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+    DBSQL.Start(PBSession.CurrentSession.rtthis, this.proptransobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
     
     // Assume the connection worked, so no need to Reconnect
     

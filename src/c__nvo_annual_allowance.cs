@@ -54,14 +54,14 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 				new IPBValue[] {service_code,request_code,function_code,address_id,ls_SQLCode},
 				c__traveller.GetCurrentApplication().sqlca  );
 		}
-		PBSQL.Open( ((PBSessionBase)PBSession.CurrentSession).rtthis , __dbcursor0   ) ;
+		PBSQL.Open( PBSession.CurrentSession.rtthis , __dbcursor0   ) ;
 		la_fetch = new IPBValue[]{ ld_date_used };
-		PBSQL.Fetch( ((PBSessionBase)PBSession.CurrentSession).rtthis , __dbcursor0  , new DBStatement( new DBOutputVarInfo[]{
+		PBSQL.Fetch( PBSession.CurrentSession.rtthis , __dbcursor0  , new DBStatement( new DBOutputVarInfo[]{
 			new DBOutputVarInfo( false )}, DBFetchDirection.Next)  ,
 			new PBDataType[]{PBDataType.DateTime}, la_fetch	) ;
 		ld_date_used = (PBDateTime)la_fetch[0];
-		ll_fetch_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		PBSQL.Close( ((PBSessionBase)PBSession.CurrentSession).rtthis , __dbcursor0  ) ;
+		ll_fetch_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		PBSQL.Close( PBSession.CurrentSession.rtthis , __dbcursor0  ) ;
 		// SQLCode is 0 only when the fetch returned a row. When nothing matched (100) or the
 		// select failed, nothing is deleted and an empty message is returned, so the caller cannot
 		// tell "no usage found" from success.
@@ -73,7 +73,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 			// The delete matches the exact date_used timestamp just fetched, so it removes that
 			// one usage (and any other row sharing the identical timestamp), not every usage made
 			// on that day.
-			PBSQL.Delete( ((PBSessionBase)PBSession.CurrentSession).rtthis , new DBStatement( new String[] {@"delete from sr_addr_allow " +
+			PBSQL.Delete( PBSession.CurrentSession.rtthis , new DBStatement( new String[] {@"delete from sr_addr_allow " +
 					@"where service_code = ",
 					@"    and request_code = ",
 					@"    and function_code = ",
@@ -86,7 +86,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 			{
 				// The commit comes before the audit entry, so the audit is written only for a
 				// delete that has been committed.
-				PBSQL.Commit( ((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca   ) ;
+				PBSQL.Commit( PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca   ) ;
 				// Example description: "<address>/ Date Used: 05-03-2024 14:30", built from the
 				// timestamp of the row that was removed.
 				ls_description = c__f_rs_get_address.f_rs_get_address( address_id )+ new PBString( "/ Date Used: " )+ PBSystemFunctions.String( ld_date_used,  new PBString( "dd-mm-yyyy hh:mm" ) );
@@ -95,7 +95,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 			else
 			{
 				ls_sqlerrtext = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-				PBSQL.Rollback( ((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca   ) ;
+				PBSQL.Rollback( PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca   ) ;
 				ls_msg_string =  new PBString( "Error -Cancel Annual Allowance - " )+ ls_sqlerrtext;
 			}
 		}
@@ -124,7 +124,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 					// Style 120 renders date_used as yyyy-mm-dd hh:mi:ss, so allowance_date must
 					// be given in that form down to the second to match a row. An update that
 					// matches no rows still leaves SQLCode at 0 and is committed as success.
-					PBSQL.Update( ((PBSessionBase)PBSession.CurrentSession).rtthis , new DBStatement( new String[] {@"update sr_addr_allow " +
+					PBSQL.Update( PBSession.CurrentSession.rtthis , new DBStatement( new String[] {@"update sr_addr_allow " +
 							@"   set no_used = ",
 							@"    where address_id = ",
 							@"    and service_code = ",
@@ -136,13 +136,13 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 						number_used,address_id,service_code,request_code,function_code,ls_date}, c__traveller.GetCurrentApplication().sqlca  ) ;
 					if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0 )
 					{
-						PBSQL.Commit( ((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca   ) ;
+						PBSQL.Commit( PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca   ) ;
 					}
 					else
 					{
 						l_ws_result.ws_status =  (PBLong)(-1) ;
 						l_ws_result.ws_message =  new PBString( "Error - Updating annual allowance: " )+ c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-						PBSQL.Rollback( ((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca   ) ;
+						PBSQL.Rollback( PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca   ) ;
 						return l_ws_result;
 					}
 				}
@@ -170,7 +170,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 				{
 					function_code =  new PBString( "" );
 				}
-				PBSQL.Insert( ((PBSessionBase)PBSession.CurrentSession).rtthis , new DBStatement( new String[] {@"insert into sr_addr_allow " +
+				PBSQL.Insert( PBSession.CurrentSession.rtthis , new DBStatement( new String[] {@"insert into sr_addr_allow " +
 						@"(address_id, " +
 						@"  service_code, " +
 						@"  request_code, " +
@@ -190,13 +190,13 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 					address_id,service_code,request_code,function_code,ld_date,property_no,number_used}, c__traveller.GetCurrentApplication().sqlca  ) ;
 				if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0 )
 				{
-					PBSQL.Commit( ((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca   ) ;
+					PBSQL.Commit( PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca   ) ;
 				}
 				else
 				{
 					l_ws_result.ws_status =  (PBLong)(-1) ;
 					l_ws_result.ws_message =  new PBString( "Error - inserting annual allowance : " )+ c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					PBSQL.Rollback( ((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca   ) ;
+					PBSQL.Rollback( PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca   ) ;
 					return l_ws_result;
 				}
 			}
@@ -257,7 +257,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 		ld_period_datetime = PBSystemFunctions.DateTime( ld_period_date );
 		ll_allow_used = (PBLong)0 ;
 		la_select = new IPBValue[]{ ll_allow_used };
-		 PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis , new DBStatement( new DBStatement( new String[] {@"select Sum (no_used) " +
+		 PBSQL.Select( PBSession.CurrentSession.rtthis , new DBStatement( new DBStatement( new String[] {@"select Sum (no_used) " +
 				@"   from sr_addr_allow " +
 				@"   where address_id = ",
 				@"    and service_code = ",
@@ -312,13 +312,13 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 		sqlca.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 		sqlca.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 		sqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-		PBSQL.Start( ((PBSessionBase)PBSession.CurrentSession).rtthis , sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries   ) ;
+		PBSQL.Start( PBSession.CurrentSession.rtthis , sqlca, c__traveller.GetCurrentApplication().FreeDBLibraries   ) ;
 		__dbcursor0 = new DBCursor( "__DBVARPrefix_c1",
 				new String[] {@"select service_code,request_code,allow_no,allow_day,allow_mth " +
 				@"   from sr_request_types " +
 				@"   where allow_no > 0 " +
 				@"   and active_ind = 'Y' "},
-		(IPBValue[])null ,
+		null ,
 			sqlca  );
 		if(__dbcursor0 == null)
 		{
@@ -327,14 +327,14 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 					@"   from sr_request_types " +
 					@"   where allow_no > 0 " +
 					@"   and active_ind = 'Y' "},
-			(IPBValue[])null ,
+			null ,
 				sqlca  );
 		}
-		PBSQL.Open( ((PBSessionBase)PBSession.CurrentSession).rtthis , __dbcursor0   ) ;
+		PBSQL.Open( PBSession.CurrentSession.rtthis , __dbcursor0   ) ;
 		while( true )
 		{
 			la_fetch = new IPBValue[]{ ls_service_code, ls_request_code, ll_allow_no, ll_allow_day, ll_allow_mth };
-			PBSQL.Fetch( ((PBSessionBase)PBSession.CurrentSession).rtthis , __dbcursor0  , new DBStatement( new DBOutputVarInfo[]{
+			PBSQL.Fetch( PBSession.CurrentSession.rtthis , __dbcursor0  , new DBStatement( new DBOutputVarInfo[]{
 				new DBOutputVarInfo( false ),
 				new DBOutputVarInfo( false ),
 				new DBOutputVarInfo( false ),
@@ -355,7 +355,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 				ls_description = c__f_rs_get_srf_desc.f_rs_get_srf_desc( ls_service_code, ls_request_code,  new PBString( "" ) );
 				// An empty function code is passed, so only usage rows stored with function_code
 				// "" count toward a request-type allowance.
-				ll_number_used = ((c__nvo_annual_allowance)this).uf_calc_used( ls_service_code, ls_request_code,  new PBString( "" ), ll_allow_day, ll_allow_mth, address_id );
+				ll_number_used = this.uf_calc_used( ls_service_code, ls_request_code,  new PBString( "" ), ll_allow_day, ll_allow_mth, address_id );
 				if( ll_number_used == (PBLong)0 )
 				{
 					ll_number_used =  ll_allow_no ;
@@ -373,13 +373,13 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 				break;
 			}
 		}
-		PBSQL.Close( ((PBSessionBase)PBSession.CurrentSession).rtthis , __dbcursor0  ) ;
+		PBSQL.Close( PBSession.CurrentSession.rtthis , __dbcursor0  ) ;
 		__dbcursor1 = new DBCursor( "__DBVARPrefix_c2",
 				new String[] {@"select service_code,request_code,function_code,allow_no,allow_day,allow_mth " +
 				@"   from sr_request_fncts " +
 				@"   where allow_no > 0 " +
 				@"   and active_ind = 'Y' "},
-		(IPBValue[])null ,
+		null ,
 			sqlca  );
 		if(__dbcursor1 == null)
 		{
@@ -388,14 +388,14 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 					@"   from sr_request_fncts " +
 					@"   where allow_no > 0 " +
 					@"   and active_ind = 'Y' "},
-			(IPBValue[])null ,
+			null ,
 				sqlca  );
 		}
-		PBSQL.Open( ((PBSessionBase)PBSession.CurrentSession).rtthis , __dbcursor1   ) ;
+		PBSQL.Open( PBSession.CurrentSession.rtthis , __dbcursor1   ) ;
 		while( true )
 		{
 			la_fetch = new IPBValue[]{ ls_service_code, ls_request_code, ls_function_code, ll_allow_no, ll_allow_day, ll_allow_mth };
-			PBSQL.Fetch( ((PBSessionBase)PBSession.CurrentSession).rtthis , __dbcursor1  , new DBStatement( new DBOutputVarInfo[]{
+			PBSQL.Fetch( PBSession.CurrentSession.rtthis , __dbcursor1  , new DBStatement( new DBOutputVarInfo[]{
 				new DBOutputVarInfo( false ),
 				new DBOutputVarInfo( false ),
 				new DBOutputVarInfo( false ),
@@ -414,7 +414,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 			if( sqlca.SQLCode == 0 )
 			{
 				ls_description = c__f_rs_get_srf_desc.f_rs_get_srf_desc( ls_service_code, ls_request_code, ls_function_code );
-				ll_number_used = ((c__nvo_annual_allowance)this).uf_calc_used( ls_service_code, ls_request_code, ls_function_code, ll_allow_day, ll_allow_mth, address_id );
+				ll_number_used = this.uf_calc_used( ls_service_code, ls_request_code, ls_function_code, ll_allow_day, ll_allow_mth, address_id );
 				if( ll_number_used == (PBLong)0 )
 				{
 					ll_number_used =  ll_allow_no ;
@@ -428,7 +428,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 				break;
 			}
 		}
-		PBSQL.Close( ((PBSessionBase)PBSession.CurrentSession).rtthis , __dbcursor1  ) ;
+		PBSQL.Close( PBSession.CurrentSession.rtthis , __dbcursor1  ) ;
 		// The counter is reset because allowance_history is a separate array that starts at index
 		// 1.
 		ll_cnt = (PBLong)0 ;
@@ -465,11 +465,11 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 				new IPBValue[] {address_id},
 				sqlca  );
 		}
-		PBSQL.Open( ((PBSessionBase)PBSession.CurrentSession).rtthis , __dbcursor2   ) ;
+		PBSQL.Open( PBSession.CurrentSession.rtthis , __dbcursor2   ) ;
 		while( true )
 		{
 			la_fetch = new IPBValue[]{ ls_service_name, ls_request_name, ls_function_name, ld_date_used, ll_number_used };
-			PBSQL.Fetch( ((PBSessionBase)PBSession.CurrentSession).rtthis , __dbcursor2  , new DBStatement( new DBOutputVarInfo[]{
+			PBSQL.Fetch( PBSession.CurrentSession.rtthis , __dbcursor2  , new DBStatement( new DBOutputVarInfo[]{
 				new DBOutputVarInfo( false ),
 				new DBOutputVarInfo( false ),
 				new DBOutputVarInfo( false ),
@@ -512,7 +512,7 @@ public partial class c__nvo_annual_allowance : PBNonVisualObject
 				break;
 			}
 		}
-		PBSQL.Close( ((PBSessionBase)PBSession.CurrentSession).rtthis , __dbcursor2  ) ;
+		PBSQL.Close( PBSession.CurrentSession.rtthis , __dbcursor2  ) ;
 		return l_annual_allowance_details;
 	}
 	[ PBEvent( "create" )]

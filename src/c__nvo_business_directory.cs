@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("nvo_business_directory", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
+[PBGroup("nvo_business_directory", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_business_directory : PBNonVisualObject
 {
     [PBFunction("uo_create_bus_request", PBModifier.None, PBFunctionType.Function)]
@@ -24,25 +24,25 @@ public partial class c__nvo_business_directory : PBNonVisualObject
         c__ws_result lnv_ws_return = (c__ws_result) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__ws_result));
         c__request_creation lnv_request_creation = (c__request_creation) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__request_creation));
         c__request_input lnv_request_input = (c__request_input) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__request_input));
-        c__oblelix lnv_create = (c__oblelix) null;
+        c__oblelix lnv_create = null;
         IPBValue[] lv_inputs;
         IPBValue[] lv_outputs = new IPBValue[4]
         {
-            (IPBValue) l_entry_type,
-            (IPBValue) l_service_code,
-            (IPBValue) l_request_code,
-            (IPBValue) l_function_code
+            l_entry_type,
+            l_service_code,
+            l_request_code,
+            l_function_code
         };
-        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[1]
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[1]
         {
             "select entry_type,service_code,request_code,function_code     from sr_portal_srf    where trigger_type = 'BUSINESS' "
-        }, (IPBValue[]) null), new DBOutputVarInfo[4]
+        }, null), new DBOutputVarInfo[4]
         {
             new DBOutputVarInfo(false),
             new DBOutputVarInfo(false),
             new DBOutputVarInfo(false),
             new DBOutputVarInfo(false)
-        }), (IPBValue[]) null, lv_outputs, new PBDataType[4]
+        }), null, lv_outputs, new PBDataType[4]
         {
             PBDataType.String,
             PBDataType.String,
@@ -69,28 +69,28 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                 lnv_request_input.request_description = new PBString("Please verify Business Directory");
             if (!(bool) (PBSystemFunctions.IsNull((PBAny) name_id) | name_id == (PBLong) new PBInt(0)))
             {
-                lv_outputs = new IPBValue[1] { (IPBValue) l_notify_type };
-                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[1]
+                lv_outputs = new IPBValue[1] { l_notify_type };
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[1]
                 {
                     "select wb_ntype     from sr_parameters "
-                }, (IPBValue[]) null), new DBOutputVarInfo[1]
+                }, null), new DBOutputVarInfo[1]
                 {
                     new DBOutputVarInfo(false)
-                }), (IPBValue[]) null, lv_outputs, new PBDataType[1]
+                }), null, lv_outputs, new PBDataType[1]
                 {
                     PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
                 l_notify_type = (PBString) lv_outputs[0];
                 if ((bool) PBSystemFunctions.IsNull((PBAny) l_notify_type))
                     l_notify_type = new PBString("");
-                lv_inputs = new IPBValue[1] { (IPBValue) name_id };
+                lv_inputs = new IPBValue[1] { name_id };
                 lv_outputs = new IPBValue[3]
                 {
-                    (IPBValue) l_surname,
-                    (IPBValue) l_given_names,
-                    (IPBValue) l_email_add
+                    l_surname,
+                    l_given_names,
+                    l_email_add
                 };
-                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
                 {
                     "select surname,given_names,email_address     from sr_new_name    where name_id = ",
                     " "
@@ -119,15 +119,15 @@ public partial class c__nvo_business_directory : PBNonVisualObject
             l_request_id = lnv_request_creation.request_id;
             if ((bool) (l_request_id > (PBLong) new PBInt(0)))
             {
-                lv_inputs = new IPBValue[1] { (IPBValue) l_request_id };
+                lv_inputs = new IPBValue[1] { l_request_id };
                 lv_outputs = new IPBValue[4]
                 {
-                    (IPBValue) l_notify_ind,
-                    (IPBValue) l_service_code,
-                    (IPBValue) l_request_code,
-                    (IPBValue) l_function_code
+                    l_notify_ind,
+                    l_service_code,
+                    l_request_code,
+                    l_function_code
                 };
-                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
                 {
                     "select notify_cust_ind,service_code,request_code,function_code     from sr_requests    where request_id = ",
                     " "
@@ -152,12 +152,12 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                 {
                     lv_inputs = new IPBValue[3]
                     {
-                        (IPBValue) l_service_code,
-                        (IPBValue) l_request_code,
-                        (IPBValue) l_function_code
+                        l_service_code,
+                        l_request_code,
+                        l_function_code
                     };
-                    lv_outputs = new IPBValue[1] { (IPBValue) l_cust_notify };
-                    PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[4]
+                    lv_outputs = new IPBValue[1] { l_cust_notify };
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[4]
                     {
                         "select oi_notify_type     from sr_cust_notify    where service_code = ",
                         "    and request_code = ",
@@ -174,17 +174,17 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                     if ((bool) (l_cust_notify == new PBString("E")))
                     {
                         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                        lv_inputs = new IPBValue[2] { (IPBValue) l_cust_notify, (IPBValue) l_request_id };
-                        PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[3]
+                        lv_inputs = new IPBValue[2] { l_cust_notify, l_request_id };
+                        PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[3]
                         {
                             "update sr_requests    set notify_cust_ind = ",
                             "    where request_id = ",
                             " "
                         }, lv_inputs), lv_inputs, c__traveller.GetCurrentApplication().sqlca);
                         if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
-                            PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         else
-                            PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
                 lnv_ws_return.ws_status = (PBLong) new PBInt(0);
@@ -229,15 +229,15 @@ public partial class c__nvo_business_directory : PBNonVisualObject
         c__ws_result lnv_ws_return = (c__ws_result) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__ws_result));
         c__ws_result lnv_request_result = (c__ws_result) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__ws_result));
         c__ws_result lnv_new_name = (c__ws_result) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__ws_result));
-        IPBValue[] lv_inputs = new IPBValue[1] { (IPBValue) name_id };
+        IPBValue[] lv_inputs = new IPBValue[1] { name_id };
         IPBValue[] lv_outputs = new IPBValue[4]
         {
-            (IPBValue) l_surname,
-            (IPBValue) l_given_names,
-            (IPBValue) l_company,
-            (IPBValue) l_email_add
+            l_surname,
+            l_given_names,
+            l_company,
+            l_email_add
         };
-        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
         {
             "select surname,given_names,company_name,email_address     from sr_new_name    where name_id = ",
             " "
@@ -263,9 +263,9 @@ public partial class c__nvo_business_directory : PBNonVisualObject
         if ((bool) PBSystemFunctions.IsNull((PBAny) l_given_names))
             l_given_names = new PBString("");
         l_full_name = l_given_names + new PBString(" ") + l_surname;
-        lv_inputs = new IPBValue[1] { (IPBValue) portal_user };
-        lv_outputs = new IPBValue[1] { (IPBValue) l_password };
-        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+        lv_inputs = new IPBValue[1] { portal_user };
+        lv_outputs = new IPBValue[1] { l_password };
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
         {
             "select password     from sr_portal_user    where portal_id = ",
             " "
@@ -289,12 +289,12 @@ public partial class c__nvo_business_directory : PBNonVisualObject
         l_work = a_input.bus_work;
         lv_inputs = new IPBValue[3]
         {
-            (IPBValue) l_surname,
-            (IPBValue) l_given_names,
-            (IPBValue) l_company_name
+            l_surname,
+            l_given_names,
+            l_company_name
         };
-        lv_outputs = new IPBValue[1] { (IPBValue) l_rec_count };
-        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[4]
+        lv_outputs = new IPBValue[1] { l_rec_count };
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[4]
         {
             "select count (name_id)    from sr_new_name    where upper (surname)= upper (",
             ")and upper (given_names)= upper (",
@@ -317,9 +317,9 @@ public partial class c__nvo_business_directory : PBNonVisualObject
         {
             lnv_new_name = (c__ws_result) PBSystemFunctions.PBClone((PBPowerObject) c__f_new_customer_name.f_new_customer_name((PBLong) new PBInt(0), l_surname, l_given_names, new PBString(""), new PBString(""), l_telephone, l_work, l_mobile, new PBString(""), l_email_add, l_company_name, new PBString("")));
             l_name_id = lnv_new_name.ws_status;
-            lv_inputs = new IPBValue[1] { (IPBValue) name_id };
-            lv_outputs = new IPBValue[1] { (IPBValue) l_bus_name_id };
-            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+            lv_inputs = new IPBValue[1] { name_id };
+            lv_outputs = new IPBValue[1] { l_bus_name_id };
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
             {
                 "select name_id     from sr_bus_dir_dets    where name_id = ",
                 " "
@@ -349,16 +349,16 @@ public partial class c__nvo_business_directory : PBNonVisualObject
             l_address_2 = new PBString("");
             lv_inputs = new IPBValue[8]
             {
-                (IPBValue) l_name_id,
-                (IPBValue) l_email_add,
-                (IPBValue) l_heard,
-                (IPBValue) l_address,
-                (IPBValue) l_address_2,
-                (IPBValue) l_suburb,
-                (IPBValue) l_postcode,
-                (IPBValue) portal_user
+                l_name_id,
+                l_email_add,
+                l_heard,
+                l_address,
+                l_address_2,
+                l_suburb,
+                l_postcode,
+                portal_user
             };
-            PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[9]
+            PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[9]
             {
                 "insert into sr_bus_dir_dets_pending (name_id,user_id,password,status_ind,heard_about,po_addr_1,po_addr_2,po_suburb,po_pcode,portal_id,web_url,category_1)values    (",
                 ",",
@@ -375,7 +375,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                 lnv_ws_return.ws_status = (PBLong) new PBInt(0);
                 lnv_ws_return.ws_message = new PBString("");
                 l_link_key = PBSystemFunctions.String((PBAny) l_name_id);
-                PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 if ((bool) PBSystemFunctions.IsNull((PBAny) l_company_name))
                     l_company_name = new PBString("");
                 if ((bool) PBSystemFunctions.IsNull((PBAny) l_address))
@@ -391,36 +391,36 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                 l_request_id = PBSystemFunctions.Long((PBAny) lnv_request_result.ws_message);
                 if ((bool) (l_request_id > (PBLong) new PBInt(0)))
                 {
-                    lv_inputs = new IPBValue[2] { (IPBValue) l_request_id, (IPBValue) l_name_id };
-                    PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[3]
+                    lv_inputs = new IPBValue[2] { l_request_id, l_name_id };
+                    PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[3]
                     {
                         "update sr_bus_dir_dets_pending    set request_id = ",
                         ",   status_ind = 'P'    where name_id = ",
                         " "
                     }, lv_inputs), lv_inputs, c__traveller.GetCurrentApplication().sqlca);
                     if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
-                        PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     else
-                        PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     lnv_ws_return.ws_message = PBSystemFunctions.String((PBAny) l_request_id);
                 }
-                lv_inputs = new IPBValue[2] { (IPBValue) portal_user, (IPBValue) l_link_key };
-                PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[3]
+                lv_inputs = new IPBValue[2] { portal_user, l_link_key };
+                PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[3]
                 {
                     "insert into sr_portal_link (plink_guid,portal_id,service_name,link_key,active_ind)   values (newid (),",
                     ",'BUSINESS',",
                     ",'Y')"
                 }, lv_inputs), lv_inputs, c__traveller.GetCurrentApplication().sqlca);
                 if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
-                    PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 else
-                    PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             else
             {
                 lnv_ws_return.ws_status = (PBLong) new PBInt(-1);
                 lnv_ws_return.ws_message = new PBString("Create failed, SQL Error: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         return lnv_ws_return;
@@ -500,9 +500,9 @@ public partial class c__nvo_business_directory : PBNonVisualObject
         l_telephone = bus_det.telephone;
         l_logo = bus_det.business_logo;
         l_password = bus_det.password;
-        IPBValue[] lv_inputs = new IPBValue[1] { (IPBValue) bus_det.name_id };
-        IPBValue[] lv_outputs = new IPBValue[1] { (IPBValue) l_pending_id };
-        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+        IPBValue[] lv_inputs = new IPBValue[1] { bus_det.name_id };
+        IPBValue[] lv_outputs = new IPBValue[1] { l_pending_id };
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
         {
             "select name_id     from sr_bus_dir_dets_pending    where name_id = ",
             " "
@@ -518,35 +518,35 @@ public partial class c__nvo_business_directory : PBNonVisualObject
         {
             lv_inputs = new IPBValue[27]
             {
-                (IPBValue) l_po_addr_1,
-                (IPBValue) l_po_addr_2,
-                (IPBValue) l_suburb,
-                (IPBValue) l_postcode,
-                (IPBValue) l_web_url,
-                (IPBValue) l_service_desc,
-                (IPBValue) l_company_desc,
-                (IPBValue) l_category_1,
-                (IPBValue) l_category_2,
-                (IPBValue) l_category_3,
-                (IPBValue) l_category_4,
-                (IPBValue) l_pay_cash,
-                (IPBValue) l_pay_cheque,
-                (IPBValue) l_pay_eftpos,
-                (IPBValue) l_pay_visa,
-                (IPBValue) l_pay_master,
-                (IPBValue) l_pay_amex,
-                (IPBValue) l_pay_bpay,
-                (IPBValue) l_pay_ppal,
-                (IPBValue) l_user_id,
-                (IPBValue) l_password,
-                (IPBValue) l_eb_ind,
-                (IPBValue) l_search_string,
-                (IPBValue) l_company_name,
-                (IPBValue) l_email_add,
-                (IPBValue) l_telephone,
-                (IPBValue) l_name_id
+                l_po_addr_1,
+                l_po_addr_2,
+                l_suburb,
+                l_postcode,
+                l_web_url,
+                l_service_desc,
+                l_company_desc,
+                l_category_1,
+                l_category_2,
+                l_category_3,
+                l_category_4,
+                l_pay_cash,
+                l_pay_cheque,
+                l_pay_eftpos,
+                l_pay_visa,
+                l_pay_master,
+                l_pay_amex,
+                l_pay_bpay,
+                l_pay_ppal,
+                l_user_id,
+                l_password,
+                l_eb_ind,
+                l_search_string,
+                l_company_name,
+                l_email_add,
+                l_telephone,
+                l_name_id
             };
-            PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[28]
+            PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[28]
             {
                 "update sr_bus_dir_dets_pending set    po_addr_1 = ",
                 ",   po_addr_2 = ",
@@ -579,13 +579,13 @@ public partial class c__nvo_business_directory : PBNonVisualObject
             }, lv_inputs), lv_inputs, c__traveller.GetCurrentApplication().sqlca);
             if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
             {
-                PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             else
             {
                 lnv_ws_return.ws_message = new PBString("Database error adding pending info: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                 lnv_ws_return.ws_status = (PBLong) new PBInt(-1);
-                PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 ll_modified = new PBBoolean(true);
             }
         }
@@ -593,36 +593,36 @@ public partial class c__nvo_business_directory : PBNonVisualObject
         {
             lv_inputs = new IPBValue[28]
             {
-                (IPBValue) l_name_id,
-                (IPBValue) l_po_addr_1,
-                (IPBValue) l_po_addr_2,
-                (IPBValue) l_suburb,
-                (IPBValue) l_postcode,
-                (IPBValue) l_web_url,
-                (IPBValue) l_service_desc,
-                (IPBValue) l_company_desc,
-                (IPBValue) l_category_1,
-                (IPBValue) l_category_2,
-                (IPBValue) l_category_3,
-                (IPBValue) l_category_4,
-                (IPBValue) l_pay_cash,
-                (IPBValue) l_pay_cheque,
-                (IPBValue) l_pay_eftpos,
-                (IPBValue) l_pay_visa,
-                (IPBValue) l_pay_master,
-                (IPBValue) l_pay_amex,
-                (IPBValue) l_pay_bpay,
-                (IPBValue) l_pay_ppal,
-                (IPBValue) l_user_id,
-                (IPBValue) l_password,
-                (IPBValue) l_eb_ind,
-                (IPBValue) l_search_string,
-                (IPBValue) l_heard,
-                (IPBValue) l_email_add,
-                (IPBValue) l_telephone,
-                (IPBValue) l_company_name
+                l_name_id,
+                l_po_addr_1,
+                l_po_addr_2,
+                l_suburb,
+                l_postcode,
+                l_web_url,
+                l_service_desc,
+                l_company_desc,
+                l_category_1,
+                l_category_2,
+                l_category_3,
+                l_category_4,
+                l_pay_cash,
+                l_pay_cheque,
+                l_pay_eftpos,
+                l_pay_visa,
+                l_pay_master,
+                l_pay_amex,
+                l_pay_bpay,
+                l_pay_ppal,
+                l_user_id,
+                l_password,
+                l_eb_ind,
+                l_search_string,
+                l_heard,
+                l_email_add,
+                l_telephone,
+                l_company_name
             };
-            PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[29]
+            PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[29]
             {
                 "insert INTO sr_bus_dir_dets_pending    (name_id,po_addr_1,po_addr_2,po_suburb,po_pcode,web_url,service_desc,company_desc,category_1,category_2,category_3,   category_4,pay_cash,pay_cheque,pay_eftpos,pay_visa,pay_master,pay_amex,pay_bpay,pay_ppal,status_ind,user_id,password,   ebulletin_ind,search_string,heard_about,email_address,telephone,company_name)   VALUES (",
                 ",",
@@ -656,13 +656,13 @@ public partial class c__nvo_business_directory : PBNonVisualObject
             }, lv_inputs), lv_inputs, c__traveller.GetCurrentApplication().sqlca);
             if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
             {
-                PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             else
             {
                 lnv_ws_return.ws_message = new PBString("Database error adding pending info: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                 lnv_ws_return.ws_status = (PBLong) new PBInt(-1);
-                PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 ll_modified = new PBBoolean(true);
             }
         }
@@ -675,40 +675,40 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                 lnv_ws_return.ws_status = (PBLong) new PBInt(-1);
                 return lnv_ws_return;
             }
-            lv_inputs = new IPBValue[2] { (IPBValue) lb_blob, (IPBValue) l_name_id };
-            PBSQL.UpdateBlob(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[3]
+            lv_inputs = new IPBValue[2] { lb_blob, l_name_id };
+            PBSQL.UpdateBlob(PBSession.CurrentSession.rtthis, new DBStatement(new string[3]
             {
                 "updateblob sr_bus_dir_dets_pending SET business_logo = ",
                 "    WHERE name_id = ",
                 " "
-            }, lv_inputs), lv_inputs, (IPBValue) lb_blob, c__traveller.GetCurrentApplication().sqlca);
+            }, lv_inputs), lv_inputs, lb_blob, c__traveller.GetCurrentApplication().sqlca);
             if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
             {
-                PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             else
             {
                 lnv_ws_return.ws_message = new PBString("Database error adding image: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                 lnv_ws_return.ws_status = (PBLong) new PBInt(-1);
-                PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 ll_modified = new PBBoolean(true);
             }
         }
-        lv_inputs = new IPBValue[1] { (IPBValue) l_name_id };
-        PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[2]
+        lv_inputs = new IPBValue[1] { l_name_id };
+        PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[2]
         {
             "update sr_bus_dir_dets set status_ind = 'P' where name_id = ",
             " "
         }, lv_inputs), lv_inputs, c__traveller.GetCurrentApplication().sqlca);
         if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
         {
-            PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         else
         {
             lnv_ws_return.ws_message = new PBString("Database error updating pending status: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
             lnv_ws_return.ws_status = (PBLong) new PBInt(-1);
-            PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             ll_modified = new PBBoolean(true);
         }
         mode = new PBString("SUBMIT");
@@ -716,9 +716,9 @@ public partial class c__nvo_business_directory : PBNonVisualObject
         {
             if ((bool) (PBSystemFunctions.Upper(mode) == new PBString("SUBMIT")))
             {
-                lv_inputs = new IPBValue[1] { (IPBValue) l_name_id };
-                lv_outputs = new IPBValue[2] { (IPBValue) l_surname, (IPBValue) l_given_names };
-                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+                lv_inputs = new IPBValue[1] { l_name_id };
+                lv_outputs = new IPBValue[2] { l_surname, l_given_names };
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
                 {
                     "select surname,given_names     from sr_new_name    where name_id = ",
                     " "
@@ -743,17 +743,17 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                 l_request_id = PBSystemFunctions.Long((PBAny) lnv_request_result.ws_message);
                 if ((bool) (l_request_id > (PBLong) new PBInt(0)))
                 {
-                    lv_inputs = new IPBValue[2] { (IPBValue) l_request_id, (IPBValue) l_name_id };
-                    PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[3]
+                    lv_inputs = new IPBValue[2] { l_request_id, l_name_id };
+                    PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[3]
                     {
                         "update sr_bus_dir_dets_pending    set request_id = ",
                         ",   status_ind = 'P'    where name_id = ",
                         " "
                     }, lv_inputs), lv_inputs, c__traveller.GetCurrentApplication().sqlca);
                     if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
-                        PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     else
-                        PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     lnv_ws_return.ws_message = PBSystemFunctions.String((PBAny) l_request_id);
                 }
             }
@@ -788,7 +788,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
             c__nvo_business_directory nvo_business_directory = new c__nvo_business_directory();
             if (nvo_business_directory.FromUnboundedAnyArray(other) > 0)
                 return nvo_business_directory;
-            return (c__nvo_business_directory) null;
+            return null;
         }
         return (c__nvo_business_directory) v.Value;
     }

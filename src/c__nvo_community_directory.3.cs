@@ -38,14 +38,14 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 		keyword_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 		// The transaction must be connected before the keyword cursor is opened on it, which
 		// happens in the loop below.
-		PBSQL.Start(((PBSessionBase) PBSession.CurrentSession).rtthis, keyword_trans, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(PBSession.CurrentSession.rtthis, keyword_trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		
 		// The order and count of these 39 values must match the select list and the PBDataType
 		// array below one for one. Only entry 26 (service_amt) is DECIMAL; every other entry is
 		// STRING.
 		IPBValue[] detail_values = new IPBValue[] {
 			organise_name, service_name, organise_type, audience_type, list_desc, hrs_of_op, loc_addr_txt, loc_loc_code, po_addr_ind, po_addr_txt, meet_addr_ind, meet_addr_txt, cd_status, finalised_ind, website_txt, facebook_txt, twitter_txt, portal_id, contact_name, position_txt, email_addr, phone_no, mobile_no, fax_no, service_area, free_ind, service_amt, service_cost_desc, referral_desc, eligibility_desc, waiting_list_ind, volunteer_op_ind, wchair_acc_ind, pub_tran_acc_ind, affiliate_txt, agm_desc, more_info_desc, comment_txt, involvement};
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 			"select organise_name,   service_name,   organise_type,   audience_type,   list_desc,   hrs_of_op,   loc_addr_txt,   loc_loc_code,   po_addr_ind,   po_addr_txt,   meet_addr_ind,   meet_addr_txt,   cd_status,   finalised_ind,   website_txt,   facebook_txt,   twitter_txt,   portal_id,   contact_name,   position_txt,   email_addr,   phone_no,   mobile_no,   fax_no,   service_area,   free_ind,   service_amt,   service_cost_desc,   referral_desc,   eligibility_desc,   waiting_list_ind,   volunteer_op_ind,   wchair_acc_ind,   pub_tran_acc_ind,   affiliate_txt,   agm_desc,   more_info_desc,   comment_txt,   involvement     from sr_cd_list_det    where cd_ldet_guid = ", " "}, new IPBValue[] {
 			cd_guid}), new DBOutputVarInfo[] {
 			new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -148,7 +148,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 				org_type_name};
 			// code_type '57' selects the list of organisation type codes. It is the same table
 			// that the audience lookup reads with '56'.
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '57' "}, new IPBValue[] {
 				organise_type}), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false)}), new IPBValue[] {
@@ -158,7 +158,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 			details.org_type_name = org_type_name;
 			IPBValue[] audience_values = new IPBValue[] {
 				audience_name};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '56' "}, new IPBValue[] {
 				audience_type}), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false)}), new IPBValue[] {
@@ -170,7 +170,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 			// service area code.
 			IPBValue[] locality_values = new IPBValue[] {
 				locality_name};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				"select locality_name     from sr_locality    where locality_code = ", " "}, new IPBValue[] {
 				loc_loc_code}), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false)}), new IPBValue[] {
@@ -180,7 +180,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 			details.locality_name = locality_name;
 			IPBValue[] serv_area_values = new IPBValue[] {
 				serv_area_name};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				"select locality_name     from sr_locality    where locality_code = ", " "}, new IPBValue[] {
 				service_area}), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false)}), new IPBValue[] {
@@ -272,13 +272,13 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 			category_cursor = new DBCursor("__DBVARPrefix_c1", new string[] {
 				"select code_desc,code_code    from sr_cd_category join sr_common_codes on sr_cd_category.category_code = sr_common_codes.code_code    where cd_ldet_guid = ", " "}, new IPBValue[] {
 				cd_guid}, c__traveller.GetCurrentApplication().sqlca);
-			if ((object) category_cursor == null)
+			if (category_cursor == null)
 			{
 				category_cursor = new DBCursor("__DBVARPrefix_c1", new string[] {
 					"select code_desc,code_code    from sr_cd_category join sr_common_codes on sr_cd_category.category_code = sr_common_codes.code_code    where cd_ldet_guid = ", " "}, new IPBValue[] {
 					cd_guid}, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, category_cursor);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, category_cursor);
 			// The do-while fetches once before testing. The last fetch returns a nonzero code (100
 			// at the end of the rows, negative on error), and the check inside the loop keeps that
 			// fetch from adding an entry. An empty result therefore adds nothing.
@@ -287,7 +287,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 				IPBValue[] category_values = new IPBValue[] {
 					category_name,
 					category_code};
-				PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, category_cursor, new DBStatement(new DBOutputVarInfo[] {
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, category_cursor, new DBStatement(new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
 					PBDataType.String,
@@ -300,8 +300,8 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 					// statements all extend to this same value, so they all address the same
 					// element. For example, the third category fetched is written to element 3.
 					row_count++;
-					((c__com_directory_catkey_dets) ((PBArray) details.cat_key_dets)[((PBUnboundedArray) details.cat_key_dets).Extend((int) row_count)]).category_name = category_name;
-					((c__com_directory_catkey_dets) ((PBArray) details.cat_key_dets)[((PBUnboundedArray) details.cat_key_dets).Extend((int) row_count)]).category_code = category_code;
+					((c__com_directory_catkey_dets) ((PBArray) details.cat_key_dets)[details.cat_key_dets.Extend((int) row_count)]).category_name = category_name;
+					((c__com_directory_catkey_dets) ((PBArray) details.cat_key_dets)[details.cat_key_dets.Extend((int) row_count)]).category_code = category_code;
 					// Keyword positions restart at 1 for each category, because each category
 					// holds its own keyword arrays.
 					keyword_count = new PBLong(0);
@@ -310,13 +310,13 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 					keyword_cursor = new DBCursor("__DBVARPrefix_c3", new string[] {
 						"select keyword,sr_cd_keywords.cdkword_guid    from sr_cd_kword_det join sr_cd_keywords on sr_cd_kword_det.cdkword_guid = sr_cd_keywords.cdkword_guid    where cd_ldet_guid = ", " and sr_cd_keywords.category_code = ", " "}, new IPBValue[] {
 						cd_guid, category_code}, keyword_trans);
-					if ((object) keyword_cursor == null)
+					if (keyword_cursor == null)
 					{
 						keyword_cursor = new DBCursor("__DBVARPrefix_c3", new string[] {
 							"select keyword,sr_cd_keywords.cdkword_guid    from sr_cd_kword_det join sr_cd_keywords on sr_cd_kword_det.cdkword_guid = sr_cd_keywords.cdkword_guid    where cd_ldet_guid = ", " and sr_cd_keywords.category_code = ", " "}, new IPBValue[] {
 							cd_guid, category_code}, keyword_trans);
 					}
-					PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, keyword_cursor);
+					PBSQL.Open(PBSession.CurrentSession.rtthis, keyword_cursor);
 					// This is the same fetch-until-nonzero pattern as the outer loop, but it tests
 					// keyword_trans.SQLCode, because that is the transaction the cursor runs on.
 					do
@@ -324,7 +324,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 						IPBValue[] keyword_values = new IPBValue[] {
 							keyword,
 							keyword_code};
-						PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, keyword_cursor, new DBStatement(new DBOutputVarInfo[] {
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, keyword_cursor, new DBStatement(new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false),
 							new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
 							PBDataType.String,
@@ -336,39 +336,39 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 							// The keyword and its code are stored at the same keyword_count, so
 							// keyword_name[n] and keyword_code[n] always describe the same row.
 							keyword_count++;
-							((PBArray) ((c__com_directory_catkey_dets) ((PBArray) details.cat_key_dets)[((PBUnboundedArray) details.cat_key_dets).Extend((int) row_count)]).keyword_name)[((PBUnboundedArray) ((c__com_directory_catkey_dets) ((PBArray) details.cat_key_dets)[((PBUnboundedArray) details.cat_key_dets).Extend((int) row_count)]).keyword_name).Extend((int) keyword_count)] = keyword;
-							((PBArray) ((c__com_directory_catkey_dets) ((PBArray) details.cat_key_dets)[((PBUnboundedArray) details.cat_key_dets).Extend((int) row_count)]).keyword_code)[((PBUnboundedArray) ((c__com_directory_catkey_dets) ((PBArray) details.cat_key_dets)[((PBUnboundedArray) details.cat_key_dets).Extend((int) row_count)]).keyword_code).Extend((int) keyword_count)] = keyword_code;
+							((PBArray) ((c__com_directory_catkey_dets) ((PBArray) details.cat_key_dets)[details.cat_key_dets.Extend((int) row_count)]).keyword_name)[((c__com_directory_catkey_dets) ((PBArray) details.cat_key_dets)[details.cat_key_dets.Extend((int) row_count)]).keyword_name.Extend((int) keyword_count)] = keyword;
+							((PBArray) ((c__com_directory_catkey_dets) ((PBArray) details.cat_key_dets)[details.cat_key_dets.Extend((int) row_count)]).keyword_code)[((c__com_directory_catkey_dets) ((PBArray) details.cat_key_dets)[details.cat_key_dets.Extend((int) row_count)]).keyword_code.Extend((int) keyword_count)] = keyword_code;
 						}
 					}
 					while ((bool) (keyword_trans.SQLCode == new PBLong(0)));
 					// The keyword cursor is closed before the next category fetch, because the
 					// same cursor name is declared again on the next pass.
-					PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, keyword_cursor);
+					PBSQL.Close(PBSession.CurrentSession.rtthis, keyword_cursor);
 				}
 			}
 			while ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)));
 			// The category loop ends only when sqlca reports a nonzero code. That is why nothing
 			// in this loop except the category fetch may use sqlca.
-			PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, category_cursor);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, category_cursor);
 			// row_count still holds the number of categories at this point. It must be reset so
 			// that languages start at element 1.
 			row_count = new PBLong(0);
 			language_cursor = new DBCursor("__DBVARPrefix_c2", new string[] {
 				"select code_desc,code_code    from sr_cd_language join sr_common_codes on sr_cd_language.language_code = sr_common_codes.code_code    where cd_ldet_guid = ", " "}, new IPBValue[] {
 				cd_guid}, c__traveller.GetCurrentApplication().sqlca);
-			if ((object) language_cursor == null)
+			if (language_cursor == null)
 			{
 				language_cursor = new DBCursor("__DBVARPrefix_c2", new string[] {
 					"select code_desc,code_code    from sr_cd_language join sr_common_codes on sr_cd_language.language_code = sr_common_codes.code_code    where cd_ldet_guid = ", " "}, new IPBValue[] {
 					cd_guid}, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, language_cursor);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, language_cursor);
 			do
 			{
 				IPBValue[] language_values = new IPBValue[] {
 					language_name,
 					language_code};
-				PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, language_cursor, new DBStatement(new DBOutputVarInfo[] {
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, language_cursor, new DBStatement(new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
 					PBDataType.String,
@@ -380,27 +380,27 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 					// languages and language_codes are filled in step at the same index. They are
 					// copied into details only after the cursor is closed.
 					row_count++;
-					((PBArray) languages)[((PBUnboundedArray) languages).Extend((int) row_count)] = language_name;
-					((PBArray) language_codes)[((PBUnboundedArray) language_codes).Extend((int) row_count)] = language_code;
+					((PBArray) languages)[languages.Extend((int) row_count)] = language_name;
+					((PBArray) language_codes)[language_codes.Extend((int) row_count)] = language_code;
 				}
 			}
 			while ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)));
-			PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, language_cursor);
-			((PBArray) details.language).AssignFrom(languages);
-			((PBArray) details.language_code).AssignFrom(language_codes);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, language_cursor);
+			details.language.AssignFrom(languages);
+			details.language_code.AssignFrom(language_codes);
 			// Reset again so that contacts start at element 1 instead of continuing from the
 			// language count.
 			row_count = new PBLong(0);
 			contact_cursor = new DBCursor("__DBVARPrefix_c4", new string[] {
 				"select contact_name,position_txt,email_addr,phone_no,mobile_no,private_ind    from sr_cd_contacts    where cd_ldet_guid = ", " "}, new IPBValue[] {
 				cd_guid}, c__traveller.GetCurrentApplication().sqlca);
-			if ((object) contact_cursor == null)
+			if (contact_cursor == null)
 			{
 				contact_cursor = new DBCursor("__DBVARPrefix_c4", new string[] {
 					"select contact_name,position_txt,email_addr,phone_no,mobile_no,private_ind    from sr_cd_contacts    where cd_ldet_guid = ", " "}, new IPBValue[] {
 					cd_guid}, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, contact_cursor);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, contact_cursor);
 			do
 			{
 				IPBValue[] contact_values = new IPBValue[] {
@@ -410,7 +410,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 					add_phone_no,
 					add_mobile_no,
 					add_private_ind};
-				PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, contact_cursor, new DBStatement(new DBOutputVarInfo[] {
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, contact_cursor, new DBStatement(new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false),
@@ -443,8 +443,8 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 				}
 			}
 			while ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)));
-			PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, contact_cursor);
-			((PBArray) details.additional_contacts).AssignFrom(contacts);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, contact_cursor);
+			details.additional_contacts.AssignFrom(contacts);
 		}
 		else
 		{
@@ -456,7 +456,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 			details.ws_status = new PBLong(-1);
 			details.ws_message = error_text;
 		}
-		PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, keyword_trans);
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, keyword_trans);
 		return details;
 	}
 }

@@ -333,7 +333,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
 
         // Now we try to insert the data into the sr_cd_raw_det table.
-        Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]
+        Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]
             {
                 "insert into sr_cd_raw_det (cd_ldet_guid,   organise_name,   service_name,   organise_type,   audience_type,   list_desc,   hrs_of_op,   loc_addr_txt,   loc_loc_code,   po_addr_ind,   po_addr_txt,   meet_addr_ind,   meet_addr_txt,   cd_status,   finalised_ind,   website_txt,   facebook_txt,   twitter_txt,   portal_id,   contact_name,   position_txt,   email_addr,   phone_no,   mobile_no,   fax_no,   service_area,   free_ind,   service_amt,   service_cost_desc,   referral_desc,   eligibility_desc,   waiting_list_ind,   volunteer_op_ind,   wchair_acc_ind,   pub_tran_acc_ind,   affiliate_txt,   agm_desc,   more_info_desc,   comment_txt,   involvement)   values (",
                 ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ",
@@ -425,7 +425,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
             ls_moreinfo,
             ls_comment,
             ls_involvement
-        }, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+        }, c__traveller.GetCurrentApplication().sqlca);
 
         // Everything after the main insert depends on it. When it fails, no lookups, child rows,
         // request or portal link are made, and the caller gets the untouched result object back.
@@ -433,7 +433,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
         {
             // The main row is committed before any child rows are written, so it stays in the
             // table even if a later language, contact, category or keyword insert fails.
-            Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+            Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 
             // Now we look up the descriptions for the codes so that we can send
@@ -446,7 +446,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
             lcoll_outputvars[0] = ls_org_type_desc;
             // Organisation type codes are looked up under code type 57. When no row matches, the
             // description is set to empty by the null check below.
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(
                 new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", " and code_type = '57' "},
                     new Sybase.PowerBuilder.IPBValue[]
                     {
@@ -460,7 +460,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
             }, lcoll_outputvars, new Sybase.PowerBuilder.PBDataType[]
             {
                 Sybase.PowerBuilder.PBDataType.String
-            }, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+            }, c__traveller.GetCurrentApplication().sqlca);
             ls_org_type_desc = (Sybase.PowerBuilder.PBString) lcoll_outputvars[0];
             if (PBSystemFunctions.IsNull(ls_org_type_desc))
             {
@@ -470,7 +470,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
             lcoll_outputvars = new Sybase.PowerBuilder.IPBValue[1];
             lcoll_outputvars[0] = ls_aud_type_desc;
             // Audience type codes are looked up under code type 56, not 57.
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(
                 new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", " and code_type = '56' "},
                     new Sybase.PowerBuilder.IPBValue[]
                     {
@@ -484,7 +484,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
             }, lcoll_outputvars, new Sybase.PowerBuilder.PBDataType[]
             {
                 Sybase.PowerBuilder.PBDataType.String
-            }, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+            }, c__traveller.GetCurrentApplication().sqlca);
             ls_aud_type_desc = (Sybase.PowerBuilder.PBString) lcoll_outputvars[0];
             if (PBSystemFunctions.IsNull(ls_aud_type_desc))
             {
@@ -495,7 +495,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
             lcoll_outputvars[0] = ls_loc_name;
             // The location locality and the service area are both resolved against sr_locality, so
             // a service area must be a locality code to get a name in the request text.
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(
                 new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select locality_name     from sr_locality    where locality_code = ", " "},
                     new Sybase.PowerBuilder.IPBValue[]
                     {
@@ -509,7 +509,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
             }, lcoll_outputvars, new Sybase.PowerBuilder.PBDataType[]
             {
                 Sybase.PowerBuilder.PBDataType.String
-            }, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+            }, c__traveller.GetCurrentApplication().sqlca);
             ls_loc_name = (Sybase.PowerBuilder.PBString) lcoll_outputvars[0];
             if (PBSystemFunctions.IsNull(ls_loc_name))
             {
@@ -518,7 +518,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
 
             lcoll_outputvars = new Sybase.PowerBuilder.IPBValue[1];
             lcoll_outputvars[0] = ls_servarea_name;
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(
                 new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select locality_name     from sr_locality    where locality_code = ", " "},
                     new Sybase.PowerBuilder.IPBValue[]
                     {
@@ -532,7 +532,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
             }, lcoll_outputvars, new Sybase.PowerBuilder.PBDataType[]
             {
                 Sybase.PowerBuilder.PBDataType.String
-            }, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+            }, c__traveller.GetCurrentApplication().sqlca);
             ls_servarea_name = (Sybase.PowerBuilder.PBString) lcoll_outputvars[0];
             if (PBSystemFunctions.IsNull(ls_servarea_name))
             {
@@ -556,7 +556,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                     ls_cname2 = (Sybase.PowerBuilder.PBString) (ls_temparray2[li_loop]);
                     if (!(PBSystemFunctions.IsNull(ls_cname2) | ls_cname2 == ""))
                     {
-                        Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]
+                        Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]
                             {
                                 "insert into sr_cd_language (cd_lang_guid,cd_ldet_guid,language_code)   values (", ",",
                                 ",", ")"
@@ -570,7 +570,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                             ls_contact_guid,
                             ls_cd_guid,
                             ls_cname2
-                        }, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                        }, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
                 // Only the SQLCode of the last insert is checked here. An empty final entry skips
@@ -578,11 +578,11 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                 // whether to commit or roll back the whole batch.
                 if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
                 {
-                    Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                    Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
                 else
                 {
-                    Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                    Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
             } // we have languages to store
 
@@ -612,7 +612,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                         ls_active_ind2 = "Y";
                     }
                     ls_contact_guid = c__f_get_guid.f_get_guid();
-                    Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]
+                    Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]
                         {
                             "insert into sr_cd_contacts (cd_cont_guid,   cd_ldet_guid,   contact_name,   position_txt,   email_addr,   phone_no,   mobile_no,   fax_no,   private_ind,   active_ind)   values (", ",   ",
                             ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")"
@@ -640,18 +640,18 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                         ls_fax2,
                         ls_private_ind2,
                         ls_active_ind2
-                    }, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                    }, c__traveller.GetCurrentApplication().sqlca);
                 } // end of loop to insert contacts
 
                 // As with languages, only the status of the last contact insert decides whether
                 // all contacts in this batch are committed or rolled back.
                 if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
                 {
-                    Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                    Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
                 else
                 {
-                    Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                    Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
             } // we have additional contacts to store
 
@@ -667,7 +667,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                     if (!(PBSystemFunctions.IsNull(ls_cname2) | ls_cname2 == ""))
                     {
                         ls_contact_guid = c__f_get_guid.f_get_guid();
-                        Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]
+                        Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]
                             {
                                 "insert into sr_cd_category (cd_cat_guid,cd_ldet_guid,category_code)   values (", ",",
                                 ",", ")"
@@ -681,11 +681,11 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                             ls_contact_guid,
                             ls_cd_guid,
                             ls_cname2
-                        }, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                        }, c__traveller.GetCurrentApplication().sqlca);
 
                         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
                         {
-                            Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                            Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
                             // Now we add the keywords associated with the given category to the sr_cd_kword_det table
                             if (PBSystemFunctions.UpperBound(((c__com_directory_catkey_dets)lst_categories[lst_categories.Extend((int) li_loop)]).keyword_code) > 0)
@@ -698,7 +698,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                                     if (!(PBSystemFunctions.IsNull(ls_cname2) | ls_cname2 == ""))
                                     {
                                         ls_contact_guid = c__f_get_guid.f_get_guid();
-                                        Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]
+                                        Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]
                                             {
                                                 "insert into sr_cd_kword_det (sr_cd_kw_guid,cd_ldet_guid,cdkword_guid)   values (", ",",
                                                 ",", ")"
@@ -712,7 +712,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                                             ls_contact_guid,
                                             ls_cd_guid,
                                             ls_cname2
-                                        }, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                                        }, c__traveller.GetCurrentApplication().sqlca);
                                     }
                                 } // end for
 
@@ -721,17 +721,17 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                                 // was already committed above.
                                 if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
                                 {
-                                    Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                                    Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                                 }
                                 else
                                 {
-                                    Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                                    Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                                 }
                             } // we have keyword to store  
                         }
                         else
                         {
-                            Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                            Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                     } // if we had a valid category to add
                 } // end of for loop
@@ -749,7 +749,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                 // The request is expected to return its id as text in ws_message. A result that is
                 // not a number, or is zero or less, means no id is recorded and the listing stays
                 // NEW.
-                lstr_request = (c__ws_result) (PBSystemFunctions.PBClone(uo_create_com_request(name_id, ls_request_text)));
+                lstr_request = PBSystemFunctions.PBClone(uo_create_com_request(name_id, ls_request_text));
 
                 // We now check the request id of the directory request
                 li_swap = PBSystemFunctions.Long(lstr_request.ws_message);
@@ -761,7 +761,7 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                     lstr_reply.ws_message = PBSystemFunctions.String(li_swap);
 
                     // Then we need to update the directory data to reflect the fact that a request has been sent
-                    Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]
+                    Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]
                         {
                             "update sr_cd_raw_det    set request_id = ", ",   cd_status = 'INPROGRESS'    where cd_ldet_guid = ",
                             " "
@@ -773,19 +773,19 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
                     {
                         li_swap,
                         istr_cd_guid
-                    }, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                    }, c__traveller.GetCurrentApplication().sqlca);
                     if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
                     {
-                        Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                     else
                     {
-                        Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                        Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 } // we have a valid request id
             }
             // Now we do the sr_portal_link table
-            Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]
+            Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[]
                 {
                     "insert into sr_portal_link (plink_guid,portal_id,service_name,link_key,active_ind)   values (newid (),", ",'COMMUNITY',", ",'Y')"
                 }, new Sybase.PowerBuilder.IPBValue[]
@@ -796,21 +796,21 @@ public partial class c__nvo_community_directory : Sybase.PowerBuilder.PBNonVisua
             {
                 portal_user,
                 ls_cd_guid
-            }, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+            }, c__traveller.GetCurrentApplication().sqlca);
             if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
             {
-                Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             else
             {
-                Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+                Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         else
         {
             // This runs only when the main insert failed. No rows exist for this call, and the
             // result goes back without an id.
-            Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, ((Sybase.PowerBuilder.PBSqlca) c__traveller.GetCurrentApplication().sqlca));
+            Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return lstr_reply;
     }

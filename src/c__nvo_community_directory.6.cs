@@ -90,7 +90,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 		DBStatement l__select = new DBStatement(
 			new string[] { @"select cd_ldet_guid,   organise_name,   service_name,   organise_type,   audience_type,   list_desc,   hrs_of_op,   loc_addr_txt,   loc_loc_code,   po_addr_ind,   po_addr_txt,   meet_addr_ind,   meet_addr_txt,   cd_status,   finalised_ind,   website_txt,   facebook_txt,   twitter_txt,   portal_id,   contact_name,   position_txt,   email_addr,   phone_no,   mobile_no,   fax_no,   service_area,   free_ind,   service_amt,   service_cost_desc,   referral_desc,   eligibility_desc,   waiting_list_ind,   volunteer_op_ind,   wchair_acc_ind,   pub_tran_acc_ind,   affiliate_txt,   agm_desc,   more_info_desc,   comment_txt,   involvement     from sr_cd_list_det    where cd_ldet_guid = ", " " },
 			new IPBValue[] { com_dir_guid });
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(l__select, l__output_info), new IPBValue[] { com_dir_guid }, 
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(l__select, l__output_info), new IPBValue[] { com_dir_guid }, 
 			l__outputs, l__output_types, c__traveller.GetCurrentApplication().sqlca);
 		
 		// Results are read back from the array by position after the select. Each index here must
@@ -166,14 +166,14 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 				l__referral_desc, l__eligibility_desc, l__waiting_list_ind, l__volunteer_op_ind, l__wchair_acc_ind, l__pub_tran_acc_ind, 
 				l__affiliate_txt, l__agm_desc, l__more_info_desc, l__comment_txt, l__involvement };
 			
-			PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(l__insert_parts, l__values), l__values, 
+			PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(l__insert_parts, l__values), l__values, 
 				c__traveller.GetCurrentApplication().sqlca);
 			
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 			{
 				// The copy is committed only when the insert reports SQLCode 0. Otherwise it is
 				// rolled back, so a failed insert never leaves a partial pending row.
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				// A status of 0 signals success with no message. Both failure paths return -1 with
 				// a message.
 				lnvo_result.ws_status = (PBLong)new PBInt(0);
@@ -183,7 +183,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 				// The error text is copied before the rollback because the rollback runs on the
 				// same transaction object, whose error fields it can overwrite.
 				l__rtn = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				lnvo_result.ws_status = (PBLong)new PBInt(-1);
 				lnvo_result.ws_message = l__rtn;
 			}

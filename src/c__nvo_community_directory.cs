@@ -28,7 +28,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject {
         DBStatement __Stat1 = new DBStatement(new string[] {@"select entry_type,service_code,request_code,function_code     from sr_portal_srf    where trigger_type = 'COMMUNITY' "}, null);
 		__Stat1 = new DBStatement(__Stat1, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
         IPBValue[] __Out1 = new IPBValue[] {in_type, sixt, req_type, func_type};
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             __Stat1, 
             null,
             __Out1, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, 
@@ -62,7 +62,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject {
                 DBStatement __Stat2 = new DBStatement(new string[] {@"select wb_ntype     from sr_parameters "}, null);
 		__Stat2 = new DBStatement(__Stat2, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
                 IPBValue[] __Out2 = new IPBValue[] {sn};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     __Stat2, 
                     null,
                     __Out2, new PBDataType[] {PBDataType.String}, 
@@ -78,7 +78,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject {
                 DBStatement __Stat3 = new DBStatement(new string[] {@"select surname,given_names,email_address,telephone,mobile_no     from sr_new_name    where name_id = ", @" "}, new IPBValue[] {name_id});
 		__Stat3 = new DBStatement(__Stat3, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
                 IPBValue[] __Out3 = new IPBValue[] {sp, st_type, ste, oi, mobile_no};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     __Stat3, 
                     new IPBValue[] {name_id}, 
                     __Out3, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, 
@@ -99,7 +99,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject {
             }
             // The result of createrequest is cloned before use, so later reads of request_id come
             // from the clone and not from the object that createrequest returned.
-            uo_req_input = (c__request_creation)PBSystemFunctions.PBClone(nuovo.createrequest(str_input));
+            uo_req_input = PBSystemFunctions.PBClone(nuovo.createrequest(str_input));
             l = uo_req_input.request_id;
             if (l > 0) {
                 // The service, request and function codes are read back from the saved request.
@@ -108,7 +108,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject {
                 DBStatement __Stat4 = new DBStatement(new string[] {@"select notify_cust_ind,service_code,request_code,function_code     from sr_requests    where request_id = ", @" "}, new IPBValue[] {l});
 		__Stat4 = new DBStatement(__Stat4, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
                 IPBValue[] __Out4 = new IPBValue[] {st, sixt, req_type, func_type};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     __Stat4, 
                     new IPBValue[] {l}, 
                     __Out4, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, 
@@ -126,7 +126,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject {
                     DBStatement __Stat5 = new DBStatement(new string[] {@"select oi_notify_type     from sr_cust_notify    where service_code = ", @"    and request_code = ", @"    and function_code = ", @"    and position_no = 0    and (assign_code <> '' or assign_code is not null)   and (action_code <> '' or action_code is not null)"}, new IPBValue[] {sixt, req_type, func_type});
 		__Stat5 = new DBStatement(__Stat5, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
                     IPBValue[] __Out5 = new IPBValue[] {oi_api};
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                    PBSQL.Select(PBSession.CurrentSession.rtthis,
                         __Stat5, 
                         new IPBValue[] {sixt, req_type, func_type}, 
                         __Out5, new PBDataType[] {PBDataType.String}, 
@@ -140,7 +140,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject {
                         // this transaction object run without auto-commit.
                         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
                         DBStatement __Stat8 = new DBStatement(new string[] {@"update sr_requests    set notify_cust_ind = ", @"    where request_id = ", @" "}, new IPBValue[] {oi_api, l});
-            PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Update(PBSession.CurrentSession.rtthis,
                 __Stat8, 
                 new IPBValue[] {oi_api, l}, 
                 c__traveller.GetCurrentApplication().sqlca);
@@ -148,10 +148,10 @@ public partial class c__nvo_community_directory : PBNonVisualObject {
                         // request id is still returned with status 0, so the caller cannot tell
                         // that the email flag failed.
                         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
-                            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                         else {
-                            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                     }
                 }

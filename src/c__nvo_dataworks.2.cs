@@ -62,10 +62,10 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 		local_trans = (PBTransaction)CreateInstance(typeof(PBTransaction));
 		local_trans.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 		local_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-		PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, local_trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(PBSession.CurrentSession.rtthis, local_trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
 		IPBValue[] title_values = new IPBValue[] { doc_title_local };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select doc_title     from sr_document_info    where doc_link_id = ", " " }, new IPBValue[] { doc_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { doc_id }, title_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select doc_title     from sr_document_info    where doc_link_id = ", " " }, new IPBValue[] { doc_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { doc_id }, title_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		doc_title_local = (PBString)title_values[0];
 		if ((bool)PBSystemFunctions.IsNull(doc_title_local))
 		{
@@ -73,11 +73,11 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 		}
 		
 		get_lodgements = new DBCursor("__DBVARPrefix_c1", new string[] { "   select r.request_id,r.request_time,r.service_code,r.request_code,r.function_code,r.responsible_code,   r.status_code,r.address_id,r.location_id,r.name_id,r.finalised_ind,r.in_time_ind,r.escalated_ind,r.booked_time    from sr_document_link d,sr_requests r    where d.request_id = r.request_id and d.doc_link_id = ", " " }, new IPBValue[] { doc_id }, local_trans);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, get_lodgements);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, get_lodgements);
 		do
 		{
 			IPBValue[] lodgement_values = new IPBValue[] { request_id_local, received_date, service_code, request_code, function_code, responsible_code, status_code, address_id_local, loc_id, name_id, finalised_ind, in_time_ind, escalated_ind, due_date };
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, get_lodgements, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime }, lodgement_values);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, get_lodgements, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime }, lodgement_values);
 			request_id_local = (PBLong)lodgement_values[0];
 			received_date = (PBDateTime)lodgement_values[1];
 			service_code = (PBString)lodgement_values[2];
@@ -145,7 +145,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 			if ((bool)(name_id > new PBInt(0)))
 			{
 				IPBValue[] name_values = new IPBValue[] { srf_surname, srf_given_names };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select surname,given_names     from sr_new_name    where name_id = ", " " }, new IPBValue[] { name_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { name_id }, name_values, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select surname,given_names     from sr_new_name    where name_id = ", " " }, new IPBValue[] { name_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { name_id }, name_values, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				srf_surname = (PBString)name_values[0];
 				srf_given_names = (PBString)name_values[1];
 				if ((bool)PBSystemFunctions.IsNull(srf_surname))
@@ -168,11 +168,11 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 			{
 				
 				get_cust_addr = new DBCursor("__DBVARPrefix_c3", new string[] { "select address_id from sr_req_addrs    where request_id = ", "    and address_type = ", " " }, new IPBValue[] { request_id_local, cust_addr_type }, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, get_cust_addr);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, get_cust_addr);
 				IPBValue[] cust_addr_values = new IPBValue[] { address_id_local };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, get_cust_addr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, cust_addr_values);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, get_cust_addr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, cust_addr_values);
 				address_id_local = (PBLong)cust_addr_values[0];
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, get_cust_addr);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, get_cust_addr);
 				if ((bool)(address_id_local > new PBInt(0)))
 				{
 					customer_addr_txt = c__f_rs_get_address.f_rs_get_address(address_id_local);
@@ -187,11 +187,11 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 			{
 				
 				get_loc_addr = new DBCursor("__DBVARPrefix_c2", new string[] { "select address_id from sr_req_addrs    where request_id = ", "    and address_type = ", " " }, new IPBValue[] { request_id_local, loc_addr_type }, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, get_loc_addr);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, get_loc_addr);
 				IPBValue[] loc_addr_values = new IPBValue[] { loc_id };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, get_loc_addr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, loc_addr_values);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, get_loc_addr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, loc_addr_values);
 				loc_id = (PBLong)loc_addr_values[0];
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, get_loc_addr);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, get_loc_addr);
 				if ((bool)(loc_id > new PBInt(0)))
 				{
 					loc_addr_txt = c__f_rs_get_address.f_rs_get_address(loc_id);
@@ -261,8 +261,8 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 		}
 		
 		} while ((bool)!(local_trans.SQLCode != new PBInt(0)));
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, get_lodgements);
-		if ((bool)(PBSystemFunctions.UpperBound((PBArray)request_list_local.request_dets) > new PBInt(0)))
+		PBSQL.Close(PBSession.CurrentSession.rtthis, get_lodgements);
+		if ((bool)(PBSystemFunctions.UpperBound(request_list_local.request_dets) > new PBInt(0)))
 		{
 			request_list_local.document_description = doc_title_local;
 		}

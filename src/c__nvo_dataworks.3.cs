@@ -130,7 +130,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 
 		// The connection result is kept but never checked here, so a failed connect shows up as
 		// the cursor open error below.
-		lc__db_connection_result = (c__db_connection_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(this.of_connect_trans(ls_database));
+		lc__db_connection_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(this.of_connect_trans(ls_database));
 
 		lds_doc_set_data1 = new DBCursor("DBVARPrefix_c1", new string[] {
       "   Select d.docsetid,d.docid " +
@@ -322,7 +322,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 			// The list is replaced each time with a clone of what of_add_dw_input_valsadex
 			// returns, so that function must give back the whole list built so far; when no rows
 			// match, the empty list created at the start is returned.
-			lc__web_input_list = (c__web_input_list)Sybase.PowerBuilder.PBSystemFunctions.PBClone(this.of_add_dw_input_valsadex(ll_doc_id, ls_precis, ldt_regdat, ll_property_no, ll_name_number, new PBString(""), user_id));
+			lc__web_input_list = Sybase.PowerBuilder.PBSystemFunctions.PBClone(this.of_add_dw_input_valsadex(ll_doc_id, ls_precis, ldt_regdat, ll_property_no, ll_name_number, new PBString(""), user_id));
 
 			ll_rowcount += 1;
 		}

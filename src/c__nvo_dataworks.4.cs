@@ -35,7 +35,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 		ls_inifile = "c:\\visiondb.ini";
 		//get property db flag from db parameters
 		lv_into = new IPBValue[]{ls_propertydbms};
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[]{"select sys_property " +
 			"    from sr_parameters "}, null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
 			null, lv_into, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -148,7 +148,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 		
 		// The encryptor has already been destroyed at this point, so every value that needs
 		// decrypting must be read before this step.
-		PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proptransobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		ll_sqlcode = proptransobj.SQLCode;
 		// Any nonzero SQLCode counts as failure, and the driver's SQLErrText is added to the
 		// message. On success ws_status keeps whatever value the result object was created with.
@@ -217,7 +217,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 			lv_into = new IPBValue[]{ls_unique_street_name};
 			// All three lookups compare upper-cased values on both sides, so matching ignores
 			// case. Surrounding spaces in the input are not trimmed before the lookup.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new string[]{"select street_code " +
 				"    from sr_unique_street" +
 				"    where Upper (street_name)= ", " "}, new IPBValue[]{ls_upper_uprn}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
@@ -230,7 +230,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 			ls_street_type_name = "";
 			ls_upper_uprn = PBSystemFunctions.Upper(ls_street_type);
 			lv_into = new IPBValue[]{ls_street_type_name};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new string[]{"select type_code " +
 				"    from sr_street_type" +
 				"    where Upper (type_name)= ", " "}, new IPBValue[]{ls_upper_uprn}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
@@ -243,7 +243,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 			ls_locality_code = "";
 			ls_upper_uprn = PBSystemFunctions.Upper(ls_locality_name);
 			lv_into = new IPBValue[]{ls_locality_code};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new string[]{"select locality_code " +
 				"    from sr_locality" +
 				"    where Upper (locality_name)= ", " "}, new IPBValue[]{ls_upper_uprn}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
@@ -267,7 +267,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 			//insert into new_address
 			
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
-			PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new string[]{"insert INTO sr_new_address (address_id,house_number,house_no_suffix,street_id,street_name,   type_name,locality_name,postcode,property_no,conf_ind,municip_code,melway_map,   melway_ref,road_type_code,road_resp_code,group_code,address_ctr)   VALUES (", ",", ",", ",", ",", ",", ",   ", ",", ",", ",'N','','','','','','',", ")"},
 					new IPBValue[]{ll_addr_id, ls_house_no, ls_building_name, ll_temp_addr_id, ls_street_name, ls_street_type, ls_locality_name, ls_uprn, ls_property_no, ll_add_addr_ctr}),
 				new IPBValue[]{ll_addr_id, ls_house_no, ls_building_name, ll_temp_addr_id, ls_street_name, ls_street_type, ls_locality_name, ls_uprn, ls_property_no, ll_add_addr_ctr},
@@ -276,7 +276,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 			{
 				// The address row is committed before the name link is inserted. A later rollback
 				// of the link therefore leaves the address in place.
-				PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				//insert into name_addr
 				ls_user_id = user_id;
 				ls_addr_ctr = PBSystemFunctions.String((PBAny)ll_addr_id);
@@ -314,23 +314,23 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 				// inside.
 				ls_new_address = PBSystemFunctions.Trim(ls_street_no + " " + ls_street_name + " " + ls_street_type + " " + ls_locality_name);
 				c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_user_id, "ADDRESS", "ADDRESS", "NEW ADDRESS", "A", ls_addr_ctr, "", ls_new_address);
-				PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new string[]{"insert INTO sr_name_addrs (name_id,address_id)   VALUES (", ",", ")"}, new IPBValue[]{il_name_id, ll_addr_id}),
 					new IPBValue[]{il_name_id, ll_addr_id},
 					c__traveller.GetCurrentApplication().sqlca);
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 				{
-					PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 				else
 				{
-					PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = true; //ignore errors!!
 			}
 			else
 			{
-				PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); //try to undo any bad data...
+				PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); //try to undo any bad data...
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
 			}
 			// This runs whether or not the insert succeeded, and it uses ll_addr_id with type "A".

@@ -60,14 +60,14 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 	
 		declare_2 = new DBCursor("__DBVARPrefix_c1", new string[] {"   select name_id    from sr_new_name    where name_ctr = ", " "}, new IPBValue[] {l_control}, c__traveller.GetCurrentApplication().sqlca);
 		
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, declare_2);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, declare_2);
 	
 		IPBValue[] pbvar_2 = new IPBValue[1];
 		pbvar_2[0] = l_name_id;
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, declare_2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, pbvar_2);
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, declare_2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, pbvar_2);
 		l_name_id = (PBLong)pbvar_2[0];
 	
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, declare_2);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, declare_2);
 		
 		
 		// The name_ctr lookup found no row (the fetch leaves 0 in place), so fall back to matching
@@ -83,10 +83,10 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 			// Autocommit is switched off so the insert can be committed or rolled back explicitly
 			// below; it is switched back on afterwards whatever the outcome.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"insert into sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,   fax_no,email_address,company_name,name_ctr)   Values (", ",", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ")"}, new IPBValue[] {l_name_id, s_surnames, s_given_names, s_initials, s_title, s_telephone, s_work_phone, s_mobile_no, s_fax_no, s_email_address, s_company_name, l_control}), new IPBValue[] {l_name_id, s_surnames, s_given_names, s_initials, s_title, s_telephone, s_work_phone, s_mobile_no, s_fax_no, s_email_address, s_company_name, l_control}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"insert into sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,   fax_no,email_address,company_name,name_ctr)   Values (", ",", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ")"}, new IPBValue[] {l_name_id, s_surnames, s_given_names, s_initials, s_title, s_telephone, s_work_phone, s_mobile_no, s_fax_no, s_email_address, s_company_name, l_control}), new IPBValue[] {l_name_id, s_surnames, s_given_names, s_initials, s_title, s_telephone, s_work_phone, s_mobile_no, s_fax_no, s_email_address, s_company_name, l_control}, c__traveller.GetCurrentApplication().sqlca);
 			
 				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					s_key = PBSystemFunctions.String(l_name_id);
 					
 					// Null strings are replaced with empty ones so the audit text is built from
@@ -108,19 +108,19 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 					c__f_rs_create_udfs.f_rs_create_udfs(l_name_id, new PBString("N"));
 					
 				} else {
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					l_name_id = new PBInt(0);
 				}
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 			} else {
 				// An existing name matched by its details is re-linked to the current control
 				// number.
-				PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"update sr_new_name    SET name_ctr = ", "    WHERE (name_id = ", ")"}, new IPBValue[] {l_control, l_name_id}), new IPBValue[] {l_control, l_name_id}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"update sr_new_name    SET name_ctr = ", "    WHERE (name_id = ", ")"}, new IPBValue[] {l_control, l_name_id}), new IPBValue[] {l_control, l_name_id}, c__traveller.GetCurrentApplication().sqlca);
 			
 				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				} else {
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 		}

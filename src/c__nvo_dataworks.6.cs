@@ -77,7 +77,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject {
         // Whether the connection worked is judged by whether itrans_dw is a valid object
         // afterwards, not by the returned connection result.
         ls_db_connection_result = (c__db_connection_result)PBSystemFunctions.PBClone((PBPowerObject)this.of_connect_trans(ls_database));
-        if(!(bool)PBSystemFunctions.IsValid((PBPowerObject)this.itrans_dw)) {
+        if(!(bool)PBSystemFunctions.IsValid(this.itrans_dw)) {
             ls_web_input_list.ws_status = (PBLong)new PBInt(-1);
             ls_web_input_list.ws_message = new PBString("Error - nable to Connect to Dataworks database!");
             return ls_web_input_list;
@@ -155,7 +155,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject {
             "order by  xDocID ");
 
         my_cursor = new DBCursor("__DBVARPrefix_my_cursor", sqlca);
-        PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca, ls_sqlstatement.Value, this.itrans_dw);
+        PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca, ls_sqlstatement.Value, this.itrans_dw);
 
         // A prepare failure only shows a message and does not return here. The decision to return
         // is made after the cursor is opened.
@@ -167,13 +167,13 @@ public partial class c__nvo_dataworks : PBNonVisualObject {
             my_cursor = new DBCursor("__DBVARPrefix_my_cursor", sqlca);
         }
 
-        PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, my_cursor, new DBStatement("__DBVARPrefix_my_cursor"), null);
+        PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor, new DBStatement("__DBVARPrefix_my_cursor"), null);
         // If the cursor cannot be opened, the method returns with status -1 and the database error
         // text, before any row is read.
         if((bool)(this.itrans_dw.SQLCode!=(PBLong)new PBInt(0))) {
             ls_web_input_list.ws_status = (PBLong)new PBInt(-1);
             ls_web_input_list.ws_message = new PBString("Error openning cursor for SQL statment & retrieving document information. SQL Error: ")+this.itrans_dw.SQLErrText;
-            PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, this.itrans_dw);
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, this.itrans_dw);
             return ls_web_input_list;
         }
 
@@ -205,7 +205,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject {
             fetch_values[18] = ls_facility_type;
             fetch_values[19] = ls_sapid;
             fetch_values[20] = ls_facility_dscr;
-            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String }, fetch_values);
+            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String }, fetch_values);
             ll_docsetid = (PBLong)fetch_values[0];
             ll_linkno = (PBLong)fetch_values[1];
             ls_linktype = (PBString)fetch_values[2];
@@ -331,7 +331,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject {
 
         // The cursor is closed once the loop ends, whether it ended at end of data or on a fetch
         // error.
-        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, my_cursor);
+        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor);
 
         // The last document in DocId order is recorded here, using the fields gathered from its
         // rows. If no row was fetched, the previous DocId is still 0 and nothing is recorded.
@@ -342,7 +342,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject {
         }
 
         // On success the list is returned without setting a status or message here.
-        PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, this.itrans_dw);
+        PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, this.itrans_dw);
         return ls_web_input_list;
     }
 }

@@ -75,7 +75,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
         DBCursor icur_rs_names = null;
         DBCursor icur_rs_phone = null;
         DBCursor icur_rs_comp = null;
-        IntPtr rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
         // Allocate a dataworks reference
 

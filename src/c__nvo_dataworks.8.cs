@@ -65,7 +65,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 		// null, not a half-filled instance.
 		if (v.Value is PBUnboundedAnyArray)
 		{
-			PBUnboundedAnyArray values = (PBUnboundedAnyArray)(object)v.Value;
+			PBUnboundedAnyArray values = (PBUnboundedAnyArray)v.Value;
 			c__nvo_dataworks result = new c__nvo_dataworks();
 			if (result.FromUnboundedAnyArray(values) > 0)
 				return result;
@@ -73,7 +73,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 				return null;
 		}
 		else
-			return (c__nvo_dataworks)(object)v.Value;
+			return (c__nvo_dataworks)v.Value;
 	}
 #endregion
 
@@ -94,16 +94,16 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 		ll_doc_id = PBSystemFunctions.Long(a_doc_id);
 		// In this layout an unlinked record holds null in revlong1.
 		if (PBOperations.IsTrue(query_mode == new PBString("TALVOVEX")))
-			PBSQL.Update(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{ "update dwschema.document set revlong1 = ", " where docid = ", " and revlong1 is null " }, new IPBValue[]{ ll_req_id, ll_doc_id }), new IPBValue[]{ ll_req_id, ll_doc_id }, itrans_dw);
+			PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{ "update dwschema.document set revlong1 = ", " where docid = ", " and revlong1 is null " }, new IPBValue[]{ ll_req_id, ll_doc_id }), new IPBValue[]{ ll_req_id, ll_doc_id }, itrans_dw);
 		else
 		if (PBOperations.IsTrue(query_mode == new PBString("LANVIREN")))
-			PBSQL.Update(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{ "update dbo.document set revlong1 = ", " where docid = ", " and revlong1 = 0 " }, new IPBValue[]{ ll_req_id, ll_doc_id }), new IPBValue[]{ ll_req_id, ll_doc_id }, itrans_dw);
+			PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{ "update dbo.document set revlong1 = ", " where docid = ", " and revlong1 = 0 " }, new IPBValue[]{ ll_req_id, ll_doc_id }), new IPBValue[]{ ll_req_id, ll_doc_id }, itrans_dw);
 		// An unknown mode runs no update, so this tests whatever SQLCode the previous statement
 		// left. Any nonzero code rolls back, including a match of no rows.
 		if (PBOperations.IsTrue(itrans_dw.SQLCode == (PBLong)new PBInt(0)))
-			PBSQL.Commit(((PBSession)PBSession.CurrentSession).rtthis, itrans_dw);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, itrans_dw);
 		else
-			PBSQL.Rollback(((PBSession)PBSession.CurrentSession).rtthis, itrans_dw);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, itrans_dw);
 	}
 
 	[PBEventAttribute("create")]

@@ -27,7 +27,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 
 		//  Set Service status for calling apps
 
-		lstr_result = (c__ws_result)PBSystemFunctions.PBClone(of_chk_available());
+		lstr_result = PBSystemFunctions.PBClone(of_chk_available());
 
 		if (lstr_result.ws_status == 0)
 		{
@@ -36,11 +36,11 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 	
 			// get all doc_ids linked to the request
 			cursor = new DBCursor("__DBVARPrefix_c1", new string[]{"select distinct doc_link_id from sr_document_link where request_id = "," "}, new IPBValue[]{request_id}, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor );
+			PBSQL.Open(PBSession.CurrentSession.rtthis, cursor );
 			for (;;)
 			{
 				lva_docid = new IPBValue[] { ls_docid };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, lva_docid);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, lva_docid);
 				ls_docid = (PBString)lva_docid[0];
 				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 				{
@@ -50,7 +50,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 				if (!(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
 					break;
 			}
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor );
+			PBSQL.Close(PBSession.CurrentSession.rtthis, cursor );
 	
 			if( PBSystemFunctions.UpperBound((PBAny)lsa_docid) > 0 )
 			{			
@@ -62,11 +62,11 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 					ls_url = ls_car_url_prefix + ls_docid;
 					
 					cursor1 = new DBCursor("__DBVARPrefix_c2", new string[]{"select doc_title,doc_info_1,doc_info_2,doc_info_3 from sr_document_info where doc_link_id = "," "}, new IPBValue[]{ls_docid}, c__traveller.GetCurrentApplication().sqlca);
-					PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor1 );
+					PBSQL.Open(PBSession.CurrentSession.rtthis, cursor1 );
 					for (;;)
 					{
 						lva_meta = new IPBValue[] { ls_desc,ls_date,ls_author,ls_class };
-						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, lva_meta);
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, lva_meta);
 						ls_desc = (PBString)lva_meta[0];
 						ls_date = (PBString)lva_meta[1];
 						ls_author = (PBString)lva_meta[2];
@@ -92,7 +92,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 						if (!(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
 							break;
 					}
-					PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor1 );
+					PBSQL.Close(PBSession.CurrentSession.rtthis, cursor1 );
 				}
 			}
 			else
@@ -137,20 +137,20 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 		
 		//  Set Service status for calling apps
 
-		ls_result = (c__ws_result)PBSystemFunctions.PBClone(of_chk_available());
+		ls_result = PBSystemFunctions.PBClone(of_chk_available());
 
 		if (ls_result.ws_status == 0)
 		{
 			// get system type
 			lva_sys_code = new IPBValue[]{ls_sys_code};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), null, lva_sys_code , new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' "}, null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), null, lva_sys_code , new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca );
 			ls_sys_code = (PBString)lva_sys_code[0];
 			
 			if( PBSystemFunctions.IsNull((PBAny)ls_sys_code) | ls_sys_code == "" )
 			{
 				//select request status
 				lva_status = new IPBValue[]{ls_status};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select t_entity     from sr_site_setup    where system_code = "," "}, new IPBValue[]{ls_sys_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}) , new IPBValue[]{ls_sys_code}, lva_status , new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select t_entity     from sr_site_setup    where system_code = "," "}, new IPBValue[]{ls_sys_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}) , new IPBValue[]{ls_sys_code}, lva_status , new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_status = (PBString)lva_status[0];
 			}
 				
@@ -160,29 +160,29 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 			}
 			// get responsible code
 			lva_resp_code = new IPBValue[]{ls_resp_code};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (",")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}) , new IPBValue[]{user_id}, lva_resp_code , new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (",")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}) , new IPBValue[]{user_id}, lva_resp_code , new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_resp_code = (PBString)lva_resp_code[0];
 			
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 
 			// firstly delete the document link
-			PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"delete from sr_document_link where request_id = ","    and doc_link_id = "," "}, new IPBValue[]{request_id, doc_id}), new IPBValue[]{request_id, doc_id}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"delete from sr_document_link where request_id = ","    and doc_link_id = "," "}, new IPBValue[]{request_id, doc_id}), new IPBValue[]{request_id, doc_id}, c__traveller.GetCurrentApplication().sqlca);
 			
 			if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 			{
 				// commit that delete
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			
 				// now delete the document link info record
-				PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"delete from sr_document_info where doc_link_id = "," "}, new IPBValue[]{doc_id}), new IPBValue[]{doc_id}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"delete from sr_document_info where doc_link_id = "," "}, new IPBValue[]{doc_id}), new IPBValue[]{doc_id}, c__traveller.GetCurrentApplication().sqlca);
 							
 				if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 				else
 				{
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 				lstr_result.ws_status = 0;
 				lstr_result.ws_message = "DOCUMENT UNLINKED FROM REQUEST";
@@ -192,7 +192,7 @@ public partial class c__nvo_dataworks : PBNonVisualObject
 				
 				// roll back the transaction
 				ls_dberr = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				lstr_result.ws_status = -1;
 				lstr_result.ws_message = "Error unlinking document: " + ls_dberr;
 				return lstr_result;

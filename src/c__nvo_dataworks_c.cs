@@ -104,12 +104,12 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 		{
 			// A second cursor is built if the first construction returns null, so Open always gets
 			// an object.
-			pbdwnoprop = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c10", new string[]{"   select address_id,house_number,house_no_suffix,street_name,type_name,locality_name,postcode,address_ctr    from sr_new_address    where property_no = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_property}, c__traveller.GetCurrentApplication().sqlca);
+			pbdwnoprop = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c10", new string[]{"   select address_id,house_number,house_no_suffix,street_name,type_name,locality_name,postcode,address_ctr    from sr_new_address    where property_no = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_property}, c__traveller.GetCurrentApplication().sqlca);
 			if (pbdwnoprop == null)
 			{
-				pbdwnoprop = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c10", new string[]{"   select address_id,house_number,house_no_suffix,street_name,type_name,locality_name,postcode,address_ctr    from sr_new_address    where property_no = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_property}, c__traveller.GetCurrentApplication().sqlca);
+				pbdwnoprop = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c10", new string[]{"   select address_id,house_number,house_no_suffix,street_name,type_name,locality_name,postcode,address_ctr    from sr_new_address    where property_no = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_property}, c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pbdwnoprop);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pbdwnoprop);
 			// The flag is reset before fetching. It becomes true only when a row is actually
 			// fetched.
 			ib_address = new Sybase.PowerBuilder.PBBoolean(false);
@@ -119,8 +119,8 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 			// through the break below.
 			while (!(SQLCODE != new Sybase.PowerBuilder.PBInt(0)))
 			{
-				Sybase.PowerBuilder.IPBValue[] prop_values = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_id, (Sybase.PowerBuilder.IPBValue)s_loc_house_no, (Sybase.PowerBuilder.IPBValue)s_loc_suffix, (Sybase.PowerBuilder.IPBValue)s_loc_street, (Sybase.PowerBuilder.IPBValue)s_loc_type, (Sybase.PowerBuilder.IPBValue)s_loc_locality, (Sybase.PowerBuilder.IPBValue)s_postcode, (Sybase.PowerBuilder.IPBValue)s_add_ctr};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pbdwnoprop, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, prop_values);
+				Sybase.PowerBuilder.IPBValue[] prop_values = new Sybase.PowerBuilder.IPBValue[]{l_id, s_loc_house_no, s_loc_suffix, s_loc_street, s_loc_type, s_loc_locality, s_postcode, s_add_ctr};
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pbdwnoprop, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, prop_values);
 				l_id = (Sybase.PowerBuilder.PBLong)prop_values[0];
 				s_loc_house_no = (Sybase.PowerBuilder.PBString)prop_values[1];
 				s_loc_suffix = (Sybase.PowerBuilder.PBString)prop_values[2];
@@ -155,7 +155,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 					break;
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pbdwnoprop);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pbdwnoprop);
 
 			// When sr_new_address has no row for this property, the address is taken from the
 			// ist_rs_assno_addr fields. Street, type and locality are passed through the
@@ -196,20 +196,20 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 		//Match codes
 		if (l_cust > new Sybase.PowerBuilder.PBInt(0))
 		{
-			pbdwnocust = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c11", new string[]{"   select name_id,surname,given_names,pref_title,initials,telephone,mobile_no,fax_no,work_phone,email_address,company_name    from sr_new_name    where name_ctr = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_cust}, c__traveller.GetCurrentApplication().sqlca);
+			pbdwnocust = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c11", new string[]{"   select name_id,surname,given_names,pref_title,initials,telephone,mobile_no,fax_no,work_phone,email_address,company_name    from sr_new_name    where name_ctr = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_cust}, c__traveller.GetCurrentApplication().sqlca);
 			if (pbdwnocust == null)
 			{
-				pbdwnocust = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c11", new string[]{"   select name_id,surname,given_names,pref_title,initials,telephone,mobile_no,fax_no,work_phone,email_address,company_name    from sr_new_name    where name_ctr = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_cust}, c__traveller.GetCurrentApplication().sqlca);
+				pbdwnocust = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c11", new string[]{"   select name_id,surname,given_names,pref_title,initials,telephone,mobile_no,fax_no,work_phone,email_address,company_name    from sr_new_name    where name_ctr = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_cust}, c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pbdwnocust);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pbdwnocust);
 			// The flag is reset before fetching. It becomes true only when a name row is actually
 			// fetched.
 			ib_name = new Sybase.PowerBuilder.PBBoolean(false);
 			SQLCODE = new Sybase.PowerBuilder.PBInt(0);
 			while (!(SQLCODE != new Sybase.PowerBuilder.PBInt(0)))
 			{
-				Sybase.PowerBuilder.IPBValue[] cust_values = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_id, (Sybase.PowerBuilder.IPBValue)s_surname, (Sybase.PowerBuilder.IPBValue)s_given, (Sybase.PowerBuilder.IPBValue)s_cust_title, (Sybase.PowerBuilder.IPBValue)s_inits, (Sybase.PowerBuilder.IPBValue)s_tel, (Sybase.PowerBuilder.IPBValue)s_mobile, (Sybase.PowerBuilder.IPBValue)s_fax, (Sybase.PowerBuilder.IPBValue)s_work, (Sybase.PowerBuilder.IPBValue)s_email, (Sybase.PowerBuilder.IPBValue)s_company};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pbdwnocust, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, cust_values);
+				Sybase.PowerBuilder.IPBValue[] cust_values = new Sybase.PowerBuilder.IPBValue[]{l_name_id, s_surname, s_given, s_cust_title, s_inits, s_tel, s_mobile, s_fax, s_work, s_email, s_company};
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pbdwnocust, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, cust_values);
 				l_name_id = (Sybase.PowerBuilder.PBLong)cust_values[0];
 				s_surname = (Sybase.PowerBuilder.PBString)cust_values[1];
 				s_given = (Sybase.PowerBuilder.PBString)cust_values[2];
@@ -246,14 +246,14 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 					break;
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pbdwnocust);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pbdwnocust);
 			if (ib_name == new Sybase.PowerBuilder.PBBoolean(false))
 			{
-				Sybase.PowerBuilder.IPBValue[] nuc_values = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)s_surname, (Sybase.PowerBuilder.IPBValue)s_given, (Sybase.PowerBuilder.IPBValue)s_title_desc, (Sybase.PowerBuilder.IPBValue)s_tel, (Sybase.PowerBuilder.IPBValue)s_work, (Sybase.PowerBuilder.IPBValue)s_mobile, (Sybase.PowerBuilder.IPBValue)s_fax, (Sybase.PowerBuilder.IPBValue)s_company, (Sybase.PowerBuilder.IPBValue)s_email};
+				Sybase.PowerBuilder.IPBValue[] nuc_values = new Sybase.PowerBuilder.IPBValue[]{s_surname, s_given, s_title_desc, s_tel, s_work, s_mobile, s_fax, s_company, s_email};
 				// This lookup runs against proptransobj, not SQLCA, so it reads the corporate
 				// NUCNAME register through a separate connection. It runs only when sr_new_name
 				// had no row for this customer counter.
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select NAME,GIVEN_NAMES,TITLE_DESC,HOME_PHONE,WORK_PHONE,MOBILE_PHONE,FAX_PHONE,NAME_TYPE_DESC,EMAIL_ADDRESS     from NUCNAME    WHERE name_ctr = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_cust}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_cust}, nuc_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, proptransobj);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select NAME,GIVEN_NAMES,TITLE_DESC,HOME_PHONE,WORK_PHONE,MOBILE_PHONE,FAX_PHONE,NAME_TYPE_DESC,EMAIL_ADDRESS     from NUCNAME    WHERE name_ctr = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_cust}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{l_cust}, nuc_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, proptransobj);
 				s_surname = (Sybase.PowerBuilder.PBString)nuc_values[0];
 				s_given = (Sybase.PowerBuilder.PBString)nuc_values[1];
 				s_title_desc = (Sybase.PowerBuilder.PBString)nuc_values[2];
@@ -329,14 +329,14 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 			",   'DOCMGMT')"};
 		// The values must stay in the same order as the column list. There are 28 bound values;
 		// the 29th column, received_code, is always the literal DOCMGMT.
-		Sybase.PowerBuilder.IPBValue[] insert_values = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_num, (Sybase.PowerBuilder.IPBValue)dt_today, (Sybase.PowerBuilder.IPBValue)dt_sy_date_time, (Sybase.PowerBuilder.IPBValue)s_given, (Sybase.PowerBuilder.IPBValue)s_surname, (Sybase.PowerBuilder.IPBValue)s_cust_title, (Sybase.PowerBuilder.IPBValue)s_tel, (Sybase.PowerBuilder.IPBValue)s_work, (Sybase.PowerBuilder.IPBValue)s_mobile, (Sybase.PowerBuilder.IPBValue)s_email, (Sybase.PowerBuilder.IPBValue)s_house_no, (Sybase.PowerBuilder.IPBValue)s_suffix, (Sybase.PowerBuilder.IPBValue)s_street, (Sybase.PowerBuilder.IPBValue)s_type, (Sybase.PowerBuilder.IPBValue)s_locality, (Sybase.PowerBuilder.IPBValue)s_postcode, (Sybase.PowerBuilder.IPBValue)s_location_ind, (Sybase.PowerBuilder.IPBValue)s_loc_house_no, (Sybase.PowerBuilder.IPBValue)s_loc_suffix, (Sybase.PowerBuilder.IPBValue)s_loc_street, (Sybase.PowerBuilder.IPBValue)s_loc_type, (Sybase.PowerBuilder.IPBValue)s_loc_locality, (Sybase.PowerBuilder.IPBValue)s_asset_id, (Sybase.PowerBuilder.IPBValue)s_ref, (Sybase.PowerBuilder.IPBValue)s_title, (Sybase.PowerBuilder.IPBValue)s_data_source, (Sybase.PowerBuilder.IPBValue)s_inits, (Sybase.PowerBuilder.IPBValue)s_company};
-		Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(insert_sql, insert_values), insert_values, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.IPBValue[] insert_values = new Sybase.PowerBuilder.IPBValue[]{l_num, dt_today, dt_sy_date_time, s_given, s_surname, s_cust_title, s_tel, s_work, s_mobile, s_email, s_house_no, s_suffix, s_street, s_type, s_locality, s_postcode, s_location_ind, s_loc_house_no, s_loc_suffix, s_loc_street, s_loc_type, s_loc_locality, s_asset_id, s_ref, s_title, s_data_source, s_inits, s_company};
+		Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(insert_sql, insert_values), insert_values, c__traveller.GetCurrentApplication().sqlca);
 		SQLCODE = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		// Only a successful insert is committed and reported back. On any other SQLCode the
 		// request number already taken is not reused, and nothing is returned.
 		if (SQLCODE == new Sybase.PowerBuilder.PBInt(0))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			// l_row goes from 0 to 1 here. Extend grows the result array so that index 1 exists
 			// before its fields are set.
 			l_row++;
@@ -368,7 +368,7 @@ public partial class c__nvo_dataworks : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		else
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 		// This runs after both the commit and the rollback paths.

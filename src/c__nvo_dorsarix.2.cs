@@ -247,9 +247,9 @@ public partial class c__nvo_dorsarix : Sybase.PowerBuilder.PBNonVisualObject
                                             // becomes the value.
                                             ll_metaidx++;
 
-                                            ((Sybase.PowerBuilder.PBArray)this.istr_mt)[((Sybase.PowerBuilder.PBUnboundedArray)this.istr_mt).Extend((int)ll_metaidx)] = (object)Sybase.PowerBuilder.PBSystemFunctions.Trim(c__f_get_token.f_get_token(ref ls_doc_md, new Sybase.PowerBuilder.PBString("=\"")));
+                                            ((Sybase.PowerBuilder.PBArray)this.istr_mt)[this.istr_mt.Extend((int)ll_metaidx)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(c__f_get_token.f_get_token(ref ls_doc_md, new Sybase.PowerBuilder.PBString("=\"")));
 
-                                            ((Sybase.PowerBuilder.PBArray)this.istr_md)[((Sybase.PowerBuilder.PBUnboundedArray)this.istr_md).Extend((int)ll_metaidx)] = (object)ls_doc_md;
+                                            ((Sybase.PowerBuilder.PBArray)this.istr_md)[this.istr_md.Extend((int)ll_metaidx)] = ls_doc_md;
                                         }
                                     }
                                     else
@@ -340,9 +340,9 @@ public partial class c__nvo_dorsarix : Sybase.PowerBuilder.PBNonVisualObject
                                                 {
                                                     ll_metaidx++;
 
-                                                    ((Sybase.PowerBuilder.PBArray)this.istr_mt)[((Sybase.PowerBuilder.PBUnboundedArray)this.istr_mt).Extend((int)ll_metaidx)] = (object)(ls_header + new Sybase.PowerBuilder.PBString(":") + ls_doc_tag);
+                                                    ((Sybase.PowerBuilder.PBArray)this.istr_mt)[this.istr_mt.Extend((int)ll_metaidx)] = (ls_header + new Sybase.PowerBuilder.PBString(":") + ls_doc_tag);
 
-                                                    ((Sybase.PowerBuilder.PBArray)this.istr_md)[((Sybase.PowerBuilder.PBUnboundedArray)this.istr_md).Extend((int)ll_metaidx)] = (object)ls_value;
+                                                    ((Sybase.PowerBuilder.PBArray)this.istr_md)[this.istr_md.Extend((int)ll_metaidx)] = ls_value;
                                                 }
                                             }
                                         }
@@ -361,7 +361,7 @@ public partial class c__nvo_dorsarix : Sybase.PowerBuilder.PBNonVisualObject
                                 // istr_mt names entry n of istr_md.
                                 ll_metaidx = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
 
-                                while ((bool)(ll_metaidx <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)this.istr_md)))
+                                while ((bool)(ll_metaidx <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)this.istr_md)))
                                 {
                                     ((c__doc_meta_data)(object)((Sybase.PowerBuilder.PBArray)((c__document_details)(object)((Sybase.PowerBuilder.PBArray)lt_doc_dets)[lt_doc_dets.Extend((int)ll_docidx)]).document_metadata)[((c__document_details)(object)((Sybase.PowerBuilder.PBArray)lt_doc_dets)[lt_doc_dets.Extend((int)ll_docidx)]).document_metadata.Extend((int)ll_metaidx)]).meta_tag = (Sybase.PowerBuilder.PBString)(object)((Sybase.PowerBuilder.PBArray)this.istr_mt)[ll_metaidx];
 
@@ -394,9 +394,9 @@ public partial class c__nvo_dorsarix : Sybase.PowerBuilder.PBNonVisualObject
 
                                 ll_metaidx = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 
-                                ((Sybase.PowerBuilder.PBArray)this.istr_mt).AssignFrom((Sybase.PowerBuilder.PBArray)ls_dummy);
+                                this.istr_mt.AssignFrom(ls_dummy);
 
-                                ((Sybase.PowerBuilder.PBArray)this.istr_md).AssignFrom((Sybase.PowerBuilder.PBArray)ls_dummy);
+                                this.istr_md.AssignFrom(ls_dummy);
                             }
                             else
                             {
@@ -410,7 +410,7 @@ public partial class c__nvo_dorsarix : Sybase.PowerBuilder.PBNonVisualObject
                     }
                 }
 
-                ((Sybase.PowerBuilder.PBArray)lst_doc_list.doc_dets).AssignFrom((Sybase.PowerBuilder.PBArray)lt_doc_dets);
+                lst_doc_list.doc_dets.AssignFrom(lt_doc_dets);
             }
             else
             {

@@ -29,7 +29,7 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
         c__ws_result lstru_ws_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
         // The result starts as the login result, so its status and message carry through whenever
         // no later step overwrites them.
-        lstru_ws_result = (c__ws_result)PBSystemFunctions.PBClone(c__f_rs_dorsarix_login.f_rs_dorsarix_login(user_id));
+        lstru_ws_result = PBSystemFunctions.PBClone(c__f_rs_dorsarix_login.f_rs_dorsarix_login(user_id));
 		
         ls_infxpert_ticket = lstru_ws_result.dorsarix_ticket;
         if (ls_infxpert_ticket != "")

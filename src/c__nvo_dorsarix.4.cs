@@ -94,7 +94,7 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 
 		#endregion PowerBuilder generated Local Variables
 
-		lst_ws_available = (c__ws_result)PBSystemFunctions.PBClone(this.of_chk_available(user_id));
+		lst_ws_available = PBSystemFunctions.PBClone(this.of_chk_available(user_id));
 
 		if ((bool)(lst_ws_available.ws_status == new PBInt(0)))
 		{
@@ -131,7 +131,7 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 
 			lva_into = new IPBValue[] { l_service_code, l_request_code, l_function_code, l_req_name_id, l_location_id };
 
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select service_code,request_code,function_code,name_id,location_id " +
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select service_code,request_code,function_code,name_id,location_id " +
 				"    from sr_requests    where request_id = ", " " }, new IPBValue[] { request_id }),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
@@ -153,7 +153,7 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 			{
 				lva_into = new IPBValue[] { ls_oride_ind };
 
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select oride_ind     from sr_request_fncts    where service_code = ",
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select oride_ind     from sr_request_fncts    where service_code = ",
 					"    and request_code = ", "    and function_code = ", " " }, new IPBValue[] { l_service_code, l_request_code, l_function_code }),
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 					new IPBValue[] { l_service_code, l_request_code, l_function_code }, lva_into,
@@ -173,7 +173,7 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 
 			lva_into = new IPBValue[] { ls_rwb_attach_save, ls_user_def_dtype, ls_edms_srf_link };
 
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select rwb_attach_save,user_def_dtype,edms_srf_link     from sr_request_doc_save    where service_code = ",
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select rwb_attach_save,user_def_dtype,edms_srf_link     from sr_request_doc_save    where service_code = ",
 				"    and request_code = ", "    and function_code = ", " " }, new IPBValue[] { l_service_code, l_request_code, ls_function_code }),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 				new IPBValue[] { l_service_code, l_request_code, ls_function_code }, lva_into,
@@ -198,7 +198,7 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 				{
 					lva_into = new IPBValue[] { ls_req_surname, ls_req_given, ls_req_title };
 
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select surname,given_names,pref_title     from sr_new_name    where name_id = ", " " },
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select surname,given_names,pref_title     from sr_new_name    where name_id = ", " " },
 						new IPBValue[] { l_req_name_id }),
 						new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 						new IPBValue[] { l_req_name_id }, lva_into,
@@ -275,13 +275,13 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 						new IPBValue[] { request_id }, c__traveller.GetCurrentApplication().sqlca);
 				}
 
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_c1);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, c_c1);
 
 				do
 				{
 					lva_into = new IPBValue[] { l_name_id, l_officer_ind };
 
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_c1, new DBStatement(new DBOutputVarInfo[] {
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_c1, new DBStatement(new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false)},
 						DBFetchDirection.Next), new PBDataType[] { PBDataType.Long,
@@ -293,20 +293,20 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 					{
 						l_count++;
-						((PBArray)la_name_id)[((PBUnboundedArray)la_name_id).Extend((int)(PBLong)l_count)] = l_name_id;
-						((PBArray)la_officer_ind)[((PBUnboundedArray)la_officer_ind).Extend((int)(PBLong)l_count)] = l_officer_ind;
+						((PBArray)la_name_id)[la_name_id.Extend((int)(PBLong)l_count)] = l_name_id;
+						((PBArray)la_officer_ind)[la_officer_ind.Extend((int)(PBLong)l_count)] = l_officer_ind;
 					}
 				}
 				while (!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
 
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_c1);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, c_c1);
 
 				if ((bool)(PBSystemFunctions.UpperBound(la_name_id) > new PBInt(0)))
 				{
 					lva_into = new IPBValue[] { l_wb_atype };
 
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select wb_atype     from sr_parameters " },
-						(IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null,
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select wb_atype     from sr_parameters " },
+						null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null,
 						lva_into, new PBDataType[] { PBDataType.String },
 						c__traveller.GetCurrentApplication().sqlca);
 
@@ -319,7 +319,7 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 						lva_into = new IPBValue[] { l_surname, l_givennames, l_initials, l_title, l_phone, l_work_phone,
 							l_mobile, l_fax, l_email, l_company, l_name_ctr };
 
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select surname," +
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select surname," +
 							"given_names,initials,pref_title," +
 							"telephone,work_phone,   mobile_no," + "fax_no,email_address," +
 							"company_name,name_ctr " + "    from sr_new_name " +
@@ -359,7 +359,7 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 
 							lva_into = new IPBValue[] { l_suffix, l_street, l_street_type, l_locality, ls_postcode };
 
-							PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select house_no_suffix,street_name," +
+							PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select house_no_suffix,street_name," +
 								"type_name,locality_name,postcode " +
 								"    from sr_new_address " + "   left outer join sr_name_addrs na on sr_new_address.address_id = na.address_id " +
 								"   left outer join sr_req_addrs ra on sr_new_address.address_id = ra.address_id " +
@@ -433,13 +433,13 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 						"from sr_req_addrs where request_id = ", " " }, new IPBValue[] { request_id }, c__traveller.GetCurrentApplication().sqlca);
 				}
 
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_c2);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, c_c2);
 
 				do
 				{
 					lva_into = new IPBValue[] { l_address_id };
 
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_c2, new DBStatement(new DBOutputVarInfo[] {
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_c2, new DBStatement(new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false)},
 					DBFetchDirection.Next), new PBDataType[] { PBDataType.Long },
 					lva_into);
@@ -449,12 +449,12 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 					{
 						l_count++;
-						((PBArray)la_address_id)[((PBUnboundedArray)la_address_id).Extend((int)(PBLong)l_count)] = l_address_id;
+						((PBArray)la_address_id)[la_address_id.Extend((int)(PBLong)l_count)] = l_address_id;
 					}
 				}
 				while (!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
 
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_c2);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, c_c2);
 
 				if ((bool)(PBSystemFunctions.UpperBound(la_address_id) > new PBInt(0)))
 				{
@@ -464,7 +464,7 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 
 						lva_into = new IPBValue[] { ls_property_no };
 
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select property_no " +
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select property_no " +
 							"    from sr_new_address " + "   where address_id = ", " " }, new IPBValue[] {
 							l_address_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 							new IPBValue[] { l_address_id }, lva_into, new PBDataType[] { PBDataType.String },
@@ -477,7 +477,7 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 							if (!(bool)(PBSystemFunctions.IsNull(ls_property_no) | ls_property_no == new PBString("")))
 							{
 								ll_cnt++;
-								((PBArray)la_property_no)[((PBUnboundedArray)la_property_no).Extend((int)(PBLong)ll_cnt)] = ls_property_no;
+								((PBArray)la_property_no)[la_property_no.Extend((int)(PBLong)ll_cnt)] = ls_property_no;
 							}
 						}
 					}
@@ -850,7 +850,7 @@ public partial class c__nvo_dorsarix : PBNonVisualObject
 				else
 				{
 					// Get document properties to provide Link
-					lst_document_details = (c__document_list)PBSystemFunctions.PBClone(this.of_search(user_id, ls_doc_id, new PBString("DOCID")));
+					lst_document_details = PBSystemFunctions.PBClone(this.of_search(user_id, ls_doc_id, new PBString("DOCID")));
 
 					if ((bool)(PBSystemFunctions.UpperBound(lst_document_details.doc_dets) > new PBInt(0)))
 					{

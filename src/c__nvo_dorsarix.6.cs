@@ -33,7 +33,7 @@ public partial class c__nvo_dorsarix : PBNonVisualObject {
         IPBValue[] lv_values;
         c__web_input_list lstr_web_input_list = (c__web_input_list)PBSession.GetCurrentSession().CreateInstance(typeof(c__web_input_list));
         PBUnboundedArray la_details = new PBUnboundedArray(typeof(c__web_input_details));
-        c__ws_result lstr_login_response = (c__ws_result)PBSystemFunctions.PBClone(c__f_rs_dorsarix_login.f_rs_dorsarix_login(user_id));
+        c__ws_result lstr_login_response = PBSystemFunctions.PBClone(c__f_rs_dorsarix_login.f_rs_dorsarix_login(user_id));
         ls_ticket = lstr_login_response.dorsarix_ticket;
         if ((bool)(ls_ticket == "")) {
             lstr_web_input_list.ws_status = -1;
@@ -91,9 +91,9 @@ public partial class c__nvo_dorsarix : PBNonVisualObject {
                 ldt_inp_time = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
                 lv_values = new IPBValue[] { ll_request_id, ldt_inp_date, ldt_inp_time, ls_doc_id, ls_desc };
-                PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_web_input    (request_id,   inp_date,   inp_time,   ref_no,   desc_issue,   data_source,   received_code)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   'D',   'DOCMGMT')" }, lv_values), lv_values, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_web_input    (request_id,   inp_date,   inp_time,   ref_no,   desc_issue,   data_source,   received_code)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   'D',   'DOCMGMT')" }, lv_values), lv_values, c__traveller.GetCurrentApplication().sqlca);
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)) {
-                    PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     ll_count++;
                     ((c__web_input_details)((PBArray)la_details)[la_details.Extend((int)ll_count)]).request_id = ll_request_id;
                     ((c__web_input_details)((PBArray)la_details)[la_details.Extend((int)ll_count)]).ref_no = ls_doc_id;
@@ -104,12 +104,12 @@ public partial class c__nvo_dorsarix : PBNonVisualObject {
                     // finds it.
                     c__f_rs_web_service.f_rs_web_service("GET", ls_urlBase + "/UpdatePropertySetRow", "?AuthenticationTicket=" + ls_ticket + "&Path=~D" + of_url_value(ls_doc_id) + "&xmlpset=" + of_url_value("<Propertysets><propertyset NAME=\"" + ls_ps + "\"><propertyrow RowNbr=\"" + ls_rownbr + "\" " + ls_fld + "=\"" + PBSystemFunctions.String(ll_request_id) + "\"/></propertyset></Propertysets>"), "", "DOCUMENT", "");
                 } else {
-                    PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
             }
         }
-        ((PBArray)lstr_web_input_list.web_input_det).AssignFrom((PBArray)la_details);
+        lstr_web_input_list.web_input_det.AssignFrom(la_details);
         return lstr_web_input_list;
     }
 

@@ -44,7 +44,7 @@ PBUnboundedStringArray lsa_empty = new PBUnboundedStringArray();
 c__document_list lstr_document_list = (c__document_list)PBSession.GetCurrentSession().CreateInstance(typeof(c__document_list));
 PBUnboundedArray lda_docs = new PBUnboundedArray( typeof(c__document_details));
 c__ws_result lstr_login_response = (c__ws_result)PBSession.GetCurrentSession().CreateInstance(typeof(c__ws_result));
-lstr_login_response = (c__ws_result)PBSystemFunctions.PBClone(c__f_rs_dorsarix_login.f_rs_dorsarix_login(user_id));
+lstr_login_response = PBSystemFunctions.PBClone(c__f_rs_dorsarix_login.f_rs_dorsarix_login(user_id));
 ls_ticket = lstr_login_response.dorsarix_ticket;
 // An empty ticket is treated as a failed login, and the error branch below reports it; no search
 // is sent without a ticket.

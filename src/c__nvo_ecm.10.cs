@@ -41,15 +41,15 @@ public partial class c__nvo_ecm : PBNonVisualObject
         PBString ls_folder_id = default(PBString);
         PBString ls_obj = default(PBString);
         PBString ls_obj2 = default(PBString);
-        PBUnboundedStringArray lstra_folder_id = (PBUnboundedStringArray)(new PBUnboundedStringArray());
-        PBUnboundedStringArray lstra_null = (PBUnboundedStringArray)(new PBUnboundedStringArray());
+        PBUnboundedStringArray lstra_folder_id = new PBUnboundedStringArray();
+        PBUnboundedStringArray lstra_null = new PBUnboundedStringArray();
         c__st_rs_web_service lst_rs_web_service;
         lst_rs_web_service = (c__st_rs_web_service)GetSession().CreateInstance(typeof(c__st_rs_web_service));
         c__document_list lst_doc_list;
         lst_doc_list = (c__document_list)GetSession().CreateInstance(typeof(c__document_list));
         PBUnboundedArray ldsa_doc_dets = new PBUnboundedArray(typeof(c__document_details));
         ll_row = (PBLong)((PBInt)1);
-        for (; ll_row <= PBSystemFunctions.UpperBound((PBAny)((PBArray)obj_id)); ll_row += 1)
+        for (; ll_row <= PBSystemFunctions.UpperBound((PBAny)(obj_id)); ll_row += 1)
         {
             // The filter asks the repository for only the t1foldertype property, so each entry
             // carries little more than its object id, which is all this pass extracts.
@@ -108,7 +108,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
                             ll_count3 += 1;
                             // Ids from every object accumulate in one array, so a folder reached
                             // from two objects is listed and fetched twice.
-                            lstra_folder_id[lstra_folder_id.Extend((Int32)(ll_count3))] = (PBString)(ls_document_desc);
+                            lstra_folder_id[lstra_folder_id.Extend((Int32)(ll_count3))] = ls_document_desc;
                         }
                     }
                     // Dropping everything through the current closing object tag advances the
@@ -119,7 +119,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
             }
         }
         ll_row = (PBLong)((PBInt)1);
-        for (; ll_row <= PBSystemFunctions.UpperBound((PBAny)((PBArray)lstra_folder_id)); ll_row += 1)
+        for (; ll_row <= PBSystemFunctions.UpperBound((PBAny)(lstra_folder_id)); ll_row += 1)
         {
             ls_folder_id = (PBString)(((PBArray)lstra_folder_id)[ll_row]);
             ls_url = istr_url + istr_repository + (PBString)"/children/?id=" + ls_folder_id;
@@ -175,7 +175,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
                                 // value. They gather the metadata of every document in the current
                                 // folder together.
                                 istr_mt[istr_mt.Extend((Int32)(ll_count4))] = (PBString)"DocumentID";
-                                istr_md[istr_md.Extend((Int32)(ll_count4))] = (PBString)(ls_document_user);
+                                istr_md[istr_md.Extend((Int32)(ll_count4))] = ls_document_user;
                                 ls_document_desc = (PBString)"";
                                 ll_pos4 = PBSystemFunctions.Pos(ls_obj2, (PBString)"<cmis:propertyString propertyDefinitionId=\"cmis:precis\" localName=\"Precis\" displayName=\"cmis:precis\" queryName=\"cmis:precis\">");
                                 if (ll_pos4 > (PBLong)((PBInt)0))
@@ -188,7 +188,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
                                 }
                                 ll_count4 += 1;
                                 istr_mt[istr_mt.Extend((Int32)(ll_count4))] = (PBString)"Description";
-                                istr_md[istr_md.Extend((Int32)(ll_count4))] = (PBString)(ls_document_desc);
+                                istr_md[istr_md.Extend((Int32)(ll_count4))] = ls_document_desc;
                                 ls_document_user = (PBString)"";
                                 ll_pos4 = PBSystemFunctions.Pos(ls_obj2, (PBString)"<cmis:propertyString propertyDefinitionId=\"cmis:author\" localName=\"Author\" displayName=\"cmis:author\" queryName=\"cmis:author\">");
                                 if (ll_pos4 > (PBLong)((PBInt)0))
@@ -201,7 +201,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
                                 }
                                 ll_count4 += 1;
                                 istr_mt[istr_mt.Extend((Int32)(ll_count4))] = (PBString)"Author";
-                                istr_md[istr_md.Extend((Int32)(ll_count4))] = (PBString)(ls_document_user);
+                                istr_md[istr_md.Extend((Int32)(ll_count4))] = ls_document_user;
                                 ls_document_date = (PBString)"";
                                 ll_pos4 = PBSystemFunctions.Pos(ls_obj2, (PBString)"<cmis:propertyDateTime propertyDefinitionId=\"cmis:documentDate\" localName=\"DocDate\" displayName=\"cmis:documentDate\" queryName=\"cmis:documentDate\">");
                                 if (ll_pos4 > (PBLong)((PBInt)0))
@@ -214,7 +214,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
                                 }
                                 ll_count4 += 1;
                                 istr_mt[istr_mt.Extend((Int32)(ll_count4))] = (PBString)"Created Date";
-                                istr_md[istr_md.Extend((Int32)(ll_count4))] = (PBString)(ls_document_date);
+                                istr_md[istr_md.Extend((Int32)(ll_count4))] = ls_document_date;
                                 ls_folder_type = (PBString)"";
                                 ls_obj = ls_obj2;
                                 ll_pos4 = PBSystemFunctions.Pos(ls_obj2, (PBString)"<cmis:propertyInteger propertyDefinitionId=\"cmis:classId\" localName=\"cmis:classId\" displayName=\"cmis:classId\" queryName=\"cmis:classId\">");
@@ -228,7 +228,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
                                 }
                                 ll_count4 += 1;
                                 istr_mt[istr_mt.Extend((Int32)(ll_count4))] = (PBString)"Class";
-                                istr_md[istr_md.Extend((Int32)(ll_count4))] = (PBString)(ls_folder_type);
+                                istr_md[istr_md.Extend((Int32)(ll_count4))] = ls_folder_type;
                                 ls_folder_path = (PBString)"";
                                 ls_obj = ls_obj2;
                                 ll_pos4 = PBSystemFunctions.Pos(ls_obj2, (PBString)"<cmis:propertyString propertyDefinitionId=\"cmis:path\" localName=\"Path\" displayName=\"Path\" queryName=\"cmis:path\">");
@@ -249,7 +249,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
                                 ls_folder_path = PBSystemFunctions.Mid(ls_folder_path, (PBLong)((PBInt)1), ll_pos4 - (PBLong)((PBInt)1));
                                 ll_count4 += 1;
                                 istr_mt[istr_mt.Extend((Int32)(ll_count4))] = (PBString)"Record Num";
-                                istr_md[istr_md.Extend((Int32)(ll_count4))] = (PBString)(ls_folder_path);
+                                istr_md[istr_md.Extend((Int32)(ll_count4))] = ls_folder_path;
                                 ls_registered = (PBString)"";
                                 ls_obj = ls_obj2;
                                 ll_pos4 = PBSystemFunctions.Pos(ls_obj2, (PBString)"<cmis:propertyBoolean propertyDefinitionId=\"cmis:registered\" localName=\"Registered\" displayName=\"cmis:registered\" queryName=\"cmis:registered\">");
@@ -263,7 +263,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
                                 }
                                 ll_count4 += 1;
                                 istr_mt[istr_mt.Extend((Int32)(ll_count4))] = (PBString)"Registered";
-                                istr_md[istr_md.Extend((Int32)(ll_count4))] = (PBString)(ls_registered);
+                                istr_md[istr_md.Extend((Int32)(ll_count4))] = ls_registered;
                             }
                         }
                     }
@@ -277,7 +277,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
                 // The loop still runs when the folder had no documents, since UpperBound of an
                 // empty array is 0 and the body never runs, so the entry is still created with
                 // empty metadata.
-                for (ll_pos6 = (PBLong)((PBInt)1); ll_pos6 <= PBSystemFunctions.UpperBound((PBAny)((PBArray)istr_md)); ll_pos6 += 1)
+                for (ll_pos6 = (PBLong)((PBInt)1); ll_pos6 <= PBSystemFunctions.UpperBound((PBAny)(istr_md)); ll_pos6 += 1)
                 {
                     ((c__doc_meta_data)(((PBArray)((c__document_details)(((PBArray)ldsa_doc_dets)[ldsa_doc_dets.Extend((Int32)(ll_doc_count))])).document_metadata)[((c__document_details)(((PBArray)ldsa_doc_dets)[ldsa_doc_dets.Extend((Int32)(ll_doc_count))])).document_metadata.Extend((Int32)(ll_pos6))])).meta_tag = (PBString)(istr_mt[ll_pos6]);
                     ((c__doc_meta_data)(((PBArray)((c__document_details)(((PBArray)ldsa_doc_dets)[ldsa_doc_dets.Extend((Int32)(ll_doc_count))])).document_metadata)[((c__document_details)(((PBArray)ldsa_doc_dets)[ldsa_doc_dets.Extend((Int32)(ll_doc_count))])).document_metadata.Extend((Int32)(ll_pos6))])).meta_data = (PBString)(istr_md[ll_pos6]);
@@ -299,12 +299,12 @@ public partial class c__nvo_ecm : PBNonVisualObject
                 // filled only on success too.
                 istr_header = (PBString)"";
                 ll_pos6 = (PBLong)((PBInt)0);
-                ((PBArray)istr_mt).AssignFrom(lstra_null);
-                ((PBArray)istr_md).AssignFrom(lstra_null);
+                istr_mt.AssignFrom(lstra_null);
+                istr_md.AssignFrom(lstra_null);
                 ll_count4 = (PBLong)((PBInt)0);
             }
         }
-        ((PBArray)lst_doc_list.doc_dets).AssignFrom(ldsa_doc_dets);
+        lst_doc_list.doc_dets.AssignFrom(ldsa_doc_dets);
         // lst_doc_list.doc_dets receives its contents from ldsa_doc_dets just before this return,
         // so it holds one entry per successfully listed folder.
         return lst_doc_list;

@@ -22,15 +22,15 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject {
         
         // Only ws_message is overwritten later, so ws_status always comes from the availability
         // check. A failed document lookup or insert still returns status 0 with a failure message.
-        return_data = (c__ws_result)PBSystemFunctions.PBClone(of_chk_available());
+        return_data = PBSystemFunctions.PBClone(of_chk_available());
         
         if ((bool)(return_data.ws_status == (PBLong)0)) {
-            document_list = (c__document_list)PBSystemFunctions.PBClone(of_search_doc_id(doc_id));
+            document_list = PBSystemFunctions.PBClone(of_search_doc_id(doc_id));
             
             if ((bool)(document_list.ws_status == (PBLong)0)) {
                 // ll_count serves as the metadata loop index here, and is reused below to hold the
                 // existing-link count.
-                for (ll_count = (PBLong)1; (bool)(ll_count <= PBSystemFunctions.UpperBound((PBAny)(PBArray)((c__document_details)((PBArray)document_list.doc_dets)[document_list.doc_dets.Extend(1)]).document_metadata)); ll_count += (PBLong)1) {
+                for (ll_count = (PBLong)1; (bool)(ll_count <= PBSystemFunctions.UpperBound((PBAny)((c__document_details)((PBArray)document_list.doc_dets)[document_list.doc_dets.Extend(1)]).document_metadata)); ll_count += (PBLong)1) {
                     // Metadata is read only from the first entry of doc_dets. If a tag repeats,
                     // the last match wins. A missing tag leaves its output at the default value.
                     if ((bool)(((c__doc_meta_data)((PBArray)((c__document_details)((PBArray)document_list.doc_dets)[(PBLong)1]).document_metadata)[ll_count]).meta_tag == new PBString("Description"))) {
@@ -61,7 +61,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject {
                     DBOutputVarInfo[] outvars = new DBOutputVarInfo[1];
                     outvars[0] = new DBOutputVarInfo(false);
                     stmt__0 = new DBStatement(stmt__0, outvars);
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, stmt__0, new IPBValue[] {request_id, ls_doc_id}, count_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, stmt__0, new IPBValue[] {request_id, ls_doc_id}, count_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                     ll_count = (PBLong)count_out[0];
                 }
                 // A request and document pair is linked at most once. A second call takes the else
@@ -71,19 +71,19 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject {
                     sqlsrc__1[0] = "insert INTO sr_document_link (request_id,doc_link_id)   VALUES (";
                     sqlsrc__1[1] = ",";
                     sqlsrc__1[2] = ")";
-                    PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(sqlsrc__1, new IPBValue[] {request_id, ls_doc_id}), new IPBValue[] {request_id, ls_doc_id}, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(sqlsrc__1, new IPBValue[] {request_id, ls_doc_id}), new IPBValue[] {request_id, ls_doc_id}, c__traveller.GetCurrentApplication().sqlca);
                     
                     if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0)) {
                         // The message is built before the rollback so it carries the insert's
                         // error text rather than the rollback's.
                         return_mess = new PBString("ECM link failed on sr_document_link:") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                        PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                     else {
                         // The link is committed on its own before document info is written. A
                         // later failure on sr_document_info rolls back only that insert and leaves
                         // the link in place.
-                        PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         return_mess = new PBString("ECM document linked") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                         
                         {
@@ -97,7 +97,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject {
                             DBOutputVarInfo[] outvars = new DBOutputVarInfo[1];
                             outvars[0] = new DBOutputVarInfo(false);
                             stmt__2 = new DBStatement(stmt__2, outvars);
-                            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, stmt__2, new IPBValue[] {ls_doc_id}, info_count_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, stmt__2, new IPBValue[] {ls_doc_id}, info_count_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                             ll_info_count = (PBLong)info_count_out[0];
                         }
                         // Info is written only for the first request that links a document. Later
@@ -112,15 +112,15 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject {
                             sqlsrc__3[5] = ")";
                             // Column mapping: doc_title takes Description, doc_info_1 takes
                             // Created Date, doc_info_2 takes Author and doc_info_3 takes Class.
-                            PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(sqlsrc__3, new IPBValue[] {ls_doc_id, doc_desc_out, doc_date_out, doc_auth_out, doc_class_out}), new IPBValue[] {ls_doc_id, doc_desc_out, doc_date_out, doc_auth_out, doc_class_out}, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(sqlsrc__3, new IPBValue[] {ls_doc_id, doc_desc_out, doc_date_out, doc_auth_out, doc_class_out}), new IPBValue[] {ls_doc_id, doc_desc_out, doc_date_out, doc_auth_out, doc_class_out}, c__traveller.GetCurrentApplication().sqlca);
                             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0)) {
                                 // This replaces the success message, although the link row
                                 // committed above remains.
                                 return_mess = new PBString("ECM link failed on sr_document_info:") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                                PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                             }
                             else {
-                                PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                             }
                         }
                     }

@@ -97,7 +97,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
         lb_log_errors = new PBBoolean(true);
         // A cloned copy of the availability result. Any nonzero ws_status is returned unchanged
         // before any setting is read or any remote call is made.
-        lnv_result = (c__ws_result)PBSystemFunctions.PBClone(of_chk_available());
+        lnv_result = PBSystemFunctions.PBClone(of_chk_available());
         if (!(bool)(lnv_result.ws_status == (PBLong)0))
         {
             return lnv_result;
@@ -126,7 +126,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
             return lnv_result;
         }
 
-        IntPtr lp_session = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        IntPtr lp_session = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
         ls_customer = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("Customer"), new PBString(""));
         // Pos returns 0 when there is no match. Upper-casing makes the customer-name test
@@ -414,7 +414,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
         {
             if (!(bool)(PBSystemFunctions.IsNull((PBAny)ls_lvl2_index) | ls_lvl2_index == new PBString("")))
             {
-                ((PBArray)ls_targets)[((PBUnboundedArray)ls_targets).Extend((int)(PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_targets) + (PBLong)1))] = ls_lvl2_index;
+                ((PBArray)ls_targets)[ls_targets.Extend((int)(PBSystemFunctions.UpperBound((PBAny)ls_targets) + (PBLong)1))] = ls_lvl2_index;
             }
         }
 
@@ -432,7 +432,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
             do
             {
                 lv_out = new IPBValue[] { ls_surname, ls_given_names };
-                PBSQL.Fetch(lp_session, (DBDeclaration)lcur_names,
+                PBSQL.Fetch(lp_session, lcur_names,
                     new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                     new PBDataType[] { PBDataType.String, PBDataType.String }, lv_out);
                 ls_surname = (PBString)lv_out[0];
@@ -440,7 +440,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
                 if ((bool)(lt_sqlca.SQLCode == (PBLong)0))
                 {
                     ls_query = new PBString("");
-                    ((PBArray)ls_found).AssignFrom((PBArray)ls_empty);
+                    ls_found.AssignFrom(ls_empty);
                     ls_name_1 = ls_surname + new PBString(" ") + ls_given_names;
                     ls_name_2 = ls_given_names + new PBString(" ") + ls_surname;
                     // Spaces become % wildcards, so "Smith John" becomes "Smith%John" and matches
@@ -473,21 +473,21 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
                         ls_query += new PBString("or (") + ls_name_filter + new PBString(")");
                     }
                     ls_query += new PBString(")");
-                    if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_found) > (PBLong)0))
+                    if ((bool)(PBSystemFunctions.UpperBound((PBAny)ls_found) > (PBLong)0))
                     {
-                        for (ll_index = (PBLong)1; (bool)(ll_index <= PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_found)); ll_index += (PBLong)1)
+                        for (ll_index = (PBLong)1; (bool)(ll_index <= PBSystemFunctions.UpperBound((PBAny)ls_found)); ll_index += (PBLong)1)
                         {
                             ls_subject_idx = (PBString)((PBArray)ls_found)[ll_index];
                             if ((bool)(ls_subject_idx != new PBString("")))
                             {
-                                ((PBArray)ls_targets)[((PBUnboundedArray)ls_targets).Extend((int)(PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_targets) + (PBLong)1))] = ls_subject_idx;
+                                ((PBArray)ls_targets)[ls_targets.Extend((int)(PBSystemFunctions.UpperBound((PBAny)ls_targets) + (PBLong)1))] = ls_subject_idx;
                             }
                         }
                     }
                 }
             } while ((bool)(lt_sqlca.SQLCode == (PBLong)0));
             // Closing the cursor also resets SQLCode for the property select that follows.
-            PBSQL.Close(lp_session, (DBDeclaration)lcur_names);
+            PBSQL.Close(lp_session, lcur_names);
 
             // Property of the request location
             lv_in = new IPBValue[] { ll_request_id };
@@ -500,16 +500,16 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
             // A null or empty property number skips the property search entirely.
             if (!(bool)(PBSystemFunctions.IsNull((PBAny)ls_property_no) | ls_property_no == new PBString("")))
             {
-                ((PBArray)ls_found).AssignFrom((PBArray)ls_empty);
+                ls_found.AssignFrom(ls_empty);
                 ls_query = new PBString("SELECT * FROM T1IndexEntryType  where cmis:indexnumber = ") + ls_prop_index + new PBString("  and (cmis:") + ls_prop_number + new PBString(" like '%") + ls_property_no + new PBString("%')");
-                if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_found) > (PBLong)0))
+                if ((bool)(PBSystemFunctions.UpperBound((PBAny)ls_found) > (PBLong)0))
                 {
-                    for (ll_index = (PBLong)1; (bool)(ll_index <= PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_found)); ll_index += (PBLong)1)
+                    for (ll_index = (PBLong)1; (bool)(ll_index <= PBSystemFunctions.UpperBound((PBAny)ls_found)); ll_index += (PBLong)1)
                     {
                         ls_subject_idx = (PBString)((PBArray)ls_found)[ll_index];
                         if ((bool)(ls_subject_idx != new PBString("")))
                         {
-                            ((PBArray)ls_targets)[((PBUnboundedArray)ls_targets).Extend((int)(PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_targets) + (PBLong)1))] = ls_subject_idx;
+                            ((PBArray)ls_targets)[ls_targets.Extend((int)(PBSystemFunctions.UpperBound((PBAny)ls_targets) + (PBLong)1))] = ls_subject_idx;
                         }
                     }
                 }
@@ -520,12 +520,12 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
         ls_url = ls_base_url + istr_repository + new PBString("/relationships/?id=") + ls_doc_set_id;
         // Linking, the class update and the registered flag happen only when at least one target
         // index was collected. With none, lb_linked stays false and no database row is written.
-        if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_targets) > (PBLong)0))
+        if ((bool)(PBSystemFunctions.UpperBound((PBAny)ls_targets) > (PBLong)0))
         {
             ls_rel_error = new PBString("");
             // Every target is attempted even after a failure. ls_rel_error keeps only the last
             // failing response, and any failure keeps lb_linked false.
-            for (ll_index = (PBLong)1; (bool)(ll_index <= PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_targets)); ll_index += (PBLong)1)
+            for (ll_index = (PBLong)1; (bool)(ll_index <= PBSystemFunctions.UpperBound((PBAny)ls_targets)); ll_index += (PBLong)1)
             {
                 ls_subject_idx = (PBString)((PBArray)ls_targets)[ll_index];
                 ls_xml = new PBString("<?xml version='1.0' encoding='UTF-8'?><atom:entry xmlns:atom="

@@ -55,9 +55,9 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		__sqlcaEmpty = (PBTransaction)CreateInstance(typeof(PBTransaction));
 		__sqlcaEmpty.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
 		__sqlcaEmpty.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-		PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, __sqlcaEmpty, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(PBSession.CurrentSession.rtthis, __sqlcaEmpty, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		IPBValue[] lv_title = new IPBValue[] { doc_title };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select doc_title     from sr_document_info    where doc_link_id = ",
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select doc_title     from sr_document_info    where doc_link_id = ",
 		" " }, new IPBValue [] { doc_id }), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue [] { doc_id }, lv_title,
 		new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		doc_title = (PBString)lv_title[0];
@@ -73,7 +73,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		get_request_dets= new DBCursor("__DBVARPrefix_c1", new string[]{"   select r.request_id,r.request_time,r.service_code,r.request_code,r.function_code,r.responsible_code,   r.status_code,r.address_id,r.location_id,r.name_id,r.finalised_ind,r.in_time_ind,r.escalated_ind,r.booked_time    from sr_document_link d,sr_requests r    where d.request_id = r.request_id and d.doc_link_id = ",
 		 " " }, new IPBValue [] { doc_id }, __sqlcaEmpty);
 		
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis,  get_request_dets);
+		PBSQL.Open(PBSession.CurrentSession.rtthis,  get_request_dets);
 		// The do/while runs at least once and stops on the first non-zero SQLCode. That means
 		// either 100 (no more rows) or an error, so the last iteration never writes a result
 		// element.
@@ -81,7 +81,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		{
 		    IPBValue[] lv_row = new IPBValue[] { request_id, received_date, service_code, request_code, function_code,
 		    responsible_code, status_code, address_id, location_id, name_id, finalise_ind, in_time_ind, escalate_ind, booked_dt };
-		    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)get_request_dets, new DBStatement(new DBOutputVarInfo[]{new
+		    PBSQL.Fetch(PBSession.CurrentSession.rtthis, get_request_dets, new DBStatement(new DBOutputVarInfo[]{new
 		    DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new
 		    DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) ,
 		    new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)
@@ -186,7 +186,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		        if ((bool)(name_id > (PBLong)new PBInt(0)))
 		        {
 		            IPBValue[] lv_name = new IPBValue[] { surname, given_names };
-		            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names     from sr_new_name    where name_id = ",
+		            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names     from sr_new_name    where name_id = ",
 		            " " }, new IPBValue [] { name_id }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
 		            new IPBValue [] { name_id }, lv_name, new PBDataType[] { PBDataType.String, PBDataType.String },
 		            c__traveller.GetCurrentApplication().sqlca);
@@ -223,12 +223,12 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		            get_customer_address= new DBCursor( "__DBVARPrefix_c3", new string[]{"select address_id from sr_req_addrs    where request_id = ",
 		            "    and address_type = ", " " }, new IPBValue [] { request_id, customer_address_type }, c__traveller.GetCurrentApplication().sqlca);
 		            
-		            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis,  get_customer_address);
+		            PBSQL.Open(PBSession.CurrentSession.rtthis,  get_customer_address);
 		            IPBValue[] lv_address = new IPBValue[] { address_id };
-		            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)get_customer_address, new DBStatement(new DBOutputVarInfo[]{new
+		            PBSQL.Fetch(PBSession.CurrentSession.rtthis, get_customer_address, new DBStatement(new DBOutputVarInfo[]{new
 		            DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lv_address);
 		            address_id = (PBLong)lv_address[0];
-		            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)get_customer_address);
+		            PBSQL.Close(PBSession.CurrentSession.rtthis, get_customer_address);
 		            if ((bool)(address_id > (PBLong)new PBInt(0)))
 		            {
 		                customer_address= c__f_rs_get_address.f_rs_get_address(address_id);
@@ -248,12 +248,12 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		            get_location_address= new DBCursor("__DBVARPrefix_c2", new string[]{"select address_id from sr_req_addrs    where request_id = ",
 		            "    and address_type = ", " " }, new IPBValue [] { request_id, location_address_type }, c__traveller.GetCurrentApplication().sqlca);
 		            
-		            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis,  get_location_address);
+		            PBSQL.Open(PBSession.CurrentSession.rtthis,  get_location_address);
 		            IPBValue[] lv_location = new IPBValue[] { location_id };
-		            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)get_location_address, new DBStatement(new DBOutputVarInfo[]{new
+		            PBSQL.Fetch(PBSession.CurrentSession.rtthis, get_location_address, new DBStatement(new DBOutputVarInfo[]{new
 		            DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lv_location);
 		            location_id = (PBLong)lv_location[0];
-		            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)get_location_address);
+		            PBSQL.Close(PBSession.CurrentSession.rtthis, get_location_address);
 		            if ((bool)(location_id > (PBLong)new PBInt(0)))
 		            {
 		                location_address= c__f_rs_get_address.f_rs_get_address(location_id);
@@ -373,10 +373,10 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		while ((bool)!(__sqlcaEmpty.SQLCode != (PBLong)new PBInt(0)));
 		// The request cursor is closed after the loop, whether it ended on end-of-rows or on an
 		// error.
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)get_request_dets);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, get_request_dets);
 		// The document description is filled only when at least one request element was created.
 		// With no rows it is left unset.
-		if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)lds_edms_result.request_dets) >
+		if ((bool)(PBSystemFunctions.UpperBound((PBAny)lds_edms_result.request_dets) >
 		(PBLong)new PBInt(0)))
 		{
 		    lds_edms_result.document_description = doc_title;

@@ -51,7 +51,7 @@ public virtual c__db_connection_result of_connect_prop_sys()
 	vs_outputs = new IPBValue[] { vs_sys_Name };
 	// The select has no where clause, so sr_parameters is expected to hold a single row.
 	vs_statement = new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-	PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, vs_statement, null, vs_outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, vs_statement, null, vs_outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 	vs_sys_Name = (PBString)vs_outputs[0];
 	// ======================
 	// END SELECT
@@ -163,7 +163,7 @@ public virtual c__db_connection_result of_connect_prop_sys()
 	((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(vl_cst_encryptor);
 	// The encryptor is already destroyed at this point, so every decrypted value has to be
 	// assigned before this line.
-	PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+	PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proptransobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
 	// >>> Check the status
 	vl_rtn = proptransobj.SQLCode;
 	// Any nonzero SQLCode counts as a failure, and the driver's error text is appended to the
@@ -244,7 +244,7 @@ public virtual PBLong of_new_address(PBString house_no, PBString house_suffix, P
 		vs_outputs = new IPBValue[] { vs_street_code };
 		// Both sides are upper-cased, so the match ignores case but not surrounding spaces.
 		vs_statement = new DBStatement(new DBStatement(new string[] { "select street_code     from sr_unique_street    where Upper (street_name)= ", " " }, new IPBValue[] { vs_upper }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, vs_statement, new IPBValue[] { vs_upper }, vs_outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, vs_statement, new IPBValue[] { vs_upper }, vs_outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		vs_street_code = (PBString)vs_outputs[0];
 		// ======================
 		// END SELECT
@@ -266,7 +266,7 @@ public virtual PBLong of_new_address(PBString house_no, PBString house_suffix, P
 		// ======================
 		vs_outputs = new IPBValue[] { vs_type_code };
 		vs_statement = new DBStatement(new DBStatement(new string[] { "select type_code     from sr_street_type    where Upper (type_name)= ", " " }, new IPBValue[] { vs_upper }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, vs_statement, new IPBValue[] { vs_upper }, vs_outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, vs_statement, new IPBValue[] { vs_upper }, vs_outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		vs_type_code = (PBString)vs_outputs[0];
 		// ======================
 		// END SELECT
@@ -286,7 +286,7 @@ public virtual PBLong of_new_address(PBString house_no, PBString house_suffix, P
 		// ======================
 		vs_outputs = new IPBValue[] { vs_locality_code };
 		vs_statement = new DBStatement(new DBStatement(new string[] { "select locality_code     from sr_locality    where Upper (locality_name)= ", " " }, new IPBValue[] { vs_upper }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, vs_statement, new IPBValue[] { vs_upper }, vs_outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, vs_statement, new IPBValue[] { vs_upper }, vs_outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		vs_locality_code = (PBString)vs_outputs[0];
 		// ======================
 		// END SELECT
@@ -321,7 +321,7 @@ public virtual PBLong of_new_address(PBString house_no, PBString house_suffix, P
 			"insert INTO sr_new_address (address_id,house_number,house_no_suffix,street_id,street_name,   type_name,locality_name,postcode,property_no,conf_ind,municip_code,melway_map,   melway_ref,road_type_code,road_resp_code,group_code,address_ctr)   VALUES (",
 			",", ",", ",", ",", ",", ",   ", ",", ",", ",'N','','','','','','',", ")" },
 			new IPBValue[] { vl_address_id, vs_house_no, vs_house_suffix, vl_str_id, vs_street_name, vs_street_type, vs_locality, vs_postcode, vs_property_no, al_rtn });
-		PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, vs_statement,
+		PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, vs_statement,
 			new IPBValue[] { vl_address_id, vs_house_no, vs_house_suffix, vl_str_id, vs_street_name, vs_street_type, vs_locality, vs_postcode, vs_property_no, al_rtn },
 			c__traveller.GetCurrentApplication().sqlca);
 		// ======================
@@ -332,7 +332,7 @@ public virtual PBLong of_new_address(PBString house_no, PBString house_suffix, P
 		{
 			// The address is committed before the audit entry and the name link. A failed link
 			// rolls back only the link, not the address.
-			PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			vs_audit_id = user_id;
 			vs_name = Sybase.PowerBuilder.PBSystemFunctions.String((PBAny)vl_address_id);
 
@@ -381,7 +381,7 @@ public virtual PBLong of_new_address(PBString house_no, PBString house_suffix, P
 			// ======================
 			vs_statement = new DBStatement(new string[] { "insert INTO sr_name_addrs (name_id,address_id)   VALUES (", ",", ")" },
 				new IPBValue[] { il_name_id, vl_address_id });
-			PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, vs_statement,
+			PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, vs_statement,
 				new IPBValue[] { il_name_id, vl_address_id },
 				c__traveller.GetCurrentApplication().sqlca);
 			// ======================
@@ -390,11 +390,11 @@ public virtual PBLong of_new_address(PBString house_no, PBString house_suffix, P
 
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))
 			{
-				PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
-				PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 
 			// Autocommit is switched back on after the name link has been
@@ -404,7 +404,7 @@ public virtual PBLong of_new_address(PBString house_no, PBString house_suffix, P
 		else
 		{
 			// A failed address insert skips the audit entry and the name link.
-			PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
 

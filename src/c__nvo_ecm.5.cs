@@ -107,7 +107,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		if ((bool)(prop_no > 0))
 		{
 			db_cs_address = new DBCursor("__DBVARPrefix_c10", new string[] { "   select address_id,house_number,house_no_suffix,street_name,type_name,locality_name,postcode,address_ctr    from sr_new_address    where property_no = ", " " }, new IPBValue[] { prop_no }, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, db_cs_address);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, db_cs_address);
 			addr_found = new PBBoolean(false);
 
 			sql_code = 0;
@@ -116,7 +116,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 			while ((bool)(sql_code == 0))
 			{
 				address_values = new IPBValue[] { address_id, loc_house_no, loc_suffix, loc_street, loc_str_type, loc_locality, postcode, adr_ctr };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, db_cs_address, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, address_values);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, db_cs_address, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, address_values);
 				address_id = (PBLong)address_values[0];
 				loc_house_no = (PBString)address_values[1];
 				loc_suffix = (PBString)address_values[2];
@@ -160,7 +160,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 				}
 			}
 
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, db_cs_address);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, db_cs_address);
 			// When no address row exists for the property, the address parts come from st_assetno
 			// and the street, type and locality go through their lookup functions before use.
 			if ((bool)(addr_found == new PBBoolean(false)))
@@ -202,14 +202,14 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		if ((bool)(cust_no > 0))
 		{
 			db_cs_name = new DBCursor("__DBVARPrefix_c11", new string[] { "   select name_id,surname,given_names,pref_title,initials,telephone,mobile_no,fax_no,work_phone,email_address,company_name    from sr_new_name    where name_ctr = ", " " }, new IPBValue[] { cust_no }, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, db_cs_name);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, db_cs_name);
 			name_found = new PBBoolean(false);
 
 			sql_code = 0;
 			while ((bool)(sql_code == 0))
 			{
 				name_values = new IPBValue[] { name_id, surname, given_names, pref_title, inits, telephone, mobile_no, fax_no, work_phone, email_address, company };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, db_cs_name, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, name_values);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, db_cs_name, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, name_values);
 				name_id = (PBLong)name_values[0];
 				surname = (PBString)name_values[1];
 				given_names = (PBString)name_values[2];
@@ -255,7 +255,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 				}
 			}
 
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, db_cs_name);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, db_cs_name);
 			// When no name row is found in sr_new_name, the details come from NUCNAME.
 			// NAME_TYPE_DESC is read into company so that the name type can be tested below.
 			if ((bool)(name_found == new PBBoolean(false)))
@@ -263,7 +263,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 				nuc_values = new IPBValue[] { surname, nuc_given, title_desc, telephone, work_phone, mobile_no, fax_no, company, email_address };
 				// This lookup runs on proptransobj, not sqlca, so its result code is read from
 				// proptransobj.SQLCode rather than the shared sqlca.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select NAME,GIVEN_NAMES,TITLE_DESC,HOME_PHONE,WORK_PHONE,MOBILE_PHONE,FAX_PHONE,NAME_TYPE_DESC,EMAIL_ADDRESS     from NUCNAME    WHERE name_ctr = ", " " }, new IPBValue[] { cust_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { cust_no }, nuc_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, proptransobj);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select NAME,GIVEN_NAMES,TITLE_DESC,HOME_PHONE,WORK_PHONE,MOBILE_PHONE,FAX_PHONE,NAME_TYPE_DESC,EMAIL_ADDRESS     from NUCNAME    WHERE name_ctr = ", " " }, new IPBValue[] { cust_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { cust_no }, nuc_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, proptransobj);
 				surname = (PBString)nuc_values[0];
 				nuc_given = (PBString)nuc_values[1];
 				given_names = nuc_given;
@@ -331,7 +331,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		// below; it is switched back on after either path, so every exit from this block must
 		// reach the reset.
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-		PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_web_input    (request_id,   inp_date,   inp_time,   given_names,   surname,   pref_title,   telephone,   work_phone,   mobile_no,   e_mail,   house_no,   house_no_suffix,   street_name,   type_name,   locality_name,   postcode,   location_ind,   house_no1,   house_no_suffix1,   loc_name,   loc_type,   loc_suburb,   loc_no_desc,   ref_no,   desc_issue,   data_source,   initals,   company,   received_code)   VALUES (",
+		PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_web_input    (request_id,   inp_date,   inp_time,   given_names,   surname,   pref_title,   telephone,   work_phone,   mobile_no,   e_mail,   house_no,   house_no_suffix,   street_name,   type_name,   locality_name,   postcode,   location_ind,   house_no1,   house_no_suffix1,   loc_name,   loc_type,   loc_suburb,   loc_no_desc,   ref_no,   desc_issue,   data_source,   initals,   company,   received_code)   VALUES (",
 				",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ",
 				",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ",
 				",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ",
@@ -345,7 +345,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		// list when the insert fails.
 		if ((bool)(sql_code == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 			// row_ctr starts at zero and is raised only here, so it doubles as the flag that the
 			// insert succeeded; with one insert per call it is always 1 on success and the list
@@ -380,7 +380,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		else
 		{
 			// Rolling back here undoes the failed insert before autocommit is restored.
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);

@@ -94,7 +94,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 		
 		// Success is not read from the returned result. It is judged by whether itrans_dw is valid
 		// afterwards.
-		ln_rtn_connection = (c__db_connection_result)PBSystemFunctions.PBClone(of_connect_trans(ls_ecm_dbname));
+		ln_rtn_connection = PBSystemFunctions.PBClone(of_connect_trans(ls_ecm_dbname));
 		
 		if(!(bool)(PBSystemFunctions.IsValid(itrans_dw))) {
 			
@@ -181,14 +181,14 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 		
 		// A failed prepare leaves a non-zero SQLCode, and the method returns with the database
 		// error text before any cursor is opened.
-		PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, SQLSA, ls_sql.Value, itrans_dw);
+		PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, SQLSA, ls_sql.Value, itrans_dw);
 		
 		
 		if(itrans_dw.SQLCode!=new PBInt(0)) {
 			
 			ln_web_input.ws_status = new PBInt(- 1);
 			ln_web_input.ws_message = new PBString("Error preparing SQL statement & retrieving document information. SQL Error: ") + itrans_dw.SQLErrText;
-			PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, itrans_dw);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, itrans_dw);
 			return ln_web_input;
 		}
 		
@@ -201,12 +201,12 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 		
 		// Opening the cursor runs the prepared statement. A non-zero SQLCode here returns status
 		// -1 with the error text.
-		PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, my_cursor, new DBStatement("__DBVARPrefix_my_cursor"), null);
+		PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor, new DBStatement("__DBVARPrefix_my_cursor"), null);
 		if(itrans_dw.SQLCode!=new PBInt(0)) { 
 			
 			ln_web_input.ws_status = new PBInt(- 1);
 			ln_web_input.ws_message = new PBString("Error openning cursor for SQL statment & retrieving document information. SQL Error: ") + itrans_dw.SQLErrText;
-			PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, itrans_dw);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, itrans_dw);
 			return ln_web_input;
 		}
 					  
@@ -240,7 +240,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 			la_values[18] = ls_notetext;
 			la_values[19] = ls_rel_status;
 			la_values[20] = ls_dt_text;
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)my_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, la_values);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, la_values);
 			ll_classid = (Sybase.PowerBuilder.PBLong)la_values[0];
 			ll_docsetid = (Sybase.PowerBuilder.PBLong)la_values[1];
 			ls_link = (Sybase.PowerBuilder.PBString)la_values[2];
@@ -365,7 +365,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 				if(ll_sqlcode!=new PBInt(100)) {
 					ln_web_input.ws_status = new PBInt(- 1);
 					ln_web_input.ws_message = new PBString("Error retrieving document information from ECM. SQL Error: ") + itrans_dw.SQLErrText;
-					PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, itrans_dw);
+					PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, itrans_dw);
 					return ln_web_input;
 					
 				}
@@ -374,7 +374,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 		while(!(bool)(ll_sqlcode!=new PBInt(0)));
 		// The cursor is closed only on the normal end of rows. The error returns above leave it
 		// open.
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)my_cursor);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor);
 		// This runs only if at least one row was fetched. It receives the values collected for the
 		// last document group in the sort order.
 		if(ll_prev_docid!=new PBInt(0)) {
@@ -384,7 +384,7 @@ public partial class c__nvo_ecm : Sybase.PowerBuilder.PBNonVisualObject
 		
 		
 		
-		PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, itrans_dw);
+		PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, itrans_dw);
 		return ln_web_input;
 	}
 

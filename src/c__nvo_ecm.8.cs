@@ -16,7 +16,7 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 		c__ws_result lst_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 		// The session is checked before any query is built; on failure, status -1 is returned with
 		// the connection message, and a null message becomes an empty string.
-		lst_result = (c__ws_result)PBSystemFunctions.PBClone(of_chk_available());
+		lst_result = PBSystemFunctions.PBClone(of_chk_available());
 		if (lst_result.ws_status != new PBInt(0)) {
 			ls_errmsg = lst_result.ws_message;
 			if (PBSystemFunctions.IsNull(ls_errmsg)) {
@@ -159,7 +159,7 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 				if (search_param != new PBString("")) {
 					// A document-id search goes straight to the id lookup and posts no query. An
 					// empty id returns the new, empty list.
-					lst_document_list = (c__document_list)PBSystemFunctions.PBClone(of_search_doc_id(search_param));
+					lst_document_list = PBSystemFunctions.PBClone(of_search_doc_id(search_param));
 				}
 			} else {
 				//make a soap call
@@ -243,8 +243,8 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 										// id at one index belong to the same result item. Empty
 										// display names are skipped.
 										li_i++;
-										((PBArray)lsa_fullname)[lsa_fullname.Extend((int)li_i)] = (object)ls_shortname;
-										((PBArray)lsa_docids)[lsa_docids.Extend((int)li_i)] = (object)ls_object_id;
+										((PBArray)lsa_fullname)[lsa_fullname.Extend((int)li_i)] = ls_shortname;
+										((PBArray)lsa_docids)[lsa_docids.Extend((int)li_i)] = ls_object_id;
 									}
 								} else {
 									li_pos2 = PBSystemFunctions.Pos(ls_object_props, new PBString("<cmis:propertyString propertyDefinitionId=\"cmis:name\" localName=\"Name\" displayName=\"Name\" queryName=\"cmis:name\">"));
@@ -266,8 +266,8 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 										// only picked up if it follows the name property in the
 										// reply.
 										li_i++;
-										((PBArray)lsa_fullname)[lsa_fullname.Extend((int)li_i)] = (object)ls_shortname;
-										((PBArray)lsa_docids)[lsa_docids.Extend((int)li_i)] = (object)ls_object_id;
+										((PBArray)lsa_fullname)[lsa_fullname.Extend((int)li_i)] = ls_shortname;
+										((PBArray)lsa_docids)[lsa_docids.Extend((int)li_i)] = ls_object_id;
 									}
 								}
 							}
@@ -279,7 +279,7 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 					}
 					// The parallel name and id arrays are converted to unbounded string arrays,
 					// and of_get_doc_sets builds the returned list from them.
-					lst_document_list = (c__document_list)PBSystemFunctions.PBClone(of_get_doc_sets((PBUnboundedStringArray)((PBArray)lsa_fullname).ToUnbounded(typeof(PBString)), (PBUnboundedStringArray)((PBArray)lsa_docids).ToUnbounded(typeof(PBString))));
+					lst_document_list = PBSystemFunctions.PBClone(of_get_doc_sets((PBUnboundedStringArray)(lsa_fullname).ToUnbounded(typeof(PBString)), (PBUnboundedStringArray)(lsa_docids).ToUnbounded(typeof(PBString))));
 				} else {
 					lst_document_list.ws_status = new PBInt(-1);
 					if (PBSystemFunctions.IsNull(ls_results)) {

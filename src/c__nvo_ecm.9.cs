@@ -78,8 +78,8 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 							// istr_mt paired with its value in istr_md; Extend grows both lists to
 							// that size.
 							li_meta_count = li_meta_count + 1;
-							((PBArray) istr_mt)[((PBUnboundedArray) istr_mt).Extend((int) (li_meta_count))] = (object) new PBString("DocumentID");
-							((PBArray) istr_md)[((PBUnboundedArray) istr_md).Extend((int) (li_meta_count))] = (object) ls_meta_data;
+							((PBArray) istr_mt)[istr_mt.Extend((int) (li_meta_count))] = new PBString("DocumentID");
+							((PBArray) istr_md)[istr_md.Extend((int) (li_meta_count))] = ls_meta_data;
 						
 						
 							// Retrieve title/description.
@@ -97,8 +97,8 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 							ldw_pos = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "</cmis:value>");
 							l_precis = PBSystemFunctions.Mid(ls_meta_data1, new PBInt(1), ldw_pos - new PBInt(1));
 							li_meta_count = li_meta_count + 1;
-							((PBArray) istr_mt)[((PBUnboundedArray) istr_mt).Extend((int) (li_meta_count))] = (object) new PBString("Description");
-							((PBArray) istr_md)[((PBUnboundedArray) istr_md).Extend((int) (li_meta_count))] = (object) l_precis;
+							((PBArray) istr_mt)[istr_mt.Extend((int) (li_meta_count))] = new PBString("Description");
+							((PBArray) istr_md)[istr_md.Extend((int) (li_meta_count))] = l_precis;
 						
 						
 							// Retrieve the author.
@@ -113,8 +113,8 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 							ldw_pos = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "</cmis:value>");
 							l_author = PBSystemFunctions.Mid(ls_meta_data1, new PBInt(1), ldw_pos - new PBInt(1));
 							li_meta_count = li_meta_count + 1;
-							((PBArray) istr_mt)[((PBUnboundedArray) istr_mt).Extend((int) (li_meta_count))] = (object) new PBString("Author");
-							((PBArray) istr_md)[((PBUnboundedArray) istr_md).Extend((int) (li_meta_count))] = (object) l_author;
+							((PBArray) istr_mt)[istr_mt.Extend((int) (li_meta_count))] = new PBString("Author");
+							((PBArray) istr_md)[istr_md.Extend((int) (li_meta_count))] = l_author;
 							
 							
 							// Retrieve the date.
@@ -129,8 +129,8 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 							ldw_pos = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "</cmis:value>");
 							l_docd = PBSystemFunctions.Mid(ls_meta_data1, new PBInt(1), ldw_pos - new PBInt(1));
 							li_meta_count = li_meta_count + 1;
-							((PBArray) istr_mt)[((PBUnboundedArray) istr_mt).Extend((int) (li_meta_count))] = (object) new PBString("Created Date");
-							((PBArray) istr_md)[((PBUnboundedArray) istr_md).Extend((int) (li_meta_count))] = (object) l_docd;
+							((PBArray) istr_mt)[istr_mt.Extend((int) (li_meta_count))] = new PBString("Created Date");
+							((PBArray) istr_md)[istr_md.Extend((int) (li_meta_count))] = l_docd;
 						
 						
 							// Retrieve the class.
@@ -148,8 +148,8 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 							ldw_pos = PBSystemFunctions.Pos(ls_meta_data1, (PBString) "</cmis:value>");
 							ls_stmp = PBSystemFunctions.Mid(ls_meta_data1, new PBInt(1), ldw_pos - new PBInt(1));
 							li_meta_count = li_meta_count + 1;
-							((PBArray) istr_mt)[((PBUnboundedArray) istr_mt).Extend((int) (li_meta_count))] = (object) new PBString("Class");
-							((PBArray) istr_md)[((PBUnboundedArray) istr_md).Extend((int) (li_meta_count))] = (object) ls_stmp;
+							((PBArray) istr_mt)[istr_mt.Extend((int) (li_meta_count))] = new PBString("Class");
+							((PBArray) istr_md)[istr_md.Extend((int) (li_meta_count))] = ls_stmp;
 						
 		
 							// Retrieve path (PRecord).
@@ -172,8 +172,8 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 							ldw_tag2 = PBSystemFunctions.Pos(ls_stmp, (PBString) "/");
 							ls_stmp = PBSystemFunctions.Mid(ls_stmp, new PBInt(1), ldw_tag2 - new PBInt(1));
 							li_meta_count = li_meta_count + 1;
-							((PBArray) istr_mt)[((PBUnboundedArray) istr_mt).Extend((int) (li_meta_count))] = (object) new PBString("Record Num");
-							((PBArray) istr_md)[((PBUnboundedArray) istr_md).Extend((int) (li_meta_count))] = (object) ls_stmp;
+							((PBArray) istr_mt)[istr_mt.Extend((int) (li_meta_count))] = new PBString("Record Num");
+							((PBArray) istr_md)[istr_md.Extend((int) (li_meta_count))] = ls_stmp;
 						
 						
 							// Retrieve the registered status.
@@ -191,8 +191,8 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 							// converted.
 							ls_stmp = PBSystemFunctions.Mid(ls_meta_data1, new PBInt(1), ldw_pos - new PBInt(1));
 							li_meta_count = li_meta_count + 1;
-							((PBArray) istr_mt)[((PBUnboundedArray) istr_mt).Extend((int) (li_meta_count))] = (object) new PBString("Registered");
-							((PBArray) istr_md)[((PBUnboundedArray) istr_md).Extend((int) (li_meta_count))] = (object) ls_stmp;
+							((PBArray) istr_mt)[istr_mt.Extend((int) (li_meta_count))] = new PBString("Registered");
+							((PBArray) istr_md)[istr_md.Extend((int) (li_meta_count))] = ls_stmp;
 						}
 					}
 				}
@@ -227,8 +227,8 @@ public partial class c__nvo_ecm : PBNonVisualObject {
 			// istr_md so the next call starts at index 1.
 			istr_header = "";
 			ldw_tag = (PBLong) new PBInt(0);
-			((PBArray) istr_mt).AssignFrom((PBArray) t);
-			((PBArray) istr_md).AssignFrom((PBArray) t);
+			istr_mt.AssignFrom(t);
+			istr_md.AssignFrom(t);
 		}
 		
 		// The result is the instance created at the start of the method.

@@ -33,7 +33,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 
 		DBCursor ldc_dwCursor2 = null;
 
-		lstr_result = (c__ws_result)PBSystemFunctions.PBClone(of_chk_available());
+		lstr_result = PBSystemFunctions.PBClone(of_chk_available());
 
 		//* Check availability         */
 		if((bool)(lstr_result.ws_status==(PBLong)(0)))
@@ -49,14 +49,14 @@ public partial class c__nvo_ecm : PBNonVisualObject
 
 			}
 			
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_dwCursor1);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_dwCursor1);
 			
 			// Reads link ids until the fetch stops returning 0. That covers both 100 (no more
 			// rows) and an error, so a failing fetch just ends the list early.
 			do
 			{
 				la_fetch_values = new IPBValue[]{ls_doc_link_id};
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_dwCursor1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, la_fetch_values);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_dwCursor1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, la_fetch_values);
 				ls_doc_link_id = (PBString)la_fetch_values[0];
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode==(PBLong)(0)))
 				{ 
@@ -68,7 +68,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 			}
 			while((!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode!=(PBLong)(0))));
 			
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_dwCursor1);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_dwCursor1);
 
 			//* Build Document List         */
 			if((bool)(PBSystemFunctions.UpperBound(la_doc_link_id)>(PBLong)(0)))
@@ -78,7 +78,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 					// The metadata index restarts for each document, so each entry's pairs occupy
 					// positions 1 to 3.
 					li_cnt=(PBLong)(0);
-					ls_doc_link_id = (PBString)((PBString)la_doc_link_id[li_doc_cnt]);
+					ls_doc_link_id = (PBString)la_doc_link_id[li_doc_cnt];
 					ls_url = ls_url_prefix + ls_doc_link_id;
 				ldc_dwCursor2 = new DBCursor("__DBVARPrefix_c2", new string[]{@"select doc_title,doc_info_1,doc_info_2,doc_info_3 from sr_document_info where doc_link_id = "," "}, new IPBValue[]{ls_doc_link_id},c__traveller.GetCurrentApplication().sqlca);
 
@@ -88,12 +88,12 @@ public partial class c__nvo_ecm : PBNonVisualObject
 
 					}
 					
-					PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_dwCursor2);
+					PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_dwCursor2);
 					
 					do
 					{
 						la_fetch_values = new IPBValue[]{ls_doc_title,ls_doc_info_1,ls_doc_info_2,ls_doc_info_3};
-						PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_dwCursor2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, la_fetch_values);
+						PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_dwCursor2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, la_fetch_values);
 						ls_doc_title = (PBString)la_fetch_values[0];
 						ls_doc_info_1 = (PBString)la_fetch_values[1];
 						ls_doc_info_2 = (PBString)la_fetch_values[2];
@@ -121,7 +121,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 					}
 					while((!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode!=(PBLong)(0))));
 					
-					PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_dwCursor2);
+					PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_dwCursor2);
 				}
 			}
 			else
@@ -232,13 +232,13 @@ public partial class c__nvo_ecm : PBNonVisualObject
 		c__ws_result lstr_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 		IPBValue[] la_select_values;
 
-		lstr_result = (c__ws_result)PBSystemFunctions.PBClone(of_chk_available());
+		lstr_result = PBSystemFunctions.PBClone(of_chk_available());
 
 		//* Check availability         */
 		if((bool)(lstr_result.ws_status==(PBLong)(0)))
 		{ 
 			la_select_values = new IPBValue[]{ls_system_type};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{@"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), (IPBValue[])null, la_select_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{@"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' "}, null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), null, la_select_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_system_type = (PBString)la_select_values[0];
 			
 			// The site setup lookup runs only when a system type is configured. Otherwise the
@@ -246,7 +246,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
 			if((bool)!(PBSystemFunctions.IsNull(ls_system_type) | ls_system_type==new PBString("")))
 			{ 
 				la_select_values = new IPBValue[]{ls_reference_table};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{@"select t_entity     from sr_site_setup    where system_code = "," "}, new IPBValue[]{ls_system_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_system_type}, la_select_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{@"select t_entity     from sr_site_setup    where system_code = "," "}, new IPBValue[]{ls_system_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_system_type}, la_select_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_reference_table = (PBString)la_select_values[0];
 			}
 			
@@ -256,13 +256,13 @@ public partial class c__nvo_ecm : PBNonVisualObject
 			}
 			
 			la_select_values = new IPBValue[]{ls_responsible_code};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{@"select responsible_code     from sr_responsible    where upper (user_id)= upper (",")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, la_select_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{@"select responsible_code     from sr_responsible    where upper (user_id)= upper (",")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, la_select_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_responsible_code = (PBString)la_select_values[0];
 			
 			//* Delete the DocLink Data                */
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			
-			PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[]{@"delete from sr_document_link where request_id = ","    and doc_link_id = "," "}, new IPBValue[]{request_id,doc_id}), new IPBValue[]{request_id,doc_id}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[]{@"delete from sr_document_link where request_id = ","    and doc_link_id = "," "}, new IPBValue[]{request_id,doc_id}), new IPBValue[]{request_id,doc_id}, c__traveller.GetCurrentApplication().sqlca);
 			
 			// SQLCode 0 is needed here. A delete that matches no rows reports 100 in PowerBuilder,
 			// so unlinking a pair that was never linked takes the error path.
@@ -270,17 +270,17 @@ public partial class c__nvo_ecm : PBNonVisualObject
 			{ 
 				// The link delete is committed before the info delete runs. If the second delete
 				// fails, only that delete is rolled back, and the link stays removed.
-				PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
-				PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[]{@"delete from sr_document_info where doc_link_id = "," "}, new IPBValue[]{doc_id}), new IPBValue[]{doc_id}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[]{@"delete from sr_document_info where doc_link_id = "," "}, new IPBValue[]{doc_id}), new IPBValue[]{doc_id}, c__traveller.GetCurrentApplication().sqlca);
 				
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode==(PBLong)(0)))
 				{ 
-					PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 				else
 				{ 
-					PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 
 				// Success is reported even when the info delete was rolled back, since the link
@@ -292,8 +292,8 @@ public partial class c__nvo_ecm : PBNonVisualObject
 			{ 
 				// The error text is saved before the rollback, because the rollback resets the
 				// SQLCA error fields.
-				ls_sqlca_syn_dt=(PBString)(c__traveller.GetCurrentApplication().sqlca.SQLErrText);
-				PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				ls_sqlca_syn_dt=c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+				PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				lstr_ret.ws_status =  - 1;
 				lstr_ret.ws_message = new PBString("Error unlinking document: ") + ls_sqlca_syn_dt;
 

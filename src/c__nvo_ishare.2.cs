@@ -52,7 +52,7 @@ using Sybase.PowerBuilder.Web;
             c__ws_result ws_result = (c__ws_result)Session.CreateInstance(typeof(c__ws_result));
             // The availability check runs first. Status 0 means the server can be used, and any
             // other status is reported through the else branch.
-            ws_result = (c__ws_result)PBSystemFunctions.PBClone(this.of_chk_available());
+            ws_result = PBSystemFunctions.PBClone(this.of_chk_available());
             if (!((ws_result.ws_status == new PBInt(0)) == false))
             {
                 entity_key = search_param;

@@ -30,14 +30,14 @@ using Sybase.PowerBuilder.Web;
 
             // Work goes ahead only when the availability check reports status 0; otherwise its
             // message is passed back with status -1.
-            ws_result = (c__ws_result) PBSystemFunctions.PBClone(this.of_chk_available());
+            ws_result = PBSystemFunctions.PBClone(this.of_chk_available());
             if (ws_result.ws_status == new PBInt(0)) {
                 // The request id arrives as a string and is converted to a long for the key of the
                 // sr_requests lookup.
                 request_id_l = PBSystemFunctions.Long((PBAny)request_id);
 
                 IPBValue[] request_into = new IPBValue[] {service, request, function, request_time};
-                IntPtr rt_this = ((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                IntPtr rt_this = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 string[] sql_parts = new string[] {
                     "select service_code,request_code,function_code,request_time     from sr_requests    where request_id = ",
                     " "};
@@ -58,7 +58,7 @@ using Sybase.PowerBuilder.Web;
                 creation_date = PBSystemFunctions.String((PBAny)PBSystemFunctions.Date((PBAny)request_time), new PBString("yyyy-mm-dd")) + new PBString("T") + PBSystemFunctions.String((PBAny)PBSystemFunctions.Time((PBAny)request_time), new PBString("hh:mm:ss"));
 
                 IPBValue[] service_into = new IPBValue[] {service_name};
-                rt_this = ((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                rt_this = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 sql_parts = new string[] {
                     "select service_name     from sr_service_types    where service_code = ",
                     " "};
@@ -76,7 +76,7 @@ using Sybase.PowerBuilder.Web;
                 }
 
                 IPBValue[] request_name_into = new IPBValue[] {request_name};
-                rt_this = ((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                rt_this = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 sql_parts = new string[] {
                     "select request_name     from sr_request_types    where service_code = ",
                     "    and request_code = ",
@@ -96,7 +96,7 @@ using Sybase.PowerBuilder.Web;
                 // empty, since the lookup needs all three codes.
                 if (!(((PBBool)PBSystemFunctions.IsNull((PBAny)function)) || function == new PBString(""))) {
                     IPBValue[] function_into = new IPBValue[] {function_name};
-                    rt_this = ((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    rt_this = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     sql_parts = new string[] {
                         "select function_name     from sr_request_fncts    where service_code = ",
                         "    and request_code = ",
@@ -119,21 +119,21 @@ using Sybase.PowerBuilder.Web;
                 // Ampersand must be escaped first; escaping it after the other characters would
                 // turn "&lt;" into "&amp;lt;". The three names are escaped because they go into
                 // XML element text, while request_id and doc_id are inserted unescaped.
-                service_name = (PBString) c__f_global_replace.f_global_replace(service_name, new PBString("&"), new PBString("&amp;"));
-                service_name = (PBString) c__f_global_replace.f_global_replace(service_name, new PBString("<"), new PBString("&lt;"));
-                service_name = (PBString) c__f_global_replace.f_global_replace(service_name, new PBString(">"), new PBString("&gt;"));
-                service_name = (PBString) c__f_global_replace.f_global_replace(service_name, new PBString("'"), new PBString("&apos;"));
-                service_name = (PBString) c__f_global_replace.f_global_replace(service_name, new PBString("\""), new PBString("&quot;"));
-                request_name = (PBString) c__f_global_replace.f_global_replace(request_name, new PBString("&"), new PBString("&amp;"));
-                request_name = (PBString) c__f_global_replace.f_global_replace(request_name, new PBString("<"), new PBString("&lt;"));
-                request_name = (PBString) c__f_global_replace.f_global_replace(request_name, new PBString(">"), new PBString("&gt;"));
-                request_name = (PBString) c__f_global_replace.f_global_replace(request_name, new PBString("'"), new PBString("&apos;"));
-                request_name = (PBString) c__f_global_replace.f_global_replace(request_name, new PBString("\""), new PBString("&quot;"));
-                function_name = (PBString) c__f_global_replace.f_global_replace(function_name, new PBString("&"), new PBString("&amp;"));
-                function_name = (PBString) c__f_global_replace.f_global_replace(function_name, new PBString("<"), new PBString("&lt;"));
-                function_name = (PBString) c__f_global_replace.f_global_replace(function_name, new PBString(">"), new PBString("&gt;"));
-                function_name = (PBString) c__f_global_replace.f_global_replace(function_name, new PBString("'"), new PBString("&apos;"));
-                function_name = (PBString) c__f_global_replace.f_global_replace(function_name, new PBString("\""), new PBString("&quot;"));
+                service_name = c__f_global_replace.f_global_replace(service_name, new PBString("&"), new PBString("&amp;"));
+                service_name = c__f_global_replace.f_global_replace(service_name, new PBString("<"), new PBString("&lt;"));
+                service_name = c__f_global_replace.f_global_replace(service_name, new PBString(">"), new PBString("&gt;"));
+                service_name = c__f_global_replace.f_global_replace(service_name, new PBString("'"), new PBString("&apos;"));
+                service_name = c__f_global_replace.f_global_replace(service_name, new PBString("\""), new PBString("&quot;"));
+                request_name = c__f_global_replace.f_global_replace(request_name, new PBString("&"), new PBString("&amp;"));
+                request_name = c__f_global_replace.f_global_replace(request_name, new PBString("<"), new PBString("&lt;"));
+                request_name = c__f_global_replace.f_global_replace(request_name, new PBString(">"), new PBString("&gt;"));
+                request_name = c__f_global_replace.f_global_replace(request_name, new PBString("'"), new PBString("&apos;"));
+                request_name = c__f_global_replace.f_global_replace(request_name, new PBString("\""), new PBString("&quot;"));
+                function_name = c__f_global_replace.f_global_replace(function_name, new PBString("&"), new PBString("&amp;"));
+                function_name = c__f_global_replace.f_global_replace(function_name, new PBString("<"), new PBString("&lt;"));
+                function_name = c__f_global_replace.f_global_replace(function_name, new PBString(">"), new PBString("&gt;"));
+                function_name = c__f_global_replace.f_global_replace(function_name, new PBString("'"), new PBString("&apos;"));
+                function_name = c__f_global_replace.f_global_replace(function_name, new PBString("\""), new PBString("&quot;"));
                 // The metadata endpoint is the configured DocMgmt WebServer value with "/metadata"
                 // appended.
                 objective_webservice_url = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("WebServer"), new PBString("docserver.example")) + new PBString("/metadata");

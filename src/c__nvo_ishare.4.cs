@@ -71,7 +71,7 @@ public partial class c__nvo_ishare : PBNonVisualObject {
 		// Line 1 : Begin script
 
 		// Line 2 : lnv_check = this.of_chk_available()
-		lnv_check = (c__ws_result)PBSystemFunctions.PBClone(this.of_chk_available());
+		lnv_check = PBSystemFunctions.PBClone(this.of_chk_available());
 
 		// Line 3 : IF lnv_check.ws_status = 0 THEN
 		if (lnv_check.ws_status == new PBInt(0)) {
@@ -160,7 +160,7 @@ public partial class c__nvo_ishare : PBNonVisualObject {
 				ll_max = ll_max + new PBInt(1);
 
 				// Line 24 : lla_name_id[ll_max] = ll_name_id
-				((PBArray)lla_name_id)[((PBUnboundedArray)lla_name_id).Extend((int)ll_max)] = ll_name_id;
+				((PBArray)lla_name_id)[lla_name_id.Extend((int)ll_max)] = ll_name_id;
 			}
 			} while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
 
@@ -206,7 +206,7 @@ public partial class c__nvo_ishare : PBNonVisualObject {
 				ll_max = ll_max + new PBInt(1);
 
 				// Line 34 : lla_address_id[ll_max] = ll_address_id
-				((PBArray)lla_address_id)[((PBUnboundedArray)lla_address_id).Extend((int)ll_max)] = ll_address_id;
+				((PBArray)lla_address_id)[lla_address_id.Extend((int)ll_max)] = ll_address_id;
 			}
 			} while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
 
@@ -242,7 +242,7 @@ public partial class c__nvo_ishare : PBNonVisualObject {
 						ll_property_idx = ll_property_idx + new PBInt(1);
 
 						// Line 45 : lsa_property_no[ll_property_idx] = ls_prop_no
-						((PBArray)lsa_property_no)[((PBUnboundedArray)lsa_property_no).Extend((int)ll_property_idx)] = ls_prop_no;
+						((PBArray)lsa_property_no)[lsa_property_no.Extend((int)ll_property_idx)] = ls_prop_no;
 					}
 				}
 			}

@@ -92,7 +92,7 @@ public partial class c__nvo_ishare : PBNonVisualObject
         DBCursor lds_customer_address_id = null;
         DBCursor lds_customer_property = null;
         IPBValue[] lv_into;
-        IntPtr lp_rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        IntPtr lp_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         var lnv_sqlca = c__traveller.GetCurrentApplication().sqlca;
 
         /* -----------------get all the variable values---------- */
@@ -100,7 +100,7 @@ public partial class c__nvo_ishare : PBNonVisualObject
         li_status_code = new PBInt(0);
 
         /* -----------------check if services for share point and currently active------------ */
-        lstr_service_check = (c__ws_result)PBSystemFunctions.PBClone(of_chk_available());
+        lstr_service_check = PBSystemFunctions.PBClone(of_chk_available());
 
         /* -----------------if services for share point are all available-------------------- */
         if (lstr_service_check.ws_status == new PBLong(0))
@@ -383,7 +383,7 @@ public partial class c__nvo_ishare : PBNonVisualObject
                 if (lnv_sqlca.SQLCode == new PBLong(0))
                 {
                     li_id_count++;
-                    ((PBArray)ul_name_id)[((PBUnboundedArray)ul_name_id).Extend((int)(PBLong)li_id_count)] = ll_name_id;
+                    ((PBArray)ul_name_id)[ul_name_id.Extend((int)(PBLong)li_id_count)] = ll_name_id;
                 }
             } while (lnv_sqlca.SQLCode == new PBLong(0));
             PBSQL.Close(lp_rtthis, lds_name_id);
@@ -391,9 +391,9 @@ public partial class c__nvo_ishare : PBNonVisualObject
             // All name ids are placed as repeated value elements inside one CustomerNo property,
             // which is opened on the first id and closed after the loop. With no rows, the
             // property is omitted entirely.
-            if (PBSystemFunctions.UpperBound((PBAny)(PBArray)ul_name_id) > new PBLong(0))
+            if (PBSystemFunctions.UpperBound((PBAny)ul_name_id) > new PBLong(0))
             {
-                for (li_i = new PBInt(1); li_i <= (PBInt)PBSystemFunctions.UpperBound((PBAny)(PBArray)ul_name_id); li_i++)
+                for (li_i = new PBInt(1); li_i <= (PBInt)PBSystemFunctions.UpperBound((PBAny)ul_name_id); li_i++)
                 {
                     ll_name_id = (PBLong)((PBArray)ul_name_id)[(PBLong)li_i];
 
@@ -418,7 +418,7 @@ public partial class c__nvo_ishare : PBNonVisualObject
                 //Customer Name
                 if (ls_iShare_include_name_address_ind == new PBString("Y"))
                 {
-                    for (li_i = new PBInt(1); li_i <= (PBInt)PBSystemFunctions.UpperBound((PBAny)(PBArray)ul_name_id); li_i++)
+                    for (li_i = new PBInt(1); li_i <= (PBInt)PBSystemFunctions.UpperBound((PBAny)ul_name_id); li_i++)
                     {
                         ll_name_id = (PBLong)((PBArray)ul_name_id)[(PBLong)li_i];
 
@@ -504,16 +504,16 @@ public partial class c__nvo_ishare : PBNonVisualObject
                         if (lnv_sqlca.SQLCode == new PBLong(0))
                         {
                             li_id_count++;
-                            ((PBArray)ls_app_nos)[((PBUnboundedArray)ls_app_nos).Extend((int)(PBLong)li_id_count)] = ls_customer_no;
+                            ((PBArray)ls_app_nos)[ls_app_nos.Extend((int)(PBLong)li_id_count)] = ls_customer_no;
                         }
                     } while (lnv_sqlca.SQLCode == new PBLong(0));
                     PBSQL.Close(lp_rtthis, lds_app_no);
 
                     // No matching UDF rows means no ApplicationNo property is emitted. Each value
                     // is escaped because UDF data is free text.
-                    if (PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_app_nos) > new PBLong(0))
+                    if (PBSystemFunctions.UpperBound((PBAny)ls_app_nos) > new PBLong(0))
                     {
-                        for (li_id_count = new PBInt(1); li_id_count <= (PBInt)PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_app_nos); li_id_count++)
+                        for (li_id_count = new PBInt(1); li_id_count <= (PBInt)PBSystemFunctions.UpperBound((PBAny)ls_app_nos); li_id_count++)
                         {
                             ls_customer_no = (PBString)((PBArray)ls_app_nos)[(PBLong)li_id_count];
 
@@ -560,16 +560,16 @@ public partial class c__nvo_ishare : PBNonVisualObject
                 if (lnv_sqlca.SQLCode == new PBLong(0))
                 {
                     li_id_count++;
-                    ((PBArray)ul_address_id)[((PBUnboundedArray)ul_address_id).Extend((int)(PBLong)li_id_count)] = ll_address_id;
+                    ((PBArray)ul_address_id)[ul_address_id.Extend((int)(PBLong)li_id_count)] = ll_address_id;
                 }
             } while (lnv_sqlca.SQLCode == new PBLong(0));
             PBSQL.Close(lp_rtthis, lds_customer_address_id);
 
             // The property numbers, full addresses and land numbers below are all nested under
             // this check. A request with no addresses sends none of them.
-            if (PBSystemFunctions.UpperBound((PBAny)(PBArray)ul_address_id) > new PBLong(0))
+            if (PBSystemFunctions.UpperBound((PBAny)ul_address_id) > new PBLong(0))
             {
-                for (li_i = new PBInt(1); li_i <= (PBInt)PBSystemFunctions.UpperBound((PBAny)(PBArray)ul_address_id); li_i++)
+                for (li_i = new PBInt(1); li_i <= (PBInt)PBSystemFunctions.UpperBound((PBAny)ul_address_id); li_i++)
                 {
                     ll_address_id = (PBLong)((PBArray)ul_address_id)[(PBLong)li_i];
 
@@ -606,15 +606,15 @@ public partial class c__nvo_ishare : PBNonVisualObject
                         {
                             li_id_count2++;
 
-                            ((PBArray)ls_property_nos)[((PBUnboundedArray)ls_property_nos).Extend((int)(PBLong)li_id_count2)] = ls_property_no;
+                            ((PBArray)ls_property_nos)[ls_property_nos.Extend((int)(PBLong)li_id_count2)] = ls_property_no;
                         }
                     }
                 }
                 ls_soap_envelope = ls_soap_envelope + new PBString("</urn:property>");
 
-                if (PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_property_nos) > new PBLong(0))
+                if (PBSystemFunctions.UpperBound((PBAny)ls_property_nos) > new PBLong(0))
                 {
-                    for (li_i = new PBInt(1); li_i <= (PBInt)PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_property_nos); li_i++)
+                    for (li_i = new PBInt(1); li_i <= (PBInt)PBSystemFunctions.UpperBound((PBAny)ls_property_nos); li_i++)
                     {
                         ls_property_no = (PBString)((PBArray)ls_property_nos)[(PBLong)li_i];
 
@@ -639,7 +639,7 @@ public partial class c__nvo_ishare : PBNonVisualObject
                     //Address
                     if (ls_iShare_include_name_address_ind == new PBString("Y"))
                     {
-                        for (li_i = new PBInt(1); li_i <= (PBInt)PBSystemFunctions.UpperBound((PBAny)(PBArray)ul_address_id); li_i++)
+                        for (li_i = new PBInt(1); li_i <= (PBInt)PBSystemFunctions.UpperBound((PBAny)ul_address_id); li_i++)
                         {
                             ll_address_id = (PBLong)((PBArray)ul_address_id)[(PBLong)li_i];
 
@@ -671,7 +671,7 @@ public partial class c__nvo_ishare : PBNonVisualObject
                 //Land No
                 if (ls_iShare_include_land_no_ind == new PBString("Y"))
                 {
-                    lstr_db_connection = (c__db_connection_result)PBSystemFunctions.PBClone(of_connect_prop_sys());
+                    lstr_db_connection = PBSystemFunctions.PBClone(of_connect_prop_sys());
 
                     ll_sqlcode = lstr_db_connection.ws_status;
                 }
@@ -680,9 +680,9 @@ public partial class c__nvo_ishare : PBNonVisualObject
                 {
                     li_i = new PBInt(0);
 
-                    if (PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_property_nos) > new PBLong(0))
+                    if (PBSystemFunctions.UpperBound((PBAny)ls_property_nos) > new PBLong(0))
                     {
-                        for (li_i = new PBInt(1); li_i <= (PBInt)PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_property_nos); li_i++)
+                        for (li_i = new PBInt(1); li_i <= (PBInt)PBSystemFunctions.UpperBound((PBAny)ls_property_nos); li_i++)
                         {
                             // Property numbers are held as strings but are converted to Long to
                             // key the association query.
@@ -709,7 +709,7 @@ public partial class c__nvo_ishare : PBNonVisualObject
                                     // from every property accumulate into one array in fetch
                                     // order. Land shared by two properties appears twice.
                                     li_id_count3++;
-                                    ((PBArray)ul_land_no)[((PBUnboundedArray)ul_land_no).Extend((int)(PBLong)li_id_count3)] = ll_land_no;
+                                    ((PBArray)ul_land_no)[ul_land_no.Extend((int)(PBLong)li_id_count3)] = ll_land_no;
                                 }
                             } while (proptransobj.SQLCode == new PBLong(0));
                             PBSQL.Close(lp_rtthis, lds_customer_property);
@@ -718,9 +718,9 @@ public partial class c__nvo_ishare : PBNonVisualObject
                 }
 
                 //Land No
-                if (PBSystemFunctions.UpperBound((PBAny)(PBArray)ul_land_no) > new PBLong(0))
+                if (PBSystemFunctions.UpperBound((PBAny)ul_land_no) > new PBLong(0))
                 {
-                    for (li_id_count3 = new PBInt(1); li_id_count3 <= (PBInt)PBSystemFunctions.UpperBound((PBAny)(PBArray)ul_land_no); li_id_count3++)
+                    for (li_id_count3 = new PBInt(1); li_id_count3 <= (PBInt)PBSystemFunctions.UpperBound((PBAny)ul_land_no); li_id_count3++)
                     {
                         ll_land_no = (PBLong)((PBArray)ul_land_no)[(PBLong)li_id_count3];
 
@@ -941,7 +941,7 @@ public partial class c__nvo_ishare : PBNonVisualObject
     private static PBString of_get_name_text(PBLong al_name_id)
     {
         IPBValue[] lv_into = new IPBValue[] { PBString.DefaultValue, PBString.DefaultValue, PBString.DefaultValue };
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(new string[] { "select surname,given_names,pref_title     from sr_new_name    where name_id = ", " " }, new IPBValue[] { al_name_id }),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
             new IPBValue[] { al_name_id }, lv_into,

@@ -48,7 +48,7 @@ public partial class c__nvo_ishare : Sybase.PowerBuilder.PBNonVisualObject {
 		new PBDataType[] {PBDataType.String},
 		c__traveller.GetCurrentApplication().sqlca);
 		// Trim lets a padded column value such as "A " still match its code.
-		var swt_switch = (PBString)(PBSystemFunctions.Trim(istr_prop_type));
+		var swt_switch = PBSystemFunctions.Trim(istr_prop_type);
 		if (swt_switch == "A") {
 			ls_type = "Aquarate";
 		} else if (swt_switch == "C") {
@@ -78,46 +78,46 @@ public partial class c__nvo_ishare : Sybase.PowerBuilder.PBNonVisualObject {
 		// When the code matches no branch, ls_type stays empty and the status is set to -1, yet
 		// the settings are still read and a connection still attempted; a failed connect then
 		// overwrites the message with the connect error.
-		ls_crypt = (PBString)(PBSystemFunctions.ProfileString(ls_string/*filename*/, ls_type/*section*/, "Encrypted"/*key*/, (PBString)("N")/*default*/));
+		ls_crypt = PBSystemFunctions.ProfileString(ls_string/*filename*/, ls_type/*section*/, "Encrypted"/*key*/, (PBString)("N")/*default*/);
 		// A missing key yields a single space, not an empty string, so callers comparing against
 		// an empty value will not see it as unset.
-		ls_conn = (PBString)(PBSystemFunctions.ProfileString(ls_string/*filename*/, ls_type/*section*/, "LogID"/*key*/, (PBString)(" ")/*default*/));
+		ls_conn = PBSystemFunctions.ProfileString(ls_string/*filename*/, ls_type/*section*/, "LogID"/*key*/, (PBString)(" ")/*default*/);
 		// The single Encrypted flag governs LogID, LogPass and DBParm together; DBMS, DataBase and
 		// ServerName are always read as plain text.
 		if (ls_crypt == "Y") {
-		proptransobj.LogID = (PBString)(lnv_encrypt.of_decrypt(ls_conn,ls_key));
+		proptransobj.LogID = lnv_encrypt.of_decrypt(ls_conn,ls_key);
 		} else {
 		proptransobj.LogID = ls_conn;
 		}
-		ls_conn = (PBString)(PBSystemFunctions.ProfileString(ls_string/*filename*/, ls_type/*section*/, "LogPass"/*key*/, (PBString)(" ")/*default*/));
+		ls_conn = PBSystemFunctions.ProfileString(ls_string/*filename*/, ls_type/*section*/, "LogPass"/*key*/, (PBString)(" ")/*default*/);
 		if (ls_crypt == "Y") {
-		proptransobj.LogPass = (PBString)(lnv_encrypt.of_decrypt(ls_conn,ls_key));
+		proptransobj.LogPass = lnv_encrypt.of_decrypt(ls_conn,ls_key);
 		} else {
 		proptransobj.LogPass = ls_conn;
 		}
-		proptransobj.DBMS = (PBString)(PBSystemFunctions.ProfileString(ls_string/*filename*/, ls_type/*section*/, "DBMS"/*key*/, (PBString)(" ")/*default*/));
-		proptransobj.Database = (PBString)(PBSystemFunctions.ProfileString(ls_string/*filename*/, ls_type/*section*/, "DataBase"/*key*/, (PBString)(" ")/*default*/));
-		proptransobj.ServerName = (PBString)(PBSystemFunctions.ProfileString(ls_string/*filename*/, ls_type/*section*/, "ServerName"/*key*/, (PBString)(" ")/*default*/));
-		ls_conn = (PBString)(PBSystemFunctions.ProfileString(ls_string/*filename*/, ls_type/*section*/, "DBParm"/*key*/, (PBString)(" ")/*default*/));
+		proptransobj.DBMS = PBSystemFunctions.ProfileString(ls_string/*filename*/, ls_type/*section*/, "DBMS"/*key*/, (PBString)(" ")/*default*/);
+		proptransobj.Database = PBSystemFunctions.ProfileString(ls_string/*filename*/, ls_type/*section*/, "DataBase"/*key*/, (PBString)(" ")/*default*/);
+		proptransobj.ServerName = PBSystemFunctions.ProfileString(ls_string/*filename*/, ls_type/*section*/, "ServerName"/*key*/, (PBString)(" ")/*default*/);
+		ls_conn = PBSystemFunctions.ProfileString(ls_string/*filename*/, ls_type/*section*/, "DBParm"/*key*/, (PBString)(" ")/*default*/);
 		if (ls_crypt == "Y") {
-		proptransobj.DBParm = (PBString)(lnv_encrypt.of_decrypt(ls_conn,ls_key));
+		proptransobj.DBParm = lnv_encrypt.of_decrypt(ls_conn,ls_key);
 		} else {
 		proptransobj.DBParm = ls_conn;
 		}
 		// The driver-connect option is prepended after decryption so it is never part of the
 		// stored or encrypted value; SQL_DRIVER_NOPROMPT keeps the ODBC driver from showing a
 		// login dialog.
-		proptransobj.DBParm = (PBString)((new PBString("ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT',")) + proptransobj.DBParm);
+		proptransobj.DBParm = ((new PBString("ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT',")) + proptransobj.DBParm);
 		((IPBSession)PBSession.GetCurrentSession()).DestroyObject(lnv_encrypt);
-		Sybase.PowerBuilder.PBUni.Start(proptransobj, (System.Boolean) c__traveller.GetCurrentApplication().FreeDBLibraries);
+		Sybase.PowerBuilder.PBUni.Start(proptransobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		// SQLCode is 0 on success; any other value, including 100, is reported as a connection
 		// failure.
-		ll_rc = (PBLong)(proptransobj.SQLCode);
+		ll_rc = proptransobj.SQLCode;
 		// On success the returned status keeps whatever default the result object was created
 		// with.
 		if (ll_rc != new PBInt(0)) {
 		lstr_status.ws_status = (PBLong)(new PBInt(-1));
-		lstr_status.ws_message = (PBString)((new PBString("Error - Cannot Connect to the Property Database: ")) + proptransobj.SQLErrText);
+		lstr_status.ws_message = ((new PBString("Error - Cannot Connect to the Property Database: ")) + proptransobj.SQLErrText);
 		}
 		return lstr_status;
 	}

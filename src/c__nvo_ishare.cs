@@ -53,7 +53,7 @@ public partial class c__nvo_ishare : PBNonVisualObject {
         
         // Availability is checked first. When ws_status is not 0, no request is sent and that
         // status and message are copied into the result.
-        work_ws_resp = (c__ws_result)PBSystemFunctions.PBClone(this.of_chk_available());
+        work_ws_resp = PBSystemFunctions.PBClone(this.of_chk_available());
         
         if (work_ws_resp.ws_status == (PBLong)0)
         {
@@ -78,7 +78,7 @@ public partial class c__nvo_ishare : PBNonVisualObject {
             
             // The search returns a searchId and a result count. The matching documents are fetched
             // by a second call using that searchId.
-            web_response = c__f_rs_web_service.f_rs_web_service((PBString)"GET", (PBString)ws_request_url, (PBString)request_param, (PBString)"", (PBString)"DOCUMENT", (PBString)"");
+            web_response = c__f_rs_web_service.f_rs_web_service((PBString)"GET", ws_request_url, request_param, (PBString)"", (PBString)"DOCUMENT", (PBString)"");
             
             pos_val = PBSystemFunctions.Pos(web_response, "tns:errorResult");
             if (pos_val == 0)
@@ -136,7 +136,7 @@ public partial class c__nvo_ishare : PBNonVisualObject {
                     request_param = request_param + "&dummyVal=" + dummy_val;
                 }
                 
-                web_response = c__f_rs_web_service.f_rs_web_service((PBString)url_request_type, (PBString)ws_request_url, (PBString)request_param, (PBString)"", (PBString)"DOCUMENT", (PBString)"");
+                web_response = c__f_rs_web_service.f_rs_web_service(url_request_type, ws_request_url, request_param, (PBString)"", (PBString)"DOCUMENT", (PBString)"");
                 
                 pos_val = PBSystemFunctions.Pos(web_response, "<tns:errorResult");
                 if (pos_val == 0)

@@ -29,7 +29,7 @@ partial class c__nvo_merit_view {
 		PBString ls_result = PBString.DefaultValue;
 		IPBValue[] la_into;
 		DBOutputVarInfo[] la_outinfo;
-		IntPtr l_rt = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		IntPtr l_rt = PBSession.CurrentSession.rtthis;
 
 		//*** get the action_id list from the sr_assigned_to table
 		l_reason = a_req_id;

@@ -64,7 +64,7 @@ using Sybase.PowerBuilder;
             ws_result.ws_message = new PBString("Datastore dw_layout Error: GetFullState Failed");
             return ws_result;
         }
-        li_rc = (PBLong)dw_layout_2.SetFullState(lblob_state);
+        li_rc = dw_layout_2.SetFullState(lblob_state);
         if ((bool)(li_rc < new PBLong(0))) {
             ws_result.ws_status = new PBLong(-1);
             ws_result.ws_message = new PBString("Datastore dw_layout_2 Error: SetFullState Failed");
@@ -96,15 +96,15 @@ using Sybase.PowerBuilder;
                 // The per-row arrays are cleared so that values from a previous row with more
                 // entries cannot remain at higher indexes.
                 li_arr_col_cnt = new PBLong(0);
-                ((PBArray)ls_layout_col).AssignFrom((PBArray)ls_empty_arr);
-                ((PBArray)ls_select_col_val).AssignFrom((PBArray)ls_empty_arr);
+                ls_layout_col.AssignFrom(ls_empty_arr);
+                ls_select_col_val.AssignFrom(ls_empty_arr);
                 lb_changed = new PBBoolean(false);
                 li_col = new PBInt(1);
                 while ((bool)(li_col <= li_colcount)) {
                     li_arr_col_cnt++;
                     ls_cur_col = dw_layout.Describe(new PBString("#") + PBSystemFunctions.String((PBAny)li_col)
                          + new PBString(".Name"));
-                    ((PBArray)ls_layout_col)[((PBUnboundedArray)ls_layout_col).Extend((int)li_arr_col_cnt)] = ls_cur_col;
+                    ((PBArray)ls_layout_col)[ls_layout_col.Extend((int)li_arr_col_cnt)] = ls_cur_col;
                     // Columns in this list are read with GetItemDateTime and stored twice: as a
                     // datetime for writing back and as a string for the change test. All other
                     // columns are read with GetItemString.
@@ -118,23 +118,23 @@ using Sybase.PowerBuilder;
                         ls_cur_col == new PBString("end_dt"))) {
                         ldt_cur_col = dw_layout.GetItemDateTime(li_Index,
                             (PBString)((PBArray)ls_layout_col)[(PBLong)li_col]);
-                        ((PBArray)ldt_selected)[((PBUnboundedArray)ldt_selected).Extend((int)li_arr_col_cnt)] = ldt_cur_col;
-                        ((PBArray)ls_select_col_val)[((PBUnboundedArray)ls_select_col_val).Extend((int)li_arr_col_cnt)] =
+                        ((PBArray)ldt_selected)[ldt_selected.Extend((int)li_arr_col_cnt)] = ldt_cur_col;
+                        ((PBArray)ls_select_col_val)[ls_select_col_val.Extend((int)li_arr_col_cnt)] =
                             PBSystemFunctions.String((PBAny)ldt_cur_col);
                     } else {
-                        ((PBArray)ls_select_col_val)[((PBUnboundedArray)ls_select_col_val).Extend((int)li_arr_col_cnt)] =
+                        ((PBArray)ls_select_col_val)[ls_select_col_val.Extend((int)li_arr_col_cnt)] =
                             dw_layout.GetItemString(li_Index, (PBString)((PBArray)ls_layout_col)[(PBLong)li_col]);
                     }
                     li_col += (PBInt)(short)1;
                 }
                 // UpperBound of ls_histo_col is 0 only on the first row processed. That row always
                 // gets its own output row, and every column is written, including empty values.
-                if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_histo_col) == new PBLong(0))) {
+                if ((bool)(PBSystemFunctions.UpperBound((PBAny)ls_histo_col) == new PBLong(0))) {
                     // InsertRow(0) appends at the end, so output rows keep the order of the source
                     // rows.
                     li_filter_row = dw_layout_2.InsertRow(new PBLong(0));
                     li_j = new PBLong(1);
-                    while ((bool)(li_j <= PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_layout_col))) {
+                    while ((bool)(li_j <= PBSystemFunctions.UpperBound((PBAny)ls_layout_col))) {
                         ls_ColName = (PBString)((PBArray)ls_layout_col)[li_j];
                         // Date and time columns, including input_dt, due_dt and end_dt, are
                         // written as datetimes.
@@ -171,7 +171,7 @@ using Sybase.PowerBuilder;
                     }
                 } else {
                     li_j = new PBLong(1);
-                    while ((bool)(li_j <= PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_select_col_val))) {
+                    while ((bool)(li_j <= PBSystemFunctions.UpperBound((PBAny)ls_select_col_val))) {
                         ls_sel_val = (PBString)((PBArray)ls_select_col_val)[li_j];
                         ls_ColName = (PBString)((PBArray)ls_layout_col)[li_j];
                         ls_histo_val = (PBString)((PBArray)ls_histo_col_val)[li_j];
@@ -241,8 +241,8 @@ using Sybase.PowerBuilder;
                         li_j += (PBLong)1;
                     }
                 }
-                ((PBArray)ls_histo_col).AssignFrom((PBArray)ls_layout_col);
-                ((PBArray)ls_histo_col_val).AssignFrom((PBArray)ls_select_col_val);
+                ls_histo_col.AssignFrom(ls_layout_col);
+                ls_histo_col_val.AssignFrom(ls_select_col_val);
                 li_Index += (PBLong)1;
             }
         }

@@ -50,10 +50,10 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 		lstr_mview = (c__rpt_mview)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__rpt_mview));
 		dw_output_list.SetTransObject(c__traveller.GetCurrentApplication().sqlca);
 		ll_rowcount = dw_output_list.Retrieve(istr_view_id);
-		if ((PBBoolean)(ll_rowcount > (PBLong)new PBInt(0)))
+		if ((ll_rowcount > (PBLong)new PBInt(0)))
 		{
 			ll_row = (PBLong)new PBInt(1);
-			while ((PBBoolean)(ll_row <= ll_rowcount))
+			while ((ll_row <= ll_rowcount))
 			{
 				ls_table = (PBString)((PBExtObject)dw_output_list.Object)[new PBString("table_name"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { ll_row }), PBBoolean.True];
 				ls_field = (PBString)((PBExtObject)dw_output_list.Object)[new PBString("field_name"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { ll_row }), PBBoolean.True];
@@ -63,13 +63,13 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 				ll_fld_size = (PBLong)((PBExtObject)dw_output_list.Object)[new PBString("fld_size"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { ll_row }), PBBoolean.True];
 				// An empty field name marks a custom field; its column name is derived from
 				// udf_name and its table from field_id.
-				if ((PBBoolean)(PBSystemFunctions.IsNull(ls_field) | ls_field == new PBString("")))
+				if ((PBSystemFunctions.IsNull(ls_field) | ls_field == new PBString("")))
 				{
 					ls_name = (PBString)((PBExtObject)dw_output_list.Object)[new PBString("udf_name"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { ll_row }), PBBoolean.True];
-					if ((PBBoolean)(ls_name != new PBString("")))
+					if ((ls_name != new PBString("")))
 					{
 						ll_pos = PBSystemFunctions.Pos(ls_name, new PBString("("));
-						if ((PBBoolean)(ll_pos > (PBLong)new PBInt(0)))
+						if ((ll_pos > (PBLong)new PBInt(0)))
 						{
 							// Custom-field names lose brackets and hyphens, then double spaces
 							// collapse and spaces become underscores, so "Due (Est) - Date"
@@ -79,13 +79,13 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 						}
 
 						ll_pos = PBSystemFunctions.Pos(ls_name, new PBString(")"));
-						if ((PBBoolean)(ll_pos > (PBLong)new PBInt(0)))
+						if ((ll_pos > (PBLong)new PBInt(0)))
 						{
 							ls_name = c__f_global_replace.f_global_replace(ls_name, new PBString(")"), new PBString(""));
 						}
 
 						ll_pos = PBSystemFunctions.Pos(ls_name, new PBString("-"));
-						if ((PBBoolean)(ll_pos > (PBLong)new PBInt(0)))
+						if ((ll_pos > (PBLong)new PBInt(0)))
 						{
 							ls_name = c__f_global_replace.f_global_replace(ls_name, new PBString("-"), new PBString(""));
 						}
@@ -97,19 +97,19 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 						ls_field = ls_name;
 						// Codes 03 and 04 both map to sr_data_udf. An unknown code keeps the table
 						// from the current row.
-						if ((PBBoolean)(ls_field_id == new PBString("01")))
+						if ((ls_field_id == new PBString("01")))
 						{
 							ls_table = new PBString("sr_req_udf");
 						}
-						else if ((PBBoolean)(ls_field_id == new PBString("02")))
+						else if ((ls_field_id == new PBString("02")))
 						{
 							ls_table = new PBString("sr_act_udf");
 						}
-						else if ((PBBoolean)(ls_field_id == new PBString("03")))
+						else if ((ls_field_id == new PBString("03")))
 						{
 							ls_table = new PBString("sr_data_udf");
 						}
-						else if ((PBBoolean)(ls_field_id == new PBString("04")))
+						else if ((ls_field_id == new PBString("04")))
 						{
 							ls_table = new PBString("sr_data_udf");
 						}
@@ -130,17 +130,17 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 				// Columns from these tables share names with other tables in the report, so
 				// suffixes keep the generated names unique. The choice must match the names used
 				// when data is extracted.
-				if ((PBBoolean)(ls_table == new PBString("sr_new_address_loc")))
+				if ((ls_table == new PBString("sr_new_address_loc")))
 				{
 					ls_field += new PBString("_1");
 				}
 
-				if ((PBBoolean)(ls_field == new PBString("language_code")))
+				if ((ls_field == new PBString("language_code")))
 				{
 					ls_table = new PBString("sr_req_ufields");
 				}
 
-				if ((PBBoolean)(ls_table == new PBString("sr_assigned_to")))
+				if ((ls_table == new PBString("sr_assigned_to")))
 				{
 					ls_state = ls_field;
 					if (ls_state == new PBString("finalised_ind") || ls_state == new PBString("in_time_ind") || ls_state == new PBString("booked_date") || ls_state == new PBString("booked_time") || ls_state == new PBString("priority_code") || ls_state == new PBString("div_code") || ls_state == new PBString("dep_code") || ls_state == new PBString("status_code") || ls_state == new PBString("taken_hrs") || ls_state == new PBString("over_hrs") || ls_state == new PBString("under_hrs") || ls_state == new PBString("responsible_code") || ls_state == new PBString("comments"))
@@ -150,10 +150,10 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 				}
 				else
 				{
-					if ((PBBoolean)(ls_table == new PBString("sr_crr_case_dets")))
+					if ((ls_table == new PBString("sr_crr_case_dets")))
 					{
 						ls_state = ls_field;
-						if ((PBBoolean)(ls_state == new PBString("status_code") || ls_state == new PBString("finalised_ind") || ls_state == new PBString("request_id")))
+						if ((ls_state == new PBString("status_code") || ls_state == new PBString("finalised_ind") || ls_state == new PBString("request_id")))
 						{
 							// Example: status_code from sr_crr_case_dets becomes
 							// sr_crr_case_dets_status_code.
@@ -172,7 +172,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 				il_fld_size[il_fld_size.Extend((int)ll_row)] = ll_fld_size;
 				// Set once any address or location description column is chosen; it is never reset
 				// here.
-				if ((PBBoolean)(ls_field == new PBString("addr_desc") | ls_field == new PBString("loc_desc")))
+				if ((ls_field == new PBString("addr_desc") | ls_field == new PBString("loc_desc")))
 				{
 					ib_addr_desc = new PBBoolean(true);
 				}
@@ -187,26 +187,26 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 		ll_row = (PBLong)new PBInt(1);
 		// Filter-only custom fields are appended as hidden columns unless the same field and table
 		// already exist, so each field appears once.
-		while ((PBBoolean)(ll_row <= dw_udf_filter.RowCount()))
+		while ((ll_row <= dw_udf_filter.RowCount()))
 		{
 			ls_name = (PBString)((PBExtObject)dw_udf_filter.Object)[new PBString("udf_name"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { ll_row }), PBBoolean.True];
 			ls_field_id = (PBString)((PBExtObject)dw_udf_filter.Object)[new PBString("field_id"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { ll_row }), PBBoolean.True];
-			if ((PBBoolean)(ls_name != new PBString("")))
+			if ((ls_name != new PBString("")))
 			{
 				ll_pos = PBSystemFunctions.Pos(ls_name, new PBString("("));
-				if ((PBBoolean)(ll_pos > (PBLong)new PBInt(0)))
+				if ((ll_pos > (PBLong)new PBInt(0)))
 				{
 					ls_name = c__f_global_replace.f_global_replace(ls_name, new PBString("("), new PBString(""));
 				}
 
 				ll_pos = PBSystemFunctions.Pos(ls_name, new PBString(")"));
-				if ((PBBoolean)(ll_pos > (PBLong)new PBInt(0)))
+				if ((ll_pos > (PBLong)new PBInt(0)))
 				{
 					ls_name = c__f_global_replace.f_global_replace(ls_name, new PBString(")"), new PBString(""));
 				}
 
 				ll_pos = PBSystemFunctions.Pos(ls_name, new PBString("-"));
-				if ((PBBoolean)(ll_pos > (PBLong)new PBInt(0)))
+				if ((ll_pos > (PBLong)new PBInt(0)))
 				{
 					ls_name = c__f_global_replace.f_global_replace(ls_name, new PBString("-"), new PBString(""));
 				}
@@ -214,19 +214,19 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 				ls_name = c__f_global_replace.f_global_replace(ls_name, new PBString("  "), new PBString(" "));
 				ls_name = c__f_global_replace.f_global_replace(ls_name, new PBString(" "), new PBString("_"));
 				ls_field = ls_name;
-				if ((PBBoolean)(ls_field_id == new PBString("01")))
+				if ((ls_field_id == new PBString("01")))
 				{
 					ls_table = new PBString("sr_req_udf");
 				}
-				else if ((PBBoolean)(ls_field_id == new PBString("02")))
+				else if ((ls_field_id == new PBString("02")))
 				{
 					ls_table = new PBString("sr_act_udf");
 				}
-				else if ((PBBoolean)(ls_field_id == new PBString("03")))
+				else if ((ls_field_id == new PBString("03")))
 				{
 					ls_table = new PBString("sr_data_udf");
 				}
-				else if ((PBBoolean)(ls_field_id == new PBString("04")))
+				else if ((ls_field_id == new PBString("04")))
 				{
 					ls_table = new PBString("sr_data_udf");
 				}
@@ -242,12 +242,12 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 			ll_layout_ctr = (PBLong)new PBInt(0);
 			ll_layout_rows = (PBLong)new PBInt(0);
 			ll_layout_rows = (PBLong)new PBInt(1);
-			while ((PBBoolean)(ll_layout_rows <= PBSystemFunctions.UpperBound(istr_field)))
+			while ((ll_layout_rows <= PBSystemFunctions.UpperBound(istr_field)))
 			{
 				ls_col_heading = (PBString)istr_field[ll_layout_rows];
-				if ((PBBoolean)(ls_col_heading == ls_field))
+				if ((ls_col_heading == ls_field))
 				{
-					if ((PBBoolean)((PBString)istr_table[ll_layout_rows] == ls_table))
+					if (((PBString)istr_table[ll_layout_rows] == ls_table))
 					{
 						ll_layout_ctr = (PBLong)new PBInt(1);
 						break;
@@ -257,7 +257,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 				ll_layout_rows += (PBLong)1;
 			}
 
-			if ((PBBoolean)(ll_layout_ctr == (PBLong)new PBInt(0)))
+			if ((ll_layout_ctr == (PBLong)new PBInt(0)))
 			{
 				istr_table[istr_table.Extend((int)ll_field)] = ls_table;
 				istr_field[istr_field.Extend((int)ll_field)] = ls_field;
@@ -272,14 +272,14 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 			ll_row += (PBLong)1;
 		}
 
-		if ((PBBoolean)(PBSystemFunctions.UpperBound(istr_field) > (PBLong)new PBInt(0)))
+		if ((PBSystemFunctions.UpperBound(istr_field) > (PBLong)new PBInt(0)))
 		{
 			ll_field = (PBLong)new PBInt(0);
 			// AutoCommit is turned off on the shared transaction and not restored in this method.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			ll_col_count = PBSystemFunctions.UpperBound(istr_field);
 			dw_layout.Reset();
-			if ((PBBoolean)(ll_col_count > (PBLong)new PBInt(0)))
+			if ((ll_col_count > (PBLong)new PBInt(0)))
 			{
 				// Every column is selected as a ten-space literal, so the generated DataWindow
 				// only carries names and char widths; real types come from the patch below and
@@ -289,13 +289,13 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 				{
 					ls_name = (PBString)istr_field[ll_field];
 					ls_table = (PBString)istr_table[ll_field];
-					if ((PBBoolean)(ll_col_count == (PBLong)new PBInt(1)))
+					if ((ll_col_count == (PBLong)new PBInt(1)))
 					{
 						ls_data += ls_name;
 					}
 					else
 					{
-						if ((PBBoolean)(ll_field == (PBLong)new PBInt(1)))
+						if ((ll_field == (PBLong)new PBInt(1)))
 						{
 							ls_data += ls_name;
 						}
@@ -315,7 +315,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 				{
 					ls_split = (PBString)ls_time_fld[ll_row];
 					ll_pos = PBSystemFunctions.Pos(ls_sql, ls_split + new PBString(" "));
-					if ((PBBoolean)(ll_pos > (PBLong)new PBInt(0)))
+					if ((ll_pos > (PBLong)new PBInt(0)))
 					{
 						ls_left = PBSystemFunctions.Mid(ls_sql, (PBLong)new PBInt(1), ll_pos - (PBLong)new PBInt(1));
 						ls_right = PBSystemFunctions.Mid(ls_sql, ll_pos);
@@ -328,7 +328,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 					}
 				}
 
-				if ((PBBoolean)(PBSystemFunctions.Len(ls_errors) > (PBLong)new PBInt(0)))
+				if ((PBSystemFunctions.Len(ls_errors) > (PBLong)new PBInt(0)))
 				{
 					// Returns at once with status -1 and the message; no row data is built.
 					lstr_mview.ws_status = (PBLong)new PBInt(-1);
@@ -337,7 +337,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 				}
 
 				dw_layout.Create(ls_sql, ref ls_syntaxerror);
-				if ((PBBoolean)(PBSystemFunctions.Len(ls_syntaxerror) > (PBLong)new PBInt(0)))
+				if ((PBSystemFunctions.Len(ls_syntaxerror) > (PBLong)new PBInt(0)))
 				{
 					lstr_mview.ws_status = (PBLong)new PBInt(-1);
 					lstr_mview.ws_message = ls_syntaxerror;
@@ -391,7 +391,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 		for (ll_field = (PBLong)new PBInt(1); ll_field <= PBSystemFunctions.UpperBound(istr_heading); ll_field += (PBLong)1)
 		{
 			ls_left = (PBString)istr_heading[ll_field];
-			if ((PBBoolean)(ls_left == new PBString("")))
+			if ((ls_left == new PBString("")))
 			{
 				ls_field = (PBString)istr_field[ll_field];
 				ls_name = dw_layout.Describe(new PBString("#") + PBSystemFunctions.String(ll_field) + new PBString(".Name"));
@@ -408,9 +408,9 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 		// Row data is loaded only when dw_list already holds rows; the level picks which extract
 		// routine fills the layout.
 		ll_rowcount = dw_list.RowCount();
-		if ((PBBoolean)(ll_rowcount > (PBLong)new PBInt(0)))
+		if ((ll_rowcount > (PBLong)new PBInt(0)))
 		{
-			if ((PBBoolean)(istr_level == new PBString("action")))
+			if ((istr_level == new PBString("action")))
 			{
 				of_extract_data_req_act(ll_rowcount);
 			}
@@ -421,7 +421,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 
 			ll_height = dw_layout.RowCount();
 			ll_field = (PBLong)new PBInt(0);
-			if ((PBBoolean)(PBSystemFunctions.UpperBound(istr_filter_udf) > (PBLong)new PBInt(0)))
+			if ((PBSystemFunctions.UpperBound(istr_filter_udf) > (PBLong)new PBInt(0)))
 			{
 				ls_filter = new PBString("");
 				for (ll_field = (PBLong)new PBInt(1); ll_field <= PBSystemFunctions.UpperBound(istr_filter_udf); ll_field += (PBLong)1)
@@ -467,7 +467,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 					// Numeric-looking values compare through long() so the column string is
 					// compared as a number; text values are quoted and, for Like, get a trailing %
 					// for a prefix match.
-					if ((PBBoolean)PBSystemFunctions.IsNumber(ls_value))
+					if (PBSystemFunctions.IsNumber(ls_value))
 					{
 						// Example: field "Cost Code", operator "3", value "10", joiner "and" gives
 						// "long(Cost_Code) > 10 and ".
@@ -475,7 +475,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 					}
 					else
 					{
-						if ((PBBoolean)(ls_operator == new PBString("Like")))
+						if ((ls_operator == new PBString("Like")))
 						{
 							// Values are inserted inside single quotes unescaped, so a quote in
 							// the value breaks the filter expression.
@@ -490,21 +490,21 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 				// is found; Upper makes "and" match too. With a four-character filter the start is
 				// 1 and any AND is cut.
 				ll_pos = PBSystemFunctions.Pos(PBSystemFunctions.Upper(ls_filter), new PBString("AND"), PBSystemFunctions.Len(ls_filter) - (PBLong)new PBInt(3));
-				if ((PBBoolean)(ll_pos == (PBLong)new PBInt(0)))
+				if ((ll_pos == (PBLong)new PBInt(0)))
 				{
 					// If no trailing AND, try the last two characters for a trailing "OR ". A
 					// value itself ending in "and" or "or" would also be trimmed here.
 					ll_pos = PBSystemFunctions.Pos(PBSystemFunctions.Upper(ls_filter), new PBString("OR"), PBSystemFunctions.Len(ls_filter) - (PBLong)new PBInt(2));
 				}
 
-				if ((PBBoolean)(ll_pos > (PBLong)new PBInt(0)))
+				if ((ll_pos > (PBLong)new PBInt(0)))
 				{
 					// Cut just before the trailing joiner. If the last clause had an empty joiner
 					// nothing matches and the filter is kept whole.
 					ls_filter = PBSystemFunctions.Left(ls_filter, ll_pos - (PBLong)new PBInt(1));
 				}
 
-				if ((PBBoolean)(ib_layout_2 == new PBBoolean(true)))
+				if ((ib_layout_2 == new PBBoolean(true)))
 				{
 					ll_rows = (PBLong)dw_layout_2.SetFilter(ls_filter);
 					ll_rows = (PBLong)dw_layout_2.Filter();
@@ -522,7 +522,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 				// Without custom-field filters, facility and required-action filters apply
 				// instead; both lists join into one expression.
 				ls_filter = new PBString("");
-				if ((PBBoolean)(PBSystemFunctions.UpperBound(istr_facname_filter) > (PBLong)new PBInt(0)))
+				if ((PBSystemFunctions.UpperBound(istr_facname_filter) > (PBLong)new PBInt(0)))
 				{
 					for (ll_field = (PBLong)new PBInt(1); ll_field <= PBSystemFunctions.UpperBound(istr_facname_filter); ll_field += (PBLong)1)
 					{
@@ -559,7 +559,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 							ls_operator = new PBString("Like");
 						}
 
-						if ((PBBoolean)(ls_operator == new PBString("Like")))
+						if ((ls_operator == new PBString("Like")))
 						{
 							ls_value += new PBString("%");
 						}
@@ -568,7 +568,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 					}
 				}
 
-				if ((PBBoolean)(PBSystemFunctions.UpperBound(istr_respreqd_filter) > (PBLong)new PBInt(0)))
+				if ((PBSystemFunctions.UpperBound(istr_respreqd_filter) > (PBLong)new PBInt(0)))
 				{
 					for (ll_field = (PBLong)new PBInt(1); ll_field <= PBSystemFunctions.UpperBound(istr_respreqd_filter); ll_field += (PBLong)1)
 					{
@@ -605,7 +605,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 							ls_operator = new PBString("Like");
 						}
 
-						if ((PBBoolean)(ls_operator == new PBString("Like")))
+						if ((ls_operator == new PBString("Like")))
 						{
 							ls_value += new PBString("%");
 						}
@@ -615,20 +615,20 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 					}
 				}
 
-				if ((PBBoolean)(ls_filter != new PBString("")))
+				if ((ls_filter != new PBString("")))
 				{
 					ll_pos = PBSystemFunctions.Pos(PBSystemFunctions.Upper(ls_filter), new PBString("AND"), PBSystemFunctions.Len(ls_filter) - (PBLong)new PBInt(3));
-					if ((PBBoolean)(ll_pos == (PBLong)new PBInt(0)))
+					if ((ll_pos == (PBLong)new PBInt(0)))
 					{
 						ll_pos = PBSystemFunctions.Pos(PBSystemFunctions.Upper(ls_filter), new PBString("OR"), PBSystemFunctions.Len(ls_filter) - (PBLong)new PBInt(2));
 					}
 
-					if ((PBBoolean)(ll_pos > (PBLong)new PBInt(0)))
+					if ((ll_pos > (PBLong)new PBInt(0)))
 					{
 						ls_filter = PBSystemFunctions.Left(ls_filter, ll_pos - (PBLong)new PBInt(1));
 					}
 
-					if ((PBBoolean)(ib_layout_2 == new PBBoolean(true)))
+					if ((ib_layout_2 == new PBBoolean(true)))
 					{
 						ll_rows = (PBLong)dw_layout_2.SetFilter(ls_filter);
 						ll_rows = (PBLong)dw_layout_2.Filter();
@@ -646,11 +646,11 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 
 		// The result is read from the second layout when that flag is set, otherwise from the main
 		// one.
-		if ((PBBoolean)(ib_layout_2 == new PBBoolean(true)))
+		if ((ib_layout_2 == new PBBoolean(true)))
 		{
-			if ((PBBoolean)(dw_layout_2.RowCount() > (PBLong)new PBInt(0)))
+			if ((dw_layout_2.RowCount() > (PBLong)new PBInt(0)))
 			{
-				if ((PBBoolean)(PBSystemFunctions.UpperBound(istr_heading) > (PBLong)new PBInt(0)))
+				if ((PBSystemFunctions.UpperBound(istr_heading) > (PBLong)new PBInt(0)))
 				{
 					for (ll_row = (PBLong)new PBInt(1); ll_row <= PBSystemFunctions.UpperBound(istr_heading); ll_row += (PBLong)1)
 					{
@@ -662,19 +662,19 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 							// Coltype is read once per row though it depends only on the column.
 							ls_state = dw_layout_2.Describe(ls_field + new PBString(".Coltype"));
 							ls_type = PBSystemFunctions.Upper(ls_state);
-							if ((PBBoolean)(ls_type == new PBString("DATETIME")))
+							if ((ls_type == new PBString("DATETIME")))
 							{
 								// Datetime columns show only the date when the name holds "_date",
 								// only the time for "_time", and both otherwise.
 								ll_pos = PBSystemFunctions.Pos(ls_field, new PBString("_date"));
-								if ((PBBoolean)(ll_pos > (PBLong)new PBInt(0)))
+								if ((ll_pos > (PBLong)new PBInt(0)))
 								{
 									ls_data = PBSystemFunctions.String(dw_layout_2.GetItemDateTime(ll_val, ls_field), new PBString("dd-mm-yyyy"));
 								}
 								else
 								{
 									ll_pos = PBSystemFunctions.Pos(ls_field, new PBString("_time"));
-									if ((PBBoolean)(ll_pos > (PBLong)new PBInt(0)))
+									if ((ll_pos > (PBLong)new PBInt(0)))
 									{
 										ls_data = PBSystemFunctions.String(dw_layout_2.GetItemDateTime(ll_val, ls_field), new PBString("hh:mm AM/PM"));
 									}
@@ -684,7 +684,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 									}
 								}
 							}
-							else if ((PBBoolean)(ls_type == new PBString("NUMBER")))
+							else if ((ls_type == new PBString("NUMBER")))
 							{
 								// Other types are read as strings; a null value from the getters
 								// becomes a null entry.
@@ -695,7 +695,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 								ls_data = dw_layout_2.GetItemString(ll_val, ls_field);
 							}
 
-							((PBArray)((c__rpt_mview_details)((PBArray)lstr_mview.mview_dets)[lstr_mview.mview_dets.Extend((int)ll_row)]).data_value)[((PBUnboundedArray)((c__rpt_mview_details)((PBArray)lstr_mview.mview_dets)[lstr_mview.mview_dets.Extend((int)ll_row)]).data_value).Extend((int)ll_val)] = ls_data;
+							((PBArray)((c__rpt_mview_details)((PBArray)lstr_mview.mview_dets)[lstr_mview.mview_dets.Extend((int)ll_row)]).data_value)[((c__rpt_mview_details)((PBArray)lstr_mview.mview_dets)[lstr_mview.mview_dets.Extend((int)ll_row)]).data_value.Extend((int)ll_val)] = ls_data;
 						}
 					}
 				}
@@ -703,9 +703,9 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 		}
 		else
 		{
-			if ((PBBoolean)(dw_layout.RowCount() > (PBLong)new PBInt(0)))
+			if ((dw_layout.RowCount() > (PBLong)new PBInt(0)))
 			{
-				if ((PBBoolean)(PBSystemFunctions.UpperBound(istr_heading) > (PBLong)new PBInt(0)))
+				if ((PBSystemFunctions.UpperBound(istr_heading) > (PBLong)new PBInt(0)))
 				{
 					for (ll_row = (PBLong)new PBInt(1); ll_row <= PBSystemFunctions.UpperBound(istr_heading); ll_row += (PBLong)1)
 					{
@@ -716,17 +716,17 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 						{
 							ls_state = dw_layout.Describe(ls_field + new PBString(".Coltype"));
 							ls_type = PBSystemFunctions.Upper(ls_state);
-							if ((PBBoolean)(ls_type == new PBString("DATETIME")))
+							if ((ls_type == new PBString("DATETIME")))
 							{
 								ll_pos = PBSystemFunctions.Pos(ls_field, new PBString("_date"));
-								if ((PBBoolean)(ll_pos > (PBLong)new PBInt(0)))
+								if ((ll_pos > (PBLong)new PBInt(0)))
 								{
 									ls_data = PBSystemFunctions.String(dw_layout.GetItemDateTime(ll_val, ls_field), new PBString("dd-mm-yyyy"));
 								}
 								else
 								{
 									ll_pos = PBSystemFunctions.Pos(ls_field, new PBString("_time"));
-									if ((PBBoolean)(ll_pos > (PBLong)new PBInt(0)))
+									if ((ll_pos > (PBLong)new PBInt(0)))
 									{
 										ls_data = PBSystemFunctions.String(dw_layout.GetItemDateTime(ll_val, ls_field), new PBString("hh:mm AM/PM"));
 									}
@@ -736,7 +736,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 									}
 								}
 							}
-							else if ((PBBoolean)(ls_type == new PBString("NUMBER")))
+							else if ((ls_type == new PBString("NUMBER")))
 							{
 								ls_data = PBSystemFunctions.String(dw_layout.GetItemNumber(ll_val, ls_field));
 							}
@@ -745,7 +745,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 								ls_data = dw_layout.GetItemString(ll_val, ls_field);
 							}
 
-							((PBArray)((c__rpt_mview_details)((PBArray)lstr_mview.mview_dets)[lstr_mview.mview_dets.Extend((int)ll_row)]).data_value)[((PBUnboundedArray)((c__rpt_mview_details)((PBArray)lstr_mview.mview_dets)[lstr_mview.mview_dets.Extend((int)ll_row)]).data_value).Extend((int)ll_val)] = ls_data;
+							((PBArray)((c__rpt_mview_details)((PBArray)lstr_mview.mview_dets)[lstr_mview.mview_dets.Extend((int)ll_row)]).data_value)[((c__rpt_mview_details)((PBArray)lstr_mview.mview_dets)[lstr_mview.mview_dets.Extend((int)ll_row)]).data_value.Extend((int)ll_val)] = ls_data;
 						}
 					}
 				}

@@ -56,13 +56,13 @@ public partial class c__nvo_merit_view : Sybase.PowerBuilder.PBNonVisualObject
                 Sybase.PowerBuilder.IPBValue[] sqlArgsMapping1 = new Sybase.PowerBuilder.IPBValue[] { istr_view_id, ls_reqfilter, ls_actfilter, ls_repfilter, ls_datafilter };
                 ldc_filter = new Sybase.PowerBuilder.DB.DBCursor(prepareStatementId1, sqlStatement1, sqlArgsMapping1, c__traveller.GetCurrentApplication().sqlca);
             }
-            Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_filter);
+            Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_filter);
         }
         do
         {
             {
                 Sybase.PowerBuilder.IPBValue[] outputVars0 = new Sybase.PowerBuilder.IPBValue[] { ls_operator, ls_value, ls_andor, ls_start, ls_end, ls_field_name, ls_table_name };
-                Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_filter, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, outputVars0);
+                Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_filter, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, outputVars0);
                 ls_operator = (Sybase.PowerBuilder.PBString)(outputVars0[0]);
                 ls_value = (Sybase.PowerBuilder.PBString)(outputVars0[1]);
                 ls_andor = (Sybase.PowerBuilder.PBString)(outputVars0[2]);
@@ -125,9 +125,9 @@ public partial class c__nvo_merit_view : Sybase.PowerBuilder.PBNonVisualObject
                     // li_rep_counter starts at its default of zero each call, so the facility
                     // lists are refilled from index 1 and their entries line up with one another.
                     li_rep_counter = li_rep_counter + (new Sybase.PowerBuilder.PBInt(1));
-                    ((Sybase.PowerBuilder.PBArray)istr_facname_filter)[((Sybase.PowerBuilder.PBUnboundedArray)istr_facname_filter).Extend((int)(li_rep_counter))] = ls_value;
-                    ((Sybase.PowerBuilder.PBArray)istr_facfilter_op)[((Sybase.PowerBuilder.PBUnboundedArray)istr_facfilter_op).Extend((int)(li_rep_counter))] = ls_operator;
-                    ((Sybase.PowerBuilder.PBArray)istr_facfilter_andor)[((Sybase.PowerBuilder.PBUnboundedArray)istr_facfilter_andor).Extend((int)(li_rep_counter))] = ls_andor;
+                    ((Sybase.PowerBuilder.PBArray)istr_facname_filter)[istr_facname_filter.Extend((int)(li_rep_counter))] = ls_value;
+                    ((Sybase.PowerBuilder.PBArray)istr_facfilter_op)[istr_facfilter_op.Extend((int)(li_rep_counter))] = ls_operator;
+                    ((Sybase.PowerBuilder.PBArray)istr_facfilter_andor)[istr_facfilter_andor.Extend((int)(li_rep_counter))] = ls_andor;
                 }
                 // Action-required rows get the same treatment as facility rows, using
                 // li_resp_counter. For these lists the value and operator are stored before the
@@ -136,9 +136,9 @@ public partial class c__nvo_merit_view : Sybase.PowerBuilder.PBNonVisualObject
                 if ((ls_field_name == new Sybase.PowerBuilder.PBString("actn_reqd")))
                 {
                     li_resp_counter = li_resp_counter + (new Sybase.PowerBuilder.PBInt(1));
-                    ((Sybase.PowerBuilder.PBArray)istr_respreqd_filter)[((Sybase.PowerBuilder.PBUnboundedArray)istr_respreqd_filter).Extend((int)(li_resp_counter))] = ls_value;
-                    ((Sybase.PowerBuilder.PBArray)istr_respreqd_op)[((Sybase.PowerBuilder.PBUnboundedArray)istr_respreqd_op).Extend((int)(li_resp_counter))] = ls_operator;
-                    ((Sybase.PowerBuilder.PBArray)istr_respreqd_andor)[((Sybase.PowerBuilder.PBUnboundedArray)istr_respreqd_andor).Extend((int)(li_resp_counter))] = ls_andor;
+                    ((Sybase.PowerBuilder.PBArray)istr_respreqd_filter)[istr_respreqd_filter.Extend((int)(li_resp_counter))] = ls_value;
+                    ((Sybase.PowerBuilder.PBArray)istr_respreqd_op)[istr_respreqd_op.Extend((int)(li_resp_counter))] = ls_operator;
+                    ((Sybase.PowerBuilder.PBArray)istr_respreqd_andor)[istr_respreqd_andor.Extend((int)(li_resp_counter))] = ls_andor;
                 }
                 // This maps the stored operator code to its comparison symbol: "1" becomes "=",
                 // "2" "<>", "3" ">", "4" ">=", "5" "<", "6" "<=" and "7" "Like". Any other code,
@@ -172,20 +172,20 @@ public partial class c__nvo_merit_view : Sybase.PowerBuilder.PBNonVisualObject
                 {
                     ls_operator = new Sybase.PowerBuilder.PBString("Like");
                 }
-                ((Sybase.PowerBuilder.PBArray)istr_op)[((Sybase.PowerBuilder.PBUnboundedArray)istr_op).Extend((int)(li_counter))] = ls_operator;
-                ((Sybase.PowerBuilder.PBArray)istr_value)[((Sybase.PowerBuilder.PBUnboundedArray)istr_value).Extend((int)(li_counter))] = ls_value;
-                ((Sybase.PowerBuilder.PBArray)istr_andor)[((Sybase.PowerBuilder.PBUnboundedArray)istr_andor).Extend((int)(li_counter))] = ls_andor;
-                ((Sybase.PowerBuilder.PBArray)istr_fieldname)[((Sybase.PowerBuilder.PBUnboundedArray)istr_fieldname).Extend((int)(li_counter))] = ls_field_name;
-                ((Sybase.PowerBuilder.PBArray)istr_table)[((Sybase.PowerBuilder.PBUnboundedArray)istr_table).Extend((int)(li_counter))] = ls_table_name;
-                ((Sybase.PowerBuilder.PBArray)istr_snest)[((Sybase.PowerBuilder.PBUnboundedArray)istr_snest).Extend((int)(li_counter))] = ls_start;
-                ((Sybase.PowerBuilder.PBArray)istr_enest)[((Sybase.PowerBuilder.PBUnboundedArray)istr_enest).Extend((int)(li_counter))] = ls_end;
+                ((Sybase.PowerBuilder.PBArray)istr_op)[istr_op.Extend((int)(li_counter))] = ls_operator;
+                ((Sybase.PowerBuilder.PBArray)istr_value)[istr_value.Extend((int)(li_counter))] = ls_value;
+                ((Sybase.PowerBuilder.PBArray)istr_andor)[istr_andor.Extend((int)(li_counter))] = ls_andor;
+                ((Sybase.PowerBuilder.PBArray)istr_fieldname)[istr_fieldname.Extend((int)(li_counter))] = ls_field_name;
+                ((Sybase.PowerBuilder.PBArray)istr_table)[istr_table.Extend((int)(li_counter))] = ls_table_name;
+                ((Sybase.PowerBuilder.PBArray)istr_snest)[istr_snest.Extend((int)(li_counter))] = ls_start;
+                ((Sybase.PowerBuilder.PBArray)istr_enest)[istr_enest.Extend((int)(li_counter))] = ls_end;
             }
             if ((!(c__traveller.GetCurrentApplication().sqlca.SQLCode == (new Sybase.PowerBuilder.PBInt(0)))))
             {
                 break;
             }
         }while (true);
-        Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_filter);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_filter);
         // The error text is captured after the close, so it reflects the close rather than the
         // last fetch.
         ls_sqlerr = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
@@ -209,13 +209,13 @@ public partial class c__nvo_merit_view : Sybase.PowerBuilder.PBNonVisualObject
                 Sybase.PowerBuilder.IPBValue[] sqlArgsMapping3 = new Sybase.PowerBuilder.IPBValue[] { istr_view_id, ls_reqfilter, ls_actfilter, ls_repfilter, ls_datafilter };
                 ldc_udf = new Sybase.PowerBuilder.DB.DBCursor(prepareStatementId3, sqlStatement3, sqlArgsMapping3, c__traveller.GetCurrentApplication().sqlca);
             }
-            Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_udf);
+            Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_udf);
         }
         do
         {
             {
                 Sybase.PowerBuilder.IPBValue[] outputVars1 = new Sybase.PowerBuilder.IPBValue[] { ls_udf, ls_udfname, ls_operator, ls_value, ls_andor, ls_start, ls_end };
-                Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_udf, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, outputVars1);
+                Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_udf, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, outputVars1);
                 ls_udf = (Sybase.PowerBuilder.PBString)(outputVars1[0]);
                 ls_udfname = (Sybase.PowerBuilder.PBString)(outputVars1[1]);
                 ls_operator = (Sybase.PowerBuilder.PBString)(outputVars1[2]);
@@ -245,34 +245,34 @@ public partial class c__nvo_merit_view : Sybase.PowerBuilder.PBNonVisualObject
                 {
                     ls_udf = new Sybase.PowerBuilder.PBString("");
                 }
-                ((Sybase.PowerBuilder.PBArray)istr_filter_udf)[((Sybase.PowerBuilder.PBUnboundedArray)istr_filter_udf).Extend((int)(li_counter))] = ls_udf;
-                ((Sybase.PowerBuilder.PBArray)istr_udf_op)[((Sybase.PowerBuilder.PBUnboundedArray)istr_udf_op).Extend((int)(li_counter))] = ls_operator;
-                ((Sybase.PowerBuilder.PBArray)istr_udf_value)[((Sybase.PowerBuilder.PBUnboundedArray)istr_udf_value).Extend((int)(li_counter))] = ls_value;
-                ((Sybase.PowerBuilder.PBArray)istr_udf_andor)[((Sybase.PowerBuilder.PBUnboundedArray)istr_udf_andor).Extend((int)(li_counter))] = ls_andor;
+                ((Sybase.PowerBuilder.PBArray)istr_filter_udf)[istr_filter_udf.Extend((int)(li_counter))] = ls_udf;
+                ((Sybase.PowerBuilder.PBArray)istr_udf_op)[istr_udf_op.Extend((int)(li_counter))] = ls_operator;
+                ((Sybase.PowerBuilder.PBArray)istr_udf_value)[istr_udf_value.Extend((int)(li_counter))] = ls_value;
+                ((Sybase.PowerBuilder.PBArray)istr_udf_andor)[istr_udf_andor.Extend((int)(li_counter))] = ls_andor;
                 if ((ls_udfname == new Sybase.PowerBuilder.PBString("01")))
                 {
-                    ((Sybase.PowerBuilder.PBArray)istr_udf_table)[((Sybase.PowerBuilder.PBUnboundedArray)istr_udf_table).Extend((int)(li_counter))] = new Sybase.PowerBuilder.PBString("sr_req_udf");
+                    ((Sybase.PowerBuilder.PBArray)istr_udf_table)[istr_udf_table.Extend((int)(li_counter))] = new Sybase.PowerBuilder.PBString("sr_req_udf");
                 }
                 else if ((ls_udfname == new Sybase.PowerBuilder.PBString("02")))
                 {
-                    ((Sybase.PowerBuilder.PBArray)istr_udf_table)[((Sybase.PowerBuilder.PBUnboundedArray)istr_udf_table).Extend((int)(li_counter))] = new Sybase.PowerBuilder.PBString("sr_act_udf");
+                    ((Sybase.PowerBuilder.PBArray)istr_udf_table)[istr_udf_table.Extend((int)(li_counter))] = new Sybase.PowerBuilder.PBString("sr_act_udf");
                 }
                 else if ((ls_udfname == new Sybase.PowerBuilder.PBString("03")))
                 {
-                    ((Sybase.PowerBuilder.PBArray)istr_udf_table)[((Sybase.PowerBuilder.PBUnboundedArray)istr_udf_table).Extend((int)(li_counter))] = new Sybase.PowerBuilder.PBString("sr_data_udf");
+                    ((Sybase.PowerBuilder.PBArray)istr_udf_table)[istr_udf_table.Extend((int)(li_counter))] = new Sybase.PowerBuilder.PBString("sr_data_udf");
                 }
                 else if ((ls_udfname == new Sybase.PowerBuilder.PBString("04")))
                 {
-                    ((Sybase.PowerBuilder.PBArray)istr_udf_table)[((Sybase.PowerBuilder.PBUnboundedArray)istr_udf_table).Extend((int)(li_counter))] = new Sybase.PowerBuilder.PBString("sr_data_udf");
+                    ((Sybase.PowerBuilder.PBArray)istr_udf_table)[istr_udf_table.Extend((int)(li_counter))] = new Sybase.PowerBuilder.PBString("sr_data_udf");
                 }
-                ((Sybase.PowerBuilder.PBArray)istr_snest)[((Sybase.PowerBuilder.PBUnboundedArray)istr_snest).Extend((int)(li_filter_count + li_counter))] = ls_start;
-                ((Sybase.PowerBuilder.PBArray)istr_enest)[((Sybase.PowerBuilder.PBUnboundedArray)istr_enest).Extend((int)(li_filter_count + li_counter))] = ls_end;
+                ((Sybase.PowerBuilder.PBArray)istr_snest)[istr_snest.Extend((int)(li_filter_count + li_counter))] = ls_start;
+                ((Sybase.PowerBuilder.PBArray)istr_enest)[istr_enest.Extend((int)(li_filter_count + li_counter))] = ls_end;
             }
             if ((!(c__traveller.GetCurrentApplication().sqlca.SQLCode == (new Sybase.PowerBuilder.PBInt(0)))))
             {
                 break;
             }
         }while (true);
-        Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_udf);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_udf);
     }
 }

@@ -51,7 +51,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
             lc_trans = "__DBVARPrefix_c1";
             DECLARE_1 = new DBCursor(lc_trans, new[] { "select udf_no,udf_name,act_level_ind,udf_type from sr_serv_udf " + "   where service_code = ", " and request_code = '*ALL*' " + "and function_code = '*ALL*' " + "and active_ind = 'Y' " }, new IPBValue[] { (IPBValue)(object)ls_serv_code }, c__traveller.GetCurrentApplication().sqlca);
         }
-        PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DECLARE_1);
+        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DECLARE_1);
         of_fetch_udf(DECLARE_1, ref li_id_no, ref ls_udf_name, ref ls_act_level_ind, ref ls_udf_type);
         // Every cursor loop ends on the first SQLCode other than 0, so both end-of-rows and a
         // database error stop it. of_fetch_udf must run just before each test, because it is the
@@ -69,10 +69,10 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
             // All five lists are extended to the same li_count in every iteration so they stay
             // parallel. The origin code marks which query produced the row: S service, R request,
             // F function, N general.
-            s_array[(int)s_array.Extend((int)li_count)] = li_id_no;
-            s_array_2[(int)s_array_2.Extend((int)li_count)] = new PBString("S");
-            s_array_3[(int)s_array_3.Extend((int)li_count)] = ls_act_level_ind;
-            s_array_4[(int)s_array_4.Extend((int)li_count)] = ls_udf_type;
+            s_array[s_array.Extend((int)li_count)] = li_id_no;
+            s_array_2[s_array_2.Extend((int)li_count)] = new PBString("S");
+            s_array_3[s_array_3.Extend((int)li_count)] = ls_act_level_ind;
+            s_array_4[s_array_4.Extend((int)li_count)] = ls_udf_type;
             li_pos = PBSystemFunctions.Pos(ls_udf_name, new PBString("("));
             if ((bool)(li_pos > (PBLong)(new PBInt(0)))) {
                 ls_udf_name = c__f_global_replace.f_global_replace(ls_udf_name, new PBString("("), new PBString(""));
@@ -90,10 +90,10 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
             ls_udf_name = c__f_global_replace.f_global_replace(ls_udf_name, new PBString("  "), new PBString(" "));
             // Example: "Due Date (Est)" becomes "Due Date Est" and then "Due_Date_Est".
             ls_udf_name = c__f_global_replace.f_global_replace(ls_udf_name, new PBString(" "), new PBString("_"));
-            s_array_1[(int)s_array_1.Extend((int)li_count)] = ls_udf_name;
+            s_array_1[s_array_1.Extend((int)li_count)] = ls_udf_name;
             of_fetch_udf(DECLARE_1, ref li_id_no, ref ls_udf_name, ref ls_act_level_ind, ref ls_udf_type);
         }
-        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)DECLARE_1);
+        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DECLARE_1);
         // Pull Request UDFs: rows for this request that apply to all functions.
         lc_trans = "__DBVARPrefix_c2";
         DECLARE_2 = new DBCursor(lc_trans, new[] { "select udf_no,udf_name,act_level_ind,udf_type from sr_serv_udf " + "   where service_code = ", " and request_code = ", " and function_code = '*ALL*' " + "and active_ind = 'Y' " }, new IPBValue[] { (IPBValue)(object)ls_serv_code, (IPBValue)(object)ls_req_code }, c__traveller.GetCurrentApplication().sqlca);
@@ -101,17 +101,17 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
             lc_trans = "__DBVARPrefix_c2";
             DECLARE_2 = new DBCursor(lc_trans, new[] { "select udf_no,udf_name,act_level_ind,udf_type from sr_serv_udf " + "   where service_code = ", " and request_code = ", " and function_code = '*ALL*' " + "and active_ind = 'Y' " }, new IPBValue[] { (IPBValue)(object)ls_serv_code, (IPBValue)(object)ls_req_code }, c__traveller.GetCurrentApplication().sqlca);
         }
-        PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DECLARE_2);
+        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DECLARE_2);
         of_fetch_udf(DECLARE_2, ref li_id_no, ref ls_udf_name, ref ls_act_level_ind, ref ls_udf_type);
         while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0)))) {
             li_count++;
             if ((bool)PBSystemFunctions.IsNull((PBAny)ls_udf_name)) {
                 ls_udf_name = new PBString("");
             }
-            s_array[(int)s_array.Extend((int)li_count)] = li_id_no;
-            s_array_2[(int)s_array_2.Extend((int)li_count)] = new PBString("R");
-            s_array_3[(int)s_array_3.Extend((int)li_count)] = ls_act_level_ind;
-            s_array_4[(int)s_array_4.Extend((int)li_count)] = ls_udf_type;
+            s_array[s_array.Extend((int)li_count)] = li_id_no;
+            s_array_2[s_array_2.Extend((int)li_count)] = new PBString("R");
+            s_array_3[s_array_3.Extend((int)li_count)] = ls_act_level_ind;
+            s_array_4[s_array_4.Extend((int)li_count)] = ls_udf_type;
             li_pos = PBSystemFunctions.Pos(ls_udf_name, new PBString("("));
             if ((bool)(li_pos > (PBLong)(new PBInt(0)))) {
                 ls_udf_name = c__f_global_replace.f_global_replace(ls_udf_name, new PBString("("), new PBString(""));
@@ -126,10 +126,10 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
             }
             ls_udf_name = c__f_global_replace.f_global_replace(ls_udf_name, new PBString("  "), new PBString(" "));
             ls_udf_name = c__f_global_replace.f_global_replace(ls_udf_name, new PBString(" "), new PBString("_"));
-            s_array_1[(int)s_array_1.Extend((int)li_count)] = ls_udf_name;
+            s_array_1[s_array_1.Extend((int)li_count)] = ls_udf_name;
             of_fetch_udf(DECLARE_2, ref li_id_no, ref ls_udf_name, ref ls_act_level_ind, ref ls_udf_type);
         }
-        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)DECLARE_2);
+        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DECLARE_2);
         // Pull Function UDFs
         if ((bool)!(PBSystemFunctions.IsNull((PBAny)ls_func_code) | ls_func_code == new PBString(""))) {
             lc_trans = "__DBVARPrefix_c3";
@@ -138,17 +138,17 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
                 lc_trans = "__DBVARPrefix_c3";
                 DECLARE_3 = new DBCursor(lc_trans, new[] { "select udf_no,udf_name,act_level_ind,udf_type from sr_serv_udf " + "   where service_code = ", " and request_code = ", " and function_code = ", " and active_ind = 'Y' " }, new IPBValue[] { (IPBValue)(object)ls_serv_code, (IPBValue)(object)ls_req_code, (IPBValue)(object)ls_func_code }, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DECLARE_3);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DECLARE_3);
             of_fetch_udf(DECLARE_3, ref li_id_no, ref ls_udf_name, ref ls_act_level_ind, ref ls_udf_type);
             while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0)))) {
                 li_count++;
                 if ((bool)PBSystemFunctions.IsNull((PBAny)ls_udf_name)) {
                     ls_udf_name = new PBString("");
                 }
-                s_array[(int)s_array.Extend((int)li_count)] = li_id_no;
-                s_array_2[(int)s_array_2.Extend((int)li_count)] = new PBString("F");
-                s_array_3[(int)s_array_3.Extend((int)li_count)] = ls_act_level_ind;
-                s_array_4[(int)s_array_4.Extend((int)li_count)] = ls_udf_type;
+                s_array[s_array.Extend((int)li_count)] = li_id_no;
+                s_array_2[s_array_2.Extend((int)li_count)] = new PBString("F");
+                s_array_3[s_array_3.Extend((int)li_count)] = ls_act_level_ind;
+                s_array_4[s_array_4.Extend((int)li_count)] = ls_udf_type;
                 li_pos = PBSystemFunctions.Pos(ls_udf_name, new PBString("("));
                 if ((bool)(li_pos > (PBLong)(new PBInt(0)))) {
                     ls_udf_name = c__f_global_replace.f_global_replace(ls_udf_name, new PBString("("), new PBString(""));
@@ -163,10 +163,10 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
                 }
                 ls_udf_name = c__f_global_replace.f_global_replace(ls_udf_name, new PBString("  "), new PBString(" "));
                 ls_udf_name = c__f_global_replace.f_global_replace(ls_udf_name, new PBString(" "), new PBString("_"));
-                s_array_1[(int)s_array_1.Extend((int)li_count)] = ls_udf_name;
+                s_array_1[s_array_1.Extend((int)li_count)] = ls_udf_name;
                 of_fetch_udf(DECLARE_3, ref li_id_no, ref ls_udf_name, ref ls_act_level_ind, ref ls_udf_type);
             }
-            PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)DECLARE_3);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DECLARE_3);
         }
         // General-class UDFs are added only for level "N" or "A", and the level itself is used as
         // class_code. Any other value, including null, skips them.
@@ -179,19 +179,19 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
                 lc_trans = "__DBVARPrefix_c4";
                 DECLARE_4 = new DBCursor(lc_trans, new[] { "select udf_no,udf_name,'',udf_type from sr_gen_udf " + "   where class_code = ", " and active_ind = 'Y' " }, new IPBValue[] { (IPBValue)(object)ls_act_level }, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DECLARE_4);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DECLARE_4);
             of_fetch_udf(DECLARE_4, ref li_id_no, ref ls_udf_name, ref ls_act_level_ind, ref ls_udf_type);
             while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0)))) {
                 li_count++;
                 if ((bool)PBSystemFunctions.IsNull((PBAny)ls_udf_name)) {
                     ls_udf_name = new PBString("");
                 }
-                s_array[(int)s_array.Extend((int)li_count)] = li_id_no;
+                s_array[s_array.Extend((int)li_count)] = li_id_no;
                 // "N" is recorded as the origin for every general-class row, even when the level
                 // passed in was "A".
-                s_array_2[(int)s_array_2.Extend((int)li_count)] = new PBString("N");
-                s_array_3[(int)s_array_3.Extend((int)li_count)] = ls_act_level_ind;
-                s_array_4[(int)s_array_4.Extend((int)li_count)] = ls_udf_type;
+                s_array_2[s_array_2.Extend((int)li_count)] = new PBString("N");
+                s_array_3[s_array_3.Extend((int)li_count)] = ls_act_level_ind;
+                s_array_4[s_array_4.Extend((int)li_count)] = ls_udf_type;
                 li_pos = PBSystemFunctions.Pos(ls_udf_name, new PBString("("));
                 if ((bool)(li_pos > (PBLong)(new PBInt(0)))) {
                     ls_udf_name = c__f_global_replace.f_global_replace(ls_udf_name, new PBString("("), new PBString(""));
@@ -206,10 +206,10 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
                 }
                 ls_udf_name = c__f_global_replace.f_global_replace(ls_udf_name, new PBString("  "), new PBString(" "));
                 ls_udf_name = c__f_global_replace.f_global_replace(ls_udf_name, new PBString(" "), new PBString("_"));
-                s_array_1[(int)s_array_1.Extend((int)li_count)] = ls_udf_name;
+                s_array_1[s_array_1.Extend((int)li_count)] = ls_udf_name;
                 of_fetch_udf(DECLARE_4, ref li_id_no, ref ls_udf_name, ref ls_act_level_ind, ref ls_udf_type);
             }
-            PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)DECLARE_4);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DECLARE_4);
         }
         // The result holds the lists in the same index order built above; callers must read them
         // by matching index.
@@ -231,7 +231,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
         DBStatement lv_statement = new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next);
         // The fetch fills lv_values, so the arguments are taken back from that array afterwards.
         // On a failed or empty fetch, SQLCode reports it to the caller's loop.
-        PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)a_cursor, lv_statement, new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String }, lv_values);
+        PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, a_cursor, lv_statement, new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String }, lv_values);
         al_id_no = (PBLong)(object)lv_values[0];
         as_udf_name = (PBString)(object)lv_values[1];
         as_act_level_ind = (PBString)(object)lv_values[2];

@@ -86,7 +86,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
             PBDataType.Long,
             PBDataType.String
         };
-        lp_rt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        lp_rt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         DBStatement lst_select = new DBStatement(new DBStatement(ls_sql, new IPBValue[] { lv_key }), lv_info);
         PBSQL.Select(lp_rt, lst_select, new IPBValue[] { lv_key }, lv_outputs, lv_types, c__traveller.GetCurrentApplication().sqlca);
         ldt_start = (PBDateTime)(object)lv_outputs[0];
@@ -167,7 +167,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
                 "select count (*)    from sr_special_dates    where special_date = ",
                 "    and date_type in ('H','S')"
             };
-            lp_rt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            lp_rt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             lst_select = new DBStatement(new DBStatement(ls_sql, new IPBValue[] { (IPBValue)(object)ldt_check }), lv_info);
             PBSQL.Select(lp_rt, lst_select, new IPBValue[] { (IPBValue)(object)ldt_check }, lv_outputs, lv_types, c__traveller.GetCurrentApplication().sqlca);
             ll_special_count = (PBLong)(object)lv_outputs[0];

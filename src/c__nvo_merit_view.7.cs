@@ -90,7 +90,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 			do
 			{
 				la_out = new IPBValue[] { ll_actv_id };
-				PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next),
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next),
 					new PBDataType[] {PBDataType.Long}, la_out);
 				ll_actv_id = (PBLong)la_out[0];
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
@@ -102,7 +102,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject
 				}
 			}
 			while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0));
-			PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)c1);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
 
 			if((bool)(PBSystemFunctions.UpperBound((PBAny)la_actv_id) > (PBLong)0))
 			{

@@ -201,11 +201,11 @@ public partial class c__nvo_merit_view	:Sybase.PowerBuilder.PBNonVisualObject
 			}
 		}
 		// Get name and address UDF's
-		lstr_data = (c__st_rs_merit_view)Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_get_udfs(ls_service_code,ls_request_code,ls_function_code,new Sybase.PowerBuilder.PBString("N")));
+		lstr_data = Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_get_udfs(ls_service_code,ls_request_code,ls_function_code,new Sybase.PowerBuilder.PBString("N")));
 		s_array_name_column.AssignFrom(lstr_data.s_array_1);
 		s_array_name_no.AssignFrom(lstr_data.s_array);
 		s_array_name_type.AssignFrom(lstr_data.s_array_4);
-		lstr_data = (c__st_rs_merit_view)Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_get_udfs(ls_service_code,ls_request_code,ls_function_code,new Sybase.PowerBuilder.PBString("A")));
+		lstr_data = Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_get_udfs(ls_service_code,ls_request_code,ls_function_code,new Sybase.PowerBuilder.PBString("A")));
 		s_array_addr_column.AssignFrom(lstr_data.s_array_1);
 		s_array_addr_no.AssignFrom(lstr_data.s_array);
 		s_array_addr_type.AssignFrom(lstr_data.s_array_4);
@@ -215,7 +215,7 @@ public partial class c__nvo_merit_view	:Sybase.PowerBuilder.PBNonVisualObject
 		while(ll_row<=ll_count)
 		{
 			// One request / activity available per row
-			ll_field_count = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)istr_field);
+			ll_field_count = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)istr_field);
 			// Get fields
 			ll_request_id = (Sybase.PowerBuilder.PBLong)dw_list.GetItemNumber(ll_row,ls_request_id_col);
 			ll_detail = (Sybase.PowerBuilder.PBLong)dw_list.GetItemNumber(ll_row,ls_action_id_col);
@@ -237,10 +237,10 @@ public partial class c__nvo_merit_view	:Sybase.PowerBuilder.PBNonVisualObject
 				{
 					// Get the address_id / location_id being used
 					lv_select_into = new Sybase.PowerBuilder.IPBValue[]{
-						(Sybase.PowerBuilder.IPBValue)ll_request_address_id,
-						(Sybase.PowerBuilder.IPBValue)ll_request_location_id
+						ll_request_address_id,
+						ll_request_location_id
 					};
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 						new Sybase.PowerBuilder.DB.DBStatement(
 							new Sybase.PowerBuilder.DB.DBStatement(
 								new string[]{
@@ -248,14 +248,14 @@ public partial class c__nvo_merit_view	:Sybase.PowerBuilder.PBNonVisualObject
 								" "
 								},
 								new Sybase.PowerBuilder.IPBValue[]{
-									(Sybase.PowerBuilder.IPBValue)ll_request_id
+									ll_request_id
 								}),
 							new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 								new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 								new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 							}),
 						new Sybase.PowerBuilder.IPBValue[]{
-							(Sybase.PowerBuilder.IPBValue)ll_request_id
+							ll_request_id
 						}
 						,lv_select_into
 						,new Sybase.PowerBuilder.PBDataType[]{ Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long },c__traveller.GetCurrentApplication().sqlca);
@@ -286,7 +286,7 @@ public partial class c__nvo_merit_view	:Sybase.PowerBuilder.PBNonVisualObject
 				// Reload the request UDF's when the codes change
 				if(!(ls_prev_service_code==ls_service_code && ls_prev_request_code==ls_request_code && (ls_prev_function_code==ls_function_code || ls_prev_function_code==new Sybase.PowerBuilder.PBString("") && ls_function_code==new Sybase.PowerBuilder.PBString(""))))
 				{
-					lstr_data = (c__st_rs_merit_view)Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_get_udfs(ls_service_code,ls_request_code,ls_function_code,new Sybase.PowerBuilder.PBString("N")));
+					lstr_data = Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_get_udfs(ls_service_code,ls_request_code,ls_function_code,new Sybase.PowerBuilder.PBString("N")));
 					s_array_udf_column.AssignFrom(lstr_data.s_array_1);
 					s_array.AssignFrom(lstr_data.s_array);
 					s_array_udf_level.AssignFrom(lstr_data.s_array_2);
@@ -365,10 +365,10 @@ public partial class c__nvo_merit_view	:Sybase.PowerBuilder.PBNonVisualObject
 						ls_table = new Sybase.PowerBuilder.PBString("sr_new_address");
 					}
 					// For MULTI_SELECT, look for valid column in required table
-					if(Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)s_array_a)>(Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))
+					if(Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)s_array_a)>(Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))
 					{
 						li_col = new Sybase.PowerBuilder.PBInt(1);
-						while(li_col<=(Sybase.PowerBuilder.PBInt)Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)s_array_a))
+						while(li_col<=(Sybase.PowerBuilder.PBInt)Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)s_array_a))
 						{
 							ls_column_value = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)s_array_a)[(Sybase.PowerBuilder.PBLong)li_col];
 							ls_table_column = ls_table + new Sybase.PowerBuilder.PBString("_") + ls_column;
@@ -549,7 +549,7 @@ public partial class c__nvo_merit_view	:Sybase.PowerBuilder.PBNonVisualObject
 						// Searches the request UDF list for this column. Each pass that does not
 						// match resets the UDF number, level, type and flag, so a column with no
 						// UDF ends with 0 and empty values.
-						while(ll_i<=Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)s_array))
+						while(ll_i<=Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)s_array))
 						{
 							ls_udf_column = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)s_array_udf_column)[ll_i];
 							if(ls_udf_column==ls_column)
@@ -625,7 +625,7 @@ public partial class c__nvo_merit_view	:Sybase.PowerBuilder.PBNonVisualObject
 						{
 							lb_udf_1 = new Sybase.PowerBuilder.PBBoolean(false);
 							ll_i = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
-							while(ll_i<=Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)s_array_name_no))
+							while(ll_i<=Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)s_array_name_no))
 							{
 								ls_udf_column = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)s_array_name_column)[ll_i];
 								if(ls_udf_column==ls_column)
@@ -673,7 +673,7 @@ public partial class c__nvo_merit_view	:Sybase.PowerBuilder.PBNonVisualObject
 						{
 							lb_udf_1 = new Sybase.PowerBuilder.PBBoolean(false);
 							ll_i = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
-							while(ll_i<=Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)s_array_addr_no))
+							while(ll_i<=Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)s_array_addr_no))
 							{
 								ls_udf_column = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)s_array_addr_column)[ll_i];
 								if(ls_udf_column==ls_column)
@@ -740,33 +740,33 @@ public partial class c__nvo_merit_view	:Sybase.PowerBuilder.PBNonVisualObject
 							" order by send_dt desc "
 							},
 							new Sybase.PowerBuilder.IPBValue[]{
-								(Sybase.PowerBuilder.IPBValue)ll_request_id
+								ll_request_id
 							}
 							,c__traveller.GetCurrentApplication().sqlca);
-						Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+						Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 							c1);
 						lv_fetch_into = new Sybase.PowerBuilder.IPBValue[]{
-							(Sybase.PowerBuilder.IPBValue)ls_actn_column
+							ls_actn_column
 						};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-							(Sybase.PowerBuilder.DB.DBDeclaration)c1,
+						Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+							c1,
 							new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 								new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 							}
 							,Sybase.PowerBuilder.DB.DBFetchDirection.Next)
 							,new Sybase.PowerBuilder.PBDataType[]{ Sybase.PowerBuilder.PBDataType.String },lv_fetch_into);
 						ls_actn_column = (Sybase.PowerBuilder.PBString)lv_fetch_into[0];
-						Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-							(Sybase.PowerBuilder.DB.DBDeclaration)c1);
+						Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+							c1);
 						// The status name is looked up only when an action code was fetched.
 						// Otherwise the field stays empty.
 						if(!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ls_actn_column) || ls_actn_column==new Sybase.PowerBuilder.PBString("")))
 						{
 							// Get status name
 							lv_select_into = new Sybase.PowerBuilder.IPBValue[]{
-								(Sybase.PowerBuilder.IPBValue)ls_column_value
+								ls_column_value
 							};
-							Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 								new Sybase.PowerBuilder.DB.DBStatement(
 									new Sybase.PowerBuilder.DB.DBStatement(
 										new string[]{
@@ -774,13 +774,13 @@ public partial class c__nvo_merit_view	:Sybase.PowerBuilder.PBNonVisualObject
 										"    and status_type = 'R' "
 										},
 										new Sybase.PowerBuilder.IPBValue[]{
-											(Sybase.PowerBuilder.IPBValue)ls_actn_column
+											ls_actn_column
 										}),
 									new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 										new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 									}),
 								new Sybase.PowerBuilder.IPBValue[]{
-									(Sybase.PowerBuilder.IPBValue)ls_actn_column
+									ls_actn_column
 								}
 								,lv_select_into
 								,new Sybase.PowerBuilder.PBDataType[]{ Sybase.PowerBuilder.PBDataType.String },c__traveller.GetCurrentApplication().sqlca);
@@ -926,7 +926,7 @@ public partial class c__nvo_merit_view	:Sybase.PowerBuilder.PBNonVisualObject
 		// of_filter_row runs when any activity UDF field was processed.
 		if(lb_act_udf==new Sybase.PowerBuilder.PBBoolean(true) || lb_cont==new Sybase.PowerBuilder.PBBoolean(true))
 		{
-			lstr_result = (c__ws_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_filter_row());
+			lstr_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_filter_row());
 		}
 		// Filter case rows if needed
 		if(ib_crr_only==new Sybase.PowerBuilder.PBBoolean(true))
@@ -935,7 +935,7 @@ public partial class c__nvo_merit_view	:Sybase.PowerBuilder.PBNonVisualObject
 			// Skips the leading date fields (input_dt, due_dt, end_dt) and stops at the first
 			// other field. The filter is built on that column; if every field is a date field, the
 			// last one is used.
-			while(ll_field<=Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)istr_field))
+			while(ll_field<=Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)istr_field))
 			{
 				ls_column_value = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_field)[ll_field];
 				if(ls_column_value!=new Sybase.PowerBuilder.PBString("input_dt") && ls_column_value!=new Sybase.PowerBuilder.PBString("due_dt") && ls_column_value!=new Sybase.PowerBuilder.PBString("end_dt"))

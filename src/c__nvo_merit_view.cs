@@ -43,7 +43,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 "    from sr_special_dates " +
 "   where special_name = ", " " }, new IPBValue[] { ls_day });
             lstmtb_sql = new DBStatement(lstmtb_sql, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-            PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, lstmtb_sql, new IPBValue[] { ls_day }, lpba_values, new PBDataType[] { PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, lstmtb_sql, new IPBValue[] { ls_day }, lpba_values, new PBDataType[] { PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
             ldt_ftime = (PBDateTime)lpba_values[0];
             ldt_ttime = (PBDateTime)lpba_values[1];
             ll_fret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -131,7 +131,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 "    from sr_mview_general " +
 "   where view_id = ", " " }, new IPBValue[] { view_id });
         lstmtb_sql = new DBStatement(lstmtb_sql, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-        PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, lstmtb_sql, new IPBValue[] { view_id }, lpba_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, lstmtb_sql, new IPBValue[] { view_id }, lpba_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         istr_view_name = (PBString)lpba_values[0];
         istr_show = (PBString)lpba_values[1];
         istr_data_group = (PBString)lpba_values[2];
@@ -143,7 +143,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
         istr_description = (PBString)lpba_values[8];
         // Everything below runs only if the view row was found. Otherwise the newly created, empty
         // report object is returned.
-        if ((PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) {
+        if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) {
             // A separate transaction is started using the same connection settings as the
             // application transaction.
             transobj = (PBTransaction)this.CreateInstance(typeof(PBTransaction));
@@ -151,7 +151,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
             transobj.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             transobj.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
             transobj.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            PBSQL.Start(((PBSession)PBSession.CurrentSession).rtthis, transobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(PBSession.CurrentSession.rtthis, transobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
             istr_view_id = view_id;
             ib_layout_2 = new PBBoolean(false);
             dw_list = (PBDataStore)this.CreateInstance(typeof(PBDataStore));
@@ -181,7 +181,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
             iu_date = (c__u_nvo_preset_dates)this.CreateInstance(typeof(c__u_nvo_preset_dates));
             // "R" means the caller's from_date and to_date are used as given. Any other code is
             // resolved to a date range by of_get_dates.
-            if ((PBBoolean)(istr_daterange == "R")) {
+            if ((istr_daterange == "R")) {
                 id_from_date = from_date;
                 id_to_date = to_date;
             } else {
@@ -197,7 +197,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
             ll_rowcount = dw_list.Retrieve();
             // The report is cloned from the result of of_process_output. The title and description
             // are then set on the clone.
-            lnv_rpt = (c__rpt_mview)PBSystemFunctions.PBClone(this.of_process_output());
+            lnv_rpt = PBSystemFunctions.PBClone(this.of_process_output());
             lnv_rpt.mview_title = istr_title;
             lnv_rpt.mview_description = istr_description;
         }

@@ -123,7 +123,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						if (! ((PBSystemFunctions.IsNull(lstr_code) || lstr_code == ""))) {
 							lstr_service = lstr_code;
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.service_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.service_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						
 						break;
@@ -156,7 +156,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						if (! ((PBSystemFunctions.IsNull(lstr_code) || lstr_code == ""))) {
 							lstr_req = lstr_code;
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.request_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.request_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
@@ -206,7 +206,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						if (! ((PBSystemFunctions.IsNull(lstr_code) || lstr_code == ""))) {
 							lstr_function = lstr_code;
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.function_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.function_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + lstr_tmpandor;
 						}
 						
 						break;
@@ -223,17 +223,17 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						}
 						
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.booked_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.booked_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + lstr_tmpandor;
 						
 						break;
 					
 					case "centre_code":
 						for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_centre_name)); li_cnt++) {
 							lstr_name = (PBString) istr_centre_name[li_cnt];
-							if ((bool) ((PBSystemFunctions.Upper((PBString) lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 								lstr_code = (PBString) istr_centre_code[li_cnt];
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.centre_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.centre_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + lstr_tmpandor;
 								break;
 							}
 						}
@@ -243,15 +243,15 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 					case "div_code":
 						for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_div_name)); li_cnt++) {
 							lstr_name = (PBString) istr_div_name[li_cnt];
-							if ((bool) ((PBSystemFunctions.Upper((PBString) lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 								lstr_code = (PBString) istr_div_code[li_cnt];
 								if ((bool) ((lstr_tmptbl == "sr_requests"))) {
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.div_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.div_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								}
 								else {
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(a.div_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + " (upper(a.div_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								}
 								
 								lstr_div_code = lstr_code;
@@ -288,11 +288,11 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						}
 						else if ((bool) ((lstr_tmptbl == "sr_requests"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.dep_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.dep_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						else {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(a.dep_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(a.dep_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
@@ -309,21 +309,21 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						
 						if ((bool) ((lstr_tmptbl == "sr_requests"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.in_time_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.in_time_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						else if ((bool) ((lstr_tmptbl == "sr_assigned_to"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(a.in_time_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(a.in_time_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
 					case "priority_code":
 						for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_priority_name)); li_cnt++) {
 							lstr_name = (PBString) istr_priority_name[li_cnt];
-							if ((bool) ((PBSystemFunctions.Upper((PBString) lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 								lstr_code = (PBString) istr_priority[li_cnt];
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.priority_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.priority_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								break;
 							}
 						}
@@ -332,10 +332,10 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 					case "provider_no":
 						for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_prov_name)); li_cnt++) {
 							lstr_name = (PBString) istr_prov_name[li_cnt];
-							if ((bool) ((PBSystemFunctions.Upper((PBString) lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 								lstr_code = (PBString) istr_prov_no[li_cnt];
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.provider_no) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.provider_no) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								break;
 							}
 						}
@@ -344,10 +344,10 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 					case "received_by":
 						for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_resp_name)); li_cnt++) {
 							lstr_name = (PBString) istr_resp_name[li_cnt];
-							if ((bool) ((PBSystemFunctions.Upper((PBString) lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 								lstr_code = (PBString) istr_resp_code[li_cnt];
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.received_by) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.received_by) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								break;
 							}
 						}
@@ -356,19 +356,19 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 					case "received_code":
 						for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_how_name)); li_cnt++) {
 							lstr_name = (PBString) istr_how_name[li_cnt];
-							if ((bool) ((PBSystemFunctions.Upper((PBString) lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 								lstr_code = (PBString) istr_how[li_cnt];
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.received_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.received_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								break;
 							}
 						}
 						break;
 					
 					case "request_id":
-						if ((bool) (PBSystemFunctions.IsNumber((PBString) lstr_tmpval))) {
+						if ((bool) (PBSystemFunctions.IsNumber(lstr_tmpval))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (r.request_id  " + lstr_tmpop + lstr_tmpval + ")" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (r.request_id  " + lstr_tmpop + lstr_tmpval + ")" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
@@ -376,15 +376,15 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_resp_name)); li_cnt++) {
 							lstr_name = (PBString) istr_resp_name[li_cnt];
 							lstr_name2 = (PBString) istr_resp_name2[li_cnt];
-							if ((bool) ((PBSystemFunctions.Trim(PBSystemFunctions.Upper((PBString) lstr_name)) == PBSystemFunctions.Trim(PBSystemFunctions.Upper((PBString) lstr_tmpval))) || (PBSystemFunctions.Trim(PBSystemFunctions.Upper((PBString) lstr_name2)) == PBSystemFunctions.Trim(PBSystemFunctions.Upper((PBString) lstr_tmpval))))) {
+							if ((bool) ((PBSystemFunctions.Trim(PBSystemFunctions.Upper(lstr_name)) == PBSystemFunctions.Trim(PBSystemFunctions.Upper(lstr_tmpval))) || (PBSystemFunctions.Trim(PBSystemFunctions.Upper(lstr_name2)) == PBSystemFunctions.Trim(PBSystemFunctions.Upper(lstr_tmpval))))) {
 								lstr_code = (PBString) istr_resp_code[li_cnt];
 								if ((bool) ((lstr_tmptbl == "sr_requests"))) {
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.responsible_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.responsible_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								}
 								else {
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(a.responsible_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + " (upper(a.responsible_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								}
 								break;
 							}
@@ -399,16 +399,16 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 							for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_crr_status_name)); li_cnt++) {
 								lstr_name = (PBString) istr_crr_status_name[li_cnt];
 								if ((bool) ((PBSystemFunctions.Upper(lstr_tmpop) == "LIKE"))) {
-									if ((bool) ((PBSystemFunctions.Pos(PBSystemFunctions.Upper((PBString) lstr_name), PBSystemFunctions.Upper((PBString) lstr_tmpval)) > 0))) {
+									if ((bool) ((PBSystemFunctions.Pos(PBSystemFunctions.Upper(lstr_name), PBSystemFunctions.Upper(lstr_tmpval)) > 0))) {
 										ll_case_stat++;
 										lstr_code = (PBString) istr_crr_status_code[li_cnt];
 										if ((bool) ((ll_case_stat == 1))) {
 											lstr_temp = (PBString) "" +
-												" (upper(rc.status_code) = '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')";
+												" (upper(rc.status_code) = '" + (PBSystemFunctions.Upper(lstr_code)) + "')";
 										}
 										else {
 											lstr_temp = (PBString) "" +
-												lstr_temp + " or (upper(rc.status_code) = '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')";
+												lstr_temp + " or (upper(rc.status_code) = '" + (PBSystemFunctions.Upper(lstr_code)) + "')";
 										}
 									}
 									
@@ -417,14 +417,14 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 											"(" + lstr_temp + ")";
 										
 										lstr_value += (PBString) "" +
-											(PBSystemFunctions.Trim((PBString) lstr_snest)) + lstr_temp + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+											(PBSystemFunctions.Trim(lstr_snest)) + lstr_temp + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 									}
 								}
 								else {
-									if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+									if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 										lstr_code = (PBString) istr_crr_status_code[li_cnt];
 										lstr_value += (PBString) "" +
-											(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rc.status_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+											(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rc.status_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 									}
 								}
 							}
@@ -432,15 +432,15 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						else {
 							for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_status_name)); li_cnt++) {
 								lstr_name = (PBString) istr_status_name[li_cnt];
-								if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+								if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 									lstr_code = (PBString) istr_status_code[li_cnt];
 									if ((bool) ((lstr_tmptbl == "sr_requests"))) {
 										lstr_value += (PBString) "" +
-											(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.status_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+											(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.status_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 									}
 									else {
 										lstr_value += (PBString) "" +
-											(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(a.status_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+											(PBSystemFunctions.Trim(lstr_snest)) + " (upper(a.status_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 									}
 									break;
 								}
@@ -449,55 +449,55 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						break;
 					
 					case "request_date":
-						if ((bool) (PBSystemFunctions.IsDate((PBString) lstr_tmpval))) {
-							ldt_tmp = PBSystemFunctions.Date((PBString) lstr_tmpval);
+						if ((bool) (PBSystemFunctions.IsDate(lstr_tmpval))) {
+							ldt_tmp = PBSystemFunctions.Date(lstr_tmpval);
 							if ((bool) ((gstr_dbms == "O"))) {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (r.request_date " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00', " + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (r.request_date " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00', " + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 							}
 							else {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (r.request_date " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (r.request_date " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 							}
 						}
 						break;
 					
 					case "booked_date":
-						if ((bool) (PBSystemFunctions.IsDate((PBString) lstr_tmpval))) {
-							ldt_tmp = PBSystemFunctions.Date((PBString) lstr_tmpval);
+						if ((bool) (PBSystemFunctions.IsDate(lstr_tmpval))) {
+							ldt_tmp = PBSystemFunctions.Date(lstr_tmpval);
 							if ((bool) ((lstr_tmptbl == "sr_requests"))) {
 								if ((bool) ((gstr_dbms == "O"))) {
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (r.booked_date " + lstr_tmpop + " to_date ('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + " (r.booked_date " + lstr_tmpop + " to_date ('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								}
 								else {
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (r.booked_date " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + " (r.booked_date " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								}
 							}
 							else {
 								if ((bool) ((gstr_dbms == "O"))) {
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + "  (a.booked_date " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + "  (a.booked_date " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								}
 								else {
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (a.booked_date " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + " (a.booked_date " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								}
 							}
 						}
 						break;
 					
 					case "status_date":
-						if ((bool) (PBSystemFunctions.IsDate((PBString) lstr_tmpval))) {
-							ldt_tmp = PBSystemFunctions.Date((PBString) lstr_tmpval);
+						if ((bool) (PBSystemFunctions.IsDate(lstr_tmpval))) {
+							ldt_tmp = PBSystemFunctions.Date(lstr_tmpval);
 							if ((bool) ((gstr_dbms == "O"))) {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (r.status_date " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (r.status_date " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 							}
 							else {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (r.status_date " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (r.status_date " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 							}
 						}
 						break;
@@ -512,11 +512,11 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 					case "area_code":
 						for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_area_name)); li_cnt++) {
 							lstr_name = (PBString) istr_area_name[li_cnt];
-							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 								lstr_code = (PBString) istr_area_code[li_cnt];
 								if ((bool) ((lstr_tmptbl == "sr_requests"))) {
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.area_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.area_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								}
 								break;
 							}
@@ -532,31 +532,31 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 					case "count_only":
 						if ((bool) ((istr_count_only != "") && (! (PBSystemFunctions.IsNull(istr_count_only))))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.count_only) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.count_only) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
 					case "date_notified":
-						if ((bool) (PBSystemFunctions.IsDate((PBString) lstr_tmpval))) {
-							ldt_tmp = PBSystemFunctions.Date((PBString) lstr_tmpval);
+						if ((bool) (PBSystemFunctions.IsDate(lstr_tmpval))) {
+							ldt_tmp = PBSystemFunctions.Date(lstr_tmpval);
 							if ((bool) ((lstr_tmptbl == "sr_requests"))) {
 								if ((bool) ((gstr_dbms == "O"))) {
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (r.date_notified " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + " (r.date_notified " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								}
 								else {
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (r.date_notified " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + " (r.date_notified " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								}
 							}
 							else {
 								if ((bool) ((gstr_dbms == "O"))) {
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + "(a.date_notified " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + "(a.date_notified " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								}
 								else {
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (a.date_notified " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + " (a.date_notified " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								}
 							}
 						}
@@ -575,11 +575,11 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						
 						if ((bool) ((lstr_tmptbl == "sr_requests"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.escalated_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.escalated_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						else {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(a.escalated_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(a.escalated_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
@@ -602,15 +602,15 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						
 						if ((bool) ((lstr_tmptbl == "sr_crr_case_dets"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rc.finalised_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rc.finalised_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						else if ((bool) ((lstr_tmptbl == "sr_requests"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.finalised_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.finalised_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						else {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(a.finalised_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(a.finalised_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
@@ -620,10 +620,10 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 					case "member_code":
 						for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_root_code)); li_cnt++) {
 							lstr_name = (PBString) istr_root_name[li_cnt];
-							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 								lstr_code = (PBString) istr_root_code[li_cnt];
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.member_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.member_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								break;
 							}
 						}
@@ -641,7 +641,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						}
 						
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.member_notified) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.member_notified) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "provider_notified":
@@ -655,7 +655,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 							lstr_code = lstr_tmpval;
 						}
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(r.provider_notified) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(r.provider_notified) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "refer_no":
@@ -670,7 +670,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						break;
 					
 					case "taken_hrs":
-						if (! ((bool) (PBSystemFunctions.IsNumber((PBString) lstr_tmpval)))) {
+						if (! ((bool) (PBSystemFunctions.IsNumber(lstr_tmpval)))) {
 							break;
 						}
 						if ((bool) ((lstr_tmptbl == "sr_requests"))) {
@@ -684,7 +684,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						break;
 					
 					case "under_hrs":
-						if (! ((bool) (PBSystemFunctions.IsNumber((PBString) lstr_tmpval)))) {
+						if (! ((bool) (PBSystemFunctions.IsNumber(lstr_tmpval)))) {
 							break;
 						}
 						if ((bool) ((lstr_tmptbl == "sr_requests"))) {
@@ -704,23 +704,23 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						break;
 					
 					case "action_id":
-						if ((bool) (PBSystemFunctions.IsNumber((PBString) lstr_tmpval))) {
+						if ((bool) (PBSystemFunctions.IsNumber(lstr_tmpval))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (a.action_id = " + lstr_tmpval + ")" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (a.action_id = " + lstr_tmpval + ")" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
 					case "after_pos_no":
-						if ((bool) (PBSystemFunctions.IsNumber((PBString) lstr_tmpval))) {
+						if ((bool) (PBSystemFunctions.IsNumber(lstr_tmpval))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (a.after_pos_no = " + lstr_tmpval + ")" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (a.after_pos_no = " + lstr_tmpval + ")" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
 					case "amount_held":
-						if ((bool) (PBSystemFunctions.IsNumber((PBString) lstr_tmpval))) {
+						if ((bool) (PBSystemFunctions.IsNumber(lstr_tmpval))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (a.amount_held = " + lstr_tmpval + ")" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (a.amount_held = " + lstr_tmpval + ")" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
@@ -736,39 +736,39 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						}
 						
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(a.officer_notified) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(a.officer_notified) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "outcome_code":
 						for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_comp_name)); li_cnt++) {
 							lstr_name = (PBString) istr_comp_name[li_cnt];
-							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 								lstr_code = (PBString) istr_comp_code[li_cnt];
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(a.outcome_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (upper(a.outcome_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								break;
 							}
 						}
 						break;
 					
 					case "over_hrs":
-						if (! ((bool) (PBSystemFunctions.IsNumber((PBString) lstr_tmpval)))) {
+						if (! ((bool) (PBSystemFunctions.IsNumber(lstr_tmpval)))) {
 							break;
 						}
 						if ((bool) ((lstr_tmptbl == "sr_requests"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (r.over_hrs " + lstr_tmpop + lstr_tmpval + ")" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (r.over_hrs " + lstr_tmpop + lstr_tmpval + ")" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						else {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (a.over_hrs  " + lstr_tmpop + lstr_tmpval + ")" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (a.over_hrs  " + lstr_tmpop + lstr_tmpval + ")" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
 					case "position_no":
-						if ((bool) (PBSystemFunctions.IsNumber((PBString) lstr_tmpval))) {
+						if ((bool) (PBSystemFunctions.IsNumber(lstr_tmpval))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (a.position_no = " + lstr_tmpval + ")" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (a.position_no = " + lstr_tmpval + ")" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
@@ -784,35 +784,35 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						
 						if (! ((PBSystemFunctions.IsNull(lstr_code) || lstr_code == ""))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(a.reason_assigned) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(a.reason_assigned) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						
 						break;
 					
 					case "assign_date":
-						if ((bool) (PBSystemFunctions.IsDate((PBString) lstr_tmpval))) {
-							ldt_tmp = PBSystemFunctions.Date((PBString) lstr_tmpval);
+						if ((bool) (PBSystemFunctions.IsDate(lstr_tmpval))) {
+							ldt_tmp = PBSystemFunctions.Date(lstr_tmpval);
 							if ((bool) ((gstr_dbms == "O"))) {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (a.assign_date " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (a.assign_date " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 							}
 							else {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (a.assign_date " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + lstr_enest + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (a.assign_date " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + lstr_enest + " " + lstr_tmpandor;
 							}
 						}
 						break;
 					
 					case "outcome_date":
-						if ((bool) (PBSystemFunctions.IsDate((PBString) lstr_tmpval))) {
-							ldt_tmp = PBSystemFunctions.Date((PBString) lstr_tmpval);
+						if ((bool) (PBSystemFunctions.IsDate(lstr_tmpval))) {
+							ldt_tmp = PBSystemFunctions.Date(lstr_tmpval);
 							if ((bool) ((gstr_dbms == "O"))) {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (a.outcome_date " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (a.outcome_date " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 							}
 							else {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (a.outcome_date " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (a.outcome_date " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "dd-mmm-yyyy")) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 							}
 						}
 						break;
@@ -823,7 +823,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 								lstr_tmpval + "%";
 						}
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(n.company_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(n.company_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "email_address":
@@ -832,12 +832,12 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 								lstr_tmpval + "%";
 						}
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (n.email_address " + lstr_tmpop + " '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (n.email_address " + lstr_tmpop + " '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "fax_no":
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (n.fax_no = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (n.fax_no = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "given_names":
@@ -846,22 +846,22 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 								lstr_tmpval + "%";
 						}
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(n.given_names) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(n.given_names) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "initials":
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(n.initials) = '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(n.initials) = '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "mobile_no":
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (n.mobile_no = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (n.mobile_no = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "pref_title":
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(n.pref_title) = '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(n.pref_title) = '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "surname":
@@ -870,7 +870,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 								lstr_tmpval + "%";
 						}
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(n.surname) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(n.surname) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "telephone":
@@ -879,7 +879,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 								lstr_tmpval + "%";
 						}
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (n.telephone " + lstr_tmpop + " '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (n.telephone " + lstr_tmpop + " '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "work_phone":
@@ -888,28 +888,28 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 								lstr_tmpval + "%";
 						}
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (n.work_phone " + lstr_tmpop + " '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (n.work_phone " + lstr_tmpop + " '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "house_no_suffix":
 						if ((bool) ((lstr_tmptbl == "sr_new_address"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(ad.house_no_suffix) = '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(ad.house_no_suffix) = '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						else {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(adl.house_no_suffix) = '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(adl.house_no_suffix) = '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
 					case "house_number":
 						if ((bool) ((lstr_tmptbl == "sr_new_address"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (ad.house_number = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (ad.house_number = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						else {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (adl.house_number = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (adl.house_number = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
@@ -921,11 +921,11 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						
 						if ((bool) ((lstr_tmptbl == "sr_new_address"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(ad.street_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(ad.street_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						else {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(adl.street_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(adl.street_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
@@ -937,11 +937,11 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						
 						if ((bool) ((lstr_tmptbl == "sr_new_address"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(ad.type_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(ad.type_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						else {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(adl.type_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(adl.type_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
@@ -953,65 +953,65 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						
 						if ((bool) ((lstr_tmptbl == "sr_new_address"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(ad.locality_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(ad.locality_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						else {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(adl.locality_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (upper(adl.locality_name) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
 					case "melway_map":
 						if ((bool) ((lstr_tmptbl == "sr_new_address"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (ad.melway_map = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (ad.melway_map = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						else {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (adl.melway_map = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (adl.melway_map = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
 					case "melway_ref":
 						if ((bool) ((lstr_tmptbl == "sr_new_address"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (ad.melway_ref = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (ad.melway_ref = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						else {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (adl.melway_ref = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (adl.melway_ref = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
 					case "postcode":
 						if ((bool) ((lstr_tmptbl == "sr_new_address"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (ad.postcode = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (ad.postcode = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						else {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (adl.postcode = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (adl.postcode = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
 					case "property_no":
 						if ((bool) ((lstr_tmptbl == "sr_new_address"))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (ad.property_no = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (ad.property_no = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						else {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (adl.property_no = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (adl.property_no = '" + of_sql_text(lstr_tmpval) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
 					case "language_code":
 						for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_req_type_code)); li_cnt++) {
 							lstr_name = (PBString) istr_req_type_desc[li_cnt];
-							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 								lstr_code = (PBString) istr_req_type_code[li_cnt];
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rt.language_code) = '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rt.language_code) = '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								break;
 							}
 						}
@@ -1023,60 +1023,60 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 								lstr_tmpval + "%";
 						}
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rc.case_title)  " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rc.case_title)  " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "case_type":
 						lstr_code = c__f_rs_get_case_type_name.f_rs_get_case_type_name(lstr_tmpval);
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rc.case_type) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rc.case_type) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "input_dt":
-						if ((bool) (PBSystemFunctions.IsDate((PBString) lstr_tmpval))) {
-							ldt_tmp = PBSystemFunctions.Date((PBString) lstr_tmpval);
+						if ((bool) (PBSystemFunctions.IsDate(lstr_tmpval))) {
+							ldt_tmp = PBSystemFunctions.Date(lstr_tmpval);
 							if ((bool) ((gstr_dbms == "O"))) {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (rc.input_dt " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00', " + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (rc.input_dt " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00', " + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 							}
 							else {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (convert(varchar(8), rc.input_dt, 112 )" + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "yyyymmdd")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (convert(varchar(8), rc.input_dt, 112 )" + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "yyyymmdd")) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 							}
 						}
 						break;
 					
 					case "end_dt":
-						if ((bool) (PBSystemFunctions.IsDate((PBString) lstr_tmpval))) {
-							ldt_tmp = PBSystemFunctions.Date((PBString) lstr_tmpval);
+						if ((bool) (PBSystemFunctions.IsDate(lstr_tmpval))) {
+							ldt_tmp = PBSystemFunctions.Date(lstr_tmpval);
 							if ((bool) ((gstr_dbms == "O"))) {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (rc.end_dt " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00', " + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (rc.end_dt " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00', " + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 							}
 							else {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (convert(varchar(8), rc.end_dt, 112) " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "yyyymmdd")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (convert(varchar(8), rc.end_dt, 112) " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "yyyymmdd")) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 							}
 						}
 						break;
 					
 					case "due_dt":
-						if ((bool) (PBSystemFunctions.IsDate((PBString) lstr_tmpval))) {
-							ldt_tmp = PBSystemFunctions.Date((PBString) lstr_tmpval);
+						if ((bool) (PBSystemFunctions.IsDate(lstr_tmpval))) {
+							ldt_tmp = PBSystemFunctions.Date(lstr_tmpval);
 							if ((bool) ((gstr_dbms == "O"))) {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (rc.due_dt " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00', " + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (rc.due_dt " + lstr_tmpop + " to_date('" + (PBSystemFunctions.String((PBAny) ldt_tmp)) + " 00:00:00', " + "'DD-MM-YYYY HH24:MI:SS'))" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 							}
 							else {
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (convert(varchar(8), rc.due_dt, 112) " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "yyyymmdd")) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (convert(varchar(8), rc.due_dt, 112) " + lstr_tmpop + " '" + (PBSystemFunctions.String((PBAny) ldt_tmp, (PBString) "yyyymmdd")) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 							}
 						}
 						break;
 					
 					case "priority":
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rc.priority)  " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rc.priority)  " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "case_in_time_ind":
@@ -1091,21 +1091,21 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						}
 						
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rc.case_in_time_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rc.case_in_time_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_code))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "case_taken_hrs":
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rc.case_taken_hrs) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rc.case_taken_hrs) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "case_mgr":
 						for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_resp_name)); li_cnt++) {
 							lstr_name = (PBString) istr_resp_name[li_cnt];
-							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+							if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 								lstr_code = (PBString) istr_resp_code[li_cnt];
 								lstr_value += (PBString) "" +
-									(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rc.case_mgr) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+									(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rc.case_mgr) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								break;
 							}
 						}
@@ -1117,10 +1117,10 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						if ((bool) (PBSystemFunctions.UpperBound(istr_councillor_name) > 0)) {
 							for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_councillor_name)); li_cnt++) {
 								lstr_name = (PBString) istr_councillor_name[li_cnt];
-								if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+								if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 									lstr_code = PBSystemFunctions.String((PBAny) (PBLong) il_councillor_code[li_cnt]);
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rc.vip_id) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rc.vip_id) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 									break;
 								}
 							}
@@ -1129,7 +1129,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 					
 					case "sr_crr_case_dets_finalised_ind":
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rc.finalised_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rc.finalised_ind) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(lstr_tmpval))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "sr_crr_case_dets_status_code":
@@ -1139,16 +1139,16 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 						for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_crr_status_name)); li_cnt++) {
 							lstr_name = (PBString) istr_crr_status_name[li_cnt];
 							if ((bool) ((PBSystemFunctions.Upper(lstr_tmpop) == "LIKE"))) {
-								if ((bool) ((PBSystemFunctions.Pos(PBSystemFunctions.Upper((PBString) lstr_name), PBSystemFunctions.Upper((PBString) lstr_tmpval)) > 0))) {
+								if ((bool) ((PBSystemFunctions.Pos(PBSystemFunctions.Upper(lstr_name), PBSystemFunctions.Upper(lstr_tmpval)) > 0))) {
 									ll_case_stat++;
 									lstr_code = (PBString) istr_crr_status_code[li_cnt];
 									if ((bool) ((ll_case_stat == 1))) {
 										lstr_temp = (PBString) "" +
-											" (upper(rc.status_code) = '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')";
+											" (upper(rc.status_code) = '" + (PBSystemFunctions.Upper(lstr_code)) + "')";
 									}
 									else {
 										lstr_temp = (PBString) "" +
-											lstr_temp + " or (upper(rc.status_code) = '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')";
+											lstr_temp + " or (upper(rc.status_code) = '" + (PBSystemFunctions.Upper(lstr_code)) + "')";
 									}
 								}
 								
@@ -1157,14 +1157,14 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 										"(" + lstr_temp + ")";
 									
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + lstr_temp + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + lstr_temp + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 								}
 							}
 							else {
-								if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+								if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 									lstr_code = (PBString) istr_crr_status_code[li_cnt];
 									lstr_value += (PBString) "" +
-										(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rc.status_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+										(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rc.status_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 									break;
 								}
 							}
@@ -1179,16 +1179,16 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 							for (li_cnt = 1; (bool) (li_cnt <= PBSystemFunctions.UpperBound(istr_instruc_name)); li_cnt++) {
 								lstr_name = (PBString) istr_instruc_name[li_cnt];
 								if ((bool) ((PBSystemFunctions.Upper(lstr_tmpop) == "LIKE"))) {
-									if ((bool) ((PBSystemFunctions.Pos(PBSystemFunctions.Upper((PBString) lstr_name), PBSystemFunctions.Upper((PBString) lstr_tmpval)) > 0))) {
+									if ((bool) ((PBSystemFunctions.Pos(PBSystemFunctions.Upper(lstr_name), PBSystemFunctions.Upper(lstr_tmpval)) > 0))) {
 										ll_case_stat++;
 										lstr_code = (PBString) istr_instruc_code[li_cnt];
 										if ((bool) ((ll_case_stat == 1))) {
 											lstr_temp = (PBString) "" +
-												" (upper(rc.instruction_code) = '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')";
+												" (upper(rc.instruction_code) = '" + (PBSystemFunctions.Upper(lstr_code)) + "')";
 										}
 										else {
 											lstr_temp = (PBString) "" +
-												lstr_temp + " or (upper(rc.instruction_code) = '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')";
+												lstr_temp + " or (upper(rc.instruction_code) = '" + (PBSystemFunctions.Upper(lstr_code)) + "')";
 										}
 									}
 									
@@ -1197,14 +1197,14 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 											"(" + lstr_temp + ")";
 										
 										lstr_value += (PBString) "" +
-											(PBSystemFunctions.Trim((PBString) lstr_snest)) + lstr_temp + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+											(PBSystemFunctions.Trim(lstr_snest)) + lstr_temp + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 									}
 								}
 								else {
-									if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper((PBString) lstr_tmpval)))) {
+									if ((bool) ((PBSystemFunctions.Upper(lstr_name) == PBSystemFunctions.Upper(lstr_tmpval)))) {
 										lstr_code = (PBString) istr_instruc_code[li_cnt];
 										lstr_value += (PBString) "" +
-											(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rc.instruction_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) lstr_code)) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+											(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rc.instruction_code) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(lstr_code)) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 										break;
 									}
 								}
@@ -1214,29 +1214,29 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 					
 					case "x_coord_txt":
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rp.x_coord_txt) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(PBSystemFunctions.Trim(lstr_tmpval)))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rp.x_coord_txt) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(PBSystemFunctions.Trim(lstr_tmpval)))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "y_coord_txt":
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rp.y_coord_txt) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(PBSystemFunctions.Trim(lstr_tmpval)))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rp.y_coord_txt) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(PBSystemFunctions.Trim(lstr_tmpval)))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "nearest_addr":
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rp.nearest_addr) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(PBSystemFunctions.Trim(lstr_tmpval)))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rp.nearest_addr) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(PBSystemFunctions.Trim(lstr_tmpval)))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					case "point_desc":
 						lstr_value += (PBString) "" +
-							(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (upper(rp.point_desc) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper((PBString) of_sql_text(PBSystemFunctions.Trim(lstr_tmpval)))) + "')" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+							(PBSystemFunctions.Trim(lstr_snest)) + " (upper(rp.point_desc) " + lstr_tmpop + " '" + (PBSystemFunctions.Upper(of_sql_text(PBSystemFunctions.Trim(lstr_tmpval)))) + "')" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						break;
 					
 					
 					case "case_id":
-						if ((bool) (PBSystemFunctions.IsNumber((PBString) lstr_tmpval))) {
+						if ((bool) (PBSystemFunctions.IsNumber(lstr_tmpval))) {
 							lstr_value += (PBString) "" +
-								(PBSystemFunctions.Trim((PBString) lstr_snest)) + " (rc.request_id = " + lstr_tmpval + ")" + (PBSystemFunctions.Trim((PBString) lstr_enest)) + " " + lstr_tmpandor;
+								(PBSystemFunctions.Trim(lstr_snest)) + " (rc.request_id = " + lstr_tmpval + ")" + (PBSystemFunctions.Trim(lstr_enest)) + " " + lstr_tmpandor;
 						}
 						break;
 					
@@ -1302,7 +1302,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 		}
 		
 		DBStatement lstmt = new DBStatement(new DBStatement(as_sql, lval_args), linfo_out);
-		PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt, lval_args, lval_into, a_types, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt, lval_args, lval_into, a_types, c__traveller.GetCurrentApplication().sqlca);
 		
 		for (li_i = 0; li_i < aobj_into.Length; li_i++) {
 			aobj_into[li_i] = lval_into[li_i];

@@ -44,7 +44,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 
 		lnv_params = (c__name_search)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance( typeof(c__name_search));
 		lnv_list = (c__prop_rating_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance( typeof(c__prop_rating_list));
-		lnv_params = (c__name_search)PBSystemFunctions.PBClone(a_params);
+		lnv_params = PBSystemFunctions.PBClone(a_params);
 
 		lstr_comp_name = new PBString("");
 		lstr_telephone = new PBString("");
@@ -56,7 +56,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		{
 			if(PBSystemFunctions.IsValid(this.invo_zenlebex) == true)
 			{
-				lnv_list = (c__prop_rating_list)PBSystemFunctions.PBClone(invo_zenlebex.uf_get_prop_rating_names(a_params, istr_prop_type, il_srch_limit, istr_cloud_url, new PBString("merit_user"), istr_ra_data, istr_pt_data, istr_site));
+				lnv_list = PBSystemFunctions.PBClone(invo_zenlebex.uf_get_prop_rating_names(a_params, istr_prop_type, il_srch_limit, istr_cloud_url, new PBString("merit_user"), istr_ra_data, istr_pt_data, istr_site));
 			}
 			if(PBSystemFunctions.UpperBound(lnv_list.prop_rating_dets) > 0)
 			{

@@ -42,7 +42,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
         sr_name_addrs_cur = default(DBCursor);
         result_struc = (c__address_lookup_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__address_lookup_result));
         det_struc = (c__address_lookup_det)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__address_lookup_det));
-        conn_struc = (c__db_connection_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(this.of_connect_prop_sys());
+        conn_struc = Sybase.PowerBuilder.PBSystemFunctions.PBClone(this.of_connect_prop_sys());
         // A ws_status of 0 means connected. The property-system branch below runs only on 0,
         // unless cloud mode forces it to 0 first.
         il_prop_connect = conn_struc.ws_status;
@@ -59,7 +59,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
         // variables held before.
         IPBValue[] pblVariable0 = new IPBValue[]{istr_addr_type, istr_prop_type};
 
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select wb_atype,sys_property " + 
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select wb_atype,sys_property " + 
     "    from sr_parameters "}, null), new DBOutputVarInfo[]{new DBOutputVarInfo(false), 
     new DBOutputVarInfo(false)}), null, pblVariable0, new PBDataType[]{PBDataType.String, 
     PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -169,7 +169,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                 #region SQL statement
                 IPBValue[] pblVariable3 = new IPBValue[]{il_name_id};
 
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select name_id " + 
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select name_id " + 
     "    from sr_new_name " + 
     "   where name_ctr = ", 
     " "}, new IPBValue[]{il_name_ctr}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{il_name_ctr}, pblVariable3, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
@@ -229,7 +229,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
 
                 #endregion SQL statement
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, Insert_TO_temp);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, Insert_TO_temp);
 
                 // order_no is the 1-based slot in l_new_addr_id. Each successful fetch adds one,
                 // so three rows fill slots 1 to 3.
@@ -242,7 +242,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                     #region SQL statement
                     IPBValue[] pblVariable7 = new IPBValue[]{address_id};
 
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, Insert_TO_temp, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, pblVariable7);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, Insert_TO_temp, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, pblVariable7);
 
                     address_id = (PBLong)pblVariable7[0];
                     #endregion SQL statement
@@ -258,7 +258,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                 }
 
                 #region SQL statement
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, Insert_TO_temp);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, Insert_TO_temp);
 
                 #endregion SQL statement
             }
@@ -292,7 +292,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
 
                 #endregion SQL statement
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, sr_name_addrs_cur);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, sr_name_addrs_cur);
 
                 order_no = 0;
                 count = 0;
@@ -303,7 +303,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                     #region SQL statement
                     IPBValue[] pblVariable9 = new IPBValue[]{address_id};
 
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, sr_name_addrs_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, pblVariable9);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, sr_name_addrs_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, pblVariable9);
 
                     address_id = (PBLong)pblVariable9[0];
                     #endregion SQL statement
@@ -317,7 +317,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                     }
                 }
                 #region SQL statement
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, sr_name_addrs_cur);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, sr_name_addrs_cur);
 
                 #endregion SQL statement
             }
@@ -346,7 +346,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
     name_addr_ctr, 
     conf_ind};
 
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,property_no,address_ctr,conf_ind " + 
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,property_no,address_ctr,conf_ind " + 
     "    from sr_new_address " + 
     "   where address_id = ", 
     " "}, new IPBValue[]{address_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), 
@@ -546,7 +546,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
 
             // det_struc is one shared instance, so each row is cloned. Without the clone, every
             // entry would hold the last row's values.
-            result_struc.address_list[result_struc.address_list.Extend(count)] = (c__address_lookup_det)PBSystemFunctions.PBClone(det_struc);
+            result_struc.address_list[result_struc.address_list.Extend(count)] = PBSystemFunctions.PBClone(det_struc);
         }
 
         #region function body

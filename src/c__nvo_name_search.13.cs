@@ -38,16 +38,16 @@ public partial class c__nvo_name_search : PBNonVisualObject {
         DBCursor prati = null;
         IPBValue[] prepareRetVals;
         //Switch to web service to retrieve all rating addresses 
-        if ((PBBoolean)(istr_cloud_enabled == new PBString("Y"))) {
-            if ((PBBoolean)(PBSystemFunctions.IsValid((PBPowerObject)(invo_zenlebex)) == new PBBoolean(true))) {
+        if ((istr_cloud_enabled == new PBString("Y"))) {
+            if ((PBSystemFunctions.IsValid(invo_zenlebex) == new PBBoolean(true))) {
                 // PBClone gives adr_list its own copy of the returned list instead of sharing the
                 // instance held by invo_zenlebex.
                 adr_list = (c__prop_rating_list)PBSystemFunctions.PBClone((PBPowerObject)(invo_zenlebex.uf_get_prop_rating_address(il_name_ctr, istr_prop_type, istr_cloud_url, new PBString("merit_user"), istr_ra_data, istr_pt_data, istr_site)));
             }
             // An upper bound of zero means the service returned no addresses, so no rows are
             // added.
-            if ((PBBoolean)(PBSystemFunctions.UpperBound((PBAny)(PBArray)adr_list.prop_rating_dets) > (PBLong)new PBInt(0))) {
-                for (i_counter = (PBLong)new PBInt(1); (PBBoolean)(i_counter <= PBSystemFunctions.UpperBound((PBAny)(PBArray)adr_list.prop_rating_dets)); i_counter += (PBLong)1) {     //populate the address list data window
+            if ((PBSystemFunctions.UpperBound((PBAny)adr_list.prop_rating_dets) > (PBLong)new PBInt(0))) {
+                for (i_counter = (PBLong)new PBInt(1); (i_counter <= PBSystemFunctions.UpperBound((PBAny)adr_list.prop_rating_dets)); i_counter += (PBLong)1) {     //populate the address list data window
                     // Inserting before row 0 appends at the end, so rows keep the order the
                     // service returned them in.
                     row1 = dw_addr_list.InsertRow((PBLong)new PBInt(0));
@@ -80,23 +80,23 @@ public partial class c__nvo_name_search : PBNonVisualObject {
 			};
             IPBValue[] vals1 = new IPBValue[1];
             // The owner counter is bound as a host variable, not joined into the SQL text.
-            vals1[0] = (IPBValue)il_name_ctr;
+            vals1[0] = il_name_ctr;
             prati = new DBCursor(__DBVARPrefix__, sqlfrag1, vals1, proptransobj);
-            if ((object)prati == (object)null) {
+            if (prati == null) {
                 string __DBVARPrefix__1 = "__DBVARPrefix_c1";
                 sqlfrag1 = new string[]{"   select distinct (parcel_number),house_number,house_alpha,house_end_number,house_end_alpha,unit_number,   street_name,street_type_desc,suburb,postcode    from av_property    where owner_nar = ", " "
 				};
                 IPBValue[] vals2 = new IPBValue[1];
-                vals2[0] = (IPBValue)il_name_ctr;
+                vals2[0] = il_name_ctr;
                 prati = new DBCursor(__DBVARPrefix__1, sqlfrag1, vals2, proptransobj);
             }	//Open the cursor
             // The cursor has to be open before the first fetch. It is closed only after the loop
             // ends.
-            PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, prati);	//Loop through the results
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, prati);	//Loop through the results
             i_rpt_number = (PBLong)new PBInt(0);
             // SQLCode is 0 for each row fetched. Once it changes (100 at end of data, -1 on error)
             // the loop stops and no row is written for that fetch.
-            for (; (PBBoolean)(i_rpt_number == (PBLong)new PBInt(0)); ) {
+            for (; (i_rpt_number == (PBLong)new PBInt(0)); ) {
                 prepareRetVals = new IPBValue[10];
                 prepareRetVals[0] = i_property_no;
                 prepareRetVals[1] = i_house_number;
@@ -110,7 +110,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                 prepareRetVals[9] = s_postcode;
                 // The ten output slots and their data types must match the column order of the
                 // SELECT exactly. Reordering either side puts values into the wrong variables.
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, prati, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, prepareRetVals);
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, prati, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, prepareRetVals);
                 i_property_no = (PBLong)prepareRetVals[0];
                 i_house_number = (PBLong)prepareRetVals[1];
                 s_house_alpha = (PBString)prepareRetVals[2];
@@ -122,46 +122,46 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                 s_locality = (PBString)prepareRetVals[8];
                 s_postcode = (PBString)prepareRetVals[9];
                 i_rpt_number = proptransobj.SQLCode;
-                if ((PBBoolean)(i_rpt_number == (PBLong)new PBInt(0))) {
+                if ((i_rpt_number == (PBLong)new PBInt(0))) {
                     // These two are reset for every row so parts of the previous address never
                     // carry over.
                     s_street_nar = new PBString("");
                     s_house_no_end = new PBString("");
                     // A null house number becomes an empty string, so later concatenation does not
                     // turn the whole label null.
-                    if ((PBBoolean)(PBSystemFunctions.IsNull((PBAny)(i_house_number)))) {
+                    if (PBSystemFunctions.IsNull((PBAny)(i_house_number))) {
                         s_house_no = new PBString("");
                     }
                     else {
                         s_house_no = PBSystemFunctions.String((PBAny)(i_house_number));
-                        if ((PBBoolean)(!(PBSystemFunctions.IsNull((PBAny)(s_house_alpha)) | (PBBoolean)(s_house_alpha == new PBString(""))))) {
+                        if ((!(PBSystemFunctions.IsNull((PBAny)(s_house_alpha)) | (s_house_alpha == new PBString(""))))) {
                             s_house_no = s_house_no + s_house_alpha;
                         }
                     }
-                    if ((PBBoolean)(!PBSystemFunctions.IsNull((PBAny)(i_house_no_end)))) {
+                    if ((!PBSystemFunctions.IsNull((PBAny)(i_house_no_end)))) {
                         s_house_no_end = PBSystemFunctions.String((PBAny)(i_house_no_end));
                     }
                     // The end suffix is added only when it holds text. For example, end number 14
                     // and suffix "A" give "14A".
-                    if ((PBBoolean)(!(PBSystemFunctions.IsNull((PBAny)(s_house_end_sfx)) | (PBBoolean)(s_house_end_sfx == new PBString(""))))) {
+                    if ((!(PBSystemFunctions.IsNull((PBAny)(s_house_end_sfx)) | (s_house_end_sfx == new PBString(""))))) {
                         s_house_no_end = s_house_no_end + s_house_end_sfx;
                     }
                     // With a unit, the label starts as unit/number. For example, unit 3 and number
                     // 12 give "3/12".
-                    if ((PBBoolean)(!PBSystemFunctions.IsNull((PBAny)(i_unit_no)))) {
+                    if ((!PBSystemFunctions.IsNull((PBAny)(i_unit_no)))) {
                         s_street_nar = PBSystemFunctions.String((PBAny)(i_unit_no)) + new PBString("/") + s_house_no;
                     }
                     // The range end is appended after a dash. For example, "3/12" with end "14A"
                     // becomes "3/12-14A".
-                    if ((PBBoolean)(!(PBSystemFunctions.IsNull((PBAny)(s_house_no_end)) | (PBBoolean)(s_house_no_end == new PBString(""))))) {
-                        if ((PBBoolean)(s_street_nar == new PBString(""))) {
+                    if ((!(PBSystemFunctions.IsNull((PBAny)(s_house_no_end)) | (s_house_no_end == new PBString(""))))) {
+                        if ((s_street_nar == new PBString(""))) {
                             s_street_nar = s_house_no;
                         }
                         s_street_nar = s_street_nar + new PBString("-") + s_house_no_end;
                     }
                     // When neither unit nor range produced anything, the label is just the house
                     // number, and that case is not truncated.
-                    if ((PBBoolean)(PBSystemFunctions.IsNull((PBAny)(s_street_nar)) | (PBBoolean)(s_street_nar == new PBString("")))) {
+                    if ((PBSystemFunctions.IsNull((PBAny)(s_street_nar)) | (s_street_nar == new PBString("")))) {
                         s_street_nar = s_house_no;
                     }	//end if
                     else {
@@ -171,16 +171,16 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                     }
                     // Nulls are swapped for empty strings before Trim and WordCap, because both
                     // return null for a null argument.
-                    if ((PBBoolean)(PBSystemFunctions.IsNull((PBAny)(s_street)))) {
+                    if (PBSystemFunctions.IsNull((PBAny)(s_street))) {
                         s_street = new PBString("");
                     }
-                    if ((PBBoolean)(PBSystemFunctions.IsNull((PBAny)(s_type_name)))) {
+                    if (PBSystemFunctions.IsNull((PBAny)(s_type_name))) {
                         s_type_name = new PBString("");
                     }
-                    if ((PBBoolean)(PBSystemFunctions.IsNull((PBAny)(s_locality)))) {
+                    if (PBSystemFunctions.IsNull((PBAny)(s_locality))) {
                         s_locality = new PBString("");
                     }
-                    if ((PBBoolean)(PBSystemFunctions.IsNull((PBAny)(s_postcode)))) {
+                    if (PBSystemFunctions.IsNull((PBAny)(s_postcode))) {
                         s_postcode = new PBString("");
                     }
                     s_street = PBSystemFunctions.Trim(s_street);
@@ -215,7 +215,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
             }
             // Releases the cursor on proptransobj once fetching stops, whether it ended at end of
             // data or on an error code.
-            PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, prati);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, prati);
         }   //end else
     }
     #endregion

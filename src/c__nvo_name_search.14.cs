@@ -49,11 +49,11 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			// no rows are added.
 			if(PBSystemFunctions.IsValid(this.invo_zenlebex) == new PBBoolean(true))
 			{
-				lstr_addresses = (c__prop_rating_list)PBSystemFunctions.PBClone(this.invo_zenlebex.uf_get_prop_rating_address(this.il_name_ctr,this.istr_prop_type,this.istr_cloud_url,new PBString("merit_user"),this.istr_ra_data,this.istr_pt_data,this.istr_site));
+				lstr_addresses = PBSystemFunctions.PBClone(this.invo_zenlebex.uf_get_prop_rating_address(this.il_name_ctr,this.istr_prop_type,this.istr_cloud_url,new PBString("merit_user"),this.istr_ra_data,this.istr_pt_data,this.istr_site));
 			}
-			if((PBLong)PBSystemFunctions.UpperBound(lstr_addresses.prop_rating_dets) > (PBLong)(new PBInt(0)))
+			if(PBSystemFunctions.UpperBound(lstr_addresses.prop_rating_dets) > (PBLong)(new PBInt(0)))
 			{
-				for(ll_ctr = (PBLong)(new PBInt(1)); ll_ctr <= (PBLong)PBSystemFunctions.UpperBound(lstr_addresses.prop_rating_dets); ll_ctr++)
+				for(ll_ctr = (PBLong)(new PBInt(1)); ll_ctr <= PBSystemFunctions.UpperBound(lstr_addresses.prop_rating_dets); ll_ctr++)
 				{
 					// InsertRow(0) appends after the last row, so existing rows keep their
 					// positions.
@@ -80,7 +80,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			// The name counter is bound as the owner_nar parameter. DISTINCT drops only rows that
 			// match in every selected column.
 			lds_addresses = new DBCursor("__DBVARPrefix_c1",new string[] {"   select distinct (assessment),house_number,house_alpha,house_end_number,house_end_alpha,unit_number,   street_name,street_type_desc,suburb,postcode    from av_property    where owner_nar = ", " "},new IPBValue[] {this.il_name_ctr},this.proptransobj);
-			if((object)lds_addresses == (object)null)
+			if(lds_addresses == null)
 			{
 				lds_addresses = new DBCursor("__DBVARPrefix_c1",new string[] {"   select distinct (assessment),house_number,house_alpha,house_end_number,house_end_alpha,unit_number,   street_name,street_type_desc,suburb,postcode    from av_property    where owner_nar = ", " "},new IPBValue[] {this.il_name_ctr},this.proptransobj);
 			}

@@ -72,16 +72,16 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				// The cloud result is cloned into the local list. If invo_zenlebex is not
 				// valid, the list stays the fresh empty instance, so the bound check below adds no
 				// rows.
-				llo_prop_rating_list = (c__prop_rating_list)PBSystemFunctions.PBClone(invo_zenlebex.uf_get_prop_rating_address(il_name_ctr, istr_prop_type, istr_cloud_url, new PBString("merit_user"), istr_cm_com_id, istr_pt_data, istr_site));
+				llo_prop_rating_list = PBSystemFunctions.PBClone(invo_zenlebex.uf_get_prop_rating_address(il_name_ctr, istr_prop_type, istr_cloud_url, new PBString("merit_user"), istr_cm_com_id, istr_pt_data, istr_site));
 			}
 			
 			// An empty result adds nothing and leaves the rows already in the list as they are.
-			if (PBSystemFunctions.UpperBound((PBArray)llo_prop_rating_list.prop_rating_dets) > (PBLong)new PBInt(0))
+			if (PBSystemFunctions.UpperBound(llo_prop_rating_list.prop_rating_dets) > (PBLong)new PBInt(0))
 			{
 				{
 					ll_j = (PBLong)new PBInt(1);
 					PBLong ll_j_end;
-					ll_j_end = PBSystemFunctions.UpperBound((PBArray)llo_prop_rating_list.prop_rating_dets);
+					ll_j_end = PBSystemFunctions.UpperBound(llo_prop_rating_list.prop_rating_dets);
 					for (; ll_j <= ll_j_end; ll_j = ll_j + (PBLong)1)
 					{
 						// Strictly for sorting Prop addresses that we stack if Option B search is Street & Both Part 1 & 2
@@ -123,7 +123,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			
 			ll_row = (PBLong)new PBInt(0);
 			
-			ll_i = PBSystemFunctions.UpperBound((PBArray)il_tctl);
+			ll_i = PBSystemFunctions.UpperBound(il_tctl);
 			// ll_row is raised at the top of the loop body, so each continue still moves on to the
 			// next entry. Entries are read 1 to UpperBound(il_tctl), which is fixed before the
 			// loop starts.
@@ -157,7 +157,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 							new IPBValue[] { (IPBValue)(object)ll_address }),
 						new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
 					
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbstmnt__SELECT1, new IPBValue[] { (IPBValue)(object)ll_address }, __dbvars__SELECT1, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int }, proptransobj);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __dbstmnt__SELECT1, new IPBValue[] { (IPBValue)(object)ll_address }, __dbvars__SELECT1, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int }, proptransobj);
 					
 					ls_hn = (PBString)(object)__dbvars__SELECT1[0];
 					ls_num = (PBString)(object)__dbvars__SELECT1[1];
@@ -191,7 +191,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 								new IPBValue[] { (IPBValue)(object)ll_streetid }),
 							new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 						
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbstmnt__SELECT2, new IPBValue[] { (IPBValue)(object)ll_streetid }, __dbvars__SELECT2, new PBDataType[] { PBDataType.String }, proptransobj);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __dbstmnt__SELECT2, new IPBValue[] { (IPBValue)(object)ll_streetid }, __dbvars__SELECT2, new PBDataType[] { PBDataType.String }, proptransobj);
 						
 						ls_street = (PBString)(object)__dbvars__SELECT2[0];
 						// The street and suburb lookups reuse proptransobj. A failed lookup does
@@ -212,7 +212,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 								new IPBValue[] { (IPBValue)(object)ll_suburbid }),
 							new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 						
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbstmnt__SELECT3, new IPBValue[] { (IPBValue)(object)ll_suburbid }, __dbvars__SELECT3, new PBDataType[] { PBDataType.String }, proptransobj);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __dbstmnt__SELECT3, new IPBValue[] { (IPBValue)(object)ll_suburbid }, __dbvars__SELECT3, new PBDataType[] { PBDataType.String }, proptransobj);
 						
 						ls_suburb = (PBString)(object)__dbvars__SELECT3[0];
 						ll_sqlcode = proptransobj.SQLCode;
@@ -264,7 +264,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 							new IPBValue[] { (IPBValue)(object)ll_pid }),
 						new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
 					
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbstmnt__SELECT4, new IPBValue[] { (IPBValue)(object)ll_pid }, __dbvars__SELECT4, new PBDataType[] { PBDataType.Int, PBDataType.String, PBDataType.String }, proptransobj);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __dbstmnt__SELECT4, new IPBValue[] { (IPBValue)(object)ll_pid }, __dbvars__SELECT4, new PBDataType[] { PBDataType.Int, PBDataType.String, PBDataType.String }, proptransobj);
 					
 					ll_suburbid = (PBLong)(object)__dbvars__SELECT4[0];
 					ls_street = (PBString)(object)__dbvars__SELECT4[1];
@@ -284,7 +284,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 								new IPBValue[] { (IPBValue)(object)ll_suburbid }),
 							new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
 						
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbstmnt__SELECT5, new IPBValue[] { (IPBValue)(object)ll_suburbid }, __dbvars__SELECT5, new PBDataType[] { PBDataType.String, PBDataType.String }, proptransobj);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __dbstmnt__SELECT5, new IPBValue[] { (IPBValue)(object)ll_suburbid }, __dbvars__SELECT5, new PBDataType[] { PBDataType.String, PBDataType.String }, proptransobj);
 						
 						ls_suburb = (PBString)(object)__dbvars__SELECT5[0];
 						ls_postcode = (PBString)(object)__dbvars__SELECT5[1];

@@ -27,14 +27,14 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
 		IPBValue[] lv_fetched = null;
 		ll_name_id = this.il_name_ctr;
 		li_ctr = new PBInt(0);
-		ldbc_get_props = new DBCursor( "__DBVARPrefix_c1", new string[] {"   select NA_Association.EntityID    from NA_Association,PR_Property    Where NA_Association.AssociateID = ", @"    and NA_Association.EntityID = PR_Property.PropertyID    and PR_Property.IsDefunct = 0 "}, new IPBValue[] {(IPBValue)ll_name_id}, this.proptransobj);
-		PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_get_props);
+		ldbc_get_props = new DBCursor( "__DBVARPrefix_c1", new string[] {"   select NA_Association.EntityID    from NA_Association,PR_Property    Where NA_Association.AssociateID = ", @"    and NA_Association.EntityID = PR_Property.PropertyID    and PR_Property.IsDefunct = 0 "}, new IPBValue[] {ll_name_id}, this.proptransobj);
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_get_props);
 		li_exists = new PBInt(0);
 		// Loops until SQLCode is nonzero, which covers both end of rows and a fetch error; rows
 		// fetched before that stay in the list.
 		while (li_exists == new PBInt(0)) {
-			lv_fetched = new IPBValue[] {(IPBValue)li_property_id};
-			PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_get_props, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lv_fetched);
+			lv_fetched = new IPBValue[] {li_property_id};
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_get_props, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lv_fetched);
 			li_property_id = (PBLong)lv_fetched[0];
 			li_exists = this.proptransobj.SQLCode;
 			if (li_exists == new PBInt(0)) {
@@ -42,30 +42,30 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
 				// negated address can never clash with a property.
 				if (li_property_id > new PBInt(0)) {
 					li_ctr = li_ctr + new PBInt(1);
-					((Sybase.PowerBuilder.PBArray)li_ltmp)[((Sybase.PowerBuilder.PBUnboundedArray)li_ltmp).Extend((int)li_ctr)] = li_property_id;
+					((Sybase.PowerBuilder.PBArray)li_ltmp)[li_ltmp.Extend((int)li_ctr)] = li_property_id;
 				}
 			}
 		}
-		PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_get_props);
-		ldbc_get_cm_addrs = new DBCursor( "__DBVARPrefix_c2", new string[] {"   select NA_AssociateAddressMap.AddressID    from NA_AssociateAddressMap    Where NA_AssociateAddressMap.AssociateID = ", " "}, new IPBValue[] {(IPBValue)ll_name_id}, this.proptransobj);
-		PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_get_cm_addrs);
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_get_props);
+		ldbc_get_cm_addrs = new DBCursor( "__DBVARPrefix_c2", new string[] {"   select NA_AssociateAddressMap.AddressID    from NA_AssociateAddressMap    Where NA_AssociateAddressMap.AssociateID = ", " "}, new IPBValue[] {ll_name_id}, this.proptransobj);
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_get_cm_addrs);
 		li_exists = new PBInt(0);
 		while (li_exists == new PBInt(0)) {
 			// Reuses li_property_id for address IDs; a fetch that yields no row leaves the
 			// previous value, which the SQLCode check keeps out of the list.
-			lv_fetched = new IPBValue[] {(IPBValue)li_property_id};
-			PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_get_cm_addrs, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lv_fetched);
+			lv_fetched = new IPBValue[] {li_property_id};
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_get_cm_addrs, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lv_fetched);
 			li_property_id = (PBLong)lv_fetched[0];
 			li_exists = this.proptransobj.SQLCode;
 			if (li_exists == new PBInt(0)) {
 				if (li_property_id > new PBInt(0)) {
 					li_ctr = li_ctr + new PBInt(1);
-					((Sybase.PowerBuilder.PBArray)li_ltmp)[((Sybase.PowerBuilder.PBUnboundedArray)li_ltmp).Extend((int)li_ctr)] = - li_property_id;
+					((Sybase.PowerBuilder.PBArray)li_ltmp)[li_ltmp.Extend((int)li_ctr)] = - li_property_id;
 				}
 			}
 		}
-		PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_get_cm_addrs);
-		((Sybase.PowerBuilder.PBArray)this.il_tctl).AssignFrom((Sybase.PowerBuilder.PBArray)li_ltmp);
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_get_cm_addrs);
+		this.il_tctl.AssignFrom(li_ltmp);
 	}
 	/// <summary>
 	/// Returns true when the upper-cased suffix contains UNIT, FLAT, LEVEL, SHOP or LOT anywhere,

@@ -94,7 +94,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			cursor = new DBCursor(cursorName, sqlParts, values, proptransobj);
 			// If construction yields no cursor, it is built a second time from identical text and
 			// keys on the same transaction.
-			if ((object)cursor == null)
+			if (cursor == null)
 			{
 				string retryCursorName = "__DBVARPrefix_c1";
 				string[] retrySqlParts = new string[5]
@@ -114,7 +114,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				};
 				cursor = new DBCursor(retryCursorName, retrySqlParts, values, proptransobj);
 			}
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)cursor);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor);
 			// The code is reset before the loop so that only the status of the latest fetch
 			// decides whether the loop ends.
 			sqlCode = new PBInt(0);
@@ -134,7 +134,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					(IPBValue)(object)propertyKey,
 					(IPBValue)(object)status
 				};
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)cursor, new DBStatement(new DBOutputVarInfo[8]
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor, new DBStatement(new DBOutputVarInfo[8]
 				{
 					new DBOutputVarInfo(false),
 					new DBOutputVarInfo(false),
@@ -293,7 +293,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			}
 			// The cursor is closed only after the loop exits. An exception raised during a fetch
 			// would leave it open.
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(object)cursor);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (DBDeclaration)(object)cursor);
 		}
 	}
 }

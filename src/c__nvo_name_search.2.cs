@@ -41,7 +41,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 		IPBValue[] local3 = new IPBValue[]{
 			ls_check
 		};
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, local2_, null, local3, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, local2_, null, local3, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_check = ((PBString)local3[0]);
 		if (ls_check == new PBString("P"))
 		{
@@ -180,10 +180,10 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 		c__name_search ls_org_search_value = (c__name_search)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search));
 		c__name_search ls_temp_search_value = (c__name_search)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search));
 
-		ls_org_search_value = (c__name_search)PBSystemFunctions.PBClone(a_name_search);
+		ls_org_search_value = PBSystemFunctions.PBClone(a_name_search);
 		// The search values are cloned, so the lookup routines below work on copies rather than
 		// the caller's object.
-		ist_chk_name = (c__name_search)PBSystemFunctions.PBClone(ls_org_search_value);
+		ist_chk_name = PBSystemFunctions.PBClone(ls_org_search_value);
 		ll_prop_check = ls_org_search_value.search_property_rating;
 		istr_o_surname = ist_chk_name.surname;
 		istr_o_given = ist_chk_name.given_names;
@@ -291,7 +291,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 			ls_temp_search_value.name_origin_code = dw_comp_list.GetItemString(ll_loop, new PBString("name_origin_code"));
 			// ls_temp_search_value is reused for every row, so each stored entry is a clone.
 			// Extend(ll_loop) grows the array to match the row number.
-			ls_nsr.name_search_det[ls_nsr.name_search_det.Extend((int)ll_loop)] = (c__name_search)PBSystemFunctions.PBClone(ls_temp_search_value);
+			ls_nsr.name_search_det[ls_nsr.name_search_det.Extend((int)ll_loop)] = PBSystemFunctions.PBClone(ls_temp_search_value);
 			ll_loop += 1;
 		}
 		return ls_nsr;

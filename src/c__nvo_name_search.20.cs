@@ -43,7 +43,7 @@ public virtual void of_get_propgov_addr_dets() //function public
 	proplist1 = new DBCursor("__DBVARPrefix_c1",
 	new string[]{"   select distinct (mna.assessment_id),mpa.assess_number,addr_house_number_1,addr_house_number,street_namex,street_type_name,   street_type_abbreviation,locality_name,locality_postcode    from merit_name_associations mna,merit_property_addresses mpa    where mna.assessment_id = mpa.assessment_id    and mna.entity_name_address_id = ", " "},
 	new IPBValue[]{il_name_ctr}, proptransobj);
-	PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proplist1);
+	PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proplist1);
 	ll_cnt = new PBLong(0);
 	// SQLCode is 0 for each row fetched, 100 at end of data, and negative on error, so the loop
 	// stops on either of the last two. A failed fetch ends the loop without adding a row.
@@ -54,7 +54,7 @@ public virtual void of_get_propgov_addr_dets() //function public
 		_values = new IPBValue[] {
 			ll_addr_id, lu_assessment_id, ll_house_number, lc_housenumsuffix, lc_street_name,
 			lc_streettype, lc_type, lc_locality, ll_prop_ctr};
-		PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proplist1, new DBStatement(new DBOutputVarInfo[]{
+		PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proplist1, new DBStatement(new DBOutputVarInfo[]{
 		new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 		new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 		new DBOutputVarInfo(false)},
@@ -145,19 +145,19 @@ public virtual void of_get_propgov_addr_dets() //function public
 			SetAddrListItem("prop_name", rcount, (PBAny)istr_prop_sys_name);
 		}
 	}
-	PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proplist1);
+	PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proplist1);
 	
 	proplist2 = new DBCursor("__DBVARPrefix_c2",
 	new string[]{"   select ena_house_number,ena_street_name,ena_street_type,ena_locality,ena_postcode    from merit_names    where entity_name_address_id = ", " "},
 	new IPBValue[]{il_name_ctr}, proptransobj);
-	PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proplist2);
+	PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proplist2);
 	ll_cnt = new PBLong(0);
 	while ((bool)(ll_cnt == new PBLong(0))) {
 		_pbl_types = new PBDataType[] {
 			PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String};
 		_values = new IPBValue[] {
 			lc_housenumber1, lc_street_name, lc_streettype, lc_locality, lc_postcode};
-		PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proplist2, new DBStatement(new DBOutputVarInfo[]{
+		PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proplist2, new DBStatement(new DBOutputVarInfo[]{
 		new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 		new DBOutputVarInfo(false)},
 		DBFetchDirection.Next), _pbl_types, _values);
@@ -189,7 +189,7 @@ public virtual void of_get_propgov_addr_dets() //function public
 				_values = new IPBValue[] { lc_type_name };
 				// The type lookup runs on proptransobj2, not on the transaction used by the open
 				// cursor.
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(
 					new string[]{"select street_type_name     from street_type    where street_type_abbreviation = ", " "},
 					new IPBValue[]{lc_streettype}),
@@ -233,7 +233,7 @@ public virtual void of_get_propgov_addr_dets() //function public
 			}
 		}
 	}
-	PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proplist2);
+	PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proplist2);
 }
 
 /// <summary>

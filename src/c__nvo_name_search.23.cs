@@ -19,7 +19,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
     PBLong ll_assess_no = PBLong.DefaultValue;
     PBLong ll_end_no = PBLong.DefaultValue;
     PBInt li_house_no = PBInt.DefaultValue;
-    PBDecimal ldc_assess_id = new PBDecimal(new Decimal(0), (byte) 6);
+    PBDecimal ldc_assess_id = new PBDecimal(new Decimal(0), 6);
     PBString ls_street = PBString.DefaultValue;
     PBString ls_type = PBString.DefaultValue;
     PBString ls_locality = PBString.DefaultValue;
@@ -57,41 +57,41 @@ public partial class c__nvo_name_search : PBNonVisualObject
     c__st_rs_addr_help lstr_addr_help = (c__st_rs_addr_help) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__st_rs_addr_help));
     c__property_list lnv_property_list = (c__property_list) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__property_list));
     c__db_connection_result lnv_connect_result = (c__db_connection_result) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__db_connection_result));
-    DBCursor cursor_c1 = (DBCursor) null;
-    DBCursor cursor_c2 = (DBCursor) null;
-    DBCursor cursor_c3 = (DBCursor) null;
-    DBCursor cursor_c4 = (DBCursor) null;
-    DBCursor cursor_c5 = (DBCursor) null;
-    DBCursor cursor_c6 = (DBCursor) null;
-    DBCursor cursor_c7 = (DBCursor) null;
-    DBCursor cursor_c8 = (DBCursor) null;
-    DBCursor cursor_c9 = (DBCursor) null;
-    c__property_details lstr_detail = (c__property_details) null;
+    DBCursor cursor_c1 = null;
+    DBCursor cursor_c2 = null;
+    DBCursor cursor_c3 = null;
+    DBCursor cursor_c4 = null;
+    DBCursor cursor_c5 = null;
+    DBCursor cursor_c6 = null;
+    DBCursor cursor_c7 = null;
+    DBCursor cursor_c8 = null;
+    DBCursor cursor_c9 = null;
+    c__property_details lstr_detail = null;
     lstr_addr_help = (c__st_rs_addr_help) PBSystemFunctions.PBClone((PBPowerObject) a_addr_help);
     this.of_check_cloud_settings();
-    if (this.istr_cloud_enabled == new PBString("Y") && !PBSystemFunctions.IsValid((PBPowerObject) this.invo_zenlebex))
+    if (this.istr_cloud_enabled == new PBString("Y") && !PBSystemFunctions.IsValid(this.invo_zenlebex))
       this.invo_zenlebex = (c__nvo_zenlebex) base.CreateInstance(typeof (c__nvo_zenlebex));
     PBSession currentSession = PBSession.CurrentSession;
     IPBValue[] selectValues = new IPBValue[1];
-    selectValues[0] = (IPBValue) ls_sys_property;
+    selectValues[0] = ls_sys_property;
     string[] sqlFragments = new string[1]
     {
       "select sys_property     from sr_parameters "
     };
-    DBStatement statement = new DBStatement(sqlFragments, (IPBValue[]) null);
+    DBStatement statement = new DBStatement(sqlFragments, null);
     DBOutputVarInfo[] outputBindArg = new DBOutputVarInfo[1];
     outputBindArg[0] = new DBOutputVarInfo(false);
-    DBStatement dbDynamicStatement = new DBStatement((DBStatement) statement, outputBindArg);
-    nint thiz = ((PBSessionBase) currentSession).rtthis;
+    DBStatement dbDynamicStatement = new DBStatement(statement, outputBindArg);
+    nint thiz = currentSession.rtthis;
     PBDataType[] dataTypes = new PBDataType[1]
     {
       PBDataType.String
     };
-    PBSQL.Select(thiz, dbDynamicStatement, (IPBValue[]) null, selectValues, dataTypes, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Select(thiz, dbDynamicStatement, null, selectValues, dataTypes, c__traveller.GetCurrentApplication().sqlca);
     ls_sys_property = (PBString) selectValues[0];
     if ((bool) (this.istr_cloud_enabled == new PBString("Y")))
     {
-      if ((bool) (PBSystemFunctions.IsValid((PBPowerObject) this.invo_zenlebex) == new PBBoolean(true)))
+      if ((bool) (PBSystemFunctions.IsValid(this.invo_zenlebex) == new PBBoolean(true)))
         lnv_property_list = (c__property_list) PBSystemFunctions.PBClone((PBPowerObject) this.invo_zenlebex.uf_get_property(new PBString("merit_user"), ls_sys_property, this.istr_cloud_url, this.istr_ra_data, this.istr_pt_data, a_addr_help));
     }
     else
@@ -146,24 +146,24 @@ public partial class c__nvo_name_search : PBNonVisualObject
               ls_sql = ls_sql + new PBString(" (house = ") + PBSystemFunctions.String((PBAny) li_house_no) + new PBString(" ) AND ");
             ls_sql = ls_sql + new PBString("Upper(suburb) like '") + ls_locality + new PBString("%' AND ") + new PBString("Upper(street) like '") + ls_street_like + new PBString("'");
             cursor_c1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
-            PBSQL.Prepare(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
-            PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, cursor_c1);
+            PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_c1);
             do
             {
               ls_property_no = new PBString("");
               IPBValue[] fetchValues = new IPBValue[11]
               {
-                (IPBValue) ls_address,
-                (IPBValue) ls_legal_desc,
-                (IPBValue) ls_property_no,
-                (IPBValue) ls_assessment,
-                (IPBValue) ll_house,
-                (IPBValue) ls_house_sfx,
-                (IPBValue) ll_house_end,
-                (IPBValue) ll_unit,
-                (IPBValue) ls_db_street,
-                (IPBValue) ls_suburb,
-                (IPBValue) ll_property_key
+                ls_address,
+                ls_legal_desc,
+                ls_property_no,
+                ls_assessment,
+                ll_house,
+                ls_house_sfx,
+                ll_house_end,
+                ll_unit,
+                ls_db_street,
+                ls_suburb,
+                ll_property_key
               };
               DBOutputVarInfo[] fetchOutputs = new DBOutputVarInfo[11];
               for (int index = 0; index < fetchOutputs.Length; ++index)
@@ -182,7 +182,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                 PBDataType.String,
                 PBDataType.Long
               };
-              PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c1, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
+              PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_c1, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
               ls_address = (PBString) fetchValues[0];
               ls_legal_desc = (PBString) fetchValues[1];
               ls_property_no = (PBString) fetchValues[2];
@@ -213,7 +213,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                 {
                   IPBValue[] lotValues = new IPBValue[1]
                   {
-                    (IPBValue) ls_work
+                    ls_work
                   };
                   string[] lotFragments = new string[2]
                   {
@@ -222,7 +222,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                   };
                   DBStatement lotStatement = new DBStatement(lotFragments, new IPBValue[1]
                   {
-                    (IPBValue) ls_property_no
+                    ls_property_no
                   });
                   DBOutputVarInfo[] lotOutputs = new DBOutputVarInfo[1]
                   {
@@ -230,13 +230,13 @@ public partial class c__nvo_name_search : PBNonVisualObject
                   };
                   IPBValue[] lotBinds = new IPBValue[1]
                   {
-                    (IPBValue) ls_property_no
+                    ls_property_no
                   };
                   PBDataType[] lotTypes = new PBDataType[1]
                   {
                     PBDataType.String
                   };
-                  PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(lotStatement, lotOutputs), lotBinds, lotValues, lotTypes, this.proptransobj2);
+                  PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(lotStatement, lotOutputs), lotBinds, lotValues, lotTypes, this.proptransobj2);
                   ls_work = (PBString) lotValues[0];
                   if ((bool) PBSystemFunctions.IsNull((PBAny) ls_work))
                     ls_work = new PBString("");
@@ -247,7 +247,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
               }
             }
             while ((bool) !(this.proptransobj.SQLCode != (PBLong) new PBInt(0)));
-            PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c1);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_c1);
           }
           else
           {
@@ -262,21 +262,21 @@ public partial class c__nvo_name_search : PBNonVisualObject
               ls_sql = ls_sql + new PBString(" (a.strhousnum = ") + PBSystemFunctions.String((PBAny) li_house_no) + new PBString(" ) AND ");
             ls_sql = ls_sql + new PBString("Upper(l.SUBURBNAME) like '") + ls_locality + new PBString("' AND ") + new PBString("Upper(s.streetname) like '") + ls_street_like + new PBString("'");
             cursor_c2 = new DBCursor("__DBVARPrefix_c2", c__traveller.GetCurrentApplication().sqlsa);
-            PBSQL.Prepare(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
-            PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, cursor_c2);
+            PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_c2);
             do
             {
               IPBValue[] fetchValues = new IPBValue[9]
               {
-                (IPBValue) ls_address,
-                (IPBValue) ls_legal_desc,
-                (IPBValue) ls_property_no,
-                (IPBValue) ll_house,
-                (IPBValue) ll_unit,
-                (IPBValue) ls_house_sfx,
-                (IPBValue) ll_house_end,
-                (IPBValue) ls_db_street,
-                (IPBValue) ls_suburb
+                ls_address,
+                ls_legal_desc,
+                ls_property_no,
+                ll_house,
+                ll_unit,
+                ls_house_sfx,
+                ll_house_end,
+                ls_db_street,
+                ls_suburb
               };
               DBOutputVarInfo[] fetchOutputs = new DBOutputVarInfo[9];
               for (int index = 0; index < fetchOutputs.Length; ++index)
@@ -293,7 +293,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                 PBDataType.String,
                 PBDataType.String
               };
-              PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c2, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
+              PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_c2, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
               ls_address = (PBString) fetchValues[0];
               ls_legal_desc = (PBString) fetchValues[1];
               ls_property_no = (PBString) fetchValues[2];
@@ -321,7 +321,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
               }
             }
             while ((bool) !(this.proptransobj.SQLCode != (PBLong) new PBInt(0)));
-            PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c2);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_c2);
           }
         }
         else if ((bool) (ls_sys_property == new PBString("P")))
@@ -355,23 +355,23 @@ public partial class c__nvo_name_search : PBNonVisualObject
             + new PBString("( nucaddress.property_no > 0 ) AND  ")
             + new PBString("( nucproperty.status in ('C',  'F') ) )  ");
           cursor_c3 = new DBCursor("__DBVARPrefix_c3", c__traveller.GetCurrentApplication().sqlsa);
-          PBSQL.Prepare(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj2);
-          PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, cursor_c3);
+          PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj2);
+          PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_c3);
           do
           {
             IPBValue[] fetchValues = new IPBValue[11]
             {
-              (IPBValue) ll_house,
-              (IPBValue) ls_db_street,
-              (IPBValue) ls_suburb,
-              (IPBValue) ls_postcode,
-              (IPBValue) ll_property_no,
-              (IPBValue) ls_prop_type,
-              (IPBValue) ls_rate_analysis,
-              (IPBValue) ls_prop_status,
-              (IPBValue) ls_assessment,
-              (IPBValue) ls_legal_desc,
-              (IPBValue) ll_address_ctr
+              ll_house,
+              ls_db_street,
+              ls_suburb,
+              ls_postcode,
+              ll_property_no,
+              ls_prop_type,
+              ls_rate_analysis,
+              ls_prop_status,
+              ls_assessment,
+              ls_legal_desc,
+              ll_address_ctr
             };
             DBOutputVarInfo[] fetchOutputs = new DBOutputVarInfo[11];
             for (int index = 0; index < fetchOutputs.Length; ++index)
@@ -390,7 +390,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
               PBDataType.String,
               PBDataType.Long
             };
-            PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c3, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_c3, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
             ll_house = (PBLong) fetchValues[0];
             ls_db_street = (PBString) fetchValues[1];
             ls_suburb = (PBString) fetchValues[2];
@@ -433,7 +433,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
             }
           }
           while ((bool) !(this.proptransobj2.SQLCode != (PBLong) new PBInt(0)));
-          PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c3);
+          PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_c3);
         }
         else if ((bool) (ls_sys_property == new PBString("A")))
         {
@@ -455,23 +455,23 @@ public partial class c__nvo_name_search : PBNonVisualObject
             + new PBString(" AND (merit_properties.street_type = '") + ls_type + new PBString("')")
             + new PBString(" AND (merit_properties.suburb = '") + ls_locality + new PBString("')");
           cursor_c4 = new DBCursor("__DBVARPrefix_c4", c__traveller.GetCurrentApplication().sqlsa);
-          PBSQL.Prepare(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
-          PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, cursor_c4);
+          PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
+          PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_c4);
           do
           {
             IPBValue[] fetchValues = new IPBValue[11]
             {
-              (IPBValue) ls_prefix,
-              (IPBValue) ls_unit,
-              (IPBValue) ls_db_house,
-              (IPBValue) ls_suffix,
-              (IPBValue) ls_db_street,
-              (IPBValue) ls_db_type,
-              (IPBValue) ls_suburb,
-              (IPBValue) ls_postcode,
-              (IPBValue) ls_property_no,
-              (IPBValue) ls_legal_desc,
-              (IPBValue) ls_assessment
+              ls_prefix,
+              ls_unit,
+              ls_db_house,
+              ls_suffix,
+              ls_db_street,
+              ls_db_type,
+              ls_suburb,
+              ls_postcode,
+              ls_property_no,
+              ls_legal_desc,
+              ls_assessment
             };
             DBOutputVarInfo[] fetchOutputs = new DBOutputVarInfo[11];
             for (int index = 0; index < fetchOutputs.Length; ++index)
@@ -479,7 +479,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
             PBDataType[] fetchTypes = new PBDataType[11];
             for (int index = 0; index < fetchTypes.Length; ++index)
               fetchTypes[index] = PBDataType.String;
-            PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c4, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_c4, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
             ls_prefix = (PBString) fetchValues[0];
             ls_unit = (PBString) fetchValues[1];
             ls_db_house = (PBString) fetchValues[2];
@@ -509,7 +509,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
             }
           }
           while ((bool) !(this.proptransobj.SQLCode != (PBLong) new PBInt(0)));
-          PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c4);
+          PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_c4);
         }
         else if ((bool) (ls_sys_property == new PBString("V")) || (bool) (ls_sys_property == new PBString("W")))
         {
@@ -537,25 +537,25 @@ public partial class c__nvo_name_search : PBNonVisualObject
             + new PBString("( upper(auprstad.sbr_nme) like '") + PBSystemFunctions.Upper(ls_locality) + new PBString("%') AND ")
             + new PBString("( auprparc.pcl_flg = 'R' ) )");
           cursor_c5 = new DBCursor("__DBVARPrefix_c5", c__traveller.GetCurrentApplication().sqlsa);
-          PBSQL.Prepare(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
-          PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, cursor_c5);
+          PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
+          PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_c5);
           do
           {
             IPBValue[] fetchValues = new IPBValue[13]
             {
-              (IPBValue) ll_property_no,
-              (IPBValue) ll_unit,
-              (IPBValue) ls_unit_alpha,
-              (IPBValue) ll_house,
-              (IPBValue) ls_house_alpha,
-              (IPBValue) ll_end_no,
-              (IPBValue) ls_end_alpha,
-              (IPBValue) ls_db_street,
-              (IPBValue) ls_db_type,
-              (IPBValue) ls_suburb,
-              (IPBValue) ls_postcode,
-              (IPBValue) ll_assess_no,
-              (IPBValue) ls_legal_desc
+              ll_property_no,
+              ll_unit,
+              ls_unit_alpha,
+              ll_house,
+              ls_house_alpha,
+              ll_end_no,
+              ls_end_alpha,
+              ls_db_street,
+              ls_db_type,
+              ls_suburb,
+              ls_postcode,
+              ll_assess_no,
+              ls_legal_desc
             };
             DBOutputVarInfo[] fetchOutputs = new DBOutputVarInfo[13];
             for (int index = 0; index < fetchOutputs.Length; ++index)
@@ -576,7 +576,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
               PBDataType.Long,
               PBDataType.String
             };
-            PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c5, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_c5, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
             ll_property_no = (PBLong) fetchValues[0];
             ll_unit = (PBLong) fetchValues[1];
             ls_unit_alpha = (PBString) fetchValues[2];
@@ -620,7 +620,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
             }
           }
           while ((bool) !(this.proptransobj.SQLCode != (PBLong) new PBInt(0)));
-          PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c5);
+          PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_c5);
         }
         else if ((bool) (ls_sys_property == new PBString("G")))
         {
@@ -651,18 +651,18 @@ public partial class c__nvo_name_search : PBNonVisualObject
               + new PBString("assess_property_address like '%[/]") + PBSystemFunctions.String((PBAny) li_house_no) + new PBString("%' ) AND ");
           ls_sql = ls_sql + new PBString("assess_property_address like '") + ls_work + new PBString("' AND ") + new PBString("assess_property_locality = '") + ls_locality + new PBString("' ORDER BY assess_property_address");
           cursor_c6 = new DBCursor("__DBVARPrefix_c6", c__traveller.GetCurrentApplication().sqlsa);
-          PBSQL.Prepare(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
-          PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, cursor_c6);
+          PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
+          PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_c6);
           do
           {
             IPBValue[] fetchValues = new IPBValue[6]
             {
-              (IPBValue) ldc_assess_id,
-              (IPBValue) ls_address,
-              (IPBValue) ls_suburb,
-              (IPBValue) ls_postcode,
-              (IPBValue) ls_legal_desc,
-              (IPBValue) ls_assess_status
+              ldc_assess_id,
+              ls_address,
+              ls_suburb,
+              ls_postcode,
+              ls_legal_desc,
+              ls_assess_status
             };
             DBOutputVarInfo[] fetchOutputs = new DBOutputVarInfo[6];
             for (int index = 0; index < fetchOutputs.Length; ++index)
@@ -676,7 +676,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
               PBDataType.String,
               PBDataType.String
             };
-            PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c6, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_c6, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
             ldc_assess_id = (PBDecimal) fetchValues[0];
             ls_address = (PBString) fetchValues[1];
             ls_suburb = (PBString) fetchValues[2];
@@ -712,7 +712,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
             }
           }
           while ((bool) !(this.proptransobj.SQLCode != (PBLong) new PBInt(0)));
-          PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c6);
+          PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_c6);
         }
         else if ((bool) (ls_sys_property == new PBString("M")))
         {
@@ -736,19 +736,19 @@ public partial class c__nvo_name_search : PBNonVisualObject
           }
           ls_sql = ls_sql + new PBString("Upper(l.Name) like '") + ls_locality + new PBString("%' AND ") + new PBString("s.Name like '") + ls_street_pattern + new PBString("' ORDER by p.StreetNumber");
           cursor_c7 = new DBCursor("__DBVARPrefix_c7", c__traveller.GetCurrentApplication().sqlsa);
-          PBSQL.Prepare(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
-          PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, cursor_c7);
+          PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
+          PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_c7);
           do
           {
             IPBValue[] fetchValues = new IPBValue[7]
             {
-              (IPBValue) ll_unit,
-              (IPBValue) ll_house,
-              (IPBValue) ls_db_street,
-              (IPBValue) ls_suburb,
-              (IPBValue) ls_legal_desc,
-              (IPBValue) ls_prop_type,
-              (IPBValue) ll_property_no
+              ll_unit,
+              ll_house,
+              ls_db_street,
+              ls_suburb,
+              ls_legal_desc,
+              ls_prop_type,
+              ll_property_no
             };
             DBOutputVarInfo[] fetchOutputs = new DBOutputVarInfo[7];
             for (int index = 0; index < fetchOutputs.Length; ++index)
@@ -763,7 +763,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
               PBDataType.String,
               PBDataType.Long
             };
-            PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c7, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_c7, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
             ll_unit = (PBLong) fetchValues[0];
             ll_house = (PBLong) fetchValues[1];
             ls_db_street = (PBString) fetchValues[2];
@@ -793,7 +793,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
             }
           }
           while ((bool) !(this.proptransobj.SQLCode != (PBLong) new PBInt(0)));
-          PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c7);
+          PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_c7);
         }
         else if ((bool) (ls_sys_property == new PBString("L")))
         {
@@ -818,21 +818,21 @@ public partial class c__nvo_name_search : PBNonVisualObject
           if ((bool) !(PBSystemFunctions.IsNull((PBAny) ls_type) | ls_type == new PBString("-") | PBSystemFunctions.Trim(ls_type) == new PBString("")))
             ls_sql = ls_sql + new PBString(" AND t.Type like '") + ls_type + new PBString("'");
           cursor_c8 = new DBCursor("__DBVARPrefix_c8", c__traveller.GetCurrentApplication().sqlsa);
-          PBSQL.Prepare(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
-          PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, cursor_c8);
+          PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
+          PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_c8);
           do
           {
             IPBValue[] fetchValues = new IPBValue[9]
             {
-              (IPBValue) ll_unit,
-              (IPBValue) ls_house_from,
-              (IPBValue) ls_house_to,
-              (IPBValue) ls_db_street,
-              (IPBValue) ls_db_type,
-              (IPBValue) ls_suburb,
-              (IPBValue) ls_postcode,
-              (IPBValue) ls_legal_desc,
-              (IPBValue) ll_property_no
+              ll_unit,
+              ls_house_from,
+              ls_house_to,
+              ls_db_street,
+              ls_db_type,
+              ls_suburb,
+              ls_postcode,
+              ls_legal_desc,
+              ll_property_no
             };
             DBOutputVarInfo[] fetchOutputs = new DBOutputVarInfo[9];
             for (int index = 0; index < fetchOutputs.Length; ++index)
@@ -849,7 +849,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
               PBDataType.String,
               PBDataType.Long
             };
-            PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c8, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_c8, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
             ll_unit = (PBLong) fetchValues[0];
             ls_house_from = (PBString) fetchValues[1];
             ls_house_to = (PBString) fetchValues[2];
@@ -889,7 +889,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
             }
           }
           while ((bool) !(this.proptransobj.SQLCode != (PBLong) new PBInt(0)));
-          PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c8);
+          PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_c8);
         }
         else if ((bool) (ls_sys_property == new PBString("X")))
         {
@@ -910,18 +910,18 @@ public partial class c__nvo_name_search : PBNonVisualObject
             ls_sql = ls_sql + new PBString(" house_numeric = ") + PBSystemFunctions.String((PBAny) li_house_no) + new PBString(" AND ");
           ls_sql = ls_sql + new PBString("street_address_1 like '") + ls_work + new PBString("' AND ") + new PBString("street_address_2 = '") + ls_locality + new PBString("' ORDER BY location");
           cursor_c9 = new DBCursor("__DBVARPrefix_c9", c__traveller.GetCurrentApplication().sqlsa);
-          PBSQL.Prepare(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
-          PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, cursor_c9);
+          PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, this.proptransobj);
+          PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_c9);
           do
           {
             IPBValue[] fetchValues = new IPBValue[6]
             {
-              (IPBValue) ls_suffix,
-              (IPBValue) ls_db_street,
-              (IPBValue) ls_suburb,
-              (IPBValue) ls_postcode,
-              (IPBValue) ls_legal_desc,
-              (IPBValue) ll_property_no
+              ls_suffix,
+              ls_db_street,
+              ls_suburb,
+              ls_postcode,
+              ls_legal_desc,
+              ll_property_no
             };
             DBOutputVarInfo[] fetchOutputs = new DBOutputVarInfo[6];
             for (int index = 0; index < fetchOutputs.Length; ++index)
@@ -935,7 +935,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
               PBDataType.String,
               PBDataType.Long
             };
-            PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c9, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_c9, new DBStatement(fetchOutputs, DBFetchDirection.Next), fetchTypes, fetchValues);
             ls_suffix = (PBString) fetchValues[0];
             ls_db_street = (PBString) fetchValues[1];
             ls_suburb = (PBString) fetchValues[2];
@@ -963,7 +963,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
             }
           }
           while ((bool) !(this.proptransobj.SQLCode != (PBLong) new PBInt(0)));
-          PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor_c9);
+          PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_c9);
         }
       }
       else

@@ -37,9 +37,9 @@ public virtual c__property_list of_get_property_no(PBLong a_house_number, PBStri
 	// The single sys_property code in sr_parameters picks the property system model and drives
 	// every branch below. It is trimmed because a padded value would match none of the codes and
 	// would be rejected as not supported.
-	PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
-		new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-		(IPBValue[])null, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Select(PBSession.CurrentSession.rtthis,
+		new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
+		null, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 	ls_ato_use_proclaim_id = (PBString)lv_into[0];
    ls_ato_use_proclaim_id =  PBSystemFunctions.Trim(ls_ato_use_proclaim_id);
 
@@ -85,7 +85,7 @@ public virtual c__property_list of_get_property_no(PBLong a_house_number, PBStri
 	}	
 		
 	// Put the values into an st_rs_addr_help structure
-    li_housenumber = (PBInt)(PBSystemFunctions.Integer(a_house_number));
+    li_housenumber = PBSystemFunctions.Integer(a_house_number);
 	// A null or unconvertible house number is treated as 0, which later paths read as "no house
 	// number".
 	if ((bool)PBSystemFunctions.IsNull(li_housenumber)){li_housenumber = 0;}
@@ -120,14 +120,14 @@ public virtual c__property_list of_get_property_no(PBLong a_house_number, PBStri
 				// each Merit System account as it is only concerned with those accounts
 					of_stack_excludes();
 				}
-		   		lstr_prop_rating_list = (c__prop_rating_list)PBSystemFunctions.PBClone(invo_zenlebex.uf_get_property_no_2("merit_user", ls_ato_use_proclaim_id, istr_cloud_url, istr_ra_data, istr_pt_data, lstr_rs_addr_help));
+		   		lstr_prop_rating_list = PBSystemFunctions.PBClone(invo_zenlebex.uf_get_property_no_2("merit_user", ls_ato_use_proclaim_id, istr_cloud_url, istr_ra_data, istr_pt_data, lstr_rs_addr_help));
 				// Only the id, count and internal id are copied from the cloud result, so s_use
 				// stays empty on this path. The C and G branch below then takes a blank suffix.
 				lstr_rs_prop_retn.s_ass_int_id = lstr_prop_rating_list.s_ass_int_id;
 				lstr_rs_prop_retn.s_count = lstr_prop_rating_list.s_count;
 				lstr_rs_prop_retn.s_ass_id = lstr_prop_rating_list.s_ass_id;
 		} else {
-			lstr_rs_prop_retn = (c__st_rs_prop_retn)PBSystemFunctions.PBClone(of_get_property_no_2(lstr_rs_addr_help,ls_ato_use_proclaim_id));
+			lstr_rs_prop_retn = PBSystemFunctions.PBClone(of_get_property_no_2(lstr_rs_addr_help,ls_ato_use_proclaim_id));
 		}
 
 		// END Cloud System
@@ -367,9 +367,9 @@ public virtual c__property_list of_get_property_no(PBLong a_house_number, PBStri
 		
 		IPBValue[] lv_into = new IPBValue[1];
 		lv_into[0] = istr_prop_type;
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
-			new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-			(IPBValue[])null, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis,
+			new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
+			null, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		istr_prop_type = (PBString)lv_into[0];
 		ls_prop_type = PBSystemFunctions.Trim(istr_prop_type);
 		
@@ -468,10 +468,10 @@ public virtual c__property_list of_get_property_no(PBLong a_house_number, PBStri
 		// The no-prompt driver option is prepended so that an ODBC connection never opens a login
 		// dialog on the server. Any ConnectOption in the ini is placed after it.
 		proptransobj2.DBParm = "ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT'," + proptransobj2.DBParm;
-		((IPBSession)PBSession.GetCurrentSession()).DestroyObject((object)(lvl_encrypt));
+		((IPBSession)PBSession.GetCurrentSession()).DestroyObject(lvl_encrypt);
 		// The connection uses proptransobj2 rather than sqlca, so the main application connection
 		// used by the sr_parameters select is unaffected.
-		PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, proptransobj2, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(PBSession.CurrentSession.rtthis, proptransobj2, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		ll_result = proptransobj2.SQLCode;
 		if ((bool)(ll_result != 0))
 		{

@@ -56,7 +56,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
             // If the service object is not valid the list stays the freshly created instance, and
             // the loop adds rows only if that has entries.
             if ((bool) (PBSystemFunctions.IsValid(invo_zenlebex) == new PBBoolean(true))) {
-                lstr_prop_rating_addr = (c__prop_rating_list) PBSystemFunctions.PBClone(invo_zenlebex.uf_get_prop_rating_address(il_name_ctr, istr_prop_type, istr_cloud_url, new PBString("merit_user"), istr_ra_data, istr_pt_data, istr_site));
+                lstr_prop_rating_addr = PBSystemFunctions.PBClone(invo_zenlebex.uf_get_prop_rating_address(il_name_ctr, istr_prop_type, istr_cloud_url, new PBString("merit_user"), istr_ra_data, istr_pt_data, istr_site));
             }
             if ((bool) (PBSystemFunctions.UpperBound(lstr_prop_rating_addr.prop_rating_dets) > new PBInt(0))) {
                 // PowerBuilder arrays are 1-based, so the loop runs from 1 to UpperBound
@@ -389,7 +389,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
 
     // Runs an embedded select with bound arguments on the property transaction; the selected values are written back into aa_into.
     private void of_sql_select_into(string[] as_sql, object[] aa_args, object[] aa_into, PBDataType[] at_types) {
-        IntPtr ll_rtthis = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        IntPtr ll_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         IPBValue[] lv_stmt_args = new IPBValue[aa_args.Length];
         IPBValue[] lv_args = new IPBValue[aa_args.Length];
         for (int li_arg = 0; li_arg < aa_args.Length; li_arg++) {

@@ -44,7 +44,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
 			// Suffix, street, type and locality are compared case-insensitively on both sides, but
 			// house_number is compared as given, so "12" and "012" can differ.
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_statement, new Sybase.PowerBuilder.IPBValue[] { l_address_id, l_house_no, l_suffix, l_street, l_type, l_locality }, l_outputs, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_statement, new Sybase.PowerBuilder.IPBValue[] { l_address_id, l_house_no, l_suffix, l_street, l_type, l_locality }, l_outputs, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			// The result is an address_id, not a count; callers must treat any non-zero value as
 			// "exists". Top 1 keeps duplicate rows from making the single-value select fail.
 			l_ret = (Sybase.PowerBuilder.PBLong)l_outputs[0];
@@ -59,7 +59,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
 			// This branch runs against the application's sqlca, while the assessment and legal
 			// description lookups run on proptransobj.
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_statement, new Sybase.PowerBuilder.IPBValue[] { l_propno, l_house_no, l_suffix, l_street, l_type, l_locality }, l_outputs, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_statement, new Sybase.PowerBuilder.IPBValue[] { l_propno, l_house_no, l_suffix, l_street, l_type, l_locality }, l_outputs, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			l_ret = (Sybase.PowerBuilder.PBLong)l_outputs[0];
 		}
 		// Returns 0 for no match or a failed select, otherwise the id of one matching address.
@@ -82,7 +82,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 		c__db_connection_result l_db_results = (c__db_connection_result)((PBSessionBase.GetCurrentSession() as IPBSession).CreateInstance(typeof(c__db_connection_result)));
 		// The connection result is cloned, so the instance created above is replaced before it is
 		// used.
-		l_db_results = (c__db_connection_result)(Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_connect_prop_sys()));
+		l_db_results = Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_connect_prop_sys());
 		l_ret = l_db_results.ws_status;
 		// Any non-zero ws_status skips both lookups and returns the default empty string.
 		if ((bool)(l_ret == (Sybase.PowerBuilder.PBLong)0))
@@ -96,7 +96,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 						new string[] { "select assessment_no     from nucproperty    WHERE property_no = ", " " },
 						new Sybase.PowerBuilder.IPBValue[] { property_no }),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_statement, new Sybase.PowerBuilder.IPBValue[] { property_no }, l_outputs, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, proptransobj);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_statement, new Sybase.PowerBuilder.IPBValue[] { property_no }, l_outputs, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, proptransobj);
 				_assess = (Sybase.PowerBuilder.PBString)l_outputs[0];
 				// A non-zero SQLCode covers both "not found" (100) and errors; either gives an
 				// empty result instead of whatever the output held.
@@ -129,7 +129,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
 				// The assessment is read as a Long here, unlike the string column in the P system,
 				// and is converted to text below.
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_statement, new Sybase.PowerBuilder.IPBValue[] { l_Pclid }, l_outputs, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long }, proptransobj);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_statement, new Sybase.PowerBuilder.IPBValue[] { l_Pclid }, l_outputs, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long }, proptransobj);
 				l_assess = (Sybase.PowerBuilder.PBLong)l_outputs[0];
 				if ((bool)(proptransobj.SQLCode != (Sybase.PowerBuilder.PBLong)0))
 				{
@@ -182,7 +182,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 				new string[] { "select dbo.funnucPropLegalDesc (", ",", ",", ",", ")    from dbo.sysfiles (nolock)   where fileid = 1    " },
 				new Sybase.PowerBuilder.IPBValue[] { l_property_no, l_count, l_list, l_now }),
 			new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
-		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_statement, new Sybase.PowerBuilder.IPBValue[] { l_property_no, l_count, l_list, l_now }, l_outputs, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, proptransobj);
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_statement, new Sybase.PowerBuilder.IPBValue[] { l_property_no, l_count, l_list, l_now }, l_outputs, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, proptransobj);
 		l_legal_desc = (Sybase.PowerBuilder.PBString)l_outputs[0];
 		// SQLCode is not checked here; a failed select leaves the output at its null default,
 		// which this turns into an empty string.

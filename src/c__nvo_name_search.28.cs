@@ -93,7 +93,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
             // The cloud result is cloned, so changes to lstr_addr_prop do not reach the service
             // object. Unit number, street suffix and the id lookups are not taken from it, so
             // those fields come out as defaults or from the matching below.
-            lstr_addr_prop = (c__st_rs_assno_addr)PBSystemFunctions.PBClone(invo_zenlebex.uf_get_property_lookup(new PBString("merit_user"),istr_prop_type,istr_cloud_url,ls_detail));
+            lstr_addr_prop = PBSystemFunctions.PBClone(invo_zenlebex.uf_get_property_lookup(new PBString("merit_user"),istr_prop_type,istr_cloud_url,ls_detail));
             ls_house_no = lstr_addr_prop.s_house_no; 
             ls_house_full = lstr_addr_prop.s_house_full;
             ls_pcode = lstr_addr_prop.s_pcode;
@@ -500,7 +500,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                 {
                     PBSQL.Commit(of_rtthis(), c__traveller.GetCurrentApplication().sqlca);
                     lv_out = new IPBValue[] {ls_responsible_code};
-                    PBSQL.Select(of_rtthis(), new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_parameters "}, (IPBValue[])null), of_output_info(1)), (IPBValue[])null, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(of_rtthis(), new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_parameters "}, null), of_output_info(1)), null, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_responsible_code = (PBString)lv_out[0];
                     lstr_mail.s_officer_id = ls_responsible_code;
                     lstr_mail.s_req_id = ll_req_id;
@@ -650,7 +650,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                 PBSQL.Commit(of_rtthis(), c__traveller.GetCurrentApplication().sqlca);
             }
             lv_out = new IPBValue[] {ls_responsible_code};
-            PBSQL.Select(of_rtthis(), new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_parameters "}, (IPBValue[])null), of_output_info(1)), (IPBValue[])null, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(of_rtthis(), new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_parameters "}, null), of_output_info(1)), null, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             ls_responsible_code = (PBString)lv_out[0];
             lstr_mail.s_officer_id = ls_responsible_code;
             lstr_mail.s_req_id = ll_req_id;
@@ -711,7 +711,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
     /// </summary>
     private IntPtr of_rtthis()
     {
-        return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
     }
 
 }

@@ -41,15 +41,15 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		// Get the current project selection
 		lv_outputs = new IPBValue[]{ls_project};
 		// The query has no filter, so sr_parameters is expected to hold a single settings row.
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
-		"select sys_property     from sr_parameters "},null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), (IPBValue[])null, lv_outputs, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
+		"select sys_property     from sr_parameters "},null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), null, lv_outputs, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_project = (PBString)lv_outputs[0];
 		
 		// Determine lookup method using project selection
 		if ((bool)(ls_project == new PBString("P")))
 		{
 			// SVSS
-			lstr_conn = (c__db_connection_result)PBSystemFunctions.PBClone(this.of_connect_prop_sys());
+			lstr_conn = PBSystemFunctions.PBClone(this.of_connect_prop_sys());
 			
 			// A ws_status of zero counts as connected in the check below.
 			il_prop_connect = lstr_conn.ws_status;
@@ -66,12 +66,12 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			if ((bool)(ls_project == new PBString("P")))
 			{
 				// Proclaim
-				lstr_addr = (c__st_rs_assno_addr)PBSystemFunctions.PBClone(this.of_get_proclaim_address_lookup(property_no, request_id));
+				lstr_addr = PBSystemFunctions.PBClone(this.of_get_proclaim_address_lookup(property_no, request_id));
 			}
 			else if ((bool)(ls_project == new PBString("L")))
 			{
 				// Lynx
-				lstr_addr = (c__st_rs_assno_addr)PBSystemFunctions.PBClone(this.of_get_lynx_address_lookup(property_no, request_id));
+				lstr_addr = PBSystemFunctions.PBClone(this.of_get_lynx_address_lookup(property_no, request_id));
 			}
 			
 			// Extend(1) grows address_list by one element and gives back its index, so the new

@@ -14,8 +14,8 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
         PBString ls_uppersysprop = PBString.DefaultValue;
         PBString ls_backup_uppersys = PBString.DefaultValue;
         PBLong ll_dbrc = PBLong.DefaultValue;
-        obj_encrypt = (c__vl_cst_encryptor)(object)base.CreateInstance(typeof(c__vl_cst_encryptor));
-        proptransobj = (PBTransaction)(object)base.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
+        obj_encrypt = (c__vl_cst_encryptor)base.CreateInstance(typeof(c__vl_cst_encryptor));
+        proptransobj = (PBTransaction)base.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
         ls_key = new PBString("<ENCRYPTION_KEY>");
         proptransobj.AutoCommit = new PBBoolean(false);
         ls_inifile = new PBString("c:\\visiondb.ini");
@@ -23,10 +23,10 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
         INTO_0[0] = ls_backup_uppersys;
         // Reads the configured property-system code from the main application transaction; no
         // WHERE clause is used, so the table is expected to hold one row.
-        Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+        Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select sys_property     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, INTO_0, new Sybase.PowerBuilder.PBDataType[] {
-                                    Sybase.PowerBuilder.PBDataType.String}, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                                    Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_backup_uppersys = (PBString)INTO_0[0];
         // Trimmed so that padding on the stored column value still matches the single-letter codes
         // below; the comparison is case sensitive, so lowercase codes fall through to -1.
@@ -129,7 +129,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
         proptransobj.DBParm = (new PBString("ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT',") + proptransobj.DBParm);
         ((Sybase.PowerBuilder.IPBSession)PBSession.CurrentSession).DestroyObject(obj_encrypt);
         // The return value is the SQLCode left by the connect attempt, 0 on success.
-        Sybase.PowerBuilder.DB.PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, proptransobj, (bool)((c__traveller)c__traveller.GetCurrentApplication()).FreeDBLibraries);
+        Sybase.PowerBuilder.DB.PBSQL.Start(PBSession.CurrentSession.rtthis, proptransobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
         ll_dbrc = proptransobj.SQLCode;
         return (PBInt)ll_dbrc;
     }
@@ -138,7 +138,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject 
         c__zenlebex_settings lstr_cloud = (c__zenlebex_settings)(((Sybase.PowerBuilder.IPBSession)(PBSession.CurrentSession)).CreateInstance(typeof(c__zenlebex_settings)));
         // The cloud settings are cloned, so later changes to the returned structure do not reach
         // this object; only the enabled flag and URL are kept.
-        lstr_cloud = (c__zenlebex_settings)(Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_get_zenlebex_settings.f_get_zenlebex_settings()));
+        lstr_cloud = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_get_zenlebex_settings.f_get_zenlebex_settings());
         istr_cloud_enabled = lstr_cloud.cloud_enabled;
         istr_cloud_url = lstr_cloud.cloud_url;
     }

@@ -44,7 +44,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			// cloned into lstr_response.
 			if (PBSystemFunctions.IsValid(invo_zenlebex) == new PBBoolean(true))
 			{
-				lstr_response = (c__prop_rating_list)PBSystemFunctions.PBClone(invo_zenlebex.uf_get_prop_rating_address(name_ctr,new PBString("P"),istr_cloud_url,new PBString("merit_user"),istr_ra_data,istr_pt_data,istr_site));
+				lstr_response = PBSystemFunctions.PBClone(invo_zenlebex.uf_get_prop_rating_address(name_ctr,new PBString("P"),istr_cloud_url,new PBString("merit_user"),istr_ra_data,istr_pt_data,istr_site));
 			}
 			if (PBSystemFunctions.UpperBound(lstr_response.prop_rating_dets) > new PBInt(0))
 			{
@@ -102,7 +102,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					continue;
 				}
 				__pbrefdims = new IPBValue[]{ll_propertyno,ll_streetno,ll_housenumber};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{"select property_no,street_no,house_no     from nucaddress    where address_ctr = ","    "},new IPBValue[]{il_addrcounter}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{il_addrcounter},__pbrefdims,new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.Long},proptransobj);
+				PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{"select property_no,street_no,house_no     from nucaddress    where address_ctr = ","    "},new IPBValue[]{il_addrcounter}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{il_addrcounter},__pbrefdims,new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.Long},proptransobj);
 				ll_propertyno = (PBLong)__pbrefdims[0];
 				ll_streetno = (PBLong)__pbrefdims[1];
 				ll_housenumber = (PBLong)__pbrefdims[2];
@@ -137,13 +137,13 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				ls_localityname = PBString.DefaultValue;
 				ls_postcode = PBString.DefaultValue;
 				__pbrefdims = new IPBValue[]{ls_stsname,ll_localityctr};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{"select street_name,locality_ctr     from nucstreet    where street_no = ","    "},new IPBValue[]{ll_streetno}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{ll_streetno},__pbrefdims,new PBDataType[]{PBDataType.String,PBDataType.Long},proptransobj);
+				PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{"select street_name,locality_ctr     from nucstreet    where street_no = ","    "},new IPBValue[]{ll_streetno}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{ll_streetno},__pbrefdims,new PBDataType[]{PBDataType.String,PBDataType.Long},proptransobj);
 				ls_stsname = (PBString)__pbrefdims[0];
 				ll_localityctr = (PBLong)__pbrefdims[1];
 				ll_sqlcode = proptransobj.SQLCode;
 				
 				__pbrefdims = new IPBValue[]{ls_localityname,ls_postcode};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{"select locality_name,postcode     from nuclocality    where locality_ctr = ","    "},new IPBValue[]{ll_localityctr}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{ll_localityctr},__pbrefdims,new PBDataType[]{PBDataType.String,PBDataType.String},proptransobj);
+				PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{"select locality_name,postcode     from nuclocality    where locality_ctr = ","    "},new IPBValue[]{ll_localityctr}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{ll_localityctr},__pbrefdims,new PBDataType[]{PBDataType.String,PBDataType.String},proptransobj);
 				ls_localityname = (PBString)__pbrefdims[0];
 				ls_postcode = (PBString)__pbrefdims[1];
 				ll_sqlcode = proptransobj.SQLCode;
@@ -180,7 +180,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				dw_addr_list.Object["prop_sys",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = new PBString("P");
 				dw_addr_list.Object["prop_name",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = new PBString("P&R");
 				dw_addr_list.Object["order_no",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = new PBInt(2);
-				((PBArray)lal_oldaddressctr)[((PBUnboundedArray)lal_oldaddressctr).Extend((int)ailrows)] = il_addrcounter;
+				((PBArray)lal_oldaddressctr)[lal_oldaddressctr.Extend((int)ailrows)] = il_addrcounter;
 			}
 
 

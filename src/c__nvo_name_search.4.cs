@@ -29,19 +29,19 @@ public partial class c__nvo_name_search : PBNonVisualObject
 
         c__prop_rating_list invo_prop_rating = new c__prop_rating_list();
 
-        laa_params = (c__name_search)PBSystemFunctions.PBClone( a_params);
+        laa_params = PBSystemFunctions.PBClone( a_params);
         if (PBObject.IsTrue( istr_cloud_enabled == (PBString)"Y"))
         {
             if (PBObject.IsTrue( PBSystemFunctions.IsValid(invo_zenlebex) == new PBBoolean(true)))
             {
-                invo_prop_rating = (c__prop_rating_list)PBSystemFunctions.PBClone( invo_zenlebex.uf_get_prop_rating_names(a_params, (PBString)"P", il_srch_limit, istr_cloud_url, (PBString)"merit_user", istr_ra_data, istr_pt_data, istr_site));
+                invo_prop_rating = PBSystemFunctions.PBClone( invo_zenlebex.uf_get_prop_rating_names(a_params, (PBString)"P", il_srch_limit, istr_cloud_url, (PBString)"merit_user", istr_ra_data, istr_pt_data, istr_site));
             }
 
-            if (PBObject.IsTrue( PBSystemFunctions.UpperBound((PBArray)invo_prop_rating.prop_rating_dets) > 0))
+            if (PBObject.IsTrue( PBSystemFunctions.UpperBound(invo_prop_rating.prop_rating_dets) > 0))
             {
                 li_pnames_cnt = 1;
 
-                while (li_pnames_cnt <= PBSystemFunctions.UpperBound((PBArray)invo_prop_rating.prop_rating_dets))
+                while (li_pnames_cnt <= PBSystemFunctions.UpperBound(invo_prop_rating.prop_rating_dets))
                 {
                     li_pnames_cnt2 = dw_comp_list.InsertRow(0);
                     dw_comp_list.SetItem(li_pnames_cnt2, (PBString)"surname", ((c__prop_rating_details)((PBArray)invo_prop_rating.prop_rating_dets)[li_pnames_cnt]).surname);

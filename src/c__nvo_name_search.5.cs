@@ -28,7 +28,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 		c__name_search lstr_params = new c__name_search();
 		c__prop_rating_list struct_prop_rating_list = new c__prop_rating_list();
 
-		lstr_params = (c__name_search)PBSystemFunctions.PBClone(a_params);
+		lstr_params = PBSystemFunctions.PBClone(a_params);
 
 
 
@@ -39,7 +39,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 			if (PBSystemFunctions.IsValid(invo_zenlebex) == new PBBoolean(true))
 			{
 
-				struct_prop_rating_list = (c__prop_rating_list)PBSystemFunctions.PBClone(invo_zenlebex.uf_get_prop_rating_names(a_params, istr_prop_type, il_srch_limit, istr_cloud_url, (PBString)"merit_user", istr_ra_data, istr_pt_data, istr_site));
+				struct_prop_rating_list = PBSystemFunctions.PBClone(invo_zenlebex.uf_get_prop_rating_names(a_params, istr_prop_type, il_srch_limit, istr_cloud_url, (PBString)"merit_user", istr_ra_data, istr_pt_data, istr_site));
 
 			}
 			// add the response from the cloud to the datastore.

@@ -31,14 +31,14 @@ public virtual void of_ret_council_manager(c__name_search a_params)
 
     c__name_search lnv_params = (c__name_search)PBSession.GetCurrentSession().CreateInstance(typeof(c__name_search));
     c__prop_rating_list lnv_list = (c__prop_rating_list)PBSession.GetCurrentSession().CreateInstance(typeof(c__prop_rating_list));
-    lnv_params = (c__name_search)PBSystemFunctions.PBClone(a_params);
+    lnv_params = PBSystemFunctions.PBClone(a_params);
 
     if (istr_cloud_enabled == "Y")
     {
         if (PBSystemFunctions.IsValid(invo_zenlebex) == true)
         {
             a_params.full_name = istr_cm_com_id;
-            lnv_list = (c__prop_rating_list)PBSystemFunctions.PBClone(invo_zenlebex.uf_get_prop_rating_names(a_params, istr_prop_type, il_srch_limit, istr_cloud_url, "merit_user", istr_ra_data, istr_pt_data, istr_site));
+            lnv_list = PBSystemFunctions.PBClone(invo_zenlebex.uf_get_prop_rating_names(a_params, istr_prop_type, il_srch_limit, istr_cloud_url, "merit_user", istr_ra_data, istr_pt_data, istr_site));
         }
 
         if (PBSystemFunctions.UpperBound(lnv_list.prop_rating_dets) > 0)

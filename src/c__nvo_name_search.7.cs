@@ -28,14 +28,14 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		PBString lname_othname;
 		c__name_search l_params = new c__name_search();
 		c__prop_rating_list l_rating_list = new c__prop_rating_list();
-		l_params = (c__name_search)PBSystemFunctions.PBClone(a_params);
+		l_params = PBSystemFunctions.PBClone(a_params);
 		if (istr_cloud_enabled == new PBString("Y"))
 		{
 			if (PBSystemFunctions.IsValid(invo_zenlebex) == new PBBoolean(true))
-				l_rating_list = (c__prop_rating_list)PBSystemFunctions.PBClone(invo_zenlebex.
+				l_rating_list = PBSystemFunctions.PBClone(invo_zenlebex.
 					uf_get_prop_rating_names(a_params, istr_prop_type, il_srch_limit, istr_cloud_url, new PBString("merit_user"), istr_ra_data, istr_pt_data, istr_site));
 
-			if (PBSystemFunctions.UpperBound((PBArray)l_rating_list.prop_rating_dets) > (PBLong)new PBInt(0))
+			if (PBSystemFunctions.UpperBound(l_rating_list.prop_rating_dets) > (PBLong)new PBInt(0))
 			{
 				j = (PBLong)new PBInt(1);
 				while (true)
@@ -57,7 +57,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 					dw_comp_list.SetItem(ll_comp_row, new PBString("name_id"), new PBString("0"));
 					dw_comp_list.SetItem(ll_comp_row, new PBString("order_no"), (PBLong)new PBInt(2));
 					j++;
-					if (!(j <= PBSystemFunctions.UpperBound((PBArray)l_rating_list.prop_rating_dets)))
+					if (!(j <= PBSystemFunctions.UpperBound(l_rating_list.prop_rating_dets)))
 						break;
 
 				}

@@ -62,10 +62,10 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 
 		c__prop_rating_list lstr_dets = (c__prop_rating_list) ((Sybase.PowerBuilder.IPBSession) PBSessionBase.GetCurrentSession ()).CreateInstance (typeof (c__prop_rating_list));
 
-		ds_search = (c__name_search) PBSystemFunctions.PBClone (a_params);
+		ds_search = PBSystemFunctions.PBClone (a_params);
 		if (this.istr_cloud_enabled == (new PBString ("Y")))
 		{
-			if (PBSystemFunctions.IsValid (this.invo_zenlebex) == (new PBBoolean (true))) lstr_dets = (c__prop_rating_list) PBSystemFunctions.PBClone (this.invo_zenlebex.uf_get_prop_rating_names (a_params, this.istr_prop_type, this.il_srch_limit, this.istr_cloud_url, (new PBString ("merit_user")), this.istr_ra_data, this.istr_pt_data, this.istr_site));
+			if (PBSystemFunctions.IsValid (this.invo_zenlebex) == (new PBBoolean (true))) lstr_dets = PBSystemFunctions.PBClone (this.invo_zenlebex.uf_get_prop_rating_names (a_params, this.istr_prop_type, this.il_srch_limit, this.istr_cloud_url, (new PBString ("merit_user")), this.istr_ra_data, this.istr_pt_data, this.istr_site));
 			if (PBSystemFunctions.UpperBound (lstr_dets.prop_rating_dets) > (new PBInt (0)))
 			{
 				for (ll_count = (new PBInt (1)); ll_count <= PBSystemFunctions.UpperBound (lstr_dets.prop_rating_dets); ll_count++)

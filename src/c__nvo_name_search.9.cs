@@ -24,18 +24,18 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		PBString ls_email = PBString.DefaultValue;
 		c__name_search lstr_params = (c__name_search)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search));
 		c__prop_rating_list lstr_prop_rating_list = (c__prop_rating_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__prop_rating_list));
-		lstr_params = (c__name_search)PBSystemFunctions.PBClone(a_params);
+		lstr_params = PBSystemFunctions.PBClone(a_params);
 		// Return the names from the cloud service when it is enabled
-		if (bool.Parse(((PBBoolean)(istr_cloud_enabled == new PBString(@"Y"))).ToString()))
+		if (bool.Parse(((istr_cloud_enabled == new PBString(@"Y"))).ToString()))
 		{
-			if (bool.Parse(((PBBoolean)(PBSystemFunctions.IsValid(invo_zenlebex) == new PBBoolean(true))).ToString()))
+			if (bool.Parse(((PBSystemFunctions.IsValid(invo_zenlebex) == new PBBoolean(true))).ToString()))
 			{
-				lstr_prop_rating_list = (c__prop_rating_list)PBSystemFunctions.PBClone(invo_zenlebex.uf_get_prop_rating_names(a_params, new PBString(@"G"), il_srch_limit, istr_cloud_url, new PBString(@"merit_user"), istr_ra_data, istr_pt_data, istr_site));
+				lstr_prop_rating_list = PBSystemFunctions.PBClone(invo_zenlebex.uf_get_prop_rating_names(a_params, new PBString(@"G"), il_srch_limit, istr_cloud_url, new PBString(@"merit_user"), istr_ra_data, istr_pt_data, istr_site));
 			}
-			if (bool.Parse(((PBBoolean)(PBSystemFunctions.UpperBound(lstr_prop_rating_list.prop_rating_dets) > 0)).ToString()))
+			if (bool.Parse(((PBSystemFunctions.UpperBound(lstr_prop_rating_list.prop_rating_dets) > 0)).ToString()))
 			{
 				ll_row = 1;
-				for (; bool.Parse(((PBBoolean)(ll_row <= PBSystemFunctions.UpperBound(lstr_prop_rating_list.prop_rating_dets))).ToString()); ll_row++)
+				for (; bool.Parse(((ll_row <= PBSystemFunctions.UpperBound(lstr_prop_rating_list.prop_rating_dets))).ToString()); ll_row++)
 				{
 					ll_rowcount = dw_comp_list.InsertRow(0);
 					dw_comp_list.SetItem(ll_rowcount, @"surname", ((c__prop_rating_details)((PBArray)lstr_prop_rating_list.prop_rating_dets)[ll_row]).surname);
@@ -59,7 +59,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 		}
 		else
 		{
-			if (bool.Parse(((PBBoolean)(PBSystemFunctions.IsNull(lstr_params.surname) | lstr_params.surname == new PBString(@""))).ToString()))
+			if (bool.Parse(((PBSystemFunctions.IsNull(lstr_params.surname) | lstr_params.surname == new PBString(@""))).ToString()))
 			{
 				ls_surname = new PBString(@"");
 			}
@@ -68,7 +68,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				ls_surname = PBSystemFunctions.WordCap(lstr_params.surname);
 				ls_surname = of_fix_quotes(ls_surname);
 			}
-			if (bool.Parse(((PBBoolean)(PBSystemFunctions.IsNull(lstr_params.given_names) | lstr_params.given_names == new PBString(@""))).ToString()))
+			if (bool.Parse(((PBSystemFunctions.IsNull(lstr_params.given_names) | lstr_params.given_names == new PBString(@""))).ToString()))
 			{
 				ls_given_names = new PBString(@"");
 			}
@@ -77,7 +77,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				ls_given_names = PBSystemFunctions.WordCap(lstr_params.given_names);
 				ls_given_names = of_fix_quotes(ls_given_names);
 			}
-			if (bool.Parse(((PBBoolean)(PBSystemFunctions.IsNull(lstr_params.initials) | lstr_params.initials == new PBString(@""))).ToString()))
+			if (bool.Parse(((PBSystemFunctions.IsNull(lstr_params.initials) | lstr_params.initials == new PBString(@""))).ToString()))
 			{
 				ls_initials = new PBString(@"");
 			}
@@ -86,7 +86,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				ls_initials = PBSystemFunctions.WordCap(lstr_params.initials);
 				ls_initials = of_fix_quotes(ls_initials);
 			}
-			if (bool.Parse(((PBBoolean)(PBSystemFunctions.IsNull(lstr_params.pref_title) | lstr_params.pref_title == new PBString(@""))).ToString()))
+			if (bool.Parse(((PBSystemFunctions.IsNull(lstr_params.pref_title) | lstr_params.pref_title == new PBString(@""))).ToString()))
 			{
 				ls_title = new PBString(@"");
 			}
@@ -96,7 +96,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				ls_title = of_fix_quotes(ls_title);
 			}
 			ls_titles = new PBString(@"");
-			if (bool.Parse(((PBBoolean)(PBSystemFunctions.IsNull(lstr_params.company_name) | lstr_params.company_name == new PBString(@""))).ToString()))
+			if (bool.Parse(((PBSystemFunctions.IsNull(lstr_params.company_name) | lstr_params.company_name == new PBString(@""))).ToString()))
 			{
 				ls_company = new PBString(@"");
 			}
@@ -106,7 +106,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				// Deal with the presence of the odd "'" character in the query
 				ls_company = of_fix_quotes(ls_company);
 			}
-			if (bool.Parse(((PBBoolean)(PBSystemFunctions.IsNull(lstr_params.email_address) | lstr_params.email_address == new PBString(@""))).ToString()))
+			if (bool.Parse(((PBSystemFunctions.IsNull(lstr_params.email_address) | lstr_params.email_address == new PBString(@""))).ToString()))
 			{
 				ls_email = new PBString(@"");
 			}
@@ -114,7 +114,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			{
 				ls_email = lstr_params.email_address;
 			}
-			if (bool.Parse(((PBBoolean)(PBSystemFunctions.IsNull(lstr_params.telephone) | lstr_params.telephone == new PBString(@""))).ToString()))
+			if (bool.Parse(((PBSystemFunctions.IsNull(lstr_params.telephone) | lstr_params.telephone == new PBString(@""))).ToString()))
 			{
 				ls_telephone = new PBString(@"");
 			}
@@ -123,7 +123,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				ls_telephone = lstr_params.telephone;
 				ls_telephone = of_fix_quotes(ls_telephone);
 			}
-			if (bool.Parse(((PBBoolean)(PBSystemFunctions.IsNull(lstr_params.mobile_no) | lstr_params.mobile_no == new PBString(@""))).ToString()))
+			if (bool.Parse(((PBSystemFunctions.IsNull(lstr_params.mobile_no) | lstr_params.mobile_no == new PBString(@""))).ToString()))
 			{
 				ls_mobile_phone = new PBString(@"");
 			}
@@ -132,7 +132,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				ls_mobile_phone = lstr_params.mobile_no;
 				ls_mobile_phone = of_fix_quotes(ls_mobile_phone);
 			}
-			if (bool.Parse(((PBBoolean)(PBSystemFunctions.IsNull(lstr_params.work_phone) | lstr_params.work_phone == new PBString(@""))).ToString()))
+			if (bool.Parse(((PBSystemFunctions.IsNull(lstr_params.work_phone) | lstr_params.work_phone == new PBString(@""))).ToString()))
 			{
 				ls_work_phone = new PBString(@"");
 			}
@@ -145,48 +145,48 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			ls_txt_sel = new PBString(@"select entity_name_address_id, ena_surname, ena_given_names, ena_title, entity_phone_number_private, ") + new PBString(@" entity_phone_number_business, entity_phone_number_mobile, entity_fax_number, entity_email_address from merit_names WHERE ");
 			ls_where = new PBString(@"");
 			ls_select_stmt = new PBString(@"");
-			if (bool.Parse(((PBBoolean)(ls_surname != new PBString(@""))).ToString()))
+			if (bool.Parse(((ls_surname != new PBString(@""))).ToString()))
 			{
 				ls_where = ls_where + new PBString(@"ena_surname like ") + new PBString(@"'") + ls_surname + new PBString(@"%' AND ");
 			}
-			if (bool.Parse(((PBBoolean)(ls_given_names != new PBString(@""))).ToString()))
+			if (bool.Parse(((ls_given_names != new PBString(@""))).ToString()))
 			{
 				ls_where = ls_where + new PBString(@"ena_given_names like ") + new PBString(@"'") + ls_given_names + new PBString(@"%'   AND ");
 			}
-			if (bool.Parse(((PBBoolean)(ls_initials != new PBString(@""))).ToString()))
+			if (bool.Parse(((ls_initials != new PBString(@""))).ToString()))
 			{
 				ls_where = ls_where + new PBString(@"ena_given_names like ") + new PBString(@"'") + ls_initials + new PBString(@"%' AND ");
 			}
-			if (bool.Parse(((PBBoolean)(ls_title != new PBString(@""))).ToString()))
+			if (bool.Parse(((ls_title != new PBString(@""))).ToString()))
 			{
 				ls_where = ls_where + new PBString(@"ena_title like ") + new PBString(@"'") + ls_title + new PBString(@"%' AND ");
 			}
-			if (bool.Parse(((PBBoolean)(ls_company != new PBString(@""))).ToString()))
+			if (bool.Parse(((ls_company != new PBString(@""))).ToString()))
 			{
 				ls_where = ls_where + new PBString(@"ena_surname like ") + new PBString(@"'") + ls_company + new PBString(@"%' AND ");
 			}
-			if (bool.Parse(((PBBoolean)(ls_telephone != new PBString(@""))).ToString()))
+			if (bool.Parse(((ls_telephone != new PBString(@""))).ToString()))
 			{
 				ls_telephone = c__f_global_replace.f_global_replace(ls_telephone, new PBString(@" "), new PBString(@""));
 				ls_where = ls_where + new PBString(@"(replace(entity_phone_number_private,' ','') like ") + new PBString(@"'") + ls_telephone + new PBString(@"%' OR ") + new PBString(@"replace(entity_phone_number_business,' ','') like ") + new PBString(@"'") + ls_telephone + new PBString(@"%' OR ") + new PBString(@"replace(entity_phone_number_mobile,' ','') like ") + new PBString(@"'") + ls_telephone + new PBString(@"%' OR ") + new PBString(@"replace(entity_fax_number,' ','') like") + new PBString(@"'") + ls_telephone + new PBString(@"%') AND ");
 			}
-			if (bool.Parse(((PBBoolean)(ls_mobile_phone != new PBString(@""))).ToString()))
+			if (bool.Parse(((ls_mobile_phone != new PBString(@""))).ToString()))
 			{
 				ls_mobile_phone = c__f_global_replace.f_global_replace(ls_mobile_phone, new PBString(@" "), new PBString(@""));
 				ls_where = ls_where + new PBString(@"(replace(entity_phone_number_private,' ','') like ") + new PBString(@"'") + ls_mobile_phone + new PBString(@"%' OR ") + new PBString(@"replace(entity_phone_number_business,' ','') like ") + new PBString(@"'") + ls_mobile_phone + new PBString(@"%' OR ") + new PBString(@"replace(entity_phone_number_mobile,' ','') like ") + new PBString(@"'") + ls_mobile_phone + new PBString(@"%' OR ") + new PBString(@"replace(entity_fax_number,' ','') like") + new PBString(@"'") + ls_mobile_phone + new PBString(@"%') AND ");
 			}
-			if (bool.Parse(((PBBoolean)(ls_work_phone != new PBString(@""))).ToString()))
+			if (bool.Parse(((ls_work_phone != new PBString(@""))).ToString()))
 			{
 				ls_work_phone = c__f_global_replace.f_global_replace(ls_work_phone, new PBString(@" "), new PBString(@""));
 				ls_where = ls_where + new PBString(@"(replace(entity_phone_number_private,' ','') like ") + new PBString(@"'") + ls_work_phone + new PBString(@"%' OR ") + new PBString(@"replace(entity_phone_number_business,' ','') like ") + new PBString(@"'") + ls_work_phone + new PBString(@"%' OR ") + new PBString(@"replace(entity_phone_number_mobile,' ','') like ") + new PBString(@"'") + ls_work_phone + new PBString(@"%' OR ") + new PBString(@"replace(entity_fax_number,' ','') like") + new PBString(@"'") + ls_work_phone + new PBString(@"%') AND ");
 			}
-			if (bool.Parse(((PBBoolean)(ls_surname == new PBString(@"") & ls_given_names == new PBString(@"") & ls_initials == new PBString(@"") & ls_title == new PBString(@"") & ls_titles == new PBString(@"") & ls_company == new PBString(@"") & ls_telephone == new PBString(@"") & ls_mobile_phone == new PBString(@"") & ls_work_phone == new PBString(@""))).ToString()))
+			if (bool.Parse(((ls_surname == new PBString(@"") & ls_given_names == new PBString(@"") & ls_initials == new PBString(@"") & ls_title == new PBString(@"") & ls_titles == new PBString(@"") & ls_company == new PBString(@"") & ls_telephone == new PBString(@"") & ls_mobile_phone == new PBString(@"") & ls_work_phone == new PBString(@""))).ToString()))
 			{
 				ls_select = new PBString(@"");
 			}
 			else
 			{
-				if (bool.Parse(((PBBoolean)(PBSystemFunctions.Mid(ls_where, PBSystemFunctions.Len(ls_where) - 4, 5) == new PBString(@" AND "))).ToString()))
+				if (bool.Parse(((PBSystemFunctions.Mid(ls_where, PBSystemFunctions.Len(ls_where) - 4, 5) == new PBString(@" AND "))).ToString()))
 				{
 					ls_select = PBSystemFunctions.Mid(ls_where, 1, PBSystemFunctions.Len(ls_where) - 5);
 				}
@@ -199,10 +199,10 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				dw_list.SetTransObject(proptransobj);
 				ll_rc = dw_list.SetSQLSelect(ls_select_stmt);
 				ll_rowcount = dw_list.Retrieve();
-				if (bool.Parse(((PBBoolean)(dw_list.RowCount() > 0)).ToString()))
+				if (bool.Parse(((dw_list.RowCount() > 0)).ToString()))
 				{
 					ll_row = 1;
-					for (; bool.Parse(((PBBoolean)(ll_row <= dw_list.RowCount())).ToString()); ll_row++)
+					for (; bool.Parse(((ll_row <= dw_list.RowCount())).ToString()); ll_row++)
 					{
 						ll_rowcount = dw_comp_list.InsertRow(0);
 						dw_comp_list.SetItem(ll_rowcount, @"surname", dw_list.GetItemString(ll_row, @"ena_surname"));

@@ -261,7 +261,7 @@ public partial class c__nvo_notes : PBNonVisualObject
 			IPBValue[] l_select_vals = new IPBValue[] { l_s_service, l_s_request, l_s_function };
 			// Reads the request's service, request and function codes through the shared sqlca,
 			// not the separate transaction built above.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select service_code,request_code,function_code     from sr_requests    where request_id = ", " " }, new IPBValue[] { l_req_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { l_req_id }, l_select_vals, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select service_code,request_code,function_code     from sr_requests    where request_id = ", " " }, new IPBValue[] { l_req_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { l_req_id }, l_select_vals, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			l_s_service = (PBString)l_select_vals[0];
 			l_s_request = (PBString)l_select_vals[1];
 			l_s_function = (PBString)l_select_vals[2];
@@ -287,12 +287,12 @@ public partial class c__nvo_notes : PBNonVisualObject
 					{
 						l_cur_check_name = new DBCursor("__DBVARPrefix_c1", new string[] { "select name_id from sr_new_name    where ((surname + ' ' + given_names)like ", "    or (given_names + ' ' + surname)like ", ")   and email_address = ", " " }, new IPBValue[] { l_name_like, l_name_like, l_email_addr }, c__traveller.GetCurrentApplication().sqlca);
 					}
-					PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,l_cur_check_name);
+					PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,l_cur_check_name);
 					IPBValue[] l_fetch_vals = new IPBValue[] { l_name_id };
 					// Only the first matching row is fetched. With no match, name_id stays 0.
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,l_cur_check_name,new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)},DBFetchDirection.Next),new PBDataType[] {PBDataType.Long},l_fetch_vals);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,l_cur_check_name,new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)},DBFetchDirection.Next),new PBDataType[] {PBDataType.Long},l_fetch_vals);
 					l_name_id = (PBLong)l_fetch_vals[0];
-					PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,l_cur_check_name);
+					PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,l_cur_check_name);
 				}
 			}
 			else
@@ -333,7 +333,7 @@ public partial class c__nvo_notes : PBNonVisualObject
 			// The structure returned by f_rs_gen_notify is cloned back into the local one, so the
 			// sent flag and message read next come from that call and not from the values passed
 			// in.
-			lst_rs_gen_notify_ret = (c__st_rs_gen_notify_ret)PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(lst_rs_gen_notify_ret));
+			lst_rs_gen_notify_ret = PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(lst_rs_gen_notify_ret));
 			l_email_sent = lst_rs_gen_notify_ret.s_email_sent;
 			l_email_msg = lst_rs_gen_notify_ret.s_email_msg;
 			// On failure the message from f_rs_gen_notify is replaced, not kept.
@@ -370,7 +370,7 @@ public partial class c__nvo_notes : PBNonVisualObject
 			lst_rs_gen_notify_ret.s_manual_ind = l_manual_ind;
 			lst_rs_gen_notify_ret.s_comment_id = l_comment_id;
 			
-			lst_rs_gen_notify_ret = (c__st_rs_gen_notify_ret)PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(lst_rs_gen_notify_ret));
+			lst_rs_gen_notify_ret = PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(lst_rs_gen_notify_ret));
 			
 			l_email_sent = lst_rs_gen_notify_ret.s_sms_sent;
 			// Appended to a string that was never set, so the result is just the SMS message, plus
@@ -399,7 +399,7 @@ public partial class c__nvo_notes : PBNonVisualObject
 			// back.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			
-			PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new string[] { "insert into sr_message (responsible_code,   request_id,   message_txt,   sent_by_responsible_code,   message_type,   sent_date,   sent_time,   subject_txt,   read_ind,   comment_id)   values (", ",   ", ",   ", ",   ", ",   'P',   ", ",   ", ",   ", ",   'N',   ", ")" }, new IPBValue[] { l_notify_name_code, request_id, notify_message, sender_code, lt_message_send_date, lt_message_send_time, email_subject, comment_id }),new IPBValue[] { l_notify_name_code, request_id, notify_message, sender_code, lt_message_send_date, lt_message_send_time, email_subject, comment_id }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new string[] { "insert into sr_message (responsible_code,   request_id,   message_txt,   sent_by_responsible_code,   message_type,   sent_date,   sent_time,   subject_txt,   read_ind,   comment_id)   values (", ",   ", ",   ", ",   ", ",   'P',   ", ",   ", ",   ", ",   'N',   ", ")" }, new IPBValue[] { l_notify_name_code, request_id, notify_message, sender_code, lt_message_send_date, lt_message_send_time, email_subject, comment_id }),new IPBValue[] { l_notify_name_code, request_id, notify_message, sender_code, lt_message_send_date, lt_message_send_time, email_subject, comment_id }, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 		return (PBInt)num_ret_val;

@@ -67,7 +67,7 @@ public partial class c__nvo_notes : PBNonVisualObject
         lsqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
         lsqlca.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
         lsqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-        PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lsqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lsqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
         // Each setting has a default: the system type falls back to "S", and both mailbox
         // addresses fall back to an empty string.
@@ -78,7 +78,7 @@ public partial class c__nvo_notes : PBNonVisualObject
         lv_into = new IPBValue[] {ls_entity, ls_default_actn_reqd, ls_default_officer};
         // Reads the site defaults for the current system type. They are used later to build the
         // reason text.
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ", " "}, new IPBValue[] {ls_system_type}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_system_type}, lv_into, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ", " "}, new IPBValue[] {ls_system_type}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_system_type}, lv_into, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_entity = (PBString)lv_into[0];
         ls_default_actn_reqd = (PBString)lv_into[1];
         ls_default_officer = (PBString)lv_into[2];
@@ -90,17 +90,17 @@ public partial class c__nvo_notes : PBNonVisualObject
             ls_default_actn_reqd = new PBString("");
 
         lc_notes_list = new DBCursor("__DBVARPrefix_c2", new string[] {"select action_id,escalate_date,escalate_time,responsible_code,officer_type,log_type,comments,auto_ind,sender_code,sent_from,comment_id,notify_attach    from sr_escalate_log where request_id = ", " and action_id = ", " and officer_type = 'D' "}, new IPBValue[] {name_id, name_id}, lsqlca);
-        if ((object)lc_notes_list == null)
+        if (lc_notes_list == null)
             lc_notes_list = new DBCursor("__DBVARPrefix_c2", new string[] {"select action_id,escalate_date,escalate_time,responsible_code,officer_type,log_type,comments,auto_ind,sender_code,sent_from,comment_id,notify_attach    from sr_escalate_log where request_id = ", " and action_id = ", " and officer_type = 'D' "}, new IPBValue[] {name_id, name_id}, lsqlca);
 
-        PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_notes_list);
+        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_notes_list);
         do
         {
             // The array is rebuilt before every fetch, because Fetch writes the column values into
             // it and they are read back from it by position. The order must match the twelve
             // columns of the select.
             lv_into = new IPBValue[] {l_action_id, ldt_escalate_date, ld_req_date, ls_notes, ls_officer, ls_log_type, ls_comments, ls_auto_indicator, ls_sender, ls_sent_from, ll_note_id, ls_att_copy};
-            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)lc_notes_list, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String}, lv_into);
+            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_notes_list, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String}, lv_into);
             l_action_id = (PBLong)lv_into[0];
             ldt_escalate_date = (PBDateTime)lv_into[1];
             ld_req_date = (PBDateTime)lv_into[2];
@@ -241,7 +241,7 @@ public partial class c__nvo_notes : PBNonVisualObject
                 if ((bool)(l_action_id > new PBInt(0)))
                 {
                     lv_into = new IPBValue[] {ls_notify_type};
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select reason_assigned     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {l_action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {l_action_id}, lv_into, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select reason_assigned     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {l_action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {l_action_id}, lv_into, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_notify_type = (PBString)lv_into[0];
                     if ((bool)PBSystemFunctions.IsNull(ls_notify_type))
                         ls_notify_type = new PBString("");
@@ -250,7 +250,7 @@ public partial class c__nvo_notes : PBNonVisualObject
                     if ((bool)(ls_notify_type != new PBString("")))
                     {
                         lv_into = new IPBValue[] {ls_action_by_name};
-                        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select assign_name     from view_sr_actn_reqd    where assign_code = ", " "}, new IPBValue[] {ls_notify_type}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_notify_type}, lv_into, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select assign_name     from view_sr_actn_reqd    where assign_code = ", " "}, new IPBValue[] {ls_notify_type}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_notify_type}, lv_into, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                         ls_action_by_name = (PBString)lv_into[0];
                         if ((bool)PBSystemFunctions.IsNull(ls_action_by_name))
                             ls_action_by_name = new PBString("");
@@ -266,7 +266,7 @@ public partial class c__nvo_notes : PBNonVisualObject
         } while((bool)(lsqlca.SQLCode == new PBInt(0)));
 
         // The cursor is closed only after the fetch loop has ended on a non-zero SQLCode.
-        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)lc_notes_list);
+        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_notes_list);
 
         if ((bool)(ds_notes_list.RowCount() > new PBInt(0)))
         {
@@ -378,14 +378,14 @@ public partial class c__nvo_notes : PBNonVisualObject
                         // ls_due_date's "yyyy-mm-dd hh:mm" format, so attachments are matched by
                         // note time to the minute.
                         lc_doc_list = new DBCursor("__DBVARPrefix_c13", new string[] {"select doc_name from sr_new_attach    where request_id = ", "    and action_id = ", "    and convert (char (16),note_time,120)= ", "    and upper (note_code)= 'EMAILNOT' "}, new IPBValue[] {name_id, name_id, ls_due_date}, lsqlca);
-                        if ((object)lc_doc_list == null)
+                        if (lc_doc_list == null)
                             lc_doc_list = new DBCursor("__DBVARPrefix_c13", new string[] {"select doc_name from sr_new_attach    where request_id = ", "    and action_id = ", "    and convert (char (16),note_time,120)= ", "    and upper (note_code)= 'EMAILNOT' "}, new IPBValue[] {name_id, name_id, ls_due_date}, lsqlca);
 
-                        PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_doc_list);
+                        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_doc_list);
                         do
                         {
                             lv_into = new IPBValue[] {ls_doc_name};
-                            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)lc_doc_list, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lv_into);
+                            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_doc_list, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lv_into);
                             ls_doc_name = (PBString)lv_into[0];
                             if ((bool)(lsqlca.SQLCode == new PBInt(0)))
                             {
@@ -397,12 +397,12 @@ public partial class c__nvo_notes : PBNonVisualObject
                             }
                         } while ((bool)(lsqlca.SQLCode == new PBInt(0)));
                         // The attachment cursor is opened and closed once for each qualifying row.
-                        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)lc_doc_list);
+                        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_doc_list);
                     }
                 }
             }
         }
-        PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lsqlca);
+        PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lsqlca);
         return notes_list;
     }
 }

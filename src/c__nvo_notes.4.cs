@@ -84,7 +84,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
         esa.Database = c__traveller.GetCurrentApplication().sqlca.Database;
         esa.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
         esa.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-        Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, esa, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, esa, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
         // The system type selects the sr_site_setup row. It defaults to "S" when the ini entry is
         // absent.
@@ -108,7 +108,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
         // These values are the labels appended to a "M" log type reason. The first goes on
         // request-level notifications, the second on task-level ones. Nulls are turned into empty
         // strings so that the later concatenation does not null the whole reason.
-        Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempStatement0, new Sybase.PowerBuilder.IPBValue[] { ls_system_type }, tempValues0, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempStatement0, new Sybase.PowerBuilder.IPBValue[] { ls_system_type }, tempValues0, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         ls_key_class = (PBString)tempValues0[0];
         ls_key_type = (PBString)tempValues0[1];
         ls_key_officer = (PBString)tempValues0[2];
@@ -130,19 +130,19 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
         string name_idCursor = "__DBVARPrefix_c3";
         tempCursor0 = new Sybase.PowerBuilder.DB.DBCursor(name_idCursor, new string[] { "select request_id from sr_req_names where name_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { name_id }, c__traveller.GetCurrentApplication().sqlca);
 
-        Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempCursor0);
+        Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempCursor0);
         // The loop tests sqlca.SQLCode, so a fetch that reports 100 (no more rows) or an error
         // ends it. Only fetches that return 0 add an id.
         do
         {
             tempValues0 = new Sybase.PowerBuilder.IPBValue[] { li_request_id };
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempCursor0, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long }, tempValues0);
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempCursor0, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long }, tempValues0);
             li_request_id = (PBLong)tempValues0[0];
             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
             {
                 li_found = li_found + (PBLong)1;
 
-                ((PBArray)ai_request_id)[((PBUnboundedArray)ai_request_id).Extend((int)li_found)] = li_request_id;
+                ((PBArray)ai_request_id)[ai_request_id.Extend((int)li_found)] = li_request_id;
 
                 // The first id starts the list without a separator. Each later id is prefixed with
                 // ", ". Example: ids 12, 40 and 57 give "12, 40, 57".
@@ -156,7 +156,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
                 }
             }
         } while (!((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0)));
-        Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempCursor0);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempCursor0);
         if ((bool)(ls_old_partic_list != new PBString("")))
         {
             // The ids are concatenated into the SQL text rather than bound, so the statement has
@@ -166,13 +166,13 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
             tempCursor1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2", c__traveller.GetCurrentApplication().sqlsa);
             // Preparing on esa ties the dynamic cursor to the second transaction. This is why the
             // fetch loop below reads esa.SQLCode.
-            Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_partic_list.Value, esa);
+            Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_partic_list.Value, esa);
 
-            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempCursor1, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_c2"), null);
+            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempCursor1, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_c2"), null);
             do
             {
                 tempValues0 = new Sybase.PowerBuilder.IPBValue[] { li_request_id, li_action_id, ld_note_datetime, ld_note_time, ls_responsible_code, ls_officer_type, ls_log_type, ls_comments, ls_auto_ind, ls_sender_code, ls_sent_from, li_org_note_id, ls_attach_list };
-                Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempCursor1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String }, tempValues0);
+                Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempCursor1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String }, tempValues0);
                 li_request_id = (PBLong)tempValues0[0];
                 li_action_id = (PBLong)tempValues0[1];
                 ld_note_datetime = (PBDateTime)tempValues0[2];
@@ -419,7 +419,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
                             // not end the outer loop, which is tied to esa.
                             Sybase.PowerBuilder.DB.DBStatement tempStatement1 = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select reason_assigned     from sr_assigned_to    where action_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { li_action_id });
                             tempStatement1 = new Sybase.PowerBuilder.DB.DBStatement(tempStatement1, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
-                            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempStatement1, new Sybase.PowerBuilder.IPBValue[] { li_action_id }, tempValues0, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempStatement1, new Sybase.PowerBuilder.IPBValue[] { li_action_id }, tempValues0, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                             ls_reason_assigned = (PBString)tempValues0[0];
                             if ((bool)PBSystemFunctions.IsNull((PBAny)ls_reason_assigned))
                             {
@@ -431,7 +431,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
                                 tempValues0 = new Sybase.PowerBuilder.IPBValue[] { ls_assign_name };
                                 Sybase.PowerBuilder.DB.DBStatement tempStatement2 = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select assign_name     from view_sr_actn_reqd    where assign_code = ", " " }, new Sybase.PowerBuilder.IPBValue[] { ls_reason_assigned });
                                 tempStatement2 = new Sybase.PowerBuilder.DB.DBStatement(tempStatement2, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) });
-                                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempStatement2, new Sybase.PowerBuilder.IPBValue[] { ls_reason_assigned }, tempValues0, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempStatement2, new Sybase.PowerBuilder.IPBValue[] { ls_reason_assigned }, tempValues0, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                                 ls_assign_name = (PBString)tempValues0[0];
                                 if ((bool)PBSystemFunctions.IsNull((PBAny)ls_assign_name))
                                 {
@@ -454,11 +454,11 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
                     }
                 }
             } while (!((bool)(esa.SQLCode != (PBLong)0)));
-            Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempCursor1);
+            Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempCursor1);
 
             // Comments are fetched one request at a time. The array built earlier supplies the
             // ids, since the ids are needed one by one here.
-            for (li_found = (PBLong)1; (bool)(li_found <= PBSystemFunctions.UpperBound((PBAny)(PBArray)ai_request_id)); li_found += (PBLong)1)
+            for (li_found = (PBLong)1; (bool)(li_found <= PBSystemFunctions.UpperBound((PBAny)ai_request_id)); li_found += (PBLong)1)
             {
                 li_request_id = (PBLong)((PBArray)ai_request_id)[li_found];
                 ls_id = PBSystemFunctions.String((PBAny)li_request_id);
@@ -470,11 +470,11 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
                 // parts. The request id is passed as a string because key_code is a character
                 // column.
                 tempCursor2 = new Sybase.PowerBuilder.DB.DBCursor(li_idCursor, new string[] { "SELECT key_id,key_code,key_time,key_type,comment_txt    FROM sr_comments    where (key_code = ", " and key_class = 'R')   and (upper (key_type)<> 'REASSIGN')   or (key_code in (Select convert (char,action_id)from sr_assigned_to where request_id = ", " and reason_assigned = 'COMMENT')and key_class in ('A','Y')and upper (key_type)<> 'REASSIGN')" }, new Sybase.PowerBuilder.IPBValue[] { ls_id, ls_id }, c__traveller.GetCurrentApplication().sqlca);
-                Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempCursor2);
+                Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempCursor2);
                 do
                 {
                     tempValues0 = new Sybase.PowerBuilder.IPBValue[] { li_key_id, ls_key_code, ldt_date, ls_comment_type, ls_notes };
-                    Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempCursor2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, tempValues0);
+                    Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempCursor2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, tempValues0);
                     li_key_id = (PBLong)tempValues0[0];
                     ls_key_code = (PBString)tempValues0[1];
                     ldt_date = (PBDateTime)tempValues0[2];
@@ -507,7 +507,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
                         }
                     }
                 } while (!((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0)));
-                Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempCursor2);
+                Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempCursor2);
             }
 
             if ((bool)(tempds.RowCount() > (PBLong)0))
@@ -656,7 +656,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
                                 {
                                     li_attach_count = li_attach_count + (PBLong)1;
 
-                                    ((PBArray)lstr_notification.attachments)[((PBUnboundedArray)lstr_notification.attachments).Extend((int)li_attach_count)] = ls_details;
+                                    ((PBArray)lstr_notification.attachments)[lstr_notification.attachments.Extend((int)li_attach_count)] = ls_details;
                                 }
                             }
                         }
@@ -684,11 +684,11 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
                             // to the query all come from this row.
                             ls_notes_raw = PBSystemFunctions.String(((PBExtObject)tempds.Object)[new PBString("note_datetime"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_row }), PBBoolean.True], new PBString("yyyy-mm-dd hh:mm"));
                             tempCursor3 = new Sybase.PowerBuilder.DB.DBCursor(li_request_idCursor, new string[] { "select doc_name from sr_new_attach    where request_id = ", "    and action_id = ", "    and convert (char (16),note_time,120)= ", "    and upper (note_code)= 'EMAILNOT' " }, new Sybase.PowerBuilder.IPBValue[] { lstr_note.request_id, lstr_note.action_id, ls_notes_raw }, esa);
-                            Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempCursor3);
+                            Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempCursor3);
                             do
                             {
                                 tempValues0 = new Sybase.PowerBuilder.IPBValue[] { ls_doc_name };
-                                Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempCursor3, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, tempValues0);
+                                Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempCursor3, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, tempValues0);
                                 ls_doc_name = (PBString)tempValues0[0];
                                 // This cursor runs on esa, so the loop ends on esa's status. The
                                 // counter continues from the notify_attach count, so email
@@ -702,14 +702,14 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
                                     ((c__attach_details)((PBArray)lstr_note.attach_dets)[lstr_note.attach_dets.Extend((int)li_attach_count)]).attachment_description = new PBString("Attach from Email");
                                 }
                             } while (!((bool)(esa.SQLCode != (PBLong)0)));
-                            Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tempCursor3);
+                            Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempCursor3);
                         }
                     }
                 }
             }
         }
 
-        Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, esa);
+        Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, esa);
         return lstr_notes_list;
     }
 }

@@ -3,7 +3,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-[Sybase.PowerBuilder.PBGroup("nvo_notes", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroup("nvo_notes", Sybase.PowerBuilder.PBGroupType.UserObject, @"c:\devt\merit\belnenor\velsavik.pbl", null)]
 public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject {
     private const PBDataType DataTypeDateTime = PBDataType.DateTime;
     private const PBDataType DataTypeLong = PBDataType.Long;
@@ -60,22 +60,22 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject {
         PBDateTime ldt_escalate_time = PBDateTime.DefaultValue;
         PBDateTime ldt_escalate_date = PBDateTime.DefaultValue;
         PBDateTime ldt_request_time = PBDateTime.DefaultValue;
-        c__notes_list lstr_notes = (c__notes_list)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__notes_list));
+        c__notes_list lstr_notes = (c__notes_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__notes_list));
         PBTransaction sqlca = c__traveller.GetCurrentApplication().sqlca;
 
         ls_request_id = PBSystemFunctions.String((PBAny)request_id);
-        PBDataStore lds_notes = (PBDataStore)(object)base.CreateInstance(typeof(PBDataStore));
+        PBDataStore lds_notes = (PBDataStore)base.CreateInstance(typeof(PBDataStore));
         lds_notes.DataObject = new PBString("d_notes_list");
         lds_notes.SetTransObject(sqlca);
         // Cursors run on this second transaction while lookups inside the loops run on sqlca. Each
         // loop checks ltr_portal.SQLCode, so an inner SelectInto that finds nothing cannot end the
         // outer fetch loop early. Do not move these cursors onto sqlca.
-        PBTransaction ltr_portal = (PBTransaction)(object)base.CreateInstance(typeof(PBTransaction));
+        PBTransaction ltr_portal = (PBTransaction)base.CreateInstance(typeof(PBTransaction));
         ltr_portal.DBMS = sqlca.DBMS;
         ltr_portal.Database = sqlca.Database;
         ltr_portal.ServerName = sqlca.ServerName;
         ltr_portal.DBParm = sqlca.DBParm;
-        PBSQL.Start(SessionHandle(), ltr_portal, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(SessionHandle(), ltr_portal, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
         // The system type defaults to "S" when it is not configured, and it selects the site
         // labels below.
@@ -565,7 +565,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject {
 
     #region Helpers
     private static IntPtr SessionHandle() {
-        return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
     }
 
     /// <summary>
@@ -609,11 +609,11 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject {
 
     private static void FetchInto(DBCursor cursor, IPBValue[] outputs, PBDataType[] types) {
         DBStatement fetch = new DBStatement(OutputInfo(outputs.Length), FetchNext);
-        PBSQL.Fetch(SessionHandle(), (DBDeclaration)cursor, fetch, types, outputs);
+        PBSQL.Fetch(SessionHandle(), cursor, fetch, types, outputs);
     }
 
     private static void CloseCursor(DBCursor cursor) {
-        PBSQL.Close(SessionHandle(), (DBDeclaration)cursor);
+        PBSQL.Close(SessionHandle(), cursor);
     }
 
     /// <summary>
@@ -669,7 +669,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject {
     }
 
     private static PBAny GetItem(PBDataStore store, PBLong row, string column) {
-        return (PBAny)((PBExtObject)store.Object)[new PBString(column), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { row }), PBBoolean.True];
+        return ((PBExtObject)store.Object)[new PBString(column), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { row }), PBBoolean.True];
     }
 
     /// <summary>
@@ -689,7 +689,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject {
     }
 
     private static void SetNotificationAttachment(c__notification_details notification, PBLong index, PBString name) {
-        ((PBArray)notification.attachments)[((PBUnboundedArray)notification.attachments).Extend((int)index)] = (object)name;
+        ((PBArray)notification.attachments)[notification.attachments.Extend((int)index)] = name;
     }
 
     /// <summary>

@@ -54,7 +54,7 @@ public partial class c__nvo_notes : PBNonVisualObject {
         c__ws_result lws_comp = (c__ws_result)((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
         c__ws_result lws_post = (c__ws_result)((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
         DBCursor iurs_comm = null;
-        IntPtr rtthis = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         //-------------------------------------------------------------------------
 
         //  Portal Comment Function
@@ -146,11 +146,11 @@ public partial class c__nvo_notes : PBNonVisualObject {
                                      new string[] { // inline SQL
                                                     "select resp_officer,task_reqd,time_reqd from sr_portal_srf where trigger_type = 'COMMENT' and entry_type = 'T' and active_ind = 'Y' "
                                      },
-                                     (IPBValue[]) null, c__traveller.GetCurrentApplication().sqlca);
+                                     null, c__traveller.GetCurrentApplication().sqlca);
 
             PBSQL.Open(rtthis, iurs_comm);
             IPBValue[] lv_comm = new IPBValue[] { ls_action_code, ls_task_reqd, li_name_id };
-            PBSQL.Fetch(rtthis, (DBDeclaration) iurs_comm,
+            PBSQL.Fetch(rtthis, iurs_comm,
                         new DBStatement(new DBOutputVarInfo[] {
                                             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)
                                         }, DBFetchDirection.Next),
@@ -161,7 +161,7 @@ public partial class c__nvo_notes : PBNonVisualObject {
             ls_action_code = (PBString) lv_comm[0];
             ls_task_reqd = (PBString) lv_comm[1];
             li_name_id = (PBLong) lv_comm[2];
-            PBSQL.Close(rtthis, (DBDeclaration) iurs_comm);
+            PBSQL.Close(rtthis, iurs_comm);
             // Falls back to the request's responsible code when the setup names no responsible
             // officer.
             if (PBSystemFunctions.IsNull((PBAny) ls_action_code) | ls_action_code

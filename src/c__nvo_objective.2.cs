@@ -42,7 +42,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 
 		// Before any request, check that the server can be reached. A non-zero status goes to the
 		// else branch and is reported as a login message.
-		lu_result = (c__ws_result)PBSystemFunctions.PBClone(this.of_chk_available());
+		lu_result = PBSystemFunctions.PBClone(this.of_chk_available());
 		if(lu_result.ws_status == 0)
 		{
 			search_key = search_param;
@@ -96,18 +96,18 @@ public partial class c__nvo_objective : PBNonVisualObject
 						doc_list.ws_message = new PBString("Error searching for document in Objective: ") + response;
 						return doc_list;
 					}
-					start = (PBLong)PBSystemFunctions.Pos(response,new PBString("<urn:searchId>"));
-					end = (PBLong)PBSystemFunctions.Pos(response,new PBString("</urn:searchId>"));
+					start = PBSystemFunctions.Pos(response,new PBString("<urn:searchId>"));
+					end = PBSystemFunctions.Pos(response,new PBString("</urn:searchId>"));
 					// Pull out the search ID from between its tags. The fetch call needs it to get
 					// the result set.
-					xml2 = (PBString)PBSystemFunctions.Mid(response,start + PBSystemFunctions.Len(new PBString("<urn:searchId>")), end - (start + PBSystemFunctions.Len(new PBString("<urn:searchId>"))));
+					xml2 = PBSystemFunctions.Mid(response,start + PBSystemFunctions.Len(new PBString("<urn:searchId>")), end - (start + PBSystemFunctions.Len(new PBString("<urn:searchId>"))));
 					start = (PBLong)0;
 					end = (PBLong)0;
-                    start = (PBLong)PBSystemFunctions.Pos(response, new PBString("<urn:numresults>"));
-					end = (PBLong)PBSystemFunctions.Pos(response,new PBString("</urn:numresults>"));
+                    start = PBSystemFunctions.Pos(response, new PBString("<urn:numresults>"));
+					end = PBSystemFunctions.Pos(response,new PBString("</urn:numresults>"));
 					// Pull out the result count. It becomes rangeend in the fetch, so a single
 					// call asks for every result.
-					substring = (PBString)PBSystemFunctions.Mid(response,start + PBSystemFunctions.Len(new PBString("<urn:numresults>")), end - (start + PBSystemFunctions.Len(new PBString("<urn:numresults>"))));
+					substring = PBSystemFunctions.Mid(response,start + PBSystemFunctions.Len(new PBString("<urn:numresults>")), end - (start + PBSystemFunctions.Len(new PBString("<urn:numresults>"))));
 
 					// Only a literal "0" skips the fetch. A missing count tag gives a non-"0"
 					// substring, so the fetch still runs.
@@ -145,7 +145,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 
 							while(start != 0)
 							{
-								start = (PBLong)PBSystemFunctions.Pos(xml, new PBString("urn:object idObject="));
+								start = PBSystemFunctions.Pos(xml, new PBString("urn:object idObject="));
 								if(start > 0)
 								{
 									// Skip past the marker so that xml now starts at the quoted ID
@@ -175,7 +175,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 										// Cut one object, through its closing tag, into substring.
 										// Then advance xml past it, so later searches cannot match
 										// inside this object.
-										substring = (PBString)PBSystemFunctions.Left(xml, end + PBSystemFunctions.Len(new PBString("</urn:object>")));
+										substring = PBSystemFunctions.Left(xml, end + PBSystemFunctions.Len(new PBString("</urn:object>")));
 										xml = PBSystemFunctions.Mid(xml, end + PBSystemFunctions.Len(new PBString("</urn:object>")));
 										docs = PBSystemFunctions.Pos(substring, new PBString("<urn:property name=\"name\">"));
 										substring = PBSystemFunctions.Mid(substring, docs + PBSystemFunctions.Len(new PBString("<urn:property name=\"name\">")));
@@ -205,7 +205,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 										j = (PBLong)1;
 										while(j != 0)
 										{
-											j = (PBLong)PBSystemFunctions.Pos(substring, new PBString("<urn:property name="));
+											j = PBSystemFunctions.Pos(substring, new PBString("<urn:property name="));
 											if(j > 0)
 											{
 												substring = PBSystemFunctions.Mid(substring, j + PBSystemFunctions.Len(new PBString("<urn:property name=")));

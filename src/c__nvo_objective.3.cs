@@ -36,7 +36,7 @@ public partial class c__nvo_objective : Sybase.PowerBuilder.PBNonVisualObject
         c__ws_result ws_ret = (c__ws_result) ((Sybase.PowerBuilder.IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
         // The availability result is cloned, so changes to ws_result do not affect the object
         // returned by of_chk_available.
-        ws_result = (c__ws_result) PBSystemFunctions.PBClone(this.of_chk_available());
+        ws_result = PBSystemFunctions.PBClone(this.of_chk_available());
         // A status of 0 from the availability check means the request may proceed. Any other
         // status is returned as -1 with the check's own message.
         if (ws_result.ws_status == new PBInt(0))
@@ -56,7 +56,7 @@ public partial class c__nvo_objective : Sybase.PowerBuilder.PBNonVisualObject
                 // This produces an ISO 8601 style stamp, date then "T" then time, such as
                 // yyyy-mm-ddThh:mm:ss. In PowerBuilder date formats "mm" after "yyyy-" means
                 // month, and in time formats "mm" means minutes.
-                ls_date = (PBString) (PBSystemFunctions.String(PBSystemFunctions.Date(dt_request), "yyyy-mm-dd") + "T") + PBSystemFunctions.String(PBSystemFunctions.Time(dt_request), "hh:mm:ss");
+                ls_date = (PBSystemFunctions.String(PBSystemFunctions.Date(dt_request), "yyyy-mm-dd") + "T") + PBSystemFunctions.String(PBSystemFunctions.Time(dt_request), "hh:mm:ss");
             }
             {
                 IPBValue[] pBValues2 = new IPBValue[] { ls_service_desc };

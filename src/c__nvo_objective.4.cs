@@ -37,7 +37,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		if (!(ws_result.ws_status == 0))
 		{
 			ws_result_value.ws_status = (PBLong)(-1);
-			ws_result_value.ws_message = ((c__ws_result)ws_result).ws_message;
+			ws_result_value.ws_message = ws_result.ws_message;
 			return ws_result_value;
 		}
 
@@ -45,7 +45,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		// example, 1234 gives "?dummyVal=1234", which makes the URL vary between calls.
 		random_string = PBSystemFunctions.String((PBAny)PBSystemFunctions.Rand((PBLong)32700));
 		ws_url = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("WebServer"), new PBString("twdemo")) + new PBString("/metadata");
-		if (!(((bool)(PBSystemFunctions.IsNull((PBAny)random_string))) || (bool)(((PBString)(random_string)) == ((PBString)(new PBString(""))))))
+		if (!(((bool)(PBSystemFunctions.IsNull((PBAny)random_string))) || (bool)(random_string == new PBString(""))))
 		{
 			ws_url += new PBString("?dummyVal=") + random_string;
 		}
@@ -107,7 +107,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 				// idx counts the rows fetched. Extend grows the array to that size, so names holds
 				// exactly the fetched ids, starting at 1.
 				idx += (PBLong)(1);
-				((PBArray)names)[((PBUnboundedArray)names).Extend((int)idx)] = name_id;
+				((PBArray)names)[names.Extend((int)idx)] = name_id;
 			}
 
 			if (!(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
@@ -139,7 +139,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 			if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 			{
 				idx += (PBLong)(1);
-				((PBArray)addrs)[((PBUnboundedArray)addrs).Extend((int)idx)] = address_no;
+				((PBArray)addrs)[addrs.Extend((int)idx)] = address_no;
 			}
 
 			if (!(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
@@ -153,10 +153,10 @@ public partial class c__nvo_objective : PBNonVisualObject
 
 		// Each address id is looked up one at a time to collect its property number. Addresses
 		// must therefore be read before the property unlinks can be built.
-		if ((int)PBSystemFunctions.UpperBound((PBAny)(PBArray)addrs) > 0)
+		if ((int)PBSystemFunctions.UpperBound((PBAny)addrs) > 0)
 		{
 			prop_ctr = 0;
-			for (idx = 1; (int)idx <= (int)PBSystemFunctions.UpperBound((PBAny)(PBArray)addrs); idx += (PBLong)1)
+			for (idx = 1; (int)idx <= (int)PBSystemFunctions.UpperBound((PBAny)addrs); idx += (PBLong)1)
 			{
 				address_no = (PBLong)((PBArray)addrs)[idx];
 				{
@@ -167,10 +167,10 @@ public partial class c__nvo_objective : PBNonVisualObject
 
 				// A null or empty property_no is skipped. prop_ctr counts only the kept values, so
 				// props has no gaps.
-				if (!(((bool)(PBSystemFunctions.IsNull((PBAny)property_no))) || (bool)(((PBString)(@property_no)) == ((PBString)(new PBString(""))))))
+				if (!(((bool)(PBSystemFunctions.IsNull((PBAny)property_no))) || (bool)(@property_no == new PBString(""))))
 				{
 					prop_ctr += (PBLong)(1);
-					((PBArray)props)[((PBUnboundedArray)props).Extend((int)prop_ctr)] = property_no;
+					((PBArray)props)[props.Extend((int)prop_ctr)] = property_no;
 				}
 
 			}
@@ -179,9 +179,9 @@ public partial class c__nvo_objective : PBNonVisualObject
 
 		// The unlinks run in a fixed order: customers, then addresses, then properties. Each sends
 		// one PUT per id to the same ws_url, with the same cache-varying value.
-		if ((int)PBSystemFunctions.UpperBound((PBAny)(PBArray)names) > 0)
+		if ((int)PBSystemFunctions.UpperBound((PBAny)names) > 0)
 		{
-			for (idx = 1; (int)idx <= (int)PBSystemFunctions.UpperBound((PBAny)(PBArray)names); idx += (PBLong)1)
+			for (idx = 1; (int)idx <= (int)PBSystemFunctions.UpperBound((PBAny)names); idx += (PBLong)1)
 			{
 				name_id = (PBLong)((PBArray)names)[idx];
 				ls_xml = new PBString("<?xml version=\"1.0\" encoding=\"UTF-8\"?>") 
@@ -214,9 +214,9 @@ public partial class c__nvo_objective : PBNonVisualObject
 
 		}
 
-		if ((int)PBSystemFunctions.UpperBound((PBAny)(PBArray)addrs) > 0)
+		if ((int)PBSystemFunctions.UpperBound((PBAny)addrs) > 0)
 		{
-			for (idx = 1; (int)idx <= (int)PBSystemFunctions.UpperBound((PBAny)(PBArray)addrs); idx += (PBLong)1)
+			for (idx = 1; (int)idx <= (int)PBSystemFunctions.UpperBound((PBAny)addrs); idx += (PBLong)1)
 			{
 				address_no = (PBLong)((PBArray)addrs)[idx];
 				ls_xml = new PBString("<?xml version=\"1.0\" encoding=\"UTF-8\"?>") 
@@ -247,9 +247,9 @@ public partial class c__nvo_objective : PBNonVisualObject
 
 		}
 
-		if ((int)PBSystemFunctions.UpperBound((PBAny)(PBArray)props) > 0)
+		if ((int)PBSystemFunctions.UpperBound((PBAny)props) > 0)
 		{
-			for (idx = 1; (int)idx <= (int)PBSystemFunctions.UpperBound((PBAny)(PBArray)props); idx += (PBLong)1)
+			for (idx = 1; (int)idx <= (int)PBSystemFunctions.UpperBound((PBAny)props); idx += (PBLong)1)
 			{
 				property_no = (PBString)((PBArray)props)[idx];
 				ls_xml = new PBString("<?xml version=\"1.0\" encoding=\"UTF-8\"?>") 
@@ -280,7 +280,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 
 		}
 
-		if (!(((bool)(PBSystemFunctions.IsNull((PBAny)ls_error))) || (bool)(((PBString)(ls_error)) == ((PBString)(new PBString(""))))))
+		if (!(((bool)(PBSystemFunctions.IsNull((PBAny)ls_error))) || (bool)(ls_error == new PBString(""))))
 		{
 			ws_result_value.ws_status = (PBLong)(-1);
 			ws_result_value.ws_message = ls_error;

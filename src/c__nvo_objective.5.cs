@@ -92,7 +92,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		DBCursor sqlca_p_curs = null;
 		ls_request_id = Sybase.PowerBuilder.PBSystemFunctions.String(request_id);
 		li_idx_a = 0;
-		lrslt_ws_result = (c__ws_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_chk_available());
+		lrslt_ws_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_chk_available());
 		if (lrslt_ws_result.ws_status == 0) //then
 		{
 		ls_docmgmt_include_land_no_in_search = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("ObjectiveIncludeLandNo"), new PBString("N"));
@@ -101,7 +101,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 
 		Sybase.PowerBuilder.IPBValue[] __PBArgs__0 = new Sybase.PowerBuilder.IPBValue[] {ls_docmgmt_include_property_no_in_search};
 		nint __pbthis0 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-		Sybase.PowerBuilder.DB.PBSQL.Select(__pbthis0, new DBStatement(new DBStatement(new string[]{"select sys_property     from sr_parameters "}, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])null, __PBArgs__0, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(__pbthis0, new DBStatement(new DBStatement(new string[]{"select sys_property     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new DBOutputVarInfo(false)}), null, __PBArgs__0, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_docmgmt_include_property_no_in_search = (PBString)__PBArgs__0[0];
 
 		li_Max_Document_Size_in_bytes = Sybase.PowerBuilder.PBSystemFunctions.Long(c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("MaxDocSizeinBytes"), new PBString("10000")));
@@ -575,7 +575,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		} //end if
 		if (ls_docmgmt_include_land_no_in_search == new PBString("Y")) //then
 		{
-		lrslt_db_connection = (c__db_connection_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_connect_prop_sys());
+		lrslt_db_connection = Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_connect_prop_sys());
 		li_sqlcode = lrslt_db_connection.ws_status;
 		if (li_sqlcode == 0) //then
 		{

@@ -86,12 +86,12 @@ public partial class c__nvo_objective : PBNonVisualObject
 		this.proptransobj.AutoCommit = new PBBoolean(false);
 		l_sziniTag = new PBString(@"c:\visiondb.ini");
 		IPBValue[] l_values = new IPBValue[] { this.istr_prop_type };
-		IntPtr l_rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
-		DBStatement l_select = new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null);
+		IntPtr l_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
+		DBStatement l_select = new DBStatement(new string[] { "select sys_property     from sr_parameters " }, null);
 		DBStatement l_statement = new DBStatement(l_select, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 		// The select has no where clause and uses the application's default transaction, so
 		// sr_parameters is expected to hold a single row. Its value overwrites istr_prop_type.
-		PBSQL.Select(l_rtthis, l_statement, (IPBValue[])null, l_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(l_rtthis, l_statement, null, l_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		this.istr_prop_type = (PBString)l_values[0];
 		// Trim lets a padded fixed-width column value still match. The comparisons are exact, so a
 		// lower-case code falls to the else branch.
@@ -165,7 +165,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		// a login dialog on the server.
 		this.proptransobj.DBParm = new PBString("ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT',") + this.proptransobj.DBParm;
 		((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(lnv_encrypt);
-		PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, this.proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, this.proptransobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		// Only SQLCode decides success. When it is zero, ws_status and ws_message keep whatever
 		// the branch above set, or the result object's defaults.
 		l_lReturncode = this.proptransobj.SQLCode;

@@ -60,7 +60,7 @@ c__document_list lstr_doc_list = (c__document_list)((IPBSession)PBSessionBase.Ge
 c__ws_result lstr_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 
 #endregion
-lstr_result = (c__ws_result)PBSystemFunctions.PBClone(this.of_chk_available());
+lstr_result = PBSystemFunctions.PBClone(this.of_chk_available());
 // Any nonzero availability status skips both requests and is copied into the returned list
 // instead.
 if (lstr_result.ws_status == 0) {

@@ -56,26 +56,26 @@ public partial class c__nvo_portal : PBNonVisualObject
         #region Code
 
         // Works on a clone so that reading the entries never touches the caller's a_data.
-        lnv_request_udfs = (c__request_udf_list)PBSystemFunctions.PBClone(a_data);
+        lnv_request_udfs = PBSystemFunctions.PBClone(a_data);
 
         // ll_udf_no holds the request id. It is the request_id key for every sr_req_udf statement
         // below and is not a field number.
         ll_udf_no = request_id;
 
-        IPBValue[] lv_user = new IPBValue[] { (IPBValue)user_id };
-        IPBValue[] lv_officer = new IPBValue[] { (IPBValue)ls_current_officer };
+        IPBValue[] lv_user = new IPBValue[] { user_id };
+        IPBValue[] lv_officer = new IPBValue[] { ls_current_officer };
         // Looks up the officer code of the calling user, ignoring case on both sides. It is
         // stamped on every event entry written below. If no row matches, the output variable keeps
         // its initial default.
         DBStatement lst_officer = new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, lv_user);
         lst_officer = new DBStatement(lst_officer, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_officer, lv_user, lv_officer,
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_officer, lv_user, lv_officer,
             new PBDataType[] { StringDataType }, c__traveller.GetCurrentApplication().sqlca);
         ls_current_officer = (PBString)lv_officer[0];
 
         // PowerBuilder arrays are 1-based, so an empty udf_dets gives 0 and both loops below run
         // zero times.
-        ll_number_of_udfs = PBSystemFunctions.UpperBound((PBAny)(PBArray)lnv_request_udfs.udf_dets);
+        ll_number_of_udfs = PBSystemFunctions.UpperBound((PBAny)lnv_request_udfs.udf_dets);
 
         // There is no space before "entries", so three entries log as "Found  3entries|".
         ls_message = ls_message + new PBString("Found  ") + PBSystemFunctions.String((PBAny)ll_number_of_udfs) + new PBString("entries|");
@@ -89,7 +89,7 @@ public partial class c__nvo_portal : PBNonVisualObject
             // The index is incremented before use, so it runs from 1 to ll_number_of_udfs.
             ll_index += (PBLong)new PBInt(1);
 
-            lstr_udf_det = (c__udf_details)PBSystemFunctions.PBClone(((c__udf_details)lnv_request_udfs.udf_dets[ll_index]));
+            lstr_udf_det = PBSystemFunctions.PBClone(((c__udf_details)lnv_request_udfs.udf_dets[ll_index]));
             ll_udf_no_array[ll_udf_no_array.Extend((int)ll_index)] = lstr_udf_det.udf_number;
             ll_udf_order[ll_udf_order.Extend((int)ll_index)] = lstr_udf_det.udf_order;
             ls_udf_name[ls_udf_name.Extend((int)ll_index)] = lstr_udf_det.udf_name;
@@ -122,13 +122,13 @@ public partial class c__nvo_portal : PBNonVisualObject
                 // The row key is request id, order number, field number, level and type. The same
                 // five values are used in the select, the update and the insert, so they must stay
                 // the same across all three.
-                IPBValue[] lv_req_keys = new IPBValue[] { (IPBValue)ll_udf_no, (IPBValue)ll_udf_order[ll_index], (IPBValue)ll_udf_no_array[ll_index],
+                IPBValue[] lv_req_keys = new IPBValue[] { ll_udf_no, (IPBValue)ll_udf_order[ll_index], (IPBValue)ll_udf_no_array[ll_index],
                     (IPBValue)ls_udf_level_array[ll_index], (IPBValue)ls_udf_type[ll_index] };
-                IPBValue[] lv_req_value = new IPBValue[] { (IPBValue)ls_curr_value };
+                IPBValue[] lv_req_value = new IPBValue[] { ls_curr_value };
                 DBStatement lst_req_select = new DBStatement(new string[] { "select data_value     from sr_req_udf    where request_id = ", " and    order_no = ",
                     " and    udf_no = ", " and    udf_level = ", " and    udf_type = ", " " }, lv_req_keys);
                 lst_req_select = new DBStatement(lst_req_select, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_req_select, lv_req_keys, lv_req_value,
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_req_select, lv_req_keys, lv_req_value,
                     new PBDataType[] { StringDataType }, c__traveller.GetCurrentApplication().sqlca);
                 // ls_curr_value is reused from one entry to the next. It is overwritten here by
                 // the select output before it is compared.
@@ -154,11 +154,11 @@ public partial class c__nvo_portal : PBNonVisualObject
                     {
                         ls_message = ls_message + new PBString("Updating ") + (PBString)ls_udf_name[ll_index] + new PBString("|");
 
-                        IPBValue[] lv_req_update = new IPBValue[] { (IPBValue)ls_udf_data_array[ll_index], (IPBValue)ll_udf_no, (IPBValue)ll_udf_order[ll_index],
+                        IPBValue[] lv_req_update = new IPBValue[] { (IPBValue)ls_udf_data_array[ll_index], ll_udf_no, (IPBValue)ll_udf_order[ll_index],
                             (IPBValue)ll_udf_no_array[ll_index], (IPBValue)ls_udf_level_array[ll_index], (IPBValue)ls_udf_type[ll_index] };
                         DBStatement lst_req_update = new DBStatement(new string[] { "update sr_req_udf    SET data_value = ", "    where request_id = ",
                             " and    order_no = ", " and    udf_no = ", " and    udf_level = ", " and    udf_type = ", " " }, lv_req_update);
-                        PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_req_update, lv_req_update,
+                        PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_req_update, lv_req_update,
                             c__traveller.GetCurrentApplication().sqlca);
 
                         ll_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -167,7 +167,7 @@ public partial class c__nvo_portal : PBNonVisualObject
                         {
                             // Each field is committed on its own, so a later failure does not undo
                             // fields that were already saved.
-                            PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
                             // The audit entry records the old value, as read and with NULL turned
                             // into "", and the new value. It is keyed by the request id as a
@@ -201,7 +201,7 @@ public partial class c__nvo_portal : PBNonVisualObject
 
                             // A failed update is rolled back and logged, and the loop moves on to
                             // the next entry without stopping.
-                            PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                     }
                     else
@@ -219,26 +219,26 @@ public partial class c__nvo_portal : PBNonVisualObject
                     // between these two points runs in the same manual transaction.
                     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
-                    IPBValue[] lv_req_insert = new IPBValue[] { (IPBValue)ll_udf_no, (IPBValue)ll_udf_order[ll_index], (IPBValue)ll_udf_no_array[ll_index],
+                    IPBValue[] lv_req_insert = new IPBValue[] { ll_udf_no, (IPBValue)ll_udf_order[ll_index], (IPBValue)ll_udf_no_array[ll_index],
                         (IPBValue)ls_udf_level_array[ll_index], (IPBValue)ls_udf_type[ll_index], (IPBValue)ls_udf_data_array[ll_index] };
                     // The inserted row uses the same five key values as the select that found no
                     // row, plus the incoming data value.
                     DBStatement lst_req_insert = new DBStatement(new string[] { "insert INTO sr_req_udf    (request_id,   order_no,   udf_no,   udf_level,   udf_type,   data_value)   VALUES (",
                         ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, lv_req_insert);
-                    PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_req_insert, lv_req_insert,
+                    PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_req_insert, lv_req_insert,
                         c__traveller.GetCurrentApplication().sqlca);
 
                     ll_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
                     if ((bool)(ll_ret == (PBLong)new PBInt(0)))
                     {
-                        PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                     else
                     {
                         ls_message = ls_message + new PBString("failed error ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString("|");
 
-                        PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
 
                     // AutoCommit is restored whether the insert succeeded or failed.
@@ -251,11 +251,11 @@ public partial class c__nvo_portal : PBNonVisualObject
                 // stored in act_level_ind. Otherwise the logic matches the request branch above.
                 IPBValue[] lv_act_keys = new IPBValue[] { (IPBValue)ll_udf_action_id_array[ll_index], (IPBValue)ll_udf_order[ll_index], (IPBValue)ll_udf_no_array[ll_index],
                     (IPBValue)ls_udf_level_array[ll_index], (IPBValue)ls_udf_type[ll_index] };
-                IPBValue[] lv_act_value = new IPBValue[] { (IPBValue)ls_curr_value };
+                IPBValue[] lv_act_value = new IPBValue[] { ls_curr_value };
                 DBStatement lst_act_select = new DBStatement(new string[] { "select data_value     from sr_act_udf    where action_id = ", " and    order_no = ",
                     " and    udf_no = ", " and    act_level_ind = ", " and    udf_type = ", " " }, lv_act_keys);
                 lst_act_select = new DBStatement(lst_act_select, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_act_select, lv_act_keys, lv_act_value,
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_act_select, lv_act_keys, lv_act_value,
                     new PBDataType[] { StringDataType }, c__traveller.GetCurrentApplication().sqlca);
                 ls_curr_value = (PBString)lv_act_value[0];
 
@@ -276,14 +276,14 @@ public partial class c__nvo_portal : PBNonVisualObject
                             (IPBValue)ll_udf_order[ll_index], (IPBValue)ll_udf_no_array[ll_index], (IPBValue)ls_udf_level_array[ll_index], (IPBValue)ls_udf_type[ll_index] };
                         DBStatement lst_act_update = new DBStatement(new string[] { "update sr_act_udf    SET data_value = ", "    where action_id = ",
                             " and    order_no = ", " and    udf_no = ", " and    act_level_ind = ", " and    udf_type = ", " " }, lv_act_update);
-                        PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_act_update, lv_act_update,
+                        PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_act_update, lv_act_update,
                             c__traveller.GetCurrentApplication().sqlca);
 
                         ll_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
                         if ((bool)(ll_ret == (PBLong)new PBInt(0)))
                         {
-                            PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
                             // This audit entry is keyed by the action id as a string, under the
                             // "ACTION" category.
@@ -307,7 +307,7 @@ public partial class c__nvo_portal : PBNonVisualObject
 
                             // A failed action update is rolled back and logged, and processing
                             // goes on with the next entry.
-                            PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                     }
                     else
@@ -327,20 +327,20 @@ public partial class c__nvo_portal : PBNonVisualObject
                         (IPBValue)ls_udf_level_array[ll_index], (IPBValue)ls_udf_type[ll_index], (IPBValue)ls_udf_data_array[ll_index] };
                     DBStatement lst_act_insert = new DBStatement(new string[] { "insert INTO sr_act_udf    (action_id,   order_no,   udf_no,   act_level_ind,   udf_type,   data_value)   VALUES (",
                         ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, lv_act_insert);
-                    PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_act_insert, lv_act_insert,
+                    PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_act_insert, lv_act_insert,
                         c__traveller.GetCurrentApplication().sqlca);
 
                     ll_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
                     if ((bool)(ll_ret == (PBLong)new PBInt(0)))
                     {
-                        PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                     else
                     {
                         ls_message = ls_message + new PBString("failed error ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString("|");
 
-                        PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
 
                     // AutoCommit is restored whether or not the insert succeeded.

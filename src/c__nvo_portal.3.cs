@@ -44,7 +44,7 @@ public partial class c__nvo_portal : Sybase.PowerBuilder.PBNonVisualObject
 			};
 			// Reads the values needed for the audit entries and the email before the update
 			// overwrites them; on no row the outputs keep their default values.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement((new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement((new string[] {
 					"select count_only,responsible_code,booked_time "+
 					"    from sr_requests "+
 					"   where request_id = ",
@@ -84,7 +84,7 @@ public partial class c__nvo_portal : Sybase.PowerBuilder.PBNonVisualObject
 				ldt_new_duedate,
 				request_id
 			};
-			PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement((new string[] {
+			PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement((new string[] {
 					"update sr_requests "+
 					"   SET count_only = ",
 					",   finalised_ind = ",
@@ -104,13 +104,13 @@ public partial class c__nvo_portal : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		if (ll_sqlcode != new Sybase.PowerBuilder.PBLong(0)) {
-			PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(true);
 			lnv_request.uf_stats_req_new(request_id);
 			return l_result;
 		}
 		// committ changes
-		PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(true);
 		lnv_request.uf_stats_req_new(request_id);

@@ -210,7 +210,7 @@ public partial class c__nvo_portal : PBNonVisualObject {
                 }
             }
             // Each cursor is closed before the next level opens.
-            PBSQL.Close(CurrentRuntime(), (DBDeclaration)cu_udf_serv);
+            PBSQL.Close(CurrentRuntime(), cu_udf_serv);
         }
         // The request-level block is independent of the service-level block. For "A" and "B" both
         // blocks run and append to the same arrays.
@@ -274,7 +274,7 @@ public partial class c__nvo_portal : PBNonVisualObject {
                     ls_show_text[ls_show_text.Extend((int)ll_count)] = ls_show_text_value;
                 }
             }
-            PBSQL.Close(CurrentRuntime(), (DBDeclaration)cu_udf_req);
+            PBSQL.Close(CurrentRuntime(), cu_udf_req);
         }
         // The function level runs for "A", "F" and "C". For "C" it follows the request level.
         if ((bool)(access_type == new PBString("A") | access_type == new PBString("F") | access_type == new PBString("C"))) {
@@ -337,11 +337,11 @@ public partial class c__nvo_portal : PBNonVisualObject {
                     ls_show_text[ls_show_text.Extend((int)ll_count)] = ls_show_text_value;
                 }
             }
-            PBSQL.Close(CurrentRuntime(), (DBDeclaration)cu_udf_fnct);
+            PBSQL.Close(CurrentRuntime(), cu_udf_fnct);
         }
-        if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_code_desc) > (PBLong)new PBInt(0))) {
+        if ((bool)(PBSystemFunctions.UpperBound((PBAny)ls_code_desc) > (PBLong)new PBInt(0))) {
             ll_row = (PBLong)new PBInt(1);
-            while ((bool)(ll_row <= PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_code_desc))) {
+            while ((bool)(ll_row <= PBSystemFunctions.UpperBound((PBAny)ls_code_desc))) {
                 // Code table 32 is looked up with service, request, optional function and the code
                 // itself as keys. The same structure instance is reused, so every key is set on
                 // each pass.
@@ -367,7 +367,7 @@ public partial class c__nvo_portal : PBNonVisualObject {
         // configured action field appears once per action, tagged with that action's id. Two
         // actions and three action fields at service level give six service rows. Rows from each
         // pass are appended after everything already collected.
-        while ((bool)(ll_row <= PBSystemFunctions.UpperBound((PBAny)(PBArray)ll_rc))) {
+        while ((bool)(ll_row <= PBSystemFunctions.UpperBound((PBAny)ll_rc))) {
             if ((bool)(access_type == new PBString("A") | access_type == new PBString("S") | access_type == new PBString("B"))) {
                 // Action-level cursors select act_level_ind = 'Y' and, unlike the non-action
                 // cursors, apply no udf_display filter. They also fetch two more columns,
@@ -447,7 +447,7 @@ public partial class c__nvo_portal : PBNonVisualObject {
                         ls_show_text[ls_show_text.Extend((int)ll_count)] = ls_show_text_value;
                     }
                 }
-                PBSQL.Close(CurrentRuntime(), (DBDeclaration)cu_udf_serv_act);
+                PBSQL.Close(CurrentRuntime(), cu_udf_serv_act);
             }
             if ((bool)(access_type == new PBString("A") | access_type == new PBString("R") | access_type == new PBString("B") | access_type == new PBString("C"))) {
                 cu_udf_req_act = new DBCursor("__DBVARPrefix_c8", new string[] { "   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code,   udf_value,look_type,field_size,act_reqd_code,act_comp_code,showtext_inline,show_text    from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = '*ALL*'    and active_ind = 'Y'    and act_level_ind = 'Y'    and (udf_role is null or udf_role = '' or udf_role = ", ")   order by order_no asc " }, new IPBValue[] { AsValue(s_code), AsValue(r_code), AsValue(ls_user_id) }, c__traveller.GetCurrentApplication().sqlca);
@@ -516,7 +516,7 @@ public partial class c__nvo_portal : PBNonVisualObject {
                         ls_show_text[ls_show_text.Extend((int)ll_count)] = ls_show_text_value;
                     }
                 }
-                PBSQL.Close(CurrentRuntime(), (DBDeclaration)cu_udf_req_act);
+                PBSQL.Close(CurrentRuntime(), cu_udf_req_act);
             }
             if ((bool)(access_type == new PBString("A") | access_type == new PBString("F") | access_type == new PBString("C"))) {
                 cu_udf_fnct_act = new DBCursor("__DBVARPrefix_c9", new string[] { "   select udf_no,order_no,udf_name,udf_type,mandatory_ind,depend_on,op_code,   udf_value,look_type,field_size,act_reqd_code,act_comp_code,showtext_inline,show_text    from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = ", "    and active_ind = 'Y'    and act_level_ind = 'Y'    and (udf_role is null or udf_role = '' or udf_role = ", ")   order by order_no asc " }, new IPBValue[] { AsValue(s_code), AsValue(r_code), AsValue(f_code), AsValue(ls_user_id) }, c__traveller.GetCurrentApplication().sqlca);
@@ -585,7 +585,7 @@ public partial class c__nvo_portal : PBNonVisualObject {
                         ls_show_text[ls_show_text.Extend((int)ll_count)] = ls_show_text_value;
                     }
                 }
-                PBSQL.Close(CurrentRuntime(), (DBDeclaration)cu_udf_fnct_act);
+                PBSQL.Close(CurrentRuntime(), cu_udf_fnct_act);
             }
             ll_row += (PBLong)1;
         }
@@ -677,7 +677,7 @@ public partial class c__nvo_portal : PBNonVisualObject {
             lstr_return.ws_status = (PBLong)new PBInt(-1);
             lstr_return.ws_message = new PBString("No Defined Fields");
         }
-        ((PBArray)lstr_return.udf_dets).AssignFrom((PBArray)lstr_udf_details);
+        lstr_return.udf_dets.AssignFrom(lstr_udf_details);
         return lstr_return;
     }
 
@@ -685,7 +685,7 @@ public partial class c__nvo_portal : PBNonVisualObject {
     /// Runtime handle of the current web session, which every PBSQL call needs.
     /// </summary>
     private static IntPtr CurrentRuntime() {
-        return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
     }
 
     /// <summary>
@@ -722,7 +722,7 @@ public partial class c__nvo_portal : PBNonVisualObject {
     /// </summary>
     private static void FetchInto(DBCursor cursor, IPBValue[] outputs, PBDataType[] types) {
         DBStatement statement = new DBStatement(OutputInfo(outputs.Length), DBFetchDirection.Next);
-        PBSQL.Fetch(CurrentRuntime(), (DBDeclaration)cursor, statement, types, outputs);
+        PBSQL.Fetch(CurrentRuntime(), cursor, statement, types, outputs);
     }
 
     /// <summary>

@@ -191,7 +191,7 @@ PBString lv_postcode = PBString.DefaultValue;
 PBString lv_houserng = PBString.DefaultValue;
 
 c__db_connection_result merit_dbca = (c__db_connection_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result));
-merit_dbca = (c__db_connection_result)PBSystemFunctions.PBClone(of_connect_prop_sys2());
+merit_dbca = PBSystemFunctions.PBClone(of_connect_prop_sys2());
 
 
 DBCursor c1 = new DBCursor("__DBVARPrefix_c1", 
@@ -203,7 +203,7 @@ if (c1 == null)
         new string[]{"   select distinct (mna.assessment_id),mpa.assess_number,addr_house_number_1,addr_house_number,street_namex,street_type_name,   street_type_abbreviation,locality_name,locality_postcode    from merit_name_associations mna,merit_property_addresses mpa    where mna.assessment_id = mpa.assessment_id    and mna.entity_name_address_id = ", 
         " "}, new IPBValue[]{il_name_ctr}, proptransobj);
 }
-PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
 lv_sql_code = new PBInt(0);
 // Stops on the first non-zero SQLCode, either at end of rows or on an error. A failed fetch is
 // therefore treated like end of data.
@@ -212,7 +212,7 @@ while ((lv_sql_code == new PBInt(0)))
     // Fetched values bind by column position, not by name. This array, the type array and the
     // select list must stay in the same order and length (nine).
     IPBValue[] lv_fetch_values = new IPBValue[]{lv_found_property, lv_assess_number, lv_return_code, lv_house_number_1, lv_house_number_2, lv_street_name, lv_street_type, lv_street_type_abbrev, lv_postcode_number};
-    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, 
+    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, 
         new DBStatement(
         new DBOutputVarInfo[]{
         new DBOutputVarInfo(false), 
@@ -304,6 +304,6 @@ while ((lv_sql_code == new PBInt(0)))
     }
 }
 // Reached after end of rows or a fetch error alike, so the cursor is closed in both cases.
-PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
 }
 }

@@ -79,7 +79,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 		}
 		// * Figure out the type of property system we are working with
 		if (!(PBSystemFunctions.IsNull(a_prop_sys) | a_prop_sys == "" | PBSystemFunctions.Upper(a_prop_sys) == "NONE")){
-			lstr_db_connection_result = (c__db_connection_result) PBSystemFunctions.PBClone(of_connect_prop_sys());
+			lstr_db_connection_result = PBSystemFunctions.PBClone(of_connect_prop_sys());
 			il_prop_connect = lstr_db_connection_result.ws_status;
 		}
 		// A nonzero connection status skips every search, so the caller gets the return structure
@@ -108,7 +108,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 						"    " },
 					new IPBValue[] { ls_house_no, ls_street, ls_type, ls_locality },
 					proptransobj);
-				lp_rtthis = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				lp_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				PBSQL.Open(lp_rtthis, lc_mycur_b);
 				ls_more = "Y";
 				ll_count = 0;
@@ -159,7 +159,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 						" " },
 					new IPBValue[] { ls_locality, ls_street_from, ls_street_to, li_house_no },
 					proptransobj);
-				lp_rtthis = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				lp_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				PBSQL.Open(lp_rtthis, lc_mycur_a);
 				// * Look at street and street type too.
 				ls_more = "Y";
@@ -190,13 +190,13 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 							// first letter after it is the type. For example, "HIGH STREET" gives
 							// the name "HIGH" and the type character "S".
 							li_len = (PBInt) PBSystemFunctions.Len(ls_address);
-							li_pos = (PBInt) (li_len + 1);
+							li_pos = (li_len + 1);
 							ls_street_name = "";
 							ls_type_char = "";
 							ls_scan = "Y";
 							while (ls_scan == "Y")
 							{
-								li_pos = (PBInt) (li_pos - 1);
+								li_pos = (li_pos - 1);
 								if (li_pos < 1)
 								{
 									ls_scan = "N";
@@ -249,7 +249,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				{
 					ls_str_no = PBSystemFunctions.Upper(ls_street + " " + PBSystemFunctions.Mid(ls_type, 1, 1) + "%");
 				}
-				lp_rtthis = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				lp_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// A zero house number searches only assessments whose house number is empty, null
 				// or zero, rather than every number on the street.
 				if (li_house_no == 0)
@@ -441,7 +441,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				{
 					// PropNo_8_6 is read into a decimal of scale 6 and then cast to a long for
 					// s_ass_int_id.
-					ldc_get_assessment.AssignFrom((PBDecimal) lds_lookup.GetItemNumber(1, "PropNo_8_6"));
+					ldc_get_assessment.AssignFrom(lds_lookup.GetItemNumber(1, "PropNo_8_6"));
 					ls_str_no = lds_lookup.GetItemString(1, "propdesc1");
 					if (li_house_no != 0)
 					{
@@ -455,7 +455,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				{
 					if (ll_rcount > 1)
 					{
-						ldc_get_assessment.AssignFrom((PBDecimal) lds_lookup.GetItemNumber(1, "PropNo_8_6"));
+						ldc_get_assessment.AssignFrom(lds_lookup.GetItemNumber(1, "PropNo_8_6"));
 					}
 				}
 				lstr_rs_prop_retn.s_ass_int_id = (PBLong) ldc_get_assessment;
@@ -599,7 +599,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				ll_rcount = lds_lookup.Retrieve();
 				if (ll_rcount == 1)
 				{
-					ldc_get_assessment.AssignFrom((PBDecimal) lds_lookup.GetItemNumber(1, "assess_number"));
+					ldc_get_assessment.AssignFrom(lds_lookup.GetItemNumber(1, "assess_number"));
 					ls_str_no = lds_lookup.GetItemString(1, "assess_property_address");
 					// assessment_id is kept separately from assess_number because one of the
 					// returned identifier forms below uses it.
@@ -613,7 +613,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				{
 					if (ll_rcount > 1)
 					{
-						ldc_get_assessment.AssignFrom((PBDecimal) lds_lookup.GetItemNumber(1, "assess_number"));
+						ldc_get_assessment.AssignFrom(lds_lookup.GetItemNumber(1, "assess_number"));
 						ll_property_no = (PBLong) lds_lookup.GetItemNumber(1, "assessment_id");
 					}
 				}

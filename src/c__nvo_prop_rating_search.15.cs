@@ -20,7 +20,7 @@ public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisual
         Sybase.PowerBuilder.DB.DBOutputVarInfo dbiv1 = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
         Sybase.PowerBuilder.DB.DBStatement sql_stmt = new Sybase.PowerBuilder.DB.DBStatement(sql_0_hostvar_0, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {dbiv1});
         Sybase.PowerBuilder.PBDataType[] HostVarTypes = new Sybase.PowerBuilder.PBDataType[1];HostVarTypes[0] = Sybase.PowerBuilder.PBDataType.String;
-        Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sql_stmt, new Sybase.PowerBuilder.IPBValue[] {property_no,timer_fire_nbr,segment_delimiter,current_fire_timer}, OutputValues, HostVarTypes, this.proptransobj);
+        Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sql_stmt, new Sybase.PowerBuilder.IPBValue[] {property_no,timer_fire_nbr,segment_delimiter,current_fire_timer}, OutputValues, HostVarTypes, this.proptransobj);
         ls_legal_description = (Sybase.PowerBuilder.PBString)OutputValues[0];
         // A null result, for example when the function returns null, becomes a single space, so
         // callers never receive null.
@@ -98,7 +98,7 @@ Sybase.PowerBuilder.DB.DBStatement sql_stmt = new Sybase.PowerBuilder.DB.DBState
 // Each entry must match the type of the column at the same position. The number columns are Long
 // and the suffix and description columns are String.
 Sybase.PowerBuilder.PBDataType[] HostVarTypes = new Sybase.PowerBuilder.PBDataType[10];HostVarTypes[0] = Sybase.PowerBuilder.PBDataType.Long;HostVarTypes[1] = Sybase.PowerBuilder.PBDataType.Long;HostVarTypes[2] = Sybase.PowerBuilder.PBDataType.String;HostVarTypes[3] = Sybase.PowerBuilder.PBDataType.Long;HostVarTypes[4] = Sybase.PowerBuilder.PBDataType.String;HostVarTypes[5] = Sybase.PowerBuilder.PBDataType.String;HostVarTypes[6] = Sybase.PowerBuilder.PBDataType.Long;HostVarTypes[7] = Sybase.PowerBuilder.PBDataType.String;HostVarTypes[8] = Sybase.PowerBuilder.PBDataType.Long;HostVarTypes[9] = Sybase.PowerBuilder.PBDataType.String;
-Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sql_stmt, new Sybase.PowerBuilder.IPBValue[] {property_no}, OutputValues, HostVarTypes, this.proptransobj);
+Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sql_stmt, new Sybase.PowerBuilder.IPBValue[] {property_no}, OutputValues, HostVarTypes, this.proptransobj);
 s_unit_nbr = (Sybase.PowerBuilder.PBLong)OutputValues[0];
 a_streetno = (Sybase.PowerBuilder.PBLong)OutputValues[1];
 street_prefix = (Sybase.PowerBuilder.PBString)OutputValues[2];

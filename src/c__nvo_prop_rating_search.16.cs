@@ -21,7 +21,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
 		c__name_search l_params = (c__name_search) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search));
 
 		// The working copy is a clone, so the caller's parameter object is never changed.
-		l_params = (c__name_search) ((c__name_search) PBSystemFunctions.PBClone( a_params ));
+		l_params = PBSystemFunctions.PBClone( a_params );
 
 		// Null and empty criteria both become "", and "" means the criterion is skipped below.
 		if ((bool) ( PBSystemFunctions.IsNull( l_params.surname ) | l_params.surname == new PBString( "" ) ) ) {

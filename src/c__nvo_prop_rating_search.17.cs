@@ -34,7 +34,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
 		DBStatement lstmt = new DBStatement(new string[]{"select distinct postal_address_1,postal_address_2,postal_address_3,postal_address_4,postal_address_postcode,   "+
 			"street_address_1,street_address_2,street_address_3,street_address_4,street_address_postcode     from vn_view_merit_customers    where customer_id = "," "}, new IPBValue[]{this.il_name_ctr});
 		lstmt = new DBStatement(lstmt, new DBOutputVarInfo[10]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)});
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt, new IPBValue[]{this.il_name_ctr}, lib_args, new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, proptransobj);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt, new IPBValue[]{this.il_name_ctr}, lib_args, new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, proptransobj);
 		// The values are read back from lib_args because PBSQL.Select fills that array, not the
 		// original locals.
 		ls_addr_1 = (PBString)lib_args[0];
@@ -165,7 +165,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
 					// compares street_address_2 exactly with the cleaned and capitalised locality.
 					DBStatement lstmt1 = new DBStatement(new string[]{"select property_id,assessment_id     from ra_view_merit    where house_no is null and street_address_1 like "," and street_address_2 = ","    "}, new IPBValue[]{ls_build_addr,ls_raddrpos});
 					lstmt1 = new DBStatement(lstmt1, new DBOutputVarInfo[2]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)});
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt1, new IPBValue[]{ls_build_addr,ls_raddrpos}, lib_args1, new PBDataType[]{PBDataType.Long,PBDataType.String}, proptransobj);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt1, new IPBValue[]{ls_build_addr,ls_raddrpos}, lib_args1, new PBDataType[]{PBDataType.Long,PBDataType.String}, proptransobj);
 					ll_pid = (PBLong)lib_args1[0];
 					ls_pos_flag = (PBString)lib_args1[1];
 				} else {
@@ -177,7 +177,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
 					// output variables.
 					DBStatement lstmt2 = new DBStatement(new string[]{"select property_id,assessment_id     from ra_view_merit    where house_no = "," and street_address_1 like "," and street_address_2 = ","    "}, new IPBValue[]{ls_street_1,ls_build_addr,ls_raddrpos});
 					lstmt2 = new DBStatement(lstmt2, new DBOutputVarInfo[2]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)});
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt2, new IPBValue[]{ls_street_1,ls_build_addr,ls_raddrpos}, lib_args2, new PBDataType[]{PBDataType.Long,PBDataType.String}, proptransobj);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt2, new IPBValue[]{ls_street_1,ls_build_addr,ls_raddrpos}, lib_args2, new PBDataType[]{PBDataType.Long,PBDataType.String}, proptransobj);
 					ll_pid = (PBLong)lib_args2[0];
 					ls_pos_flag = (PBString)lib_args2[1];
 				}
@@ -278,7 +278,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
 					lib_args3[ 1] = ls_pos_flag;
 					DBStatement lstmt3 = new DBStatement(new string[]{"select property_id,assessment_id     from ra_view_merit    where house_no is null and street_address_1 like "," and street_address_2 = ","    "}, new IPBValue[]{ls_build_addr,ls_raddrpos});
 					lstmt3 = new DBStatement(lstmt3, new DBOutputVarInfo[2]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)});
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt3, new IPBValue[]{ls_build_addr,ls_raddrpos}, lib_args3, new PBDataType[]{PBDataType.Long,PBDataType.String}, proptransobj);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt3, new IPBValue[]{ls_build_addr,ls_raddrpos}, lib_args3, new PBDataType[]{PBDataType.Long,PBDataType.String}, proptransobj);
 					ll_pid = (PBLong)lib_args3[0];
 					ls_pos_flag = (PBString)lib_args3[1];
 				} else {
@@ -287,7 +287,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
 					lib_args4[ 1] = ls_pos_flag;
 					DBStatement lstmt4 = new DBStatement(new string[]{"select property_id,assessment_id     from ra_view_merit    where house_no = "," and street_address_1 like "," and street_address_2 = ","    "}, new IPBValue[]{ls_street_1,ls_build_addr,ls_raddrpos});
 					lstmt4 = new DBStatement(lstmt4, new DBOutputVarInfo[2]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)});
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt4, new IPBValue[]{ls_street_1,ls_build_addr,ls_raddrpos}, lib_args4, new PBDataType[]{PBDataType.Long,PBDataType.String}, proptransobj);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt4, new IPBValue[]{ls_street_1,ls_build_addr,ls_raddrpos}, lib_args4, new PBDataType[]{PBDataType.Long,PBDataType.String}, proptransobj);
 					ll_pid = (PBLong)lib_args4[0];
 					ls_pos_flag = (PBString)lib_args4[1];
 				}

@@ -24,7 +24,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 		PBLong pBLong2 = PBLong.DefaultValue;
 		PBLong pBLong3 = PBLong.DefaultValue;
 		c__db_connection_result c__db_connection_result = (c__db_connection_result)((IPBSession)PBSession.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result));
-		c__db_connection_result = (c__db_connection_result)PBSystemFunctions.PBClone(this.of_connect_prop_sys());
+		c__db_connection_result = PBSystemFunctions.PBClone(this.of_connect_prop_sys());
 		pBLong = c__db_connection_result.ws_status;
 		// Only a zero ws_status from of_connect_prop_sys lets a lookup run; any other status
 		// returns the default value of pBString untouched.
@@ -39,7 +39,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				array[0] = pBString;
 				DBOutputVarInfo[] outputInfo = new DBOutputVarInfo[1];
 				outputInfo[0] = new DBOutputVarInfo(false);
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]
 				{
 					"select assessment_no     from nucproperty    WHERE property_no = ",
 					" "
@@ -83,7 +83,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 					array[0] = pBLong2;
 					DBOutputVarInfo[] outputInfo = new DBOutputVarInfo[1];
 					outputInfo[0] = new DBOutputVarInfo(false);
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]
 					{
 						"select ass_num     from auprparc    WHERE pcl_num = ",
 						" "
@@ -142,7 +142,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 		// The function is called through a single-row select on sysfiles with fileid 1, so exactly
 		// one result comes back; its arguments are the property number, 1, "~" and the current
 		// date and time.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]
 		{
 			"select dbo.funnucPropLegalDesc (",
 			",",

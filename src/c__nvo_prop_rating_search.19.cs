@@ -67,7 +67,7 @@ public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisual
 
       // Look the input up as an assessment number first.
       Sybase.PowerBuilder.IPBValue[] propertyOutputs = new Sybase.PowerBuilder.IPBValue[] { propertyNo, propertyTypeDesc };
-      IntPtr session = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+      IntPtr session = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
       DBStatement byAssessment = new DBStatement(
         new string[] { "select property_no,property_type_desc     from nucproperty    WHERE assessment_no = ", " " },
         new Sybase.PowerBuilder.IPBValue[] { inputValue });
@@ -101,7 +101,7 @@ public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisual
       {
         // Not an assessment number, so try it as a property number.
         Sybase.PowerBuilder.IPBValue[] byPropertyOutputs = new Sybase.PowerBuilder.IPBValue[] { propertyNo, assessmentNo, propertyTypeDesc };
-        IntPtr propertySession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        IntPtr propertySession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         DBStatement byProperty = new DBStatement(
           new string[] { "select property_no,assessment_no,property_type_desc     from nucproperty    WHERE property_no = ", " " },
           new Sybase.PowerBuilder.IPBValue[] { propertyNumber });
@@ -145,7 +145,7 @@ public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisual
         addressCtr, streetNo, houseNoFrom, houseNoSuffix, houseNoTo, houseNoToSuffix,
         unitDesc, unitNo, unitNoSuffix, unitNoTo, unitNoToSuffix, addressDetail
       };
-      IntPtr addressSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+      IntPtr addressSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
       DBStatement addressQuery = new DBStatement(
         new string[] { "select address_ctr,street_no,house_no,house_no_suffix,house_no_to,house_no_to_suffix,   unit_desc,unit_no,unit_no_suffix,unit_no_to,unit_no_to_suffix,address_detail     from nucaddress    WHERE property_no = ", " " },
         new Sybase.PowerBuilder.IPBValue[] { propertyNumber });
@@ -233,7 +233,7 @@ public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisual
 
       // Read the street and locality of the address.
       Sybase.PowerBuilder.IPBValue[] streetOutputs = new Sybase.PowerBuilder.IPBValue[] { streetName, localityName, postcode };
-      IntPtr streetSession = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+      IntPtr streetSession = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
       // The street row is joined to its locality through locality_ctr. If either part is missing,
       // SQLCode is nonzero and the method warns the user and returns.
       DBStatement streetQuery = new DBStatement(
@@ -287,7 +287,7 @@ public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisual
       Sybase.PowerBuilder.PBString space = new Sybase.PowerBuilder.PBString(" ");
 
       // Separate the street type (and any direction) from the street name.
-      tokenTotal = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)streetTokens);
+      tokenTotal = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)streetTokens);
       // Only one to four words are split. With five or more, streetName keeps the full text read
       // from nucstreet and streetType keeps its default value.
       if ((bool)(tokenTotal == new Sybase.PowerBuilder.PBLong(1)))

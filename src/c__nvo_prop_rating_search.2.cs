@@ -22,7 +22,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 
         c__name_search lnv_params = (c__name_search)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search));
 
-        lnv_params = (c__name_search)PBSystemFunctions.PBClone(a_params);
+        lnv_params = PBSystemFunctions.PBClone(a_params);
 
         if (!(bool)(istr_cloud_enabled == @"Y"))
         {
@@ -217,7 +217,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
         //1. Set up variables
         c__name_search lnv_params = (c__name_search)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search));
 
-        lnv_params = (c__name_search)PBSystemFunctions.PBClone(a_params);
+        lnv_params = PBSystemFunctions.PBClone(a_params);
 
 
         if ((bool)(PBSystemFunctions.IsNull(lnv_params.surname) | lnv_params.surname == ""))

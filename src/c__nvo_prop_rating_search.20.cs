@@ -34,7 +34,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 		c__db_connection_result li_result1 = (c__db_connection_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance( typeof( c__db_connection_result ) );
 		// A clone of the connection result is kept. Only its ws_status and ws_message are read
 		// below.
-		li_result1 = (c__db_connection_result)PBSystemFunctions.PBClone( this.of_connect_prop_sys2() );
+		li_result1 = PBSystemFunctions.PBClone( this.of_connect_prop_sys2() );
 		// A status of 0 means the property system connection is usable. Any other value skips both
 		// queries.
 		if( li_result1.ws_status == 0 )
@@ -51,7 +51,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				lds_select = new DBStatement( new DBStatement( new string[]{ "select property_no     from nucaddress    where address_ctr = ", " " }, new IPBValue[]{ address_ctr } ), new DBOutputVarInfo[]{ new DBOutputVarInfo( false ) } );
 				// This address lookup runs on the application's default transaction. The property
 				// select further down uses proptransobj2.
-				PBSQL.Select( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_select, new IPBValue[]{ address_ctr }, iArgs, new PBDataType[]{ PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca );
+				PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lds_select, new IPBValue[]{ address_ctr }, iArgs, new PBDataType[]{ PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca );
 				ll_address_ctr = (PBLong)iArgs[0];
 				// A null or zero result counts as no match and leaves ls_property_no empty.
 				if( ! ( PBSystemFunctions.IsNull( ll_address_ctr ) | ll_address_ctr == 0 ) )
@@ -93,7 +93,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				lds_select = new DBStatement( new DBStatement( new string[]{ "select assessment_no,bank_reference_no,status,charge_balance,override_legal_description,additional_description,   property_type_desc,rate_notice_desc,rate_recovery_desc,rate_analysis_desc     from nucProperty    where property_no = ", " " }, new IPBValue[]{ ls_property_no } ), lo_outputs );
 				// The values go into iArgs by position and are read back by index on the following
 				// lines.
-				PBSQL.Select( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_select, new IPBValue[]{ ls_property_no }, iArgs, new PBDataType[]{PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, this.proptransobj2 );
+				PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lds_select, new IPBValue[]{ ls_property_no }, iArgs, new PBDataType[]{PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, this.proptransobj2 );
 				if( this.proptransobj2.SQLCode != 0 )
 				{
 					li_result.ws_status = -1;

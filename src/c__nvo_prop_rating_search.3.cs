@@ -19,7 +19,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
         PBString sql_tel = PBString.DefaultValue;
         c__name_search ldp_names = (c__name_search)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search));
 
-        ldp_names = (c__name_search)PBSystemFunctions.PBClone(a_params); 
+        ldp_names = PBSystemFunctions.PBClone(a_params); 
 
         // return values string
         if (PBSystemFunctions.IsNull(ldp_names.surname) || ldp_names.surname == new PBString(""))
@@ -153,7 +153,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
         PBString sql_wph = PBString.DefaultValue;
         c__name_search ldp_names = (c__name_search)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search));
 
-        ldp_names = (c__name_search)PBSystemFunctions.PBClone(a_params); 
+        ldp_names = PBSystemFunctions.PBClone(a_params); 
 
         // return values string
         if (PBSystemFunctions.IsNull(ldp_names.surname) || ldp_names.surname == new PBString(""))

@@ -21,7 +21,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
 		PBString ls_criteria = PBString.DefaultValue;
         // Initialise Locals
         c__name_search lnvo_params = (c__name_search)PBSessionManager.GetCurrentSession().CreateInstance(typeof(c__name_search));
-        lnvo_params = (c__name_search)(PBSystemFunctions.PBClone(a_params));
+        lnvo_params = PBSystemFunctions.PBClone(a_params);
 		if (!(bool)(PBSystemFunctions.IsNull(lnvo_params.surname) | lnvo_params.surname == new PBString(""))) {
 			ls_surname = PBSystemFunctions.WordCap(lnvo_params.surname);
 			ls_surname = this.of_fix_quotes(ls_surname);
@@ -142,7 +142,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject {
 		PBString ls_criteria = PBString.DefaultValue;
         // Initialise Locals
         c__name_search lnvo_params = (c__name_search)PBSessionManager.GetCurrentSession().CreateInstance(typeof(c__name_search));
-        lnvo_params = (c__name_search)(PBSystemFunctions.PBClone(a_params));
+        lnvo_params = PBSystemFunctions.PBClone(a_params);
 		if (!(bool)(PBSystemFunctions.IsNull(lnvo_params.surname) | lnvo_params.surname == new PBString(""))) {
 			ls_surname = PBSystemFunctions.WordCap(lnvo_params.surname);
 			ls_surname = this.of_fix_quotes(ls_surname);

@@ -26,7 +26,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 			PBString lstr_company_owner;
 			c__name_search lstr_params = (c__name_search)((IPBSession)(PBSessionBase.GetCurrentSession())).CreateInstance(typeof(c__name_search));
 			
-			lstr_params = (c__name_search)(PBSystemFunctions.PBClone(a_params));
+			lstr_params = PBSystemFunctions.PBClone(a_params);
 			if (!!((bool)(PBSystemFunctions.IsNull(lstr_params.surname) | lstr_params.surname == new PBString(""))))
 			{
 				lstr_surname = new PBString("");
@@ -179,7 +179,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 			PBString lstr_company_owner;
 			c__name_search lstr_params = (c__name_search)((IPBSession)(PBSessionBase.GetCurrentSession())).CreateInstance(typeof(c__name_search));
 			
-			lstr_params = (c__name_search)(PBSystemFunctions.PBClone(a_params));
+			lstr_params = PBSystemFunctions.PBClone(a_params);
 			lstr_surname = new PBString("");
 			lstr_given_names = new PBString("");
 			lstr_initials = new PBString("");
@@ -252,10 +252,10 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 			c__address_lookup_result i_address_lookup_result = (c__address_lookup_result)((IPBSession)(PBSessionBase.GetCurrentSession())).CreateInstance(typeof(c__address_lookup_result));
 			c__db_connection_result i_db_connection_result = (c__db_connection_result)((IPBSession)(PBSessionBase.GetCurrentSession())).CreateInstance(typeof(c__db_connection_result));
 			
-			i_db_connection_result = (c__db_connection_result)(PBSystemFunctions.PBClone(this.of_connect_prop_sys()));
+			i_db_connection_result = PBSystemFunctions.PBClone(this.of_connect_prop_sys());
 			this.il_prop_connect = i_db_connection_result.ws_status;
-			IPBValue[] l_into_values = new IPBValue[] { (IPBValue)this.istr_addr_type, (IPBValue)this.istr_prop_type };
-			IntPtr l_runtime = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+			IPBValue[] l_into_values = new IPBValue[] { this.istr_addr_type, this.istr_prop_type };
+			IntPtr l_runtime = PBSession.CurrentSession.rtthis;
 			DBStatement l_statement = new DBStatement(new string[] { "select wb_atype,sys_property     from sr_parameters " }, null);
 			DBStatement l_select = new DBStatement(l_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
 			PBSQL.Select(l_runtime, l_select, null, l_into_values, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);

@@ -38,7 +38,7 @@ using Sybase.PowerBuilder.DB;
                 il_name_ctr}, this.proptransobj);
             // If the cursor object is null, it is built a second time with exactly the same
             // statement and the same bound value.
-            if ((Object) lds_list_all_properties == null) {
+            if (lds_list_all_properties == null) {
 
                 lds_list_all_properties = new DBCursor("__DBVARPrefix_c1", new string[] {
 
@@ -47,7 +47,7 @@ using Sybase.PowerBuilder.DB;
                     il_name_ctr}, this.proptransobj);
             }
 
-            PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_list_all_properties);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, lds_list_all_properties);
 
             lli_code = 0;
 
@@ -62,7 +62,7 @@ using Sybase.PowerBuilder.DB;
 
                     lli_assessment, lli_house_number, lstr_house_alpha, lli_house_end_number, lstr_house_end_alpha, lli_unit_number, lstr_street_name, lstr_street_type, lstr_suburb, lstr_postcode};
 
-                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_list_all_properties, new DBStatement(new DBOutputVarInfo[] {
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_list_all_properties, new DBStatement(new DBOutputVarInfo[] {
 
                     new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {
 
@@ -169,7 +169,7 @@ using Sybase.PowerBuilder.DB;
             }
 
             // Close the cursor.
-            PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_list_all_properties);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, lds_list_all_properties);
 
         }
 
@@ -248,7 +248,7 @@ using Sybase.PowerBuilder.DB;
 
                         // The five outputs must match the five columns in order. StreetID and
                         // SuburbID are read as longs and used as keys for the next two lookups.
-                        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 
                             "select PropertyNumber,StreetNumber,UnitNumber,StreetID,SuburbID     from PR_Property    where PropertyID = ", "    "}, new Sybase.PowerBuilder.IPBValue[] {
 
@@ -288,7 +288,7 @@ using Sybase.PowerBuilder.DB;
 
                             // If this lookup finds no row, the street name is cleared; the
                             // suburb lookup still runs.
-                            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 
                                 "select Name     from PR_Street    where StreetID = ", "    "}, new Sybase.PowerBuilder.IPBValue[] {
 
@@ -312,7 +312,7 @@ using Sybase.PowerBuilder.DB;
 
                                 lstr_suburb};
 
-                            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 
                                 "select Name     from PR_Suburb    where SuburbID = ", "    "}, new Sybase.PowerBuilder.IPBValue[] {
 
@@ -367,7 +367,7 @@ using Sybase.PowerBuilder.DB;
 
                         // The sign is removed to get the key. For example, pointer -42 reads
                         // AddressID 42.
-                        lli_address_id = (Sybase.PowerBuilder.PBLong) PBSystemFunctions.Abs(lli_pntr);
+                        lli_address_id = PBSystemFunctions.Abs(lli_pntr);
 
                         // The three outputs must match SuburbID, AddressLine1 and AddressLine2 in
                         // that order.
@@ -375,7 +375,7 @@ using Sybase.PowerBuilder.DB;
 
                             lli_suburb, lstr_street_name, lstr_address_line2};
 
-                        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 
                             "select SuburbID,AddressLine1,AddressLine2     from NA_Address    where AddressID = ", " "}, new Sybase.PowerBuilder.IPBValue[] {
 
@@ -401,7 +401,7 @@ using Sybase.PowerBuilder.DB;
 
                                 lstr_suburb, lstr_postcode};
 
-                            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 
                                 "select Name,Postcode     from NA_Suburb    where SuburbID = ", " "}, new Sybase.PowerBuilder.IPBValue[] {
 

@@ -13,8 +13,8 @@ public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisual
 		/* Initialise local variables */
 		lst_params = ((Sybase.PowerBuilder.IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search)) as c__name_search;
 		/* Get the params into an instance variable and check if the ws_propertyrating is true */
-		lst_params = (c__name_search)(Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_name_search));
-		ist_chk_name = (c__name_search)(Sybase.PowerBuilder.PBSystemFunctions.PBClone(lst_params));
+		lst_params = Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_name_search);
+		ist_chk_name = Sybase.PowerBuilder.PBSystemFunctions.PBClone(lst_params);
 		lb_prop = lst_params.search_property_rating;
 		istr_o_surname = ist_chk_name.surname;
 		istr_o_given = ist_chk_name.given_names;
@@ -85,7 +85,7 @@ public partial class c__nvo_prop_rating_search : Sybase.PowerBuilder.PBNonVisual
 		
 		lst_params  = ((Sybase.PowerBuilder.IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search)) as c__name_search;
 		// Initialise local variables
-		lst_params  = (c__name_search)(Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_params));
+		lst_params  = Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_params);
 		/* First build up the fields to be searched on */
 		if( Sybase.PowerBuilder.PBSystemFunctions.IsNull(lst_params.surname) || lst_params.surname == "") {
 			/* Surname is empty or null so we will set the variable to a empty string */

@@ -160,7 +160,7 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
 
         if (PBSystemFunctions.IsValid(proptransobj))
         {
-            PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, this.proptransobj);
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, this.proptransobj);
             this.DestroyObject(this.proptransobj);
         }
         this.proptransobj = (PBTransaction) this.CreateInstance(typeof(PBTransaction));
@@ -181,7 +181,7 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
         DBStatement _stmt7 = new DBStatement(_stmt6,
             new DBOutputVarInfo(false)
         );
-        PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _stmt7,
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _stmt7,
             null,
             _out7, 
             new PBDataType[]
@@ -326,7 +326,7 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
         // The encryptor is no longer needed once all three values are decrypted, so it is released
         // before connecting.
         this.DestroyObject(lnv_encrypt);
-        PBSQL.Start(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,  proptransobj, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,  proptransobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
         pbl_code = this.proptransobj.SQLCode;
         if (pbl_code != new PBInt(0))
         {
@@ -387,7 +387,7 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
                 new DBOutputVarInfo(false),
                 new DBOutputVarInfo(false)
             );
-            PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _stmt16,
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _stmt16,
                 new IPBValue[]
                 {
                     ls_link_name
@@ -472,7 +472,7 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
                 );
                 // This query and the two animal lookups run on proptransobj, not on sqlca, so they
                 // need the property connection opened by of_connect_prop_sys.
-                PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _stmt20,
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _stmt20,
                     new IPBValue[]
                     {
                         ls_ref_no
@@ -515,7 +515,7 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
                 DBStatement _stmt23 = new DBStatement(_stmt22,
                     new DBOutputVarInfo(false)
                 );
-                PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _stmt23,
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _stmt23,
                     new IPBValue[]
                     {
                         ls_ref_no
@@ -552,7 +552,7 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
                 DBStatement _stmt26 = new DBStatement(_stmt25,
                     new DBOutputVarInfo(false)
                 );
-                PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _stmt26,
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _stmt26,
                     new IPBValue[]
                     {
                         ls_ref_no
@@ -621,7 +621,7 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
             new DBOutputVarInfo(false),
             new DBOutputVarInfo(false)
         );
-        PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _stmt30,
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _stmt30,
             new IPBValue[]
             {
                 ls_link_param_type
@@ -688,7 +688,7 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
         // of_connect_prop_sys must run first. It fills istr_property_sys, which the switch below
         // reads, and opens proptransobj, which the Proclaim Ci lookups and the UseProclaimUser
         // credential copy depend on.
-        l_connection_result = (c__db_connection_result) PBSystemFunctions.PBClone(this.of_connect_prop_sys());
+        l_connection_result = PBSystemFunctions.PBClone(this.of_connect_prop_sys());
         il_prop_connect = l_connection_result.ws_status;
         if (il_prop_connect == new PBInt(0))
         {
@@ -705,13 +705,13 @@ public partial class c__nvo_proprating_links : Sybase.PowerBuilder.PBNonVisualOb
                 // link.
                 if (ib_prolink == new PBBoolean(true) | ib_alt_prolink == new PBBoolean(true) | ib_cilink == new PBBoolean(true))
                 {
-                    l_result = (c__ws_result) PBSystemFunctions.PBClone(this.of_link_proclaim(link_name, link_param));
+                    l_result = PBSystemFunctions.PBClone(this.of_link_proclaim(link_name, link_param));
                     ls_message = l_result.ws_message;
                 }
             }
             else if (_switch1 == new PBString("V"))
             {
-                l_result = (c__ws_result) PBSystemFunctions.PBClone(this.of_link_authority(link_name, link_param));
+                l_result = PBSystemFunctions.PBClone(this.of_link_authority(link_name, link_param));
                 ls_message = l_result.ws_message;
             }
             else if (_switch1 == new PBString("M"))

@@ -55,7 +55,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 					lds_phones = new DBCursor("__DBVARPrefix_c10", new string[2]{ "   SELECT p.SURNAME,p.GIVENNAME,t.TITLE,   a.CommType,b.DESCR,c.COMPNAME,p.INITIALS    FROM CNAIDTY q left outer join cnapcom b on q.tpkcnaidty = b.tfkcnaidty    left outer join CNACPNY c on Q.TPKCNAIDTY = C.TFKCNAIDTY    left outer join CNACOMT a on a.TPKCNACOMT = b.TFKCNACOMT    left outer join cnapers p ON p.tfkcnaidty = q.tpkcnaidty    left outer join CNATITL t on t.TPKCNATITL = p.TFKCNATITL    WHERE q.tpkcnaidty = ", "    ORDER BY b.TPKCNAPCOM desc    " }, new IPBValue[1]{ ll_key }, proptransobj);
 				// The cursor left-joins from CNAIDTY, so an identity with no person row still
 				// returns rows with null name fields.
-				PBSQL.Open(PBSession.CurrentSession.rtthis, (DBDeclaration) lds_phones);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, lds_phones);
 				ll_count = (PBLong) 0;
 				ll_sqlcode = (PBLong) 0;
 				// The loop stops on the first non-zero SQLCode. This is 100 when no rows are left,
@@ -64,7 +64,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 				while (!(bool) (ll_sqlcode != (PBLong) 0))
 				{
 					IPBValue[] lv_phone_row = new IPBValue[7]{ ls_surname, ls_givenname, ls_title, ls_commtype, ls_descr, ls_compname, ls_initials };
-					PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration) lds_phones, new DBStatement(new DBOutputVarInfo[7]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[7]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_phone_row);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_phones, new DBStatement(new DBOutputVarInfo[7]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[7]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_phone_row);
 					ls_surname = (PBString) lv_phone_row[0];
 					ls_givenname = (PBString) lv_phone_row[1];
 					ls_title = (PBString) lv_phone_row[2];
@@ -114,7 +114,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 				}
 				// The cursor is closed before the second one opens, so only one cursor is active
 				// on proptransobj at a time.
-				PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration) lds_phones);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, lds_phones);
 				// Company contact rows are read only when the personal pass left a non-empty
 				// company name. A null name fails this comparison, so a contact with no company
 				// row skips the second cursor.
@@ -122,13 +122,13 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 				{
 					if ((lds_emails = new DBCursor("__DBVARPrefix_c11", new string[2]{ "   SELECT p.SURNAME,p.GIVENNAME,t.TITLE,   a.CommType,b.DESCR,c.COMPNAME,p.INITIALS    FROM CNAIDTY q left outer join cnaccom b on q.tpkcnaidty = b.tfkcnaidty    left outer join CNACPNY c on Q.TPKCNAIDTY = C.TFKCNAIDTY    left outer join CNACOMT a on a.TPKCNACOMT = b.TFKCNACOMT    left outer join cnapers p ON p.tfkcnaidty = q.tpkcnaidty    left outer join CNATITL t on t.TPKCNATITL = p.TFKCNATITL    WHERE q.tpkcnaidty = ", "    ORDER BY b.TPKCNACCOM desc    " }, new IPBValue[1]{ ll_key }, proptransobj)) == null)
 						lds_emails = new DBCursor("__DBVARPrefix_c11", new string[2]{ "   SELECT p.SURNAME,p.GIVENNAME,t.TITLE,   a.CommType,b.DESCR,c.COMPNAME,p.INITIALS    FROM CNAIDTY q left outer join cnaccom b on q.tpkcnaidty = b.tfkcnaidty    left outer join CNACPNY c on Q.TPKCNAIDTY = C.TFKCNAIDTY    left outer join CNACOMT a on a.TPKCNACOMT = b.TFKCNACOMT    left outer join cnapers p ON p.tfkcnaidty = q.tpkcnaidty    left outer join CNATITL t on t.TPKCNATITL = p.TFKCNATITL    WHERE q.tpkcnaidty = ", "    ORDER BY b.TPKCNACCOM desc    " }, new IPBValue[1]{ ll_key }, proptransobj);
-					PBSQL.Open(PBSession.CurrentSession.rtthis, (DBDeclaration) lds_emails);
+					PBSQL.Open(PBSession.CurrentSession.rtthis, lds_emails);
 					ll_count = (PBLong) 0;
 					ll_sqlcode = (PBLong) 0;
 					while (!(bool) (ll_sqlcode != (PBLong) 0))
 					{
 						IPBValue[] lv_company_row = new IPBValue[7]{ ls_surname, ls_givenname, ls_title, ls_commtype, ls_descr, ls_compname, ls_initials };
-						PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration) lds_emails, new DBStatement(new DBOutputVarInfo[7]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[7]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_company_row);
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_emails, new DBStatement(new DBOutputVarInfo[7]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[7]{ PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_company_row);
 						// This pass overwrites the name fields with whatever the company rows
 						// return. Phone, fax and e-mail slots already filled by the personal pass
 						// are kept, because of the first-value rule.
@@ -177,7 +177,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 					}
 					// The company cursor is closed whether the loop ended by running out of rows
 					// or by an error.
-					PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration) lds_emails);
+					PBSQL.Close(PBSession.CurrentSession.rtthis, lds_emails);
 				}
 			}
 		}

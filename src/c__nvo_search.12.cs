@@ -33,7 +33,7 @@ public partial class c__nvo_search : PBNonVisualObject
         PBString selsql;
         c__search_details sdets;
         DBCursor Cursor_curNames;
-        IntPtr rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
         sdets = (c__search_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_details));
         resulttype = new PBString("Name");
@@ -56,14 +56,14 @@ public partial class c__nvo_search : PBNonVisualObject
                 Cursor_curNames = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
             }
             // istr_part1 is bound as a parameter, not spliced into the SQL text.
-            PBSQL.OpenDynamically3(rtthis, Cursor_curNames, new DBStatement("__DBVARPrefix_my_cursor"), new IPBValue[] { (IPBValue)PBSystemFunctions.Upper(istr_part1) });
+            PBSQL.OpenDynamically3(rtthis, Cursor_curNames, new DBStatement("__DBVARPrefix_my_cursor"), new IPBValue[] { PBSystemFunctions.Upper(istr_part1) });
             appcount = new PBLong(0);
             howmany = new PBLong(0);
             // SQLCode stays 0 while rows remain. Any other value (end of rows or an error) ends
             // the loop, so an error mid-fetch keeps the ids read so far.
             while ((bool)(appcount == new PBLong(0)))
             {
-                IPBValue[] fetchvalues = new IPBValue[] { (IPBValue)nameid };
+                IPBValue[] fetchvalues = new IPBValue[] { nameid };
                 PBSQL.Fetch(rtthis, Cursor_curNames, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, fetchvalues);
                 nameid = (PBLong)fetchvalues[0];
                 appcount = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -82,10 +82,10 @@ public partial class c__nvo_search : PBNonVisualObject
                 howmany++;
                 nameid = (PBLong)((PBArray)PBNULL)[howmany];
                 {
-                    IPBValue[] selectvalues = new IPBValue[] { (IPBValue)surname, (IPBValue)given, (IPBValue)title, (IPBValue)telephone, (IPBValue)workphone, (IPBValue)mobile, (IPBValue)companyname };
+                    IPBValue[] selectvalues = new IPBValue[] { surname, given, title, telephone, workphone, mobile, companyname };
                     DBStatement namestatement = new DBStatement(new string[] {
-                        "select surname,given_names,pref_title,telephone,work_phone,mobile_no,company_name     from sr_new_name    where name_id = ", " " }, new IPBValue[] { (IPBValue)nameid });
-                    PBSQL.Select(rtthis, new DBStatement(namestatement, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)nameid }, selectvalues, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                        "select surname,given_names,pref_title,telephone,work_phone,mobile_no,company_name     from sr_new_name    where name_id = ", " " }, new IPBValue[] { nameid });
+                    PBSQL.Select(rtthis, new DBStatement(namestatement, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { nameid }, selectvalues, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                     surname = (PBString)selectvalues[0];
                     given = (PBString)selectvalues[1];
                     title = (PBString)selectvalues[2];

@@ -46,14 +46,14 @@ public partial class c__nvo_search : PBNonVisualObject
 		if ((bool)(ib_all_data == new PBBoolean(false) & istr_data_group != new PBString(""))) {
 			if ((bool)(ib_provider_ind == new PBBoolean(true))) {
 				curs1 = new DBCursor("__DBVARPrefix_c6",new string[] {"   select distinct sr_requests.request_id    from sr_requests,sr_data_service    where ((sr_requests.service_code = sr_data_service.service_code and sr_requests.request_code = sr_data_service.request_code)   and sr_data_service.data_group = ","    and sr_requests.provider_no = ","    and sr_requests.refer_no like ",")"},new IPBValue[] {istr_data_group,istr_provider,ls_search},c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs1);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,curs1);
 				ll_ref_count = new PBLong(0);
 				i = new PBLong(0);
 				// i is both the loop flag and the last SQLCode. A nonzero code (100 when rows run
 				// out, negative on error) ends the loop, and so does forcing i to 1 at the limit.
 				while ((bool)(i == new PBLong(0))) {
 					lva_fetch = new IPBValue[] {ll_request_id};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs1,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.Long},lva_fetch);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,curs1,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.Long},lva_fetch);
 					ll_request_id = (PBLong)lva_fetch[0];
 					i = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if ((bool)(i == new PBLong(0))) {
@@ -70,16 +70,16 @@ public partial class c__nvo_search : PBNonVisualObject
 						lla_request_ids[lla_request_ids.Extend((int)ll_ref_count)] = ll_request_id;
 					}
 				}
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs1);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,curs1);
 			}
 			else {
 				curs2 = new DBCursor("__DBVARPrefix_c7",new string[] {"   select distinct sr_requests.request_id    from sr_requests,sr_data_service    where ((sr_requests.service_code = sr_data_service.service_code and sr_requests.request_code = sr_data_service.request_code)   and sr_data_service.data_group = ","    and sr_requests.refer_no like ",")"},new IPBValue[] {istr_data_group,ls_search},c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs2);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,curs2);
 				ll_ref_count = new PBLong(0);
 				i = new PBLong(0);
 				while ((bool)(i == new PBLong(0))) {
 					lva_fetch = new IPBValue[] {ll_request_id};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs2,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.Long},lva_fetch);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,curs2,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.Long},lva_fetch);
 					ll_request_id = (PBLong)lva_fetch[0];
 					i = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if ((bool)(i == new PBLong(0))) {
@@ -90,18 +90,18 @@ public partial class c__nvo_search : PBNonVisualObject
 						lla_request_ids[lla_request_ids.Extend((int)ll_ref_count)] = ll_request_id;
 					}
 				}
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs2);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,curs2);
 			}
 		}
 		else {
 			if ((bool)(ib_provider_ind == new PBBoolean(true))) {
 				curs3 = new DBCursor("__DBVARPrefix_c8",new string[] {"   select distinct request_id    from sr_requests    where provider_no = ","    and refer_no like "," "},new IPBValue[] {istr_provider,ls_search},c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs3);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,curs3);
 				ll_ref_count = new PBLong(0);
 				i = new PBLong(0);
 				while ((bool)(i == new PBLong(0))) {
 					lva_fetch = new IPBValue[] {ll_request_id};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs3,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.Long},lva_fetch);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,curs3,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.Long},lva_fetch);
 					ll_request_id = (PBLong)lva_fetch[0];
 					i = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if ((bool)(i == new PBLong(0))) {
@@ -112,16 +112,16 @@ public partial class c__nvo_search : PBNonVisualObject
 						lla_request_ids[lla_request_ids.Extend((int)ll_ref_count)] = ll_request_id;
 					}
 				}
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs3);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,curs3);
 			}
 			else {
 				curs4 = new DBCursor("__DBVARPrefix_c9",new string[] {"   select distinct request_id    from sr_requests    where refer_no like "," "},new IPBValue[] {ls_search},c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs4);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,curs4);
 				ll_ref_count = new PBLong(0);
 				i = new PBLong(0);
 				while ((bool)(i == new PBLong(0))) {
 					lva_fetch = new IPBValue[] {ll_request_id};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs4,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.Long},lva_fetch);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,curs4,new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) },DBFetchDirection.Next),new PBDataType[] {PBDataType.Long},lva_fetch);
 					ll_request_id = (PBLong)lva_fetch[0];
 					i = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if ((bool)(i == new PBLong(0))) {
@@ -132,19 +132,19 @@ public partial class c__nvo_search : PBNonVisualObject
 						lla_request_ids[lla_request_ids.Extend((int)ll_ref_count)] = ll_request_id;
 					}
 				}
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,curs4);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,curs4);
 			}
 		}
 		// The count is taken from the array rather than the branch counter, so this loop does not
 		// depend on which cursor branch ran.
-		ll_ref_count = (PBLong)PBSystemFunctions.UpperBound(lla_request_ids);
+		ll_ref_count = PBSystemFunctions.UpperBound(lla_request_ids);
 		ll_count = new PBLong(0);
 		while ((bool)(ll_count < ll_ref_count)) {
 			ll_count += new PBLong(1);
 			ll_request_id = (PBLong)lla_request_ids[ll_count];
 			lva_into = new IPBValue[] {ls_finalised,ls_service,ls_request,ls_function,ldtm_req_time,ls_refer};
 			// A second lookup per id fetches the fields needed for the description.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[] {"select finalised_ind,service_code,request_code,function_code,request_time,refer_no     from sr_requests    where request_id = "," "},new IPBValue[] {ll_request_id}),new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),new IPBValue[] {ll_request_id},lva_into,new PBDataType[] {PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.DateTime,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[] {"select finalised_ind,service_code,request_code,function_code,request_time,refer_no     from sr_requests    where request_id = "," "},new IPBValue[] {ll_request_id}),new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),new IPBValue[] {ll_request_id},lva_into,new PBDataType[] {PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.DateTime,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 			ls_finalised = (PBString)lva_into[0];
 			ls_service = (PBString)lva_into[1];
 			ls_request = (PBString)lva_into[2];
@@ -166,39 +166,39 @@ public partial class c__nvo_search : PBNonVisualObject
 			lst_rs_code_ret.s_key1 = ls_service;
 			// Code numbers 3, 4 and 5 are looked up with one, two and three keys: service alone,
 			// then service and request, then service, request and function.
-			ls_desc = (PBString)c__f_rs_get_code_desc.f_rs_get_code_desc(lst_rs_code_ret);
+			ls_desc = c__f_rs_get_code_desc.f_rs_get_code_desc(lst_rs_code_ret);
 			lst_rs_code_ret.s_code_no = new PBInt(4);
 			lst_rs_code_ret.s_key1 = ls_service;
 			lst_rs_code_ret.s_key2 = ls_request;
-			ls_text = (PBString)c__f_rs_get_code_desc.f_rs_get_code_desc(lst_rs_code_ret);
-			ls_desc = (PBString)(ls_desc + (PBString)" " + ls_text);
+			ls_text = c__f_rs_get_code_desc.f_rs_get_code_desc(lst_rs_code_ret);
+			ls_desc = (ls_desc + (PBString)" " + ls_text);
 			// The function description is added only when function_code is neither null nor empty.
 			if (!(bool)(PBSystemFunctions.IsNull(ls_function) | ls_function == (PBString)"")) {
 				lst_rs_code_ret.s_code_no = new PBInt(5);
 				lst_rs_code_ret.s_key1 = ls_service;
 				lst_rs_code_ret.s_key2 = ls_request;
 				lst_rs_code_ret.s_key3 = ls_function;
-				ls_text = (PBString)c__f_rs_get_code_desc.f_rs_get_code_desc(lst_rs_code_ret);
-				ls_desc = (PBString)(ls_desc + (PBString)" " + ls_text);
+				ls_text = c__f_rs_get_code_desc.f_rs_get_code_desc(lst_rs_code_ret);
+				ls_desc = (ls_desc + (PBString)" " + ls_text);
 			}
-			ldt_date = (PBDate)PBSystemFunctions.Date(ldtm_req_time);
-			lt_time = (PBTime)PBSystemFunctions.Time(ldtm_req_time);
+			ldt_date = PBSystemFunctions.Date(ldtm_req_time);
+			lt_time = PBSystemFunctions.Time(ldtm_req_time);
 			// For example, 5 March 2024 at 14:07 gives "05-Mar-2024 @ 02:07 PM".
-			ls_text = (PBString)PBSystemFunctions.String(ldt_date,"dd-mmm-yyyy") + (PBString)" @ " + PBSystemFunctions.String(lt_time,"hh:mm AM/PM");
-			ls_desc = (PBString)(ls_desc + (PBString)" on " + ls_text);
-			ls_desc = (PBString)(ls_desc + (PBString)" (Ref No: " + ls_refer + (PBString)")");
+			ls_text = PBSystemFunctions.String(ldt_date,"dd-mmm-yyyy") + (PBString)" @ " + PBSystemFunctions.String(lt_time,"hh:mm AM/PM");
+			ls_desc = (ls_desc + (PBString)" on " + ls_text);
+			ls_desc = (ls_desc + (PBString)" (Ref No: " + ls_refer + (PBString)")");
 			i = PBSystemFunctions.Len(ls_desc);
 			// The text is cut to 100 characters before Base64 encoding. This can cut off the
 			// reference number at the end.
 			if ((bool)(i > new PBLong(100))) {
-				ls_desc = (PBString)PBSystemFunctions.Mid(ls_desc,new PBLong(1),new PBLong(100));
+				ls_desc = PBSystemFunctions.Mid(ls_desc,new PBLong(1),new PBLong(100));
 			}
-			lnv_search.description = (PBString)c__f_encode_base64_string.f_encode_base64_string(ls_desc);
-			ll_max = (PBLong)PBSystemFunctions.UpperBound(ist_search_list.search_dets);
+			lnv_search.description = c__f_encode_base64_string.f_encode_base64_string(ls_desc);
+			ll_max = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
 			ll_max++;
 			// The entry is cloned because lnv_search is overwritten on the next pass. Storing it
 			// directly would leave every entry pointing at the same object.
-			ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_max)] = (c__search_details)PBSystemFunctions.PBClone(lnv_search);
+			ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_max)] = PBSystemFunctions.PBClone(lnv_search);
 		}
 	}
 }

@@ -44,18 +44,18 @@ public partial class c__nvo_search : PBNonVisualObject
       ls_sql = ls_sql + " where sr_new_address.property_no = ? ";
     }
     DBCursor my_cursor = new DBCursor(@"__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
-    PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
     if (my_cursor == null)
     {
       my_cursor = new DBCursor(@"__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
     }
-    PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor, new DBStatement(@"__DBVARPrefix_my_cursor"), new IPBValue[] { istr_part1 });
+    PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, my_cursor, new DBStatement(@"__DBVARPrefix_my_cursor"), new IPBValue[] { istr_part1 });
     // Loop until the fetch stops returning SQLCode 0 (100 means no more rows, -1 an error) or the
     // row limit forces a stop.
     for (; l_row == 0L;)
     {
       IPBValue[] _arg_0 = { ll_address_id };
-      PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, _arg_0);
+      PBSQL.Fetch(PBSession.CurrentSession.rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, _arg_0);
       ll_address_id = (PBLong)_arg_0[0];
       l_row = c__traveller.GetCurrentApplication().sqlca.SQLCode;
       if (l_row == 0L)
@@ -72,7 +72,7 @@ public partial class c__nvo_search : PBNonVisualObject
         addresses[addresses.Extend((int)ii)] = ll_address_id;
       }
     }
-    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor);
+    PBSQL.Close(PBSession.CurrentSession.rtthis, my_cursor);
     ll_count = PBSystemFunctions.UpperBound(addresses);
     // ii is raised before use because PowerBuilder arrays start at index 1.
     for (ii = 0L; ii < ll_count;)
@@ -80,7 +80,7 @@ public partial class c__nvo_search : PBNonVisualObject
       ii++;
       ll_partial = (PBLong)addresses[ii];
       IPBValue[] _arg_1 = { ls_hsno, ls_hssuf, ls_street, ls_type, ls_loc, ls_pc, ls_conf, ls_prop_no };
-      PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,conf_ind,property_no " +
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,conf_ind,property_no " +
         "     from sr_new_address " +
         "    where address_id = ", " " }, new IPBValue[] { ll_partial }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_partial }, _arg_1, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
       ls_hsno = (PBString)_arg_1[0];
@@ -173,7 +173,7 @@ public partial class c__nvo_search : PBNonVisualObject
       ll_upper++;
       // lst_search is reused for every row, so a clone is stored. Storing the object itself could
       // leave every entry showing the last row.
-      ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_upper)] = (c__search_details)Sybase.PowerBuilder.PBSystemFunctions.PBClone(lst_search);
+      ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_upper)] = Sybase.PowerBuilder.PBSystemFunctions.PBClone(lst_search);
       // Only non-empty property numbers are collected, so istr_prop_nos can have fewer entries
       // than the results added.
       if (!((PBSystemFunctions.IsNull(ls_prop_no)) || (ls_prop_no == "")))
@@ -219,13 +219,13 @@ public partial class c__nvo_search : PBNonVisualObject
       "   from sr_new_facility " +
       "   where facility_no like ", " " }, new IPBValue[] { ls_search }, c__traveller.GetCurrentApplication().sqlca);
     }
-    PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, det_csr);
+    PBSQL.Open(PBSession.CurrentSession.rtthis, det_csr);
     ii = 0L;
     l_row = 0L;
     for (; l_row == 0L;)
     {
       IPBValue[] _arg_0 = { ll_fac_id };
-      PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, det_csr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, _arg_0);
+      PBSQL.Fetch(PBSession.CurrentSession.rtthis, det_csr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, _arg_0);
       ll_fac_id = (PBLong)_arg_0[0];
       l_row = c__traveller.GetCurrentApplication().sqlca.SQLCode;
       if (l_row == 0L)
@@ -241,14 +241,14 @@ public partial class c__nvo_search : PBNonVisualObject
         facs[facs.Extend((int)ii)] = ll_fac_id;
       }
     }
-    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, det_csr);
+    PBSQL.Close(PBSession.CurrentSession.rtthis, det_csr);
     ll_count = PBSystemFunctions.UpperBound(facs);
     for (ii = 0L; ii < ll_count;)
     {
       ii++;
       ll_partial = (PBLong)facs[ii];
       IPBValue[] _arg_1 = { ls_fac_type, ls_fac_name, ls_fac_desc, ls_fac_act, ls_fac_code };
-      PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select facility_type,facility_name,facility_desc,active_ind,facility_no " +
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select facility_type,facility_name,facility_desc,active_ind,facility_no " +
         "     from sr_new_facility " +
         "    where facility_id = ", " " }, new IPBValue[] { ll_partial }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_partial }, _arg_1, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
       ls_fac_type = (PBString)_arg_1[0];
@@ -291,7 +291,7 @@ public partial class c__nvo_search : PBNonVisualObject
       lst_search.description = c__f_encode_base64_string.f_encode_base64_string(ls_full_fac);
       ll_upper = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
       ll_upper++;
-      ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_upper)] = (c__search_details)Sybase.PowerBuilder.PBSystemFunctions.PBClone(lst_search);
+      ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_upper)] = Sybase.PowerBuilder.PBSystemFunctions.PBClone(lst_search);
     }
   }
 }

@@ -26,8 +26,8 @@ public partial class c__nvo_search : PBNonVisualObject
         PBString ls_facility_no = PBString.DefaultValue;
         PBString ls_sql = PBString.DefaultValue;
         PBString ls_type_code = PBString.DefaultValue;
-        c__search_details lstr_details = (c__search_details)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_details));
-        c__st_rs_code_ret lstr_code_ret = (c__st_rs_code_ret)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
+        c__search_details lstr_details = (c__search_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_details));
+        c__st_rs_code_ret lstr_code_ret = (c__st_rs_code_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
         DBCursor lc_cursor = null;
         ls_result_type = new PBString("Facility");
         // The pattern always ends with a wildcard, so by default the text matches as a prefix,
@@ -41,7 +41,7 @@ public partial class c__nvo_search : PBNonVisualObject
             {
                 (IPBValue)(object)ls_type_code
             };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
             {
                 "select code_code     from sr_common_codes    where upper (code_desc)= upper (",
                 ")"
@@ -100,12 +100,12 @@ public partial class c__nvo_search : PBNonVisualObject
             ls_sql = ls_sql + new PBString(" where Upper(facility_name) = '") + of_escape_quotes(PBSystemFunctions.Upper(ls_search)) + new PBString("' ");
         }
         lc_cursor = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
-        PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
-        if ((object)lc_cursor == null)
+        PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+        if (lc_cursor == null)
         {
             lc_cursor = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
         }
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_cursor);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, lc_cursor);
         ll_count = (PBLong)new PBInt(0);
         ll_rc = (PBLong)new PBInt(0);
         // The loop runs while SQLCode is 0 and stops on any other value, such as end of rows, an
@@ -116,7 +116,7 @@ public partial class c__nvo_search : PBNonVisualObject
             {
                 (IPBValue)(object)ll_fetch_id
             };
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_cursor, new DBStatement(new DBOutputVarInfo[1]
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_cursor, new DBStatement(new DBOutputVarInfo[1]
             {
                 new DBOutputVarInfo(false)
             }, DBFetchDirection.Next), new PBDataType[1]
@@ -135,13 +135,13 @@ public partial class c__nvo_search : PBNonVisualObject
                 {
                     ll_rc = (PBLong)new PBInt(1);
                 }
-                ((PBArray)ll_ids)[((PBUnboundedArray)ll_ids).Extend((int)ll_count)] = (object)ll_fetch_id;
+                ((PBArray)ll_ids)[ll_ids.Extend((int)ll_count)] = ll_fetch_id;
             }
         }
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_cursor);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, lc_cursor);
         // The second pass reads each row by id after the cursor is closed. It builds one result
         // per id, in fetch order.
-        ll_upper = PBSystemFunctions.UpperBound((PBAny)(PBArray)ll_ids);
+        ll_upper = PBSystemFunctions.UpperBound((PBAny)ll_ids);
         ll_count = (PBLong)new PBInt(0);
         while ((bool)(ll_count < ll_upper))
         {
@@ -155,7 +155,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 (IPBValue)(object)ls_active_ind,
                 (IPBValue)(object)ls_facility_no
             };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
             {
                 "select facility_type,facility_name,facility_desc,active_ind,facility_no     from sr_new_facility    where facility_id = ",
                 " "
@@ -227,9 +227,9 @@ public partial class c__nvo_search : PBNonVisualObject
                 ls_description = PBSystemFunctions.Mid(ls_description, (PBLong)new PBInt(1), (PBLong)new PBInt(100));
             }
             lstr_details.description = c__f_encode_base64_string.f_encode_base64_string(ls_description);
-            ll_det_cnt = PBSystemFunctions.UpperBound((PBAny)(PBArray)ist_search_list.search_dets);
+            ll_det_cnt = PBSystemFunctions.UpperBound((PBAny)ist_search_list.search_dets);
             ll_det_cnt++;
-            ((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)ll_det_cnt)] = (object)(c__search_details)(object)PBSystemFunctions.PBClone((PBPowerObject)lstr_details);
+            ((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)ll_det_cnt)] = (c__search_details)(object)PBSystemFunctions.PBClone((PBPowerObject)lstr_details);
         }
     }
 

@@ -47,7 +47,7 @@ public partial class c__nvo_search : PBNonVisualObject
 
 		DECLARE_bins = new DBCursor ( @"__DBVARPrefix_c9", new string[]{@"   select distinct sr_new_address.address_id,sr_bin_stock.bin_serial_no " + @"   from sr_new_address,sr_bin_stock,sr_bin_service,sr_bin_share " + @"   where ((sr_bin_stock.bin_id = sr_bin_share.bin_id and sr_bin_share.service_id = sr_bin_service.service_id and sr_bin_service.address_id = sr_new_address.address_id)" + @"   and sr_bin_stock.bin_serial_no like ", @")"}, new IPBValue[]{search_work_string}, c__traveller.GetCurrentApplication ().sqlca );
 
-		PBSQL.Open ( ((PBSessionBase)PBSession.CurrentSession).rtthis, DECLARE_bins );
+		PBSQL.Open ( PBSession.CurrentSession.rtthis, DECLARE_bins );
 
 		count = 0;
 
@@ -57,7 +57,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		{
 			fetch_values = new IPBValue[] {result_no,bin_no};
 
-			PBSQL.Fetch ( ((PBSessionBase)PBSession.CurrentSession).rtthis, 
+			PBSQL.Fetch ( PBSession.CurrentSession.rtthis, 
 				DECLARE_bins, 
 				new DBStatement ( new DBOutputVarInfo[] {new DBOutputVarInfo ( false ),new DBOutputVarInfo ( false )}, DBFetchDirection.Next ), 
 				new PBDataType[] {PBDataType.Long,PBDataType.String}, 
@@ -83,9 +83,9 @@ public partial class c__nvo_search : PBNonVisualObject
 			}
 		}
 
-		PBSQL.Close ( ((PBSessionBase)PBSession.CurrentSession).rtthis, DECLARE_bins );
+		PBSQL.Close ( PBSession.CurrentSession.rtthis, DECLARE_bins );
 
-		max_no = PBSystemFunctions.UpperBound ( (PBAny)(PBArray)working_nos );
+		max_no = PBSystemFunctions.UpperBound ( (PBAny)working_nos );
 
 		// Second pass: for each collected address id, read the address row and append one encoded
 		// result. Both arrays are 1-based and filled in step, so index count pairs an address with
@@ -101,7 +101,7 @@ public partial class c__nvo_search : PBNonVisualObject
 
 			select_values = new IPBValue[] {house_number,house_no_suffix,street_name,street_type,suburb_locality,postcode,conf_ind,property_no};
 
-			PBSQL.Select ( ((PBSessionBase)PBSession.CurrentSession).rtthis, 
+			PBSQL.Select ( PBSession.CurrentSession.rtthis, 
 				new DBStatement ( new DBStatement ( new string[]{@"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,conf_ind,property_no " + @"    from sr_new_address" + @"    where address_id = ", @" "}, new IPBValue[]{i_work_no} ), new DBOutputVarInfo[]{new DBOutputVarInfo ( false ),new DBOutputVarInfo ( false ),new DBOutputVarInfo ( false ),new DBOutputVarInfo ( false ),new DBOutputVarInfo ( false ),new DBOutputVarInfo ( false ),new DBOutputVarInfo ( false ),new DBOutputVarInfo ( false )} ), 
 				new IPBValue[]{i_work_no}, 
 				select_values, 
@@ -152,7 +152,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					conf_ind = new PBString ( "N" );
 				}
 				search_item.key_id = PBSystemFunctions.String ( (PBAny)i_work_no );
-				search_item.result_type = (PBString)result_type;
+				search_item.result_type = result_type;
 				search_item.result_code = new PBString ( "address" );
 
 				// If no house number or house number suffix just display the street,locality and postcode
@@ -190,14 +190,14 @@ public partial class c__nvo_search : PBNonVisualObject
 				// number near the end can be lost on long addresses.
 				if ( ( result_no > (PBLong)100 ) )
 				{
-					desc1 = (PBString)(PBSystemFunctions.Mid ( desc1, (PBLong)1, (PBLong)100 ));
+					desc1 = PBSystemFunctions.Mid ( desc1, (PBLong)1, (PBLong)100 );
 				}
 
 				search_item.description = c__f_encode_base64_string.f_encode_base64_string ( desc1 );
 
-				request_no = (PBLong)(PBSystemFunctions.UpperBound ( (PBAny)(PBArray)ist_search_list.search_dets ));
+				request_no = PBSystemFunctions.UpperBound ( (PBAny)ist_search_list.search_dets );
 				request_no++;
-				((PBArray)ist_search_list.search_dets)[ ist_search_list.search_dets.Extend ( (int)request_no ) ] = (c__search_details)PBSystemFunctions.PBClone ( search_item );
+				((PBArray)ist_search_list.search_dets)[ ist_search_list.search_dets.Extend ( (int)request_no ) ] = PBSystemFunctions.PBClone ( search_item );
 			}
 			else
 			{
@@ -239,7 +239,7 @@ public partial class c__nvo_search : PBNonVisualObject
 
 		DECLARE_work = new DBCursor ( @"__DBVARPrefix_c9", new string[]{@"   select rel_no " + @"   from sr_wor_batch " + @"   where wko_id = ", @" "}, new IPBValue[]{work_no}, c__traveller.GetCurrentApplication ().sqlca );
 
-		PBSQL.Open ( ((PBSessionBase)PBSession.CurrentSession).rtthis, DECLARE_work );
+		PBSQL.Open ( PBSession.CurrentSession.rtthis, DECLARE_work );
 
 		count = 0;
 
@@ -249,7 +249,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		{
 			fetch_values = new IPBValue[] {wor_no};
 
-			PBSQL.Fetch ( ((PBSessionBase)PBSession.CurrentSession).rtthis, 
+			PBSQL.Fetch ( PBSession.CurrentSession.rtthis, 
 				DECLARE_work, 
 				new DBStatement ( new DBOutputVarInfo[] {new DBOutputVarInfo ( false )}, DBFetchDirection.Next ), 
 				new PBDataType[] {PBDataType.Long}, 
@@ -272,9 +272,9 @@ public partial class c__nvo_search : PBNonVisualObject
 			}
 		}
 
-		PBSQL.Close ( ((PBSessionBase)PBSession.CurrentSession).rtthis, DECLARE_work );
+		PBSQL.Close ( PBSession.CurrentSession.rtthis, DECLARE_work );
 
-		max_no = PBSystemFunctions.UpperBound ( (PBAny)(PBArray)working_nos );
+		max_no = PBSystemFunctions.UpperBound ( (PBAny)working_nos );
 
 		count = 0;
 
@@ -288,7 +288,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			// not kept past this point.
 			select_values = new IPBValue[] {work_no,action_id,dt,service_result};
 
-			PBSQL.Select ( ((PBSessionBase)PBSession.CurrentSession).rtthis, 
+			PBSQL.Select ( PBSession.CurrentSession.rtthis, 
 				new DBStatement ( new DBStatement ( new string[]{@"select request_id,action_id,date_created,finalised_ind " + @"    from sr_wor_batch" + @"    where rel_no = ", @" "}, new IPBValue[]{wor_no} ), new DBOutputVarInfo[]{new DBOutputVarInfo ( false ),new DBOutputVarInfo ( false ),new DBOutputVarInfo ( false ),new DBOutputVarInfo ( false )} ), 
 				new IPBValue[]{wor_no}, 
 				select_values, 
@@ -305,7 +305,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			if ( ( sqlcode == 0 ) )
 			{
 				search_item.key_id = PBSystemFunctions.String ( (PBAny)wor_no );
-				search_item.result_type = (PBString)result_type;
+				search_item.result_type = result_type;
 				search_item.result_code = new PBString ( "workorder" );
 
 				// Example: a request id of 5123 gives "For Request 5123". A null request id makes
@@ -318,14 +318,14 @@ public partial class c__nvo_search : PBNonVisualObject
 
 				if ( ( sqlcode > (PBLong)100 ) )
 				{
-					desc1 = (PBString)(PBSystemFunctions.Mid ( desc1, (PBLong)1, (PBLong)100 ));
+					desc1 = PBSystemFunctions.Mid ( desc1, (PBLong)1, (PBLong)100 );
 				}
 
 				search_item.description = c__f_encode_base64_string.f_encode_base64_string ( desc1 );
 
-				request_no = (PBLong)(PBSystemFunctions.UpperBound ( (PBAny)(PBArray)ist_search_list.search_dets ));
+				request_no = PBSystemFunctions.UpperBound ( (PBAny)ist_search_list.search_dets );
 				request_no++;
-				((PBArray)ist_search_list.search_dets)[ ist_search_list.search_dets.Extend ( (int)request_no ) ] = (c__search_details)PBSystemFunctions.PBClone ( search_item );
+				((PBArray)ist_search_list.search_dets)[ ist_search_list.search_dets.Extend ( (int)request_no ) ] = PBSystemFunctions.PBClone ( search_item );
 			}
 			else
 			{

@@ -73,7 +73,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     "))   OR (upper (sr_new_name.surname + ' ' + sr_new_name.given_names)= upper (",
                     "))" }, new IPBValue [] { ls_findstring , ls_findstring }, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Open ( ((PBSessionBase)PBSession.CurrentSession).rtthis, ld_main_cur )  ;
+            PBSQL.Open ( PBSession.CurrentSession.rtthis, ld_main_cur )  ;
 
 			ll_counter          = 0;
 			ll_current_row      = 0;
@@ -82,7 +82,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			// failed open yields no ids rather than an error.
 			while (ll_current_row == 0) {
                 lo_fetch_val    = new IPBValue[] { ll_name_found };
-                PBSQL.Fetch ( ((PBSessionBase)PBSession.CurrentSession).rtthis, ld_main_cur, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo ( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.Long }, lo_fetch_val )  ;
+                PBSQL.Fetch ( PBSession.CurrentSession.rtthis, ld_main_cur, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo ( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.Long }, lo_fetch_val )  ;
                 ll_name_found   = (PBLong) lo_fetch_val[0];
 				
 				ll_current_row  = c__traveller.GetCurrentApplication() . sqlca.SQLCode;
@@ -94,13 +94,13 @@ public partial class c__nvo_search : PBNonVisualObject
                 }
             }
 
-            PBSQL.Close ( ((PBSessionBase)PBSession.CurrentSession).rtthis, ld_main_cur )  ;
+            PBSQL.Close ( PBSession.CurrentSession.rtthis, ld_main_cur )  ;
         }
         else {
-            ls_first            = of_fix_quotes((PBString)( ls_findstring ) );
+            ls_first            = of_fix_quotes(ls_findstring );
             // This reads ls_findstring again, so the quote-fixed value from the line above is
             // replaced. Spaces become % so "jo sm" turns into %jo%sm% and matches "JOHN SMITH".
-            ls_first            = c__f_global_replace.f_global_replace((PBString)( ls_findstring ) , " " , "%");
+            ls_first            = c__f_global_replace.f_global_replace(ls_findstring , " " , "%");
             ls_first            = "%" + ls_first + "%" ;
             ld_main_cur = new DBCursor ( "__DBVARPrefix_c11" , new string [] {
                 "   select name_id    from sr_new_name    where (upper (sr_new_name.given_names + ' ' + sr_new_name.surname)like upper (",
@@ -112,12 +112,12 @@ public partial class c__nvo_search : PBNonVisualObject
                     "))   or (upper (sr_new_name.surname + ' ' + sr_new_name.given_names)like upper (",
                     "))" }, new IPBValue [] { ls_first , ls_first }, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Open ( ((PBSessionBase)PBSession.CurrentSession).rtthis, ld_main_cur ) ;
+            PBSQL.Open ( PBSession.CurrentSession.rtthis, ld_main_cur ) ;
 			
 			// ll_current_row still holds its default here, so the loop runs at least once.
 			while (ll_current_row == 0) {
                 lo_fetch_val    = new IPBValue[] { ll_name_found };
-                PBSQL.Fetch ( ((PBSessionBase)PBSession.CurrentSession).rtthis, ld_main_cur, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo ( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.Long }, lo_fetch_val )  ;
+                PBSQL.Fetch ( PBSession.CurrentSession.rtthis, ld_main_cur, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo ( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.Long }, lo_fetch_val )  ;
                 ll_name_found   = (PBLong) lo_fetch_val[0];
 				
 				ll_current_row  = c__traveller.GetCurrentApplication() . sqlca.SQLCode;
@@ -127,10 +127,10 @@ public partial class c__nvo_search : PBNonVisualObject
                 }
 			}
 
-            PBSQL.Close ( ((PBSessionBase)PBSession.CurrentSession).rtthis, ld_main_cur ) ;
+            PBSQL.Close ( PBSession.CurrentSession.rtthis, ld_main_cur ) ;
         }
         // UpperBound is 0 when nothing matched, and the loop below is then skipped.
-        ll_stored               = PBSystemFunctions . UpperBound((PBAny)(PBArray) ( ll_name_id ) );
+        ll_stored               = PBSystemFunctions . UpperBound((PBAny)ll_name_id );
         ll_counter              = 0;
 		while (ll_counter < ll_stored) {
             ll_counter          = ll_counter + 1;
@@ -139,7 +139,7 @@ public partial class c__nvo_search : PBNonVisualObject
             // The arrays carry the previous row's values in, so the null checks below are what
             // stop a null column from reaching the text.
             lo_ret_val          = new IPBValue[] { ls_surname, ls_given_names, ls_title, ls_last_phone, ls_work, ls_mob, ls_comp, ll_name_ctr };
-            PBSQL.Select ( ((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select ( PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string [] { "select surname,given_names,pref_title,telephone,work_phone,mobile_no,company_name,name_ctr     from sr_new_name    where name_id = " , " "}, new IPBValue[] { ll_posn }),
 			new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 			new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
@@ -231,11 +231,11 @@ public partial class c__nvo_search : PBNonVisualObject
             }
             lstr_search_details . description  = c__f_encode_base64_string.f_encode_base64_string( ls_result );
 			
-            ll_length           = PBSystemFunctions .  UpperBound((PBAny)(PBArray) ( ist_search_list.search_dets ) );
+            ll_length           = PBSystemFunctions .  UpperBound((PBAny)ist_search_list.search_dets );
             ll_length           +=  1;
             // lstr_search_details is one instance reused for every row, so a clone is stored;
             // storing it directly would make every entry share the last row's values.
-            ist_search_list.search_dets [ist_search_list.search_dets.Extend((int) ll_length)]=  (c__search_details) (PBSystemFunctions . PBClone ( lstr_search_details ) );
+            ist_search_list.search_dets [ist_search_list.search_dets.Extend((int) ll_length)]=  PBSystemFunctions . PBClone ( lstr_search_details );
         }
     }
 

@@ -30,28 +30,28 @@ public partial class c__nvo_search : PBNonVisualObject {
 		DBCursor lo_cursor1 = null;
 
 		lstr_search_string_l = new PBString("Officer");
-		lstr_part1 = (PBString)PBSystemFunctions.Upper(PBSystemFunctions.Trim(istr_part1));
-		lstr_part2 = (PBString)PBSystemFunctions.Upper(PBSystemFunctions.Trim(istr_part2));
+		lstr_part1 = PBSystemFunctions.Upper(PBSystemFunctions.Trim(istr_part1));
+		lstr_part2 = PBSystemFunctions.Upper(PBSystemFunctions.Trim(istr_part2));
 		// With no second part the first part fills both, so both patterns stay the same.
 		if ((bool)(lstr_part2 == new PBString(""))) {
 			lstr_part2 = lstr_part1;
 		}
-		lstr_part1 = (PBString)(lstr_part1 + new PBString("%"));
-		lstr_part2 = (PBString)(lstr_part2 + new PBString("%"));
-		lstr_search_string = (PBString)istr_search_string;
+		lstr_part1 = (lstr_part1 + new PBString("%"));
+		lstr_part2 = (lstr_part2 + new PBString("%"));
+		lstr_search_string = istr_search_string;
 		if ((bool)(ib_match == new PBBoolean(true))) {
 			// Removes at most one quote at the start and one near the end, so a search string
 			// wrapped in quotes still matches the stored name exactly.
-			lb__index = (PBLong)(PBSystemFunctions.Pos(lstr_search_string, new PBString("'"), (PBLong)1));
+			lb__index = PBSystemFunctions.Pos(lstr_search_string, new PBString("'"), (PBLong)1);
 			if ((bool)(lb__index > (PBLong)0)) {
-				lstr_search_string = (PBString)PBSystemFunctions.Replace(lstr_search_string, lb__index, (PBLong)1, new PBString(""));
+				lstr_search_string = PBSystemFunctions.Replace(lstr_search_string, lb__index, (PBLong)1, new PBString(""));
 			}
 
 			// The search starts at Len - 1, so only a quote among the last two characters is
 			// removed, and only the first one found.
-			lb__index = (PBLong)(PBSystemFunctions.Pos(lstr_search_string, new PBString("'"), PBSystemFunctions.Len(lstr_search_string) - (PBLong)1));
+			lb__index = PBSystemFunctions.Pos(lstr_search_string, new PBString("'"), PBSystemFunctions.Len(lstr_search_string) - (PBLong)1);
 			if ((bool)(lb__index > (PBLong)0)) {
-				lstr_search_string = (PBString)PBSystemFunctions.Replace(lstr_search_string, lb__index, (PBLong)1, new PBString(""));
+				lstr_search_string = PBSystemFunctions.Replace(lstr_search_string, lb__index, (PBLong)1, new PBString(""));
 			}
 
 			// Matches either name order, so "John Smith" and "Smith John" both find the same
@@ -65,7 +65,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 				IPBValue[] lo_fetch_values = new IPBValue[] {lstr_responsible_code};
 				PBSQL.Fetch(PBSession.CurrentSession.rtthis, lo_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lo_fetch_values);
 				lstr_responsible_code = (PBString)lo_fetch_values[0];
-				ln__rtn = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+				ln__rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if ((bool)(ln__rtn == (PBLong)0)) {
 					ln__count = ln__count + (PBLong)1;
 					// When the count passes il_limit the loop stops, but this row is still stored,
@@ -82,8 +82,8 @@ public partial class c__nvo_search : PBNonVisualObject {
 		} else {
 			// Each space becomes a wildcard and the text is wrapped in wildcards, so "jo sm"
 			// becomes "%jo%sm%" and matches any name holding "jo" and then "sm".
-			lstr_temp1 = (PBString)c__f_global_replace.f_global_replace(lstr_search_string, new PBString(" "), new PBString("%"));
-			lstr_temp1 = (PBString)(new PBString("%") + lstr_temp1 + new PBString("%"));
+			lstr_temp1 = c__f_global_replace.f_global_replace(lstr_search_string, new PBString(" "), new PBString("%"));
+			lstr_temp1 = (new PBString("%") + lstr_temp1 + new PBString("%"));
 			lo_cursor1 = new DBCursor("__DBVARPrefix_c9", new string[] {"select responsible_code    from sr_responsible    where upper (sr_responsible.given_names + ' ' + sr_responsible.surname)like upper (", ")   or upper (sr_responsible.surname + ' ' + sr_responsible.given_names)like upper (", ")"}, new IPBValue[] {lstr_temp1, lstr_temp1}, c__traveller.GetCurrentApplication().sqlca);
 
 			PBSQL.Open(PBSession.CurrentSession.rtthis, lo_cursor1);
@@ -93,7 +93,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 				IPBValue[] lo_fetch_values = new IPBValue[] {lstr_responsible_code};
 				PBSQL.Fetch(PBSession.CurrentSession.rtthis, lo_cursor1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lo_fetch_values);
 				lstr_responsible_code = (PBString)lo_fetch_values[0];
-				ln__rtn = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+				ln__rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if ((bool)(ln__rtn == (PBLong)0)) {
 					ln__count = ln__count + (PBLong)1;
 					if ((bool)(ln__count > il_limit)) {
@@ -109,7 +109,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 
 		// Codes are gathered first and the cursor is closed before the details are read, so no
 		// cursor is open while the per-code selects run.
-		ln__responsible_count = (PBLong)PBSystemFunctions.UpperBound(lstra__responsible_codes);
+		ln__responsible_count = PBSystemFunctions.UpperBound(lstra__responsible_codes);
 		ln__count = (PBLong)0;
 		while ((bool)(ln__count < ln__responsible_count)) {
 			ln__count = ln__count + (PBLong)1;
@@ -122,7 +122,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 			lstr_mobile_no = (PBString)lo_select_values[3];
 			lstr_terminate_ind = (PBString)lo_select_values[4];
 			lstr_user_id = (PBString)lo_select_values[5];
-			ln__rtn = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			ln__rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			// Any failed or empty select ends the whole method, and codes after this one are not
 			// added.
 			if ((bool)(ln__rtn != (PBLong)0)) {
@@ -145,36 +145,36 @@ public partial class c__nvo_search : PBNonVisualObject {
 				lstr_mobile_no = (PBString)"";
 			}
 
-			ls_search_details.key_id = (PBString)lstr_responsible_code;
-			ls_search_details.result_type = (PBString)lstr_search_string_l;
+			ls_search_details.key_id = lstr_responsible_code;
+			ls_search_details.result_type = lstr_search_string_l;
 			ls_search_details.result_code = new PBString("officer");
 			// The work phone is used when present and the mobile only when it is missing. Both
 			// stay empty when both are missing.
 			lstr_mobile_phone = (PBString)"";
 			if ((bool)(lstr_phone_no != new PBString(""))) {
-				lstr_mobile_phone = (PBString)lstr_phone_no;
+				lstr_mobile_phone = lstr_phone_no;
 			} else if ((bool)(lstr_mobile_no != new PBString(""))) {
-				lstr_mobile_phone = (PBString)lstr_mobile_no;
+				lstr_mobile_phone = lstr_mobile_no;
 			}
 
 			lstr_temp = (PBString)"";
 			// Trim removes the joining space when one name part is empty.
-			lstr_temp1 = (PBString)PBSystemFunctions.Trim(lstr_given_names + new PBString(" ") + lstr_surname);
-			lstr_temp = (PBString)(lstr_temp + lstr_temp1);
-			ln__rtn = (PBLong)PBSystemFunctions.Len(lstr_temp);
+			lstr_temp1 = PBSystemFunctions.Trim(lstr_given_names + new PBString(" ") + lstr_surname);
+			lstr_temp = (lstr_temp + lstr_temp1);
+			ln__rtn = PBSystemFunctions.Len(lstr_temp);
 			// The name is cut to 100 characters before encoding, so a 120-character name keeps
 			// only its first 100.
 			if ((bool)(ln__rtn > (PBLong)100)) {
-				lstr_temp = (PBString)PBSystemFunctions.Mid(lstr_temp, (PBLong)1, (PBLong)100);
+				lstr_temp = PBSystemFunctions.Mid(lstr_temp, (PBLong)1, (PBLong)100);
 			}
 
-			ls_search_details.description = (PBString)c__f_encode_base64_string.f_encode_base64_string(lstr_temp);
+			ls_search_details.description = c__f_encode_base64_string.f_encode_base64_string(lstr_temp);
 			// Results are appended after any entries already in the list, which is not cleared
 			// here.
-			ln__detail_count = (PBLong)PBSystemFunctions.UpperBound(ist_search_list.search_dets);
+			ln__detail_count = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
 			ln__detail_count++;
 			// A clone is stored because ls_search_details is reused and overwritten on each pass.
-			ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ln__detail_count)] = (c__search_details)PBSystemFunctions.PBClone(ls_search_details);
+			ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ln__detail_count)] = PBSystemFunctions.PBClone(ls_search_details);
 		}
 	}
 }

@@ -46,7 +46,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                 // The inner statement holds the SQL pieces with the bound values between them, and
                 // the same values are passed again as the arguments of the select; both lists must
                 // keep the same order.
-                PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                             "select sr_requests.finalised_ind,sr_requests.service_code,sr_requests.request_code,sr_requests.function_code,sr_requests.request_time     from sr_requests,sr_data_service    where ((sr_data_service.service_code = sr_requests.service_code and sr_data_service.request_code = sr_requests.request_code)   and sr_data_service.data_group = ", 
                             "    and sr_requests.provider_no = ", 
                             "    and sr_requests.request_id = ", 
@@ -74,7 +74,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                         }, c__traveller.GetCurrentApplication().sqlca);
                 ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             } else {
-                PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                             "select sr_requests.finalised_ind,sr_requests.service_code,sr_requests.request_code,sr_requests.function_code,sr_requests.request_time     from sr_requests,sr_data_service    where ((sr_data_service.service_code = sr_requests.service_code and sr_data_service.request_code = sr_requests.request_code)   and sr_data_service.data_group = ", 
                             "    and sr_requests.request_id = ", 
                             ")"
@@ -101,7 +101,7 @@ public partial class c__nvo_search : PBNonVisualObject {
             }
         } else if (ib_provider_ind == new PBBoolean(true)) {
             // Without a data group the provider check is made on sr_requests alone.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                         "select finalised_ind,service_code,request_code,function_code,request_time     from sr_requests    where request_id = ", 
                         "    and provider_no = ", 
                         " "
@@ -126,7 +126,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                     }, c__traveller.GetCurrentApplication().sqlca);
             ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         } else {
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                         "select finalised_ind,service_code,request_code,function_code,request_time     from sr_requests    where request_id = ", 
                         " "
                     }, new IPBValue[] {
@@ -207,6 +207,6 @@ public partial class c__nvo_search : PBNonVisualObject {
         ll_service_cnt = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
         ll_service_cnt++;
         // A clone is stored so the list keeps its own copy of the details structure built here.
-        ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_service_cnt)] = (c__search_details)PBSystemFunctions.PBClone(lstr_search_details);
+        ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_service_cnt)] = PBSystemFunctions.PBClone(lstr_search_details);
     }
 }

@@ -61,17 +61,17 @@ public partial class c__nvo_search : PBNonVisualObject {
                 }
                 // This pattern gets no wildcards, so LIKE matches the whole name without regard to
                 // case. The name is tried in both "Last First" and "First Last" order.
-                cu_cm = (DBCursor)(new DBCursor( "__DBVARPrefix_c8", new string[]{"   select AssociateID    from NA_Associate    where (Upper (LastName + ' ' + FirstName)like Upper (", 
+                cu_cm = (new DBCursor( "__DBVARPrefix_c8", new string[]{"   select AssociateID    from NA_Associate    where (Upper (LastName + ' ' + FirstName)like Upper (", 
                 "))or (Upper (FirstName + ' ' + LastName)like Upper (", 
-                "))   "}, new IPBValue[]{(IPBValue)((PBString)(ls_var)), 
-                (IPBValue)((PBString)(ls_var))}, this.proptransobj ));
-                if ((object)(cu_cm) == null) {
-                    cu_cm = (DBCursor)(new DBCursor( "__DBVARPrefix_c8", new string[]{"   select AssociateID    from NA_Associate    where (Upper (LastName + ' ' + FirstName)like Upper (", 
+                "))   "}, new IPBValue[]{ls_var, 
+                ls_var}, this.proptransobj ));
+                if (cu_cm == null) {
+                    cu_cm = (new DBCursor( "__DBVARPrefix_c8", new string[]{"   select AssociateID    from NA_Associate    where (Upper (LastName + ' ' + FirstName)like Upper (", 
                     "))or (Upper (FirstName + ' ' + LastName)like Upper (", 
-                    "))   "}, new IPBValue[]{(IPBValue)((PBString)(ls_var)), 
-                    (IPBValue)((PBString)(ls_var))}, this.proptransobj ));
+                    "))   "}, new IPBValue[]{ls_var, 
+                    ls_var}, this.proptransobj ));
                 }
-                PBSQL.Open( ((PBSessionBase)PBSession.CurrentSession).rtthis, cu_cm );
+                PBSQL.Open( PBSession.CurrentSession.rtthis, cu_cm );
                 i = (PBLong)(0);
                 szRow = (PBLong)(0);
                 // Fetching stops once SQLCode is not 0, either at the end of the rows or on an
@@ -79,8 +79,8 @@ public partial class c__nvo_search : PBNonVisualObject {
                 // forced to 1 so the loop exits.
                 while ((bool)(szRow == (PBLong)(0)))
                 {
-                    IPBValue[] lv_fetch = new IPBValue[]{(IPBValue)(nameid)};
-                    PBSQL.Fetch( ((PBSessionBase)PBSession.CurrentSession).rtthis, cu_cm, new DBStatement( new DBOutputVarInfo[]{new DBOutputVarInfo( false )
+                    IPBValue[] lv_fetch = new IPBValue[]{nameid};
+                    PBSQL.Fetch( PBSession.CurrentSession.rtthis, cu_cm, new DBStatement( new DBOutputVarInfo[]{new DBOutputVarInfo( false )
                     }, DBFetchDirection.Next ), new PBDataType[] {PBDataType.Long}, lv_fetch );
                     nameid = (PBLong)(lv_fetch[0]);
                     szRow = this.proptransobj.SQLCode;
@@ -89,10 +89,10 @@ public partial class c__nvo_search : PBNonVisualObject {
                         if ((bool)(i > this.il_limit)) {
                             szRow = (PBLong)(1);
                         }
-                        li_rows[li_rows.Extend( (int)i )] = (object)nameid;
+                        li_rows[li_rows.Extend( (int)i )] = nameid;
                     }
                 }
-                PBSQL.Close( ((PBSessionBase)PBSession.CurrentSession).rtthis, cu_cm );
+                PBSQL.Close( PBSession.CurrentSession.rtthis, cu_cm );
             }
             else {
                 // For a loose match, each space becomes a wildcard and the whole pattern is
@@ -100,23 +100,23 @@ public partial class c__nvo_search : PBNonVisualObject {
                 // matches the words in that order with anything in between.
                 ls_name_pat = c__f_global_replace.f_global_replace( ls_var, (PBString)(" "), (PBString)("%") );
                 ls_name_pat = (PBString)("%") + ls_name_pat + (PBString)("%");
-                c2_cm = (DBCursor)(new DBCursor( "__DBVARPrefix_c9", new string[]{"   select NA_Associate.AssociateID    from NA_Associate    where (Upper (LastName + \" \" + FirstName)like upper (", 
+                c2_cm = (new DBCursor( "__DBVARPrefix_c9", new string[]{"   select NA_Associate.AssociateID    from NA_Associate    where (Upper (LastName + \" \" + FirstName)like upper (", 
                 "))or (Upper (FirstName + \" \" + LastName)like upper (", 
-                "))   "}, new IPBValue[]{(IPBValue)((PBString)(ls_name_pat)), 
-                (IPBValue)((PBString)(ls_name_pat))}, this.proptransobj ));
-                if ((object)(c2_cm) == null) {
-                    c2_cm = (DBCursor)(new DBCursor( "__DBVARPrefix_c9", new string[]{"   select NA_Associate.AssociateID    from NA_Associate    where (Upper (LastName + \" \" + FirstName)like upper (", 
+                "))   "}, new IPBValue[]{ls_name_pat, 
+                ls_name_pat}, this.proptransobj ));
+                if (c2_cm == null) {
+                    c2_cm = (new DBCursor( "__DBVARPrefix_c9", new string[]{"   select NA_Associate.AssociateID    from NA_Associate    where (Upper (LastName + \" \" + FirstName)like upper (", 
                     "))or (Upper (FirstName + \" \" + LastName)like upper (", 
-                    "))   "}, new IPBValue[]{(IPBValue)((PBString)(ls_name_pat)), 
-                    (IPBValue)((PBString)(ls_name_pat))}, this.proptransobj ));
+                    "))   "}, new IPBValue[]{ls_name_pat, 
+                    ls_name_pat}, this.proptransobj ));
                 }
-                PBSQL.Open( ((PBSessionBase)PBSession.CurrentSession).rtthis, c2_cm );
+                PBSQL.Open( PBSession.CurrentSession.rtthis, c2_cm );
                 i = (PBLong)(0);
                 szRow = (PBLong)(0);
                 while ((bool)(szRow == (PBLong)(0)))
                 {
-                    IPBValue[] lv_fetch = new IPBValue[]{(IPBValue)(nameid)};
-                    PBSQL.Fetch( ((PBSessionBase)PBSession.CurrentSession).rtthis, c2_cm, new DBStatement( new DBOutputVarInfo[]{new DBOutputVarInfo( false )
+                    IPBValue[] lv_fetch = new IPBValue[]{nameid};
+                    PBSQL.Fetch( PBSession.CurrentSession.rtthis, c2_cm, new DBStatement( new DBOutputVarInfo[]{new DBOutputVarInfo( false )
                     }, DBFetchDirection.Next ), new PBDataType[] {PBDataType.Long}, lv_fetch );
                     nameid = (PBLong)(lv_fetch[0]);
                     szRow = this.proptransobj.SQLCode;
@@ -125,10 +125,10 @@ public partial class c__nvo_search : PBNonVisualObject {
                         if ((bool)(i > this.il_limit)) {
                             szRow = (PBLong)(1);
                         }
-                        li_rows[li_rows.Extend( (int)i )] = (object)nameid;
+                        li_rows[li_rows.Extend( (int)i )] = nameid;
                     }
                 }
-                PBSQL.Close( ((PBSessionBase)PBSession.CurrentSession).rtthis, c2_cm );
+                PBSQL.Close( PBSession.CurrentSession.rtthis, c2_cm );
             }
             // Second pass: each ID collected above is checked against sr_new_name and then filled
             // in from NA_Associate.
@@ -138,10 +138,10 @@ public partial class c__nvo_search : PBNonVisualObject {
             {
                 i = i + (PBLong)(1);
                 ll_id = (PBLong)((li_rows[i]));
-                IPBValue[] lv_name_id = new IPBValue[]{(IPBValue)(szRow)};
-                PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement( new DBStatement( new string[]{"select name_id     from sr_new_name    where name_ctr = ", 
-                "    "}, new IPBValue[]{(IPBValue)(ll_id)} ), new DBOutputVarInfo[]{new DBOutputVarInfo( false )
-                } ), new IPBValue[]{(IPBValue)(ll_id)}, lv_name_id, new PBDataType[] {PBDataType.Long}, 
+                IPBValue[] lv_name_id = new IPBValue[]{szRow};
+                PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement( new DBStatement( new string[]{"select name_id     from sr_new_name    where name_ctr = ", 
+                "    "}, new IPBValue[]{ll_id} ), new DBOutputVarInfo[]{new DBOutputVarInfo( false )
+                } ), new IPBValue[]{ll_id}, lv_name_id, new PBDataType[] {PBDataType.Long}, 
                 ( (c__traveller)PBApplication.GetCurrentApplication() ).sqlca );
                 szRow = (PBLong)(lv_name_id[0]);
                 szRow = ( (c__traveller)PBApplication.GetCurrentApplication() ).sqlca.SQLCode;
@@ -151,12 +151,12 @@ public partial class c__nvo_search : PBNonVisualObject {
                 if ((bool)(szRow == (PBLong)(0))) {
                     continue;
                 }
-                IPBValue[] lv_names = new IPBValue[]{(IPBValue)(ls_lname), 
-                (IPBValue)(ls_fname), 
-                (IPBValue)(ls_title)};
-                PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement( new DBStatement( new string[]{"select LastName,FirstName,Title     from NA_Associate    where AssociateID = ", 
-                "    "}, new IPBValue[]{(IPBValue)(ll_id)} ), new DBOutputVarInfo[]{new DBOutputVarInfo( false ), 
-                new DBOutputVarInfo( false ), new DBOutputVarInfo( false )} ), new IPBValue[]{(IPBValue)(ll_id)}, lv_names, new PBDataType[] {PBDataType.String, PBDataType.String, 
+                IPBValue[] lv_names = new IPBValue[]{ls_lname, 
+                ls_fname, 
+                ls_title};
+                PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement( new DBStatement( new string[]{"select LastName,FirstName,Title     from NA_Associate    where AssociateID = ", 
+                "    "}, new IPBValue[]{ll_id} ), new DBOutputVarInfo[]{new DBOutputVarInfo( false ), 
+                new DBOutputVarInfo( false ), new DBOutputVarInfo( false )} ), new IPBValue[]{ll_id}, lv_names, new PBDataType[] {PBDataType.String, PBDataType.String, 
                 PBDataType.String}, this.proptransobj );
                 ls_lname = (PBString)(lv_names[0]);
                 ls_fname = (PBString)(lv_names[1]);

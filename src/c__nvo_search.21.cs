@@ -92,7 +92,7 @@ using Sybase.PowerBuilder.Web;
                     },
                     new IPBValue[] { l_text, l_text },
                     proptransobj);
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_dyn_2c10);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, ld_dyn_2c10);
                 l_num = (PBLong)new PBInt(0);
                 l_rtn = (PBLong)new PBInt(0);
                 // The loop runs while SQLCode is 0. The end of the rows (100) or an error (-1)
@@ -101,7 +101,7 @@ using Sybase.PowerBuilder.Web;
                 {
                     IPBValue[] fetchValues = new IPBValue[] { ll_name };
                     DBStatement fetchStatement = new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next);
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_dyn_2c10, fetchStatement, new PBDataType[] { PBDataType.Long }, fetchValues);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, ld_dyn_2c10, fetchStatement, new PBDataType[] { PBDataType.Long }, fetchValues);
                     ll_name = (PBLong)fetchValues[0];
                     l_rtn = proptransobj.SQLCode;
                     if ((bool)(l_rtn == (PBLong)new PBInt(0)))
@@ -116,7 +116,7 @@ using Sybase.PowerBuilder.Web;
                         la_names[la_names.Extend((int)l_num)] = ll_name;
                     }
                 }
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_dyn_2c10);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, ld_dyn_2c10);
             }
             else
             {
@@ -137,14 +137,14 @@ using Sybase.PowerBuilder.Web;
                     },
                     new IPBValue[] { ls_like_text, ls_like_text },
                     proptransobj);
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_dyn_2c9);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, ld_dyn_2c9);
                 l_num = (PBLong)new PBInt(0);
                 l_rtn = (PBLong)new PBInt(0);
                 while ((bool)(l_rtn == (PBLong)new PBInt(0)))
                 {
                     IPBValue[] fetchValues = new IPBValue[] { ll_name };
                     DBStatement fetchStatement = new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next);
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_dyn_2c9, fetchStatement, new PBDataType[] { PBDataType.Long }, fetchValues);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, ld_dyn_2c9, fetchStatement, new PBDataType[] { PBDataType.Long }, fetchValues);
                     ll_name = (PBLong)fetchValues[0];
                     l_rtn = proptransobj.SQLCode;
                     if ((bool)(l_rtn == (PBLong)new PBInt(0)))
@@ -157,7 +157,7 @@ using Sybase.PowerBuilder.Web;
                         la_names[la_names.Extend((int)l_num)] = ll_name;
                     }
                 }
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_dyn_2c9);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, ld_dyn_2c9);
             }
 
             // UpperBound is 0 when no rows were fetched, so the loop below does not run and
@@ -177,7 +177,7 @@ using Sybase.PowerBuilder.Web;
                     new string[] { "select name_id     from sr_new_name    where name_ctr = ", "    " },
                     new IPBValue[] { ll_name_ctr });
                 DBStatement idStatement = new DBStatement(idQuery, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, idStatement, new IPBValue[] { ll_name_ctr }, idValues, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, idStatement, new IPBValue[] { ll_name_ctr }, idValues, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
                 l_rtn = (PBLong)idValues[0];
                 l_rtn = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 // SQLCode 0 means the contact already has an sr_new_name row, so it is skipped and
@@ -201,7 +201,7 @@ using Sybase.PowerBuilder.Web;
                     new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                     new DBOutputVarInfo(false)
                 });
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, nameStatement, new IPBValue[] { ll_name_ctr }, nameValues,
+                PBSQL.Select(PBSession.CurrentSession.rtthis, nameStatement, new IPBValue[] { ll_name_ctr }, nameValues,
                     new PBDataType[]
                     {
                         PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
@@ -282,7 +282,7 @@ using Sybase.PowerBuilder.Web;
                 ll_pos++;
                 // rst_details is reused on every pass. The clone keeps each list entry from
                 // sharing it, so a later contact cannot overwrite an earlier one.
-                ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_pos)] = (c__search_details)PBSystemFunctions.PBClone(rst_details);
+                ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_pos)] = PBSystemFunctions.PBClone(rst_details);
             }
             #endregion
 

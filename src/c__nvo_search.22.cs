@@ -48,14 +48,14 @@ public partial class c__nvo_search:PBNonVisualObject {
 		DBCursor fujcur = null;
 
 		// Nothing is searched unless istr_property_sys is exactly "F".
-		if (!((PBBoolean)(istr_property_sys != new PBString("F")))) {
+		if (!((istr_property_sys != new PBString("F")))) {
 			//	search_on is the type of system we are searching on
 			ls_search_on = new PBString("Property&Rating Name");
 			ls_srch_nam1 = PBSystemFunctions.Trim(istr_part1);
 			ls_srch_nam2 = PBSystemFunctions.Trim(istr_part2);
 			// An empty second fragment takes the first one's value. Both then compare equal below,
 			// and the simpler one-fragment query runs.
-			if (((PBBoolean)(ls_srch_nam2 == new PBString("")))) {
+			if (((ls_srch_nam2 == new PBString("")))) {
 				ls_srch_nam2 = ls_srch_nam1;
 			}
 			// The trailing % turns each fragment into a prefix match. Because both sides are
@@ -65,7 +65,7 @@ public partial class c__nvo_search:PBNonVisualObject {
 			// With one distinct fragment, a record matches when surname or cnames starts with it.
 			// With two, each fragment must match surname or cnames on its own, so "jo" and "sm"
 			// find John Smith.
-			if (((PBBoolean)(ls_srch_nam1 == ls_srch_nam2))) {
+			if (((ls_srch_nam1 == ls_srch_nam2))) {
 				#region Sqlca: "   select name_id    from ut_name    where (upper (surname)like upper (" + [db parm] + ")or upper (cnames)like upper (" + [db parm] + "))";
 				{
 					string __DBVARPrefix_0 = "__DBVARPrefix_c8";
@@ -93,29 +93,29 @@ public partial class c__nvo_search:PBNonVisualObject {
 					}
 				}
 				#endregion
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, fujcur);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, fujcur);
 				ll_num = new PBLong(0);
 				il_find_id = new PBLong(0);
 				// il_find_id holds sqlca.SQLCode after each fetch. Any value other than 0, such as
 				// end of rows or an error, ends the loop. The loop also ends once the count passes
 				// il_limit.
-				while (((PBBoolean)(il_find_id == new PBLong(0)))) {
+				while (((il_find_id == new PBLong(0)))) {
 					{
 						IPBValue[] __fetchvalues = new IPBValue[1];
 						__fetchvalues[0] = ll_ctr;
-						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)fujcur, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, __fetchvalues);
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, fujcur, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, __fetchvalues);
 						ll_ctr = (PBLong)(__fetchvalues[0]);
 					}
 					il_find_id = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-					if (((PBBoolean)(il_find_id == new PBLong(0)))) {
+					if (((il_find_id == new PBLong(0)))) {
 						ll_num = ll_num + new PBLong(1);
-						if (((PBBoolean)(ll_num > il_limit))) {
+						if (((ll_num > il_limit))) {
 							il_find_id = new PBLong(1);
 						}
 						((PBArray)ll_ints)[ll_ints.Extend((int)(ll_num))] = ll_ctr;
 					}
 				}
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)fujcur);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, fujcur);
 			} else {
 				#region Sqlca: "   select name_id    from ut_name    where ((upper (surname)like upper (" + [db parm] + ")or upper (cnames)like upper (" + [db parm] + "))and (upper (surname)like upper (" + [db parm] + ")or upper (cnames)like upper (" + [db parm] + ")))";
 				{
@@ -152,44 +152,44 @@ public partial class c__nvo_search:PBNonVisualObject {
 					}
 				}
 				#endregion
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, fujcur);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, fujcur);
 				ll_num = new PBLong(0);
 				il_find_id = new PBLong(0);
 				// This loop follows the same fetch and limit rules as the one-fragment loop.
-				while (((PBBoolean)(il_find_id == new PBLong(0)))) {
+				while (((il_find_id == new PBLong(0)))) {
 					{
 						IPBValue[] __fetchvalues = new IPBValue[1];
 						__fetchvalues[0] = ll_ctr;
-						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)fujcur, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, __fetchvalues);
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, fujcur, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, __fetchvalues);
 						ll_ctr = (PBLong)(__fetchvalues[0]);
 					}
 					il_find_id = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-					if (((PBBoolean)(il_find_id == new PBLong(0)))) {
+					if (((il_find_id == new PBLong(0)))) {
 						ll_num = ll_num + new PBLong(1);
-						if (((PBBoolean)(ll_num > il_limit))) {
+						if (((ll_num > il_limit))) {
 							il_find_id = new PBLong(1);
 						}
 						((PBArray)ll_ints)[ll_ints.Extend((int)(ll_num))] = ll_ctr;
 					}
 				}
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)fujcur);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, fujcur);
 			}
 			// PowerBuilder arrays start at 1. The counter is raised before it is used, so the ids
 			// are read at positions 1 through lson.
-			lson = PBSystemFunctions.UpperBound((PBArray)(ll_ints));
-			for (ll_num = new PBLong(0); ((PBBoolean)(ll_num < lson)); ) {
+			lson = PBSystemFunctions.UpperBound(ll_ints);
+			for (ll_num = new PBLong(0); ((ll_num < lson)); ) {
 				ll_num++;
 				ll_find_id = (PBLong)((PBArray)ll_ints)[ll_num];
 				{
 					IPBValue[] __selectvalues = new IPBValue[1];
 					__selectvalues[0] = il_find_id;
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select name_id     from sr_new_name    where name_ctr = ", "    "}, new IPBValue[] {ll_find_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ll_find_id}, __selectvalues, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select name_id     from sr_new_name    where name_ctr = ", "    "}, new IPBValue[] {ll_find_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ll_find_id}, __selectvalues, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 					il_find_id = (PBLong)(__selectvalues[0]);
 				}
 				// A SQLCode of 0 means sr_new_name already has this id, and the record is skipped.
 				// Any other code lets the record through to be listed.
 				il_find_id = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-				if (((PBBoolean)(il_find_id != new PBLong(0)))) {
+				if (((il_find_id != new PBLong(0)))) {
 					{
 						{
 							IPBValue[] __selectvalues = new IPBValue[5];
@@ -198,7 +198,7 @@ public partial class c__nvo_search:PBNonVisualObject {
 							__selectvalues[2] = ls_unit_num;
 							__selectvalues[3] = ls_nums;
 							__selectvalues[4] = ls_street_num2;
-							PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,cnames,phone_ah,fone_work,phone_mob2     from ut_name    where name_id = ", " "}, new IPBValue[] {ll_find_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_find_id}, __selectvalues, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,cnames,phone_ah,fone_work,phone_mob2     from ut_name    where name_id = ", " "}, new IPBValue[] {ll_find_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_find_id}, __selectvalues, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 							ls_surname = (PBString)(__selectvalues[0]);
 							ls_cname = (PBString)(__selectvalues[1]);
 							ls_unit_num = (PBString)(__selectvalues[2]);
@@ -209,37 +209,37 @@ public partial class c__nvo_search:PBNonVisualObject {
 					// If the ut_name read fails, the whole method stops. Ids not yet reached are
 					// dropped, but entries already appended stay in the list.
 					il_find_id = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-					if (((PBBoolean)(il_find_id != new PBLong(0)))) {
+					if (((il_find_id != new PBLong(0)))) {
 						return;
 					}
 					// Null columns become empty strings, because a null in a PowerBuilder
 					// concatenation makes the whole result null.
-					if (((PBBoolean)(PBSystemFunctions.IsNull(ls_surname)))) {
+					if (PBSystemFunctions.IsNull(ls_surname)) {
 						ls_surname = new PBString("");
 					}
-					if (((PBBoolean)(PBSystemFunctions.IsNull(ls_cname)))) {
+					if (PBSystemFunctions.IsNull(ls_cname)) {
 						ls_cname = new PBString("");
 					}
-					if (((PBBoolean)(PBSystemFunctions.IsNull(ls_unit_num)))) {
+					if (PBSystemFunctions.IsNull(ls_unit_num)) {
 						ls_unit_num = new PBString("");
 					}
-					if (((PBBoolean)(PBSystemFunctions.IsNull(ls_nums)))) {
+					if (PBSystemFunctions.IsNull(ls_nums)) {
 						ls_nums = new PBString("");
 					}
-					if (((PBBoolean)(PBSystemFunctions.IsNull(ls_street_num2)))) {
+					if (PBSystemFunctions.IsNull(ls_street_num2)) {
 						ls_street_num2 = new PBString("");
 					}
 					lstr_result.key_id = PBSystemFunctions.String(ll_find_id);
 					lstr_result.result_type = ls_search_on;
 					lstr_result.result_code = new PBString("prname");
 					ls_match = new PBString("");
-					if (((PBBoolean)(ls_unit_num != new PBString("")))) {
+					if (((ls_unit_num != new PBString("")))) {
 						ls_match = ls_unit_num;
 					} else {
-						if (((PBBoolean)(ls_nums != new PBString("")))) {
+						if (((ls_nums != new PBString("")))) {
 							ls_match = ls_nums;
 						} else {
-							if (((PBBoolean)(ls_street_num2 != new PBString("")))) {
+							if (((ls_street_num2 != new PBString("")))) {
 								ls_match = ls_street_num2;
 							}
 						}
@@ -253,15 +253,15 @@ public partial class c__nvo_search:PBNonVisualObject {
 					// Mid counts from position 1, so a 130-character name keeps characters 1 to
 					// 100. The cap is applied before base64 encoding.
 					il_find_id = PBSystemFunctions.Len(ls_name);
-					if (((PBBoolean)(il_find_id > new PBLong(100)))) {
+					if (((il_find_id > new PBLong(100)))) {
 						ls_name = PBSystemFunctions.Mid(ls_name, new PBLong(1), new PBLong(100));
 					}
 					lstr_result.description = c__f_encode_base64_string.f_encode_base64_string(ls_name);
 					// Extending to one past the current upper bound appends the entry at the end
 					// of the existing list.
-					ll_row = PBSystemFunctions.UpperBound((PBArray)(ist_search_list.search_dets));
+					ll_row = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
 					ll_row++;
-					((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_row))] = (c__search_details)(PBSystemFunctions.PBClone(lstr_result));
+					((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_row))] = PBSystemFunctions.PBClone(lstr_result);
 				}
 			}
 		}

@@ -19,7 +19,7 @@ public partial class c__nvo_search : PBNonVisualObject {
              ls_phonemobile = PBString.DefaultValue, ls_other = PBString.DefaultValue, ls_title = PBString.DefaultValue,
              ls_text = PBString.DefaultValue, ls_fax = PBString.DefaultValue, ls_email = PBString.DefaultValue,
              ls_search_string_local_data = PBString.DefaultValue, ls_search_like = PBString.DefaultValue;
-    c__search_details lstr_srch_details = (c__search_details)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_details));
+    c__search_details lstr_srch_details = (c__search_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_details));
     DBCursor declare_lynx_names = null;
 
     // Only the property system "L" is searched; any other value leaves the search list unchanged.
@@ -80,14 +80,14 @@ public partial class c__nvo_search : PBNonVisualObject {
                                                       (IPBValue)(object) ls_search_like}, proptransobj);
     }
 
-    PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, declare_lynx_names);
+    PBSQL.Open(PBSession.CurrentSession.rtthis, declare_lynx_names);
     ll_count = (PBLong)new PBInt(0);
     ll_sqlerrcode = (PBLong)new PBInt(0);
     // SQLCode 0 means a row was read; 100 at the end of the cursor or a negative error stops the
     // loop, as does the limit flag set below.
     while ((bool)(ll_sqlerrcode == (PBLong)new PBInt(0))) {
       IPBValue[] fetch_into = new IPBValue[]{(IPBValue)(object) ll_client_id};
-      PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)declare_lynx_names,
+      PBSQL.Fetch(PBSession.CurrentSession.rtthis, declare_lynx_names,
                   new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next),
                   new PBDataType[]{PBDataType.Long}, fetch_into);
       ll_client_id = (PBLong)(object)fetch_into[0];
@@ -100,20 +100,20 @@ public partial class c__nvo_search : PBNonVisualObject {
         if ((bool)(ll_count > il_limit)) {
           ll_sqlerrcode = (PBLong)new PBInt(1);
         }
-        ((PBArray)larr__wi_lynx_found)[((PBUnboundedArray)larr__wi_lynx_found).Extend((int)ll_count)] = (object)ll_client_id;
+        ((PBArray)larr__wi_lynx_found)[larr__wi_lynx_found.Extend((int)ll_count)] = ll_client_id;
       }
     }
-    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)declare_lynx_names);
+    PBSQL.Close(PBSession.CurrentSession.rtthis, declare_lynx_names);
 
     // Ids are kept in an array first so the cursor is closed before the per-client selects run.
-    ll_upper_lynx_found = PBSystemFunctions.UpperBound((PBAny)(PBArray)larr__wi_lynx_found);
+    ll_upper_lynx_found = PBSystemFunctions.UpperBound((PBAny)larr__wi_lynx_found);
     ll_count = (PBLong)new PBInt(0);
     while ((bool)(ll_count < ll_upper_lynx_found)) {
       ll_count += (PBLong)new PBInt(1);
       ll_found = (PBLong)(object)((PBArray)larr__wi_lynx_found)[ll_count];
 
       IPBValue[] name_into = new IPBValue[]{(IPBValue)(object) ll_sqlerrcode};
-      PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+      PBSQL.Select(PBSession.CurrentSession.rtthis,
                    new DBStatement(new DBStatement(new String[]{
                                                      @"select name_id " +
                                                      @"    from sr_new_name " +
@@ -135,7 +135,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                                               (IPBValue)(object) ll_title_type, (IPBValue)(object) ls_phoneah,
                                               (IPBValue)(object) ls_phonebh, (IPBValue)(object) ls_phonemobile,
                                               (IPBValue)(object) ls_fax, (IPBValue)(object) ls_email};
-      PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+      PBSQL.Select(PBSession.CurrentSession.rtthis,
                    new DBStatement(new DBStatement(new String[]{
                                                      @"select Surname,Name1,Title,PhoneAH,PhoneBH,PhoneMobile,Fax,Email " +
                                                      @"    from Clients " +
@@ -178,7 +178,7 @@ public partial class c__nvo_search : PBNonVisualObject {
       lstr_type_name = new PBString("");
       if (!(bool)(PBSystemFunctions.IsNull((PBAny)ll_title_type) | ll_title_type == (PBLong)new PBInt(0))) {
         IPBValue[] type_into = new IPBValue[]{(IPBValue)(object) lstr_type_name};
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
                      new DBStatement(new DBStatement(new String[]{
                                                        @"select TName " +
                                                        @"    from Types " +
@@ -214,10 +214,10 @@ public partial class c__nvo_search : PBNonVisualObject {
       lstr_srch_details.description = c__f_encode_base64_string.f_encode_base64_string(ls_text);
       // Results are appended after any entries already in ist_search_list, so earlier searches are
       // kept.
-      ll_upper_dets = PBSystemFunctions.UpperBound((PBAny)(PBArray)ist_search_list.search_dets);
+      ll_upper_dets = PBSystemFunctions.UpperBound((PBAny)ist_search_list.search_dets);
       ll_upper_dets++;
       ((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)ll_upper_dets)] =
-      (object)(c__search_details)(object)PBSystemFunctions.PBClone((PBPowerObject)lstr_srch_details);
+      (c__search_details)(object)PBSystemFunctions.PBClone((PBPowerObject)lstr_srch_details);
     }
   }
 }

@@ -78,13 +78,13 @@ public virtual void of_get_pathway_names() {
 						"))or (Upper (Given_name + ' ' + Surname)= upper (",
 						"))   order by Surname,Given_Name    " }, new IPBValue[] { ls_search_string, ls_search_string }, proptransobj); //indentationOp
 			}//inline
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ldbc0); //indentationOp
+			PBSQL.Open(PBSession.CurrentSession.rtthis, ldbc0); //indentationOp
 			li_limit = (PBLong)(new PBInt(0)); //indentationOp
 			ll_code = (PBLong)(new PBInt(0)); //indentationOp
 			// SQLCode 0 means a row was fetched; 100 (end of rows) or an error ends the loop.
 			while ((bool)(ll_code == (PBLong)(new PBInt(0)))) {
 				IPBValue[] lv_fetch = new IPBValue[] { li_name_id };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ldbc0, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long}, lv_fetch); //indentationOp
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, ldbc0, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long}, lv_fetch); //indentationOp
 				li_name_id = (PBLong)lv_fetch[0];
 				ll_code = proptransobj.SQLCode; //indentationOp
 				if ((bool)(ll_code == (PBLong)(new PBInt(0)))) {
@@ -97,7 +97,7 @@ public virtual void of_get_pathway_names() {
 					la_nos[la_nos.Extend((int)(li_limit))] = li_name_id; //inline
 				}//inline
 			}//inline
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ldbc0); //indentationOp
+			PBSQL.Close(PBSession.CurrentSession.rtthis, ldbc0); //indentationOp
 		}
 		else {
 			// Each space becomes a wildcard and the whole is wrapped in "%", e.g. "ann lee" gives
@@ -116,12 +116,12 @@ public virtual void of_get_pathway_names() {
 						"))or (Upper (Given_Name + \" \" + Surname)like upper (",
 						"))   order by Surname,Given_Name    " }, new IPBValue[] { ls_try_again, ls_try_again }, proptransobj); //indentationOp
 			}//inline
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ldbc1); //indentationOp
+			PBSQL.Open(PBSession.CurrentSession.rtthis, ldbc1); //indentationOp
 			li_limit = (PBLong)(new PBInt(0)); //indentationOp
 			ll_code = (PBLong)(new PBInt(0)); //indentationOp
 			while ((bool)(ll_code == (PBLong)(new PBInt(0)))) {
 				IPBValue[] lv_fetch = new IPBValue[] { li_name_id };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ldbc1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long}, lv_fetch); //indentationOp
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, ldbc1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long}, lv_fetch); //indentationOp
 				li_name_id = (PBLong)lv_fetch[0];
 				ll_code = proptransobj.SQLCode; //indentationOp
 				if ((bool)(ll_code == (PBLong)(new PBInt(0)))) {
@@ -132,7 +132,7 @@ public virtual void of_get_pathway_names() {
 					la_nos[la_nos.Extend((int)(li_limit))] = li_name_id; //inline
 				}//inline
 			}//inline
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ldbc1); //indentationOp
+			PBSQL.Close(PBSession.CurrentSession.rtthis, ldbc1); //indentationOp
 		}//inline
 		// Keys are read back in query order, by surname then given name, so results keep that
 		// order.
@@ -143,11 +143,11 @@ public virtual void of_get_pathway_names() {
 			ll_mark = (PBLong)la_nos[li_limit]; //indentationOp
 			// A row found in sr_new_name means the person is already recorded there and is
 			// skipped; any other SQLCode, including an error, lets the person through.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select name_id     from sr_new_name    where name_ctr = ", "    " }, new IPBValue[] { ll_mark }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ll_mark}, new IPBValue[] { li_name_id }, new PBDataType[] { PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca); //indentationOp
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select name_id     from sr_new_name    where name_ctr = ", "    " }, new IPBValue[] { ll_mark }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ll_mark}, new IPBValue[] { li_name_id }, new PBDataType[] { PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca); //indentationOp
 			ll_code = c__traveller.GetCurrentApplication().sqlca.SQLCode; //indentationOp
 			if ((bool)(ll_code == (PBLong)(new PBInt(0)))) continue; //inline
 			IPBValue[] lv_names = new IPBValue[] { ls_sn, ls_gn, ls_ttl, ls_hph, ls_phw, ls_ph, ls_fax, ls_email };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select Surname,Given_Name,Title,Phone_H,Phone_W,Phone_M,Fax,Email     from Infodbo.Names    where Name_key = ", "    " }, new IPBValue[] { ll_mark }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] {ll_mark}, lv_names, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, proptransobj); //indentationOp
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select Surname,Given_Name,Title,Phone_H,Phone_W,Phone_M,Fax,Email     from Infodbo.Names    where Name_key = ", "    " }, new IPBValue[] { ll_mark }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] {ll_mark}, lv_names, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, proptransobj); //indentationOp
 			ls_sn = (PBString)lv_names[0];
 			ls_gn = (PBString)lv_names[1];
 			ls_ttl = (PBString)lv_names[2];
@@ -236,7 +236,7 @@ public virtual void of_get_pathway_names() {
 			// A clone is stored because lstr_sdetails is one instance reused for every person;
 			// storing it directly would leave every entry pointing at the last values.
 			ist_search_list.search_dets[ //indentationOp
-				ist_search_list.search_dets.Extend((int)(i))] = (c__search_details)PBSystemFunctions.PBClone(lstr_sdetails);
+				ist_search_list.search_dets.Extend((int)(i))] = PBSystemFunctions.PBClone(lstr_sdetails);
 		}//inline
 	}//inline
 }

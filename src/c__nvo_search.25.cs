@@ -60,14 +60,14 @@ public partial class c__nvo_search : PBNonVisualObject
 				// The same value fills both placeholders, so surname-first and given-names-first
 				// orders both match.
 				trans_name = new DBCursor("__DBVARPrefix_c8", strSQLArray_Name, new IPBValue[] {lstr_search_string,lstr_search_string}, proptransobj);
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, trans_name);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, trans_name);
 				ll_count = 0;
 				ll_return = 0;
 				// Ends on any nonzero SQLCode, whether no more rows or an error.
 				while((bool)(ll_return == 0))
 				{
 					IPBValue[] lva_fetch = new IPBValue[] {ll_ctr};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, trans_name, new DBStatement(new DBOutputVarInfo[] {
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, trans_name, new DBStatement(new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
 						PBDataType.Long}, lva_fetch);
 					// Fetched values come back through the array, so copy the id out before
@@ -84,7 +84,7 @@ public partial class c__nvo_search : PBNonVisualObject
 						(lul_name_ids)[lul_name_ids.Extend((int)ll_count)] = ll_ctr;
 					}
 				}
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, trans_name);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, trans_name);
 			}
 			else
 			{
@@ -97,13 +97,13 @@ public partial class c__nvo_search : PBNonVisualObject
 				"))Or    (Upper (ENA_Given_Names + ' ' + ENA_Surname)like upper (",
 				"))   order by ENA_Surname,ENA_Given_Names    "};
 				trans_name2 = new DBCursor("__DBVARPrefix_c9", strSQLArray_Name2, new IPBValue[] {lstr_search_string1,lstr_search_string1}, proptransobj);
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, trans_name2);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, trans_name2);
 				ll_count = 0;
 				ll_return = 0;
 				while((bool)(ll_return == 0))
 				{
 					IPBValue[] lva_fetch = new IPBValue[] {ll_ctr};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, trans_name2, new DBStatement(new DBOutputVarInfo[] {
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, trans_name2, new DBStatement(new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {
 						PBDataType.Long}, lva_fetch);
 					ll_ctr = (PBLong)lva_fetch[0];
@@ -116,7 +116,7 @@ public partial class c__nvo_search : PBNonVisualObject
 						(lul_name_ids)[lul_name_ids.Extend((int)ll_count)] = ll_ctr;
 					}
 				}
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, trans_name2);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, trans_name2);
 			}
 			// Ids are handled in query order, surname then given names.
 			ll_upperbound = PBSystemFunctions.UpperBound(lul_name_ids);
@@ -127,7 +127,7 @@ public partial class c__nvo_search : PBNonVisualObject
 				ll_name_ctr = (PBLong)(((PBArray)lul_name_ids)[ll_count]);
 				// A found row means the name is already recorded as a new name and is skipped; any
 				// nonzero code, not only not-found, lets it through.
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 					"select name_id     from sr_new_name    where name_ctr = ",
 					"    "}, new IPBValue[] {
 					ll_name_ctr}), new DBOutputVarInfo[] {
@@ -141,7 +141,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					IPBValue[] lva_details = new IPBValue[] {
 						lstr_ln,lstr_fn,lstr_title,lstr_phone_pr,lstr_phone_bus,lstr_phone_mob,
 						lstr_fax,lstr_email};
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 						"select ENA_Surname,ENA_Given_Names,ENA_Title,Entity_Phone_number_Private,Entity_Phone_Number_Business,   Entity_Phone_Number_Mobile,Entity_Fax_Number,Entity_Email_Address     from Merit_Names    where Entity_Name_Address_Id = ",
 						"    "}, new IPBValue[] {
 						ll_name_ctr}), new DBOutputVarInfo[] {
@@ -194,7 +194,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					ll_dets_upper = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
 					ll_dets_upper += 1;
 					// Stores a clone because lstr_search_result is overwritten for every hit.
-					ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_dets_upper)] = (c__search_details)PBSystemFunctions.PBClone(lstr_search_result);
+					ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_dets_upper)] = PBSystemFunctions.PBClone(lstr_search_result);
 				}
 			}
 		}

@@ -38,8 +38,8 @@ public partial class c__nvo_search : PBNonVisualObject
         // This one instance is refilled for every match and cloned on append, so each list entry
         // keeps its own values.
         c__search_details lstr_details__51 = (c__search_details) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__search_details));
-        DBCursor __DBVARPrefix_c8 = (DBCursor) null;
-        DBCursor __DBVARPrefix_c9 = (DBCursor) null;
+        DBCursor __DBVARPrefix_c8 = null;
+        DBCursor __DBVARPrefix_c9 = null;
         // For any property system other than "V" or "W" the method returns before touching the
         // database and the list is left unchanged.
         if ((bool) (this.istr_property_sys != (PBString) "V" & this.istr_property_sys != (PBString) "W"))
@@ -75,10 +75,10 @@ public partial class c__nvo_search : PBNonVisualObject
             lstr_s_1[2] = "))" + "   ";
             __DBVARPrefix_c8 = new DBCursor("__DBVARPrefix_c8", lstr_s_1, new IPBValue[2]
             {
-                (IPBValue) lstr_Search_string__41,
-                (IPBValue) lstr_Search_string__41
+                lstr_Search_string__41,
+                lstr_Search_string__41
             }, this.proptransobj);
-            PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, __DBVARPrefix_c8);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, __DBVARPrefix_c8);
             total__30 = new PBLong(0);
             SQLCode__27 = new PBLong(0);
             // The loop stops when Fetch sets SQLCode to 100 at the end of rows or -1 on error. A
@@ -87,13 +87,13 @@ public partial class c__nvo_search : PBNonVisualObject
             {
                 IPBValue[] ipbValueArray = new IPBValue[1]
                 {
-                    (IPBValue) il_name_num__31
+                    il_name_num__31
                 };
                 DBOutputVarInfo[] value1 = new DBOutputVarInfo[1]
                 {
                     new DBOutputVarInfo(false)
                 };
-                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) __DBVARPrefix_c8, new DBStatement(value1, DBFetchDirection.Next), new PBDataType[1]
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, __DBVARPrefix_c8, new DBStatement(value1, DBFetchDirection.Next), new PBDataType[1]
                 {
                     PBDataType.Long
                 }, ipbValueArray);
@@ -106,10 +106,10 @@ public partial class c__nvo_search : PBNonVisualObject
                     // limit is still stored, so up to il_limit + 1 numbers are kept.
                     if (total__30 > this.il_limit)
                         SQLCode__27 = new PBLong(1);
-                    aul_list__29[aul_list__29.Extend((int) total__30)] = (object) il_name_num__31;
+                    aul_list__29[aul_list__29.Extend((int) total__30)] = il_name_num__31;
                 }
             }
-            PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) __DBVARPrefix_c8);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, __DBVARPrefix_c8);
         }
         else
         {
@@ -126,23 +126,23 @@ public partial class c__nvo_search : PBNonVisualObject
             lstr_s_2[2] = "))" + "   order by surname,given_name    ";
             __DBVARPrefix_c9 = new DBCursor("__DBVARPrefix_c9", lstr_s_2, new IPBValue[2]
             {
-                (IPBValue) lstr_temp__42,
-                (IPBValue) lstr_temp__42
+                lstr_temp__42,
+                lstr_temp__42
             }, this.proptransobj);
-            PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, __DBVARPrefix_c9);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, __DBVARPrefix_c9);
             total__30 = new PBLong(0);
             SQLCode__27 = new PBLong(0);
             while (SQLCode__27 == new PBLong(0))
             {
                 IPBValue[] ipbValueArray = new IPBValue[1]
                 {
-                    (IPBValue) il_name_num__31
+                    il_name_num__31
                 };
                 DBOutputVarInfo[] value1 = new DBOutputVarInfo[1]
                 {
                     new DBOutputVarInfo(false)
                 };
-                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) __DBVARPrefix_c9, new DBStatement(value1, DBFetchDirection.Next), new PBDataType[1]
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, __DBVARPrefix_c9, new DBStatement(value1, DBFetchDirection.Next), new PBDataType[1]
                 {
                     PBDataType.Long
                 }, ipbValueArray);
@@ -153,37 +153,37 @@ public partial class c__nvo_search : PBNonVisualObject
                     ++total__30;
                     if (total__30 > this.il_limit)
                         SQLCode__27 = new PBLong(1);
-                    aul_list__29[aul_list__29.Extend((int) total__30)] = (object) il_name_num__31;
+                    aul_list__29[aul_list__29.Extend((int) total__30)] = il_name_num__31;
                 }
             }
-            PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) __DBVARPrefix_c9);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, __DBVARPrefix_c9);
         }
         // Element 1 through UpperBound is visited. When nothing matched, UpperBound is 0 and the
         // loop does not run.
-        name_id__26 = PBSystemFunctions.UpperBound((PBAny) (PBArray) aul_list__29);
+        name_id__26 = PBSystemFunctions.UpperBound((PBAny) aul_list__29);
         name_num__28 = new PBLong(0);
         while (name_num__28 < name_id__26)
         {
             ++name_num__28;
             ll_search_loop__32 = (PBLong) ((PBArray) aul_list__29)[name_num__28];
             IPBValue[] ipbValueArray1 = new IPBValue[1];
-            ipbValueArray1[0] = (IPBValue) SQLCode__27;
+            ipbValueArray1[0] = SQLCode__27;
             DBStatement select1 = new DBStatement(new DBStatement(new string[2]
             {
                 "select name_id" + "     from sr_new_name" + "    where name_ctr = ",
                 "    "
             }, new IPBValue[1]
             {
-                (IPBValue) ll_search_loop__32
+                ll_search_loop__32
             }), new DBOutputVarInfo[1]
             {
                 new DBOutputVarInfo(false)
             });
             // This lookup runs on the application's sqlca, while the name fetch below runs on
             // proptransobj. Each check reads the SQLCode of the transaction it just used.
-            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, select1, new IPBValue[1]
+            PBSQL.Select(PBSession.CurrentSession.rtthis, select1, new IPBValue[1]
             {
-                (IPBValue) ll_search_loop__32
+                ll_search_loop__32
             }, ipbValueArray1, new PBDataType[1]
             {
                 PBDataType.Long
@@ -195,22 +195,22 @@ public partial class c__nvo_search : PBNonVisualObject
             if (SQLCode__27 == new PBLong(0))
                 continue;
             IPBValue[] ipbValueArray3 = new IPBValue[9];
-            ipbValueArray3[0] = (IPBValue) lstr_surname__36;
-            ipbValueArray3[1] = (IPBValue) lstr_given_name__35;
-            ipbValueArray3[2] = (IPBValue) lstr_middle_name__37;
-            ipbValueArray3[3] = (IPBValue) lstr_title__34;
-            ipbValueArray3[4] = (IPBValue) lstr_home_phone__38;
-            ipbValueArray3[5] = (IPBValue) lstr_bus_phone__39;
-            ipbValueArray3[6] = (IPBValue) lstr_mobile_phone__40;
-            ipbValueArray3[7] = (IPBValue) lstr_email__45;
-            ipbValueArray3[8] = (IPBValue) lstr_bus_fax__46;
+            ipbValueArray3[0] = lstr_surname__36;
+            ipbValueArray3[1] = lstr_given_name__35;
+            ipbValueArray3[2] = lstr_middle_name__37;
+            ipbValueArray3[3] = lstr_title__34;
+            ipbValueArray3[4] = lstr_home_phone__38;
+            ipbValueArray3[5] = lstr_bus_phone__39;
+            ipbValueArray3[6] = lstr_mobile_phone__40;
+            ipbValueArray3[7] = lstr_email__45;
+            ipbValueArray3[8] = lstr_bus_fax__46;
             DBStatement select2 = new DBStatement(new DBStatement(new string[2]
             {
                 "select surname,given_name,middle_name,title,home_1_phn,bus_phn,mobile_phn,bus_fax,email_adr" + "     from ev_name" + "    where name_num = ",
                 "    "
             }, new IPBValue[1]
             {
-                (IPBValue) ll_search_loop__32
+                ll_search_loop__32
             }), new DBOutputVarInfo[9]
             {
                 new DBOutputVarInfo(false),
@@ -237,9 +237,9 @@ public partial class c__nvo_search : PBNonVisualObject
             };
             // Bound in the order of the select list. The eighth column is bus_fax and the ninth is
             // email_adr, so they land in lstr_email__45 and lstr_bus_fax__46 in that order.
-            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, select2, new IPBValue[1]
+            PBSQL.Select(PBSession.CurrentSession.rtthis, select2, new IPBValue[1]
             {
-                (IPBValue) ll_search_loop__32
+                ll_search_loop__32
             }, ipbValueArray3, pbDataTypeArray1, this.proptransobj);
             lstr_surname__36 = (PBString) ipbValueArray3[0];
             lstr_given_name__35 = (PBString) ipbValueArray3[1];
@@ -327,9 +327,9 @@ public partial class c__nvo_search : PBNonVisualObject
             lstr_details__51.description = c__f_encode_base64_string.f_encode_base64_string(lstr_temp__42);
             // Appends after the current upper bound, so earlier searches' entries in search_dets
             // are kept, not replaced.
-            total__30 = PBSystemFunctions.UpperBound((PBAny) (PBArray) this.ist_search_list.search_dets);
+            total__30 = PBSystemFunctions.UpperBound((PBAny) this.ist_search_list.search_dets);
             total__30 = total__30 + new PBLong(1);
-            ((PBArray) this.ist_search_list.search_dets)[this.ist_search_list.search_dets.Extend((int) total__30)] = (object) (c__search_details) PBSystemFunctions.PBClone(lstr_details__51);
+            ((PBArray) this.ist_search_list.search_dets)[this.ist_search_list.search_dets.Extend((int) total__30)] = PBSystemFunctions.PBClone(lstr_details__51);
         }
     }
 }

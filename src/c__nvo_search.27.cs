@@ -91,12 +91,12 @@
 				// company name equals the search. DISTINCT returns each identity key once, even
 				// when the joins produce several rows.
 				lds_local = new DBCursor("__DBVARPrefix_c8", new string[]{"      SELECT DISTINCT q.tpkcnaidty    FROM CNAIDTY q left outer join cnaccom b on q.tpkcnaidty = b.tfkcnaidty    left outer join CNACPNY c on Q.TPKCNAIDTY = C.TFKCNAIDTY    left outer join cnapers p ON p.tfkcnaidty = q.tpkcnaidty    left outer join CNATITL t on t.TPKCNATITL = p.TFKCNATITL    WHERE (Upper (p.SURNAME + ' ' + P.GIVENNAME)= upper (", "))or (Upper (p.GIVENNAME + ' ' + P.SURNAME)= upper (", "))or (Upper (c.COMPNAME)= upper (", "))   "}, lpbv_args = new IPBValue[]{ls_search_string, ls_search_string, ls_search_string}, this.proptransobj);
-				PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, lds_local);
 				ll_xax = 0;
 				ll_dbcode = 0;
 				while (ll_dbcode == 0)
 				{
-					PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lpbv_args2 = new IPBValue[]{ll_cnt});
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_local, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lpbv_args2 = new IPBValue[]{ll_cnt});
 					ll_cnt = (PBLong) lpbv_args2[0];
 					ll_dbcode = this.proptransobj.SQLCode;
 					if (ll_dbcode == 0)
@@ -114,7 +114,7 @@
 						la_ret[la_ret.Extend((int) ll_xax)] = ll_cnt;
 					}
 				}
-				PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, lds_local);
 			}
 			else
 			{
@@ -123,12 +123,12 @@
 				ls_search_string = c__f_global_replace.f_global_replace(ls_search_string, " ", "%");
 				ls_search_string = "%" + ls_search_string + "%";
 				lds_local2 = new DBCursor("__DBVARPrefix_c9", new string[]{"      SELECT q.tpkcnaidty    FROM CNAIDTY q left outer join cnaccom b on q.tpkcnaidty = b.tfkcnaidty    left outer join CNACPNY c on Q.TPKCNAIDTY = C.TFKCNAIDTY    left outer join cnapers p ON p.tfkcnaidty = q.tpkcnaidty    left outer join CNATITL t on t.TPKCNATITL = p.TFKCNATITL    WHERE (Upper (p.SURNAME + \" \" + p.GIVENNAME)like upper (", "))Or    (Upper (p.GIVENNAME + \" \" + p.SURNAME)like upper (", "))Or    (Upper (c.COMPNAME)like upper (", "))   "}, lpbv_args3 = new IPBValue[]{ls_search_string, ls_search_string, ls_search_string}, this.proptransobj);
-				PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local2);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, lds_local2);
 				ll_xax = 0;
 				ll_dbcode = 0;
 				while (ll_dbcode == 0)
 				{
-					PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lpbv_args4 = new IPBValue[]{ll_cnt});
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_local2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lpbv_args4 = new IPBValue[]{ll_cnt});
 					ll_cnt = (PBLong) lpbv_args4[0];
 					ll_dbcode = this.proptransobj.SQLCode;
 					if (ll_dbcode == 0)
@@ -141,7 +141,7 @@
 						la_ret[la_ret.Extend((int) ll_xax)] = ll_cnt;
 					}
 				}
-				PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local2);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, lds_local2);
 			}
 			// UpperBound is 0 when nothing matched, so the loop below does not run and no details
 			// are added.
@@ -152,7 +152,7 @@
 				ll_ret = (PBLong) la_ret[ll_xax];
 				// This is run against the application sqlca, not proptransobj. SQLCode 0 means the
 				// key is already recorded in sr_new_name, and such a key is skipped.
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select name_id     from sr_new_name    where name_ctr = ", "    "}, lpbv_args = new IPBValue[]{ll_ret}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), lpbv_args, lpbv_args5 = new IPBValue[]{ll_dbcode}, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select name_id     from sr_new_name    where name_ctr = ", "    "}, lpbv_args = new IPBValue[]{ll_ret}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), lpbv_args, lpbv_args5 = new IPBValue[]{ll_dbcode}, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				ll_dbcode = (PBLong) lpbv_args5[0];
 				ll_dbcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if (ll_dbcode == 0)
@@ -164,13 +164,13 @@
 					// key. Because each slot is filled only while it is empty, the most recent
 					// value of each type is kept.
 					lds_local3 = new DBCursor("__DBVARPrefix_c10", new string[]{"   SELECT p.SURNAME,p.GIVENNAME,t.TITLE,   a.CommType,b.DESCR,c.COMPNAME,p.INITIALS    FROM CNAIDTY q left outer join cnapcom b on q.tpkcnaidty = b.tfkcnaidty    left outer join CNACPNY c on q.tpkcnaidty = c.TFKCNAIDTY    left outer join CNACOMT a on a.TPKCNACOMT = b.TFKCNACOMT    left outer join cnapers p ON p.tfkcnaidty = q.tpkcnaidty    left outer join CNATITL T ON T.TPKCNATITL = P.TFKCNATITL    WHERE q.tpkcnaidty = ", "    ORDER BY b.TPKCNAPCOM DESC    "}, lpbv_args = new IPBValue[]{ll_ret}, this.proptransobj);
-					PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local3);
+					PBSQL.Open(PBSession.CurrentSession.rtthis, lds_local3);
 					// The code is reset so the fetch loop starts. The loop ends on the first
 					// non-zero SQLCode, which is either the end of the rows or an error.
 					ll_dbcode = 0;
 					while (ll_dbcode == 0)
 					{
-						PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local3, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lpbv_args = new IPBValue[]{ls_surname, ls_given_name, ls_title, ls_comm_type, ls_desc, ls_comp_name, ls_initials});
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_local3, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lpbv_args = new IPBValue[]{ls_surname, ls_given_name, ls_title, ls_comm_type, ls_desc, ls_comp_name, ls_initials});
 						ls_surname = (PBString) lpbv_args[0];
 						ls_given_name = (PBString) lpbv_args[1];
 						ls_title = (PBString) lpbv_args[2];
@@ -238,7 +238,7 @@
 							}
 						}
 					}
-					PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local3);
+					PBSQL.Close(PBSession.CurrentSession.rtthis, lds_local3);
 					// Company communication rows are read only when the last fetched row held a
 					// company name that is not empty. These rows come from cnaccom, not cnapcom.
 					if (ls_comp_name != "")
@@ -246,11 +246,11 @@
 						// The columns are the same as in the person query, so a row fetched here
 						// overwrites the name fields in the same way.
 						lds_local4 = new DBCursor("__DBVARPrefix_c11", new string[]{"   SELECT p.SURNAME,p.GIVENNAME,t.TITLE,   a.CommType,b.DESCR,c.COMPNAME,p.INITIALS    FROM CNAIDTY q left outer join cnaccom b on q.tpkcnaidty = b.tfkcnaidty    left outer join CNACPNY c on q.tpkcnaidty = c.TFKCNAIDTY    left outer join CNACOMT a on a.TPKCNACOMT = b.TFKCNACOMT    left outer join cnapers p ON p.tfkcnaidty = q.tpkcnaidty    left outer join CNATITL T ON T.TPKCNATITL = P.TFKCNATITL    WHERE q.tpkcnaidty = ", "    ORDER BY b.TPKCNACCOM DESC    "}, lpbv_args = new IPBValue[]{ll_ret}, this.proptransobj);
-						PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local4);
+						PBSQL.Open(PBSession.CurrentSession.rtthis, lds_local4);
 						ll_dbcode = 0;
 						while (ll_dbcode == 0)
 						{
-							PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local4, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lpbv_args = new IPBValue[]{ls_surname, ls_given_name, ls_title, ls_comm_type, ls_desc, ls_comp_name, ls_initials});
+							PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_local4, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lpbv_args = new IPBValue[]{ls_surname, ls_given_name, ls_title, ls_comm_type, ls_desc, ls_comp_name, ls_initials});
 							ls_surname = (PBString) lpbv_args[0];
 							ls_given_name = (PBString) lpbv_args[1];
 							ls_title = (PBString) lpbv_args[2];
@@ -313,7 +313,7 @@
 								}
 							}
 						}
-						PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_local4);
+						PBSQL.Close(PBSession.CurrentSession.rtthis, lds_local4);
 					}
 					// Null fields are turned into empty strings before they are concatenated. A
 					// single null part would otherwise make the whole built description null.
@@ -427,7 +427,7 @@
 					ll_cnt++;
 					// A clone is stored because lnv_details is reused for every hit. Storing the
 					// same instance would make each entry show the values of the last hit.
-					this.ist_search_list.search_dets[this.ist_search_list.search_dets.Extend((int) ll_cnt)] = (c__search_details) PBSystemFunctions.PBClone(lnv_details);
+					this.ist_search_list.search_dets[this.ist_search_list.search_dets.Extend((int) ll_cnt)] = PBSystemFunctions.PBClone(lnv_details);
 				}
 			}
 			#endregion

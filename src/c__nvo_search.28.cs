@@ -63,19 +63,19 @@ public partial class c__nvo_search : PBNonVisualObject
         ls_sql_syntax = new PBString("Select address_id, property_no from sr_new_address where ") + new PBString("(house_number + ' ' + street_name + ' ' + type_name + ' ' + locality_name) like '") + lbsql_search_string + new PBString("' ");
 
         lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-        PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql_syntax.Value, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql_syntax.Value, c__traveller.GetCurrentApplication().sqlca);
         if (lc_mycursor == null)
         {
             lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
         }
-        PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
+        PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
 
         li_address_nos_count = (PBLong)(new PBInt(0));
         li_sqlcode = (PBLong)(new PBInt(0));
         while (li_sqlcode == new PBInt(0))
         {
             IPBValue[] lv_fetch_values = new IPBValue[] { li_address_id, ls_prop_no };
-            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String}, lv_fetch_values);
+            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String}, lv_fetch_values);
             li_address_id = (PBLong)lv_fetch_values[0];
             ls_prop_no = (PBString)lv_fetch_values[1];
             li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -96,7 +96,7 @@ public partial class c__nvo_search : PBNonVisualObject
             }
         }
 
-        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor);
+        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor);
         li_count2 = PBSystemFunctions.UpperBound((PBAny)lr_address_nos);
         li_address_nos_count = (PBLong)(new PBInt(0));
         while (li_address_nos_count < li_count2)
@@ -105,7 +105,7 @@ public partial class c__nvo_search : PBNonVisualObject
             li_address_id = (PBLong)(lr_address_nos[li_address_nos_count]);
 
             IPBValue[] lv_select_values = new IPBValue[] { ls_house_number, ls_house_no_suffix, ls_street_name, ls_type_name, ls_locality_name, ls_postcode, li_prop_nos_count };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(new string[] { "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,address_ctr     from sr_new_address    where address_id = ", " " }, new IPBValue[] { li_address_id }),
                     new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
@@ -190,7 +190,7 @@ public partial class c__nvo_search : PBNonVisualObject
 
             li_count = PBSystemFunctions.UpperBound((PBAny)ist_search_list.search_dets);
             li_count++;
-            ist_search_list.search_dets[ist_search_list.search_dets.Extend((int) li_count)] = (c__search_details)PBSystemFunctions.PBClone(lstr_search_details);
+            ist_search_list.search_dets[ist_search_list.search_dets.Extend((int) li_count)] = PBSystemFunctions.PBClone(lstr_search_details);
         }
     }
 

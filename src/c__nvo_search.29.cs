@@ -95,12 +95,12 @@ public partial class c__nvo_search : PBNonVisualObject
             // the WHERE clause unclosed.
             ls_Sqlstmt += new PBString(")");
             dsr = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-            Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_Sqlstmt.Value, proptransobj);
+            Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_Sqlstmt.Value, proptransobj);
             if (dsr == null)
             {
                 dsr = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
             }
-            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dsr, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_lc_mycursor"), (Sybase.PowerBuilder.IPBValue[])null);
+            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dsr, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_lc_mycursor"), null);
             ll_cnt = 0;
             ll_SQLCode = 0;
             while (ll_SQLCode == 0)
@@ -108,7 +108,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 Sybase.PowerBuilder.IPBValue[] la_fetch_vals = new Sybase.PowerBuilder.IPBValue[] {ll_address_ctr};
                 // Each fetch writes one address_ctr into a fresh value array, read back on the
                 // next line; the cursor is read forward only.
-                Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dsr, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, la_fetch_vals);
+                Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dsr, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, la_fetch_vals);
                 ll_address_ctr = (Sybase.PowerBuilder.PBLong)la_fetch_vals[0];
                 // Status comes from proptransobj, the transaction the cursor was prepared on; any
                 // non-zero code ends the fetch loop.
@@ -126,7 +126,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     la_addrs[la_addrs.Extend(((int)ll_cnt))] = ll_address_ctr;
                 }
             }
-            Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dsr);
+            Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dsr);
             ll_ubound = PBSystemFunctions.UpperBound(la_addrs);
             ll_cnt = 0;
             // PowerBuilder arrays are 1-based, so the counter is incremented before indexing,
@@ -136,7 +136,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 ll_cnt = ll_cnt + new PBInt(1);
                 ll_address_no = la_addrs[ll_cnt];
                 Sybase.PowerBuilder.IPBValue[] la_address_vals = new Sybase.PowerBuilder.IPBValue[] {ll_house_no, ls_houseno_suffix, ll_property_no, ll_street_no, ll_housenoto, ll_unit_no};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select house_no,house_no_suffix,property_no,street_no,house_no_to,unit_no     from nucaddress    where address_ctr = ", "    "}, new Sybase.PowerBuilder.IPBValue[] {ll_address_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {ll_address_no}, la_address_vals, new Sybase.PowerBuilder.PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long}, proptransobj);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select house_no,house_no_suffix,property_no,street_no,house_no_to,unit_no     from nucaddress    where address_ctr = ", "    "}, new Sybase.PowerBuilder.IPBValue[] {ll_address_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {ll_address_no}, la_address_vals, new Sybase.PowerBuilder.PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long}, proptransobj);
                 ll_house_no = (Sybase.PowerBuilder.PBLong)la_address_vals[0];
                 ls_houseno_suffix = (Sybase.PowerBuilder.PBString)la_address_vals[1];
                 ll_property_no = (Sybase.PowerBuilder.PBLong)la_address_vals[2];
@@ -152,7 +152,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 Sybase.PowerBuilder.IPBValue[] la_new_address_vals = new Sybase.PowerBuilder.IPBValue[] {ls_sourceaddrs};
                 // This lookup runs on sqlca rather than proptransobj, so its SQLCode must be read
                 // from sqlca.
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select property_no     from sr_new_address    where property_no = ", "    "}, new Sybase.PowerBuilder.IPBValue[] {ls_desc_pos}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {ls_desc_pos}, la_new_address_vals, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select property_no     from sr_new_address    where property_no = ", "    "}, new Sybase.PowerBuilder.IPBValue[] {ls_desc_pos}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {ls_desc_pos}, la_new_address_vals, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 ls_sourceaddrs = (Sybase.PowerBuilder.PBString)la_new_address_vals[0];
                 ll_SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 // A property already listed in sr_new_address is skipped. Any other outcome,
@@ -174,7 +174,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     ls_houseno_suffix = new PBString("");
                 }
                 Sybase.PowerBuilder.IPBValue[] la_street_vals = new Sybase.PowerBuilder.IPBValue[] {ls_streetname, ll_locality_ctr};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select street_name,locality_ctr     from nucstreet    where street_no = ", "    "}, new Sybase.PowerBuilder.IPBValue[] {ll_street_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {ll_street_no}, la_street_vals, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String, PBDataType.Long}, proptransobj);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select street_name,locality_ctr     from nucstreet    where street_no = ", "    "}, new Sybase.PowerBuilder.IPBValue[] {ll_street_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {ll_street_no}, la_street_vals, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String, PBDataType.Long}, proptransobj);
                 ls_streetname = (Sybase.PowerBuilder.PBString)la_street_vals[0];
                 ll_locality_ctr = (Sybase.PowerBuilder.PBLong)la_street_vals[1];
                 ll_SQLCode = proptransobj.SQLCode;
@@ -189,7 +189,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     ls_suburb = new PBString("");
                 }
                 Sybase.PowerBuilder.IPBValue[] la_locality_vals = new Sybase.PowerBuilder.IPBValue[] {ls_localityname, ls_postcode};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select locality_name,postcode     from nuclocality    where locality_ctr = ", "    "}, new Sybase.PowerBuilder.IPBValue[] {ll_locality_ctr}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {ll_locality_ctr}, la_locality_vals, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String, PBDataType.String}, proptransobj);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select locality_name,postcode     from nuclocality    where locality_ctr = ", "    "}, new Sybase.PowerBuilder.IPBValue[] {ll_locality_ctr}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {ll_locality_ctr}, la_locality_vals, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String, PBDataType.String}, proptransobj);
                 ls_localityname = (Sybase.PowerBuilder.PBString)la_locality_vals[0];
                 ls_postcode = (Sybase.PowerBuilder.PBString)la_locality_vals[1];
                 ll_SQLCode = proptransobj.SQLCode;
@@ -246,7 +246,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 ll_records++;
                 // The same details object is reused on every pass, so a clone is appended; storing
                 // it directly would make every entry share the last address's values.
-                ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_records)] = (c__search_details)PBSystemFunctions.PBClone(lstr_details);
+                ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_records)] = PBSystemFunctions.PBClone(lstr_details);
             }
         }
     }

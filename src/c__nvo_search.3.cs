@@ -250,7 +250,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		// Extend grows the array to the new upper bound. A clone is stored so the list entry does
 		// not share the local lstr_search structure. For example, with 3 entries the new one goes
 		// at index 4.
-		ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_action_id)] = (c__search_details)PBSystemFunctions.PBClone(lstr_search);
+		ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)ll_action_id)] = PBSystemFunctions.PBClone(lstr_search);
 	}
 
 }

@@ -11,7 +11,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 	[PBFunction("of_get_fuj_addrs", PBModifier.None, PBFunctionType.Function)]
 	public virtual void of_get_fuj_addrs () { 
 		var session = (IPBSession)PBSessionBase.GetCurrentSession();
-		var rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		var rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		PBLong ll_row = PBLong.DefaultValue, ll_count = PBLong.DefaultValue, ll_max = PBLong.DefaultValue, sqlcode = PBLong.DefaultValue;
 		PBUnboundedLongArray aa_propertyids = new PBUnboundedLongArray();
 		PBLong ll_propid = PBLong.DefaultValue, ll_n = PBLong.DefaultValue, ll_house = PBLong.DefaultValue, ll_streetid = PBLong.DefaultValue, ll_locality = PBLong.DefaultValue, ll_pos = PBLong.DefaultValue;

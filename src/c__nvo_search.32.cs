@@ -51,7 +51,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 		ls_find_stg3 = PBSystemFunctions.Trim(istr_part3);
 		ls_find_stg4 = PBSystemFunctions.Trim(istr_part4);
 		// ll_rec_cnt is set here but not read again in this method.
-		ll_rec_cnt = (PBLong)PBSystemFunctions.Long(ls_find_stg1);
+		ll_rec_cnt = PBSystemFunctions.Long(ls_find_stg1);
 		ls_part_stg = PBSystemFunctions.Trim(PBSystemFunctions.Trim(ls_find_stg2) + PBSystemFunctions.Trim(ls_find_stg3));
 		ls_sql = "Select Propertys.Property from Propertys,  Streets where (";
 		// A numeric first part is taken as a house number matched against either end of the range,
@@ -69,19 +69,19 @@ public partial class c__nvo_search : PBNonVisualObject {
 		}//endif
 		ls_sql += ")";
 		lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-		PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
+		PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
 		if(lc_mycursor == null) {
 			lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 		}//endif
-		PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
+		PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
 		ll_cnt = (PBLong)new PBInt(0);
 		sqlcnt = (PBLong)new PBInt(0);
 		// Fetches until the cursor reports a non-zero SQLCode (no more rows or an error) or the
 		// limit is passed.
 		while(sqlcnt == (PBLong)new PBInt(0)) {
 			IPBValue[] lva_fetch = new IPBValue[1];
-			lva_fetch[0] = (IPBValue)ll_property_no;
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lva_fetch);
+			lva_fetch[0] = ll_property_no;
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lva_fetch);
 			ll_property_no = (PBLong)lva_fetch[0];
 			sqlcnt = proptransobj.SQLCode;
 			if(sqlcnt == (PBLong)new PBInt(0)) {
@@ -95,10 +95,10 @@ public partial class c__nvo_search : PBNonVisualObject {
 				((PBArray)liba_public_addr)[liba_public_addr.Extend((int)ll_cnt)] = ll_property_no;
 			}//endif
 		}//endwhile
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycursor);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, lc_mycursor);
 		// Property numbers are gathered first and the cursor is closed before the per-property
 		// lookups run.
-		ll_sequence = PBSystemFunctions.UpperBound(((PBArray)liba_public_addr));
+		ll_sequence = PBSystemFunctions.UpperBound(liba_public_addr);
 		ll_cnt = (PBLong)new PBInt(0);
 		while(ll_cnt < ll_sequence) {
 			ll_cnt += (PBLong)new PBInt(1);
@@ -109,7 +109,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 			lva_property[2] = ll_prop_id;
 			lva_property[3] = ll_street_id;
 			lva_property[4] = ls_unit;
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select StreetNoFrom,StreetNoTo,Property,StreetID,UnitNo     from Propertys    where Property = ", " "}, new IPBValue[] {ll_cur}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_cur}, lva_property, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String}, proptransobj);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select StreetNoFrom,StreetNoTo,Property,StreetID,UnitNo     from Propertys    where Property = ", " "}, new IPBValue[] {ll_cur}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_cur}, lva_property, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String}, proptransobj);
 			ls_from = (PBString)lva_property[0];
 			ls_to = (PBString)lva_property[1];
 			ll_prop_id = (PBLong)lva_property[2];
@@ -126,7 +126,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 			lva_new_address[0] = ls_search_string;
 			// Only properties present in sr_new_address on the main transaction become results; a
 			// lookup that finds nothing skips this property and moves on.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select property_no     from sr_new_address    where property_no = ", "    "}, new IPBValue[] {ls_wspid}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_wspid}, lva_new_address, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select property_no     from sr_new_address    where property_no = ", "    "}, new IPBValue[] {ls_wspid}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_wspid}, lva_new_address, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_search_string = (PBString)lva_new_address[0];
 			sqlcnt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if(sqlcnt != (PBLong)new PBInt(0)) {
@@ -174,7 +174,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 			lva_street[0] = ls_street_name;
 			lva_street[1] = ll_street_type;
 			lva_street[2] = ll_locality_id;
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select Name,Type,Locality     from Streets    where ID = ", "    "}, new IPBValue[] {ll_street_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_street_id}, lva_street, new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.Long}, proptransobj);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select Name,Type,Locality     from Streets    where ID = ", "    "}, new IPBValue[] {ll_street_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_street_id}, lva_street, new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.Long}, proptransobj);
 			ls_street_name = (PBString)lva_street[0];
 			ll_street_type = (PBLong)lva_street[1];
 			ll_locality_id = (PBLong)lva_street[2];
@@ -187,7 +187,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 			}//endif
 			IPBValue[] lva_street_type = new IPBValue[1];
 			lva_street_type[0] = ls_street_type;
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select Type     from StreetType    Where ID = ", " "}, new IPBValue[] {ll_street_type}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ll_street_type}, lva_street_type, new PBDataType[] {PBDataType.String}, proptransobj);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select Type     from StreetType    Where ID = ", " "}, new IPBValue[] {ll_street_type}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ll_street_type}, lva_street_type, new PBDataType[] {PBDataType.String}, proptransobj);
 			ls_street_type = (PBString)lva_street_type[0];
 			if(PBSystemFunctions.IsNull(ls_street_type)) {
 				ls_street_type = new PBString("");
@@ -196,7 +196,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 			lva_locality[0] = ls_locality_name;
 			lva_locality[1] = ls_postcode;
 			// Localities are restricted to Council = 1.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select Locality,Postcode     from Localities    where ID = ", " and Council = 1    "}, new IPBValue[] {ll_locality_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_locality_id}, lva_locality, new PBDataType[] {PBDataType.String, PBDataType.String}, proptransobj);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select Locality,Postcode     from Localities    where ID = ", " and Council = 1    "}, new IPBValue[] {ll_locality_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_locality_id}, lva_locality, new PBDataType[] {PBDataType.String, PBDataType.String}, proptransobj);
 			ls_locality_name = (PBString)lva_locality[0];
 		    ls_postcode = (PBString)lva_locality[1];
 		    sqlcnt = proptransobj.SQLCode;
@@ -234,9 +234,9 @@ public partial class c__nvo_search : PBNonVisualObject {
 			ls_det_temp.description = c__f_encode_base64_string.f_encode_base64_string(ls_address);
 			// Each result is appended after the current last entry of the shared search list, so
 			// results from earlier searches stay in place.
-			sqlrecsperfetch = PBSystemFunctions.UpperBound(((PBArray)ist_search_list.search_dets));
+			sqlrecsperfetch = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
 			sqlrecsperfetch++;
-			((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)sqlrecsperfetch)] = (c__search_details)PBSystemFunctions.PBClone(ls_det_temp);
+			((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)sqlrecsperfetch)] = PBSystemFunctions.PBClone(ls_det_temp);
 		}//endwhile
 	}
 

@@ -44,7 +44,7 @@ public partial class c__nvo_search : PBNonVisualObject
             ls_street = PBSystemFunctions.Trim(istr_part2);
             ls_suburb = PBSystemFunctions.Trim(istr_part3);
             ls_postcode = PBSystemFunctions.Trim(istr_part4);
-            ll_code = (PBLong)(PBSystemFunctions.Long(ls_house));
+            ll_code = PBSystemFunctions.Long(ls_house);
             ls_housestr = PBSystemFunctions.Trim(PBSystemFunctions.Trim(ls_street) + PBSystemFunctions.Trim(ls_suburb));
             if (istr_property_sys == new PBString("D"))
             {
@@ -70,12 +70,12 @@ public partial class c__nvo_search : PBNonVisualObject
                 }
                 ls_sql += new PBString(")");
                 lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-                PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
+                PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
                 if (lc_mycursor == null)
                 {
                     lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
                 }
-                PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
+                PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
                 ll_count = (PBLong)(new PBInt(0));
                 ll_rowcount = (PBLong)(new PBInt(0));
                 while (ll_rowcount == new PBInt(0))
@@ -83,7 +83,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     //FETCH lc_mycursor INTO :ll_value;
                     IPBValue[] fetch_arg1 = new IPBValue[1];
                     fetch_arg1[0] = ll_value;
-                    PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, fetch_arg1);
+                    PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, fetch_arg1);
                     ll_value = (PBLong)fetch_arg1[0];
                     ll_rowcount = proptransobj.SQLCode;
                     if (ll_rowcount == new PBInt(0))
@@ -97,7 +97,7 @@ public partial class c__nvo_search : PBNonVisualObject
                         la_addr[la_addr.Extend((int)(ll_count))] = (PBAny)ll_value;
                     }
                 }
-                PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor);
+                PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor);
                 ll_upper = PBSystemFunctions.UpperBound(la_addr);
                 ll_count = (PBLong)(new PBInt(0));
                 while (ll_count < ll_upper)
@@ -113,7 +113,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     select_arg1[2] = ls_propno;
                     select_arg1[3] = ls_street_sr;
                     select_arg1[4] = ls_suburb_sr;
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select a.strhousnum as house,a.strunitnum as unit,p.TPKLPAPROP,s.streetname as street,l.suburbname as suburb     from lpaaddr a    inner join lpastrt s on s.TPKLPASTRT = a.TFKLPASTRT    inner join lpasubr l on l.TPKLPASUBR = a.TFKLPASUBR    inner join lpaadpr pa on pa.TFKLPAADDR = a.TPKLPAADDR    inner join lpaprop p on p.TPKLPAPROP = pa.TFKLPAPROP and p.STATUS in ('C','P')   WHERE a.TPKLPAADDR = ", " "}, new IPBValue[] {ll_key}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_key}, select_arg1, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select a.strhousnum as house,a.strunitnum as unit,p.TPKLPAPROP,s.streetname as street,l.suburbname as suburb     from lpaaddr a    inner join lpastrt s on s.TPKLPASTRT = a.TFKLPASTRT    inner join lpasubr l on l.TPKLPASUBR = a.TFKLPASUBR    inner join lpaadpr pa on pa.TFKLPAADDR = a.TPKLPAADDR    inner join lpaprop p on p.TPKLPAPROP = pa.TFKLPAPROP and p.STATUS in ('C','P')   WHERE a.TPKLPAADDR = ", " "}, new IPBValue[] {ll_key}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_key}, select_arg1, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
                     ll_house = (PBLong)(select_arg1[0]);
                     ll_propno = (PBLong)(select_arg1[1]);
                     ls_propno = (PBString)(select_arg1[2]);
@@ -131,7 +131,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     //SELECT property_no INTO :ls_detail FROM sr_new_address WHERE property_no = :ls_propno;
                     IPBValue[] select_arg2 = new IPBValue[1];
                     select_arg2[0] = ls_detail;
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select property_no     from sr_new_address    where property_no = ", "    "}, new IPBValue[] {ls_propno}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_propno}, select_arg2, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select property_no     from sr_new_address    where property_no = ", "    "}, new IPBValue[] {ls_propno}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_propno}, select_arg2, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_detail = (PBString)(select_arg2[0]);
                     ll_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                     if (ll_code == new PBInt(0))
@@ -197,7 +197,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     lb_details.description = ls_description;
                     ll_row = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
                     ll_row++;
-                    ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)(ll_row))] = (c__search_details)PBSystemFunctions.PBClone(lb_details);
+                    ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)(ll_row))] = PBSystemFunctions.PBClone(lb_details);
                 }
             }
             else
@@ -221,12 +221,12 @@ public partial class c__nvo_search : PBNonVisualObject
                     }
                     ls_sql += new PBString(")");
                     lc_mycursor_1 = new DBCursor("__DBVARPrefix_lc_mycursor_1", c__traveller.GetCurrentApplication().sqlsa);
-                    PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
+                    PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
                     if (lc_mycursor_1 == null)
                     {
                         lc_mycursor_1 = new DBCursor("__DBVARPrefix_lc_mycursor_1", c__traveller.GetCurrentApplication().sqlsa);
                     }
-                    PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor_1, new DBStatement("__DBVARPrefix_lc_mycursor_1"), null);
+                    PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor_1, new DBStatement("__DBVARPrefix_lc_mycursor_1"), null);
                     ll_count = (PBLong)(new PBInt(0));
                     ll_rowcount = (PBLong)(new PBInt(0));
                     while (ll_rowcount == new PBInt(0))
@@ -234,7 +234,7 @@ public partial class c__nvo_search : PBNonVisualObject
                         //FETCH lc_mycursor_1 INTO :ll_value;
                         IPBValue[] fetch_arg2 = new IPBValue[1];
                         fetch_arg2[0] = ll_value;
-                        PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor_1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, fetch_arg2);
+                        PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor_1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, fetch_arg2);
                         ll_value = (PBLong)fetch_arg2[0];
                         ll_rowcount = proptransobj.SQLCode;
                         if (ll_rowcount == new PBInt(0))
@@ -248,7 +248,7 @@ public partial class c__nvo_search : PBNonVisualObject
                             la_addr[la_addr.Extend((int)(ll_count))] = (PBAny)ll_value;
                         }
                     }
-                    PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor_1);
+                    PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor_1);
                     ll_upper = PBSystemFunctions.UpperBound(la_addr);
                     ll_count = (PBLong)(new PBInt(0));
                     while (ll_count < ll_upper)
@@ -265,7 +265,7 @@ public partial class c__nvo_search : PBNonVisualObject
                         select_arg3[3] = ls_street_sr;
                         select_arg3[4] = ls_suburb_sr;
                         select_arg3[5] = ls_postcode_sr;
-                        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select House,Unit,TPKLPAPROP,Street,Suburb,Postcode     from Infodbo.Property    where Property_key = ", " "}, new IPBValue[] {ll_key}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_key}, select_arg3, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
+                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select House,Unit,TPKLPAPROP,Street,Suburb,Postcode     from Infodbo.Property    where Property_key = ", " "}, new IPBValue[] {ll_key}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_key}, select_arg3, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
                         ll_house = (PBLong)(select_arg3[0]);
                         ll_propno = (PBLong)(select_arg3[1]);
                         ls_propno = (PBString)(select_arg3[2]);
@@ -284,7 +284,7 @@ public partial class c__nvo_search : PBNonVisualObject
                         //SELECT property_no INTO :ls_detail FROM sr_new_address WHERE property_no = :ls_propno;
                         IPBValue[] select_arg4 = new IPBValue[1];
                         select_arg4[0] = ls_detail;
-                        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select property_no     from sr_new_address    where property_no = ", "    "}, new IPBValue[] {ls_propno}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_propno}, select_arg4, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select property_no     from sr_new_address    where property_no = ", "    "}, new IPBValue[] {ls_propno}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_propno}, select_arg4, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                         ls_detail = (PBString)(select_arg4[0]);
                         ll_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                         if (ll_code == new PBInt(0))
@@ -350,7 +350,7 @@ public partial class c__nvo_search : PBNonVisualObject
                         lb_details.description = c__f_encode_base64_string.f_encode_base64_string(ls_description);
                         ll_row = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
                         ll_row++;
-                        ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)(ll_row))] = (c__search_details)PBSystemFunctions.PBClone(lb_details);
+                        ist_search_list.search_dets[ist_search_list.search_dets.Extend((int)(ll_row))] = PBSystemFunctions.PBClone(lb_details);
                     }
                 }
             }

@@ -69,8 +69,8 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 			// branch has added its conditions.
 			ls_sql += new Sybase.PowerBuilder.PBString(")");
 			lc_mycursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-			Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
-			Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_lc_mycursor"), null);
+			Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
+			Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_lc_mycursor"), null);
 			rcount = (Sybase.PowerBuilder.PBLong)0;
 			found = (Sybase.PowerBuilder.PBLong)0;
 			while ((bool)(found == (Sybase.PowerBuilder.PBLong)0))
@@ -79,7 +79,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 				// Changing one without the other fills the wrong variables.
 				la_fetch = new IPBValue[]{il_property_id,la_assess,ll_house1,ls_hse,ls_streetname,ls_street_type,ls_locality,ll_postcode,ls_street_type_abbreviation};
 				Sybase.PowerBuilder.DB.DBStatement lst_fetch = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next);
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lc_mycursor, lst_fetch, new[] {PBDataType.Long,PBDataType.Decimal,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.String}, la_fetch);
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor, lst_fetch, new[] {PBDataType.Long,PBDataType.Decimal,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.String}, la_fetch);
 				il_property_id = (Sybase.PowerBuilder.PBLong)(la_fetch[0]);la_assess = (PBDecimal)(la_fetch[1]);ll_house1 = (Sybase.PowerBuilder.PBLong)(la_fetch[2]);ls_hse = (PBString)(la_fetch[3]);ls_streetname = (PBString)(la_fetch[4]);ls_street_type = (PBString)(la_fetch[5]);ls_locality = (PBString)(la_fetch[6]);ll_postcode = (Sybase.PowerBuilder.PBLong)(la_fetch[7]);ls_street_type_abbreviation = (PBString)(la_fetch[8]);
 				// SQLCode 0 means a row was fetched. Any other code, such as no more rows or an
 				// error, ends the loop without storing anything.
@@ -105,7 +105,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 			}
 			// The cursor is closed before the results are built, so the loop below uses only the
 			// copies held in the arrays.
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lc_mycursor);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor);
 			gidx = PBSystemFunctions.UpperBound((PBAny)ila_pid);
 			// rcount is reused here as a 1-based index over the stored rows.
 			rcount = (Sybase.PowerBuilder.PBLong)1;
@@ -205,7 +205,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
 				lstr_search.description = c__f_encode_base64_string.f_encode_base64_string(ls_tmp);
 				idx = PBSystemFunctions.UpperBound((PBAny)ist_search_list.search_dets);
 				idx++;
-				((Sybase.PowerBuilder.PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)idx)] = (c__search_details)PBSystemFunctions.PBClone(lstr_search);
+				((Sybase.PowerBuilder.PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)idx)] = PBSystemFunctions.PBClone(lstr_search);
 				rcount += (Sybase.PowerBuilder.PBLong)1;
 			}
 		}

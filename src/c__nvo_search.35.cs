@@ -50,10 +50,10 @@ public partial class c__nvo_search : PBNonVisualObject
         else
         {
             ls_tablename = new PBString("Property&Rating(Assess) Address");
-            ls_part1 = PBSystemFunctions.Trim((PBString)(this.istr_part1));
-            ls_part2 = PBSystemFunctions.Trim((PBString)(this.istr_part2));
-            ls_part3 = PBSystemFunctions.Trim((PBString)(this.istr_part3));
-            ls_part4 = PBSystemFunctions.Trim((PBString)(this.istr_part4));
+            ls_part1 = PBSystemFunctions.Trim(this.istr_part1);
+            ls_part2 = PBSystemFunctions.Trim(this.istr_part2);
+            ls_part3 = PBSystemFunctions.Trim(this.istr_part3);
+            ls_part4 = PBSystemFunctions.Trim(this.istr_part4);
             ll_parcel_houseno = PBSystemFunctions.Long((PBAny)ls_part1);
             ls_prop_string = PBSystemFunctions.Trim(PBSystemFunctions.Trim(ls_part2) + PBSystemFunctions.Trim(ls_part3));
             ls_new_venue_insert = new PBString("Select av_prop_address.parcel_number from av_prop_address where (");
@@ -77,12 +77,12 @@ public partial class c__nvo_search : PBNonVisualObject
             }
             ls_new_venue_insert += new PBString(")");
             c2 = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-            PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_new_venue_insert.Value, this.proptransobj);
-            if ((bool)(c2 == null))
+            PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_new_venue_insert.Value, this.proptransobj);
+            if ((c2 == null))
             {
                 c2 = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
             }
-            PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, c2, new DBStatement("__DBVARPrefix_lc_mycursor"), (IPBValue[])null);
+            PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, c2, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
             ll_cnt = (PBLong)(new PBInt(0));
             ll_rtncode = (PBLong)(new PBInt(0));
             // Fetching stops at end of data (SQLCode 100) or an error (-1), since any non-zero
@@ -90,9 +90,9 @@ public partial class c__nvo_search : PBNonVisualObject
             while ((bool)(ll_rtncode == (PBLong)(new PBInt(0))))
             {
                 lva_fetch = new IPBValue[] { ll_parcel_number };
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)c2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lva_fetch);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, c2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lva_fetch);
                 ll_parcel_number = (PBLong)lva_fetch[0];
-                ll_rtncode = (PBLong)(this.proptransobj.SQLCode);
+                ll_rtncode = this.proptransobj.SQLCode;
                 if ((bool)(ll_rtncode == (PBLong)(new PBInt(0))))
                 {
                     ll_cnt += 1;
@@ -106,10 +106,10 @@ public partial class c__nvo_search : PBNonVisualObject
                     ((PBArray)la_parcel_number)[la_parcel_number.Extend((int)(ll_cnt))] = ll_parcel_number;
                 }
             }
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)c2);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, c2);
 
             // With no matches the upper bound is 0 and the loop below adds nothing.
-            ll_upperbound = PBSystemFunctions.UpperBound((PBAny)(PBArray)la_parcel_number);
+            ll_upperbound = PBSystemFunctions.UpperBound((PBAny)la_parcel_number);
             ll_cnt = (PBLong)(new PBInt(0));
             while ((bool)(ll_cnt < ll_upperbound))
             {
@@ -118,14 +118,14 @@ public partial class c__nvo_search : PBNonVisualObject
                 ls_house_result = new PBString("");
                 ls_db_house = new PBString("");
                 lva_address = new IPBValue[] { ll_house_num, ls_house_result, ls_streetname_result, ls_streettype_result, ls_suburb_result, ls_postcode_result };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select house_number,formatted_house_number,street_name,street_type_desc,suburb,postcode     from av_prop_address    where parcel_number = ", " " }, new IPBValue[] { ll_cur_parcel_number }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_cur_parcel_number }, lva_address, new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, this.proptransobj);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select house_number,formatted_house_number,street_name,street_type_desc,suburb,postcode     from av_prop_address    where parcel_number = ", " " }, new IPBValue[] { ll_cur_parcel_number }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_cur_parcel_number }, lva_address, new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, this.proptransobj);
                 ll_house_num = (PBLong)lva_address[0];
                 ls_house_result = (PBString)lva_address[1];
                 ls_streetname_result = (PBString)lva_address[2];
                 ls_streettype_result = (PBString)lva_address[3];
                 ls_suburb_result = (PBString)lva_address[4];
                 ls_postcode_result = (PBString)lva_address[5];
-                ll_rtncode = (PBLong)(this.proptransobj.SQLCode);
+                ll_rtncode = this.proptransobj.SQLCode;
                 // A failed or empty address lookup ends the whole search, dropping every parcel
                 // after this one; results already added stay in the list.
                 if ((bool)(ll_rtncode != (PBLong)(new PBInt(0))))
@@ -133,22 +133,22 @@ public partial class c__nvo_search : PBNonVisualObject
                     return;
                 }
                 c3 = new DBCursor("__DBVARPrefix_c2", new string[] { "select assessment from av_property where parcel_number = ", " " }, new IPBValue[] { ll_cur_parcel_number }, this.proptransobj);
-                if ((bool)(c3 == null))
+                if ((c3 == null))
                 {
                     c3 = new DBCursor("__DBVARPrefix_c2", new string[] { "select assessment from av_property where parcel_number = ", " " }, new IPBValue[] { ll_cur_parcel_number }, this.proptransobj);
                 }
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c3);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, c3);
                 lva_assessment = new IPBValue[] { ll_property_no };
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)c3, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lva_assessment);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, c3, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lva_assessment);
                 ll_property_no = (PBLong)lva_assessment[0];
                 // A parcel with no assessment row also ends the whole search. The cursor is
                 // closed before the return.
                 if ((bool)(this.proptransobj.SQLCode != (PBLong)(new PBInt(0))))
                 {
-                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)c3);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, c3);
                     return;
                 }
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)c3);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c3);
                 // The assessment is turned into text because sr_new_address.property_no is
                 // compared as a string; a null assessment becomes an empty key.
                 ls_property_num = PBSystemFunctions.@String((PBAny)ll_property_no);
@@ -158,9 +158,9 @@ public partial class c__nvo_search : PBNonVisualObject
                 }
                 lva_venue = new IPBValue[] { ls_venue };
                 // This lookup uses sqlca, while the address tables above use proptransobj.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select property_no     from sr_new_address    where property_no = ", "    " }, new IPBValue[] { ls_property_num }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_property_num }, lva_venue, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select property_no     from sr_new_address    where property_no = ", "    " }, new IPBValue[] { ls_property_num }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_property_num }, lva_venue, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 ls_venue = (PBString)lva_venue[0];
-                ll_rtncode = (PBLong)(c__traveller.GetCurrentApplication().sqlca.SQLCode);
+                ll_rtncode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 // SQLCode 0 means a new-address record already holds this property, so the parcel
                 // is left out. Both "not found" and a database error let it through.
                 if ((bool)(ll_rtncode == (PBLong)(new PBInt(0))))
@@ -237,9 +237,9 @@ public partial class c__nvo_search : PBNonVisualObject
 
                     // Appends after the current end, so results from earlier searches in the same
                     // list are kept.
-                    ll_rtncode = PBSystemFunctions.UpperBound((PBAny)(PBArray)this.ist_search_list.search_dets);
+                    ll_rtncode = PBSystemFunctions.UpperBound((PBAny)this.ist_search_list.search_dets);
                     ll_rtncode += 1;
-                    ((PBArray)this.ist_search_list.search_dets)[this.ist_search_list.search_dets.Extend((int)(ll_rtncode))] = (c__search_details)PBSystemFunctions.PBClone(lstr_det_temp);
+                    ((PBArray)this.ist_search_list.search_dets)[this.ist_search_list.search_dets.Extend((int)(ll_rtncode))] = PBSystemFunctions.PBClone(lstr_det_temp);
                 }
             }
         }

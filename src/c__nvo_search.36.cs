@@ -47,18 +47,18 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
             // Long converts the checked numeric text to the counter used in the where clause.
             ll_key_id = PBSystemFunctions.Long(ls_key_id);
             IPBValue[] __valbuf0;
-            (__valbuf0 = new IPBValue[6])[0] = (IPBValue) (ls_type);
-            __valbuf0[1] = (IPBValue) (ls_breed);
-            __valbuf0[2] = (IPBValue) (ls_colour);
-            __valbuf0[3] = (IPBValue) (ls_description);
-            __valbuf0[4] = (IPBValue) (ls_animal_name);
-            __valbuf0[5] = (IPBValue) (ls_chip_no);
+            (__valbuf0 = new IPBValue[6])[0] = ls_type;
+            __valbuf0[1] = ls_breed;
+            __valbuf0[2] = ls_colour;
+            __valbuf0[3] = ls_description;
+            __valbuf0[4] = ls_animal_name;
+            __valbuf0[5] = ls_chip_no;
             {
-                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                             "select animal_type,breed_desc,colour_desc,description,animal_name,chip_no     from animaster    where animal_ctr = ",
                             " "
                         }, new IPBValue[] {
-                            (IPBValue) (ll_key_id)
+                            ll_key_id
                         }), new DBOutputVarInfo[] {
                             new DBOutputVarInfo(false),
                             new DBOutputVarInfo(false),
@@ -67,7 +67,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                             new DBOutputVarInfo(false),
                             new DBOutputVarInfo(false)
                         }), new IPBValue[] {
-                        (IPBValue) (ll_key_id)
+                        ll_key_id
                     }, __valbuf0, new PBDataType[] {
                         PBDataType.String,
                         PBDataType.String,
@@ -124,17 +124,17 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                 if (ls_breed != (PBString)"")
                 {
                     IPBValue[] __valbuf1;
-                    (__valbuf1 = new IPBValue[1])[0] = (IPBValue) (ls_breed_desc);
+                    (__valbuf1 = new IPBValue[1])[0] = ls_breed_desc;
                     {
-                        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                     "select description     from nucDescriptor    where descriptor_type = '#ANIBRD'    and descriptor_value = ",
                                     " "
                                 }, new IPBValue[] {
-                                    (IPBValue) (ls_breed)
+                                    ls_breed
                                 }), new DBOutputVarInfo[] {
                                     new DBOutputVarInfo(false)
                                 }), new IPBValue[] {
-                                (IPBValue) (ls_breed)
+                                ls_breed
                             }, __valbuf1, new PBDataType[] {
                                 PBDataType.String
                             }, proptransobj);
@@ -155,17 +155,17 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                 if (ls_colour != (PBString)"")
                 {
                     IPBValue[] __valbuf2;
-                    (__valbuf2 = new IPBValue[1])[0] = (IPBValue) (ls_colour_desc);
+                    (__valbuf2 = new IPBValue[1])[0] = ls_colour_desc;
                     {
-                        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                     "select description     from nucDescriptor    where descriptor_type = '#ANICLR'    and descriptor_value = ",
                                     " "
                                 }, new IPBValue[] {
-                                    (IPBValue) (ls_colour)
+                                    ls_colour
                                 }), new DBOutputVarInfo[] {
                                     new DBOutputVarInfo(false)
                                 }), new IPBValue[] {
-                                (IPBValue) (ls_colour)
+                                ls_colour
                             }, __valbuf2, new PBDataType[] {
                                 PBDataType.String
                             }, proptransobj);
@@ -203,7 +203,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                 // PBClone of it is stored, not the instance itself.
                 i = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
                 i++;
-                (ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int) i)] = (c__search_details) PBSystemFunctions.PBClone(search_dets);
+                (ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int) i)] = PBSystemFunctions.PBClone(search_dets);
             }
         }
         // i is reused as the fill index for lsa_chips, starting from 1.
@@ -212,7 +212,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
           IPBValue[] in_args_0;
 
         in_args_0 = new IPBValue[1];
-        in_args_0[0] = (IPBValue) (ls_key_id);
+        in_args_0[0] = ls_key_id;
         c_get_animal_details = new DBCursor(in_exp_0, new string[] {
                     "select chip_no from animaster where chip_no = ",
                     " "
@@ -225,13 +225,13 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
               IPBValue[] in_args_1;
 
             in_args_1 = new IPBValue[1];
-            in_args_1[0] = (IPBValue) (ls_key_id);
+            in_args_1[0] = ls_key_id;
             c_get_animal_details = new DBCursor(in_exp_1, new string[] {
                         "select chip_no from animaster where chip_no = ",
                         " "
                     }, in_args_1, proptransobj);
         }
-        PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, c_get_animal_details);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, c_get_animal_details);
         // All chip numbers are collected and the cursor is closed before the per-chip selects run
         // on the same proptransobj. The loop ends on the first nonzero SQLCode, whether end of
         // data or an error. A row is stored only when the fetch returned 0, so an empty result
@@ -239,9 +239,9 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
         do
         {
             IPBValue[] __valbuf3;
-            (__valbuf3 = new IPBValue[1])[0] = (IPBValue) (ls_chip_no);
+            (__valbuf3 = new IPBValue[1])[0] = ls_chip_no;
             {
-                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, c_get_animal_details, new DBStatement(new DBOutputVarInfo[] {
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_get_animal_details, new DBStatement(new DBOutputVarInfo[] {
                             new DBOutputVarInfo(false)
                         }, DBFetchDirection.Next), new PBDataType[] {
                         PBDataType.String
@@ -255,7 +255,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
             }
         }
         while (!(((bool) (proptransobj.SQLCode != (PBLong)0))));
-        PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, c_get_animal_details);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, c_get_animal_details);
         if (PBSystemFunctions.UpperBound(lsa_chips) > 0)
         {
             // ll_ctr mirrors the loop variable and is the index used to read lsa_chips.
@@ -267,25 +267,25 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                     // is already closed.
                     ls_chip_no = (PBString) (lsa_chips[ll_ctr]);
                     IPBValue[] __valbuf4;
-                    (__valbuf4 = new IPBValue[6])[0] = (IPBValue) (ls_type);
-                    __valbuf4[1] = (IPBValue) (ls_breed);
-                    __valbuf4[2] = (IPBValue) (ls_colour);
-                    __valbuf4[3] = (IPBValue) (ls_description);
-                    __valbuf4[4] = (IPBValue) (ls_animal_name);
+                    (__valbuf4 = new IPBValue[6])[0] = ls_type;
+                    __valbuf4[1] = ls_breed;
+                    __valbuf4[2] = ls_colour;
+                    __valbuf4[3] = ls_description;
+                    __valbuf4[4] = ls_animal_name;
                     // ll_key_id is an output here. It is overwritten with the matched record's
                     // animal_ctr, so key_id on each chip entry is that record's counter, not the
                     // typed key.
-                    __valbuf4[5] = (IPBValue) (ll_key_id);
+                    __valbuf4[5] = ll_key_id;
                     {
                         // This is a singleton select by chip number. If several rows share the
                         // chip, the cursor returns that chip once per row and this select matches
                         // more than one row. Such a select leaves SQLCode nonzero, so no entries
                         // are added for that chip.
-                        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                     "select animal_type,breed_desc,colour_desc,description,animal_name,animal_ctr     from animaster    where chip_no = ",
                                     " "
                                 }, new IPBValue[] {
-                                    (IPBValue) (ls_chip_no)
+                                    ls_chip_no
                                 }), new DBOutputVarInfo[] {
                                     new DBOutputVarInfo(false),
                                     new DBOutputVarInfo(false),
@@ -294,7 +294,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                                     new DBOutputVarInfo(false),
                                     new DBOutputVarInfo(false)
                                 }), new IPBValue[] {
-                                (IPBValue) (ls_chip_no)
+                                ls_chip_no
                             }, __valbuf4, new PBDataType[] {
                                 PBDataType.String,
                                 PBDataType.String,
@@ -341,17 +341,17 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                         if (ls_breed != (PBString)"")
                         {
                             IPBValue[] __valbuf5;
-                            (__valbuf5 = new IPBValue[1])[0] = (IPBValue) (ls_breed_desc);
+                            (__valbuf5 = new IPBValue[1])[0] = ls_breed_desc;
                             {
-                                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                             "select description     from nucDescriptor    where descriptor_type = '#ANIBRD'    and descriptor_value = ",
                                             " "
                                         }, new IPBValue[] {
-                                            (IPBValue) (ls_breed)
+                                            ls_breed
                                         }), new DBOutputVarInfo[] {
                                             new DBOutputVarInfo(false)
                                         }), new IPBValue[] {
-                                        (IPBValue) (ls_breed)
+                                        ls_breed
                                     }, __valbuf5, new PBDataType[] {
                                         PBDataType.String
                                     }, proptransobj);
@@ -370,17 +370,17 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                         if (ls_colour != (PBString)"")
                         {
                             IPBValue[] __valbuf6;
-                            (__valbuf6 = new IPBValue[1])[0] = (IPBValue) (ls_colour_desc);
+                            (__valbuf6 = new IPBValue[1])[0] = ls_colour_desc;
                             {
-                                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                             "select description     from nucDescriptor    where descriptor_type = '#ANICLR'    and descriptor_value = ",
                                             " "
                                         }, new IPBValue[] {
-                                            (IPBValue) (ls_colour)
+                                            ls_colour
                                         }), new DBOutputVarInfo[] {
                                             new DBOutputVarInfo(false)
                                         }), new IPBValue[] {
-                                        (IPBValue) (ls_colour)
+                                        ls_colour
                                     }, __valbuf6, new PBDataType[] {
                                         PBDataType.String
                                     }, proptransobj);
@@ -410,7 +410,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                         search_dets.description = ls_data;
                         i = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
                         i++;
-                        (ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int) i)] = (c__search_details) PBSystemFunctions.PBClone(search_dets);
+                        (ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int) i)] = PBSystemFunctions.PBClone(search_dets);
                     }
                 }
             }
@@ -421,7 +421,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
           IPBValue[] in_args_2;
 
         in_args_2 = new IPBValue[1];
-        in_args_2[0] = (IPBValue) (ls_key_id);
+        in_args_2[0] = ls_key_id;
         c_licence_animal_details = new DBCursor(in_exp_2, new string[] {
                     "select licence_no from animaster where licence_no = ",
                     " "
@@ -433,21 +433,21 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
               IPBValue[] in_args_3;
 
             in_args_3 = new IPBValue[1];
-            in_args_3[0] = (IPBValue) (ls_key_id);
+            in_args_3[0] = ls_key_id;
             c_licence_animal_details = new DBCursor(in_exp_3, new string[] {
                         "select licence_no from animaster where licence_no = ",
                         " "
                     }, in_args_3, proptransobj);
         }
-        PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, c_licence_animal_details);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, c_licence_animal_details);
         // Same collect-then-close pattern as the chip cursor. ls_empty is only a fetch buffer for
         // licence_no.
         do
         {
             IPBValue[] __valbuf7;
-            (__valbuf7 = new IPBValue[1])[0] = (IPBValue) (ls_empty);
+            (__valbuf7 = new IPBValue[1])[0] = ls_empty;
             {
-                PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, c_licence_animal_details, new DBStatement(new DBOutputVarInfo[] {
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_licence_animal_details, new DBStatement(new DBOutputVarInfo[] {
                             new DBOutputVarInfo(false)
                         }, DBFetchDirection.Next), new PBDataType[] {
                         PBDataType.String
@@ -461,7 +461,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
             }
         }
         while (!(((bool) (proptransobj.SQLCode != (PBLong)0))));
-        PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, c_licence_animal_details);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, c_licence_animal_details);
         if (PBSystemFunctions.UpperBound(lsa_licence) > 0)
         {
             // Each licence number found is looked up again on its own to get the full record.
@@ -471,20 +471,20 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                 {
                     ls_licence_no = (PBString) (lsa_licence[ll_ctr]);
                     IPBValue[] __valbuf8;
-                    (__valbuf8 = new IPBValue[6])[0] = (IPBValue) (ls_type);
-                    __valbuf8[1] = (IPBValue) (ls_breed);
-                    __valbuf8[2] = (IPBValue) (ls_colour);
-                    __valbuf8[3] = (IPBValue) (ls_description);
-                    __valbuf8[4] = (IPBValue) (ls_animal_name);
-                    __valbuf8[5] = (IPBValue) (ll_key_id);
+                    (__valbuf8 = new IPBValue[6])[0] = ls_type;
+                    __valbuf8[1] = ls_breed;
+                    __valbuf8[2] = ls_colour;
+                    __valbuf8[3] = ls_description;
+                    __valbuf8[4] = ls_animal_name;
+                    __valbuf8[5] = ll_key_id;
                     {
                         // Singleton select by licence number. If more than one row has the
                         // licence, SQLCode is nonzero and nothing is added for it.
-                        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                     "select animal_type,breed_desc,colour_desc,description,animal_name,animal_ctr     from animaster    where licence_no = ",
                                     " "
                                 }, new IPBValue[] {
-                                    (IPBValue) (ls_licence_no)
+                                    ls_licence_no
                                 }), new DBOutputVarInfo[] {
                                     new DBOutputVarInfo(false),
                                     new DBOutputVarInfo(false),
@@ -493,7 +493,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                                     new DBOutputVarInfo(false),
                                     new DBOutputVarInfo(false)
                                 }), new IPBValue[] {
-                                (IPBValue) (ls_licence_no)
+                                ls_licence_no
                             }, __valbuf8, new PBDataType[] {
                                 PBDataType.String,
                                 PBDataType.String,
@@ -540,17 +540,17 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                         if (ls_breed != (PBString)"")
                         {
                             IPBValue[] __valbuf9;
-                            (__valbuf9 = new IPBValue[1])[0] = (IPBValue) (ls_breed_desc);
+                            (__valbuf9 = new IPBValue[1])[0] = ls_breed_desc;
                             {
-                                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                             "select description     from nucDescriptor    where descriptor_type = '#ANIBRD'    and descriptor_value = ",
                                             " "
                                         }, new IPBValue[] {
-                                            (IPBValue) (ls_breed)
+                                            ls_breed
                                         }), new DBOutputVarInfo[] {
                                             new DBOutputVarInfo(false)
                                         }), new IPBValue[] {
-                                        (IPBValue) (ls_breed)
+                                        ls_breed
                                     }, __valbuf9, new PBDataType[] {
                                         PBDataType.String
                                     }, proptransobj);
@@ -569,17 +569,17 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                         if (ls_colour != (PBString)"")
                         {
                             IPBValue[] __valbuf10;
-                            (__valbuf10 = new IPBValue[1])[0] = (IPBValue) (ls_colour_desc);
+                            (__valbuf10 = new IPBValue[1])[0] = ls_colour_desc;
                             {
-                                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                             "select description     from nucDescriptor    where descriptor_type = '#ANICLR'    and descriptor_value = ",
                                             " "
                                         }, new IPBValue[] {
-                                            (IPBValue) (ls_colour)
+                                            ls_colour
                                         }), new DBOutputVarInfo[] {
                                             new DBOutputVarInfo(false)
                                         }), new IPBValue[] {
-                                        (IPBValue) (ls_colour)
+                                        ls_colour
                                     }, __valbuf10, new PBDataType[] {
                                         PBDataType.String
                                     }, proptransobj);
@@ -610,7 +610,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                         search_dets.description = c__f_encode_base64_string.f_encode_base64_string(ls_data);
                         i = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
                         i++;
-                        (ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int) i)] = (c__search_details) PBSystemFunctions.PBClone(search_dets);
+                        (ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int) i)] = PBSystemFunctions.PBClone(search_dets);
                     }
                 }
             }

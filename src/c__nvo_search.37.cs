@@ -99,18 +99,18 @@ public partial class c__nvo_search : PBNonVisualObject {
         if (my_cursor1 == null) {
             my_cursor1 = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
         }
-        PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, my_cursor1, new DBStatement("__DBVARPrefix_my_cursor"), (IPBValue[]) null);
+        PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, my_cursor1, new DBStatement("__DBVARPrefix_my_cursor"), null);
         ll_sqlcode = (PBLong)new PBInt(0);
         ll_loop = (PBLong)new PBInt(0);
         // Fetching continues while SQLCode is 0. Both end-of-rows and a database error end the
         // loop in the same way, and whatever was collected so far is kept.
         while (ll_sqlcode == (PBLong)new PBInt(0)) {
             IPBValue[] local_p37_1;
-            (local_p37_1 = new IPBValue[5])[0] = (IPBValue) l_id;
-            local_p37_1[1] = (IPBValue) (ll_order_no);
-            local_p37_1[2] = (IPBValue) (ll_udf_no);
-            local_p37_1[3] = (IPBValue) (ls_udf_type);
-            local_p37_1[4] = (IPBValue) (ls_data_value);
+            (local_p37_1 = new IPBValue[5])[0] = l_id;
+            local_p37_1[1] = ll_order_no;
+            local_p37_1[2] = ll_udf_no;
+            local_p37_1[3] = ls_udf_type;
+            local_p37_1[4] = ls_data_value;
             PBSQL.Fetch(PBSession.CurrentSession.rtthis, my_cursor1, new DBStatement((new DBOutputVarInfo[5]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))}), DBFetchDirection.Next), (new PBDataType[5]  {PBDataType.Long,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String}), local_p37_1);
             l_id = (PBLong)local_p37_1[0];
             ll_order_no = (PBLong)local_p37_1[1];
@@ -152,11 +152,11 @@ public partial class c__nvo_search : PBNonVisualObject {
             if (ib_all_data == new PBBoolean(false) & istr_data_group != new PBString("")) {
                 if (ib_provider_ind == new PBBoolean(true)) {
                     IPBValue[] local_p37_2;
-                    (local_p37_2 = new IPBValue[5])[0] = (IPBValue) ls_final;
-                    local_p37_2[1] = (IPBValue) (ls_assigned);
-                    local_p37_2[2] = (IPBValue) (ls_resp_code);
-                    local_p37_2[3] = (IPBValue) (l_id);
-                    local_p37_2[4] = (IPBValue) (ldt_assign);
+                    (local_p37_2 = new IPBValue[5])[0] = ls_final;
+                    local_p37_2[1] = ls_assigned;
+                    local_p37_2[2] = ls_resp_code;
+                    local_p37_2[3] = l_id;
+                    local_p37_2[4] = ldt_assign;
                     // This is a singleton select. The request_id column is read into l_id, so from
                     // here on l_id holds the request id, not the action id. The action id stays in
                     // l_act_id.
@@ -169,11 +169,11 @@ public partial class c__nvo_search : PBNonVisualObject {
                     ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 } else {
                     IPBValue[] local_p37_3;
-                    (local_p37_3 = new IPBValue[5])[0] = (IPBValue) ls_final;
-                    local_p37_3[1] = (IPBValue) (ls_assigned);
-                    local_p37_3[2] = (IPBValue) (ls_resp_code);
-                    local_p37_3[3] = (IPBValue) (l_id);
-                    local_p37_3[4] = (IPBValue) (ldt_assign);
+                    (local_p37_3 = new IPBValue[5])[0] = ls_final;
+                    local_p37_3[1] = ls_assigned;
+                    local_p37_3[2] = ls_resp_code;
+                    local_p37_3[3] = l_id;
+                    local_p37_3[4] = ldt_assign;
                     PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3]  {"select sr_assigned_to.finalised_ind,sr_assigned_to.reason_assigned,sr_assigned_to.responsible_code,sr_assigned_to.request_id,sr_assigned_to.assign_time     from sr_assigned_to,sr_requests,sr_data_service    where ((sr_assigned_to.request_id = sr_requests.request_id and sr_requests.service_code = sr_data_service.service_code and sr_requests.request_code = sr_data_service.request_code)   and sr_data_service.data_group = ", "    and sr_assigned_to.action_id = ", ")"}, new IPBValue[2]  {istr_data_group,l_act_id}), (new DBOutputVarInfo[5]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))})), new IPBValue[2]  {istr_data_group,l_act_id}, local_p37_3, (new PBDataType[5]  {PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.DateTime}), c__traveller.GetCurrentApplication().sqlca);
                     ls_final = (PBString)local_p37_3[0];
                     ls_assigned = (PBString)local_p37_3[1];
@@ -185,11 +185,11 @@ public partial class c__nvo_search : PBNonVisualObject {
             } else {
                 if (ib_provider_ind == new PBBoolean(true)) {
                     IPBValue[] local_p37_4;
-                    (local_p37_4 = new IPBValue[5])[0] = (IPBValue) ls_final;
-                    local_p37_4[1] = (IPBValue) (ls_assigned);
-                    local_p37_4[2] = (IPBValue) (ls_resp_code);
-                    local_p37_4[3] = (IPBValue) (l_id);
-                    local_p37_4[4] = (IPBValue) (ldt_assign);
+                    (local_p37_4 = new IPBValue[5])[0] = ls_final;
+                    local_p37_4[1] = ls_assigned;
+                    local_p37_4[2] = ls_resp_code;
+                    local_p37_4[3] = l_id;
+                    local_p37_4[4] = ldt_assign;
                     PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3]  {"select sr_assigned_to.finalised_ind,sr_assigned_to.reason_assigned,sr_assigned_to.responsible_code,sr_assigned_to.request_id,sr_assigned_to.assign_time     from sr_assigned_to,sr_requests    where (sr_assigned_to.request_id = sr_requests.request_id    and sr_requests.provider_no = ", "    and sr_assigned_to.action_id = ", ")"}, new IPBValue[2]  {istr_provider,l_act_id}), (new DBOutputVarInfo[5]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))})), new IPBValue[2]  {istr_provider,l_act_id}, local_p37_4, (new PBDataType[5]  {PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.DateTime}), c__traveller.GetCurrentApplication().sqlca);
                     ls_final = (PBString)local_p37_4[0];
                     ls_assigned = (PBString)local_p37_4[1];
@@ -199,11 +199,11 @@ public partial class c__nvo_search : PBNonVisualObject {
                     ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 } else {
                     IPBValue[] local_p37_5;
-                    (local_p37_5 = new IPBValue[5])[0] = (IPBValue) ls_final;
-                    local_p37_5[1] = (IPBValue) (ls_assigned);
-                    local_p37_5[2] = (IPBValue) (ls_resp_code);
-                    local_p37_5[3] = (IPBValue) (l_id);
-                    local_p37_5[4] = (IPBValue) (ldt_assign);
+                    (local_p37_5 = new IPBValue[5])[0] = ls_final;
+                    local_p37_5[1] = ls_assigned;
+                    local_p37_5[2] = ls_resp_code;
+                    local_p37_5[3] = l_id;
+                    local_p37_5[4] = ldt_assign;
                     // With no filter, only the assignment row for the action is read.
                     PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]  {"select finalised_ind,reason_assigned,responsible_code,request_id,assign_time     from sr_assigned_to    where action_id = ", " "}, new IPBValue[1]  {l_act_id}), (new DBOutputVarInfo[5]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))})), new IPBValue[1]  {l_act_id}, local_p37_5, (new PBDataType[5]  {PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.DateTime}), c__traveller.GetCurrentApplication().sqlca);
                     ls_final = (PBString)local_p37_5[0];
@@ -220,9 +220,9 @@ public partial class c__nvo_search : PBNonVisualObject {
                 return;
             }
             IPBValue[] local_p39_1;
-            (local_p39_1 = new IPBValue[3])[0] = (IPBValue) ls_service;
-            local_p39_1[1] = (IPBValue) (ls_request);
-            local_p39_1[2] = (IPBValue) (ls_function);
+            (local_p39_1 = new IPBValue[3])[0] = ls_service;
+            local_p39_1[1] = ls_request;
+            local_p39_1[2] = ls_function;
             // The service, request and function codes are read using the request id taken from the
             // assignment row.
             PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]  {"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[1]  {l_id}), (new DBOutputVarInfo[3]  {(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false)),(new DBOutputVarInfo(false))})), new IPBValue[1]  {l_id}, local_p39_1, (new PBDataType[3]  {PBDataType.String,PBDataType.String,PBDataType.String}), c__traveller.GetCurrentApplication().sqlca);
@@ -259,7 +259,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                 // function code.
                 ls_ind = new PBString("N");
                 IPBValue[] local_p39_2;
-                (local_p39_2 = new IPBValue[1])[0] = (IPBValue) ls_ind;
+                (local_p39_2 = new IPBValue[1])[0] = ls_ind;
                 PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[4]  {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[3]  {ls_service,ls_request,ls_function}), (new DBOutputVarInfo[1]  {(new DBOutputVarInfo(false))})), new IPBValue[3]  {ls_service,ls_request,ls_function}, local_p39_2, (new PBDataType[1]  {PBDataType.String}), c__traveller.GetCurrentApplication().sqlca);
                 ls_ind = (PBString)local_p39_2[0];
                 if (Sys.IsNull((PBAny) ls_ind) | ls_ind == new PBString("") | ls_ind == new PBString("N")) {
@@ -278,7 +278,7 @@ public partial class c__nvo_search : PBNonVisualObject {
             l_max++;
             // lst_search is reused for every match, so a clone is stored. Without the clone, each
             // entry would refer to the same object and show only the last result.
-            ist_search_list.search_dets[ist_search_list.search_dets.Extend((int) l_max)] = (c__search_details) Sys.PBClone(lst_search);
+            ist_search_list.search_dets[ist_search_list.search_dets.Extend((int) l_max)] = Sys.PBClone(lst_search);
         }
     }
 }

@@ -113,7 +113,7 @@ public partial class c__nvo_search : PBNonVisualObject
         }
 
         my_cursor = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
-        PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
 
         if (my_cursor == null)
         {
@@ -122,7 +122,7 @@ public partial class c__nvo_search : PBNonVisualObject
 
         // The single placeholder in ls_sql is bound to ls_param, so every branch above must leave
         // exactly one ? in the statement.
-        PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor, new DBStatement("__DBVARPrefix_my_cursor"), new IPBValue[1] { ls_param });
+        PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, my_cursor, new DBStatement("__DBVARPrefix_my_cursor"), new IPBValue[1] { ls_param });
 
         ll_cnt = (PBLong) new PBInt(0);
         ll_row = (PBLong) new PBInt(0);
@@ -132,7 +132,7 @@ public partial class c__nvo_search : PBNonVisualObject
         while (ll_cnt == (PBLong) new PBInt(0))
         {
             IPBValue[] la_fetch_values = new IPBValue[5] { ll_request_id, ll_order_no, ll_udf_no, ls_result_type, ls_val };
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[5] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[5] { PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String }, la_fetch_values);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[5] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[5] { PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String }, la_fetch_values);
             ll_request_id = (PBLong)la_fetch_values[0];
             ll_order_no = (PBLong)la_fetch_values[1];
             ll_udf_no = (PBLong)la_fetch_values[2];
@@ -173,7 +173,7 @@ public partial class c__nvo_search : PBNonVisualObject
             }
         }
 
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, my_cursor);
 
         ll_upper = PBSystemFunctions.UpperBound(la_request_id);
 
@@ -191,7 +191,7 @@ public partial class c__nvo_search : PBNonVisualObject
             IPBValue[] la_select_values = new IPBValue[6] { ls_code, ls_serv_code, ls_req_code, ls_func_code, ldt_departure_date, ls_refer_no };
             // The request id is bound as a host variable, so each match costs one extra query
             // against sr_requests.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select finalised_ind,service_code,request_code,function_code,request_time,refer_no " +
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { "select finalised_ind,service_code,request_code,function_code,request_time,refer_no " +
     " from sr_requests " +
     " where request_id = ", " " }, new IPBValue[1] { i }), new DBOutputVarInfo[6] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[1] { i }, la_select_values, new PBDataType[6] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_code = (PBString)la_select_values[0];

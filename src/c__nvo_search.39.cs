@@ -88,7 +88,7 @@ public partial class c__nvo_search : PBNonVisualObject
             { 
                 DBCx82=new DBCursor("__DBVARPrefix_c10",new string[]{"   select name_ctr    from nucname    where upper (name)= upper (",")   "},new IPBValue[]{lstr_upp_strg},this.proptransobj);
             }
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis,DBCx82);
+            PBSQL.Open(PBSession.CurrentSession.rtthis,DBCx82);
             ll_cnt=(PBLong)new PBInt(0);
             sqlcode=(PBLong)new PBInt(0);
             // The fetch loop ends on any non-zero SQL code: no more rows, a database error, or the
@@ -96,7 +96,7 @@ public partial class c__nvo_search : PBNonVisualObject
             while ((bool)(sqlcode==(PBLong)new PBInt(0)))
             {
                 arrx=new IPBValue[]{ll_ids_ctr};
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration)DBCx82,acusy,new PBDataType[]{PBDataType.Long},arrx);ll_ids_ctr=(PBLong)arrx[0];
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis,DBCx82,acusy,new PBDataType[]{PBDataType.Long},arrx);ll_ids_ctr=(PBLong)arrx[0];
                 sqlcode=this.proptransobj.SQLCode;
                 if ((bool)(sqlcode==(PBLong)new PBInt(0)))
                 {
@@ -111,7 +111,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     ((PBArray) lnghead_ctr)[lnghead_ctr.Extend((int) ll_cnt)]=ll_ids_ctr;
                 }
             }
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration)DBCx82);
+            PBSQL.Close(PBSession.CurrentSession.rtthis,DBCx82);
         }else {
             // Wrapping the text in "%" makes LIKE match it anywhere in the name. For example,
             // "smi" becomes "%smi%", which matches "GOLDSMITH".
@@ -124,13 +124,13 @@ public partial class c__nvo_search : PBNonVisualObject
             { 
                 DBCx83=new DBCursor("__DBVARPrefix_c9",new string[]{"   select name_ctr    from nucname    where upper (name)like upper (",")   "},new IPBValue[]{lstr_upp_strg},this.proptransobj);
             }
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis,DBCx83);
+            PBSQL.Open(PBSession.CurrentSession.rtthis,DBCx83);
             ll_cnt=(PBLong)new PBInt(0);
             sqlcode=(PBLong)new PBInt(0);
             while ((bool)(sqlcode==(PBLong)new PBInt(0)))
             {
                 arry=new IPBValue[]{ll_ids_ctr};
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration)DBCx83,acusz,new PBDataType[]{PBDataType.Long},arry);ll_ids_ctr=(PBLong)arry[0];
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis,DBCx83,acusz,new PBDataType[]{PBDataType.Long},arry);ll_ids_ctr=(PBLong)arry[0];
                 sqlcode=this.proptransobj.SQLCode;
                 if ((bool)(sqlcode==(PBLong)new PBInt(0)))
                 {
@@ -144,11 +144,11 @@ public partial class c__nvo_search : PBNonVisualObject
                     ((PBArray) lnghead_ctr)[lnghead_ctr.Extend((int) ll_cnt)]=ll_ids_ctr;
                 }
             }
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration)DBCx83);            
+            PBSQL.Close(PBSession.CurrentSession.rtthis,DBCx83);            
         }
         // UpperBound of the collected keys is the number of matches. With no matches it is 0, the
         // loop below does not run, and nothing is added.
-        ll_code=PBSystemFunctions.UpperBound((PBAny)(PBArray)lnghead_ctr);
+        ll_code=PBSystemFunctions.UpperBound((PBAny)lnghead_ctr);
         ll_cnt=(PBLong)new PBInt(0);
         while ((bool)(ll_cnt<ll_code))
         {
@@ -158,7 +158,7 @@ public partial class c__nvo_search : PBNonVisualObject
             DBOutputVarInfo[] valuser91 = new DBOutputVarInfo[1];
             valuser91[0] = new DBOutputVarInfo(false);
             DBStatement acusid=new DBStatement(new DBStatement(new string[]{"select name_id     from sr_new_name    where name_ctr = ","    "},new IPBValue[]{ll_nbr}),valuser91);
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,acusid,new IPBValue[]{ll_nbr},arrz,new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);sqlcode=(PBLong)arrz[0];
+            PBSQL.Select(PBSession.CurrentSession.rtthis,acusid,new IPBValue[]{ll_nbr},arrz,new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);sqlcode=(PBLong)arrz[0];
             sqlcode=c__traveller.GetCurrentApplication().sqlca.SQLCode;
             arr=new IPBValue[]{lstr_1,lstr_2,lstr_3,lstr_4,lstr_5,lstr_6,lstr_7};
             DBOutputVarInfo[] valuser92 = new DBOutputVarInfo[7];
@@ -169,7 +169,7 @@ public partial class c__nvo_search : PBNonVisualObject
             DBStatement acusname=new DBStatement(new DBStatement(new string[]{"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ","    "},new IPBValue[]{ll_nbr}),valuser92);
             // The details query runs on proptransobj, the same transaction used for the name
             // search. The name_id lookup above uses the application's sqlca instead.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,acusname,new IPBValue[]{ll_nbr},arr,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},this.proptransobj);lstr_1=(PBString)arr[0];lstr_2=(PBString)arr[1];lstr_3=(PBString)arr[2];lstr_4=(PBString)arr[3];lstr_5=(PBString)arr[4];lstr_6=(PBString)arr[5];lstr_7=(PBString)arr[6];
+            PBSQL.Select(PBSession.CurrentSession.rtthis,acusname,new IPBValue[]{ll_nbr},arr,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},this.proptransobj);lstr_1=(PBString)arr[0];lstr_2=(PBString)arr[1];lstr_3=(PBString)arr[2];lstr_4=(PBString)arr[3];lstr_5=(PBString)arr[4];lstr_6=(PBString)arr[5];lstr_7=(PBString)arr[6];
             sqlcode=this.proptransobj.SQLCode;
             // A failed details lookup ends the whole method. Results appended for earlier keys
             // stay in the shared list; later keys are skipped.
@@ -240,9 +240,9 @@ public partial class c__nvo_search : PBNonVisualObject
             lstr_search.description=c__f_encode_base64_string.f_encode_base64_string(lstr_desc);
             // New entries go after whatever the shared list already holds, so results from other
             // searches are preserved.
-            ll_det_cnt=PBSystemFunctions.UpperBound((PBAny)(PBArray) this.ist_search_list.search_dets);
+            ll_det_cnt=PBSystemFunctions.UpperBound((PBAny)this.ist_search_list.search_dets);
             ll_det_cnt+=(PBLong)new PBInt(1);
-            ((PBArray) this.ist_search_list.search_dets)[this.ist_search_list.search_dets.Extend((int) ll_det_cnt)]=(c__search_details)PBSystemFunctions.PBClone(lstr_search);
+            ((PBArray) this.ist_search_list.search_dets)[this.ist_search_list.search_dets.Extend((int) ll_det_cnt)]=PBSystemFunctions.PBClone(lstr_search);
         }
     }
 

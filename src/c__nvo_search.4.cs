@@ -26,7 +26,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 		ls_type = new PBString("Name");
 		ll_key = PBSystemFunctions.Long(istr_search_string);
 		IPBValue[] rs_rowvalue = { ls_surname, ls_given, ls_title, ls_phone, ls_phone_w, ls_phone_m, ls_company };
-		IntPtr ah_sqlca = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		IntPtr ah_sqlca = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		DB.DBStatement _s1 = new DB.DBStatement(new string[] {
 				"select surname,given_names,pref_title,telephone,work_phone,mobile_no,company_name     from sr_new_name    where name_id = ",
 				" "}, new IPBValue[] {
@@ -36,7 +36,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 		IPBValue[] REF_BIND_53 = {
 			ll_key
 			};
-		IPBValue[] OUT_BIND_54 = (IPBValue[])rs_rowvalue;
+		IPBValue[] OUT_BIND_54 = rs_rowvalue;
 		PBDataType[] OUT_TYPES_54 = {
 			PBDataType.String,
 			PBDataType.String,
@@ -86,7 +86,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 		}
 		// The upper bound plus one is the next free index. Extend grows the array to that size,
 		// and the new entry is stored there.
-		ll_upb = PBSystemFunctions.UpperBound((PBArray)this.ist_search_list.search_dets);
+		ll_upb = PBSystemFunctions.UpperBound(this.ist_search_list.search_dets);
 		ll_upb = ll_upb + new PBInt(1);
 		lstr_details.key_id = PBSystemFunctions.String(ll_key);
 		lstr_details.result_type = ls_type;
@@ -109,7 +109,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 			ls_descr = PBSystemFunctions.Mid(ls_descr, new PBInt(1), new PBInt(100));
 		}
 		lstr_details.description = c__f_encode_base64_string.f_encode_base64_string(ls_descr);
-		((PBArray)this.ist_search_list.search_dets)[this.ist_search_list.search_dets.Extend((int)ll_upb)] = (c__search_details)PBSystemFunctions.PBClone(lstr_details);
+		((PBArray)this.ist_search_list.search_dets)[this.ist_search_list.search_dets.Extend((int)ll_upb)] = PBSystemFunctions.PBClone(lstr_details);
 	}
 	/// <summary>
 	/// Looks up the address row whose id is in istr_search_string and appends one "address" result.
@@ -133,7 +133,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 		ls_type = new PBString("Address");
 		ll_key = PBSystemFunctions.Long(istr_search_string);
 		IPBValue[] rs_rowvalue = { ls_hno, ls_hsuffix, ls_street, ls_stype, ls_local, ls_post, ls_conf };
-		IntPtr ah_sqlca = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		IntPtr ah_sqlca = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		DB.DBStatement _s1 = new DB.DBStatement(new string[] {
 				"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,conf_ind     from sr_new_address    where address_id = ",
 				" "}, new IPBValue[] {
@@ -143,7 +143,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 		IPBValue[] REF_BIND_58 = {
 			ll_key
 			};
-		IPBValue[] OUT_BIND_59 = (IPBValue[])rs_rowvalue;
+		IPBValue[] OUT_BIND_59 = rs_rowvalue;
 		PBDataType[] OUT_TYPES_59 = {
 			PBDataType.String,
 			PBDataType.String,
@@ -217,9 +217,9 @@ public partial class c__nvo_search : PBNonVisualObject {
 		}
 		lstr_details.description = c__f_encode_base64_string.f_encode_base64_string(ls_descr);
 		// Add search details object to the user object
-		ll_upb = PBSystemFunctions.UpperBound((PBArray)this.ist_search_list.search_dets);
+		ll_upb = PBSystemFunctions.UpperBound(this.ist_search_list.search_dets);
 		ll_upb = ll_upb + new PBInt(1);
-		((PBArray)this.ist_search_list.search_dets)[this.ist_search_list.search_dets.Extend((int)ll_upb)] = (c__search_details)PBSystemFunctions.PBClone(lstr_details);
+		((PBArray)this.ist_search_list.search_dets)[this.ist_search_list.search_dets.Extend((int)ll_upb)] = PBSystemFunctions.PBClone(lstr_details);
 	}
 	/// <summary>
 	/// Looks up the facility row whose id is in istr_search_string and appends one "facility"
@@ -241,7 +241,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 		ls_type = new PBString("Facility");
 		ll_key = PBSystemFunctions.Long(istr_search_string);
 		IPBValue[] rs_rowvalue = { ls_ftype, ls_fname, ls_desc, ls_act };
-		IntPtr ah_sqlca = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		IntPtr ah_sqlca = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		DB.DBStatement _s1 = new DB.DBStatement(new string[] {
 				"select facility_type,facility_name,facility_desc,active_ind     from sr_new_facility    where facility_id = ",
 				" "}, new IPBValue[] {
@@ -251,7 +251,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 		IPBValue[] REF_BIND_63 = {
 			ll_key
 			};
-		IPBValue[] OUT_BIND_64 = (IPBValue[])rs_rowvalue;
+		IPBValue[] OUT_BIND_64 = rs_rowvalue;
 		PBDataType[] OUT_TYPES_64 = {
 			PBDataType.String,
 			PBDataType.String,
@@ -292,8 +292,8 @@ public partial class c__nvo_search : PBNonVisualObject {
 		}
 		// This method builds its text in ls_type, so ls_descr stays unused here.
 		lstr_details.description = c__f_encode_base64_string.f_encode_base64_string(ls_type);
-		ll_upb = PBSystemFunctions.UpperBound((PBArray)this.ist_search_list.search_dets);
+		ll_upb = PBSystemFunctions.UpperBound(this.ist_search_list.search_dets);
 		ll_upb = ll_upb + new PBInt(1);
-		((PBArray)this.ist_search_list.search_dets)[this.ist_search_list.search_dets.Extend((int)ll_upb)] = (c__search_details)PBSystemFunctions.PBClone(lstr_details);
+		((PBArray)this.ist_search_list.search_dets)[this.ist_search_list.search_dets.Extend((int)ll_upb)] = PBSystemFunctions.PBClone(lstr_details);
 	}
 }

@@ -77,8 +77,8 @@ public partial class c__nvo_search : PBNonVisualObject {
             _0[1] = "))Or    (Upper (concat (first_name,\' \',surname))= upper (";
             _0[2] = "))   order by surname,first_name    ";
             ipbvTemp0 = new IPBValue[2];
-            ipbvTemp0[0] = (IPBValue) ls_search_string;
-            ipbvTemp0[1] = (IPBValue) ls_search_string;
+            ipbvTemp0[0] = ls_search_string;
+            ipbvTemp0[1] = ls_search_string;
             cur_customers = new DBCursor("__DBVARPrefix_c8", _0, ipbvTemp0, proptransobj);
             if(cur_customers == null) {
                 String[] _1 = new String[3];
@@ -86,8 +86,8 @@ public partial class c__nvo_search : PBNonVisualObject {
                 _1[1] = "))Or    (Upper (concat (first_name,\' \',surname))= upper (";
                 _1[2] = "))   order by surname,first_name    ";
                 ipbvTemp0 = new IPBValue[2];
-                ipbvTemp0[0] = (IPBValue) ls_search_string;
-                ipbvTemp0[1] = (IPBValue) ls_search_string;
+                ipbvTemp0[0] = ls_search_string;
+                ipbvTemp0[1] = ls_search_string;
                 cur_customers = new DBCursor("__DBVARPrefix_c8", _1, ipbvTemp0, proptransobj);
             }
 
@@ -96,7 +96,7 @@ public partial class c__nvo_search : PBNonVisualObject {
             ll_sqlcode = 0L;
             while(ll_sqlcode == 0L) {
                 pi_customer_id = new IPBValue[1];
-                pi_customer_id[0] = (IPBValue) ll_customer_id;
+                pi_customer_id[0] = ll_customer_id;
                 PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_customers, new DBStatement(new DBOutputVarInfo[] {
                     new DBOutputVarInfo(false)
                 }, DBFetchDirection.Next), new global::Sybase.PowerBuilder.PBDataType[] {
@@ -130,8 +130,8 @@ public partial class c__nvo_search : PBNonVisualObject {
             _2[1] = "))Or    (Upper (concat (first_name,\' \',surname))like upper (";
             _2[2] = "))   order by surname,first_name    ";
             ipbvTemp0 = new IPBValue[2];
-            ipbvTemp0[0] = (IPBValue) ls_wildcard;
-            ipbvTemp0[1] = (IPBValue) ls_wildcard;
+            ipbvTemp0[0] = ls_wildcard;
+            ipbvTemp0[1] = ls_wildcard;
             cur_fuzzy = new DBCursor("__DBVARPrefix_c9", _2, ipbvTemp0, proptransobj);
             if(cur_fuzzy == null) {
                 String[] _3 = new String[3];
@@ -139,8 +139,8 @@ public partial class c__nvo_search : PBNonVisualObject {
                 _3[1] = "))Or    (Upper (concat (first_name,\' \',surname))like upper (";
                 _3[2] = "))   order by surname,first_name    ";
                 ipbvTemp0 = new IPBValue[2];
-                ipbvTemp0[0] = (IPBValue) ls_wildcard;
-                ipbvTemp0[1] = (IPBValue) ls_wildcard;
+                ipbvTemp0[0] = ls_wildcard;
+                ipbvTemp0[1] = ls_wildcard;
                 cur_fuzzy = new DBCursor("__DBVARPrefix_c9", _3, ipbvTemp0, proptransobj);
             }
 
@@ -149,7 +149,7 @@ public partial class c__nvo_search : PBNonVisualObject {
             ll_sqlcode = 0L;
             while(ll_sqlcode == 0L) {
                 pi_customer_id = new IPBValue[1];
-                pi_customer_id[0] = (IPBValue) ll_customer_id;
+                pi_customer_id[0] = ll_customer_id;
                 PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_fuzzy, new DBStatement(new DBOutputVarInfo[] {
                     new DBOutputVarInfo(false)
                 }, DBFetchDirection.Next), new global::Sybase.PowerBuilder.PBDataType[] {
@@ -176,16 +176,16 @@ public partial class c__nvo_search : PBNonVisualObject {
             ll_start++;
             ll_last_ctr = (PBLong) lla_magiq_ids[ll_start];
             pi_customer_id = new IPBValue[1];
-            pi_customer_id[0] = (IPBValue) ll_sqlcode;
+            pi_customer_id[0] = ll_sqlcode;
             pi_g_arch_name_ctr = new IPBValue[1];
-            pi_g_arch_name_ctr[0] = (IPBValue) ll_last_ctr;
+            pi_g_arch_name_ctr[0] = ll_last_ctr;
             // Only customers whose id appears as name_ctr in sr_new_name go on. A nonzero SQLCode,
             // including not found, skips this id and moves to the next.
             PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {
                 "select name_id     from sr_new_name    where name_ctr = ",
                 "    "
             }, new IPBValue[] {
-                (IPBValue) ll_last_ctr
+                ll_last_ctr
             }), new DBOutputVarInfo[] {
                 new DBOutputVarInfo(false)
             }), pi_g_arch_name_ctr, pi_customer_id, new global::Sybase.PowerBuilder.PBDataType[] {
@@ -198,18 +198,18 @@ public partial class c__nvo_search : PBNonVisualObject {
             }
 
             pi_customer_id = new IPBValue[7];
-            pi_customer_id[0] = (IPBValue) ls_surname;
-            pi_customer_id[1] = (IPBValue) ls_firstname;
-            pi_customer_id[2] = (IPBValue) ls_title;
-            pi_customer_id[3] = (IPBValue) ls_phone;
-            pi_customer_id[4] = (IPBValue) ls_work_phone;
-            pi_customer_id[5] = (IPBValue) ls_mobile;
-            pi_customer_id[6] = (IPBValue) ls_email;
+            pi_customer_id[0] = ls_surname;
+            pi_customer_id[1] = ls_firstname;
+            pi_customer_id[2] = ls_title;
+            pi_customer_id[3] = ls_phone;
+            pi_customer_id[4] = ls_work_phone;
+            pi_customer_id[5] = ls_mobile;
+            pi_customer_id[6] = ls_email;
             PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {
                 "select surname,first_name,title,phone,work_phone,mobile_phone,email     from vn_view_merit_customers    where customer_id = ",
                 " "
             }, new IPBValue[] {
-                (IPBValue) ll_last_ctr
+                ll_last_ctr
             }), new DBOutputVarInfo[] {
                 new DBOutputVarInfo(false),
                 new DBOutputVarInfo(false),
@@ -219,7 +219,7 @@ public partial class c__nvo_search : PBNonVisualObject {
                 new DBOutputVarInfo(false),
                 new DBOutputVarInfo(false)
             }), new IPBValue[] {
-                (IPBValue) ll_last_ctr
+                ll_last_ctr
             }, pi_customer_id, new global::Sybase.PowerBuilder.PBDataType[] {
                 global::Sybase.PowerBuilder.PBDataType.String,
                 global::Sybase.PowerBuilder.PBDataType.String,
@@ -320,11 +320,11 @@ public partial class c__nvo_search : PBNonVisualObject {
             // The description is stored base64-encoded. Readers of search_dets must decode it to
             // get the name text back.
             lstr_dets.description = c__f_encode_base64_string.f_encode_base64_string(ls_result);
-            ll_dets = PBSystemFunctions.UpperBound((PBArray) ist_search_list.search_dets);
+            ll_dets = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
             ll_dets++;
             // lstr_dets is one instance reused on every pass, so it is cloned before it is stored.
             // Without the clone, every list entry would show the last customer's values.
-            ist_search_list.search_dets[ist_search_list.search_dets.Extend((int) ll_dets)] = (c__search_details) PBSystemFunctions.PBClone(lstr_dets);
+            ist_search_list.search_dets[ist_search_list.search_dets.Extend((int) ll_dets)] = PBSystemFunctions.PBClone(lstr_dets);
         }
     }
 }

@@ -82,12 +82,12 @@ public partial class c__nvo_search : PBNonVisualObject
             // The cursor is bound to the application's dynamic staging area, which PBSQL.Prepare
             // fills with ps_sql. The statement must be prepared before OpenDynamically3 runs.
             lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-            PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ps_sql.Value, proptransobj);
-            if ((object)lc_mycursor == null)
+            PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ps_sql.Value, proptransobj);
+            if (lc_mycursor == null)
             {
                 lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
             }
-            PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
+            PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
             pl_recnum = (PBLong)new PBInt(0);
             pl_keyid = (PBLong)new PBInt(0);
             // The loop runs until the fetch reports a nonzero SQLCode, which is either the end of
@@ -95,7 +95,7 @@ public partial class c__nvo_search : PBNonVisualObject
             while ((bool)(pl_keyid == (PBLong)new PBInt(0)))
             {
                 IPBValue[] lv_fetch_values = new IPBValue[] { ll_house_numeric, ps_houseno, ps_addr_line1, ps_locality, ll_postcode, ps_desc, ll_property_id, ps_assessment_id };
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String }, lv_fetch_values);
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String }, lv_fetch_values);
                 ll_house_numeric = (PBLong)lv_fetch_values[0];
                 ps_houseno = (PBString)lv_fetch_values[1];
                 ps_addr_line1 = (PBString)lv_fetch_values[2];
@@ -115,20 +115,20 @@ public partial class c__nvo_search : PBNonVisualObject
                     {
                         pl_keyid = (PBLong)new PBInt(1);
                     }
-                    ((PBArray)pal_property)[pal_property.Extend((int)pl_recnum)] = (object)ll_property_id;
-                    ((PBArray)pas_assessment_id)[pas_assessment_id.Extend((int)pl_recnum)] = (object)ps_assessment_id;
-                    ((PBArray)pas_address)[pas_address.Extend((int)pl_recnum)] = (object)ps_addr_line1;
-                    ((PBArray)pas_addressout2)[pas_addressout2.Extend((int)pl_recnum)] = (object)new PBString("");
-                    ((PBArray)pas_locality)[pas_locality.Extend((int)pl_recnum)] = (object)ps_locality;
-                    ((PBArray)pal_postcode)[pal_postcode.Extend((int)pl_recnum)] = (object)ll_postcode;
-                    ((PBArray)pas_houseno)[pas_houseno.Extend((int)pl_recnum)] = (object)ps_houseno;
-                    ((PBArray)pal_house_numeric)[pal_house_numeric.Extend((int)pl_recnum)] = (object)ll_house_numeric;
+                    ((PBArray)pal_property)[pal_property.Extend((int)pl_recnum)] = ll_property_id;
+                    ((PBArray)pas_assessment_id)[pas_assessment_id.Extend((int)pl_recnum)] = ps_assessment_id;
+                    ((PBArray)pas_address)[pas_address.Extend((int)pl_recnum)] = ps_addr_line1;
+                    ((PBArray)pas_addressout2)[pas_addressout2.Extend((int)pl_recnum)] = new PBString("");
+                    ((PBArray)pas_locality)[pas_locality.Extend((int)pl_recnum)] = ps_locality;
+                    ((PBArray)pal_postcode)[pal_postcode.Extend((int)pl_recnum)] = ll_postcode;
+                    ((PBArray)pas_houseno)[pas_houseno.Extend((int)pl_recnum)] = ps_houseno;
+                    ((PBArray)pal_house_numeric)[pal_house_numeric.Extend((int)pl_recnum)] = ll_house_numeric;
                 }
             }
             // The cursor is closed before the results are built, whether the loop ended at the row
             // cap or at the end of the rows.
-            PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor);
-            ll_upper_bnd = PBSystemFunctions.UpperBound((PBAny)(PBArray)pal_property);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor);
+            ll_upper_bnd = PBSystemFunctions.UpperBound((PBAny)pal_property);
             pl_recnum = (PBLong)new PBInt(0);
             pl_recnum = (PBLong)new PBInt(1);
             // Entries are appended to ist_search_list.search_dets after any entries already there,
@@ -150,7 +150,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 {
                     ls_house_numeric = PBSystemFunctions.String((PBAny)ll_house_numeric);
                 }
-                ((PBArray)pas_house_numeric)[pas_house_numeric.Extend((int)pl_recnum)] = (object)ls_house_numeric;
+                ((PBArray)pas_house_numeric)[pas_house_numeric.Extend((int)pl_recnum)] = ls_house_numeric;
                 // A non-empty house_no text, such as "12A", is preferred over the numeric house
                 // number. A null or empty house_no falls back to the numeric value, or to "" when
                 // that is null as well.
@@ -162,7 +162,7 @@ public partial class c__nvo_search : PBNonVisualObject
                 {
                     ls_address = ps_houseno;
                 }
-                ((PBArray)pas_houseno)[pas_houseno.Extend((int)pl_recnum)] = (object)ls_address;
+                ((PBArray)pas_houseno)[pas_houseno.Extend((int)pl_recnum)] = ls_address;
                 if ((bool)PBSystemFunctions.IsNull((PBAny)ps_addr_line1))
                 {
                     ps_addr_line1 = new PBString("");
@@ -212,9 +212,9 @@ public partial class c__nvo_search : PBNonVisualObject
                 }
                 // The description is stored Base64-encoded, not as plain text.
                 l_search_details.description = c__f_encode_base64_string.f_encode_base64_string(ps_address);
-                ll_pos = PBSystemFunctions.UpperBound((PBAny)(PBArray)ist_search_list.search_dets);
+                ll_pos = PBSystemFunctions.UpperBound((PBAny)ist_search_list.search_dets);
                 ll_pos++;
-                ((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)ll_pos)] = (object)((c__search_details)PBSystemFunctions.PBClone(((PBPowerObject)(l_search_details))));
+                ((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)ll_pos)] = (c__search_details)PBSystemFunctions.PBClone(((PBPowerObject)(l_search_details)));
                 pl_recnum += (PBLong)1;
             }
         }
@@ -243,7 +243,7 @@ public partial class c__nvo_search : PBNonVisualObject
         ll_keyid = a_key_id;
         IPBValue[] lv_select_values = new IPBValue[] { ls_surname, ls_firstname, ls_title, ls_homephone, ls_workphone, ls_mobileno, ls_email };
         // The customer_id is passed as a bound value, not joined into the SQL text.
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select surname,first_name,title,phone,work_phone,mobile_phone,email " +
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname,first_name,title,phone,work_phone,mobile_phone,email " +
             "    from vn_view_merit_customers " +
             "   where customer_id = ", "    "}, new IPBValue[] { ll_keyid }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_keyid }, lv_select_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, proptransobj);
         ls_surname = (PBString)lv_select_values[0];

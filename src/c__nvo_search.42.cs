@@ -6,7 +6,7 @@ using System.Security.Cryptography;
 using Sybase.PowerBuilder;
 
 
-[PB.PBGroup("nvo_search", PB.PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string) null)]
+[PB.PBGroup("nvo_search", PB.PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_search : PB.PBNonVisualObject
 {
 
@@ -29,16 +29,16 @@ public partial class c__nvo_search : PB.PBNonVisualObject
 		PB.PBString local_ref = PB.PBString.DefaultValue;
 		PB.PBBoolean local_got_num = PB.PBBoolean.DefaultValue;
 
-		local_a = (PB.PBLong) a_key_id;
+		local_a = a_key_id;
         PB.IPBValue[] inp_param_vals = new PB.IPBValue[7]
                                            {
-                                           	(PB.IPBValue) (PB.PBString) local_surname,
-											(PB.IPBValue) (PB.PBString) local_fname,
-											(PB.IPBValue) (PB.PBString) local_title,
-											(PB.IPBValue) (PB.PBString) local_num,
-											(PB.IPBValue) (PB.PBString) local_work,
-											(PB.IPBValue) (PB.PBString) local_mobile,
-											(PB.IPBValue) (PB.PBString) local_email
+                                           	local_surname,
+											local_fname,
+											local_title,
+											local_num,
+											local_work,
+											local_mobile,
+											local_email
                                            };
 		IntPtr rtthis = PB.Web.PBSession.CurrentSession.rtthis;
 		string[] select_str = new string[2]
@@ -48,7 +48,7 @@ public partial class c__nvo_search : PB.PBNonVisualObject
 		};
 		PB.IPBValue[] sel_param_vals = new PB.IPBValue[1]
 					   {
-						  (PB.IPBValue) local_a
+						  local_a
 					   };
 		PB.DB.DBStatement dBStatement = new PB.DB.DBStatement(select_str, sel_param_vals);
 		PB.DB.DBStatement dBStatement2 = new PB.DB.DBStatement(dBStatement, new PB.DB.DBOutputVarInfo[7]
@@ -63,7 +63,7 @@ public partial class c__nvo_search : PB.PBNonVisualObject
 			});
 		PB.IPBValue[] parameters = new PB.IPBValue[1]
 			  {
-				 (PB.IPBValue) local_a
+				 local_a
 			  };
 		PB.IPBValue[] inp_var_vals = inp_param_vals;
 		PB.PBDataType[] out_var_types = new PB.PBDataType[7]

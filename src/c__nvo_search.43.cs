@@ -8,18 +8,18 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
     [Sybase.PowerBuilder.PBFunctionAttribute("of_start_search", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual c__search_list of_start_search(Sybase.PowerBuilder.PBString a_search_string, Sybase.PowerBuilder.PBString a_user_id, Sybase.PowerBuilder.PBInt a_search_limit, [Sybase.PowerBuilder.PBArrayAttribute(typeof(Sybase.PowerBuilder.PBString))]Sybase.PowerBuilder.PBUnboundedStringArray a_search_type)
     {
-        Sybase.PowerBuilder.PBLong ll_part_cnt = (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;
-        Sybase.PowerBuilder.PBLong ll_default = (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;
-        Sybase.PowerBuilder.PBLong i_x = (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;
-        Sybase.PowerBuilder.PBLong li_xx = (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;
-        Sybase.PowerBuilder.PBString ls_find_upper = (Sybase.PowerBuilder.PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-        Sybase.PowerBuilder.PBString ls_group = (Sybase.PowerBuilder.PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-        Sybase.PowerBuilder.PBString ls_user_id = (Sybase.PowerBuilder.PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-        Sybase.PowerBuilder.PBString ls_type = (Sybase.PowerBuilder.PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-        Sybase.PowerBuilder.PBString ls_property_sys = (Sybase.PowerBuilder.PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-        Sybase.PowerBuilder.PBString ls_authority = (Sybase.PowerBuilder.PBString)Sybase.PowerBuilder.PBString.DefaultValue;
-        Sybase.PowerBuilder.PBBoolean lb_email_ind = (Sybase.PowerBuilder.PBBoolean)Sybase.PowerBuilder.PBBoolean.DefaultValue;
-        Sybase.PowerBuilder.PBLong li_cloud = (Sybase.PowerBuilder.PBLong)Sybase.PowerBuilder.PBLong.DefaultValue;
+        Sybase.PowerBuilder.PBLong ll_part_cnt = Sybase.PowerBuilder.PBLong.DefaultValue;
+        Sybase.PowerBuilder.PBLong ll_default = Sybase.PowerBuilder.PBLong.DefaultValue;
+        Sybase.PowerBuilder.PBLong i_x = Sybase.PowerBuilder.PBLong.DefaultValue;
+        Sybase.PowerBuilder.PBLong li_xx = Sybase.PowerBuilder.PBLong.DefaultValue;
+        Sybase.PowerBuilder.PBString ls_find_upper = Sybase.PowerBuilder.PBString.DefaultValue;
+        Sybase.PowerBuilder.PBString ls_group = Sybase.PowerBuilder.PBString.DefaultValue;
+        Sybase.PowerBuilder.PBString ls_user_id = Sybase.PowerBuilder.PBString.DefaultValue;
+        Sybase.PowerBuilder.PBString ls_type = Sybase.PowerBuilder.PBString.DefaultValue;
+        Sybase.PowerBuilder.PBString ls_property_sys = Sybase.PowerBuilder.PBString.DefaultValue;
+        Sybase.PowerBuilder.PBString ls_authority = Sybase.PowerBuilder.PBString.DefaultValue;
+        Sybase.PowerBuilder.PBBoolean lb_email_ind = Sybase.PowerBuilder.PBBoolean.DefaultValue;
+        Sybase.PowerBuilder.PBLong li_cloud = Sybase.PowerBuilder.PBLong.DefaultValue;
         c__search_list lst_cloud = (c__search_list)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_list));
         c__db_connection_result db_result = (c__db_connection_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result));
         istr_search_string = a_search_string;
@@ -60,7 +60,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
         lstmt_resp = new DBStatement(lstmt_resp, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
         // The security group and responsible code are bound as output values of a single-row
         // select. If no row matches, they keep their default values.
-        PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_resp, new IPBValue[]{(Sybase.PowerBuilder.IPBValue)(object)ls_user_id}, lv_resp_out, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_resp, new IPBValue[]{(Sybase.PowerBuilder.IPBValue)(object)ls_user_id}, lv_resp_out, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         ls_group = (Sybase.PowerBuilder.PBString)lv_resp_out[0];
         ls_authority = (Sybase.PowerBuilder.PBString)lv_resp_out[1];
         // The responsible code is also kept as the officer for the lookups called later in this
@@ -74,7 +74,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
         lv_group_in[0] = (Sybase.PowerBuilder.IPBValue)(object)ls_group;
         DBStatement lstmt_group = new DBStatement(lsa_group_sql, lv_group_in);
         lstmt_group = new DBStatement(lstmt_group, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-        PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_group, new IPBValue[]{(Sybase.PowerBuilder.IPBValue)(object)ls_group}, lv_group_out, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_group, new IPBValue[]{(Sybase.PowerBuilder.IPBValue)(object)ls_group}, lv_group_out, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         istr_data_group = (Sybase.PowerBuilder.PBString)lv_group_out[0];
         // A null data group is turned into "", so the next test treats "no row" and "empty code"
         // the same way.
@@ -265,7 +265,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
         lv_provider_in[0] = (Sybase.PowerBuilder.IPBValue)(object)ls_authority;
         DBStatement lstmt_provider = new DBStatement(lsa_provider_sql, lv_provider_in);
         lstmt_provider = new DBStatement(lstmt_provider, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-        PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_provider, new IPBValue[]{(Sybase.PowerBuilder.IPBValue)(object)ls_authority}, lv_provider_out, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_provider, new IPBValue[]{(Sybase.PowerBuilder.IPBValue)(object)ls_authority}, lv_provider_out, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         istr_provider = (Sybase.PowerBuilder.PBString)lv_provider_out[0];
         // SQLCode after this select is kept in li_cloud, but the provider lookup below reads it
         // again. Only the second read decides ib_provider_ind.
@@ -285,7 +285,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
             lv_prov_sys_in[0] = (Sybase.PowerBuilder.IPBValue)(object)istr_provider;
             DBStatement lstmt_prov_sys = new DBStatement(lsa_prov_sys_sql, lv_prov_sys_in);
             lstmt_prov_sys = new DBStatement(lstmt_prov_sys, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-            PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_prov_sys, new IPBValue[]{(Sybase.PowerBuilder.IPBValue)(object)istr_provider}, lv_prov_sys_out, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_prov_sys, new IPBValue[]{(Sybase.PowerBuilder.IPBValue)(object)istr_provider}, lv_prov_sys_out, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_property_sys = (Sybase.PowerBuilder.PBString)lv_prov_sys_out[0];
             li_cloud = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             // ib_provider_ind becomes true only when the sr_providers select returns code 0. A
@@ -334,7 +334,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
         // search type must also be chosen.
         if (ll_part_cnt == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1))
         {
-            lb_email_ind = (Sybase.PowerBuilder.PBBoolean)(c__f_chk_email_addr.f_chk_email_addr(istr_search_string));
+            lb_email_ind = c__f_chk_email_addr.f_chk_email_addr(istr_search_string);
             if (lb_email_ind == new Sybase.PowerBuilder.PBBoolean(true) & (ib_srch_name == new Sybase.PowerBuilder.PBBoolean(true) | ib_srch_off == new Sybase.PowerBuilder.PBBoolean(true)))
             {
                 this.of_get_email_addrs();
@@ -504,7 +504,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                     // The cloud search gets the property system code, the cloud URL, the raw
                     // search text and the property numbers held on the object, and asks for
                     // "ADDRESS" results. Its list is cloned before its rows are copied out.
-                    lst_cloud = (c__search_list)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)invo_zenlebex.uf_search(new Sybase.PowerBuilder.PBString("merit_user"), istr_property_sys, istr_cloud_url, new Sybase.PowerBuilder.PBString("ADDRESS"), istr_search_string, (Sybase.PowerBuilder.PBUnboundedStringArray)((Sybase.PowerBuilder.PBArray)istr_prop_nos).ToUnbounded(typeof(Sybase.PowerBuilder.PBString))));
+                    lst_cloud = (c__search_list)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)invo_zenlebex.uf_search(new Sybase.PowerBuilder.PBString("merit_user"), istr_property_sys, istr_cloud_url, new Sybase.PowerBuilder.PBString("ADDRESS"), istr_search_string, (Sybase.PowerBuilder.PBUnboundedStringArray)(istr_prop_nos).ToUnbounded(typeof(Sybase.PowerBuilder.PBString))));
                     if (Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(lst_cloud.search_dets)) > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))
                     {
                         li_cloud = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);

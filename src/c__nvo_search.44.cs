@@ -66,7 +66,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 				}, new IPBValue[] {ls_property_no, address_ctr, ldt_today, ldt_today}, proptransobj);
 				// Each cursor is opened, fetched to the end and closed before the next one is
 				// built, so only one is open at a time on proptransobj.
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_prop);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cs_prop);
 				ll_count = (PBLong)(new PBInt(0));
 				// Any nonzero SQLCode ends the loop. The end of the rows and a fetch error are
 				// treated the same, and neither is reported.
@@ -75,7 +75,7 @@ public partial class c__nvo_search : PBNonVisualObject {
 					// the six SELECT columns. Reordering the columns without changing both would
 					// put values into the wrong variables.
 					la_values = new IPBValue[] {ls_association_type, ls_identity1_descr, ll_item_count, ls_table2, ls_form2, ls_keyname2};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_prop,
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cs_prop,
 						new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next),
 						new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, la_values);
 					ls_association_type = (PBString)la_values[0];
@@ -92,17 +92,17 @@ public partial class c__nvo_search : PBNonVisualObject {
 						// Every array is extended to the same index, which keeps them parallel.
 						// Entry n in each array describes the same grouped row.
 						ll_counter += (PBLong)(new PBInt(1));
-						((PBArray)ls_association_type_array)[((PBUnboundedArray)ls_association_type_array).Extend((int)ll_counter)] = ls_association_type;
-						((PBArray)ls_identity1_desc_array)[((PBUnboundedArray)ls_identity1_desc_array).Extend((int)ll_counter)] = ls_identity1_descr;
-						((PBArray)ll_item_count_array)[((PBUnboundedArray)ll_item_count_array).Extend((int)ll_counter)] = ll_item_count;
-						((PBArray)ls_table2_array)[((PBUnboundedArray)ls_table2_array).Extend((int)ll_counter)] = ls_table2;
-						((PBArray)ls_timing_array)[((PBUnboundedArray)ls_timing_array).Extend((int)ll_counter)] = new PBString("");
-						((PBArray)ll_ctr_array)[((PBUnboundedArray)ll_ctr_array).Extend((int)ll_counter)] = (PBLong)(new PBInt(1));
-						((PBArray)ls_type_array)[((PBUnboundedArray)ls_type_array).Extend((int)ll_counter)] = ls_form2;
-						((PBArray)ls_keyname2_array)[((PBUnboundedArray)ls_keyname2_array).Extend((int)ll_counter)] = ls_keyname2;
+						((PBArray)ls_association_type_array)[ls_association_type_array.Extend((int)ll_counter)] = ls_association_type;
+						((PBArray)ls_identity1_desc_array)[ls_identity1_desc_array.Extend((int)ll_counter)] = ls_identity1_descr;
+						((PBArray)ll_item_count_array)[ll_item_count_array.Extend((int)ll_counter)] = ll_item_count;
+						((PBArray)ls_table2_array)[ls_table2_array.Extend((int)ll_counter)] = ls_table2;
+						((PBArray)ls_timing_array)[ls_timing_array.Extend((int)ll_counter)] = new PBString("");
+						((PBArray)ll_ctr_array)[ll_ctr_array.Extend((int)ll_counter)] = (PBLong)(new PBInt(1));
+						((PBArray)ls_type_array)[ls_type_array.Extend((int)ll_counter)] = ls_form2;
+						((PBArray)ls_keyname2_array)[ls_keyname2_array.Extend((int)ll_counter)] = ls_keyname2;
 					}
 				}
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_prop);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cs_prop);
 				// The future cursors compare date_effective with the database server's getdate(),
 				// not with ldt_today. The history flag therefore has no effect here, and the
 				// server clock decides what counts as future.
@@ -111,13 +111,13 @@ public partial class c__nvo_search : PBNonVisualObject {
 					")or    (nucAssociationControl.related_table1 = 'Addr' and nucAssociation.key1 = ",
 					"))   and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    ORDER BY nucAssociationControl.identity1_description    "
 				}, new IPBValue[] {ls_property_no, address_ctr}, proptransobj);
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_eprop);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cs_eprop);
 				ll_count = (PBLong)(new PBInt(0));
 				// Same fetch pattern as the first cursor. Rows from this cursor are tagged
 				// "Future" with origin code 2.
 				while ((bool)(ll_count == (PBLong)(new PBInt(0)))) {
 					la_values = new IPBValue[] {ls_association_type, ls_identity1_descr, ll_item_count, ls_table2, ls_form2, ls_keyname2};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_eprop,
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cs_eprop,
 						new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next),
 						new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, la_values);
 					ls_association_type = (PBString)la_values[0];
@@ -129,17 +129,17 @@ public partial class c__nvo_search : PBNonVisualObject {
 					ll_count = proptransobj.SQLCode;
 					if ((bool)(ll_count == (PBLong)(new PBInt(0)))) {
 						ll_counter += (PBLong)(new PBInt(1));
-						((PBArray)ls_association_type_array)[((PBUnboundedArray)ls_association_type_array).Extend((int)ll_counter)] = ls_association_type;
-						((PBArray)ls_identity1_desc_array)[((PBUnboundedArray)ls_identity1_desc_array).Extend((int)ll_counter)] = ls_identity1_descr;
-						((PBArray)ll_item_count_array)[((PBUnboundedArray)ll_item_count_array).Extend((int)ll_counter)] = ll_item_count;
-						((PBArray)ls_table2_array)[((PBUnboundedArray)ls_table2_array).Extend((int)ll_counter)] = ls_table2;
-						((PBArray)ls_timing_array)[((PBUnboundedArray)ls_timing_array).Extend((int)ll_counter)] = new PBString("Future");
-						((PBArray)ll_ctr_array)[((PBUnboundedArray)ll_ctr_array).Extend((int)ll_counter)] = (PBLong)(new PBInt(2));
-						((PBArray)ls_type_array)[((PBUnboundedArray)ls_type_array).Extend((int)ll_counter)] = ls_form2;
-						((PBArray)ls_keyname2_array)[((PBUnboundedArray)ls_keyname2_array).Extend((int)ll_counter)] = ls_keyname2;
+						((PBArray)ls_association_type_array)[ls_association_type_array.Extend((int)ll_counter)] = ls_association_type;
+						((PBArray)ls_identity1_desc_array)[ls_identity1_desc_array.Extend((int)ll_counter)] = ls_identity1_descr;
+						((PBArray)ll_item_count_array)[ll_item_count_array.Extend((int)ll_counter)] = ll_item_count;
+						((PBArray)ls_table2_array)[ls_table2_array.Extend((int)ll_counter)] = ls_table2;
+						((PBArray)ls_timing_array)[ls_timing_array.Extend((int)ll_counter)] = new PBString("Future");
+						((PBArray)ll_ctr_array)[ll_ctr_array.Extend((int)ll_counter)] = (PBLong)(new PBInt(2));
+						((PBArray)ls_type_array)[ls_type_array.Extend((int)ll_counter)] = ls_form2;
+						((PBArray)ls_keyname2_array)[ls_keyname2_array.Extend((int)ll_counter)] = ls_keyname2;
 					}
 				}
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_eprop);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cs_eprop);
 				// In the reverse direction the property or address sits on the key2 side. The
 				// select reads identity2_description and
 				// related_table1/identity1_form/identity1_keyname. These land in the variables
@@ -153,11 +153,11 @@ public partial class c__nvo_search : PBNonVisualObject {
 					" is null)   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    ORDER BY nucAssociationControl.identity2_description    "
 				}, new IPBValue[] {ls_property_no, address_ctr, ldt_today, ldt_today}, proptransobj);
 				// Origin code 3 marks current rows found through key2, with an empty timing tag.
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_addr);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cs_addr);
 				ll_count = (PBLong)(new PBInt(0));
 				while ((bool)(ll_count == (PBLong)(new PBInt(0)))) {
 					la_values = new IPBValue[] {ls_association_type, ls_identity1_descr, ll_item_count, ls_table2, ls_form2, ls_keyname2};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_addr,
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cs_addr,
 						new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next),
 						new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, la_values);
 					ls_association_type = (PBString)la_values[0];
@@ -169,17 +169,17 @@ public partial class c__nvo_search : PBNonVisualObject {
 					ll_count = proptransobj.SQLCode;
 					if ((bool)(ll_count == (PBLong)(new PBInt(0)))) {
 						ll_counter += (PBLong)(new PBInt(1));
-						((PBArray)ls_association_type_array)[((PBUnboundedArray)ls_association_type_array).Extend((int)ll_counter)] = ls_association_type;
-						((PBArray)ls_identity1_desc_array)[((PBUnboundedArray)ls_identity1_desc_array).Extend((int)ll_counter)] = ls_identity1_descr;
-						((PBArray)ll_item_count_array)[((PBUnboundedArray)ll_item_count_array).Extend((int)ll_counter)] = ll_item_count;
-						((PBArray)ls_table2_array)[((PBUnboundedArray)ls_table2_array).Extend((int)ll_counter)] = ls_table2;
-						((PBArray)ls_timing_array)[((PBUnboundedArray)ls_timing_array).Extend((int)ll_counter)] = new PBString("");
-						((PBArray)ll_ctr_array)[((PBUnboundedArray)ll_ctr_array).Extend((int)ll_counter)] = (PBLong)(new PBInt(3));
-						((PBArray)ls_type_array)[((PBUnboundedArray)ls_type_array).Extend((int)ll_counter)] = ls_form2;
-						((PBArray)ls_keyname2_array)[((PBUnboundedArray)ls_keyname2_array).Extend((int)ll_counter)] = ls_keyname2;
+						((PBArray)ls_association_type_array)[ls_association_type_array.Extend((int)ll_counter)] = ls_association_type;
+						((PBArray)ls_identity1_desc_array)[ls_identity1_desc_array.Extend((int)ll_counter)] = ls_identity1_descr;
+						((PBArray)ll_item_count_array)[ll_item_count_array.Extend((int)ll_counter)] = ll_item_count;
+						((PBArray)ls_table2_array)[ls_table2_array.Extend((int)ll_counter)] = ls_table2;
+						((PBArray)ls_timing_array)[ls_timing_array.Extend((int)ll_counter)] = new PBString("");
+						((PBArray)ll_ctr_array)[ll_ctr_array.Extend((int)ll_counter)] = (PBLong)(new PBInt(3));
+						((PBArray)ls_type_array)[ls_type_array.Extend((int)ll_counter)] = ls_form2;
+						((PBArray)ls_keyname2_array)[ls_keyname2_array.Extend((int)ll_counter)] = ls_keyname2;
 					}
 				}
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_addr);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cs_addr);
 				// Future rows found through key2 use server time as in the second cursor and get
 				// origin code 4.
 				cs_eaddr = new DBCursor("__DBVARPrefix_c4", new string[] {
@@ -187,11 +187,11 @@ public partial class c__nvo_search : PBNonVisualObject {
 					")or    (nucAssociationControl.related_table2 = 'Addr' and nucAssociation.key2 = ",
 					"))   and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    ORDER BY nucAssociationControl.identity2_description    "
 				}, new IPBValue[] {ls_property_no, address_ctr}, proptransobj);
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_eaddr);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cs_eaddr);
 				ll_count = (PBLong)(new PBInt(0));
 				while ((bool)(ll_count == (PBLong)(new PBInt(0)))) {
 					la_values = new IPBValue[] {ls_association_type, ls_identity1_descr, ll_item_count, ls_table2, ls_form2, ls_keyname2};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_eaddr,
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cs_eaddr,
 						new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next),
 						new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, la_values);
 					ls_association_type = (PBString)la_values[0];
@@ -203,17 +203,17 @@ public partial class c__nvo_search : PBNonVisualObject {
 					ll_count = proptransobj.SQLCode;
 					if ((bool)(ll_count == (PBLong)(new PBInt(0)))) {
 						ll_counter += (PBLong)(new PBInt(1));
-						((PBArray)ls_association_type_array)[((PBUnboundedArray)ls_association_type_array).Extend((int)ll_counter)] = ls_association_type;
-						((PBArray)ls_identity1_desc_array)[((PBUnboundedArray)ls_identity1_desc_array).Extend((int)ll_counter)] = ls_identity1_descr;
-						((PBArray)ll_item_count_array)[((PBUnboundedArray)ll_item_count_array).Extend((int)ll_counter)] = ll_item_count;
-						((PBArray)ls_table2_array)[((PBUnboundedArray)ls_table2_array).Extend((int)ll_counter)] = ls_table2;
-						((PBArray)ls_timing_array)[((PBUnboundedArray)ls_timing_array).Extend((int)ll_counter)] = new PBString("Future");
-						((PBArray)ll_ctr_array)[((PBUnboundedArray)ll_ctr_array).Extend((int)ll_counter)] = (PBLong)(new PBInt(4));
-						((PBArray)ls_type_array)[((PBUnboundedArray)ls_type_array).Extend((int)ll_counter)] = ls_form2;
-						((PBArray)ls_keyname2_array)[((PBUnboundedArray)ls_keyname2_array).Extend((int)ll_counter)] = ls_keyname2;
+						((PBArray)ls_association_type_array)[ls_association_type_array.Extend((int)ll_counter)] = ls_association_type;
+						((PBArray)ls_identity1_desc_array)[ls_identity1_desc_array.Extend((int)ll_counter)] = ls_identity1_descr;
+						((PBArray)ll_item_count_array)[ll_item_count_array.Extend((int)ll_counter)] = ll_item_count;
+						((PBArray)ls_table2_array)[ls_table2_array.Extend((int)ll_counter)] = ls_table2;
+						((PBArray)ls_timing_array)[ls_timing_array.Extend((int)ll_counter)] = new PBString("Future");
+						((PBArray)ll_ctr_array)[ll_ctr_array.Extend((int)ll_counter)] = (PBLong)(new PBInt(4));
+						((PBArray)ls_type_array)[ls_type_array.Extend((int)ll_counter)] = ls_form2;
+						((PBArray)ls_keyname2_array)[ls_keyname2_array.Extend((int)ll_counter)] = ls_keyname2;
 					}
 				}
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cs_eaddr);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cs_eaddr);
 			}
 		}
 		// The arrays are local and end with this method. Only lstr_rating is returned to the

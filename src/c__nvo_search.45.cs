@@ -9,15 +9,15 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
     public virtual c__st_property_rating of_get_proprating(Sybase.PowerBuilder.PBString property_no, Sybase.PowerBuilder.PBLong address_ctr) {
         c__st_property_rating tt_prop_rating = (c__st_property_rating) ((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_property_rating));
         c__db_connection_result tt_connection = (c__db_connection_result) ((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result));
-        tt_connection = (c__db_connection_result) Sybase.PowerBuilder.PBSystemFunctions.PBClone(this.of_connect_prop_sys());
+        tt_connection = Sybase.PowerBuilder.PBSystemFunctions.PBClone(this.of_connect_prop_sys());
         this.il_prop_connect = tt_connection.ws_status;
         if ((bool)(this.il_prop_connect == (Sybase.PowerBuilder.PBLong) new Sybase.PowerBuilder.PBInt(0))) {
             // Each loader takes the structure built so far and returns a copy with its own part
             // filled in, so the order does not matter for the result. Every step reassigns
             // tt_prop_rating, so dropping the assignment on any line loses that step's data.
-            tt_prop_rating = (c__st_property_rating) Sybase.PowerBuilder.PBSystemFunctions.PBClone(this.of_get_proprating_alias(property_no, tt_prop_rating));
-            tt_prop_rating = (c__st_property_rating) Sybase.PowerBuilder.PBSystemFunctions.PBClone(this.of_get_proprating_notices(property_no, tt_prop_rating));
-            tt_prop_rating = (c__st_property_rating) Sybase.PowerBuilder.PBSystemFunctions.PBClone(this.of_get_proprating_property(property_no, tt_prop_rating));
+            tt_prop_rating = Sybase.PowerBuilder.PBSystemFunctions.PBClone(this.of_get_proprating_alias(property_no, tt_prop_rating));
+            tt_prop_rating = Sybase.PowerBuilder.PBSystemFunctions.PBClone(this.of_get_proprating_notices(property_no, tt_prop_rating));
+            tt_prop_rating = Sybase.PowerBuilder.PBSystemFunctions.PBClone(this.of_get_proprating_property(property_no, tt_prop_rating));
         }
         return tt_prop_rating;
     }
@@ -37,7 +37,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
         Sybase.PowerBuilder.DB.DBCursor pcsr_1 = null;
         // The structure is cloned first, so the caller's copy is never changed even if the query
         // fails half way through.
-        lst_prop_rating = (c__st_property_rating) Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_prop_rating);
+        lst_prop_rating = Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_prop_rating);
         bool __temp1 = (bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(property_no) | (property_no == new Sybase.PowerBuilder.PBString("")));
         if (!__temp1) {
             Sybase.PowerBuilder.PBString lc_source_sys = Sybase.PowerBuilder.PBSystemFunctions.Upper(this.istr_property_sys);
@@ -47,17 +47,17 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                 // only alias types whose control row relates to 'Pr' or 'Addr'. The notices and
                 // property lookups convert the same number with Long before binding.
                 pcsr_1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] {"   Select nucAlias.alias_ctr,nucAlias.alias_type,nucAliasControl.description,nucAlias.alias " + "   From nucAlias,nucAliasControl " + "   Where nucAlias.alias_type = nucAliasControl.alias_type " + "   and (nucAliasControl.related_table = 'Pr' or nucAliasControl.related_table = 'Addr')" + "   and nucAlias.table_no = ", " "}, new Sybase.PowerBuilder.IPBValue[] {property_no}, this.proptransobj);
-                __temp1 = !((object)pcsr_1 == null);
+                __temp1 = !(pcsr_1 == null);
                 if (!__temp1) {
                     pcsr_1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] {"   Select nucAlias.alias_ctr,nucAlias.alias_type,nucAliasControl.description,nucAlias.alias " + "   From nucAlias,nucAliasControl " + "   Where nucAlias.alias_type = nucAliasControl.alias_type " + "   and (nucAliasControl.related_table = 'Pr' or nucAliasControl.related_table = 'Addr')" + "   and nucAlias.table_no = ", " "}, new Sybase.PowerBuilder.IPBValue[] {property_no}, this.proptransobj);
                 }
-                Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pcsr_1);
+                Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pcsr_1);
                 do {
                     Sybase.PowerBuilder.IPBValue[] lv_fetched = new Sybase.PowerBuilder.IPBValue[] {alias_ctr, alias_type, tt_desc, alias_txt};
                     // Fetch writes its results into lv_fetched, so the four locals are copied back
                     // from that array straight after; reading alias_ctr and the others before that
                     // copy would give the previous row's values.
-                    Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pcsr_1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetched);
+                    Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pcsr_1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetched);
                     alias_ctr = (Sybase.PowerBuilder.PBLong) lv_fetched[0];
                     alias_type = (Sybase.PowerBuilder.PBString) lv_fetched[1];
                     tt_desc = (Sybase.PowerBuilder.PBString) lv_fetched[2];
@@ -83,7 +83,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                 } while (__temp1);
                 // The cursor is closed after every open, including when the loop ended on an
                 // error, so the next call can declare and reopen it under the same name.
-                Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pcsr_1);
+                Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pcsr_1);
             }
         }
         return lst_prop_rating;
@@ -102,7 +102,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
         Sybase.PowerBuilder.PBDateTime dt_period = Sybase.PowerBuilder.PBDateTime.DefaultValue;
         c__st_property_rating lst_prop_rating = (c__st_property_rating) ((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_property_rating));
         Sybase.PowerBuilder.DB.DBCursor pcsr_1 = null;
-        lst_prop_rating = (c__st_property_rating) Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_prop_rating);
+        lst_prop_rating = Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_prop_rating);
         bool __temp1 = (bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(property_no) | (property_no == new Sybase.PowerBuilder.PBString("")));
         if (!__temp1) {
             Sybase.PowerBuilder.PBString lc_source_sys = Sybase.PowerBuilder.PBSystemFunctions.Upper(this.istr_property_sys);
@@ -112,14 +112,14 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                 // property_no queries table_no 0 and usually returns no notices.
                 ll_propertyno = Sybase.PowerBuilder.PBSystemFunctions.Long(property_no);
                 pcsr_1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] {"   Select header_ctr,notice_code,date_printed " + "   from notNoticeHeader " + "   where notNoticeHeader.application_desc = 'Rates' " + "   and notNoticeHeader.table_no = ", "    ORDER BY notNoticeHeader.date_printed desc    "}, new Sybase.PowerBuilder.IPBValue[] {ll_propertyno}, this.proptransobj);
-                __temp1 = !((object)pcsr_1 == null);
+                __temp1 = !(pcsr_1 == null);
                 if (!__temp1) {
                     pcsr_1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] {"   Select header_ctr,notice_code,date_printed " + "   from notNoticeHeader " + "   where notNoticeHeader.application_desc = 'Rates' " + "   and notNoticeHeader.table_no = ", "    ORDER BY notNoticeHeader.date_printed desc    "}, new Sybase.PowerBuilder.IPBValue[] {ll_propertyno}, this.proptransobj);
                 }
-                Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pcsr_1);
+                Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pcsr_1);
                 do {
                     Sybase.PowerBuilder.IPBValue[] lv_fetched = new Sybase.PowerBuilder.IPBValue[] {notice_ctr, nt_desc, dt_period};
-                    Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pcsr_1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime}, lv_fetched);
+                    Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pcsr_1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime}, lv_fetched);
                     notice_ctr = (Sybase.PowerBuilder.PBLong) lv_fetched[0];
                     nt_desc = (Sybase.PowerBuilder.PBString) lv_fetched[1];
                     dt_period = (Sybase.PowerBuilder.PBDateTime) lv_fetched[2];
@@ -134,7 +134,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                     }
                     __temp1 = (bool) !(this.proptransobj.SQLCode != (Sybase.PowerBuilder.PBLong) new Sybase.PowerBuilder.PBInt(0));
                 } while (__temp1);
-                Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pcsr_1);
+                Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pcsr_1);
             }
         }
         return lst_prop_rating;
@@ -157,7 +157,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
         Sybase.PowerBuilder.PBString rec_desc = Sybase.PowerBuilder.PBString.DefaultValue;
         Sybase.PowerBuilder.PBString analysis_desc = Sybase.PowerBuilder.PBString.DefaultValue;
         c__st_property_rating lst_prop_rating = (c__st_property_rating) ((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_property_rating));
-        lst_prop_rating = (c__st_property_rating) Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_prop_rating);
+        lst_prop_rating = Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_prop_rating);
         bool __temp1 = (bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(property_no) | (property_no == new Sybase.PowerBuilder.PBString("")));
         if (!__temp1) {
             Sybase.PowerBuilder.PBString lc_source_sys = Sybase.PowerBuilder.PBSystemFunctions.Upper(this.istr_property_sys);
@@ -168,7 +168,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
                 // This is a singleton select, so there is no loop and no check of SQLCode before
                 // the copy below. When no row matches or the query fails, lv_selected keeps the
                 // default values passed in, and those defaults are written into the structure.
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select assessment_no,bank_reference_no,status,charge_balance,override_legal_description,additional_description,  " + " property_type_desc,rate_notice_desc,rate_recovery_desc,rate_analysis_desc  " + "   from nucProperty " + "   where property_no = ", " "}, new Sybase.PowerBuilder.IPBValue[] {ll_propertyno}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {ll_propertyno}, lv_selected, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, this.proptransobj);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select assessment_no,bank_reference_no,status,charge_balance,override_legal_description,additional_description,  " + " property_type_desc,rate_notice_desc,rate_recovery_desc,rate_analysis_desc  " + "   from nucProperty " + "   where property_no = ", " "}, new Sybase.PowerBuilder.IPBValue[] {ll_propertyno}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {ll_propertyno}, lv_selected, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, this.proptransobj);
                 assessment_no = (Sybase.PowerBuilder.PBString) lv_selected[0];
                 ll_bank_ref = (Sybase.PowerBuilder.PBLong) lv_selected[1];
                 property_status = (Sybase.PowerBuilder.PBString) lv_selected[2];
@@ -202,7 +202,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject {
     [Sybase.PowerBuilder.PBFunctionAttribute("of_chk_cloud_settings", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Function)]
     public virtual void of_chk_cloud_settings() {
         c__zenlebex_settings tt_settings = (c__zenlebex_settings) ((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__zenlebex_settings));
-        tt_settings = (c__zenlebex_settings) Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_get_zenlebex_settings.f_get_zenlebex_settings());
+        tt_settings = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_get_zenlebex_settings.f_get_zenlebex_settings());
         this.istr_cloud_enabled = tt_settings.cloud_enabled;
         this.istr_cloud_url = tt_settings.cloud_url;
     }

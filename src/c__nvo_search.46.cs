@@ -88,7 +88,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		my_cursor = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
 		PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, pbs_sql.Value, c__traveller.GetCurrentApplication().sqlca);
 
-		if (((bool)(my_cursor == null)))
+		if (((my_cursor == null)))
 		{
 			my_cursor = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
 		}
@@ -125,9 +125,9 @@ public partial class c__nvo_search : PBNonVisualObject
 			{
 				pbl_cha_seq_no += (PBLong)(new PBInt(1));
 
-				((PBArray)pbla_request_id)[((PBUnboundedArray)pbla_request_id).Extend((int)pbl_cha_seq_no)] = pbl_request_id;
+				((PBArray)pbla_request_id)[pbla_request_id.Extend((int)pbl_cha_seq_no)] = pbl_request_id;
 
-				((PBArray)pbsa_category_txt)[((PBUnboundedArray)pbsa_category_txt).Extend((int)pbl_cha_seq_no)] = pbs_category_txt;
+				((PBArray)pbsa_category_txt)[pbsa_category_txt.Extend((int)pbl_cha_seq_no)] = pbs_category_txt;
 
 				// A row with no service code keeps its seventh column as the ready-made detail and
 				// blanks the code arrays. A row with a service code stores an empty detail so the
@@ -135,26 +135,26 @@ public partial class c__nvo_search : PBNonVisualObject
 				// both paths, keeping them parallel.
 				if (((bool)(PBSystemFunctions.IsNull(pbs_service_code) | pbs_service_code == new PBString(""))))
 				{
-					((PBArray)pbsa_matched_data)[((PBUnboundedArray)pbsa_matched_data).Extend((int)pbl_cha_seq_no)] = pbs_result_code;
+					((PBArray)pbsa_matched_data)[pbsa_matched_data.Extend((int)pbl_cha_seq_no)] = pbs_result_code;
 
-					((PBArray)pbsa_service_code)[((PBUnboundedArray)pbsa_service_code).Extend((int)pbl_cha_seq_no)] = new PBString("");
+					((PBArray)pbsa_service_code)[pbsa_service_code.Extend((int)pbl_cha_seq_no)] = new PBString("");
 
-					((PBArray)pbsa_request_code)[((PBUnboundedArray)pbsa_request_code).Extend((int)pbl_cha_seq_no)] = new PBString("");
+					((PBArray)pbsa_request_code)[pbsa_request_code.Extend((int)pbl_cha_seq_no)] = new PBString("");
 
-					((PBArray)pbsa_function_code)[((PBUnboundedArray)pbsa_function_code).Extend((int)pbl_cha_seq_no)] = new PBString("");
+					((PBArray)pbsa_function_code)[pbsa_function_code.Extend((int)pbl_cha_seq_no)] = new PBString("");
 				}
 				else
 				{
-					((PBArray)pbsa_matched_data)[((PBUnboundedArray)pbsa_matched_data).Extend((int)pbl_cha_seq_no)] = new PBString("");
+					((PBArray)pbsa_matched_data)[pbsa_matched_data.Extend((int)pbl_cha_seq_no)] = new PBString("");
 
-					((PBArray)pbsa_service_code)[((PBUnboundedArray)pbsa_service_code).Extend((int)pbl_cha_seq_no)] = pbs_service_code;
+					((PBArray)pbsa_service_code)[pbsa_service_code.Extend((int)pbl_cha_seq_no)] = pbs_service_code;
 
-					((PBArray)pbsa_request_code)[((PBUnboundedArray)pbsa_request_code).Extend((int)pbl_cha_seq_no)] = pbs_request_code;
+					((PBArray)pbsa_request_code)[pbsa_request_code.Extend((int)pbl_cha_seq_no)] = pbs_request_code;
 
-					((PBArray)pbsa_function_code)[((PBUnboundedArray)pbsa_function_code).Extend((int)pbl_cha_seq_no)] = pbs_function_code;
+					((PBArray)pbsa_function_code)[pbsa_function_code.Extend((int)pbl_cha_seq_no)] = pbs_function_code;
 				}
 
-				((PBArray)pbdtma_req_rcvd)[((PBUnboundedArray)pbdtma_req_rcvd).Extend((int)pbl_cha_seq_no)] = pbdtm_req_rcvd;
+				((PBArray)pbdtma_req_rcvd)[pbdtma_req_rcvd.Extend((int)pbl_cha_seq_no)] = pbdtm_req_rcvd;
 			}
 		}
 
@@ -253,7 +253,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			pbl_i = PBSystemFunctions.UpperBound(this.ist_search_list.search_dets);
 
 			pbl_i += (PBLong)(new PBInt(1));
-			((PBArray)this.ist_search_list.search_dets)[(int)this.ist_search_list.search_dets.Extend((int)pbl_i)] = ((c__search_details)PBSystemFunctions.PBClone(pst_search_det));
+			((PBArray)this.ist_search_list.search_dets)[this.ist_search_list.search_dets.Extend((int)pbl_i)] = PBSystemFunctions.PBClone(pst_search_det);
 		}
 	}
 

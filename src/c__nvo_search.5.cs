@@ -363,7 +363,7 @@ public partial class c__nvo_search : PBNonVisualObject {
     /// The native runtime handle of the current web session, needed by every PBSQL call.
     /// </summary>
     private static IntPtr of_phone_runtime() {
-        return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
     }
 
     /// <summary>

@@ -28,7 +28,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		IPBValue[] pbboundvalue2000484 = new IPBValue[1] { li_associateid };
 		PBDataType[] pboutputtypes2000483 = new PBDataType[4] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String };
 		n_cst_sqlstatement100001 = new DBStatement(new DBStatement(new string[2] { "select FirstName,LastName,Title,CompanyName     from NA_Associate    where AssociateID = ", " " }, new IPBValue[1] { li_associateid }), new DBOutputVarInfo[4] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, n_cst_sqlstatement100001, pbboundvalue2000484, pbboundvalue2000482, pboutputtypes2000483, proptransobj);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, n_cst_sqlstatement100001, pbboundvalue2000484, pbboundvalue2000482, pboutputtypes2000483, proptransobj);
 		ls_first_name = (PBString)pbboundvalue2000482[0];
 		ls_first_name_1 = (PBString)pbboundvalue2000482[1];
 		ls_first_name_2 = (PBString)pbboundvalue2000482[2];
@@ -93,7 +93,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		// Title is the only INTEGER column, since it holds a Types code rather than text.
 		PBDataType[] pboutputtypes2000486 = new PBDataType[9] { PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String };
 		n_cst_sqlstatement100001 = new DBStatement(new DBStatement(new string[2] { "select Surname,Name1,Title,PhoneAH,PhoneBH,PhoneMobile,Fax,Email,CompanyName     from Clients    where Client = ", "    " }, new IPBValue[1] { li_clientid }), new DBOutputVarInfo[9] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, n_cst_sqlstatement100001, pbboundvalue2000487, pbboundvalue2000485, pboutputtypes2000486, proptransobj);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, n_cst_sqlstatement100001, pbboundvalue2000487, pbboundvalue2000485, pboutputtypes2000486, proptransobj);
 		ls_first_name_1 = (PBString)pbboundvalue2000485[0];
 		ls_first_name_2 = (PBString)pbboundvalue2000485[1];
 		li_type = (PBLong)pbboundvalue2000485[2];
@@ -144,7 +144,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			IPBValue[] pbboundvalue2000490 = new IPBValue[1] { li_type };
 			PBDataType[] pboutputtypes2000489 = new PBDataType[1] { PBDataType.String };
 			n_cst_sqlstatement100002 = new DBStatement(new DBStatement(new string[2] { "select TName     from Types    where Type = ", " " }, new IPBValue[1] { li_type }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) });
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, n_cst_sqlstatement100002, pbboundvalue2000490, pbboundvalue2000488, pboutputtypes2000489, proptransobj);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, n_cst_sqlstatement100002, pbboundvalue2000490, pbboundvalue2000488, pboutputtypes2000489, proptransobj);
 			ls_first_name = (PBString)pbboundvalue2000488[0];
 			// A Types row with no TName would otherwise null out the whole name built below.
 			if ((bool)PBSystemFunctions.IsNull((PBAny)(ls_first_name)))

@@ -33,20 +33,20 @@ public partial class c__nvo_search : PBNonVisualObject
 		// back into slot i.
 		IPBValue[] __query2_value = new IPBValue[8];
 		DBStatement sqlselect;
-		__query2_value[0] = ( IPBValue )vl_surname;
-		__query2_value[1] = ( IPBValue )vl_given_names;
-		__query2_value[2] = ( IPBValue )vl_title;
-		__query2_value[3] = ( IPBValue )vl_home_phone;
-		__query2_value[4] = ( IPBValue )vl_office_phone;
-		__query2_value[5] = ( IPBValue )vl_mobile_phone;
-		__query2_value[6] = ( IPBValue )vl_fax_phone;
-		__query2_value[7] = ( IPBValue )vl_work_email;
+		__query2_value[0] = vl_surname;
+		__query2_value[1] = vl_given_names;
+		__query2_value[2] = vl_title;
+		__query2_value[3] = vl_home_phone;
+		__query2_value[4] = vl_office_phone;
+		__query2_value[5] = vl_mobile_phone;
+		__query2_value[6] = vl_fax_phone;
+		__query2_value[7] = vl_work_email;
 		sqlselect = new DBStatement( new string[]{ "select ENA_Surname,ENA_Given_Names,ENA_Title,Entity_Phone_Number_Private,Entity_Phone_Number_Business,   Entity_Phone_Number_Mobile,Entity_Fax_Number,Entity_Email_Address     from Merit_Names    where Entity_Name_Address_Id = ", "    " }, new IPBValue[]{ vl_key_id } );
 		// One output descriptor per selected column; the count must stay at eight to match the
 		// select list and the value array.
 		sqlselect = new DBStatement( sqlselect, new DBOutputVarInfo[]{ new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } );
 		IPBValue[] __query2_input = new IPBValue[1];
-		__query2_input[0] = ( IPBValue )vl_key_id;
+		__query2_input[0] = vl_key_id;
 		IPBValue[] __query2_output = __query2_value;
 		PBDataType[] __query2_resultsets = new PBDataType[8];
 		__query2_resultsets[0] = PBDataType.String;
@@ -132,20 +132,20 @@ public partial class c__nvo_search : PBNonVisualObject
 		// Nine slots, one for each column of the select below, in the same order.
 		IPBValue[] __query3_value = new IPBValue[9];
 		DBStatement sqlselect;
-		__query3_value[0] = ( IPBValue )vl_surname;
-		__query3_value[1] = ( IPBValue )vl_given_names;
-		__query3_value[2] = ( IPBValue )vl_middle_name;
-		__query3_value[3] = ( IPBValue )vl_titile;
-		__query3_value[4] = ( IPBValue )vl_home_phone;
-		__query3_value[5] = ( IPBValue )vl_bus_phone;
-		__query3_value[6] = ( IPBValue )vl_mobile_phone;
-		__query3_value[7] = ( IPBValue )vl_bus_fax;
-		__query3_value[8] = ( IPBValue )vl_work_email;
+		__query3_value[0] = vl_surname;
+		__query3_value[1] = vl_given_names;
+		__query3_value[2] = vl_middle_name;
+		__query3_value[3] = vl_titile;
+		__query3_value[4] = vl_home_phone;
+		__query3_value[5] = vl_bus_phone;
+		__query3_value[6] = vl_mobile_phone;
+		__query3_value[7] = vl_bus_fax;
+		__query3_value[8] = vl_work_email;
 		sqlselect = new DBStatement( new string[]{ "select surname,given_name,middle_name,title,home_1_phn,bus_phn,mobile_phn,bus_fax,email_adr     from ev_name    where name_num = ", "    " }, new IPBValue[]{ vl_key_id } );
 		// Nine output descriptors, one per selected column; keep in step with the select list.
 		sqlselect = new DBStatement( sqlselect, new DBOutputVarInfo[]{ new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } );
 		IPBValue[] __query3_input = new IPBValue[1];
-		__query3_input[0] = ( IPBValue )vl_key_id;
+		__query3_input[0] = vl_key_id;
 		IPBValue[] __query3_output = __query3_value;
 		PBDataType[] __query3_resultsets = new PBDataType[9];
 		__query3_resultsets[0] = PBDataType.String;

@@ -50,7 +50,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		ls_key_value = PBSystemFunctions.Trim(istr_search_string);
 
 		DBCursor _lc_email = new DBCursor(@"__DBVARPrefix_c9", new string[] {@"   select rel_no    from sr_email_addrs    where email_address = ", @" "}, new IPBValue[] {ls_key_value}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _lc_email);
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _lc_email);
 		ll_cnt = (PBLong)new PBInt(0);
 		ll_rel_nos_cnt = (PBLong)new PBInt(0);
 		// Reads matching rel_nos until the cursor ends, errors, or il_limit rows are stored;
@@ -58,7 +58,7 @@ public partial class c__nvo_search : PBNonVisualObject
 		while (ll_cnt == (PBLong)new PBInt(0))
 		{
 			IPBValue[] _temp_Fetch1 = new IPBValue[] {ll_email_rel_no};
-			PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _lc_email, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long},  _temp_Fetch1);
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _lc_email, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long},  _temp_Fetch1);
 			ll_email_rel_no = (PBLong)_temp_Fetch1[0];
 			ll_cnt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			// A nonzero SQLCode (100 at end of rows, -1 on error) ends the fetch before the count
@@ -75,14 +75,14 @@ public partial class c__nvo_search : PBNonVisualObject
 			{
 				ll_cnt = (PBLong)new PBInt(1);
 			}
-			((PBArray)lal_rel_nos)[lal_rel_nos.Extend((int)(ll_rel_nos_cnt))] = (object)ll_email_rel_no;
+			((PBArray)lal_rel_nos)[lal_rel_nos.Extend((int)(ll_rel_nos_cnt))] = ll_email_rel_no;
 		} // end while
 		// The cursor is closed before the per-rel_no selects run, so the second loop works only
 		// from the array.
-		PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _lc_email);
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _lc_email);
 
 		// loop thru list of relevant rel_nos to get emails
-		ll_email_cnt = PBSystemFunctions.UpperBound((PBArray)lal_rel_nos);
+		ll_email_cnt = PBSystemFunctions.UpperBound(lal_rel_nos);
 		// The counter is reused as a 1-based index into lal_rel_nos; it is incremented before the
 		// read, so indexes run from 1 to the upper bound.
 		ll_rel_nos_cnt = (PBLong)new PBInt(0);
@@ -93,7 +93,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			IPBValue[] _temp_Select1 = new IPBValue[] {ls_nucmin, ll_name_id, ls_nuccoid};
 			// Looks up the record kind (system_no), numeric key (key_id) and code key (key_code)
 			// for this rel_no; the kind chooses which branch below builds the result.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select system_no,key_id,key_code     from sr_email_addrs    where rel_no = ", @" "}, new IPBValue[] {ll_email_rel_no}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select system_no,key_id,key_code     from sr_email_addrs    where rel_no = ", @" "}, new IPBValue[] {ll_email_rel_no}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
 		false)}),  new IPBValue[] {ll_email_rel_no}, _temp_Select1,  new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_nucmin = (PBString)_temp_Select1[0];
 			ll_name_id = (PBLong)_temp_Select1[1];
@@ -111,7 +111,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			{ // name
 				ls_type = new PBString("Name");
 				IPBValue[] _temp_Select2 = new IPBValue[] {ls_surname, ls_given_names, ls_pref_title, ls_telephone, ls_work_phone, ls_mobile_no, ls_company_name};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,pref_title,telephone,work_phone,mobile_no,company_name     from sr_new_name    where name_id = ", @" "}, new IPBValue[] {ll_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,pref_title,telephone,work_phone,mobile_no,company_name     from sr_new_name    where name_id = ", @" "}, new IPBValue[] {ll_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
 		false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
 		false)}),  new IPBValue[] {ll_name_id}, _temp_Select2,  new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_surname = (PBString)_temp_Select2[0];
@@ -196,15 +196,15 @@ public partial class c__nvo_search : PBNonVisualObject
 				// lnv_search is one shared instance that each branch overwrites; a clone is
 				// appended so later changes do not alter entries already in the list.
 				lnv_search.description = c__f_encode_base64_string.f_encode_base64_string(ls_org_name);
-				ll_ind = PBSystemFunctions.UpperBound((PBArray)ist_search_list.search_dets);
+				ll_ind = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
 				ll_ind++;
-				((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = (c__search_details)PBSystemFunctions.PBClone(lnv_search);
+				((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = PBSystemFunctions.PBClone(lnv_search);
 			}
 			if (ls_nucmin == new PBString("2"))
 			{ // organisation
 				ls_type = new PBString("Provider");
 				IPBValue[] _temp_Select3 = new IPBValue[] {ls_provider_no, ls_org_name, ls_address_line1, ls_address_line2, ls_postcode, ls_nucctel1x, ls_nucctel2x, ls_contact_name, ls_contact_no, ls_mobile_tel_no};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select provider_no,provider_name,address_line_1,address_line_2,postcode,bh_telephone,ah_telephone,   contact_name,contact_phone,contact_mobile     from sr_providers    where provider_no = ", @" "}, new IPBValue[] {ls_nuccoid}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select provider_no,provider_name,address_line_1,address_line_2,postcode,bh_telephone,ah_telephone,   contact_name,contact_phone,contact_mobile     from sr_providers    where provider_no = ", @" "}, new IPBValue[] {ls_nuccoid}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
 		false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
 		false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),  new IPBValue[] {ls_nuccoid}, _temp_Select3,  new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_provider_no = (PBString)_temp_Select3[0];
@@ -299,16 +299,16 @@ public partial class c__nvo_search : PBNonVisualObject
 					ls_org_name = PBSystemFunctions.Mid(ls_org_name, (PBLong)new PBInt(1), (PBLong)new PBInt(100));
 				}
 				lnv_search.description = c__f_encode_base64_string.f_encode_base64_string(ls_org_name);
-				ll_ind = PBSystemFunctions.UpperBound((PBArray)ist_search_list.search_dets);
+				ll_ind = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
 				ll_ind++;
-				((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = (c__search_details)PBSystemFunctions.PBClone(lnv_search);
+				((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = PBSystemFunctions.PBClone(lnv_search);
 			}
 
 			if (ls_nucmin == new PBString("3"))
 			{ // individual
 				ls_type = new PBString("Officer");
 				IPBValue[] _temp_Select4 = new IPBValue[] {ls_surname, ls_given_names, ls_telephone, ls_mobile_no, ls_terminate_ind, ls_user_id};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,telephone,mobile_no,terminate_ind,user_id     from sr_responsible    where responsible_code = ", @" "}, new IPBValue[] {ls_nuccoid}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select surname,given_names,telephone,mobile_no,terminate_ind,user_id     from sr_responsible    where responsible_code = ", @" "}, new IPBValue[] {ls_nuccoid}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
 		false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),  new IPBValue[] {ls_nuccoid}, _temp_Select4,  new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_surname = (PBString)_temp_Select4[0];
 				ls_given_names = (PBString)_temp_Select4[1];
@@ -358,9 +358,9 @@ public partial class c__nvo_search : PBNonVisualObject
 					ls_org_name = PBSystemFunctions.Mid(ls_org_name, (PBLong)new PBInt(1), (PBLong)new PBInt(100));
 				}
 				lnv_search.description = c__f_encode_base64_string.f_encode_base64_string(ls_org_name);
-				ll_ind = PBSystemFunctions.UpperBound((PBArray)ist_search_list.search_dets);
+				ll_ind = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
 				ll_ind++;
-				((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = (c__search_details)PBSystemFunctions.PBClone(lnv_search);
+				((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = PBSystemFunctions.PBClone(lnv_search);
 			}
 
 
@@ -374,7 +374,7 @@ public partial class c__nvo_search : PBNonVisualObject
 					IPBValue[] _temp_Select5 = new IPBValue[] {ls_surname, ls_given_names, ls_pref_title, ls_telephone, ls_work_phone, ls_mobile_no, ls_company_name};
 					// This select runs on proptransobj, the property system's own connection, not
 					// on sqlca; the name column fills both the surname slot and the company slot.
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ", @"    "}, new IPBValue[] {ll_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ", @"    "}, new IPBValue[] {ll_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
 		false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
 		false)}),  new IPBValue[] {ll_name_id}, _temp_Select5,  new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
 					ls_surname = (PBString)_temp_Select5[0];
@@ -441,9 +441,9 @@ public partial class c__nvo_search : PBNonVisualObject
 						ls_org_name = PBSystemFunctions.Mid(ls_org_name, (PBLong)new PBInt(1), (PBLong)new PBInt(100));
 					}
 					lnv_search.description = c__f_encode_base64_string.f_encode_base64_string(ls_org_name);
-					ll_ind = PBSystemFunctions.UpperBound((PBArray)ist_search_list.search_dets);
+					ll_ind = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
 					ll_ind++;
-					((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = (c__search_details)PBSystemFunctions.PBClone(lnv_search);
+					((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = PBSystemFunctions.PBClone(lnv_search);
 				}
 				else if (ls_property_sys == new PBString("M"))
 				{ // Council Manager Name
@@ -457,9 +457,9 @@ public partial class c__nvo_search : PBNonVisualObject
 						lnv_search.result_type = ls_type;
 						lnv_search.result_code = new PBString("prname");
 						lnv_search.description = c__f_encode_base64_string.f_encode_base64_string(ls_org_name);
-						ll_ind = PBSystemFunctions.UpperBound((PBArray)ist_search_list.search_dets);
+						ll_ind = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
 						ll_ind++;
-						((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = (c__search_details)PBSystemFunctions.PBClone(lnv_search);
+						((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = PBSystemFunctions.PBClone(lnv_search);
 					}
 				}
 				else if (ls_property_sys == new PBString("L"))
@@ -472,9 +472,9 @@ public partial class c__nvo_search : PBNonVisualObject
 						lnv_search.result_type = ls_type;
 						lnv_search.result_code = new PBString("prname");
 						lnv_search.description = c__f_encode_base64_string.f_encode_base64_string(ls_org_name);
-						ll_ind = PBSystemFunctions.UpperBound((PBArray)ist_search_list.search_dets);
+						ll_ind = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
 						ll_ind++;
-						((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = (c__search_details)PBSystemFunctions.PBClone(lnv_search);
+						((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = PBSystemFunctions.PBClone(lnv_search);
 					}
 				}
 				else if (ls_property_sys == new PBString("B") || ls_property_sys == new PBString("D"))
@@ -487,9 +487,9 @@ public partial class c__nvo_search : PBNonVisualObject
 						lnv_search.result_type = ls_type;
 						lnv_search.result_code = new PBString("prname");
 						lnv_search.description = c__f_encode_base64_string.f_encode_base64_string(ls_org_name);
-						ll_ind = PBSystemFunctions.UpperBound((PBArray)ist_search_list.search_dets);
+						ll_ind = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
 						ll_ind++;
-						((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = (c__search_details)PBSystemFunctions.PBClone(lnv_search);
+						((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = PBSystemFunctions.PBClone(lnv_search);
 					}
 				}
 				else if (ls_property_sys == new PBString("G"))
@@ -502,9 +502,9 @@ public partial class c__nvo_search : PBNonVisualObject
 						lnv_search.result_type = ls_type;
 						lnv_search.result_code = new PBString("prname");
 						lnv_search.description = c__f_encode_base64_string.f_encode_base64_string(ls_org_name);
-						ll_ind = PBSystemFunctions.UpperBound((PBArray)ist_search_list.search_dets);
+						ll_ind = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
 						ll_ind++;
-						((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = (c__search_details)PBSystemFunctions.PBClone(lnv_search);
+						((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = PBSystemFunctions.PBClone(lnv_search);
 					}
 				}
 				else if (ls_property_sys == new PBString("V") || ls_property_sys == new PBString("W"))
@@ -517,9 +517,9 @@ public partial class c__nvo_search : PBNonVisualObject
 						lnv_search.result_type = ls_type;
 						lnv_search.result_code = new PBString("prname");
 						lnv_search.description = c__f_encode_base64_string.f_encode_base64_string(ls_org_name);
-						ll_ind = PBSystemFunctions.UpperBound((PBArray)ist_search_list.search_dets);
+						ll_ind = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
 						ll_ind++;
-						((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = (c__search_details)PBSystemFunctions.PBClone(lnv_search);
+						((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)(ll_ind))] = PBSystemFunctions.PBClone(lnv_search);
 					}
 				}
 				else

@@ -26,9 +26,9 @@ public partial class c__nvo_search : PBNonVisualObject {
         ll_client_id = a_key_id;
         // The output array order must match the select column order: Name1, Surname, title,
         // PhoneAH, PhoneBH, PhoneMobile, CompanyName.
-        lv_outputs = new IPBValue[] {(PBString)ls_name, (PBString)ls_cli_name, (PBLong)li_type, (PBString)ls_phone, (PBString)ls_phone2, (PBString)ls_phone3, (PBString)ls_email};
+        lv_outputs = new IPBValue[] {ls_name, ls_cli_name, li_type, ls_phone, ls_phone2, ls_phone3, ls_email};
         PBSQL.Select(PBSession.CurrentSession.rtthis,
-                     new DBStatement(new DBStatement(new string[] {"select Name1,Surname,title,PhoneAH,PhoneBH,PhoneMobile,CompanyName     from Clients    where Client = ", "    "}, new IPBValue[] {(PBLong)ll_client_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong)ll_client_id}, lv_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String},
+                     new DBStatement(new DBStatement(new string[] {"select Name1,Surname,title,PhoneAH,PhoneBH,PhoneMobile,CompanyName     from Clients    where Client = ", "    "}, new IPBValue[] {ll_client_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ll_client_id}, lv_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String},
                      this.proptransobj);
         ls_name = (PBString)lv_outputs[0];
         ls_cli_name = (PBString)lv_outputs[1];
@@ -64,9 +64,9 @@ public partial class c__nvo_search : PBNonVisualObject {
         // The title lookup is skipped when the client's title code is null or 0, so the title
         // stays blank rather than querying Types with no usable key.
         if ((bool)!(PBSystemFunctions.IsNull(li_type) | li_type == new PBLong(0))) {
-            lv_outputs = new IPBValue[] {(PBString)ls_type_name};
+            lv_outputs = new IPBValue[] {ls_type_name};
             PBSQL.Select(PBSession.CurrentSession.rtthis,
-                         new DBStatement(new DBStatement(new string[] {"select TName     from Types    where Type = ", " "}, new IPBValue[] {(PBLong)li_type}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong)li_type}, lv_outputs,
+                         new DBStatement(new DBStatement(new string[] {"select TName     from Types    where Type = ", " "}, new IPBValue[] {li_type}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {li_type}, lv_outputs,
                          new PBDataType[] {PBDataType.String},
                          this.proptransobj);
             ls_type_name = (PBString)lv_outputs[0];
@@ -79,7 +79,7 @@ public partial class c__nvo_search : PBNonVisualObject {
         ls_text_phone = new PBString("");
         // Empty title, surname or first name leave inner double spaces; Trim only strips the ends.
         // Title "Mr", surname "Lee", first name "Ann" gives "Mr Lee Ann".
-        ls_pri_contact = PBSystemFunctions.Trim((PBString)((PBString)((PBString)((PBString)ls_type_name + (PBString)(new PBString(" "))) + (PBString)(ls_cli_name)) + (PBString)(new PBString(" "))) + (PBString)(ls_name));
+        ls_pri_contact = PBSystemFunctions.Trim(((((PBString)ls_type_name + (PBString)(new PBString(" "))) + ls_cli_name) + new PBString(" ")) + ls_name);
         ls_text_phone = ls_text_phone + ls_pri_contact;
         // The length check reuses ll_sqlcode, so the SQLCode read from the client select is
         // discarded here; read it before this line if it is ever needed.

@@ -159,7 +159,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			" AND    assign_code = ",
 			" " }, new IPBValue[] { istr_service, istr_request, istr_function, ls_assign_name } );
 		lst_select = new DBStatement( lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo( false ) } );
-		PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { istr_service, istr_request, istr_function, ls_assign_name }, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
+		PBSQL.Select( PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { istr_service, istr_request, istr_function, ls_assign_name }, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 		ls_assign_code = (PBString)lv_into[0];
 
 		// Any non-zero SQLCode, not found or error, leads to the code being set. The select result
@@ -186,7 +186,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			"select status_name     from sr_status_types    where status_code = ",
 			" " }, new IPBValue[] { ls_status_code } );
 		lst_select = new DBStatement( lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo( false ) } );
-		PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { ls_status_code }, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
+		PBSQL.Select( PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { ls_status_code }, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 		ls_assign_code = (PBString)lv_into[0];
 
 		if ( (bool)( c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt( 0 ) ) )
@@ -204,7 +204,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			"select status_name     from sr_status_types    where status_code = ",
 			" " }, new IPBValue[] { ls_status_code } );
 		lst_select = new DBStatement( lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo( false ) } );
-		PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { ls_status_code }, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
+		PBSQL.Select( PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { ls_status_code }, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 		ls_assign_code = (PBString)lv_into[0];
 
 		if ( (bool)( c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt( 0 ) ) )
@@ -222,7 +222,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			"select note_code     from sr_note_types    where note_code = ",
 			" " }, new IPBValue[] { ls_status_code } );
 		lst_select = new DBStatement( lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo( false ) } );
-		PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { ls_status_code }, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
+		PBSQL.Select( PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { ls_status_code }, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 		ls_assign_code = (PBString)lv_into[0];
 
 		if ( (bool)( c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt( 0 ) ) )
@@ -266,14 +266,14 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			"select user_id     from sr_responsible    where responsible_code = ",
 			" " }, new IPBValue[] { istr_officer } );
 		lst_select = new DBStatement( lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo( false ) } );
-		PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { istr_officer }, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
+		PBSQL.Select( PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { istr_officer }, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 		istr_user_id = (PBString)lv_into[0];
 
 		// A single priority is read from sr_parameters and given to the hold task.
 		lv_into = new IPBValue[] { istr_priority };
 		lst_select = new DBStatement( new string[] { "select priority_code     from sr_parameters " }, null );
 		lst_select = new DBStatement( lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo( false ) } );
-		PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, null, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
+		PBSQL.Select( PBSession.CurrentSession.rtthis, lst_select, null, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 		istr_priority = (PBString)lv_into[0];
 
 		// The request's codes and responsible officer fill the instance fields that later steps
@@ -283,7 +283,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			"select service_code,request_code,function_code,responsible_code     from sr_requests    where request_id = ",
 			" " }, new IPBValue[] { request_id } );
 		lst_select = new DBStatement( lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } );
-		PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { request_id }, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
+		PBSQL.Select( PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { request_id }, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 		istr_service      = (PBString)lv_into[0];
 		istr_request      = (PBString)lv_into[1];
 		istr_function     = (PBString)lv_into[2];
@@ -295,7 +295,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			"    and request_code = ",
 			" " }, new IPBValue[] { istr_service, istr_request } );
 		lst_select = new DBStatement( lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo( false ) } );
-		PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { istr_service, istr_request }, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
+		PBSQL.Select( PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { istr_service, istr_request }, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 		ls_exists = (PBString)lv_into[0];
 
 		// If no request type row is found, the email type falls back to an empty string instead of
@@ -318,7 +318,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 				"    and function_code = ",
 				" " }, new IPBValue[] { istr_service, istr_request, istr_function } );
 			lst_select = new DBStatement( lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } );
-			PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { istr_service, istr_request, istr_function }, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Select( PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { istr_service, istr_request, istr_function }, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 			ls_comment = (PBString)lv_into[0];
 			ls_exists  = (PBString)lv_into[1];
 
@@ -409,7 +409,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			"    and reason_assigned <> ",
 			"    and responsible_code <> ",
 			" " }, new IPBValue[] { il_request, ls_not_finalised, ls_reason, istr_officer }, c__traveller.GetCurrentApplication().sqlca );
-		PBSQL.Open( ((PBSessionBase)PBSession.CurrentSession).rtthis, ls_DBCursor0 );
+		PBSQL.Open( PBSession.CurrentSession.rtthis, ls_DBCursor0 );
 
 		ll_row   = (PBLong)new PBInt( 0 );
 		ll_count = (PBLong)new PBInt( 0 );
@@ -419,7 +419,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 		while ( (bool)( ll_count == (PBLong)new PBInt( 0 ) ) )
 		{
 			lv_fetch = new IPBValue[] { ls_message, ll_action1 };
-			PBSQL.Fetch( ((PBSessionBase)PBSession.CurrentSession).rtthis, ls_DBCursor0, new DBStatement( new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.String, PBDataType.Long }, lv_fetch );
+			PBSQL.Fetch( PBSession.CurrentSession.rtthis, ls_DBCursor0, new DBStatement( new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.String, PBDataType.Long }, lv_fetch );
 			ls_message = (PBString)lv_fetch[0];
 			ll_action1 = (PBLong)lv_fetch[1];
 
@@ -428,12 +428,12 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			if ( (bool)( ll_count == (PBLong)new PBInt( 0 ) ) )
 			{
 				ll_row += (PBLong)new PBInt( 1 );
-				(( PBArray)ls_officer_code1 )[((PBUnboundedArray)ls_officer_code1).Extend ( (int)(ll_row)) ] =  ( ls_message ); 
-				(( PBArray)ll_action )[((PBUnboundedArray)ll_action).Extend ( (int)(ll_row)) ] =  ( ll_action1 ); 
+				(( PBArray)ls_officer_code1 )[ls_officer_code1.Extend ( (int)(ll_row)) ] =  ( ls_message ); 
+				(( PBArray)ll_action )[ll_action.Extend ( (int)(ll_row)) ] =  ( ll_action1 ); 
 			}
 		}
 
-		PBSQL.Close( ((PBSessionBase)PBSession.CurrentSession).rtthis, ls_DBCursor0 );
+		PBSQL.Close( PBSession.CurrentSession.rtthis, ls_DBCursor0 );
 
 		lstr_email.s_officer_id = istr_officer;
 		lstr_email.s_req_id     = il_request;
@@ -464,7 +464,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 		lstr_email.s_message = c__f_rs_build_email_body.f_rs_build_email_body( il_request, (PBLong)new PBInt( 0 ), ls_message, istr_reason, istr_email_type );
 		lstr_email.s_reason  = ls_und_reason;
 
-		ll_upper = PBSystemFunctions.UpperBound( (PBAny)(PBArray)ls_officer_code1 );
+		ll_upper = PBSystemFunctions.UpperBound( (PBAny)ls_officer_code1 );
 		ll_row   = (PBLong)new PBInt( 0 );
 
 		// If no rows were fetched, UpperBound is 0 and no mail or notification goes out.
@@ -603,7 +603,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 				"select status_code,status_date,status_time     from sr_requests    where request_id = ",
 				" " }, new IPBValue[] { il_request } );
 			lst_select = new DBStatement( lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } );
-			PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { il_request }, lv_into, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Select( PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { il_request }, lv_into, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca );
 			ls_status = (PBString)lv_into[0];
 			ldt_date  = (PBDateTime)lv_into[1];
 			ldt_time  = (PBDateTime)lv_into[2];
@@ -662,9 +662,9 @@ public partial class c__nvo_suspend : PBNonVisualObject
 				",   status_time = ",
 				"    WHERE request_id = ",
 				" " }, new IPBValue[] { ls_message, ldt_date, ldt_time, il_request } );
-			PBSQL.Update( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_update, new IPBValue[] { ls_message, ldt_date, ldt_time, il_request }, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Update( PBSession.CurrentSession.rtthis, lst_update, new IPBValue[] { ls_message, ldt_date, ldt_time, il_request }, c__traveller.GetCurrentApplication().sqlca );
 			ll_create = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Commit( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Commit( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 			ll_create = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( true );
 		}
@@ -736,7 +736,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			"    and outcome_code = ",
 			"    and finalised_ind = ",
 			" " }, new IPBValue[] { il_request, ls_destroy, ls_no }, c__traveller.GetCurrentApplication().sqlca );
-		PBSQL.Open( ((PBSessionBase)PBSession.CurrentSession).rtthis, ls_DBCursor1 );
+		PBSQL.Open( PBSession.CurrentSession.rtthis, ls_DBCursor1 );
 
 		ll_row   = (PBLong)new PBInt( 0 );
 		ll_count = (PBLong)new PBInt( 0 );
@@ -746,7 +746,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 		while ( (bool)( ll_count == (PBLong)new PBInt( 0 ) ) )
 		{
 			lv_fetch = new IPBValue[] { ls_officer_code, ldt_ass, ll_action1 };
-			PBSQL.Fetch( ((PBSessionBase)PBSession.CurrentSession).rtthis, ls_DBCursor1, new DBStatement( new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.Long }, lv_fetch );
+			PBSQL.Fetch( PBSession.CurrentSession.rtthis, ls_DBCursor1, new DBStatement( new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.Long }, lv_fetch );
 			ls_officer_code = (PBString)lv_fetch[0];
 			ldt_ass         = (PBDateTime)lv_fetch[1];
 			ll_action1      = (PBLong)lv_fetch[2];
@@ -756,15 +756,15 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			if ( (bool)( ll_count == (PBLong)new PBInt( 0 ) ) )
 			{
 				ll_row += (PBLong)new PBInt( 1 );
-				(( PBArray)ls_officer_code1 )[((PBUnboundedArray)ls_officer_code1).Extend ( (int)(ll_row)) ] =  ( ls_officer_code ); 
-				(( PBArray)ldt_ass1 )[((PBUnboundedArray)ldt_ass1).Extend ( (int)(ll_row)) ] =  ( ldt_ass ); 
-				(( PBArray)ll_action )[((PBUnboundedArray)ll_action).Extend ( (int)(ll_row)) ] =  ( ll_action1 ); 
+				(( PBArray)ls_officer_code1 )[ls_officer_code1.Extend ( (int)(ll_row)) ] =  ( ls_officer_code ); 
+				(( PBArray)ldt_ass1 )[ldt_ass1.Extend ( (int)(ll_row)) ] =  ( ldt_ass ); 
+				(( PBArray)ll_action )[ll_action.Extend ( (int)(ll_row)) ] =  ( ll_action1 ); 
 			}
 		}
 
-		PBSQL.Close( ((PBSessionBase)PBSession.CurrentSession).rtthis, ls_DBCursor1 );
+		PBSQL.Close( PBSession.CurrentSession.rtthis, ls_DBCursor1 );
 
-		ll_fncts = PBSystemFunctions.UpperBound( (PBAny)(PBArray)ll_action );
+		ll_fncts = PBSystemFunctions.UpperBound( (PBAny)ll_action );
 		ll_row   = (PBLong)new PBInt( 0 );
 
 		while ( (bool)( ll_row < ll_fncts ) )
@@ -817,7 +817,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 				"select status_code,outcome_date,outcome_time     from sr_assigned_to    where action_id = ",
 				" " }, new IPBValue[] { ll_action1 } );
 			lst_select = new DBStatement( lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } );
-			PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { ll_action1 }, lv_into, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Select( PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { ll_action1 }, lv_into, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca );
 			ls_status = (PBString)lv_into[0];
 			ldt_date  = (PBDateTime)lv_into[1];
 			ldt_time  = (PBDateTime)lv_into[2];
@@ -870,9 +870,9 @@ public partial class c__nvo_suspend : PBNonVisualObject
 				",   outcome_time = ",
 				"    WHERE action_id = ",
 				" " }, new IPBValue[] { ls_message, ldt_date, ldt_time, ll_action1 } );
-			PBSQL.Update( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_update, new IPBValue[] { ls_message, ldt_date, ldt_time, ll_action1 }, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Update( PBSession.CurrentSession.rtthis, lst_update, new IPBValue[] { ls_message, ldt_date, ldt_time, ll_action1 }, c__traveller.GetCurrentApplication().sqlca );
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Commit( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Commit( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( true );
 
@@ -894,9 +894,9 @@ public partial class c__nvo_suspend : PBNonVisualObject
 				",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ",
 				",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ",
 				")" }, new IPBValue[] { il_request, ll_action1, ls_yes, idt_ass_date, idt_ass_time, idt_due_date, idt_due_time, idt_ass_date, idt_ass_time, istr_officer, ls_check, ll_sus_txt, ls_act_officer, ls_no, ll_act_txt } );
-			PBSQL.Insert( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_insert, new IPBValue[] { il_request, ll_action1, ls_yes, idt_ass_date, idt_ass_time, idt_due_date, idt_due_time, idt_ass_date, idt_ass_time, istr_officer, ls_check, ll_sus_txt, ls_act_officer, ls_no, ll_act_txt }, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Insert( PBSession.CurrentSession.rtthis, lst_insert, new IPBValue[] { il_request, ll_action1, ls_yes, idt_ass_date, idt_ass_time, idt_due_date, idt_due_time, idt_ass_date, idt_ass_time, istr_officer, ls_check, ll_sus_txt, ls_act_officer, ls_no, ll_act_txt }, c__traveller.GetCurrentApplication().sqlca );
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Commit( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Commit( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( true );
 
@@ -973,7 +973,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			"    and outcome_code <> ",
 			"    and finalised_ind = ",
 			" " }, new IPBValue[] { il_request, ls_destroy, ls_no }, c__traveller.GetCurrentApplication().sqlca );
-		PBSQL.Open( ((PBSessionBase)PBSession.CurrentSession).rtthis, ls_DBCursor2 );
+		PBSQL.Open( PBSession.CurrentSession.rtthis, ls_DBCursor2 );
 
 		ll_row   = (PBLong)new PBInt( 0 );
 		ll_count = (PBLong)new PBInt( 0 );
@@ -981,7 +981,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 		while ( (bool)( ll_count == (PBLong)new PBInt( 0 ) ) )
 		{
 			lv_fetch = new IPBValue[] { ls_officer_code, ldt_ass, ll_action1, ls_comment };
-			PBSQL.Fetch( ((PBSessionBase)PBSession.CurrentSession).rtthis, ls_DBCursor2, new DBStatement( new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.Long, PBDataType.String }, lv_fetch );
+			PBSQL.Fetch( PBSession.CurrentSession.rtthis, ls_DBCursor2, new DBStatement( new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.Long, PBDataType.String }, lv_fetch );
 			ls_officer_code = (PBString)lv_fetch[0];
 			ldt_ass         = (PBDateTime)lv_fetch[1];
 			ll_action1      = (PBLong)lv_fetch[2];
@@ -992,16 +992,16 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			if ( (bool)( ll_count == (PBLong)new PBInt( 0 ) ) )
 			{
 				ll_row += (PBLong)new PBInt( 1 );
-				(( PBArray)ls_officer_code1 )[((PBUnboundedArray)ls_officer_code1).Extend ( (int)(ll_row)) ] =  ( ls_officer_code ); 
-				(( PBArray)ldt_ass1 )[((PBUnboundedArray)ldt_ass1).Extend ( (int)(ll_row)) ] =  ( ldt_ass ); 
-				(( PBArray)ll_action )[((PBUnboundedArray)ll_action).Extend ( (int)(ll_row)) ] =  ( ll_action1 ); 
-				(( PBArray)ls_comment1 )[((PBUnboundedArray)ls_comment1).Extend ( (int)(ll_row)) ] =  ( ls_comment ); 
+				(( PBArray)ls_officer_code1 )[ls_officer_code1.Extend ( (int)(ll_row)) ] =  ( ls_officer_code ); 
+				(( PBArray)ldt_ass1 )[ldt_ass1.Extend ( (int)(ll_row)) ] =  ( ldt_ass ); 
+				(( PBArray)ll_action )[ll_action.Extend ( (int)(ll_row)) ] =  ( ll_action1 ); 
+				(( PBArray)ls_comment1 )[ls_comment1.Extend ( (int)(ll_row)) ] =  ( ls_comment ); 
 			}
 		}
 
-		PBSQL.Close( ((PBSessionBase)PBSession.CurrentSession).rtthis, ls_DBCursor2 );
+		PBSQL.Close( PBSession.CurrentSession.rtthis, ls_DBCursor2 );
 
-		ll_fncts = PBSystemFunctions.UpperBound( (PBAny)(PBArray)ll_action );
+		ll_fncts = PBSystemFunctions.UpperBound( (PBAny)ll_action );
 		ll_row   = (PBLong)new PBInt( 0 );
 
 		while ( (bool)( ll_row < ll_fncts ) )
@@ -1060,7 +1060,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 				"select status_code,outcome_date,outcome_time     from sr_assigned_to    where action_id = ",
 				" " }, new IPBValue[] { ll_action1 } );
 			lst_select = new DBStatement( lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } );
-			PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { ll_action1 }, lv_into, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Select( PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { ll_action1 }, lv_into, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca );
 			ls_status = (PBString)lv_into[0];
 			ldt_date  = (PBDateTime)lv_into[1];
 			ldt_time  = (PBDateTime)lv_into[2];
@@ -1109,9 +1109,9 @@ public partial class c__nvo_suspend : PBNonVisualObject
 				",   outcome_time = ",
 				"    WHERE action_id = ",
 				" " }, new IPBValue[] { ls_message, ldt_date, ldt_time, ll_action1 } );
-			PBSQL.Update( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_update, new IPBValue[] { ls_message, ldt_date, ldt_time, ll_action1 }, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Update( PBSession.CurrentSession.rtthis, lst_update, new IPBValue[] { ls_message, ldt_date, ldt_time, ll_action1 }, c__traveller.GetCurrentApplication().sqlca );
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Commit( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Commit( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( true );
 
@@ -1128,9 +1128,9 @@ public partial class c__nvo_suspend : PBNonVisualObject
 				",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ",
 				",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ",
 				")" }, new IPBValue[] { il_request, ll_action1, ls_yes, idt_ass_date, idt_ass_time, idt_due_date, idt_due_time, idt_ass_date, idt_ass_time, istr_officer, ls_check, ll_sus_txt, ls_act_officer, ls_no, ll_act_txt } );
-			PBSQL.Insert( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_insert, new IPBValue[] { il_request, ll_action1, ls_yes, idt_ass_date, idt_ass_time, idt_due_date, idt_due_time, idt_ass_date, idt_ass_time, istr_officer, ls_check, ll_sus_txt, ls_act_officer, ls_no, ll_act_txt }, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Insert( PBSession.CurrentSession.rtthis, lst_insert, new IPBValue[] { il_request, ll_action1, ls_yes, idt_ass_date, idt_ass_time, idt_due_date, idt_due_time, idt_ass_date, idt_ass_time, istr_officer, ls_check, ll_sus_txt, ls_act_officer, ls_no, ll_act_txt }, c__traveller.GetCurrentApplication().sqlca );
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Commit( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Commit( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 			ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean( true );
 
@@ -1190,13 +1190,13 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ",
 			",   'D',   'SUSPEND',   'SUSPENDED',   'OPEN',   ",
 			",   'N',   'Y',   'N',   999,   999)" }, new IPBValue[] { request_id, il_action, istr_resp_officer, ldt_from, date_from, ldt_to, date_to, ldt_to, date_to, istr_priority } );
-		PBSQL.Insert( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_insert, new IPBValue[] { request_id, il_action, istr_resp_officer, ldt_from, date_from, ldt_to, date_to, ldt_to, date_to, istr_priority }, c__traveller.GetCurrentApplication().sqlca );
+		PBSQL.Insert( PBSession.CurrentSession.rtthis, lst_insert, new IPBValue[] { request_id, il_action, istr_resp_officer, ldt_from, date_from, ldt_to, date_to, ldt_to, date_to, istr_priority }, c__traveller.GetCurrentApplication().sqlca );
 
 		// The instance dates are set only after the task insert succeeds. On failure the later
 		// emails would show the default dates, so the caller skips them when -1 is returned.
 		if ( (bool)( c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt( 0 ) ) )
 		{
-			PBSQL.Commit( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Commit( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 			idt_ass_date = ldt_from;
 			idt_ass_time = date_from;
 			idt_due_date = ldt_to;
@@ -1224,19 +1224,19 @@ public partial class c__nvo_suspend : PBNonVisualObject
 				",   0,   'Y',   ",
 				",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ",
 				",   '',   'N',   0)" }, new IPBValue[] { request_id, ldt_from, date_from, ldt_to, date_to, ldt_from, date_from, istr_resp_officer, ls_ws, ll_txt_id } );
-			PBSQL.Insert( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_insert, new IPBValue[] { request_id, ldt_from, date_from, ldt_to, date_to, ldt_from, date_from, istr_resp_officer, ls_ws, ll_txt_id }, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Insert( PBSession.CurrentSession.rtthis, lst_insert, new IPBValue[] { request_id, ldt_from, date_from, ldt_to, date_to, ldt_from, date_from, istr_resp_officer, ls_ws, ll_txt_id }, c__traveller.GetCurrentApplication().sqlca );
 
 			// A failed detail insert is rolled back and its error text passed out, yet the method
 			// still returns 0, because ll_create was already set.
 			if ( (bool)( c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt( 0 ) ) )
 			{
-				PBSQL.Commit( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca );
+				PBSQL.Commit( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 			}
 			else
 			{
 				ls_date  = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 				ws_error = ls_date;
-				PBSQL.Rollback( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca );
+				PBSQL.Rollback( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 			}
 			c__f_rs_set_sus_act_text.f_rs_set_sus_act_text( ll_txt_id, comment );
 		}
@@ -1247,7 +1247,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			// -1 tells uo_suspend_request to skip notes, emails and status changes and to return
 			// the error text.
 			ll_create = (PBLong)new PBInt( -1 );
-			PBSQL.Rollback( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Rollback( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 		}
 		return (PBInt)( ll_create ); 
 	}
@@ -1306,7 +1306,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 		ls_DBCursor3 = new DBCursor( "__DBVARPrefix_c9", new string[] {
 			"   select action_id    from sr_suspend_det    where request_id = ",
 			"    and open_ind = 'Y' " }, new IPBValue[] { request_id }, c__traveller.GetCurrentApplication().sqlca );
-		PBSQL.Open( ((PBSessionBase)PBSession.CurrentSession).rtthis, ls_DBCursor3 );
+		PBSQL.Open( PBSession.CurrentSession.rtthis, ls_DBCursor3 );
 
 		ll_create = (PBLong)new PBInt( 0 );
 		ll_row    = (PBLong)new PBInt( 0 );
@@ -1316,7 +1316,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 		while ( (bool)( ll_create == (PBLong)new PBInt( 0 ) ) )
 		{
 			lv_fetch = new IPBValue[] { ll_task };
-			PBSQL.Fetch( ((PBSessionBase)PBSession.CurrentSession).rtthis, ls_DBCursor3, new DBStatement( new DBOutputVarInfo[] { new DBOutputVarInfo( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.Long }, lv_fetch );
+			PBSQL.Fetch( PBSession.CurrentSession.rtthis, ls_DBCursor3, new DBStatement( new DBOutputVarInfo[] { new DBOutputVarInfo( false ) }, DBFetchDirection.Next ), new PBDataType[] { PBDataType.Long }, lv_fetch );
 			ll_task = (PBLong)lv_fetch[0];
 
 			ll_create = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -1324,13 +1324,13 @@ public partial class c__nvo_suspend : PBNonVisualObject
 			if ( (bool)( ll_create == (PBLong)new PBInt( 0 ) ) )
 			{
 				ll_row += (PBLong)new PBInt( 1 );
-				(( PBArray)ll_action )[((PBUnboundedArray)ll_action).Extend ( (int)(ll_row)) ] =  ( ll_task ); 
+				(( PBArray)ll_action )[ll_action.Extend ( (int)(ll_row)) ] =  ( ll_task ); 
 			}
 		}
 
-		PBSQL.Close( ((PBSessionBase)PBSession.CurrentSession).rtthis, ls_DBCursor3 );
+		PBSQL.Close( PBSession.CurrentSession.rtthis, ls_DBCursor3 );
 
-		ll_count = PBSystemFunctions.UpperBound( (PBAny)(PBArray)ll_action );
+		ll_count = PBSystemFunctions.UpperBound( (PBAny)ll_action );
 		ll_row   = (PBLong)new PBInt( 0 );
 
 		// If no open rows were found, nothing is activated.
@@ -1344,7 +1344,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 				"select responsible_code,booked_date,booked_time     from sr_assigned_to    where action_id = ",
 				" " }, new IPBValue[] { ll_task } );
 			lst_select = new DBStatement( lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } );
-			PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { ll_task }, lv_into, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Select( PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { ll_task }, lv_into, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca );
 			ls_resp_officer = (PBString)lv_into[0];
 			ldt_booked_date = (PBDateTime)lv_into[1];
 			ldt_booked_time = (PBDateTime)lv_into[2];
@@ -1368,15 +1368,15 @@ public partial class c__nvo_suspend : PBNonVisualObject
 				"    where request_id = ",
 				"    and action_id = ",
 				"    and open_ind = 'Y' " }, new IPBValue[] { ldt_due_date, ldt_ass_date, ls_user, ll_txt_id, request_id, ll_task } );
-			PBSQL.Update( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_update, new IPBValue[] { ldt_due_date, ldt_ass_date, ls_user, ll_txt_id, request_id, ll_task }, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Update( PBSession.CurrentSession.rtthis, lst_update, new IPBValue[] { ldt_due_date, ldt_ass_date, ls_user, ll_txt_id, request_id, ll_task }, c__traveller.GetCurrentApplication().sqlca );
 
 			if ( (bool)( c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt( 0 ) ) )
 			{
-				PBSQL.Commit( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca );
+				PBSQL.Commit( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 			}
 			else
 			{
-				PBSQL.Rollback( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca );
+				PBSQL.Rollback( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 			}
 
 			// This counts the days between hold start and activation. For example, a hold from 1
@@ -1399,7 +1399,7 @@ public partial class c__nvo_suspend : PBNonVisualObject
 				"select status_code,reason_assigned     from sr_assigned_to    where action_id = ",
 				" " }, new IPBValue[] { ll_task } );
 			lst_select = new DBStatement( lst_select, new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } );
-			PBSQL.Select( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { ll_task }, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Select( PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { ll_task }, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 			ls_status  = (PBString)lv_into[0];
 			ls_message = (PBString)lv_into[1];
 
@@ -1432,15 +1432,15 @@ public partial class c__nvo_suspend : PBNonVisualObject
 					",   booked_time = ",
 					"    WHERE action_id = ",
 					" " }, new IPBValue[] { ls_new_status, ldt_new_booked_date, ldt_new_booked_time, ll_task } );
-				PBSQL.Update( ((PBSessionBase)PBSession.CurrentSession).rtthis, lst_update, new IPBValue[] { ls_new_status, ldt_new_booked_date, ldt_new_booked_time, ll_task }, c__traveller.GetCurrentApplication().sqlca );
+				PBSQL.Update( PBSession.CurrentSession.rtthis, lst_update, new IPBValue[] { ls_new_status, ldt_new_booked_date, ldt_new_booked_time, ll_task }, c__traveller.GetCurrentApplication().sqlca );
 
 				if ( (bool)( c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt( 0 ) ) )
 				{
-					PBSQL.Commit( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca );
+					PBSQL.Commit( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 				}
 				else
 				{
-					PBSQL.Rollback( ((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca );
+					PBSQL.Rollback( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 				}
 
 				// Activation audits use the user_id passed in, not the officer code.

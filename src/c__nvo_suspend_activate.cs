@@ -29,12 +29,12 @@ IPBValue[] lv_out;
 // One code structure is reused by all four registrations below. The later blocks set only
 // s_code_no, s_key1 and s_text, so s_key2 to s_key4 and s_return can still hold values from an
 // earlier block in the same call.
-c__st_rs_code_ret l_rs_code=(c__st_rs_code_ret)(object)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret)));
+c__st_rs_code_ret l_rs_code=(c__st_rs_code_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
 lv_out=new IPBValue[]{ls_priority_code};
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 	new DBStatement(
 new DBStatement(
-new string[]{"select priority_code     from sr_parameters "},(IPBValue[])null),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
+new string[]{"select priority_code     from sr_parameters "},null),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
 	null, lv_out,
 new PBDataType[]{PBDataType.String},
 c__traveller.GetCurrentApplication().sqlca);
@@ -44,7 +44,7 @@ ls_priority_code=(PBString)lv_out[0];
 // lv_out is rebuilt before each select because every statement has a different number of output
 // columns.
 lv_out=new IPBValue[]{service_code,request_code,function_code};
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 	new DBStatement(
 new DBStatement(
 new string[]{"select service_code,request_code,function_code     from sr_requests    where request_id = ",@" "},new IPBValue[]{request_id,}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),
@@ -63,7 +63,7 @@ if ((bool)(PBSystemFunctions.IsNull((PBAny)function_code) | function_code==new P
 	ls_key3=(PBString)((IPBValue)(new PBString("")));
 } else {
 	lv_out=new IPBValue[]{ls_oride_ind};
-	PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+	PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 	new DBStatement(
 new DBStatement(
 new string[]{"select oride_ind     from sr_request_fncts    where service_code = ",@"    and request_code = ",@"    and function_code = ",@" "},new IPBValue[]{service_code,request_code,function_code,}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
@@ -82,7 +82,7 @@ c__traveller.GetCurrentApplication().sqlca);
 // SUSPEND is the assign code that holds the suspend action for each request type.
 ls_key4=(PBString)((IPBValue)(new PBString("SUSPEND")));
 lv_out=new IPBValue[]{ls_message_no};
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 	new DBStatement(
 new DBStatement(
 new string[]{"select assign_name     from sr_actn_reqd_code    where service_code = ",@" AND    request_code = ",@" AND    function_code = ",@" AND    assign_code = ",@" "},new IPBValue[]{service_code,request_code,ls_key3,ls_key4,}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
@@ -108,7 +108,7 @@ c__f_rs_set_code_code.f_rs_set_code_code(l_rs_code);
 // code 31 with its code as the only key.
 ls_key4=(PBString)((IPBValue)(new PBString("OPEN")));
 lv_out=new IPBValue[]{ls_message_no};
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 	new DBStatement(
 new DBStatement(
 new string[]{"select status_name     from sr_status_types    where status_code = ",@" "},new IPBValue[]{ls_key4,}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
@@ -125,7 +125,7 @@ c__f_rs_set_code_code.f_rs_set_code_code(l_rs_code);
 }
 ls_key4=(PBString)((IPBValue)(new PBString("SUSPENDED")));
 lv_out=new IPBValue[]{ls_message_no};
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 	new DBStatement(
 new DBStatement(
 new string[]{"select status_name     from sr_status_types    where status_code = ",@" "},new IPBValue[]{ls_key4,}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
@@ -143,7 +143,7 @@ c__f_rs_set_code_code.f_rs_set_code_code(l_rs_code);
 // The SUSPEND note type is registered under code 22 if the lookup does not find it.
 ls_key4=(PBString)((IPBValue)(new PBString("SUSPEND")));
 lv_out=new IPBValue[]{ls_message_no};
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 	new DBStatement(
 new DBStatement(
 new string[]{"select note_code     from sr_note_types    where note_code = ",@" "},new IPBValue[]{ls_key4,}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
@@ -181,12 +181,12 @@ PBTime lt_temp_time=PBTime.DefaultValue;
 
 IPBValue[] lv_out;
 
-c__st_rs_req_mail l_rs_mail=(c__st_rs_req_mail)(object)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_req_mail)));
-c__st_rs_notify_ret l_rs_notify=(c__st_rs_notify_ret)(object)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_notify_ret)));
+c__st_rs_req_mail l_rs_mail=(c__st_rs_req_mail)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_req_mail));
+c__st_rs_notify_ret l_rs_notify=(c__st_rs_notify_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_notify_ret));
 // The action's reason_assigned is the assign code, and the next select turns it into a display
 // name for the message text.
 lv_out=new IPBValue[]{ls_assign_code};
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 	new DBStatement(
 new DBStatement(
 new string[]{"select reason_assigned     from sr_assigned_to where action_id = ",@" "},new IPBValue[]{action_id,}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),
@@ -195,7 +195,7 @@ new PBDataType[]{PBDataType.String},
 c__traveller.GetCurrentApplication().sqlca);
 ls_assign_code=(PBString)lv_out[0];
 lv_out=new IPBValue[]{ls_assign_name};
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 	new DBStatement(
 new DBStatement(
 new string[]{"select assign_name     from view_sr_actn_reqd    where assign_code = ",@" "},new IPBValue[]{ls_assign_code,}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),

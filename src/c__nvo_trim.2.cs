@@ -56,16 +56,16 @@ public partial class c__nvo_trim : PBNonVisualObject
 		PBOLERuntimeError ore_comp = null;
 		
 		// Searches through Trim and gets the record data
-		ws_login = (c__ws_result)PBSystemFunctions.PBClone(of_chk_available());
+		ws_login = PBSystemFunctions.PBClone(of_chk_available());
 		// Searching goes ahead only when the availability check reports status 0. Any other status
 		// skips every search and returns an empty list with the login message.
 		if (true == (ws_login.ws_status == 0))
 		{
 			
-			name = c__f_rs_get_ini_value.f_rs_get_ini_value((PBString)PBString.Create("DocMgmt"), (PBString)PBString.Create("AttributeLink"), (PBString)PBString.Create("None"));
+			name = c__f_rs_get_ini_value.f_rs_get_ini_value(PBString.Create("DocMgmt"), PBString.Create("AttributeLink"), PBString.Create("None"));
 			// This setting defaults to an empty string when the key is absent. It is passed
 			// unchanged to of_get_metadata for every record found.
-			exc_meta = c__f_rs_get_ini_value.f_rs_get_ini_value((PBString)PBString.Create("DocMgmt"), (PBString)PBString.Create("TrimExcludeMetadata"), (PBString)PBString.Create(""));
+			exc_meta = c__f_rs_get_ini_value.f_rs_get_ini_value(PBString.Create("DocMgmt"), PBString.Create("TrimExcludeMetadata"), PBString.Create(""));
 			
 			// Upper-casing makes the search type case-insensitive. A type that matches none of the
 			// branches returns an empty list with no error status set.
@@ -77,8 +77,8 @@ public partial class c__nvo_trim : PBNonVisualObject
 				// f_get_token takes search_param by ref, so each call consumes the next
 				// comma-separated token. The second call therefore gets the text after the first
 				// comma. For example, "Smith, John" yields "Smith" and then the remainder.
-				lastname = c__f_get_token.f_get_token(ref search_param, (PBString)PBString.Create(","));
-				firstname = c__f_get_token.f_get_token(ref search_param, (PBString)PBString.Create(","));
+				lastname = c__f_get_token.f_get_token(ref search_param, PBString.Create(","));
+				firstname = c__f_get_token.f_get_token(ref search_param, PBString.Create(","));
 				if (true == (firstname != PBString.Create("")))
 				{
 					// Both parts are trimmed and wildcarded. "Smith" and " John" become "Smith*,
@@ -94,10 +94,10 @@ public partial class c__nvo_trim : PBNonVisualObject
 				{
 					// Call makelocations method in record class
 					// This retrieves all locations
-					ole_locations = (PBOleObject)((PBPowerObject)((PBExtObject)gobj_trim).__invoke_method((PBString)PBString.Create("makelocations"), 0U, new PBUnboundedAnyArray(), true));
+					ole_locations = (PBOleObject)((PBPowerObject)(gobj_trim).__invoke_method(PBString.Create("makelocations"), 0U, new PBUnboundedAnyArray(), true));
 					
 					// Call selectbyprefix method in Locations class
-					((PBExtObject)ole_locations).__invoke_method((PBString)PBString.Create("selectbyprefix"), 1U, new PBUnboundedAnyArray((PBAny)keywords), true);
+					ole_locations.__invoke_method(PBString.Create("selectbyprefix"), 1U, new PBUnboundedAnyArray((PBAny)keywords), true);
 					
 					// Get selection count attribute
 					i_cnt = (PBInt)((PBExtObject)ole_locations)[PBString.Create("count"), true];
@@ -108,7 +108,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 					{
 						
 						// Call start method in Locations class
-						((PBExtObject)ole_locations).__invoke_method((PBString)PBString.Create("start"), 0U, new PBUnboundedAnyArray(), true);
+						ole_locations.__invoke_method(PBString.Create("start"), 0U, new PBUnboundedAnyArray(), true);
 						
 						//Loop through selected items
 						itemindex = 0;
@@ -122,14 +122,14 @@ public partial class c__nvo_trim : PBNonVisualObject
 							if (true == (PBSystemFunctions.IsValid(item_li) | !PBSystemFunctions.IsNull((PBAny)item_li)))
 							{
 								// Call newrecordsearch method in record manager class
-								conqry = (PBOleObject)((PBPowerObject)((PBExtObject)gobj_trim).__invoke_method((PBString)PBString.Create("newrecordsearch"), 0U, new PBUnboundedAnyArray(), true));
+								conqry = (PBOleObject)((PBPowerObject)(gobj_trim).__invoke_method(PBString.Create("newrecordsearch"), 0U, new PBUnboundedAnyArray(), true));
 								
 								// Call addcontactclause method in Record search class
-								((PBExtObject)conqry).__invoke_method((PBString)PBString.Create("addcontactclause"), 1U, new PBUnboundedAnyArray((PBAny)item_li), true);
+								conqry.__invoke_method(PBString.Create("addcontactclause"), 1U, new PBUnboundedAnyArray((PBAny)item_li), true);
 								
 								// Call getrecords method in Record search class
 								// This retrieves all matching records
-								conqry_recs = (PBOleObject)((PBPowerObject)((PBExtObject)conqry).__invoke_method((PBString)PBString.Create("getrecords"), 0U, new PBUnboundedAnyArray(), true));
+								conqry_recs = (PBOleObject)((PBPowerObject)(conqry).__invoke_method(PBString.Create("getrecords"), 0U, new PBUnboundedAnyArray(), true));
 								// Each matching location gets its own fresh record search. Records
 								// linked to several matched locations can therefore appear more
 								// than once in the results.
@@ -138,7 +138,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 								{
 									
 									// Call start method in Records class
-									((PBExtObject)conqry_recs).__invoke_method((PBString)PBString.Create("start"), 0U, new PBUnboundedAnyArray(), true);
+									conqry_recs.__invoke_method(PBString.Create("start"), 0U, new PBUnboundedAnyArray(), true);
 									i3 = 0;
 									while (true != (i3 > docs_count - 1))
 									{
@@ -170,7 +170,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 											// errcount is never reset. It is shared by every
 											// record loop in this call, so errors from earlier
 											// locations count toward the limit of 20.
-											errcount = (PBLong)(((PBLong)errcount) + 1);
+											errcount = (errcount + 1);
 											// The break exits only the inner record loop. The
 											// location loop carries on, and because errcount stays
 											// above 20, the next record error also stops that
@@ -204,7 +204,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 					// is -1.
 					errormessage = PBString.Create("Trim Integration Error. Trim Error: ") + ore_corr.Description + PBString.Create(" /Powerbuilder Error: ") + ore_corr.GetMessage();
 					doc_list.ws_status = (PBLong)PBInt.Create(-1);
-					doc_list.ws_message = (PBString)errormessage;
+					doc_list.ws_message = errormessage;
 				}
 			}
 			else if (true == (ws_type == PBString.Create("DOCNAME")))
@@ -216,20 +216,20 @@ public partial class c__nvo_trim : PBNonVisualObject
 				{
 					
 					// Call newrecordsearch method in record manager class
-					conqry = (PBOleObject)((PBPowerObject)((PBExtObject)gobj_trim).__invoke_method((PBString)PBString.Create("newrecordsearch"), 0U, new PBUnboundedAnyArray(), true));
+					conqry = (PBOleObject)((PBPowerObject)(gobj_trim).__invoke_method(PBString.Create("newrecordsearch"), 0U, new PBUnboundedAnyArray(), true));
 					
 					// Call addtitlewordclause method in Record search class
-					success = (PBBoolean)((PBExtObject)conqry).__invoke_method((PBString)PBString.Create("addtitlewordclause"), 1U, new PBUnboundedAnyArray((PBAny)keywords), true);
+					success = (PBBoolean)(conqry).__invoke_method(PBString.Create("addtitlewordclause"), 1U, new PBUnboundedAnyArray((PBAny)keywords), true);
 					// Call getrecords method in Record search class
 					// This retrieves all matching records
-					conqry_recs = (PBOleObject)((PBPowerObject)((PBExtObject)conqry).__invoke_method((PBString)PBString.Create("getrecords"), 0U, new PBUnboundedAnyArray(), true));
+					conqry_recs = (PBOleObject)((PBPowerObject)(conqry).__invoke_method(PBString.Create("getrecords"), 0U, new PBUnboundedAnyArray(), true));
 					// A search with no matches leaves the list empty and the status untouched.
 					docs_count = (PBInt)((PBExtObject)conqry_recs)[PBString.Create("count"), true];
 					if (true == (docs_count > 0))
 					{
 						
 						// Call start method in Records class
-						((PBExtObject)conqry_recs).__invoke_method((PBString)PBString.Create("start"), 0U, new PBUnboundedAnyArray(), true);
+						conqry_recs.__invoke_method(PBString.Create("start"), 0U, new PBUnboundedAnyArray(), true);
 						i3 = 0;
 						// Records are read by zero-based index, from 0 to docs_count - 1.
 						while (true != (i3 > docs_count - 1))
@@ -256,7 +256,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 								re_name = caughtErr_list.E;
 								// errcount counts per-record errors. Once it exceeds 20, the
 								// record loop stops and the records read so far are kept.
-								errcount = (PBLong)(((PBLong)errcount) + 1);
+								errcount = (errcount + 1);
 								if (true == (errcount > 20))
 								{
 									// Too many errors break
@@ -280,7 +280,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 					// both sides of the failure are reported.
 					errormessage = PBString.Create("Trim Integration Error. Trim Error: ") + ore_name.Description + PBString.Create(" /Powerbuilder Error: ") + ore_name.GetMessage();
 					doc_list.ws_status = (PBLong)PBInt.Create(-1);
-					doc_list.ws_message = (PBString)errormessage;
+					doc_list.ws_message = errormessage;
 				}
 			}
 			else if (true == (ws_type == PBString.Create("DOCID")))
@@ -293,20 +293,20 @@ public partial class c__nvo_trim : PBNonVisualObject
 				{
 					
 					// Call newrecordsearch method in record manager class
-					conqry = (PBOleObject)((PBPowerObject)((PBExtObject)gobj_trim).__invoke_method((PBString)PBString.Create("newrecordsearch"), 0U, new PBUnboundedAnyArray(), true));
+					conqry = (PBOleObject)((PBPowerObject)(gobj_trim).__invoke_method(PBString.Create("newrecordsearch"), 0U, new PBUnboundedAnyArray(), true));
 					
 					// Call addrecordnumberclause method in Record search class
-					success = (PBBoolean)((PBExtObject)conqry).__invoke_method((PBString)PBString.Create("addrecordnumberclause"), 1U, new PBUnboundedAnyArray((PBAny)keywords), true);
+					success = (PBBoolean)(conqry).__invoke_method(PBString.Create("addrecordnumberclause"), 1U, new PBUnboundedAnyArray((PBAny)keywords), true);
 					// Call getrecords method in Record search class
 					// This retrieves all matching records
-					conqry_recs = (PBOleObject)((PBPowerObject)((PBExtObject)conqry).__invoke_method((PBString)PBString.Create("getrecords"), 0U, new PBUnboundedAnyArray(), true));
+					conqry_recs = (PBOleObject)((PBPowerObject)(conqry).__invoke_method(PBString.Create("getrecords"), 0U, new PBUnboundedAnyArray(), true));
 					// Zero matches return an empty list with no error status.
 					docs_count = (PBInt)((PBExtObject)conqry_recs)[PBString.Create("count"), true];
 					if (true == (docs_count > 0))
 					{
 						
 						// Call start method in Records class
-						((PBExtObject)conqry_recs).__invoke_method((PBString)PBString.Create("start"), 0U, new PBUnboundedAnyArray(), true);
+						conqry_recs.__invoke_method(PBString.Create("start"), 0U, new PBUnboundedAnyArray(), true);
 						i3 = 0;
 						while (true != (i3 > docs_count - 1))
 						{
@@ -334,7 +334,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 								re_id = caughtErr_list.E;
 								// Once errcount exceeds 20, this loop stops and the records
 								// already collected are returned.
-								errcount = (PBLong)(((PBLong)errcount) + 1);
+								errcount = (errcount + 1);
 								if (true == (errcount > 20))
 								{
 									// Too many errors break
@@ -356,7 +356,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 					ore_id = caughtErr_orecs.E;
 					errormessage = PBString.Create("Trim Integration Error. Trim Error: ") + ore_id.Description + PBString.Create(" /Powerbuilder Error: ") + ore_id.GetMessage();
 					doc_list.ws_status = (PBLong)PBInt.Create(-1);
-					doc_list.ws_message = (PBString)errormessage;
+					doc_list.ws_message = errormessage;
 				}
 			}
 			else if (true == (ws_type == PBString.Create("COMPANY")))
@@ -364,17 +364,17 @@ public partial class c__nvo_trim : PBNonVisualObject
 				
 				// Only the text before the first comma is used as the company name. Anything after
 				// it is ignored.
-				lastname = c__f_get_token.f_get_token(ref search_param, (PBString)PBString.Create(","));
+				lastname = c__f_get_token.f_get_token(ref search_param, PBString.Create(","));
 				// The trimmed name becomes a prefix pattern, for example "Acme" becomes "Acme*".
 				keywords = PBSystemFunctions.Trim(lastname) + PBString.Create("*");
 				try
 				{
 					// Call makelocations method in record class
 					// This retrieves all locations
-					ole_locations = (PBOleObject)((PBPowerObject)((PBExtObject)gobj_trim).__invoke_method((PBString)PBString.Create("makelocations"), 0U, new PBUnboundedAnyArray(), true));
+					ole_locations = (PBOleObject)((PBPowerObject)(gobj_trim).__invoke_method(PBString.Create("makelocations"), 0U, new PBUnboundedAnyArray(), true));
 					
 					// Call selectbyprefix method in Locations class
-					((PBExtObject)ole_locations).__invoke_method((PBString)PBString.Create("selectbyprefix"), 1U, new PBUnboundedAnyArray((PBAny)keywords), true);
+					ole_locations.__invoke_method(PBString.Create("selectbyprefix"), 1U, new PBUnboundedAnyArray((PBAny)keywords), true);
 					
 					// Get selection count attribute
 					i_cnt = (PBInt)((PBExtObject)ole_locations)[PBString.Create("count"), true];
@@ -383,7 +383,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 					{
 						
 						// Call start method in Locations class
-						((PBExtObject)ole_locations).__invoke_method((PBString)PBString.Create("start"), 0U, new PBUnboundedAnyArray(), true);
+						ole_locations.__invoke_method(PBString.Create("start"), 0U, new PBUnboundedAnyArray(), true);
 						
 						//Loop through selected items
 						itemindex = 0;
@@ -396,14 +396,14 @@ public partial class c__nvo_trim : PBNonVisualObject
 							if (true == (PBSystemFunctions.IsValid(item_li) | !PBSystemFunctions.IsNull((PBAny)item_li)))
 							{
 								// Call newrecordsearch method in record manager class
-								conqry = (PBOleObject)((PBPowerObject)((PBExtObject)gobj_trim).__invoke_method((PBString)PBString.Create("newrecordsearch"), 0U, new PBUnboundedAnyArray(), true));
+								conqry = (PBOleObject)((PBPowerObject)(gobj_trim).__invoke_method(PBString.Create("newrecordsearch"), 0U, new PBUnboundedAnyArray(), true));
 								
 								// Call addcontactclause method in Record search class
-								((PBExtObject)conqry).__invoke_method((PBString)PBString.Create("addcontactclause"), 1U, new PBUnboundedAnyArray((PBAny)item_li), true);
+								conqry.__invoke_method(PBString.Create("addcontactclause"), 1U, new PBUnboundedAnyArray((PBAny)item_li), true);
 								
 								// Call getrecords method in Record search class
 								// This retrieves all matching records
-								conqry_recs = (PBOleObject)((PBPowerObject)((PBExtObject)conqry).__invoke_method((PBString)PBString.Create("getrecords"), 0U, new PBUnboundedAnyArray(), true));
+								conqry_recs = (PBOleObject)((PBPowerObject)(conqry).__invoke_method(PBString.Create("getrecords"), 0U, new PBUnboundedAnyArray(), true));
 								
 								// A fresh record search is run per matched location, so one record
 								// can appear under several locations.
@@ -412,7 +412,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 								{
 									
 									// Call start method in Records class
-									((PBExtObject)conqry_recs).__invoke_method((PBString)PBString.Create("start"), 0U, new PBUnboundedAnyArray(), true);
+									conqry_recs.__invoke_method(PBString.Create("start"), 0U, new PBUnboundedAnyArray(), true);
 									i3 = 0;
 									while (true != (i3 > docs_count - 1))
 									{
@@ -441,7 +441,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 											// errcount is shared with all earlier record loops in
 											// this call, so errors from earlier locations count
 											// toward the limit of 20.
-											errcount = (PBLong)(((PBLong)errcount) + 1);
+											errcount = (errcount + 1);
 											if (true == (errcount > 20))
 											{
 												// Too many errors break
@@ -470,7 +470,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 					ore_comp = caughtErr_orecs.E;
 					errormessage = PBString.Create("Trim Integration Error. Trim Error: ") + ore_comp.Description + PBString.Create(" /Powerbuilder Error: ") + ore_comp.GetMessage();
 					doc_list.ws_status = (PBLong)PBInt.Create(-1);
-					doc_list.ws_message = (PBString)errormessage;
+					doc_list.ws_message = errormessage;
 				}
 			}
 			else if (true == (ws_type == PBString.Create("KEYWORD")))
@@ -497,7 +497,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 					doc_ttl = (PBString)doc_title[item_cnt];
 					doc_rtype = (PBString)doc_rectype[item_cnt];
 					((PBArray)doc_list.doc_dets)[doc_list.doc_dets.Extend((int)item_cnt)] = PBSystemFunctions.PBClone(of_get_metadata(doc_uri, exc_meta, doc_num, doc_ttl, doc_rtype));
-					item_cnt = ((PBLong)item_cnt) + 1;
+					item_cnt = item_cnt + 1;
 				}
 				
 			}

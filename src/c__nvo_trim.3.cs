@@ -72,7 +72,7 @@ public partial class c__nvo_trim : PBNonVisualObject {
         li_rc = new PBInt(0);
         ///* connect to TRIM if the connection does not already exist */
         if (ib_connected == new PBBoolean(false)) {
-            lstr_result_rqst_id = (c__ws_result)PBSystemFunctions.PBClone(of_chk_available());
+            lstr_result_rqst_id = PBSystemFunctions.PBClone(of_chk_available());
         } else {
             lstr_result_rqst_id.ws_status = new PBLong(0);
         }
@@ -90,7 +90,7 @@ public partial class c__nvo_trim : PBNonVisualObject {
             IPBValue[] lv_trim_merit = new IPBValue[] { ls_trim_merit };
             // The application's system type selects the site's folder type name. If it is null or
             // empty, the site lookup is skipped and the name falls back to "Request".
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null
             , lv_trim_merit
             , new PBDataType[] { PBDataType.String }
             , c__traveller.GetCurrentApplication().sqlca
@@ -98,7 +98,7 @@ public partial class c__nvo_trim : PBNonVisualObject {
             ls_trim_merit = (PBString)lv_trim_merit[0];
             if (!(PBSystemFunctions.IsNull(ls_trim_merit) | ls_trim_merit == new PBString(""))) {
                 IPBValue[] lv_foldertypename = new IPBValue[] { ls_foldertypename };
-                PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select t_entity     from sr_site_setup    where system_code = ", " " }, new IPBValue[] { ls_trim_merit }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_trim_merit }
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select t_entity     from sr_site_setup    where system_code = ", " " }, new IPBValue[] { ls_trim_merit }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_trim_merit }
                 , lv_foldertypename
                 , new PBDataType[] { PBDataType.String }
                 , c__traveller.GetCurrentApplication().sqlca
@@ -113,34 +113,34 @@ public partial class c__nvo_trim : PBNonVisualObject {
             try {
                 //* Setup container for the document link */
                 ls_title = "Merit " + ls_foldertypename + ": " + PBSystemFunctions.String(request_id);
-                lole_doc_attr = (PBOleObject)(PBPowerObject)((PBExtObject)gobj_trim).__invoke_method(new PBString("getfielddefinition"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ls_attribute }), PBBoolean.True);
+                lole_doc_attr = (PBOleObject)(PBPowerObject)(gobj_trim).__invoke_method(new PBString("getfielddefinition"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ls_attribute }), PBBoolean.True);
                 // This search finds records whose configured user field equals the request id,
                 // which is how a request's existing container is recognised.
-                lole_trimSearch = (PBOleObject)(PBPowerObject)((PBExtObject)gobj_trim).__invoke_method(new PBString("newrecordsearch"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
-                ((PBExtObject)lole_trimSearch).__invoke_method(new PBString("adduserfieldclause"), new PBUInt((ushort)2), new PBUnboundedAnyArray(new PBAny[] { (PBAny)(PBPowerObject)lole_doc_attr, (PBAny)PBSystemFunctions.String(request_id) }), PBBoolean.True);
+                lole_trimSearch = (PBOleObject)(PBPowerObject)(gobj_trim).__invoke_method(new PBString("newrecordsearch"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
+                lole_trimSearch.__invoke_method(new PBString("adduserfieldclause"), new PBUInt((ushort)2), new PBUnboundedAnyArray(new PBAny[] { (PBAny)lole_doc_attr, (PBAny)PBSystemFunctions.String(request_id) }), PBBoolean.True);
                 // lb_doc_link_exists set to true means a new container must be created, not that a
                 // link already exists. It becomes true when no tagged record is found, or when the
                 // tagged record contains nothing.
                 lb_doc_link_exists = new PBBoolean(false);
-                lole_folder = (PBOleObject)(PBPowerObject)((PBExtObject)lole_trimSearch).__invoke_method(new PBString("getrecords"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
+                lole_folder = (PBOleObject)(PBPowerObject)(lole_trimSearch).__invoke_method(new PBString("getrecords"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
                 ll_count = (PBLong)((PBExtObject)lole_folder)[new PBString("count"), PBBoolean.True];
                 // Only the first matching record is used as the request's container, even when
                 // several records carry the same request id.
                 if (ll_count > new PBInt(0)) {
-                    ((PBExtObject)lole_folder).__invoke_method(new PBString("start"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
+                    lole_folder.__invoke_method(new PBString("start"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
                     lole_trimcontainer = (PBOleObject)(PBPowerObject)((PBExtObject)lole_folder)[new PBString("item"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { new PBInt(0) }), PBBoolean.True];
-                    if (PBSystemFunctions.IsValid((PBPowerObject)lole_trimcontainer) | !PBSystemFunctions.IsNull((PBPowerObject)lole_trimcontainer)) {
-                        lole_trimSearch = (PBOleObject)(PBPowerObject)((PBExtObject)gobj_trim).__invoke_method(new PBString("newrecordsearch"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
+                    if (PBSystemFunctions.IsValid(lole_trimcontainer) | !PBSystemFunctions.IsNull(lole_trimcontainer)) {
+                        lole_trimSearch = (PBOleObject)(PBPowerObject)(gobj_trim).__invoke_method(new PBString("newrecordsearch"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
                         // Both branches list the records held in the found container, using two
                         // query forms. For example, a container number of ABC/1 gives the query
                         // string "containerEx:[default:ABC/1]".
                         if (ls_trim_ver == new PBString("Y")) {
                             ls_default_container_search = (PBString)((PBAny)new PBString("containerEx:[default:") + ((PBExtObject)lole_trimcontainer)[new PBString("number"), PBBoolean.True] + (PBAny)new PBString("]"));
-                            ((PBExtObject)lole_trimSearch).__invoke_method(new PBString("querystring"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ls_default_container_search }), PBBoolean.True);
+                            lole_trimSearch.__invoke_method(new PBString("querystring"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ls_default_container_search }), PBBoolean.True);
                         } else {
-                            ((PBExtObject)lole_trimSearch).__invoke_method(new PBString("addcontainedwithinaltclause"), new PBUInt((ushort)2), new PBUnboundedAnyArray(new PBAny[] { (PBAny)(PBPowerObject)lole_trimcontainer, (PBAny)new PBBoolean(true) }), PBBoolean.True);
+                            lole_trimSearch.__invoke_method(new PBString("addcontainedwithinaltclause"), new PBUInt((ushort)2), new PBUnboundedAnyArray(new PBAny[] { (PBAny)lole_trimcontainer, (PBAny)new PBBoolean(true) }), PBBoolean.True);
                         }
-                        lole_contained = (PBOleObject)(PBPowerObject)((PBExtObject)lole_trimSearch).__invoke_method(new PBString("getrecords"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
+                        lole_contained = (PBOleObject)(PBPowerObject)(lole_trimSearch).__invoke_method(new PBString("getrecords"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
                         ll_count = (PBLong)((PBExtObject)lole_contained)[new PBString("count"), PBBoolean.True];
                         // An empty container is handled like a missing one, so a fresh container
                         // is built instead of reusing it.
@@ -157,16 +157,16 @@ public partial class c__nvo_trim : PBNonVisualObject {
                 // with an optional classification and location taken from the ini settings. It is
                 // not saved until it passes verify further down.
                 if (lb_doc_link_exists == new PBBoolean(true)) {
-                    lole_systemtype = (PBOleObject)(PBPowerObject)((PBExtObject)gobj_trim).__invoke_method(new PBString("getrecordtype"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ls_default_container }), PBBoolean.True);
-                    if (!PBSystemFunctions.IsNull((PBPowerObject)lole_systemtype)) {
-                        lole_trimcontainer = (PBOleObject)(PBPowerObject)((PBExtObject)gobj_trim).__invoke_method(new PBString("newrecord"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)(PBPowerObject)lole_systemtype }), PBBoolean.True);
+                    lole_systemtype = (PBOleObject)(PBPowerObject)(gobj_trim).__invoke_method(new PBString("getrecordtype"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ls_default_container }), PBBoolean.True);
+                    if (!PBSystemFunctions.IsNull(lole_systemtype)) {
+                        lole_trimcontainer = (PBOleObject)(PBPowerObject)(gobj_trim).__invoke_method(new PBString("newrecord"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)lole_systemtype }), PBBoolean.True);
                         ((PBExtObject)lole_trimcontainer)[new PBString("title")] = (PBAny)ls_title;
                         if (ls_container_classification != new PBString("")) {
-                            ((PBExtObject)lole_trimcontainer)[new PBString("classification")] = ((PBExtObject)gobj_trim).__invoke_method(new PBString("getclassification"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ls_container_classification }), PBBoolean.True);
+                            ((PBExtObject)lole_trimcontainer)[new PBString("classification")] = gobj_trim.__invoke_method(new PBString("getclassification"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ls_container_classification }), PBBoolean.True);
                         }
                         if (ls_container_location != new PBString("")) {
-                            lole_location = (PBOleObject)(PBPowerObject)((PBExtObject)gobj_trim).__invoke_method(new PBString("getrecord"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ls_container_location }), PBBoolean.True);
-                            ((PBExtObject)lole_trimcontainer).__invoke_method(new PBString("setcontainer"), new PBUInt((ushort)2), new PBUnboundedAnyArray(new PBAny[] { (PBAny)(PBPowerObject)lole_location, (PBAny)new PBBoolean(true) }), PBBoolean.True);
+                            lole_location = (PBOleObject)(PBPowerObject)(gobj_trim).__invoke_method(new PBString("getrecord"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ls_container_location }), PBBoolean.True);
+                            lole_trimcontainer.__invoke_method(new PBString("setcontainer"), new PBUInt((ushort)2), new PBUnboundedAnyArray(new PBAny[] { (PBAny)lole_location, (PBAny)new PBBoolean(true) }), PBBoolean.True);
                         }
                         lb_return = new PBBoolean(false);
                     } else {
@@ -174,17 +174,17 @@ public partial class c__nvo_trim : PBNonVisualObject {
                         // finally block still runs after this return.
                         lstr_result.ws_status = new PBInt(-1);
                         lstr_result.ws_message = "Error - Trim Document Link Error. Unable to locate the default container - '" + ls_default_container + "'.\r\n\r\n" + "Either the TrimDefaultContainer merit setting is incorrect or the security settings on the record type\r\n" + "associated with the TrimDefaultContainer prevent you from creating a new container for this request id.\r\n" + "This document link will be aborted as the container for the request cannot be created!";
-                        if (PBSystemFunctions.IsValid((PBPowerObject)lole_trimSearch) & !PBSystemFunctions.IsNull((PBPowerObject)lole_trimSearch)) {
-                            ((PBOmObject)lole_trimSearch).disconnectObject();
+                        if (PBSystemFunctions.IsValid(lole_trimSearch) & !PBSystemFunctions.IsNull(lole_trimSearch)) {
+                            lole_trimSearch.disconnectObject();
                         }
-                        if (PBSystemFunctions.IsValid((PBPowerObject)lole_trimcontainer) & !PBSystemFunctions.IsNull((PBPowerObject)lole_trimcontainer)) {
-                            ((PBOmObject)lole_trimcontainer).disconnectObject();
+                        if (PBSystemFunctions.IsValid(lole_trimcontainer) & !PBSystemFunctions.IsNull(lole_trimcontainer)) {
+                            lole_trimcontainer.disconnectObject();
                         }
-                        if (PBSystemFunctions.IsValid((PBPowerObject)lole_doc_attr) & !PBSystemFunctions.IsNull((PBPowerObject)lole_doc_attr)) {
-                            ((PBOmObject)lole_doc_attr).disconnectObject();
+                        if (PBSystemFunctions.IsValid(lole_doc_attr) & !PBSystemFunctions.IsNull(lole_doc_attr)) {
+                            lole_doc_attr.disconnectObject();
                         }
-                        if (PBSystemFunctions.IsValid((PBPowerObject)lole_document) & !PBSystemFunctions.IsNull((PBPowerObject)lole_document)) {
-                            ((PBOmObject)lole_document).disconnectObject();
+                        if (PBSystemFunctions.IsValid(lole_document) & !PBSystemFunctions.IsNull(lole_document)) {
+                            lole_document.disconnectObject();
                         }
                         return lstr_result;
                     }
@@ -194,24 +194,24 @@ public partial class c__nvo_trim : PBNonVisualObject {
                     // run from 0 to count - 1.
                     ll_count = new PBInt(0);
                     lb_return = new PBBoolean(false);
-                    ((PBExtObject)lole_folder).__invoke_method(new PBString("start"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
+                    lole_folder.__invoke_method(new PBString("start"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
                     lole_trimcontainer = (PBOleObject)(PBPowerObject)((PBExtObject)lole_folder)[new PBString("item"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { new PBInt(0) }), PBBoolean.True];
-                    if (PBSystemFunctions.IsValid((PBPowerObject)lole_trimcontainer) | !PBSystemFunctions.IsNull((PBPowerObject)lole_trimcontainer)) {
-                        lole_trimSearch = (PBOleObject)(PBPowerObject)((PBExtObject)gobj_trim).__invoke_method(new PBString("newrecordsearch"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
+                    if (PBSystemFunctions.IsValid(lole_trimcontainer) | !PBSystemFunctions.IsNull(lole_trimcontainer)) {
+                        lole_trimSearch = (PBOleObject)(PBPowerObject)(gobj_trim).__invoke_method(new PBString("newrecordsearch"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
                         if (ls_trim_ver == new PBString("Y")) {
                             ls_default_container_search = (PBString)((PBAny)new PBString("containerEx:[default:") + ((PBExtObject)lole_trimcontainer)[new PBString("number"), PBBoolean.True] + (PBAny)new PBString("]"));
-                            ((PBExtObject)lole_trimSearch).__invoke_method(new PBString("querystring"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ls_default_container_search }), PBBoolean.True);
+                            lole_trimSearch.__invoke_method(new PBString("querystring"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ls_default_container_search }), PBBoolean.True);
                         } else {
-                            ((PBExtObject)lole_trimSearch).__invoke_method(new PBString("addcontainedwithinaltclause"), new PBUInt((ushort)2), new PBUnboundedAnyArray(new PBAny[] { (PBAny)(PBPowerObject)lole_trimcontainer, (PBAny)new PBBoolean(true) }), PBBoolean.True);
+                            lole_trimSearch.__invoke_method(new PBString("addcontainedwithinaltclause"), new PBUInt((ushort)2), new PBUnboundedAnyArray(new PBAny[] { (PBAny)lole_trimcontainer, (PBAny)new PBBoolean(true) }), PBBoolean.True);
                         }
-                        lole_contained = (PBOleObject)(PBPowerObject)((PBExtObject)lole_trimSearch).__invoke_method(new PBString("getrecords"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
+                        lole_contained = (PBOleObject)(PBPowerObject)(lole_trimSearch).__invoke_method(new PBString("getrecords"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
                         ll_count = (PBLong)((PBExtObject)lole_contained)[new PBString("count"), PBBoolean.True];
                         if (ll_count > new PBInt(0)) {
-                            ((PBExtObject)lole_contained).__invoke_method(new PBString("start"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
+                            lole_contained.__invoke_method(new PBString("start"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
                             ll_counter = new PBInt(0);
                             while (ll_counter <= ll_count - new PBInt(1)) {
                                 lole_item = (PBOleObject)(PBPowerObject)((PBExtObject)lole_contained)[new PBString("item"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { ll_counter }), PBBoolean.True];
-                                if (PBSystemFunctions.IsValid((PBPowerObject)lole_item) & !PBSystemFunctions.IsNull((PBPowerObject)lole_item)) {
+                                if (PBSystemFunctions.IsValid(lole_item) & !PBSystemFunctions.IsNull(lole_item)) {
                                     ll_item_uri = (PBLong)((PBExtObject)lole_item)[new PBString("uri"), PBBoolean.True];
                                     // A match sets lb_return to true. That skips the linking block
                                     // and the event entry, but the success message is still
@@ -234,7 +234,7 @@ public partial class c__nvo_trim : PBNonVisualObject {
                     //* The user will probably moving the document Attribute/User Field
                     //* to a different request. The document link was already created in Merit.
                     ll_uri = (PBLong)((PBExtObject)lole_trimcontainer)[new PBString("uri"), PBBoolean.True];
-                    lole_document = (PBOleObject)(PBPowerObject)((PBExtObject)gobj_trim).__invoke_method(new PBString("getrecord"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ll_doc_id }), PBBoolean.True);
+                    lole_document = (PBOleObject)(PBPowerObject)(gobj_trim).__invoke_method(new PBString("getrecord"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ll_doc_id }), PBBoolean.True);
                     ls_title = (PBString)((PBExtObject)lole_document)[new PBString("title"), PBBoolean.True];
                     //      special case, if ls_title = "Merit CRM" AND i have setup an
                     //      alternate container via earlier setup, then allow subsequent
@@ -247,8 +247,8 @@ public partial class c__nvo_trim : PBNonVisualObject {
                         lb_doclink_deleted = new PBBoolean(false);
                     }
                     //      Get Trim attributename and instance
-                    lole_doc_attr = (PBOleObject)(PBPowerObject)((PBExtObject)gobj_trim).__invoke_method(new PBString("getfielddefinition"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ls_attribute }), PBBoolean.True);
-                    if (!PBSystemFunctions.IsNull((PBPowerObject)lole_doc_attr)) {
+                    lole_doc_attr = (PBOleObject)(PBPowerObject)(gobj_trim).__invoke_method(new PBString("getfielddefinition"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ls_attribute }), PBBoolean.True);
+                    if (!PBSystemFunctions.IsNull(lole_doc_attr)) {
                         ls_attributename = (PBString)((PBExtObject)lole_doc_attr)[new PBString("name"), PBBoolean.True];
                         ll_field_format = (PBLong)((PBExtObject)lole_doc_attr)[new PBString("format"), PBBoolean.True];
                         // ls_container_no holds the document's number, not the container's, and
@@ -257,21 +257,21 @@ public partial class c__nvo_trim : PBNonVisualObject {
                         // The request id is written as text, so the user field's format must be 0.
                         // Any other format aborts the link before anything is saved.
                         if (ll_field_format == new PBInt(0)) {
-                            ls_attributeinstance = (PBString)((PBExtObject)lole_trimcontainer).__invoke_method(new PBString("getuserfield"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)(PBPowerObject)lole_doc_attr }), PBBoolean.True);
+                            ls_attributeinstance = (PBString)(lole_trimcontainer).__invoke_method(new PBString("getuserfield"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)lole_doc_attr }), PBBoolean.True);
                         } else {
                             lstr_result.ws_status = new PBInt(-1);
                             lstr_result.ws_message = "Erro - Trim Document Link. The request id can only be placed in a string field.\r\n" + "Please check your Trim user defined field definitions.";
-                            if (PBSystemFunctions.IsValid((PBPowerObject)lole_trimSearch) & !PBSystemFunctions.IsNull((PBPowerObject)lole_trimSearch)) {
-                                ((PBOmObject)lole_trimSearch).disconnectObject();
+                            if (PBSystemFunctions.IsValid(lole_trimSearch) & !PBSystemFunctions.IsNull(lole_trimSearch)) {
+                                lole_trimSearch.disconnectObject();
                             }
-                            if (PBSystemFunctions.IsValid((PBPowerObject)lole_trimcontainer) & !PBSystemFunctions.IsNull((PBPowerObject)lole_trimcontainer)) {
-                                ((PBOmObject)lole_trimcontainer).disconnectObject();
+                            if (PBSystemFunctions.IsValid(lole_trimcontainer) & !PBSystemFunctions.IsNull(lole_trimcontainer)) {
+                                lole_trimcontainer.disconnectObject();
                             }
-                            if (PBSystemFunctions.IsValid((PBPowerObject)lole_doc_attr) & !PBSystemFunctions.IsNull((PBPowerObject)lole_doc_attr)) {
-                                ((PBOmObject)lole_doc_attr).disconnectObject();
+                            if (PBSystemFunctions.IsValid(lole_doc_attr) & !PBSystemFunctions.IsNull(lole_doc_attr)) {
+                                lole_doc_attr.disconnectObject();
                             }
-                            if (PBSystemFunctions.IsValid((PBPowerObject)lole_document) & !PBSystemFunctions.IsNull((PBPowerObject)lole_document)) {
-                                ((PBOmObject)lole_document).disconnectObject();
+                            if (PBSystemFunctions.IsValid(lole_document) & !PBSystemFunctions.IsNull(lole_document)) {
+                                lole_document.disconnectObject();
                             }
                             return lstr_result;
                         }
@@ -279,14 +279,14 @@ public partial class c__nvo_trim : PBNonVisualObject {
                         // blank, so an existing tag is never overwritten.
                         if (ls_attributeinstance == new PBString("")) {
                             ls_userfield = ls_requestid;
-                            ((PBExtObject)lole_trimcontainer).__invoke_method(new PBString("setuserfield"), new PBUInt((ushort)2), new PBUnboundedAnyArray(new PBAny[] { (PBAny)(PBPowerObject)lole_doc_attr, (PBAny)ls_userfield }), PBBoolean.True);
+                            lole_trimcontainer.__invoke_method(new PBString("setuserfield"), new PBUInt((ushort)2), new PBUnboundedAnyArray(new PBAny[] { (PBAny)lole_doc_attr, (PBAny)ls_userfield }), PBBoolean.True);
                         }
                         // Only a newly built container is verified and saved. If verify fails, the
                         // error is written to the log or shown in a message box, and the document
                         // step still runs.
                         if (lb_doc_link_exists == new PBBoolean(true)) {
-                            if ((PBBoolean)((PBExtObject)lole_trimcontainer).__invoke_method(new PBString("verify"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True) == new PBBoolean(true)) {
-                                ((PBExtObject)lole_trimcontainer).__invoke_method(new PBString("save"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
+                            if ((PBBoolean)(lole_trimcontainer).__invoke_method(new PBString("verify"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True) == new PBBoolean(true)) {
+                                lole_trimcontainer.__invoke_method(new PBString("save"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
                                 ll_uri = (PBLong)((PBExtObject)lole_trimcontainer)[new PBString("uri"), PBBoolean.True];
                             } else {
                                 if (lb_request_link_there == new PBBoolean(true)) {
@@ -304,14 +304,14 @@ public partial class c__nvo_trim : PBNonVisualObject {
                         }
                         //      Attach System document to request container */
                         if (lb_doclink_deleted == new PBBoolean(true)) {
-                            ((PBExtObject)lole_document).__invoke_method(new PBString("attachrelationship"), new PBUInt((ushort)2), new PBUnboundedAnyArray(new PBAny[] { (PBAny)(PBPowerObject)lole_trimcontainer, (PBAny)new PBInt(8) }), PBBoolean.True);
+                            lole_document.__invoke_method(new PBString("attachrelationship"), new PBUInt((ushort)2), new PBUnboundedAnyArray(new PBAny[] { (PBAny)lole_trimcontainer, (PBAny)new PBInt(8) }), PBBoolean.True);
                         } else {
                             // The container is fetched again by its saved uri before the document
                             // is moved into it.
-                            lole_trimcontainer = (PBOleObject)(PBPowerObject)((PBExtObject)gobj_trim).__invoke_method(new PBString("getrecord"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ll_uri }), PBBoolean.True);
-                            ((PBExtObject)lole_document).__invoke_method(new PBString("setcontainer"), new PBUInt((ushort)2), new PBUnboundedAnyArray(new PBAny[] { (PBAny)(PBPowerObject)lole_trimcontainer, (PBAny)new PBBoolean(true) }), PBBoolean.True);
+                            lole_trimcontainer = (PBOleObject)(PBPowerObject)(gobj_trim).__invoke_method(new PBString("getrecord"), new PBUInt((ushort)1), new PBUnboundedAnyArray(new PBAny[] { (PBAny)ll_uri }), PBBoolean.True);
+                            lole_document.__invoke_method(new PBString("setcontainer"), new PBUInt((ushort)2), new PBUnboundedAnyArray(new PBAny[] { (PBAny)lole_trimcontainer, (PBAny)new PBBoolean(true) }), PBBoolean.True);
                         }
-                        ((PBExtObject)lole_document).__invoke_method(new PBString("save"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
+                        lole_document.__invoke_method(new PBString("save"), new PBUInt((ushort)0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
                     } else {
                         // A missing user field definition at this point returns before the success
                         // message and the event entry.
@@ -320,20 +320,20 @@ public partial class c__nvo_trim : PBNonVisualObject {
                         return lstr_result;
                     }
                 }
-                if (PBSystemFunctions.IsValid((PBPowerObject)lole_trimSearch) & !PBSystemFunctions.IsNull((PBPowerObject)lole_trimSearch)) {
-                    ((PBOmObject)lole_trimSearch).disconnectObject();
+                if (PBSystemFunctions.IsValid(lole_trimSearch) & !PBSystemFunctions.IsNull(lole_trimSearch)) {
+                    lole_trimSearch.disconnectObject();
                 }
-                if (PBSystemFunctions.IsValid((PBPowerObject)lole_trimcontainer) & !PBSystemFunctions.IsNull((PBPowerObject)lole_trimcontainer)) {
-                    ((PBOmObject)lole_trimcontainer).disconnectObject();
+                if (PBSystemFunctions.IsValid(lole_trimcontainer) & !PBSystemFunctions.IsNull(lole_trimcontainer)) {
+                    lole_trimcontainer.disconnectObject();
                 }
-                if (PBSystemFunctions.IsValid((PBPowerObject)lole_doc_attr) & !PBSystemFunctions.IsNull((PBPowerObject)lole_doc_attr)) {
-                    ((PBOmObject)lole_doc_attr).disconnectObject();
+                if (PBSystemFunctions.IsValid(lole_doc_attr) & !PBSystemFunctions.IsNull(lole_doc_attr)) {
+                    lole_doc_attr.disconnectObject();
                 }
-                if (PBSystemFunctions.IsValid((PBPowerObject)lole_document) & !PBSystemFunctions.IsNull((PBPowerObject)lole_document)) {
-                    ((PBOmObject)lole_document).disconnectObject();
+                if (PBSystemFunctions.IsValid(lole_document) & !PBSystemFunctions.IsNull(lole_document)) {
+                    lole_document.disconnectObject();
                 }
-                if (PBSystemFunctions.IsValid((PBPowerObject)lole_trimsys) & !PBSystemFunctions.IsNull((PBPowerObject)lole_trimsys)) {
-                    ((PBOmObject)lole_trimsys).disconnectObject();
+                if (PBSystemFunctions.IsValid(lole_trimsys) & !PBSystemFunctions.IsNull(lole_trimsys)) {
+                    lole_trimsys.disconnectObject();
                 }
                 // li_rc is set to 0 at the start and never changed in the code shown, so every
                 // path that reaches this point reports success.
@@ -346,7 +346,7 @@ public partial class c__nvo_trim : PBNonVisualObject {
                     IPBValue[] lv_responsible = new IPBValue[] { ls_responsible };
                     // The officer is looked up by user id without regard to case. If no row
                     // matches, the event is recorded with whatever value ls_responsible holds.
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }
                     , lv_responsible
                     , new PBDataType[] { PBDataType.String }
                     , c__traveller.GetCurrentApplication().sqlca
@@ -366,33 +366,33 @@ public partial class c__nvo_trim : PBNonVisualObject {
                 // The error text collects the container's message and the document's message when
                 // those objects are valid, followed by the OLE description and the runtime
                 // message.
-                if (PBSystemFunctions.IsValid((PBPowerObject)lole_trimcontainer) == new PBBoolean(true)) {
+                if (PBSystemFunctions.IsValid(lole_trimcontainer) == new PBBoolean(true)) {
                     ls_errormsg = (PBString)((PBAny)new PBString("Trim Container Error:") + ((PBExtObject)lole_trimcontainer)[new PBString("errormessage"), PBBoolean.True]);
                 }
-                if (PBSystemFunctions.IsValid((PBPowerObject)lole_document) == new PBBoolean(true)) {
+                if (PBSystemFunctions.IsValid(lole_document) == new PBBoolean(true)) {
                     ls_errormsg = (PBString)((PBAny)ls_errormsg + (PBAny)new PBString("\r\nTrim Document Error:") + ((PBExtObject)lole_document)[new PBString("errormessage"), PBBoolean.True]);
                 }
-                ls_errormsg += "\r\nOLE-Error:" + lole_error.Description + "\r\nPowerbuilder error:" + ((PBThrowable)lole_error).GetMessage();
+                ls_errormsg += "\r\nOLE-Error:" + lole_error.Description + "\r\nPowerbuilder error:" + lole_error.GetMessage();
                 lstr_result.ws_status = new PBInt(-1);
                 lstr_result.ws_message = "Error - Trim Document Link Error " + ls_errormsg + "\r\nUnable to create link between request and Trim document specified! Contact your system administrator.";
                 return lstr_result;
             } finally {
                 // This cleanup runs after every exit from the try block, including the early
                 // returns and the catch block. It releases each OLE object that is still valid.
-                if (PBSystemFunctions.IsValid((PBPowerObject)lole_trimSearch) & !PBSystemFunctions.IsNull((PBPowerObject)lole_trimSearch)) {
-                    ((PBOmObject)lole_trimSearch).disconnectObject();
+                if (PBSystemFunctions.IsValid(lole_trimSearch) & !PBSystemFunctions.IsNull(lole_trimSearch)) {
+                    lole_trimSearch.disconnectObject();
                 }
-                if (PBSystemFunctions.IsValid((PBPowerObject)lole_trimcontainer) & !PBSystemFunctions.IsNull((PBPowerObject)lole_trimcontainer)) {
-                    ((PBOmObject)lole_trimcontainer).disconnectObject();
+                if (PBSystemFunctions.IsValid(lole_trimcontainer) & !PBSystemFunctions.IsNull(lole_trimcontainer)) {
+                    lole_trimcontainer.disconnectObject();
                 }
-                if (PBSystemFunctions.IsValid((PBPowerObject)lole_doc_attr) & !PBSystemFunctions.IsNull((PBPowerObject)lole_doc_attr)) {
-                    ((PBOmObject)lole_doc_attr).disconnectObject();
+                if (PBSystemFunctions.IsValid(lole_doc_attr) & !PBSystemFunctions.IsNull(lole_doc_attr)) {
+                    lole_doc_attr.disconnectObject();
                 }
-                if (PBSystemFunctions.IsValid((PBPowerObject)lole_document) & !PBSystemFunctions.IsNull((PBPowerObject)lole_document)) {
-                    ((PBOmObject)lole_document).disconnectObject();
+                if (PBSystemFunctions.IsValid(lole_document) & !PBSystemFunctions.IsNull(lole_document)) {
+                    lole_document.disconnectObject();
                 }
-                if (PBSystemFunctions.IsValid((PBPowerObject)lole_trimsys) & !PBSystemFunctions.IsNull((PBPowerObject)lole_trimsys)) {
-                    ((PBOmObject)lole_trimsys).disconnectObject();
+                if (PBSystemFunctions.IsValid(lole_trimsys) & !PBSystemFunctions.IsNull(lole_trimsys)) {
+                    lole_trimsys.disconnectObject();
                 }
             }
         } else {

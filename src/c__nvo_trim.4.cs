@@ -39,7 +39,7 @@ public partial class c__nvo_trim : PBNonVisualObject
         }
 
         IPBValue[] args_6 = new IPBValue[] { getall_ls_system_code };
-        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, args_6, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, args_6, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         getall_ls_system_code = (PBString) args_6[0];
         // The site title is only looked up when a system type is configured; a null or empty value
         // skips the lookup.
@@ -47,7 +47,7 @@ public partial class c__nvo_trim : PBNonVisualObject
         {
 
             IPBValue[] args_123456 = new IPBValue[] { getall_ls_page_title };
-            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select t_entity     from sr_site_setup    where system_code = ", " " }, new IPBValue[] { getall_ls_system_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { getall_ls_system_code }, args_123456, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select t_entity     from sr_site_setup    where system_code = ", " " }, new IPBValue[] { getall_ls_system_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { getall_ls_system_code }, args_123456, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             getall_ls_page_title = (PBString) args_123456[0];
         }
         // This covers both a missing system type and a site row without a title.
@@ -65,14 +65,14 @@ public partial class c__nvo_trim : PBNonVisualObject
         try
         {
 
-            lobj_rec = (PBOleObject) (PBPowerObject) ((PBExtObject) gobj_trim).__invoke_method(new PBString("getrecord"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[] { (PBAny) getall_l_doc_id }), PBBoolean.True);
+            lobj_rec = (PBOleObject) (PBPowerObject) (gobj_trim).__invoke_method(new PBString("getrecord"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[] { (PBAny) getall_l_doc_id }), PBBoolean.True);
             // This proceeds only when both tests pass, so the object must be valid and non-null.
-            if ((bool)(PBSystemFunctions.IsValid((PBPowerObject) lobj_rec) & !PBSystemFunctions.IsNull((PBAny)(PBPowerObject) lobj_rec)))
+            if ((bool)(PBSystemFunctions.IsValid(lobj_rec) & !PBSystemFunctions.IsNull((PBAny)lobj_rec)))
             {
                 getall_ls_msg = (PBString) ((PBExtObject) lobj_rec)[new PBString("number"), PBBoolean.True];
 
                 lobj_rels = (PBOleObject) (PBPowerObject) ((PBExtObject) lobj_rec)[new PBString("recrelationships"), PBBoolean.True];
-                if ((bool)!PBSystemFunctions.IsNull((PBAny)(PBPowerObject) lobj_rels))
+                if ((bool)!PBSystemFunctions.IsNull((PBAny)lobj_rels))
                 {
                     if ((bool)((PBInt) ((PBExtObject) lobj_rels)[new PBString("count"), PBBoolean.True] > new PBInt(0)))
                     {
@@ -82,8 +82,8 @@ public partial class c__nvo_trim : PBNonVisualObject
                         for (getall_x = new PBInt(0); (bool)(getall_x <= (PBInt)(((PBExtObject) lobj_rels)[new PBString("count"), PBBoolean.True] - (PBAny)new PBInt(1))); getall_x += new PBInt(1))
                         {
 
-                            lobj_rel = (PBOleObject) (PBPowerObject) ((PBExtObject) lobj_rels).__invoke_method(new PBString("item"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[] { (PBAny) getall_x }), PBBoolean.True);
-                            if ((bool)!PBSystemFunctions.IsNull((PBAny)(PBPowerObject) lobj_rel))
+                            lobj_rel = (PBOleObject) (PBPowerObject) (lobj_rels).__invoke_method(new PBString("item"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[] { (PBAny) getall_x }), PBBoolean.True);
+                            if ((bool)!PBSystemFunctions.IsNull((PBAny)lobj_rel))
                             {
                                 // Only a relationship of type 8 whose related title contains the
                                 // built name is removed, so the title built earlier must match how
@@ -91,8 +91,8 @@ public partial class c__nvo_trim : PBNonVisualObject
                                 // the title, so a request id of 12 does not match request 123.
                                 if ((bool)((PBInt) ((PBExtObject) lobj_rel)[new PBString("relationtype"), PBBoolean.True] == new PBInt(8) & PBSystemFunctions.Pos((PBString) ((PBExtObject) lobj_rel)[new PBString("relatedtitle"), PBBoolean.True] + new PBString(" "), getall_l_request_name + new PBString(" ")) > (PBLong) new PBInt(0)))
                                 {
-                                    ((PBExtObject) lobj_rel).__invoke_method(new PBString("delete"), new PBUInt(0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
-                                    ((PBExtObject) lobj_rec).__invoke_method(new PBString("save"), new PBUInt(0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
+                                    lobj_rel.__invoke_method(new PBString("delete"), new PBUInt(0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
+                                    lobj_rec.__invoke_method(new PBString("save"), new PBUInt(0), new PBUnboundedAnyArray(new PBAny[] { }), PBBoolean.True);
                                     ws_result_obj.ws_status = (PBLong) new PBInt(0);
                                     ws_result_obj.ws_message = new PBString("DOCUMENT UNLINKED FROM REQUEST");
                                 }
@@ -127,7 +127,7 @@ public partial class c__nvo_trim : PBNonVisualObject
             e = ex.E;
             // OLE failures from the records system become a status of -1 with both the system's
             // description and the runtime message, rather than being rethrown.
-            getall_ls_msg2 = new PBString("Trim Integration Error. Trim Error: ") + e.Description + new PBString(" /Powerbuilder Error: ") + ((PBThrowable) e).GetMessage();
+            getall_ls_msg2 = new PBString("Trim Integration Error. Trim Error: ") + e.Description + new PBString(" /Powerbuilder Error: ") + e.GetMessage();
             ws_result_obj.ws_status = (PBLong) new PBInt(-1);
             ws_result_obj.ws_message = getall_ls_msg2;
 

@@ -61,12 +61,12 @@ public partial class c__nvo_trim : PBNonVisualObject
 		PBOLERuntimeError loe_ole = null;
 
 		li_rvalue.Assign(0);
-		lstr_tmp = (c__ws_result) PBSystemFunctions.PBClone(of_chk_available());
-		if ((PBBoolean) (lstr_tmp.ws_status == (PBLong) 0))
+		lstr_tmp = PBSystemFunctions.PBClone(of_chk_available());
+		if ((lstr_tmp.ws_status == (PBLong) 0))
 		{
 			ib_connected.Assign(true);
 			li_result.Assign(c__f_rs_base64_converter.f_rs_base64_converter((PBString) "D", ref base64_document, ref blob_document, ref ls_log));
-			if ((PBBoolean) ((PBLong) li_result < (PBLong) 0))
+			if (((PBLong) li_result < (PBLong) 0))
 			{
 				lstr_results.ws_status = (PBLong) (-1);
 				lstr_results.ws_message = ls_log;
@@ -76,15 +76,15 @@ public partial class c__nvo_trim : PBNonVisualObject
 			foreach (string ls_separator in new string[] { "\\", "/", ":" })
 			{
 				rdata.Assign(PBSystemFunctions.Pos(ls_file_name, (PBString) ls_separator));
-				if ((PBBoolean) (rdata > (PBLong) 0))
+				if ((rdata > (PBLong) 0))
 				{
 					ls_file_name.Assign(PBSystemFunctions.Mid(ls_file_name, (PBLong) 1, rdata - (PBLong) 1));
 				}
 			}
 			rdata.Assign(PBSystemFunctions.Pos(ls_file_name, (PBString) "."));
-			if ((PBBoolean) (rdata > (PBLong) 0))
+			if ((rdata > (PBLong) 0))
 			{
-				ls_temp_file_name.Assign(PBSystemFunctions.Reverse(PBSystemFunctions.Mid(ls_file_name, (PBLong) rdata + (PBLong) 1)));
+				ls_temp_file_name.Assign(PBSystemFunctions.Reverse(PBSystemFunctions.Mid(ls_file_name, rdata + (PBLong) 1)));
 				ls_temp_file_ext.Assign(PBSystemFunctions.Reverse(PBSystemFunctions.Mid(ls_file_name, (PBLong) 1, rdata - (PBLong) 1)));
 			}
 			PBSystemFunctions.Randomize((PBLong) 0);
@@ -93,7 +93,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 			li_file.Assign(Sybase.PowerBuilder.Web.PBSystemFunctions.FileOpen(ls_temp_file_path, new PBFileModeValue(PBFileMode.StreamMode), new PBFileAccessValue(PBFileAccess.Write), new PBFileLockValue(PBFileLock.LockWrite), new PBWriteModeValue(PBWriteMode.Replace)));
 			li_rvalue.Assign(Sybase.PowerBuilder.Web.PBSystemFunctions.FileWrite(li_file, blob_document));
 			Sybase.PowerBuilder.Web.PBSystemFunctions.FileClose(li_file);
-			if ((PBBoolean) (li_rvalue == -1 | PBSystemFunctions.IsNull(ll_doc_offset)))
+			if ((li_rvalue == -1 | PBSystemFunctions.IsNull(ll_doc_offset)))
 			{
 				lb_result.Assign(false);
 			}
@@ -101,7 +101,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 			{
 				lb_result.Assign(true);
 			}
-			if ((PBBoolean) (lb_result == true))
+			if ((lb_result == true))
 			{
 				ls_attr_link.Assign(c__f_rs_get_ini_value.f_rs_get_ini_value((PBString) "DocMgmt", (PBString) "AttributeLink", (PBString) "None"));
 				ls_system.Assign(c__f_rs_get_ini_value.f_rs_get_ini_value((PBString) "DocMgmt", (PBString) "System", (PBString) "None"));
@@ -111,14 +111,14 @@ public partial class c__nvo_trim : PBNonVisualObject
 				ls_set_as_alt.Assign(c__f_rs_get_ini_value.f_rs_get_ini_value((PBString) "DocMgmt", (PBString) "TrimSetAsAlternateContainer", (PBString) "Y"));
 				ls_traveller_trim_view_path.Assign(c__f_rs_get_ini_value.f_rs_get_ini_value((PBString) "APPLICATION", (PBString) "TRAVELLERTRIMVIEWPATH", (PBString) ""));
 				ls_inc_file_ext.Assign(c__f_rs_get_ini_value.f_rs_get_ini_value((PBString) "DocMgmt", (PBString) "EDMSDocTitleIncludeFileExtension", (PBString) "Y"));
-				if ((PBBoolean) (ls_traveller_trim_view_path == ""))
+				if ((ls_traveller_trim_view_path == ""))
 				{
 					lstr_results.ws_status = (PBLong) (-1);
 					lstr_results.ws_message = (PBString) "TravellerTrimViewPath is not set. Please contact your System Administrator";
 					return lstr_results;
 				}
 				rdata.Assign(PBSystemFunctions.Pos(ls_traveller_trim_view_path, (PBString) "\\", PBSystemFunctions.Len(ls_traveller_trim_view_path)));
-				if ((PBBoolean) (rdata == 0))
+				if ((rdata == 0))
 				{
 					ls_traveller_trim_view_path += "\\ralririx_root\\file\\session\\__webservice__\\c\\";
 				}
@@ -130,69 +130,69 @@ public partial class c__nvo_trim : PBNonVisualObject
 
 				//get srf data info
 				IPBValue[] lv_request_data = new IPBValue[5];
-				lv_request_data[0] = (IPBValue) ls_service;
-				lv_request_data[1] = (IPBValue) ls_request;
-				lv_request_data[2] = (IPBValue) ls_function;
-				lv_request_data[3] = (IPBValue) ll_address_id;
-				lv_request_data[4] = (IPBValue) ll_name_id;
-				IntPtr lp_request = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				lv_request_data[0] = ls_service;
+				lv_request_data[1] = ls_request;
+				lv_request_data[2] = ls_function;
+				lv_request_data[3] = ll_address_id;
+				lv_request_data[4] = ll_name_id;
+				IntPtr lp_request = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				DBStatement lst_request = new DBStatement(new string[] {
 					"select service_code,request_code,function_code,location_id,name_id     from sr_requests    where request_id = ",
-					" "}, new IPBValue[] { (IPBValue) request_id });
+					" "}, new IPBValue[] { request_id });
 				DBStatement lst_request_out = new DBStatement(lst_request, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-				PBSQL.Select(lp_request, lst_request_out, new IPBValue[] { (IPBValue) request_id }, lv_request_data, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(lp_request, lst_request_out, new IPBValue[] { request_id }, lv_request_data, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 				ls_service = (PBString) lv_request_data[0];
 				ls_request = (PBString) lv_request_data[1];
 				ls_function = (PBString) lv_request_data[2];
 				ll_address_id = (PBLong) lv_request_data[3];
 				ll_name_id = (PBLong) lv_request_data[4];
-				if ((PBBoolean) (ll_name_id > (PBLong) 0))
+				if ((ll_name_id > (PBLong) 0))
 				{
 					IPBValue[] lv_name_data = new IPBValue[3];
-					lv_name_data[0] = (IPBValue) ls_surname;
-					lv_name_data[1] = (IPBValue) ls_given_names;
-					lv_name_data[2] = (IPBValue) ls_pref_title;
-					IntPtr lp_name = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					lv_name_data[0] = ls_surname;
+					lv_name_data[1] = ls_given_names;
+					lv_name_data[2] = ls_pref_title;
+					IntPtr lp_name = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					DBStatement lst_name = new DBStatement(new string[] {
 						"select surname,given_names,pref_title     from sr_new_name    where name_id = ",
-						" "}, new IPBValue[] { (IPBValue) ll_name_id });
+						" "}, new IPBValue[] { ll_name_id });
 					DBStatement lst_name_out = new DBStatement(lst_name, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-					PBSQL.Select(lp_name, lst_name_out, new IPBValue[] { (IPBValue) ll_name_id }, lv_name_data, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(lp_name, lst_name_out, new IPBValue[] { ll_name_id }, lv_name_data, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					ls_surname = (PBString) lv_name_data[0];
 					ls_given_names = (PBString) lv_name_data[1];
 					ls_pref_title = (PBString) lv_name_data[2];
-					if ((PBBoolean) (PBSystemFunctions.IsNull(ls_surname)))
+					if (PBSystemFunctions.IsNull(ls_surname))
 					{
 						ls_surname.Assign("");
 					}
-					if ((PBBoolean) (PBSystemFunctions.IsNull(ls_given_names)))
+					if (PBSystemFunctions.IsNull(ls_given_names))
 					{
 						ls_given_names.Assign("");
 					}
-					if ((PBBoolean) (PBSystemFunctions.IsNull(ls_pref_title)))
+					if (PBSystemFunctions.IsNull(ls_pref_title))
 					{
 						ls_pref_title.Assign("");
 					}
 					ls_other2_ind.Assign(PBSystemFunctions.Trim(ls_pref_title + " " + ls_given_names + " " + ls_surname));
 				}
-				if ((PBBoolean) (PBSystemFunctions.IsNull(ls_function) | ls_function == ""))
+				if ((PBSystemFunctions.IsNull(ls_function) | ls_function == ""))
 				{
 					ls_edms_container.Assign("");
 				}
 				else
 				{
 					IPBValue[] lv_fnct_data = new IPBValue[1];
-					lv_fnct_data[0] = (IPBValue) ls_edms_srf_link_yn;
-					IntPtr lp_fnct = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					lv_fnct_data[0] = ls_edms_srf_link_yn;
+					IntPtr lp_fnct = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					DBStatement lst_fnct = new DBStatement(new string[] {
 						"select oride_ind     from sr_request_fncts    where service_code = ",
 						"    and request_code = ",
 						"    and function_code = ",
-						" "}, new IPBValue[] { (IPBValue) ls_service, (IPBValue) ls_request, (IPBValue) ls_function });
+						" "}, new IPBValue[] { ls_service, ls_request, ls_function });
 					DBStatement lst_fnct_out = new DBStatement(lst_fnct, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-					PBSQL.Select(lp_fnct, lst_fnct_out, new IPBValue[] { (IPBValue) ls_service, (IPBValue) ls_request, (IPBValue) ls_function }, lv_fnct_data, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(lp_fnct, lst_fnct_out, new IPBValue[] { ls_service, ls_request, ls_function }, lv_fnct_data, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					ls_edms_srf_link_yn = (PBString) lv_fnct_data[0];
-					if ((PBBoolean) (ls_edms_srf_link_yn == "Y"))
+					if ((ls_edms_srf_link_yn == "Y"))
 					{
 						ls_edms_container.Assign(ls_function);
 					}
@@ -202,21 +202,21 @@ public partial class c__nvo_trim : PBNonVisualObject
 					}
 				}
 				IPBValue[] lv_save_data = new IPBValue[3];
-				lv_save_data[0] = (IPBValue) ls_rwb_attach_save;
-				lv_save_data[1] = (IPBValue) ls_user_def_dtype;
-				lv_save_data[2] = (IPBValue) ls_edms_srf_link;
-				IntPtr lp_save = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				lv_save_data[0] = ls_rwb_attach_save;
+				lv_save_data[1] = ls_user_def_dtype;
+				lv_save_data[2] = ls_edms_srf_link;
+				IntPtr lp_save = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				DBStatement lst_save = new DBStatement(new string[] {
 					"select rwb_attach_save,user_def_dtype,edms_srf_link     from sr_request_doc_save    where service_code = ",
 					"    and request_code = ",
 					"    and function_code = ",
-					" "}, new IPBValue[] { (IPBValue) ls_service, (IPBValue) ls_request, (IPBValue) ls_edms_container });
+					" "}, new IPBValue[] { ls_service, ls_request, ls_edms_container });
 				DBStatement lst_save_out = new DBStatement(lst_save, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-				PBSQL.Select(lp_save, lst_save_out, new IPBValue[] { (IPBValue) ls_service, (IPBValue) ls_request, (IPBValue) ls_edms_container }, lv_save_data, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(lp_save, lst_save_out, new IPBValue[] { ls_service, ls_request, ls_edms_container }, lv_save_data, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_rwb_attach_save = (PBString) lv_save_data[0];
 				ls_user_def_dtype = (PBString) lv_save_data[1];
 				ls_edms_srf_link = (PBString) lv_save_data[2];
-				if ((PBBoolean) (!(PBSystemFunctions.IsNull(ls_edms_srf_link) | ls_edms_srf_link == "")))
+				if ((!(PBSystemFunctions.IsNull(ls_edms_srf_link) | ls_edms_srf_link == "")))
 				{
 					lstr_set.s_request_id.AssignFrom((PBDecimal) request_id);
 					lstr_set.s_address_id.AssignFrom((PBDecimal) ll_address_id);
@@ -224,7 +224,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 					lstr_set.s_service = ls_service;
 					lstr_set.s_request = ls_request;
 					lstr_set.s_function = ls_function;
-					if ((PBBoolean) (ls_inc_file_ext == "Y"))
+					if ((ls_inc_file_ext == "Y"))
 					{
 						lstr_set.s_other1_ind = file_name;
 					}
@@ -233,9 +233,9 @@ public partial class c__nvo_trim : PBNonVisualObject
 						lstr_set.s_other1_ind = ls_temp_file_name;
 					}
 					ls_doc_title.Assign(c__f_rs_get_formatted_doc_title.f_rs_get_formatted_doc_title(lstr_set));
-					if ((PBBoolean) (ls_doc_title == ""))
+					if ((ls_doc_title == ""))
 					{
-						if ((PBBoolean) (ls_inc_file_ext == "Y"))
+						if ((ls_inc_file_ext == "Y"))
 						{
 							ls_doc_title.Assign(file_name + " for Merit CRM Request: " + PBSystemFunctions.String(request_id));
 						}
@@ -246,14 +246,14 @@ public partial class c__nvo_trim : PBNonVisualObject
 					}
 					ls_trim_default_record_type.Assign(c__f_rs_get_ini_value.f_rs_get_ini_value((PBString) "DocMgmt", (PBString) "TrimDefaultRecordType", (PBString) "Document"));
 					ls_trim_default_addressee.Assign(c__f_rs_get_ini_value.f_rs_get_ini_value((PBString) "DocMgmt", (PBString) "TrimDefaultAddressee", (PBString) ""));
-					if ((PBBoolean) (ls_trim_default_addressee == ""))
+					if ((ls_trim_default_addressee == ""))
 					{
 						ls_trim_default_addressee.Assign(ls_other2_ind);
 					}
-					record_type = (PBOleObject) (PBPowerObject) ((PBExtObject) gobj_trim).__invoke_method((PBString) "getrecordtype", (PBUInt) 1, new PBUnboundedAnyArray(new PBAny[] {
+					record_type = (PBOleObject) (PBPowerObject) (gobj_trim).__invoke_method((PBString) "getrecordtype", (PBUInt) 1, new PBUnboundedAnyArray(new PBAny[] {
 						(PBAny) ls_trim_default_record_type
 					}), true);
-					if ((PBBoolean) (PBSystemFunctions.IsNull((PBAny) (PBPowerObject) record_type)))
+					if (PBSystemFunctions.IsNull((PBAny) record_type))
 					{
 						lstr_results.ws_status = (PBLong) (-1);
 						lstr_results.ws_message = (PBString) "Error - Trim Document Save Error. Invalid Trim Default Record Type [" + ls_trim_default_record_type + "] assigned";
@@ -262,51 +262,51 @@ public partial class c__nvo_trim : PBNonVisualObject
 
 					try
 					{
-						loc_data = (PBOleObject) (PBPowerObject) ((PBExtObject) gobj_trim).__invoke_method((PBString) "newrecord", (PBUInt) 1, new PBUnboundedAnyArray(new PBAny[] {
-							(PBAny) (PBPowerObject) record_type
+						loc_data = (PBOleObject) (PBPowerObject) (gobj_trim).__invoke_method((PBString) "newrecord", (PBUInt) 1, new PBUnboundedAnyArray(new PBAny[] {
+							(PBAny) record_type
 						}), true);
 						((PBExtObject) loc_data)[(PBString) "title"] = (PBAny) ls_doc_title;
 						ls_currentuser = (PBString) ((PBExtObject) gobj_trim)[(PBString) "currentuser", PBBoolean.True];
 						((PBExtObject) loc_data)[(PBString) "authorloc"] = ((PBExtObject) gobj_trim)[(PBString) "currentuser", PBBoolean.True];
-						if ((PBBoolean) (ls_trim_default_addressee != ""))
+						if ((ls_trim_default_addressee != ""))
 						{
-							local_doc_in = (PBOleObject) (PBPowerObject) ((PBExtObject) gobj_trim).__invoke_method((PBString) "getlocation", (PBUInt) 1, new PBUnboundedAnyArray(new PBAny[] {
+							local_doc_in = (PBOleObject) (PBPowerObject) (gobj_trim).__invoke_method((PBString) "getlocation", (PBUInt) 1, new PBUnboundedAnyArray(new PBAny[] {
 								(PBAny) ls_trim_default_addressee
 							}), true);
-							((PBExtObject) loc_data)[(PBString) "addresseeloc"] = (PBAny) (PBPowerObject) local_doc_in;
+							((PBExtObject) loc_data)[(PBString) "addresseeloc"] = (PBAny) local_doc_in;
 						}
 						loc_ordinary_file = (PBOleObject) this.CreateInstance(typeof (PBOleObject));
-						ll_connect = (PBLong) ((PBOmObject) loc_ordinary_file).connectToNewObject((PBString) "TRIMSDK.InputDocument");
-						if ((PBBoolean) (ll_connect == 0))
+						ll_connect = (PBLong) (loc_ordinary_file).connectToNewObject((PBString) "TRIMSDK.InputDocument");
+						if ((ll_connect == 0))
 						{
-							((PBExtObject) loc_ordinary_file).__invoke_method((PBString) "setasfile", (PBUInt) 1, new PBUnboundedAnyArray(new PBAny[] {
+							loc_ordinary_file.__invoke_method((PBString) "setasfile", (PBUInt) 1, new PBUnboundedAnyArray(new PBAny[] {
 								(PBAny) ls_document
 							}), true);
-							((PBExtObject) loc_data).__invoke_method((PBString) "setdocument", (PBUInt) 4, new PBUnboundedAnyArray(new PBAny[] {
-								(PBAny) (PBPowerObject) loc_ordinary_file, 
+							loc_data.__invoke_method((PBString) "setdocument", (PBUInt) 4, new PBUnboundedAnyArray(new PBAny[] {
+								(PBAny) loc_ordinary_file, 
 								(PBAny) false, 
 								(PBAny) false, 
 								(PBAny) "Created Via Merit CRM"
 							}), true);
-							if ((PBBoolean) (PBSystemFunctions.IsNumber(ls_edms_srf_link)))
+							if (PBSystemFunctions.IsNumber(ls_edms_srf_link))
 							{
 								ll_rand1.Assign(PBSystemFunctions.Long((PBAny) ls_edms_srf_link));
-								local_doc_out = (PBOleObject) (PBPowerObject) ((PBExtObject) gobj_trim).__invoke_method((PBString) "getrecord", (PBUInt) 1, new PBUnboundedAnyArray(new PBAny[] {
+								local_doc_out = (PBOleObject) (PBPowerObject) (gobj_trim).__invoke_method((PBString) "getrecord", (PBUInt) 1, new PBUnboundedAnyArray(new PBAny[] {
 									(PBAny) ll_rand1
 								}), true);
-								if ((PBBoolean) (!(PBSystemFunctions.IsNull((PBAny) (PBPowerObject) local_doc_out))))
+								if ((!(PBSystemFunctions.IsNull((PBAny) local_doc_out))))
 								{
-									((PBExtObject) loc_data).__invoke_method((PBString) "setcontainer", (PBUInt) 2, new PBUnboundedAnyArray(new PBAny[] {
-										(PBAny) (PBPowerObject) local_doc_out, 
+									loc_data.__invoke_method((PBString) "setcontainer", (PBUInt) 2, new PBUnboundedAnyArray(new PBAny[] {
+										(PBAny) local_doc_out, 
 										(PBAny) true
 									}), true);
 								}
 							}
-							((PBExtObject) loc_data).__invoke_method((PBString) "save", (PBUInt) 0, new PBUnboundedAnyArray(new PBAny[0]), true);
+							loc_data.__invoke_method((PBString) "save", (PBUInt) 0, new PBUnboundedAnyArray(new PBAny[0]), true);
 							ll_rand = (PBLong) ((PBExtObject) loc_data)[(PBString) "uri", PBBoolean.True];
-							if ((PBBoolean) (ll_rand > (PBLong) 0))
+							if ((ll_rand > (PBLong) 0))
 							{
-								lstr_results = (c__ws_result) PBSystemFunctions.PBClone(of_link_document(user_id, PBSystemFunctions.String(request_id), PBSystemFunctions.String(ll_rand)));
+								lstr_results = PBSystemFunctions.PBClone(of_link_document(user_id, PBSystemFunctions.String(request_id), PBSystemFunctions.String(ll_rand)));
 							}
 							else
 							{
@@ -328,17 +328,17 @@ public partial class c__nvo_trim : PBNonVisualObject
 					}
 					finally
 					{
-						if ((PBBoolean) (!(PBSystemFunctions.IsNull((PBAny) (PBPowerObject) loc_data))))
+						if ((!(PBSystemFunctions.IsNull((PBAny) loc_data))))
 						{
-							((PBOmObject) loc_data).disconnectObject();
+							loc_data.disconnectObject();
 						}
-						if ((PBBoolean) (!(PBSystemFunctions.IsNull((PBAny) (PBPowerObject) loc_ordinary_file))))
+						if ((!(PBSystemFunctions.IsNull((PBAny) loc_ordinary_file))))
 						{
-							((PBOmObject) loc_ordinary_file).disconnectObject();
+							loc_ordinary_file.disconnectObject();
 						}
-						if ((PBBoolean) (!(PBSystemFunctions.IsNull((PBAny) (PBPowerObject) record_type))))
+						if ((!(PBSystemFunctions.IsNull((PBAny) record_type))))
 						{
-							((PBOmObject) record_type).disconnectObject();
+							record_type.disconnectObject();
 						}
 					}
 				}

@@ -30,7 +30,7 @@ public partial class c__nvo_trim : PBNonVisualObject
         
         lobj_document = (PBOleObject)CreateInstance(typeof(PBOleObject));
 
-        lstr_base64 = (c__ws_result)PBSystemFunctions.PBClone(of_chk_available());
+        lstr_base64 = PBSystemFunctions.PBClone(of_chk_available());
 
         if ((lstr_base64.ws_status == 0))
         {
@@ -141,7 +141,7 @@ public partial class c__nvo_trim : PBNonVisualObject
             {
 
                 l_oleerr = e4.E;
-                ls_err_msg = new PBString("Trim Integration Error. Trim Error: ") + l_oleerr.Description + new PBString(" /Powerbuilder Error: ") + ((PBThrowable)l_oleerr).GetMessage();
+                ls_err_msg = new PBString("Trim Integration Error. Trim Error: ") + l_oleerr.Description + new PBString(" /Powerbuilder Error: ") + l_oleerr.GetMessage();
                 lstr_return.ws_status = -1;
                 lstr_return.ws_message = ls_err_msg;
             }

@@ -39,27 +39,27 @@ public partial class c__nvo_trim : PBNonVisualObject
 		
 		ls_exclude = trim_exclude;
 		
-		obj_doc = (PBOleObject)(PBPowerObject)(((PBExtObject)gobj_trim).__invoke_method(new PBString("getrecord"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)uri}), PBBoolean.True));
+		obj_doc = (PBOleObject)(PBPowerObject)(gobj_trim.__invoke_method(new PBString("getrecord"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)uri}), PBBoolean.True));
 		obj_views = (PBOleObject)base.CreateInstance(typeof(PBOleObject));
-		ll_rc = (PBLong)(((PBOmObject)obj_views).connectToNewObject(new PBString("TRIMSDK.PropertyDefs")));
+		ll_rc = (PBLong)(obj_views.connectToNewObject(new PBString("TRIMSDK.PropertyDefs")));
 		if(!(bool)(ll_rc < (PBLong)new PBInt(0))) {
 			obj_docprop = (PBOleObject)base.CreateInstance(typeof(PBOleObject));
-			ll_rc = (PBLong)(((PBOmObject)obj_docprop).connectToNewObject(new PBString("TRIMSDK.PropertyDef")));
+			ll_rc = (PBLong)(obj_docprop.connectToNewObject(new PBString("TRIMSDK.PropertyDef")));
 			if(!(bool)(ll_rc < (PBLong)new PBInt(0))) {
 				ls_recordtype = new PBString("");
 				
-				((PBExtObject)obj_views).__invoke_method(new PBString("selectviewpaneitems"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)new PBInt(6)}), PBBoolean.True);
+				obj_views.__invoke_method(new PBString("selectviewpaneitems"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)new PBInt(6)}), PBBoolean.True);
 				// count minus one makes the loop run over indexes 0 to count-1; with a count of 0
 				// the upper bound is -1 and the loop body never runs.
 				li_ctrmax = (PBInt)(((PBExtObject)obj_views)[new PBString("count"), PBBoolean.True] - (PBAny)new PBInt(1));
 				for(li_ctr = new PBInt(0);(bool)(li_ctr <= li_ctrmax);li_ctr += (PBInt)((short)1))
 				{
-				obj_docprop = (PBOleObject)(PBPowerObject)(((PBExtObject)obj_views).__invoke_method(new PBString("item"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)li_ctr}), PBBoolean.True));
+				obj_docprop = (PBOleObject)(PBPowerObject)(obj_views.__invoke_method(new PBString("item"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)li_ctr}), PBBoolean.True));
 				try
 				{
 				try
 				{
-					ls_caption = (PBString)(((PBExtObject)obj_docprop).__invoke_method(new PBString("getcaption"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {((PBExtObject)obj_doc)[new PBString("database"), PBBoolean.True]}), PBBoolean.True));
+					ls_caption = (PBString)(obj_docprop.__invoke_method(new PBString("getcaption"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {((PBExtObject)obj_doc)[new PBString("database"), PBBoolean.True]}), PBBoolean.True));
 					// The exclude test is a case-insensitive substring search of the caption
 					// inside the whole exclude string, not a list match, so a caption such as
 					// "Title" is also skipped whenever the exclude string merely contains it as
@@ -103,7 +103,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 																																					// The value is read through the document's own
 																																					// string conversion for this property, so every type
 																																					// arrives already as text.
-																																					ls_value = (PBString)(((PBExtObject)obj_doc).__invoke_method(new PBString("getpropertyasstring"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)(PBPowerObject)obj_docprop}), PBBoolean.True));
+																																					ls_value = (PBString)(obj_doc.__invoke_method(new PBString("getpropertyasstring"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)obj_docprop}), PBBoolean.True));
 																																					// ll_len is shared by both loops, so user fields are
 																																					// appended after the property entries with no gap;
 																																					// Extend grows the array to ll_len before each
@@ -174,15 +174,15 @@ public partial class c__nvo_trim : PBNonVisualObject
 				}
 				}
 				
-				((PBOmObject)obj_views).disconnectObject();
-				((PBOmObject)obj_docprop).disconnectObject();
+				obj_views.disconnectObject();
+				obj_docprop.disconnectObject();
 			
 				
 				// The user fields come from the record's type, not from the property list, so they
 				// are read even if the caption filtering above excluded every property.
 				obj_recordtype = (PBOleObject)(PBPowerObject)((PBExtObject)obj_doc)[new PBString("recordtype"), PBBoolean.True];
 				
-				obj_userfields = (PBOleObject)(PBPowerObject)(((PBExtObject)obj_recordtype).__invoke_method(new PBString("userfields"),new PBUInt(0),new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True));
+				obj_userfields = (PBOleObject)(PBPowerObject)(obj_recordtype.__invoke_method(new PBString("userfields"),new PBUInt(0),new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True));
 				// Same zero-based bound as the property loop: a record type with no user fields
 				// adds nothing.
 				li_ctrmax = (PBInt)(((PBExtObject)obj_userfields)[new PBString("count"), PBBoolean.True] - (PBAny)new PBInt(1));
@@ -191,7 +191,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 				ls_value = new PBString("");
 				for(li_ctr = new PBInt(0);(bool)(li_ctr <= li_ctrmax);li_ctr += (PBInt)((short)1))
 				{
-				obj_field = (PBOleObject)(PBPowerObject)(((PBExtObject)obj_userfields).__invoke_method(new PBString("item"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)li_ctr}), PBBoolean.True));
+				obj_field = (PBOleObject)(PBPowerObject)(obj_userfields.__invoke_method(new PBString("item"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)li_ctr}), PBBoolean.True));
 				ls_caption = (PBString)(((PBExtObject)obj_field)[new PBString("name"), PBBoolean.True]);
 				if(!(bool)(PBSystemFunctions.Pos(PBSystemFunctions.Upper(ls_exclude),PBSystemFunctions.Upper(ls_caption)) > (PBLong)new PBInt(0))) {
 					ll_type = (PBLong)(((PBExtObject)obj_field)[new PBString("format"), PBBoolean.True]);
@@ -203,42 +203,42 @@ public partial class c__nvo_trim : PBNonVisualObject
 					{
 						case 0: 
 							{
-							ls_string = (PBString)(((PBExtObject)obj_doc).__invoke_method(new PBString("getuserfield"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)(PBPowerObject)obj_field}), PBBoolean.True));
+							ls_string = (PBString)(obj_doc.__invoke_method(new PBString("getuserfield"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)obj_field}), PBBoolean.True));
 							break;
 							}
 						case 1: 
 							{
-							li_valint = (PBInt)(((PBExtObject)obj_doc).__invoke_method(new PBString("getuserfield"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)(PBPowerObject)obj_field}), PBBoolean.True));
+							li_valint = (PBInt)(obj_doc.__invoke_method(new PBString("getuserfield"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)obj_field}), PBBoolean.True));
 							ls_string = PBSystemFunctions.String((PBAny)li_valint);
 							break;
 							}
 						case 2: 
 							{
-							lb_val = (PBBoolean)(((PBExtObject)obj_doc).__invoke_method(new PBString("getuserfield"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)(PBPowerObject)obj_field}), PBBoolean.True));
+							lb_val = (PBBoolean)(obj_doc.__invoke_method(new PBString("getuserfield"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)obj_field}), PBBoolean.True));
 							ls_string = PBSystemFunctions.String((PBAny)lb_val);
 							break;
 							}
 						case 3: 
 							{
-							ldt_val = (PBDateTime)(((PBExtObject)obj_doc).__invoke_method(new PBString("getuserfield"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)(PBPowerObject)obj_field}), PBBoolean.True));
+							ldt_val = (PBDateTime)(obj_doc.__invoke_method(new PBString("getuserfield"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)obj_field}), PBBoolean.True));
 							ls_string = PBSystemFunctions.String((PBAny)ldt_val);
 							break;
 							}
 						case 4: 
 							{
-							ldt_val = (PBDateTime)(((PBExtObject)obj_doc).__invoke_method(new PBString("getuserfield"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)(PBPowerObject)obj_field}), PBBoolean.True));
+							ldt_val = (PBDateTime)(obj_doc.__invoke_method(new PBString("getuserfield"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)obj_field}), PBBoolean.True));
 							ls_string = PBSystemFunctions.String((PBAny)ldt_val);
 							break;
 							}
 						case 5: 
 							{
-							ldec_val = (PBDecimal)(((PBExtObject)obj_doc).__invoke_method(new PBString("getuserfield"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)(PBPowerObject)obj_field}), PBBoolean.True));
+							ldec_val = (PBDecimal)(obj_doc.__invoke_method(new PBString("getuserfield"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)obj_field}), PBBoolean.True));
 							ls_string = PBSystemFunctions.String((PBAny)ldec_val);
 							break;
 							}
 						case 6: 
 							{
-							ls_string = (PBString)(((PBExtObject)obj_doc).__invoke_method(new PBString("getuserfield"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)(PBPowerObject)obj_field}), PBBoolean.True));
+							ls_string = (PBString)(obj_doc.__invoke_method(new PBString("getuserfield"),new PBUInt(1),new PBUnboundedAnyArray(new PBAny[] {(PBAny)obj_field}), PBBoolean.True));
 							break;
 							}
 					}

@@ -56,7 +56,7 @@ public partial class c__nvo_trim : PBNonVisualObject
         DBCursor curs_ws_2 = null;
         // The service must report status 0 before any record or database work starts. Otherwise
         // its status -1 and its message are passed straight back.
-        lstr_result = (c__ws_result) PBSystemFunctions.PBClone(this.of_chk_available());
+        lstr_result = PBSystemFunctions.PBClone(this.of_chk_available());
         if (lstr_result.ws_status == new PBInt(0))
         {
             // The document number arrives as text and is converted to a long before it is used as
@@ -65,19 +65,19 @@ public partial class c__nvo_trim : PBNonVisualObject
             // The link field name comes from the DocMgmt/AttributeLink ini entry, with "None" as
             // the default.
             ls_user_link = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("AttributeLink"), new PBString("None"));
-            lole_item = (PBOleObject) (PBPowerObject) ((PBExtObject) this.gobj_trim).__invoke_method(new PBString("getrecord"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[] {
+            lole_item = (PBOleObject) (PBPowerObject) (this.gobj_trim).__invoke_method(new PBString("getrecord"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[] {
                 (PBAny) (i_doc_id)
             }), PBBoolean.True);
             ls_rec_title = (PBString) ((PBExtObject) lole_item)[new PBString("title"), PBBoolean.True];
-            lole_title = (PBOleObject) (PBPowerObject) ((PBExtObject) this.gobj_trim).__invoke_method(new PBString("getfielddefinition"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[] {
+            lole_title = (PBOleObject) (PBPowerObject) (this.gobj_trim).__invoke_method(new PBString("getfielddefinition"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[] {
                 (PBAny) (ls_user_link)
             }), PBBoolean.True);
             // Without a field definition for the configured link name, no relationships are
             // examined and the no-requests result follows.
-            if (!PBSystemFunctions.IsNull((PBAny) ((PBPowerObject) lole_title)))
+            if (!PBSystemFunctions.IsNull((PBAny) (lole_title)))
             {
                 lole_linknames = (PBOleObject) (PBPowerObject) ((PBExtObject) lole_item)[new PBString("recrelationships"), PBBoolean.True];
-                if (!PBSystemFunctions.IsNull((PBAny) ((PBPowerObject) lole_linknames)))
+                if (!PBSystemFunctions.IsNull((PBAny) (lole_linknames)))
                 {
                     if (((PBInt) ((PBExtObject) lole_linknames)[new PBString("count"), PBBoolean.True] > 0))
                     {
@@ -85,10 +85,10 @@ public partial class c__nvo_trim : PBNonVisualObject
                         // example, a count of 3 reads items 0, 1 and 2.
                         for (ll_user_link = 0; ll_user_link <= (((PBInt) ((PBExtObject) lole_linknames)[new PBString("count"), PBBoolean.True] - 1)); ll_user_link += 1)
                         {
-                            lole_linkname = (PBOleObject) (PBPowerObject) ((PBExtObject) lole_linknames).__invoke_method(new PBString("item"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[] {
+                            lole_linkname = (PBOleObject) (PBPowerObject) (lole_linknames).__invoke_method(new PBString("item"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[] {
                                 (PBAny) (ll_user_link)
                             }), PBBoolean.True);
-                            if (!PBSystemFunctions.IsNull((PBAny) ((PBPowerObject) lole_linkname)))
+                            if (!PBSystemFunctions.IsNull((PBAny) (lole_linkname)))
                             {
                                 // Only relationships of type 8 are read as links to a request. All
                                 // other relationship types are ignored.
@@ -103,8 +103,8 @@ public partial class c__nvo_trim : PBNonVisualObject
                                         // The value is read from the related record's user field
                                         // described by the field definition obtained above, not
                                         // from the main record.
-                                        ls_user_field = (PBString) ((PBExtObject) lole_linkrec).__invoke_method(new PBString("getuserfield"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[] {
-                                            (PBAny) ((PBPowerObject) lole_title)
+                                        ls_user_field = (PBString) (lole_linkrec).__invoke_method(new PBString("getuserfield"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[] {
+                                            (PBAny) (lole_title)
                                         }), PBBoolean.True);
                                         // Only a non-empty numeric user-field value becomes a
                                         // request id. ll_cnt counts accepted ids and is also the
@@ -112,7 +112,7 @@ public partial class c__nvo_trim : PBNonVisualObject
                                         if ((ls_user_field != new PBString("")) & PBSystemFunctions.IsNumber(ls_user_field))
                                         {
                                             ll_cnt += 1;
-                                            ((PBArray) la_req_id)[((PBUnboundedArray) la_req_id).Extend((int) ll_cnt)] = PBSystemFunctions.Long(ls_user_field);
+                                            ((PBArray) la_req_id)[la_req_id.Extend((int) ll_cnt)] = PBSystemFunctions.Long(ls_user_field);
                                         }
                                     }
                                     catch (PBRuntimeErrorE runtimeErrorE)
@@ -128,21 +128,21 @@ public partial class c__nvo_trim : PBNonVisualObject
             // When no numeric request id was collected, the caller gets status -1 and a "No
             // Requests found" message. This covers a missing link field definition, no
             // relationships, no type-8 links, and only blank or non-numeric link values.
-            if ((PBSystemFunctions.UpperBound((PBAny) (PBArray) la_req_id) > new PBInt(0)))
+            if ((PBSystemFunctions.UpperBound((PBAny) la_req_id) > new PBInt(0)))
             {
                 //select wb_atype,wb_ltype     from sr_parameters ;
                 IPBValue[] la_types = new IPBValue[] {
-                    (IPBValue) (ls_addr_type),
-                    (IPBValue) (ls_loc_type)
+                    ls_addr_type,
+                    ls_loc_type
                 };
                 // The address and location type codes are read once for the whole call and reused
                 // for every request in the loop.
                 PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                     "select wb_atype,wb_ltype     from sr_parameters "
-                }, (IPBValue[]) null), new DBOutputVarInfo[] {
+                }, null), new DBOutputVarInfo[] {
                     new DBOutputVarInfo(false),
                     new DBOutputVarInfo(false)
-                }), (IPBValue[]) null, la_types, new PBDataType[] {
+                }), null, la_types, new PBDataType[] {
                     PBDataType.String,
                     PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
@@ -152,30 +152,30 @@ public partial class c__nvo_trim : PBNonVisualObject
                 lnv_edms_requests.document_description = new PBString("Requests for Document: ") + ls_rec_title;
                 // ll_cnt is reused here as a 1-based index over the collected ids. Its counting
                 // role ends once collection is finished.
-                for (ll_cnt = 1; ll_cnt <= PBSystemFunctions.UpperBound((PBAny) (PBArray) la_req_id); ll_cnt += 1)
+                for (ll_cnt = 1; ll_cnt <= PBSystemFunctions.UpperBound((PBAny) la_req_id); ll_cnt += 1)
                 {
                     li_request_id = (PBLong) ((PBArray) la_req_id)[ll_cnt];
                     //select service_code,request_code,function_code,name_id,address_id,location_id,responsible_code,request_time,in_time_ind,finalised_ind,escalated_ind,status_code,booked_time     from sr_requests    where request_id = :li_request_id ;
                     IPBValue[] la_request = new IPBValue[] {
-                        (IPBValue) (ls_req_service),
-                        (IPBValue) (ls_req_request),
-                        (IPBValue) (ls_req_function),
-                        (IPBValue) (li_name_id),
-                        (IPBValue) (li_addr_1),
-                        (IPBValue) (li_addr_2),
-                        (IPBValue) (ls_officer_code),
-                        (IPBValue) (ldt_received),
-                        (IPBValue) (ls_in_time),
-                        (IPBValue) (ls_finalised),
-                        (IPBValue) (ls_escalated),
-                        (IPBValue) (ls_status_code),
-                        (IPBValue) (ldt_due)
+                        ls_req_service,
+                        ls_req_request,
+                        ls_req_function,
+                        li_name_id,
+                        li_addr_1,
+                        li_addr_2,
+                        ls_officer_code,
+                        ldt_received,
+                        ls_in_time,
+                        ls_finalised,
+                        ls_escalated,
+                        ls_status_code,
+                        ldt_due
                     };
                     PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                         "select service_code,request_code,function_code,name_id,address_id,location_id,responsible_code,request_time,in_time_ind,finalised_ind,escalated_ind,status_code,booked_time     from sr_requests    where request_id = ",
                         " "
                     }, new IPBValue[] {
-                        (IPBValue) (li_request_id)
+                        li_request_id
                     }), new DBOutputVarInfo[] {
                         new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false),
@@ -191,7 +191,7 @@ public partial class c__nvo_trim : PBNonVisualObject
                         new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false)
                     }), new IPBValue[] {
-                        (IPBValue) (li_request_id)
+                        li_request_id
                     }, la_request, new PBDataType[] {
                         PBDataType.String,
                         PBDataType.String,
@@ -291,19 +291,19 @@ public partial class c__nvo_trim : PBNonVisualObject
                         {
                             //select surname,given_names     from sr_new_name    where name_id = :li_name_id ;
                             IPBValue[] la_name = new IPBValue[] {
-                                (IPBValue) (ls_surname),
-                                (IPBValue) (ls_first_name)
+                                ls_surname,
+                                ls_first_name
                             };
                             PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                 "select surname,given_names     from sr_new_name    where name_id = ",
                                 " "
                             }, new IPBValue[] {
-                                (IPBValue) (li_name_id)
+                                li_name_id
                             }), new DBOutputVarInfo[] {
                                 new DBOutputVarInfo(false),
                                 new DBOutputVarInfo(false)
                             }), new IPBValue[] {
-                                (IPBValue) (li_name_id)
+                                li_name_id
                             }, la_name, new PBDataType[] {
                                 PBDataType.String,
                                 PBDataType.String
@@ -340,17 +340,17 @@ public partial class c__nvo_trim : PBNonVisualObject
                                 "    and address_type = ",
                                 " "
                             }, new IPBValue[] {
-                                (IPBValue) (li_request_id),
-                                (IPBValue) (ls_addr_type)
+                                li_request_id,
+                                ls_addr_type
                             }, c__traveller.GetCurrentApplication().sqlca);
                             PBSQL.Open(PBSession.CurrentSession.rtthis, curs_ws_1);
                             IPBValue[] la_addr_1 = new IPBValue[] {
-                                (IPBValue) (li_addr_1)
+                                li_addr_1
                             };
                             // Only the first matching sr_req_addrs row is fetched. If none is
                             // found, li_addr_1 keeps its value from the request row, so the
                             // customer address stays empty.
-                            PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration) curs_ws_1, new DBStatement(new DBOutputVarInfo[] {
+                            PBSQL.Fetch(PBSession.CurrentSession.rtthis, curs_ws_1, new DBStatement(new DBOutputVarInfo[] {
                                 new DBOutputVarInfo(false)
                             }, DBFetchDirection.Next), new PBDataType[] {
                                 PBDataType.Long
@@ -358,7 +358,7 @@ public partial class c__nvo_trim : PBNonVisualObject
                             li_addr_1 = (PBLong) la_addr_1[0];
                             // The cursor is closed right after its single fetch so the same cursor
                             // can be reopened for the next request in the loop.
-                            PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration) curs_ws_1);
+                            PBSQL.Close(PBSession.CurrentSession.rtthis, curs_ws_1);
                             if ((li_addr_1 > new PBInt(0)))
                             {
                                 ls_post_addr = c__f_rs_get_address.f_rs_get_address(li_addr_1);
@@ -379,14 +379,14 @@ public partial class c__nvo_trim : PBNonVisualObject
                                 "    and address_type = ",
                                 " "
                             }, new IPBValue[] {
-                                (IPBValue) (li_request_id),
-                                (IPBValue) (ls_loc_type)
+                                li_request_id,
+                                ls_loc_type
                             }, c__traveller.GetCurrentApplication().sqlca);
                             PBSQL.Open(PBSession.CurrentSession.rtthis, curs_ws_2);
                             IPBValue[] la_addr_2 = new IPBValue[] {
-                                (IPBValue) (li_addr_2)
+                                li_addr_2
                             };
-                            PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration) curs_ws_2, new DBStatement(new DBOutputVarInfo[] {
+                            PBSQL.Fetch(PBSession.CurrentSession.rtthis, curs_ws_2, new DBStatement(new DBOutputVarInfo[] {
                                 new DBOutputVarInfo(false)
                             }, DBFetchDirection.Next), new PBDataType[] {
                                 PBDataType.Long
@@ -394,7 +394,7 @@ public partial class c__nvo_trim : PBNonVisualObject
                             // When the fallback finds an id, li_addr_2 holds it, and that id is
                             // later returned as location_id.
                             li_addr_2 = (PBLong) la_addr_2[0];
-                            PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration) curs_ws_2);
+                            PBSQL.Close(PBSession.CurrentSession.rtthis, curs_ws_2);
                             if ((li_addr_2 > new PBInt(0)))
                             {
                                 ls_street_addr = c__f_rs_get_address.f_rs_get_address(li_addr_2);

@@ -40,7 +40,7 @@ public partial class c__nvo_trim : PBNonVisualObject
         
         // The availability result is cloned, so changing it later does not affect the object
         // returned by of_chk_available.
-        lnv_ws_result = (c__ws_result) PBSystemFunctions.PBClone(of_chk_available());
+        lnv_ws_result = PBSystemFunctions.PBClone(of_chk_available());
         
         // Everything below runs only when the availability status is 0. Otherwise the availability
         // status and message are passed back unchanged.
@@ -53,13 +53,13 @@ public partial class c__nvo_trim : PBNonVisualObject
             ls_trim_v8inuse = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("TrimV8InUse"), new PBString("N"));
             
             // get the systemtype - as a key for entity reference
-            IPBValue[] lv_ini_out = new IPBValue[] { (IPBValue) ls_ini_value };
+            IPBValue[] lv_ini_out = new IPBValue[] { ls_ini_value };
             DBStatement lst_ini = new DBStatement(
                                     new DBStatement(new string[] {
                                         "select ini_data " + "    from sr_merit_ini" + "    where upper (ini_group)= 'APPLICATION'" + "    and upper (ini_name)= 'SYSTEMTYPE' "},
-                                        (IPBValue[]) null),
+                                        null),
                                     new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-            PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_ini, (IPBValue[]) null, lv_ini_out,
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_ini, null, lv_ini_out,
                                     new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_ini_value = (PBString) lv_ini_out[0];
                                 
@@ -67,14 +67,14 @@ public partial class c__nvo_trim : PBNonVisualObject
             if ((bool) !(PBSystemFunctions.IsNull(ls_ini_value) | ls_ini_value == new PBString("")))
             {
                 // get the actual entity name
-                IPBValue[] lv_entity_out = new IPBValue[] { (IPBValue) ls_merit_entity };
+                IPBValue[] lv_entity_out = new IPBValue[] { ls_merit_entity };
                 DBStatement lst_entity = new DBStatement(
                                     new DBStatement(new string[] {
                                         "select t_entity " + "    from sr_site_setup" + "    where system_code = ", " "},
-                                        new IPBValue[] { (IPBValue) ls_ini_value }),
+                                        new IPBValue[] { ls_ini_value }),
                                     new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_entity,
-                                    new IPBValue[] { (IPBValue) ls_ini_value }, lv_entity_out,
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_entity,
+                                    new IPBValue[] { ls_ini_value }, lv_entity_out,
                                     new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 ls_merit_entity = (PBString) lv_entity_out[0];
             }
@@ -114,7 +114,7 @@ public partial class c__nvo_trim : PBNonVisualObject
                 lole_clause.__invoke_method(new PBString("adduserfieldclause"),
                                     new PBUInt(2),
                                     new PBUnboundedAnyArray(new PBAny[] {
-                        (PBAny) (PBPowerObject) lole_fld,
+                        (PBAny) lole_fld,
                         (PBAny) PBSystemFunctions.String(request_id)}),
                                     PBBoolean.True);
                 
@@ -180,7 +180,7 @@ public partial class c__nvo_trim : PBNonVisualObject
                             lole_clause.__invoke_method(new PBString("addcontainedwithinaltclause"),
                                     new PBUInt(2),
                                     new PBUnboundedAnyArray(new PBAny[] {
-                        (PBAny) (PBPowerObject) lole_item,
+                        (PBAny) lole_item,
                         (PBAny) new PBBoolean(true)}),
                                     PBBoolean.True);
 
@@ -208,7 +208,7 @@ public partial class c__nvo_trim : PBNonVisualObject
                             // Records are walked by zero-based index here, but the collected
                             // arrays below are filled from index 1 through ll_count, so their
                             // entries line up with each other.
-                            for (ll_i = new PBInt(0); ll_i <= (ll_record_count - new PBInt(1)); ll_i = (PBLong) (ll_i + new PBInt(1)))
+                            for (ll_i = new PBInt(0); ll_i <= (ll_record_count - new PBInt(1)); ll_i = (ll_i + new PBInt(1)))
                             {
                                 lole_item = (PBOleObject) lole_record_list[new PBString("item"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {
                         ll_i}), PBBoolean.True];
@@ -264,7 +264,7 @@ public partial class c__nvo_trim : PBNonVisualObject
                 {
                     // The loop runs one-based to match the arrays filled above. doc_dets is
                     // extended to ll_i, so document k lands in slot k.
-                    for (ll_i = new PBInt(1); ll_i <= PBSystemFunctions.UpperBound(ll_uri_list); ll_i = (PBLong) (ll_i + new PBInt(1)))
+                    for (ll_i = new PBInt(1); ll_i <= PBSystemFunctions.UpperBound(ll_uri_list); ll_i = (ll_i + new PBInt(1)))
                     {
                         ll_j = new PBInt(0);
                         ll_uri_i = (PBLong) ll_uri_list[ll_i];
@@ -274,7 +274,7 @@ public partial class c__nvo_trim : PBNonVisualObject
                         
                         // The metadata call is cloned before it is stored, so the list holds its
                         // own copy of each document's details.
-                        lnv_doc_list.doc_dets[lnv_doc_list.doc_dets.Extend((int) ll_i)] = (c__document_details) PBSystemFunctions.PBClone(
+                        lnv_doc_list.doc_dets[lnv_doc_list.doc_dets.Extend((int) ll_i)] = PBSystemFunctions.PBClone(
                                     of_get_metadata(ll_uri_i, ls_trim_exclude_md, ls_doc_id_i,
                                     ls_title_i, ls_type_i));
                     }

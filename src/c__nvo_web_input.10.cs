@@ -56,7 +56,7 @@ public partial class c__nvo_web_input : PBNonVisualObject {
         }
         // The cursor is drained completely and closed before any blob is selected, so the per-file
         // selectblob below runs on sqlca without this cursor still open on it.
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, this_cursor);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, this_cursor);
         do {
             IPBValue[] getsql = new IPBValue[6];
             getsql[0] = lli_file_id;
@@ -65,7 +65,7 @@ public partial class c__nvo_web_input : PBNonVisualObject {
             getsql[3] = ls_officer;
             getsql[4] = ld_datetime;
             getsql[5] = ls_filedescription;
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, this_cursor,
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, this_cursor,
                 new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                 new DBOutputVarInfo(false), new DBOutputVarInfo(false)
                     , new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next),
@@ -90,7 +90,7 @@ public partial class c__nvo_web_input : PBNonVisualObject {
                 ll_file_id[ll_file_id.Extend((int)lli_rtn)] = lli_file_id;
             }
         } while ((int)c__traveller.GetCurrentApplication().sqlca.SQLCode == 0);
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, this_cursor);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, this_cursor);
 
         // Attachment records are read only when the cursor returned at least one row; with none,
         // the list comes back with no file_path set and no details.
@@ -123,7 +123,7 @@ public partial class c__nvo_web_input : PBNonVisualObject {
                 // one row per file, instead of through the listing cursor.
                 IPBValue[] selectblob_out = new IPBValue[] {blob_file};
                 PBSQL.SelectBlob(
-                    ((PBSessionBase)PBSession.CurrentSession).rtthis,
+                    PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[] {
                         "selectblob attach_data     from sr_web_attach    WHERE request_id = ",
                         " and file_id = ", " "},
@@ -204,7 +204,7 @@ public partial class c__nvo_web_input : PBNonVisualObject {
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 
                 PBSQL.Insert(
-                    ((PBSessionBase)PBSession.CurrentSession).rtthis,
+                    PBSession.CurrentSession.rtthis,
                     new DBStatement(new string[] { "insert into sr_new_attach (request_id,   action_id,   note_code,   note_date,   note_time,   note_desc,   doc_name,   officer_code,   comment_id)   values (",
                     ",   0,   'WEB',   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")"},
                     new IPBValue[] {request_id, ld_date, ld_datetime, ls_filedescription, ls_file_path,
@@ -216,7 +216,7 @@ public partial class c__nvo_web_input : PBNonVisualObject {
                 // Each entry is committed or rolled back separately, so earlier successful rows
                 // stay saved when a later one fails.
                 if ((int)c__traveller.GetCurrentApplication().sqlca.SQLCode == 0) {
-                    PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                    PBSQL.Commit(PBSession.CurrentSession.rtthis,
                         c__traveller.GetCurrentApplication().sqlca);
                 } else {
                     ls_comment = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
@@ -227,7 +227,7 @@ public partial class c__nvo_web_input : PBNonVisualObject {
                     }
                     // Error texts are joined with no separator between them.
                     ls_error += ls_comment;
-                    PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                    PBSQL.Rollback(PBSession.CurrentSession.rtthis,
                         c__traveller.GetCurrentApplication().sqlca);
                 }
             }

@@ -114,11 +114,11 @@ public partial class c__nvo_web_input : PBNonVisualObject
 			ll_cnt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if (ll_cnt == new PBInt(0)) {
 				ll_cntr += new PBInt(1);
-				((PBArray)li_ordlist)[((PBUnboundedArray)li_ordlist).Extend((int)ll_cntr)] = li_ord;
-				((PBArray)ls_vallist)[((PBUnboundedArray)ls_vallist).Extend((int)ll_cntr)] = ls_bridge;
-				((PBArray)li_levellist)[((PBUnboundedArray)li_levellist).Extend((int)ll_cntr)] = li_level;
-				((PBArray)ls_typelist)[((PBUnboundedArray)ls_typelist).Extend((int)ll_cntr)] = ls_type;
-				((PBArray)ls_bridgelist)[((PBUnboundedArray)ls_bridgelist).Extend((int)ll_cntr)] = ls_val;
+				((PBArray)li_ordlist)[li_ordlist.Extend((int)ll_cntr)] = li_ord;
+				((PBArray)ls_vallist)[ls_vallist.Extend((int)ll_cntr)] = ls_bridge;
+				((PBArray)li_levellist)[li_levellist.Extend((int)ll_cntr)] = li_level;
+				((PBArray)ls_typelist)[ls_typelist.Extend((int)ll_cntr)] = ls_type;
+				((PBArray)ls_bridgelist)[ls_bridgelist.Extend((int)ll_cntr)] = ls_val;
 			}
 		}
 		#region CLOSE Statement
@@ -128,7 +128,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 		#endregion
 		// All five lists grow together, one entry per fetched row, so the bound of any one list
 		// gives the row count.
-		ll_cntlist = PBSystemFunctions.UpperBound((PBAny)(PBArray)li_levellist);
+		ll_cntlist = PBSystemFunctions.UpperBound((PBAny)li_levellist);
 		ll_cntr = new PBInt(0);
 		for (ll_cntr = new PBInt(1) ; ll_cntr <= ll_cntlist ; ll_cntr += new PBInt(1)) {
 			lb_sendimage = new PBBoolean(false);

@@ -103,7 +103,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 				// the outer check skips the cursor when any of the three codes is empty, so those
 				// branches only matter if a lookup returned an empty trimmed code.
 				c1 = new DBCursor(@"__DBVARPrefix_c1", new string[] { "   select street_id    from sr_street_detail w    where w.street_code = ", "    and ((w.type_code = ", ")OR (", " = ''))   and ((w.locality_code = ", ")OR (", " = ''))" }, new IPBValue[] { v_street_name, v_street_type, v_street_type, v_street_locality, v_street_locality }, c__traveller.GetCurrentApplication().sqlca);
-				if ((bool)(c1 == null))
+				if ((c1 == null))
 				{
 					c1 = new DBCursor(@"__DBVARPrefix_c1", new string[] { "   select street_id    from sr_street_detail w    where w.street_code = ", "    and ((w.type_code = ", ")OR (", " = ''))   and ((w.locality_code = ", ")OR (", " = ''))" }, new IPBValue[] { v_street_name, v_street_type, v_street_type, v_street_locality, v_street_locality }, c__traveller.GetCurrentApplication().sqlca);
 				}

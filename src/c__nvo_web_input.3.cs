@@ -101,7 +101,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
             }, new IPBValue[]
             {
                 ls_locality, ls_char1, ls_char2, li_no
-            }, (IPBTransaction)this.proptransobj);
+            }, this.proptransobj);
 
             if (lc_mycur_a == null)
             {
@@ -115,11 +115,11 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                 }, new IPBValue[]
                 {
                     ls_locality, ls_char1, ls_char2, li_no
-                }, (IPBTransaction)this.proptransobj);
+                }, this.proptransobj);
 
             }
 
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycur_a);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, lc_mycur_a);
             ls_exit = "Y";
             while (ls_exit == "Y")
             {
@@ -130,7 +130,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                         ls_prop_desc,
                         ls_fetch_ass_id
                     };
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_mycur_a, new DBStatement(new DBOutputVarInfo[]
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_mycur_a, new DBStatement(new DBOutputVarInfo[]
                     {
                         new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false),
@@ -167,13 +167,13 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                 // type. For example, "SMITH ST" has its last space at position 6, which gives name
                 // "SMITH" and type letter "S".
                 li_pos = (PBInt)PBSystemFunctions.Len(ls_str_desc);
-                li_gov = (PBInt)(li_pos + 1);
+                li_gov = (li_pos + 1);
                 ls_str_part = "";
                 ls_attach_fill = "";
                 ls_temp = "Y";
                 while (ls_temp == "Y")
                 {
-                    li_gov = (PBInt)(li_gov - 1);
+                    li_gov = (li_gov - 1);
                     // With no space in the description, the scan ends with ls_str_part and
                     // ls_attach_fill left empty for this row.
                     if (li_gov < 1)
@@ -208,7 +208,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                 l_ass_int_id = l_fetch_id;
                 ls_assessment_id = ls_fetch_ass_id;
             }
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_mycur_a);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, lc_mycur_a);
             lst_return.s_ass_int_id = l_ass_int_id;
             lst_return.s_count = l_count;
             lst_return.s_ass_id = ls_assessment_id;
@@ -244,7 +244,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                 }, new IPBValue[]
                 {
                     ls_locality, ls_street
-                }, (IPBTransaction)this.proptransobj);
+                }, this.proptransobj);
 
                 if (lc_mycur_za == null)
                 {
@@ -256,10 +256,10 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                     }, new IPBValue[]
 					{
 					    ls_locality, ls_street
-					}, (IPBTransaction)this.proptransobj);
+					}, this.proptransobj);
 
                 }
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycur_za);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, lc_mycur_za);
                 // Do a query on this table to get a FIRST ASSESSMENT ONLY!! attribute count
                 // Query for Count
                 ls_exit = "Y";
@@ -271,7 +271,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                             ls_land_use,
                             ls_fetch_ass_id
                         };
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_mycur_za, new DBStatement(new DBOutputVarInfo[]
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_mycur_za, new DBStatement(new DBOutputVarInfo[]
                         {
                             new DBOutputVarInfo(false),
                             new DBOutputVarInfo(false),
@@ -304,7 +304,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                         l_ass_int_id = l_fetch_id;
                     }
                 }
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_mycur_za);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, lc_mycur_za);
             }
             else
             {
@@ -318,7 +318,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                 }, new IPBValue[]
                 {
                     ls_locality, ls_street, li_no
-                }, (IPBTransaction)this.proptransobj);
+                }, this.proptransobj);
                 if (lc_mycur_zb == null)
                 {
                     lc_mycur_zb = new DBCursor("__DBVARPrefix_lc_mycur_zb", new string[]
@@ -330,10 +330,10 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                     }, new IPBValue[]
 					{
 					    ls_locality, ls_street, li_no
-					}, (IPBTransaction)this.proptransobj);
+					}, this.proptransobj);
 
                 }
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_mycur_zb);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, lc_mycur_zb);
                 ls_exit = "Y";
                 while (ls_exit == "Y")
                 {
@@ -343,7 +343,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                             ls_land_use,
                             ls_fetch_ass_id
                         };
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_mycur_zb, new DBStatement(new DBOutputVarInfo[]
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_mycur_zb, new DBStatement(new DBOutputVarInfo[]
                         {
                             new DBOutputVarInfo(false),
                             new DBOutputVarInfo(false),
@@ -376,7 +376,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
                     }
                 }
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_mycur_zb);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, lc_mycur_zb);
             }
             lst_return.s_ass_int_id = l_ass_int_id;
             lst_return.s_count = l_count;
@@ -486,7 +486,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
             if (l_pcl_num == new PBInt(1))
             {
                 // PropNo_8_6 is read as a decimal and converted to a long later for s_ass_int_id.
-                lc_house.AssignFrom((PBDecimal)pbs_prop_list.GetItemNumber(new PBInt(1), "PropNo_8_6"));
+                lc_house.AssignFrom(pbs_prop_list.GetItemNumber(new PBInt(1), "PropNo_8_6"));
                 ls_prop_desc = pbs_prop_list.GetItemString(new PBInt(1), "propdesc1");
                 if (li_no != 0)
                 {
@@ -501,7 +501,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
             {
                 if (l_pcl_num > new PBInt(1))
                 {
-                    lc_house.AssignFrom((PBDecimal)pbs_prop_list.GetItemNumber(new PBInt(1), "PropNo_8_6"));
+                    lc_house.AssignFrom(pbs_prop_list.GetItemNumber(new PBInt(1), "PropNo_8_6"));
                 }
             }
             lst_return.s_ass_int_id = (PBLong)lc_house;
@@ -601,7 +601,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
             l_pcl_num = pbs_prop_list.Retrieve();
             if (l_pcl_num == new PBInt(1))
             {
-                lc_house.AssignFrom((PBDecimal)pbs_prop_list.GetItemNumber(new PBInt(1), "assess_number"));
+                lc_house.AssignFrom(pbs_prop_list.GetItemNumber(new PBInt(1), "assess_number"));
                 ls_prop_desc = pbs_prop_list.GetItemString(new PBInt(1), "assess_property_address");
                 if (li_no != 0)
                 {
@@ -614,7 +614,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
             {
                 if (l_pcl_num > new PBInt(1))
                 {
-                    lc_house.AssignFrom((PBDecimal)pbs_prop_list.GetItemNumber(new PBInt(1), "assess_number"));
+                    lc_house.AssignFrom(pbs_prop_list.GetItemNumber(new PBInt(1), "assess_number"));
                 }
             }
             // The Customer entry in the APPLICATION section picks the output format for this

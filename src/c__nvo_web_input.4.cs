@@ -65,7 +65,7 @@ public partial class c__nvo_web_input: PBNonVisualObject {
 		// The property number is filled in only when the lookup reports exactly one match. No
 		// match or several matches leave it empty, and any property number passed in by the caller
 		// is replaced.
-		lstr_property = (c__st_rs_prop_retn)PBSystemFunctions.PBClone(of_get_property_no(lstr_help, istr_prop_sys));
+		lstr_property = PBSystemFunctions.PBClone(of_get_property_no(lstr_help, istr_prop_sys));
 		f_rs_get_property_no = lstr_property.s_count;
 		if ((bool)(f_rs_get_property_no == new PBInt(1))) {
 			l_prop_no = lstr_property.s_ass_id;
@@ -82,7 +82,7 @@ public partial class c__nvo_web_input: PBNonVisualObject {
 		// Reads the stored record into the "l_new_*" variables, so in the comparison below "new"
 		// means the stored row and the "l_*" variables hold the caller's input. Field order must
 		// match the _refparm0_ array and the data-type list.
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select house_number," +
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select house_number," +
 			"house_no_suffix," +
 			"street_id," +
 			"street_name," +
@@ -185,7 +185,7 @@ public partial class c__nvo_web_input: PBNonVisualObject {
 			if ((bool)(l_ok == new PBBoolean(true))) {
 			/* this may apply to accepted addresses from other systems where the address details link back no Merit board.  Therefore, only update the address */
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-				PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"update sr_new_address    SET postcode = ", ",   property_no = ", ",   road_type_code = ", "    WHERE (address_id = ", ")"}, new IPBValue[]{l_pcode,l_prop_no,l_road_type,l_original_address_id}), new IPBValue[]{l_pcode,l_prop_no,l_road_type,l_original_address_id}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update sr_new_address    SET postcode = ", ",   property_no = ", ",   road_type_code = ", "    WHERE (address_id = ", ")"}, new IPBValue[]{l_pcode,l_prop_no,l_road_type,l_original_address_id}), new IPBValue[]{l_pcode,l_prop_no,l_road_type,l_original_address_id}, c__traveller.GetCurrentApplication().sqlca);
 				// On failure l_exact_match stays false. The method still returns the original id.
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))) {
 				}

@@ -91,12 +91,12 @@ public partial class c__nvo_web_input : PBNonVisualObject
 				la_params[1] = ls_given_names2;
 				la_params[2] = li_name_ctr3;
 				lds_name = new DBCursor("__DBVARPrefix_c1", ls_sql, la_params, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ((DBDeclaration)lds_name));
+				PBSQL.Open(PBSession.CurrentSession.rtthis, lds_name);
 				IPBValue[] la_into = new IPBValue[1];
 				la_into[0] = ll_name_id2;
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ((DBDeclaration)lds_name), new DBStatement( new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, la_into);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_name, new DBStatement( new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, la_into);
 				ll_name_id2 = (PBLong)la_into[0];
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ((DBDeclaration)lds_name));
+				PBSQL.Close(PBSession.CurrentSession.rtthis, lds_name);
 			}
 			// The officer search runs only when nothing has matched yet and an officer code is
 			// given. Null and "" both count as no officer.
@@ -143,7 +143,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 				IPBValue[] la_officer_params = new IPBValue[1];
 				la_officer_params[0] = a_officer;
 				lds_name2 = new DBCursor("__DBVARPrefix_c2", ls_officer_sql, la_officer_params, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ((DBDeclaration)lds_name2));
+				PBSQL.Open(PBSession.CurrentSession.rtthis, lds_name2);
 				// The fetch runs before SQLCode is tested, so the last pass, at end of rows or on
 				// an error, skips the body and ends the loop. The break keeps the first matching
 				// row the cursor returns.
@@ -160,7 +160,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 					la_row[7] = ls_found_email;
 					la_row[8] = ls_found_company;
 					la_row[9] = ls_found_responsible_code;
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ((DBDeclaration)lds_name2), new DBStatement( new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, la_row);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_name2, new DBStatement( new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, la_row);
 					ll_found_id = (PBLong)la_row[0];
 					ls_found_surname = (PBString)la_row[1];
 					ls_found_given_names = (PBString)la_row[2];
@@ -222,7 +222,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 						}
 					}
 				} while ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0)));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ((DBDeclaration)lds_name2));
+				PBSQL.Close(PBSession.CurrentSession.rtthis, lds_name2);
 			}
 			// A positive id means an existing row was found by the detail check, the counter query
 			// or the officer search.
@@ -234,7 +234,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 				// The stored counter is read so that an existing non-zero count is never
 				// overwritten.
 				DBStatement lst_ctr = new DBStatement(new DBStatement(new string[]{"select name_ctr     from sr_new_name    where name_id = ", " "}, new IPBValue[]{name_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_ctr, new IPBValue[]{name_id}, la_ctr, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, lst_ctr, new IPBValue[]{name_id}, la_ctr, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				li_name_ctr2 = (PBLong)la_ctr[0];
 				// A null counter is treated as 0, so the caller's counter can fill it.
 				if ((bool)(PBSystemFunctions.IsNull(li_name_ctr2)))
@@ -249,14 +249,14 @@ public partial class c__nvo_web_input : PBNonVisualObject
 					// With AutoCommit off, the update is committed or rolled back explicitly,
 					// depending on SQLCode.
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-					PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement( new string[]{"update sr_new_name    set name_ctr = ", "    where name_id = ", " "}, new IPBValue[]{li_name_ctr3, name_id}), new IPBValue[]{li_name_ctr3, name_id}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement( new string[]{"update sr_new_name    set name_ctr = ", "    where name_id = ", " "}, new IPBValue[]{li_name_ctr3, name_id}), new IPBValue[]{li_name_ctr3, name_id}, c__traveller.GetCurrentApplication().sqlca);
 					if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0)))
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 				}
 				// This compares the officer with the responsible code last fetched by the officer
@@ -265,14 +265,14 @@ public partial class c__nvo_web_input : PBNonVisualObject
 				if ((bool) (!(PBSystemFunctions.IsNull(a_officer) | a_officer == new PBString("")) & a_officer != ls_found_responsible_code))
 				{
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-					PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement( new string[]{"update sr_new_name    set responsible_code = ", "    where name_id = ", " "}, new IPBValue[]{a_officer, name_id}), new IPBValue[]{a_officer, name_id}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement( new string[]{"update sr_new_name    set responsible_code = ", "    where name_id = ", " "}, new IPBValue[]{a_officer, name_id}), new IPBValue[]{a_officer, name_id}, c__traveller.GetCurrentApplication().sqlca);
 					if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0)))
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 				}
 			}
@@ -283,7 +283,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 				name_id = c__f_rs_set_name_no.f_rs_set_name_no();
 				if ((bool) (name_id > (PBLong)(0)))
 				{
-					PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement( new string[]{"insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,   work_phone,mobile_no,fax_no,email_address,company_name,name_ctr)   VALUES (", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ",", ")"}, new IPBValue[]{name_id, ls_surname2, ls_given_names2, ls_initials2, ls_title2, ls_phone2, ls_work2, ls_mobile2, ls_fax2, ls_email2, ls_company2, li_name_ctr3}), new IPBValue[]{name_id, ls_surname2, ls_given_names2, ls_initials2, ls_title2, ls_phone2, ls_work2, ls_mobile2, ls_fax2, ls_email2, ls_company2, li_name_ctr3}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement( new string[]{"insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,   work_phone,mobile_no,fax_no,email_address,company_name,name_ctr)   VALUES (", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ",", ")"}, new IPBValue[]{name_id, ls_surname2, ls_given_names2, ls_initials2, ls_title2, ls_phone2, ls_work2, ls_mobile2, ls_fax2, ls_email2, ls_company2, li_name_ctr3}), new IPBValue[]{name_id, ls_surname2, ls_given_names2, ls_initials2, ls_title2, ls_phone2, ls_work2, ls_mobile2, ls_fax2, ls_email2, ls_company2, li_name_ctr3}, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 		}
@@ -304,7 +304,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 			la_current[9] = ls_curr_company;
 			la_current[10] = li_name_ctr2;
 			DBStatement lst_current = new DBStatement(new DBStatement(new string[]{"select surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,fax_no,   email_address,company_name,name_ctr     from sr_new_name    where name_id = ", " "}, new IPBValue[]{name_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_current, new IPBValue[]{name_id}, la_current, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, lst_current, new IPBValue[]{name_id}, la_current, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			ls_curr_surname = (PBString)la_current[0];
 			ls_curr_given_names = (PBString)la_current[1];
 			ls_curr_initials = (PBString)la_current[2];
@@ -374,7 +374,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 					IPBValue[] la_ctr = new IPBValue[1];
 					la_ctr[0] = li_name_ctr2;
 					DBStatement lst_ctr = new DBStatement(new DBStatement(new string[]{"select name_ctr     from sr_new_name    where name_id = ", " "}, new IPBValue[]{name_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_ctr, new IPBValue[]{name_id}, la_ctr, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, lst_ctr, new IPBValue[]{name_id}, la_ctr, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 					li_name_ctr2 = (PBLong)la_ctr[0];
 					if ((bool)(PBSystemFunctions.IsNull(li_name_ctr2)))
 					{
@@ -383,14 +383,14 @@ public partial class c__nvo_web_input : PBNonVisualObject
 					if ((bool) (li_name_ctr2 == (PBLong)(0) & li_name_ctr3 > (PBLong)(0)))
 					{
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-						PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement( new string[]{"update sr_new_name    set name_ctr = ", "    where name_id = ", " "}, new IPBValue[]{li_name_ctr3, name_id}), new IPBValue[]{li_name_ctr3, name_id}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement( new string[]{"update sr_new_name    set name_ctr = ", "    where name_id = ", " "}, new IPBValue[]{li_name_ctr3, name_id}), new IPBValue[]{li_name_ctr3, name_id}, c__traveller.GetCurrentApplication().sqlca);
 						if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0)))
 						{
-							PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 						else
 						{
-							PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 					}
 				}
@@ -401,7 +401,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 					name_id = c__f_rs_set_name_no.f_rs_set_name_no();
 					if ((bool) (name_id > (PBLong)(0)))
 					{
-						PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement( new string[]{"insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,   work_phone,mobile_no,fax_no,email_address,company_name,name_ctr)   VALUES (", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ",", ")"}, new IPBValue[]{name_id, ls_surname2, ls_given_names2, ls_initials2, ls_title2, ls_phone2, ls_work2, ls_mobile2, ls_fax2, ls_email2, ls_company2, li_name_ctr3}), new IPBValue[]{name_id, ls_surname2, ls_given_names2, ls_initials2, ls_title2, ls_phone2, ls_work2, ls_mobile2, ls_fax2, ls_email2, ls_company2, li_name_ctr3}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement( new string[]{"insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,   work_phone,mobile_no,fax_no,email_address,company_name,name_ctr)   VALUES (", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ",", ")"}, new IPBValue[]{name_id, ls_surname2, ls_given_names2, ls_initials2, ls_title2, ls_phone2, ls_work2, ls_mobile2, ls_fax2, ls_email2, ls_company2, li_name_ctr3}), new IPBValue[]{name_id, ls_surname2, ls_given_names2, ls_initials2, ls_title2, ls_phone2, ls_work2, ls_mobile2, ls_fax2, ls_email2, ls_company2, li_name_ctr3}, c__traveller.GetCurrentApplication().sqlca);
 					}
 				}
 			}
@@ -547,14 +547,14 @@ public partial class c__nvo_web_input : PBNonVisualObject
 				if ((bool) (lb_modified == new PBBoolean(true)))
 				{
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-					PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement( new string[]{"update sr_new_name    SET initials = ", ",   pref_title = ", ",   telephone = ", ",   work_phone = ", ",   mobile_no = ", ",   fax_no = ", ",   email_address = ", ",   company_name = ", "    WHERE (name_id = ", ")"}, new IPBValue[]{ls_initials2, ls_title2, ls_phone2, ls_work2, ls_mobile2, ls_fax2, ls_email2, ls_company2, name_id}), new IPBValue[]{ls_initials2, ls_title2, ls_phone2, ls_work2, ls_mobile2, ls_fax2, ls_email2, ls_company2, name_id}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement( new string[]{"update sr_new_name    SET initials = ", ",   pref_title = ", ",   telephone = ", ",   work_phone = ", ",   mobile_no = ", ",   fax_no = ", ",   email_address = ", ",   company_name = ", "    WHERE (name_id = ", ")"}, new IPBValue[]{ls_initials2, ls_title2, ls_phone2, ls_work2, ls_mobile2, ls_fax2, ls_email2, ls_company2, name_id}), new IPBValue[]{ls_initials2, ls_title2, ls_phone2, ls_work2, ls_mobile2, ls_fax2, ls_email2, ls_company2, name_id}, c__traveller.GetCurrentApplication().sqlca);
 					if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0)))
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 				}
 			}

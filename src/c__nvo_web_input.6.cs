@@ -66,7 +66,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
 
 			// When no row exists for name_id, the outputs keep their default values and are
 			// handled like stored values below.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+			PBSQL.Select(PBSession.CurrentSession.rtthis,
 				new DBStatement(
 					new DBStatement(
 						new string[] {"select surname,given_names,pref_title,telephone,work_phone,mobile_no,   email_address,company_name     from sr_new_name    where name_id = ",
@@ -209,7 +209,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
 					// Counts earlier name audit rows for this allocation. The text columns are
 					// compared upper-cased, so rows stored in any letter case match. The update
 					// below compares them exactly as stored.
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+					PBSQL.Select(PBSession.CurrentSession.rtthis,
 						new DBStatement(
 							new DBStatement(
 								new string[] {"select count (*)    from pb_audit    where upper (entity)= 'REQUEST'    and upper (sub_entity)= 'ALLOCATION'    and upper (change_field)= 'NAME'    and upper (operation)= 'M'    and record_key = ",
@@ -247,7 +247,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
 							// with autocommit off afterwards.
 							c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
-							PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,
+							PBSQL.Update(PBSession.CurrentSession.rtthis,
 								new DBStatement(
 									new string[] {"update pb_audit    set new_data = ",
 									"    where entity = 'REQUEST'    and sub_entity = 'ALLOCATION'    and change_field = 'NAME'    and operation = 'M'    and record_key = ",
@@ -263,11 +263,11 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
 							// earlier new_data.
 							if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 							{
-								PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 							else
 							{
-								PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 					}
@@ -338,7 +338,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
 				old_type,
 				old_locality};
 
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+			PBSQL.Select(PBSession.CurrentSession.rtthis,
 				new DBStatement(
 					new DBStatement(
 						new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ",
@@ -420,7 +420,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
 
 					// Counts existing audit rows of this change_field for the record, matching the
 					// text columns in any letter case.
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+					PBSQL.Select(PBSession.CurrentSession.rtthis,
 						new DBStatement(
 							new DBStatement(
 								new string[] {"select count (*)    from pb_audit    where upper (entity)= 'REQUEST'    and upper (sub_entity)= 'ALLOCATION'    and upper (change_field)= ",
@@ -456,7 +456,7 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
 						{
 							c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
-							PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,
+							PBSQL.Update(PBSession.CurrentSession.rtthis,
 								new DBStatement(
 									new string[] {"update pb_audit    set new_data = ",
 									"    where entity = 'REQUEST'    and sub_entity = 'ALLOCATION'    and change_field = ",
@@ -474,11 +474,11 @@ public partial class c__nvo_web_input : Sybase.PowerBuilder.PBNonVisualObject
 							// earlier audit text stays.
 							if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 							{
-								PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 							else
 							{
-								PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 					}

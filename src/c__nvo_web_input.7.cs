@@ -473,7 +473,7 @@ public partial class c__nvo_web_input : PBNonVisualObject {
 			lds_request_udf_info.ws_status = new PBInt(-1);
 			lds_request_udf_info.ws_message = new PBString("No Defined Fields");
 		}
-		((PBArray)lds_request_udf_info.udf_dets).AssignFrom(lds_udfs);
+		lds_request_udf_info.udf_dets.AssignFrom(lds_udfs);
 		PBSQL.Stop(PBSession.CurrentSession.rtthis, local_sqlca);
 		((IPBSession)PBSession.CurrentSession).DestroyObject(local_sqlca);
 		return lds_request_udf_info;

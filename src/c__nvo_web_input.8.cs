@@ -50,7 +50,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 			DBStatement stmt1 = new DBStatement(
 				new DBStatement(new string[]{"select service_code,request_code,function_code     from sr_web_input    where request_id = ", " "}, params1),
 				new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, stmt1, params1, args1, new PBDataType[]{PBDataType.PBChar,PBDataType.PBChar,PBDataType.PBChar}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, stmt1, params1, args1, new PBDataType[]{PBDataType.PBChar,PBDataType.PBChar,PBDataType.PBChar}, c__traveller.GetCurrentApplication().sqlca);
 			l_service = (PBString)args1[0];
 			l_request = (PBString)args1[1];
 			l_function = (PBString)args1[2];
@@ -84,22 +84,22 @@ public partial class c__nvo_web_input : PBNonVisualObject
 			params2[0] = request_id;
 			// All stored rows for the request are removed first so the inserts below replace the
 			// whole set rather than merging with it.
-			PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis,
+			PBSQL.Delete(PBSession.CurrentSession.rtthis,
 				new DBStatement(new string[]{"delete from sr_web_inp_udfs where request_id = ", " "}, params2),
 				params2, c__traveller.GetCurrentApplication().sqlca);
 			if(PBCont.cb((c__traveller.GetCurrentApplication().sqlca.SQLCode)==(new PBInt(0))))
 			{
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 			}
 			else if(PBCont.cb((c__traveller.GetCurrentApplication().sqlca.SQLCode)==(new PBInt(100))))
 			{
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
 				lt_errmsg = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				lnv_stat.ws_status = new PBInt(-1);
 				lnv_stat.ws_message = new PBString("Error updating udf data. SQL Error: ")+lt_errmsg;
 				return lnv_stat;
@@ -110,35 +110,35 @@ public partial class c__nvo_web_input : PBNonVisualObject
 			l_Counter = new PBInt(1);
 			while(PBCont.cb((l_Counter)<=(PBSystemFunctions.UpperBound(a_data))))
 			{
-				((PBArray)l_udf_nos)[((PBUnboundedArray)l_udf_nos).Extend((int)(l_Counter))] = (object)(((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_number);
-				((PBArray)l_order_nos)[((PBUnboundedArray)l_order_nos).Extend((int)(l_Counter))] = (object)(((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_order);
-				((PBArray)l_udf_names)[((PBUnboundedArray)l_udf_names).Extend((int)(l_Counter))] = (object)(((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_name);
-				((PBArray)l_udf_types)[((PBUnboundedArray)l_udf_types).Extend((int)(l_Counter))] = (object)(((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_type);
-				((PBArray)l_udf_looktypes)[((PBUnboundedArray)l_udf_looktypes).Extend((int)(l_Counter))] = (object)(((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_looktype);
-				((PBArray)l_udf_levels)[((PBUnboundedArray)l_udf_levels).Extend((int)(l_Counter))] = (object)(((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_depends);
-				((PBArray)l_udf_operators)[((PBUnboundedArray)l_udf_operators).Extend((int)(l_Counter))] = (object)(((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_op_code);
-				((PBArray)l_dep_values)[((PBUnboundedArray)l_dep_values).Extend((int)(l_Counter))] = (object)(((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_dep_value);
-				((PBArray)l_field_size)[((PBUnboundedArray)l_field_size).Extend((int)(l_Counter))] = (object)(((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_fld_size);
-				((PBArray)l_mandat_ind)[((PBUnboundedArray)l_mandat_ind).Extend((int)(l_Counter))] = (object)(((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_mandatory_ind);
-				((PBArray)l_active_ind)[((PBUnboundedArray)l_active_ind).Extend((int)(l_Counter))] = (object)(((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_active_ind);
-				((PBArray)l_udf_values)[((PBUnboundedArray)l_udf_values).Extend((int)(l_Counter))] = (object)(((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_data);
-				((PBArray)l_level)[((PBUnboundedArray)l_level).Extend((int)(l_Counter))] = (object)(((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_level);
+				((PBArray)l_udf_nos)[l_udf_nos.Extend((int)(l_Counter))] = ((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_number;
+				((PBArray)l_order_nos)[l_order_nos.Extend((int)(l_Counter))] = ((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_order;
+				((PBArray)l_udf_names)[l_udf_names.Extend((int)(l_Counter))] = ((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_name;
+				((PBArray)l_udf_types)[l_udf_types.Extend((int)(l_Counter))] = ((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_type;
+				((PBArray)l_udf_looktypes)[l_udf_looktypes.Extend((int)(l_Counter))] = ((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_looktype;
+				((PBArray)l_udf_levels)[l_udf_levels.Extend((int)(l_Counter))] = ((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_depends;
+				((PBArray)l_udf_operators)[l_udf_operators.Extend((int)(l_Counter))] = ((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_op_code;
+				((PBArray)l_dep_values)[l_dep_values.Extend((int)(l_Counter))] = ((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_dep_value;
+				((PBArray)l_field_size)[l_field_size.Extend((int)(l_Counter))] = ((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_fld_size;
+				((PBArray)l_mandat_ind)[l_mandat_ind.Extend((int)(l_Counter))] = ((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_mandatory_ind;
+				((PBArray)l_active_ind)[l_active_ind.Extend((int)(l_Counter))] = ((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_active_ind;
+				((PBArray)l_udf_values)[l_udf_values.Extend((int)(l_Counter))] = ((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_data;
+				((PBArray)l_level)[l_level.Extend((int)(l_Counter))] = ((c__udf_details)((PBArray)(a_data))[l_Counter]).udf_level;
 
 				IPBValue[] params3 = new IPBValue[9];
 				params3[0] = request_id;
 				// Each array was extended to l_Counter just above, so Extend here returns
 				// l_Counter and only reads the element that was stored.
-				params3[1] = (PBLong)((PBArray)l_order_nos)[((PBUnboundedArray)l_order_nos).Extend((int)(l_Counter))];
-				params3[2] = (PBString)((PBArray)l_level)[((PBUnboundedArray)l_level).Extend((int)(l_Counter))];
-				params3[3] = (PBLong)((PBArray)l_udf_nos)[((PBUnboundedArray)l_udf_nos).Extend((int)(l_Counter))];
-				params3[4] = (PBString)((PBArray)l_udf_types)[((PBUnboundedArray)l_udf_types).Extend((int)(l_Counter))];
-				params3[5] = (PBString)((PBArray)l_udf_values)[((PBUnboundedArray)l_udf_values).Extend((int)(l_Counter))];
+				params3[1] = (PBLong)((PBArray)l_order_nos)[l_order_nos.Extend((int)(l_Counter))];
+				params3[2] = (PBString)((PBArray)l_level)[l_level.Extend((int)(l_Counter))];
+				params3[3] = (PBLong)((PBArray)l_udf_nos)[l_udf_nos.Extend((int)(l_Counter))];
+				params3[4] = (PBString)((PBArray)l_udf_types)[l_udf_types.Extend((int)(l_Counter))];
+				params3[5] = (PBString)((PBArray)l_udf_values)[l_udf_values.Extend((int)(l_Counter))];
 				params3[6] = l_service;
 				params3[7] = l_request;
 				params3[8] = l_function;
 				// Each row is committed on its own. A failure on one row does not undo the rows
 				// that were inserted before it.
-				PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis,
+				PBSQL.Insert(PBSession.CurrentSession.rtthis,
 					new DBStatement(new string[]{
 						"insert into sr_web_inp_udfs (request_id,   order_no,   udf_level,   udf_no,   udf_type,   data_value,   service_code,   request_code,   function_code)   values (",
 						",   ",
@@ -154,7 +154,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 
 				if(PBCont.cb((c__traveller.GetCurrentApplication().sqlca.SQLCode)==(new PBInt(0))))
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 					// The audit change_field is the submitted field name prefixed with "UDF-". For
 					// example, a name of "Colour" gives "UDF-Colour".
@@ -169,9 +169,9 @@ public partial class c__nvo_web_input : PBNonVisualObject
 					params4[1] = l_service;
 					params4[2] = l_request;
 					params4[3] = l_function;
-					params4[4] = (PBLong)((PBArray)l_order_nos)[((PBUnboundedArray)l_order_nos).Extend((int)(l_Counter))];
-					params4[5] = (PBString)((PBArray)l_level)[((PBUnboundedArray)l_level).Extend((int)(l_Counter))];
-					params4[6] = (PBLong)((PBArray)l_udf_nos)[((PBUnboundedArray)l_udf_nos).Extend((int)(l_Counter))];
+					params4[4] = (PBLong)((PBArray)l_order_nos)[l_order_nos.Extend((int)(l_Counter))];
+					params4[5] = (PBString)((PBArray)l_level)[l_level.Extend((int)(l_Counter))];
+					params4[6] = (PBLong)((PBArray)l_udf_nos)[l_udf_nos.Extend((int)(l_Counter))];
 					// The held copy is matched on the full key: request, service, request and
 					// function codes, order, level and field number.
 					DBStatement stmt4 = new DBStatement(
@@ -185,7 +185,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 							"    and udf_no = ",
 							" "}, params4),
 						new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, stmt4, params4, args2, new PBDataType[]{PBDataType.PBChar}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, stmt4, params4, args2, new PBDataType[]{PBDataType.PBChar}, c__traveller.GetCurrentApplication().sqlca);
 					ls_data_value = (PBString)args2[0];
 
 					// An audit entry is only written or updated when the submitted value differs
@@ -207,7 +207,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 								"    and operation = 'M'    and record_key = ",
 								" "}, params5),
 							new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, stmt5, params5, args3, new PBDataType[]{PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, stmt5, params5, args3, new PBDataType[]{PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 						li_count = (PBInt)args3[0];
 
 						// With no existing entry, a new one is written that records both the held
@@ -230,10 +230,10 @@ public partial class c__nvo_web_input : PBNonVisualObject
 								c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
 								IPBValue[] params6 = new IPBValue[3];
-								params6[0] = (PBString)((PBArray)l_udf_values)[((PBUnboundedArray)l_udf_values).Extend((int)(l_Counter))];
+								params6[0] = (PBString)((PBArray)l_udf_values)[l_udf_values.Extend((int)(l_Counter))];
 								params6[1] = ls_temp;
 								params6[2] = PBSystemFunctions.@String(request_id);
-								PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,
+								PBSQL.Update(PBSession.CurrentSession.rtthis,
 									new DBStatement(new string[]{
 										"update pb_audit    set new_data = ",
 										"    where upper (entity)= 'REQUEST'    and upper (sub_entity)= 'ALLOCATION'    and change_field = ",
@@ -243,11 +243,11 @@ public partial class c__nvo_web_input : PBNonVisualObject
 
 								if(PBCont.cb((c__traveller.GetCurrentApplication().sqlca.SQLCode)==(new PBInt(0))))
 								{
-									PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 								}
 								else
 								{
-									PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 								}
 
 
@@ -260,7 +260,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 					// The error text is captured before the rollback, because the rollback resets
 					// the SQLCA error fields.
 					lt_errmsg = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					// A failed insert does not end the loop. Later rows are still attempted, and
 					// the returned status carries the message from the last failure.
 					lnv_stat.ws_status = new PBInt(-1);

@@ -34,12 +34,12 @@ public partial class c__nvo_web_input : PBNonVisualObject {
             get_attach = new DBCursor("__DBVARPrefix_c1", new string[] {
             "select file_id,filename,description,officer_code,attach_date,note_desc    from sr_web_attach    where request_id = ", " "}, new IPBValue[] { request_id }, c__traveller.GetCurrentApplication().sqlca);
         }
-        PBSQL.Open(((PBSessionBase)WebSession.CurrentSession).rtthis, get_attach);
+        PBSQL.Open(WebSession.CurrentSession.rtthis, get_attach);
         // Each fetch reuses the shared transaction's SQLCode. The loop stops at the first nonzero
         // code, whether that means no more rows or an error.
         do {
             IPBValue[] fetch_values = new IPBValue[] { i_attach_id, ls_filename, ls_descript, ls_officer_code, ldt_attach_date, ls_note_desc };
-            PBSQL.Fetch(((PBSessionBase)WebSession.CurrentSession).rtthis, get_attach, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.String }, fetch_values);
+            PBSQL.Fetch(WebSession.CurrentSession.rtthis, get_attach, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.String }, fetch_values);
             i_attach_id = (PBLong)fetch_values[0];
             ls_filename = (PBString)fetch_values[1];
             ls_descript = (PBString)fetch_values[2];
@@ -60,10 +60,10 @@ public partial class c__nvo_web_input : PBNonVisualObject {
                 i_attach_id_array[i_attach_id_array.Extend((int)i_count)] = i_attach_id;
             }
         } while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
-        PBSQL.Close(((PBSessionBase)WebSession.CurrentSession).rtthis, get_attach);
+        PBSQL.Close(WebSession.CurrentSession.rtthis, get_attach);
         // With no rows for the request, nothing is written or inserted.
-        if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_filename_array) > (PBLong)new PBInt(0))) {
-            for (i_count = (PBLong)new PBInt(1); (bool)(i_count <= PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_filename_array)); i_count++) {
+        if ((bool)(PBSystemFunctions.UpperBound((PBAny)ls_filename_array) > (PBLong)new PBInt(0))) {
+            for (i_count = (PBLong)new PBInt(1); (bool)(i_count <= PBSystemFunctions.UpperBound((PBAny)ls_filename_array)); i_count++) {
                 ls_filename = (PBString)ls_filename_array[i_count];
                 ls_descript = (PBString)ls_descript_array[i_count];
                 ls_note_desc = (PBString)ls_note_desc_array[i_count];
@@ -74,7 +74,7 @@ public partial class c__nvo_web_input : PBNonVisualObject {
                 // 00:00:00 and note_time at 14:35.
                 ldt_note_date = PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)ldt_attach_date), PBSystemFunctions.Time(new PBString("00:00:00")));
                 IPBValue[] blob_values = new IPBValue[] { bl_docContent };
-                PBSQL.SelectBlob(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                PBSQL.SelectBlob(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                         "selectblob attach_data     from sr_web_attach    WHERE request_id = ",
                         " and file_id = ",
                         " "}, new IPBValue[] { request_id, (PBLong)i_attach_id_array[i_attach_id_array.Extend((int)i_count)] }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { request_id, (PBLong)i_attach_id_array[i_attach_id_array.Extend((int)i_count)] }, blob_values, c__traveller.GetCurrentApplication().sqlca);
@@ -122,7 +122,7 @@ public partial class c__nvo_web_input : PBNonVisualObject {
                 // With AutoCommit off, each attachment's note is committed or rolled back alone. A
                 // failed insert does not undo notes already committed.
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                PBSQL.Insert(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new string[] {
+                PBSQL.Insert(WebSession.CurrentSession.rtthis, new DBStatement(new string[] {
                         "insert into sr_new_attach (request_id,   action_id,   note_code,   note_date,   note_time,   note_desc,   doc_name,   officer_code)   values (",
                         ",   0,   'WEB',   ",
                         ",   ",
@@ -133,9 +133,9 @@ public partial class c__nvo_web_input : PBNonVisualObject {
                 // Only the insert result decides the commit. A failed file save still commits its
                 // note.
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) {
-                    PBSQL.Commit(((PBSessionBase)WebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Commit(WebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 } else {
-                    PBSQL.Rollback(((PBSessionBase)WebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Rollback(WebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
             }
         }

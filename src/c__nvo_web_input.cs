@@ -4,7 +4,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using PBSession = Sybase.PowerBuilder.Web.PBSession;
 
-[PBGroupAttribute("nvo_web_input", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string) null)]
+[PBGroupAttribute("nvo_web_input", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public partial class c__nvo_web_input : PBNonVisualObject
 {
     [PBFunctionAttribute("uo_get_udfs", PBModifier.None, PBFunctionType.Function)]
@@ -38,17 +38,17 @@ public partial class c__nvo_web_input : PBNonVisualObject
         transaction.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
         // A new transaction is built from the application's connection settings, giving the
         // definition lookup its own connection.
-        PBSQL.Start(((PBSessionBase) PBSession.CurrentSession).rtthis, transaction, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(PBSession.CurrentSession.rtthis, transaction, c__traveller.GetCurrentApplication().FreeDBLibraries);
         udf_count = (PBLong) new PBInt(0);
         // The cursor runs on the application's sqlca, while the per-row lookup below uses the
         // separate transaction opened above, so the definition query does not disturb the open
         // cursor.
         udf_cursor = new DBCursor("__DBVARPrefix_c1", new string[] { "select service_code,request_code,function_code,order_no,udf_level,udf_no,udf_type,data_value    from sr_web_hold_udfs    where request_id = ", " " }, new IPBValue[] { request_id }, c__traveller.GetCurrentApplication().sqlca);
-        PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, udf_cursor);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, udf_cursor);
         do
         {
             IPBValue[] fetched = new IPBValue[] { service_code, request_code, function_code, order_no, udf_level, udf_no, udf_type, data_value };
-            PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) udf_cursor,
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, udf_cursor,
                 new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                 new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String },
                 fetched);
@@ -95,7 +95,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
                 // The definition is looked up by service, filtered request and function codes, udf
                 // number and order number; its results are written back into the variables
                 // declared at the top of the method.
-                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[] { "select udf_name,look_type,depend_on,op_code,udf_value,field_size,mandatory_ind     from sr_serv_udf    where service_code = ", "    and request_code = ", "    and function_code = ", "    and udf_no = ", "    and order_no = ", " " }, arguments),
                         new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                     new IPBValue[] { service_code, request_filter, function_filter, udf_no, order_no },
@@ -133,7 +133,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
             }
         }
         while ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)));
-        PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) udf_cursor);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, udf_cursor);
         // When no rows were held, one zeroed entry is added so the list is never empty; callers
         // should treat a udf_number of 0 as "no fields".
         if ((bool) (udf_count == (PBLong) new PBInt(0)))
@@ -151,7 +151,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
             empty.udf_fld_size = (PBLong) new PBInt(0);
             empty.udf_data = new PBString("");
         }
-        PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, transaction);
+        PBSQL.Stop(PBSession.CurrentSession.rtthis, transaction);
         ((IPBSession) PBSession.CurrentSession).DestroyObject(transaction);
         return list;
     }
@@ -177,9 +177,9 @@ public partial class c__nvo_web_input : PBNonVisualObject
         ini_file = new PBString("c:\\visiondb.ini");
         IPBValue[] selected = new IPBValue[] { prop_sys };
         // sys_property is read with no filter, so sr_parameters is expected to hold a single row.
-        PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis,
-            new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[]) null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-            (IPBValue[]) null, selected, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
+            new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
+            null, selected, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         prop_sys = (PBString) selected[0];
         this.istr_prop_sys = prop_sys;
         // The code is trimmed before matching, so padded values such as "A " still select a
@@ -275,7 +275,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
         // connection never prompts for missing details.
         this.proptransobj.DBParm = new PBString("ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT',") + this.proptransobj.DBParm;
         ((IPBSession) PBSession.CurrentSession).DestroyObject(vl_cst_encryptor);
-        PBSQL.Start(((PBSessionBase) PBSession.CurrentSession).rtthis, this.proptransobj, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(PBSession.CurrentSession.rtthis, this.proptransobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
         // SQLCode is read straight after the connect attempt so the status reflects this connect
         // and not a later statement.
         sql_code = this.proptransobj.SQLCode;

@@ -95,22 +95,22 @@ public partial class c__nvo_workflow: PBNonVisualObject {
         // or moving a column means changing all three lists and every index in the unpacking
         // block.
         IPBValue[] esc_values = new IPBValue[] {
-            (IPBValue)s_over_log, (IPBValue)s_esc2_log, (IPBValue)s_esc3_log, (IPBValue)s_esc4_log, (IPBValue)i_om, (IPBValue)i_oh,
-            (IPBValue)s_act_off, (IPBValue)s_res_off, (IPBValue)s_sup_off, (IPBValue)s_inp_off, (IPBValue)s_oth_off, (IPBValue)s_escalation_ind,
-            (IPBValue)s_esc2_act_off, (IPBValue)s_esc2_res_off, (IPBValue)s_esc2_sup_off, (IPBValue)s_esc2_inp_off, (IPBValue)s_esc2_oth_off, (IPBValue)s_esc2_ind,
-            (IPBValue)i_esc2_om, (IPBValue)i_esc2_oh,
-            (IPBValue)s_esc3_act_off, (IPBValue)s_esc3_res_off, (IPBValue)s_esc3_sup_off, (IPBValue)s_esc3_inp_off, (IPBValue)s_esc3_oth_off, (IPBValue)s_esc3_ind,
-            (IPBValue)i_esc3_om, (IPBValue)i_esc3_oh,
-            (IPBValue)s_esc4_act_off, (IPBValue)s_esc4_res_off, (IPBValue)s_esc4_sup_off, (IPBValue)s_esc4_inp_off, (IPBValue)s_esc4_oth_off, (IPBValue)s_esc4_ind,
-            (IPBValue)i_esc4_om, (IPBValue)i_esc4_oh };
-        rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            s_over_log, s_esc2_log, s_esc3_log, s_esc4_log, i_om, i_oh,
+            s_act_off, s_res_off, s_sup_off, s_inp_off, s_oth_off, s_escalation_ind,
+            s_esc2_act_off, s_esc2_res_off, s_esc2_sup_off, s_esc2_inp_off, s_esc2_oth_off, s_esc2_ind,
+            i_esc2_om, i_esc2_oh,
+            s_esc3_act_off, s_esc3_res_off, s_esc3_sup_off, s_esc3_inp_off, s_esc3_oth_off, s_esc3_ind,
+            i_esc3_om, i_esc3_oh,
+            s_esc4_act_off, s_esc4_res_off, s_esc4_sup_off, s_esc4_inp_off, s_esc4_oth_off, s_esc4_ind,
+            i_esc4_om, i_esc4_oh };
+        rt_this = PBSession.CurrentSession.rtthis;
         sql_parts = new string[] {
             "select over_log,esc2_log,esc3_log,esc4_log,if_over_days,if_over_hrs,over_act_off,over_res_off,over_sup_off,over_inp_off,over_oth_off,escalation_ind,   esc2_act_off,esc2_res_off,esc2_sup_off,esc2_inp_off,esc2_oth_off,esc2_esc_ind,esc2_over_days,esc2_over_hrs,   esc3_act_off,esc3_res_off,esc3_sup_off,esc3_inp_off,esc3_oth_off,esc3_esc_ind,esc3_over_days,esc3_over_hrs,   esc4_act_off,esc4_res_off,esc4_sup_off,esc4_inp_off,esc4_oth_off,esc4_esc_ind,esc4_over_days,esc4_over_hrs     from sr_actn_reqd_code    where assign_code = ",
             "    and service_code = ",
             "    and request_code = ",
             "    and function_code = ",
             " " };
-        sql_args = new IPBValue[] { (IPBValue)reason_assigned, (IPBValue)service_code, (IPBValue)request_code, (IPBValue)function_code };
+        sql_args = new IPBValue[] { reason_assigned, service_code, request_code, function_code };
         sql_stmt = new DBStatement(sql_parts, sql_args);
         out_info = new DBOutputVarInfo[] {
             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -120,7 +120,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
         sql_select = new DBStatement(sql_stmt, out_info);
-        sql_args = new IPBValue[] { (IPBValue)reason_assigned, (IPBValue)service_code, (IPBValue)request_code, (IPBValue)function_code };
+        sql_args = new IPBValue[] { reason_assigned, service_code, request_code, function_code };
         out_types = new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long};
         // Results come back through esc_values, not through the locals it was built from, so the
         // locals are only valid after the reassignments that follow.
@@ -165,17 +165,17 @@ public partial class c__nvo_workflow: PBNonVisualObject {
         // the calendar on the request function is used. Both branches fill the same six values in
         // the same order.
         if ((bool)(PBSystemFunctions.IsNull((PBAny)function_code) | function_code == new PBString(""))) {
-            IPBValue[] cal_values = new IPBValue[] { (IPBValue)incl_sat, (IPBValue)incl_sun, (IPBValue)incl_hols, (IPBValue)weekend_ind, (IPBValue)incl_shols, (IPBValue)cal_code };
-            rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            IPBValue[] cal_values = new IPBValue[] { incl_sat, incl_sun, incl_hols, weekend_ind, incl_shols, cal_code };
+            rt_this = PBSession.CurrentSession.rtthis;
             sql_parts = new string[] {
                 "select include_sat,include_sun,include_hols,weekend_ind,include_shols,cal_code     from sr_request_types    where service_code = ",
                 "    and request_code = ",
                 " " };
-            sql_args = new IPBValue[] { (IPBValue)service_code, (IPBValue)request_code };
+            sql_args = new IPBValue[] { service_code, request_code };
             sql_stmt = new DBStatement(sql_parts, sql_args);
             out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             sql_select = new DBStatement(sql_stmt, out_info);
-            sql_args = new IPBValue[] { (IPBValue)service_code, (IPBValue)request_code };
+            sql_args = new IPBValue[] { service_code, request_code };
             out_types = new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String};
             PBSQL.Select(rt_this, sql_select, sql_args, cal_values, out_types, c__traveller.GetCurrentApplication().sqlca);
             incl_sat = (PBString)cal_values[0];
@@ -185,18 +185,18 @@ public partial class c__nvo_workflow: PBNonVisualObject {
             incl_shols = (PBString)cal_values[4];
             cal_code = (PBString)cal_values[5];
         } else {
-            IPBValue[] cal_values = new IPBValue[] { (IPBValue)incl_sat, (IPBValue)incl_sun, (IPBValue)incl_hols, (IPBValue)weekend_ind, (IPBValue)incl_shols, (IPBValue)cal_code };
-            rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            IPBValue[] cal_values = new IPBValue[] { incl_sat, incl_sun, incl_hols, weekend_ind, incl_shols, cal_code };
+            rt_this = PBSession.CurrentSession.rtthis;
             sql_parts = new string[] {
                 "select include_sat,include_sun,include_hols,weekend_ind,include_shols,cal_code     from sr_request_fncts    where service_code = ",
                 "    and request_code = ",
                 "    and function_code = ",
                 " " };
-            sql_args = new IPBValue[] { (IPBValue)service_code, (IPBValue)request_code, (IPBValue)function_code };
+            sql_args = new IPBValue[] { service_code, request_code, function_code };
             sql_stmt = new DBStatement(sql_parts, sql_args);
             out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             sql_select = new DBStatement(sql_stmt, out_info);
-            sql_args = new IPBValue[] { (IPBValue)service_code, (IPBValue)request_code, (IPBValue)function_code };
+            sql_args = new IPBValue[] { service_code, request_code, function_code };
             out_types = new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String};
             PBSQL.Select(rt_this, sql_select, sql_args, cal_values, out_types, c__traveller.GetCurrentApplication().sqlca);
             incl_sat = (PBString)cal_values[0];
@@ -208,14 +208,14 @@ public partial class c__nvo_workflow: PBNonVisualObject {
         }
         // The supervisor is looked up through the action officer's supervisor_code. It is used
         // only when a level asks for the supervisor to be notified.
-        IPBValue[] sup_values = new IPBValue[] { (IPBValue)s_supervisor };
-        rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        IPBValue[] sup_values = new IPBValue[] { s_supervisor };
+        rt_this = PBSession.CurrentSession.rtthis;
         sql_parts = new string[] { "select supervisor_code     from sr_responsible    where responsible_code = ", " " };
-        sql_args = new IPBValue[] { (IPBValue)action_officer };
+        sql_args = new IPBValue[] { action_officer };
         sql_stmt = new DBStatement(sql_parts, sql_args);
         out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
         sql_select = new DBStatement(sql_stmt, out_info);
-        sql_args = new IPBValue[] { (IPBValue)action_officer };
+        sql_args = new IPBValue[] { action_officer };
         out_types = new PBDataType[] {PBDataType.String};
         PBSQL.Select(rt_this, sql_select, sql_args, sup_values, out_types, c__traveller.GetCurrentApplication().sqlca);
         s_supervisor = (PBString)sup_values[0];
@@ -340,14 +340,14 @@ public partial class c__nvo_workflow: PBNonVisualObject {
         // supervisor 6. Slot 4 is never written. Fixed slots let the duplicate and compaction
         // loops below walk positions 1 to 6 no matter which roles were picked.
         if ((bool)(s_notify_inp != new PBString("N"))) {
-            name_values = new IPBValue[] { (IPBValue)surname, (IPBValue)given_names };
-            rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            name_values = new IPBValue[] { surname, given_names };
+            rt_this = PBSession.CurrentSession.rtthis;
             sql_parts = new string[] { "select surname,given_names     from sr_responsible    where responsible_code = ", " " };
-            sql_args = new IPBValue[] { (IPBValue)input_officer };
+            sql_args = new IPBValue[] { input_officer };
             sql_stmt = new DBStatement(sql_parts, sql_args);
             out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             sql_select = new DBStatement(sql_stmt, out_info);
-            sql_args = new IPBValue[] { (IPBValue)input_officer };
+            sql_args = new IPBValue[] { input_officer };
             out_types = new PBDataType[] {PBDataType.String, PBDataType.String};
             PBSQL.Select(rt_this, sql_select, sql_args, name_values, out_types, c__traveller.GetCurrentApplication().sqlca);
             surname = (PBString)name_values[0];
@@ -362,19 +362,19 @@ public partial class c__nvo_workflow: PBNonVisualObject {
                 given_names = new PBString("");
             }
             s_names = PBSystemFunctions.Trim(given_names) + new PBString(" ") + PBSystemFunctions.Trim(surname);
-            ((PBArray)str_names)[((PBArray)str_names).Extend(1)] = s_names;
+            ((PBArray)str_names)[str_names.Extend(1)] = s_names;
         }
         // The request officer's name is looked up by the request_officer argument, not by the
         // value of the notify flag.
         if ((bool)(s_notify_res != new PBString("N"))) {
-            name_values = new IPBValue[] { (IPBValue)surname, (IPBValue)given_names };
-            rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            name_values = new IPBValue[] { surname, given_names };
+            rt_this = PBSession.CurrentSession.rtthis;
             sql_parts = new string[] { "select surname,given_names     from sr_responsible    where responsible_code = ", " " };
-            sql_args = new IPBValue[] { (IPBValue)request_officer };
+            sql_args = new IPBValue[] { request_officer };
             sql_stmt = new DBStatement(sql_parts, sql_args);
             out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             sql_select = new DBStatement(sql_stmt, out_info);
-            sql_args = new IPBValue[] { (IPBValue)request_officer };
+            sql_args = new IPBValue[] { request_officer };
             out_types = new PBDataType[] {PBDataType.String, PBDataType.String};
             PBSQL.Select(rt_this, sql_select, sql_args, name_values, out_types, c__traveller.GetCurrentApplication().sqlca);
             surname = (PBString)name_values[0];
@@ -386,17 +386,17 @@ public partial class c__nvo_workflow: PBNonVisualObject {
                 given_names = new PBString("");
             }
             s_names = PBSystemFunctions.Trim(given_names) + new PBString(" ") + PBSystemFunctions.Trim(surname);
-            ((PBArray)str_names)[((PBArray)str_names).Extend(2)] = s_names;
+            ((PBArray)str_names)[str_names.Extend(2)] = s_names;
         }
         if ((bool)(s_notify_act != new PBString("N"))) {
-            name_values = new IPBValue[] { (IPBValue)surname, (IPBValue)given_names };
-            rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            name_values = new IPBValue[] { surname, given_names };
+            rt_this = PBSession.CurrentSession.rtthis;
             sql_parts = new string[] { "select surname,given_names     from sr_responsible    where responsible_code = ", " " };
-            sql_args = new IPBValue[] { (IPBValue)action_officer };
+            sql_args = new IPBValue[] { action_officer };
             sql_stmt = new DBStatement(sql_parts, sql_args);
             out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             sql_select = new DBStatement(sql_stmt, out_info);
-            sql_args = new IPBValue[] { (IPBValue)action_officer };
+            sql_args = new IPBValue[] { action_officer };
             out_types = new PBDataType[] {PBDataType.String, PBDataType.String};
             PBSQL.Select(rt_this, sql_select, sql_args, name_values, out_types, c__traveller.GetCurrentApplication().sqlca);
             surname = (PBString)name_values[0];
@@ -408,20 +408,20 @@ public partial class c__nvo_workflow: PBNonVisualObject {
                 given_names = new PBString("");
             }
             s_names = PBSystemFunctions.Trim(given_names) + new PBString(" ") + PBSystemFunctions.Trim(surname);
-            ((PBArray)str_names)[((PBArray)str_names).Extend(3)] = s_names;
+            ((PBArray)str_names)[str_names.Extend(3)] = s_names;
         }
         // Unlike the other roles, the "other" officer is looked up using the notify value itself
         // as the responsible code. So for this role the rules row holds an officer code rather
         // than just a flag.
         if ((bool)(s_notify_oth != new PBString("N"))) {
-            name_values = new IPBValue[] { (IPBValue)surname, (IPBValue)given_names };
-            rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            name_values = new IPBValue[] { surname, given_names };
+            rt_this = PBSession.CurrentSession.rtthis;
             sql_parts = new string[] { "select surname,given_names     from sr_responsible    where responsible_code = ", " " };
-            sql_args = new IPBValue[] { (IPBValue)s_notify_oth };
+            sql_args = new IPBValue[] { s_notify_oth };
             sql_stmt = new DBStatement(sql_parts, sql_args);
             out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             sql_select = new DBStatement(sql_stmt, out_info);
-            sql_args = new IPBValue[] { (IPBValue)s_notify_oth };
+            sql_args = new IPBValue[] { s_notify_oth };
             out_types = new PBDataType[] {PBDataType.String, PBDataType.String};
             PBSQL.Select(rt_this, sql_select, sql_args, name_values, out_types, c__traveller.GetCurrentApplication().sqlca);
             surname = (PBString)name_values[0];
@@ -433,19 +433,19 @@ public partial class c__nvo_workflow: PBNonVisualObject {
                 given_names = new PBString("");
             }
             s_names = PBSystemFunctions.Trim(given_names) + new PBString(" ") + PBSystemFunctions.Trim(surname);
-            ((PBArray)str_names)[((PBArray)str_names).Extend(5)] = s_names;
+            ((PBArray)str_names)[str_names.Extend(5)] = s_names;
         }
         // The supervisor's name is looked up by the code found for the action officer, not by the
         // notify flag.
         if ((bool)(s_notify_sup != new PBString("N"))) {
-            name_values = new IPBValue[] { (IPBValue)surname, (IPBValue)given_names };
-            rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            name_values = new IPBValue[] { surname, given_names };
+            rt_this = PBSession.CurrentSession.rtthis;
             sql_parts = new string[] { "select surname,given_names     from sr_responsible    where responsible_code = ", " " };
-            sql_args = new IPBValue[] { (IPBValue)s_supervisor };
+            sql_args = new IPBValue[] { s_supervisor };
             sql_stmt = new DBStatement(sql_parts, sql_args);
             out_info = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
             sql_select = new DBStatement(sql_stmt, out_info);
-            sql_args = new IPBValue[] { (IPBValue)s_supervisor };
+            sql_args = new IPBValue[] { s_supervisor };
             out_types = new PBDataType[] {PBDataType.String, PBDataType.String};
             PBSQL.Select(rt_this, sql_select, sql_args, name_values, out_types, c__traveller.GetCurrentApplication().sqlca);
             surname = (PBString)name_values[0];
@@ -457,11 +457,11 @@ public partial class c__nvo_workflow: PBNonVisualObject {
                 given_names = new PBString("");
             }
             s_names = PBSystemFunctions.Trim(given_names) + new PBString(" ") + PBSystemFunctions.Trim(surname);
-            ((PBArray)str_names)[((PBArray)str_names).Extend(6)] = s_names;
+            ((PBArray)str_names)[str_names.Extend(6)] = s_names;
         }
         // A year of 1900 or 1, or a null date, means no level set a due date. In that case
         // s_datetime keeps its default here.
-        if ((bool)(!((bool)(PBSystemFunctions.Year(d_date) == new PBInt(1900) | PBSystemFunctions.Year(d_date) == new PBInt(1) | PBSystemFunctions.IsNull((PBAny)d_date))))) {
+        if ((!((bool)(PBSystemFunctions.Year(d_date) == new PBInt(1900) | PBSystemFunctions.Year(d_date) == new PBInt(1) | PBSystemFunctions.IsNull((PBAny)d_date))))) {
             str_req_sum.s_datetime = PBSystemFunctions.DateTime(d_date, t_time);
         }
         // Removes duplicate names across the six slots. When two slots hold the same non-blank
@@ -480,7 +480,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
                 // itself.
                 if (!(bool)(l_count == l_count2)) {
                     if ((bool)(s_name1 == s_name2 & PBSystemFunctions.Len(PBSystemFunctions.Trim(s_name1)) != (PBLong)new PBInt(0))) {
-                        ((PBArray)str_names).SetNull(new PBLong[] { l_count2 });
+                        str_names.SetNull(new PBLong[] { l_count2 });
                     }
                 }
             }
@@ -493,7 +493,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
             l_count += (PBLong)new PBInt(1);
             if ((bool)(PBSystemFunctions.Len(PBSystemFunctions.Trim((PBString)((PBArray)str_names)[l_count])) != (PBLong)new PBInt(0))) {
                 l_count2 += (PBLong)new PBInt(1);
-                ((PBArray)str_officer)[((PBArray)str_officer).Extend((int)l_count2)] = (PBString)((PBArray)str_names)[l_count];
+                ((PBArray)str_officer)[str_officer.Extend((int)l_count2)] = (PBString)((PBArray)str_names)[l_count];
             }
         }
         // The list starts with entry 1 and then adds each later non-blank entry after "; ". For

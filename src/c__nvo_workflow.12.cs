@@ -30,7 +30,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
 		}
 		else
 		{
-			return (c__nvo_workflow)(object)obj.Value;
+			return (c__nvo_workflow)obj.Value;
 		}
 	}
 }

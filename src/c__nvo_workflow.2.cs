@@ -33,7 +33,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
 		srqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 		srqlca.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 		srqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-		PBSQL.Start(PBSession.CurrentSession.rtthis, srqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(PBSession.CurrentSession.rtthis, srqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		// Clearing the arrays first means a repeated call rebuilds the list instead of appending
 		// to the previous one.
 		il_w_ord_no.AssignFrom(lla_blank);

@@ -88,7 +88,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
 		
 		ldt_booked = (PBDateTime)lvals_into[7];
 		
-		ll_sqlca_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+		ll_sqlca_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		
 		// An unset finalised flag (null, "N" or empty) counts as still open, so the header date is
 		// the booked date; any other value takes the status date.
@@ -160,7 +160,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
 		
 		// One node is placed per entry in il_j_ord_no; the other il_j_* and istr_* arrays are read
 		// at the same index and must be at least as long.
-		ll_rcount = (PBLong)PBSystemFunctions.UpperBound(this.il_j_ord_no);
+		ll_rcount = PBSystemFunctions.UpperBound(this.il_j_ord_no);
 		
 		ll_order = new PBInt(1);
 		

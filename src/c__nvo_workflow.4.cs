@@ -90,11 +90,11 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 		// A step that belongs to a generated flow takes its name from view_sr_actn_reqd and is
 		// tagged as a workflow segment. Any other step takes its name from code table 32, keyed by
 		// service, request, function and action code.
-		if ((bool)( !(bool)( PBSystemFunctions.IsNull( ls_genflow_code ) | ls_genflow_code == new PBString( "" ) ) ) )
+		if (( !(bool)( PBSystemFunctions.IsNull( ls_genflow_code ) | ls_genflow_code == new PBString( "" ) ) ) )
 		{
 			{ IPBValue[] PB_EvalVar1 = new IPBValue[] { ls_act_desc };
 			
-		PBSQL.Select( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(
+		PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(
 		new DBStatement(
 			new string[] {
 				"select assign_name " +
@@ -191,7 +191,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 		{
 			{ IPBValue[] PB_EvalVar2 = new IPBValue[] { ll_response_days, ll_response_hrs, ll_response_mins, ls_mail_notify, ls_skip_time_taken };
 			
-		PBSQL.Select( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(
+		PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(
 		new DBStatement(
 			new string[] {
 				"select response_days,response_hrs,response_mins,mail_notify,skip_time_taken "+
@@ -217,7 +217,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 		{
 			{ IPBValue[] PB_EvalVar3 = new IPBValue[] { ll_response_days, ll_response_hrs, ll_response_mins, ls_mail_notify, ls_email_to_cust_ind, ls_prompt_for_time, ls_skip_time_taken };
 			
-		PBSQL.Select( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(
+		PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(
 		new DBStatement(
 			new string[] {
 				"select response_days,response_hrs,response_mins,mail_notify,cust_email_ind,prompt_for_time,skip_time_taken "+
@@ -254,7 +254,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 			{
 				{ IPBValue[] PB_EvalVar4 = new IPBValue[] { ll_response_days, ll_response_hrs, ll_response_mins };
 			
-		PBSQL.Select( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(
+		PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(
 		new DBStatement(
 			new string[] {
 				"select response_days,response_hrs,response_mins "+
@@ -364,7 +364,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 	
 		// Wraps a non-empty title in brackets so it reads well after "Due:". For example "2 Days"
 		// becomes " (2 Days) ".
-		if ((bool)( !(bool)( PBSystemFunctions.IsNull( ls_prompt_title ) | ls_prompt_title == new PBString( "" ) ) ) )
+		if (( !(bool)( PBSystemFunctions.IsNull( ls_prompt_title ) | ls_prompt_title == new PBString( "" ) ) ) )
 		{
 			ls_prompt_title = new PBString( " (" ) + ls_prompt_title + new PBString( ") " );
 		}
@@ -379,7 +379,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 		{
 			{ IPBValue[] PB_EvalVar5 = new IPBValue[] { ls_finalised_ind, ls_ind, ldt_booked_time, ls_assigned_outcome, ldt_outcome_time, ls_skip_time_taken };
 			
-		PBSQL.Select( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(
+		PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(
 		new DBStatement(
 			new string[] {
 				"select finalised_ind,status_code,booked_time,outcome_code,outcome_time,skip_time_taken "+
@@ -509,11 +509,11 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 			// The outcome name is found the same way as the step name: from view_sr_actn_comp for
 			// generated flows, and otherwise from code table 33, which adds the assigned outcome
 			// as a fifth key.
-			if ((bool)( !(bool)( PBSystemFunctions.IsNull( ls_genflow_code ) | ls_genflow_code == new PBString( "" ) ) ) )
+			if (( !(bool)( PBSystemFunctions.IsNull( ls_genflow_code ) | ls_genflow_code == new PBString( "" ) ) ) )
 			{
 				{ IPBValue[] PB_EvalVar6 = new IPBValue[] { ls_outcome_name };
 			
-		PBSQL.Select( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(
+		PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(
 		new DBStatement(
 			new string[] {
 				"select action_name " +
@@ -622,7 +622,7 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 			
 		// Counts pending timer tasks of process type "N" for this action. If any exist, "
 		// (Resubmit)" is added to the tooltip name.
-		PBSQL.Select( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(
+		PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(
 		new DBStatement(
 			new string[] {
 				"select count (*) " +

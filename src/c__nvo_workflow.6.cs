@@ -541,7 +541,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
             l_info[l_i] = new DBOutputVarInfo(false);
         }
         DBStatement l_statement = new DBStatement(new DBStatement(as_sql, aa_args), l_info);
-        PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_statement, aa_args, aa_into, aa_types, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_statement, aa_args, aa_into, aa_types, c__traveller.GetCurrentApplication().sqlca);
         return aa_into;
     }
 }

@@ -51,7 +51,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
         "    and service_code = ",
         "    and request_code = '*ALL*'    and function_code = '*ALL*' " },
         new IPBValue[] { ll_udf_no, istr_service });
-      PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(lst_sql, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ll_udf_no, istr_service }, lv_output, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(lst_sql, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ll_udf_no, istr_service }, lv_output, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
       ls_udf_name = (PBString)lv_output[0];
     }
     else
@@ -66,7 +66,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
           "    and request_code = ",
           "    and function_code = '*ALL*' " },
           new IPBValue[] { ll_udf_no, istr_service, istr_request });
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(lst_sql, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ll_udf_no, istr_service, istr_request }, lv_output, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(lst_sql, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ll_udf_no, istr_service, istr_request }, lv_output, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         ls_udf_name = (PBString)lv_output[0];
       }
       else
@@ -81,7 +81,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
           "    and function_code = ",
           " " },
           new IPBValue[] { ll_udf_no, istr_service, istr_request, istr_function });
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(lst_sql, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ll_udf_no, istr_service, istr_request, istr_function }, lv_output, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(lst_sql, new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ll_udf_no, istr_service, istr_request, istr_function }, lv_output, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         ls_udf_name = (PBString)lv_output[0];
       }
     }

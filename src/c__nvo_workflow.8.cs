@@ -8,7 +8,7 @@ public partial class c__nvo_workflow: PBNonVisualObject {
 /// Returns the runtime handle of the current web session, which every PBSQL call needs.
 /// </summary>
 private static IntPtr uo_wf_rtthis() {
-    return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+    return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
 }
 
 /// <summary>
@@ -37,8 +37,8 @@ private static void uo_wf_select(string[] sql, IPBValue[] args, IPBValue[] outpu
 /// cursor's transaction.
 /// </summary>
 private static void uo_wf_fetch(DBCursor cursor, IPBValue[] outputs, PBDataType[] types) {
-    DBStatement statement = new DBStatement(uo_wf_output_info(outputs.Length), (DBFetchDirection)DBFetchDirection.Next);
-    PBSQL.Fetch(uo_wf_rtthis(), (DBDeclaration)cursor, statement, types, outputs);
+    DBStatement statement = new DBStatement(uo_wf_output_info(outputs.Length), DBFetchDirection.Next);
+    PBSQL.Fetch(uo_wf_rtthis(), cursor, statement, types, outputs);
 }
 
 /// <summary>
@@ -224,7 +224,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
     ltr_workflow.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
     ltr_workflow.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
     ltr_workflow.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-    PBSQL.Start(uo_wf_rtthis(), ltr_workflow, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+    PBSQL.Start(uo_wf_rtthis(), ltr_workflow, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
     // With a request id, the codes and status fields are read from the stored request; without
     // one, the supplied codes are used and the request-only fields stay at their defaults.
@@ -406,33 +406,33 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
        // and lets later loops read any step's fields with one index.
        if (uo_wf_sqlca_ok()) {
           ll_row++;
-          ((PBArray)workflow_action_id)[((PBUnboundedArray)workflow_action_id).Extend((int)ll_row)] = (object)ll_action_id;
-          ((PBArray)workflow_init_due_before)[((PBUnboundedArray)workflow_init_due_before).Extend((int)ll_row)] = (object)ldt_booked_date;
-          ((PBArray)workflow_res_no)[((PBUnboundedArray)workflow_res_no).Extend((int)ll_row)] = (object)ll_position_no;
-          ((PBArray)workflow_assign_code)[((PBUnboundedArray)workflow_assign_code).Extend((int)ll_row)] = (object)ls_assign_code;
-          ((PBArray)workflow_responsible_code)[((PBUnboundedArray)workflow_responsible_code).Extend((int)ll_row)] = (object)ls_responsible_code;
-          ((PBArray)workflow_mail_notify)[((PBUnboundedArray)workflow_mail_notify).Extend((int)ll_row)] = (object)ls_mail_notify;
-          ((PBArray)workflow_priority_code)[((PBUnboundedArray)workflow_priority_code).Extend((int)ll_row)] = (object)ls_priority_code;
-          ((PBArray)workflow_response_days)[((PBUnboundedArray)workflow_response_days).Extend((int)ll_row)] = (object)ll_response_days;
-          ((PBArray)workflow_response_hrs)[((PBUnboundedArray)workflow_response_hrs).Extend((int)ll_row)] = (object)ll_response_hrs;
-          ((PBArray)workflow_action_format)[((PBUnboundedArray)workflow_action_format).Extend((int)ll_row)] = (object)ls_action_format;
-          ((PBArray)workflow_weekend_ind)[((PBUnboundedArray)workflow_weekend_ind).Extend((int)ll_row)] = (object)ls_weekend_ind;
-          ((PBArray)workflow_after_outcome)[((PBUnboundedArray)workflow_after_outcome).Extend((int)ll_row)] = (object)ls_after_outcome;
-          ((PBArray)workflow_after)[((PBUnboundedArray)workflow_after).Extend((int)ll_row)] = (object)ll_after_pos_no;
+          ((PBArray)workflow_action_id)[workflow_action_id.Extend((int)ll_row)] = ll_action_id;
+          ((PBArray)workflow_init_due_before)[workflow_init_due_before.Extend((int)ll_row)] = ldt_booked_date;
+          ((PBArray)workflow_res_no)[workflow_res_no.Extend((int)ll_row)] = ll_position_no;
+          ((PBArray)workflow_assign_code)[workflow_assign_code.Extend((int)ll_row)] = ls_assign_code;
+          ((PBArray)workflow_responsible_code)[workflow_responsible_code.Extend((int)ll_row)] = ls_responsible_code;
+          ((PBArray)workflow_mail_notify)[workflow_mail_notify.Extend((int)ll_row)] = ls_mail_notify;
+          ((PBArray)workflow_priority_code)[workflow_priority_code.Extend((int)ll_row)] = ls_priority_code;
+          ((PBArray)workflow_response_days)[workflow_response_days.Extend((int)ll_row)] = ll_response_days;
+          ((PBArray)workflow_response_hrs)[workflow_response_hrs.Extend((int)ll_row)] = ll_response_hrs;
+          ((PBArray)workflow_action_format)[workflow_action_format.Extend((int)ll_row)] = ls_action_format;
+          ((PBArray)workflow_weekend_ind)[workflow_weekend_ind.Extend((int)ll_row)] = ls_weekend_ind;
+          ((PBArray)workflow_after_outcome)[workflow_after_outcome.Extend((int)ll_row)] = ls_after_outcome;
+          ((PBArray)workflow_after)[workflow_after.Extend((int)ll_row)] = ll_after_pos_no;
           // The customer-notify entry is "Customer" for steps that notify by email or SMS and empty
           // for the others, which the check further down turns into "None".
           if ((bool)(ls_cust_email_ind == new PBString("Y") | ls_cust_sms_ind == new PBString("Y"))) {
-             ((PBArray)workflow_notify_customer)[((PBUnboundedArray)workflow_notify_customer).Extend((int)ll_row)] = (object)new PBString("Customer");
+             ((PBArray)workflow_notify_customer)[workflow_notify_customer.Extend((int)ll_row)] = new PBString("Customer");
           } else {
-             ((PBArray)workflow_notify_customer)[((PBUnboundedArray)workflow_notify_customer).Extend((int)ll_row)] = (object)new PBString("");
+             ((PBArray)workflow_notify_customer)[workflow_notify_customer.Extend((int)ll_row)] = new PBString("");
           }
-          ((PBArray)workflow_fasttrack)[((PBUnboundedArray)workflow_fasttrack).Extend((int)ll_row)] = (object)ls_fasttrack;
-          ((PBArray)workflow_prompt_for_ind)[((PBUnboundedArray)workflow_prompt_for_ind).Extend((int)ll_row)] = (object)ls_prompt_for_time;
-          ((PBArray)workflow_id_no)[((PBUnboundedArray)workflow_id_no).Extend((int)ll_row)] = (object)ll_in_id_no;
-          ((PBArray)workflow_index)[((PBUnboundedArray)workflow_index).Extend((int)ll_row)] = (object)ll_row;
+          ((PBArray)workflow_fasttrack)[workflow_fasttrack.Extend((int)ll_row)] = ls_fasttrack;
+          ((PBArray)workflow_prompt_for_ind)[workflow_prompt_for_ind.Extend((int)ll_row)] = ls_prompt_for_time;
+          ((PBArray)workflow_id_no)[workflow_id_no.Extend((int)ll_row)] = ll_in_id_no;
+          ((PBArray)workflow_index)[workflow_index.Extend((int)ll_row)] = ll_row;
        }
     } while (uo_wf_sqlca_ok());
-    PBSQL.Close(uo_wf_rtthis(), (DBDeclaration)c2);
+    PBSQL.Close(uo_wf_rtthis(), c2);
     // The request priority name starts empty, so it stays empty when no priority row is found.
     ls_req_priority_name = new PBString("");
     lv_out = new IPBValue[] {
@@ -444,7 +444,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
     ls_responsible_name = c__f_rs_get_officer_name.f_rs_get_officer_name(ls_req_responsible_code);
     // An upper bound above zero means at least one profile step was fetched; only then are the
     // JSON header, step rows and footer written.
-    if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)workflow_res_no) > (PBLong)0)) {
+    if ((bool)(PBSystemFunctions.UpperBound((PBAny)workflow_res_no) > (PBLong)0)) {
        uo_insert_json_head();
        ls_service_name = c__f_rs_get_service_type.f_rs_get_service_type(ls_service_code);
        ls_request_name = c__f_rs_get_request_type.f_rs_get_request_type(ls_service_code, ls_request_code);
@@ -493,7 +493,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
        // from 1 upward, so they never collide with it.
        uo_insert_json_data((PBLong)0, (PBLong)0, ls_json_id, ls_json_name, ls_json_officer, ls_json_detail, ls_status, new PBInt(1), new PBString("Request"), ls_json_intime, ls_json_due);
        ll_row = (PBLong)1;
-       while ((bool)(ll_row <= PBSystemFunctions.UpperBound((PBAny)(PBArray)workflow_res_no))) {
+       while ((bool)(ll_row <= PBSystemFunctions.UpperBound((PBAny)workflow_res_no))) {
           ll_action_id = (PBLong)((PBArray)workflow_action_id)[ll_row];
           ll_key = (PBLong)((PBArray)workflow_index)[ll_row];
           ls_assign_code = (PBString)((PBArray)workflow_assign_code)[ll_row];
@@ -651,7 +651,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
              ll_count = (PBLong)1;
              // This is a linear scan over every step and stops at the first position number that
              // matches; with no match, ls_after_assign keeps whatever it held before.
-             while ((bool)(ll_count <= PBSystemFunctions.UpperBound((PBAny)(PBArray)workflow_res_no))) {
+             while ((bool)(ll_count <= PBSystemFunctions.UpperBound((PBAny)workflow_res_no))) {
                 ll_value = (PBLong)((PBArray)workflow_res_no)[ll_count];
                 if ((bool)(ll_value == ll_after_pos_no)) {
                    ls_after_assign = (PBString)((PBArray)workflow_assign_code)[ll_count];
@@ -681,7 +681,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                 lstr_rs_code_ret.s_key2 = ls_request_code;
                 lstr_rs_code_ret.s_key3 = ls_function_code;
                 ll_count = (PBLong)1;
-                while ((bool)(ll_count <= PBSystemFunctions.UpperBound((PBAny)(PBArray)workflow_res_no))) {
+                while ((bool)(ll_count <= PBSystemFunctions.UpperBound((PBAny)workflow_res_no))) {
                    ll_value = (PBLong)((PBArray)workflow_res_no)[ll_count];
                    if ((bool)(ll_value == ll_after_pos_no)) {
                       ls_after_assign = (PBString)((PBArray)workflow_assign_code)[ll_count];
@@ -927,14 +927,14 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                 }
              } while ((bool)(ltr_workflow.SQLCode == (PBLong)0));
              lstr_det.action_count = ll_count;
-             PBSQL.Close(uo_wf_rtthis(), (DBDeclaration)c3);
+             PBSQL.Close(uo_wf_rtthis(), c3);
           } else {
              lstr_det.action_count = (PBLong)0;
           }
           ll_parent = (PBLong)0;
           // The parent is the first step whose position number equals this step's after-position;
           // 0 means none was found, so the step hangs off the root request node.
-          ll_upper = PBSystemFunctions.UpperBound((PBAny)(PBArray)workflow_after);
+          ll_upper = PBSystemFunctions.UpperBound((PBAny)workflow_after);
           ll_search = (PBLong)1;
           while ((bool)(ll_search <= ll_upper)) {
              if ((bool)((PBLong)((PBArray)workflow_res_no)[ll_search] == (PBLong)((PBArray)workflow_after)[ll_row])) {
@@ -993,7 +993,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
        if ((bool)(request_id > (PBLong)0)) {
           // Manual actions are appended after the last workflow step, so their keys continue from
           // the highest step index.
-          ll_row = PBSystemFunctions.UpperBound((PBAny)(PBArray)r_workflow.workflow_dets);
+          ll_row = PBSystemFunctions.UpperBound((PBAny)r_workflow.workflow_dets);
           // Manual actions are the rows stored under position 999, and each becomes its own
           // top-level node with parent 0 and a single action.
           c4 = new DBCursor("__DBVARPrefix_c4", ls_manual_sql, new IPBValue[] {
@@ -1193,7 +1193,7 @@ public virtual c__workflow_v5 uo_build_workflow(PBString service_code, PBString 
                 uo_insert_json_data(ll_key, ll_parent, ls_json_id, ls_json_name, ls_json_officer, ls_json_detail, ls_status, (PBInt)ll_value, ls_text, ls_json_intime, ls_json_due);
              }
           } while ((bool)(ltr_workflow.SQLCode == (PBLong)0));
-          PBSQL.Close(uo_wf_rtthis(), (DBDeclaration)c4);
+          PBSQL.Close(uo_wf_rtthis(), c4);
        }
        // The footer must be written after every step and manual row, before the accumulated JSON
        // is copied into the result.

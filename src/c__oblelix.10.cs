@@ -124,7 +124,7 @@ public partial class c__oblelix : PBNonVisualObject {
 			+ "    from sr_responsible "
 			+ "   where responsible_code = ", " "}, new IPBValue[] {officer_code});
 		DBStatement tempArg3 = new DBStatement(tempArg2, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-		Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg3, new IPBValue[] {officer_code}, tempArg1, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg3, new IPBValue[] {officer_code}, tempArg1, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_update_by = (PBString)tempArg1[0];
 		// This helper removes the request from the statistics before the change and adds it back
 		// under the new codes afterwards.
@@ -163,7 +163,7 @@ public partial class c__oblelix : PBNonVisualObject {
 			new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 		// The output order must match the select column list and tempArg4 slot for slot;
 		// booked_time lands in ldt_due_date, the value the due date is compared against later.
-		Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg7, new IPBValue[] {a_request_id}, tempArg5, new PBDataType[] {PBDataType.DateTime, PBDataType.DateTime, PBDataType.String,
+		Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg7, new IPBValue[] {a_request_id}, tempArg5, new PBDataType[] {PBDataType.DateTime, PBDataType.DateTime, PBDataType.String,
 			PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
 			PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ldt_status_date = (PBDateTime)tempArg5[0];
@@ -208,7 +208,7 @@ public partial class c__oblelix : PBNonVisualObject {
 		DBStatement tempArg11 = new DBStatement(tempArg10, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 		// The division and department are taken from the newly chosen responsible officer, not
 		// from the request, so they follow the reassignment.
-		Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg11, new IPBValue[] {ls_responsible_code}, tempArg9, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg11, new IPBValue[] {ls_responsible_code}, tempArg9, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_div = (PBString)tempArg9[0];
 		ls_dep = (PBString)tempArg9[1];
 		ls_provider_no = ls_provider;
@@ -219,9 +219,9 @@ public partial class c__oblelix : PBNonVisualObject {
 			tempArg12[0] = ls_prov;
 			IPBValue[] tempArg13 = tempArg12;
 			DBStatement tempArg14 = new DBStatement(new string[] {"select default_prov "
-				+ "    from sr_parameters "}, (IPBValue[])null);
+				+ "    from sr_parameters "}, null);
 			DBStatement tempArg15 = new DBStatement(tempArg14, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg15, (IPBValue[])null, tempArg13, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg15, null, tempArg13, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_prov = (PBString)tempArg13[0];
 			ls_provider_no = ls_prov;
 		}
@@ -236,7 +236,7 @@ public partial class c__oblelix : PBNonVisualObject {
 		// Change the Potential Due Date to be the SRG Book Date  04-06-04
 		// Source of Book_Date via SRG -> 'sr_rs_book_date'
 		//
-		lstr_book_date = (c__st_rs_book_dt)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_book_date.f_rs_book_date(new_service_code, new_request_code, new_function_code, new PBString(""), ldt_sle_date));
+		lstr_book_date = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_book_date.f_rs_book_date(new_service_code, new_request_code, new_function_code, new PBString(""), ldt_sle_date));
 		ldt_book_date = lstr_book_date.s_book_dt;
 		// If books date is 1/01/1900 then the date was invalid, so use current value from above...
 		if(!(bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)ldt_book_date) | Sybase.PowerBuilder.PBSystemFunctions.String((PBAny)Sybase.PowerBuilder.PBSystemFunctions.Date((PBAny)ldt_book_date), new PBString("dd-mm-yyyy")) == new PBString("01-01-1900")))
@@ -279,14 +279,14 @@ public partial class c__oblelix : PBNonVisualObject {
 			+ "   escalated_ind = 'N' "
 			+ "   WHERE request_id = ", " "}, new IPBValue[] {new_service_code, new_request_code, new_function_code, ls_responsible_code, ls_div, ls_dep, ls_provider_no, ls_status, istr_count_only, istr_finalised,
 			ld_check_date, ldt_due_date_next, ls_in_time, ldt_trans_date, ldt_sle_date, ls_priority_code, a_request_id});
-		Sybase.PowerBuilder.DB.PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg16, new IPBValue[] {new_service_code, new_request_code, new_function_code, ls_responsible_code, ls_div, ls_dep, ls_provider_no, ls_status, istr_count_only, istr_finalised,
+		Sybase.PowerBuilder.DB.PBSQL.Update(PBSession.CurrentSession.rtthis, tempArg16, new IPBValue[] {new_service_code, new_request_code, new_function_code, ls_responsible_code, ls_div, ls_dep, ls_provider_no, ls_status, istr_count_only, istr_finalised,
 			ld_check_date, ldt_due_date_next, ls_in_time, ldt_trans_date, ldt_sle_date, ls_priority_code, a_request_id}, c__traveller.GetCurrentApplication().sqlca);
 		ll_updates = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		// Any non-zero SQLCode, including 100 when no row matched request_id, counts as failure
 		// and is rolled back.
 		if((bool)(ll_updates == (PBLong)(new PBInt(0))))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			// Lookup table 3 is keyed by service, 4 by service and request, 5 by service, request
 			// and function. s_key2 and s_key3 stay set from earlier lookups because the same
 			// structure is reused.
@@ -358,7 +358,7 @@ public partial class c__oblelix : PBNonVisualObject {
 		}
 		else
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return new PBInt(-1);
 		}
 		//**************************************************
@@ -389,7 +389,7 @@ public partial class c__oblelix : PBNonVisualObject {
 			+ "   where request_id = ", " "}, new IPBValue[] {a_request_id}, c__traveller.GetCurrentApplication().sqlca);
 		// All UDF rows are read into arrays first and the cursor is closed before the name lookups
 		// run, so those selects never share the connection with an open cursor.
-		Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_udf);
+		Sybase.PowerBuilder.DB.PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_udf);
 		// END Oracle DECLARE Block
 		do
 		{
@@ -403,7 +403,7 @@ public partial class c__oblelix : PBNonVisualObject {
 			DBStatement tempArg19 = new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next);
 			// order_no and udf_no are fetched as decimals into long variables. The loop stops on
 			// the first non-zero SQLCode, whether 100 for end of data or an error.
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor1, tempArg19, new PBDataType[] {PBDataType.Int, PBDataType.String, PBDataType.Int, PBDataType.String}, tempArg18);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor1, tempArg19, new PBDataType[] {PBDataType.Int, PBDataType.String, PBDataType.Int, PBDataType.String}, tempArg18);
 			ll_order = (PBLong)tempArg17[0];
 			ls_u_type = (PBString)tempArg17[1];
 			ll_udf_no = (PBLong)tempArg17[2];
@@ -413,15 +413,15 @@ public partial class c__oblelix : PBNonVisualObject {
 				// The four arrays are filled together under the same index, so entry n in each
 				// belongs to one UDF row.
 				ll_rec_cnt++;
-				((PBArray)ultb_udf1)[((PBUnboundedArray)ultb_udf1).Extend((int)ll_rec_cnt)] = ll_order;
-				((PBArray)ultb_type)[((PBUnboundedArray)ultb_type).Extend((int)ll_rec_cnt)] = ls_u_type;
-				((PBArray)ultb_udf2)[((PBUnboundedArray)ultb_udf2).Extend((int)ll_rec_cnt)] = ll_udf_no;
-				((PBArray)ultb_data)[((PBUnboundedArray)ultb_data).Extend((int)ll_rec_cnt)] = ls_u_data;
+				((PBArray)ultb_udf1)[ultb_udf1.Extend((int)ll_rec_cnt)] = ll_order;
+				((PBArray)ultb_type)[ultb_type.Extend((int)ll_rec_cnt)] = ls_u_type;
+				((PBArray)ultb_udf2)[ultb_udf2.Extend((int)ll_rec_cnt)] = ll_udf_no;
+				((PBArray)ultb_data)[ultb_data.Extend((int)ll_rec_cnt)] = ls_u_data;
 			}
 		}
 		while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))));
 		
-		Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_udf);
+		Sybase.PowerBuilder.DB.PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_udf);
 		ll_rec_cnt = (PBLong)(new PBInt(0));
 		// Each UDF becomes a comment before its row is deleted below. The UDF name is looked up
 		// under the old codes, because the UDF was defined there.
@@ -444,7 +444,7 @@ public partial class c__oblelix : PBNonVisualObject {
 					+ "    and function_code = '*ALL*'"
 					+ "    and order_no = ", "    and udf_no = ", " "}, new IPBValue[] {ls_service_code, ll_order, ll_udf_no});
 				DBStatement tempArg23 = new DBStatement(tempArg22, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg23, new IPBValue[] {ls_service_code, ll_order, ll_udf_no}, tempArg21, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg23, new IPBValue[] {ls_service_code, ll_order, ll_udf_no}, tempArg21, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_udf_name = (PBString)tempArg21[0];
 			}
 			else if((bool)(ls_u_type == new PBString("R")))
@@ -457,7 +457,7 @@ public partial class c__oblelix : PBNonVisualObject {
 					+ "   where service_code = ", "    and request_code = ", "    and function_code = '*ALL*'"
 					+ "    and order_no = ", "    and udf_no = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ll_order, ll_udf_no});
 				DBStatement tempArg27 = new DBStatement(tempArg26, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg27, new IPBValue[] {ls_service_code, ls_request_code, ll_order, ll_udf_no}, tempArg25, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg27, new IPBValue[] {ls_service_code, ls_request_code, ll_order, ll_udf_no}, tempArg25, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_udf_name = (PBString)tempArg25[0];
 			}
 			else if((bool)(ls_u_type == new PBString("F")))
@@ -469,7 +469,7 @@ public partial class c__oblelix : PBNonVisualObject {
 					+ "    from sr_serv_udf "
 					+ "   where service_code = ", "    and request_code = ", "    and function_code = ", "    and order_no = ", "    and udf_no = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ll_order, ll_udf_no});
 				DBStatement tempArg31 = new DBStatement(tempArg30, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg31, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ll_order, ll_udf_no}, tempArg29, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg31, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ll_order, ll_udf_no}, tempArg29, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_udf_name = (PBString)tempArg29[0];
 			}
 			// Uses the SQLCode of the last statement. If udf_level is none of S, R or F, no select
@@ -489,9 +489,9 @@ public partial class c__oblelix : PBNonVisualObject {
 		// All UDF rows of the request are removed, since they belong to the old category. The
 		// delete result is not checked, and autocommit is turned back on after the commit.
 		DBStatement tempArg32 = new DBStatement(new string[] {"delete from sr_req_udf WHERE request_id = ", " "}, new IPBValue[] {a_request_id});
-		Sybase.PowerBuilder.DB.PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg32, new IPBValue[] {a_request_id}, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Delete(PBSession.CurrentSession.rtthis, tempArg32, new IPBValue[] {a_request_id}, c__traveller.GetCurrentApplication().sqlca);
 		ll_updates = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		ll_updates = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		// Event entry with the officer's name
@@ -505,7 +505,7 @@ public partial class c__oblelix : PBNonVisualObject {
 			+ "    from sr_responsible "
 			+ "   where responsible_code = ", " "}, new IPBValue[] {officer_code});
 		DBStatement tempArg36 = new DBStatement(tempArg35, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-		Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, tempArg36, new IPBValue[] {officer_code}, tempArg34, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, tempArg36, new IPBValue[] {officer_code}, tempArg34, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_sname = (PBString)tempArg34[0];
 		ls_givennames = (PBString)tempArg34[1];
 		if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)ls_sname))

@@ -31,7 +31,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
 			host__1[2] = functioncode;
 			// The host array slots must stay in the same order as the select columns: service,
 			// request, then function code.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 			"select service_code,request_code,function_code     from sr_requests    where request_id = ", //0
 			" " //1
 			}, new IPBValue[] {
@@ -154,9 +154,9 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
 		                ssuser = (c__nvo_name_search)base.CreateInstance(typeof(c__nvo_name_search));
 					}
 				
-	                retns = (c__st_rs_prop_retn)PBSystemFunctions.PBClone(ssuser.of_get_property_no_2(h_addr, istr_prop_sys));
+	                retns = PBSystemFunctions.PBClone(ssuser.of_get_property_no_2(h_addr, istr_prop_sys));
 				} else {
-					retns = (c__st_rs_prop_retn)PBSystemFunctions.PBClone(of_get_property_no(h_addr, istr_prop_sys));
+					retns = PBSystemFunctions.PBClone(of_get_property_no(h_addr, istr_prop_sys));
 				}
                 temp = retns.s_count;
                 // Only a single unambiguous match is accepted. With zero or several matches the
@@ -181,7 +181,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
             host__1[6] = oldpcode;
             host__1[7] = oldpropno;
             host__1[8] = oldroadtype;
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
             "select house_number,house_no_suffix,street_id,street_name,type_name,   locality_name,postcode,property_no,road_type_code     from sr_new_address    where address_id = ", //0
             " " //1
             }, new IPBValue[] {
@@ -289,7 +289,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                 if((bool)(db_err == new PBBoolean(true))) {
                     // * turn AutoCommit off
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                    PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[] {
+                    PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[] {
                     "update sr_new_address    SET postcode = ", //0
                     ",   property_no = ", //1
                     ",   road_type_code = ", //2

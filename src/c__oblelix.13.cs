@@ -161,7 +161,7 @@ lv_out = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
 // When the name is found, ls_strname is replaced by its street code and that code is used for the
 // street lookup. When it is not found, the raw name is passed on.
 lst_sql = new DBStatement(new DBStatement(new string[] { "select street_code     from sr_unique_street    WHERE street_name = ", " " }, lv_args), lv_out);
-PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_sql, lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(PBSession.CurrentSession.rtthis, lst_sql, lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 temp_name = (PBString)lv_into[0];
 
 li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -177,7 +177,7 @@ lv_into = new IPBValue[] { temp_name };
 lv_args = new IPBValue[] { ls_strtype };
 lv_out = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
 lst_sql = new DBStatement(new DBStatement(new string[] { "select type_code     from sr_street_type    WHERE type_name = ", " " }, lv_args), lv_out);
-PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_sql, lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(PBSession.CurrentSession.rtthis, lst_sql, lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 temp_name = (PBString)lv_into[0];
 
 li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -193,7 +193,7 @@ lv_into = new IPBValue[] { temp_name };
 lv_args = new IPBValue[] { ls_locality };
 lv_out = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
 lst_sql = new DBStatement(new DBStatement(new string[] { "select locality_code     from sr_locality    WHERE locality_name = ", " " }, lv_args), lv_out);
-PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_sql, lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(PBSession.CurrentSession.rtthis, lst_sql, lv_args, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 temp_name = (PBString)lv_into[0];
 
 li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -214,12 +214,12 @@ if ((bool)((istr_prop_sys == new PBString("Z") | istr_prop_sys == new PBString("
 		lv_args = new IPBValue[] { ls_strname, ls_strtype, ls_strtype, ls_locality, ls_locality };
 		c1 = new DBCursor("__DBVARPrefix_c1", new string[] { "   select street_id    from sr_street_detail w    where w.street_code = ", "    and ((w.type_code = ", ")OR (", " = ''))   and ((w.locality_code = ", ")OR (", " = ''))" }, lv_args, c__traveller.GetCurrentApplication().sqlca);
 
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
 
 		lv_into = new IPBValue[] { li_street_id };
 		lv_out = new DBOutputVarInfo[] { new DBOutputVarInfo(false) };
 		// Only the first matching street row is used.
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(lv_out, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lv_into);
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(lv_out, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lv_into);
 		li_street_id = (PBLong)lv_into[0];
 
 		// Any non-zero code, including no row found, leaves the address without a street (0).
@@ -228,7 +228,7 @@ if ((bool)((istr_prop_sys == new PBString("Z") | istr_prop_sys == new PBString("
 			li_street_id = (PBLong)new PBInt(0);
 		}
 
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
 	}
 	else
 	{
@@ -286,7 +286,7 @@ if ((bool)(li_addr_count > (PBLong)new PBInt(0)))
 		lv_args = new IPBValue[] { li_allowed };
 		lv_out = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
 		lst_sql = new DBStatement(new DBStatement(new string[] { "select property_no,address_ctr     from sr_new_address    where address_id = ", " " }, lv_args), lv_out);
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_sql, lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, lst_sql, lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 		ref_street_code = (PBString)lv_into[0];
 		li_old_addr_ctr = (PBLong)lv_into[1];
 
@@ -320,15 +320,15 @@ if ((bool)(li_addr_count > (PBLong)new PBInt(0)))
 
 			lv_args = new IPBValue[] { ls_prop_no, li_addr_code, li_allowed };
 			lst_sql = new DBStatement(new string[] { "update sr_new_address    set property_no = ", ",   address_ctr = ", "    where address_id = ", " " }, lv_args);
-			PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_sql, lv_args, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Update(PBSession.CurrentSession.rtthis, lst_sql, lv_args, c__traveller.GetCurrentApplication().sqlca);
 
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 			{
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 	}
@@ -345,7 +345,7 @@ else
 		lv_args = new IPBValue[] { li_street_id };
 		lv_out = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) };
 		lst_sql = new DBStatement(new DBStatement(new string[] { "select municip_code,melway_ref,melway_map,road_type_code,road_resp_code     from sr_street_detail    where street_id = ", " " }, lv_args), lv_out);
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_sql, lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, lst_sql, lv_args, lv_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_municip = (PBString)lv_into[0];
 		ls_melway_ref = (PBString)lv_into[1];
 		ls_melway_map = (PBString)lv_into[2];
@@ -373,7 +373,7 @@ else
 	// ls_municip fills both municip_code and group_code. conf_ind is always inserted as 'N'.
 	lv_args = new IPBValue[] { li_allowed, ls_housenumbers, ls_housesfx, li_address, ls_str_name, ls_type_name, ls_locality_name, ls_postcode, ls_prop_no, ls_municip, ls_melway_map, ls_melway_ref, ls_road_type, ls_road_resp, ls_municip, ls_x_coord, ls_y_coord, li_addr_code };
 	lst_sql = new DBStatement(new string[] { "insert INTO sr_new_address (address_id,house_number,house_no_suffix,street_id,street_name,   type_name,locality_name,postcode,property_no,conf_ind,municip_code,melway_map,   melway_ref,road_type_code,road_resp_code,group_code,gis_x_coord,gis_y_coord,address_ctr)   VALUES (", ",", ",", ",", ",", ",", ",   ", ",", ",", ",'N',", ",", ",", ",   ", ",", ",", ",", ",", ",", ")" }, lv_args);
-	PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_sql, lv_args, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Insert(PBSession.CurrentSession.rtthis, lst_sql, lv_args, c__traveller.GetCurrentApplication().sqlca);
 
 	// On insert failure ib_db_save is cleared and 0 is returned, so no user defined fields are
 	// created.

@@ -53,7 +53,7 @@ using Sybase.PowerBuilder.Web;
 				IPBValue[] uArg1 = new IPBValue[1];
 				uArg1[0] = ls_type;
 				// First treats the input as a description and fetches its code.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select name_type     from sr_name_type    where type_desc = ",@" " }, new IPBValue[] {ls_desc}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ls_desc}, uArg1, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select name_type     from sr_name_type    where type_desc = ",@" " }, new IPBValue[] {ls_desc}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ls_desc}, uArg1, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_type = (PBString)uArg1[0];
 			if (!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0)))
 			{
@@ -73,7 +73,7 @@ using Sybase.PowerBuilder.Web;
 				IPBValue[] uArg2 = new IPBValue[1];
 				uArg2[0] = ls_type;
 				// This lookup passes ls_desc, which still holds the original input, as the code.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select type_desc     from sr_name_type    where name_type = ",@" " }, new IPBValue[] {ls_desc}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ls_desc}, uArg2, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select type_desc     from sr_name_type    where name_type = ",@" " }, new IPBValue[] {ls_desc}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] {ls_desc}, uArg2, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_type = (PBString)uArg2[0];
 			// Matching neither a description nor a code falls back to the default name type; on
 			// success ls_desc keeps the input code unchanged.
@@ -83,20 +83,20 @@ using Sybase.PowerBuilder.Web;
 			}
 			}
 			}
-			((PBArray)istr_surname)[((PBUnboundedArray)istr_surname).Extend(ll_number)] = a_surname;
-			((PBArray)istr_given)[((PBUnboundedArray)istr_given).Extend(ll_number)] = a_given;
-			((PBArray)istr_init)[((PBUnboundedArray)istr_init).Extend(ll_number)] = a_initials;
-			((PBArray)istr_title)[((PBUnboundedArray)istr_title).Extend(ll_number)] = a_title;
-			((PBArray)istr_phone)[((PBUnboundedArray)istr_phone).Extend(ll_number)] = a_phone;
-			((PBArray)istr_work)[((PBUnboundedArray)istr_work).Extend(ll_number)] = a_work;
-			((PBArray)istr_mobile)[((PBUnboundedArray)istr_mobile).Extend(ll_number)] = a_mobile;
-			((PBArray)istr_company)[((PBUnboundedArray)istr_company).Extend(ll_number)] = a_company;
-			((PBArray)istr_email)[((PBUnboundedArray)istr_email).Extend(ll_number)] = a_email;
-			((PBArray)istr_name_type)[((PBUnboundedArray)istr_name_type).Extend(ll_number)] = ls_desc;
-			((PBArray)istr_fax)[((PBUnboundedArray)istr_fax).Extend(ll_number)] = a_fax;
-			((PBArray)il_name_id)[((PBUnboundedArray)il_name_id).Extend(ll_number)] = a_name_id;
-			((PBArray)il_name_ctr)[((PBUnboundedArray)il_name_ctr).Extend(ll_number)] = a_name_ctr;
-			((PBArray)istr_off_code)[((PBUnboundedArray)istr_off_code).Extend(ll_number)] = a_responsible_code;
+			((PBArray)istr_surname)[istr_surname.Extend(ll_number)] = a_surname;
+			((PBArray)istr_given)[istr_given.Extend(ll_number)] = a_given;
+			((PBArray)istr_init)[istr_init.Extend(ll_number)] = a_initials;
+			((PBArray)istr_title)[istr_title.Extend(ll_number)] = a_title;
+			((PBArray)istr_phone)[istr_phone.Extend(ll_number)] = a_phone;
+			((PBArray)istr_work)[istr_work.Extend(ll_number)] = a_work;
+			((PBArray)istr_mobile)[istr_mobile.Extend(ll_number)] = a_mobile;
+			((PBArray)istr_company)[istr_company.Extend(ll_number)] = a_company;
+			((PBArray)istr_email)[istr_email.Extend(ll_number)] = a_email;
+			((PBArray)istr_name_type)[istr_name_type.Extend(ll_number)] = ls_desc;
+			((PBArray)istr_fax)[istr_fax.Extend(ll_number)] = a_fax;
+			((PBArray)il_name_id)[il_name_id.Extend(ll_number)] = a_name_id;
+			((PBArray)il_name_ctr)[il_name_ctr.Extend(ll_number)] = a_name_ctr;
+			((PBArray)istr_off_code)[istr_off_code.Extend(ll_number)] = a_responsible_code;
 			return;
 			}
 		}

@@ -43,19 +43,19 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 		
 		
 		lv_into = new Sybase.PowerBuilder.IPBValue[] {
-				(Sybase.PowerBuilder.IPBValue)ls_service,(Sybase.PowerBuilder.IPBValue)ls_request,(Sybase.PowerBuilder.IPBValue)ls_function};
+				ls_service,ls_request,ls_function};
 		// Reads the codes currently stored on the request. If no row matches, the three outputs
 		// are expected to stay null, and the null checks below turn them into empty strings.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 				"select service_code,request_code,function_code     from sr_requests    where request_id = "," "}, new Sybase.PowerBuilder.IPBValue[] {
-				(Sybase.PowerBuilder.IPBValue)a_request_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+				a_request_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 				new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				, new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				, new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}
 				)
 				,
 			new Sybase.PowerBuilder.IPBValue[] {
-				(Sybase.PowerBuilder.IPBValue)a_request_id}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
+				a_request_id}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
 				Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_service = (Sybase.PowerBuilder.PBString)lv_into[0];
 		ls_request = (Sybase.PowerBuilder.PBString)lv_into[1];
@@ -108,16 +108,16 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		
 		lv_into = new Sybase.PowerBuilder.IPBValue[] {
-				(Sybase.PowerBuilder.IPBValue)li_row_count};
+				li_row_count};
 		// A count of zero means the service code is not in sr_service_types.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 				"select count (service_code)    from sr_service_types    where service_code = "," "}, new Sybase.PowerBuilder.IPBValue[] {
-				(Sybase.PowerBuilder.IPBValue)service_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+				service_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 				new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}
 				)
 				,
 			new Sybase.PowerBuilder.IPBValue[] {
-				(Sybase.PowerBuilder.IPBValue)service_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
+				service_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
 				Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 		li_row_count = (Sybase.PowerBuilder.PBLong)lv_into[0];
 		
@@ -137,19 +137,19 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		
 		lv_into = new Sybase.PowerBuilder.IPBValue[] {
-				(Sybase.PowerBuilder.IPBValue)ls_count_only1,(Sybase.PowerBuilder.IPBValue)ls_mail_notify};
+				ls_count_only1,ls_mail_notify};
 		// The second column, need_function, goes into ls_mail_notify, and a value of "Y" there
 		// means a function code is required. ls_count_only1 is only a placeholder at this point
 		// and is overwritten in both branches below.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 				"select request_code,need_function     from sr_request_types    where service_code = ","    and request_code = "," "}, new Sybase.PowerBuilder.IPBValue[] {
-				(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+				service_code,request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 				new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 				, new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}
 				)
 				,
 			new Sybase.PowerBuilder.IPBValue[] {
-				(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
+				service_code,request_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
 				Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_count_only1 = (Sybase.PowerBuilder.PBString)lv_into[0];
 		ls_mail_notify = (Sybase.PowerBuilder.PBString)lv_into[1];
@@ -179,18 +179,18 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 		{
 			/*THEN */
 			lv_into = new Sybase.PowerBuilder.IPBValue[] {
-					(Sybase.PowerBuilder.IPBValue)li_row_count};
+					li_row_count};
 			// The function must be registered for this exact service and request pair, not just
 			// exist somewhere.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 					"select count (function_code)    from sr_request_fncts    where service_code = ","    and request_code = ",
 					"    and function_code = "," "}, new Sybase.PowerBuilder.IPBValue[] {
-					(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code,(Sybase.PowerBuilder.IPBValue)function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+					service_code,request_code,function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 					new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}
 					)
 					,
 				new Sybase.PowerBuilder.IPBValue[] {
-					(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code,(Sybase.PowerBuilder.IPBValue)function_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
+					service_code,request_code,function_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
 					Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			li_row_count = (Sybase.PowerBuilder.PBLong)lv_into[0];
 			
@@ -208,20 +208,20 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 		{
 			/*THEN */
 			lv_into = new Sybase.PowerBuilder.IPBValue[] {
-					(Sybase.PowerBuilder.IPBValue)ls_oride_ind,(Sybase.PowerBuilder.IPBValue)ls_count_only1,(Sybase.PowerBuilder.IPBValue)ls_mail_notify1};
+					ls_oride_ind,ls_count_only1,ls_mail_notify1};
 			// The function row supplies the override flag plus its own count_only and mail_notify
 			// values. These apply only when oride_ind is not "N".
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 					"select oride_ind,count_only,mail_notify     from sr_request_fncts    Where service_code = ","    and request_code = ",
 					"    and function_code = "," "}, new Sybase.PowerBuilder.IPBValue[] {
-					(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code,(Sybase.PowerBuilder.IPBValue)function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+					service_code,request_code,function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 					new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					, new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					, new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}
 					)
 					,
 				new Sybase.PowerBuilder.IPBValue[] {
-					(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code,(Sybase.PowerBuilder.IPBValue)function_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
+					service_code,request_code,function_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
 					Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_oride_ind = (Sybase.PowerBuilder.PBString)lv_into[0];
 			ls_count_only1 = (Sybase.PowerBuilder.PBString)lv_into[1];
@@ -234,16 +234,16 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 			// With no function, the override is forced off, so the request-type settings below
 			// always win.
 			lv_into = new Sybase.PowerBuilder.IPBValue[] {
-					(Sybase.PowerBuilder.IPBValue)ls_count_only1,(Sybase.PowerBuilder.IPBValue)ls_mail_notify1};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+					ls_count_only1,ls_mail_notify1};
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 					"select count_only,mail_notify     from sr_request_types    Where service_code = ","    and request_code = "," "}, new Sybase.PowerBuilder.IPBValue[] {
-					(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+					service_code,request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 					new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					, new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}
 					)
 					,
 				new Sybase.PowerBuilder.IPBValue[] {
-					(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
+					service_code,request_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
 					Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_count_only1 = (Sybase.PowerBuilder.PBString)lv_into[0];
 			ls_mail_notify1 = (Sybase.PowerBuilder.PBString)lv_into[1];
@@ -254,16 +254,16 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 		{
 			/*THEN */
 			lv_into = new Sybase.PowerBuilder.IPBValue[] {
-					(Sybase.PowerBuilder.IPBValue)ls_count_only,(Sybase.PowerBuilder.IPBValue)ls_mail_notify1};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+					ls_count_only,ls_mail_notify1};
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 					"select count_only,mail_notify     from sr_request_types    where service_code = ","    and request_code = "," "}, new Sybase.PowerBuilder.IPBValue[] {
-					(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+					service_code,request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 					new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 					, new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}
 					)
 					,
 				new Sybase.PowerBuilder.IPBValue[] {
-					(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
+					service_code,request_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
 					Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_count_only = (Sybase.PowerBuilder.PBString)lv_into[0];
 			ls_mail_notify1 = (Sybase.PowerBuilder.PBString)lv_into[1];
@@ -294,34 +294,34 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 			if (((bool)(ls_oride_ind == new Sybase.PowerBuilder.PBString("N"))))
 			{
 				lv_into = new Sybase.PowerBuilder.IPBValue[] {
-						(Sybase.PowerBuilder.IPBValue)li_row_count1};
+						li_row_count1};
 				// Without an override, only request-level profiles count, meaning rows stored with
 				// an empty function_code.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 						"select count (*)    from sr_req_profile    where service_code = ","    and request_code = ","    and function_code = '' "}, new Sybase.PowerBuilder.IPBValue[] {
-						(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+						service_code,request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 						new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}
 						)
 						,
 					new Sybase.PowerBuilder.IPBValue[] {
-						(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
+						service_code,request_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
 						Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				li_row_count1 = (Sybase.PowerBuilder.PBLong)lv_into[0];
 			}
 			else
 			{
 				lv_into = new Sybase.PowerBuilder.IPBValue[] {
-						(Sybase.PowerBuilder.IPBValue)li_row_count1};
+						li_row_count1};
 				// With an override, only profiles stored for this specific function count.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 						"select count (*)    from sr_req_profile    where service_code = ","    and request_code = ",
 						"    and function_code = "," "}, new Sybase.PowerBuilder.IPBValue[] {
-						(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code,(Sybase.PowerBuilder.IPBValue)function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+						service_code,request_code,function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 						new  Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}
 						)
 						,
 					new Sybase.PowerBuilder.IPBValue[] {
-						(Sybase.PowerBuilder.IPBValue)service_code,(Sybase.PowerBuilder.IPBValue)request_code,(Sybase.PowerBuilder.IPBValue)function_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
+						service_code,request_code,function_code}, lv_into, new Sybase.PowerBuilder.PBDataType[] {
 						Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				li_row_count1 = (Sybase.PowerBuilder.PBLong)lv_into[0];
 			}

@@ -25,7 +25,7 @@ public partial class c__oblelix : PBNonVisualObject
 		args_1[0] = (IPBValue)(object)ls_service;
 		args_1[1] = (IPBValue)(object)ls_request;
 		args_1[2] = (IPBValue)(object)ls_function;
-		IntPtr session_1 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		IntPtr session_1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		DBStatement statement_1 = new DBStatement(
 			new string[]{"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "},
 			new IPBValue[]{(IPBValue)(object)a_request_id});
@@ -89,7 +89,7 @@ public partial class c__oblelix : PBNonVisualObject
 		
 		IPBValue[] args_1 = new IPBValue[1];
 		args_1[0] = (IPBValue)(object)okfunction;
-		IntPtr session_1 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		IntPtr session_1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		DBStatement statement_1 = new DBStatement(
 			new string[]{"select need_function     from sr_request_types    where service_code = ", "    and request_code = ", " "},
 			new IPBValue[]{(IPBValue)(object)a_service_code, (IPBValue)(object)a_request_code});
@@ -121,7 +121,7 @@ public partial class c__oblelix : PBNonVisualObject
 			
 			IPBValue[] args_2 = new IPBValue[1];
 			args_2[0] = (IPBValue)(object)holdstring;
-			IntPtr session_2 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			IntPtr session_2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			DBStatement statement_2 = new DBStatement(
 				new string[]{"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "},
 				new IPBValue[]{(IPBValue)(object)a_service_code, (IPBValue)(object)a_request_code, (IPBValue)(object)a_function_code});
@@ -166,7 +166,7 @@ public partial class c__oblelix : PBNonVisualObject
 		var cloud_settings = (c__zenlebex_settings)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__zenlebex_settings));
 		// The object from CreateInstance is replaced by a clone of the shared settings. Changes
 		// made through cloud_settings therefore do not affect the source.
-		cloud_settings = (c__zenlebex_settings)PBSystemFunctions.PBClone(c__f_get_zenlebex_settings.f_get_zenlebex_settings());
+		cloud_settings = PBSystemFunctions.PBClone(c__f_get_zenlebex_settings.f_get_zenlebex_settings());
 		istr_cloud_enabled = cloud_settings.cloud_enabled;
 		istr_cloud_url = cloud_settings.cloud_url;
 	}

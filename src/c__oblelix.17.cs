@@ -138,7 +138,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
         lv_responsible_out = new Sybase.PowerBuilder.IPBValue[1];
         lv_responsible_out[0] = (Sybase.PowerBuilder.IPBValue)(object)ls_user_responsible;
         System.IntPtr lp_responsible;
-        lp_responsible = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        lp_responsible = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.IPBValue[] lv_centre_out;
         lv_centre_out = null;
         Sybase.PowerBuilder.IPBValue[] lv_function_out;
@@ -231,7 +231,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
         lv_web_input_out[46] = (Sybase.PowerBuilder.IPBValue)(object)ll_address_id;
         lv_web_input_out[47] = (Sybase.PowerBuilder.IPBValue)(object)ll_location_id;
         System.IntPtr lp_web_input;
-        lp_web_input = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        lp_web_input = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         string[] ls_web_input_sql;
         ls_web_input_sql = new string[2];
         // The column is spelled "initals" in the table and is read into ls_initials.
@@ -348,11 +348,11 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
             lv_centre_in = new Sybase.PowerBuilder.IPBValue[1];
             lv_centre_in[0] = (Sybase.PowerBuilder.IPBValue)(object)ls_responsible_code;
             lc_centre = new Sybase.PowerBuilder.DB.DBCursor(ls_cursor_name, ls_centre_sql, lv_centre_in, c__traveller.GetCurrentApplication().sqlca);
-            Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_centre);
+            Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_centre);
             lv_centre_out = new Sybase.PowerBuilder.IPBValue[1];
             lv_centre_out[0] = (Sybase.PowerBuilder.IPBValue)(object)ls_user_centre;
             System.IntPtr lp_centre;
-            lp_centre = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            lp_centre = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             Sybase.PowerBuilder.DB.DBOutputVarInfo[] linfo_centre;
             linfo_centre = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
             linfo_centre[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
@@ -361,9 +361,9 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
             Sybase.PowerBuilder.PBDataType[] ltype_centre;
             ltype_centre = new Sybase.PowerBuilder.PBDataType[1];
             ltype_centre[0] = Sybase.PowerBuilder.PBDataType.String;
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(lp_centre, (Sybase.PowerBuilder.DB.DBDeclaration)lc_centre, lst_centre_fetch, ltype_centre, lv_centre_out);
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(lp_centre, lc_centre, lst_centre_fetch, ltype_centre, lv_centre_out);
             ls_user_centre = (Sybase.PowerBuilder.PBString)(object)lv_centre_out[0];
-            Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lc_centre);
+            Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_centre);
             // Centre, received-by and received-via are defaulted only when they are null or empty.
             // A value sent with the web input always wins over the user's centre, the user's
             // officer code or the data-source rule.
@@ -418,7 +418,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                     lv_function_out[0] = (Sybase.PowerBuilder.IPBValue)(object)ls_count_only;
                     lv_function_out[1] = (Sybase.PowerBuilder.IPBValue)(object)ls_override_ind;
                     System.IntPtr lp_function;
-                    lp_function = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    lp_function = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] ls_function_sql;
                     ls_function_sql = new string[4];
                     ls_function_sql[0] = "select count_only,oride_ind     from sr_request_fncts    where service_code = ";
@@ -463,7 +463,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                     lv_type_out = new Sybase.PowerBuilder.IPBValue[1];
                     lv_type_out[0] = (Sybase.PowerBuilder.IPBValue)(object)ls_count_only;
                     System.IntPtr lp_type;
-                    lp_type = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    lp_type = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] ls_type_sql;
                     ls_type_sql = new string[3];
                     ls_type_sql[0] = "select count_only     from sr_request_types    where service_code = ";
@@ -511,12 +511,12 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                 lv_officer_out = new Sybase.PowerBuilder.IPBValue[1];
                 lv_officer_out[0] = (Sybase.PowerBuilder.IPBValue)(object)this.istr_ins_officer;
                 System.IntPtr lp_officer;
-                lp_officer = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                lp_officer = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 string[] ls_officer_sql;
                 ls_officer_sql = new string[1];
                 ls_officer_sql[0] = "select insurance_officer     from sr_parameters ";
                 Sybase.PowerBuilder.DB.DBStatement lst_officer;
-                lst_officer = new Sybase.PowerBuilder.DB.DBStatement(ls_officer_sql, (Sybase.PowerBuilder.IPBValue[])null);
+                lst_officer = new Sybase.PowerBuilder.DB.DBStatement(ls_officer_sql, null);
                 Sybase.PowerBuilder.DB.DBOutputVarInfo[] linfo_officer;
                 linfo_officer = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
                 linfo_officer[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
@@ -525,7 +525,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                 Sybase.PowerBuilder.PBDataType[] ltype_officer;
                 ltype_officer = new Sybase.PowerBuilder.PBDataType[1];
                 ltype_officer[0] = Sybase.PowerBuilder.PBDataType.String;
-                Sybase.PowerBuilder.DB.PBSQL.Select(lp_officer, lst_officer_select, (Sybase.PowerBuilder.IPBValue[])null, lv_officer_out, ltype_officer, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(lp_officer, lst_officer_select, null, lv_officer_out, ltype_officer, c__traveller.GetCurrentApplication().sqlca);
                 this.istr_ins_officer = (Sybase.PowerBuilder.PBString)(object)lv_officer_out[0];
             }
             // A null or empty notify_customer is treated as "N". Customer notification and
@@ -580,7 +580,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                 bv = !(bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ll_name_id) | ll_name_id == ll_zero);
                 if (!bv) {
                     System.IntPtr lp_req_name;
-                    lp_req_name = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    lp_req_name = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] ls_req_name_sql;
                     ls_req_name_sql = new string[4];
                     ls_req_name_sql[0] = "insert into sr_req_names (request_id,name_id,name_type)   values (";
@@ -602,17 +602,17 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                     Sybase.PowerBuilder.DB.PBSQL.Insert(lp_req_name, lst_req_name, lv_req_name_args, c__traveller.GetCurrentApplication().sqlca);
                     bv = !(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0));
                     if (!bv) {
-                        Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     } else {
                         ls_sql_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                        Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         ls_messages = new Sybase.PowerBuilder.PBString("Error linking name to the request. SQL Error - ") + ls_sql_error + new Sybase.PowerBuilder.PBString("\r\n");
                     }
                 }
                 bv = !(bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ll_address_id) | ll_address_id == ll_zero);
                 if (!bv) {
                     System.IntPtr lp_req_addr;
-                    lp_req_addr = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    lp_req_addr = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] ls_req_addr_sql;
                     ls_req_addr_sql = new string[5];
                     ls_req_addr_sql[0] = "insert into sr_req_addrs (request_id,address_id,address_type,addr_description,address_class)   values (";
@@ -637,11 +637,11 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                     Sybase.PowerBuilder.DB.PBSQL.Insert(lp_req_addr, lst_req_addr, lv_req_addr_args, c__traveller.GetCurrentApplication().sqlca);
                     bv = !(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0));
                     if (!bv) {
-                        Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     } else {
                         ls_sql_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                         ls_messages += new Sybase.PowerBuilder.PBString("Error linking customer address to the request. SQL Error: ") + ls_sql_error + new Sybase.PowerBuilder.PBString("\r\n");
-                        Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                     // The name-to-address pair is added to sr_name_addrs only when both ids are
                     // present and the pair does not exist yet, which avoids duplicate rows on
@@ -651,7 +651,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                         lv_count_out = new Sybase.PowerBuilder.IPBValue[1];
                         lv_count_out[0] = (Sybase.PowerBuilder.IPBValue)(object)ll_name_addr_count;
                         System.IntPtr lp_count;
-                        lp_count = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                        lp_count = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                         string[] ls_count_sql;
                         ls_count_sql = new string[3];
                         ls_count_sql[0] = "select count (name_id)    from sr_name_addrs    where name_id = ";
@@ -682,7 +682,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                         // the insert.
                         if (!bv) {
                             System.IntPtr lp_name_addr;
-                            lp_name_addr = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                            lp_name_addr = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                             string[] ls_name_addr_sql;
                             ls_name_addr_sql = new string[3];
                             ls_name_addr_sql[0] = "insert into sr_name_addrs (name_id,address_id)   values (";
@@ -701,11 +701,11 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                             Sybase.PowerBuilder.DB.PBSQL.Insert(lp_name_addr, lst_name_addr, lv_name_addr_args, c__traveller.GetCurrentApplication().sqlca);
                             bv = !(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0));
                             if (!bv) {
-                                Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                             } else {
                                 ls_sql_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                                 ls_messages += new Sybase.PowerBuilder.PBString("Error linking customer name and adress. SQL Error: ") + ls_sql_error + new Sybase.PowerBuilder.PBString("\r\n");
-                                Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                             }
                         }
                     }
@@ -713,7 +713,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                 bv = !(bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ll_location_id) | ll_location_id == ll_zero);
                 if (!bv) {
                     System.IntPtr lp_req_loc;
-                    lp_req_loc = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    lp_req_loc = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] ls_req_loc_sql;
                     ls_req_loc_sql = new string[5];
                     // The location is stored as a second row in sr_req_addrs, using the location
@@ -741,11 +741,11 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                     Sybase.PowerBuilder.DB.PBSQL.Insert(lp_req_loc, lst_req_loc, lv_req_loc_args, c__traveller.GetCurrentApplication().sqlca);
                     bv = !(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0));
                     if (!bv) {
-                        Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     } else {
                         ls_sql_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                         ls_messages += new Sybase.PowerBuilder.PBString("Error linking location address to the request. SQL Error: ") + ls_sql_error + new Sybase.PowerBuilder.PBString("\r\n");
-                        Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
                 // The facility's address id comes from sr_new_facility. If no row is found,
@@ -755,7 +755,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                     lv_facility_out = new Sybase.PowerBuilder.IPBValue[1];
                     lv_facility_out[0] = (Sybase.PowerBuilder.IPBValue)(object)ll_facility_address_id;
                     System.IntPtr lp_facility;
-                    lp_facility = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    lp_facility = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] ls_facility_sql;
                     ls_facility_sql = new string[2];
                     ls_facility_sql[0] = "select address_id     from sr_new_facility    where facility_id = ";
@@ -780,7 +780,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                     ll_facility_address_id = (Sybase.PowerBuilder.PBLong)(object)lv_facility_out[0];
                     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
                     System.IntPtr lp_req_facility;
-                    lp_req_facility = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    lp_req_facility = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] ls_req_facility_sql;
                     ls_req_facility_sql = new string[4];
                     ls_req_facility_sql[0] = "insert into sr_req_facilities (request_id,facility_id,rel_no,address_id)   values (";
@@ -803,11 +803,11 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                     Sybase.PowerBuilder.DB.PBSQL.Insert(lp_req_facility, lst_req_facility, lv_req_facility_args, c__traveller.GetCurrentApplication().sqlca);
                     bv = !(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0));
                     if (!bv) {
-                        Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     } else {
                         // A failed facility insert is rolled back without adding a message, so the
                         // caller is not told about it.
-                        Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
                 // The audit entry is written only when the assignment time held on the object
@@ -826,7 +826,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                 if (!bv) {
                     ll_next_request_id = c__f_rs_set_next_no.f_rs_set_next_no();
                     System.IntPtr lp_renumber;
-                    lp_renumber = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    lp_renumber = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] ls_renumber_sql;
                     ls_renumber_sql = new string[3];
                     ls_renumber_sql[0] = "update sr_web_input    set request_id = ";
@@ -845,7 +845,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                     Sybase.PowerBuilder.DB.PBSQL.Update(lp_renumber, lst_renumber, lv_renumber_args, c__traveller.GetCurrentApplication().sqlca);
                     bv = !(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0));
                     if (!bv) {
-                        Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         // The caller gets the renumbered pending id, not the id of the request
                         // just saved, when renumbering succeeds. On failure it gets back
                         // ll_request_id, which at this point already holds il_req_id.
@@ -853,12 +853,12 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                     } else {
                         ls_sql_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                         ls_messages += new Sybase.PowerBuilder.PBString("Error creating new allocation entry. SQL Error: ") + ls_sql_error;
-                        Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         lstr_result.request_id = ll_request_id;
                     }
                 } else {
                     System.IntPtr lp_remove;
-                    lp_remove = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                    lp_remove = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                     string[] ls_remove_sql;
                     ls_remove_sql = new string[2];
                     ls_remove_sql[0] = "delete from sr_web_input where request_id = ";
@@ -876,7 +876,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject {
                     Sybase.PowerBuilder.DB.PBSQL.Delete(lp_remove, lst_remove, lv_remove_args, c__traveller.GetCurrentApplication().sqlca);
                     bv = !(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0));
                     if (!bv) {
-                        Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     } else {
                         ls_sql_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                         ls_messages += new Sybase.PowerBuilder.PBString("Error removing allocation entry. Request has already been allocated. SQL Error: ") + ls_sql_error;

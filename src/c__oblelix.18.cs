@@ -36,7 +36,7 @@ public partial class c__oblelix : PBNonVisualObject
 		ld_name_id = a_name_id;
 		
 		luo_get_bookmark = (c__u_rs_nvo_dwsrv_output) CreateInstance(typeof(c__u_rs_nvo_dwsrv_output));
-		System.IntPtr rtthis = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		System.IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		
 		lv_output = new IPBValue[]{ls_responsible};
 		DB.PBSQL.Select(rtthis, new DB.DBStatement(new DB.DBStatement(new string[]{"select category_txt     from sr_web_input    where request_id = ", " "}, new IPBValue[]{a_request_id}), new DB.DBOutputVarInfo[]{new DB.DBOutputVarInfo(false)}), new IPBValue[]{a_request_id}, lv_output, new PBDataType[]{PBCommon.Char}, c__traveller.GetCurrentApplication().sqlca);

@@ -83,17 +83,17 @@ public partial class c__oblelix : PBNonVisualObject
 			s_search_street_from = PBSystemFunctions.Mid(s_street_short_cut, 1, 2);
 			s_search_street_to = (s_search_street_from + "00");
 			s_search_street_from += "99";
-			lc_mycur_a = new DBCursor("__DBVARPrefix_lc_mycur_a", new string[] {"      SELECT pr_street.description,pr_assessment.ass_internal_id,pr_assessment.land_use_id,pr_assessment.assessment_id    FROM pr_locality,pr_street,pr_assessment    WHERE pr_locality.locality_id = pr_street.locality_id    AND pr_street.street_id = pr_assessment.street_id    AND pr_locality.locality_desc = ", "    AND pr_street.street_id >= ", "    AND pr_street.street_id <= ", "    AND pr_assessment.house_number = ", " "}, new IPBValue[] {(IPBValue)s_locality, (IPBValue)s_search_street_to, (IPBValue)s_search_street_from, (IPBValue)i_int_house_no}, proptransobj);
+			lc_mycur_a = new DBCursor("__DBVARPrefix_lc_mycur_a", new string[] {"      SELECT pr_street.description,pr_assessment.ass_internal_id,pr_assessment.land_use_id,pr_assessment.assessment_id    FROM pr_locality,pr_street,pr_assessment    WHERE pr_locality.locality_id = pr_street.locality_id    AND pr_street.street_id = pr_assessment.street_id    AND pr_locality.locality_desc = ", "    AND pr_street.street_id >= ", "    AND pr_street.street_id <= ", "    AND pr_assessment.house_number = ", " "}, new IPBValue[] {s_locality, s_search_street_to, s_search_street_from, i_int_house_no}, proptransobj);
 			if (lc_mycur_a == null)
 			{
-				lc_mycur_a = new DBCursor("__DBVARPrefix_lc_mycur_a", new string[] {"      SELECT pr_street.description,pr_assessment.ass_internal_id,pr_assessment.land_use_id,pr_assessment.assessment_id    FROM pr_locality,pr_street,pr_assessment    WHERE pr_locality.locality_id = pr_street.locality_id    AND pr_street.street_id = pr_assessment.street_id    AND pr_locality.locality_desc = ", "    AND pr_street.street_id >= ", "    AND pr_street.street_id <= ", "    AND pr_assessment.house_number = ", " "}, new IPBValue[] {(IPBValue)s_locality, (IPBValue)s_search_street_to, (IPBValue)s_search_street_from, (IPBValue)i_int_house_no}, proptransobj);
+				lc_mycur_a = new DBCursor("__DBVARPrefix_lc_mycur_a", new string[] {"      SELECT pr_street.description,pr_assessment.ass_internal_id,pr_assessment.land_use_id,pr_assessment.assessment_id    FROM pr_locality,pr_street,pr_assessment    WHERE pr_locality.locality_id = pr_street.locality_id    AND pr_street.street_id = pr_assessment.street_id    AND pr_locality.locality_desc = ", "    AND pr_street.street_id >= ", "    AND pr_street.street_id <= ", "    AND pr_assessment.house_number = ", " "}, new IPBValue[] {s_locality, s_search_street_to, s_search_street_from, i_int_house_no}, proptransobj);
 			}
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycur_a);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycur_a);
 			s_more_recs = "Y";
 			while (s_more_recs == "Y")
 			{
-				IPBValue[] v_into_a = new IPBValue[] {(IPBValue)s_contname, (IPBValue)l_ass_int_id, (IPBValue)s_LUC_landuse_id, (IPBValue)s_assessment_id};
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycur_a, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String}, v_into_a);
+				IPBValue[] v_into_a = new IPBValue[] {s_contname, l_ass_int_id, s_LUC_landuse_id, s_assessment_id};
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycur_a, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String}, v_into_a);
 				s_contname = ((PBString)v_into_a[0]);
 				l_ass_int_id = ((PBLong)v_into_a[1]);
 				s_LUC_landuse_id = ((PBString)v_into_a[2]);
@@ -154,7 +154,7 @@ public partial class c__oblelix : PBNonVisualObject
 					}
 				}
 			}
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycur_a);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycur_a);
 			lst_retn.s_ass_int_id = l_pk_property;
 			lst_retn.s_count = l_cnt;
 			lst_retn.s_ass_id = s_ass_id;
@@ -178,17 +178,17 @@ public partial class c__oblelix : PBNonVisualObject
 				{
 					// A house number of zero matches assessments whose house number is blank, null
 					// or 0.
-					lc_mycur_za = new DBCursor("__DBVARPrefix_lc_mycur_za", new string[] {"      SELECT a.ass_internal_id,a.land_use_id,a.assessment_id    FROM pr_locality l,pr_street s,pr_assessment a    WHERE l.locality_id = s.locality_id    AND s.street_id = a.street_id    AND UPPER (l.locality_desc)= ", "    AND UPPER (s.description)like ", "    AND (a.house_number = '' or a.house_number is null or a.house_number = 0)"}, new IPBValue[] {(IPBValue)s_locality, (IPBValue)s_search_street_from}, proptransobj);
+					lc_mycur_za = new DBCursor("__DBVARPrefix_lc_mycur_za", new string[] {"      SELECT a.ass_internal_id,a.land_use_id,a.assessment_id    FROM pr_locality l,pr_street s,pr_assessment a    WHERE l.locality_id = s.locality_id    AND s.street_id = a.street_id    AND UPPER (l.locality_desc)= ", "    AND UPPER (s.description)like ", "    AND (a.house_number = '' or a.house_number is null or a.house_number = 0)"}, new IPBValue[] {s_locality, s_search_street_from}, proptransobj);
 					if (lc_mycur_za == null)
 					{
-						lc_mycur_za = new DBCursor("__DBVARPrefix_lc_mycur_za", new string[] {"      SELECT a.ass_internal_id,a.land_use_id,a.assessment_id    FROM pr_locality l,pr_street s,pr_assessment a    WHERE l.locality_id = s.locality_id    AND s.street_id = a.street_id    AND UPPER (l.locality_desc)= ", "    AND UPPER (s.description)like ", "    AND (a.house_number = '' or a.house_number is null or a.house_number = 0)"}, new IPBValue[] {(IPBValue)s_locality, (IPBValue)s_search_street_from}, proptransobj);
+						lc_mycur_za = new DBCursor("__DBVARPrefix_lc_mycur_za", new string[] {"      SELECT a.ass_internal_id,a.land_use_id,a.assessment_id    FROM pr_locality l,pr_street s,pr_assessment a    WHERE l.locality_id = s.locality_id    AND s.street_id = a.street_id    AND UPPER (l.locality_desc)= ", "    AND UPPER (s.description)like ", "    AND (a.house_number = '' or a.house_number is null or a.house_number = 0)"}, new IPBValue[] {s_locality, s_search_street_from}, proptransobj);
 					}
-					PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycur_za);
+					PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycur_za);
 					s_more_recs = "Y";
 					while (s_more_recs == "Y")
 					{
-						IPBValue[] v_into_za = new IPBValue[] {(IPBValue)l_ass_int_id, (IPBValue)s_LUC_landuse_id, (IPBValue)s_assessment_id};
-						PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycur_za, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String}, v_into_za);
+						IPBValue[] v_into_za = new IPBValue[] {l_ass_int_id, s_LUC_landuse_id, s_assessment_id};
+						PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycur_za, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String}, v_into_za);
 						l_ass_int_id = ((PBLong)v_into_za[0]);
 						s_LUC_landuse_id = ((PBString)v_into_za[1]);
 						s_assessment_id = ((PBString)v_into_za[2]);
@@ -212,21 +212,21 @@ public partial class c__oblelix : PBNonVisualObject
 							}
 						}
 					}
-					PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycur_za);
+					PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycur_za);
 				}
 				else
 				{
-					lc_mycur_zb = new DBCursor("__DBVARPrefix_lc_mycur_zb", new string[] {"      SELECT a.ass_internal_id,a.land_use_id,a.assessment_id    FROM pr_locality l,pr_street s,pr_assessment a    WHERE l.locality_id = s.locality_id    AND s.street_id = a.street_id    AND UPPER (l.locality_desc)= ", "    AND UPPER (s.description)like ", "    AND a.house_number = ", " "}, new IPBValue[] {(IPBValue)s_locality, (IPBValue)s_search_street_from, (IPBValue)i_int_house_no}, proptransobj);
+					lc_mycur_zb = new DBCursor("__DBVARPrefix_lc_mycur_zb", new string[] {"      SELECT a.ass_internal_id,a.land_use_id,a.assessment_id    FROM pr_locality l,pr_street s,pr_assessment a    WHERE l.locality_id = s.locality_id    AND s.street_id = a.street_id    AND UPPER (l.locality_desc)= ", "    AND UPPER (s.description)like ", "    AND a.house_number = ", " "}, new IPBValue[] {s_locality, s_search_street_from, i_int_house_no}, proptransobj);
 					if (lc_mycur_zb == null)
 					{
-						lc_mycur_zb = new DBCursor("__DBVARPrefix_lc_mycur_zb", new string[] {"      SELECT a.ass_internal_id,a.land_use_id,a.assessment_id    FROM pr_locality l,pr_street s,pr_assessment a    WHERE l.locality_id = s.locality_id    AND s.street_id = a.street_id    AND UPPER (l.locality_desc)= ", "    AND UPPER (s.description)like ", "    AND a.house_number = ", " "}, new IPBValue[] {(IPBValue)s_locality, (IPBValue)s_search_street_from, (IPBValue)i_int_house_no}, proptransobj);
+						lc_mycur_zb = new DBCursor("__DBVARPrefix_lc_mycur_zb", new string[] {"      SELECT a.ass_internal_id,a.land_use_id,a.assessment_id    FROM pr_locality l,pr_street s,pr_assessment a    WHERE l.locality_id = s.locality_id    AND s.street_id = a.street_id    AND UPPER (l.locality_desc)= ", "    AND UPPER (s.description)like ", "    AND a.house_number = ", " "}, new IPBValue[] {s_locality, s_search_street_from, i_int_house_no}, proptransobj);
 					}
-					PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycur_zb);
+					PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycur_zb);
 					s_more_recs = "Y";
 					while (s_more_recs == "Y")
 					{
-						IPBValue[] v_into_zb = new IPBValue[] {(IPBValue)l_ass_int_id, (IPBValue)s_LUC_landuse_id, (IPBValue)s_assessment_id};
-						PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycur_zb, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String}, v_into_zb);
+						IPBValue[] v_into_zb = new IPBValue[] {l_ass_int_id, s_LUC_landuse_id, s_assessment_id};
+						PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycur_zb, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String}, v_into_zb);
 						l_ass_int_id = ((PBLong)v_into_zb[0]);
 						s_LUC_landuse_id = ((PBString)v_into_zb[1]);
 						s_assessment_id = ((PBString)v_into_zb[2]);
@@ -249,7 +249,7 @@ public partial class c__oblelix : PBNonVisualObject
 							}
 						}
 					}
-					PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycur_zb);
+					PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycur_zb);
 				}
 				lst_retn.s_ass_int_id = l_pk_property;
 				lst_retn.s_count = l_cnt;
@@ -357,7 +357,7 @@ public partial class c__oblelix : PBNonVisualObject
 						l_prop_no = o_ds_prop.Retrieve();
 						if (l_prop_no == 1)
 						{
-							dec_prop_no.AssignFrom((PBDecimal)o_ds_prop.GetItemNumber(1, "PropNo_8_6"));
+							dec_prop_no.AssignFrom(o_ds_prop.GetItemNumber(1, "PropNo_8_6"));
 							s_search_street_from = o_ds_prop.GetItemString(1, "propdesc1");
 							if (i_int_house_no != 0)
 							{
@@ -372,7 +372,7 @@ public partial class c__oblelix : PBNonVisualObject
 						{
 							if (l_prop_no > 1)
 							{
-								dec_prop_no.AssignFrom((PBDecimal)o_ds_prop.GetItemNumber(1, "PropNo_8_6"));
+								dec_prop_no.AssignFrom(o_ds_prop.GetItemNumber(1, "PropNo_8_6"));
 							}
 						}
 						// The decimal property number is narrowed to a long for the numeric id.
@@ -474,7 +474,7 @@ public partial class c__oblelix : PBNonVisualObject
 								l_prop_no = o_ds_prop.Retrieve();
 								if (l_prop_no == 1)
 								{
-									dec_prop_no.AssignFrom((PBDecimal)o_ds_prop.GetItemNumber(1, "assess_number"));
+									dec_prop_no.AssignFrom(o_ds_prop.GetItemNumber(1, "assess_number"));
 									s_search_street_from = o_ds_prop.GetItemString(1, "assess_property_address");
 									if (i_int_house_no != 0)
 									{
@@ -487,7 +487,7 @@ public partial class c__oblelix : PBNonVisualObject
 								{
 									if (l_prop_no > 1)
 									{
-										dec_prop_no.AssignFrom((PBDecimal)o_ds_prop.GetItemNumber(1, "assess_number"));
+										dec_prop_no.AssignFrom(o_ds_prop.GetItemNumber(1, "assess_number"));
 									}
 								}
 								// The customer setting from the ini file decides how the id is

@@ -130,15 +130,15 @@ public partial class c__oblelix:PBNonVisualObject {
 				jj = jj + 1;
 				// A blank name still takes a slot holding 0 so later names keep their position
 				// relative to the address list. lsa_name_type gets an empty type in the same slot.
-				ila_name_ids[((PBUnboundedArray)ila_name_ids).Extend((int)(jj))]  = new PBInt(0);
-				lsa_name_type[((PBUnboundedArray)lsa_name_type).Extend((int)(jj))]  = "";
+				ila_name_ids[ila_name_ids.Extend((int)(jj))]  = new PBInt(0);
+				lsa_name_type[lsa_name_type.Extend((int)(jj))]  = "";
 				continue;
 			} else {
 				if (ill_temp_name_id > 0) {
 					//name already exists
 					jj = jj + 1;
-					ila_name_ids[((PBUnboundedArray)ila_name_ids).Extend((int)(jj))]  = ill_temp_name_id;
-					lsa_name_type[((PBUnboundedArray)lsa_name_type).Extend((int)(jj))]  = ls_new_audit_value;
+					ila_name_ids[ila_name_ids.Extend((int)(jj))]  = ill_temp_name_id;
+					lsa_name_type[lsa_name_type.Extend((int)(jj))]  = ls_new_audit_value;
 					if (ls_new_audit_value == istr_def_ntype) {
 						// Only the first name of the default type becomes the request's name.
 						// Later names of the same type are still linked but do not replace it.
@@ -150,8 +150,8 @@ public partial class c__oblelix:PBNonVisualObject {
 					//new Name rec
 					ill_temp_name_id = of_new_name(ill_temp_name_id,lstr_surname,lstr_given,lstr_init,lstr_title,lstr_phone,lstr_work,lstr_mobile,lstr_fax,lstr_email,lstr_company,ll,lstr_off_code);
 					jj = jj + 1;
-					ila_name_ids[((PBUnboundedArray)ila_name_ids).Extend((int)(jj))]  = ill_temp_name_id;
-					lsa_name_type[((PBUnboundedArray)lsa_name_type).Extend((int)(jj))]  = ls_new_audit_value;
+					ila_name_ids[ila_name_ids.Extend((int)(jj))]  = ill_temp_name_id;
+					lsa_name_type[lsa_name_type.Extend((int)(jj))]  = ls_new_audit_value;
 					if (ls_new_audit_value == istr_def_ntype) {
 						if (ill_new_name_id == new PBLong(0)) {
 							ill_new_name_id = ill_temp_name_id;
@@ -309,7 +309,7 @@ public partial class c__oblelix:PBNonVisualObject {
 				//blank address so don't bother with it
 				if (lstr_addr_type != istr_def_ltype) {
 					jj = jj + 1;
-					ila_name_order[((PBUnboundedArray)ila_name_order).Extend((int)(jj))]  = new PBInt(0);
+					ila_name_order[ila_name_order.Extend((int)(jj))]  = new PBInt(0);
 				}
 			} else {
 				// A facility row with an address id links that address to the request. A facility
@@ -359,7 +359,7 @@ public partial class c__oblelix:PBNonVisualObject {
 					}
 					if (lstr_addr_type != istr_def_ltype) {
 						jj = jj + 1;
-						ila_name_order[((PBUnboundedArray)ila_name_order).Extend((int)(jj))]  = ill_temp_address_id;
+						ila_name_order[ila_name_order.Extend((int)(jj))]  = ill_temp_address_id;
 					}
 					// The first address of the default address type becomes the request address.
 					// The first of the default location type becomes the request location.

@@ -107,7 +107,7 @@ public partial class c__oblelix : PBNonVisualObject {
             // the same slots. That is why each slot is copied back into its variable in the same
             // order right after the call.
             lv_values = new IPBValue[] { ls_count_only, ls_profile_ind, ls_resp_officer, ls_mail_noti, ls_priority_code, ls_notify_officer, ls_notify_cust_ind };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select count_only,profile_ind,responsible_code,mail_notify,priority_code,notify_officer,oride_ind    
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select count_only,profile_ind,responsible_code,mail_notify,priority_code,notify_officer,oride_ind    
    from sr_request_fncts   
    where service_code = ", @"   and request_code = ", @"   and function_code = ", @" " }, istr_service, istr_request, istr_function), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new IPBValue[] { istr_service, istr_request, istr_function }, lv_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_count_only = (PBString)lv_values[0];
@@ -157,7 +157,7 @@ public partial class c__oblelix : PBNonVisualObject {
             if (ls_notify_cust_ind == new PBString("Y"))
             {
                 lv_values = new IPBValue[] { ls_oi_email_ind, ls_oi_sms_ind, ls_oc_email_ind, ls_oc_sms_ind };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select oi_email_ind,oi_sms_ind,oc_email_ind,oc_sms_ind    
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select oi_email_ind,oi_sms_ind,oc_email_ind,oc_sms_ind    
    from sr_notify_cust   
    where service_code = ", @"   and request_code = ", @"   and function_code = ", @" " }, istr_service, istr_request, istr_function), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new IPBValue[] { istr_service, istr_request, istr_function }, lv_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 ls_oi_email_ind = (PBString)lv_values[0];
@@ -195,14 +195,14 @@ public partial class c__oblelix : PBNonVisualObject {
                         l_c_prof = new DBCursor("__DBVARPrefix_c1", new string[] { @"select cust_email_ind,cust_sms_ind from sr_req_profile   
    where service_code = ", @"   and request_code = ", @"   and function_code = ", @" " }, new IPBValue[] { istr_service, istr_request, istr_function }, c__traveller.GetCurrentApplication().sqlca);
                     }
-                    PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_c_prof);
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, l_c_prof);
                     // The fetch loop ends at the first row with either flag "Y", or when SQLCode
                     // turns non-zero, meaning no more rows or an error. On the early break,
                     // ls_oi_email_ind is forced to "Y" whichever of the two flags matched.
                     do
                     {
                         lv_values = new IPBValue[] { ls_oi_email_ind, ls_oi_sms_ind };
-                        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_c_prof, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String }, lv_values);
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_c_prof, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String }, lv_values);
                         ls_oi_email_ind = (PBString)lv_values[0];
                         ls_oi_sms_ind = (PBString)lv_values[1];
                         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
@@ -214,7 +214,7 @@ public partial class c__oblelix : PBNonVisualObject {
                             }
                         }
                     } while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_c_prof);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, l_c_prof);
                 }
                 else
                 {
@@ -233,21 +233,21 @@ public partial class c__oblelix : PBNonVisualObject {
                         l_c_prof_pos = new DBCursor("__DBVARPrefix_c2", new string[] { @"select position_no from sr_req_profile   
    where service_code = ", @"   and request_code = ", @"   and function_code = ", @"   and on_input = 'Y' " }, new IPBValue[] { istr_service, istr_request, istr_function }, c__traveller.GetCurrentApplication().sqlca);
                     }
-                    PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_c_prof_pos);
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, l_c_prof_pos);
                     do
                     {
                         lv_values = new IPBValue[] { ll_position };
-                        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_c_prof_pos, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lv_values);
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_c_prof_pos, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lv_values);
                         ll_position = (PBLong)lv_values[0];
                         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
                         {
                             // The positions are stored 1-based, with the array grown by one for
                             // each row fetched.
                             ll_pos_cnt++;
-                            ((PBArray)ll_resp_pos)[((PBUnboundedArray)ll_resp_pos).Extend((int)ll_pos_cnt)] = ll_position;
+                            ((PBArray)ll_resp_pos)[ll_resp_pos.Extend((int)ll_pos_cnt)] = ll_position;
                         }
                     } while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_c_prof_pos);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, l_c_prof_pos);
                     // With no on_input positions the array stays empty and the per-position lookup
                     // is skipped.
                     if (PBSystemFunctions.UpperBound(ll_resp_pos) > new PBInt(0))
@@ -256,7 +256,7 @@ public partial class c__oblelix : PBNonVisualObject {
                         {
                             ll_position = (PBLong)((PBArray)ll_resp_pos)[ll_pos_cnt];
                             lv_values = new IPBValue[] { ls_oi_notify_type };
-                            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select oi_notify_type    
+                            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select oi_notify_type    
    from sr_cust_notify   
    where service_code = ", @"   and request_code = ", @"   and function_code = ", @"   and position_no = ", @" " }, istr_service, istr_request, istr_function, ll_position), new DBOutputVarInfo(false)), new IPBValue[] { istr_service, istr_request, istr_function, ll_position }, lv_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                             ls_oi_notify_type = (PBString)lv_values[0];
@@ -282,7 +282,7 @@ public partial class c__oblelix : PBNonVisualObject {
                 // Same sequence as the function-level branch, but every lookup uses the rows whose
                 // function_code is the empty string.
                 lv_values = new IPBValue[] { ls_oi_email_ind, ls_oi_sms_ind, ls_oc_email_ind, ls_oc_sms_ind };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select oi_email_ind,oi_sms_ind,oc_email_ind,oc_sms_ind    
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select oi_email_ind,oi_sms_ind,oc_email_ind,oc_sms_ind    
    from sr_notify_cust   
    where service_code = ", @"   and request_code = ", @"   and function_code = '' " }, istr_service, istr_request), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new IPBValue[] { istr_service, istr_request }, lv_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 ls_oi_email_ind = (PBString)lv_values[0];
@@ -317,11 +317,11 @@ public partial class c__oblelix : PBNonVisualObject {
                         l_c_prof_def = new DBCursor("__DBVARPrefix_c3", new string[] { @"select cust_email_ind,cust_sms_ind from sr_req_profile   
    where service_code = ", @"   and request_code = ", @"   and function_code = '' " }, new IPBValue[] { istr_service, istr_request }, c__traveller.GetCurrentApplication().sqlca);
                     }
-                    PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_c_prof_def);
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, l_c_prof_def);
                     do
                     {
                         lv_values = new IPBValue[] { ls_oi_email_ind, ls_oi_sms_ind };
-                        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_c_prof_def, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String }, lv_values);
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_c_prof_def, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String }, lv_values);
                         ls_oi_email_ind = (PBString)lv_values[0];
                         ls_oi_sms_ind = (PBString)lv_values[1];
                         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
@@ -333,7 +333,7 @@ public partial class c__oblelix : PBNonVisualObject {
                             }
                         }
                     } while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_c_prof_def);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, l_c_prof_def);
                 }
                 else
                 {
@@ -350,26 +350,26 @@ public partial class c__oblelix : PBNonVisualObject {
                         l_c_prof_def_pos = new DBCursor("__DBVARPrefix_c4", new string[] { @"select position_no from sr_req_profile   
    where service_code = ", @"   and request_code = ", @"   and function_code = ''   and on_input = 'Y' " }, new IPBValue[] { istr_service, istr_request }, c__traveller.GetCurrentApplication().sqlca);
                     }
-                    PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_c_prof_def_pos);
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, l_c_prof_def_pos);
                     do
                     {
                         lv_values = new IPBValue[] { ll_position };
-                        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_c_prof_def_pos, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lv_values);
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_c_prof_def_pos, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, lv_values);
                         ll_position = (PBLong)lv_values[0];
                         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
                         {
                             ll_pos_cnt++;
-                            ((PBArray)ll_resp_pos)[((PBUnboundedArray)ll_resp_pos).Extend((int)ll_pos_cnt)] = ll_position;
+                            ((PBArray)ll_resp_pos)[ll_resp_pos.Extend((int)ll_pos_cnt)] = ll_position;
                         }
                     } while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_c_prof_def_pos);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, l_c_prof_def_pos);
                     if (PBSystemFunctions.UpperBound(ll_resp_pos) > new PBInt(0))
                     {
                         for (ll_pos_cnt = new PBLong(1); (bool)(ll_pos_cnt <= PBSystemFunctions.UpperBound(ll_resp_pos)); ll_pos_cnt++)
                         {
                             ll_position = (PBLong)((PBArray)ll_resp_pos)[ll_pos_cnt];
                             lv_values = new IPBValue[] { ls_oi_notify_type };
-                            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select oi_notify_type    
+                            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select oi_notify_type    
    from sr_cust_notify   
    where service_code = ", @"   and request_code = ", @"   and function_code = ''   and position_no = ", @" " }, istr_service, istr_request, ll_position), new DBOutputVarInfo(false)), new IPBValue[] { istr_service, istr_request, ll_position }, lv_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                             ls_oi_notify_type = (PBString)lv_values[0];
@@ -402,7 +402,7 @@ public partial class c__oblelix : PBNonVisualObject {
         if (ls_notify_email_ind == new PBString("N"))
         {
             lv_values = new IPBValue[] { ls_count_only, ls_profile_ind, ls_resp_officer, ls_mail_noti, ls_priority_code, ls_notify_officer };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select count_only,profile_ind,responsible_code,mail_notify,priority_code,notify_officer    
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select count_only,profile_ind,responsible_code,mail_notify,priority_code,notify_officer    
    from sr_request_types   
    where service_code = ", @"   and request_code = ", @" " }, istr_service, istr_request), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new IPBValue[] { istr_service, istr_request }, lv_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_count_only = (PBString)lv_values[0];
@@ -453,7 +453,7 @@ public partial class c__oblelix : PBNonVisualObject {
             la_loc_id = il_req_address_id;
         }
         lv_values = new IPBValue[] { ls_door_no, ls_street_code, ls_type_code, ls_locality_code };
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select a.house_number,s.street_code,st.type_code,l.locality_code    
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select a.house_number,s.street_code,st.type_code,l.locality_code    
    from sr_new_address a,sr_street_detail d,sr_unique_street s,sr_street_type st,sr_locality l   
    where a.street_id = d.street_id and   
    d.street_code = s.street_code and   
@@ -476,7 +476,7 @@ public partial class c__oblelix : PBNonVisualObject {
         }
         // The area, subarea and provider all come from one service-area result. A clone is kept so
         // later changes stay local.
-        l_st_rs_area_prov = ((c__st_rs_area_prov)PBSystemFunctions.PBClone(c__f_rs_serv_area.f_rs_serv_area(li_rows, ls_street_code, ls_type_code, ls_locality_code, istr_service, istr_request, istr_function)));
+        l_st_rs_area_prov = PBSystemFunctions.PBClone(c__f_rs_serv_area.f_rs_serv_area(li_rows, ls_street_code, ls_type_code, ls_locality_code, istr_service, istr_request, istr_function));
         ls_area = l_st_rs_area_prov.s_area;
         ls_subarea = l_st_rs_area_prov.s_subarea;
         ls_provider = l_st_rs_area_prov.s_provider;
@@ -485,7 +485,7 @@ public partial class c__oblelix : PBNonVisualObject {
         if ((bool)(PBSystemFunctions.IsNull(ls_provider) || ls_provider == new PBString("")))
         {
             lv_values = new IPBValue[] { ls_provider };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select default_prov    
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select default_prov    
    from sr_parameters " }), new DBOutputVarInfo(false)), null, lv_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_provider = (PBString)lv_values[0];
         }
@@ -504,7 +504,7 @@ public partial class c__oblelix : PBNonVisualObject {
             ls_notify_officer = new PBString("");
         }
         lv_values = new IPBValue[] { ls_need_provider, ls_messages, ls_priority_code };
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select need_provider,need_function,priority_code    
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select need_provider,need_function,priority_code    
    from sr_request_types   
    where service_code = ", @"   and request_code = ", @" " }, ls_service_code, ls_request_code), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new IPBValue[] { ls_service_code, ls_request_code }, lv_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         ls_need_provider = (PBString)lv_values[0];
@@ -513,7 +513,7 @@ public partial class c__oblelix : PBNonVisualObject {
         // The booked date and time come from the booking-date calculation for the service,
         // request, function and area, starting from the request date. By default they become the
         // notify date (midnight) and the completion date and time.
-        l_st_book_dt = ((c__st_rs_book_dt)PBSystemFunctions.PBClone(c__f_rs_book_date.f_rs_book_date(istr_service, istr_request, istr_function, ls_area, ldt_request_date)));
+        l_st_book_dt = PBSystemFunctions.PBClone(c__f_rs_book_date.f_rs_book_date(istr_service, istr_request, istr_function, ls_area, ldt_request_date));
         ld_booked_date = PBSystemFunctions.Date(l_st_book_dt.s_book_dt);
         lt_booked_time = PBSystemFunctions.Time(l_st_book_dt.s_book_dt);
         ldt_notify_time = PBSystemFunctions.DateTime(ld_booked_date);
@@ -572,7 +572,7 @@ public partial class c__oblelix : PBNonVisualObject {
         // from this final officer.
         istr_resp_officer = of_set_responsible(istr_resp_officer, istr_service, istr_request, istr_function, ls_area, ls_subarea, ls_provider);
         lv_values = new IPBValue[] { ls_serv_div, ls_serv_dep };
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select div_code,dep_code    
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select div_code,dep_code    
    from sr_responsible   
    where responsible_code = ", @" " }, istr_resp_officer), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new IPBValue[] { istr_resp_officer }, lv_values, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         ls_serv_div = (PBString)lv_values[0];
@@ -580,7 +580,7 @@ public partial class c__oblelix : PBNonVisualObject {
         lv_values = new IPBValue[] { ll_serv_area };
         // The request counts as a work order when the profile has position 10 with action format
         // "B" for this service, request and function.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"Select Count (*)   
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"Select Count (*)   
    from sr_req_profile   
    Where service_code = ", @" and request_code = ", @" and function_code = ", @"   and position_no = 10 and action_format = 'B' " }, istr_service, istr_request, istr_function), new DBOutputVarInfo(false)), new IPBValue[] { istr_service, istr_request, istr_function }, lv_values, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
         ll_serv_area = (PBLong)lv_values[0];
@@ -642,7 +642,7 @@ public partial class c__oblelix : PBNonVisualObject {
         }
         // Autocommit is turned off so both inserts can be committed or rolled back together.
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-        PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { @"insert INTO sr_requests (request_id,request_date,request_time,service_code,request_code,provider_no,  
+        PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { @"insert INTO sr_requests (request_id,request_date,request_time,service_code,request_code,provider_no,  
  booked_date,booked_time,status_code,status_date,address_id,name_id,collect_extras,  
  week_ending,comments,weeks_to_collect,responsible_code,priority_code,received_code,  
  acknowledge_code,received_by,from_code,member_code,member_notified,finalised_ind,  
@@ -667,7 +667,7 @@ public partial class c__oblelix : PBNonVisualObject {
             ib_db_save = new PBBoolean(false);
             ls_messages = new PBString("\r\n") + PBSystemFunctions.String(a_req_id) + new PBString(",") + PBSystemFunctions.String(ldt_now) + new PBString(",") + PBSystemFunctions.String(ldt_request_date) + new PBString(",") + istr_service + new PBString(",") + istr_request + new PBString(",") + ls_provider + new PBString(",") + PBSystemFunctions.String(ldt_notify_time) + new PBString(",\r\n") + PBSystemFunctions.String(ldt_complete_date) + new PBString(",") + ls_status + new PBString(",") + PBSystemFunctions.String(ldt_request_time) + new PBString(",") + PBSystemFunctions.String(il_req_address_id) + new PBString(",") + PBSystemFunctions.String(il_req_name_id) + new PBString(",") + istr_resp_officer + new PBString(",\r\n") + ls_priority_code + new PBString(",") + istr_received_via + new PBString(",") + istr_inp_officer + new PBString(",") + istr_function + istr_centre + new PBString(",") + ls_area + new PBString(",") + ls_subarea + new PBString(",") + PBSystemFunctions.String(il_req_location_id) + new PBString(",\r\n") + PBSystemFunctions.String(ldt_complete_time) + new PBString(",") + ls_ref + new PBString(",") + ls_valid_ind + new PBString(",") + ls_serv_div + new PBString(",") + ls_serv_dep + new PBString(",") + PBSystemFunctions.String(ll_taken_hrs) + new PBString(",") + PBSystemFunctions.String(ll_over_hrs) + new PBString(",") + PBSystemFunctions.String(ll_under_hrs) + new PBString(",") + ls_notify_officer;
             errormessage = new PBString("Insert into sr_requests failed: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + ls_messages;
-            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             error_status = new PBInt(-1);
         }
         else
@@ -681,7 +681,7 @@ public partial class c__oblelix : PBNonVisualObject {
             {
                 of_set_inst_text(a_req_id, instructions);
             }
-            PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { @"insert INTO sr_req_ufields (request_id,language_code)  
+            PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { @"insert INTO sr_req_ufields (request_id,language_code)  
  VALUES (", @",", @")" }, a_req_id, ls_description), new IPBValue[] { a_req_id, ls_description }, c__traveller.GetCurrentApplication().sqlca);
             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)))
             {
@@ -691,12 +691,12 @@ public partial class c__oblelix : PBNonVisualObject {
             // back and the method returns with -1 before any mail, action or notification is sent.
             if ((bool)(ib_db_save == new PBBoolean(true)))
             {
-                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 error_status = new PBInt(0);
             }
             else
             {
-                PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 error_status = new PBInt(-1);
                 return;
 
@@ -707,7 +707,7 @@ public partial class c__oblelix : PBNonVisualObject {
             if ((bool)(ls_mail_noti == new PBString("Y") || ls_mail_noti == new PBString("F") || ls_mail_noti == new PBString("M")))
             {
                 lv_values = new IPBValue[] { ls_entity };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select t_entity    
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select t_entity    
    from sr_site_setup   
    where system_code = 'S' " }), new DBOutputVarInfo(false)), null, lv_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 ls_entity = (PBString)lv_values[0];
@@ -770,8 +770,8 @@ public partial class c__oblelix : PBNonVisualObject {
                 // position and officer stay paired.
                 for (li_cnt_ord = new PBInt(1); (bool)(li_cnt_ord <= (PBInt)PBSystemFunctions.UpperBound(ist_officer_det)); li_cnt_ord++)
                 {
-                    ((PBArray)nvo_requests.ii_adhoc_pos)[((PBUnboundedArray)nvo_requests.ii_adhoc_pos).Extend((int)(PBLong)li_cnt_ord)] = ((c__adhoc_officer_det)((PBArray)ist_officer_det)[(PBLong)li_cnt_ord]).position_no;
-                    ((PBArray)nvo_requests.istr_adhoc_officer)[((PBUnboundedArray)nvo_requests.istr_adhoc_officer).Extend((int)(PBLong)li_cnt_ord)] = ((c__adhoc_officer_det)((PBArray)ist_officer_det)[(PBLong)li_cnt_ord]).officer;
+                    ((PBArray)nvo_requests.ii_adhoc_pos)[nvo_requests.ii_adhoc_pos.Extend((int)(PBLong)li_cnt_ord)] = ((c__adhoc_officer_det)((PBArray)ist_officer_det)[(PBLong)li_cnt_ord]).position_no;
+                    ((PBArray)nvo_requests.istr_adhoc_officer)[nvo_requests.istr_adhoc_officer.Extend((int)(PBLong)li_cnt_ord)] = ((c__adhoc_officer_det)((PBArray)ist_officer_det)[(PBLong)li_cnt_ord]).officer;
                 }
                 l_st_rs_action.s_prompt_time.AssignFrom(idt_prompttime_date);
                 l_st_rs_action.s_prompt_time_pos.AssignFrom(il_prompttime_pos);
@@ -829,7 +829,7 @@ public partial class c__oblelix : PBNonVisualObject {
                 }
                 // The returned structure is cloned, and the sent flags and message texts are
                 // copied into instance fields for the caller to read.
-                l_st_rs_gen_notify_ret = ((c__st_rs_gen_notify_ret)PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(l_st_rs_gen_notify_ret)));
+                l_st_rs_gen_notify_ret = PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(l_st_rs_gen_notify_ret));
                 ib_sms_sent = l_st_rs_gen_notify_ret.s_sms_sent;
                 ib_email_sent = l_st_rs_gen_notify_ret.s_email_sent;
                 istr_sms_msg = l_st_rs_gen_notify_ret.s_sms_msg;

@@ -28,7 +28,7 @@ public partial class c__oblelix : PBNonVisualObject
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
 		PBSQL.Insert(
-			((PBSessionBase)PBSession.CurrentSession).rtthis, 
+			PBSession.CurrentSession.rtthis, 
 			new DBStatement(new string[]{
 			"insert INTO sr_req_addrs    (request_id,   address_id,   address_type,   address_class,   addr_description)   VALUES (",
 			",   ",
@@ -42,11 +42,11 @@ public partial class c__oblelix : PBNonVisualObject
 		// ib_db_save.
 		if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0)
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			ib_db_save = new PBBoolean(false);
 		}
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
@@ -102,7 +102,7 @@ public partial class c__oblelix : PBNonVisualObject
 			sl_num = (PBInt)(sl_num + (PBLong)new PBInt(1));
 			sl_pos = (PBInt)(sl_pos + (PBLong)sl_idx);
 			PBSQL.Insert(
-				((PBSessionBase)PBSession.CurrentSession).rtthis, 
+				PBSession.CurrentSession.rtthis, 
 				new DBStatement(new string[]{
 				"insert INTO sr_req_inst_texts    (request_id,   part_no,   part_text)   VALUES (",
 				",   ",
@@ -197,7 +197,7 @@ public partial class c__oblelix : PBNonVisualObject
 				"   select service_name    from sr_service_types    where active_ind = 'Y'    order by service_name "}, null, 
 				c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_svclist);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c_svclist);
 		// Move all service list records into the structure
 		sl_idx = new PBInt(0);
 		// sl_sqlcode starts at 0, so the first fetch always runs. The first nonzero code, end of
@@ -206,7 +206,7 @@ public partial class c__oblelix : PBNonVisualObject
 		{
 			var fetchArgs = new IPBValue[1];
 			fetchArgs[0] = sl_svce;
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_svclist, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, fetchArgs);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_svclist, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, fetchArgs);
 			sl_svce = (PBString)fetchArgs[0];
 			sl_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if(sl_sqlcode != (PBLong)new PBInt(0))
@@ -217,7 +217,7 @@ public partial class c__oblelix : PBNonVisualObject
 			sl_idx = (PBInt)(sl_idx + (PBLong)new PBInt(1));
 			st_svcelist.service_name[st_svcelist.service_name.Extend(sl_idx)] = sl_svce;
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_svclist);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c_svclist);
 		return st_svcelist;
 	}
 	/// <summary>
@@ -249,7 +249,7 @@ public partial class c__oblelix : PBNonVisualObject
 		}
 		var selectArgs = new IPBValue[1];
 		selectArgs[0] = sl_svccd;
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
 			"select service_code     from sr_service_types    where service_name = ",
 			" "}, new IPBValue[]{service}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{service}, selectArgs, new PBDataType[]{PBDataType.String}, 
 			c__traveller.GetCurrentApplication().sqlca);
@@ -266,14 +266,14 @@ public partial class c__oblelix : PBNonVisualObject
 				"    order by request_name "}, new IPBValue[]{sl_svccd}, 
 				c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_requestlist);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c_requestlist);
 		sl_idx = new PBInt(0);
 		// The loop stops the same way as in servicelist: the first nonzero fetch code ends it.
 		while(sl_sqlcode == (PBLong)new PBInt(0))
 		{
 			var fetchArgs = new IPBValue[1];
 			fetchArgs[0] = sl_reqty;
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_requestlist, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, fetchArgs);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_requestlist, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, fetchArgs);
 			sl_reqty = (PBString)fetchArgs[0];
 			sl_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if(sl_sqlcode != (PBLong)new PBInt(0))
@@ -283,7 +283,7 @@ public partial class c__oblelix : PBNonVisualObject
 			sl_idx = (PBInt)(sl_idx + (PBLong)new PBInt(1));
 			st_service.service_name[st_service.service_name.Extend(sl_idx)] = sl_reqty;
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_requestlist);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c_requestlist);
 		return st_service;
 	}
 }

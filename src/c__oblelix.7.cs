@@ -14,7 +14,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 			// Reads the system defaults from sr_parameters as a singleton select into five string
 			// outputs. The outputs come back through la_sys_values in the same order as the select
 			// list, so the column list and the assignments below must stay aligned.
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement((Sybase.PowerBuilder.DB.DBStatement)new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select sys_property,wb_ntype,wb_atype,wb_ltype,insurance_officer     from sr_parameters "}, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), null, la_sys_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select sys_property,wb_ntype,wb_atype,wb_ltype,insurance_officer     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), null, la_sys_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			istr_prop_sys = (Sybase.PowerBuilder.PBString)la_sys_values[0];
 			istr_def_ntype = (Sybase.PowerBuilder.PBString)la_sys_values[1];
 			istr_def_atype = (Sybase.PowerBuilder.PBString)la_sys_values[2];
@@ -38,7 +38,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 		// Copies map points into four parallel instance arrays. A point is dropped if either
 		// coordinate is "0" or empty, so a position in istr_point_x does not have to match the
 		// same position in web.req_points.
-		for (ll_cnt = new Sybase.PowerBuilder.PBInt(1); ll_cnt <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBArray)web.req_points); ll_cnt += (short)1)
+		for (ll_cnt = new Sybase.PowerBuilder.PBInt(1); ll_cnt <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound(web.req_points); ll_cnt += (short)1)
 		{
 			// Both comparisons use the non-short-circuit | operator, so both sides are always
 			// evaluated. A coordinate of "0" is treated the same as a missing one.
@@ -52,15 +52,15 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 			// all four arrays. This keeps x, y, address and description at the same index, as long
 			// as the four arrays start out the same length. For example, with 2 points already
 			// stored, the next accepted point goes into slot 3 of each array.
-			ll_ubound = (Sybase.PowerBuilder.PBInt)(Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBArray)istr_point_x) + (Sybase.PowerBuilder.PBLong)1);
-			((Sybase.PowerBuilder.PBArray)istr_point_x)[((Sybase.PowerBuilder.PBUnboundedArray)istr_point_x).Extend((int)ll_ubound)] = ((c__request_point_details)((Sybase.PowerBuilder.PBArray)web.req_points)[ll_cnt.V]).x_coord;
-			((Sybase.PowerBuilder.PBArray)istr_point_y)[((Sybase.PowerBuilder.PBUnboundedArray)istr_point_y).Extend((int)ll_ubound)] = ((c__request_point_details)((Sybase.PowerBuilder.PBArray)web.req_points)[ll_cnt.V]).y_coord;
-			((Sybase.PowerBuilder.PBArray)istr_point_addr)[((Sybase.PowerBuilder.PBUnboundedArray)istr_point_addr).Extend((int)ll_ubound)] = ((c__request_point_details)((Sybase.PowerBuilder.PBArray)web.req_points)[ll_cnt.V]).nearest_addr;
-			((Sybase.PowerBuilder.PBArray)istr_point_desc)[((Sybase.PowerBuilder.PBUnboundedArray)istr_point_desc).Extend((int)ll_ubound)] = ((c__request_point_details)((Sybase.PowerBuilder.PBArray)web.req_points)[ll_cnt.V]).point_desc;
+			ll_ubound = (Sybase.PowerBuilder.PBInt)(Sybase.PowerBuilder.PBSystemFunctions.UpperBound(istr_point_x) + (Sybase.PowerBuilder.PBLong)1);
+			((Sybase.PowerBuilder.PBArray)istr_point_x)[istr_point_x.Extend((int)ll_ubound)] = ((c__request_point_details)((Sybase.PowerBuilder.PBArray)web.req_points)[ll_cnt.V]).x_coord;
+			((Sybase.PowerBuilder.PBArray)istr_point_y)[istr_point_y.Extend((int)ll_ubound)] = ((c__request_point_details)((Sybase.PowerBuilder.PBArray)web.req_points)[ll_cnt.V]).y_coord;
+			((Sybase.PowerBuilder.PBArray)istr_point_addr)[istr_point_addr.Extend((int)ll_ubound)] = ((c__request_point_details)((Sybase.PowerBuilder.PBArray)web.req_points)[ll_cnt.V]).nearest_addr;
+			((Sybase.PowerBuilder.PBArray)istr_point_desc)[istr_point_desc.Extend((int)ll_ubound)] = ((c__request_point_details)((Sybase.PowerBuilder.PBArray)web.req_points)[ll_cnt.V]).point_desc;
 		}
 		// Each address is unpacked into instance fields and passed to addaddressdetails, one call
 		// per element, in input order. An empty array means no calls are made.
-		for (ll_cnt = new Sybase.PowerBuilder.PBInt(1); ll_cnt <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBArray)web.address_det); ll_cnt += (short)1)
+		for (ll_cnt = new Sybase.PowerBuilder.PBInt(1); ll_cnt <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound(web.address_det); ll_cnt += (short)1)
 		{
 			house_no = ((c__address_details)((Sybase.PowerBuilder.PBArray)web.address_det)[ll_cnt.V]).house_number;
 			house_suffix = ((c__address_details)((Sybase.PowerBuilder.PBArray)web.address_det)[ll_cnt.V]).house_suffix;
@@ -81,7 +81,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 		// Each contact is unpacked into instance fields and passed to addnamedetails. After the
 		// loop, istr_officer_code keeps the responsible_code of the last contact. If there are no
 		// contacts, it keeps its earlier value.
-		for (ll_cnt = new Sybase.PowerBuilder.PBInt(1); ll_cnt <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBArray)web.customer_name_det); ll_cnt += (short)1)
+		for (ll_cnt = new Sybase.PowerBuilder.PBInt(1); ll_cnt <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound(web.customer_name_det); ll_cnt += (short)1)
 		{
 			surname = ((c__customer_name_details)((Sybase.PowerBuilder.PBArray)web.customer_name_det)[ll_cnt.V]).surname;
 			given_name = ((c__customer_name_details)((Sybase.PowerBuilder.PBArray)web.customer_name_det)[ll_cnt.V]).given_names;
@@ -119,7 +119,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 			// that follows.
 			lb_find = false;
 				Sybase.PowerBuilder.IPBValue[] la_centre_code = new Sybase.PowerBuilder.IPBValue[] {ls_temp};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select centre_code     from sr_centre_type    where centre_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.centre}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.centre}, la_centre_code, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select centre_code     from sr_centre_type    where centre_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.centre}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.centre}, la_centre_code, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_temp = (Sybase.PowerBuilder.PBString)la_centre_code[0];
 			// In PowerBuilder embedded SQL, SQLCode 0 means a row was fetched; 100 means no row
 			// and -1 means an error. Both non-zero cases fall through to the code check.
@@ -131,7 +131,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 					Sybase.PowerBuilder.IPBValue[] la_centre_name = new Sybase.PowerBuilder.IPBValue[] {ls_temp};
 					// The name returned by this query is not used. The query only confirms that
 					// web.centre is a valid code, so the value stored is the input itself.
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select centre_name     from sr_centre_type    where centre_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.centre}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.centre}, la_centre_name, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select centre_name     from sr_centre_type    where centre_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.centre}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.centre}, la_centre_name, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_temp = (Sybase.PowerBuilder.PBString)la_centre_name[0];
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0)) {
 					centrecode = web.centre;
@@ -148,7 +148,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 		else {
 			lb_find = false;
 				Sybase.PowerBuilder.IPBValue[] la_priority_code = new Sybase.PowerBuilder.IPBValue[] {ls_temp};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select priority_code     from sr_priority_codes    where priority_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.priority}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.priority}, la_priority_code, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select priority_code     from sr_priority_codes    where priority_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.priority}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.priority}, la_priority_code, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_temp = (Sybase.PowerBuilder.PBString)la_priority_code[0];
 			if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0)) {
 				priority = ls_temp;
@@ -156,7 +156,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 			}
 			if((bool)(lb_find == false)) {
 					Sybase.PowerBuilder.IPBValue[] la_priority_name = new Sybase.PowerBuilder.IPBValue[] {ls_temp};
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select priority_name     from sr_priority_codes    where priority_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.priority}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.priority}, la_priority_name, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select priority_name     from sr_priority_codes    where priority_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.priority}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.priority}, la_priority_name, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_temp = (Sybase.PowerBuilder.PBString)la_priority_name[0];
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0)) {
 					priority = web.priority;
@@ -174,7 +174,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 		else {
 			lb_find = false;
 				Sybase.PowerBuilder.IPBValue[] la_received_code = new Sybase.PowerBuilder.IPBValue[] {ls_temp};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select received_code     from sr_how_received    where received_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.how_received}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.how_received}, la_received_code, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select received_code     from sr_how_received    where received_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.how_received}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.how_received}, la_received_code, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_temp = (Sybase.PowerBuilder.PBString)la_received_code[0];
 			if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0)) {
 				received_via = ls_temp;
@@ -182,7 +182,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 			}
 			if((bool)(lb_find == false)) {
 					Sybase.PowerBuilder.IPBValue[] la_received_name = new Sybase.PowerBuilder.IPBValue[] {ls_temp};
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select received_name     from sr_how_received    where received_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.how_received}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.how_received}, la_received_name, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select received_name     from sr_how_received    where received_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.how_received}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.how_received}, la_received_name, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_temp = (Sybase.PowerBuilder.PBString)la_received_name[0];
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0)) {
 					received_via = web.how_received;
@@ -200,7 +200,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 				// This lookup compares upper(language_name) with upper(input), so name matching is
 				// case-insensitive here. The second query, which checks the input as a code, still
 				// compares exactly.
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select language_code     from sr_language    where upper (language_name)= upper (", ")"}, new Sybase.PowerBuilder.IPBValue[] {web.issue_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.issue_type}, la_language_code, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select language_code     from sr_language    where upper (language_name)= upper (", ")"}, new Sybase.PowerBuilder.IPBValue[] {web.issue_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.issue_type}, la_language_code, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_temp = (Sybase.PowerBuilder.PBString)la_language_code[0];
 			if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0)) {
 				case_type = ls_temp;
@@ -208,7 +208,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 			}
 			if((bool)(lb_find == false)) {
 					Sybase.PowerBuilder.IPBValue[] la_language_name = new Sybase.PowerBuilder.IPBValue[] {ls_temp};
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select language_name     from sr_language    where language_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.issue_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.issue_type}, la_language_name, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select language_name     from sr_language    where language_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.issue_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.issue_type}, la_language_name, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_temp = (Sybase.PowerBuilder.PBString)la_language_name[0];
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0)) {
 					case_type = web.issue_type;
@@ -225,7 +225,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 		else {
 			lb_find = false;
 				Sybase.PowerBuilder.IPBValue[] la_service_code = new Sybase.PowerBuilder.IPBValue[] {ls_temp};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select service_code     from sr_service_types    where service_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.service_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.service_type}, la_service_code, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select service_code     from sr_service_types    where service_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.service_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.service_type}, la_service_code, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_temp = (Sybase.PowerBuilder.PBString)la_service_code[0];
 			if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0)) {
 				servicecode = ls_temp;
@@ -233,7 +233,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 			}
 			if((bool)(lb_find == false)) {
 					Sybase.PowerBuilder.IPBValue[] la_service_name = new Sybase.PowerBuilder.IPBValue[] {ls_temp};
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select service_name     from sr_service_types    where service_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.service_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.service_type}, la_service_name, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select service_name     from sr_service_types    where service_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {web.service_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {web.service_type}, la_service_name, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_temp = (Sybase.PowerBuilder.PBString)la_service_name[0];
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0)) {
 					servicecode = web.service_type;
@@ -253,7 +253,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 				Sybase.PowerBuilder.IPBValue[] la_request_code = new Sybase.PowerBuilder.IPBValue[] {ls_temp};
 				// A request name is only unique within a service, so the query filters on
 				// service_code as well as the name.
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select request_code     from sr_request_types    where service_code = ", " and    request_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {servicecode,web.request_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {servicecode,web.request_type}, la_request_code, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select request_code     from sr_request_types    where service_code = ", " and    request_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {servicecode,web.request_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {servicecode,web.request_type}, la_request_code, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_temp = (Sybase.PowerBuilder.PBString)la_request_code[0];
 			if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0)) {
 				requestcode = ls_temp;
@@ -261,7 +261,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 			}
 			if((bool)(lb_find == false)) {
 					Sybase.PowerBuilder.IPBValue[] la_request_name = new Sybase.PowerBuilder.IPBValue[] {ls_temp};
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select request_name     from sr_request_types    where service_code = ", " and    request_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {servicecode,web.request_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {servicecode,web.request_type}, la_request_name, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select request_name     from sr_request_types    where service_code = ", " and    request_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {servicecode,web.request_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {servicecode,web.request_type}, la_request_name, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_temp = (Sybase.PowerBuilder.PBString)la_request_name[0];
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0)) {
 					requestcode = web.request_type;
@@ -280,7 +280,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 		else {
 			lb_find = false;
 				Sybase.PowerBuilder.IPBValue[] la_function_code = new Sybase.PowerBuilder.IPBValue[] {ls_temp};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select function_code     from sr_request_fncts    where service_code = ", " and    request_code = ", " and    function_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {servicecode,requestcode,web.function_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {servicecode,requestcode,web.function_type}, la_function_code, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select function_code     from sr_request_fncts    where service_code = ", " and    request_code = ", " and    function_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {servicecode,requestcode,web.function_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {servicecode,requestcode,web.function_type}, la_function_code, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_temp = (Sybase.PowerBuilder.PBString)la_function_code[0];
 			if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0)) {
 				functioncode = ls_temp;
@@ -288,7 +288,7 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 			}
 			if((bool)(lb_find == false)) {
 					Sybase.PowerBuilder.IPBValue[] la_function_name = new Sybase.PowerBuilder.IPBValue[] {ls_temp};
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select function_name     from sr_request_fncts    where service_code = ", " and    request_code = ", " and    function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {servicecode,requestcode,web.function_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {servicecode,requestcode,web.function_type}, la_function_name, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select function_name     from sr_request_fncts    where service_code = ", " and    request_code = ", " and    function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {servicecode,requestcode,web.function_type}, new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)), new Sybase.PowerBuilder.IPBValue[] {servicecode,requestcode,web.function_type}, la_function_name, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_temp = (Sybase.PowerBuilder.PBString)la_function_name[0];
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0)) {
 					functioncode = web.function_type;
@@ -301,20 +301,20 @@ public partial class c__oblelix : Sybase.PowerBuilder.PBNonVisualObject
 		// Ad hoc officers are copied field by field into ist_officer_det at the same index as in
 		// the input. Extend grows the target array so that index exists before each field is
 		// written.
-		for (ll_cnt = new Sybase.PowerBuilder.PBInt(1); ll_cnt <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBArray)web.adhoc_officer); ll_cnt += (short)1)
+		for (ll_cnt = new Sybase.PowerBuilder.PBInt(1); ll_cnt <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound(web.adhoc_officer); ll_cnt += (short)1)
 		{
-			((c__adhoc_officer_det)((Sybase.PowerBuilder.PBArray)ist_officer_det)[ist_officer_det.Extend((int)ll_cnt.V)]).position_no = ((c__adhoc_officer_det)((Sybase.PowerBuilder.PBArray)web.adhoc_officer)[ll_cnt.V]).position_no;
-			((c__adhoc_officer_det)((Sybase.PowerBuilder.PBArray)ist_officer_det)[ist_officer_det.Extend((int)ll_cnt.V)]).action_reqd = ((c__adhoc_officer_det)((Sybase.PowerBuilder.PBArray)web.adhoc_officer)[ll_cnt.V]).action_reqd;
-			((c__adhoc_officer_det)((Sybase.PowerBuilder.PBArray)ist_officer_det)[ist_officer_det.Extend((int)ll_cnt.V)]).officer = ((c__adhoc_officer_det)((Sybase.PowerBuilder.PBArray)web.adhoc_officer)[ll_cnt.V]).officer;
+			((c__adhoc_officer_det)((Sybase.PowerBuilder.PBArray)ist_officer_det)[ist_officer_det.Extend(ll_cnt.V)]).position_no = ((c__adhoc_officer_det)((Sybase.PowerBuilder.PBArray)web.adhoc_officer)[ll_cnt.V]).position_no;
+			((c__adhoc_officer_det)((Sybase.PowerBuilder.PBArray)ist_officer_det)[ist_officer_det.Extend(ll_cnt.V)]).action_reqd = ((c__adhoc_officer_det)((Sybase.PowerBuilder.PBArray)web.adhoc_officer)[ll_cnt.V]).action_reqd;
+			((c__adhoc_officer_det)((Sybase.PowerBuilder.PBArray)ist_officer_det)[ist_officer_det.Extend(ll_cnt.V)]).officer = ((c__adhoc_officer_det)((Sybase.PowerBuilder.PBArray)web.adhoc_officer)[ll_cnt.V]).officer;
 		}
 		// The notification settings are copied directly without checks.
 		istr_notify_ins_officer = web.notify_insurance_officer;
 		istr_notify_cust = web.notify_customer;
 		istr_notify_msg = web.customer_notify_msg;
-		((Sybase.PowerBuilder.PBArray)istr_notify_attach).AssignFrom(web.customer_notify_attach);
+		istr_notify_attach.AssignFrom(web.customer_notify_attach);
 		istr_notify_sms_msg = web.customer_sms_msg;
 		istr_cancel_oi_notify = web.cancel_oninput_notify;
-		((Sybase.PowerBuilder.PBArray)idt_prompttime_date).AssignFrom(web.prompt_time_date);
-		((Sybase.PowerBuilder.PBArray)il_prompttime_pos).AssignFrom(web.prompt_time_pos_no);
+		idt_prompttime_date.AssignFrom(web.prompt_time_date);
+		il_prompttime_pos.AssignFrom(web.prompt_time_pos_no);
 	}
 }

@@ -44,7 +44,7 @@ public partial class c__oblelix : PBNonVisualObject
 		// based on its own SQLCode.
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 		
-		IntPtr l_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		IntPtr l_rtthis = PBSession.CurrentSession.rtthis;
 		DBStatement l_insert_stmt = new DBStatement(new string[] {"insert INTO sr_req_points "+
 		"   (request_id,   x_coord_txt,   y_coord_txt,   nearest_addr,   point_desc) "+
 		"  VALUES (", ",   ", ",   ", ",   ", ",   ", ")"},
@@ -68,11 +68,11 @@ public partial class c__oblelix : PBNonVisualObject
 		// rollback.
 		if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 		}
 		
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
@@ -100,7 +100,7 @@ public partial class c__oblelix : PBNonVisualObject
 		IPBValue[] l_ret_data = new IPBValue[] {
 		l_prop};
 		
-		IntPtr l_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+		IntPtr l_rtthis = PBSession.CurrentSession.rtthis;
 		PBString l_prop_trim;
 		DBStatement l_select_stmt = new DBStatement(new string[] {"select sys_property "+
 		"    from sr_parameters "}, null);
@@ -215,7 +215,7 @@ public partial class c__oblelix : PBNonVisualObject
 		
 		// The connect runs against the separate property transaction, not sqlca. Its SQLCode is
 		// read straight after, and anything other than 0 counts as a failure.
-		PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis,this.proptransobj,(bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(PBSession.CurrentSession.rtthis,this.proptransobj,c__traveller.GetCurrentApplication().FreeDBLibraries);
 		l_rtn_code = this.proptransobj.SQLCode;
 		// On success the result object keeps whatever status and message it already had, including
 		// the unknown-code failure set above.

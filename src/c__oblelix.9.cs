@@ -55,7 +55,7 @@ public partial class c__oblelix : PBNonVisualObject
         {
             ls_action_id
         }, c__traveller.GetCurrentApplication().sqlca);
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_comments_cursor);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, ld_comments_cursor);
         ll_sqlcode = (PBLong)new PBInt(0);
         ll_counter = (PBLong)new PBInt(0);
         // Any nonzero SQLCode ends the read: 100 for end of rows, or a negative code on error.
@@ -72,7 +72,7 @@ public partial class c__oblelix : PBNonVisualObject
                 ls_responsible,
                 ls_key_type
             };
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_comments_cursor, new DBStatement(new DBOutputVarInfo[]
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, ld_comments_cursor, new DBStatement(new DBOutputVarInfo[]
             {
                 new DBOutputVarInfo(false),
                 new DBOutputVarInfo(false),
@@ -98,16 +98,16 @@ public partial class c__oblelix : PBNonVisualObject
             if ((bool)(ll_sqlcode == (PBLong)new PBInt(0)))
             {
                 ll_counter += (PBLong)new PBInt(1);
-                ((PBArray)ll_act_ids)[((PBUnboundedArray)ll_act_ids).Extend((int)ll_counter)] = (object)ll_act_id;
-                ((PBArray)ls_comment_texts)[((PBUnboundedArray)ls_comment_texts).Extend((int)ll_counter)] = (object)ls_comment;
-                ((PBArray)ldt_keytimes)[((PBUnboundedArray)ldt_keytimes).Extend((int)ll_counter)] = (object)ldt_key_time;
-                ((PBArray)ls_responsibles)[((PBUnboundedArray)ls_responsibles).Extend((int)ll_counter)] = (object)ls_responsible;
-                ((PBArray)ls_key_types)[((PBUnboundedArray)ls_key_types).Extend((int)ll_counter)] = (object)ls_key_type;
+                ((PBArray)ll_act_ids)[ll_act_ids.Extend((int)ll_counter)] = ll_act_id;
+                ((PBArray)ls_comment_texts)[ls_comment_texts.Extend((int)ll_counter)] = ls_comment;
+                ((PBArray)ldt_keytimes)[ldt_keytimes.Extend((int)ll_counter)] = ldt_key_time;
+                ((PBArray)ls_responsibles)[ls_responsibles.Extend((int)ll_counter)] = ls_responsible;
+                ((PBArray)ls_key_types)[ls_key_types.Extend((int)ll_counter)] = ls_key_type;
             }
         }
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ld_comments_cursor);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, ld_comments_cursor);
         // UpperBound is 0 when no rows were read, so the loop does not run.
-        for (ll_counter = (PBLong)new PBInt(1); (bool)(ll_counter <= PBSystemFunctions.UpperBound((PBAny)(PBArray)ll_act_ids)); ll_counter += (PBLong)new PBInt(1))
+        for (ll_counter = (PBLong)new PBInt(1); (bool)(ll_counter <= PBSystemFunctions.UpperBound((PBAny)ll_act_ids)); ll_counter += (PBLong)new PBInt(1))
         {
             // The note is rebuilt from its heading for each comment so that earlier comments do
             // not accumulate in it. Lines are separated by CR LF.
@@ -134,7 +134,7 @@ public partial class c__oblelix : PBNonVisualObject
             // Rewrites the row in place: it moves to the request (key_code, class 'R') and takes
             // the officer as responsible. Matching on both key_id and the old key_code means a row
             // only changes while it still belongs to this action.
-            PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]
+            PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]
             {
                 "update sr_comments    Set key_code = ",
                 ",   key_class = 'R',   key_date = ",
@@ -165,14 +165,14 @@ public partial class c__oblelix : PBNonVisualObject
             }, c__traveller.GetCurrentApplication().sqlca);
             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
             {
-                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             else
             {
                 // The message names only the action id, not the comment that failed. After the
                 // rollback the loop goes on with the next comment.
                 PBWebFunctions.MessageBox(new PBString("Error"), new PBString("Error updating action comments with action id ") + ls_action_id, new PBIconValue(PBIcon.StopSign));
-                PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
     }

@@ -65,7 +65,7 @@ public partial class c__oblelix : PBNonVisualObject {
         ((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(vl_cst_encryptor);
 
         // The encryptor is destroyed before connecting, so it must not be used after this point.
-        PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
         ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 

@@ -37,12 +37,12 @@ public partial class c__oblelix : PBNonVisualObject
         // sr_new_facility is used instead.
         if ((bool)(ll_addr_id == (PBLong)new PBInt(0)))
         {
-            lv_out = new IPBValue[] { (IPBValue)ll_addr_id };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            lv_out = new IPBValue[] { ll_addr_id };
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(
-                    new DBStatement(new string[] { "select address_id     from sr_new_facility    where facility_id = ", " " }, new IPBValue[] { (IPBValue)ll_fid }),
+                    new DBStatement(new string[] { "select address_id     from sr_new_facility    where facility_id = ", " " }, new IPBValue[] { ll_fid }),
                     new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-                new IPBValue[] { (IPBValue)ll_fid },
+                new IPBValue[] { ll_fid },
                 lv_out,
                 new PBDataType[] { LongDataType },
                 c__traveller.GetCurrentApplication().sqlca);
@@ -57,12 +57,12 @@ public partial class c__oblelix : PBNonVisualObject
             ls_addr_desc = new PBString("");
             ls_address_type = new PBString("FACILITY");
             ls_code_type = new PBString("36");
-            lv_out = new IPBValue[] { (IPBValue)ls_found_desc };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            lv_out = new IPBValue[] { ls_found_desc };
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(
-                    new DBStatement(new string[] { "select code_desc     from sr_common_codes    where code_code = ", "    and code_type = ", " " }, new IPBValue[] { (IPBValue)ls_address_type, (IPBValue)ls_code_type }),
+                    new DBStatement(new string[] { "select code_desc     from sr_common_codes    where code_code = ", "    and code_type = ", " " }, new IPBValue[] { ls_address_type, ls_code_type }),
                     new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-                new IPBValue[] { (IPBValue)ls_address_type, (IPBValue)ls_code_type },
+                new IPBValue[] { ls_address_type, ls_code_type },
                 lv_out,
                 new PBDataType[] { StringDataType },
                 c__traveller.GetCurrentApplication().sqlca);
@@ -74,37 +74,37 @@ public partial class c__oblelix : PBNonVisualObject
             {
                 ls_code_desc = new PBString("Facility");
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis,
-                    new DBStatement(new string[] { "insert INTO sr_common_codes    (code_code,   code_type,   code_desc)   VALUES (", ",   ", ",   ", ")" }, new IPBValue[] { (IPBValue)ls_address_type, (IPBValue)ls_code_type, (IPBValue)ls_code_desc }),
-                    new IPBValue[] { (IPBValue)ls_address_type, (IPBValue)ls_code_type, (IPBValue)ls_code_desc },
+                PBSQL.Insert(PBSession.CurrentSession.rtthis,
+                    new DBStatement(new string[] { "insert INTO sr_common_codes    (code_code,   code_type,   code_desc)   VALUES (", ",   ", ",   ", ")" }, new IPBValue[] { ls_address_type, ls_code_type, ls_code_desc }),
+                    new IPBValue[] { ls_address_type, ls_code_type, ls_code_desc },
                     c__traveller.GetCurrentApplication().sqlca);
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
             }
             // AutoCommit is turned off so that the insert is committed only on success and rolled
             // back otherwise. It is turned back on afterwards, whichever way the insert went.
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-            PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis,
-                new DBStatement(new string[] { "insert INTO sr_req_addrs    (request_id,   address_id,   address_type,   address_class,   addr_description)   VALUES (", ",   ", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { (IPBValue)ll_req_id, (IPBValue)ll_addr_id, (IPBValue)ls_address_type, (IPBValue)ls_addr_class, (IPBValue)ls_addr_desc }),
-                new IPBValue[] { (IPBValue)ll_req_id, (IPBValue)ll_addr_id, (IPBValue)ls_address_type, (IPBValue)ls_addr_class, (IPBValue)ls_addr_desc },
+            PBSQL.Insert(PBSession.CurrentSession.rtthis,
+                new DBStatement(new string[] { "insert INTO sr_req_addrs    (request_id,   address_id,   address_type,   address_class,   addr_description)   VALUES (", ",   ", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { ll_req_id, ll_addr_id, ls_address_type, ls_addr_class, ls_addr_desc }),
+                new IPBValue[] { ll_req_id, ll_addr_id, ls_address_type, ls_addr_class, ls_addr_desc },
                 c__traveller.GetCurrentApplication().sqlca);
             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
             {
-                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             else
             {
-                PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 ib_db_save = new PBBoolean(false);
             }
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
         ll_max_rel_no = (PBLong)new PBInt(0);
-        lv_out = new IPBValue[] { (IPBValue)ll_max_rel_no };
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        lv_out = new IPBValue[] { ll_max_rel_no };
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(
-                new DBStatement(new string[] { "select Max (rel_no)    from sr_req_facilities    where request_id = ", "    and facility_id = ", " " }, new IPBValue[] { (IPBValue)ll_req_id, (IPBValue)ll_fid }),
+                new DBStatement(new string[] { "select Max (rel_no)    from sr_req_facilities    where request_id = ", "    and facility_id = ", " " }, new IPBValue[] { ll_req_id, ll_fid }),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-            new IPBValue[] { (IPBValue)ll_req_id, (IPBValue)ll_fid },
+            new IPBValue[] { ll_req_id, ll_fid },
             lv_out,
             new PBDataType[] { LongDataType },
             c__traveller.GetCurrentApplication().sqlca);
@@ -122,17 +122,17 @@ public partial class c__oblelix : PBNonVisualObject
         // This link gets its own commit or rollback, separate from the address row above. A
         // failure here does not undo an address row that was already committed.
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-        PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis,
-            new DBStatement(new string[] { "insert INTO sr_req_facilities    (request_id,   facility_id,   rel_no,   address_id)   VALUES (", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { (IPBValue)ll_req_id, (IPBValue)ll_fid, (IPBValue)ll_rel_no, (IPBValue)ll_addr_id }),
-            new IPBValue[] { (IPBValue)ll_req_id, (IPBValue)ll_fid, (IPBValue)ll_rel_no, (IPBValue)ll_addr_id },
+        PBSQL.Insert(PBSession.CurrentSession.rtthis,
+            new DBStatement(new string[] { "insert INTO sr_req_facilities    (request_id,   facility_id,   rel_no,   address_id)   VALUES (", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { ll_req_id, ll_fid, ll_rel_no, ll_addr_id }),
+            new IPBValue[] { ll_req_id, ll_fid, ll_rel_no, ll_addr_id },
             c__traveller.GetCurrentApplication().sqlca);
         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
         {
-            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         else
         {
-            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
     }
@@ -146,7 +146,7 @@ public partial class c__oblelix : PBNonVisualObject
         // PowerBuilder arrays are 1-based, so the scan runs from 1 to UpperBound. The first
         // matching position wins, and an empty string is returned if none matches or the array is
         // empty.
-        for (cnt = new PBInt(1); (bool)(cnt <= (PBInt)PBSystemFunctions.UpperBound((PBAny)(PBArray)ist_officer_det)); cnt += (PBInt)(short)1)
+        for (cnt = new PBInt(1); (bool)(cnt <= (PBInt)PBSystemFunctions.UpperBound((PBAny)ist_officer_det)); cnt += (PBInt)(short)1)
         {
             if ((bool)(((c__adhoc_officer_det)(object)((PBArray)ist_officer_det)[(PBLong)cnt]).position_no == position))
             {
@@ -189,12 +189,12 @@ public partial class c__oblelix : PBNonVisualObject
         else
         {
             ls_use_fnct = new PBString("N");
-            lv_out = new IPBValue[] { (IPBValue)ls_need_prov, (IPBValue)ls_oride_ind };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            lv_out = new IPBValue[] { ls_need_prov, ls_oride_ind };
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(
-                    new DBStatement(new string[] { "select need_provider,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[] { (IPBValue)istr_service, (IPBValue)istr_request, (IPBValue)istr_function }),
+                    new DBStatement(new string[] { "select need_provider,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[] { istr_service, istr_request, istr_function }),
                     new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
-                new IPBValue[] { (IPBValue)istr_service, (IPBValue)istr_request, (IPBValue)istr_function },
+                new IPBValue[] { istr_service, istr_request, istr_function },
                 lv_out,
                 new PBDataType[] { StringDataType, StringDataType },
                 c__traveller.GetCurrentApplication().sqlca);
@@ -221,12 +221,12 @@ public partial class c__oblelix : PBNonVisualObject
         }
         if ((bool)(ls_use_fnct == new PBString("N")))
         {
-            lv_out = new IPBValue[] { (IPBValue)ls_need_prov };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            lv_out = new IPBValue[] { ls_need_prov };
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(
-                    new DBStatement(new string[] { "select need_provider     from sr_request_types    where service_code = ", "    and request_code = ", " " }, new IPBValue[] { (IPBValue)istr_service, (IPBValue)istr_request }),
+                    new DBStatement(new string[] { "select need_provider     from sr_request_types    where service_code = ", "    and request_code = ", " " }, new IPBValue[] { istr_service, istr_request }),
                     new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-                new IPBValue[] { (IPBValue)istr_service, (IPBValue)istr_request },
+                new IPBValue[] { istr_service, istr_request },
                 lv_out,
                 new PBDataType[] { StringDataType },
                 c__traveller.GetCurrentApplication().sqlca);
@@ -282,9 +282,9 @@ public partial class c__oblelix : PBNonVisualObject
         if ((bool)(ls_need_aaddr == new PBString("Y")))
         {
             lb_aaddr_met = new PBBoolean(false);
-            if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)istr_addr_type) > (PBLong)new PBInt(0)))
+            if ((bool)(PBSystemFunctions.UpperBound((PBAny)istr_addr_type) > (PBLong)new PBInt(0)))
             {
-                for (ll_cnt = (PBLong)new PBInt(1); (bool)(ll_cnt <= PBSystemFunctions.UpperBound((PBAny)(PBArray)istr_addr_type)); ll_cnt += (PBLong)1)
+                for (ll_cnt = (PBLong)new PBInt(1); (bool)(ll_cnt <= PBSystemFunctions.UpperBound((PBAny)istr_addr_type)); ll_cnt += (PBLong)1)
                 {
                     ls_def_atype = (PBString)(object)((PBArray)istr_addr_type)[ll_cnt];
                     if ((bool)(ls_def_atype == istr_def_ltype))
@@ -304,9 +304,9 @@ public partial class c__oblelix : PBNonVisualObject
         if ((bool)(ls_need_laddr == new PBString("Y")))
         {
             lb_laddr_met = new PBBoolean(false);
-            if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)istr_addr_type) > (PBLong)new PBInt(0)))
+            if ((bool)(PBSystemFunctions.UpperBound((PBAny)istr_addr_type) > (PBLong)new PBInt(0)))
             {
-                for (ll_cnt = (PBLong)new PBInt(1); (bool)(ll_cnt <= PBSystemFunctions.UpperBound((PBAny)(PBArray)istr_addr_type)); ll_cnt += (PBLong)1)
+                for (ll_cnt = (PBLong)new PBInt(1); (bool)(ll_cnt <= PBSystemFunctions.UpperBound((PBAny)istr_addr_type)); ll_cnt += (PBLong)1)
                 {
                     ls_def_atype = (PBString)(object)((PBArray)istr_addr_type)[ll_cnt];
                     if ((bool)(ls_def_atype == istr_def_atype))
@@ -326,9 +326,9 @@ public partial class c__oblelix : PBNonVisualObject
         if ((bool)(ls_need_faddr == new PBString("Y")))
         {
             lb_faddr_met = new PBBoolean(false);
-            if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)il_facility_id) > (PBLong)new PBInt(0)))
+            if ((bool)(PBSystemFunctions.UpperBound((PBAny)il_facility_id) > (PBLong)new PBInt(0)))
             {
-                for (ll_cnt = (PBLong)new PBInt(1); (bool)(ll_cnt <= PBSystemFunctions.UpperBound((PBAny)(PBArray)il_facility_id)); ll_cnt += (PBLong)1)
+                for (ll_cnt = (PBLong)new PBInt(1); (bool)(ll_cnt <= PBSystemFunctions.UpperBound((PBAny)il_facility_id)); ll_cnt += (PBLong)1)
                 {
                     ll_fid = (PBLong)(object)((PBArray)il_facility_id)[ll_cnt];
                     if ((bool)(ll_fid > (PBLong)new PBInt(0)))

@@ -306,31 +306,31 @@ public class c__officer_options : Sybase.PowerBuilder.PBStructure {
 		{
 			PBUnboundedArray ls_val = (PBUnboundedArray)(PBArray)v;
 			c__officer_options ls_ret = new c__officer_options();
-			ls_ret.available_ind = (PBString)(PBAny)((PBArray)ls_val)[((int)(1))];
+			ls_ret.available_ind = (PBString)(PBAny)((PBArray)ls_val)[1];
 			// Slots 2 and 3 must hold date-time values and slots 8, 10 and 14 long values; a
 			// string in any of them fails the cast rather than being converted.
-			ls_ret.unavailable_from = (PBDateTime)(PBAny)((PBArray)ls_val)[((int)(2))];
-			ls_ret.unavailable_to = (PBDateTime)(PBAny)((PBArray)ls_val)[((int)(3))];
-			ls_ret.alternate_officer_code = (PBString)(PBAny)((PBArray)ls_val)[((int)(4))];
-			ls_ret.alternate_officer_name = (PBString)(PBAny)((PBArray)ls_val)[((int)(5))];
-			ls_ret.start_screen = (PBString)(PBAny)((PBArray)ls_val)[((int)(6))];
-			ls_ret.colour_theme = (PBString)(PBAny)((PBArray)ls_val)[((int)(7))];
-			ls_ret.def_req_filter_code = (PBLong)(PBAny)((PBArray)ls_val)[((int)(8))];
-			ls_ret.def_req_filter_name = (PBString)(PBAny)((PBArray)ls_val)[((int)(9))];
-			ls_ret.def_act_filter_code = (PBLong)(PBAny)((PBArray)ls_val)[((int)(10))];
-			ls_ret.def_act_filter_name = (PBString)(PBAny)((PBArray)ls_val)[((int)(11))];
-			ls_ret.req_dets_bef_sum = (PBString)(PBAny)((PBArray)ls_val)[((int)(12))];
-			ls_ret.ws_message = (PBString)(PBAny)((PBArray)ls_val)[((int)(13))];
-			ls_ret.ws_status = (PBLong)(PBAny)((PBArray)ls_val)[((int)(14))];
-			ls_ret.role_code = (PBString)(PBAny)((PBArray)ls_val)[((int)(15))];
-			ls_ret.role_name = (PBString)(PBAny)((PBArray)ls_val)[((int)(16))];
-			ls_ret.tablet_view = (PBString)(PBAny)((PBArray)ls_val)[((int)(17))];
+			ls_ret.unavailable_from = (PBDateTime)(PBAny)((PBArray)ls_val)[2];
+			ls_ret.unavailable_to = (PBDateTime)(PBAny)((PBArray)ls_val)[3];
+			ls_ret.alternate_officer_code = (PBString)(PBAny)((PBArray)ls_val)[4];
+			ls_ret.alternate_officer_name = (PBString)(PBAny)((PBArray)ls_val)[5];
+			ls_ret.start_screen = (PBString)(PBAny)((PBArray)ls_val)[6];
+			ls_ret.colour_theme = (PBString)(PBAny)((PBArray)ls_val)[7];
+			ls_ret.def_req_filter_code = (PBLong)(PBAny)((PBArray)ls_val)[8];
+			ls_ret.def_req_filter_name = (PBString)(PBAny)((PBArray)ls_val)[9];
+			ls_ret.def_act_filter_code = (PBLong)(PBAny)((PBArray)ls_val)[10];
+			ls_ret.def_act_filter_name = (PBString)(PBAny)((PBArray)ls_val)[11];
+			ls_ret.req_dets_bef_sum = (PBString)(PBAny)((PBArray)ls_val)[12];
+			ls_ret.ws_message = (PBString)(PBAny)((PBArray)ls_val)[13];
+			ls_ret.ws_status = (PBLong)(PBAny)((PBArray)ls_val)[14];
+			ls_ret.role_code = (PBString)(PBAny)((PBArray)ls_val)[15];
+			ls_ret.role_name = (PBString)(PBAny)((PBArray)ls_val)[16];
+			ls_ret.tablet_view = (PBString)(PBAny)((PBArray)ls_val)[17];
 			// The session timeout and minimum report rows arrive as text, not numbers, so any
 			// parsing happens in the caller.
-			ls_ret.session_timeout = (PBString)(PBAny)((PBArray)ls_val)[((int)(18))];
-			ls_ret.start_screen_code = (PBString)(PBAny)((PBArray)ls_val)[((int)(19))];
-			ls_ret.rpt_list_min_row = (PBString)(PBAny)((PBArray)ls_val)[((int)(20))];
-			ls_ret.launch_browser = (PBString)(PBAny)((PBArray)ls_val)[((int)(21))];
+			ls_ret.session_timeout = (PBString)(PBAny)((PBArray)ls_val)[18];
+			ls_ret.start_screen_code = (PBString)(PBAny)((PBArray)ls_val)[19];
+			ls_ret.rpt_list_min_row = (PBString)(PBAny)((PBArray)ls_val)[20];
+			ls_ret.launch_browser = (PBString)(PBAny)((PBArray)ls_val)[21];
 			return ls_ret;
 		}
 		else
@@ -347,27 +347,27 @@ public class c__officer_options : Sybase.PowerBuilder.PBStructure {
 	public override PBUnboundedAnyArray ToUnboundedAnyArray()
 	{
 		PBUnboundedAnyArray ls_ret = new PBUnboundedAnyArray();
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.available_ind));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.unavailable_from));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.unavailable_to));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.alternate_officer_code));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.alternate_officer_name));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.start_screen));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.colour_theme));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.def_req_filter_code));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.def_req_filter_name));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.def_act_filter_code));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.def_act_filter_name));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.req_dets_bef_sum));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.ws_message));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.ws_status));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.role_code));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.role_name));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.tablet_view));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.session_timeout));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.start_screen_code));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.rpt_list_min_row));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.launch_browser));
+		ls_ret.Add(new PBAny(this.available_ind));
+		ls_ret.Add(new PBAny(this.unavailable_from));
+		ls_ret.Add(new PBAny(this.unavailable_to));
+		ls_ret.Add(new PBAny(this.alternate_officer_code));
+		ls_ret.Add(new PBAny(this.alternate_officer_name));
+		ls_ret.Add(new PBAny(this.start_screen));
+		ls_ret.Add(new PBAny(this.colour_theme));
+		ls_ret.Add(new PBAny(this.def_req_filter_code));
+		ls_ret.Add(new PBAny(this.def_req_filter_name));
+		ls_ret.Add(new PBAny(this.def_act_filter_code));
+		ls_ret.Add(new PBAny(this.def_act_filter_name));
+		ls_ret.Add(new PBAny(this.req_dets_bef_sum));
+		ls_ret.Add(new PBAny(this.ws_message));
+		ls_ret.Add(new PBAny(this.ws_status));
+		ls_ret.Add(new PBAny(this.role_code));
+		ls_ret.Add(new PBAny(this.role_name));
+		ls_ret.Add(new PBAny(this.tablet_view));
+		ls_ret.Add(new PBAny(this.session_timeout));
+		ls_ret.Add(new PBAny(this.start_screen_code));
+		ls_ret.Add(new PBAny(this.rpt_list_min_row));
+		ls_ret.Add(new PBAny(this.launch_browser));
 		return ls_ret;
 	}
 

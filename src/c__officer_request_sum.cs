@@ -73,7 +73,7 @@ public class c__officer_request_sum : Sybase.PowerBuilder.PBStructure {
     /// </summary>
     public override object Clone() {
         c__officer_request_sum __pbvalue = (c__officer_request_sum)base.Clone();
-        __pbvalue.request_det = (PBUnboundedArray)((PBArray)this.request_det).Clone();
+        __pbvalue.request_det = (PBUnboundedArray)(this.request_det).Clone();
         __pbvalue.ws_status = this.ws_status;
         __pbvalue.ws_message = this.ws_message;
         return __pbvalue;
@@ -99,7 +99,7 @@ public class c__officer_request_sum : Sybase.PowerBuilder.PBStructure {
         PBUnboundedAnyArray __pbanyarray = new PBUnboundedAnyArray();
         // The cast to PBArray keeps the details list as one nested element. The readers then see 3
         // slots, not one slot per detail.
-        __pbanyarray.Add(new PBAny((PBArray)this.request_det));
+        __pbanyarray.Add(new PBAny(this.request_det));
         __pbanyarray.Add(new PBAny(this.ws_status));
         __pbanyarray.Add(new PBAny(this.ws_message));
         return __pbanyarray;

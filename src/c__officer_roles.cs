@@ -56,7 +56,7 @@ public class c__officer_roles : Sybase.PowerBuilder.PBStructure {
     /// </summary>
     public override object Clone() {
         c__officer_roles __pbvalue = (c__officer_roles)base.Clone();
-        __pbvalue.merit_roles = (PBUnboundedArray)((PBArray)this.merit_roles).Clone();
+        __pbvalue.merit_roles = (PBUnboundedArray)(this.merit_roles).Clone();
         __pbvalue.ws_status = this.ws_status;
         __pbvalue.ws_message = this.ws_message;
         __pbvalue.security_group = this.security_group;
@@ -88,7 +88,7 @@ public class c__officer_roles : Sybase.PowerBuilder.PBStructure {
         PBUnboundedAnyArray __pbanyarray = new PBUnboundedAnyArray();
         // Wrapping the roles as a PBArray keeps them in one slot, so there are always 4 slots:
         // roles, status, message, and security group.
-        __pbanyarray.Add(new PBAny((PBArray)this.merit_roles));
+        __pbanyarray.Add(new PBAny(this.merit_roles));
         __pbanyarray.Add(new PBAny(this.ws_status));
         __pbanyarray.Add(new PBAny(this.ws_message));
         __pbanyarray.Add(new PBAny(this.security_group));

@@ -62,7 +62,7 @@ public class c__pr_assoc_details_input:PBStructure
             val.addr_ctr = (PBLong)(PBAny)vals[12];
             val.type_key = (PBString)(PBAny)vals[13];
             val.name_ctr = (PBLong)(PBAny)vals[14];
-            return (c__pr_assoc_details_input)val;
+            return val;
         }
         return (c__pr_assoc_details_input)v.Value;
     }

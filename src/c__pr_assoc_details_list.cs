@@ -18,8 +18,8 @@ public class c__pr_assoc_details_list:PBStructure
                         = (c__pr_assoc_details_list)base.Clone();
         varCopy.ws_message = this.ws_message;
         varCopy.ws_status = this.ws_status;
-        varCopy.field_txt = (PBUnboundedStringArray)((PBArray)this.field_txt).Clone();
-        varCopy.assoc_details = (PBUnboundedArray)((PBArray)this.assoc_details).Clone();
+        varCopy.field_txt = (PBUnboundedStringArray)(this.field_txt).Clone();
+        varCopy.assoc_details = (PBUnboundedArray)(this.assoc_details).Clone();
 
         return varCopy;
     }
@@ -40,7 +40,7 @@ public class c__pr_assoc_details_list:PBStructure
             val.ws_status = (PBLong)(PBAny)vals[2];
             val.field_txt = (PBUnboundedStringArray)(PBArray)(PBAny)vals[3];
             val.assoc_details = (PBUnboundedArray)(PBArray)(PBAny)vals[4];
-            return (c__pr_assoc_details_list)val;
+            return val;
         }
         return (c__pr_assoc_details_list)v.Value;
     }
@@ -53,8 +53,8 @@ public class c__pr_assoc_details_list:PBStructure
 	    PBUnboundedAnyArray output=new PBUnboundedAnyArray();
         output.Add(new PBAny(ws_message));
         output.Add(new PBAny(ws_status));
-        output.Add(new PBAny((PBArray)field_txt));
-        output.Add(new PBAny((PBArray)assoc_details));
+        output.Add(new PBAny(field_txt));
+        output.Add(new PBAny(assoc_details));
         return output;
     }
     #endregion

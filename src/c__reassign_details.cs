@@ -53,7 +53,7 @@ public class c__reassign_details:PBStructure
             val.new_responsible = (PBString)(PBAny)vals[8];
             val.comments = (PBString)(PBAny)vals[9];
             val.active_ind = (PBString)(PBAny)vals[10];
-            return (c__reassign_details)val;
+            return val;
         }
         return (c__reassign_details)v.Value;
     }

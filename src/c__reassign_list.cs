@@ -17,7 +17,7 @@ public class c__reassign_list:PBStructure
         c__reassign_list varCopy
                         = (c__reassign_list)base.Clone();
         varCopy.request_id = this.request_id;
-        varCopy.reassign_dets = (PBUnboundedArray)((PBArray)this.reassign_dets).Clone();
+        varCopy.reassign_dets = (PBUnboundedArray)(this.reassign_dets).Clone();
         varCopy.ws_status = this.ws_status;
         varCopy.ws_message = this.ws_message;
 
@@ -40,7 +40,7 @@ public class c__reassign_list:PBStructure
             val.reassign_dets = (PBUnboundedArray)(PBArray)(PBAny)vals[2];
             val.ws_status = (PBLong)(PBAny)vals[3];
             val.ws_message = (PBString)(PBAny)vals[4];
-            return (c__reassign_list)val;
+            return val;
         }
         return (c__reassign_list)v.Value;
     }
@@ -48,7 +48,7 @@ public class c__reassign_list:PBStructure
     {
 	    PBUnboundedAnyArray output=new PBUnboundedAnyArray();
         output.Add(new PBAny(request_id));
-        output.Add(new PBAny((PBArray)reassign_dets));
+        output.Add(new PBAny(reassign_dets));
         output.Add(new PBAny(ws_status));
         output.Add(new PBAny(ws_message));
         return output;

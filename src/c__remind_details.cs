@@ -93,16 +93,16 @@ public class c__remind_details : PBStructure
     public override PBUnboundedAnyArray ToUnboundedAnyArray()
     {
         PBUnboundedAnyArray aa = new PBUnboundedAnyArray();
-        ((PBUnboundedArray)aa).Add(new PBAny(this.remind_date));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.remind_type));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.remind_text));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.repeat_days));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.repeat_months));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.active_ind));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.remind_guid));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.ws_message));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.ws_status));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.sent_ind));
+        aa.Add(new PBAny(this.remind_date));
+        aa.Add(new PBAny(this.remind_type));
+        aa.Add(new PBAny(this.remind_text));
+        aa.Add(new PBAny(this.repeat_days));
+        aa.Add(new PBAny(this.repeat_months));
+        aa.Add(new PBAny(this.active_ind));
+        aa.Add(new PBAny(this.remind_guid));
+        aa.Add(new PBAny(this.ws_message));
+        aa.Add(new PBAny(this.ws_status));
+        aa.Add(new PBAny(this.sent_ind));
         return aa;
     }
 }

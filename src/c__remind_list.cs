@@ -21,7 +21,7 @@ public class c__remind_list : PBStructure
         target.ws_status = this.ws_status;
         // The array is cloned rather than assigned, so the copy does not share the array object
         // with the original; the other members are copied by assignment.
-        target.remind_dets = (PBUnboundedArray) ((PBArray)this.remind_dets).Clone();
+        target.remind_dets = (PBUnboundedArray) (this.remind_dets).Clone();
         return target;
     }
 
@@ -57,9 +57,9 @@ public class c__remind_list : PBStructure
     public override PBUnboundedAnyArray ToUnboundedAnyArray()
     {
         PBUnboundedAnyArray aa = new PBUnboundedAnyArray();
-        ((PBUnboundedArray)aa).Add(new PBAny(this.ws_message));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.ws_status));
-        ((PBUnboundedArray)aa).Add(new PBAny((PBArray)this.remind_dets));
+        aa.Add(new PBAny(this.ws_message));
+        aa.Add(new PBAny(this.ws_status));
+        aa.Add(new PBAny(this.remind_dets));
         return aa;
     }
 }

@@ -93,17 +93,17 @@ public class c__report_details : PBStructure
     public override PBUnboundedAnyArray ToUnboundedAnyArray()
     {
         PBUnboundedAnyArray aa = new PBUnboundedAnyArray();
-        ((PBUnboundedArray)aa).Add(new PBAny(this.report_no));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.report_name));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.report_type));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.access_type));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.next_scheduled_report));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.report_type_code));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.description));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.report_data));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.date_range_type));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.date_range_name));
-        ((PBUnboundedArray)aa).Add(new PBAny(this.access_for));
+        aa.Add(new PBAny(this.report_no));
+        aa.Add(new PBAny(this.report_name));
+        aa.Add(new PBAny(this.report_type));
+        aa.Add(new PBAny(this.access_type));
+        aa.Add(new PBAny(this.next_scheduled_report));
+        aa.Add(new PBAny(this.report_type_code));
+        aa.Add(new PBAny(this.description));
+        aa.Add(new PBAny(this.report_data));
+        aa.Add(new PBAny(this.date_range_type));
+        aa.Add(new PBAny(this.date_range_name));
+        aa.Add(new PBAny(this.access_for));
         return aa;
     }
 }

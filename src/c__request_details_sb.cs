@@ -305,9 +305,9 @@ public class c__request_details_sb : PBStructure {
 		a.Add(new PBAny(resp_officer_dep));
 		a.Add(new PBAny(input_officer_div));
 		a.Add(new PBAny(input_officer_dep));
-		a.Add(new PBAny((PBArray)customer_name_det));
-		a.Add(new PBAny((PBArray)address_det));
-		a.Add(new PBAny((PBArray)facility_det));
+		a.Add(new PBAny(customer_name_det));
+		a.Add(new PBAny(address_det));
+		a.Add(new PBAny(facility_det));
 		return a;
 	}
 }

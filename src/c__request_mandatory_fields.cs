@@ -79,37 +79,37 @@ public struct c__request_mandatory_fields_ansi
     public static implicit operator c__request_mandatory_fields_ansi(c__request_mandatory_fields other)
     {
         c__request_mandatory_fields_ansi ret = new c__request_mandatory_fields_ansi();
-        ret.surname = (string)(PBString)other.surname;
-        ret.given_name = (string)(PBString)other.given_name;
-        ret.initials = (string)(PBString)other.initials;
-        ret.pref_title = (string)(PBString)other.pref_title;
-        ret.telephone = (string)(PBString)other.telephone;
-        ret.work_phone = (string)(PBString)other.work_phone;
-        ret.mobile_no = (string)(PBString)other.mobile_no;
-        ret.fax = (string)(PBString)other.fax;
-        ret.email_address = (string)(PBString)other.email_address;
-        ret.name_type = (string)(PBString)other.name_type;
-        ret.company_name = (string)(PBString)other.company_name;
-        ret.refer_no = (string)(PBString)other.refer_no;
-        ret.house_no = (string)(PBString)other.house_no;
-        ret.house_suffix = (string)(PBString)other.house_suffix;
-        ret.street_name = (string)(PBString)other.street_name;
-        ret.street_type = (string)(PBString)other.street_type;
-        ret.locality = (string)(PBString)other.locality;
-        ret.request_type = (string)(PBString)other.request_type;
-        ret.request_description = (string)(PBString)other.request_description;
-        ret.address_description = (string)(PBString)other.address_description;
-        ret.ws_message = (string)(PBString)other.ws_message;
-        ret.ws_status = (int)(PBLong)other.ws_status;
-        ret.location_address = (string)(PBString)other.location_address;
-        ret.customer_address = (string)(PBString)other.customer_address;
-        ret.facility = (string)(PBString)other.facility;
-        ret.need_function = (string)(PBString)other.need_function;
+        ret.surname = (string)other.surname;
+        ret.given_name = (string)other.given_name;
+        ret.initials = (string)other.initials;
+        ret.pref_title = (string)other.pref_title;
+        ret.telephone = (string)other.telephone;
+        ret.work_phone = (string)other.work_phone;
+        ret.mobile_no = (string)other.mobile_no;
+        ret.fax = (string)other.fax;
+        ret.email_address = (string)other.email_address;
+        ret.name_type = (string)other.name_type;
+        ret.company_name = (string)other.company_name;
+        ret.refer_no = (string)other.refer_no;
+        ret.house_no = (string)other.house_no;
+        ret.house_suffix = (string)other.house_suffix;
+        ret.street_name = (string)other.street_name;
+        ret.street_type = (string)other.street_type;
+        ret.locality = (string)other.locality;
+        ret.request_type = (string)other.request_type;
+        ret.request_description = (string)other.request_description;
+        ret.address_description = (string)other.address_description;
+        ret.ws_message = (string)other.ws_message;
+        ret.ws_status = (int)other.ws_status;
+        ret.location_address = (string)other.location_address;
+        ret.customer_address = (string)other.customer_address;
+        ret.facility = (string)other.facility;
+        ret.need_function = (string)other.need_function;
         // True becomes 1 and anything else becomes 0, so a false flag and a default one both
         // arrive as 0.
-        ret.count_only = (short)(((PBBoolean)other.count_only) == true ? PBInt.One : PBInt.Zero);
-        ret.adhoc_count = (int)(PBLong)other.adhoc_count;
-        ret.count_only_flag_value = (string)(PBString)other.count_only_flag_value;
+        ret.count_only = (short)(other.count_only == true ? PBInt.One : PBInt.Zero);
+        ret.adhoc_count = (int)other.adhoc_count;
+        ret.count_only_flag_value = (string)other.count_only_flag_value;
 
         return ret;
     }
@@ -226,36 +226,36 @@ public struct c__request_mandatory_fields_unicode
     public static implicit operator c__request_mandatory_fields_unicode(c__request_mandatory_fields other)
     {
         c__request_mandatory_fields_unicode ret = new c__request_mandatory_fields_unicode();
-        ret.surname = (string)(PBString)other.surname;
-        ret.given_name = (string)(PBString)other.given_name;
-        ret.initials = (string)(PBString)other.initials;
-        ret.pref_title = (string)(PBString)other.pref_title;
-        ret.telephone = (string)(PBString)other.telephone;
-        ret.work_phone = (string)(PBString)other.work_phone;
-        ret.mobile_no = (string)(PBString)other.mobile_no;
-        ret.fax = (string)(PBString)other.fax;
-        ret.email_address = (string)(PBString)other.email_address;
-        ret.name_type = (string)(PBString)other.name_type;
-        ret.company_name = (string)(PBString)other.company_name;
-        ret.refer_no = (string)(PBString)other.refer_no;
-        ret.house_no = (string)(PBString)other.house_no;
-        ret.house_suffix = (string)(PBString)other.house_suffix;
-        ret.street_name = (string)(PBString)other.street_name;
-        ret.street_type = (string)(PBString)other.street_type;
-        ret.locality = (string)(PBString)other.locality;
-        ret.request_type = (string)(PBString)other.request_type;
-        ret.request_description = (string)(PBString)other.request_description;
-        ret.address_description = (string)(PBString)other.address_description;
-        ret.ws_message = (string)(PBString)other.ws_message;
-        ret.ws_status = (int)(PBLong)other.ws_status;
-        ret.location_address = (string)(PBString)other.location_address;
-        ret.customer_address = (string)(PBString)other.customer_address;
-        ret.facility = (string)(PBString)other.facility;
-        ret.need_function = (string)(PBString)other.need_function;
+        ret.surname = (string)other.surname;
+        ret.given_name = (string)other.given_name;
+        ret.initials = (string)other.initials;
+        ret.pref_title = (string)other.pref_title;
+        ret.telephone = (string)other.telephone;
+        ret.work_phone = (string)other.work_phone;
+        ret.mobile_no = (string)other.mobile_no;
+        ret.fax = (string)other.fax;
+        ret.email_address = (string)other.email_address;
+        ret.name_type = (string)other.name_type;
+        ret.company_name = (string)other.company_name;
+        ret.refer_no = (string)other.refer_no;
+        ret.house_no = (string)other.house_no;
+        ret.house_suffix = (string)other.house_suffix;
+        ret.street_name = (string)other.street_name;
+        ret.street_type = (string)other.street_type;
+        ret.locality = (string)other.locality;
+        ret.request_type = (string)other.request_type;
+        ret.request_description = (string)other.request_description;
+        ret.address_description = (string)other.address_description;
+        ret.ws_message = (string)other.ws_message;
+        ret.ws_status = (int)other.ws_status;
+        ret.location_address = (string)other.location_address;
+        ret.customer_address = (string)other.customer_address;
+        ret.facility = (string)other.facility;
+        ret.need_function = (string)other.need_function;
         // Stores true as 1 and false as 0, as in the ansi struct.
-        ret.count_only = (short)(((PBBoolean)other.count_only) == true ? PBInt.One : PBInt.Zero);
-        ret.adhoc_count = (int)(PBLong)other.adhoc_count;
-        ret.count_only_flag_value = (string)(PBString)other.count_only_flag_value;
+        ret.count_only = (short)(other.count_only == true ? PBInt.One : PBInt.Zero);
+        ret.adhoc_count = (int)other.adhoc_count;
+        ret.count_only_flag_value = (string)other.count_only_flag_value;
 
         return ret;
     }

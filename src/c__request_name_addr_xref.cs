@@ -67,8 +67,8 @@ public struct c__request_name_addr_xref_ansi
     public static implicit operator c__request_name_addr_xref_ansi(c__request_name_addr_xref other)
     {
         c__request_name_addr_xref_ansi ret = new c__request_name_addr_xref_ansi();
-        ret.name_id = (int)(PBLong)other.name_id;
-        ret.address_id = (int)(PBLong)other.address_id;
+        ret.name_id = (int)other.name_id;
+        ret.address_id = (int)other.address_id;
 
         return ret;
     }
@@ -92,8 +92,8 @@ public struct c__request_name_addr_xref_unicode
     public static implicit operator c__request_name_addr_xref_unicode(c__request_name_addr_xref other)
     {
         c__request_name_addr_xref_unicode ret = new c__request_name_addr_xref_unicode();
-        ret.name_id = (int)(PBLong)other.name_id;
-        ret.address_id = (int)(PBLong)other.address_id;
+        ret.name_id = (int)other.name_id;
+        ret.address_id = (int)other.address_id;
 
         return ret;
     }

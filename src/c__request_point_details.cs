@@ -83,10 +83,10 @@ public struct c__request_point_details_ansi
     public static implicit operator c__request_point_details_ansi(c__request_point_details other)
     {
         c__request_point_details_ansi ret = new c__request_point_details_ansi();
-        ret.x_coord = (string)(PBString)other.x_coord;
-        ret.y_coord = (string)(PBString)other.y_coord;
-        ret.nearest_addr = (string)(PBString)other.nearest_addr;
-        ret.point_desc = (string)(PBString)other.point_desc;
+        ret.x_coord = (string)other.x_coord;
+        ret.y_coord = (string)other.y_coord;
+        ret.nearest_addr = (string)other.nearest_addr;
+        ret.point_desc = (string)other.point_desc;
 
         return ret;
     }
@@ -120,10 +120,10 @@ public struct c__request_point_details_unicode
     public static implicit operator c__request_point_details_unicode(c__request_point_details other)
     {
         c__request_point_details_unicode ret = new c__request_point_details_unicode();
-        ret.x_coord = (string)(PBString)other.x_coord;
-        ret.y_coord = (string)(PBString)other.y_coord;
-        ret.nearest_addr = (string)(PBString)other.nearest_addr;
-        ret.point_desc = (string)(PBString)other.point_desc;
+        ret.x_coord = (string)other.x_coord;
+        ret.y_coord = (string)other.y_coord;
+        ret.nearest_addr = (string)other.nearest_addr;
+        ret.point_desc = (string)other.point_desc;
 
         return ret;
     }

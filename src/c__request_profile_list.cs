@@ -40,7 +40,7 @@ public class c__request_profile_list : PBStructure {
 		PBUnboundedAnyArray a = new PBUnboundedAnyArray();
 		a.Add(new PBAny(ws_status));
 		a.Add(new PBAny(ws_message));
-		a.Add(new PBAny((PBArray)request_profile_det));
+		a.Add(new PBAny(request_profile_det));
 		return a;
 	}
 }

@@ -45,7 +45,7 @@ public class c__request_remarks : PBStructure {
 		a.Add(new PBAny(ws_status));
 		a.Add(new PBAny(ws_message));
 		a.Add(new PBAny(request_id));
-		a.Add(new PBAny((PBArray)req_remark_dets));
+		a.Add(new PBAny(req_remark_dets));
 		return a;
 	}
 }

@@ -40,7 +40,7 @@ public class c__request_search_list_v5 : PBStructure {
 		PBUnboundedAnyArray a = new PBUnboundedAnyArray();
 		a.Add(new PBAny(ws_status));
 		a.Add(new PBAny(ws_message));
-		a.Add(new PBAny((PBArray)request_search_dets));
+		a.Add(new PBAny(request_search_dets));
 		return a;
 	}
 }

@@ -40,7 +40,7 @@ public class c__request_story_list : PBStructure {
 		PBUnboundedAnyArray a = new PBUnboundedAnyArray();
 		a.Add(new PBAny(ws_status));
 		a.Add(new PBAny(ws_message));
-		a.Add(new PBAny((PBArray)req_story_dets));
+		a.Add(new PBAny(req_story_dets));
 		return a;
 	}
 }

@@ -190,7 +190,7 @@ public class c__search_input : PBStructure {
 		a.Add(new PBAny(email_address));
 		a.Add(new PBAny(telephone));
 		a.Add(new PBAny(mobile_no));
-		a.Add(new PBAny((PBArray)udf_dets));
+		a.Add(new PBAny(udf_dets));
 		return a;
 	}
 }

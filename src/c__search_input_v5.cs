@@ -180,7 +180,7 @@ public class c__search_input_v5 : PBStructure {
 		a.Add(new PBAny(mobile_no));
 		a.Add(new PBAny(only_officers));
 		a.Add(new PBAny(status_code));
-		a.Add(new PBAny((PBArray)udf_dets));
+		a.Add(new PBAny(udf_dets));
 		return a;
 	}
 }

@@ -40,7 +40,7 @@ public class c__search_list : PBStructure {
 		PBUnboundedAnyArray a = new PBUnboundedAnyArray();
 		a.Add(new PBAny(ws_status));
 		a.Add(new PBAny(ws_message));
-		a.Add(new PBAny((PBArray)search_dets));
+		a.Add(new PBAny(search_dets));
 		return a;
 	}
 }

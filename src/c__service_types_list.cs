@@ -40,7 +40,7 @@ public class c__service_types_list : PBStructure {
 		PBUnboundedAnyArray a = new PBUnboundedAnyArray();
 		a.Add(new PBAny(ws_status));
 		a.Add(new PBAny(ws_message));
-		a.Add(new PBAny((PBArray)service_types_det));
+		a.Add(new PBAny(service_types_det));
 		return a;
 	}
 }

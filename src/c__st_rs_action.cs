@@ -125,8 +125,8 @@ public class c__st_rs_action : PBStructure {
 		a.Add(new PBAny(s_notify_from));
 		a.Add(new PBAny(s_due_date));
 		a.Add(new PBAny(s_due_time));
-		a.Add(new PBAny((PBArray)s_prompt_time));
-		a.Add(new PBAny((PBArray)s_prompt_time_pos));
+		a.Add(new PBAny(s_prompt_time));
+		a.Add(new PBAny(s_prompt_time_pos));
 		return a;
 	}
 }

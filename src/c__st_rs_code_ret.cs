@@ -58,8 +58,8 @@ public class c__st_rs_code_ret : PBStructure
 		a.s_time = this.s_time ;
 		// Both arrays are cloned so that changes to the copy's arrays do not show up in the
 		// original.
-		a.s_array = (PBUnboundedStringArray)((PBArray)this.s_array).Clone() ;
-		a.s_narray = (PBUnboundedLongArray)((PBArray)this.s_narray).Clone() ;
+		a.s_array = (PBUnboundedStringArray)(this.s_array).Clone() ;
+		a.s_narray = (PBUnboundedLongArray)(this.s_narray).Clone() ;
 
 		return a;
     }
@@ -116,7 +116,7 @@ public class c__st_rs_code_ret : PBStructure
         a.Add(new PBAny(this.s_key5)) ;
         // Casts to PBPowerObject so the DataWindow is wrapped the same way it is unwrapped at slot
         // 8.
-        a.Add(new PBAny((PBPowerObject)this.s_dw)) ;
+        a.Add(new PBAny(this.s_dw)) ;
         a.Add(new PBAny(this.s_heading)) ;
         a.Add(new PBAny(this.s_type)) ;
         a.Add(new PBAny(this.s_op)) ;

@@ -162,7 +162,7 @@ public class c__st_rs_gen_notify_ret : PBStructure {
 		v.Add(new PBAny(s_officer));
 		v.Add(new PBAny(s_merit_link));
 		// The array is boxed as a PBArray so that the reader's cast at slot 12 matches it.
-		v.Add(new PBAny((PBArray)s_email_attach));
+		v.Add(new PBAny(s_email_attach));
 		v.Add(new PBAny(s_from_me));
 		v.Add(new PBAny(s_femail_addr));
 		v.Add(new PBAny(s_from_window));

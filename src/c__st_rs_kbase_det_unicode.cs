@@ -92,25 +92,25 @@ public struct c__st_rs_kbase_det_unicode {
 	{
 		c__st_rs_kbase_det vResult = new c__st_rs_kbase_det() ;
 
-		((c__st_rs_kbase_det)vResult).s_operation = (PBString) other.s_operation;
-		((c__st_rs_kbase_det)vResult).s_mode = (PBString) other.s_mode;
-		((c__st_rs_kbase_det)vResult).s_picked_step = (PBDecimal) other.s_picked_step;
-		((c__st_rs_kbase_det)vResult).s_array_cnt = (PBDecimal) other.s_array_cnt;
-		((c__st_rs_kbase_det)vResult).s_head_txt = (PBString) other.s_head_txt;
-		((c__st_rs_kbase_det)vResult).s_cur_name = (PBString) other.s_cur_name;
-		((c__st_rs_kbase_det)vResult).s_top_txt = (PBString) other.s_top_txt;
-		((c__st_rs_kbase_det)vResult).s_bottom_txt = (PBString) other.s_bottom_txt;
-		((c__st_rs_kbase_det)vResult).s_back_ind = (PBString) other.s_back_ind;
-		((c__st_rs_kbase_det)vResult).s_next_ind = (PBString) other.s_next_ind;
-		((c__st_rs_kbase_det)vResult).s_cur_scode = (PBString) other.s_cur_scode;
-		((c__st_rs_kbase_det)vResult).s_cur_rcode = (PBString) other.s_cur_rcode;
-		((c__st_rs_kbase_det)vResult).s_cur_fcode = (PBString) other.s_cur_fcode;
-		((c__st_rs_kbase_det)vResult).s_cur_url = (PBString) other.s_cur_url;
-		((c__st_rs_kbase_det)vResult).s_cur_doc = (PBString) other.s_cur_doc;
-		((c__st_rs_kbase_det)vResult).s_cur_step = (PBLong) other.s_cur_step;
-		((c__st_rs_kbase_det)vResult).ws_message = (PBString) other.ws_message;
-		((c__st_rs_kbase_det)vResult).ws_status = (PBLong) other.ws_status;
-		((c__st_rs_kbase_det)vResult).s_prev_step = (PBLong) other.s_prev_step;
+		vResult.s_operation = (PBString) other.s_operation;
+		vResult.s_mode = (PBString) other.s_mode;
+		vResult.s_picked_step = (PBDecimal) other.s_picked_step;
+		vResult.s_array_cnt = (PBDecimal) other.s_array_cnt;
+		vResult.s_head_txt = (PBString) other.s_head_txt;
+		vResult.s_cur_name = (PBString) other.s_cur_name;
+		vResult.s_top_txt = (PBString) other.s_top_txt;
+		vResult.s_bottom_txt = (PBString) other.s_bottom_txt;
+		vResult.s_back_ind = (PBString) other.s_back_ind;
+		vResult.s_next_ind = (PBString) other.s_next_ind;
+		vResult.s_cur_scode = (PBString) other.s_cur_scode;
+		vResult.s_cur_rcode = (PBString) other.s_cur_rcode;
+		vResult.s_cur_fcode = (PBString) other.s_cur_fcode;
+		vResult.s_cur_url = (PBString) other.s_cur_url;
+		vResult.s_cur_doc = (PBString) other.s_cur_doc;
+		vResult.s_cur_step = (PBLong) other.s_cur_step;
+		vResult.ws_message = (PBString) other.ws_message;
+		vResult.ws_status = (PBLong) other.ws_status;
+		vResult.s_prev_step = (PBLong) other.s_prev_step;
 	
 		return vResult ;
 	}

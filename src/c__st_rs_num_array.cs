@@ -40,9 +40,9 @@ public class c__st_rs_num_array : PBStructure {
 
 	public override PBUnboundedAnyArray ToUnboundedAnyArray() {
 		PBUnboundedAnyArray a = new PBUnboundedAnyArray();
-		a.Add(new PBAny((PBArray)s_num_id));
-		a.Add(new PBAny((PBArray)s_type));
-		a.Add(new PBAny((PBArray)s_udf_act));
+		a.Add(new PBAny(s_num_id));
+		a.Add(new PBAny(s_type));
+		a.Add(new PBAny(s_udf_act));
 		return a;
 	}
 }

@@ -74,7 +74,7 @@ public class c__st_rs_req_mail : PBStructure
 		pBUnboundedAnyArray.Add(new PBAny(s_officer_type));
 		// The attachment list is wrapped as a single array entry, so the result always has nine
 		// entries however many attachments there are.
-		pBUnboundedAnyArray.Add(new PBAny((PBArray)s_attachments));
+		pBUnboundedAnyArray.Add(new PBAny(s_attachments));
 		return pBUnboundedAnyArray;
 	}
 }

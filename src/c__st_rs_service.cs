@@ -30,7 +30,7 @@ public class c__st_rs_service : PBStructure {
 
 	public override PBUnboundedAnyArray ToUnboundedAnyArray() {
 		PBUnboundedAnyArray a = new PBUnboundedAnyArray();
-		a.Add(new PBAny((PBArray)service_name));
+		a.Add(new PBAny(service_name));
 		return a;
 	}
 }

@@ -40,7 +40,7 @@ public class c__street_types_list : PBStructure {
 		PBUnboundedAnyArray a = new PBUnboundedAnyArray();
 		a.Add(new PBAny(ws_status));
 		a.Add(new PBAny(ws_message));
-		a.Add(new PBAny((PBArray)street_type_det));
+		a.Add(new PBAny(street_type_det));
 		return a;
 	}
 }

@@ -421,7 +421,7 @@ public class c__animal_list : Sybase.PowerBuilder.PBStructure
         c__animal_list _clone = (c__animal_list) base.Clone();
         // The cast to PBArray selects the array's Clone. The result is cast back to
         // PBUnboundedArray to match the field type.
-        _clone.animal_dets = (Sybase.PowerBuilder.PBUnboundedArray) ((Sybase.PowerBuilder.PBArray) this.animal_dets).Clone();
+        _clone.animal_dets = (Sybase.PowerBuilder.PBUnboundedArray) (this.animal_dets).Clone();
         _clone.ws_status = this.ws_status;
         _clone.ws_message = this.ws_message;
         return _clone;
@@ -457,7 +457,7 @@ public class c__animal_list : Sybase.PowerBuilder.PBStructure
     {
         Sybase.PowerBuilder.PBUnboundedAnyArray _v = new Sybase.PowerBuilder.PBUnboundedAnyArray();
         // Cast to PBArray so that PBAny wraps the whole array as one value.
-        _v.Add(new Sybase.PowerBuilder.PBAny((Sybase.PowerBuilder.PBArray) this.animal_dets));
+        _v.Add(new Sybase.PowerBuilder.PBAny(this.animal_dets));
         _v.Add(new Sybase.PowerBuilder.PBAny(this.ws_status));
         _v.Add(new Sybase.PowerBuilder.PBAny(this.ws_message));
         return _v;

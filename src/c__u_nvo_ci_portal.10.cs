@@ -60,7 +60,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject {
         if (l_dc_alias_details == null) {
             l_dc_alias_details = new DBCursor("__DBVARPrefix_c1", new string[]{"   Select nucAlias.alias_ctr,nucAlias.alias_type,nucAliasControl.description,nucAlias.alias    From nucAlias (NOLOCK)   join nucAliasControl (NOLOCK)on nucAlias.alias_type = nucAliasControl.alias_type    where (nucAliasControl.related_table = 'N')   and nucAlias.table_no = ", "    and nucAlias.alias_type = ", "    "}, new IPBValue[]{l_alias_name_ctr, l_type_text}, transobj);
         }
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_dc_alias_details);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, l_dc_alias_details);
         l_sqlcode = 0;
         // SQLCode is 100 when the rows run out and negative on an error, so the loop stops for
         // either one. Rows already read are kept, and the error is not reported to the caller.
@@ -70,7 +70,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject {
             IPBValue[] l_fetch_values = new IPBValue[]{alias_ctr, l_alias_type, l_alias_description, l_alias};
             DBStatement l_fetch_statement = new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next);
             PBDataType[] l_fetch_types = new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String};
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, l_dc_alias_details, l_fetch_statement, l_fetch_types, l_fetch_values);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_dc_alias_details, l_fetch_statement, l_fetch_types, l_fetch_values);
             alias_ctr = (PBLong)l_fetch_values[0];
             l_alias_type = (PBString)l_fetch_values[1];
             l_alias_description = (PBString)l_fetch_values[2];
@@ -88,7 +88,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject {
         }
         // The cursor is closed on every path the loop can leave by, including an empty result or a
         // fetch error.
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, l_dc_alias_details);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, l_dc_alias_details);
         return l_lo_assoc_details;
     }
 #endregion object functions

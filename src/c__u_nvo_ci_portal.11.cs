@@ -58,8 +58,8 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 		// tracks the last heading index so that dynamic headings are appended after them.
 		ll_z = ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0)));
 		li_curr = ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0)));
-		((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1))))] = new Sybase.PowerBuilder.PBString("Attribute Ctr");
-		((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(2))))] = new Sybase.PowerBuilder.PBString("Attribute Desc");
+		((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1))))] = new Sybase.PowerBuilder.PBString("Attribute Ctr");
+		((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(2))))] = new Sybase.PowerBuilder.PBString("Attribute Desc");
 		// Dynamic headings start at index 3, after "Attribute Ctr" and "Attribute Desc".
 		ll_columns = ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(2)));
 		// The three IPBValue arguments fill the gaps between the SQL pieces in order: property
@@ -113,7 +113,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 		"    LEFT OUTER JOIN nucdescriptor d9 ON d9.descriptor_type = c.text9_desc_type AND d9.descriptor_value = nucAttribute.text9" + 
 		"    LEFT OUTER JOIN nucdescriptor d10 ON d10.descriptor_type = c.text10_desc_type AND d10.descriptor_value = nucAttribute.text10" + 
 		"    WHERE nucAttribute.table_no = ", "    and nucAttribute.attribute_type = ", "    and nucAttribute.status = ", "    order by nucAttribute.table_no,nucAttribute.attribute_type    "}, new Sybase.PowerBuilder.IPBValue[]{ls_property_no, ls_type_text, ls_status}, transobj);
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds1);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lds1);
 		ll_SQLCode = ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0)));
 		li_curr = ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0)));
 		ll_cnt = ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0)));
@@ -389,7 +389,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 			_pbusage1[83] = Sybase.PowerBuilder.PBDataType.String;
 			_pbusage1[84] = Sybase.PowerBuilder.PBDataType.String;
 			_pbusage1[85] = Sybase.PowerBuilder.PBDataType.String;
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lds1, _pbstmt1, _pbusage1, _pbvalues1);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lds1, _pbstmt1, _pbusage1, _pbvalues1);
 			ll_fetch_table_no = ((Sybase.PowerBuilder.PBLong)(_pbvalues1[0]));
 			ll_attribute_ctr = ((Sybase.PowerBuilder.PBLong)(_pbvalues1[1]));
 			ls_attribute_type = ((Sybase.PowerBuilder.PBString)(_pbvalues1[2]));
@@ -481,8 +481,8 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 			// added.
 			if((bool)(ll_SQLCode == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0)))))
 			{
-				((Sybase.PowerBuilder.PBArray)lsa_fields).AssignFrom((Sybase.PowerBuilder.PBArray)lsa_null_list);
-				((Sybase.PowerBuilder.PBArray)lsa_data_list).AssignFrom((Sybase.PowerBuilder.PBArray)lsa_null_list);
+				lsa_fields.AssignFrom(lsa_null_list);
+				lsa_data_list.AssignFrom(lsa_null_list);
 				ll_z = ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0)));
 				ll_slot = ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0)));
 				// li_curr is the 1-based index of this record in assoc_details. Extend grows the
@@ -500,7 +500,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 					if((bool)(!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(((Sybase.PowerBuilder.PBAny)((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_date_label)[ll_slot])))) | ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_date_label)[ll_slot])) == new Sybase.PowerBuilder.PBString(""))))
 					{
 						ll_z++;
-						((Sybase.PowerBuilder.PBArray)lsa_fields)[((Sybase.PowerBuilder.PBUnboundedArray)lsa_fields).Extend((int)ll_z)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_date_label)[ll_slot]));
+						((Sybase.PowerBuilder.PBArray)lsa_fields)[lsa_fields.Extend((int)ll_z)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_date_label)[ll_slot]));
 						// A labelled date with no value still takes up its column, with an empty
 						// string as its data.
 						if((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(((Sybase.PowerBuilder.PBAny)((Sybase.PowerBuilder.PBDateTime)(((Sybase.PowerBuilder.PBArray)ldtda_dates)[ll_slot]))))))
@@ -514,7 +514,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 							// name and four-digit year, for example 05-Mar-2024.
 							ls_data = Sybase.PowerBuilder.PBSystemFunctions.String(((Sybase.PowerBuilder.PBAny)(ld_date)), new Sybase.PowerBuilder.PBString("dd-mmm-yyyy"));
 						}
-						((Sybase.PowerBuilder.PBArray)lsa_data_list)[((Sybase.PowerBuilder.PBUnboundedArray)lsa_data_list).Extend((int)ll_z)] = ls_data;
+						((Sybase.PowerBuilder.PBArray)lsa_data_list)[lsa_data_list.Extend((int)ll_z)] = ls_data;
 					}
 				}
 				ll_slot = ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0)));
@@ -524,7 +524,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 					if((bool)(!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(((Sybase.PowerBuilder.PBAny)((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_value_label)[ll_slot])))) | ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_value_label)[ll_slot])) == new Sybase.PowerBuilder.PBString(""))))
 					{
 						ll_z++;
-						((Sybase.PowerBuilder.PBArray)lsa_fields)[((Sybase.PowerBuilder.PBUnboundedArray)lsa_fields).Extend((int)ll_z)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_value_label)[ll_slot]));
+						((Sybase.PowerBuilder.PBArray)lsa_fields)[lsa_fields.Extend((int)ll_z)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_value_label)[ll_slot]));
 						// A labelled amount with no value still takes up its column, with an empty
 						// string as its data.
 						if((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(((Sybase.PowerBuilder.PBAny)((Sybase.PowerBuilder.PBDecimal)(((Sybase.PowerBuilder.PBArray)lda_values)[ll_slot]))))))
@@ -536,7 +536,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 							// Amounts are shown with two decimals, for example 12.5 as "12.50".
 							ls_data = Sybase.PowerBuilder.PBSystemFunctions.String(((Sybase.PowerBuilder.PBAny)((Sybase.PowerBuilder.PBDecimal)(((Sybase.PowerBuilder.PBArray)lda_values)[ll_slot]))), new Sybase.PowerBuilder.PBString("0.00"));
 						}
-						((Sybase.PowerBuilder.PBArray)lsa_data_list)[((Sybase.PowerBuilder.PBUnboundedArray)lsa_data_list).Extend((int)ll_z)] = ls_data;
+						((Sybase.PowerBuilder.PBArray)lsa_data_list)[lsa_data_list.Extend((int)ll_z)] = ls_data;
 					}
 				}
 				ll_slot = ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0)));
@@ -546,7 +546,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 					if((bool)(!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(((Sybase.PowerBuilder.PBAny)((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_text_label)[ll_slot])))) | ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_text_label)[ll_slot])) == new Sybase.PowerBuilder.PBString(""))))
 					{
 						ll_z++;
-						((Sybase.PowerBuilder.PBArray)lsa_fields)[((Sybase.PowerBuilder.PBUnboundedArray)lsa_fields).Extend((int)ll_z)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_text_label)[ll_slot]));
+						((Sybase.PowerBuilder.PBArray)lsa_fields)[lsa_fields.Extend((int)ll_z)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_text_label)[ll_slot]));
 						ls_data = new Sybase.PowerBuilder.PBString("");
 						// Text slots show the descriptor description when the join found one.
 						// Otherwise they fall back to the raw stored text, which may itself be
@@ -559,14 +559,14 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						{
 							ls_data = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_text_desc_value)[ll_slot]));
 						}
-						((Sybase.PowerBuilder.PBArray)lsa_data_list)[((Sybase.PowerBuilder.PBUnboundedArray)lsa_data_list).Extend((int)ll_z)] = ls_data;
+						((Sybase.PowerBuilder.PBArray)lsa_data_list)[lsa_data_list.Extend((int)ll_z)] = ls_data;
 					}
 				}
 				((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data1 = Sybase.PowerBuilder.PBSystemFunctions.String(((Sybase.PowerBuilder.PBAny)(ll_attribute_ctr)));
 				((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data2 = ls_attribute_desc;
 				// ll_y is the number of labelled fields in this record. It can be 0, and then only
 				// data1 and data2 are set.
-				ll_y = Sybase.PowerBuilder.PBSystemFunctions.UpperBound(((Sybase.PowerBuilder.PBAny)((Sybase.PowerBuilder.PBArray)lsa_fields)));
+				ll_y = Sybase.PowerBuilder.PBSystemFunctions.UpperBound(((Sybase.PowerBuilder.PBAny)(lsa_fields)));
 				ll_z = ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0)));
 				while((bool)(ll_z < ll_y))
 				{
@@ -582,7 +582,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data3 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -591,7 +591,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data4 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -600,7 +600,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data5 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -609,7 +609,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data6 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -618,7 +618,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data7 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -627,7 +627,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data8 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -636,7 +636,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data9 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -645,7 +645,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data10 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -654,7 +654,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data11 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -663,7 +663,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data12 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -672,7 +672,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data13 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -681,7 +681,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data14 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -690,7 +690,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data15 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -699,7 +699,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data16 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -708,7 +708,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data17 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -717,7 +717,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data18 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -726,7 +726,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data19 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -735,7 +735,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data20 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -744,7 +744,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data21 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -753,7 +753,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data22 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -762,7 +762,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data23 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -771,7 +771,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data24 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -780,7 +780,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data25 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -789,7 +789,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data26 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -798,7 +798,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data27 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -807,7 +807,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data28 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -816,7 +816,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data29 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -825,7 +825,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data30 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -834,7 +834,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data31 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -843,7 +843,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 						if((bool)(li_curr == ((Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))))
 						{
 							ll_columns++;
-							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[((Sybase.PowerBuilder.PBUnboundedArray)lc_assoc_details_list.field_txt).Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
+							((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.field_txt)[lc_assoc_details_list.field_txt.Extend((int)ll_columns)] = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_fields)[ll_z]));
 						}
 						((c__pr_assoc_details)(((Sybase.PowerBuilder.PBArray)lc_assoc_details_list.assoc_details)[lc_assoc_details_list.assoc_details.Extend((int)li_curr)])).data32 = ((Sybase.PowerBuilder.PBString)(((Sybase.PowerBuilder.PBArray)lsa_data_list)[ll_z]));
 					}
@@ -852,7 +852,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		// The cursor is closed on every path that leaves the loop. The list is returned even when
 		// no rows were fetched, and then it holds only the two fixed headings.
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lds1);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lds1);
 		return lc_assoc_details_list;
 	}
 }

@@ -92,8 +92,8 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 	// Headings 1 and 2 are fixed. The attribute-specific headings are appended after them,
 	// starting at position 3.
 	l_line_ctr = (PBLong)new PBInt(0);
-	((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)(PBLong)new PBInt(1))] = new PBString("Attribute Ctr");
-	((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)(PBLong)new PBInt(2))] = new PBString("Attribute Desc");
+	((PBArray)ret.field_txt)[ret.field_txt.Extend((int)(PBLong)new PBInt(1))] = new PBString("Attribute Ctr");
+	((PBArray)ret.field_txt)[ret.field_txt.Extend((int)(PBLong)new PBInt(2))] = new PBString("Attribute Desc");
 	// col_indent is the last heading position filled so far, and it matches the two fixed headings
 	// added above.
 	col_indent = (PBLong)new PBInt(2);
@@ -148,7 +148,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 		+ "LEFT OUTER JOIN nucdescriptor d10 ON d10.descriptor_type = c.text10_desc_type AND d10.descriptor_value = nucAttribute.text10    "
 		+ "WHERE nucAttribute.table_no = ", "    and nucAttribute.attribute_type = ", 
 		 "    and nucAttribute.status = ", "    order by nucAttribute.table_no,nucAttribute.attribute_type       " }, 
-		new IPBValue[]{(IPBValue)ctr_string, (IPBValue)type_text, (IPBValue)status_ind}, transobj);
+		new IPBValue[]{ctr_string, type_text, status_ind}, transobj);
 	// This rebuilds the cursor with the same statement and bindings if construction returned null.
 	if ((c1 == null))
 	{
@@ -199,9 +199,9 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 			+ "LEFT OUTER JOIN nucdescriptor d10 ON d10.descriptor_type = c.text10_desc_type AND d10.descriptor_value = nucAttribute.text10    "
 			+ "WHERE nucAttribute.table_no = ", "    and nucAttribute.attribute_type = ", 
 			"    and nucAttribute.status = ", "    order by nucAttribute.table_no,nucAttribute.attribute_type       " }, 
-			new IPBValue[]{(IPBValue)ctr_string, (IPBValue)type_text, (IPBValue)status_ind}, transobj);
+			new IPBValue[]{ctr_string, type_text, status_ind}, transobj);
 	}
-	PBSQL.Open( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBCursor)c1);
+	PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
 	l_sqlcode = (PBLong)new PBInt(0);
 	l_line_ctr = (PBLong)new PBInt(0);
 	l_object_type = (PBLong)new PBInt(0);
@@ -214,12 +214,12 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 		// Slots 6 to 25 take the date label and value pairs, slots 26 to 45 the value label and
 		// value pairs, and slots 46 to 85 the text groups of four.
 		IPBValue[] fetch_values = new IPBValue[86];
-		fetch_values[0] = (IPBValue)l_table_no;
-		fetch_values[1] = (IPBValue)l_attribute_ctr;
-		fetch_values[2] = (IPBValue)l_attribute_type;
-		fetch_values[3] = (IPBValue)l_attribute_description;
-		fetch_values[4] = (IPBValue)l_attribute_status;
-		fetch_values[5] = (IPBValue)l_attribute_created;
+		fetch_values[0] = l_table_no;
+		fetch_values[1] = l_attribute_ctr;
+		fetch_values[2] = l_attribute_type;
+		fetch_values[3] = l_attribute_description;
+		fetch_values[4] = l_attribute_status;
+		fetch_values[5] = l_attribute_created;
 		// This binds the ten repeated groups into their slots. For field 1 the date pair goes to
 		// slots 6 and 7, the value pair to 26 and 27, and the text group to 46 to 49. For field 10
 		// they go to 24 and 25, 44 and 45, and 82 to 85. Changing the select list means changing
@@ -274,7 +274,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 			, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String
 			, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String
 			};
-		PBSQL.Fetch( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)c1
+		PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1
 			, new DBStatement(fetch_info, DBFetchDirection.Next), fetch_types, fetch_values);
 		l_table_no = (PBLong)fetch_values[0];
 		l_attribute_ctr = (PBLong)fetch_values[1];
@@ -301,8 +301,8 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 		l_sqlcode = transobj.SQLCode;
 		if ((bool)(l_sqlcode == (PBLong)new PBInt(0)))
 		{
-			((PBArray)a_field_label).AssignFrom((PBArray)a_empty_list);
-			((PBArray)a_field_value).AssignFrom((PBArray)a_empty_list);
+			a_field_label.AssignFrom(a_empty_list);
+			a_field_value.AssignFrom(a_empty_list);
 			// l_row numbers the fields this record actually shows. It keeps counting across the
 			// date, value and text passes, so fields with an empty label leave no gaps. For
 			// example, two labelled dates and one labelled amount give rows 1, 2 and 3.
@@ -319,7 +319,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 				if (!(bool)(PBSystemFunctions.IsNull((PBAny)(PBString)((PBArray)l_attribute_date)[l_index]) | (PBString)((PBArray)l_attribute_date)[l_index] == new PBString("")))
 				{
 					l_row += (PBLong)new PBInt(1);
-					((PBArray)a_field_label)[((PBUnboundedArray)a_field_label).Extend((int)l_row)] = (PBString)((PBArray)l_attribute_date)[l_index];
+					((PBArray)a_field_label)[a_field_label.Extend((int)l_row)] = (PBString)((PBArray)l_attribute_date)[l_index];
 					if ((bool)PBSystemFunctions.IsNull((PBAny)(PBDateTime)((PBArray)l_attribute_created2)[l_index]))
 					{
 						temp = new PBString("");
@@ -331,7 +331,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 						l_attribute_date_local = PBSystemFunctions.Date((PBAny)(PBDateTime)((PBArray)l_attribute_created2)[l_index]);
 						temp = PBSystemFunctions.String((PBAny)l_attribute_date_local, new PBString("dd-mmm-yyyy"));
 					}
-					((PBArray)a_field_value)[((PBUnboundedArray)a_field_value).Extend((int)l_row)] = temp;
+					((PBArray)a_field_value)[a_field_value.Extend((int)l_row)] = temp;
 				}
 			}
 			l_index = (PBLong)new PBInt(0);
@@ -342,7 +342,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 				if (!(bool)(PBSystemFunctions.IsNull((PBAny)(PBString)((PBArray)l_attribute_value)[l_index]) | (PBString)((PBArray)l_attribute_value)[l_index] == new PBString("")))
 				{
 					l_row += (PBLong)new PBInt(1);
-					((PBArray)a_field_label)[((PBUnboundedArray)a_field_label).Extend((int)l_row)] = (PBString)((PBArray)l_attribute_value)[l_index];
+					((PBArray)a_field_label)[a_field_label.Extend((int)l_row)] = (PBString)((PBArray)l_attribute_value)[l_index];
 					if ((bool)PBSystemFunctions.IsNull((PBAny)(PBDecimal)((PBArray)l_attribute_value2)[l_index]))
 					{
 						temp = new PBString("");
@@ -353,7 +353,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 						// A null amount becomes an empty string.
 						temp = PBSystemFunctions.String((PBAny)(PBDecimal)((PBArray)l_attribute_value2)[l_index], new PBString("0.00"));
 					}
-					((PBArray)a_field_value)[((PBUnboundedArray)a_field_value).Extend((int)l_row)] = temp;
+					((PBArray)a_field_value)[a_field_value.Extend((int)l_row)] = temp;
 				}
 			}
 			l_index = (PBLong)new PBInt(0);
@@ -366,7 +366,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 				if (!(bool)(PBSystemFunctions.IsNull((PBAny)(PBString)((PBArray)l_attribute_text)[l_index]) | (PBString)((PBArray)l_attribute_text)[l_index] == new PBString("")))
 				{
 					l_row += (PBLong)new PBInt(1);
-					((PBArray)a_field_label)[((PBUnboundedArray)a_field_label).Extend((int)l_row)] = (PBString)((PBArray)l_attribute_text)[l_index];
+					((PBArray)a_field_label)[a_field_label.Extend((int)l_row)] = (PBString)((PBArray)l_attribute_text)[l_index];
 					temp = new PBString("");
 					// l_attribute_check holds the descriptor description. When the left join found
 					// no match, or the description is empty, the raw text value is shown instead.
@@ -378,14 +378,14 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					{
 						temp = (PBString)((PBArray)l_attribute_check)[l_index];
 					}
-					((PBArray)a_field_value)[((PBUnboundedArray)a_field_value).Extend((int)l_row)] = temp;
+					((PBArray)a_field_value)[a_field_value.Extend((int)l_row)] = temp;
 				}
 			}
 			((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data1 = PBSystemFunctions.String((PBAny)l_attribute_ctr);
 			((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data2 = l_attribute_description;
 			// l_count is the number of fields kept for this record. It can be anywhere from 0 to
 			// 30.
-			l_count = PBSystemFunctions.UpperBound((PBAny)(PBArray)a_field_label);
+			l_count = PBSystemFunctions.UpperBound((PBAny)a_field_label);
 			// l_row is reused here as the position in the compacted field list. Position n goes
 			// into property data(n+2), so position 1 is data3 and position 30 is data32. data1 and
 			// data2 hold the counter and the description.
@@ -405,7 +405,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data3 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -414,7 +414,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data4 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -423,7 +423,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data5 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -432,7 +432,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data6 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -441,7 +441,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data7 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -450,7 +450,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data8 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -459,7 +459,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data9 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -468,7 +468,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data10 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -477,7 +477,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data11 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -486,7 +486,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data12 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -495,7 +495,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data13 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -504,7 +504,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data14 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -513,7 +513,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data15 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -522,7 +522,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data16 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -531,7 +531,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data17 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -540,7 +540,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data18 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -549,7 +549,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data19 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -558,7 +558,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data20 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -567,7 +567,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data21 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -576,7 +576,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data22 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -585,7 +585,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data23 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -594,7 +594,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data24 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -603,7 +603,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data25 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -612,7 +612,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data26 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -621,7 +621,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data27 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -630,7 +630,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data28 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -639,7 +639,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data29 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -648,7 +648,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data30 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -657,7 +657,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data31 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -666,7 +666,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 					if ((bool)(l_line_ctr == (PBLong)new PBInt(1)))
 					{
 						col_indent += (PBLong)new PBInt(1);
-						((PBArray)ret.field_txt)[((PBUnboundedArray)ret.field_txt).Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
+						((PBArray)ret.field_txt)[ret.field_txt.Extend((int)col_indent)] = (PBString)((PBArray)a_field_label)[l_row];
 					}
 					((c__pr_assoc_details)((PBArray)ret.assoc_details)[ret.assoc_details.Extend((int)l_line_ctr)]).data32 = (PBString)((PBArray)a_field_value)[l_row];
 				}
@@ -674,7 +674,7 @@ public virtual c__pr_assoc_details_list uf_get_ci_attrib_details_name(c__pr_asso
 		}
 	}
 	// The cursor is closed once fetching stops, whether the result set ran out or a fetch failed.
-	PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)c1);
+	PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
 	// Lines are numbered from 1 in fetch order. A record with no labelled fields still gets a
 	// line, carrying only the counter and the description.
 	return ret;

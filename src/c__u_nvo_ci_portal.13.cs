@@ -50,8 +50,8 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
         l_property_no = a_params.property_no;
         l_cnt = (PBLong)0;
         l_detail_ctr = (PBLong)0;
-        ((PBArray)r_data.field_txt)[((PBUnboundedArray)r_data.field_txt).Extend((int)(PBLong)1)] = (object)((PBString)"Memo Ctr");
-        ((PBArray)r_data.field_txt)[((PBUnboundedArray)r_data.field_txt).Extend((int)(PBLong)2)] = (object)((PBString)"Memo Desc");
+        ((PBArray)r_data.field_txt)[r_data.field_txt.Extend((int)(PBLong)1)] = (PBString)"Memo Ctr";
+        ((PBArray)r_data.field_txt)[r_data.field_txt.Extend((int)(PBLong)2)] = (PBString)"Memo Desc";
         l_field_ctr = (PBLong)2;
 
         #region CREATE CURSOR
@@ -72,11 +72,11 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             "    and nucMemo.status = ",
             "    order by nucMemo.table_no,nucMemo.memo_type       "
         };
-        cursor_0 = new DBCursor("__DBVARPrefix_c1", l_sql_parts, new IPBValue[] { (IPBValue)l_property_no, (IPBValue)l_key, (IPBValue)l_status }, transobj);
+        cursor_0 = new DBCursor("__DBVARPrefix_c1", l_sql_parts, new IPBValue[] { l_property_no, l_key, l_status }, transobj);
 
         #endregion CREATE CURSOR
 
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_0);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_0);
         l_rtn = (PBLong)0;
         l_detail_ctr = (PBLong)0;
         // One pass per fetched memo; the loop only exits through the SQLCode check below.
@@ -92,13 +92,13 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             {
                 outputInfo[l_slot] = new DBOutputVarInfo(false);
             }
-            addrs[0] = (IPBValue)l_table_no;
-            addrs[1] = (IPBValue)l_memo_ctr;
-            addrs[2] = (IPBValue)l_type;
-            addrs[3] = (IPBValue)l_notes;
-            addrs[4] = (IPBValue)l_desc;
-            addrs[5] = (IPBValue)l_memo_status;
-            addrs[6] = (IPBValue)ldt_date;
+            addrs[0] = l_table_no;
+            addrs[1] = l_memo_ctr;
+            addrs[2] = l_type;
+            addrs[3] = l_notes;
+            addrs[4] = l_desc;
+            addrs[5] = l_memo_status;
+            addrs[6] = ldt_date;
             types[0] = PBDataType.Long;
             types[1] = PBDataType.Long;
             types[2] = PBDataType.String;
@@ -131,7 +131,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             }
             DBStatement statement_0 = new DBStatement(outputInfo, DBFetchDirection.Next);
 
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_0, statement_0, types, addrs);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_0, statement_0, types, addrs);
 
             // The fetch fills addrs rather than the locals themselves, so every column is copied
             // back out here before the row is used.
@@ -144,14 +144,14 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             ldt_date = (PBDateTime)addrs[6];
             for (int l_slot = 1; l_slot <= 10; l_slot++)
             {
-                ((PBArray)lbounds_date_lbl)[(PBLong)l_slot] = (object)((PBString)addrs[5 + 2 * l_slot]);
-                ((PBArray)lbounds_date)[(PBLong)l_slot] = (object)((PBDateTime)addrs[6 + 2 * l_slot]);
-                ((PBArray)lbounds_value_lbl)[(PBLong)l_slot] = (object)((PBString)addrs[25 + 2 * l_slot]);
-                ((PBArray)lbounds_value)[(PBLong)l_slot] = (object)((PBDecimal)addrs[26 + 2 * l_slot]);
-                ((PBArray)lbounds_text_lbl)[(PBLong)l_slot] = (object)((PBString)addrs[43 + 4 * l_slot]);
-                ((PBArray)lbounds_text_val)[(PBLong)l_slot] = (object)((PBString)addrs[44 + 4 * l_slot]);
-                ((PBArray)lbounds_desc_type)[(PBLong)l_slot] = (object)((PBString)addrs[45 + 4 * l_slot]);
-                ((PBArray)lbounds_desc_val)[(PBLong)l_slot] = (object)((PBString)addrs[46 + 4 * l_slot]);
+                ((PBArray)lbounds_date_lbl)[(PBLong)l_slot] = (PBString)addrs[5 + 2 * l_slot];
+                ((PBArray)lbounds_date)[(PBLong)l_slot] = (PBDateTime)addrs[6 + 2 * l_slot];
+                ((PBArray)lbounds_value_lbl)[(PBLong)l_slot] = (PBString)addrs[25 + 2 * l_slot];
+                ((PBArray)lbounds_value)[(PBLong)l_slot] = (PBDecimal)addrs[26 + 2 * l_slot];
+                ((PBArray)lbounds_text_lbl)[(PBLong)l_slot] = (PBString)addrs[43 + 4 * l_slot];
+                ((PBArray)lbounds_text_val)[(PBLong)l_slot] = (PBString)addrs[44 + 4 * l_slot];
+                ((PBArray)lbounds_desc_type)[(PBLong)l_slot] = (PBString)addrs[45 + 4 * l_slot];
+                ((PBArray)lbounds_desc_val)[(PBLong)l_slot] = (PBString)addrs[46 + 4 * l_slot];
             }
             // Any non-zero SQLCode, whether end of rows or an error, ends the loop without telling
             // the caller; the memos already added are still returned.
@@ -160,8 +160,8 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             {
                 break;
             }
-            ((PBArray)lstr_output).AssignFrom((PBArray)lstr_empty);
-            ((PBArray)lstr_value).AssignFrom((PBArray)lstr_empty);
+            lstr_output.AssignFrom(lstr_empty);
+            lstr_value.AssignFrom(lstr_empty);
             l_cnt = (PBLong)0;
             l_key_return = (PBLong)0;
             // Counts the memos actually fetched, so it also serves as the index of the detail row
@@ -178,7 +178,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     continue;
                 }
                 l_cnt++;
-                ((PBArray)lstr_output)[((PBUnboundedArray)lstr_output).Extend((int)l_cnt)] = (object)((PBString)((PBArray)lbounds_date_lbl)[l_key_return]);
+                ((PBArray)lstr_output)[lstr_output.Extend((int)l_cnt)] = (PBString)((PBArray)lbounds_date_lbl)[l_key_return];
                 // A missing date gives an empty string so the label and value lists stay aligned;
                 // a filled date keeps only its day part, shown for example as 05-Mar-2021.
                 if (PBSystemFunctions.IsNull((PBAny)((PBDateTime)((PBArray)lbounds_date)[l_key_return])))
@@ -190,7 +190,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     ld_date = PBSystemFunctions.Date((PBAny)((PBDateTime)((PBArray)lbounds_date)[l_key_return]));
                     l_value = PBSystemFunctions.String((PBAny)ld_date, (PBString)"dd-mmm-yyyy");
                 }
-                ((PBArray)lstr_value)[((PBUnboundedArray)lstr_value).Extend((int)l_cnt)] = (object)l_value;
+                ((PBArray)lstr_value)[lstr_value.Extend((int)l_cnt)] = l_value;
             }
             l_key_return = (PBLong)0;
             for (; (bool)(l_key_return < (PBLong)10);)
@@ -201,7 +201,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     continue;
                 }
                 l_cnt++;
-                ((PBArray)lstr_output)[((PBUnboundedArray)lstr_output).Extend((int)l_cnt)] = (object)((PBString)((PBArray)lbounds_value_lbl)[l_key_return]);
+                ((PBArray)lstr_output)[lstr_output.Extend((int)l_cnt)] = (PBString)((PBArray)lbounds_value_lbl)[l_key_return];
                 // A missing amount likewise gives an empty string; others are shown with two
                 // decimals, so 12.5 becomes 12.50.
                 if (PBSystemFunctions.IsNull((PBAny)((PBDecimal)((PBArray)lbounds_value)[l_key_return])))
@@ -212,7 +212,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 {
                     l_value = PBSystemFunctions.String((PBAny)((PBDecimal)((PBArray)lbounds_value)[l_key_return]), (PBString)"0.00");
                 }
-                ((PBArray)lstr_value)[((PBUnboundedArray)lstr_value).Extend((int)l_cnt)] = (object)l_value;
+                ((PBArray)lstr_value)[lstr_value.Extend((int)l_cnt)] = l_value;
             }
             l_key_return = (PBLong)0;
             for (; (bool)(l_key_return < (PBLong)10);)
@@ -223,7 +223,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     continue;
                 }
                 l_cnt++;
-                ((PBArray)lstr_output)[((PBUnboundedArray)lstr_output).Extend((int)l_cnt)] = (object)((PBString)((PBArray)lbounds_text_lbl)[l_key_return]);
+                ((PBArray)lstr_output)[lstr_output.Extend((int)l_cnt)] = (PBString)((PBArray)lbounds_text_lbl)[l_key_return];
                 l_value = (PBString)"";
                 // The descriptor description is shown when the text code matched one; otherwise
                 // the raw code is shown, which may itself be null.
@@ -235,7 +235,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 {
                     l_value = (PBString)((PBArray)lbounds_desc_val)[l_key_return];
                 }
-                ((PBArray)lstr_value)[((PBUnboundedArray)lstr_value).Extend((int)l_cnt)] = (object)l_value;
+                ((PBArray)lstr_value)[lstr_value.Extend((int)l_cnt)] = l_value;
             }
             // Extending by the memo count appends a new row for this memo.
             c__pr_assoc_details l_detail = (c__pr_assoc_details)((PBArray)r_data.assoc_details)[r_data.assoc_details.Extend((int)l_detail_ctr)];
@@ -260,7 +260,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 if ((bool)(l_detail_ctr == (PBLong)1))
                 {
                     l_field_ctr++;
-                    ((PBArray)r_data.field_txt)[((PBUnboundedArray)r_data.field_txt).Extend((int)l_field_ctr)] = (object)((PBString)((PBArray)lstr_output)[l_cnt]);
+                    ((PBArray)r_data.field_txt)[r_data.field_txt.Extend((int)l_field_ctr)] = (PBString)((PBArray)lstr_output)[l_cnt];
                 }
                 l_value = (PBString)((PBArray)lstr_value)[l_cnt];
                 // Position k of the lists goes to data(k+2), because data1 and data2 hold the memo
@@ -300,7 +300,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 }
             }
         }
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_0);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_0);
         return r_data;
     }
 

@@ -53,7 +53,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 		DBCursor		ldb_list4 = null;
 		// The connection result is cloned, and its status is held in l_prop. The cursors below run
 		// on transobj, which this call is expected to have connected.
-		ws_result = (c__db_connection_result) PBSystemFunctions.PBClone( uf_connect_sys(new PBString("CI")));
+		ws_result = PBSystemFunctions.PBClone( uf_connect_sys(new PBString("CI")));
 		l_prop = ws_result.ws_status;
 		
 		//  

@@ -21,7 +21,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
         PBLong ll_proid = PBLong.DefaultValue;
         PBLong ll_pno = PBLong.DefaultValue;
         c__db_connection_result ist_connection = (c__db_connection_result)(PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__db_connection_result)));
-        ist_connection = (c__db_connection_result)(PBSystemFunctions.PBClone(uf_connect_sys(new PBString("CI"))));
+        ist_connection = PBSystemFunctions.PBClone(uf_connect_sys(new PBString("CI")));
         li_address_ctr = ist_connection.ws_status;
         // Status 0 means the CI connection succeeded; on any other status no query runs and the
         // default ll_proid is returned.
@@ -37,7 +37,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                                                               "  where property_no = ", " " }, new IPBValue[] { ll_pno });
             stmt = new DBStatement(stmt, new DBOutputVarInfo[]{new DBOutputVarInfo( false )} );
 
-            PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, stmt, new IPBValue[1] { ll_pno }, _params1_db, new PBDataType[] {PBDataType.Long}, transobj);
+            PBSQL.Select (PBSession.CurrentSession.rtthis, stmt, new IPBValue[1] { ll_pno }, _params1_db, new PBDataType[] {PBDataType.Long}, transobj);
             // The selected address_ctr lands in ll_proid, which is what the method returns;
             // li_address_ctr only holds the connection status.
             ll_proid = (PBLong)_params1_db[0];
@@ -50,7 +50,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             }
 
             // The connection is stopped only on the success path, after the select has been read.
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, transobj);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, transobj);
         }
         return ll_proid;
     }
@@ -72,7 +72,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
         {
             if ((bool)!(PBSystemFunctions.IsNull(property_no)|property_no == new PBString("")))
             {
-                ist_connection = (c__db_connection_result)(PBSystemFunctions.PBClone(uf_connect_sys(new PBString("CI"))));
+                ist_connection = PBSystemFunctions.PBClone(uf_connect_sys(new PBString("CI")));
                 li_address_ctr = ist_connection.ws_status;
                 if ((bool)(li_address_ctr == new PBInt(0)))
                 {
@@ -88,7 +88,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                                                                           "  where property_no = ", " " }, new IPBValue[] { ll_pno });
                         stmt = new DBStatement(stmt, new DBOutputVarInfo[]{new DBOutputVarInfo( false )} );
 
-                        PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, stmt, new IPBValue[1] { ll_pno }, _params1_db, new PBDataType[] {PBDataType.Long}, transobj);
+                        PBSQL.Select (PBSession.CurrentSession.rtthis, stmt, new IPBValue[1] { ll_pno }, _params1_db, new PBDataType[] {PBDataType.Long}, transobj);
                         // Unlike uf_get_address_ctr, a null result is not replaced with 0 here
                         // before it is passed to the association lookup.
                         ll_proid = (PBLong)_params1_db[0];
@@ -108,8 +108,8 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     uf_get_ci_theme(property_no);
                     // The result is a copy, so later changes to ist_assoc_list do not reach the
                     // returned list.
-                    lst_assoc_list = (c__assoc_sum_list)(PBSystemFunctions.PBClone(ist_assoc_list));
-                    PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, transobj);
+                    lst_assoc_list = PBSystemFunctions.PBClone(ist_assoc_list);
+                    PBSQL.Stop(PBSession.CurrentSession.rtthis, transobj);
                 }
             }
             else
@@ -128,7 +128,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 {
                     if ((bool)(merit_id > new PBInt(0)))
                     {
-                        ist_connection = (c__db_connection_result)(PBSystemFunctions.PBClone(uf_connect_sys(new PBString("MERIT"))));
+                        ist_connection = PBSystemFunctions.PBClone(uf_connect_sys(new PBString("MERIT")));
                         li_address_ctr = ist_connection.ws_status;
                         if ((bool)(li_address_ctr == new PBInt(0)))
                         {
@@ -139,11 +139,11 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                                                                               "   where name_id = ", " " }, new IPBValue[] { merit_id });
                             stmt = new DBStatement(stmt, new DBOutputVarInfo[]{new DBOutputVarInfo( false )} );
 
-                            PBSQL.Select (((PBSessionBase)PBSession.CurrentSession).rtthis, stmt, new IPBValue[1] { merit_id }, _params2_db, new PBDataType[] {PBDataType.Long}, transobj);
+                            PBSQL.Select (PBSession.CurrentSession.rtthis, stmt, new IPBValue[1] { merit_id }, _params2_db, new PBDataType[] {PBDataType.Long}, transobj);
                             ll_name = (PBLong)_params2_db[0];
                             // The MERIT connection is closed before the CI connection below is
                             // opened for the summary queries.
-                            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, transobj);
+                            PBSQL.Stop(PBSession.CurrentSession.rtthis, transobj);
                          }
                     }
                 }
@@ -157,7 +157,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
             // non-MERIT crmsys.
             if ((bool)(ll_name > new PBInt(0)))
             {
-                ist_connection = (c__db_connection_result)(PBSystemFunctions.PBClone(uf_connect_sys(new PBString("CI"))));
+                ist_connection = PBSystemFunctions.PBClone(uf_connect_sys(new PBString("CI")));
                 li_address_ctr = ist_connection.ws_status;
                 if ((bool)(li_address_ctr == new PBInt(0)))
                 {
@@ -169,8 +169,8 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     // Theme lookup reuses the property-number function with the name counter as
                     // its text argument.
                     uf_get_ci_theme(PBSystemFunctions.String(ll_name));
-                    lst_assoc_list = (c__assoc_sum_list)(PBSystemFunctions.PBClone(ist_assoc_list));
-                    PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, transobj);
+                    lst_assoc_list = PBSystemFunctions.PBClone(ist_assoc_list);
+                    PBSQL.Stop(PBSession.CurrentSession.rtthis, transobj);
                 }
             }
             else

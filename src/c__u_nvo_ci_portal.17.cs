@@ -31,7 +31,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
 
 		// body
-		lstr_connect_info = (c__db_connection_result)PBSystemFunctions.PBClone(uf_connect_sys((PBString)"CI"));
+		lstr_connect_info = PBSystemFunctions.PBClone(uf_connect_sys((PBString)"CI"));
 		// Keeps the status of the CI connection made just above. The queries below run on
 		// transobj.
 		la_result = lstr_connect_info.ws_status;

@@ -13,26 +13,26 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
     [PBFunction("uf_get_portal_assoc_details_name", PBModifier.None, PBFunctionType.Event)]
     public virtual c__pr_assoc_details_list uf_get_portal_assoc_details_name(c__pr_assoc_details_input a_params)
     {
-        PBLong li_ctr = (int)0;
-        PBLong li_id = (int)0;
-        PBLong li_sqlcode = (int)0;
-        PBLong li_theme_type = (int)0;
-        PBLong li_item_ctr = (int)0;
-        PBLong li_type_cd = (int)0;
+        PBLong li_ctr = 0;
+        PBLong li_id = 0;
+        PBLong li_sqlcode = 0;
+        PBLong li_theme_type = 0;
+        PBLong li_item_ctr = 0;
+        PBLong li_type_cd = 0;
         PBUnboundedLongArray la_address_ctr = new PBUnboundedLongArray();
         PBUnboundedLongArray la_property_no = new PBUnboundedLongArray();
-        PBLong li_property_no = (int)0;
-        PBLong li_address_ctr = (int)0;
-        PBLong li_id_upper = (int)0;
-        PBLong li_ram_process_ctr = (int)0;
-        PBLong li_parent_ctr = (int)0;
-        PBLong li_ram_year = (int)0;
-        PBLong li_ram_number = (int)0;
-        PBLong li_debtor_ctr = (int)0;
-        PBLong li_terms_in_days = (int)0;
-        PBLong li_bank_reference_no = (int)0;
-        PBLong li_theme_ctr = (int)0;
-        PBLong li_theme_no = (int)0;
+        PBLong li_property_no = 0;
+        PBLong li_address_ctr = 0;
+        PBLong li_id_upper = 0;
+        PBLong li_ram_process_ctr = 0;
+        PBLong li_parent_ctr = 0;
+        PBLong li_ram_year = 0;
+        PBLong li_ram_number = 0;
+        PBLong li_debtor_ctr = 0;
+        PBLong li_terms_in_days = 0;
+        PBLong li_bank_reference_no = 0;
+        PBLong li_theme_ctr = 0;
+        PBLong li_theme_no = 0;
         PBString ls_key = "";
         PBString ls_form_name = "";
         PBString ls_key_name = "";
@@ -134,7 +134,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     msg_c1 = new DBCursor("__DBVARPrefix_c1", new string[]{"   Select aniMaster.animal_ctr,aniMaster.animal_class,aniMaster.animal_type,aniMaster.breed_desc,   aniMaster.colour_desc,aniMaster.animal_name,aniMaster.gender,aniMaster.licence_no,   aniMaster.disposal_desc    From aniMaster (NOLOCK)   join nucAssociation (NOLOCK)on aniMaster.animal_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    and aniMaster.disposal_desc in ('Active','Moved')   "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c1);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c1);
                 // The fetch loop runs until SQLCode is not 0. That means 100 when there are no
                 // more rows, or a negative value on a database error. Rows fetched before an error
                 // are still returned.
@@ -144,7 +144,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     // The current values are passed in as output slots. After the fetch, they are
                     // read back by position, so this order must match the select list.
                     IPBValue[] la_values = new IPBValue[]{li_item_ctr, ls_animal_class, ls_animal_type, ls_breed_desc, ls_colour_desc, ls_animal_name, ls_gender, ls_licence_no, ls_disposal_desc};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
                     li_item_ctr = (PBLong)la_values[0];
                     ls_animal_class = (PBString)la_values[1];
                     ls_animal_type = (PBString)la_values[2];
@@ -225,7 +225,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 // The cursor is closed after the loop ends, whether it ended at the last row or on
                 // an error.
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c1);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c1);
             }
             else
             {
@@ -237,12 +237,12 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     msg_c2 = new DBCursor("__DBVARPrefix_c2", new string[]{"   Select aniMaster.animal_ctr,aniMaster.animal_class,aniMaster.animal_type,aniMaster.breed_desc,   aniMaster.colour_desc,aniMaster.animal_name,aniMaster.gender,aniMaster.licence_no,   aniMaster.disposal_desc    From aniMaster (NOLOCK)   join nucAssociation (NOLOCK)on aniMaster.animal_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    and aniMaster.disposal_desc in ('Active','Moved')   "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c2);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c2);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_item_ctr, ls_animal_class, ls_animal_type, ls_breed_desc, ls_colour_desc, ls_animal_name, ls_gender, ls_licence_no, ls_disposal_desc};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
                     li_item_ctr = (PBLong)la_values[0];
                     ls_animal_class = (PBString)la_values[1];
                     ls_animal_type = (PBString)la_values[2];
@@ -312,7 +312,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c2);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c2);
             }
 
         }
@@ -333,14 +333,14 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     msg_c11 = new DBCursor("__DBVARPrefix_c11", new string[]{"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c11);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c11);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     // The three address text columns are address_detail, locality_name and
                     // postcode, in that order.
                     IPBValue[] la_values = new IPBValue[]{li_address_ctr, li_property_no, ls_addr_text1, ls_addr_text2, ls_addr_text3};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c11, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c11, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
                     li_address_ctr = (PBLong)la_values[0];
                     li_property_no = (PBLong)la_values[1];
                     ls_addr_text1 = (PBString)la_values[2];
@@ -361,7 +361,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c11);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c11);
             }
             else
             {
@@ -371,12 +371,12 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     msg_c12 = new DBCursor("__DBVARPrefix_c12", new string[]{"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress (NOLOCK)   join nucAssociation (NOLOCK)on nucAddress.address_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c12);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c12);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_address_ctr, li_property_no, ls_addr_text1, ls_addr_text2, ls_addr_text3};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c12, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c12, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String}, la_values);
                     li_address_ctr = (PBLong)la_values[0];
                     li_property_no = (PBLong)la_values[1];
                     ls_addr_text1 = (PBString)la_values[2];
@@ -395,7 +395,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c12);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c12);
             }
 
             // The upper bound of la_address_ctr is the number of addresses fetched. li_id starts
@@ -467,14 +467,14 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     msg_c5 = new DBCursor("__DBVARPrefix_c5", new string[]{"   Select ramApplicationProcess.ram_process_ctr,ramApplicationProcess.ram_parent_ctr,ramApplicationProcess.ram_primary_group,   ramApplicationProcess.ram_primary_category,ramApplicationProcess.ram_id,ramApplicationProcess.ram_year,   ramApplicationProcess.ram_number,ramApplicationProcess.decision,ramApplicationProcess.status    From ramApplicationProcess (NOLOCK)   join nucAssociation (NOLOCK)on ramApplicationProcess.ram_process_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c5);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c5);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     // Counters, year and number are fetched as longs and turned into strings for
                     // display. Only the string columns are defaulted when null.
                     IPBValue[] la_values = new IPBValue[]{li_ram_process_ctr, li_parent_ctr, ls_primary_group, ls_primary_category, ls_ram_id, li_ram_year, li_ram_number, ls_decision, ls_status};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c5, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c5, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_ram_process_ctr = (PBLong)la_values[0];
                     li_parent_ctr = (PBLong)la_values[1];
                     ls_primary_group = (PBString)la_values[2];
@@ -526,7 +526,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c5);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c5);
             }
             else
             {
@@ -538,12 +538,12 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     msg_c6 = new DBCursor("__DBVARPrefix_c6", new string[]{"   Select ramApplicationProcess.ram_process_ctr,ramApplicationProcess.ram_parent_ctr,ramApplicationProcess.ram_primary_group,   ramApplicationProcess.ram_primary_category,ramApplicationProcess.ram_id,ramApplicationProcess.ram_year,   ramApplicationProcess.ram_number,ramApplicationProcess.decision,ramApplicationProcess.status    From ramApplicationProcess (NOLOCK)   join nucAssociation (NOLOCK)on ramApplicationProcess.ram_process_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c6);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c6);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_ram_process_ctr, li_parent_ctr, ls_primary_group, ls_primary_category, ls_ram_id, li_ram_year, li_ram_number, ls_decision, ls_status};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c6, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c6, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_ram_process_ctr = (PBLong)la_values[0];
                     li_parent_ctr = (PBLong)la_values[1];
                     ls_primary_group = (PBString)la_values[2];
@@ -595,7 +595,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c6);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c6);
             }
 
         }
@@ -619,12 +619,12 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     msg_c7 = new DBCursor("__DBVARPrefix_c7", new string[]{"   Select debAccount.debtor_ctr,debAccount.debtor_no,debAccount.debtor_type,debAccount.credit_status,   debAccount.terms_in_days,debAccount.credit_limit,debAccount.current_balance    From debAccount (NOLOCK)   join nucAssociation (NOLOCK)on debAccount.debtor_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c7);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c7);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_debtor_ctr, ls_debtor_no, ls_debtor_type, ls_credit_status, li_terms_in_days, lc_credit_limit, lc_current_balance};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c7, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Decimal,PBDataType.Decimal}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c7, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Decimal,PBDataType.Decimal}, la_values);
                     li_debtor_ctr = (PBLong)la_values[0];
                     ls_debtor_no = (PBString)la_values[1];
                     ls_debtor_type = (PBString)la_values[2];
@@ -678,7 +678,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c7);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c7);
             }
             else
             {
@@ -690,12 +690,12 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     msg_c8 = new DBCursor("__DBVARPrefix_c8", new string[]{"   Select debAccount.debtor_ctr,debAccount.debtor_no,debAccount.debtor_type,debAccount.credit_status,   debAccount.terms_in_days,debAccount.credit_limit,debAccount.current_balance    From debAccount (NOLOCK)   join nucAssociation (NOLOCK)on debAccount.debtor_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c8);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c8);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_debtor_ctr, ls_debtor_no, ls_debtor_type, ls_credit_status, li_terms_in_days, lc_credit_limit, lc_current_balance};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c8, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Decimal,PBDataType.Decimal}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c8, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Decimal,PBDataType.Decimal}, la_values);
                     li_debtor_ctr = (PBLong)la_values[0];
                     ls_debtor_no = (PBString)la_values[1];
                     ls_debtor_type = (PBString)la_values[2];
@@ -745,7 +745,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c8);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c8);
             }
 
         }
@@ -770,7 +770,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     msg_c13 = new DBCursor("__DBVARPrefix_c13", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c13);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c13);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
@@ -778,7 +778,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     // reference, status, balance. charge_balance is read as text and shown as
                     // stored.
                     IPBValue[] la_values = new IPBValue[]{li_property_no, ls_assessment_no, li_bank_reference_no, ls_status, ls_charge_balance};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c13, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c13, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_property_no = (PBLong)la_values[0];
                     ls_assessment_no = (PBString)la_values[1];
                     li_bank_reference_no = (PBLong)la_values[2];
@@ -814,7 +814,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c13);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c13);
             }
             else
             {
@@ -825,12 +825,12 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     msg_c14 = new DBCursor("__DBVARPrefix_c14", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c14);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c14);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_property_no, ls_assessment_no, li_bank_reference_no, ls_status, ls_charge_balance};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c14, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c14, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_property_no = (PBLong)la_values[0];
                     ls_assessment_no = (PBString)la_values[1];
                     li_bank_reference_no = (PBLong)la_values[2];
@@ -864,7 +864,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c14);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c14);
             }
 
         }
@@ -889,12 +889,12 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     msg_c17 = new DBCursor("__DBVARPrefix_c17", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c17);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c17);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_property_no, ls_assessment_no, li_bank_reference_no, ls_status, ls_charge_balance};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c17, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c17, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_property_no = (PBLong)la_values[0];
                     ls_assessment_no = (PBString)la_values[1];
                     li_bank_reference_no = (PBLong)la_values[2];
@@ -928,7 +928,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c17);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c17);
             }
             else
             {
@@ -939,12 +939,12 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     msg_c18 = new DBCursor("__DBVARPrefix_c18", new string[]{"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty (NOLOCK)   join nucAssociation (NOLOCK)on nucProperty.property_no = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c18);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c18);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_property_no, ls_assessment_no, li_bank_reference_no, ls_status, ls_charge_balance};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c18, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c18, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_property_no = (PBLong)la_values[0];
                     ls_assessment_no = (PBString)la_values[1];
                     li_bank_reference_no = (PBLong)la_values[2];
@@ -978,7 +978,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c18);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c18);
             }
 
         }
@@ -1002,13 +1002,13 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     msg_c15 = new DBCursor("__DBVARPrefix_c15", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key2    where (nucAssociation.date_ended is null or nucAssociation.date_ended > ", ")   and nucAssociation.key1 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ld_null_date, ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c15);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c15);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     // theme_no sits fourth in the select list, but it goes into data1.
                     IPBValue[] la_values = new IPBValue[]{li_theme_ctr, ls_theme_type, ls_theme_desc, li_theme_no, ls_status, ls_synopsis};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c15, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c15, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_theme_ctr = (PBLong)la_values[0];
                     ls_theme_type = (PBString)la_values[1];
                     ls_theme_desc = (PBString)la_values[2];
@@ -1048,7 +1048,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c15);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c15);
             }
             else
             {
@@ -1060,12 +1060,12 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                     msg_c16 = new DBCursor("__DBVARPrefix_c16", new string[]{"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme (NOLOCK)   join nucAssociation (NOLOCK)on nucTheme.theme_ctr = nucAssociation.key1    where (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ", "    and nucAssociation.association_type = ", "    "}, new IPBValue[]{ls_name_ctr, ls_join_sql}, transobj);
                 }
 
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c16);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, msg_c16);
                 li_sqlcode = 0;
                 while ((li_sqlcode == 0))
                 {
                     IPBValue[] la_values = new IPBValue[]{li_theme_ctr, ls_theme_type, ls_theme_desc, li_theme_no, ls_status, ls_synopsis};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c16, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, msg_c16, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, la_values);
                     li_theme_ctr = (PBLong)la_values[0];
                     ls_theme_type = (PBString)la_values[1];
                     ls_theme_desc = (PBString)la_values[2];
@@ -1105,7 +1105,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
                 }
 
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, msg_c16);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, msg_c16);
             }
 
         }

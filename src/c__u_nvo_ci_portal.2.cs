@@ -47,7 +47,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject 
 
         // ws_status 0 means the connection to the CI system succeeded. On any other value nothing
         // is queried and animal_dets is returned unchanged.
-        l_result = (c__db_connection_result)PBSystemFunctions.PBClone(this.uf_connect_sys((PBString)"CI"));
+        l_result = PBSystemFunctions.PBClone(this.uf_connect_sys((PBString)"CI"));
         ws_status = l_result.ws_status;
 
 

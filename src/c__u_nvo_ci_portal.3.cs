@@ -45,11 +45,11 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
             IPBValue[] sqlprepkey1_stmt3 = { property_no };
             lds_sum = new DBCursor(sqlprepkey1_stmt5, sqlprepkey1_stmt2, sqlprepkey1_stmt3, transobj);
         }
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lds_sum);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, lds_sum);
         while (true)
         {
             IPBValue[] fetchvarlist1 = { ls_type_text, ls_type_desc, lcnt };
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lds_sum, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long }, fetchvarlist1);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_sum, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long }, fetchvarlist1);
             ls_type_text = (PBString)fetchvarlist1[0];
             ls_type_desc = (PBString)fetchvarlist1[1];
             lcnt = (PBLong)fetchvarlist1[2];
@@ -70,6 +70,6 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
             ((c__assoc_sum_details)ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend(li_count)]).sys_name = "CI";
         }
         // The cursor is closed whether the loop ended at the last row or on an error.
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lds_sum);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, lds_sum);
     }
 }

@@ -104,7 +104,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend((int)assoc_idx)].sys_name = "CI";
             }
         }
-        PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)assoc_cursor);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, assoc_cursor);
         // Future links where this record is key1. Only the effective date counts, compared with
         // the server's getdate(), so no date parameter is bound. A link can fall into both a
         // current group and a future group.
@@ -147,7 +147,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend((int)assoc_idx)].sys_name = "CI";
             }
         }
-        PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)assoc_future_cursor);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, assoc_future_cursor);
         // Reverse direction, where this record is key2. Compared with the first query, the roles
         // are swapped: the description comes from identity2_description, and the lookup table,
         // form and key name come from the key1 side (related_table1, identity1_*).
@@ -189,7 +189,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend((int)assoc_idx)].sys_name = "CI";
             }
         }
-        PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)assoc_us_cursor);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, assoc_us_cursor);
         // Future links where this record is key2, with the same getdate() rule as the key1 future
         // group.
         assoc_future_us_cursor = new DBCursor("__DBVARPrefix_c4", new string[] {"   Select nucAssociation.association_type,nucAssociationControl.identity2_description,Count (*),nucAssociationControl.related_table1,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    From nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociation.association_type = nucAssociationControl.association_type    where ((nucAssociationControl.related_table2 = 'Pr' and nucAssociation.key2 = " , ")or    (nucAssociationControl.related_table2 = 'Addr' and nucAssociation.key2 = " , "))   and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    ORDER BY nucAssociationControl.identity2_description    "}, new IPBValue[] {prop_no, addr_ctr}, transobj);
@@ -229,6 +229,6 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
                 ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend((int)assoc_idx)].sys_name = "CI";
             }
         }
-        PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)assoc_future_us_cursor);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, assoc_future_us_cursor);
     }
 }

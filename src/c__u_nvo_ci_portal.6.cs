@@ -34,47 +34,47 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject {
         // "Address" behave alike.
         if ((bool)(PBSystemFunctions.Upper(ls_sys_name) == new PBString("CI"))) {
             // The connection is opened before any lookup because each helper reads through it.
-            lds_db_connection_result = (c__db_connection_result)PBSystemFunctions.PBClone(this.uf_connect_sys(new PBString("CI"))); // Line #18
+            lds_db_connection_result = PBSystemFunctions.PBClone(this.uf_connect_sys(new PBString("CI"))); // Line #18
             li_ret = lds_db_connection_result.ws_status; // Line #19
             // In ADDRESS mode the type picks a helper, and each helper receives the whole a_params
             // object.
             if ((bool)(PBSystemFunctions.Upper(ls_mode) == new PBString("ADDRESS"))) {
                 if ((bool)(PBSystemFunctions.Upper(ls_assoc_type) == new PBString("ALIAS"))) {
-                    lds_assoc_details_res = (c__pr_assoc_details_list)PBSystemFunctions.PBClone(this.uf_get_ci_alias_details(a_params)); // Line #22
+                    lds_assoc_details_res = PBSystemFunctions.PBClone(this.uf_get_ci_alias_details(a_params)); // Line #22
                 }
                 else if ((bool)(PBSystemFunctions.Upper(ls_assoc_type) == new PBString("ASSOCIATION") || PBSystemFunctions.Upper(ls_assoc_type) == new PBString("THEME"))) {
-                    lds_assoc_details_res = (c__pr_assoc_details_list)PBSystemFunctions.PBClone(this.uf_get_ci_association_details(a_params)); // Line #24
+                    lds_assoc_details_res = PBSystemFunctions.PBClone(this.uf_get_ci_association_details(a_params)); // Line #24
                 }
                 else if ((bool)(PBSystemFunctions.Upper(ls_assoc_type) == new PBString("ATTRIBUTE"))) {
-                    lds_assoc_details_res = (c__pr_assoc_details_list)PBSystemFunctions.PBClone(this.uf_get_ci_attrib_details(a_params)); // Line #26
+                    lds_assoc_details_res = PBSystemFunctions.PBClone(this.uf_get_ci_attrib_details(a_params)); // Line #26
                 }
                 else if ((bool)(PBSystemFunctions.Upper(ls_assoc_type) == new PBString("MEMO"))) {
-                    lds_assoc_details_res = (c__pr_assoc_details_list)PBSystemFunctions.PBClone(this.uf_get_ci_memo_details(a_params)); // Line #28
+                    lds_assoc_details_res = PBSystemFunctions.PBClone(this.uf_get_ci_memo_details(a_params)); // Line #28
                 }
                 else if ((bool)(PBSystemFunctions.Upper(ls_assoc_type) == new PBString("NOTICE"))) {
-                    lds_assoc_details_res = (c__pr_assoc_details_list)PBSystemFunctions.PBClone(this.uf_get_ci_notice_details(a_params)); // Line #30
+                    lds_assoc_details_res = PBSystemFunctions.PBClone(this.uf_get_ci_notice_details(a_params)); // Line #30
                 }
             }
             else if ((bool)(PBSystemFunctions.Upper(ls_mode) == new PBString("NAME"))) {
                 if ((bool)(PBSystemFunctions.Upper(ls_assoc_type) == new PBString("ALIAS"))) {
-                    lds_assoc_details_res = (c__pr_assoc_details_list)PBSystemFunctions.PBClone(this.uf_get_ci_alias_details_name(a_params)); // Line #34
+                    lds_assoc_details_res = PBSystemFunctions.PBClone(this.uf_get_ci_alias_details_name(a_params)); // Line #34
                 }
                 else if ((bool)(PBSystemFunctions.Upper(ls_assoc_type) == new PBString("ASSOCIATION") || PBSystemFunctions.Upper(ls_assoc_type) == new PBString("THEME"))) {
-                    lds_assoc_details_res = (c__pr_assoc_details_list)PBSystemFunctions.PBClone(this.uf_get_ci_association_details_name(a_params)); // Line #36
+                    lds_assoc_details_res = PBSystemFunctions.PBClone(this.uf_get_ci_association_details_name(a_params)); // Line #36
                 }
                 else if ((bool)(PBSystemFunctions.Upper(ls_assoc_type) == new PBString("ATTRIBUTE"))) {
-                    lds_assoc_details_res = (c__pr_assoc_details_list)PBSystemFunctions.PBClone(this.uf_get_ci_attrib_details_name(a_params)); // Line #38
+                    lds_assoc_details_res = PBSystemFunctions.PBClone(this.uf_get_ci_attrib_details_name(a_params)); // Line #38
                 }
                 else if ((bool)(PBSystemFunctions.Upper(ls_assoc_type) == new PBString("MEMO"))) {
-                    lds_assoc_details_res = (c__pr_assoc_details_list)PBSystemFunctions.PBClone(this.uf_get_ci_memo_details_name(a_params)); // Line #40
+                    lds_assoc_details_res = PBSystemFunctions.PBClone(this.uf_get_ci_memo_details_name(a_params)); // Line #40
                 }
                 else if ((bool)(PBSystemFunctions.Upper(ls_assoc_type) == new PBString("NOTICE"))) {
-                    lds_assoc_details_res = (c__pr_assoc_details_list)PBSystemFunctions.PBClone(this.uf_get_ci_notice_details_name(a_params)); // Line #42
+                    lds_assoc_details_res = PBSystemFunctions.PBClone(this.uf_get_ci_notice_details_name(a_params)); // Line #42
                 }
             }
             // This runs after either mode branch, and also when no branch matched, so the
             // connection opened above is stopped on every path through this block.
-            PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, transobj); // Line #46
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, transobj); // Line #46
         }
         return lds_assoc_details_res;
     }

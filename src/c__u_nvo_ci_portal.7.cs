@@ -147,15 +147,15 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 		// ************** ANIMAL
 		if ((bool)(ls_record_type == new PBString("a") | ls_record_type == new PBString("A")))
 		{
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(1)] = new PBString("Control");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(2)] = new PBString("Animal Class");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(3)] = new PBString("Animal Type");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(4)] = new PBString("Animal Breed");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(5)] = new PBString("Animal Colour");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(6)] = new PBString("Animal Name");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(7)] = new PBString("Gender");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(8)] = new PBString("Licence No");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(9)] = new PBString("Status");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(1)] = new PBString("Control");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(2)] = new PBString("Animal Class");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(3)] = new PBString("Animal Type");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(4)] = new PBString("Animal Breed");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(5)] = new PBString("Animal Colour");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(6)] = new PBString("Animal Name");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(7)] = new PBString("Gender");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(8)] = new PBString("Licence No");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(9)] = new PBString("Status");
 			// A type_code of 1 or 2 means the starting record sits in key1 of nucAssociation and
 			// the linked rows are read from key2. Any other value reverses the sides and filters
 			// end dates against getdate().
@@ -337,16 +337,16 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 		// ************** NAME
 		if ((bool)(ls_record_type == new PBString("n") | ls_record_type == new PBString("N")))
 		{
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(1)] = new PBString("Name Ctr");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(2)] = new PBString("Name Type");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(3)] = new PBString("Name");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(4)] = new PBString("Given Names");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(5)] = new PBString("Gender");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(6)] = new PBString("Title");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(7)] = new PBString("Home Phone");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(8)] = new PBString("Work Phone");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(9)] = new PBString("Mobile Phone");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(10)] = new PBString("Fax Phone");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(1)] = new PBString("Name Ctr");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(2)] = new PBString("Name Type");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(3)] = new PBString("Name");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(4)] = new PBString("Given Names");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(5)] = new PBString("Gender");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(6)] = new PBString("Title");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(7)] = new PBString("Home Phone");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(8)] = new PBString("Work Phone");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(9)] = new PBString("Mobile Phone");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(10)] = new PBString("Fax Phone");
 			
 			// ************** key name of the association
 			if ((bool)(l_ra_type == new PBLong(1)))
@@ -594,14 +594,14 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 		// ************** LAND
 		if ((bool)(ls_record_type == new PBString("l") | ls_record_type == new PBString("L")))
 		{
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(1)] = new PBString("Land No");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(2)] = new PBString("Vol");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(3)] = new PBString("Folio");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(4)] = new PBString("Lot");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(5)] = new PBString("Part Lot");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(6)] = new PBString("Section For Lot");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(7)] = new PBString("Plan No");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(8)] = new PBString("Status");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(1)] = new PBString("Land No");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(2)] = new PBString("Vol");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(3)] = new PBString("Folio");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(4)] = new PBString("Lot");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(5)] = new PBString("Part Lot");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(6)] = new PBString("Section For Lot");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(7)] = new PBString("Plan No");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(8)] = new PBString("Status");
 			// Land rows are written straight into the result while fetching, unlike names and
 			// addresses. Vol is fetched as a Long and shown as text.
 			if ((bool)(l_ra_type == new PBLong(1) | l_ra_type == new PBLong(2)))
@@ -737,15 +737,15 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 		// ************** APPLICATIONS
 		if ((bool)(PBSystemFunctions.Upper(ls_record_type) == new PBString("RAMAP")))
 		{
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(1)] = new PBString("Process Ctr");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(2)] = new PBString("Parent Ctr");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(3)] = new PBString("Primary Group");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(4)] = new PBString("Primary Category");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(5)] = new PBString("Ram Id");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(6)] = new PBString("Year");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(7)] = new PBString("Ram No.");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(8)] = new PBString("Decision");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(9)] = new PBString("Status");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(1)] = new PBString("Process Ctr");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(2)] = new PBString("Parent Ctr");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(3)] = new PBString("Primary Group");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(4)] = new PBString("Primary Category");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(5)] = new PBString("Ram Id");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(6)] = new PBString("Year");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(7)] = new PBString("Ram No.");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(8)] = new PBString("Decision");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(9)] = new PBString("Status");
 			// The application cursor binds ld_end_date in the end-date test. That variable is
 			// never assigned in this method.
 			if ((bool)(l_ra_type == new PBLong(1) | l_ra_type == new PBLong(2)))
@@ -878,9 +878,9 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 		// ************** ADDRESSES
 		if ((bool)(PBSystemFunctions.Upper(ls_record_type) == new PBString("ADDR")))
 		{
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(1)] = new PBString("Property No");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(2)] = new PBString("Address Detail");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(3)] = new PBString("Address Ctr");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(1)] = new PBString("Property No");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(2)] = new PBString("Address Detail");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(3)] = new PBString("Address Ctr");
 			// Address rows are buffered like names. The caption order is property number, then
 			// address text, then address counter.
 			if ((bool)(l_ra_type == new PBLong(1) | l_ra_type == new PBLong(2)))
@@ -1020,13 +1020,13 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 		// ************** DEBTORS
 		if ((bool)(PBSystemFunctions.Upper(ls_record_type) == new PBString("DEBTORS")))
 		{
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(1)] = new PBString("Debtor Ctr");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(2)] = new PBString("Debtor No");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(3)] = new PBString("Debtor Type");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(4)] = new PBString("Credit Status");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(5)] = new PBString("Term In Days");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(6)] = new PBString("Credit Limit");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(7)] = new PBString("Current Balance");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(1)] = new PBString("Debtor Ctr");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(2)] = new PBString("Debtor No");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(3)] = new PBString("Debtor Type");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(4)] = new PBString("Credit Status");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(5)] = new PBString("Term In Days");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(6)] = new PBString("Credit Limit");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(7)] = new PBString("Current Balance");
 			// Debtor amounts are fetched as decimals and formatted as money while the rows are
 			// read.
 			if ((bool)(l_ra_type == new PBLong(1) | l_ra_type == new PBLong(2)))
@@ -1159,11 +1159,11 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 		// ************** PROPERTIES
 		if ((bool)(PBSystemFunctions.Upper(ls_record_type) == new PBString("PR")))
 		{
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(1)] = new PBString("Property No");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(2)] = new PBString("Assessment No");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(3)] = new PBString("Bank Ref No");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(4)] = new PBString("Charge Balance");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(5)] = new PBString("Status");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(1)] = new PBString("Property No");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(2)] = new PBString("Assessment No");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(3)] = new PBString("Bank Ref No");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(4)] = new PBString("Charge Balance");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(5)] = new PBString("Status");
 			if ((bool)(l_ra_type == new PBLong(1) | l_ra_type == new PBLong(2)))
 			{
 				// ************** PERSON => PROPERTY
@@ -1263,11 +1263,11 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 		// ************** THEME
 		if ((bool)(PBSystemFunctions.Upper(ls_record_type) == new PBString("NUCTHEME")))
 		{
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(1)] = new PBString("Theme No");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(2)] = new PBString("Theme Type");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(3)] = new PBString("Theme Desc");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(4)] = new PBString("Status");
-			((PBArray)lstr_assoc_details.field_txt)[((PBUnboundedArray)lstr_assoc_details.field_txt).Extend(5)] = new PBString("Synopsis");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(1)] = new PBString("Theme No");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(2)] = new PBString("Theme Type");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(3)] = new PBString("Theme Desc");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(4)] = new PBString("Status");
+			((PBArray)lstr_assoc_details.field_txt)[lstr_assoc_details.field_txt.Extend(5)] = new PBString("Synopsis");
 			if ((bool)(l_ra_type == new PBLong(1) | l_ra_type == new PBLong(2)))
 			{
 				// ************** PERSON => THEME
@@ -1390,7 +1390,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
 	/// </summary>
 	private IntPtr SessionHandle()
 	{
-		return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
 	}
 	
 	/// <summary>

@@ -47,7 +47,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 
 		// The connection result is cloned into a local copy. Its status goes into
 		// ll_working_counter. All cursors below run on transobj with the CI system name.
-		ist_db_connection_result = (c__db_connection_result)PBSystemFunctions.PBClone(uf_connect_sys(new PBString("CI")));
+		ist_db_connection_result = PBSystemFunctions.PBClone(uf_connect_sys(new PBString("CI")));
 		ll_working_counter = ist_db_connection_result.ws_status;
 		// The person's counter is converted to a string and bound as the key1 or key2 value in all
 		// four queries.
@@ -111,7 +111,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 		}
 		// Each cursor is opened only after its bind values are set, so ls_name_ctr and the null
 		// date must be assigned above this point.
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_1);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_1);
 		ll_row_counter = new PBLong(0);
 		// The loop runs while SQLCode is 0, meaning a row was fetched. End of rows and a failed
 		// fetch both give a nonzero code, so either one stops the loop. Because the loop is
@@ -122,7 +122,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 			// call: type, description, count, related table, form, key name.
 			lv_fetch_values = new IPBValue[] { ls_association_type, ls_type_description, ll_count, ls_table2, ls_form, ls_keyname };
 			PBSQL.Fetch
-				(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_1, new DBStatement
+				(PBSession.CurrentSession.rtthis, dbc_1, new DBStatement
 				 (
 				 new DBOutputVarInfo[]
 				 {
@@ -184,7 +184,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 		}
 		// Each cursor is closed before the next one is declared and opened, so at most one of the
 		// four is open on transobj at a time.
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_1);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_1);
 		// Second query: the same key1 side, limited to links whose date_effective is after the
 		// server's current time. The first query has no date_effective condition, so a
 		// future-dated link with no end date is counted both here and there.
@@ -230,14 +230,14 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 				transobj
 				);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_2);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_2);
 		// The row flag is reset to 0 before each loop. Otherwise the nonzero end code from the
 		// previous cursor would skip the loop entirely.
 		ll_row_counter = new PBLong(0);
 		while((bool)(ll_row_counter == new PBLong(0))) {
 			lv_fetch_values = new IPBValue[] { ls_association_type, ls_type_description, ll_count, ls_table2, ls_form, ls_keyname };
 			PBSQL.Fetch
-				(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_2, new DBStatement
+				(PBSession.CurrentSession.rtthis, dbc_2, new DBStatement
 				 (
 				 new DBOutputVarInfo[]
 				 {
@@ -293,7 +293,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 				((c__assoc_sum_details)ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend((int)il_working_counter)]).sys_name = new PBString("CI");
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_2);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_2);
 		// Third query: the mirror of the first, for links where this person is identity 2 (key2,
 		// with related_table2 'N'). Here the columns are identity2_description, related_table1,
 		// identity1_form and identity1_keyname, which are fetched into the same variables as
@@ -340,14 +340,14 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 				transobj
 				);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_3);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_3);
 		// The flag is reset again so the key2 current cursor is read even though the previous loop
 		// ended with a nonzero code.
 		ll_row_counter = new PBLong(0);
 		while((bool)(ll_row_counter == new PBLong(0))) {
 			lv_fetch_values = new IPBValue[] { ls_association_type, ls_type_description, ll_count, ls_table2, ls_form, ls_keyname };
 			PBSQL.Fetch
-				(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_3, new DBStatement
+				(PBSession.CurrentSession.rtthis, dbc_3, new DBStatement
 				 (
 				 new DBOutputVarInfo[]
 				 {
@@ -400,7 +400,7 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 				((c__assoc_sum_details)ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend((int)il_working_counter)]).sys_name = new PBString("CI");
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_3);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_3);
 		// Fourth query: the key2 side limited to future-dated links, the mirror of the second
 		// query. Its rows get type_code 4 and status "Future".
 		dbc_4 = new DBCursor
@@ -445,13 +445,13 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 				transobj
 				);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_4);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_4);
 		// The flag is reset a final time for the key2 future cursor.
 		ll_row_counter = new PBLong(0);
 		while((bool)(ll_row_counter == new PBLong(0))) {
 			lv_fetch_values = new IPBValue[] { ls_association_type, ls_type_description, ll_count, ls_table2, ls_form, ls_keyname };
 			PBSQL.Fetch
-				(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_4, new DBStatement
+				(PBSession.CurrentSession.rtthis, dbc_4, new DBStatement
 				 (
 				 new DBOutputVarInfo[]
 				 {
@@ -505,10 +505,10 @@ public partial class c__u_nvo_ci_portal : PBNonVisualObject
 				((c__assoc_sum_details)ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend((int)il_working_counter)]).sys_name = new PBString("CI");
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_4);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_4);
 		// The transaction is stopped only after all four cursors are closed, and nothing in this
 		// method touches transobj afterwards. Any new query added here has to run before this
 		// call.
-		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, transobj);
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, transobj);
 	}
 } // c__u_nvo_ci_portal

@@ -42,7 +42,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
             // the same array below. The column order here must match the SELECT list: type,
             // description, count, related table.
             l_fetch_vals = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)l_asso_type, (Sybase.PowerBuilder.IPBValue)(object)l_asso_desc, (Sybase.PowerBuilder.IPBValue)(object)l_cnt_ctr, (Sybase.PowerBuilder.IPBValue)(object)l_rel_table };
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)l_cr00, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String }, l_fetch_vals); //line #63
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_cr00, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String }, l_fetch_vals); //line #63
             l_asso_type = (Sybase.PowerBuilder.PBString)(object)l_fetch_vals[0];
             l_asso_desc = (Sybase.PowerBuilder.PBString)(object)l_fetch_vals[1];
             l_cnt_ctr = (Sybase.PowerBuilder.PBLong)(object)l_fetch_vals[2];
@@ -76,7 +76,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
         }
         // Each cursor is closed before the next one is opened. If an error ends a loop early, the
         // rows appended so far stay in the list, and the later queries still run.
-        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)l_cr00); //line #82
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_cr00); //line #82
         //Look for any future themes tied to this name (as the first identity)
         l_cr002 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2", new string[] { "   Select nucAssociation.association_type,nucAssociationControl.identity1_description,Count (*),nucAssociationControl.related_table2    From nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociation.association_type = nucAssociationControl.association_type    where nucAssociationControl.related_table1 = 'N'    and nucAssociation.key1 = ", "    and nucAssociation.association_type not like '%inf%'    and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description    ORDER BY nucAssociationControl.identity1_description    " }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)name_ctr }, this.transobj); //line #86
         // Same null fallback as for the first cursor; keep both copies of the SQL in step.
@@ -90,7 +90,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
         while ((bool)(li_rtn == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) //line #110
         {
             l_fetch_vals = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)l_asso_type, (Sybase.PowerBuilder.IPBValue)(object)l_asso_desc, (Sybase.PowerBuilder.IPBValue)(object)l_cnt_ctr, (Sybase.PowerBuilder.IPBValue)(object)l_rel_table };
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)l_cr002, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String }, l_fetch_vals); //line #118
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_cr002, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String }, l_fetch_vals); //line #118
             l_asso_type = (Sybase.PowerBuilder.PBString)(object)l_fetch_vals[0];
             l_asso_desc = (Sybase.PowerBuilder.PBString)(object)l_fetch_vals[1];
             l_cnt_ctr = (Sybase.PowerBuilder.PBLong)(object)l_fetch_vals[2];
@@ -112,7 +112,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
                 ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend(li_theme)].sys_name = new Sybase.PowerBuilder.PBString("CI"); //line #135
             }
         }
-        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)l_cr002); //line #137
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_cr002); //line #137
         //Look for any current themes tied to this name (as the second identity)
         l_cr003 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c3", new string[] { "   Select nucAssociation.association_type,nucAssociationControl.identity2_description,Count (*),nucAssociationControl.related_table1    From nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociation.association_type = nucAssociationControl.association_type    where nucAssociationControl.related_table2 = 'N'    and nucAssociation.key2 = ", "    and nucAssociation.association_type not like '%inf%'    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description    ORDER BY nucAssociationControl.identity2_description    " }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)name_ctr }, this.transobj); //line #142
         // Same null fallback; keep both copies of the SQL in step.
@@ -126,7 +126,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
         while ((bool)(li_rtn == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) //line #166
         {
             l_fetch_vals = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)l_asso_type, (Sybase.PowerBuilder.IPBValue)(object)l_asso_desc, (Sybase.PowerBuilder.IPBValue)(object)l_cnt_ctr, (Sybase.PowerBuilder.IPBValue)(object)l_rel_table };
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)l_cr003, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String }, l_fetch_vals); //line #173
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_cr003, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String }, l_fetch_vals); //line #173
             l_asso_type = (Sybase.PowerBuilder.PBString)(object)l_fetch_vals[0];
             l_asso_desc = (Sybase.PowerBuilder.PBString)(object)l_fetch_vals[1];
             l_cnt_ctr = (Sybase.PowerBuilder.PBLong)(object)l_fetch_vals[2];
@@ -147,7 +147,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
                 ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend(li_theme)].sys_name = new Sybase.PowerBuilder.PBString("CI"); //line #190
             }
         }
-        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)l_cr003); //line #192
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_cr003); //line #192
         //Look for any future themes tied to this name (as the second identity)
         l_cr004 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c4", new string[] { "   Select nucAssociation.association_type,nucAssociationControl.identity2_description,Count (*),nucAssociationControl.related_table1    From nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociation.association_type = nucAssociationControl.association_type    where nucAssociationControl.related_table2 = 'N'    and nucAssociation.key2 = ", "    and nucAssociation.association_type not like '%inf%'    and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description    ORDER BY nucAssociationControl.identity2_description    " }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)name_ctr }, this.transobj); //line #197
         // Same null fallback; keep both copies of the SQL in step.
@@ -161,7 +161,7 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
         while ((bool)(li_rtn == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) //line #221
         {
             l_fetch_vals = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)l_asso_type, (Sybase.PowerBuilder.IPBValue)(object)l_asso_desc, (Sybase.PowerBuilder.IPBValue)(object)l_cnt_ctr, (Sybase.PowerBuilder.IPBValue)(object)l_rel_table };
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)l_cr004, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String }, l_fetch_vals); //line #229
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_cr004, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String }, l_fetch_vals); //line #229
             l_asso_type = (Sybase.PowerBuilder.PBString)(object)l_fetch_vals[0];
             l_asso_desc = (Sybase.PowerBuilder.PBString)(object)l_fetch_vals[1];
             l_cnt_ctr = (Sybase.PowerBuilder.PBLong)(object)l_fetch_vals[2];
@@ -182,6 +182,6 @@ public partial class c__u_nvo_ci_portal : Sybase.PowerBuilder.PBNonVisualObject
                 ist_assoc_list.assoc_sum_det[ist_assoc_list.assoc_sum_det.Extend(li_theme)].sys_name = new Sybase.PowerBuilder.PBString("CI"); //line #246
             }
         }
-        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)l_cr004); //line #248
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_cr004); //line #248
     }
 }

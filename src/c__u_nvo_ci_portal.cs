@@ -21,7 +21,7 @@ public virtual c__db_connection_result uf_connect_sys (PBString sys_name)
 	PBString ls_inifile;
 	c__vl_cst_encryptor lnv_encryptor;
 
-	current = (IPBSession) PBSessionBase.GetCurrentSession();
+	current = PBSessionBase.GetCurrentSession();
 	c__db_connection_result luo_result = (c__db_connection_result) current.CreateInstance(typeof(c__db_connection_result));
 	lnv_encryptor = (c__vl_cst_encryptor) CreateInstance(typeof(c__vl_cst_encryptor));
 	transobj = (PBTransaction) CreateInstance(typeof(PBTransaction));
@@ -33,13 +33,13 @@ public virtual c__db_connection_result uf_connect_sys (PBString sys_name)
 
 	ls_inifile = "c:\\visiondb.ini";
 
-	if((PBString) Sybase.PowerBuilder.PBSystemFunctions.Upper (sys_name) == "MERIT")
+	if(Sybase.PowerBuilder.PBSystemFunctions.Upper (sys_name) == "MERIT")
 	{
 		ls_environment = Sybase.PowerBuilder.PBSystemFunctions.Upper (sys_name);
 	}
 	else
 	{
-		if((PBString) Sybase.PowerBuilder.PBSystemFunctions.Upper (sys_name) == "CI")
+		if(Sybase.PowerBuilder.PBSystemFunctions.Upper (sys_name) == "CI")
 		{
 			// A CI request reads the Proclaim section of the settings file.
 			ls_environment = "Proclaim";
@@ -54,11 +54,11 @@ public virtual c__db_connection_result uf_connect_sys (PBString sys_name)
 
 	// When the name matched neither system, ls_environment is still the default value, yet the
 	// settings are still read and the connection is still attempted.
-	ls_string = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString (ls_inifile, (PBString) ls_environment , "Encrypted" , "N" ) ;
-	ls_string2 = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString (ls_inifile, (PBString) ls_environment , "LogID" , " " ) ;
+	ls_string = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString (ls_inifile, ls_environment , "Encrypted" , "N" ) ;
+	ls_string2 = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString (ls_inifile, ls_environment , "LogID" , " " ) ;
 	// The single Encrypted flag governs LogID, LogPass and DBParm together; DBMS, DataBase and
 	// ServerName are always read as plain text.
-	if((PBString) ls_string == "Y")
+	if(ls_string == "Y")
 	{
 		transobj.LogID = lnv_encryptor.of_decrypt (ls_string2, ls_key);
 	}
@@ -67,8 +67,8 @@ public virtual c__db_connection_result uf_connect_sys (PBString sys_name)
 		transobj.LogID = ls_string2;
 	}
 
-	ls_string2 = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString (ls_inifile, (PBString) ls_environment , "LogPass" , " ") ;
-	if((PBString) ls_string == "Y")
+	ls_string2 = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString (ls_inifile, ls_environment , "LogPass" , " ") ;
+	if(ls_string == "Y")
 	{
 		transobj.LogPass = lnv_encryptor.of_decrypt (ls_string2, ls_key);
 	}
@@ -77,12 +77,12 @@ public virtual c__db_connection_result uf_connect_sys (PBString sys_name)
 		transobj.LogPass = ls_string2;
 	}
 
-	transobj.DBMS = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString (ls_inifile, (PBString) ls_environment , "DBMS" , " " ) ;
-	transobj.Database = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString (ls_inifile, (PBString) ls_environment , "DataBase" , " " ) ;
-	transobj.ServerName = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString (ls_inifile, (PBString) ls_environment , "ServerName" , " " ) ;
+	transobj.DBMS = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString (ls_inifile, ls_environment , "DBMS" , " " ) ;
+	transobj.Database = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString (ls_inifile, ls_environment , "DataBase" , " " ) ;
+	transobj.ServerName = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString (ls_inifile, ls_environment , "ServerName" , " " ) ;
 
-	ls_string2 = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString (ls_inifile, (PBString) ls_environment , "DBParm" , " " ) ;
-	if((PBString) ls_string == "Y")
+	ls_string2 = Sybase.PowerBuilder.Web.PBSystemFunctions.ProfileString (ls_inifile, ls_environment , "DBParm" , " " ) ;
+	if(ls_string == "Y")
 	{
 		transobj.DBParm = lnv_encryptor.of_decrypt (ls_string2, ls_key);
 	}
@@ -92,11 +92,11 @@ public virtual c__db_connection_result uf_connect_sys (PBString sys_name)
 	}
 	// The driver-connect option goes in front of whatever DBParm the settings file supplied,
 	// decrypted or not, so it is always present.
-	transobj.DBParm = "ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT'," + (PBString) transobj.DBParm;
+	transobj.DBParm = "ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT'," + transobj.DBParm;
 
 	((IPBSession) Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject (lnv_encryptor);
 
-	PBSQL.Start (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, transobj, (bool) c__traveller.GetCurrentApplication ().FreeDBLibraries);
+	PBSQL.Start (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, transobj, c__traveller.GetCurrentApplication ().FreeDBLibraries);
 	li_sqlcode = transobj.SQLCode;
 
 	// Any nonzero SQLCode overwrites the status and message, including a no-system result set
@@ -104,7 +104,7 @@ public virtual c__db_connection_result uf_connect_sys (PBString sys_name)
 	if(li_sqlcode != (PBLong) new PBInt (0))
 	{
 		luo_result.ws_status = (PBLong) new PBInt (-1);
-		luo_result.ws_message = (PBString) "Error - Cannot Connect to the " + (PBString) sys_name + (PBString) " Database: " + (PBString) transobj.SQLErrText;
+		luo_result.ws_message = (PBString) "Error - Cannot Connect to the " + sys_name + (PBString) " Database: " + transobj.SQLErrText;
 	}
 	return luo_result;
 }

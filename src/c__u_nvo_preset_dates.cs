@@ -16,7 +16,7 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 	{
 		Sybase.PowerBuilder.PBUnboundedStringArray la_date_range = new Sybase.PowerBuilder.PBUnboundedStringArray ();
 		Sybase.PowerBuilder.PBInt li_count = Sybase.PowerBuilder.PBInt.DefaultValue;
-		((Sybase.PowerBuilder.PBArray) la_date_range).AssignFrom ((Sybase.PowerBuilder.PBArray) new Sybase.PowerBuilder.PBBoundedStringArray (new Sybase.PowerBuilder.PBArray.ArrayBounds (new int [] { 1, 17 }), new PBString [] { new PBString ( @"Not Applied" ), new PBString ( @"This Week" ), new PBString ( @"Last Week" ), new PBString ( @"Next Week" ), new PBString ( @"This Month" ), new PBString ( @"Last Month" ), new PBString ( @"Next Month" ), new PBString ( @"This Quarter" ), new PBString ( @"Last Quarter" ), new PBString ( @"Year To Date" ), new PBString ( @"This Reporting Year" ), new PBString ( @"Last Reporting Year" ), new PBString ( @"Next Fortnight" ), new PBString ( @"At runtime" ), new PBString ( @"This Financial Year" ), new PBString ( @"Last Financial Year" ), new PBString ( @"Past 13 Months" ) }));
+		la_date_range.AssignFrom (new Sybase.PowerBuilder.PBBoundedStringArray (new Sybase.PowerBuilder.PBArray.ArrayBounds (new int [] { 1, 17 }), new PBString [] { new PBString ( @"Not Applied" ), new PBString ( @"This Week" ), new PBString ( @"Last Week" ), new PBString ( @"Next Week" ), new PBString ( @"This Month" ), new PBString ( @"Last Month" ), new PBString ( @"Next Month" ), new PBString ( @"This Quarter" ), new PBString ( @"Last Quarter" ), new PBString ( @"Year To Date" ), new PBString ( @"This Reporting Year" ), new PBString ( @"Last Reporting Year" ), new PBString ( @"Next Fortnight" ), new PBString ( @"At runtime" ), new PBString ( @"This Financial Year" ), new PBString ( @"Last Financial Year" ), new PBString ( @"Past 13 Months" ) }));
 		// The upper bound comes from the array, so adding a label only requires extending the
 		// initialiser.
 		for(li_count = 1; li_count <= (Sybase.PowerBuilder.PBInt) (Sybase.PowerBuilder.PBSystemFunctions.UpperBound(la_date_range)); li_count += (Sybase.PowerBuilder.PBInt) 1)
@@ -129,7 +129,7 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 		Sybase.PowerBuilder.PBString ls_day = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBUnboundedStringArray la_days = new Sybase.PowerBuilder.PBUnboundedStringArray ();
 		Sybase.PowerBuilder.PBInt li_counter = Sybase.PowerBuilder.PBInt.DefaultValue;
-		((Sybase.PowerBuilder.PBArray) la_days).AssignFrom ((Sybase.PowerBuilder.PBArray) new Sybase.PowerBuilder.PBBoundedStringArray (new Sybase.PowerBuilder.PBArray.ArrayBounds (new int [] { 1, 7 }), new PBString [] { new PBString ( @"Monday" ), new PBString ( @"Tuesday" ), new PBString ( @"Wednesday" ), new PBString ( @"Thursday" ), new PBString ( @"Friday" ), new PBString ( @"Saturday" ), new PBString ( @"Sunday" ) }));
+		la_days.AssignFrom (new Sybase.PowerBuilder.PBBoundedStringArray (new Sybase.PowerBuilder.PBArray.ArrayBounds (new int [] { 1, 7 }), new PBString [] { new PBString ( @"Monday" ), new PBString ( @"Tuesday" ), new PBString ( @"Wednesday" ), new PBString ( @"Thursday" ), new PBString ( @"Friday" ), new PBString ( @"Saturday" ), new PBString ( @"Sunday" ) }));
 		ld_this_day = Sybase.PowerBuilder.PBSystemFunctions.Today();
 		ll_this_year = (Sybase.PowerBuilder.PBLong) Sybase.PowerBuilder.PBSystemFunctions.Year(ld_this_day);
 		ll_this_month = (Sybase.PowerBuilder.PBLong) Sybase.PowerBuilder.PBSystemFunctions.Month(ld_this_day);
@@ -138,7 +138,7 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 		if(a_range_code == new PBString ( @"1" ))
 		{
 			// This Week runs from this week's Monday through today, inclusive.
-			for(li_counter = 1; li_counter <= (Sybase.PowerBuilder.PBInt) (new PBInt ( 7 )); li_counter += (Sybase.PowerBuilder.PBInt) 1)
+			for(li_counter = 1; li_counter <= new PBInt ( 7 ); li_counter += (Sybase.PowerBuilder.PBInt) 1)
 			{
 				// Matching relies on DayName returning these exact English names. If no name
 				// matches, the loop ends without assigning and both dates keep the values the
@@ -147,7 +147,7 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 				{
 					// Weeks start on Monday. The offset is the weekday's position minus one,
 					// negated, so Monday gives 0 and Sunday gives -6.
-					ll_back_step = (Sybase.PowerBuilder.PBLong) (( (Sybase.PowerBuilder.PBLong) li_counter - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) ) * (Sybase.PowerBuilder.PBLong) ( new PBInt ( -1 ) ));
+					ll_back_step = (( (Sybase.PowerBuilder.PBLong) li_counter - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) ) * (Sybase.PowerBuilder.PBLong) ( new PBInt ( -1 ) ));
 					a_date_from = Sybase.PowerBuilder.PBSystemFunctions.RelativeDate(ld_this_day,(Sybase.PowerBuilder.PBInt) ll_back_step);
 					a_date_to = Sybase.PowerBuilder.PBSystemFunctions.Today();
 					break;
@@ -156,16 +156,16 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 		}
 		else if(a_range_code == new PBString ( @"2" ))
 		{
-			for(li_counter = 1; li_counter <= (Sybase.PowerBuilder.PBInt) (new PBInt ( 7 )); li_counter += (Sybase.PowerBuilder.PBInt) 1)
+			for(li_counter = 1; li_counter <= new PBInt ( 7 ); li_counter += (Sybase.PowerBuilder.PBInt) 1)
 			{
 				if(ls_day == (Sybase.PowerBuilder.PBString) (la_days [(Sybase.PowerBuilder.PBLong)li_counter]) )
 				{
 					// Monday is 1, so stepping back li_counter days lands on last Sunday. The
 					// start is six days before that, on the Monday. For example, a Wednesday steps
 					// back 3 days to Sunday and 9 days to the previous Monday.
-					ll_back_step = (Sybase.PowerBuilder.PBLong) ( li_counter * (Sybase.PowerBuilder.PBLong) ( new PBInt ( -1 ) ) );
+					ll_back_step = ( li_counter * (Sybase.PowerBuilder.PBLong) ( new PBInt ( -1 ) ) );
 					a_date_to = Sybase.PowerBuilder.PBSystemFunctions.RelativeDate(ld_this_day,(Sybase.PowerBuilder.PBInt) ll_back_step);
-					ll_back_step = (Sybase.PowerBuilder.PBLong) ( ll_back_step - (Sybase.PowerBuilder.PBLong) (new PBInt ( 6 )) );
+					ll_back_step = ( ll_back_step - (Sybase.PowerBuilder.PBLong) (new PBInt ( 6 )) );
 					a_date_from = Sybase.PowerBuilder.PBSystemFunctions.RelativeDate(ld_this_day,(Sybase.PowerBuilder.PBInt) ll_back_step);
 					break;
 				}
@@ -176,12 +176,12 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 			// Next Week and Next Fortnight start today and end 7 or 14 days later, so the span
 			// includes 8 or 15 days.
 			a_date_from = Sybase.PowerBuilder.PBSystemFunctions.Today();
-			a_date_to = Sybase.PowerBuilder.PBSystemFunctions.RelativeDate(ld_this_day,(Sybase.PowerBuilder.PBInt) ( new PBInt ( 7 ) ));
+			a_date_to = Sybase.PowerBuilder.PBSystemFunctions.RelativeDate(ld_this_day,new PBInt ( 7 ));
 		}
 		else if(a_range_code == new PBString ( @"F" ))
 		{
 			a_date_from = Sybase.PowerBuilder.PBSystemFunctions.Today();
-			a_date_to = Sybase.PowerBuilder.PBSystemFunctions.RelativeDate(ld_this_day,(Sybase.PowerBuilder.PBInt) ( new PBInt ( 14 ) ));
+			a_date_to = Sybase.PowerBuilder.PBSystemFunctions.RelativeDate(ld_this_day,new PBInt ( 14 ));
 		}
 		else if(a_range_code == new PBString ( @"3" ))
 		{
@@ -197,19 +197,19 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 			// a year.
 			if(ll_this_month > (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )))
 			{
-				ll_month = (Sybase.PowerBuilder.PBLong) (ll_this_month - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )));
+				ll_month = (ll_this_month - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )));
 				ll_month_day = ll_this_year;
 			}
 			else
 			{
 				ll_month = (Sybase.PowerBuilder.PBLong) ( new PBInt ( 12 ));
-				ll_month_day = (Sybase.PowerBuilder.PBLong) ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )));
+				ll_month_day = ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )));
 			}
 			a_date_from = Sybase.PowerBuilder.PBSystemFunctions.Date(new PBString ( @"01-" ) + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)ll_month) + new Sybase.PowerBuilder.PBString(@"-") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)ll_month_day));
 			// Stepping back by today's day-of-month always lands on the last day of the previous
 			// month. For example, 17 March minus 17 days is 29 February in a leap year, with no
 			// month-length table needed.
-			ll_back_step = (Sybase.PowerBuilder.PBLong) ( ll_this_day * (Sybase.PowerBuilder.PBLong) ( new PBInt ( -1 ) ) );
+			ll_back_step = ( ll_this_day * (Sybase.PowerBuilder.PBLong) ( new PBInt ( -1 ) ) );
 			a_date_to = Sybase.PowerBuilder.PBSystemFunctions.RelativeDate(ld_this_day,(Sybase.PowerBuilder.PBInt) ll_back_step);
 		}
 		else if(a_range_code == new PBString ( @"M" ))
@@ -218,13 +218,13 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 			// next year.
 			if((ll_this_month >= (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) & ll_this_month != (Sybase.PowerBuilder.PBLong) (new PBInt ( 12 ))))
 			{
-				ll_month = (Sybase.PowerBuilder.PBLong) (ll_this_month + (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )));
+				ll_month = (ll_this_month + (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )));
 				ll_month_day = ll_this_year;
 			}
 			else
 			{
 				ll_month = (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 ));
-				ll_month_day = (Sybase.PowerBuilder.PBLong) ( ll_this_year + (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )));
+				ll_month_day = ( ll_this_year + (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )));
 			}
 			// ll_this_day is set to one less than the month length, because RelativeDate adds it
 			// to the 1st. For example, 1 April plus 29 is 30 April, and 1 February 2024 plus 28 is
@@ -291,7 +291,7 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 			{
 				// In the first calendar quarter, the last quarter is October to December of the
 				// previous year, so the year is decremented first.
-				ll_this_year = (Sybase.PowerBuilder.PBLong) ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) );
+				ll_this_year = ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) );
 				a_date_from = Sybase.PowerBuilder.PBSystemFunctions.Date(new PBString ( @"01-10-" ) + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)ll_this_year));
 				a_date_to = Sybase.PowerBuilder.PBSystemFunctions.Date(new PBString ( @"31-12-" ) + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)ll_this_year));
 			}
@@ -317,7 +317,7 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 			// began the previous April.
 			if(ll_this_month <= (Sybase.PowerBuilder.PBLong) (new PBInt ( 3 )))
 			{
-				ll_this_year = (Sybase.PowerBuilder.PBLong) ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) );
+				ll_this_year = ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) );
 			}
 			a_date_from = Sybase.PowerBuilder.PBSystemFunctions.Date(new PBString ( @"01-04-" ) + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)ll_this_year));
 			a_date_to = Sybase.PowerBuilder.PBSystemFunctions.Today();
@@ -328,11 +328,11 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 			// one year back. It always ends on 31 March of the following year.
 			if(ll_this_month <= (Sybase.PowerBuilder.PBLong) (new PBInt ( 3 )))
 			{
-				ll_this_year = (Sybase.PowerBuilder.PBLong) ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 2 )) );
+				ll_this_year = ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 2 )) );
 			}
 			else
 			{
-				ll_this_year = (Sybase.PowerBuilder.PBLong) ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) );
+				ll_this_year = ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) );
 			}
 			a_date_from = Sybase.PowerBuilder.PBSystemFunctions.Date(new PBString ( @"01-04-" ) + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)ll_this_year));
 			a_date_to = Sybase.PowerBuilder.PBSystemFunctions.Date(new PBString ( @"31-03-" ) + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)( ll_this_year + (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) )));
@@ -343,7 +343,7 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 			// the previous July.
 			if(ll_this_month <= (Sybase.PowerBuilder.PBLong) (new PBInt ( 6 )))
 			{
-				ll_this_year = (Sybase.PowerBuilder.PBLong) ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) );
+				ll_this_year = ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) );
 			}
 			a_date_from = Sybase.PowerBuilder.PBSystemFunctions.Date(new PBString ( @"01-07-" ) + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)ll_this_year));
 			a_date_to = Sybase.PowerBuilder.PBSystemFunctions.Today();
@@ -354,11 +354,11 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 			// year after the start.
 			if(ll_this_month <= (Sybase.PowerBuilder.PBLong) (new PBInt ( 6 )))
 			{
-				ll_this_year = (Sybase.PowerBuilder.PBLong) ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 2 )) );
+				ll_this_year = ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 2 )) );
 			}
 			else
 			{
-				ll_this_year = (Sybase.PowerBuilder.PBLong) ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) );
+				ll_this_year = ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) );
 			}
 			a_date_from = Sybase.PowerBuilder.PBSystemFunctions.Date(new PBString ( @"01-07-" ) + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)ll_this_year));
 			a_date_to = Sybase.PowerBuilder.PBSystemFunctions.Date(new PBString ( @"30-06-" ) + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)( ll_this_year + (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) )));
@@ -367,7 +367,7 @@ public class c__u_nvo_preset_dates : PBNonVisualObject
 		{
 			// The start goes back exactly one year to the first of the current month. From that
 			// 1st to the end of this month spans thirteen calendar months.
-			ll_month_day = (Sybase.PowerBuilder.PBLong) ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) );
+			ll_month_day = ( ll_this_year - (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) );
 			a_date_from = Sybase.PowerBuilder.PBSystemFunctions.Date(new PBString ( @"01-" ) + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)ll_this_month) + new Sybase.PowerBuilder.PBString(@"-") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)ll_month_day));
 			ll_month = ll_this_month;
 			if(ll_month == (Sybase.PowerBuilder.PBLong) (new PBInt ( 1 )) | ll_month == (Sybase.PowerBuilder.PBLong) (new PBInt ( 3 )) | ll_month == (Sybase.PowerBuilder.PBLong) (new PBInt ( 5 )) | ll_month == (Sybase.PowerBuilder.PBLong) (new PBInt ( 7 )) | ll_month == (Sybase.PowerBuilder.PBLong) (new PBInt ( 8 )) | ll_month == (Sybase.PowerBuilder.PBLong) (new PBInt ( 10 )) | ll_month == (Sybase.PowerBuilder.PBLong) (new PBInt ( 12 )))

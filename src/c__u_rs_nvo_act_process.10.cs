@@ -71,7 +71,7 @@ public partial class c__u_rs_nvo_act_process:PBNonVisualObject
         assigned_values[5]=lu_finalised_ind;
         assigned_values[6]=lu_in_time_ind;
         assigned_values[7]=lu_escalated_ind;
-        Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, (new DBStatement(new DBStatement(new string[] {@"select request_id,responsible_code,assign_date,reason_assigned,   outcome_code,finalised_ind,in_time_ind,escalated_ind     from sr_assigned_to    where action_id = ",@" "},
+        Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, (new DBStatement(new DBStatement(new string[] {@"select request_id,responsible_code,assign_date,reason_assigned,   outcome_code,finalised_ind,in_time_ind,escalated_ind     from sr_assigned_to    where action_id = ",@" "},
 new IPBValue[] {ai_act_id})
 , new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}
 )), new IPBValue[] {ai_act_id}
@@ -125,7 +125,7 @@ new IPBValue[] {ai_act_id})
         action_values[4]=l_closed;
         action_values[5]=l_out_time;
         action_values[6]=l_escalated;
-        Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, (new DBStatement(new DBStatement(new string[] {@"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from SR_SUM_ACTION    WHERE (ACTION_CODE = ",@")AND    (SUM_DATE = ",@")AND    (SERVICE_CODE = ",@")AND    (REQUEST_CODE = ",@")AND    (FUNCTION_CODE = ",@")"},
+        Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, (new DBStatement(new DBStatement(new string[] {@"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from SR_SUM_ACTION    WHERE (ACTION_CODE = ",@")AND    (SUM_DATE = ",@")AND    (SERVICE_CODE = ",@")AND    (REQUEST_CODE = ",@")AND    (FUNCTION_CODE = ",@")"},
 new IPBValue[] {ls_reason,ld_start,ls_service,ls_request,ls_function})
 , new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}
 )), new IPBValue[] {ls_reason,ld_start,ls_service,ls_request,ls_function}
@@ -168,7 +168,7 @@ new IPBValue[] {ls_reason,ld_start,ls_service,ls_request,ls_function})
         officer_values[4]=l_closed;
         officer_values[5]=l_out_time;
         officer_values[6]=l_escalated;
-        Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, (new DBStatement(new DBStatement(new string[] {@"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_officer    WHERE (officer_code = ",@")AND    (officer_type = ",@")AND    (sum_date = ",@")AND    (service_code = ",@")AND    (request_code = ",@")AND    (function_code = ",@")AND    (action_code = ",@")"},
+        Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, (new DBStatement(new DBStatement(new string[] {@"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_officer    WHERE (officer_code = ",@")AND    (officer_type = ",@")AND    (sum_date = ",@")AND    (service_code = ",@")AND    (request_code = ",@")AND    (function_code = ",@")AND    (action_code = ",@")"},
 new IPBValue[] {ls_responsible_code,lu_name,ld_start,ls_service,ls_request,ls_function,ls_reason})
 , new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}
 )), new IPBValue[] {ls_responsible_code,lu_name,ld_start,ls_service,ls_request,ls_function,ls_reason}
@@ -208,14 +208,14 @@ new IPBValue[] {ls_responsible_code,lu_name,ld_start,ls_service,ls_request,ls_fu
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
 
-		Sybase.PowerBuilder.DB.PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, (new DBStatement(new string[] {@"insert INTO sr_timer_tasks    (timer_date,   timer_time,   request_id,   action_id,   process_type)   VALUES (",@",   ",@",   ",@",   ",@",   ",@")"},
+		Sybase.PowerBuilder.DB.PBSQL.Insert(PBSession.CurrentSession.rtthis, (new DBStatement(new string[] {@"insert INTO sr_timer_tasks    (timer_date,   timer_time,   request_id,   action_id,   process_type)   VALUES (",@",   ",@",   ",@",   ",@",   ",@")"},
 new IPBValue[] {a_dt_date,a_dt_time,a_req_id,a_act_id,a_type}
 )), new IPBValue[] {a_dt_date,a_dt_time,a_req_id,a_act_id,a_type}
 , c__traveller.GetCurrentApplication().sqlca);
 
 
 		li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		// This replaces the insert's SQLCode only when the insert succeeded, so a failed insert is
 		// still reported.
 		if ((bool)(li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -240,14 +240,14 @@ new IPBValue[] {a_dt_date,a_dt_time,a_req_id,a_act_id,a_type}
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 
 
-			Sybase.PowerBuilder.DB.PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, (new DBStatement(new string[] {@"insert INTO sr_sum_officer    (officer_code,   officer_type,   sum_date,   service_code,   request_code,   function_code,   action_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"},
+			Sybase.PowerBuilder.DB.PBSQL.Insert(PBSession.CurrentSession.rtthis, (new DBStatement(new string[] {@"insert INTO sr_sum_officer    (officer_code,   officer_type,   sum_date,   service_code,   request_code,   function_code,   action_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"},
 new IPBValue[] {a_resp,a_type,a_datetime,a_service,a_request,a_function,a_action}
 )), new IPBValue[] {a_resp,a_type,a_datetime,a_service,a_request,a_function,a_action}
 , c__traveller.GetCurrentApplication().sqlca);
 
 
 			li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			// As in uf_ins_sr_timer_tasks, a failed insert's SQLCode is kept, otherwise the
 			// returned code is the commit's. AutoCommit is restored afterwards.
 			if ((bool)(li_rc == new PBLong(0))) li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;

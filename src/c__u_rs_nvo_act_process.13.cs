@@ -33,7 +33,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
             ls_orind = new PBString("N");
             // select oride_ind from sr_request_fncts where service_code = :a_service and request_code = :a_request and function_code = :a_function into :ls_orind
             lv_out = new IPBValue[] { (IPBValue)(object)ls_orind };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(
             new string[] {
                 "select oride_ind     from sr_request_fncts    where service_code = ",
                 "    and request_code = ",
@@ -96,7 +96,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
         };
         // Reads the overdue thresholds, the advance-warning thresholds and five escalation levels.
         // Each level has days, hours and an on/off indicator.
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(
         new string[] {
                 "select if_over_days,if_over_hrs,if_under_days,if_under_hrs,escalation_ind,esc2_over_days,   esc2_over_hrs,esc2_esc_ind,esc3_over_days,esc3_over_hrs,esc3_esc_ind,esc4_over_days,   esc4_over_hrs,esc4_esc_ind,esc5_over_days,esc5_over_hrs,esc5_esc_ind     from sr_actn_reqd_code    where service_code = ",
                 "    and request_code = ",
@@ -192,7 +192,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                 (IPBValue)(object)li_over_hrs5,
                 (IPBValue)(object)ls_esc5
             };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(
             new string[] {
                 "select if_over_days,if_over_hrs,if_under_days,if_under_hrs,escalation_ind,esc2_over_days,   esc2_over_hrs,esc2_esc_ind,esc3_over_days,esc3_over_hrs,esc3_esc_ind,esc4_over_days,   esc4_over_hrs,esc4_esc_ind,esc5_over_days,esc5_over_hrs,esc5_esc_ind     from sr_actn_reqd_code    where service_code = ",
                 "    and request_code = ",
@@ -273,7 +273,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
         }
         // select action_format from sr_assigned_to where action_id = :a_act_id into :ls_action_format
         lv_out = new IPBValue[] { (IPBValue)(object)ls_action_format };
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(
         new string[] {
                 "select action_format     from sr_assigned_to    where action_id = ",
                 " "
@@ -365,7 +365,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
         // The offsets add up across the levels. Each enabled level's days and hours are added to a
         // running total that started at 0, so every level fires at a later point than the enabled
         // levels before it. A level with indicator "N" adds nothing and records no timer.
-        for (li_idx = new PBInt(1); (bool)(li_idx <= (PBInt)PBSystemFunctions.UpperBound((PBAny)(PBArray)loc_est)); li_idx += (PBInt)(short)1) {
+        for (li_idx = new PBInt(1); (bool)(li_idx <= (PBInt)PBSystemFunctions.UpperBound((PBAny)loc_est)); li_idx += (PBInt)(short)1) {
             lstr_esc = (c__s_actionreq_esc)(object)((PBArray)loc_est)[(PBLong)li_idx];
             if ((bool)(lstr_esc.esc_ind == new PBString("N"))) {
                 continue;

@@ -87,11 +87,11 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		lt_create.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 		lt_create.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 		lt_create.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-		PBSQL.Start(((PBSessionBase)(PBSession.CurrentSession)).rtthis, lt_create, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(PBSession.CurrentSession.rtthis, lt_create, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		lv_values = new IPBValue[]{ls_ret};
 		// Reads the outcome letter for this assign and action code. A failed select or a missing
 		// row gives "S" below, and "S" skips every fixed-successor lookup in both branches.
-		PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select true_false_ind     from sr_actn_comp_code    where service_code = ", 
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select true_false_ind     from sr_actn_comp_code    where service_code = ", 
 			"    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " "}, 
 			new IPBValue[]{ls_service, ls_request, ls_function, ls_action_taken, ls_act_comp}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), 
 			new IPBValue[]{ls_service, ls_request, ls_function, ls_action_taken, ls_act_comp}, lv_values, new PBDataType[]{PBDataType.String}, 
@@ -121,7 +121,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		// the finished action before it is added.
 		c_dep = new DBCursor("__DBVARPrefix_c1", new string[]{"   select position_no,after_pos_no,assign_code,after_pos_no_outcome,on_reject_ind,after_action_id,trigger_date,trigger_time,create_now    from sr_req_manual_act    where request_id = ", 
 			" "}, new IPBValue[]{ll_req}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)(PBSession.CurrentSession)).rtthis, c_dep);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c_dep);
 		
 		ll_rowcount = new PBLong(0);
 		li_num = new PBInt(0);
@@ -131,7 +131,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		while ((bool)(ll_rowcount == new PBLong(0)))
 		{
 			lv_values = new IPBValue[]{li_man_pos, li_stu_act_id, ls_assign_code, ls_after_outcome, ls_on_reject, ll_after_act_id, ldt_trig_date, ldt_trig_time, ls_create_now};
-			PBSQL.Fetch(((PBSessionBase)(PBSession.CurrentSession)).rtthis, (DBDeclaration)c_dep, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), 
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_dep, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int, 
 				PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, 
@@ -219,7 +219,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 				}
 			}
 		}
-		PBSQL.Close(((PBSessionBase)(PBSession.CurrentSession)).rtthis, (DBDeclaration)c_dep);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c_dep);
 		
 		ls_oride = new PBString("N");
 		// The override path is used only when a function code is given and isn't blank. Its
@@ -229,7 +229,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		{
 			ls_oride_ind = new PBString("N");
 			lv_values = new IPBValue[]{ls_oride_ind};
-			PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind     from sr_request_fncts    where service_code = ", 
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind     from sr_request_fncts    where service_code = ", 
 				"    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{ls_service, ls_request, ls_function}), 
 				new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_service, ls_request, ls_function}, lv_values, 
 				new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -254,7 +254,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 				// pos_c_no through pos_l_no. For example, an outcome "c" is upper-cased to "C" and
 				// selects pos_c_no.
 				lv_values = new IPBValue[]{li_true_pos, li_false_pos, li_posc, li_posd, li_pose, li_posf, li_posg, li_posh, li_posi, li_posj, li_posk, li_posl};
-				PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select true_pos_no,false_pos_no,pos_c_no,pos_d_no,pos_e_no,pos_f_no,pos_g_no,pos_h_no,pos_i_no,pos_j_no,pos_k_no,pos_l_no     from sr_req_profile    where service_code = ", 
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select true_pos_no,false_pos_no,pos_c_no,pos_d_no,pos_e_no,pos_f_no,pos_g_no,pos_h_no,pos_i_no,pos_j_no,pos_k_no,pos_l_no     from sr_req_profile    where service_code = ", 
 					"    and request_code = ", "    and function_code = ", "    and position_no = ", " "}, 
 					new IPBValue[]{ls_service, ls_request, ls_function, li_pos}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
@@ -419,13 +419,13 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 				c_dep_act_udf = new DBCursor("__DBVARPrefix_c2", new string[]{"   select position_no,after_pos_no_outcome,udf_no,udf_level,udf_srf_level,op_code,udf_value    from sr_req_profile    where service_code = ", 
 					"    and request_code = ", "    and function_code = ", "    and after_pos_no = ", " "}, 
 					new IPBValue[]{ls_service, ls_request, ls_function, li_pos}, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)(PBSession.CurrentSession)).rtthis, c_dep_act_udf);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, c_dep_act_udf);
 				
 				ll_rowcount = new PBLong(0);
 				while ((bool)(ll_rowcount == new PBLong(0)))
 				{
 					lv_values = new IPBValue[]{li_udf_pos, ls_after_outcome, li_udf_no, ls_udf_act, ls_udf_lvl, ls_op, ls_udf_val};
-					PBSQL.Fetch(((PBSessionBase)(PBSession.CurrentSession)).rtthis, (DBDeclaration)c_dep_act_udf, new DBStatement(new DBOutputVarInfo[]{
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_dep_act_udf, new DBStatement(new DBOutputVarInfo[]{
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int, PBDataType.String, 
 						PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_values);
@@ -468,7 +468,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 								if ((bool)(ls_udf_act == new PBString("A")))
 								{
 									lv_values = new IPBValue[]{ls_db_val};
-									PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_act_udf    where udf_no = ", 
+									PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_act_udf    where udf_no = ", 
 										"    and act_level_ind = ", "    and action_id = ", " "}, new IPBValue[]{li_udf_no, ls_udf_lvl, ll_act_id}), 
 										new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{li_udf_no, ls_udf_lvl, ll_act_id}, lv_values, 
 										new PBDataType[]{PBDataType.String}, lt_create);
@@ -477,7 +477,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 								else
 								{
 									lv_values = new IPBValue[]{ls_db_val};
-									PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_req_udf    where udf_no = ", 
+									PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_req_udf    where udf_no = ", 
 										"    and udf_level = ", "    and request_id = ", " "}, new IPBValue[]{li_udf_no, ls_udf_lvl, ll_req}), 
 										new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{li_udf_no, ls_udf_lvl, ll_req}, lv_values, 
 										new PBDataType[]{PBDataType.String}, lt_create);
@@ -580,7 +580,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 						}
 					}
 				}
-				PBSQL.Close(((PBSessionBase)(PBSession.CurrentSession)).rtthis, (DBDeclaration)c_dep_act_udf);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, c_dep_act_udf);
 			}
 		}
 		else
@@ -594,7 +594,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 			{
 				// Same letter-to-column mapping as the override path, but hits are typed "R".
 				lv_values = new IPBValue[]{li_true_pos, li_false_pos, li_posc, li_posd, li_pose, li_posf, li_posg, li_posh, li_posi, li_posj, li_posk, li_posl};
-				PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select true_pos_no,false_pos_no,pos_c_no,pos_d_no,pos_e_no,pos_f_no,pos_g_no,pos_h_no,pos_i_no,pos_j_no,pos_k_no,pos_l_no     from sr_req_profile    where service_code = ", 
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select true_pos_no,false_pos_no,pos_c_no,pos_d_no,pos_e_no,pos_f_no,pos_g_no,pos_h_no,pos_i_no,pos_j_no,pos_k_no,pos_l_no     from sr_req_profile    where service_code = ", 
 					"    and request_code = ", "    and (function_code = ", " or function_code = ", " or function_code is null)   and position_no = ", " "}, 
 					new IPBValue[]{ls_service, ls_request, ls_rtn, ls_act, li_pos}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
@@ -718,13 +718,13 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 				c_dep_udf = new DBCursor("__DBVARPrefix_c3", new string[]{"   select position_no,after_pos_no_outcome,udf_no,udf_level,udf_srf_level,op_code,udf_value    from sr_req_profile    where service_code = ", 
 					"    and request_code = ", "    and (function_code = ", " or function_code = ", " or function_code is null)   and after_pos_no = ", " "}, 
 					new IPBValue[]{ls_service, ls_request, ls_rtn, ls_act, li_pos}, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)(PBSession.CurrentSession)).rtthis, c_dep_udf);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, c_dep_udf);
 				
 				ll_rowcount = new PBLong(0);
 				while ((bool)(ll_rowcount == new PBLong(0)))
 				{
 					lv_values = new IPBValue[]{li_udf_pos, ls_after_outcome, li_udf_no, ls_udf_act, ls_udf_lvl, ls_op, ls_udf_val};
-					PBSQL.Fetch(((PBSessionBase)(PBSession.CurrentSession)).rtthis, (DBDeclaration)c_dep_udf, new DBStatement(new DBOutputVarInfo[]{
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_dep_udf, new DBStatement(new DBOutputVarInfo[]{
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
 						new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Int, PBDataType.String, 
 						PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_values);
@@ -757,7 +757,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 								if ((bool)(ls_udf_act == new PBString("A")))
 								{
 									lv_values = new IPBValue[]{ls_db_val};
-									PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_act_udf    where udf_no = ", 
+									PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_act_udf    where udf_no = ", 
 										"    and act_level_ind = ", "    and action_id = ", " "}, new IPBValue[]{li_udf_no, ls_udf_lvl, ll_act_id}), 
 										new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{li_udf_no, ls_udf_lvl, ll_act_id}, lv_values, 
 										new PBDataType[]{PBDataType.String}, lt_create);
@@ -766,7 +766,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 								else
 								{
 									lv_values = new IPBValue[]{ls_db_val};
-									PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_req_udf    where udf_no = ", 
+									PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select data_value     from sr_req_udf    where udf_no = ", 
 										"    and udf_level = ", "    and request_id = ", " "}, new IPBValue[]{li_udf_no, ls_udf_lvl, ll_req}), 
 										new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{li_udf_no, ls_udf_lvl, ll_req}, lv_values, 
 										new PBDataType[]{PBDataType.String}, lt_create);
@@ -861,11 +861,11 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 						}
 					}
 				}
-				PBSQL.Close(((PBSessionBase)(PBSession.CurrentSession)).rtthis, (DBDeclaration)c_dep_udf);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, c_dep_udf);
 			}
 		}
 		
-		PBSQL.Stop(((PBSessionBase)(PBSession.CurrentSession)).rtthis, lt_create);
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, lt_create);
 		// Returns an empty structure when nothing matched.
 		return lst_out;
 	}

@@ -67,7 +67,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
                 // Working length is end minus start within one day. For example, 08:30:00 to
                 // 17:00:00 gives 61200 - 30600 = 30600 seconds. An end time earlier than the start
                 // gives a negative value.
-                li_dwork = (PBLong)(li_ttm - li_ftm);
+                li_dwork = (li_ttm - li_ftm);
                 ((PBArray)il_dwork_secs)[li_loop] = li_dwork;
             } else {
                 ((PBArray)il_dwork_secs)[li_loop] = (PBLong)0;

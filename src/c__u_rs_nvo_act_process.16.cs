@@ -24,7 +24,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
       // Selected values come back through la_into and are copied out by position, so the order
       // here must match the column list and the type array.
       la_into = new IPBValue[] { il_req_id, idt_assign, idt_due, idt_ocome, ii_pos_no, istr_final };
-      PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select request_id,assign_time,booked_time,outcome_time,position_no,finalised_ind     from sr_assigned_to    where action_id = ", @" " }, new IPBValue[] { il_act_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { il_act_id }, la_into, new PBDataType[] { PBDataType.ULONG, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.Int, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select request_id,assign_time,booked_time,outcome_time,position_no,finalised_ind     from sr_assigned_to    where action_id = ", @" " }, new IPBValue[] { il_act_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { il_act_id }, la_into, new PBDataType[] { PBDataType.ULONG, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.Int, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
       il_req_id = ((PBLong)la_into[0]);
       idt_assign = ((PBDateTime)la_into[1]);
       idt_due = ((PBDateTime)la_into[2]);
@@ -34,14 +34,14 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
       ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
       la_into = new IPBValue[] { istr_service, istr_request, istr_function };
-      PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select service_code,request_code,function_code     from sr_requests    where request_id = ", @" " }, new IPBValue[] { il_req_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { il_req_id }, la_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select service_code,request_code,function_code     from sr_requests    where request_id = ", @" " }, new IPBValue[] { il_req_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { il_req_id }, la_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
       istr_service = ((PBString)la_into[0]);
       istr_request = ((PBString)la_into[1]);
       istr_function = ((PBString)la_into[2]);
       ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
       la_into = new IPBValue[] { istr_inc_sat, istr_inc_sun, istr_inc_hol, istr_inc_shol };
-      PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select include_sat,include_sun,include_hols,include_shols     from sr_req_manual_act    where request_id = ", @"    and position_no = ", @" " }, new IPBValue[] { il_req_id, ii_pos_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { il_req_id, ii_pos_no }, la_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select include_sat,include_sun,include_hols,include_shols     from sr_req_manual_act    where request_id = ", @"    and position_no = ", @" " }, new IPBValue[] { il_req_id, ii_pos_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { il_req_id, ii_pos_no }, la_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
       istr_inc_sat = ((PBString)la_into[0]);
       istr_inc_sun = ((PBString)la_into[1]);
       istr_inc_hol = ((PBString)la_into[2]);
@@ -60,7 +60,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
          else
          {
             la_into = new IPBValue[] { ls_function };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select oride_ind     from sr_request_fncts    where service_code = ", @"    and request_code = ", @"    and function_code = ", @" " }, new IPBValue[] { istr_service, istr_request, istr_function }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { istr_service, istr_request, istr_function }, la_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select oride_ind     from sr_request_fncts    where service_code = ", @"    and request_code = ", @"    and function_code = ", @" " }, new IPBValue[] { istr_service, istr_request, istr_function }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { istr_service, istr_request, istr_function }, la_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_function = ((PBString)la_into[0]);
             ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             // A failed lookup, a null or an empty oride_ind all count as no override.
@@ -80,7 +80,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
             ls_oride_ind = @"";
          }
          la_into = new IPBValue[] { istr_inc_sat, istr_inc_sun, istr_inc_hol, istr_inc_shol };
-         PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select include_sat,include_sun,include_hols,include_shols     from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and function_code = ", @"    and position_no = ", @" " }, new IPBValue[] { istr_service, istr_request, ls_oride_ind, ii_pos_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { istr_service, istr_request, ls_oride_ind, ii_pos_no }, la_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+         PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select include_sat,include_sun,include_hols,include_shols     from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and function_code = ", @"    and position_no = ", @" " }, new IPBValue[] { istr_service, istr_request, ls_oride_ind, ii_pos_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { istr_service, istr_request, ls_oride_ind, ii_pos_no }, la_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
          istr_inc_sat = ((PBString)la_into[0]);
          istr_inc_sun = ((PBString)la_into[1]);
          istr_inc_hol = ((PBString)la_into[2]);
@@ -99,7 +99,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
          if ((ls_function == @"Y"))
          {
             la_into = new IPBValue[] { istr_inc_sat, istr_inc_sun, istr_inc_hol, istr_inc_shol };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select include_sat,include_sun,include_hols,include_shols     from sr_request_types    where service_code = ", @"    and request_code = ", @" " }, new IPBValue[] { istr_service, istr_request }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { istr_service, istr_request }, la_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select include_sat,include_sun,include_hols,include_shols     from sr_request_types    where service_code = ", @"    and request_code = ", @" " }, new IPBValue[] { istr_service, istr_request }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { istr_service, istr_request }, la_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             istr_inc_sat = ((PBString)la_into[0]);
             istr_inc_sun = ((PBString)la_into[1]);
             istr_inc_hol = ((PBString)la_into[2]);
@@ -128,7 +128,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
       // The calendar is resolved separately from the day flags, with its own fallback chain, so a
       // manual row can supply one without the other.
       la_into = new IPBValue[] { istr_cal_code };
-      PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select cal_code     from sr_req_manual_act    where request_id = ", @"    and position_no = ", @" " }, new IPBValue[] { il_req_id, ii_pos_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { il_req_id, ii_pos_no }, la_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select cal_code     from sr_req_manual_act    where request_id = ", @"    and position_no = ", @" " }, new IPBValue[] { il_req_id, ii_pos_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { il_req_id, ii_pos_no }, la_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
       istr_cal_code = ((PBString)la_into[0]);
       ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
       if (ll_sqlcode != (PBLong)0)
@@ -136,7 +136,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
          la_into = new IPBValue[] { istr_cal_code };
          // Unlike the day-flag lookup, this first profile attempt always uses the request's
          // function code, whatever the override flag says.
-         PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select cal_code     from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and function_code = ", @"    and position_no = ", @" " }, new IPBValue[] { istr_service, istr_request, istr_function, ii_pos_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { istr_service, istr_request, istr_function, ii_pos_no }, la_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+         PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select cal_code     from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and function_code = ", @"    and position_no = ", @" " }, new IPBValue[] { istr_service, istr_request, istr_function, ii_pos_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { istr_service, istr_request, istr_function, ii_pos_no }, la_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
          istr_cal_code = ((PBString)la_into[0]);
          ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
          if ((ll_sqlcode != (PBLong)0))
@@ -145,7 +145,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
             // service, request and position.
             ls_function = @"";
             la_into = new IPBValue[] { istr_cal_code };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { @"select cal_code     from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and function_code = ", @"    and position_no = ", @" " }, new IPBValue[] { istr_service, istr_request, ls_function, ii_pos_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { istr_service, istr_request, ls_function, ii_pos_no }, la_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { @"select cal_code     from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and function_code = ", @"    and position_no = ", @" " }, new IPBValue[] { istr_service, istr_request, ls_function, ii_pos_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { istr_service, istr_request, ls_function, ii_pos_no }, la_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             istr_cal_code = ((PBString)la_into[0]);
             ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
          }

@@ -75,12 +75,12 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 			{
 				ldt_ssb = PBSystemFunctions.DateTime((PBAny)(ld_start_date));
 				IPBValue[] lv_out = new IPBValue[]{ls_cal};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select cal_code     from sr_cal_dates    where cal_code = ",
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select cal_code     from sr_cal_dates    where cal_code = ",
 "    and cal_date = ",
 " " },new IPBValue[]{istr_cal_code, ldt_ssb}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{istr_cal_code, ldt_ssb}, lv_out, new PBDataType[]{PBString.ptype}, c__traveller.GetCurrentApplication().sqlca);
 				ls_cal = (PBString)(lv_out[0]);
 				ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-				if ((bool)(ll_rc == (int)0))
+				if ((bool)(ll_rc == 0))
 				{
 					ls_cont = "N";
 					if ((bool)(ld_nd==(ld_start_date)))
@@ -183,12 +183,12 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 			{
 				ldt_esb = PBSystemFunctions.DateTime((PBAny)(ld_end_date));
 				IPBValue[] lv_out = new IPBValue[]{ls_cal};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select cal_code     from sr_cal_dates    where cal_code = ",
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select cal_code     from sr_cal_dates    where cal_code = ",
 "    and cal_date = ",
 " " },new IPBValue[]{istr_cal_code, ldt_esb}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{istr_cal_code, ldt_esb}, lv_out, new PBDataType[]{PBString.ptype}, c__traveller.GetCurrentApplication().sqlca);
 				ls_cal = (PBString)(lv_out[0]);
 				ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-				if ((bool)(ll_rc == (int)0))
+				if ((bool)(ll_rc == 0))
 				{
 					ls_cont = "N";
 					if ((bool)(ld_od==(ld_end_date)))
@@ -241,23 +241,23 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		c1 = new DBCursor("__DBVARPrefix_c1",new string[]{"   select cal_date    from sr_cal_dates    where cal_code = ",
 "    and cal_date < ",
 "    order by cal_date desc " },new IPBValue[]{ls_cal_cd, ld_prev_date}, c__traveller.GetCurrentApplication().sqlca);
-		if ((object)c1 == null)
+		if (c1 == null)
 		{
 			c1 = new DBCursor("__DBVARPrefix_c1",new string[]{"   select cal_date    from sr_cal_dates    where cal_code = ",
 "    and cal_date < ",
 "    order by cal_date desc " },new IPBValue[]{ls_cal_cd, ld_prev_date}, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
 		IPBValue[] lv_out = new IPBValue[]{ldt_prev_date};
 		// Only the first row of the descending result is fetched, so it is the closest earlier
 		// date.
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDateTime.ptype}, lv_out);
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDateTime.ptype}, lv_out);
 		ldt_prev_date = (PBDateTime)(lv_out[0]);
 		// SQLCode is read before Close, because Close sets its own SQLCode and would hide a fetch
 		// that returned no row.
 		ll_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
-		if ((bool)(ll_rc == (int)0))
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
+		if ((bool)(ll_rc == 0))
 		{
 			ld_prev_date = PBSystemFunctions.Date((PBAny)(ldt_prev_date));
 		}
@@ -313,9 +313,9 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		// Example with a window of 08:00 to 17:00 and an assignment at 07:30 that ends on a later
 		// day: 08:00 to 17:00 gives 32400 seconds.
 		ll_secs = PBSystemFunctions.SecondsAfter((lt_start), (lt_end));
-		if ((bool)(ll_secs < (int)0))
+		if ((bool)(ll_secs < 0))
 		{
-			ll_secs = (int)0;
+			ll_secs = 0;
 		}
 		((PBArray)(il_day_tot))[(PBLong)li_day] = ll_secs;
 	}
@@ -362,9 +362,9 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		ll_secs = PBSystemFunctions.SecondsAfter((lt_start), (lt_end));
 		// An outcome before opening gives a negative span. With a window of 08:00 to 17:00 and an
 		// outcome at 07:00, the result is -3600, which is stored as 0.
-		if ((bool)(ll_secs < (int)0))
+		if ((bool)(ll_secs < 0))
 		{
-			ll_secs = (int)0;
+			ll_secs = 0;
 		}
 		((PBArray)(il_day_tot))[(PBLong)li_day] = ll_secs;
 	}

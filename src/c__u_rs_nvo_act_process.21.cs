@@ -12,7 +12,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 	/// </summary>
 	private IPBValue[] uf_select(string[] as_sql, IPBValue[] aval_args, IPBValue[] aval_into)
 	{
-		IntPtr ll_rt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		IntPtr ll_rt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		DBStatement lstmt_sql = new DBStatement(as_sql, aval_args);
 		DBOutputVarInfo[] linfo = new DBOutputVarInfo[aval_into.Length];
 		PBDataType[] ltypes = new PBDataType[aval_into.Length];
@@ -536,7 +536,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		else
 		{
 			// Final action - SMS or e-mail
-			final_action = (PBLong)c__f_chk_final_act.f_chk_final_act(ll_request_id, action_id, is_service, is_request, is_function, is_oride, lr_act_reqd, is_user_id, ref sms_sent, ref email_sent, ref ls_sms_msg, ref ls_email_msg);
+			final_action = c__f_chk_final_act.f_chk_final_act(ll_request_id, action_id, is_service, is_request, is_function, is_oride, lr_act_reqd, is_user_id, ref sms_sent, ref email_sent, ref ls_sms_msg, ref ls_email_msg);
 			lstr_hold.s_sms_sent = sms_sent;
 			lstr_hold.s_email_sent = email_sent;
 			lstr_hold.s_sms_msg = ls_sms_msg;

@@ -12,7 +12,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 
 	private static System.IntPtr uf_runtime()
 	{
-		return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
 	}
 
 	/// <summary>
@@ -236,9 +236,9 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 
 		// Nothing is processed or inserted for an empty position list, and the empty default
 		// structure is returned.
-		if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)la_position) > (PBLong)new PBInt(0)))
+		if ((bool)(PBSystemFunctions.UpperBound((PBAny)la_position) > (PBLong)new PBInt(0)))
 		{
-			for (l_idx=(PBLong)new PBInt(1); (bool)(l_idx <= PBSystemFunctions.UpperBound((PBAny)(PBArray)la_position)); l_idx+=(PBLong)1)
+			for (l_idx=(PBLong)new PBInt(1); (bool)(l_idx <= PBSystemFunctions.UpperBound((PBAny)la_position)); l_idx+=(PBLong)1)
 			{
 				li_position=(PBInt)(PBLong)((PBArray)la_position)[l_idx];
 				// An unknown type skips all three selects. The action then reuses every value left

@@ -10,7 +10,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
     /// </summary>
     private static IntPtr SessionHandle
     {
-        get { return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis; }
+        get { return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis; }
     }
 
     /// <summary>
@@ -190,7 +190,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
         transx.Database = c__traveller.GetCurrentApplication().sqlca.Database;
         transx.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
         transx.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-        PBSQL.Start(SessionHandle, transx, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(SessionHandle, transx, c__traveller.GetCurrentApplication().FreeDBLibraries);
         /******************************************************/
         /*                                                    */
         /* Create an automatic action for a request           */
@@ -1267,7 +1267,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
                         lst_gennotify_param.s_position_no = (PBLong)l_req_position;
                         lst_gennotify_param.s_assign_code = new PBString("");
                         lst_gennotify_param.s_action_code = new PBString("");
-                        lst_gennotify_param = (c__st_rs_gen_notify_ret)PBSystemFunctions.PBClone(
+                        lst_gennotify_param = PBSystemFunctions.PBClone(
                             c__f_rs_gen_notify.f_rs_gen_notify(lst_gennotify_param));
                     }
                     else
@@ -1297,7 +1297,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
                             }
                             // A manual contact task is created only when the reason check returns
                             // a nonempty message. That message becomes the task text.
-                            lws_result = (c__ws_result)PBSystemFunctions.PBClone(
+                            lws_result = PBSystemFunctions.PBClone(
                                 uf_chk_notification_reason(ls_service, ls_request, ls_request_text, ls_oride, ls_notify_type, ls_user_id));
                             ls_msg = lws_result.ws_message;
                             if (!(PBSystemFunctions.IsNull((PBAny)ls_msg) | ls_msg == new PBString("")))
@@ -1322,7 +1322,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
                                 ls_user_officer = (PBString)lv_out[0];
                                 // The manual task is given to the officer of the new task. It is
                                 // recorded as raised by the officer matching the caller's user id.
-                                lws_result = (c__ws_result)PBSystemFunctions.PBClone(
+                                lws_result = PBSystemFunctions.PBClone(
                                     uf_create_manual_action(l_request_id, ls_msg, ls_request_officer, PBSystemFunctions.Date((PBAny)ldt_task_due), new PBString("N"), new PBString(""), new PBBoolean(false), new PBString("N"), ls_user_officer));
                                 if (lws_result.ws_status == new PBLong(0))
                                 {

@@ -30,14 +30,14 @@ public virtual PBString uf_cancel_annual_allowance (PBLong address_id, PBLong re
 "    and convert (char (8),date_used,3)= ",
 "    order by date_used desc "}, new IPBValue[] {service_code, request_code, function_code, address_id, ls_format}, c__traveller.GetCurrentApplication().sqlca);
 
-	PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, __DBVARPrefix_c1);
+	PBSQL.Open(PBSession.CurrentSession.rtthis, __DBVARPrefix_c1);
 	lv_fetched = new IPBValue[] {ldt_date_used};
 	// Only the first row is fetched; because of the descending order, it is the latest use on that
 	// day.
-	PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, __DBVARPrefix_c1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime}, lv_fetched);
+	PBSQL.Fetch(PBSession.CurrentSession.rtthis, __DBVARPrefix_c1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime}, lv_fetched);
 	ldt_date_used = (PBDateTime) lv_fetched[0];
 	lb_fetched = (bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-	PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, __DBVARPrefix_c1);
+	PBSQL.Close(PBSession.CurrentSession.rtthis, __DBVARPrefix_c1);
 	// When no row is found or the select fails, the method returns the empty string, the same as
 	// on success, and it deletes nothing and writes no audit entry.
 	if (!lb_fetched)
@@ -47,7 +47,7 @@ public virtual PBString uf_cancel_annual_allowance (PBLong address_id, PBLong re
 	c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 	// Rows are matched on the exact date_used value, so every row sharing that timestamp is
 	// removed.
-	PBSQL.Delete(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"delete from sr_addr_allow where service_code = ",
+	PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"delete from sr_addr_allow where service_code = ",
 "    and request_code = ",
 "    and function_code = ",
 "    and address_id = ",
@@ -55,13 +55,13 @@ public virtual PBString uf_cancel_annual_allowance (PBLong address_id, PBLong re
 " "}, new IPBValue[] {service_code, request_code, function_code, address_id, ldt_date_used}), new IPBValue[] {service_code, request_code, function_code, address_id, ldt_date_used}, c__traveller.GetCurrentApplication().sqlca);
 	if (!(bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) {
 		ls_desc = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-		PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		ls_error = new PBString("Error -Cancel Annual Allowance - ") + ls_desc;
 		return ls_error;
 	}
 	// The audit entry is written only after the commit, so an audit failure cannot undo the
 	// delete.
-	PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	ls_upd_desc = c__f_rs_get_address.f_rs_get_address(address_id) + new PBString("/ Date Used: ") + PBSystemFunctions.String(ldt_date_used, new PBString("dd-mm-yyyy hh:mm"));
 	c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("REQUEST"), new PBString("Annual Allowance"), new PBString("Annual Allowance"), new PBString("D"), PBSystemFunctions.String(il_req_id), ls_upd_desc, new PBString(""));
 	return ls_error;

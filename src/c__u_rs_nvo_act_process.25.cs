@@ -38,7 +38,7 @@ public partial class @c__u_rs_nvo_act_process : PBNonVisualObject
         // Each select reads its columns into lv_out positionally, so the array must list the
         // targets in the same order as the selected columns; the values are copied back out below.
         lv_out = new IPBValue[] { ls_service, ls_request, ls_function };
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
             "select service_code,request_code,function_code " +
             "    from sr_requests " +
             "    where request_id = ",
@@ -64,7 +64,7 @@ public partial class @c__u_rs_nvo_act_process : PBNonVisualObject
         if (!(PBSystemFunctions.IsNull(ls_function) | ls_function == ""))
         {
             lv_out = new IPBValue[] { ls_oride_ind };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                 "select oride_ind " +
                 "    from sr_request_fncts " +
                 "    where service_code = ",
@@ -108,7 +108,7 @@ public partial class @c__u_rs_nvo_act_process : PBNonVisualObject
             ls_function = "";
         }
         lv_out = new IPBValue[] { ls_act_found };
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
             "select count (assign_code) " +
             "    from sr_actn_reqd_code " +
             "    where service_code = ",
@@ -138,7 +138,7 @@ public partial class @c__u_rs_nvo_act_process : PBNonVisualObject
             return lst_ret;
         }
         lv_out = new IPBValue[] { ls_status, ls_terminate };
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
             "select status_ind,terminate_ind " +
             "    from sr_responsible " +
             "    where responsible_code = ",
@@ -169,7 +169,7 @@ public partial class @c__u_rs_nvo_act_process : PBNonVisualObject
         if (reopen == false)
         {
             lv_out = new IPBValue[] { ls_finalised };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                 "select finalised_ind " +
                 "    from sr_requests " +
                 "    where request_id = ",
@@ -197,7 +197,7 @@ public partial class @c__u_rs_nvo_act_process : PBNonVisualObject
         if (reopen == false)
         {
             lv_out = new IPBValue[] { ll_position };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                 "select max (position_no) " +
                 "    from sr_req_profile " +
                 "    where service_code = ",
@@ -223,7 +223,7 @@ public partial class @c__u_rs_nvo_act_process : PBNonVisualObject
         else
         {
             lv_out = new IPBValue[] { ll_position };
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                 "select max (position_no) " +
                 "    from sr_assigned_to " +
                 "    where request_id = ",
@@ -244,7 +244,7 @@ public partial class @c__u_rs_nvo_act_process : PBNonVisualObject
         // deleted and committed before the new row is inserted. This commit happens on its own, so
         // the delete stays in effect even if the insert later fails.
         lv_out = new IPBValue[] { ll_count };
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
             "select count (request_id) " +
             "    from sr_req_manual_act " +
             "    where request_id = ",
@@ -264,7 +264,7 @@ public partial class @c__u_rs_nvo_act_process : PBNonVisualObject
         ll_count = (PBLong)lv_out[0];
         if (ll_count > 0)
         {
-            PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[] {
+            PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[] {
                 "delete from sr_req_manual_act where request_id = ",
                 "    and position_no = ",
                 " "
@@ -275,7 +275,7 @@ public partial class @c__u_rs_nvo_act_process : PBNonVisualObject
                 request_id,
                 ll_position
             }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         // A null or empty time_calc defaults to "N". The same value is stored in the insert and
         // passed on to uf_create_action.
@@ -298,7 +298,7 @@ public partial class @c__u_rs_nvo_act_process : PBNonVisualObject
         // The literal columns fix the defaults for a manual action (no mail notify, zero response
         // periods, format 'D', create_now 'Y'). The ten bound values must stay in the same order
         // as the gaps between the string fragments.
-        PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[] {
+        PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[] {
             "insert into sr_req_manual_act (request_id,action_id,position_no,assign_code,responsible_code,mail_notify,priority_code,response_days,response_hrs,response_mins, " +
             "  response_date,response_time,include_sat,include_sun,include_hols,include_shols,action_format,notify_client,acknowledge_code, " +
             "  weekend_ind,after_pos_no,cal_code,after_pos_no_outcome,change_action_reqd,change_action_officer,change_priority, " +
@@ -342,7 +342,7 @@ public partial class @c__u_rs_nvo_act_process : PBNonVisualObject
         // rollback branch.
         if (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0))
         {
-            PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             // Two event entries are written with the same description: one keyed on the request
             // with class "R", and one keyed on the new action with class "A". The struct is reused
             // between them, so s_type carries over unchanged into the second entry.
@@ -372,7 +372,7 @@ public partial class @c__u_rs_nvo_act_process : PBNonVisualObject
             ls_ret_text = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
             lst_ret.ws_status = -1;
             lst_ret.ws_message = "Error creating notification action. SQL Error: " + ls_ret_text;
-            PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return lst_ret;
     }

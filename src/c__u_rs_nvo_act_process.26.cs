@@ -12,7 +12,7 @@ public partial class c__u_rs_nvo_act_process : global::Sybase.PowerBuilder.PBNon
 	/// callers must read back by position in the same order as the column list.
 	/// </summary>
 	private static void uf_select(string[] sql_parts, IPBValue[] inputs, IPBValue[] outputs, PBDataType[] output_types) {
-		IntPtr handle = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		IntPtr handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		DBOutputVarInfo[] output_info = new DBOutputVarInfo[outputs.Length];
 		for (int index = 0; index < output_info.Length; index++) {
 			output_info[index] = new DBOutputVarInfo(false);

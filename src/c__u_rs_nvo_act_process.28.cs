@@ -110,7 +110,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         // user_id is matched case-insensitively. eventOfficer keeps this responsible code for
         // events, notifications and attachments, even after officerCode is reassigned below.
         IPBValue[] officerOut = new IPBValue[] { officerCode };
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
             new IPBValue[] { user_id }, officerOut, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
@@ -118,10 +118,10 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
         eventOfficer = officerCode;
 
         IPBValue[] dbmsOut = new IPBValue[] { dbmsType };
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
-            new DBStatement(new DBStatement(new string[] { "select dbms_type     from sr_parameters " }, (IPBValue[])null),
+        PBSQL.Select(PBSession.CurrentSession.rtthis,
+            new DBStatement(new DBStatement(new string[] { "select dbms_type     from sr_parameters " }, null),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-            (IPBValue[])null, dbmsOut, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            null, dbmsOut, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         dbmsType = (PBString)dbmsOut[0];
 
         // With an empty action_id array the loop is skipped and the result carries status 0 and
@@ -138,7 +138,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                 completedCode = (PBString)((PBArray)completed_code)[idx];
 
                 IPBValue[] assignedOut = new IPBValue[] { actionFormat, responsibleCode, positionNo, bookedDate, bookedTime, assignDate, assignTime, reasonAssigned, outcomeCode };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[] { "select action_format,responsible_code,position_no,booked_date,booked_time,   assign_date,assign_time,reason_assigned,outcome_code     from sr_assigned_to    where action_id = ", " " }, new IPBValue[] { actionId }),
                         new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                     new IPBValue[] { actionId }, assignedOut,
@@ -194,7 +194,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                     if ((bool)(alreadyCompleted == new PBBoolean(false)))
                     {
                         IPBValue[] requestOut = new IPBValue[] { serviceCode, requestCode, functionCode, providerNo, areaCode, subareaCode, notifyCustInd, addressId, requestDate, locationId };
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                        PBSQL.Select(PBSession.CurrentSession.rtthis,
                             new DBStatement(new DBStatement(new string[] { "select service_code,request_code,function_code,provider_no,area_code,subarea_code,notify_cust_ind,address_id,request_date,location_id     from sr_requests    where request_id = ", " " }, new IPBValue[] { requestId }),
                                 new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                             new IPBValue[] { requestId }, requestOut,
@@ -217,7 +217,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                         if (!(bool)(PBSystemFunctions.IsNull(functionCode) | functionCode == new PBString("")))
                         {
                             IPBValue[] orideOut = new IPBValue[] { overrideInd };
-                            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                            PBSQL.Select(PBSession.CurrentSession.rtthis,
                                 new DBStatement(new DBStatement(new string[] { "select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[] { serviceCode, requestCode, functionCode }),
                                     new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
                                 new IPBValue[] { serviceCode, requestCode, functionCode }, orideOut, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
@@ -236,7 +236,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                         if ((bool)(overrideInd == new PBString("N")))
                         {
                             IPBValue[] compOut = new IPBValue[] { statusCode, newServiceCode, newRequestCode, newFunctionCode, newRequestInd };
-                            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                            PBSQL.Select(PBSession.CurrentSession.rtthis,
                                 new DBStatement(new DBStatement(new string[] { "select status_code,new_service_code,new_request_code,new_function_code,new_request_ind     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and (function_code = '' or function_code = ' ')   and assign_code = ", "    and action_code = ", " " }, new IPBValue[] { serviceCode, requestCode, reasonAssigned, completedCode }),
                                     new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                                 new IPBValue[] { serviceCode, requestCode, reasonAssigned, completedCode }, compOut,
@@ -251,7 +251,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                         else
                         {
                             IPBValue[] compOut = new IPBValue[] { statusCode, newServiceCode, newRequestCode, newFunctionCode, newRequestInd };
-                            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                            PBSQL.Select(PBSession.CurrentSession.rtthis,
                                 new DBStatement(new DBStatement(new string[] { "select status_code,new_service_code,new_request_code,new_function_code,new_request_ind     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " " }, new IPBValue[] { serviceCode, requestCode, functionCode, reasonAssigned, completedCode }),
                                     new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                                 new IPBValue[] { serviceCode, requestCode, functionCode, reasonAssigned, completedCode }, compOut,
@@ -266,7 +266,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 
                         finalisedInd = PBString.DefaultValue;
                         IPBValue[] finalisedOut = new IPBValue[] { finalisedInd };
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                        PBSQL.Select(PBSession.CurrentSession.rtthis,
                             new DBStatement(new DBStatement(new string[] { "select finalised_ind     from sr_status_types    where status_code = ", " " }, new IPBValue[] { statusCode }),
                                 new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
                             new IPBValue[] { statusCode }, finalisedOut, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
@@ -300,7 +300,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                         // completions store 0 for taken, over and under hours.
                         if ((bool)(finalisedInd == new PBString("Y")))
                         {
-                            taken = (c__st_rs_taken)PBSystemFunctions.PBClone(actProcess.uf_calc_final_time(actionId));
+                            taken = PBSystemFunctions.PBClone(actProcess.uf_calc_final_time(actionId));
                             takenHrs = taken.s_taken_hrs;
                             overHrs = taken.s_over_hrs;
                             underHrs = taken.s_under_hrs;
@@ -318,13 +318,13 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                         DBStatement updateStatement = new DBStatement(new string[] { "update sr_assigned_to    set outcome_code = ", ",   outcome_date = ", ",   outcome_time = ", ",   finalised_ind = ", ",   status_code = ", ",   in_time_ind = ", ",   taken_hrs = ", ",   over_hrs = ", ",   under_hrs = ", "    where action_id = ", " " },
                             new IPBValue[] { completedCode, outcomeDate, outcomeTime, finalisedInd, statusCode, inTimeInd, takenHrs, overHrs, underHrs, actionId });
                         IPBValue[] updateValues = new IPBValue[] { completedCode, outcomeDate, outcomeTime, finalisedInd, statusCode, inTimeInd, takenHrs, overHrs, underHrs, actionId };
-                        PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, updateStatement, updateValues, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Update(PBSession.CurrentSession.rtthis, updateStatement, updateValues, c__traveller.GetCurrentApplication().sqlca);
 
                         // Events, allowance cancellation, notifications, dependant actions and
                         // attachments all run only after this action's update commits.
                         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
                         {
-                            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                             eventRet.s_key_id.AssignFrom((PBDecimal)actionId);
                             eventRet.s_class = new PBString("A");
                             eventRet.s_type = new PBString("Detail");
@@ -347,7 +347,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                             // request profile lookup.
                             notifyType = new PBString("N");
                             IPBValue[] notifyOut = new IPBValue[] { notifyType };
-                            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                            PBSQL.Select(PBSession.CurrentSession.rtthis,
                                 new DBStatement(new DBStatement(new string[] { "select oi_notify_type     from sr_cust_notify    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = 0    and assign_code = ", "    and action_code = ", " " }, new IPBValue[] { serviceCode, requestCode, functionCode, reasonAssigned, completedCode }),
                                     new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
                                 new IPBValue[] { serviceCode, requestCode, functionCode, reasonAssigned, completedCode }, notifyOut, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
@@ -388,7 +388,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                                 emailInd = new PBString("N");
                                 smsInd = new PBString("N");
                                 IPBValue[] profileOut = new IPBValue[] { emailInd, smsInd };
-                                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                                PBSQL.Select(PBSession.CurrentSession.rtthis,
                                     new DBStatement(new DBStatement(new string[] { "select cust_email_ind,cust_sms_ind     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", "    and assign_code = ", " " }, new IPBValue[] { serviceCode, requestCode, functionCode, positionNo, reasonAssigned }),
                                         new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
                                     new IPBValue[] { serviceCode, requestCode, functionCode, positionNo, reasonAssigned }, profileOut,
@@ -413,7 +413,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                                     notifyRet.s_event_officer = eventOfficer;
                                     notifyRet.s_sms = smsInd;
                                     notifyRet.s_email = emailInd;
-                                    notifyRet = (c__st_rs_gen_notify_ret)PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(notifyRet));
+                                    notifyRet = PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(notifyRet));
                                     smsSent = notifyRet.s_sms_sent;
                                     smsMsg = notifyRet.s_sms_msg;
                                     emailSent = notifyRet.s_email_sent;
@@ -447,12 +447,12 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 
                             // The returned structure is cloned, so later changes to numArray do
                             // not reach the value the helper produced.
-                            numArray = (c__st_rs_num_array)PBSystemFunctions.PBClone(actProcess.uf_chk_depend_acts(positionNo, serviceCode, requestCode, dependFunctionCode, completedCode, actionId, requestId, reasonAssigned, dependFlag));
-                            ((PBArray)dependNumIds).AssignFrom((PBArray)numArray.s_num_id);
-                            ((PBArray)dependTypes).AssignFrom((PBArray)numArray.s_type);
-                            ((PBArray)dependUdfActs).AssignFrom((PBArray)numArray.s_udf_act);
-                            ((PBArray)reqSum.s_array).AssignFrom((PBArray)dependTypes);
-                            ((PBArray)reqSum.s_anums).AssignFrom((PBArray)dependNumIds);
+                            numArray = PBSystemFunctions.PBClone(actProcess.uf_chk_depend_acts(positionNo, serviceCode, requestCode, dependFunctionCode, completedCode, actionId, requestId, reasonAssigned, dependFlag));
+                            dependNumIds.AssignFrom(numArray.s_num_id);
+                            dependTypes.AssignFrom(numArray.s_type);
+                            dependUdfActs.AssignFrom(numArray.s_udf_act);
+                            reqSum.s_array.AssignFrom(dependTypes);
+                            reqSum.s_anums.AssignFrom(dependNumIds);
                             reqSum.s_request_id = requestId;
                             reqSum.s_action_id = actionId;
                             reqSum.s_service = serviceCode;
@@ -464,14 +464,14 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                             reqSum.s_sarea = subareaCode;
                             reqSum.s_act_reqd = reasonAssigned;
                             reqSum.s_user_id = user_id;
-                            ((PBArray)reqSum.s_array3).AssignFrom((PBArray)dependUdfActs);
-                            ((PBArray)reqSum.s_adhoc_posno).AssignFrom((PBArray)pos_no);
-                            ((PBArray)reqSum.s_adhoc_officer).AssignFrom((PBArray)adhoc_officer);
-                            ((PBArray)reqSum.s_date_array).AssignFrom((PBArray)prompt_for_time);
+                            reqSum.s_array3.AssignFrom(dependUdfActs);
+                            reqSum.s_adhoc_posno.AssignFrom(pos_no);
+                            reqSum.s_adhoc_officer.AssignFrom(adhoc_officer);
+                            reqSum.s_date_array.AssignFrom(prompt_for_time);
                             // s_flag is reset to "N" before each call. Whatever the helper leaves
                             // in it is returned as result.bypass.
                             reqSum.s_flag = new PBString("N");
-                            reqSum = (c__st_rs_req_sum)PBSystemFunctions.PBClone(actProcess.uf_process_dependant_actions(reqSum));
+                            reqSum = PBSystemFunctions.PBClone(actProcess.uf_process_dependant_actions(reqSum));
                             dependReturn = reqSum.s_return;
                             smsSentOnComp = reqSum.s_sms_sent;
                             emailSentOnComp = reqSum.s_email_sent;
@@ -489,9 +489,9 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                             {
                                 result.request_id = requestId;
                                 result.action_id = actionId;
-                                ((PBArray)result.position_no_arr).AssignFrom((PBArray)reqSum.s_anums);
+                                result.position_no_arr.AssignFrom(reqSum.s_anums);
                                 result.position_no = (PBLong)reqSum.s_position;
-                                ((PBArray)result.act_level_arr).AssignFrom((PBArray)reqSum.s_array);
+                                result.act_level_arr.AssignFrom(reqSum.s_array);
                                 result.reason_assigned = reqSum.s_task;
                                 result.bypass = reqSum.s_flag;
                                 result.due_date = reqSum.s_datetime;
@@ -499,7 +499,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                                 result.officer_name = reqSum.s_officer;
                                 result.officer_code = reqSum.s_officer_code;
                                 result.officer_type = reqSum.s_weekend;
-                                ((PBArray)result.prompt_for_time).AssignFrom((PBArray)reqSum.s_array2);
+                                result.prompt_for_time.AssignFrom(reqSum.s_array2);
                                 wsStatus = (PBLong)new PBInt(2);
                                 wsMessage = new PBString("adhoc");
                             }
@@ -543,11 +543,11 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                                         DBStatement insertStatement = new DBStatement(new string[] { "insert into sr_web_attach (request_id,filename,note_desc,attach_date,officer_code)   values (", ",", ",", ",", ",", ")" },
                                             new IPBValue[] { requestId, fileName, comment, attachDate, eventOfficer });
                                         IPBValue[] insertValues = new IPBValue[] { requestId, fileName, comment, attachDate, eventOfficer };
-                                        PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, insertStatement, insertValues, c__traveller.GetCurrentApplication().sqlca);
+                                        PBSQL.Insert(PBSession.CurrentSession.rtthis, insertStatement, insertValues, c__traveller.GetCurrentApplication().sqlca);
 
                                         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
                                         {
-                                            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
                                             // The row is committed before its data is written.
                                             // With empty content it stays without attach_data, and
@@ -557,17 +557,17 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                                                 DBStatement blobStatement = new DBStatement(new string[] { "updateblob sr_web_attach SET attach_data = ", "    WHERE request_id = ", " and attach_date = ", " " },
                                                     new IPBValue[] { attachBlob, requestId, attachDate });
                                                 IPBValue[] blobValues = new IPBValue[] { attachBlob, requestId, attachDate };
-                                                PBSQL.UpdateBlob(((PBSessionBase)PBSession.CurrentSession).rtthis, blobStatement, blobValues, attachBlob, c__traveller.GetCurrentApplication().sqlca);
+                                                PBSQL.UpdateBlob(PBSession.CurrentSession.rtthis, blobStatement, blobValues, attachBlob, c__traveller.GetCurrentApplication().sqlca);
 
                                                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
-                                                    PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                                    PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                                                 else
-                                                    PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                                    PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                                             }
                                         }
                                         else
                                         {
-                                            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                                         }
 
                                         // The timer entry is written whenever decoding succeeded,
@@ -584,7 +584,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
                             // overwrites sqlca. The status -1 and this message persist unless a
                             // later action changes them.
                             sqlErrText = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                             wsStatus = (PBLong)new PBInt(-1);
                             wsMessage = sqlErrText;
                         }

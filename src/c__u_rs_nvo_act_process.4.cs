@@ -35,7 +35,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 			"    and finalised_ind <> ", 
 			" " }, new IPBValue[] { l_req_id, ls_finalised_ind });
 		statement = new DBStatement(statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, statement, 
+		PBSQL.Select(PBSession.CurrentSession.rtthis, statement, 
 			new IPBValue[] { l_req_id, ls_finalised_ind }, outputs, 
 			new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 		// Select writes the count into the outputs array, so the value is read back from there
@@ -82,7 +82,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 			"select request_id     from sr_assigned_to    where action_id = ", 
 			" " }, new IPBValue[] { l_act_id });
 		statement = new DBStatement(statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, statement, 
+		PBSQL.Select(PBSession.CurrentSession.rtthis, statement, 
 			new IPBValue[] { l_act_id }, outputs, 
 			new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 		l_req_id = (PBLong)outputs[0];
@@ -95,7 +95,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		statement = new DBStatement(statement, new DBOutputVarInfo[] { 
 			new DBOutputVarInfo(false), new DBOutputVarInfo(false), 
 			new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, statement, 
+		PBSQL.Select(PBSession.CurrentSession.rtthis, statement, 
 			new IPBValue[] { l_req_id }, outputs, 
 			new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, 
 			c__traveller.GetCurrentApplication().sqlca);

@@ -288,7 +288,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
     {
         // The outputs array is sized to match a_into, so each type in a_types must line up with an
         // output variable in the same position.
-        IntPtr lp_rt = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        IntPtr lp_rt = PBSession.CurrentSession.rtthis;
         DBOutputVarInfo[] lo_outputs = new DBOutputVarInfo[a_into.Length];
         for (int li_i = 0; li_i < lo_outputs.Length; li_i++)
         {

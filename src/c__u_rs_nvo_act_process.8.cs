@@ -61,7 +61,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 			local_string_escalated_ind,
 			local_string_outcome
 		};
-		System.IntPtr __session_handle__ = ((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		System.IntPtr __session_handle__ = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		string[] __sql_syntax_table__ = new string[] {
 			"select request_id,responsible_code,assign_date,reason_assigned,   finalised_ind,in_time_ind,escalated_ind,outcome_code     from sr_assigned_to    where action_id = ",
 			" "
@@ -162,7 +162,7 @@ public partial class c__u_rs_nvo_act_process : Sybase.PowerBuilder.PBNonVisualOb
 		};
 		// The session handle is fetched again before the second statement, taken from the current
 		// web session in the same way as for the first read.
-		__session_handle__ = ((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		__session_handle__ = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		__sql_syntax_table__ = new string[] {
 			"select CALL_NO,   REFER_NO,   COUNT_NO,   OPEN_NO,   CLOSED_NO,   OUT_TIME_NO,   ESCALATED_NO     from SR_SUM_OUTCOME    WHERE (OUTCOME_CODE = ",
 			")AND    (SUM_DATE = ",

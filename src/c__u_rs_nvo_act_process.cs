@@ -105,7 +105,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		DBOutputVarInfo[] lv_assigned_info = new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)};
 		IPBValue[] lv_assigned_key = new IPBValue[] {li_act_id};
 		DBStatement lv_assigned_sql = new DBStatement(new DBStatement(new string[] {"select request_id,responsible_code,assign_date,reason_assigned,   finalised_ind,in_time_ind,escalated_ind,outcome_code     from sr_assigned_to    where action_id = ", " "}, lv_assigned_key), lv_assigned_info);
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lv_assigned_sql, new IPBValue[] {li_act_id}, lv_assigned, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, lv_assigned_sql, new IPBValue[] {li_act_id}, lv_assigned, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		li_request_id = (PBLong)(lv_assigned[0]);
 		ls_responsible = (PBString)(lv_assigned[1]);
 		ldt_day = (PBDateTime)(lv_assigned[2]);
@@ -171,7 +171,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		// The per-action summary row is keyed by action reason, day, service, request and
 		// function. This is the same key used for the insert and update calls that follow.
 		DBStatement lv_action_sql = new DBStatement(new DBStatement(new string[] {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from SR_SUM_ACTION    WHERE (ACTION_CODE = ", ")AND    (SUM_DATE = ", ")AND    (SERVICE_CODE = ", ")AND    (REQUEST_CODE = ", ")AND    (FUNCTION_CODE = ", ")"}, lv_action_key), lv_action_info);
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lv_action_sql, new IPBValue[] {ls_action, ldt_day, ls_scode, ls_code, ls_function}, lv_action, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, lv_action_sql, new IPBValue[] {ls_action, ldt_day, ls_scode, ls_code, ls_function}, lv_action, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 		li_call_out = (PBLong)(lv_action[0]);
 		li_refer_out = (PBLong)(lv_action[1]);
 		li_count_out = (PBLong)(lv_action[2]);
@@ -223,7 +223,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		DBOutputVarInfo[] lv_outcome_info = new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)};
 		IPBValue[] lv_outcome_key = new IPBValue[] {ls_outcome, ldt_day, ls_scode, ls_code, ls_function};
 		DBStatement lv_outcome_sql = new DBStatement(new DBStatement(new string[] {"select CALL_NO,   REFER_NO,   COUNT_NO,   OPEN_NO,   CLOSED_NO,   OUT_TIME_NO,   ESCALATED_NO     from SR_SUM_OUTCOME    WHERE (OUTCOME_CODE = ", ")AND    (SUM_DATE = ", ")AND    (SERVICE_CODE = ", ")AND    (REQUEST_CODE = ", ")AND    (FUNCTION_CODE = ", ")"}, lv_outcome_key), lv_outcome_info);
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lv_outcome_sql, new IPBValue[] {ls_outcome, ldt_day, ls_scode, ls_code, ls_function}, lv_outcome, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, lv_outcome_sql, new IPBValue[] {ls_outcome, ldt_day, ls_scode, ls_code, ls_function}, lv_outcome, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 		li_call_out = (PBLong)(lv_outcome[0]);
 		li_refer_out = (PBLong)(lv_outcome[1]);
 		li_count_out = (PBLong)(lv_outcome[2]);
@@ -269,7 +269,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
 		// The per-officer key also includes the action reason, so each officer has one row per
 		// action on each day.
 		DBStatement lv_officer_sql = new DBStatement(new DBStatement(new string[] {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_officer    WHERE (officer_code = ", ")AND    (officer_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (action_code = ", ")"}, lv_officer_key), lv_officer_info);
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lv_officer_sql, new IPBValue[] {ls_responsible, ls_type, ldt_day, ls_scode, ls_code, ls_function, ls_action}, lv_officer, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, lv_officer_sql, new IPBValue[] {ls_responsible, ls_type, ldt_day, ls_scode, ls_code, ls_function, ls_action}, lv_officer, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 		li_call_out = (PBLong)(lv_officer[0]);
 		li_refer_out = (PBLong)(lv_officer[1]);
 		li_count_out = (PBLong)(lv_officer[2]);

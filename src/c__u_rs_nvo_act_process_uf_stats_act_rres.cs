@@ -73,7 +73,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
       a_escalated,
       a_outcome_code
     };
-    IntPtr rtThis = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+    IntPtr rtThis = PBSession.CurrentSession.rtthis;
     DBStatement assignedStatement = new DBStatement(new string[2]
     {
       "select request_id,responsible_code,assign_date,reason_assigned,   finalised_ind,in_time_ind,escalated_ind,outcome_code     from sr_assigned_to    where action_id = ",
@@ -170,7 +170,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject
       a_out_time_no,
       a_esc_no
     };
-    rtThis = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+    rtThis = PBSession.CurrentSession.rtthis;
     DBStatement summaryStatement = new DBStatement(new string[6]
     {
       "select CALL_NO,   REFER_NO,   COUNT_NO,   OPEN_NO,   CLOSED_NO,   OUT_TIME_NO,   ESCALATED_NO     from SR_SUM_OUTCOME    WHERE (OUTCOME_CODE = ",

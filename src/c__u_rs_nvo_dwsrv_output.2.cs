@@ -99,7 +99,7 @@ public partial class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 			// in this same order, so the SELECT list, this array and the type array must stay
 			// aligned.
 			lv_outputs = new IPBValue[] {(IPBValue)(object)ls_surname, (IPBValue)(object)ls_given_names, (IPBValue)(object)ls_title, (IPBValue)(object)ls_initials, (IPBValue)(object)ls_telephone, (IPBValue)(object)ls_work_phone, (IPBValue)(object)ls_mobile, (IPBValue)(object)ls_fax, (IPBValue)(object)ls_email, (IPBValue)(object)ls_company};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,pref_title,initials,telephone,work_phone,mobile_no,   fax_no,email_address,company_name     from sr_new_name    where name_id = ", " "}, new IPBValue[] {(IPBValue)(object)a_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_name_id}, lv_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,pref_title,initials,telephone,work_phone,mobile_no,   fax_no,email_address,company_name     from sr_new_name    where name_id = ", " "}, new IPBValue[] {(IPBValue)(object)a_name_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_name_id}, lv_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_surname = (PBString)(object)lv_outputs[0];
 			ls_given_names = (PBString)(object)lv_outputs[1];
 			ls_title = (PBString)(object)lv_outputs[2];
@@ -177,7 +177,7 @@ public partial class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 		// "received_by" key returns this name. The "received_name" key returns the datastore's
 		// received_by_name, so the two keys look swapped by name but map this way.
 		lv_outputs = new IPBValue[] {(IPBValue)(object)ls_received_name};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select received_name     from sr_how_received    where received_code = ", " "}, new IPBValue[] {(IPBValue)(object)ls_received}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_received}, lv_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select received_name     from sr_how_received    where received_code = ", " "}, new IPBValue[] {(IPBValue)(object)ls_received}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_received}, lv_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_received_name = (PBString)(object)lv_outputs[0];
 		ls_request_text = c__f_rs_get_detail_text.f_rs_get_detail_text(a_req_id);
 		ls_instr_text = c__f_rs_get_inst_text.f_rs_get_inst_text(a_req_id);
@@ -190,7 +190,7 @@ public partial class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 		lv_outputs = new IPBValue[] {(IPBValue)(object)ls_prov_name, (IPBValue)(object)ls_prov_addr1, (IPBValue)(object)ls_prov_addr2, (IPBValue)(object)ls_prov_pcode, (IPBValue)(object)ls_prov_contact, (IPBValue)(object)ls_prov_phone};
 		// If provider_no matches no row or the query fails, SQLCode is non-zero. All six provider
 		// values are then reset to a space rather than kept from an earlier call.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select provider_name,address_line_1,address_line_2,postcode,contact_name,bh_telephone     from sr_providers    where provider_no = ", " "}, new IPBValue[] {(IPBValue)(object)ls_provider_no}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_provider_no}, lv_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select provider_name,address_line_1,address_line_2,postcode,contact_name,bh_telephone     from sr_providers    where provider_no = ", " "}, new IPBValue[] {(IPBValue)(object)ls_provider_no}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_provider_no}, lv_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_prov_name = (PBString)(object)lv_outputs[0];
 		ls_prov_addr1 = (PBString)(object)lv_outputs[1];
 		ls_prov_addr2 = (PBString)(object)lv_outputs[2];
@@ -336,7 +336,7 @@ public partial class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 		lv_outputs = new IPBValue[] {(IPBValue)(object)istr_addr_desc};
 		// The address description is looked up by both address id and request id. It overwrites
 		// istr_addr_desc, including with null when no row matches, before the padding below.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select addr_description     from sr_req_addrs    Where address_id = ", " and request_id = ", " "}, new IPBValue[] {(IPBValue)(object)ll_address, (IPBValue)(object)a_req_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ll_address, (IPBValue)(object)a_req_id}, lv_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select addr_description     from sr_req_addrs    Where address_id = ", " and request_id = ", " "}, new IPBValue[] {(IPBValue)(object)ll_address, (IPBValue)(object)a_req_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ll_address, (IPBValue)(object)a_req_id}, lv_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		istr_addr_desc = (PBString)(object)lv_outputs[0];
 		if (PBSystemFunctions.IsNull(istr_addr_desc) | istr_addr_desc == "") {
 			istr_addr_desc = " ";
@@ -388,7 +388,7 @@ public partial class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 			ls_p_state = of_get_state(istr_loc_postcode);
 		}
 		lv_outputs = new IPBValue[] {(IPBValue)(object)istr_loc_addr_desc};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select addr_description     from sr_req_addrs    Where address_id = ", " and request_id = ", " "}, new IPBValue[] {(IPBValue)(object)ll_location, (IPBValue)(object)a_req_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ll_location, (IPBValue)(object)a_req_id}, lv_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select addr_description     from sr_req_addrs    Where address_id = ", " and request_id = ", " "}, new IPBValue[] {(IPBValue)(object)ll_location, (IPBValue)(object)a_req_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ll_location, (IPBValue)(object)a_req_id}, lv_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		istr_loc_addr_desc = (PBString)(object)lv_outputs[0];
 		if (PBSystemFunctions.IsNull(istr_loc_addr_desc) | istr_loc_addr_desc == "") {
 			istr_loc_addr_desc = " ";
@@ -415,7 +415,7 @@ public partial class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 		lv_outputs = new IPBValue[] {(IPBValue)(object)ls_utext1, (IPBValue)(object)ls_utext2, (IPBValue)(object)ls_utext3, (IPBValue)(object)ls_utext4, (IPBValue)(object)ls_utext5};
 		// User text fields come from the request's sr_req_ufields row. If no row matches or the
 		// query fails, SQLCode is non-zero and all five are set to a space.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select utext1,utext2,utext3,utext4,utext5     from sr_req_ufields    where request_id = ", " "}, new IPBValue[] {(IPBValue)(object)a_req_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_req_id}, lv_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select utext1,utext2,utext3,utext4,utext5     from sr_req_ufields    where request_id = ", " "}, new IPBValue[] {(IPBValue)(object)a_req_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_req_id}, lv_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_utext1 = (PBString)(object)lv_outputs[0];
 		ls_utext2 = (PBString)(object)lv_outputs[1];
 		ls_utext3 = (PBString)(object)lv_outputs[2];
@@ -637,7 +637,7 @@ public partial class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 			// act_officer is the only key that queries on demand. It looks up the officer assigned
 			// to action a_act_id on this request, so a_act_id matters only for this key.
 			lv_outputs = new IPBValue[] {(IPBValue)(object)ls_resp_code};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_assigned_to    where request_id = ", "    and action_id = ", " "}, new IPBValue[] {(IPBValue)(object)a_req_id, (IPBValue)(object)a_act_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_req_id, (IPBValue)(object)a_act_id}, lv_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_assigned_to    where request_id = ", "    and action_id = ", " "}, new IPBValue[] {(IPBValue)(object)a_req_id, (IPBValue)(object)a_act_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)a_req_id, (IPBValue)(object)a_act_id}, lv_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_resp_code = (PBString)(object)lv_outputs[0];
 			// With no assigned code, ls_data is left unchanged and returns as first declared. With
 			// a code, the officer's given names and surname are returned trimmed. A null part
@@ -648,7 +648,7 @@ public partial class c__u_rs_nvo_dwsrv_output : PBNonVisualObject {
 				ls_surname = "";
 				ls_given_names = "";
 				lv_outputs = new IPBValue[] {(IPBValue)(object)ls_surname, (IPBValue)(object)ls_given_names};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(IPBValue)(object)ls_resp_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_resp_code}, lv_outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(IPBValue)(object)ls_resp_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)(object)ls_resp_code}, lv_outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_surname = (PBString)(object)lv_outputs[0];
 				ls_given_names = (PBString)(object)lv_outputs[1];
 				if (PBSystemFunctions.IsNull(ls_surname)) {

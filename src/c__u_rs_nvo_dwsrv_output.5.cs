@@ -102,7 +102,7 @@ public partial class c__u_rs_nvo_dwsrv_output : PBNonVisualObject
             // Binds name_id as the only host parameter; the single output column is read back as a
             // string into email_into.
             DBStatement email_stmt = new DBStatement(new DBStatement(new string[] { "select email_address     from sr_new_name    where name_id = ", " " }, new IPBValue[] { name_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, email_stmt, new IPBValue[] { name_id }, email_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, email_stmt, new IPBValue[] { name_id }, email_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             // If no row matches, email_to stays at its default, and the empty-or-null test below
             // then yields an empty result.
             email_to = (PBString)email_into[0];

@@ -57,12 +57,12 @@ li_name_id // Parameter number: 1, Name: "li_name_id", Type: Long, Out: False
     , li_names // Parameter number: 2, Name: "li_names", Type: Long, Out: False
     }, c__traveller.GetCurrentApplication().sqlca);
         }
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
         // The fetch runs before the SQLCode test, so the final fetch that returns 100 (no more
         // rows) adds nothing; an empty result returns "".
         do {
             IPBValue[] fetched = new IPBValue[]{ls_surname,ls_first_name,ls_title};
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new[]{
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new[]{
     new DBOutputVarInfo(false), // Name: ls_surname
     new DBOutputVarInfo(false), // Name: ls_first_name
     new DBOutputVarInfo(false), // Name: ls_title
@@ -98,7 +98,7 @@ li_name_id // Parameter number: 1, Name: "li_name_id", Type: Long, Out: False
 						}
 
 					} while (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0);
-PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
 
 					return ls_names;
 	}

@@ -191,7 +191,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 		DBCursor __dbcur_c3 = null;
 
 		nint of_rtthis() {
-			return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
 		}
 
 		// singleton select: binds the input values and reads the row into the output values
@@ -231,8 +231,8 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 		lb_reqcf = a_params.s_workorder;
 		ls_prioritycode = a_params.s_priority;
 		ls_mail = a_params.s_notify_from;
-		((PBArray)lla_prompt_time_pos).AssignFrom((PBArray)a_params.s_prompt_time_pos);
-		((PBArray)ldta_prompt_time).AssignFrom((PBArray)a_params.s_prompt_time);
+		lla_prompt_time_pos.AssignFrom(a_params.s_prompt_time_pos);
+		ldta_prompt_time.AssignFrom(a_params.s_prompt_time);
 
 		// Null placeholders and fixed codes are passed into the task insert for fields that a new
 		// task leaves unset.
@@ -358,7 +358,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
 			return ls_return;
 		} 
 		ll_action_count = new PBLong(0);
-		((PBArray)lia_positions).AssignFrom((PBArray)lia_empty);
+		lia_positions.AssignFrom(lia_empty);
 
 		if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_funct) | ls_funct == new PBString(" ")) {
 			ls_funct = new PBString("");
@@ -439,7 +439,7 @@ ls_serv, ls_default_req, ls_select_action, ls_text_string}, c__traveller.GetCurr
 				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(li_pos)) {
 					li_pos = new PBInt(0);
 				} 
-				((PBArray)lia_positions)[((PBUnboundedArray)lia_positions).Extend((int)li_count)] = li_pos;
+				((PBArray)lia_positions)[lia_positions.Extend((int)li_count)] = li_pos;
 			} 
 			PBSQL.Close(of_rtthis(), __dbcur_cv);
 		} 
@@ -470,7 +470,7 @@ ls_serv, ls_default_req, ls_queried_action}, c__traveller.GetCurrentApplication(
 				if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(li_pos)) {
 					li_pos = new PBInt(0);
 				} 
-				((PBArray)lia_positions)[((PBUnboundedArray)lia_positions).Extend((int)li_count)] = li_pos;
+				((PBArray)lia_positions)[lia_positions.Extend((int)li_count)] = li_pos;
 			} 
 			PBSQL.Close(of_rtthis(), __dbcur_cx);
 		} 
@@ -762,7 +762,7 @@ ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
 					uf_upd_sr_parameters_2(ll_next_action_id);
 					uf_ins_sr_assigned_to(ll_request_id, ls_officer, ldt_start_time, ldt_entry_date, ls_assign, ls_noresponse, ldt_null, ldt_null, ls_open_status, ls_comments, ls_no, ls_null, ldt_null, ls_no, ldt_booked_date, ldt_work_date, ls_mail_notify, ls_priority, ls_action_format, li_zero, ls_null, li_pos, li_after_pos, ldc_org_response, ls_yes, ls_no, ldc_act_length, ldc_act_width, ll_assigned_action_no, ls_div_code, ls_dep_code, li_zero, li_zero, li_zero, ls_no, ls_chg_booked_date, ls_chg_action_reqd, ls_chg_action_officer, ls_chg_priority, ls_skip_time);
 					ll_action_count = ll_action_count + new PBLong(1);
-					((PBArray)lla_action_ids)[((PBUnboundedArray)lla_action_ids).Extend((int)ll_action_count)] = ll_assigned_action_no;
+					((PBArray)lla_action_ids)[lla_action_ids.Extend((int)ll_action_count)] = ll_assigned_action_no;
 					if (lb_fnct_oride == new PBBoolean(true)) {
 						ls_comp_funct = ls_funct;
 					} 
@@ -943,7 +943,7 @@ ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
 								lstr_gen_notify.s_position_no = (PBLong)li_pos;
 								lstr_gen_notify.s_assign_code = new PBString("");
 								lstr_gen_notify.s_action_code = new PBString("");
-								lstr_gen_notify = (c__st_rs_gen_notify_ret)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(lstr_gen_notify));
+								lstr_gen_notify = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(lstr_gen_notify));
 							} 
 							else if (Sybase.PowerBuilder.PBSystemFunctions.Upper(ls_toption) == new PBString("T") | Sybase.PowerBuilder.PBSystemFunctions.Upper(ls_toption) == new PBString("L") | Sybase.PowerBuilder.PBSystemFunctions.Upper(ls_toption) == new PBString("P")) {
 								{ IPBValue[] ipb_args = new IPBValue[] { ls_username };
@@ -960,7 +960,7 @@ ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
 									ls_oi_type = new PBString("In Person");
 								} 
 								// determine if a manual customer notification task is needed
-								lws_return = (c__ws_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnvo_act_process.uf_chk_notification_reason(ls_serv, ls_default_req, ls_funct, ls_oride_ind, ls_toption, ls_username));
+								lws_return = Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnvo_act_process.uf_chk_notification_reason(ls_serv, ls_default_req, ls_funct, ls_oride_ind, ls_toption, ls_username));
 								ls_cust_resp = lws_return.ws_message;
 								if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_cust_resp) | ls_cust_resp == new PBString(""))) {
 									// The manual task is due after the configured number of days,
@@ -969,7 +969,7 @@ ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
 									ll_resp_days = Sybase.PowerBuilder.PBSystemFunctions.Long(c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("NotifyCustomerDefaultResponseDays"), new PBString("2")));
 									ldt_manual_date = c__f_rs_calc_resp_day.f_rs_calc_resp_day(ldt_start_date, (PBInt)ll_resp_days, new PBInt(0), new PBString("N"), new PBString("N"), new PBString("N"), new PBString("N"), new PBString(""), new PBString("N"));
 									ls_manual_body = new PBString("Manual task created for ") + ls_oi_type + new PBString(" customer notification");
-									lws_return = (c__ws_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnvo_act_process.uf_create_manual_action(ll_request_id, ls_cust_resp, ls_officer, Sybase.PowerBuilder.PBSystemFunctions.Date(ldt_manual_date), new PBString("N"), new PBString(""), new PBBoolean(false), new PBString("N"), ls_received_by));
+									lws_return = Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnvo_act_process.uf_create_manual_action(ll_request_id, ls_cust_resp, ls_officer, Sybase.PowerBuilder.PBSystemFunctions.Date(ldt_manual_date), new PBString("N"), new PBString(""), new PBBoolean(false), new PBString("N"), ls_received_by));
 									// A positive status is the new action's id, and a note is
 									// attached to it.
 									if (lws_return.ws_status > new PBLong(0)) {

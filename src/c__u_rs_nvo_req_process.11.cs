@@ -17,11 +17,11 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	{
 		// This keeps the PBLong default when statistics are switched off, so the caller gets that
 		// default and nothing is written.
-		PBLong rtn_code = (PBLong)PBLong.DefaultValue;
+		PBLong rtn_code = PBLong.DefaultValue;
 		// Update Table "sr_sum_provider" with external figures for a single provider
 
 
-		PBString ls_stats = (PBString)PBString.DefaultValue;
+		PBString ls_stats = PBString.DefaultValue;
 		// Only a value of N, in any letter case, skips the write. Any other value goes ahead,
 		// including an empty one.
 		ls_stats = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("CalculateStats"), new PBString("Y"));
@@ -54,42 +54,42 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			// The values must follow the fragment order. Swapping two of them, say a_call and
 			// a_refer, writes the figures to the wrong columns without any error.
 			IPBValue[] __val = new IPBValue[12];
-			__val[0] =((IPBValue) (a_call));
-			__val[1] =((IPBValue) (a_refer));
-			__val[2] =((IPBValue) (a_count));
-			__val[3] =((IPBValue) (a_open));
-			__val[4] =((IPBValue) (a_closed));
-			__val[5] =((IPBValue) (a_outtime));
-			__val[6] =((IPBValue) (a_escalate));
-			__val[7] =((IPBValue) (a_prov));
-			__val[8] =((IPBValue) (a_service));
-			__val[9] =((IPBValue) (a_request));
-			__val[10] =((IPBValue) (a_function));
-			__val[11] =((IPBValue) (a_datetime));
+			__val[0] =a_call;
+			__val[1] =a_refer;
+			__val[2] =a_count;
+			__val[3] =a_open;
+			__val[4] =a_closed;
+			__val[5] =a_outtime;
+			__val[6] =a_escalate;
+			__val[7] =a_prov;
+			__val[8] =a_service;
+			__val[9] =a_request;
+			__val[10] =a_function;
+			__val[11] =a_datetime;
 			DBStatement __dws = new DBStatement(__dwp, __val);
 			// This holds the same values in the same order as __val, and both arrays are passed,
 			// so they must be kept in step.
 			IPBValue[] __valc = new IPBValue[12];
-			__valc[0] =((IPBValue) (a_call));
-			__valc[1] =((IPBValue) (a_refer));
-			__valc[2] =((IPBValue) (a_count));
-			__valc[3] =((IPBValue) (a_open));
-			__valc[4] =((IPBValue) (a_closed));
-			__valc[5] =((IPBValue) (a_outtime));
-			__valc[6] =((IPBValue) (a_escalate));
-			__valc[7] =((IPBValue) (a_prov));
-			__valc[8] =((IPBValue) (a_service));
-			__valc[9] =((IPBValue) (a_request));
-			__valc[10] =((IPBValue) (a_function));
-			__valc[11] =((IPBValue) (a_datetime));
+			__valc[0] =a_call;
+			__valc[1] =a_refer;
+			__valc[2] =a_count;
+			__valc[3] =a_open;
+			__valc[4] =a_closed;
+			__valc[5] =a_outtime;
+			__valc[6] =a_escalate;
+			__valc[7] =a_prov;
+			__valc[8] =a_service;
+			__valc[9] =a_request;
+			__valc[10] =a_function;
+			__valc[11] =a_datetime;
 			PBSQL.Update(___t, __dws, __valc,  c__traveller.GetCurrentApplication().sqlca);
 			// This code is replaced two lines down only when the update succeeded, so the caller
 			// receives a failed update's code.
-			rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			rtn_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			// The commit runs whether or not the update succeeded.
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			if ((bool)(rtn_code == new PBLong(0))) rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			PBSQL.Commit(PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
+			if ((bool)(rtn_code == new PBLong(0))) rtn_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			// Autocommit is restored even when the update or the commit set an error code.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
@@ -104,11 +104,11 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	[PBFunctionAttribute("uf_upd_sr_sum_service", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBLong uf_upd_sr_sum_service(PBString a_service, PBString a_request, PBString a_function, PBDateTime a_datetime, PBLong a_call, PBLong a_refer, PBLong a_count, PBLong a_open, PBLong a_closed, PBLong a_outtime, PBLong a_escalate)
 	{
-		PBLong rtn_code = (PBLong)PBLong.DefaultValue;
+		PBLong rtn_code = PBLong.DefaultValue;
 		// Update Table "sr_sum_service" with external figures for a single service
 
 
-		PBString ls_stats = (PBString)PBString.DefaultValue;
+		PBString ls_stats = PBString.DefaultValue;
 		ls_stats = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("CalculateStats"), new PBString("Y"));
 		
 		//If the calculations are not required don't calculate them.
@@ -133,37 +133,37 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			// There are eleven values for twelve fragments, and indexes 7-10 fill the four WHERE
 			// keys.
 			IPBValue[] __val = new IPBValue[11];
-			__val[0] =((IPBValue) (a_call));
-			__val[1] =((IPBValue) (a_refer));
-			__val[2] =((IPBValue) (a_count));
-			__val[3] =((IPBValue) (a_open));
-			__val[4] =((IPBValue) (a_closed));
-			__val[5] =((IPBValue) (a_outtime));
-			__val[6] =((IPBValue) (a_escalate));
-			__val[7] =((IPBValue) (a_service));
-			__val[8] =((IPBValue) (a_request));
-			__val[9] =((IPBValue) (a_function));
-			__val[10] =((IPBValue) (a_datetime));
+			__val[0] =a_call;
+			__val[1] =a_refer;
+			__val[2] =a_count;
+			__val[3] =a_open;
+			__val[4] =a_closed;
+			__val[5] =a_outtime;
+			__val[6] =a_escalate;
+			__val[7] =a_service;
+			__val[8] =a_request;
+			__val[9] =a_function;
+			__val[10] =a_datetime;
 			DBStatement __dws = new DBStatement(__dwp, __val);
 			IPBValue[] __valc = new IPBValue[11];
-			__valc[0] =((IPBValue) (a_call));
-			__valc[1] =((IPBValue) (a_refer));
-			__valc[2] =((IPBValue) (a_count));
-			__valc[3] =((IPBValue) (a_open));
-			__valc[4] =((IPBValue) (a_closed));
-			__valc[5] =((IPBValue) (a_outtime));
-			__valc[6] =((IPBValue) (a_escalate));
-			__valc[7] =((IPBValue) (a_service));
-			__valc[8] =((IPBValue) (a_request));
-			__valc[9] =((IPBValue) (a_function));
-			__valc[10] =((IPBValue) (a_datetime));
+			__valc[0] =a_call;
+			__valc[1] =a_refer;
+			__valc[2] =a_count;
+			__valc[3] =a_open;
+			__valc[4] =a_closed;
+			__valc[5] =a_outtime;
+			__valc[6] =a_escalate;
+			__valc[7] =a_service;
+			__valc[8] =a_request;
+			__valc[9] =a_function;
+			__valc[10] =a_datetime;
 			PBSQL.Update(___t, __dws, __valc,  c__traveller.GetCurrentApplication().sqlca);
-			rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			rtn_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,  c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
 			// As in the provider function, the returned code is the commit's after a successful
 			// update.
-			if ((bool)(rtn_code == new PBLong(0))) rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			if ((bool)(rtn_code == new PBLong(0))) rtn_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
 		
@@ -178,11 +178,11 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	[PBFunctionAttribute("uf_upd_sr_sum_centre", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBLong uf_upd_sr_sum_centre(PBString a_centre, PBDateTime a_datetime, PBString a_service, PBString a_request, PBString a_function, PBLong a_vol, PBLong a_ref, PBLong a_enq, PBLong a_ost, PBLong a_com, PBLong a_out, PBLong a_esc)
 	{
-		PBLong rtn_code = (PBLong)PBLong.DefaultValue;
+		PBLong rtn_code = PBLong.DefaultValue;
 		// Update Table "sr_sum_centre" with external figures for a single centre
 		
 
-		PBString ls_stats = (PBString)PBString.DefaultValue;
+		PBString ls_stats = PBString.DefaultValue;
 		ls_stats = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("CalculateStats"), new PBString("Y"));
 		
 		//If the calculations are not required don't calculate them.
@@ -208,37 +208,37 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			// The date is the second key here, after centre_code, so a_datetime sits at index 8
 			// rather than last.
 			IPBValue[] __val = new IPBValue[12];
-			__val[0] =((IPBValue) (a_vol));
-			__val[1] =((IPBValue) (a_ref));
-			__val[2] =((IPBValue) (a_enq));
-			__val[3] =((IPBValue) (a_ost));
-			__val[4] =((IPBValue) (a_com));
-			__val[5] =((IPBValue) (a_out));
-			__val[6] =((IPBValue) (a_esc));
-			__val[7] =((IPBValue) (a_centre));
-			__val[8] =((IPBValue) (a_datetime));
-			__val[9] =((IPBValue) (a_service));
-			__val[10] =((IPBValue) (a_request));
-			__val[11] =((IPBValue) (a_function));
+			__val[0] =a_vol;
+			__val[1] =a_ref;
+			__val[2] =a_enq;
+			__val[3] =a_ost;
+			__val[4] =a_com;
+			__val[5] =a_out;
+			__val[6] =a_esc;
+			__val[7] =a_centre;
+			__val[8] =a_datetime;
+			__val[9] =a_service;
+			__val[10] =a_request;
+			__val[11] =a_function;
 			DBStatement __dws = new DBStatement(__dwp, __val);
 			IPBValue[] __valc = new IPBValue[12];
-			__valc[0] =((IPBValue) (a_vol));
-			__valc[1] =((IPBValue) (a_ref));
-			__valc[2] =((IPBValue) (a_enq));
-			__valc[3] =((IPBValue) (a_ost));
-			__valc[4] =((IPBValue) (a_com));
-			__valc[5] =((IPBValue) (a_out));
-			__valc[6] =((IPBValue) (a_esc));
-			__valc[7] =((IPBValue) (a_centre));
-			__valc[8] =((IPBValue) (a_datetime));
-			__valc[9] =((IPBValue) (a_service));
-			__valc[10] =((IPBValue) (a_request));
-			__valc[11] =((IPBValue) (a_function));
+			__valc[0] =a_vol;
+			__valc[1] =a_ref;
+			__valc[2] =a_enq;
+			__valc[3] =a_ost;
+			__valc[4] =a_com;
+			__valc[5] =a_out;
+			__valc[6] =a_esc;
+			__valc[7] =a_centre;
+			__valc[8] =a_datetime;
+			__valc[9] =a_service;
+			__valc[10] =a_request;
+			__valc[11] =a_function;
 			PBSQL.Update(___t, __dws, __valc,  c__traveller.GetCurrentApplication().sqlca);
-			rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			rtn_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			if ((bool)(rtn_code == new PBLong(0))) rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			PBSQL.Commit(PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
+			if ((bool)(rtn_code == new PBLong(0))) rtn_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
 		
@@ -252,11 +252,11 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	[PBFunctionAttribute("uf_upd_sr_sum_structure", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBLong uf_upd_sr_sum_structure(PBString a_div, PBString a_dept, PBDateTime a_datetime, PBString a_service, PBString a_request, PBString a_function, PBLong a_call, PBLong a_refer, PBLong a_count, PBLong a_open, PBLong a_closed, PBLong a_outtime, PBLong a_escalate)
 	{
-		PBLong rtn_code = (PBLong)PBLong.DefaultValue;
+		PBLong rtn_code = PBLong.DefaultValue;
 		// Update Table "sr_sum_structure" with external figures for a single Division/Department
 		
 
-		PBString ls_stats = (PBString)PBString.DefaultValue;
+		PBString ls_stats = PBString.DefaultValue;
 		ls_stats = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("CalculateStats"), new PBString("Y"));
 		
 		//If the calculations are not required don't calculate them.
@@ -283,39 +283,39 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			// There are thirteen values, and indexes 7-12 fill div_code, dep_code, sum_date,
 			// service_code, request_code and function_code in that order.
 			IPBValue[] __val = new IPBValue[13];
-			__val[0] =((IPBValue) (a_call));
-			__val[1] =((IPBValue) (a_refer));
-			__val[2] =((IPBValue) (a_count));
-			__val[3] =((IPBValue) (a_open));
-			__val[4] =((IPBValue) (a_closed));
-			__val[5] =((IPBValue) (a_outtime));
-			__val[6] =((IPBValue) (a_escalate));
-			__val[7] =((IPBValue) (a_div));
-			__val[8] =((IPBValue) (a_dept));
-			__val[9] =((IPBValue) (a_datetime));
-			__val[10] =((IPBValue) (a_service));
-			__val[11] =((IPBValue) (a_request));
-			__val[12] =((IPBValue) (a_function));
+			__val[0] =a_call;
+			__val[1] =a_refer;
+			__val[2] =a_count;
+			__val[3] =a_open;
+			__val[4] =a_closed;
+			__val[5] =a_outtime;
+			__val[6] =a_escalate;
+			__val[7] =a_div;
+			__val[8] =a_dept;
+			__val[9] =a_datetime;
+			__val[10] =a_service;
+			__val[11] =a_request;
+			__val[12] =a_function;
 			DBStatement __dws = new DBStatement(__dwp, __val);
 			IPBValue[] __valc = new IPBValue[13];
-			__valc[0] =((IPBValue) (a_call));
-			__valc[1] =((IPBValue) (a_refer));
-			__valc[2] =((IPBValue) (a_count));
-			__valc[3] =((IPBValue) (a_open));
-			__valc[4] =((IPBValue) (a_closed));
-			__valc[5] =((IPBValue) (a_outtime));
-			__valc[6] =((IPBValue) (a_escalate));
-			__valc[7] =((IPBValue) (a_div));
-			__valc[8] =((IPBValue) (a_dept));
-			__valc[9] =((IPBValue) (a_datetime));
-			__valc[10] =((IPBValue) (a_service));
-			__valc[11] =((IPBValue) (a_request));
-			__valc[12] =((IPBValue) (a_function));
+			__valc[0] =a_call;
+			__valc[1] =a_refer;
+			__valc[2] =a_count;
+			__valc[3] =a_open;
+			__valc[4] =a_closed;
+			__valc[5] =a_outtime;
+			__valc[6] =a_escalate;
+			__valc[7] =a_div;
+			__valc[8] =a_dept;
+			__valc[9] =a_datetime;
+			__valc[10] =a_service;
+			__valc[11] =a_request;
+			__valc[12] =a_function;
 			PBSQL.Update(___t, __dws, __valc,  c__traveller.GetCurrentApplication().sqlca);
-			rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			rtn_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			if ((bool)(rtn_code == new PBLong(0))) rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			PBSQL.Commit(PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
+			if ((bool)(rtn_code == new PBLong(0))) rtn_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
 		
@@ -328,11 +328,11 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	[PBFunctionAttribute("uf_upd_sr_sum_client", PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBLong uf_upd_sr_sum_client(PBString a_type, PBDateTime a_datetime, PBString a_service, PBString a_request, PBString a_function, PBLong a_vol, PBLong a_ref, PBLong a_enq, PBLong a_ost, PBLong a_com, PBLong a_out, PBLong a_esc)
 	{
-		PBLong rtn_code = (PBLong)PBLong.DefaultValue;
+		PBLong rtn_code = PBLong.DefaultValue;
 		// Update Table "sr_sum_client" with external figures for a single client type
 
 
-		PBString ls_stats = (PBString)PBString.DefaultValue;
+		PBString ls_stats = PBString.DefaultValue;
 		ls_stats = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("CalculateStats"), new PBString("Y"));
 		
 		//If the calculations are not required don't calculate them.
@@ -358,37 +358,37 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			// a_type at index 7 fills name_type, and the date follows at index 8, ahead of the
 			// service, request and function codes.
 			IPBValue[] __val = new IPBValue[12];
-			__val[0] =((IPBValue) (a_vol));
-			__val[1] =((IPBValue) (a_ref));
-			__val[2] =((IPBValue) (a_enq));
-			__val[3] =((IPBValue) (a_ost));
-			__val[4] =((IPBValue) (a_com));
-			__val[5] =((IPBValue) (a_out));
-			__val[6] =((IPBValue) (a_esc));
-			__val[7] =((IPBValue) (a_type));
-			__val[8] =((IPBValue) (a_datetime));
-			__val[9] =((IPBValue) (a_service));
-			__val[10] =((IPBValue) (a_request));
-			__val[11] =((IPBValue) (a_function));
+			__val[0] =a_vol;
+			__val[1] =a_ref;
+			__val[2] =a_enq;
+			__val[3] =a_ost;
+			__val[4] =a_com;
+			__val[5] =a_out;
+			__val[6] =a_esc;
+			__val[7] =a_type;
+			__val[8] =a_datetime;
+			__val[9] =a_service;
+			__val[10] =a_request;
+			__val[11] =a_function;
 			DBStatement __dws = new DBStatement(__dwp, __val);
 			IPBValue[] __valc = new IPBValue[12];
-			__valc[0] =((IPBValue) (a_vol));
-			__valc[1] =((IPBValue) (a_ref));
-			__valc[2] =((IPBValue) (a_enq));
-			__valc[3] =((IPBValue) (a_ost));
-			__valc[4] =((IPBValue) (a_com));
-			__valc[5] =((IPBValue) (a_out));
-			__valc[6] =((IPBValue) (a_esc));
-			__valc[7] =((IPBValue) (a_type));
-			__valc[8] =((IPBValue) (a_datetime));
-			__valc[9] =((IPBValue) (a_service));
-			__valc[10] =((IPBValue) (a_request));
-			__valc[11] =((IPBValue) (a_function));
+			__valc[0] =a_vol;
+			__valc[1] =a_ref;
+			__valc[2] =a_enq;
+			__valc[3] =a_ost;
+			__valc[4] =a_com;
+			__valc[5] =a_out;
+			__valc[6] =a_esc;
+			__valc[7] =a_type;
+			__valc[8] =a_datetime;
+			__valc[9] =a_service;
+			__valc[10] =a_request;
+			__valc[11] =a_function;
 			PBSQL.Update(___t, __dws, __valc,  c__traveller.GetCurrentApplication().sqlca);
-			rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			rtn_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,  c__traveller.GetCurrentApplication().sqlca);
-			if ((bool)(rtn_code == new PBLong(0))) rtn_code = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			PBSQL.Commit(PBSession.CurrentSession.rtthis,  c__traveller.GetCurrentApplication().sqlca);
+			if ((bool)(rtn_code == new PBLong(0))) rtn_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
 		

@@ -31,11 +31,11 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         var t2 = new[] {@"update sr_sum_locality    SET call_no = ",@",   refer_no = ",@",   count_no = ",@",   open_no = ",@",   closed_no = ",@",   out_time_no = ",@",   escalated_no = ","    WHERE (locality_code = ",@")AND    (sum_date = ",@")AND    (service_code = ",@")AND    (request_code = ",@")AND    (function_code = ",@")AND    (postcode = ",@")"};
         // sum_date is compared with a_datetime for equality, so only a row whose stored sum_date
         // matches exactly, including any time part, is updated.
-        var t3 = new IPBValue[]{(IPBValue)(a_call),(IPBValue)(a_refer),(IPBValue)(a_count),(IPBValue)(a_open),(IPBValue)(a_closed),(IPBValue)(a_outtime),(IPBValue)(a_escalate),(IPBValue)(a_type),(IPBValue)(a_datetime),(IPBValue)(a_service),(IPBValue)(a_request),(IPBValue)(a_function),(IPBValue)(a_pcode)};
+        var t3 = new IPBValue[]{a_call,a_refer,a_count,a_open,a_closed,a_outtime,a_escalate,a_type,a_datetime,a_service,a_request,a_function,a_pcode};
         var t4 = new DBStatement(t2, t3);
         // The bound values must list the same arguments in the same order as t3, or counters and
         // keys shift into the wrong columns.
-        var t5 = new IPBValue[]{(IPBValue)(a_call),(IPBValue)(a_refer),(IPBValue)(a_count),(IPBValue)(a_open),(IPBValue)(a_closed),(IPBValue)(a_outtime),(IPBValue)(a_escalate),(IPBValue)(a_type),(IPBValue)(a_datetime),(IPBValue)(a_service),(IPBValue)(a_request),(IPBValue)(a_function),(IPBValue)(a_pcode)};
+        var t5 = new IPBValue[]{a_call,a_refer,a_count,a_open,a_closed,a_outtime,a_escalate,a_type,a_datetime,a_service,a_request,a_function,a_pcode};
         PBSQL.Update(t1, t4, t5, c__traveller.GetCurrentApplication().sqlca);
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         var t6 = (PBSession.CurrentSession.rtthis);
@@ -70,9 +70,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         // a_resp is bound to officer_code and a_type to officer_type. The counters come first,
         // matching the SET clause.
         var t2 = new[] {@"update sr_sum_officer    SET call_no = ",@",   refer_no = ",@",   count_no = ",@",   open_no = ",@",   closed_no = ",@",   out_time_no = ",@",   escalated_no = ","    WHERE (officer_code = ",@")AND    (officer_type = ",@")AND    (sum_date = ",@")AND    (service_code = ",@")AND    (request_code = ",@")AND    (function_code = ",@")AND    (action_code = ",@")"};
-        var t3 = new IPBValue[]{(IPBValue)(a_call),(IPBValue)(a_refer),(IPBValue)(a_count),(IPBValue)(a_open),(IPBValue)(a_closed),(IPBValue)(a_outtime),(IPBValue)(a_escalate),(IPBValue)(a_resp),(IPBValue)(a_type),(IPBValue)(a_datetime),(IPBValue)(a_service),(IPBValue)(a_request),(IPBValue)(a_function),(IPBValue)(a_action)};
+        var t3 = new IPBValue[]{a_call,a_refer,a_count,a_open,a_closed,a_outtime,a_escalate,a_resp,a_type,a_datetime,a_service,a_request,a_function,a_action};
         var t4 = new DBStatement(t2, t3);
-        var t5 = new IPBValue[]{(IPBValue)(a_call),(IPBValue)(a_refer),(IPBValue)(a_count),(IPBValue)(a_open),(IPBValue)(a_closed),(IPBValue)(a_outtime),(IPBValue)(a_escalate),(IPBValue)(a_resp),(IPBValue)(a_type),(IPBValue)(a_datetime),(IPBValue)(a_service),(IPBValue)(a_request),(IPBValue)(a_function),(IPBValue)(a_action)};
+        var t5 = new IPBValue[]{a_call,a_refer,a_count,a_open,a_closed,a_outtime,a_escalate,a_resp,a_type,a_datetime,a_service,a_request,a_function,a_action};
         PBSQL.Update(t1, t4, t5, c__traveller.GetCurrentApplication().sqlca);
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         var t6 = (PBSession.CurrentSession.rtthis);
@@ -102,9 +102,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         // The seven key values are bound in column order, and the seven counters are literal
         // zeros.
         var t2 = new[] {@"insert INTO sr_sum_officer    (officer_code,   officer_type,   sum_date,   service_code,   request_code,   function_code,   action_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"};
-        var t3 = new IPBValue[]{(IPBValue)(a_resp),(IPBValue)(a_type),(IPBValue)(a_datetime),(IPBValue)(a_service),(IPBValue)(a_request),(IPBValue)(a_function),(IPBValue)(a_action)};
+        var t3 = new IPBValue[]{a_resp,a_type,a_datetime,a_service,a_request,a_function,a_action};
         var t4 = new DBStatement(t2, t3);
-        var t5 = new IPBValue[]{(IPBValue)(a_resp),(IPBValue)(a_type),(IPBValue)(a_datetime),(IPBValue)(a_service),(IPBValue)(a_request),(IPBValue)(a_function),(IPBValue)(a_action)};
+        var t5 = new IPBValue[]{a_resp,a_type,a_datetime,a_service,a_request,a_function,a_action};
         PBSQL.Insert(t1, t4, t5, c__traveller.GetCurrentApplication().sqlca);
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         var t6 = (PBSession.CurrentSession.rtthis);
@@ -132,9 +132,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         var t1 = ((PBSession.CurrentSession.rtthis));
         // Here the date is the last key column, so a_datetime is bound fifth.
         var t2 = new[] {@"insert INTO sr_sum_provider    (provider_no,   service_code,   request_code,   function_code,   sum_date,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"};
-        var t3 = new IPBValue[]{(IPBValue)(a_prov),(IPBValue)(a_service),(IPBValue)(a_request),(IPBValue)(a_function),(IPBValue)(a_datetime)};
+        var t3 = new IPBValue[]{a_prov,a_service,a_request,a_function,a_datetime};
         var t4 = new DBStatement(t2, t3);
-        var t5 = new IPBValue[]{(IPBValue)(a_prov),(IPBValue)(a_service),(IPBValue)(a_request),(IPBValue)(a_function),(IPBValue)(a_datetime)};
+        var t5 = new IPBValue[]{a_prov,a_service,a_request,a_function,a_datetime};
         PBSQL.Insert(t1, t4, t5, c__traveller.GetCurrentApplication().sqlca);
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         var t6 = (PBSession.CurrentSession.rtthis);
@@ -161,9 +161,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
         var t1 = ((PBSession.CurrentSession.rtthis));
         var t2 = new[] {@"insert INTO sr_sum_service    (service_code,   request_code,   function_code,   sum_date,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"};
-        var t3 = new IPBValue[]{(IPBValue)(a_service),(IPBValue)(a_request),(IPBValue)(a_function),(IPBValue)(a_datetime)};
+        var t3 = new IPBValue[]{a_service,a_request,a_function,a_datetime};
         var t4 = new DBStatement(t2, t3);
-        var t5 = new IPBValue[]{(IPBValue)(a_service),(IPBValue)(a_request),(IPBValue)(a_function),(IPBValue)(a_datetime)};
+        var t5 = new IPBValue[]{a_service,a_request,a_function,a_datetime};
         PBSQL.Insert(t1, t4, t5, c__traveller.GetCurrentApplication().sqlca);
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         var t6 = (PBSession.CurrentSession.rtthis);
@@ -192,9 +192,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         // In this column list count_no comes before refer_no, unlike the other tables. That only
         // matters if the literal zeros are ever replaced by bound values.
         var t2 = new[] {@"insert INTO sr_sum_centre    (centre_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   count_no,   refer_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"};
-        var t3 = new IPBValue[]{(IPBValue)(a_centre),(IPBValue)(a_datetime),(IPBValue)(a_service),(IPBValue)(a_request),(IPBValue)(a_function)};
+        var t3 = new IPBValue[]{a_centre,a_datetime,a_service,a_request,a_function};
         var t4 = new DBStatement(t2, t3);
-        var t5 = new IPBValue[]{(IPBValue)(a_centre),(IPBValue)(a_datetime),(IPBValue)(a_service),(IPBValue)(a_request),(IPBValue)(a_function)};
+        var t5 = new IPBValue[]{a_centre,a_datetime,a_service,a_request,a_function};
         PBSQL.Insert(t1, t4, t5, c__traveller.GetCurrentApplication().sqlca);
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         var t6 = (PBSession.CurrentSession.rtthis);
@@ -223,9 +223,9 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         // a_div is bound to div_code and a_dept to dep_code, followed by the date and the service,
         // request and function codes.
         var t2 = new[] {@"insert INTO sr_sum_structure    (div_code,   dep_code,   sum_date,   service_code,   request_code,   function_code,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",@",   ",@",   ",@",   ",@",   ",@",   ",@",   0,   0,   0,   0,   0,   0,   0)"};
-        var t3 = new IPBValue[]{(IPBValue)(a_div),(IPBValue)(a_dept),(IPBValue)(a_datetime),(IPBValue)(a_service),(IPBValue)(a_request),(IPBValue)(a_function)};
+        var t3 = new IPBValue[]{a_div,a_dept,a_datetime,a_service,a_request,a_function};
         var t4 = new DBStatement(t2, t3);
-        var t5 = new IPBValue[]{(IPBValue)(a_div),(IPBValue)(a_dept),(IPBValue)(a_datetime),(IPBValue)(a_service),(IPBValue)(a_request),(IPBValue)(a_function)};
+        var t5 = new IPBValue[]{a_div,a_dept,a_datetime,a_service,a_request,a_function};
         PBSQL.Insert(t1, t4, t5, c__traveller.GetCurrentApplication().sqlca);
         li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         var t6 = (PBSession.CurrentSession.rtthis);

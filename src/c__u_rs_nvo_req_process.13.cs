@@ -27,7 +27,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			// The SQL fragments and the value array pair up in order: five values need six
 			// fragments. All counters start at zero for a new row.
-			Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new string[] {
 					"insert INTO sr_sum_client    (name_type,   sum_date,   service_code,   request_code,   function_code,   call_no,   count_no,   refer_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",
 					",   ", ",   ", ",   ", ",   ",
@@ -35,7 +35,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 					new IPBValue[] {a_type, a_datetime, a_service, a_request, a_function}),
 				new IPBValue[] {a_type, a_datetime, a_service, a_request, a_function}, c__traveller.GetCurrentApplication().sqlca);
 			pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			// The Commit runs and AutoCommit is restored whether or not the insert succeeded.
 			if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
@@ -60,7 +60,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			// a_type is stored as locality_code, and a_pcode is the sixth value, for postcode.
 			// Adding a column means adding both a fragment and a value at the matching position.
-			Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new DBStatement(new string[] {
 					"insert INTO sr_sum_locality    (locality_code,   sum_date,   service_code,   request_code,   function_code,   postcode,   call_no,   refer_no,   count_no,   open_no,   closed_no,   out_time_no,   escalated_no)   VALUES (",
 					",   ", ",   ", ",   ", ",   ", ",   ",
@@ -68,7 +68,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 					new IPBValue[] {a_type, a_datetime, a_service, a_request, a_function, a_pcode}),
 				new IPBValue[] {a_type, a_datetime, a_service, a_request, a_function, a_pcode}, c__traveller.GetCurrentApplication().sqlca);
 			pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		}
@@ -89,7 +89,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		// This one value fills both letter_code and log_letter.
 		ls_letter = new PBString("");
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-		Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(new string[] {
 				"insert INTO sr_status_types    (status_code,   status_name,   finalised_ind,   letter_code,   log_letter)   VALUES (",
 				",   ", ",   ", ",   ", ",   ",
@@ -97,7 +97,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				new IPBValue[] {a_status_code, a_status_name, a_finalised, ls_letter, ls_letter}),
 			new IPBValue[] {a_status_code, a_status_name, a_finalised, ls_letter, ls_letter}, c__traveller.GetCurrentApplication().sqlca);
 		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		
@@ -115,7 +115,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		PBLong	pi_status = new PBLong();
 		
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-		Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(new string[] {
 				"update sr_requests    SET escalated_ind = ",
 				"    WHERE request_id = ",
@@ -123,7 +123,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				new IPBValue[] {a_yes, a_req_id}),
 			new IPBValue[] {a_yes, a_req_id}, c__traveller.GetCurrentApplication().sqlca);
 		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		
@@ -140,7 +140,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		PBLong	pi_status = new PBLong();
 		
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-		Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(new string[] {
 				"update sr_requests    SET in_time_ind = ",
 				"    WHERE request_id = ",
@@ -148,7 +148,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				new IPBValue[] {a_no, a_req_id}),
 			new IPBValue[] {a_no, a_req_id}, c__traveller.GetCurrentApplication().sqlca);
 		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		
@@ -167,7 +167,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 		// The eleven values follow the SET order, and a_req_id comes last for the WHERE clause.
 		// Reordering either array without the fragments writes values into the wrong columns.
-		Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(new string[] {
 				"update sr_requests    SET status_code = ",
 				",   finalised_ind = ",
@@ -184,7 +184,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				new IPBValue[] {a_status_code, a_finalised_ind, a_count_only, a_status_date, a_status_time, a_escalated_ind, a_in_time_ind, a_taken_hrs, a_over_hrs, a_under_hrs, a_req_id}),
 			new IPBValue[] {a_status_code, a_finalised_ind, a_count_only, a_status_date, a_status_time, a_escalated_ind, a_in_time_ind, a_taken_hrs, a_over_hrs, a_under_hrs, a_req_id}, c__traveller.GetCurrentApplication().sqlca);
 		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		
@@ -203,7 +203,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 		// a_req_id must stay last to match the WHERE fragment.
-		Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(new string[] {
 				"update sr_requests    SET status_code = ",
 				",   status_date = ",
@@ -219,7 +219,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				new IPBValue[] {a_status, a_dt_ocome_date, a_dt_ocome_time, a_esc, a_intime, a_final, a_taken, a_over, a_under, a_req_id}),
 			new IPBValue[] {a_status, a_dt_ocome_date, a_dt_ocome_time, a_esc, a_intime, a_final, a_taken, a_over, a_under, a_req_id}, c__traveller.GetCurrentApplication().sqlca);
 		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		
@@ -237,14 +237,14 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 		// There is no WHERE clause, so every row in sr_parameters gets a_next_id.
-		Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+		Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new DBStatement(new string[] {
 				"update sr_parameters    SET next_action_id = ",
 				" " },
 				new IPBValue[] {a_next_id}),
 			new IPBValue[] {a_next_id}, c__traveller.GetCurrentApplication().sqlca);
 		pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-		Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		if ((bool)(pi_status == new PBLong(0))) pi_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		

@@ -132,13 +132,13 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         }
         // The names run from Sunday as 1, which matches DayNumber, so a date's day number indexes
         // it_ftime, it_ttime and il_dwork_secs directly.
-        istr_day_desc[new PBInt(1)] = (object)(new PBString("Sunday"));
-        istr_day_desc[new PBInt(2)] = (object)(new PBString("Monday"));
-        istr_day_desc[new PBInt(3)] = (object)(new PBString("Tuesday"));
-        istr_day_desc[new PBInt(4)] = (object)(new PBString("Wednesday"));
-        istr_day_desc[new PBInt(5)] = (object)(new PBString("Thursday"));
-        istr_day_desc[new PBInt(6)] = (object)(new PBString("Friday"));
-        istr_day_desc[new PBInt(7)] = (object)(new PBString("Saturday"));
+        istr_day_desc[new PBInt(1)] = new PBString("Sunday");
+        istr_day_desc[new PBInt(2)] = new PBString("Monday");
+        istr_day_desc[new PBInt(3)] = new PBString("Tuesday");
+        istr_day_desc[new PBInt(4)] = new PBString("Wednesday");
+        istr_day_desc[new PBInt(5)] = new PBString("Thursday");
+        istr_day_desc[new PBInt(6)] = new PBString("Friday");
+        istr_day_desc[new PBInt(7)] = new PBString("Saturday");
         i = (PBLong)(new PBInt(0));
         i = (PBLong)(new PBInt(1));
         while (i <= new PBInt(7))
@@ -163,24 +163,24 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             if (SQLCode == new PBInt(0))
             {
                 lt_time = PBSystemFunctions.Time(ldt_fromdate);
-                it_ftime[i] = (object)(lt_time);
+                it_ftime[i] = lt_time;
                 hh = (PBLong)(PBSystemFunctions.Hour(lt_time));
                 mm = (PBLong)(PBSystemFunctions.Minute(lt_time));
                 ss = (PBLong)(PBSystemFunctions.Second(lt_time));
                 // This gives seconds since midnight; for example, 08:30:15 is 8*3600 + 30*60 + 15
                 // = 30615.
-                ll_hours = (PBLong)(hh * new PBInt(3600) + mm * new PBInt(60) + ss);
+                ll_hours = (hh * new PBInt(3600) + mm * new PBInt(60) + ss);
                 lt_time = PBSystemFunctions.Time(ldt_todate);
-                it_ttime[i] = (object)(lt_time);
+                it_ttime[i] = lt_time;
                 hh = (PBLong)(PBSystemFunctions.Hour(lt_time));
                 mm = (PBLong)(PBSystemFunctions.Minute(lt_time));
                 ss = (PBLong)(PBSystemFunctions.Second(lt_time));
-                ll_hours2 = (PBLong)(hh * new PBInt(3600) + mm * new PBInt(60) + ss);
-                ll_time_interval = (PBLong)(ll_hours2 - ll_hours);
-                il_dwork_secs[i] = (object)(ll_time_interval);
+                ll_hours2 = (hh * new PBInt(3600) + mm * new PBInt(60) + ss);
+                ll_time_interval = (ll_hours2 - ll_hours);
+                il_dwork_secs[i] = ll_time_interval;
                 // This is the same span as ll_time_interval, for example 08:00 to 17:00 = 32400
                 // seconds. It is added to the weekly total.
-                ll_hold_sec = (PBLong)(PBSystemFunctions.SecondsAfter(PBSystemFunctions.Time(ldt_fromdate), PBSystemFunctions.Time(ldt_todate)));
+                ll_hold_sec = PBSystemFunctions.SecondsAfter(PBSystemFunctions.Time(ldt_fromdate), PBSystemFunctions.Time(ldt_todate));
                 a_day_tot += ll_hold_sec;
                 // Only days that have a row are counted as working days.
                 il_days_per_week++;
@@ -191,16 +191,16 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
                 a_hrs_a_day = (PBLong)((PBDouble)(a_tot_a_day)
                                     / (PBDouble)(new PBInt(60)));
                 // Extend grows the unbounded array so that index i exists before it is written.
-                ii_hrs_a_day[((PBUnboundedArray)ii_hrs_a_day).Extend((int)i)] = (object)((PBInt)a_hrs_a_day);
+                ii_hrs_a_day[ii_hrs_a_day.Extend((int)i)] = (PBInt)a_hrs_a_day;
             }
             else
             {
                 // A day with no row is given a zero-length working window, so it adds no working
                 // seconds and no hours.
-                it_ttime[i] = (object)(PBSystemFunctions.Time(new PBString("00:00:00")));
-                it_ftime[i] = (object)(PBSystemFunctions.Time(new PBString("00:00:00")));
-                il_dwork_secs[i] = (object)((PBLong)(new PBInt(0)));
-                ii_hrs_a_day[((PBUnboundedArray)ii_hrs_a_day).Extend((int)i)] = (object)(new PBInt(0));
+                it_ttime[i] = PBSystemFunctions.Time(new PBString("00:00:00"));
+                it_ftime[i] = PBSystemFunctions.Time(new PBString("00:00:00"));
+                il_dwork_secs[i] = (PBLong)(new PBInt(0));
+                ii_hrs_a_day[ii_hrs_a_day.Extend((int)i)] = new PBInt(0);
             }
             i += new PBInt(1);
         }
@@ -231,24 +231,24 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         PBTime lt_c_time = PBTime.DefaultValue;
         PBTime lt_process_frm_time = PBTime.DefaultValue;
         PBTime lt_process_to_time = PBTime.DefaultValue;
-        ld_a_date = (PBDate)(PBSystemFunctions.Date(idt_assign));
-        lt_a_time = (PBTime)(PBSystemFunctions.Time(idt_assign));
-        ld_c_date = (PBDate)(PBSystemFunctions.Date(idt_ocome));
-        lt_c_time = (PBTime)(PBSystemFunctions.Time(idt_ocome));
+        ld_a_date = PBSystemFunctions.Date(idt_assign);
+        lt_a_time = PBSystemFunctions.Time(idt_assign);
+        ld_c_date = PBSystemFunctions.Date(idt_ocome);
+        lt_c_time = PBSystemFunctions.Time(idt_ocome);
         // Working seconds for the first day are counted on the day of assignment.
-        li_day_int = (PBInt)(PBSystemFunctions.DayNumber(ld_a_date));
+        li_day_int = PBSystemFunctions.DayNumber(ld_a_date);
         // A null assignment date gives a null day number, and the method then leaves il_day_tot
         // unchanged.
         if (PBSystemFunctions.IsNull(li_day_int))
         {
             return;
         }
-        lt_process_frm_time = (PBTime)(lt_a_time);
+        lt_process_frm_time = lt_a_time;
         // If the request finished on the day it was assigned, the count ends at the finish time.
         // Otherwise it runs to the close of that day's working hours.
         if (ld_a_date == ld_c_date)
         {
-            lt_process_to_time = (PBTime)(lt_c_time);
+            lt_process_to_time = lt_c_time;
         }
         else
         {
@@ -264,14 +264,14 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         {
             lt_process_to_time = (PBTime)(it_ttime[li_day_int]);
         }
-        li_run_time = (PBLong)(PBSystemFunctions.SecondsAfter(lt_process_frm_time, lt_process_to_time));
+        li_run_time = PBSystemFunctions.SecondsAfter(lt_process_frm_time, lt_process_to_time);
         if (li_run_time < (PBLong)(new PBInt(0)))
         {
             li_run_time = (PBLong)(new PBInt(0));
         }
         // The result is stored under the weekday number, so a later call for the same weekday
         // overwrites it.
-        il_day_tot[li_day_int] = (object)(li_run_time);
+        il_day_tot[li_day_int] = li_run_time;
         return;
     }
     [PBFunction("uf_calc_last_day_time", PBModifier.None, PBFunctionType.Subroutine)]
@@ -286,19 +286,19 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         PBTime lt_c_time = PBTime.DefaultValue;
         PBTime lt_process_frm_time = PBTime.DefaultValue;
         PBTime lt_process_to_time = PBTime.DefaultValue;
-        ld_a_date = (PBDate)(PBSystemFunctions.Date(idt_assign));
-        lt_a_time = (PBTime)(PBSystemFunctions.Time(idt_assign));
-        ld_c_date = (PBDate)(PBSystemFunctions.Date(idt_ocome));
-        lt_c_time = (PBTime)(PBSystemFunctions.Time(idt_ocome));
+        ld_a_date = PBSystemFunctions.Date(idt_assign);
+        lt_a_time = PBSystemFunctions.Time(idt_assign);
+        ld_c_date = PBSystemFunctions.Date(idt_ocome);
+        lt_c_time = PBSystemFunctions.Time(idt_ocome);
         // Working seconds for the last day are counted on the day of the outcome.
-        li_day_int = (PBInt)(PBSystemFunctions.DayNumber(ld_c_date));
+        li_day_int = PBSystemFunctions.DayNumber(ld_c_date);
         if (PBSystemFunctions.IsNull(li_day_int))
         {
             return;
         }
         // Counting starts at the opening of that day's working hours.
         lt_process_frm_time = (PBTime)(it_ftime[li_day_int]);
-        lt_process_to_time = (PBTime)(lt_c_time);
+        lt_process_to_time = lt_c_time;
         // A request that finished on its assignment day is handled entirely by
         // uf_calc_first_day_time, so the last-day value is not written.
         if (ld_a_date == ld_c_date)
@@ -315,12 +315,12 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         }
         // The count runs from opening time up to the outcome time, capped at that day's closing
         // time.
-        li_run_time = (PBLong)(PBSystemFunctions.SecondsAfter(lt_process_frm_time, lt_process_to_time));
+        li_run_time = PBSystemFunctions.SecondsAfter(lt_process_frm_time, lt_process_to_time);
         if (li_run_time < (PBLong)(new PBInt(0)))
         {
             li_run_time = (PBLong)(new PBInt(0));
         }
-        il_day_tot[li_day_int] = (object)(li_run_time);
+        il_day_tot[li_day_int] = li_run_time;
         return;
     }
 }

@@ -87,7 +87,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		ls_no = new PBString("N") ;
 		ls_oride_ind = new PBString("N") ;
 
-		lp_rt = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		lp_rt = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		lv_out = new IPBValue[] { ls_service_code, ls_request_code, ls_function_code, ldt_booked, ldt_request };
 		lvi_out = new PBDB.DBOutputVarInfo[5];
 		for (int li_col = 0; li_col < lvi_out.Length; li_col++) {

@@ -93,7 +93,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
         for (int li_idx = 0; li_idx < lv_info.Length; li_idx++) {
             lv_info[li_idx] = new DBOutputVarInfo(false);
         }
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
             new DBStatement(new DBStatement(new string[] {
                 "select service_code,request_code,function_code,booked_time,request_time     from sr_requests    where request_id = ",
                 " " }, new IPBValue[] { (IPBValue)(object)ll_req_id }), lv_info),
@@ -126,7 +126,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             for (int li_idx = 0; li_idx < lv_info.Length; li_idx++) {
                 lv_info[li_idx] = new DBOutputVarInfo(false);
             }
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(new string[] {
                     "select oride_ind,include_sat,include_sun,include_hols,include_shols,cal_code,weekend_ind,   normal_response,normal_hours,normal_mins     from sr_request_fncts    where service_code = ",
                     "    and request_code = ",
@@ -162,7 +162,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             for (int li_idx = 0; li_idx < lv_info.Length; li_idx++) {
                 lv_info[li_idx] = new DBOutputVarInfo(false);
             }
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(new string[] {
                     "select include_sat,include_sun,include_hols,include_shols,cal_code,weekend_ind,   normal_response,normal_hours,normal_mins     from sr_request_types    where service_code = ",
                     "    and request_code = ",
@@ -195,7 +195,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
                 " " },
             new IPBValue[] { (IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code, (IPBValue)(object)ll_req_id },
             c__traveller.GetCurrentApplication().sqlca);
-        PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, u_cr);
+        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, u_cr);
         ll_sqlcode = (PBLong)new PBInt(0);
         li_tot_taken = new PBInt(0);
         li_tot_over = new PBInt(0);
@@ -216,7 +216,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
             for (int li_idx = 0; li_idx < lv_info.Length; li_idx++) {
                 lv_info[li_idx] = new DBOutputVarInfo(false);
             }
-            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)u_cr,
+            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, u_cr,
                 new DBStatement(lv_info, DBFetchDirection.Next),
                 new PBDataType[] {
                     PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String,
@@ -310,7 +310,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject {
                 ls_final_ind = ls_no;
             }
         }
-        PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)u_cr);
+        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, u_cr);
 
         if ((bool)((PBLong)li_taken_total > (PBLong)new PBInt(0))) {
             // Although the column is named taken_hrs, it is totalled as minutes and divided by 60

@@ -78,7 +78,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
                                      ls_esc_ind,
                                      ls_api_function_ind,
                                      ls_api_location_ind};
-    lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+    lp_rtthis = PBSession.CurrentSession.rtthis;
     ldb_select = new DBStatement(new DBStatement(new string[] {"select request_date,service_code,request_code,provider_no,address_id,   name_id,responsible_code,received_code,received_by,finalised_ind,   function_code,centre_code,location_id,count_only,in_time_ind,   escalated_ind,div_code,dep_code     from sr_requests    where request_id = ", " "},new IPBValue[] {li_req_id}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
     PBDataType[] ipbTypes = new PBDataType[18] {PBDataType.DateTime,
                                          PBDataType.String,
@@ -138,7 +138,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
                                      li_closed_no,
                                      li_out_time_no,
                                      li_escalated_no};
-    lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+    lp_rtthis = PBSession.CurrentSession.rtthis;
     // The values in the IPBValue array fill the gaps between the string fragments in order. The
     // same values, in the same order, must also be passed to PBSQL.Select below.
     ldb_select = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_provider    WHERE (provider_no = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (sum_date = ", ")"},new IPBValue[] {ls_provider_no,ls_service_code,ls_request_code,ls_function_code,ld_curr_date}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
@@ -176,7 +176,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
                                      li_closed_no,
                                      li_out_time_no,
                                      li_escalated_no};
-    lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+    lp_rtthis = PBSession.CurrentSession.rtthis;
     ldb_select = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_service    WHERE (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (sum_date = ", ")"},new IPBValue[] {ls_service_code,ls_request_code,ls_function_code,ld_curr_date}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
     ipbTypes = new PBDataType[7] {PBDataType.Long,
                                          PBDataType.Long,
@@ -206,7 +206,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
                                      li_closed_no,
                                      li_out_time_no,
                                      li_escalated_no};
-    lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+    lp_rtthis = PBSession.CurrentSession.rtthis;
     // The WHERE order here differs from the provider and service levels, so the value list and the
     // uf_upd_sr_sum_centre arguments follow this order, with the centre code first and the date
     // second.
@@ -239,7 +239,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
                                      li_closed_no,
                                      li_out_time_no,
                                      li_escalated_no};
-    lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+    lp_rtthis = PBSession.CurrentSession.rtthis;
     // Structure rows are keyed by the request's div_code and dep_code. Those values are held in
     // ls_api_function_ind and ls_api_location_ind, so the same two variables go to
     // uf_upd_sr_sum_structure in that order.
@@ -271,7 +271,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
     } else {
 
         ipbArgs = new IPBValue[1] {ls_type};
-        lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        lp_rtthis = PBSession.CurrentSession.rtthis;
         ldb_select = new DBStatement(new DBStatement(new string[] {"select name_type     from sr_name    where name_id = ", " "},new IPBValue[] {li_name_id}),new DBOutputVarInfo[] {new DBOutputVarInfo (false)});
         ipbTypes = new PBDataType[1] {PBDataType.String};
         PBSQL.Select (lp_rtthis, ldb_select, new IPBValue[] {li_name_id}, ipbArgs, ipbTypes, c__traveller.GetCurrentApplication ().sqlca);
@@ -290,7 +290,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
                                          li_closed_no,
                                          li_out_time_no,
                                          li_escalated_no};
-        lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        lp_rtthis = PBSession.CurrentSession.rtthis;
         ldb_select = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_client    WHERE (name_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")"},new IPBValue[] {ls_type,ld_curr_date,ls_service_code,ls_request_code,ls_function_code}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
         ipbTypes = new PBDataType[7] {PBDataType.Long,
                                              PBDataType.Long,
@@ -336,7 +336,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
     } else {
 
         ipbArgs = new IPBValue[1] {li_street_id};
-        lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        lp_rtthis = PBSession.CurrentSession.rtthis;
         // The chosen id is looked up by address_id even when it came from location_id.
         ldb_select = new DBStatement(new DBStatement(new string[] {"select street_id     from sr_address    where address_id = ", " "},new IPBValue[] {li_loc_address_id}),new DBOutputVarInfo[] {new DBOutputVarInfo (false)});
         ipbTypes = new PBDataType[1] {PBDataType.Long};
@@ -348,7 +348,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
         } else {
 
             ipbArgs = new IPBValue[1] {ls_location_code};
-            lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            lp_rtthis = PBSession.CurrentSession.rtthis;
             // The locality code comes from the street's detail record, not from the address
             // itself.
             ldb_select = new DBStatement(new DBStatement(new string[] {"select locality_code     from sr_street_detail    where street_id = ", " "},new IPBValue[] {li_street_id}),new DBOutputVarInfo[] {new DBOutputVarInfo (false)});
@@ -361,7 +361,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
             } else {
 
                 ipbArgs = new IPBValue[1] {ls_postcode1};
-                lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+                lp_rtthis = PBSession.CurrentSession.rtthis;
                 ldb_select = new DBStatement(new DBStatement(new string[] {"select postcode     from sr_locality    where locality_code = ", " "},new IPBValue[] {ls_location_code}),new DBOutputVarInfo[] {new DBOutputVarInfo (false)});
                 ipbTypes = new PBDataType[1] {PBDataType.String};
                 PBSQL.Select (lp_rtthis, ldb_select, new IPBValue[] {ls_location_code}, ipbArgs, ipbTypes, c__traveller.GetCurrentApplication ().sqlca);
@@ -387,7 +387,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
                                          li_closed_no,
                                          li_out_time_no,
                                          li_escalated_no};
-        lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        lp_rtthis = PBSession.CurrentSession.rtthis;
         ldb_select = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_locality    WHERE (locality_code = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (postcode = ", ")"},new IPBValue[] {ls_location_code,ld_curr_date,ls_service_code,ls_request_code,ls_function_code,ls_postcode1}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
         ipbTypes = new PBDataType[7] {PBDataType.Long,
                                              PBDataType.Long,
@@ -423,7 +423,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
                                      li_closed_no,
                                      li_out_time_no,
                                      li_escalated_no};
-    lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+    lp_rtthis = PBSession.CurrentSession.rtthis;
     // A null officer code matches no row under SQL equality, so this level is then skipped in the
     // same way as a missing row.
     ldb_select = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_officer    WHERE (officer_code = ", ")AND    (officer_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (action_code = ", ")"},new IPBValue[] {ls_received_by,ls_actioned_by_code,ld_curr_date,ls_service_code,ls_request_code,ls_function_code,ls_action_code}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
@@ -461,7 +461,7 @@ public virtual void uf_stats_req_esc (PBLong a_req_id)
                                      li_closed_no,
                                      li_out_time_no,
                                      li_escalated_no};
-    lp_rtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+    lp_rtthis = PBSession.CurrentSession.rtthis;
     ldb_select = new DBStatement(new DBStatement(new string[] {"select CALL_NO,REFER_NO,COUNT_NO,OPEN_NO,CLOSED_NO,OUT_TIME_NO,ESCALATED_NO     from sr_sum_officer    WHERE (officer_code = ", ")AND    (officer_type = ", ")AND    (sum_date = ", ")AND    (service_code = ", ")AND    (request_code = ", ")AND    (function_code = ", ")AND    (action_code = ", ")"},new IPBValue[] {ls_responsible_code,ls_actioned_by_code,ld_curr_date,ls_service_code,ls_request_code,ls_function_code,ls_action_code}),new DBOutputVarInfo[] {new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false),new DBOutputVarInfo (false)});
     ipbTypes = new PBDataType[7] {PBDataType.Long,
                                          PBDataType.Long,

@@ -41,7 +41,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     PBTransaction sqlcax = null;
     DBCursor SQLCursor_got2 = null;
     DBCursor SQLCursor_got25 = null;
-    IntPtr rtthis = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+    IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
     // The action cursor runs on its own transaction object built from the application's connection
     // settings. The commits and rollbacks issued on sqlca inside the loop therefore act on a
@@ -52,29 +52,29 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
     sqlcax.Database   = c__traveller.GetCurrentApplication().sqlca.Database;
     sqlcax.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
     sqlcax.DBParm     = c__traveller.GetCurrentApplication().sqlca.DBParm;
-    PBSQL.Start(rtthis, sqlcax, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+    PBSQL.Start(rtthis, sqlcax, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
     s_accreditation_code = new PBString("PORTAL");
     IPBValue[] ppv0 = new IPBValue[4];
-    ppv0[0] = (IPBValue) s_v_service;
-    ppv0[1] = (IPBValue) s_v_request;
-    ppv0[2] = (IPBValue) s_v_function;
-    ppv0[3] = (IPBValue) s_resp_code;
+    ppv0[0] = s_v_service;
+    ppv0[1] = s_v_request;
+    ppv0[2] = s_v_function;
+    ppv0[3] = s_resp_code;
     // This read goes through sqlca, not sqlcax. If no sr_requests row matches, the four codes keep
     // their default values and the deletes and mails below still run.
     PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[2]{
 "select service_code,request_code,function_code,responsible_code     from sr_requests    where request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new DBOutputVarInfo[4]{
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false)
 }), new IPBValue[1]{
-(IPBValue) request_id
-}, (IPBValue[]) ppv0, new PBDataType[4]{
+request_id
+}, ppv0, new PBDataType[4]{
 PBDataType.String, 
 PBDataType.String, 
 PBDataType.String, 
@@ -89,7 +89,7 @@ PBDataType.String
 "select action_id,responsible_code,finalised_ind from sr_assigned_to where request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, sqlcax);
     if( SQLCursor_got2 ==  null )
     {
@@ -97,7 +97,7 @@ PBDataType.String
 "select action_id,responsible_code,finalised_ind from sr_assigned_to where request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, sqlcax);
     }
     PBSQL.Open(rtthis, SQLCursor_got2);
@@ -107,10 +107,10 @@ PBDataType.String
 while(     true)
 {
     IPBValue[] ppv1 = new IPBValue[3];
-    ppv1[0] = (IPBValue) l_act_id;
-    ppv1[1] = (IPBValue) s_opstaff_id;
-    ppv1[2] = (IPBValue) s_finalised;
-    PBSQL.Fetch(rtthis, (DBDeclaration) SQLCursor_got2, new DBStatement(new DBOutputVarInfo[3]{
+    ppv1[0] = l_act_id;
+    ppv1[1] = s_opstaff_id;
+    ppv1[2] = s_finalised;
+    PBSQL.Fetch(rtthis, SQLCursor_got2, new DBStatement(new DBOutputVarInfo[3]{
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false)
@@ -124,24 +124,24 @@ PBDataType.String
     s_finalised = (PBString) ppv1[2];
 // The fetch status is read from sqlcax, the cursor's own transaction. sqlca.SQLCode at this point
 // still holds the result of the last delete.
-if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode == new PBInt(0))))
+if(     ((bool) (sqlcax.SQLCode == new PBInt(0))))
 {
     s_body = new PBString("");
     // The body is built before any of this action's rows are deleted, so it can still read them.
-    s_body = (PBString) (PBString) c__f_rs_build_email_body.f_rs_build_email_body(request_id, l_act_id, new PBString("Appointment Deleted by Customer"), new PBString(""), new PBString("Y"));
+    s_body = c__f_rs_build_email_body.f_rs_build_email_body(request_id, l_act_id, new PBString("Appointment Deleted by Customer"), new PBString(""), new PBString("Y"));
     // With AutoCommit off, each delete below is closed by an explicit Commit or Rollback according
     // to its SQLCode.
     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
     // sr_comments.key_code and pb_audit/sr_request_look.record_key are matched against the action
     // id as text. For example, action 1234 is matched as the string "1234".
-    s_event_text = (PBString) PBSystemFunctions.String((PBAny) l_act_id);
+    s_event_text = PBSystemFunctions.String((PBAny) l_act_id);
     PBSQL.Delete(rtthis, new DBStatement(new string[2]{
 "delete from sr_comments Where key_code = ", 
 "    and key_class = 'A' "
 }, new IPBValue[1]{
-(IPBValue) s_event_text
+s_event_text
 }), new IPBValue[1]{
-(IPBValue) s_event_text
+s_event_text
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -162,11 +162,11 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode == new PBInt(0))))
 "    and entity = ", 
 " "
 }, new IPBValue[2]{
-(IPBValue) s_event_text, 
-(IPBValue) s_entity
+s_event_text, 
+s_entity
 }), new IPBValue[2]{
-(IPBValue) s_event_text, 
-(IPBValue) s_entity
+s_event_text, 
+s_entity
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -185,11 +185,11 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode == new PBInt(0))))
 "    and key_class = ", 
 " "
 }, new IPBValue[2]{
-(IPBValue) l_act_id, 
-(IPBValue) s_entity
+l_act_id, 
+s_entity
 }), new IPBValue[2]{
-(IPBValue) l_act_id, 
-(IPBValue) s_entity
+l_act_id, 
+s_entity
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -207,9 +207,9 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode == new PBInt(0))))
 "delete from sr_assigned_to WHERE action_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) l_act_id
+l_act_id
 }), new IPBValue[1]{
-(IPBValue) l_act_id
+l_act_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -224,9 +224,9 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode == new PBInt(0))))
 "delete from sr_action_text WHERE action_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) l_act_id
+l_act_id
 }), new IPBValue[1]{
-(IPBValue) l_act_id
+l_act_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -241,9 +241,9 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode == new PBInt(0))))
 "delete from sr_act_udf WHERE action_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) l_act_id
+l_act_id
 }), new IPBValue[1]{
-(IPBValue) l_act_id
+l_act_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -260,11 +260,11 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode == new PBInt(0))))
 "    and entity = ", 
 " "
 }, new IPBValue[2]{
-(IPBValue) s_event_text, 
-(IPBValue) s_entity
+s_event_text, 
+s_entity
 }), new IPBValue[2]{
-(IPBValue) s_event_text, 
-(IPBValue) s_entity
+s_event_text, 
+s_entity
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -290,7 +290,7 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode == new PBInt(0))))
 }
 // Any non-zero fetch code ends the loop. That covers both the end of the rows (100) and a fetch
 // error, and either way the remaining actions are left untouched.
-if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
+if(     ((bool) (sqlcax.SQLCode != new PBInt(0))))
 { break; }
 }    
     PBSQL.Close(rtthis, SQLCursor_got2);
@@ -298,9 +298,9 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
 "delete from sr_new_attach WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -315,9 +315,9 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
 "delete from sr_new_note_text WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -332,9 +332,9 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
 "delete from sr_escalate_log WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -349,9 +349,9 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
 "delete from sr_req_names WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -366,9 +366,9 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
 "delete from sr_req_addrs WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -383,9 +383,9 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
 "delete from sr_req_facilities WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -398,7 +398,7 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
     }
     // From here on, s_event_text holds the request id as text, used as record_key for the
     // request-level audit and lookup deletes.
-    s_event_text = (PBString) PBSystemFunctions.String((PBAny) request_id);
+    s_event_text = PBSystemFunctions.String((PBAny) request_id);
     s_entity = new PBString("REQUEST");
     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
     PBSQL.Delete(rtthis, new DBStatement(new string[3]{
@@ -406,11 +406,11 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
 "    and entity = ", 
 " "
 }, new IPBValue[2]{
-(IPBValue) s_event_text, 
-(IPBValue) s_entity
+s_event_text, 
+s_entity
 }), new IPBValue[2]{
-(IPBValue) s_event_text, 
-(IPBValue) s_entity
+s_event_text, 
+s_entity
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -425,9 +425,9 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
 "delete from sr_wor_batch WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -442,9 +442,9 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
 "delete from sr_request_link WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -461,11 +461,11 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
 "    and entity = ", 
 " "
 }, new IPBValue[2]{
-(IPBValue) s_event_text, 
-(IPBValue) s_entity
+s_event_text, 
+s_entity
 }), new IPBValue[2]{
-(IPBValue) s_event_text, 
-(IPBValue) s_entity
+s_event_text, 
+s_entity
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -483,11 +483,11 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
 "    and key_class = ", 
 " "
 }, new IPBValue[2]{
-(IPBValue) request_id, 
-(IPBValue) s_entity
+request_id, 
+s_entity
 }), new IPBValue[2]{
-(IPBValue) request_id, 
-(IPBValue) s_entity
+request_id, 
+s_entity
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -502,18 +502,18 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
     s_entity = new PBString("R");
     // The request-level body is built before the request's own comments are removed at 473, and it
     // passes action id 0. It goes to the responsible officer at the end.
-    s_notify = (PBString) (PBString) c__f_rs_build_email_body.f_rs_build_email_body(request_id, new PBLong(0), new PBString("Appointment Deleted by Customer"), new PBString(""), new PBString("Y"));
+    s_notify = c__f_rs_build_email_body.f_rs_build_email_body(request_id, new PBLong(0), new PBString("Appointment Deleted by Customer"), new PBString(""), new PBString("Y"));
     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
     PBSQL.Delete(rtthis, new DBStatement(new string[3]{
 "delete from sr_comments WHERE key_code = ", 
 "    and key_class = ", 
 " "
 }, new IPBValue[2]{
-(IPBValue) request_id, 
-(IPBValue) s_entity
+request_id, 
+s_entity
 }), new IPBValue[2]{
-(IPBValue) request_id, 
-(IPBValue) s_entity
+request_id, 
+s_entity
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -532,7 +532,7 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
 "select sus_txt_id,act_txt_id from sr_suspend_det where request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     if( SQLCursor_got25 ==  null )
     {
@@ -540,7 +540,7 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
 "select sus_txt_id,act_txt_id from sr_suspend_det where request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     }
     PBSQL.Open(rtthis, SQLCursor_got25);
@@ -548,9 +548,9 @@ if(     ((bool) (((PBTransactionBase) sqlcax).SQLCode != new PBInt(0))))
 while(     true)
 {
     IPBValue[] ppv2 = new IPBValue[2];
-    ppv2[0] = (IPBValue) l_sus_id;
-    ppv2[1] = (IPBValue) l_txt_id;
-    PBSQL.Fetch(rtthis, (DBDeclaration) SQLCursor_got25, new DBStatement(new DBOutputVarInfo[2]{
+    ppv2[0] = l_sus_id;
+    ppv2[1] = l_txt_id;
+    PBSQL.Fetch(rtthis, SQLCursor_got25, new DBStatement(new DBOutputVarInfo[2]{
 new DBOutputVarInfo(false), 
 new DBOutputVarInfo(false)
 }, DBFetchDirection.Next), new PBDataType[2]{
@@ -580,9 +580,9 @@ if(     ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt
 "delete from sr_suspend_det WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -594,10 +594,10 @@ if(     ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt
         PBSQL.Rollback(rtthis, c__traveller.GetCurrentApplication().sqlca);
     }
 // If the list is empty, its upper bound is 0, so no text rows are deleted.
-if(     ((bool) (PBSystemFunctions.UpperBound((PBArray) l_txt_list) > new PBInt(0))))
+if(     ((bool) (PBSystemFunctions.UpperBound(l_txt_list) > new PBInt(0))))
 {
     l_count = new PBLong(1);
-while(     ((bool) (l_count <= PBSystemFunctions.UpperBound((PBArray) l_txt_list))))
+while(     ((bool) (l_count <= PBSystemFunctions.UpperBound(l_txt_list))))
 {
     l_txt_id = (PBLong) l_txt_list[l_count];
     // Null or zero ids are skipped, so a suspend row that has only one kind of text deletes just
@@ -610,9 +610,9 @@ while(     ((bool) (l_count <= PBSystemFunctions.UpperBound((PBArray) l_txt_list
 "delete from sr_suspend_txt WHERE txt_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) l_txt_id
+l_txt_id
 }), new IPBValue[1]{
-(IPBValue) l_txt_id
+l_txt_id
 }, c__traveller.GetCurrentApplication().sqlca);
         i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         if(     ((bool) (i_error == new PBInt(0))))
@@ -631,9 +631,9 @@ while(     ((bool) (l_count <= PBSystemFunctions.UpperBound((PBArray) l_txt_list
 "delete from sr_new_reassign WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -648,9 +648,9 @@ while(     ((bool) (l_count <= PBSystemFunctions.UpperBound((PBArray) l_txt_list
 "delete from sr_req_manual_act WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -667,9 +667,9 @@ while(     ((bool) (l_count <= PBSystemFunctions.UpperBound((PBArray) l_txt_list
 "delete from sr_requests WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -684,9 +684,9 @@ while(     ((bool) (l_count <= PBSystemFunctions.UpperBound((PBArray) l_txt_list
 "delete from sr_req_inst_texts WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -701,9 +701,9 @@ while(     ((bool) (l_count <= PBSystemFunctions.UpperBound((PBArray) l_txt_list
 "delete from sr_req_det_texts WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -719,9 +719,9 @@ while(     ((bool) (l_count <= PBSystemFunctions.UpperBound((PBArray) l_txt_list
 "delete from sr_req_ufields WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -736,9 +736,9 @@ while(     ((bool) (l_count <= PBSystemFunctions.UpperBound((PBArray) l_txt_list
 "delete from sr_req_udf WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -753,9 +753,9 @@ while(     ((bool) (l_count <= PBSystemFunctions.UpperBound((PBArray) l_txt_list
 "delete from sr_timer_tasks WHERE request_id = ", 
 " "
 }, new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }), new IPBValue[1]{
-(IPBValue) request_id
+request_id
 }, c__traveller.GetCurrentApplication().sqlca);
     i_error = c__traveller.GetCurrentApplication().sqlca.SQLCode;
     if(     ((bool) (i_error == new PBInt(0))))
@@ -771,12 +771,12 @@ while(     ((bool) (l_count <= PBSystemFunctions.UpperBound((PBArray) l_txt_list
     // lookups receive the raw codes as keys.
     sr_code_ret.s_code_no = new PBInt(3);
     sr_code_ret.s_key1 = s_v_service;
-    s_service_desc = (PBString) (PBString) c__f_rs_get_code_desc.f_rs_get_code_desc(sr_code_ret);
+    s_service_desc = c__f_rs_get_code_desc.f_rs_get_code_desc(sr_code_ret);
     sr_code_ret.s_code_no = new PBInt(4);
     // At this point s_v_service still holds the service code.
     sr_code_ret.s_key1 = s_v_service;
     sr_code_ret.s_key2 = s_v_request;
-    s_request_desc = (PBString) (PBString) c__f_rs_get_code_desc.f_rs_get_code_desc(sr_code_ret);
+    s_request_desc = c__f_rs_get_code_desc.f_rs_get_code_desc(sr_code_ret);
     // A null or empty function code skips the level-5 lookup and contributes an empty string to
     // the text below.
     if(     ((bool) !((bool) (PBSystemFunctions.IsNull((PBAny) s_v_function) | s_v_function == new PBString("")))))
@@ -785,7 +785,7 @@ while(     ((bool) (l_count <= PBSystemFunctions.UpperBound((PBArray) l_txt_list
         sr_code_ret.s_key1 = s_v_service;
         sr_code_ret.s_key2 = s_v_request;
         sr_code_ret.s_key3 = s_v_function;
-        s_v_function = (PBString) (PBString) c__f_rs_get_code_desc.f_rs_get_code_desc(sr_code_ret);
+        s_v_function = c__f_rs_get_code_desc.f_rs_get_code_desc(sr_code_ret);
     }
     else
     {
@@ -797,7 +797,7 @@ while(     ((bool) (l_count <= PBSystemFunctions.UpperBound((PBArray) l_txt_list
     // goes into s_desc.
     sr_code_ret.s_code_no = new PBInt(6);
     sr_code_ret.s_key1 = s_resp_code;
-    s_desc = (PBString) (PBString) c__f_rs_get_code_desc.f_rs_get_code_desc(sr_code_ret);
+    s_desc = c__f_rs_get_code_desc.f_rs_get_code_desc(sr_code_ret);
     // For example: "Svc Req Fn for Team Reason: Appointment Deleted by Customer. " followed by the
     // comment. With no function, the text has two spaces between the request and "for".
     s_description_all = s_v_service + new PBString(" ") + s_v_request + new PBString(" ") + s_v_function + new PBString(" for ") + s_desc + new PBString(" Reason: Appointment Deleted by Customer. ") + comment;

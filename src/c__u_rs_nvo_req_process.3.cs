@@ -71,12 +71,12 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	// The eighteen output values bind by position to the columns of the select, and
     	// lv6_outTypes must match them in the same order. Adding or moving a column means changing
     	// the select, this array, the types and the unpacking together.
-    	Sybase.PowerBuilder.IPBValue[] lv1 = {(Sybase.PowerBuilder.IPBValue)(local_48_request_date), (Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_29_provider_no), (Sybase.PowerBuilder.IPBValue)(local_4_address_id), (Sybase.PowerBuilder.IPBValue)(local_3_name_id), (Sybase.PowerBuilder.IPBValue)(local_32_responsible_code), (Sybase.PowerBuilder.IPBValue)(local_34_received_code), (Sybase.PowerBuilder.IPBValue)(local_35_received_by), (Sybase.PowerBuilder.IPBValue)(local_36_finalised_ind), (Sybase.PowerBuilder.IPBValue)(local_37_function_code), (Sybase.PowerBuilder.IPBValue)(local_39_centre_code), (Sybase.PowerBuilder.IPBValue)(local_5_location_id), (Sybase.PowerBuilder.IPBValue)(local_40_count_only), (Sybase.PowerBuilder.IPBValue)(local_41_in_time_ind), (Sybase.PowerBuilder.IPBValue)(local_42_escalated_ind), (Sybase.PowerBuilder.IPBValue)(local_44_div_code), (Sybase.PowerBuilder.IPBValue)(local_45_dep_code)};
-    	Sybase.PowerBuilder.PBSessionBase clr_1140i_1 = (Sybase.PowerBuilder.PBSessionBase)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
+    	Sybase.PowerBuilder.IPBValue[] lv1 = {local_48_request_date, local_30_service_code, local_31_request_code, local_29_provider_no, local_4_address_id, local_3_name_id, local_32_responsible_code, local_34_received_code, local_35_received_by, local_36_finalised_ind, local_37_function_code, local_39_centre_code, local_5_location_id, local_40_count_only, local_41_in_time_ind, local_42_escalated_ind, local_44_div_code, local_45_dep_code};
+    	Sybase.PowerBuilder.PBSessionBase clr_1140i_1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
     	IntPtr lv2_rtthis = clr_1140i_1.rtthis;
     	string[] lv3_statement = {"select request_date,service_code,request_code,provider_no,address_id,   name_id,responsible_code,received_code,received_by,finalised_ind,   function_code,centre_code,location_id,count_only,in_time_ind,   escalated_ind,div_code,dep_code     from sr_requests    where request_id = "," "};
-    	Sybase.PowerBuilder.IPBValue[] lv4_vals = {(Sybase.PowerBuilder.IPBValue)(local_2_request_id)};
-    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_2 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement(lv3_statement, lv4_vals));
+    	Sybase.PowerBuilder.IPBValue[] lv4_vals = {local_2_request_id};
+    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_2 = new Sybase.PowerBuilder.DB.DBStatement(lv3_statement, lv4_vals);
     	Sybase.PowerBuilder.DB.DBOutputVarInfo[] lv5_outVals = new DBOutputVarInfo[18];
     	lv5_outVals[0] = new DBOutputVarInfo(false);
     	lv5_outVals[1] = new DBOutputVarInfo(false);
@@ -96,8 +96,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	lv5_outVals[15] = new DBOutputVarInfo(false);
     	lv5_outVals[16] = new DBOutputVarInfo(false);
     	lv5_outVals[17] = new DBOutputVarInfo(false);
-    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_3 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement((Sybase.PowerBuilder.DB.DBStatement)clr_1140i_2, lv5_outVals));
-    	Sybase.PowerBuilder.IPBValue[] clr_1140i_4 = {(Sybase.PowerBuilder.IPBValue)(local_2_request_id)};
+    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_3 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_2, lv5_outVals);
+    	Sybase.PowerBuilder.IPBValue[] clr_1140i_4 = {local_2_request_id};
     	Sybase.PowerBuilder.IPBValue[] clr_1140i_5 = lv1;
     	Sybase.PowerBuilder.PBDataType[] lv6_outTypes = {Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String};
     	// This reads the request row by request_id. SQLCode is not checked here, so if the request
@@ -179,15 +179,15 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	// The same seven counter variables are reused for every summary table. Each block
     	// overwrites them from its own select, or zeroes them on insert, before adding the
     	// increments. That is why the blocks must each read before they write.
-    	Sybase.PowerBuilder.IPBValue[] lv7 = {(Sybase.PowerBuilder.IPBValue)(local_14_call_no), (Sybase.PowerBuilder.IPBValue)(local_15_refer_no), (Sybase.PowerBuilder.IPBValue)(local_16_count_no), (Sybase.PowerBuilder.IPBValue)(local_17_open_no), (Sybase.PowerBuilder.IPBValue)(local_18_closed_no), (Sybase.PowerBuilder.IPBValue)(local_19_out_time_no), (Sybase.PowerBuilder.IPBValue)(local_20_escalated_no)};
-    	Sybase.PowerBuilder.PBSessionBase clr_1140i_6 = (Sybase.PowerBuilder.PBSessionBase)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
+    	Sybase.PowerBuilder.IPBValue[] lv7 = {local_14_call_no, local_15_refer_no, local_16_count_no, local_17_open_no, local_18_closed_no, local_19_out_time_no, local_20_escalated_no};
+    	Sybase.PowerBuilder.PBSessionBase clr_1140i_6 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
     	IntPtr lv8_rtthis = clr_1140i_6.rtthis;
     	// The provider summary is keyed by provider, service, request code, function code and
     	// sum_date. sum_date is matched against the full request_date value, so one row per day
     	// holds only if the stored request_date carries no time of day.
     	string[] lv9_statement = {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_provider    WHERE (provider_no = ",")AND    (service_code = ",")AND    (request_code = ",")AND    (function_code = ",")AND    (sum_date = ",")"};
-    	Sybase.PowerBuilder.IPBValue[] lv10_vals = {(Sybase.PowerBuilder.IPBValue)(local_29_provider_no), (Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code), (Sybase.PowerBuilder.IPBValue)(local_48_request_date)};
-    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_7 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement(lv9_statement, lv10_vals));
+    	Sybase.PowerBuilder.IPBValue[] lv10_vals = {local_29_provider_no, local_30_service_code, local_31_request_code, local_37_function_code, local_48_request_date};
+    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_7 = new Sybase.PowerBuilder.DB.DBStatement(lv9_statement, lv10_vals);
     	Sybase.PowerBuilder.DB.DBOutputVarInfo[] lv11_outVals = new DBOutputVarInfo[7];
     	lv11_outVals[0] = new DBOutputVarInfo(false);
     	lv11_outVals[1] = new DBOutputVarInfo(false);
@@ -196,8 +196,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	lv11_outVals[4] = new DBOutputVarInfo(false);
     	lv11_outVals[5] = new DBOutputVarInfo(false);
     	lv11_outVals[6] = new DBOutputVarInfo(false);
-    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_8 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement((Sybase.PowerBuilder.DB.DBStatement)clr_1140i_7, lv11_outVals));
-    	Sybase.PowerBuilder.IPBValue[] clr_1140i_9 = {(Sybase.PowerBuilder.IPBValue)(local_29_provider_no), (Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code), (Sybase.PowerBuilder.IPBValue)(local_48_request_date)};
+    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_8 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_7, lv11_outVals);
+    	Sybase.PowerBuilder.IPBValue[] clr_1140i_9 = {local_29_provider_no, local_30_service_code, local_31_request_code, local_37_function_code, local_48_request_date};
     	Sybase.PowerBuilder.IPBValue[] clr_1140i_10 = lv7;
     	Sybase.PowerBuilder.PBDataType[] lv12_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
     	Sybase.PowerBuilder.DB.PBSQL.Select(lv8_rtthis, clr_1140i_8, clr_1140i_9, clr_1140i_10, lv12_outTypes, c__traveller.GetCurrentApplication().sqlca);
@@ -237,23 +237,23 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	// call_no of 4 with a call_inc of 1 writes 5. The read and the write are separate
     	// statements with no lock shown, so two requests logged at the same moment for the same
     	// key could both read 4 and both write 5.
-    	local_7_new_call_no = (Sybase.PowerBuilder.PBLong)(local_14_call_no + local_21_call_inc);
-    	local_8_new_refer_no = (Sybase.PowerBuilder.PBLong)(local_15_refer_no + local_22_refer_inc);
-    	local_9_new_count_no = (Sybase.PowerBuilder.PBLong)(local_16_count_no + local_23_count_inc);
-    	local_10_new_open_no = (Sybase.PowerBuilder.PBLong)(local_17_open_no + local_24_open_inc);
-    	local_11_new_closed_no = (Sybase.PowerBuilder.PBLong)(local_18_closed_no + local_25_closed_inc);
-    	local_12_new_out_time_no = (Sybase.PowerBuilder.PBLong)(local_19_out_time_no + local_26_out_time_inc);
-    	local_13_new_escalated_no = (Sybase.PowerBuilder.PBLong)(local_20_escalated_no + local_27_escalated_inc);
+    	local_7_new_call_no = (local_14_call_no + local_21_call_inc);
+    	local_8_new_refer_no = (local_15_refer_no + local_22_refer_inc);
+    	local_9_new_count_no = (local_16_count_no + local_23_count_inc);
+    	local_10_new_open_no = (local_17_open_no + local_24_open_inc);
+    	local_11_new_closed_no = (local_18_closed_no + local_25_closed_inc);
+    	local_12_new_out_time_no = (local_19_out_time_no + local_26_out_time_inc);
+    	local_13_new_escalated_no = (local_20_escalated_no + local_27_escalated_inc);
     	uf_upd_sr_sum_provider(local_29_provider_no, local_30_service_code, local_31_request_code, local_37_function_code, local_48_request_date, local_7_new_call_no, local_8_new_refer_no, local_9_new_count_no, local_10_new_open_no, local_11_new_closed_no, local_12_new_out_time_no, local_13_new_escalated_no);
     	
-    	Sybase.PowerBuilder.IPBValue[] lv13 = {(Sybase.PowerBuilder.IPBValue)(local_14_call_no), (Sybase.PowerBuilder.IPBValue)(local_15_refer_no), (Sybase.PowerBuilder.IPBValue)(local_16_count_no), (Sybase.PowerBuilder.IPBValue)(local_17_open_no), (Sybase.PowerBuilder.IPBValue)(local_18_closed_no), (Sybase.PowerBuilder.IPBValue)(local_19_out_time_no), (Sybase.PowerBuilder.IPBValue)(local_20_escalated_no)};
-    	Sybase.PowerBuilder.PBSessionBase clr_1140i_11 = (Sybase.PowerBuilder.PBSessionBase)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
+    	Sybase.PowerBuilder.IPBValue[] lv13 = {local_14_call_no, local_15_refer_no, local_16_count_no, local_17_open_no, local_18_closed_no, local_19_out_time_no, local_20_escalated_no};
+    	Sybase.PowerBuilder.PBSessionBase clr_1140i_11 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
     	IntPtr lv14_rtthis = clr_1140i_11.rtthis;
     	// The service summary uses the provider key without provider_no, so it totals all
     	// providers for a service, request and function on the date.
     	string[] lv15_statement = {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_service    WHERE (service_code = ",")AND    (request_code = ",")AND    (function_code = ",")AND    (sum_date = ",")"};
-    	Sybase.PowerBuilder.IPBValue[] lv16_vals = {(Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code), (Sybase.PowerBuilder.IPBValue)(local_48_request_date)};
-    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_12 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement(lv15_statement, lv16_vals));
+    	Sybase.PowerBuilder.IPBValue[] lv16_vals = {local_30_service_code, local_31_request_code, local_37_function_code, local_48_request_date};
+    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_12 = new Sybase.PowerBuilder.DB.DBStatement(lv15_statement, lv16_vals);
     	Sybase.PowerBuilder.DB.DBOutputVarInfo[] lv17_outVals = new DBOutputVarInfo[7];
     	lv17_outVals[0] = new DBOutputVarInfo(false);
     	lv17_outVals[1] = new DBOutputVarInfo(false);
@@ -262,8 +262,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	lv17_outVals[4] = new DBOutputVarInfo(false);
     	lv17_outVals[5] = new DBOutputVarInfo(false);
     	lv17_outVals[6] = new DBOutputVarInfo(false);
-    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_13 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement((Sybase.PowerBuilder.DB.DBStatement)clr_1140i_12, lv17_outVals));
-    	Sybase.PowerBuilder.IPBValue[] clr_1140i_14 = {(Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code), (Sybase.PowerBuilder.IPBValue)(local_48_request_date)};
+    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_13 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_12, lv17_outVals);
+    	Sybase.PowerBuilder.IPBValue[] clr_1140i_14 = {local_30_service_code, local_31_request_code, local_37_function_code, local_48_request_date};
     	Sybase.PowerBuilder.IPBValue[] clr_1140i_15 = lv13;
     	Sybase.PowerBuilder.PBDataType[] lv18_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
     	Sybase.PowerBuilder.DB.PBSQL.Select(lv14_rtthis, clr_1140i_13, clr_1140i_14, clr_1140i_15, lv18_outTypes, c__traveller.GetCurrentApplication().sqlca);
@@ -290,24 +290,24 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		local_19_out_time_no = (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0));
     		local_20_escalated_no = (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0));
     	}
-    	local_7_new_call_no = (Sybase.PowerBuilder.PBLong)(local_14_call_no + local_21_call_inc);
-    	local_8_new_refer_no = (Sybase.PowerBuilder.PBLong)(local_15_refer_no + local_22_refer_inc);
-    	local_9_new_count_no = (Sybase.PowerBuilder.PBLong)(local_16_count_no + local_23_count_inc);
-    	local_10_new_open_no = (Sybase.PowerBuilder.PBLong)(local_17_open_no + local_24_open_inc);
-    	local_11_new_closed_no = (Sybase.PowerBuilder.PBLong)(local_18_closed_no + local_25_closed_inc);
-    	local_12_new_out_time_no = (Sybase.PowerBuilder.PBLong)(local_19_out_time_no + local_26_out_time_inc);
-    	local_13_new_escalated_no = (Sybase.PowerBuilder.PBLong)(local_20_escalated_no + local_27_escalated_inc);
+    	local_7_new_call_no = (local_14_call_no + local_21_call_inc);
+    	local_8_new_refer_no = (local_15_refer_no + local_22_refer_inc);
+    	local_9_new_count_no = (local_16_count_no + local_23_count_inc);
+    	local_10_new_open_no = (local_17_open_no + local_24_open_inc);
+    	local_11_new_closed_no = (local_18_closed_no + local_25_closed_inc);
+    	local_12_new_out_time_no = (local_19_out_time_no + local_26_out_time_inc);
+    	local_13_new_escalated_no = (local_20_escalated_no + local_27_escalated_inc);
     	uf_upd_sr_sum_service(local_30_service_code, local_31_request_code, local_37_function_code, local_48_request_date, local_7_new_call_no, local_8_new_refer_no, local_9_new_count_no, local_10_new_open_no, local_11_new_closed_no, local_12_new_out_time_no, local_13_new_escalated_no);
     	
-    	Sybase.PowerBuilder.IPBValue[] lv19 = {(Sybase.PowerBuilder.IPBValue)(local_14_call_no), (Sybase.PowerBuilder.IPBValue)(local_15_refer_no), (Sybase.PowerBuilder.IPBValue)(local_16_count_no), (Sybase.PowerBuilder.IPBValue)(local_17_open_no), (Sybase.PowerBuilder.IPBValue)(local_18_closed_no), (Sybase.PowerBuilder.IPBValue)(local_19_out_time_no), (Sybase.PowerBuilder.IPBValue)(local_20_escalated_no)};
-    	Sybase.PowerBuilder.PBSessionBase clr_1140i_16 = (Sybase.PowerBuilder.PBSessionBase)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
+    	Sybase.PowerBuilder.IPBValue[] lv19 = {local_14_call_no, local_15_refer_no, local_16_count_no, local_17_open_no, local_18_closed_no, local_19_out_time_no, local_20_escalated_no};
+    	Sybase.PowerBuilder.PBSessionBase clr_1140i_16 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
     	IntPtr lv20_rtthis = clr_1140i_16.rtthis;
     	// The centre summary is keyed by centre_code first. The bound values in lv22_vals follow
     	// the placeholder order of this statement, which differs from the provider and service
     	// blocks.
     	string[] lv21_statement = {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_centre    WHERE (centre_code = ",")AND    (sum_date = ",")AND    (service_code = ",")AND    (request_code = ",")AND    (function_code = ",")"};
-    	Sybase.PowerBuilder.IPBValue[] lv22_vals = {(Sybase.PowerBuilder.IPBValue)(local_39_centre_code), (Sybase.PowerBuilder.IPBValue)(local_48_request_date), (Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code)};
-    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_17 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement(lv21_statement, lv22_vals));
+    	Sybase.PowerBuilder.IPBValue[] lv22_vals = {local_39_centre_code, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code};
+    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_17 = new Sybase.PowerBuilder.DB.DBStatement(lv21_statement, lv22_vals);
     	Sybase.PowerBuilder.DB.DBOutputVarInfo[] lv23_outVals = new DBOutputVarInfo[7];
     	lv23_outVals[0] = new DBOutputVarInfo(false);
     	lv23_outVals[1] = new DBOutputVarInfo(false);
@@ -316,8 +316,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	lv23_outVals[4] = new DBOutputVarInfo(false);
     	lv23_outVals[5] = new DBOutputVarInfo(false);
     	lv23_outVals[6] = new DBOutputVarInfo(false);
-    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_18 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement((Sybase.PowerBuilder.DB.DBStatement)clr_1140i_17, lv23_outVals));
-    	Sybase.PowerBuilder.IPBValue[] clr_1140i_19 = {(Sybase.PowerBuilder.IPBValue)(local_39_centre_code), (Sybase.PowerBuilder.IPBValue)(local_48_request_date), (Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code)};
+    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_18 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_17, lv23_outVals);
+    	Sybase.PowerBuilder.IPBValue[] clr_1140i_19 = {local_39_centre_code, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code};
     	Sybase.PowerBuilder.IPBValue[] clr_1140i_20 = lv19;
     	Sybase.PowerBuilder.PBDataType[] lv24_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
     	Sybase.PowerBuilder.DB.PBSQL.Select(lv20_rtthis, clr_1140i_18, clr_1140i_19, clr_1140i_20, lv24_outTypes, c__traveller.GetCurrentApplication().sqlca);
@@ -344,23 +344,23 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		local_19_out_time_no = (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0));
     		local_20_escalated_no = (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0));
     	}
-    	local_7_new_call_no = (Sybase.PowerBuilder.PBLong)(local_14_call_no + local_21_call_inc);
-    	local_8_new_refer_no = (Sybase.PowerBuilder.PBLong)(local_15_refer_no + local_22_refer_inc);
-    	local_9_new_count_no = (Sybase.PowerBuilder.PBLong)(local_16_count_no + local_23_count_inc);
-    	local_10_new_open_no = (Sybase.PowerBuilder.PBLong)(local_17_open_no + local_24_open_inc);
-    	local_11_new_closed_no = (Sybase.PowerBuilder.PBLong)(local_18_closed_no + local_25_closed_inc);
-    	local_12_new_out_time_no = (Sybase.PowerBuilder.PBLong)(local_19_out_time_no + local_26_out_time_inc);
-    	local_13_new_escalated_no = (Sybase.PowerBuilder.PBLong)(local_20_escalated_no + local_27_escalated_inc);
+    	local_7_new_call_no = (local_14_call_no + local_21_call_inc);
+    	local_8_new_refer_no = (local_15_refer_no + local_22_refer_inc);
+    	local_9_new_count_no = (local_16_count_no + local_23_count_inc);
+    	local_10_new_open_no = (local_17_open_no + local_24_open_inc);
+    	local_11_new_closed_no = (local_18_closed_no + local_25_closed_inc);
+    	local_12_new_out_time_no = (local_19_out_time_no + local_26_out_time_inc);
+    	local_13_new_escalated_no = (local_20_escalated_no + local_27_escalated_inc);
     	uf_upd_sr_sum_centre(local_39_centre_code, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code, local_7_new_call_no, local_8_new_refer_no, local_9_new_count_no, local_10_new_open_no, local_11_new_closed_no, local_12_new_out_time_no, local_13_new_escalated_no);
     	
-    	Sybase.PowerBuilder.IPBValue[] lv25 = {(Sybase.PowerBuilder.IPBValue)(local_14_call_no), (Sybase.PowerBuilder.IPBValue)(local_15_refer_no), (Sybase.PowerBuilder.IPBValue)(local_16_count_no), (Sybase.PowerBuilder.IPBValue)(local_17_open_no), (Sybase.PowerBuilder.IPBValue)(local_18_closed_no), (Sybase.PowerBuilder.IPBValue)(local_19_out_time_no), (Sybase.PowerBuilder.IPBValue)(local_20_escalated_no)};
-    	Sybase.PowerBuilder.PBSessionBase clr_1140i_21 = (Sybase.PowerBuilder.PBSessionBase)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
+    	Sybase.PowerBuilder.IPBValue[] lv25 = {local_14_call_no, local_15_refer_no, local_16_count_no, local_17_open_no, local_18_closed_no, local_19_out_time_no, local_20_escalated_no};
+    	Sybase.PowerBuilder.PBSessionBase clr_1140i_21 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
     	IntPtr lv26_rtthis = clr_1140i_21.rtthis;
     	// The division summary is keyed by both div_code and dep_code, so the same division under
     	// two dep_code values gets separate rows.
     	string[] lv27_statement = {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_structure    WHERE (div_code = ",")AND    (dep_code = ",")AND    (sum_date = ",")AND    (service_code = ",")AND    (request_code = ",")AND    (function_code = ",")"};
-    	Sybase.PowerBuilder.IPBValue[] lv28_vals = {(Sybase.PowerBuilder.IPBValue)(local_44_div_code), (Sybase.PowerBuilder.IPBValue)(local_45_dep_code), (Sybase.PowerBuilder.IPBValue)(local_48_request_date), (Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code)};
-    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_22 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement(lv27_statement, lv28_vals));
+    	Sybase.PowerBuilder.IPBValue[] lv28_vals = {local_44_div_code, local_45_dep_code, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code};
+    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_22 = new Sybase.PowerBuilder.DB.DBStatement(lv27_statement, lv28_vals);
     	Sybase.PowerBuilder.DB.DBOutputVarInfo[] lv29_outVals = new DBOutputVarInfo[7];
     	lv29_outVals[0] = new DBOutputVarInfo(false);
     	lv29_outVals[1] = new DBOutputVarInfo(false);
@@ -369,8 +369,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	lv29_outVals[4] = new DBOutputVarInfo(false);
     	lv29_outVals[5] = new DBOutputVarInfo(false);
     	lv29_outVals[6] = new DBOutputVarInfo(false);
-    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_23 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement((Sybase.PowerBuilder.DB.DBStatement)clr_1140i_22, lv29_outVals));
-    	Sybase.PowerBuilder.IPBValue[] clr_1140i_24 = {(Sybase.PowerBuilder.IPBValue)(local_44_div_code), (Sybase.PowerBuilder.IPBValue)(local_45_dep_code), (Sybase.PowerBuilder.IPBValue)(local_48_request_date), (Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code)};
+    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_23 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_22, lv29_outVals);
+    	Sybase.PowerBuilder.IPBValue[] clr_1140i_24 = {local_44_div_code, local_45_dep_code, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code};
     	Sybase.PowerBuilder.IPBValue[] clr_1140i_25 = lv25;
     	Sybase.PowerBuilder.PBDataType[] lv30_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
     	Sybase.PowerBuilder.DB.PBSQL.Select(lv26_rtthis, clr_1140i_23, clr_1140i_24, clr_1140i_25, lv30_outTypes, c__traveller.GetCurrentApplication().sqlca);
@@ -397,29 +397,29 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		local_19_out_time_no = (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0));
     		local_20_escalated_no = (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0));
     	}
-    	local_7_new_call_no = (Sybase.PowerBuilder.PBLong)(local_14_call_no + local_21_call_inc);
-    	local_8_new_refer_no = (Sybase.PowerBuilder.PBLong)(local_15_refer_no + local_22_refer_inc);
-    	local_9_new_count_no = (Sybase.PowerBuilder.PBLong)(local_16_count_no + local_23_count_inc);
-    	local_10_new_open_no = (Sybase.PowerBuilder.PBLong)(local_17_open_no + local_24_open_inc);
-    	local_11_new_closed_no = (Sybase.PowerBuilder.PBLong)(local_18_closed_no + local_25_closed_inc);
-    	local_12_new_out_time_no = (Sybase.PowerBuilder.PBLong)(local_19_out_time_no + local_26_out_time_inc);
-    	local_13_new_escalated_no = (Sybase.PowerBuilder.PBLong)(local_20_escalated_no + local_27_escalated_inc);
+    	local_7_new_call_no = (local_14_call_no + local_21_call_inc);
+    	local_8_new_refer_no = (local_15_refer_no + local_22_refer_inc);
+    	local_9_new_count_no = (local_16_count_no + local_23_count_inc);
+    	local_10_new_open_no = (local_17_open_no + local_24_open_inc);
+    	local_11_new_closed_no = (local_18_closed_no + local_25_closed_inc);
+    	local_12_new_out_time_no = (local_19_out_time_no + local_26_out_time_inc);
+    	local_13_new_escalated_no = (local_20_escalated_no + local_27_escalated_inc);
     	uf_upd_sr_sum_structure(local_44_div_code, local_45_dep_code, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code, local_7_new_call_no, local_8_new_refer_no, local_9_new_count_no, local_10_new_open_no, local_11_new_closed_no, local_12_new_out_time_no, local_13_new_escalated_no);
     	// The client-type summary is skipped when the request has no name_id: null or 0 both count
     	// as none. In that case the client totals are not updated.
     	if (!(bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(local_3_name_id) | local_3_name_id == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
     	{
     		
-    		Sybase.PowerBuilder.IPBValue[] lv31 = {(Sybase.PowerBuilder.IPBValue)(local_46_name_type)};
-    		Sybase.PowerBuilder.PBSessionBase clr_1140i_26 = (Sybase.PowerBuilder.PBSessionBase)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
+    		Sybase.PowerBuilder.IPBValue[] lv31 = {local_46_name_type};
+    		Sybase.PowerBuilder.PBSessionBase clr_1140i_26 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
     		IntPtr lv32_rtthis = clr_1140i_26.rtthis;
     		string[] lv33_statement = {"select name_type     from sr_name    where name_id = "," "};
-    		Sybase.PowerBuilder.IPBValue[] lv34_vals = {(Sybase.PowerBuilder.IPBValue)(local_3_name_id)};
-    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_27 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement(lv33_statement, lv34_vals));
+    		Sybase.PowerBuilder.IPBValue[] lv34_vals = {local_3_name_id};
+    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_27 = new Sybase.PowerBuilder.DB.DBStatement(lv33_statement, lv34_vals);
     		Sybase.PowerBuilder.DB.DBOutputVarInfo[] lv35_outVals = new DBOutputVarInfo[1];
     		lv35_outVals[0] = new DBOutputVarInfo(false);
-    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_28 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement((Sybase.PowerBuilder.DB.DBStatement)clr_1140i_27, lv35_outVals));
-    		Sybase.PowerBuilder.IPBValue[] clr_1140i_29 = {(Sybase.PowerBuilder.IPBValue)(local_3_name_id)};
+    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_28 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_27, lv35_outVals);
+    		Sybase.PowerBuilder.IPBValue[] clr_1140i_29 = {local_3_name_id};
     		Sybase.PowerBuilder.IPBValue[] clr_1140i_30 = lv31;
     		Sybase.PowerBuilder.PBDataType[] lv36_outTypes = {Sybase.PowerBuilder.PBDataType.String};
     		Sybase.PowerBuilder.DB.PBSQL.Select(lv32_rtthis, clr_1140i_28, clr_1140i_29, clr_1140i_30, lv36_outTypes, c__traveller.GetCurrentApplication().sqlca);
@@ -431,12 +431,12 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     			local_46_name_type = new Sybase.PowerBuilder.PBString("");
     		}
     		
-    		Sybase.PowerBuilder.IPBValue[] lv37 = {(Sybase.PowerBuilder.IPBValue)(local_14_call_no), (Sybase.PowerBuilder.IPBValue)(local_15_refer_no), (Sybase.PowerBuilder.IPBValue)(local_16_count_no), (Sybase.PowerBuilder.IPBValue)(local_17_open_no), (Sybase.PowerBuilder.IPBValue)(local_18_closed_no), (Sybase.PowerBuilder.IPBValue)(local_19_out_time_no), (Sybase.PowerBuilder.IPBValue)(local_20_escalated_no)};
-    		Sybase.PowerBuilder.PBSessionBase clr_1140i_31 = (Sybase.PowerBuilder.PBSessionBase)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
+    		Sybase.PowerBuilder.IPBValue[] lv37 = {local_14_call_no, local_15_refer_no, local_16_count_no, local_17_open_no, local_18_closed_no, local_19_out_time_no, local_20_escalated_no};
+    		Sybase.PowerBuilder.PBSessionBase clr_1140i_31 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
     		IntPtr lv38_rtthis = clr_1140i_31.rtthis;
     		string[] lv39_statement = {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_client    WHERE (name_type = ",")AND    (sum_date = ",")AND    (service_code = ",")AND    (request_code = ",")AND    (function_code = ",")"};
-    		Sybase.PowerBuilder.IPBValue[] lv40_vals = {(Sybase.PowerBuilder.IPBValue)(local_46_name_type), (Sybase.PowerBuilder.IPBValue)(local_48_request_date), (Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code)};
-    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_32 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement(lv39_statement, lv40_vals));
+    		Sybase.PowerBuilder.IPBValue[] lv40_vals = {local_46_name_type, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code};
+    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_32 = new Sybase.PowerBuilder.DB.DBStatement(lv39_statement, lv40_vals);
     		Sybase.PowerBuilder.DB.DBOutputVarInfo[] lv41_outVals = new DBOutputVarInfo[7];
     		lv41_outVals[0] = new DBOutputVarInfo(false);
     		lv41_outVals[1] = new DBOutputVarInfo(false);
@@ -445,8 +445,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		lv41_outVals[4] = new DBOutputVarInfo(false);
     		lv41_outVals[5] = new DBOutputVarInfo(false);
     		lv41_outVals[6] = new DBOutputVarInfo(false);
-    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_33 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement((Sybase.PowerBuilder.DB.DBStatement)clr_1140i_32, lv41_outVals));
-    		Sybase.PowerBuilder.IPBValue[] clr_1140i_34 = {(Sybase.PowerBuilder.IPBValue)(local_46_name_type), (Sybase.PowerBuilder.IPBValue)(local_48_request_date), (Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code)};
+    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_33 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_32, lv41_outVals);
+    		Sybase.PowerBuilder.IPBValue[] clr_1140i_34 = {local_46_name_type, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code};
     		Sybase.PowerBuilder.IPBValue[] clr_1140i_35 = lv37;
     		Sybase.PowerBuilder.PBDataType[] lv42_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
     		Sybase.PowerBuilder.DB.PBSQL.Select(lv38_rtthis, clr_1140i_33, clr_1140i_34, clr_1140i_35, lv42_outTypes, c__traveller.GetCurrentApplication().sqlca);
@@ -473,13 +473,13 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     			local_19_out_time_no = (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0));
     			local_20_escalated_no = (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0));
     		}
-    		local_7_new_call_no = (Sybase.PowerBuilder.PBLong)(local_14_call_no + local_21_call_inc);
-    		local_8_new_refer_no = (Sybase.PowerBuilder.PBLong)(local_15_refer_no + local_22_refer_inc);
-    		local_9_new_count_no = (Sybase.PowerBuilder.PBLong)(local_16_count_no + local_23_count_inc);
-    		local_10_new_open_no = (Sybase.PowerBuilder.PBLong)(local_17_open_no + local_24_open_inc);
-    		local_11_new_closed_no = (Sybase.PowerBuilder.PBLong)(local_18_closed_no + local_25_closed_inc);
-    		local_12_new_out_time_no = (Sybase.PowerBuilder.PBLong)(local_19_out_time_no + local_26_out_time_inc);
-    		local_13_new_escalated_no = (Sybase.PowerBuilder.PBLong)(local_20_escalated_no + local_27_escalated_inc);
+    		local_7_new_call_no = (local_14_call_no + local_21_call_inc);
+    		local_8_new_refer_no = (local_15_refer_no + local_22_refer_inc);
+    		local_9_new_count_no = (local_16_count_no + local_23_count_inc);
+    		local_10_new_open_no = (local_17_open_no + local_24_open_inc);
+    		local_11_new_closed_no = (local_18_closed_no + local_25_closed_inc);
+    		local_12_new_out_time_no = (local_19_out_time_no + local_26_out_time_inc);
+    		local_13_new_escalated_no = (local_20_escalated_no + local_27_escalated_inc);
     		uf_upd_sr_sum_client(local_46_name_type, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code, local_7_new_call_no, local_8_new_refer_no, local_9_new_count_no, local_10_new_open_no, local_11_new_closed_no, local_12_new_out_time_no, local_13_new_escalated_no);
     		
     	}
@@ -500,28 +500,28 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		}
     		else
     		{
-    			local_6_lookup_address_id = (Sybase.PowerBuilder.PBLong)(local_4_address_id);
+    			local_6_lookup_address_id = local_4_address_id;
     		}
     	}
     	else
     	{
-    		local_6_lookup_address_id = (Sybase.PowerBuilder.PBLong)(local_5_location_id);
+    		local_6_lookup_address_id = local_5_location_id;
     	}
     	if (!(bool)(local_6_lookup_address_id == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
     	{
     		
-    		Sybase.PowerBuilder.IPBValue[] lv43 = {(Sybase.PowerBuilder.IPBValue)(local_28_street_id)};
-    		Sybase.PowerBuilder.PBSessionBase clr_1140i_36 = (Sybase.PowerBuilder.PBSessionBase)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
+    		Sybase.PowerBuilder.IPBValue[] lv43 = {local_28_street_id};
+    		Sybase.PowerBuilder.PBSessionBase clr_1140i_36 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
     		IntPtr lv44_rtthis = clr_1140i_36.rtthis;
     		// The chosen id is looked up in sr_address whichever field it came from, so a
     		// location_id is treated here as an address_id.
     		string[] lv45_statement = {"select street_id     from sr_address    where address_id = "," "};
-    		Sybase.PowerBuilder.IPBValue[] lv46_vals = {(Sybase.PowerBuilder.IPBValue)(local_6_lookup_address_id)};
-    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_37 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement(lv45_statement, lv46_vals));
+    		Sybase.PowerBuilder.IPBValue[] lv46_vals = {local_6_lookup_address_id};
+    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_37 = new Sybase.PowerBuilder.DB.DBStatement(lv45_statement, lv46_vals);
     		Sybase.PowerBuilder.DB.DBOutputVarInfo[] lv47_outVals = new DBOutputVarInfo[1];
     		lv47_outVals[0] = new DBOutputVarInfo(false);
-    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_38 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement((Sybase.PowerBuilder.DB.DBStatement)clr_1140i_37, lv47_outVals));
-    		Sybase.PowerBuilder.IPBValue[] clr_1140i_39 = {(Sybase.PowerBuilder.IPBValue)(local_6_lookup_address_id)};
+    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_38 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_37, lv47_outVals);
+    		Sybase.PowerBuilder.IPBValue[] clr_1140i_39 = {local_6_lookup_address_id};
     		Sybase.PowerBuilder.IPBValue[] clr_1140i_40 = lv43;
     		Sybase.PowerBuilder.PBDataType[] lv48_outTypes = {Sybase.PowerBuilder.PBDataType.Long};
     		Sybase.PowerBuilder.DB.PBSQL.Select(lv44_rtthis, clr_1140i_38, clr_1140i_39, clr_1140i_40, lv48_outTypes, c__traveller.GetCurrentApplication().sqlca);
@@ -535,16 +535,16 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		else
     		{
     			
-    			Sybase.PowerBuilder.IPBValue[] lv49 = {(Sybase.PowerBuilder.IPBValue)(local_47_locality_code)};
-    			Sybase.PowerBuilder.PBSessionBase clr_1140i_41 = (Sybase.PowerBuilder.PBSessionBase)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
+    			Sybase.PowerBuilder.IPBValue[] lv49 = {local_47_locality_code};
+    			Sybase.PowerBuilder.PBSessionBase clr_1140i_41 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
     			IntPtr lv50_rtthis = clr_1140i_41.rtthis;
     			string[] lv51_statement = {"select locality_code     from sr_street_detail    where street_id = "," "};
-    			Sybase.PowerBuilder.IPBValue[] lv52_vals = {(Sybase.PowerBuilder.IPBValue)(local_28_street_id)};
-    			Sybase.PowerBuilder.DB.DBStatement clr_1140i_42 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement(lv51_statement, lv52_vals));
+    			Sybase.PowerBuilder.IPBValue[] lv52_vals = {local_28_street_id};
+    			Sybase.PowerBuilder.DB.DBStatement clr_1140i_42 = new Sybase.PowerBuilder.DB.DBStatement(lv51_statement, lv52_vals);
     			Sybase.PowerBuilder.DB.DBOutputVarInfo[] lv53_outVals = new DBOutputVarInfo[1];
     			lv53_outVals[0] = new DBOutputVarInfo(false);
-    			Sybase.PowerBuilder.DB.DBStatement clr_1140i_43 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement((Sybase.PowerBuilder.DB.DBStatement)clr_1140i_42, lv53_outVals));
-    			Sybase.PowerBuilder.IPBValue[] clr_1140i_44 = {(Sybase.PowerBuilder.IPBValue)(local_28_street_id)};
+    			Sybase.PowerBuilder.DB.DBStatement clr_1140i_43 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_42, lv53_outVals);
+    			Sybase.PowerBuilder.IPBValue[] clr_1140i_44 = {local_28_street_id};
     			Sybase.PowerBuilder.IPBValue[] clr_1140i_45 = lv49;
     			Sybase.PowerBuilder.PBDataType[] lv54_outTypes = {Sybase.PowerBuilder.PBDataType.String};
     			Sybase.PowerBuilder.DB.PBSQL.Select(lv50_rtthis, clr_1140i_43, clr_1140i_44, clr_1140i_45, lv54_outTypes, c__traveller.GetCurrentApplication().sqlca);
@@ -558,16 +558,16 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     			else
     			{
     				
-    				Sybase.PowerBuilder.IPBValue[] lv55 = {(Sybase.PowerBuilder.IPBValue)(local_43_postcode)};
-    				Sybase.PowerBuilder.PBSessionBase clr_1140i_46 = (Sybase.PowerBuilder.PBSessionBase)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
+    				Sybase.PowerBuilder.IPBValue[] lv55 = {local_43_postcode};
+    				Sybase.PowerBuilder.PBSessionBase clr_1140i_46 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
     				IntPtr lv56_rtthis = clr_1140i_46.rtthis;
     				string[] lv57_statement = {"select postcode     from sr_locality    where locality_code = "," "};
-    				Sybase.PowerBuilder.IPBValue[] lv58_vals = {(Sybase.PowerBuilder.IPBValue)(local_47_locality_code)};
-    				Sybase.PowerBuilder.DB.DBStatement clr_1140i_47 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement(lv57_statement, lv58_vals));
+    				Sybase.PowerBuilder.IPBValue[] lv58_vals = {local_47_locality_code};
+    				Sybase.PowerBuilder.DB.DBStatement clr_1140i_47 = new Sybase.PowerBuilder.DB.DBStatement(lv57_statement, lv58_vals);
     				Sybase.PowerBuilder.DB.DBOutputVarInfo[] lv59_outVals = new DBOutputVarInfo[1];
     				lv59_outVals[0] = new DBOutputVarInfo(false);
-    				Sybase.PowerBuilder.DB.DBStatement clr_1140i_48 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement((Sybase.PowerBuilder.DB.DBStatement)clr_1140i_47, lv59_outVals));
-    				Sybase.PowerBuilder.IPBValue[] clr_1140i_49 = {(Sybase.PowerBuilder.IPBValue)(local_47_locality_code)};
+    				Sybase.PowerBuilder.DB.DBStatement clr_1140i_48 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_47, lv59_outVals);
+    				Sybase.PowerBuilder.IPBValue[] clr_1140i_49 = {local_47_locality_code};
     				Sybase.PowerBuilder.IPBValue[] clr_1140i_50 = lv55;
     				Sybase.PowerBuilder.PBDataType[] lv60_outTypes = {Sybase.PowerBuilder.PBDataType.String};
     				Sybase.PowerBuilder.DB.PBSQL.Select(lv56_rtthis, clr_1140i_48, clr_1140i_49, clr_1140i_50, lv60_outTypes, c__traveller.GetCurrentApplication().sqlca);
@@ -592,12 +592,12 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     			local_43_postcode = new Sybase.PowerBuilder.PBString("");
     		}
     		
-    		Sybase.PowerBuilder.IPBValue[] lv61 = {(Sybase.PowerBuilder.IPBValue)(local_14_call_no), (Sybase.PowerBuilder.IPBValue)(local_15_refer_no), (Sybase.PowerBuilder.IPBValue)(local_16_count_no), (Sybase.PowerBuilder.IPBValue)(local_17_open_no), (Sybase.PowerBuilder.IPBValue)(local_18_closed_no), (Sybase.PowerBuilder.IPBValue)(local_19_out_time_no), (Sybase.PowerBuilder.IPBValue)(local_20_escalated_no)};
-    		Sybase.PowerBuilder.PBSessionBase clr_1140i_51 = (Sybase.PowerBuilder.PBSessionBase)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
+    		Sybase.PowerBuilder.IPBValue[] lv61 = {local_14_call_no, local_15_refer_no, local_16_count_no, local_17_open_no, local_18_closed_no, local_19_out_time_no, local_20_escalated_no};
+    		Sybase.PowerBuilder.PBSessionBase clr_1140i_51 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
     		IntPtr lv62_rtthis = clr_1140i_51.rtthis;
     		string[] lv63_statement = {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_locality    WHERE (locality_code = ",")AND    (sum_date = ",")AND    (service_code = ",")AND    (request_code = ",")AND    (function_code = ",")AND    (postcode = ",")"};
-    		Sybase.PowerBuilder.IPBValue[] lv64_vals = {(Sybase.PowerBuilder.IPBValue)(local_47_locality_code), (Sybase.PowerBuilder.IPBValue)(local_48_request_date), (Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code), (Sybase.PowerBuilder.IPBValue)(local_43_postcode)};
-    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_52 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement(lv63_statement, lv64_vals));
+    		Sybase.PowerBuilder.IPBValue[] lv64_vals = {local_47_locality_code, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code, local_43_postcode};
+    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_52 = new Sybase.PowerBuilder.DB.DBStatement(lv63_statement, lv64_vals);
     		Sybase.PowerBuilder.DB.DBOutputVarInfo[] lv65_outVals = new DBOutputVarInfo[7];
     		lv65_outVals[0] = new DBOutputVarInfo(false);
     		lv65_outVals[1] = new DBOutputVarInfo(false);
@@ -606,8 +606,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		lv65_outVals[4] = new DBOutputVarInfo(false);
     		lv65_outVals[5] = new DBOutputVarInfo(false);
     		lv65_outVals[6] = new DBOutputVarInfo(false);
-    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_53 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement((Sybase.PowerBuilder.DB.DBStatement)clr_1140i_52, lv65_outVals));
-    		Sybase.PowerBuilder.IPBValue[] clr_1140i_54 = {(Sybase.PowerBuilder.IPBValue)(local_47_locality_code), (Sybase.PowerBuilder.IPBValue)(local_48_request_date), (Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code), (Sybase.PowerBuilder.IPBValue)(local_43_postcode)};
+    		Sybase.PowerBuilder.DB.DBStatement clr_1140i_53 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_52, lv65_outVals);
+    		Sybase.PowerBuilder.IPBValue[] clr_1140i_54 = {local_47_locality_code, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code, local_43_postcode};
     		Sybase.PowerBuilder.IPBValue[] clr_1140i_55 = lv61;
     		Sybase.PowerBuilder.PBDataType[] lv66_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
     		Sybase.PowerBuilder.DB.PBSQL.Select(lv62_rtthis, clr_1140i_53, clr_1140i_54, clr_1140i_55, lv66_outTypes, c__traveller.GetCurrentApplication().sqlca);
@@ -634,13 +634,13 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     			local_19_out_time_no = (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0));
     			local_20_escalated_no = (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0));
     		}
-    		local_7_new_call_no = (Sybase.PowerBuilder.PBLong)(local_14_call_no + local_21_call_inc);
-    		local_8_new_refer_no = (Sybase.PowerBuilder.PBLong)(local_15_refer_no + local_22_refer_inc);
-    		local_9_new_count_no = (Sybase.PowerBuilder.PBLong)(local_16_count_no + local_23_count_inc);
-    		local_10_new_open_no = (Sybase.PowerBuilder.PBLong)(local_17_open_no + local_24_open_inc);
-    		local_11_new_closed_no = (Sybase.PowerBuilder.PBLong)(local_18_closed_no + local_25_closed_inc);
-    		local_12_new_out_time_no = (Sybase.PowerBuilder.PBLong)(local_19_out_time_no + local_26_out_time_inc);
-    		local_13_new_escalated_no = (Sybase.PowerBuilder.PBLong)(local_20_escalated_no + local_27_escalated_inc);
+    		local_7_new_call_no = (local_14_call_no + local_21_call_inc);
+    		local_8_new_refer_no = (local_15_refer_no + local_22_refer_inc);
+    		local_9_new_count_no = (local_16_count_no + local_23_count_inc);
+    		local_10_new_open_no = (local_17_open_no + local_24_open_inc);
+    		local_11_new_closed_no = (local_18_closed_no + local_25_closed_inc);
+    		local_12_new_out_time_no = (local_19_out_time_no + local_26_out_time_inc);
+    		local_13_new_escalated_no = (local_20_escalated_no + local_27_escalated_inc);
     		uf_upd_sr_sum_locality(local_47_locality_code, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code, local_43_postcode, local_7_new_call_no, local_8_new_refer_no, local_9_new_count_no, local_10_new_open_no, local_11_new_closed_no, local_12_new_out_time_no, local_13_new_escalated_no);
     		
     	}
@@ -650,12 +650,12 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	local_38_officer_type = new Sybase.PowerBuilder.PBString("I");
     	local_33_action_code = new Sybase.PowerBuilder.PBString("INPUT");
     	
-    	Sybase.PowerBuilder.IPBValue[] lv67 = {(Sybase.PowerBuilder.IPBValue)(local_14_call_no), (Sybase.PowerBuilder.IPBValue)(local_15_refer_no), (Sybase.PowerBuilder.IPBValue)(local_16_count_no), (Sybase.PowerBuilder.IPBValue)(local_17_open_no), (Sybase.PowerBuilder.IPBValue)(local_18_closed_no), (Sybase.PowerBuilder.IPBValue)(local_19_out_time_no), (Sybase.PowerBuilder.IPBValue)(local_20_escalated_no)};
-    	Sybase.PowerBuilder.PBSessionBase clr_1140i_56 = (Sybase.PowerBuilder.PBSessionBase)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
+    	Sybase.PowerBuilder.IPBValue[] lv67 = {local_14_call_no, local_15_refer_no, local_16_count_no, local_17_open_no, local_18_closed_no, local_19_out_time_no, local_20_escalated_no};
+    	Sybase.PowerBuilder.PBSessionBase clr_1140i_56 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
     	IntPtr lv68_rtthis = clr_1140i_56.rtthis;
     	string[] lv69_statement = {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_officer    WHERE (officer_code = ",")AND    (officer_type = ",")AND    (sum_date = ",")AND    (service_code = ",")AND    (request_code = ",")AND    (function_code = ",")AND    (action_code = ",")"};
-    	Sybase.PowerBuilder.IPBValue[] lv70_vals = {(Sybase.PowerBuilder.IPBValue)(local_35_received_by), (Sybase.PowerBuilder.IPBValue)(local_38_officer_type), (Sybase.PowerBuilder.IPBValue)(local_48_request_date), (Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code), (Sybase.PowerBuilder.IPBValue)(local_33_action_code)};
-    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_57 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement(lv69_statement, lv70_vals));
+    	Sybase.PowerBuilder.IPBValue[] lv70_vals = {local_35_received_by, local_38_officer_type, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code, local_33_action_code};
+    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_57 = new Sybase.PowerBuilder.DB.DBStatement(lv69_statement, lv70_vals);
     	Sybase.PowerBuilder.DB.DBOutputVarInfo[] lv71_outVals = new DBOutputVarInfo[7];
     	lv71_outVals[0] = new DBOutputVarInfo(false);
     	lv71_outVals[1] = new DBOutputVarInfo(false);
@@ -664,8 +664,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	lv71_outVals[4] = new DBOutputVarInfo(false);
     	lv71_outVals[5] = new DBOutputVarInfo(false);
     	lv71_outVals[6] = new DBOutputVarInfo(false);
-    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_58 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement((Sybase.PowerBuilder.DB.DBStatement)clr_1140i_57, lv71_outVals));
-    	Sybase.PowerBuilder.IPBValue[] clr_1140i_59 = {(Sybase.PowerBuilder.IPBValue)(local_35_received_by), (Sybase.PowerBuilder.IPBValue)(local_38_officer_type), (Sybase.PowerBuilder.IPBValue)(local_48_request_date), (Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code), (Sybase.PowerBuilder.IPBValue)(local_33_action_code)};
+    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_58 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_57, lv71_outVals);
+    	Sybase.PowerBuilder.IPBValue[] clr_1140i_59 = {local_35_received_by, local_38_officer_type, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code, local_33_action_code};
     	Sybase.PowerBuilder.IPBValue[] clr_1140i_60 = lv67;
     	Sybase.PowerBuilder.PBDataType[] lv72_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
     	Sybase.PowerBuilder.DB.PBSQL.Select(lv68_rtthis, clr_1140i_58, clr_1140i_59, clr_1140i_60, lv72_outTypes, c__traveller.GetCurrentApplication().sqlca);
@@ -694,28 +694,28 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		local_19_out_time_no = (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0));
     		local_20_escalated_no = (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0));
     	}
-    	local_7_new_call_no = (Sybase.PowerBuilder.PBLong)(local_14_call_no + local_21_call_inc);
-    	local_8_new_refer_no = (Sybase.PowerBuilder.PBLong)(local_15_refer_no + local_22_refer_inc);
-    	local_9_new_count_no = (Sybase.PowerBuilder.PBLong)(local_16_count_no + local_23_count_inc);
-    	local_10_new_open_no = (Sybase.PowerBuilder.PBLong)(local_17_open_no + local_24_open_inc);
-    	local_11_new_closed_no = (Sybase.PowerBuilder.PBLong)(local_18_closed_no + local_25_closed_inc);
-    	local_12_new_out_time_no = (Sybase.PowerBuilder.PBLong)(local_19_out_time_no + local_26_out_time_inc);
-    	local_13_new_escalated_no = (Sybase.PowerBuilder.PBLong)(local_20_escalated_no + local_27_escalated_inc);
+    	local_7_new_call_no = (local_14_call_no + local_21_call_inc);
+    	local_8_new_refer_no = (local_15_refer_no + local_22_refer_inc);
+    	local_9_new_count_no = (local_16_count_no + local_23_count_inc);
+    	local_10_new_open_no = (local_17_open_no + local_24_open_inc);
+    	local_11_new_closed_no = (local_18_closed_no + local_25_closed_inc);
+    	local_12_new_out_time_no = (local_19_out_time_no + local_26_out_time_inc);
+    	local_13_new_escalated_no = (local_20_escalated_no + local_27_escalated_inc);
     	uf_upd_sr_sum_officer(local_35_received_by, local_38_officer_type, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code, local_33_action_code, local_7_new_call_no, local_8_new_refer_no, local_9_new_count_no, local_10_new_open_no, local_11_new_closed_no, local_12_new_out_time_no, local_13_new_escalated_no);
     	// The type and action are switched before the second officer pass. Without this, the
     	// responsible officer's counts would land in an input row.
     	local_38_officer_type = new Sybase.PowerBuilder.PBString("R");
     	local_33_action_code = new Sybase.PowerBuilder.PBString("RESPONSE");
     	
-    	Sybase.PowerBuilder.IPBValue[] lv73 = {(Sybase.PowerBuilder.IPBValue)(local_14_call_no), (Sybase.PowerBuilder.IPBValue)(local_15_refer_no), (Sybase.PowerBuilder.IPBValue)(local_16_count_no), (Sybase.PowerBuilder.IPBValue)(local_17_open_no), (Sybase.PowerBuilder.IPBValue)(local_18_closed_no), (Sybase.PowerBuilder.IPBValue)(local_19_out_time_no), (Sybase.PowerBuilder.IPBValue)(local_20_escalated_no)};
-    	Sybase.PowerBuilder.PBSessionBase clr_1140i_61 = (Sybase.PowerBuilder.PBSessionBase)((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession);
+    	Sybase.PowerBuilder.IPBValue[] lv73 = {local_14_call_no, local_15_refer_no, local_16_count_no, local_17_open_no, local_18_closed_no, local_19_out_time_no, local_20_escalated_no};
+    	Sybase.PowerBuilder.PBSessionBase clr_1140i_61 = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
     	IntPtr lv74_rtthis = clr_1140i_61.rtthis;
     	string[] lv75_statement = {"select call_no,refer_no,count_no,open_no,closed_no,out_time_no,escalated_no     from sr_sum_officer    WHERE (officer_code = ",")AND    (officer_type = ",")AND    (sum_date = ",")AND    (service_code = ",")AND    (request_code = ",")AND    (function_code = ",")AND    (action_code = ",")"};
     	// The responsible officer's row is keyed by responsible_code. If the same officer both
     	// received and owns the request, that officer gets one count in the input row and one in
     	// the response row, not two in either.
-    	Sybase.PowerBuilder.IPBValue[] lv76_vals = {(Sybase.PowerBuilder.IPBValue)(local_32_responsible_code), (Sybase.PowerBuilder.IPBValue)(local_38_officer_type), (Sybase.PowerBuilder.IPBValue)(local_48_request_date), (Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code), (Sybase.PowerBuilder.IPBValue)(local_33_action_code)};
-    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_62 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement(lv75_statement, lv76_vals));
+    	Sybase.PowerBuilder.IPBValue[] lv76_vals = {local_32_responsible_code, local_38_officer_type, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code, local_33_action_code};
+    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_62 = new Sybase.PowerBuilder.DB.DBStatement(lv75_statement, lv76_vals);
     	Sybase.PowerBuilder.DB.DBOutputVarInfo[] lv77_outVals = new DBOutputVarInfo[7];
     	lv77_outVals[0] = new DBOutputVarInfo(false);
     	lv77_outVals[1] = new DBOutputVarInfo(false);
@@ -724,8 +724,8 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     	lv77_outVals[4] = new DBOutputVarInfo(false);
     	lv77_outVals[5] = new DBOutputVarInfo(false);
     	lv77_outVals[6] = new DBOutputVarInfo(false);
-    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_63 = (Sybase.PowerBuilder.DB.DBStatement)(new Sybase.PowerBuilder.DB.DBStatement((Sybase.PowerBuilder.DB.DBStatement)clr_1140i_62, lv77_outVals));
-    	Sybase.PowerBuilder.IPBValue[] clr_1140i_64 = {(Sybase.PowerBuilder.IPBValue)(local_32_responsible_code), (Sybase.PowerBuilder.IPBValue)(local_38_officer_type), (Sybase.PowerBuilder.IPBValue)(local_48_request_date), (Sybase.PowerBuilder.IPBValue)(local_30_service_code), (Sybase.PowerBuilder.IPBValue)(local_31_request_code), (Sybase.PowerBuilder.IPBValue)(local_37_function_code), (Sybase.PowerBuilder.IPBValue)(local_33_action_code)};
+    	Sybase.PowerBuilder.DB.DBStatement clr_1140i_63 = new Sybase.PowerBuilder.DB.DBStatement(clr_1140i_62, lv77_outVals);
+    	Sybase.PowerBuilder.IPBValue[] clr_1140i_64 = {local_32_responsible_code, local_38_officer_type, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code, local_33_action_code};
     	Sybase.PowerBuilder.IPBValue[] clr_1140i_65 = lv73;
     	Sybase.PowerBuilder.PBDataType[] lv78_outTypes = {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long};
     	Sybase.PowerBuilder.DB.PBSQL.Select(lv74_rtthis, clr_1140i_63, clr_1140i_64, clr_1140i_65, lv78_outTypes, c__traveller.GetCurrentApplication().sqlca);
@@ -752,13 +752,13 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
     		local_19_out_time_no = (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0));
     		local_20_escalated_no = (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(0));
     	}
-    	local_7_new_call_no = (Sybase.PowerBuilder.PBLong)(local_14_call_no + local_21_call_inc);
-    	local_8_new_refer_no = (Sybase.PowerBuilder.PBLong)(local_15_refer_no + local_22_refer_inc);
-    	local_9_new_count_no = (Sybase.PowerBuilder.PBLong)(local_16_count_no + local_23_count_inc);
-    	local_10_new_open_no = (Sybase.PowerBuilder.PBLong)(local_17_open_no + local_24_open_inc);
-    	local_11_new_closed_no = (Sybase.PowerBuilder.PBLong)(local_18_closed_no + local_25_closed_inc);
-    	local_12_new_out_time_no = (Sybase.PowerBuilder.PBLong)(local_19_out_time_no + local_26_out_time_inc);
-    	local_13_new_escalated_no = (Sybase.PowerBuilder.PBLong)(local_20_escalated_no + local_27_escalated_inc);
+    	local_7_new_call_no = (local_14_call_no + local_21_call_inc);
+    	local_8_new_refer_no = (local_15_refer_no + local_22_refer_inc);
+    	local_9_new_count_no = (local_16_count_no + local_23_count_inc);
+    	local_10_new_open_no = (local_17_open_no + local_24_open_inc);
+    	local_11_new_closed_no = (local_18_closed_no + local_25_closed_inc);
+    	local_12_new_out_time_no = (local_19_out_time_no + local_26_out_time_inc);
+    	local_13_new_escalated_no = (local_20_escalated_no + local_27_escalated_inc);
     	uf_upd_sr_sum_officer(local_32_responsible_code, local_38_officer_type, local_48_request_date, local_30_service_code, local_31_request_code, local_37_function_code, local_33_action_code, local_7_new_call_no, local_8_new_refer_no, local_9_new_count_no, local_10_new_open_no, local_11_new_closed_no, local_12_new_out_time_no, local_13_new_escalated_no);
     }
 }

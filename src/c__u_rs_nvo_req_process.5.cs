@@ -281,11 +281,11 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		}
 		
 		/* Stats on input team*/
-		ls_action_code = ((PBString)(new PBString("I")));
+		ls_action_code = new PBString("I");
 		// Both officer summaries use sr_sum_officer. ls_action_code ("I" or "R") goes into
 		// officer_type, and ls_command ("INPUT" or "RESPONSE") goes into action_code. The input
 		// officer is received_by.
-		ls_command = ((PBString)(new PBString("INPUT")));
+		ls_command = new PBString("INPUT");
 		
 		SQLSelectSums(
 			new string[] {
@@ -306,10 +306,10 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		}
 		
 		/* Stats on response team*/
-		ls_action_code = ((PBString)(new PBString("R")));
+		ls_action_code = new PBString("R");
 		// The response officer is responsible_code. If it is the same person as received_by, the
 		// two rows differ by officer_type and action_code, so each is counted once.
-		ls_command = ((PBString)(new PBString("RESPONSE")));
+		ls_command = new PBString("RESPONSE");
 		
 		SQLSelectSums(
 			new string[] {
@@ -349,7 +349,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	/// </summary>
 	private void SQLSelect(string[] a_sql, IPBValue[] a_inputs, IPBValue[] a_outputs, PBDataType[] a_types)
 	{
-		IntPtr lp_rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		IntPtr lp_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		DBOutputVarInfo[] lo_out_info = new DBOutputVarInfo[a_outputs.Length];
 		for (int li_i = 0; li_i < lo_out_info.Length; li_i++) {
 			lo_out_info[li_i] = new DBOutputVarInfo(false);

@@ -644,7 +644,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 	/// </summary>
 	private void uf_sql_select(string[] as_sql, IPBValue[] aa_args, IPBValue[] aa_into, PBDataType[] a_types)
 	{
-		IntPtr ll_session = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		IntPtr ll_session = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		DBStatement lst_sql = new DBStatement(as_sql, aa_args);
 		DBOutputVarInfo[] la_info = new DBOutputVarInfo[aa_into.Length];
 		for (int li_idx = 0; li_idx < la_info.Length; li_idx++)

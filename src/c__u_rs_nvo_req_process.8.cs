@@ -63,7 +63,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			},new IPBValue[]{ll_request_id},c__traveller.GetCurrentApplication().sqlca);
 		}
 		
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis,dBCursor_last_act);
+		PBSQL.Open(PBSession.CurrentSession.rtthis,dBCursor_last_act);
 		ll_row=new PBLong(0);
 		li_ttl_taken=new PBInt(0);
 		li_ttl_over=new PBInt(0);
@@ -77,7 +77,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		while((bool)(ll_row==new PBLong(0)))
 		{
 			IPBValue[] fetched_values=new IPBValue[]{ldt_out_date,ldt_out_time,ls_finalised,ls_in_time_ind,ls_escalate_ind,li_hours_taken,li_over_hours,li_under_hours};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis,dBCursor_last_act,new DBStatement(new DBOutputVarInfo[]{
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis,dBCursor_last_act,new DBStatement(new DBOutputVarInfo[]{
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false),
@@ -168,16 +168,16 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				}
 				// Totals are held as PBInt here. uf_req_final does the same work with PBLong
 				// totals.
-				li_ttl_taken=(PBInt)((li_ttl_taken)+(li_hours_taken));
-				li_ttl_over=(PBInt)((li_ttl_over)+(li_over_hours));
-				li_ttl_under=(PBInt)((li_ttl_under)+(li_under_hours));
+				li_ttl_taken=((li_ttl_taken)+(li_hours_taken));
+				li_ttl_over=((li_ttl_over)+(li_over_hours));
+				li_ttl_under=((li_ttl_under)+(li_under_hours));
 			}
 			else
 			{
 				ls_final=ls_none;
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis,dBCursor_last_act);
+		PBSQL.Close(PBSession.CurrentSession.rtthis,dBCursor_last_act);
 		ld_today=PBSystemFunctions.Today();
 		// If no row was finalised, the date falls back to today at midnight and the time to today
 		// at the current time.
@@ -220,7 +220,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		PBDateTime ldt_fin_time=PBDateTime.DefaultValue;
 		c__st_rs_req_final lstr_in=(c__st_rs_req_final)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_req_final));
 		// Works on a copy, so the caller's structure is left unchanged.
-		lstr_in=(c__st_rs_req_final)PBSystemFunctions.PBClone(a_params);
+		lstr_in=PBSystemFunctions.PBClone(a_params);
 		// The third indicator passed to the update is always "Y", whatever s_final holds.
 		ls_yes=new PBString("Y");
 		ls_in_time=lstr_in.s_in_time;
@@ -293,7 +293,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			},new IPBValue[]{ll_request_id},c__traveller.GetCurrentApplication().sqlca);
 		}
 		
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis,dBCursor_last_act);
+		PBSQL.Open(PBSession.CurrentSession.rtthis,dBCursor_last_act);
 		ll_row=new PBLong(0);
 		ll_ttl_taken=new PBLong(0);
 		ll_ttl_over=new PBLong(0);
@@ -306,7 +306,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		while((bool)(ll_row==new PBLong(0)))
 		{
 			IPBValue[] fetched_values=new IPBValue[]{ldt_out_date,ldt_out_time,ls_finalised,ls_in_time_ind,ls_escalate_ind,ll_hours_taken,ll_over_hours,ll_under_hours};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis,dBCursor_last_act,new DBStatement(new DBOutputVarInfo[]{
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis,dBCursor_last_act,new DBStatement(new DBOutputVarInfo[]{
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false),
@@ -399,7 +399,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 				ls_final=ls_none;
 			}
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis,dBCursor_last_act);
+		PBSQL.Close(PBSession.CurrentSession.rtthis,dBCursor_last_act);
 		ld_today=PBSystemFunctions.Today();
 		// If no finalised row was found, today and the current time are used.
 		if((bool)PBSystemFunctions.IsNull(ldt_out_dt_tm))

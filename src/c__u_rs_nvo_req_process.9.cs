@@ -104,7 +104,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			{
 				IPBValue[] lv_into = new IPBValue[]{v_oride, v_inc_sat, v_inc_sun, v_inc_hols, v_inc_shols};
 				DBStatement lds_SQLSelect = new DBStatement(new DBStatement(new string[]{"select oride_ind,include_sat,include_sun,include_hols,include_shols     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{v_t_process, v_t_request, v_t_function}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_SQLSelect, new IPBValue[]{v_t_process, v_t_request, v_t_function}, lv_into, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, lds_SQLSelect, new IPBValue[]{v_t_process, v_t_request, v_t_function}, lv_into, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				v_oride = (PBString) lv_into[0];
 				v_inc_sat = (PBString) lv_into[1];
 				v_inc_sun = (PBString) lv_into[2];
@@ -118,7 +118,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			{
 				IPBValue[] lv_into = new IPBValue[]{v_inc_sat, v_inc_sun, v_inc_hols, v_inc_shols};
 				DBStatement lds_SQLSelect = new DBStatement(new DBStatement(new string[]{"select include_sat,include_sun,include_hols,include_shols     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[]{v_t_process, v_t_request}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_SQLSelect, new IPBValue[]{v_t_process, v_t_request}, lv_into, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, lds_SQLSelect, new IPBValue[]{v_t_process, v_t_request}, lv_into, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				v_inc_sat = (PBString) lv_into[0];
 				v_inc_sun = (PBString) lv_into[1];
 				v_inc_hols = (PBString) lv_into[2];
@@ -153,7 +153,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			{
 				IPBValue[] lv_into = new IPBValue[]{v_num_hols};
 				DBStatement lds_SQLSelect = new DBStatement(new DBStatement(new string[]{"select count (*)    from sr_special_dates    where special_date >= ", "    and special_date <= ", "    and date_type = 'H' "}, new IPBValue[]{v_t_request_date, v_t_ocome_date}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_SQLSelect, new IPBValue[]{v_t_request_date, v_t_ocome_date}, lv_into, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, lds_SQLSelect, new IPBValue[]{v_t_request_date, v_t_ocome_date}, lv_into, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				v_num_hols = (PBLong) lv_into[0];
 			}
 		}
@@ -163,7 +163,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			{
 				IPBValue[] lv_into = new IPBValue[]{v_num_shols};
 				DBStatement lds_SQLSelect = new DBStatement(new DBStatement(new string[]{"select count (*)    from sr_special_dates    where special_date >= ", "    and special_date <= ", "    and date_type = 'S' "}, new IPBValue[]{v_t_request_date, v_t_ocome_date}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_SQLSelect, new IPBValue[]{v_t_request_date, v_t_ocome_date}, lv_into, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, lds_SQLSelect, new IPBValue[]{v_t_request_date, v_t_ocome_date}, lv_into, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				v_num_shols = (PBLong) lv_into[0];
 			}
 		}
@@ -243,7 +243,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			{
 				IPBValue[] lv_into = new IPBValue[]{v_num_hols};
 				DBStatement lds_SQLSelect = new DBStatement(new DBStatement(new string[]{"select count (*)    from sr_special_dates    where special_date >= ", "    and special_date <= ", "    and date_type = 'H' "}, new IPBValue[]{v_start_date, v_end_date}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_SQLSelect, new IPBValue[]{v_start_date, v_end_date}, lv_into, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, lds_SQLSelect, new IPBValue[]{v_start_date, v_end_date}, lv_into, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				v_num_hols = (PBLong) lv_into[0];
 			}
 		}
@@ -253,7 +253,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 			{
 				IPBValue[] lv_into = new IPBValue[]{v_num_shols};
 				DBStatement lds_SQLSelect = new DBStatement(new DBStatement(new string[]{"select count (*)    from sr_special_dates    where special_date >= ", "    and special_date <= ", "    and date_type = 'S' "}, new IPBValue[]{v_start_date, v_end_date}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_SQLSelect, new IPBValue[]{v_start_date, v_end_date}, lv_into, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, lds_SQLSelect, new IPBValue[]{v_start_date, v_end_date}, lv_into, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				v_num_shols = (PBLong) lv_into[0];
 			}
 		}
@@ -305,7 +305,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
 		{
 			IPBValue[] lv_into = new IPBValue[]{v_no_done};
 			DBStatement lds_SQLSelect = new DBStatement(new DBStatement(new string[]{"select count (*)    from sr_assigned_to    where request_id = ", "    and escalated_ind = 'Y' "}, new IPBValue[]{v_t_ocome_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, lds_SQLSelect, new IPBValue[]{v_t_ocome_id}, lv_into, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, lds_SQLSelect, new IPBValue[]{v_t_ocome_id}, lv_into, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			v_no_done = (PBLong) lv_into[0];
 		}
 		if (!(bool)(v_no_done > new PBLong(0)))

@@ -37,7 +37,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
         charge = a_change; // Set a_change
         // The final figures come from uf_req_final and are cloned, so reading them does not touch
         // the structure that call returned.
-        lst_final = (c__st_rs_req_final)(PBSystemFunctions.PBClone(uf_req_final(req_id)));
+        lst_final = PBSystemFunctions.PBClone(uf_req_final(req_id));
         s_final = lst_final.s_final;
         s_in_time = lst_final.s_in_time;
         s_escalate = lst_final.s_escalate;
@@ -76,7 +76,7 @@ public partial class c__u_rs_nvo_req_process : PBNonVisualObject
             DBStatement select_stmt = new DBStatement(
                 new DBStatement(new string[] { "select finalised_ind,status_code,status_date,status_time     from sr_requests    where request_id = ", " " }, new IPBValue[] { req_id }),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, select_stmt, new IPBValue[] { req_id }, select_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, select_stmt, new IPBValue[] { req_id }, select_into, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
             s_fin_ind = (PBString)select_into[0];
             status_code = (PBString)select_into[1];
             status_date = (PBDateTime)select_into[2];

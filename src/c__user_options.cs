@@ -215,7 +215,7 @@ public class c__user_options : PBStructure {
 		a.Add(new PBAny(centre_code));
 		a.Add(new PBAny(show_tooltips));
 		a.Add(new PBAny(received_code));
-		a.Add(new PBAny((PBArray)user_disp));
+		a.Add(new PBAny(user_disp));
 		return a;
 	}
 }

@@ -49,7 +49,7 @@ public class c__web_input_details : Sybase.PowerBuilder.PBStructure
 		clone_c__web_input_details.category = this.category;
 		// The nested structure is cloned instead of assigned, so the copy gets its own udf_dets
 		// instance.
-		clone_c__web_input_details.udf_dets = (c__request_udf_list)((Sybase.PowerBuilder.PBPowerObject)this.udf_dets).Clone();
+		clone_c__web_input_details.udf_dets = (c__request_udf_list)(this.udf_dets).Clone();
 		clone_c__web_input_details.ws_status = this.ws_status;
 		clone_c__web_input_details.ws_message = this.ws_message;
 		clone_c__web_input_details.service_code = this.service_code;
@@ -74,13 +74,13 @@ public class c__web_input_details : Sybase.PowerBuilder.PBStructure
 		clone_c__web_input_details.location_id = this.location_id;
 		// The arrays are cloned through the array base type and cast back to the unbounded array
 		// each field declares. The copy and the source therefore hold separate array objects.
-		clone_c__web_input_details.merit_cust_addr_det = (Sybase.PowerBuilder.PBUnboundedArray)((Sybase.PowerBuilder.PBArray)this.merit_cust_addr_det).Clone();
-		clone_c__web_input_details.merit_loc_addr_det = (Sybase.PowerBuilder.PBUnboundedArray)((Sybase.PowerBuilder.PBArray)this.merit_loc_addr_det).Clone();
-		clone_c__web_input_details.merit_name_det = (Sybase.PowerBuilder.PBUnboundedArray)((Sybase.PowerBuilder.PBArray)this.merit_name_det).Clone();
+		clone_c__web_input_details.merit_cust_addr_det = (Sybase.PowerBuilder.PBUnboundedArray)(this.merit_cust_addr_det).Clone();
+		clone_c__web_input_details.merit_loc_addr_det = (Sybase.PowerBuilder.PBUnboundedArray)(this.merit_loc_addr_det).Clone();
+		clone_c__web_input_details.merit_name_det = (Sybase.PowerBuilder.PBUnboundedArray)(this.merit_name_det).Clone();
 		clone_c__web_input_details.merit_cust_addr = this.merit_cust_addr;
 		clone_c__web_input_details.mert_loc_addr = this.mert_loc_addr;
 		clone_c__web_input_details.facility_id = this.facility_id;
-		clone_c__web_input_details.facility_det = (Sybase.PowerBuilder.PBUnboundedArray)((Sybase.PowerBuilder.PBArray)this.facility_det).Clone();
+		clone_c__web_input_details.facility_det = (Sybase.PowerBuilder.PBUnboundedArray)(this.facility_det).Clone();
 		clone_c__web_input_details.facility_address = this.facility_address;
 		clone_c__web_input_details.req_need_function = this.req_need_function;
 		clone_c__web_input_details.req_priority = this.req_priority;
@@ -116,7 +116,7 @@ public class c__web_input_details : Sybase.PowerBuilder.PBStructure
 		clone_c__web_input_details.name_type = this.name_type;
 		// The attachment list is cloned like udf_dets, so the copy owns its own attachment list
 		// instance.
-		clone_c__web_input_details.web_attach = (c__attach_list)((Sybase.PowerBuilder.PBPowerObject)this.web_attach).Clone();
+		clone_c__web_input_details.web_attach = (c__attach_list)(this.web_attach).Clone();
 		clone_c__web_input_details.show_cust_notify = this.show_cust_notify;
 		clone_c__web_input_details.notify_cust_allocation = this.notify_cust_allocation;
 		clone_c__web_input_details.locn_x_coord = this.locn_x_coord;
@@ -306,7 +306,7 @@ public class c__web_input_details : Sybase.PowerBuilder.PBStructure
 		result.Add(new Sybase.PowerBuilder.PBAny(this.category));
 		// The nested structure is wrapped as a PowerBuilder object instead of as a plain value. No
 		// Clone call is made here, unlike in Clone.
-		result.Add(new Sybase.PowerBuilder.PBAny((Sybase.PowerBuilder.PBPowerObject)this.udf_dets));
+		result.Add(new Sybase.PowerBuilder.PBAny(this.udf_dets));
 		result.Add(new Sybase.PowerBuilder.PBAny(this.ws_status));
 		result.Add(new Sybase.PowerBuilder.PBAny(this.ws_message));
 		result.Add(new Sybase.PowerBuilder.PBAny(this.service_code));
@@ -331,13 +331,13 @@ public class c__web_input_details : Sybase.PowerBuilder.PBStructure
 		result.Add(new Sybase.PowerBuilder.PBAny(this.location_id));
 		// Arrays are wrapped through the array base type so that they travel as a single list
 		// element. The cast reads them back at positions 60, 61, 62 and 66.
-		result.Add(new Sybase.PowerBuilder.PBAny((Sybase.PowerBuilder.PBArray)this.merit_cust_addr_det));
-		result.Add(new Sybase.PowerBuilder.PBAny((Sybase.PowerBuilder.PBArray)this.merit_loc_addr_det));
-		result.Add(new Sybase.PowerBuilder.PBAny((Sybase.PowerBuilder.PBArray)this.merit_name_det));
+		result.Add(new Sybase.PowerBuilder.PBAny(this.merit_cust_addr_det));
+		result.Add(new Sybase.PowerBuilder.PBAny(this.merit_loc_addr_det));
+		result.Add(new Sybase.PowerBuilder.PBAny(this.merit_name_det));
 		result.Add(new Sybase.PowerBuilder.PBAny(this.merit_cust_addr));
 		result.Add(new Sybase.PowerBuilder.PBAny(this.mert_loc_addr));
 		result.Add(new Sybase.PowerBuilder.PBAny(this.facility_id));
-		result.Add(new Sybase.PowerBuilder.PBAny((Sybase.PowerBuilder.PBArray)this.facility_det));
+		result.Add(new Sybase.PowerBuilder.PBAny(this.facility_det));
 		result.Add(new Sybase.PowerBuilder.PBAny(this.facility_address));
 		result.Add(new Sybase.PowerBuilder.PBAny(this.req_need_function));
 		result.Add(new Sybase.PowerBuilder.PBAny(this.req_priority));
@@ -373,7 +373,7 @@ public class c__web_input_details : Sybase.PowerBuilder.PBStructure
 		result.Add(new Sybase.PowerBuilder.PBAny(this.name_type));
 		// The attachment list goes in at position 100, between name_type at 99 and
 		// show_cust_notify at 101.
-		result.Add(new Sybase.PowerBuilder.PBAny((Sybase.PowerBuilder.PBPowerObject)this.web_attach));
+		result.Add(new Sybase.PowerBuilder.PBAny(this.web_attach));
 		result.Add(new Sybase.PowerBuilder.PBAny(this.show_cust_notify));
 		result.Add(new Sybase.PowerBuilder.PBAny(this.notify_cust_allocation));
 		result.Add(new Sybase.PowerBuilder.PBAny(this.locn_x_coord));

@@ -118,10 +118,10 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
       Sybase.PowerBuilder.PBDateTime outcome_time = Sybase.PowerBuilder.PBDateTime.DefaultValue;
       Sybase.PowerBuilder.PBBoolean validated = Sybase.PowerBuilder.PBBoolean.DefaultValue;
       Sybase.PowerBuilder.PBTransaction sqlca2 = null;
-      c__action_intray_list action_intray_list = (c__action_intray_list)(object)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__action_intray_list));
-      c__action_intray_details action_intray_details = (c__action_intray_details)(object)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__action_intray_details));
-      c__login_result login_result = (c__login_result)(object)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-      c__st_rs_code_ret strc = (c__st_rs_code_ret)(object)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
+      c__action_intray_list action_intray_list = (c__action_intray_list)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__action_intray_list));
+      c__action_intray_details action_intray_details = (c__action_intray_details)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__action_intray_details));
+      c__login_result login_result = (c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+      c__st_rs_code_ret strc = (c__st_rs_code_ret)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
       Sybase.PowerBuilder.DB.DBCursor c1 = null;
       Sybase.PowerBuilder.DB.DBCursor my_cursor = null;
       Sybase.PowerBuilder.IPBValue[] values;
@@ -146,29 +146,29 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
       // The second transaction copies the DBMS, database, server and DBParm of the application
       // transaction. This gives the per-row lookups a separate connection to the same database
       // while the main cursor is open.
-      sqlca2 = (Sybase.PowerBuilder.PBTransaction)(object)base.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
+      sqlca2 = (Sybase.PowerBuilder.PBTransaction)base.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
       sqlca2.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
       sqlca2.Database = c__traveller.GetCurrentApplication().sqlca.Database;
       sqlca2.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
       sqlca2.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-      Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca2, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+      Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca2, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
       // Get the database type
       values = new Sybase.PowerBuilder.IPBValue[] {dbms_type};
-      Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select dbms_type     from sr_parameters "}, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])null, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+      Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select dbms_type     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
       dbms_type = (Sybase.PowerBuilder.PBString)values[0];
 
       // Get the responsible area code for the responsible officer from the responsible file
       values = new Sybase.PowerBuilder.IPBValue[] {responsible_code, level_no, computer_point};
       // The user id is compared upper-cased on both sides, so the match ignores case.
-      Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select responsible_code,level_no,computer_point     from sr_responsible    where upper (user_id)= upper (", ")"}, new Sybase.PowerBuilder.IPBValue[] {user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {user_id}, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+      Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select responsible_code,level_no,computer_point     from sr_responsible    where upper (user_id)= upper (", ")"}, new Sybase.PowerBuilder.IPBValue[] {user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {user_id}, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
       responsible_code = (Sybase.PowerBuilder.PBString)values[0];
       level_no = (Sybase.PowerBuilder.PBString)values[1];
       computer_point = (Sybase.PowerBuilder.PBString)values[2];
 
       // Get the system type (Staging or Request) flag
       values = new Sybase.PowerBuilder.IPBValue[] {site_menu};
-      Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' "}, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])null, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+      Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
       site_menu = (Sybase.PowerBuilder.PBString)values[0];
       // A missing or empty system type defaults to "S".
       if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)site_menu) | site_menu == new Sybase.PowerBuilder.PBString("")))
@@ -178,7 +178,7 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
 
       // Get the entity name for the system type
       values = new Sybase.PowerBuilder.IPBValue[] {staging};
-      Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select t_entity     from sr_site_setup    where system_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {site_menu}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {site_menu}, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+      Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select t_entity     from sr_site_setup    where system_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {site_menu}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {site_menu}, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
       staging = (Sybase.PowerBuilder.PBString)values[0];
       // A missing or empty entity name defaults to "REQUEST". The "<entity> TYPE" date option
       // depends on this value.
@@ -189,12 +189,12 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
 
       // Determine whether last action comment should be shown or not
       values = new Sybase.PowerBuilder.IPBValue[] {s_show_comment};
-      Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SHOWLASTACTIONCOMMENT' "}, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])null, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+      Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SHOWLASTACTIONCOMMENT' "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
       s_show_comment = (Sybase.PowerBuilder.PBString)values[0];
 
       // Get the filter parameter string
       values = new Sybase.PowerBuilder.IPBValue[] {filter_data, filter_share, group_code};
-      Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select filter_data,filter_share,group_code     from sr_filters    where filter_no = ", " "}, new Sybase.PowerBuilder.IPBValue[] {filter_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {filter_no}, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+      Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select filter_data,filter_share,group_code     from sr_filters    where filter_no = ", " "}, new Sybase.PowerBuilder.IPBValue[] {filter_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {filter_no}, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
       filter_data = (Sybase.PowerBuilder.PBString)values[0];
       filter_share = (Sybase.PowerBuilder.PBString)values[1];
       group_code = (Sybase.PowerBuilder.PBString)values[2];
@@ -207,11 +207,11 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
          c__f_decode_parameter_string.f_decode_parameter_string(ref a_filter_data, filter_data);
          // A filter string that decodes to no elements also returns an empty list. The positional
          // reads below assume the decoded array holds at least 25 elements.
-         if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)a_filter_data) > (Sybase.PowerBuilder.PBLong)0))
+         if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)a_filter_data) > (Sybase.PowerBuilder.PBLong)0))
          {
             // Get the include work orders setting
             values = new Sybase.PowerBuilder.IPBValue[] {s_include_work_orders};
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'INCLUDEWORKORDERS' "}, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])null, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'INCLUDEWORKORDERS' "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             s_include_work_orders = (Sybase.PowerBuilder.PBString)values[0];
             // Only null is defaulted here. Any other value, including an empty string, is kept as
             // read.
@@ -274,23 +274,23 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
                {
                   // If the user is a 'Power User' then include all officers for the given group
                   c1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] {"select officer_code from sr_serv_offs where group_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {group_code}, c__traveller.GetCurrentApplication().sqlca);
-                  Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
+                  Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
 
                   do
                   {
                      values = new Sybase.PowerBuilder.IPBValue[] {lookup_value};
-                     Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, values);
+                     Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, values);
                      lookup_value = (Sybase.PowerBuilder.PBString)values[0];
                      // Only a successful fetch adds a code. num_resp counts the stored codes, so
                      // each Extend grows the array by one.
                      if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0))
                      {
                         num_resp++;
-                        ((Sybase.PowerBuilder.PBArray)a_officer_codes)[((Sybase.PowerBuilder.PBUnboundedArray)a_officer_codes).Extend((int)num_resp)] = lookup_value;
+                        ((Sybase.PowerBuilder.PBArray)a_officer_codes)[a_officer_codes.Extend((int)num_resp)] = lookup_value;
                      }
                   }
                   while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)0));
-                  Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c1);
+                  Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
                   // "*group*" marks that the responsible condition should use the collected
                   // officer codes instead of a single code.
                   s_responsible = new Sybase.PowerBuilder.PBString("*group*");
@@ -376,9 +376,9 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
             }
             else
             {
-               if ((bool)(s_responsible == new Sybase.PowerBuilder.PBString("*group*") & Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)a_officer_codes) > (Sybase.PowerBuilder.PBLong)0))
+               if ((bool)(s_responsible == new Sybase.PowerBuilder.PBString("*group*") & Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)a_officer_codes) > (Sybase.PowerBuilder.PBLong)0))
                {
-                  for (num_resp = (Sybase.PowerBuilder.PBLong)1; (bool)(num_resp <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)a_officer_codes)); num_resp++)
+                  for (num_resp = (Sybase.PowerBuilder.PBLong)1; (bool)(num_resp <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)a_officer_codes)); num_resp++)
                   {
                      lookup_value = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)a_officer_codes)[num_resp];
                      // This builds a quoted, comma-separated list with each code's quotes doubled.
@@ -734,15 +734,15 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
             // The statement text is only known at run time, so it is prepared through the dynamic
             // staging area and opened as a dynamic cursor.
             my_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
-            Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, s_select.Value, c__traveller.GetCurrentApplication().sqlca);
-            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, my_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor"), (Sybase.PowerBuilder.IPBValue[])null);
+            Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, s_select.Value, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor"), null);
             do
             {
                // The order of these variables must match the 48 columns of s_select and the 48
                // data types in the fetch call, position for position. Adding, removing or moving a
                // column means changing all three together.
                values = new Sybase.PowerBuilder.IPBValue[] {request_id, action_id, assign_date, assign_time, due_date, due_time, priority, officer_code, assign_name, customer_surname, customer_given_name, service_code, request_name, function_name, request_date, request_time, provider_no, provider_notified, finalised_ind, surname, given_names, request_div_code, dep_name, address_id, location_id, refer_no, officer_user_id, in_time_ind, escalated_ind, outcome_time, posted_ind, outcome_code, reason_assigned, customer_house_no, customer_street_name, customer_street_type, customer_locality_name, location_house_no, location_street_name, location_street_type, location_locality_name, status_code, request_description, location_house_suffix, customer_gis_x_coord, customer_gis_y_coord, location_gis_x_coord, location_gis_y_coord};
-               Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)my_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
+               Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
                   new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
                   new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
                   new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -827,7 +827,7 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
                   // The name lookups run on the second transaction so they do not touch the status
                   // of the cursor open on sqlca. Any non-zero code, including no row found, leaves
                   // the name blank instead of failing the row.
-                  Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select service_name     from sr_service_types    where service_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {service_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {service_code}, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, sqlca2);
+                  Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select service_name     from sr_service_types    where service_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {service_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {service_code}, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, sqlca2);
                   lookup_value = (Sybase.PowerBuilder.PBString)values[0];
                   if ((bool)(sqlca2.SQLCode == (Sybase.PowerBuilder.PBLong)0))
                   {
@@ -845,7 +845,7 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
 
                   // Get the provider name
                   values = new Sybase.PowerBuilder.IPBValue[] {lookup_value};
-                  Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select provider_name     from sr_providers    where provider_no = ", " "}, new Sybase.PowerBuilder.IPBValue[] {provider_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {provider_no}, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, sqlca2);
+                  Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select provider_name     from sr_providers    where provider_no = ", " "}, new Sybase.PowerBuilder.IPBValue[] {provider_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {provider_no}, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, sqlca2);
                   lookup_value = (Sybase.PowerBuilder.PBString)values[0];
                   if ((bool)(sqlca2.SQLCode == (Sybase.PowerBuilder.PBLong)0))
                   {
@@ -863,7 +863,7 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
 
                   // Get the Division name
                   values = new Sybase.PowerBuilder.IPBValue[] {lookup_value};
-                  Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select div_name     from sr_div_codes    where div_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {request_div_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {request_div_code}, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, sqlca2);
+                  Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select div_name     from sr_div_codes    where div_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {request_div_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {request_div_code}, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, sqlca2);
                   lookup_value = (Sybase.PowerBuilder.PBString)values[0];
                   if ((bool)(sqlca2.SQLCode == (Sybase.PowerBuilder.PBLong)0))
                   {
@@ -897,7 +897,7 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
                   action_intray_details.status_code = status_code;
                   // Get the Status name
                   values = new Sybase.PowerBuilder.IPBValue[] {lookup_value};
-                  Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select status_name     from sr_status_types    where status_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {status_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {status_code}, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, sqlca2);
+                  Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select status_name     from sr_status_types    where status_code = ", " "}, new Sybase.PowerBuilder.IPBValue[] {status_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {status_code}, values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, sqlca2);
                   lookup_value = (Sybase.PowerBuilder.PBString)values[0];
                   if ((bool)(sqlca2.SQLCode == (Sybase.PowerBuilder.PBLong)0))
                   {
@@ -932,15 +932,15 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
                }
             }
             while ((bool)(sqlcode == (Sybase.PowerBuilder.PBLong)0));
-            Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)my_cursor);
+            Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor);
          }
       }
-      Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca2);
+      Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca2);
       // The application connection is stopped only when the login message does not contain "database".
       i = Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));
       if ((bool)(i == (Sybase.PowerBuilder.PBLong)0))
       {
-         Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+         Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
       }
 
       return action_intray_list;

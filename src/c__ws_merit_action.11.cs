@@ -51,7 +51,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 
         // The login result is cloned before its fields are copied out. Its ws_message is kept in
         // message, which later decides whether the database session is stopped.
-        result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 
         lbvalidateduser = result.validated;
 
@@ -71,11 +71,11 @@ public partial class c__ws_merit_action : PBNonVisualObject {
             outputs = new IPBValue[]{responsible_code};
             // The caller's own responsible_code becomes current_action. It is later written to the
             // insert and recorded as the officer on both event entries.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code " + "    from sr_responsible " + "   where user_id = ", " "}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, outputs, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code " + "    from sr_responsible " + "   where user_id = ", " "}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, outputs, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             responsible_code = (PBString)outputs[0];
 
             outputs = new IPBValue[]{req_service, req_code, req_function};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select service_code,request_code,function_code " + "    from sr_requests " + "   where request_id = ", " "}, new IPBValue[]{request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{request_id}, outputs, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select service_code,request_code,function_code " + "    from sr_requests " + "   where request_id = ", " "}, new IPBValue[]{request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{request_id}, outputs, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             req_service = (PBString)outputs[0];
             req_code = (PBString)outputs[1];
             req_function = (PBString)outputs[2];
@@ -85,7 +85,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
             // falls back to "N".
             if (!(PBSystemFunctions.IsNull( req_function) | req_function == "")) {
                 outputs = new IPBValue[]{lsstring};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind " + "    from sr_request_fncts " + "   where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{req_service, req_code, req_function}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{req_service, req_code, req_function}, outputs, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind " + "    from sr_request_fncts " + "   where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{req_service, req_code, req_function}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{req_service, req_code, req_function}, outputs, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 lsstring = (PBString)outputs[0];
                 if (PBSystemFunctions.IsNull( lsstring) | lsstring == "") {
                     lsstringpos = "N";
@@ -105,7 +105,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
             }
 
             outputs = new IPBValue[]{lslongrows};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (assign_code) " + "   from sr_actn_reqd_code " + "   where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{req_service, req_code, function_reportee_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{req_service, req_code, function_reportee_type}, outputs, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select count (assign_code) " + "   from sr_actn_reqd_code " + "   where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{req_service, req_code, function_reportee_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{req_service, req_code, function_reportee_type}, outputs, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
             lslongrows = (PBLong)outputs[0];
 
             // A count of zero means no action codes are set up for this service, request and
@@ -114,13 +114,13 @@ public partial class c__ws_merit_action : PBNonVisualObject {
                 manaction.ws_status = (PBLong)new PBInt(-1);
                 manaction.ws_message = new PBString("Action Required not found");
                 if (PBSystemFunctions.Pos(message, new PBString("database")) == (PBLong)new PBInt(0)) {
-                    PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
                 return manaction;
             }
 
             outputs = new IPBValue[]{status_ind, terminate_ind};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select status_ind,terminate_ind " + "    from sr_responsible " + "   where responsible_code = ", " "}, new IPBValue[]{officer_assigned}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{officer_assigned}, outputs, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select status_ind,terminate_ind " + "    from sr_responsible " + "   where responsible_code = ", " "}, new IPBValue[]{officer_assigned}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{officer_assigned}, outputs, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             status_ind = (PBString)outputs[0];
             terminate_ind = (PBString)outputs[1];
 
@@ -130,7 +130,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
                 manaction.ws_status = (PBLong)new PBInt(-1);
                 manaction.ws_message = new PBString("Officer not available");
                 if (PBSystemFunctions.Pos(message, new PBString("database")) == (PBLong)new PBInt(0)) {
-                    PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
                 return manaction;
             }
@@ -139,14 +139,14 @@ public partial class c__ws_merit_action : PBNonVisualObject {
             // action to a finalised request.
             if (reopen == false) {
                 outputs = new IPBValue[]{lsstring};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select finalised_ind " + "    from sr_requests " + "   where request_id = ", " "}, new IPBValue[]{request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{request_id}, outputs, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select finalised_ind " + "    from sr_requests " + "   where request_id = ", " "}, new IPBValue[]{request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{request_id}, outputs, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 lsstring = (PBString)outputs[0];
 
                 if (lsstring == new PBString("Y")) {
                     manaction.ws_status = (PBLong)new PBInt(-1);
                     manaction.ws_message = new PBString("Cannot add manual action to finalised requests");
                     if (PBSystemFunctions.Pos(message, new PBString("database")) == (PBLong)new PBInt(0)) {
-                        PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                     return manaction;
                 }
@@ -158,13 +158,13 @@ public partial class c__ws_merit_action : PBNonVisualObject {
             // position 50.
             if (reopen == false) {
                 outputs = new IPBValue[]{v_max_position_no};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max (position_no) " + "   from sr_req_profile " + "   where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{req_service, req_code, function_reportee_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{req_service, req_code, function_reportee_type}, outputs, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select max (position_no) " + "   from sr_req_profile " + "   where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{req_service, req_code, function_reportee_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{req_service, req_code, function_reportee_type}, outputs, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                 v_max_position_no = (PBLong)outputs[0];
 
                 v_responsible_no = v_max_position_no + (PBLong)new PBInt(10);
             } else {
                 outputs = new IPBValue[]{v_max_position_no};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max (position_no) " + "   from sr_assigned_to " + "   where request_id = ", " "}, new IPBValue[]{request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{request_id}, outputs, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select max (position_no) " + "   from sr_assigned_to " + "   where request_id = ", " "}, new IPBValue[]{request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{request_id}, outputs, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                 v_max_position_no = (PBLong)outputs[0];
 
                 v_responsible_no = v_max_position_no + (PBLong)new PBInt(10);
@@ -174,13 +174,13 @@ public partial class c__ws_merit_action : PBNonVisualObject {
             // and committed first. This keeps the insert below from adding a second row at the
             // same position.
             outputs = new IPBValue[]{lslongrows};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id) " + "   from sr_req_manual_act " + "   where request_id = ", "    and position_no = ", " "}, new IPBValue[]{request_id, v_responsible_no}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{request_id, v_responsible_no}, outputs, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select count (request_id) " + "   from sr_req_manual_act " + "   where request_id = ", "    and position_no = ", " "}, new IPBValue[]{request_id, v_responsible_no}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{request_id, v_responsible_no}, outputs, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
             lslongrows = (PBLong)outputs[0];
 
             if (lslongrows > (PBLong)new PBInt(0)) {
-                PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"delete from sr_req_manual_act" + " where request_id = ", "    and position_no = ", " "}, new IPBValue[]{request_id, v_responsible_no}), new IPBValue[]{request_id, v_responsible_no}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"delete from sr_req_manual_act" + " where request_id = ", "    and position_no = ", " "}, new IPBValue[]{request_id, v_responsible_no}), new IPBValue[]{request_id, v_responsible_no}, c__traveller.GetCurrentApplication().sqlca);
 
-                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
 
             current_action = responsible_code;
@@ -203,7 +203,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
             // The insert sets only the request, ids, position, assign code, officer, the two due
             // values, creator and creation time. Every other column gets a fixed literal, such as
             // no weekend or holiday inclusion, format 'D' and create_now 'Y'.
-            PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"insert into sr_req_manual_act (request_id,action_id,position_no,assign_code,responsible_code,mail_notify,priority_code,response_days,response_hrs,response_mins," + "   response_date,response_time,include_sat,include_sun,include_hols,include_shols,action_format,notify_client,acknowledge_code," + "   weekend_ind,after_pos_no,cal_code,after_pos_no_outcome,change_action_reqd,change_action_officer,change_priority," + "   skip_time_taken,fasttrack,allow_reject,on_reject_ind,in_id_no,after_action_id,created_by,created_on,trigger_date,trigger_time,create_now)" + "   values (", ",", ",", ",", ",", ",'N','',0,0,0,", ",", ",'N','N','N','N','D','N','',   'N',0,'','','N','N','N','N','N','N','N',0,0,", ",", ",'','','Y')"}, new IPBValue[]{request_id, v_position_no, v_responsible_no, action_required, officer_assigned, due_datetime, due_date_time, current_action, lstoday}), new IPBValue[]{request_id, v_position_no, v_responsible_no, action_required, officer_assigned, due_datetime, due_date_time, current_action, lstoday}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert into sr_req_manual_act (request_id,action_id,position_no,assign_code,responsible_code,mail_notify,priority_code,response_days,response_hrs,response_mins," + "   response_date,response_time,include_sat,include_sun,include_hols,include_shols,action_format,notify_client,acknowledge_code," + "   weekend_ind,after_pos_no,cal_code,after_pos_no_outcome,change_action_reqd,change_action_officer,change_priority," + "   skip_time_taken,fasttrack,allow_reject,on_reject_ind,in_id_no,after_action_id,created_by,created_on,trigger_date,trigger_time,create_now)" + "   values (", ",", ",", ",", ",", ",'N','',0,0,0,", ",", ",'N','N','N','N','D','N','',   'N',0,'','','N','N','N','N','N','N','N',0,0,", ",", ",'','','Y')"}, new IPBValue[]{request_id, v_position_no, v_responsible_no, action_required, officer_assigned, due_datetime, due_date_time, current_action, lstoday}), new IPBValue[]{request_id, v_position_no, v_responsible_no, action_required, officer_assigned, due_datetime, due_date_time, current_action, lstoday}, c__traveller.GetCurrentApplication().sqlca);
 
             // Two events are logged from the same structure. The first is class "R", keyed by the
             // request id. The second is class "A", keyed by the new action id, and it reuses the
@@ -240,7 +240,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
             lslongpos = PBSystemFunctions.Pos(message, new PBString("database"));
 
             if (lslongpos == (PBLong)new PBInt(0)) {
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
 

@@ -61,7 +61,7 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
 		lv_into = new Sybase.PowerBuilder.IPBValue[] { ls_div_code, ls_dep_code };
 		lv_args = new Sybase.PowerBuilder.IPBValue[] { officer_assign };
 		Sybase.PowerBuilder.DB.PBSQL.Select(
-			((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new Sybase.PowerBuilder.DB.DBStatement(
 				new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select div_code,dep_code     from sr_responsible    where responsible_code = ", " " }, lv_args),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }),
@@ -89,7 +89,7 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
 		lv_into = new Sybase.PowerBuilder.IPBValue[] { ls_priority_code, ls_assign_name };
 		lv_args = new Sybase.PowerBuilder.IPBValue[] { service_code, request_code, ls_function_code, reason_assigned };
 		Sybase.PowerBuilder.DB.PBSQL.Select(
-			((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new Sybase.PowerBuilder.DB.DBStatement(
 				new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select priority_code,assign_name     from sr_actn_reqd_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", " " }, lv_args),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }),
@@ -106,11 +106,11 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
 		{
 			lv_into = new Sybase.PowerBuilder.IPBValue[] { ls_priority_code };
 			Sybase.PowerBuilder.DB.PBSQL.Select(
-				((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new Sybase.PowerBuilder.DB.DBStatement(
-					new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select priority_code     from sr_parameters " }, (Sybase.PowerBuilder.IPBValue[])null),
+					new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select priority_code     from sr_parameters " }, null),
 					new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }),
-				(Sybase.PowerBuilder.IPBValue[])null,
+				null,
 				lv_into,
 				new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String },
 				sqlca);
@@ -127,7 +127,7 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
 		lv_into = new Sybase.PowerBuilder.IPBValue[] { ls_action_code };
 		lv_args = new Sybase.PowerBuilder.IPBValue[] { service_code, request_code, ls_function_code, reason_assigned, ls_outcome_code };
 		Sybase.PowerBuilder.DB.PBSQL.Select(
-			((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new Sybase.PowerBuilder.DB.DBStatement(
 				new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select action_code     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " " }, lv_args),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }),
@@ -151,14 +151,14 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
 			
 			lv_args = new Sybase.PowerBuilder.IPBValue[] { service_code, request_code, ls_function_code, reason_assigned, ls_outcome_code, ls_action_code, ls_status_code, ls_yes };
 			Sybase.PowerBuilder.DB.PBSQL.Insert(
-				((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new Sybase.PowerBuilder.DB.DBStatement(new string[] { "insert INTO sr_actn_comp_code    (service_code,   request_code,   function_code,   assign_code,   action_code,   action_name,   status_code,   active_ind)   Values (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, lv_args),
 				lv_args,
 				sqlca);
 			// The insert result is not checked; a failed insert is still followed by a commit and
 			// the method carries on.
 			ll_sqlcode = sqlca.SQLCode;
-			Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca);
 			ll_sqlcode = sqlca.SQLCode;
 			sqlca.AutoCommit = (PBBoolean)(true);
 		}
@@ -168,7 +168,7 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
 		lv_into = new Sybase.PowerBuilder.IPBValue[] { ls_action_code };
 		lv_args = new Sybase.PowerBuilder.IPBValue[] { ls_status_code };
 		Sybase.PowerBuilder.DB.PBSQL.Select(
-			((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new Sybase.PowerBuilder.DB.DBStatement(
 				new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select status_name     from sr_status_types    where status_code = ", " " }, lv_args),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }),
@@ -187,12 +187,12 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
 			
 			lv_args = new Sybase.PowerBuilder.IPBValue[] { ls_status_code, ls_action_code, ls_no, ls_blank, ls_no };
 			Sybase.PowerBuilder.DB.PBSQL.Insert(
-				((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				new Sybase.PowerBuilder.DB.DBStatement(new string[] { "insert INTO sr_status_types    (status_code,   status_name,   finalised_ind,   letter_code,   log_letter)   Values (", ",   ", ",   ", ",   ", ",   ", ")" }, lv_args),
 				lv_args,
 				sqlca);
 			ll_sqlcode = sqlca.SQLCode;
-			Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca);
 			ll_sqlcode = sqlca.SQLCode;
 			sqlca.AutoCommit = (PBBoolean)(true);
 		}
@@ -259,7 +259,7 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
 			ll_null, 
 			ls_no };
 		Sybase.PowerBuilder.DB.PBSQL.Insert(
-			((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			new Sybase.PowerBuilder.DB.DBStatement(ls_sql, lv_args),
 			lv_args,
 			sqlca);
@@ -268,13 +268,13 @@ public partial class c__ws_merit_action : Sybase.PowerBuilder.PBNonVisualObject
 		// timer, statistics, event, mail or notification is produced for a failed assignment.
 		if (ll_sqlcode == (PBLong)(new Sybase.PowerBuilder.PBInt(0)))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca);
 			sqlca.AutoCommit = (PBBoolean)(true);
 		}
 		else 
 		{
 			ls_response = "Error - " + sqlca.SQLErrText;
-			Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca);
 			sqlca.AutoCommit = (PBBoolean)(true);
 			return ls_response;
 		}

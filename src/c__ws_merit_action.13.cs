@@ -39,7 +39,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		c__st_rs_req_mail mail = (c__st_rs_req_mail)((IPBSession)PBSessionBase.GetCurrentSession())
 				.CreateInstance(typeof(c__st_rs_req_mail));
 		
-		lr = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lr = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = lr.validated;
 		ws_status = lr.ws_status;
 		pbps_ret = lr.ws_message;
@@ -52,7 +52,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		pbps_ret = new PBString("SUCCESS"); 
 
         IPBValue[] _var_list1 = new IPBValue[] { presp };
-        nint _rtsrv = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.DBStatement _statement1 = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id });
         Sybase.PowerBuilder.DB.PBSQL.Select(_rtsrv, new Sybase.PowerBuilder.DB.DBStatement(_statement1, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { user_id }, _var_list1, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         presp = (PBString)(_var_list1[0]);
@@ -66,7 +66,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		}
 
         IPBValue[] _var_list2 = new IPBValue[] { openx };
-        nint _rtsrv2 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv2 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.DBStatement _statement2 = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select count (action_id)    from sr_assigned_to    where request_id = ", "    and finalised_ind = 'N' " }, new IPBValue[] { request_id });
         Sybase.PowerBuilder.DB.PBSQL.Select(_rtsrv2, new Sybase.PowerBuilder.DB.DBStatement(_statement2, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { request_id }, _var_list2, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
         openx = (PBLong)(_var_list2[0]);
@@ -78,7 +78,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		}
 
         IPBValue[] _var_list3 = new IPBValue[] { rcode, fcode, assigned_to };
-        nint _rtsrv3 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv3 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.DBStatement _statement3 = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select service_code,request_code,function_code     from sr_requests    where request_id = ", " " }, new IPBValue[] { request_id });
         Sybase.PowerBuilder.DB.PBSQL.Select(_rtsrv3, new Sybase.PowerBuilder.DB.DBStatement(_statement3, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { request_id }, _var_list3, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         rcode = (PBString)(_var_list3[0]);
@@ -91,7 +91,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		}
 
         IPBValue[] _var_list4 = new IPBValue[] { passto, reason_assigned, outcome_code, assign_time, booked_time };
-        nint _rtsrv4 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv4 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.DBStatement _statement4 = new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select responsible_code,reason_assigned,outcome_code,assign_time,booked_time     from sr_assigned_to    where action_id = ", " " }, new IPBValue[] { action_id });
         Sybase.PowerBuilder.DB.PBSQL.Select(_rtsrv4, new Sybase.PowerBuilder.DB.DBStatement(_statement4, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { action_id }, _var_list4, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca);
         passto = (PBString)(_var_list4[0]);
@@ -115,44 +115,44 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
 		//Delete the Action itself
 
-        nint _rtsrv5 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv5 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv5, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_assigned_to WHERE action_id = ", " " }, new IPBValue[] { action_id }), new IPBValue[] { action_id }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         else 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		
 		//Delete the Action udf values
 
-        nint _rtsrv6 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv6 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv6, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_act_udf WHERE action_id = ", " " }, new IPBValue[] { action_id }), new IPBValue[] { action_id }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         else 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 		//Delete attachments
 
-        nint _rtsrv7 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv7 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv7, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_new_attach WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
         
 		if ( c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         else 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
 		//Delete audit records
@@ -160,16 +160,16 @@ public partial class c__ws_merit_action : PBNonVisualObject
         pbps_code = PBSystemFunctions.String(action_id);
         pbps_entity = new PBString("ACTION");
 
-        nint _rtsrv8 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv8 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv8, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from pb_audit WHERE record_key = ", "    and entity = ", " " }, new IPBValue[] { pbps_code, pbps_entity }), new IPBValue[] { pbps_code, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         else 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);	
+            Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);	
 		}
         
 		//Delete comments if any
@@ -177,110 +177,110 @@ public partial class c__ws_merit_action : PBNonVisualObject
         pbps_code = PBSystemFunctions.String(action_id);
         pbps_entity = new PBString("A");
 
-        nint _rtsrv9 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv9 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv9, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_comments WHERE key_code = ", "    and key_class = ", " " }, new IPBValue[] { pbps_code, pbps_entity }), new IPBValue[] { pbps_code, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         else 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         pbps_entity = new PBString("A");
 
 		//Delete events
 
-        nint _rtsrv10 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv10 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv10, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_event_det WHERE key_id = ", "    and key_class = ", " " }, new IPBValue[] { action_id, pbps_entity }), new IPBValue[] { action_id, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         else 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
 		//Delete action long text if any
 
-        nint _rtsrv11 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv11 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv11, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_action_text WHERE action_id = ", " " }, new IPBValue[] { action_id }), new IPBValue[] { action_id }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         else 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
-        nint _rtsrv12 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv12 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv12, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_escalate_log WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         else 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
-        nint _rtsrv13 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv13 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv13, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_new_reassign WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         else 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
-        nint _rtsrv14 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv14 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv14, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_suspend_det WHERE request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new IPBValue[] { request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         else 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         
 		pbps_code = PBSystemFunctions.String(action_id);
         pbps_entity = new PBString("ACTION");
 
-        nint _rtsrv15 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv15 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv15, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_request_look WHERE record_key = ", "    and entity = ", " " }, new IPBValue[] { pbps_code, pbps_entity }), new IPBValue[] { pbps_code, pbps_entity }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         else 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         
 		//Delete manual actions
 
-        nint _rtsrv16 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+        nint _rtsrv16 = PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.PBSQL.Delete(_rtsrv16, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "delete from sr_req_manual_act WHERE request_id = ", "    and (after_action_id = ", " or action_id = ", ")" }, new IPBValue[] { request_id, action_id, action_id }), new IPBValue[] { request_id, action_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
 
         if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) ) 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         else 
         {
-            Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
 		pbps_code = PBSystemFunctions.String(request_id);
@@ -366,7 +366,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
 		if ( xspp == (PBLong)new PBInt(0) ) 
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return pbps_ret;
     }

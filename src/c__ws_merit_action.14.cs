@@ -42,7 +42,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
         iv_rc = new c__st_rs_code_ret();
 
         //Validate caller
-        iv_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        iv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = iv_login.validated;
         l_validated = iv_login.ws_status;
         ls_ret_message = iv_login.ws_message;

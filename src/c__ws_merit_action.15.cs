@@ -29,12 +29,12 @@ PBString bypass = PBString.DefaultValue;
 PBBoolean lb_validated = PBBoolean.DefaultValue;
 PBDateTime lc_completed_date = PBDateTime.DefaultValue;
 PBUnboundedDateTimeArray pb_or_pnd_entered = new PBUnboundedDateTimeArray();  // Declared as DateTime[]
-c__login_result lstr_result = (c__login_result)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-c__ws_result lstr_ws_result = (c__ws_result)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
-c__completed_action event_result = (c__completed_action)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__completed_action));
+c__login_result lstr_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+c__ws_result lstr_ws_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
+c__completed_action event_result = (c__completed_action)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__completed_action));
 c__u_rs_nvo_act_process rs_nv = null;
 // The login result is cloned so later reads use this call's copy.
-lstr_result = (c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password)));
+lstr_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 lb_validated = lstr_result.validated;
 lvli_ws_status = lstr_result.ws_status;
 ls_ws_message = lstr_result.ws_message;
@@ -46,15 +46,15 @@ lstr_ws_result.ws_message = ls_ws_message;
             return lstr_ws_result;
 }
 //	NVOs for SQL transactions
-rs_nv = (c__u_rs_nvo_act_process)(object)base.CreateInstance(typeof(c__u_rs_nvo_act_process));
-request_id.AssignFrom((PBArray)action_complete.request_id);  // DataType is Long[]
-lu_action_id.AssignFrom((PBArray)action_complete.action_id);  // DataType is Long[]
+rs_nv = (c__u_rs_nvo_act_process)base.CreateInstance(typeof(c__u_rs_nvo_act_process));
+request_id.AssignFrom(action_complete.request_id);  // DataType is Long[]
+lu_action_id.AssignFrom(action_complete.action_id);  // DataType is Long[]
 completed_code = action_complete.completed_code;
 lstr_comments = action_complete.comments;
 lc_completed_date = action_complete.completed_date;
-as_adhoc_officer.AssignFrom((PBArray)action_complete.adhoc_officer);  // DataType is String[]
-lu_pos_no.AssignFrom((PBArray)action_complete.position_no);  // DataType is Long[]
-pb_or_pnd_entered.AssignFrom((PBArray)action_complete.prompt_for_time);  // DataType is DateTime[]
+as_adhoc_officer.AssignFrom(action_complete.adhoc_officer);  // DataType is String[]
+lu_pos_no.AssignFrom(action_complete.position_no);  // DataType is Long[]
+pb_or_pnd_entered.AssignFrom(action_complete.prompt_for_time);  // DataType is DateTime[]
 bypass = action_complete.bypass;
 ls_error = new PBString("");
 // Validation runs for one or more actions; an empty list goes straight
@@ -73,7 +73,7 @@ DBStatement lo_statement = new DBStatement(
         new string[] { "select reason_assigned,finalised_ind     from sr_assigned_to    where action_id = ", " " },
         new IPBValue[] { (IPBValue)(object)ll_act_id }),
     new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lo_statement, new IPBValue[] { (IPBValue)(object)ll_act_id }, lo_select_into, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lo_statement, new IPBValue[] { (IPBValue)(object)ll_act_id }, lo_select_into, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 lstr_reason_cur = (PBString)(object)lo_select_into[0];
 finalised_ind_cur = (PBString)(object)lo_select_into[1];
 // A finalised task sets the error, but the reason comparison still runs for this task and may
@@ -105,10 +105,10 @@ break;
 // returned status reflects validation alone.
 if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_error)) || (bool)(ls_error == new PBString("")))
     {
-event_result = (c__completed_action)(PBSystemFunctions.PBClone(rs_nv.uf_bulk_complete_action((PBUnboundedLongArray)(object)request_id.ToUnbounded(typeof(PBLong)), (PBUnboundedLongArray)(object)lu_action_id.ToUnbounded(typeof(PBLong)), (PBUnboundedLongArray)(object)lu_pos_no.ToUnbounded(typeof(PBLong)), (PBUnboundedStringArray)(object)as_adhoc_officer.ToUnbounded(typeof(PBString)), (PBUnboundedDateTimeArray)(object)pb_or_pnd_entered.ToUnbounded(typeof(PBDateTime)), lc_completed_date, lstr_comments, completed_code, user_id, bypass)));
+event_result = PBSystemFunctions.PBClone(rs_nv.uf_bulk_complete_action((PBUnboundedLongArray)(object)request_id.ToUnbounded(typeof(PBLong)), (PBUnboundedLongArray)(object)lu_action_id.ToUnbounded(typeof(PBLong)), (PBUnboundedLongArray)(object)lu_pos_no.ToUnbounded(typeof(PBLong)), (PBUnboundedStringArray)(object)as_adhoc_officer.ToUnbounded(typeof(PBString)), (PBUnboundedDateTimeArray)(object)pb_or_pnd_entered.ToUnbounded(typeof(PBDateTime)), lc_completed_date, lstr_comments, completed_code, user_id, bypass));
 }
 // Status -1 with the validation message on failure, otherwise 0 and "SUCCESS".
-if ((bool)(!(bool)(PBSystemFunctions.IsNull((PBAny)ls_error)) && (bool)(ls_error != new PBString(""))))
+if ((!(bool)(PBSystemFunctions.IsNull((PBAny)ls_error)) && (bool)(ls_error != new PBString(""))))
     {
 lstr_ws_result.ws_status = (PBLong)new PBInt(-1);
 lstr_ws_result.ws_message = ls_error;
@@ -122,7 +122,7 @@ lstr_ws_result.ws_message = new PBString("SUCCESS");
 ll_pos = PBSystemFunctions.Pos((PBString)(object)ls_ws_message, new PBString("database"));
 if ((bool)(ll_pos == (PBLong)new PBInt(0)))
     {
-	PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 }
         return lstr_ws_result;
     }

@@ -54,7 +54,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		c__action_completed_list i__completed = ((c__action_completed_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__action_completed_list)));
 		c__login_result i__login_result = ((c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result)));
 		DBCursor i__p_curs = null;
-		i__login_result = ((c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password)));
+		i__login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		i__login_validated = i__login_result.validated;
 		i__ws_status = i__login_result.ws_status;
 		i__pos_str = i__login_result.ws_message;
@@ -75,7 +75,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			i__trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			i__trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			i__trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, i__trans, ((bool)(c__traveller.GetCurrentApplication().FreeDBLibraries)));
+			PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, i__trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			PBDataType[] __dt_1 = new PBDataType[4];
 			__dt_1[0] = PBDataType.String;
 			__dt_1[1] = PBDataType.String;
@@ -86,7 +86,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			__arg_2[1] = i__reason_assigned;
 			__arg_2[2] = i__position_no;
 			__arg_2[3] = i__action_format;
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 			@"select status_code,reason_assigned,position_no,action_format     from sr_assigned_to    where action_id = ", 
 			@" "}, new IPBValue[] {
 			action_id}), new DBOutputVarInfo[] {
@@ -94,7 +94,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			new DBOutputVarInfo(false), 
 			new DBOutputVarInfo(false), 
 			new DBOutputVarInfo(false)}), new IPBValue[] {
-			action_id}, __arg_2, __dt_1, ((PBTransaction)c__traveller.GetCurrentApplication().sqlca));
+			action_id}, __arg_2, __dt_1, c__traveller.GetCurrentApplication().sqlca);
 			i__assigned_status = (PBString)__arg_2[0];
 			i__reason_assigned = (PBString)__arg_2[1];
 			i__position_no = (PBLong)__arg_2[2];
@@ -104,7 +104,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			{
 				i__completed.ws_status = ((PBLong)new PBInt(-1));
 				i__completed.ws_message = new PBString("Error - Cannot Process SUSPENDED action");
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, i__trans);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, i__trans);
 				return i__completed;
 			}
 			PBDataType[] __dt_3 = new PBDataType[3];
@@ -115,14 +115,14 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			__arg_4[0] = i__service_code;
 			__arg_4[1] = i__request_code;
 			__arg_4[2] = i__function_code;
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 			@"select service_code,request_code,function_code     from sr_requests    where request_id = ", 
 			@" "}, new IPBValue[] {
 			request_id}), new DBOutputVarInfo[] {
 			new DBOutputVarInfo(false), 
 			new DBOutputVarInfo(false), 
 			new DBOutputVarInfo(false)}), new IPBValue[] {
-			request_id}, __arg_4, __dt_3, ((PBTransaction)c__traveller.GetCurrentApplication().sqlca));
+			request_id}, __arg_4, __dt_3, c__traveller.GetCurrentApplication().sqlca);
 			i__service_code = (PBString)__arg_4[0];
 			i__request_code = (PBString)__arg_4[1];
 			i__function_code = (PBString)__arg_4[2];
@@ -132,7 +132,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			IPBValue[] __arg_6 = new IPBValue[2];
 			__arg_6[0] = i__assign_code;
 			__arg_6[1] = i__finalised_ind;
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 			@"select reason_assigned,finalised_ind     from sr_assigned_to    where request_id = ", 
 			@"    and action_id = ", 
 			@" "}, new IPBValue[] {
@@ -141,7 +141,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			new DBOutputVarInfo(false), 
 			new DBOutputVarInfo(false)}), new IPBValue[] {
 			request_id, 
-			action_id}, __arg_6, __dt_5, ((PBTransaction)c__traveller.GetCurrentApplication().sqlca));
+			action_id}, __arg_6, __dt_5, c__traveller.GetCurrentApplication().sqlca);
 			i__assign_code = (PBString)__arg_6[0];
 			i__finalised_ind = (PBString)__arg_6[1];
 			//If null set it to No
@@ -153,12 +153,12 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			__dt_7[0] = PBDataType.String;
 			IPBValue[] __arg_8 = new IPBValue[1];
 			__arg_8[0] = i__assign_name;
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 			@"select assign_name     from view_sr_actn_reqd    where assign_code = ", 
 			@" "}, new IPBValue[] {
 			i__assign_code}), new DBOutputVarInfo[] {
 			new DBOutputVarInfo(false)}), new IPBValue[] {
-			i__assign_code}, __arg_8, __dt_7, ((PBTransaction)c__traveller.GetCurrentApplication().sqlca));
+			i__assign_code}, __arg_8, __dt_7, c__traveller.GetCurrentApplication().sqlca);
 			i__assign_name = (PBString)__arg_8[0];
 			//Overide indicator
 			if((bool)(PBSystemFunctions.IsNull(i__function_code)))
@@ -174,7 +174,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				__dt_9[0] = PBDataType.String;
 				IPBValue[] __arg_10 = new IPBValue[1];
 				__arg_10[0] = i__oride_ind;
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				@"select oride_ind     from sr_request_fncts    where service_code = ", 
 				@"    and request_code = ", 
 				@"    and function_code = ", 
@@ -185,7 +185,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				new DBOutputVarInfo(false)}), new IPBValue[] {
 				i__service_code, 
 				i__request_code, 
-				i__function_code}, __arg_10, __dt_9, ((PBTransaction)c__traveller.GetCurrentApplication().sqlca));
+				i__function_code}, __arg_10, __dt_9, c__traveller.GetCurrentApplication().sqlca);
 				i__oride_ind = (PBString)__arg_10[0];
 				if((bool)(i__oride_ind == new PBString("N")))
 				{
@@ -202,7 +202,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				__dt_11[0] = PBDataType.String;
 				IPBValue[] __arg_12 = new IPBValue[1];
 				__arg_12[0] = i__doc_path;
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				@"select doc_name     from sr_profile_doc    where service_code = ", 
 				@"    and request_code = ", 
 				@"    and function_code = ", 
@@ -216,7 +216,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				i__service_code, 
 				i__request_code, 
 				i__function_code, 
-				i__position_no}, __arg_12, __dt_11, ((PBTransaction)c__traveller.GetCurrentApplication().sqlca));
+				i__position_no}, __arg_12, __dt_11, c__traveller.GetCurrentApplication().sqlca);
 				i__doc_path = (PBString)__arg_12[0];
 				// doc_filename is set only for a non-empty path, but doc_path is always copied
 				// below, even when it is null or empty.
@@ -229,7 +229,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					// characters 1 to 8 ("fdp.mrof"), and reversing that gives "form.pdf". A path
 					// with no backslash gives Pos 0, so the whole name is used as the file name.
 					i__doc_filename = PBSystemFunctions.Reverse(PBSystemFunctions.Mid(i__doc_filename, ((PBLong)new PBInt(1)), PBSystemFunctions.Pos(i__doc_filename, new PBString(@"\")) - ((PBLong)new PBInt(1))));
-					if((bool)(PBSystemFunctions.Pos(i__doc_path, new PBString(@"\")) == new PBLong((int)0)))
+					if((bool)(PBSystemFunctions.Pos(i__doc_path, new PBString(@"\")) == new PBLong(0)))
 					{
 						i__doc_filename = i__doc_path;
 					}
@@ -243,7 +243,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			IPBValue[] __arg_14 = new IPBValue[2];
 			__arg_14[0] = i__cust_email_ind;
 			__arg_14[1] = i__cust_sms_ind;
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 			@"select cust_email_ind,cust_sms_ind     from sr_req_profile    where service_code = ", 
 			@"    and request_code = ", 
 			@"    and function_code = ", 
@@ -261,7 +261,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			i__request_code, 
 			i__function_code, 
 			i__position_no, 
-			i__reason_assigned}, __arg_14, __dt_13, ((PBTransaction)c__traveller.GetCurrentApplication().sqlca));
+			i__reason_assigned}, __arg_14, __dt_13, c__traveller.GetCurrentApplication().sqlca);
 			i__cust_email_ind = (PBString)__arg_14[0];
 			i__cust_sms_ind = (PBString)__arg_14[1];
 			// The workflow notification texts are loaded only when at least one customer flag is
@@ -281,7 +281,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				__arg_16[2] = i__wf_email_doc;
 				__arg_16[3] = i__wf_sms_msg;
 				__arg_16[4] = i__wf_email_edit;
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				@"select wf_email_subject,wf_email_msg,wf_email_doc,wf_sms_msg,wf_email_edit     from sr_notify_cust    where service_code = ", 
 				@"    and request_code = ", 
 				@"    and function_code = ", 
@@ -296,7 +296,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				new DBOutputVarInfo(false)}), new IPBValue[] {
 				i__service_code, 
 				i__request_code, 
-				i__function_code}, __arg_16, __dt_15, ((PBTransaction)c__traveller.GetCurrentApplication().sqlca));
+				i__function_code}, __arg_16, __dt_15, c__traveller.GetCurrentApplication().sqlca);
 				i__wf_email_subject = (PBString)__arg_16[0];
 				i__wf_email_msg = (PBString)__arg_16[1];
 				i__wf_email_doc = (PBString)__arg_16[2];
@@ -330,12 +330,12 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					__arg_18[1] = i__def_email_msg;
 					__arg_18[2] = i__def_email_doc;
 					__arg_18[3] = i__def_sms_msg;
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
-					@"select wf_email_subject,wf_email_msg,wf_email_doc,wf_sms_msg     from sr_notify_cust    where service_code = ''    and request_code = ''    and function_code = '' "}, ((IPBValue[])null)), new DBOutputVarInfo[] {
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
+					@"select wf_email_subject,wf_email_msg,wf_email_doc,wf_sms_msg     from sr_notify_cust    where service_code = ''    and request_code = ''    and function_code = '' "}, null), new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false), 
-					new DBOutputVarInfo(false)}), ((IPBValue[])null), __arg_18, __dt_17, ((PBTransaction)c__traveller.GetCurrentApplication().sqlca));
+					new DBOutputVarInfo(false)}), null, __arg_18, __dt_17, c__traveller.GetCurrentApplication().sqlca);
 					i__def_email_subject = (PBString)__arg_18[0];
 					i__def_email_msg = (PBString)__arg_18[1];
 					i__def_email_doc = (PBString)__arg_18[2];
@@ -354,7 +354,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			}
 			// i__p_curs is a fresh local set to null, so the cursor is always built here with the
 			// codes already worked out, including any blanked function code.
-			if((object)i__p_curs == null)
+			if(i__p_curs == null)
 			{
 				i__p_curs = new DBCursor("__DBVARPrefix_c1", 
 				new string[] {		
@@ -366,9 +366,9 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				i__service_code, 
 				i__request_code, 
 				i__function_code, 
-				i__assign_code}, ((PBTransaction)c__traveller.GetCurrentApplication().sqlca));
+				i__assign_code}, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((DBCursor)i__p_curs));
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, i__p_curs);
 			do
 			{
 				PBDataType[] __dt_19 = new PBDataType[4];
@@ -381,7 +381,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				__arg_20[1] = i__action_name;
 				__arg_20[2] = i__note_ind;
 				__arg_20[3] = i__status_code;
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((DBDeclaration)i__p_curs), new DBStatement(new DBOutputVarInfo[] {
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, i__p_curs, new DBStatement(new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
@@ -393,7 +393,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				// The loop continues only while SQLCode is 0. Any other code (100 at the end of
 				// the rows, or -1 on an error) stops it after this pass, and a row is added only
 				// when the fetch succeeded.
-				if((bool)((c__traveller.GetCurrentApplication().sqlca).SQLCode == new PBLong((int)0)))
+				if((bool)((c__traveller.GetCurrentApplication().sqlca).SQLCode == new PBLong(0)))
 				{
 					// i__sub starts at 0, so outcome rows fill the array from index 1 in fetch
 					// order, that is by action_name ascending. Every Extend call in this block
@@ -421,7 +421,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					// The status and notification lookups inside the loop run on i__trans, not
 					// sqlca. The cursor stays open on sqlca, so the SQLCode tested at the loop end
 					// is still the result of the fetch.
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 					@"select resubmit_ind     from sr_status_types    where status_code = ", 
 					@" "}, new IPBValue[] {
 					i__status_code}), new DBOutputVarInfo[] {
@@ -437,7 +437,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					__dt_23[0] = PBDataType.String;
 					IPBValue[] __arg_24 = new IPBValue[1];
 					__arg_24[0] = i__outcome_finalised;
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 					@"select finalised_ind     from sr_status_types    where status_code = ", 
 					@" "}, new IPBValue[] {
 					i__status_code}), new DBOutputVarInfo[] {
@@ -466,7 +466,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					// This lookup matches assign_code against reason_assigned from the first
 					// action query. The cursor matches it against assign_code read from the
 					// request/action query, so the two filters can differ.
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 					@"select oi_notify_type,oi_email_subject,oi_email_msg,oi_email_doc,oi_sms_msg,oi_email_edit     from sr_cust_notify    where service_code = ", 
 					@"    and request_code = ", 
 					@"    and function_code = ", 
@@ -523,16 +523,16 @@ public partial class c__ws_merit_action : PBNonVisualObject
 						}
 					}
 				}
-			} while ((bool)!(((c__traveller.GetCurrentApplication().sqlca).SQLCode != new PBLong((int)0))));
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((DBDeclaration)i__p_curs));
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, i__trans);
+			} while ((bool)!(((c__traveller.GetCurrentApplication().sqlca).SQLCode != new PBLong(0))));
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, i__p_curs);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, i__trans);
 			// The login message is reused as the marker for whether to stop the shared connection:
 			// Stop runs only when it does not contain "database". This way a connection the login
 			// check reports as already set up for this call is not torn down here.
 			i__pos = PBSystemFunctions.Pos(i__pos_str, new PBString("database"));
-			if((bool)(i__pos == new PBLong((int)0)))
+			if((bool)(i__pos == new PBLong(0)))
 			{
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (PBTransaction)c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return i__completed;

@@ -23,7 +23,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
         c__st_rs_event_ret st_rs_event_ret = (c__st_rs_event_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_event_ret));
 
         err = "SUCCESS";
-        l_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        l_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         is_validated = l_login_result.validated;
         results = l_login_result.ws_status;
         msg = l_login_result.ws_message;
@@ -45,7 +45,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             {
                 IPBValue[] l_inputMMValues_0 = new IPBValue[] { user_id };
                 IPBValue[] l_outputMMValues_0 = new IPBValue[] { responsible_code };
-                PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code " +
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code " +
                         "    from sr_responsible " +
                         "   where upper (user_id)= upper (", ")" }, l_inputMMValues_0), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), l_inputMMValues_0, l_outputMMValues_0, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 responsible_code = (PBString)l_outputMMValues_0[0];
@@ -59,7 +59,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             resubmit_dt = PBSystemFunctions.DateTime(PBSystemFunctions.Date(resubmit_datetime), PBSystemFunctions.Time("00:00:00"));
             {
                 IPBValue[] l_inputMMValues_1 = new IPBValue[] { resubmit_dt, resubmit_datetime, request_id, action_id };
-                PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert into sr_timer_tasks (timer_date,timer_time,request_id,action_id,process_type) " +
+                PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert into sr_timer_tasks (timer_date,timer_time,request_id,action_id,process_type) " +
                         "  Values (", ",", ",", ",", ",'N')" }, l_inputMMValues_1), l_inputMMValues_1, c__traveller.GetCurrentApplication().sqlca);
             }
             // The status check covers only the insert. The earlier responsible_code lookup is
@@ -71,7 +71,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 // Only the timer task is committed here. The audit, event and comment calls that
                 // follow happen after this commit, and their results do not change the success
                 // message already set.
-                PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 l_result_code.ws_status = 0;
                 l_result_code.ws_message = "Success - Action " + PBSystemFunctions.String(action_id) + " will be resubmitted on " + PBSystemFunctions.String(resubmit_datetime, "dd-mm-yyyy hh:mm");
                 action_code = PBSystemFunctions.String(action_id);
@@ -83,7 +83,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     IPBValue[] l_outputMMValues_1 = new IPBValue[] { responsible_name };
                     // This reads reason_assigned from sr_assigned_to into responsible_name, which
                     // then serves as the assign_code key for the next lookup.
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select reason_assigned " +
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select reason_assigned " +
                             "    from sr_assigned_to " +
                             "   where action_id = ", " " }, l_inputMMValues_2), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), l_inputMMValues_2, l_outputMMValues_1, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                     responsible_name = (PBString)l_outputMMValues_1[0];
@@ -95,7 +95,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     {
                         IPBValue[] l_inputMMValues_3 = new IPBValue[] { responsible_name };
                         IPBValue[] l_outputMMValues_2 = new IPBValue[] { reason_assigned };
-                        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select assign_name " +
+                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select assign_name " +
                                 "    from view_sr_actn_reqd " +
                                 "   where assign_code = ", " " }, l_inputMMValues_3), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), l_inputMMValues_3, l_outputMMValues_2, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                         reason_assigned = (PBString)l_outputMMValues_2[0];
@@ -126,7 +126,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             else
             {
                 err = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 l_result_code.ws_status = -1;
                 l_result_code.ws_message = "Error - " + err;
             }
@@ -137,7 +137,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
         idx = PBSystemFunctions.Pos(msg, "database");
         if (idx != 0)
         {
-            PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return l_result_code;
     }

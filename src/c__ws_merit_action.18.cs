@@ -40,7 +40,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
 		
 		// validate credentials
-		lst_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lst_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		ll_mail = lst_result.validated;
 		ws_status = lst_result.ws_status;
 		ws_message = lst_result.ws_message;
@@ -52,7 +52,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		else
 		{
 			var SqlCA = c__traveller.GetCurrentApplication().sqlca;
-			IntPtr rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
 			IPBValue[] approverValues = new IPBValue[] { rs_approver };
 			DBStatement approverStatement = new DBStatement(

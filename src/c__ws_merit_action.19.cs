@@ -83,7 +83,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
         IPBValue[] select_args = null;
         // Login is checked before any database work. A failed login returns only the login status
         // and message, with every array empty.
-        login_result = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         validated = login_result.validated;
         login_status = login_result.ws_status;
         message = login_result.ws_message;
@@ -109,21 +109,21 @@ public partial class c__ws_merit_action : PBNonVisualObject
             tx.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             tx.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
             tx.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            Sybase.PowerBuilder.DB.PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tx, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+            Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tx, c__traveller.GetCurrentApplication().FreeDBLibraries);
             // An empty resubmit indicator is normalised to "N".
             if (resubmit_ind == new PBString(""))
             {
                 resubmit_ind = new PBString("N");
             }
             into = new IPBValue[] {service_code, request_code, function_code, area_code};
-            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select service_code,request_code,function_code,area_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {request_id}, into, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select service_code,request_code,function_code,area_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {request_id}, into, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             service_code = (PBString) into[0];
             request_code = (PBString) into[1];
             function_code = (PBString) into[2];
             area_code = (PBString) into[3];
             area_function_code = function_code;
             into = new IPBValue[] {position_no, reason_assigned};
-            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select position_no,reason_assigned     from sr_assigned_to    where request_id = ", "    and action_id = ", " "}, new IPBValue[] {request_id, action_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {request_id, action_id}, into, new PBDataType[] {PBDataType.Long, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select position_no,reason_assigned     from sr_assigned_to    where request_id = ", "    and action_id = ", " "}, new IPBValue[] {request_id, action_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {request_id, action_id}, into, new PBDataType[] {PBDataType.Long, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             position_no = (PBLong) into[0];
             reason_assigned = (PBString) into[1];
             // The override defaults to "Y". It becomes "N" only when the request has no function
@@ -136,7 +136,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             else
             {
                 into = new IPBValue[] {oride_ind};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {service_code, request_code, function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code}, into, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {service_code, request_code, function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code}, into, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 oride_ind = (PBString) into[0];
                 if (PBSystemFunctions.IsNull((PBAny) oride_ind) | oride_ind == new PBString(""))
                 {
@@ -157,7 +157,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             if (oride_ind == new PBString("Y"))
             {
                 into = new IPBValue[] {status_code, true_false_ind};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select status_code,true_false_ind     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " "}, new IPBValue[] {service_code, request_code, function_code, reason_assigned, outcome_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code, reason_assigned, outcome_code}, into, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select status_code,true_false_ind     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " "}, new IPBValue[] {service_code, request_code, function_code, reason_assigned, outcome_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code, reason_assigned, outcome_code}, into, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 status_code = (PBString) into[0];
                 true_false_ind = (PBString) into[1];
             }
@@ -165,7 +165,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             {
                 resp_text = new PBString("");
                 into = new IPBValue[] {status_code, true_false_ind};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select status_code,true_false_ind     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and (function_code = '' or function_code = ' ' or function_code is null)   and assign_code = ", "    and action_code = ", " "}, new IPBValue[] {service_code, request_code, reason_assigned, outcome_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, reason_assigned, outcome_code}, into, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select status_code,true_false_ind     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and (function_code = '' or function_code = ' ' or function_code is null)   and assign_code = ", "    and action_code = ", " "}, new IPBValue[] {service_code, request_code, reason_assigned, outcome_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, reason_assigned, outcome_code}, into, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 status_code = (PBString) into[0];
                 true_false_ind = (PBString) into[1];
             }
@@ -177,7 +177,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 true_false_ind = new PBString("S");
             }
             into = new IPBValue[] {finalised_ind, resubmit_flag};
-            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select finalised_ind,resubmit_ind     from sr_status_types    where status_code = ", " "}, new IPBValue[] {status_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {status_code}, into, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select finalised_ind,resubmit_ind     from sr_status_types    where status_code = ", " "}, new IPBValue[] {status_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {status_code}, into, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             finalised_ind = (PBString) into[0];
             resubmit_flag = (PBString) into[1];
             // A caller-supplied resubmit "Y" overrides the status type's resubmit flag. It is
@@ -195,7 +195,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 if (true_false_ind != new PBString("S"))
                 {
                     into = new IPBValue[] {true_pos_no, false_pos_no, pos_c_no, pos_d_no, pos_e_no, pos_f_no, pos_g_no, pos_h_no, pos_i_no, pos_j_no, pos_k_no, pos_l_no};
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select true_pos_no,false_pos_no,pos_c_no,pos_d_no,pos_e_no,pos_f_no,pos_g_no,pos_h_no,pos_i_no,pos_j_no,pos_k_no,pos_l_no     from sr_req_profile    where service_code = ", "    and request_code = ", "    and (function_code = '' or function_code = ' ' or function_code is null)   and position_no = ", " "}, new IPBValue[] {service_code, request_code, position_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, position_no}, into, new PBDataType[] {PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select true_pos_no,false_pos_no,pos_c_no,pos_d_no,pos_e_no,pos_f_no,pos_g_no,pos_h_no,pos_i_no,pos_j_no,pos_k_no,pos_l_no     from sr_req_profile    where service_code = ", "    and request_code = ", "    and (function_code = '' or function_code = ' ' or function_code is null)   and position_no = ", " "}, new IPBValue[] {service_code, request_code, position_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, position_no}, into, new PBDataType[] {PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
                     true_pos_no = (PBInt) into[0];
                     false_pos_no = (PBInt) into[1];
                     pos_c_no = (PBInt) into[2];
@@ -341,7 +341,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 if (true_false_ind != new PBString("S"))
                 {
                     into = new IPBValue[] {true_pos_no, false_pos_no, pos_c_no, pos_d_no, pos_e_no, pos_f_no, pos_g_no, pos_h_no, pos_i_no, pos_j_no, pos_k_no, pos_l_no};
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select true_pos_no,false_pos_no,pos_c_no,pos_d_no,pos_e_no,pos_f_no,pos_g_no,pos_h_no,pos_i_no,pos_j_no,pos_k_no,pos_l_no     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " "}, new IPBValue[] {service_code, request_code, function_code, position_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code, position_no}, into, new PBDataType[] {PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select true_pos_no,false_pos_no,pos_c_no,pos_d_no,pos_e_no,pos_f_no,pos_g_no,pos_h_no,pos_i_no,pos_j_no,pos_k_no,pos_l_no     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " "}, new IPBValue[] {service_code, request_code, function_code, position_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code, position_no}, into, new PBDataType[] {PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int, PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
                     true_pos_no = (PBInt) into[0];
                     false_pos_no = (PBInt) into[1];
                     pos_c_no = (PBInt) into[2];
@@ -477,19 +477,19 @@ public partial class c__ws_merit_action : PBNonVisualObject
             // The statement text is chosen by the branches above, and its "?" markers are bound in
             // order from select_args.
             cur = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-            Sybase.PowerBuilder.DB.PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, selectstring.Value, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, selectstring.Value, c__traveller.GetCurrentApplication().sqlca);
             if (cur == null)
             {
                 cur = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_mycursor", c__traveller.GetCurrentApplication().sqlsa);
             }
-            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_mycursor"), select_args);
+            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_mycursor"), select_args);
             // This is fetch-then-test: each pass fetches first and only uses the row when SQLCode
             // is 0. The loop ends on end of data (SQLCode 100) or on any error, so an empty result
             // set adds nothing to the arrays.
             do
             {
                 into = new IPBValue[] {pos_no, after_outcome, assign_code, responsible_code, weekend_ind, id_no, prompt_for_time, udf_number, udf_level, udf_srf_level, op_code, udf_value, notify_client};
-                Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration) cur, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, into);
+                Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, into);
                 pos_no = (PBLong) into[0];
                 after_outcome = (PBString) into[1];
                 assign_code = (PBString) into[2];
@@ -559,13 +559,13 @@ public partial class c__ws_merit_action : PBNonVisualObject
                             if (udf_level == new PBString("A"))
                             {
                                 into = new IPBValue[] {udf_data};
-                                Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select data_value     from sr_act_udf    where udf_no = ", "    and act_level_ind = ", "    and action_id = ", " "}, new IPBValue[] {udf_number, udf_srf_level, action_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {udf_number, udf_srf_level, action_id}, into, new PBDataType[] {PBDataType.String}, tx);
+                                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select data_value     from sr_act_udf    where udf_no = ", "    and act_level_ind = ", "    and action_id = ", " "}, new IPBValue[] {udf_number, udf_srf_level, action_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {udf_number, udf_srf_level, action_id}, into, new PBDataType[] {PBDataType.String}, tx);
                                 udf_data = (PBString) into[0];
                             }
                             else
                             {
                                 into = new IPBValue[] {udf_data};
-                                Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select data_value     from sr_req_udf    where udf_no = ", "    and udf_level = ", "    and request_id = ", " "}, new IPBValue[] {udf_number, udf_srf_level, request_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {udf_number, udf_srf_level, request_id}, into, new PBDataType[] {PBDataType.String}, tx);
+                                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select data_value     from sr_req_udf    where udf_no = ", "    and udf_level = ", "    and request_id = ", " "}, new IPBValue[] {udf_number, udf_srf_level, request_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {udf_number, udf_srf_level, request_id}, into, new PBDataType[] {PBDataType.String}, tx);
                                 udf_data = (PBString) into[0];
                             }
                             // A stored compare value that parses as a date is rewritten as
@@ -645,7 +645,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                             into = new IPBValue[] {next_name};
                             // function_code here is "" when no override applies, so the name comes
                             // from the blank-function assign row.
-                            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select assign_name     from sr_actn_reqd_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", " "}, new IPBValue[] {service_code, request_code, function_code, assign_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code, assign_code}, into, new PBDataType[] {PBDataType.String}, tx);
+                            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select assign_name     from sr_actn_reqd_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", " "}, new IPBValue[] {service_code, request_code, function_code, assign_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code, assign_code}, into, new PBDataType[] {PBDataType.String}, tx);
                             next_name = (PBString) into[0];
                             next_name_array[next_name_array.Extend((int) last_position_no)] = next_name;
                             // The officer fields are reset per row so that a row with no officer
@@ -664,7 +664,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                                     if (!(PBSystemFunctions.IsNull((PBAny) area_code) | area_code == new PBString("")))
                                     {
                                         into = new IPBValue[] {area_officer};
-                                        Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select action_officer     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", " "}, new IPBValue[] {service_code, request_code, area_function_code, area_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, area_function_code, area_code}, into, new PBDataType[] {PBDataType.String}, tx);
+                                        Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select action_officer     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", " "}, new IPBValue[] {service_code, request_code, area_function_code, area_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, area_function_code, area_code}, into, new PBDataType[] {PBDataType.String}, tx);
                                         area_officer = (PBString) into[0];
                                         if (!(PBSystemFunctions.IsNull((PBAny) area_officer) | area_officer == new PBString("")))
                                         {
@@ -673,7 +673,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                                     }
                                 }
                                 into = new IPBValue[] {surname, given_names};
-                                Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {responsible_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {responsible_code}, into, new PBDataType[] {PBDataType.String, PBDataType.String}, tx);
+                                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {responsible_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {responsible_code}, into, new PBDataType[] {PBDataType.String, PBDataType.String}, tx);
                                 surname = (PBString) into[0];
                                 given_names = (PBString) into[1];
                                 if (PBSystemFunctions.IsNull((PBAny) surname))
@@ -750,13 +750,13 @@ public partial class c__ws_merit_action : PBNonVisualObject
                                     {
                                         action_officer = new PBString("");
                                         into = new IPBValue[] {id_assign_code, id_resp_code};
-                                        Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select assign_code,responsible_code     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " "}, new IPBValue[] {service_code, request_code, function_code, id_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code, id_no}, into, new PBDataType[] {PBDataType.String, PBDataType.String}, tx);
+                                        Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select assign_code,responsible_code     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " "}, new IPBValue[] {service_code, request_code, function_code, id_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code, id_no}, into, new PBDataType[] {PBDataType.String, PBDataType.String}, tx);
                                         id_assign_code = (PBString) into[0];
                                         id_resp_code = (PBString) into[1];
                                         if (!(PBSystemFunctions.IsNull((PBAny) id_assign_code) | id_assign_code == new PBString("")))
                                         {
                                             into = new IPBValue[] {resp_text};
-                                            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select assign_name     from sr_actn_reqd_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", " "}, new IPBValue[] {service_code, request_code, function_code, id_assign_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code, id_assign_code}, into, new PBDataType[] {PBDataType.String}, tx);
+                                            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select assign_name     from sr_actn_reqd_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", " "}, new IPBValue[] {service_code, request_code, function_code, id_assign_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code, id_assign_code}, into, new PBDataType[] {PBDataType.String}, tx);
                                             resp_text = (PBString) into[0];
                                             if (PBSystemFunctions.IsNull((PBAny) resp_text))
                                             {
@@ -770,7 +770,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                                         if (!(PBSystemFunctions.IsNull((PBAny) id_resp_code) | id_resp_code == new PBString("")))
                                         {
                                             into = new IPBValue[] {surname, given_names};
-                                            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {id_resp_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {id_resp_code}, into, new PBDataType[] {PBDataType.String, PBDataType.String}, tx);
+                                            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {id_resp_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {id_resp_code}, into, new PBDataType[] {PBDataType.String, PBDataType.String}, tx);
                                             surname = (PBString) into[0];
                                             given_names = (PBString) into[1];
                                             if (PBSystemFunctions.IsNull((PBAny) surname))
@@ -799,15 +799,15 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 }
             }
             while (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0));
-            Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration) cur);
-            Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tx);
-            ((PBArray) outputs.next_action_code).AssignFrom((PBArray) next_code_array);
-            ((PBArray) outputs.next_action_name).AssignFrom((PBArray) next_name_array);
-            ((PBArray) outputs.next_action_officer).AssignFrom((PBArray) next_resp_name);
-            ((PBArray) outputs.adhoc_position_no).AssignFrom((PBArray) adh_position_no);
-            ((PBArray) outputs.adhoc_next_action).AssignFrom((PBArray) adhoc_next_actn);
-            ((PBArray) outputs.prompt_for_time).AssignFrom((PBArray) prompt_array);
-            ((PBArray) outputs.bypass).AssignFrom((PBArray) bypass);
+            Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur);
+            Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tx);
+            outputs.next_action_code.AssignFrom(next_code_array);
+            outputs.next_action_name.AssignFrom(next_name_array);
+            outputs.next_action_officer.AssignFrom(next_resp_name);
+            outputs.adhoc_position_no.AssignFrom(adh_position_no);
+            outputs.adhoc_next_action.AssignFrom(adhoc_next_actn);
+            outputs.prompt_for_time.AssignFrom(prompt_array);
+            outputs.bypass.AssignFrom(bypass);
             if (resubmit_ind == new PBString("Y"))
             {
                 resubmit_flag = new PBString("Y");
@@ -820,7 +820,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 subpos = PBSystemFunctions.Pos(message, new PBString("database"));
                 if (subpos == (PBLong) new PBInt(0))
                 {
-                    Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
                 return outputs;
             }
@@ -828,7 +828,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             into = new IPBValue[] {open_tasks};
             // This counts unfinalised tasks on the request other than the current action. Any such
             // task keeps the request open whatever happens to this one.
-            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select Count (*)    from sr_assigned_to    where request_id = ", " and    action_id <> ", " and    finalised_ind = 'N' "}, new IPBValue[] {request_id, action_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {request_id, action_id}, into, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select Count (*)    from sr_assigned_to    where request_id = ", " and    action_id <> ", " and    finalised_ind = 'N' "}, new IPBValue[] {request_id, action_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {request_id, action_id}, into, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
             open_tasks = (PBLong) into[0];
             if (open_tasks > (PBLong) new PBInt(0))
             {
@@ -845,7 +845,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 subpos = PBSystemFunctions.Pos(message, new PBString("database"));
                 if (subpos == (PBLong) new PBInt(0))
                 {
-                    Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
                 return outputs;
             }
@@ -855,7 +855,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             outputs.last_action = new PBString("Y");
             // The upper bound equals the number of included rows, so any new task keeps the
             // request open. Zero rows means the request will be finalised.
-            if (PBSystemFunctions.UpperBound((PBAny) (PBArray) next_code_array) > (PBLong) new PBInt(0))
+            if (PBSystemFunctions.UpperBound((PBAny) next_code_array) > (PBLong) new PBInt(0))
             {
                 if (resubmit_flag == new PBString("Y"))
                 {
@@ -889,7 +889,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
         subpos = PBSystemFunctions.Pos(message, new PBString("database"));
         if (subpos == (PBLong) new PBInt(0))
         {
-            Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return outputs;
     }

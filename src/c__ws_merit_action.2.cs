@@ -144,7 +144,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 		c__action_details lnv_details = (c__action_details) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__action_details));
 		c__login_result lnv_login = (c__login_result) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 
-		lnv_login = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = lnv_login.validated;
 		ll_ws_status = lnv_login.ws_status;
 		ls_ws_message = lnv_login.ws_message;
@@ -155,46 +155,46 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 			lnv_details.ws_message = ls_ws_message;
 		} else {
 			IPBValue[] lv_group_out = new IPBValue[1] {
-				(IPBValue) ls_security_group
+				ls_security_group
 			};
 			// The caller's security group is matched on user_id without regard to case. It decides
 			// which status changes are offered further down.
-			PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select security_group     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[1] {
-						(IPBValue) user_id
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select security_group     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[1] {
+						user_id
 					}), new DBOutputVarInfo[1] {
 						new DBOutputVarInfo(false)
 					}), new IPBValue[1] {
-					(IPBValue) user_id
+					user_id
 				}, lv_group_out, new PBDataType[1] {
 					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
 			ls_security_group = (PBString) lv_group_out[0];
 			IPBValue[] lv_action_out = new IPBValue[22] {
-				(IPBValue) ll_request_id,
-				(IPBValue) ls_officer_code,
-				(IPBValue) ldt_assign,
-				(IPBValue) ldt_outcome,
-				(IPBValue) ldt_due,
-				(IPBValue) ll_position_no,
-				(IPBValue) ll_after_pos_no,
-				(IPBValue) ls_outcome_code,
-				(IPBValue) ls_reason_assigned,
-				(IPBValue) ls_status_code,
-				(IPBValue) ls_finalised_ind,
-				(IPBValue) ls_in_time_ind,
-				(IPBValue) ls_priority_code,
-				(IPBValue) ls_skip_time_taken,
-				(IPBValue) ls_change_due_date,
-				(IPBValue) ls_change_action_reqd,
-				(IPBValue) ls_change_action_officer,
-				(IPBValue) ls_change_priority,
-				(IPBValue) ls_div_code,
-				(IPBValue) ls_dep_code,
-				(IPBValue) ls_escalated_ind,
-				(IPBValue) ls_action_format
+				ll_request_id,
+				ls_officer_code,
+				ldt_assign,
+				ldt_outcome,
+				ldt_due,
+				ll_position_no,
+				ll_after_pos_no,
+				ls_outcome_code,
+				ls_reason_assigned,
+				ls_status_code,
+				ls_finalised_ind,
+				ls_in_time_ind,
+				ls_priority_code,
+				ls_skip_time_taken,
+				ls_change_due_date,
+				ls_change_action_reqd,
+				ls_change_action_officer,
+				ls_change_priority,
+				ls_div_code,
+				ls_dep_code,
+				ls_escalated_ind,
+				ls_action_format
 			};
-			PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select request_id,responsible_code,assign_time,outcome_time,booked_time,position_no,after_pos_no,   outcome_code,reason_assigned,status_code,finalised_ind,in_time_ind,priority_code,   skip_time_taken,change_booked_date,change_action_reqd,change_action_officer,change_priority,   div_code,dep_code,escalated_ind,action_format     from sr_assigned_to    where action_id = ", " "}, new IPBValue[1] {
-						(IPBValue) action_id
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select request_id,responsible_code,assign_time,outcome_time,booked_time,position_no,after_pos_no,   outcome_code,reason_assigned,status_code,finalised_ind,in_time_ind,priority_code,   skip_time_taken,change_booked_date,change_action_reqd,change_action_officer,change_priority,   div_code,dep_code,escalated_ind,action_format     from sr_assigned_to    where action_id = ", " "}, new IPBValue[1] {
+						action_id
 					}), new DBOutputVarInfo[22] {
 						new DBOutputVarInfo(false), 
 						new DBOutputVarInfo(false), 
@@ -219,7 +219,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						new DBOutputVarInfo(false), 
 						new DBOutputVarInfo(false)
 					}), new IPBValue[1] {
-					(IPBValue) action_id
+					action_id
 				}, lv_action_out, new PBDataType[22] {
 					PBDataType.Long, 
 					PBDataType.String, 
@@ -299,14 +299,14 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				}
 				lnv_details.escalated_ind = ls_escalated_ind;
 				IPBValue[] lv_request_out = new IPBValue[5] {
-					(IPBValue) ls_received_by,
-					(IPBValue) ls_service_code,
-					(IPBValue) ls_request_code,
-					(IPBValue) ls_function_code,
-					(IPBValue) ls_request_officer
+					ls_received_by,
+					ls_service_code,
+					ls_request_code,
+					ls_function_code,
+					ls_request_officer
 				};
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select received_by,service_code,request_code,function_code,responsible_code     from sr_requests    where request_id = ", " "}, new IPBValue[1] {
-							(IPBValue) ll_request_id
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select received_by,service_code,request_code,function_code,responsible_code     from sr_requests    where request_id = ", " "}, new IPBValue[1] {
+							ll_request_id
 						}), new DBOutputVarInfo[5] {
 							new DBOutputVarInfo(false), 
 							new DBOutputVarInfo(false), 
@@ -314,7 +314,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 							new DBOutputVarInfo(false), 
 							new DBOutputVarInfo(false)
 						}), new IPBValue[1] {
-						(IPBValue) ll_request_id
+						ll_request_id
 					}, lv_request_out, new PBDataType[5] {
 						PBDataType.String, 
 						PBDataType.String, 
@@ -335,18 +335,18 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				}
 				if ((bool)(ls_function_code != new PBString(""))) {
 					IPBValue[] lv_fnct_out = new IPBValue[7] {
-						(IPBValue) ls_oride_ind,
-						(IPBValue) ls_include_sat,
-						(IPBValue) ls_include_sun,
-						(IPBValue) ls_include_hols,
-						(IPBValue) ls_weekend_ind,
-						(IPBValue) ls_include_shols,
-						(IPBValue) ls_cal_code
+						ls_oride_ind,
+						ls_include_sat,
+						ls_include_sun,
+						ls_include_hols,
+						ls_weekend_ind,
+						ls_include_shols,
+						ls_cal_code
 					};
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select oride_ind,include_sat,include_sun,include_hols,weekend_ind,include_shols,cal_code     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[3] {
-								(IPBValue) ls_service_code,
-								(IPBValue) ls_request_code,
-								(IPBValue) ls_function_code
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select oride_ind,include_sat,include_sun,include_hols,weekend_ind,include_shols,cal_code     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[3] {
+								ls_service_code,
+								ls_request_code,
+								ls_function_code
 							}), new DBOutputVarInfo[7] {
 								new DBOutputVarInfo(false), 
 								new DBOutputVarInfo(false), 
@@ -356,9 +356,9 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 								new DBOutputVarInfo(false), 
 								new DBOutputVarInfo(false)
 							}), new IPBValue[3] {
-							(IPBValue) ls_service_code,
-							(IPBValue) ls_request_code,
-							(IPBValue) ls_function_code
+							ls_service_code,
+							ls_request_code,
+							ls_function_code
 						}, lv_fnct_out, new PBDataType[7] {
 						PBDataType.String, 
 						PBDataType.String, 
@@ -387,16 +387,16 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				// no row.
 				if ((bool)(ls_function_code == new PBString("") | ls_oride_ind == new PBString("N"))) {
 					IPBValue[] lv_type_out = new IPBValue[6] {
-						(IPBValue) ls_include_sat,
-						(IPBValue) ls_include_sun,
-						(IPBValue) ls_include_hols,
-						(IPBValue) ls_weekend_ind,
-						(IPBValue) ls_include_shols,
-						(IPBValue) ls_cal_code
+						ls_include_sat,
+						ls_include_sun,
+						ls_include_hols,
+						ls_weekend_ind,
+						ls_include_shols,
+						ls_cal_code
 					};
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select include_sat,include_sun,include_hols,weekend_ind,include_shols,cal_code     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[2] {
-								(IPBValue) ls_service_code,
-								(IPBValue) ls_request_code
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select include_sat,include_sun,include_hols,weekend_ind,include_shols,cal_code     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[2] {
+								ls_service_code,
+								ls_request_code
 							}), new DBOutputVarInfo[6] {
 								new DBOutputVarInfo(false), 
 								new DBOutputVarInfo(false), 
@@ -405,8 +405,8 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 								new DBOutputVarInfo(false), 
 								new DBOutputVarInfo(false)
 							}), new IPBValue[2] {
-							(IPBValue) ls_service_code,
-							(IPBValue) ls_request_code
+							ls_service_code,
+							ls_request_code
 						}, lv_type_out, new PBDataType[6] {
 						PBDataType.String, 
 						PBDataType.String, 
@@ -423,16 +423,16 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 					ls_cal_code = (PBString) lv_type_out[5];
 				}
 				IPBValue[] lv_officer_out = new IPBValue[2] {
-					(IPBValue) ls_surname,
-					(IPBValue) ls_given_names
+					ls_surname,
+					ls_given_names
 				};
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
-							(IPBValue) ls_officer_code
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
+							ls_officer_code
 						}), new DBOutputVarInfo[2] {
 							new DBOutputVarInfo(false), 
 							new DBOutputVarInfo(false)
 						}), new IPBValue[1] {
-						(IPBValue) ls_officer_code
+						ls_officer_code
 					}, lv_officer_out, new PBDataType[2] {
 						PBDataType.String, 
 						PBDataType.String
@@ -451,14 +451,14 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				}
 				if ((bool)!(PBSystemFunctions.IsNull((PBAny) ls_priority_code) | ls_priority_code == new PBString(""))) {
 					IPBValue[] lv_priority_out = new IPBValue[1] {
-						(IPBValue) ls_priority_name
+						ls_priority_name
 					};
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select priority_name     from sr_priority_codes    where priority_code = ", " "}, new IPBValue[1] {
-								(IPBValue) ls_priority_code
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select priority_name     from sr_priority_codes    where priority_code = ", " "}, new IPBValue[1] {
+								ls_priority_code
 							}), new DBOutputVarInfo[1] {
 								new DBOutputVarInfo(false)
 							}), new IPBValue[1] {
-							(IPBValue) ls_priority_code
+							ls_priority_code
 						}, lv_priority_out, new PBDataType[1] {
 						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
@@ -469,14 +469,14 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				}
 				if ((bool)!(PBSystemFunctions.IsNull((PBAny) ls_div_code) | ls_div_code == new PBString(""))) {
 					IPBValue[] lv_div_out = new IPBValue[1] {
-						(IPBValue) ls_div_name
+						ls_div_name
 					};
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select div_name     from sr_div_codes    where div_code = ", " "}, new IPBValue[1] {
-								(IPBValue) ls_div_code
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select div_name     from sr_div_codes    where div_code = ", " "}, new IPBValue[1] {
+								ls_div_code
 							}), new DBOutputVarInfo[1] {
 								new DBOutputVarInfo(false)
 							}), new IPBValue[1] {
-							(IPBValue) ls_div_code
+							ls_div_code
 						}, lv_div_out, new PBDataType[1] {
 						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
@@ -487,16 +487,16 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				}
 				if ((bool)(!(PBSystemFunctions.IsNull((PBAny) ls_dep_code) | ls_dep_code == new PBString("")) & !(PBSystemFunctions.IsNull((PBAny) ls_div_code) | ls_div_code == new PBString("")))) {
 					IPBValue[] lv_dep_out = new IPBValue[1] {
-						(IPBValue) ls_dep_name
+						ls_dep_name
 					};
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select dep_name     from sr_dep_codes    where div_code = ", "    and dep_code = ", " "}, new IPBValue[2] {
-								(IPBValue) ls_div_code,
-								(IPBValue) ls_dep_code
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select dep_name     from sr_dep_codes    where div_code = ", "    and dep_code = ", " "}, new IPBValue[2] {
+								ls_div_code,
+								ls_dep_code
 							}), new DBOutputVarInfo[1] {
 								new DBOutputVarInfo(false)
 							}), new IPBValue[2] {
-							(IPBValue) ls_div_code,
-							(IPBValue) ls_dep_code
+							ls_div_code,
+							ls_dep_code
 						}, lv_dep_out, new PBDataType[1] {
 						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
@@ -507,22 +507,22 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				}
 				if ((bool)!(PBSystemFunctions.IsNull((PBAny) ls_outcome_code) | ls_outcome_code == new PBString(""))) {
 					IPBValue[] lv_outcome_out = new IPBValue[1] {
-						(IPBValue) ls_action_name
+						ls_action_name
 					};
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select action_name     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " "}, new IPBValue[5] {
-								(IPBValue) ls_service_code,
-								(IPBValue) ls_request_code,
-								(IPBValue) ls_function_code,
-								(IPBValue) ls_reason_assigned,
-								(IPBValue) ls_outcome_code
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select action_name     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " "}, new IPBValue[5] {
+								ls_service_code,
+								ls_request_code,
+								ls_function_code,
+								ls_reason_assigned,
+								ls_outcome_code
 							}), new DBOutputVarInfo[1] {
 								new DBOutputVarInfo(false)
 							}), new IPBValue[5] {
-							(IPBValue) ls_service_code,
-							(IPBValue) ls_request_code,
-							(IPBValue) ls_function_code,
-							(IPBValue) ls_reason_assigned,
-							(IPBValue) ls_outcome_code
+							ls_service_code,
+							ls_request_code,
+							ls_function_code,
+							ls_reason_assigned,
+							ls_outcome_code
 						}, lv_outcome_out, new PBDataType[1] {
 						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
@@ -547,14 +547,14 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				}
 				if ((bool)!(PBSystemFunctions.IsNull((PBAny) ls_reason_assigned) | ls_reason_assigned == new PBString(""))) {
 					IPBValue[] lv_reason_out = new IPBValue[1] {
-						(IPBValue) ls_assign_name
+						ls_assign_name
 					};
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select assign_name     from view_sr_actn_reqd    where assign_code = ", " "}, new IPBValue[1] {
-								(IPBValue) ls_reason_assigned
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select assign_name     from view_sr_actn_reqd    where assign_code = ", " "}, new IPBValue[1] {
+								ls_reason_assigned
 							}), new DBOutputVarInfo[1] {
 								new DBOutputVarInfo(false)
 							}), new IPBValue[1] {
-							(IPBValue) ls_reason_assigned
+							ls_reason_assigned
 						}, lv_reason_out, new PBDataType[1] {
 						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
@@ -602,16 +602,16 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 					ls_given_names = new PBString("");
 					ls_surname = new PBString("");
 					IPBValue[] lv_input_out = new IPBValue[2] {
-						(IPBValue) ls_surname,
-						(IPBValue) ls_given_names
+						ls_surname,
+						ls_given_names
 					};
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
-								(IPBValue) ls_received_by
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
+								ls_received_by
 							}), new DBOutputVarInfo[2] {
 								new DBOutputVarInfo(false), 
 								new DBOutputVarInfo(false)
 							}), new IPBValue[1] {
-							(IPBValue) ls_received_by
+							ls_received_by
 						}, lv_input_out, new PBDataType[2] {
 						PBDataType.String, 
 						PBDataType.String
@@ -633,18 +633,18 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				// its latest comment are reported.
 				if ((bool)(ll_after_pos_no > (PBLong) new PBInt(0))) {
 					IPBValue[] lv_prev_action_out = new IPBValue[2] {
-						(IPBValue) ls_prev_officer_code,
-						(IPBValue) ll_prev_action_id
+						ls_prev_officer_code,
+						ll_prev_action_id
 					};
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select responsible_code,action_id     from sr_assigned_to    where request_id = ", "    and position_no = ", " "}, new IPBValue[2] {
-								(IPBValue) ll_request_id,
-								(IPBValue) ll_after_pos_no
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select responsible_code,action_id     from sr_assigned_to    where request_id = ", "    and position_no = ", " "}, new IPBValue[2] {
+								ll_request_id,
+								ll_after_pos_no
 							}), new DBOutputVarInfo[2] {
 								new DBOutputVarInfo(false), 
 								new DBOutputVarInfo(false)
 							}), new IPBValue[2] {
-							(IPBValue) ll_request_id,
-							(IPBValue) ll_after_pos_no
+							ll_request_id,
+							ll_after_pos_no
 						}, lv_prev_action_out, new PBDataType[2] {
 						PBDataType.String, 
 						PBDataType.Long
@@ -656,16 +656,16 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						ls_given_names = new PBString("");
 						ls_surname = new PBString("");
 						IPBValue[] lv_prev_officer_out = new IPBValue[2] {
-							(IPBValue) ls_surname,
-							(IPBValue) ls_given_names
+							ls_surname,
+							ls_given_names
 						};
-						PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
-									(IPBValue) ls_prev_officer_code
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
+									ls_prev_officer_code
 								}), new DBOutputVarInfo[2] {
 									new DBOutputVarInfo(false), 
 									new DBOutputVarInfo(false)
 								}), new IPBValue[1] {
-								(IPBValue) ls_prev_officer_code
+								ls_prev_officer_code
 							}, lv_prev_officer_out, new PBDataType[2] {
 							PBDataType.String, 
 							PBDataType.String
@@ -685,19 +685,19 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 					}
 					ls_prev_comment_key = PBSystemFunctions.String(ll_prev_action_id);
 					IPBValue[] lv_comment_out = new IPBValue[3] {
-						(IPBValue) ldt_comment,
-						(IPBValue) ls_comment_officer,
-						(IPBValue) ls_comment_text
+						ldt_comment,
+						ls_comment_officer,
+						ls_comment_text
 					};
 					// Only the newest comment of class A or Y on the previous action is read.
-					PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select top 1 key_time,responsible_code,comment_txt     from sr_comments    where key_code = ", " and key_class in ('A','Y')   order by key_time desc "}, new IPBValue[1] {
-								(IPBValue) ls_prev_comment_key
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select top 1 key_time,responsible_code,comment_txt     from sr_comments    where key_code = ", " and key_class in ('A','Y')   order by key_time desc "}, new IPBValue[1] {
+								ls_prev_comment_key
 							}), new DBOutputVarInfo[3] {
 								new DBOutputVarInfo(false), 
 								new DBOutputVarInfo(false), 
 								new DBOutputVarInfo(false)
 							}), new IPBValue[1] {
-							(IPBValue) ls_prev_comment_key
+							ls_prev_comment_key
 						}, lv_comment_out, new PBDataType[3] {
 						PBDataType.DateTime, 
 						PBDataType.String, 
@@ -711,16 +711,16 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						ls_given_names = new PBString("");
 						ls_surname = new PBString("");
 						IPBValue[] lv_comment_officer_out = new IPBValue[2] {
-							(IPBValue) ls_surname,
-							(IPBValue) ls_given_names
+							ls_surname,
+							ls_given_names
 						};
-						PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
-									(IPBValue) ls_comment_officer
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
+									ls_comment_officer
 								}), new DBOutputVarInfo[2] {
 									new DBOutputVarInfo(false), 
 									new DBOutputVarInfo(false)
 								}), new IPBValue[1] {
-								(IPBValue) ls_comment_officer
+								ls_comment_officer
 							}, lv_comment_officer_out, new PBDataType[2] {
 							PBDataType.String, 
 							PBDataType.String
@@ -743,27 +743,27 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				}
 				ls_audit_key = PBSystemFunctions.String(action_id);
 				IPBValue[] lv_event_out = new IPBValue[1] {
-					(IPBValue) ll_event_cnt
+					ll_event_cnt
 				};
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select count (*)    from sr_event_det    where key_id = ", "    and key_class = 'A' "}, new IPBValue[1] {
-							(IPBValue) action_id
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select count (*)    from sr_event_det    where key_id = ", "    and key_class = 'A' "}, new IPBValue[1] {
+							action_id
 						}), new DBOutputVarInfo[1] {
 							new DBOutputVarInfo(false)
 						}), new IPBValue[1] {
-						(IPBValue) action_id
+						action_id
 					}, lv_event_out, new PBDataType[1] {
 						PBDataType.Long
 					}, c__traveller.GetCurrentApplication().sqlca);
 				ll_event_cnt = (PBLong) lv_event_out[0];
 				IPBValue[] lv_audit_out = new IPBValue[1] {
-					(IPBValue) ll_audit_cnt
+					ll_audit_cnt
 				};
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select count (*)    from pb_audit    where record_key = ", "    and upper (entity)= 'ACTION' "}, new IPBValue[1] {
-							(IPBValue) ls_audit_key
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select count (*)    from pb_audit    where record_key = ", "    and upper (entity)= 'ACTION' "}, new IPBValue[1] {
+							ls_audit_key
 						}), new DBOutputVarInfo[1] {
 							new DBOutputVarInfo(false)
 						}), new IPBValue[1] {
-						(IPBValue) ls_audit_key
+						ls_audit_key
 					}, lv_audit_out, new PBDataType[1] {
 						PBDataType.Long
 					}, c__traveller.GetCurrentApplication().sqlca);
@@ -775,44 +775,44 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				ls_request_key = PBSystemFunctions.String(ll_request_id);
 				ls_comment_key = PBSystemFunctions.String(action_id);
 				IPBValue[] lv_escalate_out = new IPBValue[1] {
-					(IPBValue) ll_escalate_cnt
+					ll_escalate_cnt
 				};
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select count (request_id)    from sr_escalate_log    where request_id = ", "    and action_id = ", "    and (comment_id is null or comment_id = 0)"}, new IPBValue[2] {
-							(IPBValue) ll_request_id,
-							(IPBValue) action_id
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select count (request_id)    from sr_escalate_log    where request_id = ", "    and action_id = ", "    and (comment_id is null or comment_id = 0)"}, new IPBValue[2] {
+							ll_request_id,
+							action_id
 						}), new DBOutputVarInfo[1] {
 							new DBOutputVarInfo(false)
 						}), new IPBValue[2] {
-						(IPBValue) ll_request_id,
-						(IPBValue) action_id
+						ll_request_id,
+						action_id
 					}, lv_escalate_out, new PBDataType[1] {
 						PBDataType.Long
 					}, c__traveller.GetCurrentApplication().sqlca);
 				ll_escalate_cnt = (PBLong) lv_escalate_out[0];
 				IPBValue[] lv_comment_cnt_out = new IPBValue[1] {
-					(IPBValue) ll_notify_cnt
+					ll_notify_cnt
 				};
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select COUNT (key_code)    from sr_comments    where key_code = ", " and key_class in ('Y','A')"}, new IPBValue[1] {
-							(IPBValue) ls_comment_key
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select COUNT (key_code)    from sr_comments    where key_code = ", " and key_class in ('Y','A')"}, new IPBValue[1] {
+							ls_comment_key
 						}), new DBOutputVarInfo[1] {
 							new DBOutputVarInfo(false)
 						}), new IPBValue[1] {
-						(IPBValue) ls_comment_key
+						ls_comment_key
 					}, lv_comment_cnt_out, new PBDataType[1] {
 						PBDataType.Long
 					}, c__traveller.GetCurrentApplication().sqlca);
 				ll_notify_cnt = (PBLong) lv_comment_cnt_out[0];
 				IPBValue[] lv_attach_out = new IPBValue[1] {
-					(IPBValue) ll_attach_cnt
+					ll_attach_cnt
 				};
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select COUNT (request_id)    from sr_new_attach    where request_id = ", " and action_id = ", " and note_code not in ('INSNOTE')   and (comment_id is null or comment_id = 0)"}, new IPBValue[2] {
-							(IPBValue) ll_request_id,
-							(IPBValue) action_id
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select COUNT (request_id)    from sr_new_attach    where request_id = ", " and action_id = ", " and note_code not in ('INSNOTE')   and (comment_id is null or comment_id = 0)"}, new IPBValue[2] {
+							ll_request_id,
+							action_id
 						}), new DBOutputVarInfo[1] {
 							new DBOutputVarInfo(false)
 						}), new IPBValue[2] {
-						(IPBValue) ll_request_id,
-						(IPBValue) action_id
+						ll_request_id,
+						action_id
 					}, lv_attach_out, new PBDataType[1] {
 						PBDataType.Long
 					}, c__traveller.GetCurrentApplication().sqlca);
@@ -824,18 +824,18 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				ll_notify_cnt = ll_notify_cnt + ll_attach_cnt + ll_escalate_cnt;
 				lnv_details.notifications_cnt = ll_notify_cnt;
 				IPBValue[] lv_prev_cnt_out = new IPBValue[1] {
-					(IPBValue) ll_prev_actions_cnt
+					ll_prev_actions_cnt
 				};
 				// Counts how many actions are placed after this action's position in the same
 				// request.
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select COUNT (action_id)    from sr_assigned_to    where after_pos_no = ", "    and request_id = ", " "}, new IPBValue[2] {
-							(IPBValue) ll_position_no,
-							(IPBValue) ll_request_id
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select COUNT (action_id)    from sr_assigned_to    where after_pos_no = ", "    and request_id = ", " "}, new IPBValue[2] {
+							ll_position_no,
+							ll_request_id
 						}), new DBOutputVarInfo[1] {
 							new DBOutputVarInfo(false)
 						}), new IPBValue[2] {
-						(IPBValue) ll_position_no,
-						(IPBValue) ll_request_id
+						ll_position_no,
+						ll_request_id
 					}, lv_prev_cnt_out, new PBDataType[1] {
 						PBDataType.Long
 					}, c__traveller.GetCurrentApplication().sqlca);
@@ -860,16 +860,16 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				}
 			}
 			IPBValue[] lv_sup_other_out = new IPBValue[2] {
-				(IPBValue) ls_supervisor,
-				(IPBValue) ls_other_officer
+				ls_supervisor,
+				ls_other_officer
 			};
-			PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select supervisor_code,other_officer     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
-						(IPBValue) ls_officer_code
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select supervisor_code,other_officer     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
+						ls_officer_code
 					}), new DBOutputVarInfo[2] {
 						new DBOutputVarInfo(false), 
 						new DBOutputVarInfo(false)
 					}), new IPBValue[1] {
-					(IPBValue) ls_officer_code
+					ls_officer_code
 				}, lv_sup_other_out, new PBDataType[2] {
 					PBDataType.String, 
 					PBDataType.String
@@ -881,16 +881,16 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				ls_surname = new PBString("");
 				ls_given_names = new PBString("");
 				IPBValue[] lv_supervisor_out = new IPBValue[2] {
-					(IPBValue) ls_surname,
-					(IPBValue) ls_given_names
+					ls_surname,
+					ls_given_names
 				};
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
-							(IPBValue) ls_supervisor
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
+							ls_supervisor
 						}), new DBOutputVarInfo[2] {
 							new DBOutputVarInfo(false), 
 							new DBOutputVarInfo(false)
 						}), new IPBValue[1] {
-						(IPBValue) ls_supervisor
+						ls_supervisor
 					}, lv_supervisor_out, new PBDataType[2] {
 					PBDataType.String, 
 					PBDataType.String
@@ -911,16 +911,16 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				ls_surname = new PBString("");
 				ls_given_names = new PBString("");
 				IPBValue[] lv_other_out = new IPBValue[2] {
-					(IPBValue) ls_surname,
-					(IPBValue) ls_given_names
+					ls_surname,
+					ls_given_names
 				};
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
-							(IPBValue) ls_other_officer
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
+							ls_other_officer
 						}), new DBOutputVarInfo[2] {
 							new DBOutputVarInfo(false), 
 							new DBOutputVarInfo(false)
 						}), new IPBValue[1] {
-						(IPBValue) ls_other_officer
+						ls_other_officer
 					}, lv_other_out, new PBDataType[2] {
 					PBDataType.String, 
 					PBDataType.String
@@ -937,18 +937,18 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				lnv_details.alternate_officer = ls_full_name;
 			}
 			IPBValue[] lv_attach_save_out = new IPBValue[1] {
-				(IPBValue) ls_attach_save
+				ls_attach_save
 			};
-			PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select rwb_attach_save     from sr_request_doc_save    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[3] {
-						(IPBValue) ls_service_code,
-						(IPBValue) ls_request_code,
-						(IPBValue) ls_function_code
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select rwb_attach_save     from sr_request_doc_save    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[3] {
+						ls_service_code,
+						ls_request_code,
+						ls_function_code
 					}), new DBOutputVarInfo[1] {
 						new DBOutputVarInfo(false)
 					}), new IPBValue[3] {
-					(IPBValue) ls_service_code,
-					(IPBValue) ls_request_code,
-					(IPBValue) ls_function_code
+					ls_service_code,
+					ls_request_code,
+					ls_function_code
 				}, lv_attach_save_out, new PBDataType[1] {
 					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
@@ -961,20 +961,20 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 			// A document name is looked up only for actions whose format is "P".
 			if ((bool)(ls_action_format == new PBString("P"))) {
 				IPBValue[] lv_doc_out = new IPBValue[1] {
-					(IPBValue) ls_doc_name
+					ls_doc_name
 				};
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select doc_name     from sr_profile_doc    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " "}, new IPBValue[4] {
-							(IPBValue) ls_service_code,
-							(IPBValue) ls_request_code,
-							(IPBValue) ls_function_code,
-							(IPBValue) ll_position_no
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select doc_name     from sr_profile_doc    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " "}, new IPBValue[4] {
+							ls_service_code,
+							ls_request_code,
+							ls_function_code,
+							ll_position_no
 						}), new DBOutputVarInfo[1] {
 							new DBOutputVarInfo(false)
 						}), new IPBValue[4] {
-						(IPBValue) ls_service_code,
-						(IPBValue) ls_request_code,
-						(IPBValue) ls_function_code,
-						(IPBValue) ll_position_no
+						ls_service_code,
+						ls_request_code,
+						ls_function_code,
+						ll_position_no
 					}, lv_doc_out, new PBDataType[1] {
 					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
@@ -983,48 +983,48 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 			}
 			ldt_current = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
 			IPBValue[] lv_escalation_out = new IPBValue[36] {
-				(IPBValue) ls_over_log,
-				(IPBValue) ls_esc2_log,
-				(IPBValue) ls_esc3_log,
-				(IPBValue) ls_esc4_log,
-				(IPBValue) li_over_days,
-				(IPBValue) li_over_hrs,
-				(IPBValue) ls_over_act_off,
-				(IPBValue) ls_over_res_off,
-				(IPBValue) ls_over_sup_off,
-				(IPBValue) ls_over_inp_off,
-				(IPBValue) ls_over_oth_off,
-				(IPBValue) ls_escalation_ind,
-				(IPBValue) ls_esc2_act_off,
-				(IPBValue) ls_esc2_res_off,
-				(IPBValue) ls_esc2_sup_off,
-				(IPBValue) ls_esc2_inp_off,
-				(IPBValue) ls_esc2_oth_off,
-				(IPBValue) ls_esc2_esc_ind,
-				(IPBValue) li_esc2_days,
-				(IPBValue) li_esc2_hrs,
-				(IPBValue) ls_esc3_act_off,
-				(IPBValue) ls_esc3_res_off,
-				(IPBValue) ls_esc3_sup_off,
-				(IPBValue) ls_esc3_inp_off,
-				(IPBValue) ls_esc3_oth_off,
-				(IPBValue) ls_esc3_esc_ind,
-				(IPBValue) li_esc3_days,
-				(IPBValue) li_esc3_hrs,
-				(IPBValue) ls_esc4_act_off,
-				(IPBValue) ls_esc4_res_off,
-				(IPBValue) ls_esc4_sup_off,
-				(IPBValue) ls_esc4_inp_off,
-				(IPBValue) ls_esc4_oth_off,
-				(IPBValue) ls_esc4_esc_ind,
-				(IPBValue) li_esc4_days,
-				(IPBValue) li_esc4_hrs
+				ls_over_log,
+				ls_esc2_log,
+				ls_esc3_log,
+				ls_esc4_log,
+				li_over_days,
+				li_over_hrs,
+				ls_over_act_off,
+				ls_over_res_off,
+				ls_over_sup_off,
+				ls_over_inp_off,
+				ls_over_oth_off,
+				ls_escalation_ind,
+				ls_esc2_act_off,
+				ls_esc2_res_off,
+				ls_esc2_sup_off,
+				ls_esc2_inp_off,
+				ls_esc2_oth_off,
+				ls_esc2_esc_ind,
+				li_esc2_days,
+				li_esc2_hrs,
+				ls_esc3_act_off,
+				ls_esc3_res_off,
+				ls_esc3_sup_off,
+				ls_esc3_inp_off,
+				ls_esc3_oth_off,
+				ls_esc3_esc_ind,
+				li_esc3_days,
+				li_esc3_hrs,
+				ls_esc4_act_off,
+				ls_esc4_res_off,
+				ls_esc4_sup_off,
+				ls_esc4_inp_off,
+				ls_esc4_oth_off,
+				ls_esc4_esc_ind,
+				li_esc4_days,
+				li_esc4_hrs
 			};
-			PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select over_log,esc2_log,esc3_log,esc4_log,if_over_days,if_over_hrs,over_act_off,over_res_off,over_sup_off,over_inp_off,over_oth_off,escalation_ind,   esc2_act_off,esc2_res_off,esc2_sup_off,esc2_inp_off,esc2_oth_off,esc2_esc_ind,esc2_over_days,esc2_over_hrs,   esc3_act_off,esc3_res_off,esc3_sup_off,esc3_inp_off,esc3_oth_off,esc3_esc_ind,esc3_over_days,esc3_over_hrs,   esc4_act_off,esc4_res_off,esc4_sup_off,esc4_inp_off,esc4_oth_off,esc4_esc_ind,esc4_over_days,esc4_over_hrs     from sr_actn_reqd_code    where assign_code = ", "    and service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[4] {
-						(IPBValue) ls_reason_assigned,
-						(IPBValue) ls_service_code,
-						(IPBValue) ls_request_code,
-						(IPBValue) ls_function_code
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select over_log,esc2_log,esc3_log,esc4_log,if_over_days,if_over_hrs,over_act_off,over_res_off,over_sup_off,over_inp_off,over_oth_off,escalation_ind,   esc2_act_off,esc2_res_off,esc2_sup_off,esc2_inp_off,esc2_oth_off,esc2_esc_ind,esc2_over_days,esc2_over_hrs,   esc3_act_off,esc3_res_off,esc3_sup_off,esc3_inp_off,esc3_oth_off,esc3_esc_ind,esc3_over_days,esc3_over_hrs,   esc4_act_off,esc4_res_off,esc4_sup_off,esc4_inp_off,esc4_oth_off,esc4_esc_ind,esc4_over_days,esc4_over_hrs     from sr_actn_reqd_code    where assign_code = ", "    and service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[4] {
+						ls_reason_assigned,
+						ls_service_code,
+						ls_request_code,
+						ls_function_code
 					}), new DBOutputVarInfo[36] {
 						new DBOutputVarInfo(false), 
 						new DBOutputVarInfo(false), 
@@ -1063,10 +1063,10 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 						new DBOutputVarInfo(false), 
 						new DBOutputVarInfo(false)
 					}), new IPBValue[4] {
-					(IPBValue) ls_reason_assigned,
-					(IPBValue) ls_service_code,
-					(IPBValue) ls_request_code,
-					(IPBValue) ls_function_code
+					ls_reason_assigned,
+					ls_service_code,
+					ls_request_code,
+					ls_function_code
 				}, lv_escalation_out, new PBDataType[36] {
 					PBDataType.String, 
 					PBDataType.String, 
@@ -1142,14 +1142,14 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 			li_esc4_days = (PBInt) lv_escalation_out[34];
 			li_esc4_hrs = (PBInt) lv_escalation_out[35];
 			IPBValue[] lv_sup_code_out = new IPBValue[1] {
-				(IPBValue) ls_supervisor_code
+				ls_supervisor_code
 			};
-			PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select supervisor_code     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
-						(IPBValue) ls_officer_code
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select supervisor_code     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
+						ls_officer_code
 					}), new DBOutputVarInfo[1] {
 						new DBOutputVarInfo(false)
 					}), new IPBValue[1] {
-					(IPBValue) ls_officer_code
+					ls_officer_code
 				}, lv_sup_code_out, new PBDataType[1] {
 					PBDataType.String
 				}, c__traveller.GetCurrentApplication().sqlca);
@@ -1268,18 +1268,18 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 			}
 			if ((bool)(ls_notify_inp != new PBString("N"))) {
 				IPBValue[] lv_inp_out = new IPBValue[2] {
-					(IPBValue) ls_esc_surname,
-					(IPBValue) ls_esc_given_names
+					ls_esc_surname,
+					ls_esc_given_names
 				};
 				// The input flag only chooses whether to notify; the name is looked up from the
 				// request's received_by code.
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
-							(IPBValue) ls_received_by
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
+							ls_received_by
 						}), new DBOutputVarInfo[2] {
 							new DBOutputVarInfo(false), 
 							new DBOutputVarInfo(false)
 						}), new IPBValue[1] {
-						(IPBValue) ls_received_by
+						ls_received_by
 					}, lv_inp_out, new PBDataType[2] {
 					PBDataType.String, 
 					PBDataType.String
@@ -1299,17 +1299,17 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 			}
 			if ((bool)(ls_notify_res != new PBString("N"))) {
 				IPBValue[] lv_res_out = new IPBValue[2] {
-					(IPBValue) ls_esc_surname,
-					(IPBValue) ls_esc_given_names
+					ls_esc_surname,
+					ls_esc_given_names
 				};
 				// The requesting officer named on the request is used here.
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
-							(IPBValue) ls_request_officer
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
+							ls_request_officer
 						}), new DBOutputVarInfo[2] {
 							new DBOutputVarInfo(false), 
 							new DBOutputVarInfo(false)
 						}), new IPBValue[1] {
-						(IPBValue) ls_request_officer
+						ls_request_officer
 					}, lv_res_out, new PBDataType[2] {
 					PBDataType.String, 
 					PBDataType.String
@@ -1330,16 +1330,16 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 			}
 			if ((bool)(ls_notify_act != new PBString("N"))) {
 				IPBValue[] lv_act_out = new IPBValue[2] {
-					(IPBValue) ls_esc_surname,
-					(IPBValue) ls_esc_given_names
+					ls_esc_surname,
+					ls_esc_given_names
 				};
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
-							(IPBValue) ls_officer_code
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
+							ls_officer_code
 						}), new DBOutputVarInfo[2] {
 							new DBOutputVarInfo(false), 
 							new DBOutputVarInfo(false)
 						}), new IPBValue[1] {
-						(IPBValue) ls_officer_code
+						ls_officer_code
 					}, lv_act_out, new PBDataType[2] {
 					PBDataType.String, 
 					PBDataType.String
@@ -1358,18 +1358,18 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 			}
 			if ((bool)(ls_notify_oth != new PBString("N"))) {
 				IPBValue[] lv_oth_out = new IPBValue[2] {
-					(IPBValue) ls_esc_surname,
-					(IPBValue) ls_esc_given_names
+					ls_esc_surname,
+					ls_esc_given_names
 				};
 				// For the other officer, the flag value itself is used as the responsible_code
 				// lookup key.
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
-							(IPBValue) ls_notify_oth
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
+							ls_notify_oth
 						}), new DBOutputVarInfo[2] {
 							new DBOutputVarInfo(false), 
 							new DBOutputVarInfo(false)
 						}), new IPBValue[1] {
-						(IPBValue) ls_notify_oth
+						ls_notify_oth
 					}, lv_oth_out, new PBDataType[2] {
 					PBDataType.String, 
 					PBDataType.String
@@ -1388,18 +1388,18 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 			}
 			if ((bool)(ls_supervisor != new PBString("N"))) {
 				IPBValue[] lv_sup_out = new IPBValue[2] {
-					(IPBValue) ls_esc_surname,
-					(IPBValue) ls_esc_given_names
+					ls_esc_surname,
+					ls_esc_given_names
 				};
 				// The supervisor name comes from the action officer's supervisor_code, not from
 				// the escalation flag value.
-				PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
-							(IPBValue) ls_supervisor_code
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[1] {
+							ls_supervisor_code
 						}), new DBOutputVarInfo[2] {
 							new DBOutputVarInfo(false), 
 							new DBOutputVarInfo(false)
 						}), new IPBValue[1] {
-						(IPBValue) ls_supervisor_code
+						ls_supervisor_code
 					}, lv_sup_out, new PBDataType[2] {
 					PBDataType.String, 
 					PBDataType.String
@@ -1472,7 +1472,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 		// to mean no connection was made.
 		ll_pos = PBSystemFunctions.Pos(ls_ws_message, new PBString("database"));
 		if ((bool)(ll_pos == (PBLong) new PBInt(0))) {
-			PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return lnv_details;
 	}

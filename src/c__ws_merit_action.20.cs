@@ -39,7 +39,7 @@ lstr_cd=(c__st_rs_code_ret)((IPBSession)PBSessionBase.GetCurrentSession()).Creat
 
 // The login result is cloned so that later changes to it never touch the object returned by
 // f_check_login.
-lwsr_login = (c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password)));
+lwsr_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 
 
 
@@ -58,14 +58,14 @@ else
 lo_out = new IPBValue[] { ls_who };
 // The user id is matched case-insensitively. If no row matches, ls_who is passed on to the event
 // and comment entries as it comes back.
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
     new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
     new IPBValue[] { user_id }, lo_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 ls_who = (PBString)lo_out[0];
 // select to get responsible  code 
 // select to get current priority code 
 lo_out = new IPBValue[] { ls_priority };
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
     new DBStatement(new DBStatement(new string[] { "select priority_code     from sr_assigned_to    where request_id = ", "    and action_id = ", " " }, new IPBValue[] { request_id, action_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
     new IPBValue[] { request_id, action_id }, lo_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 ls_priority = (PBString)lo_out[0];
@@ -92,14 +92,14 @@ if (PBSystemFunctions.Upper(ls_priority) != PBSystemFunctions.Upper(new_priority
 // AutoCommit is turned off so a failed update can be rolled back. It is not turned back on in this
 // method.
 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
     new DBStatement(new string[] { "update sr_assigned_to    set priority_code = ", "    where request_id = ", "    and action_id = ", " " }, new IPBValue[] { new_priority_code, request_id, action_id }),
     new IPBValue[] { new_priority_code, request_id, action_id }, c__traveller.GetCurrentApplication().sqlca);
 if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 {
 // The commit happens before the event, comment and audit writes, so a failure in any of those
 // leaves the priority change in place.
-PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 lstr_ev.s_key_id.AssignFrom(action_id);
 lstr_ev.s_class = new PBString("A");
 lstr_ev.s_type = new PBString("Detail");
@@ -124,7 +124,7 @@ c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("ACTI
 else
 {
 ls_err = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 lwsr_return.ws_status = new PBInt(-1);
 lwsr_return.ws_message = ls_err;
 }
@@ -135,7 +135,7 @@ lwsr_return.ws_message = ls_err;
 li_pos = PBSystemFunctions.Pos(ls_msg,new PBString("database"));
 if (li_pos != new PBInt(0))
 {
-PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 }
 }
 return lwsr_return;

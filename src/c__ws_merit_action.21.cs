@@ -48,7 +48,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 		t_sa_login_result = (c__login_result) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__login_result));
 		t_st_code_ret = (c__st_rs_code_ret) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__st_rs_code_ret));
 		/* check login */
-		t_sa_login_result = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		t_sa_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = t_sa_login_result.validated;
 		ll_ws_status = t_sa_login_result.ws_status;
 		ls_message = t_sa_login_result.ws_message;
@@ -69,7 +69,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				IPBValue[] __b0_bindValue;
 				__b0_bindValue = new IPBValue[1] 
 					{
-						(IPBValue) ls_responsible_code
+						ls_responsible_code
 					};
 				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _sql1, new IPBValue[] {user_id}, __b0_bindValue, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_responsible_code = (PBString) __b0_bindValue[0];
@@ -86,7 +86,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				IPBValue[] __b2_bindValue;
 				__b2_bindValue = new IPBValue[1] 
 					{
-						(IPBValue) ldtt_time_suspend_to
+						ldtt_time_suspend_to
 					};
 				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _sql2, new IPBValue[] {request_id, action_id}, __b2_bindValue, new PBDataType[] {PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca);
 				ldtt_time_suspend_to = (PBDateTime) __b2_bindValue[0];
@@ -108,12 +108,12 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 				IPBValue[] __b4_bindValue;
 				__b4_bindValue = new IPBValue[6] 
 					{
-						(IPBValue) ls_status_code,
-						(IPBValue) ldtt_outcome_date,
-						(IPBValue) ldtt_outcome_time,
-						(IPBValue) ls_assigned_responsible_code,
-						(IPBValue) ldtt_due_datetime,
-						(IPBValue) ldtt_act_date
+						ls_status_code,
+						ldtt_outcome_date,
+						ldtt_outcome_time,
+						ls_assigned_responsible_code,
+						ldtt_due_datetime,
+						ldtt_act_date
 					};
 				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _sql3, new IPBValue[] {action_id}, __b4_bindValue, new PBDataType[] {PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca);
 				ls_status_code = (PBString) __b4_bindValue[0];

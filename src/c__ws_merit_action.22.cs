@@ -56,34 +56,34 @@ public partial class c__ws_merit_action : PBNonVisualObject
     {
       // The result stays "SUCCESS" unless one of the error paths below replaces it and returns.
       result = new PBString("SUCCESS");
-      IPBValue[] officer_out = new IPBValue[1]{ (IPBValue) user_officer };
-      PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+      IPBValue[] officer_out = new IPBValue[1]{ user_officer };
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
       {
         "select responsible_code     from sr_responsible    where upper (user_id)= upper (",
         ")"
-      }, new IPBValue[1]{ (IPBValue) user_id }), new DBOutputVarInfo[1]
+      }, new IPBValue[1]{ user_id }), new DBOutputVarInfo[1]
       {
         new DBOutputVarInfo(false)
-      }), new IPBValue[1]{ (IPBValue) user_id }, officer_out, new PBDataType[1]{ PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+      }), new IPBValue[1]{ user_id }, officer_out, new PBDataType[1]{ PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
       // user_officer is the responsible code whose user_id matches the caller, ignoring case. It
       // is later recorded as the officer on the comment and the events.
       user_officer = (PBString) officer_out[0];
       IPBValue[] assigned_out = new IPBValue[3]
       {
-        (IPBValue) old_officer,
-        (IPBValue) div_code,
-        (IPBValue) dep_code
+        old_officer,
+        div_code,
+        dep_code
       };
-      PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
       {
         "select responsible_code,div_code,dep_code     from sr_assigned_to    where action_id = ",
         " "
-      }, new IPBValue[1]{ (IPBValue) action_id }), new DBOutputVarInfo[3]
+      }, new IPBValue[1]{ action_id }), new DBOutputVarInfo[3]
       {
         new DBOutputVarInfo(false),
         new DBOutputVarInfo(false),
         new DBOutputVarInfo(false)
-      }), new IPBValue[1]{ (IPBValue) action_id }, assigned_out, new PBDataType[3]
+      }), new IPBValue[1]{ action_id }, assigned_out, new PBDataType[3]
       {
         PBDataType.String,
         PBDataType.String,
@@ -98,18 +98,18 @@ public partial class c__ws_merit_action : PBNonVisualObject
         action_officer = old_officer;
       IPBValue[] responsible_out = new IPBValue[6]
       {
-        (IPBValue) terminate_ind,
-        (IPBValue) status_ind,
-        (IPBValue) div_code,
-        (IPBValue) dep_code,
-        (IPBValue) surname,
-        (IPBValue) given_names
+        terminate_ind,
+        status_ind,
+        div_code,
+        dep_code,
+        surname,
+        given_names
       };
-      PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
       {
         "select terminate_ind,status_ind,div_code,dep_code,surname,given_names     from sr_responsible    where responsible_code = ",
         " "
-      }, new IPBValue[1]{ (IPBValue) action_officer }), new DBOutputVarInfo[6]
+      }, new IPBValue[1]{ action_officer }), new DBOutputVarInfo[6]
       {
         new DBOutputVarInfo(false),
         new DBOutputVarInfo(false),
@@ -117,7 +117,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
         new DBOutputVarInfo(false),
         new DBOutputVarInfo(false),
         new DBOutputVarInfo(false)
-      }), new IPBValue[1]{ (IPBValue) action_officer }, responsible_out, new PBDataType[6]
+      }), new IPBValue[1]{ action_officer }, responsible_out, new PBDataType[6]
       {
         PBDataType.String,
         PBDataType.String,
@@ -157,26 +157,26 @@ public partial class c__ws_merit_action : PBNonVisualObject
         }
         else
         {
-          IPBValue[] finalised_out = new IPBValue[1]{ (IPBValue) request_finalised };
-          PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+          IPBValue[] finalised_out = new IPBValue[1]{ request_finalised };
+          PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
           {
             "select finalised_ind     from sr_requests    where request_id = ",
             " "
-          }, new IPBValue[1]{ (IPBValue) request_id }), new DBOutputVarInfo[1]
+          }, new IPBValue[1]{ request_id }), new DBOutputVarInfo[1]
           {
             new DBOutputVarInfo(false)
-          }), new IPBValue[1]{ (IPBValue) request_id }, finalised_out, new PBDataType[1]{ PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+          }), new IPBValue[1]{ request_id }, finalised_out, new PBDataType[1]{ PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
           request_finalised = (PBString) finalised_out[0];
           status_code = new PBString("REOPEN");
-          IPBValue[] status_out = new IPBValue[1]{ (IPBValue) temp_text };
-          PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+          IPBValue[] status_out = new IPBValue[1]{ temp_text };
+          PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
           {
             "select status_name     from sr_status_types    where status_code = ",
             " "
-          }, new IPBValue[1]{ (IPBValue) status_code }), new DBOutputVarInfo[1]
+          }, new IPBValue[1]{ status_code }), new DBOutputVarInfo[1]
           {
             new DBOutputVarInfo(false)
-          }), new IPBValue[1]{ (IPBValue) status_code }, status_out, new PBDataType[1]{ PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+          }), new IPBValue[1]{ status_code }, status_out, new PBDataType[1]{ PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
           temp_text = (PBString) status_out[0];
           sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
           // Any non-zero SQLCode, including "no row found", leads to an insert of the REOPEN
@@ -187,7 +187,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             // With AutoCommit off, the insert only takes effect on the explicit Commit below, and
             // a failure can be rolled back before returning the error.
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-            PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[4]
+            PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[4]
             {
               "insert INTO sr_status_types    (status_code,   status_name,   finalised_ind,   letter_code,   log_letter)   VALUES (",
               ",   'Re-open',   'N',   ",
@@ -195,24 +195,24 @@ public partial class c__ws_merit_action : PBNonVisualObject
               ")"
             }, new IPBValue[3]
             {
-              (IPBValue) status_code,
-              (IPBValue) temp_text,
-              (IPBValue) temp_text
+              status_code,
+              temp_text,
+              temp_text
             }), new IPBValue[3]
             {
-              (IPBValue) status_code,
-              (IPBValue) temp_text,
-              (IPBValue) temp_text
+              status_code,
+              temp_text,
+              temp_text
             }, c__traveller.GetCurrentApplication().sqlca);
             sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             // The new status row is committed on its own before the action update, so it stays in
             // place even if a later step fails.
             if (sql_code == (PBLong) new PBInt(0))
-              PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+              PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             else
             {
               result = new PBString("Error - inserting REOPEN status ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-              PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+              PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
               return result;
             }
           }
@@ -227,7 +227,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
           c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
           // The update reopens the action: it sets finalised_ind to "N", sets the REOPEN status
           // and outcome NORESPONSE, and stamps the current date and time.
-          PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[9]
+          PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[9]
           {
             "update sr_assigned_to    SET responsible_code = ",
             ",   finalised_ind = ",
@@ -240,29 +240,29 @@ public partial class c__ws_merit_action : PBNonVisualObject
             " "
           }, new IPBValue[8]
           {
-            (IPBValue) action_officer,
-            (IPBValue) temp_text,
-            (IPBValue) status_code,
-            (IPBValue) outcome_date,
-            (IPBValue) outcome_time,
-            (IPBValue) div_code,
-            (IPBValue) dep_code,
-            (IPBValue) action_id
+            action_officer,
+            temp_text,
+            status_code,
+            outcome_date,
+            outcome_time,
+            div_code,
+            dep_code,
+            action_id
           }), new IPBValue[8]
           {
-            (IPBValue) action_officer,
-            (IPBValue) temp_text,
-            (IPBValue) status_code,
-            (IPBValue) outcome_date,
-            (IPBValue) outcome_time,
-            (IPBValue) div_code,
-            (IPBValue) dep_code,
-            (IPBValue) action_id
+            action_officer,
+            temp_text,
+            status_code,
+            outcome_date,
+            outcome_time,
+            div_code,
+            dep_code,
+            action_id
           }, c__traveller.GetCurrentApplication().sqlca);
           sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
           if (sql_code == (PBLong) new PBInt(0))
           {
-            PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             // An officer-change audit entry is written only when the responsible officer actually
             // differs. The FINALISED Y to N audit entry below is written for every successful
             // reopen.
@@ -279,7 +279,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             // When the action update fails, it is rolled back and the method returns before any
             // audit entries, comment or events are written.
             result = new PBString("Error - Reopen Action ") + PBSystemFunctions.String((PBAny) action_id) + new PBString(" - ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-            PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             return result;
           }
           // request_finalised was read before the action update. The request row, its comment, its
@@ -293,7 +293,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             outcome_date = PBSystemFunctions.DateTime((PBAny) today);
             outcome_time = PBSystemFunctions.DateTime(today, now_time);
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-            PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[6]
+            PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[6]
             {
               "update sr_requests    SET finalised_ind = ",
               ",   status_code = ",
@@ -303,24 +303,24 @@ public partial class c__ws_merit_action : PBNonVisualObject
               " "
             }, new IPBValue[5]
             {
-              (IPBValue) temp_text,
-              (IPBValue) status_code,
-              (IPBValue) outcome_date,
-              (IPBValue) outcome_time,
-              (IPBValue) request_id
+              temp_text,
+              status_code,
+              outcome_date,
+              outcome_time,
+              request_id
             }), new IPBValue[5]
             {
-              (IPBValue) temp_text,
-              (IPBValue) status_code,
-              (IPBValue) outcome_date,
-              (IPBValue) outcome_time,
-              (IPBValue) request_id
+              temp_text,
+              status_code,
+              outcome_date,
+              outcome_time,
+              request_id
             }, c__traveller.GetCurrentApplication().sqlca);
             sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             if (sql_code == (PBLong) new PBInt(0))
-              PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+              PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             else
-              PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+              PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
           }
           if (request_finalised == new PBString("Y"))
           {
@@ -376,7 +376,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
           // "database".
           pos = PBSystemFunctions.Pos(result, new PBString("database"));
           if (pos == (PBLong) new PBInt(0))
-            PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
           return result;
         }
       }

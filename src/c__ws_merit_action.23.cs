@@ -45,7 +45,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
         //*************************************************************************
         //* Function	: ws_create_manual_action_v5 
         //*************************************************************************
-        lnv_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lnv_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = lnv_login_result.validated;
         ll_login_status = lnv_login_result.ws_status;
         ls_login_message = lnv_login_result.ws_message;
@@ -64,14 +64,14 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 IPBValue[] lv_into = new IPBValue[] { ls_responsible_code };
                 // If no sr_responsible row matches the user, ls_responsible_code keeps its default
                 // value and is still passed on to create the action.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[]{ "select responsible_code " +
                     "    from sr_responsible " +
                     "   where user_id = ", " " }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
                     new IPBValue[] { user_id }, lv_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 ls_responsible_code = (PBString)lv_into[0];
             }
-            lnv_ws_result = (c__ws_result)PBSystemFunctions.PBClone(lnv_act_process.uf_create_manual_action(request_id, action_required, officer_assigned, due_date, email_officer, comment_text, reopen, time_calc, ls_responsible_code));
+            lnv_ws_result = PBSystemFunctions.PBClone(lnv_act_process.uf_create_manual_action(request_id, action_required, officer_assigned, due_date, email_officer, comment_text, reopen, time_calc, ls_responsible_code));
             ls_result_message = lnv_ws_result.ws_message;
             // Success is judged by the message text alone, compared case-insensitively with
             // "SUCCESS"; the status value is not checked here.
@@ -95,7 +95,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             {
                 // Runs on both the success and the failure branch of action creation, so the
                 // disconnect rule applies either way.
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         //*************************************************************************

@@ -176,7 +176,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		transaction_1.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 		transaction_1.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 		// transaction_1 is started here with the application's FreeDBLibraries setting.
-		PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, transaction_1, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(PBSession.CurrentSession.rtthis, transaction_1, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		ds_my_data = (PBDataStore)(base.CreateInstance(typeof(PBDataStore)));
 		ds_my_data.DataObject = new PBString("d_rs_req_details");
 		ds_my_data.SetTransObject(c__traveller.GetCurrentApplication().sqlca);
@@ -185,7 +185,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		if ((bool)!(PBSystemFunctions.IsNull(data_group) | data_group == new PBString("")))
 		{
 			lv_into = new IPBValue[] { ls_data_group };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 			{
 				"select gen_code     from sr_sys_funct_data    where security_group = ",
 				"    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "
@@ -213,13 +213,13 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			ls_data_group = new PBString("");
 		}
 		lv_into = new IPBValue[] { ls_dbms_type };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 		{
 			"select dbms_type     from sr_parameters "
-		}, (IPBValue[])null), new DBOutputVarInfo[]
+		}, null), new DBOutputVarInfo[]
 		{
 			new DBOutputVarInfo(false)
-		}), (IPBValue[])null, lv_into, new PBDataType[]
+		}), null, lv_into, new PBDataType[]
 		{
 			PBDataType.String
 		}, c__traveller.GetCurrentApplication().sqlca);
@@ -227,7 +227,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		// The user id is matched without regard to case. Responsible code, level and computer
 		// point drive the "my" conditions.
 		lv_into = new IPBValue[] { ls_responsible_code, ls_level_no, ls_computer_point };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 		{
 			"select responsible_code,level_no,computer_point     from sr_responsible    where upper (user_id)= upper (",
 			")"
@@ -252,13 +252,13 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		ls_level_no = (PBString)lv_into[1];
 		ls_computer_point = (PBString)lv_into[2];
 		lv_into = new IPBValue[] { ls_merit_type };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 		{
 			"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' "
-		}, (IPBValue[])null), new DBOutputVarInfo[]
+		}, null), new DBOutputVarInfo[]
 		{
 			new DBOutputVarInfo(false)
-		}), (IPBValue[])null, lv_into, new PBDataType[]
+		}), null, lv_into, new PBDataType[]
 		{
 			PBDataType.String
 		}, c__traveller.GetCurrentApplication().sqlca);
@@ -269,7 +269,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			ls_merit_type = new PBString("S"); // Default service
 		}
 		lv_into = new IPBValue[] { ls_channel_code };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 		{
 			"select t_entity     from sr_site_setup    where system_code = ",
 			" "
@@ -294,13 +294,13 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			ls_channel_code = new PBString("REQUEST");
 		}
 		lv_into = new IPBValue[] { ls_show_last_action_comment };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 		{
 			"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SHOWLASTACTIONCOMMENT' "
-		}, (IPBValue[])null), new DBOutputVarInfo[]
+		}, null), new DBOutputVarInfo[]
 		{
 			new DBOutputVarInfo(false)
-		}), (IPBValue[])null, lv_into, new PBDataType[]
+		}), null, lv_into, new PBDataType[]
 		{
 			PBDataType.String
 		}, c__traveller.GetCurrentApplication().sqlca);
@@ -476,11 +476,11 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					ls_date_range_from_string,
 					ls_date_range_to_string
 				}, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, outlook_cursor);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, outlook_cursor);
 				do
 				{
 					lv_into = new IPBValue[] { l_request_id };
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)outlook_cursor, new DBStatement(new DBOutputVarInfo[]
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, outlook_cursor, new DBStatement(new DBOutputVarInfo[]
 					{
 						new DBOutputVarInfo(false)
 					}, DBFetchDirection.Next), new PBDataType[]
@@ -492,16 +492,16 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 					{
 						l_nrows++;
-						((PBArray)l_list)[((PBUnboundedArray)l_list).Extend((int)l_nrows)] = l_request_id;
+						((PBArray)l_list)[l_list.Extend((int)l_nrows)] = l_request_id;
 					}
 				}
 				while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)outlook_cursor);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, outlook_cursor);
 				ls_list = new PBString("");
 				// The ids are joined with commas. Example: 12, 40, 7 gives "12,40,7".
-				if ((bool)(PBSystemFunctions.UpperBound((PBArray)l_list) > (PBLong)new PBInt(0)))
+				if ((bool)(PBSystemFunctions.UpperBound(l_list) > (PBLong)new PBInt(0)))
 				{
-					for (l_nrows = (PBLong)new PBInt(1); (bool)(l_nrows <= PBSystemFunctions.UpperBound((PBArray)l_list)); l_nrows += (PBLong)1)
+					for (l_nrows = (PBLong)new PBInt(1); (bool)(l_nrows <= PBSystemFunctions.UpperBound(l_list)); l_nrows += (PBLong)1)
 					{
 						l_request_id = (PBLong)((PBArray)l_list)[l_nrows];
 						if ((bool)(l_nrows == (PBLong)new PBInt(1)))
@@ -520,10 +520,10 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				{
 					ws_action_intray.ws_status = (PBLong)new PBInt(0);
 					ws_action_intray.ws_message = new PBString("No Data retrieved");
-					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, transaction_1);
+					PBSQL.Stop(PBSession.CurrentSession.rtthis, transaction_1);
 					if ((bool)(PBSystemFunctions.Pos(ls_ws_message, new PBString("database")) == (PBLong)new PBInt(0)))
 					{
-						PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					return ws_action_intray;
 				}
@@ -537,7 +537,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		else
 		{
 			lv_into = new IPBValue[] { ls_filter_data, ls_filter_share, ls_group_code };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 			{
 				"select filter_data,filter_share,group_code     from sr_filters    where filter_no = ",
 				" "
@@ -566,16 +566,16 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 			{
 				c__f_decode_parameter_string.f_decode_parameter_string(ref str_array, ls_filter_data);
-				if ((bool)(PBSystemFunctions.UpperBound((PBArray)str_array) > (PBLong)new PBInt(0)))
+				if ((bool)(PBSystemFunctions.UpperBound(str_array) > (PBLong)new PBInt(0)))
 				{
 					lv_into = new IPBValue[] { ls_include_workorders };
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 					{
 						"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'INCLUDEWORKORDERS' "
-					}, (IPBValue[])null), new DBOutputVarInfo[]
+					}, null), new DBOutputVarInfo[]
 					{
 						new DBOutputVarInfo(false)
-					}), (IPBValue[])null, lv_into, new PBDataType[]
+					}), null, lv_into, new PBDataType[]
 					{
 						PBDataType.String
 					}, c__traveller.GetCurrentApplication().sqlca);
@@ -644,11 +644,11 @@ public partial class c__ws_merit_action : PBNonVisualObject
 							{
 								ls_group_code
 							}, c__traveller.GetCurrentApplication().sqlca);
-							PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ws_get_action_intray_v5_cur);
+							PBSQL.Open(PBSession.CurrentSession.rtthis, ws_get_action_intray_v5_cur);
 							do
 							{
 								lv_into = new IPBValue[] { ls_value };
-								PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)ws_get_action_intray_v5_cur, new DBStatement(new DBOutputVarInfo[]
+								PBSQL.Fetch(PBSession.CurrentSession.rtthis, ws_get_action_intray_v5_cur, new DBStatement(new DBOutputVarInfo[]
 								{
 									new DBOutputVarInfo(false)
 								}, DBFetchDirection.Next), new PBDataType[]
@@ -659,11 +659,11 @@ public partial class c__ws_merit_action : PBNonVisualObject
 								if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 								{
 									l_officer_cnt++;
-									((PBArray)ls_officer_list)[((PBUnboundedArray)ls_officer_list).Extend((int)l_officer_cnt)] = ls_value;
+									((PBArray)ls_officer_list)[ls_officer_list.Extend((int)l_officer_cnt)] = ls_value;
 								}
 							}
 							while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
-							PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)ws_get_action_intray_v5_cur);
+							PBSQL.Close(PBSession.CurrentSession.rtthis, ws_get_action_intray_v5_cur);
 							ls_assign_name = new PBString("*group*");
 						}
 					}
@@ -760,9 +760,9 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				{
 					// The group list is built only when the group cursor returned officers. Each
 					// code is quoted and escaped. Example: 'AB', 'CD'.
-					if ((bool)(ls_assign_name == new PBString("*group*") & PBSystemFunctions.UpperBound((PBArray)ls_officer_list) > (PBLong)new PBInt(0)))
+					if ((bool)(ls_assign_name == new PBString("*group*") & PBSystemFunctions.UpperBound(ls_officer_list) > (PBLong)new PBInt(0)))
 					{
-						for (l_officer_cnt = (PBLong)new PBInt(1); (bool)(l_officer_cnt <= PBSystemFunctions.UpperBound((PBArray)ls_officer_list)); l_officer_cnt += (PBLong)1)
+						for (l_officer_cnt = (PBLong)new PBInt(1); (bool)(l_officer_cnt <= PBSystemFunctions.UpperBound(ls_officer_list)); l_officer_cnt += (PBLong)1)
 						{
 							ls_value = (PBString)((PBArray)ls_officer_list)[l_officer_cnt];
 							if ((bool)(l_officer_cnt == (PBLong)new PBInt(1)))
@@ -1015,8 +1015,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			ls_local_sql += ls_sql_where + new PBString(" ORDER BY sr_new_address_b.locality_name asc, sr_assigned_to.booked_date desc");
 		}
 		my_cursor = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
-		PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_local_sql.Value, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor, new DBStatement("__DBVARPrefix_my_cursor"), (IPBValue[])null);
+		PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_local_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, my_cursor, new DBStatement("__DBVARPrefix_my_cursor"), null);
 		do
 		{
 			lv_into = new IPBValue[]
@@ -1080,7 +1080,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				ls_how_received,
 				ls_status
 			};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)my_cursor, new DBStatement(new DBOutputVarInfo[]
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[]
 			{
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false),
@@ -1279,7 +1279,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				// The priority name is cleared for every row before it is looked up.
 				ls_priority_name = new PBString("");
 				lv_into = new IPBValue[] { ls_priority_name };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 				{
 					"select priority_name     from sr_priority_codes    where priority_code = ",
 					" "
@@ -1322,7 +1322,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				}
 				action_intray.srf = ls_srf;
 				lv_into = new IPBValue[] { ls_value };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 				{
 					"select provider_name     from sr_providers    where provider_no = ",
 					" "
@@ -1356,7 +1356,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				action_intray.officer_surname = ls_responsible_surname;
 				action_intray.officer_given_name = ls_responsible_given_name;
 				lv_into = new IPBValue[] { ls_value };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 				{
 					"select div_name     from sr_div_codes    where div_code = ",
 					" "
@@ -1481,7 +1481,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				// converted to a string first.
 				ls_action_id_str = PBSystemFunctions.String(l_action_id);
 				lv_into = new IPBValue[] { l_notes_cnt1 };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 				{
 					"select count (key_id)    from sr_comments    where key_code = ",
 					"    and key_class in ('A','Y')"
@@ -1500,7 +1500,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				}, transaction_1);
 				l_notes_cnt1 = (PBLong)lv_into[0];
 				lv_into = new IPBValue[] { l_notes_cnt2 };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 				{
 					"select count (request_id)    from sr_new_attach    where request_id = ",
 					"    and action_id = ",
@@ -1522,7 +1522,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				}, transaction_1);
 				l_notes_cnt2 = (PBLong)lv_into[0];
 				lv_into = new IPBValue[] { l_notes_cnt3 };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 				{
 					"select count (request_id)    from sr_escalate_log    where request_id = ",
 					"    and action_id = ",
@@ -1564,7 +1564,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				}
 				ls_action_name = new PBString("");
 				lv_into = new IPBValue[] { ls_action_name };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 				{
 					"select action_name     from sr_actn_comp_code    where service_code = ",
 					"    and request_code = ",
@@ -1602,8 +1602,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				// one action's choices never mix into the next.
 				ls_outcome_code = new PBString("");
 				ls_action_name = new PBString("");
-				((PBArray)ls_outcome_code_list).AssignFrom((PBArray)ls_empty_list);
-				((PBArray)ls_outcome_name_list).AssignFrom((PBArray)ls_empty_list);
+				ls_outcome_code_list.AssignFrom(ls_empty_list);
+				ls_outcome_name_list.AssignFrom(ls_empty_list);
 				l_nrows = (PBLong)new PBInt(0);
 				// Outcome choices are listed alphabetically by name, and the code list and name
 				// list stay index-aligned.
@@ -1621,11 +1621,11 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					ls_function_code,
 					ls_reason_code
 				}, transaction_1);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, outcome_cursor);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, outcome_cursor);
 				do
 				{
 					lv_into = new IPBValue[] { ls_outcome_code, ls_action_name };
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)outcome_cursor, new DBStatement(new DBOutputVarInfo[]
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, outcome_cursor, new DBStatement(new DBOutputVarInfo[]
 					{
 						new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false)
@@ -1641,14 +1641,14 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					if ((bool)(transaction_1.SQLCode == (PBLong)new PBInt(0)))
 					{
 						l_nrows++;
-						((PBArray)ls_outcome_code_list)[((PBUnboundedArray)ls_outcome_code_list).Extend((int)l_nrows)] = ls_outcome_code;
-						((PBArray)ls_outcome_name_list)[((PBUnboundedArray)ls_outcome_name_list).Extend((int)l_nrows)] = ls_action_name;
+						((PBArray)ls_outcome_code_list)[ls_outcome_code_list.Extend((int)l_nrows)] = ls_outcome_code;
+						((PBArray)ls_outcome_name_list)[ls_outcome_name_list.Extend((int)l_nrows)] = ls_action_name;
 					}
 				}
 				while ((bool)(transaction_1.SQLCode == (PBLong)new PBInt(0)));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)outcome_cursor);
-				((PBArray)action_intray.outcome_code_list).AssignFrom((PBArray)ls_outcome_code_list);
-				((PBArray)action_intray.outcome_name_list).AssignFrom((PBArray)ls_outcome_name_list);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, outcome_cursor);
+				action_intray.outcome_code_list.AssignFrom(ls_outcome_code_list);
+				action_intray.outcome_name_list.AssignFrom(ls_outcome_name_list);
 				// l_row counts only rows that were fetched successfully, so the result array is
 				// 1-based and has no gaps.
 				l_row++;
@@ -1656,7 +1656,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			}
 		}
 		while ((bool)(l_sqlcode == (PBLong)new PBInt(0)));
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)my_cursor);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, my_cursor);
 		// With no rows fetched, min_intray_date and max_intray_date keep their defaults.
 		if ((bool)(ds_my_data.RowCount() > (PBLong)new PBInt(0)))
 		{
@@ -1667,12 +1667,12 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			ws_action_intray.min_intray_date = (PBDate)((PBExtObject)ds_my_data.Object)[new PBString("booked_date"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { (PBLong)new PBInt(1) }), PBBoolean.True];
 			ws_action_intray.max_intray_date = (PBDate)((PBExtObject)ds_my_data.Object)[new PBString("booked_date"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { ds_my_data.RowCount() }), PBBoolean.True];
 		}
-		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, transaction_1);
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, transaction_1);
 		// The session is stopped only when the login message does not mention "database".
 		l_posn = PBSystemFunctions.Pos(ls_ws_message, new PBString("database"));
 		if ((bool)(l_posn == (PBLong)new PBInt(0)))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ws_action_intray;
 		#endregion

@@ -54,16 +54,16 @@ public partial class c__ws_merit_action : PBNonVisualObject
         #region Execution
 
         login = (c__login_result)c__f_check_login.f_check_login(user_id, password).PBClone();
-        validated = (PBBoolean)login.validated;
-        status = (PBLong)login.ws_status;
-        sqlerrtext = (PBString)login.ws_message;
+        validated = login.validated;
+        status = login.ws_status;
+        sqlerrtext = login.ws_message;
 
         // A failed login returns the status and message from the login check unchanged, and no
         // database work is done.
         if ((bool)!validated)
         {
-            ls_result.ws_status = (PBLong)status;
-            ls_result.ws_message = (PBString)sqlerrtext;
+            ls_result.ws_status = status;
+            ls_result.ws_message = sqlerrtext;
 
         }
         else
@@ -72,28 +72,28 @@ public partial class c__ws_merit_action : PBNonVisualObject
             nvo_process = (c__u_rs_nvo_act_process)CreateInstance(typeof(c__u_rs_nvo_act_process));
             IPBValue[] vva178;
             vva178 = new IPBValue[3];
-            vva178[0] = (IPBValue)apos_no;
-            vva178[1] = (IPBValue)task;
-            vva178[2] = (IPBValue)act_reqd;
+            vva178[0] = apos_no;
+            vva178[1] = task;
+            vva178[2] = act_reqd;
             // Reads the assigned position, outcome code and reason for the given action_id into
             // apos_no, task and act_reqd.
-            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select position_no,outcome_code,reason_assigned     from sr_assigned_to    where action_id = ", @" " }, new IPBValue[] { (IPBValue)action_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)action_id }, vva178, new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select position_no,outcome_code,reason_assigned     from sr_assigned_to    where action_id = ", @" " }, new IPBValue[] { action_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { action_id }, vva178, new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             apos_no = (PBLong)vva178[0];
             task = (PBString)vva178[1];
             act_reqd = (PBString)vva178[2];
 
             IPBValue[] vva199;
             vva199 = new IPBValue[1];
-            vva199[0] = (IPBValue)count;
-            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select count (action_id)    from sr_assigned_to    where request_id = ", @" " }, new IPBValue[] { (IPBValue)request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, vva199, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+            vva199[0] = count;
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select count (action_id)    from sr_assigned_to    where request_id = ", @" " }, new IPBValue[] { request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { request_id }, vva199, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
             count = (PBLong)vva199[0];
 
             IPBValue[] vva206;
             vva206 = new IPBValue[3];
-            vva206[0] = (IPBValue)service;
-            vva206[1] = (IPBValue)request;
-            vva206[2] = (IPBValue)function;
-            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select service_code,request_code,function_code     from sr_requests    where request_id = ", @" " }, new IPBValue[] { (IPBValue)request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, vva206, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            vva206[0] = service;
+            vva206[1] = request;
+            vva206[2] = function;
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select service_code,request_code,function_code     from sr_requests    where request_id = ", @" " }, new IPBValue[] { request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { request_id }, vva206, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             service = (PBString)vva206[0];
             request = (PBString)vva206[1];
             function = (PBString)vva206[2];
@@ -102,86 +102,86 @@ public partial class c__ws_merit_action : PBNonVisualObject
             // the summary fields never hold null.
             if ((bool)PBSystemFunctions.IsNull((PBAny)service))
             {
-                service = (PBString)new PBString(@"");
+                service = new PBString(@"");
             }
 
             if ((bool)PBSystemFunctions.IsNull((PBAny)request))
             {
-                request = (PBString)new PBString(@"");
+                request = new PBString(@"");
             }
 
             if ((bool)PBSystemFunctions.IsNull((PBAny)function))
             {
-                function = (PBString)new PBString(@"");
+                function = new PBString(@"");
             }
 
             // oride defaults to "N". It stays that way when the request has no function code, or
             // when sr_request_fncts gives null or empty.
-            oride = (PBString)new PBString(@"N");
+            oride = new PBString(@"N");
 
             if ((bool)(function != new PBString(@"")))
             {
                 IPBValue[] vva225;
                 vva225 = new IPBValue[1];
-                vva225[0] = (IPBValue)oride;
-                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select oride_ind     from sr_request_fncts    where service_code = ", @"    and request_code = ", @"    and function_code = ", @" " }, new IPBValue[] { (IPBValue)service, (IPBValue)request, (IPBValue)function }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)service, (IPBValue)request, (IPBValue)function }, vva225, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                vva225[0] = oride;
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select oride_ind     from sr_request_fncts    where service_code = ", @"    and request_code = ", @"    and function_code = ", @" " }, new IPBValue[] { service, request, function }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { service, request, function }, vva225, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 oride = (PBString)vva225[0];
 
                 if ((bool)(PBSystemFunctions.IsNull((PBAny)oride) | oride == new PBString(@"")))
                 {
-                    oride = (PBString)new PBString(@"N");
+                    oride = new PBString(@"N");
                 }
             }
 
-            st_rs_req_sum.s_request_id = (PBLong)request_id;
-            st_rs_req_sum.s_service = (PBString)service;
-            st_rs_req_sum.s_request = (PBString)request;
-            st_rs_req_sum.s_function = (PBString)function;
+            st_rs_req_sum.s_request_id = request_id;
+            st_rs_req_sum.s_service = service;
+            st_rs_req_sum.s_request = request;
+            st_rs_req_sum.s_function = function;
             // position_no and apos_no are narrowed to PBInt here, so they must fit its 16-bit
             // range.
             st_rs_req_sum.s_position = (PBInt)position_no;
             st_rs_req_sum.s_apos_no = (PBInt)apos_no;
-            st_rs_req_sum.s_task = (PBString)task;
-            st_rs_req_sum.s_action_id = (PBLong)action_id;
-            st_rs_req_sum.s_return = (PBString)act_type;
-            ((PBArray)st_rs_req_sum.s_anums).AssignFrom((PBArray)position_no_arr);
-            ((PBArray)st_rs_req_sum.s_array).AssignFrom((PBArray)action_type_arr);
-            st_rs_req_sum.s_act_reqd = (PBString)act_reqd;
-            st_rs_req_sum.s_user_id = (PBString)user_id;
-            st_rs_req_sum.s_datetime = (PBDateTime)due_datetime;
-            st_rs_req_sum.s_weekend = (PBString)officer_type;
-            st_rs_req_sum.s_oride = (PBString)oride;
-            st_rs_req_sum.s_user_id = (PBString)user_id;
+            st_rs_req_sum.s_task = task;
+            st_rs_req_sum.s_action_id = action_id;
+            st_rs_req_sum.s_return = act_type;
+            st_rs_req_sum.s_anums.AssignFrom(position_no_arr);
+            st_rs_req_sum.s_array.AssignFrom(action_type_arr);
+            st_rs_req_sum.s_act_reqd = act_reqd;
+            st_rs_req_sum.s_user_id = user_id;
+            st_rs_req_sum.s_datetime = due_datetime;
+            st_rs_req_sum.s_weekend = officer_type;
+            st_rs_req_sum.s_oride = oride;
+            st_rs_req_sum.s_user_id = user_id;
 
             // An empty resp_officer falls back to the system-wide responsible_code from
             // sr_parameters.
             if ((bool)(resp_officer != new PBString(@"")))
             {
-                st_rs_req_sum.s_officer_code = (PBString)resp_officer;
+                st_rs_req_sum.s_officer_code = resp_officer;
             }
             else
             {
                 IPBValue[] vva275;
                 vva275 = new IPBValue[1];
-                vva275[0] = (IPBValue)resp_code;
-                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select responsible_code     from sr_parameters " }, (IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (IPBValue[])null, vva275, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                vva275[0] = resp_code;
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select responsible_code     from sr_parameters " }, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, vva275, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 resp_code = (PBString)vva275[0];
 
-                st_rs_req_sum.s_officer_code = (PBString)resp_code;
+                st_rs_req_sum.s_officer_code = resp_code;
             }
 
             // The incoming bypass value is replaced with "N" here, so the trigger block below
             // always runs, whatever the caller sent.
-            bypass = (PBString)new PBString(@"N");
+            bypass = new PBString(@"N");
 
             if ((bool)(bypass == new PBString(@"N")))
             {
-                if ((bool)(PBSystemFunctions.UpperBound((PBArray)position_no_arr) > new PBInt(0)))
+                if ((bool)(PBSystemFunctions.UpperBound(position_no_arr) > new PBInt(0)))
                 {
                     // PowerBuilder arrays are 1-based. act_officer_arr, act_udf_arr and
                     // prompt_time_date are read at the same index j, so each must have at least as
                     // many elements as position_no_arr.
-                    for (j = (PBLong)new PBInt(1); j <= (PBLong)PBSystemFunctions.UpperBound((PBArray)position_no_arr); j = (PBLong)(j + (PBLong)new PBInt(1)))
+                    for (j = (PBLong)new PBInt(1); j <= PBSystemFunctions.UpperBound(position_no_arr); j = (j + (PBLong)new PBInt(1)))
                     {
                         pos = (PBLong)((PBArray)position_no_arr)[j];
                         act_officer_str = (PBString)((PBArray)act_officer_arr)[j];
@@ -201,9 +201,9 @@ public partial class c__ws_merit_action : PBNonVisualObject
                         st_rs_req_sum.s_position = (PBInt)pos;
                         // This replaces the officer code chosen above with the officer for this
                         // position.
-                        st_rs_req_sum.s_officer_code = (PBString)act_officer_str;
-                        st_rs_req_sum.s_act_udf = (PBString)act_udf;
-                        st_rs_req_sum.s_prompt_date = (PBDateTime)prompt_time;
+                        st_rs_req_sum.s_officer_code = act_officer_str;
+                        st_rs_req_sum.s_act_udf = act_udf;
+                        st_rs_req_sum.s_prompt_date = prompt_time;
 
                         nvo_process.uf_trigger_action(st_rs_req_sum);
                     }
@@ -211,8 +211,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
                 IPBValue[] vva302;
                 vva302 = new IPBValue[1];
-                vva302[0] = (IPBValue)count;
-                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select count (action_id)    from sr_assigned_to    where request_id = ", @" " }, new IPBValue[] { (IPBValue)request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, vva302, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+                vva302[0] = count;
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select count (action_id)    from sr_assigned_to    where request_id = ", @" " }, new IPBValue[] { request_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new IPBValue[] { request_id }, vva302, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
                 count = (PBLong)vva302[0];
 
                 // num is never assigned and stays at its default of 0, so success means at least
@@ -221,7 +221,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 if ((bool)(count > num))
                 {
                     ls_result.ws_status = (PBLong)new PBInt(0);
-                    ls_result.ws_message = (PBString)new PBString(@"SUCCESS");
+                    ls_result.ws_message = new PBString(@"SUCCESS");
                 }
             }
 

@@ -89,7 +89,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
         c__st_rs_req_final lst_final = (c__st_rs_req_final)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_req_final));
         c__completed_action ws_result = (c__completed_action)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__completed_action));
         IPBValue[] lv_out;
-        lst_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lst_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = lst_login.validated;
         pl_ret = lst_login.ws_status;
         ls_login_msg = lst_login.ws_message;
@@ -102,16 +102,16 @@ public partial class c__ws_merit_action : PBNonVisualObject
         ll_ret = 0;
         ls_msg = "Success";
         lv_out = new IPBValue[] {ls_soe_officer};
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_soe_officer = (PBString)lv_out[0];
         ls_event_officer = ls_soe_officer;
         lv_out = new IPBValue[] {ls_dbms_type};
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
-"select dbms_type     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), (IPBValue[])null, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
+"select dbms_type     from sr_parameters "}, null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), null, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_dbms_type = (PBString)lv_out[0];
         lv_out = new IPBValue[] {ls_action_format, ls_responsible_code, li_position_no, ldt_booked_date, ldt_booked_time, ldt_assign_date, ldt_assign_time, ls_reason_assign, ls_outcome_code};
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 "select action_format,responsible_code,position_no,booked_date,booked_time,   assign_date,assign_time,reason_assigned,outcome_code     from sr_assigned_to    where action_id = ", " "}, new IPBValue[] {action_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {action_id}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_action_format = (PBString)lv_out[0];
         ls_responsible_code = (PBString)lv_out[1];
@@ -160,7 +160,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
             {
                 iu_act_process = (c__u_rs_nvo_act_process)CreateInstance(typeof(c__u_rs_nvo_act_process));
                 lv_out = new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ls_prov, ls_area, ls_sarea, ls_notify_cust, ll_address_id, ldt_request_date, ll_location_id};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 "select service_code,request_code,function_code,provider_no,area_code,subarea_code,notify_cust_ind,address_id,request_date,location_id     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                 ls_service_code = (PBString)lv_out[0];
                 ls_request_code = (PBString)lv_out[1];
@@ -176,14 +176,14 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 if ((bool)!(PBSystemFunctions.IsNull(ls_function_code) | ls_function_code == ""))
                 {
                     lv_out = new IPBValue[] {ls_override};
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 "select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_function_code}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_override = (PBString)lv_out[0];
                 }
                 if ((bool)(ls_override == "N"))
                 {
                     lv_out = new IPBValue[] {ls_status, ls_new_service, ls_new_request, ls_new_function, ls_new_request_ind};
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 "select status_code,new_service_code,new_request_code,new_function_code,new_request_ind     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and (function_code = '' or function_code = ' ')   and assign_code = ", "    and action_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_reason_assign, completed_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_reason_assign, completed_code}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_status = (PBString)lv_out[0];
                     ls_new_service = (PBString)lv_out[1];
@@ -194,7 +194,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 else
                 {
                     lv_out = new IPBValue[] {ls_status, ls_new_service, ls_new_request, ls_new_function, ls_new_request_ind};
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 "select status_code,new_service_code,new_request_code,new_function_code,new_request_ind     from sr_actn_comp_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ls_reason_assign, completed_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_function_code, ls_reason_assign, completed_code}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_status = (PBString)lv_out[0];
                     ls_new_service = (PBString)lv_out[1];
@@ -203,7 +203,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     ls_new_request_ind = (PBString)lv_out[4];
                 }
                 lv_out = new IPBValue[] {ls_finalised_ind};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 "select finalised_ind     from sr_status_types    where status_code = ", " "}, new IPBValue[] {ls_status}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_status}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 ls_finalised_ind = (PBString)lv_out[0];
                 if ((bool)!(ls_finalised_ind == "N" | ls_finalised_ind == "Y"))
@@ -225,7 +225,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 }
                 if ((bool)(ls_finalised_ind == "Y"))
                 {
-                    lst_taken = (c__st_rs_taken)PBSystemFunctions.PBClone(iu_act_process.uf_calc_final_time(action_id));
+                    lst_taken = PBSystemFunctions.PBClone(iu_act_process.uf_calc_final_time(action_id));
                     l_taken_hrs = lst_taken.s_taken_hrs;
                     l_over_hrs = lst_taken.s_over_hrs;
                     l_under_hrs = lst_taken.s_under_hrs;
@@ -237,11 +237,11 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     l_under_hrs = 0;
                 }
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
-                PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {
+                PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {
 "update sr_assigned_to    set outcome_code = ", ",   outcome_date = ", ",   outcome_time = ", ",   finalised_ind = ", ",   status_code = ", ",   in_time_ind = ", ",   taken_hrs = ", ",   over_hrs = ", ",   under_hrs = ", "    where action_id = ", " "}, new IPBValue[] {completed_code, ldt_complete, ldt_complete_time, ls_finalised_ind, ls_status, ls_running_complete, l_taken_hrs, l_over_hrs, l_under_hrs, action_id}), new IPBValue[] {completed_code, ldt_complete, ldt_complete_time, ls_finalised_ind, ls_status, ls_running_complete, l_taken_hrs, l_over_hrs, l_under_hrs, action_id}, c__traveller.GetCurrentApplication().sqlca);
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
                 {
-                    PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     lst_event_ret.s_key_id.AssignFrom((PBDecimal)action_id);
                     lst_event_ret.s_class = "A";
                     lst_event_ret.s_type = "Detail";
@@ -293,7 +293,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                         ls_return_type = ls_function_code;
                     }
                     lv_out = new IPBValue[] {ls_notify_type};
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 "select oi_notify_type     from sr_cust_notify    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = 0    and assign_code = ", "    and action_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, ls_reason_assign, completed_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, ls_reason_assign, completed_code}, lv_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_notify_type = (PBString)lv_out[0];
                     if ((bool)(PBSystemFunctions.IsNull(ls_notify_type) | ls_notify_type == ""))
@@ -330,7 +330,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     else
                     {
                         lv_out = new IPBValue[] {ls_msg_applicant, ls_msg_submitter};
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 "select cust_email_ind,cust_sms_ind     from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", "    and assign_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, li_position_no, ls_reason_assign}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_return_type, li_position_no, ls_reason_assign}, lv_out, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                         ls_msg_applicant = (PBString)lv_out[0];
                         ls_msg_submitter = (PBString)lv_out[1];
@@ -349,7 +349,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                             lst_gen_notify.s_event_officer = ls_event_officer;
                             lst_gen_notify.s_sms = ls_msg_submitter;
                             lst_gen_notify.s_email = ls_msg_applicant;
-                            lst_gen_notify = (c__st_rs_gen_notify_ret)PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(lst_gen_notify));
+                            lst_gen_notify = PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(lst_gen_notify));
                             ib_sms_sent = lst_gen_notify.s_sms_sent;
                             istr_sms_msg = lst_gen_notify.s_sms_msg;
                             ib_email_sent = lst_gen_notify.s_email_sent;
@@ -368,7 +368,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     if ((bool)(PBSystemFunctions.Upper(bypass) == "Y"))
                     {
                         lb_running_complete = false;
-                        lst_final = (c__st_rs_req_final)PBSystemFunctions.PBClone(c__f_rs_req_final.f_rs_req_final(request_id));
+                        lst_final = PBSystemFunctions.PBClone(c__f_rs_req_final.f_rs_req_final(request_id));
                         ls_req_finalised = lst_final.s_final;
                         ls_req_in_time = lst_final.s_in_time;
                         ls_req_escalate = lst_final.s_escalate;
@@ -381,32 +381,32 @@ public partial class c__ws_merit_action : PBNonVisualObject
                             ldt_complete = PBSystemFunctions.DateTime(PBSystemFunctions.Today());
                             ldt_complete_time = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
                             c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
-                            PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {
+                            PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {
 "update sr_requests    SET status_code = ", ",   status_date = ", ",   status_time = ", ",   escalated_ind = ", ",   in_time_ind = ", ",   finalised_ind = ", ",   taken_hrs = ", ",   over_hrs = ", ",   under_hrs = ", "    WHERE request_id = ", " "}, new IPBValue[] {ls_status, ldt_complete, ldt_complete_time, ls_req_escalate, ls_req_in_time, ls_req_finalised, ll_taken, ll_over, ll_under, request_id}), new IPBValue[] {ls_status, ldt_complete, ldt_complete_time, ls_req_escalate, ls_req_in_time, ls_req_finalised, ll_taken, ll_over, ll_under, request_id}, c__traveller.GetCurrentApplication().sqlca);
                             c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
                             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
                             {
-                                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-                                PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {
+                                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {
 "delete from sr_timer_tasks WHERE request_id = ", "    AND action_id = 0 "}, new IPBValue[] {request_id}), new IPBValue[] {request_id}, c__traveller.GetCurrentApplication().sqlca);
                                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
                                 {
-                                    PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                    PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                                 }
                                 else
                                 {
-                                    PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                    PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                                 }
                             }
                             else
                             {
-                                PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                             }
                         }
                     }
                     else
                     {
-                        lst_num_array = (c__st_rs_num_array)PBSystemFunctions.PBClone(iu_act_process.uf_chk_depend_acts(li_position_no, ls_service_code, ls_request_code, ls_return_type, completed_code, action_id, request_id, ls_reason_assign, lb_annual_cancel));
+                        lst_num_array = PBSystemFunctions.PBClone(iu_act_process.uf_chk_depend_acts(li_position_no, ls_service_code, ls_request_code, ls_return_type, completed_code, action_id, request_id, ls_reason_assign, lb_annual_cancel));
                         la_num_id.AssignFrom(lst_num_array.s_num_id);
                         la_array.AssignFrom(lst_num_array.s_type);
                         la_array3.AssignFrom(lst_num_array.s_udf_act);
@@ -425,7 +425,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                         lst_req_sum.s_user_id = user_id;
                         lst_req_sum.s_array3.AssignFrom(la_array3);
                         lst_req_sum.s_bypass = bypass;
-                        lst_req_sum = (c__st_rs_req_sum)PBSystemFunctions.PBClone(iu_act_process.uf_process_dependant_actions(lst_req_sum));
+                        lst_req_sum = PBSystemFunctions.PBClone(iu_act_process.uf_process_dependant_actions(lst_req_sum));
                         ls_return = lst_req_sum.s_return;
                         ib_fsms_sent = lst_req_sum.s_sms_sent;
                         ib_femail_sent = lst_req_sum.s_email_sent;
@@ -475,7 +475,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 else
                 {
                     ls_sql_err = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                    PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     ll_ret = -1;
                     ls_msg = ls_sql_err;
                 }
@@ -491,7 +491,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
         ll_pos = PBSystemFunctions.Pos(ls_login_msg, "database");
         if ((bool)(ll_pos != 0))
         {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return ws_result;
     }

@@ -32,7 +32,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
       // !
       c__login_result l_login_result = new c__login_result();
       // The login result is cloned, so the fields read below come from this copy.
-      l_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+      l_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
       validated = l_login_result.validated;
       ws_status = l_login_result.ws_status;
       ws_message = l_login_result.ws_message;

@@ -48,7 +48,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 	{
 		if (v.Value is PBUnboundedAnyArray)
 		{
-			PBUnboundedAnyArray arr = (PBUnboundedAnyArray)(object)v.Value;
+			PBUnboundedAnyArray arr = (PBUnboundedAnyArray)v.Value;
 			c__ws_merit_action pbns = new c__ws_merit_action();
 			if (pbns.FromUnboundedAnyArray(arr) > 0)
 				return pbns;
@@ -94,13 +94,13 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		// This local hides the instance field of the same name, so the instance created below is
 		// never stored on the object.
 		c__u_rs_nvo_act_process iu_act_process = null;
-		lstr_login_result = (c__login_result)PBSystemFunctions.PBClone((c__login_result)c__f_check_login.f_check_login(user_id, password));
+		lstr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = lstr_login_result.validated;
 		li_pos = lstr_login_result.ws_status;
 		ls_login_msg = lstr_login_result.ws_message;
 		// A failed login returns the status and message from f_check_login unchanged, before any
 		// task is read.
-		if (((PBBoolean)(lb_validated == new PBBoolean(false))))
+		if (((lb_validated == new PBBoolean(false))))
 		{
 			lstr_result.ws_status = li_pos;
 			lstr_result.ws_message = ls_login_msg;
@@ -119,13 +119,13 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		lsa_attach_details.AssignFrom(action_complete.attach_det);
 		// A null completion date, or one whose year is 1900 or 1, counts as not supplied and is
 		// replaced with the server's current date and time.
-		if (((PBBoolean)(PBSystemFunctions.IsNull(ld_completed_date) | PBSystemFunctions.Year(PBSystemFunctions.Date(ld_completed_date)) == new PBInt(1900) | PBSystemFunctions.Year(PBSystemFunctions.Date(ld_completed_date)) == new PBInt(1))))
+		if (((PBSystemFunctions.IsNull(ld_completed_date) | PBSystemFunctions.Year(PBSystemFunctions.Date(ld_completed_date)) == new PBInt(1900) | PBSystemFunctions.Year(PBSystemFunctions.Date(ld_completed_date)) == new PBInt(1))))
 		{
 			ld_completed_date = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
 		}
 		ls_error_msg = new PBString("");
 		// The finalised check runs whenever at least one action id is sent, before the bulk call.
-		if (((PBBoolean)(PBSystemFunctions.UpperBound(lla_action_id) >= new PBInt(1))))
+		if (((PBSystemFunctions.UpperBound(lla_action_id) >= new PBInt(1))))
 		{
 			ls_reason_error = new PBString("");
 			li_count = new PBInt(1);
@@ -136,18 +136,18 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				li_len = (PBLong)lla_action_id[li_count];
 				IPBValue[] lva_outputs = new IPBValue[]{ls_reason, ls_finalised};
 				DBStatement ldb_select = new DBStatement(new DBStatement(new string[]{"select reason_assigned,finalised_ind     from sr_assigned_to    where action_id = ", " "}, new IPBValue[]{li_len}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, ldb_select, new IPBValue[]{li_len}, lva_outputs, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, ldb_select, new IPBValue[]{li_len}, lva_outputs, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_reason = (PBString)lva_outputs[0];
 				ls_finalised = (PBString)lva_outputs[1];
 				
-				if (((PBBoolean)(ls_finalised == new PBString("Y"))))
+				if (((ls_finalised == new PBString("Y"))))
 				{
 					ls_error_msg = new PBString("Error - One or more tasks is finalised. All tasks needs to be open for bulk Complete");
 				}
 				// Only the reason of the last task read is kept, and nothing below reads
 				// ls_reason_error.
 				ls_reason_error = ls_reason;
-				if (((PBBoolean)(ls_error_msg != new PBString(""))))
+				if (((ls_error_msg != new PBString(""))))
 				{
 					break;
 				}
@@ -156,11 +156,11 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		}
 		// The bulk completion runs only when every checked task was open; one finalised task
 		// rejects the whole request, so no task in it is completed.
-		if (((PBBoolean)(PBSystemFunctions.IsNull(ls_error_msg) | ls_error_msg == new PBString(""))))
+		if (((PBSystemFunctions.IsNull(ls_error_msg) | ls_error_msg == new PBString(""))))
 		{
 			// The returned completed action is cloned but never read, so the reply reports success
 			// whatever the bulk call did.
-			lstr_completed_action = (c__completed_action)PBSystemFunctions.PBClone(iu_act_process.uf_bulk_complete_action_offline_c__attach_details((PBUnboundedLongArray)((PBArray)lla_request_id).ToUnbounded(typeof(PBLong)), (PBUnboundedLongArray)((PBArray)lla_action_id).ToUnbounded(typeof(PBLong)), (PBUnboundedLongArray)((PBArray)lla_position_no).ToUnbounded(typeof(PBLong)), (PBUnboundedStringArray)((PBArray)lsa_adhoc).ToUnbounded(typeof(PBString)), (PBUnboundedDateTimeArray)((PBArray)lda_prompt_for_time).ToUnbounded(typeof(PBDateTime)), ld_completed_date, (PBUnboundedStringArray)((PBArray)lsa_comments).ToUnbounded(typeof(PBString)), (PBUnboundedStringArray)((PBArray)lsa_completed_code).ToUnbounded(typeof(PBString)), user_id, ls_bypass, ((PBArray)lsa_attach_details).ToUnbounded(typeof(c__attach_details))));
+			lstr_completed_action = PBSystemFunctions.PBClone(iu_act_process.uf_bulk_complete_action_offline_c__attach_details((PBUnboundedLongArray)(lla_request_id).ToUnbounded(typeof(PBLong)), (PBUnboundedLongArray)(lla_action_id).ToUnbounded(typeof(PBLong)), (PBUnboundedLongArray)(lla_position_no).ToUnbounded(typeof(PBLong)), (PBUnboundedStringArray)(lsa_adhoc).ToUnbounded(typeof(PBString)), (PBUnboundedDateTimeArray)(lda_prompt_for_time).ToUnbounded(typeof(PBDateTime)), ld_completed_date, (PBUnboundedStringArray)(lsa_comments).ToUnbounded(typeof(PBString)), (PBUnboundedStringArray)(lsa_completed_code).ToUnbounded(typeof(PBString)), user_id, ls_bypass, lsa_attach_details.ToUnbounded(typeof(c__attach_details))));
 		}
 		if (ls_error_msg != new PBString(""))
 		{
@@ -173,11 +173,11 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			// UpperBound of an empty unbounded array is 0, which gives the " ATTACH ARRAY IS
 			// EMPTY" suffix; the null check turns a null bound into the same case.
 			li_no_attachs = PBSystemFunctions.UpperBound(lsa_attach_details);
-			if (((PBBoolean)(PBSystemFunctions.IsNull(li_no_attachs))))
+			if (PBSystemFunctions.IsNull(li_no_attachs))
 			{
 				li_no_attachs = new PBInt(0);
 			}
-			if (((PBBoolean)(li_no_attachs == new PBInt(0))))
+			if (((li_no_attachs == new PBInt(0))))
 			{
 				lstr_result.ws_message = new PBString("SUCCESS") + new PBString(" ATTACH ARRAY IS EMPTY");
 			}
@@ -190,9 +190,9 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		// so a login message about the database leaves the connection as it is. A failed login
 		// returns earlier and never reaches this.
 		li_pos = PBSystemFunctions.Pos(ls_login_msg, new PBString("database"));
-		if (((PBBoolean)(li_pos == new PBInt(0))))
+		if (((li_pos == new PBInt(0))))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return lstr_result;
 	}

@@ -19,7 +19,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
         PBBoolean lb_valid = PBBoolean.DefaultValue;
         c__filter_list lds_filter_list = (c__filter_list)((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__filter_list));
         c__login_result results = (c__login_result)((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-        results = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        results = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_valid = results.validated;
         ls_status = results.ws_status;
         ls_message = results.ws_message;
@@ -34,14 +34,14 @@ public partial class c__ws_merit_action : PBNonVisualObject
             IPBValue[] lv_outputs = new IPBValue[] {ls_responsible_code};
             // Both sides are uppercased, so the officer row matches whatever case the user ID was
             // typed in.
-            PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code " +
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code " +
                 "    from sr_responsible" +
                 "    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {
                     new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lv_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             ls_responsible_code = (PBString) lv_outputs[0];
             // This replaces the whole list, so its status and message come from the filter lookup,
             // not the login check.
-            lds_filter_list = (c__filter_list) PBSystemFunctions.PBClone(c__f_get_officer_filters.f_get_officer_filters(ls_responsible_code, user_id, filter_type));
+            lds_filter_list = PBSystemFunctions.PBClone(c__f_get_officer_filters.f_get_officer_filters(ls_responsible_code, user_id, filter_type));
         }
 
         // Pos returns 0 when the text is absent, and the match is case-sensitive. The message
@@ -50,7 +50,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
         ll_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
         if (ll_pos != new PBInt(0))
         {
-            PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
         return lds_filter_list;

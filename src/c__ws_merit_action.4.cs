@@ -40,7 +40,7 @@ DBCursor curs_act_off_list=null;
 
 // The login result is cloned, so later changes to lst_validated do not reach the object returned
 // by f_check_login.
-lst_validated=(c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+lst_validated=PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 validated=lst_validated.validated;
 
  /*validate user*/
@@ -66,7 +66,7 @@ new string[] {
 "   where upper (user_id)= upper (", ")" }, new IPBValue [] { user_id });
 DBStatement pBStatement__1 = new DBStatement(statement, 
 new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pBStatement__1, new IPBValue [] { user_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pBStatement__1, new IPBValue [] { user_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 l_officer=(PBString)outputs[0];
 l_message=c__f_rs_set_actn_notes.f_rs_set_actn_notes( action_id,comment_text,l_officer);
 // The comparison is upper-cased, so any casing of "success" counts. The event log and all
@@ -90,7 +90,7 @@ new string[] {
 "   where action_id = ", " " }, new IPBValue [] { action_id });
 pBStatement__1 = new DBStatement(statement, 
 new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pBStatement__1, new IPBValue [] { action_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pBStatement__1, new IPBValue [] { action_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 // If the select finds no row, l_act_off keeps its previous value, which on this path is its
 // default.
 l_act_off=(PBString)outputs[0];
@@ -136,7 +136,7 @@ new string[] {
 "   where request_id = ", " " }, new IPBValue [] { request_id });
 pBStatement__1 = new DBStatement(statement, 
 new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pBStatement__1, new IPBValue [] { request_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pBStatement__1, new IPBValue [] { request_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 l_resp_off=(PBString)outputs[0];
 st_mail.s_officer_id=l_resp_off;
 st_mail.s_req_id=request_id;
@@ -180,7 +180,7 @@ curs_act_list =new DBCursor("__DBVARPrefix_c1",new string[] {
 "    from sr_assigned_to " +
 "   where request_id = ",
 "    and action_id <> ",
-"    and finalised_ind = 'N' " }, new IPBValue [] { request_id,  action_id }, c__traveller.GetCurrentApplication().sqlca);}PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_act_list);
+"    and finalised_ind = 'N' " }, new IPBValue [] { request_id,  action_id }, c__traveller.GetCurrentApplication().sqlca);}PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_act_list);
 // The counter restarts at 0 and is incremented before each Extend. Row n therefore lands at index
 // n in both arrays, keeping each action id paired with its officer.
 l_counter= new PBInt(0);
@@ -188,7 +188,7 @@ l_counter= new PBInt(0);
 // is stored only when SQLCODE is 0, so the final failed fetch adds nothing.
 do {
 fetched = new IPBValue [] {  l_val , l_act_id  };
-PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_act_list, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String,PBDataType.Long },fetched);
+PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_act_list, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String,PBDataType.Long },fetched);
 l_val=(PBString)fetched[0];
 l_act_id=(PBLong)fetched[1];
 if (c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0)) {
@@ -198,7 +198,7 @@ l_act_off_list[l_act_off_list.Extend((int)l_counter)]=l_val;
 } 
   } while (c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0));
 
-PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_act_list);
+PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_act_list);
 
 } else {
 curs_act_off_list=new DBCursor("__DBVARPrefix_c2",new string[] {
@@ -211,13 +211,13 @@ curs_act_off_list =new DBCursor("__DBVARPrefix_c2",new string[] {
 "select responsible_code,action_id" +
 "    from sr_assigned_to " +
 "   where request_id = ",
-"    and finalised_ind = 'N' " }, new IPBValue [] { request_id }, c__traveller.GetCurrentApplication().sqlca);}PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_act_off_list);
+"    and finalised_ind = 'N' " }, new IPBValue [] { request_id }, c__traveller.GetCurrentApplication().sqlca);}PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_act_off_list);
 // Same parallel filling as the other cursor: index n of l_act_list and l_act_off_list always
 // describe the same row.
 l_counter= new PBInt(0);
 do {
 fetched = new IPBValue [] {  l_val , l_act_id  };
-PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_act_off_list, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String,PBDataType.Long },fetched);
+PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_act_off_list, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String,PBDataType.Long },fetched);
 l_val=(PBString)fetched[0];
 l_act_id=(PBLong)fetched[1];
 if (c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0)) {
@@ -227,7 +227,7 @@ l_act_off_list[l_act_off_list.Extend((int)l_counter)]=l_val;
 } 
   } while (c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0));
 
-PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curs_act_off_list);
+PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curs_act_off_list);
 
 } 
 // An upper bound of 0 means the request has no other open actions, so nothing is sent.
@@ -247,7 +247,7 @@ new string[] {
 "   where request_id = ", " " }, new IPBValue [] { request_id });
 pBStatement__1 = new DBStatement(statement, 
 new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pBStatement__1, new IPBValue [] { request_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pBStatement__1, new IPBValue [] { request_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 l_resp_off=(PBString)outputs[0];
 st_mail.s_officer_id=l_val;
 st_mail.s_req_id=request_id;
@@ -281,7 +281,7 @@ c__f_rs_write_notify_entry.f_rs_write_notify_entry( ref st_set_notify);
 // the lower-case word "database" in it disconnects the shared transaction before returning.
 l_pos=PBSystemFunctions.Pos(ws_message,new PBString("database"));
 if (l_pos!=new PBInt(0)) {
-PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 } 
 } 

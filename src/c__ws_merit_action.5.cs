@@ -13,21 +13,21 @@ public partial class c__ws_merit_action : PBNonVisualObject
     [PBFunctionAttribute("ws_get_action_remarks", PBModifier.None, PBFunctionType.Other)]
     public virtual c__action_remarks ws_get_action_remarks(PBString user_id, PBString password, PBLong action_id)
     {
-        PBLong ws_status = (PBLong)PBLong.DefaultValue;
-        PBLong l_count = (PBLong)PBLong.DefaultValue;
-        PBString ls_message = (PBString)PBString.DefaultValue;
-        PBString lger_type = (PBString)PBString.DefaultValue;
-        PBString lger_sub_type = (PBString)PBString.DefaultValue;
-        PBString lger_officer = (PBString)PBString.DefaultValue;
-        PBString lger_comment = (PBString)PBString.DefaultValue;
-        PBString l_entity = (PBString)PBString.DefaultValue;
-        PBString l_actn = (PBString)PBString.DefaultValue;
-        PBString l_officer = (PBString)PBString.DefaultValue;
-        PBString l_sys_code = (PBString)PBString.DefaultValue;
-        PBString l_action_id = (PBString)PBString.DefaultValue;
-        PBString lger_sent_by = (PBString)PBString.DefaultValue;
-        PBBoolean l_sec_flag = (PBBoolean)PBBoolean.DefaultValue;
-        PBDateTime curr_dt = (PBDateTime)PBDateTime.DefaultValue;
+        PBLong ws_status = PBLong.DefaultValue;
+        PBLong l_count = PBLong.DefaultValue;
+        PBString ls_message = PBString.DefaultValue;
+        PBString lger_type = PBString.DefaultValue;
+        PBString lger_sub_type = PBString.DefaultValue;
+        PBString lger_officer = PBString.DefaultValue;
+        PBString lger_comment = PBString.DefaultValue;
+        PBString l_entity = PBString.DefaultValue;
+        PBString l_actn = PBString.DefaultValue;
+        PBString l_officer = PBString.DefaultValue;
+        PBString l_sys_code = PBString.DefaultValue;
+        PBString l_action_id = PBString.DefaultValue;
+        PBString lger_sent_by = PBString.DefaultValue;
+        PBBoolean l_sec_flag = PBBoolean.DefaultValue;
+        PBDateTime curr_dt = PBDateTime.DefaultValue;
 
         c__action_remarks lnv_actna = (c__action_remarks)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__action_remarks));
         c__login_result lnv_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
@@ -62,7 +62,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
             // This reads one sr_site_setup row for the system type taken from the ini file, whose
             // default is "S". l_officer is read here but not used later in this method.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, site_sql, new IPBValue[] { (IPBValue)(object)l_sys_code }, site_vals,
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, site_sql, new IPBValue[] { (IPBValue)(object)l_sys_code }, site_vals,
                 new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             l_entity = (PBString)(object)site_vals[0];
             l_actn = (PBString)(object)site_vals[1];
@@ -81,14 +81,14 @@ public partial class c__ws_merit_action : PBNonVisualObject
             // key_code is compared with the action id in string form, and only key classes 'A' and
             // 'Y' are included. The other two cursors bind the numeric action_id directly.
             r1 = new DBCursor("__DBVARPrefix_c1", new string[] { "   SELECT key_time,key_type,responsible_code,comment_txt    FROM sr_comments    where key_code = ", " and key_class in ('A','Y')" }, new IPBValue[] { (IPBValue)(object)l_action_id }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, r1);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r1);
             do
             {
                 // curr_dt and the lger_* variables are shared by all three cursors. Values left
                 // over from an earlier row or cursor stay in them and are only replaced when a
                 // fetch returns a row.
                 IPBValue[] comment_vals = new IPBValue[] { (IPBValue)(object)curr_dt, (IPBValue)(object)lger_type, (IPBValue)(object)lger_officer, (IPBValue)(object)lger_comment };
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)r1,
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r1,
                     new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                     new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String }, comment_vals);
                 curr_dt = (PBDateTime)(object)comment_vals[0];
@@ -108,16 +108,16 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).note_datetime = curr_dt;
                     ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).sub_type = lger_type;
                     ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).officer = lger_officer;
-                    ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).comment = c__f_encode_base64_string.f_encode_base64_string((PBString)lger_comment);
+                    ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).comment = c__f_encode_base64_string.f_encode_base64_string(lger_comment);
                 }
             } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-            PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)r1);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r1);
             r2 = new DBCursor("__DBVARPrefix_c2", new string[] { "   SELECT escalate_time,log_type,responsible_code,comments,sender_code    FROM sr_escalate_log    where action_id = ", " " }, new IPBValue[] { (IPBValue)(object)action_id }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, r2);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r2);
             do
             {
                 IPBValue[] escalate_vals = new IPBValue[] { (IPBValue)(object)curr_dt, (IPBValue)(object)lger_type, (IPBValue)(object)lger_officer, (IPBValue)(object)lger_comment, (IPBValue)(object)lger_sent_by };
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)r2,
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r2,
                     new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                     new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, escalate_vals);
                 curr_dt = (PBDateTime)(object)escalate_vals[0];
@@ -132,17 +132,17 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).note_datetime = curr_dt;
                     ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).sub_type = c__f_rs_get_notify_type.f_rs_get_notify_type(lger_type, l_entity, l_actn);
                     ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).officer = lger_officer;
-                    ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).comment = c__f_encode_base64_string.f_encode_base64_string((PBString)lger_comment);
-                    ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).sent_by = (PBString)lger_sent_by;
+                    ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).comment = c__f_encode_base64_string.f_encode_base64_string(lger_comment);
+                    ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).sent_by = lger_sent_by;
                 }
             } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-            PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)r2);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r2);
             r3 = new DBCursor("__DBVARPrefix_c3", new string[] { "   SELECT event_datetime,event_type,responsible_code,event_desc    FROM sr_event_det    where key_id = ", " and key_class = 'A' " }, new IPBValue[] { (IPBValue)(object)action_id }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, r3);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r3);
             do
             {
                 IPBValue[] event_vals = new IPBValue[] { (IPBValue)(object)curr_dt, (IPBValue)(object)lger_type, (IPBValue)(object)lger_officer, (IPBValue)(object)lger_comment };
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)r3,
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r3,
                     new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                     new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String }, event_vals);
                 curr_dt = (PBDateTime)(object)event_vals[0];
@@ -156,17 +156,17 @@ public partial class c__ws_merit_action : PBNonVisualObject
                     ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).note_datetime = curr_dt;
                     ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).sub_type = c__f_rs_get_notify_type.f_rs_get_notify_type(lger_type, l_entity, l_actn);
                     ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).officer = lger_officer;
-                    ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).comment = c__f_encode_base64_string.f_encode_base64_string((PBString)lger_comment);
+                    ((c__action_remark_details)((PBArray)lnv_actna.act_remark_dets)[lnv_actna.act_remark_dets.Extend((int)l_count)]).comment = c__f_encode_base64_string.f_encode_base64_string(lger_comment);
                 }
             } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-            PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)r3);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, r3);
             // l_count is reused here to hold a string position, so it no longer counts remarks.
             // The transaction is stopped only when the login message does not contain "database".
             // When that word is present, the connection is left as it is.
             l_count = PBSystemFunctions.Pos(ls_message, new PBString("database"));
             if ((bool)(l_count == (PBLong)new PBInt(0)))
             {
-                PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         return lnv_actna;

@@ -54,7 +54,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 		local__login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		// The login result is cloned, so the instance created just above is replaced and the local
 		// copy is independent of the one f_check_login returned.
-		local__login_result = (c__login_result)PBSystemFunctions.PBClone(global::c__f_check_login.f_check_login(user_id, password));
+		local__login_result = PBSystemFunctions.PBClone(global::c__f_check_login.f_check_login(user_id, password));
 		create = local__login_result.validated;
 		ids_status = local__login_result.ws_status;
 		message_string = local__login_result.ws_message;
@@ -68,7 +68,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 			// default value and is still used as the responsible code below.
 			P_Statement = new DBStatement(new DBStatement(new string[] {@"select responsible_code     from sr_responsible    where upper (user_id)= upper (", @")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
 			P_Into = new IPBValue[] {ls_assign};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, P_Statement, new IPBValue[] {user_id}, P_Into, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, P_Statement, new IPBValue[] {user_id}, P_Into, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_assign = (PBString)P_Into[0];
 		} // END Select...Into (1 attributes)
 
@@ -83,7 +83,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 		{ // BEGIN Select...Into (3 attributes)
 			P_Statement_1 = new DBStatement(new DBStatement(new string[] {@"select service_code,request_code,function_code     from sr_requests    where request_id = ", @" "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 			P_Into = new IPBValue[] {new_service, new_request, new_function};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, P_Statement_1, new IPBValue[] {request_id}, P_Into, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, P_Statement_1, new IPBValue[] {request_id}, P_Into, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			new_service = (PBString)P_Into[0];
 			new_request = (PBString)P_Into[1];
 			new_function = (PBString)P_Into[2];
@@ -97,7 +97,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 			{ // BEGIN Select...Into (12 attributes)
 				P_Statement = new DBStatement(new DBStatement(new string[] {@"select oride_ind,normal_response,normal_hours,normal_mins,include_sat,   include_sun,include_hols,include_shols,weekend_ind,cal_code,   priority_code,notify_client     from sr_request_fncts    where service_code = ", @"    and request_code = ", @"    and function_code = ", @" "}, new IPBValue[] {new_service, new_request, new_function}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 				P_Into = new IPBValue[] {result, pos_days, pos_hours, pos_mins, act_inc_sat, act_inc_sun, act_inc_hols, act_inc_shols, weekend_ind, cal_code, priority_code, notify_client};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, P_Statement, new IPBValue[] {new_service, new_request, new_function}, P_Into, new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, P_Statement, new IPBValue[] {new_service, new_request, new_function}, P_Into, new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				result = (PBString)P_Into[0];
 				pos_days = (PBLong)P_Into[1];
 				pos_hours = (PBLong)P_Into[2];
@@ -126,14 +126,14 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 			{ // BEGIN Select...Into (1 attributes)
 				P_Statement_3 = new DBStatement(new DBStatement(new string[] {@"select count (*)    from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and (function_code is null or function_code = '' or function_code = ' ')   and assign_code = ", @" "}, new IPBValue[] {new_service, new_request, action_reqd_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
 				P_Into = new IPBValue[] {act_count};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, P_Statement_3, new IPBValue[] {new_service, new_request, action_reqd_code}, P_Into, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, P_Statement_3, new IPBValue[] {new_service, new_request, action_reqd_code}, P_Into, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				act_count = (PBLong)P_Into[0];
 			} // END Select...Into (1 attributes)
 		} else {
 			{ // BEGIN Select...Into (1 attributes)
 				P_Statement_14 = new DBStatement(new DBStatement(new string[] {@"select count (*)    from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and function_code = ", @"    and assign_code = ", @" "}, new IPBValue[] {new_service, new_request, new_function, action_reqd_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
 				P_Into = new IPBValue[] {act_count};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, P_Statement_14, new IPBValue[] {new_service, new_request, new_function, action_reqd_code}, P_Into, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, P_Statement_14, new IPBValue[] {new_service, new_request, new_function, action_reqd_code}, P_Into, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				act_count = (PBLong)P_Into[0];
 			} // END Select...Into (1 attributes)
 		}
@@ -148,7 +148,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 			{ // BEGIN Select...Into (12 attributes)
 				P_Statement_11 = new DBStatement(new DBStatement(new string[] {@"select response_days,response_hrs,response_mins,include_sat,   include_sun,include_hols,include_shols,weekend_ind,cal_code,action_format,   priority_code,notify_client     from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and (function_code is null or function_code = '' or function_code = ' ')   and assign_code = ", @" "}, new IPBValue[] {new_service, new_request, action_reqd_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 				P_Into = new IPBValue[] {pos_days, pos_hours, pos_mins, act_inc_sat, act_inc_sun, act_inc_hols, act_inc_shols, weekend_ind, cal_code, action_format, priority_code, notify_client};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, P_Statement_11, new IPBValue[] {new_service, new_request, action_reqd_code}, P_Into, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, P_Statement_11, new IPBValue[] {new_service, new_request, action_reqd_code}, P_Into, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				pos_days = (PBLong)P_Into[0];
 				pos_hours = (PBLong)P_Into[1];
 				pos_mins = (PBLong)P_Into[2];
@@ -167,7 +167,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 				{ // BEGIN Select...Into (12 attributes)
 					P_Statement_12 = new DBStatement(new DBStatement(new string[] {@"select response_days,response_hrs,response_mins,include_sat,   include_sun,include_hols,include_shols,weekend_ind,cal_code,action_format,   priority_code,notify_client     from sr_req_profile    where service_code = ", @"    and request_code = ", @"    and function_code = ", @"    and assign_code = ", @" "}, new IPBValue[] {new_service, new_request, new_function, action_reqd_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 					P_Into = new IPBValue[] {pos_days, pos_hours, pos_mins, act_inc_sat, act_inc_sun, act_inc_hols, act_inc_shols, weekend_ind, cal_code, action_format, priority_code, notify_client};
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, P_Statement_12, new IPBValue[] {new_service, new_request, new_function, action_reqd_code}, P_Into, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, P_Statement_12, new IPBValue[] {new_service, new_request, new_function, action_reqd_code}, P_Into, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					pos_days = (PBLong)P_Into[0];
 					pos_hours = (PBLong)P_Into[1];
 					pos_mins = (PBLong)P_Into[2];
@@ -186,7 +186,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 					{ // BEGIN Select...Into (10 attributes)
 						P_Statement = new DBStatement(new DBStatement(new string[] {@"select normal_response,normal_hours,normal_mins,include_sat,   include_sun,include_hols,include_shols,weekend_ind,cal_code,   priority_code     from sr_request_types    where service_code = ", @"    and request_code = ", @" "}, new IPBValue[] {new_service, new_request}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 						P_Into = new IPBValue[] {pos_days, pos_hours, pos_mins, act_inc_sat, act_inc_sun, act_inc_hols, act_inc_shols, weekend_ind, cal_code, priority_code};
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, P_Statement, new IPBValue[] {new_service, new_request}, P_Into, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, P_Statement, new IPBValue[] {new_service, new_request}, P_Into, new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						pos_days = (PBLong)P_Into[0];
 						pos_hours = (PBLong)P_Into[1];
 						pos_mins = (PBLong)P_Into[2];
@@ -221,7 +221,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 		{ // BEGIN Select...Into (1 attributes)
 			P_Statement = new DBStatement(new DBStatement(new string[] {@"select count (*)    from sr_req_manual_act    where request_id = ", @"    and position_no = ", @" "}, new IPBValue[] {request_id, ll_posn}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
 			P_Into = new IPBValue[] {ll_err};
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, P_Statement, new IPBValue[] {request_id, ll_posn}, P_Into, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, P_Statement, new IPBValue[] {request_id, ll_posn}, P_Into, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			ll_err = (PBLong)P_Into[0];
 		} // END Select...Into (1 attributes)
 
@@ -231,7 +231,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 		if (ll_err > new PBInt(0)) {
 			{ // BEGIN Delete
 				P_Statement = new DBStatement(new string[] {@"delete from sr_req_manual_act where request_id = ", @"    and position_no = ", @" "}, new IPBValue[] {request_id, ll_posn});
-				PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, P_Statement, new IPBValue[] {request_id, ll_posn}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, P_Statement, new IPBValue[] {request_id, ll_posn}, c__traveller.GetCurrentApplication().sqlca);
 			} // END Delete
 
 			ls_inc_ias = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -239,10 +239,10 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 			// SQLCode 0 means the delete succeeded. On any other code the delete is rolled back
 			// and ls_inc_ias stays non-zero, so the insert below does not run.
 			if (ls_inc_ias == new PBInt(0)) {
-				PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 			} else {
-				PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 
@@ -257,7 +257,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 				// responsible code. due_date supplies both response_date (as midnight, through
 				// clnt_date) and response_time.
 				P_Statement = new DBStatement(new string[] {@"insert INTO sr_req_manual_act    (request_id,   position_no,   assign_code,   responsible_code,   mail_notify,   priority_code,   response_days,   response_hrs,   response_mins,   response_date,   response_time,   include_sat,   include_sun,   include_hols,   include_shols,   action_format,   notify_client,   acknowledge_code,   weekend_ind,   after_pos_no,   cal_code,   after_pos_no_outcome,   change_booked_date,   change_action_reqd,   change_action_officer,   change_priority,   skip_time_taken,   fasttrack,   allow_reject,   on_reject_ind,   in_id_no,   after_action_id,   action_id,   created_by,   created_on,   trigger_date,   trigger_time,   create_now)   VALUES (", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   0,   ", @",   ", @",   'N',   'N',   'N',   'N',   'N',   'N',   'N',   'N',   0,   0,   ", @",   ", @",   ", @",   ", @",   ", @",   'Y')"}, new IPBValue[] {request_id, ll_posn, action_reqd_code, ls_assign, send_email, priority_code, pos_days, pos_hours, pos_mins, clnt_date, due_date, act_inc_sat, act_inc_sun, act_inc_hols, act_inc_shols, action_format, notify_client, ls_notify, weekend_ind, cal_code, ls_notify, ll_act, clnt_resp, ldt_d, ldt_resp_stamp, ldt_resp_stamp});
-				PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, P_Statement, new IPBValue[] {request_id, ll_posn, action_reqd_code, ls_assign, send_email, priority_code, pos_days, pos_hours, pos_mins, clnt_date, due_date, act_inc_sat, act_inc_sun, act_inc_hols, act_inc_shols, action_format, notify_client, ls_notify, weekend_ind, cal_code, ls_notify, ll_act, clnt_resp, ldt_d, ldt_resp_stamp, ldt_resp_stamp}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, P_Statement, new IPBValue[] {request_id, ll_posn, action_reqd_code, ls_assign, send_email, priority_code, pos_days, pos_hours, pos_mins, clnt_date, due_date, act_inc_sat, act_inc_sun, act_inc_hols, act_inc_shols, action_format, notify_client, ls_notify, weekend_ind, cal_code, ls_notify, ll_act, clnt_resp, ldt_d, ldt_resp_stamp, ldt_resp_stamp}, c__traveller.GetCurrentApplication().sqlca);
 			} // END Insert
 		}
 
@@ -276,7 +276,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {// 'ws_merit_action
 		// object before returning.
 		ll_posn = PBSystemFunctions.Pos(message_string, new PBString(@"database"));
 		if (!(ll_posn == new PBInt(0))) {
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 		return ls_error;

@@ -16,7 +16,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 		lstr_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		// Only this clone is kept; the instance created just above is replaced. Its validated flag
 		// and ws_message drive everything below.
-		lstr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lstr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		ib_valid = lstr_login_result.validated;
 		message = lstr_login_result.ws_message;
 		if (ib_valid == false) {
@@ -39,7 +39,7 @@ public partial class c__ws_merit_action : PBNonVisualObject {
 		// "database" stops the application's transaction, whether or not the login validated.
 		ls_pos = PBSystemFunctions.Pos(message, "database");
 		if (ls_pos != 0) {
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return date_completed;
 	}

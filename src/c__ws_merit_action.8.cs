@@ -72,30 +72,30 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			emailResp = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("ReassignEmailResp"), new PBString("Y"));
 			emailOldAct = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("ReassignEmailOAct"), new PBString("Y"));
 			emailNewAct = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("ReassignEmailNAct"), new PBString("Y"));
-			outputs = new IPBValue[] { (IPBValue)userOfficer };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where user_id = ", " " }, new IPBValue[] { (IPBValue)user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)user_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			outputs = new IPBValue[] { userOfficer };
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where user_id = ", " " }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			userOfficer = (PBString)outputs[0];
 			if ((bool)PBSystemFunctions.IsNull((PBAny)userOfficer))
 			{
 				userOfficer = new PBString("");
 			}
-			outputs = new IPBValue[] { (IPBValue)oldOfficer, (IPBValue)reasonAssigned };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code,reason_assigned     from sr_assigned_to    where action_id = ", " " }, new IPBValue[] { (IPBValue)action_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)action_id }, outputs, new PBDataType[]
+			outputs = new IPBValue[] { oldOfficer, reasonAssigned };
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code,reason_assigned     from sr_assigned_to    where action_id = ", " " }, new IPBValue[] { action_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { action_id }, outputs, new PBDataType[]
 			{
 				PBDataType.String,
 				PBDataType.String
 			}, c__traveller.GetCurrentApplication().sqlca);
 			oldOfficer = (PBString)outputs[0];
 			reasonAssigned = (PBString)outputs[1];
-			outputs = new IPBValue[] { (IPBValue)assignName };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select assign_name     from view_sr_actn_reqd    where assign_code = ", " " }, new IPBValue[] { (IPBValue)reasonAssigned }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)reasonAssigned }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			outputs = new IPBValue[] { assignName };
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select assign_name     from view_sr_actn_reqd    where assign_code = ", " " }, new IPBValue[] { reasonAssigned }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { reasonAssigned }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			assignName = (PBString)outputs[0];
 			if ((bool)PBSystemFunctions.IsNull((PBAny)assignName))
 			{
 				assignName = new PBString("");
 			}
-			outputs = new IPBValue[] { (IPBValue)serviceCode, (IPBValue)requestCode, (IPBValue)functionCode, (IPBValue)responsibleOfficer };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select service_code,request_code,function_code,responsible_code     from sr_requests    where request_id = ", " " }, new IPBValue[] { (IPBValue)request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, outputs, new PBDataType[]
+			outputs = new IPBValue[] { serviceCode, requestCode, functionCode, responsibleOfficer };
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select service_code,request_code,function_code,responsible_code     from sr_requests    where request_id = ", " " }, new IPBValue[] { request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { request_id }, outputs, new PBDataType[]
 			{
 				PBDataType.String,
 				PBDataType.String,
@@ -112,8 +112,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			}
 			else if ((bool)(reassign_to_type == new PBString("I")))
 			{
-				outputs = new IPBValue[] { (IPBValue)newOfficer };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select received_by     from sr_requests    where request_id = ", " " }, new IPBValue[] { (IPBValue)request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				outputs = new IPBValue[] { newOfficer };
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select received_by     from sr_requests    where request_id = ", " " }, new IPBValue[] { request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { request_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				newOfficer = (PBString)outputs[0];
 				if ((bool)(PBSystemFunctions.IsNull((PBAny)newOfficer) | newOfficer == new PBString("")))
 				{
@@ -123,24 +123,24 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			}
 			else if ((bool)(reassign_to_type == new PBString("P")))
 			{
-				outputs = new IPBValue[] { (IPBValue)actionCount };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select count (*)    from sr_assigned_to    where request_id = ", " " }, new IPBValue[] { (IPBValue)request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, outputs, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+				outputs = new IPBValue[] { actionCount };
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select count (*)    from sr_assigned_to    where request_id = ", " " }, new IPBValue[] { request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { request_id }, outputs, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 				actionCount = (PBLong)outputs[0];
 				if ((bool)(actionCount == (PBLong)new PBInt(1)))
 				{
 					reassign_message = new PBString("Error - There is only one action for Request ") + PBSystemFunctions.String((PBAny)request_id) + new PBString("\r\n") + new PBString("Reassign to Previous Action Officer is not possible. ") + new PBString("\r\n") + new PBString("Please choose another officer.");
 					return reassign_message;
 				}
-				outputs = new IPBValue[] { (IPBValue)lastActionId };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select max (action_id)    from sr_assigned_to    where request_id = ", " " }, new IPBValue[] { (IPBValue)request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)request_id }, outputs, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+				outputs = new IPBValue[] { lastActionId };
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select max (action_id)    from sr_assigned_to    where request_id = ", " " }, new IPBValue[] { request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { request_id }, outputs, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 				lastActionId = (PBLong)outputs[0];
-				outputs = new IPBValue[] { (IPBValue)newOfficer };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_assigned_to    where action_id = ", " " }, new IPBValue[] { (IPBValue)lastActionId }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)lastActionId }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				outputs = new IPBValue[] { newOfficer };
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_assigned_to    where action_id = ", " " }, new IPBValue[] { lastActionId }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { lastActionId }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				newOfficer = (PBString)outputs[0];
 			}
 			newOfficerFullName = c__f_rs_get_officer_name.f_rs_get_officer_name(newOfficer);
-			outputs = new IPBValue[] { (IPBValue)statusInd, (IPBValue)otherOfficer };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select status_ind,other_officer     from sr_responsible    where responsible_code = ", " " }, new IPBValue[] { (IPBValue)newOfficer }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)newOfficer }, outputs, new PBDataType[]
+			outputs = new IPBValue[] { statusInd, otherOfficer };
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select status_ind,other_officer     from sr_responsible    where responsible_code = ", " " }, new IPBValue[] { newOfficer }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { newOfficer }, outputs, new PBDataType[]
 			{
 				PBDataType.String,
 				PBDataType.String
@@ -157,8 +157,8 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				newOfficer = otherOfficer;
 				reassign_message = newOfficerFullName + new PBString(" is currently unavailable, the task has been automatically assigned to ") + otherOfficerName + new PBString(".");
 			}
-			outputs = new IPBValue[] { (IPBValue)attribute1, (IPBValue)divCode, (IPBValue)depCode };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select terminate_ind,div_code,dep_code     from sr_responsible    where responsible_code = ", " " }, new IPBValue[] { (IPBValue)newOfficer }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)newOfficer }, outputs, new PBDataType[]
+			outputs = new IPBValue[] { attribute1, divCode, depCode };
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select terminate_ind,div_code,dep_code     from sr_responsible    where responsible_code = ", " " }, new IPBValue[] { newOfficer }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { newOfficer }, outputs, new PBDataType[]
 			{
 				PBDataType.String,
 				PBDataType.String,
@@ -181,31 +181,31 @@ public partial class c__ws_merit_action : PBNonVisualObject
 			{
 				c_reassignments = new DBCursor("__DBVARPrefix_c2", new string[] { "select action_id from sr_assigned_to where responsible_code = ", " and finalised_ind = 'N' " }, new IPBValue[]
 				{
-					(IPBValue)oldOfficer
+					oldOfficer
 				}, c__traveller.GetCurrentApplication().sqlca);
 				if (c_reassignments == null)
 				{
 					c_reassignments = new DBCursor("__DBVARPrefix_c2", new string[] { "select action_id from sr_assigned_to where responsible_code = ", " and finalised_ind = 'N' " }, new IPBValue[]
 					{
-						(IPBValue)oldOfficer
+						oldOfficer
 					}, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_reassignments);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, c_reassignments);
 				do
 				{
-					outputs = new IPBValue[] { (IPBValue)fetchedActionId };
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_reassignments, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, outputs);
+					outputs = new IPBValue[] { fetchedActionId };
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_reassignments, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, outputs);
 					fetchedActionId = (PBLong)outputs[0];
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 					{
 						nActions++;
-						((PBArray)actions)[actions.Extend((int)nActions)] = (object)fetchedActionId;
-						((PBArray)actionOfficers)[actionOfficers.Extend((int)nActions)] = (object)oldOfficer;
+						((PBArray)actions)[actions.Extend((int)nActions)] = fetchedActionId;
+						((PBArray)actionOfficers)[actionOfficers.Extend((int)nActions)] = oldOfficer;
 					}
 				}
 				while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_reassignments);
-				PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]
+				PBSQL.Close(PBSession.CurrentSession.rtthis, c_reassignments);
+				PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]
 				{
 					"update sr_assigned_to    SET responsible_code = ",
 					",   div_code = ",
@@ -214,36 +214,36 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					"    AND finalised_ind = 'N' "
 				}, new IPBValue[]
 				{
-					(IPBValue)newOfficer,
-					(IPBValue)divCode,
-					(IPBValue)depCode,
-					(IPBValue)oldOfficer
+					newOfficer,
+					divCode,
+					depCode,
+					oldOfficer
 				}), new IPBValue[]
 				{
-					(IPBValue)newOfficer,
-					(IPBValue)divCode,
-					(IPBValue)depCode,
-					(IPBValue)oldOfficer
+					newOfficer,
+					divCode,
+					depCode,
+					oldOfficer
 				}, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else if ((bool)(reassign_type == new PBString("A")))
 			{
 				c_actions = new DBCursor("__DBVARPrefix_c1", new string[] { "select action_id,responsible_code from sr_assigned_to where request_id = ", " and finalised_ind = 'N' " }, new IPBValue[]
 				{
-					(IPBValue)request_id
+					request_id
 				}, c__traveller.GetCurrentApplication().sqlca);
 				if (c_actions == null)
 				{
 					c_actions = new DBCursor("__DBVARPrefix_c1", new string[] { "select action_id,responsible_code from sr_assigned_to where request_id = ", " and finalised_ind = 'N' " }, new IPBValue[]
 					{
-						(IPBValue)request_id
+						request_id
 					}, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c_actions);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, c_actions);
 				do
 				{
-					outputs = new IPBValue[] { (IPBValue)fetchedActionId, (IPBValue)oldOfficer };
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c_actions, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[]
+					outputs = new IPBValue[] { fetchedActionId, oldOfficer };
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, c_actions, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[]
 					{
 						PBDataType.Long,
 						PBDataType.String
@@ -253,13 +253,13 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 					{
 						nActions++;
-						((PBArray)actions)[actions.Extend((int)nActions)] = (object)fetchedActionId;
-						((PBArray)actionOfficers)[actionOfficers.Extend((int)nActions)] = (object)oldOfficer;
+						((PBArray)actions)[actions.Extend((int)nActions)] = fetchedActionId;
+						((PBArray)actionOfficers)[actionOfficers.Extend((int)nActions)] = oldOfficer;
 					}
 				}
 				while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c_actions);
-				PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]
+				PBSQL.Close(PBSession.CurrentSession.rtthis, c_actions);
+				PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]
 				{
 					"update sr_assigned_to    SET responsible_code = ",
 					",   div_code = ",
@@ -268,24 +268,24 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					"    AND finalised_ind = 'N' "
 				}, new IPBValue[]
 				{
-					(IPBValue)newOfficer,
-					(IPBValue)divCode,
-					(IPBValue)depCode,
-					(IPBValue)request_id
+					newOfficer,
+					divCode,
+					depCode,
+					request_id
 				}), new IPBValue[]
 				{
-					(IPBValue)newOfficer,
-					(IPBValue)divCode,
-					(IPBValue)depCode,
-					(IPBValue)request_id
+					newOfficer,
+					divCode,
+					depCode,
+					request_id
 				}, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
 				nActions++;
-				((PBArray)actions)[actions.Extend((int)nActions)] = (object)action_id;
-				((PBArray)actionOfficers)[actionOfficers.Extend((int)nActions)] = (object)oldOfficer;
-				PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]
+				((PBArray)actions)[actions.Extend((int)nActions)] = action_id;
+				((PBArray)actionOfficers)[actionOfficers.Extend((int)nActions)] = oldOfficer;
+				PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]
 				{
 					"update sr_assigned_to    SET responsible_code = ",
 					",   div_code = ",
@@ -294,45 +294,45 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					" "
 				}, new IPBValue[]
 				{
-					(IPBValue)newOfficer,
-					(IPBValue)divCode,
-					(IPBValue)depCode,
-					(IPBValue)action_id
+					newOfficer,
+					divCode,
+					depCode,
+					action_id
 				}), new IPBValue[]
 				{
-					(IPBValue)newOfficer,
-					(IPBValue)divCode,
-					(IPBValue)depCode,
-					(IPBValue)action_id
+					newOfficer,
+					divCode,
+					depCode,
+					action_id
 				}, c__traveller.GetCurrentApplication().sqlca);
 			}
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 			{
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
 				sqlerrtext = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				reassign_message = new PBString("Error - Failed to reassign action ") + PBSystemFunctions.String((PBAny)action_id) + new PBString(".") + new PBString("\r\n") + sqlerrtext;
 				return reassign_message;
 			}
 			currentDate = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Time(new PBString("00:00")));
 			currentTime = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
-			outputs = new IPBValue[] { (IPBValue)changeOfficer };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { (IPBValue)user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)user_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			outputs = new IPBValue[] { changeOfficer };
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			changeOfficer = (PBString)outputs[0];
 			iu_act_process = (c__u_rs_nvo_act_process)CreateInstance(typeof(c__u_rs_nvo_act_process));
-			for (lrow = (PBLong)new PBInt(1); (bool)(lrow <= PBSystemFunctions.UpperBound((PBAny)(PBArray)actions)); lrow++)
+			for (lrow = (PBLong)new PBInt(1); (bool)(lrow <= PBSystemFunctions.UpperBound((PBAny)actions)); lrow++)
 			{
 				fetchedActionId = (PBLong)((PBArray)actions)[lrow];
 				action_id = fetchedActionId;
 				oldOfficer = (PBString)((PBArray)actionOfficers)[lrow];
-				outputs = new IPBValue[] { (IPBValue)change_date, (IPBValue)change_time };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select change_date,change_time     from sr_new_reassign    where request_id = ", "    and action_id = ", "    and active_ind = 'Y' " }, new IPBValue[] { (IPBValue)request_id, (IPBValue)action_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[]
+				outputs = new IPBValue[] { change_date, change_time };
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select change_date,change_time     from sr_new_reassign    where request_id = ", "    and action_id = ", "    and active_ind = 'Y' " }, new IPBValue[] { request_id, action_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[]
 				{
-					(IPBValue)request_id,
-					(IPBValue)action_id
+					request_id,
+					action_id
 				}, outputs, new PBDataType[]
 				{
 					PBDataType.DateTime,
@@ -342,7 +342,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				change_time = (PBDateTime)outputs[1];
 				priorActive = new PBBoolean((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-				PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]
+				PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]
 				{
 					"insert INTO sr_new_reassign    (request_id,   action_id,   change_date,   change_time,   change_officer,   reassign_type,   reassign_code,   old_responsible,   new_responsible,   reassign_comments,   active_ind)   VALUES (",
 					",   ",
@@ -357,36 +357,36 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					",   'Y')"
 				}, new IPBValue[]
 				{
-					(IPBValue)request_id,
-					(IPBValue)action_id,
-					(IPBValue)currentDate,
-					(IPBValue)currentTime,
-					(IPBValue)changeOfficer,
-					(IPBValue)reassign_type,
-					(IPBValue)reassign_to_type,
-					(IPBValue)oldOfficer,
-					(IPBValue)newOfficer,
-					(IPBValue)reason
+					request_id,
+					action_id,
+					currentDate,
+					currentTime,
+					changeOfficer,
+					reassign_type,
+					reassign_to_type,
+					oldOfficer,
+					newOfficer,
+					reason
 				}), new IPBValue[]
 				{
-					(IPBValue)request_id,
-					(IPBValue)action_id,
-					(IPBValue)currentDate,
-					(IPBValue)currentTime,
-					(IPBValue)changeOfficer,
-					(IPBValue)reassign_type,
-					(IPBValue)reassign_to_type,
-					(IPBValue)oldOfficer,
-					(IPBValue)newOfficer,
-					(IPBValue)reason
+					request_id,
+					action_id,
+					currentDate,
+					currentTime,
+					changeOfficer,
+					reassign_type,
+					reassign_to_type,
+					oldOfficer,
+					newOfficer,
+					reason
 				}, c__traveller.GetCurrentApplication().sqlca);
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					if ((bool)priorActive)
 					{
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-						PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]
+						PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]
 						{
 							"update sr_new_reassign    SET active_ind = 'N'    WHERE request_id = ",
 							"    and action_id = ",
@@ -395,24 +395,24 @@ public partial class c__ws_merit_action : PBNonVisualObject
 							" "
 						}, new IPBValue[]
 						{
-							(IPBValue)request_id,
-							(IPBValue)action_id,
-							(IPBValue)change_date,
-							(IPBValue)change_time
+							request_id,
+							action_id,
+							change_date,
+							change_time
 						}), new IPBValue[]
 						{
-							(IPBValue)request_id,
-							(IPBValue)action_id,
-							(IPBValue)change_date,
-							(IPBValue)change_time
+							request_id,
+							action_id,
+							change_date,
+							change_time
 						}, c__traveller.GetCurrentApplication().sqlca);
 						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 						{
-							PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 						else
 						{
-							PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 					}
 					ls_event.s_key_id.AssignFrom((PBDecimal)action_id);
@@ -505,13 +505,13 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				}
 				else
 				{
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 			posn = PBSystemFunctions.Pos(loginMessage, new PBString("database"));
 			if ((bool)(posn == (PBLong)new PBInt(0)))
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return reassign_message;

@@ -36,7 +36,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		#endregion
 
 		// The login result is cloned, so the fields read below belong to this call's own copy.
-		show_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		show_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = show_login.validated;
 		ws_status = show_login.ws_status;
 		ws_message = show_login.ws_message;
@@ -62,7 +62,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				new string[] { "select position_no,outcome_code,reason_assigned     from sr_assigned_to    where action_id = ", " " },
 				assigned_inputs),
 			new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, assigned_select, assigned_inputs, assigned_outputs,
+		PBSQL.Select(PBSession.CurrentSession.rtthis, assigned_select, assigned_inputs, assigned_outputs,
 			new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String },
 			c__traveller.GetCurrentApplication().sqlca);
 		l_apos_no = (PBLong)assigned_outputs[0];
@@ -77,7 +77,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 				new string[] { "select service_code,request_code,function_code     from sr_requests    where request_id = ", " " },
 				request_inputs),
 			new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, request_select, request_inputs, request_outputs,
+		PBSQL.Select(PBSession.CurrentSession.rtthis, request_select, request_inputs, request_outputs,
 			new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String },
 			c__traveller.GetCurrentApplication().sqlca);
 		s_service = (PBString)request_outputs[0];
@@ -111,7 +111,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					new string[] { "select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " },
 					oride_inputs),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, oride_select, oride_inputs, oride_outputs,
+			PBSQL.Select(PBSession.CurrentSession.rtthis, oride_select, oride_inputs, oride_outputs,
 				new PBDataType[] { PBDataType.String },
 				c__traveller.GetCurrentApplication().sqlca);
 			s_oride = (PBString)oride_outputs[0];
@@ -156,7 +156,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 					new string[] { "select responsible_code     from sr_parameters " },
 					null),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, officer_select, null, officer_outputs,
+			PBSQL.Select(PBSession.CurrentSession.rtthis, officer_select, null, officer_outputs,
 				new PBDataType[] { PBDataType.String },
 				c__traveller.GetCurrentApplication().sqlca);
 			s_officer_code = (PBString)officer_outputs[0];
@@ -176,7 +176,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		l_num_rows = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 		if ((bool)(l_num_rows == new PBLong(0)))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 		return l_completed_action;

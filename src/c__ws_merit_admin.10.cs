@@ -58,7 +58,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
       DBCursor cur_request_types = null;
 
       // TEST FOR Valid Login
-      lnv_login_result = (c__login_result) PBSystemFunctions.PBClone( c__f_check_login.f_check_login(user_id,password));
+      lnv_login_result = PBSystemFunctions.PBClone( c__f_check_login.f_check_login(user_id,password));
       lb_validated = lnv_login_result.validated;
       ll_ret = lnv_login_result.ws_status;
       ls_message = lnv_login_result.ws_message;
@@ -179,7 +179,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
                      lnv_request_types.allowance_no = li_allowance_no;
                      lnv_request_types.allowance_day = li_allowance_day;
                      lnv_request_types.allowance_month = li_allowance_month;
-                     lnv_request_types_list.request_types_det[lnv_request_types_list.request_types_det.Extend((int) ll_counter)] = (c__request_types_details) PBSystemFunctions.PBClone( lnv_request_types);
+                     lnv_request_types_list.request_types_det[lnv_request_types_list.request_types_det.Extend((int) ll_counter)] = PBSystemFunctions.PBClone( lnv_request_types);
                   }
                }
             } while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));

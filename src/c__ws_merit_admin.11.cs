@@ -64,7 +64,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		c__function_types_list function_types_li = (c__function_types_list) ((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__function_types_list));
 		c__login_result login_result = (c__login_result) ((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		DBCursor c_t_codes=null;
-		login_result = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lv_validated = login_result.validated;
 		ws_status = login_result.ws_status;
 		lvar_client_name = login_result.ws_message;
@@ -75,7 +75,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			if( ( PBSystemFunctions.IsNull(role) | role == "" ) ){
 				IPBValue[] __pbargs__2;
 				__pbargs__2 = new IPBValue[]{lvar_responsible2};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select security_group"
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select security_group"
 + " from sr_responsible"
 + " where upper (user_id)= upper (",")"
 }, new IPBValue[]{user_id}) , new DBOutputVarInfo[] {new DBOutputVarInfo(false) } ), new IPBValue[]{user_id}, __pbargs__2, new PBDataType[]{pb_string_type}, c__traveller.GetCurrentApplication().sqlca);
@@ -89,7 +89,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			if( !( PBSystemFunctions.IsNull(role) | role == "" ) ){
 				IPBValue[] __pbargs__3;
 				__pbargs__3 = new IPBValue[]{lvar_security};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new String[]{"select gen_code"
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new String[]{"select gen_code"
 + " from sr_sys_funct_data"
 + " where security_group = ",
 "    and sys_code = 'SECURITY'"
@@ -134,11 +134,11 @@ new String[]{"select a.service_code,a.request_code,function_code,function_name,c
 ,new IPBValue[] {lvar_security}
 ,c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis,c_t_codes);
+				PBSQL.Open(PBSession.CurrentSession.rtthis,c_t_codes);
 				while(true){
 					IPBValue[] __pbargs__4;
 				__pbargs__4 = new IPBValue[]{lvar_service_code,lvar_request_code,lvar_function_code,lvar_function_name,lvar_count_only,lvar_priority,lvar_normal_response,lvar_normal_hours,lvar_normal_mins,lvar_include_sat,lvar_include_sun,lvar_include_holiday,lvar_include_sholiday,lvar_notify_client,lvar_provider,lvar_function_note,lvar_responsible_code,lvar_mail_notify,lvar_assign_to_input_officer,lvar_on_date,lvar_max_no,lvar_name_type,lvar_count_ind,lvar_need_provider,lvar_need_function,lvar_esc_notify,lvar_esc_officer,lvar_active_ind,lvar_resp_from_actns,lvar_set_in_out_ind,lvar_set_esc_ind,lvar_oride_ind,lvar_cal_code,lvar_weekend_ind,lvar_allow_no,lvar_allow_day,lvar_allow_mth};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration) c_t_codes, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)} , pb_fetch_next)
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis,c_t_codes, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)} , pb_fetch_next)
 , new PBDataType[]{pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_long_type,pb_long_type,pb_long_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_datetime_type,pb_long_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_string_type,pb_long_type,pb_long_type,pb_long_type}, __pbargs__4);
 				lvar_service_code=(PBString) __pbargs__4[0];
 				lvar_request_code=(PBString) __pbargs__4[1];
@@ -218,17 +218,17 @@ new String[]{"select a.service_code,a.request_code,function_code,function_name,c
 							function_types_det.oride_ind = lvar_oride_ind;
 							function_types_det.cal_code = lvar_cal_code;
 							function_types_det.weekend_ind = lvar_weekend_ind;
-							((PBArray)function_types_li.function_types_det)[function_types_li.function_types_det.Extend((int)li_cnt)] = (c__function_types_details) PBSystemFunctions.PBClone(function_types_det);
+							((PBArray)function_types_li.function_types_det)[function_types_li.function_types_det.Extend((int)li_cnt)] = PBSystemFunctions.PBClone(function_types_det);
 						}
 					}
 				if( c__traveller.GetCurrentApplication().sqlca.SQLCode != 0){ break; }
 				}
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis,(DBDeclaration)c_t_codes);
+				PBSQL.Close(PBSession.CurrentSession.rtthis,c_t_codes);
 			}
 		}
 		ll_x = PBSystemFunctions.Pos(lvar_client_name, "database");
 		if( (ll_x != 0) ){
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 		}
 		return function_types_li;
 	}

@@ -29,7 +29,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		
 		// The login result is cloned, so later reads use a private copy. validated decides the
 		// branch, and ws_status and ws_message are copied to the reply only when login fails.
-		ls_ws_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		ls_ws_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = ls_ws_login_result.validated;
 		idx = ls_ws_login_result.ws_status;
 		ws_message = ls_ws_login_result.ws_message;
@@ -47,11 +47,11 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 if (lds_merit_ini == null)	{
 lds_merit_ini = new DBCursor("__DBVARPrefix_c1", new String[]{	"select ini_group,ini_name,ini_data from sr_merit_ini "
 }, null, c__traveller.GetCurrentApplication().sqlca);}
-Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lds_merit_ini);
+Sybase.PowerBuilder.DB.PBSQL.Open(PBSession.CurrentSession.rtthis, lds_merit_ini);
 // The fetch array is rebuilt each pass from the current locals, and the three results are read
 // back by position. Column order must match the select list: group, name, data.
 do {		fetch_values = new IPBValue[]{ini_group, ini_name, ini_data};
-		Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lds_merit_ini, new Sybase.PowerBuilder.DB.DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
+		Sybase.PowerBuilder.DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_merit_ini, new Sybase.PowerBuilder.DB.DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
 		ini_group = (PBString)fetch_values[0];
 		ini_name = (PBString)fetch_values[1];
 		ini_data = (PBString)fetch_values[2];
@@ -71,11 +71,11 @@ do {		fetch_values = new IPBValue[]{ini_group, ini_name, ini_data};
 			// 1-based slot count; after three rows, count is 3 and the array holds three entries.
 			// The details object is reused on every pass, so it must be cloned here, or all slots
 			// would share one object holding the last row.
-			ls_merit_ini_list.merit_ini_det[ls_merit_ini_list.merit_ini_det.Extend((int) count)] = (c__merit_ini_details)PBSystemFunctions.PBClone(ls_merit_ini_details);
+			ls_merit_ini_list.merit_ini_det[ls_merit_ini_list.merit_ini_det.Extend((int) count)] = PBSystemFunctions.PBClone(ls_merit_ini_details);
 		}
 } while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)));
 // The cursor is closed only on the validated path, where it was opened.
-Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lds_merit_ini);
+Sybase.PowerBuilder.DB.PBSQL.Close(PBSession.CurrentSession.rtthis, lds_merit_ini);
 		}
 		// Stop (disconnect) is skipped when the login message contains "database", so a connection
 		// is only closed when the message does not mention the database. This runs on both the
@@ -83,7 +83,7 @@ Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtt
 		pos_val = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 		if ((bool)(pos_val == new PBLong(0)))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ls_merit_ini_list;
 	}
@@ -120,7 +120,7 @@ Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtt
 		
 		// count first holds the login status so it can be passed back on failure. It is not used
 		// as a row counter afterwards; idx numbers the rows.
-		ls_ws_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		ls_ws_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = ls_ws_login_result.validated;
 		count = ls_ws_login_result.ws_status;
 		ws_message = ls_ws_login_result.ws_message;
@@ -138,12 +138,12 @@ if (lds_actn_comp == null)	{
 lds_actn_comp = new DBCursor("__DBVARPrefix_c1", new String[]{	"select service_code,request_code,function_code,assign_code,action_code,action_name,"+
 "   status_code,active_ind,allow_man_ind,true_false_ind,note_ind from sr_actn_comp_code "
 }, null, c__traveller.GetCurrentApplication().sqlca);}
-Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lds_actn_comp);
+Sybase.PowerBuilder.DB.PBSQL.Open(PBSession.CurrentSession.rtthis, lds_actn_comp);
 // The eleven fetch slots map by position to the eleven select columns. Adding or reordering a
 // column requires matching changes here, in the DBOutputVarInfo and PBDataType arrays, and in the
 // index reads below.
 do {		fetch_values = new IPBValue[]{service_code, request_code, function_code, assign_code, action_code, action_name, status_code, active_ind, allow_man_ind, true_false_ind, note_ind};
-		Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lds_actn_comp, new Sybase.PowerBuilder.DB.DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
+		Sybase.PowerBuilder.DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_actn_comp, new Sybase.PowerBuilder.DB.DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
 		service_code = (PBString)fetch_values[0];
 		request_code = (PBString)fetch_values[1];
 		function_code = (PBString)fetch_values[2];
@@ -172,17 +172,17 @@ do {		fetch_values = new IPBValue[]{service_code, request_code, function_code, a
 			 ls_action_completed_details.allow_man_ind = allow_man_ind;
 			 ls_action_completed_details.true_false_ind = true_false_ind;
 			 ls_action_completed_details.note_ind = note_ind;
-			ls_action_completed_list.action_completed_det[ls_action_completed_list.action_completed_det.Extend((int) idx)] = (c__action_completed_details)PBSystemFunctions.PBClone(ls_action_completed_details);
+			ls_action_completed_list.action_completed_det[ls_action_completed_list.action_completed_det.Extend((int) idx)] = PBSystemFunctions.PBClone(ls_action_completed_details);
 		}
 } while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)));
-Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lds_actn_comp);
+Sybase.PowerBuilder.DB.PBSQL.Close(PBSession.CurrentSession.rtthis, lds_actn_comp);
 		}
 		// The connection is left alone when the login message contains "database"; in every other
 		// case, including a successful query, it is disconnected before returning.
 		pos_val = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 		if ((bool)(pos_val == new PBLong(0)))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ls_action_completed_list;
 	}
@@ -221,7 +221,7 @@ Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtt
 		IPBValue[] fetch_values;
 		
 		// count carries the login ws_status into the reply on failure; rows are numbered with idx.
-		ls_ws_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		ls_ws_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = ls_ws_login_result.validated;
 		count = ls_ws_login_result.ws_status;
 		ws_message = ls_ws_login_result.ws_message;
@@ -253,11 +253,11 @@ lds_actn_comp = new DBCursor("__DBVARPrefix_c1", new String[]{	"select service_c
 " and    request_code = ",
 " and    function_code = ",
 " "}, new IPBValue[]{as_service, as_request, as_function}, c__traveller.GetCurrentApplication().sqlca);}
-Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lds_actn_comp);
+Sybase.PowerBuilder.DB.PBSQL.Open(PBSession.CurrentSession.rtthis, lds_actn_comp);
 // The positional mapping must stay aligned with the select list, the eleven output infos, and the
 // string types.
 do {		fetch_values = new IPBValue[]{service_code, request_code, function_code, assign_code, action_code, action_name, status_code, active_ind, allow_man_ind, true_false_ind, note_ind};
-		Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lds_actn_comp, new Sybase.PowerBuilder.DB.DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
+		Sybase.PowerBuilder.DB.PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_actn_comp, new Sybase.PowerBuilder.DB.DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, fetch_values);
 		service_code = (PBString)fetch_values[0];
 		request_code = (PBString)fetch_values[1];
 		function_code = (PBString)fetch_values[2];
@@ -289,17 +289,17 @@ do {		fetch_values = new IPBValue[]{service_code, request_code, function_code, a
 			// Extend sizes the array to idx and the row goes into that 1-based slot. Cloning is
 			// needed because ls_action_completed_details is reused on every fetch, and storing it
 			// directly would leave every entry pointing at the final row.
-			ls_action_completed_list.action_completed_det[ls_action_completed_list.action_completed_det.Extend((int) idx)] = (c__action_completed_details)PBSystemFunctions.PBClone(ls_action_completed_details);
+			ls_action_completed_list.action_completed_det[ls_action_completed_list.action_completed_det.Extend((int) idx)] = PBSystemFunctions.PBClone(ls_action_completed_details);
 		}
 } while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)));
-Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lds_actn_comp);
+Sybase.PowerBuilder.DB.PBSQL.Close(PBSession.CurrentSession.rtthis, lds_actn_comp);
 		}
 		// Disconnect unless the login message mentions "database"; this check runs whether or not
 		// the user was validated.
 		pos_val = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 		if ((bool)(pos_val == new PBLong(0)))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ls_action_completed_list;
 	}

@@ -100,7 +100,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         c__login_result luo_login_result = (c__login_result)((Sybase.PowerBuilder.IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
         
         
-        luo_login_result = (c__login_result)PBSystemFunctions.PBClone(
+        luo_login_result = PBSystemFunctions.PBClone(
             c__f_check_login.f_check_login(user_id, password));
         lb_ok = luo_login_result.validated;
         ll_status = luo_login_result.ws_status;
@@ -196,7 +196,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
               "esc5_priority, " + 
               "allow_man_ind " + 
               "from sr_actn_reqd_code "}, 
-                (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+                null, c__traveller.GetCurrentApplication().sqlca);
         
         if (__dbcursor0 == null) {
         __dbcursor0 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new String[] {"select service_code, " + 
@@ -280,7 +280,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
               "esc5_priority, " + 
               "allow_man_ind " + 
               "from sr_actn_reqd_code "}, 
-                (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+                null, c__traveller.GetCurrentApplication().sqlca);
         }
         
         
@@ -288,7 +288,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         // The cursor is opened only on the successful-login path. A failed login therefore never
         // reaches Open, Fetch or Close, and returns only the status and message from
         // f_check_login.
-        Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __dbcursor0);
+        Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __dbcursor0);
         
     // If we got any rows, then process them.
     while(true) {
@@ -377,7 +377,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                                                  ls_esc5_up_priority,
                                                  ls_esc5_priority,
                                                  ls_allow_man_ind};
-        IntPtr __sessionhandle2 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        IntPtr __sessionhandle2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         Sybase.PowerBuilder.DB.DBCursor __dbcsr3 = __dbcursor0;
         // One DBOutputVarInfo is needed per selected column, so the length 80 must equal the
         // number of columns in the select list, the number of slots in __dbdata1 and the number of
@@ -471,7 +471,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         // Fetch moves the cursor forward one row per call because dbstmt4 was built with
         // FETCH_NEXT. Calling it again after SQLCode has become nonzero does not return the
         // earlier rows again.
-        Sybase.PowerBuilder.DB.PBSQL.Fetch(__sessionhandle2, (Sybase.PowerBuilder.DB.DBDeclaration)__dbcsr3, 
+        Sybase.PowerBuilder.DB.PBSQL.Fetch(__sessionhandle2, __dbcsr3, 
         dbstmt4, 
         __inoutTypes,
         __dbdata1); 
@@ -650,17 +650,17 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         luo_action_detail.allow_man_ind = ls_allow_man_ind;
         ((PBArray)lztr_web_service_result.action_reqd_det)[
                                           lztr_web_service_result.action_reqd_det.Extend((int)ll_item)] = 
-                             ((c__action_reqd_details)PBSystemFunctions.PBClone(luo_action_detail));
+                             PBSystemFunctions.PBClone(luo_action_detail);
         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0))) break;
         
     }
-    Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)__dbcursor0);
+    Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __dbcursor0);
         }
         // check db connection status
         li_count = PBSystemFunctions.Pos(ls_message, 
                                  new PBString("database"));
         if ((bool)(li_count == (PBLong)new PBInt(0))) {
-            Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+            Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
             c__traveller.GetCurrentApplication().sqlca);
         }
         

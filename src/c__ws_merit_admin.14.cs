@@ -17,7 +17,7 @@ public virtual PBString ws_change_password (PBString user_id, PBString password,
 	PBDateTime ldt_date_now=PBDateTime.DefaultValue;
 	c__login_result lstr_login_result=(c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance((typeof(c__login_result)));
 	
-	lstr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+	lstr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 	lb_val = lstr_login_result.validated;
 	ls_message = lstr_login_result.ws_message;
 	if( (bool)(lb_val == (PBBoolean)false) )
@@ -27,10 +27,10 @@ public virtual PBString ws_change_password (PBString user_id, PBString password,
 	else
 	{
 		ldt_date_now = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
-		IPBValue[] refArray_3_all = { (IPBValue)(li_count) };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select count (*)    from pb_user    where login_id = ", 
-				" "}, new IPBValue[] { (IPBValue)(user_id) }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(user_id) }, refArray_3_all, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
-		li_count = (PBLong)((IPBValue)refArray_3_all[0]);
+		IPBValue[] refArray_3_all = { li_count };
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select count (*)    from pb_user    where login_id = ", 
+				" "}, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, refArray_3_all, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+		li_count = (PBLong)(refArray_3_all[0]);
 		if( (bool)(li_count > (PBLong)1) )
 		{
 			ls_return_value = new PBString("Failed - more than one user for this login id");
@@ -38,27 +38,27 @@ public virtual PBString ws_change_password (PBString user_id, PBString password,
 		else
 		{
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = (PBBoolean)(false);
-			PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] {"update pb_user    set password = ", 
+			PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"update pb_user    set password = ", 
 					",date_last_changed = ", 
 					"    where login_id = ", 
-					" "}, new IPBValue[] { (IPBValue)(new_password), (IPBValue)(ldt_date_now), (IPBValue)(user_id) }), new IPBValue[] {
-					(IPBValue)(new_password), 
-					(IPBValue)(ldt_date_now), 
-					(IPBValue)(user_id)}, c__traveller.GetCurrentApplication().sqlca);
+					" "}, new IPBValue[] { new_password, ldt_date_now, user_id }), new IPBValue[] {
+					new_password, 
+					ldt_date_now, 
+					user_id}, c__traveller.GetCurrentApplication().sqlca);
 			if( (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0) )
 			{
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				ls_return_value = new PBString("Success");
-				IPBValue[] refArray_17_all = { (IPBValue)(ls_responsible_code) };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    where upper (user_id)= upper (", 
-					")"}, new IPBValue[] { (IPBValue)(user_id) }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)(user_id) }, refArray_17_all, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-				ls_responsible_code = (PBString)((IPBValue)refArray_17_all[0]);
+				IPBValue[] refArray_17_all = { ls_responsible_code };
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    where upper (user_id)= upper (", 
+					")"}, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, refArray_17_all, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				ls_responsible_code = (PBString)(refArray_17_all[0]);
 				c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref  user_id, new PBString("OFFICER"), new PBString("OFFICER OPTIONS"), new PBString("PASSWORD"), new PBString("M"), ls_responsible_code, new PBString(""), new PBString(""));
 			}
 			else
 			{
 				ls_sqlerrtext = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				ls_return_value = new PBString("Failed - ") + ls_sqlerrtext;
 			}
 		}
@@ -66,7 +66,7 @@ public virtual PBString ws_change_password (PBString user_id, PBString password,
 	li_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 	if( (bool)(li_pos == (PBLong)0) )
 	{
-		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	}
 	return ls_return_value;
 }
@@ -82,7 +82,7 @@ public virtual c__version_details ws_get_version (PBString user_id, PBString pas
 	c__version_details lstr_version=(c__version_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance((typeof(c__version_details)));
 	c__login_result lstr_login_result=(c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance((typeof(c__login_result)));
 	
-	lstr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+	lstr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 	lb_val = lstr_login_result.validated;
 	li_major = lstr_login_result.ws_status;
 	ls_message = lstr_login_result.ws_message;
@@ -105,7 +105,7 @@ public virtual c__version_details ws_get_version (PBString user_id, PBString pas
 		li_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 		if( (bool)(li_pos == (PBLong)0) )
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 	}
 	return lstr_version;
@@ -122,7 +122,7 @@ public virtual c__version_details ws_set_version (PBString user_id, PBString pas
 	c__version_details lstr_version=(c__version_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance((typeof(c__version_details)));
 	c__login_result lstr_login_result=(c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance((typeof(c__login_result)));
 	
-	lstr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+	lstr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 	lb_val = lstr_login_result.validated;
 	li_major = lstr_login_result.ws_status;
 	ls_message = lstr_login_result.ws_message;
@@ -145,7 +145,7 @@ public virtual c__version_details ws_set_version (PBString user_id, PBString pas
 		li_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 		if( (bool)(li_pos == (PBLong)0) )
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 	}
 	return lstr_version;

@@ -23,7 +23,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         c__service_types_details service_types_details = (c__service_types_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__service_types_details));
         c__login_result result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
         DBCursor dBCursor = null;
-        result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         validated = result.validated;
         ws_status = result.ws_status;
         message = result.ws_message;
@@ -160,7 +160,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                         service_types_details.service_note = service_note;
                         service_types_details.active_ind = active_ind;
                         service_types_details.service_auto_help_notes = service_auto_help_notes;
-                        ((PBArray)service_types_list.service_types_det)[service_types_list.service_types_det.Extend((int)number_of_service_types)] = (c__service_types_details)PBSystemFunctions.PBClone(service_types_details);
+                        ((PBArray)service_types_list.service_types_det)[service_types_list.service_types_det.Extend((int)number_of_service_types)] = PBSystemFunctions.PBClone(service_types_details);
                     }
 
                     if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0)))

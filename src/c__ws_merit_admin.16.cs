@@ -84,7 +84,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
         DBCursor c2 = null;
 
         // check login and password parameters
-    login_result=(c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login (user_id, password));
+    login_result=PBSystemFunctions.PBClone(c__f_check_login.f_check_login (user_id, password));
     ws_validated = login_result.validated;
     ws_status = login_result.ws_status;
     ws_message = login_result.ws_message;
@@ -99,12 +99,12 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
       comms.Database = c__traveller.GetCurrentApplication().sqlca.Database;
       comms.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
       comms.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-      PBSQL.Start(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, comms, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+      PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, comms, c__traveller.GetCurrentApplication().FreeDBLibraries);
       if ((bool) (PBSystemFunctions.IsNull((PBAny) role) | role == new PBString(""))) {
         IPBValue[] __inParms0 = new IPBValue[] { 
           null};
        __inParms0[0] = user_security_group;
-        PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
           "select security_group " +
           "    from sr_responsible" +
           "    where upper (user_id)= upper (", 
@@ -126,7 +126,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
         IPBValue[] __inParms1 = new IPBValue[] { 
           null};
        __inParms1[0] = data_group;
-        PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
           "select wb_code " + 
           "    from sr_sys_funct_data" + 
           "    where security_group = ", 
@@ -151,12 +151,12 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
       IPBValue[] __inParms2 = new IPBValue[] { 
         null};
      __inParms2[0] = ws_role;
-      PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+      PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
           "select wb_ntype " + 
           "    from sr_parameters "},
-           (IPBValue[]) null), new DBOutputVarInfo[] { 
+           null), new DBOutputVarInfo[] { 
           new DBOutputVarInfo (false)}), 
-          (IPBValue[]) null, __inParms2, new PBDataType[] { 
+          null, __inParms2, new PBDataType[] { 
           PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
       ws_role = (PBString) __inParms2[0];
 
@@ -192,7 +192,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
               "   order by a.service_code,a.request_name "}, 
               new IPBValue[] { 
               data_group, restrict_request_ind}, c__traveller.GetCurrentApplication().sqlca);
-        PBSQL.Open(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
+        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
         do {
           IPBValue[] __inParms3 = new IPBValue[36];
           __inParms3[0] = service_code;
@@ -235,7 +235,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
           for (int col = 0; col < __outInfo3.Length; col++) {
             __outInfo3[col] = new DBOutputVarInfo (false);
           }
-          PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1, new DBStatement (__outInfo3, DBFetchDirection.Next), 
+          PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1, new DBStatement (__outInfo3, DBFetchDirection.Next), 
             new PBDataType[] {
             PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String,
             PBDataType.Long, PBDataType.Long, PBDataType.Long,
@@ -339,7 +339,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
                 IPBValue[] __inParms4 = new IPBValue[] { 
                   null};
                __inParms4[0] = name_type_desc;
-                PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                   "select type_desc " + 
                   "    from sr_name_type" + 
                   "    where name_type = ", 
@@ -378,7 +378,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
               __inParms5[5] = oi_sms_msg;
               __inParms5[6] = oi_email_edit;
               __inParms5[7] = oi_sms_edit;
-              PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+              PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                   "select oi_email_ind,oi_sms_ind,oi_email_msg,oi_email_subject,oi_email_doc,oi_sms_msg,oi_email_edit,oi_sms_edit " +
                   "    from sr_notify_cust" +
                   "    where service_code = ", 
@@ -460,17 +460,17 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
                 __inParms6[1] = default_email_msg;
                 __inParms6[2] = default_email_doc;
                 __inParms6[3] = default_sms_msg;
-                PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                     "select oi_email_subject,oi_email_msg,oi_email_doc,oi_sms_msg " + 
                     "    from sr_notify_cust" + 
                     "    where service_code = ''" + 
                     "    and request_code = ''" + 
-                    "    and function_code = '' "}, (IPBValue[]) null), 
+                    "    and function_code = '' "}, null), 
                     new DBOutputVarInfo[] { 
                     new DBOutputVarInfo (false), 
                     new DBOutputVarInfo (false), 
                     new DBOutputVarInfo (false), 
-                    new DBOutputVarInfo (false)}), (IPBValue[]) null, 
+                    new DBOutputVarInfo (false)}), null, 
                     __inParms6, new PBDataType[] { 
                     PBDataType.String, 
                     PBDataType.String, 
@@ -505,7 +505,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
                 null};
               __inParms7[0] = edms_autosave_attach;
               __inParms7[1] = edms_autoindex;
-              PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+              PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                   "select rwb_attach_save,edms_srf_link " + 
                   "    from sr_request_doc_save" + 
                   "    where service_code = ", 
@@ -546,12 +546,12 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
                       new IPBValue[] { 
                   service_code, 
                   request_code}, comms);
-              PBSQL.Open(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c2);
+              PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c2);
               do {
                 IPBValue[] __inParms8 = new IPBValue[2];
                 __inParms8[0] = position_no;
                 __inParms8[1] = assign_to_input_officer;
-                PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c2, new DBStatement (new DBOutputVarInfo[] { 
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c2, new DBStatement (new DBOutputVarInfo[] { 
                   new DBOutputVarInfo (false), 
                   new DBOutputVarInfo (false)}, DBFetchDirection.Next), 
                   new PBDataType[] { 
@@ -567,19 +567,19 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
                   ((c__adhoc_officer_det) request_details.adhoc_officers[request_details.adhoc_officers.Extend((int) officer_count)]).action_reqd = assign_to_input_officer;
                 }
               }while ( !((bool) (comms.SQLCode != (PBLong) new PBInt (0)))) ;
-              PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c2);
+              PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c2);
               request_types.request_types_det[
-                request_types.request_types_det.Extend((int) type_count)] = (c__request_types_details) PBSystemFunctions.PBClone(request_details);
+                request_types.request_types_det.Extend((int) type_count)] = PBSystemFunctions.PBClone(request_details);
             }
           }
         }while ( !((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt (0)))) ;
-        PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
+        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
       }
-      PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, comms);
+      PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, comms);
     }
     pos_no = PBSystemFunctions.Pos (ws_message, new PBString ("database"));
     if ((bool) (pos_no == (PBLong) new PBInt (0))) {
-      PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+      PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
     }
     return request_types;
   }

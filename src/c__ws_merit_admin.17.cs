@@ -79,11 +79,11 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		c__login_result lsr_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		DBCursor compute_3 = null;
 		DBCursor compute_4 = null;
-		lsr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lsr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		openingErrorOccured = lsr_login_result.validated;
 		i_validated = lsr_login_result.ws_status;
 		ls_rtnmsgsql = lsr_login_result.ws_message;
-		if (openingErrorOccured == new PBBoolean((bool) false)) {
+		if (openingErrorOccured == new PBBoolean(false)) {
 			ltd_data_list.ws_status = i_validated;
 			ltd_data_list.ws_message = ls_rtnmsgsql;
 		}
@@ -93,7 +93,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			sqlado.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			sqlado.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			sqlado.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(PBSession.CurrentSession.rtthis, sqlado, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis, sqlado, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			if ((bool) (PBSystemFunctions.IsNull(role) | role == new PBString(""))) {
 				IPBValue[] refargs_1 = new IPBValue[] {ls_responsible_code};
 				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select security_group     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, refargs_1, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -122,7 +122,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			ls_wb_ntype = (PBString) refargs_3[0];
 			if ((bool) !(PBSystemFunctions.IsNull(ls_agency) | ls_agency == new PBString(""))) {
 				compute_3 = new DBCursor("__DBVARPrefix_c1", new string[] {"select a.service_code,a.request_code,a.function_code,function_name,count_only,priority_code,   normal_response,normal_hours,normal_mins,include_sat,include_sun,   include_hols,include_shols,notify_client,acknowledge_code,function_note,   responsible_code,mail_notify,internal_ind,on_date,max_no,name_type,   count_ind,need_provider,need_function,esc_notify,esc_officer,   a.active_ind,resp_from_actns,set_in_out_ind,set_esc_ind,oride_ind,   cal_code,weekend_ind,auto_help_ind,allow_no,allow_day,allow_mth,   oi_email_ind,oi_sms_ind,oi_email_msg,oi_email_subject,oi_email_doc,oi_sms_msg,oi_email_edit,oi_sms_edit,   rwb_attach_save,edms_srf_link    from sr_request_fncts a    join sr_data_service b on a.service_code = b.service_code and a.request_code = b.request_code    left outer join sr_request_doc_save on a.service_code = sr_request_doc_save.service_code    and a.request_code = sr_request_doc_save.request_code    and a.function_code = sr_request_doc_save.function_code    left outer join sr_notify_cust on a.service_code = sr_notify_cust.service_code    and a.request_code = sr_notify_cust.request_code    and a.function_code = sr_notify_cust.function_code    where data_group = ", "    and ((count_ind in ('Y','N')OR count_ind is null)OR count_ind in ('E','D')AND on_date >= GETDATE ())   order by a.service_code,a.request_code,a.function_name "}, new IPBValue[] {ls_agency}, c__traveller.GetCurrentApplication().sqlca);
-				if ((object)compute_3 == null){
+				if (compute_3 == null){
 					compute_3 = new DBCursor("__DBVARPrefix_c1", new string[] {"select a.service_code,a.request_code,a.function_code,function_name,count_only,priority_code,   normal_response,normal_hours,normal_mins,include_sat,include_sun,   include_hols,include_shols,notify_client,acknowledge_code,function_note,   responsible_code,mail_notify,internal_ind,on_date,max_no,name_type,   count_ind,need_provider,need_function,esc_notify,esc_officer,   a.active_ind,resp_from_actns,set_in_out_ind,set_esc_ind,oride_ind,   cal_code,weekend_ind,auto_help_ind,allow_no,allow_day,allow_mth,   oi_email_ind,oi_sms_ind,oi_email_msg,oi_email_subject,oi_email_doc,oi_sms_msg,oi_email_edit,oi_sms_edit,   rwb_attach_save,edms_srf_link    from sr_request_fncts a    join sr_data_service b on a.service_code = b.service_code and a.request_code = b.request_code    left outer join sr_request_doc_save on a.service_code = sr_request_doc_save.service_code    and a.request_code = sr_request_doc_save.request_code    and a.function_code = sr_request_doc_save.function_code    left outer join sr_notify_cust on a.service_code = sr_notify_cust.service_code    and a.request_code = sr_notify_cust.request_code    and a.function_code = sr_notify_cust.function_code    where data_group = ", "    and ((count_ind in ('Y','N')OR count_ind is null)OR count_ind in ('E','D')AND on_date >= GETDATE ())   order by a.service_code,a.request_code,a.function_name "}, new IPBValue[] {ls_agency}, c__traveller.GetCurrentApplication().sqlca);
 				}
 				PBSQL.Open(PBSession.CurrentSession.rtthis, compute_3);
@@ -305,7 +305,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 							}
 							ltd_data.edms_link = ls_edms_link;
 							compute_4 = new DBCursor("__DBVARPrefix_c2", new string[] {"select position_no,assign_code from sr_req_profile    where after_pos_no = 0    and weekend_ind = 'K'    and service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code}, sqlado);
-							if ((object)compute_4 == null){
+							if (compute_4 == null){
 								compute_4 = new DBCursor("__DBVARPrefix_c2", new string[] {"select position_no,assign_code from sr_req_profile    where after_pos_no = 0    and weekend_ind = 'K'    and service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code}, sqlado);
 							}
 							PBSQL.Open(PBSession.CurrentSession.rtthis, compute_4);
@@ -322,7 +322,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 							}
 							while (!(sqlado.SQLCode != new PBInt(0)));
 							PBSQL.Close(PBSession.CurrentSession.rtthis, compute_4);
-							ltd_data_list.function_types_det[ltd_data_list.function_types_det.Extend((int)li_rows)] = (c__function_types_details)PBSystemFunctions.PBClone(ltd_data);
+							ltd_data_list.function_types_det[ltd_data_list.function_types_det.Extend((int)li_rows)] = PBSystemFunctions.PBClone(ltd_data);
 						}
 					}
 				}

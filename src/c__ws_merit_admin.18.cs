@@ -27,7 +27,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         c__st_rs_help_ret lst_get_help = (c__st_rs_help_ret)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_help_ret));
         // The login result is cloned; on failure its ws_status and ws_message are copied straight
         // into the reply and no data is read.
-        lst_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lst_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         ib_validate = lst_login.validated;
         ll_user_count = lst_login.ws_status;
         ls_errtext = lst_login.ws_message;
@@ -40,7 +40,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         {
             Sybase.PowerBuilder.IPBValue[] INSQLArray0 = new Sybase.PowerBuilder.IPBValue[1];
             INSQLArray0[0] = ls_responsible_code;
-            IntPtr nativeDCOMInterface0 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            IntPtr nativeDCOMInterface0 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             DBStatement sql_reference0 = new DBStatement(new string[] {
             "select responsible_code  " +
             "   from sr_responsible " +
@@ -84,11 +84,11 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             // was left empty, the specific lookup still runs with "ALL" standing in for that part.
             if (((ls_request == new PBString("ALL")) & (ls_function == new PBString("ALL"))))
             {
-                lst_get_help = (c__st_rs_help_ret)PBSystemFunctions.PBClone(c__f_rs_get_prov_help.f_rs_get_prov_help(ls_service, ls_request, ls_function));
+                lst_get_help = PBSystemFunctions.PBClone(c__f_rs_get_prov_help.f_rs_get_prov_help(ls_service, ls_request, ls_function));
             }
             else
             {
-                lst_get_help = (c__st_rs_help_ret)PBSystemFunctions.PBClone(c__f_rs_get_help_text.f_rs_get_help_text(ls_service, ls_request, ls_function));
+                lst_get_help = PBSystemFunctions.PBClone(c__f_rs_get_help_text.f_rs_get_help_text(ls_service, ls_request, ls_function));
             }
             // Null texts are turned into "" because a PowerBuilder comparison with a null string
             // gives null rather than true or false, which would break the emptiness tests below.
@@ -118,7 +118,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 lst_help_notes.ws_message = new PBString("");
                 Sybase.PowerBuilder.IPBValue[] INSQLArray3 = new Sybase.PowerBuilder.IPBValue[1];
                 INSQLArray3[0] = ll_help_count;
-                IntPtr nativeDCOMInterface1 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                IntPtr nativeDCOMInterface1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 Sybase.PowerBuilder.IPBValue[] OUTSQLArray1 = INSQLArray3;
                 DBStatement sql_reference2 = new DBStatement(new string[] {
                 "select count (responsible_code) " +
@@ -172,7 +172,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         ll_sql_len = PBSystemFunctions.Pos(ls_errtext, new PBString("database"));
         if ((ll_sql_len != (PBLong)(new PBInt(0))))
         {
-            Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return lst_help_notes;
     }
@@ -194,7 +194,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         c__facility_type_details lst_facility_type_details = (c__facility_type_details)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__facility_type_details));
         c__login_result lst_login = (c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
         DBCursor c1 = null;
-        lst_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lst_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         ib_validate = lst_login.validated;
         ll_user_count = lst_login.ws_status;
         ls_errtext = lst_login.ws_message;
@@ -211,16 +211,16 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             "select code_code,code_desc" + 
             " from sr_common_codes  " + 
             "  where code_type = '37' " + 
-            "order by code_desc "}, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+            "order by code_desc "}, null, c__traveller.GetCurrentApplication().sqlca);
             if ((c1 == null))
             {
                 c1 = new DBCursor("__DBVARPrefix_c1", new string[] {
                 "select code_code,code_desc" + 
                 " from sr_common_codes  " + 
                 "  where code_type = '37' " + 
-                "order by code_desc "}, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+                "order by code_desc "}, null, c__traveller.GetCurrentApplication().sqlca);
             }
-            Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (c1));
+            Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (c1));
             // Fetch runs until SQLCode is non-zero, which covers both the end of the rows and an
             // error; only rows fetched with SQLCode 0 are added, so an empty table gives an empty
             // list.
@@ -229,7 +229,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 Sybase.PowerBuilder.IPBValue[] INSQLArray6 = new Sybase.PowerBuilder.IPBValue[2];
                 INSQLArray6[0] = ls_facility_type_code;
                 INSQLArray6[1] = ls_facility_type_name;
-                IntPtr nativeDCOMInterface2 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                IntPtr nativeDCOMInterface2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 DBCursor cursor0 = c1;
                 DBOutputVarInfo[] outvType2 = new DBOutputVarInfo[2];
                 outvType2[0] = new DBOutputVarInfo(false);
@@ -249,19 +249,19 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     ll_foo ++;
                     lst_facility_type_details.facility_type_code = ls_facility_type_code;
                     lst_facility_type_details.facility_type_name = ls_facility_type_name;
-                    ((PBArray)lst_facility_type_list.facility_type_det)[lst_facility_type_list.facility_type_det.Extend((int)ll_foo)] = (c__facility_type_details)PBSystemFunctions.PBClone(lst_facility_type_details);
+                    ((PBArray)lst_facility_type_list.facility_type_det)[lst_facility_type_list.facility_type_det.Extend((int)ll_foo)] = PBSystemFunctions.PBClone(lst_facility_type_details);
                 }
             }
             while ((c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))));
             // The cursor is closed after the loop whether it ended at the last row or on an error.
-            Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (c1));
+            Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (c1));
         }
         // As in the other methods, the transaction is stopped only when the login error text
         // contains "database".
         ll_sql_len = PBSystemFunctions.Pos(ls_errtext, new PBString("database"));
         if ((ll_sql_len != (PBLong)(new PBInt(0))))
         {
-            Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return lst_facility_type_list;
     }
@@ -284,7 +284,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         PBBoolean ib_validate = PBBoolean.DefaultValue;
         c__srf_workflow lst_srf_workflow = (c__srf_workflow)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__srf_workflow));
         c__login_result lst_login = (c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-        lst_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lst_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         ib_validate = lst_login.validated;
         ll_user_count = lst_login.ws_status;
         ls_errtext = lst_login.ws_message;
@@ -301,7 +301,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             {
                 Sybase.PowerBuilder.IPBValue[] INSQLArray7 = new Sybase.PowerBuilder.IPBValue[1];
                 INSQLArray7[0] = chk_oride;
-                IntPtr nativeDCOMInterface3 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                IntPtr nativeDCOMInterface3 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 Sybase.PowerBuilder.IPBValue[] OUTSQLArray2 = INSQLArray7;
                 DBStatement sql_reference4 = new DBStatement(new string[] {
                 "select oride_ind  " + 
@@ -350,7 +350,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 aft_func_code = new PBString(" ");
                 Sybase.PowerBuilder.IPBValue[] INSQLArray10 = new Sybase.PowerBuilder.IPBValue[1];
                 INSQLArray10[0] = ll_aft_count;
-                IntPtr nativeDCOMInterface4 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                IntPtr nativeDCOMInterface4 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 Sybase.PowerBuilder.IPBValue[] OUTSQLArray3 = INSQLArray10;
                 // li_after_pos_no is never assigned in this method, so both counts match
                 // after_pos_no on its PBInt default value.
@@ -387,7 +387,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             {
                 Sybase.PowerBuilder.IPBValue[] INSQLArray13 = new Sybase.PowerBuilder.IPBValue[1];
                 INSQLArray13[0] = ll_aft_count;
-                IntPtr nativeDCOMInterface5 = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                IntPtr nativeDCOMInterface5 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 Sybase.PowerBuilder.IPBValue[] OUTSQLArray4 = INSQLArray13;
                 // An override other than "N" restricts the count to rows for exactly this
                 // function.
@@ -430,7 +430,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         ll_sql_len = PBSystemFunctions.Pos(ls_errtext, new PBString("database"));
         if ((ll_sql_len != (PBLong)(new PBInt(0))))
         {
-            Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return lst_srf_workflow;
     }

@@ -44,7 +44,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 		// ===== END METHOD SCOPE =====
 		
 		
-		ds = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		ds = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = ds.validated;
 		ws_status = ds.ws_status;
 		error_string = ds.ws_message;
@@ -65,7 +65,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 			tr.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 			tr.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 			
-			PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tr, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tr, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			// Wrapping the text in % makes LIKE match it anywhere in the name. Both sides go
 			// through upper(), so the match ignores case. For example, "gen" becomes "%gen%" and
 			// matches "General Store".
@@ -80,7 +80,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 			if ((bool)(facility_type != new Sybase.PowerBuilder.PBString("")))
 			{
 				sqlca8 = new IPBValue[] {facility_type_code};
-				PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select code_code " +
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select code_code " +
 				"    from sr_common_codes " + "   where upper (code_desc)= upper (", ")   and code_type = '37' "}, new IPBValue[]{facility_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{facility_type}, sqlca8, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				facility_type_code = (Sybase.PowerBuilder.PBString)sqlca8[0];
 				if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(facility_type_code))
@@ -129,7 +129,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 					"    order by facility_name "}, new IPBValue[]{facility, facility_type}, c__traveller.GetCurrentApplication().sqlca);
 					
 				}
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_faclity_like);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_get_faclity_like);
 				// Fetch first, then test SQLCode. The fetch that finds no more rows sets a nonzero
 				// code, so that pass adds nothing. Any nonzero code, including an error, ends the
 				// loop.
@@ -138,7 +138,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 					// The array is rebuilt on every pass so the fetch gets the current variables
 					// as its targets.
 					sqlca9 = new IPBValue[]{facility_id, address_id, facility_name, facility_desc, officer_code, type_desc};
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_faclity_like, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, sqlca9);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_get_faclity_like, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, sqlca9);
 					facility_id = (Sybase.PowerBuilder.PBLong)sqlca9[0];
 					address_id = (Sybase.PowerBuilder.PBLong)sqlca9[1];
 					facility_name = (Sybase.PowerBuilder.PBString)sqlca9[2];
@@ -171,7 +171,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 							sqlca10 = new IPBValue[]{emp_surname, emp_given};
 							// This lookup runs on tr, while the cursor runs on the application's
 							// sqlca.
-							PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names " + "    from sr_responsible " + "   where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, sqlca10, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, tr);
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names " + "    from sr_responsible " + "   where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, sqlca10, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, tr);
 							emp_surname = (Sybase.PowerBuilder.PBString)sqlca10[0];
 							emp_given = (Sybase.PowerBuilder.PBString)sqlca10[1];
 							if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(emp_surname))
@@ -194,12 +194,12 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 						// A clone is stored because lr_facility is reused for every row. Without
 						// the clone, each slot would point at the same object and show the last
 						// row's values.
-						lr_facility_list.facility_det[lr_facility_list.facility_det.Extend((int)cnt)] = ((c__facility_list_det)Sybase.PowerBuilder.PBSystemFunctions.PBClone(lr_facility));
+						lr_facility_list.facility_det[lr_facility_list.facility_det.Extend((int)cnt)] = Sybase.PowerBuilder.PBSystemFunctions.PBClone(lr_facility);
 					}
 					
 				}
 				while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
-				PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_faclity_like);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_get_faclity_like);
 			}
 			else
 			{
@@ -232,13 +232,13 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 					"   order by facility_name "}, new IPBValue[]{facility}, c__traveller.GetCurrentApplication().sqlca);
 					
 				}
-				PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_faclity);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_get_faclity);
 				// Same fetch-then-check loop as the typed branch. The last fetch, which finds no
 				// row, adds nothing.
 				do
 				{
 					sqlca11 = new IPBValue[]{facility_id, address_id, facility_name, type_desc, officer_code, facility_desc};
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_faclity, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, sqlca11);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_get_faclity, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, sqlca11);
 					facility_id = (Sybase.PowerBuilder.PBLong)sqlca11[0];
 					address_id = (Sybase.PowerBuilder.PBLong)sqlca11[1];
 					facility_name = (Sybase.PowerBuilder.PBString)sqlca11[2];
@@ -261,7 +261,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 							emp_surname = new Sybase.PowerBuilder.PBString("");
 							emp_given = new Sybase.PowerBuilder.PBString("");
 							sqlca12 = new IPBValue[]{emp_surname, emp_given};
-							PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names " + "    from sr_responsible " + "   where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, sqlca12, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, tr);
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names " + "    from sr_responsible " + "   where responsible_code = ", " "}, new IPBValue[]{officer_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{officer_code}, sqlca12, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, tr);
 							emp_surname = (Sybase.PowerBuilder.PBString)sqlca12[0];
 							emp_given = (Sybase.PowerBuilder.PBString)sqlca12[1];
 							if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(emp_surname))
@@ -281,14 +281,14 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 						
 						// A clone is stored because lr_facility is reused for every row. Without
 						// it, all slots would share one object.
-						lr_facility_list.facility_det[lr_facility_list.facility_det.Extend((int)cnt)] = ((c__facility_list_det)Sybase.PowerBuilder.PBSystemFunctions.PBClone(lr_facility));
+						lr_facility_list.facility_det[lr_facility_list.facility_det.Extend((int)cnt)] = Sybase.PowerBuilder.PBSystemFunctions.PBClone(lr_facility);
 					}
 					
 				}
 				while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
-				PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_get_faclity);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_get_faclity);
 			}
-			PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, tr);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tr);
 			
 		}
 		
@@ -297,7 +297,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 		len = Sybase.PowerBuilder.PBSystemFunctions.Pos(error_string, new Sybase.PowerBuilder.PBString("database"));
 		if ((bool)(len == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
-			PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			
 		}
 		

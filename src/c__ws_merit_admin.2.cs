@@ -55,9 +55,9 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		c__ws_result lst_edms = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 		c__st_rs_req_mail mailstr = (c__st_rs_req_mail)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_req_mail));
 		IPBValue[] __ipbvalues;
-		DBCursor icl_availability = (DBCursor)null;
+		DBCursor icl_availability = null;
 
-		lst_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lst_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		is_valid = lst_login.validated;
 		ws_status = lst_login.ws_status;
 		ws_message = lst_login.ws_message;
@@ -65,7 +65,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		{
 			ls_result.ws_status = ws_status;
 			ls_result.ws_message = ws_message;
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
 			 @"select responsible_code
      from sr_responsible
     where upper (user_id)= upper (", @")"}, new IPBValue[] {
@@ -80,7 +80,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			if ((bool)(ini_name == ( new PBString(@"Y") )))
 			{//V8.14.0 - Set officer to inactive after 3 failed CRMWeb login attempts
 
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
 				@"select count (*)
     from sr_merit_ini
     where upper (ini_group)= upper (", @")
@@ -95,7 +95,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				if ((bool)(login_attempts == ( PBLong)( new PBInt(0) )))
 				{
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-					PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{
+					PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{
 					@"insert into sr_merit_ini (ini_group,ini_name,ini_data)
   						values (", @",'TRAVELLERLOGINATTEMPTS','1')"},
 					new IPBValue[] {
@@ -104,18 +104,18 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			 		user_id }, c__traveller.GetCurrentApplication().sqlca);
 			 		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == ( PBLong)( new PBInt(0) )))
 			 		{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			 		}
 			 		else
 			 		{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					login_attempts = (PBLong)(new PBInt(1));
 
 				}
 				else
 				{
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
 					@"select ini_data
     from sr_merit_ini
     where upper (ini_group)= upper (", @")
@@ -131,7 +131,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					login_attempts++;
 					ini_data = PBSystemFunctions.String((PBAny)login_attempts);
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-					PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{
+					PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{
 					@"update sr_merit_ini
     set ini_data = ", @"
     where upper (ini_group)= upper (", @")
@@ -141,17 +141,17 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			 		ini_data,user_id }, c__traveller.GetCurrentApplication().sqlca);
 			 		if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == ( PBLong)( new PBInt(0) )))
 			 		{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			 		}
 			 		else
 			 		{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 				}
 
 				if ((bool)(login_attempts >= ( PBLong)( new PBInt(3) )))
 				{
-					PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{
+					PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{
 					@"update pb_user
     set active_flag = 'I'
     where upper (login_id)= upper (", @")"}, new IPBValue[] {
@@ -159,8 +159,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					user_id }, c__traveller.GetCurrentApplication().sqlca);
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == ( PBLong)( new PBInt(0) )))
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
+						PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
 						 @"select responsible_code,status_ind,surname,given_names
      from sr_responsible
     where upper (user_id)= upper (", @")"}, new IPBValue[] {
@@ -185,7 +185,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
 						if ((bool)(mail_officer == ( new PBString(@"Y") )))
 						{
-							PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{
+							PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{
 							@"update sr_responsible
     set terminate_ind = 'Y',
    status_ind = 'N'
@@ -194,7 +194,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 							ls_code }, c__traveller.GetCurrentApplication().sqlca);
 							if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == ( PBLong)( new PBInt(0) )))
 							{
-								PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 								//Write to Audit
 								c__f_rs_write_audit_entry.f_rs_write_audit_entry(
 	 							ref user_id,//responsible_code
@@ -208,10 +208,10 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
 								__ipbvalues = new IPBValue[] {
 								 ls_update };
-								PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
+								PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
 						 		@"select responsible_code
-     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] {
-						 		new DBOutputVarInfo(false) }), (IPBValue[])null, __ipbvalues = new IPBValue[] {
+     from sr_parameters "}, null), new DBOutputVarInfo[] {
+						 		new DBOutputVarInfo(false) }), null, __ipbvalues = new IPBValue[] {
 						 		 ls_update}, new PBDataType[] {
 						 		PBDataType.String  }, c__traveller.GetCurrentApplication().sqlca);
 								ls_update = (PBString)__ipbvalues[0];
@@ -220,7 +220,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 								{
 									__ipbvalues = new IPBValue[] {
 								 	 mail_faddress };
-									PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
+									PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
 						 		 @"select mail_id
      from sr_responsible
     where responsible_code = ", @" "}, new IPBValue[] {
@@ -239,13 +239,13 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 							}
 							else
 							{
-								PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 
 				}
@@ -254,7 +254,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		}
 		else
 		{
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
 			 @"select responsible_code,surname,given_names,responsible_code,class_code,security_group,status_ind,unavail_from,unavail_to,other_officer
      from sr_responsible
     WHERE Upper (user_id)= Upper (", @")"}, new IPBValue[] {
@@ -309,7 +309,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				}
 			}
 
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
 			 @"select password
      from pb_user
     WHERE login_id = ", @" "}, new IPBValue[] {
@@ -322,7 +322,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
 			__ipbvalues = new IPBValue[] {
 			 responsible_name };
-			PBSQL.Select(((PBSessionBase)((PBSession)PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new
 			string[]{@"select gen_code
      from sr_sys_funct_data
     where security_group = ", @"
@@ -336,7 +336,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			if ((bool)(PBSystemFunctions.IsNull((PBAny)responsible_name))) { responsible_name = new PBString(@"");}
 			__ipbvalues = new IPBValue[] {
 			 centre, receipt,screen,status_colour};
-			PBSQL.Select(((PBSessionBase)((PBSession)PBSession.CurrentSession)).rtthis,
+			PBSQL.Select(PBSession.CurrentSession.rtthis,
 			 new DBStatement(new DBStatement(new string[]{@"select centre_code,received_code,start_window,merit_theme
      from sr_user_options
     where user_id = ", @" "}, new IPBValue[] {user_id }), new DBOutputVarInfo[] {
@@ -416,7 +416,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			{
 				__ipbvalues = new IPBValue[] {
 				 class_code_text};
-				PBSQL.Select(((PBSessionBase)((PBSession)PBSession.CurrentSession)).rtthis, new
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new
 				 DBStatement(new DBStatement(new string[]{ @"select code_desc
      from sr_common_codes
     where code_code = ", @"
@@ -450,11 +450,11 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			ls_result.ws_status = (PBLong)(new PBInt(0));
 			ls_result.validated = new PBBoolean(true);
 			__ipbvalues = new IPBValue[] {ls_div,ls_dept};
-			PBSQL.Select(((PBSessionBase)((PBSession)PBSession.CurrentSession)).rtthis,
+			PBSQL.Select(PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[]{@"select t_div,t_dep
      from sr_site_setup
-    where system_code = 'S' "}, (IPBValue[])null), new DBOutputVarInfo[] {
-			new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), (IPBValue[])null, __ipbvalues = new IPBValue[] {
+    where system_code = 'S' "}, null), new DBOutputVarInfo[] {
+			new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), null, __ipbvalues = new IPBValue[] {
 				ls_div,ls_dept}, new PBDataType[] {
 				PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
@@ -473,10 +473,10 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			//Notify Insurance
 			__ipbvalues = new IPBValue[] {
 				ls_insurance, ls_notify_type,ls_address_type,ls_location_type,ls_prop_no};
-			PBSQL.Select(((PBSessionBase)((PBSession)PBSession.CurrentSession)).rtthis,
+			PBSQL.Select(PBSession.CurrentSession.rtthis,
 			new DBStatement(new DBStatement(new string[]{@"select insurance_officer,wb_ntype,wb_atype,wb_ltype,sys_property
-     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] {
-			new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), (IPBValue[])null, __ipbvalues = new IPBValue[] {
+     from sr_parameters "}, null), new DBOutputVarInfo[] {
+			new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), null, __ipbvalues = new IPBValue[] {
 				ls_insurance, ls_notify_type,ls_address_type,ls_location_type,ls_prop_no},
 				 new PBDataType[] { PBDataType.String,PBDataType.String,
 				PBDataType.String,PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -502,8 +502,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
 			__ipbvalues = new IPBValue[] {
 				login_attempts};
-			PBSQL.Select(((PBSessionBase)
-				((PBSession)PBSession.CurrentSession)).rtthis, new DBStatement(new
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new
 				DBStatement(new string[]{@"select count (*)
     from sr_merit_ini
     where upper (ini_group)= upper (", @")
@@ -517,24 +516,24 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			if ((bool)(login_attempts == ( PBLong)( new PBInt(0) )))
 			{
-				PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new
+				PBSQL.Insert(PBSession.CurrentSession.rtthis, new
 			 	DBStatement(new string[]{@"insert into sr_merit_ini (ini_group,ini_name,ini_data)
   						values (", @",'TRAVELLERLOGINATTEMPTS','0')"}, new IPBValue[] {
 			 	user_id }), new IPBValue[] {
 			 	user_id }, c__traveller.GetCurrentApplication().sqlca);
 			 	if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == ( PBLong)( new PBInt(0) )))
 			 	{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			 	}
 			 	else
 			 	{
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 
 			}
 			else
 			{
-				PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new
+				PBSQL.Update(PBSession.CurrentSession.rtthis, new
 				 DBStatement(new string[]{@"update sr_merit_ini
     set ini_data = '0'
     where upper (ini_group)= upper (", @")
@@ -542,26 +541,26 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			 	user_id }, c__traveller.GetCurrentApplication().sqlca);
 			 	if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == ( PBLong)( new PBInt(0) )))
 			 	{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			 	}
 			 	else
 			 	{
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 
 			c__f_rs_write_log_entry.f_rs_write_log_entry(user_id);
-			icl_availability = new DBCursor(@"__DBVARPrefix_c1", new string[]{ @"select ini_name,ini_data from sr_merit_ini where upper (ini_group)= 'SITE COLOUR' "}, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
-			if ((bool)((object)icl_availability == null))
+			icl_availability = new DBCursor(@"__DBVARPrefix_c1", new string[]{ @"select ini_name,ini_data from sr_merit_ini where upper (ini_group)= 'SITE COLOUR' "}, null, c__traveller.GetCurrentApplication().sqlca);
+			if ((icl_availability == null))
 			{
-				icl_availability = new DBCursor(@"__DBVARPrefix_c1", new string[]{ @"select ini_name,ini_data from sr_merit_ini where upper (ini_group)= 'SITE COLOUR' "}, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+				icl_availability = new DBCursor(@"__DBVARPrefix_c1", new string[]{ @"select ini_name,ini_data from sr_merit_ini where upper (ini_group)= 'SITE COLOUR' "}, null, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Open(((PBSessionBase)((PBSession)PBSession.CurrentSession)).rtthis, icl_availability);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, icl_availability);
 			do
 			{
 
 				__ipbvalues = new IPBValue[] {
-				 ini_name,ini_data}; PBSQL.Fetch(((PBSessionBase)((PBSession)PBSession.CurrentSession)).rtthis, (DBDeclaration)(icl_availability), new
+				 ini_name,ini_data}; PBSQL.Fetch(PBSession.CurrentSession.rtthis, icl_availability, new
 				DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new
 				PBDataType[] {PBDataType.String,PBDataType.String}, __ipbvalues = new IPBValue[] {
 				ini_name,ini_data});ini_name = (PBString)__ipbvalues[0];ini_data = (PBString)__ipbvalues[1];
@@ -778,13 +777,13 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					}
 				}
 	 		}while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != ( PBLong)( new PBInt(0) )));
-	 		PBSQL.Close(((PBSessionBase)((PBSession)PBSession.CurrentSession)).rtthis, (DBDeclaration)(icl_availability));
+	 		PBSQL.Close(PBSession.CurrentSession.rtthis, icl_availability);
 			//If using DorsaRix then need to authenticate this user
 
 	 		lb_edms_integration = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString(@"DocMgmt"), new PBString(@"System"), new PBString(@"None"));
 	 		if ((bool)(PBSystemFunctions.Upper(lb_edms_integration) == ( new PBString(@"DORSARIX") )))
 	 		{
-	 			lst_edms = (c__ws_result)PBSystemFunctions.PBClone(c__f_rs_dorsarix_login.f_rs_dorsarix_login(user_id));
+	 			lst_edms = PBSystemFunctions.PBClone(c__f_rs_dorsarix_login.f_rs_dorsarix_login(user_id));
 	 			edms_ticket = lst_edms.dorsarix_ticket;
 	 			ls_message = lst_edms.ws_message;
 	 			if ((bool)(edms_ticket != ( new PBString(@"") )))
@@ -807,7 +806,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			pos_temp = PBSystemFunctions.Pos(ws_message, new PBString(@"database"));
 			if ((bool)(pos_temp == ( PBLong)( new PBInt(0) )))
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return ls_result;

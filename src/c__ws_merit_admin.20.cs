@@ -53,7 +53,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             {
                 temp = new IPBValue[1];
                 temp[0]=current_centre_code;
-                PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis,		new DBStatement(new DBStatement(new String[] {
+                PBSQL.Select(PBSession.CurrentSession.rtthis,		new DBStatement(new DBStatement(new String[] {
 		"select centre_code     from sr_user_options    where user_id = ",
 		" ",}, new IPBValue[] {
 		user_id}), new DBOutputVarInfo[] {
@@ -67,7 +67,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 {
                     current_centre_code="";
                 }
-                PBSQL.Update(((PBSession)PBSession.CurrentSession).rtthis,		new DBStatement(new String[] {
+                PBSQL.Update(PBSession.CurrentSession.rtthis,		new DBStatement(new String[] {
 		"update sr_user_options set centre_code = ",
 		"    where user_id = ",
 		" ",}, new IPBValue[] {
@@ -81,7 +81,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     send_result.ws_message="";
                     // The commit runs before the audit lookups and write, so the new centre is
                     // kept even if writing the audit entry does not succeed.
-                    PBSQL.Commit(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     // The comparison uses the value read before the update, with null already
                     // turned into an empty string, so a first-time setting is audited as a change
                     // from an empty code.
@@ -91,7 +91,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                         temp[0]=l_how_received_code;
                         // The responsible code is matched on the upper-cased user id, so the match
                         // ignores case, unlike the sr_user_options lookups.
-                        PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis,		new DBStatement(new DBStatement(new String[] {
+                        PBSQL.Select(PBSession.CurrentSession.rtthis,		new DBStatement(new DBStatement(new String[] {
 		"select responsible_code     from sr_responsible    where upper (user_id)= upper (",
 		")",}, new IPBValue[] {
 		user_id}), new DBOutputVarInfo[] {
@@ -117,7 +117,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     send_result.ws_message="Update failed, SQL Error: "+c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                     // The message carries the database error text, and the rollback undoes the
                     // update on this transaction.
-                    PBSQL.Rollback(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
             }
         }
@@ -126,7 +126,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         actual_size=PBSystemFunctions.Pos(l_centre_code,new PBString("database"));
         if( (actual_size!=new PBInt(0)) )
         {
-            PBSQL.Stop(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return send_result;
     }
@@ -178,7 +178,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             {
                 temp = new IPBValue[1];
                 temp[0]=current_how_received_code;
-                PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis,		new DBStatement(new DBStatement(new String[] {
+                PBSQL.Select(PBSession.CurrentSession.rtthis,		new DBStatement(new DBStatement(new String[] {
 		"select received_code     from sr_user_options    where user_id = ",
 		" ",}, new IPBValue[] {
 		user_id}), new DBOutputVarInfo[] {
@@ -192,7 +192,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 {
                     current_how_received_code="";
                 }
-                PBSQL.Update(((PBSession)PBSession.CurrentSession).rtthis,		new DBStatement(new String[] {
+                PBSQL.Update(PBSession.CurrentSession.rtthis,		new DBStatement(new String[] {
 		"update sr_user_options set received_code = ",
 		"    where user_id = ",
 		" ",}, new IPBValue[] {
@@ -206,7 +206,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     send_result.ws_message="";
                     // The commit runs before the audit lookups and write, so the new how-received
                     // code is kept even if writing the audit entry does not succeed.
-                    PBSQL.Commit(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     // The comparison uses the value read before the update, with null already
                     // turned into an empty string, so a first-time setting is audited as a change
                     // from an empty code.
@@ -216,7 +216,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                         temp[0]=l_centre_code;
                         // The responsible code is matched on the upper-cased user id, so the match
                         // ignores case, unlike the sr_user_options lookups.
-                        PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis,		new DBStatement(new DBStatement(new String[] {
+                        PBSQL.Select(PBSession.CurrentSession.rtthis,		new DBStatement(new DBStatement(new String[] {
 		"select responsible_code     from sr_responsible    where upper (user_id)= upper (",
 		")",}, new IPBValue[] {
 		user_id}), new DBOutputVarInfo[] {
@@ -244,14 +244,14 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     send_result.ws_message="Update failed, SQL Error: "+c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                     // The message carries the database error text, and the rollback undoes the
                     // update on this transaction.
-                    PBSQL.Rollback(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
             }
         }
         actual_size=PBSystemFunctions.Pos(l_how_received_code,new PBString("database"));
         if( (actual_size!=new PBInt(0)) )
         {
-            PBSQL.Stop(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return send_result;
     }

@@ -27,7 +27,7 @@ public virtual c__ws_result ws_set_default_filter(PBString user_id, PBString pas
 
 	// Each call validates the credentials itself. The cloned login result supplies the status,
 	// message and validation flag reused below.
-	lstr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+	lstr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 
 lb_validated=lstr_login_result.validated;
 ll_status_code=lstr_login_result.ws_status;
@@ -61,7 +61,7 @@ ls_status_message=lstr_login_result.ws_message;
 								" and filter_type = 'ACTION' "},new IPBValue[] { filter_no});
 					__DBVARSTMT_c1__=new DBStatement(__DBVARSTMT_c1__,new DBOutputVarInfo[] { new DBOutputVarInfo(false)});
 					IPBValue[] __DBVARVALUES_c1__=new IPBValue[] { ls_found_filter_no};
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,__DBVARSTMT_c1__,new IPBValue[] { filter_no},__DBVARVALUES_c1__,new PBDataType[] { PBDataType.String},		c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,__DBVARSTMT_c1__,new IPBValue[] { filter_no},__DBVARVALUES_c1__,new PBDataType[] { PBDataType.String},		c__traveller.GetCurrentApplication().sqlca);
 					ls_found_filter_no=(PBString)__DBVARVALUES_c1__[0];
 			// SQLCode 0 means a row came back for this number with filter_type ACTION. Any other
 			// code, including no row found, counts as not found.
@@ -85,7 +85,7 @@ ls_status_message=lstr_login_result.ws_message;
 								" and filter_type = 'COMPLAINT' "},new IPBValue[] { filter_no});
 					__DBVARSTMT_c1__=new DBStatement(__DBVARSTMT_c1__,new DBOutputVarInfo[] { new DBOutputVarInfo(false)});
 					IPBValue[] __DBVARVALUES_c1__=new IPBValue[] { ls_found_filter_no};
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,__DBVARSTMT_c1__,new IPBValue[] { filter_no},__DBVARVALUES_c1__,new PBDataType[] { PBDataType.String},		c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,__DBVARSTMT_c1__,new IPBValue[] { filter_no},__DBVARVALUES_c1__,new PBDataType[] { PBDataType.String},		c__traveller.GetCurrentApplication().sqlca);
 					ls_found_filter_no=(PBString)__DBVARVALUES_c1__[0];
 				// Same as the action branch, but the filter must have filter_type COMPLAINT.
 				if(c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0))
@@ -123,21 +123,21 @@ ls_status_message=lstr_login_result.ws_message;
 			__DBVARSTMT_c2__=new DBStatement(new string[] { "update sr_user_display set init_filter_no = ","    where user_id = ",
 								" and window_type = ",
 								" "},new IPBValue[] { filter_no,user_id,ls_filter_no});
-					PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,__DBVARSTMT_c2__,new IPBValue[] { filter_no,user_id,ls_filter_no},		c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,__DBVARSTMT_c2__,new IPBValue[] { filter_no,user_id,ls_filter_no},		c__traveller.GetCurrentApplication().sqlca);
 		// The commit or rollback here ends the update's transaction before the connection may be
 		// stopped below.
 		if(c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0))
 		{
 			lstr_result.ws_status=new PBInt(0);
 			lstr_result.ws_message=new PBString("");
-			PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 		}
 		else
 		{
 			lstr_result.ws_status=new PBInt(-1);
 			// The driver's SQLErrText is appended so the caller sees the database reason.
 			lstr_result.ws_message=new PBString("Update failed, SQL Error: ")+c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-			PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 		}
 	}
 
@@ -147,7 +147,7 @@ ls_status_message=lstr_login_result.ws_message;
 	ll_ret=PBSystemFunctions.Pos(ls_status_message,new PBString("database"));
 	if(ll_ret==new PBInt(0))
 	{
-		PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 	}
 
 	return lstr_result;			
@@ -171,7 +171,7 @@ public virtual c__req_type_list ws_get_req_types(PBString user_id, PBString pass
 	c__login_result lstr_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 	DBCursor c1=null;
 
-	lstr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+	lstr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 
 lb_validated=lstr_login_result.validated;
 ll_status_code=lstr_login_result.ws_status;
@@ -190,7 +190,7 @@ ls_status_message=lstr_login_result.ws_message;
 						"select language_code,language_name from sr_language order by language_name "
 						},null,c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c1);
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c1);
 
 		// Each fetch that returns SQLCode 0 appends one entry. The first nonzero code, either end
 		// of rows or an error, stops the loop. That failed fetch adds nothing, so an empty table
@@ -200,7 +200,7 @@ ls_status_message=lstr_login_result.ws_message;
 					DBStatement __DBVARSTMT_c1__;
 			__DBVARSTMT_c1__=new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false)},DBFetchDirection.Next);
 					IPBValue[] __DBVARVALUES_c1__=new IPBValue[] { lc_req_type_code,lc_req_type_name};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c1,__DBVARSTMT_c1__,new PBDataType[] { PBDataType.String,PBDataType.String},__DBVARVALUES_c1__);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c1,__DBVARSTMT_c1__,new PBDataType[] { PBDataType.String,PBDataType.String},__DBVARVALUES_c1__);
 					lc_req_type_code=(PBString)__DBVARVALUES_c1__[0];
 					lc_req_type_name=(PBString)__DBVARVALUES_c1__[1];
 			if(c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0))
@@ -215,7 +215,7 @@ ls_status_message=lstr_login_result.ws_message;
 		}while(!(c__traveller.GetCurrentApplication().sqlca.SQLCode!=new PBInt(0)));
 
 		// The cursor is closed before any Stop, so it does not outlive the connection.
-		PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c1);
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c1);
 
 	}
 
@@ -224,7 +224,7 @@ ls_status_message=lstr_login_result.ws_message;
 	ll_ret=PBSystemFunctions.Pos(ls_status_message,new PBString("database"));
 	if(ll_ret==new PBInt(0))
 	{
-		PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 	}
 
 	return lstr_result;			
@@ -248,7 +248,7 @@ public virtual c__window_types_list ws_get_window_types(PBString user_id, PBStri
 	c__login_result lstr_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 	DBCursor c1=null;
 
-	lstr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+	lstr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 
 lb_validated=lstr_login_result.validated;
 ll_status_code=lstr_login_result.ws_status;
@@ -266,7 +266,7 @@ ls_status_message=lstr_login_result.ws_message;
 						"select window_type,description from sr_window_type "
 						},null,c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c1);
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c1);
 
 		// The loop appends rows in the order the select returns them. The select has no order by
 		// clause.
@@ -275,7 +275,7 @@ ls_status_message=lstr_login_result.ws_message;
 					DBStatement __DBVARSTMT_c1__;
 			__DBVARSTMT_c1__=new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false)},DBFetchDirection.Next);
 					IPBValue[] __DBVARVALUES_c1__=new IPBValue[] { lc_window_type,lc_description};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c1,__DBVARSTMT_c1__,new PBDataType[] { PBDataType.String,PBDataType.String},__DBVARVALUES_c1__);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c1,__DBVARSTMT_c1__,new PBDataType[] { PBDataType.String,PBDataType.String},__DBVARVALUES_c1__);
 					lc_window_type=(PBString)__DBVARVALUES_c1__[0];
 					lc_description=(PBString)__DBVARVALUES_c1__[1];
 			if(c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0))
@@ -287,14 +287,14 @@ ls_status_message=lstr_login_result.ws_message;
 
 		}while(!(c__traveller.GetCurrentApplication().sqlca.SQLCode!=new PBInt(0)));
 
-		PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c1);
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c1);
 
 		// Here the Stop check sits inside the validated branch, so it only runs after a successful
 		// login.
 		ll_ret=PBSystemFunctions.Pos(ls_status_message,new PBString("database"));
 		if(ll_ret==new PBInt(0))
 		{
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 		}
 
 	}

@@ -57,7 +57,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
         DBCursor lc_groups = null;
         DBCursor lc_officers = null;
         DBCursor lc_all_officers = null;
-        lnv_login = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = lnv_login.validated;
         ll_status = lnv_login.ws_status;
         ls_message = lnv_login.ws_message;
@@ -71,7 +71,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
             ltr_user.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
             ltr_user.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
             ltr_user.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            PBSQL.Start(PBSession.CurrentSession.rtthis, ltr_user, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(PBSession.CurrentSession.rtthis, ltr_user, c__traveller.GetCurrentApplication().FreeDBLibraries);
             ls_all_adhoc = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("AllAdhoc"), new PBString("N"));
             if ((bool) (ls_all_adhoc == new PBString("N"))) {
                 IPBValue[] lv_own = new IPBValue[10];
@@ -111,8 +111,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
                 } while (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0));
                 PBSQL.Close(PBSession.CurrentSession.rtthis, lc_groups);
                 ls_group_list = new PBString("");
-                if ((bool) (PBSystemFunctions.UpperBound((PBAny) (PBArray) ls_serv_groups) > (PBLong) new PBInt(0))) {
-                    for (ll_count = (PBLong) new PBInt(1); (bool) (ll_count <= PBSystemFunctions.UpperBound((PBAny) (PBArray) ls_serv_groups)); ll_count += (PBLong) 1) {
+                if ((bool) (PBSystemFunctions.UpperBound((PBAny) ls_serv_groups) > (PBLong) new PBInt(0))) {
+                    for (ll_count = (PBLong) new PBInt(1); (bool) (ll_count <= PBSystemFunctions.UpperBound((PBAny) ls_serv_groups)); ll_count += (PBLong) 1) {
                         ls_group_item = (PBString) ls_serv_groups[ll_count];
                         if ((object) ls_group_item != null && ls_group_item.Value != null) {
                             ls_group_item = new PBString(ls_group_item.Value.Replace("'", "''"));
@@ -236,7 +236,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
                                     lnv_officer.user_profile = ls_user_profile;
                                     lnv_officer.security_group = ls_security_group;
                                     lnv_officer.case_mgr = ls_case_mgr;
-                                    lnv_officers.merit_officer_details[lnv_officers.merit_officer_details.Extend((int) ll_count)] = (c__officer_details) PBSystemFunctions.PBClone(lnv_officer);
+                                    lnv_officers.merit_officer_details[lnv_officers.merit_officer_details.Extend((int) ll_count)] = PBSystemFunctions.PBClone(lnv_officer);
                                 }
                                 ls_last_code = ls_responsible_code;
                             }
@@ -253,10 +253,10 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
                     lnv_officer.terminate_ind = ls_terminate_ind;
                     lnv_officer.status_ind = ls_status_ind;
                     lnv_officer.security_group = ls_security_group;
-                    lnv_officers.merit_officer_details[lnv_officers.merit_officer_details.Extend((int) new PBInt(1))] = (c__officer_details) PBSystemFunctions.PBClone(lnv_officer);
+                    lnv_officers.merit_officer_details[lnv_officers.merit_officer_details.Extend((int) new PBInt(1))] = PBSystemFunctions.PBClone(lnv_officer);
                 }
             } else {
-                lc_all_officers = new DBCursor("__DBVARPrefix_c1", new string[] {"select responsible_code,surname,given_names,telephone,supervisor_code,user_id,   mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no,   level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type,   computer_point,comments,profile_name,profile_password,mail_client_type,   calendar_code,user_profile,security_group,case_mgr    from sr_responsible    where terminate_ind <> 'Y'    order by surname,given_names "}, (IPBValue[]) null, c__traveller.GetCurrentApplication().sqlca);
+                lc_all_officers = new DBCursor("__DBVARPrefix_c1", new string[] {"select responsible_code,surname,given_names,telephone,supervisor_code,user_id,   mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no,   level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type,   computer_point,comments,profile_name,profile_password,mail_client_type,   calendar_code,user_profile,security_group,case_mgr    from sr_responsible    where terminate_ind <> 'Y'    order by surname,given_names "}, null, c__traveller.GetCurrentApplication().sqlca);
 
                 PBSQL.Open(PBSession.CurrentSession.rtthis, lc_all_officers);
                 do {
@@ -356,7 +356,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
                         lnv_officer.user_profile = ls_user_profile;
                         lnv_officer.security_group = ls_security_group;
                         lnv_officer.case_mgr = ls_case_mgr;
-                        lnv_officers.merit_officer_details[lnv_officers.merit_officer_details.Extend((int) ll_count)] = (c__officer_details) PBSystemFunctions.PBClone(lnv_officer);
+                        lnv_officers.merit_officer_details[lnv_officers.merit_officer_details.Extend((int) ll_count)] = PBSystemFunctions.PBClone(lnv_officer);
                     }
                 } while (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0));
                 PBSQL.Close(PBSession.CurrentSession.rtthis, lc_all_officers);

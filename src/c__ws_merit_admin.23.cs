@@ -18,7 +18,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		PBBoolean validated = PBBoolean.DefaultValue;
 		c__login_result ds_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		c__ws_result ws_result_instance = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
-		ds_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id, password));
+		ds_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id, password));
 		validated = ds_login_result.validated;
 		ws_status = ds_login_result.ws_status;
 		ls_message = ds_login_result.ws_message;
@@ -53,18 +53,18 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		PBDataType[] typeVariable0 = new PBDataType[1];
 		typeVariable0[0] = PBDataType.String;
 		// Both lookups compare login ids in upper case, so the match ignores case.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,str_0,variable1,variable2,typeVariable0, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis,str_0,variable1,variable2,typeVariable0, c__traveller.GetCurrentApplication().sqlca);
 		ls_status = (PBString)variable2[0];
 		// The update runs only when the stored flag differs from is_active, the given flag ("Y"
 		// when active_flag is null or empty), and writes is_active.
 		if(!ls_status.Equals( is_active)) {
 			DBStatement str_1	= new DBStatement(new string[] { "update pb_user    set active_flag = ", "    where upper (login_id)= upper (", ")" }, new IPBValue[] { is_active, user_id});
 			
-			PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,str_1,new IPBValue[] { is_active, user_id}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Update(PBSession.CurrentSession.rtthis,str_1,new IPBValue[] { is_active, user_id}, c__traveller.GetCurrentApplication().sqlca);
 			// SQLCode 0 means the update succeeded. Only then is it committed and audited; any
 			// other code rolls the change back and writes no audit entry.
 			if(new PBLong(0).Equals( c__traveller.GetCurrentApplication().sqlca.SQLCode)) {
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				/*SELECT responsible_code 
 				 INTO		:ls_resp  
 				  FROM	sr_responsible
@@ -84,7 +84,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				typeVariable1[0] = PBDataType.String;
 				// ls_resp is the responsible code for the audit entry. If no sr_responsible row
 				// matches, ls_resp keeps its prior value.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,str_2,variable6,variable7,typeVariable1, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis,str_2,variable6,variable7,typeVariable1, c__traveller.GetCurrentApplication().sqlca);
 				ls_resp = (PBString)variable7[0];
 
 				// The audit entry is written after the commit, so a logged change has already been
@@ -100,14 +100,14 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					is_active);
 			}
 			else {
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		// Pos returns 0 when the text is absent. A login message that mentions "database" makes
 		// the method run Stop on sqlca before returning.
 		lpos = PBSystemFunctions.Pos( ls_message, new PBString("database"));
 		if(!new PBLong(0).Equals( lpos)) {
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 			
 		// On the success path ws_status and ws_message stay at their defaults; only the
@@ -144,7 +144,7 @@ PBBoolean validated=PBBoolean.DefaultValue;
 c__closure_codes_list ld_quick_code_list = (c__closure_codes_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__closure_codes_list));
 c__login_result ds_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 DBCursor c1=null;
-ds_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id, password));
+ds_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id, password));
 validated = ds_login_result.validated;
 ws_status = ds_login_result.ws_status;
 ls_message = ds_login_result.ws_message;
@@ -157,7 +157,7 @@ return ld_quick_code_list;
 // construction runs only if the first produced null.
 c1=new DBCursor("__DBVARPrefix_c1",new string[] { "select order_no,description,service_code,request_code,function_code    from sr_closure_codes    where upper (system_type)= 'QUICK' order by order_no " }, null,c__traveller.GetCurrentApplication().sqlca);
 if(c1 == null)     c1=new DBCursor("__DBVARPrefix_c1",new string[] { "select order_no,description,service_code,request_code,function_code    from sr_closure_codes    where upper (system_type)= 'QUICK' order by order_no " }, null,c__traveller.GetCurrentApplication().sqlca);
-PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
 // This is a do-while, so one fetch happens even when the cursor is empty. A non-zero SQLCode (end
 // of rows or an error) ends the loop and adds nothing.
 do {
@@ -167,7 +167,7 @@ variable0[1] = ls_description;
 variable0[2] = ls_service;
 variable0[3] = ls_request;
 variable0[4] = ls_function;
-PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, variable0);
+PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, variable0);
 order_no = (PBLong)variable0[0];
 ls_description = (PBString)variable0[1];
 ls_service = (PBString)variable0[2];
@@ -186,10 +186,10 @@ closure_cnt = closure_cnt + 1;
 }
 }while(new PBLong(0).Equals( c__traveller.GetCurrentApplication().sqlca.SQLCode));
 // The cursor is closed after the loop, whether it ended at the last row or on an error.
-PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
 lpos = PBSystemFunctions.Pos( ls_message, new PBString("database"));
 if(!new PBLong(0).Equals( lpos)) {
-PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 }
 return ld_quick_code_list;
 	}
@@ -210,7 +210,7 @@ PBBoolean validated;
 PBDateTime ld_today;
 c__login_result ds_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 c__ws_result ws_result_instance = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
-ds_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id, password));
+ds_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id, password));
 validated = ds_login_result.validated;
 ls_message = ds_login_result.ws_message;
 // Only the message is copied on a failed login. ws_status is not set in this method.
@@ -256,7 +256,7 @@ IPBValue[] variable2 = new IPBValue[1];
 variable2[0] = ll_old_theme_code;
 PBDataType[] typeVariable0 = new PBDataType[1];
 typeVariable0[0] = PBDataType.Long;
-PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,str_0,variable1,variable2,typeVariable0, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(PBSession.CurrentSession.rtthis,str_0,variable1,variable2,typeVariable0, c__traveller.GetCurrentApplication().sqlca);
 ll_old_theme_code = (PBLong)variable2[0];
 // The stored code is mapped back to a name so the audit entry holds names rather than numbers. A
 // code outside 1 to 4, or no row at all, gives an empty name.
@@ -283,11 +283,11 @@ WHERE	user_id = :user_id ;*/
 
 DBStatement str_1	= new DBStatement(new string[] { "update sr_user_options    set merit_theme = ", "    where user_id = ", " " }, new IPBValue[] { ll_theme_code, user_id});
 
-PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,str_1,new IPBValue[] { ll_theme_code, user_id}, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Update(PBSession.CurrentSession.rtthis,str_1,new IPBValue[] { ll_theme_code, user_id}, c__traveller.GetCurrentApplication().sqlca);
 // The commit, the "Success" message and the audit entry all happen only when the update returns
 // SQLCode 0. Otherwise ws_message stays empty, and no commit or rollback is issued here.
 if(new PBLong(0).Equals( c__traveller.GetCurrentApplication().sqlca.SQLCode)) {
-PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 ws_result_instance.ws_message = new PBString("Success");
 /*SELECT responsible_code 
  INTO		:ls_resp  
@@ -306,7 +306,7 @@ IPBValue[] variable6 = new IPBValue[1];
 variable6[0] = ls_resp;
 PBDataType[] typeVariable1 = new PBDataType[1];
 typeVariable1[0] = PBDataType.String;
-PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,str_2,variable5,variable6,typeVariable1, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Select(PBSession.CurrentSession.rtthis,str_2,variable5,variable6,typeVariable1, c__traveller.GetCurrentApplication().sqlca);
 ls_resp = (PBString)variable6[0];
 
 // The audit entry records the old theme name and new_background exactly as the caller passed it,
@@ -323,7 +323,7 @@ c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id,
 // The login message decides whether Stop runs. The update's own result has no bearing on it.
 lpos = PBSystemFunctions.Pos( ls_message, new PBString("database"));
 if(!new PBLong(0).Equals( lpos)) {
-PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 }
 return ws_result_instance;
 	}

@@ -37,7 +37,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
 		// The login result is cloned, so the fields read below come from a separate copy of what
 		// f_check_login returned.
-		lstr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lstr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = lstr_login_result.validated;
 		ll_status = lstr_login_result.ws_status;
 		ls_message = lstr_login_result.ws_message;
@@ -87,7 +87,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			ll_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 			if (ll_pos == new PBInt(0))
 			{
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 
@@ -114,7 +114,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		c__officer_roles luo_officer_roles = (c__officer_roles)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__officer_roles));
 		DBCursor dc_cursor = null;
 
-		lstr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lstr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = lstr_login_result.validated;
 		ls_message = lstr_login_result.ws_message;
 
@@ -135,7 +135,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			lu_trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			lu_trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			lu_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lu_trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
 			IPBValue[] lv_officer = new IPBValue[] { ls_officer_code };
 			DBStatement lst_select = new DBStatement(
@@ -144,19 +144,19 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			// If no sr_responsible row matches, lv_officer keeps the default value of
 			// ls_officer_code, and the cursor below is opened with that value. The match ignores
 			// case on both sides.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] { user_id }, lv_officer, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] { user_id }, lv_officer, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_officer_code = (PBString)lv_officer[0];
 
 			// The left join keeps roles that have no matching common code. For those roles
 			// code_desc, and so role_name, comes back null.
 			dc_cursor = new DBCursor("__DBVARPrefix_c1", new string[] { "select sec_grp_code,code_desc    from sr_officer_role    left join sr_common_codes on sr_officer_role.sec_grp_code = sr_common_codes.code_code    where officer_code = ", "    order by code_desc asc " }, new IPBValue[] { ls_officer_code }, c__traveller.GetCurrentApplication().sqlca);
 
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dc_cursor);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dc_cursor);
 			do
 			{
 				IPBValue[] lv_role = new IPBValue[] { ls_role_code, ls_role_desc };
 				DBStatement lst_fetch = new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next);
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dc_cursor, lst_fetch, new PBDataType[] { PBDataType.String, PBDataType.String }, lv_role);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dc_cursor, lst_fetch, new PBDataType[] { PBDataType.String, PBDataType.String }, lv_role);
 				ls_role_code = (PBString)lv_role[0];
 				ls_role_desc = (PBString)lv_role[1];
 				// SQLCode 0 means a row was fetched. Any other value, such as 100 at the end of
@@ -175,14 +175,14 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			}
 			while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
 
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dc_cursor);
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lu_trans);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dc_cursor);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lu_trans);
 
 			// Same test as in ws_get_intray_colours.
 			ll_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 			if (ll_pos == new PBInt(0))
 			{
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 

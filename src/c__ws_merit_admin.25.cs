@@ -40,7 +40,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		DBCursor da_mycursor2 = null;
 
 		// The login result is cloned so the fields read below come from this copy.
-		ann_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		ann_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		
 		validated = ann_login_result.validated;
 		ls_status = ann_login_result.ws_status;
@@ -60,7 +60,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			// The first output is responsible_code but it lands in ls_security_group, and
 			// security_group lands in ls_role_code; the six outputs bind by position, so
 			// reordering the column list or ipbva2 changes which field each value reaches.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,security_group,status_ind,unavail_from,unavail_to,other_officer     from sr_responsible    WHERE Upper (user_id)= Upper (", ")"}, new IPBValue[] { user_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { user_id}, ipbva2, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,security_group,status_ind,unavail_from,unavail_to,other_officer     from sr_responsible    WHERE Upper (user_id)= Upper (", ")"}, new IPBValue[] { user_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { user_id}, ipbva2, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_security_group = (PBString)ipbva2[0];
 			ls_role_code = (PBString)ipbva2[1];
 			ls_available_ind = (PBString)ipbva2[2];
@@ -81,7 +81,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			ipbva3[0] = ls_role_name;
 			// Looks up the role description using the value read from the second column of the
 			// previous select, not the first.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", " "}, new IPBValue[] { ls_role_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false)}), new IPBValue[] { ls_role_code}, ipbva3, new PBDataType[] { PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", " "}, new IPBValue[] { ls_role_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false)}), new IPBValue[] { ls_role_code}, ipbva3, new PBDataType[] { PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_role_name = (PBString)ipbva3[0];
 			ann_officer_options.role_name = ls_role_name;
 			ls_alternate_name = c__f_rs_get_officer_name.f_rs_get_officer_name(ls_alternate);
@@ -91,7 +91,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			ipbva4[1] = colour_theme;
 			// Unlike the responsible lookup, this compares user_id exactly, without Upper, so a
 			// differently cased login finds no option row.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select start_window,merit_theme     from sr_user_options    where user_id = ", " "}, new IPBValue[] { user_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { user_id}, ipbva4, new PBDataType[] { PBDataType.String, PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select start_window,merit_theme     from sr_user_options    where user_id = ", " "}, new IPBValue[] { user_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { user_id}, ipbva4, new PBDataType[] { PBDataType.String, PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 			ls_start_screen_code = (PBString)ipbva4[0];
 			colour_theme = (PBInt)ipbva4[1];
 			// A missing user option row or a null start window becomes an empty string so Upper
@@ -153,11 +153,11 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			
 			ann_officer_options.colour_theme = ls_colour;
 			da_mycursor = new DBCursor("__DBVARPrefix_c1", new string[] {"select init_filter_no,window_type from sr_user_display where user_id = ", " and window_type in ('A','C')"}, new IPBValue[] { user_id}, c__traveller.GetCurrentApplication().sqlca);
-			if ((object) (da_mycursor) == null) {
+			if (da_mycursor == null) {
 				da_mycursor = new DBCursor("__DBVARPrefix_c1", new string[] {"select init_filter_no,window_type from sr_user_display where user_id = ", " and window_type in ('A','C')"}, new IPBValue[] { user_id}, c__traveller.GetCurrentApplication().sqlca);
 			}
 			
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, da_mycursor);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, da_mycursor);
 			// Runs until SQLCode is non-zero, so the end of the result set (100) and a database
 			// error (-1) both end the loop. The last failed fetch is ignored because values are
 			// copied into the options only when SQLCode is 0.
@@ -165,7 +165,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				IPBValue[] ipbva9 = new IPBValue[2];
 				ipbva9[0] = ll_filter_no;
 				ipbva9[1] = ls_entry;
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, da_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String}, ipbva9);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, da_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String}, ipbva9);
 				ll_filter_no = (PBLong)ipbva9[0];
 				ls_entry = (PBString)ipbva9[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0))) {
@@ -181,7 +181,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				}
 				
 			} while ((bool) (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0))));
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, da_mycursor);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, da_mycursor);
 			ann_officer_options.def_req_filter_code = ll_req_filter_no;
 			ann_officer_options.def_act_filter_code = ll_task_filter_no;
 			// Only positive filter numbers go into the list. With request filter 12 and task
@@ -204,17 +204,17 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			// loop below must cope with an open or fetch that fails at once.
 			sqlsyntax = new PBString("select filter_name, filter_no from sr_filters where filter_no in (") + ls_filters + new PBString(")");
 			da_mycursor2 = new DBCursor("__DBVARPrefix_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-			PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, sqlsyntax.Value, c__traveller.GetCurrentApplication().sqlca);
-			if ((object) (da_mycursor2) == null) {
+			PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, sqlsyntax.Value, c__traveller.GetCurrentApplication().sqlca);
+			if (da_mycursor2 == null) {
 				da_mycursor2 = new DBCursor("__DBVARPrefix_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 			}
 			
-			PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, da_mycursor2, new DBStatement("__DBVARPrefix_mycursor"), null);
+			PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, da_mycursor2, new DBStatement("__DBVARPrefix_mycursor"), null);
 			do {
 				IPBValue[] ipbva17 = new IPBValue[2];
 				ipbva17[0] = ls_filter_name;
 				ipbva17[1] = ll_filter_no;
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, da_mycursor2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.Long}, ipbva17);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, da_mycursor2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.Long}, ipbva17);
 				ls_filter_name = (PBString)ipbva17[0];
 				ll_filter_no = (PBLong)ipbva17[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0))) {
@@ -229,7 +229,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				}
 				
 			} while ((bool) (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0))));
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, da_mycursor2);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, da_mycursor2);
 			// Each setting is read per security group with the default given as the third
 			// argument, so a group without an entry gets "N", "MOBILE", "5" or "10".
 			ls_previous = c__f_rs_get_ini_value.f_rs_get_ini_value(ls_security_group, new PBString("TRAVREQDETBEFSUM"), new PBString("N"));
@@ -244,7 +244,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			// when the word is absent, and only then is the transaction stopped.
 			ll_filter_help = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 			if ((bool)(ll_filter_help == (PBLong) new PBInt(0))) {
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			
 		}
@@ -266,7 +266,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		c__screen_list ann_screen_list = (c__screen_list)PBSession.GetCurrentSession().CreateInstance(typeof(c__screen_list));
 		c__login_result ann_login_result = (c__login_result)PBSession.GetCurrentSession().CreateInstance(typeof(c__login_result));
 
-		ann_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		ann_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		
 		validated = ann_login_result.validated;
 		ls_status = ann_login_result.ws_status;
@@ -275,21 +275,21 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			ann_screen_list.ws_status = ls_status;
 			ann_screen_list.ws_message = ls_message;
 		} else {
-			((c__screen_details) ann_screen_list.screen_dets[((PBArray) ann_screen_list.screen_dets).Extend((int) new PBInt(1))]).screen_code = new PBString("H");
-			((c__screen_details) ann_screen_list.screen_dets[((PBArray) ann_screen_list.screen_dets).Extend((int) new PBInt(1))]).screen_name = new PBString("Home");
-			((c__screen_details) ann_screen_list.screen_dets[((PBArray) ann_screen_list.screen_dets).Extend((int) new PBInt(2))]).screen_code = new PBString("W");
-			((c__screen_details) ann_screen_list.screen_dets[((PBArray) ann_screen_list.screen_dets).Extend((int) new PBInt(2))]).screen_name = new PBString("New Request");
-			((c__screen_details) ann_screen_list.screen_dets[((PBArray) ann_screen_list.screen_dets).Extend((int) new PBInt(3))]).screen_code = new PBString("F");
-			((c__screen_details) ann_screen_list.screen_dets[((PBArray) ann_screen_list.screen_dets).Extend((int) new PBInt(3))]).screen_name = new PBString("Field Task List");
-			((c__screen_details) ann_screen_list.screen_dets[((PBArray) ann_screen_list.screen_dets).Extend((int) new PBInt(4))]).screen_code = new PBString("C");
-			((c__screen_details) ann_screen_list.screen_dets[((PBArray) ann_screen_list.screen_dets).Extend((int) new PBInt(4))]).screen_name = new PBString("Request List");
-			((c__screen_details) ann_screen_list.screen_dets[((PBArray) ann_screen_list.screen_dets).Extend((int) new PBInt(5))]).screen_code = new PBString("A");
-			((c__screen_details) ann_screen_list.screen_dets[((PBArray) ann_screen_list.screen_dets).Extend((int) new PBInt(5))]).screen_name = new PBString("Task List");
+			((c__screen_details) ann_screen_list.screen_dets[ann_screen_list.screen_dets.Extend((int) new PBInt(1))]).screen_code = new PBString("H");
+			((c__screen_details) ann_screen_list.screen_dets[ann_screen_list.screen_dets.Extend((int) new PBInt(1))]).screen_name = new PBString("Home");
+			((c__screen_details) ann_screen_list.screen_dets[ann_screen_list.screen_dets.Extend((int) new PBInt(2))]).screen_code = new PBString("W");
+			((c__screen_details) ann_screen_list.screen_dets[ann_screen_list.screen_dets.Extend((int) new PBInt(2))]).screen_name = new PBString("New Request");
+			((c__screen_details) ann_screen_list.screen_dets[ann_screen_list.screen_dets.Extend((int) new PBInt(3))]).screen_code = new PBString("F");
+			((c__screen_details) ann_screen_list.screen_dets[ann_screen_list.screen_dets.Extend((int) new PBInt(3))]).screen_name = new PBString("Field Task List");
+			((c__screen_details) ann_screen_list.screen_dets[ann_screen_list.screen_dets.Extend((int) new PBInt(4))]).screen_code = new PBString("C");
+			((c__screen_details) ann_screen_list.screen_dets[ann_screen_list.screen_dets.Extend((int) new PBInt(4))]).screen_name = new PBString("Request List");
+			((c__screen_details) ann_screen_list.screen_dets[ann_screen_list.screen_dets.Extend((int) new PBInt(5))]).screen_code = new PBString("A");
+			((c__screen_details) ann_screen_list.screen_dets[ann_screen_list.screen_dets.Extend((int) new PBInt(5))]).screen_name = new PBString("Task List");
 			// Same rule as in ws_get_officer_options: the disconnect is skipped only when the
 			// login message mentions "database".
 			ll_help = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 			if ((bool)(ll_help == (PBLong) new PBInt(0))) {
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			
 		}

@@ -63,7 +63,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     	c__st_rs_code_ret st_code_ret = (c__st_rs_code_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
     	DBCursor lc_user_display = null;
     	IPBValue[] lva_sqlselect;
-    	login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+    	login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
     	lb_valid = login_result.validated;
     	lb_result = login_result.ws_status;
     	ls_message = login_result.ws_message;
@@ -87,8 +87,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     	ls_tablet_view = options_input.tablet_view;
     	ls_session_timeout = options_input.session_timeout;
     	ls_rpt_list_min_row = options_input.rpt_list_min_row;
-    	lva_sqlselect = new IPBValue[] { (IPBValue)ls_officer_key, (IPBValue)ls_status_ind, (IPBValue)ldt_unavailable_from_bef, (IPBValue)ldt_unavailable_to_bef, (IPBValue)ls_role_code_bef, (IPBValue)ls_alt_officer_bef };
-    	PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select responsible_code,status_ind,unavail_from,unavail_to,security_group,other_officer     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { (IPBValue)user_id }, 6), new IPBValue[] { (IPBValue)user_id }, lva_sqlselect, new PBDataType[] { PB_STRING, PB_STRING, PB_DATETIME, PB_DATETIME, PB_STRING, PB_STRING }, c__traveller.GetCurrentApplication().sqlca);
+    	lva_sqlselect = new IPBValue[] { ls_officer_key, ls_status_ind, ldt_unavailable_from_bef, ldt_unavailable_to_bef, ls_role_code_bef, ls_alt_officer_bef };
+    	PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select responsible_code,status_ind,unavail_from,unavail_to,security_group,other_officer     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }, 6), new IPBValue[] { user_id }, lva_sqlselect, new PBDataType[] { PB_STRING, PB_STRING, PB_DATETIME, PB_DATETIME, PB_STRING, PB_STRING }, c__traveller.GetCurrentApplication().sqlca);
     	ls_officer_key = (PBString)lva_sqlselect[0];
     	ls_status_ind = (PBString)lva_sqlselect[1];
     	ldt_unavailable_from_bef = (PBDateTime)lva_sqlselect[2];
@@ -162,7 +162,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     			ls_new_role_code = ls_role_code_bef;
     		}
     		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-    		PBSQL.Update(SessionRuntime(), new DBStatement(new string[] { "update sr_responsible    set status_ind = ", ",   unavail_from = ", ",   unavail_to = ", ",   security_group = ", ",   other_officer = ", "    where responsible_code = ", " " }, new IPBValue[] { (IPBValue)ls_new_status_ind, (IPBValue)ldt_unavailable_from, (IPBValue)ldt_unavailable_to, (IPBValue)ls_new_role_code, (IPBValue)ls_new_alt_officer, (IPBValue)ls_officer_key }), new IPBValue[] { (IPBValue)ls_new_status_ind, (IPBValue)ldt_unavailable_from, (IPBValue)ldt_unavailable_to, (IPBValue)ls_new_role_code, (IPBValue)ls_new_alt_officer, (IPBValue)ls_officer_key }, c__traveller.GetCurrentApplication().sqlca);
+    		PBSQL.Update(SessionRuntime(), new DBStatement(new string[] { "update sr_responsible    set status_ind = ", ",   unavail_from = ", ",   unavail_to = ", ",   security_group = ", ",   other_officer = ", "    where responsible_code = ", " " }, new IPBValue[] { ls_new_status_ind, ldt_unavailable_from, ldt_unavailable_to, ls_new_role_code, ls_new_alt_officer, ls_officer_key }), new IPBValue[] { ls_new_status_ind, ldt_unavailable_from, ldt_unavailable_to, ls_new_role_code, ls_new_alt_officer, ls_officer_key }, c__traveller.GetCurrentApplication().sqlca);
     		if (SqlOk()) {
     			PBSQL.Commit(SessionRuntime(), c__traveller.GetCurrentApplication().sqlca);
     			if ((bool)(ls_status_ind != ls_new_status_ind)) {
@@ -184,11 +184,11 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     				c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("OFFICER"), new PBString("DETAIL"), new PBString("ALTERNATE OFFICER"), new PBString("M"), ls_officer_key, ls_before_desc, ls_detail);
     			}
     			if ((bool)(ls_role_code_bef != ls_new_role_code)) {
-    				lva_sqlselect = new IPBValue[] { (IPBValue)ls_before_desc };
-    				PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select code_desc     from sr_common_codes    where code_code = ", " " }, new IPBValue[] { (IPBValue)ls_role_code_bef }, 1), new IPBValue[] { (IPBValue)ls_role_code_bef }, lva_sqlselect, new PBDataType[] { PB_STRING }, c__traveller.GetCurrentApplication().sqlca);
+    				lva_sqlselect = new IPBValue[] { ls_before_desc };
+    				PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select code_desc     from sr_common_codes    where code_code = ", " " }, new IPBValue[] { ls_role_code_bef }, 1), new IPBValue[] { ls_role_code_bef }, lva_sqlselect, new PBDataType[] { PB_STRING }, c__traveller.GetCurrentApplication().sqlca);
     				ls_before_desc = (PBString)lva_sqlselect[0];
-    				lva_sqlselect = new IPBValue[] { (IPBValue)ls_detail };
-    				PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select code_desc     from sr_common_codes    where code_code = ", " " }, new IPBValue[] { (IPBValue)ls_new_role_code }, 1), new IPBValue[] { (IPBValue)ls_new_role_code }, lva_sqlselect, new PBDataType[] { PB_STRING }, c__traveller.GetCurrentApplication().sqlca);
+    				lva_sqlselect = new IPBValue[] { ls_detail };
+    				PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select code_desc     from sr_common_codes    where code_code = ", " " }, new IPBValue[] { ls_new_role_code }, 1), new IPBValue[] { ls_new_role_code }, lva_sqlselect, new PBDataType[] { PB_STRING }, c__traveller.GetCurrentApplication().sqlca);
     				ls_detail = (PBString)lva_sqlselect[0];
     				c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("OFFICER"), new PBString("DETAIL"), new PBString("ROLE"), new PBString("M"), ls_officer_key, ls_before_desc, ls_detail);
     			}
@@ -198,18 +198,18 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     		}
     	}
     	ldt_now = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
-    	lva_sqlselect = new IPBValue[] { (IPBValue)ll_cnt };
-    	PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select count (*)    from pb_user    where upper (login_id)= upper (", ")" }, new IPBValue[] { (IPBValue)user_id }, 1), new IPBValue[] { (IPBValue)user_id }, lva_sqlselect, new PBDataType[] { PB_LONG }, c__traveller.GetCurrentApplication().sqlca);
+    	lva_sqlselect = new IPBValue[] { ll_cnt };
+    	PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select count (*)    from pb_user    where upper (login_id)= upper (", ")" }, new IPBValue[] { user_id }, 1), new IPBValue[] { user_id }, lva_sqlselect, new PBDataType[] { PB_LONG }, c__traveller.GetCurrentApplication().sqlca);
     	ll_cnt = (PBLong)lva_sqlselect[0];
     	if ((bool)(ll_cnt > (PBLong)new PBInt(1))) {
     		ls_text = new PBString("Password Error: More than one user for this login id, password hasn't been changed\r\n");
     	}
     	else {
-    		lva_sqlselect = new IPBValue[] { (IPBValue)ls_password_bef };
-    		PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select password     from pb_user    where upper (login_id)= upper (", ")" }, new IPBValue[] { (IPBValue)user_id }, 1), new IPBValue[] { (IPBValue)user_id }, lva_sqlselect, new PBDataType[] { PB_STRING }, c__traveller.GetCurrentApplication().sqlca);
+    		lva_sqlselect = new IPBValue[] { ls_password_bef };
+    		PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select password     from pb_user    where upper (login_id)= upper (", ")" }, new IPBValue[] { user_id }, 1), new IPBValue[] { user_id }, lva_sqlselect, new PBDataType[] { PB_STRING }, c__traveller.GetCurrentApplication().sqlca);
     		ls_password_bef = (PBString)lva_sqlselect[0];
     		if ((bool)(ls_new_password != new PBString("") & PBSystemFunctions.Upper(ls_password_bef) != PBSystemFunctions.Upper(ls_new_password))) {
-    			PBSQL.Update(SessionRuntime(), new DBStatement(new string[] { "update pb_user    set password = ", ",   date_last_changed = ", "    where upper (login_id)= upper (", ")" }, new IPBValue[] { (IPBValue)ls_new_password, (IPBValue)ldt_now, (IPBValue)user_id }), new IPBValue[] { (IPBValue)ls_new_password, (IPBValue)ldt_now, (IPBValue)user_id }, c__traveller.GetCurrentApplication().sqlca);
+    			PBSQL.Update(SessionRuntime(), new DBStatement(new string[] { "update pb_user    set password = ", ",   date_last_changed = ", "    where upper (login_id)= upper (", ")" }, new IPBValue[] { ls_new_password, ldt_now, user_id }), new IPBValue[] { ls_new_password, ldt_now, user_id }, c__traveller.GetCurrentApplication().sqlca);
     			if (SqlOk()) {
     				PBSQL.Commit(SessionRuntime(), c__traveller.GetCurrentApplication().sqlca);
     				c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("OFFICER"), new PBString("OFFICER OPTIONS"), new PBString("PASSWORD"), new PBString("M"), ls_officer_key, new PBString(""), new PBString(""));
@@ -221,8 +221,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     			}
     		}
     	}
-    	lva_sqlselect = new IPBValue[] { (IPBValue)ls_start_window_bef, (IPBValue)li_colour_theme_bef };
-    	PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select start_window,merit_theme     from sr_user_options    where upper (user_id)= upper (", ")" }, new IPBValue[] { (IPBValue)user_id }, 2), new IPBValue[] { (IPBValue)user_id }, lva_sqlselect, new PBDataType[] { PB_STRING, PB_INT }, c__traveller.GetCurrentApplication().sqlca);
+    	lva_sqlselect = new IPBValue[] { ls_start_window_bef, li_colour_theme_bef };
+    	PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select start_window,merit_theme     from sr_user_options    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }, 2), new IPBValue[] { user_id }, lva_sqlselect, new PBDataType[] { PB_STRING, PB_INT }, c__traveller.GetCurrentApplication().sqlca);
     	ls_start_window_bef = (PBString)lva_sqlselect[0];
     	li_colour_theme_bef = (PBInt)lva_sqlselect[1];
     	if ((bool)PBSystemFunctions.IsNull((PBAny)ls_start_window_bef)) {
@@ -278,7 +278,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     	}
     	ls_rpt_list_min_row_bef = c__f_rs_get_ini_value.f_rs_get_ini_value(ls_officer_key, new PBString("REPORTLISTMINROW"), new PBString("10"));
     	if ((bool)(lb_decision_made == new PBBoolean(true))) {
-    		PBSQL.Update(SessionRuntime(), new DBStatement(new string[] { "update sr_user_options    set start_window = ", ",   merit_theme = ", "    where upper (user_id)= upper (", ")" }, new IPBValue[] { (IPBValue)ls_new_start_screen, (IPBValue)li_new_colour_theme, (IPBValue)user_id }), new IPBValue[] { (IPBValue)ls_new_start_screen, (IPBValue)li_new_colour_theme, (IPBValue)user_id }, c__traveller.GetCurrentApplication().sqlca);
+    		PBSQL.Update(SessionRuntime(), new DBStatement(new string[] { "update sr_user_options    set start_window = ", ",   merit_theme = ", "    where upper (user_id)= upper (", ")" }, new IPBValue[] { ls_new_start_screen, li_new_colour_theme, user_id }), new IPBValue[] { ls_new_start_screen, li_new_colour_theme, user_id }, c__traveller.GetCurrentApplication().sqlca);
     		if (SqlOk()) {
     			PBSQL.Commit(SessionRuntime(), c__traveller.GetCurrentApplication().sqlca);
     			if ((bool)(ls_new_start_screen != ls_start_window_bef)) {
@@ -348,11 +348,11 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     			ls_text += new PBString("Error setting theme or start screen. SqlError:: ") + ls_sql_err + new PBString("\r\n");
     		}
     	}
-    	lc_user_display = new DBCursor("__DBVARPrefix_c1", new string[] { "select init_filter_no,window_type from sr_user_display where user_id = ", " and window_type in ('A','C')" }, new IPBValue[] { (IPBValue)user_id }, c__traveller.GetCurrentApplication().sqlca);
+    	lc_user_display = new DBCursor("__DBVARPrefix_c1", new string[] { "select init_filter_no,window_type from sr_user_display where user_id = ", " and window_type in ('A','C')" }, new IPBValue[] { user_id }, c__traveller.GetCurrentApplication().sqlca);
     	PBSQL.Open(SessionRuntime(), lc_user_display);
     	do {
-    		lva_sqlselect = new IPBValue[] { (IPBValue)ll_filter_no, (IPBValue)ls_window_type };
-    		PBSQL.Fetch(SessionRuntime(), (DBDeclaration)lc_user_display, new DBStatement(NewOutputVars(2), DBFetchDirection.Next), new PBDataType[] { PB_LONG, PB_STRING }, lva_sqlselect);
+    		lva_sqlselect = new IPBValue[] { ll_filter_no, ls_window_type };
+    		PBSQL.Fetch(SessionRuntime(), lc_user_display, new DBStatement(NewOutputVars(2), DBFetchDirection.Next), new PBDataType[] { PB_LONG, PB_STRING }, lva_sqlselect);
     		ll_filter_no = (PBLong)lva_sqlselect[0];
     		ls_window_type = (PBString)lva_sqlselect[1];
     		if (SqlOk()) {
@@ -366,7 +366,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     			}
     		}
     	} while (SqlOk());
-    	PBSQL.Close(SessionRuntime(), (DBDeclaration)lc_user_display);
+    	PBSQL.Close(SessionRuntime(), lc_user_display);
     	lb_decision_made = new PBBoolean(false);
     	if ((bool)(PBSystemFunctions.IsNull((PBAny)ll_new_exp_filter) | ll_new_exp_filter == (PBLong)new PBInt(0))) {
     		ll_new_exp_filter = ll_exp_filter_bef;
@@ -376,19 +376,19 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     	}
     	if ((bool)(ll_exp_filter_bef != ll_new_exp_filter)) {
     		ll_cnt = (PBLong)new PBInt(0);
-    		lva_sqlselect = new IPBValue[] { (IPBValue)ll_cnt };
-    		PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select count (*)    from sr_filters    where filter_no = ", "    and filter_type = 'COMPLAINT' " }, new IPBValue[] { (IPBValue)ll_new_exp_filter }, 1), new IPBValue[] { (IPBValue)ll_new_exp_filter }, lva_sqlselect, new PBDataType[] { PB_LONG }, c__traveller.GetCurrentApplication().sqlca);
+    		lva_sqlselect = new IPBValue[] { ll_cnt };
+    		PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select count (*)    from sr_filters    where filter_no = ", "    and filter_type = 'COMPLAINT' " }, new IPBValue[] { ll_new_exp_filter }, 1), new IPBValue[] { ll_new_exp_filter }, lva_sqlselect, new PBDataType[] { PB_LONG }, c__traveller.GetCurrentApplication().sqlca);
     		ll_cnt = (PBLong)lva_sqlselect[0];
     		if ((bool)(ll_cnt > (PBLong)new PBInt(0))) {
     			ll_cnt = (PBLong)new PBInt(0);
-    			lva_sqlselect = new IPBValue[] { (IPBValue)ll_cnt };
-    			PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select count (*)    from sr_user_display    where upper (user_id)= upper (", ")   and window_type = 'C' " }, new IPBValue[] { (IPBValue)user_id }, 1), new IPBValue[] { (IPBValue)user_id }, lva_sqlselect, new PBDataType[] { PB_LONG }, c__traveller.GetCurrentApplication().sqlca);
+    			lva_sqlselect = new IPBValue[] { ll_cnt };
+    			PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select count (*)    from sr_user_display    where upper (user_id)= upper (", ")   and window_type = 'C' " }, new IPBValue[] { user_id }, 1), new IPBValue[] { user_id }, lva_sqlselect, new PBDataType[] { PB_LONG }, c__traveller.GetCurrentApplication().sqlca);
     			ll_cnt = (PBLong)lva_sqlselect[0];
     			if ((bool)(ll_cnt == (PBLong)new PBInt(0))) {
-    				PBSQL.Insert(SessionRuntime(), new DBStatement(new string[] { "insert into sr_user_display (user_id,init_filter_no,window_type)   values (", ",", ",'C')" }, new IPBValue[] { (IPBValue)user_id, (IPBValue)ll_new_exp_filter }), new IPBValue[] { (IPBValue)user_id, (IPBValue)ll_new_exp_filter }, c__traveller.GetCurrentApplication().sqlca);
+    				PBSQL.Insert(SessionRuntime(), new DBStatement(new string[] { "insert into sr_user_display (user_id,init_filter_no,window_type)   values (", ",", ",'C')" }, new IPBValue[] { user_id, ll_new_exp_filter }), new IPBValue[] { user_id, ll_new_exp_filter }, c__traveller.GetCurrentApplication().sqlca);
     			}
     			else {
-    				PBSQL.Update(SessionRuntime(), new DBStatement(new string[] { "update sr_user_display    set init_filter_no = ", "    where upper (user_id)= upper (", ")   and window_type = 'C' " }, new IPBValue[] { (IPBValue)ll_new_exp_filter, (IPBValue)user_id }), new IPBValue[] { (IPBValue)ll_new_exp_filter, (IPBValue)user_id }, c__traveller.GetCurrentApplication().sqlca);
+    				PBSQL.Update(SessionRuntime(), new DBStatement(new string[] { "update sr_user_display    set init_filter_no = ", "    where upper (user_id)= upper (", ")   and window_type = 'C' " }, new IPBValue[] { ll_new_exp_filter, user_id }), new IPBValue[] { ll_new_exp_filter, user_id }, c__traveller.GetCurrentApplication().sqlca);
     			}
     			if (SqlOk()) {
     				PBSQL.Commit(SessionRuntime(), c__traveller.GetCurrentApplication().sqlca);
@@ -405,19 +405,19 @@ public partial class c__ws_merit_admin : PBNonVisualObject
     	}
     	if ((bool)(ll_task_filter_bef != ll_new_task_filter)) {
     		ll_cnt = (PBLong)new PBInt(0);
-    		lva_sqlselect = new IPBValue[] { (IPBValue)ll_cnt };
-    		PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select count (*)    from sr_filters    where filter_no = ", "    and filter_type = 'ACTION' " }, new IPBValue[] { (IPBValue)ll_new_task_filter }, 1), new IPBValue[] { (IPBValue)ll_new_task_filter }, lva_sqlselect, new PBDataType[] { PB_LONG }, c__traveller.GetCurrentApplication().sqlca);
+    		lva_sqlselect = new IPBValue[] { ll_cnt };
+    		PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select count (*)    from sr_filters    where filter_no = ", "    and filter_type = 'ACTION' " }, new IPBValue[] { ll_new_task_filter }, 1), new IPBValue[] { ll_new_task_filter }, lva_sqlselect, new PBDataType[] { PB_LONG }, c__traveller.GetCurrentApplication().sqlca);
     		ll_cnt = (PBLong)lva_sqlselect[0];
     		if ((bool)(ll_cnt > (PBLong)new PBInt(0))) {
     			ll_cnt = (PBLong)new PBInt(0);
-    			lva_sqlselect = new IPBValue[] { (IPBValue)ll_cnt };
-    			PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select count (*)    from sr_user_display    where upper (user_id)= upper (", ")   and window_type = 'A' " }, new IPBValue[] { (IPBValue)user_id }, 1), new IPBValue[] { (IPBValue)user_id }, lva_sqlselect, new PBDataType[] { PB_LONG }, c__traveller.GetCurrentApplication().sqlca);
+    			lva_sqlselect = new IPBValue[] { ll_cnt };
+    			PBSQL.Select(SessionRuntime(), NewSelectStatement(new string[] { "select count (*)    from sr_user_display    where upper (user_id)= upper (", ")   and window_type = 'A' " }, new IPBValue[] { user_id }, 1), new IPBValue[] { user_id }, lva_sqlselect, new PBDataType[] { PB_LONG }, c__traveller.GetCurrentApplication().sqlca);
     			ll_cnt = (PBLong)lva_sqlselect[0];
     			if ((bool)(ll_cnt == (PBLong)new PBInt(0))) {
-    				PBSQL.Insert(SessionRuntime(), new DBStatement(new string[] { "insert into sr_user_display (user_id,init_filter_no,window_type)   values (", ",", ",'A')" }, new IPBValue[] { (IPBValue)user_id, (IPBValue)ll_new_task_filter }), new IPBValue[] { (IPBValue)user_id, (IPBValue)ll_new_task_filter }, c__traveller.GetCurrentApplication().sqlca);
+    				PBSQL.Insert(SessionRuntime(), new DBStatement(new string[] { "insert into sr_user_display (user_id,init_filter_no,window_type)   values (", ",", ",'A')" }, new IPBValue[] { user_id, ll_new_task_filter }), new IPBValue[] { user_id, ll_new_task_filter }, c__traveller.GetCurrentApplication().sqlca);
     			}
     			else {
-    				PBSQL.Update(SessionRuntime(), new DBStatement(new string[] { "update sr_user_display    set init_filter_no = ", "    where upper (user_id)= upper (", ")   and window_type = 'A' " }, new IPBValue[] { (IPBValue)ll_new_task_filter, (IPBValue)user_id }), new IPBValue[] { (IPBValue)ll_new_task_filter, (IPBValue)user_id }, c__traveller.GetCurrentApplication().sqlca);
+    				PBSQL.Update(SessionRuntime(), new DBStatement(new string[] { "update sr_user_display    set init_filter_no = ", "    where upper (user_id)= upper (", ")   and window_type = 'A' " }, new IPBValue[] { ll_new_task_filter, user_id }), new IPBValue[] { ll_new_task_filter, user_id }, c__traveller.GetCurrentApplication().sqlca);
     			}
     			if (SqlOk()) {
     				PBSQL.Commit(SessionRuntime(), c__traveller.GetCurrentApplication().sqlca);
@@ -467,7 +467,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
     private static IntPtr SessionRuntime()
     {
-    	return ((PBSessionBase)PBSession.CurrentSession).rtthis;
+    	return (PBSession.CurrentSession).rtthis;
     }
 
     private static bool SqlOk()

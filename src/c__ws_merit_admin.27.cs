@@ -35,7 +35,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 		Sybase.PowerBuilder.DB.DBCursor mycursor=null;
 		// The login result is cloned, so the status and message read below belong to this call's
 		// own copy.
-		li_login_result=(c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+		li_login_result=Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 		validated=li_login_result.validated;
 		i_long=li_login_result.ws_status;
 		ws_message=li_login_result.ws_message;
@@ -57,7 +57,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			ltr_localtransaction.Database=c__traveller.GetCurrentApplication().sqlca.Database;
 			ltr_localtransaction.ServerName=c__traveller.GetCurrentApplication().sqlca.ServerName;
 			ltr_localtransaction.DBParm=c__traveller.GetCurrentApplication().sqlca.DBParm;
-			Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,ltr_localtransaction,(bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,ltr_localtransaction,c__traveller.GetCurrentApplication().FreeDBLibraries);
 			// Code type '37' limits the joined common codes to facility types. Only facilities
 			// with active_ind 'Y' are listed.
 			sqlstring=new Sybase.PowerBuilder.PBString("select f.facility_id, f.address_id, f.facility_name, f.facility_no,  f.facility_desc, f.responsible_code, c.code_desc ")+new Sybase.PowerBuilder.PBString("from sr_new_facility f, sr_common_codes c ")+new Sybase.PowerBuilder.PBString("where  f.facility_type = c.code_code and c.code_type = '37' and f.active_ind = 'Y' ");
@@ -210,7 +210,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 					// The detail object is reused for every row, so each entry gets a clone.
 					// Without it, every array slot would point at the same object and show the
 					// last row's values. The array grows by one per fetched row, to count_long.
-					li_facility_list.facility_det[li_facility_list.facility_det.Extend((int)count_long)]=(c__facility_list_det)Sybase.PowerBuilder.PBSystemFunctions.PBClone(li_facility_list_det);
+					li_facility_list.facility_det[li_facility_list.facility_det.Extend((int)count_long)]=Sybase.PowerBuilder.PBSystemFunctions.PBClone(li_facility_list_det);
 				}
 			}
 			while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode!=(Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));

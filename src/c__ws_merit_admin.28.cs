@@ -54,19 +54,19 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             sqlca1.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
             sqlca1.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
             // sqlca1 is connected here and disconnected after the types cursor is closed.
-            PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, (PBTransaction)sqlca1, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
-            closure_types = new DBCursor("__DBVARPrefix_c2", new string[1] { "select system_type,description from sr_syst_closure " }, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Start(PBSession.CurrentSession.rtthis, sqlca1, c__traveller.GetCurrentApplication().FreeDBLibraries);
+            closure_types = new DBCursor("__DBVARPrefix_c2", new string[1] { "select system_type,description from sr_syst_closure " }, null, c__traveller.GetCurrentApplication().sqlca);
             // This repeats the same cursor construction if the first attempt gave null. The SQL
             // and arguments are the same as above.
             if (closure_types == null)
             {
-                closure_types = new DBCursor("__DBVARPrefix_c2", new string[1] { "select system_type,description from sr_syst_closure " }, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+                closure_types = new DBCursor("__DBVARPrefix_c2", new string[1] { "select system_type,description from sr_syst_closure " }, null, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, closure_types);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, closure_types);
             do
             {
                 IPBValue[] obj1 = new IPBValue[2] { system_type, closure_description };
-                nint pBSessionRtthis1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+                nint pBSessionRtthis1 = PBSession.CurrentSession.rtthis;
                 DBCursor cursorInfo1 = closure_types;
                 DBOutputVarInfo[] outputVariables1 = new DBOutputVarInfo[2]
                 {
@@ -99,20 +99,20 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     {
                         "select order_no,description,service_code,request_code,function_code    from sr_closure_codes    where system_type = ",
                         "    order by order_no "
-                    }, (IPBValue[])new IPBValue[1] { system_type }, sqlca1);
+                    }, new IPBValue[1] { system_type }, sqlca1);
                     if (closure_codes == null)
                     {
                         closure_codes = new DBCursor("__DBVARPrefix_c1", new string[2]
                         {
                             "select order_no,description,service_code,request_code,function_code    from sr_closure_codes    where system_type = ",
                             "    order by order_no "
-                        }, (IPBValue[])new IPBValue[1] { system_type }, sqlca1);
+                        }, new IPBValue[1] { system_type }, sqlca1);
                     }
-                    PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, closure_codes);
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, closure_codes);
                     do
                     {
                         IPBValue[] obj3 = new IPBValue[5] { order_no, quick_description, service_code, request_code, function_code };
-                        nint pBSessionRtthis2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+                        nint pBSessionRtthis2 = PBSession.CurrentSession.rtthis;
                         DBCursor cursorInfo2 = closure_codes;
                         DBOutputVarInfo[] outputVariables2 = new DBOutputVarInfo[5]
                         {
@@ -167,17 +167,17 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                         }
                     }
                     while ((bool)(sqlca1.SQLCode == (PBLong)new PBInt(0)));
-                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)closure_codes);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, closure_codes);
                 }
             }
             while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)closure_types);
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca1);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, closure_types);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, sqlca1);
             // The application's sqlca is disconnected only when the login message does not contain
             // "database". ctr is reused here only as the search result.
             ctr = PBSystemFunctions.Pos(ws_message, new PBString("database"));
             if ((bool)(ctr == (PBLong)new PBInt(0)))
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
         return list_data;
@@ -229,16 +229,16 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             {
                 "select provider_no,provider_name,address_line_1,address_line_2,postcode,   bh_telephone,ah_telephone,fax_no,contact_name,contact_phone,   contact_mobile,notify_ind,email_address from sr_providers    where provider_no = ",
                 " "
-            }, (IPBValue[])new IPBValue[1] { provider_no }, c__traveller.GetCurrentApplication().sqlca);
+            }, new IPBValue[1] { provider_no }, c__traveller.GetCurrentApplication().sqlca);
             if (provider_det == null)
             {
                 provider_det = new DBCursor("__DBVARPrefix_c1", new string[2]
                 {
                     "select provider_no,provider_name,address_line_1,address_line_2,postcode,   bh_telephone,ah_telephone,fax_no,contact_name,contact_phone,   contact_mobile,notify_ind,email_address from sr_providers    where provider_no = ",
                     " "
-                }, (IPBValue[])new IPBValue[1] { provider_no }, c__traveller.GetCurrentApplication().sqlca);
+                }, new IPBValue[1] { provider_no }, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, provider_det);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, provider_det);
             do
             {
                 IPBValue[] obj1 = new IPBValue[13]
@@ -257,7 +257,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     notify_ind,
                     email_address
                 };
-                nint pBSessionRtthis = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+                nint pBSessionRtthis = PBSession.CurrentSession.rtthis;
                 DBCursor cursorInfo = provider_det;
                 DBOutputVarInfo[] outputVariables = new DBOutputVarInfo[13]
                 {
@@ -326,18 +326,18 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     detail_data.contact_mobile = contact_mobile;
                     detail_data.notify_ind = notify_ind;
                     detail_data.email_address = email_address;
-                    ((PBArray)list_data.provider_det)[list_data.provider_det.Extend((int)concat_ctr)] = (object)(c__provider_details)PBSystemFunctions.PBClone((PBPowerObject)detail_data);
+                    ((PBArray)list_data.provider_det)[list_data.provider_det.Extend((int)concat_ctr)] = (c__provider_details)PBSystemFunctions.PBClone((PBPowerObject)detail_data);
                 }
             }
             while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)provider_det);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, provider_det);
         }
 
         // This runs whether or not the login succeeded. The application's sqlca is disconnected
         // only when the message does not contain "database".
         message_pos = PBSystemFunctions.Pos(ws_message, new PBString("database"));
         if ((bool)(message_pos == (PBLong)new PBInt(0)))
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         return list_data;
     }
 }

@@ -23,7 +23,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
         PBDateTime last_viewed = PBDateTime.DefaultValue;
         c__login_result valid = (c__login_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__login_result));
         c__ws_result ws_result = (c__ws_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__ws_result));
-        valid = ((c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password))));
+        valid = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         validated = valid.validated;
         ws_status = valid.ws_status;
         message = valid.ws_message;
@@ -196,7 +196,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
         PBBoolean validated = PBBoolean.DefaultValue;
         c__detail_screen_setting ws_screen = (c__detail_screen_setting)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__detail_screen_setting));
         c__login_result valid = (c__login_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__login_result));
-        valid = ((c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password))));
+        valid = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         validated = valid.validated;
         ws_status = valid.ws_status;
         message = valid.ws_message;
@@ -293,7 +293,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
         PBBoolean validated = PBBoolean.DefaultValue;
         c__ws_result ws_result = (c__ws_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__ws_result));
         c__login_result valid = (c__login_result)PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__login_result));
-        valid = ((c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password))));
+        valid = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         validated = valid.validated;
         ws_status = valid.ws_status;
         message = valid.ws_message;

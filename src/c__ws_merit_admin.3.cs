@@ -33,7 +33,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		// This instance is replaced at once by the clone on the next line.
 		v_res = (c__login_result)(PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		// The login result is cloned before its fields are read into locals.
-		v_res = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,  password));
+		v_res = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,  password));
 		v_validated = v_res.validated; 
 		v_ws_status = v_res.ws_status; 
 		v_message = v_res.ws_message; 
@@ -50,7 +50,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			vPBCursor = new DBCursor("__DBVARPrefix_c1", new string[] {"select code_code,code_desc from sr_common_codes where code_type = '36' "}, null, c__traveller.GetCurrentApplication().sqlca); if (vPBCursor == null) vPBCursor = new DBCursor("__DBVARPrefix_c1", new string[] {"select code_code,code_desc from sr_common_codes where code_type = '36' "}, null, c__traveller.GetCurrentApplication().sqlca);
 			PBSQL.Open(PBSession.CurrentSession.rtthis, vPBCursor);
 			do { 
-				__pv__array = new IPBValue[] {(IPBValue)v_addr_typ_code, (IPBValue)v_addr_typ_desc};
+				__pv__array = new IPBValue[] {v_addr_typ_code, v_addr_typ_desc};
 				 PBSQL.Fetch(PBSession.CurrentSession.rtthis, vPBCursor, new DBStatement(new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, 
@@ -65,7 +65,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					v_address_det.address_type_desc = v_addr_typ_desc; 
 					// The same v_address_det object is refilled for every row, so a clone is
 					// stored rather than the object itself.
-					v_address_list.address_types_det[v_address_list.address_types_det.Extend((int)v_cnt)] = (c__address_types_details) PBSystemFunctions.PBClone(v_address_det);
+					v_address_list.address_types_det[v_address_list.address_types_det.Extend((int)v_cnt)] = PBSystemFunctions.PBClone(v_address_det);
 				}
 			} while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))); 
 			// Close runs once the loop ends, whether it stopped at the last row or on a fetch
@@ -108,7 +108,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		v_that_list = (c__centre_list)(PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__centre_list));
 		v_that_det = (c__centre_details)(PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__centre_details));
 		v_res = (c__login_result)(PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-		v_res = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,  password));
+		v_res = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,  password));
 		v_validated = v_res.validated; 
 		v_ws_status = v_res.ws_status; 
 		v_message = v_res.ws_message; 
@@ -121,7 +121,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			// The loop stops at the first non-zero SQLCode, and an empty table gives an empty
 			// centre_det.
 			do { 
-				__pv__array = new IPBValue[] {(IPBValue)v_code, (IPBValue)v_name};
+				__pv__array = new IPBValue[] {v_code, v_name};
 				 PBSQL.Fetch(PBSession.CurrentSession.rtthis, vPBCursor, new DBStatement(new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, 
@@ -132,7 +132,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					v_that_det.centre_name = v_name; 
 					// v_that_det is reused for every row, so each entry is a clone. Positions run
 					// from 1 in the same order as v_cnt.
-					v_that_list.centre_det[v_that_list.centre_det.Extend((int)v_cnt)] = (c__centre_details) PBSystemFunctions.PBClone(v_that_det);
+					v_that_list.centre_det[v_that_list.centre_det.Extend((int)v_cnt)] = PBSystemFunctions.PBClone(v_that_det);
 				}
 			} while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))); 
 			PBSQL.Close(PBSession.CurrentSession.rtthis, vPBCursor);
@@ -174,7 +174,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		v_that_list = (c__department_list)(PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__department_list));
 		v_that_det = (c__department_details)(PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__department_details));
 		v_res = (c__login_result)(PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-		v_res = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,  password));
+		v_res = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,  password));
 		v_validated = v_res.validated; 
 		v_ws_status = v_res.ws_status; 
 		v_message = v_res.ws_message; 
@@ -188,7 +188,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				// The three outputs are bound in select order: div_code, dep_code, dep_name.
 				// Changing the column order in the query means changing this array and the types
 				// below to match.
-				__pv__array = new IPBValue[] {(IPBValue)v_div_code, (IPBValue)v_that_code, (IPBValue)v_name};
+				__pv__array = new IPBValue[] {v_div_code, v_that_code, v_name};
 				 PBSQL.Fetch(PBSession.CurrentSession.rtthis, vPBCursor, new DBStatement(new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false), 
@@ -201,7 +201,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					v_that_det.department_code = v_that_code; 
 					v_that_det.department_name = v_name; 
 					// Each entry is a clone of the reused v_that_det.
-					v_that_list.department_det[v_that_list.department_det.Extend((int)v_cnt)] = (c__department_details) PBSystemFunctions.PBClone(v_that_det);
+					v_that_list.department_det[v_that_list.department_det.Extend((int)v_cnt)] = PBSystemFunctions.PBClone(v_that_det);
 				}
 			} while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))); 
 			PBSQL.Close(PBSession.CurrentSession.rtthis, vPBCursor);
@@ -240,7 +240,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		v_that_list = (c__division_list)(PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__division_list));
 		v_that_det = (c__division_details)(PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__division_details));
 		v_res = (c__login_result)(PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-		v_res = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,  password));
+		v_res = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,  password));
 		v_validated = v_res.validated; 
 		v_ws_status = v_res.ws_status; 
 		v_message = v_res.ws_message; 
@@ -251,7 +251,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			vPBCursor = new DBCursor("__DBVARPrefix_c1", new string[] {"select div_code,div_name from sr_div_codes order by div_name "}, null, c__traveller.GetCurrentApplication().sqlca); if (vPBCursor == null) vPBCursor = new DBCursor("__DBVARPrefix_c1", new string[] {"select div_code,div_name from sr_div_codes order by div_name "}, null, c__traveller.GetCurrentApplication().sqlca);
 			PBSQL.Open(PBSession.CurrentSession.rtthis, vPBCursor);
 			do { 
-				__pv__array = new IPBValue[] {(IPBValue)v_code, (IPBValue)v_name};
+				__pv__array = new IPBValue[] {v_code, v_name};
 				 PBSQL.Fetch(PBSession.CurrentSession.rtthis, vPBCursor, new DBStatement(new DBOutputVarInfo[] {
 					new DBOutputVarInfo(false), 
 					new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, 
@@ -261,7 +261,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					v_that_det.division_code = v_code; 
 					v_that_det.division_name = v_name; 
 					// Each entry is a clone of the reused v_that_det.
-					v_that_list.division_det[v_that_list.division_det.Extend((int)v_cnt)] = (c__division_details) PBSystemFunctions.PBClone(v_that_det);
+					v_that_list.division_det[v_that_list.division_det.Extend((int)v_cnt)] = PBSystemFunctions.PBClone(v_that_det);
 				}
 			} while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0))); 
 			PBSQL.Close(PBSession.CurrentSession.rtthis, vPBCursor);

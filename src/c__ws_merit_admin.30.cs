@@ -56,7 +56,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			IPBValue[] l_in;
 			IPBValue[] l_out;
 			
-			l_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			l_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			req_validated = l_login_result.validated;
 			ws_status = l_login_result.ws_status;
 			ws_message = l_login_result.ws_message;
@@ -72,7 +72,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				sqlda.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 				sqlda.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 				sqlda.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-				PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlda, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+				PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlda, c__traveller.GetCurrentApplication().FreeDBLibraries);
 				
 				po_dwo = (c__u_rs_nvo_dwsrv_output)CreateInstance(typeof(c__u_rs_nvo_dwsrv_output));
 				
@@ -87,7 +87,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				if ((bool)(function_code != new PBString(""))) {
 					l_in = new IPBValue[] { service_code, request_code, function_code };
 					l_out = new IPBValue[] { oride_ind, officer_code };
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 						new DBStatement(new DBStatement(new string[] { "select oride_ind,responsible_code     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, l_in),
 							new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 						l_in, l_out, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
@@ -102,7 +102,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				if ((bool)(oride_ind == new PBString("N"))) {
 					l_in = new IPBValue[] { service_code, request_code };
 					l_out = new IPBValue[] { officer_code };
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 						new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_request_types    where service_code = ", "    and request_code = ", " " }, l_in),
 							new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 						l_in, l_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
@@ -120,7 +120,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				
 				officer_name = c__f_rs_get_officer_name.f_rs_get_officer_name(officer_code);
 				
-				l_st_rs_book_dt = (c__st_rs_book_dt)PBSystemFunctions.PBClone(c__f_rs_book_date.f_rs_book_date(service_code, request_code, function_code, new PBString(""), b_date));
+				l_st_rs_book_dt = PBSystemFunctions.PBClone(c__f_rs_book_date.f_rs_book_date(service_code, request_code, function_code, new PBString(""), b_date));
 				s_book_dt = l_st_rs_book_dt.s_book_dt;
 				
 				l_cust_notify_list.request_completion = new PBString("Due to be completed by ") + PBSystemFunctions.String((PBAny)PBSystemFunctions.Date((PBAny)s_book_dt), new PBString("dd-mm-yyyy"));
@@ -128,7 +128,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				// customer specified
 				l_in = new IPBValue[] { service_code, request_code, function_code };
 				l_out = new IPBValue[] { email_msg, sms_msg, sms_edit, email_edit, email_subject, email_doc, email_ind, sms_ind };
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[] { "select oi_email_msg,oi_sms_msg,oi_sms_edit,oi_email_edit,oi_email_subject,oi_email_doc,oi_email_ind,oi_sms_ind     from sr_notify_cust    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, l_in),
 						new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 					l_in, l_out, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
@@ -301,10 +301,10 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				l_in = new IPBValue[] { service_code, request_code, function_code };
 				Customer_csr = new DBCursor("__DBVARPrefix_c1", new string[] { "select assign_code,position_no from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and after_pos_no = 0 " }, l_in, c__traveller.GetCurrentApplication().sqlca);
 				
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, Customer_csr);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Customer_csr);
 				do {
 					l_out = new IPBValue[] { assign_code, position_no };
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Customer_csr,
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Customer_csr,
 						new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
 						new PBDataType[] { PBDataType.String, PBDataType.Long }, l_out);
 					assign_code = (PBString)l_out[0];
@@ -312,23 +312,23 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0)) {
 						rec_cnt++;
-						((PBArray)get_pos)[((PBUnboundedArray)get_pos).Extend((int)rec_cnt)] = (object)assign_code;
-						((PBArray)verify_no)[((PBUnboundedArray)verify_no).Extend((int)rec_cnt)] = (object)position_no;
+						((PBArray)get_pos)[get_pos.Extend((int)rec_cnt)] = assign_code;
+						((PBArray)verify_no)[verify_no.Extend((int)rec_cnt)] = position_no;
 					}
 				} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0));
 				// Close cursor
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Customer_csr);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Customer_csr);
 				
-				if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)get_pos) > (PBLong)0)) {
+				if ((bool)(PBSystemFunctions.UpperBound((PBAny)get_pos) > (PBLong)0)) {
 					
-					for (rec_cnt = (PBLong)1; (bool)(rec_cnt <= PBSystemFunctions.UpperBound((PBAny)(PBArray)get_pos)); rec_cnt += (PBLong)1) {
+					for (rec_cnt = (PBLong)1; (bool)(rec_cnt <= PBSystemFunctions.UpperBound((PBAny)get_pos)); rec_cnt += (PBLong)1) {
 						
 						assign_code = (PBString)((PBArray)get_pos)[(int)rec_cnt];
 						position_no = (PBLong)((PBArray)verify_no)[(int)rec_cnt];
 						
 						l_in = new IPBValue[] { service_code, request_code, function_code, assign_code };
 						l_out = new IPBValue[] { assign_name };
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 							new DBStatement(new DBStatement(new string[] { "select assign_name     from sr_actn_reqd_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", " " }, l_in),
 								new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
 							l_in, l_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
@@ -340,7 +340,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 						
 						l_in = new IPBValue[] { service_code, request_code, function_code, position_no };
 						l_out = new IPBValue[] { notify_type, email_msg, sms_msg, sms_edit, email_edit, email_subject, email_doc };
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 							new DBStatement(new DBStatement(new string[] { "select oi_notify_type,oi_email_msg,oi_sms_msg,oi_sms_edit,oi_email_edit,oi_email_subject,oi_email_doc     from sr_cust_notify    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " " }, l_in),
 								new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 							l_in, l_out, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
@@ -489,7 +489,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				// customer request notification
 				l_in = new IPBValue[] { service_code, request_code, function_code };
 				l_out = new IPBValue[] { email_msg, sms_msg, sms_edit, email_edit, sms_ind, email_ind };
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new string[] { "select oc_email_msg,oc_sms_msg,oc_sms_edit,oc_email_edit,oc_sms_ind,oc_email_ind     from sr_notify_cust    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, l_in),
 						new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }),
 					l_in, l_out, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
@@ -605,11 +605,11 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					}
 				}
 				
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlda);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlda);
 				
 				pos_to_use = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 				if ((bool)(pos_to_use != (PBLong)0)) {
-					PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 			

@@ -74,7 +74,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
         // The login result is cloned, so later changes to login_result do not affect the object
         // returned by f_check_login.
-        login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id,  password));
+        login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id,  password));
         b_validated = login_result.validated;
         ws_status = login_result.ws_status;
         s_smart_search = login_result.ws_message;
@@ -87,7 +87,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         }
         else
         {
-            IntPtr rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 
             // security group and responsible code of the caller
             IPBValue[] user_values = new IPBValue[] { s_security_group, s_responsible_code };
@@ -129,9 +129,9 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             // types.
             IPBValue[] parm_values = new IPBValue[] { s_default_name_type };
             DBStatement parm_select = new DBStatement(
-                new DBStatement(new string[] { "select wb_ntype     from sr_parameters " }, (IPBValue[])null),
+                new DBStatement(new string[] { "select wb_ntype     from sr_parameters " }, null),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-            PBSQL.Select(rtthis, parm_select, (IPBValue[])null, parm_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(rtthis, parm_select, null, parm_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             s_default_name_type = (PBString)parm_values[0];
 
             s_keyword = keyword;
@@ -180,7 +180,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     {
                         row_info[col] = new DBOutputVarInfo(false);
                     }
-                    PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ds_1, new DBStatement(row_info, DBFetchDirection.Next), row_types, row_values);
+                    PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ds_1, new DBStatement(row_info, DBFetchDirection.Next), row_types, row_values);
                     count_no = (PBLong)row_values[0];
                     s_keyword = (PBString)row_values[1];
                     s_service_code = (PBString)row_values[2];
@@ -287,7 +287,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                         // example, five fetched rows with two skipped give keyword_result bounds 1
                         // to 3.
                         ws_counter++;
-                        ((PBArray)keyword_list.keyword_result)[keyword_list.keyword_result.Extend((int)ws_counter)] = (c__keyword_result_details)PBSystemFunctions.PBClone(keyword_details);
+                        ((PBArray)keyword_list.keyword_result)[keyword_list.keyword_result.Extend((int)ws_counter)] = PBSystemFunctions.PBClone(keyword_details);
                     }
                 } while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0));
             }
@@ -295,7 +295,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             // ws_counter is reused for a second pass over the stored hits, starting again at 1. If
             // the login failed, the procedure failed, or every row was skipped, the upper bound is
             // 0 and this loop does not run.
-            for (ws_counter = (PBLong)1; (bool)(ws_counter <= PBSystemFunctions.UpperBound((PBAny)(PBArray)keyword_list.keyword_result)); ws_counter += (PBLong)1)
+            for (ws_counter = (PBLong)1; (bool)(ws_counter <= PBSystemFunctions.UpperBound((PBAny)keyword_list.keyword_result)); ws_counter += (PBLong)1)
             {
                 c__keyword_result_details hit = (c__keyword_result_details)((PBArray)keyword_list.keyword_result)[ws_counter];
                 string[] notify_sql;
@@ -368,7 +368,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 DBStatement notify_select = new DBStatement(
                     new DBStatement(notify_sql, code_values),
                     new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-                PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, notify_select, code_values, notify_values,
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, notify_select, code_values, notify_values,
                     new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String },
                     c__traveller.GetCurrentApplication().sqlca);
                 email_notify_ind = (PBString)notify_values[0];
@@ -382,7 +382,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 DBStatement doc_select = new DBStatement(
                     new DBStatement(doc_sql, code_values),
                     new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-                PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, doc_select, code_values, doc_values,
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, doc_select, code_values, doc_values,
                     new PBDataType[] { PBDataType.String, PBDataType.String },
                     c__traveller.GetCurrentApplication().sqlca);
                 edms_autosave_attach = (PBString)doc_values[0];
@@ -436,11 +436,11 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 // "ALL". Any specific request or function uses the help-text lookup instead.
                 if ((bool)(request_name == new PBString("ALL") & function_name == new PBString("ALL")))
                 {
-                    st_ret = (c__st_rs_help_ret)PBSystemFunctions.PBClone(c__f_rs_get_prov_help.f_rs_get_prov_help( hit.service_code,  request_code,  function_code));
+                    st_ret = PBSystemFunctions.PBClone(c__f_rs_get_prov_help.f_rs_get_prov_help( hit.service_code,  request_code,  function_code));
                 }
                 else
                 {
-                    st_ret = (c__st_rs_help_ret)PBSystemFunctions.PBClone(c__f_rs_get_help_text.f_rs_get_help_text( hit.service_code,  request_code,  function_code));
+                    st_ret = PBSystemFunctions.PBClone(c__f_rs_get_help_text.f_rs_get_help_text( hit.service_code,  request_code,  function_code));
                 }
                 help_text = st_ret.s_help_text;
                 doc_name = st_ret.s_doc_name;
@@ -462,7 +462,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                             "    and function_code = ",
                             " " }, read_keys),
                         new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, read_select, read_keys, read_values,
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, read_select, read_keys, read_values,
                         new PBDataType[] { PBDataType.Long },
                         c__traveller.GetCurrentApplication().sqlca);
                     count_no = (PBLong)read_values[0];
@@ -486,7 +486,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         l_pos = PBSystemFunctions.Pos( s_smart_search,  new PBString("database"));
         if ((bool)(l_pos == (PBLong)0))
         {
-            PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return keyword_list;
     }

@@ -83,7 +83,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             IPBValue[] __tmpVars_1 = {name_id_out,ls_po_addr_1,ls_po_addr_2,ls_po_suburb,ls_po_pcode,ls_web_url,ls_service_desc,ls_company_desc,ls_category_1,ls_category_2,ls_category_3,ls_category_4,ls_pay_cash,ls_pay_cheque,ls_pay_eftpos,ls_pay_visa,ls_pay_master,ls_pay_amex,ls_pay_bpay,ls_pay_ppal,ls_status_ind,ls_user_id,ls_password,ls_ebulletin_ind,ls_search_string,ls_heard_about,ls_company_name,ls_email_address,ls_telephone};
             IPBValue[] __tmpVars_2 = {name_id};
             PBDataType[] __types_0 = {PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String};
-            PBSQL.Select(((PBSession)(PBSession.CurrentSession)).rtthis, __sqlStmt_1, __tmpVars_2, __tmpVars_1, __types_0, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, __sqlStmt_1, __tmpVars_2, __tmpVars_1, __types_0, c__traveller.GetCurrentApplication().sqlca);
             // The indexes 0 to 28 follow the column order of the select above. Adding or
             // reordering a column means changing the select, both arrays and these assignments
             // together.
@@ -238,12 +238,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 IPBValue[] __tmpVars_3 = {ls_po_addr_1,ls_po_addr_2,ls_po_suburb,ls_po_pcode,ls_web_url,ls_service_desc,ls_company_desc,ls_category_1,ls_category_2,ls_category_3,ls_category_4,ls_pay_cash,ls_pay_cheque,ls_pay_eftpos,ls_pay_visa,ls_pay_master,ls_pay_amex,ls_pay_bpay,ls_pay_ppal,ls_user_id,ls_password,ls_ebulletin_ind,ls_search_string,ls_heard_about,name_id};
                 DBStatement __sqlStmt_2 = new DBStatement(new string[] {"update sr_bus_dir_dets set    po_addr_1 = ", ",   po_addr_2 = ", ",   po_suburb = ", ",   po_pcode = ", ",   web_url = ", ",   service_desc = ", ",   company_desc = ", ",   category_1 = ", ",   category_2 = ", ",   category_3 = ", ",   category_4 = ", ",   pay_cash = ", ",   pay_cheque = ", ",   pay_eftpos = ", ",   pay_visa = ", ",   pay_master = ", ",   pay_amex = ", ",   pay_bpay = ", ",   pay_ppal = ", ",   status_ind = 'Y',   user_id = ", ",   password = ", ",   ebulletin_ind = ", ",   search_string = ", ",   heard_about = ", "    where name_id = ", " "}, __tmpVars_3);
                 IPBValue[] __tmpVars_4 = {ls_po_addr_1,ls_po_addr_2,ls_po_suburb,ls_po_pcode,ls_web_url,ls_service_desc,ls_company_desc,ls_category_1,ls_category_2,ls_category_3,ls_category_4,ls_pay_cash,ls_pay_cheque,ls_pay_eftpos,ls_pay_visa,ls_pay_master,ls_pay_amex,ls_pay_bpay,ls_pay_ppal,ls_user_id,ls_password,ls_ebulletin_ind,ls_search_string,ls_heard_about,name_id};
-                PBSQL.Update(((PBSession)(PBSession.CurrentSession)).rtthis, __sqlStmt_2, __tmpVars_4, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Update(PBSession.CurrentSession.rtthis, __sqlStmt_2, __tmpVars_4, c__traveller.GetCurrentApplication().sqlca);
                 if(Convert.ToBoolean(c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBInt(0))))
                 {
                     // The listing update is committed before the logo is handled. A later logo or
                     // name failure therefore cannot roll it back.
-                    PBSQL.Commit(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     // The blob is set to null first, so the IsNull check below stays true when no
                     // pending row or no logo is read.
                     lblb_logo.SetNull();
@@ -252,7 +252,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     DBOutputVarInfo[] __info_1 = {new DBOutputVarInfo(false)};
                     DBStatement __sqlStmt_4 = new DBStatement(__sqlStmt_3, __info_1);
                     IPBValue[] __tmpVars_6 = {name_id};
-                    PBSQL.SelectBlob(((PBSession)(PBSession.CurrentSession)).rtthis, __sqlStmt_4, __tmpVars_6, __tmpVars_5, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.SelectBlob(PBSession.CurrentSession.rtthis, __sqlStmt_4, __tmpVars_6, __tmpVars_5, c__traveller.GetCurrentApplication().sqlca);
                     lblb_logo = ((PBBlob)(__tmpVars_5[0]));
                     // The logo is copied only when the pending row has one. Otherwise the live
                     // listing keeps its existing logo.
@@ -260,10 +260,10 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     {
                         DBStatement __sqlStmt_5 = new DBStatement(new string[] {"updateblob sr_bus_dir_dets SET business_logo = ", "    WHERE name_id = ", " "}, new IPBValue[] {lblb_logo,name_id});
                         IPBValue[] __tmpVars_8 = {lblb_logo,name_id};
-                        PBSQL.UpdateBlob(((PBSession)(PBSession.CurrentSession)).rtthis, __sqlStmt_5, __tmpVars_8, lblb_logo, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.UpdateBlob(PBSession.CurrentSession.rtthis, __sqlStmt_5, __tmpVars_8, lblb_logo, c__traveller.GetCurrentApplication().sqlca);
                         if(Convert.ToBoolean(c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBInt(0))))
                         {
-                            PBSQL.Commit(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                         else
                         {
@@ -271,17 +271,17 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                             // The name update still runs afterwards.
                             lstr_result.ws_message = (new PBString("Database error adding logo image: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText);
                             lstr_result.ws_status = ((PBLong)(new PBInt(-1)));
-                            PBSQL.Rollback(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                     }
                     // sr_new_name is updated even when the logo step failed. It is committed on
                     // its own.
                     DBStatement __sqlStmt_6 = new DBStatement(new string[] {"update sr_new_name set company_name = ", ",telephone = ", ",email_address = ", "    where name_id = ", " "}, new IPBValue[] {ls_company_name,ls_telephone,ls_email_address,name_id});
                     IPBValue[] __tmpVars_10 = {ls_company_name,ls_telephone,ls_email_address,name_id};
-                    PBSQL.Update(((PBSession)(PBSession.CurrentSession)).rtthis, __sqlStmt_6, __tmpVars_10, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Update(PBSession.CurrentSession.rtthis, __sqlStmt_6, __tmpVars_10, c__traveller.GetCurrentApplication().sqlca);
                     if(Convert.ToBoolean(c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBInt(0))))
                     {
-                        PBSQL.Commit(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                     else
                     {
@@ -289,7 +289,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                         // -1.
                         lstr_result.ws_status = ((PBLong)(new PBInt(-1)));
                         lstr_result.ws_message = (new PBString("Error updating sr_new_name details, SQL Error: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText);
-                        PBSQL.Rollback(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                     // The pending row is deleted only when the logo and sr_new_name steps did not
                     // fail, so a retry can re-apply those parts from this row.
@@ -297,10 +297,10 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     {
                         DBStatement __sqlStmt_7 = new DBStatement(new string[] {"delete from sr_bus_dir_dets_pending where name_id = ", " "}, new IPBValue[] {name_id});
                         IPBValue[] __tmpVars_12 = {name_id};
-                        PBSQL.Delete(((PBSession)(PBSession.CurrentSession)).rtthis, __sqlStmt_7, __tmpVars_12, c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Delete(PBSession.CurrentSession.rtthis, __sqlStmt_7, __tmpVars_12, c__traveller.GetCurrentApplication().sqlca);
                         if(Convert.ToBoolean(c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBInt(0))))
                         {
-                            PBSQL.Commit(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                         else
                         {
@@ -308,7 +308,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                             // is already updated and committed.
                             lstr_result.ws_status = ((PBLong)(new PBInt(-1)));
                             lstr_result.ws_message = (new PBString("Error deleting pending record: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText);
-                            PBSQL.Rollback(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                     }
                 }
@@ -318,7 +318,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     // status. The pending row is kept.
                     lstr_result.ws_status = ((PBLong)(new PBInt(-1)));
                     lstr_result.ws_message = (new PBString("Business Directory update failed, SQL Error: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText);
-                    PBSQL.Rollback(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
             }
             else
@@ -335,7 +335,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         {
             // This runs on the success path and after login failures whose message lacks
             // "database". It does not run after the early name_id return.
-            PBSQL.Stop(((PBSession)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return lstr_result;
     }

@@ -462,7 +462,7 @@ internal static class BusinessDirectorySql
 
 	internal static IntPtr Session()
 	{
-		return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
 	}
 
 	private static DBStatement Statement(string sqlText, object key, int outputCount)

@@ -35,7 +35,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		IPBValue[] fetchValues;
 		// The login result is cloned, so later changes to ls_login do not touch the object the
 		// login check returned.
-		ls_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		ls_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		ret = ls_login.validated;
 		err = ls_login.ws_status;
 		err_msg = ls_login.ws_message;
@@ -85,7 +85,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					ls_sub.newsletter_name = lNewsletter_name;
 					ls_sub.email_address = lEmail_addr;
 					ls_sub.active_ind = lActive_ind;
-					((PBArray)ls_sub_list.subscriptions)[ls_sub_list.subscriptions.Extend((int)cnt)] = (c__subscription_det)PBSystemFunctions.PBClone(ls_sub);
+					((PBArray)ls_sub_list.subscriptions)[ls_sub_list.subscriptions.Extend((int)cnt)] = PBSystemFunctions.PBClone(ls_sub);
 				}
 			}
 			while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
@@ -131,7 +131,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		DBCursor lcsr_business = null;
 		PBLong lDone = new PBLong(0);
 		IPBValue[] fetchValues;
-		ls_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		ls_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		ret = ls_login.validated;
 		err = ls_login.ws_status;
 		err_msg = ls_login.ws_message;
@@ -181,7 +181,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					ls_bus.email_address = lEmail_address;
 					ls_bus.company_name = lCompany_name;
 					ls_bus.telephone = lTelephone;
-					((PBArray)ls_bus_list.business_det)[ls_bus_list.business_det.Extend((int)cnt)] = (c__bus_list_dets)PBSystemFunctions.PBClone(ls_bus);
+					((PBArray)ls_bus_list.business_det)[ls_bus_list.business_det.Extend((int)cnt)] = PBSystemFunctions.PBClone(ls_bus);
 				}
 			}
 			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcsr_business);
@@ -224,7 +224,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		PBLong lDone = new PBLong(0);
 		IPBValue[] fetchValues;
 		IPBValue[] selectValues;
-		ls_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		ls_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		ret = ls_login.validated;
 		err = ls_login.ws_status;
 		err_msg = ls_login.ws_message;
@@ -268,7 +268,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 						// Each active newsletter starts as not subscribed. The second pass below
 						// switches it to "Y" when a matching mailing-list row exists.
 						ls_nl.subcribed_ind = new PBString("N");
-						((PBArray)ls_list.newsletters)[ls_list.newsletters.Extend((int)cnt)] = (c__newsletter_det)PBSystemFunctions.PBClone(ls_nl);
+						((PBArray)ls_list.newsletters)[ls_list.newsletters.Extend((int)cnt)] = PBSystemFunctions.PBClone(ls_nl);
 					}
 				}
 			}

@@ -27,7 +27,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         // ***********************************
         // Check User Authentication header
         // ***********************************
-        lstr_login_result = (c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
+        lstr_login_result = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
         ll_login_validated = lstr_login_result.s_validated;
         ll_status = lstr_login_result.ws_status;
         lstr_message_text = lstr_login_result.ws_message;
@@ -54,7 +54,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             // ***********************************
 
             for (int_num = new PBLong(1);
-                       (bool)(int_num <= PBSystemFunctions.UpperBound((PBAny)(PBArray)sub_list.newsletters));
+                       (bool)(int_num <= PBSystemFunctions.UpperBound((PBAny)sub_list.newsletters));
                        int_num += new PBLong(1))
             {
                 // Get list
@@ -70,7 +70,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                         new string[] { "select email_addr     from sr_enews_maillist    where email_addr = ", " and newsletter_id = ", " " },
                         HostValues(ls_email_address, ls_newsletter_id));
                     lstmt_select = new DBStatement(lstmt_select, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lstmt_select, HostValues(ls_email_address, ls_newsletter_id), lv_found, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, lstmt_select, HostValues(ls_email_address, ls_newsletter_id), lv_found, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                     ls_found_email = (PBString)(object)lv_found[0];
 
                     if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0)))
@@ -79,12 +79,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                             new string[] { "insert into sr_enews_maillist (newsletter_id,email_addr)values (", ",", ")" },
                             HostValues(ls_newsletter_id, ls_email_address));
 
-                        PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, lstmt_insert, HostValues(ls_newsletter_id, ls_email_address), c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Insert(PBSession.CurrentSession.rtthis, lstmt_insert, HostValues(ls_newsletter_id, ls_email_address), c__traveller.GetCurrentApplication().sqlca);
 
                         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))
-                            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         else
-                            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
 
                 }
@@ -97,7 +97,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                         new string[] { "select email_addr     from sr_enews_maillist    where email_addr = ", " and newsletter_id = ", " " },
                         HostValues(ls_email_address, ls_newsletter_id));
                     lstmt_select = new DBStatement(lstmt_select, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lstmt_select, HostValues(ls_email_address, ls_newsletter_id), lv_found, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, lstmt_select, HostValues(ls_email_address, ls_newsletter_id), lv_found, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                     ls_found_email = (PBString)(object)lv_found[0];
 
                     if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))
@@ -107,16 +107,16 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                             new string[] { "delete from sr_enews_maillist where newsletter_id = ", " and email_addr = ", " " },
                             HostValues(ls_newsletter_id, ls_email_address));
 
-                        PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, lstmt_delete, HostValues(ls_newsletter_id, ls_email_address), c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Delete(PBSession.CurrentSession.rtthis, lstmt_delete, HostValues(ls_newsletter_id, ls_email_address), c__traveller.GetCurrentApplication().sqlca);
 
                         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))
                         {
-                            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
                         }
                         else
                         {
-                            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
                         }
                     }
@@ -133,7 +133,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
         if ((bool)(ll_pos == new PBLong(0)))
         {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return (lstr_ws_login_result);
     }

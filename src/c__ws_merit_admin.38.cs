@@ -12,7 +12,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
         PBBoolean validated = PBBoolean.DefaultValue;
         c__login_result l_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
         c__ws_result l_ws_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
-        l_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        l_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         validated = l_login_result.validated;
         ali_status = l_login_result.ws_status;
         msg = l_login_result.ws_message;

@@ -36,7 +36,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			c__login_result login_result = (c__login_result)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result)));
 			DBCursor request_cursor_hold = null;
 			DBCursor position_cursor = null;
-			login_result = (c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password)));
+			login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			validated = login_result.validated;
 			ll_status = login_result.ws_status;
 			ls_message = login_result.ws_message;
@@ -52,12 +52,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				dsempactr.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 				dsempactr.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 				dsempactr.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-				PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, dsempactr, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+				PBSQL.Start(PBSession.CurrentSession.rtthis, dsempactr, c__traveller.GetCurrentApplication().FreeDBLibraries);
 				ldt_now = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
 				if ((bool)(PBSystemFunctions.IsNull(role) | role == new PBString("")))
 				{
 					IPBValue[] lv_role = new IPBValue[] { ls_role };
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 									@"select security_group
     from sr_responsible
    where upper (user_id) = upper (", @")"
@@ -81,7 +81,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				if (!((bool)(PBSystemFunctions.IsNull(role) | role == new PBString(""))))
 				{
 					IPBValue[] lv_data_group = new IPBValue[] { ls_data_group };
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 									@"select wb_code
     from sr_sys_funct_data
    where security_group = ", @"    and upper (sys_code) = 'SECURITY'
@@ -106,12 +106,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					ls_allow_hold_priority = new PBString("N");
 				}
 				IPBValue[] lv_wb_ntype = new IPBValue[] { ls_wb_ntype };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 								@"select wb_ntype
     from sr_parameters
 "
-							}, (IPBValue[])null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)
-						}), (IPBValue[])null, lv_wb_ntype, new PBDataType[] {PBDataType.String
+							}, null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)
+						}), null, lv_wb_ntype, new PBDataType[] {PBDataType.String
 						}, c__traveller.GetCurrentApplication().sqlca);
 				ls_wb_ntype = (PBString)lv_wb_ntype[0];
 				if (!((bool)(PBSystemFunctions.IsNull(ls_data_group) | ls_data_group == new PBString(""))))
@@ -146,8 +146,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 						@"   order by a.service_code,a.request_name
 "
 					}, new IPBValue[] {ls_data_group, ls_allow_hold_priority, service_code}, dsempactr);
-					PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, request_cursor_hold);
-					while ((bool)true)
+					PBSQL.Open(PBSession.CurrentSession.rtthis, request_cursor_hold);
+					while (true)
 					{
 						IPBValue[] lv_request = new IPBValue[] {ls_service_code, ls_request_code, request_name, count_only, priority,
 									response_days, response_hrs, response_mins, include_sat, include_sun,
@@ -159,7 +159,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 									oi_sms_ind_orig, msg, subject, docpath, sms_msg, edit_email_orig, edit_sms_orig, oc_email_ind, oc_sms_ind,
 									edms_autosave_attach, edms_link_orig
 								};
-						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, request_cursor_hold, new DBStatement(new DBOutputVarInfo[] {
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, request_cursor_hold, new DBStatement(new DBOutputVarInfo[] {
 									new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 									new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 									new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -331,16 +331,16 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 									IPBValue[] lv_notify = new IPBValue[] {
 										subject_orig, msg_orig, docpath_orig, sms_msg_orig
 									};
-									PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+									PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 													@"select oi_email_subject,oi_email_msg,oi_email_doc,oi_sms_msg
     from sr_notify_cust
    where service_code = ''
    and request_code = ''
    and function_code = ''
 "
-												}, (IPBValue[])null), new DBOutputVarInfo[] {
+												}, null), new DBOutputVarInfo[] {
 													new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)
-												}), (IPBValue[])null, lv_notify, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String
+												}), null, lv_notify, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String
 												}, c__traveller.GetCurrentApplication().sqlca);
 									subject_orig = (PBString)lv_notify[0];
 									msg_orig = (PBString)lv_notify[1];
@@ -378,7 +378,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 									edms_link_orig = new PBString("N");
 								}
 								struct_request_type_det.edms_link = edms_link_orig;
-								la_position_no.AssignFrom((PBArray)la_function_ix);
+								la_position_no.AssignFrom(la_function_ix);
 								ll_a_hold = (PBLong)new PBInt(0);
 								position_cursor = new DBCursor(@"__DBVARPrefix_c2", new string[] {
 									@"select position_no,assign_code from sr_req_profile
@@ -389,11 +389,11 @@ public partial class c__ws_merit_admin : PBNonVisualObject
    and function_code = ''
 "
 								}, new IPBValue[] {ls_service_code, ls_request_code}, c__traveller.GetCurrentApplication().sqlca);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, position_cursor);
-								while ((bool)true)
+								PBSQL.Open(PBSession.CurrentSession.rtthis, position_cursor);
+								while (true)
 								{
 									IPBValue[] lv_position = new IPBValue[] {position_no, assign_code};
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, position_cursor, new DBStatement(new DBOutputVarInfo[] {
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, position_cursor, new DBStatement(new DBOutputVarInfo[] {
 													new DBOutputVarInfo(false), new DBOutputVarInfo(false)
 												}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Int, PBDataType.String
 											}, lv_position);
@@ -404,14 +404,14 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 										ll_a_hold++;
 										((c__adhoc_officer_det)(((PBArray)struct_request_type_det.adhoc_officers)[struct_request_type_det.adhoc_officers.Extend((int)ll_a_hold)])).position_no = (PBLong)position_no;
 										((c__adhoc_officer_det)(((PBArray)struct_request_type_det.adhoc_officers)[struct_request_type_det.adhoc_officers.Extend((int)ll_a_hold)])).action_reqd = assign_code;
-										((PBArray)la_position_no)[((PBUnboundedArray)la_position_no).Extend((int)ll_a_hold)] = (object)(PBLong)position_no;
+										((PBArray)la_position_no)[la_position_no.Extend((int)ll_a_hold)] = (PBLong)position_no;
 									}
 									if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)))
 									{
 										break;
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, position_cursor);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, position_cursor);
 								ll_ctycode = (PBLong)new PBInt(0);
 								if ((bool)(oi_email_ind_orig == new PBString("Y") | oi_sms_ind_orig == new PBString("Y")))
 								{
@@ -428,7 +428,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 									{
 										position_no = (PBInt)(PBLong)(((PBArray)la_position_no)[ll_a_hold]);
 										IPBValue[] lv_notify_type = new IPBValue[] { oi_notify_type };
-										PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+										PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 														@"select oi_notify_type
     from sr_cust_notify
    where service_code = ", @"
@@ -455,7 +455,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 									}
 								}
 								struct_request_type_det.notify_cnt = ll_ctycode;
-								((PBArray)nlist_result.request_types_det)[nlist_result.request_types_det.Extend((int)ll_request_det_ix)] = (object)(c__request_types_details)(PBSystemFunctions.PBClone(struct_request_type_det));
+								((PBArray)nlist_result.request_types_det)[nlist_result.request_types_det.Extend((int)ll_request_det_ix)] = PBSystemFunctions.PBClone(struct_request_type_det);
 							}
 						}
 						if ((bool)(dsempactr.SQLCode != new PBInt(0)))
@@ -463,14 +463,14 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 							break;
 						}
 					}
-					PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, request_cursor_hold);
+					PBSQL.Close(PBSession.CurrentSession.rtthis, request_cursor_hold);
 				}
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, dsempactr);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, dsempactr);
 			}
 			ll_Find = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 			if ((bool)(ll_Find == (PBLong)new PBInt(0)))
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			return nlist_result;
 		}

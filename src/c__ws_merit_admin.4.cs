@@ -47,13 +47,13 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 		PBTransaction lt_trans = null;
 		DBCursor c1 = null;
 
-		lstr_login_result = (c__login_result) PBSystemFunctions.PBClone( c__f_check_login.f_check_login( user_id, password ) );
+		lstr_login_result = PBSystemFunctions.PBClone( c__f_check_login.f_check_login( user_id, password ) );
 
 		lb_validated = lstr_login_result.validated;
 		ll_status = lstr_login_result.ws_status;
 		ls_ws_message = lstr_login_result.ws_message;
 
-		if ( (PBBoolean) ( lb_validated == new PBBoolean( false ) ) )
+		if ( ( lb_validated == new PBBoolean( false ) ) )
 		{
 			ds_officers.ws_status = ll_status;
 			ds_officers.ws_message = ls_ws_message;
@@ -66,10 +66,10 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 			lt_trans.LogID = c__traveller.GetCurrentApplication( ).sqlca.LogID;
 			lt_trans.LogPass = c__traveller.GetCurrentApplication( ).sqlca.LogPass;
 			lt_trans.DBParm = c__traveller.GetCurrentApplication( ).sqlca.DBParm;
-			Sybase.PowerBuilder.DB.PBSQL.Start( PBSession.CurrentSession.rtthis , lt_trans , (bool) c__traveller.GetCurrentApplication( ).FreeDBLibraries );
+			Sybase.PowerBuilder.DB.PBSQL.Start( PBSession.CurrentSession.rtthis , lt_trans , c__traveller.GetCurrentApplication( ).FreeDBLibraries );
 
 			c1 = new DBCursor( "__DBVARPrefix_c1" , new string[] {"select responsible_code,surname,given_names,telephone,supervisor_code,user_id,   mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no,   level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type,   computer_point,comments,profile_name,profile_password,mail_client_type,   calendar_code,user_profile,security_group,case_mgr    from sr_responsible order by surname,given_names "} , null , c__traveller.GetCurrentApplication( ).sqlca );
-			if ( (object)( c1 ) == null )
+			if ( c1 == null )
 			{
 				c1 = new DBCursor( "__DBVARPrefix_c1" , new string[] {"select responsible_code,surname,given_names,telephone,supervisor_code,user_id,   mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no,   level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type,   computer_point,comments,profile_name,profile_password,mail_client_type,   calendar_code,user_profile,security_group,case_mgr    from sr_responsible order by surname,given_names "} , null , c__traveller.GetCurrentApplication( ).sqlca );
 			}
@@ -106,18 +106,18 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 				ls_user_profile = (PBString) __temp0[25];
 				ls_security_group = (PBString) __temp0[26];
 				ls_case_mgr = (PBString) __temp0[27];
-				if ( (PBBoolean) ( ( c__traveller.GetCurrentApplication( ).sqlca.SQLCode == (PBLong) new PBInt( 0 ) ) ) )
+				if ( ( c__traveller.GetCurrentApplication( ).sqlca.SQLCode == (PBLong) new PBInt( 0 ) ) )
 				{
 					ll_count++;
-					if ( (PBBoolean) ( PBSystemFunctions.IsNull( (PBAny) ( ls_mobile_no ) ) ) )
+					if ( PBSystemFunctions.IsNull( (PBAny) ( ls_mobile_no ) ) )
 					{
 						ls_mobile_no = new PBString( "" );
 					}
-					if ( (PBBoolean) ( PBSystemFunctions.IsNull( (PBAny) ( ls_mail_id ) ) ) )
+					if ( PBSystemFunctions.IsNull( (PBAny) ( ls_mail_id ) ) )
 					{
 						ls_mail_id = new PBString( "" );
 					}
-					if ( (PBBoolean) ( PBSystemFunctions.IsNull( (PBAny) ( ls_telephone ) ) ) )
+					if ( PBSystemFunctions.IsNull( (PBAny) ( ls_telephone ) ) )
 					{
 						ls_telephone = new PBString( "" );
 					}
@@ -137,12 +137,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					ds_officer_details.div_code = ls_div_code;
 					ds_officer_details.dep_code = ls_dep_code;
 					ls_dep_name = new PBString( "" );
-					if ( (PBBoolean) ( !( PBSystemFunctions.IsNull( (PBAny) ( ls_div_code ) ) || (PBBoolean) ( ls_div_code == new PBString( "" ) ) ) && !( PBSystemFunctions.IsNull( (PBAny) ( ls_dep_code ) ) || (PBBoolean) ( ls_dep_code == new PBString( "" ) ) ) ) )
+					if ( ( !( PBSystemFunctions.IsNull( (PBAny) ( ls_div_code ) ) || ( ls_div_code == new PBString( "" ) ) ) && !( PBSystemFunctions.IsNull( (PBAny) ( ls_dep_code ) ) || ( ls_dep_code == new PBString( "" ) ) ) ) )
 					{
-						IPBValue[] __temp1 = ( IPBValue[] ) ( new IPBValue[] {ls_dep_name} );
-						Sybase.PowerBuilder.DB.PBSQL.Select( PBSession.CurrentSession.rtthis , new DBStatement( new DBStatement( new string[] {"select dep_name     from sr_dep_codes    where div_code = ", "    and dep_code = ", " "} , new IPBValue[] {ls_div_code, ls_dep_code} ) , new DBOutputVarInfo[] {new DBOutputVarInfo( false )} ) , new IPBValue[] {ls_div_code, ls_dep_code} , (IPBValue[] ) ( __temp1 ) , new PBDataType[] {PBDataType.String} , lt_trans );
+						IPBValue[] __temp1 = new IPBValue[] {ls_dep_name};
+						Sybase.PowerBuilder.DB.PBSQL.Select( PBSession.CurrentSession.rtthis , new DBStatement( new DBStatement( new string[] {"select dep_name     from sr_dep_codes    where div_code = ", "    and dep_code = ", " "} , new IPBValue[] {ls_div_code, ls_dep_code} ) , new DBOutputVarInfo[] {new DBOutputVarInfo( false )} ) , new IPBValue[] {ls_div_code, ls_dep_code} , __temp1 , new PBDataType[] {PBDataType.String} , lt_trans );
 						ls_dep_name = (PBString) __temp1[0];
-						if ( (PBBoolean) ( PBSystemFunctions.IsNull( (PBAny) ( ls_dep_name ) ) ) )
+						if ( PBSystemFunctions.IsNull( (PBAny) ( ls_dep_name ) ) )
 						{
 							ls_dep_name = new PBString( "" );
 						}
@@ -161,14 +161,14 @@ public partial class c__ws_merit_admin : PBNonVisualObject {
 					ds_officer_details.user_profile = ls_user_profile;
 					ds_officer_details.security_group = ls_security_group;
 					ds_officer_details.case_mgr = ls_case_mgr;
-					ds_officers.merit_officer_details[ds_officers.merit_officer_details.Extend( (int) ll_count )] = (c__officer_details) PBSystemFunctions.PBClone( ds_officer_details );
+					ds_officers.merit_officer_details[ds_officers.merit_officer_details.Extend( (int) ll_count )] = PBSystemFunctions.PBClone( ds_officer_details );
 				}
-			} while ( (PBBoolean) ( c__traveller.GetCurrentApplication( ).sqlca.SQLCode == (PBLong) new PBInt( 0 ) ) );
+			} while ( ( c__traveller.GetCurrentApplication( ).sqlca.SQLCode == (PBLong) new PBInt( 0 ) ) );
 			Sybase.PowerBuilder.DB.PBSQL.Close( PBSession.CurrentSession.rtthis , c1 );
 			Sybase.PowerBuilder.DB.PBSQL.Stop( PBSession.CurrentSession.rtthis , lt_trans );
 		}
 		ll_pos = PBSystemFunctions.Pos( ls_ws_message , new PBString( "database" ) );
-		if ( (PBBoolean) ( ll_pos == (PBLong) new PBInt( 0 ) ) )
+		if ( ( ll_pos == (PBLong) new PBInt( 0 ) ) )
 		{
 			Sybase.PowerBuilder.DB.PBSQL.Stop( PBSession.CurrentSession.rtthis , c__traveller.GetCurrentApplication( ).sqlca );
 		}

@@ -107,14 +107,14 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis, trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			if ((bool)(PBSystemFunctions.IsNull((PBAny)role) | role == new PBString("")))
 			{
 				IPBValue[] groupOut = new IPBValue[]
 				{
 					(IPBValue)(object)securityGroup
 				};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 				{
 					"select security_group     from sr_responsible    where upper (user_id)= upper (",
 					")"
@@ -147,7 +147,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				{
 					(IPBValue)(object)dataGroup
 				};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 				{
 					"select wb_code     from sr_sys_funct_data    where security_group = ",
 					"    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "
@@ -179,13 +179,13 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			{
 				(IPBValue)(object)defaultNameType
 			};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 			{
 				"select wb_ntype     from sr_parameters "
-			}, (IPBValue[])null), new DBOutputVarInfo[]
+			}, null), new DBOutputVarInfo[]
 			{
 				new DBOutputVarInfo(false)
-			}), (IPBValue[])null, nameTypeOut, new PBDataType[]
+			}), null, nameTypeOut, new PBDataType[]
 			{
 				typeString
 			}, c__traveller.GetCurrentApplication().sqlca);
@@ -204,7 +204,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					(IPBValue)(object)service_code,
 					(IPBValue)(object)request_code
 				}, trans);
-				if ((object)functionCursor == null)
+				if (functionCursor == null)
 				{
 					functionCursor = new DBCursor("__DBVARPrefix_c1", new string[]
 					{
@@ -219,7 +219,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 						(IPBValue)(object)request_code
 					}, trans);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, functionCursor);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, functionCursor);
 				do
 				{
 					emailInd = new PBString("");
@@ -279,7 +279,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 						(IPBValue)(object)edmsLink,
 						(IPBValue)(object)typeDesc
 					};
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)functionCursor, new DBStatement(new DBOutputVarInfo[]
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, functionCursor, new DBStatement(new DBOutputVarInfo[]
 					{
 						new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false),
@@ -550,16 +550,16 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 									(IPBValue)(object)defaultDoc,
 									(IPBValue)(object)defaultSms
 								};
-								PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+								PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 								{
 									"select oi_email_subject,oi_email_msg,oi_email_doc,oi_sms_msg     from sr_notify_cust    where service_code = ''    and request_code = ''    and function_code = '' "
-								}, (IPBValue[])null), new DBOutputVarInfo[]
+								}, null), new DBOutputVarInfo[]
 								{
 									new DBOutputVarInfo(false),
 									new DBOutputVarInfo(false),
 									new DBOutputVarInfo(false),
 									new DBOutputVarInfo(false)
-								}), (IPBValue[])null, defaultsOut, new PBDataType[]
+								}), null, defaultsOut, new PBDataType[]
 								{
 									typeString,
 									typeString,
@@ -603,7 +603,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 							}
 							details.edms_link = edmsLink;
 							row = (PBLong)new PBInt(0);
-							((PBArray)positions).AssignFrom((PBArray)emptyPositions);
+							positions.AssignFrom(emptyPositions);
 							profileCursor = new DBCursor("__DBVARPrefix_c2", new string[]
 							{
 								"select position_no,assign_code from sr_req_profile    where after_pos_no = 0    and weekend_ind = 'K'    and service_code = ",
@@ -616,7 +616,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 								(IPBValue)(object)fnRequestCode,
 								(IPBValue)(object)functionCode
 							}, c__traveller.GetCurrentApplication().sqlca);
-							if ((object)profileCursor == null)
+							if (profileCursor == null)
 							{
 								profileCursor = new DBCursor("__DBVARPrefix_c2", new string[]
 								{
@@ -631,7 +631,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 									(IPBValue)(object)functionCode
 								}, c__traveller.GetCurrentApplication().sqlca);
 							}
-							PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, profileCursor);
+							PBSQL.Open(PBSession.CurrentSession.rtthis, profileCursor);
 							do
 							{
 								IPBValue[] profileOut = new IPBValue[]
@@ -639,7 +639,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 									(IPBValue)(object)positionNo,
 									(IPBValue)(object)assignCode
 								};
-								PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)profileCursor, new DBStatement(new DBOutputVarInfo[]
+								PBSQL.Fetch(PBSession.CurrentSession.rtthis, profileCursor, new DBStatement(new DBOutputVarInfo[]
 								{
 									new DBOutputVarInfo(false),
 									new DBOutputVarInfo(false)
@@ -655,11 +655,11 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 									row++;
 									((c__adhoc_officer_det)((PBArray)details.adhoc_officers)[details.adhoc_officers.Extend((int)row)]).position_no = (PBLong)positionNo;
 									((c__adhoc_officer_det)((PBArray)details.adhoc_officers)[details.adhoc_officers.Extend((int)row)]).action_reqd = assignCode;
-									((PBArray)positions)[((PBUnboundedArray)positions).Extend((int)row)] = (PBLong)positionNo;
+									((PBArray)positions)[positions.Extend((int)row)] = (PBLong)positionNo;
 								}
 							}
 							while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-							PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)profileCursor);
+							PBSQL.Close(PBSession.CurrentSession.rtthis, profileCursor);
 							notifyCount = (PBLong)new PBInt(0);
 							if ((bool)(emailInd == new PBString("Y") | smsInd == new PBString("Y")))
 							{
@@ -669,17 +669,17 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 							{
 								notifyCount++;
 							}
-							if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)positions) > (PBLong)new PBInt(0)))
+							if ((bool)(PBSystemFunctions.UpperBound((PBAny)positions) > (PBLong)new PBInt(0)))
 							{
 								row = (PBLong)new PBInt(1);
-								while ((bool)(row <= PBSystemFunctions.UpperBound((PBAny)(PBArray)positions)))
+								while ((bool)(row <= PBSystemFunctions.UpperBound((PBAny)positions)))
 								{
 									positionNo = (PBInt)(PBLong)((PBArray)positions)[row];
 									IPBValue[] notifyOut = new IPBValue[]
 									{
 										(IPBValue)(object)notifyType
 									};
-									PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+									PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 									{
 										"select oi_notify_type     from sr_cust_notify    where service_code = ",
 										"    and request_code = ",
@@ -723,14 +723,14 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					}
 				}
 				while ((bool)!(trans.SQLCode != (PBLong)new PBInt(0)));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)functionCursor);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, functionCursor);
 			}
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, trans);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, trans);
 		}
 		messagePos = PBSystemFunctions.Pos(wsMessage, new PBString("database"));
 		if ((bool)(messagePos == (PBLong)new PBInt(0)))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return list;
 	}

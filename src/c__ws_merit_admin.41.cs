@@ -18,7 +18,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		c__login_result l_o__login=(c__login_result)(PBSession.GetCurrentSession().CreateInstance(typeof(c__login_result)));
         c__traveller_security l_o__sec = (c__traveller_security)(PBSession.GetCurrentSession().CreateInstance(typeof(c__traveller_security)));
 		
-		l_o__login=(c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+		l_o__login=PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 		l_b__validated = l_o__login.validated;
 		l__ws_status = l_o__login.ws_status;
 		l__ws_message = l_o__login.ws_message;
@@ -31,7 +31,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		{
 		if (PBSystemFunctions.IsNull(role) | role==new PBString(""))
 		{
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select security_group     from sr_responsible    where upper (user_id)= upper (", ")"}
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select security_group     from sr_responsible    where upper (user_id)= upper (", ")"}
 		, new IPBValue[]{user_id})
 		, new DBOutputVarInfo[]{new DBOutputVarInfo(false)}
 		), new IPBValue[]{user_id}, ipbParams = new IPBValue[]{role}
@@ -979,7 +979,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		l__pos=PBSystemFunctions.Pos(l__ws_message, new PBString("database"));
 		if (l__pos==new PBInt(0))
 		{
-		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		}
 		return l_o__sec;

@@ -28,7 +28,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		// The login result is cloned. Later changes to luo_r therefore cannot touch whatever
 		// instance f_check_login handed back, and the freshly created luo_r from the line above is
 		// simply replaced.
-		luo_r = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		luo_r = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		// These three values are copied out before branching. ws_message is needed again at the
 		// very end to decide whether to stop the transaction.
 		validated = luo_r.validated;
@@ -54,7 +54,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			DBStatement select_statement = new DBStatement(sql_statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 			// The query runs on the application's shared sqlca transaction, the same one that may
 			// be stopped at the end of this method.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, select_statement, new IPBValue[] { user_id }, select_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, select_statement, new IPBValue[] { user_id }, select_into, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			// The value is read back from the array slot, because the Select call writes into
 			// select_into and not into the sec_group local that seeded it.
 			sec_group = (PBString)select_into[0];
@@ -657,7 +657,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			if (pos == new PBLong(0)) {
 				// This stops the shared application transaction after the permission reads, so
 				// later requests on the same application object find it stopped.
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		// The same instance is returned on both paths. Callers can tell the two apart by whether

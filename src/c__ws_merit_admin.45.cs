@@ -48,7 +48,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
 		login_val = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		// The login result is cloned, so the fields read below come from this copy.
-		login_val = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		login_val = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = login_val.validated;
 		ll_error = login_val.ws_status;
 		ws_message = login_val.ws_message;
@@ -70,7 +70,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
 			// Start is given x_merit_type_sel, but every Select, cursor and SQLCode check below
 			// uses the application's sqlca, so results and errors come from sqlca.
-			PBSQL.Start(((PBSessionBase)PBWebSession.CurrentSession).rtthis, x_merit_type_sel, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBWebSession.CurrentSession.rtthis, x_merit_type_sel, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
 			IPBValue[] select_stmt_0 = new IPBValue[] { security_group };
 			DBStatement rpt_stmt_0 = new DBStatement(
@@ -79,7 +79,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					new IPBValue[] { user_id }),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 
-			PBSQL.Select(((PBSessionBase)PBWebSession.CurrentSession).rtthis, rpt_stmt_0,
+			PBSQL.Select(PBWebSession.CurrentSession.rtthis, rpt_stmt_0,
 				new IPBValue[] { user_id },
 				select_stmt_0,
 				new PBDataType[] { PBDataType.String },
@@ -98,7 +98,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 						new IPBValue[] { security_group }),
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 
-				PBSQL.Select(((PBSessionBase)PBWebSession.CurrentSession).rtthis, rpt_stmt_1,
+				PBSQL.Select(PBWebSession.CurrentSession.rtthis, rpt_stmt_1,
 					new IPBValue[] { security_group },
 					select_stmt_1,
 					new PBDataType[] { PBDataType.String },
@@ -124,12 +124,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				new IPBValue[] { default_data_group },
 				c__traveller.GetCurrentApplication().sqlca);
 
-			PBSQL.Open(((PBSessionBase)PBWebSession.CurrentSession).rtthis, key_word_cursor);
+			PBSQL.Open(PBWebSession.CurrentSession.rtthis, key_word_cursor);
 
 			while (true)
 			{
 				IPBValue[] fetch_stmt_0 = new IPBValue[] { keyword_detail };
-				PBSQL.Fetch(((PBSessionBase)PBWebSession.CurrentSession).rtthis, key_word_cursor,
+				PBSQL.Fetch(PBWebSession.CurrentSession.rtthis, key_word_cursor,
 					new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next),
 					new PBDataType[] { PBDataType.String },
 					fetch_stmt_0);
@@ -149,7 +149,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				}
 			}
 
-			PBSQL.Close(((PBSessionBase)PBWebSession.CurrentSession).rtthis, key_word_cursor);
+			PBSQL.Close(PBWebSession.CurrentSession.rtthis, key_word_cursor);
 
 			// The counter is reset before each list so each array is filled from slot 1.
 			ll_count = new PBLong(0);
@@ -158,15 +158,15 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			// description rather than code.
 			fac_type_cursor = new DBCursor("__DBVARPrefix_c5",
 				new string[] { "select code_code,code_desc from sr_common_codes    where code_type = '37' order by code_desc " },
-				(IPBValue[])null,
+				null,
 				c__traveller.GetCurrentApplication().sqlca);
 
-			PBSQL.Open(((PBSessionBase)PBWebSession.CurrentSession).rtthis, fac_type_cursor);
+			PBSQL.Open(PBWebSession.CurrentSession.rtthis, fac_type_cursor);
 
 			while (true)
 			{
 				IPBValue[] fetch_stmt_1 = new IPBValue[] { facility_type_code, facility_type_name };
-				PBSQL.Fetch(((PBSessionBase)PBWebSession.CurrentSession).rtthis, fac_type_cursor,
+				PBSQL.Fetch(PBWebSession.CurrentSession.rtthis, fac_type_cursor,
 					new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
 					new PBDataType[] { PBDataType.String, PBDataType.String },
 					fetch_stmt_1);
@@ -184,7 +184,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				}
 			}
 
-			PBSQL.Close(((PBSessionBase)PBWebSession.CurrentSession).rtthis, fac_type_cursor);
+			PBSQL.Close(PBWebSession.CurrentSession.rtthis, fac_type_cursor);
 
 			ll_count = new PBLong(0);
 			// A non-empty role is replaced by the caller's own security group when the lookup
@@ -199,7 +199,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 						new IPBValue[] { user_id }),
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 
-				PBSQL.Select(((PBSessionBase)PBWebSession.CurrentSession).rtthis, rpt_stmt_4,
+				PBSQL.Select(PBWebSession.CurrentSession.rtthis, rpt_stmt_4,
 					new IPBValue[] { user_id },
 					select_stmt_3,
 					new PBDataType[] { PBDataType.String },
@@ -223,7 +223,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 						new IPBValue[] { role }),
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 
-				PBSQL.Select(((PBSessionBase)PBWebSession.CurrentSession).rtthis, rpt_stmt_5,
+				PBSQL.Select(PBWebSession.CurrentSession.rtthis, rpt_stmt_5,
 					new IPBValue[] { role },
 					select_stmt_4,
 					new PBDataType[] { PBDataType.String },
@@ -240,12 +240,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					new IPBValue[] { default_data_group },
 					c__traveller.GetCurrentApplication().sqlca);
 
-				PBSQL.Open(((PBSessionBase)PBWebSession.CurrentSession).rtthis, serv_type_cursor);
+				PBSQL.Open(PBWebSession.CurrentSession.rtthis, serv_type_cursor);
 
 				while (true)
 				{
 					IPBValue[] fetch_stmt_2 = new IPBValue[] { service_code, service_name, service_note, active_ind, service_regular };
-					PBSQL.Fetch(((PBSessionBase)PBWebSession.CurrentSession).rtthis, serv_type_cursor,
+					PBSQL.Fetch(PBWebSession.CurrentSession.rtthis, serv_type_cursor,
 						new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
 						new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String },
 						fetch_stmt_2);
@@ -269,7 +269,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					}
 				}
 
-				PBSQL.Close(((PBSessionBase)PBWebSession.CurrentSession).rtthis, serv_type_cursor);
+				PBSQL.Close(PBWebSession.CurrentSession.rtthis, serv_type_cursor);
 			}
 			ll_count = new PBLong(0);
 
@@ -283,12 +283,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				new IPBValue[] { partial_string },
 				c__traveller.GetCurrentApplication().sqlca);
 
-			PBSQL.Open(((PBSessionBase)PBWebSession.CurrentSession).rtthis, street_cursor);
+			PBSQL.Open(PBWebSession.CurrentSession.rtthis, street_cursor);
 
 			while (true)
 			{
 				IPBValue[] fetch_stmt_3 = new IPBValue[] { street_code, street_name };
-				PBSQL.Fetch(((PBSessionBase)PBWebSession.CurrentSession).rtthis, street_cursor,
+				PBSQL.Fetch(PBWebSession.CurrentSession.rtthis, street_cursor,
 					new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next),
 					new PBDataType[] { PBDataType.String, PBDataType.String },
 					fetch_stmt_3);
@@ -306,9 +306,9 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				}
 			}
 
-			PBSQL.Close(((PBSessionBase)PBWebSession.CurrentSession).rtthis, street_cursor);
+			PBSQL.Close(PBWebSession.CurrentSession.rtthis, street_cursor);
 
-			PBSQL.Stop(((PBSessionBase)PBWebSession.CurrentSession).rtthis, x_merit_type_sel);
+			PBSQL.Stop(PBWebSession.CurrentSession.rtthis, x_merit_type_sel);
 		}
 		// ws_message keeps the login's message, so this check applies on both the failed and
 		// successful paths.
@@ -317,7 +317,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		{
 			// The shared transaction is disconnected only when the login message does not contain
 			// "database"; when it does, Stop is skipped.
-			PBSQL.Stop(((PBSessionBase)PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return rji_data;
 	}

@@ -21,11 +21,11 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 		Sybase.PowerBuilder.PBLong status = Sybase.PowerBuilder.PBLong.DefaultValue; Sybase.PowerBuilder.PBLong count_no = Sybase.PowerBuilder.PBLong.DefaultValue; Sybase.PowerBuilder.PBLong ll_idx = Sybase.PowerBuilder.PBLong.DefaultValue; 
 			Sybase.PowerBuilder.PBLong cc = Sybase.PowerBuilder.PBLong.DefaultValue; Sybase.PowerBuilder.PBLong c = Sybase.PowerBuilder.PBLong.DefaultValue; Sybase.PowerBuilder.PBLong lc_pos = Sybase.PowerBuilder.PBLong.DefaultValue; 
 			Sybase.PowerBuilder.PBLong ll_po_pos = Sybase.PowerBuilder.PBLong.DefaultValue; Sybase.PowerBuilder.PBString ws_message = Sybase.PowerBuilder.PBString.DefaultValue;
-			Sybase.PowerBuilder.PBString ls_value = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString ls_char = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBBoundedStringArray s = (Sybase.PowerBuilder.PBBoundedStringArray) new Sybase.PowerBuilder.PBBoundedStringArray(new Sybase.PowerBuilder.PBArray.ArrayBounds(new int[] { 1, 30 }));
+			Sybase.PowerBuilder.PBString ls_value = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString ls_char = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBBoundedStringArray s = new Sybase.PowerBuilder.PBBoundedStringArray(new Sybase.PowerBuilder.PBArray.ArrayBounds(new int[] { 1, 30 }));
 			Sybase.PowerBuilder.PBString need_provider = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString need_function = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString count_only = Sybase.PowerBuilder.PBString.DefaultValue; 
 			Sybase.PowerBuilder.PBString oride_ind = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString weekend_ind = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString schedule_ind = Sybase.PowerBuilder.PBString.DefaultValue; 
 			Sybase.PowerBuilder.PBString lc_service_code = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString lc_request_code = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString lc_function_code = Sybase.PowerBuilder.PBString.DefaultValue; 
-			Sybase.PowerBuilder.PBString ls_tmp_fc = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBUnboundedStringArray la_fields = (Sybase.PowerBuilder.PBUnboundedStringArray) new Sybase.PowerBuilder.PBUnboundedStringArray(); Sybase.PowerBuilder.PBString atype_ind = Sybase.PowerBuilder.PBString.DefaultValue; 
+			Sybase.PowerBuilder.PBString ls_tmp_fc = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBUnboundedStringArray la_fields = new Sybase.PowerBuilder.PBUnboundedStringArray(); Sybase.PowerBuilder.PBString atype_ind = Sybase.PowerBuilder.PBString.DefaultValue; 
 			Sybase.PowerBuilder.PBString highlights = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString fnct_count_only = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString fnct_oride = Sybase.PowerBuilder.PBString.DefaultValue; 
 			Sybase.PowerBuilder.PBString location_address = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString customer_address = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString facility = Sybase.PowerBuilder.PBString.DefaultValue; 
 			Sybase.PowerBuilder.PBString action_reqd = Sybase.PowerBuilder.PBString.DefaultValue; Sybase.PowerBuilder.PBString officer_name = Sybase.PowerBuilder.PBString.DefaultValue; 
@@ -714,7 +714,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 						"    and after_pos_no = 0 " + "   and (fasttrack <> 'Y' or fasttrack is null or fasttrack = '' or fasttrack = ' ') " + "  and weekend_ind = 'K' " }, new Sybase.PowerBuilder.IPBValue[] {
 						lc_service_code, lc_request_code, lc_function_code }, c__traveller.GetCurrentApplication().sqlca);
 
-					Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, adhoc_count);
+					Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, adhoc_count);
 					// The row is checked after each fetch, and the loop stops on the first nonzero
 					// SQLCode, whether the rows are exhausted or an error occurred. Only rows
 					// fetched with SQLCode 0 are stored, so the final failed fetch adds nothing.
@@ -735,7 +735,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 						}
 					} while((bool) !(c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong) new Sybase.PowerBuilder.PBInt(0)));
 
-					Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration) adhoc_count);
+					Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, adhoc_count);
 
 					// c holds the number of ad hoc rows fetched, so the count_only decision below
 					// uses that count and not the array bound.
@@ -777,7 +777,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 						"    and after_pos_no = 0 " + "   and (fasttrack <> 'Y' or fasttrack is null or fasttrack = '' or fasttrack = ' ') " + "  and prompt_for_time in ('A','D','C')" }, new Sybase.PowerBuilder.IPBValue[] {
 						lc_service_code, lc_request_code, lc_function_code }, c__traveller.GetCurrentApplication().sqlca);
 
-					Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, the_cursor);
+					Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, the_cursor);
 					do
 					{
 						sql_values = new Sybase.PowerBuilder.IPBValue[] { lc_pos, action_reqd, officer_name };
@@ -838,7 +838,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 						}
 					} while((bool) !(c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong) new Sybase.PowerBuilder.PBInt(0)));
 
-					Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration) the_cursor);
+					Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, the_cursor);
 				}
 
 				// The raw flag is returned as well as the derived boolean, so callers can tell "S"
@@ -866,7 +866,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 						"    and (function_code = '' or function_code = ' ' or function_code is null)" + "   and after_pos_no = 0 " + "   and (fasttrack <> 'Y' or fasttrack is null or fasttrack = '' or fasttrack = ' ') " + "  and weekend_ind = 'K' " }, new Sybase.PowerBuilder.IPBValue[] {
 						lc_service_code, lc_request_code }, c__traveller.GetCurrentApplication().sqlca);
 
-					Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, match_cursor);
+					Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, match_cursor);
 					do
 					{
 						sql_values = new Sybase.PowerBuilder.IPBValue[] { lc_pos, action_reqd };
@@ -882,7 +882,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 						}
 					} while((bool) !(c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong) new Sybase.PowerBuilder.PBInt(0)));
 
-					Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration) match_cursor);
+					Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, match_cursor);
 
 					c = cc;
 					// Same rule as the function branch, applied to the request type's count_only:
@@ -917,7 +917,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 						"    and (function_code = '' or function_code = ' ' or function_code is null)" + "   and after_pos_no = 0 " + "   and (fasttrack <> 'Y' or fasttrack is null or fasttrack = '' or fasttrack = ' ') " + "  and prompt_for_time in ('A','D','C')" }, new Sybase.PowerBuilder.IPBValue[] {
 						lc_service_code, lc_request_code }, c__traveller.GetCurrentApplication().sqlca);
 
-					Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, the_cursor2);
+					Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, the_cursor2);
 					do
 					{
 						sql_values = new Sybase.PowerBuilder.IPBValue[] { lc_pos, action_reqd, officer_name };
@@ -969,7 +969,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 						}
 					} while((bool) !(c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong) new Sybase.PowerBuilder.PBInt(0)));
 
-					Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration) the_cursor2);
+					Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, the_cursor2);
 				}
 
 				// Here the flag comes from the request type, not the function row, because no
@@ -982,7 +982,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 		count_no = Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));
 		if((bool) (count_no == (Sybase.PowerBuilder.PBLong) new Sybase.PowerBuilder.PBInt(0)))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 		return lstr_mandatory;
@@ -1009,7 +1009,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 				types[n] = Sybase.PowerBuilder.PBDataType.String;
 			}
 			Sybase.PowerBuilder.DB.DBStatement statement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(sql, inputs), OutputVarInfo(outputs.Length));
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, statement, inputs, outputs, types, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, statement, inputs, outputs, types, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 		// Fetches the next row of an open cursor into outputs, using the caller's types. The
@@ -1017,7 +1017,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject
 		void FetchInto(Sybase.PowerBuilder.DB.DBCursor cursor, Sybase.PowerBuilder.IPBValue[] outputs, Sybase.PowerBuilder.PBDataType[] types)
 		{
 			Sybase.PowerBuilder.DB.DBStatement statement = new Sybase.PowerBuilder.DB.DBStatement(OutputVarInfo(outputs.Length), Sybase.PowerBuilder.DB.DBFetchDirection.Next);
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration) cursor, statement, types, outputs);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor, statement, types, outputs);
 		}
 	}
 	#endregion

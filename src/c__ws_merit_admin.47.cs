@@ -112,7 +112,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 		Sybase.PowerBuilder.PBString ls_screen_code;
 		Sybase.PowerBuilder.PBInt li_theme_choice;
 		Sybase.PowerBuilder.PBString ls_edms_choice;
-		lc_hex = (Sybase.PowerBuilder.PBBoundedCharArray)((Sybase.PowerBuilder.PBArray)new Sybase.PowerBuilder.PBBoundedStringArray(new Sybase.PowerBuilder.PBArray.ArrayBounds(new int[] { 1, 16 }), new Sybase.PowerBuilder.PBString[] { new Sybase.PowerBuilder.PBString("0"), new Sybase.PowerBuilder.PBString("1"), new Sybase.PowerBuilder.PBString("2"), new Sybase.PowerBuilder.PBString("3"), new Sybase.PowerBuilder.PBString("4"), new Sybase.PowerBuilder.PBString("5"), new Sybase.PowerBuilder.PBString("6"), new Sybase.PowerBuilder.PBString("7"), new Sybase.PowerBuilder.PBString("8"), new Sybase.PowerBuilder.PBString("9"), new Sybase.PowerBuilder.PBString("a"), new Sybase.PowerBuilder.PBString("b"), new Sybase.PowerBuilder.PBString("c"), new Sybase.PowerBuilder.PBString("d"), new Sybase.PowerBuilder.PBString("e"), new Sybase.PowerBuilder.PBString("f") })).ToBounded(typeof(Sybase.PowerBuilder.PBChar), new Sybase.PowerBuilder.PBArray.ArrayBounds(new int[] { 0, 15 }));
+		lc_hex = (Sybase.PowerBuilder.PBBoundedCharArray)(new Sybase.PowerBuilder.PBBoundedStringArray(new Sybase.PowerBuilder.PBArray.ArrayBounds(new int[] { 1, 16 }), new Sybase.PowerBuilder.PBString[] { new Sybase.PowerBuilder.PBString("0"), new Sybase.PowerBuilder.PBString("1"), new Sybase.PowerBuilder.PBString("2"), new Sybase.PowerBuilder.PBString("3"), new Sybase.PowerBuilder.PBString("4"), new Sybase.PowerBuilder.PBString("5"), new Sybase.PowerBuilder.PBString("6"), new Sybase.PowerBuilder.PBString("7"), new Sybase.PowerBuilder.PBString("8"), new Sybase.PowerBuilder.PBString("9"), new Sybase.PowerBuilder.PBString("a"), new Sybase.PowerBuilder.PBString("b"), new Sybase.PowerBuilder.PBString("c"), new Sybase.PowerBuilder.PBString("d"), new Sybase.PowerBuilder.PBString("e"), new Sybase.PowerBuilder.PBString("f") })).ToBounded(typeof(Sybase.PowerBuilder.PBChar), new Sybase.PowerBuilder.PBArray.ArrayBounds(new int[] { 0, 15 }));
 		lstr_dorsarix_result = (c__ws_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 		lstr_edms_result = (c__ws_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 		lstr_hash = (c__hash_chk)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__hash_chk));
@@ -175,7 +175,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 		}
 		lstr_login.merit_db_connection_result.ws_status = new Sybase.PowerBuilder.PBInt(0);
 		lstr_login.merit_db_connection_result.ws_message = new Sybase.PowerBuilder.PBString("Database connection test successful!");
-		lstr_check = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login_v5.f_check_login_v5(user_id, password));
+		lstr_check = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login_v5.f_check_login_v5(user_id, password));
 		lb_validated = lstr_check.validated;
 		ll_login_status = lstr_check.ws_status;
 		ls_login_message = lstr_check.ws_message;
@@ -183,43 +183,43 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			lstr_login.login_dets.ws_status = ll_login_status;
 			lstr_login.login_dets.ws_message = ls_login_message;
 			lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_officer_code };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_officer_code = (Sybase.PowerBuilder.PBString)lv_out[0];
 			ls_check_attempts = c__f_rs_get_ini_value.f_rs_get_ini_value(new Sybase.PowerBuilder.PBString("APPLICATION"), new Sybase.PowerBuilder.PBString("TravellerLoginCheckLoginAttempts"), new Sybase.PowerBuilder.PBString("Y"));
 			if ((bool)(ls_check_attempts == new Sybase.PowerBuilder.PBString("Y"))) {
 				lv_out = new Sybase.PowerBuilder.IPBValue[] { ll_count };
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select count (*)    from sr_merit_ini    where upper (ini_group)= upper (", ")   and upper (ini_name)= 'TRAVELLERLOGINATTEMPTS' " }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select count (*)    from sr_merit_ini    where upper (ini_group)= upper (", ")   and upper (ini_name)= 'TRAVELLERLOGINATTEMPTS' " }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 				ll_count = (Sybase.PowerBuilder.PBLong)lv_out[0];
 				if ((bool)(ll_count == new Sybase.PowerBuilder.PBLong(0))) {
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
-					Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "insert into sr_merit_ini (ini_group,ini_name,ini_data)   values (", ",'TRAVELLERLOGINATTEMPTS','1')" }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "insert into sr_merit_ini (ini_group,ini_name,ini_data)   values (", ",'TRAVELLERLOGINATTEMPTS','1')" }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, c__traveller.GetCurrentApplication().sqlca);
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0))) {
-						Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					} else {
-						Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					ll_count = new Sybase.PowerBuilder.PBLong(1);
 				} else {
 					lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_attempts };
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select ini_data     from sr_merit_ini    where upper (ini_group)= upper (", ")   and ini_name = 'TRAVELLERLOGINATTEMPTS' " }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select ini_data     from sr_merit_ini    where upper (ini_group)= upper (", ")   and ini_name = 'TRAVELLERLOGINATTEMPTS' " }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					ls_attempts = (Sybase.PowerBuilder.PBString)lv_out[0];
 					ll_count = new Sybase.PowerBuilder.PBLong(Sybase.PowerBuilder.PBSystemFunctions.Integer(ls_attempts));
 					++ll_count;
 					ls_attempts = Sybase.PowerBuilder.PBSystemFunctions.String(ll_count);
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
-					Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[3] { "update sr_merit_ini    set ini_data = ", "    where upper (ini_group)= upper (", ")   and ini_name = 'TRAVELLERLOGINATTEMPTS' " }, new Sybase.PowerBuilder.IPBValue[2] { ls_attempts, user_id }), new Sybase.PowerBuilder.IPBValue[2] { ls_attempts, user_id }, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[3] { "update sr_merit_ini    set ini_data = ", "    where upper (ini_group)= upper (", ")   and ini_name = 'TRAVELLERLOGINATTEMPTS' " }, new Sybase.PowerBuilder.IPBValue[2] { ls_attempts, user_id }), new Sybase.PowerBuilder.IPBValue[2] { ls_attempts, user_id }, c__traveller.GetCurrentApplication().sqlca);
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0))) {
-						Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					} else {
-						Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 				}
 				if ((bool)(ll_count >= new Sybase.PowerBuilder.PBLong(3))) {
-					Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "update pb_user    set active_flag = 'I'    where upper (login_id)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "update pb_user    set active_flag = 'I'    where upper (login_id)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, c__traveller.GetCurrentApplication().sqlca);
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0))) {
-						Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_officer_code, ls_status_ind, ls_surname, ls_given_names };
-						Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select responsible_code,status_ind,surname,given_names     from sr_responsible    where upper (user_id)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[4] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[4] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select responsible_code,status_ind,surname,given_names     from sr_responsible    where upper (user_id)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[4] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[4] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 						ls_officer_code = (Sybase.PowerBuilder.PBString)lv_out[0];
 						ls_status_ind = (Sybase.PowerBuilder.PBString)lv_out[1];
 						ls_surname = (Sybase.PowerBuilder.PBString)lv_out[2];
@@ -231,16 +231,16 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 							ls_given_names = new Sybase.PowerBuilder.PBString("");
 						}
 						if ((bool)(ls_status_ind == new Sybase.PowerBuilder.PBString("Y"))) {
-							Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "update sr_responsible    set terminate_ind = 'Y',   status_ind = 'N'    where responsible_code = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { ls_officer_code }), new Sybase.PowerBuilder.IPBValue[1] { ls_officer_code }, c__traveller.GetCurrentApplication().sqlca);
+							Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "update sr_responsible    set terminate_ind = 'Y',   status_ind = 'N'    where responsible_code = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { ls_officer_code }), new Sybase.PowerBuilder.IPBValue[1] { ls_officer_code }, c__traveller.GetCurrentApplication().sqlca);
 							if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0))) {
-								Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 								c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new Sybase.PowerBuilder.PBString("OFFICER"), new Sybase.PowerBuilder.PBString("AVAILABILITY"), new Sybase.PowerBuilder.PBString("CRMWEB LOGIN ATTEMPT"), new Sybase.PowerBuilder.PBString("M"), ls_officer_code, new Sybase.PowerBuilder.PBString("Status: Active"), new Sybase.PowerBuilder.PBString("Status: Inactive due to 3 consective failed log-in attempts"));
 								lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_admin_code };
-								Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select responsible_code     from sr_parameters " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (Sybase.PowerBuilder.IPBValue[])null, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+								Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select responsible_code     from sr_parameters " }, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 								ls_admin_code = (Sybase.PowerBuilder.PBString)lv_out[0];
 								if ((bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_admin_code) | ls_admin_code == new Sybase.PowerBuilder.PBString(""))) {
 									lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_admin_mail };
-									Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select mail_id     from sr_responsible    where responsible_code = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { ls_admin_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { ls_admin_code }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+									Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select mail_id     from sr_responsible    where responsible_code = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { ls_admin_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { ls_admin_code }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 									ls_admin_mail = (Sybase.PowerBuilder.PBString)lv_out[0];
 									lstr_mail.s_officer_id = ls_admin_code;
 									lstr_mail.s_provider = new Sybase.PowerBuilder.PBString("LOGIN ATTEMPT");
@@ -248,18 +248,18 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 									c__f_rs_send_mail.f_rs_send_mail(lstr_mail);
 								}
 							} else {
-								Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 					} else {
-						Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 				}
 			}
 		} else {
 			ls_ini_file = new Sybase.PowerBuilder.PBString("c:\\visiondb.ini");
 			lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_sys_property };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select sys_property     from sr_parameters " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (Sybase.PowerBuilder.IPBValue[])null, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select sys_property     from sr_parameters " }, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_sys_property = (Sybase.PowerBuilder.PBString)lv_out[0];
 			ls_prop_code = Sybase.PowerBuilder.PBSystemFunctions.Trim(ls_sys_property);
 			do {
@@ -346,9 +346,9 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			ltr_trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			ltr_trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			ltr_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ltr_trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ltr_trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_officer_code, ls_surname, ls_given_names, ls_responsible_code, ls_class, ls_security_group, ls_available, ldt_unavail_from, ldt_unavail_to, ls_alternate_officer };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select responsible_code,surname,given_names,responsible_code,class_code,security_group,status_ind,unavail_from,unavail_to,other_officer     from sr_responsible    WHERE Upper (user_id)= Upper (", ")" }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[10] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[10] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select responsible_code,surname,given_names,responsible_code,class_code,security_group,status_ind,unavail_from,unavail_to,other_officer     from sr_responsible    WHERE Upper (user_id)= Upper (", ")" }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[10] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[10] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_officer_code = (Sybase.PowerBuilder.PBString)lv_out[0];
 			ls_surname = (Sybase.PowerBuilder.PBString)lv_out[1];
 			ls_given_names = (Sybase.PowerBuilder.PBString)lv_out[2];
@@ -383,16 +383,16 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 				}
 			}
 			lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_password };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select password     from pb_user    WHERE login_id = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select password     from pb_user    WHERE login_id = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_password = (Sybase.PowerBuilder.PBString)lv_out[0];
 			lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_data_group };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select gen_code     from sr_sys_funct_data    where security_group = ", "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' " }, new Sybase.PowerBuilder.IPBValue[1] { ls_security_group }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { ls_security_group }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select gen_code     from sr_sys_funct_data    where security_group = ", "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' " }, new Sybase.PowerBuilder.IPBValue[1] { ls_security_group }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { ls_security_group }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_data_group = (Sybase.PowerBuilder.PBString)lv_out[0];
 			if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_data_group)) {
 				ls_data_group = new Sybase.PowerBuilder.PBString("");
 			}
 			lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_centre_code, ls_received_code, ls_start_window, li_theme };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select centre_code,received_code,start_window,merit_theme     from sr_user_options    where user_id = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[4] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[4] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Int }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select centre_code,received_code,start_window,merit_theme     from sr_user_options    where user_id = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[4] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[4] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Int }, c__traveller.GetCurrentApplication().sqlca);
 			ls_centre_code = (Sybase.PowerBuilder.PBString)lv_out[0];
 			ls_received_code = (Sybase.PowerBuilder.PBString)lv_out[1];
 			ls_start_window = (Sybase.PowerBuilder.PBString)lv_out[2];
@@ -449,7 +449,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			}
 			if ((bool)(!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_security_group) | ls_security_group == new Sybase.PowerBuilder.PBString("")))) {
 				lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_role_name };
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' " }, new Sybase.PowerBuilder.IPBValue[1] { ls_security_group }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { ls_security_group }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' " }, new Sybase.PowerBuilder.IPBValue[1] { ls_security_group }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { ls_security_group }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_role_name = (Sybase.PowerBuilder.PBString)lv_out[0];
 				lstr_login.login_dets.default_role_name = ls_role_name;
 			}
@@ -462,7 +462,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 				ls_available = new Sybase.PowerBuilder.PBString("N");
 			}
 			lstr_login.login_dets.password = ls_password;
-			lstr_hash = (c__hash_chk)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(ls_password));
+			lstr_hash = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(ls_password));
 			li_index = new Sybase.PowerBuilder.PBInt(1);
 			while ((bool)(li_index <= new Sybase.PowerBuilder.PBInt(32))) {
 				Sybase.PowerBuilder.PBSystemFunctions.GetByte(lstr_hash.hashblob, (Sybase.PowerBuilder.PBULong)li_index, ref lbt_byte);
@@ -494,18 +494,18 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			lstr_login.login_dets.validated = new Sybase.PowerBuilder.PBBoolean(true);
 			if ((bool)(!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_centre_code) | ls_centre_code == new Sybase.PowerBuilder.PBString("")))) {
 				lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_centre_name };
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select centre_name     from sr_centre_type    where centre_code = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { ls_centre_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { ls_centre_code }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select centre_name     from sr_centre_type    where centre_code = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { ls_centre_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { ls_centre_code }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_centre_name = (Sybase.PowerBuilder.PBString)lv_out[0];
 				lstr_login.login_dets.centre_name = ls_centre_name;
 			}
 			if ((bool)(!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_received_code) | ls_received_code == new Sybase.PowerBuilder.PBString("")))) {
 				lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_received_name };
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select received_name     from sr_how_received    where received_code = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { ls_received_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { ls_received_code }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select received_name     from sr_how_received    where received_code = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { ls_received_code }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { ls_received_code }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_received_name = (Sybase.PowerBuilder.PBString)lv_out[0];
 				lstr_login.login_dets.how_received_name = ls_received_name;
 			}
 			lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_div_name, ls_dept_name };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select t_div,t_dep     from sr_site_setup    where system_code = 'S' " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[2] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (Sybase.PowerBuilder.IPBValue[])null, lv_out, new Sybase.PowerBuilder.PBDataType[2] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select t_div,t_dep     from sr_site_setup    where system_code = 'S' " }, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[2] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, lv_out, new Sybase.PowerBuilder.PBDataType[2] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_div_name = (Sybase.PowerBuilder.PBString)lv_out[0];
 			ls_dept_name = (Sybase.PowerBuilder.PBString)lv_out[1];
 			if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_div_name) | ls_div_name == new Sybase.PowerBuilder.PBString(""))) {
@@ -517,7 +517,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			lstr_login.login_dets.div_name = ls_div_name;
 			lstr_login.login_dets.dept_name = ls_dept_name;
 			lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_insurance_officer, ls_name_type, ls_address_type, ls_location_type, ls_property_system };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select insurance_officer,wb_ntype,wb_atype,wb_ltype,sys_property     from sr_parameters " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[5] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (Sybase.PowerBuilder.IPBValue[])null, lv_out, new Sybase.PowerBuilder.PBDataType[5] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select insurance_officer,wb_ntype,wb_atype,wb_ltype,sys_property     from sr_parameters " }, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[5] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, lv_out, new Sybase.PowerBuilder.PBDataType[5] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_insurance_officer = (Sybase.PowerBuilder.PBString)lv_out[0];
 			ls_name_type = (Sybase.PowerBuilder.PBString)lv_out[1];
 			ls_address_type = (Sybase.PowerBuilder.PBString)lv_out[2];
@@ -588,33 +588,33 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			} while (false);
 			lstr_login.asset_system = ls_asset_system;
 			lv_out = new Sybase.PowerBuilder.IPBValue[] { ll_count };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select count (*)    from sr_merit_ini    where upper (ini_group)= upper (", ")   and upper (ini_name)= 'TRAVELLERLOGINATTEMPTS' " }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select count (*)    from sr_merit_ini    where upper (ini_group)= upper (", ")   and upper (ini_name)= 'TRAVELLERLOGINATTEMPTS' " }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			ll_count = (Sybase.PowerBuilder.PBLong)lv_out[0];
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
 			if ((bool)(ll_count == new Sybase.PowerBuilder.PBLong(0))) {
-				Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "insert into sr_merit_ini (ini_group,ini_name,ini_data)   values (", ",'TRAVELLERLOGINATTEMPTS','0')" }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "insert into sr_merit_ini (ini_group,ini_name,ini_data)   values (", ",'TRAVELLERLOGINATTEMPTS','0')" }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, c__traveller.GetCurrentApplication().sqlca);
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0))) {
-					Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				} else {
-					Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			} else {
-				Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "update sr_merit_ini    set ini_data = '0'    where upper (ini_group)= upper (", ")   and ini_name = 'TRAVELLERLOGINATTEMPTS' " }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "update sr_merit_ini    set ini_data = '0'    where upper (ini_group)= upper (", ")   and ini_name = 'TRAVELLERLOGINATTEMPTS' " }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, c__traveller.GetCurrentApplication().sqlca);
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0))) {
-					Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				} else {
-					Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 			c__f_rs_write_log_entry.f_rs_write_log_entry(user_id);
-			lcur_colours = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[1] { "select ini_name,ini_data from sr_merit_ini where upper (ini_group)= 'SITE COLOUR' " }, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
-			if ((object)lcur_colours == null) {
-				lcur_colours = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[1] { "select ini_name,ini_data from sr_merit_ini where upper (ini_group)= 'SITE COLOUR' " }, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+			lcur_colours = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[1] { "select ini_name,ini_data from sr_merit_ini where upper (ini_group)= 'SITE COLOUR' " }, null, c__traveller.GetCurrentApplication().sqlca);
+			if (lcur_colours == null) {
+				lcur_colours = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[1] { "select ini_name,ini_data from sr_merit_ini where upper (ini_group)= 'SITE COLOUR' " }, null, c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lcur_colours);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_colours);
 			do {
 				lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_ini_name, ls_ini_data };
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lcur_colours, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[2] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, lv_out);
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_colours, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[2] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, lv_out);
 				ls_ini_name = (Sybase.PowerBuilder.PBString)lv_out[0];
 				ls_ini_data = (Sybase.PowerBuilder.PBString)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0))) {
@@ -740,11 +740,11 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 					}
 				}
 			} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0)));
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lcur_colours);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_colours);
 			ls_edms_system = c__f_rs_get_ini_value.f_rs_get_ini_value(new Sybase.PowerBuilder.PBString("DocMgmt"), new Sybase.PowerBuilder.PBString("System"), new Sybase.PowerBuilder.PBString("None"));
 			ls_edms_upper = Sybase.PowerBuilder.PBSystemFunctions.Upper(ls_edms_system);
 			if ((bool)(ls_edms_upper == new Sybase.PowerBuilder.PBString("DORSARIX"))) {
-				lstr_dorsarix_result = (c__ws_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_dorsarix_login.f_rs_dorsarix_login(user_id));
+				lstr_dorsarix_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_dorsarix_login.f_rs_dorsarix_login(user_id));
 				ls_ticket = lstr_dorsarix_result.dorsarix_ticket;
 				ls_edms_message = lstr_dorsarix_result.ws_message;
 				if ((bool)(ls_ticket != new Sybase.PowerBuilder.PBString(""))) {
@@ -759,14 +759,14 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 				}
 			}
 			ll_row = new Sybase.PowerBuilder.PBLong(0);
-			lcur_ini = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c5", new string[1] { "select ini_group,ini_name,ini_data from sr_merit_ini where upper (ini_group)= 'APPLICATION' " }, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
-			if ((object)lcur_ini == null) {
-				lcur_ini = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c5", new string[1] { "select ini_group,ini_name,ini_data from sr_merit_ini where upper (ini_group)= 'APPLICATION' " }, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+			lcur_ini = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c5", new string[1] { "select ini_group,ini_name,ini_data from sr_merit_ini where upper (ini_group)= 'APPLICATION' " }, null, c__traveller.GetCurrentApplication().sqlca);
+			if (lcur_ini == null) {
+				lcur_ini = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c5", new string[1] { "select ini_group,ini_name,ini_data from sr_merit_ini where upper (ini_group)= 'APPLICATION' " }, null, c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lcur_ini);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_ini);
 			do {
 				lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_ini_group, ls_ini_name, ls_ini_data };
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lcur_ini, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[3] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[3] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, lv_out);
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_ini, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[3] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[3] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, lv_out);
 				ls_ini_group = (Sybase.PowerBuilder.PBString)lv_out[0];
 				ls_ini_name = (Sybase.PowerBuilder.PBString)lv_out[1];
 				ls_ini_data = (Sybase.PowerBuilder.PBString)lv_out[2];
@@ -777,7 +777,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 					((c__merit_ini_details)lstr_login.merit_ini_det[lstr_login.merit_ini_det.Extend((int)ll_row)]).ini_data = ls_ini_data;
 				}
 			} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0)));
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lcur_ini);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_ini);
 			if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_available)) {
 				ls_available = new Sybase.PowerBuilder.PBString("N");
 			}
@@ -787,13 +787,13 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			lstr_login.officer_option_dets.alternate_officer_code = ls_alternate_officer;
 			lstr_login.officer_option_dets.role_code = ls_security_group;
 			lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_role_desc };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select code_desc     from sr_common_codes    where code_code = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { ls_security_group }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { ls_security_group }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select code_desc     from sr_common_codes    where code_code = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { ls_security_group }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { ls_security_group }, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_role_desc = (Sybase.PowerBuilder.PBString)lv_out[0];
 			lstr_login.officer_option_dets.role_name = ls_role_desc;
 			ls_alternate_name = c__f_rs_get_officer_name.f_rs_get_officer_name(ls_alternate_officer);
 			lstr_login.officer_option_dets.alternate_officer_name = ls_alternate_name;
 			lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_start_window, li_theme };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select start_window,merit_theme     from sr_user_options    where user_id = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[2] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[2] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Int }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2] { "select start_window,merit_theme     from sr_user_options    where user_id = ", " " }, new Sybase.PowerBuilder.IPBValue[1] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[2] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1] { user_id }, lv_out, new Sybase.PowerBuilder.PBDataType[2] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Int }, c__traveller.GetCurrentApplication().sqlca);
 			ls_start_window = (Sybase.PowerBuilder.PBString)lv_out[0];
 			li_theme = (Sybase.PowerBuilder.PBInt)lv_out[1];
 			if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_start_window) == new Sybase.PowerBuilder.PBBoolean(true))) {
@@ -855,13 +855,13 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			}
 			lstr_login.officer_option_dets.colour_theme = ls_colour;
 			lcur_display = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c6", new string[2] { "select init_filter_no,window_type from sr_user_display where user_id = ", " and window_type in ('A','C')" }, new Sybase.PowerBuilder.IPBValue[1] { user_id }, c__traveller.GetCurrentApplication().sqlca);
-			if ((object)lcur_display == null) {
+			if (lcur_display == null) {
 				lcur_display = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c6", new string[2] { "select init_filter_no,window_type from sr_user_display where user_id = ", " and window_type in ('A','C')" }, new Sybase.PowerBuilder.IPBValue[1] { user_id }, c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lcur_display);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_display);
 			do {
 				lv_out = new Sybase.PowerBuilder.IPBValue[] { ll_filter_no, ls_window_type };
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lcur_display, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[2] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String }, lv_out);
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_display, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[2] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String }, lv_out);
 				ll_filter_no = (Sybase.PowerBuilder.PBLong)lv_out[0];
 				ls_window_type = (Sybase.PowerBuilder.PBString)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0))) {
@@ -874,7 +874,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 					}
 				}
 			} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0)));
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lcur_display);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_display);
 			lstr_login.officer_option_dets.def_req_filter_code = ll_req_filter;
 			lstr_login.officer_option_dets.def_act_filter_code = ll_act_filter;
 			if ((bool)(ll_req_filter > new Sybase.PowerBuilder.PBLong(0))) {
@@ -889,14 +889,14 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			}
 			ls_sql = new Sybase.PowerBuilder.PBString("select filter_name, filter_no from sr_filters where filter_no in (") + ls_filter_list + new Sybase.PowerBuilder.PBString(")");
 			lcur_filters = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-			Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
-			if ((object)lcur_filters == null) {
+			Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+			if (lcur_filters == null) {
 				lcur_filters = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lcur_filters, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_mycursor"), (Sybase.PowerBuilder.IPBValue[])null);
+			Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_filters, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_mycursor"), null);
 			do {
 				lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_filter_name, ll_filter_no };
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lcur_filters, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[2] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long }, lv_out);
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_filters, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[2] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long }, lv_out);
 				ls_filter_name = (Sybase.PowerBuilder.PBString)lv_out[0];
 				ll_filter_no = (Sybase.PowerBuilder.PBLong)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0))) {
@@ -909,7 +909,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 					}
 				}
 			} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0)));
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lcur_filters);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_filters);
 			ls_req_dets_bef_sum = c__f_rs_get_ini_value.f_rs_get_ini_value(ls_officer_code, new Sybase.PowerBuilder.PBString("TRAVREQDETBEFSUM"), new Sybase.PowerBuilder.PBString("N"));
 			lstr_login.officer_option_dets.req_dets_bef_sum = ls_req_dets_bef_sum;
 			ls_tablet_view = c__f_rs_get_ini_value.f_rs_get_ini_value(ls_officer_code, new Sybase.PowerBuilder.PBString("TRAVTABLETVIEW"), new Sybase.PowerBuilder.PBString("MOBILE"));
@@ -928,13 +928,13 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			((c__screen_details)lstr_login.screen_dets[lstr_login.screen_dets.Extend(5)]).screen_name = new Sybase.PowerBuilder.PBString("Task List");
 			ll_row = new Sybase.PowerBuilder.PBLong(0);
 			lcur_roles = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c7", new string[2] { "select sec_grp_code,code_desc    from sr_officer_role    left join sr_common_codes on sr_officer_role.sec_grp_code = sr_common_codes.code_code    where officer_code = ", "    order by code_desc asc " }, new Sybase.PowerBuilder.IPBValue[1] { ls_officer }, c__traveller.GetCurrentApplication().sqlca);
-			if ((object)lcur_roles == null) {
+			if (lcur_roles == null) {
 				lcur_roles = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c7", new string[2] { "select sec_grp_code,code_desc    from sr_officer_role    left join sr_common_codes on sr_officer_role.sec_grp_code = sr_common_codes.code_code    where officer_code = ", "    order by code_desc asc " }, new Sybase.PowerBuilder.IPBValue[1] { ls_officer }, c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lcur_roles);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_roles);
 			do {
 				lv_out = new Sybase.PowerBuilder.IPBValue[] { ls_role_code, ls_role_desc };
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lcur_roles, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[2] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, lv_out);
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_roles, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[2] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[2] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, lv_out);
 				ls_role_code = (Sybase.PowerBuilder.PBString)lv_out[0];
 				ls_role_desc = (Sybase.PowerBuilder.PBString)lv_out[1];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0))) {
@@ -943,7 +943,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 					((c__officer_role_details)lstr_login.merit_roles[lstr_login.merit_roles.Extend((int)ll_row)]).role_name = ls_role_desc;
 				}
 			} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0)));
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lcur_roles);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_roles);
 			ls_data_group = ls_security_group;
 			lb_flag = c__f_rs_chk_if_able.f_rs_chk_if_able(new Sybase.PowerBuilder.PBString("TRAVELLER"), new Sybase.PowerBuilder.PBString("ALLOW"), new Sybase.PowerBuilder.PBString("ACT"), ls_data_group);
 			if ((bool)(lb_flag == new Sybase.PowerBuilder.PBBoolean(true))) {
@@ -1598,7 +1598,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			do {
 				if ((bool)(ls_edms_choice == new Sybase.PowerBuilder.PBString("DorsaRix"))) {
 					lnv_dorsarix = (c__nvo_dorsarix)base.CreateInstance(typeof(c__nvo_dorsarix));
-					lstr_edms_result = (c__ws_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnv_dorsarix.of_chk_available(user_id));
+					lstr_edms_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnv_dorsarix.of_chk_available(user_id));
 					ls_edms_message = lstr_edms_result.ws_message;
 					ll_edms_status = lstr_edms_result.ws_status;
 					if ((bool)(ll_edms_status < new Sybase.PowerBuilder.PBLong(0))) {
@@ -1610,7 +1610,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 				}
 				if ((bool)(ls_edms_choice == new Sybase.PowerBuilder.PBString("TrimContext6"))) {
 					lnv_trim = (c__nvo_trim)base.CreateInstance(typeof(c__nvo_trim));
-					lstr_edms_result = (c__ws_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnv_trim.of_chk_available());
+					lstr_edms_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnv_trim.of_chk_available());
 					ls_edms_message = lstr_edms_result.ws_message;
 					ll_edms_status = lstr_edms_result.ws_status;
 					if ((bool)(ll_edms_status < new Sybase.PowerBuilder.PBLong(0))) {
@@ -1622,7 +1622,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 				}
 				if ((bool)(ls_edms_choice == new Sybase.PowerBuilder.PBString("Dataworks"))) {
 					lnv_dataworks = (c__nvo_dataworks)base.CreateInstance(typeof(c__nvo_dataworks));
-					lstr_edms_result = (c__ws_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnv_dataworks.of_chk_available());
+					lstr_edms_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnv_dataworks.of_chk_available());
 					ls_edms_message = lstr_edms_result.ws_message;
 					ll_edms_status = lstr_edms_result.ws_status;
 					if ((bool)(ll_edms_status < new Sybase.PowerBuilder.PBLong(0))) {
@@ -1634,7 +1634,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 				}
 				if ((bool)(ls_edms_choice == new Sybase.PowerBuilder.PBString("Objective"))) {
 					lnv_objective = (c__nvo_objective)base.CreateInstance(typeof(c__nvo_objective));
-					lstr_edms_result = (c__ws_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnv_objective.of_chk_available());
+					lstr_edms_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnv_objective.of_chk_available());
 					ls_edms_message = lstr_edms_result.ws_message;
 					ll_edms_status = lstr_edms_result.ws_status;
 					if ((bool)(ll_edms_status < new Sybase.PowerBuilder.PBLong(0))) {
@@ -1649,19 +1649,19 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			} while (false);
 			ll_row = new Sybase.PowerBuilder.PBLong(0);
 			lv_out = new Sybase.PowerBuilder.IPBValue[] { ll_count };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select count (*)    from sr_backend_link " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (Sybase.PowerBuilder.IPBValue[])null, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select count (*)    from sr_backend_link " }, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			ll_count = (Sybase.PowerBuilder.PBLong)lv_out[0];
 			if ((bool)(ll_count == new Sybase.PowerBuilder.PBLong(0))) {
 				lstr_login.backend_link_message = new Sybase.PowerBuilder.PBString("Error - No Backend Links have been setup, Please contact your System Administrator.");
 			} else {
-				lcur_links = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c20", new string[1] { "SELECT order_no,link_name,numeric_ind FROM sr_backend_link order by order_no " }, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
-				if ((object)lcur_links == null) {
-					lcur_links = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c20", new string[1] { "SELECT order_no,link_name,numeric_ind FROM sr_backend_link order by order_no " }, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+				lcur_links = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c20", new string[1] { "SELECT order_no,link_name,numeric_ind FROM sr_backend_link order by order_no " }, null, c__traveller.GetCurrentApplication().sqlca);
+				if (lcur_links == null) {
+					lcur_links = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c20", new string[1] { "SELECT order_no,link_name,numeric_ind FROM sr_backend_link order by order_no " }, null, c__traveller.GetCurrentApplication().sqlca);
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lcur_links);
+				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_links);
 				do {
 					lv_out = new Sybase.PowerBuilder.IPBValue[] { ll_order_no, ls_link_name, ls_numeric_ind };
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lcur_links, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[3] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[3] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, lv_out);
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_links, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[3] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[3] { Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, lv_out);
 					ll_order_no = (Sybase.PowerBuilder.PBLong)lv_out[0];
 					ls_link_name = (Sybase.PowerBuilder.PBString)lv_out[1];
 					ls_numeric_ind = (Sybase.PowerBuilder.PBString)lv_out[2];
@@ -1675,10 +1675,10 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 						}
 					}
 				} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0)));
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)lcur_links);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_links);
 			}
 			lv_out = new Sybase.PowerBuilder.IPBValue[] { ll_udf_count };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select count (*)    from sr_gen_udf    where class_code = 'N' " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (Sybase.PowerBuilder.IPBValue[])null, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select count (*)    from sr_gen_udf    where class_code = 'N' " }, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			ll_udf_count = (Sybase.PowerBuilder.PBLong)lv_out[0];
 			if ((bool)(ll_udf_count == new Sybase.PowerBuilder.PBLong(0))) {
 				lstr_login.show_name_udf = new Sybase.PowerBuilder.PBString("N");
@@ -1687,18 +1687,18 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			}
 			ll_udf_count = new Sybase.PowerBuilder.PBLong(0);
 			lv_out = new Sybase.PowerBuilder.IPBValue[] { ll_udf_count };
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select count (*)    from sr_gen_udf    where class_code = 'A' " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (Sybase.PowerBuilder.IPBValue[])null, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select count (*)    from sr_gen_udf    where class_code = 'A' " }, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			ll_udf_count = (Sybase.PowerBuilder.PBLong)lv_out[0];
 			if ((bool)(ll_udf_count == new Sybase.PowerBuilder.PBLong(0))) {
 				lstr_login.show_address_udf = new Sybase.PowerBuilder.PBString("N");
 			} else {
 				lstr_login.show_address_udf = new Sybase.PowerBuilder.PBString("Y");
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ltr_trans);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ltr_trans);
 		}
 		ll_udf_count = new Sybase.PowerBuilder.PBLong(0);
 		lv_out = new Sybase.PowerBuilder.IPBValue[] { ll_udf_count };
-		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select count (*)    from sr_gen_udf    where class_code = 'F' " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (Sybase.PowerBuilder.IPBValue[])null, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select count (*)    from sr_gen_udf    where class_code = 'F' " }, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 		ll_udf_count = (Sybase.PowerBuilder.PBLong)lv_out[0];
 		if ((bool)(ll_udf_count == new Sybase.PowerBuilder.PBLong(0))) {
 			lstr_login.show_facility_udf = new Sybase.PowerBuilder.PBString("N");
@@ -1706,7 +1706,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
 			lstr_login.show_facility_udf = new Sybase.PowerBuilder.PBString("Y");
 		}
 		lv_out = new Sybase.PowerBuilder.IPBValue[] { ll_facility_count };
-		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select count (*)    from sr_new_facility    where active_ind = 'Y' " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (Sybase.PowerBuilder.IPBValue[])null, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1] { "select count (*)    from sr_new_facility    where active_ind = 'Y' " }, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, lv_out, new Sybase.PowerBuilder.PBDataType[1] { Sybase.PowerBuilder.PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 		ll_facility_count = (Sybase.PowerBuilder.PBLong)lv_out[0];
 		if ((bool)(ll_facility_count > new Sybase.PowerBuilder.PBLong(0))) {
 			lstr_login.show_facility = new Sybase.PowerBuilder.PBString("Y");

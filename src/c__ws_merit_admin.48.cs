@@ -25,7 +25,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		PBDateTime today_now = PBDateTime.DefaultValue;
 		c__ws_result pbvar_ws_return = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 		c__login_result pbvar_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-		pbvar_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		pbvar_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = pbvar_login_result.validated;
 		status = pbvar_login_result.ws_status;
 		message = pbvar_login_result.ws_message;
@@ -53,7 +53,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
 			// If the user has no sr_responsible row, responsible_code stays at its default. The
 			// count and insert then run with that value, and no error is raised here.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, code_select, new IPBValue[]{user_id}, code_into, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, code_select, new IPBValue[]{user_id}, code_into, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			responsible_code = (PBString)code_into[0];
 
 			if (id > new PBInt(0))
@@ -67,7 +67,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				DBStatement cnt_select = new DBStatement(
 					new DBStatement(new string[]{"select COUNT (*)    from sr_request_look    where convert (char (10),date_time_stamp,120)= ", "    and record_key = ", "    and entity = ", "    AND scrn_no = 1    and responsible_code = ", " "}, new IPBValue[]{sqlnrows, id, ls_mode, responsible_code}),
 					new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, cnt_select, new IPBValue[]{sqlnrows, id, ls_mode, responsible_code}, cnt_into, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, cnt_select, new IPBValue[]{sqlnrows, id, ls_mode, responsible_code}, cnt_into, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				cnt = (PBLong)cnt_into[0];
 
                 // The insert only happens when today's count is zero, which keeps at most one row
@@ -76,19 +76,19 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 if (cnt == new PBInt(0))
 				{
 					DBStatement look_insert = new DBStatement(new string[]{"insert into sr_request_look (date_time_stamp,record_key,entity,scrn_no,responsible_code)   values (", ",", ",", ",1,", ")"}, new IPBValue[]{today_now, id, ls_mode, responsible_code});
-					PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, look_insert, new IPBValue[]{today_now, id, ls_mode, responsible_code}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Insert(PBSession.CurrentSession.rtthis, look_insert, new IPBValue[]{today_now, id, ls_mode, responsible_code}, c__traveller.GetCurrentApplication().sqlca);
 					// The commit or rollback covers only this insert. On failure, the database
 					// error text is returned as the message with status -1.
 					if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						pbvar_ws_return.ws_status = new PBInt(0);
 						pbvar_ws_return.ws_message = new PBString("SUCCESS");
 					}
 					else
 					{
 						sqlerrtext = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						pbvar_ws_return.ws_status = new PBInt(-1);
 						pbvar_ws_return.ws_message = sqlerrtext;
 					}
@@ -106,7 +106,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		pos = PBSystemFunctions.Pos(message, new PBString("database"));
 		if (pos != new PBInt(0))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return pbvar_ws_return;
 	}
@@ -130,7 +130,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		c__viewedby_list pbvar_viewed_by_list = (c__viewedby_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__viewedby_list));
 		c__login_result pbvar_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		DBCursor db_viewed_by_list = null;
-		pbvar_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		pbvar_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = pbvar_login_result.validated;
 		status = pbvar_login_result.ws_status;
 		message = pbvar_login_result.ws_message;
@@ -153,7 +153,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			// ISNULL keeps a missing given name or surname from turning the whole name null; a
 			// name with both parts missing comes back as a single space.
 			db_viewed_by_list = new DBCursor("__DBVARPrefix_c1", new string[]{"select date_time_stamp,scrn_no   ,ISNULL (given_names,'')+ ' ' + ISNULL (surname,'')   from sr_request_look    join sr_responsible on sr_request_look.responsible_code = sr_responsible.responsible_code    where record_key = ", "    and upper (entity)= upper (", ")   order by date_time_stamp desc "}, new IPBValue[]{id, ls_mode}, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, db_viewed_by_list);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, db_viewed_by_list);
 			// The loop fetches until SQLCode is not zero, which means end of data or an error.
 			// Rows are added only on success, so a failed fetch ends the list silently with the
 			// rows gathered so far.
@@ -166,7 +166,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					officer_name
 				};
 				DBStatement row_fetch = new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next);
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, db_viewed_by_list, row_fetch, new PBDataType[]
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, db_viewed_by_list, row_fetch, new PBDataType[]
 				{
 					PBDataType.DateTime,
 					PBDataType.Long,
@@ -189,12 +189,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				}
 			}
 			while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, db_viewed_by_list);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, db_viewed_by_list);
 		}
 		pos = PBSystemFunctions.Pos(message, new PBString("database"));
 		if (pos != new PBInt(0))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return pbvar_viewed_by_list;
 	}
@@ -213,7 +213,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		PBBoolean validated = PBBoolean.DefaultValue;
 		c__login_result pbvar_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		c__officer_options pbvar_officer_options = (c__officer_options)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__officer_options));
-		pbvar_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		pbvar_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = pbvar_login_result.validated;
 		status = pbvar_login_result.ws_status;
 		message = pbvar_login_result.ws_message;
@@ -228,7 +228,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			DBStatement browser_select = new DBStatement(
 				new DBStatement(new string[]{"select launch_browser     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}),
 				new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, browser_select, new IPBValue[]{user_id}, browser_into, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, browser_select, new IPBValue[]{user_id}, browser_into, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			launch_browser = (PBString)browser_into[0];
 			if (PBSystemFunctions.IsNull(launch_browser) | launch_browser == new PBString(""))
 			{
@@ -240,7 +240,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		pos = PBSystemFunctions.Pos(message, new PBString("database"));
 		if (pos != new PBInt(0))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return pbvar_officer_options;
 	}

@@ -29,11 +29,11 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
         // operands, so the comparison with 0 runs even for a null id.
         if (!(bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)category_id) | category_id == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
           Sybase.PowerBuilder.IPBValue[] po_ret59 = new Sybase.PowerBuilder.IPBValue[4];
-          po_ret59[0] = (Sybase.PowerBuilder.IPBValue)ls_service_code;
-          po_ret59[1] = (Sybase.PowerBuilder.IPBValue)ls_request_code;
-          po_ret59[2] = (Sybase.PowerBuilder.IPBValue)ls_function_code;
-          po_ret59[3] = (Sybase.PowerBuilder.IPBValue)ls_category_txt;
-          Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select service_code,request_code,function_code,category_txt " + "    from sr_look_category" + "    where category_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)category_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)category_id}, po_ret59, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+          po_ret59[0] = ls_service_code;
+          po_ret59[1] = ls_request_code;
+          po_ret59[2] = ls_function_code;
+          po_ret59[3] = ls_category_txt;
+          Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select service_code,request_code,function_code,category_txt " + "    from sr_look_category" + "    where category_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{category_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{category_id}, po_ret59, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
           ls_service_code = (Sybase.PowerBuilder.PBString)po_ret59[0];
           ls_request_code = (Sybase.PowerBuilder.PBString)po_ret59[1];
           ls_function_code = (Sybase.PowerBuilder.PBString)po_ret59[2];
@@ -61,8 +61,8 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
           else {
             if (ls_function_code != new Sybase.PowerBuilder.PBString("")) {
               Sybase.PowerBuilder.IPBValue[] po_ret99 = new Sybase.PowerBuilder.IPBValue[1];
-              po_ret99[0] = (Sybase.PowerBuilder.IPBValue)ls_override_ind;
-              Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select oride_ind " + "    from sr_request_fncts" + "    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)ls_service_code, (Sybase.PowerBuilder.IPBValue)ls_request_code, (Sybase.PowerBuilder.IPBValue)ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)ls_service_code, (Sybase.PowerBuilder.IPBValue)ls_request_code, (Sybase.PowerBuilder.IPBValue)ls_function_code}, po_ret99, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+              po_ret99[0] = ls_override_ind;
+              Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select oride_ind " + "    from sr_request_fncts" + "    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, po_ret99, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
               ls_override_ind = (Sybase.PowerBuilder.PBString)po_ret99[0];
               // A missing row, a null column or an empty value are all treated as "N", so the
               // template then comes from sr_request_types.
@@ -75,14 +75,14 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
             // function code the request-level template is always used.
             if (ls_override_ind == new Sybase.PowerBuilder.PBString("Y")) {
               Sybase.PowerBuilder.IPBValue[] po_ret119 = new Sybase.PowerBuilder.IPBValue[1];
-              po_ret119[0] = (Sybase.PowerBuilder.IPBValue)lblb_web_template;
-              Sybase.PowerBuilder.DB.PBSQL.SelectBlob(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"selectblob web_template " + "    from sr_request_fncts" + "    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)ls_service_code, (Sybase.PowerBuilder.IPBValue)ls_request_code, (Sybase.PowerBuilder.IPBValue)ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)ls_service_code, (Sybase.PowerBuilder.IPBValue)ls_request_code, (Sybase.PowerBuilder.IPBValue)ls_function_code}, po_ret119, c__traveller.GetCurrentApplication().sqlca);
+              po_ret119[0] = lblb_web_template;
+              Sybase.PowerBuilder.DB.PBSQL.SelectBlob(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"selectblob web_template " + "    from sr_request_fncts" + "    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, po_ret119, c__traveller.GetCurrentApplication().sqlca);
               lblb_web_template = (Sybase.PowerBuilder.PBBlob)po_ret119[0];
             }
             else {
               Sybase.PowerBuilder.IPBValue[] po_ret127 = new Sybase.PowerBuilder.IPBValue[1];
-              po_ret127[0] = (Sybase.PowerBuilder.IPBValue)lblb_web_template;
-              Sybase.PowerBuilder.DB.PBSQL.SelectBlob(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"selectblob web_template " + "    from sr_request_types" + "    where service_code = ", "    and request_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)ls_service_code, (Sybase.PowerBuilder.IPBValue)ls_request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)ls_service_code, (Sybase.PowerBuilder.IPBValue)ls_request_code}, po_ret127, c__traveller.GetCurrentApplication().sqlca);
+              po_ret127[0] = lblb_web_template;
+              Sybase.PowerBuilder.DB.PBSQL.SelectBlob(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"selectblob web_template " + "    from sr_request_types" + "    where service_code = ", "    and request_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code}, po_ret127, c__traveller.GetCurrentApplication().sqlca);
               lblb_web_template = (Sybase.PowerBuilder.PBBlob)po_ret127[0];
             }
             // The blob is converted to a string with encoding 0 before encoding. An empty result
@@ -108,7 +108,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
       // case-sensitive.
       l_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_message, new Sybase.PowerBuilder.PBString("database"));
       if (l_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) {
-        Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
       }
       return lstr_web_template;
     }
@@ -138,19 +138,19 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
         // The second construction below runs only if this one yields null. Both take the same
         // query with no bind values, so all rows of sr_template_fields are returned in no fixed
         // order.
-        c1_field_select = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[]{"select field_code,field_type,field_desc from sr_template_fields "}, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+        c1_field_select = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[]{"select field_code,field_type,field_desc from sr_template_fields "}, null, c__traveller.GetCurrentApplication().sqlca);
         if (c1_field_select == null) {
-          c1_field_select = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[]{"select field_code,field_type,field_desc from sr_template_fields "}, (Sybase.PowerBuilder.IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+          c1_field_select = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[]{"select field_code,field_type,field_desc from sr_template_fields "}, null, c__traveller.GetCurrentApplication().sqlca);
         }
-        Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1_field_select);
+        Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1_field_select);
         // The loop stops on the first SQLCode other than 0, which covers both the end of the
         // cursor and an error. Only rows fetched with SQLCode 0 are appended.
         do {
           Sybase.PowerBuilder.IPBValue[] po_ret311 = new Sybase.PowerBuilder.IPBValue[3];
-          po_ret311[0] = (Sybase.PowerBuilder.IPBValue)ls_field_code;
-          po_ret311[1] = (Sybase.PowerBuilder.IPBValue)ls_field_type;
-          po_ret311[2] = (Sybase.PowerBuilder.IPBValue)ls_field_desc;
-          Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c1_field_select, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, po_ret311);
+          po_ret311[0] = ls_field_code;
+          po_ret311[1] = ls_field_type;
+          po_ret311[2] = ls_field_desc;
+          Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1_field_select, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, po_ret311);
           ls_field_code = (Sybase.PowerBuilder.PBString)po_ret311[0];
           ls_field_type = (Sybase.PowerBuilder.PBString)po_ret311[1];
           ls_field_desc = (Sybase.PowerBuilder.PBString)po_ret311[2];
@@ -165,13 +165,13 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
           }
         } while (c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0));
         // The cursor is closed only on the validated path, because it is opened only there.
-        Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)c1_field_select);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1_field_select);
       }
       // Same rule as in ws_get_web_template: the shared transaction is stopped unless the login
       // message contains "database". Cursor rows are read and the cursor closed before this point.
       l_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_message, new Sybase.PowerBuilder.PBString("database"));
       if (l_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)) {
-        Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
       }
       return lstr_all_bookmarks;
     }
@@ -191,7 +191,7 @@ public partial class c__ws_merit_admin : Sybase.PowerBuilder.PBNonVisualObject {
       base.destroy();
     }
     
-    [Sybase.PowerBuilder.PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance, "proptransobj", null, "ws_merit_admin", null, (System.Type)null, Sybase.PowerBuilder.PBModifier.None, (string)"")]
+    [Sybase.PowerBuilder.PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.Instance, "proptransobj", null, "ws_merit_admin", null, null, Sybase.PowerBuilder.PBModifier.None, "")]
     public Sybase.PowerBuilder.PBTransaction proptransobj = null;
     
     public c__ws_merit_admin() {

@@ -32,12 +32,12 @@ if ((bool) ( validated == new Sybase.PowerBuilder.PBBoolean(false) ))
 }
 else
 {
-	dbc_sr_priority_codes = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { @"select priority_code,priority_name from sr_priority_codes order by priority_name " }, (IPBValue[]) null, c__traveller.GetCurrentApplication().sqlca);
+	dbc_sr_priority_codes = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { @"select priority_code,priority_name from sr_priority_codes order by priority_name " }, null, c__traveller.GetCurrentApplication().sqlca);
 	if ((dbc_sr_priority_codes == null))
 	{
-		dbc_sr_priority_codes = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { @"select priority_code,priority_name from sr_priority_codes order by priority_name " }, (IPBValue[]) null, c__traveller.GetCurrentApplication().sqlca);
+		dbc_sr_priority_codes = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { @"select priority_code,priority_name from sr_priority_codes order by priority_name " }, null, c__traveller.GetCurrentApplication().sqlca);
 	}
-	Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dbc_sr_priority_codes);
+	Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbc_sr_priority_codes);
 	// The fetch comes before the test, so the loop ends on the first nonzero SQLCode, whether from
 	// running out of rows or from an error. With an empty table nothing is added and priority_det
 	// stays empty.
@@ -45,7 +45,7 @@ else
 	// The variables must stay in the same order as the select list; Fetch fills slot 0 from the
 	// first column.
 	Sybase.PowerBuilder.IPBValue[] Fetchvars__ = new Sybase.PowerBuilder.IPBValue[]{priority_code, priority_name};
-	Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration) dbc_sr_priority_codes, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{PBDataType.String, PBDataType.String}, Fetchvars__);
+	Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbc_sr_priority_codes, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{PBDataType.String, PBDataType.String}, Fetchvars__);
 	// Fetch writes into the array, so the locals are read back from it after each call.
 	priority_code = (Sybase.PowerBuilder.PBString) Fetchvars__[0]; priority_name = (Sybase.PowerBuilder.PBString) Fetchvars__[1];
 	// Only a successful fetch adds an element. number_of_details starts at 0 and serves as the
@@ -61,7 +61,7 @@ else
 	}
 	} while ( (bool) ( c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0) ) );
 	// The cursor is closed only on the validated path, the only path that opens it.
-	Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration) dbc_sr_priority_codes);
+	Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbc_sr_priority_codes);
 }
 // Pos returns 0 when "database" does not occur in ws_message (the match is case-sensitive). Only
 // then is sqlca disconnected, so a message containing that word skips the disconnect. This runs
@@ -70,7 +70,7 @@ pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuil
 if ((bool) ( pos == new Sybase.PowerBuilder.PBInt(0) ))
 {
 	// Disconnects sqlca; any later database call in this session would have to connect again.
-	Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+	Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 }
 
 return priority_list;
@@ -114,18 +114,18 @@ if ((bool) ( validated == new Sybase.PowerBuilder.PBBoolean(false) ))
 }
 else
 {
-	dbc_sr_provider_data_transfer = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { @"select provider_no,provider_name,address_line_1,address_line_2,postcode,   bh_telephone,ah_telephone,fax_no,contact_name,contact_phone,   contact_mobile,notify_ind,email_address from sr_providers order by provider_name " }, (IPBValue[]) null, c__traveller.GetCurrentApplication().sqlca);
+	dbc_sr_provider_data_transfer = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { @"select provider_no,provider_name,address_line_1,address_line_2,postcode,   bh_telephone,ah_telephone,fax_no,contact_name,contact_phone,   contact_mobile,notify_ind,email_address from sr_providers order by provider_name " }, null, c__traveller.GetCurrentApplication().sqlca);
 	if ((dbc_sr_provider_data_transfer == null))
 	{
-		dbc_sr_provider_data_transfer = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { @"select provider_no,provider_name,address_line_1,address_line_2,postcode,   bh_telephone,ah_telephone,fax_no,contact_name,contact_phone,   contact_mobile,notify_ind,email_address from sr_providers order by provider_name " }, (IPBValue[]) null, c__traveller.GetCurrentApplication().sqlca);
+		dbc_sr_provider_data_transfer = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] { @"select provider_no,provider_name,address_line_1,address_line_2,postcode,   bh_telephone,ah_telephone,fax_no,contact_name,contact_phone,   contact_mobile,notify_ind,email_address from sr_providers order by provider_name " }, null, c__traveller.GetCurrentApplication().sqlca);
 	}
-	Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dbc_sr_provider_data_transfer);
+	Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbc_sr_provider_data_transfer);
 	do {
 	// The order of these 13 variables must match the select column list exactly; a column added to
 	// the query needs a slot here, a type in the PBDataType array and an output entry in the
 	// DBStatement.
 	Sybase.PowerBuilder.IPBValue[] Fetchvars__ = new Sybase.PowerBuilder.IPBValue[]{provider_no, provider_name, address_line_1, address_line_2, postcode, bh_telephone, ah_telephone, fax_no, contact_name, contact_phone, contact_mobile, notify_ind, email_address};
-	Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration) dbc_sr_provider_data_transfer, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, Fetchvars__);
+	Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbc_sr_provider_data_transfer, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, Fetchvars__);
 	// The index in each cast must match the column's position in the select list.
 	provider_no = (Sybase.PowerBuilder.PBString) Fetchvars__[0]; provider_name = (Sybase.PowerBuilder.PBString) Fetchvars__[1]; address_line_1 = (Sybase.PowerBuilder.PBString) Fetchvars__[2]; address_line_2 = (Sybase.PowerBuilder.PBString) Fetchvars__[3]; postcode = (Sybase.PowerBuilder.PBString) Fetchvars__[4]; bh_telephone = (Sybase.PowerBuilder.PBString) Fetchvars__[5]; ah_telephone = (Sybase.PowerBuilder.PBString) Fetchvars__[6]; fax_no = (Sybase.PowerBuilder.PBString) Fetchvars__[7]; contact_name = (Sybase.PowerBuilder.PBString) Fetchvars__[8]; contact_phone = (Sybase.PowerBuilder.PBString) Fetchvars__[9]; contact_mobile = (Sybase.PowerBuilder.PBString) Fetchvars__[10]; notify_ind = (Sybase.PowerBuilder.PBString) Fetchvars__[11]; email_address = (Sybase.PowerBuilder.PBString) Fetchvars__[12];
 	// Only a successful fetch adds an element. number_of_details starts at 0 and serves as the
@@ -151,14 +151,14 @@ else
 	((Sybase.PowerBuilder.PBArray) provider_list.provider_det)[provider_list.provider_det.Extend((int) number_of_details)] = (c__provider_details) Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject) provider_details);
 	}
 	} while ( (bool) ( c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0) ) );
-	Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration) dbc_sr_provider_data_transfer);
+	Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbc_sr_provider_data_transfer);
 }
 // Same rule as in ws_get_priority: sqlca is disconnected only when ws_message does not contain
 // "database".
 pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));
 if ((bool) ( pos == new Sybase.PowerBuilder.PBInt(0) ))
 {
-	Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+	Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 }
 
 return provider_list;

@@ -53,7 +53,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
         // Check user_id/password
 
-        login_result = ((c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password))));
+        login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 
         // These three values are all the method uses from the login check. ws_message feeds both
         // the failure reply and the database-error test.
@@ -72,16 +72,16 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         {
             // User Id/Password OK
 
-            req_prof_csr = new DBCursor(@"__DBVARPrefix_c1", new string[] { @"select service_code,request_code,function_code,position_no,assign_code,responsible_code,mail_notify,   priority_code,response_days,response_hrs,response_mins,include_sat,include_sun,include_hols,include_shols,   action_format,notify_client,after_pos_no,change_booked_date,change_action_reqd,change_action_officer,   change_priority,skip_time_taken,trigger_priority,true_pos_no,false_pos_no,cal_code    from sr_req_profile " }, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+            req_prof_csr = new DBCursor(@"__DBVARPrefix_c1", new string[] { @"select service_code,request_code,function_code,position_no,assign_code,responsible_code,mail_notify,   priority_code,response_days,response_hrs,response_mins,include_sat,include_sun,include_hols,include_shols,   action_format,notify_client,after_pos_no,change_booked_date,change_action_reqd,change_action_officer,   change_priority,skip_time_taken,trigger_priority,true_pos_no,false_pos_no,cal_code    from sr_req_profile " }, null, c__traveller.GetCurrentApplication().sqlca);
 
             if (req_prof_csr == null)
             {
-                req_prof_csr = new DBCursor(@"__DBVARPrefix_c1", new string[] { @"select service_code,request_code,function_code,position_no,assign_code,responsible_code,mail_notify,   priority_code,response_days,response_hrs,response_mins,include_sat,include_sun,include_hols,include_shols,   action_format,notify_client,after_pos_no,change_booked_date,change_action_reqd,change_action_officer,   change_priority,skip_time_taken,trigger_priority,true_pos_no,false_pos_no,cal_code    from sr_req_profile " }, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+                req_prof_csr = new DBCursor(@"__DBVARPrefix_c1", new string[] { @"select service_code,request_code,function_code,position_no,assign_code,responsible_code,mail_notify,   priority_code,response_days,response_hrs,response_mins,include_sat,include_sun,include_hols,include_shols,   action_format,notify_client,after_pos_no,change_booked_date,change_action_reqd,change_action_officer,   change_priority,skip_time_taken,trigger_priority,true_pos_no,false_pos_no,cal_code    from sr_req_profile " }, null, c__traveller.GetCurrentApplication().sqlca);
             }
 
             // The cursor runs on the application's shared sqlca, which is the same transaction
             // that Stop may end below.
-            PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, req_prof_csr);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, req_prof_csr);
 
             // The body runs at least once. On an empty table the first fetch ends the loop, and
             // the list comes back with no entries.
@@ -95,7 +95,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                 // Columns bind by position, not by name. The select list, req_prof_values and the
                 // PBDataType array each hold 27 entries in the same order. Adding or moving a
                 // column means changing all three together.
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)req_prof_csr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false) }, DBFetchDirection.Next),  new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String }, req_prof_values);
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, req_prof_csr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false) }, DBFetchDirection.Next),  new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String }, req_prof_values);
 
                 service_code = (PBString)req_prof_values[0];
                 request_code = (PBString)req_prof_values[1];
@@ -162,12 +162,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     // to index 1, and after three rows the list holds indexes 1 to 3. The same
                     // req_prof instance is refilled for every row, so each entry is added through
                     // PBClone rather than as req_prof itself.
-                    requests.request_profile_det[requests.request_profile_det.Extend((int)rowcount)] = ((c__request_profile_details)(PBSystemFunctions.PBClone(req_prof)));
+                    requests.request_profile_det[requests.request_profile_det.Extend((int)rowcount)] = PBSystemFunctions.PBClone(req_prof);
                 }
             }  while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))));
 
             // Close SQL cursor - Select sr_req_profile
-            PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)req_prof_csr);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, req_prof_csr);
         }
 
         // Check for a database error
@@ -180,7 +180,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             // no effect on this check. Pos returns 0 when "database" is absent, and only then is
             // sqlca stopped. For example, a message of "database unavailable" gives 1, and the
             // session is left open.
-            PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
         // Request Profile list created
@@ -214,7 +214,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
         // Check user_id/password
 
-        login_result = ((c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password))));
+        login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 
         // These three values are all the method uses from the login check. ws_message feeds both
         // the failure reply and the database-error test.
@@ -233,16 +233,16 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         {
             // User Id/Password OK
 
-            status_types_csr = new DBCursor(@"__DBVARPrefix_c1", new string[] { @"select status_code,status_name,finalised_ind,letter_code,   log_letter,resubmit_ind from sr_status_types order by status_name " }, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+            status_types_csr = new DBCursor(@"__DBVARPrefix_c1", new string[] { @"select status_code,status_name,finalised_ind,letter_code,   log_letter,resubmit_ind from sr_status_types order by status_name " }, null, c__traveller.GetCurrentApplication().sqlca);
 
             if (status_types_csr == null)
             {
-                status_types_csr = new DBCursor(@"__DBVARPrefix_c1", new string[] { @"select status_code,status_name,finalised_ind,letter_code,   log_letter,resubmit_ind from sr_status_types order by status_name " }, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+                status_types_csr = new DBCursor(@"__DBVARPrefix_c1", new string[] { @"select status_code,status_name,finalised_ind,letter_code,   log_letter,resubmit_ind from sr_status_types order by status_name " }, null, c__traveller.GetCurrentApplication().sqlca);
             }
 
             // The cursor runs on the application's shared sqlca, which is the same transaction
             // that Stop may end below.
-            PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, status_types_csr);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, status_types_csr);
 
             // The body runs at least once. On an empty table the first fetch ends the loop, and
             // the list comes back with no entries.
@@ -250,7 +250,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
             {
                 IPBValue[] status_values = new IPBValue[] { status_code,  status_name,  finalised_ind,  letter_code,  log_letter,  resubmit_ind };
 
-                PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)status_types_csr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false) }, DBFetchDirection.Next),  new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, status_values);
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, status_types_csr, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false),  new DBOutputVarInfo(false) }, DBFetchDirection.Next),  new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, status_values);
 
                 status_code = (PBString)status_values[0];
                 status_name = (PBString)status_values[1];
@@ -272,12 +272,12 @@ public partial class c__ws_merit_admin : PBNonVisualObject
                     status_type.resubmit_ind = resubmit_ind;
                     // status_type is refilled for every row, so each entry is added through
                     // PBClone. rowcount starts at 0, so the first entry goes to index 1.
-                    statuses.status_types_det[statuses.status_types_det.Extend((int)rowcount)] = ((c__status_types_details)(PBSystemFunctions.PBClone(status_type)));
+                    statuses.status_types_det[statuses.status_types_det.Extend((int)rowcount)] = PBSystemFunctions.PBClone(status_type);
                 }
             }  while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)(new PBInt(0))));
 
             // Close SQL cursor - Select sr_status_types
-            PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)status_types_csr);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, status_types_csr);
         }
 
         // Check for a database error
@@ -288,7 +288,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
         {
             // error_string comes only from the login result. Pos returning 0 means "database" is
             // absent, and only then is sqlca stopped.
-            PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
         // Status list created

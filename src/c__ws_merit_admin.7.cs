@@ -95,7 +95,7 @@ public virtual c__merit_settings ws_get_merit_settings(PBString user_id, PBStrin
 	c__merit_settings       lo_set = (c__merit_settings)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__merit_settings));
 	c__login_result         lo_status = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 
-	lo_status = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+	lo_status = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 	lb_valid = lo_status.validated;
 	il_status = lo_status.ws_status;
 	ls_message = lo_status.ws_message;
@@ -116,9 +116,9 @@ public virtual c__merit_settings ws_get_merit_settings(PBString user_id, PBStrin
 		}
 		// This single-row select has no where clause, so it relies on sr_parameters holding one
 		// row. SQLCode is not checked after it.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
-			new DBStatement(new DBStatement(new string[] { "select responsible_code,dbms_type,wb_ntype,wb_atype,wb_ltype     from sr_parameters " }, (IPBValue[])null), lv_outinfo),
-			(IPBValue[])null, lv_values, lv_types, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis,
+			new DBStatement(new DBStatement(new string[] { "select responsible_code,dbms_type,wb_ntype,wb_atype,wb_ltype     from sr_parameters " }, null), lv_outinfo),
+			null, lv_values, lv_types, c__traveller.GetCurrentApplication().sqlca);
 		ls_sac = (PBString)lv_values[0];
 		ls_dbms_type = (PBString)lv_values[1];
 		ls_wb_ntype = (PBString)lv_values[2];
@@ -145,9 +145,9 @@ public virtual c__merit_settings ws_get_merit_settings(PBString user_id, PBStrin
 		// upper() on both columns makes the group and name match however they are cased in
 		// sr_merit_ini. SQLCode is not checked here either; only a null or empty result is handled
 		// below.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
-			new DBStatement(new DBStatement(new string[] { "select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' " }, (IPBValue[])null), lv_outinfo),
-			(IPBValue[])null, lv_values, lv_types, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis,
+			new DBStatement(new DBStatement(new string[] { "select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' " }, null), lv_outinfo),
+			null, lv_values, lv_types, c__traveller.GetCurrentApplication().sqlca);
 		ls_system_type = (PBString)lv_values[0];
 		#endregion
 		// In PowerBuilder, comparing a null string with "" gives null rather than true, so IsNull
@@ -168,7 +168,7 @@ public virtual c__merit_settings ws_get_merit_settings(PBString user_id, PBStrin
 			}
 			// The system code is bound as a parameter between the two SQL fragments rather than
 			// pasted into the text.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+			PBSQL.Select(PBSession.CurrentSession.rtthis,
 				new DBStatement(new DBStatement(new string[] { "select t_request_id,t_req_id,t_service,t_request,t_function,t_provider,t_associate,   t_req_type,t_location,t_customer,t_outcome,t_processed,p_provider,   p_associate,p_processing,p_outcome,p_del_action,p_del_request,   p_edit_act_text,p_edit_act_other,p_edit_req_text,p_edit_req_na,   p_edit_req_other,p_bookings,p_affected,p_service_area,t_entity,p_req_type,   p_reopen_act,p_reopen_req,p_allow_suspend,t_actn,t_action_id,t_act_id,   t_officer,t_div,t_dep,t_area,t_sarea,m_entity,m_actn,m_service,m_request,   m_function,m_req_type,m_outcome,m_processed,m_officer,m_customer,m_provider,   m_associate,m_location,m_div,m_dep,m_area,m_sarea,t_centre,m_centre,   t_response,m_response     from sr_site_setup    where system_code = ", " " }, new IPBValue[] { ls_system_type }), lv_outinfo),
 				new IPBValue[] { ls_system_type }, lv_values, lv_types, c__traveller.GetCurrentApplication().sqlca);
 			// The select fills the array slots, not the locals, so each local has to be reassigned
@@ -382,7 +382,7 @@ public virtual c__merit_settings ws_get_merit_settings(PBString user_id, PBStrin
 	// a failed login as well as a successful one.
 	il_tasks = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 	if ((bool)(il_tasks == (PBLong)new PBInt(0))) {
-		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	}
 
 	return lo_set;

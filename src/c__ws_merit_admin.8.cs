@@ -28,7 +28,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
 		// statement block: line: 88, column: 1 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
 		DBCursor options_cursor = null, action_cursor = null, complaint_cursor = null, display_cursor = null;
-		result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = result.validated;
 		ws_status = result.ws_status;
 		ws_message = result.ws_message;
@@ -46,14 +46,14 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			local_sqlca.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 			local_sqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 			
-			PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, local_sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis, local_sqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
 			// statement block: line: 111, column: 1 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
 			validation = PBSystemFunctions.String(responsible_code);
 
 			// statement block: line: 116, column: 1 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
 			IPBValue[] responsible_values = new IPBValue[]{surname, given_names, telephone, supervisor_code, resp_user_id, mail_id, status_ind, terminate_ind, fax_no, div_code, dep_code, class_code, other_officer, mobile_no, provider_no, mail_client_type, security_group};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names,telephone,supervisor_code,user_id,   mail_id,status_ind,terminate_ind,fax_no,div_code,dep_code,   class_code,other_officer,mobile_no,computer_point,mail_client_type,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[]{validation}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{validation}, responsible_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names,telephone,supervisor_code,user_id,   mail_id,status_ind,terminate_ind,fax_no,div_code,dep_code,   class_code,other_officer,mobile_no,computer_point,mail_client_type,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[]{validation}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{validation}, responsible_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			surname = (PBString)responsible_values[0];
 			given_names = (PBString)responsible_values[1];
 			telephone = (PBString)responsible_values[2];
@@ -92,19 +92,19 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				user_opts.mail_client_type = mail_client_type;
 				user_opts.security_group = security_group;
 			}
-			if ((PBBoolean)((bool)!(PBSystemFunctions.IsNull(resp_user_id) | (PBBoolean)(resp_user_id == new PBString("")))))
+			if ((PBBoolean)((bool)!(PBSystemFunctions.IsNull(resp_user_id) | (resp_user_id == new PBString("")))))
 			{
 				// statement block: line: 152, column: 2 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
 				options_cursor = new DBCursor("__DBVARPrefix_c1", new string[]{"   select double_click_open,name_format,status_format,new_mail_ind,   new_if_i_add,new_if_assigned,new_filter_no,ass_mail_id,   ass_if_i_ass,ass_filter_no,esc_mail_ind,esc_if_i_ass,esc_filter_no,   grey_closed,start_window,centre_code,show_tooltips,received_code    from sr_user_options    where user_id = ", " "}, new IPBValue[]{resp_user_id}, c__traveller.GetCurrentApplication().sqlca);
-				if ((PBBoolean)((bool)((object)options_cursor == null)))
+				if ((PBBoolean)((options_cursor == null)))
 				{
 					options_cursor = new DBCursor("__DBVARPrefix_c1", new string[]{"   select double_click_open,name_format,status_format,new_mail_ind,   new_if_i_add,new_if_assigned,new_filter_no,ass_mail_id,   ass_if_i_ass,ass_filter_no,esc_mail_ind,esc_if_i_ass,esc_filter_no,   grey_closed,start_window,centre_code,show_tooltips,received_code    from sr_user_options    where user_id = ", " "}, new IPBValue[]{resp_user_id}, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, options_cursor);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, options_cursor);
 
 				// statement block: line: 179, column: 2 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
 				IPBValue[] option_values = new IPBValue[]{double_click_open, name_format, status_format, new_mail_ind, new_if_i_add, new_if_assigned, new_filter_no, ass_mail_id, ass_if_i_ass, ass_filter_no, esc_mail_ind, esc_if_i_ass, esc_filter_no, grey_closed, start_window, centre_code, show_tooltips, received_code};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, options_cursor, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, option_values);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, options_cursor, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, option_values);
 				double_click_open = (PBString)option_values[0];
 				name_format = (PBString)option_values[1];
 				status_format = (PBString)option_values[2];
@@ -123,7 +123,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				centre_code = (PBString)option_values[15];
 				show_tooltips = (PBString)option_values[16];
 				received_code = (PBString)option_values[17];
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, options_cursor);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, options_cursor);
 				if ((PBBoolean)((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))))
 				{
 					// statement block: line: 201, column: 2 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
@@ -146,41 +146,41 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					user_opts.show_tooltips = show_tooltips;
 					user_opts.received_code = received_code;
 				}
-				action_cursor = new DBCursor("__DBVARPrefix_c3", new string[]{"select filter_no from sr_filters where filter_share = 'G' and filter_type = 'ACTION' "}, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
-				if ((PBBoolean)((bool)((object)action_cursor == null)))
+				action_cursor = new DBCursor("__DBVARPrefix_c3", new string[]{"select filter_no from sr_filters where filter_share = 'G' and filter_type = 'ACTION' "}, null, c__traveller.GetCurrentApplication().sqlca);
+				if ((PBBoolean)((action_cursor == null)))
 				{
-					action_cursor = new DBCursor("__DBVARPrefix_c3", new string[]{"select filter_no from sr_filters where filter_share = 'G' and filter_type = 'ACTION' "}, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+					action_cursor = new DBCursor("__DBVARPrefix_c3", new string[]{"select filter_no from sr_filters where filter_share = 'G' and filter_type = 'ACTION' "}, null, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, action_cursor);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, action_cursor);
 
 				// statement block: line: 364, column: 2 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
 				IPBValue[] action_values = new IPBValue[]{action_filter_no};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, action_cursor, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, action_values);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, action_cursor, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, action_values);
 				action_filter_no = (PBLong)action_values[0];
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, action_cursor);
-				complaint_cursor = new DBCursor("__DBVARPrefix_c4", new string[]{"select filter_no from sr_filters where filter_share = 'G' and filter_type = 'COMPLAINT' "}, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
-				if ((PBBoolean)((bool)((object)complaint_cursor == null)))
+				PBSQL.Close(PBSession.CurrentSession.rtthis, action_cursor);
+				complaint_cursor = new DBCursor("__DBVARPrefix_c4", new string[]{"select filter_no from sr_filters where filter_share = 'G' and filter_type = 'COMPLAINT' "}, null, c__traveller.GetCurrentApplication().sqlca);
+				if ((PBBoolean)((complaint_cursor == null)))
 				{
-					complaint_cursor = new DBCursor("__DBVARPrefix_c4", new string[]{"select filter_no from sr_filters where filter_share = 'G' and filter_type = 'COMPLAINT' "}, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+					complaint_cursor = new DBCursor("__DBVARPrefix_c4", new string[]{"select filter_no from sr_filters where filter_share = 'G' and filter_type = 'COMPLAINT' "}, null, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, complaint_cursor);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, complaint_cursor);
 
 				// statement block: line: 398, column: 2 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
 				IPBValue[] complaint_values = new IPBValue[]{complaint_filter_no};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, complaint_cursor, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, complaint_values);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, complaint_cursor, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, complaint_values);
 				complaint_filter_no = (PBLong)complaint_values[0];
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, complaint_cursor);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, complaint_cursor);
 				display_cursor = new DBCursor("__DBVARPrefix_c2", new string[]{"   select window_type,init_filter_no,fld_no_01,fld_no_02,fld_no_03,fld_no_04,fld_no_05,   fld_no_06,fld_no_07,fld_no_08,fld_no_09,fld_no_10,   fld_no_11,fld_no_12,fld_no_13,fld_no_14,fld_no_15,   fld_no_16,fld_no_17,fld_no_18,fld_no_19,fld_no_20,   fld_no_21,fld_no_22,fld_no_23,fld_no_24,fld_no_25,   fld_no_26,fld_no_27,fld_no_28,fld_no_29,fld_no_30,   fld_no_31,fld_no_32,fld_no_33,fld_no_34,fld_no_35,   fld_no_36,fld_no_37,fld_no_38,fld_no_39,fld_no_40,   fld_no_41,fld_no_42,fld_no_43,fld_no_44,fld_no_45,   fld_no_46,fld_no_47,fld_no_48,fld_no_49,fld_no_50    from sr_user_display    where user_id = ", " "}, new IPBValue[]{resp_user_id}, c__traveller.GetCurrentApplication().sqlca);
-				if ((PBBoolean)((bool)((object)display_cursor == null)))
+				if ((PBBoolean)((display_cursor == null)))
 				{
 					display_cursor = new DBCursor("__DBVARPrefix_c2", new string[]{"   select window_type,init_filter_no,fld_no_01,fld_no_02,fld_no_03,fld_no_04,fld_no_05,   fld_no_06,fld_no_07,fld_no_08,fld_no_09,fld_no_10,   fld_no_11,fld_no_12,fld_no_13,fld_no_14,fld_no_15,   fld_no_16,fld_no_17,fld_no_18,fld_no_19,fld_no_20,   fld_no_21,fld_no_22,fld_no_23,fld_no_24,fld_no_25,   fld_no_26,fld_no_27,fld_no_28,fld_no_29,fld_no_30,   fld_no_31,fld_no_32,fld_no_33,fld_no_34,fld_no_35,   fld_no_36,fld_no_37,fld_no_38,fld_no_39,fld_no_40,   fld_no_41,fld_no_42,fld_no_43,fld_no_44,fld_no_45,   fld_no_46,fld_no_47,fld_no_48,fld_no_49,fld_no_50    from sr_user_display    where user_id = ", " "}, new IPBValue[]{resp_user_id}, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, display_cursor);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, display_cursor);
 				do
 				{
 					// statement block: line: 417, column: 3 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
 					IPBValue[] display_values = new IPBValue[]{window_type, filter_no, fld_no_01, fld_no_02, fld_no_03, fld_no_04, fld_no_05, fld_no_06, fld_no_07, fld_no_08, fld_no_09, fld_no_10, fld_no_11, fld_no_12, fld_no_13, fld_no_14, fld_no_15, fld_no_16, fld_no_17, fld_no_18, fld_no_19, fld_no_20, fld_no_21, fld_no_22, fld_no_23, fld_no_24, fld_no_25, fld_no_26, fld_no_27, fld_no_28, fld_no_29, fld_no_30, fld_no_31, fld_no_32, fld_no_33, fld_no_34, fld_no_35, fld_no_36, fld_no_37, fld_no_38, fld_no_39, fld_no_40, fld_no_41, fld_no_42, fld_no_43, fld_no_44, fld_no_45, fld_no_46, fld_no_47, fld_no_48, fld_no_49, fld_no_50};
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, display_cursor, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, display_values);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, display_cursor, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, display_values);
 					window_type = (PBString)display_values[0];
 					filter_no = (PBLong)display_values[1];
 					fld_no_01 = (PBString)display_values[2];
@@ -239,7 +239,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 						window_type_cnt++;
 
 						// statement block: line: 483, column: 3 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
-						if ((PBBoolean)((bool)(PBSystemFunctions.IsNull(filter_no) | (PBBoolean)(filter_no == (PBLong)new PBInt(0)))))
+						if ((PBBoolean)((bool)(PBSystemFunctions.IsNull(filter_no) | (filter_no == (PBLong)new PBInt(0)))))
 						{
 							// statement block: line: 484, column: 4 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
 							if ((PBBoolean)((bool)(window_type == new PBString("A"))))
@@ -279,7 +279,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
 						// statement block: line: 498, column: 3 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
 						IPBValue[] filter_values = new IPBValue[]{filter_name};
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select filter_name     from sr_filters    where filter_no = ", " "}, new IPBValue[]{filter_no}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{filter_no}, filter_values, new PBDataType[]{PBDataType.String}, local_sqlca);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select filter_name     from sr_filters    where filter_no = ", " "}, new IPBValue[]{filter_no}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{filter_no}, filter_values, new PBDataType[]{PBDataType.String}, local_sqlca);
 						filter_name = (PBString)filter_values[0];
 
 						// statement block: line: 503, column: 3 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
@@ -339,7 +339,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 						((PBArray)user_opts.user_disp)[user_opts.user_disp.Extend((int)window_type_cnt)] = PBSystemFunctions.PBClone(user_display);
 					}
 				} while ((PBBoolean)(!((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)))));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, display_cursor);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, display_cursor);
 
 				// statement block: line: 656, column: 2 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
 				if ((PBBoolean)((bool)(window_type_added_n == new PBBoolean(false))))
@@ -363,7 +363,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 					((c__user_display)((PBArray)user_opts.user_disp)[user_opts.user_disp.Extend((int)window_type_cnt)]).init_filter_no = complaint_filter_no;
 				}
 			}
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, local_sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, local_sqlca);
 		}
 
 		// statement block: line: 668, column: 1 , file: c:\devt\merit\belnenor\merit_admin_ws.srf
@@ -371,7 +371,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 
 		if ((PBBoolean)((bool)(start == (PBLong)new PBInt(0))))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 		// statement block: line: 672, column: 1 , file: c:\devt\merit\belnenor\merit_admin_ws.srf

@@ -52,22 +52,22 @@ public partial class c__ws_merit_admin:PBNonVisualObject
    where user_id = ",@" "}),new IPBValue[]{user_id});
 				// One row from sr_responsible fills responsible_code and security_group in that
 				// order. The output array must keep the order of the select columns.
-				PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis,new DBStatement(__PBDBStatement0, new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{user_id},__PBIPBValue0,new PBDataType[]{PBDataType.String,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(__PBDBStatement0, new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{user_id},__PBIPBValue0,new PBDataType[]{PBDataType.String,PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 ls_responsible_code=(PBString)__PBIPBValue0[0];
 ls_security_group=(PBString)__PBIPBValue0[1];}
 	// A null or empty security group counts as no role. The result then carries status -1 and a
 	// fixed message instead of a role list.
-	if((bool)((bool)!(PBSystemFunctions.IsNull(ls_security_group)|ls_security_group==new PBString(""))))
+	if(((bool)!(PBSystemFunctions.IsNull(ls_security_group)|ls_security_group==new PBString(""))))
 		{ls_to_roles_cursor=new DBCursor("__DBVARPrefix_c1",new String[]{@"select sys_code,function_code,order_no,avail_ind,add_ind,modify_ind,delete_ind,
    other1_ind,other2_ind,other3_ind,other4_ind,other5_ind,gen_code,wb_code
     from sr_sys_funct_data where security_group = ",@" "},new IPBValue[]{ls_security_group},c__traveller.GetCurrentApplication().sqlca);
-	PBSQL.Open(((PBSession)PBSession.CurrentSession).rtthis,ls_to_roles_cursor);
+	PBSQL.Open(PBSession.CurrentSession.rtthis,ls_to_roles_cursor);
 	// Each pass fetches first and then checks SQLCode. A row is only added when the fetch returned
 	// 0, and the first non-zero code ends the loop. If the group has no rows, merit_roles stays
 	// empty and security_group is left unset.
 	do
 		{IPBValue[] __PBIPBValue1={ls_sys_code,ls_function_code,ll_order_no,ls_avail_ind,ls_add_ind,ls_modify_ind,ls_delete_ind,ls_other1_ind,ls_other2_ind,ls_other3_ind,ls_other4_ind,ls_other5_ind,ls_gen_code,ls_wb_code};
-			PBSQL.Fetch(((PBSession)PBSession.CurrentSession).rtthis,ls_to_roles_cursor,new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next),new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},__PBIPBValue1);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis,ls_to_roles_cursor,new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next),new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},__PBIPBValue1);
 ls_sys_code=(PBString)__PBIPBValue1[0];
 ls_function_code=(PBString)__PBIPBValue1[1];
 ll_order_no=(PBLong)__PBIPBValue1[2];
@@ -110,7 +110,7 @@ ls_wb_code=(PBString)__PBIPBValue1[13];
 	}
 	while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0)));
 	// The cursor is only opened and closed inside this branch.
-	PBSQL.Close(((PBSession)PBSession.CurrentSession).rtthis,ls_to_roles_cursor);}
+	PBSQL.Close(PBSession.CurrentSession.rtthis,ls_to_roles_cursor);}
 else
 		{ls_ws_roles_struc.ws_status=new PBInt(-1);
 			ls_ws_roles_struc.ws_message=new PBString("Error - User doesn't have a default role!");}
@@ -119,7 +119,7 @@ else
 // so a message that names the database skips the Stop call.
 ll_pos=PBSystemFunctions.Pos(ls_error_message,new PBString("database"));
 if((bool)(ll_pos==new PBInt(0)))
-{PBSQL.Stop(((PBSession)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);}
+{PBSQL.Stop(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);}
 
 		return ls_ws_roles_struc;
 	}

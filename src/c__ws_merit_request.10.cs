@@ -18,7 +18,7 @@ public partial class c__ws_merit_request : global::Sybase.PowerBuilder.PBNonVisu
         c__udf_ddlb_list lnv_list = (c__udf_ddlb_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__udf_ddlb_list));
 
         // The login check is cloned so that the fields read below come from a private copy.
-        c__login_result lnv_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        c__login_result lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = lnv_login.validated;
         ll_status = lnv_login.ws_status;
         ls_message = lnv_login.ws_message;
@@ -32,7 +32,7 @@ public partial class c__ws_merit_request : global::Sybase.PowerBuilder.PBNonVisu
         }
         else
         {
-            IntPtr lp_rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            IntPtr lp_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             PBTransaction ltr_sqlca = c__traveller.GetCurrentApplication().sqlca;
 
             string[] ls_cursor_sql = new string[]
@@ -65,7 +65,7 @@ public partial class c__ws_merit_request : global::Sybase.PowerBuilder.PBNonVisu
             }
             PBSQL.Close(lp_rtthis, lc_looks);
 
-            ((PBArray)lnv_list.udf_ddlb_det).AssignFrom(ls_look_names);
+            lnv_list.udf_ddlb_det.AssignFrom(ls_look_names);
 
             // Leave the shared transaction connected when the login message mentions "database";
             // otherwise disconnect it after the query.
@@ -106,7 +106,7 @@ public partial class c__ws_merit_request : global::Sybase.PowerBuilder.PBNonVisu
         PBDateTime ldt_key_time = PBDateTime.DefaultValue;
         c__request_remarks lnv_remarks = (c__request_remarks)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_remarks));
 
-        c__login_result lnv_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        c__login_result lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = lnv_login.validated;
         ll_status = lnv_login.ws_status;
         // The string form of the request id is used both as the cursor key and to tell
@@ -122,7 +122,7 @@ public partial class c__ws_merit_request : global::Sybase.PowerBuilder.PBNonVisu
         }
         else
         {
-            IntPtr lp_rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            IntPtr lp_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             PBTransaction ltr_sqlca = c__traveller.GetCurrentApplication().sqlca;
 
             // Officer, reason and assignment lookups run on this second transaction, built from
@@ -136,7 +136,7 @@ public partial class c__ws_merit_request : global::Sybase.PowerBuilder.PBNonVisu
             ltr_lookup.DBParm = ltr_sqlca.DBParm;
             // This connection is started for every validated call, whether or not the security
             // check passes, and stopped after the branch below.
-            PBSQL.Start(lp_rtthis, ltr_lookup, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(lp_rtthis, ltr_lookup, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
             // Comments are returned only when the caller's data group passes the check for this
             // request; otherwise only a status and message go back.

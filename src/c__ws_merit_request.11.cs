@@ -26,7 +26,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         c__login_result s_login = (c__login_result) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
         c__request_countonly result = (c__request_countonly) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_countonly));
         // The login result is cloned, and the clone replaces the instance created above.
-        s_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        s_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         vl_logged_in = s_login.validated;
         v_rtn = s_login.ws_status;
         v_message = s_login.ws_message;
@@ -46,7 +46,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         }
         // On a failed login, the status and message from the login check are passed back
         // unchanged, and no lookups run.
-        if ((bool)(vl_logged_in == (PBBoolean) (bool) false)) {
+        if ((bool)(vl_logged_in == (PBBoolean) false)) {
             result.ws_status = v_rtn;
             result.ws_message = v_message;
         } else {
@@ -66,10 +66,10 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                     "    and request_code = ",
                     "    and function_code = ",
                     " "}, sql_1_in), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, sql_1, sql_1_in, sql_1_out, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, sql_1, sql_1_in, sql_1_out, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 vl_co_only = (PBString) sql_1_out[0];
                 vl_oride_ind = (PBString) sql_1_out[1];
-                if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) (int) 0)) {
+                if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) 0)) {
                     // A missing or blank oride_ind counts as "N", so only an explicit "Y" enables
                     // the function-level override.
                     if ((bool)(PBSystemFunctions.IsNull((PBAny) vl_oride_ind) | vl_oride_ind == (PBString) "")) {
@@ -94,32 +94,32 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                     "select count_only     from sr_request_types    where service_code = ",
                     "    and request_code = ",
                     " "}, sql_2_in), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, sql_2, sql_2_in, sql_2_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, sql_2, sql_2_in, sql_2_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 vl_co_only = (PBString) sql_2_out[0];
             }
             // "Y" means count-only. The method returns immediately with status 0 and skips the
             // profile count.
             if ((bool)(vl_co_only == (PBString) "Y")) {
-                result.ws_status = (PBLong) (int) 0;
+                result.ws_status = (PBLong) 0;
                 result.ws_message = (PBString) "";
-                result.count_only = (PBBoolean) (bool) true;
+                result.count_only = (PBBoolean) true;
                 result.flag_value = vl_co_only;
                 v_dp = PBSystemFunctions.Pos(v_message, (PBString) "database");
-                if ((bool)(v_dp == (PBLong) (int) 0)) {
-                    PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                if ((bool)(v_dp == (PBLong) 0)) {
+                    PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
                 return result;
             }
             // "S" means a full request is needed. It also returns straight away, without
             // consulting the profile.
             if ((bool)(vl_co_only == (PBString) "S")) {
-                result.ws_status = (PBLong) (int) 0;
+                result.ws_status = (PBLong) 0;
                 result.ws_message = (PBString) "";
-                result.count_only = (PBBoolean) (bool) false;
+                result.count_only = (PBBoolean) false;
                 result.flag_value = vl_co_only;
                 v_dp = PBSystemFunctions.Pos(v_message, (PBString) "database");
-                if ((bool)(v_dp == (PBLong) (int) 0)) {
-                    PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                if ((bool)(v_dp == (PBLong) 0)) {
+                    PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
                 return result;
             }
@@ -133,7 +133,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                     "select Count (*)    from sr_req_profile    where service_code = ",
                     "    and request_code = ",
                     "    and (function_code = '' or function_code = ' ' or function_code is null)   and after_pos_no = 0    and (fasttrack <> 'Y' or fasttrack is null or fasttrack = '' or fasttrack = ' ')"}, sql_3_in), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, sql_3, sql_3_in, sql_3_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, sql_3, sql_3_in, sql_3_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                 v_cnt = (PBLong) sql_3_out[0];
             } else {
                 IPBValue[] sql_4_in = new IPBValue[] {vl_in_svc, vl_in_req, vl_in_fnc};
@@ -143,36 +143,36 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                     "    and request_code = ",
                     "    and function_code = ",
                     "    and after_pos_no = 0    and (fasttrack <> 'Y' or fasttrack is null or fasttrack = '' or fasttrack = ' ')"}, sql_4_in), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-                PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, sql_4, sql_4_in, sql_4_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, sql_4, sql_4_in, sql_4_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                 v_cnt = (PBLong) sql_4_out[0];
             }
             // If no qualifying profile entry exists, the request is count-only. This holds only
             // when the override lookup did not fail. Example: count 0 with v_cnt2 0 gives
             // count_only true, while count 0 with v_cnt2 100 gives status -1.
-            if ((bool)(v_cnt == (PBLong) (int) 0)) {
-                if ((bool)(v_cnt2 == (PBLong) (int) 0)) {
-                    result.ws_status = (PBLong) (int) 0;
+            if ((bool)(v_cnt == (PBLong) 0)) {
+                if ((bool)(v_cnt2 == (PBLong) 0)) {
+                    result.ws_status = (PBLong) 0;
                     result.ws_message = (PBString) "";
-                    result.count_only = (PBBoolean) (bool) true;
+                    result.count_only = (PBBoolean) true;
                     result.flag_value = vl_co_only;
                 } else {
                     result.ws_status = (PBLong) (int) -1;
                     result.ws_message = (PBString) "Invalid SRF or database error!";
-                    result.count_only = (PBBoolean) (bool) false;
+                    result.count_only = (PBBoolean) false;
                 }
             } else {
                 // One or more qualifying profile entries mean a full request is required.
-                result.ws_status = (PBLong) (int) 0;
+                result.ws_status = (PBLong) 0;
                 result.ws_message = (PBString) "";
-                result.count_only = (PBBoolean) (bool) false;
+                result.count_only = (PBBoolean) false;
                 result.flag_value = vl_co_only;
             }
             // Pos returns 0 when the login message does not contain "database". Only then is Stop
             // called on the shared transaction object. A message that mentions it leaves the
             // transaction untouched.
             v_dp = PBSystemFunctions.Pos(v_message, (PBString) "database");
-            if ((bool)(v_dp == (PBLong) (int) 0)) {
-                PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            if ((bool)(v_dp == (PBLong) 0)) {
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         return result;

@@ -35,7 +35,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		Sybase.PowerBuilder.DB.DBCursor lc_2 = null;
 		
 		//check login details
-		lo_ws = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lo_ws = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_true = lo_ws.validated;
 		li_status = lo_ws.ws_status;
 		ls_ws = lo_ws.ws_message;
@@ -74,7 +74,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			li_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_ws, new Sybase.PowerBuilder.PBString("database"));
 			if ((bool)(li_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			return lo_adhoc;
 		}
@@ -128,7 +128,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String
 			}
 			;
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lpbdyn_5, dbargs__5, lpbpb_4, lpbout_1, 
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lpbdyn_5, dbargs__5, lpbpb_4, lpbout_1, 
 			                                    c__traveller.GetCurrentApplication().sqlca);
 			
 			
@@ -204,7 +204,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				Sybase.PowerBuilder.PBDataType.String
 			}
 			;
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lpbdyn_6, dbargs__6, lpbpb_5, lpbout_2, 
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lpbdyn_6, dbargs__6, lpbpb_5, lpbout_2, 
 			                                    c__traveller.GetCurrentApplication().sqlca);
 			
 			
@@ -221,7 +221,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			li_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_ws, new Sybase.PowerBuilder.PBString("database"));
 			if ((bool)(li_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			return lo_adhoc;
 		}
@@ -260,7 +260,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				}, new Sybase.PowerBuilder.IPBValue[] { ls_s, ls_r }, c__traveller.GetCurrentApplication().sqlca);
 			}
 			
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_1);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_1);
 			
 			// Fetch until SQLCode is non-zero, whether at the end of the rows or on an error. A
 			// row is counted and stored only when its own fetch returned 0.
@@ -287,7 +287,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String
 				}
 				;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dbparms__1, lpbdyn_7, lpbout_3, 
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbparms__1, lpbdyn_7, lpbout_3, 
 				                                   dynprbs__1);
 				// Fetch writes into dynprbs__1. The previous row's values remain there when the
 				// fetch returns no row, but they are stored only on SQLCode 0.
@@ -299,12 +299,12 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					li_chk++;
 					lo_adhoc_det.position_no = li_position;
 					lo_adhoc_det.action_reqd = ls_action;
-					((Sybase.PowerBuilder.PBArray)lo_adhoc.officer_det)[lo_adhoc.officer_det.Extend((int)li_chk)] = (c__adhoc_officer_det)Sybase.PowerBuilder.PBSystemFunctions.PBClone(lo_adhoc_det);
+					((Sybase.PowerBuilder.PBArray)lo_adhoc.officer_det)[lo_adhoc.officer_det.Extend((int)li_chk)] = Sybase.PowerBuilder.PBSystemFunctions.PBClone(lo_adhoc_det);
 				}
 			}
 			while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
 			
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_1);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_1);
 			
 			// li_chk starts at 0 and runs through only one of the two cursor branches, so li_hold
 			// is the number of rows stored.
@@ -339,7 +339,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				}, new Sybase.PowerBuilder.IPBValue[] { ls_s, ls_r, ls_w }, c__traveller.GetCurrentApplication().sqlca);
 			}
 			
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_2);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_2);
 			
 			do
 			{
@@ -364,7 +364,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String
 				}
 				;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dbparms__2, lpbdyn_8, lpbout_4, 
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbparms__2, lpbdyn_8, lpbout_4, 
 				                                   dynprbs__2);
 				li_position = (Sybase.PowerBuilder.PBLong)dynprbs__2[0];
 				ls_action = (Sybase.PowerBuilder.PBString)dynprbs__2[1];
@@ -374,12 +374,12 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					li_chk++;
 					lo_adhoc_det.position_no = li_position;
 					lo_adhoc_det.action_reqd = ls_action;
-					((Sybase.PowerBuilder.PBArray)lo_adhoc.officer_det)[lo_adhoc.officer_det.Extend((int)li_chk)] = (c__adhoc_officer_det)Sybase.PowerBuilder.PBSystemFunctions.PBClone(lo_adhoc_det);
+					((Sybase.PowerBuilder.PBArray)lo_adhoc.officer_det)[lo_adhoc.officer_det.Extend((int)li_chk)] = Sybase.PowerBuilder.PBSystemFunctions.PBClone(lo_adhoc_det);
 				}
 			}
 			while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
 			
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_2);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_2);
 			
 			li_hold = li_chk;
 			
@@ -424,7 +424,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		if ((bool)(li_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
 			
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		
 		

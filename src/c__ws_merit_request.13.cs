@@ -56,14 +56,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		c__udf_details lstr_udf_details = (c__udf_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__udf_details));
 		PBUnboundedArray lstr_udfs = new PBUnboundedArray(typeof(c__udf_details));
 		// The login result is cloned, so the fields read below belong to this call's own copy.
-		lstr_ls_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lstr_ls_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_Check = lstr_ls_result.validated;
 		li_div_rc = lstr_ls_result.ws_status;
 		ls_msg1 = lstr_ls_result.ws_message;
 		li_udf_number = request_id;
 		ls_process = a_save_type;
 		// Works on a clone of a_data, so the caller's list is never changed by this method.
-		lstr_request_udf_list = (c__request_udf_list)PBSystemFunctions.PBClone(a_data);
+		lstr_request_udf_list = PBSystemFunctions.PBClone(a_data);
 		// When login fails, only the login's status and message are returned, no database lookup
 		// is made, and udf_dets stays empty.
 		if (lb_Check == (PBBoolean)false)
@@ -75,7 +75,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		{
 			// UpperBound of an empty list is 0, so both loops are skipped and the message is just
 			// the count line.
-			li_Max = PBSystemFunctions.UpperBound((PBArray)lstr_request_udf_list.udf_dets);
+			li_Max = PBSystemFunctions.UpperBound(lstr_request_udf_list.udf_dets);
 			// For 3 entries this gives "Found  3entries|", with no space before "entries". Any
 			// later line that reads this text depends on that exact form.
 			ls_ldata += (PBString)"Found  " + PBSystemFunctions.String(li_Max) + (PBString)"entries|";
@@ -83,7 +83,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			{
 				// Each entry is split into parallel arrays that share the same index, so entry n
 				// is found at position n in every array.
-				lstr_udf_details = (c__udf_details)PBSystemFunctions.PBClone((c__udf_details)((PBArray)lstr_request_udf_list.udf_dets)[li_Counter]);
+				lstr_udf_details = PBSystemFunctions.PBClone((c__udf_details)((PBArray)lstr_request_udf_list.udf_dets)[li_Counter]);
 				((PBArray)ll_udf_number)[ll_udf_number.Extend((int)li_Counter)] = lstr_udf_details.udf_number;
 				((PBArray)ll_udf_order)[ll_udf_order.Extend((int)li_Counter)] = lstr_udf_details.udf_order;
 				((PBArray)lsa_udf_name)[lsa_udf_name.Extend((int)li_Counter)] = lstr_udf_details.udf_name;
@@ -115,8 +115,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				{
 					IPBValue[] values1 = new IPBValue[1];
 					// The target for the selected data_value starts empty on every loop pass.
-					values1[0] = (IPBValue)(PBString)"";
-					nint rtargetsess1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+					values1[0] = (PBString)"";
+					nint rtargetsess1 = PBSession.CurrentSession.rtthis;
 					string[] rcmdtext1 = new string[6];
 					rcmdtext1[0] = "select data_value     from sr_req_udf    where request_id = ";
 					rcmdtext1[1] = " and    order_no = ";
@@ -154,8 +154,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				else
 				{
 					IPBValue[] values2 = new IPBValue[1];
-					values2[0] = (IPBValue)ls_udf_value;
-					nint rtargetsess2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+					values2[0] = ls_udf_value;
+					nint rtargetsess2 = PBSession.CurrentSession.rtthis;
 					string[] rcmdtext2 = new string[6];
 					rcmdtext2[0] = "select data_value     from sr_act_udf    where action_id = ";
 					rcmdtext2[1] = " and    order_no = ";
@@ -238,7 +238,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// failure is the message text.
 			lstr_data.ws_status = (PBLong)(PBInt)0;
 			lstr_data.ws_message = ls_ldata;
-			((PBArray)lstr_data.udf_dets).AssignFrom((PBArray)lstr_udfs);
+			lstr_data.udf_dets.AssignFrom(lstr_udfs);
 			// li_Max is reused here for the position of "database" in the login message. Pos
 			// returns 0 when the text is absent, and the match is case-sensitive.
 			li_Max = PBSystemFunctions.Pos(ls_msg1, (PBString)"database");
@@ -246,7 +246,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			{
 				// The transaction is disconnected only when the login message mentions "database".
 				// Every other outcome leaves the connection as it is.
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		// The result is always a new object and never a_data itself.

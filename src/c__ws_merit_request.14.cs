@@ -20,7 +20,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		// </variable-declarations>
 		
 		// <statement>
-		tv_rslogin = (c__login_result)PBClone(c__f_check_login.f_check_login(user_id, password));
+		tv_rslogin = PBClone(c__f_check_login.f_check_login(user_id, password));
 		// </statement>
 		
 		// <statement>
@@ -38,7 +38,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// <statement>
 			Sybase.PowerBuilder.IPBValue[] SelectInto0 = new Sybase.PowerBuilder.IPBValue[] {
 				ls_officer};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
 						"select responsible_code     from sr_responsible    where upper (user_id)= upper (",
 						")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false)
@@ -112,7 +112,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// <statement>
 			if ((bool)(ll_pos == new PBInt(0)) ) { // IF
 				// <statement>
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				// </statement>
 			} /* end if */
 		} /* end if */
@@ -136,7 +136,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		// </variable-declarations>
 		
 		// <statement>
-		tv_rslogin = (c__login_result)PBClone(c__f_check_login.f_check_login(user_id, password));
+		tv_rslogin = PBClone(c__f_check_login.f_check_login(user_id, password));
 		// </statement>
 		
 		// <statement>
@@ -162,7 +162,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// <statement>
 			Sybase.PowerBuilder.IPBValue[] SelectInto0 = new Sybase.PowerBuilder.IPBValue[] {
 				ls_officer};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
 						"select responsible_code     from sr_responsible    where upper (user_id)= upper (",
 						")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false)
@@ -232,7 +232,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// <statement>
 			if ((bool)(ll_pos == new PBInt(0)) ) { // IF
 				// <statement>
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				// </statement>
 			} /* end if */
 		} /* end if */
@@ -267,7 +267,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		// </statement>
 		
 		// <statement>
-		tv_rslogin = (c__login_result)PBClone(c__f_check_login.f_check_login(user_id, password));
+		tv_rslogin = PBClone(c__f_check_login.f_check_login(user_id, password));
 		// </statement>
 		
 		// <statement>
@@ -285,7 +285,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// <statement>
 			Sybase.PowerBuilder.IPBValue[] SelectInto0 = new Sybase.PowerBuilder.IPBValue[] {
 				ll_open_actions};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
 						"select count (action_id)    from sr_assigned_to    where request_id = ",
 						"    and finalised_ind = 'N' "}, new IPBValue[]{request_id}), new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false)
@@ -307,7 +307,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// <statement>
 			Sybase.PowerBuilder.IPBValue[] SelectInto1 = new Sybase.PowerBuilder.IPBValue[] {
 				ls_officer};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
 						"select responsible_code     from sr_responsible    where user_id = ",
 						" "}, new IPBValue[]{user_id}), new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false)
@@ -319,7 +319,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			Sybase.PowerBuilder.IPBValue[] SelectInto2 = new Sybase.PowerBuilder.IPBValue[] {
 				ls_count_only,
 				ls_resp_officer};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {
 						"select count_only,responsible_code     from sr_requests    where request_id = ",
 						" "}, new IPBValue[]{request_id}), new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false), new DBOutputVarInfo(false)
@@ -350,7 +350,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// </statement>
 			
 			// <statement>
-			PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new[] {
+			PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new[] {
 						"update sr_requests    SET count_only = ",
 						",   finalised_ind = ",
 						",   status_code = ",
@@ -364,7 +364,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			
 			// <statement>
 			if ((bool)(ll_sqlcode != new PBInt(0)) || (bool)(c__traveller.GetCurrentApplication().sqlca.SQLNRows == new PBInt(0)) ) { // IF
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 				tv_reqprocess.uf_stats_req_new(request_id);
 				return new PBString("Request could not be reopened");
@@ -372,7 +372,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// </statement>
 			
 			// <statement>
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			// </statement>
 			
 			// <statement>
@@ -596,7 +596,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// <statement>
 			if ((bool)(ll_pos == new PBInt(0)) ) { // IF
 				// <statement>
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				// </statement>
 			} /* end if */
 		} /* end if */

@@ -17,7 +17,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         c__login_result valid_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
         c__request_recategorise return_value = (c__request_recategorise)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_recategorise));
         c__oblelix ln_addrequest = null;
-        valid_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        valid_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_valid = valid_result.validated;
         ws_status = valid_result.ws_status;
         ws_message = valid_result.ws_message;
@@ -33,7 +33,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             ln_addrequest = (c__oblelix)CreateInstance(typeof(c__oblelix));
             IPBValue[] output_values = new IPBValue[] { responsible_code };
             // Both sides are upper-cased, so the officer lookup ignores the case of user_id.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(new string[] { "select responsible_code " + "    from sr_responsible " + "   WHERE Upper (user_id)= Upper (", ")" }, new IPBValue[] { user_id }),
                     new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
@@ -46,13 +46,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
             responsible_code = (PBString)output_values[0];
             // The whole result is replaced, so the login status and message are not carried into
             // it.
-            return_value = (c__request_recategorise)PBSystemFunctions.PBClone(ln_addrequest.recategorise_request(request_id, new_service, new_request, new_function, comment_text, responsible_code, email_act_officer, email_resp_officer));
+            return_value = PBSystemFunctions.PBClone(ln_addrequest.recategorise_request(request_id, new_service, new_request, new_function, comment_text, responsible_code, email_act_officer, email_resp_officer));
             // Pos returns 0 when "database" is absent from the login message, so the connection is
             // stopped only then; a login message containing "database" leaves it open.
             charpos = PBSystemFunctions.Pos(ws_message, new PBString("database"));
             if (charpos == 0)
             {
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         return return_value;

@@ -80,15 +80,15 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		lt_carm.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 		
 		// The connection must be started before any of the lt_carm selects inside the fetch loop.
-		Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lt_carm, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+		Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_carm, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		
 		// Get the officer code to use in the select statement
 		Sybase.PowerBuilder.IPBValue[] __arg_1 = { ls_userid };
 
 	    // The officer lookup compares user_id case-insensitively on both sides and runs on sqlca,
 	    // not lt_carm.
-	    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (",
-    ")"}, new Sybase.PowerBuilder.IPBValue[]{user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[]{user_id}, __arg_1, (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+	    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (",
+    ")"}, new Sybase.PowerBuilder.IPBValue[]{user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{user_id}, __arg_1, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_userid = (Sybase.PowerBuilder.PBString) __arg_1[0];
 
 		// Any non-zero SQLCode, including 100 for no matching row, is treated as "officer not
@@ -99,7 +99,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		else {
 			ll_rtn = (Sybase.PowerBuilder.PBLong) (int.Parse("-1"));
 			ls_message_text = "Error - Officer not found";
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lt_carm);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_carm);
 			lo_created_list.ws_status = ll_rtn;
 			lo_created_list.ws_message = ls_message_text;
 			return lo_created_list;	
@@ -116,14 +116,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		curr = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[]{"select request_id,service_code,request_code,function_code,name_id,location_id,count_only    from sr_requests where received_by = ",
     " and convert (varchar (11),request_date,13)= ",
     " order by request_id desc "}, __arg_2, c__traveller.GetCurrentApplication().sqlca);
-		Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curr);
+		Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curr);
 		
 		// The body runs once more after the last row. The SQLCode check below stops that final
 		// failed fetch from adding an entry. A fetch error ends the loop just as end-of-data does.
 		do {
 			Sybase.PowerBuilder.IPBValue[] __arg_3 = { ll_request_id, ls_service_code, ls_request_code, ls_function_code, ll_name_id, ll_address_id, ls_count_only };
 
-		    Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curr, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String}, __arg_3);
+		    Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curr, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String}, __arg_3);
 			ll_request_id = (Sybase.PowerBuilder.PBLong) __arg_3[0];
 			ls_service_code = (Sybase.PowerBuilder.PBString) __arg_3[1];
 			ls_request_code = (Sybase.PowerBuilder.PBString) __arg_3[2];
@@ -156,14 +156,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 
 			    // Service and request names are looked up without checking SQLCode. A missing type
 			    // row leaves the name as the value the select hands back.
-			    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select service_name     from sr_service_types    where service_code = ",
+			    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select service_name     from sr_service_types    where service_code = ",
     " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code}, __arg_4, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, lt_carm);
 				ls_service_name = (Sybase.PowerBuilder.PBString) __arg_4[0];
 
 				// Get the request_name
 				Sybase.PowerBuilder.IPBValue[] __arg_5 = { ls_request_name };
 
-			    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select request_name     from sr_request_types    where service_code = ",
+			    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select request_name     from sr_request_types    where service_code = ",
     "    and request_code = ",
     " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code}, __arg_5, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, lt_carm);
 				ls_request_name = (Sybase.PowerBuilder.PBString) __arg_5[0];
@@ -177,7 +177,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					// non-empty. Otherwise it stays empty.
 					Sybase.PowerBuilder.IPBValue[] __arg_6 = { ls_function_name };
 
-				    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select function_name     from sr_request_fncts    where service_code = ",
+				    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select function_name     from sr_request_fncts    where service_code = ",
     "    and request_code = ",
     "    and function_code = ",
     " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, __arg_6, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, lt_carm);
@@ -200,8 +200,8 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					ls_pref_title = "";
 					Sybase.PowerBuilder.IPBValue[] __arg_7 = { ls_surname, ls_given_names, ls_pref_title };
 
-				    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select surname,given_names,pref_title     from sr_new_name    where name_id = ",
-    " "}, new Sybase.PowerBuilder.IPBValue[]{ll_name_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[]{ll_name_id}, __arg_7, (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lt_carm);
+				    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select surname,given_names,pref_title     from sr_new_name    where name_id = ",
+    " "}, new Sybase.PowerBuilder.IPBValue[]{ll_name_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ll_name_id}, __arg_7, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lt_carm);
 					ls_surname = (Sybase.PowerBuilder.PBString) __arg_7[0];
 					ls_given_names = (Sybase.PowerBuilder.PBString) __arg_7[1];
 					ls_pref_title = (Sybase.PowerBuilder.PBString) __arg_7[2];
@@ -237,12 +237,12 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				// loop.
 				curr_facility = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2", new string[]{"select facility_name,facility_type,sr_req_facilities.address_id from sr_req_facilities,sr_new_facility    where sr_req_facilities.facility_id = sr_new_facility.facility_id    and sr_req_facilities.request_id = ",
 " "}, __arg_8, lt_carm);
-				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curr_facility);
+				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curr_facility);
 				
 				do {
 					Sybase.PowerBuilder.IPBValue[] __arg_9 = { ls_fname, ls_ftype, ll_faddress_id };
 
-			      Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curr_facility, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long}, __arg_9);
+			      Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curr_facility, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long}, __arg_9);
 					ls_fname = (Sybase.PowerBuilder.PBString) __arg_9[0];
 					ls_ftype = (Sybase.PowerBuilder.PBString) __arg_9[1];
 					ll_faddress_id = (Sybase.PowerBuilder.PBLong) __arg_9[2];
@@ -257,17 +257,17 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 						la_address_id[la_address_id.Extend((int) f)] = ll_faddress_id;
 					}
 				} while((bool) (lt_carm.SQLCode == (Sybase.PowerBuilder.PBLong) (int.Parse("0"))));
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curr_facility);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curr_facility);
 				
 				// The facility name is only chosen when at least one facility was collected.
-				if ((bool) (Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray) la_address_id) > (Sybase.PowerBuilder.PBLong) (int.Parse("0"))))
+				if ((bool) (Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)la_address_id) > (Sybase.PowerBuilder.PBLong) (int.Parse("0"))))
 				{
 					// When the request has no address of its own, the first facility with a
 					// positive address_id supplies both the name shown and the address used below.
 					if ((bool) (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny) ll_address_id) | ll_address_id == (Sybase.PowerBuilder.PBLong) (int.Parse("0"))))
 					{
 						f = (Sybase.PowerBuilder.PBLong) (int.Parse("1"));
-						while (((bool) (f <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray) la_address_id))))
+						while (((bool) (f <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)la_address_id))))
 						{
 							ll_faddress_id = (Sybase.PowerBuilder.PBLong) la_address_id[f];
 							if (((bool) (ll_faddress_id > (Sybase.PowerBuilder.PBLong) (int.Parse("0")))))
@@ -284,7 +284,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 						// that same address. If none matches, ls_fname keeps the last fetched
 						// facility name.
 						f = (Sybase.PowerBuilder.PBLong) (int.Parse("1"));
-						while (((bool) (f <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray) la_address_id))))
+						while (((bool) (f <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)la_address_id))))
 						{
 							ll_faddress_id = (Sybase.PowerBuilder.PBLong) la_address_id[f];
 							if (((bool) (ll_faddress_id == ll_address_id)))
@@ -316,8 +316,8 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					ls_type_name = "";
 					ls_locality_name = "";
 					Sybase.PowerBuilder.IPBValue[] __arg_10 = { ls_house_no, ls_house_no_suffix, ls_street_name, ls_type_name, ls_locality_name };
-				    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ",
-    " "}, new Sybase.PowerBuilder.IPBValue[]{ll_address_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])new Sybase.PowerBuilder.IPBValue[]{ll_address_id}, __arg_10, (Sybase.PowerBuilder.PBDataType[])new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lt_carm);
+				    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ",
+    " "}, new Sybase.PowerBuilder.IPBValue[]{ll_address_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ll_address_id}, __arg_10, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lt_carm);
 					ls_house_no = (Sybase.PowerBuilder.PBString) __arg_10[0];
 					ls_house_no_suffix = (Sybase.PowerBuilder.PBString) __arg_10[1];
 					ls_street_name = (Sybase.PowerBuilder.PBString) __arg_10[2];
@@ -367,8 +367,8 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			}
 		} while((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong) (int.Parse("0"))));
 		// The main cursor is closed once fetching stops, whether by end-of-data or by error.
-		Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curr);
-		Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lt_carm);
+		Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curr);
+		Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_carm);
 		
 		// sqlca is stopped only when the login message contains "database". Otherwise the
 		// application connection is left as it is.
@@ -377,7 +377,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		{
 		}
 		else {
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 		return lo_created_list;

@@ -43,7 +43,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
 		// The login result is cloned, and its status and message are always copied into the reply
 		// when validation fails, so the caller sees why the login was refused.
-		login_result = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = login_result.validated;
 		status = login_result.ws_status;
 		log_request_id = PBSystemFunctions.String(request_id);
@@ -64,7 +64,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			tran_object.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 			tran_object.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 			tran_object.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(PBSession.CurrentSession.rtthis, tran_object, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis, tran_object, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			// SYSTEMTYPE defaults to "S" when the ini entry is missing. It picks the sr_site_setup
 			// row whose t_entity and t_actn are passed to every reason lookup below.
 			sys_type = c__f_rs_get_ini_value.f_rs_get_ini_value("APPLICATION", "SYSTEMTYPE", "S");
@@ -85,7 +85,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				{
 					// T_PBL_PBSQL_FETCH . FETCH CURSOR FOR SELECT
 					IPBValue[] fetch_values = new IPBValue[] { cold_date_time, escalate_time, responsible_code, officer_type_code, reason_code, comment, escalate_code, officer_code, sent_from };
-					PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)c3, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, fetch_values);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, c3, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, fetch_values);
 					cold_date_time = (PBDateTime) fetch_values[0];
 					escalate_time = (PBDateTime) fetch_values[1];
 					responsible_code = (PBString) fetch_values[2];
@@ -219,7 +219,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				}
 				while (tran_object.SQLCode == 0);
 				// T_PBL_PBSQL_CLOSE . CLOSE CURSOR FOR SELECT
-				PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)(c3));
+				PBSQL.Close(PBSession.CurrentSession.rtthis, c3);
 			}
 			else
 			{
@@ -230,7 +230,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				{
 					// T_PBL_PBSQL_FETCH . FETCH CURSOR FOR SELECT
 					IPBValue[] fetch_values = new IPBValue[] { respond_action_id, cold_date_time, escalate_time, responsible_code, officer_type_code, reason_code, comment, escalate_code, officer_code, sent_from };
-					PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)c4, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, fetch_values);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, c4, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, fetch_values);
 					respond_action_id = (PBLong) fetch_values[0];
 					cold_date_time = (PBDateTime) fetch_values[1];
 					escalate_time = (PBDateTime) fetch_values[2];
@@ -345,7 +345,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				}
 				while (tran_object.SQLCode == 0);
 				// T_PBL_PBSQL_CLOSE . CLOSE CURSOR FOR SELECT
-				PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)(c4));
+				PBSQL.Close(PBSession.CurrentSession.rtthis, c4);
 			}
 			// sqlca is only stopped when the login message contains "database". The search is
 			// case-sensitive, so the wording of the login message decides whether the shared

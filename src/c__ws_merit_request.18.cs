@@ -92,7 +92,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		sqlca.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 		sqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 		
-		PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(PBSession.CurrentSession.rtthis, sqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		
 		// A positive request_id means an existing request, so its own service, request and
 		// function codes are read from sr_requests and the codes passed in are not used. Zero or
@@ -101,7 +101,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		if( ((bool)(request_id > (PBLong)new PBInt(0))) )
 		{
 			IPBValue[] la_codes = new IPBValue[]{(IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[]{(IPBValue)(object)request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)request_id}, la_codes, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select service_code,request_code,function_code     from sr_requests    where request_id = ", " "}, new IPBValue[]{(IPBValue)(object)request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)request_id}, la_codes, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_service_code = (PBString)(object)la_codes[0];
 			ls_request_code = (PBString)(object)la_codes[1];
 			ls_function_code = (PBString)(object)la_codes[2];
@@ -124,7 +124,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		if( ((bool)(ls_function_code != new PBString(""))) )
 		{
 			IPBValue[] la_override = new IPBValue[]{(IPBValue)(object)ls_override};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{(IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code}, la_override, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{(IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code}, la_override, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_override = (PBString)(object)la_override[0];
 			if( ((bool)(ls_override == new PBString("N"))) )
 			{
@@ -139,7 +139,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		// step.
 		lcur_profile = new DBCursor("__DBVARPrefix_c2", new string[]{"select position_no,assign_code,responsible_code,mail_notify,response_days,response_hrs,action_format,weekend_ind,after_pos_no_outcome,after_pos_no,   cust_email_ind,cust_sms_ind,fasttrack,prompt_for_time,in_id_no    from sr_req_profile where service_code = ", " and request_code = ", " and function_code = ", " "}, new IPBValue[]{(IPBValue)(object)ls_service_code, (IPBValue)(object)ls_request_code, (IPBValue)(object)ls_function_code}, c__traveller.GetCurrentApplication().sqlca);
 		
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_profile);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_profile);
 		
 		// Rows are fetched until SQLCode is no longer 0, which covers both the end of the cursor
 		// and a fetch error. A row is stored only when its fetch returned 0, so an empty profile
@@ -147,7 +147,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		do
 		{
 			IPBValue[] la_fetch = new IPBValue[]{(IPBValue)(object)ll_position_no, (IPBValue)(object)ls_assign, (IPBValue)(object)ls_resp, (IPBValue)(object)ls_mail, (IPBValue)(object)ll_response_days, (IPBValue)(object)ll_response_hrs, (IPBValue)(object)ls_action, (IPBValue)(object)ls_weekend, (IPBValue)(object)ls_after_outcome, (IPBValue)(object)ll_after_position, (IPBValue)(object)ls_email, (IPBValue)(object)ls_sms, (IPBValue)(object)ls_fasttrack, (IPBValue)(object)ls_prompt, (IPBValue)(object)ll_inid};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lcur_profile, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, la_fetch);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_profile, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, la_fetch);
 			ll_position_no = (PBLong)(object)la_fetch[0];
 			ls_assign = (PBString)(object)la_fetch[1];
 			ls_resp = (PBString)(object)la_fetch[2];
@@ -179,7 +179,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				{
 					// Select actions already taken for this request_id and position
 					IPBValue[] la_taken = new IPBValue[]{(IPBValue)(object)ll_actionid, (IPBValue)(object)ls_assign, (IPBValue)(object)ls_outcome, (IPBValue)(object)ll_position_no, (IPBValue)(object)ldt_rundate, (IPBValue)(object)ls_action, (IPBValue)(object)ls_resp, (IPBValue)(object)ll_after_position, (IPBValue)(object)ls_booking_status, (IPBValue)(object)ls_outcome};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select action_id,reason_assigned,outcome_code,position_no,booked_time,action_format,responsible_code,after_pos_no,finalised_ind,outcome_code     from sr_assigned_to    where request_id = ", " and position_no = ", " "}, new IPBValue[]{(IPBValue)(object)request_id, (IPBValue)(object)ll_position_no}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)request_id, (IPBValue)(object)ll_position_no}, la_taken, new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String}, sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select action_id,reason_assigned,outcome_code,position_no,booked_time,action_format,responsible_code,after_pos_no,finalised_ind,outcome_code     from sr_assigned_to    where request_id = ", " and position_no = ", " "}, new IPBValue[]{(IPBValue)(object)request_id, (IPBValue)(object)ll_position_no}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)request_id, (IPBValue)(object)ll_position_no}, la_taken, new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String}, sqlca);
 					ll_actionid = (PBLong)(object)la_taken[0];
 					ls_assign = (PBString)(object)la_taken[1];
 					ls_outcome = (PBString)(object)la_taken[2];
@@ -226,7 +226,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			
 		} while( ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))) );
 		
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lcur_profile);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_profile);
 		
 		///Load DataStore with Actions
 		PBDataStore lds_data = (PBDataStore)CreateInstance(typeof(PBDataStore));
@@ -235,10 +235,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		lds_data.SetTransObject(c__traveller.GetCurrentApplication().sqlca);
 		
 		// Use cached actions
-		if( ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)la_position_no) > (PBLong)new PBInt(0))) )
+		if( ((bool)(PBSystemFunctions.UpperBound((PBAny)la_position_no) > (PBLong)new PBInt(0))) )
 		{
 			ll_count = (PBLong)new PBInt(1);
-			for(; ((bool)(ll_count <= PBSystemFunctions.UpperBound((PBAny)(PBArray)la_position_no))); ll_count += (PBLong)1)
+			for(; ((bool)(ll_count <= PBSystemFunctions.UpperBound((PBAny)la_position_no))); ll_count += (PBLong)1)
 			{
 				ll_row = lds_data.InsertRow((PBLong)new PBInt(0));
 				ll_actionid = (PBLong)((PBArray)la_actionid)[ll_count];
@@ -491,10 +491,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					st_rs_code_ret_rec.s_key1 = ls_service_code;
 					st_rs_code_ret_rec.s_key2 = ls_request_code;
 					st_rs_code_ret_rec.s_key3 = ls_function_code;
-					if( ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)la_position_no) > (PBLong)new PBInt(0))) )
+					if( ((bool)(PBSystemFunctions.UpperBound((PBAny)la_position_no) > (PBLong)new PBInt(0))) )
 					{
 						ll_count2 = (PBLong)new PBInt(1);
-						for(; ((bool)(ll_count2 <= PBSystemFunctions.UpperBound((PBAny)(PBArray)la_position_no))); ll_count2 += (PBLong)1)
+						for(; ((bool)(ll_count2 <= PBSystemFunctions.UpperBound((PBAny)la_position_no))); ll_count2 += (PBLong)1)
 						{
 							ll_position = (PBLong)((PBArray)la_position_no)[ll_count2];
 							if( ((bool)(ll_position == ll_after_position)) )
@@ -582,9 +582,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		ll_pos = PBSystemFunctions.Pos(ls_err, new PBString("database"));
 		if( ((bool)(ll_pos == (PBLong)new PBInt(0))) )
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, sqlca);
 		return workflowlist_ret;
 	}
 }

@@ -80,7 +80,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         sqlsaa.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
         sqlsaa.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
         sqlsaa.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-        PBSQL.Start(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlsaa, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlsaa, c__traveller.GetCurrentApplication().FreeDBLibraries);
         
         // The system type picks which sr_site_setup row is read; "S" is used when the ini entry is
         // missing.
@@ -92,7 +92,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         ld_start_date.SetNull();
         
         lv_outputs = new IPBValue[] { ls_entity, ls_action };
-        PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select t_entity,t_actn " + "    from sr_site_setup " + "   where system_code = ", " "}, new IPBValue[] { ls_system_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { ls_system_code}, lv_outputs, new PBDataType[] { PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select t_entity,t_actn " + "    from sr_site_setup " + "   where system_code = ", " "}, new IPBValue[] { ls_system_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] { ls_system_code}, lv_outputs, new PBDataType[] { PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_entity = (PBString) lv_outputs[0];
         ls_action = (PBString) lv_outputs[1];
         
@@ -100,7 +100,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         lv_outputs = new IPBValue[] { ls_address_type_new, ls_address_type_list, ls_address_type_curr };
         // This query has no WHERE clause, so it assumes sr_parameters holds a single row of
         // address type codes.
-        PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select wb_ntype,wb_ltype,wb_atype " + "    from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), (IPBValue[]) null, lv_outputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select wb_ntype,wb_ltype,wb_atype " + "    from sr_parameters "}, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), null, lv_outputs, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_address_type_new = (PBString) lv_outputs[0];
         ls_address_type_list = (PBString) lv_outputs[1];
         ls_address_type_curr = (PBString) lv_outputs[2];
@@ -211,7 +211,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         // The cursor is declared against sqlsa and prepared with ls_sql, so the statement text
         // must be complete before Prepare runs.
         dbc_address_hist = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
-        PBSQL.Prepare(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
         if (dbc_address_hist == null)
         {
             dbc_address_hist = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
@@ -219,7 +219,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         
         // If no address, date or type parameter was added, null is passed instead of an empty
         // array.
-        PBSQL.OpenDynamically3(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dbc_address_hist, new DBStatement("__DBVARPrefix_c1"), lv_params.Count > 0 ? lv_params.ToArray() : (IPBValue[]) null);
+        PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbc_address_hist, new DBStatement("__DBVARPrefix_c1"), lv_params.Count > 0 ? lv_params.ToArray() : null);
         // Each pass fetches first and then tests SQLCode. The last fetch, which returns no row,
         // adds no entry because the code is checked before anything is stored.
         do
@@ -227,7 +227,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
             // The order of these variables, the PBDataType list and the SELECT columns must all
             // match position for position.
             lv_outputs = new IPBValue[] { ld_service_code, ld_request_code, ld_function_code, ll_request_id, ldt_request_date, ldt_booked_date, ld_finalised_ind, ld_count_only, ld_house_number, ld_house_suffix, ld_street_name, ld_street_type, ld_locality, ld_postcode, ld_request_name, ld_function_name, ll_address_id };
-            PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dbc_address_hist, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, lv_outputs);
+            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbc_address_hist, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, lv_outputs);
             ld_service_code = (PBString) lv_outputs[0];
             ld_request_code = (PBString) lv_outputs[1];
             ld_function_code = (PBString) lv_outputs[2];
@@ -268,7 +268,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                 lv_outputs = new IPBValue[] { ld_service_name };
                 // The service name is looked up once for each row, through sqlsaa. A missing
                 // service code gives a null name here.
-                PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select service_name " + "    from sr_service_types " + "   where service_code = ", " "}, new IPBValue[] { ld_service_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false)}), new IPBValue[] { ld_service_code}, lv_outputs, new PBDataType[] { PBDataType.String}, sqlsaa);
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select service_name " + "    from sr_service_types " + "   where service_code = ", " "}, new IPBValue[] { ld_service_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false)}), new IPBValue[] { ld_service_code}, lv_outputs, new PBDataType[] { PBDataType.String}, sqlsaa);
                 ld_service_name = (PBString) lv_outputs[0];
                 // A null name becomes an empty string, so callers never receive a null
                 // service_name.
@@ -282,15 +282,15 @@ public partial class c__ws_merit_request : PBNonVisualObject {
             
         } while (!(((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)))));
         // The cursor is closed after the loop, whether it ended at the last row or on an error.
-        PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dbc_address_hist);
-        PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlsaa);
+        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbc_address_hist);
+        PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlsaa);
         
         // ws_message still holds the login message. sqlca is disconnected only when that message
         // contains "database".
         ll_pos = PBSystemFunctions.Pos(ws_message, new PBString("database"));
         if ((bool) (ll_pos != (PBLong) new PBInt(0)))
         {
-            PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         
         // The result carries no ws_status or ws_message from the query. Its entries are in

@@ -39,7 +39,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 
 		// The login result is cloned before use, so the fields read below come from this copy and
 		// not from whatever object f_check_login returned.
-		lstr_check = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lstr_check = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = lstr_check.validated;
 		ll_status = lstr_check.ws_status;
 		lstr_request_id = PBSystemFunctions.String(request_id);
@@ -65,7 +65,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				IPBValue[] select_values = new IPBValue[] {lstr_t_type
 , lstr_t_actn
 , lstr_t_officer};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new [] {"select t_entity,t_actn,t_officer " +
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new [] {"select t_entity,t_actn,t_officer " +
 					"    from sr_site_setup    where system_code = "
 , " "}, new IPBValue[] {lstr_system_type}), new [] {new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
@@ -106,7 +106,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 	"and key_class in ('A','Y'))"}, new IPBValue[] {lstr_request_id
 , request_id}, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_1);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_1);
 				do
 				{
 					// The fetch array is rebuilt from the current variables on every pass, and the
@@ -117,7 +117,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 , lstr_key_type
 , lstr_responsible_code
 , lstr_comments};
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_1, new DBStatement(new [] {new DBOutputVarInfo(false)
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_1, new DBStatement(new [] {new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
@@ -161,7 +161,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						((c__request_remark_details)((PBArray)lstr_request_remarks.req_remark_dets)[lstr_request_remarks.req_remark_dets.Extend((int)ll_count)]).comment = c__f_encode_base64_string.f_encode_base64_string(lstr_comments);
 					}
 				} while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_1);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_1);
 				// Notifications are matched either on the request id directly or on any action
 				// assigned to the request. action_id is taken from the row as it is.
 				cursor_2 = new DBCursor("__DBVARPrefix_c2", new [] {"   SELECT action_id,escalate_time,log_type,responsible_code,comments,sender_code " +
@@ -177,7 +177,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 , "))"}, new IPBValue[] {request_id
 , request_id}, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_2);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_2);
 				do
 				{
 					IPBValue[] fetch_values = new IPBValue[] {ll_action_id
@@ -186,7 +186,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 , lstr_responsible_code
 , lstr_comments
 , lstr_sender_code};
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_2, new DBStatement(new [] {new DBOutputVarInfo(false)
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_2, new DBStatement(new [] {new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
@@ -215,7 +215,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						((c__request_remark_details)((PBArray)lstr_request_remarks.req_remark_dets)[lstr_request_remarks.req_remark_dets.Extend((int)ll_count)]).sent_by = lstr_sender_code;
 					}
 				} while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_2);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_2);
 				cursor_3 = new DBCursor("__DBVARPrefix_c3", new [] {"   SELECT key_id,key_class,event_datetime,event_type,responsible_code,event_desc    FROM" +
 	" sr_event_det    where (key_id = "
 , " and key_class = 'R')" +
@@ -233,7 +233,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 	"and key_class = 'A')"}, new IPBValue[] {request_id
 , request_id}, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_3);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_3);
 				do
 				{
 					IPBValue[] fetch_values = new IPBValue[] {ll_action_id
@@ -242,7 +242,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 , lstr_event_type
 , lstr_responsible_code
 , lstr_event_desc};
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_3, new DBStatement(new [] {new DBOutputVarInfo(false)
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_3, new DBStatement(new [] {new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
@@ -280,7 +280,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						((c__request_remark_details)((PBArray)lstr_request_remarks.req_remark_dets)[lstr_request_remarks.req_remark_dets.Extend((int)ll_count)]).comment = c__f_encode_base64_string.f_encode_base64_string(lstr_event_desc);
 					}
 				} while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_3);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_3);
 				// Attachments are the only set read with an explicit ORDER BY, newest note_time
 				// first. The other three sets arrive in whatever order the database returns them.
 				cursor_4 = new DBCursor("__DBVARPrefix_c4", new [] {"   SELECT action_id,note_code,note_time,note_desc,doc_name,officer_code    FROM sr_" +
@@ -292,7 +292,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 	"new_attach    WHERE (sr_new_attach.request_id = "
 , ")   ORDER BY note_time DESC,note_date DESC "}, new IPBValue[] {request_id}, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_4);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_4);
 				do
 				{
 					IPBValue[] fetch_values = new IPBValue[] {ll_action_id
@@ -301,7 +301,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 , lstr_note_desc
 , lstr_doc_name
 , lstr_officer_code};
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_4, new DBStatement(new [] {new DBOutputVarInfo(false)
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_4, new DBStatement(new [] {new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
 , new DBOutputVarInfo(false)
@@ -330,7 +330,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						((c__request_remark_details)((PBArray)lstr_request_remarks.req_remark_dets)[lstr_request_remarks.req_remark_dets.Extend((int)ll_count)]).attachment = lstr_doc_name;
 					}
 				} while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_4);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_4);
 			}
 			else
 			{
@@ -346,7 +346,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			ll_day = PBSystemFunctions.Pos(lstr_message, new PBString("database"));
 			if (ll_day != new PBInt(0))
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return lstr_request_remarks;

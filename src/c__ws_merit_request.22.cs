@@ -27,7 +27,7 @@ public partial class c__ws_merit_request: PBNonVisualObject {
         c__login_result lstr_login = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
         DBCursor cur_customer_lookup_limited_1 = null;
         DBCursor cur_new_name_deatils_1 = null;
-        lstr_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lstr_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_valid_login = lstr_login.validated;
         ll_code = lstr_login.ws_status;
         ls_request_id = PBSystemFunctions.String(request_id);
@@ -42,7 +42,7 @@ public partial class c__ws_merit_request: PBNonVisualObject {
             ic_db.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
             ic_db.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
             ic_db.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, (PBTransaction)ic_db, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(PBSession.CurrentSession.rtthis, ic_db, c__traveller.GetCurrentApplication().FreeDBLibraries);
             
             // Check assigned to
             cur_customer_lookup_limited_1 = new DBCursor("__DBVARPrefix_c1", new string[] {
@@ -59,13 +59,13 @@ public partial class c__ws_merit_request: PBNonVisualObject {
                 request_id
             }, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_customer_lookup_limited_1);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, cur_customer_lookup_limited_1);
 
 
 
             do {
                 IPBValue[] lv_fetch_officer = { ls_off_code };
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_customer_lookup_limited_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, lv_fetch_officer);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_customer_lookup_limited_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, lv_fetch_officer);
                 ls_off_code = (PBString)lv_fetch_officer[0];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) {
                     ll_off_num++;
@@ -81,7 +81,7 @@ public partial class c__ws_merit_request: PBNonVisualObject {
                         ls_name,
                         ls_email,
                         ls_mobile};
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select surname," + "given_names," + "mail_id," + "mobile_no " + "    from sr_responsible " + "   where responsible_code = ", " " }, new IPBValue[] {
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select surname," + "given_names," + "mail_id," + "mobile_no " + "    from sr_responsible " + "   where responsible_code = ", " " }, new IPBValue[] {
                         ls_off_code
                     }), new DBOutputVarInfo[] {
                         new DBOutputVarInfo(false),
@@ -116,7 +116,7 @@ public partial class c__ws_merit_request: PBNonVisualObject {
             } while (!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
 
             // Check the customer
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_customer_lookup_limited_1);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, cur_customer_lookup_limited_1);
             cur_new_name_deatils_1 = new DBCursor("__DBVARPrefix_c2", new string[] {
                "select name_id from sr_req_names " + "where request_id = ",
                " "
@@ -131,13 +131,13 @@ public partial class c__ws_merit_request: PBNonVisualObject {
                 request_id
             }, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_new_name_deatils_1);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, cur_new_name_deatils_1);
 
 
 
             do {
                 IPBValue[] lv_fetch_name = { ll_type_present };
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_new_name_deatils_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Int }, lv_fetch_name);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_new_name_deatils_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Int }, lv_fetch_name);
                 ll_type_present = (PBLong)lv_fetch_name[0];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) {
                     ll_off_num++;
@@ -153,7 +153,7 @@ public partial class c__ws_merit_request: PBNonVisualObject {
                         ls_name,
                         ls_email,
                         ls_mobile};
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select surname," + "given_names," + "email_address," + "mobile_no " + "    from sr_new_name " + "   where name_id = ", " " }, new IPBValue[] {
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select surname," + "given_names," + "email_address," + "mobile_no " + "    from sr_new_name " + "   where name_id = ", " " }, new IPBValue[] {
                         ll_type_present
                     }), new DBOutputVarInfo[] {
                         new DBOutputVarInfo(false),
@@ -188,11 +188,11 @@ public partial class c__ws_merit_request: PBNonVisualObject {
             } while (!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
 
             // Check the input officer
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_new_name_deatils_1);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, cur_new_name_deatils_1);
             IPBValue[] lv_request_officers = {
                 ls_off_code,
                 ls_received_code};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code," + "received_by " + "    from sr_requests " + "   where request_id = ", " " }, new IPBValue[] {
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code," + "received_by " + "    from sr_requests " + "   where request_id = ", " " }, new IPBValue[] {
                 request_id
             }), new DBOutputVarInfo[] {
                 new DBOutputVarInfo(false),
@@ -219,7 +219,7 @@ public partial class c__ws_merit_request: PBNonVisualObject {
                 ls_name,
                 ls_email,
                 ls_mobile};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select surname," + "given_names," + "mail_id," + "mobile_no " + "    from sr_responsible " + "   where responsible_code = ", " " }, new IPBValue[] {
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select surname," + "given_names," + "mail_id," + "mobile_no " + "    from sr_responsible " + "   where responsible_code = ", " " }, new IPBValue[] {
                 ls_received_code
             }), new DBOutputVarInfo[] {
                 new DBOutputVarInfo(false),
@@ -264,7 +264,7 @@ public partial class c__ws_merit_request: PBNonVisualObject {
                 ls_name,
                 ls_email,
                 ls_mobile};
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select surname," + "given_names," + "mail_id," + "mobile_no " + "    from sr_responsible " + "   where responsible_code = ", " " }, new IPBValue[] {
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select surname," + "given_names," + "mail_id," + "mobile_no " + "    from sr_responsible " + "   where responsible_code = ", " " }, new IPBValue[] {
                 ls_off_code
             }), new DBOutputVarInfo[] {
                 new DBOutputVarInfo(false),
@@ -301,7 +301,7 @@ public partial class c__ws_merit_request: PBNonVisualObject {
             ls_from_email_type = new PBString("GENERIC");
             if ((bool)(PBSystemFunctions.IsNull(ls_ini_value) | ls_ini_value == new PBString(""))) {
                 IPBValue[] lv_from_email = { ls_ini_value };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select mail_id " + "    from sr_responsible " + "   where upper (user_id)= upper (", ")" }, new IPBValue[] {
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select mail_id " + "    from sr_responsible " + "   where upper (user_id)= upper (", ")" }, new IPBValue[] {
                     user_id
                 }), new DBOutputVarInfo[] {
                     new DBOutputVarInfo(false)
@@ -321,9 +321,9 @@ public partial class c__ws_merit_request: PBNonVisualObject {
 
             ll_pos = PBSystemFunctions.Pos(ls_ws_message, new PBString("database"));
             if ((bool)(ll_pos == new PBInt(0))) {
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, (PBTransaction)ic_db);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, ic_db);
         }
         return lds_ws_officers_list;
     }

@@ -56,7 +56,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		// For web services, do not use any nested PB object that
 		// requires a sqlca - do all db calls within this procedure;
 		//
-		lstr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lstr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		ib_validated = lstr_login_result.validated;
 		ll_status = lstr_login_result.ws_status;
 		ls_message = lstr_login_result.ws_message;
@@ -79,7 +79,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			ls_merit_url = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("TravellerURL"), new PBString("http://traveller.example/"));
 			IPBValue[] lv_user_out = new IPBValue[] { ls_mail_id, ls_user_name };
 			PBSQL.Select(
-				((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(
+				Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(
 				new DBStatement(
 				new string[] { @"select mail_id,responsible_code     from sr_responsible    where upper (user_id)= upper (", @")" }, 
 				new IPBValue[] { user_id }),
@@ -127,7 +127,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
 			IPBValue[] lv_request_out = new IPBValue[] { ls_service_code, ls_request_code, ls_function_code };
 			PBSQL.Select(
-				((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(
+				Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(
 				new DBStatement(
 				new string[] { "select service_code,request_code,function_code     from sr_requests    where request_id = ", " " }, 
 				new IPBValue[] { ll_request_id }),
@@ -140,8 +140,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			ls_request_code = (PBString)lv_request_out[1];
 			ls_function_code = (PBString)lv_request_out[2];
 
-			if ( PBSystemFunctions.UpperBound((PBAny)(PBArray)notify_input.email_to) > new PBInt(0) ) {
-				for (ll_position = 1; ll_position <= PBSystemFunctions.UpperBound((PBAny)(PBArray)notify_input.email_to); ll_position += 1) {
+			if ( PBSystemFunctions.UpperBound((PBAny)notify_input.email_to) > new PBInt(0) ) {
+				for (ll_position = 1; ll_position <= PBSystemFunctions.UpperBound((PBAny)notify_input.email_to); ll_position += 1) {
 					ls_email_to = (PBString)((PBArray)notify_input.email_to)[ll_position];
 					ls_officer_name = (PBString)((PBArray)notify_input.email_name)[ll_position];
 					ls_name_code = (PBString)((PBArray)notify_input.email_name_code)[ll_position];
@@ -176,10 +176,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					lstr_st_rs_gen_notify_ret.s_request = ls_request_code;
 					lstr_st_rs_gen_notify_ret.s_function = ls_function_code;
 					lstr_st_rs_gen_notify_ret.s_event_officer = ls_user_name;
-					((PBArray)lstr_st_rs_gen_notify_ret.s_email_attach)[((PBUnboundedArray)lstr_st_rs_gen_notify_ret.s_email_attach).Extend(1)] = ls_file_name;
+					((PBArray)lstr_st_rs_gen_notify_ret.s_email_attach)[lstr_st_rs_gen_notify_ret.s_email_attach.Extend(1)] = ls_file_name;
 					lstr_st_rs_gen_notify_ret.s_merit_link = ls_merit_link;
 					lstr_st_rs_gen_notify_ret.s_manual_ind = ls_manual_ind;
-					lstr_st_rs_gen_notify_ret = (c__st_rs_gen_notify_ret)PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(lstr_st_rs_gen_notify_ret));
+					lstr_st_rs_gen_notify_ret = PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(lstr_st_rs_gen_notify_ret));
 					lb_email_sent = lstr_st_rs_gen_notify_ret.s_email_sent;
 					ls_email_msg = lstr_st_rs_gen_notify_ret.s_email_msg;
 					if ( lb_email_sent == new PBBoolean(true) ) {
@@ -191,8 +191,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				}
 			}
 
-			if ( PBSystemFunctions.UpperBound((PBAny)(PBArray)notify_input.sms_mobile_no) > new PBInt(0) ) {
-				for (ll_position = 1; ll_position <= PBSystemFunctions.UpperBound((PBAny)(PBArray)notify_input.sms_mobile_no); ll_position += 1) {
+			if ( PBSystemFunctions.UpperBound((PBAny)notify_input.sms_mobile_no) > new PBInt(0) ) {
+				for (ll_position = 1; ll_position <= PBSystemFunctions.UpperBound((PBAny)notify_input.sms_mobile_no); ll_position += 1) {
 					ls_mobile_no = (PBString)((PBArray)notify_input.sms_mobile_no)[ll_position];
 					ls_officer_name = (PBString)((PBArray)notify_input.sms_name)[ll_position];
 					ls_name_code = (PBString)((PBArray)notify_input.sms_name_code)[ll_position];
@@ -214,7 +214,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					lstr_st_rs_gen_notify_ret.s_event_officer = ls_user_name;
 					lstr_st_rs_gen_notify_ret.s_phone_no = ls_mobile_no;
 					lstr_st_rs_gen_notify_ret.s_manual_ind = ls_manual_ind;
-					lstr_st_rs_gen_notify_ret = (c__st_rs_gen_notify_ret)PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(lstr_st_rs_gen_notify_ret));
+					lstr_st_rs_gen_notify_ret = PBSystemFunctions.PBClone(c__f_rs_gen_notify.f_rs_gen_notify(lstr_st_rs_gen_notify_ret));
 					lb_sms_sent = lstr_st_rs_gen_notify_ret.s_sms_sent;
 					ls_sms_msg = lstr_st_rs_gen_notify_ret.s_sms_msg;
 					if ( lb_sms_sent == new PBBoolean(true) ) {
@@ -228,7 +228,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
 			ll_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 			if ( ll_pos == new PBInt(0) ) {
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 

@@ -27,7 +27,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		
 		// The login result is cloned, so the local copy is separate from the object f_check_login
 		// returns.
-		mlr_result = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		mlr_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		pbb_validated = mlr_result.validated;
 		
 		pbc_tot = mlr_result.ws_status;
@@ -38,26 +38,26 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		pbstr_result = mlr_result.ws_message;
 		// A failed login leaves pbl_tot at its default, so the caller gets zero; the status and
 		// message go only onto lds_temp, which is never returned.
-		if ((Sybase.PowerBuilder.PBBoolean)(pbb_validated == false))
+		if ((pbb_validated == false))
 		{
 			lds_temp.ws_status = pbc_tot;
 			lds_temp.ws_message = pbstr_result;
 		}
 		else
 		{
-			if ((Sybase.PowerBuilder.PBBoolean)(a_type == "A"))
+			if ((a_type == "A"))
 			{
 				pbstr_entity = "ACTION";
 			}
 			else
 			{
-				if ((Sybase.PowerBuilder.PBBoolean)(a_type == "R"))
+				if ((a_type == "R"))
 				{
 					pbstr_entity = "REQUEST";
 				}
 				else
 				{
-					if ((Sybase.PowerBuilder.PBBoolean)(a_type == "N"))
+					if ((a_type == "N"))
 					{
 						pbstr_entity = "Name";
 					}
@@ -66,12 +66,12 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			
 			// Type "N" has no rows in sr_event_det to count, so the event query is skipped and
 			// pbl_event_cnt keeps its default of zero.
-			if (((Sybase.PowerBuilder.PBBoolean)(a_type != "N")))
+			if (((a_type != "N")))
 			{
 				Sybase.PowerBuilder.IPBValue[] temp2 = new Sybase.PowerBuilder.IPBValue[1] {pbl_event_cnt};
 				Sybase.PowerBuilder.IPBValue[] temp1 = new Sybase.PowerBuilder.IPBValue[2] {a_id, a_type};
 				
-				System.IntPtr event_rtthis = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				System.IntPtr event_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement event_stmt = new Sybase.PowerBuilder.DB.DBStatement(new string[3] {"select count (*)    from sr_event_det    where key_id = ", " and key_class = ", " "}, new Sybase.PowerBuilder.IPBValue[2] {a_id, a_type});
 				Sybase.PowerBuilder.DB.DBStatement event_select = new Sybase.PowerBuilder.DB.DBStatement(event_stmt, new Sybase.PowerBuilder.DB.DBOutputVarInfo[1] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
 				Sybase.PowerBuilder.DB.PBSQL.Select(event_rtthis, event_select, temp1, temp2, new Sybase.PowerBuilder.PBDataType[1] {Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
@@ -82,7 +82,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			Sybase.PowerBuilder.IPBValue[] temp4 = new Sybase.PowerBuilder.IPBValue[1] {pbl_audit_cnt};
 			Sybase.PowerBuilder.IPBValue[] temp3 = new Sybase.PowerBuilder.IPBValue[2] {pbstr_req_id, pbstr_entity};
 			
-			System.IntPtr audit_rtthis = ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			System.IntPtr audit_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			// pb_audit keys on the id as a string and compares upper(entity) with pbstr_entity;
 			// for any a_type other than A, R or N the entity stays at its default, so only the
 			// event count can contribute.
@@ -98,11 +98,11 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			// Pos returns 0 when "database" is absent, so any nonzero position means the login
 			// message reported a database problem.
 			pbl_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(pbstr_result, "database");
-			if ((Sybase.PowerBuilder.PBLong)pbl_pos != (Sybase.PowerBuilder.PBInt)0)
+			if (pbl_pos != (Sybase.PowerBuilder.PBInt)0)
 			{
 				// This check runs only after a successful login, so a database message on a failed
 				// login does not stop the current database work here.
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return pbl_tot;
@@ -122,13 +122,13 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		Sybase.PowerBuilder.PBBoolean pbb_validated = Sybase.PowerBuilder.PBBoolean.DefaultValue;
 		c__login_result mlr_result = (c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		
-		mlr_result = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		mlr_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		pbb_validated = mlr_result.validated;
 		
 		pbl_status = mlr_result.ws_status;
 		
 		pbstr_msg = mlr_result.ws_message;
-		if ((Sybase.PowerBuilder.PBBoolean)(pbb_validated == false))
+		if ((pbb_validated == false))
 		{
 			// Errors come back as plain text with an "Error - " prefix, while a success is Base64,
 			// so callers can tell the two apart without decoding.
@@ -139,16 +139,16 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			pbstr_description = c__f_get_req_description.f_get_req_description(request_id);
 			// A null or empty description leaves pbstr_result at its default, so the caller cannot
 			// tell a missing description from one that is empty.
-			if (((Sybase.PowerBuilder.PBBoolean)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(pbstr_description) | (Sybase.PowerBuilder.PBString)pbstr_description == "")))
+			if (((Sybase.PowerBuilder.PBBoolean)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(pbstr_description) | pbstr_description == "")))
 			{
 				pbstr_result = c__f_encode_base64_string.f_encode_base64_string(pbstr_description);
 			}
 		}
 		// Unlike the audit count, this check runs whether or not the login succeeded.
 		pbl_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(pbstr_msg, "database");
-		if ((Sybase.PowerBuilder.PBLong)pbl_pos != (Sybase.PowerBuilder.PBInt)0)
+		if (pbl_pos != (Sybase.PowerBuilder.PBInt)0)
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return pbstr_result;
 	}

@@ -39,7 +39,7 @@ public virtual PBString ws_modify_request_details(PBString user_id, PBString pas
 	c__login_result lstr_login = (c__login_result) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 	c__st_rs_code_ret lstr_rs_code_ret = (c__st_rs_code_ret) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
 	c__st_event_ret lstr_rs_event_ret = (c__st_event_ret) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_event_ret));
-	lstr_login = ((c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password)));
+	lstr_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 	lb_validated = lstr_login.validated;
 	ll_status = lstr_login.ws_status;
 	ls_errormsg = lstr_login.ws_message;
@@ -50,12 +50,12 @@ public virtual PBString ws_modify_request_details(PBString user_id, PBString pas
 	else
 	{
 		IPBValue[] la_responsible = new IPBValue[] {ls_responsible};
-		PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select responsible_code     from sr_responsible    where upper (user_id)= upper (", @")"}, new IPBValue[] {user_id}), new[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, la_responsible, new[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select responsible_code     from sr_responsible    where upper (user_id)= upper (", @")"}, new IPBValue[] {user_id}), new[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, la_responsible, new[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_responsible = (PBString) la_responsible[0];
 		ls_message = (PBString) "SUCCESS";
 		ls_req = PBSystemFunctions.String(request_id);
 		IPBValue[] la_request = new IPBValue[] {ls_date_due, ls_time_due, ls_provider, ls_priority, ls_centre, ls_div, ls_dep, ls_rec, ls_ref};
-		PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select booked_date,booked_time,provider_no,priority_code,centre_code,div_code,dep_code,received_code,refer_no     from sr_requests    where request_id = ", @" "}, new IPBValue[] {request_id}), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, la_request, new[] {PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select booked_date,booked_time,provider_no,priority_code,centre_code,div_code,dep_code,received_code,refer_no     from sr_requests    where request_id = ", @" "}, new IPBValue[] {request_id}), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, la_request, new[] {PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_date_due = (PBDateTime) la_request[0];
 		ls_time_due = (PBDateTime) la_request[1];
 		ls_provider = (PBString) la_request[2];
@@ -66,7 +66,7 @@ public virtual PBString ws_modify_request_details(PBString user_id, PBString pas
 		ls_rec = (PBString) la_request[7];
 		ls_ref = (PBString) la_request[8];
 		IPBValue[] la_lang = new IPBValue[] {ls_lang};
-		PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {@"select language_code     from sr_req_ufields    where request_id = ", @" "}, new IPBValue[] {request_id}), new[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, la_lang, new[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select language_code     from sr_req_ufields    where request_id = ", @" "}, new IPBValue[] {request_id}), new[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, la_lang, new[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_lang = (PBString) la_lang[0];
 		if (PBSystemFunctions.IsNull(ls_provider) == new PBBoolean(true))
 		{
@@ -139,22 +139,22 @@ public virtual PBString ws_modify_request_details(PBString user_id, PBString pas
 			priority = ls_priority;
 		}
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-		PBSQL.Update(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[] {@"update sr_requests    set booked_date = ", @",   booked_time = ", @",   provider_no = ", @",   centre_code = ", @",   div_code = ", @",   dep_code = ", @",   received_code = ", @",   refer_no = ", @",   priority_code = ", @"    where request_id = ", @" "}, new IPBValue[] {lw_date_due_prev, lw_date_due, provider, centre, division, department, how_received, reference_no, priority, request_id}), new IPBValue[] {lw_date_due_prev, lw_date_due, provider, centre, division, department, how_received, reference_no, priority, request_id}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[] {@"update sr_requests    set booked_date = ", @",   booked_time = ", @",   provider_no = ", @",   centre_code = ", @",   div_code = ", @",   dep_code = ", @",   received_code = ", @",   refer_no = ", @",   priority_code = ", @"    where request_id = ", @" "}, new IPBValue[] {lw_date_due_prev, lw_date_due, provider, centre, division, department, how_received, reference_no, priority, request_id}), new IPBValue[] {lw_date_due_prev, lw_date_due, provider, centre, division, department, how_received, reference_no, priority, request_id}, c__traveller.GetCurrentApplication().sqlca);
 		if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)) == new PBBoolean(true))
 		{
-			PBSQL.Commit(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			if ((ls_lang != request_type) == new PBBoolean(true))
 			{
-				PBSQL.Update(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[] {@"update sr_req_ufields    set language_code = ", @"    where request_id = ", @" "}, new IPBValue[] {request_type, request_id}), new IPBValue[] {request_type, request_id}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[] {@"update sr_req_ufields    set language_code = ", @"    where request_id = ", @" "}, new IPBValue[] {request_type, request_id}), new IPBValue[] {request_type, request_id}, c__traveller.GetCurrentApplication().sqlca);
 			}
 			if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)) == new PBBoolean(true))
 			{
-				PBSQL.Commit(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
 				ls_message = (PBString) "ERROR updating request " + PBSystemFunctions.String(request_id) + " " + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-				PBSQL.Rollback(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			if ((PBSystemFunctions.String(ls_time_due, (PBString) "dd-mmm-yyyy hh:mmAM/PM") != PBSystemFunctions.String(lw_date_due, (PBString) "dd-mmm-yyyy hh:mmAM/PM")) == new PBBoolean(true))
 			{
@@ -272,12 +272,12 @@ public virtual PBString ws_modify_request_details(PBString user_id, PBString pas
 		else
 		{
 			ls_message = (PBString) "ERROR updating request " + PBSystemFunctions.String(request_id) + " " + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-			PBSQL.Rollback(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		ll_pos = PBSystemFunctions.Pos(ls_errormsg, (PBString) "database");
 		if ((ll_pos == (PBLong) new PBInt(0)) == new PBBoolean(true))
 		{
-			PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 	}
 	return ls_message;

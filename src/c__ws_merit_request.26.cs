@@ -27,7 +27,7 @@ public virtual c__session_settings ws_get_modify_session_settings(PBString user_
         c__login_result l_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
         // The login result is cloned so later use does not depend on the object returned by
         // f_check_login.
-        l_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        l_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         l_valid_password = l_result.validated;
         l_ws_status = l_result.ws_status;
         l_message = l_result.ws_message;
@@ -38,7 +38,7 @@ public virtual c__session_settings ws_get_modify_session_settings(PBString user_
             l_return_settings.ws_message = l_message;
             return l_return_settings;
         }
-        IntPtr l_session = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        IntPtr l_session = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         IPBValue[] l_into = new IPBValue[] { l_centre, l_received };
         // The user id is compared case-insensitively, so stored ids in any case match.
         DBStatement l_statement = new DBStatement(new string[] { "select centre_code,received_code     from sr_user_options    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id });

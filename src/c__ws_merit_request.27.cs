@@ -53,7 +53,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
         // The login result is cloned so that later writes to lr cannot change the object returned
         // by f_check_login.
-        lr = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lr = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         // From here on, validated has two meanings. At first it holds the login outcome. In the
         // validated branch it is reused to mean "a location address was supplied".
         validated = lr.validated;
@@ -78,7 +78,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             output_values = new IPBValue[3] { name_addr_type, customer_addr_type, location_addr_type };
             // All three address type codes come from the single control row in sr_parameters. Only
             // the customer and location codes are compared later.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[1] { "select wb_ntype,wb_atype,wb_ltype     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[3] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), (IPBValue[])null, output_values, new PBDataType[3] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[1] { "select wb_ntype,wb_atype,wb_ltype     from sr_parameters " }, null), new DBOutputVarInfo[3] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), null, output_values, new PBDataType[3] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             name_addr_type = (PBString)output_values[0];
             customer_addr_type = (PBString)output_values[1];
             location_addr_type = (PBString)output_values[2];
@@ -118,7 +118,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             // The count is read into check_row. A count of 0 means the service code is not in
             // sr_service_types.
             output_values = new IPBValue[1] { check_row };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select count (service_code)    from sr_service_types    where service_code = ", " " }, new IPBValue[1] { request_type_code }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[1] { request_type_code }, output_values, new PBDataType[1] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { "select count (service_code)    from sr_service_types    where service_code = ", " " }, new IPBValue[1] { request_type_code }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[1] { request_type_code }, output_values, new PBDataType[1] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
             check_row = (PBLong)output_values[0];
 
             if (check_row == (PBLong)new PBInt(0))
@@ -133,7 +133,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             // only receives the matched request code. need_function decides below whether a
             // function code is required.
             output_values = new IPBValue[2] { current_field, need_function };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[3] { "select request_code,need_function     from sr_request_types    where service_code = ", "    and request_code = ", " " }, new IPBValue[2] { request_type_code, request_code }), new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[2] { request_type_code, request_code }, output_values, new PBDataType[2] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3] { "select request_code,need_function     from sr_request_types    where service_code = ", "    and request_code = ", " " }, new IPBValue[2] { request_type_code, request_code }), new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[2] { request_type_code, request_code }, output_values, new PBDataType[2] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             current_field = (PBString)output_values[0];
             need_function = (PBString)output_values[1];
 
@@ -157,7 +157,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             {
                 // Check Function is valid for Service/Request
                 output_values = new IPBValue[1] { check_row };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[4] { "select count (function_code)    from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[3] { request_type_code, request_code, function_name }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[3] { request_type_code, request_code, function_name }, output_values, new PBDataType[1] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[4] { "select count (function_code)    from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[3] { request_type_code, request_code, function_name }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[3] { request_type_code, request_code, function_name }, output_values, new PBDataType[1] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
                 check_row = (PBLong)output_values[0];
 
                 if (check_row == (PBLong)new PBInt(0))
@@ -171,7 +171,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             {
                 // Get override, count only and mail notify from Function
                 output_values = new IPBValue[3] { function_override, current_field, mail_notify };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[4] { "select oride_ind,count_only,mail_notify     from sr_request_fncts    Where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[3] { request_type_code, request_code, function_name }), new DBOutputVarInfo[3] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[3] { request_type_code, request_code, function_name }, output_values, new PBDataType[3] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[4] { "select oride_ind,count_only,mail_notify     from sr_request_fncts    Where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[3] { request_type_code, request_code, function_name }), new DBOutputVarInfo[3] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[3] { request_type_code, request_code, function_name }, output_values, new PBDataType[3] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 function_override = (PBString)output_values[0];
                 current_field = (PBString)output_values[1];
                 mail_notify = (PBString)output_values[2];
@@ -183,7 +183,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 function_override = new PBString("N");
                 // Check Mail Notify for Request only
                 output_values = new IPBValue[2] { current_field, mail_notify };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[3] { "select count_only,mail_notify     from sr_request_types    Where service_code = ", "    and request_code = ", " " }, new IPBValue[2] { request_type_code, request_code }), new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[2] { request_type_code, request_code }, output_values, new PBDataType[2] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3] { "select count_only,mail_notify     from sr_request_types    Where service_code = ", "    and request_code = ", " " }, new IPBValue[2] { request_type_code, request_code }), new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[2] { request_type_code, request_code }, output_values, new PBDataType[2] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 current_field = (PBString)output_values[0];
                 mail_notify = (PBString)output_values[1];
             }
@@ -194,7 +194,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             {
                 // Use count only and mail notify from Request
                 output_values = new IPBValue[2] { count_only, mail_notify };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[3] { "select count_only,mail_notify     from sr_request_types    where service_code = ", "    and request_code = ", " " }, new IPBValue[2] { request_type_code, request_code }), new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[2] { request_type_code, request_code }, output_values, new PBDataType[2] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3] { "select count_only,mail_notify     from sr_request_types    where service_code = ", "    and request_code = ", " " }, new IPBValue[2] { request_type_code, request_code }), new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[2] { request_type_code, request_code }, output_values, new PBDataType[2] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 count_only = (PBString)output_values[0];
                 mail_notify = (PBString)output_values[1];
                 function_type = new PBString("");
@@ -217,7 +217,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 output_values = new IPBValue[2] { current_field, override_ind };
                 // current_field now holds need_provider from the function row. From this point it
                 // decides which address and facility checks apply.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[4] { "select need_provider,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[3] { request_type_code, request_code, function_name }), new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[3] { request_type_code, request_code, function_name }, output_values, new PBDataType[2] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[4] { "select need_provider,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[3] { request_type_code, request_code, function_name }), new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[3] { request_type_code, request_code, function_name }, output_values, new PBDataType[2] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 current_field = (PBString)output_values[0];
                 override_ind = (PBString)output_values[1];
                 display_rows = new PBString("N");
@@ -245,7 +245,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             if (display_rows == new PBString("N"))
             {
                 output_values = new IPBValue[1] { current_field };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[3] { "select need_provider     from sr_request_types    where service_code = ", "    and request_code = ", " " }, new IPBValue[2] { request_type_code, request_code }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[2] { request_type_code, request_code }, output_values, new PBDataType[1] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3] { "select need_provider     from sr_request_types    where service_code = ", "    and request_code = ", " " }, new IPBValue[2] { request_type_code, request_code }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[2] { request_type_code, request_code }, output_values, new PBDataType[1] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 current_field = (PBString)output_values[0];
             }
             // This maps need_provider to three requirements: allocate means a location address,
@@ -300,9 +300,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
             {
                 web_return.location_address = new PBString("Y");
                 validated = new PBBoolean(false);
-                if (PBSystemFunctions.UpperBound((PBArray)web.address_det) > (PBLong)new PBInt(0))
+                if (PBSystemFunctions.UpperBound(web.address_det) > (PBLong)new PBInt(0))
                 {
-                    for (row = (PBLong)new PBInt(1); row <= PBSystemFunctions.UpperBound((PBArray)web.address_det); row += (PBLong)1)
+                    for (row = (PBLong)new PBInt(1); row <= PBSystemFunctions.UpperBound(web.address_det); row += (PBLong)1)
                     {
                         test_address_type_code = ((c__address_details)((PBArray)web.address_det)[row]).address_type_code;
                         // When a row carries no type code, the code is looked up from its
@@ -312,7 +312,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             current_field = ((c__address_details)((PBArray)web.address_det)[row]).address_type;
                             // Get address code from description
                             output_values = new IPBValue[1] { test_address_type_code };
-                            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select code_code     from sr_common_codes    where upper (code_desc)= upper (", ")" }, new IPBValue[1] { current_field }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[1] { current_field }, output_values, new PBDataType[1] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { "select code_code     from sr_common_codes    where upper (code_desc)= upper (", ")" }, new IPBValue[1] { current_field }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[1] { current_field }, output_values, new PBDataType[1] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                             test_address_type_code = (PBString)output_values[0];
                         }
                         // The first matching row is enough, so the loop stops there.
@@ -338,9 +338,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
             {
                 web_return.customer_address = new PBString("Y");
                 function_mandatory_fields = new PBBoolean(false);
-                if (PBSystemFunctions.UpperBound((PBArray)web.address_det) > (PBLong)new PBInt(0))
+                if (PBSystemFunctions.UpperBound(web.address_det) > (PBLong)new PBInt(0))
                 {
-                    for (row = (PBLong)new PBInt(1); row <= PBSystemFunctions.UpperBound((PBArray)web.address_det); row += (PBLong)1)
+                    for (row = (PBLong)new PBInt(1); row <= PBSystemFunctions.UpperBound(web.address_det); row += (PBLong)1)
                     {
                         test_address_type_code = ((c__address_details)((PBArray)web.address_det)[row]).address_type_code;
                         if (PBSystemFunctions.IsNull(test_address_type_code) | test_address_type_code == new PBString(""))
@@ -348,7 +348,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             current_field = ((c__address_details)((PBArray)web.address_det)[row]).address_type;
                             // Get address code from description
                             output_values = new IPBValue[1] { test_address_type_code };
-                            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select code_code     from sr_common_codes    where upper (code_desc)= upper (", ")" }, new IPBValue[1] { current_field }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[1] { current_field }, output_values, new PBDataType[1] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { "select code_code     from sr_common_codes    where upper (code_desc)= upper (", ")" }, new IPBValue[1] { current_field }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[1] { current_field }, output_values, new PBDataType[1] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                             test_address_type_code = (PBString)output_values[0];
                         }
                         if (test_address_type_code == customer_addr_type)
@@ -372,9 +372,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
             {
                 web_return.facility = new PBString("Y");
                 for_adviser = new PBBoolean(false);
-                if (PBSystemFunctions.UpperBound((PBArray)web.address_det) > (PBLong)new PBInt(0))
+                if (PBSystemFunctions.UpperBound(web.address_det) > (PBLong)new PBInt(0))
                 {
-                    for (row = (PBLong)new PBInt(1); row <= PBSystemFunctions.UpperBound((PBArray)web.address_det); row += (PBLong)1)
+                    for (row = (PBLong)new PBInt(1); row <= PBSystemFunctions.UpperBound(web.address_det); row += (PBLong)1)
                     {
                         qual_facility_id = (PBInt)((c__address_details)((PBArray)web.address_det)[row]).facility_id;
                         if ((PBLong)qual_facility_id > (PBLong)new PBInt(0))
@@ -419,21 +419,21 @@ public partial class c__ws_merit_request : PBNonVisualObject
         {
             // Extend grows the unbounded array so that index field_no exists. Each slot is then
             // bound as an output variable for the select.
-            output_values[field_no - 1] = (IPBValue)((PBArray)field_layout)[((PBUnboundedArray)field_layout).Extend(field_no)];
+            output_values[field_no - 1] = (IPBValue)((PBArray)field_layout)[field_layout.Extend(field_no)];
             field_outputs[field_no - 1] = new DBOutputVarInfo(false);
             field_types[field_no - 1] = PBDataType.String;
         }
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[4] { "select field_01,field_02,field_03,field_04,field_05,field_06,field_07,   field_08,field_09,field_10,field_11,field_12,field_13,field_14,   field_15,field_16,field_17,field_18,field_19,field_20,field_21,   field_22,field_23,field_24,field_25,field_26,field_27,   field_28,field_29     from sr_req_fields    WHERE service_code = ", "    AND request_code = ", "    AND function_code = ", " " }, new IPBValue[3] { request_type_code, request_code, function_type }), field_outputs), new IPBValue[3] { request_type_code, request_code, function_type }, output_values, field_types, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[4] { "select field_01,field_02,field_03,field_04,field_05,field_06,field_07,   field_08,field_09,field_10,field_11,field_12,field_13,field_14,   field_15,field_16,field_17,field_18,field_19,field_20,field_21,   field_22,field_23,field_24,field_25,field_26,field_27,   field_28,field_29     from sr_req_fields    WHERE service_code = ", "    AND request_code = ", "    AND function_code = ", " " }, new IPBValue[3] { request_type_code, request_code, function_type }), field_outputs), new IPBValue[3] { request_type_code, request_code, function_type }, output_values, field_types, c__traveller.GetCurrentApplication().sqlca);
         // The selected values are copied back into the same 1-based positions.
         for (int field_no = 1; field_no <= 29; field_no++)
         {
-            ((PBArray)field_layout)[((PBUnboundedArray)field_layout).Extend(field_no)] = (PBString)output_values[field_no - 1];
+            ((PBArray)field_layout)[field_layout.Extend(field_no)] = (PBString)output_values[field_no - 1];
         }
 
         // The loops above have already extended field_layout to 29 entries, so this branch runs
         // even when no sr_req_fields row matched. In that case the slots do not hold "M", and
         // every flag comes out "N".
-        if (PBSystemFunctions.UpperBound((PBArray)field_layout) > (PBLong)new PBInt(0))
+        if (PBSystemFunctions.UpperBound(field_layout) > (PBLong)new PBInt(0))
         {
             // Check if Referral Action is displayed
             current_field = (PBString)((PBArray)field_layout)[(PBLong)new PBInt(21)];
@@ -478,7 +478,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 web_return.request_description = new PBString("N");
             }
             // Only the first customer name row is checked against the mandatory fields.
-            if (PBSystemFunctions.UpperBound((PBArray)web.customer_name_det) > (PBLong)new PBInt(0))
+            if (PBSystemFunctions.UpperBound(web.customer_name_det) > (PBLong)new PBInt(0))
             {
                 // Check if Customer Surname is displayed
                 current_field = (PBString)((PBArray)field_layout)[(PBLong)new PBInt(1)];
@@ -726,7 +726,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             }
             // Only the first address row is checked. The address description (position 12) is
             // checked only when address rows are present.
-            if (PBSystemFunctions.UpperBound((PBArray)web.address_det) > (PBLong)new PBInt(0))
+            if (PBSystemFunctions.UpperBound(web.address_det) > (PBLong)new PBInt(0))
             {
                 // Check if House Name is displayed
                 current_field = (PBString)((PBArray)field_layout)[(PBLong)new PBInt(7)];

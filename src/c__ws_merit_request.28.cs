@@ -48,7 +48,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
         // The login result is cloned, so later reads use this copy rather than whatever object
         // f_check_login returned.
-        lstr_login_result = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lstr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = lstr_login_result.validated;
         // This holds the login status code, not an array bound. It is copied into the reply only
         // when validation fails.
@@ -72,12 +72,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
             // This is a single-row select with no WHERE clause, so it assumes sr_parameters has
             // one row. The three values are written into the array and read back from it
             // afterwards.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(new string[] {
                         "select wb_ntype,wb_atype,wb_ltype " +
                         "    from sr_parameters "},
-                        (IPBValue[]) null),
+                        null),
                     new DBOutputVarInfo[] {
                         new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false),
@@ -113,7 +113,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 ls_need_function};
             // The need_provider value read here goes into the first slot. It is replaced later,
             // either by the function row or by the second sr_request_types read.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(new string[] {
                         "select request_code,need_function " +
@@ -165,7 +165,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 // The function-level row supplies its own need_provider and the override
                 // indicator. These decide whether the function or the request type controls the
                 // three provider-driven flags.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(
                         new DBStatement(new string[] {
                             "select need_provider,oride_ind " +
@@ -222,7 +222,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     ls_need_provider};
                 // This select reads the request-type need_provider for the same service and
                 // request codes used earlier.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(
                         new DBStatement(new string[] {
                             "select need_provider " +
@@ -369,7 +369,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             // The lookup key is service, request and the function code chosen above. If no row
             // matches, the slots hold no usable value, and each field then falls through to its
             // highlight default.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(new string[] {
                         "select field_01,field_02,field_03,field_04,field_05,field_06,field_07, " +
@@ -784,7 +784,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             li_pos = PBSystemFunctions.Pos(ls_message, "database");
             if ((bool) (li_pos == 0))
             {
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Stop(PBSession.CurrentSession.rtthis,
                     c__traveller.GetCurrentApplication().sqlca);
             }
         }

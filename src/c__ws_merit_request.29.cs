@@ -49,7 +49,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
       c__ws_result ws_modify_address_result = (c__ws_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
       c__login_result l_login_result = (c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
       c__st_rs_code_ret l_st_rs_code_ret = (c__st_rs_code_ret)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
-		l_login_result = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		l_login_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = l_login_result.validated;
 		ws_status = l_login_result.ws_status;
 		ws_message = l_login_result.ws_message;
@@ -90,7 +90,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			new string[] { "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,property_no,   gis_x_coord,gis_y_coord     from sr_new_address    where address_id = ", " " },
 			new Sybase.PowerBuilder.IPBValue[] { address_id });
 		address_select = new Sybase.PowerBuilder.DB.DBStatement(address_select, address_output);
-		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, address_select, new Sybase.PowerBuilder.IPBValue[] { address_id }, address_values, address_types, sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, address_select, new Sybase.PowerBuilder.IPBValue[] { address_id }, address_values, address_types, sqlca);
 		old_house_no = (Sybase.PowerBuilder.PBString)address_values[0];
 		old_house_suffix = (Sybase.PowerBuilder.PBString)address_values[1];
 		old_street_name = (Sybase.PowerBuilder.PBString)address_values[2];
@@ -116,11 +116,11 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			Sybase.PowerBuilder.DB.DBStatement address_update = new Sybase.PowerBuilder.DB.DBStatement(
 				new string[] { "update sr_new_address    set house_number = ", ",   house_no_suffix = ", ",   street_name = ", ",   type_name = ", ",   locality_name = ", ",   postcode = ", ",   property_no = ", ",   gis_x_coord = ", ",   gis_y_coord = ", "    where address_id = ", " " },
 				new Sybase.PowerBuilder.IPBValue[] { new_house_no, new_house_suffix, new_street_name, new_street_type, new_locality, new_postcode, new_property_no, new_gis_x, new_gis_y, address_id });
-			Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, address_update,
+			Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, address_update,
 				new Sybase.PowerBuilder.IPBValue[] { new_house_no, new_house_suffix, new_street_name, new_street_type, new_locality, new_postcode, new_property_no, new_gis_x, new_gis_y, address_id }, sqlca);
 			if ((bool)(sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca);
 				ws_modify_address_result.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 				ws_modify_address_result.ws_message = new Sybase.PowerBuilder.PBString("Success");
 				if ((bool)(new_house_no != old_house_no))
@@ -163,7 +163,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			new string[] { "select addr_description,address_type     from sr_req_addrs    where address_id = ", "    and request_id = ", " " },
 			new Sybase.PowerBuilder.IPBValue[] { address_id, request_id });
 		request_select = new Sybase.PowerBuilder.DB.DBStatement(request_select, request_output);
-		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, request_select, new Sybase.PowerBuilder.IPBValue[] { address_id, request_id }, request_values, request_types, sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, request_select, new Sybase.PowerBuilder.IPBValue[] { address_id, request_id }, request_values, request_types, sqlca);
 		old_addr_desc = (Sybase.PowerBuilder.PBString)request_values[0];
 		old_addr_type = (Sybase.PowerBuilder.PBString)request_values[1];
 		if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)old_addr_desc)) old_addr_desc = new Sybase.PowerBuilder.PBString("");
@@ -175,11 +175,11 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			Sybase.PowerBuilder.DB.DBStatement request_update = new Sybase.PowerBuilder.DB.DBStatement(
 				new string[] { "update sr_req_addrs    set address_type = ", ",   addr_description = ", "    where address_id = ", "    and request_id = ", " " },
 				new Sybase.PowerBuilder.IPBValue[] { new_addr_type, new_addr_desc, address_id, request_id });
-			Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, request_update,
+			Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, request_update,
 				new Sybase.PowerBuilder.IPBValue[] { new_addr_type, new_addr_desc, address_id, request_id }, sqlca);
 			if ((bool)(sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca);
 				if (!detail_failed)
 				{
 					ws_modify_address_result.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -201,14 +201,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			{
 				ws_modify_address_result.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(-1);
 				ws_modify_address_result.ws_message = sqlca.SQLErrText;
-				Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca);
 			}
 		}
 
 		nPos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));
 		if ((bool)(nPos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca);
 		}
 	  return ws_modify_address_result;
 	}
@@ -224,7 +224,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		//  procedure to delete a request's facility
       c__ws_result ws_delete_request_facility_result = (c__ws_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
       c__login_result l_login_result = (c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-		l_login_result = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		l_login_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = l_login_result.validated;
 		ws_status = l_login_result.ws_status;
 		ws_message = l_login_result.ws_message;
@@ -240,11 +240,11 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		Sybase.PowerBuilder.DB.DBStatement facility_delete = new Sybase.PowerBuilder.DB.DBStatement(
 			new string[] { "delete from sr_req_facilities where request_id = ", "    and facility_id = ", " " },
 			new Sybase.PowerBuilder.IPBValue[] { request_id, facility_id });
-		Sybase.PowerBuilder.DB.PBSQL.Delete(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, facility_delete,
+		Sybase.PowerBuilder.DB.PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, facility_delete,
 			new Sybase.PowerBuilder.IPBValue[] { request_id, facility_id }, sqlca);
 		if ((bool)(sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca);
 			ws_delete_request_facility_result.ws_status = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 			ws_delete_request_facility_result.ws_message = new Sybase.PowerBuilder.PBString("Success - Facility delete from request ") + Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)request_id);
 		}
@@ -257,7 +257,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		nPos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));
 		if ((bool)(nPos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca);
 		}
 	  return ws_delete_request_facility_result;
 	}

@@ -31,7 +31,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		#region begincode
 		c__ws_result res_request = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance (typeof(c__ws_result));
 		c__login_result res_login = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance (typeof(c__login_result));
-		res_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		res_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = res_login.validated;
 		ws_status = res_login.ws_status;
 		ws_message = res_login.ws_message;
@@ -50,7 +50,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			address_out[0] = address_id;
 			// Reads the address of the facility; the result is written back into address_out,
 			// which is why address_id is reassigned from the array afterwards.
-			PBSQL.Select(((PBSessionBase)PBWebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select address_id     from sr_new_facility    where facility_id = ", " "}, new IPBValue[]{facility_id}) , new DBOutputVarInfo[]{new DBOutputVarInfo(false)}) , new IPBValue[]{facility_id} , address_out , new PBDataType[]{LongDataType}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBWebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select address_id     from sr_new_facility    where facility_id = ", " "}, new IPBValue[]{facility_id}) , new DBOutputVarInfo[]{new DBOutputVarInfo(false)}) , new IPBValue[]{facility_id} , address_out , new PBDataType[]{LongDataType}, c__traveller.GetCurrentApplication().sqlca);
 			address_id = (PBLong)address_out[0];
 			// A facility with no address row leaves address_id null; it is stored as 0 so the
 			// FACILITY address insert still gets a value.
@@ -60,7 +60,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			}
 			IPBValue[] max_rel_out = new IPBValue[1];
 			max_rel_out[0] = max_rel;
-			PBSQL.Select(((PBSessionBase)PBWebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max (rel_no)    from sr_req_facilities    where facility_id = ", "    and request_id = ", " "}, new IPBValue[]{facility_id , request_id}) , new DBOutputVarInfo[]{new DBOutputVarInfo(false)}) , new IPBValue[]{facility_id , request_id} , max_rel_out , new PBDataType[]{LongDataType}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBWebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select max (rel_no)    from sr_req_facilities    where facility_id = ", "    and request_id = ", " "}, new IPBValue[]{facility_id , request_id}) , new DBOutputVarInfo[]{new DBOutputVarInfo(false)}) , new IPBValue[]{facility_id , request_id} , max_rel_out , new PBDataType[]{LongDataType}, c__traveller.GetCurrentApplication().sqlca);
 			max_rel = (PBLong)max_rel_out[0];
 			// A null MAX (no earlier link for this facility and request) or 0 both start numbering
 			// at 1; otherwise the next number is one above the highest, e.g. max 3 gives rel_no 4.
@@ -75,20 +75,20 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// AutoCommit is turned off so each insert is kept or undone by the explicit Commit or
 			// Rollback that follows it.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			PBSQL.Insert(((PBSessionBase)PBWebSession.CurrentSession).rtthis, new DBStatement(new string[]{"insert into sr_req_facilities (request_id,facility_id,rel_no)   values (", ",", ",", ")"}, new IPBValue[]{request_id , facility_id , new_rel}) , new IPBValue[]{request_id , facility_id , new_rel} , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Insert(PBWebSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert into sr_req_facilities (request_id,facility_id,rel_no)   values (", ",", ",", ")"}, new IPBValue[]{request_id , facility_id , new_rel}) , new IPBValue[]{request_id , facility_id , new_rel} , c__traveller.GetCurrentApplication().sqlca);
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 			{
 				// The facility link is committed before the address insert, so a failed address
 				// insert rolls back only the address row and the link stays in place.
-				PBSQL.Commit(((PBSessionBase)PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Insert(((PBSessionBase)PBWebSession.CurrentSession).rtthis, new DBStatement(new string[]{"insert into sr_req_addrs (request_id,address_type,address_id)   values (", ",'FACILITY',", ")"}, new IPBValue[]{request_id , address_id}) , new IPBValue[]{request_id , address_id} , c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Insert(PBWebSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert into sr_req_addrs (request_id,address_type,address_id)   values (", ",'FACILITY',", ")"}, new IPBValue[]{request_id , address_id}) , new IPBValue[]{request_id , address_id} , c__traveller.GetCurrentApplication().sqlca);
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 				{
-					PBSQL.Commit(((PBSessionBase)PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 				else
 				{
-					PBSQL.Rollback(((PBSessionBase)PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 				// Success is reported once the facility link is committed, whether or not the
 				// address insert worked.
@@ -106,7 +106,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			db_code=PBSystemFunctions.Pos(ws_message, new PBString("database"));
 			if ((bool)(db_code == new PBInt(0)))
 			{
-				PBSQL.Stop(((PBSessionBase)PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return res_request;
@@ -137,7 +137,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		#region begincode
 		c__ws_result res_request = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance (typeof(c__ws_result));
 		c__login_result res_login = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance (typeof(c__login_result));
-		res_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		res_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = res_login.validated;
 		ws_status = res_login.ws_status;
 		ws_message = res_login.ws_message;
@@ -150,13 +150,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		else
 		{
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			PBSQL.Delete(((PBSessionBase)PBWebSession.CurrentSession).rtthis, new DBStatement(new string[]{"delete from sr_req_addrs where request_id = ", "    and address_id = ", " "}, new IPBValue[]{request_id , address_id}) , new IPBValue[]{request_id , address_id} , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Delete(PBWebSession.CurrentSession.rtthis, new DBStatement(new string[]{"delete from sr_req_addrs where request_id = ", "    and address_id = ", " "}, new IPBValue[]{request_id , address_id}) , new IPBValue[]{request_id , address_id} , c__traveller.GetCurrentApplication().sqlca);
 			// The delete is committed before the address is read for the audit entry; the text is
 			// read from sr_new_address, not from the deleted row, so the lookup still works after
 			// the commit.
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 			{
-				PBSQL.Commit(((PBSessionBase)PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				res_request.ws_status=new PBInt(0);
 				res_request.ws_message=new PBString("Success - address deleted from request ")+PBSystemFunctions.String(request_id);
 				IPBValue[] address_out = new IPBValue[5];
@@ -165,7 +165,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				address_out[2] = Address_3;
 				address_out[3] = Address_4;
 				address_out[4] = Address_5;
-				PBSQL.Select(((PBSessionBase)PBWebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ", " "}, new IPBValue[]{address_id}) , new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}) , new IPBValue[]{address_id} , address_out , new PBDataType[]{StringDataType, StringDataType, StringDataType, StringDataType, StringDataType}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBWebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ", " "}, new IPBValue[]{address_id}) , new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}) , new IPBValue[]{address_id} , address_out , new PBDataType[]{StringDataType, StringDataType, StringDataType, StringDataType, StringDataType}, c__traveller.GetCurrentApplication().sqlca);
 				Address_1 = (PBString)address_out[0];
 				Address_2 = (PBString)address_out[1];
 				Address_3 = (PBString)address_out[2];
@@ -215,12 +215,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				res_request.ws_message=c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 				// The error text is read before the rollback, so the message shows the delete
 				// error.
-				PBSQL.Rollback(((PBSessionBase)PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			db_code=PBSystemFunctions.Pos(ws_message, new PBString("database"));
 			if ((bool)(db_code == new PBInt(0)))
 			{
-				PBSQL.Stop(((PBSessionBase)PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return res_request;
@@ -247,7 +247,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		#region begincode
 		c__ws_result res_request = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance (typeof(c__ws_result));
 		c__login_result res_login = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance (typeof(c__login_result));
-		res_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		res_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = res_login.validated;
 		ws_status = res_login.ws_status;
 		ws_message = res_login.ws_message;
@@ -260,18 +260,18 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		else
 		{
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-			PBSQL.Delete(((PBSessionBase)PBWebSession.CurrentSession).rtthis, new DBStatement(new string[]{"delete from sr_req_names where request_id = ", "    and name_id = ", " "}, new IPBValue[]{request_id , name_id}) , new IPBValue[]{request_id , name_id} , c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Delete(PBWebSession.CurrentSession.rtthis, new DBStatement(new string[]{"delete from sr_req_names where request_id = ", "    and name_id = ", " "}, new IPBValue[]{request_id , name_id}) , new IPBValue[]{request_id , name_id} , c__traveller.GetCurrentApplication().sqlca);
 			if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 			{
 				// As with addresses, the name is read from sr_new_name after the delete is
 				// committed, only to build the audit text.
-				PBSQL.Commit(((PBSessionBase)PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				res_request.ws_status=new PBInt(0);
 				res_request.ws_message=new PBString("Success - Name deleted from request ")+PBSystemFunctions.String(request_id);
 				IPBValue[] name_out = new IPBValue[2];
 				name_out[0] = surname;
 				name_out[1] = given_names;
-				PBSQL.Select(((PBSessionBase)PBWebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names     from sr_new_name    where name_id = ", " "}, new IPBValue[]{name_id}) , new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}) , new IPBValue[]{name_id} , name_out , new PBDataType[]{StringDataType, StringDataType}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBWebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname,given_names     from sr_new_name    where name_id = ", " "}, new IPBValue[]{name_id}) , new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}) , new IPBValue[]{name_id} , name_out , new PBDataType[]{StringDataType, StringDataType}, c__traveller.GetCurrentApplication().sqlca);
 				surname = (PBString)name_out[0];
 				given_names = (PBString)name_out[1];
 				if ((bool)PBSystemFunctions.IsNull(surname))
@@ -294,12 +294,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			{
 				res_request.ws_status=new PBInt(- 1);
 				res_request.ws_message=c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-				PBSQL.Rollback(((PBSessionBase)PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			db_code=PBSystemFunctions.Pos(ws_message, new PBString("database"));
 			if ((bool)(db_code == new PBInt(0)))
 			{
-				PBSQL.Stop(((PBSessionBase)PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return res_request;

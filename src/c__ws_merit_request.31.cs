@@ -37,7 +37,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
 // The login result is cloned, so later changes to login_message do not affect the object returned
 // by f_check_login.
-login_message = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password)) ;
+login_message = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password)) ;
 
  validated = login_message.validated;
 // name_id briefly holds the login status; it is overwritten from name_dets when the login is
@@ -62,7 +62,7 @@ else
     IPBValue[] ipbvalue0 = new IPBValue [] {responsible_code};
 	// responsible_code is matched on user_id case-insensitively and is passed only to new customer
 	// creation.
-	PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (" ,")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, ipbvalue0 , new Sybase.PowerBuilder.PBDataType [] {PBDataType.String} , c__traveller.GetCurrentApplication().sqlca); responsible_code = (PBString) ipbvalue0[0];
+	PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (" ,")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, ipbvalue0 , new Sybase.PowerBuilder.PBDataType [] {PBDataType.String} , c__traveller.GetCurrentApplication().sqlca); responsible_code = (PBString) ipbvalue0[0];
     
 	name_id = name_dets.name_id;
     
@@ -92,7 +92,7 @@ else
 	if(name_id > new PBInt ( 0) ) {
         
         IPBValue[] ipbvalue1 = new IPBValue [] {name_count};
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (name_id)    from sr_req_names    where request_id = " ,"    and name_id = "," "}, new IPBValue[]{request_id,name_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{request_id,name_id}, ipbvalue1 , new Sybase.PowerBuilder.PBDataType [] {PBDataType.Long} , c__traveller.GetCurrentApplication().sqlca); name_count = (PBLong) ipbvalue1[0];
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select count (name_id)    from sr_req_names    where request_id = " ,"    and name_id = "," "}, new IPBValue[]{request_id,name_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{request_id,name_id}, ipbvalue1 , new Sybase.PowerBuilder.PBDataType [] {PBDataType.Long} , c__traveller.GetCurrentApplication().sqlca); name_count = (PBLong) ipbvalue1[0];
 		
 		// The same name is never linked twice to one request; a duplicate returns -1 without
 		// touching the database.
@@ -113,7 +113,7 @@ else
 		// With no positive name_id a new customer is created, and its result object becomes the
 		// returned result. Its ws_status is taken as the new name_id, so a zero or negative status
 		// skips linking and that result is returned as it stands.
-		result = (c__ws_result)PBSystemFunctions.PBClone(c__f_new_customer_name.f_new_customer_name(name_id,surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,fax_no,email_address,company_name,responsible_code)); name_id = result.ws_status;
+		result = PBSystemFunctions.PBClone(c__f_new_customer_name.f_new_customer_name(name_id,surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,fax_no,email_address,company_name,responsible_code)); name_id = result.ws_status;
 		
 	}
 	
@@ -127,7 +127,7 @@ else
         if( PBSystemFunctions.IsNull(name_type) | name_type == new PBString ( "") ) {
             
             IPBValue[] ipbvalue2 = new IPBValue [] {type_desc};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select wb_ntype     from sr_parameters "}, null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), null, ipbvalue2 , new Sybase.PowerBuilder.PBDataType [] {PBDataType.String} , c__traveller.GetCurrentApplication().sqlca); type_desc = (PBString) ipbvalue2[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select wb_ntype     from sr_parameters "}, null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), null, ipbvalue2 , new Sybase.PowerBuilder.PBDataType [] {PBDataType.String} , c__traveller.GetCurrentApplication().sqlca); type_desc = (PBString) ipbvalue2[0];
 			if(PBSystemFunctions.IsNull(type_desc) ) {
 				
 				type_desc = new PBString ( "") ;
@@ -141,7 +141,7 @@ else
 		{
             
             IPBValue[] ipbvalue3 = new IPBValue [] {type_desc};
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select type_desc     from sr_name_type    where name_type = "," "}, new IPBValue[]{name_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{name_type}, ipbvalue3 , new Sybase.PowerBuilder.PBDataType [] {PBDataType.String} , c__traveller.GetCurrentApplication().sqlca); type_desc = (PBString) ipbvalue3[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select type_desc     from sr_name_type    where name_type = "," "}, new IPBValue[]{name_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{name_type}, ipbvalue3 , new Sybase.PowerBuilder.PBDataType [] {PBDataType.String} , c__traveller.GetCurrentApplication().sqlca); type_desc = (PBString) ipbvalue3[0];
 			
 			
 			// When name_type is not a known code, it is tried as a description,
@@ -150,7 +150,7 @@ else
 			if(PBSystemFunctions.IsNull(type_desc) | type_desc == new PBString ( "") ) {
 				
 				IPBValue[] ipbvalue4 = new IPBValue [] {type_desc};
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select name_type     from sr_name_type    where upper (type_desc)= upper (" ,")"}, new IPBValue[]{name_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{name_type}, ipbvalue4 , new Sybase.PowerBuilder.PBDataType [] {PBDataType.String} , c__traveller.GetCurrentApplication().sqlca); type_desc = (PBString) ipbvalue4[0];
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select name_type     from sr_name_type    where upper (type_desc)= upper (" ,")"}, new IPBValue[]{name_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{name_type}, ipbvalue4 , new Sybase.PowerBuilder.PBDataType [] {PBDataType.String} , c__traveller.GetCurrentApplication().sqlca); type_desc = (PBString) ipbvalue4[0];
 				if( !(PBSystemFunctions.IsNull(type_desc) | type_desc == new PBString ( ""))) {
                     
 					name_type = type_desc;
@@ -166,17 +166,17 @@ else
 		  // rolled back explicitly.
 		  c__traveller.GetCurrentApplication().sqlca.AutoCommit= new PBBoolean ( false) ;
 		  
-		  PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"insert sr_req_names (request_id,name_id,name_type)   values (",",",",",")"}, new IPBValue[]{request_id,name_id,name_type}), new IPBValue[]{request_id,name_id,name_type}, c__traveller.GetCurrentApplication().sqlca) ;
+		  PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert sr_req_names (request_id,name_id,name_type)   values (",",",",",")"}, new IPBValue[]{request_id,name_id,name_type}), new IPBValue[]{request_id,name_id,name_type}, c__traveller.GetCurrentApplication().sqlca) ;
 		 
 	
 			if( c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt ( 0) ) {
                 
-                PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca) ;
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca) ;
 				result.ws_status = new PBInt ( 0) ;
                 result.ws_message = new PBString ( "Success -  Name is linked to request ") + PBSystemFunctions.String(request_id) ;
 				
                 IPBValue[] ipbvalue5 = new IPBValue [] {request_name_id};
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select name_id     from sr_requests    where request_id = "," "}, new IPBValue[]{request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{request_id}, ipbvalue5 , new Sybase.PowerBuilder.PBDataType [] {PBDataType.Long} , c__traveller.GetCurrentApplication().sqlca); request_name_id = (PBLong) ipbvalue5[0];
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select name_id     from sr_requests    where request_id = "," "}, new IPBValue[]{request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{request_id}, ipbvalue5 , new Sybase.PowerBuilder.PBDataType [] {PBDataType.Long} , c__traveller.GetCurrentApplication().sqlca); request_name_id = (PBLong) ipbvalue5[0];
                 error_return = new PBBoolean ( false) ;
                 // A request whose main name is null or 0 takes this name as its main name; an
                 // existing main name is never replaced.
@@ -191,12 +191,12 @@ else
 					// The main-name update runs in its own commit after the link insert has
 					// already been committed, so a failed update rolls back only itself and the
 					// link stays, with the success status already set.
-					PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"update sr_requests    set name_id = ","    where request_id = "," "}, new IPBValue[]{request_name_id,request_id}), new IPBValue[]{request_name_id,request_id}, c__traveller.GetCurrentApplication().sqlca) ;
+					PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update sr_requests    set name_id = ","    where request_id = "," "}, new IPBValue[]{request_name_id,request_id}), new IPBValue[]{request_name_id,request_id}, c__traveller.GetCurrentApplication().sqlca) ;
 					  if(  c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt ( 0)) {
 
-	                PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca) ;
+	                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca) ;
 		} else {
-			PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca) ;
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca) ;
 
 		}
 			
@@ -206,7 +206,7 @@ else
 error_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText ;
  
 
-	PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca) ;
+	PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca) ;
 
 	result.ws_status = new PBInt ( -1) ;
 	result.ws_message = error_message ;
@@ -220,7 +220,7 @@ error_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText ;
 		// login message also stops the connection.
 		pos = PBSystemFunctions.Pos(temp_message,new PBString ( "database")) ;
 		if(pos  == new PBInt (  0)) {
-			PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca) ;
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca) ;
 		} 
 	
 }

@@ -59,7 +59,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		c__st_rs_addr_help s_addr = (c__st_rs_addr_help) ( Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__st_rs_addr_help)) ) ;
 		c__st_rs_prop_retn ls_prop_retn = (c__st_rs_prop_retn) ( Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__st_rs_prop_retn)) ) ;
 		
-		s_login = (c__login_result) ( Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password)) ) ;
+		s_login = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password)) ;
 		
 		b_validated = s_login.validated;
 		ws_status = s_login.ws_status;
@@ -100,7 +100,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			// The caller's responsible code is looked up by user id, with a case-insensitive
 			// match, and it is used only as the author of audit entries.
 			IPBValue[] responsible_out = new IPBValue[] {s_responsible};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ") "}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, responsible_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ") "}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, responsible_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			s_responsible = (PBString)responsible_out[0];
 			
 			
@@ -140,7 +140,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				
 				
 				//Street information included, call subroutine to create the address
-				ws_result = (c__ws_result) ( Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_create_new_address.f_create_new_address(street_id, house_number, house_suffix, s_street, s_type, s_locality, post_code, s_property_no, road_type_code, gis_x, gis_y)) ) ;
+				ws_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_create_new_address.f_create_new_address(street_id, house_number, house_suffix, s_street, s_type, s_locality, post_code, s_property_no, road_type_code, gis_x, gis_y)) ;
 				
 				// f_create_new_address reports the new address id through ws_status, so a zero or
 				// negative status skips the link step below and ws_result is returned as that
@@ -153,7 +153,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				
 				
 				IPBValue[] count_out = new IPBValue[] {ll_count};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (address_id)    from sr_req_addrs    where address_id = ", "    and request_id = ", " "}, new IPBValue[] {address_id,request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {address_id,request_id}, count_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select count (address_id)    from sr_req_addrs    where address_id = ", "    and request_id = ", " "}, new IPBValue[] {address_id,request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {address_id,request_id}, count_out, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				ll_count = (PBLong)count_out[0];
 				
 				
@@ -173,7 +173,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				//check whether there are any changes to the address
 				
 				IPBValue[] address_out = new IPBValue[] {txt_house,txt_suffix,s_l_streetno,txt_street,txt_type,txt_locality,db_postcode,db_propertyno,db_roadtype_code};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select house_number,house_no_suffix,street_id,street_name,type_name,   locality_name,postcode,property_no,road_type_code     from sr_new_address    where address_id = ", " "}, new IPBValue[] {address_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {address_id}, address_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select house_number,house_no_suffix,street_id,street_name,type_name,   locality_name,postcode,property_no,road_type_code     from sr_new_address    where address_id = ", " "}, new IPBValue[] {address_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {address_id}, address_out, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				txt_house = (PBString)address_out[0];
 				txt_suffix = (PBString)address_out[1];
 				s_l_streetno = (PBLong)address_out[2];
@@ -193,7 +193,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				if(house_number != txt_house | house_suffix != txt_suffix | s_street != txt_street | s_type != txt_type | s_locality != txt_locality) {
 					
 					//different, create new address and reset the address_id
-					ws_result = (c__ws_result) ( Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_create_new_address.f_create_new_address(street_id, house_number, house_suffix, s_street, s_type, s_locality, post_code, s_property_no, road_type_code, gis_x, gis_y)) ) ;
+					ws_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_create_new_address.f_create_new_address(street_id, house_number, house_suffix, s_street, s_type, s_locality, post_code, s_property_no, road_type_code, gis_x, gis_y)) ;
 					
 					// Any difference in house number, suffix, street, type or locality makes a new
 					// address rather than editing the stored one, which other requests may share.
@@ -309,17 +309,17 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 						
 						
 						
-						Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"update sr_new_address    SET postcode = ", ",   property_no = ", ",   road_type_code = ", "    WHERE (address_id = ", ")"}, new IPBValue[] {post_code,s_property_no,road_type_code,address_id}), new IPBValue[] {post_code,s_property_no,road_type_code,address_id}, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update sr_new_address    SET postcode = ", ",   property_no = ", ",   road_type_code = ", "    WHERE (address_id = ", ")"}, new IPBValue[] {post_code,s_property_no,road_type_code,address_id}), new IPBValue[] {post_code,s_property_no,road_type_code,address_id}, c__traveller.GetCurrentApplication().sqlca);
 						
 						
 						
 						if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)) {
 							
-							PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							
 						} else {
 							
-							PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							
 						}
 						
@@ -340,7 +340,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				//get the type of address
 				
 				IPBValue[] param_out = new IPBValue[] {s_ltype,s_atype};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select wb_ltype,wb_atype     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), (IPBValue[])null, param_out, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select wb_ltype,wb_atype     from sr_parameters "}, null), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), null, param_out, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				s_ltype = (PBString)param_out[0];
 				s_atype = (PBString)param_out[1];
 				
@@ -359,14 +359,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				
 				
 				
-				Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"insert into sr_req_addrs (request_id,address_id,address_type,addr_description)   values (", ",", ",", ",", ")"}, new IPBValue[] {request_id,address_id,address_type,address_desc}), new IPBValue[] {request_id,address_id,address_type,address_desc}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert into sr_req_addrs (request_id,address_id,address_type,addr_description)   values (", ",", ",", ",", ")"}, new IPBValue[] {request_id,address_id,address_type,address_desc}), new IPBValue[] {request_id,address_id,address_type,address_desc}, c__traveller.GetCurrentApplication().sqlca);
 				
 				
 				
 				if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)) {
 					
 					
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					
 					
 					// Success is reported as soon as the link is committed. A failure in the later
@@ -381,7 +381,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					
 					
 					IPBValue[] request_out = new IPBValue[] {lb_office_id,location_id};
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select address_id,location_id     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, request_out, new PBDataType[] {PBDataType.Long, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select address_id,location_id     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, request_out, new PBDataType[] {PBDataType.Long, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 					lb_office_id = (PBLong)request_out[0];
 					location_id = (PBLong)request_out[1];
 					
@@ -420,17 +420,17 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 						
 						// Both columns are always written. The one that was not blank keeps the
 						// value just read, except that a null read becomes a write of null.
-						Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"update sr_requests    set address_id = ", ",   location_id = ", "    where request_id = ", " "}, new IPBValue[] {lb_office_id,location_id,request_id}), new IPBValue[] {lb_office_id,location_id,request_id}, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update sr_requests    set address_id = ", ",   location_id = ", "    where request_id = ", " "}, new IPBValue[] {lb_office_id,location_id,request_id}), new IPBValue[] {lb_office_id,location_id,request_id}, c__traveller.GetCurrentApplication().sqlca);
 						
 						
 						
 						if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)) {
 							
-							PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							
 						} else {
 							
-							PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							
 						}
 						
@@ -454,7 +454,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			
 			if(ll_pos != (PBLong)new PBInt(0)) {
 				
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				
 			}
 			

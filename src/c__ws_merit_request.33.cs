@@ -42,7 +42,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		DBCursor jc_requests_to_delete = null!;
 		DBCursor jc_actions_to_delete = null!;
 	
-		lsta_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lsta_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 	
 		ib_validated = lsta_login.validated;
 		l_status = lsta_login.ws_status;
@@ -61,7 +61,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		a_output[0] = new DBOutputVarInfo(false);
 		IPBValue[] a_args = new IPBValue[1];
 		a_args[0] = user_id;
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(a_statement, a_output), a_args, a_vars, new PBDataType[] { PBDataType.String }, sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(a_statement, a_output), a_args, a_vars, new PBDataType[] { PBDataType.String }, sqlca);
 		ls_responsibility_code = (PBString)a_vars[0];
 	
 		IPBValue[] a_vars2 = new IPBValue[4];
@@ -77,21 +77,21 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		a_output2[3] = new DBOutputVarInfo(false);
 		IPBValue[] a_args2 = new IPBValue[1];
 		a_args2[0] = request_id;
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(a_statement2, a_output2), a_args2, a_vars2, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(a_statement2, a_output2), a_args2, a_vars2, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, sqlca);
 		ls_service = (PBString)a_vars2[0];
 		ls_request_code = (PBString)a_vars2[1];
 		ls_function_code = (PBString)a_vars2[2];
 		ls_resp_officer = (PBString)a_vars2[3];
 	
 		jc_actions_to_delete = new DBCursor("__DBVARPrefix_c1", new string[] { "select action_id,responsible_code,finalised_ind from sr_assigned_to where request_id = ", " " }, new IPBValue[1] { request_id }, sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, jc_actions_to_delete);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, jc_actions_to_delete);
 		do
 		{
 			IPBValue[] ia_vars = new IPBValue[3];
 			ia_vars[0] = l_action_id;
 			ia_vars[1] = ls_active;
 			ia_vars[2] = ls_new;
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, jc_actions_to_delete, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String }, ia_vars);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, jc_actions_to_delete, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String }, ia_vars);
 			l_action_id = (PBLong)ia_vars[0];
 			ls_active = (PBString)ia_vars[1];
 			ls_new = (PBString)ia_vars[2];
@@ -107,7 +107,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 	
 		} while (!(bool)(sqlca.SQLCode != 0));
 	
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, jc_actions_to_delete);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, jc_actions_to_delete);
 	
 		if ((bool)(PBSystemFunctions.UpperBound(la_id) > 0))
 		{
@@ -120,83 +120,83 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				sqlca.AutoCommit = false;
 				ls_log_key = "A";
 				ls_key = PBSystemFunctions.String(l_action_id);
-				PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_comments Where key_code = ", "    and key_class = ", " " }, new IPBValue[2] { ls_key, ls_log_key }), new IPBValue[2] { ls_key, ls_log_key }, sqlca);
+				PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_comments Where key_code = ", "    and key_class = ", " " }, new IPBValue[2] { ls_key, ls_log_key }), new IPBValue[2] { ls_key, ls_log_key }, sqlca);
 				li = sqlca.SQLCode;
 				if ((bool)(li == 0))
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 					sqlca.AutoCommit = true;
 				}
 				else
 				{
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 				}
 				ls_log_key = "ACTION";
 				sqlca.AutoCommit = false;
-				PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from pb_audit WHERE record_key = ", "    and entity = ", " " }, new IPBValue[2] { ls_key, ls_log_key }), new IPBValue[2] { ls_key, ls_log_key }, sqlca);
+				PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from pb_audit WHERE record_key = ", "    and entity = ", " " }, new IPBValue[2] { ls_key, ls_log_key }), new IPBValue[2] { ls_key, ls_log_key }, sqlca);
 				li = sqlca.SQLCode;
 				if ((bool)(li == 0))
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 				}
 				else
 				{
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 				}
 				ls_key = "A";
 				sqlca.AutoCommit = false;
-				PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_event_det WHERE key_id = ", "    and key_class = ", " " }, new IPBValue[2] { l_action_id, ls_key }), new IPBValue[2] { l_action_id, ls_key }, sqlca);
+				PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_event_det WHERE key_id = ", "    and key_class = ", " " }, new IPBValue[2] { l_action_id, ls_key }), new IPBValue[2] { l_action_id, ls_key }, sqlca);
 				li = sqlca.SQLCode;
 				if ((bool)(li == 0))
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 				}
 				else
 				{
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 				}
 				sqlca.AutoCommit = false;
-				PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_assigned_to WHERE action_id = ", " " }, new IPBValue[1] { l_action_id }), new IPBValue[1] { l_action_id }, sqlca);
+				PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_assigned_to WHERE action_id = ", " " }, new IPBValue[1] { l_action_id }), new IPBValue[1] { l_action_id }, sqlca);
 				li = sqlca.SQLCode;
 				if ((bool)(li == 0))
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 				}
 				else
 				{
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 				}
-				PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_action_text WHERE action_id = ", " " }, new IPBValue[1] { l_action_id }), new IPBValue[1] { l_action_id }, sqlca);
+				PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_action_text WHERE action_id = ", " " }, new IPBValue[1] { l_action_id }), new IPBValue[1] { l_action_id }, sqlca);
 				li = sqlca.SQLCode;
 				if ((bool)(li == 0))
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 				}
 				else
 				{
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 				}
-				PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_act_udf WHERE action_id = ", " " }, new IPBValue[1] { l_action_id }), new IPBValue[1] { l_action_id }, sqlca);
+				PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_act_udf WHERE action_id = ", " " }, new IPBValue[1] { l_action_id }), new IPBValue[1] { l_action_id }, sqlca);
 				li = sqlca.SQLCode;
 				if ((bool)(li == 0))
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 				}
 				else
 				{
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 				}
 				ls_log_key = "ACTION";
 				ls_key = PBSystemFunctions.String(l_action_id);
-				PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_request_look WHERE record_key = ", "    and entity = ", " " }, new IPBValue[2] { ls_key, ls_log_key }), new IPBValue[2] { ls_key, ls_log_key }, sqlca);
+				PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_request_look WHERE record_key = ", "    and entity = ", " " }, new IPBValue[2] { ls_key, ls_log_key }), new IPBValue[2] { ls_key, ls_log_key }, sqlca);
 				li = sqlca.SQLCode;
 				if ((bool)(li == 0))
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 				}
 				else
 				{
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 				}
 				if ((bool)(email_act_officers == "Y"))
 				{
@@ -214,146 +214,146 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			}
 		}
 	
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_new_attach WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_new_attach WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_new_note_text WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_new_note_text WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_escalate_log WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_escalate_log WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_req_names WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_req_names WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_req_addrs WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_req_addrs WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_req_facilities WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_req_facilities WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		ls_key = PBSystemFunctions.String(request_id);
 		ls_log_key = "REQUEST";
 		sqlca.AutoCommit = false;
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from pb_audit WHERE record_key = ", "    and entity = ", " " }, new IPBValue[2] { ls_key, ls_log_key }), new IPBValue[2] { ls_key, ls_log_key }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from pb_audit WHERE record_key = ", "    and entity = ", " " }, new IPBValue[2] { ls_key, ls_log_key }), new IPBValue[2] { ls_key, ls_log_key }, sqlca);
 		li = sqlca.SQLCode;
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_wor_batch WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_wor_batch WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_request_link WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_request_link WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		ls_log_key = "REQUEST";
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_request_look WHERE record_key = ", "    and entity = ", " " }, new IPBValue[2] { ls_key, ls_log_key }), new IPBValue[2] { ls_key, ls_log_key }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_request_look WHERE record_key = ", "    and entity = ", " " }, new IPBValue[2] { ls_key, ls_log_key }), new IPBValue[2] { ls_key, ls_log_key }, sqlca);
 		li = sqlca.SQLCode;
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		ls_key = "R";
 		sqlca.AutoCommit = false;
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_event_det WHERE key_id = ", "    and key_class = ", " " }, new IPBValue[2] { request_id, ls_key }), new IPBValue[2] { request_id, ls_key }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_event_det WHERE key_id = ", "    and key_class = ", " " }, new IPBValue[2] { request_id, ls_key }), new IPBValue[2] { request_id, ls_key }, sqlca);
 		li = sqlca.SQLCode;
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		ls_suspend_txt = "";
 		ls_key = "R";
 		ls_suspend_txt = c__f_rs_build_email_body.f_rs_build_email_body(request_id, 0, "Request Deleted", "", "Y");
 		sqlca.AutoCommit = false;
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_comments WHERE key_code = ", "    and key_class = ", " " }, new IPBValue[2] { request_id, ls_key }), new IPBValue[2] { request_id, ls_key }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_comments WHERE key_code = ", "    and key_class = ", " " }, new IPBValue[2] { request_id, ls_key }), new IPBValue[2] { request_id, ls_key }, sqlca);
 		li = sqlca.SQLCode;
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
 	
 		l_pos = 0;
 		jc_requests_to_delete = new DBCursor("__DBVARPrefix_c2", new string[] { "select sus_txt_id,act_txt_id from sr_suspend_det where request_id = ", " " }, new IPBValue[1] { request_id }, sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, jc_requests_to_delete);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, jc_requests_to_delete);
 		do
 		{
 			IPBValue[] ia_vars2 = new IPBValue[2];
 			ia_vars2[0] = l_fid;
 			ia_vars2[1] = l_task;
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, jc_requests_to_delete, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, ia_vars2);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, jc_requests_to_delete, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.Long }, ia_vars2);
 			l_fid = (PBLong)ia_vars2[0];
 			l_task = (PBLong)ia_vars2[1];
 	
@@ -368,16 +368,16 @@ public partial class c__ws_merit_request : PBNonVisualObject
 	
 		} while (!(bool)(sqlca.SQLCode != 0));
 	
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, jc_requests_to_delete);
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_suspend_det WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, jc_requests_to_delete);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_suspend_det WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
 	
 		if ((bool)(PBSystemFunctions.UpperBound(fa_id) > 0))
@@ -388,114 +388,114 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				l_fid = (PBLong)fa_id[l_pos];
 				if ((bool)!(PBSystemFunctions.IsNull(l_fid) | l_fid == 0))
 				{
-					PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_suspend_txt WHERE txt_id = ", " " }, new IPBValue[1] { l_fid }), new IPBValue[1] { l_fid }, sqlca);
+					PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_suspend_txt WHERE txt_id = ", " " }, new IPBValue[1] { l_fid }), new IPBValue[1] { l_fid }, sqlca);
 					li = sqlca.SQLCode;
 					if ((bool)(li == 0))
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 					}
 				}
 			}
 		}
 	
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_new_reassign WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_new_reassign WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 	
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
 	
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_req_manual_act WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_req_manual_act WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 	
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
 	
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_requests WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_requests WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 	
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
 	
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_req_inst_texts WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_req_inst_texts WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 	
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
 	
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_req_det_texts WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_req_det_texts WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 	
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
 	
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_req_ufields WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_req_ufields WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 	
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
 	
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_req_udf WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_req_udf WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 	
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
 	
-		PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_timer_tasks WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
+		PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_timer_tasks WHERE request_id = ", " " }, new IPBValue[1] { request_id }), new IPBValue[1] { request_id }, sqlca);
 		li = sqlca.SQLCode;
 	
 		if ((bool)(li == 0))
 		{
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		else
 		{
-			PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
 		}
 	
 		lsta_code.s_code_no = 3;
@@ -535,7 +535,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		li = PBSystemFunctions.Pos(serr_message, "database");
 		if ((bool)(li == 0))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, sqlca);
 		}
 		ls_return = "SUCCESS";
 		return ls_return;

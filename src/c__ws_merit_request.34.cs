@@ -36,7 +36,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         // f_check_login decides both access and the reply for a failed login; its ws_status and
         // ws_message are passed back unchanged, and ls_message is reused later to decide whether
         // the database session is stopped.
-        lst_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lst_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = lst_login.validated;
         ll_status = lst_login.ws_status;
         ls_message = lst_login.ws_message;
@@ -55,7 +55,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             // finds its responsible code. If no row matches, ls_code keeps its earlier value and
             // is still used as the sender and note officer below.
             PBSQL.Select(
-                ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(
                         new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" },
@@ -71,7 +71,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             // sr_parameters is read with no where clause, so this expects a single parameter row
             // holding the insurance officer.
             PBSQL.Select(
-                ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(
                         new string[] { "select insurance_officer     from sr_parameters " },
@@ -132,7 +132,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 
                 PBSQL.Insert(
-                    ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                    Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                     new DBStatement(
                         new string[]
                         {
@@ -150,11 +150,11 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 // notify entry have already been done and are not undone when the insert fails.
                 if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
                 {
-                    PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
                 else
                 {
-                    PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
 
                 // Success is reported even when the note insert was rolled back, because the
@@ -168,7 +168,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             ll_pos = PBSystemFunctions.Pos(ls_message, "database");
             if (ll_pos != 0)
             {
-                PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         return lst_return;
@@ -207,7 +207,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         c__event_details lst_event_details = (c__event_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__event_details));
         c__login_result lst_login = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 
-        lst_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lst_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = lst_login.validated;
         ll_status = lst_login.ws_status;
         ls_message = lst_login.ws_message;
@@ -222,7 +222,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             // ldt_date in that order, matching the PBDataType array below.
             IPBValue[] lv_request = new IPBValue[] { li_max, ls_message_v, ldt_date };
             PBSQL.Select(
-                ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement(
                     new DBStatement(
                         new string[]
@@ -249,7 +249,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             {
                 IPBValue[] lv_function = new IPBValue[] { li_max_v, ls_icon, ls_name_v, ldt_date_v };
                 PBSQL.Select(
-                    ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                    Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                     new DBStatement(
                         new DBStatement(
                             new string[]
@@ -359,7 +359,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             ll_pos = PBSystemFunctions.Pos(ls_message, "database");
             if (ll_pos != 0)
             {
-                PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         return lst_event_details;

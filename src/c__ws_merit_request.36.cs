@@ -25,7 +25,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		
 		//  ///////////////////////////////////////////////////////////////////////////
 		
-		login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		valid = login_result.validated;
 		result = login_result.ws_status;
 		sqlerr = login_result.ws_message;
@@ -53,10 +53,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				IPBValue[] __hostvars__0 = { service_code, request_code, datetime };
 				DBStatement __sqlstmt__0 = new DBStatement(__sqlstring__0, __hostvars__0);
 				IPBValue[] __hostvars__1 = { service_code, request_code, datetime };
-				PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, __sqlstmt__0, __hostvars__1, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Insert(PBSession.CurrentSession.rtthis, __sqlstmt__0, __hostvars__1, c__traveller.GetCurrentApplication().sqlca);
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				    output.ws_status = (PBLong)new PBInt(0);
 					output.ws_message = new PBString("Success - booking has stopped");
                 }
@@ -65,7 +65,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// The error text is saved before the rollback, which resets the transaction
 					// object's error fields.
 					sqlco = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					output.ws_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					output.ws_message = sqlco;
 				}
@@ -79,10 +79,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				IPBValue[] __hostvars__2 = { service_code, request_code, datetime };
 				DBStatement __sqlstmt__1 = new DBStatement(__sqlstring__1, __hostvars__2);
 				IPBValue[] __hostvars__3 = { service_code, request_code, datetime };
-				PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, __sqlstmt__1, __hostvars__3, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Delete(PBSession.CurrentSession.rtthis, __sqlstmt__1, __hostvars__3, c__traveller.GetCurrentApplication().sqlca);
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				    output.ws_status = (PBLong)new PBInt(0);
 					output.ws_message = new PBString("Success - booking has commenced");
                 }
@@ -91,7 +91,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// The error text is saved before the rollback, which resets the transaction
 					// object's error fields.
 					sqlco = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					output.ws_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					output.ws_message = sqlco;
 				}
@@ -102,7 +102,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			if((bool)(pos == (PBLong)new PBInt(0)))
 			{
 				// disconnect #1 
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		// Status is 0 on success, -1 on a failed login, or the database code on a failed write.

@@ -157,12 +157,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
         PBDateTime   status_dt = PBDateTime.DefaultValue;
         PBBoolean    login_ok = PBBoolean.DefaultValue;
         PBTransaction	request_tr = null;
-        c__request_details_sb	request_details_sb = (c__request_details_sb)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_details_sb));
-        c__customer_name_details	customer_det = (c__customer_name_details)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__customer_name_details));
-        c__facility_details	facility_det = (c__facility_details)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__facility_details));
-        c__address_details	address_det = (c__address_details)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__address_details));
-        c__login_result	res_validate = (c__login_result)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-        c__st_rs_code_ret	s_rs_code_ret = (c__st_rs_code_ret)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
+        c__request_details_sb	request_details_sb = (c__request_details_sb)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_details_sb));
+        c__customer_name_details	customer_det = (c__customer_name_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__customer_name_details));
+        c__facility_details	facility_det = (c__facility_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__facility_details));
+        c__address_details	address_det = (c__address_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__address_details));
+        c__login_result	res_validate = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+        c__st_rs_code_ret	s_rs_code_ret = (c__st_rs_code_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
         DBCursor     dbcursor_1 = null;
         DBCursor     dbcursor_2 = null;
         DBCursor     dbcursor_3 = null;
@@ -187,14 +187,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
             //Add check for inadequate data security to view this request
             if ((bool)(c__f_chk_data_secgroup.f_chk_data_secgroup(request_id, res_validate.data_group) == new PBBoolean(true)))
             {
-                request_tr = (PBTransaction)(object)base.CreateInstance(typeof(PBTransaction));
+                request_tr = (PBTransaction)base.CreateInstance(typeof(PBTransaction));
                 request_tr.Database = c__traveller.GetCurrentApplication().sqlca.Database;
                 request_tr.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
                 request_tr.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
                 request_tr.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
                 request_tr.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
                 select_out = new IPBValue[] { user_resp_code };
-                PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                     "select responsible_code     from sr_responsible    where user_id = ",
                     " ",
                 }, new IPBValue[] { user_id }), new DBOutputVarInfo[] {
@@ -211,7 +211,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     centre_code, priority_code, status_code, refer_no, officer_responsible_code, input_by_code,
                     how_received_code, req_name_id, req_address_id, location_id, escalated_ind,
                 };
-                PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                     "select service_code,request_code,function_code,request_time,booked_time,   status_time,div_code,dep_code,provider_no,in_time_ind,finalised_ind,count_only,   centre_code,priority_code,status_code,refer_no,responsible_code,received_by,received_code,   name_id,address_id,location_id,escalated_ind     from sr_requests    where request_id = ",
                     " ",
                 }, new IPBValue[] { request_id }), new DBOutputVarInfo[] {
@@ -312,17 +312,17 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 // addresses below leave out rows of this type, and the request-address cursor
                 // keeps only this type. It must be read before both of those queries.
                 select_out = new IPBValue[] { mb_ltype_new_addressing };
-                PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                     "select wb_ltype     from sr_parameters ",
-                }, (IPBValue[])null), new DBOutputVarInfo[] {
+                }, null), new DBOutputVarInfo[] {
                     new DBOutputVarInfo(false),
-                }), (IPBValue[])null, select_out, new PBDataType[] {
+                }), null, select_out, new PBDataType[] {
                     PBDataType.String,
                 }, c__traveller.GetCurrentApplication().sqlca);
                 mb_ltype_new_addressing = (PBString)(object)select_out[0];
 
                 select_out = new IPBValue[] { service_string };
-                PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                     "select service_name     from sr_service_types    where service_code = ",
                     " ",
                 }, new IPBValue[] { service_code }), new DBOutputVarInfo[] {
@@ -340,7 +340,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 }
 
                 select_out = new IPBValue[] { request_string };
-                PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                     "select request_name     from sr_request_types    where service_code = ",
                     "    and request_code = ",
                     " ",
@@ -361,7 +361,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 if ((bool)!(PBSystemFunctions.IsNull((PBAny)function_code) | function_code == new PBString("")))
                 {
                     select_out = new IPBValue[] { function_string };
-                    PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                    PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                         "select function_name     from sr_request_fncts    where service_code = ",
                         "    and request_code = ",
                         "    and function_code = ",
@@ -379,7 +379,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 }
 
                 select_out = new IPBValue[] { request_type_code };
-                PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                     "select language_code     from sr_req_ufields    where request_id = ",
                     " ",
                 }, new IPBValue[] { request_id }), new DBOutputVarInfo[] {
@@ -395,7 +395,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 {
                     request_details_sb.request_type_code = request_type_code;
                     select_out = new IPBValue[] { request_type };
-                    PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                    PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                         "select language_name     from sr_language    where language_code = ",
                         " ",
                     }, new IPBValue[] { request_type_code }), new DBOutputVarInfo[] {
@@ -420,7 +420,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
                     //get officer_responsible Name
                     select_out = new IPBValue[] { surname, given_names, resp_div_code, resp_dep_code };
-                    PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                    PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                         "select surname,given_names,div_code,dep_code     from sr_responsible    where responsible_code = ",
                         " ",
                     }, new IPBValue[] { officer_responsible_code }), new DBOutputVarInfo[] {
@@ -457,7 +457,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         if ((bool)!(PBSystemFunctions.IsNull((PBAny)resp_div_code) | resp_div_code == new PBString("")))
                         {
                             select_out = new IPBValue[] { resp_div_name };
-                            PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                            PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                 "select div_name     from sr_div_codes    where div_code = ",
                                 " ",
                             }, new IPBValue[] { resp_div_code }), new DBOutputVarInfo[] {
@@ -468,7 +468,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             resp_div_name = (PBString)(object)select_out[0];
 
                             select_out = new IPBValue[] { resp_dep_name };
-                            PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                            PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                 "select dep_name     from sr_dep_codes    where div_code = ",
                                 "    and dep_code = ",
                                 " ",
@@ -497,7 +497,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
                     //get input_by_code Name
                     select_out = new IPBValue[] { surname, given_names, resp_div_code, resp_dep_code };
-                    PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                    PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                         "select surname,given_names,div_code,dep_code     from sr_responsible    where responsible_code = ",
                         " ",
                     }, new IPBValue[] { input_by_code }), new DBOutputVarInfo[] {
@@ -529,7 +529,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         if ((bool)!(PBSystemFunctions.IsNull((PBAny)resp_div_code) | resp_div_code == new PBString("")))
                         {
                             select_out = new IPBValue[] { resp_div_name };
-                            PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                            PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                 "select div_name     from sr_div_codes    where div_code = ",
                                 " ",
                             }, new IPBValue[] { resp_div_code }), new DBOutputVarInfo[] {
@@ -540,7 +540,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             resp_div_name = (PBString)(object)select_out[0];
 
                             select_out = new IPBValue[] { resp_dep_name };
-                            PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                            PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                 "select dep_name     from sr_dep_codes    where div_code = ",
                                 "    and dep_code = ",
                                 " ",
@@ -560,7 +560,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 if ((bool)!(PBSystemFunctions.IsNull((PBAny)division_code) | division_code == new PBString("")))
                 {
                     select_out = new IPBValue[] { division_string };
-                    PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                    PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                         "select div_name     from sr_div_codes    where div_code = ",
                         " ",
                     }, new IPBValue[] { division_code }), new DBOutputVarInfo[] {
@@ -579,7 +579,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 if ((bool)(!(PBSystemFunctions.IsNull((PBAny)department_code) | department_code == new PBString("")) & !(PBSystemFunctions.IsNull((PBAny)division_code) | division_code == new PBString(""))))
                 {
                     select_out = new IPBValue[] { department_string };
-                    PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                    PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                         "select dep_name     from sr_dep_codes    where div_code = ",
                         "    and dep_code = ",
                         " ",
@@ -599,7 +599,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 if ((bool)!(PBSystemFunctions.IsNull((PBAny)provider_code) | provider_code == new PBString("")))
                 {
                     select_out = new IPBValue[] { provider_string };
-                    PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                    PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                         "select provider_name     from sr_providers    where provider_no = ",
                         " ",
                     }, new IPBValue[] { provider_code }), new DBOutputVarInfo[] {
@@ -618,7 +618,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 if ((bool)!(PBSystemFunctions.IsNull((PBAny)centre_code) | centre_code == new PBString("")))
                 {
                     select_out = new IPBValue[] { centre_string };
-                    PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                    PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                         "select centre_name     from sr_centre_type    where centre_code = ",
                         " ",
                     }, new IPBValue[] { centre_code }), new DBOutputVarInfo[] {
@@ -637,7 +637,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 if ((bool)!(PBSystemFunctions.IsNull((PBAny)priority_code) | priority_code == new PBString("")))
                 {
                     select_out = new IPBValue[] { priority_string };
-                    PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                    PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                         "select priority_name     from sr_priority_codes    where priority_code = ",
                         " ",
                     }, new IPBValue[] { priority_code }), new DBOutputVarInfo[] {
@@ -659,7 +659,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     // gets the raw code.
                     request_details_sb.status_code = status_code;
                     select_out = new IPBValue[] { status_string };
-                    PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                    PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                         "select status_name     from sr_status_types    where status_code = ",
                         " ",
                     }, new IPBValue[] { status_code }), new DBOutputVarInfo[] {
@@ -678,7 +678,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 if ((bool)!(PBSystemFunctions.IsNull((PBAny)how_received_code) | how_received_code == new PBString("")))
                 {
                     select_out = new IPBValue[] { how_received_string };
-                    PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                    PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                         "select received_name     from sr_how_received    where received_code = ",
                         " ",
                     }, new IPBValue[] { how_received_code }), new DBOutputVarInfo[] {
@@ -724,14 +724,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 }, new IPBValue[] {
                     request_id,
                 }, c__traveller.GetCurrentApplication().sqlca);
-                PBSQL.Open(((PBSessionBase)WebSession.CurrentSession).rtthis, dbcursor_1);
+                PBSQL.Open(WebSession.CurrentSession.rtthis, dbcursor_1);
                 // Each pass fetches before testing. The loop ends on the first nonzero SQLCode,
                 // which is either the end of rows or an error. A row is appended only when SQLCode
                 // is 0, so rctr always equals the array length.
                 do
                 {
                     select_out = new IPBValue[] { key_id, name_type };
-                    PBSQL.Fetch(((PBSessionBase)WebSession.CurrentSession).rtthis, (DBDeclaration)dbcursor_1, new DBStatement(new DBOutputVarInfo[] {
+                    PBSQL.Fetch(WebSession.CurrentSession.rtthis, dbcursor_1, new DBStatement(new DBOutputVarInfo[] {
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                     }, DBFetchDirection.Next), new PBDataType[] {
                         PBDataType.Long,
@@ -742,28 +742,28 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
                     {
                         rctr++;
-                        ((PBArray)name_ids)[((PBUnboundedArray)name_ids).Extend((int)rctr)] = (object)key_id;
-                        ((PBArray)name_types)[((PBUnboundedArray)name_types).Extend((int)rctr)] = (object)name_type;
+                        ((PBArray)name_ids)[name_ids.Extend((int)rctr)] = key_id;
+                        ((PBArray)name_types)[name_types.Extend((int)rctr)] = name_type;
                     }
                 } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-                PBSQL.Close(((PBSessionBase)WebSession.CurrentSession).rtthis, (DBDeclaration)dbcursor_1);
+                PBSQL.Close(WebSession.CurrentSession.rtthis, dbcursor_1);
 
                 // The customer custom-field definitions (class_code 'N', active only) are loaded
                 // once here and reused for every customer. They are loaded only when the request
                 // has at least one name.
-                if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)name_ids) > (PBLong)new PBInt(0)))
+                if ((bool)(PBSystemFunctions.UpperBound((PBAny)name_ids) > (PBLong)new PBInt(0)))
                 {
                     surname = new PBString("");
                     given_names = new PBString("");
                     udf_ctr = (PBLong)new PBInt(0);
                     dbcursor_2 = new DBCursor("__DBVARPrefix_c8", new string[] {
                         "select udf_no,order_no,udf_type,udf_name from sr_gen_udf where class_code = 'N' and active_ind = 'Y' ",
-                    }, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
-                    PBSQL.Open(((PBSessionBase)WebSession.CurrentSession).rtthis, dbcursor_2);
+                    }, null, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Open(WebSession.CurrentSession.rtthis, dbcursor_2);
                     do
                     {
                         select_out = new IPBValue[] { udf_no, udf_order, udf_type, udf_name };
-                        PBSQL.Fetch(((PBSessionBase)WebSession.CurrentSession).rtthis, (DBDeclaration)dbcursor_2, new DBStatement(new DBOutputVarInfo[] {
+                        PBSQL.Fetch(WebSession.CurrentSession.rtthis, dbcursor_2, new DBStatement(new DBOutputVarInfo[] {
                             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                         }, DBFetchDirection.Next), new PBDataType[] {
                             PBDataType.Long,
@@ -778,16 +778,16 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
                         {
                             udf_ctr++;
-                            ((PBArray)udf_nos)[((PBUnboundedArray)udf_nos).Extend((int)udf_ctr)] = (object)udf_no;
-                            ((PBArray)udf_orders)[((PBUnboundedArray)udf_orders).Extend((int)udf_ctr)] = (object)udf_order;
-                            ((PBArray)udf_types)[((PBUnboundedArray)udf_types).Extend((int)udf_ctr)] = (object)udf_type;
-                            ((PBArray)udf_names)[((PBUnboundedArray)udf_names).Extend((int)udf_ctr)] = (object)udf_name;
+                            ((PBArray)udf_nos)[udf_nos.Extend((int)udf_ctr)] = udf_no;
+                            ((PBArray)udf_orders)[udf_orders.Extend((int)udf_ctr)] = udf_order;
+                            ((PBArray)udf_types)[udf_types.Extend((int)udf_ctr)] = udf_type;
+                            ((PBArray)udf_names)[udf_names.Extend((int)udf_ctr)] = udf_name;
                         }
                     } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-                    PBSQL.Close(((PBSessionBase)WebSession.CurrentSession).rtthis, (DBDeclaration)dbcursor_2);
+                    PBSQL.Close(WebSession.CurrentSession.rtthis, dbcursor_2);
 
                     //Loop round each request_id name_id record
-                    for (rctr = (PBLong)new PBInt(1); (bool)(rctr <= PBSystemFunctions.UpperBound((PBAny)(PBArray)name_ids)); rctr++)
+                    for (rctr = (PBLong)new PBInt(1); (bool)(rctr <= PBSystemFunctions.UpperBound((PBAny)name_ids)); rctr++)
                     {
                         key_id = (PBLong)(object)((PBArray)name_ids)[rctr];
                         name_type = (PBString)(object)((PBArray)name_types)[rctr];
@@ -795,7 +795,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             surname, given_names, initials, pref_title, telephone, work_phone,
                             mobile_no, fax_no, email_address, company_name, name_ctr,
                         };
-                        PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                        PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                             "select surname,given_names,initials,pref_title,telephone,work_phone,   mobile_no,fax_no,email_address,company_name,name_ctr     from sr_new_name    where name_id = ",
                             " ",
                         }, new IPBValue[] { key_id }), new DBOutputVarInfo[] {
@@ -860,7 +860,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             // request, with the wb_ltype address type excluded. Those addresses
                             // are returned separately in address_det.
                             select_out = new IPBValue[] { cust_address_id };
-                            PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                            PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                 "select a.address_id     from sr_req_names n,sr_req_addrs a,sr_name_addrs na    where n.request_id = a.request_id    and n.name_id = na.name_id    and a.address_id = na.address_id    and n.request_id = ",
                                 "    and a.request_id = ",
                                 "    and n.name_id = ",
@@ -880,7 +880,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                                     cust_house_number, cust_house_suffix, cust_street_name, cust_street_type,
                                     cust_locality, cust_postcode, cust_property_no,
                                 };
-                                PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                                PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                     "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,property_no     from sr_new_address    where address_id = ",
                                     " ",
                                 }, new IPBValue[] { cust_address_id }), new DBOutputVarInfo[] {
@@ -962,9 +962,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             // udf_ctr is used as the index into both the definition arrays and
                             // customer_det.udf_dets, so every customer gets one entry per active
                             // definition, in fetch order.
-                            if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)udf_nos) > (PBLong)new PBInt(0)))
+                            if ((bool)(PBSystemFunctions.UpperBound((PBAny)udf_nos) > (PBLong)new PBInt(0)))
                             {
-                                for (udf_ctr = (PBLong)new PBInt(1); (bool)(udf_ctr <= PBSystemFunctions.UpperBound((PBAny)(PBArray)udf_nos)); udf_ctr++)
+                                for (udf_ctr = (PBLong)new PBInt(1); (bool)(udf_ctr <= PBSystemFunctions.UpperBound((PBAny)udf_nos)); udf_ctr++)
                                 {
                                     udf_no = (PBLong)(object)((PBArray)udf_nos)[udf_ctr];
                                     udf_order = (PBLong)(object)((PBArray)udf_orders)[udf_ctr];
@@ -979,7 +979,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                                     // field's value.
                                     cust_udf_str = new PBString("");
                                     select_out = new IPBValue[] { cust_udf_str };
-                                    PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                                    PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                         "select data_value     from sr_data_udf    where udf_no = ",
                                         "    and udf_type = ",
                                         "    and class_code = 'N'    and key_id = ",
@@ -999,7 +999,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                                 }
                             }
                             //Add current customer details as part of the object
-                            ((PBArray)request_details_sb.customer_name_det)[request_details_sb.customer_name_det.Extend((int)det_ctr)] = (object)(c__customer_name_details)(object)PBSystemFunctions.PBClone((PBPowerObject)customer_det);
+                            ((PBArray)request_details_sb.customer_name_det)[request_details_sb.customer_name_det.Extend((int)det_ctr)] = (c__customer_name_details)(object)PBSystemFunctions.PBClone((PBPowerObject)customer_det);
                         }
                     }
                 }
@@ -1020,11 +1020,11 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     request_id,
                     mb_ltype_new_addressing,
                 }, c__traveller.GetCurrentApplication().sqlca);
-                PBSQL.Open(((PBSessionBase)WebSession.CurrentSession).rtthis, dbcursor_3);
+                PBSQL.Open(WebSession.CurrentSession.rtthis, dbcursor_3);
                 do
                 {
                     select_out = new IPBValue[] { key_id, address_type_code, address_type, address_desc };
-                    PBSQL.Fetch(((PBSessionBase)WebSession.CurrentSession).rtthis, (DBDeclaration)dbcursor_3, new DBStatement(new DBOutputVarInfo[] {
+                    PBSQL.Fetch(WebSession.CurrentSession.rtthis, dbcursor_3, new DBStatement(new DBOutputVarInfo[] {
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                     }, DBFetchDirection.Next), new PBDataType[] {
                         PBDataType.Long,
@@ -1039,7 +1039,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
                     {
                         rctr++;
-                        ((PBArray)addr_ids)[((PBUnboundedArray)addr_ids).Extend((int)rctr)] = (object)key_id;
+                        ((PBArray)addr_ids)[addr_ids.Extend((int)rctr)] = key_id;
                         if ((bool)PBSystemFunctions.IsNull((PBAny)address_type))
                         {
                             address_type = new PBString("");
@@ -1050,31 +1050,31 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             address_type_code = new PBString("");
                         }
 
-                        ((PBArray)addr_types)[((PBUnboundedArray)addr_types).Extend((int)rctr)] = (object)address_type;
-                        ((PBArray)addr_descs)[((PBUnboundedArray)addr_descs).Extend((int)rctr)] = (object)address_desc;
-                        ((PBArray)addr_type_codes)[((PBUnboundedArray)addr_type_codes).Extend((int)rctr)] = (object)address_type_code;
+                        ((PBArray)addr_types)[addr_types.Extend((int)rctr)] = address_type;
+                        ((PBArray)addr_descs)[addr_descs.Extend((int)rctr)] = address_desc;
+                        ((PBArray)addr_type_codes)[addr_type_codes.Extend((int)rctr)] = address_type_code;
                     }
                 } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-                PBSQL.Close(((PBSessionBase)WebSession.CurrentSession).rtthis, (DBDeclaration)dbcursor_3);
+                PBSQL.Close(WebSession.CurrentSession.rtthis, dbcursor_3);
 
-                if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)addr_ids) > (PBLong)new PBInt(0)))
+                if ((bool)(PBSystemFunctions.UpperBound((PBAny)addr_ids) > (PBLong)new PBInt(0)))
                 {
                     // The udf arrays still hold the customer ('N') definitions. They are cleared
                     // before loading the address ('A') definitions, otherwise the two sets would
                     // be mixed or the old entries kept past the new count.
                     udf_ctr = (PBLong)new PBInt(0);
-                    ((PBArray)udf_nos).AssignFrom((PBArray)empty_longs);
-                    ((PBArray)udf_orders).AssignFrom((PBArray)empty_longs);
-                    ((PBArray)udf_types).AssignFrom((PBArray)empty_strings);
-                    ((PBArray)udf_names).AssignFrom((PBArray)empty_strings);
+                    udf_nos.AssignFrom(empty_longs);
+                    udf_orders.AssignFrom(empty_longs);
+                    udf_types.AssignFrom(empty_strings);
+                    udf_names.AssignFrom(empty_strings);
                     dbcursor_4 = new DBCursor("__DBVARPrefix_c9", new string[] {
                         "select udf_no,order_no,udf_type,udf_name from sr_gen_udf where class_code = 'A' and active_ind = 'Y' ",
-                    }, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
-                    PBSQL.Open(((PBSessionBase)WebSession.CurrentSession).rtthis, dbcursor_4);
+                    }, null, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Open(WebSession.CurrentSession.rtthis, dbcursor_4);
                     do
                     {
                         select_out = new IPBValue[] { udf_no, udf_order, udf_type, udf_name };
-                        PBSQL.Fetch(((PBSessionBase)WebSession.CurrentSession).rtthis, (DBDeclaration)dbcursor_4, new DBStatement(new DBOutputVarInfo[] {
+                        PBSQL.Fetch(WebSession.CurrentSession.rtthis, dbcursor_4, new DBStatement(new DBOutputVarInfo[] {
                             new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                         }, DBFetchDirection.Next), new PBDataType[] {
                             PBDataType.Long,
@@ -1089,15 +1089,15 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
                         {
                             udf_ctr++;
-                            ((PBArray)udf_nos)[((PBUnboundedArray)udf_nos).Extend((int)udf_ctr)] = (object)udf_no;
-                            ((PBArray)udf_orders)[((PBUnboundedArray)udf_orders).Extend((int)udf_ctr)] = (object)udf_order;
-                            ((PBArray)udf_types)[((PBUnboundedArray)udf_types).Extend((int)udf_ctr)] = (object)udf_type;
-                            ((PBArray)udf_names)[((PBUnboundedArray)udf_names).Extend((int)udf_ctr)] = (object)udf_name;
+                            ((PBArray)udf_nos)[udf_nos.Extend((int)udf_ctr)] = udf_no;
+                            ((PBArray)udf_orders)[udf_orders.Extend((int)udf_ctr)] = udf_order;
+                            ((PBArray)udf_types)[udf_types.Extend((int)udf_ctr)] = udf_type;
+                            ((PBArray)udf_names)[udf_names.Extend((int)udf_ctr)] = udf_name;
                         }
                     } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-                    PBSQL.Close(((PBSessionBase)WebSession.CurrentSession).rtthis, (DBDeclaration)dbcursor_4);
+                    PBSQL.Close(WebSession.CurrentSession.rtthis, dbcursor_4);
 
-                    for (rctr = (PBLong)new PBInt(1); (bool)(rctr <= PBSystemFunctions.UpperBound((PBAny)(PBArray)addr_ids)); rctr++)
+                    for (rctr = (PBLong)new PBInt(1); (bool)(rctr <= PBSystemFunctions.UpperBound((PBAny)addr_ids)); rctr++)
                     {
                         key_id = (PBLong)(object)((PBArray)addr_ids)[rctr];
                         address_type = (PBString)(object)((PBArray)addr_types)[rctr];
@@ -1107,7 +1107,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             house_number, house_suffix, street_name, street_type, locality, postcode,
                             melway_ref, melway_map, gis_x_coord, gis_y_coord, property_no, addr_ctr,
                         };
-                        PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                        PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                             "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,   melway_ref,melway_map,gis_x_coord,gis_y_coord,property_no,address_ctr     from sr_new_address    where address_id = ",
                             " ",
                         }, new IPBValue[] { key_id }), new DBOutputVarInfo[] {
@@ -1168,7 +1168,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             // Street, street type and locality are matched to their codes
                             // case-insensitively by name. All three codes are needed for the
                             // street-detail lookup.
-                            PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                            PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                 "select street_code     from sr_unique_street    where upper (street_name)= upper (",
                                 ")",
                             }, new IPBValue[] { street_name }), new DBOutputVarInfo[] {
@@ -1179,7 +1179,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             street_code = (PBString)(object)select_out[0];
 
                             select_out = new IPBValue[] { type_code };
-                            PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                            PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                 "select type_code     from sr_street_type    where upper (type_name)= upper (",
                                 ")",
                             }, new IPBValue[] { street_type }), new DBOutputVarInfo[] {
@@ -1190,7 +1190,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             type_code = (PBString)(object)select_out[0];
 
                             select_out = new IPBValue[] { locality_code, locality_postcode };
-                            PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                            PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                 "select locality_code,postcode     from sr_locality    where upper (locality_name)= upper (",
                                 ")",
                             }, new IPBValue[] { locality }), new DBOutputVarInfo[] {
@@ -1222,7 +1222,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                                 if ((bool)(house_no == (PBLong)new PBInt(0)))
                                 {
                                     select_out = new IPBValue[] { road_type_code, road_resp_code, group_code };
-                                    PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                                    PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                         "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ",
                                         "    and type_code = ",
                                         "    and locality_code = ",
@@ -1244,7 +1244,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                                     // The house number is matched against either the odd range or
                                     // the even range. For example, 15 matches a row with
                                     // range_odd_low 1 and range_odd_high 99.
-                                    PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                                    PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                         "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ",
                                         "    and type_code = ",
                                         "    and locality_code = ",
@@ -1290,12 +1290,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             address_det.area_group = area_group;
 
                             //Fetch addr udfs
-                            if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)udf_nos) > (PBLong)new PBInt(0)))
+                            if ((bool)(PBSystemFunctions.UpperBound((PBAny)udf_nos) > (PBLong)new PBInt(0)))
                             {
                                 // The address custom fields fill address_det.udf_dets by the same
                                 // index as the definitions. Each missing data row gives an empty
                                 // udf_data.
-                                for (udf_ctr = (PBLong)new PBInt(1); (bool)(udf_ctr <= PBSystemFunctions.UpperBound((PBAny)(PBArray)udf_nos)); udf_ctr++)
+                                for (udf_ctr = (PBLong)new PBInt(1); (bool)(udf_ctr <= PBSystemFunctions.UpperBound((PBAny)udf_nos)); udf_ctr++)
                                 {
                                     udf_no = (PBLong)(object)((PBArray)udf_nos)[udf_ctr];
                                     udf_order = (PBLong)(object)((PBArray)udf_orders)[udf_ctr];
@@ -1309,7 +1309,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                                     // the previous field's value.
                                     cust_udf_str = new PBString("");
                                     select_out = new IPBValue[] { cust_udf_str };
-                                    PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                                    PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                         "select data_value     from sr_data_udf    where udf_no = ",
                                         "    and udf_type = ",
                                         "    and class_code = 'A'    and key_id = ",
@@ -1329,7 +1329,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                                 }
                             }
                             //Add current address details as part of the object
-                            ((PBArray)request_details_sb.address_det)[request_details_sb.address_det.Extend((int)det_ctr)] = (object)(c__address_details)(object)PBSystemFunctions.PBClone((PBPowerObject)address_det);
+                            ((PBArray)request_details_sb.address_det)[request_details_sb.address_det.Extend((int)det_ctr)] = (c__address_details)(object)PBSystemFunctions.PBClone((PBPowerObject)address_det);
                         }
                     }
                 }
@@ -1341,7 +1341,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 }, new IPBValue[] {
                     request_id,
                 }, c__traveller.GetCurrentApplication().sqlca);
-                PBSQL.Open(((PBSessionBase)WebSession.CurrentSession).rtthis, dbcursor_5);
+                PBSQL.Open(WebSession.CurrentSession.rtthis, dbcursor_5);
                 // fac_ctr counts the facilities that were fetched and is used as the result index,
                 // starting at 1.
                 fac_ctr = (PBLong)new PBInt(0);
@@ -1352,7 +1352,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         house_number, house_suffix, street_name, street_type, locality, postcode,
                         melway_ref, melway_map, gis_x_coord, gis_y_coord, property_no, addr_ctr, key_id,
                     };
-                    PBSQL.Fetch(((PBSessionBase)WebSession.CurrentSession).rtthis, (DBDeclaration)dbcursor_5, new DBStatement(new DBOutputVarInfo[] {
+                    PBSQL.Fetch(WebSession.CurrentSession.rtthis, dbcursor_5, new DBStatement(new DBOutputVarInfo[] {
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -1415,7 +1415,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         {
                             officer_name = new PBString("");
                             select_out = new IPBValue[] { surname, given_names };
-                            PBSQL.Select(((PBSessionBase)WebSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+                            PBSQL.Select(WebSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
                                 "select surname,given_names     from sr_responsible    where responsible_code = ",
                                 " ",
                             }, new IPBValue[] { responsible_code }), new DBOutputVarInfo[] {
@@ -1442,10 +1442,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
                                 facility_det.officer_name = officer_name;
                             }
                         }
-                        ((PBArray)request_details_sb.facility_det)[request_details_sb.facility_det.Extend((int)fac_ctr)] = (object)(c__facility_details)(object)PBSystemFunctions.PBClone((PBPowerObject)facility_det);
+                        ((PBArray)request_details_sb.facility_det)[request_details_sb.facility_det.Extend((int)fac_ctr)] = (c__facility_details)(object)PBSystemFunctions.PBClone((PBPowerObject)facility_det);
                     }
                 } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-                PBSQL.Close(((PBSessionBase)WebSession.CurrentSession).rtthis, (DBDeclaration)dbcursor_5);
+                PBSQL.Close(WebSession.CurrentSession.rtthis, dbcursor_5);
             }
         }
 
@@ -1454,7 +1454,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         db_pos = PBSystemFunctions.Pos(valid_string, new PBString("database"));
         if ((bool)(db_pos == (PBLong)new PBInt(0)))
         {
-            PBSQL.Stop(((PBSessionBase)WebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(WebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
         // The result object is always returned. On failure, ws_status and ws_message carry the

@@ -97,16 +97,16 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					IPBValue[] ls__vFnTemp0 = {ll_name_id,ls_surname,ls_given_names,ls_initials,ls_title,ls_phone_no,ls_work_no,ls_mobile_no,ls_fax_no,ls_email_addr,ls_company_name,ll_new_name_ctr};
 					DBStatement ls__dynDBStatement = new DBStatement( ls_temp_0, ls__vFnTemp0);
 					IPBValue[] ls__vFnExecTemp0 = {ll_name_id,ls_surname,ls_given_names,ls_initials,ls_title,ls_phone_no,ls_work_no,ls_mobile_no,ls_fax_no,ls_email_addr,ls_company_name,ll_new_name_ctr};
-					PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, ls__dynDBStatement, ls__vFnExecTemp0, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Insert(PBSession.CurrentSession.rtthis, ls__dynDBStatement, ls__vFnExecTemp0, c__traveller.GetCurrentApplication().sqlca);
 
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					else
 					{
 						ls_err = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						lt_result.ws_status = (PBLong)new PBInt(-1);
 						lt_result.ws_message = new PBString("Error - ") + ls_err;
 						return lt_result;
@@ -140,7 +140,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				IPBValue[] ls__vFnExecTemp1 = {ll_name_id};
 				IPBValue[] ls__vFnExecTemp2 = {ls_surname_2,ls_given_names_2,ls_initials_2,ls_title_2,ls_phone_no_2,ls_work_no_2,ls_mobile_no_2,ls_fax_no_2,ls_email_addr_2,ls_company_name_2,ll_name_ctr};
 				PBDataType[] ls__vFnExecTemp3 = {PBString.type,PBString.type,PBString.type,PBString.type,PBString.type,PBString.type,PBString.type,PBString.type,PBString.type,PBString.type,PBLong.type};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, ls__dynDBStatement1, ls__vFnExecTemp1, ls__vFnExecTemp2, ls__vFnExecTemp3, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, ls__dynDBStatement1, ls__vFnExecTemp1, ls__vFnExecTemp2, ls__vFnExecTemp3, c__traveller.GetCurrentApplication().sqlca);
 				ls_surname_2 = (PBString)ls__vFnExecTemp2[0];
 				ls_given_names_2 = (PBString)ls__vFnExecTemp2[1];
 				ls_initials_2 = (PBString)ls__vFnExecTemp2[2];
@@ -265,10 +265,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					IPBValue[] ls__vFnTemp1 = {ls_surname,ls_given_names,ls_initials,ls_title,ls_phone_no,ls_work_no,ls_mobile_no,ls_fax_no,ls_email_addr,ls_company_name,ll_new_name_ctr,ll_name_id};
 					DBStatement ls__dynDBStatement2 = new DBStatement( ls_temp_1, ls__vFnTemp1);
 					IPBValue[] ls__vFnExecTemp4 = {ls_surname,ls_given_names,ls_initials,ls_title,ls_phone_no,ls_work_no,ls_mobile_no,ls_fax_no,ls_email_addr,ls_company_name,ll_new_name_ctr,ll_name_id};
-					PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, ls__dynDBStatement2, ls__vFnExecTemp4, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Update(PBSession.CurrentSession.rtthis, ls__dynDBStatement2, ls__vFnExecTemp4, c__traveller.GetCurrentApplication().sqlca);
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						lt_result.ws_status = (PBLong)new PBInt(0);
 						lt_result.ws_message = new PBString("Success - Name updated");
 					}
@@ -276,7 +276,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					{
 						lt_result.ws_status = (PBLong)new PBInt(-1);
 						lt_result.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 
 					// Audit changes
@@ -328,7 +328,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			ll_status = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 			if ((bool)(ll_status == (PBLong)new PBInt(0)))
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		lt_result.name_id = ll_name_id;

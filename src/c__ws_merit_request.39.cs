@@ -56,7 +56,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 
 		// The login result is cloned so that later changes to the returned object do not affect
 		// this one.
-		login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = login_result.validated;
 		ws_status = login_result.ws_status;
 		login_message = login_result.ws_message;
@@ -75,7 +75,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			transaction.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			transaction.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			transaction.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, transaction, c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, transaction, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
 			// An address_id of 0 means the caller passed only a property number, so the address is
 			// looked up in the usage table by property and codes. Only the first matching row is
@@ -89,17 +89,17 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				" and request_code = ",
 				" and function_code = ",
 				" "}, new IPBValue[] { property_no, service_code, request_code, function_code }, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, address_cursor);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, address_cursor);
 				// The fetched value replaces address_id, so every query below uses the address
 				// that was found.
 				values = new IPBValue[] { address_id };
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, address_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, values);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, address_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, values);
 				address_id = (PBLong)values[0];
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, address_cursor);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, address_cursor);
 			}
 
 			values = new IPBValue[] { house_number, house_suffix, street_name, type_name, locality_name };
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(
 			new string[] { "select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ", " " }, new IPBValue[] { address_id }),
 			new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { address_id }, values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			house_number = (PBString)values[0];
@@ -154,13 +154,13 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				new DBCursor("__DBVARPrefix_c3", new string[] {
 				"   select date_used,no_used,service_code,request_code,function_code    from sr_addr_allow    where (address_id = ",
 				")"}, new IPBValue[] { address_id }, transaction);
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, history_cursor);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, history_cursor);
 				// Same fetch pattern, but this loop checks the separate transaction object rather
 				// than sqlca, because the cursor was opened on that object. Each row gets its own
 				// description from that row's codes.
 				do {
 					values = new IPBValue[] { date_used, number_used, used_service_code, used_request_code, used_function_code };
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, history_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String }, values);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, history_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String }, values);
 					date_used = (PBDateTime)values[0];
 					number_used = (PBLong)values[1];
 					used_service_code = (PBString)values[2];
@@ -179,14 +179,14 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						((c__annual_allowance_history)((PBArray)ws_get_annual_allowance.allowance_history)[ws_get_annual_allowance.allowance_history.Extend((int)row_no)]).function_code = used_function_code;
 					}
 				} while (transaction.SQLCode == (new PBInt(0)));
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, history_cursor);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, history_cursor);
 			}
 			else {
 				// A null, empty or single-space function code means the allowance is taken at the
 				// request-type level only.
 				if (PBSystemFunctions.IsNull(function_code) | function_code == (new PBString("")) | function_code == (new PBString(" "))) {
 					values = new IPBValue[] { allow_no, allow_day, allow_month };
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(
 					new string[] { "select allow_no,allow_day,allow_mth     from sr_request_types    where service_code = ",
 					"    and request_code = ",
 					"    and active_ind = 'Y'    and allow_no > 0 " }, new IPBValue[] { service_code, request_code }),
@@ -204,7 +204,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				}
 				else {
 					values = new IPBValue[] { allow_no, allow_day, allow_month };
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(
 					new string[] { "select allow_no,allow_day,allow_mth     from sr_request_fncts    where service_code = ",
 					"    and request_code = ",
 					"    and function_code = ",
@@ -219,7 +219,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					// to 0.
 					if (sql_code != (new PBInt(0))) {
 						values = new IPBValue[] { allow_no, allow_day, allow_month };
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(
 						new string[] { "select allow_no,allow_day,allow_mth     from sr_request_types    where service_code = ",
 						"    and request_code = ",
 						"    and active_ind = 'Y'    and allow_no > 0 " }, new IPBValue[] { service_code, request_code }),
@@ -278,7 +278,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					// Usage recorded under either this address_id or this property_no counts
 					// against the allowance. Only rows from the start of the current allowance
 					// year (date_used) are added, and there is no upper date bound.
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(
 					new string[] { "select Sum (no_used)    from sr_addr_allow    where (address_id = ",
 					" or property_no = ",
 					")   and service_code = ",
@@ -317,14 +317,14 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				sql_args = new IPBValue[] { service_code, request_code, function_code };
 
 				DBCursor allow_cursor = new DBCursor("__DBVARPrefix_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-				PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, sql_text.Value, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, allow_cursor, new DBStatement("__DBVARPrefix_mycursor"), sql_args);
+				PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, sql_text.Value, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, allow_cursor, new DBStatement("__DBVARPrefix_mycursor"), sql_args);
 				// Fetches until SQLCode is not 0, either at the end of the rows or on an error. A
 				// row is kept only on a successful fetch, so used_dates and used_numbers stay in
 				// step and use 1-based indexes.
 				do {
 					values = new IPBValue[] { date_used, number_used };
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, allow_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime, PBDataType.Long }, values);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, allow_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime, PBDataType.Long }, values);
 					date_used = (PBDateTime)values[0];
 					number_used = (PBLong)values[1];
 					if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBInt(0))) {
@@ -333,7 +333,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						used_numbers[used_numbers.Extend((int)row_no)] = number_used;
 					}
 				} while (c__traveller.GetCurrentApplication().sqlca.SQLCode == (new PBInt(0)));
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, allow_cursor);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, allow_cursor);
 				srf_description = c__f_rs_get_srf_desc.f_rs_get_srf_desc(service_code, request_code, function_code);
 			}
 
@@ -363,9 +363,9 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			// The connection is stopped only when the login message does not contain "database".
 			database_pos = PBSystemFunctions.Pos(login_message, (new PBString("database")));
 			if (database_pos == (new PBInt(0))) {
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, transaction);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, transaction);
 		}
 		return ws_get_annual_allowance;
 	}

@@ -27,28 +27,28 @@ public partial class c__ws_merit_request:Sybase.PowerBuilder.PBNonVisualObject
 		(typeof(c__request_creation));
 		c__oblelix PBVaddrequest=null;
 		Sybase.PowerBuilder.DB.DBCursor PBVcursor=null;
-		PBVlogin_result=(c__login_result) Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
-		PBVvalidated=(Sybase.PowerBuilder.PBBoolean) PBVlogin_result.validated;
-		PBVws_status=(Sybase.PowerBuilder.PBLong) PBVlogin_result.ws_status;
-		PBVws_message=(Sybase.PowerBuilder.PBString) PBVlogin_result.ws_message;
-		if ((bool)((Sybase.PowerBuilder.PBBoolean) PBVvalidated==(Sybase.PowerBuilder.PBBoolean)false))
+		PBVlogin_result=Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+		PBVvalidated=PBVlogin_result.validated;
+		PBVws_status=PBVlogin_result.ws_status;
+		PBVws_message=PBVlogin_result.ws_message;
+		if ((bool)(PBVvalidated==(Sybase.PowerBuilder.PBBoolean)false))
 		{
-			PBVreq_result.ws_status=(Sybase.PowerBuilder.PBLong) PBVws_status;
-			PBVreq_result.ws_message=(Sybase.PowerBuilder.PBString) PBVws_message;
+			PBVreq_result.ws_status=PBVws_status;
+			PBVreq_result.ws_message=PBVws_message;
 		}
 		else
 		{
 			PBVaddrequest=(c__oblelix) CreateInstance(typeof(c__oblelix));
 			// The requester is looked up only when the caller left input_by empty. A null input_by
 			// does not equal "" here, so a null value is passed on unchanged.
-			if ((Sybase.PowerBuilder.PBString) req_input.input_by==(Sybase.PowerBuilder.PBString)new Sybase.PowerBuilder.PBString(""))
+			if (req_input.input_by==new Sybase.PowerBuilder.PBString(""))
 			{
 				Sybase.PowerBuilder.IPBValue[] ppParmsIn1=new Sybase.PowerBuilder.IPBValue[]
 				{
 					PBVinput_by
 				}
 				;
-				global::System.IntPtr sessionHandle=((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				global::System.IntPtr sessionHandle=Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBUnknownStatement PBSQLStmt1=new Sybase.PowerBuilder.DB.DBUnknownStatement(new string[]
 				{
 					"select responsible_code " +
@@ -83,7 +83,7 @@ public partial class c__ws_merit_request:Sybase.PowerBuilder.PBNonVisualObject
 				// ppParmsIn1. The value has to be read back from the array, because the local
 				// variable itself is not updated.
 				PBVinput_by=(Sybase.PowerBuilder.PBString) ppParmsOut1[0];
-				req_input.input_by=(Sybase.PowerBuilder.PBString) PBVinput_by;
+				req_input.input_by=PBVinput_by;
 			}
 
 			PBVcursor=new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1",new string[]
@@ -112,7 +112,7 @@ public partial class c__ws_merit_request:Sybase.PowerBuilder.PBNonVisualObject
 				,c__traveller.GetCurrentApplication().sqlca);
 			}
 
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,PBVcursor);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,PBVcursor);
 			Sybase.PowerBuilder.IPBValue[] ppParmsOut2=new Sybase.PowerBuilder.IPBValue[]
 			{
 				PBVcentre,
@@ -125,7 +125,7 @@ public partial class c__ws_merit_request:Sybase.PowerBuilder.PBNonVisualObject
 				Sybase.PowerBuilder.PBDataType.String
 			}
 			;
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,PBVcursor,new Sybase.PowerBuilder.DB.DBFetchStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,PBVcursor,new Sybase.PowerBuilder.DB.DBFetchStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]
 			{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
@@ -136,43 +136,43 @@ public partial class c__ws_merit_request:Sybase.PowerBuilder.PBNonVisualObject
 			// the checks below then leave req_input unchanged.
 			PBVcentre=(Sybase.PowerBuilder.PBString) ppParmsOut2[0];
 			PBVhow_received=(Sybase.PowerBuilder.PBString) ppParmsOut2[1];
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,PBVcursor);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,PBVcursor);
 			// A stored centre overrides the caller's value only when it is neither null nor empty.
 			// Otherwise req_input.centre keeps whatever the caller sent.
-			if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBVcentre) | (Sybase.PowerBuilder.PBString) PBVcentre==new Sybase.PowerBuilder.PBString("")))
+			if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBVcentre) | PBVcentre==new Sybase.PowerBuilder.PBString("")))
 			{
-				req_input.centre=(Sybase.PowerBuilder.PBString)PBVcentre;
+				req_input.centre=PBVcentre;
 			}
 
 			// How received follows the same rule as the centre: an empty or null stored value
 			// keeps the caller's input.
-			if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBVhow_received) | (Sybase.PowerBuilder.PBString) PBVhow_received==new Sybase.PowerBuilder.PBString("")))
+			if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(PBVhow_received) | PBVhow_received==new Sybase.PowerBuilder.PBString("")))
 			{
-				req_input.how_received=(Sybase.PowerBuilder.PBString)PBVhow_received;
+				req_input.how_received=PBVhow_received;
 			}
 
 			// The result is cloned so that the returned object does not share state with the
 			// object created by addrequest.
-			PBVreq_result=(c__request_creation) Sybase.PowerBuilder.PBSystemFunctions.PBClone(PBVaddrequest.createrequest(req_input));
+			PBVreq_result=Sybase.PowerBuilder.PBSystemFunctions.PBClone(PBVaddrequest.createrequest(req_input));
 			// The notification flags and messages are copied out and then written back unchanged.
 			// The returned result therefore carries the same SMS and e-mail outcome that
 			// createrequest produced.
-			PBVsms_sent=(Sybase.PowerBuilder.PBBoolean) PBVreq_result.sms_sent;
-			PBVemail_sent=(Sybase.PowerBuilder.PBBoolean) PBVreq_result.email_sent;
-			PBVsms_message=(Sybase.PowerBuilder.PBString) PBVreq_result.sms_message;
-			PBVemail_message=(Sybase.PowerBuilder.PBString) PBVreq_result.email_message;
-			PBVreq_result.sms_sent=(Sybase.PowerBuilder.PBBoolean) PBVsms_sent;
-			PBVreq_result.sms_message=(Sybase.PowerBuilder.PBString) PBVsms_message;
-			PBVreq_result.email_sent=(Sybase.PowerBuilder.PBBoolean) PBVemail_sent;
-			PBVreq_result.email_message=(Sybase.PowerBuilder.PBString) PBVemail_message;
+			PBVsms_sent=PBVreq_result.sms_sent;
+			PBVemail_sent=PBVreq_result.email_sent;
+			PBVsms_message=PBVreq_result.sms_message;
+			PBVemail_message=PBVreq_result.email_message;
+			PBVreq_result.sms_sent=PBVsms_sent;
+			PBVreq_result.sms_message=PBVsms_message;
+			PBVreq_result.email_sent=PBVemail_sent;
+			PBVreq_result.email_message=PBVemail_message;
 			// The request is created before this check. Pos returns 0 when "database" does not
 			// appear in the login message, and only in that case is the transaction object
 			// disconnected. For example, the message "database connect failed" gives 8, so Stop is
 			// skipped.
-			PBVpos=(Sybase.PowerBuilder.PBLong) Sybase.PowerBuilder.PBSystemFunctions.Pos((Sybase.PowerBuilder.PBString) PBVws_message,new Sybase.PowerBuilder.PBString("database"));
-			if ((bool)((Sybase.PowerBuilder.PBLong) PBVpos==(Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+			PBVpos=Sybase.PowerBuilder.PBSystemFunctions.Pos(PBVws_message,new Sybase.PowerBuilder.PBString("database"));
+			if ((bool)(PBVpos==(Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 			}
 
 		}

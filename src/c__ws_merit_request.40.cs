@@ -28,7 +28,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 
 		// This function returns a list of previous actions (based on request_id)
 		//First check the login
-		ln_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		ln_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = ln_result.validated;
 		ll_err_num = ln_result.ws_status;
 		ls_temp = ln_result.ws_message;
@@ -51,7 +51,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			ltraa_sqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 			// This connects ltraa_sqlca with the same DBMS, database, server and DBParm as the
 			// application transaction. The name lookups for each row use this connection.
-			PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, ltraa_sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis, ltraa_sqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			
 			// The cursor runs on the application's shared transaction, not on ltraa_sqlca. Only
 			// finalised actions for request_id are selected, and if none match, the list stays
@@ -60,10 +60,10 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			if (ldbc_act_reqd == null) {
 				ldbc_act_reqd = new DBCursor("__DBVARPrefix_c1", new string[] {"select action_id,responsible_code,reason_assigned,outcome_code,outcome_time,assign_time    from sr_assigned_to    where request_id = ", "    and finalised_ind = 'Y' "}, new IPBValue[] {request_id}, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, ldbc_act_reqd);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, ldbc_act_reqd);
 			do {
 				__temp_0 = new IPBValue[] {ll_action_id, ls_responsible_code, ls_reason_assigned, ls_outcome_code, ldt_finalised, ldt_time};
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, ldbc_act_reqd, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime}, __temp_0);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, ldbc_act_reqd, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime}, __temp_0);
 				ll_action_id = (PBLong)__temp_0[0];
 				ls_responsible_code = (PBString)__temp_0[1];
 				ls_reason_assigned = (PBString)__temp_0[2];
@@ -83,7 +83,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					ls_surname = new PBString("");
 					ls_confirm = new PBString("");
 					__temp_1 = new IPBValue[] {ls_surname, ls_confirm};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_responsible_code}, __temp_1, new PBDataType[] {PBDataType.String, PBDataType.String}, ltraa_sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_responsible_code}, __temp_1, new PBDataType[] {PBDataType.String, PBDataType.String}, ltraa_sqlca);
 					ls_surname = (PBString)__temp_1[0];
 					ls_confirm = (PBString)__temp_1[1];
 					// A missing responsible row or null columns become empty strings. Trim then
@@ -99,14 +99,14 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					((c__action_details)((PBArray)ln_previous_actions.action_dets)[ln_previous_actions.action_dets.Extend((int)(al_count))]).action_officer_name = ls_responsible_name;
 					ls_reason_assigned_name = new PBString("");
 					__temp_2 = new IPBValue[] {ls_reason_assigned_name};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select assign_name     from view_sr_actn_reqd    where assign_code = ", " "}, new IPBValue[] {ls_reason_assigned}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_reason_assigned}, __temp_2, new PBDataType[] {PBDataType.String}, ltraa_sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select assign_name     from view_sr_actn_reqd    where assign_code = ", " "}, new IPBValue[] {ls_reason_assigned}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_reason_assigned}, __temp_2, new PBDataType[] {PBDataType.String}, ltraa_sqlca);
 					// If no matching row exists in view_sr_actn_reqd, this keeps the empty value
 					// set just before the select.
 					ls_reason_assigned_name = (PBString)__temp_2[0];
 					((c__action_details)((PBArray)ln_previous_actions.action_dets)[ln_previous_actions.action_dets.Extend((int)(al_count))]).reason_assigned_name = ls_reason_assigned_name;
 					ls_outcome_name = new PBString("");
 					__temp_3 = new IPBValue[] {ls_outcome_name};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select action_name     from view_sr_actn_comp    where action_code = ", " "}, new IPBValue[] {ls_outcome_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_outcome_code}, __temp_3, new PBDataType[] {PBDataType.String}, ltraa_sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select action_name     from view_sr_actn_comp    where action_code = ", " "}, new IPBValue[] {ls_outcome_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_outcome_code}, __temp_3, new PBDataType[] {PBDataType.String}, ltraa_sqlca);
 					// As with the reason name, a missing view_sr_actn_comp row leaves the empty
 					// value in place.
 					ls_outcome_name = (PBString)__temp_3[0];
@@ -114,16 +114,16 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				}
 			} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)));
 
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, ldbc_act_reqd);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, ldbc_act_reqd);
 			
 			// Only a login message without the word "database" disconnects the shared application
 			// transaction here. Pos returns 0 when the text is not found, so a message that
 			// mentions "database" leaves that connection open.
 			ll_idx = PBSystemFunctions.Pos(ls_temp, new PBString("database"));
 			if ((bool)(ll_idx == new PBInt(0))) {
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, ltraa_sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, ltraa_sqlca);
 		
 		}
 		// The list is always returned. Login failures show up only through ws_status and
@@ -144,7 +144,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 
 		// This function returns the next request id for new traveller request
 		//First check the login
-		ln_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		ln_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = ln_result.validated;
 		ll_err_num = ln_result.ws_status;
 		ls_temp = ln_result.ws_message;
@@ -164,7 +164,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 		// f_check_login returned.
 		ll_idx = PBSystemFunctions.Pos(ls_temp, new PBString("database"));
 		if ((bool)(ll_idx == new PBInt(0))) {
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ln_req_id;
 	}

@@ -147,7 +147,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		// The login result is cloned, so later changes to lstr_ret do not affect what
 		// f_check_login returned. Its status and message become the reply's status and message
 		// only when validation fails.
-		lstr_ret = (c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password)));
+		lstr_ret = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 		lb_true = lstr_ret.validated;
 		li_sqlcode_ = lstr_ret.ws_status;
 		ls_ws_message = lstr_ret.ws_message;
@@ -678,7 +678,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				//get status text
 				lstr_reply.act_status[ll_index] = ls_act_status;
 				// check for an escalation for this action
-				lstr_rs = (c__st_rs_taken)(PBSystemFunctions.PBClone(lnv_act_process.uf_get_escalation(request_id,ll_action_id,ls_service_code,ls_request_code,ls_call_function,ls_assign_code,ls_responsible_code,ls_act_officer_code,ls_received_by,idt_act_booked_time)));
+				lstr_rs = PBSystemFunctions.PBClone(lnv_act_process.uf_get_escalation(request_id,ll_action_id,ls_service_code,ls_request_code,ls_call_function,ls_assign_code,ls_responsible_code,ls_act_officer_code,ls_received_by,idt_act_booked_time));
 				ls_escalation_officer = lstr_rs.s_escalate;
 				ldt_escalation_date = PBSystemFunctions.DateTime(lstr_rs.s_in_time);
 				// One escalation officer and one escalation date are appended for every action,

@@ -87,7 +87,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
         DBCursor c_note = null;
         DBCursor c_note_attach = null;
         DBCursor c_email_attach = null;
-        login_result = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        login_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         validated = login_result.validated;
         ws_status = login_result.ws_status;
         ws_message = login_result.ws_message;
@@ -104,23 +104,23 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
             notes_db.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             notes_db.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
             notes_db.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, notes_db, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, notes_db, c__traveller.GetCurrentApplication().FreeDBLibraries);
             sys_type_cdr = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("SYSTEMTYPE"), new PBString("S"));
             ls_notify_from_email = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("NotifyCustomerFromEmail"), new PBString(""));
             ls_notify_by_usage = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("NotifyOfficerSystemFromEmail"), new PBString(""));
             IPBValue[] setup_values = new IPBValue[3];
-            setup_values[0] = (IPBValue)ls_t_entity;
-            setup_values[1] = (IPBValue)ls_t_actn;
-            setup_values[2] = (IPBValue)ls_t_officer;
+            setup_values[0] = ls_t_entity;
+            setup_values[1] = ls_t_actn;
+            setup_values[2] = ls_t_officer;
             DBOutputVarInfo[] setup_outputs = new DBOutputVarInfo[3];
             setup_outputs[0] = new DBOutputVarInfo(false);
             setup_outputs[1] = new DBOutputVarInfo(false);
             setup_outputs[2] = new DBOutputVarInfo(false);
-            PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(new string[] { "select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ", " " },
-                                                new IPBValue[] { (IPBValue)sys_type_cdr }),
+                                                new IPBValue[] { sys_type_cdr }),
                                 setup_outputs),
-                new IPBValue[] { (IPBValue)sys_type_cdr },
+                new IPBValue[] { sys_type_cdr },
                 setup_values,
                 new PBDataType[] { PBDataType.String,
                                 PBDataType.String,
@@ -136,16 +136,16 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 ls_t_actn = new PBString("");
             }
             IPBValue[] request_values = new IPBValue[2];
-            request_values[0] = (IPBValue)ldt_response_time;
-            request_values[1] = (IPBValue)ls_received_by;
+            request_values[0] = ldt_response_time;
+            request_values[1] = ls_received_by;
             DBOutputVarInfo[] request_outputs = new DBOutputVarInfo[2];
             request_outputs[0] = new DBOutputVarInfo(false);
             request_outputs[1] = new DBOutputVarInfo(false);
-            PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(new string[] { "select request_time,received_by     from sr_requests    where request_id = ", " " },
-                                                new IPBValue[] { (IPBValue)request_id }),
+                                                new IPBValue[] { request_id }),
                                 request_outputs),
-                new IPBValue[] { (IPBValue)request_id },
+                new IPBValue[] { request_id },
                 request_values,
                 new PBDataType[] { PBDataType.DateTime,
                                 PBDataType.String },
@@ -153,16 +153,16 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
             ldt_response_time = (PBDateTime)request_values[0];
             ls_received_by = (PBString)request_values[1];
             if ((bool)(c__f_chk_data_secgroup.f_chk_data_secgroup(request_id, login_result.data_group) == new PBBoolean(true))) {
-                c_notes = new DBCursor("__DBVARPrefix_c4", new string[] { "   SELECT action_id,note_code,note_time,note_date,officer_code,doc_name    FROM sr_new_attach    WHERE sr_new_attach.request_id = ", " and (comment_id is null or comment_id = 0)   GROUP by action_id,note_code,note_time,note_date,officer_code,doc_name " }, new IPBValue[] { (IPBValue)request_id }, notes_db);
-                PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_notes);
+                c_notes = new DBCursor("__DBVARPrefix_c4", new string[] { "   SELECT action_id,note_code,note_time,note_date,officer_code,doc_name    FROM sr_new_attach    WHERE sr_new_attach.request_id = ", " and (comment_id is null or comment_id = 0)   GROUP by action_id,note_code,note_time,note_date,officer_code,doc_name " }, new IPBValue[] { request_id }, notes_db);
+                PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_notes);
                 do {
                     IPBValue[] attach_values = new IPBValue[6];
-                    attach_values[0] = (IPBValue)action_id;
-                    attach_values[1] = (IPBValue)ls_note_code;
-                    attach_values[2] = (IPBValue)ls_note_time;
-                    attach_values[3] = (IPBValue)ldt_note_date;
-                    attach_values[4] = (IPBValue)ls_officer_code;
-                    attach_values[5] = (IPBValue)ls_document_path;
+                    attach_values[0] = action_id;
+                    attach_values[1] = ls_note_code;
+                    attach_values[2] = ls_note_time;
+                    attach_values[3] = ldt_note_date;
+                    attach_values[4] = ls_officer_code;
+                    attach_values[5] = ls_document_path;
                     DBOutputVarInfo[] attach_outputs = new DBOutputVarInfo[6];
                     attach_outputs[0] = new DBOutputVarInfo(false);
                     attach_outputs[1] = new DBOutputVarInfo(false);
@@ -170,8 +170,8 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     attach_outputs[3] = new DBOutputVarInfo(false);
                     attach_outputs[4] = new DBOutputVarInfo(false);
                     attach_outputs[5] = new DBOutputVarInfo(false);
-                    PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-                             (DBDeclaration)c_notes,
+                    PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+                             c_notes,
                              new DBStatement(attach_outputs,
                                             DBFetchDirection.Next),
                              new PBDataType[] { PBDataType.Long,
@@ -215,14 +215,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                             ((PBExtObject)lds_notes.Object)[new PBString("officer_name"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { found_at })] = (PBAny)ls_officer_name;
                             ((PBExtObject)lds_notes.Object)[new PBString("document_path"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { found_at })] = (PBAny)ls_document_path;
                             IPBValue[] note_name_values = new IPBValue[1];
-                            note_name_values[0] = (IPBValue)ls_note_name;
+                            note_name_values[0] = ls_note_name;
                             DBOutputVarInfo[] note_name_outputs = new DBOutputVarInfo[1];
                             note_name_outputs[0] = new DBOutputVarInfo(false);
-                            PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                                 new DBStatement(new DBStatement(new string[] { "select note_name     from sr_note_types    where note_code = ", " " },
-                                                                new IPBValue[] { (IPBValue)ls_note_code }),
+                                                                new IPBValue[] { ls_note_code }),
                                                 note_name_outputs),
-                                new IPBValue[] { (IPBValue)ls_note_code },
+                                new IPBValue[] { ls_note_code },
                                 note_name_values,
                                 new PBDataType[] { PBDataType.String },
                                 c__traveller.GetCurrentApplication().sqlca);
@@ -234,18 +234,18 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                         }
                     }
                 } while ((bool)!(notes_db.SQLCode != (PBLong)new PBInt(0)));
-                PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)c_notes);
-                c_notification = new DBCursor("__DBVARPrefix_c1", new string[] { "   SELECT key_id,key_code,key_time,key_type,responsible_code,comment_txt,key_class    FROM sr_comments    where (key_code = ", " and key_class = 'R')   and (upper (key_type)<> 'REASSIGN')   or (key_code in (Select convert (char,action_id)from sr_assigned_to where request_id = ", ")and key_class in ('A','Y')and upper (key_type)<> 'REASSIGN')" }, new IPBValue[] { (IPBValue)lds_req_type, (IPBValue)request_id }, notes_db);
-                PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_notification);
+                PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_notes);
+                c_notification = new DBCursor("__DBVARPrefix_c1", new string[] { "   SELECT key_id,key_code,key_time,key_type,responsible_code,comment_txt,key_class    FROM sr_comments    where (key_code = ", " and key_class = 'R')   and (upper (key_type)<> 'REASSIGN')   or (key_code in (Select convert (char,action_id)from sr_assigned_to where request_id = ", ")and key_class in ('A','Y')and upper (key_type)<> 'REASSIGN')" }, new IPBValue[] { lds_req_type, request_id }, notes_db);
+                PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_notification);
                 do {
                     IPBValue[] comment_values = new IPBValue[7];
-                    comment_values[0] = (IPBValue)key_id;
-                    comment_values[1] = (IPBValue)ls_key_code;
-                    comment_values[2] = (IPBValue)ldt_note_datetime;
-                    comment_values[3] = (IPBValue)ls_key_type;
-                    comment_values[4] = (IPBValue)ls_officer_code;
-                    comment_values[5] = (IPBValue)ls_notes;
-                    comment_values[6] = (IPBValue)ls_key_class;
+                    comment_values[0] = key_id;
+                    comment_values[1] = ls_key_code;
+                    comment_values[2] = ldt_note_datetime;
+                    comment_values[3] = ls_key_type;
+                    comment_values[4] = ls_officer_code;
+                    comment_values[5] = ls_notes;
+                    comment_values[6] = ls_key_class;
                     DBOutputVarInfo[] comment_outputs = new DBOutputVarInfo[7];
                     comment_outputs[0] = new DBOutputVarInfo(false);
                     comment_outputs[1] = new DBOutputVarInfo(false);
@@ -254,8 +254,8 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     comment_outputs[4] = new DBOutputVarInfo(false);
                     comment_outputs[5] = new DBOutputVarInfo(false);
                     comment_outputs[6] = new DBOutputVarInfo(false);
-                    PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-                             (DBDeclaration)c_notification,
+                    PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+                             c_notification,
                              new DBStatement(comment_outputs,
                                             DBFetchDirection.Next),
                              new PBDataType[] { PBDataType.Long,
@@ -313,14 +313,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                             }
                         } else if (!(bool)(Sybase.PowerBuilder.PBSystemFunctions.Upper(ls_key_type) == new PBString("RECEIVED") | Sybase.PowerBuilder.PBSystemFunctions.Upper(ls_key_type) == new PBString("SENT"))) {
                             IPBValue[] reason_values = new IPBValue[1];
-                            reason_values[0] = (IPBValue)ls_note_desc;
+                            reason_values[0] = ls_note_desc;
                             DBOutputVarInfo[] reason_outputs = new DBOutputVarInfo[1];
                             reason_outputs[0] = new DBOutputVarInfo(false);
-                            PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                                 new DBStatement(new DBStatement(new string[] { "select note_name     from sr_note_types    where note_code = ", " " },
-                                                                new IPBValue[] { (IPBValue)ls_key_type }),
+                                                                new IPBValue[] { ls_key_type }),
                                                 reason_outputs),
-                                new IPBValue[] { (IPBValue)ls_key_type },
+                                new IPBValue[] { ls_key_type },
                                 reason_values,
                                 new PBDataType[] { PBDataType.String },
                                 c__traveller.GetCurrentApplication().sqlca);
@@ -335,14 +335,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                         ((PBExtObject)lds_notes.Object)[new PBString("officer_name"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { found_at })] = (PBAny)ls_officer_name;
                         if ((bool)(action_id > (PBLong)new PBInt(0))) {
                             IPBValue[] assigned_values = new IPBValue[1];
-                            assigned_values[0] = (IPBValue)ls_action_type;
+                            assigned_values[0] = ls_action_type;
                             DBOutputVarInfo[] assigned_outputs = new DBOutputVarInfo[1];
                             assigned_outputs[0] = new DBOutputVarInfo(false);
-                            PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                                 new DBStatement(new DBStatement(new string[] { "select reason_assigned     from sr_assigned_to    where action_id = ", " " },
-                                                                new IPBValue[] { (IPBValue)action_id }),
+                                                                new IPBValue[] { action_id }),
                                                 assigned_outputs),
-                                new IPBValue[] { (IPBValue)action_id },
+                                new IPBValue[] { action_id },
                                 assigned_values,
                                 new PBDataType[] { PBDataType.String },
                                 c__traveller.GetCurrentApplication().sqlca);
@@ -352,14 +352,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                             }
                             if ((bool)(ls_action_type != new PBString(""))) {
                                 IPBValue[] assign_name_values = new IPBValue[1];
-                                assign_name_values[0] = (IPBValue)action_name;
+                                assign_name_values[0] = action_name;
                                 DBOutputVarInfo[] assign_name_outputs = new DBOutputVarInfo[1];
                                 assign_name_outputs[0] = new DBOutputVarInfo(false);
-                                PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                                     new DBStatement(new DBStatement(new string[] { "select assign_name     from view_sr_actn_reqd    where assign_code = ", " " },
-                                                                    new IPBValue[] { (IPBValue)ls_action_type }),
+                                                                    new IPBValue[] { ls_action_type }),
                                                     assign_name_outputs),
-                                    new IPBValue[] { (IPBValue)ls_action_type },
+                                    new IPBValue[] { ls_action_type },
                                     assign_name_values,
                                     new PBDataType[] { PBDataType.String },
                                     c__traveller.GetCurrentApplication().sqlca);
@@ -372,24 +372,24 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                         }
                     }
                 } while ((bool)!(notes_db.SQLCode != (PBLong)new PBInt(0)));
-                PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)c_notification);
+                PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_notification);
             }
-            c_escalate = new DBCursor("__DBVARPrefix_c2", new string[] { "select action_id,escalate_date,escalate_time,responsible_code,officer_type,log_type,comments,auto_ind,sender_code,sent_from,notify_attach,sent_to    from sr_escalate_log where request_id = ", "    and log_type not in ('H')   and (comment_id is null or comment_id = 0)" }, new IPBValue[] { (IPBValue)request_id }, notes_db);
-            PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_escalate);
+            c_escalate = new DBCursor("__DBVARPrefix_c2", new string[] { "select action_id,escalate_date,escalate_time,responsible_code,officer_type,log_type,comments,auto_ind,sender_code,sent_from,notify_attach,sent_to    from sr_escalate_log where request_id = ", "    and log_type not in ('H')   and (comment_id is null or comment_id = 0)" }, new IPBValue[] { request_id }, notes_db);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_escalate);
             do {
                 IPBValue[] escalate_values = new IPBValue[12];
-                escalate_values[0] = (IPBValue)action_id;
-                escalate_values[1] = (IPBValue)ldt_escalate;
-                escalate_values[2] = (IPBValue)ldt_escalate_time;
-                escalate_values[3] = (IPBValue)ls_officer_code;
-                escalate_values[4] = (IPBValue)ls_officer_type;
-                escalate_values[5] = (IPBValue)ls_log_type;
-                escalate_values[6] = (IPBValue)ls_notes;
-                escalate_values[7] = (IPBValue)ls_auto_ind;
-                escalate_values[8] = (IPBValue)ls_sender_code;
-                escalate_values[9] = (IPBValue)ls_full_sent_from;
-                escalate_values[10] = (IPBValue)ls_notify_attach;
-                escalate_values[11] = (IPBValue)ls_sent_to;
+                escalate_values[0] = action_id;
+                escalate_values[1] = ldt_escalate;
+                escalate_values[2] = ldt_escalate_time;
+                escalate_values[3] = ls_officer_code;
+                escalate_values[4] = ls_officer_type;
+                escalate_values[5] = ls_log_type;
+                escalate_values[6] = ls_notes;
+                escalate_values[7] = ls_auto_ind;
+                escalate_values[8] = ls_sender_code;
+                escalate_values[9] = ls_full_sent_from;
+                escalate_values[10] = ls_notify_attach;
+                escalate_values[11] = ls_sent_to;
                 DBOutputVarInfo[] escalate_outputs = new DBOutputVarInfo[12];
                 escalate_outputs[0] = new DBOutputVarInfo(false);
                 escalate_outputs[1] = new DBOutputVarInfo(false);
@@ -403,8 +403,8 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 escalate_outputs[9] = new DBOutputVarInfo(false);
                 escalate_outputs[10] = new DBOutputVarInfo(false);
                 escalate_outputs[11] = new DBOutputVarInfo(false);
-                PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-                         (DBDeclaration)c_escalate,
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+                         c_escalate,
                          new DBStatement(escalate_outputs,
                                         DBFetchDirection.Next),
                          new PBDataType[] { PBDataType.Long,
@@ -529,18 +529,18 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                         ls_description2 = new PBString("");
                         ls_mail_id = new PBString("");
                         IPBValue[] sender_values = new IPBValue[3];
-                        sender_values[0] = (IPBValue)ls_description1;
-                        sender_values[1] = (IPBValue)ls_description2;
-                        sender_values[2] = (IPBValue)ls_mail_id;
+                        sender_values[0] = ls_description1;
+                        sender_values[1] = ls_description2;
+                        sender_values[2] = ls_mail_id;
                         DBOutputVarInfo[] sender_outputs = new DBOutputVarInfo[3];
                         sender_outputs[0] = new DBOutputVarInfo(false);
                         sender_outputs[1] = new DBOutputVarInfo(false);
                         sender_outputs[2] = new DBOutputVarInfo(false);
-                        PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                             new DBStatement(new DBStatement(new string[] { "select surname,given_names,mail_id     from sr_responsible    where responsible_code = ", " " },
-                                                            new IPBValue[] { (IPBValue)ls_sender_code }),
+                                                            new IPBValue[] { ls_sender_code }),
                                             sender_outputs),
-                            new IPBValue[] { (IPBValue)ls_sender_code },
+                            new IPBValue[] { ls_sender_code },
                             sender_values,
                             new PBDataType[] { PBDataType.String,
                                             PBDataType.String,
@@ -568,14 +568,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     ((PBExtObject)lds_notes.Object)[new PBString("note_type"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { found_at })] = (PBAny)new PBString("Notification");
                     if ((bool)(action_id > (PBLong)new PBInt(0))) {
                         IPBValue[] task_reason_values = new IPBValue[1];
-                        task_reason_values[0] = (IPBValue)ls_action_type;
+                        task_reason_values[0] = ls_action_type;
                         DBOutputVarInfo[] task_reason_outputs = new DBOutputVarInfo[1];
                         task_reason_outputs[0] = new DBOutputVarInfo(false);
-                        PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                             new DBStatement(new DBStatement(new string[] { "select reason_assigned     from sr_assigned_to    where action_id = ", " " },
-                                                            new IPBValue[] { (IPBValue)action_id }),
+                                                            new IPBValue[] { action_id }),
                                             task_reason_outputs),
-                            new IPBValue[] { (IPBValue)action_id },
+                            new IPBValue[] { action_id },
                             task_reason_values,
                             new PBDataType[] { PBDataType.String },
                             c__traveller.GetCurrentApplication().sqlca);
@@ -585,14 +585,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                         }
                         if ((bool)(ls_action_type != new PBString(""))) {
                             IPBValue[] task_name_values = new IPBValue[1];
-                            task_name_values[0] = (IPBValue)action_name;
+                            task_name_values[0] = action_name;
                             DBOutputVarInfo[] task_name_outputs = new DBOutputVarInfo[1];
                             task_name_outputs[0] = new DBOutputVarInfo(false);
-                            PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                                 new DBStatement(new DBStatement(new string[] { "select assign_name     from view_sr_actn_reqd    where assign_code = ", " " },
-                                                                new IPBValue[] { (IPBValue)ls_action_type }),
+                                                                new IPBValue[] { ls_action_type }),
                                                 task_name_outputs),
-                                new IPBValue[] { (IPBValue)ls_action_type },
+                                new IPBValue[] { ls_action_type },
                                 task_name_values,
                                 new PBDataType[] { PBDataType.String },
                                 c__traveller.GetCurrentApplication().sqlca);
@@ -608,18 +608,18 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     }
                 }
             } while ((bool)!(notes_db.SQLCode != (PBLong)new PBInt(0)));
-            PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)c_escalate);
-            c_message = new DBCursor("__DBVARPrefix_c6", new string[] { "select message_id,responsible_code,sent_by_responsible_code,message_txt,subject_txt,sent_time,read_ind    from sr_message    where request_id = ", " and (comment_id is null or comment_id = 0)" }, new IPBValue[] { (IPBValue)request_id }, notes_db);
-            PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_message);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_escalate);
+            c_message = new DBCursor("__DBVARPrefix_c6", new string[] { "select message_id,responsible_code,sent_by_responsible_code,message_txt,subject_txt,sent_time,read_ind    from sr_message    where request_id = ", " and (comment_id is null or comment_id = 0)" }, new IPBValue[] { request_id }, notes_db);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_message);
             do {
                 IPBValue[] message_values = new IPBValue[7];
-                message_values[0] = (IPBValue)note_id;
-                message_values[1] = (IPBValue)ls_officer_code;
-                message_values[2] = (IPBValue)ls_sender_code;
-                message_values[3] = (IPBValue)ls_message_txt;
-                message_values[4] = (IPBValue)ls_subject;
-                message_values[5] = (IPBValue)ldt_escalate_time;
-                message_values[6] = (IPBValue)ls_read_ind;
+                message_values[0] = note_id;
+                message_values[1] = ls_officer_code;
+                message_values[2] = ls_sender_code;
+                message_values[3] = ls_message_txt;
+                message_values[4] = ls_subject;
+                message_values[5] = ldt_escalate_time;
+                message_values[6] = ls_read_ind;
                 DBOutputVarInfo[] message_outputs = new DBOutputVarInfo[7];
                 message_outputs[0] = new DBOutputVarInfo(false);
                 message_outputs[1] = new DBOutputVarInfo(false);
@@ -628,8 +628,8 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 message_outputs[4] = new DBOutputVarInfo(false);
                 message_outputs[5] = new DBOutputVarInfo(false);
                 message_outputs[6] = new DBOutputVarInfo(false);
-                PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-                         (DBDeclaration)c_message,
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+                         c_message,
                          new DBStatement(message_outputs,
                                         DBFetchDirection.Next),
                          new PBDataType[] { PBDataType.Long,
@@ -663,18 +663,18 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     ls_description2 = new PBString("");
                     ls_mail_id = new PBString("");
                     IPBValue[] message_sender_values = new IPBValue[3];
-                    message_sender_values[0] = (IPBValue)ls_description1;
-                    message_sender_values[1] = (IPBValue)ls_description2;
-                    message_sender_values[2] = (IPBValue)ls_mail_id;
+                    message_sender_values[0] = ls_description1;
+                    message_sender_values[1] = ls_description2;
+                    message_sender_values[2] = ls_mail_id;
                     DBOutputVarInfo[] message_sender_outputs = new DBOutputVarInfo[3];
                     message_sender_outputs[0] = new DBOutputVarInfo(false);
                     message_sender_outputs[1] = new DBOutputVarInfo(false);
                     message_sender_outputs[2] = new DBOutputVarInfo(false);
-                    PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                         new DBStatement(new DBStatement(new string[] { "select surname,given_names,mail_id     from sr_responsible    where responsible_code = ", " " },
-                                                        new IPBValue[] { (IPBValue)ls_sender_code }),
+                                                        new IPBValue[] { ls_sender_code }),
                                         message_sender_outputs),
-                        new IPBValue[] { (IPBValue)ls_sender_code },
+                        new IPBValue[] { ls_sender_code },
                         message_sender_values,
                         new PBDataType[] { PBDataType.String,
                                         PBDataType.String,
@@ -699,18 +699,18 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     ls_description2 = new PBString("");
                     ls_mail_id = new PBString("");
                     IPBValue[] recipient_values = new IPBValue[3];
-                    recipient_values[0] = (IPBValue)ls_description1;
-                    recipient_values[1] = (IPBValue)ls_description2;
-                    recipient_values[2] = (IPBValue)ls_mail_id;
+                    recipient_values[0] = ls_description1;
+                    recipient_values[1] = ls_description2;
+                    recipient_values[2] = ls_mail_id;
                     DBOutputVarInfo[] recipient_outputs = new DBOutputVarInfo[3];
                     recipient_outputs[0] = new DBOutputVarInfo(false);
                     recipient_outputs[1] = new DBOutputVarInfo(false);
                     recipient_outputs[2] = new DBOutputVarInfo(false);
-                    PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                         new DBStatement(new DBStatement(new string[] { "select surname,given_names,mail_id     from sr_responsible    where responsible_code = ", " " },
-                                                        new IPBValue[] { (IPBValue)ls_officer_code }),
+                                                        new IPBValue[] { ls_officer_code }),
                                         recipient_outputs),
-                        new IPBValue[] { (IPBValue)ls_officer_code },
+                        new IPBValue[] { ls_officer_code },
                         recipient_values,
                         new PBDataType[] { PBDataType.String,
                                         PBDataType.String,
@@ -732,7 +732,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     ((PBExtObject)lds_notes.Object)[new PBString("sent_to"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { found_at })] = (PBAny)ls_officer_name;
                 }
             } while ((bool)!(notes_db.SQLCode != (PBLong)new PBInt(0)));
-            PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)c_message);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_message);
             if ((bool)(lds_notes.RowCount() > (PBLong)new PBInt(0))) {
                 notes_details.total_notes = lds_notes.RowCount();
                 lds_notes.SetSort(new PBString("note_datetime desc"));
@@ -783,18 +783,18 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                         counter_no_attachment = (PBLong)new PBInt(0);
                         c_attach = new DBCursor("__DBVARPrefix_c11",
                             new string[] { "select note_desc,doc_name from sr_new_attach    where request_id = ", "    and action_id = ", "    and comment_id = ", " " },
-                            new IPBValue[] { (IPBValue)request_id, (IPBValue)action_id, (IPBValue)note_id },
+                            new IPBValue[] { request_id, action_id, note_id },
                             c__traveller.GetCurrentApplication().sqlca);
-                        PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_attach);
+                        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_attach);
                         do {
                             IPBValue[] attach_desc_values = new IPBValue[2];
-                            attach_desc_values[0] = (IPBValue)ls_note_desc;
-                            attach_desc_values[1] = (IPBValue)ls_doc_name;
+                            attach_desc_values[0] = ls_note_desc;
+                            attach_desc_values[1] = ls_doc_name;
                             DBOutputVarInfo[] attach_desc_outputs = new DBOutputVarInfo[2];
                             attach_desc_outputs[0] = new DBOutputVarInfo(false);
                             attach_desc_outputs[1] = new DBOutputVarInfo(false);
-                            PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-                                     (DBDeclaration)c_attach,
+                            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+                                     c_attach,
                                      new DBStatement(attach_desc_outputs,
                                                     DBFetchDirection.Next),
                                      new PBDataType[] { PBDataType.String,
@@ -808,7 +808,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                                 ((c__attach_details)((PBArray)((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).attach_dets)[((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).attach_dets.Extend((int)counter_no_attachment)]).attachment_description = ls_note_desc;
                             }
                         } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-                        PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)c_attach);
+                        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_attach);
                         counter_no_attachment = (PBLong)new PBInt(0);
                         ls_prev_responsible = new PBString("");
                         ls_notify_type = new PBString("");
@@ -816,17 +816,17 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                         ls_mail_id = new PBString("");
                         c_note = new DBCursor("__DBVARPrefix_c12",
                             new string[] { "select responsible_code,officer_type,sent_to,notify_attach,sender_code,sent_from from sr_escalate_log    where request_id = ", "    and action_id = ", "    and comment_id = ", "    order by responsible_code " },
-                            new IPBValue[] { (IPBValue)request_id, (IPBValue)action_id, (IPBValue)note_id },
+                            new IPBValue[] { request_id, action_id, note_id },
                             notes_db);
-                        PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_note);
+                        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_note);
                         do {
                             IPBValue[] log_values = new IPBValue[6];
-                            log_values[0] = (IPBValue)ls_responsible_code;
-                            log_values[1] = (IPBValue)ls_officer_type;
-                            log_values[2] = (IPBValue)ls_sent_to;
-                            log_values[3] = (IPBValue)ls_notify_attach;
-                            log_values[4] = (IPBValue)ls_sender_code;
-                            log_values[5] = (IPBValue)ls_full_sent_from;
+                            log_values[0] = ls_responsible_code;
+                            log_values[1] = ls_officer_type;
+                            log_values[2] = ls_sent_to;
+                            log_values[3] = ls_notify_attach;
+                            log_values[4] = ls_sender_code;
+                            log_values[5] = ls_full_sent_from;
                             DBOutputVarInfo[] log_outputs = new DBOutputVarInfo[6];
                             log_outputs[0] = new DBOutputVarInfo(false);
                             log_outputs[1] = new DBOutputVarInfo(false);
@@ -834,8 +834,8 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                             log_outputs[3] = new DBOutputVarInfo(false);
                             log_outputs[4] = new DBOutputVarInfo(false);
                             log_outputs[5] = new DBOutputVarInfo(false);
-                            PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-                                     (DBDeclaration)c_note,
+                            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+                                     c_note,
                                      new DBStatement(log_outputs,
                                                     DBFetchDirection.Next),
                                      new PBDataType[] { PBDataType.String,
@@ -860,14 +860,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                                     cnt = (PBLong)new PBInt(0);
                                     if ((bool)(counter_no_attachment == (PBLong)new PBInt(1))) {
                                         IPBValue[] mail_values = new IPBValue[1];
-                                        mail_values[0] = (IPBValue)ls_mail_id;
+                                        mail_values[0] = ls_mail_id;
                                         DBOutputVarInfo[] mail_outputs = new DBOutputVarInfo[1];
                                         mail_outputs[0] = new DBOutputVarInfo(false);
-                                        PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                                             new DBStatement(new DBStatement(new string[] { "select mail_id     from sr_responsible    where responsible_code = ", " " },
-                                                                            new IPBValue[] { (IPBValue)ls_sender_code }),
+                                                                            new IPBValue[] { ls_sender_code }),
                                                             mail_outputs),
-                                            new IPBValue[] { (IPBValue)ls_sender_code },
+                                            new IPBValue[] { ls_sender_code },
                                             mail_values,
                                             new PBDataType[] { PBDataType.String },
                                             c__traveller.GetCurrentApplication().sqlca);
@@ -933,14 +933,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                                         ls_notify_type = new PBString("EMAIL");
                                     }
                                     IPBValue[] count_values = new IPBValue[1];
-                                    count_values[0] = (IPBValue)cnt;
+                                    count_values[0] = cnt;
                                     DBOutputVarInfo[] count_outputs = new DBOutputVarInfo[1];
                                     count_outputs[0] = new DBOutputVarInfo(false);
-                                    PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                                         new DBStatement(new DBStatement(new string[] { "select count (message_id)    from sr_message    where request_id = ", "    and responsible_code = ", "    and comment_id = ", " " },
-                                                                        new IPBValue[] { (IPBValue)request_id, (IPBValue)ls_sent_to, (IPBValue)ll_comment_id }),
+                                                                        new IPBValue[] { request_id, ls_sent_to, ll_comment_id }),
                                                         count_outputs),
-                                        new IPBValue[] { (IPBValue)request_id, (IPBValue)ls_sent_to, (IPBValue)ll_comment_id },
+                                        new IPBValue[] { request_id, ls_sent_to, ll_comment_id },
                                         count_values,
                                         new PBDataType[] { PBDataType.Long },
                                         c__traveller.GetCurrentApplication().sqlca);
@@ -965,31 +965,31 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                                         ls_temp = c__f_get_token.f_get_token(ref ls_remaining, new PBString("|"));
                                         if ((bool)(ls_temp != new PBString(""))) {
                                             counter_ctl++;
-                                            ((Sybase.PowerBuilder.PBArray)((c__notification_details)((PBArray)((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets)[((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets.Extend((int)counter_no_attachment)]).attachments)[((Sybase.PowerBuilder.PBUnboundedArray)((c__notification_details)((PBArray)((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets)[((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets.Extend((int)counter_no_attachment)]).attachments).Extend((int)counter_ctl)] = (object)ls_temp;
+                                            ((Sybase.PowerBuilder.PBArray)((c__notification_details)((PBArray)((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets)[((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets.Extend((int)counter_no_attachment)]).attachments)[((c__notification_details)((PBArray)((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets)[((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets.Extend((int)counter_no_attachment)]).attachments.Extend((int)counter_ctl)] = ls_temp;
                                         }
                                     }
                                 }
                             }
                         } while ((bool)!(notes_db.SQLCode != (PBLong)new PBInt(0)));
-                        PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)c_note);
+                        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_note);
                     } else {
                         if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.Upper(ls_note_type) == new PBString("NOTES") & (Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)note_id) | note_id == (PBLong)new PBInt(0)))) {
                             counter_no_attachment = (PBLong)new PBInt(0);
                             ldt_note_datetime = ((c__notes_details)((PBArray)notes_details.notes_dets)[counter]).note_datetime;
                             c_note_attach = new DBCursor("__DBVARPrefix_c14",
                                 new string[] { "select note_desc,doc_name from sr_new_attach    where request_id = ", "    and action_id = ", "    and note_time = ", " " },
-                                new IPBValue[] { (IPBValue)request_id, (IPBValue)action_id, (IPBValue)ldt_note_datetime },
+                                new IPBValue[] { request_id, action_id, ldt_note_datetime },
                                 c__traveller.GetCurrentApplication().sqlca);
-                            PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_note_attach);
+                            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_note_attach);
                             do {
                                 IPBValue[] note_attach_values = new IPBValue[2];
-                                note_attach_values[0] = (IPBValue)ls_note_desc;
-                                note_attach_values[1] = (IPBValue)ls_doc_name;
+                                note_attach_values[0] = ls_note_desc;
+                                note_attach_values[1] = ls_doc_name;
                                 DBOutputVarInfo[] note_attach_outputs = new DBOutputVarInfo[2];
                                 note_attach_outputs[0] = new DBOutputVarInfo(false);
                                 note_attach_outputs[1] = new DBOutputVarInfo(false);
-                                PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-                                         (DBDeclaration)c_note_attach,
+                                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+                                         c_note_attach,
                                          new DBStatement(note_attach_outputs,
                                                         DBFetchDirection.Next),
                                          new PBDataType[] { PBDataType.String,
@@ -1003,7 +1003,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                                     ((c__attach_details)((PBArray)((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).attach_dets)[((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).attach_dets.Extend((int)counter_no_attachment)]).attachment_description = ls_note_desc;
                                 }
                             } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-                            PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)c_note_attach);
+                            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_note_attach);
                         } else {
                             if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.Upper(ls_note_type) == new PBString("NOTIFICATION") & (Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)note_id) | note_id == (PBLong)new PBInt(0)))) {
                                 note_row = (c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)];
@@ -1041,7 +1041,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                                         ls_temp = c__f_get_token.f_get_token(ref ls_remaining, new PBString("|"));
                                         if ((bool)(ls_temp != new PBString(""))) {
                                             counter_ctl++;
-                                            ((Sybase.PowerBuilder.PBArray)((c__notification_details)((PBArray)((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets)[((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets.Extend(1)]).attachments)[((Sybase.PowerBuilder.PBUnboundedArray)((c__notification_details)((PBArray)((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets)[((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets.Extend(1)]).attachments).Extend((int)counter_ctl)] = (object)ls_temp;
+                                            ((Sybase.PowerBuilder.PBArray)((c__notification_details)((PBArray)((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets)[((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets.Extend(1)]).attachments)[((c__notification_details)((PBArray)((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets)[((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).notification_dets.Extend(1)]).attachments.Extend((int)counter_ctl)] = ls_temp;
                                         }
                                     }
                                 }
@@ -1051,16 +1051,16 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                                 if ((bool)(ls_case_code == new PBString("A") | ls_case_code == new PBString("H") | ls_case_code == new PBString("K") | ls_case_code == new PBString("S") | ls_case_code == new PBString("W") | ls_case_code == new PBString("V") | ls_case_code == new PBString("5") | ls_case_code == new PBString("7") | ls_case_code == new PBString("8") | ls_case_code == new PBString("9") | ls_case_code == new PBString("0"))) {
                                     c_email_attach = new DBCursor("__DBVARPrefix_c13",
                                         new string[] { "select doc_name from sr_new_attach    where request_id = ", "    and action_id = ", "    and convert (char (16),note_time,120)= ", "    and upper (note_code)= 'EMAILNOT' " },
-                                        new IPBValue[] { (IPBValue)request_id, (IPBValue)action_id, (IPBValue)ls_note_time },
+                                        new IPBValue[] { request_id, action_id, ls_note_time },
                                         notes_db);
-                                    PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_email_attach);
+                                    PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_email_attach);
                                     do {
                                         IPBValue[] email_doc_values = new IPBValue[1];
-                                        email_doc_values[0] = (IPBValue)ls_email_doc;
+                                        email_doc_values[0] = ls_email_doc;
                                         DBOutputVarInfo[] email_doc_outputs = new DBOutputVarInfo[1];
                                         email_doc_outputs[0] = new DBOutputVarInfo(false);
-                                        PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-                                                 (DBDeclaration)c_email_attach,
+                                        PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+                                                 c_email_attach,
                                                  new DBStatement(email_doc_outputs,
                                                                 DBFetchDirection.Next),
                                                  new PBDataType[] { PBDataType.String },
@@ -1072,7 +1072,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                                             ((c__attach_details)((PBArray)((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).attach_dets)[((c__notes_details)((PBArray)notes_details.notes_dets)[notes_details.notes_dets.Extend((int)counter)]).attach_dets.Extend((int)counter_ctl)]).attachment_description = new PBString("Attach from Email");
                                         }
                                     } while ((bool)!(notes_db.SQLCode != (PBLong)new PBInt(0)));
-                                    PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)c_email_attach);
+                                    PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_email_attach);
                                 }
                             }
                         }
@@ -1086,14 +1086,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                         }
                         ls_remaining = new PBString("");
                         IPBValue[] reassign_values = new IPBValue[1];
-                        reassign_values[0] = (IPBValue)ls_remaining;
+                        reassign_values[0] = ls_remaining;
                         DBOutputVarInfo[] reassign_outputs = new DBOutputVarInfo[1];
                         reassign_outputs[0] = new DBOutputVarInfo(false);
-                        PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                             new DBStatement(new DBStatement(new string[] { "select top 1 comment_txt     from sr_comments    where key_code = ", "    and upper (key_type)= 'REASSIGN'    and convert (char (16),key_time,120)= ", " " },
-                                                            new IPBValue[] { (IPBValue)ls_suffix, (IPBValue)ls_note_time }),
+                                                            new IPBValue[] { ls_suffix, ls_note_time }),
                                             reassign_outputs),
-                            new IPBValue[] { (IPBValue)ls_suffix, (IPBValue)ls_note_time },
+                            new IPBValue[] { ls_suffix, ls_note_time },
                             reassign_values,
                             new PBDataType[] { PBDataType.String },
                             notes_db);
@@ -1107,9 +1107,9 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
             }
             PBLong database_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message, new PBString("database"));
             if ((bool)(database_pos == (PBLong)new PBInt(0))) {
-                PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, notes_db);
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, notes_db);
         }
         return notes_details;
     }

@@ -48,7 +48,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		
 		// The login result is cloned so later reads do not depend on the object returned by the
 		// check.
-		lwcc_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lwcc_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = lwcc_result.validated;
 		ll_status = lwcc_result.ws_status;
 		ls_message = lwcc_result.ws_message;
@@ -68,7 +68,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			lpbt_transaction.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			lpbt_transaction.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			lpbt_transaction.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, lpbt_transaction, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis, lpbt_transaction, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			// The report takes the first day after the requested year as its bound, so end_year is
 			// bumped by one before building the date; for end_year 2023 the start date is
 			// 2024-01-01.
@@ -114,7 +114,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			{
 				lpbd_statement = new DBProc("__DBVARPrefix_reqvolumebymonthyear", new string[] {"execute  rpt_request_volume_by_month_year_to_year (", ",", ",", ",", ",", ",", ",", ",", ",", ")"}, new IPBValue[] {ld_start_date, officer_code, service_name, request_name, function_name, div_name, dept_name, req_act, count_only}, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Execute(((PBSessionBase)PBSession.CurrentSession).rtthis, lpbd_statement);
+			PBSQL.Execute(PBSession.CurrentSession.rtthis, lpbd_statement);
 			li_sqlcode = (PBInt)c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if ((bool)(li_sqlcode == new PBInt(0)))
 			{
@@ -124,7 +124,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// The twenty output types must stay in the same order as the procedure's
 					// result columns: year, twelve monthly counts, total, then six strings ending
 					// with surname and given names.
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lpbd_statement, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lpbv_fetch_values);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, lpbd_statement, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lpbv_fetch_values);
 					ll_request_year = (PBLong)lpbv_fetch_values[0];
 					ll_jan_cnt = (PBLong)lpbv_fetch_values[1];
 					ll_feb_cnt = (PBLong)lpbv_fetch_values[2];
@@ -180,7 +180,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							lpbv_select_values = new IPBValue[] {ls_resp_surname, ls_resp_given_names};
 							// This lookup uses the separate transaction, not sqlca, so it does not
 							// disturb the SQLCode that drives the fetch loop.
-							PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_response_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_response_code}, lpbv_select_values, new PBDataType[] {PBDataType.String, PBDataType.String}, lpbt_transaction);
+							PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_response_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_response_code}, lpbv_select_values, new PBDataType[] {PBDataType.String, PBDataType.String}, lpbt_transaction);
 							ls_resp_surname = (PBString)lpbv_select_values[0];
 							ls_resp_given_names = (PBString)lpbv_select_values[1];
 							if ((bool)PBSystemFunctions.IsNull(ls_resp_surname))
@@ -213,9 +213,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			ll_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 			if ((bool)(ll_pos == new PBLong(0)))
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, lpbt_transaction);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, lpbt_transaction);
 		}
 		return lwcc_req_vol_mth_year;
 	}

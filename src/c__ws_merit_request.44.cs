@@ -54,7 +54,7 @@ public partial class c__ws_merit_request:PBNonVisualObject
 		c__ws_result l_ws_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 		c__notes_input l_notes_input = (c__notes_input)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__notes_input));
 #region Code
-		l_login_result = (c__login_result)PBSystemFunctions.PBClone((PBPowerObject)c__f_check_login.f_check_login((PBString)(user_id), (PBString)(password)));
+		l_login_result = (c__login_result)PBSystemFunctions.PBClone((PBPowerObject)c__f_check_login.f_check_login(user_id, password));
 		l_validated = l_login_result.validated;
 		l_ws_status = l_login_result.ws_status;
 		l_ws_message = l_login_result.ws_message;
@@ -66,9 +66,9 @@ public partial class c__ws_merit_request:PBNonVisualObject
 		else
 		{
 			l_nvo_notes = (c__nvo_notes)this.CreateInstance(typeof(c__nvo_notes));
-			IPBValue[] l_select_into = new IPBValue[]{(IPBValue)l_resp_code, (IPBValue)l_mail_id};
-			DBStatement l_select = new DBStatement(new DBStatement(new string[]{"select responsible_code,mail_id     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[]{(IPBValue)user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_select, new IPBValue[]{(IPBValue)user_id}, l_select_into, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			IPBValue[] l_select_into = new IPBValue[]{l_resp_code, l_mail_id};
+			DBStatement l_select = new DBStatement(new DBStatement(new string[]{"select responsible_code,mail_id     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_select, new IPBValue[]{user_id}, l_select_into, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			l_resp_code = (PBString)l_select_into[0];
 			l_mail_id = (PBString)l_select_into[1];
 			l_notes_input = (c__notes_input)PBSystemFunctions.PBClone((PBPowerObject)a_notes_input);
@@ -104,7 +104,7 @@ public partial class c__ws_merit_request:PBNonVisualObject
 						l_note_fail += l_attach_file;
 					}
 					j += new PBInt(1);
-					((PBArray)(l_file_attach))[((PBUnboundedArray)(l_file_attach)).Extend((int)(j))] = l_attach_file;
+					((PBArray)(l_file_attach))[l_file_attach.Extend((int)(j))] = l_attach_file;
 				}
 			}
 			if (PBSystemFunctions.IsNull(l_reason_type)| l_reason_type == new PBString(""))
@@ -113,15 +113,15 @@ public partial class c__ws_merit_request:PBNonVisualObject
 			}
 			if (l_action_id > new PBInt(0))
 			{
-				l = c__f_rs_set_comment.f_rs_set_comment((PBString)(PBSystemFunctions.String((PBAny)(l_action_id))), (PBString)(new PBString("A")), (PBString)(l_reason_type), (PBString)(l_notify_text), (PBString)(l_resp_code));
+				l = c__f_rs_set_comment.f_rs_set_comment(PBSystemFunctions.String((PBAny)(l_action_id)), new PBString("A"), l_reason_type, l_notify_text, l_resp_code);
 			}
 			else
 			{
-				l = c__f_rs_set_comment.f_rs_set_comment((PBString)(l_resp_desc), (PBString)(new PBString("R")), (PBString)(l_reason_type), (PBString)(l_notify_text), (PBString)(l_resp_code));
+				l = c__f_rs_set_comment.f_rs_set_comment(l_resp_desc, new PBString("R"), l_reason_type, l_notify_text, l_resp_code);
 			}
 			if (PBSystemFunctions.UpperBound(l_attachment) > new PBInt(0))
 			{
-				l_attach_file = l_nvo_notes.uo_note_attachment((PBLong)(l_request_id), (PBLong)(l_action_id), (PBUnboundedStringArray)(l_attachment), (PBUnboundedStringArray)(l_attach_description), (PBString)(l_notify_text), (PBString)(l_resp_code), (PBLong)(l));
+				l_attach_file = l_nvo_notes.uo_note_attachment(l_request_id, l_action_id, l_attachment, l_attach_description, l_notify_text, l_resp_code, l);
 			}
 			if (PBSystemFunctions.UpperBound(l_note_types) > new PBInt(0))
 			{
@@ -185,22 +185,22 @@ public partial class c__ws_merit_request:PBNonVisualObject
 							}
 							if (PBSystemFunctions.UpperBound(l_attachment) > new PBInt(0))
 							{
-								l_attach_file = l_nvo_notes.uo_note_attachment((PBLong)(l_request_id), (PBLong)(l_action_id), (PBUnboundedStringArray)(l_attachment), (PBUnboundedStringArray)(l_attach_description), (PBString)(l_notify_text), (PBString)(l_resp_code), (PBLong)(l));
+								l_attach_file = l_nvo_notes.uo_note_attachment(l_request_id, l_action_id, l_attachment, l_attach_description, l_notify_text, l_resp_code, l);
 							}
 							else
 							{
-								l_rc = c__f_rs_set_comment.f_rs_set_comment((PBString)(l_resp_desc), (PBString)(new PBString("R")), (PBString)(new PBString("General")), (PBString)(l_notify_text), (PBString)(l_resp_code));
+								l_rc = c__f_rs_set_comment.f_rs_set_comment(l_resp_desc, new PBString("R"), new PBString("General"), l_notify_text, l_resp_code);
 							}
 							if (l_rc >= new PBInt(0))
 							{
 								l_ws_result.ws_message = new PBString("Success - Request comment successfully added to Request ") + PBSystemFunctions.String((PBAny)(l_request_id));
-								l_nvo_notes.uo_note_notify_new((PBString)(l_resp_code), (PBString)(l_mail_id), (PBString)(l_note_type), ref l_notify_result, (PBString)(l_notify_to_item), (PBString)(l_notify_name_type_item), (PBString)(l_notify_name_code_item), (PBString)(l_notify_name_item), (PBUnboundedStringArray)(l_attachment), (PBString)(l_email_from_type), (PBString)(l_email_from), (PBString)(l_email_subject), (PBString)(l_link_to), (PBString)(l_manual_ind), (PBString)(l_mobile_no), (PBString)(l_notify_attach_item), (PBLong)(l_request_id), (PBLong)(l_action_id), (PBLong)(l), (PBString)(email_type_bk), (PBString)(l_reason_type));
+								l_nvo_notes.uo_note_notify_new(l_resp_code, l_mail_id, l_note_type, ref l_notify_result, l_notify_to_item, l_notify_name_type_item, l_notify_name_code_item, l_notify_name_item, l_attachment, l_email_from_type, l_email_from, l_email_subject, l_link_to, l_manual_ind, l_mobile_no, l_notify_attach_item, l_request_id, l_action_id, l, email_type_bk, l_reason_type);
 								break;
 							}
 							l_ws_result.ws_message = new PBString("Error inserting request_comment");
 							break;
 						case var case3Value1 when case3Value1 == new PBString("EMAIL")| case3Value1 == new PBString("SMS")| case3Value1 == new PBString("NOTES")| case3Value1 == new PBString("MSG"):
-							l_nvo_notes.uo_note_notify_new((PBString)(l_resp_code), (PBString)(l_mail_id), (PBString)(l_note_type), ref l_notify_text, (PBString)(l_notify_to_item), (PBString)(l_notify_name_type_item), (PBString)(l_notify_name_code_item), (PBString)(l_notify_name_item), (PBUnboundedStringArray)(l_file_attach), (PBString)(l_email_from_type), (PBString)(l_email_from), (PBString)(l_email_subject), (PBString)(l_link_to), (PBString)(l_manual_ind), (PBString)(l_mobile_no), (PBString)(l_notify_attach_item), (PBLong)(l_request_id), (PBLong)(l_action_id), (PBLong)(l), (PBString)(email_type_bk), (PBString)(l_reason_type));
+							l_nvo_notes.uo_note_notify_new(l_resp_code, l_mail_id, l_note_type, ref l_notify_text, l_notify_to_item, l_notify_name_type_item, l_notify_name_code_item, l_notify_name_item, l_file_attach, l_email_from_type, l_email_from, l_email_subject, l_link_to, l_manual_ind, l_mobile_no, l_notify_attach_item, l_request_id, l_action_id, l, email_type_bk, l_reason_type);
 							l_ws_result.ws_message = l_notify_result;
 							break;
 						default:
@@ -211,7 +211,7 @@ public partial class c__ws_merit_request:PBNonVisualObject
 			k = PBSystemFunctions.Pos(l_ws_message, new PBString("database"));
 			if (k != new PBInt(0))
 			{
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return l_ws_result;
@@ -232,7 +232,7 @@ public partial class c__ws_merit_request:PBNonVisualObject
 		c__workflow_v5 l_workflow_v5 = (c__workflow_v5)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__workflow_v5));
 		c__login_result l_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 #region Code
-l_login_result = (c__login_result)PBSystemFunctions.PBClone((PBPowerObject)c__f_check_login.f_check_login((PBString)(user_id), (PBString)(password)));
+l_login_result = (c__login_result)PBSystemFunctions.PBClone((PBPowerObject)c__f_check_login.f_check_login(user_id, password));
 l_validated = l_login_result.validated;
 l_ws_status = l_login_result.ws_status;
 l_request_id = PBSystemFunctions.String((PBAny)(request_id));
@@ -252,12 +252,12 @@ else
 	else
 	{
 		l_nvo_workflow = (c__nvo_workflow)this.CreateInstance(typeof(c__nvo_workflow));
-		l_workflow_v5 = (c__workflow_v5)PBSystemFunctions.PBClone((PBPowerObject)l_nvo_workflow.uo_build_workflow((PBString)(service_code), (PBString)(request_code), (PBString)(function_code), (PBLong)(request_id)));
+		l_workflow_v5 = (c__workflow_v5)PBSystemFunctions.PBClone((PBPowerObject)l_nvo_workflow.uo_build_workflow(service_code, request_code, function_code, request_id));
 	}
 	l = PBSystemFunctions.Pos(l_ws_message, new PBString("database"));
 	if (l != new PBInt(0))
 	{
-		PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	}
 }
 return l_workflow_v5;

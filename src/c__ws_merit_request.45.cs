@@ -41,7 +41,7 @@ public partial class c__ws_merit_request:PBNonVisualObject {
 		Sybase.PowerBuilder.DB.DBProc lproc_trend = null;
 		// The login result is cloned so that later changes cannot alter the object returned by the
 		// check.
-		lnv_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = lnv_login.validated;
 		ll_status = lnv_login.ws_status;
 		ls_message = lnv_login.ws_message;
@@ -58,7 +58,7 @@ public partial class c__ws_merit_request:PBNonVisualObject {
 			ltr_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 			// Connects ltr_trans; the procedure itself is declared and executed on the
 			// application's sqlca, which is assumed to be connected already.
-			Sybase.PowerBuilder.DB.PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ltr_trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ltr_trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			// Round-trips the date through a "yyyy-mm-dd" string to drop any time part before
 			// widening it to a DateTime.
 			ldt_end_date = PBSystemFunctions.DateTime((PBAny)PBSystemFunctions.Date(PBSystemFunctions.String((PBAny)end_date, new PBString("yyyy-mm-dd"))));
@@ -99,14 +99,14 @@ public partial class c__ws_merit_request:PBNonVisualObject {
 				",",
 				")"
 			}, new IPBValue[] {
-				(IPBValue)end_date,
-				(IPBValue)officer_code,
-				(IPBValue)service_name,
-				(IPBValue)request_name,
-				(IPBValue)function_name,
-				(IPBValue)division_name,
-				(IPBValue)department_name,
-				(IPBValue)report_type
+				end_date,
+				officer_code,
+				service_name,
+				request_name,
+				function_name,
+				division_name,
+				department_name,
+				report_type
 			}, c__traveller.GetCurrentApplication().sqlca);
 			if(lproc_trend == null) {
 				lproc_trend = new Sybase.PowerBuilder.DB.DBProc("__DBVARPrefix_rpthisotorytrend", new string[] {
@@ -120,17 +120,17 @@ public partial class c__ws_merit_request:PBNonVisualObject {
 					",",
 					")"
 				}, new IPBValue[] {
-					(IPBValue)end_date,
-					(IPBValue)officer_code,
-					(IPBValue)service_name,
-					(IPBValue)request_name,
-					(IPBValue)function_name,
-					(IPBValue)division_name,
-					(IPBValue)department_name,
-					(IPBValue)report_type
+					end_date,
+					officer_code,
+					service_name,
+					request_name,
+					function_name,
+					division_name,
+					department_name,
+					report_type
 				}, c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Execute(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lproc_trend);
+			Sybase.PowerBuilder.DB.PBSQL.Execute(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lproc_trend);
 			// A non-zero code here skips the fetch loop entirely and returns an empty list with
 			// the login status and message.
 			li_sqlcode = (PBInt)c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -143,26 +143,26 @@ public partial class c__ws_merit_request:PBNonVisualObject {
 					// order and types here must match the column order of the procedure's result
 					// set exactly.
 					lv_values = new IPBValue[] {
-						(IPBValue)ldt_report,
-						(IPBValue)ls_month_name,
-						(IPBValue)ll_date_year,
-						(IPBValue)ll_service_cnt,
-						(IPBValue)ll_count_cnt,
-						(IPBValue)ll_total_cnt,
-						(IPBValue)ll_open_cnt,
-						(IPBValue)ll_closed_cnt,
-						(IPBValue)ll_intime_cnt,
-						(IPBValue)ll_outtime_cnt,
-						(IPBValue)ll_escalated_cnt,
-						(IPBValue)ls_percent,
-						(IPBValue)ls_service_name,
-						(IPBValue)ls_request_name,
-						(IPBValue)ls_function_name,
-						(IPBValue)ls_officer_code,
-						(IPBValue)ls_division_name,
-						(IPBValue)ls_department_name
+						ldt_report,
+						ls_month_name,
+						ll_date_year,
+						ll_service_cnt,
+						ll_count_cnt,
+						ll_total_cnt,
+						ll_open_cnt,
+						ll_closed_cnt,
+						ll_intime_cnt,
+						ll_outtime_cnt,
+						ll_escalated_cnt,
+						ls_percent,
+						ls_service_name,
+						ls_request_name,
+						ls_function_name,
+						ls_officer_code,
+						ls_division_name,
+						ls_department_name
 					};
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lproc_trend, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lproc_trend, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 						new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -252,23 +252,23 @@ public partial class c__ws_merit_request:PBNonVisualObject {
 							ls_surname = new PBString("");
 							ls_given_names = new PBString("");
 							lv_values = new IPBValue[] {
-								(IPBValue)ls_surname,
-								(IPBValue)ls_given_names
+								ls_surname,
+								ls_given_names
 							};
 							// This select runs on ltr_trans, not sqlca, so its SQLCode does not
 							// overwrite the sqlca status that controls the fetch loop. Moving it
 							// onto sqlca would end the loop after the first row whose officer
 							// lookup succeeded or failed differently.
-							Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
 								"select surname,given_names     from sr_responsible    where responsible_code = ",
 								" "
 							}, new IPBValue[] {
-								(IPBValue)ls_officer_code
+								ls_officer_code
 							}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
 								new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 								new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 							}), new IPBValue[] {
-								(IPBValue)ls_officer_code
+								ls_officer_code
 							}, lv_values, new PBDataType[] {
 								PBDataType.String,
 								PBDataType.String
@@ -296,9 +296,9 @@ public partial class c__ws_merit_request:PBNonVisualObject {
 			// procedure was declared and fetched on sqlca while the name lookup used ltr_trans,
 			// which is stopped after this check.
 			if((bool)(ll_pos == (PBLong)new PBInt(0))) {
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ltr_trans);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ltr_trans);
 		}
 		return lnv_result;
 	}

@@ -27,7 +27,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		 c__request_creation l_str_creation = (c__request_creation)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_creation));
 		 c__oblelix lnv_request = null;
 		 Sybase.PowerBuilder.DB.DBCursor Cur_1 = null;
-		l_str_login_result = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		l_str_login_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		logged_in = l_str_login_result.validated;
 		l_cnt = l_str_login_result.ws_status;
 		ls_message = l_str_login_result.ws_message;
@@ -55,30 +55,30 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					libvarin = new Sybase.PowerBuilder.IPBValue[1];
 					libvarin[0] = user_id;
 					Sybase.PowerBuilder.PBDataType[]  select_ref_01 = new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,sqlposselect, libvarin, libvarout, select_ref_01, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,sqlposselect, libvarin, libvarout, select_ref_01, c__traveller.GetCurrentApplication().sqlca);
 			ls_staff_code = (Sybase.PowerBuilder.PBString)libvarout[0];
 				}
 				req_input.input_by = ls_staff_code;
 			}
 			// This lookup compares user_id exactly, unlike the case-insensitive staff code lookup
 			// above.
-			Cur_1 = ((Sybase.PowerBuilder.DB.DBCursor)(new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1",new string [] {"select centre_code,received_code from sr_user_options where user_id = " ," ",}, new Sybase.PowerBuilder.IPBValue[] { user_id}, c__traveller.GetCurrentApplication().sqlca)));
+			Cur_1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1",new string [] {"select centre_code,received_code from sr_user_options where user_id = " ," ",}, new Sybase.PowerBuilder.IPBValue[] { user_id}, c__traveller.GetCurrentApplication().sqlca);
 			if (Cur_1 == null)
 			{
-				Cur_1 = ((Sybase.PowerBuilder.DB.DBCursor)(new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1",new string [] {"select centre_code,received_code from sr_user_options where user_id = " ," ",}, new Sybase.PowerBuilder.IPBValue[] { user_id}, c__traveller.GetCurrentApplication().sqlca)));
+				Cur_1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1",new string [] {"select centre_code,received_code from sr_user_options where user_id = " ," ",}, new Sybase.PowerBuilder.IPBValue[] { user_id}, c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,Cur_1);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,Cur_1);
 			{
 				Sybase.PowerBuilder.IPBValue[] libvarout = new Sybase.PowerBuilder.IPBValue[2];
 				libvarout[0] = ls_centre;
 				libvarout[1] = ls_received;
 				Sybase.PowerBuilder.PBDataType[]  fetch_ref_01 = new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String};
 		// Only the first row is fetched. Any further rows for the same user are ignored.
-		Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,Cur_1,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)},Sybase.PowerBuilder.DB.DBFetchDirection.Next),fetch_ref_01,libvarout);
+		Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,Cur_1,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)},Sybase.PowerBuilder.DB.DBFetchDirection.Next),fetch_ref_01,libvarout);
 		ls_centre = (Sybase.PowerBuilder.PBString)libvarout[0];
 		ls_received = (Sybase.PowerBuilder.PBString)libvarout[1];
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,Cur_1);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,Cur_1);
 			// The stored centre replaces the caller's value only when it is neither null nor
 			// empty. Otherwise the supplied centre is kept.
 			if (!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_centre) || ls_centre == new Sybase.PowerBuilder.PBString("")))
@@ -118,7 +118,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					// Each call replaces l_str_creation, so only the outcome of the last created
 					// request is returned. If service_code is empty, the object created at the top
 					// comes back without any request being made.
-					l_str_creation = (c__request_creation)Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnv_request.createrequest(req_input));
+					l_str_creation = Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnv_request.createrequest(req_input));
 					l_index = l_index + (new Sybase.PowerBuilder.PBInt(1));
 					if (!(l_index <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound(service_code)))
 						break;
@@ -139,7 +139,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			ll_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_message, new Sybase.PowerBuilder.PBString("database"));
 			if ((ll_pos == new Sybase.PowerBuilder.PBInt(0)))
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return l_str_creation;

@@ -35,7 +35,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
 		// The login result is cloned, replacing the instance created above. From here on, only its
 		// validated, ws_status and ws_message fields are read.
-		nLoginResult = ((c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password)));
+		nLoginResult = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		l_Validated = nLoginResult.validated;
 		l_Status = nLoginResult.ws_status;
 		l_Err = nLoginResult.ws_message;
@@ -55,7 +55,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// The user id is matched case-insensitively. If the caller has no row in
 			// sr_responsible, l_Officer keeps its default value and is passed that way to the
 			// comment and event calls.
-			PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {(IPBValue)user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)user_id}, l_OfficerOut, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement (new string[]{"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, l_OfficerOut, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			l_Officer = ((PBString)l_OfficerOut[0]);
 			l_Upper = PBSystemFunctions.Upper(mode);
 			if((l_Upper == new PBString("LINK")))
@@ -70,7 +70,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				l_CountOut = new IPBValue[] {l_Count};
 				// The count covers both directions, so a link is refused if even one of the two
 				// rows already exists.
-				PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_request_link    where (request_id = ", " and link_id = ", ")   or (request_id = ", " and link_id = ", ")"}, new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id, (IPBValue)link_id, (IPBValue)request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id, (IPBValue)link_id, (IPBValue)request_id}, l_CountOut, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_request_link    where (request_id = ", " and link_id = ", ")   or (request_id = ", " and link_id = ", ")"}, new IPBValue[] {request_id, link_id, link_id, request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id, link_id, link_id, request_id}, l_CountOut, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				l_Count = ((PBLong)l_CountOut[0]);
 				if((l_Count > new PBInt (0)))
 				{
@@ -86,7 +86,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					l_CountOut = new IPBValue[] {l_Count};
 					// Only link_id is checked for existence here. request_id is not looked up
 					// before the insert.
-					PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_requests    where request_id = ", " "}, new IPBValue[] {(IPBValue)link_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)link_id}, l_CountOut, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_requests    where request_id = ", " "}, new IPBValue[] {link_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {link_id}, l_CountOut, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 					l_Count = ((PBLong)l_CountOut[0]);
 					if((l_Count == new PBInt (0)))
 					{
@@ -98,10 +98,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// insert fails, the rollback undoes only that insert, and the first row,
 					// comment, event and audit entry remain.
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-					PBSQL.Insert(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement (new string[]{"insert into sr_request_link (request_id,link_id)   values (", ",", ")"}, new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id}), new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement (new string[]{"insert into sr_request_link (request_id,link_id)   values (", ",", ")"}, new IPBValue[] {request_id, link_id}), new IPBValue[] {request_id, link_id}, c__traveller.GetCurrentApplication().sqlca);
 					if((c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt (0)))
 					{
-						PBSQL.Commit(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						// A comment is stored only when it is neither null nor empty. The event
 						// and audit entries are written either way.
 						if(!(PBSystemFunctions.IsNull(comment) | (comment == new PBString (""))))
@@ -125,10 +125,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						// The reverse row is inserted only after the forward row has been
 						// committed and logged, so the forward direction is recorded even when
 						// this insert fails.
-						PBSQL.Insert(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement (new string[]{"insert into sr_request_link (request_id,link_id)   values (", ",", ")"}, new IPBValue[] {(IPBValue)link_id, (IPBValue)request_id}), new IPBValue[] {(IPBValue)link_id, (IPBValue)request_id}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement (new string[]{"insert into sr_request_link (request_id,link_id)   values (", ",", ")"}, new IPBValue[] {link_id, request_id}), new IPBValue[] {link_id, request_id}, c__traveller.GetCurrentApplication().sqlca);
 						if((c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt (0)))
 						{
-							PBSQL.Commit(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							if(!(PBSystemFunctions.IsNull(comment) | (comment == new PBString (""))))
 							{
 								c__f_rs_set_comment.f_rs_set_comment(PBSystemFunctions.String (link_id), new PBString ("R"), new PBString ("Link"), comment, l_Officer);
@@ -147,7 +147,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							// The SQL error text is captured before the rollback, because the
 							// rollback resets the transaction's error fields.
 							l_Err = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-							PBSQL.Rollback(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							nWsResult.ws_status = ((PBLong)(new PBInt (- 1)));
 							nWsResult.ws_message = new PBString ("Error linking request ") + PBSystemFunctions.String (link_id) + new PBString (" to ") + PBSystemFunctions.String (request_id);
 							return nWsResult;
@@ -157,7 +157,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					else
 					{
 						l_Err = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-						PBSQL.Rollback(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						nWsResult.ws_status = ((PBLong)(new PBInt (- 1)));
 						nWsResult.ws_message = new PBString ("Error linking request ") + PBSystemFunctions.String (request_id) + new PBString (" to ") + PBSystemFunctions.String (link_id);
 						return nWsResult;
@@ -173,7 +173,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				if((l_Upper == new PBString ("UNLINK")))
 				{
 					l_CountOut = new IPBValue[] {l_Count};
-					PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_request_link    where request_id = ", " and link_id = ", " "}, new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id}, l_CountOut, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_request_link    where request_id = ", " and link_id = ", " "}, new IPBValue[] {request_id, link_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id, link_id}, l_CountOut, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 					l_Count = ((PBLong)l_CountOut[0]);
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 					// The two directions are removed independently. A missing row in one direction
@@ -181,10 +181,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// is rolled back and reported with a status of -1.
 					if((l_Count > new PBInt (0)))
 					{
-						PBSQL.Delete(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement (new string[]{"delete from sr_request_link where request_id = ", "    and link_id = ", " "}, new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id}), new IPBValue[] {(IPBValue)request_id, (IPBValue)link_id}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement (new string[]{"delete from sr_request_link where request_id = ", "    and link_id = ", " "}, new IPBValue[] {request_id, link_id}), new IPBValue[] {request_id, link_id}, c__traveller.GetCurrentApplication().sqlca);
 						if((c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt (0)))
 						{
-							PBSQL.Commit(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							if(!(PBSystemFunctions.IsNull(comment) | (comment == new PBString (""))))
 							{
 								c__f_rs_set_comment.f_rs_set_comment(PBSystemFunctions.String (request_id), new PBString ("R"), new PBString ("Link"), comment, l_Officer);
@@ -201,7 +201,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						else
 						{
 							l_Err = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-							PBSQL.Rollback(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							nWsResult.ws_status = ((PBLong)(new PBInt (- 1)));
 							nWsResult.ws_message = new PBString ("Error unlinking request ") + PBSystemFunctions.String (request_id) + new PBString (" to ") + PBSystemFunctions.String (link_id);
 							return nWsResult;
@@ -213,14 +213,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// swapped, so this query reads the link_id to request_id row.
 					l_Count = (new PBInt (0));
 					l_CountOut = new IPBValue[] {l_Count};
-					PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_request_link    where request_id = ", " and link_id = ", " "}, new IPBValue[] {(IPBValue)link_id, (IPBValue)request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)link_id, (IPBValue)request_id}, l_CountOut, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement (new string[]{"select count (request_id)    from sr_request_link    where request_id = ", " and link_id = ", " "}, new IPBValue[] {link_id, request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {link_id, request_id}, l_CountOut, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 					l_Count = ((PBLong)l_CountOut[0]);
 					if((l_Count > new PBInt (0)))
 					{
-						PBSQL.Delete(((PBSession)PBSession.CurrentSession).rtthis, new DBStatement (new string[]{"delete from sr_request_link where request_id = ", "    and link_id = ", " "}, new IPBValue[] {(IPBValue)link_id, (IPBValue)request_id}), new IPBValue[] {(IPBValue)link_id, (IPBValue)request_id}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement (new string[]{"delete from sr_request_link where request_id = ", "    and link_id = ", " "}, new IPBValue[] {link_id, request_id}), new IPBValue[] {link_id, request_id}, c__traveller.GetCurrentApplication().sqlca);
 						if((c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt (0)))
 						{
-							PBSQL.Commit(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							if(!(PBSystemFunctions.IsNull(comment) | (comment == new PBString (""))))
 							{
 								c__f_rs_set_comment.f_rs_set_comment(PBSystemFunctions.String (link_id), new PBString ("R"), new PBString ("Link"), comment, l_Officer);
@@ -237,7 +237,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						else
 						{
 							l_Err = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-							PBSQL.Rollback(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							nWsResult.ws_status = ((PBLong)(new PBInt (- 1)));
 							nWsResult.ws_message = new PBString ("Error unlinking request ") + PBSystemFunctions.String (link_id) + new PBString (" to ") + PBSystemFunctions.String (request_id);
 							return nWsResult;
@@ -255,7 +255,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			n_l_Pos = PBSystemFunctions.Pos(l_Err, new PBString ("database"));
 			if((n_l_Pos == new PBInt (0)))
 			{
-				PBSQL.Stop(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 
 		}

@@ -48,7 +48,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
       f_check_login_retval = c__f_check_login.f_check_login(user_id, password);
       // The login result is cloned before its fields are read, so this method works on its own
       // copy.
-      login_result = (c__login_result)( PBSystemFunctions.PBClone(f_check_login_retval) );
+      login_result = PBSystemFunctions.PBClone(f_check_login_retval);
       validated = login_result.validated;
       ws_stat = login_result.ws_status;
       ws_msg = login_result.ws_message;
@@ -66,14 +66,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
       // The output array is seeded with the current variables and the select writes into it. The
       // values must then be copied back in the same order as the select list.
-      IPBValue[] request_out = new IPBValue[] { (IPBValue) scode, (IPBValue) rcode, (IPBValue) fcode, (IPBValue) name_id, (IPBValue) address_id, (IPBValue) location_id };
+      IPBValue[] request_out = new IPBValue[] { scode, rcode, fcode, name_id, address_id, location_id };
       PBSQL.Select(
          Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
          new DBStatement(
             new DBStatement(
                new string[] {
                  "select service_code,request_code,function_code,name_id,address_id,location_id     from sr_requests    where request_id = ", " "},
-               new IPBValue[] { (IPBValue) request_id }),
+               new IPBValue[] { request_id }),
             new DBOutputVarInfo[] { 
               new DBOutputVarInfo(false),
               new DBOutputVarInfo(false),
@@ -81,7 +81,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
               new DBOutputVarInfo(false),
               new DBOutputVarInfo(false),
               new DBOutputVarInfo(false)}), 
-         new IPBValue[] { (IPBValue) request_id }, 
+         new IPBValue[] { request_id }, 
          request_out, 
          new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long }, 
          c__traveller.GetCurrentApplication().sqlca);
@@ -101,17 +101,17 @@ public partial class c__ws_merit_request : PBNonVisualObject
          return request_hdr;
       }
 
-      IPBValue[] service_out = new IPBValue[] { (IPBValue) sname };
+      IPBValue[] service_out = new IPBValue[] { sname };
       PBSQL.Select(
          Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
          new DBStatement(
             new DBStatement(
                new string[] {
                  "select service_name     from sr_service_types    where service_code = ", " "},
-               new IPBValue[] { (IPBValue) scode }),
+               new IPBValue[] { scode }),
             new DBOutputVarInfo[] { 
               new DBOutputVarInfo(false)}), 
-         new IPBValue[] { (IPBValue) scode }, 
+         new IPBValue[] { scode }, 
          service_out, 
          new PBDataType[] { PBDataType.String }, 
          c__traveller.GetCurrentApplication().sqlca);
@@ -123,17 +123,17 @@ public partial class c__ws_merit_request : PBNonVisualObject
          sname = new PBString(""); 
       }
 
-      IPBValue[] request_type_out = new IPBValue[] { (IPBValue) rname };
+      IPBValue[] request_type_out = new IPBValue[] { rname };
       PBSQL.Select(
          Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
          new DBStatement(
             new DBStatement(
                new string[] {
                  "select request_name     from sr_request_types    where service_code = ", "    and request_code = ", " "},
-               new IPBValue[] { (IPBValue) scode, (IPBValue) rcode }),
+               new IPBValue[] { scode, rcode }),
             new DBOutputVarInfo[] { 
               new DBOutputVarInfo(false)}), 
-         new IPBValue[] { (IPBValue) scode, (IPBValue) rcode }, 
+         new IPBValue[] { scode, rcode }, 
          request_type_out, 
          new PBDataType[] { PBDataType.String }, 
          c__traveller.GetCurrentApplication().sqlca);
@@ -143,17 +143,17 @@ public partial class c__ws_merit_request : PBNonVisualObject
          rname = new PBString(""); 
       }
 
-      IPBValue[] function_out = new IPBValue[] { (IPBValue) fname };
+      IPBValue[] function_out = new IPBValue[] { fname };
       PBSQL.Select(
          Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
          new DBStatement(
             new DBStatement(
                new string[] {
                  "select function_name     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "},
-               new IPBValue[] { (IPBValue) scode, (IPBValue) rcode, (IPBValue) fcode }),
+               new IPBValue[] { scode, rcode, fcode }),
             new DBOutputVarInfo[] { 
               new DBOutputVarInfo(false)}), 
-         new IPBValue[] { (IPBValue) scode, (IPBValue) rcode, (IPBValue) fcode }, 
+         new IPBValue[] { scode, rcode, fcode }, 
          function_out, 
          new PBDataType[] { PBDataType.String }, 
          c__traveller.GetCurrentApplication().sqlca);
@@ -179,14 +179,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
          // A request without a positive name_id leaves the customer fields unset rather than
          // empty.
          if (name_id > new PBLong(0)) { 
-            IPBValue[] name_out = new IPBValue[] { (IPBValue) pref_title, (IPBValue) surname, (IPBValue) given_names, (IPBValue) nameemail, (IPBValue) namephone, (IPBValue) namemobile };
+            IPBValue[] name_out = new IPBValue[] { pref_title, surname, given_names, nameemail, namephone, namemobile };
             PBSQL.Select(
                Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                new DBStatement(
                   new DBStatement(
                      new string[] {
                        "select pref_title,surname,given_names,email_address,telephone,mobile_no     from sr_new_name    where name_id = ", " "},
-                     new IPBValue[] { (IPBValue) name_id }),
+                     new IPBValue[] { name_id }),
                   new DBOutputVarInfo[] { 
                     new DBOutputVarInfo(false),
                     new DBOutputVarInfo(false),
@@ -194,7 +194,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     new DBOutputVarInfo(false),
                     new DBOutputVarInfo(false),
                     new DBOutputVarInfo(false)}), 
-               new IPBValue[] { (IPBValue) name_id }, 
+               new IPBValue[] { name_id }, 
                name_out, 
                new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, 
                c__traveller.GetCurrentApplication().sqlca);
@@ -239,14 +239,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
          }
 
          if (addr_id > new PBLong(0)) { 
-            IPBValue[] address_out = new IPBValue[] { (IPBValue) hsenbr, (IPBValue) hsenbrsfx, (IPBValue) street, (IPBValue) type, (IPBValue) suburb, (IPBValue) postcode };
+            IPBValue[] address_out = new IPBValue[] { hsenbr, hsenbrsfx, street, type, suburb, postcode };
             PBSQL.Select(
                Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                new DBStatement(
                   new DBStatement(
                      new string[] {
                        "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode     from sr_new_address    where address_id = ", " "},
-                     new IPBValue[] { (IPBValue) addr_id }),
+                     new IPBValue[] { addr_id }),
                   new DBOutputVarInfo[] { 
                     new DBOutputVarInfo(false),
                     new DBOutputVarInfo(false),
@@ -254,7 +254,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     new DBOutputVarInfo(false),
                     new DBOutputVarInfo(false),
                     new DBOutputVarInfo(false)}), 
-               new IPBValue[] { (IPBValue) addr_id }, 
+               new IPBValue[] { addr_id }, 
                address_out, 
                new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, 
                c__traveller.GetCurrentApplication().sqlca);
@@ -296,12 +296,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
                DBCursor postcode_cursor = new DBCursor(
                   "__DBVARPrefix_c1",
                   new string[]{ "select postcode from sr_locality where upper (locality_name)= upper (", ")" },
-                  new IPBValue[]{ (IPBValue) suburb },
+                  new IPBValue[]{ suburb },
                   c__traveller.GetCurrentApplication().sqlca);
 
                PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, postcode_cursor);
 
-               IPBValue[] postcode_out = new IPBValue[] { (IPBValue) postcode };
+               IPBValue[] postcode_out = new IPBValue[] { postcode };
                PBSQL.Fetch(
                   Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                   postcode_cursor,

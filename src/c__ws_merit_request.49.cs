@@ -69,7 +69,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
         #endregion
         // The login result is cloned so later changes here do not touch the object returned by the
         // check.
-        lst_login_result = ((c__login_result)(Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password))));
+        lst_login_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_fnct_flag = lst_login_result.validated;
         ll_status = lst_login_result.ws_status;
         ls_ws_message = lst_login_result.ws_message;
@@ -91,7 +91,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     ls_street_name, 
                     ls_street_type, 
                     ls_locality_name};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select house_number,house_no_suffix,street_name,type_name,locality_name     from sr_new_address    where address_id = ", 
                     " "}, new Sybase.PowerBuilder.IPBValue[] {
                     address_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
@@ -159,7 +159,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     ls_street_code};
                 // Street, type and locality names are matched case-insensitively to their codes.
                 // No match leaves the code empty for the service-area function.
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select street_code     from sr_unique_street    where upper (street_name)= upper (", 
                     ")"}, new Sybase.PowerBuilder.IPBValue[] {
                     ls_street_name}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
@@ -169,7 +169,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 ls_street_code = (Sybase.PowerBuilder.PBString)lv_street_code[0];
                 Sybase.PowerBuilder.IPBValue[] lv_type_code = new Sybase.PowerBuilder.IPBValue[] {
                     ls_type_code};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select type_code     from sr_street_type    where upper (type_name)= upper (", 
                     ")"}, new Sybase.PowerBuilder.IPBValue[] {
                     ls_street_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
@@ -179,7 +179,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 ls_type_code = (Sybase.PowerBuilder.PBString)lv_type_code[0];
                 Sybase.PowerBuilder.IPBValue[] lv_locality_code = new Sybase.PowerBuilder.IPBValue[] {
                     ls_locality_code};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select locality_code     from sr_locality    where upper (locality_name)= upper (", 
                     ")"}, new Sybase.PowerBuilder.IPBValue[] {
                     ls_locality_name}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
@@ -187,7 +187,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     ls_locality_name}, lv_locality_code, new Sybase.PowerBuilder.PBDataType[] {
                     Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 ls_locality_code = (Sybase.PowerBuilder.PBString)lv_locality_code[0];
-                lst_area_prov = ((c__st_rs_area_prov)(Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_serv_area.f_rs_serv_area(li_addr_no, ls_street_code, ls_type_code, ls_locality_code, service_code, request_code, function_code))));
+                lst_area_prov = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_serv_area.f_rs_serv_area(li_addr_no, ls_street_code, ls_type_code, ls_locality_code, service_code, request_code, function_code));
                 ls_area = lst_area_prov.s_area;
                 ls_sub_area = lst_area_prov.s_subarea;
                 ls_provider = lst_area_prov.s_provider;
@@ -196,7 +196,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 if ((bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ls_area) | ls_area == new Sybase.PowerBuilder.PBString(""))) {
                     Sybase.PowerBuilder.IPBValue[] lv_area_name = new Sybase.PowerBuilder.IPBValue[] {
                         ls_area_name};
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                         "select area_name     from sr_area_types    where area_code = ", 
                         " "}, new Sybase.PowerBuilder.IPBValue[] {
                         ls_area}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
@@ -207,7 +207,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     if ((bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ls_sub_area) | ls_sub_area == new Sybase.PowerBuilder.PBString(""))) {
                         Sybase.PowerBuilder.IPBValue[] lv_sub_area_name = new Sybase.PowerBuilder.IPBValue[] {
                             ls_sub_area_name};
-                        Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                        Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                             "select subarea_name     from sr_sarea_types    where area_code = ", 
                             "    and subarea_code = ", 
                             " "}, new Sybase.PowerBuilder.IPBValue[] {
@@ -225,15 +225,15 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ls_provider) | ls_provider == new Sybase.PowerBuilder.PBString("") | ls_provider == new Sybase.PowerBuilder.PBString(" "))) {
                     Sybase.PowerBuilder.IPBValue[] lv_default_prov = new Sybase.PowerBuilder.IPBValue[] {
                         ls_provider};
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
-                        "select default_prov     from sr_parameters "}, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
-                        new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])null, lv_default_prov, new Sybase.PowerBuilder.PBDataType[] {
+                    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                        "select default_prov     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+                        new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, lv_default_prov, new Sybase.PowerBuilder.PBDataType[] {
                         Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_provider = (Sybase.PowerBuilder.PBString)lv_default_prov[0];
                 }
                 Sybase.PowerBuilder.IPBValue[] lv_provider_name = new Sybase.PowerBuilder.IPBValue[] {
                     ls_provider_name};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select provider_name     from sr_providers    where provider_no = ", 
                     " "}, new Sybase.PowerBuilder.IPBValue[] {
                     ls_provider}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
@@ -260,7 +260,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     ls_include_shols, 
                     li_norm_days, 
                     li_norm_hrs};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select max_no,cal_code,inc_sat,inc_sun,inc_hols,inc_shols,norm_days,norm_hrs     from sr_service_area    where service_code = ", 
                     "    and request_code = ", 
                     "    and function_code = ", 
@@ -324,7 +324,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     ls_include_shols, 
                     li_norm_days, 
                     li_norm_hrs};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select max_no,oride_ind,cal_code,include_sat,include_sun,include_hols,include_shols,normal_response,normal_hours     from sr_request_fncts    where service_code = ", 
                     "    and request_code = ", 
                     "    and function_code = ", 
@@ -385,7 +385,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     ls_include_shols, 
                     li_norm_days, 
                     li_norm_hrs};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select max_no,cal_code,include_sat,include_sun,include_hols,include_shols,normal_response,normal_hours     from sr_request_types    where service_code = ", 
                     "    and request_code = ", 
                     " "}, new Sybase.PowerBuilder.IPBValue[] {
@@ -425,7 +425,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 ls_cal_code = new Sybase.PowerBuilder.PBString("");
                 Sybase.PowerBuilder.IPBValue[] lv_service_types = new Sybase.PowerBuilder.IPBValue[] {
                     li_max_no};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select max_no     from sr_service_types    where service_code = ", 
                     " "}, new Sybase.PowerBuilder.IPBValue[] {
                     service_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
@@ -443,9 +443,9 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 if ((bool)(ls_response == new Sybase.PowerBuilder.PBString("Y"))) {
                     Sybase.PowerBuilder.IPBValue[] lv_next_weekend = new Sybase.PowerBuilder.IPBValue[] {
                         ls_next_weekend};
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
-                        "select next_weekend     from sr_parameters "}, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
-                        new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])null, lv_next_weekend, new Sybase.PowerBuilder.PBDataType[] {
+                    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                        "select next_weekend     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+                        new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, lv_next_weekend, new Sybase.PowerBuilder.PBDataType[] {
                         Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                     ls_next_weekend = (Sybase.PowerBuilder.PBString)lv_next_weekend[0];
                     ls_reason = new Sybase.PowerBuilder.PBString("Week ending ") + ls_next_weekend + new Sybase.PowerBuilder.PBString(" ");
@@ -466,7 +466,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                         if (!(bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ls_cal_code) | ls_cal_code == new Sybase.PowerBuilder.PBString(""))) {
                             Sybase.PowerBuilder.IPBValue[] lv_cal_name = new Sybase.PowerBuilder.IPBValue[] {
                                 ls_cal_name};
-                            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                                 "select cal_name     from sr_calendars    where cal_code = ", 
                                 " "}, new Sybase.PowerBuilder.IPBValue[] {
                                 ls_cal_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
@@ -509,7 +509,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 // in the resolved area or with no area, and for the resolved provider or with no
                 // provider. Cancelled requests are left out. The function code is not part of the
                 // filter.
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select count (*)    from sr_requests    where booked_date = ", 
                     "    and service_code = ", 
                     "    and request_code = ", 
@@ -553,14 +553,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                         ld_check_date, 
                         ld_check_date}, c__traveller.GetCurrentApplication().sqlca);
                 }
-                Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_check);
+                Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_check);
                 li_num = new Sybase.PowerBuilder.PBLong(0);
                 while ((bool)(li_num == new Sybase.PowerBuilder.PBLong(0))) {
                     Sybase.PowerBuilder.IPBValue[] lv_susp = new Sybase.PowerBuilder.IPBValue[] {
                         ls_cal_name, 
                         ls_susp_function, 
                         ls_comments};
-                    Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_check, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+                    Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_check, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
                         new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {
@@ -594,10 +594,10 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                         li_sr_count = new Sybase.PowerBuilder.PBLong(0);
                     }
                 }
-                Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_check);
+                Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_check);
                 Sybase.PowerBuilder.IPBValue[] lv_stop_booking = new Sybase.PowerBuilder.IPBValue[] {
                     ls_comments};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                     "select service_code     from sr_stop_booking    where service_code = ", 
                     "    and request_code = ", 
                     "    and book_date = ", 
@@ -659,7 +659,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
             // The database connection is stopped unless the login message contains "database".
             ll_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_ws_message, new Sybase.PowerBuilder.PBString("database"));
             if ((bool)(ll_pos == new Sybase.PowerBuilder.PBLong(0))) {
-                Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         return lst_booking_list;

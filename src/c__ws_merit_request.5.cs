@@ -80,7 +80,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         //                lc_comment         DBCursor          l_Local   
         //******************************************************************
 
-        lo_login_rslt = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lo_login_rslt = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         l_valid = lo_login_rslt.validated;
         r_outcome = lo_login_rslt.ws_status;
         l_error = lo_login_rslt.ws_message;

@@ -63,7 +63,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         transaction.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
         transaction.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
         transaction.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-        DB.PBSQL.Start(CurrentRuntime(), transaction, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        DB.PBSQL.Start(CurrentRuntime(), transaction, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
         // Three sources are combined. The first is active functions with their own count
         // indicator. The second is functions without an override ("N"), whose active request type
@@ -99,11 +99,11 @@ public partial class c__ws_merit_request : PBNonVisualObject {
             " order by name ");
         cursor = new DB.DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
         DB.PBSQL.Prepare(CurrentRuntime(), c__traveller.GetCurrentApplication().sqlsa, sql.Value, transaction);
-        DB.PBSQL.OpenDynamically3(CurrentRuntime(), cursor, new DB.DBStatement("__DBVARPrefix_c1"), (IPBValue[])null);
+        DB.PBSQL.OpenDynamically3(CurrentRuntime(), cursor, new DB.DBStatement("__DBVARPrefix_c1"), null);
 
         do {
             IPBValue[] row = new IPBValue[] { srfName, areaCode, serviceCode, requestCode, functionCode, countInd, nextBookDate, rowOverrideInd };
-            DB.PBSQL.Fetch(CurrentRuntime(), (DB.DBDeclaration)cursor, new DB.DBStatement(CreateOutputVars(8), fetchNext),
+            DB.PBSQL.Fetch(CurrentRuntime(), cursor, new DB.DBStatement(CreateOutputVars(8), fetchNext),
                 new PBDataType[] { stringType, stringType, stringType, stringType, stringType, stringType, dateTimeType, stringType }, row);
             srfName = (PBString)row[0];
             areaCode = (PBString)row[1];
@@ -330,7 +330,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
             }
         } while ((bool)!(transaction.SQLCode != (PBLong)new PBInt(0)));
 
-        DB.PBSQL.Close(CurrentRuntime(), (DB.DBDeclaration)cursor);
+        DB.PBSQL.Close(CurrentRuntime(), cursor);
         // The shared connection is stopped only when the login message does not contain
         // "database". The separate cursor transaction is stopped after this check.
         databasePos = PBSystemFunctions.Pos(loginMessage, new PBString("database"));
@@ -342,7 +342,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
     }
 
     private static nint CurrentRuntime() {
-        return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
     }
 
     /// <summary>

@@ -83,7 +83,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					IPBValue[] __params = new IPBValue[] {max_no, cal_code, inc_sat, inc_sun, inc_hol, inc_shol, norm_days, norm_hrs, provider_no};
 					// The per-area row comes first in the limit chain. If no row matches, max_no
 					// stays 0 and the later lookups take over.
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no,cal_code,inc_sat,inc_sun,inc_hols,inc_shols,norm_days,norm_hrs,provider_no     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", " "}, new IPBValue[]{service_code, request_code, fun_code, area}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, fun_code, area}, __params, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select max_no,cal_code,inc_sat,inc_sun,inc_hols,inc_shols,norm_days,norm_hrs,provider_no     from sr_service_area    where service_code = ", "    and request_code = ", "    and function_code = ", "    and area_code = ", " "}, new IPBValue[]{service_code, request_code, fun_code, area}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, fun_code, area}, __params, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					max_no = (PBLong)__params[0];
 					cal_code = (PBString)__params[1];
 					inc_sat = (PBString)__params[2];
@@ -101,14 +101,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				{
 					{
 						IPBValue[] __params = new IPBValue[] {area_name};
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select area_name     from sr_area_types    where area_code = ", " "}, new IPBValue[]{area}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {area}, __params, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select area_name     from sr_area_types    where area_code = ", " "}, new IPBValue[]{area}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {area}, __params, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						area_name = (PBString)__params[0];
 					}
 					if (!(PBSystemFunctions.IsNull((PBAny)sub_area) || sub_area == new PBString("")))
 					{
 						{
 							IPBValue[] __params = new IPBValue[] {subarea_name};
-							PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select subarea_name     from sr_sarea_types    where area_code = ", "    and subarea_code = ", " "}, new IPBValue[]{area, sub_area}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {area, sub_area}, __params, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select subarea_name     from sr_sarea_types    where area_code = ", "    and subarea_code = ", " "}, new IPBValue[]{area, sub_area}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {area, sub_area}, __params, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 							subarea_name = (PBString)__params[0];
 						}
 					}
@@ -119,13 +119,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				{
 					{
 						IPBValue[] __params = new IPBValue[] {provider_no};
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select default_prov     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), null, __params, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select default_prov     from sr_parameters "}, null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), null, __params, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						provider_no = (PBString)__params[0];
 					}
 				}
 				{
 					IPBValue[] __params = new IPBValue[] {provider_name};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select provider_name     from sr_providers    where provider_no = ", " "}, new IPBValue[]{provider_no}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {provider_no}, __params, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select provider_name     from sr_providers    where provider_no = ", " "}, new IPBValue[]{provider_no}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {provider_no}, __params, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					provider_name = (PBString)__params[0];
 				}
 			}
@@ -151,7 +151,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				norm_hrs = new PBInt(0);
 				{
 					IPBValue[] __params = new IPBValue[] {favail, override_ind, cal_code, inc_sat, inc_sun, inc_hol, inc_shol, norm_days, norm_hrs};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no,oride_ind,cal_code,include_sat,include_sun,include_hols,include_shols,normal_response,normal_hours     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{service_code, request_code, function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code}, __params, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select max_no,oride_ind,cal_code,include_sat,include_sun,include_hols,include_shols,normal_response,normal_hours     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[]{service_code, request_code, function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code}, __params, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 					favail = (PBLong)__params[0];
 					override_ind = (PBString)__params[1];
 					cal_code = (PBString)__params[2];
@@ -179,7 +179,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				norm_hrs = new PBInt(0);
 				{
 					IPBValue[] __params = new IPBValue[] {max_no, cal_code, inc_sat, inc_sun, inc_hol, inc_shol, norm_days, norm_hrs};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no,cal_code,include_sat,include_sun,include_hols,include_shols,normal_response,normal_hours     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[]{service_code, request_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code}, __params, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select max_no,cal_code,include_sat,include_sun,include_hols,include_shols,normal_response,normal_hours     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[]{service_code, request_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code}, __params, new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 					max_no = (PBLong)__params[0];
 					cal_code = (PBString)__params[1];
 					inc_sat = (PBString)__params[2];
@@ -197,7 +197,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				cal_code = new PBString("");
 				{
 					IPBValue[] __params = new IPBValue[] {max_no};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_service_types    where service_code = ", " "}, new IPBValue[]{service_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code}, __params, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select max_no     from sr_service_types    where service_code = ", " "}, new IPBValue[]{service_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code}, __params, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 					max_no = (PBLong)__params[0];
 				}
 			}
@@ -213,7 +213,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				{
 					{
 						IPBValue[] __params = new IPBValue[] {wee_day};
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select next_weekend     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), null, __params, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select next_weekend     from sr_parameters "}, null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), null, __params, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						wee_day = (PBString)__params[0];
 					}
 					response = new PBString("Week ending ") + wee_day + new PBString(" ");
@@ -239,7 +239,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						{
 							{
 								IPBValue[] __params = new IPBValue[] {code_name};
-								PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select cal_name     from sr_calendars    where cal_code = ", " "}, new IPBValue[]{cal_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {cal_code}, __params, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select cal_name     from sr_calendars    where cal_code = ", " "}, new IPBValue[]{cal_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {cal_code}, __params, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								code_name = (PBString)__params[0];
 							}
 							response = new PBString("By calendar ") + code_name + new PBString(" ");
@@ -272,13 +272,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					IPBValue[] __params = new IPBValue[] {booked_count};
 					// Cancelled requests are not counted. A null fun_code or area widens the count
 					// to every function or area.
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select count (*)    from sr_requests    where booked_date = ", "    and service_code = ", "    and request_code = ", "    and (function_code = ", " or ", " is null)   and (area_code = ", " or ", " is null)      and (status_code <> 'CANCELLED')"}, new IPBValue[]{date_of_booking, service_code, request_code, fun_code, fun_code, area, area}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {date_of_booking, service_code, request_code, fun_code, fun_code, area, area}, __params, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select count (*)    from sr_requests    where booked_date = ", "    and service_code = ", "    and request_code = ", "    and (function_code = ", " or ", " is null)   and (area_code = ", " or ", " is null)      and (status_code <> 'CANCELLED')"}, new IPBValue[]{date_of_booking, service_code, request_code, fun_code, fun_code, area, area}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {date_of_booking, service_code, request_code, fun_code, fun_code, area, area}, __params, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 					booked_count = (PBLong)__params[0];
 				}
 				// The cursor is opened again for each day, with that day's date as the range
 				// bound, and it is closed before the next day.
 				curs_booking_info = new DBCursor("__DBVARPrefix_c7", new string[]{"   select request_code,function_code,comments    from sr_service_susp    where service_code = ", "    and from_date <= ", "    and to_date >= ", " "}, new IPBValue[]{service_code, date_of_booking, date_of_booking}, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, curs_booking_info);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, curs_booking_info);
 				ctr = new PBLong(0);
 				// Rows are read until a fetch returns a non-zero SQLCode (end of rows or error) or
 				// a matching suspension sets ctr to 1.
@@ -286,7 +286,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				{
 					{
 						IPBValue[] __params = new IPBValue[] {code_name, susp_function, susp_reason};
-						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, curs_booking_info, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, __params);
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, curs_booking_info, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, __params);
 						code_name = (PBString)__params[0];
 						susp_function = (PBString)__params[1];
 						susp_reason = (PBString)__params[2];
@@ -310,13 +310,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						available_count = new PBLong(0);
 					}
 				}
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, curs_booking_info);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, curs_booking_info);
 				{
 					IPBValue[] __params = new IPBValue[] {susp_reason};
 					// Only whether a row exists matters here. SQLCode 0 means a stop exists for
 					// that date. The fetched value goes into susp_reason and is not used
 					// afterwards.
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select service_code     from sr_stop_booking    where service_code = ", "    and request_code = ", "    and book_date = ", " "}, new IPBValue[]{service_code, request_code, date_of_booking}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, date_of_booking}, __params, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select service_code     from sr_stop_booking    where service_code = ", "    and request_code = ", "    and book_date = ", " "}, new IPBValue[]{service_code, request_code, date_of_booking}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, date_of_booking}, __params, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					susp_reason = (PBString)__params[0];
 				}
 				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))
@@ -372,7 +372,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			pos = PBSystemFunctions.Pos(msg, new PBString("database"));
 			if (pos == new PBLong(0))
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return booking_list;

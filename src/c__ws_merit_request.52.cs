@@ -73,7 +73,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			if (PBSystemFunctions.IsNull(default_prov_no) || default_prov_no == "" || default_prov_no == " ")
 			{
 			    IPBValue[] select_vars = new IPBValue[] {default_prov_no};
-			    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{@"select default_prov     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), null, select_vars, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{@"select default_prov     from sr_parameters "}, null), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), null, select_vars, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			    default_prov_no = (PBString)select_vars[0];
 			}
 			// Function and area are bound twice each: "(col = :v or (:v is null and col is null))"

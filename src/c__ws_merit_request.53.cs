@@ -48,7 +48,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		/*
 		Login
 		*/
-		login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password)); 		
+		login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password)); 		
 		validated = login_result.validated;
 		ws_status = login_result.ws_status;
 		error_message = login_result.ws_message; 
@@ -77,7 +77,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				sqlTraveller.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 				sqlTraveller.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 				
-				PBSQL.Start (PBSession.CurrentSession.rtthis, sqlTraveller, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+				PBSQL.Start (PBSession.CurrentSession.rtthis, sqlTraveller, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
 				// Each call returns the custom field attribute number and level code for its
 				// category; ret is overwritten and not checked.
@@ -119,7 +119,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				if (c1 == null) {
 					c1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
 				}
-				PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, c1, new DBStatement("__DBVARPrefix_c1"), (IPBValue[])null);
+				PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, c1, new DBStatement("__DBVARPrefix_c1"), null);
 				// The loop ends on the first non-zero SQLCode, which covers both end of data (100)
 				// and an error; on an error the rows already read are kept.
 				do
@@ -176,7 +176,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				pbl_multiplicity = new PBInt (1);
 				// Each request is walked from 1 to the upper bound filled in by the fetch loop;
 				// with no rows the loop does not run.
-				while (pbl_multiplicity <= PBSystemFunctions.UpperBound((PBArray)booking_requests.requests))
+				while (pbl_multiplicity <= PBSystemFunctions.UpperBound(booking_requests.requests))
 				{
 					request_id = ((c__request_header)((PBArray)booking_requests.requests)[pbl_multiplicity]).request_id;
 					

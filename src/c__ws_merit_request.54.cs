@@ -52,7 +52,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		IPBValue[] l_outputs = null;
 		// The login result is cloned, so later reads use this copy and not the object returned by
 		// the check.
-		l_login_result = (c__login_result) PBSystemFunctions.PBClone( c__f_check_login.f_check_login(user_id, password));
+		l_login_result = PBSystemFunctions.PBClone( c__f_check_login.f_check_login(user_id, password));
 		lb_found = l_login_result.validated;
 		// On failed login no database work is done and PBSQL.Stop is never reached, so nothing is
 		// opened here that would need closing.
@@ -75,14 +75,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			l_tran.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 			// The connection is started before any SELECT below. Every query in both paths depends
 			// on this step.
-			PBSQL.Start( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_tran, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries  );
+			PBSQL.Start( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_tran, c__traveller.GetCurrentApplication().FreeDBLibraries  );
 			// The count is reset to 0 before the existence check. A row that is not found leaves
 			// it at 0, and that sends the call down the new-request path.
 			l_count = (PBLong)new PBInt(0);
-			l_outputs = new IPBValue[] {(PBLong) l_count};
+			l_outputs = new IPBValue[] {l_count};
 			// This fetches the request_id itself rather than a count. l_count is nonzero only when
 			// the row exists and its id is nonzero.
-			PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select request_id     from sr_requests    where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) request_id}, l_outputs, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select request_id     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, l_outputs, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			l_count = (PBLong) l_outputs[0];
 			// The new-request path runs when the caller passes 0 or the id has no row. Either way,
 			// staff are resolved from service, request and function codes instead of from request
@@ -118,15 +118,15 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				{
 					// A null or missing sr_request_types row leaves the responsible code as it was
 					// fetched, and it is still added as the "R" entry below.
-					l_outputs = new IPBValue[] {(PBString) ls_responsible_code};
-					PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[] {(PBString) service_code, (PBString) request_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) service_code, (PBString) request_code}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					l_outputs = new IPBValue[] {ls_responsible_code};
+					PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[] {service_code, request_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_responsible_code = (PBString) l_outputs[0];
 					// A function-level row in sr_request_fncts can replace the request-type
 					// officer, but only when its oride_ind is "Y".
 					if ((((bool) (function_code != new PBString("")))))
 					{
-						l_outputs = new IPBValue[] {(PBString) ls_assigned_to, (PBString) ls_oride_ind};
-						PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {(PBString) service_code, (PBString) request_code, (PBString) function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) service_code, (PBString) request_code, (PBString) function_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						l_outputs = new IPBValue[] {ls_assigned_to, ls_oride_ind};
+						PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {service_code, request_code, function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						ls_assigned_to = (PBString) l_outputs[0];
 						ls_oride_ind = (PBString) l_outputs[1];
 						// Only "Y" overrides. For any other value, or when no function row exists,
@@ -143,8 +143,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_code = ls_responsible_code;
 					((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("R");
 					((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Request");
-					l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
-					PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_responsible_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					l_outputs = new IPBValue[] {ls_surname, ls_given_names, ls_mail_id, ls_mobile_no, ls_security_group};
+					PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_responsible_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_surname = (PBString) l_outputs[0];
 					ls_given_names = (PBString) l_outputs[1];
 					ls_mail_id = (PBString) l_outputs[2];
@@ -172,10 +172,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// officer_role keeps the default of the new entry.
 					if ((((bool) (! (PBSystemFunctions.IsNull(ls_security_group)|ls_security_group==new PBString(""))))))
 					{
-						l_outputs = new IPBValue[] {(PBString) ls_code_desc};
+						l_outputs = new IPBValue[] {ls_code_desc};
 						// code_type '07' picks the security-group descriptions from the shared
 						// code table.
-						PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						ls_code_desc = (PBString) l_outputs[0];
 						((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 					}
@@ -198,15 +198,15 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// The cursor returns profile staff whose responsible_code is neither null nor
 					// empty. With a blank function_code it matches only rows stored with an empty
 					// function_code.
-					cursor__0 = new DBCursor("__DBVARPrefix_c6", new string[] {"select responsible_code from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and (responsible_code is not null and responsible_code <> '')"}, new IPBValue[] {(PBString) service_code, (PBString) request_code, (PBString) function_code}, c__traveller.GetCurrentApplication().sqlca);
-					PBSQL.Open( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__0);
+					cursor__0 = new DBCursor("__DBVARPrefix_c6", new string[] {"select responsible_code from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and (responsible_code is not null and responsible_code <> '')"}, new IPBValue[] {service_code, request_code, function_code}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor__0);
 					// do/while loop: the first fetch always runs. Each row is added only when
 					// SQLCode is 0, and the loop ends on the first nonzero code (100 at end of
 					// data, or an error).
 					do
 					{
-						l_outputs = new IPBValue[] {(PBString) ls_responsible_code};
-						PBSQL.Fetch( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__0, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, l_outputs);
+						l_outputs = new IPBValue[] {ls_responsible_code};
+						PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor__0, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, l_outputs);
 						ls_responsible_code = (PBString) l_outputs[0];
 						if ((((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))))
 						{
@@ -214,10 +214,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_code = ls_responsible_code;
 							((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("A");
 							((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Task");
-							l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
+							l_outputs = new IPBValue[] {ls_surname, ls_given_names, ls_mail_id, ls_mobile_no, ls_security_group};
 							// This lookup runs on l_tran so it does not reset sqlca.SQLCode, which
 							// the loop condition reads after this block.
-							PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_responsible_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_tran);
+							PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_responsible_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_tran);
 							ls_surname = (PBString) l_outputs[0];
 							ls_given_names = (PBString) l_outputs[1];
 							ls_mail_id = (PBString) l_outputs[2];
@@ -241,8 +241,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							if ((((bool) (! (PBSystemFunctions.IsNull(ls_security_group)|ls_security_group==new PBString(""))))))
 							{
 								ls_code_desc = new PBString("");
-								l_outputs = new IPBValue[] {(PBString) ls_code_desc};
-								PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, l_tran);
+								l_outputs = new IPBValue[] {ls_code_desc};
+								PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, l_tran);
 								ls_code_desc = (PBString) l_outputs[0];
 								((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 							}
@@ -259,7 +259,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					} while ( (bool) !(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)) );
 					// The cursor is closed on every path that opened it, including when it
 					// returned no rows.
-					PBSQL.Close( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__0);
+					PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor__0);
 				}
 				else
 				{
@@ -283,17 +283,17 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							ls_type = PBSystemFunctions.Upper(ls_type);
 							if ((((bool) (ls_type == new PBString("R")))))
 							{
-								l_outputs = new IPBValue[] {(PBString) ls_officer_code};
+								l_outputs = new IPBValue[] {ls_officer_code};
 								// The request's own responsible officer. These lookups use sqlca
 								// and are not inside a cursor loop.
-								PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) request_id}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								ls_officer_code = (PBString) l_outputs[0];
 								li_ctr = li_ctr + (PBLong)new PBInt(1);
 								((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_code = ls_officer_code;
 								((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("R");
 								((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Request");
-								l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
-								PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+								l_outputs = new IPBValue[] {ls_surname, ls_given_names, ls_mail_id, ls_mobile_no, ls_security_group};
+								PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								ls_surname = (PBString) l_outputs[0];
 								ls_given_names = (PBString) l_outputs[1];
 								ls_mail_id = (PBString) l_outputs[2];
@@ -317,8 +317,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								if ((((bool) (! (PBSystemFunctions.IsNull(ls_security_group)|ls_security_group==new PBString(""))))))
 								{
 									ls_code_desc = new PBString("");
-									l_outputs = new IPBValue[] {(PBString) ls_code_desc};
-									PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+									l_outputs = new IPBValue[] {ls_code_desc};
+									PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 									ls_code_desc = (PBString) l_outputs[0];
 									((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 								}
@@ -335,12 +335,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								{
 									// Task officers are the distinct assignees of the request.
 									// Each becomes an "A" entry labelled "Task".
-									cursor__1 = new DBCursor("__DBVARPrefix_c1", new string[] {"select distinct (responsible_code)from sr_assigned_to where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}, c__traveller.GetCurrentApplication().sqlca);
-									PBSQL.Open( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__1);
+									cursor__1 = new DBCursor("__DBVARPrefix_c1", new string[] {"select distinct (responsible_code)from sr_assigned_to where request_id = ", " "}, new IPBValue[] {request_id}, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor__1);
 									do
 									{
-										l_outputs = new IPBValue[] {(PBString) ls_officer_code};
-										PBSQL.Fetch( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, l_outputs);
+										l_outputs = new IPBValue[] {ls_officer_code};
+										PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor__1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, l_outputs);
 										ls_officer_code = (PBString) l_outputs[0];
 										if ((((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))))
 										{
@@ -348,10 +348,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 											((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_code = ls_officer_code;
 											((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("A");
 											((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Task");
-											l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
+											l_outputs = new IPBValue[] {ls_surname, ls_given_names, ls_mail_id, ls_mobile_no, ls_security_group};
 											// l_tran keeps sqlca.SQLCode as the cursor left it, so
 											// the loop test reflects the fetch.
-											PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_tran);
+											PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_tran);
 											ls_surname = (PBString) l_outputs[0];
 											ls_given_names = (PBString) l_outputs[1];
 											ls_mail_id = (PBString) l_outputs[2];
@@ -375,8 +375,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 											if ((((bool) (! (PBSystemFunctions.IsNull(ls_security_group)|ls_security_group==new PBString(""))))))
 											{
 												ls_code_desc = new PBString("");
-												l_outputs = new IPBValue[] {(PBString) ls_code_desc};
-												PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, l_tran);
+												l_outputs = new IPBValue[] {ls_code_desc};
+												PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, l_tran);
 												ls_code_desc = (PBString) l_outputs[0];
 												((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 											}
@@ -391,24 +391,24 @@ public partial class c__ws_merit_request : PBNonVisualObject
 										{
 										}
 									} while ( (bool) !(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)) );
-									PBSQL.Close( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__1);
+									PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor__1);
 								}
 								else
 								{
 									if ((((bool) (ls_type == new PBString("I")))))
 									{
-										l_outputs = new IPBValue[] {(PBString) ls_received_by};
+										l_outputs = new IPBValue[] {ls_received_by};
 										// The input officer is the request's received_by code,
 										// which is resolved against sr_responsible like the other
 										// staff.
-										PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) request_id}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+										PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 										ls_received_by = (PBString) l_outputs[0];
 										li_ctr = li_ctr + (PBLong)new PBInt(1);
 										((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_code = ls_received_by;
 										((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("I");
 										((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Input");
-										l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
-										PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_received_by}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+										l_outputs = new IPBValue[] {ls_surname, ls_given_names, ls_mail_id, ls_mobile_no, ls_security_group};
+										PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_received_by}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 										ls_surname = (PBString) l_outputs[0];
 										ls_given_names = (PBString) l_outputs[1];
 										ls_mail_id = (PBString) l_outputs[2];
@@ -432,8 +432,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 										if ((((bool) (! (PBSystemFunctions.IsNull(ls_security_group)|ls_security_group==new PBString(""))))))
 										{
 											ls_code_desc = new PBString("");
-											l_outputs = new IPBValue[] {(PBString) ls_code_desc};
-											PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+											l_outputs = new IPBValue[] {ls_code_desc};
+											PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 											ls_code_desc = (PBString) l_outputs[0];
 											((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 										}
@@ -452,12 +452,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
 											// the existence-check variable. After this loop
 											// l_count no longer holds the row result, but it is
 											// not tested again.
-											cursor__2 = new DBCursor("__DBVARPrefix_c2", new string[] {"select name_id from sr_req_names where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}, c__traveller.GetCurrentApplication().sqlca);
-											PBSQL.Open( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__2);
+											cursor__2 = new DBCursor("__DBVARPrefix_c2", new string[] {"select name_id from sr_req_names where request_id = ", " "}, new IPBValue[] {request_id}, c__traveller.GetCurrentApplication().sqlca);
+											PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor__2);
 											do
 											{
-												l_outputs = new IPBValue[] {(PBLong) l_count};
-												PBSQL.Fetch( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, l_outputs);
+												l_outputs = new IPBValue[] {l_count};
+												PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor__2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, l_outputs);
 												l_count = (PBLong) l_outputs[0];
 												if ((((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))))
 												{
@@ -467,10 +467,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 													((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_code = PBSystemFunctions.String(l_count);
 													((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("D");
 													((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Customer");
-													l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no};
+													l_outputs = new IPBValue[] {ls_surname, ls_given_names, ls_mail_id, ls_mobile_no};
 													// The customer lookup runs on l_tran so that
 													// sqlca.SQLCode still reflects the cursor fetch.
-													PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {(PBLong) l_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) l_count}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_tran);
+													PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {l_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {l_count}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_tran);
 													ls_surname = (PBString) l_outputs[0];
 													ls_given_names = (PBString) l_outputs[1];
 													ls_mail_id = (PBString) l_outputs[2];
@@ -498,7 +498,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 												{
 												}
 											} while ( (bool) !(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)) );
-											PBSQL.Close( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__2);
+											PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor__2);
 										}
 										else
 										{
@@ -512,12 +512,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
 												// The same assignee query as type T, but entries are
 												// labelled "Action" instead of "Task". Both use type
 												// code "A".
-												cursor__3 = new DBCursor("__DBVARPrefix_c3", new string[] {"select distinct (responsible_code)from sr_assigned_to where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}, c__traveller.GetCurrentApplication().sqlca);
-												PBSQL.Open( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__3);
+												cursor__3 = new DBCursor("__DBVARPrefix_c3", new string[] {"select distinct (responsible_code)from sr_assigned_to where request_id = ", " "}, new IPBValue[] {request_id}, c__traveller.GetCurrentApplication().sqlca);
+												PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor__3);
 												do
 												{
-													l_outputs = new IPBValue[] {(PBString) ls_officer_code};
-													PBSQL.Fetch( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, l_outputs);
+													l_outputs = new IPBValue[] {ls_officer_code};
+													PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor__3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, l_outputs);
 													ls_officer_code = (PBString) l_outputs[0];
 													if ((((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))))
 													{
@@ -525,8 +525,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 														((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_code = ls_officer_code;
 														((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("A");
 														((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Action");
-														l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
-														PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_tran);
+														l_outputs = new IPBValue[] {ls_surname, ls_given_names, ls_mail_id, ls_mobile_no, ls_security_group};
+														PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_tran);
 														ls_surname = (PBString) l_outputs[0];
 														ls_given_names = (PBString) l_outputs[1];
 														ls_mail_id = (PBString) l_outputs[2];
@@ -550,8 +550,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 														if ((((bool) (! (PBSystemFunctions.IsNull(ls_security_group)|ls_security_group==new PBString(""))))))
 														{
 															ls_code_desc = new PBString("");
-															l_outputs = new IPBValue[] {(PBString) ls_code_desc};
-															PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, l_tran);
+															l_outputs = new IPBValue[] {ls_code_desc};
+															PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, l_tran);
 															ls_code_desc = (PBString) l_outputs[0];
 															((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 														}
@@ -566,19 +566,19 @@ public partial class c__ws_merit_request : PBNonVisualObject
 													{
 													}
 												} while ( (bool) !(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)) );
-												PBSQL.Close( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__3);
+												PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor__3);
 												// Read after the cursor is closed, so this sqlca
 												// select cannot disturb the loop's SQLCode test.
-												l_outputs = new IPBValue[] {(PBString) ls_officer_code, (PBString) ls_received_by};
-												PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) request_id}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+												l_outputs = new IPBValue[] {ls_officer_code, ls_received_by};
+												PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 												ls_officer_code = (PBString) l_outputs[0];
 												ls_received_by = (PBString) l_outputs[1];
 												li_ctr = li_ctr + (PBLong)new PBInt(1);
 												((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_code = ls_received_by;
 												((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("I");
 												((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Input");
-												l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
-												PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_received_by}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+												l_outputs = new IPBValue[] {ls_surname, ls_given_names, ls_mail_id, ls_mobile_no, ls_security_group};
+												PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_received_by}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 												ls_surname = (PBString) l_outputs[0];
 												ls_given_names = (PBString) l_outputs[1];
 												ls_mail_id = (PBString) l_outputs[2];
@@ -602,8 +602,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 												if ((((bool) (! (PBSystemFunctions.IsNull(ls_security_group)|ls_security_group==new PBString(""))))))
 												{
 													ls_code_desc = new PBString("");
-													l_outputs = new IPBValue[] {(PBString) ls_code_desc};
-													PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+													l_outputs = new IPBValue[] {ls_code_desc};
+													PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 													ls_code_desc = (PBString) l_outputs[0];
 													((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 												}
@@ -621,8 +621,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 												((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_code = ls_officer_code;
 												((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("R");
 												((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Request");
-												l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no, (PBString) ls_security_group};
-												PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(PBString) ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+												l_outputs = new IPBValue[] {ls_surname, ls_given_names, ls_mail_id, ls_mobile_no, ls_security_group};
+												PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_officer_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_officer_code}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 												ls_surname = (PBString) l_outputs[0];
 												ls_given_names = (PBString) l_outputs[1];
 												ls_mail_id = (PBString) l_outputs[2];
@@ -646,8 +646,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 												if ((((bool) (! (PBSystemFunctions.IsNull(ls_security_group)|ls_security_group==new PBString(""))))))
 												{
 													ls_code_desc = new PBString("");
-													l_outputs = new IPBValue[] {(PBString) ls_code_desc};
-													PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {(PBString) ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+													l_outputs = new IPBValue[] {ls_code_desc};
+													PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {ls_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_security_group}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 													ls_code_desc = (PBString) l_outputs[0];
 													((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_role = ls_code_desc;
 												}
@@ -661,12 +661,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
 												// the request officer.
 												if ((((bool) (ls_type == new PBString("X")))))
 												{
-													cursor__4 = new DBCursor("__DBVARPrefix_c5", new string[] {"select name_id from sr_req_names where request_id = ", " "}, new IPBValue[] {(PBLong) request_id}, c__traveller.GetCurrentApplication().sqlca);
-													PBSQL.Open( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__4);
+													cursor__4 = new DBCursor("__DBVARPrefix_c5", new string[] {"select name_id from sr_req_names where request_id = ", " "}, new IPBValue[] {request_id}, c__traveller.GetCurrentApplication().sqlca);
+													PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor__4);
 													do
 													{
-														l_outputs = new IPBValue[] {(PBLong) l_count};
-														PBSQL.Fetch( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__4, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, l_outputs);
+														l_outputs = new IPBValue[] {l_count};
+														PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor__4, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, l_outputs);
 														l_count = (PBLong) l_outputs[0];
 														if ((((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))))
 														{
@@ -674,8 +674,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 															((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_code = PBSystemFunctions.String(l_count);
 															((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type = new PBString("D");
 															((c__officer_notify_details)((PBArray)l_officer_notify.officer_notify_dets)[l_officer_notify.officer_notify_dets.Extend((int)(li_ctr))]).officer_type_name = new PBString("Customer");
-															l_outputs = new IPBValue[] {(PBString) ls_surname, (PBString) ls_given_names, (PBString) ls_mail_id, (PBString) ls_mobile_no};
-															PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {(PBLong) l_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {(PBLong) l_count}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_tran);
+															l_outputs = new IPBValue[] {ls_surname, ls_given_names, ls_mail_id, ls_mobile_no};
+															PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {l_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {l_count}, l_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, l_tran);
 															ls_surname = (PBString) l_outputs[0];
 															ls_given_names = (PBString) l_outputs[1];
 															ls_mail_id = (PBString) l_outputs[2];
@@ -703,7 +703,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 														{
 														}
 													} while ( (bool) !(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)) );
-													PBSQL.Close( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor__4);
+													PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor__4);
 												}
 												else
 												{
@@ -732,10 +732,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				ls_from_email_type = new PBString("GENERIC");
 				if ((((bool) (! (PBSystemFunctions.IsNull(ls_from_email)|ls_from_email==new PBString(""))))))
 				{
-					l_outputs = new IPBValue[] {(PBString) ls_from_email};
+					l_outputs = new IPBValue[] {ls_from_email};
 					// The user id is matched case-insensitively. If no row matches, the value
 					// fetched is kept while the type still becomes PERSONAL.
-					PBSQL.Select( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select mail_id     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {(PBString) user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) user_id}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select mail_id     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, l_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_from_email = (PBString) l_outputs[0];
 					ls_from_email_type = new PBString("PERSONAL");
 				}
@@ -752,12 +752,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			l_count = PBSystemFunctions.Pos(l_login_result.ws_message, new PBString("database"));
 			if ((((bool) (l_count == (PBLong)new PBInt(0)))))
 			{
-				PBSQL.Stop( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			else
 			{
 			}
-			PBSQL.Stop( ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_tran);
+			PBSQL.Stop( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_tran);
 		}
 		// The same object is returned on every path. Callers can tell failure apart by ws_status
 		// and ws_message, which are set only when login fails.

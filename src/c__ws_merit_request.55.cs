@@ -28,7 +28,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		std_ltrlist = (c__std_letters_list)this.CreateInstance(typeof(c__std_letters_list));
 		
 		// The login result is cloned so the fields read below belong to this call's own copy.
-		login_status = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		login_status = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = login_status.validated;
 		ws_status = login_status.ws_status;
 		ws_message = login_status.ws_message;
@@ -45,19 +45,19 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		// The cursor is bound to the dynamic staging area before Prepare, and Prepare must run
 		// before OpenDynamically3 uses the same statement name.
 		get_letter = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-		PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, new PBString("select letter_name, doc_name from sr_std_letters where letter_code not in ('CASERPT') order by letter_name").Value, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, new PBString("select letter_name, doc_name from sr_std_letters where letter_code not in ('CASERPT') order by letter_name").Value, c__traveller.GetCurrentApplication().sqlca);
 		if(get_letter==(null))
 		{
 			get_letter = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 		}
-		PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, get_letter, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
+		PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, get_letter, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
 		
 		do
 		{
 			// The output buffer is rebuilt each pass so Fetch fills fresh values; column order
 			// matches the select, so slot 0 receives letter_name and slot 1 receives doc_name.
 			ioBase = new IPBValue[]{letter_name,doc_name};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, get_letter, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String}, ioBase);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, get_letter, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String}, ioBase);
 			letter_name = (PBString)ioBase[0];
 			doc_name = (PBString)ioBase[1];
 			// Only a zero SQLCode means a row was read; end of data or an error leaves the loop
@@ -81,7 +81,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		}
 		while(c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0));
 		
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, get_letter);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, get_letter);
 		
 		// The message comes from the login check, not from the fetch; a nonzero position of
 		// "database" in it triggers the stop.
@@ -89,7 +89,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		if(pivot!=new PBInt(0))
 		{
 			// error during document retrieval		
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		
 		return std_ltrlist;
@@ -108,7 +108,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		c__login_result login_status;
 		bookmrk_data = (c__request_bookmarks)this.CreateInstance(typeof(c__request_bookmarks));
 		
-		login_status = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		login_status = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = login_status.validated;
 		ws_status = login_status.ws_status;
 		ws_message = login_status.ws_message;
@@ -128,13 +128,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		rs = (c__u_rs_nvo_dwsrv_output)this.CreateInstance(typeof(c__u_rs_nvo_dwsrv_output));
 		// The whole result is replaced by the clone, so ws_status and ws_message come from
 		// of_get_bookmark_data rather than from the login.
-		bookmrk_data = (c__request_bookmarks)PBSystemFunctions.PBClone(rs.of_get_bookmark_data(request_id));
+		bookmrk_data = PBSystemFunctions.PBClone(rs.of_get_bookmark_data(request_id));
 		
 		pivot = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 		if(pivot!=new PBInt(0))
 		{
 			// error during dataobject retrieval 		
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		
 		return bookmrk_data;

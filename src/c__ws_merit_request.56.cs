@@ -34,7 +34,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		c__login_result lnv_login = (c__login_result)CreateInstance(typeof(c__login_result));
 		DBCursor lc_attach = null;
 		DBCursor lc_udf = null;
-		lnv_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = lnv_login.validated;
 		ll_status = lnv_login.ws_status;
 		// ls_request_id is not used by any of the queries, which bind request_id directly.
@@ -60,7 +60,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				lt_trans.Database = (c__traveller.GetCurrentApplication().sqlca).Database;
 				lt_trans.ServerName = (c__traveller.GetCurrentApplication().sqlca).ServerName;
 				lt_trans.DBParm = (c__traveller.GetCurrentApplication().sqlca).DBParm;
-				PBSQL.Start(PBSession.CurrentSession.rtthis, lt_trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+				PBSQL.Start(PBSession.CurrentSession.rtthis, lt_trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
 				lnv_remarks.request_id = request_id;
 				// The system type comes from the APPLICATION/SYSTEMTYPE ini entry and defaults to
 				// "S" when that entry is absent.

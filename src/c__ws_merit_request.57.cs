@@ -36,7 +36,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		c__st_rs_code_ret lst_rc_code_ret = (c__st_rs_code_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
 
 		// The login result is cloned, so the fields below are read from a copy.
-		lc_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lc_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 
 		lb_validated = lc_login_result.validated;
 		ll_ws_status = lc_login_result.ws_status;
@@ -55,7 +55,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			DBStatement ldb_officer = new DBStatement(
 				new DBStatement(new string[] { "select responsible_code     from sr_requests    where request_id = ", " " }, new IPBValue[] { request_id }),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldb_officer, new IPBValue[] { request_id }, lv_officer, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldb_officer, new IPBValue[] { request_id }, lv_officer, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			// The selected value comes back through the output array, not through ls_act_officer
 			// itself.
 			ls_act_officer = (PBString)lv_officer[0];
@@ -67,7 +67,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				DBStatement ldb_division = new DBStatement(
 					new DBStatement(new string[] { "select div_code,dep_code     from sr_responsible    where responsible_code = ", " " }, new IPBValue[] { new_request_officer }),
 					new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldb_division, new IPBValue[] { new_request_officer }, lv_division, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldb_division, new IPBValue[] { new_request_officer }, lv_division, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_divcode = (PBString)lv_division[0];
 				ls_code = (PBString)lv_division[1];
 
@@ -77,14 +77,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				DBStatement ldb_update = new DBStatement(
 					new string[] { "update sr_requests    set responsible_code = ", "    where request_id = ", " " },
 					new IPBValue[] { new_request_officer, request_id });
-				PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldb_update, new IPBValue[] { new_request_officer, request_id }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldb_update, new IPBValue[] { new_request_officer, request_id }, c__traveller.GetCurrentApplication().sqlca);
 
 				// SQLCode 0 is success. The commit comes before the note, event and audit writes,
 				// so if those fail the reassignment still stands.
 				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))
 				{
 					//Success
-					PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 					// The note date holds only today's date, while the event date also carries the
 					// current time.
@@ -126,7 +126,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// Error text is read before the rollback, because the rollback writes its own
 					// result into sqlca.
 					ls_sql_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 					ln_ws_result.ws_status = new PBLong(-1);
 					ln_ws_result.ws_message = new PBString("Error reassigning request. SQL Error: ") + ls_sql_error;
@@ -137,7 +137,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			pos = PBSystemFunctions.Pos(ls_ws_message, new PBString("database"));
 			if (pos != new PBLong(0))
 			{
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return ln_ws_result;
@@ -159,7 +159,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		c__request_recategorise lc_request_recategorise_ret = (c__request_recategorise)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_recategorise));
 		c__oblelix lc_merit_addrequest = null;
 
-		lc_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lc_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 
 		lb_validated = lc_login_result.validated;
 		ll_ws_status = lc_login_result.ws_status;
@@ -179,17 +179,17 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			DBStatement ldb_resp_officer = new DBStatement(
 				new DBStatement(new string[] { "select responsible_code     from sr_responsible    WHERE Upper (user_id)= Upper (", ")" }, new IPBValue[] { user_id }),
 				new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldb_resp_officer, new IPBValue[] { user_id }, lv_resp_officer, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldb_resp_officer, new IPBValue[] { user_id }, lv_resp_officer, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_resp_officer = (PBString)lv_resp_officer[0];
 
 			// The cloned result replaces the instance created above, so its status and message
 			// come from recategorise_request_v5.
-			lc_request_recategorise_ret = (c__request_recategorise)PBSystemFunctions.PBClone(lc_merit_addrequest.recategorise_request_v5(request_id, new_service, new_request, new_function, comment_text, ls_resp_officer, email_act_officer, email_resp_officer));
+			lc_request_recategorise_ret = PBSystemFunctions.PBClone(lc_merit_addrequest.recategorise_request_v5(request_id, new_service, new_request, new_function, comment_text, ls_resp_officer, email_act_officer, email_resp_officer));
 
 			pos = PBSystemFunctions.Pos(ls_ws_message, new PBString("database"));
 			if (pos != new PBLong(0))
 			{
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return lc_request_recategorise_ret;

@@ -81,7 +81,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		c__notification_details lstr_notification;
 		// The login result is cloned so that later reads do not depend on the object the check
 		// function returned.
-		result_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		result_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = result_login.validated;
 		l_status = result_login.ws_status;
 		lv_ws_message = result_login.ws_message;
@@ -109,7 +109,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			lt_sql.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			lt_sql.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			lt_sql.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			Sybase.PowerBuilder.DB.PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, lt_sql, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			Sybase.PowerBuilder.DB.PBSQL.Start(PBSession.CurrentSession.rtthis, lt_sql, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			// SYSTEMTYPE defaults to "S" when the setting is missing, and it picks the
 			// sr_site_setup row used for the reason labels.
 			lv_system_type = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("SYSTEMTYPE"), new PBString("S"));
@@ -117,7 +117,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			ls_officer_from_email = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("NotifyOfficerSystemFromEmail"), new PBString(""));
 			IPBValue[] l_site_values = new IPBValue[] {ls_email_t_entity, ls_email_actn_code, ls_email_oride};
 			Sybase.PowerBuilder.DB.PBSQL.Select(
-				((PBSessionBase)PBSession.CurrentSession).rtthis, 
+				PBSession.CurrentSession.rtthis, 
 				new DBStatement(new DBStatement(new string[] {"select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ", " "}, 
 					new IPBValue[] {lv_system_type}), 
 					new DBOutputVarInfo[] {
@@ -143,7 +143,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			// section needs, and the finalised flag that gates it.
 			IPBValue[] l_request_values = new IPBValue[] {l_start_datetime, lv_start_service, lv_start_request, lv_start_function, lv_finalised_ind};
 			Sybase.PowerBuilder.DB.PBSQL.Select(
-				((PBSessionBase)PBSession.CurrentSession).rtthis, 
+				PBSession.CurrentSession.rtthis, 
 				new DBStatement(new DBStatement(new string[] {"select request_time,service_code,request_code,function_code,finalised_ind     from sr_requests    where request_id = ", " "}, 
 					new IPBValue[] {request_id}), 
 					new DBOutputVarInfo[] {
@@ -174,13 +174,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				new string[] {"select action_id,escalate_date,escalate_time,responsible_code,officer_type,log_type,comments,auto_ind,sender_code,sent_from,comment_id,notify_attach    from sr_escalate_log where request_id = ", " and officer_type = 'D' "}, 
 				new IPBValue[] {request_id}, 
 				lt_sql);
-			Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_notes);
+			Sybase.PowerBuilder.DB.PBSQL.Open(PBSession.CurrentSession.rtthis, lc_notes);
 			do
 			{
 				IPBValue[] l_note_values = new IPBValue[] {l_action_id, l_escalate_date, l_escalate_time, lv_responsible_code, lv_assign_code, lv_log_type, lv_comments, lv_auto_ind, lv_sender_code, lv_sent_from, l_comment_id, lv_notify_attach};
 				Sybase.PowerBuilder.DB.PBSQL.Fetch(
-					((PBSessionBase)PBSession.CurrentSession).rtthis, 
-					(DBDeclaration)lc_notes, 
+					PBSession.CurrentSession.rtthis, 
+					lc_notes, 
 					new DBStatement(new DBOutputVarInfo[] { 
 						new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false),
@@ -374,7 +374,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					{
 						IPBValue[] l_reason_values = new IPBValue[] {lv_short_desc};
 						Sybase.PowerBuilder.DB.PBSQL.Select(
-							((PBSessionBase)PBSession.CurrentSession).rtthis, 
+							PBSession.CurrentSession.rtthis, 
 							new DBStatement(new DBStatement(new string[] {"select reason_assigned     from sr_assigned_to    where action_id = ", " "}, 
 								new IPBValue[] {l_action_id}), 
 								new DBOutputVarInfo[] {
@@ -394,7 +394,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						{
 							IPBValue[] l_assign_values = new IPBValue[] {lv_notify_cust_text};
 							Sybase.PowerBuilder.DB.PBSQL.Select(
-								((PBSessionBase)PBSession.CurrentSession).rtthis, 
+								PBSession.CurrentSession.rtthis, 
 								new DBStatement(new DBStatement(new string[] {"select assign_name     from view_sr_actn_reqd    where assign_code = ", " "}, 
 									new IPBValue[] {lv_short_desc}), 
 									new DBOutputVarInfo[] {
@@ -418,7 +418,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					}
 				}
 			} while (!(lt_sql.SQLCode != new PBLong(0)));
-			Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_notes);
+			Sybase.PowerBuilder.DB.PBSQL.Close(PBSession.CurrentSession.rtthis, lc_notes);
 			if (lds_notes.RowCount() > new PBLong(0))
 			{
 				return_value.total_notes = lds_notes.RowCount();
@@ -525,7 +525,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								if (lv_notify_type != new PBString(""))
 								{
 									l_doc_count++;
-									((PBArray)lstr_notification.attachments)[((PBUnboundedArray)lstr_notification.attachments).Extend((int)l_doc_count)] = lv_notify_type;
+									((PBArray)lstr_notification.attachments)[lstr_notification.attachments.Extend((int)l_doc_count)] = lv_notify_type;
 								}
 							}
 						}
@@ -547,13 +547,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								new string[] {"select doc_name from sr_new_attach    where request_id = ", "    and action_id = ", "    and convert (char (16),note_time,120)= ", "    and upper (note_code)= 'EMAILNOT' "}, 
 								new IPBValue[] {request_id, l_action_id, lv_note_time}, 
 								lt_sql);
-							Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_attach);
+							Sybase.PowerBuilder.DB.PBSQL.Open(PBSession.CurrentSession.rtthis, lc_attach);
 							do
 							{
 								IPBValue[] l_doc_values = new IPBValue[] {lv_doc_list};
 								Sybase.PowerBuilder.DB.PBSQL.Fetch(
-									((PBSessionBase)PBSession.CurrentSession).rtthis, 
-									(DBDeclaration)lc_attach, 
+									PBSession.CurrentSession.rtthis, 
+									lc_attach, 
 									new DBStatement(new DBOutputVarInfo[] { 
 										new DBOutputVarInfo(false)}, DBFetchDirection.Next), 
 									new PBDataType[] {PBDataType.String}, 
@@ -569,7 +569,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 									((c__attach_details)((PBArray)((c__notes_details)((PBArray)return_value.notes_dets)[return_value.notes_dets.Extend((int)l_dew_row)]).attach_dets)[((c__notes_details)((PBArray)return_value.notes_dets)[return_value.notes_dets.Extend((int)l_dew_row)]).attach_dets.Extend((int)l_doc_count)]).attachment_description = new PBString("Attach from Email");
 								}
 							} while (!(lt_sql.SQLCode != new PBLong(0)));
-							Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_attach);
+							Sybase.PowerBuilder.DB.PBSQL.Close(PBSession.CurrentSession.rtthis, lc_attach);
 						}
 					}
 					l_dew_row += new PBLong(1);
@@ -584,7 +584,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				{
 					IPBValue[] l_pos_values = new IPBValue[] {l_start_pos};
 					Sybase.PowerBuilder.DB.PBSQL.Select(
-						((PBSessionBase)PBSession.CurrentSession).rtthis, 
+						PBSession.CurrentSession.rtthis, 
 						new DBStatement(new DBStatement(new string[] {"select max (position_no)    from sr_assigned_to    where request_id = ", " "}, 
 							new IPBValue[] {request_id}), 
 							new DBOutputVarInfo[] {
@@ -601,7 +601,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					{
 						IPBValue[] l_oride_values = new IPBValue[] {lv_function_oride};
 						Sybase.PowerBuilder.DB.PBSQL.Select(
-							((PBSessionBase)PBSession.CurrentSession).rtthis, 
+							PBSession.CurrentSession.rtthis, 
 							new DBStatement(new DBStatement(new string[] {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, 
 								new IPBValue[] {lv_start_service, lv_start_request, lv_start_function}), 
 								new DBOutputVarInfo[] {
@@ -627,13 +627,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						new string[] {"select position_no,assign_code from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no > ", " "}, 
 						new IPBValue[] {lv_start_service, lv_start_request, lv_start_function, l_start_pos}, 
 						c__traveller.GetCurrentApplication().sqlca);
-					Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_profile);
+					Sybase.PowerBuilder.DB.PBSQL.Open(PBSession.CurrentSession.rtthis, lc_profile);
 					do
 					{
 						IPBValue[] l_profile_values = new IPBValue[] {l_position_no, lv_action_code};
 						Sybase.PowerBuilder.DB.PBSQL.Fetch(
-							((PBSessionBase)PBSession.CurrentSession).rtthis, 
-							(DBDeclaration)lc_profile, 
+							PBSession.CurrentSession.rtthis, 
+							lc_profile, 
 							new DBStatement(new DBOutputVarInfo[] { 
 								new DBOutputVarInfo(false),
 								new DBOutputVarInfo(false)}, DBFetchDirection.Next), 
@@ -644,19 +644,19 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))
 						{
 							l_cnt++;
-							((PBArray)ll_position)[((PBUnboundedArray)ll_position).Extend((int)l_cnt)] = l_position_no;
-							((PBArray)ls_actions)[((PBUnboundedArray)ls_actions).Extend((int)l_cnt)] = lv_action_code;
+							((PBArray)ll_position)[ll_position.Extend((int)l_cnt)] = l_position_no;
+							((PBArray)ls_actions)[ls_actions.Extend((int)l_cnt)] = lv_action_code;
 						}
 					} while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0)));
-					Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)lc_profile);
+					Sybase.PowerBuilder.DB.PBSQL.Close(PBSession.CurrentSession.rtthis, lc_profile);
 					// UpperBound is 0 when no later profile step was found, so the template
 					// lookups are skipped entirely.
-					if (PBSystemFunctions.UpperBound((PBAny)(PBArray)ll_position) > new PBLong(0))
+					if (PBSystemFunctions.UpperBound((PBAny)ll_position) > new PBLong(0))
 					{
 						l_notify_count = new PBLong(0);
 						IPBValue[] l_msg_values = new IPBValue[] {lv_email_msg, lv_email_subject, lv_sms_msg};
 						Sybase.PowerBuilder.DB.PBSQL.Select(
-							((PBSessionBase)PBSession.CurrentSession).rtthis, 
+							PBSession.CurrentSession.rtthis, 
 							new DBStatement(new DBStatement(new string[] {"select wf_email_msg,wf_email_subject,wf_sms_msg     from sr_notify_cust    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, 
 								new IPBValue[] {lv_start_service, lv_start_request, lv_start_function}), 
 								new DBOutputVarInfo[] {
@@ -686,14 +686,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						{
 							IPBValue[] l_default_values = new IPBValue[] {lv_email_msg, lv_email_subject, lv_sms_msg};
 							Sybase.PowerBuilder.DB.PBSQL.Select(
-								((PBSessionBase)PBSession.CurrentSession).rtthis, 
+								PBSession.CurrentSession.rtthis, 
 								new DBStatement(new DBStatement(new string[] {"select wf_email_msg,wf_email_subject,wf_sms_msg     from sr_notify_cust    where service_code = ''    and request_code = ''    and function_code = '' "}, 
-									(IPBValue[])null), 
+									null), 
 									new DBOutputVarInfo[] {
 										new DBOutputVarInfo(false),
 										new DBOutputVarInfo(false),
 										new DBOutputVarInfo(false)}), 
-								(IPBValue[])null, 
+								null, 
 								l_default_values, 
 								new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, 
 								c__traveller.GetCurrentApplication().sqlca);
@@ -714,7 +714,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						// customer-notify row, or with a type of "N", are left out of the output,
 						// so l_notify_count can end up smaller than the number of positions.
 						l_cnt = new PBLong(1);
-						while(l_cnt <= PBSystemFunctions.UpperBound((PBAny)(PBArray)ll_position))
+						while(l_cnt <= PBSystemFunctions.UpperBound((PBAny)ll_position))
 						{
 							l_position_no = (PBLong)((PBArray)ll_position)[l_cnt];
 							lv_cust_notify_type = new PBString("");
@@ -723,7 +723,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							lv_sms_msg2 = new PBString("");
 							IPBValue[] l_cust_values = new IPBValue[] {lv_cust_notify_type, lv_email_subject2, lv_email_msg2, lv_sms_msg2};
 							Sybase.PowerBuilder.DB.PBSQL.Select(
-								((PBSessionBase)PBSession.CurrentSession).rtthis, 
+								PBSession.CurrentSession.rtthis, 
 								new DBStatement(new DBStatement(new string[] {"select oi_notify_type,oi_email_subject,oi_email_msg,oi_sms_msg     from sr_cust_notify    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no = ", " "}, 
 									new IPBValue[] {lv_start_service, lv_start_request, lv_start_function, l_position_no}), 
 									new DBOutputVarInfo[] {
@@ -795,9 +795,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			l_dew_row = PBSystemFunctions.Pos(lv_ws_message, new PBString("database"));
 			if (l_dew_row != new PBLong(0))
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, lt_sql);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, lt_sql);
 		}
 		return return_value;
 	}

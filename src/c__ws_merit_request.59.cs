@@ -65,12 +65,12 @@
          PBDateTime year_end = PBDateTime.DefaultValue;
          PBDate period_start_date = PBDate.DefaultValue;
          PBDate period_end_date = PBDate.DefaultValue;
-         c__nvo_annual_allowance cs_nvo_annual_allowance = (c__nvo_annual_allowance)null;
+         c__nvo_annual_allowance cs_nvo_annual_allowance = null;
          c__annual_allowance_details annual_allowance_details = (c__annual_allowance_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__annual_allowance_details));
          c__login_result login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__login_result));
-         PBTransaction pbTransaction = (PBTransaction)null;
-         DBCursor cursor = (DBCursor)null;
-         DBCursor dbCursor = (DBCursor)null;
+         PBTransaction pbTransaction = null;
+         DBCursor cursor = null;
+         DBCursor dbCursor = null;
          // The login result is cloned, and only validated, ws_status and ws_message are read from
          // it.
          login_result = (c__login_result)PBSystemFunctions.PBClone((PBPowerObject)c__f_check_login.f_check_login(user_id, password));
@@ -93,31 +93,31 @@
              pbTransaction.Database = c__traveller.GetCurrentApplication().sqlca.Database;
              pbTransaction.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
              pbTransaction.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-             PBSQL.Start(((PBSessionBase) PBSession.CurrentSession).rtthis, pbTransaction, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+             PBSQL.Start(PBSession.CurrentSession.rtthis, pbTransaction, c__traveller.GetCurrentApplication().FreeDBLibraries);
              // When address_id is zero, it is looked up from an allowance record using the
              // property and the codes. Only the first fetched row is used. If nothing is found,
              // address_id keeps its prior value.
              if ((bool) (address_id == (PBLong) new PBInt(0)))
              {
-                 cursor = new DBCursor("__DBVARPrefix_c1", new string[5]{ "select address_id from sr_addr_allow where property_no = ", " and service_code = ", " and request_code = ", " and function_code = ", " " }, new IPBValue[4]{ (IPBValue) property_no, (IPBValue) service_code, (IPBValue) request_code, (IPBValue) function_code }, c__traveller.GetCurrentApplication().sqlca);
+                 cursor = new DBCursor("__DBVARPrefix_c1", new string[5]{ "select address_id from sr_addr_allow where property_no = ", " and service_code = ", " and request_code = ", " and function_code = ", " " }, new IPBValue[4]{ property_no, service_code, request_code, function_code }, c__traveller.GetCurrentApplication().sqlca);
                  if (cursor == null)
-                     cursor = new DBCursor("__DBVARPrefix_c1", new string[5]{ "select address_id from sr_addr_allow where property_no = ", " and service_code = ", " and request_code = ", " and function_code = ", " " }, new IPBValue[4]{ (IPBValue) property_no, (IPBValue) service_code, (IPBValue) request_code, (IPBValue) function_code }, c__traveller.GetCurrentApplication().sqlca);
-                 PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, cursor);
+                     cursor = new DBCursor("__DBVARPrefix_c1", new string[5]{ "select address_id from sr_addr_allow where property_no = ", " and service_code = ", " and request_code = ", " and function_code = ", " " }, new IPBValue[4]{ property_no, service_code, request_code, function_code }, c__traveller.GetCurrentApplication().sqlca);
+                 PBSQL.Open(PBSession.CurrentSession.rtthis, cursor);
                  IPBValue[] result1 = new IPBValue[1];
-                 result1[0] = (IPBValue) address_id;
-                 PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor, new DBStatement(new DBOutputVarInfo[1]{ new DBOutputVarInfo(false) }, fetch_next), new PBDataType[1]{ long_type }, result1);
+                 result1[0] = address_id;
+                 PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor, new DBStatement(new DBOutputVarInfo[1]{ new DBOutputVarInfo(false) }, fetch_next), new PBDataType[1]{ long_type }, result1);
                  address_id = (PBLong) result1[0];
-                 PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) cursor);
+                 PBSQL.Close(PBSession.CurrentSession.rtthis, cursor);
              }
              IPBValue[] result2 = new IPBValue[7];
-             result2[0] = (IPBValue) house_number;
-             result2[1] = (IPBValue) house_no_suffix;
-             result2[2] = (IPBValue) street_name;
-             result2[3] = (IPBValue) type_name;
-             result2[4] = (IPBValue) locality_name;
-             result2[5] = (IPBValue) found_property_no;
-             result2[6] = (IPBValue) postcode;
-             PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]{ "select house_number,house_no_suffix,street_name,type_name,locality_name,property_no,postcode     from sr_new_address    where address_id = ", " " }, new IPBValue[1]{ (IPBValue) address_id }), new DBOutputVarInfo[7]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[1]{ (IPBValue) address_id }, result2, new PBDataType[7]{ string_type, string_type, string_type, string_type, string_type, string_type, string_type }, c__traveller.GetCurrentApplication().sqlca);
+             result2[0] = house_number;
+             result2[1] = house_no_suffix;
+             result2[2] = street_name;
+             result2[3] = type_name;
+             result2[4] = locality_name;
+             result2[5] = found_property_no;
+             result2[6] = postcode;
+             PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]{ "select house_number,house_no_suffix,street_name,type_name,locality_name,property_no,postcode     from sr_new_address    where address_id = ", " " }, new IPBValue[1]{ address_id }), new DBOutputVarInfo[7]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[1]{ address_id }, result2, new PBDataType[7]{ string_type, string_type, string_type, string_type, string_type, string_type, string_type }, c__traveller.GetCurrentApplication().sqlca);
              house_number = (PBString) result2[0];
              house_no_suffix = (PBString) result2[1];
              street_name = (PBString) result2[2];
@@ -173,10 +173,10 @@
                  if ((bool) (PBSystemFunctions.IsNull((PBAny) function_code) | function_code == new PBString("") | function_code == new PBString(" ")))
                  {
                      result3 = new IPBValue[3];
-                     result3[0] = (IPBValue) allowance_count;
-                     result3[1] = (IPBValue) allow_day;
-                     result3[2] = (IPBValue) allow_month;
-                     PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[3]{ "select allow_no,allow_day,allow_mth     from sr_request_types    where service_code = ", "    and request_code = ", "    and active_ind = 'Y'    and allow_no > 0 " }, new IPBValue[2]{ (IPBValue) service_code, (IPBValue) request_code }), new DBOutputVarInfo[3]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[2]{ (IPBValue) service_code, (IPBValue) request_code }, result3, new PBDataType[3]{ int_type, int_type, int_type }, c__traveller.GetCurrentApplication().sqlca);
+                     result3[0] = allowance_count;
+                     result3[1] = allow_day;
+                     result3[2] = allow_month;
+                     PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3]{ "select allow_no,allow_day,allow_mth     from sr_request_types    where service_code = ", "    and request_code = ", "    and active_ind = 'Y'    and allow_no > 0 " }, new IPBValue[2]{ service_code, request_code }), new DBOutputVarInfo[3]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[2]{ service_code, request_code }, result3, new PBDataType[3]{ int_type, int_type, int_type }, c__traveller.GetCurrentApplication().sqlca);
                      allowance_count = (PBInt) result3[0];
                      allow_day = (PBInt) result3[1];
                      allow_month = (PBInt) result3[2];
@@ -190,10 +190,10 @@
                  else
                  {
                      result3 = new IPBValue[3];
-                     result3[0] = (IPBValue) allowance_count;
-                     result3[1] = (IPBValue) allow_day;
-                     result3[2] = (IPBValue) allow_month;
-                     PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[4]{ "select allow_no,allow_day,allow_mth     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", "    and active_ind = 'Y'    and oride_ind = 'Y'    and allow_no > 0 " }, new IPBValue[3]{ (IPBValue) service_code, (IPBValue) request_code, (IPBValue) function_code }), new DBOutputVarInfo[3]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[3]{ (IPBValue) service_code, (IPBValue) request_code, (IPBValue) function_code }, result3, new PBDataType[3]{ int_type, int_type, int_type }, c__traveller.GetCurrentApplication().sqlca);
+                     result3[0] = allowance_count;
+                     result3[1] = allow_day;
+                     result3[2] = allow_month;
+                     PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[4]{ "select allow_no,allow_day,allow_mth     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", "    and active_ind = 'Y'    and oride_ind = 'Y'    and allow_no > 0 " }, new IPBValue[3]{ service_code, request_code, function_code }), new DBOutputVarInfo[3]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[3]{ service_code, request_code, function_code }, result3, new PBDataType[3]{ int_type, int_type, int_type }, c__traveller.GetCurrentApplication().sqlca);
                      allowance_count = (PBInt) result3[0];
                      allow_day = (PBInt) result3[1];
                      allow_month = (PBInt) result3[2];
@@ -203,10 +203,10 @@
                      if ((bool) (sql_code != (PBLong) new PBInt(0)))
                      {
                          result3 = new IPBValue[3];
-                         result3[0] = (IPBValue) allowance_count;
-                         result3[1] = (IPBValue) allow_day;
-                         result3[2] = (IPBValue) allow_month;
-                         PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[3]{ "select allow_no,allow_day,allow_mth     from sr_request_types    where service_code = ", "    and request_code = ", "    and active_ind = 'Y'    and allow_no > 0 " }, new IPBValue[2]{ (IPBValue) service_code, (IPBValue) request_code }), new DBOutputVarInfo[3]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[2]{ (IPBValue) service_code, (IPBValue) request_code }, result3, new PBDataType[3]{ int_type, int_type, int_type }, c__traveller.GetCurrentApplication().sqlca);
+                         result3[0] = allowance_count;
+                         result3[1] = allow_day;
+                         result3[2] = allow_month;
+                         PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3]{ "select allow_no,allow_day,allow_mth     from sr_request_types    where service_code = ", "    and request_code = ", "    and active_ind = 'Y'    and allow_no > 0 " }, new IPBValue[2]{ service_code, request_code }), new DBOutputVarInfo[3]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[2]{ service_code, request_code }, result3, new PBDataType[3]{ int_type, int_type, int_type }, c__traveller.GetCurrentApplication().sqlca);
                          allowance_count = (PBInt) result3[0];
                          allow_day = (PBInt) result3[1];
                          allow_month = (PBInt) result3[2];
@@ -265,12 +265,12 @@
                      available_text = PBSystemFunctions.String((PBAny) allowance_count) + new PBString(" max allowed for ") + PBSystemFunctions.String((PBAny) allow_day) + new PBString("/") + PBSystemFunctions.String((PBAny) allow_month) + new PBString("/") + PBSystemFunctions.Mid(PBSystemFunctions.String((PBAny) start_year), (PBLong) new PBInt(3), (PBLong) new PBInt(2)) + new PBString(" to ") + PBSystemFunctions.String((PBAny) allow_day) + new PBString("/") + PBSystemFunctions.String((PBAny) allow_month) + new PBString("/") + PBSystemFunctions.Mid(PBSystemFunctions.String((PBAny) (start_year + (PBLong) new PBInt(1))), (PBLong) new PBInt(3), (PBLong) new PBInt(2));
                      used_count = (PBLong) new PBInt(0);
                      IPBValue[] used_result = new IPBValue[1];
-                     used_result[0] = (IPBValue) used_count;
+                     used_result[0] = used_count;
                      // This sums usage matched on either the address_id or the caller's
                      // property_no, so usage recorded against the property under another address
                      // still counts. There is no upper date bound, so any date_used on or after
                      // period_start is included.
-                     PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[7]{ "select Sum (no_used)    from sr_addr_allow    where (address_id = ", " or property_no = ", ")   and service_code = ", "    and request_code = ", "    and function_code = ", "    and date_used >= ", " " }, new IPBValue[6]{ (IPBValue) address_id, (IPBValue) property_no, (IPBValue) service_code, (IPBValue) request_code, (IPBValue) function_code, (IPBValue) period_start }), new DBOutputVarInfo[1]{ new DBOutputVarInfo(false) }), new IPBValue[6]{ (IPBValue) address_id, (IPBValue) property_no, (IPBValue) service_code, (IPBValue) request_code, (IPBValue) function_code, (IPBValue) period_start }, used_result, new PBDataType[1]{ long_type }, c__traveller.GetCurrentApplication().sqlca);
+                     PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[7]{ "select Sum (no_used)    from sr_addr_allow    where (address_id = ", " or property_no = ", ")   and service_code = ", "    and request_code = ", "    and function_code = ", "    and date_used >= ", " " }, new IPBValue[6]{ address_id, property_no, service_code, request_code, function_code, period_start }), new DBOutputVarInfo[1]{ new DBOutputVarInfo(false) }), new IPBValue[6]{ address_id, property_no, service_code, request_code, function_code, period_start }, used_result, new PBDataType[1]{ long_type }, c__traveller.GetCurrentApplication().sqlca);
                      used_count = (PBLong) used_result[0];
                      // SUM over no matching rows returns NULL, so NULL is treated as nothing used.
                      if ((bool) PBSystemFunctions.IsNull((PBAny) used_count))
@@ -295,31 +295,31 @@
                  // their name only, but the date_used range limits rows to that one year, so the
                  // names cannot clash. UATOTAL counts rows with no_used above zero, while each
                  // month column counts every row in its month.
-                 dbCursor = new DBCursor("__DBVARPrefix_c2", new string[19]{ "   SELECT 'CALENDAR: Annual Allowance'   ,SUM (CASE WHEN (allowance.no_used > 0)   THEN 1 ELSE 0 END)AS 'UATOTAL'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 12,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth01'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 11,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth02'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 10,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth03'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 09,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth04'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 08,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth05'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 07,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth06'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 06,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth07'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 05,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth08'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 04,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth09'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 03,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth010'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 02,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth011'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 01,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth012'    FROM sr_addr_allow allowance    WHERE allowance.address_id = ", "    and allowance.service_code = ", "    and allowance.request_code = ", "    and allowance.function_code = ", "    and date_used >= ", "    and date_used < ", " " }, new IPBValue[18]{ (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) address_id, (IPBValue) service_code, (IPBValue) request_code, (IPBValue) function_code, (IPBValue) year_start, (IPBValue) year_end }, c__traveller.GetCurrentApplication().sqlca);
+                 dbCursor = new DBCursor("__DBVARPrefix_c2", new string[19]{ "   SELECT 'CALENDAR: Annual Allowance'   ,SUM (CASE WHEN (allowance.no_used > 0)   THEN 1 ELSE 0 END)AS 'UATOTAL'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 12,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth01'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 11,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth02'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 10,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth03'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 09,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth04'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 08,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth05'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 07,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth06'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 06,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth07'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 05,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth08'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 04,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth09'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 03,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth010'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 02,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth011'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 01,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth012'    FROM sr_addr_allow allowance    WHERE allowance.address_id = ", "    and allowance.service_code = ", "    and allowance.request_code = ", "    and allowance.function_code = ", "    and date_used >= ", "    and date_used < ", " " }, new IPBValue[18]{ year_end, year_end, year_end, year_end, year_end, year_end, year_end, year_end, year_end, year_end, year_end, year_end, address_id, service_code, request_code, function_code, year_start, year_end }, c__traveller.GetCurrentApplication().sqlca);
                  if (dbCursor == null)
-                     dbCursor = new DBCursor("__DBVARPrefix_c2", new string[19]{ "   SELECT 'CALENDAR: Annual Allowance'   ,SUM (CASE WHEN (allowance.no_used > 0)   THEN 1 ELSE 0 END)AS 'UATOTAL'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 12,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth01'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 11,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth02'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 10,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth03'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 09,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth04'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 08,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth05'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 07,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth06'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 06,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth07'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 05,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth08'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 04,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth09'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 03,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth010'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 02,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth011'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 01,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth012'    FROM sr_addr_allow allowance    WHERE allowance.address_id = ", "    and allowance.service_code = ", "    and allowance.request_code = ", "    and allowance.function_code = ", "    and date_used >= ", "    and date_used < ", " " }, new IPBValue[18]{ (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) year_end, (IPBValue) address_id, (IPBValue) service_code, (IPBValue) request_code, (IPBValue) function_code, (IPBValue) year_start, (IPBValue) year_end }, c__traveller.GetCurrentApplication().sqlca);
-                 PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, dbCursor);
+                     dbCursor = new DBCursor("__DBVARPrefix_c2", new string[19]{ "   SELECT 'CALENDAR: Annual Allowance'   ,SUM (CASE WHEN (allowance.no_used > 0)   THEN 1 ELSE 0 END)AS 'UATOTAL'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 12,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth01'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 11,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth02'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 10,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth03'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 09,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth04'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 08,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth05'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 07,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth06'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 06,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth07'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 05,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth08'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 04,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth09'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 03,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth010'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 02,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth011'   ,SUM (CASE WHEN (datename (mm,allowance.date_used)= datename (mm,DATEADD (mm,- 01,DATEADD (mm,DATEDIFF (mm,0,", "),0))))   THEN 1 ELSE 0 END)AS 'UATMth012'    FROM sr_addr_allow allowance    WHERE allowance.address_id = ", "    and allowance.service_code = ", "    and allowance.request_code = ", "    and allowance.function_code = ", "    and date_used >= ", "    and date_used < ", " " }, new IPBValue[18]{ year_end, year_end, year_end, year_end, year_end, year_end, year_end, year_end, year_end, year_end, year_end, year_end, address_id, service_code, request_code, function_code, year_start, year_end }, c__traveller.GetCurrentApplication().sqlca);
+                 PBSQL.Open(PBSession.CurrentSession.rtthis, dbCursor);
                  while (true)
                  {
                      IPBValue[] result4 = new IPBValue[14];
-                     result4[0] = (IPBValue) calendar_label;
-                     result4[1] = (IPBValue) total_count;
-                     result4[2] = (IPBValue) jan_count;
-                     result4[3] = (IPBValue) feb_count;
-                     result4[4] = (IPBValue) mar_count;
-                     result4[5] = (IPBValue) apr_count;
-                     result4[6] = (IPBValue) may_count;
-                     result4[7] = (IPBValue) jun_count;
-                     result4[8] = (IPBValue) jul_count;
-                     result4[9] = (IPBValue) aug_count;
-                     result4[10] = (IPBValue) sep_count;
-                     result4[11] = (IPBValue) oct_count;
-                     result4[12] = (IPBValue) nov_count;
-                     result4[13] = (IPBValue) dec_count;
+                     result4[0] = calendar_label;
+                     result4[1] = total_count;
+                     result4[2] = jan_count;
+                     result4[3] = feb_count;
+                     result4[4] = mar_count;
+                     result4[5] = apr_count;
+                     result4[6] = may_count;
+                     result4[7] = jun_count;
+                     result4[8] = jul_count;
+                     result4[9] = aug_count;
+                     result4[10] = sep_count;
+                     result4[11] = oct_count;
+                     result4[12] = nov_count;
+                     result4[13] = dec_count;
                      // The column order is label, total, then January through December, and it
                      // must match the SELECT list exactly. The fetch binds by position, so
                      // reordering either side would silently swap the month counts.
-                     PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) dbCursor, new DBStatement(new DBOutputVarInfo[14]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, fetch_next), new PBDataType[14]{ string_type, long_type, long_type, long_type, long_type, long_type, long_type, long_type, long_type, long_type, long_type, long_type, long_type, long_type }, result4);
+                     PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbCursor, new DBStatement(new DBOutputVarInfo[14]{ new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, fetch_next), new PBDataType[14]{ string_type, long_type, long_type, long_type, long_type, long_type, long_type, long_type, long_type, long_type, long_type, long_type, long_type, long_type }, result4);
                      calendar_label = (PBString) result4[0];
                      total_count = (PBLong) result4[1];
                      jan_count = (PBLong) result4[2];
@@ -358,7 +358,7 @@
                      if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)))
                          break;
                  }
-                 PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) dbCursor);
+                 PBSQL.Close(PBSession.CurrentSession.rtthis, dbCursor);
              }
              // These fields are set on every validated call. When the history path was taken, they
              // overwrite that object's values with the local ones, which are still empty or zero
@@ -373,9 +373,9 @@
              database_pos = PBSystemFunctions.Pos(ws_message, new PBString("database"));
              if ((bool) (database_pos == (PBLong) new PBInt(0)))
              {
-                 PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                 PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
              }
-             PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, pbTransaction);
+             PBSQL.Stop(PBSession.CurrentSession.rtthis, pbTransaction);
          }
          return annual_allowance_details;
      }

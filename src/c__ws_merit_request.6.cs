@@ -35,10 +35,10 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				.CreateInstance(typeof(c__st_rs_notify_ret));
             c__st_rs_code_ret sgencode = (c__st_rs_code_ret) ((IPBSession) PBSession.GetCurrentSession())
 				.CreateInstance(typeof(c__st_rs_code_ret));
-            DBCursor cur_assigned = (DBCursor) null;
+            DBCursor cur_assigned = null;
             // The login result is cloned. Only its validated flag decides whether any database
             // work runs below.
-            luser = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+            luser = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
             bContinue = luser.validated;
             ws_status = luser.ws_status;
             ws_message = luser.ws_message;
@@ -67,7 +67,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					user_id};
                                     /* "select responsible_code     from sr_responsible    where upper (user_id)= upper (:user_id)" */
                                     PBSQL.Select(
-					((PBSessionBase) PBSession.CurrentSession)
+					PBSession.CurrentSession
 					.rtthis, selectStmt, inputs, outputs, new PBDataType[]{
 					PBDataType.String}, c__traveller.GetCurrentApplication()
                                         .sqlca);
@@ -104,7 +104,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					request_id};
                                     /* "select responsible_code     from sr_requests    where request_id = :request_id " */
                                     PBSQL.Select(
-					((PBSessionBase) PBSession.CurrentSession)
+					PBSession.CurrentSession
 					.rtthis, selectStmt, inputs, outputs, new PBDataType[]{
 					PBDataType.String}, c__traveller.GetCurrentApplication()
                                         .sqlca);
@@ -113,7 +113,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                                 {
                                     // Mail and notify entries are sent only after the comment was
                                     // written, so a failed insert never notifies anyone.
-                                    if (((bool) ((PBBoolean) (count
+                                    if (((bool) ((count
 						> new PBInt(0))))) {
                                         {
                                             ret_comment = new PBString(
@@ -122,7 +122,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						));
                                             // Only the exact string "Y" turns mailing on. Any
                                             // other value, including lowercase "y", skips it.
-                                            if (((bool) ((PBBoolean) (
+                                            if (((bool) ((
 							email_resp_officer == new PBString(
 							"Y"))))) {
                                                 {
@@ -197,7 +197,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                                         // This check sits inside the success branch, so action
                                         // officers are only mailed when the comment was stored. It
                                         // does not depend on the responsible officer flag.
-                                        if (((bool) ((PBBoolean) (
+                                        if (((bool) ((
 						email_current_act_officers == new PBString(
 						"Y"))))) {
                                             {
@@ -216,7 +216,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                                                 }
                                                 // The cursor was just created above, so this branch
                                                 // only runs if that construction gave null.
-                                                if (((bool) (cur_assigned
+                                                if (((cur_assigned
 						== null))) {
                                                     string cursorPrefix = 
 						"__DBVARPrefix_c1";
@@ -232,7 +232,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                                                 }
                                                 /* "cur_assigned"  (step 9) */
                                                 PBSQL.Open(
-						((PBSessionBase) PBSession.CurrentSession)
+						PBSession.CurrentSession
 						.rtthis, cur_assigned);
                                                 // The do/while body runs at least once. A row is
                                                 // kept only when the fetch sets SQLCode to zero, and
@@ -247,7 +247,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 							x};
                                                         /* "cur_assigned"  (ID 9) [fetch] */
                                                         PBSQL.Fetch(
-							((PBSessionBase) PBSession.CurrentSession)
+							PBSession.CurrentSession
 							.rtthis, cur_assigned, new DBStatement(
 							new DBOutputVarInfo[]{
 							new DBOutputVarInfo(false), 
@@ -260,8 +260,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 							= (PBLong) fetchOutputs[1];
                                                     }
                                                     {
-                                                        if (((bool) ((
-							PBBoolean) (c__traveller.GetCurrentApplication()
+                                                        if (((bool) ((c__traveller.GetCurrentApplication()
 						.sqlca.SQLCode == new PBInt(0))))) {
                                                             {
                                                                 // i is the row counter. Index i in arr_act_ids and
@@ -269,9 +268,9 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                                                                 // pairing an action id with its officer.
                                                                 i
 							++;
-                                                                ((PBArray) arr_act_ids)[((PBUnboundedArray) arr_act_ids)
+                                                                ((PBArray) arr_act_ids)[arr_act_ids
 						.Extend((int) (i))] = x;
-                                                                ((PBArray) arr_off_ids)[((PBUnboundedArray) arr_off_ids)
+                                                                ((PBArray) arr_off_ids)[arr_off_ids
 						.Extend((int) (i))]
 							= a_officer_code;
                                                             }
@@ -282,7 +281,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					.sqlca
 					.SQLCode != new PBInt(0)));
                                                 /* "cur_assigned"  (step 10) */
-                                                PBSQL.Close(((PBSessionBase) PBSession.CurrentSession)
+                                                PBSQL.Close(PBSession.CurrentSession
 					.rtthis, cur_assigned);
                                             }
                                             // The rows are collected first and the cursor is
@@ -290,8 +289,8 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                                             // sends then work from the arrays. If no unfinalised
                                             // actions were found, the upper bound stays zero and
                                             // nothing is sent.
-                                            if (((bool) ((PBBoolean) (
-							PBSystemFunctions.UpperBound((PBAny) (PBArray) arr_act_ids
+                                            if (((bool) ((
+							PBSystemFunctions.UpperBound((PBAny) arr_act_ids
 						) > new PBInt(0))))) {
                                                 {
                                                     {
@@ -299,7 +298,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                                                         // their first element.
                                                         i = new PBInt(1);
                                                         while ((bool) (i
-						<= PBSystemFunctions.UpperBound((PBAny) (PBArray) arr_act_ids))) {
+						<= PBSystemFunctions.UpperBound((PBAny) arr_act_ids))) {
                                                             {
                                                                 // x is reused here to hold the action id for this
                                                                 // row.
@@ -405,12 +404,12 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                                 // message.
                                 ret = PBSystemFunctions.Pos(ws_message, new PBString(
 					"database"));
-                                if (((bool) ((PBBoolean) (ret
+                                if (((bool) ((ret
 				== new PBInt(0))))) {
                                     // The transaction is disconnected only after a validated login
                                     // and only when the login message does not mention "database".
                                     // A failed login returns without reaching this point.
-                                    PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession)
+                                    PBSQL.Stop(PBSession.CurrentSession
 					.rtthis, c__traveller.GetCurrentApplication()
                                 .sqlca);
                                 }

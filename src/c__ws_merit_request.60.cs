@@ -145,7 +145,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 		//  Return Values  :
 		//  s_return
 		//  ==========================================================================
-		s_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		s_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = s_result.validated;
 		ll_ws_status = s_result.ws_status;
 		ls_ws_message = s_result.ws_message;
@@ -663,8 +663,8 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				}
 				// The UDF list is cloned, so s_return holds its own copy rather than a reference
 				// to the object from lnv_web_input.
-				s_udf_list = (c__request_udf_list)PBSystemFunctions.PBClone(lnv_web_input.of_get_udfs(request_id));
-				s_return.udf_dets = (c__request_udf_list)PBSystemFunctions.PBClone(s_udf_list);
+				s_udf_list = PBSystemFunctions.PBClone(lnv_web_input.of_get_udfs(request_id));
+				s_return.udf_dets = PBSystemFunctions.PBClone(s_udf_list);
 				// Service notes are fetched only when a service code exists; otherwise serv_note
 				// and serv_auto_help_notes keep their defaults.
 				if ((bool)!(PBSystemFunctions.IsNull((PBAny)ls_service_code) | ls_service_code == new PBString(""))) {
@@ -852,7 +852,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			// it, and in that case Stop is run on the application transaction after the lookups.
 			ll_pos = PBSystemFunctions.Pos(ls_ws_message, new PBString("database"));
 			if ((bool)(ll_pos == (PBLong)new PBInt(0))) {
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return s_return;
@@ -878,7 +878,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			lo_info[li_i] = new DBOutputVarInfo(false);
 		}
 		DBStatement lo_statement = new DBStatement(new DBStatement(as_sql, lv_args), lo_info);
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lo_statement, lv_args, lv_into, ae_types, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, lo_statement, lv_args, lv_into, ae_types, c__traveller.GetCurrentApplication().sqlca);
 		// Copies the fetched values back so the caller's array sees them, because the select fills
 		// lv_into, not ao_into.
 		for (int li_i = 0; li_i < ao_into.Length; li_i++) {

@@ -65,7 +65,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         c__nvo_web_input l_web_input = default(c__nvo_web_input);
 		// The login result is cloned, so changes made here do not affect the object returned by
 		// the check.
-		l_login_result = (c__login_result)(PBSystemFunctions.PBClone (c__f_check_login.f_check_login (user_id, password)));
+		l_login_result = PBSystemFunctions.PBClone (c__f_check_login.f_check_login (user_id, password));
 		l_validated = l_login_result.validated;
 		l_result = l_login_result.ws_status;
 		l_error_text = l_login_result.ws_message;
@@ -186,7 +186,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			// PBDataType list. Positions 10 to 13 are the four longs, and every other position is
 			// a string.
 			PBSQL.Select (
-                ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 new DBStatement (
                     new DBStatement (
                         new string[] {
@@ -314,16 +314,16 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				// The parameters table is read without a where clause, so it is expected to hold a
 				// single row.
 				PBSQL.Select (
-                    ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                    Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                     new DBStatement (
                         new DBStatement (
                             new string[] {
                                 "select wb_ntype,wb_atype,wb_ltype     from sr_parameters "}, 
-                            (IPBValue[])null), 
+                            null), 
                         new DBOutputVarInfo [] {new DBOutputVarInfo(false),
                          new DBOutputVarInfo(false),
                          new DBOutputVarInfo(false)}), 
-                    (IPBValue[])null, 
+                    null, 
                     l_param_values, 
                     new PBDataType[] {
                         PBDataType.String,
@@ -335,7 +335,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				l_loc_type = (PBString)l_param_values[2];
 				// The property transaction is set up after the lookups and before any new name or
 				// address records are created.
-				l_db_result = (c__db_connection_result)(PBSystemFunctions.PBClone (l_web_input.of_setup_prop_trans ()));
+				l_db_result = PBSystemFunctions.PBClone (l_web_input.of_setup_prop_trans ());
 				// Stored values are normalised with the same defaults as the inputs. Without this,
 				// a null column would never equal an input of "", and the record would be
 				// rewritten on every call.
@@ -617,7 +617,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					// The order of the values here must match the order of the placeholders in the
 					// update text. request_id is last because it fills the where clause.
 					PBSQL.Update (
-                        ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                        Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                         new DBStatement (
                             new string[] {
                                 "update sr_web_input    set service_code = ",
@@ -676,7 +676,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					// happen only after the commit.
 					if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)) {
 						PBSQL.Commit (
-                            ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                            Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                             c__traveller.GetCurrentApplication().sqlca);
 						// The description audit runs only after the allocation update has
 						// committed. Its test compares the two texts ignoring case, the same way
@@ -686,7 +686,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 							IPBValue[] l_count_values = new IPBValue[] {
                                 l_count};
 							PBSQL.Select (
-                                ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                                Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                                 new DBStatement (
                                     new DBStatement (
                                         new string[] {
@@ -721,7 +721,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 									// does not change the status returned to the caller.
 									c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean (false);
 									PBSQL.Update (
-                                        ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                                        Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                                         new DBStatement (
                                             new string[] {
                                                 "update pb_audit    set new_data = ",
@@ -736,11 +736,11 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                                         c__traveller.GetCurrentApplication().sqlca);
 									if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)) {
 										PBSQL.Commit (
-                                            ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                                            Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                                             c__traveller.GetCurrentApplication().sqlca);
 									} else {
 										PBSQL.Rollback (
-                                            ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                                            Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                                             c__traveller.GetCurrentApplication().sqlca);
 									}
 								}
@@ -766,7 +766,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						// did not commit.
 						l_sql_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 						PBSQL.Rollback (
-                            ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                            Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                             c__traveller.GetCurrentApplication().sqlca);
 						// The status is -1 and the message includes the SQL error text.
 						l_result_obj.ws_status = -1;
@@ -776,7 +776,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				// The user-defined fields are updated whenever the allocation row exists, even if
 				// the catch-all update failed. ToUnbounded converts the request array into the
 				// form the method expects.
-				l_web_input.of_update_udfs_c__udf_details (request_id, ((PBArray)a_param.udf_dets).ToUnbounded (typeof (c__udf_details)), user_id);
+				l_web_input.of_update_udfs_c__udf_details (request_id, a_param.udf_dets.ToUnbounded (typeof (c__udf_details)), user_id);
 			} else {
 				// The status is -1 and the message explains that the allocation was not found.
 				l_result_obj.ws_status = -1;
@@ -790,7 +790,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			l_pos_end = PBSystemFunctions.Pos (l_error_text, "database");
 			if ((bool) (l_pos_end != 0)) {
 				PBSQL.Stop (
-                    ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                    Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                     c__traveller.GetCurrentApplication().sqlca);
 			}
 		}

@@ -108,7 +108,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 		DBCursor cur_data = null;
 		IPBValue[] sql_out = null;
 
-		login_wk = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login((PBString)user_id, (PBString)password));
+		login_wk = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		ok = login_wk.validated;
 		ws_status = login_wk.ws_status;
 		ws_message = login_wk.ws_message;
@@ -125,7 +125,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			sqldyn.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			sqldyn.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			sqldyn.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			Sybase.PowerBuilder.DB.PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqldyn, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqldyn, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			ds_data = (PBDataStore)this.CreateInstance(typeof(PBDataStore));
 			ds_data.DataObject = (PBString)"d_rs_req_details";
 			ds_data.SetTransObject(c__traveller.GetCurrentApplication().sqlca);
@@ -133,7 +133,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			// value stays empty and no data group join is added.
 			if ((bool)(!(PBSystemFunctions.IsNull(data_group) | data_group == new PBString("")))) {
 				sql_out = new IPBValue[]{data_group_code};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select gen_code     from sr_sys_funct_data    where security_group = ", "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "}, new IPBValue[]{data_group}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{data_group}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select gen_code     from sr_sys_funct_data    where security_group = ", "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "}, new IPBValue[]{data_group}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{data_group}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				data_group_code = (PBString)sql_out[0];
 				if ((bool)(PBSystemFunctions.IsNull(data_group_code))) {
 					data_group_code = (PBString)"";
@@ -142,15 +142,15 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				data_group_code = (PBString)"";
 			}
 			sql_out = new IPBValue[]{server_type};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select dbms_type     from sr_parameters "}, (IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select dbms_type     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			server_type = (PBString)sql_out[0];
 			sql_out = new IPBValue[]{res_id, level_no, computer_point};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select responsible_code,level_no,computer_point     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{user_id}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select responsible_code,level_no,computer_point     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{user_id}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			res_id = (PBString)sql_out[0];
 			level_no = (PBString)sql_out[1];
 			computer_point = (PBString)sql_out[2];
 			sql_out = new IPBValue[]{system_type};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' "}, (IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			system_type = (PBString)sql_out[0];
 			// With no SYSTEMTYPE setting, "S" is used. With no entity name, "REQUEST" is used. The
 			// entity name is part of the date type compared in the saved filter branch.
@@ -158,7 +158,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				system_type = (PBString)"S";
 			}
 			sql_out = new IPBValue[]{entity_name};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select t_entity     from sr_site_setup    where system_code = ", " "}, new IPBValue[]{system_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{system_type}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select t_entity     from sr_site_setup    where system_code = ", " "}, new IPBValue[]{system_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{system_type}, sql_out, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			entity_name = (PBString)sql_out[0];
 			if ((bool)(PBSystemFunctions.IsNull(entity_name) | entity_name == new PBString(""))) {
 				entity_name = (PBString)"REQUEST";
@@ -171,16 +171,16 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			if ((bool)(filter_no == new PBString("0"))) {
 				// This is today at midnight, used as the "no date given" default. The "1-5 days"
 				// and "6+ days" views count from it on the server side with DateAdd.
-				search_by = (PBString)(PBSystemFunctions.String(PBSystemFunctions.Today(), "yyyy-mm-dd") + " 00:00:00");
+				search_by = (PBSystemFunctions.String(PBSystemFunctions.Today(), "yyyy-mm-dd") + " 00:00:00");
 				// The first step picks ownership from the view name. "MY RECEIVED" is limited to
 				// the user, any name containing "ALL" is limited to unfinished requests, and all
 				// other names are limited to the user's unfinished requests.
 				if ((bool)(PBSystemFunctions.Upper(filter_name) == new PBString("MY RECEIVED"))) {
-					where_buff = (PBString)(where_buff + "and sr_requests.responsible_code = '" + sql_escape(res_id) + "'");
+					where_buff = (where_buff + "and sr_requests.responsible_code = '" + sql_escape(res_id) + "'");
 				} else if ((bool)(PBSystemFunctions.Pos(PBSystemFunctions.Upper(filter_name), new PBString("ALL")) > new PBInt(0))) {
-					where_buff = (PBString)(where_buff + " and sr_requests.finalised_ind = 'N' ");
+					where_buff = (where_buff + " and sr_requests.finalised_ind = 'N' ");
 				} else {
-					where_buff = (PBString)(where_buff + " and sr_requests.responsible_code = '" + sql_escape(res_id) + "' and sr_requests.finalised_ind = 'N' ");
+					where_buff = (where_buff + " and sr_requests.responsible_code = '" + sql_escape(res_id) + "' and sr_requests.finalised_ind = 'N' ");
 				}
 				// "ALL UNFINISHED" is renamed so that it takes the calendar branch below. The
 				// rename comes after the ownership clause has already been chosen from the old
@@ -193,63 +193,63 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				if ((bool)(operator_switch == new PBString("MY UNFINISHED"))) {
 				}
 				else if ((bool)(operator_switch == new PBString("MY OVERDUE") | operator_switch == new PBString("ALL OVERDUE"))) {
-					where_buff = (PBString)(where_buff + " and sr_requests.booked_time <= GetDate() ");
+					where_buff = (where_buff + " and sr_requests.booked_time <= GetDate() ");
 				}
 				else if ((bool)(operator_switch == new PBString("MY DUE TODAY") | operator_switch == new PBString("ALL DUE TODAY"))) {
 					// A year of 1900, a year of 1 or a null value are all treated as "no date
 					// sent", and the view falls back to today. Callers send these placeholders
 					// when they leave the date out.
 					if ((bool)(PBSystemFunctions.Year(PBSystemFunctions.Date(from_date)) == new PBInt(1900) | PBSystemFunctions.Year(PBSystemFunctions.Date(from_date)) == new PBInt(1) | PBSystemFunctions.IsNull(from_date))) {
-						where_buff = (PBString)(where_buff + " and sr_requests.booked_date = '" + search_by + "' ");
+						where_buff = (where_buff + " and sr_requests.booked_date = '" + search_by + "' ");
 					} else if ((bool)(PBSystemFunctions.String(PBSystemFunctions.Time(from_date), "hh:mm") != new PBString("00:00"))) {
-						where_buff = (PBString)(where_buff + " and convert(char(13), sr_requests.booked_time,121) = '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd hh") + "' ");
+						where_buff = (where_buff + " and convert(char(13), sr_requests.booked_time,121) = '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd hh") + "' ");
 					} else {
-						where_buff = (PBString)(where_buff + " and sr_requests.booked_date >= '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd") + "' ");
-						where_buff = (PBString)(where_buff + " and sr_requests.booked_date <= '" + PBSystemFunctions.String(to_date, "yyyy-mm-dd") + "' ");
+						where_buff = (where_buff + " and sr_requests.booked_date >= '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd") + "' ");
+						where_buff = (where_buff + " and sr_requests.booked_date <= '" + PBSystemFunctions.String(to_date, "yyyy-mm-dd") + "' ");
 					}
 				}
 				else if ((bool)(operator_switch == new PBString("MY DUE 1-5 DAYS") | operator_switch == new PBString("ALL DUE 1-5 DAYS"))) {
-					where_buff = (PBString)(where_buff + " and sr_requests.booked_date >= DateAdd(day,1,'" + search_by + "') " + " and sr_requests.booked_date <= DateAdd(day,5,'" + search_by + "') ");
+					where_buff = (where_buff + " and sr_requests.booked_date >= DateAdd(day,1,'" + search_by + "') " + " and sr_requests.booked_date <= DateAdd(day,5,'" + search_by + "') ");
 				}
 				else if ((bool)(operator_switch == new PBString("MY DUE 6+ DAYS") | operator_switch == new PBString("ALL DUE 6+ DAYS"))) {
-					where_buff = (PBString)(where_buff + " and sr_requests.booked_date >= DateAdd(day,6, '" + search_by + "')");
+					where_buff = (where_buff + " and sr_requests.booked_date >= DateAdd(day,6, '" + search_by + "')");
 				}
 				else if ((bool)(operator_switch == new PBString("MY COMPLETED"))) {
 					if ((bool)(PBSystemFunctions.Year(PBSystemFunctions.Date(from_date)) == new PBInt(1900) | PBSystemFunctions.Year(PBSystemFunctions.Date(from_date)) == new PBInt(1) | PBSystemFunctions.IsNull(from_date))) {
 						// These completed views replace where_buff instead of adding to it. The
 						// responsible and finalised tests added above are dropped, and each branch
 						// states its own.
-						where_buff = (PBString)(" and sr_requests.responsible_code ='" + sql_escape(res_id) + "' and sr_requests.finalised_ind = 'Y' and sr_requests.status_date = '" + search_by + "' ");
+						where_buff = (" and sr_requests.responsible_code ='" + sql_escape(res_id) + "' and sr_requests.finalised_ind = 'Y' and sr_requests.status_date = '" + search_by + "' ");
 					} else if ((bool)(PBSystemFunctions.String(PBSystemFunctions.Time(from_date), "hh:mm") != new PBString("00:00"))) {
-						where_buff = (PBString)(" and sr_requests.responsible_code ='" + sql_escape(res_id) + "' and sr_requests.finalised_ind = 'Y' and convert(char(13),sr_requests.status_time,121) = '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd hh") + "' ");
+						where_buff = (" and sr_requests.responsible_code ='" + sql_escape(res_id) + "' and sr_requests.finalised_ind = 'Y' and convert(char(13),sr_requests.status_time,121) = '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd hh") + "' ");
 					} else {
-						where_buff = (PBString)(" and sr_requests.responsible_code ='" + sql_escape(res_id) + "' and sr_requests.finalised_ind = 'Y' and sr_requests.status_date >= '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd") + "' ");
-						where_buff = (PBString)(where_buff + " and sr_requests.status_date <= '" + PBSystemFunctions.String(to_date, "yyyy-mm-dd") + "' ");
+						where_buff = (" and sr_requests.responsible_code ='" + sql_escape(res_id) + "' and sr_requests.finalised_ind = 'Y' and sr_requests.status_date >= '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd") + "' ");
+						where_buff = (where_buff + " and sr_requests.status_date <= '" + PBSystemFunctions.String(to_date, "yyyy-mm-dd") + "' ");
 					}
 				}
 				else if ((bool)(operator_switch == new PBString("ALL COMPLETED"))) {
 					if ((bool)(PBSystemFunctions.Year(PBSystemFunctions.Date(from_date)) == new PBInt(1900) | PBSystemFunctions.Year(PBSystemFunctions.Date(from_date)) == new PBInt(1) | PBSystemFunctions.IsNull(from_date))) {
-						where_buff = (PBString)(" and sr_requests.finalised_ind = 'Y' and sr_requests.status_date = '" + search_by + "' ");
+						where_buff = (" and sr_requests.finalised_ind = 'Y' and sr_requests.status_date = '" + search_by + "' ");
 					} else if ((bool)(PBSystemFunctions.String(PBSystemFunctions.Time(from_date), "hh:mm") != new PBString("00:00"))) {
-						where_buff = (PBString)(" and sr_requests.finalised_ind = 'Y' and convert(char(13),sr_requests.status_time,121) = '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd hh") + "' ");
+						where_buff = (" and sr_requests.finalised_ind = 'Y' and convert(char(13),sr_requests.status_time,121) = '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd hh") + "' ");
 					} else {
-						where_buff = (PBString)(" and sr_requests.finalised_ind = 'Y' and sr_requests.status_date >= '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd") + "' ");
-						where_buff = (PBString)(where_buff + " and sr_requests.status_date <= '" + PBSystemFunctions.String(to_date, "yyyy-mm-dd") + "' ");
+						where_buff = (" and sr_requests.finalised_ind = 'Y' and sr_requests.status_date >= '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd") + "' ");
+						where_buff = (where_buff + " and sr_requests.status_date <= '" + PBSystemFunctions.String(to_date, "yyyy-mm-dd") + "' ");
 					}
 				}
 				else if ((bool)(operator_switch == new PBString("MY RECEIVED") | operator_switch == new PBString("ALL RECEIVED"))) {
 					if ((bool)(PBSystemFunctions.Year(PBSystemFunctions.Date(from_date)) == new PBInt(1900) | PBSystemFunctions.Year(PBSystemFunctions.Date(from_date)) == new PBInt(1) | PBSystemFunctions.IsNull(from_date))) {
-						where_buff = (PBString)(where_buff + " and sr_requests.request_date = '" + search_by + "' ");
+						where_buff = (where_buff + " and sr_requests.request_date = '" + search_by + "' ");
 					} else if ((bool)(PBSystemFunctions.String(PBSystemFunctions.Time(from_date), "hh:mm") != new PBString("00:00"))) {
-						where_buff = (PBString)(where_buff + " and convert(char(13), sr_requests.request_time, 121) = '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd hh") + "' ");
+						where_buff = (where_buff + " and convert(char(13), sr_requests.request_time, 121) = '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd hh") + "' ");
 					} else {
-						where_buff = (PBString)(where_buff + " and sr_requests.request_date >= '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd") + "' ");
-						where_buff = (PBString)(where_buff + " and sr_requests.request_date <= '" + PBSystemFunctions.String(to_date, "yyyy-mm-dd") + "' ");
+						where_buff = (where_buff + " and sr_requests.request_date >= '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd") + "' ");
+						where_buff = (where_buff + " and sr_requests.request_date <= '" + PBSystemFunctions.String(to_date, "yyyy-mm-dd") + "' ");
 					}
 				}
 				else if ((bool)(operator_switch == new PBString("CALENDAR: MY UNFINISHED"))) {
-					where_buff = (PBString)(where_buff + " and sr_requests.booked_time >= '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd") + " 00:00:00' ");
-					where_buff = (PBString)(where_buff + " and sr_requests.booked_time <= '" + PBSystemFunctions.String(to_date, "yyyy-mm-dd") + " 00:00:00' ");
+					where_buff = (where_buff + " and sr_requests.booked_time >= '" + PBSystemFunctions.String(from_date, "yyyy-mm-dd") + " 00:00:00' ");
+					where_buff = (where_buff + " and sr_requests.booked_time <= '" + PBSystemFunctions.String(to_date, "yyyy-mm-dd") + " 00:00:00' ");
 				}
 				else if ((bool)(operator_switch == new PBString("CALENDAR: ALL UNFINISHED"))) {
 					// This branch also replaces where_buff, so it ignores the ownership filter and
@@ -257,10 +257,10 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					where_buff = (PBString)(" and sr_requests.finalised_ind = 'N' and sr_requests.booked_time < GetDate() ");
 				}
 				else if ((bool)(operator_switch == new PBString("MY AMENDED") | operator_switch == new PBString("ALL AMENDED"))) {
-					where_buff = (PBString)(" and sr_requests.responsible_code = '" + sql_escape(res_id) + "' and sr_requests.status_date = '" + search_by + "' ");
+					where_buff = (" and sr_requests.responsible_code = '" + sql_escape(res_id) + "' and sr_requests.status_date = '" + search_by + "' ");
 				}
 				else if ((bool)(operator_switch == new PBString("MY ESCALATED") | operator_switch == new PBString("ALL ESCALATED"))) {
-					where_buff = (PBString)(where_buff + " and sr_requests.escalated_ind = 'Y' ");
+					where_buff = (where_buff + " and sr_requests.escalated_ind = 'Y' ");
 				}
 				else if ((bool)(operator_switch == new PBString("OUTLOOK"))) {
 					req_from_date = PBSystemFunctions.String(from_date, "yyyy-mm-dd");
@@ -295,30 +295,30 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						};
 						cur_befor = new DBCursor(my_cursor_var_name, my_cursor_stmt, my_cursor_args, c__traveller.GetCurrentApplication().sqlca);
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_befor);
+					Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_befor);
 					// The fetch loop ends on the first SQLCode other than 0, which means no more
 					// rows (100) or an error. An id is only stored when the fetch succeeded.
 					do {
 						sql_out = new IPBValue[]{request_id};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_befor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, sql_out);
+						Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_befor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, sql_out);
 						request_id = (PBLong)sql_out[0];
 						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) {
 							tot_rows = tot_rows + 1;
-							((PBArray)llrids)[((PBUnboundedArray)llrids).Extend((int)tot_rows)] = (object)request_id;
+							((PBArray)llrids)[llrids.Extend((int)tot_rows)] = request_id;
 						}
 					}  while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)));
-					Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_befor);
+					Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_befor);
 					rids = (PBString)"";
 					// Joins the collected ids into a comma-separated list: ids 12, 40 and 7 give
 					// "12,40,7". This list goes straight into the IN (...) clause.
-					if ((bool)(PBSystemFunctions.UpperBound((PBArray)llrids) > new PBInt(0))) {
+					if ((bool)(PBSystemFunctions.UpperBound(llrids) > new PBInt(0))) {
 						tot_rows = new PBInt(1);
-						while (tot_rows <= PBSystemFunctions.UpperBound((PBArray)llrids)) {
+						while (tot_rows <= PBSystemFunctions.UpperBound(llrids)) {
 							request_id = (PBLong)((PBArray)llrids)[tot_rows];
 							if ((bool)(tot_rows == new PBInt(1))) {
-								rids = (PBString)PBSystemFunctions.String(request_id);
+								rids = PBSystemFunctions.String(request_id);
 							} else {
-								rids = (PBString)(rids + "," + PBSystemFunctions.String(request_id));
+								rids = (rids + "," + PBSystemFunctions.String(request_id));
 							}
 							tot_rows = tot_rows + new PBInt(1);
 						}
@@ -328,22 +328,22 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					if ((bool)(rids == new PBString(""))) {
 						detail.ws_status = new PBInt(0);
 						detail.ws_message = new PBString("No Data retrieved");
-						Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqldyn);
+						Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqldyn);
 						if ((bool)(PBSystemFunctions.Pos(ws_message, new PBString("database")) == new PBInt(0))) {
-							Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 						return detail;
 					}
 					// This assignment replaces the whole clause, so the OUTLOOK view shows every
 					// request in the id list with no responsible or finalised test.
-					where_buff = (PBString)(" and (sr_requests.request_id in (" + rids + "))");
+					where_buff = (" and (sr_requests.request_id in (" + rids + "))");
 				}
 				// Only part 1 of the detail text is joined, or none at all. Without this line, a
 				// request with several text parts would be returned once for each part.
-				where_buff = (PBString)(where_buff + " and (sr_req_det_texts.part_no = 1 or sr_req_det_texts.part_no is null)");
+				where_buff = (where_buff + " and (sr_req_det_texts.part_no = 1 or sr_req_det_texts.part_no is null)");
 			} else {
 				sql_out = new IPBValue[]{filter_data, filter_share, fil_grp_code};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select filter_data,filter_share,group_code     from sr_filters    where filter_no = ", " "}, new IPBValue[]{filter_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{filter_no}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select filter_data,filter_share,group_code     from sr_filters    where filter_no = ", " "}, new IPBValue[]{filter_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{filter_no}, sql_out, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				filter_data = (PBString)sql_out[0];
 				filter_share = (PBString)sql_out[1];
 				fil_grp_code = (PBString)sql_out[2];
@@ -361,7 +361,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					// the caller's responsible code. The same holds for the department and
 					// received-by slots.
 					if ((bool)(f_responsible_code == new PBString("*rstew*"))) {
-						f_responsible_code = (PBString)res_id;
+						f_responsible_code = res_id;
 					}
 					f_completed_only = (PBString)((PBArray)filter_para)[new PBInt(4)];
 					f_request_input_ind = (PBString)((PBArray)filter_para)[new PBInt(5)];
@@ -373,14 +373,14 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					// For users at level 8, the provider is always their own computer_point,
 					// whatever the saved filter says.
 					if ((bool)(level_no == new PBString("8"))) {
-						provider = (PBString)computer_point;
+						provider = computer_point;
 					} else {
 						provider = (PBString)((PBArray)filter_para)[new PBInt(12)];
 					}
 					f_provider_notified = (PBString)((PBArray)filter_para)[new PBInt(13)];
 					f_dep_code = (PBString)((PBArray)filter_para)[new PBInt(14)];
 					if ((bool)(f_dep_code == new PBString("*rstew*"))) {
-						f_dep_code = (PBString)res_id;
+						f_dep_code = res_id;
 					}
 					request_id = PBSystemFunctions.Long((PBString)((PBArray)filter_para)[new PBInt(15)]);
 					f_escalated = (PBString)((PBArray)filter_para)[new PBInt(16)];
@@ -417,17 +417,17 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 								};
 								cur_after = new DBCursor(my_cursor_var_name, my_cursor_stmt, my_cursor_args, c__traveller.GetCurrentApplication().sqlca);
 							}
-							Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_after);
+							Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_after);
 							do {
 								sql_out = new IPBValue[]{work_code};
-								Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_after, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, sql_out);
+								Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_after, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, sql_out);
 								work_code = (PBString)sql_out[0];
 								if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))) {
 									rcount = rcount + 1;
-									((PBArray)officer_codes)[((PBUnboundedArray)officer_codes).Extend((int)rcount)] = (object)work_code;
+									((PBArray)officer_codes)[officer_codes.Extend((int)rcount)] = work_code;
 								}
 							}  while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)));
-							Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_after);
+							Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_after);
 							f_responsible_code = (PBString)"*group*";
 						}
 					} else {
@@ -435,7 +435,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						// copied into f_dep_code. Empty codes, "******" and "*rstew*" are not
 						// copied.
 						if ((bool)(!(PBSystemFunctions.IsNull(f_responsible_code) | f_responsible_code == new PBString("") | f_responsible_code == new PBString("******") | f_responsible_code == new PBString("*rstew*")))) {
-							f_dep_code = (PBString)f_responsible_code;
+							f_dep_code = f_responsible_code;
 						}
 					}
 					// Indicator "R" uses the range passed by the caller. If either end is missing
@@ -489,14 +489,14 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					// "******" means any officer, so it clears the responsible test.
 					if ((bool)(PBSystemFunctions.IsNull(f_responsible_code) | f_responsible_code == new PBString("******"))) {
 						f_responsible_code = (PBString)"";
-					} else if ((bool)(f_responsible_code == new PBString("*group*") & PBSystemFunctions.UpperBound((PBArray)officer_codes) > new PBInt(0))) {
+					} else if ((bool)(f_responsible_code == new PBString("*group*") & PBSystemFunctions.UpperBound(officer_codes) > new PBInt(0))) {
 						rcount = new PBInt(1);
-						while (rcount <= PBSystemFunctions.UpperBound((PBArray)officer_codes)) {
+						while (rcount <= PBSystemFunctions.UpperBound(officer_codes)) {
 							work_code = (PBString)((PBArray)officer_codes)[rcount];
 							if ((bool)(rcount == new PBInt(1))) {
 								f_par_resp = (PBString)"'" + sql_escape(work_code) + "'";
 							} else {
-								f_par_resp = (PBString)(f_par_resp + ",'" + sql_escape(work_code) + "'");
+								f_par_resp = (f_par_resp + ",'" + sql_escape(work_code) + "'");
 							}
 							rcount = rcount + new PBInt(1);
 						}
@@ -534,7 +534,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					if ((bool)(PBSystemFunctions.IsNull(f_received_by))) {
 						f_received_by = (PBString)"";
 					} else if ((bool)(f_received_by == new PBString("*rstew*"))) {
-						f_received_by = (PBString)res_id;
+						f_received_by = res_id;
 					}
 					// A received-by value overrides a group filter. Both the group list and the
 					// responsible test are cleared, so only received_by limits the officer.
@@ -555,47 +555,47 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					// to cut.
 					where_buff = (PBString)(" and (sr_req_det_texts.part_no = 1 or sr_req_det_texts.part_no is null) ");
 					if ((bool)(service != new PBString(""))) {
-						where_buff = (PBString)(where_buff + " and (sr_requests.service_code ='" + sql_escape(service) + "')");
+						where_buff = (where_buff + " and (sr_requests.service_code ='" + sql_escape(service) + "')");
 					}
 					if ((bool)(request_type != new PBString(""))) {
-						where_buff = (PBString)(where_buff + " and (sr_requests.request_code = '" + sql_escape(request_type) + "')");
+						where_buff = (where_buff + " and (sr_requests.request_code = '" + sql_escape(request_type) + "')");
 					}
 					if ((bool)(function_type != new PBString(""))) {
-						where_buff = (PBString)(where_buff + " and (sr_requests.function_code = '" + sql_escape(function_type) + "')");
+						where_buff = (where_buff + " and (sr_requests.function_code = '" + sql_escape(function_type) + "')");
 					}
 					if ((bool)(provider != new PBString(""))) {
-						where_buff = (PBString)(where_buff + " and (sr_requests.provider_no = '" + sql_escape(provider) + "')");
+						where_buff = (where_buff + " and (sr_requests.provider_no = '" + sql_escape(provider) + "')");
 					}
 					if ((bool)(f_provider_notified != new PBString(""))) {
-						where_buff = (PBString)(where_buff + " and (sr_requests.provider_notified = '" + sql_escape(f_provider_notified) + "')");
+						where_buff = (where_buff + " and (sr_requests.provider_notified = '" + sql_escape(f_provider_notified) + "')");
 					}
 					if ((bool)(status != new PBString(""))) {
-						where_buff = (PBString)(where_buff + " and (sr_requests.status_code = '" + sql_escape(status) + "')");
+						where_buff = (where_buff + " and (sr_requests.status_code = '" + sql_escape(status) + "')");
 					}
 					if ((bool)(f_responsible_code != new PBString(""))) {
 						if ((bool)(f_responsible_code == new PBString("*group*"))) {
-							where_buff = (PBString)(where_buff + " and (sr_requests.responsible_code in ( " + f_par_resp + "))");
+							where_buff = (where_buff + " and (sr_requests.responsible_code in ( " + f_par_resp + "))");
 						} else {
-							where_buff = (PBString)(where_buff + " and (sr_requests.responsible_code = '" + sql_escape(f_responsible_code) + "')");
+							where_buff = (where_buff + " and (sr_requests.responsible_code = '" + sql_escape(f_responsible_code) + "')");
 						}
 					}
 					if ((bool)(priority != new PBString(""))) {
-						where_buff = (PBString)(where_buff + " and (sr_requests.priority = '" + sql_escape(priority) + "')");
+						where_buff = (where_buff + " and (sr_requests.priority = '" + sql_escape(priority) + "')");
 					}
 					if ((bool)(division != new PBString(""))) {
-						where_buff = (PBString)(where_buff + " and (sr_requests.div_code = '" + sql_escape(division) + "')");
+						where_buff = (where_buff + " and (sr_requests.div_code = '" + sql_escape(division) + "')");
 					}
 					if ((bool)(department != new PBString(""))) {
-						where_buff = (PBString)(where_buff + " and (sr_requests.dep_code ='" + sql_escape(department) + "')");
+						where_buff = (where_buff + " and (sr_requests.dep_code ='" + sql_escape(department) + "')");
 					}
 					if ((bool)(in_time != new PBString(""))) {
-						where_buff = (PBString)(where_buff + " and (sr_requests.in_time_ind='" + in_time + "')");
+						where_buff = (where_buff + " and (sr_requests.in_time_ind='" + in_time + "')");
 					}
 					if ((bool)(escalate != new PBString(""))) {
-						where_buff = (PBString)(where_buff + " and (sr_requests.escalated_ind ='" + escalate + "')");
+						where_buff = (where_buff + " and (sr_requests.escalated_ind ='" + escalate + "')");
 					}
 					if ((bool)(completed != new PBString(""))) {
-						where_buff = (PBString)(where_buff + " and (sr_requests.finalised_ind ='" + completed + "')");
+						where_buff = (where_buff + " and (sr_requests.finalised_ind ='" + completed + "')");
 					}
 					if ((bool)(date_range_ind != new PBString("N"))) {
 						// Server type "O" compares through TO_DATE with a day-month-year mask.
@@ -604,43 +604,43 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 						if ((bool)(server_type == new PBString("O"))) {
 							PBString operator_switch0 = PBSystemFunctions.Upper(type_of_date);
 							if ((bool)(operator_switch0 == new PBString("INPUT"))) {
-								where_buff = (PBString)(where_buff + " and (sr_requests.request_date >= TO_DATE('" + PBSystemFunctions.String(start_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
-								where_buff = (PBString)(where_buff + " and (sr_requests.request_date <= TO_DATE ('" + PBSystemFunctions.String(end_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
+								where_buff = (where_buff + " and (sr_requests.request_date >= TO_DATE('" + PBSystemFunctions.String(start_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
+								where_buff = (where_buff + " and (sr_requests.request_date <= TO_DATE ('" + PBSystemFunctions.String(end_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
 							} else if ((bool)(operator_switch0 == new PBString("DUE"))) {
-								where_buff = (PBString)(where_buff + " and (sr_requests.booked_date >= TO_DATE('" + PBSystemFunctions.String(start_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
-								where_buff = (PBString)(where_buff + " and (sr_requests.booked_date <= TO_DATE ('" + PBSystemFunctions.String(end_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
+								where_buff = (where_buff + " and (sr_requests.booked_date >= TO_DATE('" + PBSystemFunctions.String(start_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
+								where_buff = (where_buff + " and (sr_requests.booked_date <= TO_DATE ('" + PBSystemFunctions.String(end_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
 							} else if ((bool)(operator_switch0 == new PBString("STAGE"))) {
-								where_buff = (PBString)(where_buff + " and (sr_requests.status_date >= TO_DATE('" + PBSystemFunctions.String(start_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
-								where_buff = (PBString)(where_buff + " and (sr_requests.status_date <= TO_DATE ('" + PBSystemFunctions.String(end_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
+								where_buff = (where_buff + " and (sr_requests.status_date >= TO_DATE('" + PBSystemFunctions.String(start_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
+								where_buff = (where_buff + " and (sr_requests.status_date <= TO_DATE ('" + PBSystemFunctions.String(end_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
 							} else if ((bool)(operator_switch0 == PBSystemFunctions.Upper(entity_name) + " TYPE")) {
-								where_buff = (PBString)(where_buff + " and (sr_requests.date_notified >= TO_DATE('" + PBSystemFunctions.String(start_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
-								where_buff = (PBString)(where_buff + " and (sr_requests.date_notified <= TO_DATE ('" + PBSystemFunctions.String(end_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
+								where_buff = (where_buff + " and (sr_requests.date_notified >= TO_DATE('" + PBSystemFunctions.String(start_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
+								where_buff = (where_buff + " and (sr_requests.date_notified <= TO_DATE ('" + PBSystemFunctions.String(end_date) + " 00:00:00'," + "'DD-MM-YYYY HH24:MI:SS'))");
 							}
 						} else {
 							PBString operator_switch1 = PBSystemFunctions.Upper(type_of_date);
 							if ((bool)(operator_switch1 == new PBString("INPUT"))) {
-								where_buff = (PBString)(where_buff + " and (sr_requests.request_date >= '" + PBSystemFunctions.String(start_date, "yyyy-mm-dd") + "')");
-								where_buff = (PBString)(where_buff + " and (sr_requests.request_date <= '" + PBSystemFunctions.String(end_date, "yyyy-mm-dd") + "')");
+								where_buff = (where_buff + " and (sr_requests.request_date >= '" + PBSystemFunctions.String(start_date, "yyyy-mm-dd") + "')");
+								where_buff = (where_buff + " and (sr_requests.request_date <= '" + PBSystemFunctions.String(end_date, "yyyy-mm-dd") + "')");
 							} else if ((bool)(operator_switch1 == new PBString("DUE"))) {
-								where_buff = (PBString)(where_buff + " and (sr_requests.booked_date >= '" + PBSystemFunctions.String(start_date, "yyyy-mm-dd") + "')");
-								where_buff = (PBString)(where_buff + " and (sr_requests.booked_date <= '" + PBSystemFunctions.String(end_date, "yyyy-mm-dd") + "')");
+								where_buff = (where_buff + " and (sr_requests.booked_date >= '" + PBSystemFunctions.String(start_date, "yyyy-mm-dd") + "')");
+								where_buff = (where_buff + " and (sr_requests.booked_date <= '" + PBSystemFunctions.String(end_date, "yyyy-mm-dd") + "')");
 							} else if ((bool)(operator_switch1 == new PBString("STAGE"))) {
-								where_buff = (PBString)(where_buff + " and (sr_requests.status_date >= '" + PBSystemFunctions.String(start_date, "yyyy-mm-dd") + "')");
-								where_buff = (PBString)(where_buff + " and (sr_requests.status_date <= '" + PBSystemFunctions.String(end_date, "yyyy-mm-dd") + "')");
+								where_buff = (where_buff + " and (sr_requests.status_date >= '" + PBSystemFunctions.String(start_date, "yyyy-mm-dd") + "')");
+								where_buff = (where_buff + " and (sr_requests.status_date <= '" + PBSystemFunctions.String(end_date, "yyyy-mm-dd") + "')");
 							} else if ((bool)(operator_switch1 == PBSystemFunctions.Upper(entity_name) + " TYPE")) {
-								where_buff = (PBString)(where_buff + " and (sr_requests.date_notified >= '" + PBSystemFunctions.String(start_date, "yyyy-mm-dd") + "')");
-								where_buff = (PBString)(where_buff + " and (sr_requests.date_notified <= '" + PBSystemFunctions.String(end_date, "yyyy-mm-dd") + "')");
+								where_buff = (where_buff + " and (sr_requests.date_notified >= '" + PBSystemFunctions.String(start_date, "yyyy-mm-dd") + "')");
+								where_buff = (where_buff + " and (sr_requests.date_notified <= '" + PBSystemFunctions.String(end_date, "yyyy-mm-dd") + "')");
 							}
 						}
 					}
 					if ((bool)(f_received_by != new PBString(""))) {
-						where_buff = (PBString)(where_buff + " and (sr_requests.received_by ='" + sql_escape(f_received_by) + "')");
+						where_buff = (where_buff + " and (sr_requests.received_by ='" + sql_escape(f_received_by) + "')");
 					}
 					if ((bool)(request_id != new PBInt(0))) {
-						where_buff = (PBString)(where_buff + " and (sr_requests.request_id = " + PBSystemFunctions.String(request_id) + ")");
+						where_buff = (where_buff + " and (sr_requests.request_id = " + PBSystemFunctions.String(request_id) + ")");
 					}
 					if ((bool)(f_language_code != new PBString(""))) {
-						where_buff = (PBString)(where_buff + " and (sr_req_ufields.language_code ='" + sql_escape(f_language_code) + "')");
+						where_buff = (where_buff + " and (sr_req_ufields.language_code ='" + sql_escape(f_language_code) + "')");
 					}
 				}
 			}
@@ -648,10 +648,10 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			if ((bool)(!(PBSystemFunctions.IsNull(data_group_code) | data_group_code == new PBString("")))) {
 				// This inner join keeps only requests whose service and request code pair appears
 				// in sr_data_service for the caller's data group.
-				select_buff = (PBString)(select_buff + " inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code " + " and sr_requests.request_code = sr_data_service.request_code");
+				select_buff = (select_buff + " inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code " + " and sr_requests.request_code = sr_data_service.request_code");
 				// The data group clause goes in front of the other clauses, so it becomes the one
 				// whose leading "and" is cut off. It must be added before the WHERE is built.
-				where_buff = (PBString)(" and (sr_data_service.data_group= '" + sql_escape(data_group_code) + "') " + where_buff);
+				where_buff = (" and (sr_data_service.data_group= '" + sql_escape(data_group_code) + "') " + where_buff);
 			}
 			if ((bool)(!(PBSystemFunctions.IsNull(where_buff) | where_buff == new PBString("")))) {
 				// Every clause is added with a leading "and", so the first "and" is cut off before
@@ -660,26 +660,26 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				// = 1) and (b = 2)".
 				l_by = PBSystemFunctions.Pos(where_buff, new PBString("and"), new PBInt(1));
 				if ((bool)(l_by > new PBInt(0))) {
-					where_buff = (PBString)PBSystemFunctions.Mid(where_buff, l_by + new PBInt(3));
+					where_buff = PBSystemFunctions.Mid(where_buff, l_by + new PBInt(3));
 				}
-				where_buff = (PBString)(" WHERE " + where_buff);
+				where_buff = (" WHERE " + where_buff);
 			}
-			select_buff = (PBString)(select_buff + where_buff);
+			select_buff = (select_buff + where_buff);
 			// The OUTLOOK view is sorted by due date so it reads as a calendar. All other views
 			// show the newest request ids first.
 			if ((bool)(filter_no == new PBString("0") & PBSystemFunctions.Upper(filter_name) == new PBString("OUTLOOK"))) {
-				select_buff = (PBString)(select_buff + " ORDER BY sr_requests.booked_date asc");
+				select_buff = (select_buff + " ORDER BY sr_requests.booked_date asc");
 			} else {
-				select_buff = (PBString)(select_buff + " ORDER BY sr_requests.request_id desc");
+				select_buff = (select_buff + " ORDER BY sr_requests.request_id desc");
 			}
 			// The main query is built as text at run time, so it runs through the dynamic staging
 			// area and is opened with OpenDynamically3 rather than as a fixed cursor.
 			cur_data = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
-			Sybase.PowerBuilder.DB.PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, select_buff.Value, c__traveller.GetCurrentApplication().sqlca);
-			if ((bool)(cur_data == null)) {
+			Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, select_buff.Value, c__traveller.GetCurrentApplication().sqlca);
+			if ((cur_data == null)) {
 				cur_data = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_data, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor"), null);
+			Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_data, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor"), null);
 			do {
 				// The order of these variables, the 46 entries in fetch_vars and the type list
 				// must match the SELECT column list exactly. Adding a column means changing all
@@ -689,7 +689,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				for (int col = 0; col < fetch_vars.Length; col++) {
 					fetch_vars[col] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_data, new Sybase.PowerBuilder.DB.DBStatement(fetch_vars, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_data, new Sybase.PowerBuilder.DB.DBStatement(fetch_vars, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sql_out);
 				request_id = (PBLong)sql_out[0];
 				request_date = (PBDateTime)sql_out[1];
 				request_time = (PBDateTime)sql_out[2];
@@ -819,11 +819,11 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					// A house suffix, when present, replaces the house number in the one-line
 					// address, not adds to it.
 					if ((bool)(!(PBSystemFunctions.IsNull(location_house_suffix) | location_house_suffix == new PBString("")))) {
-						location_house_no = (PBString)location_house_suffix;
+						location_house_no = location_house_suffix;
 					}
 					// Null parts were set to empty above so the joined address is never null. Trim
 					// removes the spaces left by missing parts at the ends, though not inside.
-					location = (PBString)PBSystemFunctions.Trim(location_house_no + " " + location_street_name + " " + location_street_type + " " + location_locality_name + " " + location_locality_post);
+					location = PBSystemFunctions.Trim(location_house_no + " " + location_street_name + " " + location_street_type + " " + location_locality_name + " " + location_locality_post);
 					detail2.location_address = location;
 					detail2.request_description = request_description;
 					detail2.name_id = name_id;
@@ -836,7 +836,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					} else if ((bool)(in_time == new PBString("N"))) {
 						detail2.escalated_intime = (PBString)"Overdue";
 					}
-					s_key_ret_wk = (c__st_rs_code_ret)PBSystemFunctions.PBClone(c__f_get_facility.f_get_facility(request_id, sqldyn));
+					s_key_ret_wk = PBSystemFunctions.PBClone(c__f_get_facility.f_get_facility(request_id, sqldyn));
 					facility_name = s_key_ret_wk.s_key1;
 					facility_type = s_key_ret_wk.s_key2;
 					facility_address = s_key_ret_wk.s_key3;
@@ -852,7 +852,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					// This runs on sqldyn, not sqlca, so it does not disturb the open cursor on
 					// sqlca. It only counts this user's assignments, through res_id, not the
 					// request's officer.
-					Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select count (action_id)    from sr_assigned_to    where responsible_code = ", "    and request_id = ", " "}, new IPBValue[]{res_id, request_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{res_id, request_id}, sql_out, new PBDataType[]{PBDataType.Long}, sqldyn);
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select count (action_id)    from sr_assigned_to    where responsible_code = ", "    and request_id = ", " "}, new IPBValue[]{res_id, request_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[]{res_id, request_id}, sql_out, new PBDataType[]{PBDataType.Long}, sqldyn);
 					rcount = (PBLong)sql_out[0];
 					if ((bool)(rcount > new PBInt(0))) {
 						work_code = (PBString)"Y";
@@ -861,10 +861,10 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					}
 					detail2.with_action = work_code;
 					det_count = det_count + new PBInt(1);
-					((PBArray)detail.action_intray_det)[detail.action_intray_det.Extend((int)det_count)] = (object)(c__action_intray_details)PBSystemFunctions.PBClone(detail2);
+					((PBArray)detail.action_intray_det)[detail.action_intray_det.Extend((int)det_count)] = PBSystemFunctions.PBClone(detail2);
 				}
 			} while ((bool)(fetch_status == new PBInt(0)));
-			Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_data);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_data);
 			// With no rows, min_intray_date and max_intray_date keep their defaults. After
 			// sorting, row 1 holds the earliest booked date and the last row holds the latest.
 			if ((bool)(ds_data.RowCount() > new PBInt(0))) {
@@ -873,13 +873,13 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				detail.min_intray_date = (PBDate)((PBExtObject)ds_data.Object)[new PBString("booked_date"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{new PBLong(1)}), PBBoolean.True];
 				detail.max_intray_date = (PBDate)((PBExtObject)ds_data.Object)[new PBString("booked_date"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{ds_data.RowCount()}), PBBoolean.True];
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqldyn);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqldyn);
 		}
 		// The session is stopped only when the message does not contain "database". The early
 		// return for an empty OUTLOOK result makes the same stops before it leaves.
 		l_by = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 		if ((bool)(l_by == new PBInt(0))) {
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return detail;
 	}

@@ -16,7 +16,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 		c__login_result rec_logres = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		c__rpt_mview ds_rpt_mview = (c__rpt_mview)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__rpt_mview));
 		c__nvo_merit_view nvo_merit_view;
-		rec_logres = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		rec_logres = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = rec_logres.validated;
 		ls_status = rec_logres.ws_status;
 		vretmessage = rec_logres.ws_message;
@@ -32,14 +32,14 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 		{
 			nvo_merit_view = (c__nvo_merit_view)this.CreateInstance(typeof(c__nvo_merit_view));
 			// The report number is passed to of_create_report as a string.
-			ds_rpt_mview = (c__rpt_mview)PBSystemFunctions.PBClone(nvo_merit_view.of_create_report(PBSystemFunctions.String(report_no), date_from, date_to));
+			ds_rpt_mview = PBSystemFunctions.PBClone(nvo_merit_view.of_create_report(PBSystemFunctions.String(report_no), date_from, date_to));
 			// PBSQL.Stop is called when "database" is absent from the login message, because Pos
 			// returns 0 when the text is not found.
 			vsort = PBSystemFunctions.Pos(vretmessage, new PBString("database"));
 			bRtn0 = !(bool)(vsort == new PBInt(0));
 			if (!bRtn0)
 			{
-				PBSQL.Stop(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return ds_rpt_mview;
@@ -63,7 +63,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 		PBBoolean lberror = new PBBoolean(false);
 		c__login_result rec_logres = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		c__request_creation rec_creation = (c__request_creation)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_creation));
-		rec_logres = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		rec_logres = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = rec_logres.validated;
 		ls_status = rec_logres.ws_status;
 		vretmessage = rec_logres.ws_message;
@@ -83,7 +83,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				// The caller's responsible_code is matched on user_id case-insensitively and is
 				// passed to the clone as the reason code.
 				DBStatement stmt0 = new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-				PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, stmt0, new IPBValue[] {user_id}, InOutArray0, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, stmt0, new IPBValue[] {user_id}, InOutArray0, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				passed_reason_code = (PBString)InOutArray0[0];
 			}
 			// Indicators C and O set lb_ISwap. C, R, O and Q set lb_IRwhi.
@@ -130,7 +130,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 				// no error has been set.
 				IPBValue[] InOutArray1 = { reqFnc, reqdet };
 				DBStatement stmt1 = new DBStatement(new DBStatement(new string[] { "select need_function,count_only     from sr_request_types    where service_code = ", "    and request_code = ", " " }, new IPBValue[] { new_service_code, new_request_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-				PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, stmt1, new IPBValue[] {new_service_code, new_request_code}, InOutArray1, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, stmt1, new IPBValue[] {new_service_code, new_request_code}, InOutArray1, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				reqFnc = (PBString)InOutArray1[0];
 				reqdet = (PBString)InOutArray1[1];
 			}
@@ -164,7 +164,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 					{
 						IPBValue[] InOutArray2 = { OverrideAllow, rreqdetails };
 						DBStatement stmt2 = new DBStatement(new DBStatement(new string[] { "select oride_ind,count_only     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " }, new IPBValue[] { new_service_code, new_request_code, new_function_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-						PBSQL.Select(((PBSession)PBSession.CurrentSession).rtthis, stmt2, new IPBValue[] {new_service_code, new_request_code, new_function_code}, InOutArray2, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, stmt2, new IPBValue[] {new_service_code, new_request_code, new_function_code}, InOutArray2, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						OverrideAllow = (PBString)InOutArray2[0];
 						rreqdetails = (PBString)InOutArray2[1];
 					}
@@ -213,7 +213,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
 			bRtn0 = !(bool)(vsort == new PBInt(0));
 			if (!bRtn0)
 			{
-				PBSQL.Stop(((PBSession)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			return rec_creation;
 		}

@@ -44,7 +44,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		c__login_result v_vuelogin = (c__login_result)CreateInstance(typeof(c__login_result));
 		DBCursor cr_cust = null;
 
-		v_vuelogin = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		v_vuelogin = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 
 		lbn_validated = v_vuelogin.validated;
 		ll_ret_count = v_vuelogin.ws_status;
@@ -67,12 +67,12 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 			v_sql_transaction.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			v_sql_transaction.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 
-			PBSQL.Start(PBSession.CurrentSession.rtthis, v_sql_transaction, (bool)(c__traveller.GetCurrentApplication().FreeDBLibraries));
+			PBSQL.Start(PBSession.CurrentSession.rtthis, v_sql_transaction, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
 
-			IPBValue[] lvarg_values_ = new IPBValue[]{(IPBValue)ls_responsible, (IPBValue)ls_notify_cust};
+			IPBValue[] lvarg_values_ = new IPBValue[]{ls_responsible, ls_notify_cust};
 
-			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code,notify_cust_ind " + "    from sr_requests " + "   where request_id = ", @" "}, new IPBValue[]{(IPBValue)request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)request_id}, lvarg_values_, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code,notify_cust_ind " + "    from sr_requests " + "   where request_id = ", @" "}, new IPBValue[]{request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{request_id}, lvarg_values_, new PBDataType[]{PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
 			ls_responsible = (PBString)lvarg_values_[0];
 			ls_notify_cust = (PBString)lvarg_values_[1];
@@ -83,19 +83,19 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				if( ((bool) (ls_replyto == (PBString) "" )) )
 				{
 
-					IPBValue[] lvarg_values__1 = new IPBValue[]{(IPBValue)ls_mail_id};
+					IPBValue[] lvarg_values__1 = new IPBValue[]{ls_mail_id};
 
-					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select mail_id " + "    from sr_responsible " + "   where upper (user_id)= upper (", ")"}, new IPBValue[]{(IPBValue)user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)user_id}, lvarg_values__1, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select mail_id " + "    from sr_responsible " + "   where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, lvarg_values__1, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_mail_id = (PBString)lvarg_values__1[0];
 
 					ls_replyto = ls_mail_id;
 				}
 				ls_return = "";
 
-				cr_cust = new DBCursor("__DBVARPrefix_c1", new string[]{"select name_id from sr_req_names where request_id = ", " "}, new IPBValue[]{(IPBValue)request_id}, c__traveller.GetCurrentApplication().sqlca);
-				if( ((bool) (cr_cust == null)) )
+				cr_cust = new DBCursor("__DBVARPrefix_c1", new string[]{"select name_id from sr_req_names where request_id = ", " "}, new IPBValue[]{request_id}, c__traveller.GetCurrentApplication().sqlca);
+				if( ((cr_cust == null)) )
 				{
-					cr_cust = new DBCursor("__DBVARPrefix_c1", new string[]{"select name_id from sr_req_names where request_id = ", " "}, new IPBValue[]{(IPBValue)request_id}, c__traveller.GetCurrentApplication().sqlca);
+					cr_cust = new DBCursor("__DBVARPrefix_c1", new string[]{"select name_id from sr_req_names where request_id = ", " "}, new IPBValue[]{request_id}, c__traveller.GetCurrentApplication().sqlca);
 
 				}
 
@@ -106,7 +106,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 
 				{
 
-					IPBValue[] lvarg_values__3 = new IPBValue[]{(IPBValue)v_name_id};
+					IPBValue[] lvarg_values__3 = new IPBValue[]{v_name_id};
 
 					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cr_cust, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, lvarg_values__3);
 					v_name_id = (PBLong)lvarg_values__3[0];
@@ -134,9 +134,9 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 						ls_surname = "";
 						ls_given_names = "";
 						ls_notify_company = "";
-						IPBValue[] lvarg_values__6 = new IPBValue[]{(IPBValue)ls_mobile, (IPBValue)ls_email, (IPBValue)ls_surname, (IPBValue)ls_given_names};
+						IPBValue[] lvarg_values__6 = new IPBValue[]{ls_mobile, ls_email, ls_surname, ls_given_names};
 
-						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select mobile_no,email_address,surname,given_names " + "    from sr_new_name " + "   where name_id = ", @" "}, new IPBValue[]{(IPBValue)v_name_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)v_name_id}, lvarg_values__6, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select mobile_no,email_address,surname,given_names " + "    from sr_new_name " + "   where name_id = ", @" "}, new IPBValue[]{v_name_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{v_name_id}, lvarg_values__6, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						ls_mobile = (PBString)lvarg_values__6[0];
 						ls_email = (PBString)lvarg_values__6[1];
 						ls_surname = (PBString)lvarg_values__6[2];
@@ -171,18 +171,18 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 								}
 								if( ((bool) (PBSystemFunctions.Upper(ls_notify_type) == (PBString) "E" | PBSystemFunctions.Upper(ls_notify_type) == (PBString) "B" )) )
 								{
-									if( ((bool) (!(bool)(PBSystemFunctions.IsNull(ls_email) | ls_email == "" ))) )
+									if( ((!(bool)(PBSystemFunctions.IsNull(ls_email) | ls_email == "" ))) )
 									{
 										v_notify_id = c__f_set_othr_no.f_set_othr_no();
 
 										c__traveller.GetCurrentApplication().sqlca.AutoCommit = (PBBoolean)false;
 
-										PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert into sr_notify_engine (notify_id,   request_id,   action_id,   name_id,   event_type,   event_officer, " + "  email_to,   email_from,   email_subject,   email_body_txt,   email_attach,   officer_type,   officer_code,   link_to,   comment_id) " + "  values (", ",   ", ",   0,   ", ",   'A',   ", ",   ", ",   ", ",   ", ",   ", ",   '',   'D',   '',   '',   0)"}, new IPBValue[]{(IPBValue)v_notify_id, (IPBValue)request_id, (IPBValue)v_name_id, (IPBValue)ls_responsible, (IPBValue)ls_email, (IPBValue)ls_replyto, (IPBValue)ls_notify_subject, (IPBValue)ls_notify_text}), new IPBValue[]{(IPBValue)v_notify_id, (IPBValue)request_id, (IPBValue)v_name_id, (IPBValue)ls_responsible, (IPBValue)ls_email, (IPBValue)ls_replyto, (IPBValue)ls_notify_subject, (IPBValue)ls_notify_text}, c__traveller.GetCurrentApplication().sqlca);
+										PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert into sr_notify_engine (notify_id,   request_id,   action_id,   name_id,   event_type,   event_officer, " + "  email_to,   email_from,   email_subject,   email_body_txt,   email_attach,   officer_type,   officer_code,   link_to,   comment_id) " + "  values (", ",   ", ",   0,   ", ",   'A',   ", ",   ", ",   ", ",   ", ",   ", ",   '',   'D',   '',   '',   0)"}, new IPBValue[]{v_notify_id, request_id, v_name_id, ls_responsible, ls_email, ls_replyto, ls_notify_subject, ls_notify_text}), new IPBValue[]{v_notify_id, request_id, v_name_id, ls_responsible, ls_email, ls_replyto, ls_notify_subject, ls_notify_text}, c__traveller.GetCurrentApplication().sqlca);
 										if( ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) 0 )) )
 										{
 											PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
-											PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert into sr_timer_tasks (timer_date,   timer_time,   request_id,   action_id,   process_type,   course_code) " + "  values (", ",   ", ",   ", ",   0,   '8',   'TRAVELLER')"}, new IPBValue[]{(IPBValue)ldt_sent_date, (IPBValue)ldt_sent_datetime, (IPBValue)v_notify_id}), new IPBValue[]{(IPBValue)ldt_sent_date, (IPBValue)ldt_sent_datetime, (IPBValue)v_notify_id}, c__traveller.GetCurrentApplication().sqlca);
+											PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert into sr_timer_tasks (timer_date,   timer_time,   request_id,   action_id,   process_type,   course_code) " + "  values (", ",   ", ",   ", ",   0,   '8',   'TRAVELLER')"}, new IPBValue[]{ldt_sent_date, ldt_sent_datetime, v_notify_id}), new IPBValue[]{ldt_sent_date, ldt_sent_datetime, v_notify_id}, c__traveller.GetCurrentApplication().sqlca);
 											if( ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) 0 )) )
 											{
 												PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
@@ -194,7 +194,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 
 												PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
-												PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"delete from sr_notify_engine where notify_id = ", " "}, new IPBValue[]{(IPBValue)v_notify_id}), new IPBValue[]{(IPBValue)v_notify_id}, c__traveller.GetCurrentApplication().sqlca);
+												PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"delete from sr_notify_engine where notify_id = ", " "}, new IPBValue[]{v_notify_id}), new IPBValue[]{v_notify_id}, c__traveller.GetCurrentApplication().sqlca);
 
 												ls_return = ls_return + "Error adding notification for " + ls_notify_company + "(" + ls_email + "). SQL Error -" + ls_sql_error + "\r\n";
 											}
@@ -212,18 +212,18 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 								}
 								if( ((bool) (PBSystemFunctions.Upper(ls_notify_type) == (PBString) "S" | PBSystemFunctions.Upper(ls_notify_type) == (PBString) "B" )) )
 								{
-									if( ((bool) (!(bool)(PBSystemFunctions.IsNull(ls_mobile) | ls_mobile == "" ))) )
+									if( ((!(bool)(PBSystemFunctions.IsNull(ls_mobile) | ls_mobile == "" ))) )
 									{
 										v_notify_id = c__f_set_othr_no.f_set_othr_no();
 
 										c__traveller.GetCurrentApplication().sqlca.AutoCommit = (PBBoolean)false;
 
-										PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert into sr_notify_engine (notify_id,   request_id,   action_id,   name_id,   event_type,   event_officer, " + "  email_to,   email_from,   email_subject,   email_body_txt,   email_attach,   officer_type,   officer_code,   link_to,   comment_id) " + "  values (", ",   ", ",   0,   ", ",   'X',   ", ",   '',   ", ",   ", ",   ", ",   '',   'D',   '',   '',   0)"}, new IPBValue[]{(IPBValue)v_notify_id, (IPBValue)request_id, (IPBValue)v_name_id, (IPBValue)ls_responsible, (IPBValue)ls_replyto, (IPBValue)ls_mobile, (IPBValue)ls_notify_text}), new IPBValue[]{(IPBValue)v_notify_id, (IPBValue)request_id, (IPBValue)v_name_id, (IPBValue)ls_responsible, (IPBValue)ls_replyto, (IPBValue)ls_mobile, (IPBValue)ls_notify_text}, c__traveller.GetCurrentApplication().sqlca);
+										PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert into sr_notify_engine (notify_id,   request_id,   action_id,   name_id,   event_type,   event_officer, " + "  email_to,   email_from,   email_subject,   email_body_txt,   email_attach,   officer_type,   officer_code,   link_to,   comment_id) " + "  values (", ",   ", ",   0,   ", ",   'X',   ", ",   '',   ", ",   ", ",   ", ",   '',   'D',   '',   '',   0)"}, new IPBValue[]{v_notify_id, request_id, v_name_id, ls_responsible, ls_replyto, ls_mobile, ls_notify_text}), new IPBValue[]{v_notify_id, request_id, v_name_id, ls_responsible, ls_replyto, ls_mobile, ls_notify_text}, c__traveller.GetCurrentApplication().sqlca);
 										if( ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) 0 )) )
 										{
 											PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
-											PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert into sr_timer_tasks (timer_date,   timer_time,   request_id,   action_id,   process_type,   course_code) " + "  values (", ",   ", ",   ", ",   0,   '8',   'TRAVELLER')"}, new IPBValue[]{(IPBValue)ldt_sent_date, (IPBValue)ldt_sent_datetime, (IPBValue)v_notify_id}), new IPBValue[]{(IPBValue)ldt_sent_date, (IPBValue)ldt_sent_datetime, (IPBValue)v_notify_id}, c__traveller.GetCurrentApplication().sqlca);
+											PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"insert into sr_timer_tasks (timer_date,   timer_time,   request_id,   action_id,   process_type,   course_code) " + "  values (", ",   ", ",   ", ",   0,   '8',   'TRAVELLER')"}, new IPBValue[]{ldt_sent_date, ldt_sent_datetime, v_notify_id}), new IPBValue[]{ldt_sent_date, ldt_sent_datetime, v_notify_id}, c__traveller.GetCurrentApplication().sqlca);
 											if( ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) 0 )) )
 											{
 												PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
@@ -235,7 +235,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 
 												PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
-												PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"delete from sr_notify_engine where notify_id = ", " "}, new IPBValue[]{(IPBValue)v_notify_id}), new IPBValue[]{(IPBValue)v_notify_id}, c__traveller.GetCurrentApplication().sqlca);
+												PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"delete from sr_notify_engine where notify_id = ", " "}, new IPBValue[]{v_notify_id}), new IPBValue[]{v_notify_id}, c__traveller.GetCurrentApplication().sqlca);
 
 												ls_return = ls_return + "Error adding notification for " + ls_notify_company + "(" + ls_email + "). SQL Error -" + ls_sql_error + "\r\n";
 											}

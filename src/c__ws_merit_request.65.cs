@@ -132,12 +132,12 @@ partial class c__ws_merit_request
         }
         else
         {
-            SqlTransaction = (Sybase.PowerBuilder.PBTransaction)(object) this.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
+            SqlTransaction = (Sybase.PowerBuilder.PBTransaction)this.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
             SqlTransaction.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
             SqlTransaction.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             SqlTransaction.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
             SqlTransaction.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            Sybase.PowerBuilder.DB.PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, SqlTransaction, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+            Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, SqlTransaction, c__traveller.GetCurrentApplication().FreeDBLibraries);
             //***Code Entry for: Select statement 
             {
                 IPBValue[] matchingtemp = new IPBValue[]{dbms_type, wb_atype, wb_ltype};
@@ -231,12 +231,12 @@ partial class c__ws_merit_request
             mobile_no = input_search.mobile_no;
             only_officers = input_search.only_officers;
             status_name = input_search.status_code;
-            ((PBArray)udf_details).AssignFrom((PBArray)input_search.udf_dets);
+            udf_details.AssignFrom(input_search.udf_dets);
             request_id_list = new PBString("");
-            if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)udf_details) > (PBLong)new PBInt(0)))
+            if ((bool)(PBSystemFunctions.UpperBound((PBAny)udf_details) > (PBLong)new PBInt(0)))
             {
                 udf_sql = new PBString("");
-                for (each_udf = (PBLong)new PBInt(1); (bool)(each_udf <= PBSystemFunctions.UpperBound((PBAny)(PBArray)udf_details)); each_udf += (PBLong)1)
+                for (each_udf = (PBLong)new PBInt(1); (bool)(each_udf <= PBSystemFunctions.UpperBound((PBAny)udf_details)); each_udf += (PBLong)1)
                 {
                     udf_number = ((c__udf_details)((PBArray)udf_details)[each_udf]).udf_number;
                     udf_type = ((c__udf_details)((PBArray)udf_details)[each_udf]).udf_type;
@@ -263,8 +263,8 @@ partial class c__ws_merit_request
                 {
                     each_udf = (PBLong)new PBInt(0);
                     l_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_my_cursor2", c__traveller.GetCurrentApplication().sqlsa);
-                    Sybase.PowerBuilder.DB.PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, udf_sql.Value, c__traveller.GetCurrentApplication().sqlca);
-                    Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor2"), (IPBValue[])null);
+                    Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, udf_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor2"), null);
                     do
                     {
                         {
@@ -275,15 +275,15 @@ partial class c__ws_merit_request
                         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
                         {
                             each_udf++;
-                            ((PBArray)udf_request_ids)[((PBUnboundedArray)udf_request_ids).Extend((int)each_udf)] = (object)sr_requests_request_id;
+                            ((PBArray)udf_request_ids)[udf_request_ids.Extend((int)each_udf)] = sr_requests_request_id;
                         }
                     }
                     while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
-                    Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)l_cursor);
+                    Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_cursor);
                 }
-                if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)udf_request_ids) > (PBLong)new PBInt(0)))
+                if ((bool)(PBSystemFunctions.UpperBound((PBAny)udf_request_ids) > (PBLong)new PBInt(0)))
                 {
-                    for (each_udf = (PBLong)new PBInt(1); (bool)(each_udf <= PBSystemFunctions.UpperBound((PBAny)(PBArray)udf_request_ids)); each_udf += (PBLong)1)
+                    for (each_udf = (PBLong)new PBInt(1); (bool)(each_udf <= PBSystemFunctions.UpperBound((PBAny)udf_request_ids)); each_udf += (PBLong)1)
                     {
                         if ((bool)(each_udf == (PBLong)new PBInt(1)))
                         {
@@ -567,8 +567,8 @@ partial class c__ws_merit_request
             sql_syntax += search_string;
             sql_syntax += new PBString(" ORDER BY sr_requests.request_id desc");
             i_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
-            Sybase.PowerBuilder.DB.PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, sql_syntax.Value, c__traveller.GetCurrentApplication().sqlca);
-            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, i_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor"), (IPBValue[])null);
+            Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, sql_syntax.Value, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, i_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor"), null);
             do
             {
                 {
@@ -804,17 +804,17 @@ partial class c__ws_merit_request
                     }
                     item.with_action = with_action;
                     item_count++;
-                    ((PBArray)return_data.request_search_dets)[return_data.request_search_dets.Extend((int)item_count)] = (object)(c__action_intray_details) PBSystemFunctions.PBClone((PBPowerObject) item);
+                    ((PBArray)return_data.request_search_dets)[return_data.request_search_dets.Extend((int)item_count)] = (c__action_intray_details) PBSystemFunctions.PBClone((PBPowerObject) item);
                 }
             }
             while ((bool)(sqlcode_ == (PBLong)new PBInt(0)));
-            Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)i_cursor);
+            Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, i_cursor);
             pos_ = PBSystemFunctions.Pos(message, new PBString("database"));
             if ((bool)(pos_ == (PBLong)new PBInt(0)))
             {
-                Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
-            Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, SqlTransaction);
+            Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, SqlTransaction);
         }
         return return_data;
     }
@@ -833,13 +833,13 @@ partial class c__ws_merit_request
     {
         Sybase.PowerBuilder.DB.DBStatement statement = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(statement_parts, inputs), NewSearchOutputInfo(outputs.Length));
         IPBValue[] select_inputs = inputs == null ? null : (IPBValue[])inputs.Clone();
-        Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, statement, select_inputs, outputs, types, transaction);
+        Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, statement, select_inputs, outputs, types, transaction);
     }
 
     private static void FetchSearchValues(Sybase.PowerBuilder.DB.DBCursor cursor, IPBValue[] outputs, PBDataType[] types)
     {
         Sybase.PowerBuilder.DB.DBStatement statement = new Sybase.PowerBuilder.DB.DBStatement(NewSearchOutputInfo(outputs.Length), Sybase.PowerBuilder.DB.DBFetchDirection.Next);
-        Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)cursor, statement, types, outputs);
+        Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor, statement, types, outputs);
     }
 
     private static PBString QuoteSearchValue(PBString value)

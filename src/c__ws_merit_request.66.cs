@@ -22,7 +22,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         IPBValue[] lv_fetch_values;
         // The login result is cloned, so later reads use a copy rather than the object
         // f_check_login returned.
-        lds_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lds_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = lds_login_result.validated;
         li_ws_status = lds_login_result.ws_status;
         ls_err_txt = lds_login_result.ws_message;
@@ -34,13 +34,13 @@ public partial class c__ws_merit_request : PBNonVisualObject {
             // the string. Missing type, request or function names become empty text, so a row
             // reads like "A -  - " instead of being null.
             lc_request_links = new DBCursor("__DBVARPrefix_c1", new string[] { "select sr_request_link.link_id,   'SRF' = ISNULL (service_name,'')+ ' - ' + ISNULL (request_name,'')+ ' - ' + ISNULL (function_name,'')   from sr_request_link    join sr_requests on sr_request_link.link_id = sr_requests.request_id    join sr_service_types on sr_requests.service_code = sr_service_types.service_code    left outer join sr_request_types on sr_requests.service_code = sr_request_types.service_code and sr_requests.request_code = sr_request_types.request_code    left outer join sr_request_fncts on sr_requests.service_code = sr_request_fncts.service_code and sr_requests.request_code = sr_request_fncts.request_code    and sr_requests.function_code = sr_request_fncts.function_code    where sr_request_link.request_id = ", " " }, new IPBValue[] { request_id }, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_request_links);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, lc_request_links);
             // Fetches until SQLCode is no longer 0, so the end of the rows or a fetch error both
             // end the loop; only rows fetched with code 0 are kept.
             do {
                 lv_fetch_values = new IPBValue[] { ll_link_id, ls_desc };
                 PBSQL.Fetch(
-                    ((PBSessionBase)PBSession.CurrentSession).rtthis, 
+                    PBSession.CurrentSession.rtthis, 
                     lc_request_links, 
                     new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), 
                     new PBDataType[] { PBDataType.Long, PBDataType.String }, 
@@ -55,12 +55,12 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                     ((c__request_links_details)((PBArray)lds_links_results.request_links_dets)[lds_links_results.request_links_dets.Extend((int)li_loop)]).srf_name = ls_desc;
                 }
             } while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_request_links);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, lc_request_links);
         }
         // Disconnects only when the login message does not contain "database".
         li_err_no = PBSystemFunctions.Pos(ls_err_txt, new PBString("database"));
         if ((bool)(li_err_no == (PBLong)new PBInt(0))) {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return lds_links_results;
     }

@@ -71,7 +71,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		
 		// The login result is cloned, so later changes here never touch the object the login check
 		// returned.
-		lvc_login_result_return = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lvc_login_result_return = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lvc_validated = lvc_login_result_return.validated;
 		li_check_value = lvc_login_result_return.ws_status;
 		lvc_request_id = PBSystemFunctions.String(request_id);
@@ -92,11 +92,11 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			sqlca.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 			sqlca.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 			sqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca, (System.Boolean)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			lvals = new IPBValue[] {ll_request_id};
 			// If no row matches, the output variable keeps its initial 0. That 0 is what the next
 			// test treats as "request not found".
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select request_id     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lvals, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select request_id     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lvals, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			ll_request_id = (PBLong)lvals[0];
 			
 			// This branch covers both an explicit request_id of 0 and an id with no row in
@@ -122,14 +122,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				// documents or letters.
 				if ((bool)(service_code != new PBString("") & request_code != new PBString(""))) {
 					lvals = new IPBValue[] {lvc_responsible_code};
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[] {service_code, request_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[] {service_code, request_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					lvc_responsible_code = (PBString)lvals[0];
 					
 					// A function code is optional. Without one, the responsible officer comes from
 					// the request type alone.
 					if ((bool)(function_code != new PBString(""))) {
 						lvals = new IPBValue[] {lvc_fnct_responsible_code, lvc_oride_ind};
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {service_code, request_code, function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {service_code, request_code, function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						lvc_fnct_responsible_code = (PBString)lvals[0];
 						lvc_oride_ind = (PBString)lvals[1];
 						
@@ -148,7 +148,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type = new PBString("R");
 					((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type_name = new PBString("Request");
 					lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no, lvc_security_group};
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					lvc_surname = (PBString)lvals[0];
 					lvc_given_names = (PBString)lvals[1];
 					lvc_mail_id = (PBString)lvals[2];
@@ -172,7 +172,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// in sr_common_codes maps a security group to its description.
 					if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 						lvals = new IPBValue[] {lvc_officer_role};
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						lvc_officer_role = (PBString)lvals[0];
 						((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 					}
@@ -191,14 +191,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// Profile rows with a null or empty responsible code are excluded in the
 					// query, so every "Task" entry has an officer code.
 					Notifications = new DBCursor("__DBVARPrefix_c6", new string[] {"select responsible_code from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and (responsible_code is not null and responsible_code <> '')"}, new IPBValue[] {service_code, request_code, function_code}, c__traveller.GetCurrentApplication().sqlca);
-					PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBCursor)Notifications);
+					PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications);
 					
 					// The loop fetches until SQLCode on the application transaction is non-zero,
 					// which happens at the end of the rows or on an error. A row is added only
 					// while SQLCode is 0.
 					do {
 						lvals = new IPBValue[] {lvc_responsible_code};
-						PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lvals);
+						PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lvals);
 						lvc_responsible_code = (PBString)lvals[0];
 						
 						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))) {
@@ -211,7 +211,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							// transaction. The loop condition reads the application transaction's
 							// SQLCode, which the cursor fetch sets, and these lookups leave that
 							// value alone.
-							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sqlca);
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sqlca);
 							lvc_surname = (PBString)lvals[0];
 							lvc_given_names = (PBString)lvals[1];
 							lvc_mail_id = (PBString)lvals[2];
@@ -231,7 +231,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 								lvc_officer_role = new PBString("");
 								lvals = new IPBValue[] {lvc_officer_role};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, sqlca);
+								PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, sqlca);
 								lvc_officer_role = (PBString)lvals[0];
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 							}
@@ -243,7 +243,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
 					}
 					while((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0)));
-					PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications);
+					PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications);
 				}
 
 			} else {
@@ -262,14 +262,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							// request's responsible officer.
 							if ((bool)(ls_upper_type == new PBString("R"))) {
 								lvals = new IPBValue[] {lvc_responsible_code};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								lvc_responsible_code = (PBString)lvals[0];
 								cnt++;
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_code = lvc_responsible_code;
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type = new PBString("R");
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type_name = new PBString("Request");
 								lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no, lvc_security_group};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								lvc_surname = (PBString)lvals[0];
 								lvc_given_names = (PBString)lvals[1];
 								lvc_mail_id = (PBString)lvals[2];
@@ -289,7 +289,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 									lvc_officer_role = new PBString("");
 									lvals = new IPBValue[] {lvc_officer_role};
-									PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 									lvc_officer_role = (PBString)lvals[0];
 									((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 								}
@@ -301,11 +301,11 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								// distinct keeps an officer assigned to several tasks on the
 								// request to a single "Task" entry.
 								Notifications21 = new DBCursor("__DBVARPrefix_c1", new string[] {"select distinct (responsible_code)from sr_assigned_to where request_id = ", " "}, new IPBValue[] {request_id}, c__traveller.GetCurrentApplication().sqlca);
-								PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBCursor)Notifications21);
+								PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications21);
 								
 								do {
 									lvals = new IPBValue[] {lvc_responsible_code};
-									PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications21, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lvals);
+									PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications21, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lvals);
 									lvc_responsible_code = (PBString)lvals[0];
 									
 									if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))) {
@@ -316,7 +316,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 										lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no, lvc_security_group};
 										// This runs on the local transaction so it does not change
 										// the SQLCode that the surrounding fetch loop tests.
-										PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sqlca);
+										PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sqlca);
 										lvc_surname = (PBString)lvals[0];
 										lvc_given_names = (PBString)lvals[1];
 										lvc_mail_id = (PBString)lvals[2];
@@ -336,7 +336,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 										if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 											lvc_officer_role = new PBString("");
 											lvals = new IPBValue[] {lvc_officer_role};
-											PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, sqlca);
+											PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, sqlca);
 											lvc_officer_role = (PBString)lvals[0];
 											((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 										}
@@ -348,20 +348,20 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
 								}
 								while((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0)));
-								PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications21);
+								PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications21);
 							} else if ((bool)(ls_upper_type == new PBString("I"))) {
 								// "I" adds the officer recorded as having received the request.
 								// That officer's details come from the same officer table as the
 								// others.
 								lvals = new IPBValue[] {lvc_received_by};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								lvc_received_by = (PBString)lvals[0];
 								cnt++;
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_code = lvc_received_by;
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type = new PBString("I");
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type_name = new PBString("Input");
 								lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no, lvc_security_group};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_received_by}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_received_by}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								lvc_surname = (PBString)lvals[0];
 								lvc_given_names = (PBString)lvals[1];
 								lvc_mail_id = (PBString)lvals[2];
@@ -381,7 +381,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 									lvc_officer_role = new PBString("");
 									lvals = new IPBValue[] {lvc_officer_role};
-									PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 									lvc_officer_role = (PBString)lvals[0];
 									((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 								}
@@ -394,13 +394,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								// name_id is numeric, so it is converted to a string to fill the
 								// officer_code field.
 								Notifications31 = new DBCursor("__DBVARPrefix_c2", new string[] {"select name_id from sr_req_names where request_id = ", " "}, new IPBValue[] {request_id}, c__traveller.GetCurrentApplication().sqlca);
-								PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBCursor)Notifications31);
+								PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications31);
 								
 								do {
 									lvals = new IPBValue[] {li_count};
 									// name_id is fetched as a number into li_count, which here
 									// holds an id, not a count.
-									PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications31, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lvals);
+									PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications31, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lvals);
 									li_count = (PBLong)lvals[0];
 									
 									if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))) {
@@ -411,7 +411,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 										// Customers have no security group, so customer entries
 										// never get an officer role.
 										lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no};
-										PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {li_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {li_count}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sqlca);
+										PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {li_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {li_count}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sqlca);
 										lvc_surname = (PBString)lvals[0];
 										lvc_given_names = (PBString)lvals[1];
 										lvc_mail_id = (PBString)lvals[2];
@@ -433,16 +433,16 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
 								}
 								while((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0)));
-								PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications31);
+								PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications31);
 							} else if ((bool)(ls_upper_type == new PBString("A")) || (bool)(ls_upper_type == new PBString("X"))) {
 								// This second cursor repeats the distinct assignee query used for
 								// type "T" but labels the entries "Action".
 								Notifications41 = new DBCursor("__DBVARPrefix_c3", new string[] {"select distinct (responsible_code)from sr_assigned_to where request_id = ", " "}, new IPBValue[] {request_id}, c__traveller.GetCurrentApplication().sqlca);
-								PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBCursor)Notifications41);
+								PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications41);
 								
 								do {
 									lvals = new IPBValue[] {lvc_responsible_code};
-									PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications41, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lvals);
+									PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications41, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, lvals);
 									lvc_responsible_code = (PBString)lvals[0];
 									
 									if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))) {
@@ -453,7 +453,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 										lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no, lvc_security_group};
 										// This runs on the local transaction, for the same reason
 										// as in the other fetch loops.
-										PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sqlca);
+										PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sqlca);
 										lvc_surname = (PBString)lvals[0];
 										lvc_given_names = (PBString)lvals[1];
 										lvc_mail_id = (PBString)lvals[2];
@@ -473,7 +473,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 										if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 											lvc_officer_role = new PBString("");
 											lvals = new IPBValue[] {lvc_officer_role};
-											PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, sqlca);
+											PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, sqlca);
 											lvc_officer_role = (PBString)lvals[0];
 											((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 										}
@@ -485,12 +485,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
 								}
 								while((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0)));
-								PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications41);
+								PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications41);
 								// This select runs after the assignee cursor is closed. One query
 								// gives both the request's responsible officer and the officer who
 								// received it.
 								lvals = new IPBValue[] {lvc_responsible_code, lvc_received_by};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,received_by     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								lvc_responsible_code = (PBString)lvals[0];
 								lvc_received_by = (PBString)lvals[1];
 								// Fixed order for this type: the input officer entry comes first,
@@ -500,7 +500,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type = new PBString("I");
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type_name = new PBString("Input");
 								lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no, lvc_security_group};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_received_by}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_received_by}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_received_by}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								lvc_surname = (PBString)lvals[0];
 								lvc_given_names = (PBString)lvals[1];
 								lvc_mail_id = (PBString)lvals[2];
@@ -520,7 +520,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 									lvc_officer_role = new PBString("");
 									lvals = new IPBValue[] {lvc_officer_role};
-									PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 									lvc_officer_role = (PBString)lvals[0];
 									((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 								}
@@ -536,7 +536,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type = new PBString("R");
 								((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_type_name = new PBString("Request");
 								lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no, lvc_security_group};
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,mail_id,mobile_no,security_group     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {lvc_responsible_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {lvc_responsible_code}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 								lvc_surname = (PBString)lvals[0];
 								lvc_given_names = (PBString)lvals[1];
 								lvc_mail_id = (PBString)lvals[2];
@@ -556,7 +556,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								if ((bool)!(PBSystemFunctions.IsNull(lvc_security_group) | lvc_security_group == new PBString(""))) {
 									lvc_officer_role = new PBString("");
 									lvals = new IPBValue[] {lvc_officer_role};
-									PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '07' "}, new IPBValue[] {lvc_security_group}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {lvc_security_group}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 									lvc_officer_role = (PBString)lvals[0];
 									((c__officer_notify_details)((PBArray)lstr_notify_attach_result.officer_notify_dets)[lstr_notify_attach_result.officer_notify_dets.Extend((int)cnt)]).officer_role = lvc_officer_role;
 								}
@@ -570,11 +570,11 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								// behaves like "A".
 								if ((bool)(lvc_type == new PBString("X"))) {
 									Notifications51 = new DBCursor("__DBVARPrefix_c5", new string[] {"select name_id from sr_req_names where request_id = ", " "}, new IPBValue[] {request_id}, c__traveller.GetCurrentApplication().sqlca);
-									PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBCursor)Notifications51);
+									PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications51);
 									
 									do {
 										lvals = new IPBValue[] {li_count};
-										PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications51, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lvals);
+										PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications51, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lvals);
 										li_count = (PBLong)lvals[0];
 										
 										if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0))) {
@@ -585,7 +585,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 											lvals = new IPBValue[] {lvc_surname, lvc_given_names, lvc_mail_id, lvc_mobile_no};
 											// This runs on the local transaction so the fetch
 											// status of the customer cursor is preserved.
-											PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {li_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {li_count}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sqlca);
+											PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address,mobile_no     from sr_new_name    where name_id = ", " "}, new IPBValue[] {li_count}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {li_count}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, sqlca);
 											lvc_surname = (PBString)lvals[0];
 											lvc_given_names = (PBString)lvals[1];
 											lvc_mail_id = (PBString)lvals[2];
@@ -607,7 +607,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
 									}
 									while((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0)));
-									PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications51);
+									PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications51);
 								}
 							}
 						}
@@ -624,7 +624,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// The caller's login name is matched case-insensitively to find their officer
 					// record. If there is no match, the sender e-mail comes back null and is still
 					// marked "PERSONAL".
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select mail_id     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select mail_id     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lvals, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_from_email = (PBString)lvals[0];
 					ls_from_email_type = new PBString("PERSONAL");
 				}
@@ -635,7 +635,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				// sr_site_setup row that is read below.
 				ls_sys_type = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("SYSTEMTYPE"), new PBString("S"));
 				lvals = new IPBValue[] {ls_t_entity, ls_t_actn, ls_t_officer};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ", " "}, new IPBValue[] {ls_sys_type}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_sys_type}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ", " "}, new IPBValue[] {ls_sys_type}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_sys_type}, lvals, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_t_entity = (PBString)lvals[0];
 				ls_t_actn = (PBString)lvals[1];
 				ls_t_officer = (PBString)lvals[2];
@@ -653,11 +653,11 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				tmpLong = new PBLong(0);
 				// Attachments are returned newest first, by note time and then by note date.
 				Notifications61 = new DBCursor("__DBVARPrefix_c4", new string[] {"   SELECT action_id,note_code,note_time,note_desc,doc_name,officer_code    FROM sr_new_attach    WHERE (sr_new_attach.request_id = ", ")   ORDER BY note_time DESC,note_date DESC "}, new IPBValue[] {request_id}, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBCursor)Notifications61);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications61);
 				
 				do {
 					lvals = new IPBValue[] {ll_pos, ls_note_code, ldt_note_time, ls_note_desc, ls_doc_name, ls_officer_code};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications61, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String}, lvals);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications61, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String}, lvals);
 					ll_pos = (PBLong)lvals[0];
 					ls_note_code = (PBString)lvals[1];
 					ldt_note_time = (PBDateTime)lvals[2];
@@ -673,7 +673,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						lvals = new IPBValue[] {ls_note_name};
 						// This runs on the local transaction so the cursor's fetch status stays
 						// intact.
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select note_name     from sr_note_types    where note_code = ", " "}, new IPBValue[] {ls_note_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_note_code}, lvals, new PBDataType[] {PBDataType.String}, sqlca);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select note_name     from sr_note_types    where note_code = ", " "}, new IPBValue[] {ls_note_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_note_code}, lvals, new PBDataType[] {PBDataType.String}, sqlca);
 						ls_note_name = (PBString)lvals[0];
 						
 						// The note type's name replaces its code only when a name is found.
@@ -712,7 +712,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
 				}
 				while((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0)));
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications61);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications61);
 				
 				// Officer codes are turned into names only after the attachment cursor is closed,
 				// in a second pass over the remarks already built.
@@ -727,19 +727,19 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				// Each integration returns its own document list for the caller and request id.
 				if ((bool)(ls_docmgmt_system == new PBString("DorsaRix"))) {
 					ldorsarix = (c__nvo_dorsarix)this.CreateInstance(typeof(c__nvo_dorsarix));
-					lstr_notify_attach_result.doc_list = (c__document_list)PBSystemFunctions.PBClone(ldorsarix.of_get_linked_docs(user_id, PBSystemFunctions.String(request_id)));
+					lstr_notify_attach_result.doc_list = PBSystemFunctions.PBClone(ldorsarix.of_get_linked_docs(user_id, PBSystemFunctions.String(request_id)));
 				} else {
 					if ((bool)(ls_docmgmt_system == new PBString("TrimContext6"))) {
 						ltrim = (c__nvo_trim)this.CreateInstance(typeof(c__nvo_trim));
-						lstr_notify_attach_result.doc_list = (c__document_list)PBSystemFunctions.PBClone(ltrim.of_get_linked_docs(user_id, PBSystemFunctions.String(request_id)));
+						lstr_notify_attach_result.doc_list = PBSystemFunctions.PBClone(ltrim.of_get_linked_docs(user_id, PBSystemFunctions.String(request_id)));
 					} else {
 						if ((bool)(ls_docmgmt_system == new PBString("Dataworks"))) {
 							ldataworks = (c__nvo_dataworks)this.CreateInstance(typeof(c__nvo_dataworks));
-							lstr_notify_attach_result.doc_list = (c__document_list)PBSystemFunctions.PBClone(ldataworks.of_get_linked_docs(user_id, PBSystemFunctions.String(request_id)));
+							lstr_notify_attach_result.doc_list = PBSystemFunctions.PBClone(ldataworks.of_get_linked_docs(user_id, PBSystemFunctions.String(request_id)));
 						} else {
 							if ((bool)(ls_docmgmt_system == new PBString("Objective"))) {
 								lobjective = (c__nvo_objective)this.CreateInstance(typeof(c__nvo_objective));
-								lstr_notify_attach_result.doc_list = (c__document_list)PBSystemFunctions.PBClone(lobjective.of_get_linked_docs(user_id, PBSystemFunctions.String(request_id)));
+								lstr_notify_attach_result.doc_list = PBSystemFunctions.PBClone(lobjective.of_get_linked_docs(user_id, PBSystemFunctions.String(request_id)));
 							} else {
 								// Any other value, including the default "None", returns an empty
 								// list with status 0 and this message instead of an error.
@@ -758,12 +758,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				// Letters with code 'CASERPT' are always left out, and the rest are ordered by
 				// name.
 				Notifications7 = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-				PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, "select letter_name, doc_name from sr_std_letters where letter_code not in ('CASERPT') order by letter_name", c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBCursor)Notifications7, new DBStatement("__DBVARPrefix_lc_mycursor"), (IPBValue[])null);
+				PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, "select letter_name, doc_name from sr_std_letters where letter_code not in ('CASERPT') order by letter_name", c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications7, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
 				
 				do {
 					lvals = new IPBValue[] {lvc_full_name, ls_file_name};
-					PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications7, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String}, lvals);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications7, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String}, lvals);
 					lvc_full_name = (PBString)lvals[0];
 					ls_file_name = (PBString)lvals[1];
 					
@@ -782,7 +782,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
 				}
 				while((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBLong(0)));
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)Notifications7);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, Notifications7);
 			}
 
 			// The application connection is stopped only when the login message does not contain
@@ -790,9 +790,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			tmpLong = PBSystemFunctions.Pos(lvc_login_result, new PBString("database"));
 			
 			if ((bool)(tmpLong == new PBLong(0))) {
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca);
 		}
 
 		// The same result object is returned on every path. Sections the chosen path did not fill

@@ -47,12 +47,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		c__st_rs_event_ret lst_event = (c__st_rs_event_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_event_ret));
 		c__udf_details_v5 lst_udf_dets = (c__udf_details_v5)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__udf_details_v5));
 		PBUnboundedArray lds_action_udf_dets = new PBUnboundedArray( typeof(c__udf_details) );
-		lnv_login_result = (c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password)));
+		lnv_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		//Now check if the login is OK
 		lb_got_sr_act = lnv_login_result.validated;
 		li_status = lnv_login_result.ws_status;
 		li_num = request_id;
-		lds_udf_list = (c__request_udf_list_v5)(PBSystemFunctions.PBClone(a_data));
+		lds_udf_list = PBSystemFunctions.PBClone(a_data);
 		ls_action_err_msg = lnv_login_result.ws_message;
 		if( (bool)(lb_got_sr_act == new PBBoolean(false)) )
 		{
@@ -65,7 +65,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			IPBValue[] lv_officer_out = { ls_action_officer };
 			IPBValue[] la_officer_args = { user_id };
 			DBStatement ldb_officer = new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, la_officer_args), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldb_officer, (IPBValue[])la_officer_args.Clone(), lv_officer_out, new PBDataType[] { PBString.DefaultPBDataType }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldb_officer, (IPBValue[])la_officer_args.Clone(), lv_officer_out, new PBDataType[] { PBString.DefaultPBDataType }, c__traveller.GetCurrentApplication().sqlca);
 			ls_action_officer = (PBString) lv_officer_out[0];
 			//Count how many entries there are in the entire package that need to be written
 			li_count = PBSystemFunctions.UpperBound(lds_udf_list.udf_dets);
@@ -78,7 +78,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				//First build up a matrix of the parameters we are going to use - just so we don't have to 
 				//keep writing udf_dets[i_level].
 				//----------------------
-				lst_udf_dets = (c__udf_details_v5)(PBSystemFunctions.PBClone((c__udf_details_v5)lds_udf_list.udf_dets[li_level]));
+				lst_udf_dets = PBSystemFunctions.PBClone((c__udf_details_v5)lds_udf_list.udf_dets[li_level]);
 				li_udf_array[li_udf_array.Extend((int)li_level)] = lst_udf_dets.udf_number;
 				li_order_array[li_order_array.Extend((int)li_level)] = lst_udf_dets.udf_order;
 				ls_udf_name_array[ls_udf_name_array.Extend((int)li_level)] = lst_udf_dets.udf_name;
@@ -110,7 +110,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				IPBValue[] lv_req_value = { ls_value };
 				IPBValue[] la_req_keys = { li_num, (PBLong)li_order_array[li_order_array.Extend((int)li_level)], (PBLong)li_udf_array[li_udf_array.Extend((int)li_level)], (PBString)ls_udf_level_array[ls_udf_level_array.Extend((int)li_level)], (PBString)ls_udf_type_array[ls_udf_type_array.Extend((int)li_level)] };
 				DBStatement ldb_req_select = new DBStatement(new DBStatement(new string[] { "select data_value     from sr_req_udf    where request_id = ", " and    order_no = ", " and    udf_no = ", " and    udf_level = ", " and    udf_type = ", " " }, la_req_keys), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldb_req_select, (IPBValue[])la_req_keys.Clone(), lv_req_value, new PBDataType[] { PBString.DefaultPBDataType }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldb_req_select, (IPBValue[])la_req_keys.Clone(), lv_req_value, new PBDataType[] { PBString.DefaultPBDataType }, c__traveller.GetCurrentApplication().sqlca);
 				ls_value = (PBString) lv_req_value[0];
 				ll_SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if( (bool)(ll_SQLCode == (PBLong)new PBInt(0)) )
@@ -126,11 +126,11 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						//Now do the update
 						IPBValue[] la_req_update = { (PBString)ls_udf_data_array[ls_udf_data_array.Extend((int)li_level)], li_num, (PBLong)li_order_array[li_order_array.Extend((int)li_level)], (PBLong)li_udf_array[li_udf_array.Extend((int)li_level)], (PBString)ls_udf_level_array[ls_udf_level_array.Extend((int)li_level)], (PBString)ls_udf_type_array[ls_udf_type_array.Extend((int)li_level)] };
 						DBStatement ldb_req_update = new DBStatement(new string[] { "update sr_req_udf    SET data_value = ", "    where request_id = ", " and    order_no = ", " and    udf_no = ", " and    udf_level = ", " and    udf_type = ", " " }, la_req_update);
-						PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldb_req_update, (IPBValue[])la_req_update.Clone(), c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldb_req_update, (IPBValue[])la_req_update.Clone(), c__traveller.GetCurrentApplication().sqlca);
 						ll_SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 						if( (bool)(ll_SQLCode == (PBLong)new PBInt(0)) )
 						{
-							PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							//Write an audit trail.
 							c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("REQUEST"), new PBString("UDF DATA"), (PBString)ls_udf_name_array[li_level], new PBString("M"), PBSystemFunctions.String(li_num), ls_value, (PBString)ls_udf_data_array[li_level]);
 							//Write an event entry (err had to do the audit stuff first :o/)
@@ -149,7 +149,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						{
 							//I cant updated it. Better roll back
 							ls_status = ls_status + new PBString("failed error ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString("|");
-							PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 					}
 					else
@@ -166,17 +166,17 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					//Now insert it
 					IPBValue[] la_req_insert = { li_num, (PBLong)li_order_array[li_order_array.Extend((int)li_level)], (PBLong)li_udf_array[li_udf_array.Extend((int)li_level)], (PBString)ls_udf_level_array[ls_udf_level_array.Extend((int)li_level)], (PBString)ls_udf_type_array[ls_udf_type_array.Extend((int)li_level)], (PBString)ls_udf_data_array[ls_udf_data_array.Extend((int)li_level)] };
 					DBStatement ldb_req_insert = new DBStatement(new string[] { "insert INTO sr_req_udf    (request_id,   order_no,   udf_no,   udf_level,   udf_type,   data_value)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, la_req_insert);
-					PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldb_req_insert, (IPBValue[])la_req_insert.Clone(), c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldb_req_insert, (IPBValue[])la_req_insert.Clone(), c__traveller.GetCurrentApplication().sqlca);
 					ll_SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if( (bool)(ll_SQLCode == (PBLong)new PBInt(0)) )
 					{
-						PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					else
 					{
 						//I cant update roll back
 						ls_status = ls_status + new PBString("failed error ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString("|");
-						PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 				}
@@ -215,7 +215,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					IPBValue[] lv_act_value = { ls_value };
 					IPBValue[] la_act_keys = { (PBLong)li_action_id_array[li_action_id_array.Extend((int)li_level)], (PBLong)li_order_array[li_order_array.Extend((int)li_level)], (PBLong)li_udf_array[li_udf_array.Extend((int)li_level)], (PBString)ls_udf_level_array[ls_udf_level_array.Extend((int)li_level)], (PBString)ls_udf_type_array[ls_udf_type_array.Extend((int)li_level)] };
 					DBStatement ldb_act_select = new DBStatement(new DBStatement(new string[] { "select data_value     from sr_act_udf    where action_id = ", " and    order_no = ", " and    udf_no = ", " and    act_level_ind = ", " and    udf_type = ", " " }, la_act_keys), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldb_act_select, (IPBValue[])la_act_keys.Clone(), lv_act_value, new PBDataType[] { PBString.DefaultPBDataType }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldb_act_select, (IPBValue[])la_act_keys.Clone(), lv_act_value, new PBDataType[] { PBString.DefaultPBDataType }, c__traveller.GetCurrentApplication().sqlca);
 					ls_value = (PBString) lv_act_value[0];
 					ll_SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if( (bool)(ll_SQLCode == (PBLong)new PBInt(0)) )
@@ -231,11 +231,11 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							//Now do the actual update
 							IPBValue[] la_act_update = { (PBString)ls_udf_data_array[ls_udf_data_array.Extend((int)li_level)], (PBLong)li_action_id_array[li_action_id_array.Extend((int)li_level)], (PBLong)li_order_array[li_order_array.Extend((int)li_level)], (PBLong)li_udf_array[li_udf_array.Extend((int)li_level)], (PBString)ls_udf_level_array[ls_udf_level_array.Extend((int)li_level)], (PBString)ls_udf_type_array[ls_udf_type_array.Extend((int)li_level)] };
 							DBStatement ldb_act_update = new DBStatement(new string[] { "update sr_act_udf    SET data_value = ", "    where action_id = ", " and    order_no = ", " and    udf_no = ", " and    act_level_ind = ", " and    udf_type = ", " " }, la_act_update);
-							PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldb_act_update, (IPBValue[])la_act_update.Clone(), c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldb_act_update, (IPBValue[])la_act_update.Clone(), c__traveller.GetCurrentApplication().sqlca);
 							ll_SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 							if( (bool)(ll_SQLCode == (PBLong)new PBInt(0)) )
 							{
-								PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 								//Write an audit trail.
 								c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("ACTION"), new PBString("UDF DATA"), (PBString)ls_udf_name_array[li_level], new PBString("M"), PBSystemFunctions.String((PBLong)li_action_id_array[li_level]), ls_value, (PBString)ls_udf_data_array[li_level]);
 								//Write the event entry
@@ -250,7 +250,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							{
 								//I cant update roll back
 								ls_status = ls_status + new PBString("failed error ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString("|");
-								PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 						else
@@ -265,17 +265,17 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 						IPBValue[] la_act_insert = { (PBLong)li_action_id_array[li_action_id_array.Extend((int)li_level)], (PBLong)li_order_array[li_order_array.Extend((int)li_level)], (PBLong)li_udf_array[li_udf_array.Extend((int)li_level)], (PBString)ls_udf_level_array[ls_udf_level_array.Extend((int)li_level)], (PBString)ls_udf_type_array[ls_udf_type_array.Extend((int)li_level)], (PBString)ls_udf_data_array[ls_udf_data_array.Extend((int)li_level)] };
 						DBStatement ldb_act_insert = new DBStatement(new string[] { "insert INTO sr_act_udf    (action_id,   order_no,   udf_no,   act_level_ind,   udf_type,   data_value)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, la_act_insert);
-						PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldb_act_insert, (IPBValue[])la_act_insert.Clone(), c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldb_act_insert, (IPBValue[])la_act_insert.Clone(), c__traveller.GetCurrentApplication().sqlca);
 						ll_SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 						if( (bool)(ll_SQLCode == (PBLong)new PBInt(0)) )
 						{
-							PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 						else
 						{
 							//I cant update roll back
 							ls_status = ls_status + new PBString("failed error ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString("|");
-							PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 					}
@@ -287,7 +287,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			li_pos = PBSystemFunctions.Pos(ls_action_err_msg, new PBString("database"));
 			if( (bool)(li_pos == (PBLong)new PBInt(0)) )
 			{
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return lds_empty_udf_list;

@@ -30,7 +30,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         // The inner statement binds the inputs into the text, and the outer one adds one output
         // descriptor for each column read back.
         DBStatement statement = new DBStatement(new DBStatement(sql_parts, inputs), output_info);
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, statement, inputs, outputs, types, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, statement, inputs, outputs, types, c__traveller.GetCurrentApplication().sqlca);
         return outputs;
     }
 
@@ -982,7 +982,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 // Disconnect from the application database only when the login message lacks
                 // "database". Ties the Stop to that message, so callers that fail login still
                 // disconnect unless the message names the database.
-                PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         return lst_request_dets;

@@ -102,7 +102,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         DBCursor dynamic_cursor_2 = null;
 
         // The login result is cloned, and its status and message go back to the caller unchanged.
-        which_result_type = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        which_result_type = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = which_result_type.validated;
         ws_status = which_result_type.ws_status;
         ws_message = which_result_type.ws_message;
@@ -123,24 +123,24 @@ public partial class c__ws_merit_request : PBNonVisualObject
             sqla_intranet.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             sqla_intranet.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
             sqla_intranet.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            PBSQL.Start(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqla_intranet, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqla_intranet, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
             // STEP 1: Get the DBMS type from the parameters
             lv_values = new IPBValue[] { ls_us_dbms_type };
-            PBSQL.Select(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select dbms_type     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, lv_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select dbms_type     from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, lv_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_us_dbms_type = (PBString)lv_values[0];
 
             // STEP 2: From the logged in user find the responsible_code
             // level_no and computer_point
             lv_values = new IPBValue[] { ls_responsible_code, ls_level_no, ls_computer_point };
-            PBSQL.Select(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code,level_no,computer_point     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, lv_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code,level_no,computer_point     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, lv_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_responsible_code = (PBString)lv_values[0];
             ls_level_no = (PBString)lv_values[1];
             ls_computer_point = (PBString)lv_values[2];
 
             // STEP 3: Get the application and system type
             lv_values = new IPBValue[] { ls_appl_type };
-            PBSQL.Select(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, lv_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select ini_data     from sr_merit_ini    where upper (ini_group)= 'APPLICATION'    and upper (ini_name)= 'SYSTEMTYPE' " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, lv_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_appl_type = (PBString)lv_values[0];
             // A missing system type falls back to "S", and a missing entity type falls back to
             // "REQUEST".
@@ -151,7 +151,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
             // STEP 4: Get the type of entity
             lv_values = new IPBValue[] { ls_system_type };
-            PBSQL.Select(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select t_entity     from sr_site_setup    where system_code = ", " " }, new IPBValue[] { ls_appl_type }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_appl_type }, lv_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select t_entity     from sr_site_setup    where system_code = ", " " }, new IPBValue[] { ls_appl_type }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_appl_type }, lv_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_system_type = (PBString)lv_values[0];
             if ((bool)(PBSystemFunctions.IsNull(ls_system_type) | ls_system_type == new PBString("")))
             {
@@ -160,7 +160,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
             // STEP 5: Find the selection criteria for the intray
             lv_values = new IPBValue[] { ls_filter_data, ls_filter_share, ls_group_code };
-            PBSQL.Select(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select filter_data,filter_share,group_code     from sr_filters    where filter_no = ", " " }, new IPBValue[] { filter_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { filter_no }, lv_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select filter_data,filter_share,group_code     from sr_filters    where filter_no = ", " " }, new IPBValue[] { filter_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { filter_no }, lv_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_filter_data = (PBString)lv_values[0];
             ls_filter_share = (PBString)lv_values[1];
             ls_group_code = (PBString)lv_values[2];
@@ -227,13 +227,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     if ((bool)((PBString)ls_filter_params[new PBLong(3)] == new PBString("*rstew*")))
                     {
                         group_cursor = new DBCursor("__DBVARPrefix_c1", new string[] { "select officer_code from sr_serv_offs where group_code = ", " " }, new IPBValue[] { ls_group_code }, c__traveller.GetCurrentApplication().sqlca);
-                        PBSQL.Open(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, group_cursor);
+                        PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, group_cursor);
                         // Officer codes are appended for as long as the fetch succeeds. The row
                         // that ends the loop is not added.
                         do
                         {
                             lv_values = new IPBValue[] { ls_member_code };
-                            PBSQL.Fetch(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)group_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, lv_values);
+                            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, group_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, lv_values);
                             ls_member_code = (PBString)lv_values[0];
                             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))
                             {
@@ -242,7 +242,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             }
                         }
                         while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)));
-                        PBSQL.Close(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)group_cursor);
+                        PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, group_cursor);
                         ls_responsible_filter = new PBString("*group*");
                     }
                 }
@@ -568,8 +568,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 // is needed.
                 dynamic_cursor_2 = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
 
-                PBSQL.Prepare(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql_str.Value, c__traveller.GetCurrentApplication().sqlca);
-                PBSQL.OpenDynamically3(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dynamic_cursor_2, new DBStatement("__DBVARPrefix_my_cursor"), null);
+                PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql_str.Value, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dynamic_cursor_2, new DBStatement("__DBVARPrefix_my_cursor"), null);
                 do
                 {
                     // The order and count of these 36 variables must match the SELECT column list
@@ -581,7 +581,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     {
                         lv_output[li_col] = new DBOutputVarInfo(false);
                     }
-                    PBSQL.Fetch(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)dynamic_cursor_2, new DBStatement(lv_output, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_values);
+                    PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dynamic_cursor_2, new DBStatement(lv_output, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_values);
                     ll_request_id = (PBLong)lv_values[0];
                     ldtm_request_date = (PBDateTime)lv_values[1];
                     ldtm_request_time = (PBDateTime)lv_values[2];
@@ -632,7 +632,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         // Service, status, centre and division names come from lookups on
                         // sqla_intranet. A code that is not found gives an empty name.
                         lv_values = new IPBValue[] { new PBString("") };
-                        PBSQL.Select(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select service_name     from sr_service_types    where service_code = ", " " }, new IPBValue[] { ls_service_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_service_code }, lv_values, new PBDataType[] { PBDataType.String }, sqla_intranet);
+                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select service_name     from sr_service_types    where service_code = ", " " }, new IPBValue[] { ls_service_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_service_code }, lv_values, new PBDataType[] { PBDataType.String }, sqla_intranet);
                         ls_service = (PBString)lv_values[0];
                         if ((bool)PBSystemFunctions.IsNull(ls_service))
                         {
@@ -647,7 +647,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         ls_action_intray_det.due_date = ldtm_due_date;
                         ls_action_intray_det.due_time = ldtm_due_time;
                         lv_values = new IPBValue[] { new PBString("") };
-                        PBSQL.Select(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select status_name     from sr_status_types    where status_code = ", " " }, new IPBValue[] { ls_status_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_status_code }, lv_values, new PBDataType[] { PBDataType.String }, sqla_intranet);
+                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select status_name     from sr_status_types    where status_code = ", " " }, new IPBValue[] { ls_status_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_status_code }, lv_values, new PBDataType[] { PBDataType.String }, sqla_intranet);
                         ls_status = (PBString)lv_values[0];
                         if ((bool)PBSystemFunctions.IsNull(ls_status))
                         {
@@ -658,7 +658,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         ls_action_intray_det.status_date = ldtm_status_date;
                         ls_action_intray_det.status_time = ldtm_status_time;
                         lv_values = new IPBValue[] { new PBString("") };
-                        PBSQL.Select(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select centre_name     from sr_centre_type    where centre_code = ", " " }, new IPBValue[] { ls_centre_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_centre_code }, lv_values, new PBDataType[] { PBDataType.String }, sqla_intranet);
+                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select centre_name     from sr_centre_type    where centre_code = ", " " }, new IPBValue[] { ls_centre_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_centre_code }, lv_values, new PBDataType[] { PBDataType.String }, sqla_intranet);
                         ls_centre_name = (PBString)lv_values[0];
                         if ((bool)PBSystemFunctions.IsNull(ls_centre_name))
                         {
@@ -670,7 +670,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         ls_action_intray_det.in_time_ind = ls_in_time_ind;
                         ls_action_intray_det.escalated_ind = ls_escalated_ind;
                         lv_values = new IPBValue[] { new PBString("") };
-                        PBSQL.Select(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select div_name     from sr_div_codes    where div_code = ", " " }, new IPBValue[] { ls_div_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_div_code }, lv_values, new PBDataType[] { PBDataType.String }, sqla_intranet);
+                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select div_name     from sr_div_codes    where div_code = ", " " }, new IPBValue[] { ls_div_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_div_code }, lv_values, new PBDataType[] { PBDataType.String }, sqla_intranet);
                         ls_division = (PBString)lv_values[0];
                         if ((bool)PBSystemFunctions.IsNull(ls_division))
                         {
@@ -691,7 +691,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         ls_action_intray_det.location_locality_name = ls_customer_locality_name;
                         ls_action_intray_det.request_description = ls_request_description;
                         // Facility name and type come back as key1 and key2 of the result.
-                        lstr_get_facility = (c__st_rs_code_ret)PBSystemFunctions.PBClone(c__f_get_facility.f_get_facility(ll_request_id, sqla_intranet));
+                        lstr_get_facility = PBSystemFunctions.PBClone(c__f_get_facility.f_get_facility(ll_request_id, sqla_intranet));
                         ls_facility_name = lstr_get_facility.s_key1;
                         ls_facility_type = lstr_get_facility.s_key2;
                         ls_action_intray_det.facility_name = ls_facility_name;
@@ -699,7 +699,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         // ll_count is reused here. with_action is "Y" when the calling user has at
                         // least one action assigned on this request.
                         lv_values = new IPBValue[] { ll_count };
-                        PBSQL.Select(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select count (action_id)    from sr_assigned_to    where responsible_code = ", "    and request_id = ", " " }, new IPBValue[] { ls_responsible_code, ll_request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_responsible_code, ll_request_id }, lv_values, new PBDataType[] { PBDataType.Long }, sqla_intranet);
+                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select count (action_id)    from sr_assigned_to    where responsible_code = ", "    and request_id = ", " " }, new IPBValue[] { ls_responsible_code, ll_request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_responsible_code, ll_request_id }, lv_values, new PBDataType[] { PBDataType.Long }, sqla_intranet);
                         ll_count = (PBLong)lv_values[0];
                         if ((bool)(ll_count > new PBLong(0)))
                         {
@@ -713,11 +713,11 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         ll_row++;
                         // A clone is stored because ls_action_intray_det is reused for every row.
                         // Storing the same instance would make every element show the last row.
-                        ws_action_intray_list.action_intray_det[ws_action_intray_list.action_intray_det.Extend((int)ll_row)] = (c__action_intray_details)PBSystemFunctions.PBClone(ls_action_intray_det);
+                        ws_action_intray_list.action_intray_det[ws_action_intray_list.action_intray_det.Extend((int)ll_row)] = PBSystemFunctions.PBClone(ls_action_intray_det);
                     }
                 }
                 while ((bool)(ll_sqlcode == new PBLong(0)));
-                PBSQL.Close(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)dynamic_cursor_2);
+                PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dynamic_cursor_2);
             }
             // The sqlca connection is stopped only when the login message does not mention
             // "database".
@@ -725,9 +725,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
             if ((bool)(ll_pos == new PBLong(0)))
             {
-                PBSQL.Stop(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Stop(((Sybase.PowerBuilder.Web.PBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, sqla_intranet);
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqla_intranet);
         }
 
         return ws_action_intray_list;

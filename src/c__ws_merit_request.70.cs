@@ -57,7 +57,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		c__login_result login_result = (c__login_result) ((IPBSession) PBSession.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		DBCursor curs1 = null;
 		DBCursor curs2 = null;
-		login_result = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = login_result.validated;
 		ws_status = login_result.ws_status;
 		ws_message = login_result.ws_message;
@@ -78,18 +78,18 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		trans.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 		trans.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 		trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-		PBSQL.Start(((PBSessionBase) PBSession.CurrentSession).rtthis, trans, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(PBSession.CurrentSession.rtthis, trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		IPBValue[] functionParms = new IPBValue[1];
-		functionParms[0] = (IPBValue) responsible_code;
+		functionParms[0] = responsible_code;
 		string[] sqlParts = new string[2];
 		sqlParts[0] = "select responsible_code     " +
 			"from sr_responsible    " +
 			"where upper (user_id)= upper (";
 		sqlParts[1] = ")";
-		DBStatement sqlStatement = new DBStatement(new DBStatement(sqlParts, new IPBValue[] {(IPBValue) user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
+		DBStatement sqlStatement = new DBStatement(new DBStatement(sqlParts, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
 		// The user id is compared case-insensitively. With no matching row sqlca.SQLCode is
 		// non-zero, which the next check reports as officer not found.
-		PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, sqlStatement, new IPBValue[] {(IPBValue) user_id}, functionParms, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, sqlStatement, new IPBValue[] {user_id}, functionParms, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		responsible_code = (PBString) functionParms[0];
 		if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)))
 		{
@@ -132,24 +132,24 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			select_string = select_string +
 				where_clause;
 			curs1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
-			PBSQL.Prepare(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, select_string.Value, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, curs1);
+			PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, select_string.Value, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, curs1);
 			do
 			{
 				IPBValue[] functionParms2 = new IPBValue[12];
-				functionParms2[0] = (IPBValue) request_id;
-				functionParms2[1] = (IPBValue) service_name;
-				functionParms2[2] = (IPBValue) request_name;
-				functionParms2[3] = (IPBValue) function_name;
-				functionParms2[4] = (IPBValue) customer_name;
-				functionParms2[5] = (IPBValue) location_id;
-				functionParms2[6] = (IPBValue) count_only;
-				functionParms2[7] = (IPBValue) house_number;
-				functionParms2[8] = (IPBValue) suffix;
-				functionParms2[9] = (IPBValue) street_name;
-				functionParms2[10] = (IPBValue) street_type;
-				functionParms2[11] = (IPBValue) locality;
-				PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) curs1, new DBStatement((DBOutputVarInfo[]) new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, functionParms2);
+				functionParms2[0] = request_id;
+				functionParms2[1] = service_name;
+				functionParms2[2] = request_name;
+				functionParms2[3] = function_name;
+				functionParms2[4] = customer_name;
+				functionParms2[5] = location_id;
+				functionParms2[6] = count_only;
+				functionParms2[7] = house_number;
+				functionParms2[8] = suffix;
+				functionParms2[9] = street_name;
+				functionParms2[10] = street_type;
+				functionParms2[11] = locality;
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, curs1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, functionParms2);
 				request_id = (PBLong) functionParms2[0];
 				service_name = (PBString) functionParms2[1];
 				request_name = (PBString) functionParms2[2];
@@ -177,9 +177,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					// The facility name and arrays are cleared for each request so one request's
 					// facilities never carry into the next.
 					facility_name = new PBString("");
-					((PBArray) x_facility_name).AssignFrom((PBArray) empty_names);
-					((PBArray) x_facility_type).AssignFrom((PBArray) empty_names);
-					((PBArray) x_address_id).AssignFrom((PBArray) empty_address_id);
+					x_facility_name.AssignFrom(empty_names);
+					x_facility_type.AssignFrom(empty_names);
+					x_address_id.AssignFrom(empty_address_id);
 					string cursor_name = "__DBVARPrefix_c2";
 					string[] sqlParts2 = new string[2];
 					sqlParts2[0] = "select facility_name,facility_type,sr_req_facilities.address_id from sr_req_facilities,sr_new_facility    " +
@@ -188,15 +188,15 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					sqlParts2[1] = " ";
 					// The request id is bound into the statement, and the cursor runs on trans,
 					// not sqlca.
-					curs2 = new DBCursor(cursor_name, sqlParts2, new IPBValue[] {(IPBValue) request_id}, trans);
-					PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, curs2);
+					curs2 = new DBCursor(cursor_name, sqlParts2, new IPBValue[] {request_id}, trans);
+					PBSQL.Open(PBSession.CurrentSession.rtthis, curs2);
 					do
 					{
 						IPBValue[] functionParms3 = new IPBValue[3];
-						functionParms3[0] = (IPBValue) facility_name;
-						functionParms3[1] = (IPBValue) facility_type;
-						functionParms3[2] = (IPBValue) x_id;
-						PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) curs2, new DBStatement((DBOutputVarInfo[]) new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long}, functionParms3);
+						functionParms3[0] = facility_name;
+						functionParms3[1] = facility_type;
+						functionParms3[2] = x_id;
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, curs2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long}, functionParms3);
 						facility_name = (PBString) functionParms3[0];
 						facility_type = (PBString) functionParms3[1];
 						x_id = (PBLong) functionParms3[2];
@@ -211,10 +211,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						}
 					}
 					while (!(bool) (trans.SQLCode != (PBLong) new PBInt(0)));
-					PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) curs2);
+					PBSQL.Close(PBSession.CurrentSession.rtthis, curs2);
 					// Facility data is used only when the request has at least one linked
 					// facility.
-					if ((bool) (PBSystemFunctions.UpperBound((PBAny) (PBArray) x_address_id) > (PBLong) new PBInt(0)))
+					if ((bool) (PBSystemFunctions.UpperBound((PBAny) x_address_id) > (PBLong) new PBInt(0)))
 					{
 						// When the request has no location, the first facility with a positive
 						// address id supplies both the location and the facility name. Facilities
@@ -222,7 +222,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						if ((bool) (PBSystemFunctions.IsNull((PBAny) location_id) | location_id == (PBLong) new PBInt(0)))
 						{
 							idx = (PBLong) new PBInt(1);
-							while ((bool) (idx <= PBSystemFunctions.UpperBound((PBAny) (PBArray) x_address_id)))
+							while ((bool) (idx <= PBSystemFunctions.UpperBound((PBAny) x_address_id)))
 							{
 								x_id = (PBLong) ((PBArray) x_address_id)[(int) idx];
 								if ((bool) (x_id > (PBLong) new PBInt(0)))
@@ -240,7 +240,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							// only if that facility's address equals the location. Otherwise the
 							// name stays as the last fetched value.
 							idx = (PBLong) new PBInt(1);
-							while ((bool) (idx <= PBSystemFunctions.UpperBound((PBAny) (PBArray) x_address_id)))
+							while ((bool) (idx <= PBSystemFunctions.UpperBound((PBAny) x_address_id)))
 							{
 								x_id = (PBLong) ((PBArray) x_address_id)[(int) idx];
 								if ((bool) (x_id == location_id))
@@ -300,16 +300,16 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				}
 			}
 			while (!(bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)));
-			PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBDeclaration) curs1);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, curs1);
 		}
 		// Pos is case-sensitive and returns 0 when "database" is absent, so sqlca is stopped only
 		// when the message lacks that word.
 		pos = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 		if ((bool) (pos == (PBLong) new PBInt(0)))
 		{
-			PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, trans);
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, trans);
 		return requests_created_list;
 	}
 

@@ -34,7 +34,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         cr_request_creation = (c__request_creation)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_creation)));
 
         // Clones the login result so the fields read below come from this method's own copy.
-        lr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         validated = lr_login_result.validated;
         login_rtn = lr_login_result.ws_status;
         login_message = lr_login_result.ws_message;
@@ -44,7 +44,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             u_merit_addrequest = (c__oblelix)(this.CreateInstance(typeof(c__oblelix)));
             // The allocation result replaces the object created above, so its status and message
             // come from allocate_request, not from the login.
-            cr_request_creation = (c__request_creation)PBSystemFunctions.PBClone(u_merit_addrequest.allocate_request(request_id, allocate_more, count_only, user_id, notify_ins_officer, notify_customer));
+            cr_request_creation = PBSystemFunctions.PBClone(u_merit_addrequest.allocate_request(request_id, allocate_more, count_only, user_id, notify_ins_officer, notify_customer));
             bool_sms_sent = cr_request_creation.sms_sent;
             bool_email_sent = cr_request_creation.email_sent;
             s_sms_message = cr_request_creation.sms_message;
@@ -58,7 +58,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             database_pos = PBSystemFunctions.Pos(login_message, new PBString("database"));
             if (database_pos == 0)
             {
-                PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         else

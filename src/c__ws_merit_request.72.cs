@@ -74,7 +74,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		DBCursor cur_assigned_to = null;
 		// The login result is cloned, so later changes to ls_result do not reach the object the
 		// login check returned.
-		ls_result = ((c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password))));
+		ls_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = ls_result.validated;
 		code_no = ls_result.ws_status;
 		ls_message = ls_result.ws_message;
@@ -94,7 +94,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 			IPBValue[] lv_out_responsible = new IPBValue[] {ls_responsible_code};
 			// The user lookup ignores case, so the responsible code is found however the caller
 			// types user_id.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis
+			PBSQL.Select(PBSession.CurrentSession.rtthis
 				, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lv_out_responsible, new PBDataType[] {PBString.GetDataType()}, c__traveller.GetCurrentApplication().sqlca);
 			ls_responsible_code = (PBString)lv_out_responsible[0];
 			ls_comment = comment;
@@ -108,17 +108,17 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				, new string[] {"select action_id,assign_date,assign_time from sr_assigned_to    where request_id = ", "    and reason_assigned = 'SUSPEND'    and outcome_code = 'SUSPENDED'    and finalised_ind = 'N' order by assign_date asc "}
 				, new IPBValue[] {request_id}
 				, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis
+			PBSQL.Open(PBSession.CurrentSession.rtthis
 				, ldc_sus_acts);
 			// assign_time is read into ldt_suspend_datetime, which later sets the day count for
 			// shifting the booking.
 			IPBValue[] lv_out_suspend = new IPBValue[] {action_id, ldt_assigned_datetime, ldt_suspend_datetime};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis
 				, ldc_sus_acts, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBLong.GetDataType(), PBDateTime.GetDataType(), PBDateTime.GetDataType()}, lv_out_suspend);
 			action_id = (PBLong)lv_out_suspend[0];
 			ldt_assigned_datetime = (PBDateTime)lv_out_suspend[1];
 			ldt_suspend_datetime = (PBDateTime)lv_out_suspend[2];
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis
+			PBSQL.Close(PBSession.CurrentSession.rtthis
 				, ldc_sus_acts);
 			// If no row was fetched, action_id keeps its default of 0 and everything below is
 			// skipped.
@@ -136,11 +136,11 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = (PBBoolean)false;
 				// Only rows with action_id 0 and open_ind 'Y' are closed. open_ind and
 				// act_auto_ind are both set to 'N'.
-				PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis
+				PBSQL.Update(PBSession.CurrentSession.rtthis
 					, new DBStatement(new string[] {"update sr_suspend_det    set open_ind = ", ",   activate_date = ", ",   activate_time = ", ",   act_officer = ", ",   act_auto_ind = ", ",   act_txt_id = ", "    where request_id = ", "    and action_id = ", "    and open_ind = ", " "}, new IPBValue[] {ls_open_ind, ldt_activate_datetime, ldt_activate_time, ls_responsible_code, ls_open_ind, new_action_id, request_id, ll_det_action_id, ls_prev_open_ind}), new IPBValue[] {ls_open_ind, ldt_activate_datetime, ldt_activate_time, ls_responsible_code, ls_open_ind, new_action_id, request_id, ll_det_action_id, ls_prev_open_ind}, c__traveller.GetCurrentApplication().sqlca);
 				if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis
+					PBSQL.Commit(PBSession.CurrentSession.rtthis
 						, c__traveller.GetCurrentApplication().sqlca);
 				}
 				else
@@ -148,7 +148,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					ls_sql_err_text = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 					lstr_ws_result.ws_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					lstr_ws_result.ws_message = ls_sql_err_text;
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis
 						, c__traveller.GetCurrentApplication().sqlca);
 					goto lbl_finish;
 				}
@@ -163,20 +163,20 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				c__f_rs_set_event_entry.f_rs_set_event_entry(lstr_event_ret);
 				// The suspension assignment is marked ACTIVATED and finalised, so the cursor above
 				// will not select it again.
-				PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis
+				PBSQL.Update(PBSession.CurrentSession.rtthis
 					, new DBStatement(new string[] {"update sr_assigned_to    set outcome_code = 'ACTIVATED',   finalised_ind = 'Y'    where request_id = ", "    and action_id = ", " "}, new IPBValue[] {request_id, action_id}), new IPBValue[] {request_id, action_id}, c__traveller.GetCurrentApplication().sqlca);
 				if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis
+					PBSQL.Commit(PBSession.CurrentSession.rtthis
 						, c__traveller.GetCurrentApplication().sqlca);
 				}
 				else
 				{
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis
 						, c__traveller.GetCurrentApplication().sqlca);
 				}
 				IPBValue[] lv_out_request = new IPBValue[] {ls_req_responsible, ldt_booked_date_time, ldt_booked_time, ls_service_code, ls_request_code, ls_function_code, ls_finalised_ind, ls_status_code};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis
+				PBSQL.Select(PBSession.CurrentSession.rtthis
 					, new DBStatement(new DBStatement(new string[] {"select responsible_code,booked_date,booked_time,service_code,request_code,function_code,finalised_ind,status_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, lv_out_request, new PBDataType[] {PBString.GetDataType(), PBDateTime.GetDataType(), PBDateTime.GetDataType(), PBString.GetDataType(), PBString.GetDataType(), PBString.GetDataType(), PBString.GetDataType(), PBString.GetDataType()}, c__traveller.GetCurrentApplication().sqlca);
 				ls_req_responsible = (PBString)lv_out_request[0];
 				ldt_booked_date_time = (PBDateTime)lv_out_request[1];
@@ -187,7 +187,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				ls_finalised_ind = (PBString)lv_out_request[6];
 				ls_status_code = (PBString)lv_out_request[7];
 				IPBValue[] lv_out_type = new IPBValue[] {ls_mail_notify, ls_notify_off_ind, ls_notify_officer};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis
+				PBSQL.Select(PBSession.CurrentSession.rtthis
 					, new DBStatement(new DBStatement(new string[] {"select mail_notify,notify_off_ind,responsible_code     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code}, lv_out_type, new PBDataType[] {PBString.GetDataType(), PBString.GetDataType(), PBString.GetDataType()}, c__traveller.GetCurrentApplication().sqlca);
 				ls_mail_notify = (PBString)lv_out_type[0];
 				ls_notify_off_ind = (PBString)lv_out_type[1];
@@ -208,7 +208,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				else
 				{
 					IPBValue[] lv_out_fnct = new IPBValue[] {ls_oride_ind, ls_mail_notify, ls_notify_off_ind, ls_notify_officer};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis
+					PBSQL.Select(PBSession.CurrentSession.rtthis
 						, new DBStatement(new DBStatement(new string[] {"select oride_ind,mail_notify,notify_off_ind,responsible_code     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ls_service_code, ls_request_code, ls_function_code}, lv_out_fnct, new PBDataType[] {PBString.GetDataType(), PBString.GetDataType(), PBString.GetDataType(), PBString.GetDataType()}, c__traveller.GetCurrentApplication().sqlca);
 					ls_oride_ind = (PBString)lv_out_fnct[0];
 					ls_mail_notify = (PBString)lv_out_fnct[1];
@@ -268,13 +268,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							, new string[] {"   select responsible_code    from sr_assigned_to    where request_id = ", "    and finalised_ind = 'N' "}
 							, new IPBValue[] {request_id}
 							, c__traveller.GetCurrentApplication().sqlca);
-						PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis
+						PBSQL.Open(PBSession.CurrentSession.rtthis
 							, cur_assigned_to);
 						IPBValue[] lv_out_assigned = new IPBValue[] {ls_notify_officer};
-						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis
 							, cur_assigned_to, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBString.GetDataType()}, lv_out_assigned);
 						ls_notify_officer = (PBString)lv_out_assigned[0];
-						PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis
+						PBSQL.Close(PBSession.CurrentSession.rtthis
 							, cur_assigned_to);
 						// With SQLCode 0 the request is reopened. Any other code sends it down the
 						// finalise path.
@@ -299,16 +299,16 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							// AutoCommit is set again because the reactivation of other actions
 							// above may run between the earlier commit and this update.
 							c__traveller.GetCurrentApplication().sqlca.AutoCommit = (PBBoolean)false;
-							PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis
+							PBSQL.Update(PBSession.CurrentSession.rtthis
 								, new DBStatement(new string[] {"update sr_requests    SET status_code = 'OPEN',   booked_date = ", ",   booked_time = ", "    WHERE request_id = ", " "}, new IPBValue[] {ldt_new_booked_date, ldt_new_booked_time, request_id}), new IPBValue[] {ldt_new_booked_date, ldt_new_booked_time, request_id}, c__traveller.GetCurrentApplication().sqlca);
 							if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
 							{
-								PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis
+								PBSQL.Commit(PBSession.CurrentSession.rtthis
 									, c__traveller.GetCurrentApplication().sqlca);
 							}
 							else
 							{
-								PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis
+								PBSQL.Rollback(PBSession.CurrentSession.rtthis
 									, c__traveller.GetCurrentApplication().sqlca);
 							}
 							// From here on, the caller's user_id stands in the responsible code.
@@ -337,26 +337,26 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							// one is inserted with empty letter codes so the status can be shown.
 							ls_status_code = (PBString)"FINALISED";
 							IPBValue[] lv_out_status = new IPBValue[] {ls_desc};
-							PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis
+							PBSQL.Select(PBSession.CurrentSession.rtthis
 								, new DBStatement(new DBStatement(new string[] {"select status_name     from sr_status_types    where status_code = ", " "}, new IPBValue[] {ls_status_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_status_code}, lv_out_status, new PBDataType[] {PBString.GetDataType()}, c__traveller.GetCurrentApplication().sqlca);
 							ls_desc = (PBString)lv_out_status[0];
 							if ((c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0))
 							{
 								ls_letter_code = (PBString)"";
-								PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis
+								PBSQL.Insert(PBSession.CurrentSession.rtthis
 									, new DBStatement(new string[] {"insert INTO sr_status_types    (status_code,   status_name,   finalised_ind,   letter_code,   log_letter)   VALUES (", ",   'Finalised',   'Y',   ", ",   ", ")"}, new IPBValue[] {ls_status_code, ls_letter_code, ls_letter_code}), new IPBValue[] {ls_status_code, ls_letter_code, ls_letter_code}, c__traveller.GetCurrentApplication().sqlca);
 								if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
 								{
-									PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis
+									PBSQL.Commit(PBSession.CurrentSession.rtthis
 										, c__traveller.GetCurrentApplication().sqlca);
 								}
 								else
 								{
-									PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis
+									PBSQL.Rollback(PBSession.CurrentSession.rtthis
 										, c__traveller.GetCurrentApplication().sqlca);
 								}
 							}
-							lstr_final = (c__st_rs_req_final)(PBSystemFunctions.PBClone(luo_utilities.uf_req_final(request_id)));
+							lstr_final = PBSystemFunctions.PBClone(luo_utilities.uf_req_final(request_id));
 							// ls_upd_ind is always "Y" here, so the statistics and request update
 							// below always run.
 							ls_upd_ind = (PBString)"Y";
@@ -419,7 +419,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		ll_pos = PBSystemFunctions.Pos(ls_message, (PBString)"database");
 		if ((ll_pos == (PBLong)0))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis
+			PBSQL.Stop(PBSession.CurrentSession.rtthis
 				, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return lstr_ws_result;

@@ -19,7 +19,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         c__ws_result lnva_ws_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
         c__nvo_suspend lnvo_suspend_request = null;
         // Cloning keeps the local copy apart from the object the login check returned.
-        lnva_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lnva_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = lnva_login_result.validated;
         ll_ws_status = lnva_login_result.ws_status;
         ls_ws_message = lnva_login_result.ws_message;
@@ -36,9 +36,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 new PBString("SUCCESS");
             IPBValue[] lva_responsible_out = new IPBValue[]
             {
-                (IPBValue) als_pass
+                als_pass
             };
-            IntPtr lp_responsible_session = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            IntPtr lp_responsible_session = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             // Upper-casing both sides makes the user match case-insensitive.
             DBStatement ldb_responsible_select = new DBStatement(
                 new DBStatement(
@@ -49,7 +49,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     },
                     new IPBValue[]
                     {
-                        (IPBValue) user_id
+                        user_id
                     }),
                 new DBOutputVarInfo[]
                 {
@@ -58,7 +58,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             PBSQL.Select(lp_responsible_session, ldb_responsible_select
                 , new IPBValue[]
                 {
-                    (IPBValue) user_id
+                    user_id
                 }
                 , lva_responsible_out
                 , new PBDataType[]
@@ -71,10 +71,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
             als_pass = (PBString)lva_responsible_out[0];
             IPBValue[] lva_suspend_out = new IPBValue[]
             {
-                (IPBValue) ld_suspend_time,
-                (IPBValue) ld_activate_time
+                ld_suspend_time,
+                ld_activate_time
             };
-            IntPtr lp_suspend_session = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+            IntPtr lp_suspend_session = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
             // Reads only the open suspension header for the request, meaning action_id 0 with
             // open_ind 'Y'. Both times come back through lva_suspend_out.
             DBStatement ldb_suspend_select = new DBStatement(
@@ -86,7 +86,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     },
                     new IPBValue[]
                     {
-                        (IPBValue) request_id
+                        request_id
                     }),
                 new DBOutputVarInfo[]
                 {
@@ -96,7 +96,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
             PBSQL.Select(lp_suspend_session, ldb_suspend_select
                 , new IPBValue[]
                 {
-                    (IPBValue) request_id
+                    request_id
                 }
                 , lva_suspend_out
                 , new PBDataType[]
@@ -117,7 +117,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 // The suspension object's result replaces the whole result built so far, including
                 // the preset SUCCESS message.
                 lnva_ws_result =
-                    (c__ws_result)PBSystemFunctions.PBClone(lnvo_suspend_request.uo_suspend_request(
+                    PBSystemFunctions.PBClone(lnvo_suspend_request.uo_suspend_request(
                         request_id, date_from, date_to, comment, susp_acts_not_started, susp_acts_started
                         , als_pass));
             }
@@ -149,7 +149,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         ll_dbpos = PBSystemFunctions.Pos(ls_ws_message, new PBString("database"));
         if ((bool)(ll_dbpos == (PBLong)new PBInt(0)))
         {
-            PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 c__traveller.GetCurrentApplication().sqlca);
         }
 

@@ -43,10 +43,10 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		Sybase.PowerBuilder.PBTime xtime = PBTime.DefaultValue;
 		Sybase.PowerBuilder.PBBoolean vcorr = PBBoolean.DefaultValue;
 		Sybase.PowerBuilder.PBBlob xblob = PBBlob.DefaultValue;
-		c__login_result ws_login_data = (c__login_result)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-		c__ws_result ws_response = (c__ws_result)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
-		c__st_rs_gen_notify_ret notify_ret = (c__st_rs_gen_notify_ret)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_gen_notify_ret));
-		PBArray requests = (PBArray)new_request_inp;
+		c__login_result ws_login_data = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+		c__ws_result ws_response = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
+		c__st_rs_gen_notify_ret notify_ret = (c__st_rs_gen_notify_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_gen_notify_ret));
+		PBArray requests = new_request_inp;
 		// The login result is cloned so that later changes here do not alter the object returned
 		// by the login check.
 		ws_login_data = (c__login_result)(object)PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)c__f_check_login.f_check_login(user_id, password));
@@ -74,15 +74,15 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				IPBValue[] received_out = new IPBValue[] {
 					(IPBValue)(object)received_code
 				};
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(
 						new DBStatement(new string[] {
 							"select received_code     from sr_how_received    where received_code = 'OFFICERAPP' "
-						}, (IPBValue[])null),
+						}, null),
 						new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false)
 						}),
-					(IPBValue[])null,
+					null,
 					received_out,
 					new PBDataType[] {
 						PBDataType.String
@@ -93,19 +93,19 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 				received_code = (PBString)(object)received_out[0];
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0))
 				{
-					PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 						new DBStatement(new string[] {
 							"insert into sr_how_received (received_code,received_name,output_flag,print_flag,active_ind)   values ('OFFICERAPP','OfficerApp','N','N','Y')"
-						}, (IPBValue[])null),
-						(IPBValue[])null,
+						}, null),
+						null,
 						c__traveller.GetCurrentApplication().sqlca);
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
 					{
-						PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					// The code is used whether or not the insert succeeded. A failed insert is
 					// rolled back without adding error text.
@@ -132,7 +132,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					};
 					// The category text is passed as a bound value. A category that matches no row
 					// sets a nonzero SQLCode.
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 						new DBStatement(
 							new DBStatement(new string[] {
 								"select service_code,request_code,function_code,active_ind,acknowledge_text,officer_code,   email_offr_ind,notify_off_code,notify_on_submit_ind     from sr_look_category    where category_txt = ",
@@ -193,7 +193,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 							(IPBValue)(object)request_code,
 							(IPBValue)(object)function_code
 						};
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 							new DBStatement(
 								new DBStatement(new string[] {
 									"select web_text,show_due_date     from sr_web_details    WHERE service_code = ",
@@ -222,16 +222,16 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 								(IPBValue)(object)web_text,
 								(IPBValue)(object)show_due_date
 							};
-							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 								new DBStatement(
 									new DBStatement(new string[] {
 										"select web_text,web_show_due_date     from sr_parameters "
-									}, (IPBValue[])null),
+									}, null),
 									new DBOutputVarInfo[] {
 										new DBOutputVarInfo(false),
 										new DBOutputVarInfo(false)
 									}),
-								(IPBValue[])null,
+								null,
 								parameters_out,
 								new PBDataType[] {
 									PBDataType.String,
@@ -286,7 +286,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 							IPBValue[] responsible_in = new IPBValue[] {
 								(IPBValue)(object)req_officer_code
 							};
-							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 								new DBStatement(
 									new DBStatement(new string[] {
 										"select surname,given_names,telephone,mail_id     from sr_responsible    where responsible_code = ",
@@ -356,7 +356,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 							(IPBValue)(object)function_code,
 							(IPBValue)(object)input_req.nearest_address
 						};
-						PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+						PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 							new DBStatement(new string[] {
 								"insert INTO sr_web_input (request_id,inp_date,inp_time,pref_title,given_names,surname,   house_no,house_no_suffix,street_name,type_name,locality_name,postcode,   telephone,work_phone,e_mail,location_ind,desc_issue,   house_no1,house_no_suffix1,loc_name,loc_type,loc_suburb,   loc_no_desc,company,initals,mobile_no,addr_desc,priority_code,ref_no,   req_instr,req_type,provider_no,data_source,received_code,received_by,centre_code,fax_no,   responsible_code,status_txt,category_txt,cust_x_coord,cust_y_coord,locn_x_coord,locn_y_coord,name_id,address_id,location_id,   service_code,request_code,function_code,email_resp_ind,email_actn_ind,locn_nearest_addr)   VALUES (",
 								",",
@@ -401,7 +401,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 						// reports only the failure text.
 						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
 						{
-							PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							// A timer task for the notify officer is queued only after the request
 							// itself has been committed. A failed timer insert is rolled back
 							// without adding error text and does not undo the request.
@@ -414,7 +414,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 									(IPBValue)(object)req_id,
 									(IPBValue)(object)notify_off_code
 								};
-								PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+								PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 									new DBStatement(new string[] {
 										"insert into sr_timer_tasks (timer_date,timer_time,request_id,action_id,process_type,course_code)   values (",
 										",",
@@ -426,11 +426,11 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 									c__traveller.GetCurrentApplication().sqlca);
 								if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
 								{
-									PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 								}
 								else
 								{
-									PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 								}
 							}
 							// The notification is sent with the email address as submitted, not
@@ -447,9 +447,9 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 							}
 							// Attachments are processed only for requests that were stored
 							// successfully, and in the order they were submitted.
-							if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)((c__new_request)(object)requests[new_request_inp.Extend((int)i)]).attach_dets) > (PBLong)0))
+							if ((bool)(PBSystemFunctions.UpperBound((PBAny)((c__new_request)(object)requests[new_request_inp.Extend((int)i)]).attach_dets) > (PBLong)0))
 							{
-								for (xfd = (PBLong)1; (bool)(xfd <= PBSystemFunctions.UpperBound((PBAny)(PBArray)((c__new_request)(object)requests[new_request_inp.Extend((int)i)]).attach_dets)); xfd += (PBLong)1)
+								for (xfd = (PBLong)1; (bool)(xfd <= PBSystemFunctions.UpperBound((PBAny)((c__new_request)(object)requests[new_request_inp.Extend((int)i)]).attach_dets)); xfd += (PBLong)1)
 								{
 									xdata = ((c__attach_details)(object)((PBArray)((c__new_request)(object)requests[i]).attach_dets)[xfd]).attach_content;
 									xname = ((c__attach_details)(object)((PBArray)((c__new_request)(object)requests[i]).attach_dets)[xfd]).file_name;
@@ -483,7 +483,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 												(IPBValue)(object)ws_date,
 												(IPBValue)(object)req_officer_code
 											};
-											PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+											PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 												new DBStatement(new string[] {
 													"insert into sr_web_attach (request_id,filename,note_desc,attach_date,officer_code)   values (",
 													",",
@@ -499,18 +499,18 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 											// no attach_data and no error is reported.
 											if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
 											{
-												PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+												PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 												// Content that is empty after decoding still leaves
 												// a committed attachment row; only the blob update
 												// is skipped.
 												if ((bool)(xdata != new PBString("")))
 												{
 													IPBValue[] blob_in = new IPBValue[] {
-														(IPBValue)xblob,
+														xblob,
 														(IPBValue)(object)req_id,
 														(IPBValue)(object)ws_date
 													};
-													PBSQL.UpdateBlob(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+													PBSQL.UpdateBlob(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 														new DBStatement(new string[] {
 															"updateblob sr_web_attach SET attach_data = ",
 															"    WHERE request_id = ",
@@ -518,21 +518,21 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 															" "
 														}, blob_in),
 														blob_in,
-														(IPBValue)xblob,
+														xblob,
 														c__traveller.GetCurrentApplication().sqlca);
 													if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
 													{
-														PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+														PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 													}
 													else
 													{
-														PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+														PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 													}
 												}
 											}
 											else
 											{
-												PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+												PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 											}
 										}
 									}
@@ -544,7 +544,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 							// Allocation failures are appended, so several can be reported
 							// together. A later invalid category still overwrites them.
 							error_text += new PBString("\r\n\r\nRequest Allocation failed, reason: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-							PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 					}
 				}
@@ -562,7 +562,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 		db_pos = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 		if ((bool)(db_pos == (PBLong)0))
 		{
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ws_response;
 	}

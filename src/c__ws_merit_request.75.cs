@@ -92,7 +92,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		PBString ls_acknowledge_text = PBString.DefaultValue;
 		PBString ls_nearest_addr = PBString.DefaultValue;
 		PBString ls_show_due_date = PBString.DefaultValue;
-		lstr_v_r = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lstr_v_r = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validate = lstr_v_r.validated;
 		ll_ws_status = lstr_v_r.ws_status;
 		ls_ws_message = lstr_v_r.ws_message;
@@ -130,7 +130,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 				" "
 			}, new IPBValue[] { ls_category_id });
 			DBStatement pbstmt0 = new DBStatement(stmt0, new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)});
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pbstmt0, new IPBValue[] { ls_category_id }, refArgArray, 
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pbstmt0, new IPBValue[] { ls_category_id }, refArgArray, 
 							  		new PBDataType[] {PB_STRING_TYPE, PB_STRING_TYPE, PB_STRING_TYPE, PB_STRING_TYPE, PB_STRING_TYPE, PB_STRING_TYPE, PB_STRING_TYPE, PB_STRING_TYPE, PB_STRING_TYPE, PB_STRING_TYPE, PB_STRING_TYPE}, c__traveller.GetCurrentApplication().sqlca);
 			ls_service_type = (PBString)refArgArray[0];
 			ls_request_type = (PBString)refArgArray[1];
@@ -160,7 +160,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					")"
 				}, new IPBValue[] { user_id });
 				DBStatement pbstmt1 = new DBStatement(stmt1, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pbstmt1, new IPBValue[] { user_id }, refArgArray1, 
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pbstmt1, new IPBValue[] { user_id }, refArgArray1, 
 								  		new PBDataType[] {PB_STRING_TYPE}, c__traveller.GetCurrentApplication().sqlca);
 				ls_responsible_code = (PBString)refArgArray1[0];
 				// An empty or unset bookmark array skips creation entirely and reports an error.
@@ -202,7 +202,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						" "
 					}, new IPBValue[] { ls_service_type, ls_request_type, ls_function_type });
 					DBStatement pbstmt2 = new DBStatement(stmt2, new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false)});
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pbstmt2, new IPBValue[] { ls_service_type, ls_request_type, ls_function_type }, refArgArray2, 
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pbstmt2, new IPBValue[] { ls_service_type, ls_request_type, ls_function_type }, refArgArray2, 
 									  		new PBDataType[] {PB_STRING_TYPE, PB_STRING_TYPE}, c__traveller.GetCurrentApplication().sqlca);
 					ls_acknowledge_text = (PBString)refArgArray2[0];
 					ls_show_due_date = (PBString)refArgArray2[1];
@@ -221,9 +221,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						refArgArray3[4]=ls_address_type_code1;
 						DBStatement stmt3 = new DBStatement(new String[] {
 							"select web_text,web_show_due_date,wb_ntype,wb_atype,wb_ltype     from sr_parameters "
-						}, (IPBValue[])null);
+						}, null);
 						DBStatement pbstmt3 = new DBStatement(stmt3, new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)});
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pbstmt3, (IPBValue[])null, refArgArray3, 
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pbstmt3, null, refArgArray3, 
 										  		new PBDataType[] {PB_STRING_TYPE, PB_STRING_TYPE, PB_STRING_TYPE, PB_STRING_TYPE, PB_STRING_TYPE}, c__traveller.GetCurrentApplication().sqlca);
 						ls_acknowledge_text = (PBString)refArgArray3[0];
 						ls_show_due_date = (PBString)refArgArray3[1];
@@ -245,8 +245,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
 					ls_loc_desc = PBSystemFunctions.Left(ls_loc_desc, 1000);
 					// ldt_time is today at midnight and ldt_today is today with the current time.
 					// They go into the date and time columns in that order.
-					ldt_time = PBSystemFunctions.DateTime((PBDate)PBSystemFunctions.Today(), (PBTime)PBSystemFunctions.Time((PBString)new PBString("00:00:00")));
-					ldt_today = PBSystemFunctions.DateTime((PBDate)PBSystemFunctions.Today(), (PBTime)PBSystemFunctions.Now());
+					ldt_time = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Time(new PBString("00:00:00")));
+					ldt_today = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
 					// Only the exact value "Y" takes the direct-creation path. Null, empty or any
 					// other value falls through to the allocation queue insert.
 					if ((bool)(ls_bypass_alloc == "Y"))
@@ -267,7 +267,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								" "
 							}, new IPBValue[] { ls_service_type, ls_request_type });
 							DBStatement pbstmt4 = new DBStatement(stmt4, new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)});
-							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pbstmt4, new IPBValue[] { ls_service_type, ls_request_type }, refArgArray4, 
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pbstmt4, new IPBValue[] { ls_service_type, ls_request_type }, refArgArray4, 
 											  		new PBDataType[] {PB_STRING_TYPE, PB_STRING_TYPE, PB_STRING_TYPE}, c__traveller.GetCurrentApplication().sqlca);
 							ls_override_ind = (PBString)refArgArray4[0];
 							ls_priority_code = (PBString)refArgArray4[1];
@@ -286,7 +286,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 								" "
 							}, new IPBValue[] { ls_service_type, ls_request_type, ls_function_type });
 							DBStatement pbstmt5 = new DBStatement(stmt5, new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)});
-							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pbstmt5, new IPBValue[] { ls_service_type, ls_request_type, ls_function_type }, refArgArray5, 
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pbstmt5, new IPBValue[] { ls_service_type, ls_request_type, ls_function_type }, refArgArray5, 
 											  		new PBDataType[] {PB_STRING_TYPE, PB_STRING_TYPE, PB_STRING_TYPE}, c__traveller.GetCurrentApplication().sqlca);
 							ls_override_ind = (PBString)refArgArray5[0];
 							ls_priority_code = (PBString)refArgArray5[1];
@@ -306,7 +306,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 									" "
 								}, new IPBValue[] { ls_service_type, ls_request_type });
 								DBStatement pbstmt6 = new DBStatement(stmt6, new DBOutputVarInfo[] {new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)});
-								PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pbstmt6, new IPBValue[] { ls_service_type, ls_request_type }, refArgArray6, 
+								PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pbstmt6, new IPBValue[] { ls_service_type, ls_request_type }, refArgArray6, 
 												  		new PBDataType[] {PB_STRING_TYPE, PB_STRING_TYPE, PB_STRING_TYPE}, c__traveller.GetCurrentApplication().sqlca);
 								ls_override_ind = (PBString)refArgArray6[0];
 								ls_priority_code = (PBString)refArgArray6[1];
@@ -333,7 +333,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							" "
 						}, new IPBValue[] { ls_priority_code });
 						DBStatement pbstmt7 = new DBStatement(stmt7, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, pbstmt7, new IPBValue[] { ls_priority_code }, refArgArray7, 
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, pbstmt7, new IPBValue[] { ls_priority_code }, refArgArray7, 
 										  		new PBDataType[] {PB_LONG_TYPE}, c__traveller.GetCurrentApplication().sqlca);
 						ll_priority_count = (PBLong)refArgArray7[0];
 						// A priority code missing from sr_priority_codes falls back to "M". This
@@ -387,7 +387,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 						lnv_request = (c__oblelix)this.CreateInstance(typeof(c__oblelix));
 						// The response is cloned, so the returned structure is independent of the
 						// lnv_request instance.
-						lstr_response = (c__request_creation)PBSystemFunctions.PBClone(lnv_request.createrequest(lstr_request));
+						lstr_response = PBSystemFunctions.PBClone(lnv_request.createrequest(lstr_request));
 						ll_ws_status = lstr_response.ws_status;
 						// Only a negative status counts as failure. Zero and positive statuses are
 						// treated as created.
@@ -457,10 +457,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							",'N','N'," ,
 							")"
 						}, new IPBValue[] { ll_new_request_id, ldt_time, ldt_today, ls_pref_title, ls_given_names, ls_surname, ls_house_number3, ls_house_suffix3, ls_street_name3, ls_street_type3, ls_locality3, ls_postcode3, ls_telephone, ls_work_phone, ls_email_address, ls_desc_issue, ls_house_number, ls_house_suffix, ls_street_name, ls_street_type, ls_locality, ls_loc_desc, ls_company, ls_initials, ls_mobile_no, ls_how_received, ls_responsible_code, ls_category_txt, ls_locn_x_coord, ls_locn_y_coord, ls_service_type, ls_request_type, ls_function_type, ls_nearest_addr });
-						PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, stmt8, new IPBValue[] { ll_new_request_id, ldt_time, ldt_today, ls_pref_title, ls_given_names, ls_surname, ls_house_number3, ls_house_suffix3, ls_street_name3, ls_street_type3, ls_locality3, ls_postcode3, ls_telephone, ls_work_phone, ls_email_address, ls_desc_issue, ls_house_number, ls_house_suffix, ls_street_name, ls_street_type, ls_locality, ls_loc_desc, ls_company, ls_initials, ls_mobile_no, ls_how_received, ls_responsible_code, ls_category_txt, ls_locn_x_coord, ls_locn_y_coord, ls_service_type, ls_request_type, ls_function_type, ls_nearest_addr }, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, stmt8, new IPBValue[] { ll_new_request_id, ldt_time, ldt_today, ls_pref_title, ls_given_names, ls_surname, ls_house_number3, ls_house_suffix3, ls_street_name3, ls_street_type3, ls_locality3, ls_postcode3, ls_telephone, ls_work_phone, ls_email_address, ls_desc_issue, ls_house_number, ls_house_suffix, ls_street_name, ls_street_type, ls_locality, ls_loc_desc, ls_company, ls_initials, ls_mobile_no, ls_how_received, ls_responsible_code, ls_category_txt, ls_locn_x_coord, ls_locn_y_coord, ls_service_type, ls_request_type, ls_function_type, ls_nearest_addr }, c__traveller.GetCurrentApplication().sqlca);
 						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
 						{
-							PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							lstr_ws_result.ws_message = PBSystemFunctions.String(ll_new_request_id);
 							// The timer task is committed separately after the request row. Its
 							// failure rolls back only the timer insert, and the queued request
@@ -475,14 +475,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
 									",0,'1'," ,
 									")"
 								}, new IPBValue[] { ldt_time, ldt_today, ll_new_request_id, ls_notify_off_code });
-								PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, stmt9, new IPBValue[] { ldt_time, ldt_today, ll_new_request_id, ls_notify_off_code }, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, stmt9, new IPBValue[] { ldt_time, ldt_today, ll_new_request_id, ls_notify_off_code }, c__traveller.GetCurrentApplication().sqlca);
 								if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
 								{
-									PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 								}
 								else
 								{
-									PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 								}
 							}
 							if ((bool)(ls_notify_on_submit_ind == "Y"))
@@ -499,7 +499,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 							// The database error text is appended, and the result message is
 							// replaced with it below.
 							ls_error_message += new PBString("\r\n\r\nRequest Allocation failed, reason: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-							PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 					}
 				}
@@ -523,7 +523,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		ll_pos = PBSystemFunctions.Pos(ls_ws_message, new PBString("database"));
 		if ((bool)(ll_pos != 0))
 		{
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return lstr_ws_result;
 	}

@@ -953,7 +953,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
         public static T Create<T>()
         {
-            return (T)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(T));
+            return (T)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(T));
         }
 
         /// <summary>

@@ -46,12 +46,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
         c__udf_details lstr_udf_det = (c__udf_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__udf_details));
         PBUnboundedArray lna_udf_dets = new PBUnboundedArray(typeof(c__udf_details));
 
-        lnv_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lnv_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_valid = lnv_result.validated;
         ll_status = lnv_result.ws_status;
         ll_request_id = request_id;
 
-        lnv_res = (c__request_udf_list)PBSystemFunctions.PBClone(a_data);
+        lnv_res = PBSystemFunctions.PBClone(a_data);
         ls_login_msg = lnv_result.ws_message;
 
 
@@ -62,19 +62,19 @@ public partial class c__ws_merit_request : PBNonVisualObject
         }
         else
         {
-            IPBValue[] lva_officer = new IPBValue[] { (IPBValue)ls_officer };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { (IPBValue)user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) })
-			, new IPBValue[] { (IPBValue)user_id }
+            IPBValue[] lva_officer = new IPBValue[] { ls_officer };
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) })
+			, new IPBValue[] { user_id }
 			, lva_officer, new PBDataType[] { PBDataType.String  }, c__traveller.GetCurrentApplication().sqlca
 			);
             ls_officer = (PBString)lva_officer[0];
 
-            li_num_dets = PBSystemFunctions.UpperBound((PBArray)lnv_res.udf_dets);
+            li_num_dets = PBSystemFunctions.UpperBound(lnv_res.udf_dets);
             ls_msg = ls_msg + new PBString("Found  ") + PBSystemFunctions.String(li_num_dets) + new PBString("entries|");
 
             for (li_idx = (PBLong)new PBInt(1); (bool)(li_idx <= li_num_dets); li_idx += (PBLong)new PBInt(1))
             {
-                lstr_udf_det = (c__udf_details)PBSystemFunctions.PBClone((c__udf_details)((PBArray)lnv_res.udf_dets)[li_idx]);
+                lstr_udf_det = PBSystemFunctions.PBClone((c__udf_details)((PBArray)lnv_res.udf_dets)[li_idx]);
 
                 ((PBArray)lla_udf_nos)[lla_udf_nos.Extend((int)li_idx)] = lstr_udf_det.udf_number;
                 ((PBArray)lla_order_nos)[lla_order_nos.Extend((int)li_idx)] = lstr_udf_det.udf_order;
@@ -101,10 +101,10 @@ public partial class c__ws_merit_request : PBNonVisualObject
             {
                 if ((bool)((PBLong)((PBArray)lla_action_ids)[li_idx] == (PBLong)new PBInt(0)))
                 {
-                    IPBValue[] lva_data = new IPBValue[] { (IPBValue)ls_data };
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select data_value     from sr_req_udf    where request_id = ", " and    order_no = ", " and    udf_no = ", " and    udf_level = ", " and    udf_type = ", " " }, new IPBValue[] { (IPBValue)ll_request_id
+                    IPBValue[] lva_data = new IPBValue[] { ls_data };
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select data_value     from sr_req_udf    where request_id = ", " and    order_no = ", " and    udf_no = ", " and    udf_level = ", " and    udf_type = ", " " }, new IPBValue[] { ll_request_id
 			, (IPBValue)((PBArray)lla_order_nos)[li_idx], (IPBValue)((PBArray)lla_udf_nos)[li_idx], (IPBValue)((PBArray)lsa_act_levels)[li_idx], (IPBValue)((PBArray)lsa_types)[li_idx] }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) })
-			, new IPBValue[] { (IPBValue)ll_request_id
+			, new IPBValue[] { ll_request_id
 			, (IPBValue)((PBArray)lla_order_nos)[li_idx], (IPBValue)((PBArray)lla_udf_nos)[li_idx], (IPBValue)((PBArray)lsa_act_levels)[li_idx], (IPBValue)((PBArray)lsa_types)[li_idx] }
 			, lva_data, new PBDataType[] { PBDataType.String  }, c__traveller.GetCurrentApplication().sqlca
 			);
@@ -123,17 +123,17 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
 
 
-                            PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "update sr_req_udf    SET data_value = ", "    where request_id = ", " and    order_no = ", " and    udf_no = ", " and    udf_level = ", " and    udf_type = ", " " }, new IPBValue[] { (IPBValue)((PBArray)lsa_data)[li_idx]
-				, (IPBValue)ll_request_id, (IPBValue)((PBArray)lla_order_nos)[li_idx], (IPBValue)((PBArray)lla_udf_nos)[li_idx], (IPBValue)((PBArray)lsa_act_levels)[li_idx], (IPBValue)((PBArray)lsa_types)[li_idx] })
+                            PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_req_udf    SET data_value = ", "    where request_id = ", " and    order_no = ", " and    udf_no = ", " and    udf_level = ", " and    udf_type = ", " " }, new IPBValue[] { (IPBValue)((PBArray)lsa_data)[li_idx]
+				, ll_request_id, (IPBValue)((PBArray)lla_order_nos)[li_idx], (IPBValue)((PBArray)lla_udf_nos)[li_idx], (IPBValue)((PBArray)lsa_act_levels)[li_idx], (IPBValue)((PBArray)lsa_types)[li_idx] })
 				, new IPBValue[] { (IPBValue)((PBArray)lsa_data)[li_idx]
-				, (IPBValue)ll_request_id, (IPBValue)((PBArray)lla_order_nos)[li_idx], (IPBValue)((PBArray)lla_udf_nos)[li_idx], (IPBValue)((PBArray)lsa_act_levels)[li_idx], (IPBValue)((PBArray)lsa_types)[li_idx] }
+				, ll_request_id, (IPBValue)((PBArray)lla_order_nos)[li_idx], (IPBValue)((PBArray)lla_udf_nos)[li_idx], (IPBValue)((PBArray)lsa_act_levels)[li_idx], (IPBValue)((PBArray)lsa_types)[li_idx] }
 				, c__traveller.GetCurrentApplication().sqlca
 				);
 
                             li_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                             if ((bool)(li_code == (PBLong)new PBInt(0)))
                             {
-                                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                                 c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("REQUEST"), new PBString("UDF DATA"), (PBString)((PBArray)lsa_names)[li_idx], new PBString("M"), PBSystemFunctions.String(request_id), ls_data, (PBString)((PBArray)lsa_data)[li_idx]);
 
                                 if ((bool)(lb_has_changed == new PBBoolean(false)))
@@ -150,7 +150,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             else
                             {
                                 ls_msg = ls_msg + new PBString("failed error ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString("|");
-                                PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                             }
                         }
                         else
@@ -163,29 +163,29 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         ls_msg = ls_msg + new PBString("Inserting ") + (PBString)((PBArray)lsa_names)[li_idx] + new PBString("|");
 
                         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                        PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_req_udf    (request_id,   order_no,   udf_no,   udf_level,   udf_type,   data_value)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { (IPBValue)ll_request_id
+                        PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_req_udf    (request_id,   order_no,   udf_no,   udf_level,   udf_type,   data_value)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { ll_request_id
                 , (IPBValue)((PBArray)lla_order_nos)[li_idx], (IPBValue)((PBArray)lla_udf_nos)[li_idx], (IPBValue)((PBArray)lsa_act_levels)[li_idx], (IPBValue)((PBArray)lsa_types)[li_idx], (IPBValue)((PBArray)lsa_data)[li_idx] })
-                , new IPBValue[] { (IPBValue)ll_request_id
+                , new IPBValue[] { ll_request_id
                 , (IPBValue)((PBArray)lla_order_nos)[li_idx], (IPBValue)((PBArray)lla_udf_nos)[li_idx], (IPBValue)((PBArray)lsa_act_levels)[li_idx], (IPBValue)((PBArray)lsa_types)[li_idx], (IPBValue)((PBArray)lsa_data)[li_idx] }
                 , c__traveller.GetCurrentApplication().sqlca
                 );
                         li_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                         if ((bool)(li_code == (PBLong)new PBInt(0)))
                         {
-                            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                         else
                         {
                             ls_msg = ls_msg + new PBString("failed error ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString("|");
-                            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
                     }
                 }
                 else
                 {
-                    IPBValue[] lva_data = new IPBValue[] { (IPBValue)ls_data };
-                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select data_value     from sr_act_udf    where action_id = ", " and    order_no = ", " and    udf_no = ", " and    act_level_ind = ", " and    udf_type = ", " " }, new IPBValue[] { (IPBValue)((PBArray)lla_action_ids)[li_idx], (IPBValue)((PBArray)lla_order_nos)[li_idx]
+                    IPBValue[] lva_data = new IPBValue[] { ls_data };
+                    PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select data_value     from sr_act_udf    where action_id = ", " and    order_no = ", " and    udf_no = ", " and    act_level_ind = ", " and    udf_type = ", " " }, new IPBValue[] { (IPBValue)((PBArray)lla_action_ids)[li_idx], (IPBValue)((PBArray)lla_order_nos)[li_idx]
 					, (IPBValue)((PBArray)lla_udf_nos)[li_idx], (IPBValue)((PBArray)lsa_act_levels)[li_idx], (IPBValue)((PBArray)lsa_types)[li_idx] }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) })
 					, new IPBValue[] { (IPBValue)((PBArray)lla_action_ids)[li_idx], (IPBValue)((PBArray)lla_order_nos)[li_idx]
 					, (IPBValue)((PBArray)lla_udf_nos)[li_idx], (IPBValue)((PBArray)lsa_act_levels)[li_idx], (IPBValue)((PBArray)lsa_types)[li_idx] }
@@ -205,7 +205,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         {
                             ls_msg = ls_msg + new PBString("Updating ") + (PBString)((PBArray)lsa_names)[li_idx] + new PBString("|");
 
-                            PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "update sr_act_udf    SET data_value = ", "    where action_id = ", " and    order_no = ", " and    udf_no = ", " and    act_level_ind = ", " and    udf_type = ", " " }, new IPBValue[] { (IPBValue)((PBArray)lsa_data)[li_idx]
+                            PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_act_udf    SET data_value = ", "    where action_id = ", " and    order_no = ", " and    udf_no = ", " and    act_level_ind = ", " and    udf_type = ", " " }, new IPBValue[] { (IPBValue)((PBArray)lsa_data)[li_idx]
 				, (IPBValue)((PBArray)lla_action_ids)[li_idx], (IPBValue)((PBArray)lla_order_nos)[li_idx], (IPBValue)((PBArray)lla_udf_nos)[li_idx], (IPBValue)((PBArray)lsa_act_levels)[li_idx], (IPBValue)((PBArray)lsa_types)[li_idx] })
 				, new IPBValue[] { (IPBValue)((PBArray)lsa_data)[li_idx]
 				, (IPBValue)((PBArray)lla_action_ids)[li_idx], (IPBValue)((PBArray)lla_order_nos)[li_idx], (IPBValue)((PBArray)lla_udf_nos)[li_idx], (IPBValue)((PBArray)lsa_act_levels)[li_idx], (IPBValue)((PBArray)lsa_types)[li_idx] }
@@ -216,7 +216,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             li_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                             if ((bool)(li_code == (PBLong)new PBInt(0)))
                             {
-                                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                                 c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, new PBString("ACTION"), new PBString("UDF DATA"), (PBString)((PBArray)lsa_names)[li_idx], new PBString("M"), PBSystemFunctions.String((PBLong)((PBArray)lla_action_ids)[li_idx]), ls_data, (PBString)((PBArray)lsa_data)[li_idx]);
 
 
@@ -230,7 +230,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                             else
                             {
                                 ls_msg = ls_msg + new PBString("failed error ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString("|");
-                                PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                             }
                         }
                         else
@@ -242,7 +242,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     {
                         ls_msg = ls_msg + new PBString("Inserting ") + (PBString)((PBArray)lsa_names)[li_idx] + new PBString("|");
                         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                        PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_act_udf    (action_id,   order_no,   udf_no,   act_level_ind,   udf_type,   data_value)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { (IPBValue)((PBArray)lla_action_ids)[li_idx]
+                        PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_act_udf    (action_id,   order_no,   udf_no,   act_level_ind,   udf_type,   data_value)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { (IPBValue)((PBArray)lla_action_ids)[li_idx]
                         , (IPBValue)((PBArray)lla_order_nos)[li_idx], (IPBValue)((PBArray)lla_udf_nos)[li_idx], (IPBValue)((PBArray)lsa_act_levels)[li_idx], (IPBValue)((PBArray)lsa_types)[li_idx], (IPBValue)((PBArray)lsa_data)[li_idx] })
                         , new IPBValue[] { (IPBValue)((PBArray)lla_action_ids)[li_idx]
                         , (IPBValue)((PBArray)lla_order_nos)[li_idx], (IPBValue)((PBArray)lla_udf_nos)[li_idx], (IPBValue)((PBArray)lsa_act_levels)[li_idx], (IPBValue)((PBArray)lsa_types)[li_idx], (IPBValue)((PBArray)lsa_data)[li_idx] }
@@ -251,12 +251,12 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         li_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                         if ((bool)(li_code == (PBLong)new PBInt(0)))
                         {
-                            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                         else
                         {
                             ls_msg = ls_msg + new PBString("failed error ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString("|");
-                            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         }
                         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
                     }
@@ -284,13 +284,13 @@ public partial class c__ws_merit_request : PBNonVisualObject
 
             lnv_ret_data.ws_status = (PBLong)new PBInt(0);
             lnv_ret_data.ws_message = ls_msg;
-            ((PBArray)lnv_ret_data.udf_dets).AssignFrom((PBArray)lna_udf_dets);
+            lnv_ret_data.udf_dets.AssignFrom(lna_udf_dets);
 
 
             ll_pos = PBSystemFunctions.Pos(ls_login_msg, new PBString("database"));
             if ((bool)(ll_pos == (PBLong)new PBInt(0)))
             {
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         return lnv_ret_data;

@@ -34,7 +34,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		
 		// The login check's result is cloned, so the fields read below belong to this call's own
 		// copy.
-		login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = login.validated;
 		result = login.ws_status;
 		ws_message = login.ws_message;

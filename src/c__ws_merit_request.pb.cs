@@ -39,14 +39,14 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
         Sybase.PowerBuilder.PBDate ld_to_date = Sybase.PowerBuilder.PBDate.DefaultValue;
         Sybase.PowerBuilder.PBDate ld_from_date = Sybase.PowerBuilder.PBDate.DefaultValue;
         Sybase.PowerBuilder.PBTransaction sqlca2 = null;
-        c__address_history_list ls_result = (c__address_history_list)(object)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__address_history_list));
-        c__login_result lnv_login_result = (c__login_result)(object)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+        c__address_history_list ls_result = (c__address_history_list)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__address_history_list));
+        c__login_result lnv_login_result = (c__login_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
         Sybase.PowerBuilder.DB.DBCursor my_cursor = null;
         Sybase.PowerBuilder.DB.DBCursor my_cursor2 = null;
         Sybase.PowerBuilder.DB.DBCursor my_cursor3 = null;
         Sybase.PowerBuilder.IPBValue[] values;
         
-        lnv_login_result = (c__login_result)(object)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)c__f_check_login.f_check_login((Sybase.PowerBuilder.PBString)user_id, (Sybase.PowerBuilder.PBString)password));
+        lnv_login_result = (c__login_result)(object)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)c__f_check_login.f_check_login(user_id, password));
         validated = lnv_login_result.validated;
         ws_status = lnv_login_result.ws_status;
         ws_message = lnv_login_result.ws_message;
@@ -59,23 +59,22 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
         else {
             // This transaction copies its connection settings from the application's main
             // transaction before it connects.
-            sqlca2 = (Sybase.PowerBuilder.PBTransaction)(object)base.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
+            sqlca2 = (Sybase.PowerBuilder.PBTransaction)base.CreateInstance(typeof(Sybase.PowerBuilder.PBTransaction));
             sqlca2.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             sqlca2.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
             sqlca2.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
             sqlca2.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
             sqlca2.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, sqlca2
-            , (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca2
+            , c__traveller.GetCurrentApplication().FreeDBLibraries);
             // The system type selects which row of sr_site_setup is used. It defaults to "S" when
             // the ini entry is missing.
-            ls_system_type = c__f_rs_get_ini_value.f_rs_get_ini_value((Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(@"APPLICATION")), (
-            Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(@"SYSTEMTYPE")), (Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(
+            ls_system_type = c__f_rs_get_ini_value.f_rs_get_ini_value(new Sybase.PowerBuilder.PBString(@"APPLICATION"), new Sybase.PowerBuilder.PBString(@"SYSTEMTYPE"), (new Sybase.PowerBuilder.PBString(
             @"S")));
             values = new Sybase.PowerBuilder.IPBValue[] {
                 (Sybase.PowerBuilder.IPBValue)(object)lc_ltype, (Sybase.PowerBuilder.IPBValue)(object)lc_atype
             };
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(
             new Sybase.PowerBuilder.DB.DBStatement(new[] {
                     @"select t_entity,t_actn " +
                 "    from sr_site_setup" +
@@ -106,7 +105,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     (Sybase.PowerBuilder.IPBValue)(object)street_type, (Sybase.PowerBuilder.IPBValue)(object)locality
                 }, c__traveller.GetCurrentApplication().sqlca);
             // Builds the cursor again if the first construction produced no object.
-            if ((bool)((object)my_cursor == null)) {
+            if ((my_cursor == null)) {
                 my_cursor = new Sybase.PowerBuilder.DB.DBCursor(@"__DBVARPrefix_c1", new[] {
                         @"select address_id from sr_new_address " +
                     "   where house_number = ", 
@@ -123,13 +122,12 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
             }
             // Collects every matching address id into a 1-based array. ll_pos counts the rows
             // fetched so far and grows the array by one each time.
-            Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, my_cursor);
+            Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor);
             do {
                 values = new Sybase.PowerBuilder.IPBValue[] {
                     (Sybase.PowerBuilder.IPBValue)(object)ll_request_id
                 };
-                Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, (
-                Sybase.PowerBuilder.DB.DBDeclaration)my_cursor
+                Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor
                 , new Sybase.PowerBuilder.DB.DBStatement(new[] {
                             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {
                         Sybase.PowerBuilder.PBDataType.Long}, values);
@@ -139,16 +137,15 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 // fetched on that last pass is never added.
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
                     ll_pos++;
-                    ((Sybase.PowerBuilder.PBArray)request_ids)[((Sybase.PowerBuilder.PBUnboundedArray)request_ids).Extend((int)ll_pos)] = (object)ll_request_id;
+                    ((Sybase.PowerBuilder.PBArray)request_ids)[request_ids.Extend((int)ll_pos)] = ll_request_id;
                 }
             } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
-            Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, (
-            Sybase.PowerBuilder.DB.DBDeclaration)(my_cursor));
+            Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor);
             // Joins the collected ids into a comma-separated list for an IN clause. For example,
             // ids 12 and 45 give "12, 45". The first id gets no leading separator.
-            if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)request_ids) > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
+            if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)request_ids) > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
                 for (ll_pos = (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)); (bool)(ll_pos <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound(
-                (Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)request_ids)); ll_pos++) {
+                (Sybase.PowerBuilder.PBAny)request_ids)); ll_pos++) {
                     ll_request_id = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)request_ids)[ll_pos];
                     if ((bool)(ll_pos == (Sybase.PowerBuilder.PBLong)(new Sybase.PowerBuilder.PBInt(1)))) {
                         ls_address_ids = Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBAny)ll_request_id);
@@ -161,21 +158,21 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
             }
             // Everything from here is skipped when no address matched the street address. In that
             // case count keeps its default of zero.
-            if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)request_ids) > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
+            if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)request_ids) > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
                 values = new Sybase.PowerBuilder.IPBValue[] {
                     (Sybase.PowerBuilder.IPBValue)(object)wb_ltype, (Sybase.PowerBuilder.IPBValue)(object)wb_atype
                 };
                 // The lot and contact address type codes come from the single row of
                 // sr_parameters. They are read only when at least one address matched, because
                 // they are needed only to build the count query.
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(
                 new Sybase.PowerBuilder.DB.DBStatement(new[] {@"select wb_ltype,wb_atype " +
                     "    from sr_parameters "
-                }, (Sybase.PowerBuilder.IPBValue[])null)
+                }, null)
                 , new[] {
                     new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
                 })
-                , (Sybase.PowerBuilder.IPBValue[])null, values, new Sybase.PowerBuilder.PBDataType[] {
+                , null, values, new Sybase.PowerBuilder.PBDataType[] {
                     Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String
                 }, c__traveller.GetCurrentApplication().sqlca);
                 wb_ltype = (Sybase.PowerBuilder.PBString)(object)values[0];
@@ -184,11 +181,11 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 // They are null exactly when the setting turned the window off.
                 ld_to_date.SetNull();
                 ld_from_date.SetNull();
-                HistorySearchOpenClosed = c__f_rs_get_ini_value.f_rs_get_ini_value((Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(@"application"))
-                , (Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(@"HistorySearchOpenClosed")), (Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(
+                HistorySearchOpenClosed = c__f_rs_get_ini_value.f_rs_get_ini_value(new Sybase.PowerBuilder.PBString(@"application")
+                , new Sybase.PowerBuilder.PBString(@"HistorySearchOpenClosed"), (new Sybase.PowerBuilder.PBString(
                 @"0")));
-                HistoryAddrTypeParam = c__f_rs_get_ini_value.f_rs_get_ini_value((Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(@"Application"))
-                , (Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(@"HistoryAddrType")), (Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(
+                HistoryAddrTypeParam = c__f_rs_get_ini_value.f_rs_get_ini_value(new Sybase.PowerBuilder.PBString(@"Application")
+                , new Sybase.PowerBuilder.PBString(@"HistoryAddrType"), (new Sybase.PowerBuilder.PBString(
                 @"B")));
                 // A positive whole number of months switches on the date window. Anything else,
                 // including text, zero, a negative value or the default "0", falls back to
@@ -313,25 +310,23 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                 // The cursor is then opened against that prepared statement.
                 my_cursor2 = new Sybase.PowerBuilder.DB.DBCursor(@"__DBVARPrefix_my_cursor"
                 , c__traveller.GetCurrentApplication().sqlsa);
-                Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, 
+                Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
                 c__traveller.GetCurrentApplication().sqlsa, as_temp.Value, c__traveller.GetCurrentApplication().sqlca);
-                if ((bool)((object)my_cursor2 == null)) {
+                if ((my_cursor2 == null)) {
                     my_cursor2 = new Sybase.PowerBuilder.DB.DBCursor(@"__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa
                     );
                 }
-                Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, my_cursor2
-                , new Sybase.PowerBuilder.DB.DBStatement(@"__DBVARPrefix_my_cursor"), (Sybase.PowerBuilder.IPBValue[])null);
+                Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor2
+                , new Sybase.PowerBuilder.DB.DBStatement(@"__DBVARPrefix_my_cursor"), null);
                 values = new Sybase.PowerBuilder.IPBValue[] {
                     (Sybase.PowerBuilder.IPBValue)(object)count
                 };
                 // Exactly one row comes back from the count, so a single fetch is enough.
-                Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, (
-                Sybase.PowerBuilder.DB.DBDeclaration)my_cursor2, new Sybase.PowerBuilder.DB.DBStatement(new[] {
+                Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor2, new Sybase.PowerBuilder.DB.DBStatement(new[] {
                             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {
                         Sybase.PowerBuilder.PBDataType.Long}, values);
                 count = (Sybase.PowerBuilder.PBLong)(object)values[0];
-                Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, (
-                Sybase.PowerBuilder.DB.DBDeclaration)(my_cursor2));
+                Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor2);
                 // A second count is run only when the first one found requests. It is restricted
                 // to the service and request codes supplied by the caller and to unfinalised
                 // requests.
@@ -365,24 +360,22 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
                     }
                     my_cursor3 = new Sybase.PowerBuilder.DB.DBCursor(@"__DBVARPrefix_my_cursor2"
                     , c__traveller.GetCurrentApplication().sqlsa);
-                    Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, 
+                    Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
                     c__traveller.GetCurrentApplication().sqlsa, as_temp.Value, c__traveller.GetCurrentApplication().sqlca);
-                    if ((bool)((object)my_cursor3 == null)) {
+                    if ((my_cursor3 == null)) {
                         my_cursor3 = new Sybase.PowerBuilder.DB.DBCursor(@"__DBVARPrefix_my_cursor2", c__traveller.GetCurrentApplication()
                         .sqlsa);
                     }
-                    Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, my_cursor3
-                    , new Sybase.PowerBuilder.DB.DBStatement(@"__DBVARPrefix_my_cursor2"), (Sybase.PowerBuilder.IPBValue[])null);
+                    Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor3
+                    , new Sybase.PowerBuilder.DB.DBStatement(@"__DBVARPrefix_my_cursor2"), null);
                     values = new Sybase.PowerBuilder.IPBValue[] {
                         (Sybase.PowerBuilder.IPBValue)(object)ll_count_doc
                     };
-                    Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, (
-                    Sybase.PowerBuilder.DB.DBDeclaration)my_cursor3, new Sybase.PowerBuilder.DB.DBStatement(new[] {
+                    Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor3, new Sybase.PowerBuilder.DB.DBStatement(new[] {
                                 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {
                             Sybase.PowerBuilder.PBDataType.Long}, values);
                     ll_count_doc = (Sybase.PowerBuilder.PBLong)(object)values[0];
-                    Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, (
-                    Sybase.PowerBuilder.DB.DBDeclaration)(my_cursor3));
+                    Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, my_cursor3);
                 }
             }
             // Both result fields carry the same first count. It is zero when no address matched.
@@ -390,10 +383,10 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
             ls_result.total_count = count;
             ll_int = Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString(@"database"));
             if ((bool)(ll_int == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
-                Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication()
+                Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication()
                 .sqlca);
             }
-            Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, sqlca2);
+            Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca2);
         }
         return ls_result;
     }

@@ -53,14 +53,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
         sqlca.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
         sqlca.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
         sqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-        PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(PBSession.CurrentSession.rtthis, sqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
         // The third argument is the default used when the APPLICATION/SYSTEMTYPE entry is absent.
         // The result selects the sr_site_setup row.
         service_ent = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("SYSTEMTYPE"), new PBString("S"));
         IPBValue[] setupOut = new IPBValue[]{entString, actnString};
         // The statement is given the session-level sqlca, not the local sqlca opened above. Both
         // counts below do the same, so every query runs on the application's transaction.
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select t_entity,t_actn" +
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select t_entity,t_actn" +
           "     from sr_site_setup" +
           "    where system_code = ", " "}, new IPBValue[]{service_ent}), new DBOutputVarInfo[2]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{service_ent}, setupOut, new PBDataType[2]{PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         entString = (PBString)setupOut[0];
@@ -74,30 +74,30 @@ public partial class c__ws_merit_request : PBNonVisualObject
             "    where surname = ", " and" +
             "    given_names = ", " "}, new IPBValue[]{surname,given_names},c__traveller.GetCurrentApplication().sqlca);
         }
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, nameCursor);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, nameCursor);
         while (true)
         {
           IPBValue[] nameOut = new IPBValue[]{lNameId};
-          PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)nameCursor, new DBStatement(new DBOutputVarInfo[1]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1]{PBDataType.Long}, nameOut);
+          PBSQL.Fetch(PBSession.CurrentSession.rtthis, nameCursor, new DBStatement(new DBOutputVarInfo[1]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1]{PBDataType.Long}, nameOut);
           lNameId = (PBLong)nameOut[0];
           // A fetch with SQLCode 0 appends the id at index i. Any other code, end of rows or an
           // error, ends the loop, so the array holds only successfully fetched ids.
           if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
           {
             i++;
-            ((PBArray)nameId)[((PBUnboundedArray)nameId).Extend((int)i)] = lNameId;
+            ((PBArray)nameId)[nameId.Extend((int)i)] = lNameId;
           }
           if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0))
           {
             break;
           }
         }
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)nameCursor);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, nameCursor);
         // Builds the comma-separated id list for the IN clause. For ids 12, 40 and 7 it gives "12,
         // 40, 7". The ids are numeric values formatted by String, so they need no quoting.
-        if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)nameId) > (PBLong)0))
+        if ((bool)(PBSystemFunctions.UpperBound((PBAny)nameId) > (PBLong)0))
         {
-          for(i  = (PBLong)1; (bool)(i  <= PBSystemFunctions.UpperBound((PBAny)(PBArray)nameId)); i ++)
+          for(i  = (PBLong)1; (bool)(i  <= PBSystemFunctions.UpperBound((PBAny)nameId)); i ++)
           {
             lNameId  = (PBLong)((PBArray)nameId)[(int)i];
             if ((bool)(i  == (PBLong)1))
@@ -112,22 +112,22 @@ public partial class c__ws_merit_request : PBNonVisualObject
         } /* end if UpperBound(nameId) > 0 */
         // With no matching name the counts are never queried, and both results stay at their
         // defaults.
-        if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)nameId) > (PBLong)0))
+        if ((bool)(PBSystemFunctions.UpperBound((PBAny)nameId) > (PBLong)0))
         {
           // Counts distinct request_id because one request can be joined to several of the matched
           // names, and each would otherwise be counted once per name.
           lSelect = new PBString("select count (distinct sr_requests.request_id) from sr_requests, sr_req_names where sr_requests.request_id = sr_req_names.request_id " + "and sr_req_names.name_id in (") + lProperty + new PBString(") ");
           cnt_cursor = new DBCursor("__DBVARPrefix_my_cursor",c__traveller.GetCurrentApplication().sqlsa);
-          PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, lSelect.Value, c__traveller.GetCurrentApplication().sqlca);
+          PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, lSelect.Value, c__traveller.GetCurrentApplication().sqlca);
           if (cnt_cursor == null)
           {
             cnt_cursor = new DBCursor("__DBVARPrefix_my_cursor",c__traveller.GetCurrentApplication().sqlsa);
           }
-          PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, cnt_cursor, new DBStatement("__DBVARPrefix_my_cursor"), (IPBValue[])null);
+          PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, cnt_cursor, new DBStatement("__DBVARPrefix_my_cursor"), null);
           IPBValue[] totalOut = new IPBValue[]{totalCount};
-          PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cnt_cursor, new DBStatement(new DBOutputVarInfo[1]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1]{PBDataType.Long}, totalOut);
+          PBSQL.Fetch(PBSession.CurrentSession.rtthis, cnt_cursor, new DBStatement(new DBOutputVarInfo[1]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1]{PBDataType.Long}, totalOut);
           totalCount = (PBLong)totalOut[0];
-          PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cnt_cursor);
+          PBSQL.Close(PBSession.CurrentSession.rtthis, cnt_cursor);
           // The open count is only worth running when the person has some request at all.
           if ((bool)(totalCount > (PBLong)0))
           {
@@ -160,16 +160,16 @@ public partial class c__ws_merit_request : PBNonVisualObject
             // The same sqlsa is prepared again, so it now holds this statement rather than the
             // total count. The total cursor was closed before this point for that reason.
             auto_cnt_cursor = new DBCursor("__DBVARPrefix_my_cursor2",c__traveller.GetCurrentApplication().sqlsa);
-            PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, lSelect.Value, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, lSelect.Value, c__traveller.GetCurrentApplication().sqlca);
             if (auto_cnt_cursor == null)
             {
               auto_cnt_cursor = new DBCursor("__DBVARPrefix_my_cursor2",c__traveller.GetCurrentApplication().sqlsa);
             }
-            PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, auto_cnt_cursor, new DBStatement("__DBVARPrefix_my_cursor2"), (IPBValue[])null);
+            PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, auto_cnt_cursor, new DBStatement("__DBVARPrefix_my_cursor2"), null);
             IPBValue[] autoOut = new IPBValue[]{autoShowCount};
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)auto_cnt_cursor, new DBStatement(new DBOutputVarInfo[1]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1]{PBDataType.Long}, autoOut);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, auto_cnt_cursor, new DBStatement(new DBOutputVarInfo[1]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[1]{PBDataType.Long}, autoOut);
             autoShowCount = (PBLong)autoOut[0];
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)auto_cnt_cursor);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, auto_cnt_cursor);
           } /* end if totalCount > 0 */
         } /* end if UpperBound(nameId) > 0 */
         ls_result.auto_show_count = autoShowCount;
@@ -179,9 +179,9 @@ public partial class c__ws_merit_request : PBNonVisualObject
         numLoops = PBSystemFunctions.Pos(lMessage, new PBString("database"));
         if ((bool)(numLoops == (PBLong)0))
         {
-          PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+          PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
-        PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+        PBSQL.Stop(PBSession.CurrentSession.rtthis, sqlca);
       }
       // Return value:
       return ls_result;

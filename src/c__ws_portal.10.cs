@@ -40,7 +40,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 		c__portal_login portaldetails = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
 		c__ws_result returnvalue01 = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 		
-		portaldetails = (c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
+		portaldetails = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
 		returnvalue = portaldetails.s_validated;
 		res_num = portaldetails.ws_status;
 		ret_msg = portaldetails.ws_message;
@@ -77,7 +77,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 			args11 = new IPBValue[] { ret_portal_id };
 			args12 = args10;
 			ldbt_getvalscoltypes11 = new PBDataType[4] { PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String };
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_getvals16, args11, args12, ldbt_getvalscoltypes11, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, ls_getvals16, args11, args12, ldbt_getvalscoltypes11, c__traveller.GetCurrentApplication().sqlca);
 			db_address = (PBString)args10[0];
 			l_quest_no = (PBLong)args10[1];
 			db_security_answer = (PBString)args10[2];
@@ -111,9 +111,9 @@ public partial class c__ws_portal : PBNonVisualObject {
 				",   email_address = ",
 				"    where portal_id = ",
 				" " }, args12);
-			PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_update12, args12, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Update(PBSession.CurrentSession.rtthis, ls_update12, args12, c__traveller.GetCurrentApplication().sqlca);
 			if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0) {
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				if(ret_name_id > 0) {
 					IPBValue[] args13;
 					
@@ -131,7 +131,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 					args11 = new IPBValue[] { ret_name_id };
 					args12 = args13;
 					ldbt_getvalscoltypes11 = new PBDataType[6] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String };
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_getvals17, args11, args12, ldbt_getvalscoltypes11, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, ls_getvals17, args11, args12, ldbt_getvalscoltypes11, c__traveller.GetCurrentApplication().sqlca);
 					ws_surname = (PBString)args13[0];
 					ws_given_names = (PBString)args13[1];
 					ws_title = (PBString)args13[2];
@@ -170,26 +170,26 @@ public partial class c__ws_portal : PBNonVisualObject {
 						",   email_address = ",
 						"    where name_id = ",
 						" " }, args12);
-					PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, ls_update13, args12, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Update(PBSession.CurrentSession.rtthis, ls_update13, args12, c__traveller.GetCurrentApplication().sqlca);
 					if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0) {
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					} else  {
 						ws_sql_err = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 						returnvalue01.ws_status = -1;
 						returnvalue01.ws_message = new PBString("Error updating name details. SQLError: ") + ws_sql_err;
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 				}
 			} else  {
 				ws_sql_err = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 				returnvalue01.ws_status = -1;
 				returnvalue01.ws_message = new PBString("Error update portal details. SQL Error: ") + ws_sql_err;
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		linen0 = PBSystemFunctions.Pos(ret_msg, new PBString("database"));
 		if(linen0 == 0) {
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return returnvalue01;
 	}

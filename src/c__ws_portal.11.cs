@@ -27,7 +27,7 @@ public virtual c__com_directory_keyword_list ws_get_community_dir_keywords (PBSt
 	Sybase.PowerBuilder.DB.DBCursor keyword_cur = null;
 
 	// Later steps read a copy of the login result, not the object that f_portal_login returned.
-	l_portal_login = (c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id,password));
+	l_portal_login = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id,password));
 	l_validated = l_portal_login.s_validated;
 	i_row = l_portal_login.ws_status;
 	l_message = l_portal_login.ws_message;
@@ -46,13 +46,13 @@ public virtual c__com_directory_keyword_list ws_get_community_dir_keywords (PBSt
 		if (keyword_cur == null) {
 				keyword_cur = new DBCursor("__DBVARPrefix_c1", new string[]{"select cdkword_guid,category_code,keyword from sr_cd_keywords where category_code = ", " order by keyword desc "}, new IPBValue[]{category_code}, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, keyword_cur);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, keyword_cur);
 		// The loop fetches first and tests SQLCode after. Any non-zero code ends it, whether that
 		// is end of rows or an error. A row is added only when SQLCode is 0, so the failed last
 		// fetch adds no blank entry.
 		do {
 			IPBValue[] l_values = new IPBValue[]{l_keyword_id,l_keyword_cat,l_keyword};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, keyword_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String}, l_values);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, keyword_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String}, l_values);
 			l_keyword_id = (PBString)l_values[0];
 			l_keyword_cat = (PBString)l_values[1];
 			l_keyword = (PBString)l_values[2];
@@ -67,13 +67,13 @@ public virtual c__com_directory_keyword_list ws_get_community_dir_keywords (PBSt
 		}while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
 		// The cursor is closed before return, so the next call can open the same cursor name
 		// again.
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, keyword_cur);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, keyword_cur);
 	}
 			// This runs whether or not the login passed. The connection is stopped only when the
 			// login message contains "database", so other login failures leave it open.
 			l_pos = PBSystemFunctions.Pos(l_message,new PBString("database"));
 			if (l_pos != new PBInt(0)) {
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 	return lst_directory_keywords;
 }
@@ -115,7 +115,7 @@ public virtual c__com_directory_list ws_get_community_dir_codes (PBString user_i
 	Sybase.PowerBuilder.DB.DBCursor loc_cur = null;
 
 	// Later steps read a copy of the login result, not the object that f_portal_login returned.
-	l_portal_login = (c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id,password));
+	l_portal_login = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id,password));
 	l_validated = l_portal_login.s_validated;
 	i_row = l_portal_login.ws_status;
 	l_message = l_portal_login.ws_message;
@@ -134,12 +134,12 @@ public virtual c__com_directory_list ws_get_community_dir_codes (PBString user_i
 		if (code_cur == null) {
 				code_cur = new DBCursor("__DBVARPrefix_c1", new string[]{"select code_code,code_desc,code_type from sr_common_codes where code_type in ('55','56','57','58')order by code_type,code_desc asc "}, null, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, code_cur);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, code_cur);
 		// The loop ends on the first non-zero SQLCode, whether end of rows or an error. Only rows
 		// fetched with SQLCode 0 are stored.
 		do {
 			IPBValue[] l_code_values = new IPBValue[]{l_code_code,l_code_desc,l_code_type};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, code_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String}, l_code_values);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, code_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String}, l_code_values);
 			l_code_code = (PBString)l_code_values[0];
 			l_code_desc = (PBString)l_code_values[1];
 			l_code_type = (PBString)l_code_values[2];
@@ -166,19 +166,19 @@ public virtual c__com_directory_list ws_get_community_dir_codes (PBString user_i
 				}
 		}while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
 		// Each cursor is closed before the next one opens, so only one is open at a time on sqlca.
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, code_cur);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, code_cur);
 		// Only active facilities ('Y') are read. The join on code type 37 puts the type's
 		// description in the fifth column, so facility_type gets a description, not a code.
 		fac_cur = new DBCursor("__DBVARPrefix_c2", new string[]{"select f.facility_id,f.address_id,f.facility_name,f.facility_no,c.code_desc    from sr_new_facility f,sr_common_codes c    where f.facility_type = c.code_code and c.code_type = '37' and f.active_ind = 'Y'    order by facility_name "}, null, c__traveller.GetCurrentApplication().sqlca);
 		if (fac_cur == null) {
 				fac_cur = new DBCursor("__DBVARPrefix_c2", new string[]{"select f.facility_id,f.address_id,f.facility_name,f.facility_no,c.code_desc    from sr_new_facility f,sr_common_codes c    where f.facility_type = c.code_code and c.code_type = '37' and f.active_ind = 'Y'    order by facility_name "}, null, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, fac_cur);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, fac_cur);
 		// The same fetch-then-test loop as above. The fifth fetched value is the code description
 		// from the join.
 		do {
 			IPBValue[] l_fac_values = new IPBValue[]{l_facility_id,l_address_id,l_facility_name,l_facility_no,l_facility_type};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, fac_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String}, l_fac_values);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, fac_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String,PBDataType.String}, l_fac_values);
 			l_facility_id = (PBLong)l_fac_values[0];
 			l_address_id = (PBLong)l_fac_values[1];
 			l_facility_name = (PBString)l_fac_values[2];
@@ -195,7 +195,7 @@ public virtual c__com_directory_list ws_get_community_dir_codes (PBString user_i
 					((c__facility_details)lst_directory_codes.facility_list[lst_directory_codes.facility_list.Extend((int)l_count)]).facility_no = l_facility_no;
 				}
 		}while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, fac_cur);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, fac_cur);
 		// Facilities and localities share l_count. Without this reset, localities would start
 		// after the last facility index. For example, with 12 facilities the first locality would
 		// go to element 13 and leave 1 to 12 empty.
@@ -205,10 +205,10 @@ public virtual c__com_directory_list ws_get_community_dir_codes (PBString user_i
 		if (loc_cur == null) {
 				loc_cur = new DBCursor("__DBVARPrefix_c3", new string[]{"select locality_code,locality_name,postcode from sr_locality order by locality_name "}, null, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, loc_cur);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, loc_cur);
 		do {
 			IPBValue[] l_loc_values = new IPBValue[]{l_locality_id,l_locality,l_postcode};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, loc_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String}, l_loc_values);
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, loc_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String}, l_loc_values);
 			l_locality_id = (PBString)l_loc_values[0];
 			l_locality = (PBString)l_loc_values[1];
 			l_postcode = (PBString)l_loc_values[2];
@@ -221,13 +221,13 @@ public virtual c__com_directory_list ws_get_community_dir_codes (PBString user_i
 					((c__locality_details)lst_directory_codes.locality_list[lst_directory_codes.locality_list.Extend((int)l_count)]).postcode = l_postcode;
 				}
 		}while (!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, loc_cur);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, loc_cur);
 	}
 			// This runs whether or not the login passed. The connection is stopped only when the
 			// login message contains "database".
 			l_pos = PBSystemFunctions.Pos(l_message,new PBString("database"));
 			if (l_pos != new PBInt(0)) {
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 	return lst_directory_codes;
 }

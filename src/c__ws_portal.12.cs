@@ -61,14 +61,14 @@ public partial class c__ws_portal : PBNonVisualObject
         c__ws_result ln_task_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
         c__notes_input ln_notes_input = (c__notes_input)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__notes_input));
 
-        ln_login_result = (c__portal_login)((c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password)));
+        ln_login_result = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
         lb_validated = ln_login_result.s_validated;
         li_ws_status = ln_login_result.ws_status;
         ls_ws_message = ln_login_result.ws_message;
         ls_user_type = ln_login_result.s_user_type;
         ls_portal_id = ln_login_result.s_portal_id;
         ldec_name_id.AssignFrom(ln_login_result.s_name_id);
-        if ((PBBoolean)(lb_validated == new PBBoolean(false)))
+        if ((lb_validated == new PBBoolean(false)))
         {
             ln_ws_result.ws_message = ls_ws_message;
             ln_ws_result.ws_status = li_ws_status;
@@ -76,50 +76,50 @@ public partial class c__ws_portal : PBNonVisualObject
         else
         {
             lnv_notes = (c__nvo_notes)CreateInstance(typeof(c__nvo_notes));
-            ln_notes_input = (c__notes_input)((c__notes_input)PBSystemFunctions.PBClone(a_notes_input));
+            ln_notes_input = PBSystemFunctions.PBClone(a_notes_input);
             ll_request_id = ln_notes_input.request_id;
             ls_notes_xml_desc = ln_notes_input.comment;
-            ln_task_result = (c__ws_result)((c__ws_result)PBSystemFunctions.PBClone(lnv_notes.uo_add_portal_comment_task(ll_request_id, 
+            ln_task_result = PBSystemFunctions.PBClone(lnv_notes.uo_add_portal_comment_task(ll_request_id, 
             ls_portal_id, 
             ls_user_type, 
             ls_notes_xml_desc, 
-            (PBLong)ldec_name_id)));
+            (PBLong)ldec_name_id));
             ll_task_status = ln_task_result.ws_status;
             ll_ret = PBSystemFunctions.Long(ln_task_result.ws_message);
-            if ((PBBoolean)(ll_task_status == (PBLong)new PBInt(0)
+            if ((ll_task_status == (PBLong)new PBInt(0)
             & ll_ret > (PBLong)new PBInt(0)))
             {
-                IPBValue[] la_responsible_into = { (IPBValue)ls_responsible_code };
-                PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+                IPBValue[] la_responsible_into = { ls_responsible_code };
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
                     new DBStatement(new DBStatement(new string[] {
                             "select responsible_code     from sr_requests    where request_id = "," "}, 
                         new IPBValue[] { 
-                            (IPBValue)ll_request_id}), 
+                            ll_request_id}), 
                         new DBOutputVarInfo[] { 
                             new DBOutputVarInfo(false)}), 
                     new IPBValue[] { 
-                        (IPBValue)ll_request_id}, 
+                        ll_request_id}, 
                     la_responsible_into, 
                     new PBDataType[] { 
                         PBDataType.String}, 
                     c__traveller.GetCurrentApplication().sqlca);
                 ls_responsible_code = (PBString)la_responsible_into[0];
-                IPBValue[] la_mail_into = { (IPBValue)ls_email_address };
-                PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, 
+                IPBValue[] la_mail_into = { ls_email_address };
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, 
                     new DBStatement(new DBStatement(new string[] {
                             "select mail_id     from sr_responsible    where responsible_code = "," "}, 
                         new IPBValue[] { 
-                            (IPBValue)ls_responsible_code}), 
+                            ls_responsible_code}), 
                         new DBOutputVarInfo[] { 
                             new DBOutputVarInfo(false)}), 
                     new IPBValue[] { 
-                        (IPBValue)ls_responsible_code}, 
+                        ls_responsible_code}, 
                     la_mail_into, 
                     new PBDataType[] { 
                         PBDataType.String}, 
                     c__traveller.GetCurrentApplication().sqlca);
                 ls_email_address = (PBString)la_mail_into[0];
-                ln_notes_input = (c__notes_input)((c__notes_input)PBSystemFunctions.PBClone(a_notes_input));
+                ln_notes_input = PBSystemFunctions.PBClone(a_notes_input);
                 ls_request_id = PBSystemFunctions.String(ll_request_id);
                 lsa_note_type.AssignFrom(ln_notes_input.note_type);
                 lsa_notify_to.AssignFrom(ln_notes_input.notify_to);
@@ -131,32 +131,32 @@ public partial class c__ws_portal : PBNonVisualObject
                 lsa_email_type.AssignFrom(ln_notes_input.email_type);
                 lsa_notify_attach_file_arr.AssignFrom(ln_notes_input.notify_attach_file_arr);
                 ls_reason_type = ln_notes_input.reason_type;
-                if ((PBBoolean)(!(PBSystemFunctions.IsNull(ls_notes_xml_desc)
+                if ((!(PBSystemFunctions.IsNull(ls_notes_xml_desc)
                 | ls_notes_xml_desc == new PBString(""))))
                 {
                     ls_notes_xml_desc = c__f_decode_base64_string.f_decode_base64_string(ls_notes_xml_desc);
                 }
                 ls_e_txt_enc = new PBString("");
-                if ((PBBoolean)(PBSystemFunctions.UpperBound(lsa_notify_attach_file_arr) > (PBLong)new PBInt(0)))
+                if ((PBSystemFunctions.UpperBound(lsa_notify_attach_file_arr) > (PBLong)new PBInt(0)))
                 {
                     for (ll_index = (PBLong)new PBInt(1); ll_index <= PBSystemFunctions.UpperBound(lsa_notify_attach_file_arr); ll_index++)
                     {
                         ls_att_enc = (PBString)lsa_notify_attach_file_arr[ll_index];
                         ll_dot_pos = PBSystemFunctions.Pos(PBSystemFunctions.Upper(ls_att_enc), new PBString("EDMS_"), (PBLong)new PBInt(1));
-                        if ((PBBoolean)(ll_dot_pos > (PBLong)new PBInt(0)))
+                        if ((ll_dot_pos > (PBLong)new PBInt(0)))
                         {
                             ls_att_enc = PBSystemFunctions.Mid(ls_att_enc, (PBLong)new PBInt(6));
                             ls_e_txt_enc += ls_att_enc;
                         }
                         li_tcount++;
-                        lsa_portal_addins[((PBUnboundedArray)lsa_portal_addins).Extend((int)li_tcount)] = ls_att_enc;
+                        lsa_portal_addins[lsa_portal_addins.Extend((int)li_tcount)] = ls_att_enc;
                     }
                 }
-                if ((PBBoolean)(PBSystemFunctions.IsNull(ls_reason_type) | ls_reason_type == new PBString("")))
+                if ((PBSystemFunctions.IsNull(ls_reason_type) | ls_reason_type == new PBString("")))
                 {
                     ls_reason_type = new PBString("General");
                 }
-                if ((PBBoolean)(ll_ret > (PBLong)new PBInt(0)))
+                if ((ll_ret > (PBLong)new PBInt(0)))
                 {
                     ll_notes_index = c__f_rs_set_comment.f_rs_set_comment(PBSystemFunctions.String(ll_ret), new PBString("A"), ls_reason_type, ls_notes_xml_desc, ls_responsible_code);
                 }
@@ -164,11 +164,11 @@ public partial class c__ws_portal : PBNonVisualObject
                 {
                     ll_notes_index = c__f_rs_set_comment.f_rs_set_comment(ls_request_id, new PBString("R"), ls_reason_type, ls_notes_xml_desc, ls_responsible_code);
                 }
-                if ((PBBoolean)(PBSystemFunctions.UpperBound(lsa_attachment) > (PBLong)new PBInt(0)))
+                if ((PBSystemFunctions.UpperBound(lsa_attachment) > (PBLong)new PBInt(0)))
                 {
                     ls_ret = lnv_notes.uo_note_attachment(ll_request_id, ll_ret, (PBUnboundedStringArray)lsa_attachment.ToUnbounded(typeof(PBString)), (PBUnboundedStringArray)lsa_attach_description.ToUnbounded(typeof(PBString)), ls_notes_xml_desc, ls_responsible_code, ll_notes_index);
                 }
-                if ((PBBoolean)(PBSystemFunctions.UpperBound(lsa_note_type) > (PBLong)new PBInt(0)))
+                if ((PBSystemFunctions.UpperBound(lsa_note_type) > (PBLong)new PBInt(0)))
                 {
                     for (ll_index = (PBLong)new PBInt(1); ll_index <= PBSystemFunctions.UpperBound(lsa_note_type); ll_index++)
                     {
@@ -185,39 +185,39 @@ public partial class c__ws_portal : PBNonVisualObject
                         ls_mobile_no = (PBString)ln_notes_input.mobile_no[ll_index];
                         ls_notify_attach = (PBString)ln_notes_input.notify_attach[ll_index];
                         ls_email_type = (PBString)ln_notes_input.email_type[ll_index];
-                        if ((PBBoolean)(PBSystemFunctions.IsNull(ls_email_from_type)))
+                        if (PBSystemFunctions.IsNull(ls_email_from_type))
                         {
                             ls_email_from_type = new PBString("");
                         }
-                        if ((PBBoolean)(PBSystemFunctions.IsNull(ls_notify_attach)))
+                        if (PBSystemFunctions.IsNull(ls_notify_attach))
                         {
                             ls_notify_attach = new PBString("");
                         }
-                        if ((PBBoolean)(PBSystemFunctions.IsNull(ls_link_to)))
+                        if (PBSystemFunctions.IsNull(ls_link_to))
                         {
                             ls_link_to = new PBString("");
                         }
                         PBString ls_email_type_upper;
                         ls_email_type_upper = PBSystemFunctions.Upper(ls_email_type);
-                        if ((PBBoolean)(ls_email_type_upper == new PBString("FULL")))
+                        if ((ls_email_type_upper == new PBString("FULL")))
                         {
                             ls_email_type = new PBString("F");
                         }
                         else
                         {
-                            if ((PBBoolean)(ls_email_type_upper == new PBString("SUMMARY")))
+                            if ((ls_email_type_upper == new PBString("SUMMARY")))
                             {
                                 ls_email_type = new PBString("Y");
                             }
                             else
                             {
-                                if ((PBBoolean)(ls_email_type_upper == new PBString("MINIMAL")))
+                                if ((ls_email_type_upper == new PBString("MINIMAL")))
                                 {
                                     ls_email_type = new PBString("M");
                                 }
                                 else
                                 {
-                                    if ((PBBoolean)(ls_email_type_upper == new PBString("TEXT")))
+                                    if ((ls_email_type_upper == new PBString("TEXT")))
                                     {
                                         ls_email_type = new PBString("T");
                                     }
@@ -232,13 +232,13 @@ public partial class c__ws_portal : PBNonVisualObject
                         }
                         PBString ls_note_type_upper;
                         ls_note_type_upper = PBSystemFunctions.Upper(ls_note_type);
-                        if ((PBBoolean)(ls_note_type_upper == new PBString("X")))
+                        if ((ls_note_type_upper == new PBString("X")))
                         {
-                            if ((PBBoolean)(PBSystemFunctions.UpperBound(lsa_link_to) >= ll_index))
+                            if ((PBSystemFunctions.UpperBound(lsa_link_to) >= ll_index))
                             {
                                 ls_link_item = (PBString)lsa_link_to[ll_index];
                             }
-                            if ((PBBoolean)(PBSystemFunctions.UpperBound(lsa_attachment) > (PBLong)new PBInt(0)))
+                            if ((PBSystemFunctions.UpperBound(lsa_attachment) > (PBLong)new PBInt(0)))
                             {
                                 ls_ret = lnv_notes.uo_note_attachment(ll_request_id, ll_ret, (PBUnboundedStringArray)lsa_attachment.ToUnbounded(typeof(PBString)), (PBUnboundedStringArray)lsa_attach_description.ToUnbounded(typeof(PBString)), ls_notes_xml_desc, ls_responsible_code, ll_notes_index);
                             }
@@ -246,7 +246,7 @@ public partial class c__ws_portal : PBNonVisualObject
                             {
                                 ll_task_status = c__f_rs_set_comment.f_rs_set_comment(ls_request_id, new PBString("R"), new PBString("General"), ls_notes_xml_desc, ls_responsible_code);
                             }
-                            if ((PBBoolean)(ll_task_status >= (PBLong)new PBInt(0)))
+                            if ((ll_task_status >= (PBLong)new PBInt(0)))
                             {
                                 ln_ws_result.ws_message = new PBString("Success - Request comment successfully added to Request ") + PBSystemFunctions.String(ll_request_id);
                                 lnv_notes.uo_note_notify_new(ls_responsible_code, ls_email_address, ls_note_type, ref ls_notify_message, ls_notify_to, ls_notify_name_type, ls_notify_name_code, ls_notify_name, (PBUnboundedStringArray)lsa_attachment.ToUnbounded(typeof(PBString)), ls_email_from_type, ls_email_from, ls_email_subject, ls_link_to, ls_manual_ind, ls_mobile_no, ls_notify_attach, ll_request_id, ll_ret, ll_notes_index, ls_email_type, ls_reason_type);
@@ -258,7 +258,7 @@ public partial class c__ws_portal : PBNonVisualObject
                         }
                         else
                         {
-                            if ((PBBoolean)(ls_note_type_upper == new PBString("EMAIL") | ls_note_type_upper == new PBString("SMS") | ls_note_type_upper == new PBString("NOTES") | ls_note_type_upper == new PBString("MSG")))
+                            if ((ls_note_type_upper == new PBString("EMAIL") | ls_note_type_upper == new PBString("SMS") | ls_note_type_upper == new PBString("NOTES") | ls_note_type_upper == new PBString("MSG")))
                             {
                                 lnv_notes.uo_note_notify_new(ls_responsible_code, ls_email_address, ls_note_type, ref ls_notes_xml_desc, ls_notify_to, ls_notify_name_type, ls_notify_name_code, ls_notify_name, (PBUnboundedStringArray)lsa_portal_addins.ToUnbounded(typeof(PBString)), ls_email_from_type, ls_email_from, ls_email_subject, ls_link_to, ls_manual_ind, ls_mobile_no, ls_notify_attach, ll_request_id, ll_ret, ll_notes_index, ls_email_type, ls_reason_type);
                                 ln_ws_result.ws_message = ls_notify_message;
@@ -282,9 +282,9 @@ public partial class c__ws_portal : PBNonVisualObject
                 ln_ws_result.ws_message = ls_ws_message;
             }
             ll_dot_pos = PBSystemFunctions.Pos(ls_ws_message, new PBString("database"));
-            if ((PBBoolean)(ll_dot_pos == (PBLong)new PBInt(0)))
+            if ((ll_dot_pos == (PBLong)new PBInt(0)))
             {
-                PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         return ln_ws_result;
@@ -305,14 +305,14 @@ public partial class c__ws_portal : PBNonVisualObject
         c__ws_result ln_ws_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
         c__nvo_community_directory lnv_community_directory = null;
 
-        ln_login_result = (c__portal_login)((c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password)));
+        ln_login_result = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
         lb_validated = ln_login_result.s_validated;
         li_ws_status = ln_login_result.ws_status;
         ls_ws_message = ln_login_result.ws_message;
         ls_user_type = ln_login_result.s_user_type;
         ls_portal_id = ln_login_result.s_portal_id;
         ll_name_id = (PBLong)ln_login_result.s_name_id;
-        if ((PBBoolean)(lb_validated == new PBBoolean(false)))
+        if ((lb_validated == new PBBoolean(false)))
         {
             ln_ws_result.ws_message = ls_ws_message;
             ln_ws_result.ws_status = li_ws_status;
@@ -320,32 +320,32 @@ public partial class c__ws_portal : PBNonVisualObject
         else
         {
             lnv_community_directory = (c__nvo_community_directory)(CreateInstance(typeof(c__nvo_community_directory)));
-            if ((PBBoolean)(PBSystemFunctions.Upper(act_type) == new PBString("NEW")))
+            if ((PBSystemFunctions.Upper(act_type) == new PBString("NEW")))
             {
-                ln_ws_result = (c__ws_result)((c__ws_result)PBSystemFunctions.PBClone(lnv_community_directory.uo_new_com_directory(com_dir_input, ls_portal_id, ll_name_id, mode)));
+                ln_ws_result = PBSystemFunctions.PBClone(lnv_community_directory.uo_new_com_directory(com_dir_input, ls_portal_id, ll_name_id, mode));
             }
             else
             {
-                if ((PBBoolean)(PBSystemFunctions.Upper(act_type) == new PBString("UPDATE")))
+                if ((PBSystemFunctions.Upper(act_type) == new PBString("UPDATE")))
                 {
                     ls_com_dir_guid = com_dir_input.com_dir_guid;
-                    ln_ws_result = (c__ws_result)((c__ws_result)PBSystemFunctions.PBClone(lnv_community_directory.uo_update_com_directory(com_dir_input, ls_portal_id, ll_name_id, mode)));
+                    ln_ws_result = PBSystemFunctions.PBClone(lnv_community_directory.uo_update_com_directory(com_dir_input, ls_portal_id, ll_name_id, mode));
                 }
                 else
                 {
-                    if ((PBBoolean)(PBSystemFunctions.Upper(act_type) == new PBString("MODIFY")))
+                    if ((PBSystemFunctions.Upper(act_type) == new PBString("MODIFY")))
                     {
                         ls_com_dir_guid = com_dir_input.com_dir_guid;
-                        ln_ws_result = (c__ws_result)((c__ws_result)PBSystemFunctions.PBClone(lnv_community_directory.uo_modify_com_directory(ls_com_dir_guid)));
-                        ln_ws_result = (c__ws_result)((c__ws_result)PBSystemFunctions.PBClone(lnv_community_directory.uo_update_com_directory(com_dir_input, ls_portal_id, ll_name_id, mode)));
+                        ln_ws_result = PBSystemFunctions.PBClone(lnv_community_directory.uo_modify_com_directory(ls_com_dir_guid));
+                        ln_ws_result = PBSystemFunctions.PBClone(lnv_community_directory.uo_update_com_directory(com_dir_input, ls_portal_id, ll_name_id, mode));
                     }
                 }
             }
         }
         ll_ret = PBSystemFunctions.Pos(ls_ws_message, new PBString("database"));
-        if ((PBBoolean)(ll_ret == (PBLong)new PBInt(0)))
+        if ((ll_ret == (PBLong)new PBInt(0)))
         {
-            PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return ln_ws_result;
     }

@@ -65,7 +65,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
         Sybase.PowerBuilder.DB.DBCursor c_activity = null;
         Sybase.PowerBuilder.DB.DBCursor c_dur = null;
         Sybase.PowerBuilder.IPBValue[] lv_outputs = null;
-        lnv_valid_rsp = (c__portal_login)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
+        lnv_valid_rsp = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
         lb_validated = lnv_valid_rsp.s_validated;
         ll_status = lnv_valid_rsp.ws_status;
         ls_error = lnv_valid_rsp.ws_message;
@@ -87,9 +87,9 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
             sqlca_other.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
             sqlca_other.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
             Sybase.PowerBuilder.DB.PBSQL.Start(
-                ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 sqlca_other,
-                (bool)(c__traveller.GetCurrentApplication().FreeDBLibraries));
+                c__traveller.GetCurrentApplication().FreeDBLibraries);
             ls_systemtype = @c__f_rs_get_ini_value.f_rs_get_ini_value(
                 new Sybase.PowerBuilder.PBString("APPLICATION"),
                 new Sybase.PowerBuilder.PBString("SYSTEMTYPE"),
@@ -301,7 +301,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                         new Sybase.PowerBuilder.IPBValue[] { request_id },
                         sqlca_other);
                 }
-                Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_activity);
+                Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_activity);
                 do {
                     lv_outputs = new Sybase.PowerBuilder.IPBValue[] {
                         ll_action_id,
@@ -314,8 +314,8 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                         ls_notify_attach
                     };
                     Sybase.PowerBuilder.DB.PBSQL.Fetch(
-                        ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-                        (Sybase.PowerBuilder.DB.DBDeclaration)c_activity,
+                        Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+                        c_activity,
                         new Sybase.PowerBuilder.DB.DBStatement(
                             new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                                 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
@@ -395,8 +395,8 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                     }
                 } while (true);
                 Sybase.PowerBuilder.DB.PBSQL.Close(
-                    ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-                    (Sybase.PowerBuilder.DB.DBDeclaration)c_activity);
+                    Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+                    c_activity);
                 c_comment_text = new Sybase.PowerBuilder.DB.DBCursor(
                     @"__DBVARPrefix_c2",
                     new[] {
@@ -417,7 +417,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                         new Sybase.PowerBuilder.IPBValue[] { ls_passval, ls_passval },
                         c__traveller.GetCurrentApplication().sqlca);
                 }
-                Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_comment_text);
+                Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_comment_text);
                 do {
                     lv_outputs = new Sybase.PowerBuilder.IPBValue[] {
                         ll_comment_id,
@@ -427,8 +427,8 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                         ls_comment_txt
                     };
                     Sybase.PowerBuilder.DB.PBSQL.Fetch(
-                        ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-                        (Sybase.PowerBuilder.DB.DBDeclaration)c_comment_text,
+                        Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+                        c_comment_text,
                         new Sybase.PowerBuilder.DB.DBStatement(
                             new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                                 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
@@ -463,8 +463,8 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                     }
                 } while (true);
                 Sybase.PowerBuilder.DB.PBSQL.Close(
-                    ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-                    (Sybase.PowerBuilder.DB.DBDeclaration)c_comment_text);
+                    Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+                    c_comment_text);
                 lds_report.SetSort(new Sybase.PowerBuilder.PBString("input_date desc"));
                 lds_report.Sort();
                 if ((bool)(lds_report.RowCount() > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
@@ -499,12 +499,12 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                                     new Sybase.PowerBuilder.IPBValue[] { ll_act_id },
                                     c__traveller.GetCurrentApplication().sqlca);
                             }
-                            Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c_dur);
+                            Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c_dur);
                             do {
                                 lv_outputs = new Sybase.PowerBuilder.IPBValue[] { ls_new_grp, ls_attachname };
                                 Sybase.PowerBuilder.DB.PBSQL.Fetch(
-                                    ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-                                    (Sybase.PowerBuilder.DB.DBDeclaration)c_dur,
+                                    Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+                                    c_dur,
                                     new Sybase.PowerBuilder.DB.DBStatement(
                                         new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
                                             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
@@ -519,16 +519,16 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                                 ls_attachname = (Sybase.PowerBuilder.PBString)lv_outputs[1];
                                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
                                     ll_nooffiles = ll_nooffiles + (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
-                                    ((Sybase.PowerBuilder.PBArray)((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).doc_path)[((Sybase.PowerBuilder.PBUnboundedArray)((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).doc_path).Extend((int)ll_nooffiles)] = ls_attachname;
-                                    ((Sybase.PowerBuilder.PBArray)((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).attach_desc)[((Sybase.PowerBuilder.PBUnboundedArray)((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).attach_desc).Extend((int)ll_nooffiles)] = ls_new_grp;
+                                    ((Sybase.PowerBuilder.PBArray)((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).doc_path)[((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).doc_path.Extend((int)ll_nooffiles)] = ls_attachname;
+                                    ((Sybase.PowerBuilder.PBArray)((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).attach_desc)[((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).attach_desc.Extend((int)ll_nooffiles)] = ls_new_grp;
                                 }
                                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
                                     break;
                                 }
                             } while (true);
                             Sybase.PowerBuilder.DB.PBSQL.Close(
-                                ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
-                                (Sybase.PowerBuilder.DB.DBDeclaration)c_dur);
+                                Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
+                                c_dur);
                         } else if ((bool)(ls_note_type == new Sybase.PowerBuilder.PBString("notify"))) {
                             ls_sent_to = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBExtObject)lds_report.Object)[new Sybase.PowerBuilder.PBString(@"sent_to"), new Sybase.PowerBuilder.PBUInt((ushort)1), new Sybase.PowerBuilder.PBUnboundedLongArray(new Sybase.PowerBuilder.PBLong[] { ll_count }), Sybase.PowerBuilder.PBBoolean.True];
                             ls_sent_from = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBExtObject)lds_report.Object)[new Sybase.PowerBuilder.PBString(@"sent_from"), new Sybase.PowerBuilder.PBUInt((ushort)1), new Sybase.PowerBuilder.PBUnboundedLongArray(new Sybase.PowerBuilder.PBLong[] { ll_count }), Sybase.PowerBuilder.PBBoolean.True];
@@ -542,8 +542,8 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                                     ls_docpath = c__f_get_token.f_get_token(ref ls_attach, new Sybase.PowerBuilder.PBString("|"));
                                     if ((bool)(ls_docpath != new Sybase.PowerBuilder.PBString(""))) {
                                         ll_nooffiles = ll_nooffiles + (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
-                                        ((Sybase.PowerBuilder.PBArray)((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).doc_path)[((Sybase.PowerBuilder.PBUnboundedArray)((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).doc_path).Extend((int)ll_nooffiles)] = ls_docpath;
-                                        ((Sybase.PowerBuilder.PBArray)((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).attach_desc)[((Sybase.PowerBuilder.PBUnboundedArray)((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).attach_desc).Extend((int)ll_nooffiles)] = ls_docpath;
+                                        ((Sybase.PowerBuilder.PBArray)((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).doc_path)[((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).doc_path.Extend((int)ll_nooffiles)] = ls_docpath;
+                                        ((Sybase.PowerBuilder.PBArray)((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).attach_desc)[((c__portal_notify_details)((Sybase.PowerBuilder.PBArray)lnv_rsp_activity_detail.portal_notify_dets)[lnv_rsp_activity_detail.portal_notify_dets.Extend((int)ll_count)]).attach_desc.Extend((int)ll_nooffiles)] = ls_docpath;
                                     }
                                 }
                             }
@@ -555,12 +555,12 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
         ll_exit = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_error, new Sybase.PowerBuilder.PBString("database"));
         if ((bool)(ll_exit == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
             Sybase.PowerBuilder.DB.PBSQL.Stop(
-                ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 c__traveller.GetCurrentApplication().sqlca);
         }
         if (sqlca_other != null) {
             Sybase.PowerBuilder.DB.PBSQL.Stop(
-                ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+                Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 sqlca_other);
         }
         return lnv_rsp_activity_detail;

@@ -27,7 +27,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 		Sybase.PowerBuilder.DB.DBCursor reminders_cur = null;
 		// A clone of the login result is taken, so reading fields from it does not touch the
 		// object f_portal_login returned.
-		ws_login = ((c__portal_login)(Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id,password))));
+		ws_login = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id,password));
 		ib_valid = ws_login.s_validated;
 		ll_status = ws_login.ws_status;
 		ls_message = ws_login.ws_message;
@@ -44,22 +44,22 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 		{
 			// The portal id from the login result fills the single placeholder between the two SQL
 			// fragments. Only that user's reminders are selected.
-			reminders_cur = new Sybase.PowerBuilder.DB.DBCursor(("__DBVARPrefix_c1") , new string[]{("select remind_dt,remind_type,remind_txt,repeat_days,repeat_mths,active_ind,remind_guid,sent_ind    from sr_reminders    where portal_id = "),(" order by remind_dt asc ")}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)ls_portal_id} , c__traveller.GetCurrentApplication().sqlca);
-			if(((object)reminders_cur == null))
+			reminders_cur = new Sybase.PowerBuilder.DB.DBCursor(("__DBVARPrefix_c1") , new string[]{("select remind_dt,remind_type,remind_txt,repeat_days,repeat_mths,active_ind,remind_guid,sent_ind    from sr_reminders    where portal_id = "),(" order by remind_dt asc ")}, new Sybase.PowerBuilder.IPBValue[]{ls_portal_id} , c__traveller.GetCurrentApplication().sqlca);
+			if((reminders_cur == null))
 			{
-				reminders_cur = new Sybase.PowerBuilder.DB.DBCursor(("__DBVARPrefix_c1") , new string[]{("select remind_dt,remind_type,remind_txt,repeat_days,repeat_mths,active_ind,remind_guid,sent_ind    from sr_reminders    where portal_id = "),(" order by remind_dt asc ")}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)ls_portal_id} , c__traveller.GetCurrentApplication().sqlca);
+				reminders_cur = new Sybase.PowerBuilder.DB.DBCursor(("__DBVARPrefix_c1") , new string[]{("select remind_dt,remind_type,remind_txt,repeat_days,repeat_mths,active_ind,remind_guid,sent_ind    from sr_reminders    where portal_id = "),(" order by remind_dt asc ")}, new Sybase.PowerBuilder.IPBValue[]{ls_portal_id} , c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, reminders_cur);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, reminders_cur);
 			// The body runs at least once. An empty result set therefore costs one fetch that
 			// returns a non-zero SQLCode and adds nothing.
 			do
 			{
 				// The fetch order must match the select list: date, type, text, repeat days,
 				// repeat months, active flag, guid, sent flag.
-				Sybase.PowerBuilder.IPBValue[] fetch_values = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)ldt_date, (Sybase.PowerBuilder.IPBValue)ls_type, (Sybase.PowerBuilder.IPBValue)ls_text, (Sybase.PowerBuilder.IPBValue)i_rc, (Sybase.PowerBuilder.IPBValue)i_ln, (Sybase.PowerBuilder.IPBValue)ls_active_ind, (Sybase.PowerBuilder.IPBValue)ls_guid, (Sybase.PowerBuilder.IPBValue)ls_sent_ind};
+				Sybase.PowerBuilder.IPBValue[] fetch_values = new Sybase.PowerBuilder.IPBValue[]{ldt_date, ls_type, ls_text, i_rc, i_ln, ls_active_ind, ls_guid, ls_sent_ind};
 				// The fetch writes results into fetch_values, not the locals, so each value is
 				// copied back below by position.
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, reminders_cur, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.DateTime,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.Int,Sybase.PowerBuilder.PBDataType.Int,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, fetch_values);
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, reminders_cur, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.DateTime,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.Int,Sybase.PowerBuilder.PBDataType.Int,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, fetch_values);
 				ldt_date = (Sybase.PowerBuilder.PBDateTime)fetch_values[0];
 				ls_type = (Sybase.PowerBuilder.PBString)fetch_values[1];
 				ls_text = (Sybase.PowerBuilder.PBString)fetch_values[2];
@@ -87,7 +87,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 				}
 			}
 			while((!((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))));
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, reminders_cur);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, reminders_cur);
 		}
 		// Pos returns 0 when "database" does not occur in the login message. The session is
 		// stopped only then, so a message naming the database leaves sqlca as it is. This check
@@ -95,7 +95,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 		ll_date_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_message, new Sybase.PowerBuilder.PBString("database"));
 		if(((bool)(ll_date_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ws_result;
 	}

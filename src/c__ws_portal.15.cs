@@ -44,7 +44,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 		c__ws_result lds_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 
 		// The login result is cloned, so the fields read below come from this copy.
-		lds_portal_login = (c__portal_login)(PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password)));
+		lds_portal_login = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
 		lb_validated = lds_portal_login.s_validated;
 		lb_status = lds_portal_login.ws_status;
 		ls_message = lds_portal_login.ws_message;

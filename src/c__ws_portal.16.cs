@@ -39,7 +39,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
         } else {
             {
                 Sybase.PowerBuilder.IPBValue[] cursor_args = new Sybase.PowerBuilder.IPBValue[1];
-                cursor_args[0] = (Sybase.PowerBuilder.IPBValue)reminder_guid;
+                cursor_args[0] = reminder_guid;
                 // The guid is passed as a bound argument between the two SQL fragments, not
                 // spliced into the text. An unknown guid leaves details with only default field
                 // values and no error status.
@@ -50,13 +50,13 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                 // into details. The loop ends on the first nonzero code.
                 do {
                     Sybase.PowerBuilder.IPBValue[] fetch_values = new Sybase.PowerBuilder.IPBValue[7];
-                    fetch_values[0] = (Sybase.PowerBuilder.IPBValue)remind_date;
-                    fetch_values[1] = (Sybase.PowerBuilder.IPBValue)remind_type;
-                    fetch_values[2] = (Sybase.PowerBuilder.IPBValue)remind_text;
-                    fetch_values[3] = (Sybase.PowerBuilder.IPBValue)repeat_days;
-                    fetch_values[4] = (Sybase.PowerBuilder.IPBValue)repeat_months;
-                    fetch_values[5] = (Sybase.PowerBuilder.IPBValue)active_ind;
-                    fetch_values[6] = (Sybase.PowerBuilder.IPBValue)remind_guid;
+                    fetch_values[0] = remind_date;
+                    fetch_values[1] = remind_type;
+                    fetch_values[2] = remind_text;
+                    fetch_values[3] = repeat_days;
+                    fetch_values[4] = repeat_months;
+                    fetch_values[5] = active_ind;
+                    fetch_values[6] = remind_guid;
                     // The seven output types and the fetch_values slots must stay in the same
                     // order as the seven columns in the cursor's select list.
                     Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, reminder_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, fetch_values);
@@ -137,26 +137,26 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
             // the call returns result unchanged after a valid login, which reports no error.
             if ((bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)knowledge_txt) | knowledge_txt == new Sybase.PowerBuilder.PBString(""))) {
                 Sybase.PowerBuilder.IPBValue[] responsible_values = new Sybase.PowerBuilder.IPBValue[1];
-                responsible_values[0] = (Sybase.PowerBuilder.IPBValue)responsible_code;
+                responsible_values[0] = responsible_code;
                 // The user id is matched case-insensitively against sr_responsible. If no row
                 // matches, responsible_code keeps its default value and the insert still goes
                 // ahead with it.
-                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)user_id }, responsible_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[] { user_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[] { user_id }, responsible_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 responsible_code = (Sybase.PowerBuilder.PBString)responsible_values[0];
                 // Today() and Now() are combined into one timestamp, which is stored as pknow_dt.
                 know_date = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Today(), Sybase.PowerBuilder.PBSystemFunctions.Now());
                 Sybase.PowerBuilder.IPBValue[] request_values = new Sybase.PowerBuilder.IPBValue[5];
-                request_values[0] = (Sybase.PowerBuilder.IPBValue)service_code;
-                request_values[1] = (Sybase.PowerBuilder.IPBValue)request_code;
-                request_values[2] = (Sybase.PowerBuilder.IPBValue)function_code;
-                request_values[3] = (Sybase.PowerBuilder.IPBValue)reason_assigned;
-                request_values[4] = (Sybase.PowerBuilder.IPBValue)outcome_code;
+                request_values[0] = service_code;
+                request_values[1] = request_code;
+                request_values[2] = function_code;
+                request_values[3] = reason_assigned;
+                request_values[4] = outcome_code;
                 Sybase.PowerBuilder.IPBValue[] request_args = new Sybase.PowerBuilder.IPBValue[2];
-                request_args[0] = (Sybase.PowerBuilder.IPBValue)request_id;
-                request_args[1] = (Sybase.PowerBuilder.IPBValue)action_id;
+                request_args[0] = request_id;
+                request_args[1] = action_id;
                 // The join requires both the request and the given action under it. If nothing
                 // matches or the select fails, no entry is inserted and an error status is returned.
-                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select service_code,request_code,function_code,reason_assigned,outcome_code     from sr_requests    join sr_assigned_to on sr_requests.request_id = sr_assigned_to.request_id    where sr_requests.request_id = ", "    and sr_assigned_to.action_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)request_id, (Sybase.PowerBuilder.IPBValue)action_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), request_args, request_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select service_code,request_code,function_code,reason_assigned,outcome_code     from sr_requests    join sr_assigned_to on sr_requests.request_id = sr_assigned_to.request_id    where sr_requests.request_id = ", "    and sr_assigned_to.action_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { request_id, action_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), request_args, request_values, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                 service_code = (Sybase.PowerBuilder.PBString)request_values[0];
                 request_code = (Sybase.PowerBuilder.PBString)request_values[1];
                 function_code = (Sybase.PowerBuilder.PBString)request_values[2];
@@ -168,23 +168,23 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject {
                 // sqlca runs in this mode.
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
                 Sybase.PowerBuilder.IPBValue[] insert_args = new Sybase.PowerBuilder.IPBValue[8];
-                insert_args[0] = (Sybase.PowerBuilder.IPBValue)know_date;
-                insert_args[1] = (Sybase.PowerBuilder.IPBValue)service_code;
-                insert_args[2] = (Sybase.PowerBuilder.IPBValue)request_code;
-                insert_args[3] = (Sybase.PowerBuilder.IPBValue)function_code;
-                insert_args[4] = (Sybase.PowerBuilder.IPBValue)reason_assigned;
-                insert_args[5] = (Sybase.PowerBuilder.IPBValue)outcome_code;
-                insert_args[6] = (Sybase.PowerBuilder.IPBValue)responsible_code;
-                insert_args[7] = (Sybase.PowerBuilder.IPBValue)knowledge_txt;
+                insert_args[0] = know_date;
+                insert_args[1] = service_code;
+                insert_args[2] = request_code;
+                insert_args[3] = function_code;
+                insert_args[4] = reason_assigned;
+                insert_args[5] = outcome_code;
+                insert_args[6] = responsible_code;
+                insert_args[7] = knowledge_txt;
                 Sybase.PowerBuilder.IPBValue[] insert_values = new Sybase.PowerBuilder.IPBValue[8];
-                insert_values[0] = (Sybase.PowerBuilder.IPBValue)know_date;
-                insert_values[1] = (Sybase.PowerBuilder.IPBValue)service_code;
-                insert_values[2] = (Sybase.PowerBuilder.IPBValue)request_code;
-                insert_values[3] = (Sybase.PowerBuilder.IPBValue)function_code;
-                insert_values[4] = (Sybase.PowerBuilder.IPBValue)reason_assigned;
-                insert_values[5] = (Sybase.PowerBuilder.IPBValue)outcome_code;
-                insert_values[6] = (Sybase.PowerBuilder.IPBValue)responsible_code;
-                insert_values[7] = (Sybase.PowerBuilder.IPBValue)knowledge_txt;
+                insert_values[0] = know_date;
+                insert_values[1] = service_code;
+                insert_values[2] = request_code;
+                insert_values[3] = function_code;
+                insert_values[4] = reason_assigned;
+                insert_values[5] = outcome_code;
+                insert_values[6] = responsible_code;
+                insert_values[7] = knowledge_txt;
                 // The eight values fill the placeholders after newid(), in column order. actn_reqd
                 // receives reason_assigned and actn_comp receives outcome_code, so renaming or
                 // reordering either list shifts the data into the wrong columns.

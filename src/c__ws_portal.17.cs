@@ -38,7 +38,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		IPBValue[] out_values;
 		
 		l_str_login = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
-		l_str_login = (c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
+		l_str_login = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
 		validated = l_str_login.s_validated;
 		status_code = l_str_login.ws_status;
 		message = l_str_login.ws_message;
@@ -191,7 +191,7 @@ public partial class c__ws_portal : PBNonVisualObject
 			out_values = new IPBValue[] { lstr_sys_prop };
 			// The system property flag is read once before the link cursor opens, so the loop can
 			// test it on every row without another query.
-			PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new []{"select sys_property     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null , out_values , new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new []{"select sys_property     from sr_parameters "}, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null , out_values , new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			lstr_sys_prop = (PBString)out_values[0];
 
 			// This cursor returns every active link for the portal, but only PROPERTY rows are
@@ -232,7 +232,7 @@ public partial class c__ws_portal : PBNonVisualObject
 								// The property links for this key are held in a separate list and
 								// appended after the loop. This keeps them after every other
 								// service in the result.
-								l_str_prop_dets = (c__portal_services_list)PBSystemFunctions.PBClone(portal_ci.uf_get_portal_prop_links(PBSystemFunctions.Long((PBAny)link_key)));
+								l_str_prop_dets = PBSystemFunctions.PBClone(portal_ci.uf_get_portal_prop_links(PBSystemFunctions.Long((PBAny)link_key)));
 								for ( idx  = 1 ; (bool) (idx   <= PBSystemFunctions.UpperBound((PBAny)l_str_prop_dets.portal_services_dets)) ; idx  = idx  + 1)
 								{
 									l_str_all_portal_dets.portal_services_dets[l_str_all_portal_dets.portal_services_dets.Extend((int)(PBSystemFunctions.UpperBound((PBAny)l_str_all_portal_dets.portal_services_dets) + 1))] = (c__portal_services_details)PBSystemFunctions.PBClone(l_str_prop_dets.portal_services_dets[idx]);

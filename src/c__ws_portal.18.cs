@@ -30,13 +30,13 @@ public partial class c__ws_portal : PBNonVisualObject
 		c__name_addr_link_list lo_add_list = (c__name_addr_link_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_addr_link_list));
 		Sybase.PowerBuilder.PBTransaction lsqlca = null;
 		DBCursor lds_organise_link = null;
-		lo_portal_user = (c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
+		lo_portal_user = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
 		ls_validated = lo_portal_user.s_validated;
 		li_status = lo_portal_user.ws_status;
 		ls_message = lo_portal_user.ws_message;
 		ls_uuser_type = lo_portal_user.s_user_type;
 		ls_portal_id = lo_portal_user.s_portal_id;
-		if( !((PBBoolean)(ls_validated == (PBBoolean)true)) )
+		if( !((ls_validated == (PBBoolean)true)) )
 		{
 			lo_portal_property_list.ws_status = li_status;
 			lo_portal_property_list.ws_message = ls_message;
@@ -48,13 +48,13 @@ public partial class c__ws_portal : PBNonVisualObject
 			lsqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			lsqlca.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			lsqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(PBSession.CurrentSession.rtthis, lsqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis, lsqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			luo_ci = (c__u_nvo_ci_portal)this.CreateInstance(typeof(c__u_nvo_ci_portal));
 			service_id = PBSystemFunctions.Upper(service_id);
-			if( (PBBoolean)((PBString)service_id == (PBString)"PR") )
+			if( (service_id == (PBString)"PR") )
 			{
 				ll_links = 1;
-				if( (PBBoolean)(ls_uuser_type != (PBString)"OFFICER") )
+				if( (ls_uuser_type != (PBString)"OFFICER") )
 				{
 					IPBValue[] lv_links = new IPBValue[1] { ll_links };
 					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3] { @"select count(*)     from sr_portal_link    where upper(service_name) = 'PROPERTY' and active_ind = 'Y' and portal_id = ", "    and link_key = ", " " }, new IPBValue[2] { ls_portal_id, ext_id }), new[] { new DBOutputVarInfo(false) }), new IPBValue[2] { ls_portal_id, ext_id }
@@ -62,10 +62,10 @@ public partial class c__ws_portal : PBNonVisualObject
 					, new[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 					ll_links = (PBLong)lv_links[0];
 				}
-				if( (PBBoolean)(PBSystemFunctions.Long(ext_id) > (PBLong)0 && ll_links > (PBLong)0) )
+				if( (PBSystemFunctions.Long(ext_id) > (PBLong)0 && ll_links > (PBLong)0) )
 				{
-					lo_add_list = (c__name_addr_link_list)PBSystemFunctions.PBClone(luo_ci.uf_ci_name_addr_links((PBString)"NAME", (PBLong)PBSystemFunctions.Long(ext_id)));
-					if( (PBBoolean)((PBLong)PBSystemFunctions.UpperBound(lo_add_list.addr_links) > 0) )
+					lo_add_list = PBSystemFunctions.PBClone(luo_ci.uf_ci_name_addr_links((PBString)"NAME", PBSystemFunctions.Long(ext_id)));
+					if( (PBSystemFunctions.UpperBound(lo_add_list.addr_links) > 0) )
 					{
 						for( ll_cntr = 1 ; ll_cntr <= PBSystemFunctions.UpperBound(lo_add_list.addr_links) ; ll_cntr++ )
 						{
@@ -84,14 +84,14 @@ public partial class c__ws_portal : PBNonVisualObject
 			}
 			else
 			{
-				if( (PBBoolean)((PBString)service_id == (PBString)"A" || (PBString)service_id == (PBString)"RAMAP" || (PBString)service_id == (PBString)"DEBTOR") )
+				if( (service_id == (PBString)"A" || service_id == (PBString)"RAMAP" || service_id == (PBString)"DEBTOR") )
 				{
-					lo_assoc_det_list = (c__pr_assoc_details_list)PBSystemFunctions.PBClone(luo_ci.uf_get_ci_association_details_name(a_assoc_details));
-					((c__portal_property_details)lo_portal_property_list.portal_property_dets[lo_portal_property_list.portal_property_dets.Extend(1)]).pr_assoc_details = (c__pr_assoc_details_list)PBSystemFunctions.PBClone(lo_assoc_det_list);
+					lo_assoc_det_list = PBSystemFunctions.PBClone(luo_ci.uf_get_ci_association_details_name(a_assoc_details));
+					((c__portal_property_details)lo_portal_property_list.portal_property_dets[lo_portal_property_list.portal_property_dets.Extend(1)]).pr_assoc_details = PBSystemFunctions.PBClone(lo_assoc_det_list);
 				}
 				else
 				{
-					if( (PBBoolean)(service_id == (PBString)"COMMUNITY") )
+					if( (service_id == (PBString)"COMMUNITY") )
 					{
 						string V__15 = @"__DBVARPrefix_c2";
 						string V__3 = @"select link_key from sr_portal_link where service_name = 'COMMUNITY' and active_ind = 'Y' and portal_id = ";
@@ -105,8 +105,8 @@ public partial class c__ws_portal : PBNonVisualObject
 							IPBValue[] lv_fetch = new IPBValue[1] { ls_cd_guid };
 							PBSQL.Fetch(PBSession.CurrentSession.rtthis, lds_organise_link, new DBStatement(new[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new[] { PBDataType.String }, lv_fetch);
 							ls_cd_guid = (PBString)lv_fetch[0];
-							if( (PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0) ) break;
-							if( (PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0) )
+							if( (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0) ) break;
+							if( (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0) )
 							{
 								ls_organise_name = "";
 								ls_statu = "";
@@ -116,7 +116,7 @@ public partial class c__ws_portal : PBNonVisualObject
 								, new[] { PBDataType.String,PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 								ls_organise_name = (PBString)lv_list[0];
 								ls_statu = (PBString)lv_list[1];
-								if( (PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0) )
+								if( (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0) )
 								{
 									IPBValue[] lv_raw = new IPBValue[2] { ls_organise_name, ls_statu };
 									PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { @"select organise_name,cd_status     from sr_cd_raw_det    where cd_ldet_guid = ", " " }, new IPBValue[1] { ls_cd_guid }), new[] { new DBOutputVarInfo(false),new DBOutputVarInfo(false) }), new IPBValue[1] { ls_cd_guid }
@@ -125,7 +125,7 @@ public partial class c__ws_portal : PBNonVisualObject
 									ls_organise_name = (PBString)lv_raw[0];
 									ls_statu = (PBString)lv_raw[1];
 								}
-								if( (PBBoolean)(ls_organise_name != "") )
+								if( (ls_organise_name != "") )
 								{
 									ll_cntr++;
 									((c__portal_property_details)lo_portal_property_list.portal_property_dets[lo_portal_property_list.portal_property_dets.Extend(ll_cntr)]).cd_guid = ls_cd_guid;
@@ -141,7 +141,7 @@ public partial class c__ws_portal : PBNonVisualObject
 			PBSQL.Stop(PBSession.CurrentSession.rtthis, lsqlca);
 		}
 		ll_pos = PBSystemFunctions.Pos(ls_message, (PBString)"database");
-		if( (PBBoolean)(ll_pos == (PBLong)0) )
+		if( (ll_pos == (PBLong)0) )
 		{
 			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
@@ -164,14 +164,14 @@ public partial class c__ws_portal : PBNonVisualObject
 		c__portal_login lo_portal_user = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
 		c__com_directory_details lo_con_list = (c__com_directory_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__com_directory_details));
 		c__nvo_community_directory luo_cdetails = null;
-		lo_portal_user = (c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
+		lo_portal_user = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
 		ls_validated = lo_portal_user.s_validated;
 		li_status = lo_portal_user.ws_status;
 		ls_message = lo_portal_user.ws_message;
 		ls_uuser_type = lo_portal_user.s_user_type;
 		ls_portal_id = lo_portal_user.s_portal_id;
 		ll_org_id = (PBLong)lo_portal_user.s_name_id;
-		if( (PBBoolean)(ls_validated == (PBBoolean)false) )
+		if( (ls_validated == (PBBoolean)false) )
 		{
 			lo_con_list.ws_message = ls_message;
 			lo_con_list.ws_status = li_status;
@@ -179,48 +179,48 @@ public partial class c__ws_portal : PBNonVisualObject
 		else
 		{
 			luo_cdetails = (c__nvo_community_directory)this.CreateInstance(typeof(c__nvo_community_directory));
-			if( (PBBoolean)(PBSystemFunctions.Upper(mode) == (PBString)"MODIFY") )
+			if( (PBSystemFunctions.Upper(mode) == (PBString)"MODIFY") )
 			{
 				ls_cdstatus = PBSystemFunctions.Upper(cd_status);
-				if( (PBBoolean)(ls_cdstatus == (PBString)"APPROVED") )
+				if( (ls_cdstatus == (PBString)"APPROVED") )
 				{
-					lo_con_list = (c__com_directory_details)PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details(com_dir_guid));
+					lo_con_list = PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details(com_dir_guid));
 				}
 				else
 				{
-					lo_con_list = (c__com_directory_details)PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details_raw(com_dir_guid));
+					lo_con_list = PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details_raw(com_dir_guid));
 				}
 			}
 			else
 			{
-				if( (PBBoolean)(PBSystemFunctions.Upper(mode) == (PBString)"LISTING") )
+				if( (PBSystemFunctions.Upper(mode) == (PBString)"LISTING") )
 				{
 					ls_mode = PBSystemFunctions.Upper(cd_status);
-					if( (PBBoolean)(ls_mode == (PBString)"APPROVED") )
+					if( (ls_mode == (PBString)"APPROVED") )
 					{
-						lo_con_list = (c__com_directory_details)PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details(com_dir_guid));
+						lo_con_list = PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details(com_dir_guid));
 					}
 					else
 					{
-						lo_con_list = (c__com_directory_details)PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details_raw(com_dir_guid));
+						lo_con_list = PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details_raw(com_dir_guid));
 					}
 				}
 				else
 				{
 					ls_cd_status = PBSystemFunctions.Upper(cd_status);
-					if( (PBBoolean)(ls_cd_status == (PBString)"NEW" || (PBString)ls_cd_status == (PBString)"INPROGRESS") )
+					if( (ls_cd_status == (PBString)"NEW" || ls_cd_status == (PBString)"INPROGRESS") )
 					{
-						lo_con_list = (c__com_directory_details)PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details_raw(com_dir_guid));
+						lo_con_list = PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details_raw(com_dir_guid));
 					}
 					else
 					{
-						lo_con_list = (c__com_directory_details)PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details(com_dir_guid));
+						lo_con_list = PBSystemFunctions.PBClone(luo_cdetails.uo_get_com_directory_details(com_dir_guid));
 					}
 				}
 			}
 		}
 		ll_pos = PBSystemFunctions.Pos(ls_message, (PBString)"database");
-		if( (PBBoolean)(ll_pos == (PBLong)0) )
+		if( (ll_pos == (PBLong)0) )
 		{
 			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}

@@ -28,7 +28,7 @@ public partial class c__ws_portal : PBNonVisualObject
         c__ws_result my_result=(c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 
         // The login result is cloned, so the fields read below come from this copy.
-        lstr_portal_login=(c__portal_login)PBClone(c__f_portal_login.f_portal_login(user_id, password));
+        lstr_portal_login=PBClone(c__f_portal_login.f_portal_login(user_id, password));
         lb_validated=lstr_portal_login.s_validated;
         ll_portal_login_result=lstr_portal_login.ws_status;
         ls_password_status=lstr_portal_login.ws_message;
@@ -46,7 +46,7 @@ public partial class c__ws_portal : PBNonVisualObject
                 IPBValue[] lo_outputs=new IPBValue[] {ls_officer_code};
                 // Matches user_id without regard to case. If no row matches, ls_officer_code keeps
                 // whatever the output array holds, and the insert still runs with it.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement( new string[] {
                         "select responsible_code     from sr_responsible    where upper (user_id)= upper (",
                         ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)})
@@ -67,7 +67,7 @@ public partial class c__ws_portal : PBNonVisualObject
                     ls_chat_guid=c__f_get_guid.f_get_guid();
                     ldt_message_sent=PBSystemFunctions.DateTime(Today(), Now());
                     // Each new row starts with received_ind 'N'.
-                    PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                    PBSQL.Insert(PBSession.CurrentSession.rtthis,
                         new DBStatement( new string[] {
                             "insert into sr_portal_chat_log (chat_guid,from_officer,to_officer,chat_date,chat_txt,received_ind)   values (",
                             ",",
@@ -78,7 +78,7 @@ public partial class c__ws_portal : PBNonVisualObject
                         new IPBValue[] {ls_chat_guid,ls_officer_code,ls_to_officer,ldt_message_sent,ls_chat_txt}, GetCurrentApplication().sqlca);
 
                     if (GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
-                        PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, GetCurrentApplication().sqlca);
+                        PBSQL.Commit(PBSession.CurrentSession.rtthis, GetCurrentApplication().sqlca);
                         my_result.ws_message=new PBString("SUCCESS");
                         my_result.ws_status=new PBInt(0);
                     }
@@ -86,7 +86,7 @@ public partial class c__ws_portal : PBNonVisualObject
                         // The error text is read before Rollback, because the rollback resets the
                         // SQLCA fields.
                         ls_err_text=GetCurrentApplication().sqlca.SQLErrText;
-                        PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, GetCurrentApplication().sqlca);
+                        PBSQL.Rollback(PBSession.CurrentSession.rtthis, GetCurrentApplication().sqlca);
                         my_result.ws_message=new PBString("Error setting login flag SQL Error: ") + ls_err_text;
                         my_result.ws_status=new PBInt(-1);
                     };
@@ -97,7 +97,7 @@ public partial class c__ws_portal : PBNonVisualObject
         // text is absent. A database-related login message leaves the connection alone.
         ll_pos=Pos(ls_password_status, new PBString("database"));
         if (ll_pos == new PBInt(0)) {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, GetCurrentApplication().sqlca);
         };
         return(my_result);
     }

@@ -30,7 +30,7 @@ public virtual PBString of_get_request_type(
 	IPBValue[] param1 = new IPBValue[1];
 	param1[0] = (IPBValue)(object)ls_srf_type;
 	
-	PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select request_name     from sr_request_types    WHERE service_code = ","    AND request_code = "," "}, new IPBValue[] { (IPBValue)(object)ls_service_code,(IPBValue)(object)ls_request_code} ),new DBOutputVarInfo[] { new DBOutputVarInfo(false)} ), new IPBValue[] { (IPBValue)(object)ls_service_code,(IPBValue)(object)ls_request_code}, param1,new PBDataType[] { PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select request_name     from sr_request_types    WHERE service_code = ","    AND request_code = "," "}, new IPBValue[] { (IPBValue)(object)ls_service_code,(IPBValue)(object)ls_request_code} ),new DBOutputVarInfo[] { new DBOutputVarInfo(false)} ), new IPBValue[] { (IPBValue)(object)ls_service_code,(IPBValue)(object)ls_request_code}, param1,new PBDataType[] { PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 	
 	ls_srf_type = (PBString)(object)param1[0];
 	ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -74,7 +74,7 @@ public virtual PBString of_get_function_type(
 		IPBValue[] param1 = new IPBValue[1];
 		param1[0] = (IPBValue)(object)ls_srf_type;
 		
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select function_name     from sr_request_fncts    WHERE service_code = ","    AND request_code = ","    AND function_code = "," "}, new IPBValue[] { (IPBValue)(object)a_service_code,(IPBValue)(object)a_request_code,(IPBValue)(object)a_function_code} ),new DBOutputVarInfo[] { new DBOutputVarInfo(false)} ), new IPBValue[] { (IPBValue)(object)a_service_code,(IPBValue)(object)a_request_code,(IPBValue)(object)a_function_code}, param1,new PBDataType[] { PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select function_name     from sr_request_fncts    WHERE service_code = ","    AND request_code = ","    AND function_code = "," "}, new IPBValue[] { (IPBValue)(object)a_service_code,(IPBValue)(object)a_request_code,(IPBValue)(object)a_function_code} ),new DBOutputVarInfo[] { new DBOutputVarInfo(false)} ), new IPBValue[] { (IPBValue)(object)a_service_code,(IPBValue)(object)a_request_code,(IPBValue)(object)a_function_code}, param1,new PBDataType[] { PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		
 		ls_srf_type = (PBString)(object)param1[0];
 		ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
@@ -166,7 +166,7 @@ public virtual c__customer_notifications ws_get_portal_notifications(
 	
 	// The login result is cloned, so later changes to lnv_login do not affect the object
 	// f_portal_login returned.
-	lnv_login = (c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id,password));
+	lnv_login = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id,password));
 	
 	// Get login details from the passed method parameters
 	lb_status = lnv_login.s_validated;
@@ -191,14 +191,14 @@ public virtual c__customer_notifications ws_get_portal_notifications(
 		// Looks up the customer's name_id from the portal id carried in s_portal_id. If no row
 		// matches, ll_name_id keeps its initial value and notes are fetched for that id; the
 		// SQLCode read here is not checked.
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select name_id     from sr_portal_user    where portal_id = "," "}, new IPBValue[] { (IPBValue)(object)lc_message} ),new DBOutputVarInfo[] { new DBOutputVarInfo(false)} ), new IPBValue[] { (IPBValue)(object)lc_message}, param2,new PBDataType[] { PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select name_id     from sr_portal_user    where portal_id = "," "}, new IPBValue[] { (IPBValue)(object)lc_message} ),new DBOutputVarInfo[] { new DBOutputVarInfo(false)} ), new IPBValue[] { (IPBValue)(object)lc_message}, param2,new PBDataType[] { PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 		
 		ll_name_id = (PBLong)(object)param2[0];
 		ll_count = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		
 		lnv_notes = (c__nvo_notes)CreateInstance(typeof(c__nvo_notes));
 		
-		lds_note_list = (c__notes_list)PBSystemFunctions.PBClone(lnv_notes.uo_get_portal_cust_notifications(ll_name_id));
+		lds_note_list = PBSystemFunctions.PBClone(lnv_notes.uo_get_portal_cust_notifications(ll_name_id));
 		
 		lds_notifications.notify_dets.AssignFrom(lds_note_list.notes_dets);
 	}
@@ -209,7 +209,7 @@ public virtual c__customer_notifications ws_get_portal_notifications(
 	ll_pos = PBSystemFunctions.Pos(ls_message,new PBString("database"));
 	if ((bool)(ll_pos == (PBLong)new PBInt(0)))
 	{
-		PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	}
 	
 	return lds_notifications;

@@ -49,7 +49,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
         lstr_results = (c__knowledge_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__knowledge_list));
         // The login result is cloned, and its fields are then read into locals used for the rest
         // of the call.
-        luo_knowledge = (c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
+        luo_knowledge = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
         lb_validated = luo_knowledge.s_validated;
         ll_status = luo_knowledge.ws_status;
         ls_message = luo_knowledge.ws_message;
@@ -66,7 +66,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
         {
             ds_knowledge = (PBDataStore)this.CreateInstance(typeof(PBDataStore));
             ds_knowledge.DataObject = new PBString("d_knowledge_list");
-            ds_knowledge.SetTransObject((PBTransaction)c__traveller.GetCurrentApplication().sqlca);
+            ds_knowledge.SetTransObject(c__traveller.GetCurrentApplication().sqlca);
             // Two extra transactions are started with the connection settings copied from sqlca.
             // All three cursors run on my_trans, while the action-name lookups and the datastore
             // use sqlca.
@@ -76,14 +76,14 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
             my_trans.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
             my_trans.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
             my_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            Sybase.PowerBuilder.DB.PBSQL.Start((PBSession.CurrentSession).rtthis, my_trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            Sybase.PowerBuilder.DB.PBSQL.Start((PBSession.CurrentSession).rtthis, my_trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
             my_trans2 = (PBTransaction)this.CreateInstance(typeof(PBTransaction));
             my_trans2.DBMS = c__traveller.GetCurrentApplication().sqlca.DBMS;
             my_trans2.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             my_trans2.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
             my_trans2.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
             my_trans2.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            Sybase.PowerBuilder.DB.PBSQL.Start((PBSession.CurrentSession).rtthis, my_trans2, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            Sybase.PowerBuilder.DB.PBSQL.Start((PBSession.CurrentSession).rtthis, my_trans2, c__traveller.GetCurrentApplication().FreeDBLibraries);
             // Only provider help rows for area 'ALL' and subarea 'ALL' are read. An empty or null
             // service_code leaves the query unfiltered by service.
             sqlstr = new PBString("select part_text, part_no, service_code from sr_serv_prov_hlp where area_code = 'ALL' and subarea_code = 'ALL' ");
@@ -96,15 +96,15 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
             sqlstr = sqlstr + ls_sql_where + new PBString(" order by service_code, area_code, subarea_code");
             dynamicCursor1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
             Sybase.PowerBuilder.DB.PBSQL.Prepare((PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, sqlstr.Value, my_trans);
-            if ((object)dynamicCursor1 == null)
+            if (dynamicCursor1 == null)
             {
                 dynamicCursor1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
             }
-            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3((PBSession.CurrentSession).rtthis, dynamicCursor1, new DBStatement("__DBVARPrefix_c1"), (IPBValue[])null);
+            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3((PBSession.CurrentSession).rtthis, dynamicCursor1, new DBStatement("__DBVARPrefix_c1"), null);
             do
             {
                 lv_values = new IPBValue[] {ls_notes_concat, ll_number, ls_conv};
-                Sybase.PowerBuilder.DB.PBSQL.Fetch((PBSession.CurrentSession).rtthis, (DBDeclaration)dynamicCursor1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.String}, lv_values);
+                Sybase.PowerBuilder.DB.PBSQL.Fetch((PBSession.CurrentSession).rtthis, dynamicCursor1, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.String}, lv_values);
                 ls_notes_concat = (PBString)lv_values[0];
                 ll_number = (PBLong)lv_values[1];
                 ls_conv = (PBString)lv_values[2];
@@ -141,7 +141,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
                 }
             }
             while (!(bool)(my_trans.SQLCode != (PBLong)new PBInt(0)));
-            Sybase.PowerBuilder.DB.PBSQL.Close((PBSession.CurrentSession).rtthis, (DBDeclaration)dynamicCursor1);
+            Sybase.PowerBuilder.DB.PBSQL.Close((PBSession.CurrentSession).rtthis, dynamicCursor1);
             // The WHERE text from the first query must be cleared, because the clauses below are
             // appended with +=.
             ls_sql_where = new PBString("");
@@ -172,15 +172,15 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
             sqlstr = sqlstr + ls_sql_where + new PBString(" order by service_code, request_code, function_code");
             dynamicCursor2 = new DBCursor("__DBVARPrefix_c3", c__traveller.GetCurrentApplication().sqlsa);
             Sybase.PowerBuilder.DB.PBSQL.Prepare((PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, sqlstr.Value, my_trans);
-            if ((object)dynamicCursor2 == null)
+            if (dynamicCursor2 == null)
             {
                 dynamicCursor2 = new DBCursor("__DBVARPrefix_c3", c__traveller.GetCurrentApplication().sqlsa);
             }
-            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3((PBSession.CurrentSession).rtthis, dynamicCursor2, new DBStatement("__DBVARPrefix_c3"), (IPBValue[])null);
+            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3((PBSession.CurrentSession).rtthis, dynamicCursor2, new DBStatement("__DBVARPrefix_c3"), null);
             do
             {
                 lv_values = new IPBValue[] {ls_notes_concat, ll_number, ls_conv, ls_request_code, ls_function_code};
-                Sybase.PowerBuilder.DB.PBSQL.Fetch((PBSession.CurrentSession).rtthis, (DBDeclaration)dynamicCursor2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, lv_values);
+                Sybase.PowerBuilder.DB.PBSQL.Fetch((PBSession.CurrentSession).rtthis, dynamicCursor2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, lv_values);
                 ls_notes_concat = (PBString)lv_values[0];
                 ll_number = (PBLong)lv_values[1];
                 ls_conv = (PBString)lv_values[2];
@@ -208,7 +208,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
                 }
             }
             while (!(bool)(my_trans.SQLCode != (PBLong)new PBInt(0)));
-            Sybase.PowerBuilder.DB.PBSQL.Close((PBSession.CurrentSession).rtthis, (DBDeclaration)dynamicCursor2);
+            Sybase.PowerBuilder.DB.PBSQL.Close((PBSession.CurrentSession).rtthis, dynamicCursor2);
             sqlstr = new PBString("select know_text, service_code, request_code, function_code, actn_reqd, actn_comp, responsible_code, pknow_dt ") + new PBString("from sr_portal_know ");
             // The knowledge query reuses the WHERE clause built for sr_help_texts. Both lists are
             // therefore filtered on the same service, request and function codes. Any change to
@@ -216,17 +216,17 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
             sqlstr += ls_sql_where;
             dynamicCursor3 = new DBCursor("__DBVARPrefix_c5", c__traveller.GetCurrentApplication().sqlsa);
             Sybase.PowerBuilder.DB.PBSQL.Prepare((PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, sqlstr.Value, my_trans);
-            if ((object)dynamicCursor3 == null)
+            if (dynamicCursor3 == null)
             {
                 dynamicCursor3 = new DBCursor("__DBVARPrefix_c5", c__traveller.GetCurrentApplication().sqlsa);
             }
-            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3((PBSession.CurrentSession).rtthis, dynamicCursor3, new DBStatement("__DBVARPrefix_c5"), (IPBValue[])null);
+            Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3((PBSession.CurrentSession).rtthis, dynamicCursor3, new DBStatement("__DBVARPrefix_c5"), null);
             do
             {
                 // For this cursor, the first column is know_text, which is fetched into ls_conv.
                 // It ends up in the helpnotes column.
                 lv_values = new IPBValue[] {ls_conv, ls_service_code, ls_request_code, ls_function_code, ls_actn_reqd, ls_actn_comp, ls_prep_by, ldtm_prep_date};
-                Sybase.PowerBuilder.DB.PBSQL.Fetch((PBSession.CurrentSession).rtthis, (DBDeclaration)dynamicCursor3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime}, lv_values);
+                Sybase.PowerBuilder.DB.PBSQL.Fetch((PBSession.CurrentSession).rtthis, dynamicCursor3, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime}, lv_values);
                 ls_conv = (PBString)lv_values[0];
                 ls_service_code = (PBString)lv_values[1];
                 ls_request_code = (PBString)lv_values[2];
@@ -279,7 +279,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
                 }
             }
             while (!(bool)(my_trans.SQLCode != (PBLong)new PBInt(0)));
-            Sybase.PowerBuilder.DB.PBSQL.Close((PBSession.CurrentSession).rtthis, (DBDeclaration)dynamicCursor3);
+            Sybase.PowerBuilder.DB.PBSQL.Close((PBSession.CurrentSession).rtthis, dynamicCursor3);
             Sybase.PowerBuilder.DB.PBSQL.Stop((PBSession.CurrentSession).rtthis, my_trans);
             Sybase.PowerBuilder.DB.PBSQL.Stop((PBSession.CurrentSession).rtthis, my_trans2);
             // Sorting happens only when rows exist. With none, knowledge_dets stays empty and the
@@ -313,7 +313,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
         ll_status = PBSystemFunctions.Pos(ls_message, new PBString("database"));
         if ((bool)(ll_status == (PBLong)new PBInt(0)))
         {
-            Sybase.PowerBuilder.DB.PBSQL.Stop((PBSession.CurrentSession).rtthis, (PBTransaction)c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Stop((PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return lstr_results;
     }

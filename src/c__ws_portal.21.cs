@@ -25,7 +25,7 @@ public partial class c__ws_portal : PBNonVisualObject
         PBTransaction ltr_trvl = null;
         DBCursor cur_appt_avail = null;
         DBCursor cur_appt_dates = null;
-        uo_login = (c__portal_login) PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
+        uo_login = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
         s_validated = uo_login.@s_validated;
         ws_status = uo_login.@ws_status;
         ws_message = uo_login.@ws_message;
@@ -43,7 +43,7 @@ public partial class c__ws_portal : PBNonVisualObject
             ltr_trvl.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             ltr_trvl.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
             ltr_trvl.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            PBSQL.Start(PBSession.CurrentSession.rtthis, ltr_trvl, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(PBSession.CurrentSession.rtthis, ltr_trvl, c__traveller.GetCurrentApplication().FreeDBLibraries);
             if (!PBSystemFunctions.IsNull(appt_type) & !(appt_type == new PBString("")) & !PBSystemFunctions.IsNull(appt_type) & !(appt_type == new PBString("")))
             {
                 cur_appt_avail = new DBCursor("__DBVARPrefix_c1", new string[]{"select appt_guid,appt_location,appt_max_slot from sr_appoint_type    where appt_type = ", " and appt_reason = ", " order by appt_day asc "}, new IPBValue[]{appt_type, appt_reason}, c__traveller.GetCurrentApplication().sqlca);
@@ -92,8 +92,8 @@ public partial class c__ws_portal : PBNonVisualObject
                                         ((c__appt_datetime_details) ((PBArray) ds_date_list.appt_datetime_dets)[ds_date_list.appt_datetime_dets.Extend((int)checktime)]).appt_date = PBSystemFunctions.Date(appd_dt);
                                     }
                                     num++;
-                                    ((PBArray) ((c__appt_datetime_details) ((PBArray) ds_date_list.appt_datetime_dets)[ds_date_list.appt_datetime_dets.Extend((int)checktime)]).appt_time)[((PBUnboundedArray) ((c__appt_datetime_details) ((PBArray) ds_date_list.appt_datetime_dets)[ds_date_list.appt_datetime_dets.Extend((int)checktime)]).appt_time).Extend((int)num)] = (object) PBSystemFunctions.Time(appd_dt);
-                                    ((PBArray) ((c__appt_datetime_details) ((PBArray) ds_date_list.appt_datetime_dets)[ds_date_list.appt_datetime_dets.Extend((int)checktime)]).appt_date_guid)[((PBUnboundedArray) ((c__appt_datetime_details) ((PBArray) ds_date_list.appt_datetime_dets)[ds_date_list.appt_datetime_dets.Extend((int)checktime)]).appt_date_guid).Extend((int)num)] = (object) appd_guid;
+                                    ((PBArray) ((c__appt_datetime_details) ((PBArray) ds_date_list.appt_datetime_dets)[ds_date_list.appt_datetime_dets.Extend((int)checktime)]).appt_time)[((c__appt_datetime_details) ((PBArray) ds_date_list.appt_datetime_dets)[ds_date_list.appt_datetime_dets.Extend((int)checktime)]).appt_time.Extend((int)num)] = PBSystemFunctions.Time(appd_dt);
+                                    ((PBArray) ((c__appt_datetime_details) ((PBArray) ds_date_list.appt_datetime_dets)[ds_date_list.appt_datetime_dets.Extend((int)checktime)]).appt_date_guid)[((c__appt_datetime_details) ((PBArray) ds_date_list.appt_datetime_dets)[ds_date_list.appt_datetime_dets.Extend((int)checktime)]).appt_date_guid.Extend((int)num)] = appd_guid;
                                 }
                             }
                         }

@@ -84,9 +84,9 @@ public partial class c__ws_portal : PBNonVisualObject
 		{
 			ls_old_note = appoint_inp.appoint_comment;
 			
-			((PBArray)s_attach_fullname).AssignFrom((PBArray)appoint_inp.appoint_attach);
+			s_attach_fullname.AssignFrom(appoint_inp.appoint_attach);
 			
-			((PBArray)s_attach_descr).AssignFrom((PBArray)appoint_inp.appoint_attach_desc);
+			s_attach_descr.AssignFrom(appoint_inp.appoint_attach_desc);
 			
 			ls_prev_appd_guid = appoint_inp.appoint_date_guid;
 			
@@ -98,7 +98,7 @@ public partial class c__ws_portal : PBNonVisualObject
 				DBStatement lpbstmt_1 = new DBStatement(new DBStatement(new string[]{"select appt_guid,appd_cnt     from sr_appoint_dates    where appd_guid = ", " "}, new IPBValue[]{ls_prev_appd_guid}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 				IPBValue[] lappbobj_13 = new IPBValue[]{ls_prev_appd_guid};
 				IPBValue[] lappbobj_14 = new IPBValue[]{ls_appoint_guid, ll_prev_appd_cnt};
-				PBSQL.Select(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_1, lappbobj_13, lappbobj_14, new PBDataType[]{PBDataType.String, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBWebSession.CurrentSession.rtthis, lpbstmt_1, lappbobj_13, lappbobj_14, new PBDataType[]{PBDataType.String, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				ls_appoint_guid = (PBString) lappbobj_14[0];
 				ll_prev_appd_cnt = (PBLong) lappbobj_14[1];
 			}
@@ -113,7 +113,7 @@ public partial class c__ws_portal : PBNonVisualObject
 					DBStatement lpbstmt_2 = new DBStatement(new DBStatement(new string[]{"select appt_max_slot,appt_s_code,appt_r_code,appt_f_code,appt_responsible_code,appt_active_ind     from sr_appoint_type    where appt_guid = ", " "}, new IPBValue[]{ls_appoint_guid}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 					IPBValue[] lappbobj_15 = new IPBValue[]{ls_appoint_guid};
 					IPBValue[] lappbobj_16 = new IPBValue[]{ll_appt_max_slot, ls_s_code, ls_r_code, ls_f_code, ls_officer_code, ls_officer_active_ind};
-					PBSQL.Select(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_2, lappbobj_15, lappbobj_16, new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBWebSession.CurrentSession.rtthis, lpbstmt_2, lappbobj_15, lappbobj_16, new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ll_appt_max_slot = (PBLong) lappbobj_16[0];
 					ls_s_code = (PBString) lappbobj_16[1];
 					ls_r_code = (PBString) lappbobj_16[2];
@@ -138,7 +138,7 @@ public partial class c__ws_portal : PBNonVisualObject
 							DBStatement lpbstmt_3 = new DBStatement(new DBStatement(new string[]{"select surname,given_names,email_address     from sr_new_name    where name_id = ", " "}, new IPBValue[]{ldec_name_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 							IPBValue[] lappbobj_17 = new IPBValue[]{ldec_name_id};
 							IPBValue[] lappbobj_18 = new IPBValue[]{ls_surname, ls_given_names, ls_email_address};
-							PBSQL.Select(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_3, lappbobj_17, lappbobj_18, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Select(PBWebSession.CurrentSession.rtthis, lpbstmt_3, lappbobj_17, lappbobj_18, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 							ls_surname = (PBString) lappbobj_18[0];
 							ls_given_names = (PBString) lappbobj_18[1];
 							ls_email_address = (PBString) lappbobj_18[2];
@@ -182,14 +182,14 @@ public partial class c__ws_portal : PBNonVisualObject
 						
 						{
 							DBStatement lpbstmt_4 = new DBStatement(new string[]{"update sr_requests    set booked_date = ", ",   booked_time = ", "    where request_id = ", " "}, new IPBValue[]{ldt_added_date, ldt_old_date, ll_request_id});
-							PBSQL.Update(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_4, new IPBValue[]{ldt_added_date, ldt_old_date, ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Update(PBWebSession.CurrentSession.rtthis, lpbstmt_4, new IPBValue[]{ldt_added_date, ldt_old_date, ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
 							if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 							{
-								PBSQL.Commit(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 							else
 							{
-								PBSQL.Rollback(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 						
@@ -198,14 +198,14 @@ public partial class c__ws_portal : PBNonVisualObject
 						
 						{
 							DBStatement lpbstmt_5 = new DBStatement(new string[]{"update sr_appoint_dates    set appd_cnt = ", "    where appd_guid = ", " "}, new IPBValue[]{ll_appd_cnt, ls_prev_appd_guid});
-							PBSQL.Update(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_5, new IPBValue[]{ll_appd_cnt, ls_prev_appd_guid}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Update(PBWebSession.CurrentSession.rtthis, lpbstmt_5, new IPBValue[]{ll_appd_cnt, ls_prev_appd_guid}, c__traveller.GetCurrentApplication().sqlca);
 							if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 							{
-								PBSQL.Commit(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 							else
 							{
-								PBSQL.Rollback(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 						
@@ -213,14 +213,14 @@ public partial class c__ws_portal : PBNonVisualObject
 						
 						{
 							DBStatement lpbstmt_6 = new DBStatement(new string[]{"insert into sr_appoint_dets (appa_guid,appd_guid,request_id)   values (", ",", ",", ")"}, new IPBValue[]{ls_appd_guid, ls_prev_appd_guid, ll_request_id});
-							PBSQL.Insert(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_6, new IPBValue[]{ls_appd_guid, ls_prev_appd_guid, ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Insert(PBWebSession.CurrentSession.rtthis, lpbstmt_6, new IPBValue[]{ls_appd_guid, ls_prev_appd_guid, ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
 							if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 							{
-								PBSQL.Commit(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 							else
 							{
-								PBSQL.Rollback(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 						
@@ -228,14 +228,14 @@ public partial class c__ws_portal : PBNonVisualObject
 						
 						{
 							DBStatement lpbstmt_7 = new DBStatement(new string[]{"update sr_assigned_to    set booked_date = ", ",   booked_time = ", "    where request_id = ", " "}, new IPBValue[]{ldt_added_date, ldt_old_date, ll_request_id});
-							PBSQL.Update(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_7, new IPBValue[]{ldt_added_date, ldt_old_date, ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Update(PBWebSession.CurrentSession.rtthis, lpbstmt_7, new IPBValue[]{ldt_added_date, ldt_old_date, ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
 							if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 							{
-								PBSQL.Commit(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 							else
 							{
-								PBSQL.Rollback(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 						
@@ -246,9 +246,9 @@ public partial class c__ws_portal : PBNonVisualObject
 							ll_noteid = c__f_rs_set_comment.f_rs_set_comment(PBSystemFunctions.String(ll_request_id), new PBString("R"), new PBString("General"), ls_old_note, new PBString("PORTAL"));
 						}
 						
-						if (PBSystemFunctions.UpperBound((PBArray)s_attach_fullname) > new PBInt(0))
+						if (PBSystemFunctions.UpperBound(s_attach_fullname) > new PBInt(0))
 						{
-							ls_ws_message = notes_nvo.uo_note_attachment(ll_request_id, new PBInt(0), (PBUnboundedStringArray)((PBArray)s_attach_fullname).ToUnbounded(typeof(PBString)), (PBUnboundedStringArray)((PBArray)s_attach_descr).ToUnbounded(typeof(PBString)), ls_old_note, new PBString("PORTAL"), ll_noteid);
+							ls_ws_message = notes_nvo.uo_note_attachment(ll_request_id, new PBInt(0), (PBUnboundedStringArray)(s_attach_fullname).ToUnbounded(typeof(PBString)), (PBUnboundedStringArray)(s_attach_descr).ToUnbounded(typeof(PBString)), ls_old_note, new PBString("PORTAL"), ll_noteid);
 						}
 					}
 				}
@@ -266,7 +266,7 @@ public partial class c__ws_portal : PBNonVisualObject
 					DBStatement lpbstmt_8 = new DBStatement(new DBStatement(new string[]{"select request_id,appd_guid     from sr_appoint_dets    where appa_guid = ", " "}, new IPBValue[]{ls_appa_guid}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 					IPBValue[] lappbobj_19 = new IPBValue[]{ls_appa_guid};
 					IPBValue[] lappbobj_20 = new IPBValue[]{ll_request_id, ls_appd_guid};
-					PBSQL.Select(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_8, lappbobj_19, lappbobj_20, new PBDataType[]{PBDataType.Long, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBWebSession.CurrentSession.rtthis, lpbstmt_8, lappbobj_19, lappbobj_20, new PBDataType[]{PBDataType.Long, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ll_request_id = (PBLong) lappbobj_20[0];
 					ls_appd_guid = (PBString) lappbobj_20[1];
 				}
@@ -280,7 +280,7 @@ public partial class c__ws_portal : PBNonVisualObject
 						DBStatement lpbstmt_9 = new DBStatement(new DBStatement(new string[]{"select appd_cnt     from sr_appoint_dates    where appd_guid = ", " "}, new IPBValue[]{ls_appd_guid}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
 						IPBValue[] lappbobj_21 = new IPBValue[]{ls_appd_guid};
 						IPBValue[] lappbobj_22 = new IPBValue[]{ll_appd_cnt};
-						PBSQL.Select(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_9, lappbobj_21, lappbobj_22, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(PBWebSession.CurrentSession.rtthis, lpbstmt_9, lappbobj_21, lappbobj_22, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 						ll_appd_cnt = (PBLong) lappbobj_22[0];
 					}
 					if (PBSystemFunctions.IsNull(ll_appd_cnt))
@@ -294,14 +294,14 @@ public partial class c__ws_portal : PBNonVisualObject
 						
 						{
 							DBStatement lpbstmt_10 = new DBStatement(new string[]{"update sr_appoint_dates    set appd_cnt = ", "    where appd_guid = ", " "}, new IPBValue[]{ll_appd_cnt, ls_appd_guid});
-							PBSQL.Update(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_10, new IPBValue[]{ll_appd_cnt, ls_appd_guid}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Update(PBWebSession.CurrentSession.rtthis, lpbstmt_10, new IPBValue[]{ll_appd_cnt, ls_appd_guid}, c__traveller.GetCurrentApplication().sqlca);
 							if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 							{
-								PBSQL.Commit(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 							else
 							{
-								PBSQL.Rollback(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 					}
@@ -322,7 +322,7 @@ public partial class c__ws_portal : PBNonVisualObject
 					DBStatement lpbstmt_11 = new DBStatement(new DBStatement(new string[]{"select request_id,appd_guid     from sr_appoint_dets    where appa_guid = ", " "}, new IPBValue[]{ls_appa_guid}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 					IPBValue[] lappbobj_23 = new IPBValue[]{ls_appa_guid};
 					IPBValue[] lappbobj_24 = new IPBValue[]{ll_request_id, ls_appd_guid};
-					PBSQL.Select(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_11, lappbobj_23, lappbobj_24, new PBDataType[]{PBDataType.Long, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBWebSession.CurrentSession.rtthis, lpbstmt_11, lappbobj_23, lappbobj_24, new PBDataType[]{PBDataType.Long, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ll_request_id = (PBLong) lappbobj_24[0];
 					ls_appd_guid = (PBString) lappbobj_24[1];
 				}
@@ -331,7 +331,7 @@ public partial class c__ws_portal : PBNonVisualObject
 					DBStatement lpbstmt_12 = new DBStatement(new DBStatement(new string[]{"select appd_cnt     from sr_appoint_dates    where appd_guid = ", " "}, new IPBValue[]{ls_appd_guid}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
 					IPBValue[] lappbobj_25 = new IPBValue[]{ls_appd_guid};
 					IPBValue[] lappbobj_26 = new IPBValue[]{ll_prev_appd_cnt};
-					PBSQL.Select(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_12, lappbobj_25, lappbobj_26, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBWebSession.CurrentSession.rtthis, lpbstmt_12, lappbobj_25, lappbobj_26, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 					ll_prev_appd_cnt = (PBLong) lappbobj_26[0];
 				}
 				
@@ -339,10 +339,10 @@ public partial class c__ws_portal : PBNonVisualObject
 				
 				{
 					DBStatement lpbstmt_13 = new DBStatement(new string[]{"update sr_appoint_dets    set appd_guid = ", "    where appa_guid = ", " "}, new IPBValue[]{ls_prev_appd_guid, ls_appa_guid});
-					PBSQL.Update(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_13, new IPBValue[]{ls_prev_appd_guid, ls_appa_guid}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Update(PBWebSession.CurrentSession.rtthis, lpbstmt_13, new IPBValue[]{ls_prev_appd_guid, ls_appa_guid}, c__traveller.GetCurrentApplication().sqlca);
 					if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 					{
-						PBSQL.Commit(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						
 						if (ll_prev_appd_cnt > new PBInt(0))
 						{
@@ -350,14 +350,14 @@ public partial class c__ws_portal : PBNonVisualObject
 							
 							{
 								DBStatement lpbstmt_14 = new DBStatement(new string[]{"update sr_appoint_dates    set appd_cnt = ", "    where appd_guid = ", " "}, new IPBValue[]{ll_prev_appd_cnt, ls_appd_guid});
-								PBSQL.Update(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_14, new IPBValue[]{ll_prev_appd_cnt, ls_appd_guid}, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Update(PBWebSession.CurrentSession.rtthis, lpbstmt_14, new IPBValue[]{ll_prev_appd_cnt, ls_appd_guid}, c__traveller.GetCurrentApplication().sqlca);
 								if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 								{
-									PBSQL.Commit(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Commit(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 								}
 								else
 								{
-									PBSQL.Rollback(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+									PBSQL.Rollback(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 								}
 							}
 						}
@@ -367,7 +367,7 @@ public partial class c__ws_portal : PBNonVisualObject
 							DBStatement lpbstmt_15 = new DBStatement(new DBStatement(new string[]{"select appd_cnt     from sr_appoint_dates    where appd_guid = ", " "}, new IPBValue[]{ls_prev_appd_guid}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
 							IPBValue[] lappbobj_27 = new IPBValue[]{ls_prev_appd_guid};
 							IPBValue[] lappbobj_28 = new IPBValue[]{ll_appd_cnt};
-							PBSQL.Select(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_15, lappbobj_27, lappbobj_28, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Select(PBWebSession.CurrentSession.rtthis, lpbstmt_15, lappbobj_27, lappbobj_28, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 							ll_appd_cnt = (PBLong) lappbobj_28[0];
 						}
 						if (PBSystemFunctions.IsNull(ll_appd_cnt))
@@ -380,14 +380,14 @@ public partial class c__ws_portal : PBNonVisualObject
 						// Update the counter	
 						{
 							DBStatement lpbstmt_16 = new DBStatement(new string[]{"update sr_appoint_dates    set appd_cnt = ", "    where appd_guid = ", " "}, new IPBValue[]{ll_appd_cnt, ls_prev_appd_guid});
-							PBSQL.Update(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_16, new IPBValue[]{ll_appd_cnt, ls_prev_appd_guid}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Update(PBWebSession.CurrentSession.rtthis, lpbstmt_16, new IPBValue[]{ll_appd_cnt, ls_prev_appd_guid}, c__traveller.GetCurrentApplication().sqlca);
 							if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 							{
-								PBSQL.Commit(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 							else
 							{
-								PBSQL.Rollback(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 						
@@ -396,7 +396,7 @@ public partial class c__ws_portal : PBNonVisualObject
 							DBStatement lpbstmt_17 = new DBStatement(new DBStatement(new string[]{"select booked_time     from sr_requests    where request_id = ", " "}, new IPBValue[]{ll_request_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)});
 							IPBValue[] lappbobj_29 = new IPBValue[]{ll_request_id};
 							IPBValue[] lappbobj_30 = new IPBValue[]{ldt_datetime};
-							PBSQL.Select(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_17, lappbobj_29, lappbobj_30, new PBDataType[]{PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Select(PBWebSession.CurrentSession.rtthis, lpbstmt_17, lappbobj_29, lappbobj_30, new PBDataType[]{PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca);
 							ldt_datetime = (PBDateTime) lappbobj_30[0];
 						}
 
@@ -406,21 +406,21 @@ public partial class c__ws_portal : PBNonVisualObject
 							c_cur = new DBCursor("__DBVARPrefix_c2", new string[]{"select action_id,booked_time from sr_assigned_to where request_id = ", " and finalised_ind = 'N' order by assign_date asc "}, new IPBValue[]{ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
 						}
 						
-						PBSQL.Open(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c_cur);
+						PBSQL.Open(PBWebSession.CurrentSession.rtthis, c_cur);
 						
 						{
 							IPBValue[] lappbobj_31 = new IPBValue[]{ll_current_acton_id, ldt_action_booked};
-							PBSQL.Fetch(((PBSessionBase) PBWebSession.CurrentSession).rtthis, (DBDeclaration)c_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.DateTime}, lappbobj_31);
+							PBSQL.Fetch(PBWebSession.CurrentSession.rtthis, c_cur, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.DateTime}, lappbobj_31);
 							ll_current_acton_id = (PBLong) lappbobj_31[0];
 							ldt_action_booked = (PBDateTime) lappbobj_31[1];
 						}
 						
-						PBSQL.Close(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c_cur);
+						PBSQL.Close(PBWebSession.CurrentSession.rtthis, c_cur);
 						
 						// Update both the request and the previous action
 						{
 							DBStatement lpbstmt_18 = new DBStatement(new string[]{"update sr_requests    set booked_date = ", ",   booked_time = ", "    where request_id = ", " "}, new IPBValue[]{ldt_added_date, ldt_old_date, ll_request_id});
-							PBSQL.Update(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_18, new IPBValue[]{ldt_added_date, ldt_old_date, ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Update(PBWebSession.CurrentSession.rtthis, lpbstmt_18, new IPBValue[]{ldt_added_date, ldt_old_date, ll_request_id}, c__traveller.GetCurrentApplication().sqlca);
 						}
 						ls_time = PBSystemFunctions.String(ldt_old_date, new PBString("dd-mm-yyyy hh:mm"));
 						ls_new_time = PBSystemFunctions.String(ldt_datetime, new PBString("dd-mm-yyyy hh:mm"));
@@ -428,7 +428,7 @@ public partial class c__ws_portal : PBNonVisualObject
 						
 						{
 							DBStatement lpbstmt_19 = new DBStatement(new string[]{"update sr_assigned_to    set booked_date = ", ",   booked_time = ", "    where action_id = ", " "}, new IPBValue[]{ldt_added_date, ldt_old_date, ll_current_acton_id});
-							PBSQL.Update(((PBSessionBase) PBWebSession.CurrentSession).rtthis, lpbstmt_19, new IPBValue[]{ldt_added_date, ldt_old_date, ll_current_acton_id}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Update(PBWebSession.CurrentSession.rtthis, lpbstmt_19, new IPBValue[]{ldt_added_date, ldt_old_date, ll_current_acton_id}, c__traveller.GetCurrentApplication().sqlca);
 						}
 						ls_new_time = PBSystemFunctions.String(ldt_action_booked, new PBString("dd-mm-yyyy hh:mm"));
 						c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref ls_called_from_portal, new PBString("ACTION"), new PBString("DETAIL"), new PBString("Due Date"), new PBString("M"), PBSystemFunctions.String(ll_current_acton_id), ls_new_time, ls_time);
@@ -436,7 +436,7 @@ public partial class c__ws_portal : PBNonVisualObject
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 				}
 			}
@@ -445,7 +445,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		
 		if (ll_pos != new PBInt(0))
 		{
-			PBSQL.Stop(((PBSessionBase) PBWebSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBWebSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		
 		return lstr_ws_result;

@@ -23,7 +23,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		c__portal_login local__login = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
 		c__ws_result local__result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 		c__nvo_business_directory local__portalnvo;
-		local__login = (c__portal_login)PBSystemFunctions.PBClone(( c__portal_login)c__f_portal_login.f_portal_login(user_id, password));
+		local__login = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
 		local__valid = local__login.s_validated;
 		local__ws_status = local__login.ws_status;
 		local__message = local__login.ws_message;
@@ -45,7 +45,7 @@ public partial class c__ws_portal : PBNonVisualObject
 			// value other than NEW or UPDATE leaves the result at its defaults.
 			if (PBSystemFunctions.Upper(act_type) == "NEW")
 			{
-				local__result = (c__ws_result)PBSystemFunctions.PBClone((c__ws_result)local__portalnvo.uo_new_bus_directory(bus_dir_input, local__id, local__nameid, mode));
+				local__result = PBSystemFunctions.PBClone(local__portalnvo.uo_new_bus_directory(bus_dir_input, local__id, local__nameid, mode));
 			}
 
 			// update existing directory entry
@@ -55,7 +55,7 @@ public partial class c__ws_portal : PBNonVisualObject
 				// place of the supplied one.
 				bus_dets.user_id = user_id;
 				bus_dets.password = "PASSWORD"; 
-				local__result = (c__ws_result)PBSystemFunctions.PBClone((c__ws_result)local__portalnvo.uo_modify_bus_directory(bus_dets, "SUBMIT"));
+				local__result = PBSystemFunctions.PBClone(local__portalnvo.uo_modify_bus_directory(bus_dets, "SUBMIT"));
 			}
 			else if (PBSystemFunctions.Upper(act_type) == "MODIFY")
 			{
@@ -69,7 +69,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		local__posloc = PBSystemFunctions.Pos(local__message, "database");
 		if (local__posloc != 0)
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, ((c__traveller) c__traveller.GetCurrentApplication()).sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 		return local__result;

@@ -33,7 +33,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject
         c__portal_tile_list lstr_return = (c__portal_tile_list)((Sybase.PowerBuilder.IPBSession)PBSession.GetCurrentSession()).CreateInstance(typeof(c__portal_tile_list));
         DBCursor item_cursor = null;
         // The login result is cloned, so the fields below are read from a copy.
-        lstr_login = (c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
+        lstr_login = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
         ValidLogin = lstr_login.s_validated;
         ws_status = lstr_login.ws_status;
         ws_message = lstr_login.ws_message;
@@ -57,23 +57,23 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject
                 screen = new Sybase.PowerBuilder.PBString("HOME");
             }
             Sybase.PowerBuilder.IPBValue[] address_values = new Sybase.PowerBuilder.IPBValue[]{user_address};
-            PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select user_address     from sr_portal_user    where portal_id = ", " "},new Sybase.PowerBuilder.IPBValue[]{user_id}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[]{user_id}, address_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select user_address     from sr_portal_user    where portal_id = ", " "},new Sybase.PowerBuilder.IPBValue[]{user_id}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[]{user_id}, address_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             // The address is read once and then applies to every LOCATION row the cursor returns.
             user_address = (Sybase.PowerBuilder.PBString)address_values[0];
             // open cursor
             item_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1",new string[]{"   select item_name,item_tip,item_source,item_icon,item_colour,category_group    from sr_portal_screen    where (screen_name = ", " and user_type = ", " and active_ind = 'Y')   order by item_order asc "},new Sybase.PowerBuilder.IPBValue[]{screen,user_type},c__traveller.GetCurrentApplication().sqlca);
-            if ((bool)(item_cursor == null))
+            if ((item_cursor == null))
             {
                 item_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1",new string[]{"   select item_name,item_tip,item_source,item_icon,item_colour,category_group    from sr_portal_screen    where (screen_name = ", " and user_type = ", " and active_ind = 'Y')   order by item_order asc "},new Sybase.PowerBuilder.IPBValue[]{screen,user_type},c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,item_cursor);
+            PBSQL.Open(PBSession.CurrentSession.rtthis,item_cursor);
             // sqlerrnum starts at 0, so the loop enters once. It ends on the first fetch whose
             // SQLCode is not 0, which is either the end of the data or an error.
             while ((bool)(sqlerrnum == new Sybase.PowerBuilder.PBInt(0)))
             {
                 // fetch the data
                 Sybase.PowerBuilder.IPBValue[] item_values = new Sybase.PowerBuilder.IPBValue[]{item_name,item_tip,item_source,item_icon,item_colour,category_group};
-                PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,item_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, item_values);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis,item_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, item_values);
                 item_name = (Sybase.PowerBuilder.PBString)item_values[0];
                 item_tip = (Sybase.PowerBuilder.PBString)item_values[1];
                 item_source = (Sybase.PowerBuilder.PBString)item_values[2];
@@ -117,7 +117,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject
                     }
                 }
             }
-            PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,item_cursor);
+            PBSQL.Close(PBSession.CurrentSession.rtthis,item_cursor);
             // Status 11 with an empty message marks a successful tile load. This holds even when
             // no rows matched, in which case tile_no is 0.
             lstr_return.ws_status = new Sybase.PowerBuilder.PBInt(11);
@@ -138,7 +138,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject
         if ((bool)(pos == new Sybase.PowerBuilder.PBInt(0)))
         {
             // We did a select put a close here to rollback 
-            PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
         }
         return lstr_return;
     }
@@ -197,7 +197,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject
         // With AutoCommit off, each insert below takes effect only at an explicit Commit.
         c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
         Sybase.PowerBuilder.IPBValue[] count_values = new Sybase.PowerBuilder.IPBValue[]{cnt};
-        PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select count (*)    from sr_portal_user    where email_address = ", " "},new Sybase.PowerBuilder.IPBValue[]{user_id}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[]{user_id}, count_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select count (*)    from sr_portal_user    where email_address = ", " "},new Sybase.PowerBuilder.IPBValue[]{user_id}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[]{user_id}, count_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
         cnt = (Sybase.PowerBuilder.PBLong)count_values[0];
         // Any existing portal user with this e-mail blocks registration, and nothing is inserted.
         if ((bool)(cnt > new Sybase.PowerBuilder.PBInt(0)))
@@ -210,7 +210,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject
             // This reuses the newest sr_new_name row for this e-mail whose surname and given names
             // are both null. name_no starts at 0, and a result of 0 means no such row was taken,
             // so a new one is created.
-            PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select top 1 name_id     from sr_new_name    where email_address = ", " and surname is null and given_names is null    order by name_id desc "},new Sybase.PowerBuilder.IPBValue[]{email_address}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[]{email_address}, name_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Decimal}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select top 1 name_id     from sr_new_name    where email_address = ", " and surname is null and given_names is null    order by name_id desc "},new Sybase.PowerBuilder.IPBValue[]{email_address}),new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}),new Sybase.PowerBuilder.IPBValue[]{email_address}, name_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Decimal}, c__traveller.GetCurrentApplication().sqlca);
             name_no = (Sybase.PowerBuilder.PBDecimal)name_values[0];
             // Already exists, don't change
             if ((bool)(name_no == new Sybase.PowerBuilder.PBDecimal(0)))
@@ -220,21 +220,21 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject
                 // The name row is committed or rolled back on its own, before the portal user
                 // insert. It therefore stays in place even if the insert below fails.
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,new Sybase.PowerBuilder.DB.DBStatement(new string[]{"insert INTO sr_new_name    (name_id,   email_address)   VALUES (", ",   ", ")"},new Sybase.PowerBuilder.IPBValue[]{name_no, email_address}),new Sybase.PowerBuilder.IPBValue[]{name_no, email_address},c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Insert(PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new string[]{"insert INTO sr_new_name    (name_id,   email_address)   VALUES (", ",   ", ")"},new Sybase.PowerBuilder.IPBValue[]{name_no, email_address}),new Sybase.PowerBuilder.IPBValue[]{name_no, email_address},c__traveller.GetCurrentApplication().sqlca);
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
                 {
-                    PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Commit(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
                 }
                 else
                 {
-                    PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Rollback(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
                 }
             }
             // Values bind to the column list by position, so these 15 values must stay in the same
             // order as the 15 columns. As written, active_ind receives quest_answer ("N"),
             // quest_no receives rtn (0) and quest_answer receives user_no (""). Reordering either
             // list shifts every value after the change.
-            PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,new Sybase.PowerBuilder.DB.DBStatement(new string[]{"insert INTO sr_portal_user    (portal_id,   user_type,   email_address,   password,   user_status,   name_id,   name_type,   address_id,   address_type,   active_ind,   created_dt,   verified_dt,   last_logon_dt,   quest_no,   quest_answer)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")"},new Sybase.PowerBuilder.IPBValue[]{name_guid, user_type, email_address, password, user_status, name_no, user_address_guid, 
+            PBSQL.Insert(PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new string[]{"insert INTO sr_portal_user    (portal_id,   user_type,   email_address,   password,   user_status,   name_id,   name_type,   address_id,   address_type,   active_ind,   created_dt,   verified_dt,   last_logon_dt,   quest_no,   quest_answer)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")"},new Sybase.PowerBuilder.IPBValue[]{name_guid, user_type, email_address, password, user_status, name_no, user_address_guid, 
             address_no, address_type, quest_answer, created_dt, verified_dt, last_logon_dt, rtn, user_no}),new Sybase.PowerBuilder.IPBValue[]{name_guid, user_type, email_address, password, user_status, name_no, user_address_guid, address_no, address_type, quest_answer, created_dt, verified_dt, last_logon_dt, rtn, user_no}, c__traveller.GetCurrentApplication().sqlca);
             // Only the SQLCode of the portal user insert decides the result. The outcome of the
             // name insert is not reflected in it.
@@ -252,7 +252,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject
             }
             // Commit runs whether the insert succeeded or failed. AutoCommit is then switched back
             // on for later work on this connection.
-            PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Commit(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
         //Check commit required
@@ -261,7 +261,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject
         if ((bool)(pos == new Sybase.PowerBuilder.PBInt(0)))
         {
             // We did a select put a close here to rollback 
-            PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
         }
         return lb_result;
     }

@@ -39,7 +39,7 @@ public partial class c__ws_portal : PBNonVisualObject
         DBStatement lnv_select = new DBStatement(
             new DBStatement( ls_sql_parts, new IPBValue[] { user_id } ),
             new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } );
-        PBSQL.Select( ( ( PBSessionBase ) PBSession.CurrentSession ).rtthis, lnv_select, new IPBValue[] { user_id }, lnv_into,
+        PBSQL.Select( PBSession.CurrentSession.rtthis, lnv_select, new IPBValue[] { user_id }, lnv_into,
             new PBDataType[] { PBDataType.String, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca );
         ls_status_txt = ( PBString ) lnv_into[0];
         ldt_init_dt = ( PBDateTime ) lnv_into[1];
@@ -81,12 +81,12 @@ public partial class c__ws_portal : PBNonVisualObject
                     " " };
                 DBStatement lnv_update = new DBStatement( ls_update_parts,
                     new IPBValue[] { ls_password, ls_status_txt, ls_name_type, ls_active_ind, ldt_now, li_quest_no, ls_quest_answer, user_id } );
-                PBSQL.Update( ( ( PBSessionBase ) PBSession.CurrentSession ).rtthis, lnv_update,
+                PBSQL.Update( PBSession.CurrentSession.rtthis, lnv_update,
                     new IPBValue[] { ls_password, ls_status_txt, ls_name_type, ls_active_ind, ldt_now, li_quest_no, ls_quest_answer, user_id },
                     c__traveller.GetCurrentApplication().sqlca );
 
                 li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-                PBSQL.Commit( ( ( PBSessionBase ) PBSession.CurrentSession ).rtthis, c__traveller.GetCurrentApplication().sqlca );
+                PBSQL.Commit( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
             }
             else
             {
@@ -97,7 +97,7 @@ public partial class c__ws_portal : PBNonVisualObject
         li_pos = PBSystemFunctions.Pos( ls_temp, new PBString( "database" ) );  //this is taking the worker_message and checking to see if it is a database error, if so then it has the database info in the message and we needto remove
         if ( ( bool ) ( li_pos != ( PBLong ) new PBInt( 0 ) ) )
         {
-            PBSQL.Stop( ( ( PBSessionBase ) PBSession.CurrentSession ).rtthis, c__traveller.GetCurrentApplication().sqlca );
+            PBSQL.Stop( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
         }
 
         return lstr_err;  // err_message = "" or "You are not currently registered" or "You are currently registered" or "Your registration application has expired"
@@ -134,7 +134,7 @@ public partial class c__ws_portal : PBNonVisualObject
         DBStatement lnv_select = new DBStatement(
             new DBStatement( ls_sql_parts, new IPBValue[] { user_id } ),
             new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } );
-        PBSQL.Select( ( ( PBSessionBase ) PBSession.CurrentSession ).rtthis, lnv_select, new IPBValue[] { user_id }, lnv_into,
+        PBSQL.Select( PBSession.CurrentSession.rtthis, lnv_select, new IPBValue[] { user_id }, lnv_into,
             new PBDataType[] { PBDataType.String, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca );
         ls_curr_status = ( PBString ) lnv_into[0];
         li_quest_no = ( PBLong ) lnv_into[1];
@@ -182,7 +182,7 @@ public partial class c__ws_portal : PBNonVisualObject
         li_childcount = PBSystemFunctions.Pos( lstr_err, new PBString( "database" ) );  //this is taking the worker_message and checking to see if it is a database error, if so then it has the database info in the message and we needto remove
         if ( ( bool ) ( li_childcount != ( PBLong ) new PBInt( 0 ) ) )
         {
-            PBSQL.Stop( ( ( PBSessionBase ) PBSession.CurrentSession ).rtthis, c__traveller.GetCurrentApplication().sqlca );
+            PBSQL.Stop( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
         }
 
         return lnv_reset_data;
@@ -221,7 +221,7 @@ public partial class c__ws_portal : PBNonVisualObject
         DBStatement lnv_select = new DBStatement(
             new DBStatement( ls_sql_parts, new IPBValue[] { user_id } ),
             new DBOutputVarInfo[] { new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ) } );
-        PBSQL.Select( ( ( PBSessionBase ) PBSession.CurrentSession ).rtthis, lnv_select, new IPBValue[] { user_id }, lnv_into,
+        PBSQL.Select( PBSession.CurrentSession.rtthis, lnv_select, new IPBValue[] { user_id }, lnv_into,
             new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Decimal }, c__traveller.GetCurrentApplication().sqlca );
         ls_status = ( PBString ) lnv_into[0];
         ls_answer_txt = ( PBString ) lnv_into[1];
@@ -243,16 +243,16 @@ public partial class c__ws_portal : PBNonVisualObject
                             "   Set user_status = 'NEW PASSWORD'" +
                             "    where email_address = ", " " };
                 DBStatement lnv_update = new DBStatement( ls_update_parts, new IPBValue[] { user_id } );
-                PBSQL.Update( ( ( PBSessionBase ) PBSession.CurrentSession ).rtthis, lnv_update, new IPBValue[] { user_id }, c__traveller.GetCurrentApplication().sqlca );
+                PBSQL.Update( PBSession.CurrentSession.rtthis, lnv_update, new IPBValue[] { user_id }, c__traveller.GetCurrentApplication().sqlca );
 
                 if ( ( bool ) ( c__traveller.GetCurrentApplication().sqlca.SQLCode == ( PBLong ) new PBInt( 0 ) ) )
                 {
-                    PBSQL.Commit( ( ( PBSessionBase ) PBSession.CurrentSession ).rtthis, c__traveller.GetCurrentApplication().sqlca );
+                    PBSQL.Commit( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
                     c__f_rs_gen_notify_portal.f_rs_gen_notify_portal( ls_portal_id, ( PBLong ) lnv_invno, new PBString( @"RESET" ), ( PBLong ) lnv_invno, ( PBLong ) lnv_invno );
                 }
                 else
                 {
-                    PBSQL.Rollback( ( ( PBSessionBase ) PBSession.CurrentSession ).rtthis, c__traveller.GetCurrentApplication().sqlca );
+                    PBSQL.Rollback( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
                 }
             }
             else
@@ -270,7 +270,7 @@ public partial class c__ws_portal : PBNonVisualObject
         li_childcount = PBSystemFunctions.Pos( lstr_err, new PBString( "database" ) );  //this is taking the worker_message and checking to see if it is a database error, if so then it has the database info in the message and we needto remove
         if ( ( bool ) ( li_childcount != ( PBLong ) new PBInt( 0 ) ) )
         {
-            PBSQL.Stop( ( ( PBSessionBase ) PBSession.CurrentSession ).rtthis, c__traveller.GetCurrentApplication().sqlca );
+            PBSQL.Stop( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
         }
 
         return lnv_reset_data;  // message to get back out to user and REST client program to do something with.
@@ -299,7 +299,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		DBStatement lnv_select = new DBStatement(
 			new DBStatement( ls_sql_parts, new IPBValue[] { user_id } ),
 			new DBOutputVarInfo[] { new DBOutputVarInfo( false ) } );
-		PBSQL.Select( ( ( PBSessionBase ) PBSession.CurrentSession ).rtthis, lnv_select, new IPBValue[] { user_id }, lnv_into,
+		PBSQL.Select( PBSession.CurrentSession.rtthis, lnv_select, new IPBValue[] { user_id }, lnv_into,
 			new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca );
 		ls_curr_status = ( PBString ) lnv_into[0];
 
@@ -316,10 +316,10 @@ public partial class c__ws_portal : PBNonVisualObject
 								"    where email_address = ",
 								" " };
 			DBStatement lnv_update = new DBStatement( ls_update_parts, new IPBValue[] { new_password, user_id } );
-			PBSQL.Update( ( ( PBSessionBase ) PBSession.CurrentSession ).rtthis, lnv_update, new IPBValue[] { new_password, user_id }, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Update( PBSession.CurrentSession.rtthis, lnv_update, new IPBValue[] { new_password, user_id }, c__traveller.GetCurrentApplication().sqlca );
 			li_rc = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
-			PBSQL.Commit( ( ( PBSessionBase ) PBSession.CurrentSession ).rtthis, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Commit( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 		}
 		else
 		{
@@ -331,7 +331,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		li_pos = PBSystemFunctions.Pos( lstr_err, new PBString( "database" ) );  //checking to see if it is a database errorand needs to be removed
 		if ( ( bool ) ( li_pos != ( PBLong ) new PBInt( 0 ) ) )
 		{
-			PBSQL.Stop( ( ( PBSessionBase ) PBSession.CurrentSession ).rtthis, c__traveller.GetCurrentApplication().sqlca );
+			PBSQL.Stop( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 		}
 
 		return lnv_reset_data;

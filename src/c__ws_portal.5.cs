@@ -37,7 +37,7 @@ using Sybase.PowerBuilder;
 
       // The login result is cloned so the fields read below come from this call's own copy of the
       // structure.
-      ls_portal_login_struct = (c__portal_login)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
+      ls_portal_login_struct = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
       lb_validated = ls_portal_login_struct.s_validated;
       ll_ws_status = ls_portal_login_struct.ws_status;
       ls_message = ls_portal_login_struct.ws_message;
@@ -56,7 +56,7 @@ using Sybase.PowerBuilder;
         lsqlca_dynamic.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
         lsqlca_dynamic.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
         // Connects the new transaction before any of the lookups below use it.
-        NDB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lsqlca_dynamic, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        NDB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lsqlca_dynamic, c__traveller.GetCurrentApplication().FreeDBLibraries);
         // Supplies the name and address links for each property key fetched below.
         lnv_ci_portal = (c__u_nvo_ci_portal)this.CreateInstance(typeof(c__u_nvo_ci_portal));
 
@@ -84,12 +84,12 @@ using Sybase.PowerBuilder;
             // A key of zero or below is not looked up.
             if ((bool)(ll_ident_guid > (Sybase.PowerBuilder.PBLong)0))
             {
-              ls_name_addr_links = (c__name_addr_link_list)Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnv_ci_portal.uf_ci_name_addr_links(new Sybase.PowerBuilder.PBString("NAME"), ll_ident_guid));
+              ls_name_addr_links = Sybase.PowerBuilder.PBSystemFunctions.PBClone(lnv_ci_portal.uf_ci_name_addr_links(new Sybase.PowerBuilder.PBString("NAME"), ll_ident_guid));
               // A key with no address links adds nothing to the list.
-              if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)ls_name_addr_links.addr_links) > (Sybase.PowerBuilder.PBLong)0))
+              if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)ls_name_addr_links.addr_links) > (Sybase.PowerBuilder.PBLong)0))
               {
                 // Array indexes here start at 1, so this runs from 1 through UpperBound inclusive.
-                for (ll_cnt = (Sybase.PowerBuilder.PBLong)1; (bool)(ll_cnt <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)ls_name_addr_links.addr_links)); ll_cnt += (Sybase.PowerBuilder.PBLong)1)
+                for (ll_cnt = (Sybase.PowerBuilder.PBLong)1; (bool)(ll_cnt <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)ls_name_addr_links.addr_links)); ll_cnt += (Sybase.PowerBuilder.PBLong)1)
                 {
                   ll_row++;
                   ll_address_ctr = ((c__name_addr_link_details)((Sybase.PowerBuilder.PBArray)ls_name_addr_links.addr_links)[ll_cnt]).address_ctr;

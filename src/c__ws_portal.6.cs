@@ -73,7 +73,7 @@ public partial class c__ws_portal : PBNonVisualObject
 				#pragma warning restore 1690
 				
 				DBStatement __select1 = new DBStatement(new DBStatement(new string[] {@"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,property_no     from sr_new_address    where address_id = ", @" "}, new IPBValue[] {address_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __select1, new IPBValue[] {address_id}, __params1, new PBDataType[] {pbstring, pbstring, pbstring, pbstring, pbstring, pbstring, pbstring}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __select1, new IPBValue[] {address_id}, __params1, new PBDataType[] {pbstring, pbstring, pbstring, pbstring, pbstring, pbstring, pbstring}, c__traveller.GetCurrentApplication().sqlca);
 				ls_house_number = (PBString)__params1[0];
 				ls_house_no_suffix = (PBString)__params1[1];
 				ls_street_name = (PBString)__params1[2];
@@ -175,7 +175,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		ll_pos = PBSystemFunctions.Pos(ls_error, new PBString("database"));
 		if ((bool)(ll_pos == new PBInt(0)))
 		{
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ln_prop_rating_list;
 	}
@@ -226,7 +226,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		ll_pos = PBSystemFunctions.Pos(ls_error, new PBString("database"));
 		if ((bool)(ll_pos == new PBInt(0)))
 		{
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ln_assoc_sum_list;
 	}
@@ -263,7 +263,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		ll_pos = PBSystemFunctions.Pos(ls_error, new PBString("database"));
 		if ((bool)(ll_pos == new PBInt(0)))
 		{
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ln_assoc_details_list;
 	}
@@ -306,7 +306,7 @@ public partial class c__ws_portal : PBNonVisualObject
 				__cursor2 = new DBCursor("__DBVARPrefix_c1", new string[] {@"select pserv_guid,service_name from sr_portal_services where user_type = ", @" order by service_order asc "}, new IPBValue[] {ls_user_type}, c__traveller.GetCurrentApplication().sqlca);
 			}
 
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __cursor2);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __cursor2);
 
 			while(true)
 			{
@@ -314,7 +314,7 @@ public partial class c__ws_portal : PBNonVisualObject
 				IPBValue[] __params3 = new IPBValue[] {ls_pserv_guid, ls_service_name};
 				#pragma warning restore 1690
 
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __cursor2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, fetch_next), new PBDataType[] {pbstring, pbstring}, __params3);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __cursor2, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, fetch_next), new PBDataType[] {pbstring, pbstring}, __params3);
 				ls_pserv_guid = (PBString)__params3[0];
 				ls_service_name = (PBString)__params3[1];
 
@@ -334,14 +334,14 @@ public partial class c__ws_portal : PBNonVisualObject
 
             // The cursor is closed on every path that opened it, before the connection may be
             // stopped.
-            PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __cursor2);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __cursor2);
 		}
 		// The connection is stopped under the same rule as the other service calls, only when the
 		// login message lacks "database".
 		ll_pos = PBSystemFunctions.Pos(ls_error, new PBString("database"));
 		if ((bool)(ll_pos == new PBInt(0)))
 		{
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ln_portal_services_list;
 	}

@@ -67,7 +67,7 @@ public partial class c__ws_portal : PBNonVisualObject
 			IPBValue[] tempA = new IPBValue[] {ls_service_code, l_request_code, l_function_code, ls_finalised_ind, ls_responsible_code, ld_booked_date, ls_status};
 			DBStatement selRequest = new DBStatement(new string[] {"select service_code,request_code,function_code,finalised_ind,responsible_code,booked_time,status_code     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id});
 			selRequest = new DBStatement(selRequest, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, selRequest, new IPBValue[] {request_id}, tempA, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, selRequest, new IPBValue[] {request_id}, tempA, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			ls_service_code = (PBString)tempA[0];
 			l_request_code = (PBString)tempA[1];
 			l_function_code = (PBString)tempA[2];
@@ -82,7 +82,7 @@ public partial class c__ws_portal : PBNonVisualObject
 				IPBValue[] tempB = new IPBValue[] {ls_service_code, l_request_code, l_function_code, ls_responsible_code};
 				DBStatement selWebInput = new DBStatement(new string[] {"select service_code,request_code,function_code,responsible_code     from sr_web_input    where request_id = ", " "}, new IPBValue[] {request_id});
 				selWebInput = new DBStatement(selWebInput, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, selWebInput, new IPBValue[] {request_id}, tempB, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, selWebInput, new IPBValue[] {request_id}, tempB, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_service_code = (PBString)tempB[0];
 				l_request_code = (PBString)tempB[1];
 				l_function_code = (PBString)tempB[2];
@@ -104,16 +104,16 @@ public partial class c__ws_portal : PBNonVisualObject
 			if ((bool)!(PBSystemFunctions.IsNull((PBAny)ls_service_code) | ls_service_code == new PBString("")))
 			{
 				string ls_cd_cid = "__DBVARPrefix_c1";
-				cu_portal_cfg = new DBCursor(ls_cd_cid, new string[] {"select resp_officer,task_reqd,time_reqd from sr_portal_srf where trigger_type = 'COMMENT' and entry_type = 'T' and active_ind = 'Y' "}, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+				cu_portal_cfg = new DBCursor(ls_cd_cid, new string[] {"select resp_officer,task_reqd,time_reqd from sr_portal_srf where trigger_type = 'COMMENT' and entry_type = 'T' and active_ind = 'Y' "}, null, c__traveller.GetCurrentApplication().sqlca);
 
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cu_portal_cfg);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, cu_portal_cfg);
 				IPBValue[] tempC = new IPBValue[] {l_return_to, ls_comment_type, l_timelimit};
 				DBStatement fetchCfg = new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next);
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cu_portal_cfg, fetchCfg, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long}, tempC);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cu_portal_cfg, fetchCfg, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long}, tempC);
 				l_return_to = (PBString)tempC[0];
 				ls_comment_type = (PBString)tempC[1];
 				l_timelimit = (PBLong)tempC[2];
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cu_portal_cfg);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, cu_portal_cfg);
 
 				if ((bool)(PBSystemFunctions.IsNull((PBAny)l_return_to) | l_return_to == new PBString("")))
 				{
@@ -127,7 +127,7 @@ public partial class c__ws_portal : PBNonVisualObject
 						IPBValue[] tempD = new IPBValue[] {ls_oride_ind};
 						DBStatement selOride = new DBStatement(new string[] {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {ls_service_code, l_request_code, l_function_code});
 						selOride = new DBStatement(selOride, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, selOride, new IPBValue[] {ls_service_code, l_request_code, l_function_code}, tempD, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, selOride, new IPBValue[] {ls_service_code, l_request_code, l_function_code}, tempD, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						ls_oride_ind = (PBString)tempD[0];
 
 						if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_oride_ind) | ls_oride_ind == new PBString("") | ls_oride_ind == new PBString("N")))
@@ -139,46 +139,46 @@ public partial class c__ws_portal : PBNonVisualObject
 					IPBValue[] tempE = new IPBValue[] {l_rows};
 					DBStatement selCount = new DBStatement(new string[] {"select count (*)    from sr_actn_reqd_code    where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = 'COMMENT' "}, new IPBValue[] {ls_service_code, l_request_code, l_function_code});
 					selCount = new DBStatement(selCount, new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, selCount, new IPBValue[] {ls_service_code, l_request_code, l_function_code}, tempE, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, selCount, new IPBValue[] {ls_service_code, l_request_code, l_function_code}, tempE, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 					l_rows = (PBLong)tempE[0];
 
 					if ((bool)(l_rows == new PBInt(0)))
 					{
 						DBStatement insReqd = new DBStatement(new string[] {"insert into sr_actn_reqd_code (service_code,request_code,function_code,assign_code,assign_name,action_format,active_ind,allow_man_ind)   values (", ",", ",", ",'COMMENT','Portal Comment','D','Y','N')"}, new IPBValue[] {ls_service_code, l_request_code, l_function_code});
-						PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, insReqd, new IPBValue[] {ls_service_code, l_request_code, l_function_code}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Insert(PBSession.CurrentSession.rtthis, insReqd, new IPBValue[] {ls_service_code, l_request_code, l_function_code}, c__traveller.GetCurrentApplication().sqlca);
 
 						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 						{
 							ln_action = new PBBoolean(true);
-							PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 							DBStatement insNoResponse = new DBStatement(new string[] {"insert into sr_actn_comp_code (service_code,request_code,function_code,assign_code,action_code,action_name,status_code,active_ind,allow_man_ind)   values (", ",", ",", ",'COMMENT','NORESPONSE','Not Started Yet','OPEN','Y','N')"}, new IPBValue[] {ls_service_code, l_request_code, l_function_code});
-							PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, insNoResponse, new IPBValue[] {ls_service_code, l_request_code, l_function_code}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Insert(PBSession.CurrentSession.rtthis, insNoResponse, new IPBValue[] {ls_service_code, l_request_code, l_function_code}, c__traveller.GetCurrentApplication().sqlca);
 
 							if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 							{
-								PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 							else
 							{
-								PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 
 							DBStatement insDone = new DBStatement(new string[] {"insert into sr_actn_comp_code (service_code,request_code,function_code,assign_code,action_code,action_name,status_code,active_ind,allow_man_ind)   values (", ",", ",", ",'COMMENT','DONE','Action Completed','COMPLETED','Y','N')"}, new IPBValue[] {ls_service_code, l_request_code, l_function_code});
-							PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, insDone, new IPBValue[] {ls_service_code, l_request_code, l_function_code}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Insert(PBSession.CurrentSession.rtthis, insDone, new IPBValue[] {ls_service_code, l_request_code, l_function_code}, c__traveller.GetCurrentApplication().sqlca);
 
 							if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 							{
-								PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 							else
 							{
-								PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 						else
 						{
-							PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 					}
 					else
@@ -201,11 +201,11 @@ public partial class c__ws_portal : PBNonVisualObject
 						else
 						{
 							DBStatement updBooked = new DBStatement(new string[] {"update sr_requests    set booked_date = ", ",   booked_time = ", "    where request_id = ", " "}, new IPBValue[] {ld_due_date, ld_due, request_id});
-							PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, updBooked, new IPBValue[] {ld_due_date, ld_due, request_id}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Update(PBSession.CurrentSession.rtthis, updBooked, new IPBValue[] {ld_due_date, ld_due, request_id}, c__traveller.GetCurrentApplication().sqlca);
 
 							if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)))
 							{
-								PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 								ls_key_value = PBSystemFunctions.String((PBAny)request_id);
 								ls_audit_type = new PBString("M");
 								ls_audit_object = new PBString("REQUEST");
@@ -218,7 +218,7 @@ public partial class c__ws_portal : PBNonVisualObject
 							}
 							else
 							{
-								PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 
@@ -267,7 +267,7 @@ public partial class c__ws_portal : PBNonVisualObject
 
 		if ((bool)(l_pos == new PBInt(0)))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 
 		return l_result_info;

@@ -44,10 +44,10 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 		PBLong li_count=PBLong.DefaultValue;
 		PBLong li_request_id=PBLong.DefaultValue;
 		PBLong li_pos=PBLong.DefaultValue;
-		PBDecimal ld_name_id=new PBDecimal(new decimal(0), (short)0);//{.Precision = 10, .Scale = 0}
+		PBDecimal ld_name_id=new PBDecimal(new decimal(0), 0);//{.Precision = 10, .Scale = 0}
 		// The rate amount keeps two decimal places, so its string form in the AMOUNT VALUE UDF
 		// shows cents, for example 1234.50.
-		PBDecimal ld_rate_amt=new PBDecimal(new decimal(0), (short)2);//{.Precision = 13, .Scale = 2}
+		PBDecimal ld_rate_amt=new PBDecimal(new decimal(0), 2);//{.Precision = 13, .Scale = 2}
 		PBString lstr_type=PBString.DefaultValue;
 		PBString lstr_message=PBString.DefaultValue;
 		PBString lstr_session_id=PBString.DefaultValue;
@@ -78,7 +78,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 
 		// The login result is cloned so that later reads use a private copy of the returned
 		// structure.
-		lstr_validation=(c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
+		lstr_validation=PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
 
 		lb_validated = lstr_validation.s_validated;
 		li_status = lstr_validation.ws_status;
@@ -118,7 +118,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 			// The trigger type is only set for a PROPERTY service. For any other service type it
 			// stays at its default, so the lookup runs with that value and the result depends on
 			// what sr_portal_srf holds for it.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select entry_type,service_code,request_code,function_code " +
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select entry_type,service_code,request_code,function_code " +
 					"    from sr_portal_srf " + "   where trigger_type = ", " "}, 
 					new IPBValue[] {lstr_type}), 
 					new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), 
@@ -157,7 +157,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 					lp10_PBL_Stringarg[0]=lstr_surname;
 					lp10_PBL_Stringarg[1]=lstr_given_name;
 					lp10_PBL_Stringarg[2]=lstr_email_address;
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address " +
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names,email_address " +
 					"    from sr_new_name " + "   where name_id = ", " "}, 
 					new IPBValue[] {ld_name_id}), 
 					new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), 
@@ -173,11 +173,11 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 					((c__customer_name_details)((PBArray)lstr_req_data.customer_name_det)[lstr_req_data.customer_name_det.Extend(1)]).email_address=lstr_email_address;
 				}
 				// We now need to call the function that will create the request
-				lstr_request_id=(c__request_creation)PBSystemFunctions.PBClone((c__request_creation)lnv_addrequest.createrequest(lstr_req_data));
+				lstr_request_id=PBSystemFunctions.PBClone(lnv_addrequest.createrequest(lstr_req_data));
 				// UDF definitions are fetched using the same service, request and function codes
 				// that were used to create the request, so the field list matches that request
 				// type.
-				luo_udf_list=(c__request_udf_list)PBSystemFunctions.PBClone(inv_portal.uo_get_srf_udf(lstr_service_code, lstr_request_code, lstr_function_code, new PBString("A"), new PBString("PORTAL")));
+				luo_udf_list=PBSystemFunctions.PBClone(inv_portal.uo_get_srf_udf(lstr_service_code, lstr_request_code, lstr_function_code, new PBString("A"), new PBString("PORTAL")));
 				// Step 4 : Setup the UDF's that we have received and update the request
 				li_request_id=lstr_request_id.request_id;
 				// We need to make sure that the creation of the request was successful before we do anything
@@ -189,9 +189,9 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 					// "10452".
 					lstr_return.ws_message=PBSystemFunctions.String(li_request_id);
 					// Now check if we have any UDF's
-					if((bool)(PBSystemFunctions.UpperBound((PBArray)luo_udf_list.udf_dets) > 0))
+					if((bool)(PBSystemFunctions.UpperBound(luo_udf_list.udf_dets) > 0))
 					{
-						for(li_count=1; li_count <= PBSystemFunctions.UpperBound((PBArray)luo_udf_list.udf_dets); li_count += 1)
+						for(li_count=1; li_count <= PBSystemFunctions.UpperBound(luo_udf_list.udf_dets); li_count += 1)
 						{
 							lstr_udf_name=((c__udf_details)((PBArray)luo_udf_list.udf_dets)[li_count]).udf_name;
 							// We are only concerned about data that is specific for the property search
@@ -219,7 +219,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 							}
 						}
 						// We can always update the udf's for the request in all cases
-						lstr_udfs=(c__request_udf_list)PBSystemFunctions.PBClone(inv_portal.uo_update_req_udfs(li_request_id, luo_udf_list, new PBString("PORTAL")));
+						lstr_udfs=PBSystemFunctions.PBClone(inv_portal.uo_update_req_udfs(li_request_id, luo_udf_list, new PBString("PORTAL")));
 					}
 				}
 			}
@@ -235,7 +235,7 @@ public partial class c__ws_portal : Sybase.PowerBuilder.PBNonVisualObject
 		li_pos=PBSystemFunctions.Pos(lstr_message, new PBString("database"));
 		if((bool)(li_pos != new PBLong(0)))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return lstr_return;
 	}

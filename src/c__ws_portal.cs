@@ -11,7 +11,7 @@ public partial class c__ws_portal : PBNonVisualObject
 	[PBFunction("ws_merit_login_v5",PBModifier.Local,PBFunctionType.Other)]
 	public virtual c__merit_login ws_merit_login_v5(PBString user_id, PBString password, PBString server, PBString database, PBString db_user, PBString db_pwd, PBString ojsyntax, PBString prop_server, PBString prop_database, PBString prop_db_user, PBString prop_db_pwd)
 	{
-		c__merit_login l_status = (c__merit_login)(object)((IPBSession)PBSession.GetCurrentSession()).CreateInstance(typeof(c__merit_login));
+		c__merit_login l_status = (c__merit_login)((IPBSession)PBSession.GetCurrentSession()).CreateInstance(typeof(c__merit_login));
 
 		return l_status;
 	}
@@ -35,8 +35,8 @@ public partial class c__ws_portal : PBNonVisualObject
 		PBString ls_merit_url = PBString.DefaultValue;
 		PBString ls_site_name = PBString.DefaultValue;
 		PBBoolean lb_validated = PBBoolean.DefaultValue;
-		c__login_result lst_return = (c__login_result)(object)((IPBSession)PBSession.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-		c__portal_login l_portal = (c__portal_login)(object)((IPBSession)PBSession.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
+		c__login_result lst_return = (c__login_result)((IPBSession)PBSession.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+		c__portal_login l_portal = (c__portal_login)((IPBSession)PBSession.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
 
 		l_portal = (c__portal_login)(object)PBSystemFunctions.PBClone((PBPowerObject)c__f_portal_login.f_portal_login(user_id, password));
 		lb_validated = l_portal.s_validated;
@@ -54,7 +54,7 @@ public partial class c__ws_portal : PBNonVisualObject
 	               ls_responsible_code,
 	               ls_security_group
 				};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 				{
                     "select surname,given_names,responsible_code,security_group     from sr_responsible    where user_id = ",
                     " "
@@ -93,7 +93,7 @@ public partial class c__ws_portal : PBNonVisualObject
 				{
 	               l_name_id
 				};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 				{
                     "select name_id     from sr_portal_user    where email_address = ",
                     " "
@@ -118,7 +118,7 @@ public partial class c__ws_portal : PBNonVisualObject
 	               ls_given_name,
 	               ls_search_id
 				};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 				{
                     "select surname,given_names,company_name     from sr_new_name    where name_id = ",
                     " "
@@ -219,7 +219,7 @@ public partial class c__ws_portal : PBNonVisualObject
                ls_melway_map,
                ls_melway_ref
 		};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 		{
                 "select house_number,house_no_suffix,street_id,street_name,   type_name,locality_name,postcode,melway_map,melway_ref     from sr_new_address    where address_id = ",
                 " "
@@ -340,14 +340,14 @@ public partial class c__ws_portal : PBNonVisualObject
                 a_req_id
 			}, c__traveller.GetCurrentApplication().sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, l_desc_det);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, l_desc_det);
 		while (l_sqlcode == new PBInt(0))
 		{
 			IPBValue[] l_part_values = new IPBValue[]
 			{
 	              ls_part
 			};
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)l_desc_det, new DBStatement(new DBOutputVarInfo[]
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, l_desc_det, new DBStatement(new DBOutputVarInfo[]
 			{
 	               new DBOutputVarInfo(false)
 			}, DBFetchDirection.Next), new PBDataType[]
@@ -366,7 +366,7 @@ public partial class c__ws_portal : PBNonVisualObject
 			}
 			ls_ret = ls_ret + ls_part;
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)l_desc_det);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, l_desc_det);
 		return ls_ret;
 	}
 
@@ -388,7 +388,7 @@ public partial class c__ws_portal : PBNonVisualObject
 		{
            ls_servicename
 		};
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 		{
                 "select service_name     from sr_service_types    WHERE service_code = ",
                 " "

@@ -184,7 +184,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			l_address.street_id = new PBLong(0);
 			l_address.address_ctr = address_ctr;
 			// Keep a clone of what ws_new_address returns rather than the object it handed back.
-			l_address = (c__address_details)PBSystemFunctions.PBClone(ws_new_address(l_address));
+			l_address = PBSystemFunctions.PBClone(ws_new_address(l_address));
 		}
 		return l_address;
 	}
@@ -195,7 +195,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 	/// </summary>
 	private IPBValue[] ws_select_row(string sql, IPBValue key, IPBValue[] into, PBDataType[] types)
 	{
-		IntPtr runtime = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+		IntPtr runtime = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 		DBStatement statement = new DBStatement(new string[] { sql, "    " }, new IPBValue[] { key });
 		// One output descriptor is needed for each target value, so into and types must be the
 		// same length as the column list.

@@ -63,9 +63,9 @@ public partial class c__ws_traveller: PBNonVisualObject {
 				{
 					IPBValue[] temp_statement_temp_0 = new IPBValue[1];
 					temp_statement_temp_0[0] = ls_segment_no;
-					IntPtr temp_reference_temp_0 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
-					DBStatement temp_fetch_temp_0 = new DBStatement(new DBStatement(new string[] {@"select sys_property     from sr_parameters "}, (IPBValue[]) null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
-					PBSQL.Select(temp_reference_temp_0, temp_fetch_temp_0, (IPBValue[]) null, temp_statement_temp_0, new PBDataType[] { PBDataType.String }
+					IntPtr temp_reference_temp_0 = PBSession.CurrentSession.rtthis;
+					DBStatement temp_fetch_temp_0 = new DBStatement(new DBStatement(new string[] {@"select sys_property     from sr_parameters "}, null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)});
+					PBSQL.Select(temp_reference_temp_0, temp_fetch_temp_0, null, temp_statement_temp_0, new PBDataType[] { PBDataType.String }
 						, c__traveller.GetCurrentApplication().sqlca);
 					ls_segment_no = ((PBString) temp_statement_temp_0[0]);
 				}
@@ -80,7 +80,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 				}
 				IPBValue[] temp_statement_temp_1 = new IPBValue[1];
 				temp_statement_temp_1[0] = ls_code;
-				IntPtr temp_reference_temp_1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+				IntPtr temp_reference_temp_1 = PBSession.CurrentSession.rtthis;
 				// Each lookup (street, type, locality) reuses ls_code as its output buffer, so a
 				// failed lookup leaves the previous value in ls_code; only the SQLCode check below
 				// decides whether the result is trusted.
@@ -99,7 +99,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 				}
 				IPBValue[] temp_statement_temp_2 = new IPBValue[1];
 				temp_statement_temp_2[0] = ls_code;
-				IntPtr temp_reference_temp_2 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+				IntPtr temp_reference_temp_2 = PBSession.CurrentSession.rtthis;
 				DBStatement temp_fetch_temp_2 = new DBStatement(new DBStatement(new string[] {@"select type_code     from sr_street_type    WHERE type_name = ", @" "}, new IPBValue[] { ls_street_type }), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}
 					);
 				PBSQL.Select(temp_reference_temp_2, temp_fetch_temp_2, new IPBValue[] { ls_street_type }
@@ -112,7 +112,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 				}
 				IPBValue[] temp_statement_temp_3 = new IPBValue[1];
 				temp_statement_temp_3[0] = ls_code;
-				IntPtr temp_reference_temp_3 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+				IntPtr temp_reference_temp_3 = PBSession.CurrentSession.rtthis;
 				DBStatement temp_fetch_temp_3 = new DBStatement(new DBStatement(new string[] {@"select locality_code     from sr_locality    WHERE locality_name = ", @" "}, new IPBValue[] { ls_locality }), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}
 					);
 				PBSQL.Select(temp_reference_temp_3, temp_fetch_temp_3, new IPBValue[] { ls_locality }
@@ -134,14 +134,14 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						// row, so the query narrows only on the codes supplied.
 						_c1__select = new DBCursor(@"__DBVARPrefix_c1", new string[] {@"   select street_id    from sr_street_detail w    where w.street_code = ", @"    and ((w.type_code = ", @")OR (", @" = ''))   and ((w.locality_code = ", @")OR (", @" = ''))"}, new IPBValue[] { ls_street_code, ls_type_code, ls_type_code, ls_locality_code
                         , ls_locality_code }, c__traveller.GetCurrentApplication().sqlca);
-						if ((object)_c1__select == null) {
+						if (_c1__select == null) {
 							_c1__select = new DBCursor(@"__DBVARPrefix_c1", new string[] {@"   select street_id    from sr_street_detail w    where w.street_code = ", @"    and ((w.type_code = ", @")OR (", @" = ''))   and ((w.locality_code = ", @")OR (", @" = ''))"}, new IPBValue[] { ls_street_code, ls_type_code, ls_type_code, ls_locality_code
 							, ls_locality_code }, c__traveller.GetCurrentApplication().sqlca);
 						}
-						PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, _c1__select);
+						PBSQL.Open(PBSession.CurrentSession.rtthis, _c1__select);
 						IPBValue[] temp_statement_temp_4 = new IPBValue[1];
 						temp_statement_temp_4[0] = li_found_str_id;
-						IntPtr temp_reference_temp_4 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+						IntPtr temp_reference_temp_4 = PBSession.CurrentSession.rtthis;
 						DBCursor temp_cursor_temp_4 = _c1__select;
 						// Only the first row is fetched; when several street_detail rows match,
 						// whichever the database returns first wins.
@@ -153,7 +153,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						if (c__traveller.GetCurrentApplication().sqlca.SQLCode != ((PBLong) (new PBInt(0)))) {
 							li_found_str_id = ((PBLong) (new PBInt(0)));
 						}
-						PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, _c1__select);
+						PBSQL.Close(PBSession.CurrentSession.rtthis, _c1__select);
 					} else {
 						li_found_str_id = ((PBLong) (new PBInt(0)));
 					}
@@ -191,7 +191,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						IPBValue[] temp_statement_temp_5 = new IPBValue[2];
 						temp_statement_temp_5[0] = ls_db_property_no;
 						temp_statement_temp_5[1] = li_prop_no;
-						IntPtr temp_reference_temp_5 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+						IntPtr temp_reference_temp_5 = PBSession.CurrentSession.rtthis;
 						dbstatement = new DBStatement(new DBStatement(new string[] {@"select property_no,address_ctr     from sr_new_address    where address_id = ", @" "}, new IPBValue[] { li_addr_id }), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}
 							);
 						PBSQL.Select(temp_reference_temp_5, dbstatement, new IPBValue[] { li_addr_id }
@@ -219,7 +219,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 							// AutoCommit is turned off so the update is committed or rolled back
 							// explicitly on its SQLCode.
 							c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-							IntPtr temp_reference_temp_6 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+							IntPtr temp_reference_temp_6 = PBSession.CurrentSession.rtthis;
 							IPBValue[] __param28__ = new IPBValue[3];
 							__param28__[0] =  ls_property_no;
 							__param28__[1] = li_adr_ctr;
@@ -231,9 +231,9 @@ public partial class c__ws_traveller: PBNonVisualObject {
 							__param29__[2] = li_addr_id;
 							PBSQL.Update(temp_reference_temp_6, temp_update_temp_6, __param29__, c__traveller.GetCurrentApplication().sqlca);
 							if (c__traveller.GetCurrentApplication().sqlca.SQLCode == ((PBLong) (new PBInt(0)))) {
-								PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							} else {
-								PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 					}
@@ -243,7 +243,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 					li_addr_id = c__f_rs_set_addr_no.f_rs_set_addr_no();
 					// Same explicit-transaction pattern as the update path.
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-					IntPtr temp_reference_temp_7 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+					IntPtr temp_reference_temp_7 = PBSession.CurrentSession.rtthis;
 					IPBValue[] __param30__ = new IPBValue[17];
 					// Order here must match the column list in the insert text one to one; the
 					// second array below must hold the same values in the same order.
@@ -287,7 +287,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 					__param31__[16] = li_adr_ctr;
 					PBSQL.Insert(temp_reference_temp_7, temp_insert_temp_7, __param31__, c__traveller.GetCurrentApplication().sqlca);
 					if (c__traveller.GetCurrentApplication().sqlca.SQLCode == ((PBLong) (new PBInt(0)))) {
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						// Status 0 and "Success" are set only on this insert path; the
 						// existing-address path leaves status and message at their defaults.
 						li_ws_status = ((PBLong) (new PBInt(0)));
@@ -298,7 +298,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						li_addr_id = ((PBLong) (new PBInt(0)));
 						li_ws_status = ((PBLong) (new PBInt(-1)));
 						ls_msg = new PBString(@"Error creating new address ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 				}
 				// The result is a fresh details object carrying only id, status and message.

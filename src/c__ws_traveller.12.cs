@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
 [PBGroupAttribute("ws_traveller", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
 public partial class c__ws_traveller : PBNonVisualObject {
-    [PBFunctionAttribute("ws_set_traveller_propsys_db_connection", (PBModifier)PBModifier.Public, (PBFunctionType)PBFunctionType.Function)]
+    [PBFunctionAttribute("ws_set_traveller_propsys_db_connection", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__db_connection_result ws_set_traveller_propsys_db_connection(PBString user_id, PBString password, PBString server, PBString database, PBString db_user, PBString db_pwd) {
         PBLong return_value;
         PBString l_ini;
@@ -22,8 +22,8 @@ public partial class c__ws_traveller : PBNonVisualObject {
         l_ini = new PBString("c:\\visiondb.ini");
         command_line = "";
         {
-            IPBValue[] _T = { (IPBValue)command_line };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null, _T, new PBDataType[] { (PBDataType)PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            IPBValue[] _T = { command_line };
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, _T, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             command_line = (PBString)_T[0];
         }
         l_profile = Sybase.PowerBuilder.PBSystemFunctions.Trim(command_line);
@@ -33,13 +33,13 @@ public partial class c__ws_traveller : PBNonVisualObject {
             l_power = new PBString("Community");
         } else if ((bool)(l_profile == new PBString("P"))) {
             l_power = new PBString("Proclaim");
-        } else if ((bool)((bool)(l_profile == new PBString("F")) || (bool)(l_profile == new PBString("Z")))) {
+        } else if (((bool)(l_profile == new PBString("F")) || (bool)(l_profile == new PBString("Z")))) {
             l_power = new PBString("Fujitsu");
         } else if ((bool)(l_profile == new PBString("G"))) {
             l_power = new PBString("Prop.Gov");
         } else if ((bool)(l_profile == new PBString("S"))) {
             l_power = new PBString("Generic");
-        } else if ((bool)((bool)(l_profile == new PBString("V")) || (bool)(l_profile == new PBString("W")))) {
+        } else if (((bool)(l_profile == new PBString("V")) || (bool)(l_profile == new PBString("W")))) {
             l_power = new PBString("Authority");
         } else if ((bool)(l_profile == new PBString("B"))) {
             l_power = new PBString("Pathway");
@@ -110,7 +110,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         string s = value.ToString();
         return s.IndexOf('\'') >= 0 || s.IndexOfAny(new char[] { '\r', '\n', '\0' }) >= 0;
     }
-    [PBFunctionAttribute("of_setup_propsys_connection", (PBModifier)PBModifier.Public, (PBFunctionType)PBFunctionType.Function)]
+    [PBFunctionAttribute("of_setup_propsys_connection", PBModifier.Public, PBFunctionType.Function)]
     public virtual PBInt of_setup_propsys_connection() {
         c__vl_cst_encryptor ifl_encrypt = null;
         PBString l_power;
@@ -127,8 +127,8 @@ public partial class c__ws_traveller : PBNonVisualObject {
         l_ini = new PBString("c:\\visiondb.ini");
         lc_null = "";
         {
-            IPBValue[] _T = { (IPBValue)lc_null };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null, _T, new PBDataType[] { (PBDataType)PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            IPBValue[] _T = { lc_null };
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, _T, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             lc_null = (PBString)_T[0];
         }
         lc_null = Sybase.PowerBuilder.PBSystemFunctions.Trim(lc_null);
@@ -138,13 +138,13 @@ public partial class c__ws_traveller : PBNonVisualObject {
             l_power = new PBString("Community");
         } else if ((bool)(lc_null == new PBString("P"))) {
             l_power = new PBString("Proclaim");
-        } else if ((bool)((bool)(lc_null == new PBString("F")) || (bool)(lc_null == new PBString("Z")))) {
+        } else if (((bool)(lc_null == new PBString("F")) || (bool)(lc_null == new PBString("Z")))) {
             l_power = new PBString("Fujitsu");
         } else if ((bool)(lc_null == new PBString("G"))) {
             l_power = new PBString("Prop.Gov");
         } else if ((bool)(lc_null == new PBString("S"))) {
             l_power = new PBString("Generic");
-        } else if ((bool)((bool)(lc_null == new PBString("V")) || (bool)(lc_null == new PBString("W")))) {
+        } else if (((bool)(lc_null == new PBString("V")) || (bool)(lc_null == new PBString("W")))) {
             l_power = new PBString("Authority");
         } else if ((bool)(lc_null == new PBString("B"))) {
             l_power = new PBString("Pathway");
@@ -184,11 +184,11 @@ public partial class c__ws_traveller : PBNonVisualObject {
         }
         this.proptransobj.DBParm = new PBString("ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT',") + this.proptransobj.DBParm;
         ((IPBSession)PBSession.CurrentSession).DestroyObject(ifl_encrypt);
-        PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, this.proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(PBSession.CurrentSession.rtthis, this.proptransobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
         lc_null_handling = this.proptransobj.SQLCode;
         return (PBInt)(lc_null_handling);
     }
-    [PBFunctionAttribute("of_get_code_desc", (PBModifier)PBModifier.Public, (PBFunctionType)PBFunctionType.Function)]
+    [PBFunctionAttribute("of_get_code_desc", PBModifier.Public, PBFunctionType.Function)]
     public virtual PBString of_get_code_desc(PBString a_type, PBString a_code) {
         PBString lc_description = PBString.DefaultValue;
         PBString lc_ret;
@@ -198,8 +198,8 @@ public partial class c__ws_traveller : PBNonVisualObject {
         ll_ri = a_code;
         lc_ret = new PBString("");
         {
-            IPBValue[] _T = { (IPBValue)lc_description };
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select description     from nucdescriptor    where descriptor_type = ", "    and descriptor_value = ", "    " }, new IPBValue[] { (IPBValue)li_type, (IPBValue)ll_ri }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)li_type, (IPBValue)ll_ri }, _T, new PBDataType[] { (PBDataType)PBDataType.String }, this.proptransobj);
+            IPBValue[] _T = { lc_description };
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select description     from nucdescriptor    where descriptor_type = ", "    and descriptor_value = ", "    " }, new IPBValue[] { li_type, ll_ri }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { li_type, ll_ri }, _T, new PBDataType[] { PBDataType.String }, this.proptransobj);
             lc_description = (PBString)_T[0];
         }
         if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)lc_description))) {

@@ -97,7 +97,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         // dbc_addr_sum4_cnt_history2 dbcursor count of each association type
         // dbc_addr_sum4_cnt_history3 dbcursor count of each association type
 
-         local_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+         local_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 
         // Set values returned from function call.
         local_validated = local_login_result.validated;
@@ -126,14 +126,14 @@ public partial class c__ws_traveller : PBNonVisualObject {
 
             // The connect is made on the copied transaction. The two selects that follow are
             // issued against sqlca.
-            PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, local_l_addr_transobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(PBSession.CurrentSession.rtthis, local_l_addr_transobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
             IPBValue[] local_select_values = new IPBValue[] {
         local_acode, 
         local_responsible_code};
             // The user id is matched case-insensitively on both sides, so "abc" and "ABC" find the
             // same sr_responsible row. If no row matches, acode and responsible_code keep their
             // default values.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
         @"select security_group,responsible_code     from sr_responsible    where upper (user_id)= upper (", 
         @")"}, 
         new IPBValue[] {
@@ -160,7 +160,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             // The address gives two keys. property_no matches associations whose control table is
             // 'Pr', and address_ctr matches those whose control table is 'Addr'. Both are bound
             // into every cursor below.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
         @"select property_no,address_ctr     from sr_new_address    where address_id = ", 
         @" "}, 
         new IPBValue[] {
@@ -174,7 +174,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             local_property_no = (PBString)local_address_values[0];
             local_address_ctr = (PBLong)local_address_values[1];
             // The cursors below run on proptransobj, not on the transaction opened above.
-            local_db_connection_result = (c__db_connection_result)PBSystemFunctions.PBClone(ws_connect_prop_sys());
+            local_db_connection_result = PBSystemFunctions.PBClone(ws_connect_prop_sys());
 
             // Set values returned from function call.
             local_ws_status = local_db_connection_result.ws_status;
@@ -213,7 +213,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 
                     // If the cursor object was not created, construction is attempted once more
                     // with the same statement and bindings before it is opened.
-                    if (!(bool)((object)local_dbc_addr_sum4_cnt != null)) {
+                    if (!(local_dbc_addr_sum4_cnt != null)) {
                         local_dbc_addr_sum4_cnt = new DBCursor("__DBVARPrefix_c1", new string[] {
         @"   Select nucAssociation.association_type,nucAssociationControl.identity1_description,Count (*),nucAssociationControl.related_table2,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    From nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table1 = 'Pr' and nucAssociation.key1 = " ,     @")or    (nucAssociationControl.related_table1 = 'Addr' and nucAssociation.key1 = " ,     @"))   and (nucAssociation.date_ended is null or nucAssociation.date_ended > " ,     @" or " ,     @" is null)   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    ORDER BY nucAssociationControl.identity1_description    "}        , 
         new IPBValue[] {
@@ -225,7 +225,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 
                     // The loop runs while SQLCode is 0. The not-found code ends it after the last
                     // row, and so does any error code. An empty result adds nothing.
-                    PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, local_dbc_addr_sum4_cnt);
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt);
                     local_rowcount = (PBLong)(new PBInt(0));
                     // rowcount is reset to 0 before each loop so the first fetch is always
                     // attempted.
@@ -237,7 +237,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         local_type_key, 
         local_form_name, 
         local_key_name};
-                        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)local_dbc_addr_sum4_cnt, new DBStatement(new DBOutputVarInfo[] {
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt, new DBStatement(new DBOutputVarInfo[] {
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
@@ -275,11 +275,10 @@ public partial class c__ws_traveller : PBNonVisualObject {
                             // Extend grows the array to the new count and yields that index.
                             // Example: the third row found overall goes to element 3.
                             local_assoc_cnt = local_assoc_cnt + (PBLong)(new PBInt(1));
-                            ((PBArray)local_assoc_sum_list.assoc_sum_det)[local_assoc_sum_list.assoc_sum_det.Extend((int)local_assoc_cnt)] = (object)
-                            (c__assoc_sum_details)(PBSystemFunctions.PBClone(local_assoc_sum_details));
+                            ((PBArray)local_assoc_sum_list.assoc_sum_det)[local_assoc_sum_list.assoc_sum_det.Extend((int)local_assoc_cnt)] = PBSystemFunctions.PBClone(local_assoc_sum_details);
                         }
                     }
-                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)local_dbc_addr_sum4_cnt);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt);
                     // Get the counts for each association type - future
                     local_dbc_addr_sum4_cnt_history = new DBCursor("__DBVARPrefix_c2", new string[] {
         @"   Select nucAssociation.association_type,nucAssociationControl.identity1_description,Count (*),nucAssociationControl.related_table2,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname From nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table1 = 'Pr' and nucAssociation.key1 = " ,     @")or    (nucAssociationControl.related_table1 = 'Addr' and nucAssociation.key1 = " ,     @"))   and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    ORDER BY nucAssociationControl.identity1_description    "}        , 
@@ -289,7 +288,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 
                     // If the cursor object was not created, construction is attempted once more
                     // before it is opened.
-                    if (!(bool)((object)local_dbc_addr_sum4_cnt_history != null)) {
+                    if (!(local_dbc_addr_sum4_cnt_history != null)) {
                         local_dbc_addr_sum4_cnt_history = new DBCursor("__DBVARPrefix_c2", new string[] {
         @"   Select nucAssociation.association_type,nucAssociationControl.identity1_description,Count (*),nucAssociationControl.related_table2,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname From nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table1 = 'Pr' and nucAssociation.key1 = " ,     @")or    (nucAssociationControl.related_table1 = 'Addr' and nucAssociation.key1 = " ,     @"))   and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description,   nucAssociationControl.identity2_form,nucAssociationControl.identity2_keyname    ORDER BY nucAssociationControl.identity1_description    "}        , 
         new IPBValue[] {
@@ -297,7 +296,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         local_address_ctr}, proptransobj);
                     }
 
-                    PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, local_dbc_addr_sum4_cnt_history);
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history);
                     local_rowcount = (PBLong)(new PBInt(0));
                     while ((bool)(local_rowcount == (PBLong)(new PBInt(0)))) {
                         IPBValue[] local_fetch_values = new IPBValue[] {
@@ -307,7 +306,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         local_type_key, 
         local_form_name, 
         local_key_name};
-                        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)local_dbc_addr_sum4_cnt_history, new DBStatement(new DBOutputVarInfo[] {
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history, new DBStatement(new DBOutputVarInfo[] {
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
@@ -338,13 +337,12 @@ public partial class c__ws_traveller : PBNonVisualObject {
                             local_assoc_sum_details.form_name = local_form_name;
                             local_assoc_sum_details.key_name = local_key_name;
                             local_assoc_cnt = local_assoc_cnt + (PBLong)(new PBInt(1));
-                            ((PBArray)local_assoc_sum_list.assoc_sum_det)[local_assoc_sum_list.assoc_sum_det.Extend((int)local_assoc_cnt)] = (object)
-                            (c__assoc_sum_details)(PBSystemFunctions.PBClone(local_assoc_sum_details));
+                            ((PBArray)local_assoc_sum_list.assoc_sum_det)[local_assoc_sum_list.assoc_sum_det.Extend((int)local_assoc_cnt)] = PBSystemFunctions.PBClone(local_assoc_sum_details);
                         }
                     }
                     // Each cursor is closed before the next is declared, so only one is open at a
                     // time on proptransobj.
-                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)local_dbc_addr_sum4_cnt_history);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history);
                     // Get the counts for each association type i.e. CONTRA,INCOMP etc. where
                     // the address is the related entity
                     local_dbc_addr_sum4_cnt_history2 = new DBCursor("__DBVARPrefix_c3", new string[] {
@@ -357,7 +355,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 
                     // If the cursor object was not created, construction is attempted once more
                     // before it is opened.
-                    if (!(bool)((object)local_dbc_addr_sum4_cnt_history2 != null)) {
+                    if (!(local_dbc_addr_sum4_cnt_history2 != null)) {
                         local_dbc_addr_sum4_cnt_history2 = new DBCursor("__DBVARPrefix_c3", new string[] {
         @"   Select nucAssociation.association_type,nucAssociationControl.identity2_description,Count (*),nucAssociationControl.related_table1,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    From nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table2 = 'Pr' and nucAssociation.key2 = " ,     @")or    (nucAssociationControl.related_table2 = 'Addr' and nucAssociation.key2 = " ,     @"))   and (nucAssociation.date_ended is null or nucAssociation.date_ended > " ,     @" or " ,     @" is null)   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    ORDER BY nucAssociationControl.identity2_description    "}        , 
         new IPBValue[] {
@@ -367,7 +365,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         local_as_at_date}, proptransobj);
                     }
 
-                    PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, local_dbc_addr_sum4_cnt_history2);
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history2);
                     local_rowcount = (PBLong)(new PBInt(0));
                     while ((bool)(local_rowcount == (PBLong)(new PBInt(0)))) {
                         IPBValue[] local_fetch_values = new IPBValue[] {
@@ -377,7 +375,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         local_type_key, 
         local_form_name, 
         local_key_name};
-                        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)local_dbc_addr_sum4_cnt_history2, new DBStatement(new DBOutputVarInfo[] {
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history2, new DBStatement(new DBOutputVarInfo[] {
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
@@ -409,11 +407,10 @@ public partial class c__ws_traveller : PBNonVisualObject {
                             local_assoc_sum_details.form_name = local_form_name;
                             local_assoc_sum_details.key_name = local_key_name;
                             local_assoc_cnt = local_assoc_cnt + (PBLong)(new PBInt(1));
-                            ((PBArray)local_assoc_sum_list.assoc_sum_det)[local_assoc_sum_list.assoc_sum_det.Extend((int)local_assoc_cnt)] = (object)
-                            (c__assoc_sum_details)(PBSystemFunctions.PBClone(local_assoc_sum_details));
+                            ((PBArray)local_assoc_sum_list.assoc_sum_det)[local_assoc_sum_list.assoc_sum_det.Extend((int)local_assoc_cnt)] = PBSystemFunctions.PBClone(local_assoc_sum_details);
                         }
                     }
-                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)local_dbc_addr_sum4_cnt_history2);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history2);
                     // Get the counts for each association type i.e. CONTRA,INCOMP etc. where
                     // the address is the related entity - future
                     local_dbc_addr_sum4_cnt_history3 = new DBCursor("__DBVARPrefix_c4", new string[] {
@@ -424,7 +421,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 
                     // If the cursor object was not created, construction is attempted once more
                     // before it is opened.
-                    if (!(bool)((object)local_dbc_addr_sum4_cnt_history3 != null)) {
+                    if (!(local_dbc_addr_sum4_cnt_history3 != null)) {
                         local_dbc_addr_sum4_cnt_history3 = new DBCursor("__DBVARPrefix_c4", new string[] {
         @"   Select nucAssociation.association_type,nucAssociationControl.identity2_description,Count (*),nucAssociationControl.related_table1,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    From nucAssociation,nucAssociationControl    Where nucAssociation.association_type = nucAssociationControl.association_type    and ((nucAssociationControl.related_table2 = 'Pr' and nucAssociation.key2 = " ,     @")or    (nucAssociationControl.related_table2 = 'Addr' and nucAssociation.key2 = " ,     @"))   and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description,   nucAssociationControl.identity1_form,nucAssociationControl.identity1_keyname    ORDER BY nucAssociationControl.identity2_description    "}        , 
         new IPBValue[] {
@@ -432,7 +429,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         local_address_ctr}, proptransobj);
                     }
 
-                    PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, local_dbc_addr_sum4_cnt_history3);
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history3);
                     local_rowcount = (PBLong)(new PBInt(0));
                     while ((bool)(local_rowcount == (PBLong)(new PBInt(0)))) {
                         IPBValue[] local_fetch_values = new IPBValue[] {
@@ -442,7 +439,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         local_type_key, 
         local_form_name, 
         local_key_name};
-                        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)local_dbc_addr_sum4_cnt_history3, new DBStatement(new DBOutputVarInfo[] {
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history3, new DBStatement(new DBOutputVarInfo[] {
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
         new DBOutputVarInfo(false), 
@@ -475,11 +472,10 @@ public partial class c__ws_traveller : PBNonVisualObject {
                             local_assoc_sum_details.form_name = local_form_name;
                             local_assoc_sum_details.key_name = local_key_name;
                             local_assoc_cnt = local_assoc_cnt + (PBLong)(new PBInt(1));
-                            ((PBArray)local_assoc_sum_list.assoc_sum_det)[local_assoc_sum_list.assoc_sum_det.Extend((int)local_assoc_cnt)] = (object)
-                            (c__assoc_sum_details)(PBSystemFunctions.PBClone(local_assoc_sum_details));
+                            ((PBArray)local_assoc_sum_list.assoc_sum_det)[local_assoc_sum_list.assoc_sum_det.Extend((int)local_assoc_cnt)] = PBSystemFunctions.PBClone(local_assoc_sum_details);
                         }
                     }
-                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)local_dbc_addr_sum4_cnt_history3);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, local_dbc_addr_sum4_cnt_history3);
                 }
             } else {
                 // A failed property-system connection returns its own status and message with no
@@ -494,9 +490,9 @@ public partial class c__ws_traveller : PBNonVisualObject {
         // sqlca stopped. For example, a login message that mentions "database" leaves the
         // connection in place.
         if ((bool)(local_o_1 == (PBLong)(new PBInt(0)))) {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
-        PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, local_l_addr_transobj);
+        PBSQL.Stop(PBSession.CurrentSession.rtthis, local_l_addr_transobj);
         }
         // The list is returned on every path. Callers tell success from failure by ws_status and
         // by whether assoc_sum_det has any entries.

@@ -136,7 +136,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		
 		// The login result is cloned so later changes to it cannot affect the shared object
 		// returned by f_check_login. Its status and message are copied before anything else runs.
-		ll_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id, password));
+		ll_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id, password));
 		lb_exists = ll_login_result.validated;
 		ll_ws_status = ll_login_result.ws_status;
 		ls_ws_message = ll_login_result.ws_message;
@@ -155,7 +155,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			proptrans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			proptrans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			proptrans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, proptrans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis, proptrans, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			// The output row is seeded with the current variables so each slot already holds the
 			// type expected for that column.
 			lva_row = of_assoc_values(ls_security_group, ls_responsible_code);
@@ -176,7 +176,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				ll_address_ctr = (PBLong)lva_row[1];
 				// The property-system connection result is cloned before it is read. Any status
 				// other than 0 is passed back to the caller as the list's status and message.
-				ll_db_connection_result = (c__db_connection_result)PBSystemFunctions.PBClone(ws_connect_prop_sys());
+				ll_db_connection_result = PBSystemFunctions.PBClone(ws_connect_prop_sys());
 				ll_rtn_cde = ll_db_connection_result.ws_status;
 				if (ll_rtn_cde == 0) {
 					// Associations are read only when the property system flag is "P". For any
@@ -239,7 +239,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 									@" is null)   and nucAssociation.association_type = ",
 									@"    and aniMaster.disposal_desc in ('Active','Moved')   " },
 									of_assoc_values(ls_property_no, ld_effect_date, ld_effect_date, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_ass);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_ass);
 								ll_rtn_cde = 0;
 								// Rows are fetched until SQLCode leaves 0. That happens at end of
 								// data (100) or on an error, so a fetch error ends the list
@@ -307,22 +307,22 @@ public partial class c__ws_traveller : PBNonVisualObject
 										// grows the result array to exactly that size before the
 										// slot is filled. The counter was reset to 0 before the
 										// branches, so each call's rows start at index 1.
-										ll_loop = (PBLong)ll_loop + 1;
+										ll_loop = ll_loop + 1;
 										// assoc_det_details is one object reused for every row.
 										// The clone gives each list entry its own copy, so the
 										// next row's assignments do not overwrite rows already
 										// added.
-										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = (c__assoc_det_details)PBSystemFunctions.PBClone(assoc_det_details);
+										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = PBSystemFunctions.PBClone(assoc_det_details);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_ass);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_ass);
 							} else {
 								cursor_ass = new DBCursor(@"__DBVARPrefix_c2", new string[] {
 									@"   Select aniMaster.animal_ctr,aniMaster.animal_class,aniMaster.animal_type,aniMaster.breed_desc,   aniMaster.colour_desc,aniMaster.animal_name,aniMaster.gender,aniMaster.licence_no,aniMaster.disposal_desc    From aniMaster,nucAssociation    Where aniMaster.animal_ctr = nucAssociation.key1    and nucAssociation.key2 = ",
 									@"    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.association_type = ",
 									@"    and aniMaster.disposal_desc in ('Active','Moved')   " },
 									of_assoc_values(ls_property_no, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_ass);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_ass);
 								ll_rtn_cde = 0;
 								while(ll_rtn_cde == 0) {
 									lva_row = of_assoc_values(ll_animal_ctr, ls_anima_class, ls_anima_type, ls_breed_desc, ls_colour_desc, ls_animal_name, ls_gender, ls_licence_no, ls_disposal_desc);
@@ -374,11 +374,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 										assoc_det_details.data_txt07 = ls_gender;
 										assoc_det_details.data_txt08 = ls_licence_no;
 										assoc_det_details.data_txt09 = ls_disposal_desc;
-										ll_loop = (PBLong)ll_loop + 1;
-										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = (c__assoc_det_details)PBSystemFunctions.PBClone(assoc_det_details);
+										ll_loop = ll_loop + 1;
+										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = PBSystemFunctions.PBClone(assoc_det_details);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_ass);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_ass);
 							}
 						}
 						if(ls_type_key == "n" || ls_type_key == "N") {
@@ -436,7 +436,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 									@" is null)   and nucAssociation.association_type = ",
 									@"    " },
 									of_assoc_values(ll_key_id, ld_effect_date, ld_effect_date, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_nam);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_nam);
 								ll_rtn_cde = 0;
 								while(ll_rtn_cde == 0) {
 									lva_row = of_assoc_values(ll_ctr, ls_name_type, ls_name, ls_given_names, ls_name_gender, ls_title, ls_home_phone, ls_work_phone, ls_mob_phone, ls_fax_phone);
@@ -457,8 +457,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 										// column is kept in its own array at index ll_loop, and
 										// all these arrays must stay the same length, so every one
 										// of them is extended on each accepted row.
-										ll_loop = (PBLong)ll_loop + 1;
-										((PBArray)lla_ctrs)[((PBUnboundedArray)lla_ctrs).Extend((int)ll_loop)] = ll_ctr;
+										ll_loop = ll_loop + 1;
+										((PBArray)lla_ctrs)[lla_ctrs.Extend((int)ll_loop)] = ll_ctr;
 										if(PBSystemFunctions.IsNull(ls_name_type)) {
 											ls_name_type = "";
 										}
@@ -486,25 +486,25 @@ public partial class c__ws_traveller : PBNonVisualObject
 										if(PBSystemFunctions.IsNull(ls_fax_phone)) {
 											ls_fax_phone = "";
 										}
-										((PBArray)lsa_name_type)[((PBUnboundedArray)lsa_name_type).Extend((int)ll_loop)] = ls_name_type;
-										((PBArray)lsa_name)[((PBUnboundedArray)lsa_name).Extend((int)ll_loop)] = ls_name;
-										((PBArray)lsa_given_names)[((PBUnboundedArray)lsa_given_names).Extend((int)ll_loop)] = ls_given_names;
-										((PBArray)lsa_gender)[((PBUnboundedArray)lsa_gender).Extend((int)ll_loop)] = ls_name_gender;
-										((PBArray)lsa_title)[((PBUnboundedArray)lsa_title).Extend((int)ll_loop)] = ls_title;
-										((PBArray)lsa_home_phone)[((PBUnboundedArray)lsa_home_phone).Extend((int)ll_loop)] = ls_home_phone;
-										((PBArray)lsa_work_phone)[((PBUnboundedArray)lsa_work_phone).Extend((int)ll_loop)] = ls_work_phone;
-										((PBArray)lsa_mobile_phone)[((PBUnboundedArray)lsa_mobile_phone).Extend((int)ll_loop)] = ls_mob_phone;
-										((PBArray)lsa_fax_phone)[((PBUnboundedArray)lsa_fax_phone).Extend((int)ll_loop)] = ls_fax_phone;
+										((PBArray)lsa_name_type)[lsa_name_type.Extend((int)ll_loop)] = ls_name_type;
+										((PBArray)lsa_name)[lsa_name.Extend((int)ll_loop)] = ls_name;
+										((PBArray)lsa_given_names)[lsa_given_names.Extend((int)ll_loop)] = ls_given_names;
+										((PBArray)lsa_gender)[lsa_gender.Extend((int)ll_loop)] = ls_name_gender;
+										((PBArray)lsa_title)[lsa_title.Extend((int)ll_loop)] = ls_title;
+										((PBArray)lsa_home_phone)[lsa_home_phone.Extend((int)ll_loop)] = ls_home_phone;
+										((PBArray)lsa_work_phone)[lsa_work_phone.Extend((int)ll_loop)] = ls_work_phone;
+										((PBArray)lsa_mobile_phone)[lsa_mobile_phone.Extend((int)ll_loop)] = ls_mob_phone;
+										((PBArray)lsa_fax_phone)[lsa_fax_phone.Extend((int)ll_loop)] = ls_fax_phone;
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_nam);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_nam);
 							} else {
 								cursor_nam = new DBCursor(@"__DBVARPrefix_c12", new string[] {
 									@"   Select nucName.name_ctr,nucName.name_type_desc,nucName.name,nucName.given_names,nucName.gender,   nucName.title_desc,nucName.home_phone,nucName.work_phone,nucName.mobile_phone,nucName.fax_phone    From nucName,nucAssociation    Where nucName.name_ctr = nucAssociation.key1    and nucAssociation.key2 = ",
 									@"    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.association_type = ",
 									@"    " },
 									of_assoc_values(ll_key_id, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_nam);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_nam);
 								ll_rtn_cde = 0;
 								while(ll_rtn_cde == 0) {
 									lva_row = of_assoc_values(ll_ctr, ls_name_type, ls_name, ls_given_names, ls_name_gender, ls_title, ls_home_phone, ls_work_phone, ls_mob_phone, ls_fax_phone);
@@ -521,8 +521,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 									ls_fax_phone = (PBString)lva_row[9];
 									ll_rtn_cde = proptransobj.SQLCode;
 									if (ll_rtn_cde == 0) {
-										ll_loop = (PBLong)ll_loop + 1;
-										((PBArray)lla_ctrs)[((PBUnboundedArray)lla_ctrs).Extend((int)ll_loop)] = ll_ctr;
+										ll_loop = ll_loop + 1;
+										((PBArray)lla_ctrs)[lla_ctrs.Extend((int)ll_loop)] = ll_ctr;
 										if(PBSystemFunctions.IsNull(ls_name_type)) {
 											ls_name_type = "";
 										}
@@ -550,18 +550,18 @@ public partial class c__ws_traveller : PBNonVisualObject
 										if(PBSystemFunctions.IsNull(ls_fax_phone)) {
 											ls_fax_phone = "";
 										}
-										((PBArray)lsa_name_type)[((PBUnboundedArray)lsa_name_type).Extend((int)ll_loop)] = ls_name_type;
-										((PBArray)lsa_name)[((PBUnboundedArray)lsa_name).Extend((int)ll_loop)] = ls_name;
-										((PBArray)lsa_given_names)[((PBUnboundedArray)lsa_given_names).Extend((int)ll_loop)] = ls_given_names;
-										((PBArray)lsa_gender)[((PBUnboundedArray)lsa_gender).Extend((int)ll_loop)] = ls_name_gender;
-										((PBArray)lsa_title)[((PBUnboundedArray)lsa_title).Extend((int)ll_loop)] = ls_title;
-										((PBArray)lsa_home_phone)[((PBUnboundedArray)lsa_home_phone).Extend((int)ll_loop)] = ls_home_phone;
-										((PBArray)lsa_work_phone)[((PBUnboundedArray)lsa_work_phone).Extend((int)ll_loop)] = ls_work_phone;
-										((PBArray)lsa_mobile_phone)[((PBUnboundedArray)lsa_mobile_phone).Extend((int)ll_loop)] = ls_mob_phone;
-										((PBArray)lsa_fax_phone)[((PBUnboundedArray)lsa_fax_phone).Extend((int)ll_loop)] = ls_fax_phone;
+										((PBArray)lsa_name_type)[lsa_name_type.Extend((int)ll_loop)] = ls_name_type;
+										((PBArray)lsa_name)[lsa_name.Extend((int)ll_loop)] = ls_name;
+										((PBArray)lsa_given_names)[lsa_given_names.Extend((int)ll_loop)] = ls_given_names;
+										((PBArray)lsa_gender)[lsa_gender.Extend((int)ll_loop)] = ls_name_gender;
+										((PBArray)lsa_title)[lsa_title.Extend((int)ll_loop)] = ls_title;
+										((PBArray)lsa_home_phone)[lsa_home_phone.Extend((int)ll_loop)] = ls_home_phone;
+										((PBArray)lsa_work_phone)[lsa_work_phone.Extend((int)ll_loop)] = ls_work_phone;
+										((PBArray)lsa_mobile_phone)[lsa_mobile_phone.Extend((int)ll_loop)] = ls_mob_phone;
+										((PBArray)lsa_fax_phone)[lsa_fax_phone.Extend((int)ll_loop)] = ls_fax_phone;
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_nam);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_nam);
 							}
 							// This second pass runs after the cursor is closed. It builds the
 							// output from the parallel arrays, looking up the "#pe" description
@@ -573,7 +573,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 							// parallel arrays.
 							ll_loop = 0;
 							while(ll_loop < ll_upperbound) {
-								ll_loop = (PBLong)ll_loop + 1;
+								ll_loop = ll_loop + 1;
 								ll_ctr = (PBLong)((PBArray)lla_ctrs)[ll_loop];
 								assoc_det_details.data_txt01 = PBSystemFunctions.String(ll_ctr);
 								ls_name_type = (PBString)((PBArray)lsa_name_type)[ll_loop];
@@ -595,7 +595,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 								assoc_det_details.data_txt09 = ls_mob_phone;
 								ls_fax_phone = (PBString)((PBArray)lsa_fax_phone)[ll_loop];
 								assoc_det_details.data_txt10 = ls_fax_phone;
-								assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = (c__assoc_det_details)PBSystemFunctions.PBClone(assoc_det_details);
+								assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = PBSystemFunctions.PBClone(assoc_det_details);
 							}
 						}
 						if(ls_type_key == "l" || ls_type_key == "L") {
@@ -618,7 +618,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 									@" is null)   and nucAssociation.association_type = ",
 									@"    " },
 									of_assoc_values(ls_property_no, ld_effect_date, ld_effect_date, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_nuclan);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_nuclan);
 								ll_rtn_cde = 0;
 								while(ll_rtn_cde == 0) {
 									lva_row = of_assoc_values(ll_ctr, ll_vol, ls_folio, ls_lot, ls_part_lot, ls_section_for_lot, ls_plan_no, ls_status);
@@ -659,18 +659,18 @@ public partial class c__ws_traveller : PBNonVisualObject
 										assoc_det_details.data_txt06 = ls_section_for_lot;
 										assoc_det_details.data_txt07 = ls_plan_no;
 										assoc_det_details.data_txt08 = ls_status;
-										ll_loop = (PBLong)ll_loop + 1;
-										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = (c__assoc_det_details)PBSystemFunctions.PBClone(assoc_det_details);
+										ll_loop = ll_loop + 1;
+										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = PBSystemFunctions.PBClone(assoc_det_details);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_nuclan);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_nuclan);
 							} else {
 								cursor_nuclan = new DBCursor(@"__DBVARPrefix_c10", new string[] {
 									@"   Select nucLand.land_no,nucLand.vol,nucLand.folio,nucLand.lot,nucLand.part_lot,nucLand.section_for_lot,nucLand.plan_no,nucLand.status    From nucLand,nucAssociation    Where nucLand.land_no = nucAssociation.key1    and nucAssociation.key2 = ",
 									@"    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.association_type = ",
 									@"    " },
 									of_assoc_values(ls_property_no, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_nuclan);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_nuclan);
 								ll_rtn_cde = 0;
 								while(ll_rtn_cde == 0) {
 									lva_row = of_assoc_values(ll_ctr, ll_vol, ls_folio, ls_lot, ls_part_lot, ls_section_for_lot, ls_plan_no, ls_status);
@@ -711,11 +711,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 										assoc_det_details.data_txt06 = ls_section_for_lot;
 										assoc_det_details.data_txt07 = ls_plan_no;
 										assoc_det_details.data_txt08 = ls_status;
-										ll_loop = (PBLong)ll_loop + 1;
-										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = (c__assoc_det_details)PBSystemFunctions.PBClone(assoc_det_details);
+										ll_loop = ll_loop + 1;
+										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = PBSystemFunctions.PBClone(assoc_det_details);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_nuclan);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_nuclan);
 							}
 						}
 						if(PBSystemFunctions.Upper(ls_type_key) == "RAMAP") {
@@ -740,7 +740,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 									@"    and nucAssociation.association_type = ",
 									@"    " },
 									of_assoc_values(ld_effect_date, ld_effect_date, ls_property_no, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_ramapp);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_ramapp);
 								ll_rtn_cde = 0;
 								while(ll_rtn_cde == 0) {
 									lva_row = of_assoc_values(ll_ctr, ll_parent_ctr, ls_primary_group, ls_primary_category, ls_ram_id, ll_ram_year, ll_ram_no, ls_decision, ls_status);
@@ -780,18 +780,18 @@ public partial class c__ws_traveller : PBNonVisualObject
 										assoc_det_details.data_txt07 = PBSystemFunctions.String(ll_ram_no);
 										assoc_det_details.data_txt08 = ls_decision;
 										assoc_det_details.data_txt09 = ls_status;
-										ll_loop = (PBLong)ll_loop + 1;
-										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = (c__assoc_det_details)PBSystemFunctions.PBClone(assoc_det_details);
+										ll_loop = ll_loop + 1;
+										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = PBSystemFunctions.PBClone(assoc_det_details);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_ramapp);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_ramapp);
 							} else {
 								cursor_ramapp = new DBCursor(@"__DBVARPrefix_c6", new string[] {
 									@"   Select ramApplicationProcess.ram_process_ctr,ramApplicationProcess.ram_parent_ctr,ramApplicationProcess.ram_primary_group,   ramApplicationProcess.ram_primary_category,ramApplicationProcess.ram_id,ramApplicationProcess.ram_year,   ramApplicationProcess.ram_number,ramApplicationProcess.decision,ramApplicationProcess.status    From ramApplicationProcess,nucAssociation    Where ramApplicationProcess.ram_process_ctr = nucAssociation.key1    and nucAssociation.key2 = ",
 									@"    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.association_type = ",
 									@"    " },
 									of_assoc_values(ls_property_no, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_ramapp);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_ramapp);
 								ll_rtn_cde = 0;
 								while(ll_rtn_cde == 0) {
 									lva_row = of_assoc_values(ll_ctr, ll_parent_ctr, ls_primary_group, ls_primary_category, ls_ram_id, ll_ram_year, ll_ram_no, ls_decision, ls_status);
@@ -831,11 +831,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 										assoc_det_details.data_txt07 = PBSystemFunctions.String(ll_ram_no);
 										assoc_det_details.data_txt08 = ls_decision;
 										assoc_det_details.data_txt09 = ls_status;
-										ll_loop = (PBLong)ll_loop + 1;
-										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = (c__assoc_det_details)PBSystemFunctions.PBClone(assoc_det_details);
+										ll_loop = ll_loop + 1;
+										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = PBSystemFunctions.PBClone(assoc_det_details);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_ramapp);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_ramapp);
 							}
 						}
 						if(PBSystemFunctions.Upper(ls_type_key) == "ADDR") {
@@ -854,7 +854,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 									@"    and nucAssociation.association_type = ",
 									@"    " },
 									of_assoc_values(ld_effect_date, ld_effect_date, ls_property_no, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_add);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_add);
 								ll_rtn_cde = 0;
 								while(ll_rtn_cde == 0) {
 									lva_row = of_assoc_values(ll_ctr, ll_property_no, ls_address_text, ls_locality_name, ls_postcode);
@@ -866,8 +866,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 									ls_postcode = (PBString)lva_row[4];
 									ll_rtn_cde = proptransobj.SQLCode;
 									if (ll_rtn_cde == 0) {
-										ll_loop = (PBLong)ll_loop + 1;
-										((PBArray)lla_ctrs)[((PBUnboundedArray)lla_ctrs).Extend((int)ll_loop)] = ll_ctr;
+										ll_loop = ll_loop + 1;
+										((PBArray)lla_ctrs)[lla_ctrs.Extend((int)ll_loop)] = ll_ctr;
 										if(PBSystemFunctions.IsNull(ls_address_text)) {
 											ls_address_text = "";
 										}
@@ -877,20 +877,20 @@ public partial class c__ws_traveller : PBNonVisualObject
 										if(PBSystemFunctions.IsNull(ls_postcode)) {
 											ls_postcode = "";
 										}
-										((PBArray)lla_property_no)[((PBUnboundedArray)lla_property_no).Extend((int)ll_loop)] = ll_property_no;
-										((PBArray)lsa_address_text)[((PBUnboundedArray)lsa_address_text).Extend((int)ll_loop)] = ls_address_text;
-										((PBArray)lsa_locality_name)[((PBUnboundedArray)lsa_locality_name).Extend((int)ll_loop)] = ls_locality_name;
-										((PBArray)lsa_postcode)[((PBUnboundedArray)lsa_postcode).Extend((int)ll_loop)] = ls_postcode;
+										((PBArray)lla_property_no)[lla_property_no.Extend((int)ll_loop)] = ll_property_no;
+										((PBArray)lsa_address_text)[lsa_address_text.Extend((int)ll_loop)] = ls_address_text;
+										((PBArray)lsa_locality_name)[lsa_locality_name.Extend((int)ll_loop)] = ls_locality_name;
+										((PBArray)lsa_postcode)[lsa_postcode.Extend((int)ll_loop)] = ls_postcode;
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_add);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_add);
 							} else {
 								cursor_add = new DBCursor(@"__DBVARPrefix_c4", new string[] {
 									@"   Select nucAddress.address_ctr,nucAddress.property_no,nucAddress.address_detail,nucAddress.locality_name,nucAddress.postcode    From nucAddress,nucAssociation    Where nucAddress.address_ctr = nucAssociation.key1    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ",
 									@"    and nucAssociation.association_type = ",
 									@"    " },
 									of_assoc_values(ls_property_no, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_add);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_add);
 								ll_rtn_cde = 0;
 								while(ll_rtn_cde == 0) {
 									lva_row = of_assoc_values(ll_ctr, ll_property_no, ls_address_text, ls_locality_name, ls_postcode);
@@ -902,8 +902,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 									ls_postcode = (PBString)lva_row[4];
 									ll_rtn_cde = proptransobj.SQLCode;
 									if (ll_rtn_cde == 0) {
-										ll_loop = (PBLong)ll_loop + 1;
-										((PBArray)lla_ctrs)[((PBUnboundedArray)lla_ctrs).Extend((int)ll_loop)] = ll_ctr;
+										ll_loop = ll_loop + 1;
+										((PBArray)lla_ctrs)[lla_ctrs.Extend((int)ll_loop)] = ll_ctr;
 										if(PBSystemFunctions.IsNull(ls_address_text)) {
 											ls_address_text = "";
 										}
@@ -913,18 +913,18 @@ public partial class c__ws_traveller : PBNonVisualObject
 										if(PBSystemFunctions.IsNull(ls_postcode)) {
 											ls_postcode = "";
 										}
-										((PBArray)lla_property_no)[((PBUnboundedArray)lla_property_no).Extend((int)ll_loop)] = ll_property_no;
-										((PBArray)lsa_address_text)[((PBUnboundedArray)lsa_address_text).Extend((int)ll_loop)] = ls_address_text;
-										((PBArray)lsa_locality_name)[((PBUnboundedArray)lsa_locality_name).Extend((int)ll_loop)] = ls_locality_name;
-										((PBArray)lsa_postcode)[((PBUnboundedArray)lsa_postcode).Extend((int)ll_loop)] = ls_postcode;
+										((PBArray)lla_property_no)[lla_property_no.Extend((int)ll_loop)] = ll_property_no;
+										((PBArray)lsa_address_text)[lsa_address_text.Extend((int)ll_loop)] = ls_address_text;
+										((PBArray)lsa_locality_name)[lsa_locality_name.Extend((int)ll_loop)] = ls_locality_name;
+										((PBArray)lsa_postcode)[lsa_postcode.Extend((int)ll_loop)] = ls_postcode;
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_add);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_add);
 							}
 							ll_upperbound = PBSystemFunctions.UpperBound(lla_ctrs);
 							ll_loop = 0;
 							while(ll_loop < ll_upperbound) {
-								ll_loop = (PBLong)ll_loop + 1;
+								ll_loop = ll_loop + 1;
 								ll_property_no = (PBLong)((PBArray)lla_property_no)[ll_loop];
 								// A null property number makes data_txt01 whatever String returns
 								// for null.
@@ -955,7 +955,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 									assoc_det_details.data_txt02 = ls_address_text;
 								}
 								assoc_det_details.data_txt03 = PBSystemFunctions.String(ll_ctr);
-								assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = (c__assoc_det_details)PBSystemFunctions.PBClone(assoc_det_details);
+								assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = PBSystemFunctions.PBClone(assoc_det_details);
 							}
 						}
 						if(PBSystemFunctions.Upper(ls_type_key) == "DEBTORS") {
@@ -977,7 +977,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 									@" is null)   and nucAssociation.association_type = ",
 									@"    " },
 									of_assoc_values(ls_property_no, ld_effect_date, ld_effect_date, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_cdebac);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_cdebac);
 								ll_rtn_cde = 0;
 								while(ll_rtn_cde == 0) {
 									lva_row = of_assoc_values(ll_ctr, ls_debtor_no, ls_debtor_type, ls_status, ll_terms_in_days, lc_credit_limit, lc_current_balance);
@@ -1020,18 +1020,18 @@ public partial class c__ws_traveller : PBNonVisualObject
 										assoc_det_details.data_txt06 = ls_code_desc;
 										ls_code_desc = PBSystemFunctions.String(lc_current_balance, "$#,##0.00");
 										assoc_det_details.data_txt07 = ls_code_desc;
-										ll_loop = (PBLong)ll_loop + 1;
-										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = (c__assoc_det_details)PBSystemFunctions.PBClone(assoc_det_details);
+										ll_loop = ll_loop + 1;
+										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = PBSystemFunctions.PBClone(assoc_det_details);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_cdebac);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_cdebac);
 							} else {
 								cursor_cdebac = new DBCursor(@"__DBVARPrefix_c8", new string[] {
 									@"   Select debAccount.debtor_ctr,debAccount.debtor_no,debAccount.debtor_type,debAccount.credit_status,   debAccount.terms_in_days,debAccount.credit_limit,debAccount.current_balance    From debAccount,nucAssociation    Where debAccount.debtor_ctr = nucAssociation.key1    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ",
 									@"    and nucAssociation.association_type = ",
 									@"    " },
 									of_assoc_values(ls_property_no, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_cdebac);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_cdebac);
 								ll_rtn_cde = 0;
 								while(ll_rtn_cde == 0) {
 									lva_row = of_assoc_values(ll_ctr, ls_debtor_no, ls_debtor_type, ls_status, ll_terms_in_days, lc_credit_limit, lc_current_balance);
@@ -1069,11 +1069,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 										assoc_det_details.data_txt06 = ls_code_desc;
 										ls_code_desc = PBSystemFunctions.String(lc_current_balance, "$#,##0.00");
 										assoc_det_details.data_txt07 = ls_code_desc;
-										ll_loop = (PBLong)ll_loop + 1;
-										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = (c__assoc_det_details)PBSystemFunctions.PBClone(assoc_det_details);
+										ll_loop = ll_loop + 1;
+										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = PBSystemFunctions.PBClone(assoc_det_details);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_cdebac);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_cdebac);
 							}
 						}
 						if(PBSystemFunctions.Upper(ls_type_key) == "PR") {
@@ -1095,7 +1095,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 									@"    and nucAssociation.association_type = ",
 									@"    " },
 									of_assoc_values(ld_effect_date, ld_effect_date, ls_property_no, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_prop);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_prop);
 								ll_rtn_cde = 0;
 								while(ll_rtn_cde == 0) {
 									lva_row = of_assoc_values(ll_ctr, ls_assessment_no, ll_bank_ref_no, ls_status, ls_charge_bal);
@@ -1121,18 +1121,18 @@ public partial class c__ws_traveller : PBNonVisualObject
 										assoc_det_details.data_txt03 = PBSystemFunctions.String(ll_bank_ref_no);
 										assoc_det_details.data_txt04 = ls_charge_bal;
 										assoc_det_details.data_txt05 = ls_status;
-										ll_loop = (PBLong)ll_loop + 1;
-										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = (c__assoc_det_details)PBSystemFunctions.PBClone(assoc_det_details);
+										ll_loop = ll_loop + 1;
+										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = PBSystemFunctions.PBClone(assoc_det_details);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_prop);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_prop);
 							} else {
 								cursor_prop = new DBCursor(@"__DBVARPrefix_c14", new string[] {
 									@"   Select nucProperty.property_no,nucProperty.assessment_no,nucProperty.bank_reference_no,nucProperty.status,nucProperty.charge_balance    From nucProperty,nucAssociation    Where nucProperty.property_no = nucAssociation.key1    and nucAssociation.key2 = ",
 									@"    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.association_type = ",
 									@"    " },
 									of_assoc_values(ls_property_no, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_prop);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_prop);
 								ll_rtn_cde = 0;
 								while(ll_rtn_cde == 0) {
 									lva_row = of_assoc_values(ll_ctr, ls_assessment_no, ll_bank_ref_no, ls_status, ls_charge_bal);
@@ -1158,11 +1158,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 										assoc_det_details.data_txt03 = PBSystemFunctions.String(ll_bank_ref_no);
 										assoc_det_details.data_txt04 = ls_charge_bal;
 										assoc_det_details.data_txt05 = ls_status;
-										ll_loop = (PBLong)ll_loop + 1;
-										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = (c__assoc_det_details)PBSystemFunctions.PBClone(assoc_det_details);
+										ll_loop = ll_loop + 1;
+										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = PBSystemFunctions.PBClone(assoc_det_details);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_prop);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_prop);
 							}
 						}
 						if(PBSystemFunctions.Upper(ls_type_key) == "NUCTHEME") {
@@ -1182,7 +1182,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 									@"    and nucAssociation.association_type = ",
 									@"    " },
 									of_assoc_values(ld_effect_date, ld_effect_date, ls_property_no, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_nuctheme);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_nuctheme);
 								ll_rtn_cde = 0;
 								while(ll_rtn_cde == 0) {
 									lva_row = of_assoc_values(ll_ctr, ls_theme_type, ls_theme_desc, ll_theme_no, ls_status, ls_synopsis);
@@ -1214,18 +1214,18 @@ public partial class c__ws_traveller : PBNonVisualObject
 										assoc_det_details.data_txt03 = ls_theme_desc;
 										assoc_det_details.data_txt04 = ls_status;
 										assoc_det_details.data_txt05 = ls_synopsis;
-										ll_loop = (PBLong)ll_loop + 1;
-										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = (c__assoc_det_details)PBSystemFunctions.PBClone(assoc_det_details);
+										ll_loop = ll_loop + 1;
+										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = PBSystemFunctions.PBClone(assoc_det_details);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_nuctheme);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_nuctheme);
 							} else {
 								cursor_nuctheme = new DBCursor(@"__DBVARPrefix_c16", new string[] {
 									@"   Select nucTheme.theme_ctr,nucTheme.theme_type,nucTheme.theme_desc,nucTheme.theme_no,nucTheme.status,nucTheme.synopsis    From nucTheme,nucAssociation    Where nucTheme.theme_ctr = nucAssociation.key1    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   and nucAssociation.key2 = ",
 									@"    and nucAssociation.association_type = ",
 									@"    " },
 									of_assoc_values(ls_property_no, ls_assoc_type), proptransobj);
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor_nuctheme);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_nuctheme);
 								ll_rtn_cde = 0;
 								while(ll_rtn_cde == 0) {
 									lva_row = of_assoc_values(ll_ctr, ls_theme_type, ls_theme_desc, ll_theme_no, ls_status, ls_synopsis);
@@ -1255,11 +1255,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 										assoc_det_details.data_txt03 = ls_theme_desc;
 										assoc_det_details.data_txt04 = ls_status;
 										assoc_det_details.data_txt05 = ls_synopsis;
-										ll_loop = (PBLong)ll_loop + 1;
-										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = (c__assoc_det_details)PBSystemFunctions.PBClone(assoc_det_details);
+										ll_loop = ll_loop + 1;
+										assoc_det_list.assoc_det_det[assoc_det_list.assoc_det_det.Extend((int)ll_loop)] = PBSystemFunctions.PBClone(assoc_det_details);
 									}
 								}
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor_nuctheme);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_nuctheme);
 							}
 						}
 					}
@@ -1268,14 +1268,14 @@ public partial class c__ws_traveller : PBNonVisualObject
 					assoc_det_list.ws_message = ll_db_connection_result.ws_message;
 				}
 			}
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, proptrans);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, proptrans);
 			// The disconnect of the shared sqlca runs only when the login message does not contain
 			// the word "database". If Pos finds it at any position above 0, Stop is skipped. This
 			// check reads the message from the login step, not from the property-system
 			// connection.
 			ll_position = PBSystemFunctions.Pos(ls_ws_message, "database");
 			if(ll_position == 0) {
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return assoc_det_list;
@@ -1316,7 +1316,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 	private static void of_assoc_select(string[] sqlParts, IPBValue[] inputs, IPBValue[] outputs, PBDataType[] outputTypes, PBTransaction trans)
 	{
 		DBStatement statement = new DBStatement(new DBStatement(sqlParts, inputs), of_assoc_output_info(outputs.Length));
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, statement, inputs, outputs, outputTypes, trans);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, statement, inputs, outputs, outputTypes, trans);
 	}
 
 	/// <summary>
@@ -1326,7 +1326,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 	private static void of_assoc_fetch(DBCursor cursor, IPBValue[] outputs, PBDataType[] outputTypes)
 	{
 		DBStatement statement = new DBStatement(of_assoc_output_info(outputs.Length), DBFetchDirection.Next);
-		PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor, statement, outputTypes, outputs);
+		PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor, statement, outputTypes, outputs);
 	}
 }
 #endregion

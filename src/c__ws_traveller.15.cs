@@ -31,7 +31,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 		//     Where address_ctr = :l_address_ctr   ;   
 		{
 			IPBValue[] temp0 = {l_street_no, l_house_no, l_house_no_suffix, l_unit_desc, l_unit_no, l_unit_no_suffix};
-			var temp2_handle = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			var temp2_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			string[] temp2 = {"select street_no,house_no,house_no_suffix,unit_desc,unit_no,unit_no_suffix     from nucAddress    Where address_ctr = ", "    "};
 			IPBValue[] temp3 = {l_address_ctr};
 			var temp4 = new DBStatement (temp2, temp3);
@@ -68,7 +68,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 		//     Where street_no = :l_street_no   ;   
 		{
 			IPBValue[] temp10 = {l_street_name, l_locality_ctr};
-			var temp12_handle = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			var temp12_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			string[] temp12 = {"select street_name,locality_ctr     from nucStreet    Where street_no = ", "    "};
 			IPBValue[] temp13 = {l_street_no};
 			var temp14 = new DBStatement (temp12, temp13);
@@ -97,7 +97,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 		//     Where locality_ctr = :l_locality_ctr   ;   
 		{
 			IPBValue[] temp20 = {l_locality_name, l_postcode};
-			var temp22_handle = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			var temp22_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			string[] temp22 = {"select locality_name,postcode     from nucLocality    Where locality_ctr = ", "    "};
 			IPBValue[] temp23 = {l_locality_ctr};
 			var temp24 = new DBStatement (temp22, temp23);
@@ -189,7 +189,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 		c__login_result lstr_login = (c__login_result)CreateInstance(typeof(c__login_result));
 		c__db_connection_result lstr_status = (c__db_connection_result)CreateInstance(typeof(c__db_connection_result));
 		DBCursor lds_alias = null;
-		lstr_login = (c__login_result) PBSystemFunctions.PBClone (c__f_check_login.f_check_login(user_id, password));
+		lstr_login = PBSystemFunctions.PBClone (c__f_check_login.f_check_login(user_id, password));
 		l_login_validated = lstr_login.validated;
 		l_ws_status = lstr_login.ws_status;
 		l_ws_message = lstr_login.ws_message;
@@ -208,10 +208,10 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 			lx_sqlca.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			lx_sqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 
-			PBSQL.Start(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lx_sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lx_sqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			{
 				IPBValue[] temp0 = {l_last_user, l_current_group};
-				var temp2_handle = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				var temp2_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				// The user id is matched case-insensitively. Columns bind by position, so
 				// security_group lands in l_last_user and responsible_code in l_current_group.
 				string[] temp2 = {"select security_group,responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"};
@@ -237,7 +237,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 			} else {
 				{
 					IPBValue[] temp10 = {l_status_ind, l_int};
-					var temp12_handle = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					var temp12_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					// property_no is bound by position into l_status_ind, and that value becomes
 					// the table_no filter of the alias cursor below. address_ctr lands in l_int.
 					string[] temp12 = {"select property_no,address_ctr     from sr_new_address    where address_id = ", " "};
@@ -255,7 +255,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 					l_status_ind = (@PBString) temp10 [0];
 					l_int = (@PBLong) temp10 [1];
 				}
-				lstr_status = (c__db_connection_result) PBSystemFunctions.PBClone (ws_connect_prop_sys());
+				lstr_status = PBSystemFunctions.PBClone (ws_connect_prop_sys());
 				l_db_status = lstr_status.ws_status;
 
 				// A nonzero status from ws_connect_prop_sys is passed back in the result, and no
@@ -276,7 +276,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 						string[] temp30 = {"   Select nucAlias.alias_type,nucAliasControl.description,Count (*)   From nucAlias,nucAliasControl    Where nucAlias.alias_type = nucAliasControl.alias_type    and (nucAliasControl.related_table = 'Pr' or nucAliasControl.related_table = 'Addr')   and nucAlias.table_no = ", "    GROUP BY nucAlias.alias_type,nucAliasControl.description    ORDER BY nucAliasControl.description    "};
 						IPBValue[] temp31 = {l_status_ind};
 						lds_alias = new DBCursor ("__DBVARPrefix_c1", temp30, temp31, proptransobj);
-						PBSQL.Open (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_alias);
+						PBSQL.Open (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lds_alias);
 						l_sqlcode = new PBInt (0);
 						// The loop runs until a fetch sets a nonzero SQLCode, which happens at the
 						// end of the rows or on an error. The fetch that ends the loop adds no
@@ -284,7 +284,7 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 						while ((bool)(l_sqlcode == 0)) {
 							{
 								IPBValue[] temp20 = {l_alias_type, l_description, l_type_cnt_count};
-								var temp22_handle = ((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+								var temp22_handle = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 								var temp25 = new DBOutputVarInfo [3];
 								temp25 [0] = new DBOutputVarInfo (false);
 								temp25 [1] = new DBOutputVarInfo (false);
@@ -313,20 +313,20 @@ public partial class @c__ws_traveller : PBNonVisualObject {
 								l_existing += new PBInt (1);
 								// lstr_alias_details is reused on every row. Cloning it keeps each
 								// stored entry from changing when the next row is written.
-								lstr_alias_list.alias_sum_det [lstr_alias_list.alias_sum_det.Extend((int) l_existing)] = (c__alias_sum_details) PBSystemFunctions.PBClone (lstr_alias_details);
+								lstr_alias_list.alias_sum_det [lstr_alias_list.alias_sum_det.Extend((int) l_existing)] = PBSystemFunctions.PBClone (lstr_alias_details);
 							}
 						}
-						PBSQL.Close (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lds_alias);
+						PBSQL.Close (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lds_alias);
 
 					}
 				}
 			}
-			PBSQL.Stop (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lx_sqlca);
+			PBSQL.Stop (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lx_sqlca);
 			// Pos returns 0 when "database" does not occur in the login message. Only then is Stop
 			// called on the application's sqlca.
 			l_pos = PBSystemFunctions.Pos (l_ws_message, new PBString ("database"));
 			if ((bool)(l_pos == 0)) {
-				PBSQL.Stop (((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return lstr_alias_list;

@@ -42,7 +42,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 		c__alias_det_details lstr_alias_det = (c__alias_det_details) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__alias_det_details));
 		c__login_result lstr_login = (c__login_result) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		c__db_connection_result lstr_connection = (c__db_connection_result) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result));
-		lstr_login = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lstr_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = lstr_login.validated;
 		ll_login_status = lstr_login.ws_status;
 		ls_login_message = lstr_login.ws_message;
@@ -61,12 +61,12 @@ public partial class c__ws_traveller: PBNonVisualObject {
 			ltr_trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			ltr_trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			ltr_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			Sybase.PowerBuilder.DB.PBSQL.Start(((PBSessionBase) PBSession.CurrentSession).rtthis, ltr_trans, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+			Sybase.PowerBuilder.DB.PBSQL.Start(PBSession.CurrentSession.rtthis, ltr_trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
 			IPBValue[] ppbselectparms111000_0 = new IPBValue[2] ;
 			ppbselectparms111000_0[0] = ls_security_group;
 			ppbselectparms111000_0[1] = ls_responsible_code;
-			IntPtr pbsessionthis111001 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+			IntPtr pbsessionthis111001 = PBSession.CurrentSession.rtthis;
 			// The user id is matched case-insensitively, and the caller's security group decides
 			// the rights check below.
 			string[] pbselectsql111001 = new string[] { "select security_group,responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" };
@@ -84,7 +84,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 				IPBValue[] ppbselectparms111000_1 = new IPBValue[2] ;
 				ppbselectparms111000_1[0] = ls_property_no;
 				ppbselectparms111000_1[1] = ll_address_ctr;
-				IntPtr pbsessionthis111010 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+				IntPtr pbsessionthis111010 = PBSession.CurrentSession.rtthis;
 				string[] pbselectsql111010 = new string[] { "select property_no,address_ctr     from sr_new_address    where address_id = ", " " };
 				IPBValue[] ppbselectby111010= new IPBValue[] { address_id };
 				PBDataType[] pbselecttype111010 = new PBDataType[] { PBDataType.String, PBDataType.Long };
@@ -93,7 +93,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 				ll_address_ctr = (PBLong) ppbselectparms111000_1[1];
 				// The connection result is cloned. A non-zero status is copied onto the result in
 				// the else branch, and no aliases are read.
-				lstr_connection = (c__db_connection_result) PBSystemFunctions.PBClone(ws_connect_prop_sys());
+				lstr_connection = PBSystemFunctions.PBClone(ws_connect_prop_sys());
 				ll_connect_status = lstr_connection.ws_status;
 				if ((bool)(ll_connect_status == (PBLong) new PBInt(0)))
 				{
@@ -116,7 +116,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 							+ "    Where nucAlias.alias_type = nucAliasControl.alias_type" 
 							+ "    and (nucAliasControl.related_table = 'Pr' or nucAliasControl.related_table = 'Addr')" 
 							+ "   and nucAlias.table_no = ", "    and nucAlias.alias_type = ", "    " }, new IPBValue[] {ls_property_no, ls_type_txt}, proptransobj);
-						PBSQL.Open(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_aliases);
+						PBSQL.Open(PBSession.CurrentSession.rtthis, lc_aliases);
 						ll_sqlcode = (PBLong) new PBInt(0);
 						// The loop runs until the fetch leaves a non-zero SQLCode, which covers
 						// both end of data and errors. Rows already added are kept either way.
@@ -127,7 +127,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 							ppbfetchparms112001_0[1] = ls_alias_type;
 							ppbfetchparms112001_0[2] = ls_alias_desc;
 							ppbfetchparms112001_0[3] = ls_alias_txt;
-							IntPtr pbsessionthis112001 = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+							IntPtr pbsessionthis112001 = PBSession.CurrentSession.rtthis;
 							
 							DBCursor pbfetchdeclare112001 = lc_aliases;
 							// PBFetch bind
@@ -155,11 +155,11 @@ public partial class c__ws_traveller: PBNonVisualObject {
 								ll_row = ll_row + (PBLong) new PBInt(1);
 								// lstr_alias_det is reused on every pass, so each entry is cloned.
 								// Without the clone, every slot would show the last row fetched.
-								lstr_alias_list.alias_det_det[lstr_alias_list.alias_det_det.Extend((int) ll_row)] = (c__alias_det_details) PBSystemFunctions.PBClone(lstr_alias_det);
+								lstr_alias_list.alias_det_det[lstr_alias_list.alias_det_det.Extend((int) ll_row)] = PBSystemFunctions.PBClone(lstr_alias_det);
 							}
 						}
 						// The cursor is closed only on the path that opened it.
-						PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_aliases);
+						PBSQL.Close(PBSession.CurrentSession.rtthis, lc_aliases);
 					}
 				}
 				else
@@ -173,9 +173,9 @@ public partial class c__ws_traveller: PBNonVisualObject {
 			ll_pos = PBSystemFunctions.Pos(ls_login_message, new PBString("database"));
 			if ((bool)(ll_pos == (PBLong) new PBInt(0)))
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, ltr_trans);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, ltr_trans);
 		}
 		return lstr_alias_list;
 	}

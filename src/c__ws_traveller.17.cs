@@ -20,7 +20,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
         // The login result is cloned so that fields read from it stay fixed whatever f_check_login
         // later does with its own instance.
-        ltr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        ltr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         validated = ltr_login_result.validated;
         ws_status = ltr_login_result.ws_status;
         ls_temp_message = ltr_login_result.ws_message;
@@ -42,7 +42,7 @@ public partial class c__ws_traveller : PBNonVisualObject
             lt_transobj.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             lt_transobj.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
             lt_transobj.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            PBSQL.Start(PBSession.CurrentSession.rtthis, lt_transobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(PBSession.CurrentSession.rtthis, lt_transobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
             la_values = new IPBValue[] { ls_security_group, ls_responsible_code };
             // The user id is matched without regard to case. If no row exists, security_group
             // stays at its default and the permission check below decides with that.
@@ -59,7 +59,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                 PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select property_no,address_ctr     from sr_new_address    where address_id = ", " " }, new IPBValue[] { address_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { address_id }, la_values, new PBDataType[] { PBDataType.String, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
                 ls_addr_profile = (PBString)la_values[0];
                 li_prop_cnt = (PBLong)la_values[1];
-                ltr_db_connection_result = (c__db_connection_result)PBSystemFunctions.PBClone(this.ws_connect_prop_sys());
+                ltr_db_connection_result = PBSystemFunctions.PBClone(this.ws_connect_prop_sys());
                 ws_status = ltr_db_connection_result.ws_status;
                 if (ws_status == (PBLong)(0))
                 {
@@ -116,7 +116,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                                 // stored; storing the record itself would leave each slot showing
                                 // the last row. The zero counter doubles as the next array index,
                                 // starting at 1.
-                                ltr_attrib_sum_list.attrib_sum_det[ltr_attrib_sum_list.attrib_sum_det.Extend((int)(zero))] = (c__attrib_sum_details)PBSystemFunctions.PBClone(ltr_attrib_sum_details);
+                                ltr_attrib_sum_list.attrib_sum_det[ltr_attrib_sum_list.attrib_sum_det.Extend((int)(zero))] = PBSystemFunctions.PBClone(ltr_attrib_sum_details);
                             }
                         }
                         PBSQL.Close(PBSession.CurrentSession.rtthis, prop_attrib_cur);

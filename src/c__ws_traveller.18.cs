@@ -86,11 +86,11 @@ public partial class c__ws_traveller : PBNonVisualObject {
             newsqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
             newsqlca.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
             newsqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-            PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, newsqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(PBSession.CurrentSession.rtthis, newsqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
             responsible_vars = new IPBValue[] {security_group, responsible_code};
             // upper() on both sides makes the user match case-insensitive. If no row matches,
             // security_group stays at its default and goes into the access check that way.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select security_group,responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, responsible_vars, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select security_group,responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, responsible_vars, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             security_group = (PBString)responsible_vars[0];
             responsible_code = (PBString)responsible_vars[1];
             address_txt = PBSystemFunctions.String((PBAny)address_id);
@@ -101,7 +101,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
                 address_vars = new IPBValue[] {property_no, address_ctr};
                 // property_no read here becomes the first cursor parameter and is compared against
                 // nucAttribute.table_no.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] {"select property_no,address_ctr     from sr_new_address    where address_id = ", " "}, new IPBValue[] {address_id}), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {address_id}, address_vars, new PBDataType[] {PBDataType.String, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select property_no,address_ctr     from sr_new_address    where address_id = ", " "}, new IPBValue[] {address_id}), new[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {address_id}, address_vars, new PBDataType[] {PBDataType.String, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
                 property_no = (PBString)address_vars[0];
                 address_ctr = (PBLong)address_vars[1];
                 // A status of 0 means the property system is connected. Any other value is passed
@@ -179,7 +179,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
                         // The cursor runs on proptransobj, not on the transaction started above,
                         // so the fetch status is read from proptransobj.
                         cursor = new DBCursor("__DBVARPrefix_c1", attrib_sql, new IPBValue[] {property_no, attrib_type, attrib_status}, proptransobj);
-                        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor);
+                        PBSQL.Open(PBSession.CurrentSession.rtthis, cursor);
                         // err is preset to 0 so the loop performs at least one fetch.
                         err = (PBLong)new PBInt(0);
                         row_cnt = (PBLong)new PBInt(0);
@@ -224,7 +224,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
                             }
                             // The fetch returns values through the slots of fetch_vars, which is
                             // why each slot is copied back into its local or array element below.
-                            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor, new DBStatement(fetch_info, DBFetchDirection.Next), fetch_types, fetch_vars);
+                            PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor, new DBStatement(fetch_info, DBFetchDirection.Next), fetch_types, fetch_vars);
                             // The attribute_type column lands in attrib_txt and date_created lands
                             // in dt. Neither goes into the output below.
                             table_no = (PBLong)fetch_vars[0];
@@ -248,8 +248,8 @@ public partial class c__ws_traveller : PBNonVisualObject {
                             // error. The values from that last fetch are not turned into fields.
                             err = proptransobj.SQLCode;
                             if ((bool)(err == (PBLong)new PBInt(0))) {
-                                ((PBArray)fld_txt_tmp).AssignFrom((PBArray)nullstringarray);
-                                ((PBArray)fld_data_tmp).AssignFrom((PBArray)nullstringarray);
+                                fld_txt_tmp.AssignFrom(nullstringarray);
+                                fld_data_tmp.AssignFrom(nullstringarray);
                                 // fld_cnt is the next packed position. It runs on across dates,
                                 // amounts and texts, so the output has no gaps. Example: date
                                 // labels 1 and 3 plus amount label 2 give fld_01 = date 1, fld_02
@@ -328,7 +328,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
                                 // UpperBound of a bounded array returns its declared size of 30,
                                 // not fld_cnt. The loop below therefore visits all 30 positions,
                                 // including ones this row left unfilled.
-                                max_fld = PBSystemFunctions.UpperBound((PBAny)(PBArray)fld_txt_tmp);
+                                max_fld = PBSystemFunctions.UpperBound((PBAny)fld_txt_tmp);
                                 fld_cnt = (PBLong)new PBInt(0);
                                 while ((bool)(fld_cnt < max_fld)) {
                                     fld_cnt += (PBLong)new PBInt(1);
@@ -463,7 +463,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
                             }
                         }
                         // The cursor is closed once, after the loop ends on a non-zero SQLCode.
-                        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)cursor);
+                        PBSQL.Close(PBSession.CurrentSession.rtthis, cursor);
                     }
                 }
                 else {
@@ -475,9 +475,9 @@ public partial class c__ws_traveller : PBNonVisualObject {
             // is case-sensitive, so only that lower-case spelling matches.
             db_pos = PBSystemFunctions.Pos(command_txt, new PBString("database"));
             if ((bool)(db_pos == (PBLong)new PBInt(0))) {
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, newsqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, newsqlca);
         }
         return ws_attrib_det_list;
     }

@@ -18,7 +18,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 	
 	c__name_search_result r_query_result = (c__name_search_result )((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance( typeof(c__name_search_result));
 	// The login result is cloned, so the fields read below come from this copy.
-	l_query_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+	l_query_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 	validated = l_query_result.validated;
 	ws_status = l_query_result.ws_status;
 	ls_message = l_query_result.ws_message;
@@ -53,7 +53,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 		inparms1[0] = user_id;
 		PBDataType[] datatypes1 = new PBDataType[1];
 		datatypes1[0] = PBDataType.String;
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,statement1,inparms1,outvalues1,datatypes1,c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis,statement1,inparms1,outvalues1,datatypes1,c__traveller.GetCurrentApplication().sqlca);
 		// The selected security group only comes back through the output array, so it is read back
 		// from there after the select.
 		sepa = (PBString) outvalues1[0];
@@ -82,7 +82,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 		}else{
 			// The search result replaces the empty result object, so its status and message come
 			// from of_name_search.
-			r_query_result = (c__name_search_result)PBSystemFunctions.PBClone(lnv_object.of_name_search(search_param));
+			r_query_result = PBSystemFunctions.PBClone(lnv_object.of_name_search(search_param));
 		}
 		((IPBSession)PBSession.CurrentSession).DestroyObject(lnv_object) ;
 	}
@@ -92,7 +92,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 	 // Pos returns 0 when "database" is absent from the login message, so only a login that
 	 // reported a database problem stops the SQL connection; the search result is still returned.
 	 if(name_wild_start != (PBLong)0){
-	 	PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+	 	PBSQL.Stop(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 	 }
 	return r_query_result;
 }
@@ -108,7 +108,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 	//  End f_check_login
 	
 	c__address_lookup_result r_query_result = (c__address_lookup_result )((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance( typeof(c__address_lookup_result));
-	l_query_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+	l_query_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 	validated = l_query_result.validated;
 	ws_status = l_query_result.ws_status;
 	ls_message = l_query_result.ws_message;
@@ -122,14 +122,14 @@ public partial class c__ws_traveller : PBNonVisualObject {
 	lnv_object = (c__nvo_name_search)this.CreateInstance(typeof(c__nvo_name_search));
 	// Unlike the name lookup, no check is made here for empty or zero keys; they are passed
 	// straight to of_lookup_address.
-	r_query_result = (c__address_lookup_result)PBSystemFunctions.PBClone(lnv_object.of_lookup_address(name_origin,name_id,name_ctr));
+	r_query_result = PBSystemFunctions.PBClone(lnv_object.of_lookup_address(name_origin,name_id,name_ctr));
 	// check if query failed due to database 
 	// problems - if so cause service to abort
 	name_wild_start = PBSystemFunctions.Pos(ls_message,"database");
 	 // The same rule as in ws_name_lookup applies: a login message containing "database" stops the
 	 // connection after the lookup.
 	 if(name_wild_start != (PBLong)0){
-	 	PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+	 	PBSQL.Stop(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 	 }
 	return r_query_result;
 }

@@ -104,7 +104,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 		DBCursor cl = null;
 		IPBValue[] outputs;
 		// The login result is cloned so later reads work on this method's own copy.
-		cd = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		cd = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		bx = cd.validated;
 		a = cd.ws_status;
 		m = cd.ws_message;
@@ -120,11 +120,11 @@ public partial class c__ws_traveller: PBNonVisualObject {
 			by.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 			// This transaction is built from the application's sqlca settings. It serves the
 			// per-request lookups and the description and comment cursors.
-			PBSQL.Start(PBSession.CurrentSession.rtthis, by, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis, by, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			// String form of name_id, used as record_key for the audit rows.
 			bj = PBSystemFunctions.String(name_id);
 			outputs = new IPBValue[] {aw, ax};
-			PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select security_group,responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select security_group,responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			aw = (PBString)outputs[0];
 			ax = (PBString)outputs[1];
 			// The data group is looked up only for a non-empty security group. Otherwise ay keeps
@@ -209,7 +209,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 				// error) adds nothing. The loop then stops on that same non-zero code.
 				do {
 					outputs = new IPBValue[] {bu, bk, bl, bm, bn};
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, cg, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, outputs);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cg, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, outputs);
 					bu = (PBDateTime)outputs[0];
 					bk = (PBString)outputs[1];
 					bl = (PBString)outputs[2];
@@ -224,7 +224,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						cc.after_data = bn;
 						// e counts only successful fetches, so the array grows one slot at a time
 						// from 1 to e with no gaps.
-						bz.audit_dets[bz.audit_dets.Extend((int)e)] = (c__audit_details)PBSystemFunctions.PBClone(cc);
+						bz.audit_dets[bz.audit_dets.Extend((int)e)] = PBSystemFunctions.PBClone(cc);
 					}
 				} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
 				PBSQL.Close(PBSession.CurrentSession.rtthis, cg);
@@ -235,7 +235,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 				PBSQL.Open(PBSession.CurrentSession.rtthis, ch);
 				do {
 					outputs = new IPBValue[] {c, y, z, aa, ab, ac, ad, ae, af, ag, d, ah, ai};
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, ch, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String}, outputs);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, ch, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String}, outputs);
 					c = (PBLong)outputs[0];
 					y = (PBString)outputs[1];
 					z = (PBString)outputs[2];
@@ -264,7 +264,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						ca.address_ctr = d;
 						ca.melway_map = ah;
 						ca.melway_ref = ai;
-						bz.address_det[bz.address_det.Extend((int)e)] = (c__address_details)PBSystemFunctions.PBClone(ca);
+						bz.address_det[bz.address_det.Extend((int)e)] = PBSystemFunctions.PBClone(ca);
 					}
 				} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
 				PBSQL.Close(PBSession.CurrentSession.rtthis, ch);
@@ -275,7 +275,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 				PBSQL.Open(PBSession.CurrentSession.rtthis, ci);
 				do {
 					outputs = new IPBValue[] {g, aj, ak, al, bo, bp, bq, an, ao, am, n};
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, ci, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, outputs);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, ci, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, outputs);
 					g = (PBLong)outputs[0];
 					aj = (PBString)outputs[1];
 					ak = (PBString)outputs[2];
@@ -304,7 +304,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						if (!(bool)(PBSystemFunctions.IsNull(n) | n == new PBString(""))) {
 							cb.status_code = n;
 							outputs = new IPBValue[] {ap};
-							PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select status_name     from sr_status_types    where status_code = ", " "}, new IPBValue[] {n}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {n}, outputs, new PBDataType[] {PBDataType.String}, by);
+							PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select status_name     from sr_status_types    where status_code = ", " "}, new IPBValue[] {n}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {n}, outputs, new PBDataType[] {PBDataType.String}, by);
 							ap = (PBString)outputs[0];
 							if ((bool)(by.SQLCode == (PBLong)new PBInt(0))) {
 								cb.status = ap;
@@ -314,7 +314,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						// rather than holding text from the previous lookup.
 						ap = new PBString("");
 						outputs = new IPBValue[] {ap};
-						PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select service_name     from sr_service_types    where service_code = ", " "}, new IPBValue[] {aj}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {aj}, outputs, new PBDataType[] {PBDataType.String}, by);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select service_name     from sr_service_types    where service_code = ", " "}, new IPBValue[] {aj}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {aj}, outputs, new PBDataType[] {PBDataType.String}, by);
 						ap = (PBString)outputs[0];
 						// A missing service name is returned as an empty string.
 						if ((bool)PBSystemFunctions.IsNull(ap)) {
@@ -323,7 +323,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						cb.service_name = ap;
 						ap = new PBString("");
 						outputs = new IPBValue[] {ap};
-						PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select request_name     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[] {aj, ak}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {aj, ak}, outputs, new PBDataType[] {PBDataType.String}, by);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select request_name     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new IPBValue[] {aj, ak}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {aj, ak}, outputs, new PBDataType[] {PBDataType.String}, by);
 						ap = (PBString)outputs[0];
 						// A missing request name is returned as an empty string.
 						if ((bool)PBSystemFunctions.IsNull(ap)) {
@@ -335,7 +335,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						// otherwise function_name is empty.
 						if ((bool)!(PBSystemFunctions.IsNull(al) | al == new PBString(""))) {
 							outputs = new IPBValue[] {ap};
-							PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select function_name     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {aj, ak, al}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {aj, ak, al}, outputs, new PBDataType[] {PBDataType.String}, by);
+							PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select function_name     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {aj, ak, al}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {aj, ak, al}, outputs, new PBDataType[] {PBDataType.String}, by);
 							ap = (PBString)outputs[0];
 							if ((bool)PBSystemFunctions.IsNull(ap)) {
 								ap = new PBString("");
@@ -344,7 +344,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						cb.function_name = ap;
 						ap = new PBString("");
 						outputs = new IPBValue[] {o, p};
-						PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ao}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ao}, outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, by);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ao}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {ao}, outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, by);
 						o = (PBString)outputs[0];
 						p = (PBString)outputs[1];
 						// Null officer names become empty so the join below still works.
@@ -365,7 +365,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						PBSQL.Open(PBSession.CurrentSession.rtthis, cj);
 						do {
 							outputs = new IPBValue[] {ap};
-							PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, cj, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, outputs);
+							PBSQL.Fetch(PBSession.CurrentSession.rtthis, cj, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, outputs);
 							ap = (PBString)outputs[0];
 							if ((bool)(by.SQLCode == (PBLong)new PBInt(0))) {
 								if ((bool)PBSystemFunctions.IsNull(ap)) {
@@ -389,7 +389,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						PBSQL.Open(PBSession.CurrentSession.rtthis, ck);
 						do {
 							outputs = new IPBValue[] {br, bs, @as, at, au, av};
-							PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, ck, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, outputs);
+							PBSQL.Fetch(PBSession.CurrentSession.rtthis, ck, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, outputs);
 							br = (PBDateTime)outputs[0];
 							bs = (PBDateTime)outputs[1];
 							@as = (PBString)outputs[2];
@@ -426,12 +426,12 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						aq = new PBString("");
 						// e here has been incremented once per fetched request, so req_dets stays
 						// aligned with the request ids collected in h.
-						bz.req_dets[bz.req_dets.Extend((int)e)] = (c__request_details)PBSystemFunctions.PBClone(cb);
+						bz.req_dets[bz.req_dets.Extend((int)e)] = PBSystemFunctions.PBClone(cb);
 					}
 				} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
 				PBSQL.Close(PBSession.CurrentSession.rtthis, ci);
 				// Animals are only read when the property-system connection reports status 0.
-				ce = (c__db_connection_result)PBSystemFunctions.PBClone(ws_connect_prop_sys());
+				ce = PBSystemFunctions.PBClone(ws_connect_prop_sys());
 				i = ce.ws_status;
 				if ((bool)(i == (PBLong)new PBInt(0))) {
 					// Animals are read only when the property system flag is "P" and the name has
@@ -443,7 +443,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 						PBSQL.Open(PBSession.CurrentSession.rtthis, cl);
 						do {
 							outputs = new IPBValue[] {k};
-							PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, cl, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, outputs);
+							PBSQL.Fetch(PBSession.CurrentSession.rtthis, cl, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, outputs);
 							k = (PBLong)outputs[0];
 							if ((bool)(proptransobj.SQLCode == (PBLong)new PBInt(0))) {
 								e++;
@@ -461,7 +461,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 								// ISNULL fills licence, chip number, date of birth and age with
 								// defaults in the query itself. Gender maps 'M' and 'F' to words
 								// and anything else to null.
-								PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select 'Animal Type' = animal_type,'Licence No' = ISNULL (licence_no,''),'DOB' = ISNULL (ani.date_of_birth,0),'Age' = ISNULL (datediff (Year,ani.date_of_birth,getdate ()),0)  ,'Status' = disposal_desc,'Animal Name' = animal_name,'DeSexed' = desexed,'Breed' = brd.description,'Colour' = clr.description,'Class' = cla.description   ,'Gender' = (case ani.gender when 'M' then 'Male' when 'F' then 'Female' else Null end)  ,'Chip No' = ISNULL (chip_no,'')    from animaster ani with (nolock)   left outer join nucdescriptor clr with (nolock)on clr.descriptor_type = '#aniclr' and clr.descriptor_value = colour_desc    left outer join nucdescriptor brd with (nolock)ON brd.descriptor_type = '#anibrd' AND brd.descriptor_value = breed_desc    left outer join nucdescriptor cla with (nolock)ON cla.descriptor_type = '#anicls' AND cla.descriptor_value = animal_class    where ani.animal_ctr = ", " "}, new IPBValue[] {k}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {k}, outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
+								PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select 'Animal Type' = animal_type,'Licence No' = ISNULL (licence_no,''),'DOB' = ISNULL (ani.date_of_birth,0),'Age' = ISNULL (datediff (Year,ani.date_of_birth,getdate ()),0)  ,'Status' = disposal_desc,'Animal Name' = animal_name,'DeSexed' = desexed,'Breed' = brd.description,'Colour' = clr.description,'Class' = cla.description   ,'Gender' = (case ani.gender when 'M' then 'Male' when 'F' then 'Female' else Null end)  ,'Chip No' = ISNULL (chip_no,'')    from animaster ani with (nolock)   left outer join nucdescriptor clr with (nolock)on clr.descriptor_type = '#aniclr' and clr.descriptor_value = colour_desc    left outer join nucdescriptor brd with (nolock)ON brd.descriptor_type = '#anibrd' AND brd.descriptor_value = breed_desc    left outer join nucdescriptor cla with (nolock)ON cla.descriptor_type = '#anicls' AND cla.descriptor_value = animal_class    where ani.animal_ctr = ", " "}, new IPBValue[] {k}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {k}, outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
 								az = (PBString)outputs[0];
 								ba = (PBString)outputs[1];
 								bt = (PBDateTime)outputs[2];
@@ -493,7 +493,7 @@ public partial class c__ws_traveller: PBNonVisualObject {
 									cf.chip_no = bi;
 									// The slot index is the key's position in j, so an animal's
 									// entry sits at the same index as its key.
-									bz.animal_dets[bz.animal_dets.Extend((int)e)] = (c__animal_details)PBSystemFunctions.PBClone(cf);
+									bz.animal_dets[bz.animal_dets.Extend((int)e)] = PBSystemFunctions.PBClone(cf);
 								}
 							}
 						}

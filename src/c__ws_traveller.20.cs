@@ -131,7 +131,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         DBCursor facility = null;
         DBCursor alias_cur = null;
         // The login result is cloned so the fields read below belong to this call's copy.
-        lstr_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lstr_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_ret = lstr_result.validated;
         ll_status = lstr_result.ws_status;
         // The login message is kept because it is returned on failure and, on success, decides at
@@ -161,11 +161,11 @@ public partial class c__ws_traveller : PBNonVisualObject
             consultantcommon.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
             // The FreeDBLibraries setting of the application is passed along to the connect on
             // this transaction.
-            PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, consultantcommon, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(PBSession.CurrentSession.rtthis, consultantcommon, c__traveller.GetCurrentApplication().FreeDBLibraries);
             IPBValue[] hold_1 = new IPBValue[] { ls_security_group, ls_user_code };
             // The caller's security group and responsible code are found by user id without regard
             // to case.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+            PBSQL.Select(PBSession.CurrentSession.rtthis,
                 new DBStatement(new DBStatement(new string[]
                     {
                         "select security_group,responsible_code     from sr_responsible    where upper (user_id)= upper (",
@@ -184,7 +184,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                 // sr_data_service.data_group. A caller whose security group has no DATAGRP entry,
                 // or who has no security group, therefore gets no service requests back.
                 IPBValue[] hold_2 = new IPBValue[] { ls_data_group };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[]
                         {
                             "select gen_code     from sr_sys_funct_data    where security_group = ",
@@ -212,7 +212,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                         ls_melway_ref, ls_melway_map, ls_gis_x_coord, ls_gis_y_coord, ls_property_no, ll_address_ctr,
                         ls_confidential_ind, ls_group_code, ls_municip_code, ls_road_type_code, ls_road_resp_code
                     };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[]
                         {
                             "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,   melway_ref,melway_map,gis_x_coord,gis_y_coord,property_no,address_ctr,   conf_ind,group_code,municip_code,road_type_code,road_resp_code     from sr_new_address    where address_id = ",
@@ -308,7 +308,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                 // Street name, street type and locality are matched by name without regard to
                 // case, to get the codes that key sr_street_detail.
                 IPBValue[] hold_4 = new IPBValue[] { ls_street_code };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[]
                         {
                             "select street_code     from sr_unique_street    where upper (street_name)= upper (",
@@ -320,7 +320,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     c__traveller.GetCurrentApplication().sqlca);
                 ls_street_code = (PBString)hold_4[0];
                 IPBValue[] hold_5 = new IPBValue[] { ls_type_code };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[]
                         {
                             "select type_code     from sr_street_type    where upper (type_name)= upper (",
@@ -332,7 +332,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     c__traveller.GetCurrentApplication().sqlca);
                 ls_type_code = (PBString)hold_5[0];
                 IPBValue[] hold_6 = new IPBValue[] { ls_locality_code, ls_postcode2 };
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[]
                         {
                             "select locality_code,postcode     from sr_locality    where upper (locality_name)= upper (",
@@ -373,7 +373,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                         // whose four ranges are all 0, meaning the row that stands for the whole
                         // street.
                         IPBValue[] hold_7 = new IPBValue[] { ls_rd_road_type_code, ls_rd_road_resp_code, ls_rd_group_code };
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                        PBSQL.Select(PBSession.CurrentSession.rtthis,
                             new DBStatement(new DBStatement(new string[]
                                 {
                                     "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ",
@@ -396,7 +396,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                         // number 15 matches a row with odd range 1 to 99 and also a row with even
                         // range 2 to 40. The singleton select expects only one matching row.
                         IPBValue[] hold_8 = new IPBValue[] { ls_rd_road_type_code, ls_rd_road_resp_code, ls_rd_group_code };
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                        PBSQL.Select(PBSession.CurrentSession.rtthis,
                             new DBStatement(new DBStatement(new string[]
                                 {
                                     "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ",
@@ -467,13 +467,13 @@ public partial class c__ws_traveller : PBNonVisualObject
                         "select date_time_stamp,change_field,operation,old_data,new_data    from pb_audit    where entity = 'ADDRESS'    and sub_entity = 'DETAIL'    and record_key = ",
                         "    order by date_time_stamp "
                     }, new IPBValue[] { ls_addr_id }, c__traveller.GetCurrentApplication().sqlca);
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, confidential);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, confidential);
                 // Fetch comes first and the SQLCode test second. Only a successful fetch adds an
                 // entry, and any non-zero code, whether no more rows or an error, ends the loop.
                 do
                 {
                     IPBValue[] hold_9 = new IPBValue[] { ldt_date_time_stamp, ls_change_field, ls_operation, ls_old_data, ls_new_data };
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, confidential,
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, confidential,
                         new DBStatement(new DBOutputVarInfo[]
                             {
                                 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -502,12 +502,12 @@ public partial class c__ws_traveller : PBNonVisualObject
                         // lds_audit.after_data = ls_new_data
                         lds_audit.after_data = ls_new_data;
                         // lds_address.audit_dets[l_rec_cnt] = lds_audit
-                        ((PBArray)lds_address.audit_dets)[lds_address.audit_dets.Extend((int)l_rec_cnt)] = (c__audit_details)PBSystemFunctions.PBClone(lds_audit);
+                        ((PBArray)lds_address.audit_dets)[lds_address.audit_dets.Extend((int)l_rec_cnt)] = PBSystemFunctions.PBClone(lds_audit);
                     }
                 }
                 while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0));
                 /* select cursor "confidential" close */
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, confidential);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, confidential);
                 // Each result array is numbered from 1, so the counter restarts before every
                 // cursor.
                 l_rec_cnt = (PBLong)0;
@@ -517,7 +517,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                         "   select sr_new_name.name_id,sr_new_name.surname,sr_new_name.given_names,sr_new_name.initials,sr_new_name.pref_title,   sr_new_name.company_name,sr_new_name.mobile_no,sr_new_name.telephone,sr_new_name.work_phone,sr_new_name.name_ctr    from sr_name_addrs,sr_new_name    where sr_name_addrs.name_id = sr_new_name.name_id    and sr_name_addrs.address_id = ",
                         " "
                     }, new IPBValue[] { address_id }, c__traveller.GetCurrentApplication().sqlca);
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, name);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, name);
                 do
                 {
                     IPBValue[] hold_10 = new IPBValue[]
@@ -525,7 +525,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                             l_name_id, ls_surname, ls_given_names, ls_initials, ls_pref_title,
                             ls_company_name, ls_mobile_no, ls_telephone_no, ls_work_no, l_name_ctr
                         };
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, name,
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, name,
                         new DBStatement(new DBOutputVarInfo[]
                             {
                                 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -572,12 +572,12 @@ public partial class c__ws_traveller : PBNonVisualObject
                         // lds_name.name_ctr = l_name_ctr
                         lds_name.name_ctr.AssignFrom((PBDecimal)l_name_ctr);
                         // lds_address.name_dets[l_rec_cnt] = lds_name
-                        ((PBArray)lds_address.name_dets)[lds_address.name_dets.Extend((int)l_rec_cnt)] = (c__name_details)PBSystemFunctions.PBClone(lds_name);
+                        ((PBArray)lds_address.name_dets)[lds_address.name_dets.Extend((int)l_rec_cnt)] = PBSystemFunctions.PBClone(lds_name);
                     }
                 }
                 while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0));
                 /* select cursor "name" close */
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, name);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, name);
                 // Each request is added only if its service and request code pair is visible to
                 // the caller's data group.
                 l_rec_cnt = (PBLong)0;
@@ -588,7 +588,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                         " and    sr_req_addrs.address_id = ",
                         " "
                     }, new IPBValue[] { ls_data_group, address_id }, c__traveller.GetCurrentApplication().sqlca);
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, request);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, request);
                 do
                 {
                     IPBValue[] hold_11 = new IPBValue[]
@@ -596,7 +596,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                             l_request_id, ls_type, ls_addr_desc, ls_service_code, ls_request_code, ls_function_code,
                             ldt_request_time, ldt_due_time, ldt_status_time, ls_fin_ind, ls_officer_code, ls_provider_no, ls_status_code
                         };
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, request,
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, request,
                         new DBStatement(new DBOutputVarInfo[]
                             {
                                 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -647,7 +647,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                             // lds_request.status_code = ls_status_code
                             lds_request.status_code = ls_status_code;
                             IPBValue[] hold_12 = new IPBValue[] { ls_desc };
-                            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                            PBSQL.Select(PBSession.CurrentSession.rtthis,
                                 new DBStatement(new DBStatement(new string[]
                                     {
                                         "select status_name     from sr_status_types    where status_code = ",
@@ -670,7 +670,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                         // Code type 36 describes the address type of the request-address link. A
                         // missing code gives ''.
                         IPBValue[] hold_13 = new IPBValue[] { ls_desc };
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                        PBSQL.Select(PBSession.CurrentSession.rtthis,
                             new DBStatement(new DBStatement(new string[]
                                 {
                                     "select code_desc     from sr_common_codes    where code_type = '36'    and code_code = ",
@@ -692,7 +692,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                         // ls_desc = ''
                         ls_desc = new PBString("");
                         IPBValue[] hold_14 = new IPBValue[] { ls_desc };
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                        PBSQL.Select(PBSession.CurrentSession.rtthis,
                             new DBStatement(new DBStatement(new string[]
                                 {
                                     "select service_name     from sr_service_types    where service_code = ",
@@ -708,7 +708,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                         // ls_desc = ''
                         ls_desc = new PBString("");
                         IPBValue[] hold_15 = new IPBValue[] { ls_desc };
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                        PBSQL.Select(PBSession.CurrentSession.rtthis,
                             new DBStatement(new DBStatement(new string[]
                                 {
                                     "select request_name     from sr_request_types    where service_code = ",
@@ -734,7 +734,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                         if ((bool)!(PBSystemFunctions.IsNull((PBAny)ls_function_code) & ls_function_code == new PBString("")))
                         {
                             IPBValue[] hold_16 = new IPBValue[] { ls_desc };
-                            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                            PBSQL.Select(PBSession.CurrentSession.rtthis,
                                 new DBStatement(new DBStatement(new string[]
                                     {
                                         "select function_name     from sr_request_fncts    where service_code = ",
@@ -767,7 +767,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                         // trimmed. For example, a null given name and the surname "Smith" give
                         // "Smith".
                         IPBValue[] hold_17 = new IPBValue[] { ls_surname, ls_given_names };
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                        PBSQL.Select(PBSession.CurrentSession.rtthis,
                             new DBStatement(new DBStatement(new string[]
                                 {
                                     "select surname,given_names     from sr_responsible    where responsible_code = ",
@@ -798,7 +798,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                         // ls_desc = ''
                         ls_desc = new PBString("");
                         IPBValue[] hold_18 = new IPBValue[] { ls_desc };
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                        PBSQL.Select(PBSession.CurrentSession.rtthis,
                             new DBStatement(new DBStatement(new string[]
                                 {
                                     "select provider_name     from sr_providers    where provider_no = ",
@@ -827,11 +827,11 @@ public partial class c__ws_traveller : PBNonVisualObject
                                 "select part_text from sr_req_det_texts    where request_id = ",
                                 " order by request_id,part_no asc "
                             }, new IPBValue[] { l_request_id }, consultantcommon);
-                        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, req_desc);
+                        PBSQL.Open(PBSession.CurrentSession.rtthis, req_desc);
                         do
                         {
                             IPBValue[] hold_19 = new IPBValue[] { ls_desc };
-                            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, req_desc,
+                            PBSQL.Fetch(PBSession.CurrentSession.rtthis, req_desc,
                                 new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                                 new PBDataType[] { PBDataType.String },
                                 hold_19);
@@ -851,7 +851,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                         }
                         while ((bool)!(consultantcommon.SQLCode != (PBLong)0));
                         /* select cursor "req_desc" close */
-                        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, req_desc);
+                        PBSQL.Close(PBSession.CurrentSession.rtthis, req_desc);
                         // lds_request.request_description = f_encode_base64_string (ls_request_desc)
                         lds_request.request_description = c__f_encode_base64_string.f_encode_base64_string(ls_request_desc);
                         // ls_request_desc = ''
@@ -866,11 +866,11 @@ public partial class c__ws_traveller : PBNonVisualObject
                                 "   select sr_comments.key_date,sr_comments.key_time,sr_comments.responsible_code,sr_comments.comment_txt,sr_responsible.surname,sr_responsible.given_names    from sr_comments,sr_responsible    where sr_comments.responsible_code = sr_responsible.responsible_code    and sr_comments.key_code = ",
                                 "    and sr_comments.key_class = 'R'    order by sr_comments.key_time desc "
                             }, new IPBValue[] { ls_request_id }, consultantcommon);
-                        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, req_com);
+                        PBSQL.Open(PBSession.CurrentSession.rtthis, req_com);
                         do
                         {
                             IPBValue[] hold_20 = new IPBValue[] { ldt_key_date, ldt_key_time, ls_responsible_code, ls_com_txt, ls_com_surname, ls_com_given_names };
-                            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, req_com,
+                            PBSQL.Fetch(PBSession.CurrentSession.rtthis, req_com,
                                 new DBStatement(new DBOutputVarInfo[]
                                     {
                                         new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -920,16 +920,16 @@ public partial class c__ws_traveller : PBNonVisualObject
                         }
                         while ((bool)!(consultantcommon.SQLCode != (PBLong)0));
                         /* select cursor "req_com" close */
-                        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, req_com);
+                        PBSQL.Close(PBSession.CurrentSession.rtthis, req_com);
                         // lds_request.request_comments = f_encode_base64_string (ls_request_desc)
                         lds_request.request_comments = c__f_encode_base64_string.f_encode_base64_string(ls_request_desc);
                         // lds_address.req_dets[l_rec_cnt] = lds_request
-                        ((PBArray)lds_address.req_dets)[lds_address.req_dets.Extend((int)l_rec_cnt)] = (c__request_details)PBSystemFunctions.PBClone(lds_request);
+                        ((PBArray)lds_address.req_dets)[lds_address.req_dets.Extend((int)l_rec_cnt)] = PBSystemFunctions.PBClone(lds_request);
                     }
                 }
                 while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0));
                 /* select cursor "request" close */
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, request);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, request);
             }
             // Facilities are read only when the caller has VIEW access on ADDR, the same check as
             // for the address details.
@@ -943,11 +943,11 @@ public partial class c__ws_traveller : PBNonVisualObject
                         "select facility_no,facility_id,facility_name,c.code_desc,facility_desc    from sr_new_facility f left outer join sr_common_codes c on f.facility_type = c.code_code and c.code_type = '37'    where address_id = ",
                         " "
                     }, new IPBValue[] { address_id }, c__traveller.GetCurrentApplication().sqlca);
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, facility);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, facility);
                 do
                 {
                     IPBValue[] hold_21 = new IPBValue[] { ls_fac_no, l_facility_key, ls_fac_name, ls_facility_type, ls_fac_desc };
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, facility,
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, facility,
                         new DBStatement(new DBOutputVarInfo[]
                             {
                                 new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -976,15 +976,15 @@ public partial class c__ws_traveller : PBNonVisualObject
                         // lds_facility.facility_desc = ls_fac_desc
                         lds_facility.facility_desc = ls_fac_desc;
                         // lds_address.fac_dets[l_rec_cnt] = lds_facility
-                        ((PBArray)lds_address.fac_dets)[lds_address.fac_dets.Extend((int)l_rec_cnt)] = (c__facility_details)PBSystemFunctions.PBClone(lds_facility);
+                        ((PBArray)lds_address.fac_dets)[lds_address.fac_dets.Extend((int)l_rec_cnt)] = PBSystemFunctions.PBClone(lds_facility);
                     }
                 }
                 while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)0));
                 /* select cursor "facility" close */
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, facility);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, facility);
             }
             // lstr_db_result = ws_connect_prop_sys ( )
-            lstr_db_result = (c__db_connection_result)PBSystemFunctions.PBClone(ws_connect_prop_sys());
+            lstr_db_result = PBSystemFunctions.PBClone(ws_connect_prop_sys());
             l_s2 = lstr_db_result.ws_status;
             // if istr_property_sys = 'P' then
             if ((bool)(istr_property_sys == new PBString("P")))
@@ -1039,11 +1039,11 @@ public partial class c__ws_traveller : PBNonVisualObject
                             "select key1 from nucassociation where association_type = 'AniProp' and key2 = ",
                             " "
                         }, new IPBValue[] { ll_address_ctr }, proptransobj);
-                    PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, alias_cur);
+                    PBSQL.Open(PBSession.CurrentSession.rtthis, alias_cur);
                     do
                     {
                         IPBValue[] hold_22 = new IPBValue[] { l_animal_key };
-                        PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, alias_cur,
+                        PBSQL.Fetch(PBSession.CurrentSession.rtthis, alias_cur,
                             new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next),
                             new PBDataType[] { PBDataType.Long },
                             hold_22);
@@ -1054,18 +1054,18 @@ public partial class c__ws_traveller : PBNonVisualObject
                             // l_rec_cnt++
                             l_rec_cnt++;
                             // lia_arr[l_rec_cnt] = l_animal_key
-                            ((PBArray)lia_arr)[((PBUnboundedArray)lia_arr).Extend((int)l_rec_cnt)] = l_animal_key;
+                            ((PBArray)lia_arr)[lia_arr.Extend((int)l_rec_cnt)] = l_animal_key;
                         }
                     }
                     while ((bool)!(proptransobj.SQLCode != (PBLong)0));
                     /* select cursor "alias_cur" close */
-                    PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, alias_cur);
+                    PBSQL.Close(PBSession.CurrentSession.rtthis, alias_cur);
                     // if upperbound (lia_arr) > 0 then
-                    if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)lia_arr) > (PBLong)0))
+                    if ((bool)(PBSystemFunctions.UpperBound((PBAny)lia_arr) > (PBLong)0))
                     {
                         // l_rec_cnt is reused as the loop index, so each animal lands in
                         // animal_dets at the same position its key had in lia_arr.
-                        for (l_rec_cnt = (PBLong)1; (bool)(l_rec_cnt <= PBSystemFunctions.UpperBound((PBAny)(PBArray)lia_arr)); l_rec_cnt += (PBLong)1)
+                        for (l_rec_cnt = (PBLong)1; (bool)(l_rec_cnt <= PBSystemFunctions.UpperBound((PBAny)lia_arr)); l_rec_cnt += (PBLong)1)
                         {
                             // l_animal_key = lia_arr[l_rec_cnt]
                             l_animal_key = (PBLong)((PBArray)lia_arr)[l_rec_cnt];
@@ -1081,7 +1081,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                             // 'Female', and any other value becomes null. The descriptor joins are
                             // outer joins, so an animal with no colour, breed or class entry is
                             // still returned with nulls there.
-                            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                            PBSQL.Select(PBSession.CurrentSession.rtthis,
                                 new DBStatement(new DBStatement(new string[]
                                     {
                                         "select 'Animal Type' = animal_type,'Licence No' = ISNULL (licence_no,''),'DOB' = ISNULL (ani.date_of_birth,0),'Age' = ISNULL (datediff (Year,ani.date_of_birth,getdate ()),0)  ,'Status' = disposal_desc,'Animal Name' = animal_name,'DeSexed' = desexed,'Breed' = brd.description,'Colour' = clr.description,'Class' = cla.description   ,'Gender' = (case ani.gender when 'M' then 'Male' when 'F' then 'Female' else Null end)  ,'Chip No' = ISNULL (chip_no,'')    from animaster ani with (nolock)   left outer join nucdescriptor clr with (nolock)on clr.descriptor_type = '#aniclr' and clr.descriptor_value = colour_desc    left outer join nucdescriptor brd with (nolock)ON brd.descriptor_type = '#anibrd' AND brd.descriptor_value = breed_desc    left outer join nucdescriptor cla with (nolock)ON cla.descriptor_type = '#anicls' AND cla.descriptor_value = animal_class    where ani.animal_ctr = ",
@@ -1143,7 +1143,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                                 // lds_animal.chip_no = ls_chip_no
                                 lds_animal.chip_no = ls_chip_no;
                                 // lds_address.animal_dets[l_rec_cnt] = lds_animal
-                                ((PBArray)lds_address.animal_dets)[lds_address.animal_dets.Extend((int)l_rec_cnt)] = (c__animal_details)PBSystemFunctions.PBClone(lds_animal);
+                                ((PBArray)lds_address.animal_dets)[lds_address.animal_dets.Extend((int)l_rec_cnt)] = PBSystemFunctions.PBClone(lds_animal);
                             }
                         }
                     }
@@ -1172,10 +1172,10 @@ public partial class c__ws_traveller : PBNonVisualObject
             if ((bool)(ll_ret == (PBLong)0))
             {
                 // disconnect using sqlca;
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             // disconnect using consultantcommon;
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, consultantcommon);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, consultantcommon);
         }
         // The summary is always returned, including on login failure. Callers read ws_status and
         // ws_message for the outcome.

@@ -57,7 +57,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		
 		//Begin code 
 		
-		loginres=(c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		loginres=PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated=loginres.validated;
 		ws_status=loginres.ws_status;
 		validation=loginres.ws_message;
@@ -214,7 +214,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				
 				}
 				
-				result.officer_det=(c__officer_details)PBSystemFunctions.PBClone(officer_det);
+				result.officer_det=PBSystemFunctions.PBClone(officer_det);
 
 				IPBValue[] request_values = new IPBValue[] { request_count };
 				PBSQL.Select(RtThis, new DBStatement(new DBStatement(new string[] { 
@@ -235,7 +235,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				action_count=(PBLong)action_values[0];
 
 				officer_det.action_count=action_count;
-				result.officer_det=(c__officer_details)PBSystemFunctions.PBClone(officer_det);
+				result.officer_det=PBSystemFunctions.PBClone(officer_det);
 				PBSQL.Stop(RtThis, trans);
 			}
 		}

@@ -74,7 +74,7 @@ public partial class c__ws_traveller : PB::PBNonVisualObject {
 		
 		// The login result is cloned so this method works on its own copy of validated, status and
 		// message.
-		lpo_login_result = (c__login_result)PB::PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lpo_login_result = PB::PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = lpo_login_result.validated;
 		v_ws_status = lpo_login_result.ws_status;
 		v_ws_message = lpo_login_result.ws_message;
@@ -92,7 +92,7 @@ public partial class c__ws_traveller : PB::PBNonVisualObject {
 			lt_sql.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			lt_sql.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			lt_sql.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			DB::PBSQL.Start(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_sql, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			DB::PBSQL.Start(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_sql, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			PB::IPBValue[] __temp1;
 			PB::IPBValue[] __temp2;
 			__temp2 = new PB::IPBValue[1];
@@ -273,7 +273,7 @@ public partial class c__ws_traveller : PB::PBNonVisualObject {
 					// A clone is stored because lo_request_details is one instance reused for
 					// every row; storing it directly would leave every array slot showing the same
 					// request.
-					lpo_officer_request_sum.request_det[lpo_officer_request_sum.request_det.Extend((int)v_request_cnt)] = (c__request_details)PB::PBSystemFunctions.PBClone(lo_request_details);
+					lpo_officer_request_sum.request_det[lpo_officer_request_sum.request_det.Extend((int)v_request_cnt)] = PB::PBSystemFunctions.PBClone(lo_request_details);
 				}
 			} while (!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PB::PBInt(0)));
 			DB::PBSQL.Close(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);

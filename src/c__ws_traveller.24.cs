@@ -74,7 +74,7 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 
 					// The login result is cloned so later changes to it do not reach whatever
 					// f_check_login returned.
-					lc_login_result =(c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+					lc_login_result =PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 					ll_validated = lc_login_result.validated;
 					ll_status = lc_login_result.ws_status;
 					ls_message = lc_login_result.ws_message;
@@ -95,39 +95,39 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 				lt_app.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 				lt_app.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 				lt_app.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-				Sybase.PowerBuilder.DB.PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lt_app, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+				Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_app, c__traveller.GetCurrentApplication().FreeDBLibraries);
 				Sybase.PowerBuilder.IPBValue[] p0 = {ls_name};
 				// The officer check runs on sqlca, and any nonzero SQLCode (row not found or a
 				// database error) is reported as an invalid officer code. The early return stops
 				// lt_app, and sqlca as at the end of the method.
-				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select responsible_code     from sr_responsible    where responsible_code = ","    order by surname,given_names "}, new Sybase.PowerBuilder.IPBValue[]{officer_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{officer_code}, p0, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select responsible_code     from sr_responsible    where responsible_code = ","    order by surname,given_names "}, new Sybase.PowerBuilder.IPBValue[]{officer_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{officer_code}, p0, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_name = (PBString)p0[0];
 				if ((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0))) 
 				{ 
 					ls_action_sum.ws_message = new PBString("Invalid Officer Code");
 					ls_action_sum.ws_status = (PBLong)new PBInt(-1);
-					Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lt_app);
+					Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_app);
 					if ((bool) (PBSystemFunctions.Pos(ls_message, new PBString("database")) == (PBLong)new PBInt(0))) 
 					{ 
-						Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					} 
 					return ls_action_sum;
 				}
 				ll_actions = (PBLong)new PBInt(0); 
 				lc_action_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c6",new string[]{"   select action_id,request_id,responsible_code,assign_time,outcome_time,booked_time,position_no,after_pos_no,   outcome_code,reason_assigned,status_code,finalised_ind,in_time_ind,priority_code,   skip_time_taken,change_booked_date,change_action_reqd,change_action_officer,change_priority,   div_code,dep_code,escalated_ind,action_format    from sr_assigned_to    where responsible_code = "," and finalised_ind <> 'Y' "}, new Sybase.PowerBuilder.IPBValue[]{officer_code}, c__traveller.GetCurrentApplication().sqlca); 
 				// If the cursor declaration yields null, it is declared once more before opening.
-				if ((object)lc_action_cursor == null)
+				if (lc_action_cursor == null)
 				{
 					lc_action_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c6",new string[]{"   select action_id,request_id,responsible_code,assign_time,outcome_time,booked_time,position_no,after_pos_no,   outcome_code,reason_assigned,status_code,finalised_ind,in_time_ind,priority_code,   skip_time_taken,change_booked_date,change_action_reqd,change_action_officer,change_priority,   div_code,dep_code,escalated_ind,action_format    from sr_assigned_to    where responsible_code = "," and finalised_ind <> 'Y' "}, new Sybase.PowerBuilder.IPBValue[]{officer_code}, c__traveller.GetCurrentApplication().sqlca); 
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_action_cursor);
+				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_action_cursor);
 				// The action cursor runs on sqlca, and every per-action lookup below runs on
 				// lt_app. Keeping them apart matters because the loop's exit test reads
 				// sqlca.SQLCode. A lookup on sqlca would overwrite that code and could end the
 				// loop early or keep it running. New lookups should stay on lt_app.
 				do { 
 				Sybase.PowerBuilder.IPBValue[] p1 = {ll_action, ll_request_id, ls_owner, ld_assign, ld_outcome, ld_due, ll_pos_no, ll_after_pos_no, ls_outcome, ls_reason, ls_status, ls_finalised, ls_in_time, ls_priority, ls_skip_time_taken, ls_change_due_date, ls_change_action_reqd, ls_change_action_officer, ls_change_priority, ls_div, ls_dep, ls_escalated_ind, ls_action_format};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration) lc_action_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, p1);
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_action_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, p1);
 				ll_action = (PBLong)p1[0];
 				ll_request_id = (PBLong)p1[1];
 				ls_owner = (PBString)p1[2];
@@ -181,7 +181,7 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 							lds_action_details.skip_time_taken = ls_skip_time_taken;
 							lds_action_details.action_format = ls_action_format;
 							Sybase.PowerBuilder.IPBValue[] p2 = {ls_name, ls_resp};
-							Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select surname,given_names     from sr_responsible    where responsible_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_owner}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_owner}, p2, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String, PBDataType.String}, lt_app);
+							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select surname,given_names     from sr_responsible    where responsible_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_owner}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_owner}, p2, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String, PBDataType.String}, lt_app);
 							ls_name = (PBString)p2[0];
 							ls_resp = (PBString)p2[1];
 							// Nulls are blanked before joining because concatenating a null string
@@ -209,7 +209,7 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 							if ((bool) (!(PBSystemFunctions.IsNull(ls_priority) | ls_priority == new PBString("")))) 
 							{
 								Sybase.PowerBuilder.IPBValue[] p3 = {ls_priority_name};
-								Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select priority_name     from sr_priority_codes    where priority_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_priority}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_priority}, p3, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
+								Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select priority_name     from sr_priority_codes    where priority_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_priority}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_priority}, p3, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
 								ls_priority_name = (PBString)p3[0];
 								if ((bool) (lt_app.SQLCode == (PBLong)new PBInt(0))) 
 								{
@@ -219,7 +219,7 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 							if ((bool) (!(PBSystemFunctions.IsNull(ls_div) | ls_div == new PBString("")))) 
 							{
 								Sybase.PowerBuilder.IPBValue[] p4 = {ls_div_name};
-								Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select div_name     from sr_div_codes    where div_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_div}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_div}, p4, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
+								Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select div_name     from sr_div_codes    where div_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_div}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_div}, p4, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
 								ls_div_name = (PBString)p4[0];
 								if ((bool) (lt_app.SQLCode == (PBLong)new PBInt(0))) 
 								{
@@ -232,7 +232,7 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 							if ((bool) (!(PBSystemFunctions.IsNull(ls_dep) | ls_dep == new PBString("")) & !(PBSystemFunctions.IsNull(ls_div) | ls_div == new PBString("")))) 
 							{
 								Sybase.PowerBuilder.IPBValue[] p5 = {ls_dep_name};
-								Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select dep_name     from sr_dep_codes    where div_code = ","    and dep_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_div, ls_dep}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_div, ls_dep}, p5, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
+								Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select dep_name     from sr_dep_codes    where div_code = ","    and dep_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_div, ls_dep}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_div, ls_dep}, p5, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
 								ls_dep_name = (PBString)p5[0];
 								if ((bool) (lt_app.SQLCode == (PBLong)new PBInt(0))) 
 								{
@@ -242,7 +242,7 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 							if ((bool) (!(PBSystemFunctions.IsNull(ls_outcome) | ls_outcome == new PBString("")))) 
 							{
 								Sybase.PowerBuilder.IPBValue[] p6 = {ls_outcome_name};
-								Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select action_name     from view_sr_actn_comp    where action_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_outcome}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_outcome}, p6, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
+								Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select action_name     from view_sr_actn_comp    where action_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_outcome}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_outcome}, p6, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
 								ls_outcome_name = (PBString)p6[0];
 								if ((bool) (lt_app.SQLCode == (PBLong)new PBInt(0))) 
 								{
@@ -252,7 +252,7 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 							if ((bool) (!(PBSystemFunctions.IsNull(ls_reason) | ls_reason == new PBString("")))) 
 							{
 								Sybase.PowerBuilder.IPBValue[] p7 = {ls_assign_name};
-								Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select assign_name     from view_sr_actn_reqd    where assign_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_reason}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_reason}, p7, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
+								Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select assign_name     from view_sr_actn_reqd    where assign_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_reason}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_reason}, p7, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
 								ls_assign_name = (PBString)p7[0];
 								if ((bool) (lt_app.SQLCode == (PBLong)new PBInt(0))) 
 								{
@@ -262,7 +262,7 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 							if ((bool) (!(PBSystemFunctions.IsNull(ls_status) | ls_status == new PBString("")))) 
 							{
 								Sybase.PowerBuilder.IPBValue[] p8 = {ls_status_name};
-								Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select status_name     from sr_status_types    where status_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_status}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_status}, p8, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
+								Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select status_name     from sr_status_types    where status_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_status}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_status}, p8, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
 								ls_status_name = (PBString)p8[0];
 								if ((bool) (lt_app.SQLCode == (PBLong)new PBInt(0))) 
 								{
@@ -273,7 +273,7 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 							// The SQLCode is not tested here, so whatever the fetch leaves in
 							// these three variables is copied into the action. The name lookups
 							// below depend on these codes.
-							Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select service_code,request_code,function_code     from sr_requests    where request_id = "," "}, new Sybase.PowerBuilder.IPBValue[]{ll_request_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ll_request_id}, p9, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, lt_app);
+							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select service_code,request_code,function_code     from sr_requests    where request_id = "," "}, new Sybase.PowerBuilder.IPBValue[]{ll_request_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ll_request_id}, p9, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, lt_app);
 							ls_service = (PBString)p9[0];
 							ls_request = (PBString)p9[1];
 							ls_funct = (PBString)p9[2];
@@ -289,17 +289,17 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 							if ((bool) (!(PBSystemFunctions.IsNull(ls_service) | ls_service == new PBString("")))) 
 							{
 								Sybase.PowerBuilder.IPBValue[] p10 = {ls_service_name};
-								Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select service_name     from sr_service_types    where service_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_service}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service}, p10, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
+								Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select service_name     from sr_service_types    where service_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_service}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service}, p10, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
 								ls_service_name = (PBString)p10[0];
 								if ((bool) (!(PBSystemFunctions.IsNull(ls_request) | ls_request == new PBString("")))) 
 								{
 									Sybase.PowerBuilder.IPBValue[] p11 = {ls_request_name};
-									Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select request_name     from sr_request_types    where service_code = ","    and request_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_service, ls_request}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service, ls_request}, p11, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
+									Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select request_name     from sr_request_types    where service_code = ","    and request_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_service, ls_request}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service, ls_request}, p11, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
 									ls_request_name = (PBString)p11[0];
 									if ((bool) (!(PBSystemFunctions.IsNull(ls_funct) | ls_funct == new PBString("")))) 
 									{
 										Sybase.PowerBuilder.IPBValue[] p12 = {ls_funct_name};
-										Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select function_name     from sr_request_fncts    where service_code = ","    and request_code = ","    and function_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_service, ls_request, ls_funct}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service, ls_request, ls_funct}, p12, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
+										Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select function_name     from sr_request_fncts    where service_code = ","    and request_code = ","    and function_code = "," "}, new Sybase.PowerBuilder.IPBValue[]{ls_service, ls_request, ls_funct}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service, ls_request, ls_funct}, p12, new Sybase.PowerBuilder.PBDataType[] {PBDataType.String}, lt_app);
 										ls_funct_name = (PBString)p12[0];
 									}
 								}
@@ -320,17 +320,17 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 					// The join on sr_responsible drops comments whose author code has no
 					// responsible row.
 					lc_comment_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c7",new string[]{"   select sr_comments.key_date,sr_comments.key_time,sr_comments.responsible_code,sr_comments.comment_txt,sr_responsible.surname,sr_responsible.given_names    from sr_comments,sr_responsible    where sr_comments.responsible_code = sr_responsible.responsible_code    and sr_comments.key_code = ","    and (sr_comments.key_class = 'Y' or sr_comments.key_class = 'A')   order by sr_comments.key_time asc "}, new Sybase.PowerBuilder.IPBValue[]{ls_action_key}, lt_app);
-					if ((object)lc_comment_cursor == null)
+					if (lc_comment_cursor == null)
 					{
 						lc_comment_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c7",new string[]{"   select sr_comments.key_date,sr_comments.key_time,sr_comments.responsible_code,sr_comments.comment_txt,sr_responsible.surname,sr_responsible.given_names    from sr_comments,sr_responsible    where sr_comments.responsible_code = sr_responsible.responsible_code    and sr_comments.key_code = ","    and (sr_comments.key_class = 'Y' or sr_comments.key_class = 'A')   order by sr_comments.key_time asc "}, new Sybase.PowerBuilder.IPBValue[]{ls_action_key}, lt_app);
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_comment_cursor);
+					Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_comment_cursor);
 					ll_comment_status = (PBLong)new PBInt(0);
 					// The comment loop is driven by lt_app.SQLCode, which is the comment cursor's
 					// own transaction. It stops at the first fetch that returns no row or fails.
 					while ((bool) (ll_comment_status == (PBLong)new PBInt(0))) { 
 						Sybase.PowerBuilder.IPBValue[] p13 = {ldt_key_date, ldt_key_time, ls_comment_by, ls_comment_txt, ls_surname, ls_given};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration) lc_comment_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, p13);
+						Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_comment_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[]{PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, p13);
 						ldt_key_date = (PBDateTime)p13[0];
 						ldt_key_time = (PBDateTime)p13[1];
 						ls_comment_by = (PBString)p13[2];
@@ -372,7 +372,7 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 					}
 					// The comment cursor is closed for each action before the next one is declared
 					// under the same name.
-					Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_comment_cursor);
+					Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_comment_cursor);
 							// The history is base64-encoded so its line breaks and any other
 							// characters pass through the web response unchanged. An action with
 							// no comments encodes the empty string.
@@ -382,13 +382,13 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 							// one object reused for every row; storing it directly would make
 							// every entry show the last action. For example, the third fetched
 							// action extends the array to 3 and fills the third slot.
-							ls_action_sum.action_det[ls_action_sum.action_det.Extend((int)ll_actions)] = (c__action_details)PBSystemFunctions.PBClone(lds_action_details);
+							ls_action_sum.action_det[ls_action_sum.action_det.Extend((int)ll_actions)] = PBSystemFunctions.PBClone(lds_action_details);
 				} 
 				} while ((bool) !(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)));
-				Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_action_cursor); 
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_action_cursor); 
 				// Both the action cursor and lt_app are released only after the loop finishes
 				// normally.
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lt_app);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lt_app);
 					}
 				// Pos returns 0 when "database" does not appear in the login message, and only
 				// then is sqlca disconnected. This runs on both the validated and the rejected
@@ -396,7 +396,7 @@ public virtual c__officer_action_sum ws_get_officer_actions (PBString user_id, P
 				ll_func_pos = PBSystemFunctions.Pos(ls_message, new PBString("database")); 
 				if ((bool) (ll_func_pos == (PBLong)new PBInt(0))) 
 				{ 
-					Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				} 
 			return ls_action_sum;
 }

@@ -25,14 +25,14 @@ public partial class c__ws_traveller : PBNonVisualObject
 		PBString ls_suffix = PBString.DefaultValue;
 		PBString ls_pid = PBString.DefaultValue;
 		PBString ls_parish = PBString.DefaultValue;
-		PBDecimal lc_val = new PBDecimal(new decimal(0), (byte)6);
+		PBDecimal lc_val = new PBDecimal(new decimal(0), 6);
 		c__address_details lstr = (c__address_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__address_details));
 
 		IPBValue[] __sql__ = {ll_new, lc_val, ll_address_id, ls_no, ls_stname, ls_stype, ls_local, ls_post, ls_add_stype};
 		// The selected columns fill the variables by position, not by name: Assessment_id goes to
 		// ll_new, Assess_Number to lc_val, Addr_House_Number_1 to ll_address_id, Addr_House_Number
 		// to ls_no, and so on. Reordering either list silently mixes up the fields.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] { "select Assessment_id,Assess_Number,Addr_House_Number_1,Addr_House_Number,Street_NameX,Street_Type_Name,Locality_name,locality_postcode,street_type_abbreviation     from Merit_Property_Addresses    where assessment_id = ", " " }, new IPBValue[] {address_ctr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {address_ctr}, __sql__, new PBDataType[] {PBDataType.Long, PBDataType.Int, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] { "select Assessment_id,Assess_Number,Addr_House_Number_1,Addr_House_Number,Street_NameX,Street_Type_Name,Locality_name,locality_postcode,street_type_abbreviation     from Merit_Property_Addresses    where assessment_id = ", " " }, new IPBValue[] {address_ctr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {address_ctr}, __sql__, new PBDataType[] {PBDataType.Long, PBDataType.Int, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
 		ll_new = (PBLong)__sql__[0];
 		lc_val = (PBDecimal)__sql__[1];
 		ll_address_id = (PBLong)__sql__[2];
@@ -158,7 +158,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			lstr.address_ctr = address_ctr;
 			// No match was found, so a new local address is added from the property system values
 			// and the result of ws_new_address is returned.
-			lstr = (c__address_details)PBSystemFunctions.PBClone(ws_new_address(lstr));
+			lstr = PBSystemFunctions.PBClone(ws_new_address(lstr));
 		}
 		return lstr;
 	}
@@ -186,7 +186,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		IPBValue[] __sql__ = {ls_surname, ls_gname, ls_title, ls_telephone, ls_work_phone, ls_mobile_no, ls_fax_no, ls_email_address};
 		// The name record is looked up by Entity_Name_Address_Id, and columns map to variables by
 		// position as listed.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] { "select ENA_Surname,ENA_Given_Names,ENA_Title,Entity_Phone_number_Private,Entity_Phone_Number_Business,   Entity_Phone_Number_Mobile,Entity_Fax_Number,Entity_Email_Address     from Merit_Names    where Entity_Name_Address_Id = ", "    " }, new IPBValue[] {name_ctr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {name_ctr}, __sql__, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] { "select ENA_Surname,ENA_Given_Names,ENA_Title,Entity_Phone_number_Private,Entity_Phone_Number_Business,   Entity_Phone_Number_Mobile,Entity_Fax_Number,Entity_Email_Address     from Merit_Names    where Entity_Name_Address_Id = ", "    " }, new IPBValue[] {name_ctr}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {name_ctr}, __sql__, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
 		ls_surname = (PBString)__sql__[0];
 		ls_gname = (PBString)__sql__[1];
 		ls_title = (PBString)__sql__[2];
@@ -331,7 +331,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		name.name_ctr.AssignFrom(name_ctr);
 
 		// The record passed to ws_new_name supplies the returned name details.
-		name = (c__name_details)PBSystemFunctions.PBClone(ws_new_name(name));
+		name = PBSystemFunctions.PBClone(ws_new_name(name));
 
 		return name;
 	}
@@ -356,7 +356,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 		// Login is checked before any document system is contacted. On failure only the login
 		// status and message are returned.
-		lstr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lstr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_login_ok = lstr_login_result.validated;
 		ll_sqlcode = lstr_login_result.ws_status;
 		mycode = lstr_login_result.ws_message;
@@ -378,28 +378,28 @@ public partial class c__ws_traveller : PBNonVisualObject
 			if ((bool)(ls_system == new PBString("DorsaRix")))
 			{
 				lnv_infox = (c__nvo_dorsarix)CreateInstance(typeof(c__nvo_dorsarix));
-				ldoc_list = (c__document_list)PBSystemFunctions.PBClone(lnv_infox.of_get_linked_docs(user_id, request_id));
+				ldoc_list = PBSystemFunctions.PBClone(lnv_infox.of_get_linked_docs(user_id, request_id));
 			}
 			else
 			{
 				if ((bool)(ls_system == new PBString("TrimContext6")))
 				{
 					lnv_trim = (c__nvo_trim)CreateInstance(typeof(c__nvo_trim));
-					ldoc_list = (c__document_list)PBSystemFunctions.PBClone(lnv_trim.of_get_linked_docs(user_id, request_id));
+					ldoc_list = PBSystemFunctions.PBClone(lnv_trim.of_get_linked_docs(user_id, request_id));
 				}
 				else
 				{
 					if ((bool)(ls_system == new PBString("Dataworks")))
 					{
 						lnv_dw = (c__nvo_dataworks)CreateInstance(typeof(c__nvo_dataworks));
-						ldoc_list = (c__document_list)PBSystemFunctions.PBClone(lnv_dw.of_get_linked_docs(user_id, request_id));
+						ldoc_list = PBSystemFunctions.PBClone(lnv_dw.of_get_linked_docs(user_id, request_id));
 					}
 					else
 					{
 						if ((bool)(ls_system == new PBString("Objective")))
 						{
 							lnv_obj = (c__nvo_objective)CreateInstance(typeof(c__nvo_objective));
-							ldoc_list = (c__document_list)PBSystemFunctions.PBClone(lnv_obj.of_get_linked_docs(user_id, request_id));
+							ldoc_list = PBSystemFunctions.PBClone(lnv_obj.of_get_linked_docs(user_id, request_id));
 						}
 						else
 						{
@@ -418,7 +418,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		ll_pos = PBSystemFunctions.Pos(mycode, new PBString("database"));
 		if ((bool)(ll_pos == new PBInt(0)))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ldoc_list;
 	}

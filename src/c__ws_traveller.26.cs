@@ -28,7 +28,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		//  Description:	Record a file attached to a request.
 		// * * ---------------------------------------------------
 
-		luo_login_result = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		luo_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = luo_login_result.validated;
 		li_status = luo_login_result.ws_status;
 		ls_value = luo_login_result.ws_message;
@@ -43,7 +43,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			IPBValue[] lv_outputs = new IPBValue[1] {
 					ls_responsible_code};
 			// The user match uses upper() on both sides, so it ignores case.
-			PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]{"select responsible_code " +
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]{"select responsible_code " +
 					"    from sr_responsible " +
 					"   where upper (user_id)= upper (", ")"}, new IPBValue[1] {
 					user_id}), new DBOutputVarInfo[1] {
@@ -66,7 +66,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			// action_id is always 0 and note_code is always the literal 'TRAVELLER' for
 			// attachments recorded by this service.
-			PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[8]{"insert INTO sr_new_attach " +
+			PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[8]{"insert INTO sr_new_attach " +
 					"   (request_id, " +
 					"  action_id, " +
 					"  note_code, " +
@@ -88,14 +88,14 @@ public partial class c__ws_traveller : PBNonVisualObject
 			// beginning "Failed - Attach file to request".
 			if ((bool) (li_dbhandle == new PBLong(0)))
 			{
-				PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				lt_end_time = lt_begin_time;
 			}
 			else
 			{
 				ls_sqlerrtext = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 				ls_result = "Failed - Attach file to request " + ls_sqlerrtext;
-				PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 
 			// Only a login message containing "database" skips the Stop. Pos returns 0 when the
@@ -104,7 +104,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 			if ((bool) (li_chars == new PBLong(0)))
 			{
-				PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return ls_result; 
@@ -132,7 +132,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		//
 		//  Description:	Unlink the Request Number specified from and External EDMS   
 		// * * ---------------------------------------------------
-		luo_login_result = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		luo_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_validated = luo_login_result.validated;
 		li_status = luo_login_result.ws_status;
 		ls_result = luo_login_result.ws_message;
@@ -156,27 +156,27 @@ public partial class c__ws_traveller : PBNonVisualObject
 				lnvo_dorsarix = (c__nvo_dorsarix) base.CreateInstance(typeof(c__nvo_dorsarix));
 				// PBClone replaces the instance created at declaration with a copy of the
 				// adapter's result, so status and message come only from the chosen adapter.
-				luo_results = (c__ws_result) PBSystemFunctions.PBClone(lnvo_dorsarix.of_unlink_document(user_id, request_id, doc_id));
+				luo_results = PBSystemFunctions.PBClone(lnvo_dorsarix.of_unlink_document(user_id, request_id, doc_id));
 			}
 			else if ((bool) (ls_value == new PBString("TrimContext6")))
 			{
 				lnvo_trim = (c__nvo_trim) base.CreateInstance(typeof(c__nvo_trim));
-				luo_results = (c__ws_result) PBSystemFunctions.PBClone(lnvo_trim.of_unlink_document(user_id, request_id, doc_id));
+				luo_results = PBSystemFunctions.PBClone(lnvo_trim.of_unlink_document(user_id, request_id, doc_id));
 			}
 			else if ((bool) (ls_value == new PBString("Dataworks")))
 			{
 				lnvo_dataworks = (c__nvo_dataworks) base.CreateInstance(typeof(c__nvo_dataworks));
-				luo_results = (c__ws_result) PBSystemFunctions.PBClone(lnvo_dataworks.of_unlink_document(user_id, request_id, doc_id));
+				luo_results = PBSystemFunctions.PBClone(lnvo_dataworks.of_unlink_document(user_id, request_id, doc_id));
 			}
 			else if ((bool) (ls_value == new PBString("ECM")))
 			{
 				lnvo_ecm = (c__nvo_ecm) base.CreateInstance(typeof(c__nvo_ecm));
-				luo_results = (c__ws_result) PBSystemFunctions.PBClone(lnvo_ecm.of_unlink_document(user_id, request_id, doc_id));
+				luo_results = PBSystemFunctions.PBClone(lnvo_ecm.of_unlink_document(user_id, request_id, doc_id));
 			}
 			else if ((bool) (ls_value == new PBString("Objective")))
 			{
 				lnvo_objective = (c__nvo_objective) base.CreateInstance(typeof(c__nvo_objective));
-				luo_results = (c__ws_result) PBSystemFunctions.PBClone(lnvo_objective.of_unlink_document(user_id, request_id, doc_id));
+				luo_results = PBSystemFunctions.PBClone(lnvo_objective.of_unlink_document(user_id, request_id, doc_id));
 			}
 			else
 			{
@@ -207,7 +207,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 		if ((bool) (li_chars == new PBLong(0)))
 		{
-			PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return luo_results; 
 	}

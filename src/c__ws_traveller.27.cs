@@ -25,7 +25,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         c__login_result cstr_login_result=(c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
         // The login result is cloned, so the fields read below come from a copy of what
         // f_check_login returned.
-        cstr_login_result=(c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+        cstr_login_result=PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
         validated=cstr_login_result.validated;
         ws_status=cstr_login_result.ws_status;
         ls_message=cstr_login_result.ws_message;
@@ -45,7 +45,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             // on these values. The user_id comparison is case-insensitive on both sides. If no row
             // matches, both outputs keep whatever the select leaves in them, and the later queries
             // run with those values.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select responsible_code,security_group "+
                                     "    from sr_responsible"+
                                     "    WHERE Upper (user_id)= Upper (",
@@ -63,7 +63,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             // Turns the security group into the data group (gen_code) that limits every action and
             // request count to services in that group through sr_data_service. Only the sys_code
             // 'SECURITY' / function_code 'DATAGRP' row is read.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select gen_code "+
                                     "    from sr_sys_funct_data"+
                                     "    where security_group = ",
@@ -80,7 +80,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             //my unfinalised actions
             sql_outputs=new IPBValue[]{
                             li_cnt};
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (sr_assigned_to.action_id)"+
                                     "    from sr_assigned_to inner join sr_requests"+
                                     "    on sr_assigned_to.request_id = sr_requests.request_id"+
@@ -113,7 +113,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             //my overdue actions
             sql_outputs=new IPBValue[]{
                             li_cnt};
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (sr_assigned_to.action_id)"+
                                     "    from sr_assigned_to inner join sr_requests"+
                                     "    on sr_assigned_to.request_id = sr_requests.request_id"+
@@ -141,7 +141,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             //my escalated actions
             sql_outputs=new IPBValue[]{
                             li_cnt};
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (sr_assigned_to.action_id)"+
                                     "    from sr_assigned_to inner join sr_requests"+
                                     "    on sr_assigned_to.request_id = sr_requests.request_id"+
@@ -170,7 +170,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             ld_datetime=PBSystemFunctions.DateTime(PBSystemFunctions.Today(),PBSystemFunctions.Time(new PBString("00:00:00")));
             sql_outputs=new IPBValue[]{
                             li_cnt};
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (sr_assigned_to.action_id)"+
                                     "    from sr_assigned_to inner join sr_requests"+
                                     "    on sr_assigned_to.request_id = sr_requests.request_id"+
@@ -202,7 +202,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             ld_datetime=PBSystemFunctions.DateTime(PBSystemFunctions.Today(),PBSystemFunctions.Time(new PBString("00:00:00")));
             sql_outputs=new IPBValue[]{
                             li_cnt};
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (sr_assigned_to.action_id)"+
                                     "    from sr_assigned_to inner join sr_requests"+
                                     "    on sr_assigned_to.request_id = sr_requests.request_id"+
@@ -240,7 +240,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             ld_datetime=PBSystemFunctions.DateTime(PBSystemFunctions.Today(),PBSystemFunctions.Time(new PBString("00:00:00")));
             sql_outputs=new IPBValue[]{
                             li_cnt};
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (sr_assigned_to.action_id)"+
                                     "    from sr_assigned_to inner join sr_requests"+
                                     "    on sr_assigned_to.request_id = sr_requests.request_id"+
@@ -276,7 +276,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             // Finalised actions are counted by outcome_date equal to today's midnight and
             // finalised_ind 'Y', so this count covers only actions finalised today, not all of
             // them.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (*) "+
                                     "   from sr_assigned_to "+
                                     "   inner join sr_requests on sr_assigned_to.request_id = sr_requests.request_id "+
@@ -309,7 +309,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             // Created actions are matched on assign_date equal to today's midnight, with no check
             // on finalised_ind, so actions that were finalised on the same day are still counted
             // here.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (*) "+
                                     "   from sr_assigned_to "+
                                     "   inner join sr_requests on sr_assigned_to.request_id = sr_requests.request_id "+
@@ -337,7 +337,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             //my unfinalised requests
             sql_outputs=new IPBValue[]{
                             li_cnt};
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (*)"+
                                     "    from sr_requests"+
                                     "    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code"+
@@ -357,7 +357,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             //my overdue requests
             sql_outputs=new IPBValue[]{
                             li_cnt};
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (*)"+
                                     "    from sr_requests"+
                                     "    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code"+
@@ -380,7 +380,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             ld_datetime=PBSystemFunctions.DateTime(PBSystemFunctions.Today(),PBSystemFunctions.Time(new PBString("00:00:00")));
             sql_outputs=new IPBValue[]{
                             li_cnt};
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (*)"+
                                     "    from sr_requests"+
                                     "    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code"+
@@ -406,7 +406,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             ld_datetime=PBSystemFunctions.DateTime(PBSystemFunctions.Today(),PBSystemFunctions.Time(new PBString("00:00:00")));
             sql_outputs=new IPBValue[]{
                             li_cnt};
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (*)"+
                                     "    from sr_requests"+
                                     "    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code"+
@@ -439,7 +439,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             ld_datetime=PBSystemFunctions.DateTime(PBSystemFunctions.Today(),PBSystemFunctions.Time(new PBString("00:00:00")));
             sql_outputs=new IPBValue[]{
                             li_cnt};
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (*)"+
                                     "    from sr_requests"+
                                     "    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code"+
@@ -470,7 +470,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             // Finalised requests use status_date equal to today's midnight. The amended count
             // below uses the same date without the finalised_ind test, so a request finalised
             // today appears in both counts.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (*)"+
                                     "    from sr_requests"+
                                     "    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code"+
@@ -496,7 +496,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             ld_datetime=PBSystemFunctions.DateTime(PBSystemFunctions.Today(),PBSystemFunctions.Time(new PBString("00:00:00")));
             sql_outputs=new IPBValue[]{
                             li_cnt};
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (*)"+
                                     "    from sr_requests"+
                                     "    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code"+
@@ -521,7 +521,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             ld_datetime=PBSystemFunctions.DateTime(PBSystemFunctions.Today(),PBSystemFunctions.Time(new PBString("00:00:00")));
             sql_outputs=new IPBValue[]{
                             li_cnt};
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (*)"+
                                     "    from sr_requests"+
                                     "    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code"+
@@ -547,7 +547,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             //my escalated requests
             sql_outputs=new IPBValue[]{
                             li_cnt};
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (*)"+
                                     "    from sr_requests"+
                                     "    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code"+
@@ -570,7 +570,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
                             li_cnt};
             // This count has no responsible-code or data-group filter, so it is the same for every
             // caller.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (*)"+
                                     "    from sr_web_input "},null), new DBOutputVarInfo[]{
                                 new DBOutputVarInfo(false)}), null,sql_outputs,new PBDataType[]{
@@ -580,7 +580,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             //my unallocated requests
             sql_outputs=new IPBValue[]{
                             li_cnt};
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (*)"+
                                     "    from sr_web_input"+
                                     "    where responsible_code = ",
@@ -597,7 +597,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
                             li_cnt};
             // Matches received_by against the responsible code, not responsible_code. This counts
             // requests the caller logged today, whoever they are assigned to.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                 "select count (*)"+
                                     "    from sr_requests"+
                                     "    inner join sr_data_service on sr_requests.service_code = sr_data_service.service_code"+
@@ -624,7 +624,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         // read.
         i_cnt=PBSystemFunctions.Pos(ls_message,new PBString("database"));
         if(i_cnt != (PBLong)new PBInt(0)){
-            PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
         }
         return ls_home_results;
     }

@@ -46,7 +46,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         // 
         // if username and password OK, retrieve available filters
         // 
-        lstr_logon_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lstr_logon_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         validated = lstr_logon_result.validated;
         ws_status = lstr_logon_result.ws_status;
         ws_message = lstr_logon_result.ws_message;
@@ -67,7 +67,7 @@ public partial class c__ws_traveller : PBNonVisualObject
             IPBValue[] select_values = new IPBValue[] {my_officer_code, group_code};
             // The user_id match is case-insensitive. The row supplies both the officer code used
             // for group lookup and the security group used for the rights check.
-            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,security_group"
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code,security_group"
     + "     from sr_responsible"
     + "    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, select_values, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             my_officer_code = (PBString)select_values[0];
@@ -369,7 +369,7 @@ public partial class c__ws_traveller : PBNonVisualObject
             {
                 my_cursor = new DBCursor("__DBVARPrefix_c1", new string[] {"   select group_code from sr_serv_offs where officer_code = ", " "}, new IPBValue[] {my_officer_code}, c__traveller.GetCurrentApplication().sqlca);
             }
-            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor);
+            PBSQL.Open(PBSession.CurrentSession.rtthis, my_cursor);
             // A row is kept only while SQLCode is 0. The first nonzero code, whether end of data
             // or an error, ends the loop without adding anything.
             do
@@ -377,7 +377,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                 #region Statements
 
                 IPBValue[] group_values = new IPBValue[] {group_code};
-                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, group_values);
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, group_values);
                 group_code = (PBString)group_values[0];
                 if( (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
                 {
@@ -389,7 +389,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                 #endregion
 
             }while( c__traveller.GetCurrentApplication().sqlca.SQLCode == 0);
-            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor);
+            PBSQL.Close(PBSession.CurrentSession.rtthis, my_cursor);
             #endregion
             if( (PBSystemFunctions.UpperBound(group_codes) > 0))
             {
@@ -445,11 +445,11 @@ public partial class c__ws_traveller : PBNonVisualObject
                 + "    filter_type = ", " "
                 + "order by filter_name desc "}, new IPBValue[] {user_id, filter_type}, c__traveller.GetCurrentApplication().sqlca);
                 }
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, my_cursor);
                 do
                 {
                     IPBValue[] filter_values = new IPBValue[] {filter_no, filter_type_db, filter_share, filter_name, filter_data};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, filter_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, my_cursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, filter_values);
                     filter_no = (PBLong)filter_values[0];
                     filter_type_db = (PBString)filter_values[1];
                     filter_share = (PBString)filter_values[2];
@@ -482,13 +482,13 @@ public partial class c__ws_traveller : PBNonVisualObject
                         }
                         // ll_filter_detail is reused for every row, so each stored entry is a
                         // clone. Without it, all entries would point to the last row.
-                        ll_filter_list.filter_det[ll_filter_list.filter_det.Extend((int)i)] = (c__filter_details)PBSystemFunctions.PBClone(ll_filter_detail);
+                        ll_filter_list.filter_det[ll_filter_list.filter_det.Extend((int)i)] = PBSystemFunctions.PBClone(ll_filter_detail);
                     }
                     #endregion
                     #region Statements
 
                 }while( c__traveller.GetCurrentApplication().sqlca.SQLCode == 0);
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, my_cursor);
                 #endregion
             }
             else
@@ -506,17 +506,17 @@ public partial class c__ws_traveller : PBNonVisualObject
                 my_cursor_sqlsa = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
                 // The statement must be prepared into sqlsa before the cursor declared on sqlsa is
                 // opened.
-                PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, sql_string.Value, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, sql_string.Value, c__traveller.GetCurrentApplication().sqlca);
 
                 if( (my_cursor_sqlsa == null))
                 {
                     my_cursor_sqlsa = new DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
                 }
-                PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor_sqlsa, new DBStatement("__DBVARPrefix_my_cursor"), null);
+                PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, my_cursor_sqlsa, new DBStatement("__DBVARPrefix_my_cursor"), null);
                 do
                 {
                     IPBValue[] filter_values = new IPBValue[] {filter_no, filter_type_db, filter_share, filter_name, group_code, filter_data};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor_sqlsa, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, filter_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, my_cursor_sqlsa, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, filter_values);
                     filter_no = (PBLong)filter_values[0];
                     filter_type_db = (PBString)filter_values[1];
                     filter_share = (PBString)filter_values[2];
@@ -551,13 +551,13 @@ public partial class c__ws_traveller : PBNonVisualObject
                         }
                         // As above, the clone keeps each stored entry apart from the reused detail
                         // object.
-                        ll_filter_list.filter_det[ll_filter_list.filter_det.Extend((int)i)] = (c__filter_details)PBSystemFunctions.PBClone(ll_filter_detail);
+                        ll_filter_list.filter_det[ll_filter_list.filter_det.Extend((int)i)] = PBSystemFunctions.PBClone(ll_filter_detail);
                     }
                     #endregion
                     #region Statements
 
                 }while( c__traveller.GetCurrentApplication().sqlca.SQLCode == 0);
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, my_cursor_sqlsa);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, my_cursor_sqlsa);
             }
             #endregion
             // If the login message mentions database, the connection on sqlca is stopped after the
@@ -565,7 +565,7 @@ public partial class c__ws_traveller : PBNonVisualObject
             j = PBSystemFunctions.Pos(ws_message, "database");
             if( (j != 0))
             {
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         return ll_filter_list;

@@ -61,7 +61,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 
 		// Login is checked first. The result is cloned, so later changes to lsn_login_data never
 		// reach the object that f_check_login returned.
-		lsn_login_data = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lsn_login_data = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = lsn_login_data.validated; ws_status = lsn_login_data.ws_status; ws_message = lsn_login_data.ws_message;
 		// When validation fails, only the status and message are copied onto the result. Every
 		// count keeps its default and no query is run.
@@ -69,7 +69,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			lns_graph.ws_status = ws_status;
 			lns_graph.ws_message = ws_message;
 		} else {
-			IntPtr lp_rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			IntPtr lp_rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 			IPBValue[] lv_in;
 			IPBValue[] lv_out;
 
@@ -120,7 +120,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			// A day with no rows therefore still reports zero, and the queries only overwrite the
 			// slots they return. Slots past the end of the month are still stamped, and the Date
 			// conversion of an impossible day such as 2/30 decides their value.
-			for (ll_idx = (PBLong)new PBInt(1); (bool)(ll_idx <= PBSystemFunctions.UpperBound((PBAny)(PBArray)lns_graph.tot_dayofmonth)); ll_idx += (PBLong)1) {
+			for (ll_idx = (PBLong)new PBInt(1); (bool)(ll_idx <= PBSystemFunctions.UpperBound((PBAny)lns_graph.tot_dayofmonth)); ll_idx += (PBLong)1) {
 				c__hsg_totals lns_total = (c__hsg_totals)((PBArray)lns_graph.tot_dayofmonth)[ll_idx];
 				lns_total.act_rcvd_cnt = (PBLong)new PBInt(0);
 				lns_total.act_due_cnt = (PBLong)new PBInt(0);
@@ -130,7 +130,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 				lns_total.req_comp_cnt = (PBLong)new PBInt(0);
 				lns_total.yaxis_date = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.String((PBAny)ll_year) + new PBString("/") + PBSystemFunctions.String((PBAny)ll_month) + new PBString("/") + PBSystemFunctions.String((PBAny)ll_idx)), PBSystemFunctions.Time(new PBString("00:00:00")));
 			}
-			for (ll_idx = (PBLong)new PBInt(1); (bool)(ll_idx <= PBSystemFunctions.UpperBound((PBAny)(PBArray)lns_graph.tot_hrofday)); ll_idx += (PBLong)1) {
+			for (ll_idx = (PBLong)new PBInt(1); (bool)(ll_idx <= PBSystemFunctions.UpperBound((PBAny)lns_graph.tot_hrofday)); ll_idx += (PBLong)1) {
 				c__hsg_totals lns_total = (c__hsg_totals)((PBArray)lns_graph.tot_hrofday)[ll_idx];
 				lns_total.act_rcvd_cnt = (PBLong)new PBInt(0);
 				lns_total.act_due_cnt = (PBLong)new PBInt(0);
@@ -531,7 +531,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
 			// Runs on both the failed-login path and the success path, so it comes after all
 			// queries; moving it before any SELECT or cursor would run them on a stopped
 			// transaction.
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return lns_graph;
 	}

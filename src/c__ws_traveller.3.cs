@@ -35,7 +35,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		IPBValue[] l_attach_row;
 		// The login result is cloned, so the values read below come from a copy of what
 		// f_check_login returned.
-		str_login = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		str_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		l_validated = str_login.validated;
 		l_status = str_login.ws_status;
 		l_message = str_login.ws_message;
@@ -57,7 +57,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		l_siteinfo = new IPBValue[3] {l_entity, l_action, l_officer};
 		// If no site row matches, the three outputs stay as they were, and entity and action then
 		// fall through to the empty-string defaults below.
-		PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] {
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] {
 				"select t_entity,t_actn,t_officer " +
 				"    from sr_site_setup " +
 				"   where system_code = ",
@@ -93,7 +93,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				" and action_id = ",
 				" "
 			}, new IPBValue[2] {name_id, name_id}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curr_request_info);
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curr_request_info);
 		// The fetch runs before the SQLCode test, so a row is stored only when the fetch
 		// succeeded. The loop ends on the first non-zero code, whether that is end of data or an
 		// error. When the cursor returns no rows, nothing is added.
@@ -102,7 +102,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 			// The bind array is rebuilt on each pass so that the fetch receives the current
 			// variables. The values are read back from the array afterwards.
 			l_escalate_row = new IPBValue[6] {l_actionid, l_escalatetime, l_logtype, l_responsible, l_comment, l_sentby};
-			PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration) curr_request_info, new DBStatement(new DBOutputVarInfo[6] {
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curr_request_info, new DBStatement(new DBOutputVarInfo[6] {
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
@@ -139,7 +139,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				((c__request_remark_details) ((PBArray) ws_request_info.req_remark_dets)[ws_request_info.req_remark_dets.Extend((int) l_count)]).sent_by = l_sentby;
 			}
 		} while ((bool) !(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)));
-		PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration) curr_request_info);
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curr_request_info);
 
 		curr_tumour_details = new DBCursor("__DBVARPrefix_c3", new string[2] {
 				"   SELECT key_id,key_class,event_datetime,event_type,responsible_code,event_desc " +
@@ -147,11 +147,11 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				"   where (key_id = ",
 				" and key_class = 'N')"
 			}, new IPBValue[1] {name_id}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curr_tumour_details);
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curr_tumour_details);
 		do
 		{
 			l_event_row = new IPBValue[6] {l_requestid, l_subtype, l_escalatetime, l_logtype, l_responsible, l_comment};
-			PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration) curr_tumour_details, new DBStatement(new DBOutputVarInfo[6] {
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curr_tumour_details, new DBStatement(new DBOutputVarInfo[6] {
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
@@ -188,7 +188,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				((c__request_remark_details) ((PBArray) ws_request_info.req_remark_dets)[ws_request_info.req_remark_dets.Extend((int) l_count)]).comment = c__f_encode_base64_string.f_encode_base64_string(l_comment);
 			}
 		} while ((bool) !(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)));
-		PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration) curr_tumour_details);
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curr_tumour_details);
 
 		// Only this cursor sorts its rows, newest first by note_time and then note_date. The
 		// notification and event rows keep the order the database returns them in.
@@ -200,13 +200,13 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				") " +
 				"  ORDER BY note_time DESC,note_date DESC "
 			}, new IPBValue[2] {name_id, name_id}, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, curr_attachment_details);
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curr_attachment_details);
 		do
 		{
 			// This reuses the event variables. After a failed fetch they still hold the previous
 			// row's values, but the SQLCode check keeps those values from being stored again.
 			l_attach_row = new IPBValue[6] {l_requestid, l_subtype, l_escalatetime, l_comment, l_attachment, l_responsible};
-			PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration) curr_attachment_details, new DBStatement(new DBOutputVarInfo[6] {
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curr_attachment_details, new DBStatement(new DBOutputVarInfo[6] {
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
@@ -239,7 +239,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				((c__request_remark_details) ((PBArray) ws_request_info.req_remark_dets)[ws_request_info.req_remark_dets.Extend((int) l_count)]).attachment = l_attachment;
 			}
 		} while ((bool) !(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)));
-		PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration) curr_attachment_details);
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, curr_attachment_details);
 
 		// l_count is reused here to hold the position of "database" in the login message. The
 		// transaction is stopped only when that text is absent (position 0); when the message
@@ -247,7 +247,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		l_count = PBSystemFunctions.Pos(l_message, new PBString("database"));
 		if ((bool) (l_count == (PBLong) new PBInt(0)))
 		{
-			PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return ws_request_info;
 	}

@@ -27,7 +27,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         PBDate ld_year_end = PBDate.DefaultValue;
         PBDate ld_year_start = PBDate.DefaultValue;
         PBBoolean lb_validated = PBBoolean.DefaultValue;
-        c__homescrn_cal_month lnv_cal_month = (c__homescrn_cal_month)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__homescrn_cal_month));
+        c__homescrn_cal_month lnv_cal_month = (c__homescrn_cal_month)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__homescrn_cal_month));
         c__login_result lnv_login;
         DBCursor lc_my_unfinished;
         DBCursor lc_all_unfinished;
@@ -112,7 +112,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
     private static IntPtr RuntimeHandle
     {
-        get { return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis; }
+        get { return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis; }
     }
 
     private static bool SqlOk()
@@ -232,7 +232,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                 types[i] = PBDataType.Long;
             }
             DBStatement fetch = new DBStatement(OutputVars(14), DBFetchDirection.Next);
-            PBSQL.Fetch(RuntimeHandle, (DBDeclaration)cursor, fetch, types, values);
+            PBSQL.Fetch(RuntimeHandle, cursor, fetch, types, values);
             totalType = (PBString)values[0];
             if (SqlOk())
             {
@@ -240,21 +240,21 @@ public partial class c__ws_traveller : PBNonVisualObject
                 int index = (int)row;
                 // values[2] through values[13] hold January through December, following the column
                 // order. values[1] holds the year total.
-                SetDetail((PBArray)result.month_01, result.month_01.Extend(index), totalType, (PBLong)values[2]);
-                SetDetail((PBArray)result.month_02, result.month_02.Extend(index), totalType, (PBLong)values[3]);
-                SetDetail((PBArray)result.month_03, result.month_03.Extend(index), totalType, (PBLong)values[4]);
-                SetDetail((PBArray)result.month_04, result.month_04.Extend(index), totalType, (PBLong)values[5]);
-                SetDetail((PBArray)result.month_05, result.month_05.Extend(index), totalType, (PBLong)values[6]);
-                SetDetail((PBArray)result.month_06, result.month_06.Extend(index), totalType, (PBLong)values[7]);
-                SetDetail((PBArray)result.month_07, result.month_07.Extend(index), totalType, (PBLong)values[8]);
-                SetDetail((PBArray)result.month_08, result.month_08.Extend(index), totalType, (PBLong)values[9]);
-                SetDetail((PBArray)result.month_09, result.month_09.Extend(index), totalType, (PBLong)values[10]);
-                SetDetail((PBArray)result.month_10, result.month_10.Extend(index), totalType, (PBLong)values[11]);
-                SetDetail((PBArray)result.month_11, result.month_11.Extend(index), totalType, (PBLong)values[12]);
-                SetDetail((PBArray)result.month_12, result.month_12.Extend(index), totalType, (PBLong)values[13]);
-                SetDetail((PBArray)result.year_total, result.year_total.Extend(index), totalType, (PBLong)values[1]);
+                SetDetail(result.month_01, result.month_01.Extend(index), totalType, (PBLong)values[2]);
+                SetDetail(result.month_02, result.month_02.Extend(index), totalType, (PBLong)values[3]);
+                SetDetail(result.month_03, result.month_03.Extend(index), totalType, (PBLong)values[4]);
+                SetDetail(result.month_04, result.month_04.Extend(index), totalType, (PBLong)values[5]);
+                SetDetail(result.month_05, result.month_05.Extend(index), totalType, (PBLong)values[6]);
+                SetDetail(result.month_06, result.month_06.Extend(index), totalType, (PBLong)values[7]);
+                SetDetail(result.month_07, result.month_07.Extend(index), totalType, (PBLong)values[8]);
+                SetDetail(result.month_08, result.month_08.Extend(index), totalType, (PBLong)values[9]);
+                SetDetail(result.month_09, result.month_09.Extend(index), totalType, (PBLong)values[10]);
+                SetDetail(result.month_10, result.month_10.Extend(index), totalType, (PBLong)values[11]);
+                SetDetail(result.month_11, result.month_11.Extend(index), totalType, (PBLong)values[12]);
+                SetDetail(result.month_12, result.month_12.Extend(index), totalType, (PBLong)values[13]);
+                SetDetail(result.year_total, result.year_total.Extend(index), totalType, (PBLong)values[1]);
             }
         } while (SqlOk());
-        PBSQL.Close(RuntimeHandle, (DBDeclaration)cursor);
+        PBSQL.Close(RuntimeHandle, cursor);
     }
 }

@@ -25,7 +25,7 @@ public  partial class c__ws_traveller : PBNonVisualObject
 		c__login_result login_check_rslt = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		
 		// The result is cloned so later field reads use a separate copy.
-		login_check_rslt = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		login_check_rslt = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = login_check_rslt.validated;
 		ws_status = login_check_rslt.ws_status;
 		ws_message = login_check_rslt.ws_message;
@@ -62,7 +62,7 @@ public  partial class c__ws_traveller : PBNonVisualObject
 			
 			
 			// Check number of receipent is valid
-			if ((bool)(PBSystemFunctions.UpperBound((PBArray)(PBUnboundedStringArray)send_to) > 0))
+			if ((bool)(PBSystemFunctions.UpperBound(send_to) > 0))
 			{
 				// sent_date holds today's date only, while sent_time holds today's date with the
 				// current time.
@@ -73,7 +73,7 @@ public  partial class c__ws_traveller : PBNonVisualObject
 				responsible_code = (PBString)select_value(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, user_id, responsible_code, PBDataType.String);
 		
 				i = 1;
-				while ((bool)(i <= PBSystemFunctions.UpperBound((PBArray)(PBUnboundedStringArray)send_to)))
+				while ((bool)(i <= PBSystemFunctions.UpperBound(send_to)))
 				{
 					responsible_to = (PBString)((PBArray)send_to)[i];
 		
@@ -99,15 +99,15 @@ public  partial class c__ws_traveller : PBNonVisualObject
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false); 	
 						IPBValue[] insert_values = new IPBValue[] { responsible_to, request_id, message_txt, responsible_code, date_sent, time_sent, subject_txt };
 						DBStatement insert_statement = new DBStatement(new string[] { "insert into sr_message (responsible_code,   request_id,   message_txt,   sent_by_responsible_code,   message_type,   sent_date,   sent_time,   subject_txt,   read_ind)   values (", ",   ", ",   ", ",   ", ",   'P',   ", ",   ", ",   ", ",   'N')" }, insert_values);
-						PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, insert_statement, insert_values, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Insert(PBSession.CurrentSession.rtthis, insert_statement, insert_values, c__traveller.GetCurrentApplication().sqlca);
 		
 						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0))
 						{
-							PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 
+							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 
 						} 
 						else 
 						{
-							PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca); 		
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca); 		
 							retvar.ws_status = -1;
 							error_message = "Error - Message could not be saved for some recipients";
 						} 
@@ -133,7 +133,7 @@ public  partial class c__ws_traveller : PBNonVisualObject
 			result = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 			if ((bool)(result == 0))
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			
 		}
@@ -150,7 +150,7 @@ public  partial class c__ws_traveller : PBNonVisualObject
 		IPBValue[] outputs = new IPBValue[] { output_value };
 		DBStatement statement = new DBStatement(sql_parts, new IPBValue[] { host_value });
 		statement = new DBStatement(statement, new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, statement, new IPBValue[] { host_value }, outputs, new PBDataType[] { output_type }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, statement, new IPBValue[] { host_value }, outputs, new PBDataType[] { output_type }, c__traveller.GetCurrentApplication().sqlca);
 		return outputs[0];
 	}
 

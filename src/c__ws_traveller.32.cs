@@ -47,7 +47,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		//////////////////////////////////////////////////////////////////////
 		// $<body>
 		
-		lnv_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		lb_ok = lnv_login.validated;
 		li_status = lnv_login.ws_status;
 		ls_message = lnv_login.ws_message;
@@ -69,7 +69,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		sqlcaError_temp.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 		sqlcaError_temp.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 		sqlcaError_temp.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-		PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlcaError_temp, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlcaError_temp, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		
 		// get lookup code
 		

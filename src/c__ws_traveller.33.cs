@@ -15,7 +15,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         c__login_result lnv_login = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
         // The login result is cloned before its fields are read, so the values copied below stay
         // as they were even if something else later changes the object f_check_login returned.
-        lnv_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = lnv_login.validated;
         ll_status = lnv_login.ws_status;
         ls_message = lnv_login.ws_message;

@@ -114,7 +114,7 @@ using Sybase.PowerBuilder.Web;
 		   //  By default the user is not validated. 
 		   //  ******************************************************************
 
-		      bx = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password )); 
+		      bx = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password )); 
 
 		      // The login result is cloned, so later changes to it do not touch the object
 		      // returned by the login check.
@@ -472,7 +472,7 @@ using Sybase.PowerBuilder.Web;
 				// the output-info array and the type array must all keep 50 entries in the same
 				// order. If no row matches, the slots keep their default values and the fallback
 				// below decides the layout.
-				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					new DBStatement(new DBStatement(new String[] {"select fld_no_01,fld_no_02,fld_no_03,fld_no_04,fld_no_05,fld_no_06,fld_no_07,fld_no_08,fld_no_09,fld_no_10,   fld_no_11,fld_no_12,fld_no_13,fld_no_14,fld_no_15,fld_no_16,fld_no_17,fld_no_18,fld_no_19,fld_no_20,   fld_no_21,fld_no_22,fld_no_23,fld_no_24,fld_no_25,fld_no_26,fld_no_27,fld_no_28,fld_no_29,fld_no_30,   fld_no_31,fld_no_32,fld_no_33,fld_no_34,fld_no_35,fld_no_36,fld_no_37,fld_no_38,fld_no_39,fld_no_40,   fld_no_41,fld_no_42,fld_no_43,fld_no_44,fld_no_45,fld_no_46,fld_no_47,fld_no_48,fld_no_49,fld_no_50     from sr_user_display    where user_id = ", "    and window_type = ", " "}, new IPBValue[] {user_id, be}),
 						new DBOutputVarInfo[] {
 							new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
@@ -1271,7 +1271,7 @@ using Sybase.PowerBuilder.Web;
 				{
 					// Ends the transaction on the shared application connection. This happens
 					// after the layout has been built, so it does not affect the returned lists.
-					Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 				
 				

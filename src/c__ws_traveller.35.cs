@@ -42,7 +42,7 @@ public partial class c__ws_traveller: PBNonVisualObject
         //***********************************
 
 
-        stc_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        stc_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         is_validated = stc_login_result.validated;
         ws_status = stc_login_result.ws_status;
         ls_message = stc_login_result.ws_message;
@@ -59,7 +59,7 @@ public partial class c__ws_traveller: PBNonVisualObject
             // Identify service, request and function
             //********************************************
             IPBValue[] lv_request_into = new IPBValue[] { ls_service_code, ls_request_code, ls_function_code };
-            IntPtr lp_request_session = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            IntPtr lp_request_session = PBSession.CurrentSession.rtthis;
             // request_id is the only bound value. It sits between the two fragments, giving one
             // row per request id.
             DBStatement lst_request_sql = new DBStatement(
@@ -99,7 +99,7 @@ public partial class c__ws_traveller: PBNonVisualObject
             // Read the std note text
             //**************************************
             IPBValue[] lv_note_into = new IPBValue[] { ls_std_note_text };
-            IntPtr lp_note_session = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            IntPtr lp_note_session = PBSession.CurrentSession.rtthis;
             // The five values go between the six fragments in order: service_code, request_code as
             // area_code, function_code as subarea_code, note_no as part_no, and note_name. Both
             // sides of doc_name go through upper, so the name matches without regard to case.
@@ -132,7 +132,7 @@ public partial class c__ws_traveller: PBNonVisualObject
             // as a database error and stops the session on sqlca. The match is on that exact
             // lowercase word.
             if (!(bool)(pos_num == (PBLong)new PBInt(0))) { //is error from DB
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
              }
         }
 

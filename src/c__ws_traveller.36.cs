@@ -81,15 +81,15 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
             if ((bool)(address_id > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
             {
                 Sybase.PowerBuilder.IPBValue[] rtdatastore1 = new Sybase.PowerBuilder.IPBValue[9];
-                rtdatastore1[0] = (Sybase.PowerBuilder.IPBValue)ls_house_no;
-                rtdatastore1[1] = (Sybase.PowerBuilder.IPBValue)ls_suffix;
-                rtdatastore1[2] = (Sybase.PowerBuilder.IPBValue)ls_street_name;
-                rtdatastore1[3] = (Sybase.PowerBuilder.IPBValue)ls_street_type;
-                rtdatastore1[4] = (Sybase.PowerBuilder.IPBValue)ls_locality_name;
-                rtdatastore1[5] = (Sybase.PowerBuilder.IPBValue)ls_property_no;
-                rtdatastore1[6] = (Sybase.PowerBuilder.IPBValue)ls_postcode;
-                rtdatastore1[7] = (Sybase.PowerBuilder.IPBValue)ls_road_responsibility_cd;
-                rtdatastore1[8] = (Sybase.PowerBuilder.IPBValue)ls_road_type_cd;
+                rtdatastore1[0] = ls_house_no;
+                rtdatastore1[1] = ls_suffix;
+                rtdatastore1[2] = ls_street_name;
+                rtdatastore1[3] = ls_street_type;
+                rtdatastore1[4] = ls_locality_name;
+                rtdatastore1[5] = ls_property_no;
+                rtdatastore1[6] = ls_postcode;
+                rtdatastore1[7] = ls_road_responsibility_cd;
+                rtdatastore1[8] = ls_road_type_cd;
                 Sybase.PowerBuilder.PBDataType[] rtdbobersults1 = new Sybase.PowerBuilder.PBDataType[9];
                 rtdbobersults1[0] = Sybase.PowerBuilder.PBDataType.String;
                 rtdbobersults1[1] = Sybase.PowerBuilder.PBDataType.String;
@@ -102,7 +102,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 rtdbobersults1[8] = Sybase.PowerBuilder.PBDataType.String;
                 // A single-row select into the nine fields. If there is no row for the id, the
                 // fields stay at their defaults.
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]{ "select house_number,house_no_suffix,street_name,type_name,locality_name,property_no,postcode,road_resp_code,road_type_code     from sr_new_address    where address_id = ", " " }, new Sybase.PowerBuilder.IPBValue[1]{ (Sybase.PowerBuilder.IPBValue)address_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[9]{ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1]{ (Sybase.PowerBuilder.IPBValue)address_id }, rtdatastore1, rtdbobersults1, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]{ "select house_number,house_no_suffix,street_name,type_name,locality_name,property_no,postcode,road_resp_code,road_type_code     from sr_new_address    where address_id = ", " " }, new Sybase.PowerBuilder.IPBValue[1]{ address_id }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[9]{ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1]{ address_id }, rtdatastore1, rtdbobersults1, c__traveller.GetCurrentApplication().sqlca);
                 ls_house_no = (Sybase.PowerBuilder.PBString)rtdatastore1[0];
                 ls_suffix = (Sybase.PowerBuilder.PBString)rtdatastore1[1];
                 ls_street_name = (Sybase.PowerBuilder.PBString)rtdatastore1[2];
@@ -123,14 +123,14 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 
                 // first we need street type to do our query
                 Sybase.PowerBuilder.IPBValue[] datastore1 = new Sybase.PowerBuilder.IPBValue[1];
-                datastore1[0] = (Sybase.PowerBuilder.IPBValue)ls_type_name;
+                datastore1[0] = ls_type_name;
                 Sybase.PowerBuilder.PBDataType[] dbobersults1 = new Sybase.PowerBuilder.PBDataType[1];
                 dbobersults1[0] = Sybase.PowerBuilder.PBDataType.String;
-                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]
                 {
                     "select type_name     from sr_street_type    where type_code = ",
                     " "
-                }, new Sybase.PowerBuilder.IPBValue[1]{ (Sybase.PowerBuilder.IPBValue)street_type }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]{ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1]{ (Sybase.PowerBuilder.IPBValue)street_type }, datastore1, dbobersults1, c__traveller.GetCurrentApplication().sqlca);
+                }, new Sybase.PowerBuilder.IPBValue[1]{ street_type }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]{ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1]{ street_type }, datastore1, dbobersults1, c__traveller.GetCurrentApplication().sqlca);
                 ls_type_name = (Sybase.PowerBuilder.PBString)datastore1[0];
 
                 // set street type
@@ -177,10 +177,10 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                         ")   order by address_id desc "
                     }, new Sybase.PowerBuilder.IPBValue[4]
                     {
-                        (Sybase.PowerBuilder.IPBValue)house_suffix,
-                        (Sybase.PowerBuilder.IPBValue)street_name,
-                        (Sybase.PowerBuilder.IPBValue)street_type,
-                        (Sybase.PowerBuilder.IPBValue)locality_name
+                        house_suffix,
+                        street_name,
+                        street_type,
+                        locality_name
                     }, c__traveller.GetCurrentApplication().sqlca);
 
                     // This rebuilds the cursor if construction left it null. The statement text is
@@ -197,25 +197,25 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                             ")   order by address_id desc "
                         }, new Sybase.PowerBuilder.IPBValue[4]
                         {
-                            (Sybase.PowerBuilder.IPBValue)house_suffix,
-                            (Sybase.PowerBuilder.IPBValue)street_name,
-                            (Sybase.PowerBuilder.IPBValue)street_type,
-                            (Sybase.PowerBuilder.IPBValue)locality_name
+                            house_suffix,
+                            street_name,
+                            street_type,
+                            locality_name
                         }, c__traveller.GetCurrentApplication().sqlca);
                     }
 
-                    Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, rtsqlcddbcursor2);
+                    Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, rtsqlcddbcursor2);
                     Sybase.PowerBuilder.IPBValue[] datastore2;
                     Sybase.PowerBuilder.PBDataType[] dbobersults2;
                     do
                     {
                         datastore2 = new Sybase.PowerBuilder.IPBValue[6];
-                        datastore2[0] = (Sybase.PowerBuilder.IPBValue)lv_address_id;
-                        datastore2[1] = (Sybase.PowerBuilder.IPBValue)ls_property_no;
-                        datastore2[2] = (Sybase.PowerBuilder.IPBValue)ls_suffix;
-                        datastore2[3] = (Sybase.PowerBuilder.IPBValue)ls_postcode;
-                        datastore2[4] = (Sybase.PowerBuilder.IPBValue)ls_road_responsibility_cd;
-                        datastore2[5] = (Sybase.PowerBuilder.IPBValue)ls_road_type_cd;
+                        datastore2[0] = lv_address_id;
+                        datastore2[1] = ls_property_no;
+                        datastore2[2] = ls_suffix;
+                        datastore2[3] = ls_postcode;
+                        datastore2[4] = ls_road_responsibility_cd;
+                        datastore2[5] = ls_road_type_cd;
                         dbobersults2 = new Sybase.PowerBuilder.PBDataType[6];
                         dbobersults2[0] = Sybase.PowerBuilder.PBDataType.Long;
                         dbobersults2[1] = Sybase.PowerBuilder.PBDataType.String;
@@ -225,7 +225,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                         dbobersults2[5] = Sybase.PowerBuilder.PBDataType.String;
                         // Each fetch seeds the output array with the current values. A fetch that
                         // returns no row therefore leaves the variables as they were, not null.
-                        Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)rtsqlcddbcursor2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[6]
+                        Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, rtsqlcddbcursor2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[6]
                         {
                             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
                             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -251,7 +251,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                             break;
                         }
                     } while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
-                    Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)rtsqlcddbcursor2);
+                    Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, rtsqlcddbcursor2);
                 }
                 else
                 {
@@ -268,10 +268,10 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                         ")   order by address_id desc "
                     }, new Sybase.PowerBuilder.IPBValue[4]
                     {
-                        (Sybase.PowerBuilder.IPBValue)ls_house_no,
-                        (Sybase.PowerBuilder.IPBValue)street_name,
-                        (Sybase.PowerBuilder.IPBValue)street_type,
-                        (Sybase.PowerBuilder.IPBValue)locality_name
+                        ls_house_no,
+                        street_name,
+                        street_type,
+                        locality_name
                     }, c__traveller.GetCurrentApplication().sqlca);
 
                     if (rtsqlcddbcursor1 == null)
@@ -286,25 +286,25 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                             ")   order by address_id desc "
                         }, new Sybase.PowerBuilder.IPBValue[4]
                         {
-                            (Sybase.PowerBuilder.IPBValue)ls_house_no,
-                            (Sybase.PowerBuilder.IPBValue)street_name,
-                            (Sybase.PowerBuilder.IPBValue)street_type,
-                            (Sybase.PowerBuilder.IPBValue)locality_name
+                            ls_house_no,
+                            street_name,
+                            street_type,
+                            locality_name
                         }, c__traveller.GetCurrentApplication().sqlca);
                     }
 
-                    Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, rtsqlcddbcursor1);
+                    Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, rtsqlcddbcursor1);
                     Sybase.PowerBuilder.IPBValue[] datastore2;
                     Sybase.PowerBuilder.PBDataType[] dbobersults2;
                     do
                     {
                         datastore2 = new Sybase.PowerBuilder.IPBValue[6];
-                        datastore2[0] = (Sybase.PowerBuilder.IPBValue)lv_address_id;
-                        datastore2[1] = (Sybase.PowerBuilder.IPBValue)ls_property_no;
-                        datastore2[2] = (Sybase.PowerBuilder.IPBValue)ls_suffix;
-                        datastore2[3] = (Sybase.PowerBuilder.IPBValue)ls_postcode;
-                        datastore2[4] = (Sybase.PowerBuilder.IPBValue)ls_road_responsibility_cd;
-                        datastore2[5] = (Sybase.PowerBuilder.IPBValue)ls_road_type_cd;
+                        datastore2[0] = lv_address_id;
+                        datastore2[1] = ls_property_no;
+                        datastore2[2] = ls_suffix;
+                        datastore2[3] = ls_postcode;
+                        datastore2[4] = ls_road_responsibility_cd;
+                        datastore2[5] = ls_road_type_cd;
                         dbobersults2 = new Sybase.PowerBuilder.PBDataType[6];
                         dbobersults2[0] = Sybase.PowerBuilder.PBDataType.Long;
                         dbobersults2[1] = Sybase.PowerBuilder.PBDataType.String;
@@ -312,7 +312,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                         dbobersults2[3] = Sybase.PowerBuilder.PBDataType.String;
                         dbobersults2[4] = Sybase.PowerBuilder.PBDataType.String;
                         dbobersults2[5] = Sybase.PowerBuilder.PBDataType.String;
-                        Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)rtsqlcddbcursor1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[6]
+                        Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, rtsqlcddbcursor1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[6]
                         {
                             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
                             new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -338,7 +338,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                         }
                     } while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
 
-                    Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)rtsqlcddbcursor1);
+                    Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, rtsqlcddbcursor1);
                 }
             }
             // A missing house number becomes 0. Long() on text that is not numeric is also
@@ -357,8 +357,8 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
             {
                 ls_suffix = ls_house_no;
             }
-            Sybase.PowerBuilder.IPBValue[] datastore3 = new Sybase.PowerBuilder.IPBValue[1]{ (Sybase.PowerBuilder.IPBValue)ls_sys_property };
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1]{ "select sys_property     from sr_parameters " }, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]{ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), (Sybase.PowerBuilder.IPBValue[])null, datastore3, new Sybase.PowerBuilder.PBDataType[1]{ Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.IPBValue[] datastore3 = new Sybase.PowerBuilder.IPBValue[1]{ ls_sys_property };
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[1]{ "select sys_property     from sr_parameters " }, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]{ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), null, datastore3, new Sybase.PowerBuilder.PBDataType[1]{ Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_sys_property = (Sybase.PowerBuilder.PBString)datastore3[0];
             if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ls_sys_property))
             {
@@ -418,17 +418,17 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 lstr_address.prop_db_status = Sybase.PowerBuilder.PBSystemFunctions.Long((Sybase.PowerBuilder.PBAny)lstr_return_prop.prop_db_status);
                 lstr_address.prop_db_message = lstr_return_prop.prop_db_message;
             }
-            Sybase.PowerBuilder.IPBValue[] datastore4 = new Sybase.PowerBuilder.IPBValue[1]{ (Sybase.PowerBuilder.IPBValue)ls_street_code };
+            Sybase.PowerBuilder.IPBValue[] datastore4 = new Sybase.PowerBuilder.IPBValue[1]{ ls_street_code };
             // These lookups use the street, type and locality names held for the address. When the
             // address came from an id, these are the stored values; otherwise they are the
             // caller's, with the street type that may have been rewritten at line 132.
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]{ "select street_code     from sr_unique_street    where upper (street_name)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[1]{ (Sybase.PowerBuilder.IPBValue)ls_street_name }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]{ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1]{ (Sybase.PowerBuilder.IPBValue)ls_street_name }, datastore4, new Sybase.PowerBuilder.PBDataType[1]{ Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]{ "select street_code     from sr_unique_street    where upper (street_name)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[1]{ ls_street_name }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]{ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1]{ ls_street_name }, datastore4, new Sybase.PowerBuilder.PBDataType[1]{ Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_street_code = (Sybase.PowerBuilder.PBString)datastore4[0];
-            Sybase.PowerBuilder.IPBValue[] datastore5 = new Sybase.PowerBuilder.IPBValue[1]{ (Sybase.PowerBuilder.IPBValue)ls_type_code };
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]{ "select type_code     from sr_street_type    where upper (type_name)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[1]{ (Sybase.PowerBuilder.IPBValue)ls_street_type }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]{ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1]{ (Sybase.PowerBuilder.IPBValue)ls_street_type }, datastore5, new Sybase.PowerBuilder.PBDataType[1]{ Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.IPBValue[] datastore5 = new Sybase.PowerBuilder.IPBValue[1]{ ls_type_code };
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]{ "select type_code     from sr_street_type    where upper (type_name)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[1]{ ls_street_type }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[1]{ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1]{ ls_street_type }, datastore5, new Sybase.PowerBuilder.PBDataType[1]{ Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_type_code = (Sybase.PowerBuilder.PBString)datastore5[0];
-            Sybase.PowerBuilder.IPBValue[] datastore6 = new Sybase.PowerBuilder.IPBValue[2]{ (Sybase.PowerBuilder.IPBValue)ls_locality_code, (Sybase.PowerBuilder.IPBValue)ls_locality_postcode };
-            Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]{ "select locality_code,postcode     from sr_locality    where upper (locality_name)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[1]{ (Sybase.PowerBuilder.IPBValue)ls_locality_name }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[2]{ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1]{ (Sybase.PowerBuilder.IPBValue)ls_locality_name }, datastore6, new Sybase.PowerBuilder.PBDataType[2]{ Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.IPBValue[] datastore6 = new Sybase.PowerBuilder.IPBValue[2]{ ls_locality_code, ls_locality_postcode };
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[2]{ "select locality_code,postcode     from sr_locality    where upper (locality_name)= upper (", ")" }, new Sybase.PowerBuilder.IPBValue[1]{ ls_locality_name }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[2]{ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[1]{ ls_locality_name }, datastore6, new Sybase.PowerBuilder.PBDataType[2]{ Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
             ls_locality_code = (Sybase.PowerBuilder.PBString)datastore6[0];
             ls_locality_postcode = (Sybase.PowerBuilder.PBString)datastore6[1];
             // The locality's postcode is used only when the address row gave none.
@@ -445,8 +445,8 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 // street.
                 if ((bool)(ll_number == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
                 {
-                    Sybase.PowerBuilder.IPBValue[] datastore7 = new Sybase.PowerBuilder.IPBValue[3]{ (Sybase.PowerBuilder.IPBValue)ls_road_type_in, (Sybase.PowerBuilder.IPBValue)ls_road_resp_in, (Sybase.PowerBuilder.IPBValue)ls_group_code };
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[4]
+                    Sybase.PowerBuilder.IPBValue[] datastore7 = new Sybase.PowerBuilder.IPBValue[3]{ ls_road_type_in, ls_road_resp_in, ls_group_code };
+                    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[4]
                     {
                         "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ",
                         "    and type_code = ",
@@ -454,14 +454,14 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                         "    and range_odd_low = 0    and range_odd_high = 0    and range_even_low = 0    and range_even_high = 0 "
                     }, new Sybase.PowerBuilder.IPBValue[3]
                     {
-                        (Sybase.PowerBuilder.IPBValue)ls_street_code,
-                        (Sybase.PowerBuilder.IPBValue)ls_type_code,
-                        (Sybase.PowerBuilder.IPBValue)ls_locality_code
+                        ls_street_code,
+                        ls_type_code,
+                        ls_locality_code
                     }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[3]{ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[3]
                     {
-                        (Sybase.PowerBuilder.IPBValue)ls_street_code,
-                        (Sybase.PowerBuilder.IPBValue)ls_type_code,
-                        (Sybase.PowerBuilder.IPBValue)ls_locality_code
+                        ls_street_code,
+                        ls_type_code,
+                        ls_locality_code
                     }, datastore7, new Sybase.PowerBuilder.PBDataType[3]{ Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                     ls_road_type_in = (Sybase.PowerBuilder.PBString)datastore7[0];
                     ls_road_resp_in = (Sybase.PowerBuilder.PBString)datastore7[1];
@@ -469,12 +469,12 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 }
                 else
                 {
-                    Sybase.PowerBuilder.IPBValue[] datastore8 = new Sybase.PowerBuilder.IPBValue[3]{ (Sybase.PowerBuilder.IPBValue)ls_road_type_in, (Sybase.PowerBuilder.IPBValue)ls_road_resp_in, (Sybase.PowerBuilder.IPBValue)ls_group_code };
+                    Sybase.PowerBuilder.IPBValue[] datastore8 = new Sybase.PowerBuilder.IPBValue[3]{ ls_road_type_in, ls_road_resp_in, ls_group_code };
                     // The house number is tested against both the odd and the even range, without
                     // checking its parity. For example, 12 matches a row with odd 1–11 and even
                     // 2–20 through the even range. It would also match an odd range that happens
                     // to span 12.
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[8]
+                    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[8]
                     {
                         "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ",
                         "    and type_code = ",
@@ -486,22 +486,22 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                         " <= range_even_high))"
                     }, new Sybase.PowerBuilder.IPBValue[7]
                     {
-                        (Sybase.PowerBuilder.IPBValue)ls_street_code,
-                        (Sybase.PowerBuilder.IPBValue)ls_type_code,
-                        (Sybase.PowerBuilder.IPBValue)ls_locality_code,
-                        (Sybase.PowerBuilder.IPBValue)ll_number,
-                        (Sybase.PowerBuilder.IPBValue)ll_number,
-                        (Sybase.PowerBuilder.IPBValue)ll_number,
-                        (Sybase.PowerBuilder.IPBValue)ll_number
+                        ls_street_code,
+                        ls_type_code,
+                        ls_locality_code,
+                        ll_number,
+                        ll_number,
+                        ll_number,
+                        ll_number
                     }), new Sybase.PowerBuilder.DB.DBOutputVarInfo[3]{ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) }), new Sybase.PowerBuilder.IPBValue[7]
                     {
-                        (Sybase.PowerBuilder.IPBValue)ls_street_code,
-                        (Sybase.PowerBuilder.IPBValue)ls_type_code,
-                        (Sybase.PowerBuilder.IPBValue)ls_locality_code,
-                        (Sybase.PowerBuilder.IPBValue)ll_number,
-                        (Sybase.PowerBuilder.IPBValue)ll_number,
-                        (Sybase.PowerBuilder.IPBValue)ll_number,
-                        (Sybase.PowerBuilder.IPBValue)ll_number
+                        ls_street_code,
+                        ls_type_code,
+                        ls_locality_code,
+                        ll_number,
+                        ll_number,
+                        ll_number,
+                        ll_number
                     }, datastore8, new Sybase.PowerBuilder.PBDataType[3]{ Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
                     ls_road_type_in = (Sybase.PowerBuilder.PBString)datastore8[0];
                     ls_road_resp_in = (Sybase.PowerBuilder.PBString)datastore8[1];
@@ -544,7 +544,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
             ll_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_message, new Sybase.PowerBuilder.PBString("database"));
             if ((bool)(ll_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
             {
-                Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         // The same structure is returned on every path. On failed login, only the status and

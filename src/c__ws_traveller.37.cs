@@ -34,7 +34,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		DBCursor cur_func_notes_1 = null;
 		// The login result is cloned, so later reads work on a copy of what f_check_login
 		// returned.
-		user_logon_details = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		user_logon_details = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		session_valid = user_logon_details.validated;
 		sql__status_code = user_logon_details.ws_status;
 		msg__status_code = user_logon_details.ws_message;
@@ -54,7 +54,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			if (cur_func_notes_1 == null)
 				cur_func_notes_1 = new DBCursor("__DBVARPrefix_c1",
 new string[] {
-					"select service_code,request_code,area_code,part_no,doc_name,part_text from sr_serv_resp_hlp    where service_code = 'ALL'    and request_code = 'ALL'    and area_code = 'ALL' "}, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+					"select service_code,request_code,area_code,part_no,doc_name,part_text from sr_serv_resp_hlp    where service_code = 'ALL'    and request_code = 'ALL'    and area_code = 'ALL' "}, null, c__traveller.GetCurrentApplication().sqlca);
 			if ( cur_func_notes_1 != null)
 			{
 				PBSQL.Open(PBSession.CurrentSession.rtthis, cur_func_notes_1);
@@ -71,7 +71,7 @@ new string[] {
 					// The type list must match the select column order: three strings, part_no as
 					// a long, then doc_name and part_text as strings. Reordering either the select
 					// or this list breaks the casts that follow.
-					PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)cur_func_notes_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, fetch_values_1);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_func_notes_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, fetch_values_1);
 					// The fetched values are copied back from the array. The temp variables are
 					// reused across all four cursors, so a failed fetch leaves them holding the
 					// previous row's data, and the SQLCode check below keeps that data out of the
@@ -101,7 +101,7 @@ new string[] {
 					}
 				}
 				while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)));
-				PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)cur_func_notes_1);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, cur_func_notes_1);
 			}
 			// The service code is bound into the gap between the two SQL fragments. Because the
 			// bound value is compared with equality, a service code of 'ALL' returns the same rows
@@ -125,7 +125,7 @@ new string[] {
 						temp__note_no,
 						temp__note_name,
 						temp__note_text};
-					PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)cur_func_notes_2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, fetch_values_2);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_func_notes_2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, fetch_values_2);
 					temp__service_code = (PBString)fetch_values_2[0];
 					temp__request_code = (PBString)fetch_values_2[1];
 					temp__function_code = (PBString)fetch_values_2[2];
@@ -144,7 +144,7 @@ new string[] {
 					}
 				}
 				while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)));
-				PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)cur_func_notes_2);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, cur_func_notes_2);
 			}
 			// Each bound value fills the gap between consecutive fragments, so the value list must
 			// stay in the same order as the gaps: service, then request.
@@ -169,7 +169,7 @@ new string[] {
 						temp__note_no,
 						temp__note_name,
 						temp__note_text};
-					PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)cur_func_notes_3, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, fetch_values_3);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_func_notes_3, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, fetch_values_3);
 					temp__service_code = (PBString)fetch_values_3[0];
 					temp__request_code = (PBString)fetch_values_3[1];
 					temp__function_code = (PBString)fetch_values_3[2];
@@ -188,7 +188,7 @@ new string[] {
 					}
 				}
 				while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)));
-				PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)cur_func_notes_3);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, cur_func_notes_3);
 			}
 			// The area is matched against function_code, which is stored in each detail's
 			// function_code field. The trailing fragment closes the final gap.
@@ -215,7 +215,7 @@ new string[] {
 						temp__note_no,
 						temp__note_name,
 						temp__note_text};
-					PBSQL.Fetch(PBSession.CurrentSession.rtthis, (DBDeclaration)cur_func_notes_4, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, fetch_values_4);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_func_notes_4, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, fetch_values_4);
 					temp__service_code = (PBString)fetch_values_4[0];
 					temp__request_code = (PBString)fetch_values_4[1];
 					temp__function_code = (PBString)fetch_values_4[2];
@@ -234,7 +234,7 @@ new string[] {
 					}
 				}
 				while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)));
-				PBSQL.Close(PBSession.CurrentSession.rtthis, (DBDeclaration)cur_func_notes_4);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, cur_func_notes_4);
 			}
 			// Disconnect only when the login message does not contain "database" (Pos returns 0
 			// when the text is absent). A message that mentions the database is taken to mean no

@@ -79,7 +79,7 @@ public partial class c__ws_traveller: PBNonVisualObject
 		PBTransaction ltr = null;
 		Sybase.PowerBuilder.DB.DBCursor lcur_queries = null;
 		// AUTOGEN - BEGIN CONVERSION CODE
-		l_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id,  password));
+		l_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id,  password));
 		PBBoolean l_login_result_validated = l_login_result.validated;
 		err_num = l_login_result.ws_status;
 		ls_error = l_login_result.ws_message;
@@ -97,7 +97,7 @@ public partial class c__ws_traveller: PBNonVisualObject
 			ltr.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			ltr.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			ltr.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			Sybase.PowerBuilder.DB.PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ltr, (bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+			Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ltr, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			// AUTOGEN - END CONVERSION CODE
 			// LOAD LOCAL VARIABLES FROM INCOMING STRUCTURE
 			//---------------------------------------------
@@ -371,15 +371,15 @@ public partial class c__ws_traveller: PBNonVisualObject
 				lcur_queries = new DBCursor("__DBVARPrefix_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 				// The statement is prepared on the shared sqlsa and run through ltr, so the cursor
 				// reads from this method's own connection.
-				Sybase.PowerBuilder.DB.PBSQL.Prepare( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, query.Value,  ltr);
+				Sybase.PowerBuilder.DB.PBSQL.Prepare( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, query.Value,  ltr);
 				if (lcur_queries == null)
 					lcur_queries = new DBCursor("__DBVARPrefix_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-				Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lcur_queries, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_mycursor"), null);
+				Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_queries, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_mycursor"), null);
 				// AUTOGEN - END CONVERSION CODE
 				do {	 	
 					// AUTOGEN - BEGIN CONVERSION CODE
 					IPBValue[] PBParms = new IPBValue[]{address_id, house_number, house_no_suffix, street_name, type_name, locality, postcode, property_no, lr_request_id, request_date, provider_no, due_date, status_code, status_date, road_resp, priority_code, finalised_ind, count_only, in_time_ind, escalated_ind, service_name, request_name, function_name, division_name, department_name, road_type, road_resp_code, addr_desc, csurname, cgiven, address_type, x_coord, y_coord};
-					Sybase.PowerBuilder.DB.PBSQL.Fetch( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lcur_queries, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, PBParms);
+					Sybase.PowerBuilder.DB.PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_queries, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, PBParms);
 					// The fetched values are copied back out of PBParms, because the array holds
 					// the new values rather than the local variables themselves.
 					address_id = (PBLong)PBParms[ 0 ];
@@ -563,10 +563,10 @@ public partial class c__ws_traveller: PBNonVisualObject
 					}
 				} while ((bool)(ltr.SQLCode == (PBLong)new PBInt(0)));
 				// AUTOGEN - BEGIN CONVERSION CODE
-				Sybase.PowerBuilder.DB.PBSQL.Close( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lcur_queries);
+				Sybase.PowerBuilder.DB.PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lcur_queries);
 				// AUTOGEN - END CONVERSION CODE
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Stop( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ltr);
+			Sybase.PowerBuilder.DB.PBSQL.Stop( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ltr);
 			// err_num is now the position of "database" in the login message, and 0 means the word
 			// does not appear. The transaction stop below runs only in that case.
 			err_num = PBSystemFunctions.Pos(ls_error, new PBString("database"));
@@ -574,7 +574,7 @@ public partial class c__ws_traveller: PBNonVisualObject
 			//------------------
 				if ((bool)(err_num == (PBLong)new PBInt(0))) {
 					// AUTOGEN - BEGIN CONVERSION CODE
-					Sybase.PowerBuilder.DB.PBSQL.Stop( ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Stop( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					// AUTOGEN - END CONVERSION CODE
 				}
 		}

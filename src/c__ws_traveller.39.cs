@@ -21,7 +21,7 @@ public virtual c__name_history_list ws_get_name_history_cnt(PBString user_id, PB
 	
 	
 	// The login result is cloned, so later reads use a copy of what f_check_login returned.
-	lnvo_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+	lnvo_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 	lb_validated = lnvo_login.validated;
 	ll_status = lnvo_login.ws_status;
 	ls_message = lnvo_login.ws_message;
@@ -43,7 +43,7 @@ public virtual c__name_history_list ws_get_name_history_cnt(PBString user_id, PB
 			count_into[0] = ll_count;
 			// Counts only requests not finalised (finalised_ind = 'N') that are linked to this
 			// name.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] { "select count (sr_requests.request_id) " + "   from sr_requests,sr_req_names " + "   where sr_requests.request_id = sr_req_names.request_id " + "   and sr_requests.finalised_ind = 'N' " + "   and sr_req_names.name_id = ", " " }, new IPBValue[] { name_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { name_id }, count_into, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] { "select count (sr_requests.request_id) " + "   from sr_requests,sr_req_names " + "   where sr_requests.request_id = sr_req_names.request_id " + "   and sr_requests.finalised_ind = 'N' " + "   and sr_req_names.name_id = ", " " }, new IPBValue[] { name_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { name_id }, count_into, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 			ll_count = (PBLong)count_into[0];
 		}
 		else
@@ -87,18 +87,18 @@ public virtual c__name_history_list ws_get_name_history_cnt(PBString user_id, PB
 				{
 					surname_cursor = new DBCursor("__DBVARPrefix_c1", new[] { "select name_id from sr_new_name " + "   where upper (surname)= upper (", ")" + "   and upper (given_names)= upper (", ")" + "   and telephone = ", " " + "   and work_phone = ", " " + "   and mobile_no = ", " " + "   and email_address = ", " " }, new IPBValue[] { surname, given_name, telephone, work_phone, mobile_no, email_address }, c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, surname_cursor);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, surname_cursor);
 				IPBValue[] fetch_into = new IPBValue[] { ll_name_id };
 				// Only the first matching row is fetched, so if several sr_new_name rows match,
 				// the rest are ignored. With no match ll_name_id keeps its prior value, 0 by
 				// default, and no count is run.
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, surname_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, fetch_into);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, surname_cursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long }, fetch_into);
 				ll_name_id = (PBLong)fetch_into[0];
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, surname_cursor);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, surname_cursor);
 				if (ll_name_id > new PBInt(0))
 				{
 					IPBValue[] count_into = new IPBValue[] { ll_count };
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new[] { "select count (sr_requests.request_id) " + "   from sr_requests,sr_req_names " + "   where sr_requests.request_id = sr_req_names.request_id " + "   and sr_requests.finalised_ind = 'N' " + "   and sr_req_names.name_id = ", " " }, new IPBValue[] { ll_name_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ll_name_id }, count_into, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] { "select count (sr_requests.request_id) " + "   from sr_requests,sr_req_names " + "   where sr_requests.request_id = sr_req_names.request_id " + "   and sr_requests.finalised_ind = 'N' " + "   and sr_req_names.name_id = ", " " }, new IPBValue[] { ll_name_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ll_name_id }, count_into, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 					ll_count = (PBLong)count_into[0];
 				}
 			}
@@ -111,7 +111,7 @@ public virtual c__name_history_list ws_get_name_history_cnt(PBString user_id, PB
 		ll_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 		if (ll_pos == new PBInt(0))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 	}
 	return lnvo_name_history;
@@ -128,7 +128,7 @@ public virtual c__address_lookup_result ws_property_lookup(PBString user_id, PBS
 	c__address_lookup_result lnvo_address_lookup = (c__address_lookup_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__address_lookup_result));
 	
 	
-	lnvo_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+	lnvo_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 	lb_validated = lnvo_login.validated;
 	ll_status = lnvo_login.ws_status;
 	ls_message = lnvo_login.ws_message;
@@ -143,13 +143,13 @@ public virtual c__address_lookup_result ws_property_lookup(PBString user_id, PBS
 		lnvo_name_search = (c__nvo_name_search)this.CreateInstance(typeof(c__nvo_name_search));
 		// The result object made above is replaced by a clone of the lookup result, so only the
 		// lookup's fields are returned.
-		lnvo_address_lookup = (c__address_lookup_result)PBSystemFunctions.PBClone(lnvo_name_search.of_property_lookup(property_no, request_id));
+		lnvo_address_lookup = PBSystemFunctions.PBClone(lnvo_name_search.of_property_lookup(property_no, request_id));
 
 		// Same rule as the name count: disconnect unless the login message mentions "database".
 		ll_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 		if (ll_pos == new PBInt(0))
 		{
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 	}
 	return lnvo_address_lookup;

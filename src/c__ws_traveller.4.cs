@@ -29,7 +29,7 @@ public partial class @c__ws_traveller : PBNonVisualObject
 		@Sybase.PowerBuilder.DB.DBCursor @csr2 = null;
 
 		// The login result is cloned, so the fields read below come from this copy.
-		@login_details = (@c__login_result) PBSystemFunctions.PBClone(@c__f_check_login.f_check_login(@user_id, @password));
+		@login_details = PBSystemFunctions.PBClone(@c__f_check_login.f_check_login(@user_id, @password));
 		@valid_user = @login_details.@validated;
 		@ll_status = @login_details.@ws_status;
 		@ls_post = PBSystemFunctions.String(@address_id);
@@ -51,7 +51,7 @@ public partial class @c__ws_traveller : PBNonVisualObject
 			// overwrites.
 			@ls_system_code = @c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("SYSTEMTYPE"), new PBString("S"));
 			@site_values = new IPBValue[]{@ls_entity, @ls_action_type, @ls_responsible};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{
 				"select t_entity,t_actn,t_officer     from sr_site_setup    where system_code = ",
 				" "}, new IPBValue[]{@ls_system_code}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{@ls_system_code}, @site_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().@sqlca);
 			@ls_entity = (PBString) @site_values[0];
@@ -62,7 +62,7 @@ public partial class @c__ws_traveller : PBNonVisualObject
 				"select key_id,key_class,event_datetime,event_type,responsible_code,event_desc    from sr_event_det    where (key_id = ",
 				" and key_class = 'P')"}, new IPBValue[]{@address_id}, c__traveller.GetCurrentApplication().@sqlca);
 
-			Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, @csr1);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, @csr1);
 
 			// The value array is rebuilt before every fetch because the fetch writes into it, and
 			// the fields are then read back out of it. The cursor must be open before the first
@@ -70,7 +70,7 @@ public partial class @c__ws_traveller : PBNonVisualObject
 			do
 			{
 				@event_values = new IPBValue[]{@ll_action_id, @ls_key_code, @ldt_doc_datetime, @ls_note_code, @ls_responsible, @ls_description};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, @csr1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String}, @event_values);
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, @csr1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String}, @event_values);
 				@ll_action_id = (PBLong) @event_values[0];
 				@ls_key_code = (PBString) @event_values[1];
 				@ldt_doc_datetime = (PBDateTime) @event_values[2];
@@ -96,7 +96,7 @@ public partial class @c__ws_traveller : PBNonVisualObject
 			} while ((bool) (c__traveller.GetCurrentApplication().@sqlca.@SQLCode == (PBLong) new PBInt(0)));
 
 			// The first cursor is closed before the second one is opened on the same transaction.
-			Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, @csr1);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, @csr1);
 
 			// Attachments are returned newest first by note time, then by note date.
 			@csr2 = new DBCursor("__DBVARPrefix_c2", new string[]{
@@ -104,12 +104,12 @@ public partial class @c__ws_traveller : PBNonVisualObject
 				" and sr_new_attach.action_id = ",
 				")   order by note_time desc,note_date desc "}, new IPBValue[]{@address_id, @address_id}, c__traveller.GetCurrentApplication().@sqlca);
 
-			Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, @csr2);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, @csr2);
 
 			do
 			{
 				@attach_values = new IPBValue[]{@ll_action_id, @ls_note_code, @ldt_doc_datetime, @ls_description, @ls_doc_name, @ls_responsible};
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, @csr2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String}, @attach_values);
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, @csr2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String}, @attach_values);
 				@ll_action_id = (PBLong) @attach_values[0];
 				@ls_note_code = (PBString) @attach_values[1];
 				@ldt_doc_datetime = (PBDateTime) @attach_values[2];
@@ -132,7 +132,7 @@ public partial class @c__ws_traveller : PBNonVisualObject
 				}
 			} while ((bool) (c__traveller.GetCurrentApplication().@sqlca.@SQLCode == (PBLong) new PBInt(0)));
 
-			Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, @csr2);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, @csr2);
 
 			// The counter is reused here as the position of "database" in the login message. The
 			// connection is stopped only when that word is absent (position 0), and left open when
@@ -140,7 +140,7 @@ public partial class @c__ws_traveller : PBNonVisualObject
 			@count = PBSystemFunctions.Pos(@ls_message, new PBString("database"));
 			if ((bool) (@count == (PBLong) new PBInt(0)))
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().@sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlca);
 			}
 		}
 		// The same object is returned on both paths. On failure it carries only the status and

@@ -23,7 +23,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
         c__search_list list = (c__search_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_list));
         // First confirm user_id and password
         // Call ws_func
-        login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         validated = login.validated;
         ws_status = login.ws_status;
         ws_message = login.ws_message;
@@ -44,7 +44,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
                 traveller_search = (c__nvo_search)CreateInstance(typeof(c__nvo_search));
                 // The search result is cloned, and its status and message replace the list's. The
                 // login status and message are not copied on success.
-                list = (c__search_list)PBSystemFunctions.PBClone(traveller_search.of_start_search(search_param, user_id, search_limit, (PBUnboundedStringArray)((PBArray)search_type).ToUnbounded(typeof(PBString))));
+                list = PBSystemFunctions.PBClone(traveller_search.of_start_search(search_param, user_id, search_limit, (PBUnboundedStringArray)(search_type).ToUnbounded(typeof(PBString))));
             }
             // Pos returns 0 when "database" is absent from the login message. The disconnect below
             // runs only then, so a login message that mentions the database leaves sqlca
@@ -53,7 +53,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
             if ((bool)(ret == 0))
             {
                 // Disconnect from the database
-                PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
         }
         else
@@ -87,7 +87,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
     	c__ws_result result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 
     	// First confirm user_id and password - call ws_func
-    	login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+    	login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
     	validated = login.validated;
     	ws_status = login.ws_status;
     	ws_message = login.ws_message;
@@ -104,7 +104,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
     			nvo_proprating = (c__nvo_proprating_links)CreateInstance(typeof(c__nvo_proprating_links));
 	    		// link_name goes first and search_param second. Only the message and status are
 	    		// copied out of the clone into the returned object.
-	    		result = (c__ws_result)PBSystemFunctions.PBClone(nvo_proprating.of_link_systems(link_name, search_param));
+	    		result = PBSystemFunctions.PBClone(nvo_proprating.of_link_systems(link_name, search_param));
     			ws_result.ws_message = result.ws_message;
     			ws_result.ws_status = result.ws_status;
     		}
@@ -115,7 +115,7 @@ public partial class c__ws_traveller : PBNonVisualObject {
     		if ((bool)(ret == 0))
     		{
     			// Disconnect from the database
-    			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+    			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
     		}
     	}
     	else

@@ -53,7 +53,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 		
 		// Both methods start with this login check. Its status and message become the response
 		// when it fails, and its message later decides whether to disconnect.
-		lnv_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+		lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 		
 		lb_success = lnv_login.validated;
 		ls_ret = lnv_login.ws_status;
@@ -75,7 +75,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 				lnv_ud.ws_status = new PBInt(-1);
 				return lnv_ud;
 			}
-			luo_request = (c__request_udf_list)PBSystemFunctions.PBClone(a_data);
+			luo_request = PBSystemFunctions.PBClone(a_data);
 			// The select uses key_id while the update and insert use ll_edms_id. Both hold the
 			// same value for the whole call.
 			ll_edms_id = key_id;
@@ -112,7 +112,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 			// second loop relies on index i meaning the same field in every array.
 			for (li_cnt = new PBLong(1); li_cnt <= li_cnt1; li_cnt += new PBLong(1))
 			{
-				lnv_udf = (c__udf_details)PBSystemFunctions.PBClone((c__udf_details)luo_request.udf_dets[li_cnt]);
+				lnv_udf = PBSystemFunctions.PBClone((c__udf_details)luo_request.udf_dets[li_cnt]);
 				li_udf_number[li_udf_number.Extend((int)(li_cnt))] = lnv_udf.udf_number;
 				li_udf_order[li_udf_order.Extend((int)(li_cnt))] = lnv_udf.udf_order;
 				lc_udf_name[lc_udf_name.Extend((int)(li_cnt))] = lnv_udf.udf_name;
@@ -137,7 +137,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 					//					  udf_type = :lc_udf_type[li_cnt] and
 					//					  class_code = :ls_class_code ); 
 					IPBValue[] _31out = new IPBValue[] { ls_data_value };
-					Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 						new DBStatement(new DBStatement(new string[] {"select data_value "+
 						"    from sr_data_udf "+
 						"   where key_id = ",
@@ -146,18 +146,18 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 						" and    udf_type = ",
 						" and    class_code = ",
 						" "}, new IPBValue[] { 
-						(IPBValue)key_id,
-						(IPBValue)(PBLong)li_udf_order[li_cnt],
-						(IPBValue)(PBLong)li_udf_number[li_cnt],
-						(IPBValue)(PBString)lc_udf_type[li_cnt],
-						(IPBValue)ls_class_code}), 
+						key_id,
+						(PBLong)li_udf_order[li_cnt],
+						(PBLong)li_udf_number[li_cnt],
+						(PBString)lc_udf_type[li_cnt],
+						ls_class_code}), 
 						 new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false)}), new IPBValue[] { 
-						(IPBValue)key_id,
-						(IPBValue)(PBLong)li_udf_order[li_cnt],
-						(IPBValue)(PBLong)li_udf_number[li_cnt],
-						(IPBValue)(PBString)lc_udf_type[li_cnt],
-						(IPBValue)ls_class_code}, 
+						key_id,
+						(PBLong)li_udf_order[li_cnt],
+						(PBLong)li_udf_number[li_cnt],
+						(PBString)lc_udf_type[li_cnt],
+						ls_class_code}, 
 						_31out, new Sybase.PowerBuilder.PBDataType[] { Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 
 					ls_data_value = (PBString)_31out[0];
@@ -188,7 +188,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 							//		  udf_no = :li_udf_number[li_cnt] and
 							//		  udf_type = :lc_udf_type[li_cnt] and
 							//		  class_code = :ls_class_code ); 
-							Sybase.PowerBuilder.DB.PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+							Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 								new DBStatement(new string[] {"update sr_data_udf "+
 								"   SET data_value = ",
 								"    where key_id = ",
@@ -197,28 +197,28 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 								" and    udf_type = ",
 								" and    class_code = ",
 								" "}, new IPBValue[] { 
-								(IPBValue)(PBString)lc_udf_data[li_cnt],
-								(IPBValue)ll_edms_id,
-								(IPBValue)(PBLong)li_udf_order[li_cnt],
-								(IPBValue)(PBLong)li_udf_number[li_cnt],
-								(IPBValue)(PBString)lc_udf_type[li_cnt],
-								(IPBValue)ls_class_code}), 
+								(PBString)lc_udf_data[li_cnt],
+								ll_edms_id,
+								(PBLong)li_udf_order[li_cnt],
+								(PBLong)li_udf_number[li_cnt],
+								(PBString)lc_udf_type[li_cnt],
+								ls_class_code}), 
 								new IPBValue[] { 
-								(IPBValue)(PBString)lc_udf_data[li_cnt],
-								(IPBValue)ll_edms_id,
-								(IPBValue)(PBLong)li_udf_order[li_cnt],
-								(IPBValue)(PBLong)li_udf_number[li_cnt],
-								(IPBValue)(PBString)lc_udf_type[li_cnt],
-								(IPBValue)ls_class_code}, c__traveller.GetCurrentApplication().sqlca);
+								(PBString)lc_udf_data[li_cnt],
+								ll_edms_id,
+								(PBLong)li_udf_order[li_cnt],
+								(PBLong)li_udf_number[li_cnt],
+								(PBString)lc_udf_type[li_cnt],
+								ls_class_code}, c__traveller.GetCurrentApplication().sqlca);
 						}
 
 						ls_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 						// Each field is committed or rolled back on its own. A failure on a later
 						// field does not undo earlier ones that were already committed.
-						if (((PBBoolean)(ls_ret == (new PBInt(0))))) 
+						if (((ls_ret == (new PBInt(0))))) 
 						{
 							// EXECSQL commit;
-							Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 							// The audit entry records the old stored value and the new one, with
 							// action code M.
@@ -247,7 +247,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 							lnv_ud.ws_status = new PBInt(-3);
 							lnv_ud.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 							// EXECSQL rollback;
-							Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 					} 
 					else 
@@ -270,7 +270,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 						//    data_value,
 						//    class_code)
 						//    VALUES (:ll_edms_id, :li_udf_order[li_cnt], :li_udf_number[li_cnt], :lc_udf_type[li_cnt], :lc_udf_data[li_cnt], :ls_class_code); 
-						Sybase.PowerBuilder.DB.PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+						Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 							new DBStatement(new string[] {"insert INTO sr_data_udf "+
 							"   (key_id, "+
 							"  order_no, "+
@@ -285,26 +285,26 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 							",   ",
 							",   ",
 							")"}, new IPBValue[] { 
-							(IPBValue)ll_edms_id,
-							(IPBValue)(PBLong)li_udf_order[li_cnt],
-							(IPBValue)(PBLong)li_udf_number[li_cnt],
-							(IPBValue)(PBString)lc_udf_type[li_cnt],
-							(IPBValue)(PBString)lc_udf_data[li_cnt],
-							(IPBValue)ls_class_code}), 
+							ll_edms_id,
+							(PBLong)li_udf_order[li_cnt],
+							(PBLong)li_udf_number[li_cnt],
+							(PBString)lc_udf_type[li_cnt],
+							(PBString)lc_udf_data[li_cnt],
+							ls_class_code}), 
 							new IPBValue[] { 
-							(IPBValue)ll_edms_id,
-							(IPBValue)(PBLong)li_udf_order[li_cnt],
-							(IPBValue)(PBLong)li_udf_number[li_cnt],
-							(IPBValue)(PBString)lc_udf_type[li_cnt],
-							(IPBValue)(PBString)lc_udf_data[li_cnt],
-							(IPBValue)ls_class_code}, c__traveller.GetCurrentApplication().sqlca);
+							ll_edms_id,
+							(PBLong)li_udf_order[li_cnt],
+							(PBLong)li_udf_number[li_cnt],
+							(PBString)lc_udf_type[li_cnt],
+							(PBString)lc_udf_data[li_cnt],
+							ls_class_code}, c__traveller.GetCurrentApplication().sqlca);
 					}
 
 					ls_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 					if (ls_ret == (new PBInt(0))) 
 					{
 						// EXECSQL commit;
-						Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					} 
 					else 
 					{
@@ -312,7 +312,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 						lnv_ud.ws_status = new PBInt(-3);
 						lnv_ud.ws_message = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 						// EXECSQL rollback;
-						Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 				}
@@ -323,7 +323,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 			if (ll_pos == (new PBInt(0))) 
 			{
 				// EXECSQL disconnect;
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		// Apart from the class checks and failed writes, the login status and message are the only
@@ -357,7 +357,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 		
 		// This is the same login check as the update method. A failure returns its status and
 		// message unchanged.
-		lnv_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+		lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 		
 		lb_success = lnv_login.validated;
 		ls_ret = lnv_login.ws_status;
@@ -386,12 +386,12 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 				// The document-management helper builds the whole list, and its result replaces
 				// the local object.
 				lnv_trim = (c__nvo_trim)base.CreateInstance(typeof(c__nvo_trim));
-				lo_request_list = (c__edms_request_list)PBSystemFunctions.PBClone(lnv_trim.of_get_edms_request_list(user_id,doc_id));
+				lo_request_list = PBSystemFunctions.PBClone(lnv_trim.of_get_edms_request_list(user_id,doc_id));
 			}
 			else if (ls_system == (new PBString("Dataworks")))
 			{
 				luo_dataworks = (c__nvo_dataworks)base.CreateInstance(typeof(c__nvo_dataworks));
-				lo_request_list = (c__edms_request_list)PBSystemFunctions.PBClone(luo_dataworks.of_get_edms_request_list(user_id,doc_id));
+				lo_request_list = PBSystemFunctions.PBClone(luo_dataworks.of_get_edms_request_list(user_id,doc_id));
 			}
 			else if (ls_system == (new PBString("Objective")))
 			{
@@ -412,7 +412,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 		if (ll_pos == (new PBInt(0))) 
 		{
 			// EXECSQL disconnect;
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return lo_request_list;
 	}

@@ -89,7 +89,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 		DBCursor cursor = null;
 
-		lnv_client = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lnv_client = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 
 		lb_found = lnv_client.validated;
 
@@ -153,7 +153,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 			// Rows arrive in ascending order_no, so position ll_row in every parallel array below
 			// refers to the same field.
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, cursor);
 
 			ll_sqlcount = new PBLong(0);
 
@@ -163,7 +163,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			{
 				IPBValue[] lvo_fetch = new IPBValue[] {ll_udf_no, ll_order_no, ls_udf_name, ls_udf_type, ls_mandatory_ind, ll_udf_depends, ls_op_code, ls_udf_value, ls_fld_look_type, ll_fld_size};
 
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor, new DBStatement(new DBOutputVarInfo[]{
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor, new DBStatement(new DBOutputVarInfo[]{
 			new DBOutputVarInfo(false),
 			new DBOutputVarInfo(false),
 			new DBOutputVarInfo(false),
@@ -283,7 +283,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				}
 			}
 
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, cursor);
 
 			if (ll_count > new PBLong(0))
 			{
@@ -301,7 +301,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 							IPBValue[] lvo_args = new IPBValue[] {ll_key_id, (PBLong)lla_order[ll_row], (PBLong)lla_udf_no[ll_row], (PBString)lsa_udf_type[ll_row], ls_class};
 
-							PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+							PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 							"select data_value "+
 							"    from sr_data_udf "+
 							"   where key_id = ", " and    order_no = ", " and    udf_no = ", " and    udf_type = ", " and    class_code = ", " "}, lvo_args), new DBOutputVarInfo[]{
@@ -388,7 +388,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 			if (ll_found == new PBLong(0))
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 

@@ -124,7 +124,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			lt_sqlca.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			lt_sqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 			// This connects lt_sqlca before either cursor is declared or opened on it.
-			PBSQL.Start(PBSession.CurrentSession.rtthis, lt_sqlca, (bool)(c__traveller.GetCurrentApplication().FreeDBLibraries));
+			PBSQL.Start(PBSession.CurrentSession.rtthis, lt_sqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			//-----Datastore for List of Reports Retrieval
 			ds_report_list = (PBDataStore)this.CreateInstance(typeof(PBDataStore));
 			// The datastore is never retrieved. Its rows are written column by column, so it only
@@ -141,13 +141,13 @@ public partial class c__ws_traveller : PBNonVisualObject
 				c1 = new DBCursor("__DBVARPrefix_c3", new string[]{"   select view_id,view_name,access,description,title,date_range," +
 				"officer_group,officer_code " +
 				"   from sr_mview_general " +
-				"   order by view_name asc "}, (IPBValue[])null, lt_sqlca);
+				"   order by view_name asc "}, null, lt_sqlca);
 				if (c1 == null)
 				{
 					c1 = new DBCursor("__DBVARPrefix_c3", new string[]{"   select view_id,view_name,access,description,title,date_range," +
 					"officer_group,officer_code " +
 					"   from sr_mview_general " +
-					"   order by view_name asc "}, (IPBValue[])null, lt_sqlca);
+					"   order by view_name asc "}, null, lt_sqlca);
 				}
 				
 				PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
@@ -172,7 +172,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					if (lt_sqlca.SQLCode == 0)//-----Datawindow since there is no return record
 					{
 						
-						row = (PBLong)( row + 1 );
+						row = ( row + 1 );
 						ds_report_list.InsertRow(0);
 						ds_report_list.Object[new PBString("report_no"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_report_no;
 						ds_report_list.Object[new PBString("report_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_report_name;
@@ -182,7 +182,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 						ds_report_list.Object[new PBString("description"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_desc;
 						// Upper-casing lets the letter codes (W, F, M, N, R) match in either case.
 						// The numeric codes are unaffected.
-						ls_date_range = PBSystemFunctions.Upper((PBString)ls_date_range_type);
+						ls_date_range = PBSystemFunctions.Upper(ls_date_range_type);
 						// A code not listed here leaves ls_title2 as it was. In that case
 						// date_range_name gets the label of the last matched row, or the default
 						// if none has matched yet.
@@ -306,7 +306,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 						// date_range_type and date_range_name.
 						ds_report_list.Object[new PBString("date_range_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_title2;
 						//-----Access Type
-						if (PBSystemFunctions.Upper((PBString)ls_listed) == "P")
+						if (PBSystemFunctions.Upper(ls_listed) == "P")
 						{
 							
 							// For a private view, access_for shows the owner's name, looked up by
@@ -333,14 +333,14 @@ public partial class c__ws_traveller : PBNonVisualObject
 							}
 							// Trim drops the joining space when one part is empty. For example,
 							// given "Ann" and an empty surname give "Ann", not "Ann ".
-							ls_access = (PBString)((PBSystemFunctions.Trim((PBString)((PBString)ls_given + " " + (PBString)ls_surname))));
+							ls_access = (PBSystemFunctions.Trim((ls_given + " " + ls_surname)));
 							ds_report_list.Object[new PBString("access_for"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_access;
 						}
 						else
 						{
 							// Access is matched without regard to case here, so "g" also counts as
 							// Group.
-							if (PBSystemFunctions.Upper((PBString)ls_listed) == "G")
+							if (PBSystemFunctions.Upper(ls_listed) == "G")
 							{
 								ds_report_list.Object[new PBString("access_type"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = "Group";
 								ls_group_name = "";
@@ -379,13 +379,13 @@ public partial class c__ws_traveller : PBNonVisualObject
 				c2 = new DBCursor("__DBVARPrefix_c7", new string[]{"   select view_id,view_name,access,description,title,officer_code," +
 				"officer_group,date_range " +
 				"   from sr_mview_general " +
-				"   order by view_name asc "}, (IPBValue[])null, lt_sqlca);
+				"   order by view_name asc "}, null, lt_sqlca);
 				if (c2 == null)
 				{
 					c2 = new DBCursor("__DBVARPrefix_c7", new string[]{"   select view_id,view_name,access,description,title,officer_code," +
 					"officer_group,date_range " +
 					"   from sr_mview_general " +
-					"   order by view_name asc "}, (IPBValue[])null, lt_sqlca);
+					"   order by view_name asc "}, null, lt_sqlca);
 				}
 				
 				PBSQL.Open(PBSession.CurrentSession.rtthis, c2);
@@ -413,7 +413,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 						// user's responsible code, exactly and with case. The display code further down
 						// upper-cases the access flag, but this test does not, so only an
 						// upper-case P is restricted here.
-						if ((PBString)ls_listed == "P" & (PBString)ls_userid != ls_responsible_id)
+						if (ls_listed == "P" & ls_userid != ls_responsible_id)
 						{
 							
 							//-----Restricted due to PRIVATE 
@@ -423,7 +423,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 							// A group view goes to users without report admin rights only when
 							// they belong to that group. Users with report admin rights see every
 							// group view.
-							if ((PBString)ls_listed == "G" & admin_om_create == false)
+							if (ls_listed == "G" & admin_om_create == false)
 							{
 								
 								//-----Check if Officer belongs to group
@@ -448,7 +448,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 						// dense count with no gaps.
 						if (process_admin == true)
 						{
-							row = (PBLong)( row + 1 );
+							row = ( row + 1 );
 							ds_report_list.InsertRow(0);
 							ds_report_list.Object[new PBString("report_no"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_report_no;
 							ds_report_list.Object[new PBString("report_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_report_name;
@@ -456,7 +456,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 							ds_report_list.Object[new PBString("report_type_code"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = "MVIEW";
 							ds_report_list.Object[new PBString("description"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_desc;
 							ds_report_list.Object[new PBString("date_range_type"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_date_range_type;
-							ls_date_range = PBSystemFunctions.Upper((PBString)ls_date_range_type);
+							ls_date_range = PBSystemFunctions.Upper(ls_date_range_type);
 							// The same code-to-label mapping as in the admin branch. An unlisted
 							// code keeps the previous label.
 							if (ls_date_range == "1")
@@ -577,7 +577,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 							}
 							ds_report_list.Object[new PBString("date_range_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_title2;
 							//-----Access Type
-							if (PBSystemFunctions.Upper((PBString)ls_listed) == "P")
+							if (PBSystemFunctions.Upper(ls_listed) == "P")
 							{
 								
 								// For a private view, access_for shows the owner's name, built in
@@ -602,12 +602,12 @@ public partial class c__ws_traveller : PBNonVisualObject
 								}
 								// Trim removes the separating space when either name part is
 								// empty.
-								ls_access = (PBString)((PBSystemFunctions.Trim((PBString)((PBString)ls_given + " " + (PBString)ls_surname))));
+								ls_access = (PBSystemFunctions.Trim((ls_given + " " + ls_surname)));
 								ds_report_list.Object[new PBString("access_for"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = ls_access;
 							}
 							else
 							{
-								if (PBSystemFunctions.Upper((PBString)ls_listed) == "G")
+								if (PBSystemFunctions.Upper(ls_listed) == "G")
 								{
 									ds_report_list.Object[new PBString("access_type"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[]{row})] = "Group";
 									ls_group_name = "";
@@ -651,9 +651,9 @@ public partial class c__ws_traveller : PBNonVisualObject
 				// Copying starts after the four built-ins. For example, three sorted views land at
 				// entries 5, 6 and 7.
 				ll_pos = 4;
-				for (row = 1; row <= ds_report_list.RowCount(); row = (PBLong)( row + 1 ))
+				for (row = 1; row <= ds_report_list.RowCount(); row = ( row + 1 ))
 				{
-					ll_pos = (PBLong)( ll_pos + 1 );
+					ll_pos = ( ll_pos + 1 );
 					// Extend to the same ll_pos returns the same element each time, so every field
 					// below lands on one entry.
 					c__report_details p_report = (c__report_details)report_list.report_dets[report_list.report_dets.Extend((int)ll_pos)];
@@ -683,7 +683,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			}
 			// The application connection is stopped only when the login message mentions
 			// "database". Otherwise it stays connected for later calls.
-			ll_count = PBSystemFunctions.Pos((PBString)(ls_message), "database");
+			ll_count = PBSystemFunctions.Pos(ls_message, "database");
 			if (ll_count != 0)
 			{
 				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);

@@ -43,7 +43,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         
         //GET USER STAFF CODE
         
-        IntPtr rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
         
         lva_values = new IPBValue[]{ls_staff_code};
         PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code " + "    from sr_responsible " + "   where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, lva_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);

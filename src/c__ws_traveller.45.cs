@@ -50,7 +50,7 @@ public partial class c__ws_traveller: PBNonVisualObject
 	IPBValue[]         reg_date_values;
 	IPBValue[]         animal_values;
 	
-	ls_login = ((c__login_result) PBSystemFunctions.PBClone( c__f_check_login.f_check_login( user_id, password ) ));
+	ls_login = PBSystemFunctions.PBClone( c__f_check_login.f_check_login( user_id, password ) );
 	
 	loginvalidated = ls_login.validated;
 	
@@ -61,7 +61,7 @@ public partial class c__ws_traveller: PBNonVisualObject
 	// login check are passed back unchanged.
 	if( !(bool)( loginvalidated == new PBBoolean( false ) ) ) {
 		//Now get the animal attached to the property.
-		as_db_connection = ((c__db_connection_result) PBSystemFunctions.PBClone( this.ws_connect_prop_sys() ));
+		as_db_connection = PBSystemFunctions.PBClone( this.ws_connect_prop_sys() );
 		
 		ws_status_prop_local = as_db_connection.ws_status;
 		
@@ -100,19 +100,19 @@ public partial class c__ws_traveller: PBNonVisualObject
 				// The registration date query runs on the application's main transaction (sqlca).
 				// The animal query runs on proptransobj.
 				cursor0 = new DBCursor( "__DBVARPrefix_my_cursor1", c__traveller.GetCurrentApplication().sqlsa );
-				PBSQL.Prepare( ((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, datq_sql.Value, c__traveller.GetCurrentApplication().sqlca );
-				if( (object) cursor0 == null ) {
+				PBSQL.Prepare( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, datq_sql.Value, c__traveller.GetCurrentApplication().sqlca );
+				if( cursor0 == null ) {
 					cursor0 = new DBCursor( "__DBVARPrefix_my_cursor1", c__traveller.GetCurrentApplication().sqlsa );
 				}
-				PBSQL.OpenDynamically3( ((PBSessionBase) PBSession.CurrentSession).rtthis, cursor0, new DBStatement( "__DBVARPrefix_my_cursor1" ), null );
+				PBSQL.OpenDynamically3( PBSession.CurrentSession.rtthis, cursor0, new DBStatement( "__DBVARPrefix_my_cursor1" ), null );
 				reg_date_values = new IPBValue[] {current_reg_date_local};
 				// Fetches one string column, in style 106 (for example "09 Apr 2025"), into
 				// current_reg_date_local.
-				PBSQL.Fetch( ((PBSessionBase) PBSession.CurrentSession).rtthis, cursor0, new DBStatement( new DBOutputVarInfo[] {new DBOutputVarInfo( false )}, DBFetchDirection.Next ), new PBDataType[] {PBDataType.String}, reg_date_values );
+				PBSQL.Fetch( PBSession.CurrentSession.rtthis, cursor0, new DBStatement( new DBOutputVarInfo[] {new DBOutputVarInfo( false )}, DBFetchDirection.Next ), new PBDataType[] {PBDataType.String}, reg_date_values );
 				current_reg_date_local = (PBString) reg_date_values[0];
 				// The cursor is closed before the value is checked, so it is released even when
 				// the date turns out unusable.
-				PBSQL.Close( ((PBSessionBase) PBSession.CurrentSession).rtthis, cursor0 );
+				PBSQL.Close( PBSession.CurrentSession.rtthis, cursor0 );
 				// The date must be non-null and its year must not be 1900 before it is used in the
 				// animal query. Otherwise the error branch below is taken.
 				if( !(bool)( PBSystemFunctions.IsNull( current_reg_date_local ) | PBSystemFunctions.Year( PBSystemFunctions.Date( current_reg_date_local ) ) == new PBInt( 1900 ) ) ) {
@@ -197,11 +197,11 @@ public partial class c__ws_traveller: PBNonVisualObject
 					// excluded.
 					datq_sql = datq_sql + new PBString( "AND aniowner.date_ended Is Null AND aniprop.date_ended Is Null )" );
 					cursor1 = new DBCursor( "__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa );
-					PBSQL.Prepare( ((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, datq_sql.Value, proptransobj );
-					if( (object) cursor1 == null ) {
+					PBSQL.Prepare( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, datq_sql.Value, proptransobj );
+					if( cursor1 == null ) {
 						cursor1 = new DBCursor( "__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa );
 					}
-					PBSQL.OpenDynamically3( ((PBSessionBase) PBSession.CurrentSession).rtthis, cursor1, new DBStatement( "__DBVARPrefix_c1" ), new IPBValue[] {property_no} );
+					PBSQL.OpenDynamically3( PBSession.CurrentSession.rtthis, cursor1, new DBStatement( "__DBVARPrefix_c1" ), new IPBValue[] {property_no} );
 					// Each pass fetches the next row. A row is copied only when
 					// proptransobj.SQLCode is 0. Any other code, whether end of data or an error,
 					// ends the loop. If the first fetch fails, the list stays empty.
@@ -212,7 +212,7 @@ public partial class c__ws_traveller: PBNonVisualObject
 						// from 0).
 						animal_values = new IPBValue[] {animal_status_local, animal_stage_local, animal_type_local, dob_local, licence_expire_local, 
 						date_first_licenced_local, animal_no_local, animal_name_local, breed_desc_local, colour_desc_local, animal_description_local, animal_age_local, animal_class_local, reg_date_local, renewal_desc_local, desexed_local, licence_expiry_local, chip_no_local, owner_surname_local, owner_given_names_local, owner_mobile_local, owner_email_local, property_no_local, owner_key_local, next_reg_date_local, first_mon_after_next_roll_local, date_today_local};
-						PBSQL.Fetch( ((PBSessionBase) PBSession.CurrentSession).rtthis, cursor1, new DBStatement( new DBOutputVarInfo[] {new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false )}, DBFetchDirection.Next ), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, animal_values );
+						PBSQL.Fetch( PBSession.CurrentSession.rtthis, cursor1, new DBStatement( new DBOutputVarInfo[] {new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false ), new DBOutputVarInfo( false )}, DBFetchDirection.Next ), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, animal_values );
 						animal_status_local = (PBString) animal_values[0];
 						animal_stage_local = (PBString) animal_values[1];
 						animal_type_local = (PBString) animal_values[2];
@@ -273,7 +273,7 @@ public partial class c__ws_traveller: PBNonVisualObject
 						}
 					} while ( !(bool)( proptransobj.SQLCode != new PBInt( 0 ) ) );
 					// The cursor is closed only after the loop ends.
-					PBSQL.Close( ((PBSessionBase) PBSession.CurrentSession).rtthis, cursor1 );
+					PBSQL.Close( PBSession.CurrentSession.rtthis, cursor1 );
 				} else {
 					// This branch is reached when the registration date query returns null or a
 					// year of 1900.
@@ -290,7 +290,7 @@ public partial class c__ws_traveller: PBNonVisualObject
 	// ws_message_local holds the login message only, not the connection message.
 	ll_pos = PBSystemFunctions.Pos( ws_message_local, new PBString( "database" ) );
 	if( (bool)( ll_pos == new PBInt( 0 ) ) ) {
-		PBSQL.Stop( ((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca );
+		PBSQL.Stop( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca );
 	}
 	return au;
 }

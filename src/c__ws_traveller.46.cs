@@ -33,7 +33,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
         // The login result is cloned, so later changes to login_result do not touch the object
         // f_check_login returned.
-        login_result = (c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id,  password)));
+        login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id,  password));
         validated = login_result.validated;
         ll_status = login_result.ws_status;
         ls_message = login_result.ws_message;
@@ -47,7 +47,7 @@ public partial class c__ws_traveller : PBNonVisualObject
             // address_text is passed as the single argument between the two statement fragments,
             // so the procedure receives it as a bound value.
             dc_get_prop_by_rating_addr = new DBProc("__DBVARPrefix_getbyfuzzyaddress", new string[] {"execute  usp_GetResultsByFuzzyAddress (", ")"}, new IPBValue[] {address_text}, c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Execute(((PBSessionBase)PBSession.CurrentSession).rtthis, dc_get_prop_by_rating_addr);
+            PBSQL.Execute(PBSession.CurrentSession.rtthis, dc_get_prop_by_rating_addr);
             lc_status = (PBInt)c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
             // When the procedure call reports a non-zero SQLCode, nothing is fetched. The caller
@@ -59,7 +59,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     // Fetch writes each column into the matching slot of data. The types array
                     // must keep the same order and length as data and the output var infos, 11
                     // entries each, with the address counter as a Long in position 3.
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, dc_get_prop_by_rating_addr, st_get_prop_by_rating_addr, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, data);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, dc_get_prop_by_rating_addr, st_get_prop_by_rating_addr, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, data);
                     ls_address = (PBString)data[0];
                     ls_prop = (PBString)data[1];
                     ll_addr_ctr = (PBLong)data[2];
@@ -93,7 +93,7 @@ public partial class c__ws_traveller : PBNonVisualObject
                     address_det.locality = ls_suburb;
                     address_det.postcode = ls_postcode;
                 }
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, dc_get_prop_by_rating_addr);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, dc_get_prop_by_rating_addr);
             }
         }
 
@@ -103,7 +103,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         if (Convert.ToBoolean(ll_address_ctr != new PBInt(0))) {
             // Any position above 0 disconnects the shared application transaction. Later calls
             // that use sqlca need it to be connected again first.
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
         return rs_address_list;
@@ -118,7 +118,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         PBBoolean validated = PBBoolean.DefaultValue;
         c__st_rs_kbase_det rs_kbase_det = (c__st_rs_kbase_det)((IPBSession)(PBSessionBase.GetCurrentSession())).CreateInstance(typeof(c__st_rs_kbase_det));
         c__login_result login_result = (c__login_result)((IPBSession)(PBSessionBase.GetCurrentSession())).CreateInstance(typeof(c__login_result));
-        login_result = (c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id,  password)));
+        login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login( user_id,  password));
         validated = login_result.validated;
         ll_status = login_result.ws_status;
         ls_message = login_result.ws_message;
@@ -128,7 +128,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         } else {
             // The whole result is replaced by a clone of the lookup's output, so on this path the
             // login status and message are not copied into it.
-            rs_kbase_det = (c__st_rs_kbase_det)(PBSystemFunctions.PBClone(c__f_rs_kbase_det.f_rs_kbase_det( kbase_det)));
+            rs_kbase_det = PBSystemFunctions.PBClone(c__f_rs_kbase_det.f_rs_kbase_det( kbase_det));
         }
 
         // a false implies no database error
@@ -136,7 +136,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         // This is the same disconnect rule as the address search. It is driven only by the login
         // message, never by the knowledge-base lookup.
         if (Convert.ToBoolean(ll_address_ctr != new PBInt(0))) {
-            PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
 
         return rs_kbase_det;

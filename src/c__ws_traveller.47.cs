@@ -71,7 +71,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 		// The login result is cloned so that later changes to it do not touch the object returned
 		// by f_check_login.
-		login_result_obj = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		login_result_obj = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = login_result_obj.validated;
 		ws_status = login_result_obj.ws_status;
 		ws_message = login_result_obj.ws_message;
@@ -92,7 +92,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			sqlcsa.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			sqlcsa.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			sqlcsa.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlcsa, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis, sqlcsa, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			finalised_ind = finalised;
 			// A null finalised value is treated as empty, and empty means no filter on
 			// finalised_ind.
@@ -108,7 +108,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			lrp_2[0] = responsible_code;
 			// The user id is matched without regard to case, so "abc" and "ABC" find the same
 			// responsible_code.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lrp_2, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")"}, new IPBValue[] {user_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {user_id}, lrp_2, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			responsible_code = (PBString)lrp_2[0];
 			// MAP search covers start_date through action_date, both inclusive at midnight, and
 			// includes no timer tasks. The case of srch_type does not matter.
@@ -116,13 +116,13 @@ public partial class c__ws_traveller : PBNonVisualObject
 			{
 				start_datetime = PBSystemFunctions.DateTime(start_date, PBSystemFunctions.Time(new PBString("00:00:00")));
 				idbc_action = new DBCursor("__DBVARPrefix_c5", new string[] {"select action_id from sr_assigned_to where responsible_code = ", " and booked_date >= ", " and booked_date <= ", " "}, new IPBValue[] {responsible_code, start_datetime, run_datetime}, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_action);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, idbc_action);
 				do
 				{
 					IPBValue[] lrp_3;
 					lrp_3 = new IPBValue[1];
 					lrp_3[0] = action_id;
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_action, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lrp_3);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, idbc_action, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lrp_3);
 					action_id = (PBLong)lrp_3[0];
 					// The fetch loop stops on the first non-zero SQLCode, whether that is end of
 					// data or an error. Only successful fetches are added, so counter equals the
@@ -133,19 +133,19 @@ public partial class c__ws_traveller : PBNonVisualObject
 						pbu_vArray_action_id[pbu_vArray_action_id.Extend((int)counter)] = action_id;
 					}
 				} while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_action);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, idbc_action);
 			}
 			else
 			{
 				// Day search: only actions booked on run_datetime itself.
 				idbc_action_tod = new DBCursor("__DBVARPrefix_c1", new string[] {"select action_id from sr_assigned_to where responsible_code = ", " and booked_date = ", " "}, new IPBValue[] {responsible_code, run_datetime}, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_action_tod);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, idbc_action_tod);
 				do
 				{
 					IPBValue[] lrp_4;
 					lrp_4 = new IPBValue[1];
 					lrp_4[0] = action_id;
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_action_tod, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lrp_4);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, idbc_action_tod, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lrp_4);
 					action_id = (PBLong)lrp_4[0];
 					if( c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0) )
 					{
@@ -153,19 +153,19 @@ public partial class c__ws_traveller : PBNonVisualObject
 						pbu_vArray_action_id[pbu_vArray_action_id.Extend((int)counter)] = action_id;
 					}
 				} while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_action_tod);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, idbc_action_tod);
 				// Adds actions that have a '$' timer task either due on run_datetime or due before
 				// the action's booked date. counter continues from the day list, so these ids are
 				// appended after it.
 				idbc_action_timers = new DBCursor("__DBVARPrefix_c2", new string[] {"select sr_timer_tasks.action_id,sr_assigned_to.booked_date from sr_timer_tasks,sr_assigned_to    where sr_timer_tasks.request_id = sr_assigned_to.request_id    and sr_timer_tasks.action_id = sr_assigned_to.action_id    and sr_assigned_to.responsible_code = ", "    and (sr_timer_tasks.timer_date = ", " or sr_timer_tasks.timer_date < sr_assigned_to.booked_date)   and sr_timer_tasks.process_type = '$' "}, new IPBValue[] {responsible_code, run_datetime}, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_action_timers);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, idbc_action_timers);
 				do
 				{
 					IPBValue[] lrp_5;
 					lrp_5 = new IPBValue[2];
 					lrp_5[0] = action_id;
 					lrp_5[1] = timer_date;
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_action_timers, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.DateTime}, lrp_5);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, idbc_action_timers, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.DateTime}, lrp_5);
 					action_id = (PBLong)lrp_5[0];
 					timer_date = (PBDateTime)lrp_5[1];
 					if( c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0) )
@@ -180,7 +180,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 						}
 					}
 				} while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_action_timers);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, idbc_action_timers);
 			}
 			// Builds the IN list text from the collected ids. For example, ids 101, 205 and 307
 			// give "101, 205, 307".
@@ -196,7 +196,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					}
 					else
 					{
-						action_array += new PBString(", ") + (PBString)PBSystemFunctions.String(action_id);
+						action_array += new PBString(", ") + PBSystemFunctions.String(action_id);
 					}
 				}
 			}
@@ -212,7 +212,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				lrp_6[0] = service_code;
 				lrp_6[1] = request_code;
 				lrp_6[2] = action_type;
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select wb_ntype,wb_ltype,wb_atype     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), null, lrp_6, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select wb_ntype,wb_ltype,wb_atype     from sr_parameters "}, null), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), null, lrp_6, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				service_code = (PBString)lrp_6[0];
 				request_code = (PBString)lrp_6[1];
 				action_type = (PBString)lrp_6[2];
@@ -237,8 +237,8 @@ public partial class c__ws_traveller : PBNonVisualObject
 				// Dynamic cursor: the statement is prepared on sqlsa, and the loop below tests
 				// sqlcsa.SQLCode, the transaction it runs on.
 				idbc_action_details = new DBCursor("__DBVARPrefix_c3", c__traveller.GetCurrentApplication().sqlsa);
-				PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, statement.Value, sqlcsa);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_action_details);
+				PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, statement.Value, sqlcsa);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, idbc_action_details);
 				do
 				{
 					IPBValue[] lrp_7;
@@ -257,7 +257,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					lrp_7[11] = escalated_ind;
 					lrp_7[12] = reason_assigned;
 					lrp_7[13] = action_id;
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_action_details, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, lrp_7);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, idbc_action_details, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, lrp_7);
 					request_id = (PBLong)lrp_7[0];
 					service_code = (PBString)lrp_7[1];
 					request_code = (PBString)lrp_7[2];
@@ -323,7 +323,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 						pbu_vArray_facility_name = new PBUnboundedStringArray();
 						pbu_vArray_facility_id = new PBUnboundedLongArray();
 						pbu_vArray_facility_address_id = new PBUnboundedLongArray();
-						PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_facility_names);
+						PBSQL.Open(PBSession.CurrentSession.rtthis, idbc_facility_names);
 						do
 						{
 							IPBValue[] lrp_8;
@@ -331,7 +331,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 							lrp_8[0] = facility_name_desc;
 							lrp_8[1] = facility_address_id;
 							lrp_8[2] = facility_id;
-							PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_facility_names, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.Long}, lrp_8);
+							PBSQL.Fetch(PBSession.CurrentSession.rtthis, idbc_facility_names, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.Long, PBDataType.Long}, lrp_8);
 							facility_name_desc = (PBString)lrp_8[0];
 							facility_address_id = (PBLong)lrp_8[1];
 							facility_id = (PBLong)lrp_8[2];
@@ -346,7 +346,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 								pbu_vArray_facility_address_id[pbu_vArray_facility_address_id.Extend((int)counter_null)] = facility_id;
 							}
 						} while (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-						PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_facility_names);
+						PBSQL.Close(PBSession.CurrentSession.rtthis, idbc_facility_names);
 						if( PBSystemFunctions.UpperBound(pbu_vArray_facility_id) > new PBInt(0) )
 						{
 							// When the request has a location, the first facility whose address
@@ -452,7 +452,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 							IPBValue[] lrp_9;
 							lrp_9 = new IPBValue[1];
 							lrp_9[0] = dup_flag;
-							PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {service_code, request_code, function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code}, lrp_9, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select oride_ind     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new IPBValue[] {service_code, request_code, function_code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {service_code, request_code, function_code}, lrp_9, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 							dup_flag = (PBString)lrp_9[0];
 							if( dup_flag == new PBString("N") )
 							{
@@ -489,14 +489,14 @@ public partial class c__ws_traveller : PBNonVisualObject
 						((c__request_header)outlook_actions_obj.action_list_dets[outlook_actions_obj.action_list_dets.Extend((int)counter)]).action_reqd_name = action_reqd_desc;
 					}
 				} while (sqlcsa.SQLCode == new PBInt(0));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, idbc_action_details);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, idbc_action_details);
 			}
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlcsa);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, sqlcsa);
 			// The sqlca connection is stopped only when the login message does not contain "database".
 			error_pos = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 			if( error_pos == new PBInt(0) )
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return outlook_actions_obj;

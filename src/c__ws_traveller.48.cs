@@ -16,7 +16,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		// PBClone copies the login result, so later writes to lst_login_return never reach the
 		// object f_check_login returned. The instance created on the line above is replaced
 		// without being used.
-		lst_login_return = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+		lst_login_return = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 		lb_validated = lst_login_return.validated;
 		ll_validated = lst_login_return.ws_status;
 		ls_message = lst_login_return.ws_message;
@@ -31,7 +31,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			// max_req is handed to f_rs_show_name_sum unchanged; this method does no range
 			// checking on it or on name_id.
-			lst_rs_name_out = (c__st_rs_name_out)PBSystemFunctions.PBClone(c__f_rs_show_name_sum.f_rs_show_name_sum(name_id,max_req));
+			lst_rs_name_out = PBSystemFunctions.PBClone(c__f_rs_show_name_sum.f_rs_show_name_sum(name_id,max_req));
 			// A returned name_id of 0 is the only sign that f_rs_show_name_sum found no match. Any
 			// other value is copied into the reply as it stands.
 			if ((bool)(lst_rs_name_out.name_id == 0))
@@ -55,15 +55,15 @@ public partial class c__ws_traveller : PBNonVisualObject
 				lo_name_summary.work_no = lst_rs_name_out.work_no;
 				lo_name_summary.fax_no = lst_rs_name_out.fax_no;
 				lo_name_summary.nar_id = (PBLong)lst_rs_name_out.nar_id;
-				((PBArray)lo_name_summary.request_dets).AssignFrom(lst_rs_name_out.request_dets);
-				((PBArray)lo_name_summary.udf_dets).AssignFrom(lst_rs_name_out.udf_dets);
-				((PBArray)lo_name_summary.notes_dets).AssignFrom(lst_rs_name_out.notes_dets);
-				((PBArray)lo_name_summary.address_dets).AssignFrom(lst_rs_name_out.address_dets);
+				lo_name_summary.request_dets.AssignFrom(lst_rs_name_out.request_dets);
+				lo_name_summary.udf_dets.AssignFrom(lst_rs_name_out.udf_dets);
+				lo_name_summary.notes_dets.AssignFrom(lst_rs_name_out.notes_dets);
+				lo_name_summary.address_dets.AssignFrom(lst_rs_name_out.address_dets);
 				lo_name_summary.surname = lst_rs_name_out.surname;
 				lo_name_summary.given_name = lst_rs_name_out.given_name;
 				lo_name_summary.pref_title = lst_rs_name_out.pref_title;
-				((PBArray)lo_name_summary.notify_dets).AssignFrom(lst_rs_name_out.notify_dets);
-				((PBArray)lo_name_summary.audit_dets).AssignFrom(lst_rs_name_out.audit_dets);
+				lo_name_summary.notify_dets.AssignFrom(lst_rs_name_out.notify_dets);
+				lo_name_summary.audit_dets.AssignFrom(lst_rs_name_out.audit_dets);
 				lo_name_summary.audit_cnt = lst_rs_name_out.audit_cnt;
 				lo_name_summary.cust_notify_cnt = lst_rs_name_out.cust_notify_cnt;
 				lo_name_summary.request_cnt = lst_rs_name_out.request_cnt;
@@ -77,7 +77,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				// The transaction is disconnected only when the message does not mention
 				// "database". In this method the check sits inside the validated branch, so a
 				// failed login never reaches it.
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return lo_name_summary;
@@ -97,7 +97,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		c__login_result lst_login_return = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		c__nvo_notes lo_notes;
 		c__notes_list lst_notes_list = (c__notes_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__notes_list));
-		lst_login_return = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login((PBString)user_id,(PBString)password));
+		lst_login_return = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 		lb_validated = lst_login_return.validated;
 		ll_validated = lst_login_return.ws_status;
 		ls_message = lst_login_return.ws_message;
@@ -112,16 +112,16 @@ public partial class c__ws_traveller : PBNonVisualObject
 			// The notes component is created per call. No not-found check exists here, so an
 			// unknown name_id yields whatever list uo_get_customer_notifications returns, and
 			// ws_status keeps its default.
-			lst_notes_list = (c__notes_list)PBSystemFunctions.PBClone(lo_notes.uo_get_customer_notifications(name_id));
+			lst_notes_list = PBSystemFunctions.PBClone(lo_notes.uo_get_customer_notifications(name_id));
 
-			((PBArray)lo_notify.notify_dets).AssignFrom(lst_notes_list.notes_dets);
+			lo_notify.notify_dets.AssignFrom(lst_notes_list.notes_dets);
 		}
 		// In this method the check runs after both branches, so it runs on a failed login as well
 		// as a successful one. As above, it only reads the login message.
 		ll_pos = PBSystemFunctions.Pos(ls_message,"database");
 		if ((bool)(ll_pos == 0))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		return lo_notify;
 	}
@@ -136,7 +136,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		c__address_summary lo_addr_summary = (c__address_summary)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__address_summary));
 		c__st_rs_addr_out lst_rs_addr_out = (c__st_rs_addr_out)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_addr_out));
 		c__login_result lst_login_return = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-		lst_login_return = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login((PBString)user_id,(PBString)password));
+		lst_login_return = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 		lb_validated = lst_login_return.validated;
 		ll_validated = lst_login_return.ws_status;
 		ls_message = lst_login_return.ws_message;
@@ -147,7 +147,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		}
 		else
 		{
-			lst_rs_addr_out = (c__st_rs_addr_out)PBSystemFunctions.PBClone(c__f_rs_show_addr_sum.f_rs_show_addr_sum((PBLong)address_id,(PBLong)max_req));
+			lst_rs_addr_out = PBSystemFunctions.PBClone(c__f_rs_show_addr_sum.f_rs_show_addr_sum(address_id,max_req));
 			// An address_id of 0 is the only not-found signal from f_rs_show_addr_sum. The error
 			// text that follows ends in a trailing space, so exact-match callers see it.
 			if ((bool)(lst_rs_addr_out.address_id == 0))
@@ -169,29 +169,29 @@ public partial class c__ws_traveller : PBNonVisualObject
 				lo_addr_summary.customer_name = lst_rs_addr_out.name_txt;
 				lo_addr_summary.name_id = lst_rs_addr_out.name_id;
 				lo_addr_summary.road_responsibility = lst_rs_addr_out.road_resp_txt;
-				((PBArray) lo_addr_summary.request_ids).AssignFrom(lst_rs_addr_out.req_id);
-				((PBArray) lo_addr_summary.req_completed).AssignFrom(lst_rs_addr_out.req_comp_ind);
-				((PBArray) lo_addr_summary.req_recvd_date).AssignFrom(lst_rs_addr_out.req_recv_dt);
-				((PBArray) lo_addr_summary.req_due_date).AssignFrom(lst_rs_addr_out.req_due_dt);
-				((PBArray) lo_addr_summary.req_srf).AssignFrom(lst_rs_addr_out.req_srf_txt);
-				((PBArray) lo_addr_summary.req_names).AssignFrom(lst_rs_addr_out.req_name_txt);
-				((PBArray) lo_addr_summary.req_officer_name).AssignFrom(lst_rs_addr_out.req_offr_txt);
-				((PBArray) lo_addr_summary.req_officer_code).AssignFrom(lst_rs_addr_out.req_offr_id);
-				((PBArray) lo_addr_summary.req_intime).AssignFrom(lst_rs_addr_out.req_intime_txt);
-				((PBArray) lo_addr_summary.req_addr_type).AssignFrom(lst_rs_addr_out.req_addr_type);
+				lo_addr_summary.request_ids.AssignFrom(lst_rs_addr_out.req_id);
+				lo_addr_summary.req_completed.AssignFrom(lst_rs_addr_out.req_comp_ind);
+				lo_addr_summary.req_recvd_date.AssignFrom(lst_rs_addr_out.req_recv_dt);
+				lo_addr_summary.req_due_date.AssignFrom(lst_rs_addr_out.req_due_dt);
+				lo_addr_summary.req_srf.AssignFrom(lst_rs_addr_out.req_srf_txt);
+				lo_addr_summary.req_names.AssignFrom(lst_rs_addr_out.req_name_txt);
+				lo_addr_summary.req_officer_name.AssignFrom(lst_rs_addr_out.req_offr_txt);
+				lo_addr_summary.req_officer_code.AssignFrom(lst_rs_addr_out.req_offr_id);
+				lo_addr_summary.req_intime.AssignFrom(lst_rs_addr_out.req_intime_txt);
+				lo_addr_summary.req_addr_type.AssignFrom(lst_rs_addr_out.req_addr_type);
 				lo_addr_summary.gis_x_coord = lst_rs_addr_out.gis_x_coord;
 				lo_addr_summary.gis_y_coord = lst_rs_addr_out.gis_y_coord;
-				((PBArray) lo_addr_summary.udf_dets).AssignFrom(lst_rs_addr_out.udf_dets);
+				lo_addr_summary.udf_dets.AssignFrom(lst_rs_addr_out.udf_dets);
 				lo_addr_summary.udf_cnt = lst_rs_addr_out.udf_cnt;
-				((PBArray) lo_addr_summary.notes_dets).AssignFrom(lst_rs_addr_out.note_dets);
+				lo_addr_summary.notes_dets.AssignFrom(lst_rs_addr_out.note_dets);
 				lo_addr_summary.notes_cnt = lst_rs_addr_out.notes_cnt;
-				((PBArray) lo_addr_summary.name_dets).AssignFrom(lst_rs_addr_out.name_dets);
-				((PBArray) lo_addr_summary.alias_dets).AssignFrom(lst_rs_addr_out.alias_dets);
-				((PBArray) lo_addr_summary.notice_dets).AssignFrom(lst_rs_addr_out.notice_dets);
+				lo_addr_summary.name_dets.AssignFrom(lst_rs_addr_out.name_dets);
+				lo_addr_summary.alias_dets.AssignFrom(lst_rs_addr_out.alias_dets);
+				lo_addr_summary.notice_dets.AssignFrom(lst_rs_addr_out.notice_dets);
 				// property_dets is a single structure, not an array, so it is cloned rather than
 				// copied with AssignFrom.
-				lo_addr_summary.property_dets = (c__st_proprating_property)PBSystemFunctions.PBClone(lst_rs_addr_out.property_dets);
-				((PBArray) lo_addr_summary.audit_dets).AssignFrom(lst_rs_addr_out.audit_dets);
+				lo_addr_summary.property_dets = PBSystemFunctions.PBClone(lst_rs_addr_out.property_dets);
+				lo_addr_summary.audit_dets.AssignFrom(lst_rs_addr_out.audit_dets);
 				lo_addr_summary.audit_cnt = lst_rs_addr_out.audit_cnt;
 				lo_addr_summary.request_cnt = lst_rs_addr_out.request_cnt;
 			}
@@ -202,7 +202,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			ll_pos = PBSystemFunctions.Pos(ls_message,"database");
 			if ((bool)(ll_pos == 0))
 			{
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return lo_addr_summary;

@@ -116,7 +116,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		Sybase.PowerBuilder.DB.DBCursor request_comment_cursor = null;
 		Sybase.PowerBuilder.DB.DBCursor action_cursor = null;
 		Sybase.PowerBuilder.DB.DBCursor action_comment_cursor = null;
-		login = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		login = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = login.validated;
 		login_status = login.ws_status;
 		login_message = login.ws_message;
@@ -137,7 +137,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 			trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			trans.DBParm =c__traveller.GetCurrentApplication().sqlca.DBParm;
-			Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, trans,(bool) c__traveller.GetCurrentApplication().FreeDBLibraries);
+			Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, trans,c__traveller.GetCurrentApplication().FreeDBLibraries);
 		//*	select responsible_code,surname,given_names,telephone,supervisor_code,user_id, 
 		//*		mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no, 
 		//*		level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type, 
@@ -155,7 +155,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 			officer_values = new Sybase.PowerBuilder.IPBValue[]{responsible_code, surname, given_names, telephone, supervisor_code, officer_user_id, mail_id, group_code, status_ind, other_officer, terminate_ind, fax_no, level_no, div_code, dep_code, def_printer, mobile_no, location, officer_type, computer_point, comments, profile_name, profile_password, mail_client_type, calendar_code, user_profile, security_group, case_mgr, class_code};
-			PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select responsible_code,surname,given_names,telephone,supervisor_code,user_id,   mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no,   level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type,   computer_point,comments,profile_name,profile_password,mail_client_type,   calendar_code,user_profile,security_group,case_mgr,class_code     from sr_responsible    where responsible_code = ", "    order by surname,given_names "}, new Sybase.PowerBuilder.IPBValue[]{officer_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{officer_code}, officer_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select responsible_code,surname,given_names,telephone,supervisor_code,user_id,   mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no,   level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type,   computer_point,comments,profile_name,profile_password,mail_client_type,   calendar_code,user_profile,security_group,case_mgr,class_code     from sr_responsible    where responsible_code = ", "    order by surname,given_names "}, new Sybase.PowerBuilder.IPBValue[]{officer_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{officer_code}, officer_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 			responsible_code = (Sybase.PowerBuilder.PBString)officer_values[0];surname = (Sybase.PowerBuilder.PBString)officer_values[1];given_names = (Sybase.PowerBuilder.PBString)officer_values[2];telephone = (Sybase.PowerBuilder.PBString)officer_values[3];supervisor_code = (Sybase.PowerBuilder.PBString)officer_values[4];officer_user_id = (Sybase.PowerBuilder.PBString)officer_values[5];mail_id = (Sybase.PowerBuilder.PBString)officer_values[6];group_code = (Sybase.PowerBuilder.PBString)officer_values[7];status_ind = (Sybase.PowerBuilder.PBString)officer_values[8];other_officer = (Sybase.PowerBuilder.PBString)officer_values[9];terminate_ind = (Sybase.PowerBuilder.PBString)officer_values[10];fax_no = (Sybase.PowerBuilder.PBString)officer_values[11];level_no = (Sybase.PowerBuilder.PBString)officer_values[12];div_code = (Sybase.PowerBuilder.PBString)officer_values[13];dep_code = (Sybase.PowerBuilder.PBString)officer_values[14];def_printer = (Sybase.PowerBuilder.PBString)officer_values[15];mobile_no = (Sybase.PowerBuilder.PBString)officer_values[16];location = (Sybase.PowerBuilder.PBString)officer_values[17];officer_type = (Sybase.PowerBuilder.PBString)officer_values[18];computer_point = (Sybase.PowerBuilder.PBString)officer_values[19];comments = (Sybase.PowerBuilder.PBString)officer_values[20];profile_name = (Sybase.PowerBuilder.PBString)officer_values[21];profile_password = (Sybase.PowerBuilder.PBString)officer_values[22];mail_client_type = (Sybase.PowerBuilder.PBString)officer_values[23];calendar_code = (Sybase.PowerBuilder.PBString)officer_values[24];user_profile = (Sybase.PowerBuilder.PBString)officer_values[25];security_group = (Sybase.PowerBuilder.PBString)officer_values[26];case_mgr = (Sybase.PowerBuilder.PBString)officer_values[27];class_code = (Sybase.PowerBuilder.PBString)officer_values[28];
 		//*	if SQLCA.SQLCode = 0 then
 			if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
@@ -230,7 +230,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 					div_values = new Sybase.PowerBuilder.IPBValue[]{div_name};
-					PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select div_name     from sr_div_codes    where div_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{div_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{div_code}, div_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select div_name     from sr_div_codes    where div_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{div_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{div_code}, div_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					div_name = (Sybase.PowerBuilder.PBString)div_values[0];
 		//* 			officer.div_name = div_name
 					officer.div_name = div_name;
@@ -247,7 +247,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 						dep_values = new Sybase.PowerBuilder.IPBValue[]{dep_name};
-						PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select dep_name     from sr_dep_codes    where div_code = ", "    and dep_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{div_code, dep_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{div_code, dep_code}, dep_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select dep_name     from sr_dep_codes    where div_code = ", "    and dep_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{div_code, dep_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{div_code, dep_code}, dep_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						dep_name = (Sybase.PowerBuilder.PBString)dep_values[0];
 		//*				officer.dep_name = dep_name
 						officer.dep_name = dep_name;
@@ -264,7 +264,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 				centre_code_values = new Sybase.PowerBuilder.IPBValue[]{centre_code};
-				PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select centre_code     from sr_user_options    where user_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{officer_user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{officer_user_id}, centre_code_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select centre_code     from sr_user_options    where user_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{officer_user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{officer_user_id}, centre_code_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				centre_code = (Sybase.PowerBuilder.PBString)centre_code_values[0];
 		//*		if not isnull(centre_code) and centre_code <> ''
 				if((bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(centre_code) | centre_code == new Sybase.PowerBuilder.PBString("")))
@@ -278,7 +278,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 					centre_values = new Sybase.PowerBuilder.IPBValue[]{centre_name};
-					PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select centre_name     from sr_centre_type    where centre_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{centre_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{centre_code}, centre_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select centre_name     from sr_centre_type    where centre_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{centre_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{centre_code}, centre_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					centre_name = (Sybase.PowerBuilder.PBString)centre_values[0];
 		//*			officer.centre_name = centre_name
 					officer.centre_name = centre_name;
@@ -296,14 +296,14 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 					class_values = new Sybase.PowerBuilder.IPBValue[]{class_name};
-					PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select class_name     from sr_officer_classes    where class_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{class_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{class_code}, class_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select class_name     from sr_officer_classes    where class_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{class_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{class_code}, class_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					class_name = (Sybase.PowerBuilder.PBString)class_values[0];
 		//*			officer.class_name = class_name
 					officer.class_name = class_name;
 		//*		end if 
 				}
 		//*		summary.officer_det = officer
-				summary.officer_det = (c__officer_details)Sybase.PowerBuilder.PBSystemFunctions.PBClone(officer);
+				summary.officer_det = Sybase.PowerBuilder.PBSystemFunctions.PBClone(officer);
 		//*	else
 			}
 			else
@@ -312,10 +312,10 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				summary.ws_message = new Sybase.PowerBuilder.PBString("Invalid Officer Code");
 		//*		summary.ws_status = -1
 				summary.ws_status = new Sybase.PowerBuilder.PBInt(-1);
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, trans);
+				Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, trans);
 				if((bool)(Sybase.PowerBuilder.PBSystemFunctions.Pos(login_message, new Sybase.PowerBuilder.PBString("database")) == new Sybase.PowerBuilder.PBInt(0)))
 				{
-					Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 		//*		return summary
 				return summary;
@@ -330,12 +330,12 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		//*	from sr_new_name 
 		//*	where responsible_code = :officer_code
 			name_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c8", new string[]{"select name_id from sr_new_name where responsible_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{officer_code}, c__traveller.GetCurrentApplication().sqlca);
-			if(!((object)name_cursor != null))
+			if(!(name_cursor != null))
 			{
 				name_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c8", new string[]{"select name_id from sr_new_name where responsible_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{officer_code}, c__traveller.GetCurrentApplication().sqlca);
 			}
 		//*	open mycursor;
-			PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, name_cursor);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, name_cursor);
 		//*	do  
 			do
 			{
@@ -345,7 +345,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 				name_values = new Sybase.PowerBuilder.IPBValue[]{name_id};
-				PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)name_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long}, name_values);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, name_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long}, name_values);
 				name_id = (Sybase.PowerBuilder.PBLong)name_values[0];
 		//*		if SQLCA.SQLCode = 0 then
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
@@ -353,14 +353,14 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		//*			count = count + 1
 					count = count + 1;
 		//*			name_ids[count] = name_id 
-					((Sybase.PowerBuilder.PBArray)name_ids)[((Sybase.PowerBuilder.PBUnboundedArray)name_ids).Extend((int)count)] = name_id;
+					((Sybase.PowerBuilder.PBArray)name_ids)[name_ids.Extend((int)count)] = name_id;
 		//*		end if
 				}
 		//*	loop while SQLCA.SQLCode = 0
 			}
 			while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)) );
 		//*	close mycursor;
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)name_cursor);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, name_cursor);
 		//*	name_id_list = ''
 			name_id_list = new Sybase.PowerBuilder.PBString("");
 		//*	if UpperBound(name_ids) > 0 then 
@@ -393,13 +393,13 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		//* 		DECLARE my_cursor DYNAMIC CURSOR FOR SQLSA;
 				name_request_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
 		//*		prepare SQLSA from :sql;
-				Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, sql.Value, c__traveller.GetCurrentApplication().sqlca);
-				if(!((object)name_request_cursor != null))
+				Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, sql.Value, c__traveller.GetCurrentApplication().sqlca);
+				if(!(name_request_cursor != null))
 				{
 					name_request_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_my_cursor", c__traveller.GetCurrentApplication().sqlsa);
 				}
 		//*		open dynamic my_cursor;
-				Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, name_request_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor"), null);
+				Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, name_request_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_my_cursor"), null);
 		//*		do  
 				do
 				{
@@ -409,7 +409,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 					named_request_values = new Sybase.PowerBuilder.IPBValue[]{request_id};
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)name_request_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long}, named_request_values);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, name_request_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long}, named_request_values);
 					request_id = (Sybase.PowerBuilder.PBLong)named_request_values[0];
 		//*			if SQLCA.SQLCode = 0 then 
 					if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
@@ -435,7 +435,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				}
 				while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)) );
 		//* 		close my_cursor;
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)name_request_cursor);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, name_request_cursor);
 		//* 		request_total = count
 				request_total = count;
 		//* 	end if
@@ -450,12 +450,12 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		//*	where responsible_code = :officer_code 
 		//* 		and finalised_ind = 'N' 
 			open_request_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2", new string[]{"select request_id from sr_requests where responsible_code = ", " and finalised_ind = 'N' "}, new Sybase.PowerBuilder.IPBValue[]{officer_code}, c__traveller.GetCurrentApplication().sqlca);
-			if(!((object)open_request_cursor != null))
+			if(!(open_request_cursor != null))
 			{
 				open_request_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c2", new string[]{"select request_id from sr_requests where responsible_code = ", " and finalised_ind = 'N' "}, new Sybase.PowerBuilder.IPBValue[]{officer_code}, c__traveller.GetCurrentApplication().sqlca);
 			}
 		//*	open mycursor2;
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, open_request_cursor);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, open_request_cursor);
 		//*	do  
 			do
 			{
@@ -465,7 +465,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 				open_request_values = new Sybase.PowerBuilder.IPBValue[]{request_id};
-				PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)open_request_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long}, open_request_values);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, open_request_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long}, open_request_values);
 				request_id = (Sybase.PowerBuilder.PBLong)open_request_values[0];
 		//*		if SQLCA.SQLCode = 0 then
 				if((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
@@ -491,7 +491,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 			}
 			while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)) );
 		//* 	close mycursor2;
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)open_request_cursor);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, open_request_cursor);
 		//* 	request_total += count
 			request_total += count;
 		//*	sql = ''
@@ -544,13 +544,13 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		//* 		DECLARE mycursor2 DYNAMIC CURSOR FOR SQLSA;
 				request_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_mycursor2", c__traveller.GetCurrentApplication().sqlsa);
 		//*		prepare SQLSA from :sql;
-				Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, sql.Value, c__traveller.GetCurrentApplication().sqlca);
-				if(!((object)request_cursor != null))
+				Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, sql.Value, c__traveller.GetCurrentApplication().sqlca);
+				if(!(request_cursor != null))
 				{
 					request_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_mycursor2", c__traveller.GetCurrentApplication().sqlsa);
 				}
 		//*		open dynamic mycursor2;
-				Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, request_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_mycursor2"), null);
+				Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, request_cursor, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_mycursor2"), null);
 		//*		do  
 				do
 				{
@@ -560,7 +560,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 					request_values = new Sybase.PowerBuilder.IPBValue[]{request_id, service_code, request_code, function_code, request_time, booked_time, finalised_ind, req_officer_code};
-					PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)request_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, request_values);
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, request_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, request_values);
 					request_id = (Sybase.PowerBuilder.PBLong)request_values[0];
 					service_code = (Sybase.PowerBuilder.PBString)request_values[1];
 					request_code = (Sybase.PowerBuilder.PBString)request_values[2];
@@ -593,7 +593,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 						service_values = new Sybase.PowerBuilder.IPBValue[]{temp};
-						PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select service_name     from sr_service_types    where service_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{service_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{service_code}, service_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select service_name     from sr_service_types    where service_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{service_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{service_code}, service_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
 						temp = (Sybase.PowerBuilder.PBString)service_values[0];
 		//*				if isnull(temp) then 
 						if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(temp))
@@ -616,7 +616,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 						request_type_values = new Sybase.PowerBuilder.IPBValue[]{temp};
-						PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select request_name     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{service_code, request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{service_code, request_code}, request_type_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select request_name     from sr_request_types    where service_code = ", "    and request_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{service_code, request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{service_code, request_code}, request_type_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
 						temp = (Sybase.PowerBuilder.PBString)request_type_values[0];
 		//*				if isnull(temp) then 
 						if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(temp))
@@ -643,7 +643,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 							function_values = new Sybase.PowerBuilder.IPBValue[]{temp};
-							PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select function_name     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{service_code, request_code, function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{service_code, request_code, function_code}, function_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select function_name     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{service_code, request_code, function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{service_code, request_code, function_code}, function_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
 							temp = (Sybase.PowerBuilder.PBString)function_values[0];
 		//*					if isnull(temp) then 
 							if((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(temp))
@@ -667,7 +667,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 						temp = new Sybase.PowerBuilder.PBString("");
 						req_officer_values = new Sybase.PowerBuilder.IPBValue[]{surname, first_names};
-						PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{req_officer_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{req_officer_code}, req_officer_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, trans);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{req_officer_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{req_officer_code}, req_officer_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, trans);
 						surname = (Sybase.PowerBuilder.PBString)req_officer_values[0];
 						first_names = (Sybase.PowerBuilder.PBString)req_officer_values[1];
 		//*				if isnull(surname) then 
@@ -696,12 +696,12 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		//*				where request_id = :request_id 
 		//*				order by request_id,part_no asc 
 						text_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c3", new string[]{"select part_text from sr_req_det_texts    where request_id = ", " order by request_id,part_no asc "}, new Sybase.PowerBuilder.IPBValue[]{request_id}, trans);
-						if(!((object)text_cursor != null))
+						if(!(text_cursor != null))
 						{
 							text_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c3", new string[]{"select part_text from sr_req_det_texts    where request_id = ", " order by request_id,part_no asc "}, new Sybase.PowerBuilder.IPBValue[]{request_id}, trans);
 						}
 		//*				open mycursor3;
-						Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, text_cursor);
+						Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, text_cursor);
 		//*				do  
 						do
 						{
@@ -711,7 +711,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 							text_values = new Sybase.PowerBuilder.IPBValue[]{temp};
-							PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)text_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, text_values);
+							PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, text_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, text_values);
 							temp = (Sybase.PowerBuilder.PBString)text_values[0];
 		//*					if SQLCA.SQLCode = 0 then
 							if((bool)(trans.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
@@ -731,7 +731,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 						}
 						while((bool)(trans.SQLCode == new Sybase.PowerBuilder.PBInt(0)) );
 		//*				close mycursor3;
-						Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)text_cursor);
+						Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, text_cursor);
 		//*				request.request_description = f_encode_base64_string(text)
 						request.request_description = c__f_encode_base64_string.f_encode_base64_string(text);
 		//*				text = ''
@@ -748,12 +748,12 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		//*				and sr_comments.key_class = 'R'
 		//*				order by sr_comments.key_time desc 
 						request_comment_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c4", new string[]{"   select sr_comments.key_date,sr_comments.key_time,sr_comments.responsible_code,sr_comments.comment_txt,sr_responsible.surname,sr_responsible.given_names    from sr_comments,sr_responsible    where sr_comments.responsible_code = sr_responsible.responsible_code    and sr_comments.key_code = ", "    and sr_comments.key_class = 'R'    order by sr_comments.key_time desc "}, new Sybase.PowerBuilder.IPBValue[]{key_code}, trans);
-						if(!((object)request_comment_cursor != null))
+						if(!(request_comment_cursor != null))
 						{
 							request_comment_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c4", new string[]{"   select sr_comments.key_date,sr_comments.key_time,sr_comments.responsible_code,sr_comments.comment_txt,sr_responsible.surname,sr_responsible.given_names    from sr_comments,sr_responsible    where sr_comments.responsible_code = sr_responsible.responsible_code    and sr_comments.key_code = ", "    and sr_comments.key_class = 'R'    order by sr_comments.key_time desc "}, new Sybase.PowerBuilder.IPBValue[]{key_code}, trans);
 						}
 		//*				open mycursor4;
-						Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, request_comment_cursor);
+						Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, request_comment_cursor);
 		//*				do  
 						do
 						{
@@ -763,7 +763,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 							request_comment_values = new Sybase.PowerBuilder.IPBValue[]{key_datetime, key_time, comment_officer, comment_txt, comment_surname, comment_given_names};
-							PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)request_comment_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, request_comment_values);
+							PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, request_comment_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, request_comment_values);
 							key_datetime = (Sybase.PowerBuilder.PBDateTime)request_comment_values[0];
 							key_time = (Sybase.PowerBuilder.PBDateTime)request_comment_values[1];
 							comment_officer = (Sybase.PowerBuilder.PBString)request_comment_values[2];
@@ -811,18 +811,18 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 						}
 						while((bool)(trans.SQLCode == new Sybase.PowerBuilder.PBInt(0)) );
 		//*				close mycursor4;
-						Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)request_comment_cursor);
+						Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, request_comment_cursor);
 		//*				request.request_comments = f_encode_base64_string(text)
 						request.request_comments = c__f_encode_base64_string.f_encode_base64_string(text);
 		//* 				summary.request_det[count] = request
-						((Sybase.PowerBuilder.PBArray)summary.request_det)[summary.request_det.Extend((int)count)] = (c__request_details)Sybase.PowerBuilder.PBSystemFunctions.PBClone(request);
+						((Sybase.PowerBuilder.PBArray)summary.request_det)[summary.request_det.Extend((int)count)] = Sybase.PowerBuilder.PBSystemFunctions.PBClone(request);
 		//*			end if
 					}
 		//*		loop while SQLCA.SQLCode = 0
 				}
 				while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)) );
 		//*		close mycursor2;
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)request_cursor);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, request_cursor);
 			}
 		//*	count = 0
 			count = new Sybase.PowerBuilder.PBInt(0);
@@ -835,12 +835,12 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		//*	where responsible_code = :officer_code 
 		//*	and finalised_ind <> 'Y'
 			action_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c6", new string[]{"   select action_id,request_id,responsible_code,assign_time,outcome_time,booked_time,position_no,after_pos_no,   outcome_code,reason_assigned,status_code,finalised_ind,in_time_ind,priority_code,   skip_time_taken,change_booked_date,change_action_reqd,change_action_officer,change_priority,   div_code,dep_code,escalated_ind,action_format    from sr_assigned_to    where responsible_code = ", " and finalised_ind <> 'Y' "}, new Sybase.PowerBuilder.IPBValue[]{officer_code}, c__traveller.GetCurrentApplication().sqlca);
-			if(!((object)action_cursor != null))
+			if(!(action_cursor != null))
 			{
 				action_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c6", new string[]{"   select action_id,request_id,responsible_code,assign_time,outcome_time,booked_time,position_no,after_pos_no,   outcome_code,reason_assigned,status_code,finalised_ind,in_time_ind,priority_code,   skip_time_taken,change_booked_date,change_action_reqd,change_action_officer,change_priority,   div_code,dep_code,escalated_ind,action_format    from sr_assigned_to    where responsible_code = ", " and finalised_ind <> 'Y' "}, new Sybase.PowerBuilder.IPBValue[]{officer_code}, c__traveller.GetCurrentApplication().sqlca);
 			}
 		//*	open mycursor6;
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, action_cursor);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, action_cursor);
 		//*	do  
 			do
 			{
@@ -851,7 +851,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 				action_values = new Sybase.PowerBuilder.IPBValue[]{action_id, request_id, action_officer_code, assign_time, outcome_time, action_booked_time, position_no, after_pos_no, outcome_code, reason_assigned, status_code, action_finalised_ind, in_time_ind, priority_code, skip_time_taken, change_booked_date, change_action_reqd, change_action_officer, change_priority, div_code, dep_code, escalated_ind, action_format};
-				PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)action_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, action_values);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, action_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, action_values);
 				action_id = (Sybase.PowerBuilder.PBLong)action_values[0];
 				request_id = (Sybase.PowerBuilder.PBLong)action_values[1];
 				action_officer_code = (Sybase.PowerBuilder.PBString)action_values[2];
@@ -933,7 +933,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 					action_officer_values = new Sybase.PowerBuilder.IPBValue[]{surname, first_names};
-					PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{action_officer_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{action_officer_code}, action_officer_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, trans);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{action_officer_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{action_officer_code}, action_officer_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, trans);
 					surname = (Sybase.PowerBuilder.PBString)action_officer_values[0];
 					first_names = (Sybase.PowerBuilder.PBString)action_officer_values[1];
 		//*			if SQLCA.SQLCode = 0 then 
@@ -971,7 +971,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 						priority_values = new Sybase.PowerBuilder.IPBValue[]{priority_name};
-						PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select priority_name     from sr_priority_codes    where priority_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{priority_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{priority_code}, priority_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select priority_name     from sr_priority_codes    where priority_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{priority_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{priority_code}, priority_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
 						priority_name = (Sybase.PowerBuilder.PBString)priority_values[0];
 		//*				if SQLCA.SQLCode = 0 then 
 						if((bool)(trans.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
@@ -994,7 +994,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 						action_div_values = new Sybase.PowerBuilder.IPBValue[]{div_name};
-						PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select div_name     from sr_div_codes    where div_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{div_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{div_code}, action_div_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select div_name     from sr_div_codes    where div_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{div_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{div_code}, action_div_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
 						div_name = (Sybase.PowerBuilder.PBString)action_div_values[0];
 		//*				if SQLCA.SQLCode = 0 then 
 						if((bool)(trans.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
@@ -1018,7 +1018,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 						action_dep_values = new Sybase.PowerBuilder.IPBValue[]{dep_name};
-						PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select dep_name     from sr_dep_codes    where div_code = ", "    and dep_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{div_code, dep_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{div_code, dep_code}, action_dep_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select dep_name     from sr_dep_codes    where div_code = ", "    and dep_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{div_code, dep_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{div_code, dep_code}, action_dep_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
 						dep_name = (Sybase.PowerBuilder.PBString)action_dep_values[0];
 		//*				if SQLCA.SQLCode = 0 then 
 						if((bool)(trans.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
@@ -1041,7 +1041,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 						outcome_values = new Sybase.PowerBuilder.IPBValue[]{action_name};
-						PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select action_name     from view_sr_actn_comp    where action_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{outcome_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{outcome_code}, outcome_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select action_name     from view_sr_actn_comp    where action_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{outcome_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{outcome_code}, outcome_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
 						action_name = (Sybase.PowerBuilder.PBString)outcome_values[0];
 		//*				if SQLCA.SQLCode = 0 then 
 						if((bool)(trans.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
@@ -1064,7 +1064,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 						assign_values = new Sybase.PowerBuilder.IPBValue[]{assign_name};
-						PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select assign_name     from view_sr_actn_reqd    where assign_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{reason_assigned}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{reason_assigned}, assign_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select assign_name     from view_sr_actn_reqd    where assign_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{reason_assigned}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{reason_assigned}, assign_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
 						assign_name = (Sybase.PowerBuilder.PBString)assign_values[0];
 		//*				if SQLCA.SQLCode = 0 then 
 						if((bool)(trans.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
@@ -1087,7 +1087,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 						status_values = new Sybase.PowerBuilder.IPBValue[]{status_name};
-						PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select status_name     from sr_status_types    where status_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{status_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{status_code}, status_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{"select status_name     from sr_status_types    where status_code = ", " "}, new Sybase.PowerBuilder.IPBValue[]{status_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{status_code}, status_values, new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, trans);
 						status_name = (Sybase.PowerBuilder.PBString)status_values[0];
 		//*				if SQLCA.SQLCode = 0 then 
 						if((bool)(trans.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
@@ -1110,12 +1110,12 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		//*			and (sr_comments.key_class = 'Y' or sr_comments.key_class = 'A')
 		//*			order by sr_comments.key_time asc 
 					action_comment_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c7", new string[]{"   select sr_comments.key_date,sr_comments.key_time,sr_comments.responsible_code,sr_comments.comment_txt,sr_responsible.surname,sr_responsible.given_names    from sr_comments,sr_responsible    where sr_comments.responsible_code = sr_responsible.responsible_code    and sr_comments.key_code = ", "    and (sr_comments.key_class = 'Y' or sr_comments.key_class = 'A')   order by sr_comments.key_time asc "}, new Sybase.PowerBuilder.IPBValue[]{temp}, trans);
-					if(!((object)action_comment_cursor != null))
+					if(!(action_comment_cursor != null))
 					{
 						action_comment_cursor = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c7", new string[]{"   select sr_comments.key_date,sr_comments.key_time,sr_comments.responsible_code,sr_comments.comment_txt,sr_responsible.surname,sr_responsible.given_names    from sr_comments,sr_responsible    where sr_comments.responsible_code = sr_responsible.responsible_code    and sr_comments.key_code = ", "    and (sr_comments.key_class = 'Y' or sr_comments.key_class = 'A')   order by sr_comments.key_time asc "}, new Sybase.PowerBuilder.IPBValue[]{temp}, trans);
 					}
 		//*			open mycursor7;
-					Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, action_comment_cursor);
+					Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, action_comment_cursor);
 		//*				do  
 					do
 					{
@@ -1125,7 +1125,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 
 
 						action_comment_values = new Sybase.PowerBuilder.IPBValue[]{key_datetime, key_time, comment_officer, comment_txt, comment_surname, comment_given_names};
-						PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)action_comment_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, action_comment_values);
+						PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, action_comment_cursor, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, action_comment_values);
 						key_datetime = (Sybase.PowerBuilder.PBDateTime)action_comment_values[0];
 						key_time = (Sybase.PowerBuilder.PBDateTime)action_comment_values[1];
 						comment_officer = (Sybase.PowerBuilder.PBString)action_comment_values[2];
@@ -1176,25 +1176,25 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 					}
 					while((bool)(fetch_code == new Sybase.PowerBuilder.PBInt(0)) );
 		//*				close mycursor7;
-					Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)action_comment_cursor);
+					Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, action_comment_cursor);
 		//*			action.action_comments = f_encode_base64_string(text)
 					action.action_comments = c__f_encode_base64_string.f_encode_base64_string(text);
 		//* 			summary.action_det[count] = action
-					((Sybase.PowerBuilder.PBArray)summary.action_det)[summary.action_det.Extend((int)count)] = (c__action_details)Sybase.PowerBuilder.PBSystemFunctions.PBClone(action);
+					((Sybase.PowerBuilder.PBArray)summary.action_det)[summary.action_det.Extend((int)count)] = Sybase.PowerBuilder.PBSystemFunctions.PBClone(action);
 		//*		end if
 				}
 		//*	loop while SQLCA.SQLCode = 0 
 			}
 			while((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)) );
 		//*	close mycursor6;
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)action_cursor);
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, trans);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, action_cursor);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, trans);
 		//* end if
 		}
 		pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(login_message, new Sybase.PowerBuilder.PBString("database"));
 		if((bool)(pos == new Sybase.PowerBuilder.PBInt(0)))
 		{
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		}
 		//* return summary
 		return summary;

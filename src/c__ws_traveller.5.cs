@@ -63,13 +63,13 @@ public partial class c__ws_traveller : PBNonVisualObject
 				sqlstat += " where ani.animal_ctr = " + (PBSystemFunctions.String(animal_id));
 				c1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
 				
-				PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, sqlstat.Value, this.proptransobj);
-				if ((object)c1 == null)
+				PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, sqlstat.Value, this.proptransobj);
+				if (c1 == null)
 				{
 					c1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
 				}
 				
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
 				DBOutputVarInfo __DBOF_c_1_0 = new DBOutputVarInfo(false);
 				DBOutputVarInfo __DBOF_c_1_1 = new DBOutputVarInfo(false);
 				DBOutputVarInfo __DBOF_c_1_2 = new DBOutputVarInfo(false);
@@ -142,7 +142,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				__DBTYPE_c_1[20] = PBDataType.String;
 				// A single fetch takes only the first row. If an animal has more than one current
 				// owner or property, the extra rows are ignored.
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1, fetch_c_1, __DBTYPE_c_1, __DBTEMP_c_1);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1, fetch_c_1, __DBTYPE_c_1, __DBTEMP_c_1);
 				// The fetch may replace the array entries, so the values are read back from the
 				// array rather than from the original variables.
 				animal_no = (PBString)(__DBTEMP_c_1[0]);
@@ -167,7 +167,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				property_no = (PBString)(__DBTEMP_c_1[19]);
 				address = (PBString)(__DBTEMP_c_1[20]);
 				PBLong fetch_status = this.proptransobj.SQLCode;
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
 				// A record is added only when SQLCode is 0. Any other code leaves the list empty.
 				if ((bool)(fetch_status == (PBLong)new PBInt(0)))
 				{
@@ -213,7 +213,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 					animalrec.address = address;
 					// counter starts at 0, so the record goes into position 1.
 					counter++;
-					((PBArray)(animallist.animal_dets))[animallist.animal_dets.Extend(counter)] = (object)((c__animal_details)PBSystemFunctions.PBClone((PBPowerObject)animalrec));
+					((PBArray)(animallist.animal_dets))[animallist.animal_dets.Extend(counter)] = (c__animal_details)PBSystemFunctions.PBClone((PBPowerObject)animalrec);
 				}
 				
 			}
@@ -228,7 +228,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			pos = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 			if ((bool)(pos == (PBLong)new PBInt(0)))
 			{
-				PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			
 		}

@@ -52,7 +52,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 		DYNAMIC_1 = null;
 		// The login result is cloned, so changes to the local copy cannot reach whatever
 		// f_check_login returned.
-		PBl_login_result = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		PBl_login_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		PBb_validated = PBl_login_result.validated;
 		PBl_status = PBl_login_result.ws_status;
 		// PBs_set_by holds the login message here. Once a cursor runs it is reused for the fetched
@@ -76,7 +76,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 			SQLCA.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 			SQLCA.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 			SQLCA.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, SQLCA, (bool)(c__traveller.GetCurrentApplication().FreeDBLibraries));
+			Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, SQLCA, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			// The note type is upper-cased before comparing, so "address", "Address" and "ADDRESS"
 			// all take this branch.
 			if (Sybase.PowerBuilder.PBSystemFunctions.Upper(note_type) == new Sybase.PowerBuilder.PBString("ADDRESS"))
@@ -85,19 +85,19 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				// are therefore appended after the address notes in the same array. For example, 2
 				// address rows and 3 street rows give entries 1 to 5.
 				PBl_counter = new Sybase.PowerBuilder.PBInt(0);
-				DYNAMIC_2 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c3", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_address_spec " + "   where address_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}, (Sybase.PowerBuilder.PBTransaction)(SQLCA));
+				DYNAMIC_2 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c3", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_address_spec " + "   where address_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}, SQLCA);
 				if (DYNAMIC_2 == null)
 				{
-					DYNAMIC_2 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c3", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_address_spec " + "   where address_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}, (Sybase.PowerBuilder.PBTransaction)(SQLCA));
+					DYNAMIC_2 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c3", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_address_spec " + "   where address_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}, SQLCA);
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DYNAMIC_2);
+				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_2);
 				do
 				{
 					// The fetch array is rebuilt on every pass so it wraps the current variables.
 					// The values read are then copied back out by index, in the same order as the
 					// select's column list.
 					PBfetch_values = new Sybase.PowerBuilder.IPBValue[] {PBl_note_id, PBd_set_time, PBs_set_by, PBs_active_ind, PBd_from_time, PBd_to_time};
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)DYNAMIC_2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime}, PBfetch_values);
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime}, PBfetch_values);
 					PBl_note_id = (Sybase.PowerBuilder.PBLong)PBfetch_values[0];
 					PBd_set_time = (Sybase.PowerBuilder.PBDateTime)PBfetch_values[1];
 					PBs_set_by = (Sybase.PowerBuilder.PBString)PBfetch_values[2];
@@ -133,27 +133,27 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 					}
 				} while (!(SQLCA.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
 				// The cursor is closed before the next one is opened on the same transaction.
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)DYNAMIC_2);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_2);
 				// Reads the address parts used to find the whole-street notes below and to build the
 				// two address lines returned with the notes.
 				PBselect_values = new Sybase.PowerBuilder.IPBValue[] {PBs_house_number, PBs_house_no_suffix, PBs_street_name, PBs_type_name, PBs_locality_name, PBs_postcode};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode " + "    from sr_new_address " + "   where address_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {a_id}, PBselect_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode " + "    from sr_new_address " + "   where address_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {a_id}, PBselect_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				PBs_house_number = (Sybase.PowerBuilder.PBString)PBselect_values[0];
 				PBs_house_no_suffix = (Sybase.PowerBuilder.PBString)PBselect_values[1];
 				PBs_street_name = (Sybase.PowerBuilder.PBString)PBselect_values[2];
 				PBs_type_name = (Sybase.PowerBuilder.PBString)PBselect_values[3];
 				PBs_locality_name = (Sybase.PowerBuilder.PBString)PBselect_values[4];
 				PBs_postcode = (Sybase.PowerBuilder.PBString)PBselect_values[5];
-				DYNAMIC_3 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c4", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_address_gen " + "   where street_name = ", "    and type_name = ", "    and locality_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {PBs_street_name, PBs_type_name, PBs_locality_name}, (Sybase.PowerBuilder.PBTransaction)(SQLCA));
+				DYNAMIC_3 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c4", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_address_gen " + "   where street_name = ", "    and type_name = ", "    and locality_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {PBs_street_name, PBs_type_name, PBs_locality_name}, SQLCA);
 				if (DYNAMIC_3 == null)
 				{
-					DYNAMIC_3 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c4", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_address_gen " + "   where street_name = ", "    and type_name = ", "    and locality_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {PBs_street_name, PBs_type_name, PBs_locality_name}, (Sybase.PowerBuilder.PBTransaction)(SQLCA));
+					DYNAMIC_3 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c4", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_address_gen " + "   where street_name = ", "    and type_name = ", "    and locality_name = ", " "}, new Sybase.PowerBuilder.IPBValue[] {PBs_street_name, PBs_type_name, PBs_locality_name}, SQLCA);
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DYNAMIC_3);
+				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_3);
 				do
 				{
 					PBfetch_values = new Sybase.PowerBuilder.IPBValue[] {PBl_note_id, PBd_set_time, PBs_set_by, PBs_active_ind, PBd_from_time, PBd_to_time};
-					Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)DYNAMIC_3, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime}, PBfetch_values);
+					Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_3, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime}, PBfetch_values);
 					PBl_note_id = (Sybase.PowerBuilder.PBLong)PBfetch_values[0];
 					PBd_set_time = (Sybase.PowerBuilder.PBDateTime)PBfetch_values[1];
 					PBs_set_by = (Sybase.PowerBuilder.PBString)PBfetch_values[2];
@@ -181,7 +181,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 						}
 					}
 				} while (!(SQLCA.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)DYNAMIC_3);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_3);
 				// Null parts are turned into empty strings before they are joined. In
 				// PowerBuilder, a null operand makes the whole concatenation null, which would
 				// blank the entire address line.
@@ -231,16 +231,16 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 				{
 					// Name notes use their own counter, starting at 1.
 					PBl_counter = new Sybase.PowerBuilder.PBInt(0);
-					DYNAMIC_1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_name_spec " + "   where name_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}, (Sybase.PowerBuilder.PBTransaction)(SQLCA));
+					DYNAMIC_1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_name_spec " + "   where name_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}, SQLCA);
 					if (DYNAMIC_1 == null)
 					{
-						DYNAMIC_1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_name_spec " + "   where name_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}, (Sybase.PowerBuilder.PBTransaction)(SQLCA));
+						DYNAMIC_1 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[] {"select link_id,set_time,responsible_code,active_ind,from_time,to_time " + "   from sr_name_spec " + "   where name_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}, SQLCA);
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DYNAMIC_1);
+					Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_1);
 					do
 					{
 						PBfetch_values = new Sybase.PowerBuilder.IPBValue[] {PBl_note_id, PBd_set_time, PBs_set_by, PBs_active_ind, PBd_from_time, PBd_to_time};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)DYNAMIC_1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime}, PBfetch_values);
+						Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.DateTime, Sybase.PowerBuilder.PBDataType.DateTime}, PBfetch_values);
 						PBl_note_id = (Sybase.PowerBuilder.PBLong)PBfetch_values[0];
 						PBd_set_time = (Sybase.PowerBuilder.PBDateTime)PBfetch_values[1];
 						PBs_set_by = (Sybase.PowerBuilder.PBString)PBfetch_values[2];
@@ -270,13 +270,13 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 					} while (!(SQLCA.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
 					// The cursor must be closed before the name lookup below runs on the
 					// connection.
-					Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)DYNAMIC_1);
+					Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DYNAMIC_1);
 					// The name is fetched only when at least one name note was found. With no
 					// notes, name_txt keeps its default.
 					if (Sybase.PowerBuilder.PBSystemFunctions.UpperBound(PBl_notes_list.notes_dets) > new Sybase.PowerBuilder.PBInt(0))
 					{
 						PBselect_values = new Sybase.PowerBuilder.IPBValue[] {PBs_surname, PBs_given_names, PBs_pref_title};
-						Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select surname,given_names,pref_title " + "    from sr_new_name " + "   where name_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {a_id}, PBselect_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select surname,given_names,pref_title " + "    from sr_new_name " + "   where name_id = ", " "}, new Sybase.PowerBuilder.IPBValue[] {a_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {a_id}, PBselect_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						PBs_surname = (Sybase.PowerBuilder.PBString)PBselect_values[0];
 						PBs_given_names = (Sybase.PowerBuilder.PBString)PBselect_values[1];
 						PBs_pref_title = (Sybase.PowerBuilder.PBString)PBselect_values[2];
@@ -307,7 +307,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 					}
 				}
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, SQLCA);
+			Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, SQLCA);
 		}
 		// Every path returns the same list object. When the login fails it carries only the status
 		// and message.

@@ -27,7 +27,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 		// Works on a copy of the login result, so later changes never touch the object returned by
 		// f_check_login.
-		lst_login  = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lst_login  = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 
 		lb_validated = lst_login.validated;
 		li_status = lst_login.ws_status;
@@ -45,7 +45,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		// afterwards.
 		IPBValue[] lv_blob_values = new IPBValue[] {lb_blob};
 
-		DBStatement stmt_2 = (DBStatement)new DBStatement
+		DBStatement stmt_2 = new DBStatement
 		(
 			new string[] {"selectblob oi_template     from sr_notify_cust    where service_code = '1000'    and request_code = '1005'    and function_code = '1001' "},
 			null
@@ -53,7 +53,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		PBSQL.SelectBlob
 		(
 			Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
-			(DBStatement)new DBStatement
+			new DBStatement
 			(
 				stmt_2,
 				new DBOutputVarInfo[] {new DBOutputVarInfo(false)}
@@ -68,7 +68,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		ls_html = PBSystemFunctions.String(lb_blob, new PBEncodingValue((byte)PBEncoding.ANSI));
 
 		// A null or empty template skips all bookmark filling and leaves ls_html as it is.
-		if (((PBBoolean)(!PBSystemFunctions.IsNull(ls_html) & ((PBString)ls_html != "")) != false))
+		if (((!PBSystemFunctions.IsNull(ls_html) & (ls_html != "")) != false))
 		{
 
 			// Each bookmark takes two calls. Mode "G" with a bookmark name returns its s_position,
@@ -77,7 +77,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			st_fill.s_data = "request_id";
 			st_fill.s_html = ls_html;
 
-			st_get = (c__st_bm_gf_bms)PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
+			st_get = PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
 
 			li_position = st_get.s_position;
 
@@ -86,7 +86,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			st_fill.s_html = ls_html;
 			st_fill.s_position = li_position;
 
-			st_get = (c__st_bm_gf_bms)PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
+			st_get = PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
 
 			// Each later lookup runs on this updated HTML, so positions found earlier may no
 			// longer hold after a fill and the steps must keep this order.
@@ -97,7 +97,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			st_fill.s_html = ls_html;
 			st_fill.s_position = li_position;
 
-			st_get = (c__st_bm_gf_bms)PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
+			st_get = PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
 
 			li_position = st_get.s_position;
 
@@ -106,7 +106,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			st_fill.s_html = ls_html;
 			st_fill.s_position = li_position;
 
-			st_get = (c__st_bm_gf_bms)PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
+			st_get = PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
 
 			ls_html = st_get.s_name;
 
@@ -114,7 +114,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			st_fill.s_data = "service_name";
 			st_fill.s_html = ls_html;
 
-			st_get = (c__st_bm_gf_bms)PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
+			st_get = PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
 
 			li_position = st_get.s_position;
 
@@ -123,7 +123,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			st_fill.s_html = ls_html;
 			st_fill.s_position = li_position;
 
-			st_get = (c__st_bm_gf_bms)PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
+			st_get = PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
 
 			ls_html = st_get.s_name;
 
@@ -131,7 +131,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			st_fill.s_data = "request_name";
 			st_fill.s_html = ls_html;
 
-			st_get = (c__st_bm_gf_bms)PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
+			st_get = PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
 
 			li_position = st_get.s_position;
 
@@ -140,7 +140,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			st_fill.s_html = ls_html;
 			st_fill.s_position = li_position;
 
-			st_get = (c__st_bm_gf_bms)PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
+			st_get = PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
 
 			ls_html = st_get.s_name;
 
@@ -148,7 +148,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			st_fill.s_data = "function_name";
 			st_fill.s_html = ls_html;
 
-			st_get = (c__st_bm_gf_bms)PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
+			st_get = PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
 
 			li_position = st_get.s_position;
 
@@ -157,7 +157,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			st_fill.s_html = ls_html;
 			st_fill.s_position = li_position;
 
-			st_get = (c__st_bm_gf_bms)PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
+			st_get = PBSystemFunctions.PBClone(c__f_bm_get_fill_bms.f_bm_get_fill_bms(st_fill));
 
 			ls_html = st_get.s_name;
 

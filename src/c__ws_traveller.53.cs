@@ -35,7 +35,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
         DBCursor DECLARE_c1 = null;
         // The login check's status and message are kept so that a rejected caller gets them back
         // unchanged, with no categories.
-        c_login = (c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password)));
+        c_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         validated = c_login.validated;
         v_cnt = c_login.ws_status;
         v_msg_str = c_login.ws_message;
@@ -55,10 +55,10 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
             }
             // The cursor runs on the application's shared transaction object, so it must be closed
             // below before the method returns.
-            PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DECLARE_c1);
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DECLARE_c1);
             while ((v_eof == new PBLong(0))) {
                 IPBValue[] fetch_vars = new IPBValue[]{a_category_id, a_category_txt, a_active_ind, a_category_desc, a_category_url, v_mand_fields, v_display_fields, v_default_field_names, a_bypass_alloc, a_show_inlist};
-                PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DECLARE_c1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, fetch_vars);
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DECLARE_c1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, fetch_vars);
                 a_category_id = (PBString)fetch_vars[0];
                 a_category_txt = (PBString)fetch_vars[1];
                 a_active_ind = (PBString)fetch_vars[2];
@@ -72,25 +72,25 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 // Any non-zero SQLCode, whether end of data or an error, stops the loop. Rows read
                 // before it are kept, and the success status below is still set.
                 temp0 = ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != new PBInt(0)));
-                if (((bool)(temp0))) {
+                if (temp0) {
                     v_eof = new PBInt(1);
                 } else {
                     valid_login = new PBBoolean(true);
                     temp0 = ((bool)(valid_login == new PBBoolean(true)));
-                    if (((bool)(temp0))) {
+                    if (temp0) {
                         counter = counter + new PBInt(1);
                         cat_det.category_id = a_category_id;
                         cat_det.active_ind = a_active_ind;
                         // A missing bypass flag is reported as "N" rather than null, so callers
                         // always receive a Y/N value.
                         temp0 = ((bool)((PBSystemFunctions.IsNull(a_bypass_alloc) | (a_bypass_alloc == new PBString("")))));
-                        if (((bool)(temp0))) {
+                        if (temp0) {
                             a_bypass_alloc = new PBString("N");
                         }
                         // The query already limits rows to null, empty or "Y", so this only
                         // normalises the null and empty cases to "Y".
                         temp0 = ((bool)((PBSystemFunctions.IsNull(a_show_inlist) | (a_show_inlist == new PBString("")))));
-                        if (((bool)(temp0))) {
+                        if (temp0) {
                             a_show_inlist = new PBString("Y");
                         }
                         cat_det.category = a_category_txt;
@@ -99,20 +99,20 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                         cat_det.bypass = a_bypass_alloc;
                         cat_det.show_ind = a_show_inlist;
                         temp0 = ((bool)((PBSystemFunctions.IsNull(v_mand_fields) | (v_mand_fields == new PBString("")))));
-                        if (((bool)(temp0))) {
+                        if (temp0) {
                             // The default applies only when the column is null or empty. With this
                             // default, positions 1, 7, 8, 9 and 23 (description, location suburb,
                             // postcode, additional description and contact number) are mandatory.
                             v_mand_fields = new PBString("YNNNNNYYYNNNNNNNNNNNNNYNN");
                         }
                         temp0 = ((bool)((PBSystemFunctions.IsNull(v_display_fields) | (v_display_fields == new PBString("")))));
-                        if (((bool)(temp0))) {
+                        if (temp0) {
                             // All 16 display flags are "Y", so by default every section and field
                             // is shown.
                             v_display_fields = new PBString("YYYYYYYYYYYYYYYY");
                         }
                         temp0 = ((bool)((PBSystemFunctions.IsNull(v_default_field_names) | (v_default_field_names == new PBString("")))));
-                        if (((bool)(temp0))) {
+                        if (temp0) {
                             // Three headings separated by "|", consumed in order by the tokenising
                             // loop below.
                             v_default_field_names = new PBString("Describe your Request/Concern|Customer Details|Address of Issue");
@@ -128,7 +128,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                             // field optional.
                             v_field_name = PBSystemFunctions.Mid(v_mand_fields, idx, new PBInt(1));
                             temp0 = ((bool)((PBSystemFunctions.IsNull(v_field_name) | (v_field_name == new PBString("")))));
-                            if (((bool)(temp0))) {
+                            if (temp0) {
                                 v_field_name = new PBString("N");
                             }
                             i = idx;
@@ -195,7 +195,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                             // mandatory default.
                             v_field_name = PBSystemFunctions.Mid(v_display_fields, idx, new PBInt(1));
                             temp0 = ((bool)((PBSystemFunctions.IsNull(v_field_name) | (v_field_name == new PBString("")))));
-                            if (((bool)(temp0))) {
+                            if (temp0) {
                                 v_field_name = new PBString("Y");
                             }
                             i = idx;
@@ -245,7 +245,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                             // idx only advances on a non-empty token, so it counts real headings
                             // rather than separators.
                             temp0 = ((bool)(v_field_name != new PBString("")));
-                            if (((bool)(temp0))) {
+                            if (temp0) {
                                 idx = idx + new PBInt(1);
                             }
                             if ((idx == new PBInt(1))) {
@@ -261,11 +261,11 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                         // as a clone; otherwise later rows would overwrite entries already in the
                         // list. The counter decides the slot, so the list order follows the cursor
                         // order.
-                        cat_list.categories[cat_list.categories.Extend((int)counter)] = (c__category_det)(PBSystemFunctions.PBClone(cat_det));
+                        cat_list.categories[cat_list.categories.Extend((int)counter)] = PBSystemFunctions.PBClone(cat_det);
                     }
                 }
             }
-            PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, DECLARE_c1);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, DECLARE_c1);
             // Status 11 with an empty message is returned whenever the cursor loop finishes,
             // including when no rows matched.
             cat_list.ws_status = new PBInt(11);
@@ -285,7 +285,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
         PBBoolean v_valid_login = PBBoolean.DefaultValue;
         c__st_rs_kbase_det kbase_list = (c__st_rs_kbase_det)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_kbase_det));
         c__portal_login portal_login = (c__portal_login)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
-        portal_login = (c__portal_login)(PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password)));
+        portal_login = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
         v_valid_login = portal_login.s_validated;
         v_ws_status = portal_login.ws_status;
         v_ws_message = portal_login.ws_message;
@@ -302,14 +302,14 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
         } else {
             // After a valid portal login the whole result, including status and message, comes
             // from the knowledge-base lookup. The login's own status is not merged in.
-            kbase_list = (c__st_rs_kbase_det)(PBSystemFunctions.PBClone(c__f_rs_kbase_det_v5.f_rs_kbase_det_v5(kbase_det)));
+            kbase_list = PBSystemFunctions.PBClone(c__f_rs_kbase_det_v5.f_rs_kbase_det_v5(kbase_det));
         }
         // The test uses the login's message, not the lookup result. Pos returns 0 when "database"
         // does not appear, and in that case the shared transaction is disconnected.
         pos_err = PBSystemFunctions.Pos(v_ws_message, new PBString("database"));
         temp0 = ((bool)(pos_err == new PBInt(0)));
-        if (((bool)(temp0))) {
-            PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+        if (temp0) {
+            PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
         return kbase_list;
     }

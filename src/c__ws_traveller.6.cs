@@ -52,24 +52,24 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 		c__db_connection_result db_connection_result = ((c__db_connection_result)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result)));
 		Sybase.PowerBuilder.DB.DBCursor animal_cur = null;
 		// Statements
-		login_result = (c__login_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone((c__f_check_login.f_check_login(user_id,password)));
+		login_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone((c__f_check_login.f_check_login(user_id,password)));
 		// The login result decides which of the two top-level branches runs, and its message is
 		// examined again before the disconnect at the end.
-		validated = (Sybase.PowerBuilder.PBBoolean)(login_result.validated);
-		ws_status = (Sybase.PowerBuilder.PBLong)(login_result.ws_status);
-		ws_message = (Sybase.PowerBuilder.PBString)(login_result.ws_message);
+		validated = login_result.validated;
+		ws_status = login_result.ws_status;
+		ws_message = login_result.ws_message;
 		// When the login is not validated, the result carries only the login status and message.
 		// No database work is done and no fields are returned.
-		if ((Sybase.PowerBuilder.PBBoolean)(validated == new Sybase.PowerBuilder.PBBoolean(false))) {
-			ws_results.ws_status = (Sybase.PowerBuilder.PBLong)(ws_status);
-			ws_results.ws_message = (Sybase.PowerBuilder.PBString)(ws_message);
+		if ((validated == new Sybase.PowerBuilder.PBBoolean(false))) {
+			ws_results.ws_status = ws_status;
+			ws_results.ws_message = ws_message;
 		}
 		else {
-			db_connection_result = (c__db_connection_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone((ws_connect_prop_sys()));
-			db_status = (Sybase.PowerBuilder.PBLong)(db_connection_result.ws_status);
+			db_connection_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone((ws_connect_prop_sys()));
+			db_status = db_connection_result.ws_status;
 			// A status of 0 from ws_connect_prop_sys means the connection is usable. Any other
 			// value skips the query.
-			if ((Sybase.PowerBuilder.PBBoolean)(db_status == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
+			if ((db_status == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
 				// The select list order must match the 21 fetch slots below, one for one. Property
 				// No comes before Address here, and slots 19 and 20 follow that order. All of the
 				// columns are fetched as strings, so DOB and Age arrive as text. A missing licence
@@ -78,7 +78,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 				// no open property link, owner, descriptor, street or locality. If an animal has
 				// more than one open 'aniprop' or 'aniowner' association, the joins return several
 				// rows, and only the first row fetched is used.
-				sqlsa = (Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(@"select 'Animal No' = animal_ctr, 'Animal Type' = animal_type, 'Licence No' = ISNULL(licence_no, ''), 'DOB' = ISNULL(ani.date_of_birth, 0), 'Age' = ISNULL(datediff(Year, ani.date_of_birth, getdate()), 0) ")
+				sqlsa = (new Sybase.PowerBuilder.PBString(@"select 'Animal No' = animal_ctr, 'Animal Type' = animal_type, 'Licence No' = ISNULL(licence_no, ''), 'DOB' = ISNULL(ani.date_of_birth, 0), 'Age' = ISNULL(datediff(Year, ani.date_of_birth, getdate()), 0) ")
 					+ new Sybase.PowerBuilder.PBString(@", 'Status' = disposal_desc, 'Animal Name' = animal_name, 'DeSexed' = desexed, 'Breed' = brd.description, 'Colour' = clr.description, 'Class' = cla.description ")
 					+ new Sybase.PowerBuilder.PBString(@", 'Gender' = (case ani.gender when 'M' then 'Male' when 'F' then 'Female' else Null end) ")
 					+ new Sybase.PowerBuilder.PBString(@", 'Chip No' =  ISNULL(chip_no, '') ")
@@ -118,41 +118,41 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 				// The id is placed inside a quoted literal, and each single quote is doubled so
 				// the id cannot end that literal early. A null search_id becomes '', which matches
 				// only an animal_ctr equal to ''.
-				sqlsa = (Sybase.PowerBuilder.PBString)(sqlsa + new Sybase.PowerBuilder.PBString(@" where ani.animal_ctr = '") + new Sybase.PowerBuilder.PBString((object.Equals(search_id, null) || search_id.Value == null) ? "" : search_id.Value.Replace("'", "''")) + new Sybase.PowerBuilder.PBString(@"'"));
+				sqlsa = (sqlsa + new Sybase.PowerBuilder.PBString(@" where ani.animal_ctr = '") + new Sybase.PowerBuilder.PBString((object.Equals(search_id, null) || search_id.Value == null) ? "" : search_id.Value.Replace("'", "''")) + new Sybase.PowerBuilder.PBString(@"'"));
 				// The cursor is bound to the application's dynamic staging area. It must exist
 				// before Prepare fills that area, and Open then runs the prepared text.
 				animal_cur = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1",c__traveller.GetCurrentApplication().sqlsa);
 				// The statement text is prepared into the application's dynamic staging area and
 				// runs on proptransobj, the connection opened by ws_connect_prop_sys.
-				Sybase.PowerBuilder.DB.PBSQL.Prepare(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlsa,sqlsa.Value,proptransobj);
+				Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlsa,sqlsa.Value,proptransobj);
 				if (object.Equals((animal_cur),null)) {
 					animal_cur = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1",c__traveller.GetCurrentApplication().sqlsa);
 				}
-				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,(animal_cur));
+				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,(animal_cur));
 				// Exactly one row is fetched. The values array, the output info list and the type
 				// array must all stay at 21 entries in the same order as the select list.
 				Sybase.PowerBuilder.IPBValue[] sqlCachedFetch_c__ws_traveller_0 = new Sybase.PowerBuilder.IPBValue[21];
-				sqlCachedFetch_c__ws_traveller_0[0] = ((Sybase.PowerBuilder.IPBValue)(animal_no));
-				sqlCachedFetch_c__ws_traveller_0[1] = ((Sybase.PowerBuilder.IPBValue)(animal_type));
-				sqlCachedFetch_c__ws_traveller_0[2] = ((Sybase.PowerBuilder.IPBValue)(licence_no));
-				sqlCachedFetch_c__ws_traveller_0[3] = ((Sybase.PowerBuilder.IPBValue)(date_of_birth));
-				sqlCachedFetch_c__ws_traveller_0[4] = ((Sybase.PowerBuilder.IPBValue)(age));
-				sqlCachedFetch_c__ws_traveller_0[5] = ((Sybase.PowerBuilder.IPBValue)(animal_status));
-				sqlCachedFetch_c__ws_traveller_0[6] = ((Sybase.PowerBuilder.IPBValue)(animal_name));
-				sqlCachedFetch_c__ws_traveller_0[7] = ((Sybase.PowerBuilder.IPBValue)(desexed));
-				sqlCachedFetch_c__ws_traveller_0[8] = ((Sybase.PowerBuilder.IPBValue)(breed_desc));
-				sqlCachedFetch_c__ws_traveller_0[9] = ((Sybase.PowerBuilder.IPBValue)(colour_desc));
-				sqlCachedFetch_c__ws_traveller_0[10] = ((Sybase.PowerBuilder.IPBValue)(animal_class));
-				sqlCachedFetch_c__ws_traveller_0[11] = ((Sybase.PowerBuilder.IPBValue)(gender));
-				sqlCachedFetch_c__ws_traveller_0[12] = ((Sybase.PowerBuilder.IPBValue)(chip_no));
-				sqlCachedFetch_c__ws_traveller_0[13] = ((Sybase.PowerBuilder.IPBValue)(owner_surname));
-				sqlCachedFetch_c__ws_traveller_0[14] = ((Sybase.PowerBuilder.IPBValue)(owner_given));
-				sqlCachedFetch_c__ws_traveller_0[15] = ((Sybase.PowerBuilder.IPBValue)(owner_title));
-				sqlCachedFetch_c__ws_traveller_0[16] = ((Sybase.PowerBuilder.IPBValue)(owner_home_phone));
-				sqlCachedFetch_c__ws_traveller_0[17] = ((Sybase.PowerBuilder.IPBValue)(owner_mobile));
-				sqlCachedFetch_c__ws_traveller_0[18] = ((Sybase.PowerBuilder.IPBValue)(owner_work_phone));
-				sqlCachedFetch_c__ws_traveller_0[19] = ((Sybase.PowerBuilder.IPBValue)(property_number));
-				sqlCachedFetch_c__ws_traveller_0[20] = ((Sybase.PowerBuilder.IPBValue)(animal_address));
+				sqlCachedFetch_c__ws_traveller_0[0] = animal_no;
+				sqlCachedFetch_c__ws_traveller_0[1] = animal_type;
+				sqlCachedFetch_c__ws_traveller_0[2] = licence_no;
+				sqlCachedFetch_c__ws_traveller_0[3] = date_of_birth;
+				sqlCachedFetch_c__ws_traveller_0[4] = age;
+				sqlCachedFetch_c__ws_traveller_0[5] = animal_status;
+				sqlCachedFetch_c__ws_traveller_0[6] = animal_name;
+				sqlCachedFetch_c__ws_traveller_0[7] = desexed;
+				sqlCachedFetch_c__ws_traveller_0[8] = breed_desc;
+				sqlCachedFetch_c__ws_traveller_0[9] = colour_desc;
+				sqlCachedFetch_c__ws_traveller_0[10] = animal_class;
+				sqlCachedFetch_c__ws_traveller_0[11] = gender;
+				sqlCachedFetch_c__ws_traveller_0[12] = chip_no;
+				sqlCachedFetch_c__ws_traveller_0[13] = owner_surname;
+				sqlCachedFetch_c__ws_traveller_0[14] = owner_given;
+				sqlCachedFetch_c__ws_traveller_0[15] = owner_title;
+				sqlCachedFetch_c__ws_traveller_0[16] = owner_home_phone;
+				sqlCachedFetch_c__ws_traveller_0[17] = owner_mobile;
+				sqlCachedFetch_c__ws_traveller_0[18] = owner_work_phone;
+				sqlCachedFetch_c__ws_traveller_0[19] = property_number;
+				sqlCachedFetch_c__ws_traveller_0[20] = animal_address;
 				// Each DBOutputVarInfo entry lines up by position with a slot in the values array.
 				Sybase.PowerBuilder.DB.DBStatement sqlCachedFetch_c__ws_traveller_0_s = new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 				new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
@@ -198,7 +198,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 				sqlCachedFetch_c__ws_traveller_0_t[18] = Sybase.PowerBuilder.PBDataType.String;
 				sqlCachedFetch_c__ws_traveller_0_t[19] = Sybase.PowerBuilder.PBDataType.String;
 				sqlCachedFetch_c__ws_traveller_0_t[20] = Sybase.PowerBuilder.PBDataType.String;
-				Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,animal_cur,sqlCachedFetch_c__ws_traveller_0_s,sqlCachedFetch_c__ws_traveller_0_t,sqlCachedFetch_c__ws_traveller_0);
+				Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,animal_cur,sqlCachedFetch_c__ws_traveller_0_s,sqlCachedFetch_c__ws_traveller_0_t,sqlCachedFetch_c__ws_traveller_0);
 				// The fetched values are read back from the same slots they were bound to. If a
 				// column is moved in the select list, these lines must move with it.
 				animal_no = (Sybase.PowerBuilder.PBString)(sqlCachedFetch_c__ws_traveller_0[0]);
@@ -224,119 +224,119 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 				animal_address = (Sybase.PowerBuilder.PBString)(sqlCachedFetch_c__ws_traveller_0[20]);;
 				// The cursor is closed straight after the single fetch, before any output is
 				// built.
-				Sybase.PowerBuilder.PBLong fetch_code = (Sybase.PowerBuilder.PBLong)(proptransobj.SQLCode);
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,(animal_cur));
+				Sybase.PowerBuilder.PBLong fetch_code = proptransobj.SQLCode;
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,(animal_cur));
 				// Fields are added only when SQLCode is 0. Otherwise the result holds no fields,
 				// and its ws_status and ws_message are not set in this branch.
-				if ((Sybase.PowerBuilder.PBBoolean)(fetch_code == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
+				if ((fetch_code == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
 					// Nulls are replaced with "" before Trim, because a PowerBuilder function
 					// given a null argument returns null.
-					if ((Sybase.PowerBuilder.PBBoolean)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(owner_home_phone))) {
-						owner_home_phone = (Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(""));
+					if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(owner_home_phone))) {
+						owner_home_phone = new Sybase.PowerBuilder.PBString("");
 					}
-					if ((Sybase.PowerBuilder.PBBoolean)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(owner_mobile))) {
-						owner_mobile = (Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(""));
+					if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(owner_mobile))) {
+						owner_mobile = new Sybase.PowerBuilder.PBString("");
 					}
-					if ((Sybase.PowerBuilder.PBBoolean)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(owner_work_phone))) {
-						owner_work_phone = (Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(""));
+					if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(owner_work_phone))) {
+						owner_work_phone = new Sybase.PowerBuilder.PBString("");
 					}
 					// arr starts at 0 and is incremented before each label/value pair. field_name
 					// and data_value therefore grow together as parallel 1-based arrays, where
 					// index n holds a label and its value. Nineteen pairs are produced.
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Animal No")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(animal_no));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Animal No");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = animal_no;
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Animal Type")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(animal_type)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Animal Type");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(animal_type);
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Licence")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(licence_no)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Licence");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(licence_no);
 					arr++;
 					// The fetched date text is parsed with Date() and re-rendered as
 					// day-month-year. In a PowerBuilder date format, mm means month, so the output
 					// has a two-digit day, a two-digit month and a four-digit year.
-					date_of_birth = (Sybase.PowerBuilder.PBString)(Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBSystemFunctions.Date(date_of_birth)),new Sybase.PowerBuilder.PBString(@"dd-mm-yyyy")));
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Date of Birth")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(date_of_birth));
+					date_of_birth = Sybase.PowerBuilder.PBSystemFunctions.String((Sybase.PowerBuilder.PBSystemFunctions.Date(date_of_birth)),new Sybase.PowerBuilder.PBString(@"dd-mm-yyyy"));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Date of Birth");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = date_of_birth;
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Age")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(age)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Age");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(age);
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Animal Status")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(animal_status)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Animal Status");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(animal_status);
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Animal Name")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(animal_name)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Animal Name");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(animal_name);
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Desexed")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(desexed)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Desexed");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(desexed);
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Breed")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(breed_desc)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Breed");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(breed_desc);
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Colour")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(colour_desc)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Colour");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(colour_desc);
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Class")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(animal_class)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Class");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(animal_class);
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Gender")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(gender)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Gender");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(gender);
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Chip No")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(chip_no)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Chip No");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(chip_no);
 					// The three name parts are set to "" when null, because PowerBuilder string
 					// concatenation with a null operand yields null, which would blank the whole
 					// owner name.
-					if ((Sybase.PowerBuilder.PBBoolean)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(owner_surname))) {
-						owner_surname = (Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(""));
+					if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(owner_surname))) {
+						owner_surname = new Sybase.PowerBuilder.PBString("");
 					}
-					if ((Sybase.PowerBuilder.PBBoolean)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(owner_given))) {
-						owner_given = (Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(""));
+					if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(owner_given))) {
+						owner_given = new Sybase.PowerBuilder.PBString("");
 					}
-					if ((Sybase.PowerBuilder.PBBoolean)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(owner_title))) {
-						owner_title = (Sybase.PowerBuilder.PBString)(new Sybase.PowerBuilder.PBString(""));
+					if (Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)(owner_title))) {
+						owner_title = new Sybase.PowerBuilder.PBString("");
 					}
 					// Trim removes only leading and trailing spaces. With title "Mr", given names
 					// "" and surname "B", the result is "Mr  B" with two inner spaces. With title
 					// "", given "A" and surname "B", the result is "A B".
-					owner_name = (Sybase.PowerBuilder.PBString)(Sybase.PowerBuilder.PBSystemFunctions.Trim(owner_title + new Sybase.PowerBuilder.PBString(" ") + owner_given + new Sybase.PowerBuilder.PBString(" ") + owner_surname));
+					owner_name = Sybase.PowerBuilder.PBSystemFunctions.Trim(owner_title + new Sybase.PowerBuilder.PBString(" ") + owner_given + new Sybase.PowerBuilder.PBString(" ") + owner_surname);
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Owner Name")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(owner_name)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Owner Name");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(owner_name);
 					// The "Owner Phone" label carries the home phone number.
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Owner Phone")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(owner_home_phone)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Owner Phone");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(owner_home_phone);
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Owner Mobile")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(owner_mobile)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Owner Mobile");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(owner_mobile);
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Owner Work Phone")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(owner_work_phone)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Owner Work Phone");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(owner_work_phone);
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Address")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(Sybase.PowerBuilder.PBSystemFunctions.Trim(animal_address)));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Address");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = Sybase.PowerBuilder.PBSystemFunctions.Trim(animal_address);
 					// Property No is returned as fetched, without Trim, and is null when the
 					// animal has no open property association.
 					arr++;
-					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.field_name).Extend((int)arr)] = ((object)(new Sybase.PowerBuilder.PBString(@"Property No")));
-					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[((Sybase.PowerBuilder.PBUnboundedArray)ws_results.data_value).Extend((int)arr)] = ((object)(property_number));
+					((Sybase.PowerBuilder.PBArray)ws_results.field_name)[ws_results.field_name.Extend((int)arr)] = new Sybase.PowerBuilder.PBString(@"Property No");
+					((Sybase.PowerBuilder.PBArray)ws_results.data_value)[ws_results.data_value.Extend((int)arr)] = property_number;
 				}
 			}
 			else {
 				// The connection's own failure status and message are passed back to the caller,
 				// and no fields are added.
-				ws_results.ws_status = (Sybase.PowerBuilder.PBLong)(db_connection_result.ws_status);
-				ws_results.ws_message = (Sybase.PowerBuilder.PBString)(db_connection_result.ws_message);
+				ws_results.ws_status = db_connection_result.ws_status;
+				ws_results.ws_message = db_connection_result.ws_message;
 			}
 			// The sqlca disconnect runs only when the login message does not contain "database".
 			// Pos returns 0 when the text is absent and is case-sensitive. This check runs after
 			// both the connected branch and the connection-failure branch.
-			my_pos = (Sybase.PowerBuilder.PBLong)(Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message,new Sybase.PowerBuilder.PBString(@"database")));
-			if ((Sybase.PowerBuilder.PBBoolean)(my_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
-				Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+			my_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ws_message,new Sybase.PowerBuilder.PBString(@"database"));
+			if ((my_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
+				Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return ws_results;

@@ -71,16 +71,16 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 			// ORDER BY name_id desc ;
 			// FETCH c1 INTO :l_name_count ;
 			// CLOSE c1 ;
-			l_get_name_cur = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new String[]{"select name_id from sr_new_name    where upper (surname)= upper (", ")and upper (given_names)= upper (", ")and name_ctr = ", "    order by name_id desc "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_surname, (Sybase.PowerBuilder.IPBValue)l_given_names, (Sybase.PowerBuilder.IPBValue)l_name_ctr}, c__traveller.GetCurrentApplication().sqlca);
-			Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, l_get_name_cur);
-			l_sql_values = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_count};
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, l_get_name_cur, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long}, l_sql_values
+			l_get_name_cur = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new String[]{"select name_id from sr_new_name    where upper (surname)= upper (", ")and upper (given_names)= upper (", ")and name_ctr = ", "    order by name_id desc "}, new Sybase.PowerBuilder.IPBValue[]{l_surname, l_given_names, l_name_ctr}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_get_name_cur);
+			l_sql_values = new Sybase.PowerBuilder.IPBValue[]{l_name_count};
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_get_name_cur, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long}, l_sql_values
 			);
 			// The fetched name_id is written back into l_name_count, so from here on a positive
 			// l_name_count holds a record id rather than a count, and the next test relies on
 			// that.
 			l_name_count = (Sybase.PowerBuilder.PBLong)l_sql_values[0];
-			Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, l_get_name_cur);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_get_name_cur);
 		}
 		// A positive value means an existing record is reused; otherwise a new name id is
 		// allocated and a row is inserted.
@@ -92,8 +92,8 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 			//   INTO :l_found_ctr  
 			//   FROM sr_new_name  
 			//  WHERE name_id = :l_name_id   
-			l_sql_values = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_found_ctr};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new String[]{"select name_ctr     from sr_new_name    where name_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_id}, l_sql_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+			l_sql_values = new Sybase.PowerBuilder.IPBValue[]{l_found_ctr};
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new String[]{"select name_ctr     from sr_new_name    where name_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_name_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{l_name_id}, l_sql_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 			l_found_ctr = (Sybase.PowerBuilder.PBLong)l_sql_values[0];
 			// A stored null name_ctr is treated as 0 so that the following test can decide whether
 			// to attach the caller's name_ctr.
@@ -109,13 +109,13 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 				// UPDATE sr_new_name  
 				// SET name_ctr = :l_name_ctr
 				//   where name_id = :l_name_id ;
-				Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new String[]{"update sr_new_name    set name_ctr = ", "    where name_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_ctr, (Sybase.PowerBuilder.IPBValue)l_name_id}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_ctr, (Sybase.PowerBuilder.IPBValue)l_name_id}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new String[]{"update sr_new_name    set name_ctr = ", "    where name_id = ", " "}, new Sybase.PowerBuilder.IPBValue[]{l_name_ctr, l_name_id}), new Sybase.PowerBuilder.IPBValue[]{l_name_ctr, l_name_id}, c__traveller.GetCurrentApplication().sqlca);
 				// A failed update is rolled back, but l_status and l_message keep their defaults,
 				// so the caller still gets the existing name_id without an error status.
 				if(!(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0))) {
-					Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				} else {
-					Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 		} else {
@@ -153,16 +153,16 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 			//   :l_company_name  ,
 			//   :l_name_ctr
 			// )  ;
-			Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new String[]{"insert Into sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,   fax_no,email_address,company_name,name_ctr)   values (", ",", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ")"}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_id, (Sybase.PowerBuilder.IPBValue)l_surname, (Sybase.PowerBuilder.IPBValue)l_given_names, (Sybase.PowerBuilder.IPBValue)l_initials, (Sybase.PowerBuilder.IPBValue)l_title, (Sybase.PowerBuilder.IPBValue)l_telephone, (Sybase.PowerBuilder.IPBValue)l_work_phone, (Sybase.PowerBuilder.IPBValue)l_mobile_no, (Sybase.PowerBuilder.IPBValue)l_fax_no, (Sybase.PowerBuilder.IPBValue)l_email_address, (Sybase.PowerBuilder.IPBValue)l_company_name, (Sybase.PowerBuilder.IPBValue)l_name_ctr}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_name_id, (Sybase.PowerBuilder.IPBValue)l_surname, (Sybase.PowerBuilder.IPBValue)l_given_names, (Sybase.PowerBuilder.IPBValue)l_initials, (Sybase.PowerBuilder.IPBValue)l_title, (Sybase.PowerBuilder.IPBValue)l_telephone, (Sybase.PowerBuilder.IPBValue)l_work_phone, (Sybase.PowerBuilder.IPBValue)l_mobile_no, (Sybase.PowerBuilder.IPBValue)l_fax_no, (Sybase.PowerBuilder.IPBValue)l_email_address, (Sybase.PowerBuilder.IPBValue)l_company_name, (Sybase.PowerBuilder.IPBValue)l_name_ctr}, c__traveller.GetCurrentApplication().sqlca);
+			Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new String[]{"insert Into sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,   fax_no,email_address,company_name,name_ctr)   values (", ",", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ")"}, new Sybase.PowerBuilder.IPBValue[]{l_name_id, l_surname, l_given_names, l_initials, l_title, l_telephone, l_work_phone, l_mobile_no, l_fax_no, l_email_address, l_company_name, l_name_ctr}), new Sybase.PowerBuilder.IPBValue[]{l_name_id, l_surname, l_given_names, l_initials, l_title, l_telephone, l_work_phone, l_mobile_no, l_fax_no, l_email_address, l_company_name, l_name_ctr}, c__traveller.GetCurrentApplication().sqlca);
 			// On insert failure the returned name_id is 0 and ws_status is -1, with the database
 			// error text appended to the message.
 			if(!(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0))) {
 				l_message = new Sybase.PowerBuilder.PBString("Error creating new name ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-				Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				l_name_id = new Sybase.PowerBuilder.PBInt(0);
 				l_status = new Sybase.PowerBuilder.PBInt(-1);
 			} else {
-				Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				// Status 0 and the message below are set only on a successful insert; the reuse
 				// path returns l_status and l_message with their default values.
 				l_status = new Sybase.PowerBuilder.PBInt(0);
@@ -196,7 +196,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 		Sybase.PowerBuilder.PBString l_name_type = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString l_company_name = Sybase.PowerBuilder.PBString.DefaultValue;
 		c__name_details a_name_details = (c__name_details)((Sybase.PowerBuilder.IPBSession)(Sybase.PowerBuilder.PBSessionBase.GetCurrentSession())).CreateInstance(typeof(c__name_details));
-		Sybase.PowerBuilder.IPBValue[] l_sql_values = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)l_surname, (Sybase.PowerBuilder.IPBValue)l_given_names, (Sybase.PowerBuilder.IPBValue)l_title_desc, (Sybase.PowerBuilder.IPBValue)l_home_phone, (Sybase.PowerBuilder.IPBValue)l_work_phone, (Sybase.PowerBuilder.IPBValue)l_mobile_phone, (Sybase.PowerBuilder.IPBValue)l_fax_phone, (Sybase.PowerBuilder.IPBValue)l_email_address, (Sybase.PowerBuilder.IPBValue)l_name_type};
+		Sybase.PowerBuilder.IPBValue[] l_sql_values = new Sybase.PowerBuilder.IPBValue[]{l_surname, l_given_names, l_title_desc, l_home_phone, l_work_phone, l_mobile_phone, l_fax_phone, l_email_address, l_name_type};
 
 		// SELECT name,   
 		//       given_names,
@@ -219,7 +219,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 		//   FROM nucname  
 		//  WHERE name_ctr = :name_ctr  
 		//     ;
-		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new String[]{"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,fax_phone,email_address,name_type_desc     from nucname    where name_ctr = ", "    "}, new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)name_ctr}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)name_ctr}, l_sql_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, proptransobj
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new String[]{"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,fax_phone,email_address,name_type_desc     from nucname    where name_ctr = ", "    "}, new Sybase.PowerBuilder.IPBValue[]{name_ctr}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{name_ctr}, l_sql_values, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, proptransobj
 		);
 		l_surname = (Sybase.PowerBuilder.PBString)l_sql_values[0];
 		l_given_names = (Sybase.PowerBuilder.PBString)l_sql_values[1];
@@ -330,7 +330,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 		a_name_details.name_ctr.AssignFrom((Sybase.PowerBuilder.PBDecimal)name_ctr);
 		// The result of ws_new_name is cloned before it is returned, so the caller gets a copy
 		// rather than the instance that ws_new_name returned.
-		a_name_details = (c__name_details)Sybase.PowerBuilder.PBSystemFunctions.PBClone(ws_new_name(a_name_details));
+		a_name_details = Sybase.PowerBuilder.PBSystemFunctions.PBClone(ws_new_name(a_name_details));
 		return a_name_details;
 	}
 	#endregion

@@ -34,7 +34,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		c__db_connection_result lpo_result_2 = (c__db_connection_result)((IPBSession)PBSession.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result));
 		// The login result is cloned so later changes here do not touch the object returned by
 		// f_check_login.
-		lpo_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lpo_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		validated = lpo_result.validated;
 		ws_status = lpo_result.ws_status;
 		ws_message = lpo_result.ws_message;
@@ -54,7 +54,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				lcount , 
 				ll_name_id
 			};
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 				"select count (name_ctr),max (name_id)    from sr_new_name    where name_ctr = " , " " 
 			}, new IPBValue[] {
 				ll_name_ctr
@@ -74,18 +74,18 @@ public partial class c__ws_traveller : PBNonVisualObject
 			// existing max(name_id).
 			if ((bool)(lcount == (PBLong)new PBInt(0)))
 			{
-				lpo_result_2 = (c__db_connection_result)PBSystemFunctions.PBClone(ws_connect_prop_sys());
+				lpo_result_2 = PBSystemFunctions.PBClone(ws_connect_prop_sys());
 				ws_status = lpo_result_2.ws_status;
 				if ((bool)(ws_status == (PBLong)new PBInt(0)))
 				{
 					// Only "P" and "G" pick a lookup; any other value leaves response unchanged.
 					if ((bool)(istr_property_sys == new PBString("P")))
 					{
-						response = (c__name_details)PBSystemFunctions.PBClone(ws_get_p_name_dets(PBSystemFunctions.Long(external_id)));
+						response = PBSystemFunctions.PBClone(ws_get_p_name_dets(PBSystemFunctions.Long(external_id)));
 					}
 					else if ((bool)(istr_property_sys == new PBString("G")))
 					{
-						response = (c__name_details)PBSystemFunctions.PBClone(ws_get_propgov_name(PBSystemFunctions.Long(external_id)));
+						response = PBSystemFunctions.PBClone(ws_get_propgov_name(PBSystemFunctions.Long(external_id)));
 					}
 				}
 				else
@@ -118,7 +118,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 						company_name , 
 						ll_name_ctr_3
 					};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {
 						"select surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,fax_no,email_address,   company_name,name_ctr     from sr_new_name    where name_id = " , " " 
 					}, new IPBValue[] {
 						ll_name_id
@@ -241,7 +241,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 			lmaxpos = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 			if ((bool)(lmaxpos == (PBLong)new PBInt(0)))
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 		}
 		return response;

@@ -69,22 +69,22 @@ public partial class c__ws_traveller : PBNonVisualObject
       li_ctr = PBSystemFunctions.Long((PBAny) external_id);
       IPBValue[] lnv_count_values = new IPBValue[2]
       {
-        (IPBValue) ll_value,
-        (IPBValue) li_id
+        ll_value,
+        li_id
       };
-      PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+      PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
       {
         "select count (address_ctr),max (address_id)    from sr_new_address    where address_ctr = ",
         " "
       }, new IPBValue[1]
       {
-        (IPBValue) li_ctr
+        li_ctr
       }), new DBOutputVarInfo[2]
       {
         new DBOutputVarInfo(false), new DBOutputVarInfo(false)
       }), new IPBValue[1]
       {
-        (IPBValue) li_ctr
+        li_ctr
       }, lnv_count_values, new PBDataType[2]
       {
         PBDataType.Long,
@@ -132,7 +132,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         // query. The row is then reloaded from sr_new_address by this id, so only a positive id
         // leads to enrichment. A zero or negative id returns the property system status and
         // message unchanged.
-        li_id = (PBLong) lnv_address_details.address_id;
+        li_id = lnv_address_details.address_id;
         ll_answer = lnv_address_details.ws_status;
         ls_errmsg = lnv_address_details.ws_message;
         lb_ret = li_id > (PBLong) new PBInt(0);
@@ -140,33 +140,33 @@ public partial class c__ws_traveller : PBNonVisualObject
         {
           IPBValue[] lnv_address_values = new IPBValue[17]
           {
-            (IPBValue) ls_house_number,
-            (IPBValue) ls_house_suffix,
-            (IPBValue) ls_street_name,
-            (IPBValue) ls_street_des1,
-            (IPBValue) ls_locality_des,
-            (IPBValue) ls_postcode,
-            (IPBValue) ls_melway_ref,
-            (IPBValue) ls_melway_map,
-            (IPBValue) ls_gis_x_coord,
-            (IPBValue) ls_gis_y_coord,
-            (IPBValue) ls_prop_no,
-            (IPBValue) li_ctr,
-            (IPBValue) ls_confidential,
-            (IPBValue) ls_group_code,
-            (IPBValue) ls_municip,
-            (IPBValue) ls_road_code,
-            (IPBValue) ls_rdresp_code
+            ls_house_number,
+            ls_house_suffix,
+            ls_street_name,
+            ls_street_des1,
+            ls_locality_des,
+            ls_postcode,
+            ls_melway_ref,
+            ls_melway_map,
+            ls_gis_x_coord,
+            ls_gis_y_coord,
+            ls_prop_no,
+            li_ctr,
+            ls_confidential,
+            ls_group_code,
+            ls_municip,
+            ls_road_code,
+            ls_rdresp_code
           };
           // The order of the 17 values here must match the select list column for column. Index 11
           // is the only Long, all others are strings.
-          PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+          PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
           {
             "select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,   melway_ref,melway_map,gis_x_coord,gis_y_coord,property_no,address_ctr,   conf_ind,group_code,municip_code,road_type_code,road_resp_code     from sr_new_address    where address_id = ",
             " "
           }, new IPBValue[1]
           {
-            (IPBValue) li_id
+            li_id
           }), new DBOutputVarInfo[17]
           {
             new DBOutputVarInfo(false),
@@ -188,7 +188,7 @@ public partial class c__ws_traveller : PBNonVisualObject
             new DBOutputVarInfo(false)
           }), new IPBValue[1]
           {
-            (IPBValue) li_id
+            li_id
           }, lnv_address_values, new PBDataType[17]
           {
             PBDataType.String,
@@ -256,23 +256,23 @@ public partial class c__ws_traveller : PBNonVisualObject
           lnv_address_details.municipality = ls_code_desc;
           IPBValue[] lnv_street_values = new IPBValue[1]
           {
-            (IPBValue) ls_street_code
+            ls_street_code
           };
           // Street, type and locality are matched by name without regard to case. Their codes feed
           // the sr_street_detail lookup.
-          PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+          PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
           {
             "select street_code     from sr_unique_street    where upper (street_name)= upper (",
             ")"
           }, new IPBValue[1]
           {
-            (IPBValue) ls_street_name
+            ls_street_name
           }), new DBOutputVarInfo[1]
           {
             new DBOutputVarInfo(false)
           }), new IPBValue[1]
           {
-            (IPBValue) ls_street_name
+            ls_street_name
           }, lnv_street_values, new PBDataType[1]
           {
             PBDataType.String
@@ -280,21 +280,21 @@ public partial class c__ws_traveller : PBNonVisualObject
           ls_street_code = (PBString) lnv_street_values[0];
           IPBValue[] lnv_type_values = new IPBValue[1]
           {
-            (IPBValue) ls_type_code
+            ls_type_code
           };
-          PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+          PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
           {
             "select type_code     from sr_street_type    where upper (type_name)= upper (",
             ")"
           }, new IPBValue[1]
           {
-            (IPBValue) ls_street_des1
+            ls_street_des1
           }), new DBOutputVarInfo[1]
           {
             new DBOutputVarInfo(false)
           }), new IPBValue[1]
           {
-            (IPBValue) ls_street_des1
+            ls_street_des1
           }, lnv_type_values, new PBDataType[1]
           {
             PBDataType.String
@@ -302,23 +302,23 @@ public partial class c__ws_traveller : PBNonVisualObject
           ls_type_code = (PBString) lnv_type_values[0];
           IPBValue[] lnv_locality_values = new IPBValue[2]
           {
-            (IPBValue) ls_locality_code,
-            (IPBValue) ls_postcode_param
+            ls_locality_code,
+            ls_postcode_param
           };
-          PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2]
+          PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2]
           {
             "select locality_code,postcode     from sr_locality    where upper (locality_name)= upper (",
             ")"
           }, new IPBValue[1]
           {
-            (IPBValue) ls_locality_des
+            ls_locality_des
           }), new DBOutputVarInfo[2]
           {
             new DBOutputVarInfo(false),
             new DBOutputVarInfo(false)
           }), new IPBValue[1]
           {
-            (IPBValue) ls_locality_des
+            ls_locality_des
           }, lnv_locality_values, new PBDataType[2]
           {
             PBDataType.String,
@@ -348,11 +348,11 @@ public partial class c__ws_traveller : PBNonVisualObject
             {
               IPBValue[] lnv_detail_values = new IPBValue[3]
               {
-                (IPBValue) ls_road_code_param,
-                (IPBValue) ls_rdresp_code_param,
-                (IPBValue) ls_group_code_param
+                ls_road_code_param,
+                ls_rdresp_code_param,
+                ls_group_code_param
               };
-              PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[4]
+              PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[4]
               {
                 "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ",
                 "    and type_code = ",
@@ -360,9 +360,9 @@ public partial class c__ws_traveller : PBNonVisualObject
                 "    and range_odd_low = 0    and range_odd_high = 0    and range_even_low = 0    and range_even_high = 0 "
               }, new IPBValue[3]
               {
-                (IPBValue) ls_street_code,
-                (IPBValue) ls_type_code,
-                (IPBValue) ls_locality_code
+                ls_street_code,
+                ls_type_code,
+                ls_locality_code
               }), new DBOutputVarInfo[3]
               {
                 new DBOutputVarInfo(false),
@@ -370,9 +370,9 @@ public partial class c__ws_traveller : PBNonVisualObject
                 new DBOutputVarInfo(false)
               }), new IPBValue[3]
               {
-                (IPBValue) ls_street_code,
-                (IPBValue) ls_type_code,
-                (IPBValue) ls_locality_code
+                ls_street_code,
+                ls_type_code,
+                ls_locality_code
               }, lnv_detail_values, new PBDataType[3]
               {
                 PBDataType.String,
@@ -387,11 +387,11 @@ public partial class c__ws_traveller : PBNonVisualObject
             {
               IPBValue[] lnv_detail_values = new IPBValue[3]
               {
-                (IPBValue) ls_road_code_param,
-                (IPBValue) ls_rdresp_code_param,
-                (IPBValue) ls_group_code_param
+                ls_road_code_param,
+                ls_rdresp_code_param,
+                ls_group_code_param
               };
-              PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[8]
+              PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[8]
               {
                 "select road_type_code,road_resp_code,group_code     from sr_street_detail    where street_code = ",
                 "    and type_code = ",
@@ -403,13 +403,13 @@ public partial class c__ws_traveller : PBNonVisualObject
                 " <= range_even_high))"
               }, new IPBValue[7]
               {
-                (IPBValue) ls_street_code,
-                (IPBValue) ls_type_code,
-                (IPBValue) ls_locality_code,
-                (IPBValue) ll_street_code,
-                (IPBValue) ll_street_code,
-                (IPBValue) ll_street_code,
-                (IPBValue) ll_street_code
+                ls_street_code,
+                ls_type_code,
+                ls_locality_code,
+                ll_street_code,
+                ll_street_code,
+                ll_street_code,
+                ll_street_code
               }), new DBOutputVarInfo[3]
               {
                 new DBOutputVarInfo(false),
@@ -417,13 +417,13 @@ public partial class c__ws_traveller : PBNonVisualObject
                 new DBOutputVarInfo(false)
               }), new IPBValue[7]
               {
-                (IPBValue) ls_street_code,
-                (IPBValue) ls_type_code,
-                (IPBValue) ls_locality_code,
-                (IPBValue) ll_street_code,
-                (IPBValue) ll_street_code,
-                (IPBValue) ll_street_code,
-                (IPBValue) ll_street_code
+                ls_street_code,
+                ls_type_code,
+                ls_locality_code,
+                ll_street_code,
+                ll_street_code,
+                ll_street_code,
+                ll_street_code
               }, lnv_detail_values, new PBDataType[3]
               {
                 PBDataType.String,
@@ -473,7 +473,7 @@ public partial class c__ws_traveller : PBNonVisualObject
       ll_proposal_id = PBSystemFunctions.Pos(ls_errmsg, new PBString("database"));
       lb_ret = ll_proposal_id == (PBLong) new PBInt(0);
       if ((bool) lb_ret)
-        PBSQL.Stop(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
     }
     return lnv_address_details;
   }

@@ -35,10 +35,10 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 
 
-		IPBValue[] lv_outputs = new IPBValue[] { ls_property_sys = (PBString)(PBString.DefaultValue) };
+		IPBValue[] lv_outputs = new IPBValue[] { ls_property_sys = PBString.DefaultValue };
 		// The parameter row is read through the application's default transaction, so that
 		// connection must already be open before this call.
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select sys_property     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null, lv_outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select sys_property     from sr_parameters "}, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, lv_outputs, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		ls_property_sys = (PBString)lv_outputs[0];
 		istr_property_sys = ls_property_sys;
 
@@ -170,7 +170,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		//Destroy lds_encryptor
 		((IPBSession)PBSession.CurrentSession).DestroyObject(lds_encryptor);
 
-		PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(PBSession.CurrentSession.rtthis, proptransobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		ll_sqlcode = proptransobj.SQLCode;
 		// Any non-zero SQLCode after the connect counts as failure, and the database's own error
 		// text is appended to the message.

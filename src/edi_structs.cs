@@ -1,6 +1,6 @@
 using Sybase.PowerBuilder;
  
-[Sybase.PowerBuilder.PBGroupAttribute("prop_rating_list", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("prop_rating_list", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__prop_rating_list : Sybase.PowerBuilder.PBStructure
 {
     public PBString ws_message = PBString.DefaultValue;
@@ -22,7 +22,7 @@ public class c__prop_rating_list : Sybase.PowerBuilder.PBStructure
         obj.ws_status = ws_status;
         // The nested array is cloned so the copy and the original do not share one list of rating
         // details; the scalar fields are assigned directly.
-        obj.prop_rating_dets = (PBUnboundedArray) ((PBArray) prop_rating_dets).Clone();
+        obj.prop_rating_dets = (PBUnboundedArray) (prop_rating_dets).Clone();
         obj.record_num = record_num;
         obj.s_ass_int_id = s_ass_int_id;
         obj.s_count = s_count;
@@ -54,7 +54,7 @@ public class c__prop_rating_list : Sybase.PowerBuilder.PBStructure
         else {
             // Any value that is not an unboundedarray must already be a c__prop_rating_list;
             // anything else fails the cast.
-            return (c__prop_rating_list) (object) v.Value;
+            return (c__prop_rating_list) v.Value;
         }
     }
 
@@ -69,7 +69,7 @@ public class c__prop_rating_list : Sybase.PowerBuilder.PBStructure
         arr.Add(new PBAny(ws_status));
         // The details array is stored as a single element, so slot 3 holds the whole nested array;
         // the explicit operator reads it back from that same slot.
-        arr.Add(new PBAny((PBArray) prop_rating_dets));
+        arr.Add(new PBAny(prop_rating_dets));
         arr.Add(new PBAny(record_num));
         arr.Add(new PBAny(s_ass_int_id));
         arr.Add(new PBAny(s_count));
@@ -166,7 +166,7 @@ public struct c__prop_rating_list_unicode
 /// <summary>
 /// One service provider with contact details, all held as strings, including notify_ind.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("provider_details", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("provider_details", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__provider_details : Sybase.PowerBuilder.PBStructure
 {
     public PBString provider_no = PBString.DefaultValue;
@@ -228,7 +228,7 @@ public class c__provider_details : Sybase.PowerBuilder.PBStructure
         }
         else {
             // Non-array values are taken as an existing c__provider_details and cast directly.
-            return (c__provider_details) (object) v.Value;
+            return (c__provider_details) v.Value;
         }
     }
 
@@ -374,7 +374,7 @@ public struct c__provider_details_unicode
 /// for provider_det, 2 for ws_status and 3 for ws_message, a different order from
 /// c__prop_rating_list.
 /// </summary>
-[Sybase.PowerBuilder.PBGroupAttribute("provider_list", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("provider_list", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__provider_list : Sybase.PowerBuilder.PBStructure
 {
     [Sybase.PowerBuilder.PBArrayAttribute(typeof(c__provider_details))]
@@ -387,7 +387,7 @@ public class c__provider_list : Sybase.PowerBuilder.PBStructure
         c__provider_list obj = (c__provider_list) base.Clone();
         // The provider array is cloned so edits to the copy's list leave the original's list
         // unchanged.
-        obj.provider_det = (PBUnboundedArray) ((PBArray) provider_det).Clone();
+        obj.provider_det = (PBUnboundedArray) (provider_det).Clone();
         obj.ws_status = ws_status;
         obj.ws_message = ws_message;
         return obj;
@@ -406,14 +406,14 @@ public class c__provider_list : Sybase.PowerBuilder.PBStructure
             return obj;
         }
         else {
-            return (c__provider_list) (object) v.Value;
+            return (c__provider_list) v.Value;
         }
     }
 
     public override PBUnboundedAnyArray ToUnboundedAnyArray()
     {
         PBUnboundedAnyArray arr = new PBUnboundedAnyArray();
-        arr.Add(new PBAny((PBArray) provider_det));
+        arr.Add(new PBAny(provider_det));
         arr.Add(new PBAny(ws_status));
         arr.Add(new PBAny(ws_message));
         return arr;

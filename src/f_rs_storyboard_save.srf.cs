@@ -61,19 +61,19 @@ public class c__f_rs_storyboard_save:PBFunction_Object {
 					// Preset to "N" so the value stays "N" when the select finds no row.
 					lc_oride_ind= (new PBString("N")) ;
 					
-					IPBValue[] lv_out0 = new IPBValue[] {(IPBValue)(lc_oride_ind)};
-					PBSQL.Select((nint)Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement((new String[] {"select oride_ind " +
+					IPBValue[] lv_out0 = new IPBValue[] {lc_oride_ind};
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement((new String[] {"select oride_ind " +
 						"    from sr_request_fncts" +
 						"    where service_code = ", 
 						"    and request_code = ", 
 						"    and function_code = ", 
-						" "}), new IPBValue[] {(IPBValue)(lc_service_code), 
-						(IPBValue)(lc_request_code), 
-						(IPBValue)(lc_function_code)}), new DBOutputVarInfo[] {
+						" "}), new IPBValue[] {lc_service_code, 
+						lc_request_code, 
+						lc_function_code}), new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false)
-						}), new IPBValue[] {(IPBValue)(lc_service_code), 
-						(IPBValue)(lc_request_code), 
-						(IPBValue)(lc_function_code)}, lv_out0, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						}), new IPBValue[] {lc_service_code, 
+						lc_request_code, 
+						lc_function_code}, lv_out0, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					lc_oride_ind= (PBString)lv_out0[0];
 				} else {
 					lc_oride_ind= (new PBString("N")) ;
@@ -82,38 +82,38 @@ public class c__f_rs_storyboard_save:PBFunction_Object {
 				// Otherwise the row read is the one whose function code is empty, blank or null.
 				if( lc_oride_ind == new PBString("Y") ) {
 					
-					IPBValue[] lv_out1 = new IPBValue[] {(IPBValue)(lc_storyboard_ind)};
-					PBSQL.Select((nint)Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement((new String[] {"select storybd_save " +
+					IPBValue[] lv_out1 = new IPBValue[] {lc_storyboard_ind};
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement((new String[] {"select storybd_save " +
 						"    from sr_request_doc_save" +
 						"    where service_code = ", 
 						" and    request_code = ", 
 						" and    function_code = ", 
-						" "}), new IPBValue[] {(IPBValue)(lc_service_code), 
-						(IPBValue)(lc_request_code), 
-						(IPBValue)(lc_function_code)}), new DBOutputVarInfo[] {
+						" "}), new IPBValue[] {lc_service_code, 
+						lc_request_code, 
+						lc_function_code}), new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false)
-						}), new IPBValue[] {(IPBValue)(lc_service_code), 
-						(IPBValue)(lc_request_code), 
-						(IPBValue)(lc_function_code)}, lv_out1, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						}), new IPBValue[] {lc_service_code, 
+						lc_request_code, 
+						lc_function_code}, lv_out1, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					lc_storyboard_ind= (PBString)lv_out1[0];
 				} else {
 					
-					IPBValue[] lv_out2 = new IPBValue[] {(IPBValue)(lc_storyboard_ind)};
-					PBSQL.Select((nint)Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement((new String[] {"select storybd_save " +
+					IPBValue[] lv_out2 = new IPBValue[] {lc_storyboard_ind};
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement((new String[] {"select storybd_save " +
 						"    from sr_request_doc_save" +
 						"    where service_code = ", 
 						" and    request_code = ", 
 						" and    (function_code = ", 
 						" or function_code = ", 
-						" or function_code is null)"}), new IPBValue[] {(IPBValue)(lc_service_code), 
-						(IPBValue)(lc_request_code), 
-						(IPBValue)(lc_null), 
-						(IPBValue)(lc_blank)}), new DBOutputVarInfo[] {
+						" or function_code is null)"}), new IPBValue[] {lc_service_code, 
+						lc_request_code, 
+						lc_null, 
+						lc_blank}), new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false)
-						}), new IPBValue[] {(IPBValue)(lc_service_code), 
-						(IPBValue)(lc_request_code), 
-						(IPBValue)(lc_null), 
-						(IPBValue)(lc_blank)}, lv_out2, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+						}), new IPBValue[] {lc_service_code, 
+						lc_request_code, 
+						lc_null, 
+						lc_blank}, lv_out2, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					lc_storyboard_ind= (PBString)lv_out2[0];
 				}
 				// If no storyboard setting is found, set to N which means no

@@ -26,20 +26,20 @@ public class c__f_rs_suspend_new_booked_date:PBFunction_Object {
 		PBString lc_oride_ind = PBString.DefaultValue;
 		PBDateTime ldt_test_date = PBDateTime.DefaultValue;
 		IPBValue[] lv_out0 = new IPBValue[] {
-			(IPBValue)(lc_service_code), 
-			(IPBValue)(lc_request_code), 
-			(IPBValue)(lc_function_code)
+			lc_service_code, 
+			lc_request_code, 
+			lc_function_code
 			};
 		// If no request row is found, the codes keep their default values and the later lookups
 		// key on those.
-		PBSQL.Select((nint)Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement((new String[] {"select service_code,request_code,function_code " +
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement((new String[] {"select service_code,request_code,function_code " +
 			"    from sr_requests" +
 			"    where request_id = ", 
-			" "}), new IPBValue[] {(IPBValue)(request_id)}), new DBOutputVarInfo[] {
+			" "}), new IPBValue[] {request_id}), new DBOutputVarInfo[] {
 			new DBOutputVarInfo(false), 
 			new DBOutputVarInfo(false), 
 			new DBOutputVarInfo(false)
-			}), new IPBValue[] {(IPBValue)(request_id)}, lv_out0, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+			}), new IPBValue[] {request_id}, lv_out0, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		lc_service_code= (PBString)lv_out0[0];
 		lc_request_code= (PBString)lv_out0[1];
 		lc_function_code= (PBString)lv_out0[2];
@@ -50,30 +50,30 @@ public class c__f_rs_suspend_new_booked_date:PBFunction_Object {
 			lc_oride_ind= (new PBString("N")) ;
 		} else {
 			IPBValue[] lv_out1 = new IPBValue[] {
-				(IPBValue)(lc_include_sat), 
-				(IPBValue)(lc_include_sun), 
-				(IPBValue)(lc_include_hols), 
-				(IPBValue)(lc_include_shols), 
-				(IPBValue)(lc_weekend_ind), 
-				(IPBValue)(lc_oride_ind)
+				lc_include_sat, 
+				lc_include_sun, 
+				lc_include_hols, 
+				lc_include_shols, 
+				lc_weekend_ind, 
+				lc_oride_ind
 				};
-			PBSQL.Select((nint)Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement((new String[] {"select include_sat,include_sun,include_hols,include_shols,weekend_ind,oride_ind " +
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement((new String[] {"select include_sat,include_sun,include_hols,include_shols,weekend_ind,oride_ind " +
 				"    from sr_request_fncts" +
 				"    where service_code = ", 
 				"    and request_code = ", 
 				"    and function_code = ", 
-				" "}), new IPBValue[] {(IPBValue)(lc_service_code), 
-				(IPBValue)(lc_request_code), 
-				(IPBValue)(lc_function_code)}), new DBOutputVarInfo[] {
+				" "}), new IPBValue[] {lc_service_code, 
+				lc_request_code, 
+				lc_function_code}), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false)
-				}), new IPBValue[] {(IPBValue)(lc_service_code), 
-				(IPBValue)(lc_request_code), 
-				(IPBValue)(lc_function_code)}, lv_out1, new PBDataType[] {
+				}), new IPBValue[] {lc_service_code, 
+				lc_request_code, 
+				lc_function_code}, lv_out1, new PBDataType[] {
 				PBDataType.String, 
 				PBDataType.String, 
 				PBDataType.String, 
@@ -105,25 +105,25 @@ public class c__f_rs_suspend_new_booked_date:PBFunction_Object {
 		if( lc_orig_booked_ind == new PBString("N") ) {
 			
 			IPBValue[] lv_out2 = new IPBValue[] {
-				(IPBValue)(lc_include_sat), 
-				(IPBValue)(lc_include_sun), 
-				(IPBValue)(lc_include_hols), 
-				(IPBValue)(lc_include_shols), 
-				(IPBValue)(lc_weekend_ind)
+				lc_include_sat, 
+				lc_include_sun, 
+				lc_include_hols, 
+				lc_include_shols, 
+				lc_weekend_ind
 				};
-			PBSQL.Select((nint)Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement((new String[] {"select include_sat,include_sun,include_hols,include_shols,weekend_ind " +
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement((new String[] {"select include_sat,include_sun,include_hols,include_shols,weekend_ind " +
 				"    from sr_request_types" +
 				"    where service_code = ", 
 				"    and request_code = ", 
-				" "}), new IPBValue[] {(IPBValue)(lc_service_code), 
-				(IPBValue)(lc_request_code)}), new DBOutputVarInfo[] {
+				" "}), new IPBValue[] {lc_service_code, 
+				lc_request_code}), new DBOutputVarInfo[] {
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false), 
 				new DBOutputVarInfo(false)
-				}), new IPBValue[] {(IPBValue)(lc_service_code), 
-				(IPBValue)(lc_request_code)}, lv_out2, new PBDataType[] {
+				}), new IPBValue[] {lc_service_code, 
+				lc_request_code}, lv_out2, new PBDataType[] {
 				PBDataType.String, 
 				PBDataType.String, 
 				PBDataType.String, 

@@ -45,7 +45,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 		lnv_sqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 		lnv_sqlca.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 		lnv_sqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-		PBSQL.Start(((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, lnv_sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(PBWeb.PBSession.CurrentSession.rtthis, lnv_sqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		#endregion
 		lstr_act_nm=srch_params.community_name;
 		lstr_dist_code=srch_params.suburb;
@@ -86,7 +86,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 		}
 		// Only when some filter applied: Mid from position 4 drops the leading "and", e.g. "and x
 		// = ? " becomes "Where  x = ? ".
-		if(((PBBoolean)(lstr_Where!=(PBString)"")))
+		if(((lstr_Where!=(PBString)"")))
 		{
 			lstr_Where=(PBString)"Where "+PBSystemFunctions.Mid(lstr_Where,new PBInt(4));
 		}
@@ -101,13 +101,13 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 		c1=new DBCursor("__DBVARPrefix_c1",c__traveller.GetCurrentApplication().sqlsa);
 		// The statement is prepared on the application's shared transaction, not the local one
 		// created above.
-		PBSQL.Prepare(((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, lstr_sql.Value, c__traveller.GetCurrentApplication().sqlca);
-		if(((PBBoolean)((object)c1==(object)null)))
+		PBSQL.Prepare(PBWeb.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, lstr_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+		if(((PBBoolean)(c1==null)))
 		{
 			c1=new DBCursor("__DBVARPrefix_c1",c__traveller.GetCurrentApplication().sqlsa);
 		}
 		// With no filters the parameter array is passed as null rather than empty.
-		PBSQL.OpenDynamically3(((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, c1, new DBStatement("__DBVARPrefix_c1"), lnv_params.Count > 0 ? lnv_params.ToArray() : null);
+		PBSQL.OpenDynamically3(PBWeb.PBSession.CurrentSession.rtthis, c1, new DBStatement("__DBVARPrefix_c1"), lnv_params.Count > 0 ? lnv_params.ToArray() : null);
 		// The body runs at least once; a fetch past the last row sets a nonzero SQLCode, which
 		// skips the append and ends the loop.
 		do
@@ -116,7 +116,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 			values2[(PBInt)0]=new PBString();
 			values2[(PBInt)1]=new PBString();
 			values2[(PBInt)2]=new PBString();
-			PBSQL.Fetch(((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, (DBDeclaration)c1, new DBStatement(new DBOutputVarInfo[] {
+			PBSQL.Fetch(PBWeb.PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[] {
 						new DBOutputVarInfo(false), 
 						new DBOutputVarInfo(false), 
 						new DBOutputVarInfo(false)  
@@ -129,7 +129,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 			lstr_cd_status=(PBString)(values2[(PBInt)2]);
 			// Rows are appended only on a successful fetch, so the result holds ll_count entries,
 			// none when nothing matches.
-			if(((PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0))))
+			if(((c__traveller.GetCurrentApplication().sqlca.SQLCode==new PBInt(0))))
 			{
 				ll_count++;
 				((c__com_directory_details)((Sybase.PowerBuilder.PBArray)lstr_results.com_dir_dets)[lstr_results.com_dir_dets.Extend((int)ll_count)]).com_dir_guid=lstr_cd_guid;
@@ -140,21 +140,21 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 				values3[(PBInt)0]=new PBString();
 				// The description is read through the local transaction, one extra query for each
 				// listing found.
-				PBSQL.Select(((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select list_desc     from sr_cd_list_det    where cd_ldet_guid = ", " "},new IPBValue[] {lstr_cd_guid}), new DBOutputVarInfo[] {
+				PBSQL.Select(PBWeb.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select list_desc     from sr_cd_list_det    where cd_ldet_guid = ", " "},new IPBValue[] {lstr_cd_guid}), new DBOutputVarInfo[] {
 		new DBOutputVarInfo(false)}), new IPBValue[] {lstr_cd_guid}, values3, new Sybase.PowerBuilder.PBDataType[] {
 						Sybase.PowerBuilder.PBDataType.String }, lnv_sqlca);
 				lstr_list_desc=(PBString)(values3[(PBInt)0]);
 				// A missing description becomes an empty string so callers never see null.
-				if(((PBBoolean)IsNull(ref lstr_list_desc)))
+				if(IsNull(ref lstr_list_desc))
 				{
 					lstr_list_desc=(PBString)"";
 				}
 				((c__com_directory_details)((Sybase.PowerBuilder.PBArray)lstr_results.com_dir_dets)[lstr_results.com_dir_dets.Extend((int)ll_count)]).list_desc=lstr_list_desc;
 			}
 		}
-		while(!(((PBBoolean)(c__traveller.GetCurrentApplication().sqlca.SQLCode!=new PBInt(0)))));
-		PBSQL.Close(((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, (DBDeclaration)c1);
-		PBSQL.Stop(((PBSessionBase)PBWeb.PBSession.CurrentSession).rtthis, lnv_sqlca);
+		while(!(((c__traveller.GetCurrentApplication().sqlca.SQLCode!=new PBInt(0)))));
+		PBSQL.Close(PBWeb.PBSession.CurrentSession.rtthis, c1);
+		PBSQL.Stop(PBWeb.PBSession.CurrentSession.rtthis, lnv_sqlca);
 		return lstr_results;
 	}
 	#endregion

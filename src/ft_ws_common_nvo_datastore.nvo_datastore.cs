@@ -33,7 +33,7 @@ public partial class c__nvo_datastore : Sybase.PowerBuilder.PBDataStore
 		PBLong rc_dberror = PBLong.DefaultValue;
 		// Only nonzero database codes overwrite the stored text, so istr_err keeps the most recent
 		// failure until replaced.
-		if(((PBBoolean)(sqldbcode!=new PBInt(0))))
+		if(((sqldbcode!=new PBInt(0))))
 		{
 			istr_err=sqlerrtext;
 		}

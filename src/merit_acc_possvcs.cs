@@ -91,8 +91,8 @@ public struct c__st_rs_mail_details_ansi {
 	{
 		c__st_rs_mail_details vResult = new c__st_rs_mail_details() ;
 
-		((c__st_rs_mail_details)vResult).s_mail_profile_name = (PBString) other.s_mail_profile_name;
-		((c__st_rs_mail_details)vResult).s_mail_profile_password = (PBString) other.s_mail_profile_password;
+		vResult.s_mail_profile_name = (PBString) other.s_mail_profile_name;
+		vResult.s_mail_profile_password = (PBString) other.s_mail_profile_password;
 	
 		return vResult ;
 	}
@@ -119,8 +119,8 @@ public struct c__st_rs_mail_details_unicode {
 	{
 		c__st_rs_mail_details vResult = new c__st_rs_mail_details() ;
 
-		((c__st_rs_mail_details)vResult).s_mail_profile_name = (PBString) other.s_mail_profile_name;
-		((c__st_rs_mail_details)vResult).s_mail_profile_password = (PBString) other.s_mail_profile_password;
+		vResult.s_mail_profile_name = (PBString) other.s_mail_profile_name;
+		vResult.s_mail_profile_password = (PBString) other.s_mail_profile_password;
 	
 		return vResult ;
 	}

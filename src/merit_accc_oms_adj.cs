@@ -15,12 +15,12 @@ public class c__st_rs_merit_view : PBStructure
 		vClone.s_output_id = s_output_id ;
 		// Arrays are cloned so the copy does not share element storage with the original, while
 		// strings are assigned directly.
-		vClone.s_array_1 = (PBUnboundedStringArray) ((PBArray) s_array_1).Clone() ;
-		vClone.s_array_2 = (PBUnboundedStringArray) ((PBArray) s_array_2).Clone() ;
-		vClone.s_array = (PBUnboundedLongArray) ((PBArray) s_array).Clone() ;
+		vClone.s_array_1 = (PBUnboundedStringArray) (s_array_1).Clone() ;
+		vClone.s_array_2 = (PBUnboundedStringArray) (s_array_2).Clone() ;
+		vClone.s_array = (PBUnboundedLongArray) (s_array).Clone() ;
 		vClone.s_task = s_task ;
-		vClone.s_array_3 = (PBUnboundedStringArray) ((PBArray) s_array_3).Clone() ;
-		vClone.s_array_4 = (PBUnboundedStringArray) ((PBArray) s_array_4).Clone() ;
+		vClone.s_array_3 = (PBUnboundedStringArray) (s_array_3).Clone() ;
+		vClone.s_array_4 = (PBUnboundedStringArray) (s_array_4).Clone() ;
 		return vClone ;
 	}
 	/// <summary>
@@ -63,12 +63,12 @@ public class c__st_rs_merit_view : PBStructure
 	vAnyArray.Add (new PBAny (s_view_id));
 	vAnyArray.Add (new PBAny (s_filter_id));
 	vAnyArray.Add (new PBAny (s_output_id));
-	vAnyArray.Add (new PBAny ((PBArray) s_array_1));
-	vAnyArray.Add (new PBAny ((PBArray) s_array_2));
-	vAnyArray.Add (new PBAny ((PBArray) s_array));
+	vAnyArray.Add (new PBAny (s_array_1));
+	vAnyArray.Add (new PBAny (s_array_2));
+	vAnyArray.Add (new PBAny (s_array));
 	vAnyArray.Add (new PBAny (s_task));
-	vAnyArray.Add (new PBAny ((PBArray) s_array_3));
-	vAnyArray.Add (new PBAny ((PBArray) s_array_4));
+	vAnyArray.Add (new PBAny (s_array_3));
+	vAnyArray.Add (new PBAny (s_array_4));
 
 	return vAnyArray ;
 	}
@@ -128,10 +128,10 @@ public struct c__st_rs_merit_view_ansi {
 	{
 		c__st_rs_merit_view vResult = new c__st_rs_merit_view() ;
 
-		((c__st_rs_merit_view)vResult).s_view_id = (PBString) other.s_view_id;
-		((c__st_rs_merit_view)vResult).s_filter_id = (PBString) other.s_filter_id;
-		((c__st_rs_merit_view)vResult).s_output_id = (PBString) other.s_output_id;
-		((c__st_rs_merit_view)vResult).s_task = (PBString) other.s_task;
+		vResult.s_view_id = (PBString) other.s_view_id;
+		vResult.s_filter_id = (PBString) other.s_filter_id;
+		vResult.s_output_id = (PBString) other.s_output_id;
+		vResult.s_task = (PBString) other.s_task;
 	
 		return vResult ;
 	}
@@ -171,10 +171,10 @@ public struct c__st_rs_merit_view_unicode {
 	{
 		c__st_rs_merit_view vResult = new c__st_rs_merit_view() ;
 
-		((c__st_rs_merit_view)vResult).s_view_id = (PBString) other.s_view_id;
-		((c__st_rs_merit_view)vResult).s_filter_id = (PBString) other.s_filter_id;
-		((c__st_rs_merit_view)vResult).s_output_id = (PBString) other.s_output_id;
-		((c__st_rs_merit_view)vResult).s_task = (PBString) other.s_task;
+		vResult.s_view_id = (PBString) other.s_view_id;
+		vResult.s_filter_id = (PBString) other.s_filter_id;
+		vResult.s_output_id = (PBString) other.s_output_id;
+		vResult.s_task = (PBString) other.s_task;
 	
 		return vResult ;
 	}

@@ -348,7 +348,7 @@ public class c__keyword_result_list : Sybase.PowerBuilder.PBStructure
 	public override Object Clone() // by value
 	{
 		c__keyword_result_list t = (c__keyword_result_list)base.Clone();
-		t.keyword_result = (PBUnboundedArray)((PBArray)(keyword_result)).Clone();
+		t.keyword_result = (PBUnboundedArray)(keyword_result).Clone();
 		t.ws_message = ws_message;
 		t.ws_status = ws_status;
 		return t;

@@ -130,7 +130,7 @@ public partial class c__traveller : PBApplication {
 		// access so later calls reuse it.
 		if (appl.traveller == null)
 			appl.traveller = appl;
-		return (c__traveller)appl;
+		return appl;
 	}
 
 	public override PBError Error {

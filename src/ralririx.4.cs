@@ -572,7 +572,7 @@ public class c__udf_ddlb_list : Sybase.PowerBuilder.PBStructure {
         var ret = new Sybase.PowerBuilder.PBUnboundedAnyArray ();
         // The list is wrapped as a PBArray so it travels as a single element at position 1,
         // matching the read order in the explicit operator.
-        ret.Add(new Sybase.PowerBuilder.PBAny((Sybase.PowerBuilder.PBArray) this.udf_ddlb_det));
+        ret.Add(new Sybase.PowerBuilder.PBAny(this.udf_ddlb_det));
         ret.Add(new Sybase.PowerBuilder.PBAny(this.ws_status));
         ret.Add(new Sybase.PowerBuilder.PBAny(this.ws_message));
         return ret;

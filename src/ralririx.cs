@@ -1,15 +1,15 @@
-[Sybase.PowerBuilder.PBGroupAttribute("com_directory_catkey_dets", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("com_directory_catkey_dets", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__com_directory_catkey_dets : Sybase.PowerBuilder.PBStructure {
     public override object Clone() {
         // base.Clone supplies the new instance. Every field is then copied explicitly, so a new
         // field must also be added here.
-        c__com_directory_catkey_dets copy = (c__com_directory_catkey_dets)(object)base.Clone();
+        c__com_directory_catkey_dets copy = (c__com_directory_catkey_dets)base.Clone();
         copy.category_code = category_code;
         copy.category_name = category_name;
         // The keyword arrays are cloned so the copy does not share array objects with the source.
         // Adding to one copy's list then leaves the other unchanged.
-        copy.keyword_code = (Sybase.PowerBuilder.PBUnboundedStringArray)(object)((Sybase.PowerBuilder.PBArray)keyword_code).Clone();
-        copy.keyword_name = (Sybase.PowerBuilder.PBUnboundedStringArray)(object)((Sybase.PowerBuilder.PBArray)keyword_name).Clone();
+        copy.keyword_code = (Sybase.PowerBuilder.PBUnboundedStringArray)(keyword_code).Clone();
+        copy.keyword_name = (Sybase.PowerBuilder.PBUnboundedStringArray)(keyword_name).Clone();
         return copy;
     }
     public static explicit operator c__com_directory_catkey_dets(Sybase.PowerBuilder.PBAny value) {
@@ -32,7 +32,7 @@ public class c__com_directory_catkey_dets : Sybase.PowerBuilder.PBStructure {
         } else {
             // Any other payload is cast directly. A value of a different type throws
             // InvalidCastException, and a null payload yields null.
-            return (c__com_directory_catkey_dets)(object)value.Value;
+            return (c__com_directory_catkey_dets)value.Value;
         }
     }
     /// <summary>
@@ -41,10 +41,10 @@ public class c__com_directory_catkey_dets : Sybase.PowerBuilder.PBStructure {
     /// </summary>
     public override Sybase.PowerBuilder.PBUnboundedAnyArray ToUnboundedAnyArray() {
         Sybase.PowerBuilder.PBUnboundedAnyArray result = new Sybase.PowerBuilder.PBUnboundedAnyArray();
-        ((Sybase.PowerBuilder.PBUnboundedArray)result).Add((object)new Sybase.PowerBuilder.PBAny(category_code));
-        ((Sybase.PowerBuilder.PBUnboundedArray)result).Add((object)new Sybase.PowerBuilder.PBAny(category_name));
-        ((Sybase.PowerBuilder.PBUnboundedArray)result).Add((object)new Sybase.PowerBuilder.PBAny((Sybase.PowerBuilder.PBArray)keyword_code));
-        ((Sybase.PowerBuilder.PBUnboundedArray)result).Add((object)new Sybase.PowerBuilder.PBAny((Sybase.PowerBuilder.PBArray)keyword_name));
+        result.Add(new Sybase.PowerBuilder.PBAny(category_code));
+        result.Add(new Sybase.PowerBuilder.PBAny(category_name));
+        result.Add(new Sybase.PowerBuilder.PBAny(keyword_code));
+        result.Add(new Sybase.PowerBuilder.PBAny(keyword_name));
         return result;
     }
     public Sybase.PowerBuilder.PBString category_code = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -116,11 +116,11 @@ public struct c__com_directory_catkey_dets_unicode {
     }
 }
 
-[Sybase.PowerBuilder.PBGroupAttribute("com_directory_codes_details", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("com_directory_codes_details", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__com_directory_codes_details : Sybase.PowerBuilder.PBStructure {
     public override object Clone() {
         // All three fields are strings, so plain assignment is the whole copy.
-        c__com_directory_codes_details copy = (c__com_directory_codes_details)(object)base.Clone();
+        c__com_directory_codes_details copy = (c__com_directory_codes_details)base.Clone();
         copy.code_desc = code_desc;
         copy.code_code = code_code;
         copy.code_type = code_type;
@@ -140,7 +140,7 @@ public class c__com_directory_codes_details : Sybase.PowerBuilder.PBStructure {
             return result;
         } else {
             // A payload of another type throws InvalidCastException on this cast.
-            return (c__com_directory_codes_details)(object)value.Value;
+            return (c__com_directory_codes_details)value.Value;
         }
     }
     /// <summary>
@@ -148,9 +148,9 @@ public class c__com_directory_codes_details : Sybase.PowerBuilder.PBStructure {
     /// </summary>
     public override Sybase.PowerBuilder.PBUnboundedAnyArray ToUnboundedAnyArray() {
         Sybase.PowerBuilder.PBUnboundedAnyArray result = new Sybase.PowerBuilder.PBUnboundedAnyArray();
-        ((Sybase.PowerBuilder.PBUnboundedArray)result).Add((object)new Sybase.PowerBuilder.PBAny(code_desc));
-        ((Sybase.PowerBuilder.PBUnboundedArray)result).Add((object)new Sybase.PowerBuilder.PBAny(code_code));
-        ((Sybase.PowerBuilder.PBUnboundedArray)result).Add((object)new Sybase.PowerBuilder.PBAny(code_type));
+        result.Add(new Sybase.PowerBuilder.PBAny(code_desc));
+        result.Add(new Sybase.PowerBuilder.PBAny(code_code));
+        result.Add(new Sybase.PowerBuilder.PBAny(code_type));
         return result;
     }
     public Sybase.PowerBuilder.PBString code_desc = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -204,12 +204,12 @@ public struct c__com_directory_codes_details_unicode {
     }
 }
 
-[Sybase.PowerBuilder.PBGroupAttribute("com_directory_contacts", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("com_directory_contacts", Sybase.PowerBuilder.PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__com_directory_contacts : Sybase.PowerBuilder.PBStructure {
     public override object Clone() {
         // Every field is a string, so each is assigned directly. A field added later must also be
         // added here and in both array conversions.
-        c__com_directory_contacts copy = (c__com_directory_contacts)(object)base.Clone();
+        c__com_directory_contacts copy = (c__com_directory_contacts)base.Clone();
         copy.contact_name = contact_name;
         copy.position_txt = position_txt;
         copy.email_addr = email_addr;
@@ -242,7 +242,7 @@ public class c__com_directory_contacts : Sybase.PowerBuilder.PBStructure {
         } else {
             // A payload of another type throws InvalidCastException, and a null payload yields
             // null.
-            return (c__com_directory_contacts)(object)value.Value;
+            return (c__com_directory_contacts)value.Value;
         }
     }
     /// <summary>
@@ -250,14 +250,14 @@ public class c__com_directory_contacts : Sybase.PowerBuilder.PBStructure {
     /// </summary>
     public override Sybase.PowerBuilder.PBUnboundedAnyArray ToUnboundedAnyArray() {
         Sybase.PowerBuilder.PBUnboundedAnyArray result = new Sybase.PowerBuilder.PBUnboundedAnyArray();
-        ((Sybase.PowerBuilder.PBUnboundedArray)result).Add((object)new Sybase.PowerBuilder.PBAny(contact_name));
-        ((Sybase.PowerBuilder.PBUnboundedArray)result).Add((object)new Sybase.PowerBuilder.PBAny(position_txt));
-        ((Sybase.PowerBuilder.PBUnboundedArray)result).Add((object)new Sybase.PowerBuilder.PBAny(email_addr));
-        ((Sybase.PowerBuilder.PBUnboundedArray)result).Add((object)new Sybase.PowerBuilder.PBAny(phone_no));
-        ((Sybase.PowerBuilder.PBUnboundedArray)result).Add((object)new Sybase.PowerBuilder.PBAny(mobile_no));
-        ((Sybase.PowerBuilder.PBUnboundedArray)result).Add((object)new Sybase.PowerBuilder.PBAny(fax_no));
-        ((Sybase.PowerBuilder.PBUnboundedArray)result).Add((object)new Sybase.PowerBuilder.PBAny(private_ind));
-        ((Sybase.PowerBuilder.PBUnboundedArray)result).Add((object)new Sybase.PowerBuilder.PBAny(active_ind));
+        result.Add(new Sybase.PowerBuilder.PBAny(contact_name));
+        result.Add(new Sybase.PowerBuilder.PBAny(position_txt));
+        result.Add(new Sybase.PowerBuilder.PBAny(email_addr));
+        result.Add(new Sybase.PowerBuilder.PBAny(phone_no));
+        result.Add(new Sybase.PowerBuilder.PBAny(mobile_no));
+        result.Add(new Sybase.PowerBuilder.PBAny(fax_no));
+        result.Add(new Sybase.PowerBuilder.PBAny(private_ind));
+        result.Add(new Sybase.PowerBuilder.PBAny(active_ind));
         return result;
     }
     public Sybase.PowerBuilder.PBString contact_name = Sybase.PowerBuilder.PBString.DefaultValue;

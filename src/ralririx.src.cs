@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroup("ws_merit_request", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", (string)null)]
+[PBGroup("ws_merit_request", PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\merit_request_ws.pbl", null)]
 public partial class c__ws_merit_request : PBNonVisualObject {
     /// <summary>
     /// Checks the login, then lists every active request type and overridden function with a
@@ -46,7 +46,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         DBCursor functionsCursor = null;
         // The login result is cloned so later changes to it do not touch the object returned by
         // f_check_login.
-        login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = login.validated;
         ll_status = login.ws_status;
         ls_message = login.ws_message;
@@ -61,12 +61,12 @@ public partial class c__ws_merit_request : PBNonVisualObject {
             // Only active types with allow_no above zero are read, so a type with no limit never
             // appears in the result.
             sqlText[0] = "   Select service_code,request_code,allow_no,allow_day,allow_mth    from sr_request_types    where allow_no > 0    and active_ind = 'Y' ";
-            typesCursor = new DBCursor(cursorName, sqlText, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
-            if ((object)typesCursor == null) {
+            typesCursor = new DBCursor(cursorName, sqlText, null, c__traveller.GetCurrentApplication().sqlca);
+            if (typesCursor == null) {
                 string cursorNameRetry = "__DBVARPrefix_c8";
                 sqlText = new string[1];
                 sqlText[0] = "   Select service_code,request_code,allow_no,allow_day,allow_mth    from sr_request_types    where allow_no > 0    and active_ind = 'Y' ";
-                typesCursor = new DBCursor(cursorNameRetry, sqlText, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+                typesCursor = new DBCursor(cursorNameRetry, sqlText, null, c__traveller.GetCurrentApplication().sqlca);
             }
             PBSQL.Open(PBSession.CurrentSession.rtthis, typesCursor);
             ll_sqlcode = (PBLong)(new PBInt(0));
@@ -75,11 +75,11 @@ public partial class c__ws_merit_request : PBNonVisualObject {
             // puts in typeValues.
             while (true) {
                 IPBValue[] typeValues = new IPBValue[5];
-                typeValues[0] = (IPBValue)ls_service_code;
-                typeValues[1] = (IPBValue)ls_request_code;
-                typeValues[2] = (IPBValue)ll_allow_no;
-                typeValues[3] = (IPBValue)ll_allow_day;
-                typeValues[4] = (IPBValue)ll_allow_mth;
+                typeValues[0] = ls_service_code;
+                typeValues[1] = ls_request_code;
+                typeValues[2] = ll_allow_no;
+                typeValues[3] = ll_allow_day;
+                typeValues[4] = ll_allow_mth;
                 PBSQL.Fetch(PBSession.CurrentSession.rtthis, typesCursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long }, typeValues);
                 ls_service_code = (PBString)typeValues[0];
                 ls_request_code = (PBString)typeValues[1];
@@ -95,12 +95,12 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                 // ll_row counts rows across both cursors, and all six arrays are extended to the
                 // same index, so one index reads one whole entry.
                 ll_row += (PBLong)(new PBInt(1));
-                ((PBArray)lsa_service_code)[((PBUnboundedArray)lsa_service_code).Extend((int)ll_row)] = (object)ls_service_code;
-                ((PBArray)lsa_request_code)[((PBUnboundedArray)lsa_request_code).Extend((int)ll_row)] = (object)ls_request_code;
-                ((PBArray)lsa_function_code)[((PBUnboundedArray)lsa_function_code).Extend((int)ll_row)] = (object)new PBString("");
-                ((PBArray)lla_allow_no)[((PBUnboundedArray)lla_allow_no).Extend((int)ll_row)] = (object)ll_allow_no;
-                ((PBArray)lla_allow_day)[((PBUnboundedArray)lla_allow_day).Extend((int)ll_row)] = (object)ll_allow_day;
-                ((PBArray)lla_allow_mth)[((PBUnboundedArray)lla_allow_mth).Extend((int)ll_row)] = (object)ll_allow_mth;
+                ((PBArray)lsa_service_code)[lsa_service_code.Extend((int)ll_row)] = ls_service_code;
+                ((PBArray)lsa_request_code)[lsa_request_code.Extend((int)ll_row)] = ls_request_code;
+                ((PBArray)lsa_function_code)[lsa_function_code.Extend((int)ll_row)] = new PBString("");
+                ((PBArray)lla_allow_no)[lla_allow_no.Extend((int)ll_row)] = ll_allow_no;
+                ((PBArray)lla_allow_day)[lla_allow_day.Extend((int)ll_row)] = ll_allow_day;
+                ((PBArray)lla_allow_mth)[lla_allow_mth.Extend((int)ll_row)] = ll_allow_mth;
             }
             PBSQL.Close(PBSession.CurrentSession.rtthis, typesCursor);
             string functionsCursorName = "__DBVARPrefix_c9";
@@ -108,12 +108,12 @@ public partial class c__ws_merit_request : PBNonVisualObject {
             // Function rows count only when oride_ind is 'Y', and they are added as entries of
             // their own, next to their parent type's entry.
             sqlText[0] = "   Select service_code,request_code,function_code,allow_no,allow_day,allow_mth    from sr_request_fncts    where allow_no > 0    and active_ind = 'Y'    and oride_ind = 'Y' ";
-            functionsCursor = new DBCursor(functionsCursorName, sqlText, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
-            if ((object)functionsCursor == null) {
+            functionsCursor = new DBCursor(functionsCursorName, sqlText, null, c__traveller.GetCurrentApplication().sqlca);
+            if (functionsCursor == null) {
                 string functionsCursorNameRetry = "__DBVARPrefix_c9";
                 sqlText = new string[1];
                 sqlText[0] = "   Select service_code,request_code,function_code,allow_no,allow_day,allow_mth    from sr_request_fncts    where allow_no > 0    and active_ind = 'Y'    and oride_ind = 'Y' ";
-                functionsCursor = new DBCursor(functionsCursorNameRetry, sqlText, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+                functionsCursor = new DBCursor(functionsCursorNameRetry, sqlText, null, c__traveller.GetCurrentApplication().sqlca);
             }
             PBSQL.Open(PBSession.CurrentSession.rtthis, functionsCursor);
             // ll_row is not reset here, so function rows follow the type rows. With 3 type rows
@@ -121,12 +121,12 @@ public partial class c__ws_merit_request : PBNonVisualObject {
             ll_sqlcode = (PBLong)(new PBInt(0));
             while (true) {
                 IPBValue[] functionValues = new IPBValue[6];
-                functionValues[0] = (IPBValue)ls_service_code;
-                functionValues[1] = (IPBValue)ls_request_code;
-                functionValues[2] = (IPBValue)ls_function_code;
-                functionValues[3] = (IPBValue)ll_allow_no;
-                functionValues[4] = (IPBValue)ll_allow_day;
-                functionValues[5] = (IPBValue)ll_allow_mth;
+                functionValues[0] = ls_service_code;
+                functionValues[1] = ls_request_code;
+                functionValues[2] = ls_function_code;
+                functionValues[3] = ll_allow_no;
+                functionValues[4] = ll_allow_day;
+                functionValues[5] = ll_allow_mth;
                 PBSQL.Fetch(PBSession.CurrentSession.rtthis, functionsCursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long }, functionValues);
                 ls_service_code = (PBString)functionValues[0];
                 ls_request_code = (PBString)functionValues[1];
@@ -139,17 +139,17 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                     break;
                 }
                 ll_row += (PBLong)(new PBInt(1));
-                ((PBArray)lsa_service_code)[((PBUnboundedArray)lsa_service_code).Extend((int)ll_row)] = (object)ls_service_code;
-                ((PBArray)lsa_request_code)[((PBUnboundedArray)lsa_request_code).Extend((int)ll_row)] = (object)ls_request_code;
-                ((PBArray)lsa_function_code)[((PBUnboundedArray)lsa_function_code).Extend((int)ll_row)] = (object)ls_function_code;
-                ((PBArray)lla_allow_no)[((PBUnboundedArray)lla_allow_no).Extend((int)ll_row)] = (object)ll_allow_no;
-                ((PBArray)lla_allow_day)[((PBUnboundedArray)lla_allow_day).Extend((int)ll_row)] = (object)ll_allow_day;
-                ((PBArray)lla_allow_mth)[((PBUnboundedArray)lla_allow_mth).Extend((int)ll_row)] = (object)ll_allow_mth;
+                ((PBArray)lsa_service_code)[lsa_service_code.Extend((int)ll_row)] = ls_service_code;
+                ((PBArray)lsa_request_code)[lsa_request_code.Extend((int)ll_row)] = ls_request_code;
+                ((PBArray)lsa_function_code)[lsa_function_code.Extend((int)ll_row)] = ls_function_code;
+                ((PBArray)lla_allow_no)[lla_allow_no.Extend((int)ll_row)] = ll_allow_no;
+                ((PBArray)lla_allow_day)[lla_allow_day.Extend((int)ll_row)] = ll_allow_day;
+                ((PBArray)lla_allow_mth)[lla_allow_mth.Extend((int)ll_row)] = ll_allow_mth;
             }
             PBSQL.Close(PBSession.CurrentSession.rtthis, functionsCursor);
             // The count comes from lsa_service_code, and this holds for every array because all of
             // them grow together.
-            ll_count = PBSystemFunctions.UpperBound((PBAny)(PBArray)lsa_service_code);
+            ll_count = PBSystemFunctions.UpperBound((PBAny)lsa_service_code);
             ll_row = (PBLong)(new PBInt(0));
             ll_day = (PBLong)PBSystemFunctions.Day(PBSystemFunctions.Today());
             ll_month = (PBLong)PBSystemFunctions.Month(PBSystemFunctions.Today());
@@ -184,11 +184,11 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                 ldt_start = PBSystemFunctions.DateTime((PBAny)ld_start);
                 ll_used_sum = (PBLong)(new PBInt(0));
                 IPBValue[] sumValues = new IPBValue[1];
-                sumValues[0] = (IPBValue)ll_used_sum;
+                sumValues[0] = ll_used_sum;
                 // Sums uses for this address and this exact type and function key from the start
                 // date on. Uses recorded under another function code of the same type do not count
                 // here.
-                PBSQL.Select(PBSession.CurrentSession.rtthis, (new DBStatement((new DBStatement(new string[] { "select Sum (no_used)    from sr_addr_allow    where address_id = ", "    and service_code = ", "    and request_code = ", "    and function_code = ", "    and date_used >= ", " " }, new IPBValue[] { (IPBValue)address_id, (IPBValue)ls_service_code, (IPBValue)ls_request_code, (IPBValue)ls_function_code, (IPBValue)ldt_start })), new DBOutputVarInfo[] { new DBOutputVarInfo(false) })), (new IPBValue[] { (IPBValue)address_id, (IPBValue)ls_service_code, (IPBValue)ls_request_code, (IPBValue)ls_function_code, (IPBValue)ldt_start }), sumValues, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select(PBSession.CurrentSession.rtthis, (new DBStatement((new DBStatement(new string[] { "select Sum (no_used)    from sr_addr_allow    where address_id = ", "    and service_code = ", "    and request_code = ", "    and function_code = ", "    and date_used >= ", " " }, new IPBValue[] { address_id, ls_service_code, ls_request_code, ls_function_code, ldt_start })), new DBOutputVarInfo[] { new DBOutputVarInfo(false) })), (new IPBValue[] { address_id, ls_service_code, ls_request_code, ls_function_code, ldt_start }), sumValues, new PBDataType[] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
                 ll_used_sum = (PBLong)(sumValues[0]);
                 ll_used = ll_used_sum;
                 // Sum over no matching rows returns null, so null is read as zero uses.
@@ -198,7 +198,7 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                 // The remaining count is allow_no minus the uses and is not clamped, so overuse
                 // shows as a negative number. For example, 5 allowed and 7 used gives "-2".
                 ll_used_sum = ll_allow_no - ll_used;
-                ((c__annual_allowance_history)((PBArray)result.allowance_history)[result.allowance_history.Extend((int)ll_row)]).available_cnt = (PBString)(PBSystemFunctions.String((PBAny)ll_used_sum));
+                ((c__annual_allowance_history)((PBArray)result.allowance_history)[result.allowance_history.Extend((int)ll_row)]).available_cnt = PBSystemFunctions.String((PBAny)ll_used_sum);
             }
             // The transaction is stopped only when the login message does not contain "database",
             // because Pos returns 0 when the text is absent.

@@ -74,7 +74,7 @@ public class c__address_lookup_result : PBStructure
 		temp.ws_message = this.ws_message;
 		// The array is cloned rather than assigned, so changes to the clone's list do not affect
 		// this instance's list.
-		temp.address_list = (PBUnboundedArray) ((PBArray) this.address_list).Clone();
+		temp.address_list = (PBUnboundedArray) (this.address_list).Clone();
 		return temp;
 	}
 
@@ -103,7 +103,7 @@ public class c__address_lookup_result : PBStructure
 		arr.Add(new PBAny(ws_message));
 		// address_list goes in as the third element, so the explicit PBAny conversion reads it
 		// back from index 3.
-		arr.Add(new PBAny((PBArray) address_list));
+		arr.Add(new PBAny(address_list));
 		return arr;
 	}
 }

@@ -125,8 +125,8 @@ public class c__request_codes_1 : PBStructure
     public override object Clone()
     {
         var other = (c__request_codes_1)base.Clone();
-        other.ws_message = (PBString)this.ws_message;
-        other.ws_status = (PBLong)this.ws_status;
+        other.ws_message = this.ws_message;
+        other.ws_status = this.ws_status;
         other.other_stats_dets = (PBUnboundedArray)this.other_stats_dets.Clone();
         other.priority_det = (PBUnboundedArray)this.priority_det.Clone();
         other.name_types_det = (PBUnboundedArray)this.name_types_det.Clone();
@@ -135,8 +135,8 @@ public class c__request_codes_1 : PBStructure
         other.req_type_dets = (PBUnboundedArray)this.req_type_dets.Clone();
         other.address_types_det = (PBUnboundedArray)this.address_types_det.Clone();
         other.closure_code_dets = (PBUnboundedArray)this.closure_code_dets.Clone();
-        other.next_request_id = (PBLong)this.next_request_id;
-        other.input_log = (PBString)this.input_log;
+        other.next_request_id = this.next_request_id;
+        other.input_log = this.input_log;
         return other;
     }
 
@@ -300,8 +300,8 @@ public class c__request_codes_2 : PBStructure
     public override object Clone()
     {
         var other = (c__request_codes_2)base.Clone();
-        other.ws_message = (PBString)this.ws_message;
-        other.ws_status = (PBLong)this.ws_status;
+        other.ws_message = this.ws_message;
+        other.ws_status = this.ws_status;
         other.keyword_dets = (PBUnboundedArray)this.keyword_dets.Clone();
         other.facility_type_det = (PBUnboundedArray)this.facility_type_det.Clone();
         other.service_types_det = (PBUnboundedArray)this.service_types_det.Clone();
@@ -431,10 +431,10 @@ public class c__request_countonly : PBStructure
     public override object Clone()
     {
         var other = (c__request_countonly)base.Clone();
-        other.ws_status = (PBLong)this.ws_status;
-        other.ws_message = (PBString)this.ws_message;
-        other.count_only = (PBBoolean)this.count_only;
-        other.flag_value = (PBString)this.flag_value;
+        other.ws_status = this.ws_status;
+        other.ws_message = this.ws_message;
+        other.count_only = this.count_only;
+        other.flag_value = this.flag_value;
         return other;
     }
 

@@ -14,7 +14,7 @@ public class c__rpt_historical_trend_list : Sybase.PowerBuilder.PBStructure
 		c__rpt_historical_trend_list temp = (c__rpt_historical_trend_list)base.Clone();
 		temp.ws_status = this.ws_status;
 		temp.ws_message = this.ws_message;
-		temp.historical_trend_dets = (Sybase.PowerBuilder.PBUnboundedArray)((Sybase.PowerBuilder.PBArray)this.historical_trend_dets).Clone();
+		temp.historical_trend_dets = (Sybase.PowerBuilder.PBUnboundedArray)(this.historical_trend_dets).Clone();
 		return temp;
 	}
 		
@@ -50,7 +50,7 @@ public class c__rpt_historical_trend_list : Sybase.PowerBuilder.PBStructure
 		pbUnboundedArray.Add(new Sybase.PowerBuilder.PBAny(this.ws_message));
 		// The array is boxed as one Any entry, so the result always has exactly three entries
 		// whatever the detail count.
-		pbUnboundedArray.Add(new Sybase.PowerBuilder.PBAny((Sybase.PowerBuilder.PBArray)this.historical_trend_dets));
+		pbUnboundedArray.Add(new Sybase.PowerBuilder.PBAny(this.historical_trend_dets));
 		return pbUnboundedArray;
 	}
 	

@@ -14,7 +14,7 @@ public class c__rpt_mview : Sybase.PowerBuilder.PBStructure
 		c__rpt_mview temp = (c__rpt_mview)base.Clone();
 		temp.ws_status = this.ws_status;
 		temp.ws_message = this.ws_message;
-		temp.mview_dets = (Sybase.PowerBuilder.PBUnboundedArray)((Sybase.PowerBuilder.PBArray)this.mview_dets).Clone();
+		temp.mview_dets = (Sybase.PowerBuilder.PBUnboundedArray)(this.mview_dets).Clone();
 		temp.mview_title = this.mview_title;
 		temp.mview_description = this.mview_description;
 		temp.mview_dates = this.mview_dates;
@@ -57,7 +57,7 @@ public class c__rpt_mview : Sybase.PowerBuilder.PBStructure
 		Sybase.PowerBuilder.PBUnboundedAnyArray pbUnboundedArray = new Sybase.PowerBuilder.PBUnboundedAnyArray();
 		pbUnboundedArray.Add(new Sybase.PowerBuilder.PBAny(this.ws_status));
 		pbUnboundedArray.Add(new Sybase.PowerBuilder.PBAny(this.ws_message));
-		pbUnboundedArray.Add(new Sybase.PowerBuilder.PBAny((Sybase.PowerBuilder.PBArray)this.mview_dets));
+		pbUnboundedArray.Add(new Sybase.PowerBuilder.PBAny(this.mview_dets));
 		pbUnboundedArray.Add(new Sybase.PowerBuilder.PBAny(this.mview_title));
 		pbUnboundedArray.Add(new Sybase.PowerBuilder.PBAny(this.mview_description));
 		pbUnboundedArray.Add(new Sybase.PowerBuilder.PBAny(this.mview_dates));

@@ -13,7 +13,7 @@ public class c__rpt_mview_details : Sybase.PowerBuilder.PBStructure
 	{
 		c__rpt_mview_details temp = (c__rpt_mview_details)base.Clone();
 		temp.field_name = this.field_name;
-		temp.data_value = (Sybase.PowerBuilder.PBUnboundedStringArray)((Sybase.PowerBuilder.PBArray)this.data_value).Clone();
+		temp.data_value = (Sybase.PowerBuilder.PBUnboundedStringArray)(this.data_value).Clone();
 		return temp;
 	}
 		
@@ -43,7 +43,7 @@ public class c__rpt_mview_details : Sybase.PowerBuilder.PBStructure
 	{
 		Sybase.PowerBuilder.PBUnboundedAnyArray pbUnboundedArray = new Sybase.PowerBuilder.PBUnboundedAnyArray();
 		pbUnboundedArray.Add(new Sybase.PowerBuilder.PBAny(this.field_name));
-		pbUnboundedArray.Add(new Sybase.PowerBuilder.PBAny((Sybase.PowerBuilder.PBArray)this.data_value));
+		pbUnboundedArray.Add(new Sybase.PowerBuilder.PBAny(this.data_value));
 		return pbUnboundedArray;
 	}
 	

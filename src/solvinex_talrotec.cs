@@ -130,19 +130,19 @@ return (c__name_history_details)v.Value;
 public override PBUnboundedAnyArray ToUnboundedAnyArray()
 {
 PBUnboundedAnyArray result = new PBUnboundedAnyArray();
-((PBUnboundedArray)result).Add(new PBAny(this.request_id));
-((PBUnboundedArray)result).Add(new PBAny(this.request_date));
-((PBUnboundedArray)result).Add(new PBAny(this.due_date));
-((PBUnboundedArray)result).Add(new PBAny(this.service_name));
-((PBUnboundedArray)result).Add(new PBAny(this.request_name));
-((PBUnboundedArray)result).Add(new PBAny(this.function_name));
-((PBUnboundedArray)result).Add(new PBAny(this.service_code));
-((PBUnboundedArray)result).Add(new PBAny(this.request_code));
-((PBUnboundedArray)result).Add(new PBAny(this.function_code));
-((PBUnboundedArray)result).Add(new PBAny(this.finalised_ind));
-((PBUnboundedArray)result).Add(new PBAny(this.count_only));
-((PBUnboundedArray)result).Add(new PBAny(this.location));
-((PBUnboundedArray)result).Add(new PBAny(this.customer_name));
+result.Add(new PBAny(this.request_id));
+result.Add(new PBAny(this.request_date));
+result.Add(new PBAny(this.due_date));
+result.Add(new PBAny(this.service_name));
+result.Add(new PBAny(this.request_name));
+result.Add(new PBAny(this.function_name));
+result.Add(new PBAny(this.service_code));
+result.Add(new PBAny(this.request_code));
+result.Add(new PBAny(this.function_code));
+result.Add(new PBAny(this.finalised_ind));
+result.Add(new PBAny(this.count_only));
+result.Add(new PBAny(this.location));
+result.Add(new PBAny(this.customer_name));
 return result;
 }
 public PBLong request_id = PBLong.DefaultValue;
@@ -296,7 +296,7 @@ clone.ws_status = this.ws_status;
 clone.ws_message = this.ws_message;
 // The array is cloned explicitly so the copy does not share its element list with the original.
 // The scalar fields are simply assigned.
-clone.history_dets = (PBUnboundedArray)((PBArray)this.history_dets).Clone();
+clone.history_dets = (PBUnboundedArray)(this.history_dets).Clone();
 clone.total_count = this.total_count;
 clone.auto_show_count = this.auto_show_count;
 return clone;
@@ -329,11 +329,11 @@ return (c__name_history_list)v.Value;
 public override PBUnboundedAnyArray ToUnboundedAnyArray()
 {
 PBUnboundedAnyArray result = new PBUnboundedAnyArray();
-((PBUnboundedArray)result).Add(new PBAny(this.ws_status));
-((PBUnboundedArray)result).Add(new PBAny(this.ws_message));
-((PBUnboundedArray)result).Add(new PBAny((PBArray)this.history_dets));
-((PBUnboundedArray)result).Add(new PBAny(this.total_count));
-((PBUnboundedArray)result).Add(new PBAny(this.auto_show_count));
+result.Add(new PBAny(this.ws_status));
+result.Add(new PBAny(this.ws_message));
+result.Add(new PBAny(this.history_dets));
+result.Add(new PBAny(this.total_count));
+result.Add(new PBAny(this.auto_show_count));
 return result;
 }
 public PBLong ws_status = PBLong.DefaultValue;
@@ -433,7 +433,7 @@ c__name_list clone = (c__name_list)base.Clone();
 clone.ws_message = this.ws_message;
 clone.ws_status = this.ws_status;
 // Only the array is deep-copied; the other fields are assigned directly.
-clone.name_list_dets = (PBUnboundedArray)((PBArray)this.name_list_dets).Clone();
+clone.name_list_dets = (PBUnboundedArray)(this.name_list_dets).Clone();
 return clone;
 }
 
@@ -459,9 +459,9 @@ return (c__name_list)v.Value;
 public override PBUnboundedAnyArray ToUnboundedAnyArray()
 {
 PBUnboundedAnyArray result = new PBUnboundedAnyArray();
-((PBUnboundedArray)result).Add(new PBAny(this.ws_message));
-((PBUnboundedArray)result).Add(new PBAny(this.ws_status));
-((PBUnboundedArray)result).Add(new PBAny((PBArray)this.name_list_dets));
+result.Add(new PBAny(this.ws_message));
+result.Add(new PBAny(this.ws_status));
+result.Add(new PBAny(this.name_list_dets));
 return result;
 }
 public PBString ws_message = PBString.DefaultValue;

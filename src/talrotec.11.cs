@@ -94,7 +94,7 @@ public class c__name_search_result : PBStructure
         c__name_search_result ret = (c__name_search_result) base.Clone();
         // The nested array is cloned so the copy and the original do not share one list of search
         // rows; the scalar fields are assigned directly.
-        ret.name_search_det = (PBUnboundedArray) ((PBArray) name_search_det).Clone();
+        ret.name_search_det = (PBUnboundedArray) (name_search_det).Clone();
 		ret.ws_status = ws_status;
 		ret.ws_message = ws_message;
 		return ret;
@@ -248,15 +248,15 @@ public class c__name_summary : PBStructure
 		ret.nar_id = nar_id;
         // Each nested array is cloned so that editing rows in the copy does not change the
         // original summary.
-        ret.request_dets = (PBUnboundedArray) ((PBArray) request_dets).Clone();
-        ret.udf_dets = (PBUnboundedArray) ((PBArray) udf_dets).Clone();
-        ret.notes_dets = (PBUnboundedArray) ((PBArray) notes_dets).Clone();
-        ret.address_dets = (PBUnboundedArray) ((PBArray) address_dets).Clone();
+        ret.request_dets = (PBUnboundedArray) (request_dets).Clone();
+        ret.udf_dets = (PBUnboundedArray) (udf_dets).Clone();
+        ret.notes_dets = (PBUnboundedArray) (notes_dets).Clone();
+        ret.address_dets = (PBUnboundedArray) (address_dets).Clone();
 		ret.surname = surname;
 		ret.given_name = given_name;
 		ret.pref_title = pref_title;
-        ret.notify_dets = (PBUnboundedArray) ((PBArray) notify_dets).Clone();
-        ret.audit_dets = (PBUnboundedArray) ((PBArray) audit_dets).Clone();
+        ret.notify_dets = (PBUnboundedArray) (notify_dets).Clone();
+        ret.audit_dets = (PBUnboundedArray) (audit_dets).Clone();
 		ret.audit_cnt = audit_cnt;
 		ret.cust_notify_cnt = cust_notify_cnt;
 		ret.request_cnt = request_cnt;

@@ -240,13 +240,13 @@ public class c__officer_notify_details : PBStructure
 			// fails on the first missing index.
 			PBUnboundedArray ls_val = (PBUnboundedArray)(PBArray)v;
 			c__officer_notify_details ls_ret = new c__officer_notify_details();
-			ls_ret.officer_code = (PBString)(PBAny)((PBArray)ls_val)[((int)(1))];
-			ls_ret.officer_name = (PBString)(PBAny)((PBArray)ls_val)[((int)(2))];
-			ls_ret.officer_email = (PBString)(PBAny)((PBArray)ls_val)[((int)(3))];
-			ls_ret.officer_mobile = (PBString)(PBAny)((PBArray)ls_val)[((int)(4))];
-			ls_ret.officer_type = (PBString)(PBAny)((PBArray)ls_val)[((int)(5))];
-			ls_ret.officer_type_name = (PBString)(PBAny)((PBArray)ls_val)[((int)(6))];
-			ls_ret.officer_role = (PBString)(PBAny)((PBArray)ls_val)[((int)(7))];
+			ls_ret.officer_code = (PBString)(PBAny)((PBArray)ls_val)[1];
+			ls_ret.officer_name = (PBString)(PBAny)((PBArray)ls_val)[2];
+			ls_ret.officer_email = (PBString)(PBAny)((PBArray)ls_val)[3];
+			ls_ret.officer_mobile = (PBString)(PBAny)((PBArray)ls_val)[4];
+			ls_ret.officer_type = (PBString)(PBAny)((PBArray)ls_val)[5];
+			ls_ret.officer_type_name = (PBString)(PBAny)((PBArray)ls_val)[6];
+			ls_ret.officer_role = (PBString)(PBAny)((PBArray)ls_val)[7];
 			return ls_ret;
 		}
 		else
@@ -264,13 +264,13 @@ public class c__officer_notify_details : PBStructure
 	public override PBUnboundedAnyArray ToUnboundedAnyArray()
 	{
 		PBUnboundedAnyArray ls_ret = new PBUnboundedAnyArray();
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.officer_code));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.officer_name));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.officer_email));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.officer_mobile));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.officer_type));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.officer_type_name));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.officer_role));
+		ls_ret.Add(new PBAny(this.officer_code));
+		ls_ret.Add(new PBAny(this.officer_name));
+		ls_ret.Add(new PBAny(this.officer_email));
+		ls_ret.Add(new PBAny(this.officer_mobile));
+		ls_ret.Add(new PBAny(this.officer_type));
+		ls_ret.Add(new PBAny(this.officer_type_name));
+		ls_ret.Add(new PBAny(this.officer_role));
 		return ls_ret;
 	}
 
@@ -420,7 +420,7 @@ public class c__officer_notify_list : PBStructure
 		// The list of details is cloned, not shared, so editing the copy's rows leaves this
 		// instance's array untouched; the scalar fields are value-typed wrappers copied by
 		// assignment.
-		ls_ret.officer_notify_dets = (PBUnboundedArray)(PBArray)((PBArray)this.officer_notify_dets).Clone();
+		ls_ret.officer_notify_dets = (PBUnboundedArray)(PBArray)(this.officer_notify_dets).Clone();
 		ls_ret.from_email = from_email;
 		ls_ret.from_email_type = from_email_type;
 
@@ -435,13 +435,13 @@ public class c__officer_notify_list : PBStructure
 		{
 			PBUnboundedArray ls_val = (PBUnboundedArray)(PBArray)v;
 			c__officer_notify_list ls_ret = new c__officer_notify_list();
-			ls_ret.ws_status = (PBLong)(PBAny)((PBArray)ls_val)[((int)(1))];
-			ls_ret.ws_message = (PBString)(PBAny)((PBArray)ls_val)[((int)(2))];
+			ls_ret.ws_status = (PBLong)(PBAny)((PBArray)ls_val)[1];
+			ls_ret.ws_message = (PBString)(PBAny)((PBArray)ls_val)[2];
 			// Slot 3 holds the nested details array as one value; it is taken over as is, so the
 			// returned list shares that array with the caller's value list.
-			ls_ret.officer_notify_dets = (PBUnboundedArray)(PBArray)(PBAny)((PBArray)ls_val)[((int)(3))];
-			ls_ret.from_email = (PBString)(PBAny)((PBArray)ls_val)[((int)(4))];
-			ls_ret.from_email_type = (PBString)(PBAny)((PBArray)ls_val)[((int)(5))];
+			ls_ret.officer_notify_dets = (PBUnboundedArray)(PBArray)(PBAny)((PBArray)ls_val)[3];
+			ls_ret.from_email = (PBString)(PBAny)((PBArray)ls_val)[4];
+			ls_ret.from_email_type = (PBString)(PBAny)((PBArray)ls_val)[5];
 			return ls_ret;
 		}
 		else
@@ -454,11 +454,11 @@ public class c__officer_notify_list : PBStructure
 	public override PBUnboundedAnyArray ToUnboundedAnyArray()
 	{
 		PBUnboundedAnyArray ls_ret = new PBUnboundedAnyArray();
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.ws_status));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.ws_message));
-		((PBUnboundedArray)ls_ret).Add(new PBAny((PBArray)this.officer_notify_dets));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.from_email));
-		((PBUnboundedArray)ls_ret).Add(new PBAny(this.from_email_type));
+		ls_ret.Add(new PBAny(this.ws_status));
+		ls_ret.Add(new PBAny(this.ws_message));
+		ls_ret.Add(new PBAny(this.officer_notify_dets));
+		ls_ret.Add(new PBAny(this.from_email));
+		ls_ret.Add(new PBAny(this.from_email_type));
 		return ls_ret;
 	}
 

@@ -41,7 +41,7 @@ public struct c__officer_roles_unicode
 /// Registers this class with the runtime as the officer_role_details structure. The group name is
 /// what the runtime uses to find it.
 /// </summary>
-[PBGroupAttribute("officer_role_details", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string) null)]
+[PBGroupAttribute("officer_role_details", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__officer_role_details : global::Sybase.PowerBuilder.PBStructure
 {
 	public PBString sys_code = PBString.DefaultValue;
@@ -291,7 +291,7 @@ public struct c__officer_role_details_unicode
     }
 }
 
-[PBGroupAttribute("officer_sum", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string) null)]
+[PBGroupAttribute("officer_sum", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__officer_sum : global::Sybase.PowerBuilder.PBStructure
 {
 	/// <summary>
@@ -336,7 +336,7 @@ public class c__officer_sum : global::Sybase.PowerBuilder.PBStructure
 	public override PBUnboundedAnyArray ToUnboundedAnyArray()
 	{
 		PBUnboundedAnyArray arr = new PBUnboundedAnyArray();
-		arr.Add(new PBAny((PBPowerObject) this.officer_det));
+		arr.Add(new PBAny(this.officer_det));
 		arr.Add(new PBAny(this.ws_status));
 		arr.Add(new PBAny(this.ws_message));
 		return arr;
@@ -405,7 +405,7 @@ public struct c__officer_sum_unicode
     }
 }
 
-[PBGroupAttribute("officer_summary", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string) null)]
+[PBGroupAttribute("officer_summary", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__officer_summary : global::Sybase.PowerBuilder.PBStructure
 {
 	public c__officer_details officer_det = (c__officer_details)((global::Sybase.PowerBuilder.IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__officer_details));
@@ -431,8 +431,8 @@ public class c__officer_summary : global::Sybase.PowerBuilder.PBStructure
 		var.officer_det = (c__officer_details) this.officer_det.Clone();
 		// Clone must deep-copy both arrays. A shared array would let a change to one copy's
 		// request or action list show in the other.
-		var.request_det = (PBUnboundedArray) ((PBArray) this.request_det).Clone();
-		var.action_det = (PBUnboundedArray) ((PBArray) this.action_det).Clone();
+		var.request_det = (PBUnboundedArray) (this.request_det).Clone();
+		var.action_det = (PBUnboundedArray) (this.action_det).Clone();
 		var.ws_status = this.ws_status;
 		var.ws_message = this.ws_message;
 		var.request_cnt = this.request_cnt;
@@ -469,9 +469,9 @@ public class c__officer_summary : global::Sybase.PowerBuilder.PBStructure
 	public override PBUnboundedAnyArray ToUnboundedAnyArray()
 	{
 		PBUnboundedAnyArray arr = new PBUnboundedAnyArray();
-		arr.Add(new PBAny((PBPowerObject) this.officer_det));
-		arr.Add(new PBAny((PBArray) this.request_det));
-		arr.Add(new PBAny((PBArray) this.action_det));
+		arr.Add(new PBAny(this.officer_det));
+		arr.Add(new PBAny(this.request_det));
+		arr.Add(new PBAny(this.action_det));
 		arr.Add(new PBAny(this.ws_status));
 		arr.Add(new PBAny(this.ws_message));
 		arr.Add(new PBAny(this.request_cnt));
@@ -548,7 +548,7 @@ public struct c__officer_summary_unicode
     }
 }
 
-[PBGroupAttribute("other_details", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", (string) null)]
+[PBGroupAttribute("other_details", PBGroupType.Structure, "c:\\devt\\merit\\belnenor\\talrotec.pbl", null)]
 public class c__other_details : global::Sybase.PowerBuilder.PBStructure
 {
 	public PBLong other_id = PBLong.DefaultValue;

@@ -17,7 +17,7 @@ public class c__other_stats_details: Sybase.PowerBuilder.PBStructure
 		cloned.other_stats_code = this.other_stats_code;
 		// The nested list gets its own clone instead of sharing the original array. That way,
 		// adding to or removing from one copy's list leaves the other's alone.
-		cloned.closure_code_dets = (Sybase.PowerBuilder.PBUnboundedArray)((Sybase.PowerBuilder.PBArray)this.closure_code_dets).Clone();
+		cloned.closure_code_dets = (Sybase.PowerBuilder.PBUnboundedArray)(this.closure_code_dets).Clone();
 		return cloned;
 	}
 	public static explicit operator c__other_stats_details(PBAny v)
@@ -46,7 +46,7 @@ public class c__other_stats_details: Sybase.PowerBuilder.PBStructure
 		PBUnboundedAnyArray ret = new PBUnboundedAnyArray();
 		ret.Add(new PBAny(this.other_stats_desc));
 		ret.Add(new PBAny(this.other_stats_code));
-		ret.Add(new PBAny((Sybase.PowerBuilder.PBArray)this.closure_code_dets));
+		ret.Add(new PBAny(this.closure_code_dets));
 		return ret;
 	}
 }
@@ -125,7 +125,7 @@ public class c__other_stats_list: Sybase.PowerBuilder.PBStructure
 		cloned.ws_message = this.ws_message;
 		cloned.ws_status = this.ws_status;
 		// Cloned so the copy does not share the detail list with the original.
-		cloned.other_stats_dets = (Sybase.PowerBuilder.PBUnboundedArray)((Sybase.PowerBuilder.PBArray)this.other_stats_dets).Clone();
+		cloned.other_stats_dets = (Sybase.PowerBuilder.PBUnboundedArray)(this.other_stats_dets).Clone();
 		return cloned;
 	}
 	/// <summary>
@@ -150,7 +150,7 @@ public class c__other_stats_list: Sybase.PowerBuilder.PBStructure
 		PBUnboundedAnyArray ret = new PBUnboundedAnyArray();
 		ret.Add(new PBAny(this.ws_message));
 		ret.Add(new PBAny(this.ws_status));
-		ret.Add(new PBAny((Sybase.PowerBuilder.PBArray)this.other_stats_dets));
+		ret.Add(new PBAny(this.other_stats_dets));
 		return ret;
 	}
 }
@@ -224,7 +224,7 @@ public class c__outlook_actions: Sybase.PowerBuilder.PBStructure
 		cloned.ws_message = this.ws_message;
 		cloned.ws_status = this.ws_status;
 		// The action list is cloned, so editing the copy's list does not alter this one.
-		cloned.action_list_dets = (Sybase.PowerBuilder.PBUnboundedArray)((Sybase.PowerBuilder.PBArray)this.action_list_dets).Clone();
+		cloned.action_list_dets = (Sybase.PowerBuilder.PBUnboundedArray)(this.action_list_dets).Clone();
 		return cloned;
 	}
 	/// <summary>
@@ -249,7 +249,7 @@ public class c__outlook_actions: Sybase.PowerBuilder.PBStructure
 		PBUnboundedAnyArray ret = new PBUnboundedAnyArray();
 		ret.Add(new PBAny(this.ws_message));
 		ret.Add(new PBAny(this.ws_status));
-		ret.Add(new PBAny((Sybase.PowerBuilder.PBArray)this.action_list_dets));
+		ret.Add(new PBAny(this.action_list_dets));
 		return ret;
 	}
 }
@@ -331,7 +331,7 @@ public class c__portal_activity_details: Sybase.PowerBuilder.PBStructure
 		cloned.ws_status = this.ws_status;
 		// Only the notification list needs its own clone. The other fields are single values
 		// assigned directly.
-		cloned.portal_notify_dets = (Sybase.PowerBuilder.PBUnboundedArray)((Sybase.PowerBuilder.PBArray)this.portal_notify_dets).Clone();
+		cloned.portal_notify_dets = (Sybase.PowerBuilder.PBUnboundedArray)(this.portal_notify_dets).Clone();
 		cloned.input_date = this.input_date;
 		cloned.due_date = this.due_date;
 		cloned.completed_date = this.completed_date;
@@ -378,7 +378,7 @@ public class c__portal_activity_details: Sybase.PowerBuilder.PBStructure
 		PBUnboundedAnyArray ret = new PBUnboundedAnyArray();
 		ret.Add(new PBAny(this.ws_message));
 		ret.Add(new PBAny(this.ws_status));
-		ret.Add(new PBAny((Sybase.PowerBuilder.PBArray)this.portal_notify_dets));
+		ret.Add(new PBAny(this.portal_notify_dets));
 		ret.Add(new PBAny(this.input_date));
 		ret.Add(new PBAny(this.due_date));
 		ret.Add(new PBAny(this.completed_date));

@@ -126,8 +126,8 @@ public class c__request_links_details : PBStructure
 		{
 			 PBUnboundedArray arr = (PBUnboundedArray) (PBArray) v;
 			 c__request_links_details retval = new c__request_links_details();
-			 retval.request_id = (PBLong) (PBAny) (object) arr[(int) (1)];
-			 retval.srf_name = (PBString) (PBAny) (object) arr[(int) (2)];
+			 retval.request_id = (PBLong) (PBAny) (object) arr[1];
+			 retval.srf_name = (PBString) (PBAny) (object) arr[2];
 			 return retval;
 		}
 		else
@@ -238,11 +238,11 @@ public class c__request_links_list : PBStructure
 		{
 			 PBUnboundedArray arr = (PBUnboundedArray) (PBArray) v;
 			 c__request_links_list retval = new c__request_links_list();
-			 retval.ws_message = (PBString) (PBAny) (object) arr[(int) (1)];
-			 retval.ws_status = (PBLong) (PBAny) (object) arr[(int) (2)];
+			 retval.ws_message = (PBString) (PBAny) (object) arr[1];
+			 retval.ws_status = (PBLong) (PBAny) (object) arr[2];
 			 // The nested array comes back as the untyped element, and the double cast is needed
 			 // before it can be stored as PBUnboundedArray.
-			 retval.request_links_dets = (PBUnboundedArray) (PBArray) (PBAny) (object) arr[(int) (3)];
+			 retval.request_links_dets = (PBUnboundedArray) (PBArray) (PBAny) (object) arr[3];
 			 return retval;
 		}
 		else
@@ -345,8 +345,8 @@ public class c__request_link_details : PBStructure
 		{
 			 PBUnboundedArray arr = (PBUnboundedArray) (PBArray) v;
 			 c__request_link_details retval = new c__request_link_details();
-			 retval.srf_name = (PBString) (PBAny) (object) arr[(int) (1)];
-			 retval.request_id = (PBLong) (PBAny) (object) arr[(int) (2)];
+			 retval.srf_name = (PBString) (PBAny) (object) arr[1];
+			 retval.request_id = (PBLong) (PBAny) (object) arr[2];
 			 return retval;
 		}
 		else
@@ -503,37 +503,37 @@ public class c__request_mandatory_fields : PBStructure
 		{
 			 PBUnboundedArray arr = (PBUnboundedArray) (PBArray) v;
 			 c__request_mandatory_fields retval = new c__request_mandatory_fields();
-			 retval.surname = (PBString) (PBAny) (object) arr[(int) (1)];
-			 retval.given_name = (PBString) (PBAny) (object) arr[(int) (2)];
-			 retval.initials = (PBString) (PBAny) (object) arr[(int) (3)];
-			 retval.pref_title = (PBString) (PBAny) (object) arr[(int) (4)];
-			 retval.telephone = (PBString) (PBAny) (object) arr[(int) (5)];
-			 retval.work_phone = (PBString) (PBAny) (object) arr[(int) (6)];
-			 retval.mobile_no = (PBString) (PBAny) (object) arr[(int) (7)];
-			 retval.fax = (PBString) (PBAny) (object) arr[(int) (8)];
-			 retval.email_address = (PBString) (PBAny) (object) arr[(int) (9)];
-			 retval.name_type = (PBString) (PBAny) (object) arr[(int) (10)];
-			 retval.company_name = (PBString) (PBAny) (object) arr[(int) (11)];
-			 retval.refer_no = (PBString) (PBAny) (object) arr[(int) (12)];
-			 retval.house_no = (PBString) (PBAny) (object) arr[(int) (13)];
-			 retval.house_suffix = (PBString) (PBAny) (object) arr[(int) (14)];
-			 retval.street_name = (PBString) (PBAny) (object) arr[(int) (15)];
-			 retval.street_type = (PBString) (PBAny) (object) arr[(int) (16)];
-			 retval.locality = (PBString) (PBAny) (object) arr[(int) (17)];
-			 retval.request_type = (PBString) (PBAny) (object) arr[(int) (18)];
-			 retval.request_description = (PBString) (PBAny) (object) arr[(int) (19)];
-			 retval.address_description = (PBString) (PBAny) (object) arr[(int) (20)];
-			 retval.ws_message = (PBString) (PBAny) (object) arr[(int) (21)];
-			 retval.ws_status = (PBLong) (PBAny) (object) arr[(int) (22)];
-			 retval.location_address = (PBString) (PBAny) (object) arr[(int) (23)];
-			 retval.customer_address = (PBString) (PBAny) (object) arr[(int) (24)];
-			 retval.facility = (PBString) (PBAny) (object) arr[(int) (25)];
-			 retval.need_function = (PBString) (PBAny) (object) arr[(int) (26)];
-			 retval.count_only = (PBBoolean) (PBAny) (object) arr[(int) (27)];
+			 retval.surname = (PBString) (PBAny) (object) arr[1];
+			 retval.given_name = (PBString) (PBAny) (object) arr[2];
+			 retval.initials = (PBString) (PBAny) (object) arr[3];
+			 retval.pref_title = (PBString) (PBAny) (object) arr[4];
+			 retval.telephone = (PBString) (PBAny) (object) arr[5];
+			 retval.work_phone = (PBString) (PBAny) (object) arr[6];
+			 retval.mobile_no = (PBString) (PBAny) (object) arr[7];
+			 retval.fax = (PBString) (PBAny) (object) arr[8];
+			 retval.email_address = (PBString) (PBAny) (object) arr[9];
+			 retval.name_type = (PBString) (PBAny) (object) arr[10];
+			 retval.company_name = (PBString) (PBAny) (object) arr[11];
+			 retval.refer_no = (PBString) (PBAny) (object) arr[12];
+			 retval.house_no = (PBString) (PBAny) (object) arr[13];
+			 retval.house_suffix = (PBString) (PBAny) (object) arr[14];
+			 retval.street_name = (PBString) (PBAny) (object) arr[15];
+			 retval.street_type = (PBString) (PBAny) (object) arr[16];
+			 retval.locality = (PBString) (PBAny) (object) arr[17];
+			 retval.request_type = (PBString) (PBAny) (object) arr[18];
+			 retval.request_description = (PBString) (PBAny) (object) arr[19];
+			 retval.address_description = (PBString) (PBAny) (object) arr[20];
+			 retval.ws_message = (PBString) (PBAny) (object) arr[21];
+			 retval.ws_status = (PBLong) (PBAny) (object) arr[22];
+			 retval.location_address = (PBString) (PBAny) (object) arr[23];
+			 retval.customer_address = (PBString) (PBAny) (object) arr[24];
+			 retval.facility = (PBString) (PBAny) (object) arr[25];
+			 retval.need_function = (PBString) (PBAny) (object) arr[26];
+			 retval.count_only = (PBBoolean) (PBAny) (object) arr[27];
 			 // The nested officer array needs the double cast to come back as PBUnboundedArray.
-			 retval.officer_det = (PBUnboundedArray) (PBArray) (PBAny) (object) arr[(int) (28)];
-			 retval.adhoc_count = (PBLong) (PBAny) (object) arr[(int) (29)];
-			 retval.count_only_flag_value = (PBString) (PBAny) (object) arr[(int) (30)];
+			 retval.officer_det = (PBUnboundedArray) (PBArray) (PBAny) (object) arr[28];
+			 retval.adhoc_count = (PBLong) (PBAny) (object) arr[29];
+			 retval.count_only_flag_value = (PBString) (PBAny) (object) arr[30];
 			 return retval;
 		}
 		else

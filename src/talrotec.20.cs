@@ -267,7 +267,7 @@ public partial class c__rpt_organisation_list : PBStructure
         target.grand_total_division = this.grand_total_division;
         // The nested array is cloned on its own, so the copy can change its row list without
         // touching this one; the scalar fields above are assigned directly.
-        target.rpt_organisation_dets = (PBUnboundedArray)((PBArray)this.rpt_organisation_dets).Clone();
+        target.rpt_organisation_dets = (PBUnboundedArray)(this.rpt_organisation_dets).Clone();
         target.ws_message = this.ws_message;
         target.ws_status = this.ws_status;
         return target;
@@ -338,7 +338,7 @@ public partial class c__rpt_organisation_list : PBStructure
         ret.Add(new PBAny(this.grand_total_division));
         // The rows are wrapped as one nested array in slot 11, not flattened, so a consumer gets
         // exactly thirteen slots whatever the row count, including zero rows.
-        ret.Add(new PBAny((PBArray)this.rpt_organisation_dets));
+        ret.Add(new PBAny(this.rpt_organisation_dets));
         ret.Add(new PBAny(this.ws_message));
         ret.Add(new PBAny(this.ws_status));
         return ret;

@@ -55,7 +55,7 @@ public class c__web_input_list : PBStructure
       PBUnboundedAnyArray arr_0 = new PBUnboundedAnyArray();
       // The array is wrapped as PBArray so it travels as one element of the outer array rather
       // than being spread out.
-      arr_0.Add(new PBAny((PBArray)this.web_input_det));
+      arr_0.Add(new PBAny(this.web_input_det));
       arr_0.Add(new PBAny(this.ws_status));
       arr_0.Add(new PBAny(this.ws_message));
       return arr_0;
@@ -419,7 +419,7 @@ public class c__web_template_bm_list : PBStructure
       PBUnboundedAnyArray arr_0 = new PBUnboundedAnyArray();
       arr_0.Add(new PBAny(this.ws_message));
       arr_0.Add(new PBAny(this.ws_status));
-      arr_0.Add(new PBAny((PBArray)this.web_template_bm_dets));
+      arr_0.Add(new PBAny(this.web_template_bm_dets));
       return arr_0;
    }
 }
@@ -623,7 +623,7 @@ public class c__window_types_list : PBStructure
    public override PBUnboundedAnyArray ToUnboundedAnyArray()
    {
       PBUnboundedAnyArray arr_0 = new PBUnboundedAnyArray();
-      arr_0.Add(new PBAny((PBArray)this.window_types_dets));
+      arr_0.Add(new PBAny(this.window_types_dets));
       arr_0.Add(new PBAny(this.ws_status));
       arr_0.Add(new PBAny(this.ws_message));
       return arr_0;

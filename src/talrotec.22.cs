@@ -221,7 +221,7 @@ public class c__workflow_details_v5: PBStructure
 			// The nested array is cloned here instead of shared, so editing action_dets on the
 			// copy leaves the original's details untouched; the scalar fields are plain value
 			// assignments.
-			cloned.action_dets = (PBUnboundedArray) ((PBArray) this.action_dets).Clone();
+			cloned.action_dets = (PBUnboundedArray) (this.action_dets).Clone();
 			cloned.action_count = action_count;
 			cloned.current_status = current_status;
 			cloned.how_triggered_outcome = how_triggered_outcome;
@@ -292,7 +292,7 @@ public class c__workflow_details_v5: PBStructure
 			array.Add(new PBAny(this.time_calc));
 			// The nested array goes in as one element, so the result always has 19 entries however
 			// many details it holds.
-			array.Add(new PBAny((PBArray) this.action_dets));
+			array.Add(new PBAny(this.action_dets));
 			array.Add(new PBAny(this.action_count));
 			array.Add(new PBAny(this.current_status));
 			array.Add(new PBAny(this.how_triggered_outcome));
@@ -494,7 +494,7 @@ public class c__workflow_list: PBStructure
 			cloned.ws_message = ws_message;
 			// The step array is cloned rather than shared, so adding or changing steps on the copy
 			// does not reach the original list.
-			cloned.workflow_dets = (PBUnboundedArray) ((PBArray) this.workflow_dets).Clone();
+			cloned.workflow_dets = (PBUnboundedArray) (this.workflow_dets).Clone();
 			return cloned;
 		}
 
@@ -524,7 +524,7 @@ public class c__workflow_list: PBStructure
 			PBUnboundedAnyArray array = new PBUnboundedAnyArray();
 			array.Add(new PBAny(this.ws_status));
 			array.Add(new PBAny(this.ws_message));
-			array.Add(new PBAny((PBArray) this.workflow_dets));
+			array.Add(new PBAny(this.workflow_dets));
 			return array;
 		}
 

@@ -167,7 +167,7 @@ public class c__cust_notify_list : PBStructure
 		ret.ws_message = this.ws_message;
 		// The details array is cloned, so the copy can grow or shrink without touching this
 		// instance's list. The other fields are plain assignments.
-		ret.cust_notify_dets = (PBUnboundedArray)((PBArray)this.cust_notify_dets).Clone();
+		ret.cust_notify_dets = (PBUnboundedArray)(this.cust_notify_dets).Clone();
 		ret.request_completion = this.request_completion;
 		return ret;
 	}
@@ -203,10 +203,10 @@ public class c__cust_notify_list : PBStructure
 	public override PBUnboundedAnyArray ToUnboundedAnyArray()
 	{
 		PBUnboundedAnyArray result = new PBUnboundedAnyArray();
-		((PBUnboundedArray)result).Add(new PBAny(this.ws_status));
-		((PBUnboundedArray)result).Add(new PBAny(this.ws_message));
-		((PBUnboundedArray)result).Add(new PBAny((PBArray)this.cust_notify_dets));
-		((PBUnboundedArray)result).Add(new PBAny(this.request_completion));
+		result.Add(new PBAny(this.ws_status));
+		result.Add(new PBAny(this.ws_message));
+		result.Add(new PBAny(this.cust_notify_dets));
+		result.Add(new PBAny(this.request_completion));
 		return result;
 	}
 
@@ -336,8 +336,8 @@ public class c__db_connection_result : PBStructure
 	public override PBUnboundedAnyArray ToUnboundedAnyArray()
 	{
 		PBUnboundedAnyArray result = new PBUnboundedAnyArray();
-		((PBUnboundedArray)result).Add(new PBAny(this.ws_status));
-		((PBUnboundedArray)result).Add(new PBAny(this.ws_message));
+		result.Add(new PBAny(this.ws_status));
+		result.Add(new PBAny(this.ws_message));
 		return result;
 	}
 
@@ -456,9 +456,9 @@ public class c__department_details : PBStructure
 	public override PBUnboundedAnyArray ToUnboundedAnyArray()
 	{
 		PBUnboundedAnyArray result = new PBUnboundedAnyArray();
-		((PBUnboundedArray)result).Add(new PBAny(this.division_code));
-		((PBUnboundedArray)result).Add(new PBAny(this.department_code));
-		((PBUnboundedArray)result).Add(new PBAny(this.department_name));
+		result.Add(new PBAny(this.division_code));
+		result.Add(new PBAny(this.department_code));
+		result.Add(new PBAny(this.department_name));
 		return result;
 	}
 
@@ -555,7 +555,7 @@ public class c__department_list : PBStructure
 	{
 		c__department_list ret = (c__department_list)base.Clone();
 		// The department array is cloned so the copy's list is separate from this one.
-		ret.department_det = (PBUnboundedArray)((PBArray)this.department_det).Clone();
+		ret.department_det = (PBUnboundedArray)(this.department_det).Clone();
 		ret.ws_status = this.ws_status;
 		ret.ws_message = this.ws_message;
 		return ret;
@@ -590,9 +590,9 @@ public class c__department_list : PBStructure
 	public override PBUnboundedAnyArray ToUnboundedAnyArray()
 	{
 		PBUnboundedAnyArray result = new PBUnboundedAnyArray();
-		((PBUnboundedArray)result).Add(new PBAny((PBArray)this.department_det));
-		((PBUnboundedArray)result).Add(new PBAny(this.ws_status));
-		((PBUnboundedArray)result).Add(new PBAny(this.ws_message));
+		result.Add(new PBAny(this.department_det));
+		result.Add(new PBAny(this.ws_status));
+		result.Add(new PBAny(this.ws_message));
 		return result;
 	}
 

@@ -158,7 +158,7 @@ public class c__filter_list : PBStructure
 		c__filter_list other = (c__filter_list)base.Clone();
 		// The filter array is cloned so the copy and the original do not share one list of filter
 		// entries; the scalar fields are copied by assignment only.
-		other.filter_det = (PBUnboundedArray)((PBArray)this.filter_det).Clone();
+		other.filter_det = (PBUnboundedArray)(this.filter_det).Clone();
 		other.ws_status = this.ws_status;
 		other.ws_message = this.ws_message;
 		return other;
@@ -180,7 +180,7 @@ public class c__filter_list : PBStructure
 
 	public override PBUnboundedAnyArray ToUnboundedAnyArray () {
 		PBUnboundedAnyArray pbunbounded = new PBUnboundedAnyArray();
-		pbunbounded.Add(new PBAny((PBArray)this.filter_det));
+		pbunbounded.Add(new PBAny(this.filter_det));
 		pbunbounded.Add(new PBAny(this.ws_status));
 		pbunbounded.Add(new PBAny(this.ws_message));
 		return pbunbounded;

@@ -140,44 +140,44 @@ public class c__homescrn_cal_day : PBStructure
 			// Reads slots 1 to 34 by position, so the slot order here must match
 			// ToUnboundedAnyArray exactly; adding, removing or reordering a field means changing
 			// both methods together, or values land in the wrong field without any error.
-			newInstance.ws_message = (PBString)(PBAny)((PBUnboundedArray)arr)[1];
-			newInstance.ws_status = (PBLong)(PBAny)((PBUnboundedArray)arr)[2];
+			newInstance.ws_message = (PBString)(PBAny)(arr)[1];
+			newInstance.ws_status = (PBLong)(PBAny)(arr)[2];
 			// The day lists are assigned as read from the list, not cloned, so the new instance
 			// shares those arrays with the source list.
-			newInstance.day_01 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[3];
-			newInstance.day_02 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[4];
-			newInstance.day_03 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[5];
-			newInstance.day_04 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[6];
-			newInstance.day_05 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[7];
-			newInstance.day_06 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[8];
-			newInstance.day_07 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[9];
-			newInstance.day_08 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[10];
-			newInstance.day_09 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[11];
-			newInstance.day_10 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[12];
-			newInstance.day_11 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[13];
-			newInstance.day_12 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[14];
-			newInstance.day_13 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[15];
-			newInstance.day_14 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[16];
-			newInstance.day_15 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[17];
-			newInstance.day_16 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[18];
-			newInstance.day_17 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[19];
-			newInstance.day_18 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[20];
-			newInstance.day_19 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[21];
-			newInstance.day_20 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[22];
-			newInstance.day_21 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[23];
-			newInstance.day_22 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[24];
-			newInstance.day_23 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[25];
-			newInstance.day_24 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[26];
-			newInstance.day_25 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[27];
-			newInstance.day_26 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[28];
-			newInstance.day_27 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[29];
-			newInstance.day_28 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[30];
-			newInstance.day_29 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[31];
-			newInstance.day_30 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[32];
-			newInstance.day_31 = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[33];
+			newInstance.day_01 = (PBUnboundedArray)(PBAny)(arr)[3];
+			newInstance.day_02 = (PBUnboundedArray)(PBAny)(arr)[4];
+			newInstance.day_03 = (PBUnboundedArray)(PBAny)(arr)[5];
+			newInstance.day_04 = (PBUnboundedArray)(PBAny)(arr)[6];
+			newInstance.day_05 = (PBUnboundedArray)(PBAny)(arr)[7];
+			newInstance.day_06 = (PBUnboundedArray)(PBAny)(arr)[8];
+			newInstance.day_07 = (PBUnboundedArray)(PBAny)(arr)[9];
+			newInstance.day_08 = (PBUnboundedArray)(PBAny)(arr)[10];
+			newInstance.day_09 = (PBUnboundedArray)(PBAny)(arr)[11];
+			newInstance.day_10 = (PBUnboundedArray)(PBAny)(arr)[12];
+			newInstance.day_11 = (PBUnboundedArray)(PBAny)(arr)[13];
+			newInstance.day_12 = (PBUnboundedArray)(PBAny)(arr)[14];
+			newInstance.day_13 = (PBUnboundedArray)(PBAny)(arr)[15];
+			newInstance.day_14 = (PBUnboundedArray)(PBAny)(arr)[16];
+			newInstance.day_15 = (PBUnboundedArray)(PBAny)(arr)[17];
+			newInstance.day_16 = (PBUnboundedArray)(PBAny)(arr)[18];
+			newInstance.day_17 = (PBUnboundedArray)(PBAny)(arr)[19];
+			newInstance.day_18 = (PBUnboundedArray)(PBAny)(arr)[20];
+			newInstance.day_19 = (PBUnboundedArray)(PBAny)(arr)[21];
+			newInstance.day_20 = (PBUnboundedArray)(PBAny)(arr)[22];
+			newInstance.day_21 = (PBUnboundedArray)(PBAny)(arr)[23];
+			newInstance.day_22 = (PBUnboundedArray)(PBAny)(arr)[24];
+			newInstance.day_23 = (PBUnboundedArray)(PBAny)(arr)[25];
+			newInstance.day_24 = (PBUnboundedArray)(PBAny)(arr)[26];
+			newInstance.day_25 = (PBUnboundedArray)(PBAny)(arr)[27];
+			newInstance.day_26 = (PBUnboundedArray)(PBAny)(arr)[28];
+			newInstance.day_27 = (PBUnboundedArray)(PBAny)(arr)[29];
+			newInstance.day_28 = (PBUnboundedArray)(PBAny)(arr)[30];
+			newInstance.day_29 = (PBUnboundedArray)(PBAny)(arr)[31];
+			newInstance.day_30 = (PBUnboundedArray)(PBAny)(arr)[32];
+			newInstance.day_31 = (PBUnboundedArray)(PBAny)(arr)[33];
 			// Slot 34 is the last one read; a list shorter than 34 entries fails here or earlier
 			// when its missing slot is indexed.
-			newInstance.month_total = (PBUnboundedArray)(PBAny)((PBUnboundedArray)arr)[34];
+			newInstance.month_total = (PBUnboundedArray)(PBAny)(arr)[34];
 			return newInstance;
 		} else
 			return (c__homescrn_cal_day)v.Value;

@@ -315,7 +315,7 @@ public class c__merit_ini_list : Sybase.PowerBuilder.PBStructure
 	/// The detail array is cloned so the copy and the original do not share one list. The scalar
 	/// fields are assigned directly.
 	/// </summary>
-	public override object Clone() { c__merit_ini_list obj = (c__merit_ini_list)base.Clone (); obj.merit_ini_det = (PBUnboundedArray)((PBArray)merit_ini_det).Clone (); obj.ws_status = ws_status; obj.ws_message = ws_message; return obj; }
+	public override object Clone() { c__merit_ini_list obj = (c__merit_ini_list)base.Clone (); obj.merit_ini_det = (PBUnboundedArray)(merit_ini_det).Clone (); obj.ws_status = ws_status; obj.ws_message = ws_message; return obj; }
 	public static explicit operator c__merit_ini_list(PBAny v)
 	{
 		if (v.Value is PBUnboundedArray)

@@ -10,7 +10,7 @@ public class c__message_list : PBStructure
       val.ws_message = this.ws_message;
       // The detail array is cloned so that adding to or removing from the copy's message_dets
       // leaves the original's list as it was.
-      val.message_dets = (PBUnboundedArray)((PBArray)this.message_dets).Clone();
+      val.message_dets = (PBUnboundedArray)(this.message_dets).Clone();
       return val;
    }
 
@@ -274,8 +274,8 @@ public class c__name_addr_link_list : PBStructure
       val.ws_status = this.ws_status;
       // Both link arrays are cloned separately so that the copy shares neither list with the
       // original.
-      val.addr_links = (PBUnboundedArray)((PBArray)this.addr_links).Clone();
-      val.name_links = (PBUnboundedArray)((PBArray)this.name_links).Clone();
+      val.addr_links = (PBUnboundedArray)(this.addr_links).Clone();
+      val.name_links = (PBUnboundedArray)(this.name_links).Clone();
       return val;
    }
 
@@ -391,10 +391,10 @@ public class c__name_details : PBStructure
       val.ws_message = this.ws_message;
       // Each of the four nested arrays is cloned separately, so that changing the copy's
       // addresses, requests, animals or audit entries leaves the original unchanged.
-      val.address_det = (PBUnboundedArray)((PBArray)this.address_det).Clone();
-      val.req_dets = (PBUnboundedArray)((PBArray)this.req_dets).Clone();
-      val.animal_dets = (PBUnboundedArray)((PBArray)this.animal_dets).Clone();
-      val.audit_dets = (PBUnboundedArray)((PBArray)this.audit_dets).Clone();
+      val.address_det = (PBUnboundedArray)(this.address_det).Clone();
+      val.req_dets = (PBUnboundedArray)(this.req_dets).Clone();
+      val.animal_dets = (PBUnboundedArray)(this.animal_dets).Clone();
+      val.audit_dets = (PBUnboundedArray)(this.audit_dets).Clone();
       val.name_type = this.name_type;
       return val;
    }

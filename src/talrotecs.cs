@@ -49,34 +49,34 @@ public struct c__new_request_unicode {
 		// Every field is assigned below, which is what lets the struct be returned without a
 		// constructor call.
 		c__new_request_unicode o;
-		o.category = (string)(PBString)other.category;
-		o.description = (string)(PBString)other.description;
-		o.surname = (string)(PBString)other.surname;
-		o.given_name = (string)(PBString)other.given_name;
-		o.initials = (string)(PBString)other.initials;
-		o.title = (string)(PBString)other.title;
-		o.telephone = (string)(PBString)other.telephone;
-		o.work_phone = (string)(PBString)other.work_phone;
-		o.mobile_no = (string)(PBString)other.mobile_no;
-		o.email_address = (string)(PBString)other.email_address;
-		o.company_name = (string)(PBString)other.company_name;
-		o.cust_house = (string)(PBString)other.cust_house;
-		o.cust_suffix = (string)(PBString)other.cust_suffix;
-		o.cust_street = (string)(PBString)other.cust_street;
-		o.cust_street_type = (string)(PBString)other.cust_street_type;
-		o.cust_locality = (string)(PBString)other.cust_locality;
-		o.cust_pcode = (string)(PBString)other.cust_pcode;
-		o.loc_house = (string)(PBString)other.loc_house;
-		o.loc_suffix = (string)(PBString)other.loc_suffix;
-		o.loc_street = (string)(PBString)other.loc_street;
-		o.loc_street_type = (string)(PBString)other.loc_street_type;
-		o.loc_locality = (string)(PBString)other.loc_locality;
-		o.loc_pcode = (string)(PBString)other.loc_pcode;
-		o.loc_x_coord = (string)(PBString)other.loc_x_coord;
-		o.loc_y_coord = (string)(PBString)other.loc_y_coord;
-		o.nearest_address = (string)(PBString)other.nearest_address;
-		o.location_description = (string)(PBString)other.location_description;
-		o.officer_code = (string)(PBString)other.officer_code;
+		o.category = (string)other.category;
+		o.description = (string)other.description;
+		o.surname = (string)other.surname;
+		o.given_name = (string)other.given_name;
+		o.initials = (string)other.initials;
+		o.title = (string)other.title;
+		o.telephone = (string)other.telephone;
+		o.work_phone = (string)other.work_phone;
+		o.mobile_no = (string)other.mobile_no;
+		o.email_address = (string)other.email_address;
+		o.company_name = (string)other.company_name;
+		o.cust_house = (string)other.cust_house;
+		o.cust_suffix = (string)other.cust_suffix;
+		o.cust_street = (string)other.cust_street;
+		o.cust_street_type = (string)other.cust_street_type;
+		o.cust_locality = (string)other.cust_locality;
+		o.cust_pcode = (string)other.cust_pcode;
+		o.loc_house = (string)other.loc_house;
+		o.loc_suffix = (string)other.loc_suffix;
+		o.loc_street = (string)other.loc_street;
+		o.loc_street_type = (string)other.loc_street_type;
+		o.loc_locality = (string)other.loc_locality;
+		o.loc_pcode = (string)other.loc_pcode;
+		o.loc_x_coord = (string)other.loc_x_coord;
+		o.loc_y_coord = (string)other.loc_y_coord;
+		o.nearest_address = (string)other.nearest_address;
+		o.location_description = (string)other.location_description;
+		o.officer_code = (string)other.officer_code;
 		return o;
 	}
 	public static implicit operator c__new_request(c__new_request_unicode other)
@@ -133,16 +133,16 @@ public override Object Clone()
 	// Array members are cloned so the copy and the original do not share element storage; scalar
 	// members are PB value wrappers and are assigned directly.
 	c__next_action_details p = (c__next_action_details)base.Clone();
-	p.next_action_code = (PBUnboundedStringArray) ((PBArray) this.next_action_code).Clone();
-	p.next_action_name = (PBUnboundedStringArray) ((PBArray) this.next_action_name).Clone();
-	p.next_action_officer = (PBUnboundedStringArray) ((PBArray) this.next_action_officer).Clone();
+	p.next_action_code = (PBUnboundedStringArray) (this.next_action_code).Clone();
+	p.next_action_name = (PBUnboundedStringArray) (this.next_action_name).Clone();
+	p.next_action_officer = (PBUnboundedStringArray) (this.next_action_officer).Clone();
 	p.request_status = this.request_status;
 	p.ws_status = this.ws_status;
 	p.ws_message = this.ws_message;
-	p.adhoc_position_no = (PBUnboundedLongArray) ((PBArray) this.adhoc_position_no).Clone();
-	p.adhoc_next_action = (PBUnboundedStringArray) ((PBArray) this.adhoc_next_action).Clone();
-	p.prompt_for_time = (PBUnboundedStringArray) ((PBArray) this.prompt_for_time).Clone();
-	p.bypass = (PBUnboundedStringArray) ((PBArray) this.bypass).Clone();
+	p.adhoc_position_no = (PBUnboundedLongArray) (this.adhoc_position_no).Clone();
+	p.adhoc_next_action = (PBUnboundedStringArray) (this.adhoc_next_action).Clone();
+	p.prompt_for_time = (PBUnboundedStringArray) (this.prompt_for_time).Clone();
+	p.bypass = (PBUnboundedStringArray) (this.bypass).Clone();
 	p.bypass_message = this.bypass_message;
 	p.last_action = this.last_action;
 	return p;
@@ -249,12 +249,12 @@ public struct c__next_action_details_ansi {
 	public static implicit operator c__next_action_details_ansi(c__next_action_details other)
 	{
 		c__next_action_details_ansi o;
-		o.request_status = (string)(PBString)other.request_status;
+		o.request_status = (string)other.request_status;
 		// PBLong narrows to a 32-bit int to match the native field width.
-		o.ws_status = (int)(PBLong)other.ws_status;
-		o.ws_message = (string)(PBString)other.ws_message;
-		o.bypass_message = (string)(PBString)other.bypass_message;
-		o.last_action = (string)(PBString)other.last_action;
+		o.ws_status = (int)other.ws_status;
+		o.ws_message = (string)other.ws_message;
+		o.bypass_message = (string)other.bypass_message;
+		o.last_action = (string)other.last_action;
 		return o;
 	}
 	/// <summary>
@@ -296,11 +296,11 @@ public struct c__next_action_details_unicode {
 	public static implicit operator c__next_action_details_unicode(c__next_action_details other)
 	{
 		c__next_action_details_unicode o;
-		o.request_status = (string)(PBString)other.request_status;
-		o.ws_status = (int)(PBLong)other.ws_status;
-		o.ws_message = (string)(PBString)other.ws_message;
-		o.bypass_message = (string)(PBString)other.bypass_message;
-		o.last_action = (string)(PBString)other.last_action;
+		o.request_status = (string)other.request_status;
+		o.ws_status = (int)other.ws_status;
+		o.ws_message = (string)other.ws_message;
+		o.bypass_message = (string)other.bypass_message;
+		o.last_action = (string)other.last_action;
 		return o;
 	}
 	/// <summary>
@@ -357,9 +357,9 @@ public override Object Clone()
 	p.notified = this.notified;
 	// Cloning the nested detail arrays keeps the copy from sharing the same attachment list with
 	// the original.
-	p.attach_dets = (PBUnboundedArray) ((PBArray) this.attach_dets).Clone();
+	p.attach_dets = (PBUnboundedArray) (this.attach_dets).Clone();
 	p.created_from = this.created_from;
-	p.notification_dets = (PBUnboundedArray) ((PBArray) this.notification_dets).Clone();
+	p.notification_dets = (PBUnboundedArray) (this.notification_dets).Clone();
 	p.notify_type = this.notify_type;
 	p.officer_type = this.officer_type;
 	p.generic_from_email = this.generic_from_email;

@@ -122,7 +122,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
         PBDateTime ldt_act_time = PBDateTime.DefaultValue;
         PBDate ld_timer_date = PBDate.DefaultValue;
         bool lb_fasttrack;
-        IPBSession lsession = (IPBSession)PBSessionBase.GetCurrentSession();
+        IPBSession lsession = PBSessionBase.GetCurrentSession();
         c__st_rs_req_mail lst_mail = (c__st_rs_req_mail)lsession.CreateInstance(typeof(c__st_rs_req_mail));
         c__st_rs_code_ret lst_return = (c__st_rs_code_ret)lsession.CreateInstance(typeof(c__st_rs_code_ret));
         c__st_rs_notify_ret lst_notify = (c__st_rs_notify_ret)lsession.CreateInstance(typeof(c__st_rs_notify_ret));
@@ -628,7 +628,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
                 // The new ids are kept so that timers and statistics are started after all the
                 // tasks have been inserted.
                 li_action_cnt++;
-                ((PBArray)lla_actions)[((PBUnboundedArray)lla_actions).Extend(li_action_cnt)] = ll_action_id;
+                ((PBArray)lla_actions)[lla_actions.Extend(li_action_cnt)] = ll_action_id;
                 if (lb_fasttrack) {
                     ls_function_code = ls_fasttrack_func_code;
                 } else {
@@ -710,7 +710,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             ls_reason_assigned = (PBString)lval_into[0];
             ldt_act_date = (PBDateTime)lval_into[1];
             ldt_act_time = (PBDateTime)lval_into[2];
-            if (!(bool)PBSystemFunctions.IsValid((PBPowerObject)iu_act_process)) {
+            if (!(bool)PBSystemFunctions.IsValid(iu_act_process)) {
                 iu_act_process = (c__u_rs_nvo_act_process)CreateInstance(typeof(c__u_rs_nvo_act_process));
             }
             iu_act_process.uf_act_new_timer(ll_action_id, ll_request_id, ldt_act_date, ldt_act_time, ls_reason_assigned,
@@ -722,7 +722,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
 	#pragma warning restore 1591
 
     private static IntPtr CurrentRuntime() {
-        return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+        return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
     }
 
     private static int SqlCode() {
@@ -771,7 +771,7 @@ public partial class c__u_rs_nvo_req_process : Sybase.PowerBuilder.PBNonVisualOb
             if (IsNullValue(li_pos_no)) {
                 li_pos_no = new PBInt(0);
             }
-            ((PBArray)alia_position)[((PBUnboundedArray)alia_position).Extend(li_count)] = li_pos_no;
+            ((PBArray)alia_position)[alia_position.Extend(li_count)] = li_pos_no;
         }
         PBSQL.Close(CurrentRuntime(), acur);
         return li_count;

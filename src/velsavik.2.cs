@@ -32,25 +32,25 @@ public class c__f_rs_get_actn_notes : PBFunction_Object
 		// The action id is turned into text and compared with key_code. Only comment classes 'Y'
 		// and 'A' are returned. The inner join drops any comment whose responsible_code has no
 		// sr_responsible row.
-		cursor_1 = new DBCursor("__DBVARPrefix_c1", new string[]{"   select sr_comments.key_date,sr_comments.key_time,sr_comments.responsible_code,sr_comments.comment_txt,sr_responsible.surname,sr_responsible.given_names    from sr_comments,sr_responsible    where sr_comments.responsible_code = sr_responsible.responsible_code    and sr_comments.key_code = ", "    and (sr_comments.key_class = 'Y' or sr_comments.key_class = 'A')   order by sr_comments.key_time asc " }, new IPBValue[]{(IPBValue)ls_act_id}, (c__traveller.GetCurrentApplication()).sqlca);
+		cursor_1 = new DBCursor("__DBVARPrefix_c1", new string[]{"   select sr_comments.key_date,sr_comments.key_time,sr_comments.responsible_code,sr_comments.comment_txt,sr_responsible.surname,sr_responsible.given_names    from sr_comments,sr_responsible    where sr_comments.responsible_code = sr_responsible.responsible_code    and sr_comments.key_code = ", "    and (sr_comments.key_class = 'Y' or sr_comments.key_class = 'A')   order by sr_comments.key_time asc " }, new IPBValue[]{ls_act_id}, (c__traveller.GetCurrentApplication()).sqlca);
 		if (cursor_1 == null)
 		{
-			cursor_1 = new DBCursor("__DBVARPrefix_c1", new string[]{"   select sr_comments.key_date,sr_comments.key_time,sr_comments.responsible_code,sr_comments.comment_txt,sr_responsible.surname,sr_responsible.given_names    from sr_comments,sr_responsible    where sr_comments.responsible_code = sr_responsible.responsible_code    and sr_comments.key_code = ", "    and (sr_comments.key_class = 'Y' or sr_comments.key_class = 'A')   order by sr_comments.key_time asc " }, new IPBValue[]{(IPBValue)ls_act_id}, (c__traveller.GetCurrentApplication()).sqlca);
+			cursor_1 = new DBCursor("__DBVARPrefix_c1", new string[]{"   select sr_comments.key_date,sr_comments.key_time,sr_comments.responsible_code,sr_comments.comment_txt,sr_responsible.surname,sr_responsible.given_names    from sr_comments,sr_responsible    where sr_comments.responsible_code = sr_responsible.responsible_code    and sr_comments.key_code = ", "    and (sr_comments.key_class = 'Y' or sr_comments.key_class = 'A')   order by sr_comments.key_time asc " }, new IPBValue[]{ls_act_id}, (c__traveller.GetCurrentApplication()).sqlca);
 		}
-		PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor_1);
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor_1);
 		
 		// li_sqlcode starts at 0, so the first fetch always runs. The loop ends on the first
 		// nonzero SQLCode, either at the end of the rows or on an error.
 		while ((bool)(li_sqlcode == (PBLong)new PBInt(0)))
 		{
 			IPBValue[]  __outputValues = new IPBValue[6];
-			__outputValues[0] = (IPBValue)ldt_date;
-			__outputValues[1] = (IPBValue)ldt_time;
-			__outputValues[2] = (IPBValue)ls_responsible;
-			__outputValues[3] = (IPBValue)ls_comments;
-			__outputValues[4] = (IPBValue)ls_surname;
-			__outputValues[5] = (IPBValue)ls_given;
-			PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(cursor_1), new DBStatement(new DBOutputVarInfo[6]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[6]{PBDataType.DateTime,PBDataType.DateTime,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, __outputValues);
+			__outputValues[0] = ldt_date;
+			__outputValues[1] = ldt_time;
+			__outputValues[2] = ls_responsible;
+			__outputValues[3] = ls_comments;
+			__outputValues[4] = ls_surname;
+			__outputValues[5] = ls_given;
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor_1, new DBStatement(new DBOutputVarInfo[6]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[6]{PBDataType.DateTime,PBDataType.DateTime,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, __outputValues);
 			ldt_date = (PBDateTime)(__outputValues[0]);
 			ldt_time = (PBDateTime)(__outputValues[1]);
 			ls_responsible = (PBString)(__outputValues[2]);
@@ -66,10 +66,10 @@ public class c__f_rs_get_actn_notes : PBFunction_Object
 				// ls_act_id is reused here to hold the formatted date, then the formatted time.
 				// The action id is not needed after the cursor opens.
 				ls_act_id = PBSystemFunctions.String(ld_date, new PBString("dd-mmm-yy"));
-				ls_notes = (PBString)(ls_notes + ls_act_id);
+				ls_notes = (ls_notes + ls_act_id);
 				lt_time = PBSystemFunctions.Time(ldt_time);
 				ls_act_id = PBSystemFunctions.String(lt_time, new PBString("hh:mm AM/PM"));
-				ls_notes = (PBString)(ls_notes + new PBString(" @ ") + ls_act_id);
+				ls_notes = (ls_notes + new PBString(" @ ") + ls_act_id);
 				// Concatenating a null string in PowerBuilder yields null for the whole
 				// expression. Null names are blanked so one missing name cannot wipe out the notes
 				// built so far.
@@ -87,12 +87,12 @@ public class c__f_rs_get_actn_notes : PBFunction_Object
 				}
 				// Each entry has the form "05-Mar-24 @ 02:30 PM by given surname", CRLF, the
 				// comment text, then CRLF. The entries follow key_time order, not key_date order.
-				ls_notes = (PBString)(ls_notes + new PBString(" by ") + ls_given + new PBString(" ") + ls_surname + new PBString("\r\n") + ls_comments + new PBString("\r\n"));
+				ls_notes = (ls_notes + new PBString(" by ") + ls_given + new PBString(" ") + ls_surname + new PBString("\r\n") + ls_comments + new PBString("\r\n"));
 			}
 		}
-		PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)(cursor_1));
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor_1);
 		// When the action has no matching comments, this returns an empty string.
-		return (PBString)(ls_notes);
+		return ls_notes;
 	}
 }
 [PBGroupAttribute("f_rs_get_act_udf_data", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
@@ -107,24 +107,24 @@ public class c__f_rs_get_act_udf_data : PBFunction_Object
 		PBInt li_udf_no = PBInt.DefaultValue;
 		PBLong li_action_id = PBLong.DefaultValue;
 		
-		li_action_id = (PBLong)(a_action_id);
-		li_order_no = (PBInt)(a_order_no);
-		li_udf_no = (PBInt)(a_udf_no);
-		ls_udf_type = (PBString)(a_udf_type);
+		li_action_id = a_action_id;
+		li_order_no = a_order_no;
+		li_udf_no = a_udf_no;
+		ls_udf_type = a_udf_type;
 		
 		IPBValue[]  __outputValues = new IPBValue[1];
-		__outputValues[0] = (IPBValue)ls_udf_data;
+		__outputValues[0] = ls_udf_data;
 		// Each of the three queries differs only in act_level_ind. A nonzero SQLCode moves on to
 		// the next level, whether no row matched, more than one distinct name came back, or an
 		// error occurred.
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select distinct sr_serv_udf.udf_name     from sr_act_udf,sr_serv_udf    where sr_act_udf.order_no = sr_serv_udf.order_no and    sr_act_udf.udf_no = sr_serv_udf.udf_no and    sr_act_udf.udf_type = sr_serv_udf.udf_type and    sr_act_udf.act_level_ind = 'S' and    sr_act_udf.order_no = ", " and    sr_act_udf.udf_no = ", " and    sr_act_udf.udf_type = ", " and    sr_act_udf.action_id = ", " "}, new IPBValue[]{(IPBValue)li_order_no,(IPBValue)li_udf_no,(IPBValue)ls_udf_type,(IPBValue)li_action_id}), new DBOutputVarInfo[1]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)li_order_no,(IPBValue)li_udf_no,(IPBValue)ls_udf_type,(IPBValue)li_action_id}, __outputValues, new PBDataType[]{PBDataType.String}, (c__traveller.GetCurrentApplication()).sqlca);
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select distinct sr_serv_udf.udf_name     from sr_act_udf,sr_serv_udf    where sr_act_udf.order_no = sr_serv_udf.order_no and    sr_act_udf.udf_no = sr_serv_udf.udf_no and    sr_act_udf.udf_type = sr_serv_udf.udf_type and    sr_act_udf.act_level_ind = 'S' and    sr_act_udf.order_no = ", " and    sr_act_udf.udf_no = ", " and    sr_act_udf.udf_type = ", " and    sr_act_udf.action_id = ", " "}, new IPBValue[]{li_order_no,li_udf_no,ls_udf_type,li_action_id}), new DBOutputVarInfo[1]{new DBOutputVarInfo(false)}), new IPBValue[]{li_order_no,li_udf_no,ls_udf_type,li_action_id}, __outputValues, new PBDataType[]{PBDataType.String}, (c__traveller.GetCurrentApplication()).sqlca);
 		ls_udf_data = (PBString)(__outputValues[0]);
 		if ((bool)((c__traveller.GetCurrentApplication()).sqlca.SQLCode != (PBLong)new PBInt(0)))
 		{
 			
 			IPBValue[]  __outputValues2 = new IPBValue[1];
-			__outputValues2[0] = (IPBValue)ls_udf_data;
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select distinct sr_serv_udf.udf_name     from sr_act_udf,sr_serv_udf    where sr_act_udf.order_no = sr_serv_udf.order_no and    sr_act_udf.udf_no = sr_serv_udf.udf_no and    sr_act_udf.udf_type = sr_serv_udf.udf_type and    sr_act_udf.act_level_ind = 'R' and    sr_act_udf.order_no = ", " and    sr_act_udf.udf_no = ", " and    sr_act_udf.udf_type = ", " and    sr_act_udf.action_id = ", " "}, new IPBValue[]{(IPBValue)li_order_no,(IPBValue)li_udf_no,(IPBValue)ls_udf_type,(IPBValue)li_action_id}), new DBOutputVarInfo[1]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)li_order_no,(IPBValue)li_udf_no,(IPBValue)ls_udf_type,(IPBValue)li_action_id}, __outputValues2, new PBDataType[]{PBDataType.String}, (c__traveller.GetCurrentApplication()).sqlca);
+			__outputValues2[0] = ls_udf_data;
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select distinct sr_serv_udf.udf_name     from sr_act_udf,sr_serv_udf    where sr_act_udf.order_no = sr_serv_udf.order_no and    sr_act_udf.udf_no = sr_serv_udf.udf_no and    sr_act_udf.udf_type = sr_serv_udf.udf_type and    sr_act_udf.act_level_ind = 'R' and    sr_act_udf.order_no = ", " and    sr_act_udf.udf_no = ", " and    sr_act_udf.udf_type = ", " and    sr_act_udf.action_id = ", " "}, new IPBValue[]{li_order_no,li_udf_no,ls_udf_type,li_action_id}), new DBOutputVarInfo[1]{new DBOutputVarInfo(false)}), new IPBValue[]{li_order_no,li_udf_no,ls_udf_type,li_action_id}, __outputValues2, new PBDataType[]{PBDataType.String}, (c__traveller.GetCurrentApplication()).sqlca);
 			ls_udf_data = (PBString)(__outputValues2[0]);
 			// The 'F' lookup runs only when both the 'S' and 'R' lookups failed. Its result is
 			// returned as it stands, whatever its SQLCode.
@@ -132,14 +132,14 @@ public class c__f_rs_get_act_udf_data : PBFunction_Object
 			{
 				
 				IPBValue[]  __outputValues3 = new IPBValue[1];
-				__outputValues3[0] = (IPBValue)ls_udf_data;
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select distinct sr_serv_udf.udf_name     from sr_act_udf,sr_serv_udf    where sr_act_udf.order_no = sr_serv_udf.order_no and    sr_act_udf.udf_no = sr_serv_udf.udf_no and    sr_act_udf.udf_type = sr_serv_udf.udf_type and    sr_act_udf.act_level_ind = 'F' and    sr_act_udf.order_no = ", " and    sr_act_udf.udf_no = ", " and    sr_act_udf.udf_type = ", " and    sr_act_udf.action_id = ", " "}, new IPBValue[]{(IPBValue)li_order_no,(IPBValue)li_udf_no,(IPBValue)ls_udf_type,(IPBValue)li_action_id}), new DBOutputVarInfo[1]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)li_order_no,(IPBValue)li_udf_no,(IPBValue)ls_udf_type,(IPBValue)li_action_id}, __outputValues3, new PBDataType[]{PBDataType.String}, (c__traveller.GetCurrentApplication()).sqlca);
+				__outputValues3[0] = ls_udf_data;
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select distinct sr_serv_udf.udf_name     from sr_act_udf,sr_serv_udf    where sr_act_udf.order_no = sr_serv_udf.order_no and    sr_act_udf.udf_no = sr_serv_udf.udf_no and    sr_act_udf.udf_type = sr_serv_udf.udf_type and    sr_act_udf.act_level_ind = 'F' and    sr_act_udf.order_no = ", " and    sr_act_udf.udf_no = ", " and    sr_act_udf.udf_type = ", " and    sr_act_udf.action_id = ", " "}, new IPBValue[]{li_order_no,li_udf_no,ls_udf_type,li_action_id}), new DBOutputVarInfo[1]{new DBOutputVarInfo(false)}), new IPBValue[]{li_order_no,li_udf_no,ls_udf_type,li_action_id}, __outputValues3, new PBDataType[]{PBDataType.String}, (c__traveller.GetCurrentApplication()).sqlca);
 				ls_udf_data = (PBString)(__outputValues3[0]);
 			}
 		}
 		// The value from the last query that ran is returned. When a level succeeds, the later
 		// levels are not tried.
-		return (PBString)(ls_udf_data);
+		return ls_udf_data;
 	}
 }
 [PBGroupAttribute("f_rs_get_address", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
@@ -176,16 +176,16 @@ public class c__f_rs_get_address : PBFunction_Object
 		ls_pcode=new PBString("");
 		
 		IPBValue[]  __outputValues = new IPBValue[9];
-		__outputValues[0] = (IPBValue)ls_hno;
-		__outputValues[1] = (IPBValue)ls_hnost;
-		__outputValues[2] = (IPBValue)li_address_id;
-		__outputValues[3] = (IPBValue)ls_stname;
-		__outputValues[4] = (IPBValue)ls_ttype;
-		__outputValues[5] = (IPBValue)ls_locname;
-		__outputValues[6] = (IPBValue)ls_pcode;
-		__outputValues[7] = (IPBValue)ls_map;
-		__outputValues[8] = (IPBValue)ls_ref;
-		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select house_number,house_no_suffix,street_id,street_name,   type_name,locality_name,postcode,melway_map,melway_ref     from sr_new_address    where address_id = ", " "}, new IPBValue[]{(IPBValue)a_address_id}), new DBOutputVarInfo[9]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)a_address_id}, __outputValues, new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.Int,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, (c__traveller.GetCurrentApplication()).sqlca);
+		__outputValues[0] = ls_hno;
+		__outputValues[1] = ls_hnost;
+		__outputValues[2] = li_address_id;
+		__outputValues[3] = ls_stname;
+		__outputValues[4] = ls_ttype;
+		__outputValues[5] = ls_locname;
+		__outputValues[6] = ls_pcode;
+		__outputValues[7] = ls_map;
+		__outputValues[8] = ls_ref;
+		PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select house_number,house_no_suffix,street_id,street_name,   type_name,locality_name,postcode,melway_map,melway_ref     from sr_new_address    where address_id = ", " "}, new IPBValue[]{a_address_id}), new DBOutputVarInfo[9]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{a_address_id}, __outputValues, new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.Int,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, (c__traveller.GetCurrentApplication()).sqlca);
 		ls_hno = (PBString)(__outputValues[0]);
 		ls_hnost = (PBString)(__outputValues[1]);
 		// The third column is street_id. It is read into li_address_id and is not used in the
@@ -250,7 +250,7 @@ public class c__f_rs_get_address : PBFunction_Object
 		// street type, locality, postcode. For example "12 High St Springfield 3000". An empty
 		// part still leaves its separating space, so the result can hold double or trailing
 		// spaces.
-		ls_address = (PBString)(PBSystemFunctions.Trim(ls_hnost) + new PBString(" ") + PBSystemFunctions.Trim(ls_stname) + new PBString(" ") + PBSystemFunctions.Trim(ls_ttype) + new PBString(" ") + PBSystemFunctions.Trim(ls_locname) + new PBString(" ") + PBSystemFunctions.Trim(ls_pcode));
-		return (PBString)(ls_address);
+		ls_address = (PBSystemFunctions.Trim(ls_hnost) + new PBString(" ") + PBSystemFunctions.Trim(ls_stname) + new PBString(" ") + PBSystemFunctions.Trim(ls_ttype) + new PBString(" ") + PBSystemFunctions.Trim(ls_locname) + new PBString(" ") + PBSystemFunctions.Trim(ls_pcode));
+		return ls_address;
 	}
 }

@@ -20,7 +20,7 @@ public class c__f_rs_get_common_desc: PBFunction_Object
         IPBValue[] hoDBVarsSELECT = new IPBValue[1];
         
         hoDBVarsSELECT[0] = ls_desc;
-        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = "," "}, new IPBValue[] {ls_key}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_key}, hoDBVarsSELECT, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = "," "}, new IPBValue[] {ls_key}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ls_key}, hoDBVarsSELECT, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_desc = (PBString)(hoDBVarsSELECT[0]);
         // A failed lookup (no row, or an error) leaves SQLCode nonzero, so the empty string set
         // earlier is returned instead of whatever the output variable holds.
@@ -54,7 +54,7 @@ public class c__f_rs_get_detail_text: PBFunction_Object
         }
         
         // SQLPreview(OPEN xc_det_texts)
-        PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, xc_det_texts);
+        PBSQL.Open(PBSession.CurrentSession.rtthis, xc_det_texts);
         
         // SQLPreview(FETCH xc_det_texts INTO :ls_part)
         
@@ -63,7 +63,7 @@ public class c__f_rs_get_detail_text: PBFunction_Object
             hoDBVarsCURSOR = new IPBValue[1];
             
             hoDBVarsCURSOR[0] = ls_part;
-            PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, xc_det_texts, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, hoDBVarsCURSOR);
+            PBSQL.Fetch(PBSession.CurrentSession.rtthis, xc_det_texts, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.String}, hoDBVarsCURSOR);
             ls_part = (PBString)(hoDBVarsCURSOR[0]);
             ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             // Checked before appending, so the value left by the failed final fetch is never
@@ -81,7 +81,7 @@ public class c__f_rs_get_detail_text: PBFunction_Object
         }
         
         // SQLPreview(CLOSE xc_det_texts)
-        PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, xc_det_texts);
+        PBSQL.Close(PBSession.CurrentSession.rtthis, xc_det_texts);
         
         return ls_text;
     }

@@ -39,16 +39,16 @@ public class c__f_rs_get_gen_udf : PBFunction_Object
 		l_sqlca.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 		l_sqlca.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 		l_sqlca.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-		PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, l_sqlca, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+		PBSQL.Start(PBSession.CurrentSession.rtthis, l_sqlca, c__traveller.GetCurrentApplication().FreeDBLibraries);
 		l_count = 0;
 		// Only fields with active_ind 'Y' are listed. Ascending order_no sets the order of the
 		// entries in the result.
-		c1 = new DBCursor("__DBVARPrefix_c1", new string[] {"select udf_no,udf_name,udf_type,order_no from sr_gen_udf where class_code = ", " and active_ind = 'Y' order by order_no asc "}, new IPBValue[] { (IPBValue)a_type }, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+		c1 = new DBCursor("__DBVARPrefix_c1", new string[] {"select udf_no,udf_name,udf_type,order_no from sr_gen_udf where class_code = ", " and active_ind = 'Y' order by order_no asc "}, new IPBValue[] { a_type }, c__traveller.GetCurrentApplication().sqlca);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
 		do
 		{
-			l_fetch = new IPBValue[] { (IPBValue)l_udf_no, (IPBValue)l_udf_name, (IPBValue)l_udf_type, (IPBValue)l_order_no };
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long }, l_fetch);
+			l_fetch = new IPBValue[] { l_udf_no, l_udf_name, l_udf_type, l_order_no };
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long }, l_fetch);
 			l_udf_no = (PBLong)l_fetch[0];
 			l_udf_name = (PBString)l_fetch[1];
 			l_udf_type = (PBString)l_fetch[2];
@@ -59,11 +59,11 @@ public class c__f_rs_get_gen_udf : PBFunction_Object
 			{
 				l_count = l_count + 1;
 				l_data_value = "";
-				l_out = new IPBValue[] { (IPBValue)l_data_value };
+				l_out = new IPBValue[] { l_data_value };
 				// This lookup runs on the separate transaction, so it leaves the outer cursor and
 				// the application transaction's SQLCode alone; the do-while condition still reads
 				// that code from the last fetch.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select data_value     from sr_data_udf    where key_id = ", "    and class_code = ", "    and udf_no = ", "    and udf_type = ", "    and order_no = ", " " }, new IPBValue[] { a_id, a_type, l_udf_no, l_udf_type, l_order_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { a_id, a_type, l_udf_no, l_udf_type, l_order_no }, l_out, new PBDataType[] { PBDataType.String }, l_sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select data_value     from sr_data_udf    where key_id = ", "    and class_code = ", "    and udf_no = ", "    and udf_type = ", "    and order_no = ", " " }, new IPBValue[] { a_id, a_type, l_udf_no, l_udf_type, l_order_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { a_id, a_type, l_udf_no, l_udf_type, l_order_no }, l_out, new PBDataType[] { PBDataType.String }, l_sqlca);
 				l_data_value = (PBString)l_out[0];
 				// A missing or null data value becomes an empty string, so the field still appears
 				// as "name=" and a null does not reach the concatenation.
@@ -83,8 +83,8 @@ public class c__f_rs_get_gen_udf : PBFunction_Object
 				}
 			}
 		} while ((c__traveller.GetCurrentApplication().sqlca.SQLCode == 0));
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
-		PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, l_sqlca);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
+		PBSQL.Stop(PBSession.CurrentSession.rtthis, l_sqlca);
 		return l_string;
 		#endregion
 	}
@@ -121,43 +121,43 @@ public class c__f_rs_get_help_text : PBFunction_Object
 		if (((a_function == "ALL") || (a_function == "")))
 		{
 			// Ordering by part_no keeps the text parts in sequence when they are joined.
-			c2 = new DBCursor("__DBVARPrefix_c2", new string[] {"   select part_text,doc_name    from sr_help_texts    where service_code = ", "    and request_code = ", "    and (function_code = 'ALL' or function_code = '')   order by service_code,request_code,function_code,part_no asc "}, new IPBValue[] { (IPBValue)a_service, (IPBValue)a_request }, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c2);
+			c2 = new DBCursor("__DBVARPrefix_c2", new string[] {"   select part_text,doc_name    from sr_help_texts    where service_code = ", "    and request_code = ", "    and (function_code = 'ALL' or function_code = '')   order by service_code,request_code,function_code,part_no asc "}, new IPBValue[] { a_service, a_request }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, c2);
 			// l_sqlcode starts at 0, so the loop always runs at least once. The break comes before
 			// the append, so the fetch that ends the cursor adds nothing.
 			while (l_sqlcode == 0)
 			{
-				l_fetch = new IPBValue[] { (IPBValue)l_part_text, (IPBValue)l_doc_name };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String }, l_fetch);
+				l_fetch = new IPBValue[] { l_part_text, l_doc_name };
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, c2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String }, l_fetch);
 				l_part_text = (PBString)l_fetch[0];
 				l_doc_name = (PBString)l_fetch[1];
-				l_sqlcode = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+				l_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if ((l_sqlcode != 0))
 				{
 					break;
 				}
 				l_help_text = l_help_text + l_part_text;
 			}
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c2);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, c2);
 		}
 		else
 		{
-			c1 = new DBCursor("__DBVARPrefix_c1", new string[] {"   select part_text,doc_name    from sr_help_texts    where service_code = ", "    and request_code = ", "    and function_code = ", "    order by service_code,request_code,function_code,part_no asc "}, new IPBValue[] { (IPBValue)a_service, (IPBValue)a_request, (IPBValue)a_function }, c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+			c1 = new DBCursor("__DBVARPrefix_c1", new string[] {"   select part_text,doc_name    from sr_help_texts    where service_code = ", "    and request_code = ", "    and function_code = ", "    order by service_code,request_code,function_code,part_no asc "}, new IPBValue[] { a_service, a_request, a_function }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
 			while (l_sqlcode == 0)
 			{
-				l_fetch = new IPBValue[] { (IPBValue)l_part_text, (IPBValue)l_doc_name };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String }, l_fetch);
+				l_fetch = new IPBValue[] { l_part_text, l_doc_name };
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String }, l_fetch);
 				l_part_text = (PBString)l_fetch[0];
 				l_doc_name = (PBString)l_fetch[1];
-				l_sqlcode = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+				l_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if ((l_sqlcode != 0))
 				{
 					break;
 				}
 				l_help_text = l_help_text + l_part_text;
 			}
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
 		}
 		l_ret.s_help_text = l_help_text;
 		l_ret.s_doc_name = l_doc_name;
@@ -194,8 +194,8 @@ public class c__f_rs_get_ini_value : PBFunction_Object
 		l_group_l = PBSystemFunctions.Upper(a_group);
 		l_name_l = PBSystemFunctions.Upper(a_name);
 		l_default_l = a_default;
-		l_out = new IPBValue[] { (IPBValue)l_ini_data };
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select ini_data     from sr_merit_ini    WHERE Upper (ini_group)= ", "    and Upper (ini_name)= ", " " }, new IPBValue[] { l_group_l, l_name_l }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { l_group_l, l_name_l }, l_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+		l_out = new IPBValue[] { l_ini_data };
+		PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select ini_data     from sr_merit_ini    WHERE Upper (ini_group)= ", "    and Upper (ini_name)= ", " " }, new IPBValue[] { l_group_l, l_name_l }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { l_group_l, l_name_l }, l_out, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 		l_ini_data = (PBString)l_out[0];
 		l_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 		// Any non-zero code, including not found, falls back to the default and inserts it.
@@ -205,9 +205,9 @@ public class c__f_rs_get_ini_value : PBFunction_Object
 			// Autocommit is switched off so that the insert is committed explicitly. It is then
 			// set back to true, whatever its earlier value was.
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
-			PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "insert INTO sr_merit_ini    (ini_group,   ini_name,   ini_data)   VALUES (", ",   ", ",   ", ")" }, new IPBValue[] { l_group_l, l_name_l, l_ini_data }), new IPBValue[] { l_group_l, l_name_l, l_ini_data }, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_merit_ini    (ini_group,   ini_name,   ini_data)   VALUES (", ",   ", ",   ", ")" }, new IPBValue[] { l_group_l, l_name_l, l_ini_data }), new IPBValue[] { l_group_l, l_name_l, l_ini_data }, c__traveller.GetCurrentApplication().sqlca);
 			l_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			l_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
 		}
@@ -245,13 +245,13 @@ public class c__f_rs_get_inst_text : PBFunction_Object
 		#region "Function Body"
 		l_instruction_text = "";
 		c1 = new DBCursor("__DBVARPrefix_c1", new string[] { "   select part_text    from sr_req_inst_texts    where request_id = ", "    order by request_id,part_no asc " }, new IPBValue[] { a_req_id }, c__traveller.GetCurrentApplication().sqlca);
-		PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+		PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
 		while (l_sqlcode == 0)
 		{
-			l_fetch = new IPBValue[] { (IPBValue)l_part_text };
-			PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, l_fetch);
+			l_fetch = new IPBValue[] { l_part_text };
+			PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String }, l_fetch);
 			l_part_text = (PBString)l_fetch[0];
-			l_sqlcode = (PBLong)c__traveller.GetCurrentApplication().sqlca.SQLCode;
+			l_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if ((l_sqlcode != 0))
 			{
 				break;
@@ -263,7 +263,7 @@ public class c__f_rs_get_inst_text : PBFunction_Object
 			}
 			l_instruction_text = l_instruction_text + l_part_text;
 		}
-		PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+		PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
 		return l_instruction_text;
 		#endregion
 	}

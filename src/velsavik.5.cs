@@ -260,8 +260,8 @@ public class c__st_rs_kbase_det : PBStructure
     /// The decimal fields start at 0 rather than at a runtime default, so a new record reads as no
     /// step picked and a count of zero.
     /// </summary>
-    public PBDecimal s_picked_step = new PBDecimal(((decimal)(System.Int32)0));
-    public PBDecimal s_array_cnt = new PBDecimal(((decimal)(System.Int32)0));
+    public PBDecimal s_picked_step = new PBDecimal(((decimal)0));
+    public PBDecimal s_array_cnt = new PBDecimal(((decimal)0));
     [PBArrayAttribute(typeof(PBDecimal))]
     public PBUnboundedDecimalArray s_selected_steps = new PBUnboundedDecimalArray();
     [PBArrayAttribute(typeof(PBDecimal))]

@@ -37,7 +37,7 @@ public class c__f_rs_build_pro_suffix : PBFunction_Object
         // type array passed to the select. Adding or removing a column means changing all three
         // together.
         IPBValue[] x_icaa_1_1 = new IPBValue[] {l_property_no, l_house_no, l_house_no_suffix, l_house_no_to, l_house_no_to_suffix, l_unit_desc, l_unit_no, l_unit_no_suffix, l_unit_no_to, l_unit_no_to_suffix, l_floor_desc, l_floor_no, l_floor_suffix, l_floor_to_desc, l_floor_no_to, l_floor_suffix_to, l_street_no};
-        IntPtr x_callerid_1_1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        IntPtr x_callerid_1_1 = PBSession.CurrentSession.rtthis;
         DBStatement ls_1_1_statement = new DBStatement(ls_1_1_snippets, new IPBValue[] {l_address_ctr});
         DBOutputVarInfo[] x_outinfo_1_1 = new DBOutputVarInfo[17];
         for (int x_idx_1_1 = 0; x_idx_1_1 < x_outinfo_1_1.Length; x_idx_1_1++)
@@ -69,13 +69,13 @@ public class c__f_rs_build_pro_suffix : PBFunction_Object
         // Any nonzero SQLCode, including "no row found" as well as an error, returns the empty
         // string rather than a partial address.
         l_error = proptransobj.SQLCode;
-        if (SS.CheckCondition(l_error != (PBLong)new PBInt((Int32)0)))
+        if (SS.CheckCondition(l_error != (PBLong)new PBInt(0)))
         {
             return l_new_address;
         }
         
         // Not a property address therefore no suffix.
-        if (SS.CheckCondition(PBSystemFunctions.IsNull(l_property_no) | l_property_no < (PBLong)new PBInt((Int32)1)))
+        if (SS.CheckCondition(PBSystemFunctions.IsNull(l_property_no) | l_property_no < (PBLong)new PBInt(1)))
         {
             return l_new_address;
         }
@@ -118,7 +118,7 @@ public class c__f_rs_build_pro_suffix : PBFunction_Object
             l_house_no_suffix = "";
         }
         // All address types require.(There are 4)
-        if (SS.CheckCondition(l_street_no > (PBLong)new PBInt((Int32)0) & l_floor_no != (PBLong)new PBInt((Int32)0)))
+        if (SS.CheckCondition(l_street_no > (PBLong)new PBInt(0) & l_floor_no != (PBLong)new PBInt(0)))
         {
             if (SS.CheckCondition(l_floor_desc == ""))
             {
@@ -133,7 +133,7 @@ public class c__f_rs_build_pro_suffix : PBFunction_Object
             {
                 l_new_address += l_floor_suffix;
             }
-            if (SS.CheckCondition(l_floor_no_to != (PBLong)new PBInt((Int32)0)))
+            if (SS.CheckCondition(l_floor_no_to != (PBLong)new PBInt(0)))
             {
                 l_new_address+=" to ";
                 if (SS.CheckCondition(l_floor_to_desc != ""))
@@ -149,7 +149,7 @@ public class c__f_rs_build_pro_suffix : PBFunction_Object
             l_new_address+=" ";
         }
         // All the different options for unit numbers.
-        if (SS.CheckCondition(l_street_no > (PBLong)new PBInt((Int32)0) & (l_unit_no != (PBLong)new PBInt((Int32)0) | l_unit_no_suffix != "")))
+        if (SS.CheckCondition(l_street_no > (PBLong)new PBInt(0) & (l_unit_no != (PBLong)new PBInt(0) | l_unit_no_suffix != "")))
         {
             if (SS.CheckCondition(l_unit_desc != ""))
             {
@@ -159,12 +159,12 @@ public class c__f_rs_build_pro_suffix : PBFunction_Object
             {
                 // The default "Unit" label is added only for a positive unit number. A suffix-only
                 // unit with no description gets no label.
-                if (SS.CheckCondition(l_unit_no > (PBLong)new PBInt((Int32)0)))
+                if (SS.CheckCondition(l_unit_no > (PBLong)new PBInt(0)))
                 {
                     l_new_address+="Unit ";
                 }
             }
-            if (SS.CheckCondition(l_unit_no > (PBLong)new PBInt((Int32)0)))
+            if (SS.CheckCondition(l_unit_no > (PBLong)new PBInt(0)))
             {
                 l_new_address += PBSystemFunctions.String(l_unit_no);
             }
@@ -174,11 +174,11 @@ public class c__f_rs_build_pro_suffix : PBFunction_Object
             }
             // The dash is written when either a to-number or a to-suffix is present. For example,
             // unit 3, suffix "A", to-number 5 gives "Unit 3A-5 ".
-            if (SS.CheckCondition(l_unit_no_to > (PBLong)new PBInt((Int32)0) | l_unit_no_to_suffix != ""))
+            if (SS.CheckCondition(l_unit_no_to > (PBLong)new PBInt(0) | l_unit_no_to_suffix != ""))
             {
                 l_new_address+="-";
             }
-            if (SS.CheckCondition(l_unit_no_to > (PBLong)new PBInt((Int32)0)))
+            if (SS.CheckCondition(l_unit_no_to > (PBLong)new PBInt(0)))
             {
                 l_new_address += PBSystemFunctions.String(l_unit_no_to);
             }
@@ -190,14 +190,14 @@ public class c__f_rs_build_pro_suffix : PBFunction_Object
             // left at the end is removed by the final trim.
             l_new_address+=" ";
         }
-        if (SS.CheckCondition(l_street_no > (PBLong)new PBInt((Int32)0) & l_house_no != (PBLong)new PBInt((Int32)0)))
+        if (SS.CheckCondition(l_street_no > (PBLong)new PBInt(0) & l_house_no != (PBLong)new PBInt(0)))
         {
             l_new_address += PBSystemFunctions.String(l_house_no);
             if (SS.CheckCondition(l_house_no_suffix != ""))
             {
                 l_new_address += l_house_no_suffix;
             }
-            if (SS.CheckCondition(l_house_no_to != (PBLong)new PBInt((Int32)0)))
+            if (SS.CheckCondition(l_house_no_to != (PBLong)new PBInt(0)))
             {
                 // A house range comes out as "12-14", with the to-suffix appended after the
                 // to-number.
@@ -245,7 +245,7 @@ public class c__f_rs_calc_resp_day : PBFunction_Object
         }
         // The due date comes back through the ref argument, so l_return keeps its default value
         // unless of_getduedate assigns it.
-        l_interval.of_getduedate( a_assign, (PBInt)a_days, (PBInt)a_hours, (PBString)a_inc_sat, (PBString)a_inc_sun, (PBString)a_inc_hols, (PBString)a_inc_shols, (PBInt)l_interval_type, (PBString)a_calendar, ref l_return);
+        l_interval.of_getduedate( a_assign, a_days, a_hours, a_inc_sat, a_inc_sun, a_inc_hols, a_inc_shols, l_interval_type, a_calendar, ref l_return);
         return l_return;
     }
 }

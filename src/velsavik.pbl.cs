@@ -63,7 +63,7 @@ public class c__f_rs_gen_notify_portal : PBFunction_Object
 		;
 		// Only users with a stored e-mail address get a notification; a null or empty address
 		// returns the result with no row queued.
-		if ((bool)(!(bool)((PBSystemFunctions.IsNull(ls_email_to) | (ls_email_to == new PBString(""))))))
+		if ((!(bool)((PBSystemFunctions.IsNull(ls_email_to) | (ls_email_to == new PBString(""))))))
 			{
 				lnv_output = ((c__u_rs_nvo_dwsrv_output)PBSession.GetCurrentSession().CreateInstance(typeof(c__u_rs_nvo_dwsrv_output)));
 				if ((bool)((PBSystemFunctions.Upper(mode) == new PBString("RESET"))))
@@ -74,7 +74,7 @@ public class c__f_rs_gen_notify_portal : PBFunction_Object
 										// row and differ only in the column: oc for RESET, wf for
 										// COMMENT, oi for every other mode.
 										string[] ls_oc_sql={"selectblob oc_template     from sr_notify_cust    where service_code = '0000602209'    and request_code = '614476'    and function_code = '0000623344' "};
-						DBStatement lst_oc = new DBStatement(ls_oc_sql,(IPBValue[])null);
+						DBStatement lst_oc = new DBStatement(ls_oc_sql,null);
 						DBOutputVarInfo[] lv_oc_info = {new DBOutputVarInfo(false)};
 						PBSQL.SelectBlob(ll_oc_handle,new DBStatement(lst_oc,lv_oc_info),null,lv_oc_out,c__traveller.GetCurrentApplication().sqlca);
 						lblb_template = (PBBlob)(lv_oc_out[0])
@@ -86,7 +86,7 @@ public class c__f_rs_gen_notify_portal : PBFunction_Object
 						IPBValue[] lv_wf_out = {lblb_template};
 						nint ll_wf_handle=PBSession.CurrentSession.rtthis;
 										string[] ls_wf_sql={"selectblob wf_template     from sr_notify_cust    where service_code = '0000602209'    and request_code = '614476'    and function_code = '0000623344' "};
-						DBStatement lst_wf = new DBStatement(ls_wf_sql,(IPBValue[])null);
+						DBStatement lst_wf = new DBStatement(ls_wf_sql,null);
 						DBOutputVarInfo[] lv_wf_info = {new DBOutputVarInfo(false)};
 						PBSQL.SelectBlob(ll_wf_handle,new DBStatement(lst_wf,lv_wf_info),null,lv_wf_out,c__traveller.GetCurrentApplication().sqlca);
 						lblb_template = (PBBlob)(lv_wf_out[0])
@@ -98,7 +98,7 @@ public class c__f_rs_gen_notify_portal : PBFunction_Object
 						IPBValue[] lv_oi_out = {lblb_template};
 						nint ll_oi_handle=PBSession.CurrentSession.rtthis;
 										string[] ls_oi_sql={"selectblob oi_template     from sr_notify_cust    where service_code = '0000602209'    and request_code = '614476'    and function_code = '0000623344' "};
-						DBStatement lst_oi = new DBStatement(ls_oi_sql,(IPBValue[])null);
+						DBStatement lst_oi = new DBStatement(ls_oi_sql,null);
 						DBOutputVarInfo[] lv_oi_info = {new DBOutputVarInfo(false)};
 						PBSQL.SelectBlob(ll_oi_handle,new DBStatement(lst_oi,lv_oi_info),null,lv_oi_out,c__traveller.GetCurrentApplication().sqlca);
 						lblb_template = (PBBlob)(lv_oi_out[0])

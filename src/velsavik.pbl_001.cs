@@ -50,7 +50,7 @@ public class c__f_rs_gen_phone_nos : PBFunction_Object
 				// Null or empty mobile numbers are dropped, so the array may be empty.
 				if (!(bool)((PBSystemFunctions.IsNull(ls_mobile) | (ls_mobile == new PBString("")))))
 					{
-						((PBArray)ls_mobiles)[((PBUnboundedArray)ls_mobiles).Extend((int)new PBInt(1))] = 
+						((PBArray)ls_mobiles)[ls_mobiles.Extend((int)new PBInt(1))] = 
 							ls_mobile;
 					}
 			}
@@ -61,7 +61,7 @@ public class c__f_rs_gen_phone_nos : PBFunction_Object
 				string ls_cursor_name="__DBVARPrefix_c1";
 				string[] ls_cursor_sql = new string[]{"   select name_id    from sr_req_names    where request_id = "," "};
 				IPBValue[] lv_cursor_args = new IPBValue[]{ll_req_id};
-				lc_names = ((DBCursor)(new DBCursor(ls_cursor_name,ls_cursor_sql,lv_cursor_args,c__traveller.GetCurrentApplication().sqlca)));
+				lc_names = new DBCursor(ls_cursor_name,ls_cursor_sql,lv_cursor_args,c__traveller.GetCurrentApplication().sqlca);
 				PBSQL.Open(PBSession.CurrentSession.rtthis, lc_names);
 				ll_count = new PBInt(0);
 				ll_sqlcode = new PBInt(0);
@@ -82,13 +82,13 @@ public class c__f_rs_gen_phone_nos : PBFunction_Object
 						if ((bool)((ll_sqlcode == new PBInt(0))))
 							{
 								ll_count += new PBInt(1);
-								((PBArray)ll_name_ids)[((PBUnboundedArray)ll_name_ids).Extend((int)ll_count)] = 
+								((PBArray)ll_name_ids)[ll_name_ids.Extend((int)ll_count)] = 
 									ll_cur_name_id;
 							}
 					}
 				PBSQL.Close(PBSession.CurrentSession.rtthis, lc_names);
 				// With no names on the request the upper bound is 0 and no lookups run.
-				ll_upper = PBSystemFunctions.UpperBound((PBArray)ll_name_ids);
+				ll_upper = PBSystemFunctions.UpperBound(ll_name_ids);
 				ll_count = new PBInt(0);
 				ll_phone_count = new PBInt(0);
 				while ((bool)((ll_count < ll_upper)))
@@ -116,13 +116,13 @@ public class c__f_rs_gen_phone_nos : PBFunction_Object
 						if (!(bool)((PBSystemFunctions.IsNull(ls_mobile) | (ls_mobile == new PBString("")))))
 							{
 								ll_phone_count += new PBInt(1);
-								((PBArray)ls_mobiles)[((PBUnboundedArray)ls_mobiles).Extend((int)ll_phone_count)] = 
+								((PBArray)ls_mobiles)[ls_mobiles.Extend((int)ll_phone_count)] = 
 									ls_mobile;
 							}
 					}
 			}
-		((PBArray)lstr_ret.s_array).AssignFrom(ls_mobiles);
-		((PBArray)lstr_ret.s_narray).AssignFrom(ll_name_ids);
+		lstr_ret.s_array.AssignFrom(ls_mobiles);
+		lstr_ret.s_narray.AssignFrom(ll_name_ids);
 		// In the single-name case s_narray stays empty.
 		return lstr_ret;
 	}

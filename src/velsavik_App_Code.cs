@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using System.Web;
 using Sybase.PowerBuilder.DB;
-[PBGroupAttribute("f_get_zenlebex_settings", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
+[PBGroupAttribute("f_get_zenlebex_settings", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_get_zenlebex_settings : PBFunction_Object {
     [PBFunctionAttribute("f_get_zenlebex_settings", PBModifier.None, PBFunctionType.Function)]
     public static c__zenlebex_settings f_get_zenlebex_settings() {
@@ -28,7 +28,7 @@ public class c__f_get_zenlebex_settings : PBFunction_Object {
     public c__f_get_zenlebex_settings() {
     }
 }
-[PBGroupAttribute("f_get_next_act_position_no", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
+[PBGroupAttribute("f_get_next_act_position_no", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_get_next_act_position_no : PBFunction_Object {
     [PBFunctionAttribute("f_get_next_act_position_no", PBModifier.None, PBFunctionType.Function)]
     public static PBLong f_get_next_act_position_no(PBLong request_id, PBLong action_id, PBString oride_ind, PBString service_code, PBString request_code, PBString function_code) {
@@ -42,15 +42,15 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
         l_highest_avail = (PBLong)(new PBInt(0));
         l_m_max = (PBLong)(new PBInt(0));
         {
-            IPBValue[] temp0 = new IPBValue[1] { (IPBValue)l_m_max };
-            nint temp1 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            IPBValue[] temp0 = new IPBValue[1] { l_m_max };
+            nint temp1 = PBSession.CurrentSession.rtthis;
             // Positions of 900 and above are left out of every maximum. New positions are
             // therefore numbered from the entries below that bound.
             DBStatement temp5 = new DBStatement(new string[] { "select Max (position_no)    from sr_assigned_to    where request_id = ", "    and position_no < 900 " }, new IPBValue[] { request_id });
             DBOutputVarInfo[] temp6 = new DBOutputVarInfo[1];
             temp6[0] = new DBOutputVarInfo(false);
             DBStatement temp7 = new DBStatement(temp5, temp6);
-            IPBValue[] temp8 = new IPBValue[1] { (IPBValue)request_id };
+            IPBValue[] temp8 = new IPBValue[1] { request_id };
             IPBValue[] temp9 = temp0;
             PBDataType[] temp10 = new PBDataType[1] { PBDataType.Long };
             PBSQL.Select(temp1, temp7, temp8, temp9, temp10, c__traveller.GetCurrentApplication().sqlca);
@@ -66,13 +66,13 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
         }
         l_p_max = (PBLong)(new PBInt(0));
         {
-            IPBValue[] temp11 = new IPBValue[1] { (IPBValue)l_p_max };
-            nint temp12 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            IPBValue[] temp11 = new IPBValue[1] { l_p_max };
+            nint temp12 = PBSession.CurrentSession.rtthis;
             DBStatement temp16 = new DBStatement(new string[] { "select Max (position_no)    from sr_req_manual_act    where request_id = ", "    and position_no < 900 " }, new IPBValue[] { request_id });
             DBOutputVarInfo[] temp17 = new DBOutputVarInfo[1];
             temp17[0] = new DBOutputVarInfo(false);
             DBStatement temp18 = new DBStatement(temp16, temp17);
-            IPBValue[] temp19 = new IPBValue[1] { (IPBValue)request_id };
+            IPBValue[] temp19 = new IPBValue[1] { request_id };
             IPBValue[] temp20 = temp11;
             PBDataType[] temp21 = new PBDataType[1] { PBDataType.Long };
             PBSQL.Select(temp12, temp18, temp19, temp20, temp21, c__traveller.GetCurrentApplication().sqlca);
@@ -91,18 +91,18 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
         // profile lookup is keyed by service and request code, not by request_id.
         if ((bool)(oride_ind == new PBString("N"))) {
             {
-                IPBValue[] temp22 = new IPBValue[1] { (IPBValue)l_prof_max };
-                nint temp23 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+                IPBValue[] temp22 = new IPBValue[1] { l_prof_max };
+                nint temp23 = PBSession.CurrentSession.rtthis;
                 string[] temp24 = new string[3] { "select Max (position_no)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and (function_code is null or function_code = '' or function_code = ' ')   and position_no < 900 " };
                 PBString temp25 = service_code;
                 PBString temp26 = request_code;
-                DBStatement temp27 = new DBStatement(temp24, new IPBValue[2] { (IPBValue)temp25, (IPBValue)temp26 });
+                DBStatement temp27 = new DBStatement(temp24, new IPBValue[2] { temp25, temp26 });
                 DBOutputVarInfo[] temp28 = new DBOutputVarInfo[1];
                 temp28[0] = new DBOutputVarInfo(false);
                 DBStatement temp29 = new DBStatement(temp27, temp28);
                 PBString temp30 = service_code;
                 PBString temp31 = request_code;
-                IPBValue[] temp32 = new IPBValue[2] { (IPBValue)temp30, (IPBValue)temp31 };
+                IPBValue[] temp32 = new IPBValue[2] { temp30, temp31 };
                 IPBValue[] temp33 = temp22;
                 PBDataType[] temp34 = new PBDataType[1] { PBDataType.Long };
                 PBSQL.Select(temp23, temp29, temp32, temp33, temp34, c__traveller.GetCurrentApplication().sqlca);
@@ -110,20 +110,20 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
             }
         } else {
             {
-                IPBValue[] temp35 = new IPBValue[1] { (IPBValue)l_prof_max };
-                nint temp36 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+                IPBValue[] temp35 = new IPBValue[1] { l_prof_max };
+                nint temp36 = PBSession.CurrentSession.rtthis;
                 string[] temp37 = new string[4] { "select Max (position_no)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no < 900 " };
                 PBString temp38 = service_code;
                 PBString temp39 = request_code;
                 PBString temp40 = function_code;
-                DBStatement temp41 = new DBStatement(temp37, new IPBValue[3] { (IPBValue)temp38, (IPBValue)temp39, (IPBValue)temp40 });
+                DBStatement temp41 = new DBStatement(temp37, new IPBValue[3] { temp38, temp39, temp40 });
                 DBOutputVarInfo[] temp42 = new DBOutputVarInfo[1];
                 temp42[0] = new DBOutputVarInfo(false);
                 DBStatement temp43 = new DBStatement(temp41, temp42);
                 PBString temp44 = service_code;
                 PBString temp45 = request_code;
                 PBString temp46 = function_code;
-                IPBValue[] temp47 = new IPBValue[3] { (IPBValue)temp44, (IPBValue)temp45, (IPBValue)temp46 };
+                IPBValue[] temp47 = new IPBValue[3] { temp44, temp45, temp46 };
                 IPBValue[] temp48 = temp35;
                 PBDataType[] temp49 = new PBDataType[1] { PBDataType.Long };
                 PBSQL.Select(temp36, temp43, temp47, temp48, temp49, c__traveller.GetCurrentApplication().sqlca);
@@ -174,15 +174,15 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
         l_highest_avail = (PBLong)(new PBInt(0));
         l_m_max = (PBLong)(new PBInt(0));
         {
-            IPBValue[] temp50 = new IPBValue[1] { (IPBValue)l_m_max };
-            nint temp51 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            IPBValue[] temp50 = new IPBValue[1] { l_m_max };
+            nint temp51 = PBSession.CurrentSession.rtthis;
             // Same query as the other overload: positions of 900 and above on sr_assigned_to are
             // excluded.
             DBStatement temp55 = new DBStatement(new string[] { "select Max (position_no)    from sr_assigned_to    where request_id = ", "    and position_no < 900 " }, new IPBValue[] { request_id });
             DBOutputVarInfo[] temp56 = new DBOutputVarInfo[1];
             temp56[0] = new DBOutputVarInfo(false);
             DBStatement temp57 = new DBStatement(temp55, temp56);
-            IPBValue[] temp58 = new IPBValue[1] { (IPBValue)request_id };
+            IPBValue[] temp58 = new IPBValue[1] { request_id };
             IPBValue[] temp59 = temp50;
             PBDataType[] temp60 = new PBDataType[1] { PBDataType.Long };
             PBSQL.Select(temp51, temp57, temp58, temp59, temp60, c__traveller.GetCurrentApplication().sqlca);
@@ -195,13 +195,13 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
         }
         l_p_max = (PBLong)(new PBInt(0));
         {
-            IPBValue[] temp61 = new IPBValue[1] { (IPBValue)l_p_max };
-            nint temp62 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            IPBValue[] temp61 = new IPBValue[1] { l_p_max };
+            nint temp62 = PBSession.CurrentSession.rtthis;
             DBStatement temp66 = new DBStatement(new string[] { "select Max (position_no)    from sr_req_manual_act    where request_id = ", "    and position_no < 900 " }, new IPBValue[] { request_id });
             DBOutputVarInfo[] temp67 = new DBOutputVarInfo[1];
             temp67[0] = new DBOutputVarInfo(false);
             DBStatement temp68 = new DBStatement(temp66, temp67);
-            IPBValue[] temp69 = new IPBValue[1] { (IPBValue)request_id };
+            IPBValue[] temp69 = new IPBValue[1] { request_id };
             IPBValue[] temp70 = temp61;
             PBDataType[] temp71 = new PBDataType[1] { PBDataType.Long };
             PBSQL.Select(temp62, temp68, temp69, temp70, temp71, c__traveller.GetCurrentApplication().sqlca);
@@ -218,18 +218,18 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
         // indicator, including null, takes the branch that requires an exact function_code match.
         if ((bool)(oride_ind == new PBString("N"))) {
             {
-                IPBValue[] temp72 = new IPBValue[1] { (IPBValue)l_prof_max };
-                nint temp73 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+                IPBValue[] temp72 = new IPBValue[1] { l_prof_max };
+                nint temp73 = PBSession.CurrentSession.rtthis;
                 string[] temp74 = new string[3] { "select Max (position_no)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and (function_code is null or function_code = '' or function_code = ' ')   and position_no < 900 " };
                 PBString temp75 = service_code;
                 PBString temp76 = request_code;
-                DBStatement temp77 = new DBStatement(temp74, new IPBValue[2] { (IPBValue)temp75, (IPBValue)temp76 });
+                DBStatement temp77 = new DBStatement(temp74, new IPBValue[2] { temp75, temp76 });
                 DBOutputVarInfo[] temp78 = new DBOutputVarInfo[1];
                 temp78[0] = new DBOutputVarInfo(false);
                 DBStatement temp79 = new DBStatement(temp77, temp78);
                 PBString temp80 = service_code;
                 PBString temp81 = request_code;
-                IPBValue[] temp82 = new IPBValue[2] { (IPBValue)temp80, (IPBValue)temp81 };
+                IPBValue[] temp82 = new IPBValue[2] { temp80, temp81 };
                 IPBValue[] temp83 = temp72;
                 PBDataType[] temp84 = new PBDataType[1] { PBDataType.Long };
                 PBSQL.Select(temp73, temp79, temp82, temp83, temp84, c__traveller.GetCurrentApplication().sqlca);
@@ -237,20 +237,20 @@ public class c__f_get_next_act_position_no : PBFunction_Object {
             }
         } else {
             {
-                IPBValue[] temp85 = new IPBValue[1] { (IPBValue)l_prof_max };
-                nint temp86 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+                IPBValue[] temp85 = new IPBValue[1] { l_prof_max };
+                nint temp86 = PBSession.CurrentSession.rtthis;
                 string[] temp87 = new string[4] { "select Max (position_no)    from sr_req_profile    where service_code = ", "    and request_code = ", "    and function_code = ", "    and position_no < 900 " };
                 PBString temp88 = service_code;
                 PBString temp89 = request_code;
                 PBString temp90 = function_code;
-                DBStatement temp91 = new DBStatement(temp87, new IPBValue[3] { (IPBValue)temp88, (IPBValue)temp89, (IPBValue)temp90 });
+                DBStatement temp91 = new DBStatement(temp87, new IPBValue[3] { temp88, temp89, temp90 });
                 DBOutputVarInfo[] temp92 = new DBOutputVarInfo[1];
                 temp92[0] = new DBOutputVarInfo(false);
                 DBStatement temp93 = new DBStatement(temp91, temp92);
                 PBString temp94 = service_code;
                 PBString temp95 = request_code;
                 PBString temp96 = function_code;
-                IPBValue[] temp97 = new IPBValue[3] { (IPBValue)temp94, (IPBValue)temp95, (IPBValue)temp96 };
+                IPBValue[] temp97 = new IPBValue[3] { temp94, temp95, temp96 };
                 IPBValue[] temp98 = temp85;
                 PBDataType[] temp99 = new PBDataType[1] { PBDataType.Long };
                 PBSQL.Select(temp86, temp93, temp97, temp98, temp99, c__traveller.GetCurrentApplication().sqlca);

@@ -2,7 +2,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
-[PBGroupAttribute("f_rs_set_action_text", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
+[PBGroupAttribute("f_rs_set_action_text", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_set_action_text : PBFunction_Object {
     [PBFunctionAttribute("f_rs_set_action_text", PBModifier.Public, PBFunctionType.GlobalFunction)]
     public static void f_rs_set_action_text(PBLong a_act_id, PBString a_text) {
@@ -20,12 +20,12 @@ public class c__f_rs_set_action_text : PBFunction_Object {
         // Any earlier pieces are removed and committed before the new ones are written, so every
         // call replaces the action's text rather than adding to it.
         sqlca.AutoCommit = new PBBoolean(false);
-        nint session = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        nint session = PBSession.CurrentSession.rtthis;
         DBStatement deleteStatement = new DBStatement(
             new string[] { "delete from sr_action_text WHERE (action_id = ", ")" },
             new IPBValue[] { (IPBValue)(object)actionId });
         PBSQL.Delete(session, deleteStatement, new IPBValue[] { (IPBValue)(object)actionId }, sqlca);
-        PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+        PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
         sqlca.AutoCommit = new PBBoolean(true);
 
         trimmedText = PBSystemFunctions.Trim(text);
@@ -59,13 +59,13 @@ public class c__f_rs_set_action_text : PBFunction_Object {
 
                 // Each part is inserted and committed on its own.
                 sqlca.AutoCommit = new PBBoolean(false);
-                nint insertSession = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+                nint insertSession = PBSession.CurrentSession.rtthis;
                 DBStatement insertStatement = new DBStatement(
                     new string[] { "insert INTO sr_action_text    (action_id,   part_no,   part_text)   VALUES (", ",   ", ",   ", ")" },
                     new IPBValue[] { (IPBValue)(object)actionId, (IPBValue)(object)partNo, (IPBValue)(object)partText });
                 PBSQL.Insert(insertSession, insertStatement,
                     new IPBValue[] { (IPBValue)(object)actionId, (IPBValue)(object)partNo, (IPBValue)(object)partText }, sqlca);
-                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
                 sqlca.AutoCommit = new PBBoolean(true);
             }
         }
@@ -73,7 +73,7 @@ public class c__f_rs_set_action_text : PBFunction_Object {
     public c__f_rs_set_action_text() {
     }
 }
-[PBGroupAttribute("f_rs_set_actn_notes", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
+[PBGroupAttribute("f_rs_set_actn_notes", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_set_actn_notes : PBFunction_Object {
     [PBFunctionAttribute("f_rs_set_actn_notes", PBModifier.Public, PBFunctionType.GlobalFunction)]
     public static PBString f_rs_set_actn_notes(PBLong a_act_id, PBString a_text, PBString officer) {
@@ -95,7 +95,7 @@ public class c__f_rs_set_actn_notes : PBFunction_Object {
         PBString responsibleCode = officer;
 
         sqlca.AutoCommit = new PBBoolean(false);
-        nint session = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        nint session = PBSession.CurrentSession.rtthis;
         string[] sqlParts = new string[] {
             "insert INTO sr_comments    (key_id,   key_code,   key_class,   key_date,   key_time,   key_type,   responsible_code,   comment_txt)   VALUES (",
             ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")"
@@ -111,11 +111,11 @@ public class c__f_rs_set_actn_notes : PBFunction_Object {
         // Commits only when the insert reported SQLCode 0. Any other code rolls back, so a failed
         // call leaves no comment row behind. Autocommit is restored on both paths.
         if ((bool)(sqlca.SQLCode == (PBLong)new PBInt(0))) {
-            PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+            PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
             sqlca.AutoCommit = new PBBoolean(true);
             result = new PBString("Success");
         } else {
-            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+            PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
             sqlca.AutoCommit = new PBBoolean(true);
             result = new PBString("Failed to insert action comments");
         }
@@ -124,7 +124,7 @@ public class c__f_rs_set_actn_notes : PBFunction_Object {
     public c__f_rs_set_actn_notes() {
     }
 }
-[PBGroupAttribute("f_rs_set_addr_no", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
+[PBGroupAttribute("f_rs_set_addr_no", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_set_addr_no : PBFunction_Object {
     [PBFunctionAttribute("f_rs_set_addr_no", PBModifier.Public, PBFunctionType.GlobalFunction)]
     public static PBLong f_rs_set_addr_no() {
@@ -135,17 +135,17 @@ public class c__f_rs_set_addr_no : PBFunction_Object {
         while (retry) {
         retry = false;
         IPBValue[] outputValues = new IPBValue[] { (IPBValue)(object)addressId };
-        nint session = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        nint session = PBSession.CurrentSession.rtthis;
         DBStatement selectStatement = new DBStatement(
-            new DBStatement(new string[] { "select next_address_id     from sr_parameters " }, (IPBValue[])null),
+            new DBStatement(new string[] { "select next_address_id     from sr_parameters " }, null),
             new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
         // Reads the single counter value. The update below runs only if this select returned
         // SQLCode 0.
-        PBSQL.Select(session, selectStatement, (IPBValue[])null, outputValues, new PBDataType[] { PBDataType.Long }, sqlca);
+        PBSQL.Select(session, selectStatement, null, outputValues, new PBDataType[] { PBDataType.Long }, sqlca);
         addressId = (PBLong)(object)outputValues[0];
         if ((bool)(sqlca.SQLCode == (PBLong)new PBInt(0))) {
             PBLong nextAddressId = addressId + (PBLong)new PBInt(1);
-            nint updateSession = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+            nint updateSession = PBSession.CurrentSession.rtthis;
             // The WHERE on the old value makes the update apply only while the counter still holds
             // the number just read. For example, after reading 41, the counter becomes 42 only if
             // it is still 41.
@@ -157,9 +157,9 @@ public class c__f_rs_set_addr_no : PBFunction_Object {
             // A non-zero SQLCode from the update rolls it back, leaving the counter unchanged.
             PBLong updateCode = sqlca.SQLCode;
             if ((bool)(updateCode == (PBLong)new PBInt(0))) {
-                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
             } else {
-                PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+                PBSQL.Rollback(PBSession.CurrentSession.rtthis, sqlca);
                 // SQLCode 100: the update changed no row because another caller moved the
                 // counter first.
                 if ((bool)(updateCode == (PBLong)new PBInt(100)) && !(bool)PBSystemFunctions.IsNull((PBAny)addressId)) {
@@ -177,7 +177,7 @@ public class c__f_rs_set_addr_no : PBFunction_Object {
     public c__f_rs_set_addr_no() {
     }
 }
-[PBGroupAttribute("f_rs_set_addr_text", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", (string)null)]
+[PBGroupAttribute("f_rs_set_addr_text", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl", null)]
 public class c__f_rs_set_addr_text : PBFunction_Object {
     [PBFunctionAttribute("f_rs_set_addr_text", PBModifier.Public, PBFunctionType.GlobalFunction)]
     public static void f_rs_set_addr_text(PBLong a_link_id, PBString a_text) {
@@ -194,12 +194,12 @@ public class c__f_rs_set_addr_text : PBFunction_Object {
 
         // Earlier notes for the link are deleted and committed before any new part is written.
         sqlca.AutoCommit = new PBBoolean(false);
-        nint session = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+        nint session = PBSession.CurrentSession.rtthis;
         DBStatement deleteStatement = new DBStatement(
             new string[] { "delete from sr_address_note WHERE (link_id = ", ")" },
             new IPBValue[] { (IPBValue)(object)linkId });
         PBSQL.Delete(session, deleteStatement, new IPBValue[] { (IPBValue)(object)linkId }, sqlca);
-        PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+        PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
         sqlca.AutoCommit = new PBBoolean(true);
 
         trimmedText = PBSystemFunctions.Trim(text);
@@ -226,7 +226,7 @@ public class c__f_rs_set_addr_text : PBFunction_Object {
                 startPos = (PBInt)((PBLong)startPos + (PBLong)partLength);
 
                 sqlca.AutoCommit = new PBBoolean(false);
-                nint insertSession = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+                nint insertSession = PBSession.CurrentSession.rtthis;
                 // Each row carries link_id, part_no counting from 1, and the part text in column
                 // part_test.
                 DBStatement insertStatement = new DBStatement(
@@ -234,7 +234,7 @@ public class c__f_rs_set_addr_text : PBFunction_Object {
                     new IPBValue[] { (IPBValue)(object)linkId, (IPBValue)(object)partNo, (IPBValue)(object)partText });
                 PBSQL.Insert(insertSession, insertStatement,
                     new IPBValue[] { (IPBValue)(object)linkId, (IPBValue)(object)partNo, (IPBValue)(object)partText }, sqlca);
-                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, sqlca);
+                PBSQL.Commit(PBSession.CurrentSession.rtthis, sqlca);
                 sqlca.AutoCommit = new PBBoolean(true);
             }
         }

@@ -28,7 +28,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		c__initial_screen_result lst_return = (c__initial_screen_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__initial_screen_result));
 
 		/* function body */
-		lst_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lst_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		ib_success = lst_result.validated;
 		li_ret = lst_result.ws_status;
 		ls_ret_msg = lst_result.ws_message;
@@ -55,10 +55,10 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				ls_new_option_code = new PBString("A");
 				break;
 			}
-			IPBValue[] lv_option_into = new IPBValue[]{(IPBValue)(ls_old_option_abcode)};
+			IPBValue[] lv_option_into = new IPBValue[]{ls_old_option_abcode};
 			// The old code is read before the update so the audit entry can record the previous
 			// screen.
-			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select start_window " + "    from sr_user_options" + "    where user_id = ", " "}, new IPBValue[]{(IPBValue)(user_id)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(user_id)}, lv_option_into, new PBDataType[]{PBDataType.PBChar}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select start_window " + "    from sr_user_options" + "    where user_id = ", " "}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, lv_option_into, new PBDataType[]{PBDataType.PBChar}, c__traveller.GetCurrentApplication().sqlca);
 			ls_old_option_abcode = (PBString)lv_option_into[0];
 			// A stored code other than A, C or W leaves the old screen name empty, so the audit
 			// compares against empty text.
@@ -73,15 +73,15 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 				ls_old_start_screen = new PBString("New Request");
 				break;
 			}
-			PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update sr_user_options set start_window = ", "    where user_id = ", " "}, new IPBValue[]{(IPBValue)(ls_new_option_code), (IPBValue)(user_id)}), new IPBValue[]{(IPBValue)(ls_new_option_code), (IPBValue)(user_id)}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update sr_user_options set start_window = ", "    where user_id = ", " "}, new IPBValue[]{ls_new_option_code, user_id}), new IPBValue[]{ls_new_option_code, user_id}, c__traveller.GetCurrentApplication().sqlca);
 			if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
 				lst_return.ws_status = new PBInt(0);
 				lst_return.ws_message = new PBString("");
 				// The commit comes before the responsible_code lookup and the audit call. Those
 				// steps run only after the new value is stored.
 				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-				IPBValue[] lv_security_into = new IPBValue[]{(IPBValue)(ls_security_level)};
-				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code " + "    from sr_responsible" + "    where upper (user_id)= upper (", ")"}, new IPBValue[]{(IPBValue)(user_id)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(user_id)}, lv_security_into, new PBDataType[]{PBDataType.PBChar}, c__traveller.GetCurrentApplication().sqlca);
+				IPBValue[] lv_security_into = new IPBValue[]{ls_security_level};
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code " + "    from sr_responsible" + "    where upper (user_id)= upper (", ")"}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, lv_security_into, new PBDataType[]{PBDataType.PBChar}, c__traveller.GetCurrentApplication().sqlca);
 				ls_security_level = (PBString)lv_security_into[0];
 				// This compares the caller's text, not the mapped code, ignoring case. For
 				// example, "request intray" against a stored "C" writes no entry, while
@@ -137,7 +137,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		c__st_rs_code_ret lst_code_ret = (c__st_rs_code_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
 
 		/* function body */
-		lst_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lst_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		ib_success = lst_result.validated;
 		li_ret = lst_result.ws_status;
 		ls_ret_msg = lst_result.ws_message;
@@ -156,8 +156,8 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			ldt_new_to = avail_to;
 			// All previous values are read in one select before the update, because the audit
 			// entries below need the old values.
-			IPBValue[] lv_officer_into = new IPBValue[]{(IPBValue)(ls_security_level), (IPBValue)(ls_old_other_officer), (IPBValue)(ls_old_available_ind), (IPBValue)(ldt_old_from), (IPBValue)(ldt_old_to)};
-			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code,other_officer,status_ind,unavail_from,unavail_to " + "    from sr_responsible" + "    where user_id = ", " "}, new IPBValue[]{(IPBValue)(user_id)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(user_id)}, lv_officer_into, new PBDataType[]{PBDataType.PBChar, PBDataType.PBChar, PBDataType.PBChar, PBDataType.DateTime, PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca);
+			IPBValue[] lv_officer_into = new IPBValue[]{ls_security_level, ls_old_other_officer, ls_old_available_ind, ldt_old_from, ldt_old_to};
+			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select responsible_code,other_officer,status_ind,unavail_from,unavail_to " + "    from sr_responsible" + "    where user_id = ", " "}, new IPBValue[]{user_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{user_id}, lv_officer_into, new PBDataType[]{PBDataType.PBChar, PBDataType.PBChar, PBDataType.PBChar, PBDataType.DateTime, PBDataType.DateTime}, c__traveller.GetCurrentApplication().sqlca);
 			ls_security_level = (PBString)lv_officer_into[0];
 			ls_old_other_officer = (PBString)lv_officer_into[1];
 			ls_old_available_ind = (PBString)lv_officer_into[2];
@@ -168,7 +168,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 			if (PBSystemFunctions.IsNull(ls_old_other_officer) == new PBBoolean(true)) { ls_old_other_officer = new PBString(""); }
 			// The caller's dates and officer are written as given. Null values are not replaced
 			// here, so a null input stores null.
-			PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update sr_responsible set status_ind = ", ",unavail_from = ", ",unavail_to = ", ",other_officer = ", "    where user_id = ", " "}, new IPBValue[]{(IPBValue)(available_ind), (IPBValue)(ldt_new_from), (IPBValue)(ldt_new_to), (IPBValue)(alternate_officer), (IPBValue)(user_id)}), new IPBValue[]{(IPBValue)(available_ind), (IPBValue)(ldt_new_from), (IPBValue)(ldt_new_to), (IPBValue)(alternate_officer), (IPBValue)(user_id)}, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update sr_responsible set status_ind = ", ",unavail_from = ", ",unavail_to = ", ",other_officer = ", "    where user_id = ", " "}, new IPBValue[]{available_ind, ldt_new_from, ldt_new_to, alternate_officer, user_id}), new IPBValue[]{available_ind, ldt_new_from, ldt_new_to, alternate_officer, user_id}, c__traveller.GetCurrentApplication().sqlca);
 			if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0)) {
 				lst_return.ws_status = new PBInt(0);
 				lst_return.ws_message = new PBString("");

@@ -12,7 +12,7 @@ public class c__document_details : PBStructure {
 		tmp.document_uri = this.document_uri;
 		// Clone the array rather than share it, so that adding or removing metadata rows on the
 		// copy leaves the original's list untouched.
-		tmp.document_metadata = (PBUnboundedArray)((PBArray)this.document_metadata).Clone();
+		tmp.document_metadata = (PBUnboundedArray)(this.document_metadata).Clone();
 		tmp.document_record_type = this.document_record_type;
 		return tmp;
 	}
@@ -52,7 +52,7 @@ public class c__document_details : PBStructure {
 		items.Add(new PBAny(this.document_desc));
 		items.Add(new PBAny(this.document_url));
 		items.Add(new PBAny(this.document_uri));
-		items.Add(new PBAny((PBArray)this.document_metadata));
+		items.Add(new PBAny(this.document_metadata));
 		items.Add(new PBAny(this.document_record_type));
 		return result;
 	}
@@ -142,7 +142,7 @@ public class c__document_list : PBStructure {
 		tmp.ws_status = this.ws_status;
 		tmp.ws_message = this.ws_message;
 		// Clone the document array so that the copy and the original do not share rows.
-		tmp.doc_dets = (PBUnboundedArray)((PBArray)this.doc_dets).Clone();
+		tmp.doc_dets = (PBUnboundedArray)(this.doc_dets).Clone();
 		return tmp;
 	}
 
@@ -167,7 +167,7 @@ public class c__document_list : PBStructure {
 		PBUnboundedArray items = result;
 		items.Add(new PBAny(this.ws_status));
 		items.Add(new PBAny(this.ws_message));
-		items.Add(new PBAny((PBArray)this.doc_dets));
+		items.Add(new PBAny(this.doc_dets));
 		return result;
 	}
 
@@ -315,7 +315,7 @@ public class c__edms_request_list : PBStructure {
 		tmp.ws_status = this.ws_status;
 		tmp.ws_message = this.ws_message;
 		// Clone the request array so that edits to the copy's rows do not reach the original.
-		tmp.request_dets = (PBUnboundedArray)((PBArray)this.request_dets).Clone();
+		tmp.request_dets = (PBUnboundedArray)(this.request_dets).Clone();
 		tmp.document_description = this.document_description;
 		return tmp;
 	}
@@ -344,7 +344,7 @@ public class c__edms_request_list : PBStructure {
 		PBUnboundedArray items = result;
 		items.Add(new PBAny(this.ws_status));
 		items.Add(new PBAny(this.ws_message));
-		items.Add(new PBAny((PBArray)this.request_dets));
+		items.Add(new PBAny(this.request_dets));
 		items.Add(new PBAny(this.document_description));
 		return result;
 	}

@@ -2,7 +2,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using PBSession = Sybase.PowerBuilder.Web.PBSession;
 
-[Sybase.PowerBuilder.PBGroupAttribute("ws_traveller", Sybase.PowerBuilder.PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\traveller.pbl", (string)null)]
+[Sybase.PowerBuilder.PBGroupAttribute("ws_traveller", Sybase.PowerBuilder.PBGroupType.UserObject, "c:\\devt\\merit\\belnenor\\traveller.pbl", null)]
 public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
 {
     [Sybase.PowerBuilder.PBFunctionAttribute("ws_get_homescrn_cal_day", Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.Other)]
@@ -90,7 +90,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
         Sybase.PowerBuilder.DB.DBCursor cursor_c2 = null;
         // The login result is cloned so later reads of validated, ws_status and ws_message do not
         // depend on the object f_check_login returned staying unchanged.
-        ltr_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        ltr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = ltr_login_result.validated;
         ls_ws_status = ltr_login_result.ws_status;
         ls_message = ltr_login_result.ws_message;
@@ -119,7 +119,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject
             // The start date is rebuilt as the first of its month, for example 2023-7-18 becomes
             // 2023-7-01. The month and year come from the date itself, so only the day part is
             // replaced.
-            lda_start_date = (Sybase.PowerBuilder.PBDate)PBSystemFunctions.Date((Sybase.PowerBuilder.PBString)PBSystemFunctions.String(year_no) + new Sybase.PowerBuilder.PBString("-") + ((Sybase.PowerBuilder.PBString)PBSystemFunctions.String(month_no)) + new Sybase.PowerBuilder.PBString("-01"));
+            lda_start_date = PBSystemFunctions.Date(PBSystemFunctions.String(year_no) + new Sybase.PowerBuilder.PBString("-") + PBSystemFunctions.String(month_no) + new Sybase.PowerBuilder.PBString("-01"));
             
             Sybase.PowerBuilder.IPBValue[] responsible_values = new Sybase.PowerBuilder.IPBValue[]
             {

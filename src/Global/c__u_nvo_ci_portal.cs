@@ -38,7 +38,7 @@ using Sybase.PowerBuilder.DB;
                                                                 "ORDER BY " +
                                                                 "nucAliasControl.description    "
                                                               }, new IPBValue[1] {
-                                                                                   (IPBValue) name_ctr
+                                                                                   name_ctr
                                                                                   }, this.transobj);
       // The constructor result is tested for null and the same cursor is built again; the two
       // definitions must be kept identical or the cursor would depend on which branch ran.
@@ -57,14 +57,14 @@ using Sybase.PowerBuilder.DB;
                                                                   "ORDER BY " +
                                                                   "nucAliasControl.description    "
                                                                 }, new IPBValue[1] {
-                                                                                     (IPBValue) name_ctr
+                                                                                     name_ctr
                                                                                     }, this.transobj);
       };
       // Opening the cursor binds name_ctr into the table_no comparison, so the grouping covers
       // only alias rows for that one name record.
       PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_0);
       do {
-        fetched = new IPBValue[3] { (IPBValue) ls_type_text, (IPBValue) ls_type_desc, (IPBValue) li_sqlcode };
+        fetched = new IPBValue[3] { ls_type_text, ls_type_desc, li_sqlcode };
         PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_0, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long }, fetched);
         // The cursor's third column is COUNT(*), so in this method li_sqlcode holds the group's
         // row count, not a status; the loop is controlled by transobj.SQLCode instead.
@@ -133,10 +133,10 @@ using Sybase.PowerBuilder.DB;
                                                                 ")   GROUP BY nucAttributeControl.related_table,nucAttribute.attribute_type,nucAttribute" +
                                                                 "Control.description,nucAttribute.status    ORDER BY nucAttributeControl.description    "
                                                               }, new IPBValue[4] {
-                                                                                   (IPBValue) name_ctr,
-                                                                                   (IPBValue) ls_con,
-                                                                                   (IPBValue) ls_flex,
-                                                                                   (IPBValue) ls_perm
+                                                                                   name_ctr,
+                                                                                   ls_con,
+                                                                                   ls_flex,
+                                                                                   ls_perm
                                                                                   }, this.transobj);
       if (cursor_0 == null) {
         cursor_0 = new DBCursor("__DBVARPrefix_c1", new string[] {
@@ -155,10 +155,10 @@ using Sybase.PowerBuilder.DB;
                                                                   ")   GROUP BY nucAttributeControl.related_table,nucAttribute.attribute_type,nucAttribute" +
                                                                   "Control.description,nucAttribute.status    ORDER BY nucAttributeControl.description    "
                                                                 }, new IPBValue[4] {
-                                                                                     (IPBValue) name_ctr,
-                                                                                     (IPBValue) ls_con,
-                                                                                     (IPBValue) ls_flex,
-                                                                                     (IPBValue) ls_perm
+                                                                                     name_ctr,
+                                                                                     ls_con,
+                                                                                     ls_flex,
+                                                                                     ls_perm
                                                                                     }, this.transobj);
       };
       PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_0);
@@ -168,7 +168,7 @@ using Sybase.PowerBuilder.DB;
       while (li_sqlcode == 0) {
         // The fourth column is related_table and it is stored as type_key; because of the WHERE
         // clause it is always 'N' for every fetched row.
-        fetched = new IPBValue[5] { (IPBValue) ls_type_text, (IPBValue) ls_type_desc, (IPBValue) li_cnt, (IPBValue) ls_type_key, (IPBValue) ls_status_ind };
+        fetched = new IPBValue[5] { ls_type_text, ls_type_desc, li_cnt, ls_type_key, ls_status_ind };
         // Column types must line up with the five select columns: strings for type, description,
         // related_table and status, a long for the count.
         PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_0, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, fetched);
@@ -245,10 +245,10 @@ using Sybase.PowerBuilder.DB;
                                                                 "GROUP BY nucMemoControl.related_table,nucMemo.memo_type,nucMemoControl.description,nucMem" +
                                                                 "o.status    ORDER BY nucMemoControl.description    "
                                                               }, new IPBValue[4] {
-                                                                                   (IPBValue) name_ctr,
-                                                                                   (IPBValue) ls_con,
-                                                                                   (IPBValue) ls_flex,
-                                                                                   (IPBValue) ls_perm
+                                                                                   name_ctr,
+                                                                                   ls_con,
+                                                                                   ls_flex,
+                                                                                   ls_perm
                                                                                   }, this.transobj);
       if (cursor_0 == null) {
         cursor_0 = new DBCursor("__DBVARPrefix_c1", new string[] {
@@ -270,16 +270,16 @@ using Sybase.PowerBuilder.DB;
                                                                   "GROUP BY nucMemoControl.related_table,nucMemo.memo_type,nucMemoControl.description,nucMem" +
                                                                   "o.status    ORDER BY nucMemoControl.description    "
                                                                 }, new IPBValue[4] {
-                                                                                     (IPBValue) name_ctr,
-                                                                                     (IPBValue) ls_con,
-                                                                                     (IPBValue) ls_flex,
-                                                                                     (IPBValue) ls_perm
+                                                                                     name_ctr,
+                                                                                     ls_con,
+                                                                                     ls_flex,
+                                                                                     ls_perm
                                                                                     }, this.transobj);
       };
       PBSQL.Open(PBSession.CurrentSession.rtthis, cursor_0);
       li_sqlcode = new PBLong(0);
       while (li_sqlcode == 0) {
-        fetched = new IPBValue[5] { (IPBValue) ls_type_text, (IPBValue) ls_type_desc, (IPBValue) li_cnt, (IPBValue) ls_type_key, (IPBValue) ls_status_ind };
+        fetched = new IPBValue[5] { ls_type_text, ls_type_desc, li_cnt, ls_type_key, ls_status_ind };
         PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor_0, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, fetched);
         ls_type_text = (PBString) fetched[0];
         ls_type_desc = (PBString) fetched[1];

@@ -49,11 +49,11 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 					"    and date_type = ", 
 					" "}, 
 
-					new IPBValue[2]{ Convert.ToBoolean((IPBValue)ldt_special_date != null)?(IPBValue)(ldt_special_date)   :ldt_special_date ,Convert.ToBoolean((IPBValue)ls_date_type != null)?(IPBValue)(ls_date_type)   :ls_date_type });
+					new IPBValue[2]{ Convert.ToBoolean((IPBValue)ldt_special_date != null)?ldt_special_date   :ldt_special_date ,Convert.ToBoolean((IPBValue)ls_date_type != null)?ls_date_type   :ls_date_type });
 				DBStatement dBStatementTemp1 = new DBStatement(dBStatementTemp0,new DBOutputVarInfo[1]{new DBOutputVarInfo(false)});
-				IPBValue[] _In = new IPBValue[2]{ Convert.ToBoolean((IPBValue)ldt_special_date != null)?(IPBValue)(ldt_special_date)   :ldt_special_date ,Convert.ToBoolean((IPBValue)ls_date_type != null)?(IPBValue)(ls_date_type)   :ls_date_type };
-				IPBValue[] _Out = new IPBValue[1]{ Convert.ToBoolean((IPBValue)ls_date_type1 != null)?(IPBValue)(ls_date_type1)   :ls_date_type1};
-				PBDataType[] _Types = new PBDataType[1]{ (PBDataType)(PBDataType.String)};
+				IPBValue[] _In = new IPBValue[2]{ Convert.ToBoolean((IPBValue)ldt_special_date != null)?ldt_special_date   :ldt_special_date ,Convert.ToBoolean((IPBValue)ls_date_type != null)?ls_date_type   :ls_date_type };
+				IPBValue[] _Out = new IPBValue[1]{ Convert.ToBoolean((IPBValue)ls_date_type1 != null)?ls_date_type1   :ls_date_type1};
+				PBDataType[] _Types = new PBDataType[1]{ PBDataType.String};
 				PBSQL.Select(__sess.rtthis, dBStatementTemp1, _In, _Out, _Types, c__traveller.GetCurrentApplication().sqlca);
 		
 				ls_date_type1 = (PBString)_Out[0];
@@ -77,11 +77,11 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 						"    and date_type = ", 
 						" "}, 
 
-						new IPBValue[2]{ Convert.ToBoolean((IPBValue)ldt_special_date != null)?(IPBValue)(ldt_special_date)   :ldt_special_date ,Convert.ToBoolean((IPBValue)ls_date_type != null)?(IPBValue)(ls_date_type)   :ls_date_type });
+						new IPBValue[2]{ Convert.ToBoolean((IPBValue)ldt_special_date != null)?ldt_special_date   :ldt_special_date ,Convert.ToBoolean((IPBValue)ls_date_type != null)?ls_date_type   :ls_date_type });
 					DBStatement dBStatementTemp3 = new DBStatement(dBStatementTemp2,new DBOutputVarInfo[1]{new DBOutputVarInfo(false)});
-					IPBValue[] _In1 = new IPBValue[2]{ Convert.ToBoolean((IPBValue)ldt_special_date != null)?(IPBValue)(ldt_special_date)   :ldt_special_date ,Convert.ToBoolean((IPBValue)ls_date_type != null)?(IPBValue)(ls_date_type)   :ls_date_type };
-					IPBValue[] _Out1 = new IPBValue[1]{ Convert.ToBoolean((IPBValue)ls_date_type1 != null)?(IPBValue)(ls_date_type1)   :ls_date_type1};
-					PBDataType[] _Types1 = new PBDataType[1]{ (PBDataType)(PBDataType.String)};
+					IPBValue[] _In1 = new IPBValue[2]{ Convert.ToBoolean((IPBValue)ldt_special_date != null)?ldt_special_date   :ldt_special_date ,Convert.ToBoolean((IPBValue)ls_date_type != null)?ls_date_type   :ls_date_type };
+					IPBValue[] _Out1 = new IPBValue[1]{ Convert.ToBoolean((IPBValue)ls_date_type1 != null)?ls_date_type1   :ls_date_type1};
+					PBDataType[] _Types1 = new PBDataType[1]{ PBDataType.String};
 					PBSQL.Select(__sess1.rtthis, dBStatementTemp3, _In1, _Out1, _Types1, c__traveller.GetCurrentApplication().sqlca);
 			
 					ls_date_type1 = (PBString)_Out1[0];
@@ -144,7 +144,7 @@ public partial class c__u_rs_nvo_act_process : PBNonVisualObject {
 				}
 			}
 		} while((ls_continue == new PBString("Y")));
-		return (PBDate)ld_return;
+		return ld_return;
 	}
 
 }

@@ -26,7 +26,7 @@ public virtual void of_get_pathway_addr_dets_talvovex() {
     Sybase.PowerBuilder.PBString ls_prev_address_type = Sybase.PowerBuilder.PBString.DefaultValue;
     Sybase.PowerBuilder.PBString ls_effective_date = Sybase.PowerBuilder.PBString.DefaultValue;
     Sybase.PowerBuilder.PBString ls_metro_area = Sybase.PowerBuilder.PBString.DefaultValue;
-    Sybase.PowerBuilder.PBBoolean lb_save = new Sybase.PowerBuilder.PBBoolean((bool)false);
+    Sybase.PowerBuilder.PBBoolean lb_save = new Sybase.PowerBuilder.PBBoolean(false);
     Sybase.PowerBuilder.DB.DBCursor lds_find_addr = null;
     // Both halves of the UNION are filtered by the same ratepayer key, so il_name_ctr is bound
     // twice, once for each WHERE placeholder. Property Location rows carry a NULL EffectiveDate,
@@ -132,12 +132,12 @@ public virtual void of_get_pathway_addr_dets_talvovex() {
                 }
                 ls_prev_date = ls_effective_date;
                 if(Sybase.PowerBuilder.PBSystemFunctions.Long(ls_effective_date) < Sybase.PowerBuilder.PBSystemFunctions.Long(ls_latest_date)) {
-                    lb_save = (Sybase.PowerBuilder.PBBoolean)new Sybase.PowerBuilder.PBBoolean((bool)false);
+                    lb_save = new Sybase.PowerBuilder.PBBoolean(false);
                     // The skip happens before the ls_prev_* fields are updated. This keeps an
                     // older address from becoming the baseline for the duplicate test.
                     continue ;
                 }
-                lb_save = (Sybase.PowerBuilder.PBBoolean)new Sybase.PowerBuilder.PBBoolean((bool)true);
+                lb_save = new Sybase.PowerBuilder.PBBoolean(true);
             }
             // These values record the last row kept, and the duplicate test above compares against
             // them.

@@ -16,7 +16,7 @@ public class c__request_types_list : PBStructure
 	public override object Clone()
 	{
 		c__request_types_list ret = (c__request_types_list)base.Clone();
-		ret.request_types_det = (PBUnboundedArray)((PBArray)request_types_det).Clone();
+		ret.request_types_det = (PBUnboundedArray)(request_types_det).Clone();
 		ret.ws_status = ws_status;
 		ret.ws_message = ws_message;
 		return ret;
@@ -50,9 +50,9 @@ public class c__request_types_list : PBStructure
 	public override PBUnboundedAnyArray ToUnboundedAnyArray()
 	{
 		PBUnboundedAnyArray arr = new PBUnboundedAnyArray();
-		((PBUnboundedArray)arr).Add(new PBAny((PBArray)request_types_det));
-		((PBUnboundedArray)arr).Add(new PBAny(ws_status));
-		((PBUnboundedArray)arr).Add(new PBAny(ws_message));
+		arr.Add(new PBAny(request_types_det));
+		arr.Add(new PBAny(ws_status));
+		arr.Add(new PBAny(ws_message));
 		return arr;
 	}
 

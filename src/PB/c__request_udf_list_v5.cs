@@ -18,7 +18,7 @@ public class c__request_udf_list_v5 : PBStructure
 		ret.ws_status = ws_status;
 		ret.ws_message = ws_message;
 		ret.request_id = request_id;
-		ret.udf_dets = (PBUnboundedArray)((PBArray)udf_dets).Clone();
+		ret.udf_dets = (PBUnboundedArray)(udf_dets).Clone();
 		return ret;
 	}
 
@@ -49,10 +49,10 @@ public class c__request_udf_list_v5 : PBStructure
 	public override PBUnboundedAnyArray ToUnboundedAnyArray()
 	{
 		PBUnboundedAnyArray arr = new PBUnboundedAnyArray();
-		((PBUnboundedArray)arr).Add(new PBAny(ws_status));
-		((PBUnboundedArray)arr).Add(new PBAny(ws_message));
-		((PBUnboundedArray)arr).Add(new PBAny(request_id));
-		((PBUnboundedArray)arr).Add(new PBAny((PBArray)udf_dets));
+		arr.Add(new PBAny(ws_status));
+		arr.Add(new PBAny(ws_message));
+		arr.Add(new PBAny(request_id));
+		arr.Add(new PBAny(udf_dets));
 		return arr;
 	}
 

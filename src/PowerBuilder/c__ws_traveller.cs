@@ -16,7 +16,7 @@ using Sybase.PowerBuilder;
 /// Non-visual web service object; every entry point checks the caller's credentials before touching
 /// the database.
 /// </summary>
-[PBGroup("ws_traveller",PBGroupType.UserObject,@"c:\devt\merit\belnenor\traveller.pbl",(string)null)]
+[PBGroup("ws_traveller",PBGroupType.UserObject,@"c:\devt\merit\belnenor\traveller.pbl",null)]
 public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
     
     /// <summary>
@@ -57,7 +57,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 
         // The login result is cloned, so later changes to it do not reach the object returned by
         // the login check.
-        lnv_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+        lnv_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
         lbReturn = lnv_login_result.validated;
         llStatus = lnv_login_result.ws_status;
         lstrMessage = lnv_login_result.ws_message;
@@ -73,7 +73,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
             // The officer code is matched on an upper-cased user id, so a user id in any case
             // finds the same responsible officer. If no row matches, the code stays at its default
             // value and is still written as the note officer.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                               "select responsible_code     from sr_responsible    where upper (user_id)= upper (",
                                               ")"},new IPBValue[]{user_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{user_id},lvOfficer,new PBDataType[]{PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
             lstrOfficerCode = (PBString)lvOfficer[0];
@@ -97,7 +97,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 if((bool)(PBSystemFunctions.IsNull(comment) | comment=="")){
                     llStatus = -1;
                     lstrMessage = "Error - Please provide a comment for adding a name note";
-                    PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
                     {
                         lnv_ws_result.ws_status = llStatus;
                         lnv_ws_result.ws_message = lstrMessage;
@@ -109,7 +109,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 if((bool)(PBSystemFunctions.IsNull(from_datetime) | PBSystemFunctions.Year(PBSystemFunctions.Date(from_datetime))==1 | PBSystemFunctions.Year(PBSystemFunctions.Date(from_datetime))==1900)){
                     llStatus = -1;
                     lstrMessage = "Error - Please provide a From Date and time";
-                    PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
                     {
                         lnv_ws_result.ws_status = llStatus;
                         lnv_ws_result.ws_message = lstrMessage;
@@ -119,7 +119,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 if((bool)(PBSystemFunctions.IsNull(to_datetime) | PBSystemFunctions.Year(PBSystemFunctions.Date(to_datetime))==1 | PBSystemFunctions.Year(PBSystemFunctions.Date(to_datetime))==1900)){
                     llStatus = -1;
                     lstrMessage = "Error - Please provide a To Date and time";
-                    PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
                     {
                         lnv_ws_result.ws_status = llStatus;
                         lnv_ws_result.ws_message = lstrMessage;
@@ -130,7 +130,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 if(!(bool)(from_datetime<=to_datetime)){
                     llStatus = -1;
                     lstrMessage = "Error - FROM date or time cannot be after TO date or time";
-                    PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
                     {
                         lnv_ws_result.ws_status = llStatus;
                         lnv_ws_result.ws_message = lstrMessage;
@@ -156,7 +156,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 
                 //*****
                 //Insert into database unique id name for link_id
-                PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new string[]{
+                PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new string[]{
                                               "insert into sr_name_spec (name_id,   link_id,   set_date,   set_time,   responsible_code,   active_ind,   from_date,   from_time,   to_date,   to_time)   values (",
                                               ",   ",
                                               ",   ",
@@ -171,13 +171,13 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                 // entry is written.
                 if(!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode==0)){
                     lstrError = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                    PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
                     lnv_ws_result.ws_status = -1;
                     lnv_ws_result.ws_message = "Error adding name note. SQL Error: "+lstrError;
                 }else{
                     //*****
                     //Commit before audit
-                    PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 
                     //*****
                     //Write name note (comment) as audit trail
@@ -210,7 +210,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                     if(!(bool)(note_id!=0)){
                         llStatus = -1;
                         lstrMessage = "Provide a Note ID ";
-                        PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
                         {
                             lnv_ws_result.ws_status = llStatus;
                             lnv_ws_result.ws_message = lstrMessage;
@@ -223,7 +223,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                     // The old officer and times are read before the delete, since the row is gone
                     // afterwards and the audit text needs them. If no row matches, these keep
                     // their defaults and the delete below still runs.
-                    PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+                    PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                                   "select responsible_code,set_time,from_time,to_time     from sr_name_spec    where name_id = ",
                                                   "    and link_id = ",
                                                   " "},new IPBValue[]{name_id,note_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{name_id,note_id},lvOld,new PBDataType[]{PBDataType.String,PBDataType.DateTime,PBDataType.DateTime,PBDataType.DateTime},c__traveller.GetCurrentApplication().sqlca);
@@ -232,7 +232,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                     ldtOldFrom = (PBDateTime)lvOld[2];
                     ldtOldTo = (PBDateTime)lvOld[3];
 
-                    PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new string[]{
+                    PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new string[]{
                                               "delete from sr_name_spec where name_id = ",
                                               "    and link_id = ",
                                               " "},new IPBValue[]{name_id,note_id}),new IPBValue[]{name_id,note_id},c__traveller.GetCurrentApplication().sqlca);
@@ -240,10 +240,10 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                     // produces events and audit entries just as a real one does.
                     if(!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode==0)){
                         lstrError = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                        PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
                         llStatus = -1;
                         lstrMessage = "Error Delete Name note. SQL Error: "+lstrError;
-                        PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
                         {
                             lnv_ws_result.ws_status = llStatus;
                             lnv_ws_result.ws_message = lstrMessage;
@@ -252,7 +252,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                     }else{
                         // The spec row delete is committed on its own, so an audit or note-text
                         // failure below cannot bring the note back.
-                        PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
                         lstr_rtrn.s_key_id.AssignFrom((PBDecimal)name_id);
                         lstr_rtrn.s_class = "N";
                         lstr_rtrn.s_type = "NOTE DELETED";
@@ -272,13 +272,13 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
 
                         //*****
                         //Remove any other note text associated with this note id
-                        PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new string[]{
+                        PBSQL.Delete(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new string[]{
                                                       "delete from sr_address_note where link_id = ",
                                                       " "},new IPBValue[]{note_id}),new IPBValue[]{note_id},c__traveller.GetCurrentApplication().sqlca);
                         if(!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode==0)){
-                            PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
                         }else{
-                            PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                            PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
                         }
                     }
                 }else{
@@ -293,7 +293,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                         //*****
                         //Get old name note
                         lvOld = new IPBValue[]{lstrOldOfficer,ldtOldSet,ldtOldFrom,ldtOldTo};
-                        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{
+                        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{
                                                       "select responsible_code,set_time,from_time,to_time     from sr_name_spec    where name_id = ",
                                                       "    and link_id = ",
                                                       " "},new IPBValue[]{name_id,note_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}),new IPBValue[]{name_id,note_id},lvOld,new PBDataType[]{PBDataType.String,PBDataType.DateTime,PBDataType.DateTime,PBDataType.DateTime},c__traveller.GetCurrentApplication().sqlca);
@@ -338,7 +338,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                             // The update also resets the responsible officer and the set date and
                             // time to the current caller and moment.
                             c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
-                            PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new DBStatement(new string[]{
+                            PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new DBStatement(new string[]{
                                                           "update sr_name_spec    set responsible_code = ",
                                                           ",   set_date = ",
                                                           ",   set_time = ",
@@ -354,11 +354,11 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
                                 // below, while a comment change already saved is still logged.
                                 lbChanged = false;
                                 lstrError = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                                PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                                PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
                                 lnv_ws_result.ws_status = -1;
                                 lnv_ws_result.ws_message = "Error updating name notes. SQL Error: "+lstrError;
                             }else{
-                                PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                                PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
                             }
                         }
                             //*****
@@ -405,7 +405,7 @@ public partial class c__ws_traveller : Sybase.PowerBuilder.PBNonVisualObject {
             // the wording of that message.
             llStrPos = PBSystemFunctions.Pos(lstrMessage,"database");
             if((bool)(llStrPos==0)){
-                PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
             }
         }
         return lnv_ws_result;

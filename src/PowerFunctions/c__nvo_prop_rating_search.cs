@@ -31,8 +31,8 @@ using WebFunctions = Sybase.PowerBuilder.Web.PBSystemFunctions;
 			IPBValue[] lv_values = new IPBValue[] { ls_prop_type };
 			// sr_parameters.sys_property picks the property rating system. Every branch below keys
 			// off this one trimmed code.
-			DBStatement lstmt_select = new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_select, (IPBValue[])null, lv_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+			DBStatement lstmt_select = new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_select, null, lv_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 			ls_prop_type = (PBString)lv_values[0];
 			ls_prop_type = Trim(ls_prop_type);
 			
@@ -84,7 +84,7 @@ using WebFunctions = Sybase.PowerBuilder.Web.PBSystemFunctions;
 			lstr_address_in.s_locality = a_locality;
 		// A null result means the lookup could not run. An entry with an empty property number and
 		// suffix is returned, with no error status.
-		lstr_property_out = (c__st_rs_prop_retn)PBClone(of_get_property_no_2(lstr_address_in, ls_prop_type));
+		lstr_property_out = PBClone(of_get_property_no_2(lstr_address_in, ls_prop_type));
 		if (IsNull(lstr_property_out)) {
 				a_propertyno = "";
 				a_house_suffix = "";
@@ -272,8 +272,8 @@ using WebFunctions = Sybase.PowerBuilder.Web.PBSystemFunctions;
         //  select property type
 
         IPBValue[] lv_values = new IPBValue[] { istr_prop_type };
-        DBStatement lstmt_select = new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-        PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lstmt_select, (IPBValue[])null, lv_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+        DBStatement lstmt_select = new DBStatement(new DBStatement(new string[] { "select sys_property     from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+        PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lstmt_select, null, lv_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
         // The code is also kept in istr_prop_type for other members of this object.
         istr_prop_type = (PBString)lv_values[0];
 
@@ -373,7 +373,7 @@ using WebFunctions = Sybase.PowerBuilder.Web.PBSystemFunctions;
                                     proptransobj2.DBParm;
         ((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(lnv_blowfish);
 
-        PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proptransobj2, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+        PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proptransobj2, c__traveller.GetCurrentApplication().FreeDBLibraries);
         // Any non-zero SQLCode after the connect counts as failure, and the driver's error text is
         // passed on in the message.
         ll_sqlCode = proptransobj2.SQLCode;

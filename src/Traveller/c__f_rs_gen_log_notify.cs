@@ -70,7 +70,7 @@ namespace Traveller
 
             // The caller's structure is cloned, so nothing written below changes a_params; the
             // instance created just above is replaced by the clone.
-            ist_gen = (c__st_rs_gen_notify_ret)PBSystemFunctions.PBClone(a_params);
+            ist_gen = PBSystemFunctions.PBClone(a_params);
 
             ll_req_id = ist_gen.s_req_id;
             ll_action_id = ist_gen.s_act_id;
@@ -217,7 +217,7 @@ namespace Traveller
                         "select surname,given_names     from sr_new_name    where name_id = ",
                         " "}, new IPBValue[] { ll_name_id }),
                     new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-                PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldb_name_select,
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldb_name_select,
                     new IPBValue[] { ll_name_id }, lva_name_into, new PBDataType[] {
                         PBDataType.String, 
                         PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -258,7 +258,7 @@ namespace Traveller
                     "select surname,given_names     from sr_responsible    where responsible_code = ",
                     " "}, new IPBValue[] { ls_officer }),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldb_officer_select,
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldb_officer_select,
                 new IPBValue[] { ls_officer }, lva_officer_into, new PBDataType[] {
                     PBDataType.String, 
                     PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);

@@ -83,7 +83,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 	
 	/* User-defined statements */
 		
-		lnv_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+		lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		// Login is checked before anything else; its status and message are kept so a failed login
 		// returns them unchanged.
 		ll_validated = lnv_login.validated;
@@ -104,7 +104,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "Please provide a comment for address notes";
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		// Year 1 and year 1900 are treated as unset dates, as well as null, so callers sending a
@@ -113,14 +113,14 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "Please provide a correct From Date";
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		if ( (PBSystemFunctions.IsNull(to_datetime) || PBSystemFunctions.Year(PBSystemFunctions.Date(to_datetime)) == 1 || PBSystemFunctions.Year(PBSystemFunctions.Date(to_datetime)) == 1900))
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "Please provide a correct To Date";
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		// Equal from and to values pass; only a to value earlier than the from value is rejected.
@@ -128,7 +128,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "To date cannot be before the From Date";
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		}
@@ -143,7 +143,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		ldt_from_time = from_datetime;
 		ldt_to_date = PBSystemFunctions.DateTime(PBSystemFunctions.Date(to_datetime), PBSystemFunctions.Time("00:00:00"));
 		ldt_to_time = to_datetime;
-		lnv_session = (PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession;
+		lnv_session = Sybase.PowerBuilder.Web.PBSession.CurrentSession;
 		lv_values = new IPBValue[] { ls_responsible_code };
 		// The responsible code is looked up by user id ignoring case. If no row matches, the code
 		// stays at its default and is still written into inserts, updates and events.
@@ -195,7 +195,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "Error - Address Not found";
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		PBSQL.Insert(lnv_session.rtthis,
@@ -255,7 +255,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "Error - Please provide the note id";
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
@@ -287,7 +287,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "Error - Cannot find address details";
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		// This select filters by link_id as well as the street parts, so the row it returns
@@ -407,7 +407,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		{
 			lst_results.ws_status = -1;
 			lst_results.ws_message = "Error - Cannot find address details";
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			return lst_results;
 		}
 		lv_values = new IPBValue[] { ls_old_responsible, ldt_old_from_date, ldt_old_to_date, ls_active_ind, ldt_old_set_date };

@@ -53,11 +53,11 @@ using Sybase.PowerBuilder.DB;
 				nr = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				if( (bool)(nr == 0) )
 				{
-					numfiles = (PBLong)(numfiles + 1);
+					numfiles = (numfiles + 1);
 					udfs[udfs.Extend(numfiles)] = row;
 				}
 			}
-			PBSQL.Close(PBSession.CurrentSession.rtthis,(DBDeclaration)get_udf_no);
+			PBSQL.Close(PBSession.CurrentSession.rtthis,get_udf_no);
 			// The count is taken again from the array's upper bound. With no active fields it is 0
 			// and nothing is inserted.
 			numfiles = PBSystemFunctions.UpperBound(udfs);
@@ -69,7 +69,7 @@ using Sybase.PowerBuilder.DB;
 			// The array is 1-based, so i is raised before use: on the first pass it reads udfs[1].
 			while( (bool)(i < numfiles) )
 			{
-				i = (PBLong)(i + 1);
+				i = (i + 1);
 				row = (PBLong)(udfs[i]);
 				IPBValue[] _Out0 = { order_no, udf_type };
 

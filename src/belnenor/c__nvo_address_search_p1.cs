@@ -79,12 +79,12 @@ using Sybase.PowerBuilder.Web;
 				}
 				ls_sql = ls_sql + ls_suffix;
 				lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-				PBSQL.Prepare(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
+				PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, proptransobj);
 				if (lc_mycursor == null)
 				{
 					lc_mycursor = new DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 				}
-				PBSQL.OpenDynamically3(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
+				PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement("__DBVARPrefix_lc_mycursor"), null);
 				ll_row = new PBLong(0);
 				ll_sqlca = new PBLong(0);
 				// Fetching stops at the first non-zero SQLCODE, whether that is end of data or an
@@ -92,7 +92,7 @@ using Sybase.PowerBuilder.Web;
 				while ((bool)(ll_sqlca == new PBLong(0)))
 				{
 					lv_values = new IPBValue[] {ll_addr_ctr};
-					PBSQL.Fetch(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lv_values);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long}, lv_values);
 					ll_addr_ctr = (PBLong) lv_values[0];
 					ll_sqlca = proptransobj.SQLCode;
 					if ((bool)(ll_sqlca == new PBLong(0)))
@@ -103,7 +103,7 @@ using Sybase.PowerBuilder.Web;
 				}
 				// All counters are collected and the cursor is closed before the per-address
 				// selects run on the same transaction object.
-				PBSQL.Close(((PBSessionBase) PBSession.CurrentSession).rtthis, lc_mycursor);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, lc_mycursor);
 				
 				ll_row = new PBLong(0);
 				// If nothing matched, the upper bound is 0 and the loop below adds no rows.
@@ -114,7 +114,7 @@ using Sybase.PowerBuilder.Web;
 					ll_addr_ctr = (PBLong) ((PBArray) laddr_ctr)[ll_row];
 					// Get the address details
 					lv_values = new IPBValue[] {ll_house_no, ls_suffix, ll_house_no_prop, ll_street_no, ll_house_no_to, ll_unit_no};
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis,
+					PBSQL.Select(PBSession.CurrentSession.rtthis,
 						new DBStatement(new DBStatement(new string[] {"select house_no,house_no_suffix,property_no,street_no,house_no_to,unit_no     from nucaddress    where address_ctr = ", "    "}, new IPBValue[] {ll_addr_ctr}),
 							new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
 						new IPBValue[] {ll_addr_ctr}, lv_values,
@@ -152,7 +152,7 @@ using Sybase.PowerBuilder.Web;
 					}
 					// Get the street details
 					lv_values = new IPBValue[] {ls_street_name, ll_locality_ctr};
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis,
+					PBSQL.Select(PBSession.CurrentSession.rtthis,
 						new DBStatement(new DBStatement(new string[] {"select street_name,locality_ctr     from nucstreet    where street_no = ", "    "}, new IPBValue[] {ll_street_no}),
 							new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
 						new IPBValue[] {ll_street_no}, lv_values,
@@ -172,7 +172,7 @@ using Sybase.PowerBuilder.Web;
 					}
 					// Get the suburb info (suburb name & postcode)
 					lv_values = new IPBValue[] {ls_locality_name, ls_pstcode};
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis,
+					PBSQL.Select(PBSession.CurrentSession.rtthis,
 						new DBStatement(new DBStatement(new string[] {"select locality_name,postcode     from nuclocality    where locality_ctr = ", "    "}, new IPBValue[] {ll_locality_ctr}),
 							new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),
 						new IPBValue[] {ll_locality_ctr}, lv_values,

@@ -86,7 +86,7 @@ using Sybase.PowerBuilder.DB;
 //
 // Assignments and Code
 //
-			lst_login_details=((c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password)));
+			lst_login_details=PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
             // Login status and message are copied into the result only on failure. On success,
             // ls_title is kept for the check at the end.
             lb_valid = lst_login_details.validated;
@@ -109,10 +109,10 @@ using Sybase.PowerBuilder.DB;
                 transaction_object.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
                 transaction_object.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 
-                IntPtr rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+                IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
                 // Start binds the transaction to the current session's runtime handle. Every later
                 // PBSQL call passes the same rtthis, so this must run before any of them.
-                PBSQL.Start(rtthis, transaction_object, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+                PBSQL.Start(rtthis, transaction_object, c__traveller.GetCurrentApplication().FreeDBLibraries);
 				lds_audit = (PBDataStore)CreateInstance(typeof( PBDataStore));
 				// The DataStore only collects rows built in code and is never retrieved, so its
 				// columns (audit_date, audit_field, audit_officer, audit_description, audit_type,

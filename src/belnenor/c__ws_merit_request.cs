@@ -63,7 +63,7 @@ using DB = Sybase.PowerBuilder.DB;
                     l_trans_ex.Database = ((c__traveller)PBApplication.GetCurrentApplication()).sqlca.Database;
                     l_trans_ex.ServerName = ((c__traveller)PBApplication.GetCurrentApplication()).sqlca.ServerName;
                     l_trans_ex.DBParm = ((c__traveller)PBApplication.GetCurrentApplication()).sqlca.DBParm;
-                    Sybase.PowerBuilder.DB.PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_trans_ex, (bool)((c__traveller)Sybase.PowerBuilder.PBApplication.GetCurrentApplication()).FreeDBLibraries);
+                    Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_trans_ex, ((c__traveller)Sybase.PowerBuilder.PBApplication.GetCurrentApplication()).FreeDBLibraries);
                     lc_ws_get_req_remarks.request_id = request_id;
                     // SYSTEMTYPE under APPLICATION picks the sr_site_setup row. "S" is the value
                     // used when the ini has no entry.
@@ -73,7 +73,7 @@ using DB = Sybase.PowerBuilder.DB;
                     DB.DBStatement lst_site_setup = new DB.DBStatement(new DB.DBStatement(new string[] { @"select t_entity,t_actn,t_officer
     from sr_site_setup
     where system_code = ", @" " }, new Sybase.PowerBuilder.IPBValue[] { ls_classf }), new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) });
-                    Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_site_setup, new Sybase.PowerBuilder.IPBValue[] { ls_classf }, site_values, new Sybase.PowerBuilder.PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, ((c__traveller)PBApplication.GetCurrentApplication()).sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_site_setup, new Sybase.PowerBuilder.IPBValue[] { ls_classf }, site_values, new Sybase.PowerBuilder.PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String }, ((c__traveller)PBApplication.GetCurrentApplication()).sqlca);
                     ls_notecode = (PBString)site_values[0];
                     ls_official = (PBString)site_values[1];
                     ls_agency = (PBString)site_values[2];
@@ -97,14 +97,14 @@ using DB = Sybase.PowerBuilder.DB;
     WHERE (sr_new_attach.request_id = ", @")
    ORDER BY note_time DESC,note_date DESC " }, new Sybase.PowerBuilder.IPBValue[] { request_id }, ((c__traveller)PBApplication.GetCurrentApplication()).sqlca);
                     }
-                    DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((DB.DBCursor)(ldbc_note)));
+                    DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_note);
                     do
                     {
                         // The fetch reuses the site-setup variables. note_desc lands in ls_agency,
                         // doc_name in ls_attachment and officer_code in ls_official, so their
                         // earlier values are overwritten by the first fetched row.
                         Sybase.PowerBuilder.IPBValue[] note_values = new Sybase.PowerBuilder.IPBValue[] { ll_actnid, ls_note_code, ldt_assigned, ls_agency, ls_attachment, ls_official };
-                        Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_note, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String }, note_values);
+                        Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_note, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String }, note_values);
                         ll_actnid = (PBLong)note_values[0];
                         ls_note_code = (PBString)note_values[1];
                         ldt_assigned = (PBDateTime)note_values[2];
@@ -130,7 +130,7 @@ using DB = Sybase.PowerBuilder.DB;
     where note_code = ", @" " }, new Sybase.PowerBuilder.IPBValue[] { ls_note_code }), new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false) });
                             // The note-code lookup uses l_trans_ex rather than sqlca, so it does
                             // not disturb the open cursor's SQLCode.
-                            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lst_note_types, new Sybase.PowerBuilder.IPBValue[] { ls_note_code }, type_values, new PBDataType[] { PBDataType.String }, l_trans_ex);
+                            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lst_note_types, new Sybase.PowerBuilder.IPBValue[] { ls_note_code }, type_values, new PBDataType[] { PBDataType.String }, l_trans_ex);
                             ls_find_resp = (PBString)type_values[0];
                             // The readable note name replaces the code only when the lookup
                             // returned a non-null, non-empty value. Otherwise the raw note code is
@@ -173,8 +173,8 @@ using DB = Sybase.PowerBuilder.DB;
                         }
                     } while (bool.Parse((((c__traveller)PBApplication.GetCurrentApplication()).sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0)).ToString()));
                     // The note cursor is closed before the assignment cursor is opened.
-                    Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((DB.DBCursor)(ldbc_note)));
-                    Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_trans_ex);
+                    Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_note);
+                    Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_trans_ex);
                     #endregion
                     #region sr_assigned_to,sr_requests,sr_act_udf
                     // Only user-defined fields of type 'G' are returned here, each as an
@@ -190,13 +190,13 @@ using DB = Sybase.PowerBuilder.DB;
     left outer join sr_act_udf u on a.action_id = u.action_id
     where u.udf_type = 'G' and r.request_id = ", @" " }, new Sybase.PowerBuilder.IPBValue[] { request_id }, ((c__traveller)PBApplication.GetCurrentApplication()).sqlca);
                     }
-                    DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((DB.DBCursor)(ldbc_asgn)));
+                    DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_asgn);
                     do
                     {
                         // The UDF data_value is read into ls_attachment and responsible_code into
                         // ls_official, which later becomes the officer name.
                         Sybase.PowerBuilder.IPBValue[] asgn_values = new Sybase.PowerBuilder.IPBValue[] { ll_actnid, ldt_assigned, ls_attachment, ls_official };
-                        Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldbc_asgn, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String }, asgn_values);
+                        Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_asgn, new DB.DBStatement(new DB.DBOutputVarInfo[] { new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false), new DB.DBOutputVarInfo(false) }, DB.DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String }, asgn_values);
                         ll_actnid = (PBLong)asgn_values[0];
                         ldt_assigned = (PBDateTime)asgn_values[1];
                         ls_attachment = (PBString)asgn_values[2];
@@ -231,7 +231,7 @@ using DB = Sybase.PowerBuilder.DB;
                             }
                         }
                     } while (bool.Parse((((c__traveller)PBApplication.GetCurrentApplication()).sqlca.SQLCode == new Sybase.PowerBuilder.PBLong(0)).ToString()));
-                    Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((DB.DBCursor)(ldbc_asgn)));
+                    Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldbc_asgn);
                     #endregion
                     // After both cursors are closed, a second pass turns each officer code into an
                     // officer name. ll_count is reused here as a 1-based index over every entry.
@@ -255,7 +255,7 @@ using DB = Sybase.PowerBuilder.DB;
                 ll_count = PBSystemFunctions.Pos(ls_ws_message, new Sybase.PowerBuilder.PBString("database"), new Sybase.PowerBuilder.PBLong(1));
                 if (bool.Parse((ll_count == new Sybase.PowerBuilder.PBLong(0)).ToString()))
                 {
-                    Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)PBApplication.GetCurrentApplication()).sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ((c__traveller)PBApplication.GetCurrentApplication()).sqlca);
                 }
             }
             // The result always holds ws_status and ws_message when the login fails or the

@@ -32,7 +32,7 @@ using Sybase.PowerBuilder.DB;
 			c__nvo_objective lnvo_obj = null;
 			c__nvo_ecm lnvo_ecm = null;
 			
-			l_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			l_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			lb_ret = l_login_result.validated;
 			ll_ws_status = l_login_result.ws_status;
 			lstr_ws_message = l_login_result.ws_message;
@@ -51,23 +51,23 @@ using Sybase.PowerBuilder.DB;
 				ls_value = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("System"), new PBString("None"));
 				// The match is exact and case-sensitive. Any value other than the listed names
 				// falls through to the default branch.
-				switch (((PBString)ls_value).GetValue())
+				switch (ls_value.GetValue())
 				{
 					case "DorsaRix":
 						lnvo_doc = (c__nvo_dorsarix)CreateInstance(typeof(c__nvo_dorsarix));
-						lstr_doc_list = (c__document_list)PBSystemFunctions.PBClone(lnvo_doc.of_search(user_id, search_param, search_type));
+						lstr_doc_list = PBSystemFunctions.PBClone(lnvo_doc.of_search(user_id, search_param, search_type));
 						break;
 					case "TrimContext6":
 						lnvo_trim = (c__nvo_trim)CreateInstance(typeof(c__nvo_trim));
-						lstr_doc_list = (c__document_list)PBSystemFunctions.PBClone(lnvo_trim.of_search(user_id, search_param, search_type));
+						lstr_doc_list = PBSystemFunctions.PBClone(lnvo_trim.of_search(user_id, search_param, search_type));
 						break;
 					case "Objective":
 						lnvo_obj = (c__nvo_objective)CreateInstance(typeof(c__nvo_objective));
-						lstr_doc_list = (c__document_list)PBSystemFunctions.PBClone(lnvo_obj.of_search(user_id, search_param, search_type));
+						lstr_doc_list = PBSystemFunctions.PBClone(lnvo_obj.of_search(user_id, search_param, search_type));
 						break;
 					case "ECM":
 						lnvo_ecm = (c__nvo_ecm)CreateInstance(typeof(c__nvo_ecm));
-						lstr_doc_list = (c__document_list)PBSystemFunctions.PBClone(lnvo_ecm.of_search(user_id, search_param, search_type));
+						lstr_doc_list = PBSystemFunctions.PBClone(lnvo_ecm.of_search(user_id, search_param, search_type));
 						break;
 					default:
 						lstr_doc_list.ws_message = "Integration not enabled";
@@ -84,7 +84,7 @@ using Sybase.PowerBuilder.DB;
 			ll_pos = PBSystemFunctions.Pos(lstr_ws_message, "database");
 			if ((bool)(ll_pos == new PBInt(0)))
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			
 			return lstr_doc_list;
@@ -109,7 +109,7 @@ using Sybase.PowerBuilder.DB;
 			c__nvo_objective lnvo_obj = null;
 			c__nvo_ecm lnvo_ecm = null;
 			
-			l_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			l_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			lb_ret = l_login_result.validated;
 			ll_ws_status = l_login_result.ws_status;
 			ls_ws_message = l_login_result.ws_message;
@@ -124,23 +124,23 @@ using Sybase.PowerBuilder.DB;
 				ls_value = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("System"), new PBString("None"));
 				// The same system names are accepted as in ws_edms_search. Any other value is
 				// reported as not enabled.
-				switch (((PBString)ls_value).GetValue())
+				switch (ls_value.GetValue())
 				{
 					case "DorsaRix":
 						lnvo_doc = (c__nvo_dorsarix)CreateInstance(typeof(c__nvo_dorsarix));
-						lstr_ws_result = (c__ws_result)PBSystemFunctions.PBClone(lnvo_doc.of_link_document(user_id, request_id, doc_id));
+						lstr_ws_result = PBSystemFunctions.PBClone(lnvo_doc.of_link_document(user_id, request_id, doc_id));
 						break;
 					case "TrimContext6":
 						lnvo_trim = (c__nvo_trim)CreateInstance(typeof(c__nvo_trim));
-						lstr_ws_result = (c__ws_result)PBSystemFunctions.PBClone(lnvo_trim.of_link_document(user_id, request_id, doc_id));
+						lstr_ws_result = PBSystemFunctions.PBClone(lnvo_trim.of_link_document(user_id, request_id, doc_id));
 						break;
 					case "Objective":
 						lnvo_obj = (c__nvo_objective)CreateInstance(typeof(c__nvo_objective));
-						lstr_ws_result = (c__ws_result)PBSystemFunctions.PBClone(lnvo_obj.of_link_document(user_id, request_id, doc_id));
+						lstr_ws_result = PBSystemFunctions.PBClone(lnvo_obj.of_link_document(user_id, request_id, doc_id));
 						break;
 					case "ECM":
 						lnvo_ecm = (c__nvo_ecm)CreateInstance(typeof(c__nvo_ecm));
-						lstr_ws_result = (c__ws_result)PBSystemFunctions.PBClone(lnvo_ecm.of_link_document(user_id, request_id, doc_id));
+						lstr_ws_result = PBSystemFunctions.PBClone(lnvo_ecm.of_link_document(user_id, request_id, doc_id));
 						break;
 					default:
 						lstr_ws_result.ws_message = "Integration not enabled";
@@ -154,7 +154,7 @@ using Sybase.PowerBuilder.DB;
 			ll_pos = PBSystemFunctions.Pos(ls_ws_message, "database");
 			if ((bool)(ll_pos == new PBInt(0)))
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			
 			return lstr_ws_result;
@@ -180,7 +180,7 @@ using Sybase.PowerBuilder.DB;
 			c__nvo_objective lnvo_obj = null;
 			c__nvo_ecm lnvo_ecm = null;
 			
-			l_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			l_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			lb_ret = l_login_result.validated;
 			ll_ws_status = l_login_result.ws_status;
 			ls_ws_message = l_login_result.ws_message;
@@ -196,35 +196,35 @@ using Sybase.PowerBuilder.DB;
 				// This is the only switch that also accepts "Dataworks". The name written to
 				// ws_edms_system is not always the configured value: "TrimContext6" is reported as
 				// "Trim".
-				switch (((PBString)ls_value).GetValue())
+				switch (ls_value.GetValue())
 				{
 					case "DorsaRix":
 						lnvo_doc = (c__nvo_dorsarix)CreateInstance(typeof(c__nvo_dorsarix));
 						// Only the DorsaRix check receives the user id. The other checks take no
 						// arguments.
-						lstr_ws_result = (c__ws_result)PBSystemFunctions.PBClone(lnvo_doc.of_chk_available(user_id));
+						lstr_ws_result = PBSystemFunctions.PBClone(lnvo_doc.of_chk_available(user_id));
 						// The system name is set after the clone, so it overrides whatever the
 						// handler returned in that field.
 						lstr_ws_result.ws_edms_system = "DorsaRix";
 						break;
 					case "TrimContext6":
 						lnvo_trim = (c__nvo_trim)CreateInstance(typeof(c__nvo_trim));
-						lstr_ws_result = (c__ws_result)PBSystemFunctions.PBClone(lnvo_trim.of_chk_available());
+						lstr_ws_result = PBSystemFunctions.PBClone(lnvo_trim.of_chk_available());
 						lstr_ws_result.ws_edms_system = "Trim";
 						break;
 					case "Dataworks":
 						lnvo_dw = (c__nvo_dataworks)CreateInstance(typeof(c__nvo_dataworks));
-						lstr_ws_result = (c__ws_result)PBSystemFunctions.PBClone(lnvo_dw.of_chk_available());
+						lstr_ws_result = PBSystemFunctions.PBClone(lnvo_dw.of_chk_available());
 						lstr_ws_result.ws_edms_system = "Dataworks";
 						break;
 					case "Objective":
 						lnvo_obj = (c__nvo_objective)CreateInstance(typeof(c__nvo_objective));
-						lstr_ws_result = (c__ws_result)PBSystemFunctions.PBClone(lnvo_obj.of_chk_available());
+						lstr_ws_result = PBSystemFunctions.PBClone(lnvo_obj.of_chk_available());
 						lstr_ws_result.ws_edms_system = "Objective";
 						break;
 					case "ECM":
 						lnvo_ecm = (c__nvo_ecm)CreateInstance(typeof(c__nvo_ecm));
-						lstr_ws_result = (c__ws_result)PBSystemFunctions.PBClone(lnvo_ecm.of_chk_available());
+						lstr_ws_result = PBSystemFunctions.PBClone(lnvo_ecm.of_chk_available());
 						lstr_ws_result.ws_edms_system = "ECM";
 						break;
 					default:
@@ -238,7 +238,7 @@ using Sybase.PowerBuilder.DB;
 			ll_pos = PBSystemFunctions.Pos(ls_ws_message, "database");
 			if ((bool)(ll_pos == new PBInt(0)))
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			
 			return lstr_ws_result;
@@ -259,7 +259,7 @@ using Sybase.PowerBuilder.DB;
 			c__st_rs_addr_help lstr_addr_help = (c__st_rs_addr_help)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_addr_help));
 			c__login_result l_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 			
-			l_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			l_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			lb_ret = l_login_result.validated;
 			ll_status = l_login_result.ws_status;
 			ls_message = l_login_result.ws_message;
@@ -277,14 +277,14 @@ using Sybase.PowerBuilder.DB;
 				lstr_addr_help.s_street = street_name;
 				lstr_addr_help.s_type = street_type;
 				lstr_addr_help.s_locality = locality_name;
-				lstr_property_list = (c__property_list)PBSystemFunctions.PBClone(lnv_name_search.of_pick_prop_res(lstr_addr_help));
+				lstr_property_list = PBSystemFunctions.PBClone(lnv_name_search.of_pick_prop_res(lstr_addr_help));
 				
 				// In this method the stop check sits inside the successful-login branch, so a
 				// failed login never reaches it.
 				ll_pos = PBSystemFunctions.Pos(ls_message, "database");
 				if ((bool)(ll_pos == new PBInt(0)))
 				{
-					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 			
@@ -318,7 +318,7 @@ using Sybase.PowerBuilder.DB;
 			IPBValue[] lv_select_into;
 			c__login_result l_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 			
-			l_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			l_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			lb_ret = l_login_result.validated;
 			ll_status = l_login_result.ws_status;
 			// This variable carries the login message, not a file path. It is reused later for the
@@ -333,7 +333,7 @@ using Sybase.PowerBuilder.DB;
 				lv_select_into = new IPBValue[] { lstr_dms_filename };
 				// The responsible_code is found by comparing user ids case-insensitively. It is
 				// stored as officer_code on every inserted row.
-				PBSQL.Select( ((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement( new DBStatement( new string[]{
+				PBSQL.Select( PBSession.CurrentSession.rtthis, new DBStatement( new DBStatement( new string[]{
 					"select responsible_code " +
 						"    from sr_responsible " +
 						"   where upper (user_id)= upper (",")"}, new IPBValue[] {
@@ -371,7 +371,7 @@ using Sybase.PowerBuilder.DB;
 						ltime = PBSystemFunctions.RelativeTime(new_time, new PBInt(5));
 						ldt_doc_dttm = PBSystemFunctions.DateTime(today, ltime);
 						
-						PBSQL.Insert( ((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement( new string[]{
+						PBSQL.Insert( PBSession.CurrentSession.rtthis, new DBStatement( new string[]{
 							"insert INTO sr_new_attach " +
 								"   (request_id, " +
 								"  action_id, " +
@@ -401,7 +401,7 @@ using Sybase.PowerBuilder.DB;
 						// later one fails.
 						if ((bool)(ll_sql_code == new PBInt(0)))
 						{
-							PBSQL.Commit( ((PBSessionBase)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							// The time advances only after a successful commit. A failed row's
 							// time is therefore reused by the next row.
 							new_time = ltime;
@@ -412,14 +412,14 @@ using Sybase.PowerBuilder.DB;
 							// A failure does not stop the loop. Only the last failure's text is
 							// returned.
 							ls_message = "Failed - Attach file to request " + ls_err_message;
-							PBSQL.Rollback( ((PBSessionBase)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback( PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 					}
 				}
 				ll_pos = PBSystemFunctions.Pos(ls_full_path, "database");
 				if ((bool)(ll_pos == new PBInt(0)))
 				{
-					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 			return ls_message;

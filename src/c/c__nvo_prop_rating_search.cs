@@ -66,7 +66,7 @@ using Sybase.PowerBuilder.DB;
 			DBCursor c8 = null;
 			DBCursor c9 = null;
 			#endregion
-			lst_addr_help = (c__st_rs_addr_help)PBSystemFunctions.PBClone(a_addr_help);
+			lst_addr_help = PBSystemFunctions.PBClone(a_addr_help);
 			li_house = lst_addr_help.s_l_house_no;
 			if ((bool)(li_house == new PBInt(0))) {
 				li_house = lst_addr_help.s_house_no;
@@ -81,7 +81,7 @@ using Sybase.PowerBuilder.DB;
 				ls_locality = lst_addr_help.s_l_locality;
 			}
 			if (!(bool)(PBSystemFunctions.IsNull(ls_address_type) | ls_address_type == new PBString("") | PBSystemFunctions.Upper(ls_address_type) == new PBString("NONE"))) {
-				lst_connect_result = (c__db_connection_result)PBSystemFunctions.PBClone(of_connect_prop_sys());
+				lst_connect_result = PBSystemFunctions.PBClone(of_connect_prop_sys());
 				il_prop_connect = lst_connect_result.ws_status;
 			}
 			if ((bool)(il_prop_connect == new PBInt(0))) {
@@ -90,7 +90,7 @@ using Sybase.PowerBuilder.DB;
 				ls_type = c__f_global_replace.f_global_replace(ls_type, new PBString("'"), new PBString("''"));
 				ls_street = c__f_global_replace.f_global_replace(ls_street, new PBString("'"), new PBString("''"));
 				if ((bool)(ls_address_type == new PBString("B") | ls_address_type == new PBString("D"))) {
-					lst_connect_result = (c__db_connection_result)PBSystemFunctions.PBClone(of_connect_prop_sys2());
+					lst_connect_result = PBSystemFunctions.PBClone(of_connect_prop_sys2());
 					if ((bool)PBSystemFunctions.IsNull(li_house)) {
 						li_house = new PBInt(0);
 					}
@@ -118,15 +118,15 @@ using Sybase.PowerBuilder.DB;
 						}
 						ls_sql = ls_sql + new PBString("Upper(suburb) like '") + ls_locality + new PBString("%' AND ") + new PBString("Upper(street) like '") + ls_street_qry + new PBString("'");
 						c1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().@sqlsa);
-						PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+						PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
 						if (c1 == null) {
 							c1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().@sqlsa);
 						}
-						PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+						PBSQL.Open(PBSession.CurrentSession.rtthis, c1);
 						do {
 							ls_prop_no = new PBString("");
 							lv_values = new IPBValue[] { ls_address, ls_legal_description, ls_prop_no, ls_assess, ll_house, ls_suffix, ll_house_end, ll_unit, ls_db_street, ls_db_locality, ll_prop_key };
-							PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long }, lv_values);
+							PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long }, lv_values);
 							ls_address = (PBString)lv_values[0];
 							ls_legal_description = (PBString)lv_values[1];
 							ls_prop_no = (PBString)lv_values[2];
@@ -151,7 +151,7 @@ using Sybase.PowerBuilder.DB;
 								lst_prop_list.property_dets[lst_prop_list.property_dets.Extend((int)ll_prop_count)].property_no = ls_prop_no;
 								if ((bool)((PBSystemFunctions.IsNull(li_house) | li_house == new PBInt(0)) & ls_prop_no != new PBString(""))) {
 									lv_values = new IPBValue[] { ls_address_desc };
-									PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select lot     from Property    where TPKLPAPROP = ", "    " }, new IPBValue[] { ls_prop_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_prop_no }, lv_values, new PBDataType[] {PBDataType.String}, proptransobj2);
+									PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select lot     from Property    where TPKLPAPROP = ", "    " }, new IPBValue[] { ls_prop_no }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_prop_no }, lv_values, new PBDataType[] {PBDataType.String}, proptransobj2);
 									ls_address_desc = (PBString)lv_values[0];
 									if ((bool)PBSystemFunctions.IsNull(ls_address_desc)) {
 										ls_address_desc = new PBString("");
@@ -162,7 +162,7 @@ using Sybase.PowerBuilder.DB;
 								lst_prop_list.property_dets[lst_prop_list.property_dets.Extend((int)ll_prop_count)].address_id = ll_pm_id;
 							}
 						} while (!(proptransobj.SQLCode != new PBInt(0)));
-						PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c1);
+						PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
 					}
 					else {
 						ls_sql = new PBString("SELECT p.FMTADDRESS as address,p.DESCR as lots,p.tpklpaprop as tpklpaprop,a.strhousnum as house,a.strunitnum as unit,") + new PBString(
@@ -177,14 +177,14 @@ using Sybase.PowerBuilder.DB;
 						}
 						ls_sql = ls_sql + new PBString("Upper(l.SUBURBNAME) like '") + ls_locality + new PBString("' AND ") + new PBString("Upper(s.streetname) like '") + ls_street_qry + new PBString("'");
 						c2 = new DBCursor("__DBVARPrefix_c2", c__traveller.GetCurrentApplication().@sqlsa);
-						PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+						PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
 						if (c2 == null) {
 							c2 = new DBCursor("__DBVARPrefix_c2", c__traveller.GetCurrentApplication().@sqlsa);
 						}
-						PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c2);
+						PBSQL.Open(PBSession.CurrentSession.rtthis, c2);
 						do {
 							lv_values = new IPBValue[] { ls_address, ls_legal_description, ls_prop_no, ll_house, ll_unit, ls_suffix, ll_house_end, ls_db_street, ls_db_locality };
-							PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, lv_values);
+							PBSQL.Fetch(PBSession.CurrentSession.rtthis, c2, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String }, lv_values);
 							ls_address = (PBString)lv_values[0];
 							ls_legal_description = (PBString)lv_values[1];
 							ls_prop_no = (PBString)lv_values[2];
@@ -209,12 +209,12 @@ using Sybase.PowerBuilder.DB;
 								lst_prop_list.property_dets[lst_prop_list.property_dets.Extend((int)ll_prop_count)].address_id = ll_pm_id;
 							}
 						} while (!(proptransobj.SQLCode != new PBInt(0)));
-						PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c2);
+						PBSQL.Close(PBSession.CurrentSession.rtthis, c2);
 					}
 				}
 				else {
 					if ((bool)(ls_address_type == new PBString("P"))) {
-						lst_connect_result = (c__db_connection_result)PBSystemFunctions.PBClone(of_connect_prop_sys2());
+						lst_connect_result = PBSystemFunctions.PBClone(of_connect_prop_sys2());
 						of_stack_excludes();
 						if ((bool)(PBSystemFunctions.IsNull(ls_type) | ls_type == new PBString("-") | PBSystemFunctions.Trim(ls_type) == new PBString(""))) {
 							ls_street_qry = ls_street + new PBString("%");
@@ -245,14 +245,14 @@ using Sybase.PowerBuilder.DB;
 							"( nucaddress.property_no > 0 ) AND  ") + new PBString(
 							"( nucproperty.status in ('C',  'F') ) )  ");
 						c3 = new DBCursor("__DBVARPrefix_c3", c__traveller.GetCurrentApplication().@sqlsa);
-						PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj2);
+						PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj2);
 						if (c3 == null) {
 							c3 = new DBCursor("__DBVARPrefix_c3", c__traveller.GetCurrentApplication().@sqlsa);
 						}
-						PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c3);
+						PBSQL.Open(PBSession.CurrentSession.rtthis, c3);
 						do {
 							lv_values = new IPBValue[] { ll_house, ls_db_street, ls_db_locality, ls_postcode, ll_prop_no, ls_prop_type, ls_rate_analysis, ls_status, ls_assess, ls_legal_description, ll_address_ctr };
-							PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c3, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, lv_values);
+							PBSQL.Fetch(PBSession.CurrentSession.rtthis, c3, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, lv_values);
 							ll_house = (PBLong)lv_values[0];
 							ls_db_street = (PBString)lv_values[1];
 							ls_db_locality = (PBString)lv_values[2];
@@ -295,7 +295,7 @@ using Sybase.PowerBuilder.DB;
 								lst_prop_list.property_dets[lst_prop_list.property_dets.Extend((int)ll_prop_count)].address_id = ll_pm_id;
 							}
 						} while (!(proptransobj2.SQLCode != new PBInt(0)));
-						PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c3);
+						PBSQL.Close(PBSession.CurrentSession.rtthis, c3);
 					}
 					else {
 						if ((bool)(ls_address_type == new PBString("A"))) {
@@ -312,14 +312,14 @@ using Sybase.PowerBuilder.DB;
 								" AND (merit_properties.street_type = '") + ls_type + new PBString("')") + new PBString(
 								" AND (merit_properties.suburb = '") + ls_locality + new PBString("')");
 							c4 = new DBCursor("__DBVARPrefix_c4", c__traveller.GetCurrentApplication().@sqlsa);
-							PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+							PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
 							if (c4 == null) {
 								c4 = new DBCursor("__DBVARPrefix_c4", c__traveller.GetCurrentApplication().@sqlsa);
 							}
-							PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c4);
+							PBSQL.Open(PBSession.CurrentSession.rtthis, c4);
 							do {
 								lv_values = new IPBValue[] { ls_prefix, ls_unit, ls_db_house, ls_dt, ls_db_street, ls_db_type, ls_db_locality, ls_postcode, ls_prop_no, ls_legal_description, ls_assess };
-								PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c4, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_values);
+								PBSQL.Fetch(PBSession.CurrentSession.rtthis, c4, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_values);
 								ls_prefix = (PBString)lv_values[0];
 								ls_unit = (PBString)lv_values[1];
 								ls_db_house = (PBString)lv_values[2];
@@ -346,7 +346,7 @@ using Sybase.PowerBuilder.DB;
 									lst_prop_list.property_dets[lst_prop_list.property_dets.Extend((int)ll_prop_count)].address_id = ll_pm_id;
 								}
 							} while (!(proptransobj.SQLCode != new PBInt(0)));
-							PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c4);
+							PBSQL.Close(PBSession.CurrentSession.rtthis, c4);
 						}
 						else {
 							if ((bool)(ls_address_type == new PBString("V") | ls_address_type == new PBString("W"))) {
@@ -374,14 +374,14 @@ using Sybase.PowerBuilder.DB;
 									"( upper(auprstad.sbr_nme) like '") + PBSystemFunctions.Upper(ls_locality) + new PBString("%') AND ") + new PBString(
 									"( auprparc.pcl_flg = 'R' ) )");
 								c5 = new DBCursor("__DBVARPrefix_c5", c__traveller.GetCurrentApplication().@sqlsa);
-								PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+								PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
 								if (c5 == null) {
 									c5 = new DBCursor("__DBVARPrefix_c5", c__traveller.GetCurrentApplication().@sqlsa);
 								}
-								PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c5);
+								PBSQL.Open(PBSession.CurrentSession.rtthis, c5);
 								do {
 									lv_values = new IPBValue[] { ll_prop_no, ll_unit, ls_unt_alp, ll_house, ls_hou_alp, ll_hou_end, ls_end_alp, ls_db_street, ls_db_type, ls_db_locality, ls_postcode, ll_ass, ls_legal_description };
-									PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c5, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String }, lv_values);
+									PBSQL.Fetch(PBSession.CurrentSession.rtthis, c5, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String }, lv_values);
 									ll_prop_no = (PBLong)lv_values[0];
 									ll_unit = (PBLong)lv_values[1];
 									ls_unt_alp = (PBString)lv_values[2];
@@ -428,7 +428,7 @@ using Sybase.PowerBuilder.DB;
 										lst_prop_list.property_dets[lst_prop_list.property_dets.Extend((int)ll_prop_count)].address_id = ll_pm_id;
 									}
 								} while (!(proptransobj.SQLCode != new PBInt(0)));
-								PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c5);
+								PBSQL.Close(PBSession.CurrentSession.rtthis, c5);
 							}
 							else {
 								if ((bool)(ls_address_type == new PBString("G"))) {
@@ -469,14 +469,14 @@ using Sybase.PowerBuilder.DB;
 									ls_sql = ls_sql + new PBString("assess_property_address like '") + ls_street_qry + new PBString("' AND ") + new PBString(
 										"assess_property_locality = '") + ls_locality + new PBString("' ORDER BY assess_property_address");
 									c6 = new DBCursor("__DBVARPrefix_c6", c__traveller.GetCurrentApplication().@sqlsa);
-									PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+									PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
 									if (c6 == null) {
 										c6 = new DBCursor("__DBVARPrefix_c6", c__traveller.GetCurrentApplication().@sqlsa);
 									}
-									PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c6);
+									PBSQL.Open(PBSession.CurrentSession.rtthis, c6);
 									do {
 										lv_values = new IPBValue[] { ldc_lot, ls_address, ls_db_locality, ls_postcode, ls_legal_description, ls_check_status };
-										PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c6, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_values);
+										PBSQL.Fetch(PBSession.CurrentSession.rtthis, c6, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.Int, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, lv_values);
 										ldc_lot = (PBDecimal)lv_values[0];
 										ls_address = (PBString)lv_values[1];
 										ls_db_locality = (PBString)lv_values[2];
@@ -516,7 +516,7 @@ using Sybase.PowerBuilder.DB;
 											lst_prop_list.property_dets[lst_prop_list.property_dets.Extend((int)ll_prop_count)].address_id = ll_pm_id;
 										}
 									} while (!(proptransobj.SQLCode != new PBInt(0)));
-									PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c6);
+									PBSQL.Close(PBSession.CurrentSession.rtthis, c6);
 								}
 								else {
 									if ((bool)(ls_address_type == new PBString("M"))) {
@@ -540,14 +540,14 @@ using Sybase.PowerBuilder.DB;
 										}
 										ls_sql = ls_sql + new PBString("Upper(l.Name) like '") + ls_locality + new PBString("%' AND ") + new PBString("s.Name like '") + ls_street_qry + new PBString("' ORDER by p.StreetNumber");
 										c7 = new DBCursor("__DBVARPrefix_c7", c__traveller.GetCurrentApplication().@sqlsa);
-										PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+										PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
 										if (c7 == null) {
 											c7 = new DBCursor("__DBVARPrefix_c7", c__traveller.GetCurrentApplication().@sqlsa);
 										}
-										PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c7);
+										PBSQL.Open(PBSession.CurrentSession.rtthis, c7);
 										do {
 											lv_values = new IPBValue[] { ll_unit, ll_house, ls_db_street, ls_db_locality, ls_legal_description, ls_prop_type, ll_prop_no };
-											PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c7, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, lv_values);
+											PBSQL.Fetch(PBSession.CurrentSession.rtthis, c7, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, lv_values);
 											ll_unit = (PBLong)lv_values[0];
 											ll_house = (PBLong)lv_values[1];
 											ls_db_street = (PBString)lv_values[2];
@@ -575,7 +575,7 @@ using Sybase.PowerBuilder.DB;
 												lst_prop_list.property_dets[lst_prop_list.property_dets.Extend((int)ll_prop_count)].address_id = ll_pm_id;
 											}
 										} while (!(proptransobj.SQLCode != new PBInt(0)));
-										PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c7);
+										PBSQL.Close(PBSession.CurrentSession.rtthis, c7);
 									}
 									else {
 										if ((bool)(ls_address_type == new PBString("L"))) {
@@ -605,14 +605,14 @@ using Sybase.PowerBuilder.DB;
 												ls_sql = ls_sql + new PBString(" AND t.Type like '") + ls_type + new PBString("'");
 											}
 											c8 = new DBCursor("__DBVARPrefix_c8", c__traveller.GetCurrentApplication().@sqlsa);
-											PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+											PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
 											if (c8 == null) {
 												c8 = new DBCursor("__DBVARPrefix_c8", c__traveller.GetCurrentApplication().@sqlsa);
 											}
-											PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c8);
+											PBSQL.Open(PBSession.CurrentSession.rtthis, c8);
 											do {
 												lv_values = new IPBValue[] { ll_unit, ls_house_from, ls_house_to, ls_db_street, ls_db_type, ls_db_locality, ls_postcode, ls_legal_description, ll_prop_no };
-												PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c8, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, lv_values);
+												PBSQL.Fetch(PBSession.CurrentSession.rtthis, c8, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, lv_values);
 												ll_unit = (PBLong)lv_values[0];
 												ls_house_from = (PBString)lv_values[1];
 												ls_house_to = (PBString)lv_values[2];
@@ -654,7 +654,7 @@ using Sybase.PowerBuilder.DB;
 													lst_prop_list.property_dets[lst_prop_list.property_dets.Extend((int)ll_prop_count)].address_id = ll_pm_id;
 												}
 											} while (!(proptransobj.SQLCode != new PBInt(0)));
-											PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c8);
+											PBSQL.Close(PBSession.CurrentSession.rtthis, c8);
 										}
 										else {
 											if ((bool)(ls_address_type == new PBString("X"))) {
@@ -691,14 +691,14 @@ using Sybase.PowerBuilder.DB;
 												ls_sql = ls_sql + new PBString("street_address_1 like '") + ls_street_qry + new PBString("' AND ") + new PBString(
 													"street_address_2 = '") + ls_locality + new PBString("' ORDER BY location");
 												c9 = new DBCursor("__DBVARPrefix_c9", c__traveller.GetCurrentApplication().@sqlsa);
-												PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
+												PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().@sqlsa, ls_sql.Value, proptransobj);
 												if (c9 == null) {
 													c9 = new DBCursor("__DBVARPrefix_c9", c__traveller.GetCurrentApplication().@sqlsa);
 												}
-												PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, c9);
+												PBSQL.Open(PBSession.CurrentSession.rtthis, c9);
 												do {
 													lv_values = new IPBValue[] { ls_dt, ls_db_street, ls_db_locality, ls_postcode, ls_legal_description, ll_prop_no };
-													PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, c9, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, lv_values);
+													PBSQL.Fetch(PBSession.CurrentSession.rtthis, c9, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long }, lv_values);
 													ls_dt = (PBString)lv_values[0];
 													ls_db_street = (PBString)lv_values[1];
 													ls_db_locality = (PBString)lv_values[2];
@@ -724,7 +724,7 @@ using Sybase.PowerBuilder.DB;
 														lst_prop_list.property_dets[lst_prop_list.property_dets.Extend((int)ll_prop_count)].address_id = ll_pm_id;
 													}
 												} while (!(proptransobj.SQLCode != new PBInt(0)));
-												PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, c9);
+												PBSQL.Close(PBSession.CurrentSession.rtthis, c9);
 											}
 										}
 									}

@@ -41,8 +41,8 @@ using Sybase.PowerBuilder.DB;
 			// Type and code are passed as bound arguments, not spliced into the SQL. SQLCode is
 			// not checked, so if no row is found or the select fails, ls_desc keeps its default
 			// value.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, stmt1, new IPBValue[2] { ls_type, ls_code }, cursor1_args, new PBDataType[1] { PBDataType.String }, this.transobj);
-			ls_desc = (PBString)(IPBValue)cursor1_args[0];
+			PBSQL.Select(PBSession.CurrentSession.rtthis, stmt1, new IPBValue[2] { ls_type, ls_code }, cursor1_args, new PBDataType[1] { PBDataType.String }, this.transobj);
+			ls_desc = (PBString)cursor1_args[0];
 			// A missing or null description becomes an empty string, so callers never get null
 			// back.
 			if (PBSystemFunctions.IsNull((PBAny)ls_desc).Value) {
@@ -98,13 +98,13 @@ using Sybase.PowerBuilder.DB;
 			// The six outputs are returned in column order through cursor2_args and copied back by
 			// position; adding a column means changing this array, the type list and the copies
 			// together.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, stmt2, new IPBValue[1] { li_addr_id }, cursor2_args, new PBDataType[6] { PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String }, this.transobj);
-			li_street_no = (PBLong)(IPBValue)cursor2_args[0];
-			li_house_no = (PBLong)(IPBValue)cursor2_args[1];
-			ls_house_no_suffix = (PBString)(IPBValue)cursor2_args[2];
-			ls_unit_desc = (PBString)(IPBValue)cursor2_args[3];
-			li_unit_no = (PBLong)(IPBValue)cursor2_args[4];
-			ls_unit_no_suffix = (PBString)(IPBValue)cursor2_args[5];
+			PBSQL.Select(PBSession.CurrentSession.rtthis, stmt2, new IPBValue[1] { li_addr_id }, cursor2_args, new PBDataType[6] { PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String }, this.transobj);
+			li_street_no = (PBLong)cursor2_args[0];
+			li_house_no = (PBLong)cursor2_args[1];
+			ls_house_no_suffix = (PBString)cursor2_args[2];
+			ls_unit_desc = (PBString)cursor2_args[3];
+			li_unit_no = (PBLong)cursor2_args[4];
+			ls_unit_no_suffix = (PBString)cursor2_args[5];
 			li_sqlcode = transobj.SQLCode;
 			// A nonzero SQLCode, such as 100 for no address row or -1 for an error, returns an
 			// empty string instead of a partial address.
@@ -123,9 +123,9 @@ using Sybase.PowerBuilder.DB;
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false)
 			});
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, stmt3, new IPBValue[1] { li_street_no }, cursor3_args, new PBDataType[2] { PBDataType.String, PBDataType.Long }, this.transobj);
-			ls_street_name = (PBString)(IPBValue)cursor3_args[0];
-			li_locality_ctr = (PBLong)(IPBValue)cursor3_args[1];
+			PBSQL.Select(PBSession.CurrentSession.rtthis, stmt3, new IPBValue[1] { li_street_no }, cursor3_args, new PBDataType[2] { PBDataType.String, PBDataType.Long }, this.transobj);
+			ls_street_name = (PBString)cursor3_args[0];
+			li_locality_ctr = (PBLong)cursor3_args[1];
 			li_sqlcode = transobj.SQLCode;
 			// The street row is looked up by the street_no from the address row, so a missing
 			// street also gives an empty string.
@@ -144,9 +144,9 @@ using Sybase.PowerBuilder.DB;
 				new DBOutputVarInfo(false),
 				new DBOutputVarInfo(false)
 			});
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, stmt4, new IPBValue[1] { li_locality_ctr }, cursor4_args, new PBDataType[2] { PBDataType.String, PBDataType.String }, this.transobj);
-			ls_locality_name = (PBString)(IPBValue)cursor4_args[0];
-			ls_postcode = (PBString)(IPBValue)cursor4_args[1];
+			PBSQL.Select(PBSession.CurrentSession.rtthis, stmt4, new IPBValue[1] { li_locality_ctr }, cursor4_args, new PBDataType[2] { PBDataType.String, PBDataType.String }, this.transobj);
+			ls_locality_name = (PBString)cursor4_args[0];
+			ls_postcode = (PBString)cursor4_args[1];
 			li_sqlcode = transobj.SQLCode;
 			// The locality is found through the locality_ctr from the street row; if it is missing
 			// the whole text is empty, not just the locality part.
@@ -229,10 +229,10 @@ using Sybase.PowerBuilder.DB;
 			// The four headings line up with data1 to data4 of each row: counter, type, control
 			// description and alias text.
 			li_i = (PBInt)0;
-			((PBArray)ds_details.field_txt)[((PBUnboundedArray)ds_details.field_txt).Extend((PBInt)1)] = (PBString)"Alias Ctr";
-			((PBArray)ds_details.field_txt)[((PBUnboundedArray)ds_details.field_txt).Extend((PBInt)2)] = (PBString)"Alias Type";
-			((PBArray)ds_details.field_txt)[((PBUnboundedArray)ds_details.field_txt).Extend((PBInt)3)] = (PBString)"Description";
-			((PBArray)ds_details.field_txt)[((PBUnboundedArray)ds_details.field_txt).Extend((PBInt)4)] = (PBString)"Alias";
+			((PBArray)ds_details.field_txt)[ds_details.field_txt.Extend((PBInt)1)] = (PBString)"Alias Ctr";
+			((PBArray)ds_details.field_txt)[ds_details.field_txt.Extend((PBInt)2)] = (PBString)"Alias Type";
+			((PBArray)ds_details.field_txt)[ds_details.field_txt.Extend((PBInt)3)] = (PBString)"Description";
+			((PBArray)ds_details.field_txt)[ds_details.field_txt.Extend((PBInt)4)] = (PBString)"Alias";
 			// The property number is matched against nucAlias.table_no and the caller's type_text
 			// against alias_type; only alias types whose control row relates to 'Pr' or 'Addr' are
 			// listed.
@@ -252,14 +252,14 @@ using Sybase.PowerBuilder.DB;
 			}
 			// No SQLCode is checked after the open, so an open failure shows up through the first
 			// fetch ending the loop.
-			PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor5);
+			PBSQL.Open(PBSession.CurrentSession.rtthis, cursor5);
 			li_line_ret = (PBInt)0;
 			// Loops until the fetch leaves a nonzero SQLCode; in PowerBuilder 100 means no more
 			// rows and -1 an error, and either one ends the loop without raising, so a failed
 			// fetch just returns the rows gathered so far.
 			while (li_line_ret == (PBInt)0) {
 				IPBValue[] lc_args = new IPBValue[4] { li_alias_ctr, ls_alias_type, ls_alias_desc, ls_alias };
-				PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor5, new DBStatement(new DBOutputVarInfo[4] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[4] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String }, lc_args);
+				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cursor5, new DBStatement(new DBOutputVarInfo[4] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[4] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String }, lc_args);
 				li_alias_ctr = (PBLong)lc_args[0];
 				ls_alias_type = (PBString)lc_args[1];
 				ls_alias_desc = (PBString)lc_args[2];
@@ -279,7 +279,7 @@ using Sybase.PowerBuilder.DB;
 				}
 			}
 			// The cursor is closed on every path, since the loop has no early return.
-			PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cursor5);
+			PBSQL.Close(PBSession.CurrentSession.rtthis, cursor5);
 			// When no row matches, the list still holds the four headings and no detail rows.
 			return ds_details;
 		}

@@ -125,7 +125,7 @@ using System.IO;
 
 				// This call sets up itrans_dw, so it has to run before the cursor below is
 				// declared on that transaction.
-				lstr_connection_result = (c__db_connection_result)Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_connect_trans(ls_corrtype));
+				lstr_connection_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_connect_trans(ls_corrtype));
 
 				cursor_11 = new DBCursor(@"__DBVARPrefix_c1", new string[] {
 "   Select d.docsetid,d.docid " +
@@ -167,7 +167,7 @@ using System.IO;
 						ln_document_number};
 					PBSQL.Fetch (
 						PBSession.CurrentSession.rtthis, 
-						(DBDeclaration)cursor_11, 
+						cursor_11, 
 						new DBStatement(
 							new DBOutputVarInfo[] {
 								new DBOutputVarInfo(
@@ -199,7 +199,7 @@ using System.IO;
 				} while (ll_sqlcode == 0);
 
 				// close the cursor
-				PBSQL.Close (PBSession.CurrentSession.rtthis, (DBDeclaration)cursor_11);
+				PBSQL.Close (PBSession.CurrentSession.rtthis, cursor_11);
 
 				// The counter is reused as a 1-based index into the two arrays filled above.
 				ln_count = 1;
@@ -333,7 +333,7 @@ using System.IO;
 					// Each call returns a list that replaces the local one, so the value returned
 					// at the end is the one from the last document. With no documents, the empty
 					// list created at the start is returned.
-					lstr_web_input_list = (c__web_input_list)Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_add_dw_input_pitt(
+					lstr_web_input_list = Sybase.PowerBuilder.PBSystemFunctions.PBClone(of_add_dw_input_pitt(
 						ln_document_number, ls_precis, 
 						ldt_regdate, 
 						ln_i33l1id, 

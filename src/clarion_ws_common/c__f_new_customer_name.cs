@@ -53,7 +53,7 @@ using Sybase.PowerBuilder.Web;
 
             // The result object is created through the current session so that it is a
             // session-managed instance of c__ws_result.
-            c__ws_result l_ws_result = (c__ws_result)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
+            c__ws_result l_ws_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 
             l_name_id = a_name_id;
             l_surname = a_surname;
@@ -110,30 +110,30 @@ using Sybase.PowerBuilder.Web;
                ",",
                ")" },
                                 new IPBValue[] { 
-               (IPBValue)l_name_id, 
-               (IPBValue)l_surname, 
-               (IPBValue)l_given,
-               (IPBValue)l_initials,
-               (IPBValue)l_title,
-               (IPBValue)l_phone,
-               (IPBValue)l_work,
-               (IPBValue)l_mobile,
-               (IPBValue)l_fax,
-               (IPBValue)l_email,
-               (IPBValue)l_company}
+               l_name_id, 
+               l_surname, 
+               l_given,
+               l_initials,
+               l_title,
+               l_phone,
+               l_work,
+               l_mobile,
+               l_fax,
+               l_email,
+               l_company}
                             ),
                             new IPBValue[] { 
-            (IPBValue)l_name_id, 
-            (IPBValue)l_surname, 
-            (IPBValue)l_given,
-            (IPBValue)l_initials,
-            (IPBValue)l_title,
-            (IPBValue)l_phone,
-            (IPBValue)l_work,
-            (IPBValue)l_mobile,
-            (IPBValue)l_fax,
-            (IPBValue)l_email,
-            (IPBValue)l_company },
+            l_name_id, 
+            l_surname, 
+            l_given,
+            l_initials,
+            l_title,
+            l_phone,
+            l_work,
+            l_mobile,
+            l_fax,
+            l_email,
+            l_company },
                             c__traveller.GetCurrentApplication().sqlca
                         );
                         // An SQLCode of 0 means the insert succeeded. The error text is copied
@@ -159,16 +159,16 @@ using Sybase.PowerBuilder.Web;
             {
                 // updating an existing name record
                 IPBValue[] l_old_values = new IPBValue[] {
-                    (IPBValue)l_old_surname,
-                    (IPBValue)l_old_given,
-                    (IPBValue)l_old_initials,
-                    (IPBValue)l_old_title,
-                    (IPBValue)l_old_phone,
-                    (IPBValue)l_old_work,
-                    (IPBValue)l_old_mobile,
-                    (IPBValue)l_old_fax,
-                    (IPBValue)l_old_email,
-                    (IPBValue)l_old_company };
+                    l_old_surname,
+                    l_old_given,
+                    l_old_initials,
+                    l_old_title,
+                    l_old_phone,
+                    l_old_work,
+                    l_old_mobile,
+                    l_old_fax,
+                    l_old_email,
+                    l_old_company };
 
                 // The row is read through the application's shared transaction object. The output
                 // variables are all typed as strings to match the ten text columns.
@@ -181,7 +181,7 @@ using Sybase.PowerBuilder.Web;
                             new string[] {
             "select surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,fax_no,   email_address,company_name     from sr_new_name    where name_id = ",
             " "},
-                            new IPBValue[] { (IPBValue)l_name_id }
+                            new IPBValue[] { l_name_id }
                         ),
                         new DBOutputVarInfo[] {
             new DBOutputVarInfo(false),
@@ -195,7 +195,7 @@ using Sybase.PowerBuilder.Web;
             new DBOutputVarInfo(false),
             new DBOutputVarInfo(false)}
                     ),
-                    new IPBValue[] { (IPBValue)l_name_id },
+                    new IPBValue[] { l_name_id },
                     l_old_values,
                     new PBDataType[] {
                         PBDataType.String,
@@ -314,30 +314,30 @@ using Sybase.PowerBuilder.Web;
                    ",",
                    ")" },
                                     new IPBValue[] { 
-                   (IPBValue)l_name_id, 
-                   (IPBValue)l_surname, 
-                   (IPBValue)l_given,
-                   (IPBValue)l_initials,
-                   (IPBValue)l_title,
-                   (IPBValue)l_phone,
-                   (IPBValue)l_work,
-                   (IPBValue)l_mobile,
-                   (IPBValue)l_fax,
-                   (IPBValue)l_email,
-                   (IPBValue)l_company}
+                   l_name_id, 
+                   l_surname, 
+                   l_given,
+                   l_initials,
+                   l_title,
+                   l_phone,
+                   l_work,
+                   l_mobile,
+                   l_fax,
+                   l_email,
+                   l_company}
                                 ),
                                 new IPBValue[] { 
-                (IPBValue)l_name_id, 
-                (IPBValue)l_surname, 
-                (IPBValue)l_given,
-                (IPBValue)l_initials,
-                (IPBValue)l_title,
-                (IPBValue)l_phone,
-                (IPBValue)l_work,
-                (IPBValue)l_mobile,
-                (IPBValue)l_fax,
-                (IPBValue)l_email,
-                (IPBValue)l_company },
+                l_name_id, 
+                l_surname, 
+                l_given,
+                l_initials,
+                l_title,
+                l_phone,
+                l_work,
+                l_mobile,
+                l_fax,
+                l_email,
+                l_company },
                                 c__traveller.GetCurrentApplication().sqlca
                             );
                             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))
@@ -524,26 +524,26 @@ using Sybase.PowerBuilder.Web;
                    "    WHERE (name_id = ",
                    ")" },
                                 new IPBValue[] { 
-                   (IPBValue)l_initials, 
-                   (IPBValue)l_title, 
-                   (IPBValue)l_phone,
-                   (IPBValue)l_work,
-                   (IPBValue)l_mobile,
-                   (IPBValue)l_fax,
-                   (IPBValue)l_email,
-                   (IPBValue)l_company,
-                   (IPBValue)l_name_id}
+                   l_initials, 
+                   l_title, 
+                   l_phone,
+                   l_work,
+                   l_mobile,
+                   l_fax,
+                   l_email,
+                   l_company,
+                   l_name_id}
                                 ),
                                 new IPBValue[] { 
-                (IPBValue)l_initials, 
-                (IPBValue)l_title, 
-                (IPBValue)l_phone,
-                (IPBValue)l_work,
-                (IPBValue)l_mobile,
-                (IPBValue)l_fax,
-                (IPBValue)l_email,
-                (IPBValue)l_company,
-                (IPBValue)l_name_id },
+                l_initials, 
+                l_title, 
+                l_phone,
+                l_work,
+                l_mobile,
+                l_fax,
+                l_email,
+                l_company,
+                l_name_id },
                                 c__traveller.GetCurrentApplication().sqlca
                             );
                         if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))

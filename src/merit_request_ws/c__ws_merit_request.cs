@@ -32,7 +32,7 @@ using Sybase.PowerBuilder.Web;
 				found = PBSystemFunctions.Pos(ws_message,new PBString("database"));
 				if(found == 0)
 				{
-					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					PBSQL.Stop(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 			return attach_list;
@@ -61,7 +61,7 @@ using Sybase.PowerBuilder.Web;
 			else
 			{
 				nvo_web_input = (c__nvo_web_input)this.CreateInstance(typeof(c__nvo_web_input));
-				return_string = nvo_web_input.of_update_attachments_c__attach_details(((PBArray)attach_dets).ToUnbounded(typeof(c__attach_details)),request_id);
+				return_string = nvo_web_input.of_update_attachments_c__attach_details(attach_dets.ToUnbounded(typeof(c__attach_details)),request_id);
 				if(return_string != "")
 				{
 					ws_result.ws_status = -1;
@@ -70,7 +70,7 @@ using Sybase.PowerBuilder.Web;
 				found = PBSystemFunctions.Pos(ws_message,new PBString("database"));
 				if(found == 0)
 				{
-					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					PBSQL.Stop(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 			return ws_result;
@@ -101,10 +101,10 @@ using Sybase.PowerBuilder.Web;
 			{
 				IPBValue[] officer_count_out=new IPBValue[1];
 				officer_count_out[ 0]= sqlcount;
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{@"select count (responsible_code)
+				PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{@"select count (responsible_code)
    from sr_responsible
    where responsible_code = ",@"
-"},new IPBValue[]{new_officer_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{new_officer_code},officer_count_out,new PBDataType[]{PBDataType.Long},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+"},new IPBValue[]{new_officer_code}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{new_officer_code},officer_count_out,new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);
 				sqlcount = (PBLong)officer_count_out[0];
 				if(PBSystemFunctions.IsNull(sqlcount) || sqlcount == 0)
 				{
@@ -113,17 +113,17 @@ using Sybase.PowerBuilder.Web;
 					found = PBSystemFunctions.Pos(ws_message,new PBString("database"));
 					if(found == 0)
 					{
-						PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Stop(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 					}
 					return ws_result;
 				}
 				sqlcount=0;
 				IPBValue[] request_count_out=new IPBValue[1];
 				request_count_out[ 0]= sqlcount;
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{@"select count (request_id)
+				PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{@"select count (request_id)
    from sr_web_input
    where request_id = ",@"
-"},new IPBValue[]{request_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{request_id},request_count_out,new PBDataType[]{PBDataType.Long},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+"},new IPBValue[]{request_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{request_id},request_count_out,new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);
 				sqlcount = (PBLong)request_count_out[0];
 				if(sqlcount == 0)
 				{
@@ -132,40 +132,40 @@ using Sybase.PowerBuilder.Web;
 					found = PBSystemFunctions.Pos(ws_message,new PBString("database"));
 					if(found == 0)
 					{
-						PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Stop(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 					}
 					return ws_result;
 				}
 				IPBValue[] responsible_out=new IPBValue[1];
-				responsible_out[ 0]= (PBString)responsible_code;
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new DBStatement(new string[]{@"select responsible_code 
+				responsible_out[ 0]= responsible_code;
+				PBSQL.Select(PBSession.CurrentSession.rtthis,new DBStatement(new DBStatement(new string[]{@"select responsible_code 
     from sr_web_input
    where request_id = ",@"
-"},new IPBValue[]{request_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{request_id},responsible_out,new PBDataType[]{PBDataType.String},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+"},new IPBValue[]{request_id}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{request_id},responsible_out,new PBDataType[]{PBDataType.String},c__traveller.GetCurrentApplication().sqlca);
 				responsible_code = (PBString)responsible_out[0];
-				((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = false;
+				c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 				IPBValue[] update_args=new IPBValue[2];
 				update_args[ 0]= new_officer_code;
 				update_args[ 1]= request_id;
-				PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new string[]{@"update sr_web_input
+				PBSQL.Update(PBSession.CurrentSession.rtthis,new DBStatement(new string[]{@"update sr_web_input
     set responsible_code = ",@"
     where request_id = ",@"
-"},update_args),update_args,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-				if(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
+"},update_args),update_args,c__traveller.GetCurrentApplication().sqlca);
+				if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 				}
 				else
 				{
-					werrtext = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLErrText;
+					werrtext = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 					ws_result.ws_status = -1;
 					ws_result.ws_message = "Error Reassigning allocation request. SQL Error: " + werrtext;
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 				}
 				found = PBSystemFunctions.Pos(ws_message,new PBString("database"));
 				if(found == 0)
 				{
-					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					PBSQL.Stop(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 			return ws_result;
@@ -196,80 +196,80 @@ using Sybase.PowerBuilder.Web;
 				srequest_id = PBSystemFunctions.String(request_id);
 				IPBValue[] delete_args=new IPBValue[1];
 				delete_args[ 0]= request_id;
-				PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new string[]{"delete from sr_web_input where request_id = ",@"
-"},delete_args),new IPBValue[]{request_id},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-				if(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
+				PBSQL.Delete(PBSession.CurrentSession.rtthis,new DBStatement(new string[]{"delete from sr_web_input where request_id = ",@"
+"},delete_args),new IPBValue[]{request_id},c__traveller.GetCurrentApplication().sqlca);
+				if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 				{
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 					ws_message = "Success - Request " + PBSystemFunctions.String(request_id) + " was successfully deleted";
-					((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = false;
+					c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 					IPBValue[] comments_args=new IPBValue[1];
-					comments_args[ 0]= (PBString)srequest_id;
-					PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new string[]{"delete from sr_comments where key_code = ",@"
-"},comments_args),new IPBValue[]{srequest_id},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-					if(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
+					comments_args[ 0]= srequest_id;
+					PBSQL.Delete(PBSession.CurrentSession.rtthis,new DBStatement(new string[]{"delete from sr_comments where key_code = ",@"
+"},comments_args),new IPBValue[]{srequest_id},c__traveller.GetCurrentApplication().sqlca);
+					if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 					}
 					IPBValue[] escalate_args=new IPBValue[1];
 					escalate_args[ 0]= request_id;
-					PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new string[]{@"delete from sr_escalate_log
+					PBSQL.Delete(PBSession.CurrentSession.rtthis,new DBStatement(new string[]{@"delete from sr_escalate_log
     where request_id = ",@"
     and action_id = 0 
-"},escalate_args),new IPBValue[]{request_id},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-					if(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
+"},escalate_args),new IPBValue[]{request_id},c__traveller.GetCurrentApplication().sqlca);
+					if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 					}
 					IPBValue[] attach_args=new IPBValue[1];
 					attach_args[ 0]= request_id;
-					PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new string[]{"delete from sr_web_attach where request_id = ",@"
-"},attach_args),new IPBValue[]{request_id},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-					if(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
+					PBSQL.Delete(PBSession.CurrentSession.rtthis,new DBStatement(new string[]{"delete from sr_web_attach where request_id = ",@"
+"},attach_args),new IPBValue[]{request_id},c__traveller.GetCurrentApplication().sqlca);
+					if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 					}
 					IPBValue[] udfs_args=new IPBValue[1];
 					udfs_args[ 0]= request_id;
-					PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new string[]{"delete from sr_web_hold_udfs where request_id = ",@"
-"},udfs_args),new IPBValue[]{request_id},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-					if(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
+					PBSQL.Delete(PBSession.CurrentSession.rtthis,new DBStatement(new string[]{"delete from sr_web_hold_udfs where request_id = ",@"
+"},udfs_args),new IPBValue[]{request_id},c__traveller.GetCurrentApplication().sqlca);
+					if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 					}
 					IPBValue[] udfs_args_again=new IPBValue[1];
 					udfs_args_again[ 0]= request_id;
-					PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis,new DBStatement(new string[]{"delete from sr_web_hold_udfs where request_id = ",@"
-"},udfs_args_again),new IPBValue[]{request_id},((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-					if(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == 0)
+					PBSQL.Delete(PBSession.CurrentSession.rtthis,new DBStatement(new string[]{"delete from sr_web_hold_udfs where request_id = ",@"
+"},udfs_args_again),new IPBValue[]{request_id},c__traveller.GetCurrentApplication().sqlca);
+					if(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)
 					{
-						PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 					}
 					else
 					{
-						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+						PBSQL.Rollback(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 					}
 				}
 				else
 				{
-					werrtext = ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLErrText;
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					werrtext = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 					ws_status = -1;
 				}
 				ws_result.ws_status = ws_status;
@@ -277,7 +277,7 @@ using Sybase.PowerBuilder.Web;
 				found = PBSystemFunctions.Pos(ws_message,new PBString("database"));
 				if(found == 0)
 				{
-					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis,((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+					PBSQL.Stop(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 			return ws_result;

@@ -34,7 +34,7 @@ using Sybase.PowerBuilder.DB;
                     ")    from dbo.sysfiles (nolock)   where fileid = 1    " }, lv_inputs),
                 new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 lst_select, lv_inputs, lv_outputs,
                 new PBDataType[] { PBDataType.String }, proptransobj);
             ls_legdesc = (PBString)lv_outputs[0];
@@ -102,7 +102,7 @@ using Sybase.PowerBuilder.DB;
                 }, lv_inputs),
                 lv_outinfo);
 
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
                 lst_select, lv_inputs, lv_outputs,
                 new PBDataType[]
                 {

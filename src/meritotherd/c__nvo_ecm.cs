@@ -114,7 +114,7 @@ using Sybase.PowerBuilder.Web;
 			if ((bool)(ll_prop > (PBLong)new PBInt(0)))
 			{
 				dbc_prop = new DBCursor(@"__DBVARPrefix_c10", new string[]{@"   select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,address_ctr    from sr_new_address    where property_no = ", @" "}, new IPBValue[]{ll_prop}, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_prop);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_prop);
 				lb_prop = new PBBoolean(false);
 				ll_ret = (PBLong)new PBInt(0);
 				// The loop ends either on the first row fetched, through the break, or when
@@ -125,7 +125,7 @@ using Sybase.PowerBuilder.Web;
 					// The array is rebuilt on every pass because the fetch writes its results into
 					// it and the locals are read back from it afterwards.
 					lv_values = new IPBValue[]{ls_loc_house, ls_loc_suffix, ls_loc_street, ls_loc_str_type, ls_loc_suburb, ls_post, ls_addr_ctr};
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbc_prop, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_values);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_prop, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_values);
 					ls_loc_house = (PBString)lv_values[0];
 					ls_loc_suffix = (PBString)lv_values[1];
 					ls_loc_street = (PBString)lv_values[2];
@@ -158,7 +158,7 @@ using Sybase.PowerBuilder.Web;
 						break ;
 					}
 				}
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbc_prop);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_prop);
 				// No local address exists for this property, so it is read from the property
 				// system through proptransobj. Only properties whose status is C or P are matched.
 				if ((bool)(lb_prop == new PBBoolean(false)))
@@ -166,7 +166,7 @@ using Sybase.PowerBuilder.Web;
 					lv_values = new IPBValue[]{ll_house_no, ls_house_sfx, ll_unit, ls_loc_street, ls_loc_suburb, ls_post, ll_addr_ctr};
 					// This is a singleton select. If it finds no row, or an error occurs, SQLCode
 					// is non-zero and the location fields are left as they were before the call.
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{@"select a.strhousnum,a.strhoussfx,a.strunitnum,s.streetname,l.suburbname,pc.descr,a.TPKLPAADDR     from lpaaddr a    inner join lpastrt s on s.TPKLPASTRT = a.TFKLPASTRT    inner join lpasubr l on l.TPKLPASUBR = a.TFKLPASUBR    inner join lpaadpr pa on pa.TFKLPAADDR = a.TPKLPAADDR    LEFT OUTER JOIN lpasbpc sbp ON l.tpklpasubr = sbp.tfklpasubr    LEFT OUTER JOIN CNACOMP PC ON SBP.TFKCNACOMP = PC.TPKCNACOMP    inner join lpaprop p on p.TPKLPAPROP = pa.TFKLPAPROP and p.STATUS in ('C','P')   WHERE p.TPKLPAPROP = ", @" "}, new IPBValue[]{ll_prop}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ll_prop}, lv_values, new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, proptransobj);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{@"select a.strhousnum,a.strhoussfx,a.strunitnum,s.streetname,l.suburbname,pc.descr,a.TPKLPAADDR     from lpaaddr a    inner join lpastrt s on s.TPKLPASTRT = a.TFKLPASTRT    inner join lpasubr l on l.TPKLPASUBR = a.TFKLPASUBR    inner join lpaadpr pa on pa.TFKLPAADDR = a.TPKLPAADDR    LEFT OUTER JOIN lpasbpc sbp ON l.tpklpasubr = sbp.tfklpasubr    LEFT OUTER JOIN CNACOMP PC ON SBP.TFKCNACOMP = PC.TPKCNACOMP    inner join lpaprop p on p.TPKLPAPROP = pa.TFKLPAPROP and p.STATUS in ('C','P')   WHERE p.TPKLPAPROP = ", @" "}, new IPBValue[]{ll_prop}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ll_prop}, lv_values, new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, proptransobj);
 					ll_house_no = (PBLong)lv_values[0];
 					ls_house_sfx = (PBString)lv_values[1];
 					ll_unit = (PBLong)lv_values[2];
@@ -248,7 +248,7 @@ using Sybase.PowerBuilder.Web;
 			if ((bool)(ll_ctr > (PBLong)new PBInt(0)))
 			{
 				dbc_name = new DBCursor(@"__DBVARPrefix_c11", new string[]{@"   select name_id,surname,given_names,pref_title,initials,telephone,mobile_no,fax_no,work_phone,email_address,company_name    from sr_new_name    where name_ctr = ", @" "}, new IPBValue[]{ll_ctr}, c__traveller.GetCurrentApplication().sqlca);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_name);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_name);
 				lb_name = new PBBoolean(false);
 				// The customer number is stored as text because it goes into the request's
 				// provider_no column.
@@ -258,7 +258,7 @@ using Sybase.PowerBuilder.Web;
 				while ((bool)(ll_ret == (PBLong)new PBInt(0)))
 				{
 					lv_values = new IPBValue[]{ll_name_id, ls_surname, ls_given, ls_title, ls_inits, ls_phone, ls_mob, ls_fax, ls_work, ls_email, ls_company};
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbc_name, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_values);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_name, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_values);
 					ll_name_id = (PBLong)lv_values[0];
 					ls_surname = (PBString)lv_values[1];
 					ls_given = (PBString)lv_values[2];
@@ -293,20 +293,20 @@ using Sybase.PowerBuilder.Web;
 						break ;
 					}
 				}
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbc_name);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_name);
 				// When no local name exists, the person's details are taken from the name system
 				// instead. Unlike the local lookup, this loop reads every row.
 				if ((bool)(lb_name == new PBBoolean(false)))
 				{
 					// Get Communication details
 					dbc_comp = new DBCursor(@"__DBVARPrefix_c12", new string[]{@"   SELECT p.SURNAME,p.GIVENNAME,t.TITLE,a.CommType,b.DESCR,c.COMPNAME,p.INITIALS    FROM CNAIDTY q left outer join cnapcom b on q.tpkcnaidty = b.tfkcnaidty    left outer join CNACPNY c on q.tpkcnaidty = c.TFKCNAIDTY    left outer join CNACOMT a on a.TPKCNACOMT = b.TFKCNACOMT    left outer join cnapers p ON p.tfkcnaidty = q.tpkcnaidty    left outer join CNATITL T ON T.TPKCNATITL = P.TFKCNATITL    WHERE q.tpkcnaidty = ", @"    order by p.surname asc,p.givenname asc,Q.TPKCNAIDTY asc,B.TPKCNAPCOM desc    "}, new IPBValue[]{ll_ctr}, proptransobj);
-					PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_comp);
+					PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_comp);
 					ll_ret = (PBLong)new PBInt(0);
 					lb_comm = new PBBoolean(false);
 					while ((bool)(ll_ret == (PBLong)new PBInt(0)))
 					{
 						lv_values = new IPBValue[]{ls_surname, ls_givenname, ls_pers_title, ls_qualifier, ls_com_value, ls_company, ls_inits};
-						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbc_comp, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_values);
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_comp, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_values);
 						ls_surname = (PBString)lv_values[0];
 						ls_givenname = (PBString)lv_values[1];
 						ls_pers_title = (PBString)lv_values[2];
@@ -360,7 +360,7 @@ using Sybase.PowerBuilder.Web;
 							}
 						}
 					}
-					PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbc_comp);
+					PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_comp);
 					if ((bool)(lb_comm == new PBBoolean(true)))
 					{
 						// The second query reads company communications through cnaccom in place
@@ -369,7 +369,7 @@ using Sybase.PowerBuilder.Web;
 						if ((bool)(ls_company != new PBString("")))
 						{
 							dbc_comp2 = new DBCursor(@"__DBVARPrefix_c13", new string[]{@"   SELECT p.SURNAME,p.GIVENNAME,t.TITLE,a.CommType,b.DESCR,c.COMPNAME,p.INITIALS    FROM CNAIDTY q left outer join cnaccom b on q.tpkcnaidty = b.tfkcnaidty    left outer join CNACPNY c on q.tpkcnaidty = c.TFKCNAIDTY    left outer join CNACOMT a on a.TPKCNACOMT = b.TFKCNACOMT    left outer join cnapers p ON p.tfkcnaidty = q.tpkcnaidty    left outer join CNATITL T ON T.TPKCNATITL = P.TFKCNATITL    WHERE q.tpkcnaidty = ", @"    order by p.surname asc,p.givenname asc,Q.TPKCNAIDTY asc,B.TPKCNACCOM desc    "}, new IPBValue[]{ll_ctr}, proptransobj);
-							PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, dbc_comp2);
+							PBSQL.Open(PBSession.CurrentSession.rtthis, dbc_comp2);
 							ll_ret = (PBLong)new PBInt(0);
 							// The flag is reset here so that it shows whether the company query
 							// itself returned any rows.
@@ -377,7 +377,7 @@ using Sybase.PowerBuilder.Web;
 							while ((bool)(ll_ret == (PBLong)new PBInt(0)))
 							{
 								lv_values = new IPBValue[]{ls_surname, ls_givenname, ls_pers_title, ls_qualifier, ls_com_value, ls_company, ls_inits};
-								PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbc_comp2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_values);
+								PBSQL.Fetch(PBSession.CurrentSession.rtthis, dbc_comp2, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_values);
 								ls_surname = (PBString)lv_values[0];
 								ls_givenname = (PBString)lv_values[1];
 								ls_pers_title = (PBString)lv_values[2];
@@ -426,7 +426,7 @@ using Sybase.PowerBuilder.Web;
 									}
 								}
 							}
-							PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)dbc_comp2);
+							PBSQL.Close(PBSession.CurrentSession.rtthis, dbc_comp2);
 						}
 						// Trim all
 						if ((bool)PBSystemFunctions.IsNull((PBAny)ls_surname))
@@ -515,7 +515,7 @@ using Sybase.PowerBuilder.Web;
 				// This is a singleton select, so SQLCode is zero only when exactly one distinct
 				// address row matches. No row, several rows, or an error all skip the customer
 				// address step. It runs whether or not a local name was found.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{@"select DISTINCT ad.houseid,INITCAP (AD.COMPONENT1),INITCAP (AQ.DESCR),INITCAP (ad.component2),ad.component5     from CNAROLE X    INNER JOIN CNAIDTY N ON N.TPKCNAIDTY = X.TFKCNAIDTY    INNER JOIN cnaidta xa ON n.tpkcnaidty = xa.tfkcnaidty    LEFT OUTER JOIN cnapers p ON p.tfkcnaidty = n.tpkcnaidty AND IsPrivate <> 'T'    LEFT OUTER JOIN cnatitl t ON t.tpkcnatitl = p.tfkcnatitl    INNER JOIN cnaaddr ad ON xa.tfkcnaaddr = ad.tpkcnaaddr    INNER JOIN cnaadrl al ON ad.tpkcnaaddr = al.tfkcnaaddr    LEFT OUTER JOIN cnacomp ac ON al.tfkcnacomp = ac.tpkcnacomp AND ac.tfkcnacmpt = 7    INNER JOIN CNAQUAL AQ ON AC.TFKCNAQUAL = AQ.TPKCNAQUAL    WHERE N.TPKCNAIDTY = ", @"    AND X.STATUS = 'C' "}, new IPBValue[]{ll_ctr}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ll_ctr}, lv_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{@"select DISTINCT ad.houseid,INITCAP (AD.COMPONENT1),INITCAP (AQ.DESCR),INITCAP (ad.component2),ad.component5     from CNAROLE X    INNER JOIN CNAIDTY N ON N.TPKCNAIDTY = X.TFKCNAIDTY    INNER JOIN cnaidta xa ON n.tpkcnaidty = xa.tfkcnaidty    LEFT OUTER JOIN cnapers p ON p.tfkcnaidty = n.tpkcnaidty AND IsPrivate <> 'T'    LEFT OUTER JOIN cnatitl t ON t.tpkcnatitl = p.tfkcnatitl    INNER JOIN cnaaddr ad ON xa.tfkcnaaddr = ad.tpkcnaaddr    INNER JOIN cnaadrl al ON ad.tpkcnaaddr = al.tfkcnaaddr    LEFT OUTER JOIN cnacomp ac ON al.tfkcnacomp = ac.tpkcnacomp AND ac.tfkcnacmpt = 7    INNER JOIN CNAQUAL AQ ON AC.TFKCNAQUAL = AQ.TPKCNAQUAL    WHERE N.TPKCNAIDTY = ", @"    AND X.STATUS = 'C' "}, new IPBValue[]{ll_ctr}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ll_ctr}, lv_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
 				ls_unit_no = (PBString)lv_values[0];
 				ls_ch_street = (PBString)lv_values[1];
 				ls_ch_str_type = (PBString)lv_values[2];
@@ -584,14 +584,14 @@ using Sybase.PowerBuilder.Web;
 			if ((bool)(ls_about != new PBString("")))
 			{
 				lv_values = new IPBValue[]{ll_loc};
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{@"select address_id     from sr_new_facility    where facility_no = ", @" "}, new IPBValue[]{ls_about}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_about}, lv_values, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{@"select address_id     from sr_new_facility    where facility_no = ", @" "}, new IPBValue[]{ls_about}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_about}, lv_values, new PBDataType[]{PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 				ll_loc = (PBLong)lv_values[0];
 				// Both a successful select and a positive address id are required. An id of zero
 				// or less is treated as "no facility address".
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0) & ll_loc > (PBLong)new PBInt(0)))
 				{
 					lv_values = new IPBValue[]{ls_source};
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{@"select locality_name     from sr_new_address    where address_id = ", @" "}, new IPBValue[]{ll_loc}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ll_loc}, lv_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{@"select locality_name     from sr_new_address    where address_id = ", @" "}, new IPBValue[]{ll_loc}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ll_loc}, lv_values, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					ls_source = (PBString)lv_values[0];
 					// location_ind is set to "F" only when the facility's address row is found as
 					// well. The locality read here into ls_source is overwritten just below.
@@ -622,11 +622,11 @@ using Sybase.PowerBuilder.Web;
 			// insert has 30 columns, and the last one, received_code, is the literal 'DOCMGMT', so
 			// there are 29 values.
 			lv_params = new IPBValue[]{ll_request_id, ldttm_now, ldttm_time, ls_given, ls_surname, ls_title, ls_phone, ls_work, ls_mob, ls_email, ls_house, ls_suffix, ls_street, ls_str_type, ls_locality, ls_post, ls_location_ind, ls_loc_house, ls_loc_suffix, ls_loc_street, ls_loc_str_type, ls_loc_suburb, ls_about, ls_doc_id, ls_ref_no, ls_source, ls_inits, ls_company, ls_provider};
-			PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{@"insert INTO sr_web_input    (request_id,   inp_date,   inp_time,   given_names,   surname,   pref_title,   telephone,   work_phone,   mobile_no,   e_mail,   house_no,   house_no_suffix,   street_name,   type_name,   locality_name,   postcode,   location_ind,   house_no1,   house_no_suffix1,   loc_name,   loc_type,   loc_suburb,   loc_no_desc,   ref_no,   req_instr,   data_source,   initals,   company,   provider_no,   received_code)   VALUES (", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   'DOCMGMT')"}, lv_params), lv_params, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{@"insert INTO sr_web_input    (request_id,   inp_date,   inp_time,   given_names,   surname,   pref_title,   telephone,   work_phone,   mobile_no,   e_mail,   house_no,   house_no_suffix,   street_name,   type_name,   locality_name,   postcode,   location_ind,   house_no1,   house_no_suffix1,   loc_name,   loc_type,   loc_suburb,   loc_no_desc,   ref_no,   req_instr,   data_source,   initals,   company,   provider_no,   received_code)   VALUES (", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   ", @",   'DOCMGMT')"}, lv_params), lv_params, c__traveller.GetCurrentApplication().sqlca);
 			ll_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if ((bool)(ll_ret == (PBLong)new PBInt(0)))
 			{
-				PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				// ll_count becomes 1 only after a successful commit. Each Extend call below
 				// returns that same index, so every field lands in the one entry.
 				ll_count++;
@@ -658,7 +658,7 @@ using Sybase.PowerBuilder.Web;
 			}
 			else
 			{
-				PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 			// The document is updated only when the request was committed. After a rollback the

@@ -78,7 +78,7 @@
                     this.of_stack_excludes();
                 }
 
-                lstr_rating_list = (c__prop_rating_list)PBSystemFunctions.PBClone(invo_zenlebex.uf_get_property_no_2(new PBString("merit_user"), a_prop_sys, istr_cloud_url, istr_ra_data, istr_pt_data, a_input));
+                lstr_rating_list = PBSystemFunctions.PBClone(invo_zenlebex.uf_get_property_no_2(new PBString("merit_user"), a_prop_sys, istr_cloud_url, istr_ra_data, istr_pt_data, a_input));
                 lstr_return.s_ass_int_id = lstr_rating_list.s_ass_int_id;
                 lstr_return.s_count = lstr_rating_list.s_count;
                 lstr_return.s_ass_id = lstr_rating_list.s_ass_id;
@@ -102,7 +102,7 @@
 
                 if ((bool)!(PBSystemFunctions.IsNull(a_prop_sys) || a_prop_sys == "" || PBSystemFunctions.Upper(a_prop_sys) == "NONE"))
                 {
-                    lnv_transobj = (c__db_connection_result)PBSystemFunctions.PBClone(this.of_connect_prop_sys());
+                    lnv_transobj = PBSystemFunctions.PBClone(this.of_connect_prop_sys());
 
                     il_prop_connect = lnv_transobj.ws_status;
                     ls_url_str = lnv_transobj.ws_message;
@@ -118,18 +118,18 @@
                         return lstr_return;
                     }
 
-                    ls_name = (PBString)c__f_rs_get_str_name.f_rs_get_str_name(ls_str_name);
+                    ls_name = c__f_rs_get_str_name.f_rs_get_str_name(ls_str_name);
 
-                    ls_locality = (PBString)c__f_rs_get_str_locality.f_rs_get_str_locality(ls_str_locality);
+                    ls_locality = c__f_rs_get_str_locality.f_rs_get_str_locality(ls_str_locality);
 
                     if ((bool)PBSystemFunctions.IsNumber(ls_str_type))
                     {
-                        ls_str_type = (PBString)c__f_rs_get_str_type.f_rs_get_str_type(ls_str_type);
+                        ls_str_type = c__f_rs_get_str_type.f_rs_get_str_type(ls_str_type);
                     }
 
                     if ((bool)(a_prop_sys == "B" | a_prop_sys == "D" | a_prop_sys == "S"))
                     {
-                        ls_str_type = (PBString)c__f_rs_get_str_type.f_rs_get_str_type(ls_str_type);
+                        ls_str_type = c__f_rs_get_str_type.f_rs_get_str_type(ls_str_type);
                     }
 
                     switch (a_prop_sys)
@@ -152,7 +152,7 @@
                                 }, this.proptransobj);
                             }
 
-                            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_prim);
+                            PBSQL.Open(PBSession.CurrentSession.rtthis, lc_prim);
 
                             ls_found = "Y";
 
@@ -164,7 +164,7 @@
                                         ls_ass_id
                                     };
 
-                                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_prim, new DBStatement(new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.String}, PBCallArgs);
+                                PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_prim, new DBStatement(new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.String}, PBCallArgs);
 
                                 ls_ass_id = (PBString)PBCallArgs[0];
 
@@ -178,7 +178,7 @@
                                 }
                             }
 
-                            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_prim);
+                            PBSQL.Close(PBSession.CurrentSession.rtthis, lc_prim);
 
                             ll_ass_int_id = PBSystemFunctions.Long(ls_ass_id);
                             lstr_return.s_ass_int_id = ll_ass_int_id;
@@ -186,7 +186,7 @@
                             lstr_return.s_ass_id = ls_ass_id;
                             break;
                         case "F":
-                            ls_str_locality = (PBString)(PBSystemFunctions.Upper(ls_locality));
+                            ls_str_locality = PBSystemFunctions.Upper(ls_locality);
 
                             ls_search_str = PBSystemFunctions.Mid(ls_str_name, 1, 2);
 
@@ -225,7 +225,7 @@
                                 }, new IPBValue[] { ls_str_locality, ls_str_no_from, ls_str_no_to, li_house_no }, this.proptransobj);
                             }
 
-                            PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_sec_a);
+                            PBSQL.Open(PBSession.CurrentSession.rtthis, lc_sec_a);
 
                             ls_found = "Y";
 
@@ -233,7 +233,7 @@
                             {
                                 IPBValue[] PBCallArgs = new IPBValue[] { ls_str, ll_rs_num, ls_land_use, ls_assessment_id };
 
-                                PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_sec_a, new DBStatement(new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, PBCallArgs);
+                                PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_sec_a, new DBStatement(new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.String,PBDataType.Long,PBDataType.String,PBDataType.String}, PBCallArgs);
 
                                 ls_str = (PBString)PBCallArgs[0];
 
@@ -257,7 +257,7 @@
                                     {
                                         li_len = (PBInt)PBSystemFunctions.Len(ls_str);
 
-                                        li_pos = (PBInt)(li_len + 1);
+                                        li_pos = (li_len + 1);
 
                                         ls_str_part = "";
 
@@ -267,7 +267,7 @@
 
                                         while ((bool)(ls_value == "Y"))
                                         {
-                                            li_pos = (PBInt)(li_pos - 1);
+                                            li_pos = (li_pos - 1);
 
                                             if ((bool)(li_pos < 1))
                                             {
@@ -305,23 +305,23 @@
                                 }
                             }
 
-                            PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_sec_a);
+                            PBSQL.Close(PBSession.CurrentSession.rtthis, lc_sec_a);
                             lstr_return.s_ass_int_id = ll_ass_int_id;
                             lstr_return.s_count = ll_cnt;
                             lstr_return.s_ass_id = ls_ass_id;
                             break;
                         case "Z":
-                            ls_str_locality = (PBString)(PBSystemFunctions.Upper(ls_locality));
+                            ls_str_locality = PBSystemFunctions.Upper(ls_locality);
 
                             ls_brf_number = ls_str_type;
 
                             if ((bool)(PBSystemFunctions.IsNull(ls_str_type) || ls_str_type == "-" || PBSystemFunctions.Trim(ls_str_type) == ""))
                             {
-                                ls_search_str = (PBString)(PBSystemFunctions.Upper(ls_name + "%"));
+                                ls_search_str = PBSystemFunctions.Upper(ls_name + "%");
                             }
                             else
                             {
-                                ls_search_str = (PBString)(PBSystemFunctions.Upper(ls_name + " " + PBSystemFunctions.Mid(ls_str_type, 1, 1) + "%"));
+                                ls_search_str = PBSystemFunctions.Upper(ls_name + " " + PBSystemFunctions.Mid(ls_str_type, 1, 1) + "%");
                             }
 
                             if ((bool)(li_house_no == 0))
@@ -347,7 +347,7 @@
                                     }, new IPBValue[] { ls_str_locality, ls_search_str }, this.proptransobj);
                                 }
 
-                                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_sec_b);
+                                PBSQL.Open(PBSession.CurrentSession.rtthis, lc_sec_b);
 
                                 ls_found = "Y";
 
@@ -355,7 +355,7 @@
                                 {
                                     IPBValue[] PBCallArgs = new IPBValue[] { ll_rs_num, ls_land_use, ls_assessment_id };
 
-                                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_sec_b, new DBStatement(new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.Long,PBDataType.String,PBDataType.String}, PBCallArgs);
+                                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_sec_b, new DBStatement(new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.Long,PBDataType.String,PBDataType.String}, PBCallArgs);
 
                                     ll_rs_num = (PBLong)PBCallArgs[0];
 
@@ -385,7 +385,7 @@
                                     }
                                 }
 
-                                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_sec_b);
+                                PBSQL.Close(PBSession.CurrentSession.rtthis, lc_sec_b);
                             }
                             else
                             {
@@ -410,7 +410,7 @@
                                     }, new IPBValue[] { ls_str_locality, ls_search_str, li_house_no }, this.proptransobj);
                                 }
 
-                                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_sec_z);
+                                PBSQL.Open(PBSession.CurrentSession.rtthis, lc_sec_z);
 
                                 ls_found = "Y";
 
@@ -418,7 +418,7 @@
                                 {
                                     IPBValue[] PBCallArgs = new IPBValue[] { ll_rs_num, ls_land_use, ls_assessment_id };
 
-                                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_sec_z, new DBStatement(new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.Long,PBDataType.String,PBDataType.String}, PBCallArgs);
+                                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_sec_z, new DBStatement(new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)), new PBDataType[] {PBDataType.Long,PBDataType.String,PBDataType.String}, PBCallArgs);
 
                                     ll_rs_num = (PBLong)PBCallArgs[0];
 
@@ -448,7 +448,7 @@
                                     }
                                 }
 
-                                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_sec_z);
+                                PBSQL.Close(PBSession.CurrentSession.rtthis, lc_sec_z);
                             }
 
                             lstr_return.s_ass_int_id = ll_ass_int_id;
@@ -513,11 +513,11 @@
                                 }
                             }
 
-                            ls_str_locality = (PBString)(PBSystemFunctions.Upper(ls_locality));
+                            ls_str_locality = PBSystemFunctions.Upper(ls_locality);
 
-                            ls_search_str = (PBString)c__f_global_replace.f_global_replace(ls_search_str, "'", "''");
+                            ls_search_str = c__f_global_replace.f_global_replace(ls_search_str, "'", "''");
 
-                            ls_str_locality = (PBString)c__f_global_replace.f_global_replace(ls_str_locality, "'", "''");
+                            ls_str_locality = c__f_global_replace.f_global_replace(ls_str_locality, "'", "''");
 
                             ls_sql = "SELECT Propdesc1, Propdesc2, RatePayer1, PropNo_8_6 FROM View_MFRBS WHERE ";
 
@@ -563,7 +563,7 @@
 
                             if ((bool)(ll_rows == 1))
                             {
-                                ld_prop_no_8_6.AssignFrom((PBDecimal)lds_prop.GetItemNumber(1, "PropNo_8_6"));
+                                ld_prop_no_8_6.AssignFrom(lds_prop.GetItemNumber(1, "PropNo_8_6"));
 
                                 ls_search_str = lds_prop.GetItemString(1, "propdesc1");
 
@@ -576,7 +576,7 @@
                             {
                                 if ((bool)(ll_rows > 1))
                                 {
-                                    ld_prop_no_8_6.AssignFrom((PBDecimal)lds_prop.GetItemNumber(1, "PropNo_8_6"));
+                                    ld_prop_no_8_6.AssignFrom(lds_prop.GetItemNumber(1, "PropNo_8_6"));
                                 }
                             }
 
@@ -597,7 +597,7 @@
                                 ls_search_str = ls_name + " " + PBSystemFunctions.Mid(ls_str_type, 1, 1) + "%";
                             }
 
-                            ls_str_locality = (PBString)(PBSystemFunctions.Upper(ls_locality));
+                            ls_str_locality = PBSystemFunctions.Upper(ls_locality);
 
                             this.of_stack_excludes();
 
@@ -617,7 +617,7 @@
                             {
                                 ll_row_count = lds_prop.RowCount();
 
-                                ll_row = (PBLong)(ll_row_count + 1);
+                                ll_row = (ll_row_count + 1);
 
                                 while ((bool)(ll_row > 1))
                                 {
@@ -697,11 +697,11 @@
                                 }
                             }
 
-                            ls_str_locality = (PBString)(PBSystemFunctions.Upper(ls_locality));
+                            ls_str_locality = PBSystemFunctions.Upper(ls_locality);
 
-                            ls_search_str = (PBString)c__f_global_replace.f_global_replace(ls_search_str, "'", "''");
+                            ls_search_str = c__f_global_replace.f_global_replace(ls_search_str, "'", "''");
 
-                            ls_str_locality = (PBString)c__f_global_replace.f_global_replace(ls_str_locality, "'", "''");
+                            ls_str_locality = c__f_global_replace.f_global_replace(ls_str_locality, "'", "''");
 
                             ls_sql = "SELECT assess_property_address, assess_property_locality, assess_property_postcode, assess_number,assessment_id FROM assessment WHERE ";
 
@@ -748,7 +748,7 @@
 
                             if ((bool)(ll_rows == 1))
                             {
-                                ld_prop_no_8_6.AssignFrom((PBDecimal)lds_prop.GetItemNumber(1, "assess_number"));
+                                ld_prop_no_8_6.AssignFrom(lds_prop.GetItemNumber(1, "assess_number"));
 
                                 ls_search_str = lds_prop.GetItemString(1, "assess_property_address");
 
@@ -763,13 +763,13 @@
                             {
                                 if ((bool)(ll_rows > 1))
                                 {
-                                    ld_prop_no_8_6.AssignFrom((PBDecimal)lds_prop.GetItemNumber(1, "assess_number"));
+                                    ld_prop_no_8_6.AssignFrom(lds_prop.GetItemNumber(1, "assess_number"));
 
                                     ll_prop_no = (PBLong)lds_prop.GetItemNumber(1, "assessment_id");
                                 }
                             }
 
-                            ls_customer = (PBString)c__f_rs_get_ini_value.f_rs_get_ini_value("APPLICATION", "Customer", "");
+                            ls_customer = c__f_rs_get_ini_value.f_rs_get_ini_value("APPLICATION", "Customer", "");
 
                             if ((bool)(ls_customer == "Example Customer One" || ls_customer == "Example Customer Two"))
                             {
@@ -809,7 +809,7 @@
 
                             ls_str_type = PBSystemFunctions.Mid(ls_str_type, 1, 1) + "%";
 
-                            ls_str_locality = (PBString)(PBSystemFunctions.Upper(ls_locality));
+                            ls_str_locality = PBSystemFunctions.Upper(ls_locality);
 
                             ls_name = ls_name + "%";
 
@@ -849,7 +849,7 @@
 
                             ls_str_type = PBSystemFunctions.Mid(ls_str_type, 1, 1) + "%";
 
-                            ls_str_locality = (PBString)(PBSystemFunctions.Upper(ls_locality));
+                            ls_str_locality = PBSystemFunctions.Upper(ls_locality);
 
                             ls_name = ls_name + "%";
 
@@ -885,13 +885,13 @@
                             break;
                         case "B":
 
-                            ls_locality = (PBString)c__f_global_replace.f_global_replace(ls_locality, "'", "''");
+                            ls_locality = c__f_global_replace.f_global_replace(ls_locality, "'", "''");
 
-                            ls_str_type = (PBString)c__f_global_replace.f_global_replace(ls_str_type, "'", "''");
+                            ls_str_type = c__f_global_replace.f_global_replace(ls_str_type, "'", "''");
 
-                            ls_name = (PBString)c__f_global_replace.f_global_replace(ls_name, "'", "''");
+                            ls_name = c__f_global_replace.f_global_replace(ls_name, "'", "''");
 
-                            ls_str_locality = (PBString)(PBSystemFunctions.Upper(ls_locality)) + "%";
+                            ls_str_locality = PBSystemFunctions.Upper(ls_locality) + "%";
 
                             if ((bool)PBSystemFunctions.IsNull(li_house_no))
                             {
@@ -990,13 +990,13 @@
                             break;
                         case "D":
 
-                            ls_locality = (PBString)c__f_global_replace.f_global_replace(ls_locality, "'", "''");
+                            ls_locality = c__f_global_replace.f_global_replace(ls_locality, "'", "''");
 
-                            ls_str_type = (PBString)c__f_global_replace.f_global_replace(ls_str_type, "'", "''");
+                            ls_str_type = c__f_global_replace.f_global_replace(ls_str_type, "'", "''");
 
-                            ls_name = (PBString)c__f_global_replace.f_global_replace(ls_name, "'", "''");
+                            ls_name = c__f_global_replace.f_global_replace(ls_name, "'", "''");
 
-                            ls_str_locality = (PBString)(PBSystemFunctions.Upper(ls_locality)) + "%";
+                            ls_str_locality = PBSystemFunctions.Upper(ls_locality) + "%";
 
                             if ((bool)PBSystemFunctions.IsNull(li_house_no))
                             {
@@ -1090,7 +1090,7 @@
                             break;
                         case "M":
 
-                            ls_str_locality = (PBString)(PBSystemFunctions.Upper(ls_locality)) + "%";
+                            ls_str_locality = PBSystemFunctions.Upper(ls_locality) + "%";
 
                             if ((bool)PBSystemFunctions.IsNull(li_house_no))
                             {
@@ -1108,9 +1108,9 @@
                                 ls_like = ls_name + " " + ls_str_type;
                             }
 
-                            ls_like = (PBString)c__f_global_replace.f_global_replace(ls_like, "'", "''");
+                            ls_like = c__f_global_replace.f_global_replace(ls_like, "'", "''");
 
-                            ls_str_locality = (PBString)c__f_global_replace.f_global_replace(ls_str_locality, "'", "''");
+                            ls_str_locality = c__f_global_replace.f_global_replace(ls_str_locality, "'", "''");
 
                             ls_sql = "SELECT p.PropertyNumber as property_no FROM PR_Property p, PR_Suburb l, PR_Street s ";
 
@@ -1177,7 +1177,7 @@
                             break;
                         case "L":
 
-                            ls_str_locality = (PBString)(PBSystemFunctions.Upper(ls_locality)) + "%";
+                            ls_str_locality = PBSystemFunctions.Upper(ls_locality) + "%";
 
                             if ((bool)PBSystemFunctions.IsNull(li_house_no))
                             {
@@ -1197,11 +1197,11 @@
                                 ls_like = ls_name + "%";
                             }
 
-                            ls_like = (PBString)c__f_global_replace.f_global_replace(ls_like, "'", "''");
+                            ls_like = c__f_global_replace.f_global_replace(ls_like, "'", "''");
 
-                            ls_str_type = (PBString)c__f_global_replace.f_global_replace(ls_str_type, "'", "''");
+                            ls_str_type = c__f_global_replace.f_global_replace(ls_str_type, "'", "''");
 
-                            ls_str_locality = (PBString)c__f_global_replace.f_global_replace(ls_str_locality, "'", "''");
+                            ls_str_locality = c__f_global_replace.f_global_replace(ls_str_locality, "'", "''");
 
                             ls_sql = "SELECT p.Property as property_no FROM propertys p, Localities l, Streets s, StreetType t ";
 
@@ -1276,7 +1276,7 @@
                                 ls_search_str = ls_name + " " + PBSystemFunctions.Mid(ls_str_type, 1, 1) + "%";
                             }
 
-                            ls_str_locality = (PBString)(PBSystemFunctions.Upper(ls_locality));
+                            ls_str_locality = PBSystemFunctions.Upper(ls_locality);
 
                             lds_prop = (PBDataStore)this.CreateInstance(typeof(PBDataStore));
 

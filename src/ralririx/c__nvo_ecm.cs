@@ -56,13 +56,13 @@ using System;
 			ls_base64str = c__f_rs_get_ini_value.f_rs_get_ini_value((PBString)(@"DocMgmt"), (PBString)(@"AttributeLink"), (PBString)(@"None"));
 			// The check result is cloned so that the local result object is separate from the one
 			// returned by of_chk_available.
-			lws_result = (c__ws_result) PBSystemFunctions.PBClone(of_chk_available());
+			lws_result = PBSystemFunctions.PBClone(of_chk_available());
 			// Any non-zero status from the availability check stops the request; its message is
 			// passed through and the status is normalised to -1.
 			if (lws_result.ws_status != (PBLong)(0))
 			{
 				lds_result.ws_status = (PBLong)(-1);
-				lds_result.ws_message = (PBString) lws_result.ws_message;
+				lds_result.ws_message = lws_result.ws_message;
 			}
 			else
 			{
@@ -92,8 +92,8 @@ using System;
 					// Example: "a.pdf|QUJD" gives "a.pdf" and "QUJD".
 					ls_filename = PBSystemFunctions.Trim(PBSystemFunctions.Mid(lstr_data64, (PBLong)(1), l_pos - (PBLong)(1)));
 					lstr_data64 = PBSystemFunctions.Trim(PBSystemFunctions.Mid(lstr_data64, l_pos + (PBLong)(1)));
-					lds_result.file_name = (PBString) ls_filename;
-					lds_result.base64_string = (PBString) lstr_data64;
+					lds_result.file_name = ls_filename;
+					lds_result.base64_string = lstr_data64;
 				}
 			}
 			return lds_result;

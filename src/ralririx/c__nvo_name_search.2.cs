@@ -37,10 +37,10 @@ using Sybase.PowerBuilder;
             c__prop_rating_list lstr_prating_list = new c__prop_rating_list();
             // The criteria are read from a clone, so the WordCap and quote doubling below never
             // change the caller's a_params.
-            lstrprm = (c__name_search)PBSystemFunctions.PBClone(a_params);
+            lstrprm = PBSystemFunctions.PBClone(a_params);
             if (this.istr_cloud_enabled == "Y") {
                 if (PBSystemFunctions.IsValid(this.invo_zenlebex))
-                    lstr_prating_list = (c__prop_rating_list)PBSystemFunctions.PBClone(this.invo_zenlebex.uf_get_prop_rating_names(
+                    lstr_prating_list = PBSystemFunctions.PBClone(this.invo_zenlebex.uf_get_prop_rating_names(
                                                                                      a_params,
                                                                                      this.istr_prop_type,
                                                                                      this.il_srch_limit,

@@ -40,11 +40,11 @@ using Sybase.PowerBuilder.DB;
 				{
 					// The result is cloned so the list used below is this method's own copy rather
 					// than the structure the cloud object returned.
-					istr_prop_list = (c__prop_rating_list)PBSystemFunctions.PBClone(this.invo_zenlebex.uf_get_prop_rating_address(il_name_ctr, istr_prop_type, istr_cloud_url, new PBString("merit_user"), istr_ra_data, istr_pt_data, istr_site));
+					istr_prop_list = PBSystemFunctions.PBClone(this.invo_zenlebex.uf_get_prop_rating_address(il_name_ctr, istr_prop_type, istr_cloud_url, new PBString("merit_user"), istr_ra_data, istr_pt_data, istr_site));
 				}
-				if (PBSystemFunctions.UpperBound((PBAny)(PBArray)istr_prop_list.prop_rating_dets) > (PBLong)new PBInt(0))
+				if (PBSystemFunctions.UpperBound((PBAny)istr_prop_list.prop_rating_dets) > (PBLong)new PBInt(0))
 				{
-					for (li_ctr = (PBLong)new PBInt(1); li_ctr <= PBSystemFunctions.UpperBound((PBAny)(PBArray)istr_prop_list.prop_rating_dets); li_ctr += (PBLong)new PBInt(1))
+					for (li_ctr = (PBLong)new PBInt(1); li_ctr <= PBSystemFunctions.UpperBound((PBAny)istr_prop_list.prop_rating_dets); li_ctr += (PBLong)new PBInt(1))
 					{
 						// InsertRow(0) appends the new row at the end of the list, so cloud rows
 						// keep the order the service returned them in.
@@ -81,14 +81,14 @@ using Sybase.PowerBuilder.DB;
 			}
 			// The cursor and the client select below both run on proptransobj, so SQLCode is read
 			// from that object.
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cst_ad_0008);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cst_ad_0008);
 			ll_count = (PBLong)new PBInt(0);
 			// The loop runs while each fetch sets SQLCode to 0. Any other code, whether end of
 			// rows or an error, stops it, and the cursor is closed below.
 			while (ll_count == (PBLong)new PBInt(0))
 			{
 				IPBValue[] lv_fetch_values = new IPBValue[]{ls_property_no, ls_unit_no, ls_street_no_from, ls_street_no_to, ls_street_name, ls_street_type, ls_locality_name, ls_postcode};
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)cst_ad_0008, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_fetch_values);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cst_ad_0008, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_fetch_values);
 				ls_property_no = (PBString)lv_fetch_values[0];
 				ls_unit_no = (PBString)lv_fetch_values[1];
 				ls_street_no_from = (PBString)lv_fetch_values[2];
@@ -195,11 +195,11 @@ using Sybase.PowerBuilder.DB;
 				}
 			}
 			// The cursor is closed before the single-row select below reuses the same transaction.
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (DBDeclaration)cst_ad_0008);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cst_ad_0008);
 			IPBValue[] lv_select_values = new IPBValue[]{ls_mail_type, ls_bag_box_no, ls_unit_no, ls_street_no_from, ls_street_no_to, ls_street_name, ls_street_type, ls_locality_name, ls_postcode};
 			// This is a singleton select of the client's own mailing address, joined to mail type
 			// and street type. It runs after the property rows, so this row is written after them.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select m.abbrev,c.bagboxno,c.unitno,c.streetnofrom,c.streetnoto,c.streetname,t.type,c.locality,c.postcode     from clients c,mailtype m,streettype t    where c.mailingtype = m.id and    c.streettype = t.id and    c.client = ", "    "}, new IPBValue[]{il_name_ctr}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{il_name_ctr}, lv_select_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select m.abbrev,c.bagboxno,c.unitno,c.streetnofrom,c.streetnoto,c.streetname,t.type,c.locality,c.postcode     from clients c,mailtype m,streettype t    where c.mailingtype = m.id and    c.streettype = t.id and    c.client = ", "    "}, new IPBValue[]{il_name_ctr}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{il_name_ctr}, lv_select_values, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj);
 			ls_mail_type = (PBString)lv_select_values[0];
 			ls_bag_box_no = (PBString)lv_select_values[1];
 			ls_unit_no = (PBString)lv_select_values[2];
@@ -304,7 +304,7 @@ using Sybase.PowerBuilder.DB;
 				((PBExtObject)dw_addr_list.Object)[new PBString("prop_sys"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ii_row_to_insert_add})] = new PBString("L");
 				((PBExtObject)dw_addr_list.Object)[new PBString("prop_name"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ii_row_to_insert_add})] = istr_prop_sys_name;
 				((PBExtObject)dw_addr_list.Object)[new PBString("order_no"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{ii_row_to_insert_add})] = new PBInt(2);
-				((PBArray)ll_sqlcodes)[((PBUnboundedArray)ll_sqlcodes).Extend((int)ii_row_to_insert_add)] = ll_sqlcode;
+				((PBArray)ll_sqlcodes)[ll_sqlcodes.Extend((int)ii_row_to_insert_add)] = ll_sqlcode;
 				// The method ends after the client row is written, or falls through with nothing
 				// more to do when the select found nothing.
 				return;

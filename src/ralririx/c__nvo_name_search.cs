@@ -25,7 +25,7 @@ using Sybase.PowerBuilder;
             PBString ls_sql = PBString.DefaultValue;
             c__name_search l_params = (c__name_search)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search));
 
-            l_params = (c__name_search)PBSystemFunctions.PBClone(a_params);
+            l_params = PBSystemFunctions.PBClone(a_params);
 
             if ((bool)(PBSystemFunctions.IsNull(l_params.surname) | l_params.surname == new PBString(""))) {
                 ls_surname = new PBString("");

@@ -34,7 +34,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 				__temp6 = new Sybase.PowerBuilder.DB.DBStatement(__temp6, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
 				// If no row matches request_id, ls_code keeps whatever the select leaves in it,
 				// and an entry is still appended.
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp6, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp0, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __temp6, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp0, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				(ls_code) = (Sybase.PowerBuilder.PBString)(__temp0[0]);
 				// Extend(1) here and in the "R" branch places the entry at index 1, unlike the
 				// later branches, which place entries at ll_count.
@@ -52,7 +52,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 					"   where request_id = "
 					, " "}), new Sybase.PowerBuilder.IPBValue[] {request_id}));
 					__temp7 = new Sybase.PowerBuilder.DB.DBStatement(__temp7, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp7, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp1, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __temp7, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp1, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					(ls_code) = (Sybase.PowerBuilder.PBString)(__temp1[0]);
 					name_code[name_code.Extend(1)] = ls_code;
 					name_type[name_type.Extend(1)] = new Sybase.PowerBuilder.PBString("R");
@@ -70,14 +70,14 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 							"from sr_assigned_to " + 
 							"where request_id = ", " "}), (new Sybase.PowerBuilder.IPBValue[] {request_id}), c__traveller.GetCurrentApplication().sqlca);
 						}
-						Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, inform_user_code);
+						Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, inform_user_code);
 						do
 						{
 							__temp2 = new Sybase.PowerBuilder.IPBValue[1];
 							__temp2[0] = ls_code;
 							Sybase.PowerBuilder.DB.DBCursor __temp9 = inform_user_code;
 							Sybase.PowerBuilder.DB.DBStatement __temp8 = (new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next));
-							Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp9, __temp8, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, __temp2);
+							Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __temp9, __temp8, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, __temp2);
 							(ls_code) = (Sybase.PowerBuilder.PBString)(__temp2[0]);
 							// Only a successful fetch adds an entry. At the end of the rows, or on
 							// an error, SQLCode is nonzero and the loop ends.
@@ -91,7 +91,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 							}
 						}
 						while(!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
-						Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, inform_user_code);
+						Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, inform_user_code);
 					}
 					else
 					{
@@ -104,7 +104,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 							"   where request_id = "
 							, " "}), new Sybase.PowerBuilder.IPBValue[] {request_id}));
 							__temp10 = new Sybase.PowerBuilder.DB.DBStatement(__temp10, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-							Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp10, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp3, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __temp10, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp3, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 							(ls_code) = (Sybase.PowerBuilder.PBString)(__temp3[0]);
 							(ll_count)++;
 							name_code[name_code.Extend((int)(ll_count))] = ls_code;
@@ -116,7 +116,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 							"   where request_id = "
 							, " "}), new Sybase.PowerBuilder.IPBValue[] {request_id}));
 							__temp11 = new Sybase.PowerBuilder.DB.DBStatement(__temp11, new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)});
-							Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp11, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp4, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+							Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __temp11, (new Sybase.PowerBuilder.IPBValue[] {request_id}), __temp4, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 							(ls_code) = (Sybase.PowerBuilder.PBString)(__temp4[0]);
 							(ll_count)++;
 							name_code[name_code.Extend((int)(ll_count))] = ls_code;
@@ -132,14 +132,14 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 								"from sr_assigned_to " + 
 								"where request_id = ", " "}), (new Sybase.PowerBuilder.IPBValue[] {request_id}), c__traveller.GetCurrentApplication().sqlca);
 							}
-							Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, inform_client_id);
+							Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, inform_client_id);
 							do
 							{
 								__temp5 = new Sybase.PowerBuilder.IPBValue[1];
 								__temp5[0] = ls_code;
 								Sybase.PowerBuilder.DB.DBCursor __temp13 = inform_client_id;
 								Sybase.PowerBuilder.DB.DBStatement __temp12 = (new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next));
-								Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __temp13, __temp12, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, __temp5);
+								Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __temp13, __temp12, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String}, __temp5);
 								(ls_code) = (Sybase.PowerBuilder.PBString)(__temp5[0]);
 								if ((c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)))
 								{
@@ -149,7 +149,7 @@ ref Sybase.PowerBuilder.PBUnboundedStringArray name_type)
 								}
 							}
 							while(!(c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0)));
-							Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, inform_client_id);
+							Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, inform_client_id);
 						}
 					}
 				}
@@ -204,7 +204,7 @@ Sybase.PowerBuilder.PBLong comment_id)
 					(ls_desc) = (Sybase.PowerBuilder.PBString)(description[ll_vv]);
 					(lt_now) = Sybase.PowerBuilder.PBSystemFunctions.RelativeTime(lt_now_id, new Sybase.PowerBuilder.PBInt(5));
 					(ldt_timestamp) = Sybase.PowerBuilder.PBSystemFunctions.DateTime(ld_today, lt_now);
-					Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (new Sybase.PowerBuilder.DB.DBStatement((new string[] {"insert INTO sr_new_attach" + 
+					Sybase.PowerBuilder.DB.PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (new Sybase.PowerBuilder.DB.DBStatement((new string[] {"insert INTO sr_new_attach" + 
 					"    (request_id,  " + 
 					" action_id,  " + 
 					" note_code,  " + 
@@ -226,7 +226,7 @@ Sybase.PowerBuilder.PBLong comment_id)
 					{
 						// Each attachment row is committed on its own, so earlier successful rows
 						// stay saved when a later one fails and is rolled back.
-						Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						(lt_now_id) = (lt_now);
 						// The note text is written once for each committed attachment row, using
 						// that row's timestamp, and only when comment is neither null nor empty.
@@ -241,7 +241,7 @@ Sybase.PowerBuilder.PBLong comment_id)
 						(ls_return) = new Sybase.PowerBuilder.PBString("Failed - Attach file to request ") + ls_mssg;
 						// A failure does not stop the loop. ls_return keeps only the last
 						// failure's message, and the later rows are still tried.
-						Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 				}
 			}

@@ -20,13 +20,13 @@ using Sybase.PowerBuilder.DB;
 			__obj__[0] = ll_prop;
 			// Looks up the property number for the address counter; if no row matches, ll_prop
 			// keeps its default value and the next query runs with that value.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select property_no     from nucAddress    where address_ctr = ", "    "}, new IPBValue[]{ll_param}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ll_param}, __obj__, new PBDataType[]{PBDataType.Long}, proptransobj);ll_prop = (PBLong)__obj__[0];
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select property_no     from nucAddress    where address_ctr = ", "    "}, new IPBValue[]{ll_param}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ll_param}, __obj__, new PBDataType[]{PBDataType.Long}, proptransobj);ll_prop = (PBLong)__obj__[0];
 			__obj__ = new IPBValue[2];
 			__obj__[0] = lstr_field;
 			__obj__[1] = lstr_desc;
 			// Fetches both descriptions in one query; rate_analysis_desc is matched against
 			// istr_ra_desc and property_type_desc against istr_pt_desc.
-			PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]{"select rate_analysis_desc,property_type_desc     from nucProperty    where property_no = ", "    "}, new IPBValue[]{ll_prop}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ll_prop}, __obj__, new PBDataType[]{PBDataType.String, PBDataType.String}, proptransobj);lstr_field = (PBString)__obj__[0];lstr_desc = (PBString)__obj__[1];
+			PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select rate_analysis_desc,property_type_desc     from nucProperty    where property_no = ", "    "}, new IPBValue[]{ll_prop}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{ll_prop}, __obj__, new PBDataType[]{PBDataType.String, PBDataType.String}, proptransobj);lstr_field = (PBString)__obj__[0];lstr_desc = (PBString)__obj__[1];
 			ll_upper = PBSystemFunctions.UpperBound((PBAny)istr_ra_desc);
 			ll_ctr = (PBLong)0;
 			lstr_ret = "N";
@@ -131,7 +131,7 @@ using Sybase.PowerBuilder.DB;
 			// Reads every distinct parcel owned by the owner in il_name_ctr; each fetched row is
 			// formatted in turn.
 			c1 = new DBCursor("__DBVARPrefix_c1", new string[]{"   select distinct (parcel_number),house_number,house_alpha,house_end_number,house_end_alpha,unit_number,   street_name,street_type_desc,suburb,postcode    from av_property    where owner_nar = ", " "}, new IPBValue[]{il_name_ctr}, proptransobj);
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
 			while (true)
 			{
 				IPBValue[] __obj__ = new IPBValue[10];
@@ -145,7 +145,7 @@ using Sybase.PowerBuilder.DB;
 				__obj__[7] = lstr_type;
 				__obj__[8] = lstr_suburb;
 				__obj__[9] = lstr_postcode;
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, __obj__);ll_parcelno = (PBLong)__obj__[0];ll_houseno = (PBLong)__obj__[1];lstr_houselet = (PBString)__obj__[2];ll_houseend = (PBLong)__obj__[3];lstr_houseending = (PBString)__obj__[4];ll_unit = (PBLong)__obj__[5];lstr_street = (PBString)__obj__[6];lstr_type = (PBString)__obj__[7];lstr_suburb = (PBString)__obj__[8];lstr_postcode = (PBString)__obj__[9];
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, __obj__);ll_parcelno = (PBLong)__obj__[0];ll_houseno = (PBLong)__obj__[1];lstr_houselet = (PBString)__obj__[2];ll_houseend = (PBLong)__obj__[3];lstr_houseending = (PBString)__obj__[4];ll_unit = (PBLong)__obj__[5];lstr_street = (PBString)__obj__[6];lstr_type = (PBString)__obj__[7];lstr_suburb = (PBString)__obj__[8];lstr_postcode = (PBString)__obj__[9];
 				// SQLCode 0 means a row was fetched; any other code, whether end of data or an
 				// error, ends the loop below so the cursor is always closed.
 				ll_funct = proptransobj.SQLCode;
@@ -229,7 +229,7 @@ using Sybase.PowerBuilder.DB;
 					break;
 				}
 			}
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c1);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c1);
 		}
 
 	}

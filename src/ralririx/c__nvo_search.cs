@@ -103,13 +103,13 @@ using Sybase.PowerBuilder.DB;
 			ls_search += new PBString(")");
 			
 			lc_mycursor = new  Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
-			Sybase.PowerBuilder.DB.PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis , c__traveller.GetCurrentApplication().sqlsa , ls_search.Value , proptransobj);
+			Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis , c__traveller.GetCurrentApplication().sqlsa , ls_search.Value , proptransobj);
 			if(lc_mycursor == null)
 			{
 				lc_mycursor = new  Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_lc_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 			}
 
-			Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis , lc_mycursor , new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_lc_mycursor"), null);
+			Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis , lc_mycursor , new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_lc_mycursor"), null);
 			ll_row_count = new PBInt(0);
 			ll_sqlcode = new PBInt(0);
 			// The cursor is read until the transaction reports a nonzero SQLCode, such as end of
@@ -119,7 +119,7 @@ using Sybase.PowerBuilder.DB;
 
                 Sybase.PowerBuilder.IPBValue[] __pbvar_param_list = new Sybase.PowerBuilder.IPBValue[1];
                 __pbvar_param_list[0] = ll_prop_no;
-                Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), 
+                Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), 
                     new PBDataType[] { PBDataType.Long }, 
                     __pbvar_param_list);
                 // The fetched value is copied back out of the parameter array because Fetch fills
@@ -136,12 +136,12 @@ using Sybase.PowerBuilder.DB;
 						ll_sqlcode = new PBInt(1);
 					}
 
-					((PBArray)lla_prop_nos)[((PBUnboundedArray)lla_prop_nos).Extend((int) ll_row_count)] = ll_prop_no;
+					((PBArray)lla_prop_nos)[lla_prop_nos.Extend((int) ll_row_count)] = ll_prop_no;
 				}
 
 			}
 
-			Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_mycursor);
+			Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_mycursor);
 			ll_array_count = PBSystemFunctions.UpperBound(lla_prop_nos);
 			ll_row_no = new PBInt(0);
 			// PowerBuilder arrays are 1-based, so the counter is increased before it is used as an
@@ -163,7 +163,7 @@ using Sybase.PowerBuilder.DB;
 				__pbvar_param_list[4] = ls_prop_street_type_desc;
 				__pbvar_param_list[5] = ls_prop_suburb;
 				__pbvar_param_list[6] = ls_prop_postcode;
-                Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select house_number,formatted_house_number,parcel_number,street_name,street_type_desc,suburb,postcode " +
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select house_number,formatted_house_number,parcel_number,street_name,street_type_desc,suburb,postcode " +
                     "    from av_prop_address   " +
                     " where parcel_number = "," " }, new Sybase.PowerBuilder.IPBValue[] { ll_prop_property_no, }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ll_prop_property_no, }, __pbvar_param_list, 
                     new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, proptransobj);
@@ -193,7 +193,7 @@ using Sybase.PowerBuilder.DB;
                 // sr_new_address. This lookup runs on sqlca, not on proptransobj.
                 Sybase.PowerBuilder.IPBValue[] __pbvar_param_list2 = new Sybase.PowerBuilder.IPBValue[1];
                 __pbvar_param_list2[0] = ls_property_no;
-                Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] {"select property_no " +
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select property_no " +
                     "    from sr_new_address   " +
                     " where property_no = ","    " }, new Sybase.PowerBuilder.IPBValue[] { ls_suffix, }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_suffix, }, __pbvar_param_list2, 
                     new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
@@ -281,7 +281,7 @@ using Sybase.PowerBuilder.DB;
 				lstr_prop_search.description = c__f_encode_base64_string.f_encode_base64_string(ls_prop_desc);
 				ll_new_prop_count = PBSystemFunctions.UpperBound(ist_search_list.search_dets);
 				ll_new_prop_count += new PBInt(1);
-				((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int) ll_new_prop_count)] = (c__search_details)PBSystemFunctions.PBClone(lstr_prop_search);
+				((PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int) ll_new_prop_count)] = PBSystemFunctions.PBClone(lstr_prop_search);
 			}
 
 		}

@@ -41,7 +41,7 @@ using Sybase.PowerBuilder.Web;
             c__web_input_list cWebInputList = (c__web_input_list) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__web_input_list));
             PBUnboundedArray la_details = new PBUnboundedArray(typeof (c__web_input_details));
             c__ws_result cWsResult = (c__ws_result) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__ws_result));
-            PBRuntimeError pbRuntimeError = (PBRuntimeError) null;
+            PBRuntimeError pbRuntimeError = null;
             cWsResult = (c__ws_result) PBSystemFunctions.PBClone((PBPowerObject)this.of_chk_available());
             // Work only proceeds when of_chk_available reports status 0; any other status skips
             // the search and returns the list with no request details.
@@ -61,32 +61,32 @@ using Sybase.PowerBuilder.Web;
                         args[0] = (PBAny) ls_req_field;
                         // This field definition is used twice: as the search clause and, later, to
                         // reset the flag on each request that was stored.
-                        lole_field = (PBOleObject) (PBPowerObject) ((PBExtObject) this.gobj_trim).__invoke_method(new PBString("getfielddefinition"), new PBUInt((ushort) 1), new PBUnboundedAnyArray(args), PBBoolean.True);
-                        lole_search = (PBOleObject) (PBPowerObject) ((PBExtObject) this.gobj_trim).__invoke_method(new PBString("newrecordsearch"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
+                        lole_field = (PBOleObject) (PBPowerObject) (this.gobj_trim).__invoke_method(new PBString("getfielddefinition"), new PBUInt((ushort) 1), new PBUnboundedAnyArray(args), PBBoolean.True);
+                        lole_search = (PBOleObject) (PBPowerObject) (this.gobj_trim).__invoke_method(new PBString("newrecordsearch"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
                         args = new PBAny[2];
-                        args[0] = (PBAny) (PBPowerObject) lole_field;
+                        args[0] = (PBAny) lole_field;
                         // The search finds records whose allocation field equals "Y".
                         args[1] = (PBAny) new PBString("Y");
-                        ((PBExtObject) lole_search).__invoke_method(new PBString("adduserfieldclause"), new PBUInt((ushort) 2), new PBUnboundedAnyArray(args), PBBoolean.True);
-                        ((PBExtObject) lole_search).__invoke_method(new PBString("start"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
-                        lole_containers = (PBOleObject) (PBPowerObject) ((PBExtObject) lole_search).__invoke_method(new PBString("getrecords"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
+                        lole_search.__invoke_method(new PBString("adduserfieldclause"), new PBUInt((ushort) 2), new PBUnboundedAnyArray(args), PBBoolean.True);
+                        lole_search.__invoke_method(new PBString("start"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
+                        lole_containers = (PBOleObject) (PBPowerObject) (lole_search).__invoke_method(new PBString("getrecords"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
                         // ll_count is reused later for the contained records, so this first count
                         // only decides whether a container exists.
                         ll_count = (PBLong) ((PBExtObject) lole_containers)[new PBString("count"), PBBoolean.True];
                         if ((bool)(ll_count > (PBLong) new PBInt(0)))
                         {
-                            ((PBExtObject) lole_containers).__invoke_method(new PBString("start"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
+                            lole_containers.__invoke_method(new PBString("start"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
                             PBLong[] pbLongArray1 = new PBLong[1];
                             pbLongArray1[0] = (PBLong) new PBInt(0);
                             // Item 0 is the first flagged record, which becomes the container
                             // whose contents are searched. Other flagged records in this result
                             // are not visited.
                             lole_container = (PBOleObject) (PBPowerObject) ((PBExtObject) lole_containers)[new PBString("item"), new PBUInt((ushort) 1), new PBUnboundedLongArray(pbLongArray1), PBBoolean.True];
-                            if ((bool)(PBSystemFunctions.IsValid((PBPowerObject) lole_container) | !PBSystemFunctions.IsNull((PBAny) (PBPowerObject) lole_container)))
+                            if ((bool)(PBSystemFunctions.IsValid(lole_container) | !PBSystemFunctions.IsNull((PBAny) lole_container)))
                             {
                                 // A new search replaces the flag search, so the contents query
                                 // does not also filter on the allocation field.
-                                lole_search = (PBOleObject) (PBPowerObject) ((PBExtObject) this.gobj_trim).__invoke_method(new PBString("newrecordsearch"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
+                                lole_search = (PBOleObject) (PBPowerObject) (this.gobj_trim).__invoke_method(new PBString("newrecordsearch"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
                                 if ((bool)(ls_v8_in_use == new PBString("Y")))
                                 {
                                     // The query text wraps the container's number, for example
@@ -94,20 +94,20 @@ using Sybase.PowerBuilder.Web;
                                     ls_query = (PBString) ((PBAny) new PBString("containerEx:[default:") + ((PBExtObject) lole_container)[new PBString("number"), PBBoolean.True] + (PBAny) new PBString("]"));
                                     args = new PBAny[1];
                                     args[0] = (PBAny) ls_query;
-                                    ((PBExtObject) lole_search).__invoke_method(new PBString("querystring"), new PBUInt((ushort) 1), new PBUnboundedAnyArray(args), PBBoolean.True);
+                                    lole_search.__invoke_method(new PBString("querystring"), new PBUInt((ushort) 1), new PBUnboundedAnyArray(args), PBBoolean.True);
                                 }
                                 else
-                                    ((PBExtObject) lole_search).__invoke_method(new PBString("addcontainedwithinaltclause"), new PBUInt((ushort) 2), new PBUnboundedAnyArray(new PBAny[2]
+                                    lole_search.__invoke_method(new PBString("addcontainedwithinaltclause"), new PBUInt((ushort) 2), new PBUnboundedAnyArray(new PBAny[2]
                                     {
-                  (PBAny) (PBPowerObject) lole_container,
+                  (PBAny) lole_container,
                   (PBAny) new PBBoolean(true)
                                     }), PBBoolean.True);
                                 // The result holds the records inside the container found above.
-                                lole_records = (PBOleObject) (PBPowerObject) ((PBExtObject) lole_search).__invoke_method(new PBString("getrecords"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
+                                lole_records = (PBOleObject) (PBPowerObject) (lole_search).__invoke_method(new PBString("getrecords"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
                                 ll_count = (PBLong) ((PBExtObject) lole_records)[new PBString("count"), PBBoolean.True];
                                 if ((bool)(ll_count > (PBLong) new PBInt(0)))
                                 {
-                                    ((PBExtObject) lole_records).__invoke_method(new PBString("start"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
+                                    lole_records.__invoke_method(new PBString("start"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
                                     // Items are indexed from zero, so the loop runs from 0 to
                                     // ll_count - 1. With 3 records, indexes 0, 1 and 2 are read.
                                     ll_index = (PBLong) new PBInt(0);
@@ -119,7 +119,7 @@ using Sybase.PowerBuilder.Web;
                                         // An item that is invalid or null is skipped. ll_row is
                                         // not advanced, so it leaves no gap in the returned
                                         // details.
-                                        if ((bool)(PBSystemFunctions.IsValid((PBPowerObject) lole_record) & !PBSystemFunctions.IsNull((PBAny) (PBPowerObject) lole_record)))
+                                        if ((bool)(PBSystemFunctions.IsValid(lole_record) & !PBSystemFunctions.IsNull((PBAny) lole_record)))
                                         {
                                             ll_uri = (PBLong) ((PBExtObject) lole_record)[new PBString("uri"), PBBoolean.True];
                                             ls_title = (PBString) ((PBExtObject) lole_record)[new PBString("title"), PBBoolean.True];
@@ -133,7 +133,7 @@ using Sybase.PowerBuilder.Web;
                                             ldt_inp_date = PBSystemFunctions.DateTime((PBAny) ld_created);
                                             lt_created = PBSystemFunctions.Time((PBAny) ldt_created);
                                             ldt_inp_time = PBSystemFunctions.DateTime(ld_created, lt_created);
-                                            lole_author = (PBOleObject) (PBPowerObject) ((PBExtObject) lole_record).__invoke_method(new PBString("authorloc"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
+                                            lole_author = (PBOleObject) (PBPowerObject) (lole_record).__invoke_method(new PBString("authorloc"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
                                             ls_surname = PBString.DefaultValue;
                                             ls_given_names = PBString.DefaultValue;
                                             ls_pref_title = PBString.DefaultValue;
@@ -143,7 +143,7 @@ using Sybase.PowerBuilder.Web;
                                             ls_address = PBString.DefaultValue;
                                             // Contact fields are filled only when the record has
                                             // an author location.
-                                            if ((bool)(PBSystemFunctions.IsValid((PBPowerObject) lole_author) & !PBSystemFunctions.IsNull((PBAny) (PBPowerObject) lole_author)))
+                                            if ((bool)(PBSystemFunctions.IsValid(lole_author) & !PBSystemFunctions.IsNull((PBAny) lole_author)))
                                             {
                                                 // Each author value is cut to a fixed length before
                                                 // storing: 50 for the surname, 35 for given names,
@@ -175,7 +175,7 @@ using Sybase.PowerBuilder.Web;
                                             // With autocommit off, each record's insert is
                                             // committed or rolled back on its own below.
                                             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-                                            IntPtr handle = ((PBSessionBase) PBSession.CurrentSession).rtthis;
+                                            IntPtr handle = PBSession.CurrentSession.rtthis;
                                             string[] strArray = new string[13];
                                             // The 13 SQL fragments surround the 12 bound values in
                                             // order. The values must stay in the same order as the
@@ -196,43 +196,43 @@ using Sybase.PowerBuilder.Web;
                                             strArray[12] = ",   'DOCMGMT')";
                                             IPBValue[] values1 = new IPBValue[12]
                                             {
-                (IPBValue) ll_request_id,
-                (IPBValue) ldt_inp_date,
-                (IPBValue) ldt_inp_time,
-                (IPBValue) ls_given_names,
-                (IPBValue) ls_surname,
-                (IPBValue) ls_pref_title,
-                (IPBValue) ls_telephone,
-                (IPBValue) ls_email,
-                (IPBValue) ls_mobile,
-                (IPBValue) ls_number,
-                (IPBValue) ls_title,
-                (IPBValue) ls_work
+                ll_request_id,
+                ldt_inp_date,
+                ldt_inp_time,
+                ls_given_names,
+                ls_surname,
+                ls_pref_title,
+                ls_telephone,
+                ls_email,
+                ls_mobile,
+                ls_number,
+                ls_title,
+                ls_work
                                             };
                                             DBStatement prs = new DBStatement(strArray, values1);
                                             IPBValue[] values2 = new IPBValue[12];
                                             // The values passed to Insert must line up with the
                                             // placeholders built into prs, one for one.
                                             values1 = values2;
-                                            values1[0] = (IPBValue)ll_request_id;
-                                            values1[1] = (IPBValue)ldt_inp_date;
-                                            values1[2] = (IPBValue)ldt_inp_time;
-                                            values1[3] = (IPBValue)ls_given_names;
-                                            values1[4] = (IPBValue)ls_surname;
-                                            values1[5] = (IPBValue)ls_pref_title;
-                                            values1[6] = (IPBValue)ls_telephone;
-                                            values1[7] = (IPBValue)ls_email;
-                                            values1[8] = (IPBValue)ls_mobile;
-                                            values1[9] = (IPBValue)ls_number;
-                                            values1[10] = (IPBValue)ls_title;
-                                            values1[11] = (IPBValue)ls_work;
+                                            values1[0] = ll_request_id;
+                                            values1[1] = ldt_inp_date;
+                                            values1[2] = ldt_inp_time;
+                                            values1[3] = ls_given_names;
+                                            values1[4] = ls_surname;
+                                            values1[5] = ls_pref_title;
+                                            values1[6] = ls_telephone;
+                                            values1[7] = ls_email;
+                                            values1[8] = ls_mobile;
+                                            values1[9] = ls_number;
+                                            values1[10] = ls_title;
+                                            values1[11] = ls_work;
                                             PBSQL.Insert(handle, prs, values1, c__traveller.GetCurrentApplication().sqlca);
                                             // SQLCode 0 means the insert succeeded. Only then is
                                             // the row committed, added to the result and
                                             // unflagged.
                                             if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)))
                                             {
-                                                PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                                PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                                                 // ll_row starts at 0, so the first stored request
                                                 // lands at index 1. Each Extend grows the array to
                                                 // at least that index before the field is written.
@@ -249,15 +249,15 @@ using Sybase.PowerBuilder.Web;
                                                 ((c__web_input_details) ((PBArray) la_details)[la_details.Extend((int) ll_row)]).mobile_no = ls_mobile;
                                                 ((c__web_input_details) ((PBArray) la_details)[la_details.Extend((int) ll_row)]).address_desc = ls_address;
                                                 ((c__web_input_details) ((PBArray) la_details)[la_details.Extend((int) ll_row)]).how_received = new PBString("DOCMGMT");
-                                                ((PBExtObject) lole_record).__invoke_method(new PBString("setuserfield"), new PBUInt((ushort) 2), new PBUnboundedAnyArray(new PBAny[2]
+                                                lole_record.__invoke_method(new PBString("setuserfield"), new PBUInt((ushort) 2), new PBUnboundedAnyArray(new PBAny[2]
                                                 {
-                  (PBAny) (PBPowerObject) lole_field,
+                  (PBAny) lole_field,
                   (PBAny) new PBString("N")
                                                 }), PBBoolean.True);
-                                                ((PBExtObject) lole_record).__invoke_method(new PBString("save"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
+                                                lole_record.__invoke_method(new PBString("save"), new PBUInt((ushort) 0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
                                             }
                                             else
-                                                PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                                                PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                                         }
                                         // The index advances whether or not the record was stored.
                                         ++ll_index;
@@ -265,14 +265,14 @@ using Sybase.PowerBuilder.Web;
                                 }
                             }
                         }
-                        if (!PBSystemFunctions.IsNull((PBAny) (PBPowerObject) lole_search))
-                            ((PBOmObject) lole_search).disconnectObject();
-                        if (!PBSystemFunctions.IsNull((PBAny) (PBPowerObject) lole_record))
-                            ((PBOmObject) lole_record).disconnectObject();
-                        if ((bool)(PBSystemFunctions.IsValid((PBPowerObject) lole_author) & !PBSystemFunctions.IsNull((PBAny) (PBPowerObject) lole_author)))
-                            ((PBOmObject) lole_author).disconnectObject();
-                        if (!PBSystemFunctions.IsNull((PBAny) (PBPowerObject) lole_field))
-                            ((PBOmObject) lole_field).disconnectObject();
+                        if (!PBSystemFunctions.IsNull((PBAny) lole_search))
+                            lole_search.disconnectObject();
+                        if (!PBSystemFunctions.IsNull((PBAny) lole_record))
+                            lole_record.disconnectObject();
+                        if ((bool)(PBSystemFunctions.IsValid(lole_author) & !PBSystemFunctions.IsNull((PBAny) lole_author)))
+                            lole_author.disconnectObject();
+                        if (!PBSystemFunctions.IsNull((PBAny) lole_field))
+                            lole_field.disconnectObject();
                     }
                     catch (DivideByZeroException)
                     {
@@ -298,23 +298,23 @@ using Sybase.PowerBuilder.Web;
                     cWebInputList.ws_status = (PBLong) new PBInt(0);
                     // The error text is prefixed so the caller can tell a document link failure
                     // apart.
-                    cWebInputList.ws_message = new PBString("Trim Document Link Error ") + ((PBThrowable) pbRuntimeError).GetMessage();
+                    cWebInputList.ws_message = new PBString("Trim Document Link Error ") + pbRuntimeError.GetMessage();
                 }
                 finally
                 {
                     // The COM objects are released here as well, so they are also released when an
                     // error left the inner block early.
-                    if (!PBSystemFunctions.IsNull((PBAny) (PBPowerObject) lole_search))
-                        ((PBOmObject) lole_search).disconnectObject();
-                    if (!PBSystemFunctions.IsNull((PBAny) (PBPowerObject) lole_record))
-                        ((PBOmObject) lole_record).disconnectObject();
-                    if ((bool)(PBSystemFunctions.IsValid((PBPowerObject) lole_author) & !PBSystemFunctions.IsNull((PBAny) (PBPowerObject) lole_author)))
-                        ((PBOmObject) lole_author).disconnectObject();
-                    if (!PBSystemFunctions.IsNull((PBAny) (PBPowerObject) lole_field))
-                        ((PBOmObject) lole_field).disconnectObject();
+                    if (!PBSystemFunctions.IsNull((PBAny) lole_search))
+                        lole_search.disconnectObject();
+                    if (!PBSystemFunctions.IsNull((PBAny) lole_record))
+                        lole_record.disconnectObject();
+                    if ((bool)(PBSystemFunctions.IsValid(lole_author) & !PBSystemFunctions.IsNull((PBAny) lole_author)))
+                        lole_author.disconnectObject();
+                    if (!PBSystemFunctions.IsNull((PBAny) lole_field))
+                        lole_field.disconnectObject();
                 }
             }
-            ((PBArray) cWebInputList.web_input_det).AssignFrom((PBArray) la_details);
+            cWebInputList.web_input_det.AssignFrom(la_details);
             return cWebInputList;
         }
     }

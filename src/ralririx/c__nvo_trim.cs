@@ -22,7 +22,7 @@ using Sybase.PowerBuilder;
 			PBString workgroupserverport = PBString.DefaultValue;
 			PBBoolean webmode = PBBoolean.DefaultValue;
 			PBOleObject lole_trimdbs = null;
-			c__ws_result ws_result = (c__ws_result)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
+			c__ws_result ws_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 			PBOLERuntimeError e_ole_exception = null;
 			PBOLERuntimeError exception1 = null;
 			user = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("UserId"), new PBString("None"));
@@ -32,7 +32,7 @@ using Sybase.PowerBuilder;
 			workgroupservername = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("TrimWorkGroupServerName"), new PBString(""));
 			workgroupserverport = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("TrimWorkGroupServerPort"), new PBString(""));
 			lole_trimdbs = (PBOleObject)this.CreateInstance(typeof(PBOleObject));
-			ll = (PBLong)((PBOmObject)lole_trimdbs).connectToNewObject(new PBString("TRIMSDK.Databases"));
+			ll = (PBLong)(lole_trimdbs).connectToNewObject(new PBString("TRIMSDK.Databases"));
 			// A negative return from connectToNewObject means the automation server could not be
 			// created, so integration is reported unavailable without attempting a login.
 			bool flag = !(bool)(ll < (PBLong)new PBInt(0));
@@ -49,7 +49,7 @@ using Sybase.PowerBuilder;
 					try
 					{
 						gobj_trim = (PBOleObject)this.CreateInstance(typeof(PBOleObject));
-						ll = (PBLong)((PBOmObject)gobj_trim).connectToNewObject(new PBString("TRIMSDK.Database"));
+						ll = (PBLong)(gobj_trim).connectToNewObject(new PBString("TRIMSDK.Database"));
 						flag = !(bool)(ll < (PBLong)new PBInt(0));
 						if (!flag)
 						{
@@ -63,7 +63,7 @@ using Sybase.PowerBuilder;
 						flag = !(bool)(workgroupservername != new PBString(""));
 						if (!flag)
 						{
-							((PBExtObject)gobj_trim).__invoke_method(new PBString("setaswebservice"), new PBUInt(0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
+							gobj_trim.__invoke_method(new PBString("setaswebservice"), new PBUInt(0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
 							((PBExtObject)gobj_trim)[new PBString("workgroupservername")] = (PBAny)workgroupservername;
 							// The port is set only when it is non-empty and numeric, so a bad
 							// value falls back to whatever port the object already holds.
@@ -79,7 +79,7 @@ using Sybase.PowerBuilder;
 							PBAny[] connectArgs = new PBAny[2];
 							connectArgs[0] = (PBAny)user;
 							connectArgs[1] = (PBAny)pwd;
-							((PBExtObject)pbOleObject).__invoke_method(pBString, uInt, new PBUnboundedAnyArray(connectArgs), PBBoolean.True);
+							pbOleObject.__invoke_method(pBString, uInt, new PBUnboundedAnyArray(connectArgs), PBBoolean.True);
 						}
 						else
 						{
@@ -93,7 +93,7 @@ using Sybase.PowerBuilder;
 							if (!flag)
 							{
 								database = new PBString("Default");
-								((PBExtObject)gobj_trim).__invoke_method(new PBString("setaswebservice"), new PBUInt(0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
+								gobj_trim.__invoke_method(new PBString("setaswebservice"), new PBUInt(0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
 								// With one database, an explicit DatabaseID is applied and kept
 								// only if valid; otherwise the default database is used as is and
 								// logged into when valid.
@@ -118,7 +118,7 @@ using Sybase.PowerBuilder;
 										PBAny[] connectArgs2 = new PBAny[2];
 										connectArgs2[0] = (PBAny)user;
 										connectArgs2[1] = (PBAny)pwd;
-										((PBExtObject)pbOleObject2).__invoke_method(pBString2, uInt2, new PBUnboundedAnyArray(connectArgs2), PBBoolean.True);
+										pbOleObject2.__invoke_method(pBString2, uInt2, new PBUnboundedAnyArray(connectArgs2), PBBoolean.True);
 									}
 								}
 							}
@@ -130,7 +130,7 @@ using Sybase.PowerBuilder;
 								flag = !(bool)(ls_trim_dbid != new PBString(""));
 								if (!flag)
 								{
-									((PBExtObject)gobj_trim).__invoke_method(new PBString("setaswebservice"), new PBUInt(0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
+									gobj_trim.__invoke_method(new PBString("setaswebservice"), new PBUInt(0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
 									((PBExtObject)gobj_trim)[new PBString("id")] = (PBAny)ls_trim_dbid;
 									// webmode is only assigned here; the connection decision below
 									// reads "isvalid" again rather than this value.
@@ -150,7 +150,7 @@ using Sybase.PowerBuilder;
 										// gobj_trim is replaced by the collection entry at index
 										// li; the separately created database object is not reused
 										// on this path.
-										this.gobj_trim = (PBOleObject)(PBPowerObject)((PBExtObject)lole_trimdbs).__invoke_method(new PBString("item"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[]
+										this.gobj_trim = (PBOleObject)(PBPowerObject)(lole_trimdbs).__invoke_method(new PBString("item"), new PBUInt(1), new PBUnboundedAnyArray(new PBAny[]
 										{
 											(PBAny)li
 										}), PBBoolean.True);
@@ -173,21 +173,21 @@ using Sybase.PowerBuilder;
 												PBAny[] connectArgs3 = new PBAny[2];
 												connectArgs3[0] = (PBAny)user;
 												connectArgs3[1] = (PBAny)pwd;
-												((PBExtObject)pbOleObject3).__invoke_method(pBString3, uInt3, new PBUnboundedAnyArray(connectArgs3), PBBoolean.True);
+												pbOleObject3.__invoke_method(pBString3, uInt3, new PBUnboundedAnyArray(connectArgs3), PBBoolean.True);
 											}
 											// Leaves the loop holding the matched entry, connected
 											// or not, so the status check below can inspect it;
 											// entries that did not match are released.
 											break;
 										}
-										((PBOmObject)gobj_trim).disconnectObject();
+										gobj_trim.disconnectObject();
 										li += (PBInt)1;
 										flag = (bool)(li <= li2);
 									}
 								}
 							}
 						}
-						((PBOmObject)lole_trimdbs).disconnectObject();
+						lole_trimdbs.disconnectObject();
 					}
 					catch (DivideByZeroException)
 					{
@@ -212,7 +212,7 @@ using Sybase.PowerBuilder;
 					// OLE failures during setup are turned into a -1 status with both the records
 					// system and runtime messages, rather than propagating to the caller.
 					e_ole_exception = ex.E;
-					error_msg_out = new PBString("Trim Context Connection Error. Trim Error: ") + e_ole_exception.Description + new PBString(" Powerbuilder Error: ") + ((PBThrowable)e_ole_exception).GetMessage();
+					error_msg_out = new PBString("Trim Context Connection Error. Trim Error: ") + e_ole_exception.Description + new PBString(" Powerbuilder Error: ") + e_ole_exception.GetMessage();
 					ws_result.ws_status = (PBLong)new PBInt(-1);
 					ws_result.ws_message = error_msg_out;
 					return ws_result;
@@ -235,9 +235,9 @@ using Sybase.PowerBuilder;
 							flag = !(bool)((PBBoolean)((PBExtObject)gobj_trim)[new PBString("isconnected"), PBBoolean.True] == new PBBoolean(true));
 							if (!flag)
 							{
-								((PBExtObject)gobj_trim).__invoke_method(new PBString("disconnect"), new PBUInt(0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
+								gobj_trim.__invoke_method(new PBString("disconnect"), new PBUInt(0), new PBUnboundedAnyArray(new PBAny[0]), PBBoolean.True);
 							}
-							((PBOmObject)gobj_trim).disconnectObject();
+							gobj_trim.disconnectObject();
 							((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(gobj_trim);
 							ws_result.ws_status = (PBLong)new PBInt(-1);
 							ws_result.ws_message = new PBString("Trim Context Connection Error - Connection to TRIM database [") + database + new PBString("] unsuccessful, document integration is disabled!\r\n") + new PBString("Trim Error Message: ") + err_msg + new PBString("\r\nPlease contact your system administrator");
@@ -263,7 +263,7 @@ using Sybase.PowerBuilder;
 				catch (PBOLERuntimeErrorE ex)
 				{
 					exception1 = ex.E;
-					error_msg_out = new PBString("Trim Context Connection Error. Trim Error: ") + exception1.Description + new PBString(" Powerbuilder Error: ") + ((PBThrowable)exception1).GetMessage();
+					error_msg_out = new PBString("Trim Context Connection Error. Trim Error: ") + exception1.Description + new PBString(" Powerbuilder Error: ") + exception1.GetMessage();
 					ws_result.ws_status = (PBLong)new PBInt(-1);
 					ws_result.ws_message = error_msg_out;
 				}

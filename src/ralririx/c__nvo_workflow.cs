@@ -36,22 +36,22 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 		ls_more = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString ls_add;
 		ls_add = Sybase.PowerBuilder.PBString.DefaultValue;
-		((Sybase.PowerBuilder.PBArray)il_j_ord_no).AssignFrom((Sybase.PowerBuilder.PBArray)ll_empty);
-		((Sybase.PowerBuilder.PBArray)il_j_act_id).AssignFrom((Sybase.PowerBuilder.PBArray)ll_empty);
-		((Sybase.PowerBuilder.PBArray)il_j_aft_no).AssignFrom((Sybase.PowerBuilder.PBArray)ll_empty);
-		((Sybase.PowerBuilder.PBArray)il_j_aft_id).AssignFrom((Sybase.PowerBuilder.PBArray)ll_empty);
-		((Sybase.PowerBuilder.PBArray)il_j_level).AssignFrom((Sybase.PowerBuilder.PBArray)ll_empty);
-		((Sybase.PowerBuilder.PBArray)il_j_layer).AssignFrom((Sybase.PowerBuilder.PBArray)ll_empty);
-		((Sybase.PowerBuilder.PBArray)istr_stk_type).AssignFrom((Sybase.PowerBuilder.PBArray)lstr_empty);
-		((Sybase.PowerBuilder.PBArray)istr_j_genflow_arr).AssignFrom((Sybase.PowerBuilder.PBArray)lstr_empty);
-		((Sybase.PowerBuilder.PBArray)istr_j_officer_notified).AssignFrom((Sybase.PowerBuilder.PBArray)lstr_empty);
+		il_j_ord_no.AssignFrom(ll_empty);
+		il_j_act_id.AssignFrom(ll_empty);
+		il_j_aft_no.AssignFrom(ll_empty);
+		il_j_aft_id.AssignFrom(ll_empty);
+		il_j_level.AssignFrom(ll_empty);
+		il_j_layer.AssignFrom(ll_empty);
+		istr_stk_type.AssignFrom(lstr_empty);
+		istr_j_genflow_arr.AssignFrom(lstr_empty);
+		istr_j_officer_notified.AssignFrom(lstr_empty);
 		ll_count = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		ll_a_idx = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-		ll_a_max = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBArray)il_a_ord_no);
+		ll_a_max = Sybase.PowerBuilder.PBSystemFunctions.UpperBound(il_a_ord_no);
 		ll_w_idx = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-		ll_w_max = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBArray)il_w_ord_no);
+		ll_w_max = Sybase.PowerBuilder.PBSystemFunctions.UpperBound(il_w_ord_no);
 		ll_m_idx = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-		ll_m_max = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBArray)il_m_ord_no);
+		ll_m_max = Sybase.PowerBuilder.PBSystemFunctions.UpperBound(il_m_ord_no);
 		ll_a_idx = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
 		if ((bool)(ll_a_idx <= ll_a_max)) {
 			ll_a_ord = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_a_ord_no)[ll_a_idx];
@@ -88,21 +88,21 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 					}
 				}
 				if ((bool)(ls_add == new Sybase.PowerBuilder.PBString("Y"))) {
-					ll_count = (Sybase.PowerBuilder.PBLong)(ll_count + new Sybase.PowerBuilder.PBInt(1));
-					((Sybase.PowerBuilder.PBArray)il_j_ord_no)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_ord_no).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_a_ord_no)[ll_a_idx];
-					((Sybase.PowerBuilder.PBArray)il_j_act_id)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_act_id).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_a_act_id)[ll_a_idx];
-					((Sybase.PowerBuilder.PBArray)il_j_aft_no)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_aft_no).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_a_aft_no)[ll_a_idx];
-					((Sybase.PowerBuilder.PBArray)il_j_aft_id)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_aft_id).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_a_aft_id)[ll_a_idx];
-					((Sybase.PowerBuilder.PBArray)istr_j_reqd)[((Sybase.PowerBuilder.PBUnboundedArray)istr_j_reqd).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_a_reqd)[ll_a_idx];
-					((Sybase.PowerBuilder.PBArray)istr_j_offr)[((Sybase.PowerBuilder.PBUnboundedArray)istr_j_offr).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_a_offr)[ll_a_idx];
-					((Sybase.PowerBuilder.PBArray)istr_stk_type)[((Sybase.PowerBuilder.PBUnboundedArray)istr_stk_type).Extend((int)(ll_count))] = (object)new Sybase.PowerBuilder.PBString("A");
-					((Sybase.PowerBuilder.PBArray)istr_j_final)[((Sybase.PowerBuilder.PBUnboundedArray)istr_j_final).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_a_final)[ll_a_idx];
-					((Sybase.PowerBuilder.PBArray)il_j_level)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_level).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-					((Sybase.PowerBuilder.PBArray)il_j_layer)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_layer).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-					((Sybase.PowerBuilder.PBArray)istr_j_genflow_arr)[((Sybase.PowerBuilder.PBUnboundedArray)istr_j_genflow_arr).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_a_genflow_arr)[ll_a_idx];
-					((Sybase.PowerBuilder.PBArray)istr_j_officer_notified)[((Sybase.PowerBuilder.PBUnboundedArray)istr_j_officer_notified).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_a_officer_notified)[ll_a_idx];
+					ll_count = (ll_count + new Sybase.PowerBuilder.PBInt(1));
+					((Sybase.PowerBuilder.PBArray)il_j_ord_no)[il_j_ord_no.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_a_ord_no)[ll_a_idx];
+					((Sybase.PowerBuilder.PBArray)il_j_act_id)[il_j_act_id.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_a_act_id)[ll_a_idx];
+					((Sybase.PowerBuilder.PBArray)il_j_aft_no)[il_j_aft_no.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_a_aft_no)[ll_a_idx];
+					((Sybase.PowerBuilder.PBArray)il_j_aft_id)[il_j_aft_id.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_a_aft_id)[ll_a_idx];
+					((Sybase.PowerBuilder.PBArray)istr_j_reqd)[istr_j_reqd.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_a_reqd)[ll_a_idx];
+					((Sybase.PowerBuilder.PBArray)istr_j_offr)[istr_j_offr.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_a_offr)[ll_a_idx];
+					((Sybase.PowerBuilder.PBArray)istr_stk_type)[istr_stk_type.Extend((int)(ll_count))] = new Sybase.PowerBuilder.PBString("A");
+					((Sybase.PowerBuilder.PBArray)istr_j_final)[istr_j_final.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_a_final)[ll_a_idx];
+					((Sybase.PowerBuilder.PBArray)il_j_level)[il_j_level.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
+					((Sybase.PowerBuilder.PBArray)il_j_layer)[il_j_layer.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
+					((Sybase.PowerBuilder.PBArray)istr_j_genflow_arr)[istr_j_genflow_arr.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_a_genflow_arr)[ll_a_idx];
+					((Sybase.PowerBuilder.PBArray)istr_j_officer_notified)[istr_j_officer_notified.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_a_officer_notified)[ll_a_idx];
 				}
-				ll_a_idx = (Sybase.PowerBuilder.PBLong)(ll_a_idx + new Sybase.PowerBuilder.PBInt(1));
+				ll_a_idx = (ll_a_idx + new Sybase.PowerBuilder.PBInt(1));
 				if ((bool)(ll_a_idx <= ll_a_max)) {
 					ll_a_ord = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_a_ord_no)[ll_a_idx];
 					ll_a_act = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_a_act_id)[ll_a_idx];
@@ -115,25 +115,25 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 				if ((bool)(ll_count > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0))) {
 					if ((bool)(ll_w_ord == (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_j_ord_no)[ll_count])) {
 						ls_add = new Sybase.PowerBuilder.PBString("N");
-						((Sybase.PowerBuilder.PBArray)il_j_aft_no)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_aft_no).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_w_aft_no)[ll_w_idx];
+						((Sybase.PowerBuilder.PBArray)il_j_aft_no)[il_j_aft_no.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_w_aft_no)[ll_w_idx];
 					}
 				}
 				if ((bool)(ls_add == new Sybase.PowerBuilder.PBString("Y"))) {
-					ll_count = (Sybase.PowerBuilder.PBLong)(ll_count + new Sybase.PowerBuilder.PBInt(1));
-					((Sybase.PowerBuilder.PBArray)il_j_ord_no)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_ord_no).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_w_ord_no)[ll_w_idx];
-					((Sybase.PowerBuilder.PBArray)il_j_act_id)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_act_id).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_w_act_id)[ll_w_idx];
-					((Sybase.PowerBuilder.PBArray)il_j_aft_no)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_aft_no).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_w_aft_no)[ll_w_idx];
-					((Sybase.PowerBuilder.PBArray)il_j_aft_id)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_aft_id).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_w_aft_id)[ll_w_idx];
-					((Sybase.PowerBuilder.PBArray)istr_j_reqd)[((Sybase.PowerBuilder.PBUnboundedArray)istr_j_reqd).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_w_reqd)[ll_w_idx];
-					((Sybase.PowerBuilder.PBArray)istr_j_offr)[((Sybase.PowerBuilder.PBUnboundedArray)istr_j_offr).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_w_offr)[ll_w_idx];
-					((Sybase.PowerBuilder.PBArray)istr_stk_type)[((Sybase.PowerBuilder.PBUnboundedArray)istr_stk_type).Extend((int)(ll_count))] = (object)new Sybase.PowerBuilder.PBString("W");
-					((Sybase.PowerBuilder.PBArray)istr_j_final)[((Sybase.PowerBuilder.PBUnboundedArray)istr_j_final).Extend((int)(ll_count))] = (object)new Sybase.PowerBuilder.PBString("P");
-					((Sybase.PowerBuilder.PBArray)il_j_level)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_level).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-					((Sybase.PowerBuilder.PBArray)il_j_layer)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_layer).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-					((Sybase.PowerBuilder.PBArray)istr_j_genflow_arr)[((Sybase.PowerBuilder.PBUnboundedArray)istr_j_genflow_arr).Extend((int)(ll_count))] = (object)new Sybase.PowerBuilder.PBString("");
-					((Sybase.PowerBuilder.PBArray)istr_j_officer_notified)[((Sybase.PowerBuilder.PBUnboundedArray)istr_j_officer_notified).Extend((int)(ll_count))] = (object)new Sybase.PowerBuilder.PBString("");
+					ll_count = (ll_count + new Sybase.PowerBuilder.PBInt(1));
+					((Sybase.PowerBuilder.PBArray)il_j_ord_no)[il_j_ord_no.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_w_ord_no)[ll_w_idx];
+					((Sybase.PowerBuilder.PBArray)il_j_act_id)[il_j_act_id.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_w_act_id)[ll_w_idx];
+					((Sybase.PowerBuilder.PBArray)il_j_aft_no)[il_j_aft_no.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_w_aft_no)[ll_w_idx];
+					((Sybase.PowerBuilder.PBArray)il_j_aft_id)[il_j_aft_id.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_w_aft_id)[ll_w_idx];
+					((Sybase.PowerBuilder.PBArray)istr_j_reqd)[istr_j_reqd.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_w_reqd)[ll_w_idx];
+					((Sybase.PowerBuilder.PBArray)istr_j_offr)[istr_j_offr.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_w_offr)[ll_w_idx];
+					((Sybase.PowerBuilder.PBArray)istr_stk_type)[istr_stk_type.Extend((int)(ll_count))] = new Sybase.PowerBuilder.PBString("W");
+					((Sybase.PowerBuilder.PBArray)istr_j_final)[istr_j_final.Extend((int)(ll_count))] = new Sybase.PowerBuilder.PBString("P");
+					((Sybase.PowerBuilder.PBArray)il_j_level)[il_j_level.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
+					((Sybase.PowerBuilder.PBArray)il_j_layer)[il_j_layer.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
+					((Sybase.PowerBuilder.PBArray)istr_j_genflow_arr)[istr_j_genflow_arr.Extend((int)(ll_count))] = new Sybase.PowerBuilder.PBString("");
+					((Sybase.PowerBuilder.PBArray)istr_j_officer_notified)[istr_j_officer_notified.Extend((int)(ll_count))] = new Sybase.PowerBuilder.PBString("");
 				}
-				ll_w_idx = (Sybase.PowerBuilder.PBLong)(ll_w_idx + new Sybase.PowerBuilder.PBInt(1));
+				ll_w_idx = (ll_w_idx + new Sybase.PowerBuilder.PBInt(1));
 				if ((bool)(ll_w_idx <= ll_w_max)) {
 					ll_w_ord = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_w_ord_no)[ll_w_idx];
 					ll_w_act = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_w_act_id)[ll_w_idx];
@@ -149,21 +149,21 @@ public partial class c__nvo_workflow : Sybase.PowerBuilder.PBNonVisualObject {
 					}
 				}
 				if ((bool)(ls_add == new Sybase.PowerBuilder.PBString("Y"))) {
-					ll_count = (Sybase.PowerBuilder.PBLong)(ll_count + new Sybase.PowerBuilder.PBInt(1));
-					((Sybase.PowerBuilder.PBArray)il_j_ord_no)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_ord_no).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_m_ord_no)[ll_m_idx];
-					((Sybase.PowerBuilder.PBArray)il_j_act_id)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_act_id).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_m_act_id)[ll_m_idx];
-					((Sybase.PowerBuilder.PBArray)il_j_aft_no)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_aft_no).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_m_aft_no)[ll_m_idx];
-					((Sybase.PowerBuilder.PBArray)il_j_aft_id)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_aft_id).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_m_aft_id)[ll_m_idx];
-					((Sybase.PowerBuilder.PBArray)istr_j_reqd)[((Sybase.PowerBuilder.PBUnboundedArray)istr_j_reqd).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_m_reqd)[ll_m_idx];
-					((Sybase.PowerBuilder.PBArray)istr_j_offr)[((Sybase.PowerBuilder.PBUnboundedArray)istr_j_offr).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_m_offr)[ll_m_idx];
-					((Sybase.PowerBuilder.PBArray)istr_stk_type)[((Sybase.PowerBuilder.PBUnboundedArray)istr_stk_type).Extend((int)(ll_count))] = (object)new Sybase.PowerBuilder.PBString("M");
-					((Sybase.PowerBuilder.PBArray)istr_j_final)[((Sybase.PowerBuilder.PBUnboundedArray)istr_j_final).Extend((int)(ll_count))] = (object)new Sybase.PowerBuilder.PBString("N");
-					((Sybase.PowerBuilder.PBArray)il_j_level)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_level).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-					((Sybase.PowerBuilder.PBArray)il_j_layer)[((Sybase.PowerBuilder.PBUnboundedArray)il_j_layer).Extend((int)(ll_count))] = (object)(Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
-					((Sybase.PowerBuilder.PBArray)istr_j_genflow_arr)[((Sybase.PowerBuilder.PBUnboundedArray)istr_j_genflow_arr).Extend((int)(ll_count))] = (object)new Sybase.PowerBuilder.PBString("");
-					((Sybase.PowerBuilder.PBArray)istr_j_officer_notified)[((Sybase.PowerBuilder.PBUnboundedArray)istr_j_officer_notified).Extend((int)(ll_count))] = (object)new Sybase.PowerBuilder.PBString("");
+					ll_count = (ll_count + new Sybase.PowerBuilder.PBInt(1));
+					((Sybase.PowerBuilder.PBArray)il_j_ord_no)[il_j_ord_no.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_m_ord_no)[ll_m_idx];
+					((Sybase.PowerBuilder.PBArray)il_j_act_id)[il_j_act_id.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_m_act_id)[ll_m_idx];
+					((Sybase.PowerBuilder.PBArray)il_j_aft_no)[il_j_aft_no.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_m_aft_no)[ll_m_idx];
+					((Sybase.PowerBuilder.PBArray)il_j_aft_id)[il_j_aft_id.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_m_aft_id)[ll_m_idx];
+					((Sybase.PowerBuilder.PBArray)istr_j_reqd)[istr_j_reqd.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_m_reqd)[ll_m_idx];
+					((Sybase.PowerBuilder.PBArray)istr_j_offr)[istr_j_offr.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBArray)istr_m_offr)[ll_m_idx];
+					((Sybase.PowerBuilder.PBArray)istr_stk_type)[istr_stk_type.Extend((int)(ll_count))] = new Sybase.PowerBuilder.PBString("M");
+					((Sybase.PowerBuilder.PBArray)istr_j_final)[istr_j_final.Extend((int)(ll_count))] = new Sybase.PowerBuilder.PBString("N");
+					((Sybase.PowerBuilder.PBArray)il_j_level)[il_j_level.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
+					((Sybase.PowerBuilder.PBArray)il_j_layer)[il_j_layer.Extend((int)(ll_count))] = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
+					((Sybase.PowerBuilder.PBArray)istr_j_genflow_arr)[istr_j_genflow_arr.Extend((int)(ll_count))] = new Sybase.PowerBuilder.PBString("");
+					((Sybase.PowerBuilder.PBArray)istr_j_officer_notified)[istr_j_officer_notified.Extend((int)(ll_count))] = new Sybase.PowerBuilder.PBString("");
 				}
-				ll_m_idx = (Sybase.PowerBuilder.PBLong)(ll_m_idx + new Sybase.PowerBuilder.PBInt(1));
+				ll_m_idx = (ll_m_idx + new Sybase.PowerBuilder.PBInt(1));
 				if ((bool)(ll_m_idx <= ll_m_max)) {
 					ll_m_ord = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_m_ord_no)[ll_m_idx];
 					ll_m_act = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBArray)il_m_act_id)[ll_m_idx];

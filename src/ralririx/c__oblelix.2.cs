@@ -31,7 +31,7 @@ using Sybase.PowerBuilder;
 			// The three current codes are read into this array and copied back out by index, so
 			// the order here must match the column order of the select.
 			Sybase.PowerBuilder.IPBValue [] out_request={l_service_code,l_request_code,l_function_code};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			                                    new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select service_code,request_code,function_code " +
                     " from sr_requests " +
                     "where request_id = ", 
@@ -99,7 +99,7 @@ using Sybase.PowerBuilder;
 			{
 			}
 			Sybase.PowerBuilder.IPBValue [] out_service_count={ll_count};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			                                    new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select count (service_code) " +
                    " from sr_service_types " +
                    "where service_code = ", 
@@ -130,7 +130,7 @@ using Sybase.PowerBuilder;
 			// both branches below before it is used, so only need_function matters from this
 			// select.
 			Sybase.PowerBuilder.IPBValue [] out_request_type={l_fnct_count_only,l_need_function};
-			Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+			Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 			                                    new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select request_code," +
                    "need_function " +
                    " from sr_request_types " +
@@ -177,7 +177,7 @@ using Sybase.PowerBuilder;
 			if ((bool)(function_code != new Sybase.PowerBuilder.PBString(""))) 
 			{
 				Sybase.PowerBuilder.IPBValue [] out_function_count={ll_count};
-				Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+				Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 				                                    new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select count (function_code) " +
                        " from sr_request_fncts " +
                        "where service_code = ", 
@@ -210,7 +210,7 @@ using Sybase.PowerBuilder;
 			{
 				{
 					Sybase.PowerBuilder.IPBValue [] out_function={l_oride_ind,l_fnct_count_only,l_mail_notify};
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					                                    new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select oride_ind," +
                            "count_only," +
                            "mail_notify " +
@@ -234,7 +234,7 @@ using Sybase.PowerBuilder;
 				{
 					l_oride_ind = new Sybase.PowerBuilder.PBString("N");
 					Sybase.PowerBuilder.IPBValue [] out_type={l_fnct_count_only,l_mail_notify};
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					                                    new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select count_only," +
                            "mail_notify " +
                            " from sr_request_types " +
@@ -256,7 +256,7 @@ using Sybase.PowerBuilder;
 			{
 				{
 					Sybase.PowerBuilder.IPBValue [] out_type_defaults={l_count_only,l_mail_notify};
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					                                    new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select count_only," +
                            "mail_notify " +
                            " from sr_request_types " +
@@ -305,7 +305,7 @@ using Sybase.PowerBuilder;
 				if ((bool)(l_oride_ind == new Sybase.PowerBuilder.PBString("N"))) 
 				{
 					Sybase.PowerBuilder.IPBValue [] out_profile_count={ll_profile_count};
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					                                    new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select count (*) " +
                             " from sr_req_profile " +
                             "where service_code = ", 
@@ -320,7 +320,7 @@ using Sybase.PowerBuilder;
 				else
 				{
 					Sybase.PowerBuilder.IPBValue [] out_fnct_profile_count={ll_profile_count};
-					Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,
+					Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,
 					                                    new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] { "select count (*) " +
                             " from sr_req_profile " +
                             "where service_code = ", 

@@ -14,7 +14,7 @@ public virtual c__st_rs_service functionlist(PBString service, PBString request)
     Sybase.PowerBuilder.DB.DBCursor ddc_cursor = null;
     IPBValue[] select_into;
     IPBValue[] fetch_into;
-    IntPtr rtthis = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+    IntPtr rtthis = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
     // Connects only once per instance; ib_db_save is also set so the object records that it opened
     // this connection itself.
     if (!(bool)ib_db_connection) {
@@ -64,7 +64,7 @@ public virtual c__st_rs_service functionlist(PBString service, PBString request)
                 // The counter grows before each store, so names land at 1, 2, 3 and so on, and
                 // Extend makes room for each one.
                 li_counter = (PBInt)((PBLong)li_counter + (PBLong)new PBInt(1));
-                ((PBArray)st_rs_services.service_name)[((PBUnboundedArray)st_rs_services.service_name).Extend((int)(PBLong)li_counter)] = ls_next_function;
+                ((PBArray)st_rs_services.service_name)[st_rs_services.service_name.Extend((int)(PBLong)li_counter)] = ls_next_function;
             }
             // The cursor is closed on the loop's only exit, whether it hit end of rows or an
             // error.

@@ -17,7 +17,7 @@ using Sybase.PowerBuilder;
 		/// <summary>
 		/// Starts at zero with two decimal places.
 		/// </summary>
-		public PBDecimal rate_amt = new PBDecimal(new decimal(0),(int)(2));
+		public PBDecimal rate_amt = new PBDecimal(new decimal(0),2);
 		#endregion
 
 		#region constructor

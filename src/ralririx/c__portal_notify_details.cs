@@ -95,8 +95,8 @@ using Sybase.PowerBuilder;
 			arr.Add(new PBAny(this.created_from));
 			// The arrays are boxed as PBArray so that the explicit operator can read them back at
 			// indexes 10 and 11.
-			arr.Add(new PBAny((PBArray)this.doc_path));
-			arr.Add(new PBAny((PBArray)this.attach_desc));
+			arr.Add(new PBAny(this.doc_path));
+			arr.Add(new PBAny(this.attach_desc));
 			return arr;
 		}
 		#endregion

@@ -85,7 +85,7 @@ using Sybase.PowerBuilder;
 			arr.Add(new PBAny(this.cd_status));
 			// Boxed as a PowerObject rather than unpacked, so the array always has nine entries,
 			// the last being the whole list.
-			arr.Add(new PBAny((PBPowerObject)this.pr_assoc_details));
+			arr.Add(new PBAny(this.pr_assoc_details));
 			return arr;
 		}
 

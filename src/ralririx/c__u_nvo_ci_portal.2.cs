@@ -81,7 +81,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 			
 			// The result is cloned, so later changes to the object uf_connect_sys returns do not
 			// reach lstr_db_res. Its ws_status is copied but never checked before the queries run.
-			lstr_db_res = (c__db_connection_result)PBSystemFunctions.PBClone( uf_connect_sys( "CI" ) );
+			lstr_db_res = PBSystemFunctions.PBClone( uf_connect_sys( "CI" ) );
 			ll_ws_status = lstr_db_res.ws_status;
 			// ld_nulldate is bound only into the theme search cursor.
 			ld_nulldate.SetNull( );
@@ -110,16 +110,16 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 			{ 
 				//PARENTS/OFFSPRING
 				
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 1 ) ] = new Sybase.PowerBuilder.PBString( "Control" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 2 ) ] = new Sybase.PowerBuilder.PBString( "Animal Class" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 3 ) ] = new Sybase.PowerBuilder.PBString( "Animal Type" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 4 ) ] = new Sybase.PowerBuilder.PBString( "Animal Breed" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 5 ) ] = new Sybase.PowerBuilder.PBString( "Animal Colour" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 6 ) ] = new Sybase.PowerBuilder.PBString( "Animal Name" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 7 ) ] = new Sybase.PowerBuilder.PBString( "Gender" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 8 ) ] = new Sybase.PowerBuilder.PBString( "Licence No" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 9 ) ] = new Sybase.PowerBuilder.PBString( "Status" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 10 ) ] = new Sybase.PowerBuilder.PBString( "Chip No" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 1 ) ] = new Sybase.PowerBuilder.PBString( "Control" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 2 ) ] = new Sybase.PowerBuilder.PBString( "Animal Class" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 3 ) ] = new Sybase.PowerBuilder.PBString( "Animal Type" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 4 ) ] = new Sybase.PowerBuilder.PBString( "Animal Breed" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 5 ) ] = new Sybase.PowerBuilder.PBString( "Animal Colour" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 6 ) ] = new Sybase.PowerBuilder.PBString( "Animal Name" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 7 ) ] = new Sybase.PowerBuilder.PBString( "Gender" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 8 ) ] = new Sybase.PowerBuilder.PBString( "Licence No" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 9 ) ] = new Sybase.PowerBuilder.PBString( "Status" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 10 ) ] = new Sybase.PowerBuilder.PBString( "Chip No" );
 				
 				// type_code 1 or 2 means the given record sits in key1 and the linked animals are
 				// read from key2. Any other value, null included, reverses the direction.
@@ -137,7 +137,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 					// The cursor must be opened before the first fetch and closed after the loop.
 					// Otherwise the next branch or the final Stop would run with a cursor still
 					// open.
-					Sybase.PowerBuilder.DB.PBSQL.Open( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, aniMaster );
+					Sybase.PowerBuilder.DB.PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, aniMaster );
 					
 					// Starting at 0 makes the loop run at least once, so the first fetch happens.
 					min_count = ( Sybase.PowerBuilder.PBLong )0;
@@ -150,7 +150,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 						// The array is rebuilt on each pass because Fetch writes into lv_fetch.
 						// The values are copied back into the locals just below.
 						lv_fetch = new Sybase.PowerBuilder.IPBValue[]{ll_animal_ctr, ls_animal_class, ls_animal_type, ls_breed_desc, ls_colour_desc, ls_animal_name, ls_gender, ls_licence_no, ls_disposal_desc, ls_chip_no};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, aniMaster, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
+						Sybase.PowerBuilder.DB.PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, aniMaster, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
 						ll_animal_ctr = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 0 ];
 						ls_animal_class = ( Sybase.PowerBuilder.PBString )lv_fetch[ 1 ];
 						ls_animal_type = ( Sybase.PowerBuilder.PBString )lv_fetch[ 2 ];
@@ -231,7 +231,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 					}
 					// Only animals with a disposal_desc of 'Active' or 'Moved' reach this point,
 					// because the SQL filters on it.
-					Sybase.PowerBuilder.DB.PBSQL.Close( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, aniMaster );
+					Sybase.PowerBuilder.DB.PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, aniMaster );
 				}
 				else
 				{ 
@@ -246,14 +246,14 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 					
 					// This reverse search fetches no chip number, so data10 stays unset in its
 					// rows. The "Chip No" heading is still sent.
-					Sybase.PowerBuilder.DB.PBSQL.Open( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, aniMaster );
+					Sybase.PowerBuilder.DB.PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, aniMaster );
 					
 					min_count = ( Sybase.PowerBuilder.PBLong )0;
 					
 					while( min_count == ( Sybase.PowerBuilder.PBLong )0 )
 					{ 
 						lv_fetch = new Sybase.PowerBuilder.IPBValue[]{ll_animal_ctr, ls_animal_class, ls_animal_type, ls_breed_desc, ls_colour_desc, ls_animal_name, ls_gender, ls_licence_no, ls_disposal_desc};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, aniMaster, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
+						Sybase.PowerBuilder.DB.PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, aniMaster, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
 						ll_animal_ctr = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 0 ];
 						ls_animal_class = ( Sybase.PowerBuilder.PBString )lv_fetch[ 1 ];
 						ls_animal_type = ( Sybase.PowerBuilder.PBString )lv_fetch[ 2 ];
@@ -315,7 +315,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 							( ( c__pr_assoc_details )( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.assoc_details )[ lstr_assoc_details.assoc_details.Extend( ( int )li_pos ) ] ).data9 = ls_disposal_desc;
 						}
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Close( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, aniMaster );
+					Sybase.PowerBuilder.DB.PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, aniMaster );
 				}
 			}
 			
@@ -326,9 +326,9 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 			{ 
 				//ADDRESSES
 				
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 1 ) ] = new Sybase.PowerBuilder.PBString( "Property No" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 2 ) ] = new Sybase.PowerBuilder.PBString( "Address Detail" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 3 ) ] = new Sybase.PowerBuilder.PBString( "Address Ctr" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 1 ) ] = new Sybase.PowerBuilder.PBString( "Property No" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 2 ) ] = new Sybase.PowerBuilder.PBString( "Address Detail" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 3 ) ] = new Sybase.PowerBuilder.PBString( "Address Ctr" );
 				
 				// Direction works as for animals: 1 or 2 joins address_ctr to key2 and filters on
 				// key1, any other value joins to key1 and filters on key2.
@@ -343,14 +343,14 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 						 , "    "
 					}, new Sybase.PowerBuilder.IPBValue[]{ld_date, ls_ctr, ls_type_text}, transobj );
 					
-					Sybase.PowerBuilder.DB.PBSQL.Open( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucAddress );
+					Sybase.PowerBuilder.DB.PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucAddress );
 					
 					min_count = ( Sybase.PowerBuilder.PBLong )0;
 					
 					while( min_count == ( Sybase.PowerBuilder.PBLong )0 )
 					{ 
 						lv_fetch = new Sybase.PowerBuilder.IPBValue[]{ll_ctr, ll_property_no, ls_address_detail, ls_locality_name, ls_postcode};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucAddress, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
+						Sybase.PowerBuilder.DB.PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucAddress, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
 						ll_ctr = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 0 ];
 						ll_property_no = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 1 ];
 						ls_address_detail = ( Sybase.PowerBuilder.PBString )lv_fetch[ 2 ];
@@ -364,14 +364,14 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 							// The five parallel arrays share index li_pos. They must always be
 							// extended together, or the second pass would read mismatched entries.
 							li_pos += ( Sybase.PowerBuilder.PBLong )1;
-							( ( Sybase.PowerBuilder.PBArray )ll_address_ctrs )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )ll_address_ctrs ).Extend( ( int )li_pos ) ] = ll_ctr;
-							( ( Sybase.PowerBuilder.PBArray )ll_property_nos )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )ll_property_nos ).Extend( ( int )li_pos ) ] = ll_property_no;
-							( ( Sybase.PowerBuilder.PBArray )ls_address_details )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )ls_address_details ).Extend( ( int )li_pos ) ] = ls_address_detail;
-							( ( Sybase.PowerBuilder.PBArray )ls_locality_names )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )ls_locality_names ).Extend( ( int )li_pos ) ] = ls_locality_name;
-							( ( Sybase.PowerBuilder.PBArray )ls_postcodes )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )ls_postcodes ).Extend( ( int )li_pos ) ] = ls_postcode;
+							( ( Sybase.PowerBuilder.PBArray )ll_address_ctrs )[ ll_address_ctrs.Extend( ( int )li_pos ) ] = ll_ctr;
+							( ( Sybase.PowerBuilder.PBArray )ll_property_nos )[ ll_property_nos.Extend( ( int )li_pos ) ] = ll_property_no;
+							( ( Sybase.PowerBuilder.PBArray )ls_address_details )[ ls_address_details.Extend( ( int )li_pos ) ] = ls_address_detail;
+							( ( Sybase.PowerBuilder.PBArray )ls_locality_names )[ ls_locality_names.Extend( ( int )li_pos ) ] = ls_locality_name;
+							( ( Sybase.PowerBuilder.PBArray )ls_postcodes )[ ls_postcodes.Extend( ( int )li_pos ) ] = ls_postcode;
 						}
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Close( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucAddress );
+					Sybase.PowerBuilder.DB.PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucAddress );
 				}
 				else
 				{ 
@@ -382,14 +382,14 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 						 , "    "
 					}, new Sybase.PowerBuilder.IPBValue[]{ld_date, ls_ctr, ls_type_text}, transobj );
 					
-					Sybase.PowerBuilder.DB.PBSQL.Open( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucAddress );
+					Sybase.PowerBuilder.DB.PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucAddress );
 					
 					min_count = ( Sybase.PowerBuilder.PBLong )0;
 					
 					while( min_count == ( Sybase.PowerBuilder.PBLong )0 )
 					{ 
 						lv_fetch = new Sybase.PowerBuilder.IPBValue[]{ll_ctr, ll_property_no, ls_address_detail, ls_locality_name, ls_postcode};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucAddress, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
+						Sybase.PowerBuilder.DB.PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucAddress, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
 						ll_ctr = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 0 ];
 						ll_property_no = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 1 ];
 						ls_address_detail = ( Sybase.PowerBuilder.PBString )lv_fetch[ 2 ];
@@ -401,14 +401,14 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 						if( min_count == ( Sybase.PowerBuilder.PBLong )0 )
 						{ 
 							li_pos += ( Sybase.PowerBuilder.PBLong )1;
-							( ( Sybase.PowerBuilder.PBArray )ll_address_ctrs )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )ll_address_ctrs ).Extend( ( int )li_pos ) ] = ll_ctr;
-							( ( Sybase.PowerBuilder.PBArray )ll_property_nos )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )ll_property_nos ).Extend( ( int )li_pos ) ] = ll_property_no;
-							( ( Sybase.PowerBuilder.PBArray )ls_address_details )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )ls_address_details ).Extend( ( int )li_pos ) ] = ls_address_detail;
-							( ( Sybase.PowerBuilder.PBArray )ls_locality_names )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )ls_locality_names ).Extend( ( int )li_pos ) ] = ls_locality_name;
-							( ( Sybase.PowerBuilder.PBArray )ls_postcodes )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )ls_postcodes ).Extend( ( int )li_pos ) ] = ls_postcode;
+							( ( Sybase.PowerBuilder.PBArray )ll_address_ctrs )[ ll_address_ctrs.Extend( ( int )li_pos ) ] = ll_ctr;
+							( ( Sybase.PowerBuilder.PBArray )ll_property_nos )[ ll_property_nos.Extend( ( int )li_pos ) ] = ll_property_no;
+							( ( Sybase.PowerBuilder.PBArray )ls_address_details )[ ls_address_details.Extend( ( int )li_pos ) ] = ls_address_detail;
+							( ( Sybase.PowerBuilder.PBArray )ls_locality_names )[ ls_locality_names.Extend( ( int )li_pos ) ] = ls_locality_name;
+							( ( Sybase.PowerBuilder.PBArray )ls_postcodes )[ ls_postcodes.Extend( ( int )li_pos ) ] = ls_postcode;
 						}
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Close( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucAddress );
+					Sybase.PowerBuilder.DB.PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucAddress );
 				}
 				// The number of collected addresses sets how many rows the second pass builds. If
 				// nothing was found, UpperBound is 0 and the loop does not run.
@@ -466,15 +466,15 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 			{ 
 				//RAM APPLICATIONS
 				
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 1 ) ] = new Sybase.PowerBuilder.PBString( "Process Ctr" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 2 ) ] = new Sybase.PowerBuilder.PBString( "Parent Ctr" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 3 ) ] = new Sybase.PowerBuilder.PBString( "Primary Group" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 4 ) ] = new Sybase.PowerBuilder.PBString( "Primary Category" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 5 ) ] = new Sybase.PowerBuilder.PBString( "Ram Id" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 6 ) ] = new Sybase.PowerBuilder.PBString( "Year" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 7 ) ] = new Sybase.PowerBuilder.PBString( "Ram No." );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 8 ) ] = new Sybase.PowerBuilder.PBString( "Decision" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 9 ) ] = new Sybase.PowerBuilder.PBString( "Status" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 1 ) ] = new Sybase.PowerBuilder.PBString( "Process Ctr" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 2 ) ] = new Sybase.PowerBuilder.PBString( "Parent Ctr" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 3 ) ] = new Sybase.PowerBuilder.PBString( "Primary Group" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 4 ) ] = new Sybase.PowerBuilder.PBString( "Primary Category" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 5 ) ] = new Sybase.PowerBuilder.PBString( "Ram Id" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 6 ) ] = new Sybase.PowerBuilder.PBString( "Year" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 7 ) ] = new Sybase.PowerBuilder.PBString( "Ram No." );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 8 ) ] = new Sybase.PowerBuilder.PBString( "Decision" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 9 ) ] = new Sybase.PowerBuilder.PBString( "Status" );
 				
 				// Direction works as for animals: 1 or 2 reads linked applications from key2, any
 				// other value reads them from key1.
@@ -489,7 +489,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 						 , "    "
 					}, new Sybase.PowerBuilder.IPBValue[]{ld_date, ls_ctr, ls_type_text}, transobj );
 					
-					Sybase.PowerBuilder.DB.PBSQL.Open( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, ramApplicationProcess );
+					Sybase.PowerBuilder.DB.PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ramApplicationProcess );
 					
 					min_count = ( Sybase.PowerBuilder.PBLong )0;
 					
@@ -499,7 +499,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 						// data6 and data7. The parent counter is not null-checked, so the String
 						// of a null value is stored as it is.
 						lv_fetch = new Sybase.PowerBuilder.IPBValue[]{ll_ctr, ll_ram_parent_ctr, ls_primary_group, ls_primary_category, ls_ram_id, ll_year, ll_ram_number, ls_decision, ls_status};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, ramApplicationProcess, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
+						Sybase.PowerBuilder.DB.PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ramApplicationProcess, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
 						ll_ctr = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 0 ];
 						ll_ram_parent_ctr = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 1 ];
 						ls_primary_group = ( Sybase.PowerBuilder.PBString )lv_fetch[ 2 ];
@@ -546,7 +546,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 							( ( c__pr_assoc_details )( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.assoc_details )[ lstr_assoc_details.assoc_details.Extend( ( int )li_pos ) ] ).data9 = ls_status;
 						}
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Close( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, ramApplicationProcess );
+					Sybase.PowerBuilder.DB.PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ramApplicationProcess );
 				}
 				else
 				{ 
@@ -559,14 +559,14 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 						 , "    "
 					}, new Sybase.PowerBuilder.IPBValue[]{ld_date, ls_ctr, ls_type_text}, transobj );
 					
-					Sybase.PowerBuilder.DB.PBSQL.Open( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, ramApplicationProcess );
+					Sybase.PowerBuilder.DB.PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ramApplicationProcess );
 					
 					min_count = ( Sybase.PowerBuilder.PBLong )0;
 					
 					while( min_count == ( Sybase.PowerBuilder.PBLong )0 )
 					{ 
 						lv_fetch = new Sybase.PowerBuilder.IPBValue[]{ll_ctr, ll_ram_parent_ctr, ls_primary_group, ls_primary_category, ls_ram_id, ll_year, ll_ram_number, ls_decision, ls_status};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, ramApplicationProcess, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
+						Sybase.PowerBuilder.DB.PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ramApplicationProcess, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
 						ll_ctr = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 0 ];
 						ll_ram_parent_ctr = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 1 ];
 						ls_primary_group = ( Sybase.PowerBuilder.PBString )lv_fetch[ 2 ];
@@ -613,7 +613,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 							( ( c__pr_assoc_details )( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.assoc_details )[ lstr_assoc_details.assoc_details.Extend( ( int )li_pos ) ] ).data9 = ls_status;
 						}
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Close( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, ramApplicationProcess );
+					Sybase.PowerBuilder.DB.PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ramApplicationProcess );
 				}
 			}
 			
@@ -623,13 +623,13 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 			{ 
 				//DEBTORS
 				
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 1 ) ] = new Sybase.PowerBuilder.PBString( "Debtor Ctr" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 2 ) ] = new Sybase.PowerBuilder.PBString( "Debtor No" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 3 ) ] = new Sybase.PowerBuilder.PBString( "Debtor Type" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 4 ) ] = new Sybase.PowerBuilder.PBString( "Credit Status" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 5 ) ] = new Sybase.PowerBuilder.PBString( "Term In Days" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 6 ) ] = new Sybase.PowerBuilder.PBString( "Credit Limit" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 7 ) ] = new Sybase.PowerBuilder.PBString( "Current Balance" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 1 ) ] = new Sybase.PowerBuilder.PBString( "Debtor Ctr" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 2 ) ] = new Sybase.PowerBuilder.PBString( "Debtor No" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 3 ) ] = new Sybase.PowerBuilder.PBString( "Debtor Type" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 4 ) ] = new Sybase.PowerBuilder.PBString( "Credit Status" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 5 ) ] = new Sybase.PowerBuilder.PBString( "Term In Days" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 6 ) ] = new Sybase.PowerBuilder.PBString( "Credit Limit" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 7 ) ] = new Sybase.PowerBuilder.PBString( "Current Balance" );
 				
 				// Direction works as for animals: 1 or 2 reads linked debtor accounts from key2,
 				// any other value reads them from key1.
@@ -644,14 +644,14 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 						 , "    "
 					}, new Sybase.PowerBuilder.IPBValue[]{ld_date, ls_ctr, ls_type_text}, transobj );
 					
-					Sybase.PowerBuilder.DB.PBSQL.Open( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, debAccount );
+					Sybase.PowerBuilder.DB.PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, debAccount );
 					
 					min_count = ( Sybase.PowerBuilder.PBLong )0;
 					
 					while( min_count == ( Sybase.PowerBuilder.PBLong )0 )
 					{ 
 						lv_fetch = new Sybase.PowerBuilder.IPBValue[]{ll_ctr, ls_debtor_no, ls_debtor_type, ls_status, ll_terms_in_days, ldec_credit_limit, ldec_current_balance};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, debAccount, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Decimal, Sybase.PowerBuilder.PBDataType.Decimal}, lv_fetch );
+						Sybase.PowerBuilder.DB.PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, debAccount, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Decimal, Sybase.PowerBuilder.PBDataType.Decimal}, lv_fetch );
 						ll_ctr = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 0 ];
 						ls_debtor_no = ( Sybase.PowerBuilder.PBString )lv_fetch[ 1 ];
 						ls_debtor_type = ( Sybase.PowerBuilder.PBString )lv_fetch[ 2 ];
@@ -700,7 +700,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 							( ( c__pr_assoc_details )( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.assoc_details )[ lstr_assoc_details.assoc_details.Extend( ( int )li_pos ) ] ).data7 = ls_temp;
 						}
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Close( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, debAccount );
+					Sybase.PowerBuilder.DB.PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, debAccount );
 				}
 				else
 				{ 
@@ -713,14 +713,14 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 						 , "    "
 					}, new Sybase.PowerBuilder.IPBValue[]{ld_date, ls_ctr, ls_type_text}, transobj );
 					
-					Sybase.PowerBuilder.DB.PBSQL.Open( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, debAccount );
+					Sybase.PowerBuilder.DB.PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, debAccount );
 					
 					min_count = ( Sybase.PowerBuilder.PBLong )0;
 					
 					while( min_count == ( Sybase.PowerBuilder.PBLong )0 )
 					{ 
 						lv_fetch = new Sybase.PowerBuilder.IPBValue[]{ll_ctr, ls_debtor_no, ls_debtor_type, ls_status, ll_terms_in_days, ldec_credit_limit, ldec_current_balance};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, debAccount, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Decimal, Sybase.PowerBuilder.PBDataType.Decimal}, lv_fetch );
+						Sybase.PowerBuilder.DB.PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, debAccount, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.Decimal, Sybase.PowerBuilder.PBDataType.Decimal}, lv_fetch );
 						ll_ctr = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 0 ];
 						ls_debtor_no = ( Sybase.PowerBuilder.PBString )lv_fetch[ 1 ];
 						ls_debtor_type = ( Sybase.PowerBuilder.PBString )lv_fetch[ 2 ];
@@ -765,7 +765,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 							( ( c__pr_assoc_details )( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.assoc_details )[ lstr_assoc_details.assoc_details.Extend( ( int )li_pos ) ] ).data7 = ls_temp;
 						}
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Close( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, debAccount );
+					Sybase.PowerBuilder.DB.PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, debAccount );
 				}
 			}
 			
@@ -775,11 +775,11 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 			{ 
 				//PROPERTIES
 				
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 1 ) ] = new Sybase.PowerBuilder.PBString( "Property No" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 2 ) ] = new Sybase.PowerBuilder.PBString( "Assessment No" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 3 ) ] = new Sybase.PowerBuilder.PBString( "Bank Ref No" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 4 ) ] = new Sybase.PowerBuilder.PBString( "Charge Balance" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 5 ) ] = new Sybase.PowerBuilder.PBString( "Status" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 1 ) ] = new Sybase.PowerBuilder.PBString( "Property No" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 2 ) ] = new Sybase.PowerBuilder.PBString( "Assessment No" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 3 ) ] = new Sybase.PowerBuilder.PBString( "Bank Ref No" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 4 ) ] = new Sybase.PowerBuilder.PBString( "Charge Balance" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 5 ) ] = new Sybase.PowerBuilder.PBString( "Status" );
 				
 				// Direction works as for animals: 1 or 2 reads linked properties from key2, any
 				// other value reads them from key1.
@@ -793,7 +793,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 						 , "    "
 					}, new Sybase.PowerBuilder.IPBValue[]{ls_ctr, ls_type_text}, transobj );
 					
-					Sybase.PowerBuilder.DB.PBSQL.Open( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucProperty );
+					Sybase.PowerBuilder.DB.PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucProperty );
 					
 					min_count = ( Sybase.PowerBuilder.PBLong )0;
 					
@@ -802,7 +802,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 						// charge_balance is fetched as a string and passed on unformatted, unlike
 						// the debtor amounts.
 						lv_fetch = new Sybase.PowerBuilder.IPBValue[]{ll_property_no, ls_assessment_no, ll_bank_reference_no, ls_status, ls_charge_balance};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucProperty, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
+						Sybase.PowerBuilder.DB.PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucProperty, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
 						ll_property_no = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 0 ];
 						ls_assessment_no = ( Sybase.PowerBuilder.PBString )lv_fetch[ 1 ];
 						ll_bank_reference_no = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 2 ];
@@ -833,7 +833,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 							( ( c__pr_assoc_details )( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.assoc_details )[ lstr_assoc_details.assoc_details.Extend( ( int )li_pos ) ] ).data5 = ls_status;
 						}
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Close( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucProperty );
+					Sybase.PowerBuilder.DB.PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucProperty );
 				}
 				else
 				{ 
@@ -845,14 +845,14 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 						 , "    "
 					}, new Sybase.PowerBuilder.IPBValue[]{ls_ctr, ls_type_text}, transobj );
 					
-					Sybase.PowerBuilder.DB.PBSQL.Open( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucProperty );
+					Sybase.PowerBuilder.DB.PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucProperty );
 					
 					min_count = ( Sybase.PowerBuilder.PBLong )0;
 					
 					while( min_count == ( Sybase.PowerBuilder.PBLong )0 )
 					{ 
 						lv_fetch = new Sybase.PowerBuilder.IPBValue[]{ll_property_no, ls_assessment_no, ll_bank_reference_no, ls_status, ls_charge_balance};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucProperty, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
+						Sybase.PowerBuilder.DB.PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucProperty, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
 						ll_property_no = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 0 ];
 						ls_assessment_no = ( Sybase.PowerBuilder.PBString )lv_fetch[ 1 ];
 						ll_bank_reference_no = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 2 ];
@@ -883,7 +883,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 							( ( c__pr_assoc_details )( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.assoc_details )[ lstr_assoc_details.assoc_details.Extend( ( int )li_pos ) ] ).data5 = ls_status;
 						}
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Close( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucProperty );
+					Sybase.PowerBuilder.DB.PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucProperty );
 				}
 			}
 			
@@ -893,14 +893,14 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 			{ 
 				//SPECIAL RATES
 				
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 1 ) ] = new Sybase.PowerBuilder.PBString( "Property No" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 2 ) ] = new Sybase.PowerBuilder.PBString( "Basic Units" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 3 ) ] = new Sybase.PowerBuilder.PBString( "Estimate Cost" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 4 ) ] = new Sybase.PowerBuilder.PBString( "Actual Cost" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 5 ) ] = new Sybase.PowerBuilder.PBString( "Principal Amt" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 6 ) ] = new Sybase.PowerBuilder.PBString( "Interest Amt" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 7 ) ] = new Sybase.PowerBuilder.PBString( "Installment Amt" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 8 ) ] = new Sybase.PowerBuilder.PBString( "Additional Charges" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 1 ) ] = new Sybase.PowerBuilder.PBString( "Property No" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 2 ) ] = new Sybase.PowerBuilder.PBString( "Basic Units" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 3 ) ] = new Sybase.PowerBuilder.PBString( "Estimate Cost" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 4 ) ] = new Sybase.PowerBuilder.PBString( "Actual Cost" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 5 ) ] = new Sybase.PowerBuilder.PBString( "Principal Amt" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 6 ) ] = new Sybase.PowerBuilder.PBString( "Interest Amt" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 7 ) ] = new Sybase.PowerBuilder.PBString( "Installment Amt" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 8 ) ] = new Sybase.PowerBuilder.PBString( "Additional Charges" );
 				
 				// Direction works as for animals: 1 or 2 reads from key2, any other value reads
 				// from key1.
@@ -914,14 +914,14 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 						 , "    "
 					}, new Sybase.PowerBuilder.IPBValue[]{ls_ctr, ls_type_text}, transobj );
 					
-					Sybase.PowerBuilder.DB.PBSQL.Open( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucProperty );
+					Sybase.PowerBuilder.DB.PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucProperty );
 					
 					min_count = ( Sybase.PowerBuilder.PBLong )0;
 					
 					while( min_count == ( Sybase.PowerBuilder.PBLong )0 )
 					{ 
 						lv_fetch = new Sybase.PowerBuilder.IPBValue[]{ll_property_no, ls_assessment_no, ll_bank_reference_no, ls_status, ls_charge_balance};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucProperty, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
+						Sybase.PowerBuilder.DB.PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucProperty, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
 						ll_property_no = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 0 ];
 						ls_assessment_no = ( Sybase.PowerBuilder.PBString )lv_fetch[ 1 ];
 						ll_bank_reference_no = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 2 ];
@@ -952,7 +952,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 							( ( c__pr_assoc_details )( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.assoc_details )[ lstr_assoc_details.assoc_details.Extend( ( int )li_pos ) ] ).data5 = ls_status;
 						}
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Close( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucProperty );
+					Sybase.PowerBuilder.DB.PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucProperty );
 				}
 				else
 				{ 
@@ -964,14 +964,14 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 						 , "    "
 					}, new Sybase.PowerBuilder.IPBValue[]{ls_ctr, ls_type_text}, transobj );
 					
-					Sybase.PowerBuilder.DB.PBSQL.Open( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucProperty );
+					Sybase.PowerBuilder.DB.PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucProperty );
 					
 					min_count = ( Sybase.PowerBuilder.PBLong )0;
 					
 					while( min_count == ( Sybase.PowerBuilder.PBLong )0 )
 					{ 
 						lv_fetch = new Sybase.PowerBuilder.IPBValue[]{ll_property_no, ls_assessment_no, ll_bank_reference_no, ls_status, ls_charge_balance};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucProperty, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
+						Sybase.PowerBuilder.DB.PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucProperty, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
 						ll_property_no = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 0 ];
 						ls_assessment_no = ( Sybase.PowerBuilder.PBString )lv_fetch[ 1 ];
 						ll_bank_reference_no = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 2 ];
@@ -1002,7 +1002,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 							( ( c__pr_assoc_details )( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.assoc_details )[ lstr_assoc_details.assoc_details.Extend( ( int )li_pos ) ] ).data5 = ls_status;
 						}
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Close( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucProperty );
+					Sybase.PowerBuilder.DB.PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucProperty );
 				}
 			}
 			
@@ -1010,11 +1010,11 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 			{ 
 				//THEMES
 				
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 1 ) ] = new Sybase.PowerBuilder.PBString( "Theme No" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 2 ) ] = new Sybase.PowerBuilder.PBString( "Theme Type" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 3 ) ] = new Sybase.PowerBuilder.PBString( "Theme Desc" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 4 ) ] = new Sybase.PowerBuilder.PBString( "Status" );
-				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ ( ( Sybase.PowerBuilder.PBUnboundedArray )lstr_assoc_details.field_txt ).Extend( 5 ) ] = new Sybase.PowerBuilder.PBString( "Synopsis" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 1 ) ] = new Sybase.PowerBuilder.PBString( "Theme No" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 2 ) ] = new Sybase.PowerBuilder.PBString( "Theme Type" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 3 ) ] = new Sybase.PowerBuilder.PBString( "Theme Desc" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 4 ) ] = new Sybase.PowerBuilder.PBString( "Status" );
+				( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.field_txt )[ lstr_assoc_details.field_txt.Extend( 5 ) ] = new Sybase.PowerBuilder.PBString( "Synopsis" );
 				
 				// Data1 holds theme_no, not the theme_ctr that links the association. The fetched
 				// counter is not placed in the row.
@@ -1031,14 +1031,14 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 					
 					// This direction binds the null ld_nulldate, so only associations with no end
 					// date match. The reverse search below compares with getdate() instead.
-					Sybase.PowerBuilder.DB.PBSQL.Open( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucTheme );
+					Sybase.PowerBuilder.DB.PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucTheme );
 					
 					min_count = ( Sybase.PowerBuilder.PBLong )0;
 					
 					while( min_count == ( Sybase.PowerBuilder.PBLong )0 )
 					{ 
 						lv_fetch = new Sybase.PowerBuilder.IPBValue[]{ll_ctr, ls_theme_type, ls_theme_desc, ll_theme_no, ls_status, ls_synopsis};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucTheme, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
+						Sybase.PowerBuilder.DB.PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucTheme, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
 						ll_ctr = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 0 ];
 						ls_theme_type = ( Sybase.PowerBuilder.PBString )lv_fetch[ 1 ];
 						ls_theme_desc = ( Sybase.PowerBuilder.PBString )lv_fetch[ 2 ];
@@ -1075,7 +1075,7 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 							( ( c__pr_assoc_details )( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.assoc_details )[ lstr_assoc_details.assoc_details.Extend( ( int )li_pos ) ] ).data5 = ls_synopsis;
 						}
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Close( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucTheme );
+					Sybase.PowerBuilder.DB.PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucTheme );
 				}
 				else
 				{ 
@@ -1089,14 +1089,14 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 					
 					// The reverse theme search also returns associations whose end date is still
 					// in the future.
-					Sybase.PowerBuilder.DB.PBSQL.Open( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucTheme );
+					Sybase.PowerBuilder.DB.PBSQL.Open( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucTheme );
 					
 					min_count = ( Sybase.PowerBuilder.PBLong )0;
 					
 					while( min_count == ( Sybase.PowerBuilder.PBLong )0 )
 					{ 
 						lv_fetch = new Sybase.PowerBuilder.IPBValue[]{ll_ctr, ls_theme_type, ls_theme_desc, ll_theme_no, ls_status, ls_synopsis};
-						Sybase.PowerBuilder.DB.PBSQL.Fetch( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucTheme, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
+						Sybase.PowerBuilder.DB.PBSQL.Fetch( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucTheme, new Sybase.PowerBuilder.DB.DBStatement( new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false ), new Sybase.PowerBuilder.DB.DBOutputVarInfo( false )}, Sybase.PowerBuilder.DB.DBFetchDirection.Next ), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.Long, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String}, lv_fetch );
 						ll_ctr = ( Sybase.PowerBuilder.PBLong )lv_fetch[ 0 ];
 						ls_theme_type = ( Sybase.PowerBuilder.PBString )lv_fetch[ 1 ];
 						ls_theme_desc = ( Sybase.PowerBuilder.PBString )lv_fetch[ 2 ];
@@ -1133,13 +1133,13 @@ using DateTimeStyles = System.Globalization.DateTimeStyles;
 							( ( c__pr_assoc_details )( ( Sybase.PowerBuilder.PBArray )lstr_assoc_details.assoc_details )[ lstr_assoc_details.assoc_details.Extend( ( int )li_pos ) ] ).data5 = ls_synopsis;
 						}
 					}
-					Sybase.PowerBuilder.DB.PBSQL.Close( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, nucTheme );
+					Sybase.PowerBuilder.DB.PBSQL.Close( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, nucTheme );
 				}
 			}
 			
 			// Stop ends the transaction on transobj once all cursors are closed. It runs for every
 			// key, including one that matched no branch.
-			Sybase.PowerBuilder.DB.PBSQL.Stop( ( ( Sybase.PowerBuilder.PBSessionBase )Sybase.PowerBuilder.Web.PBSession.CurrentSession ).rtthis, transobj );
+			Sybase.PowerBuilder.DB.PBSQL.Stop( Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, transobj );
 			
 			// Headings and rows are returned even when no row was found. In that case
 			// assoc_details is empty and field_txt still holds the headings.

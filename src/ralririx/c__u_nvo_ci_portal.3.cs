@@ -41,9 +41,9 @@ using Sybase.PowerBuilder.Web;
             li_name_ctr = a_params.name_ctr;
             // Counts the rows added so far and serves as the 1-based index of the next detail row.
             li_rows = (PBLong)new PBInt(0);
-            ((PBArray)lpr_assoc_details.field_txt)[((PBUnboundedArray)lpr_assoc_details.field_txt).Extend(1)] = (PBString)new PBString("Type");
-            ((PBArray)lpr_assoc_details.field_txt)[((PBUnboundedArray)lpr_assoc_details.field_txt).Extend(2)] = (PBString)new PBString("Date");
-            ((PBArray)lpr_assoc_details.field_txt)[((PBUnboundedArray)lpr_assoc_details.field_txt).Extend(3)] = (PBString)new PBString("Status");
+            ((PBArray)lpr_assoc_details.field_txt)[lpr_assoc_details.field_txt.Extend(1)] = new PBString("Type");
+            ((PBArray)lpr_assoc_details.field_txt)[lpr_assoc_details.field_txt.Extend(2)] = new PBString("Date");
+            ((PBArray)lpr_assoc_details.field_txt)[lpr_assoc_details.field_txt.Extend(3)] = new PBString("Status");
             li_cnt = (PBLong)new PBInt(0);
             // name_ctr is passed as a bound value, so it is appended after the "name_ctr ="
             // fragment and is never spliced into the text. Only notices whose application_desc is
@@ -80,26 +80,26 @@ using Sybase.PowerBuilder.Web;
                 if ((bool)(li_cnt == (PBLong)new PBInt(0)))
                 {
                     li_rows += (PBLong)new PBInt(1);
-                    ((c__pr_assoc_details)(((PBArray)lpr_assoc_details.assoc_details)[lpr_assoc_details.assoc_details.Extend((int)li_rows)])).data1 = (PBString)(ls_type_key);
+                    ((c__pr_assoc_details)(((PBArray)lpr_assoc_details.assoc_details)[lpr_assoc_details.assoc_details.Extend((int)li_rows)])).data1 = ls_type_key;
                     // An empty status and a null date mark a notice with no print date. Formatting
                     // a null date gives a null Date cell.
-                    if ((bool)((bool)PBSystemFunctions.IsNull((PBAny)ldt_date_printed)))
+                    if ((bool)PBSystemFunctions.IsNull((PBAny)ldt_date_printed))
                     {
-                        ls_status = (PBString)new PBString("");
+                        ls_status = new PBString("");
                         // The date variable is reused across rows, so it is cleared here. Without
                         // this, an unprinted notice would show the previous row's date.
                         ldate_date_printed.SetNull();
                     }
                     else
                     {
-                        ls_status = (PBString)new PBString("Printed");
+                        ls_status = new PBString("Printed");
                         // Only the day part is kept. The "dd-mmm-yyyy" format shows a two-digit
                         // day, a three-letter month and a four-digit year, joined by hyphens.
-                        ldate_date_printed = (PBDate)PBSystemFunctions.Date((PBAny)ldt_date_printed);
+                        ldate_date_printed = PBSystemFunctions.Date((PBAny)ldt_date_printed);
                     }
 
-                    ((c__pr_assoc_details)(((PBArray)lpr_assoc_details.assoc_details)[lpr_assoc_details.assoc_details.Extend((int)li_rows)])).data2 = (PBString)(PBSystemFunctions.String((PBAny)ldate_date_printed, new PBString("dd-mmm-yyyy")));
-                    ((c__pr_assoc_details)(((PBArray)lpr_assoc_details.assoc_details)[lpr_assoc_details.assoc_details.Extend((int)li_rows)])).data3 = (PBString)(ls_status);
+                    ((c__pr_assoc_details)(((PBArray)lpr_assoc_details.assoc_details)[lpr_assoc_details.assoc_details.Extend((int)li_rows)])).data2 = PBSystemFunctions.String((PBAny)ldate_date_printed, new PBString("dd-mmm-yyyy"));
+                    ((c__pr_assoc_details)(((PBArray)lpr_assoc_details.assoc_details)[lpr_assoc_details.assoc_details.Extend((int)li_rows)])).data3 = ls_status;
                 }
                 // Keep fetching while rows arrive. The first non-zero code leaves the loop with
                 // whatever rows were gathered.
@@ -112,7 +112,7 @@ using Sybase.PowerBuilder.Web;
 
             // The cursor is closed on every exit from the loop, including after a fetch error.
             PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_notices_name);
-            return (c__pr_assoc_details_list)(lpr_assoc_details);
+            return lpr_assoc_details;
         }
 
         /// <summary>
@@ -151,9 +151,9 @@ using Sybase.PowerBuilder.Web;
             // column.
             li_table_no = PBSystemFunctions.Long((PBAny)a_params.property_no);
             li_rows = (PBLong)new PBInt(0);
-            ((PBArray)lpr_assoc_details.field_txt)[((PBUnboundedArray)lpr_assoc_details.field_txt).Extend(1)] = (PBString)new PBString("Type");
-            ((PBArray)lpr_assoc_details.field_txt)[((PBUnboundedArray)lpr_assoc_details.field_txt).Extend(2)] = (PBString)new PBString("Date");
-            ((PBArray)lpr_assoc_details.field_txt)[((PBUnboundedArray)lpr_assoc_details.field_txt).Extend(3)] = (PBString)new PBString("Status");
+            ((PBArray)lpr_assoc_details.field_txt)[lpr_assoc_details.field_txt.Extend(1)] = new PBString("Type");
+            ((PBArray)lpr_assoc_details.field_txt)[lpr_assoc_details.field_txt.Extend(2)] = new PBString("Date");
+            ((PBArray)lpr_assoc_details.field_txt)[lpr_assoc_details.field_txt.Extend(3)] = new PBString("Status");
             li_cnt = (PBLong)new PBInt(0);
             // Only notices whose application_desc is 'Rates' are read. table_no is bound as a
             // value and ordered by print date, newest first.
@@ -187,22 +187,22 @@ using Sybase.PowerBuilder.Web;
                 if ((bool)(li_cnt == (PBLong)new PBInt(0)))
                 {
                     li_rows += (PBLong)new PBInt(1);
-                    ((c__pr_assoc_details)(((PBArray)lpr_assoc_details.assoc_details)[lpr_assoc_details.assoc_details.Extend((int)li_rows)])).data1 = (PBString)(ls_type_key);
-                    if ((bool)((bool)PBSystemFunctions.IsNull((PBAny)ldt_date_printed)))
+                    ((c__pr_assoc_details)(((PBArray)lpr_assoc_details.assoc_details)[lpr_assoc_details.assoc_details.Extend((int)li_rows)])).data1 = ls_type_key;
+                    if ((bool)PBSystemFunctions.IsNull((PBAny)ldt_date_printed))
                     {
-                        ls_status = (PBString)new PBString("");
+                        ls_status = new PBString("");
                         // This clear stops a printed notice's date from carrying into a later
                         // unprinted row.
                         ldate_date_printed.SetNull();
                     }
                     else
                     {
-                        ls_status = (PBString)new PBString("Printed");
-                        ldate_date_printed = (PBDate)PBSystemFunctions.Date((PBAny)ldt_date_printed);
+                        ls_status = new PBString("Printed");
+                        ldate_date_printed = PBSystemFunctions.Date((PBAny)ldt_date_printed);
                     }
 
-                    ((c__pr_assoc_details)(((PBArray)lpr_assoc_details.assoc_details)[lpr_assoc_details.assoc_details.Extend((int)li_rows)])).data2 = (PBString)(PBSystemFunctions.String((PBAny)ldate_date_printed, new PBString("dd-mmm-yyyy")));
-                    ((c__pr_assoc_details)(((PBArray)lpr_assoc_details.assoc_details)[lpr_assoc_details.assoc_details.Extend((int)li_rows)])).data3 = (PBString)(ls_status);
+                    ((c__pr_assoc_details)(((PBArray)lpr_assoc_details.assoc_details)[lpr_assoc_details.assoc_details.Extend((int)li_rows)])).data2 = PBSystemFunctions.String((PBAny)ldate_date_printed, new PBString("dd-mmm-yyyy"));
+                    ((c__pr_assoc_details)(((PBArray)lpr_assoc_details.assoc_details)[lpr_assoc_details.assoc_details.Extend((int)li_rows)])).data3 = ls_status;
                 }
                 // Continue only after a successful fetch. End of data or an error returns the rows
                 // collected so far.
@@ -216,6 +216,6 @@ using Sybase.PowerBuilder.Web;
             // Runs after the loop on every path, so the cursor is always released before
             // returning.
             PBSQL.Close(PBSession.CurrentSession.rtthis, cursor_notices);
-            return (c__pr_assoc_details_list)(lpr_assoc_details);
+            return lpr_assoc_details;
         }
     }

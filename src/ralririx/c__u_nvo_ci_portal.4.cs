@@ -28,7 +28,7 @@ using Sybase.PowerBuilder.Web;
 			c__db_connection_result lstr_properties=(c__db_connection_result)(((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__db_connection_result)));
 			// The connection result is cloned, and only its ws_status is read. A value of zero
 			// means the CI connection is usable and the checks may run.
-			lstr_properties = (c__db_connection_result)(PBSystemFunctions.PBClone(uf_connect_sys(new PBString("CI"))));
+			lstr_properties = PBSystemFunctions.PBClone(uf_connect_sys(new PBString("CI")));
 			ll_sqlcode = lstr_properties.ws_status;
 			// These status codes filter both the attribute and the memo checks. Changing them
 			// changes which records count as linked.

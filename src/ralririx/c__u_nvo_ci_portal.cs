@@ -35,7 +35,7 @@ using Sybase.PowerBuilder.DB;
 			// overwriting earlier summaries. For example, a list holding 5 entries receives its
 			// first theme entry at index 6.
 			xx = PBSystemFunctions.UpperBound(ist_assoc_list.assoc_sum_det);
-			if((object)cs_ci == null)
+			if(cs_ci == null)
 			{
 				string __DBVARPrefix_c1 = "__DBVARPrefix_c1";
 				string[] __DBText_c1;
@@ -44,7 +44,7 @@ using Sybase.PowerBuilder.DB;
 				// database server's present time.
 				__DBText_c1 = new string[] {"   Select nucAssociation.association_type,nucAssociationControl.identity1_description,Count (*),nucAssociationControl.related_table2    From nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociation.association_type = nucAssociationControl.association_type    and nucAssociationControl.related_table1 = 'nuctheme'    and nucAssociation.key1 = ", 
 				@"    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description    ORDER BY nucAssociationControl.identity1_description    "};
-				cs_ci = new DBCursor(__DBVARPrefix_c1, __DBText_c1, new IPBValue[] { (IPBValue)property_no }, transobj);
+				cs_ci = new DBCursor(__DBVARPrefix_c1, __DBText_c1, new IPBValue[] { property_no }, transobj);
 			}
 			PBSQL.Open(PBSession.CurrentSession.rtthis, cs_ci);
 			// Zero means the last fetch returned a row. Any other SQLCode ends the loop, whether
@@ -56,7 +56,7 @@ using Sybase.PowerBuilder.DB;
 				
 				// The output slots are filled positionally from the four selected columns, in
 				// select order: association_type, description, count, then related table.
-				IPBValue[] __DBFetch0 = new IPBValue[4] { (IPBValue)table, (IPBValue)type_desc, (IPBValue)cnt, (IPBValue)type_text };
+				IPBValue[] __DBFetch0 = new IPBValue[4] { table, type_desc, cnt, type_text };
 				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cs_ci, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.String }, __DBFetch0);
 				table = (PBString)__DBFetch0[0];
 				type_desc = (PBString)__DBFetch0[1];
@@ -88,7 +88,7 @@ using Sybase.PowerBuilder.DB;
 			// The cursor must be closed before the next group opens, since all four groups share
 			// transobj.
 			PBSQL.Close(PBSession.CurrentSession.rtthis, cs_ci);
-			if((object)cs_ci_future == null)
+			if(cs_ci_future == null)
 			{
 				string __DBVARPrefix_c2 = "__DBVARPrefix_c2";
 				string[] __DBText_c2;
@@ -96,7 +96,7 @@ using Sybase.PowerBuilder.DB;
 				// has no end-date condition.
 				__DBText_c2 = new string[] {"   Select nucAssociation.association_type,nucAssociationControl.identity1_description,Count (*),nucAssociationControl.related_table2    From nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociation.association_type = nucAssociationControl.association_type    and nucAssociationControl.related_table1 = 'nuctheme'    and nucAssociation.key1 = ", 
 				@"    and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description    ORDER BY nucAssociationControl.identity1_description    "};
-				cs_ci_future = new DBCursor(__DBVARPrefix_c2, __DBText_c2, new IPBValue[] { (IPBValue)property_no }, transobj);
+				cs_ci_future = new DBCursor(__DBVARPrefix_c2, __DBText_c2, new IPBValue[] { property_no }, transobj);
 			}
 			// xx carries over from the previous group, so these entries follow the current key1
 			// entries without a gap.
@@ -105,7 +105,7 @@ using Sybase.PowerBuilder.DB;
 			while (rows_2831 == 0)
 			{
 				
-				IPBValue[] __DBFetch1 = new IPBValue[4] { (IPBValue)table, (IPBValue)type_desc, (IPBValue)cnt, (IPBValue)type_text };
+				IPBValue[] __DBFetch1 = new IPBValue[4] { table, type_desc, cnt, type_text };
 				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cs_ci_future, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.String }, __DBFetch1);
 				table = (PBString)__DBFetch1[0];
 				type_desc = (PBString)__DBFetch1[1];
@@ -128,7 +128,7 @@ using Sybase.PowerBuilder.DB;
 				}
 			}
 			PBSQL.Close(PBSession.CurrentSession.rtthis, cs_ci_future);
-			if((object)cs_crp == null)
+			if(cs_crp == null)
 			{
 				string __DBVARPrefix_c3 = "__DBVARPrefix_c3";
 				string[] __DBText_c3;
@@ -137,7 +137,7 @@ using Sybase.PowerBuilder.DB;
 				// identity2_description and related_table1.
 				__DBText_c3 = new string[] {"   Select nucAssociation.association_type,nucAssociationControl.identity2_description,Count (*),nucAssociationControl.related_table1    From nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociation.association_type = nucAssociationControl.association_type    where nucAssociationControl.related_table2 = 'nuctheme'    and nucAssociation.key2 = ", 
 				@"    and (nucAssociation.date_ended is null or nucAssociation.date_ended > getdate ())   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description    ORDER BY nucAssociationControl.identity2_description    "};
-				cs_crp = new DBCursor(__DBVARPrefix_c3, __DBText_c3, new IPBValue[] { (IPBValue)property_no }, transobj);
+				cs_crp = new DBCursor(__DBVARPrefix_c3, __DBText_c3, new IPBValue[] { property_no }, transobj);
 			}
 			PBSQL.Open(PBSession.CurrentSession.rtthis, cs_crp);
 			// Each group has its own loop flag starting at 0, so the previous group's end code
@@ -146,7 +146,7 @@ using Sybase.PowerBuilder.DB;
 			while (rows_2879 == 0)
 			{
 				
-				IPBValue[] __DBFetch2 = new IPBValue[4] { (IPBValue)table, (IPBValue)type_desc, (IPBValue)cnt, (IPBValue)type_text };
+				IPBValue[] __DBFetch2 = new IPBValue[4] { table, type_desc, cnt, type_text };
 				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cs_crp, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.String }, __DBFetch2);
 				table = (PBString)__DBFetch2[0];
 				type_desc = (PBString)__DBFetch2[1];
@@ -169,7 +169,7 @@ using Sybase.PowerBuilder.DB;
 				}
 			}
 			PBSQL.Close(PBSession.CurrentSession.rtthis, cs_crp);
-			if((object)cs_crp_future == null)
+			if(cs_crp_future == null)
 			{
 				string __DBVARPrefix_c4 = "__DBVARPrefix_c4";
 				string[] __DBText_c4;
@@ -177,14 +177,14 @@ using Sybase.PowerBuilder.DB;
 				// later than the present time.
 				__DBText_c4 = new string[] {"   Select nucAssociation.association_type,nucAssociationControl.identity2_description,Count (*),nucAssociationControl.related_table1    From nucAssociation (NOLOCK)   join nucAssociationControl (NOLOCK)on nucAssociation.association_type = nucAssociationControl.association_type    where nucAssociationControl.related_table2 = 'nuctheme'    and nucAssociation.key2 = ", 
 				@"    and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table1,nucAssociation.association_type,nucAssociationControl.identity2_description    ORDER BY nucAssociationControl.identity2_description    "};
-				cs_crp_future = new DBCursor(__DBVARPrefix_c4, __DBText_c4, new IPBValue[] { (IPBValue)property_no }, transobj);
+				cs_crp_future = new DBCursor(__DBVARPrefix_c4, __DBText_c4, new IPBValue[] { property_no }, transobj);
 			}
 			PBSQL.Open(PBSession.CurrentSession.rtthis, cs_crp_future);
 			rows_2927 = 0;
 			while (rows_2927 == 0)
 			{
 				
-				IPBValue[] __DBFetch3 = new IPBValue[4] { (IPBValue)table, (IPBValue)type_desc, (IPBValue)cnt, (IPBValue)type_text };
+				IPBValue[] __DBFetch3 = new IPBValue[4] { table, type_desc, cnt, type_text };
 				PBSQL.Fetch(PBSession.CurrentSession.rtthis, cs_crp_future, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.Int, PBDataType.String }, __DBFetch3);
 				table = (PBString)__DBFetch3[0];
 				type_desc = (PBString)__DBFetch3[1];

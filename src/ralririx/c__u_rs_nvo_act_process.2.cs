@@ -127,7 +127,7 @@ using Sybase.PowerBuilder.Web;
 				// bind values. Both arrays must keep the same order as the placeholders in the
 				// where clause.
 				IPBValue[] ps = new IPBValue[] {base_lab_num}, ph_parms1 = new IPBValue[] {service_code, request_code, our_own_code}, ph_parms2 = new IPBValue[] {service_code, request_code, our_own_code};
-				PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBStatement)new DBStatement((DBStatement)new DBStatement(new string[] {"select assign_code "+
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select assign_code "+
 				"    from sr_actn_reqd_code "+
 				"   where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_name = '**Phone**' "}, ph_parms1), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), ph_parms2, ps, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				// When no row matches, the output stays null and is normalised to an empty string
@@ -140,7 +140,7 @@ using Sybase.PowerBuilder.Web;
 				if (upper_notif == new PBString(@"L"))
 				{
 					IPBValue[] ps = new IPBValue[] {base_lab_num}, ph_parms1 = new IPBValue[] {service_code, request_code, our_own_code}, ph_parms2 = new IPBValue[] {service_code, request_code, our_own_code};
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBStatement)new DBStatement((DBStatement)new DBStatement(new string[] {"select assign_code "+
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select assign_code "+
 					"    from sr_actn_reqd_code "+
 					"   where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_name = '**Letter**' "}, ph_parms1), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), ph_parms2, ps, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					base_lab_num = (PBString)ps[0];
@@ -151,7 +151,7 @@ using Sybase.PowerBuilder.Web;
 					if (upper_notif == new PBString(@"P"))
 					{
 						IPBValue[] ps = new IPBValue[] {base_lab_num}, ph_parms1 = new IPBValue[] {service_code, request_code, our_own_code}, ph_parms2 = new IPBValue[] {service_code, request_code, our_own_code};
-						PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBStatement)new DBStatement((DBStatement)new DBStatement(new string[] {"select assign_code "+
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select assign_code "+
 						"    from sr_actn_reqd_code "+
 						"   where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_name = '**In Person**' "}, ph_parms1), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), ph_parms2, ps, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 						base_lab_num = (PBString)ps[0];
@@ -271,17 +271,17 @@ using Sybase.PowerBuilder.Web;
 				IPBValue[] ph_parms3 = new IPBValue[] {service_code, request_code, our_own_code, base_lab_num, dummy_label, escalation_ind, if_over_days, if_over_hrs, if_under_days, if_under_hrs, over_act_off, over_res_off, over_sup_off, over_inp_off, over_oth_off, under_act_off, under_res_off, under_sup_off, under_inp_off, under_oth_off, atime_act_off, atime_res_off, atime_sup_off, atime_inp_off, atime_oth_off, over_log, under_log, atime_log, esc1_up_priority, esc1_priority, esc2_act_off, esc2_res_off, esc2_sup_off, esc2_inp_off, esc2_oth_off, esc2_log, esc2_esc_ind, esc2_over_days, esc2_over_hrs, esc2_up_priority, esc2_priority, esc3_act_off, esc3_res_off, esc3_sup_off, esc3_inp_off, esc3_oth_off, esc3_log, esc3_esc_ind, esc3_over_days, esc3_over_hrs, esc3_up_priority, esc3_priority, esc4_act_off, esc4_res_off, esc4_sup_off, esc4_inp_off, esc4_oth_off, esc4_log, esc4_esc_ind, esc4_over_days, esc4_over_hrs, esc4_up_priority, esc4_priority, esc5_act_off, esc5_res_off, esc5_sup_off, esc5_inp_off, esc5_oth_off, esc5_log, esc5_esc_ind, esc5_over_days, esc5_over_hrs, esc5_up_priority, esc5_priority, priority_code, action_format, active_ind, allow_man_ind};
 				// A separate copy of the values is passed to the insert alongside ph_parms3.
 				IPBValue[] ps = (IPBValue[])ph_parms3.Clone();
-				PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBStatement)new DBStatement(insert_parts, ph_parms3), ps, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(insert_parts, ph_parms3), ps, c__traveller.GetCurrentApplication().sqlca);
 				// Only SQLCode 0 counts as success. On success the action row is committed before
 				// the completion entry is checked.
 				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
 				{
-					PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					lstr_answer.ws_message = base_lab_num;
 					IPBValue[] ps_out = new IPBValue[] {action_name}, ph_parms = new IPBValue[] {service_code, request_code, our_own_code, base_lab_num}, ph_parms_in = new IPBValue[] {service_code, request_code, our_own_code, base_lab_num};
 					// This looks for an existing 'NORESPONSE' completion entry under the new
 					// assign code.
-					PBSQL.Select(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBStatement)new DBStatement((DBStatement)new DBStatement(new string[] {"select action_name "+
+					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select action_name "+
 					"    from sr_actn_comp_code "+
 					"   Where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_code = ", "    and action_code = 'NORESPONSE' "}, ph_parms), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), ph_parms_in, ps_out, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 					action_name = (PBString)ps_out[0];
@@ -294,7 +294,7 @@ using Sybase.PowerBuilder.Web;
 						// The entry is inserted with fixed values: 'Not Started Yet', status OPEN,
 						// active "Y", manual "A", and the true/false, note and new-request flags
 						// all "N".
-						PBSQL.Insert(((PBSessionBase) PBSession.CurrentSession).rtthis, (DBStatement)new DBStatement(new string[] {"insert into sr_actn_comp_code "+
+						PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] {"insert into sr_actn_comp_code "+
 						"(service_code,request_code,function_code,assign_code,action_code,action_name,status_code,active_ind,allow_man_ind,true_false_ind,note_ind,new_request_ind)   Values (", ",", ",", ",", ",'NORESPONSE','Not Started Yet','OPEN','Y','A','N','N','N')"}, ph_parms4), ph_parms5, c__traveller.GetCurrentApplication().sqlca);
 						// Auto-commit is switched back on before SQLCode is read. The check below
 						// still uses the result of the insert.
@@ -304,14 +304,14 @@ using Sybase.PowerBuilder.Web;
 							// The action row was already committed earlier, so a failure here
 							// leaves that row in place without its completion entry. The method
 							// then returns status -1.
-							PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 						else
 						{
 							sql_err_text = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-							PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							lstr_answer.ws_status = (PBLong)new PBInt(-1);
-							lstr_answer.ws_message = (PBString)(new PBString("The following SQL error occured whilst trying to insert the 'Not Started Yet' Action completed entry: \r\n") + sql_err_text);
+							lstr_answer.ws_message = (new PBString("The following SQL error occured whilst trying to insert the 'Not Started Yet' Action completed entry: \r\n") + sql_err_text);
 							return lstr_answer;
 						}
 					}
@@ -339,8 +339,8 @@ using Sybase.PowerBuilder.Web;
 					// it.
 					sql_err_text = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 					lstr_answer.ws_status = (PBLong)new PBInt(-1);
-					lstr_answer.ws_message = (PBString)(new PBString(@"Error - inserting notification ") + dummy_label + new PBString(@"SQL Error: ") + sql_err_text);
-					PBSQL.Rollback(((PBSessionBase) PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					lstr_answer.ws_message = (new PBString(@"Error - inserting notification ") + dummy_label + new PBString(@"SQL Error: ") + sql_err_text);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 			return lstr_answer;

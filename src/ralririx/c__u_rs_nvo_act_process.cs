@@ -229,7 +229,7 @@ using Sybase.PowerBuilder.DB;
                         "select include_sat,include_sun,include_hols,include_shols     from sr_req_manual_act    where request_id = ",
                         "    and position_no = ",
                         " " },
-                    new IPBValue[] { (IPBValue)ll_req_id, (IPBValue)li_pos_no },
+                    new IPBValue[] { ll_req_id, li_pos_no },
                     ref ls_sat, ref ls_sun, ref ls_hol, ref ls_shol);
             if (ll_reccnt != 0)
             {
@@ -240,7 +240,7 @@ using Sybase.PowerBuilder.DB;
                             "    and function_code = ",
                             "    and position_no = ",
                             " " },
-                        new IPBValue[] { (IPBValue)ls_service, (IPBValue)ls_request, (IPBValue)ls_function, (IPBValue)li_pos_no },
+                        new IPBValue[] { ls_service, ls_request, ls_function, li_pos_no },
                         ref ls_sat, ref ls_sun, ref ls_hol, ref ls_shol);
                 if (ll_reccnt != 0)
                 {
@@ -253,7 +253,7 @@ using Sybase.PowerBuilder.DB;
                                 "    and function_code = ",
                                 "    and position_no = ",
                                 " " },
-                            new IPBValue[] { (IPBValue)ls_service, (IPBValue)ls_request, (IPBValue)ls_blank_func, (IPBValue)li_pos_no },
+                            new IPBValue[] { ls_service, ls_request, ls_blank_func, li_pos_no },
                             ref ls_sat, ref ls_sun, ref ls_hol, ref ls_shol);
                 }
             }
@@ -288,7 +288,7 @@ using Sybase.PowerBuilder.DB;
         /// </summary>
         private PBLong uf_select_inc_inds(string[] a_sql, IPBValue[] a_args, ref PBString a_sat, ref PBString a_sun, ref PBString a_hol, ref PBString a_shol)
         {
-            IPBValue[] lv_out = new IPBValue[] { (IPBValue)a_sat, (IPBValue)a_sun, (IPBValue)a_hol, (IPBValue)a_shol };
+            IPBValue[] lv_out = new IPBValue[] { a_sat, a_sun, a_hol, a_shol };
             DBOutputVarInfo[] lo_info = new DBOutputVarInfo[] {
                 new DBOutputVarInfo(false),
                 new DBOutputVarInfo(false),
@@ -297,7 +297,7 @@ using Sybase.PowerBuilder.DB;
             DBStatement lo_stmt = new DBStatement(new DBStatement(a_sql, a_args), lo_info);
             PBDataType[] lt_types = new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String };
             
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lo_stmt, a_args, lv_out, lt_types, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lo_stmt, a_args, lv_out, lt_types, c__traveller.GetCurrentApplication().sqlca);
             a_sat = (PBString)lv_out[0];
             a_sun = (PBString)lv_out[1];
             a_hol = (PBString)lv_out[2];
@@ -326,17 +326,17 @@ using Sybase.PowerBuilder.DB;
                         "   select cal_date    from sr_cal_dates    where cal_code = ",
                         "    and cal_date > ",
                         "    order by cal_date asc " },
-                    new IPBValue[] { (IPBValue)ls_code, (IPBValue)ld_date },
+                    new IPBValue[] { ls_code, ld_date },
                     c__traveller.GetCurrentApplication().sqlca);
-            PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_cal);
-            IPBValue[] lv_out = new IPBValue[] { (IPBValue)ldt_next };
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_cal);
+            IPBValue[] lv_out = new IPBValue[] { ldt_next };
             DBStatement lo_fetch = new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next);
             // Only the first row is fetched; the ascending order makes it the earliest later date.
-            PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_cal, lo_fetch, new PBDataType[] { PBDataType.DateTime }, lv_out);
+            PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_cal, lo_fetch, new PBDataType[] { PBDataType.DateTime }, lv_out);
             ldt_next = (PBDateTime)lv_out[0];
             // The code is captured before closing the cursor, since the close changes it.
             ll_reccnt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-            PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, lc_cal);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_cal);
             if (ll_reccnt == 0)
             {
                 ld_date = PBSystemFunctions.Date((ldt_next));

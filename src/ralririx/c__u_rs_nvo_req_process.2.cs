@@ -234,15 +234,15 @@ using Sybase.PowerBuilder.DB;
 				"   select cal_date    from sr_cal_dates    where cal_code = ",
 				"    and cal_date > ",
 				"    order by cal_date asc "},new IPBValue[] {ls_code,ld_date},c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,(DBDeclaration)sqlfunc);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,sqlfunc);
 			IPBValue[] lv_into = new IPBValue[] {ldt_next_cal_date};
 			// Only the first row is fetched. The ascending order makes it the nearest later date.
-			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,(DBDeclaration)sqlfunc,new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)},DBFetchDirection.Next),new PBDataType[] {PBDataType.DateTime},lv_into);
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,sqlfunc,new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)},DBFetchDirection.Next),new PBDataType[] {PBDataType.DateTime},lv_into);
 			ldt_next_cal_date = (PBDateTime)lv_into[0];
 			ll_SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			// The SQLCode is read before Close, so the fetch result is tested and not the close
 			// result.
-			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,(DBDeclaration)sqlfunc);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,sqlfunc);
 			if (ll_SQLCode == 0)
 			{
 				ld_date = PBSystemFunctions.Date(ldt_next_cal_date);
@@ -275,12 +275,12 @@ using Sybase.PowerBuilder.DB;
 				"   select cal_date    from sr_cal_dates    where cal_code = ",
 				"    and cal_date < ",
 				"    order by cal_date desc "},new IPBValue[] {ls_code,ld_date},c__traveller.GetCurrentApplication().sqlca);
-			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,(DBDeclaration)sqlfunc);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,sqlfunc);
 			IPBValue[] lv_into = new IPBValue[] {ldt_prev_cal_date};
-			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,(DBDeclaration)sqlfunc,new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)},DBFetchDirection.Next),new PBDataType[] {PBDataType.DateTime},lv_into);
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,sqlfunc,new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false)},DBFetchDirection.Next),new PBDataType[] {PBDataType.DateTime},lv_into);
 			ldt_prev_cal_date = (PBDateTime)lv_into[0];
 			ll_SQLCode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,(DBDeclaration)sqlfunc);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,sqlfunc);
 			if (ll_SQLCode == 0)
 			{
 				ld_date = PBSystemFunctions.Date(ldt_prev_cal_date);

@@ -94,7 +94,7 @@ using Sybase.PowerBuilder;
 					#endregion
 
 					#region Sequence Line  : 30
-					((PBArray)il_day_cnt)[(Sybase.PowerBuilder.PBLong)li_day] = (object)ll_dec;
+					((PBArray)il_day_cnt)[(Sybase.PowerBuilder.PBLong)li_day] = ll_dec;
 					#endregion
 				} while ((bool)((PBLong)li_day < (PBLong)new Sybase.PowerBuilder.PBInt(7)));
 				#endregion
@@ -127,22 +127,22 @@ using Sybase.PowerBuilder;
 
 				#region Sequence Line  : 6
 				__ptr_objs_ = new IPBValue[1];
-				__ptr_objs_[0] = (IPBValue)ll_tot;
-				nint __db_0 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				__ptr_objs_[0] = ll_tot;
+				nint __db_0 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				string[] __sql_0 = new string[4];
 				__sql_0[0] = "select Count (*)    from sr_cal_dates    where cal_code = ";
 				__sql_0[1] = "    and cal_date >= ";
 				__sql_0[2] = "    and cal_date <= ";
 				__sql_0[3] = " ";
 				__ptr_objs_1 = new IPBValue[3];
-				__ptr_objs_1[0] = (IPBValue)istr_cal_code;
-				__ptr_objs_1[1] = (IPBValue)ldt_from_time;
-				__ptr_objs_1[2] = (IPBValue)ldt_to_time;
+				__ptr_objs_1[0] = istr_cal_code;
+				__ptr_objs_1[1] = ldt_from_time;
+				__ptr_objs_1[2] = ldt_to_time;
 				Sybase.PowerBuilder.DB.DBStatement __stmt_0 = new Sybase.PowerBuilder.DB.DBStatement(__sql_0, __ptr_objs_1);
 				Sybase.PowerBuilder.DB.DBOutputVarInfo[] __dboutpvars0 = new Sybase.PowerBuilder.DB.DBOutputVarInfo[1];
 				__dboutpvars0[0] = new Sybase.PowerBuilder.DB.DBOutputVarInfo(false);
 				Sybase.PowerBuilder.DB.PBSQL.Select(__db_0, new Sybase.PowerBuilder.DB.DBStatement(__stmt_0, __dboutpvars0), new IPBValue[] {
-						(IPBValue)istr_cal_code, (IPBValue)ldt_from_time, (IPBValue)ldt_to_time} , __ptr_objs_, new PBDataType[] {
+						istr_cal_code, ldt_from_time, ldt_to_time} , __ptr_objs_, new PBDataType[] {
 						PBDataType.Int}, c__traveller.GetCurrentApplication().sqlca);
 				ll_tot = (PBLong)__ptr_objs_[0];
 				#endregion
@@ -150,12 +150,12 @@ using Sybase.PowerBuilder;
 				#region Sequence Line  : 48
 				// The cursor is declared only once per call. It selects the same rows the count
 				// used, in date order.
-				if ((bool)((ldc_cur == null)))
+				if ((ldc_cur == null))
 				{
 					__ptr_objs_2 = new IPBValue[3];
-					__ptr_objs_2[0] = (IPBValue)istr_cal_code;
-					__ptr_objs_2[1] = (IPBValue)ldt_from_time;
-					__ptr_objs_2[2] = (IPBValue)ldt_to_time;
+					__ptr_objs_2[0] = istr_cal_code;
+					__ptr_objs_2[1] = ldt_from_time;
+					__ptr_objs_2[2] = ldt_to_time;
 					ldc_cur = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c6", new string[] {
 							"   select cal_date    from sr_cal_dates    where cal_code = ", "    and cal_date >= ", "    and cal_date <= ", "    order by cal_date asc "
 							}, __ptr_objs_2, c__traveller.GetCurrentApplication().sqlca);
@@ -163,7 +163,7 @@ using Sybase.PowerBuilder;
 				#endregion
 
 				#region Sequence Line  : 54
-				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_cur);
+				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_cur);
 				#endregion
 
 				#region Sequence Line  : 56
@@ -177,8 +177,8 @@ using Sybase.PowerBuilder;
 				{
 					#region Sequence Line  : 6
 					__ptr_objs_ = new IPBValue[1];
-					__ptr_objs_[0] = (IPBValue)ldt_date;
-					nint __db_1 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					__ptr_objs_[0] = ldt_date;
+					nint __db_1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBCursor __dc_0 = ldc_cur;
 					PBDataType[] __dbcoltypes1 = new PBDataType[1];
 					__dbcoltypes1[0] = PBDataType.Date;
@@ -238,7 +238,7 @@ using Sybase.PowerBuilder;
 							}
 
 							#region Sequence Line  : 92
-							((PBArray)il_day_cnt)[(Sybase.PowerBuilder.PBLong)li_day_no] = (object)((PBLong)(object)((PBArray)il_day_cnt)[(Sybase.PowerBuilder.PBLong)li_day_no] + (PBLong)new Sybase.PowerBuilder.PBInt(1));
+							((PBArray)il_day_cnt)[(Sybase.PowerBuilder.PBLong)li_day_no] = ((PBLong)(object)((PBArray)il_day_cnt)[(Sybase.PowerBuilder.PBLong)li_day_no] + (PBLong)new Sybase.PowerBuilder.PBInt(1));
 							#endregion
 						}
 
@@ -250,7 +250,7 @@ using Sybase.PowerBuilder;
 				#endregion
 
 				#region Sequence Line  : 98
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_cur);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_cur);
 				#endregion
 			}
 
@@ -271,11 +271,11 @@ using Sybase.PowerBuilder;
 				#endregion
 
 				#region Sequence Line  : 104
-				if ((bool)((ldc_cur_sdate == null)))
+				if ((ldc_cur_sdate == null))
 				{
 					__ptr_objs_2 = new IPBValue[2];
-					__ptr_objs_2[0] = (IPBValue)ldt_tofrom;
-					__ptr_objs_2[1] = (IPBValue)ldt_to;
+					__ptr_objs_2[0] = ldt_tofrom;
+					__ptr_objs_2[1] = ldt_to;
 					// Only date types 'H' (holiday) and 'S' (special holiday) are read. All other
 					// special dates are ignored.
 					ldc_cur_sdate = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c8", new string[] {
@@ -285,7 +285,7 @@ using Sybase.PowerBuilder;
 				#endregion
 
 				#region Sequence Line  : 110
-				Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_cur_sdate);
+				Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_cur_sdate);
 				#endregion
 
 				#region Sequence Line  : 112
@@ -299,11 +299,11 @@ using Sybase.PowerBuilder;
 				{
 					#region Sequence Line  : 6
 					__ptr_objs_ = new IPBValue[4];
-					__ptr_objs_[0] = (IPBValue)ldt_date;
-					__ptr_objs_[1] = (IPBValue)ls_date_type;
-					__ptr_objs_[2] = (IPBValue)ldt_from_time;
-					__ptr_objs_[3] = (IPBValue)ldt_to_time;
-					nint __db_3 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					__ptr_objs_[0] = ldt_date;
+					__ptr_objs_[1] = ls_date_type;
+					__ptr_objs_[2] = ldt_from_time;
+					__ptr_objs_[3] = ldt_to_time;
+					nint __db_3 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					Sybase.PowerBuilder.DB.DBCursor __dc_2 = ldc_cur_sdate;
 					Sybase.PowerBuilder.DB.PBSQL.Fetch(__db_3, __dc_2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[4] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)
 							}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[] {
@@ -343,7 +343,7 @@ using Sybase.PowerBuilder;
 						#endregion
 						{
 							#region Sequence Line  : 134
-							((PBArray)il_day_cnt)[(Sybase.PowerBuilder.PBLong)li_day_no] = (object)((PBLong)(object)((PBArray)il_day_cnt)[(Sybase.PowerBuilder.PBLong)li_day_no] - (PBLong)new Sybase.PowerBuilder.PBInt(1));
+							((PBArray)il_day_cnt)[(Sybase.PowerBuilder.PBLong)li_day_no] = ((PBLong)(object)((PBArray)il_day_cnt)[(Sybase.PowerBuilder.PBLong)li_day_no] - (PBLong)new Sybase.PowerBuilder.PBInt(1));
 							#endregion
 						}
 					}
@@ -351,7 +351,7 @@ using Sybase.PowerBuilder;
 				#endregion
 
 				#region Sequence Line  : 138
-				Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ldc_cur_sdate);
+				Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ldc_cur_sdate);
 				#endregion
 			}
 			#region Sequence Line  : 143

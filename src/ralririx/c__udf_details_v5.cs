@@ -61,7 +61,7 @@ using Sybase.PowerBuilder;
 			result.action_required_code = this.action_required_code;
 			// The array is cloned rather than shared so that changing act_udfs on the copy leaves
 			// the original's list untouched; the other fields are assigned as is.
-			result.act_udfs = (PBUnboundedArray) ((PBArray) this.act_udfs).Clone();
+			result.act_udfs = (PBUnboundedArray) (this.act_udfs).Clone();
 			result.showtext_inline = this.showtext_inline;
 			result.show_text = this.show_text;
 			return result;

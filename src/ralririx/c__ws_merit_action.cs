@@ -38,7 +38,7 @@ using Sybase.PowerBuilder.Web;
 			c__login_result loginResult = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 			c__st_rs_code_ret codeRet = (c__st_rs_code_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
 			c__nvo_suspend_activate suspendActivate = null;
-			loginResult = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			loginResult = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			validated = loginResult.validated;
 			loginStatus = loginResult.ws_status;
 			loginMessage = loginResult.ws_message;
@@ -69,7 +69,7 @@ using Sybase.PowerBuilder.Web;
 				selectValues[3] = responsibleCode;
 				// Reads the current assignment for the action; if no row matches or the select
 				// fails, an error is returned and nothing further is written.
-				Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+				Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 				{
 					"select status_code,outcome_date,outcome_time,responsible_code     from sr_assigned_to    where action_id = ",
 					" "
@@ -126,7 +126,7 @@ using Sybase.PowerBuilder.Web;
 				// is not undone by a later rollback.
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 				statusText = new PBString("SUSPENDED");
-				Sybase.PowerBuilder.DB.PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]
+				Sybase.PowerBuilder.DB.PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]
 				{
 					"update sr_assigned_to    SET status_code = ",
 					"    WHERE action_id = ",
@@ -143,7 +143,7 @@ using Sybase.PowerBuilder.Web;
 				succeeded = (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0));
 				if (succeeded)
 				{
-					Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					openInd = new PBString("Y");
 					// A new text id is taken only once the status update has succeeded, and is
 					// written into the detail row that points to the comments.
@@ -161,7 +161,7 @@ using Sybase.PowerBuilder.Web;
 					// Autocommit is turned off again before the detail insert, so a failure can be
 					// rolled back without touching the status change already committed above.
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-					Sybase.PowerBuilder.DB.PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]
+					Sybase.PowerBuilder.DB.PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[]
 					{
 						"insert INTO sr_suspend_det    (request_id,   action_id,   open_ind,   suspend_date,   suspend_time,   activate_date,   activate_time,   sus_set_date,   sus_set_time,   sus_officer,   sus_auto_ind,   sus_txt_id,   act_officer,   act_auto_ind,   act_txt_id)   VALUES (",
 						",   ",
@@ -208,7 +208,7 @@ using Sybase.PowerBuilder.Web;
 					succeeded = (bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0));
 					if (succeeded)
 					{
-						Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						// Comments are stored against the text id only after the detail row is
 						// committed, so a failed insert leaves no orphan text.
 						c__f_rs_set_sus_act_text.f_rs_set_sus_act_text(textId, comments);
@@ -216,7 +216,7 @@ using Sybase.PowerBuilder.Web;
 					else
 					{
 						sqlErrText = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-						Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						wsResult.ws_status = (PBLong)new PBInt(-1);
 						// Both the commit of the status change and this rollback are separate
 						// steps: on this path the action stays SUSPENDED but has no suspension
@@ -227,7 +227,7 @@ using Sybase.PowerBuilder.Web;
 				else
 				{
 					sqlErrText = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-					Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					wsResult.ws_status = (PBLong)new PBInt(-1);
 					// On a failed status update, the raw SQL error text is returned without a
 					// prefix, unlike the insert failure.
@@ -240,7 +240,7 @@ using Sybase.PowerBuilder.Web;
 				position = PBSystemFunctions.Pos(loginMessage, new PBString("database"));
 				if ((bool)(position == (PBLong)new PBInt(0)))
 				{
-					Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					Sybase.PowerBuilder.DB.PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 			return wsResult;

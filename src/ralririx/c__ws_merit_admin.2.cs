@@ -39,7 +39,7 @@ using Sybase.PowerBuilder.Web;
             IPBValue[] lv_fetch_values;
             // A clone of the login result is kept, so the fields read next do not depend on the
             // object the check function returned.
-            l_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+            l_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
             lb_validated = l_login_result.validated;
             li_street_id = l_login_result.ws_status;
             ls_ws_message = l_login_result.ws_message;
@@ -60,7 +60,7 @@ using Sybase.PowerBuilder.Web;
                 }
                 // The cursor must be opened before the first fetch and closed after the loop. This
                 // keeps the cursor name free for the next call on the same transaction.
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, CR_1);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, CR_1);
                 // This loop always runs one fetch before testing SQLCode, and it stops on the
                 // first nonzero code. An empty table therefore gives an empty list with no error
                 // status. A database error partway through returns the rows read so far, also with
@@ -70,7 +70,7 @@ using Sybase.PowerBuilder.Web;
                     // The order of this array must match the column order of the SELECT and the
                     // PBDataType list in the fetch. The values are read back by position below.
                     lv_fetch_values = new IPBValue[] { li_street_id_var, ls_street_code, ls_type_code, ls_locality_code, li_range_odd_low_var, li_range_odd_high_var, li_range_even_low_var, li_range_even_high_var, ls_municipality_code, ls_melway_map, ls_melway_ref, ls_group_code, ls_road_type_code, ls_road_resp_code };
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, CR_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, }, lv_fetch_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, CR_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, }, lv_fetch_values);
                     li_street_id_var = (PBLong)lv_fetch_values[0];
                     ls_street_code = (PBString)lv_fetch_values[1];
                     ls_type_code = (PBString)lv_fetch_values[2];
@@ -110,10 +110,10 @@ using Sybase.PowerBuilder.Web;
                         // row fills that same object, so storing it directly would leave every
                         // slot pointing at the last row. PowerBuilder arrays start at 1, so the
                         // third row goes into slot 3.
-                        l_street_segment_list.street_segment_det[l_street_segment_list.street_segment_det.Extend((int)li_rec_count)] = (c__street_segment_details)PBSystemFunctions.PBClone(l_street_segment_details);
+                        l_street_segment_list.street_segment_det[l_street_segment_list.street_segment_det.Extend((int)li_rec_count)] = PBSystemFunctions.PBClone(l_street_segment_details);
                     }
                 } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBInt)0));
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, CR_1);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, CR_1);
             }
             // Pos returns 0 when "database" is absent from the login message. So the connection is
             // closed only when that word is missing, which covers a successful login and any login
@@ -121,7 +121,7 @@ using Sybase.PowerBuilder.Web;
             li_pos_db_message = PBSystemFunctions.Pos(ls_ws_message, "database");
             if ((bool)(li_pos_db_message == (PBInt)0))
             {
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             return l_street_segment_list;
         }
@@ -144,7 +144,7 @@ using Sybase.PowerBuilder.Web;
             c__login_result l_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
             DBCursor CR_1 = null;
             IPBValue[] lv_fetch_values;
-            l_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+            l_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
             lb_validated = l_login_result.validated;
             li_ws_status = l_login_result.ws_status;
             ls_ws_message = l_login_result.ws_message;
@@ -162,13 +162,13 @@ using Sybase.PowerBuilder.Web;
                 {
                     CR_1 = new DBCursor("__DBVARPrefix_c1", new string[] { "select type_code,type_name from sr_street_type order by type_name " }, null, c__traveller.GetCurrentApplication().sqlca);
                 }
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, CR_1);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, CR_1);
                 do
                 {
                     lv_fetch_values = new IPBValue[] { ls_type_code, ls_type_name };
                     // Two string columns are fetched into type code and type name, in the same
                     // order as the SELECT.
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, CR_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, }, lv_fetch_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, CR_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, }, lv_fetch_values);
                     ls_type_code = (PBString)lv_fetch_values[0];
                     ls_type_name = (PBString)lv_fetch_values[1];
                     // Only a successful fetch (SQLCode 0) adds a type. End of data or an error
@@ -180,17 +180,17 @@ using Sybase.PowerBuilder.Web;
                         l_street_types_details.street_type_name = ls_type_name;
                         // The clone is needed here for the same reason as in the street segment
                         // loop: the details object is shared across rows.
-                        l_street_types_list.street_type_det[l_street_types_list.street_type_det.Extend((int)li_rec_count)] = (c__street_types_details)PBSystemFunctions.PBClone(l_street_types_details);
+                        l_street_types_list.street_type_det[l_street_types_list.street_type_det.Extend((int)li_rec_count)] = PBSystemFunctions.PBClone(l_street_types_details);
                     }
                 } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBInt)0));
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, CR_1);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, CR_1);
             }
             // As in the street segment method, the disconnect is skipped only when the login
             // message mentions "database".
             li_pos_db_message = PBSystemFunctions.Pos(ls_ws_message, "database");
             if ((bool)(li_pos_db_message == (PBInt)0))
             {
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             return l_street_types_list;
         }
@@ -212,7 +212,7 @@ using Sybase.PowerBuilder.Web;
             c__login_result l_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
             DBCursor CR_1 = null;
             IPBValue[] lv_fetch_values;
-            l_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+            l_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
             lb_validated = l_login_result.validated;
             li_ws_status = l_login_result.ws_status;
             ls_ws_message = l_login_result.ws_message;
@@ -233,11 +233,11 @@ using Sybase.PowerBuilder.Web;
                 {
                     CR_1 = new DBCursor("__DBVARPrefix_c1", new string[] { "select street_code,street_name from sr_unique_street order by street_name " }, null, c__traveller.GetCurrentApplication().sqlca);
                 }
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, CR_1);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, CR_1);
                 do
                 {
                     lv_fetch_values = new IPBValue[] { ls_street_code, ls_street_name };
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, CR_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, }, lv_fetch_values);
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, CR_1, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), }, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, }, lv_fetch_values);
                     ls_street_code = (PBString)lv_fetch_values[0];
                     ls_street_name = (PBString)lv_fetch_values[1];
                     // A nonzero SQLCode means no row was returned, so nothing is added and the
@@ -249,16 +249,16 @@ using Sybase.PowerBuilder.Web;
                         l_street_details.street_name = ls_street_name;
                         // Each row adds one element at index li_rec_count, starting from 1. It is
                         // a clone because the details object is reused.
-                        l_street_list.street_det[l_street_list.street_det.Extend((int)li_rec_count)] = (c__street_details)PBSystemFunctions.PBClone(l_street_details);
+                        l_street_list.street_det[l_street_list.street_det.Extend((int)li_rec_count)] = PBSystemFunctions.PBClone(l_street_details);
                     }
                 } while ((bool)!(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBInt)0));
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, CR_1);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, CR_1);
             }
             // The connection is stopped unless the login message contains "database".
             li_pos_db_message = PBSystemFunctions.Pos(ls_ws_message, "database");
             if ((bool)(li_pos_db_message == (PBInt)0))
             {
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             return l_street_list;
         }

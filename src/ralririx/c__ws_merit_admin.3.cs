@@ -18,7 +18,7 @@ using Sybase.PowerBuilder.Web;
             c__officer_details lstr_merit_officer = (c__officer_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__officer_details));
             c__login_result lstr_loginvalid = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
             DBCursor declare_cs_1 = null;
-            lstr_loginvalid = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+            lstr_loginvalid = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
             ll_valid_arg = lstr_loginvalid.validated;
             ll_count = lstr_loginvalid.ws_status;
             ls_extended_txt = lstr_loginvalid.ws_message;
@@ -34,9 +34,9 @@ using Sybase.PowerBuilder.Web;
                     "  computer_point,comments,profile_name,profile_password,mail_client_type, " +
                     "  calendar_code,user_profile,security_group,case_mgr    from sr_responsible where responsible_code = "," "}
                     , 
-                     new IPBValue[]{((IPBValue)responsible_code)}
+                     new IPBValue[]{responsible_code}
                     ,c__traveller.GetCurrentApplication().sqlca);
-                if ((bool)(declare_cs_1 == null)) {
+                if ((declare_cs_1 == null)) {
                     declare_cs_1 = new DBCursor(
                         "__DBVARPrefix_c1", new string[]{"select responsible_code,surname,given_names,telephone,supervisor_code,user_id, " +
                         "  mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no, " +
@@ -44,40 +44,40 @@ using Sybase.PowerBuilder.Web;
                         "  computer_point,comments,profile_name,profile_password,mail_client_type, " +
                         "  calendar_code,user_profile,security_group,case_mgr    from sr_responsible where responsible_code = "," "}
                         , 
-                         new IPBValue[]{((IPBValue)responsible_code)}
+                         new IPBValue[]{responsible_code}
                         ,c__traveller.GetCurrentApplication().sqlca);
                 }
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis , declare_cs_1);
+                PBSQL.Open(PBSession.CurrentSession.rtthis , declare_cs_1);
                 for ( ; ; ) {
-                    IPBValue[] lv_fetch_values = new IPBValue[]{((IPBValue)ls_resp_code)
-                        ,((IPBValue)ls_surname)
-                        ,((IPBValue)ls_given_names)
-                        ,((IPBValue)ls_telephone)
-                        ,((IPBValue)ls_supervisor_code)
-                        ,((IPBValue)ls_user_id)
-                        ,((IPBValue)ls_mail_id)
-                        ,((IPBValue)ls_group_code)
-                        ,((IPBValue)ls_status_ind)
-                        ,((IPBValue)ls_other_officer)
-                        ,((IPBValue)ls_terminate_ind)
-                        ,((IPBValue)ls_fax_no)
-                        ,((IPBValue)ls_level_no)
-                        ,((IPBValue)ls_div_code)
-                        ,((IPBValue)ls_dep_code)
-                        ,((IPBValue)ls_def_prntr)
-                        ,((IPBValue)ls_mobile_no)
-                        ,((IPBValue)ls_location)
-                        ,((IPBValue)ls_office_type)
-                        ,((IPBValue)ls_SrvPro_No)
-                        ,((IPBValue)ls_comments)
-                        ,((IPBValue)ls_profile_name)
-                        ,((IPBValue)ls_profile_pwd)
-                        ,((IPBValue)ls_mail_client)
-                        ,((IPBValue)ls_calendar_code)
-                        ,((IPBValue)ls_user_profile)
-                        ,((IPBValue)ls_security_group)
-                        ,((IPBValue)ls_case_mgr)};
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis , declare_cs_1,
+                    IPBValue[] lv_fetch_values = new IPBValue[]{ls_resp_code
+                        ,ls_surname
+                        ,ls_given_names
+                        ,ls_telephone
+                        ,ls_supervisor_code
+                        ,ls_user_id
+                        ,ls_mail_id
+                        ,ls_group_code
+                        ,ls_status_ind
+                        ,ls_other_officer
+                        ,ls_terminate_ind
+                        ,ls_fax_no
+                        ,ls_level_no
+                        ,ls_div_code
+                        ,ls_dep_code
+                        ,ls_def_prntr
+                        ,ls_mobile_no
+                        ,ls_location
+                        ,ls_office_type
+                        ,ls_SrvPro_No
+                        ,ls_comments
+                        ,ls_profile_name
+                        ,ls_profile_pwd
+                        ,ls_mail_client
+                        ,ls_calendar_code
+                        ,ls_user_profile
+                        ,ls_security_group
+                        ,ls_case_mgr};
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis , declare_cs_1,
                         new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), 
                         new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String}, 
                         lv_fetch_values
@@ -141,17 +141,17 @@ using Sybase.PowerBuilder.Web;
                         lstr_merit_officer.security_group = ls_security_group;
                         lstr_merit_officer.case_mgr = ls_case_mgr;
                         lstr_merit_officer_details.merit_officer_details[
-                        lstr_merit_officer_details.merit_officer_details.Extend((int)(ll_macro_cnt))] = (c__officer_details)PBSystemFunctions.PBClone(lstr_merit_officer);
+                        lstr_merit_officer_details.merit_officer_details.Extend((int)(ll_macro_cnt))] = PBSystemFunctions.PBClone(lstr_merit_officer);
                     }
                     if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != 0)) {
                         break;
                     }
                 }
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis , declare_cs_1);
+                PBSQL.Close(PBSession.CurrentSession.rtthis , declare_cs_1);
             }
             ll_data_pos = PBSystemFunctions.Pos(ls_extended_txt,"database");
             if ((bool)(ll_data_pos != 0)) {
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             return lstr_merit_officer_details;
         }
@@ -164,7 +164,7 @@ using Sybase.PowerBuilder.Web;
             PBBoolean ll_valid_arg = PBBoolean.DefaultValue;
             c__srf_override lstr_dataoverride = (c__srf_override)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__srf_override));
             c__login_result lstr_loginvalid = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-            lstr_loginvalid = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+            lstr_loginvalid = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
             ll_valid_arg = lstr_loginvalid.validated;
             ll_count = lstr_loginvalid.ws_status;
             ls_extended_txt = lstr_loginvalid.ws_message;
@@ -173,17 +173,17 @@ using Sybase.PowerBuilder.Web;
                 lstr_dataoverride.ws_message = ls_extended_txt;
             }
             else {
-                IPBValue[] lv_select_values = new IPBValue[]{((IPBValue)ls_overrd)};
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis , new DBStatement(new DBStatement(new string[]{
+                IPBValue[] lv_select_values = new IPBValue[]{ls_overrd};
+                PBSQL.Select(PBSession.CurrentSession.rtthis , new DBStatement(new DBStatement(new string[]{
                     "select oride_ind "
                     + "    from sr_request_fncts"
                     + "    where service_code = "
                     , "    and request_code = "
                     , "    and function_code = "
                     , " "}, 
-                     new IPBValue[]{((IPBValue)service),((IPBValue)request),((IPBValue)func)}
+                     new IPBValue[]{service,request,func}
                      ), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), 
-                     new IPBValue[]{((IPBValue)service),((IPBValue)request),((IPBValue)func)}
+                     new IPBValue[]{service,request,func}
                      , 
                      lv_select_values
                      , 
@@ -191,7 +191,7 @@ using Sybase.PowerBuilder.Web;
                     ,c__traveller.GetCurrentApplication().sqlca);
                 ls_overrd = (PBString)lv_select_values[0];
                 if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == 0)) {
-                    if ((bool)((bool)(PBSystemFunctions.IsNull((PBAny)ls_overrd)) || (bool)(ls_overrd == new PBString("")))) {
+                    if (((bool)(PBSystemFunctions.IsNull((PBAny)ls_overrd)) || (bool)(ls_overrd == new PBString("")))) {
                         ls_overrd = "N";
                     }
                     lstr_dataoverride.override_ind = ls_overrd;
@@ -204,7 +204,7 @@ using Sybase.PowerBuilder.Web;
             }
             ll_data_pos = PBSystemFunctions.Pos(ls_extended_txt,"database");
             if ((bool)(ll_data_pos != 0)) {
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             return lstr_dataoverride;
         }

@@ -22,17 +22,17 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 		Sybase.PowerBuilder.DB.DBCursor cur_facility = null;
 		// The login result is cloned, so later changes to lstr_result cannot affect the object
 		// f_check_login returned.
-		lstr_result = (c__login_result)PBSystemFunctions.PBClone( c__f_check_login.f_check_login(user_id,password) );
-		lb_ret = (Sybase.PowerBuilder.PBBoolean)(lstr_result.validated);
-		status_code = (Sybase.PowerBuilder.PBLong)(lstr_result.ws_status);
-		ls_message_text = (Sybase.PowerBuilder.PBString)(lstr_result.ws_message);
+		lstr_result = PBSystemFunctions.PBClone( c__f_check_login.f_check_login(user_id,password) );
+		lb_ret = lstr_result.validated;
+		status_code = lstr_result.ws_status;
+		ls_message_text = lstr_result.ws_message;
 		
 		// On a failed login the list carries only the status and message from the login check, and
 		// no query is run.
 		if( lb_ret == new Sybase.PowerBuilder.PBBoolean(false) )
 	{
-			ws_list.ws_status = (Sybase.PowerBuilder.PBLong)(status_code);
-			ws_list.ws_message = (Sybase.PowerBuilder.PBString)(ls_message_text);
+			ws_list.ws_status = status_code;
+			ws_list.ws_message = ls_message_text;
 		}
 		else
 	{
@@ -64,7 +64,7 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 "   where f.facility_type = c.code_code and c.code_type = '37' and f.active_ind = 'Y' " +
 "   order by facility_name "},null,(c__traveller.GetCurrentApplication().sqlca));
 			}
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_facility);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_facility);
 			do
 		{
 				Sybase.PowerBuilder.IPBValue[] inputValues = {a_facility_id,a_address_id,a_facility_name,a_facility_no,a_facility_type};
@@ -72,7 +72,7 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 				// address_id as Long, then facility_name, facility_no and code_desc as String.
 				// code_desc lands in a_facility_type, so the facility type is sent as its
 				// description, not its code.
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_facility, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long,Sybase.PowerBuilder.PBDataType.Long,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, inputValues);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_facility, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.Long,Sybase.PowerBuilder.PBDataType.Long,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String,Sybase.PowerBuilder.PBDataType.String}, inputValues);
 				a_facility_id = (Sybase.PowerBuilder.PBLong)inputValues[0];
 				a_address_id = (Sybase.PowerBuilder.PBLong)inputValues[1];
 				a_facility_name = (Sybase.PowerBuilder.PBString)inputValues[2];
@@ -83,27 +83,27 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 					// idx counts only successful fetches, so the list is 1-based and has no gaps.
 					// With three active facilities, Extend is called with 1, 2 and 3.
 					++idx;
-					details.facility_id = (Sybase.PowerBuilder.PBLong)(a_facility_id);
-					details.address_id = (Sybase.PowerBuilder.PBLong)(a_address_id);
-					details.facility_name = (Sybase.PowerBuilder.PBString)(a_facility_name);
-					details.facility_type = (Sybase.PowerBuilder.PBString)(a_facility_type);
-					details.facility_no = (Sybase.PowerBuilder.PBString)(a_facility_no);
-		((Sybase.PowerBuilder.PBArray)(ws_list.facility_det))[ws_list.facility_det.Extend((int)idx)] = (c__facility_list_det)PBSystemFunctions.PBClone( details );
+					details.facility_id = a_facility_id;
+					details.address_id = a_address_id;
+					details.facility_name = a_facility_name;
+					details.facility_type = a_facility_type;
+					details.facility_no = a_facility_no;
+		((Sybase.PowerBuilder.PBArray)(ws_list.facility_det))[ws_list.facility_det.Extend((int)idx)] = PBSystemFunctions.PBClone( details );
 			}
 		} while ( ! ( c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0) ) );
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_facility);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_facility);
 		}
 		
 		// The message comes from the login check and is never reassigned, so this test sees only
 		// that result. Pos returns 0 when "database" is absent, e.g. Pos("database error",
 		// "database") is 1 and the transaction is stopped.
-		a_pos = (Sybase.PowerBuilder.PBLong)(PBSystemFunctions.Pos( ls_message_text,new Sybase.PowerBuilder.PBString("database") ));
+		a_pos = PBSystemFunctions.Pos( ls_message_text,new Sybase.PowerBuilder.PBString("database") );
 		
 		if( a_pos != new Sybase.PowerBuilder.PBInt(0) )
 	{
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (c__traveller.GetCurrentApplication().sqlca));
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (c__traveller.GetCurrentApplication().sqlca));
 		}
-		return (c__facility_list)ws_list;
+		return ws_list;
 	}
 	[Sybase.PowerBuilder.PBFunctionAttribute("ws_get_keyword_list",Sybase.PowerBuilder.PBModifier.Public,Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual c__keyword_list ws_get_keyword_list (Sybase.PowerBuilder.PBString user_id,Sybase.PowerBuilder.PBString password)
@@ -122,15 +122,15 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 		c__keyword_details details = (c__keyword_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance( typeof( c__keyword_details ) );
 		c__login_result lstr_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance( typeof( c__login_result ) );
 		Sybase.PowerBuilder.DB.DBCursor cur_keyword = null;
-		lstr_result = (c__login_result)PBSystemFunctions.PBClone( c__f_check_login.f_check_login(user_id,password) );
-		lb_ret = (Sybase.PowerBuilder.PBBoolean)(lstr_result.validated);
-		status_code = (Sybase.PowerBuilder.PBLong)(lstr_result.ws_status);
-		ls_message_text = (Sybase.PowerBuilder.PBString)(lstr_result.ws_message);
+		lstr_result = PBSystemFunctions.PBClone( c__f_check_login.f_check_login(user_id,password) );
+		lb_ret = lstr_result.validated;
+		status_code = lstr_result.ws_status;
+		ls_message_text = lstr_result.ws_message;
 		
 		if( lb_ret == new Sybase.PowerBuilder.PBBoolean(false) )
 	{
-			ws_list.ws_status = (Sybase.PowerBuilder.PBLong)(status_code);
-			ws_list.ws_message = (Sybase.PowerBuilder.PBString)(ls_message_text);
+			ws_list.ws_status = status_code;
+			ws_list.ws_message = ls_message_text;
 		}
 		else
 	{
@@ -138,7 +138,7 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 				Sybase.PowerBuilder.IPBValue[] inputValues = {a_security_group};
 				// The user lookup compares upper-cased values, so the stored user_id and the one
 				// passed in match regardless of case.
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]
 				{
 						"select security_group " +
 	"    from sr_responsible" +
@@ -157,7 +157,7 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 					Sybase.PowerBuilder.IPBValue[] inputValues = {ls_wb_code};
 					// Only the wb_code of the SECURITY / DATAGRP function row for this group is
 					// used; it becomes the data group that filters the keywords.
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis,new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]
 					{
 							"select wb_code " +
 		"    from sr_sys_funct_data" +
@@ -170,7 +170,7 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 			}
 			// The group is passed even when it is null or empty. ls_mode is set from the result
 			// but is never used when building the keyword list.
-			lb_abling = (Sybase.PowerBuilder.PBBoolean)(c__f_rs_chk_if_able.f_rs_chk_if_able( new Sybase.PowerBuilder.PBString("TRAVELLER"),new Sybase.PowerBuilder.PBString("MAINT"),new Sybase.PowerBuilder.PBString("EXCLUDE"),a_security_group ));
+			lb_abling = c__f_rs_chk_if_able.f_rs_chk_if_able( new Sybase.PowerBuilder.PBString("TRAVELLER"),new Sybase.PowerBuilder.PBString("MAINT"),new Sybase.PowerBuilder.PBString("EXCLUDE"),a_security_group );
 			
 			if( lb_abling == new Sybase.PowerBuilder.PBBoolean(true) )
 		{
@@ -190,7 +190,7 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 "   left outer join sr_request_fncts f on k.service_code = f.service_code and k.request_code = f.request_code and k.function_code = f.function_code " +
 "   left outer join sr_data_service d on k.service_code = d.service_code and k.request_code = d.request_code " +
 "   where d.data_group = ",
-"    order by key_word "},new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.PBString)(ls_wb_code)},(c__traveller.GetCurrentApplication().sqlca));
+"    order by key_word "},new Sybase.PowerBuilder.IPBValue[]{ls_wb_code},(c__traveller.GetCurrentApplication().sqlca));
 			if( cur_keyword == null )
 		{
 				cur_keyword = new DBCursor("__DBVARPrefix_c1",new string[]
@@ -200,34 +200,34 @@ public partial class c__ws_merit_admin: Sybase.PowerBuilder.PBNonVisualObject
 "   left outer join sr_request_fncts f on k.service_code = f.service_code and k.request_code = f.request_code and k.function_code = f.function_code " +
 "   left outer join sr_data_service d on k.service_code = d.service_code and k.request_code = d.request_code " +
 "   where d.data_group = ",
-"    order by key_word "},new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.PBString)(ls_wb_code)},(c__traveller.GetCurrentApplication().sqlca));
+"    order by key_word "},new Sybase.PowerBuilder.IPBValue[]{ls_wb_code},(c__traveller.GetCurrentApplication().sqlca));
 			}
-			PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_keyword);
+			PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_keyword);
 			do
 		{
 				Sybase.PowerBuilder.IPBValue[] inputValues = {a_keyword};
 				// A single String output must match the single key_word column in the select list.
-				PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_keyword, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, inputValues);
+				PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_keyword, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new Sybase.PowerBuilder.PBDataType[]{Sybase.PowerBuilder.PBDataType.String}, inputValues);
 				a_keyword = (Sybase.PowerBuilder.PBString)inputValues[0];
 				
 				if( c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0) )
 			{
 					++idx;
-					details.keyword = (Sybase.PowerBuilder.PBString)(a_keyword);
-		((Sybase.PowerBuilder.PBArray)(ws_list.keyword_det))[ws_list.keyword_det.Extend((int)idx)] = (c__keyword_details)PBSystemFunctions.PBClone( details );
+					details.keyword = a_keyword;
+		((Sybase.PowerBuilder.PBArray)(ws_list.keyword_det))[ws_list.keyword_det.Extend((int)idx)] = PBSystemFunctions.PBClone( details );
 			}
 		} while ( ! ( c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0) ) );
-			PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cur_keyword);
+			PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cur_keyword);
 		}
 		
-		a_pos = (Sybase.PowerBuilder.PBLong)(PBSystemFunctions.Pos( ls_message_text,new Sybase.PowerBuilder.PBString("database") ));
+		a_pos = PBSystemFunctions.Pos( ls_message_text,new Sybase.PowerBuilder.PBString("database") );
 		
 		// As in the facility list, the connection is stopped only when the login message mentions
 		// "database"; errors from the queries here do not trigger it.
 		if( a_pos != new Sybase.PowerBuilder.PBInt(0) )
 	{
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (c__traveller.GetCurrentApplication().sqlca));
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, (c__traveller.GetCurrentApplication().sqlca));
 		}
-		return (c__keyword_list)ws_list;
+		return ws_list;
 	}
 }

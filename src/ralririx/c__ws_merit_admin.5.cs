@@ -107,20 +107,20 @@ l_trans.DBMS = global::c__traveller.GetCurrentApplication().sqlca.DBMS;
 l_trans.Database = global::c__traveller.GetCurrentApplication().sqlca.Database;
 l_trans.ServerName = global::c__traveller.GetCurrentApplication().sqlca.ServerName;
 l_trans.DBParm = global::c__traveller.GetCurrentApplication().sqlca.DBParm;
-Sybase.PowerBuilder.DB.PBSQL.Start(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_trans, (bool)global::c__traveller.GetCurrentApplication().FreeDBLibraries);
+Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_trans, global::c__traveller.GetCurrentApplication().FreeDBLibraries);
 // The current moment is captured once, so every due date in this call is computed from the same
 // starting time.
 ldt_time_check = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Today(), Sybase.PowerBuilder.PBSystemFunctions.Now());
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_security_group, 
-(Sybase.PowerBuilder.IPBValue)ls_responsible_code};
-Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+ls_security_group, 
+ls_responsible_code};
+Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 "select security_group,responsible_code     from sr_responsible    where upper (user_id)= upper (", 
 ")"}, new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
+user_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)user_id}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
+user_id}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
 Sybase.PowerBuilder.PBDataType.String, 
 Sybase.PowerBuilder.PBDataType.String}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_security_group = (Sybase.PowerBuilder.PBString)_ptr[0];
@@ -130,13 +130,13 @@ ls_responsible_code = (Sybase.PowerBuilder.PBString)_ptr[1];
 if ((bool)!(Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ls_security_group) | ls_security_group == new Sybase.PowerBuilder.PBString("")))
 {
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_data_group};
-Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+ls_data_group};
+Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 "select wb_code     from sr_sys_funct_data    where security_group = ", 
 "    and sys_code = 'SECURITY'    and function_code = 'DATAGRP' "}, new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_security_group}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
+ls_security_group}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_security_group}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
+ls_security_group}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
 Sybase.PowerBuilder.PBDataType.String}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_data_group = (Sybase.PowerBuilder.PBString)_ptr[0];
 }
@@ -151,20 +151,20 @@ else
 ls_ind = new Sybase.PowerBuilder.PBString("N");
 }
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_name_type};
-Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
-"select wb_ntype     from sr_parameters "}, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
-new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])null, _ptr, new Sybase.PowerBuilder.PBDataType[]{
+ls_name_type};
+Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+"select wb_ntype     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
+new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, _ptr, new Sybase.PowerBuilder.PBDataType[]{
 Sybase.PowerBuilder.PBDataType.String}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_name_type = (Sybase.PowerBuilder.PBString)_ptr[0];
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_name_type_desc};
-Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+ls_name_type_desc};
+Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 "select type_desc     from sr_name_type    where name_type = ", 
 " "}, new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_name_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
+ls_name_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_name_type}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
+ls_name_type}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
 Sybase.PowerBuilder.PBDataType.String}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_name_type_desc = (Sybase.PowerBuilder.PBString)_ptr[0];
 l_keyword = keyword;
@@ -175,45 +175,45 @@ ds_req_fun = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c1", new string[
 "SELECT k.key_word,k.service_code,k.request_code,k.function_code,s.service_name,r.request_name,f.function_name,s.active_ind as serv_act_ind,   r.active_ind as req_act_ind,f.active_ind as fun_act_ind,r.count_only as req_cnt_ind,r.allow_no,r.allow_day,r.allow_mth,r.on_date,   f.count_only as fun_count_ind,r.need_function,   r.priority_code,r.request_note,f.function_note,f.priority_code,s.service_regular,r.auto_help_ind,f.auto_help_ind,r.name_type,f.name_type,r.count_ind,f.count_ind,   f.allow_no,f.allow_day,f.allow_mth,f.on_date    FROM sr_keywords k left outer join sr_service_types s on k.service_code = s.service_code    left outer join sr_request_types r on k.service_code = r.service_code and k.request_code = r.request_code    left outer join sr_request_fncts f on k.service_code = f.service_code and k.request_code = f.request_code and k.function_code = f.function_code    left outer join sr_data_service d on k.service_code = d.service_code and k.request_code = d.request_code    WHERE (k.key_word = ", 
 ")and d.data_group = ", 
 "    ORDER BY k.key_word ASC "}, new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)l_keyword, 
-(Sybase.PowerBuilder.IPBValue)ls_data_group}, global::c__traveller.GetCurrentApplication().sqlca);
-Sybase.PowerBuilder.DB.PBSQL.Open(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ds_req_fun);
+l_keyword, 
+ls_data_group}, global::c__traveller.GetCurrentApplication().sqlca);
+Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ds_req_fun);
 do
 {
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)l_keyword, 
-(Sybase.PowerBuilder.IPBValue)l_service_code, 
-(Sybase.PowerBuilder.IPBValue)l_request_code, 
-(Sybase.PowerBuilder.IPBValue)l_function_code, 
-(Sybase.PowerBuilder.IPBValue)l_service_name, 
-(Sybase.PowerBuilder.IPBValue)l_request_name, 
-(Sybase.PowerBuilder.IPBValue)l_function_name, 
-(Sybase.PowerBuilder.IPBValue)l_serv_act_ind, 
-(Sybase.PowerBuilder.IPBValue)l_req_act_ind, 
-(Sybase.PowerBuilder.IPBValue)l_fun_act_ind, 
-(Sybase.PowerBuilder.IPBValue)ls_req_count_only, 
-(Sybase.PowerBuilder.IPBValue)ll_req_allow_no, 
-(Sybase.PowerBuilder.IPBValue)ll_req_allow_day, 
-(Sybase.PowerBuilder.IPBValue)ll_req_allow_mth, 
-(Sybase.PowerBuilder.IPBValue)ldt_req_on_date, 
-(Sybase.PowerBuilder.IPBValue)ls_fun_count_only, 
-(Sybase.PowerBuilder.IPBValue)ls_need_func, 
-(Sybase.PowerBuilder.IPBValue)ls_priority_code, 
-(Sybase.PowerBuilder.IPBValue)ls_request_note, 
-(Sybase.PowerBuilder.IPBValue)ls_function_note, 
-(Sybase.PowerBuilder.IPBValue)ls_priority_fn_code, 
-(Sybase.PowerBuilder.IPBValue)ls_service_regular, 
-(Sybase.PowerBuilder.IPBValue)ls_req_automatic_help, 
-(Sybase.PowerBuilder.IPBValue)ls_fun_automatic_help, 
-(Sybase.PowerBuilder.IPBValue)ls_req_name_type, 
-(Sybase.PowerBuilder.IPBValue)ls_fun_name_type, 
-(Sybase.PowerBuilder.IPBValue)ls_count_ind, 
-(Sybase.PowerBuilder.IPBValue)ls_count_ind_fn, 
-(Sybase.PowerBuilder.IPBValue)ll_fun_allow_no, 
-(Sybase.PowerBuilder.IPBValue)ll_fun_allow_day, 
-(Sybase.PowerBuilder.IPBValue)ll_fun_allow_mth, 
-(Sybase.PowerBuilder.IPBValue)ldt_fun_on_date};
-Sybase.PowerBuilder.DB.PBSQL.Fetch(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)ds_req_fun, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
+l_keyword, 
+l_service_code, 
+l_request_code, 
+l_function_code, 
+l_service_name, 
+l_request_name, 
+l_function_name, 
+l_serv_act_ind, 
+l_req_act_ind, 
+l_fun_act_ind, 
+ls_req_count_only, 
+ll_req_allow_no, 
+ll_req_allow_day, 
+ll_req_allow_mth, 
+ldt_req_on_date, 
+ls_fun_count_only, 
+ls_need_func, 
+ls_priority_code, 
+ls_request_note, 
+ls_function_note, 
+ls_priority_fn_code, 
+ls_service_regular, 
+ls_req_automatic_help, 
+ls_fun_automatic_help, 
+ls_req_name_type, 
+ls_fun_name_type, 
+ls_count_ind, 
+ls_count_ind_fn, 
+ll_fun_allow_no, 
+ll_fun_allow_day, 
+ll_fun_allow_mth, 
+ldt_fun_on_date};
+Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ds_req_fun, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
@@ -438,13 +438,13 @@ else
 // These name-type lookups run on l_trans rather than sqlca, which keeps them separate from the
 // cursor that is still open on sqlca.
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_request_name_type_desc};
-Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+ls_request_name_type_desc};
+Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 "select type_desc     from sr_name_type    where name_type = ", 
 " "}, new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_req_name_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
+ls_req_name_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_req_name_type}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
+ls_req_name_type}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
 Sybase.PowerBuilder.PBDataType.String}, l_trans);
 ls_request_name_type_desc = (Sybase.PowerBuilder.PBString)_ptr[0];
 }
@@ -457,13 +457,13 @@ ls_function_name_type_desc = ls_name_type_desc;
 else
 {
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_function_name_type_desc};
-Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+ls_function_name_type_desc};
+Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 "select type_desc     from sr_name_type    where name_type = ", 
 " "}, new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_fun_name_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
+ls_fun_name_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_fun_name_type}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
+ls_fun_name_type}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
 Sybase.PowerBuilder.PBDataType.String}, l_trans);
 ls_function_name_type_desc = (Sybase.PowerBuilder.PBString)_ptr[0];
 }
@@ -511,11 +511,11 @@ l_count += (Sybase.PowerBuilder.PBLong)1;
 }
 }
 while ((bool)(global::c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)));
-Sybase.PowerBuilder.DB.PBSQL.Close(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, (Sybase.PowerBuilder.DB.DBDeclaration)ds_req_fun);
+Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ds_req_fun);
 // This is a second pass over the stored results, so l_count is reset and now serves as the array
 // index.
 l_count = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
-for ( ; (bool)(l_count <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(Sybase.PowerBuilder.PBArray)k_result.keyword_result)); l_count += (Sybase.PowerBuilder.PBLong)1)
+for ( ; (bool)(l_count <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)k_result.keyword_result)); l_count += (Sybase.PowerBuilder.PBLong)1)
 {
 ls_service_code = ((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[l_count]).service_code;
 // A request code of "", " " or "ALL" is treated as covering all requests. The notification and
@@ -551,22 +551,22 @@ ls_edit_sms_notify_c = new Sybase.PowerBuilder.PBString("N");
 ls_attachment = new Sybase.PowerBuilder.PBString("");
 ls_edms_link = new Sybase.PowerBuilder.PBString("");
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_email_notify, 
-(Sybase.PowerBuilder.IPBValue)ls_sms_notify, 
-(Sybase.PowerBuilder.IPBValue)ls_email_notify_message, 
-(Sybase.PowerBuilder.IPBValue)ls_email_notify_subject, 
-(Sybase.PowerBuilder.IPBValue)ls_email_notify_doc, 
-(Sybase.PowerBuilder.IPBValue)ls_sms_notify_message, 
-(Sybase.PowerBuilder.IPBValue)ls_edit_cust_notify_c, 
-(Sybase.PowerBuilder.IPBValue)ls_edit_sms_notify_c, 
-(Sybase.PowerBuilder.IPBValue)ls_oc_email_ind, 
-(Sybase.PowerBuilder.IPBValue)ls_oc_sms_ind};
-Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+ls_email_notify, 
+ls_sms_notify, 
+ls_email_notify_message, 
+ls_email_notify_subject, 
+ls_email_notify_doc, 
+ls_sms_notify_message, 
+ls_edit_cust_notify_c, 
+ls_edit_sms_notify_c, 
+ls_oc_email_ind, 
+ls_oc_sms_ind};
+Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 "select oi_email_ind,oi_sms_ind,oi_email_msg,oi_email_subject,oi_email_doc,oi_sms_msg,oi_email_edit,oi_sms_edit,oc_email_ind,oc_sms_ind     from sr_notify_cust    where service_code = ", 
 "    and request_code = ", 
 "    and function_code = '' "}, new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_service_code, 
-(Sybase.PowerBuilder.IPBValue)ls_request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
+ls_service_code, 
+ls_request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
@@ -577,8 +577,8 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_service_code, 
-(Sybase.PowerBuilder.IPBValue)ls_request_code}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
+ls_service_code, 
+ls_request_code}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
 Sybase.PowerBuilder.PBDataType.String, 
 Sybase.PowerBuilder.PBDataType.String, 
 Sybase.PowerBuilder.PBDataType.String, 
@@ -600,18 +600,18 @@ ls_edit_sms_notify_c = (Sybase.PowerBuilder.PBString)_ptr[7];
 ls_oc_email_ind = (Sybase.PowerBuilder.PBString)_ptr[8];
 ls_oc_sms_ind = (Sybase.PowerBuilder.PBString)_ptr[9];
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_attachment, 
-(Sybase.PowerBuilder.IPBValue)ls_edms_link};
-Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+ls_attachment, 
+ls_edms_link};
+Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 "select rwb_attach_save,edms_srf_link     from sr_request_doc_save    where service_code = ", 
 "    and request_code = ", 
 "    and function_code = '' "}, new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_service_code, 
-(Sybase.PowerBuilder.IPBValue)ls_request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
+ls_service_code, 
+ls_request_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_service_code, 
-(Sybase.PowerBuilder.IPBValue)ls_request_code}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
+ls_service_code, 
+ls_request_code}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
 Sybase.PowerBuilder.PBDataType.String, 
 Sybase.PowerBuilder.PBDataType.String}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_attachment = (Sybase.PowerBuilder.PBString)_ptr[0];
@@ -654,24 +654,24 @@ ls_edit_sms_notify_c = new Sybase.PowerBuilder.PBString("N");
 ls_attachment = new Sybase.PowerBuilder.PBString("");
 ls_edms_link = new Sybase.PowerBuilder.PBString("");
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_email_notify, 
-(Sybase.PowerBuilder.IPBValue)ls_sms_notify, 
-(Sybase.PowerBuilder.IPBValue)ls_email_notify_message, 
-(Sybase.PowerBuilder.IPBValue)ls_email_notify_subject, 
-(Sybase.PowerBuilder.IPBValue)ls_email_notify_doc, 
-(Sybase.PowerBuilder.IPBValue)ls_sms_notify_message, 
-(Sybase.PowerBuilder.IPBValue)ls_edit_cust_notify_c, 
-(Sybase.PowerBuilder.IPBValue)ls_edit_sms_notify_c, 
-(Sybase.PowerBuilder.IPBValue)ls_oc_email_ind, 
-(Sybase.PowerBuilder.IPBValue)ls_oc_sms_ind};
-Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+ls_email_notify, 
+ls_sms_notify, 
+ls_email_notify_message, 
+ls_email_notify_subject, 
+ls_email_notify_doc, 
+ls_sms_notify_message, 
+ls_edit_cust_notify_c, 
+ls_edit_sms_notify_c, 
+ls_oc_email_ind, 
+ls_oc_sms_ind};
+Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 "select oi_email_ind,oi_sms_ind,oi_email_msg,oi_email_subject,oi_email_doc,oi_sms_msg,oi_email_edit,oi_sms_edit,oc_email_ind,oc_sms_ind     from sr_notify_cust    where service_code = ", 
 "    and request_code = ", 
 "    and function_code = ", 
 " "}, new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_service_code, 
-(Sybase.PowerBuilder.IPBValue)ls_request_code, 
-(Sybase.PowerBuilder.IPBValue)ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
+ls_service_code, 
+ls_request_code, 
+ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
@@ -682,9 +682,9 @@ new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_service_code, 
-(Sybase.PowerBuilder.IPBValue)ls_request_code, 
-(Sybase.PowerBuilder.IPBValue)ls_function_code}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
+ls_service_code, 
+ls_request_code, 
+ls_function_code}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
 Sybase.PowerBuilder.PBDataType.String, 
 Sybase.PowerBuilder.PBDataType.String, 
 Sybase.PowerBuilder.PBDataType.String, 
@@ -706,21 +706,21 @@ ls_edit_sms_notify_c = (Sybase.PowerBuilder.PBString)_ptr[7];
 ls_oc_email_ind = (Sybase.PowerBuilder.PBString)_ptr[8];
 ls_oc_sms_ind = (Sybase.PowerBuilder.PBString)_ptr[9];
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_attachment, 
-(Sybase.PowerBuilder.IPBValue)ls_edms_link};
-Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+ls_attachment, 
+ls_edms_link};
+Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
 "select rwb_attach_save,edms_srf_link     from sr_request_doc_save    where service_code = ", 
 "    and request_code = ", 
 "    and function_code = ", 
 " "}, new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_service_code, 
-(Sybase.PowerBuilder.IPBValue)ls_request_code, 
-(Sybase.PowerBuilder.IPBValue)ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
+ls_service_code, 
+ls_request_code, 
+ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_service_code, 
-(Sybase.PowerBuilder.IPBValue)ls_request_code, 
-(Sybase.PowerBuilder.IPBValue)ls_function_code}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
+ls_service_code, 
+ls_request_code, 
+ls_function_code}, _ptr, new Sybase.PowerBuilder.PBDataType[]{
 Sybase.PowerBuilder.PBDataType.String, 
 Sybase.PowerBuilder.PBDataType.String}, global::c__traveller.GetCurrentApplication().sqlca);
 ls_attachment = (Sybase.PowerBuilder.PBString)_ptr[0];
@@ -779,16 +779,16 @@ ls_customer_notify = new Sybase.PowerBuilder.PBString("N");
 if ((bool)(ls_customer_notify == new Sybase.PowerBuilder.PBString("Y") & (ls_email_notify_message == new Sybase.PowerBuilder.PBString("") | ls_sms_notify_message == new Sybase.PowerBuilder.PBString(""))))
 {
 _ptr = new Sybase.PowerBuilder.IPBValue[]{
-(Sybase.PowerBuilder.IPBValue)ls_email_subject, 
-(Sybase.PowerBuilder.IPBValue)ls_email_msg, 
-(Sybase.PowerBuilder.IPBValue)ls_email_doc, 
-(Sybase.PowerBuilder.IPBValue)ls_sms_msg};
-Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
-"select oi_email_subject,oi_email_msg,oi_email_doc,oi_sms_msg     from sr_notify_cust    where service_code = ''    and request_code = ''    and function_code = '' "}, (Sybase.PowerBuilder.IPBValue[])null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
+ls_email_subject, 
+ls_email_msg, 
+ls_email_doc, 
+ls_sms_msg};
+Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{
+"select oi_email_subject,oi_email_msg,oi_email_doc,oi_sms_msg     from sr_notify_cust    where service_code = ''    and request_code = ''    and function_code = '' "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
-new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), (Sybase.PowerBuilder.IPBValue[])null, _ptr, new Sybase.PowerBuilder.PBDataType[]{
+new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), null, _ptr, new Sybase.PowerBuilder.PBDataType[]{
 Sybase.PowerBuilder.PBDataType.String, 
 Sybase.PowerBuilder.PBDataType.String, 
 Sybase.PowerBuilder.PBDataType.String, 
@@ -837,7 +837,7 @@ ls_edms_link = new Sybase.PowerBuilder.PBString("Y");
 }
 ((c__keyword_result_details)((Sybase.PowerBuilder.PBArray)k_result.keyword_result)[k_result.keyword_result.Extend((int)l_count)]).edms_link = ls_edms_link;
 }
-Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, l_trans);
+Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, l_trans);
 }
         }
         // Pos returns 0 when the text is absent. The database stop is skipped when the login
@@ -845,7 +845,7 @@ Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.Pow
         ll_pos = Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_msg, new Sybase.PowerBuilder.PBString("database"));
         if ((bool)(ll_pos == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
         {
-            Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, global::c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, global::c__traveller.GetCurrentApplication().sqlca);
         }
         return k_result;
     }

@@ -38,7 +38,7 @@ using Sybase.PowerBuilder.Web;
 					DBCursor cr_1 = null; ;
 					
 					//validate the username and password
-					valid_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password)); 
+					valid_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password)); 
 					// The login status and message are kept for the failure path and for the
 					// "database" check in the clean-up.
 					valid = valid_login.validated;
@@ -167,7 +167,7 @@ using Sybase.PowerBuilder.Web;
 					DBCursor cr_1 = null; ;
 					
 					//validate the username and password
-					valid_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password)); 
+					valid_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password)); 
 					valid = valid_login.validated;
 					t_ret = valid_login.ws_status;
 					ia_message = valid_login.ws_message; 
@@ -337,7 +337,7 @@ using Sybase.PowerBuilder.Web;
 					DBCursor cr_1 = null; ;
 					
 					//validate the username and password
-					valid_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password)); 
+					valid_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password)); 
 					valid = valid_login.validated;
 					t_ret = valid_login.ws_status;
 					ia_message = valid_login.ws_message; 

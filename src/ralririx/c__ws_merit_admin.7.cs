@@ -88,23 +88,23 @@ using Sybase.PowerBuilder.DB;
 			PBBoolean lb_view_available = PBBoolean.DefaultValue;
 			PBDateTime ldt_unavail_from = PBDateTime.DefaultValue;
 			PBDateTime ldt_unavail_to = PBDateTime.DefaultValue;
-			c__ws_result dorsarix_result = (c__ws_result)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
-			c__ws_result lwsr_edms_check = (c__ws_result)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
+			c__ws_result dorsarix_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
+			c__ws_result lwsr_edms_check = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 			PBTransaction PrpTransObj = null;
 			c__nvo_dorsarix linvo_dorsarix = null;
 			c__nvo_trim linvo_trim = null;
 			c__nvo_dataworks linvo_dataworks = null;
 			c__nvo_objective linvo_objective = null;
-			c__merit_login lsrt_merit_login = (c__merit_login)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__merit_login));
-			c__login_result lsrt_login_details = (c__login_result)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
-			c__st_rs_req_mail lstr_rs_req_mail = (c__st_rs_req_mail)(object)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_req_mail));
+			c__merit_login lsrt_merit_login = (c__merit_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__merit_login));
+			c__login_result lsrt_login_details = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
+			c__st_rs_req_mail lstr_rs_req_mail = (c__st_rs_req_mail)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_req_mail));
 			c__nvo_name_search luo_name_search = null;
 			DBCursor lc_cursor = null;
 			IPBValue[] lpb_out;
 			
 			#endregion
-			proptransobj = (PBTransaction)(object)base.CreateInstance(typeof(PBTransaction));
-			luo_name_search = (c__nvo_name_search)(object)base.CreateInstance(typeof(c__nvo_name_search));
+			proptransobj = (PBTransaction)base.CreateInstance(typeof(PBTransaction));
+			luo_name_search = (c__nvo_name_search)base.CreateInstance(typeof(c__nvo_name_search));
 			ls_inipath = "c:\\visiondb.ini";
 			
 			// Validate information supplied.
@@ -434,12 +434,12 @@ using Sybase.PowerBuilder.DB;
 						lsrt_merit_login.prop_db_connection_result.ws_message = "Property Database connection test successful!";
 					}
 				}
-				PrpTransObj = (PBTransaction)(object)base.CreateInstance(typeof(PBTransaction));
+				PrpTransObj = (PBTransaction)base.CreateInstance(typeof(PBTransaction));
 				PrpTransObj.DBMS = of_bak_sqlca().DBMS;
 				PrpTransObj.Database = of_bak_sqlca().Database;
 				PrpTransObj.ServerName = of_bak_sqlca().ServerName;
 				PrpTransObj.DBParm = of_bak_sqlca().DBParm;
-				Sybase.PowerBuilder.DB.PBSQL.Start(of_bak_rtthis(), PrpTransObj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+				Sybase.PowerBuilder.DB.PBSQL.Start(of_bak_rtthis(), PrpTransObj, c__traveller.GetCurrentApplication().FreeDBLibraries);
 				
 				// Get login check details
 				
@@ -829,7 +829,7 @@ using Sybase.PowerBuilder.DB;
 						}
 					}
 				} while (of_bak_sqlca().SQLCode == (PBLong)0);
-				Sybase.PowerBuilder.DB.PBSQL.Close(of_bak_rtthis(), (DBDeclaration)lc_cursor);
+				Sybase.PowerBuilder.DB.PBSQL.Close(of_bak_rtthis(), lc_cursor);
 				ls_edms_system = c__f_rs_get_ini_value.f_rs_get_ini_value("DocMgmt", "System", "None");
 				
 				if (PBSystemFunctions.Upper(ls_edms_system) == "DORSARIX") 
@@ -876,7 +876,7 @@ using Sybase.PowerBuilder.DB;
 						((c__merit_ini_details)(object)((PBArray)lsrt_merit_login.merit_ini_det)[lsrt_merit_login.merit_ini_det.Extend((int)ll_rec_count)]).ini_data = ls_ini_data;
 					}
 				} while (of_bak_sqlca().SQLCode == (PBLong)0);
-				Sybase.PowerBuilder.DB.PBSQL.Close(of_bak_rtthis(), (DBDeclaration)lc_cursor);
+				Sybase.PowerBuilder.DB.PBSQL.Close(of_bak_rtthis(), lc_cursor);
 				
 				// Get officer option and start screen details.
 				
@@ -1011,7 +1011,7 @@ using Sybase.PowerBuilder.DB;
 						}
 					}
 				} while (of_bak_sqlca().SQLCode == (PBLong)0);
-				Sybase.PowerBuilder.DB.PBSQL.Close(of_bak_rtthis(), (DBDeclaration)lc_cursor);
+				Sybase.PowerBuilder.DB.PBSQL.Close(of_bak_rtthis(), lc_cursor);
 				lsrt_merit_login.officer_option_dets.def_req_filter_code = ll_req_filter_no;
 				lsrt_merit_login.officer_option_dets.def_act_filter_code = ll_act_filter_no;
 				
@@ -1035,7 +1035,7 @@ using Sybase.PowerBuilder.DB;
 				ls_string = "select filter_name, filter_no from sr_filters where filter_no in (" + ls_filter_nos + ")";
 				lc_cursor = new DBCursor("__DBVARPrefix_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 				Sybase.PowerBuilder.DB.PBSQL.Prepare(of_bak_rtthis(), c__traveller.GetCurrentApplication().sqlsa, ls_string.Value, of_bak_sqlca());
-				Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(of_bak_rtthis(), lc_cursor, new DBStatement("__DBVARPrefix_mycursor"), (IPBValue[])null);
+				Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(of_bak_rtthis(), lc_cursor, new DBStatement("__DBVARPrefix_mycursor"), null);
 				do
 				{
 					lpb_out = of_bak_fetch(lc_cursor, new IPBValue[]{ls_filter_name, ll_filter_no}, PBDataType.String, PBDataType.Long);
@@ -1057,7 +1057,7 @@ using Sybase.PowerBuilder.DB;
 						}
 					}
 				} while (of_bak_sqlca().SQLCode == (PBLong)0);
-				Sybase.PowerBuilder.DB.PBSQL.Close(of_bak_rtthis(), (DBDeclaration)lc_cursor);
+				Sybase.PowerBuilder.DB.PBSQL.Close(of_bak_rtthis(), lc_cursor);
 				
 				ls_req_dets_bef_sum = c__f_rs_get_ini_value.f_rs_get_ini_value(ls_responsible_code, "TRAVREQDETBEFSUM", "N");
 				lsrt_merit_login.officer_option_dets.req_dets_bef_sum = ls_req_dets_bef_sum;
@@ -1092,7 +1092,7 @@ using Sybase.PowerBuilder.DB;
 						((c__officer_role_details)(object)((PBArray)lsrt_merit_login.merit_roles)[lsrt_merit_login.merit_roles.Extend((int)ll_rec_count)]).role_name = ls_role_name;
 					}
 				} while (of_bak_sqlca().SQLCode == (PBLong)0);
-				Sybase.PowerBuilder.DB.PBSQL.Close(of_bak_rtthis(), (DBDeclaration)lc_cursor);
+				Sybase.PowerBuilder.DB.PBSQL.Close(of_bak_rtthis(), lc_cursor);
 				
 				// Check security - Allow traveller
 				
@@ -2153,7 +2153,7 @@ using Sybase.PowerBuilder.DB;
 				
 				if (ls_temp_string == "DorsaRix") 
 				{
-					linvo_dorsarix = (c__nvo_dorsarix)(object)base.CreateInstance(typeof(c__nvo_dorsarix));
+					linvo_dorsarix = (c__nvo_dorsarix)base.CreateInstance(typeof(c__nvo_dorsarix));
 					lwsr_edms_check = (c__ws_result)(object)PBSystemFunctions.PBClone(linvo_dorsarix.of_chk_available(user_id));
 					ls_edms_message = lwsr_edms_check.ws_message;
 					ll_edms_status = lwsr_edms_check.ws_status;
@@ -2171,7 +2171,7 @@ using Sybase.PowerBuilder.DB;
 				{
 					if (ls_temp_string == "TrimContext6") 
 					{
-						linvo_trim = (c__nvo_trim)(object)base.CreateInstance(typeof(c__nvo_trim));
+						linvo_trim = (c__nvo_trim)base.CreateInstance(typeof(c__nvo_trim));
 						lwsr_edms_check = (c__ws_result)(object)PBSystemFunctions.PBClone(linvo_trim.of_chk_available());
 						ls_edms_message = lwsr_edms_check.ws_message;
 						ll_edms_status = lwsr_edms_check.ws_status;
@@ -2189,7 +2189,7 @@ using Sybase.PowerBuilder.DB;
 					{
 						if (ls_temp_string == "Dataworks") 
 						{
-							linvo_dataworks = (c__nvo_dataworks)(object)base.CreateInstance(typeof(c__nvo_dataworks));
+							linvo_dataworks = (c__nvo_dataworks)base.CreateInstance(typeof(c__nvo_dataworks));
 							lwsr_edms_check = (c__ws_result)(object)PBSystemFunctions.PBClone(linvo_dataworks.of_chk_available());
 							ls_edms_message = lwsr_edms_check.ws_message;
 							ll_edms_status = lwsr_edms_check.ws_status;
@@ -2207,7 +2207,7 @@ using Sybase.PowerBuilder.DB;
 						{
 							if (ls_temp_string == "Objective") 
 							{
-								linvo_objective = (c__nvo_objective)(object)base.CreateInstance(typeof(c__nvo_objective));
+								linvo_objective = (c__nvo_objective)base.CreateInstance(typeof(c__nvo_objective));
 								lwsr_edms_check = (c__ws_result)(object)PBSystemFunctions.PBClone(linvo_objective.of_chk_available());
 								ls_edms_message = lwsr_edms_check.ws_message;
 								ll_edms_status = lwsr_edms_check.ws_status;
@@ -2264,7 +2264,7 @@ using Sybase.PowerBuilder.DB;
 							}
 						}
 					} while (of_bak_sqlca().SQLCode == (PBLong)0);
-					Sybase.PowerBuilder.DB.PBSQL.Close(of_bak_rtthis(), (DBDeclaration)lc_cursor);
+					Sybase.PowerBuilder.DB.PBSQL.Close(of_bak_rtthis(), lc_cursor);
 				}
 				
 				lpb_out = of_bak_select(new string[]{"select count(*) from sr_gen_udf where class_code = 'N'"},
@@ -2312,7 +2312,7 @@ using Sybase.PowerBuilder.DB;
 		
 		private static IntPtr of_bak_rtthis()
 		{
-			return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+			return (Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
 		}
 		
 		private static PBTransaction of_bak_sqlca()
@@ -2346,7 +2346,7 @@ using Sybase.PowerBuilder.DB;
 			{
 				la_info[li_idx] = new DBOutputVarInfo(false);
 			}
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(of_bak_rtthis(), (DBDeclaration)ac_cursor, new DBStatement(la_info, DBFetchDirection.Next), aa_types, aa_out);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(of_bak_rtthis(), ac_cursor, new DBStatement(la_info, DBFetchDirection.Next), aa_types, aa_out);
 			return aa_out;
 		}
 		#endregion

@@ -31,7 +31,7 @@ using Sybase.PowerBuilder.DB;
 
 			// The login result is cloned, so later reads use this call's own copy of validated,
 			// ws_status and ws_message.
-			luo_result = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			luo_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			lb_login = luo_result.validated;
 			li_status = luo_result.ws_status;
 			ls_message = luo_result.ws_message;
@@ -53,7 +53,7 @@ using Sybase.PowerBuilder.DB;
 					 null,
 					 c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor_lo_518);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor_lo_518);
 				// The loop runs once past the last row: the final fetch sets SQLCode to a non-zero
 				// value (100 when no row is found), which skips the append and ends the loop. An
 				// empty table therefore yields an empty list with li_count still 0.
@@ -67,7 +67,7 @@ using Sybase.PowerBuilder.DB;
 					};
 					// Both columns are fetched as strings, matching the two output slots and the
 					// two selected columns.
-					PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor_lo_518, new DBStatement(new DBOutputVarInfo[]{
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor_lo_518, new DBStatement(new DBOutputVarInfo[]{
 						new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false)
 					}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String}
@@ -80,10 +80,10 @@ using Sybase.PowerBuilder.DB;
 						li_count++;
 						luo_how_received_details.how_received_code = ls_how_received_code;
 						luo_how_received_details.how_received_name = ls_how_received_name;
-						((PBArray) luo_how_received_list.how_received_det)[luo_how_received_list.how_received_det.Extend((int) li_count)] = (c__how_received_details) PBSystemFunctions.PBClone(luo_how_received_details);
+						((PBArray) luo_how_received_list.how_received_det)[luo_how_received_list.how_received_det.Extend((int) li_count)] = PBSystemFunctions.PBClone(luo_how_received_details);
 					}
 				} while(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-				PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor_lo_518);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor_lo_518);
 			} else {
 				luo_how_received_list.ws_status = li_status;
 				luo_how_received_list.ws_message = ls_message;
@@ -94,7 +94,7 @@ using Sybase.PowerBuilder.DB;
 			// problem leaves it open.
 			li_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 			if (li_pos == new PBInt(0)) {
-				PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			return luo_how_received_list;
 		}
@@ -120,7 +120,7 @@ using Sybase.PowerBuilder.DB;
 
 			DBCursor cursor_lo_518 = null;
 
-			luo_result = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			luo_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			lb_login = luo_result.validated;
 			li_status = luo_result.ws_status;
 			ls_message = luo_result.ws_message;
@@ -137,14 +137,14 @@ using Sybase.PowerBuilder.DB;
 					 null,
 					 c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor_lo_518);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor_lo_518);
 				do {
 					Sybase.PowerBuilder.IPBValue[] fetch_params_lo = new Sybase.PowerBuilder.IPBValue[]{
 						ls_locality_code,
 						ls_locality_name,
 						ls_postcode
 					};
-					PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor_lo_518, new DBStatement(new DBOutputVarInfo[]{
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor_lo_518, new DBStatement(new DBOutputVarInfo[]{
 						new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false)
@@ -158,10 +158,10 @@ using Sybase.PowerBuilder.DB;
 						luo_locality_details.locality_code = ls_locality_code;
 						luo_locality_details.locality_name = ls_locality_name;
 						luo_locality_details.postcode = ls_postcode;
-						((PBArray) luo_locality_list.locality_det)[luo_locality_list.locality_det.Extend((int) li_count)] = (c__locality_details) PBSystemFunctions.PBClone(luo_locality_details);
+						((PBArray) luo_locality_list.locality_det)[luo_locality_list.locality_det.Extend((int) li_count)] = PBSystemFunctions.PBClone(luo_locality_details);
 					}
 				} while(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-				PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor_lo_518);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor_lo_518);
 			} else {
 				luo_locality_list.ws_status = li_status;
 				luo_locality_list.ws_message = ls_message;
@@ -170,7 +170,7 @@ using Sybase.PowerBuilder.DB;
 			// "database".
 			li_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 			if (li_pos == new PBInt(0)) {
-				PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			return luo_locality_list;
 		}
@@ -197,7 +197,7 @@ using Sybase.PowerBuilder.DB;
 
 			DBCursor cursor_lo_518 = null;
 
-			luo_result = (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			luo_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			lb_login = luo_result.validated;
 			li_status = luo_result.ws_status;
 			ls_message = luo_result.ws_message;
@@ -214,7 +214,7 @@ using Sybase.PowerBuilder.DB;
 					 null,
 					 c__traveller.GetCurrentApplication().sqlca);
 				}
-				PBSQL.Open(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor_lo_518);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor_lo_518);
 				do {
 					Sybase.PowerBuilder.IPBValue[] fetch_params_lo = new Sybase.PowerBuilder.IPBValue[]{
 						ls_name_type,
@@ -223,7 +223,7 @@ using Sybase.PowerBuilder.DB;
 					};
 					// Three string columns are fetched here, so the output slots, data types and
 					// fetch_params_lo must each hold three entries in select order.
-					PBSQL.Fetch(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor_lo_518, new DBStatement(new DBOutputVarInfo[]{
+					PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor_lo_518, new DBStatement(new DBOutputVarInfo[]{
 						new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false),
 						new DBOutputVarInfo(false)
@@ -237,10 +237,10 @@ using Sybase.PowerBuilder.DB;
 						luo_name_types_details.name_type = ls_name_type;
 						luo_name_types_details.name_type_desc = ls_name_type_desc;
 						luo_name_types_details.input_add = ls_input_add;
-						((PBArray) luo_name_types_list.name_types_det)[luo_name_types_list.name_types_det.Extend((int) li_count)] = (c__name_types_details) PBSystemFunctions.PBClone(luo_name_types_details);
+						((PBArray) luo_name_types_list.name_types_det)[luo_name_types_list.name_types_det.Extend((int) li_count)] = PBSystemFunctions.PBClone(luo_name_types_details);
 					}
 				} while(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
-				PBSQL.Close(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, cursor_lo_518);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, cursor_lo_518);
 			} else {
 				luo_name_types_list.ws_status = li_status;
 				luo_name_types_list.ws_message = ls_message;
@@ -249,7 +249,7 @@ using Sybase.PowerBuilder.DB;
 			// "database".
 			li_pos = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 			if (li_pos == new PBInt(0)) {
-				PBSQL.Stop(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			return luo_name_types_list;
 		}

@@ -53,7 +53,7 @@
                 Sybase.PowerBuilder.IPBValue[] __param1 = new Sybase.PowerBuilder.IPBValue[1];
                 __param1[0] = lstr_officer;
                 Sybase.PowerBuilder.IPBValue[] __param2 = __param1;
-                System.IntPtr __id0 = (((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis);
+                System.IntPtr __id0 = (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis);
                 string[] __param4 = new string[2];
                 __param4[0] = @"select responsible_code     from sr_responsible    where upper (user_id)= upper (";
                 __param4[1] = @")";
@@ -74,7 +74,7 @@
                 // This looks up the caller's responsible_code without regard to case. If no row
                 // matches, lstr_officer keeps its default value and that value is recorded on the
                 // event.
-                Sybase.PowerBuilder.DB.PBSQL.Select(__id0, __param7, __param8, __param9, __param10, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(__id0, __param7, __param8, __param9, __param10, c__traveller.GetCurrentApplication().sqlca);
                 lstr_officer = (Sybase.PowerBuilder.PBString)__param2[0];
                 // This mask must keep producing the style-120 layout used in every WHERE clause
                 // below. The "mm" after "hh" is read as minutes. If the mask changes, the select,
@@ -83,7 +83,7 @@
                 // The current date and time are combined once here for the event descriptions
                 // written later.
                 lstr_time_now = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Today(), Sybase.PowerBuilder.PBSystemFunctions.Now());
-                ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
+                c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
                 // An action_id greater than 0 makes the action the audited key. Zero or a negative
                 // value falls back to the request. lstr_lookup holds the chosen id as text for the
                 // audit entries.
@@ -121,7 +121,7 @@
                 __param11[3] = ldt_note_time;
                 __param11[4] = ls_officer;
                 Sybase.PowerBuilder.IPBValue[] __param12 = __param11;
-                System.IntPtr __id1 = (((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis);
+                System.IntPtr __id1 = (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis);
                 string[] __param14 = new string[4];
                 __param14[0] = @"select note_code,note_desc,doc_name,note_time,officer_code     from sr_new_attach    where request_id = ";
                 __param14[1] = @"    and action_id = ";
@@ -163,7 +163,7 @@
                 // ldt_note_time below.
                 __param10[3] = Sybase.PowerBuilder.PBDataType.Date;
                 __param10[4] = Sybase.PowerBuilder.PBDataType.String;
-                Sybase.PowerBuilder.DB.PBSQL.Select(__id1, __param16, __param17, __param18, __param10, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                Sybase.PowerBuilder.DB.PBSQL.Select(__id1, __param16, __param17, __param18, __param10, c__traveller.GetCurrentApplication().sqlca);
                 ls_note_code = (Sybase.PowerBuilder.PBString)__param12[0];
                 ls_note_desc = (Sybase.PowerBuilder.PBString)__param12[1];
                 ls_doc_name = (Sybase.PowerBuilder.PBString)__param12[2];
@@ -172,7 +172,7 @@
                 // Any nonzero SQLCode counts as not found, whether it means no row or a database
                 // error. The method returns here before any delete, update, audit or event write.
                 // It also skips the Stop call at the end.
-                if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+                if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
                 {
                     return new Sybase.PowerBuilder.PBString(@"Error - Attachment not found");
                 }
@@ -196,7 +196,7 @@
                     {
                         ls_new_attach_desc = ls_new_attach_desc + new Sybase.PowerBuilder.PBString(@"/Attach Date: ") + ls_note_time;
                     }
-                    System.IntPtr __id3 = (((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis);
+                    System.IntPtr __id3 = (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis);
                     string[] __param28 = new string[5];
                     __param28[0] = @"delete from sr_new_attach where request_id = ";
                     __param28[1] = @"    and action_id = ";
@@ -219,18 +219,18 @@
                     __param29[2] = note_code;
                     __param29[3] = ls_note_time;
                     Sybase.PowerBuilder.IPBValue[] __param30 = __param29;
-                    Sybase.PowerBuilder.DB.PBSQL.Delete(__id3, __param27, __param30, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-                    if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+                    Sybase.PowerBuilder.DB.PBSQL.Delete(__id3, __param27, __param30, c__traveller.GetCurrentApplication().sqlca);
+                    if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
                     {
                         // The commit happens before the officer lookup, the audit entries and the
                         // event entry. Those later writes are not part of the committed delete and
                         // cannot undo it.
-                        Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         Sybase.PowerBuilder.IPBValue[] __param19 = new Sybase.PowerBuilder.IPBValue[2];
                         __param19[0] = ls_officer_name;
                         __param19[1] = ls_surname;
                         Sybase.PowerBuilder.IPBValue[] __param20 = __param19;
-                        System.IntPtr __id2 = (((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis);
+                        System.IntPtr __id2 = (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis);
                         string[] __param22 = new string[2];
                         // The name is looked up from the officer stored on the attachment
                         // (ls_officer), not from the caller. It is used only for the ATTACHMENT
@@ -254,7 +254,7 @@
                         __param10 = new Sybase.PowerBuilder.PBDataType[2];
                         __param10[0] = Sybase.PowerBuilder.PBDataType.String;
                         __param10[1] = Sybase.PowerBuilder.PBDataType.String;
-                        Sybase.PowerBuilder.DB.PBSQL.Select(__id2, __param24, __param25, __param26, __param10, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Select(__id2, __param24, __param25, __param26, __param10, c__traveller.GetCurrentApplication().sqlca);
                         ls_officer_name = (Sybase.PowerBuilder.PBString)__param20[0];
                         ls_surname = (Sybase.PowerBuilder.PBString)__param20[1];
                         // Both parts are blanked when null so that the Trim below does not return
@@ -308,14 +308,14 @@
                     {
                         // The database error text is appended to the response, and then the open
                         // transaction is rolled back.
-                        lstr_response = new Sybase.PowerBuilder.PBString(@"Error - Attachment Delete ") + ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLErrText;
-                        Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        lstr_response = new Sybase.PowerBuilder.PBString(@"Error - Attachment Delete ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+                        Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
                 else
                 {
-                    ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
-                    System.IntPtr __id4 = (((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis);
+                    c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
+                    System.IntPtr __id4 = (Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis);
                     string[] __param31 = new string[7];
                     __param31[0] = @"update sr_new_attach    set note_code = ";
                     __param31[1] = @",   note_desc = ";
@@ -345,10 +345,10 @@
                     Sybase.PowerBuilder.IPBValue[] __param34 = __param32;
                     // The update matches on request, action and formatted note time only. The new
                     // note_code, note_desc and doc_name replace the stored ones.
-                    Sybase.PowerBuilder.DB.PBSQL.Update(__id4, __param33, __param34, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-                    if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+                    Sybase.PowerBuilder.DB.PBSQL.Update(__id4, __param33, __param34, c__traveller.GetCurrentApplication().sqlca);
+                    if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
                     {
-                        Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                         // Changes are detected without regard to case. Only fields that differ are
                         // audited, each with code "M". A change that only affects case is still
                         // written by the update above but gets no audit entry.
@@ -386,8 +386,8 @@
                     {
                         // The response carries the database error text, and the update is rolled
                         // back before the method returns.
-                        lstr_response = new Sybase.PowerBuilder.PBString(@"Error - Attachment Modify ") + ((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLErrText;
-                        Sybase.PowerBuilder.DB.PBSQL.Rollback(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                        lstr_response = new Sybase.PowerBuilder.PBString(@"Error - Attachment Modify ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+                        Sybase.PowerBuilder.DB.PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                     }
                 }
                 // Pos returns 0 when "database" does not appear in the login message, and it is
@@ -396,7 +396,7 @@
                 pbl_length = Sybase.PowerBuilder.PBSystemFunctions.Pos(lstr_tmp, new Sybase.PowerBuilder.PBString(@"database"));
                 if ((bool)(pbl_length == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
                 {
-                    Sybase.PowerBuilder.DB.PBSQL.Stop(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                    Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
             }
             return lstr_response;

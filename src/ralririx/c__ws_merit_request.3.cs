@@ -75,7 +75,7 @@ using Sybase.PowerBuilder.DB;
 			ws_result = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 
 			c__login_result login;
-			login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 
 			lb_valid = login.validated;
 			ll_sts = login.ws_status;
@@ -96,7 +96,7 @@ using Sybase.PowerBuilder.DB;
 				lv_values = new IPBValue[2] { ls_def_name_type, ls_def_addr_type };
 				// Assumes sr_parameters has exactly one row, which gives the default name type and
 				// address type used when the caller sends neither.
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[1] { "select wb_ntype,wb_atype     from sr_parameters " }, null), new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), null, lv_values, new PBDataType[2] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[1] { "select wb_ntype,wb_atype     from sr_parameters " }, null), new DBOutputVarInfo[2] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), null, lv_values, new PBDataType[2] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_def_name_type = (PBString)lv_values[0];
 				ls_def_addr_type = (PBString)lv_values[1];
 
@@ -145,14 +145,14 @@ using Sybase.PowerBuilder.DB;
 					// The name type is first tried as a code. Only if no row comes back is it
 					// tried as a description, compared without regard to case. If both fail, the
 					// supplied text is kept.
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select type_desc     from sr_name_type    where name_type = ", " " }, new IPBValue[1] { ls_name_type }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[1] { ls_name_type }, lv_values, new PBDataType[1] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { "select type_desc     from sr_name_type    where name_type = ", " " }, new IPBValue[1] { ls_name_type }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[1] { ls_name_type }, lv_values, new PBDataType[1] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					ll_status = (PBString)lv_values[0];
 
 					// nothing returned - check to see if ls_name_type was the type_desc
 					if ((bool)(PBSystemFunctions.IsNull(ll_status) | ll_status == new PBString("")))
 					{
 						lv_values = new IPBValue[1] { ll_status };
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select name_type     from sr_name_type    where upper (type_desc)= upper (", ")" }, new IPBValue[1] { ls_name_type }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[1] { ls_name_type }, lv_values, new PBDataType[1] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { "select name_type     from sr_name_type    where upper (type_desc)= upper (", ")" }, new IPBValue[1] { ls_name_type }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[1] { ls_name_type }, lv_values, new PBDataType[1] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 						ll_status = (PBString)lv_values[0];
 
 						if (!(bool)(PBSystemFunctions.IsNull(ll_status) | ll_status == new PBString("")))
@@ -178,7 +178,7 @@ using Sybase.PowerBuilder.DB;
 					ll_status = new PBString("");
 
 					lv_values = new IPBValue[1] { ll_status };
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select code_code     from sr_common_codes    where upper (code_desc)= upper (", ")   and code_type = '36' " }, new IPBValue[1] { ls_addr_type_code }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[1] { ls_addr_type_code }, lv_values, new PBDataType[1] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { "select code_code     from sr_common_codes    where upper (code_desc)= upper (", ")   and code_type = '36' " }, new IPBValue[1] { ls_addr_type_code }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[1] { ls_addr_type_code }, lv_values, new PBDataType[1] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 					ll_status = (PBString)lv_values[0];
 
 					if (!(bool)(PBSystemFunctions.IsNull(ll_status) | ll_status == new PBString("")))
@@ -214,7 +214,7 @@ using Sybase.PowerBuilder.DB;
 							// name not found so store it 
 							ll_name_id = c__f_rs_set_name_no.f_rs_set_name_no();
 
-							PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[12] { "insert into sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,   fax_no,email_address,company_name)   Values (", ",", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ")" }, new IPBValue[11] { ll_name_id, ls_surname, ls_given_names, ls_initials, ls_pref_title, ls_telephone, ls_work_phone, ls_mobile_no, ls_fax_no, ls_email_address, ls_company_name }), new IPBValue[11] { ll_name_id, ls_surname, ls_given_names, ls_initials, ls_pref_title, ls_telephone, ls_work_phone, ls_mobile_no, ls_fax_no, ls_email_address, ls_company_name }, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[12] { "insert into sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,   fax_no,email_address,company_name)   Values (", ",", ",", ",", ",", ",", ",", ",", ",   ", ",", ",", ")" }, new IPBValue[11] { ll_name_id, ls_surname, ls_given_names, ls_initials, ls_pref_title, ls_telephone, ls_work_phone, ls_mobile_no, ls_fax_no, ls_email_address, ls_company_name }), new IPBValue[11] { ll_name_id, ls_surname, ls_given_names, ls_initials, ls_pref_title, ls_telephone, ls_work_phone, ls_mobile_no, ls_fax_no, ls_email_address, ls_company_name }, c__traveller.GetCurrentApplication().sqlca);
 
 
 
@@ -223,7 +223,7 @@ using Sybase.PowerBuilder.DB;
 							if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))
 							{
 
-								PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 							}
 							else
@@ -251,18 +251,18 @@ using Sybase.PowerBuilder.DB;
 
 
 					// link the name to the request 
-					PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[4] { "insert into sr_req_names (request_id,name_id,name_type)   values (", ",", ",", ")" }, new IPBValue[3] { request_id, ll_name_id, ls_name_type }), new IPBValue[3] { request_id, ll_name_id, ls_name_type }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[4] { "insert into sr_req_names (request_id,name_id,name_type)   values (", ",", ",", ")" }, new IPBValue[3] { request_id, ll_name_id, ls_name_type }), new IPBValue[3] { request_id, ll_name_id, ls_name_type }, c__traveller.GetCurrentApplication().sqlca);
 
 
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))
 					{
-						PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					else
 					{
 						ws_result.ws_status = new PBLong(-1);
 						ws_result.ws_message = new PBString("Error - linking name to request ") + PBSystemFunctions.String(request_id) + new PBString(" ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-						PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						return ws_result;
 
 					}
@@ -289,7 +289,7 @@ using Sybase.PowerBuilder.DB;
 						if ((bool)(ll_address_id == new PBLong(0)))
 						{
 							// address not found so store it 
-							ws_result = (c__ws_result)PBSystemFunctions.PBClone(c__f_create_new_address.f_create_new_address(ll_street_id, ls_house_number, ls_house_suffix, ls_street_name, ls_street_type, ls_locality, ls_postcode, ls_property_no, new PBString(""), ls_gis_x_coord, ls_gis_y_coord));
+							ws_result = PBSystemFunctions.PBClone(c__f_create_new_address.f_create_new_address(ll_street_id, ls_house_number, ls_house_suffix, ls_street_name, ls_street_type, ls_locality, ls_postcode, ls_property_no, new PBString(""), ls_gis_x_coord, ls_gis_y_coord));
 
 							// On success the created address id comes back in ws_status, and a
 							// negative value means failure. ws_result is replaced here, so any
@@ -309,18 +309,18 @@ using Sybase.PowerBuilder.DB;
 
 				if ((bool)(ll_address_id > new PBLong(0)))
 				{
-					PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[5] { "insert into sr_req_addrs (request_id,address_id,address_type,addr_description)   values (", ",", ",", ",", ")" }, new IPBValue[4] { request_id, ll_address_id, ls_addr_type_code, ls_addr_desc }), new IPBValue[4] { request_id, ll_address_id, ls_addr_type_code, ls_addr_desc }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[5] { "insert into sr_req_addrs (request_id,address_id,address_type,addr_description)   values (", ",", ",", ",", ")" }, new IPBValue[4] { request_id, ll_address_id, ls_addr_type_code, ls_addr_desc }), new IPBValue[4] { request_id, ll_address_id, ls_addr_type_code, ls_addr_desc }, c__traveller.GetCurrentApplication().sqlca);
 
 
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))
 					{
-						PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					}
 					else
 					{
 						ws_result.ws_status = new PBLong(-1);
 						ws_result.ws_message = new PBString("Error - linking address to request ") + PBSystemFunctions.String(request_id) + new PBString(" ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-						PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						return ws_result;
 
 					}
@@ -334,19 +334,19 @@ using Sybase.PowerBuilder.DB;
 				{
 					// determine if the name id and the address id are linked
 					lv_values = new IPBValue[1] { li_count };
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[3] { "select count (address_id)    from sr_name_addrs    where address_id = ", "    and name_id = ", " " }, new IPBValue[2] { ll_address_id, ll_name_id }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[2] { ll_address_id, ll_name_id }, lv_values, new PBDataType[1] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[3] { "select count (address_id)    from sr_name_addrs    where address_id = ", "    and name_id = ", " " }, new IPBValue[2] { ll_address_id, ll_name_id }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[2] { ll_address_id, ll_name_id }, lv_values, new PBDataType[1] { PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 					li_count = (PBLong)lv_values[0];
 
 
 					// link not found then link 
 					if ((bool)(li_count == new PBLong(0)))
 					{
-						PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[3] { "insert sr_name_addrs (address_id,name_id)   values (", ",", ")" }, new IPBValue[2] { ll_address_id, ll_name_id }), new IPBValue[2] { ll_address_id, ll_name_id }, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Insert(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[3] { "insert sr_name_addrs (address_id,name_id)   values (", ",", ")" }, new IPBValue[2] { ll_address_id, ll_name_id }), new IPBValue[2] { ll_address_id, ll_name_id }, c__traveller.GetCurrentApplication().sqlca);
 
 
 						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))
 						{
-							PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 						else
 						{
@@ -364,7 +364,7 @@ using Sybase.PowerBuilder.DB;
 
 
 					lv_values = new IPBValue[3] { ll_req_name_id, ll_req_address_id, ll_req_location_id };
-					PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[2] { "select name_id,address_id,location_id     from sr_requests    where request_id = ", " " }, new IPBValue[1] { request_id }), new DBOutputVarInfo[3] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[1] { request_id }, lv_values, new PBDataType[3] { PBDataType.Long, PBDataType.Long, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[2] { "select name_id,address_id,location_id     from sr_requests    where request_id = ", " " }, new IPBValue[1] { request_id }), new DBOutputVarInfo[3] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[1] { request_id }, lv_values, new PBDataType[3] { PBDataType.Long, PBDataType.Long, PBDataType.Long }, c__traveller.GetCurrentApplication().sqlca);
 					ll_req_name_id = (PBLong)lv_values[0];
 					ll_req_address_id = (PBLong)lv_values[1];
 					ll_req_location_id = (PBLong)lv_values[2];
@@ -409,16 +409,16 @@ using Sybase.PowerBuilder.DB;
 					// resolve any dangling ids 
 					if ((bool)(lb_retval == new PBBoolean(true)))
 					{
-						PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new DBStatement(new string[5] { "update sr_requests    set name_id = ", ",   address_id = ", ",   location_id = ", "    where request_id = ", " " }, new IPBValue[4] { ll_req_name_id, ll_req_address_id, ll_req_location_id, request_id }), new IPBValue[4] { ll_req_name_id, ll_req_address_id, ll_req_location_id, request_id }, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Update(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new string[5] { "update sr_requests    set name_id = ", ",   address_id = ", ",   location_id = ", "    where request_id = ", " " }, new IPBValue[4] { ll_req_name_id, ll_req_address_id, ll_req_location_id, request_id }), new IPBValue[4] { ll_req_name_id, ll_req_address_id, ll_req_location_id, request_id }, c__traveller.GetCurrentApplication().sqlca);
 
 
 						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBLong(0)))
 						{
-							PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 						else
 						{
-							PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 
 					}
@@ -432,7 +432,7 @@ using Sybase.PowerBuilder.DB;
 				ll_pos = PBSystemFunctions.Pos(ls_err, new PBString("database"));
 				if ((bool)(ll_pos != new PBLong(0)))
 				{
-					PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 
 

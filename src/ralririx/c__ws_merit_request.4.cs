@@ -46,7 +46,7 @@ using Sybase.PowerBuilder.Web;
 			DBProc organisation_report_cur = null;
 			
 			// GENERATED: Assignment from function invocation.
-			automatic_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			automatic_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			
 			lb_validated = automatic_login_result.validated;
 			ll_rtn = automatic_login_result.ws_status;
@@ -71,12 +71,12 @@ using Sybase.PowerBuilder.Web;
 			trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 			
-			PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(PBSession.CurrentSession.rtthis, trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			
 			// ldt_start and ldt_end take the dates converted to midnight datetimes, but the
 			// procedure below is bound to the original start_date and end_date.
-			ldt_start = (PBDateTime)PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.String(start_date, "yyyy-mm-dd")));
-			ldt_end = (PBDateTime)PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.String(end_date, "yyyy-mm-dd")));
+			ldt_start = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.String(start_date, "yyyy-mm-dd")));
+			ldt_end = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.String(end_date, "yyyy-mm-dd")));
 			
 			// Each optional filter treats "ALL", in any letter case, as no filter and passes an
 			// empty string to the procedure instead.
@@ -137,18 +137,18 @@ using Sybase.PowerBuilder.Web;
 						@",", 
 						@",", 
 						@")"}, new IPBValue[] {
-						(IPBValue)start_date, 
-						(IPBValue)end_date, 
-						(IPBValue)report_type, 
-						(IPBValue)count_only, 
-						(IPBValue)division_name, 
-						(IPBValue)department_name, 
-						(IPBValue)officer_code, 
-						(IPBValue)service_name, 
-						(IPBValue)request_name, 
-						(IPBValue)function_name}, c__traveller.GetCurrentApplication().sqlca);
+						start_date, 
+						end_date, 
+						report_type, 
+						count_only, 
+						division_name, 
+						department_name, 
+						officer_code, 
+						service_name, 
+						request_name, 
+						function_name}, c__traveller.GetCurrentApplication().sqlca);
 			
-			if ((object)organisation_report_cur == null) {
+			if (organisation_report_cur == null) {
 				// Create DBProc
 				organisation_report_cur = new DBProc(@"__DBVARPrefix_rptorganisation", new string[] {
 							@"execute  rpt_organisation_report (", 
@@ -162,19 +162,19 @@ using Sybase.PowerBuilder.Web;
 							@",", 
 							@",", 
 							@")"}, new IPBValue[] {
-							(IPBValue)start_date, 
-							(IPBValue)end_date, 
-							(IPBValue)report_type, 
-							(IPBValue)count_only, 
-							(IPBValue)division_name, 
-							(IPBValue)department_name, 
-							(IPBValue)officer_code, 
-							(IPBValue)service_name, 
-							(IPBValue)request_name, 
-							(IPBValue)function_name}, c__traveller.GetCurrentApplication().sqlca);
+							start_date, 
+							end_date, 
+							report_type, 
+							count_only, 
+							division_name, 
+							department_name, 
+							officer_code, 
+							service_name, 
+							request_name, 
+							function_name}, c__traveller.GetCurrentApplication().sqlca);
 			}
 			
-			PBSQL.Execute(((PBSessionBase)PBSession.CurrentSession).rtthis, organisation_report_cur);
+			PBSQL.Execute(PBSession.CurrentSession.rtthis, organisation_report_cur);
 			
 			li_rtn = (PBInt)c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
@@ -187,24 +187,24 @@ using Sybase.PowerBuilder.Web;
 					// the same order and count as the columns the procedure returns, or values
 					// land in the wrong variables.
 					IPBValue[] fetchValues1 = new IPBValue[] {
-								(IPBValue)ls_division, 
-								(IPBValue)ls_department, 
-								(IPBValue)ls_name, 
-								(IPBValue)ll_total_div, 
-								(IPBValue)ll_total_refer, 
-								(IPBValue)ll_total_count, 
-								(IPBValue)ll_total_open, 
-								(IPBValue)ll_total_closed, 
-								(IPBValue)ll_total_intimeopen, 
-								(IPBValue)ll_total_intimeclosed, 
-								(IPBValue)ll_total_outtimeopen, 
-								(IPBValue)ll_total_outtimeclosed, 
-								(IPBValue)ll_total_escalated, 
-								(IPBValue)ls_parm1, 
-								(IPBValue)ls_service, 
-								(IPBValue)ls_request, 
-								(IPBValue)ls_function, 
-								(IPBValue)ls_officer};
+								ls_division, 
+								ls_department, 
+								ls_name, 
+								ll_total_div, 
+								ll_total_refer, 
+								ll_total_count, 
+								ll_total_open, 
+								ll_total_closed, 
+								ll_total_intimeopen, 
+								ll_total_intimeclosed, 
+								ll_total_outtimeopen, 
+								ll_total_outtimeclosed, 
+								ll_total_escalated, 
+								ls_parm1, 
+								ls_service, 
+								ls_request, 
+								ls_function, 
+								ls_officer};
 					
 					DBStatement fetchStatement1 = new DBStatement(new DBOutputVarInfo[] {
 								new DBOutputVarInfo(false), 
@@ -246,7 +246,7 @@ using Sybase.PowerBuilder.Web;
 								 PBDataType.String, 
 								 PBDataType.String};
 					
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, organisation_report_cur, fetchStatement1, receiveDataTypes1, fetchValues1);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, organisation_report_cur, fetchStatement1, receiveDataTypes1, fetchValues1);
 					
 					ls_division = (PBString)fetchValues1[0];
 					ls_department = (PBString)fetchValues1[1];
@@ -270,7 +270,7 @@ using Sybase.PowerBuilder.Web;
 					// The final fetch past the last row sets a non-zero SQLCode; checking it here
 					// keeps that fetch's values from being counted or stored as a row.
 					if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0)) {
-						ll_rprows = (PBLong)(ll_rprows + (PBLong)1);
+						ll_rprows = (ll_rprows + (PBLong)1);
 						
 						// The first fetched row is treated as the grand-total row, not a detail
 						// row; it fills the grand_total fields only when its division total is
@@ -291,7 +291,7 @@ using Sybase.PowerBuilder.Web;
 							}
 						} else {
 							// Assignment without function invocation.
-							ll_pos = (PBLong)(ll_pos + (PBLong)1);
+							ll_pos = (ll_pos + (PBLong)1);
 							
 							// Report Set Parameters
 							((c__rpt_organisation_details)((PBArray)report_detail.rpt_organisation_dets)[report_detail.rpt_organisation_dets.Extend((int)ll_pos)]).division_name = ls_division;
@@ -318,12 +318,12 @@ using Sybase.PowerBuilder.Web;
 			// The connection is disconnected only when the login message does not contain
 			// "database"; Pos returns 0 when the text is absent, so any login message mentioning
 			// "database" leaves the session connected.
-			ll_rtn = (PBLong)PBSystemFunctions.Pos(ls_report_message, (PBString)"database");
+			ll_rtn = PBSystemFunctions.Pos(ls_report_message, (PBString)"database");
 			
 			if ((bool)(ll_rtn == (PBLong)0)) {
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
-			PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, trans);
+			PBSQL.Stop(PBSession.CurrentSession.rtthis, trans);
 			
 			return report_detail;
 		}

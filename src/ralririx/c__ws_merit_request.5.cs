@@ -31,7 +31,7 @@ using Sybase.PowerBuilder.DB;
 
             // The login result is cloned, so the fields read below come from this copy and not
             // from the object f_check_login returned. The instance created above is replaced here.
-            l_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+            l_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
             lb_validated = l_login_result.validated;
             ws_status = l_login_result.ws_status;
             ws_message = l_login_result.ws_message;
@@ -53,7 +53,7 @@ using Sybase.PowerBuilder.DB;
                 _legacySqlTransaction.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
                 _legacySqlTransaction.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
                 // FreeDBLibraries is passed straight from the application object to PBSQL.Start.
-                PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _legacySqlTransaction, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+                PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _legacySqlTransaction, c__traveller.GetCurrentApplication().FreeDBLibraries);
                 // The date is formatted as text and parsed back, so the resulting DateTime holds
                 // only that calendar date at midnight.
                 ldt_start_date = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.String(start_date, "yyyy-mm-dd")));
@@ -87,9 +87,9 @@ using Sybase.PowerBuilder.DB;
                 SQLStringrptservicestandard = new string [] { "execute  rpt_service_standard_report (", ",", ",", ",", ",", ",", ",", ",", ",", ",", ")" };
                 // The procedure receives the original start_date and end_date arguments, together
                 // with the filters as they stand after the "ALL" replacement above.
-                SQLStringVarrptservicestandard = new IPBValue [] { (IPBValue)start_date, (IPBValue)end_date, (IPBValue)report_type, (IPBValue)count_only, (IPBValue)division_name, (IPBValue)department_name, (IPBValue)officer_code, (IPBValue)service_name, (IPBValue)request_name, (IPBValue)function_name };
+                SQLStringVarrptservicestandard = new IPBValue [] { start_date, end_date, report_type, count_only, division_name, department_name, officer_code, service_name, request_name, function_name };
                 LocalDBConstraintVarrptservicestandard = new DBProc("__DBVARPrefix_rptservicestandard", SQLStringrptservicestandard, SQLStringVarrptservicestandard, c__traveller.GetCurrentApplication().sqlca);
-                PBSQL.Execute(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, LocalDBConstraintVarrptservicestandard);
+                PBSQL.Execute(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, LocalDBConstraintVarrptservicestandard);
                 // SQLCode is narrowed to PBInt here, and only its comparison with 0 is used.
                 li_cnt = (PBInt)c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 // Rows are fetched only when the execute returned SQLCode 0. On any other code the
@@ -102,7 +102,7 @@ using Sybase.PowerBuilder.DB;
                         IPBValue [] SQLValue;
                         // SQLValue is rebuilt on every pass with the values left from the previous
                         // row. Fetch replaces them, and the results are then read back by index.
-                        SQLValue = new IPBValue [] { (IPBValue)l_agree_service, (IPBValue)l_request, (IPBValue)l_div_name, (IPBValue)grand_total_cnt, (IPBValue)service_standard, (IPBValue)intime_closed_cnt, (IPBValue)outtime_closed, (IPBValue)overdue_less5_closed, (IPBValue)overdue_less30_closed, (IPBValue)overdue_greater30_closed, (IPBValue)ls_percent_insidesla_closed, (IPBValue)ls_percent_out_sla_closed, (IPBValue)total_daysto_complete, (IPBValue)avg_days_to_complete, (IPBValue)intime_open_cnt, (IPBValue)outtime_open_cnt, (IPBValue)overdue_less5_open, (IPBValue)overdue_less30_open, (IPBValue)overdue_greater30_open, (IPBValue)ls_percent_inside_sla_open, (IPBValue)ls_percent_outside_sla_closed, (IPBValue)l_escalated, (IPBValue)ls_avg_overdue_days_closed, (IPBValue)ls_received_datetime, (IPBValue)ls_due_date };
+                        SQLValue = new IPBValue [] { l_agree_service, l_request, l_div_name, grand_total_cnt, service_standard, intime_closed_cnt, outtime_closed, overdue_less5_closed, overdue_less30_closed, overdue_greater30_closed, ls_percent_insidesla_closed, ls_percent_out_sla_closed, total_daysto_complete, avg_days_to_complete, intime_open_cnt, outtime_open_cnt, overdue_less5_open, overdue_less30_open, overdue_greater30_open, ls_percent_inside_sla_open, ls_percent_outside_sla_closed, l_escalated, ls_avg_overdue_days_closed, ls_received_datetime, ls_due_date };
                         // There is one output descriptor per fetched column, so the array size of
                         // 25 must match the column count in the type list and SQLValue.
                         DBOutputVarInfo [] LocalOutputVarrptservicestandard = new DBOutputVarInfo [25];
@@ -137,7 +137,7 @@ using Sybase.PowerBuilder.DB;
                         // column order. A column added, removed or moved in the procedure needs
                         // all three updated together. Otherwise values land in the wrong fields or
                         // are converted as the wrong type.
-                        PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, LocalDBConstraintVarrptservicestandard, LocalDBStatement, new PBDataType [] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, SQLValue);
+                        PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, LocalDBConstraintVarrptservicestandard, LocalDBStatement, new PBDataType [] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String}, SQLValue);
                         l_agree_service = (PBString)SQLValue[0];
                         l_request = (PBString)SQLValue[1];
                         l_div_name = (PBString)SQLValue[2];
@@ -250,9 +250,9 @@ using Sybase.PowerBuilder.DB;
                 ll_pos = PBSystemFunctions.Pos(ws_message, "database");
                 if (ll_pos != (PBLong)0)
                 {
-                    PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
-                PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, _legacySqlTransaction);
+                PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, _legacySqlTransaction);
             }
             // The caller always gets a list back, whether the login failed, the execute failed or
             // rows were fetched.

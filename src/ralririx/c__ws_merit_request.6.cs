@@ -37,7 +37,7 @@ using Sybase.PowerBuilder.Web;
 			#endregion
 			
 			
-			lnv_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			lb_validated = lnv_login.validated;
 			li_count1 = lnv_login.ws_status;
 			ls_debug = lnv_login.ws_message;
@@ -54,17 +54,17 @@ using Sybase.PowerBuilder.Web;
 				lsqlsa.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 				lsqlsa.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 				lsqlsa.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-				PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, lsqlsa, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+				PBSQL.Start(PBSession.CurrentSession.rtthis, lsqlsa, c__traveller.GetCurrentApplication().FreeDBLibraries);
 				ls_service_code = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("SYSTEMTYPE"), new PBString("S"));
-				IPBValue[] lv_site_values = new IPBValue[]{ (IPBValue)ls_service_name, (IPBValue)ls_action };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, 
+				IPBValue[] lv_site_values = new IPBValue[]{ ls_service_name, ls_action };
+				PBSQL.Select(PBSession.CurrentSession.rtthis, 
 					new DBStatement(
 						new DBStatement(new string[]{ "select t_entity,t_actn     from sr_site_setup    where system_code = ", " " }, 
-							new IPBValue[]{ (IPBValue)ls_service_code }), 
+							new IPBValue[]{ ls_service_code }), 
 						new DBOutputVarInfo[]{ 
 							new DBOutputVarInfo(false), 
 							new DBOutputVarInfo(false)}), 
-					new IPBValue[]{ (IPBValue)ls_service_code }, 
+					new IPBValue[]{ ls_service_code }, 
 					lv_site_values, 
 					new PBDataType[]{ PBDataType.String, PBDataType.String }, 
 					c__traveller.GetCurrentApplication().sqlca);
@@ -141,32 +141,32 @@ using Sybase.PowerBuilder.Web;
 					ls_request_name +
 					new PBString(" ORDER BY sr_requests.request_date DESC");
 				lc_history = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
-				PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, 
+				PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, 
 					ls_null_str2.Value, lsqlsa);
 				if (lc_history == null)
 				{
 					lc_history = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
 				}
-				PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_history, 
+				PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, lc_history, 
 						 new DBStatement("__DBVARPrefix_c1"), 
 						 null);
 				do 
 				{
 					IPBValue[] lv_fetch_values = new IPBValue[]{ 
-						(IPBValue)ls_service_code, 
-						(IPBValue)ls_request_code, 
-						(IPBValue)ls_function_code, 
-						(IPBValue)ll_request_id, 
-						(IPBValue)ld_request_date, 
-						(IPBValue)ld_null_date, 
-						(IPBValue)ls_null_str, 
-						(IPBValue)ls_null_str2, 
-						(IPBValue)ll_null_num, 
-						(IPBValue)ll_address_id, 
-						(IPBValue)ll_name_id, 
-						(IPBValue)ls_request_name, 
-						(IPBValue)ls_function_name};
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_history,
+						ls_service_code, 
+						ls_request_code, 
+						ls_function_code, 
+						ll_request_id, 
+						ld_request_date, 
+						ld_null_date, 
+						ls_null_str, 
+						ls_null_str2, 
+						ll_null_num, 
+						ll_address_id, 
+						ll_name_id, 
+						ls_request_name, 
+						ls_function_name};
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, lc_history,
 						new DBStatement(new DBOutputVarInfo[]{ 
 							new DBOutputVarInfo(false),
 							new DBOutputVarInfo(false),
@@ -229,14 +229,14 @@ using Sybase.PowerBuilder.Web;
 						((c__name_history_details)lnv_history.history_dets[lnv_history.history_dets.Extend((int)li_count)]).function_code = ls_function_code;
 					}
 				} while ((bool)!(lsqlsa.SQLCode != (PBLong)new PBInt(0)));
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lc_history);
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, lsqlsa);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, lc_history);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, lsqlsa);
 			}
 			lnv_history.total_count = li_count;
 			li_count1 = PBSystemFunctions.Pos(ls_debug, new PBString("database"));
 			if ((bool)(li_count1 == (PBLong)new PBInt(0)))
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			return lnv_history;
 		}

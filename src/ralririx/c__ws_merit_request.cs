@@ -28,7 +28,7 @@ using Sybase.PowerBuilder.DB;
 			c__login_result o_login_res = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 			c__st_event_ret st_event = (c__st_event_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_event_ret));
 			//   Check User ID and Password
-			o_login_res = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			o_login_res = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			ib_comm_validated = o_login_res.validated;
 			ws_status = o_login_res.ws_status;
 			ws_message = o_login_res.ws_message;
@@ -40,11 +40,11 @@ using Sybase.PowerBuilder.DB;
 			else {
 				ldt_old_key_time = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Time(new PBString("00:00:00")));
 				ldt_today = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
-				IPBValue[] officer_values = new IPBValue[] { (IPBValue)ls_officer };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { (IPBValue)user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)user_id }, officer_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				IPBValue[] officer_values = new IPBValue[] { ls_officer };
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code     from sr_responsible    where upper (user_id)= upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, officer_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_officer = (PBString)officer_values[0];
-				IPBValue[] comment_values = new IPBValue[] { (IPBValue)ls_text, (IPBValue)ldt_key_time, (IPBValue)ls_responsible_code, (IPBValue)ls_key_type };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select comment_txt,key_time,responsible_code,key_type     from sr_comments    where key_id = ", "    and key_class = ", "    and key_code = ", " " }, new IPBValue[] { (IPBValue)note_id, (IPBValue)note_class, (IPBValue)ls_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)note_id, (IPBValue)note_class, (IPBValue)ls_code }, comment_values, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				IPBValue[] comment_values = new IPBValue[] { ls_text, ldt_key_time, ls_responsible_code, ls_key_type };
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select comment_txt,key_time,responsible_code,key_type     from sr_comments    where key_id = ", "    and key_class = ", "    and key_code = ", " " }, new IPBValue[] { note_id, note_class, ls_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { note_id, note_class, ls_code }, comment_values, new PBDataType[] { PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_text = (PBString)comment_values[0];
 				ldt_key_time = (PBDateTime)comment_values[1];
 				ls_responsible_code = (PBString)comment_values[2];
@@ -59,16 +59,16 @@ using Sybase.PowerBuilder.DB;
 					c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 					if (PBSystemFunctions.Upper(mode) == new PBString("DELETE")) {
 						if (PBSystemFunctions.Upper(ls_key_type) == new PBString("REASSIGN")) {
-							ls_return = (PBString)new PBString("Error - Cannot DELETE Reasssign comments");
+							ls_return = new PBString("Error - Cannot DELETE Reasssign comments");
 						}//if Delete is selected and the comment is a Reassign
 						else {
-							PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "delete from sr_comments where key_id = ", "    and key_class = ", "    and key_code = ", " " }, new IPBValue[] { (IPBValue)note_id, (IPBValue)note_class, (IPBValue)ls_code }), new IPBValue[] { (IPBValue)note_id, (IPBValue)note_class, (IPBValue)ls_code }, c__traveller.GetCurrentApplication().sqlca);
-							comment_txt = (PBString)ls_text;
-							ldt_today = (PBDateTime)ldt_key_time;
+							PBSQL.Delete(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "delete from sr_comments where key_id = ", "    and key_class = ", "    and key_code = ", " " }, new IPBValue[] { note_id, note_class, ls_code }), new IPBValue[] { note_id, note_class, ls_code }, c__traveller.GetCurrentApplication().sqlca);
+							comment_txt = ls_text;
+							ldt_today = ldt_key_time;
 							if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)) {
-								PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
-								IPBValue[] name_values = new IPBValue[] { (IPBValue)ls_surname, (IPBValue)ls_given_names };
-								PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select surname,given_names     from sr_responsible    where responsible_code = ", " " }, new IPBValue[] { (IPBValue)ls_responsible_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { (IPBValue)ls_responsible_code }, name_values, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
+								IPBValue[] name_values = new IPBValue[] { ls_surname, ls_given_names };
+								PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select surname,given_names     from sr_responsible    where responsible_code = ", " " }, new IPBValue[] { ls_responsible_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { ls_responsible_code }, name_values, new PBDataType[] { PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 								ls_surname = (PBString)name_values[0];
 								ls_given_names = (PBString)name_values[1];
 								if (PBSystemFunctions.IsNull(ls_surname)) {
@@ -77,50 +77,50 @@ using Sybase.PowerBuilder.DB;
 								if (PBSystemFunctions.IsNull(ls_given_names)) {
 									ls_given_names = new PBString("");
 								}//if
-								ls_officer_name = (PBString)PBSystemFunctions.Trim(ls_given_names + new PBString(" ") + ls_surname);
+								ls_officer_name = PBSystemFunctions.Trim(ls_given_names + new PBString(" ") + ls_surname);
 								c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_class, new PBString("COMMENTS"), new PBString("COMMENT DETAILS"), new PBString("D"), ls_code, ls_text, new PBString(""));
 								c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_class, new PBString("COMMENTS"), new PBString("NOTE TIME"), new PBString("D"), ls_code, PBSystemFunctions.String(ldt_key_time, new PBString("dd-mmm-yyyy hh:mm AM/PM")), new PBString(""));
 								c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_class, new PBString("COMMENTS"), new PBString("OFFICER"), new PBString("D"), ls_code, ls_officer_name, new PBString(""));
 								st_event.s_key_id.AssignFrom((PBDecimal)PBSystemFunctions.Long(note_code));
-								st_event.s_class = (PBString)note_class;
-								st_event.s_type = (PBString)new PBString("Delete");
-								ls_message = (PBString)new PBString("Comment was Deleted on ") + (PBString)PBSystemFunctions.String(ldt_key_time, new PBString("dd-mmm-yyyy hh:mmAM/PM"));
-								st_event.s_desc = (PBString)ls_message;
-								st_event.s_officer = (PBString)ls_officer;
+								st_event.s_class = note_class;
+								st_event.s_type = new PBString("Delete");
+								ls_message = new PBString("Comment was Deleted on ") + PBSystemFunctions.String(ldt_key_time, new PBString("dd-mmm-yyyy hh:mmAM/PM"));
+								st_event.s_desc = ls_message;
+								st_event.s_officer = ls_officer;
 								c__f_set_event_entry.f_set_event_entry(st_event);
 							}//if database update was successful.
 							else {
-								ls_return = (PBString)new PBString("Error - comment delete failed.  ") + (PBString)c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-								PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								ls_return = new PBString("Error - comment delete failed.  ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+								PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}//if database update failed.
 						}//if the comment is not a Reassign
 					}//if Delete is selected
 					else {
-						PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "update sr_comments    set comment_txt = ", ",   key_date = ", ",   key_time = ", "    where key_id = ", "    and key_class = ", "    and key_code = ", " " }, new IPBValue[] { (IPBValue)comment_txt, (IPBValue)ldt_old_key_time, (IPBValue)ldt_today, (IPBValue)note_id, (IPBValue)note_class, (IPBValue)ls_code }), new IPBValue[] { (IPBValue)comment_txt, (IPBValue)ldt_old_key_time, (IPBValue)ldt_today, (IPBValue)note_id, (IPBValue)note_class, (IPBValue)ls_code }, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_comments    set comment_txt = ", ",   key_date = ", ",   key_time = ", "    where key_id = ", "    and key_class = ", "    and key_code = ", " " }, new IPBValue[] { comment_txt, ldt_old_key_time, ldt_today, note_id, note_class, ls_code }), new IPBValue[] { comment_txt, ldt_old_key_time, ldt_today, note_id, note_class, ls_code }, c__traveller.GetCurrentApplication().sqlca);
 						if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)) {
-							PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_class, new PBString("COMMENTS"), new PBString("COMMENT DETAILS"), new PBString("M"), ls_code, ls_text, comment_txt);
 							c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, ls_class, new PBString("COMMENTS"), new PBString("COMMENT DATE"), new PBString("M"), ls_code, PBSystemFunctions.String(ldt_key_time, new PBString("dd-mmm-yyyy hh:mm AM/PM")), PBSystemFunctions.String(ldt_today, new PBString("dd-mmm-yyyy hh:mm AM/PM")));
 							st_event.s_key_id.AssignFrom((PBDecimal)PBSystemFunctions.Long(note_code));
-							st_event.s_class = (PBString)note_class;
-							st_event.s_type = (PBString)new PBString("Modify");
-							ls_message = (PBString)new PBString("Comment was Modified on ") + (PBString)PBSystemFunctions.String(ldt_today, new PBString("dd-mmm-yyyy hh:mmAM/PM"));
-							st_event.s_desc = (PBString)ls_message;
-							st_event.s_officer = (PBString)ls_officer;
+							st_event.s_class = note_class;
+							st_event.s_type = new PBString("Modify");
+							ls_message = new PBString("Comment was Modified on ") + PBSystemFunctions.String(ldt_today, new PBString("dd-mmm-yyyy hh:mmAM/PM"));
+							st_event.s_desc = ls_message;
+							st_event.s_officer = ls_officer;
 							c__f_set_event_entry.f_set_event_entry(st_event);
 						}//if database update was successful.
 						else {
-							ls_return = (PBString)new PBString("Error - comment modify failed.  ") + (PBString)c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-							PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							ls_return = new PBString("Error - comment modify failed.  ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}//if database update failed.
 					}//if Modify
 				}//if comment is available
 				else {
-					ls_return = (PBString)new PBString("Error - Comment is not available");
+					ls_return = new PBString("Error - Comment is not available");
 				}//if comment is not available
 				i_status = PBSystemFunctions.Pos(ws_message, new PBString("database"));
 				if (i_status == (PBLong)new PBInt(0)) {
-					PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}//if
 			}//if User id or password are correct.
 			return ls_return;

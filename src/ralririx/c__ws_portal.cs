@@ -76,7 +76,7 @@ using System.Linq;
 				lds_screen_2343.SetTransObject(c__traveller.GetCurrentApplication().sqlca);
 
 				query_values = new IPBValue[] { input_date_2342, service_2343, request_type_2343, function_2343, due_date_2342, completed_date_2342, location_id_2343, request_042343, finalised_ind_2343, status_2343 };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select sr_requests.request_date,sr_requests.service_code,sr_requests.request_code,sr_requests.function_code,   sr_requests.booked_time,sr_requests.status_time,sr_requests.location_id,sr_requests.request_id,sr_requests.finalised_ind,   sr_requests.status_code     from sr_requests    where sr_requests.request_id = ", "    order by sr_requests.request_date " }, new IPBValue[] { request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { request_id }, query_values, new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select sr_requests.request_date,sr_requests.service_code,sr_requests.request_code,sr_requests.function_code,   sr_requests.booked_time,sr_requests.status_time,sr_requests.location_id,sr_requests.request_id,sr_requests.finalised_ind,   sr_requests.status_code     from sr_requests    where sr_requests.request_id = ", "    order by sr_requests.request_date " }, new IPBValue[] { request_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { request_id }, query_values, new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				input_date_2342 = (PBDateTime)query_values[0];
 				service_2343 = (PBString)query_values[1];
 				request_type_2343 = (PBString)query_values[2];
@@ -94,12 +94,12 @@ using System.Linq;
 
 					if(PBSystemFunctions.IsNull(function_2343) || function_2343 == (PBString)"") {
 						query_values = new IPBValue[] { category_desc_2343 };
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select sr_look_category.category_txt     from sr_portal_categories,sr_look_category    where sr_portal_categories.category_group = ", "    and sr_portal_categories.category_id = sr_look_category.category_id    and sr_look_category.service_code = ", "    and sr_look_category.request_code = ", " " }, new IPBValue[] { ls_user_type_2342, service_2343, request_type_2343 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_user_type_2342, service_2343, request_type_2343 }, query_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select sr_look_category.category_txt     from sr_portal_categories,sr_look_category    where sr_portal_categories.category_group = ", "    and sr_portal_categories.category_id = sr_look_category.category_id    and sr_look_category.service_code = ", "    and sr_look_category.request_code = ", " " }, new IPBValue[] { ls_user_type_2342, service_2343, request_type_2343 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_user_type_2342, service_2343, request_type_2343 }, query_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 						category_desc_2343 = (PBString)query_values[0];
 					}
 					else {
 						query_values = new IPBValue[] { category_desc_2343 };
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select sr_look_category.category_txt     from sr_portal_categories,sr_look_category    where sr_portal_categories.category_group = ", "    and sr_portal_categories.category_id = sr_look_category.category_id    and sr_look_category.service_code = ", "    and sr_look_category.request_code = ", "    and sr_look_category.function_code = ", " " }, new IPBValue[] { ls_user_type_2342, service_2343, request_type_2343, function_2343 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_user_type_2342, service_2343, request_type_2343, function_2343 }, query_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select sr_look_category.category_txt     from sr_portal_categories,sr_look_category    where sr_portal_categories.category_group = ", "    and sr_portal_categories.category_id = sr_look_category.category_id    and sr_look_category.service_code = ", "    and sr_look_category.request_code = ", "    and sr_look_category.function_code = ", " " }, new IPBValue[] { ls_user_type_2342, service_2343, request_type_2343, function_2343 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { ls_user_type_2342, service_2343, request_type_2343, function_2343 }, query_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 						category_desc_2343 = (PBString)query_values[0];
 					}
 
@@ -133,7 +133,7 @@ using System.Linq;
 
 					if(!(PBSystemFunctions.IsNull(status_2343) || status_2343 == (PBString)"")) {
 						query_values = new IPBValue[] { status_name_2343 };
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[] { "select status_name     from sr_status_types    where status_code = ", " " }, new IPBValue[] { status_2343 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { status_2343 }, query_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select status_name     from sr_status_types    where status_code = ", " " }, new IPBValue[] { status_2343 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { status_2343 }, query_values, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 						status_name_2343 = (PBString)query_values[0];
 					}
 
@@ -145,15 +145,15 @@ using System.Linq;
 
 					lcur_notify_2343 = new DBCursor("__DBVARPrefix_c1", new string[] { "select escalate_time,comments,sent_to,sent_from    from sr_escalate_log    where request_id = ", " and officer_type = 'D' " }, new IPBValue[] { request_id }, c__traveller.GetCurrentApplication().sqlca);
 
-					if(object.ReferenceEquals((object)lcur_notify_2343, (object)null)) {
+					if(object.ReferenceEquals(lcur_notify_2343, null)) {
 						lcur_notify_2343 = new DBCursor("__DBVARPrefix_c1", new string[] { "select escalate_time,comments,sent_to,sent_from    from sr_escalate_log    where request_id = ", " and officer_type = 'D' " }, new IPBValue[] { request_id }, c__traveller.GetCurrentApplication().sqlca);
 					}
 
-					PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_notify_2343);
+					PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_notify_2343);
 
 					do {
 						query_values = new IPBValue[] { escalate_time_2343, comments_2343, to_userid_2343, from_userid_2343 };
-						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_notify_2343, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String }, query_values);
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_notify_2343, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String }, query_values);
 						escalate_time_2343 = (PBDateTime)query_values[0];
 						comments_2343 = (PBString)query_values[1];
 						to_userid_2343 = (PBString)query_values[2];
@@ -179,19 +179,19 @@ using System.Linq;
 
 					} while(!(!(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0)));
 
-					PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_notify_2343);
+					PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_notify_2343);
 
 					lcur_comments_2343 = new DBCursor("__DBVARPrefix_c2", new string[] { "SELECT key_id,key_code,key_time,key_type,comment_txt    FROM sr_comments    where (key_code = ", " and key_class = 'R')   and (upper (key_type)<> 'REASSIGN')   or (key_code in (Select convert (char,action_id)from sr_assigned_to where request_id = ", " and reason_assigned = 'COMMENT')and key_class in ('A','Y')and upper (key_type)<> 'REASSIGN')" }, new IPBValue[] { request_txt_2343, request_txt_2343 }, c__traveller.GetCurrentApplication().sqlca);
 
-					if(object.ReferenceEquals((object)lcur_comments_2343, (object)null)) {
+					if(object.ReferenceEquals(lcur_comments_2343, null)) {
 						lcur_comments_2343 = new DBCursor("__DBVARPrefix_c2", new string[] { "SELECT key_id,key_code,key_time,key_type,comment_txt    FROM sr_comments    where (key_code = ", " and key_class = 'R')   and (upper (key_type)<> 'REASSIGN')   or (key_code in (Select convert (char,action_id)from sr_assigned_to where request_id = ", " and reason_assigned = 'COMMENT')and key_class in ('A','Y')and upper (key_type)<> 'REASSIGN')" }, new IPBValue[] { request_txt_2343, request_txt_2343 }, c__traveller.GetCurrentApplication().sqlca);
 					}
 
-					PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_comments_2343);
+					PBSQL.Open(PBSession.CurrentSession.rtthis, lcur_comments_2343);
 
 					do {
 						query_values = new IPBValue[] { key_id_2343, key_code_2343, key_time_2343, key_type_2343, key_txt_2343 };
-						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_comments_2343, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String }, query_values);
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, lcur_comments_2343, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.DateTime, PBDataType.String, PBDataType.String }, query_values);
 						key_id_2343 = (PBLong)query_values[0];
 						key_code_2343 = (PBString)query_values[1];
 						key_time_2343 = (PBDateTime)query_values[2];
@@ -209,7 +209,7 @@ using System.Linq;
 
 					} while(!(!(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0)));
 
-					PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, lcur_comments_2343);
+					PBSQL.Close(PBSession.CurrentSession.rtthis, lcur_comments_2343);
 
 					lds_screen_2343.SetSort((PBString)"input_date desc");
 					lds_screen_2343.Sort();
@@ -251,7 +251,7 @@ using System.Linq;
 			}
 
 			if(PBSystemFunctions.Pos(ws_message_2342, (PBString)"database") != (PBLong)0) {
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 
 			return lstr_activity_dets_2342;

@@ -45,7 +45,7 @@ using Sybase.PowerBuilder.DB;
             // the following code must be included in all functions
             // which have been exposed to the web to check the 
             // username and password passed in are valid
-            login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+            login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
             lb_valid = login_result.validated;
             ll_status = login_result.ws_status;
             ls_msg = login_result.ws_message;
@@ -75,7 +75,7 @@ using Sybase.PowerBuilder.DB;
                 IPBValue[] lv_group_id = new IPBValue[] { ls_group_id };
                 // The group lookup compares user_id in upper case on both sides, so the login name
                 // matches whatever its case. The value read here is only held in ls_group_id.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new DBStatement(new string[]
+                PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]
 									{
 										"select security_group     from sr_responsible    where upper (user_id)= upper (",
 										")"
@@ -116,7 +116,7 @@ using Sybase.PowerBuilder.DB;
                 else
                 {
                     // otherwise perform thesearch by calling the nvo function
-                    name_search_result = (c__name_search_result)PBSystemFunctions.PBClone(ln_name_search.of_name_search(search_param));
+                    name_search_result = PBSystemFunctions.PBClone(ln_name_search.of_name_search(search_param));
                 }
 
                 ((IPBSession)PBSession.CurrentSession).DestroyObject(ln_name_search);
@@ -128,7 +128,7 @@ using Sybase.PowerBuilder.DB;
             // only the login message, so this checks the login result text.
             if (ll_pos != 0)
             {
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
 
             return name_search_result;

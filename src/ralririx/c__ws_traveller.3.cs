@@ -22,7 +22,7 @@ using Sybase.PowerBuilder.Web;
             ds_lookup = (c__address_lookup_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__address_lookup_result));
 
             // The clone replaces the instance created just above.
-            lnv_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+            lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
             lb_validation = lnv_login.validated;
             ls_ws_status = lnv_login.ws_status;
             ls_ws_message = lnv_login.ws_message;
@@ -37,7 +37,7 @@ using Sybase.PowerBuilder.Web;
             {
                 of_address = (c__nvo_address_search)CreateInstance(typeof(c__nvo_address_search));
                 IPBValue[] into_values = new IPBValue[] { ls_security };
-                IntPtr rt_this = ((PBSessionBase)PBSession.CurrentSession).rtthis;
+                IntPtr rt_this = PBSession.CurrentSession.rtthis;
                 string[] sql_parts = new string[] { "select security_group \r\n" +
 "    from sr_responsible \r\n" +
 "   where upper (user_id)= upper (", ")" };
@@ -50,13 +50,13 @@ using Sybase.PowerBuilder.Web;
 
                 // The cloned search result replaces the instance created earlier, so on success
                 // the search's own status and message are returned.
-                ds_lookup = (c__address_lookup_result)PBSystemFunctions.PBClone(of_address.of_start_search(a_addr_srch));
+                ds_lookup = PBSystemFunctions.PBClone(of_address.of_start_search(a_addr_srch));
                 // Pos returns 0 when "database" is absent from the login message, and only then is
                 // the sqlca session stopped.
                 ll_pos = PBSystemFunctions.Pos(ls_ws_message, new PBString("database"));
                 if (ll_pos == 0)
                 {
-                    PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
             }
             return ds_lookup;

@@ -64,7 +64,7 @@ public partial class c__ws_traveller : PBNonVisualObject
         // Login is checked before any database work. A failed login returns an empty facility
         // carrying only the login status and message, so callers must read ws_status before
         // trusting any other field.
-        lnv_login = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+        lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
         lb_validated = lnv_login.validated;
         ll_status = lnv_login.ws_status;
         ls_ws_message = lnv_login.ws_message;
@@ -83,9 +83,9 @@ public partial class c__ws_traveller : PBNonVisualObject
         ltro_transaction.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
         ltro_transaction.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
         ltro_transaction.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-        Sybase.PowerBuilder.DB.PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ltro_transaction, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
-        la_outputs = new IPBValue[] {(IPBValue)ls_facility_name, (IPBValue)ls_facility_type, (IPBValue)ls_facility_no, (IPBValue)ls_facility_desc, (IPBValue)ls_active_ind, (IPBValue)ll_address_id, (IPBValue)ls_responsible_code};
-        Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select facility_name,facility_type,facility_no,facility_desc,active_ind,address_id,responsible_code     from sr_new_facility    where facility_id = ", " "}, new IPBValue[] {(IPBValue)facility_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)facility_id}, la_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ltro_transaction, c__traveller.GetCurrentApplication().FreeDBLibraries);
+        la_outputs = new IPBValue[] {ls_facility_name, ls_facility_type, ls_facility_no, ls_facility_desc, ls_active_ind, ll_address_id, ls_responsible_code};
+        Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select facility_name,facility_type,facility_no,facility_desc,active_ind,address_id,responsible_code     from sr_new_facility    where facility_id = ", " "}, new IPBValue[] {facility_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {facility_id}, la_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
         ls_facility_name = (PBString)la_outputs[0];
         ls_facility_type = (PBString)la_outputs[1];
         ls_facility_no = (PBString)la_outputs[2];
@@ -117,8 +117,8 @@ public partial class c__ws_traveller : PBNonVisualObject
         ls_facility_type_desc = new PBString("");
         if ((bool)(!(PBSystemFunctions.IsNull((PBAny)ls_facility_type) | ls_facility_type == new PBString(""))))
         {
-            la_outputs = new IPBValue[] {(IPBValue)ls_facility_type_desc};
-            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '37' "}, new IPBValue[] {(IPBValue)ls_facility_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_facility_type}, la_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            la_outputs = new IPBValue[] {ls_facility_type_desc};
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select code_desc     from sr_common_codes    where code_code = ", "    and code_type = '37' "}, new IPBValue[] {ls_facility_type}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {ls_facility_type}, la_outputs, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             ls_facility_type_desc = (PBString)la_outputs[0];
         }
         // The officer name stays empty when no responsible code is set. Otherwise it is built as
@@ -127,8 +127,8 @@ public partial class c__ws_traveller : PBNonVisualObject
         ls_officer_name = new PBString("");
         if ((bool)(!(PBSystemFunctions.IsNull((PBAny)ls_responsible_code) | ls_responsible_code == new PBString(""))))
         {
-            la_outputs = new IPBValue[] {(IPBValue)ls_surname, (IPBValue)ls_given_names};
-            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {(IPBValue)ls_responsible_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ls_responsible_code}, la_outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            la_outputs = new IPBValue[] {ls_surname, ls_given_names};
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select surname,given_names     from sr_responsible    where responsible_code = ", " "}, new IPBValue[] {ls_responsible_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {ls_responsible_code}, la_outputs, new PBDataType[] {PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             ls_surname = (PBString)la_outputs[0];
             ls_given_names = (PBString)la_outputs[1];
             if ((bool)PBSystemFunctions.IsNull((PBAny)ls_surname))
@@ -153,8 +153,8 @@ public partial class c__ws_traveller : PBNonVisualObject
         // address".
         if ((bool)(!(PBSystemFunctions.IsNull((PBAny)ll_address_id) | ll_address_id == (PBLong)new PBInt(0))))
         {
-            la_outputs = new IPBValue[] {(IPBValue)ls_houseno, (IPBValue)ls_houseno_suffix, (IPBValue)ls_street, (IPBValue)ls_streettype, (IPBValue)ls_locality, (IPBValue)ls_postcode, (IPBValue)ls_property_no};
-            Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,property_no     from sr_new_address    where address_id = ", " "}, new IPBValue[] {(IPBValue)ll_address_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)ll_address_id}, la_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            la_outputs = new IPBValue[] {ls_houseno, ls_houseno_suffix, ls_street, ls_streettype, ls_locality, ls_postcode, ls_property_no};
+            Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select house_number,house_no_suffix,street_name,type_name,locality_name,postcode,property_no     from sr_new_address    where address_id = ", " "}, new IPBValue[] {ll_address_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {ll_address_id}, la_outputs, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             ls_houseno = (PBString)la_outputs[0];
             ls_houseno_suffix = (PBString)la_outputs[1];
             ls_street = (PBString)la_outputs[2];
@@ -184,10 +184,10 @@ public partial class c__ws_traveller : PBNonVisualObject
         lnv_facility.postcode = ls_postcode;
         lnv_facility.property_no = ls_property_no;
         lnv_facility.facility_desc = ls_facility_desc;
-        la_outputs = new IPBValue[] {(IPBValue)ll_request_cnt};
+        la_outputs = new IPBValue[] {ll_request_cnt};
         // The count covers every request linked to the facility and ignores max_req. With 30
         // linked requests and max_req 10, request_cnt is 30 while request_dets holds 10 entries.
-        Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select count (sr_req_facilities.request_id)    from sr_req_facilities    join sr_requests on sr_req_facilities.request_id = sr_requests.request_id    where facility_id = ", " "}, new IPBValue[] {(IPBValue)facility_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)facility_id}, la_outputs, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+        Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select count (sr_req_facilities.request_id)    from sr_req_facilities    join sr_requests on sr_req_facilities.request_id = sr_requests.request_id    where facility_id = ", " "}, new IPBValue[] {facility_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {facility_id}, la_outputs, new PBDataType[] {PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
         ll_request_cnt = (PBLong)la_outputs[0];
         lnv_facility.request_cnt = ll_request_cnt;
         // A max_req of 0 means no cap. Any other value is written into a "select top N" prefix, so
@@ -203,12 +203,12 @@ public partial class c__ws_traveller : PBNonVisualObject
         // The request query is built as text at run time because the "top" prefix varies. It is
         // prepared into sqlsa and then opened as a dynamic cursor.
         czr_requests = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
-        Sybase.PowerBuilder.DB.PBSQL.Prepare(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
-        if ((bool)(object.ReferenceEquals(czr_requests, null)))
+        Sybase.PowerBuilder.DB.PBSQL.Prepare(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql.Value, c__traveller.GetCurrentApplication().sqlca);
+        if (object.ReferenceEquals(czr_requests, null))
         {
             czr_requests = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
         }
-        Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, czr_requests, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_c1"), (IPBValue[])null);
+        Sybase.PowerBuilder.DB.PBSQL.OpenDynamically3(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, czr_requests, new Sybase.PowerBuilder.DB.DBStatement("__DBVARPrefix_c1"), null);
         // The fetch runs before the SQLCode check. The final fetch that ends the cursor sets a
         // nonzero code, which skips the append and leaves the loop, so only successful rows are
         // stored. A facility with no requests leaves request_dets empty.
@@ -217,8 +217,8 @@ public partial class c__ws_traveller : PBNonVisualObject
             // ls_officer_name is reused here as a fetch target for each request's officer. This is
             // only harmless because the facility's own officer name was already copied into
             // lnv_facility above, so that copy must stay before this loop.
-            la_outputs = new IPBValue[] {(IPBValue)ll_request_id, (IPBValue)ls_service_name, (IPBValue)ls_request_name, (IPBValue)ls_function_name, (IPBValue)ldt_request_time, (IPBValue)ldt_booked_time, (IPBValue)ldt_status_time, (IPBValue)ls_finalised_ind, (IPBValue)ls_in_time_ind, (IPBValue)ls_escalated_ind, (IPBValue)ls_officer_name, (IPBValue)ls_input_by_name};
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, czr_requests, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, la_outputs);
+            la_outputs = new IPBValue[] {ll_request_id, ls_service_name, ls_request_name, ls_function_name, ldt_request_time, ldt_booked_time, ldt_status_time, ls_finalised_ind, ls_in_time_ind, ls_escalated_ind, ls_officer_name, ls_input_by_name};
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, czr_requests, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, la_outputs);
             ll_request_id = (PBLong)la_outputs[0];
             ls_service_name = (PBString)la_outputs[1];
             ls_request_name = (PBString)la_outputs[2];
@@ -266,25 +266,25 @@ public partial class c__ws_traveller : PBNonVisualObject
         } while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
 
         // Each cursor is closed before the next one is opened.
-        Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, czr_requests);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, czr_requests);
         // The counter is reset so that the notes array starts again at index 1.
         ll_num_req = (PBLong)new PBInt(0);
-        if ((bool)(object.ReferenceEquals(czr_notes, null)))
+        if (object.ReferenceEquals(czr_notes, null))
         {
-            czr_notes = new DBCursor("__DBVARPrefix_c2", new string[] {"select link_id,set_date,responsible_code,active_ind,from_time,to_time,active_ind    from sr_facility_spec    where facility_id = ", " "}, new IPBValue[] {(IPBValue)facility_id}, ltro_transaction);
-            if ((bool)(object.ReferenceEquals(czr_notes, null)))
+            czr_notes = new DBCursor("__DBVARPrefix_c2", new string[] {"select link_id,set_date,responsible_code,active_ind,from_time,to_time,active_ind    from sr_facility_spec    where facility_id = ", " "}, new IPBValue[] {facility_id}, ltro_transaction);
+            if (object.ReferenceEquals(czr_notes, null))
             {
-                czr_notes = new DBCursor("__DBVARPrefix_c2", new string[] {"select link_id,set_date,responsible_code,active_ind,from_time,to_time,active_ind    from sr_facility_spec    where facility_id = ", " "}, new IPBValue[] {(IPBValue)facility_id}, ltro_transaction);
+                czr_notes = new DBCursor("__DBVARPrefix_c2", new string[] {"select link_id,set_date,responsible_code,active_ind,from_time,to_time,active_ind    from sr_facility_spec    where facility_id = ", " "}, new IPBValue[] {facility_id}, ltro_transaction);
             }
         }
-        Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, czr_notes);
+        Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, czr_notes);
         do
         {
             // ls_responsible_code and ls_active_ind are overwritten by each note row. The
             // facility's active_ind was already stored above, and the responsible code has no
             // further use, so moving those assignments below this point would change the result.
-            la_outputs = new IPBValue[] {(IPBValue)ll_link_id, (IPBValue)ldt_set_date, (IPBValue)ls_responsible_code, (IPBValue)ls_active_ind, (IPBValue)ldt_from_time, (IPBValue)ldt_to_time, (IPBValue)ls_active_ind};
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, czr_notes, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String}, la_outputs);
+            la_outputs = new IPBValue[] {ll_link_id, ldt_set_date, ls_responsible_code, ls_active_ind, ldt_from_time, ldt_to_time, ls_active_ind};
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, czr_notes, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String}, la_outputs);
             ll_link_id = (PBLong)la_outputs[0];
             ldt_set_date = (PBDateTime)la_outputs[1];
             ls_responsible_code = (PBString)la_outputs[2];
@@ -314,24 +314,24 @@ public partial class c__ws_traveller : PBNonVisualObject
             }
         } while ((bool)(ltro_transaction.SQLCode == (PBLong)new PBInt(0)));
 
-        Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, czr_notes);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, czr_notes);
         // The counter is reset again so that the custom field array starts at index 1.
         ll_num_req = (PBLong)new PBInt(0);
-        if ((bool)(object.ReferenceEquals(czr_udfs, null)))
+        if (object.ReferenceEquals(czr_udfs, null))
         {
             // Only active fields of class 'F' are listed, in ascending order_no, so udf_dets keeps
             // that display order.
-            czr_udfs = new DBCursor("__DBVARPrefix_c3", new string[] {"select udf_no,udf_name,udf_type,order_no from sr_gen_udf where class_code = 'F' and active_ind = 'Y' order by order_no asc "}, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
-            if ((bool)(object.ReferenceEquals(czr_udfs, null)))
+            czr_udfs = new DBCursor("__DBVARPrefix_c3", new string[] {"select udf_no,udf_name,udf_type,order_no from sr_gen_udf where class_code = 'F' and active_ind = 'Y' order by order_no asc "}, null, c__traveller.GetCurrentApplication().sqlca);
+            if (object.ReferenceEquals(czr_udfs, null))
             {
-                czr_udfs = new DBCursor("__DBVARPrefix_c3", new string[] {"select udf_no,udf_name,udf_type,order_no from sr_gen_udf where class_code = 'F' and active_ind = 'Y' order by order_no asc "}, (IPBValue[])null, c__traveller.GetCurrentApplication().sqlca);
+                czr_udfs = new DBCursor("__DBVARPrefix_c3", new string[] {"select udf_no,udf_name,udf_type,order_no from sr_gen_udf where class_code = 'F' and active_ind = 'Y' order by order_no asc "}, null, c__traveller.GetCurrentApplication().sqlca);
             }
         }
-        Sybase.PowerBuilder.DB.PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, czr_udfs);
+        Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, czr_udfs);
         do
         {
-            la_outputs = new IPBValue[] {(IPBValue)ll_udf_no, (IPBValue)ls_udf_name, (IPBValue)ls_udf_type, (IPBValue)ll_order_no};
-            Sybase.PowerBuilder.DB.PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, czr_udfs, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long}, la_outputs);
+            la_outputs = new IPBValue[] {ll_udf_no, ls_udf_name, ls_udf_type, ll_order_no};
+            Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, czr_udfs, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}, Sybase.PowerBuilder.DB.DBFetchDirection.Next), new PBDataType[] {PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.Long}, la_outputs);
             ll_udf_no = (PBLong)la_outputs[0];
             ls_udf_name = (PBString)la_outputs[1];
             ls_udf_type = (PBString)la_outputs[2];
@@ -346,8 +346,8 @@ public partial class c__ws_traveller : PBNonVisualObject
                 // The stored value is matched on facility, field number, type and order. A missing
                 // row or a null value gives an empty string, so every listed field always appears
                 // in the result, even without data.
-                la_outputs = new IPBValue[] {(IPBValue)ls_udf_data};
-                Sybase.PowerBuilder.DB.PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select data_value     from sr_data_udf    where key_id = ", "    and class_code = 'A'    and udf_no = ", "    and udf_type = ", "    and order_no = ", " "}, new IPBValue[] {(IPBValue)facility_id, (IPBValue)ll_udf_no, (IPBValue)ls_udf_type, (IPBValue)ll_order_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {(IPBValue)facility_id, (IPBValue)ll_udf_no, (IPBValue)ls_udf_type, (IPBValue)ll_order_no}, la_outputs, new PBDataType[] {PBDataType.String}, ltro_transaction);
+                la_outputs = new IPBValue[] {ls_udf_data};
+                Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select data_value     from sr_data_udf    where key_id = ", "    and class_code = 'A'    and udf_no = ", "    and udf_type = ", "    and order_no = ", " "}, new IPBValue[] {facility_id, ll_udf_no, ls_udf_type, ll_order_no}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new IPBValue[] {facility_id, ll_udf_no, ls_udf_type, ll_order_no}, la_outputs, new PBDataType[] {PBDataType.String}, ltro_transaction);
                 ls_udf_data = (PBString)la_outputs[0];
                 if ((bool)PBSystemFunctions.IsNull((PBAny)ls_udf_data))
                 {
@@ -357,16 +357,16 @@ public partial class c__ws_traveller : PBNonVisualObject
             }
         } while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)));
 
-        Sybase.PowerBuilder.DB.PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, czr_udfs);
+        Sybase.PowerBuilder.DB.PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, czr_udfs);
         // The shared connection is stopped only when the login message does not contain
         // "database". Pos returns 0 when the text is absent, so a message mentioning the database
         // leaves sqlca as it is.
         ll_pos = PBSystemFunctions.Pos(ls_ws_message, new PBString("database"));
         if ((bool)(ll_pos == (PBLong)new PBInt(0)))
         {
-            Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+            Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         }
-        Sybase.PowerBuilder.DB.PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ltro_transaction);
+        Sybase.PowerBuilder.DB.PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ltro_transaction);
         return lnv_facility;
     }
 

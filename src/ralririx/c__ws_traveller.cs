@@ -35,7 +35,7 @@ using Sybase.PowerBuilder.DB;
 			//             PBStringValue  base64_document
 			//             PBStringValue  file_name
 			//****************************************
-			a_login_result =  (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			a_login_result =  PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			ws_edms_used = a_login_result.validated;
 			ws_status = a_login_result.ws_status;
 			ws_message = a_login_result.ws_message;
@@ -62,19 +62,19 @@ using Sybase.PowerBuilder.DB;
 						dorsarix = (c__nvo_dorsarix) this.CreateInstance(typeof(c__nvo_dorsarix));
 						// The integration's result replaces the whole result object, so its status
 						// and message are what the caller sees.
-						ws_result = (c__ws_result) PBSystemFunctions.PBClone(dorsarix.of_link_new_document(user_id, request_id, base64_document, file_name));
+						ws_result = PBSystemFunctions.PBClone(dorsarix.of_link_new_document(user_id, request_id, base64_document, file_name));
 						break;
 					case "TrimContext6":
 						trim_context = (c__nvo_trim) this.CreateInstance(typeof(c__nvo_trim));
-						ws_result = (c__ws_result) PBSystemFunctions.PBClone(trim_context.of_link_new_document(user_id, request_id, base64_document, file_name));
+						ws_result = PBSystemFunctions.PBClone(trim_context.of_link_new_document(user_id, request_id, base64_document, file_name));
 						break;
 					case "Objective":
 						objective = (c__nvo_objective) this.CreateInstance(typeof(c__nvo_objective));
-						ws_result = (c__ws_result) PBSystemFunctions.PBClone(objective.of_link_new_document(user_id, request_id, base64_document, file_name));
+						ws_result = PBSystemFunctions.PBClone(objective.of_link_new_document(user_id, request_id, base64_document, file_name));
 						break;
 					case "ECM":
 						ecm = (c__nvo_ecm) this.CreateInstance(typeof(c__nvo_ecm));
-						ws_result = (c__ws_result) PBSystemFunctions.PBClone(ecm.of_link_new_document(user_id, request_id, base64_document, file_name));
+						ws_result = PBSystemFunctions.PBClone(ecm.of_link_new_document(user_id, request_id, base64_document, file_name));
 						break;
 					default:
 						// Reached also when System is missing, because the ini default is "None";
@@ -90,7 +90,7 @@ using Sybase.PowerBuilder.DB;
 			{
 				// Stops the application's shared transaction so that a failed connection is not
 				// left open for the next call on this component.
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			return ws_result;
 		} // end of function body
@@ -121,7 +121,7 @@ using Sybase.PowerBuilder.DB;
 			//             PBStringValue    document_id
 			//             PBStringValue    request_id
 			//****************************************
-			a_login_result =  (c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			a_login_result =  PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			ws_edms_used = a_login_result.validated;
 			ws_status = a_login_result.ws_status;
 			ws_message = a_login_result.ws_message;
@@ -146,11 +146,11 @@ using Sybase.PowerBuilder.DB;
 						trim_context = (c__nvo_trim) this.CreateInstance(typeof(c__nvo_trim));
 						// A request_id that is not numeric converts through Long rather than being
 						// rejected here.
-						ws_result = (c__trim_view) PBSystemFunctions.PBClone(trim_context.of_view_document(user_id, document_id, PBSystemFunctions.Long(request_id)));
+						ws_result = PBSystemFunctions.PBClone(trim_context.of_view_document(user_id, document_id, PBSystemFunctions.Long(request_id)));
 						break;
 					case "ECM":
 						ecm = (c__nvo_ecm) this.CreateInstance(typeof(c__nvo_ecm));
-						ws_result = (c__trim_view) PBSystemFunctions.PBClone(ecm.of_view_document(user_id, document_id, PBSystemFunctions.Long(request_id)));
+						ws_result = PBSystemFunctions.PBClone(ecm.of_view_document(user_id, document_id, PBSystemFunctions.Long(request_id)));
 						break;
 					default:
 						ws_result.ws_message =  "Integration not enabled";
@@ -162,7 +162,7 @@ using Sybase.PowerBuilder.DB;
 			rtcnt =  PBSystemFunctions.Pos(ws_message,  new PBString("database"));
 			if(rtcnt != new PBInt(0))
 			{
-				PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			return ws_result;
 		} // end of function body

@@ -48,7 +48,7 @@ using Sybase.PowerBuilder;
 			newVar.category_url = this.category_url;
 			// The cast to PBPowerObject reaches its Clone. The result is cast back to the options
 			// type.
-			newVar.category_field_opt = (c__category_field_options)((PBPowerObject)this.category_field_opt).Clone();
+			newVar.category_field_opt = (c__category_field_options)(this.category_field_opt).Clone();
 			newVar.bypass = this.bypass;
 			newVar.show_ind = this.show_ind;
 			newVar.category_group = this.category_group;
@@ -97,7 +97,7 @@ using Sybase.PowerBuilder;
 			arr.Add(new PBAny(this.category_url));
 			// The nested structure is stored as a single PBAny element, not flattened, so the
 			// PBAny conversion can read it from position 6.
-			arr.Add(new PBAny((PBPowerObject)this.category_field_opt));
+			arr.Add(new PBAny(this.category_field_opt));
 			arr.Add(new PBAny(this.bypass));
 			arr.Add(new PBAny(this.show_ind));
 			arr.Add(new PBAny(this.category_group));

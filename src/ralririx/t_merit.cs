@@ -205,9 +205,9 @@ namespace ralririx {
             // Each date goes through PBDateTime before it becomes DateTime, so the PowerBuilder
             // value type decides how a date-only or null PowerBuilder value is turned into a .NET
             // DateTime.
-            ls_ret.request_datetime = (DateTime)(PBDateTime)other.request_datetime;
-            ls_ret.due_datetime = (DateTime)(PBDateTime)other.due_datetime;
-            ls_ret.status_datetime = (DateTime)(PBDateTime)other.status_datetime;
+            ls_ret.request_datetime = (DateTime)other.request_datetime;
+            ls_ret.due_datetime = (DateTime)other.due_datetime;
+            ls_ret.status_datetime = (DateTime)other.status_datetime;
             ls_ret.division_code = (string)other.division_code;
             ls_ret.division_name = (string)other.division_name;
             ls_ret.department_code = (string)other.department_code;
@@ -530,9 +530,9 @@ namespace ralririx {
             ls_ret.request_type = (string)other.request_type;
             // Same two-step date conversion as the ansi operator, through PBDateTime and then
             // DateTime.
-            ls_ret.request_datetime = (DateTime)(PBDateTime)other.request_datetime;
-            ls_ret.due_datetime = (DateTime)(PBDateTime)other.due_datetime;
-            ls_ret.status_datetime = (DateTime)(PBDateTime)other.status_datetime;
+            ls_ret.request_datetime = (DateTime)other.request_datetime;
+            ls_ret.due_datetime = (DateTime)other.due_datetime;
+            ls_ret.status_datetime = (DateTime)other.status_datetime;
             ls_ret.division_code = (string)other.division_code;
             ls_ret.division_name = (string)other.division_name;
             ls_ret.department_code = (string)other.department_code;

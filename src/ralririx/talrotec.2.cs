@@ -82,12 +82,12 @@ using Sybase.PowerBuilder;
 			if (v.Value is PBUnboundedArray) {
 				PBUnboundedArray lpbua_array = (PBUnboundedArray) (PBArray) v;
 				c__portal_property_list ls_temp = new c__portal_property_list();
-				ls_temp.ws_message = (PBString) (PBAny) ((PBUnboundedArray) lpbua_array)[1];
-				ls_temp.ws_status = (PBLong) (PBAny) ((PBUnboundedArray) lpbua_array)[2];
+				ls_temp.ws_message = (PBString) (PBAny) (lpbua_array)[1];
+				ls_temp.ws_status = (PBLong) (PBAny) (lpbua_array)[2];
 				// Slot 3 must itself hold an array. A scalar here fails the cast instead of
 				// yielding an empty list.
-				ls_temp.portal_property_dets = (PBUnboundedArray) (PBArray) (PBAny) ((PBUnboundedArray) lpbua_array)[3];
-				ls_temp.total_property = (PBLong) (PBAny) ((PBUnboundedArray) lpbua_array)[4];
+				ls_temp.portal_property_dets = (PBUnboundedArray) (PBArray) (PBAny) (lpbua_array)[3];
+				ls_temp.total_property = (PBLong) (PBAny) (lpbua_array)[4];
 				return ls_temp;
 			} else
 				return (c__portal_property_list) v.Value;
@@ -100,10 +100,10 @@ using Sybase.PowerBuilder;
 		/// </summary>
 		public override PBUnboundedAnyArray ToUnboundedAnyArray() {
 			PBUnboundedAnyArray lpbua_array = new PBUnboundedAnyArray();
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.ws_message));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.ws_status));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny((PBArray) this.portal_property_dets));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.total_property));
+			lpbua_array.Add(new PBAny(this.ws_message));
+			lpbua_array.Add(new PBAny(this.ws_status));
+			lpbua_array.Add(new PBAny(this.portal_property_dets));
+			lpbua_array.Add(new PBAny(this.total_property));
 			return lpbua_array;
 		}
 	}
@@ -198,9 +198,9 @@ using Sybase.PowerBuilder;
 			if (v.Value is PBUnboundedArray) {
 				PBUnboundedArray lpbua_array = (PBUnboundedArray) (PBArray) v;
 				c__portal_pw_reset ls_temp = new c__portal_pw_reset();
-				ls_temp.ws_message = (PBString) (PBAny) ((PBUnboundedArray) lpbua_array)[1];
-				ls_temp.ws_status = (PBLong) (PBAny) ((PBUnboundedArray) lpbua_array)[2];
-				ls_temp.ws_question = (PBString) (PBAny) ((PBUnboundedArray) lpbua_array)[3];
+				ls_temp.ws_message = (PBString) (PBAny) (lpbua_array)[1];
+				ls_temp.ws_status = (PBLong) (PBAny) (lpbua_array)[2];
+				ls_temp.ws_question = (PBString) (PBAny) (lpbua_array)[3];
 				return ls_temp;
 			} else
 				return (c__portal_pw_reset) v.Value;
@@ -211,9 +211,9 @@ using Sybase.PowerBuilder;
 		/// </summary>
 		public override PBUnboundedAnyArray ToUnboundedAnyArray() {
 			PBUnboundedAnyArray lpbua_array = new PBUnboundedAnyArray();
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.ws_message));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.ws_status));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.ws_question));
+			lpbua_array.Add(new PBAny(this.ws_message));
+			lpbua_array.Add(new PBAny(this.ws_status));
+			lpbua_array.Add(new PBAny(this.ws_question));
 			return lpbua_array;
 		}
 	}
@@ -301,14 +301,14 @@ using Sybase.PowerBuilder;
 			if (v.Value is PBUnboundedArray) {
 				PBUnboundedArray lpbua_array = (PBUnboundedArray) (PBArray) v;
 				c__portal_services_details ls_temp = new c__portal_services_details();
-				ls_temp.service_id = (PBString) (PBAny) ((PBUnboundedArray) lpbua_array)[1];
-				ls_temp.service_desc = (PBString) (PBAny) ((PBUnboundedArray) lpbua_array)[2];
-				ls_temp.ext_id = (PBString) (PBAny) ((PBUnboundedArray) lpbua_array)[3];
-				ls_temp.cd_status = (PBString) (PBAny) ((PBUnboundedArray) lpbua_array)[4];
-				ls_temp.prop_type_code = (PBLong) (PBAny) ((PBUnboundedArray) lpbua_array)[5];
+				ls_temp.service_id = (PBString) (PBAny) (lpbua_array)[1];
+				ls_temp.service_desc = (PBString) (PBAny) (lpbua_array)[2];
+				ls_temp.ext_id = (PBString) (PBAny) (lpbua_array)[3];
+				ls_temp.cd_status = (PBString) (PBAny) (lpbua_array)[4];
+				ls_temp.prop_type_code = (PBLong) (PBAny) (lpbua_array)[5];
 				// Slot 6 must hold a summary structure, or an array the summary's own Any
 				// conversion accepts.
-				ls_temp.assoc_sum_dets = (c__assoc_sum_details) (PBAny) ((PBUnboundedArray) lpbua_array)[6];
+				ls_temp.assoc_sum_dets = (c__assoc_sum_details) (PBAny) (lpbua_array)[6];
 				return ls_temp;
 			} else
 				return (c__portal_services_details) v.Value;
@@ -320,12 +320,12 @@ using Sybase.PowerBuilder;
 		/// </summary>
 		public override PBUnboundedAnyArray ToUnboundedAnyArray() {
 			PBUnboundedAnyArray lpbua_array = new PBUnboundedAnyArray();
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.service_id));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.service_desc));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.ext_id));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.cd_status));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.prop_type_code));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny((PBPowerObject) this.assoc_sum_dets));
+			lpbua_array.Add(new PBAny(this.service_id));
+			lpbua_array.Add(new PBAny(this.service_desc));
+			lpbua_array.Add(new PBAny(this.ext_id));
+			lpbua_array.Add(new PBAny(this.cd_status));
+			lpbua_array.Add(new PBAny(this.prop_type_code));
+			lpbua_array.Add(new PBAny(this.assoc_sum_dets));
 			return lpbua_array;
 		}
 	}
@@ -430,10 +430,10 @@ using Sybase.PowerBuilder;
 			if (v.Value is PBUnboundedArray) {
 				PBUnboundedArray lpbua_array = (PBUnboundedArray) (PBArray) v;
 				c__portal_services_list ls_temp = new c__portal_services_list();
-				ls_temp.ws_message = (PBString) (PBAny) ((PBUnboundedArray) lpbua_array)[1];
-				ls_temp.ws_status = (PBLong) (PBAny) ((PBUnboundedArray) lpbua_array)[2];
+				ls_temp.ws_message = (PBString) (PBAny) (lpbua_array)[1];
+				ls_temp.ws_status = (PBLong) (PBAny) (lpbua_array)[2];
 				// Slot 3 must hold an unbounded array of service details.
-				ls_temp.portal_services_dets = (PBUnboundedArray) (PBArray) (PBAny) ((PBUnboundedArray) lpbua_array)[3];
+				ls_temp.portal_services_dets = (PBUnboundedArray) (PBArray) (PBAny) (lpbua_array)[3];
 				return ls_temp;
 			} else
 				return (c__portal_services_list) v.Value;
@@ -441,9 +441,9 @@ using Sybase.PowerBuilder;
 
 		public override PBUnboundedAnyArray ToUnboundedAnyArray() {
 			PBUnboundedAnyArray lpbua_array = new PBUnboundedAnyArray();
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.ws_message));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.ws_status));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny((PBArray) this.portal_services_dets));
+			lpbua_array.Add(new PBAny(this.ws_message));
+			lpbua_array.Add(new PBAny(this.ws_status));
+			lpbua_array.Add(new PBAny(this.portal_services_dets));
 			return lpbua_array;
 		}
 	}
@@ -543,17 +543,17 @@ using Sybase.PowerBuilder;
 			if (v.Value is PBUnboundedArray) {
 				PBUnboundedArray lpbua_array = (PBUnboundedArray) (PBArray) v;
 				c__portal_tile_list ls_temp = new c__portal_tile_list();
-				ls_temp.tile_tip = (PBUnboundedStringArray) (PBArray) (PBAny) ((PBUnboundedArray) lpbua_array)[1];
-				ls_temp.tile_source = (PBUnboundedStringArray) (PBArray) (PBAny) ((PBUnboundedArray) lpbua_array)[2];
-				ls_temp.tile_icon = (PBUnboundedStringArray) (PBArray) (PBAny) ((PBUnboundedArray) lpbua_array)[3];
-				ls_temp.tile_name = (PBUnboundedStringArray) (PBArray) (PBAny) ((PBUnboundedArray) lpbua_array)[4];
-				ls_temp.tile_color = (PBUnboundedStringArray) (PBArray) (PBAny) ((PBUnboundedArray) lpbua_array)[5];
+				ls_temp.tile_tip = (PBUnboundedStringArray) (PBArray) (PBAny) (lpbua_array)[1];
+				ls_temp.tile_source = (PBUnboundedStringArray) (PBArray) (PBAny) (lpbua_array)[2];
+				ls_temp.tile_icon = (PBUnboundedStringArray) (PBArray) (PBAny) (lpbua_array)[3];
+				ls_temp.tile_name = (PBUnboundedStringArray) (PBArray) (PBAny) (lpbua_array)[4];
+				ls_temp.tile_color = (PBUnboundedStringArray) (PBArray) (PBAny) (lpbua_array)[5];
 				// tile_no is taken as sent. It is not checked against the length of any tile
 				// array.
-				ls_temp.tile_no = (PBLong) (PBAny) ((PBUnboundedArray) lpbua_array)[6];
-				ls_temp.ws_message = (PBString) (PBAny) ((PBUnboundedArray) lpbua_array)[7];
-				ls_temp.ws_status = (PBLong) (PBAny) ((PBUnboundedArray) lpbua_array)[8];
-				ls_temp.category_group = (PBUnboundedStringArray) (PBArray) (PBAny) ((PBUnboundedArray) lpbua_array)[9];
+				ls_temp.tile_no = (PBLong) (PBAny) (lpbua_array)[6];
+				ls_temp.ws_message = (PBString) (PBAny) (lpbua_array)[7];
+				ls_temp.ws_status = (PBLong) (PBAny) (lpbua_array)[8];
+				ls_temp.category_group = (PBUnboundedStringArray) (PBArray) (PBAny) (lpbua_array)[9];
 				return ls_temp;
 			} else
 				return (c__portal_tile_list) v.Value;
@@ -565,15 +565,15 @@ using Sybase.PowerBuilder;
 		/// </summary>
 		public override PBUnboundedAnyArray ToUnboundedAnyArray() {
 			PBUnboundedAnyArray lpbua_array = new PBUnboundedAnyArray();
-			((PBUnboundedArray) lpbua_array).Add(new PBAny((PBArray) this.tile_tip));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny((PBArray) this.tile_source));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny((PBArray) this.tile_icon));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny((PBArray) this.tile_name));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny((PBArray) this.tile_color));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.tile_no));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.ws_message));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny(this.ws_status));
-			((PBUnboundedArray) lpbua_array).Add(new PBAny((PBArray) this.category_group));
+			lpbua_array.Add(new PBAny(this.tile_tip));
+			lpbua_array.Add(new PBAny(this.tile_source));
+			lpbua_array.Add(new PBAny(this.tile_icon));
+			lpbua_array.Add(new PBAny(this.tile_name));
+			lpbua_array.Add(new PBAny(this.tile_color));
+			lpbua_array.Add(new PBAny(this.tile_no));
+			lpbua_array.Add(new PBAny(this.ws_message));
+			lpbua_array.Add(new PBAny(this.ws_status));
+			lpbua_array.Add(new PBAny(this.category_group));
 			return lpbua_array;
 		}
 	}

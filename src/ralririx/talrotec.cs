@@ -17,7 +17,7 @@ public class c__officers_list : Sybase.PowerBuilder.PBStructure
 	public override object Clone()
 	{
 		c__officers_list result = (c__officers_list)base.Clone();
-		result.merit_officer_details = (PBUnboundedArray)((PBArray)merit_officer_details).Clone();
+		result.merit_officer_details = (PBUnboundedArray)(merit_officer_details).Clone();
 		result.ws_status = ws_status;
 		result.ws_message = ws_message;
 		return result;
@@ -148,7 +148,7 @@ public class c__officer_action_sum : Sybase.PowerBuilder.PBStructure
 	public override object Clone()
 	{
 		c__officer_action_sum result = (c__officer_action_sum)base.Clone();
-		result.action_det = (PBUnboundedArray)((PBArray)action_det).Clone();
+		result.action_det = (PBUnboundedArray)(action_det).Clone();
 		result.ws_status = ws_status;
 		result.ws_message = ws_message;
 		return result;

@@ -126,7 +126,7 @@
 				// ToUnboundedAnyArray: status at 1, message at 2, detail array at 3.
 				newValue.ws_status = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBAny)array[1]);
 				newValue.ws_message = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBAny)array[2]);
-				newValue.standard_notes_dets = (Sybase.PowerBuilder.PBUnboundedArray)(Sybase.PowerBuilder.PBUnboundedArray)(Sybase.PowerBuilder.PBAny)array[3];
+				newValue.standard_notes_dets = (Sybase.PowerBuilder.PBUnboundedArray)(Sybase.PowerBuilder.PBAny)array[3];
 				return newValue;
 			}
 			else
@@ -387,7 +387,7 @@
 				// In this type the array comes first, at index 1, and the status and message
 				// follow at 2 and 3, unlike the other list types where the array is third. Keep
 				// this in step with ToUnboundedAnyArray.
-				newValue.status_types_det = (Sybase.PowerBuilder.PBUnboundedArray)(Sybase.PowerBuilder.PBUnboundedArray)(Sybase.PowerBuilder.PBAny)array[1];
+				newValue.status_types_det = (Sybase.PowerBuilder.PBUnboundedArray)(Sybase.PowerBuilder.PBAny)array[1];
 				newValue.ws_status = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBAny)array[2]);
 				newValue.ws_message = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBAny)array[3]);
 				return newValue;
@@ -598,7 +598,7 @@
 				global::c__std_letters_list newValue = new global::c__std_letters_list();
 				newValue.ws_status = (Sybase.PowerBuilder.PBLong)((Sybase.PowerBuilder.PBAny)array[1]);
 				newValue.ws_message = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBAny)array[2]);
-				newValue.list = (Sybase.PowerBuilder.PBUnboundedArray)(Sybase.PowerBuilder.PBUnboundedArray)(Sybase.PowerBuilder.PBAny)array[3];
+				newValue.list = (Sybase.PowerBuilder.PBUnboundedArray)(Sybase.PowerBuilder.PBAny)array[3];
 				return newValue;
 			}
 			else

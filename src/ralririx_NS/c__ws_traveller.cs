@@ -166,7 +166,7 @@ using System.Windows.Forms;
 
 			
 			//Executable code area
-			lst_login_result=(c__login_result) PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
+			lst_login_result=PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 			// Status and message from the login check are kept for the later "database" test, even
 			// on success.
 			lb_validated=lst_login_result.validated;
@@ -408,7 +408,7 @@ using System.Windows.Forms;
 					// bound to it. Preparing must happen before OpenDynamically3.
 					lds_a=new DBCursor("__DBVARPrefix_mycursor",c__traveller.GetCurrentApplication().sqlsa);
 					PBSQL.Prepare(base.rtthis,c__traveller.GetCurrentApplication().sqlsa,l_sql_stmt.Value,ltr_search);
-					if ((object)lds_a==null)
+					if (lds_a==null)
 					{
 						lds_a=new DBCursor("__DBVARPrefix_mycursor",c__traveller.GetCurrentApplication().sqlsa);
 					}
@@ -420,39 +420,39 @@ using System.Windows.Forms;
 					do 
 					{
 						ref_PBVals = new IPBValue[27];
-						ref_PBVals[0]=(IPBValue)sl_surname;
-						ref_PBVals[1]=(IPBValue)sl_given_name;
-						ref_PBVals[2]=(IPBValue)l_pref_title;
-						ref_PBVals[3]=(IPBValue)l_phone_no;
-						ref_PBVals[4]=(IPBValue)l_work_no;
-						ref_PBVals[5]=(IPBValue)l_mobile_no;
-						ref_PBVals[6]=(IPBValue)l_email;
-						ref_PBVals[7]=(IPBValue)l_company;
-						ref_PBVals[8]=(IPBValue)l_name_type;
-						ref_PBVals[9]=(IPBValue)name_id1;
+						ref_PBVals[0]=sl_surname;
+						ref_PBVals[1]=sl_given_name;
+						ref_PBVals[2]=l_pref_title;
+						ref_PBVals[3]=l_phone_no;
+						ref_PBVals[4]=l_work_no;
+						ref_PBVals[5]=l_mobile_no;
+						ref_PBVals[6]=l_email;
+						ref_PBVals[7]=l_company;
+						ref_PBVals[8]=l_name_type;
+						ref_PBVals[9]=name_id1;
 						// request_id is reused as a fetch target, so after the first fetch it no
 						// longer holds the caller's filter value. The filter has already been
 						// written into the SQL by this point.
-						ref_PBVals[10]=(IPBValue)request_id;
-						ref_PBVals[11]=(IPBValue)l_service_code;
-						ref_PBVals[12]=(IPBValue)l_request_code;
-						ref_PBVals[13]=(IPBValue)l_function_code;
-						ref_PBVals[14]=(IPBValue)l_responsible_code;
-						ref_PBVals[15]=(IPBValue)ldt_request;
-						ref_PBVals[16]=(IPBValue)ldt_due;
-						ref_PBVals[17]=(IPBValue)ldt_status;
-						ref_PBVals[18]=(IPBValue)l_status;
-						ref_PBVals[19]=(IPBValue)l_priority;
+						ref_PBVals[10]=request_id;
+						ref_PBVals[11]=l_service_code;
+						ref_PBVals[12]=l_request_code;
+						ref_PBVals[13]=l_function_code;
+						ref_PBVals[14]=l_responsible_code;
+						ref_PBVals[15]=ldt_request;
+						ref_PBVals[16]=ldt_due;
+						ref_PBVals[17]=ldt_status;
+						ref_PBVals[18]=l_status;
+						ref_PBVals[19]=l_priority;
 						// The indicator variables set from the status filter are overwritten here
 						// by each fetched row. They have already been used to build the where
 						// clause.
-						ref_PBVals[20]=(IPBValue)l_finalised_ind;
-						ref_PBVals[21]=(IPBValue)l_count_only;
-						ref_PBVals[22]=(IPBValue)l_in_time_ind;
-						ref_PBVals[23]=(IPBValue)l_escalated_ind;
-						ref_PBVals[24]=(IPBValue)l_division_code;
-						ref_PBVals[25]=(IPBValue)l_department_code;
-						ref_PBVals[26]=(IPBValue)l_provider_no;
+						ref_PBVals[20]=l_finalised_ind;
+						ref_PBVals[21]=l_count_only;
+						ref_PBVals[22]=l_in_time_ind;
+						ref_PBVals[23]=l_escalated_ind;
+						ref_PBVals[24]=l_division_code;
+						ref_PBVals[25]=l_department_code;
+						ref_PBVals[26]=l_provider_no;
 						// The order of the 27 output variables and their data types must match the
 						// SELECT column list exactly. Adding, removing or reordering a column
 						// means changing the select text, this array, the type list and the
@@ -490,43 +490,43 @@ using System.Windows.Forms;
 						if ((bool)((ltr_search.SQLCode==(PBLong)new PBInt(0))))
 						{
 							l_ord++;
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).name_id=name_id1;
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).surname=sl_surname;
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).given_name=sl_given_name;
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).pref_title=l_pref_title;
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).phone_no=l_phone_no;
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).work_no=l_work_no;
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).mobile_no=l_mobile_no;
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).email=l_email;
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).company=l_company;
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).request_id=request_id;
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).request_date=PBSystemFunctions.Date(ldt_request);
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).request_time=PBSystemFunctions.Time(ldt_request);
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).due_date=PBSystemFunctions.Date(ldt_due);
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).due_time=PBSystemFunctions.Time(ldt_due);
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).status_date=PBSystemFunctions.Date(ldt_status);
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).status_time=PBSystemFunctions.Time(ldt_status);
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).finalised=l_finalised_ind;
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).count_only=l_count_only;
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).escalated=l_escalated_ind;
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).intime=l_in_time_ind;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).name_id=name_id1;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).surname=sl_surname;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).given_name=sl_given_name;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).pref_title=l_pref_title;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).phone_no=l_phone_no;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).work_no=l_work_no;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).mobile_no=l_mobile_no;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).email=l_email;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).company=l_company;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).request_id=request_id;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).request_date=PBSystemFunctions.Date(ldt_request);
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).request_time=PBSystemFunctions.Time(ldt_request);
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).due_date=PBSystemFunctions.Date(ldt_due);
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).due_time=PBSystemFunctions.Time(ldt_due);
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).status_date=PBSystemFunctions.Date(ldt_status);
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).status_time=PBSystemFunctions.Time(ldt_status);
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).finalised=l_finalised_ind;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).count_only=l_count_only;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).escalated=l_escalated_ind;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).intime=l_in_time_ind;
 							// The service and request names are looked up for every row, even when
 							// their codes are empty.
 							l_service_name=c__f_rs_get_service_type.f_rs_get_service_type(l_service_code);
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).service_name=l_service_name;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).service_name=l_service_name;
 							l_request_desc=c__f_rs_get_request_type.f_rs_get_request_type(l_service_code,l_request_code);
-							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).request_name=l_request_desc;
+							((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).request_name=l_request_desc;
 							// Optional codes that are null or empty are not looked up. The
 							// matching name field is then left unset for that row.
 							if ((bool)(!(PBSystemFunctions.IsNull(l_function_code) || l_function_code==new PBString("")))) 
 							{
 								l_function_desc=c__f_rs_get_function_type.f_rs_get_function_type(l_service_code,l_request_code,l_function_code);
-								((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).function_name=l_function_desc;
+								((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).function_name=l_function_desc;
 							}
 							if ((bool)(!(PBSystemFunctions.IsNull(l_responsible_code) || l_responsible_code==new PBString("")))) 
 							{
 								l_officer=c__f_rs_get_officer_name.f_rs_get_officer_name(l_responsible_code);
-								((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).officer_name=l_officer;
+								((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).officer_name=l_officer;
 							}
 							if ((bool)(!(PBSystemFunctions.IsNull(l_status) || l_status==new PBString("")))) 
 							{
@@ -536,28 +536,28 @@ using System.Windows.Forms;
 								st_rs_code_ret.s_code_no=new PBInt(31);
 								st_rs_code_ret.s_key1=l_status;
 								sl_status=c__f_rs_get_code_desc.f_rs_get_code_desc(st_rs_code_ret);
-								((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).status_name=sl_status;
+								((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).status_name=sl_status;
 							}
 							if ((bool)(!(PBSystemFunctions.IsNull(l_priority) || l_priority==new PBString("")))) 
 							{
 								st_rs_code_ret.s_code_no=new PBInt(23);
 								st_rs_code_ret.s_key1=l_priority;
 								sl_priority=c__f_rs_get_code_desc.f_rs_get_code_desc(st_rs_code_ret);
-								((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).priority=sl_priority;
+								((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).priority=sl_priority;
 							}
 							if ((bool)(!(PBSystemFunctions.IsNull(l_provider_no) || l_provider_no==new PBString("")))) 
 							{
 								st_rs_code_ret.s_code_no=new PBInt(1);
 								st_rs_code_ret.s_key1=l_provider_no;
 								sl_provider=c__f_rs_get_code_desc.f_rs_get_code_desc(st_rs_code_ret);
-								((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).provider_name=sl_provider;
+								((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).provider_name=sl_provider;
 							}
 							if ((bool)(!(PBSystemFunctions.IsNull(l_division_code) || l_division_code==new PBString("")))) 
 							{
 								st_rs_code_ret.s_code_no=new PBInt(16);
 								st_rs_code_ret.s_key1=l_division_code;
 								sl_division=c__f_rs_get_code_desc.f_rs_get_code_desc(st_rs_code_ret);
-								((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).division_name=sl_division;
+								((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).division_name=sl_division;
 							}
 							if ((bool)(!(PBSystemFunctions.IsNull(l_department_code) || l_department_code==new PBString("")))) 
 							{
@@ -569,7 +569,7 @@ using System.Windows.Forms;
 								st_rs_code_ret.s_key1=l_division_code;
 								st_rs_code_ret.s_key2=l_department_code;
 								sl_department=c__f_rs_get_code_desc.f_rs_get_code_desc(st_rs_code_ret);
-								((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[(int) lst_name_list.name_list_dets.Extend((int) l_ord)]).department_name=sl_department;
+								((c__name_list_details) ((PBArray) lst_name_list.name_list_dets)[lst_name_list.name_list_dets.Extend((int) l_ord)]).department_name=sl_department;
 							}
 						}
 					} while ((bool)((ltr_search.SQLCode==(PBLong)new PBInt(0))));

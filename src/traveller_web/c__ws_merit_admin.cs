@@ -98,7 +98,7 @@ using Sybase.PowerBuilder.Web;
             c__action_reqd_details gnvo_action_reqd_details = (c__action_reqd_details)((IPBSession)PBSession.GetCurrentSession()).CreateInstance(typeof(c__action_reqd_details));
             c__login_result lnvo_login_result = (c__login_result)((IPBSession)PBSession.GetCurrentSession()).CreateInstance(typeof(c__login_result));
             DBCursor cu_actn_reqd = null;
-            lnvo_login_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+            lnvo_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
             lb_validated = lnvo_login_result.validated;
             lw_status = lnvo_login_result.ws_status;
             ls_message = lnvo_login_result.ws_message;
@@ -112,96 +112,96 @@ using Sybase.PowerBuilder.Web;
                 ls_s_code = service;
                 ls_r_code = request;
                 ls_f_code = func;
-                cu_actn_reqd = new DBCursor("__DBVARPrefix_c1", new String[] { "select service_code,   request_code,   function_code,   assign_code,   assign_name,   escalation_ind,   priority_code,   action_format,   active_ind,   if_over_days,   if_over_hrs,   if_under_days,   if_under_hrs,   over_act_off,   over_res_off,   over_sup_off,   over_inp_off,   over_oth_off,   under_act_off,   under_res_off,   under_sup_off,   under_inp_off,   under_oth_off,   atime_act_off,   atime_res_off,   atime_sup_off,   atime_inp_off,   atime_oth_off,   over_log,   under_log,   atime_log,   esc1_up_priority,   esc1_priority,   esc2_act_off,   esc2_res_off,   esc2_sup_off,   esc2_inp_off,   esc2_oth_off,   esc2_log,   esc2_esc_ind,   esc2_over_days,   esc2_over_hrs,   esc2_up_priority,   esc2_priority,   esc3_act_off,   esc3_res_off,   esc3_sup_off,   esc3_inp_off,   esc3_oth_off,   esc3_log,   esc3_esc_ind,   esc3_over_days,   esc3_over_hrs,   esc3_up_priority,   esc3_priority,   esc4_act_off,   esc4_res_off,   esc4_sup_off,   esc4_inp_off,   esc4_oth_off,   esc4_log,   esc4_esc_ind,   esc4_over_days,   esc4_over_hrs,   esc4_up_priority,   esc4_priority,   esc5_act_off,   esc5_res_off,   esc5_sup_off,   esc5_inp_off,   esc5_oth_off,   esc5_log,   esc5_esc_ind,   esc5_over_days,   esc5_over_hrs,   esc5_log,   esc5_esc_ind,   esc5_up_priority,   esc5_priority,   allow_man_ind       from sr_actn_reqd_code    where service_code = ", " and    request_code = ", " " }, new IPBValue[] { ls_s_code, ls_r_code }, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
-                if ((object)(cu_actn_reqd) == null)
+                cu_actn_reqd = new DBCursor("__DBVARPrefix_c1", new String[] { "select service_code,   request_code,   function_code,   assign_code,   assign_name,   escalation_ind,   priority_code,   action_format,   active_ind,   if_over_days,   if_over_hrs,   if_under_days,   if_under_hrs,   over_act_off,   over_res_off,   over_sup_off,   over_inp_off,   over_oth_off,   under_act_off,   under_res_off,   under_sup_off,   under_inp_off,   under_oth_off,   atime_act_off,   atime_res_off,   atime_sup_off,   atime_inp_off,   atime_oth_off,   over_log,   under_log,   atime_log,   esc1_up_priority,   esc1_priority,   esc2_act_off,   esc2_res_off,   esc2_sup_off,   esc2_inp_off,   esc2_oth_off,   esc2_log,   esc2_esc_ind,   esc2_over_days,   esc2_over_hrs,   esc2_up_priority,   esc2_priority,   esc3_act_off,   esc3_res_off,   esc3_sup_off,   esc3_inp_off,   esc3_oth_off,   esc3_log,   esc3_esc_ind,   esc3_over_days,   esc3_over_hrs,   esc3_up_priority,   esc3_priority,   esc4_act_off,   esc4_res_off,   esc4_sup_off,   esc4_inp_off,   esc4_oth_off,   esc4_log,   esc4_esc_ind,   esc4_over_days,   esc4_over_hrs,   esc4_up_priority,   esc4_priority,   esc5_act_off,   esc5_res_off,   esc5_sup_off,   esc5_inp_off,   esc5_oth_off,   esc5_log,   esc5_esc_ind,   esc5_over_days,   esc5_over_hrs,   esc5_log,   esc5_esc_ind,   esc5_up_priority,   esc5_priority,   allow_man_ind       from sr_actn_reqd_code    where service_code = ", " and    request_code = ", " " }, new IPBValue[] { ls_s_code, ls_r_code }, c__traveller.GetCurrentApplication().sqlca);
+                if (cu_actn_reqd == null)
                 {
-                    cu_actn_reqd = new DBCursor("__DBVARPrefix_c1", new String[] { "select service_code,   request_code,   function_code,   assign_code,   assign_name,   escalation_ind,   priority_code,   action_format,   active_ind,   if_over_days,   if_over_hrs,   if_under_days,   if_under_hrs,   over_act_off,   over_res_off,   over_sup_off,   over_inp_off,   over_oth_off,   under_act_off,   under_res_off,   under_sup_off,   under_inp_off,   under_oth_off,   atime_act_off,   atime_res_off,   atime_sup_off,   atime_inp_off,   atime_oth_off,   over_log,   under_log,   atime_log,   esc1_up_priority,   esc1_priority,   esc2_act_off,   esc2_res_off,   esc2_sup_off,   esc2_inp_off,   esc2_oth_off,   esc2_log,   esc2_esc_ind,   esc2_over_days,   esc2_over_hrs,   esc2_up_priority,   esc2_priority,   esc3_act_off,   esc3_res_off,   esc3_sup_off,   esc3_inp_off,   esc3_oth_off,   esc3_log,   esc3_esc_ind,   esc3_over_days,   esc3_over_hrs,   esc3_up_priority,   esc3_priority,   esc4_act_off,   esc4_res_off,   esc4_sup_off,   esc4_inp_off,   esc4_oth_off,   esc4_log,   esc4_esc_ind,   esc4_over_days,   esc4_over_hrs,   esc4_up_priority,   esc4_priority,   esc5_act_off,   esc5_res_off,   esc5_sup_off,   esc5_inp_off,   esc5_oth_off,   esc5_log,   esc5_esc_ind,   esc5_over_days,   esc5_over_hrs,   esc5_log,   esc5_esc_ind,   esc5_up_priority,   esc5_priority,   allow_man_ind       from sr_actn_reqd_code    where service_code = ", " and    request_code = ", " " }, new IPBValue[] { ls_s_code, ls_r_code }, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                    cu_actn_reqd = new DBCursor("__DBVARPrefix_c1", new String[] { "select service_code,   request_code,   function_code,   assign_code,   assign_name,   escalation_ind,   priority_code,   action_format,   active_ind,   if_over_days,   if_over_hrs,   if_under_days,   if_under_hrs,   over_act_off,   over_res_off,   over_sup_off,   over_inp_off,   over_oth_off,   under_act_off,   under_res_off,   under_sup_off,   under_inp_off,   under_oth_off,   atime_act_off,   atime_res_off,   atime_sup_off,   atime_inp_off,   atime_oth_off,   over_log,   under_log,   atime_log,   esc1_up_priority,   esc1_priority,   esc2_act_off,   esc2_res_off,   esc2_sup_off,   esc2_inp_off,   esc2_oth_off,   esc2_log,   esc2_esc_ind,   esc2_over_days,   esc2_over_hrs,   esc2_up_priority,   esc2_priority,   esc3_act_off,   esc3_res_off,   esc3_sup_off,   esc3_inp_off,   esc3_oth_off,   esc3_log,   esc3_esc_ind,   esc3_over_days,   esc3_over_hrs,   esc3_up_priority,   esc3_priority,   esc4_act_off,   esc4_res_off,   esc4_sup_off,   esc4_inp_off,   esc4_oth_off,   esc4_log,   esc4_esc_ind,   esc4_over_days,   esc4_over_hrs,   esc4_up_priority,   esc4_priority,   esc5_act_off,   esc5_res_off,   esc5_sup_off,   esc5_inp_off,   esc5_oth_off,   esc5_log,   esc5_esc_ind,   esc5_over_days,   esc5_over_hrs,   esc5_log,   esc5_esc_ind,   esc5_up_priority,   esc5_priority,   allow_man_ind       from sr_actn_reqd_code    where service_code = ", " and    request_code = ", " " }, new IPBValue[] { ls_s_code, ls_r_code }, c__traveller.GetCurrentApplication().sqlca);
                 }
-                PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cu_actn_reqd);
+                PBSQL.Open(PBSession.CurrentSession.rtthis, cu_actn_reqd);
                 do
                 {
                     IPBValue[] inoutarray = new IPBValue[80];
-                    inoutarray[0] = (IPBValue)ls_service_code;
-                    inoutarray[1] = (IPBValue)ls_request_code;
-                    inoutarray[2] = (IPBValue)ls_function_code;
-                    inoutarray[3] = (IPBValue)ls_ass_code;
-                    inoutarray[4] = (IPBValue)ls_ass_name;
-                    inoutarray[5] = (IPBValue)ls_esc_ind;
-                    inoutarray[6] = (IPBValue)ls_priority;
-                    inoutarray[7] = (IPBValue)ls_format;
-                    inoutarray[8] = (IPBValue)ls_act_ind;
-                    inoutarray[9] = (IPBValue)ii_if_over_days;
-                    inoutarray[10] = (IPBValue)ii_if_over_hrs;
-                    inoutarray[11] = (IPBValue)ii_if_under_days;
-                    inoutarray[12] = (IPBValue)ii_if_under_hrs;
-                    inoutarray[13] = (IPBValue)ls_over_act_off;
-                    inoutarray[14] = (IPBValue)ls_over_res_off;
-                    inoutarray[15] = (IPBValue)ls_over_sup_off;
-                    inoutarray[16] = (IPBValue)ls_over_inp_off;
-                    inoutarray[17] = (IPBValue)ls_over_oth_off;
-                    inoutarray[18] = (IPBValue)ls_under_act_off;
-                    inoutarray[19] = (IPBValue)ls_under_res_off;
-                    inoutarray[20] = (IPBValue)ls_under_sup_off;
-                    inoutarray[21] = (IPBValue)ls_under_inp_off;
-                    inoutarray[22] = (IPBValue)ls_under_oth_off;
-                    inoutarray[23] = (IPBValue)ls_atime_act_off;
-                    inoutarray[24] = (IPBValue)ls_atime_res_off;
-                    inoutarray[25] = (IPBValue)ls_atime_sup_off;
-                    inoutarray[26] = (IPBValue)ls_atime_inp_off;
-                    inoutarray[27] = (IPBValue)ls_atime_oth_off;
-                    inoutarray[28] = (IPBValue)ls_over_log;
-                    inoutarray[29] = (IPBValue)ls_under_log;
-                    inoutarray[30] = (IPBValue)ls_atime_log;
-                    inoutarray[31] = (IPBValue)ls_esc1_up_priority;
-                    inoutarray[32] = (IPBValue)ls_esc1_priority;
-                    inoutarray[33] = (IPBValue)ls_esc2_act_off;
-                    inoutarray[34] = (IPBValue)ls_esc2_res_off;
-                    inoutarray[35] = (IPBValue)ls_esc2_sup_off;
-                    inoutarray[36] = (IPBValue)ls_esc2_inp_off;
-                    inoutarray[37] = (IPBValue)ls_esc2_oth_off;
-                    inoutarray[38] = (IPBValue)ls_esc2_log;
-                    inoutarray[39] = (IPBValue)ls_esc2_esc_ind;
-                    inoutarray[40] = (IPBValue)ii_esc2_over_days;
-                    inoutarray[41] = (IPBValue)ii_esc2_over_hrs;
-                    inoutarray[42] = (IPBValue)ls_esc2_up_priority;
-                    inoutarray[43] = (IPBValue)ls_esc2_priority;
-                    inoutarray[44] = (IPBValue)ls_esc3_act_off;
-                    inoutarray[45] = (IPBValue)ls_esc3_res_off;
-                    inoutarray[46] = (IPBValue)ls_esc3_sup_off;
-                    inoutarray[47] = (IPBValue)ls_esc3_inp_off;
-                    inoutarray[48] = (IPBValue)ls_esc3_oth_off;
-                    inoutarray[49] = (IPBValue)ls_esc3_log;
-                    inoutarray[50] = (IPBValue)ls_esc3_esc_ind;
-                    inoutarray[51] = (IPBValue)ii_esc3_over_days;
-                    inoutarray[52] = (IPBValue)ii_esc3_over_hrs;
-                    inoutarray[53] = (IPBValue)ls_esc3_up_priority;
-                    inoutarray[54] = (IPBValue)ls_esc3_priority;
-                    inoutarray[55] = (IPBValue)ls_esc4_act_off;
-                    inoutarray[56] = (IPBValue)ls_esc4_res_off;
-                    inoutarray[57] = (IPBValue)ls_esc4_sup_off;
-                    inoutarray[58] = (IPBValue)ls_esc4_inp_off;
-                    inoutarray[59] = (IPBValue)ls_esc4_oth_off;
-                    inoutarray[60] = (IPBValue)ls_esc4_log;
-                    inoutarray[61] = (IPBValue)ls_esc4_esc_ind;
-                    inoutarray[62] = (IPBValue)ii_esc4_over_days;
-                    inoutarray[63] = (IPBValue)ii_esc4_over_hrs;
-                    inoutarray[64] = (IPBValue)ls_esc4_up_priority;
-                    inoutarray[65] = (IPBValue)ls_esc4_priority;
-                    inoutarray[66] = (IPBValue)ls_esc5_act_off;
-                    inoutarray[67] = (IPBValue)ls_esc5_res_off;
-                    inoutarray[68] = (IPBValue)ls_esc5_sup_off;
-                    inoutarray[69] = (IPBValue)ls_esc5_inp_off;
-                    inoutarray[70] = (IPBValue)ls_esc5_oth_off;
-                    inoutarray[71] = (IPBValue)ls_esc5_log;
-                    inoutarray[72] = (IPBValue)ls_esc5_esc_ind;
-                    inoutarray[73] = (IPBValue)ii_esc5_over_days;
-                    inoutarray[74] = (IPBValue)ii_esc5_over_hrs;
-                    inoutarray[75] = (IPBValue)ls_esc5_log;
-                    inoutarray[76] = (IPBValue)ls_esc5_esc_ind;
-                    inoutarray[77] = (IPBValue)ls_esc5_up_priority;
-                    inoutarray[78] = (IPBValue)ls_esc5_priority;
-                    inoutarray[79] = (IPBValue)ls_allow_man_ind;
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cu_actn_reqd, new DBStatement(new DBOutputVarInfo[] {
+                    inoutarray[0] = ls_service_code;
+                    inoutarray[1] = ls_request_code;
+                    inoutarray[2] = ls_function_code;
+                    inoutarray[3] = ls_ass_code;
+                    inoutarray[4] = ls_ass_name;
+                    inoutarray[5] = ls_esc_ind;
+                    inoutarray[6] = ls_priority;
+                    inoutarray[7] = ls_format;
+                    inoutarray[8] = ls_act_ind;
+                    inoutarray[9] = ii_if_over_days;
+                    inoutarray[10] = ii_if_over_hrs;
+                    inoutarray[11] = ii_if_under_days;
+                    inoutarray[12] = ii_if_under_hrs;
+                    inoutarray[13] = ls_over_act_off;
+                    inoutarray[14] = ls_over_res_off;
+                    inoutarray[15] = ls_over_sup_off;
+                    inoutarray[16] = ls_over_inp_off;
+                    inoutarray[17] = ls_over_oth_off;
+                    inoutarray[18] = ls_under_act_off;
+                    inoutarray[19] = ls_under_res_off;
+                    inoutarray[20] = ls_under_sup_off;
+                    inoutarray[21] = ls_under_inp_off;
+                    inoutarray[22] = ls_under_oth_off;
+                    inoutarray[23] = ls_atime_act_off;
+                    inoutarray[24] = ls_atime_res_off;
+                    inoutarray[25] = ls_atime_sup_off;
+                    inoutarray[26] = ls_atime_inp_off;
+                    inoutarray[27] = ls_atime_oth_off;
+                    inoutarray[28] = ls_over_log;
+                    inoutarray[29] = ls_under_log;
+                    inoutarray[30] = ls_atime_log;
+                    inoutarray[31] = ls_esc1_up_priority;
+                    inoutarray[32] = ls_esc1_priority;
+                    inoutarray[33] = ls_esc2_act_off;
+                    inoutarray[34] = ls_esc2_res_off;
+                    inoutarray[35] = ls_esc2_sup_off;
+                    inoutarray[36] = ls_esc2_inp_off;
+                    inoutarray[37] = ls_esc2_oth_off;
+                    inoutarray[38] = ls_esc2_log;
+                    inoutarray[39] = ls_esc2_esc_ind;
+                    inoutarray[40] = ii_esc2_over_days;
+                    inoutarray[41] = ii_esc2_over_hrs;
+                    inoutarray[42] = ls_esc2_up_priority;
+                    inoutarray[43] = ls_esc2_priority;
+                    inoutarray[44] = ls_esc3_act_off;
+                    inoutarray[45] = ls_esc3_res_off;
+                    inoutarray[46] = ls_esc3_sup_off;
+                    inoutarray[47] = ls_esc3_inp_off;
+                    inoutarray[48] = ls_esc3_oth_off;
+                    inoutarray[49] = ls_esc3_log;
+                    inoutarray[50] = ls_esc3_esc_ind;
+                    inoutarray[51] = ii_esc3_over_days;
+                    inoutarray[52] = ii_esc3_over_hrs;
+                    inoutarray[53] = ls_esc3_up_priority;
+                    inoutarray[54] = ls_esc3_priority;
+                    inoutarray[55] = ls_esc4_act_off;
+                    inoutarray[56] = ls_esc4_res_off;
+                    inoutarray[57] = ls_esc4_sup_off;
+                    inoutarray[58] = ls_esc4_inp_off;
+                    inoutarray[59] = ls_esc4_oth_off;
+                    inoutarray[60] = ls_esc4_log;
+                    inoutarray[61] = ls_esc4_esc_ind;
+                    inoutarray[62] = ii_esc4_over_days;
+                    inoutarray[63] = ii_esc4_over_hrs;
+                    inoutarray[64] = ls_esc4_up_priority;
+                    inoutarray[65] = ls_esc4_priority;
+                    inoutarray[66] = ls_esc5_act_off;
+                    inoutarray[67] = ls_esc5_res_off;
+                    inoutarray[68] = ls_esc5_sup_off;
+                    inoutarray[69] = ls_esc5_inp_off;
+                    inoutarray[70] = ls_esc5_oth_off;
+                    inoutarray[71] = ls_esc5_log;
+                    inoutarray[72] = ls_esc5_esc_ind;
+                    inoutarray[73] = ii_esc5_over_days;
+                    inoutarray[74] = ii_esc5_over_hrs;
+                    inoutarray[75] = ls_esc5_log;
+                    inoutarray[76] = ls_esc5_esc_ind;
+                    inoutarray[77] = ls_esc5_up_priority;
+                    inoutarray[78] = ls_esc5_priority;
+                    inoutarray[79] = ls_allow_man_ind;
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, cu_actn_reqd, new DBStatement(new DBOutputVarInfo[] {
                                 new DBOutputVarInfo(false), 
                                 new DBOutputVarInfo(false), 
                                 new DBOutputVarInfo(false), 
@@ -442,7 +442,7 @@ using Sybase.PowerBuilder.Web;
                     ls_esc5_up_priority = (PBString)inoutarray[77];
                     ls_esc5_priority = (PBString)inoutarray[78];
                     ls_allow_man_ind = (PBString)inoutarray[79];
-                    if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode == (PBLong)new PBInt(0)))
+                    if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0)))
                     {
                         liResult++;
                         gnvo_action_reqd_details.service_code = ls_service_code;
@@ -522,19 +522,19 @@ using Sybase.PowerBuilder.Web;
                         gnvo_action_reqd_details.esc5_up_priority = ls_esc5_up_priority;
                         gnvo_action_reqd_details.esc5_priority = ls_esc5_priority;
                         gnvo_action_reqd_details.allow_man_ind = ls_allow_man_ind;
-                        (gnvo_action_reqd_list.action_reqd_det as PBArray)[gnvo_action_reqd_list.action_reqd_det.Extend((int)liResult)] = (object)(c__action_reqd_details)PBSystemFunctions.PBClone(gnvo_action_reqd_details);
+                        (gnvo_action_reqd_list.action_reqd_det as PBArray)[gnvo_action_reqd_list.action_reqd_det.Extend((int)liResult)] = PBSystemFunctions.PBClone(gnvo_action_reqd_details);
                     }
-                    if ((bool)(((c__traveller)c__traveller.GetCurrentApplication()).sqlca.SQLCode != (PBLong)new PBInt(0)))
+                    if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)))
                     {
                         break;
                     }
                 } while (true);
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cu_actn_reqd);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, cu_actn_reqd);
             }
             i = PBSystemFunctions.Pos(ls_message, new PBString("database"));
             if ((bool)(i == (PBLong)new PBInt(0)))
             {
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, ((c__traveller)c__traveller.GetCurrentApplication()).sqlca);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
             }
             return gnvo_action_reqd_list;
         }

@@ -44,7 +44,7 @@ using Sybase.PowerBuilder.DB;
                                     new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
 				// This is a single-row select. SQLCode reports whether a row was found; on no row,
 				// the output variables are not used to mark it.
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, lst_select, new IPBValue[] {ll_key_id}, lv_select, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj );
+				PBSQL.Select(PBSession.CurrentSession.rtthis, lst_select, new IPBValue[] {ll_key_id}, lv_select, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, proptransobj );
 				ls_sur_name = (PBString)lv_select[0];
 				ls_forname = (PBString)lv_select[1];
 				ls_title = (PBString)lv_select[2];
@@ -80,7 +80,7 @@ using Sybase.PowerBuilder.DB;
                 "   left outer join cnapers p ON p.tfkcnaidty = q.tpkcnaidty " +
                 "   left outer join CNATITL t on t.TPKCNATITL = p.TFKCNATITL " +
                 "   WHERE q.tpkcnaidty = ", "    ORDER BY b.TPKCNAPCOM desc    "}, new IPBValue[] {ll_key_id}, proptransobj);
-				PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_names);
+				PBSQL.Open(PBSession.CurrentSession.rtthis, cur_names);
 				ll_count = 0;
 				ll_sqlcode =  0;
 				// Fetching stops at the first non-zero SQLCode, whether that is end of rows or an
@@ -88,7 +88,7 @@ using Sybase.PowerBuilder.DB;
 				while(ll_sqlcode == 0)
 				{
 					IPBValue[] lv_names = new IPBValue[] {ls_sur_name, ls_forname, ls_title, ls_commtype, ls_type, ls_coname, ls_initials};
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_names, 
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_names, 
                        new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), 
                        new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_names );
 					// Each fetch replaces these, so after the loop they hold the values from the
@@ -147,7 +147,7 @@ using Sybase.PowerBuilder.DB;
 					}
 				}
 				// The first cursor is closed before the second is opened.
-				PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_names);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, cur_names);
 				 // This tests the company name left by the fetches of the first cursor. The second
 				 // cursor runs only when that value is not an empty string.
 				 if( ls_coname != "" )
@@ -178,13 +178,13 @@ using Sybase.PowerBuilder.DB;
                 "   left outer join cnapers p ON p.tfkcnaidty = q.tpkcnaidty " +
                 "   left outer join CNATITL t on t.TPKCNATITL = p.TFKCNATITL " +
                 "   WHERE q.tpkcnaidty = ", "    ORDER BY b.TPKCNACCOM desc    "}, new IPBValue[] {ll_key_id}, proptransobj);
-					PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_description);
+					PBSQL.Open(PBSession.CurrentSession.rtthis, cur_description);
 					ll_count = 0;
 					ll_sqlcode = 0;
 					while(ll_sqlcode == 0)
 					{
 						IPBValue[] lv_description = new IPBValue[] {ls_sur_name, ls_forname, ls_title, ls_commtype, ls_type, ls_coname, ls_initials};
-						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_description, 
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_description, 
                         new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), 
                         new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, lv_description );
 						// Name, title and company are overwritten by every fetched row, so their
@@ -239,7 +239,7 @@ using Sybase.PowerBuilder.DB;
 					}
 					// The cursor is closed after its loop ends, whether the loop stopped at end of
 					// rows or on an error.
-					PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, cur_description);
+					PBSQL.Close(PBSession.CurrentSession.rtthis, cur_description);
 				 }
 			}
 			// In PowerBuilder, concatenating with a null string gives null. Every part used in the

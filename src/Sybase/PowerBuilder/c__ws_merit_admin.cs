@@ -29,7 +29,7 @@ using Sybase.PowerBuilder.DB;
             Sybase.PowerBuilder.DB.DBCursor cu_backend_links = null;    // Local variable
             // The login result is cloned so that the fields read below belong to this call's own
             // copy.
-            l_login_result = ((c__login_result)(Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password))));
+            l_login_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
             validated = l_login_result.validated;
             ws_status = l_login_result.ws_status;
             ws_message = l_login_result.ws_message;
@@ -45,7 +45,7 @@ using Sybase.PowerBuilder.DB;
                 IPBValue[] count_values = new IPBValue[] {count_backend_links};
                 // The count is only used to detect an empty table; the list itself is built from
                 // the cursor below.
-                PBSQL.Select((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), new DBStatement(new DBStatement(new string [] {"select count (*)" + "    from sr_backend_link "}, ((IPBValue[])(null))), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), null, count_values, new PBDataType[] {(Sybase.PowerBuilder.PBDataType.Long)}, c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Select((Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis), new DBStatement(new DBStatement(new string [] {"select count (*)" + "    from sr_backend_link "}, null), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), null, count_values, new PBDataType[] {(Sybase.PowerBuilder.PBDataType.Long)}, c__traveller.GetCurrentApplication().sqlca);
                 count_backend_links = ((Sybase.PowerBuilder.PBLong)(count_values[0]));
                 // With no configured links, the method returns early with status -1 and skips the
                 // Stop check at the end.
@@ -61,13 +61,13 @@ using Sybase.PowerBuilder.DB;
                     // call.
                     cu_backend_links = new DBCursor("__DBVARPrefix_c1", new string[] {"SELECT order_no,link_name,numeric_ind FROM sr_backend_link order by order_no "}, null, c__traveller.GetCurrentApplication().sqlca);
                 }
-                PBSQL.Open((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), cu_backend_links);
+                PBSQL.Open((Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis), cu_backend_links);
                 while (true)
                 {
                     IPBValue[] fetch_values = new IPBValue[] {order_no, link_name, numeric_ind};
                     // The fetch goes forward, and each fetch overwrites order_no, link_name and
                     // numeric_ind through fetch_values.
-                    PBSQL.Fetch((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), cu_backend_links, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, (Sybase.PowerBuilder.DB.DBFetchDirection.Next)), new Sybase.PowerBuilder.PBDataType[] {(Sybase.PowerBuilder.PBDataType.Long), (Sybase.PowerBuilder.PBDataType.String), (Sybase.PowerBuilder.PBDataType.String)}, fetch_values);
+                    PBSQL.Fetch((Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis), cu_backend_links, new DBStatement(new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, (Sybase.PowerBuilder.DB.DBFetchDirection.Next)), new Sybase.PowerBuilder.PBDataType[] {(Sybase.PowerBuilder.PBDataType.Long), (Sybase.PowerBuilder.PBDataType.String), (Sybase.PowerBuilder.PBDataType.String)}, fetch_values);
                     order_no = ((Sybase.PowerBuilder.PBLong)(fetch_values[0]));
                     link_name = ((Sybase.PowerBuilder.PBString)(fetch_values[1]));
                     numeric_ind = ((Sybase.PowerBuilder.PBString)(fetch_values[2]));
@@ -91,14 +91,14 @@ using Sybase.PowerBuilder.DB;
                         // Extend grows the array to link_count, so entries run from 1 in order_no
                         // order. The shared l_link_details is cloned on each pass so that later
                         // rows do not overwrite entries already stored.
-                        l_link_list.link_det[l_link_list.link_det.Extend(((int)(link_count)))] = ((c__link_details)(Sybase.PowerBuilder.PBSystemFunctions.PBClone(l_link_details)));
+                        l_link_list.link_det[l_link_list.link_det.Extend(((int)(link_count)))] = Sybase.PowerBuilder.PBSystemFunctions.PBClone(l_link_details);
                     }
                     if ((c__traveller.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0)))
                     {
                         break;
                     }
                 }
-                PBSQL.Close((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), cu_backend_links);
+                PBSQL.Close((Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis), cu_backend_links);
             }
             // The session is disconnected only when the login message does not contain "database";
             // a message containing it is taken to mean no connection is open to stop. Pos returns
@@ -106,7 +106,7 @@ using Sybase.PowerBuilder.DB;
             str_pos = PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));
             if ((str_pos == new Sybase.PowerBuilder.PBInt(0)))
             {
-                PBSQL.Stop((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop((Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis), c__traveller.GetCurrentApplication().sqlca);
             }
             return l_link_list;
         }
@@ -129,7 +129,7 @@ using Sybase.PowerBuilder.DB;
             Sybase.PowerBuilder.PBBoolean validated = Sybase.PowerBuilder.PBBoolean.DefaultValue;    // Local variable
             c__link_url l_link_url = ((c__link_url)(((Sybase.PowerBuilder.IPBSession)(Sybase.PowerBuilder.PBSessionBase.GetCurrentSession())).CreateInstance(typeof(c__link_url))));    // Local variable
             c__login_result l_login_result = ((c__login_result)(((Sybase.PowerBuilder.IPBSession)(Sybase.PowerBuilder.PBSessionBase.GetCurrentSession())).CreateInstance(typeof(c__login_result))));    // Local variable
-            l_login_result = ((c__login_result)(Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password))));
+            l_login_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
             validated = l_login_result.validated;
             ws_status = l_login_result.ws_status;
             ws_message = l_login_result.ws_message;
@@ -163,7 +163,7 @@ using Sybase.PowerBuilder.DB;
                 IPBValue[] link_values = new IPBValue[] {link_parameters, link_screen, numeric_ind};
                 // link_name is bound as a host variable into the where clause. A singleton select
                 // is expected; more than one matching row sets a non-zero SQLCode.
-                PBSQL.Select((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), new DBStatement(new DBStatement(new string [] {
+                PBSQL.Select((Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis), new DBStatement(new DBStatement(new string [] {
                     "select link_param,link_screen,numeric_ind " + 
                     "    from sr_backend_link " + 
                     "   where link_name = ", 
@@ -213,7 +213,7 @@ using Sybase.PowerBuilder.DB;
             str_pos = PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));
             if ((str_pos == new Sybase.PowerBuilder.PBInt(0)))
             {
-                PBSQL.Stop((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop((Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis), c__traveller.GetCurrentApplication().sqlca);
             }
             return l_link_url;
         }
@@ -235,7 +235,7 @@ using Sybase.PowerBuilder.DB;
             c__ws_result l_ws_result = ((c__ws_result)(((Sybase.PowerBuilder.IPBSession)(Sybase.PowerBuilder.PBSessionBase.GetCurrentSession())).CreateInstance(typeof(c__ws_result))));    // Local variable
             c__ws_result l_ws_result2 = ((c__ws_result)(((Sybase.PowerBuilder.IPBSession)(Sybase.PowerBuilder.PBSessionBase.GetCurrentSession())).CreateInstance(typeof(c__ws_result))));    // Local variable
             c__login_result l_login_result = ((c__login_result)(((Sybase.PowerBuilder.IPBSession)(Sybase.PowerBuilder.PBSessionBase.GetCurrentSession())).CreateInstance(typeof(c__login_result))));    // Local variable
-            l_login_result = ((c__login_result)(Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password))));
+            l_login_result = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
             validated = l_login_result.validated;
             ws_message = l_login_result.ws_message;
             if ((validated == new Sybase.PowerBuilder.PBBoolean(true)))
@@ -252,7 +252,7 @@ using Sybase.PowerBuilder.DB;
                     c__traveller.GetCurrentApplication().sqlca.AutoCommit = new Sybase.PowerBuilder.PBBoolean(false);
                     // Only the user's row with window_type 'X' receives the document-system
                     // credentials, bound as host variables into fld_no_01 and fld_no_02.
-                    PBSQL.Update((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), new DBStatement(new string [] {
+                    PBSQL.Update((Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis), new DBStatement(new string [] {
                         "update sr_user_display " + 
                         "   set fld_no_01 = ", 
                         ",   fld_no_02 = ", 
@@ -264,8 +264,8 @@ using Sybase.PowerBuilder.DB;
                     {
                         // The credentials are committed before the sign-in is attempted, so a
                         // later rejected sign-in does not undo the update.
-                        PBSQL.Commit((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), c__traveller.GetCurrentApplication().sqlca);
-                        l_ws_result2 = ((c__ws_result)(Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_dorsarix_login.f_rs_dorsarix_login(user_id))));
+                        PBSQL.Commit((Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis), c__traveller.GetCurrentApplication().sqlca);
+                        l_ws_result2 = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_dorsarix_login.f_rs_dorsarix_login(user_id));
                         document_ticket = l_ws_result2.dorsarix_ticket;
                         sqlerr = l_ws_result2.ws_message;
                         if ((document_ticket != new Sybase.PowerBuilder.PBString("")))
@@ -295,7 +295,7 @@ using Sybase.PowerBuilder.DB;
                         // The error text is read before Rollback, because the rollback resets
                         // SQLCode and SQLErrText on the same transaction object.
                         sqlstring = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
-                        PBSQL.Rollback((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), c__traveller.GetCurrentApplication().sqlca);
+                        PBSQL.Rollback((Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis), c__traveller.GetCurrentApplication().sqlca);
                         l_ws_result.ws_status = new Sybase.PowerBuilder.PBInt(-1);
                         l_ws_result.ws_message = sqlstring;
                     }
@@ -305,7 +305,7 @@ using Sybase.PowerBuilder.DB;
                 str_pos = PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));
                 if ((str_pos == new Sybase.PowerBuilder.PBInt(0)))
                 {
-                    PBSQL.Stop((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Stop((Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis), c__traveller.GetCurrentApplication().sqlca);
                 }
             }
             else
@@ -321,7 +321,7 @@ using Sybase.PowerBuilder.DB;
             Sybase.PowerBuilder.PBLong str_pos = PBSystemFunctions.Pos(ws_message, new Sybase.PowerBuilder.PBString("database"));
             if ((str_pos == new Sybase.PowerBuilder.PBInt(0)))
             {
-                PBSQL.Stop((((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).rtthis), c__traveller.GetCurrentApplication().sqlca);
+                PBSQL.Stop((Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis), c__traveller.GetCurrentApplication().sqlca);
             }
         }
     }

@@ -20,7 +20,7 @@ c__portal_login lu_login = (c__portal_login) ((IPBSession)PBSessionBase.GetCurre
 c__ws_result result = (c__ws_result) ((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 
 // Use your login u_portal_login account. 
-lu_login = (c__portal_login)PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
+lu_login = PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
 lb_validated = lu_login.s_validated;
 ll_status = lu_login.ws_status;
 ls_message = lu_login.ws_message;
@@ -46,9 +46,9 @@ else
 			if (!((bool)PBSystemFunctions.IsNull( new_password )||(bool)(new_password == "")))
 			{
 
-				PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"update pb_user " +
+				PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update pb_user " +
 				   "   set password = ", 
-				   "    where login_id = ", " "}, new IPBValue[]{(IPBValue) (new_password),(IPBValue) (user_id)}), new IPBValue[]{(IPBValue) (new_password),(IPBValue) (user_id)}, c__traveller.GetCurrentApplication().sqlca);
+				   "    where login_id = ", " "}, new IPBValue[]{new_password,user_id}), new IPBValue[]{new_password,user_id}, c__traveller.GetCurrentApplication().sqlca);
 				
 				if (!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
 				{
@@ -56,12 +56,12 @@ else
 					ls_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 					result.ws_status = -1;
 					result.ws_message = "Error updating password. SQL Error: " + ls_error;
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 				else
 				{
 					// Success performing update
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 			
@@ -72,9 +72,9 @@ else
 			if (!((bool)PBSystemFunctions.IsNull( new_password )||(bool)(new_password == "")))
 			{
 	
-				PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new string[]{"update sr_portal_user " +
+				PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update sr_portal_user " +
 				   "   set password = ", 
-				   "    where portal_id = ", " "}, new IPBValue[]{(IPBValue) (new_password),(IPBValue) (ls_portal_id)}), new IPBValue[]{(IPBValue) (new_password),(IPBValue) (ls_portal_id)}, c__traveller.GetCurrentApplication().sqlca);
+				   "    where portal_id = ", " "}, new IPBValue[]{new_password,ls_portal_id}), new IPBValue[]{new_password,ls_portal_id}, c__traveller.GetCurrentApplication().sqlca);
 				
 				if (!(bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)0))
 				{
@@ -82,12 +82,12 @@ else
 					ls_error = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 					result.ws_status = -1;
 					result.ws_message = "Error updating password. SQL Error: " + ls_error;
-					PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 				else
 				{
 					// Success performing update
-					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 			
@@ -104,7 +104,7 @@ ll_pos = PBSystemFunctions.Pos( ls_message, "database" )
 ;
 if ((bool)(ll_pos == (PBLong)0))
 {
-	PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 }
 
 return result;

@@ -35,7 +35,7 @@ using Sybase.PowerBuilder.Web;
 			DBCursor mycursor = null;
 			// The login result is cloned, so later changes to lr_login_result cannot affect the
 			// object that f_check_login returned.
-			lr_login_result = ((c__login_result)(PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password))));
+			lr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			ls_validated = lr_login_result.validated;
 			ls_status = lr_login_result.ws_status;
 			ls_message = lr_login_result.ws_message;
@@ -56,7 +56,7 @@ using Sybase.PowerBuilder.Web;
 				temp_trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 				temp_trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 				temp_trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-				PBSQL.Start(PBSession.CurrentSession.rtthis, temp_trans, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+				PBSQL.Start(PBSession.CurrentSession.rtthis, temp_trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
 				IPBValue[] temp_SelectInValues = new IPBValue[] { user_id };
 				IPBValue[] temp_SelectStatementInputs = new IPBValue[] { user_id };
 				IPBValue[] temp_ResponsibleOutValues = new IPBValue[] { ls_responsible };
@@ -83,7 +83,7 @@ using Sybase.PowerBuilder.Web;
 				mycursor = new DBCursor("__DBVARPrefix_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 				PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sqlstmt.Value, c__traveller.GetCurrentApplication().sqlca);
 				// If the cursor object is null, it is created again before being opened.
-				if ((bool)((object)mycursor == (object)null))
+				if ((mycursor == null))
 				{
 					mycursor = new DBCursor("__DBVARPrefix_mycursor", c__traveller.GetCurrentApplication().sqlsa);
 				}

@@ -121,7 +121,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 			SQLCH.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			SQLCH.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
 
-			PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, SQLCH, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, SQLCH, c__traveller.GetCurrentApplication().FreeDBLibraries);
 
 			lds_issues = (PBDataStore)base.CreateInstance(typeof(PBDataStore));
 
@@ -149,7 +149,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 				IPBValue[] __output_off = new IPBValue[] { ls_portal };
 				DBStatement __statement_off = new DBStatement(new DBStatement(new string[] { "select responsible_code from sr_responsible where upper (user_id)= upper (", ")" },
 						new IPBValue[] {user_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
-				PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __statement_off, new IPBValue[] { user_id }, __output_off, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __statement_off, new IPBValue[] { user_id }, __output_off, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
 				ls_portal = (PBString)__output_off[0];
 				string __DBVARPrefix_c2 = "__DBVARPrefix_c2";
 				string[] tmp_c2_sql_string = new string[] { "   select sr_requests.request_date,sr_requests.service_code,sr_requests.request_code,sr_requests.function_code,   sr_requests.booked_date,sr_requests.status_date,sr_requests.location_id,sr_requests.request_id " +
@@ -182,7 +182,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 
 				}
 				DBCursor ___tmp_dc1_1 = dbcCursor1;
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ___tmp_dc1_1);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ___tmp_dc1_1);
 				li_counter = (PBLong)new PBInt(0);
 				ls_status = (PBLong)new PBInt(0);
 
@@ -191,7 +191,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 				//#
 				while (true) {
 					if (!((bool)(ls_status == (PBLong)new PBInt(0)))) { break; }
-					IPBValue[] __output1_1 = new IPBValue[] { ldt_issue_date, ls_service_code, ls_request_code, ls_function_code, ldt_due_date, ldt_complete_date, li_loc_id, li_request_id }; PBDataType[] __outputType1_1 = new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.Long, PBDataType.Long }; DBOutputVarInfo[] __outputVars1_1 = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }; DBStatement __statement1_1 = new DBStatement(__outputVars1_1, DBFetchDirection.Next);PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ___tmp_dc1_1, __statement1_1, __outputType1_1,__output1_1 );
+					IPBValue[] __output1_1 = new IPBValue[] { ldt_issue_date, ls_service_code, ls_request_code, ls_function_code, ldt_due_date, ldt_complete_date, li_loc_id, li_request_id }; PBDataType[] __outputType1_1 = new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.Long, PBDataType.Long }; DBOutputVarInfo[] __outputVars1_1 = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }; DBStatement __statement1_1 = new DBStatement(__outputVars1_1, DBFetchDirection.Next);PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ___tmp_dc1_1, __statement1_1, __outputType1_1,__output1_1 );
 					ldt_issue_date = (PBDateTime)__output1_1[0];
 					ls_service_code = (PBString)__output1_1[1];
 					ls_request_code = (PBString)__output1_1[2];
@@ -252,7 +252,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 						}
 					}
 				}
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dbcCursor1);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbcCursor1);
 			}
 			else {
 				//###################################
@@ -284,7 +284,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 
 				}
 				DBCursor ___tmp_dc3_2 = dbcCursor3;
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ___tmp_dc3_2);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ___tmp_dc3_2);
 				li_counter = (PBLong)new PBInt(0);
 				ls_status = (PBLong)new PBInt(0);
 
@@ -293,7 +293,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 				//#
 				while (true) {
 					if (!((bool)(ls_status == (PBLong)new PBInt(0)))) { break; }
-					IPBValue[] __output2_4 = new IPBValue[] { ldt_issue_date, ls_service_code, ls_request_code, ls_function_code, ldt_due_date, ldt_complete_date, li_loc_id, li_request_id, ls_finalise_ind, ls_status_code }; PBDataType[] __outputType2_4 = new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String }; DBOutputVarInfo[] __outputVars2_4 = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }; DBStatement __statement2_4 = new DBStatement(__outputVars2_4, DBFetchDirection.Next);PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ___tmp_dc3_2, __statement2_4, __outputType2_4,__output2_4 );
+					IPBValue[] __output2_4 = new IPBValue[] { ldt_issue_date, ls_service_code, ls_request_code, ls_function_code, ldt_due_date, ldt_complete_date, li_loc_id, li_request_id, ls_finalise_ind, ls_status_code }; PBDataType[] __outputType2_4 = new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String }; DBOutputVarInfo[] __outputVars2_4 = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }; DBStatement __statement2_4 = new DBStatement(__outputVars2_4, DBFetchDirection.Next);PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ___tmp_dc3_2, __statement2_4, __outputType2_4,__output2_4 );
 					ldt_issue_date = (PBDateTime)__output2_4[0];
 					ls_service_code = (PBString)__output2_4[1];
 					ls_request_code = (PBString)__output2_4[2];
@@ -327,7 +327,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 						new IPBValue[] {ls_service_code, ls_request_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 							PBDataType[] outputTypes_7 = new PBDataType[] { PBDataType.String };
 
-							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __statement2_5,  new IPBValue[] { ls_service_code, ls_request_code},__output2_5, 
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __statement2_5,  new IPBValue[] { ls_service_code, ls_request_code},__output2_5, 
 								outputTypes_7, c__traveller.GetCurrentApplication().sqlca);ls_categ_desc = (PBString)__output2_5[0];
 						}
 						else {
@@ -339,7 +339,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 						new IPBValue[] {ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 							PBDataType[] outputTypes_8 = new PBDataType[] { PBDataType.String };
 
-							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __statement2_6,  new IPBValue[] { ls_service_code, ls_request_code, ls_function_code},__output2_6, 
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __statement2_6,  new IPBValue[] { ls_service_code, ls_request_code, ls_function_code},__output2_6, 
 								outputTypes_8, c__traveller.GetCurrentApplication().sqlca);ls_categ_desc = (PBString)__output2_6[0];
 						}
 						if ((bool)(ls_categ_desc != (PBString)"")) {
@@ -397,7 +397,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 						new IPBValue[] {ls_status_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 							PBDataType[] outputTypes_9 = new PBDataType[] { PBDataType.String };
 
-							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __statement2_7,  new IPBValue[] { ls_status_code},__output2_7, 
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __statement2_7,  new IPBValue[] { ls_status_code},__output2_7, 
 								outputTypes_9, c__traveller.GetCurrentApplication().sqlca);ls_status_txt = (PBString)__output2_7[0];
 						}
 
@@ -409,7 +409,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 							//#################################################
 							//# No Description for Status - use Status code
 							//#
-							ls_status_txt = (PBString)ls_status_code;
+							ls_status_txt = ls_status_code;
 						}
 
 						//##########################################
@@ -449,7 +449,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 							//#####################################################
 							//# Check for 1 year Comment Eligibility
 							//#
-							if ((bool)!(bool)((bool)!(bool)(ll_days > (PBLong)new PBInt(365)))) {
+							if ((bool)!((bool)!(bool)(ll_days > (PBLong)new PBInt(365)))) {
 								((PBExtObject)lds_issues.Object)[(PBString)"can_comment", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_counter })] = (PBAny)(PBString)"N";
 
 							}
@@ -473,7 +473,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 						new IPBValue[] {li_request_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 						PBDataType[] outputTypes_10 = new PBDataType[] { PBDataType.Long };
 
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __statement2_8,  new IPBValue[] { li_request_id},__output2_8, 
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __statement2_8,  new IPBValue[] { li_request_id},__output2_8, 
 							outputTypes_10, c__traveller.GetCurrentApplication().sqlca);li_dir_cnt = (PBLong)__output2_8[0];
 
 						//#####################################################
@@ -492,7 +492,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 						new IPBValue[] {ls_request_id, ls_request_id}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 						PBDataType[] outputTypes_11 = new PBDataType[] { PBDataType.Long };
 
-						PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __statement2_9,  new IPBValue[] { ls_request_id, ls_request_id},__output2_9, 
+						PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __statement2_9,  new IPBValue[] { ls_request_id, ls_request_id},__output2_9, 
 							outputTypes_11, c__traveller.GetCurrentApplication().sqlca);li_com_cnt = (PBLong)__output2_9[0];
 
 						li_tot_cnt = li_dir_cnt + li_com_cnt;
@@ -505,7 +505,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 					}
 				}
 
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dbcCursor3);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbcCursor3);
 
 				//##################################
 				//# Issues lodged through Web Input
@@ -535,12 +535,12 @@ public partial class c__ws_portal : PBNonVisualObject {
 
 				}
 				DBCursor ___tmp_dc3_1 = dbcCursor2;
-				PBSQL.Open(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ___tmp_dc3_1);
+				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ___tmp_dc3_1);
 				//##############################################
 				//# Loop through Rows from SQL Cursor
 				//#
 				do {
-					IPBValue[] __output1_8 = new IPBValue[] { li_request_id, ls_service_code, ls_request_code, ls_function_code, ls_issue_txt, ls_house_no, ls_suff_no, ls_stp_name, ls_loc_type, ls_suburb, ldt_issue_date, ls_category_txt }; PBDataType[] __outputType1_8 = new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.String }; DBOutputVarInfo[] __outputVars1_8 = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }; DBStatement __statement1_8 = new DBStatement(__outputVars1_8, DBFetchDirection.Next);PBSQL.Fetch(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, ___tmp_dc3_1, __statement1_8, __outputType1_8,__output1_8 );
+					IPBValue[] __output1_8 = new IPBValue[] { li_request_id, ls_service_code, ls_request_code, ls_function_code, ls_issue_txt, ls_house_no, ls_suff_no, ls_stp_name, ls_loc_type, ls_suburb, ldt_issue_date, ls_category_txt }; PBDataType[] __outputType1_8 = new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.String }; DBOutputVarInfo[] __outputVars1_8 = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }; DBStatement __statement1_8 = new DBStatement(__outputVars1_8, DBFetchDirection.Next);PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ___tmp_dc3_1, __statement1_8, __outputType1_8,__output1_8 );
 					li_request_id = (PBLong)__output1_8[0];
 					ls_service_code = (PBString)__output1_8[1];
 					ls_request_code = (PBString)__output1_8[2];
@@ -574,7 +574,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 						new IPBValue[] {ls_service_code, ls_request_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 							PBDataType[] outputTypes_5 = new PBDataType[] { PBDataType.String };
 
-							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __statement2_2,  new IPBValue[] { ls_service_code, ls_request_code},__output2_2, 
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __statement2_2,  new IPBValue[] { ls_service_code, ls_request_code},__output2_2, 
 								outputTypes_5, c__traveller.GetCurrentApplication().sqlca);ls_categ_desc = (PBString)__output2_2[0];
 						}
 						else {
@@ -586,7 +586,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 						new IPBValue[] {ls_service_code, ls_request_code, ls_function_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
 							PBDataType[] outputTypes_6 = new PBDataType[] { PBDataType.String };
 
-							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, __statement2_3,  new IPBValue[] { ls_service_code, ls_request_code, ls_function_code},__output2_3, 
+							PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __statement2_3,  new IPBValue[] { ls_service_code, ls_request_code, ls_function_code},__output2_3, 
 								outputTypes_6, c__traveller.GetCurrentApplication().sqlca);ls_categ_desc = (PBString)__output2_3[0];
 						}
 						if ((bool)(ls_categ_desc != (PBString)"")) {
@@ -634,7 +634,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 						//##########################################
 						//# Derive issue Location - Address Text
 						//#
-						ls_address_txt = (PBString)(ls_house_no + (PBString)" " + ls_stp_name + (PBString)" " + ls_loc_type + (PBString)" " + ls_suburb);
+						ls_address_txt = (ls_house_no + (PBString)" " + ls_stp_name + (PBString)" " + ls_loc_type + (PBString)" " + ls_suburb);
 
 						((PBExtObject)lds_issues.Object)[(PBString)"location_txt", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_counter })] = (PBAny)ls_address_txt;
 
@@ -652,7 +652,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 						((PBExtObject)lds_issues.Object)[(PBString)"status_name", new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_counter })] = (PBAny)(PBString)"OPEN";
 					}
 				} while ((bool)(SQLCH.SQLCode == (PBLong)new PBInt(0)));
-				PBSQL.Close(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, dbcCursor2);
+				PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbcCursor2);
 			}
 
 			if ((bool)!(bool)(lds_issues.RowCount() <= (PBLong)new PBInt(0))) {
@@ -680,7 +680,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 					((PBArray)lvo_return.issues)[lvo_return.issues.Extend((int)ll_row)] = (c__portal_issue_det)PBSystemFunctions.PBClone((PBPowerObject)str_issue);
 				}
 			}
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, SQLCH);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, SQLCH);
 		}
 
 		//#######################################
@@ -690,7 +690,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 		li_pos = PBSystemFunctions.Pos(ls_message, (PBString)"database");
 
 		if ((bool)(li_pos == (PBLong)new PBInt(0))) {
-			PBSQL.Stop(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 
 		}
 

@@ -34,10 +34,10 @@
             IPBValue[] temp_array_1 = new IPBValue[] {this.istr_property_sys};
             DBStatement temp_statement = new DBStatement(new DBStatement( new string[]{
                   "select sys_property     from sr_parameters "}
-            , (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo( false ) });
+            , null), new DBOutputVarInfo[] { new DBOutputVarInfo( false ) });
             // Reads from the application's default transaction, so that one must already be
             // connected. Only the first value fetched is kept in istr_property_sys.
-            PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, temp_statement, (IPBValue[])null, temp_array_1, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+            PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, temp_statement, null, temp_array_1, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
             this.istr_property_sys = (PBString)temp_array_1[0];
             l_sys_prefix = PBSystemFunctions.Trim(this.istr_property_sys);
             // Trim first so a padded code such as "A " still matches. The comparisons are exact,
@@ -143,11 +143,11 @@
             proptransobj.DBParm = new  PBString("ConnectOption='SQL_DRIVER_CONNECT,SQL_DRIVER_NOPROMPT',") + Conversions.ToPBString(proptransobj.DBParm);
             /*Connect to the Transaction Server*/
             this.GetSession().DestroyObject(vl_cst_encryptor);
-            PBSQL.Start(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, proptransobj, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+            PBSQL.Start(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, proptransobj, c__traveller.GetCurrentApplication().FreeDBLibraries);
             // SQLCode is zero only for a successful connect; any other value is reported with the
             // driver's error text appended.
             l_Result = proptransobj.SQLCode;
-            if (Conversions.ToPBBoolean(l_Result != new PBLong((int)0)))
+            if (Conversions.ToPBBoolean(l_Result != new PBLong(0)))
             {
                 // Return a failure with the error string
                 l_db_connection_result.ws_status = new  PBLong((int)-1);

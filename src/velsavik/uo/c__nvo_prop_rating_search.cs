@@ -11,7 +11,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 			// of_connect_prop_sys must run before the property-code branches below. It sets up
 			// proptransobj, which of_cm_setup queries. Its status is kept in il_prop_connect, and
 			// the method goes on to the lookup and retrieve whatever that status is.
-			connectResult = (c__db_connection_result)PowerBuilder.PBSystemFunctions.PBClone(this.of_connect_prop_sys());
+			connectResult = PowerBuilder.PBSystemFunctions.PBClone(this.of_connect_prop_sys());
 			this.il_prop_connect = connectResult.ws_status;
 			// Select writes its results back into this array rather than into the fields. That is
 			// why the two values are copied out of args_ afterwards. This query runs on the
@@ -21,7 +21,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 				this.istr_addr_type,
 				this.istr_prop_type
 			};
-			PowerBuilder.DB.PBSQL.Select(((PowerBuilder.PBSessionBase)PowerBuilder.Web.PBSession.CurrentSession).rtthis, new PowerBuilder.DB.DBStatement(new PowerBuilder.DB.DBStatement(new string[]
+			PowerBuilder.DB.PBSQL.Select(PowerBuilder.Web.PBSession.CurrentSession.rtthis, new PowerBuilder.DB.DBStatement(new PowerBuilder.DB.DBStatement(new string[]
 			{
 				"select wb_atype,sys_property     from sr_parameters "
 			}, null), new PowerBuilder.DB.DBOutputVarInfo[]
@@ -76,7 +76,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 				this.istr_prop_sys_name = new PowerBuilder.PBString("Magiq");
 			}
 			// A clone of of_retrieve's result is returned.
-			result = (c__name_search_result)PowerBuilder.PBSystemFunctions.PBClone(this.of_retrieve(a_name_search));
+			result = PowerBuilder.PBSystemFunctions.PBClone(this.of_retrieve(a_name_search));
 			return result;
 		}
 
@@ -94,30 +94,30 @@ using PowerBuilder = Sybase.PowerBuilder;
 			PowerBuilder.PBString commTypeName = PowerBuilder.PBString.DefaultValue;
 			PowerBuilder.PBString commTypeLabel = PowerBuilder.PBString.DefaultValue;
 			PowerBuilder.PBUnboundedStringArray commTypeNames = new PowerBuilder.PBUnboundedStringArray();
-			position = new PowerBuilder.PBInt((int)0);
-			counter = new PowerBuilder.PBInt((int)1);
+			position = new PowerBuilder.PBInt(0);
+			counter = new PowerBuilder.PBInt(1);
 			// This pass fills commTypeNames[1..5] in a fixed order. That order decides the order
 			// of the ids in istr_com_type_id.
-			while (counter <= new PowerBuilder.PBInt((int)5))
+			while (counter <= new PowerBuilder.PBInt(5))
 			{
 				commTypeName = new PowerBuilder.PBString("");
-				if (counter == new PowerBuilder.PBInt((int)1))
+				if (counter == new PowerBuilder.PBInt(1))
 				{
 					commTypeLabel = new PowerBuilder.PBString("HOME");
 				}
-				else if (counter == new PowerBuilder.PBInt((int)2))
+				else if (counter == new PowerBuilder.PBInt(2))
 				{
 					commTypeLabel = new PowerBuilder.PBString("WORK");
 				}
-				else if (counter == new PowerBuilder.PBInt((int)3))
+				else if (counter == new PowerBuilder.PBInt(3))
 				{
 					commTypeLabel = new PowerBuilder.PBString("MOBILE");
 				}
-				else if (counter == new PowerBuilder.PBInt((int)4))
+				else if (counter == new PowerBuilder.PBInt(4))
 				{
 					commTypeLabel = new PowerBuilder.PBString("FAX");
 				}
-				else if (counter == new PowerBuilder.PBInt((int)5))
+				else if (counter == new PowerBuilder.PBInt(5))
 				{
 					commTypeLabel = new PowerBuilder.PBString("EMAIL");
 				}
@@ -125,11 +125,11 @@ using PowerBuilder = Sybase.PowerBuilder;
 				commTypeNames[commTypeNames.Extend((int)position)] = commTypeLabel;
 				counter += 1;
 			}
-			position = new PowerBuilder.PBInt((int)0);
-			counter = new PowerBuilder.PBInt((int)0);
+			position = new PowerBuilder.PBInt(0);
+			counter = new PowerBuilder.PBInt(0);
 			commTypeName = new PowerBuilder.PBString("");
 			this.istr_com_type_id = new PowerBuilder.PBString("");
-			position = new PowerBuilder.PBInt((int)1);
+			position = new PowerBuilder.PBInt(1);
 			while (position <= PowerBuilder.PBSystemFunctions.UpperBound(commTypeNames))
 			{
 				commTypeName = (PowerBuilder.PBString)commTypeNames[position];
@@ -142,7 +142,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 					};
 					// This is a case-insensitive prefix match. For example, "MOBILE" matches a
 					// type named "Mobile Phone".
-					PowerBuilder.DB.PBSQL.Select(((PowerBuilder.PBSessionBase)PowerBuilder.Web.PBSession.CurrentSession).rtthis, new PowerBuilder.DB.DBStatement(new PowerBuilder.DB.DBStatement(new string[]
+					PowerBuilder.DB.PBSQL.Select(PowerBuilder.Web.PBSession.CurrentSession.rtthis, new PowerBuilder.DB.DBStatement(new PowerBuilder.DB.DBStatement(new string[]
 					{
 						"select NA_CommunicationType.CommunicationTypeID     from NA_CommunicationType    Where Upper (NA_CommunicationType.Name)like Upper (",
 						")+ '%' "
@@ -163,8 +163,8 @@ using PowerBuilder = Sybase.PowerBuilder;
 					// counter numbers il_com_type_id from 1 and counts only non-blank labels. Zero
 					// ids are stored in the array but left out of the string.
 					counter += 1;
-					this.il_com_type_id[this.il_com_type_id.Extend((int)counter)] = (PowerBuilder.IPBValue)commTypeId;
-					if (commTypeId != new PowerBuilder.PBInt((int)0))
+					this.il_com_type_id[this.il_com_type_id.Extend((int)counter)] = commTypeId;
+					if (commTypeId != new PowerBuilder.PBInt(0))
 					{
 						this.istr_com_type_id += PowerBuilder.PBSystemFunctions.String(commTypeId) + new PowerBuilder.PBString(",");
 					}
@@ -175,7 +175,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 			// was found, the string stays empty.
 			if (this.istr_com_type_id != new PowerBuilder.PBString(""))
 			{
-				this.istr_com_type_id = PowerBuilder.PBSystemFunctions.Left(this.istr_com_type_id, PowerBuilder.PBSystemFunctions.Len(this.istr_com_type_id) - new PowerBuilder.PBInt((int)1));
+				this.istr_com_type_id = PowerBuilder.PBSystemFunctions.Left(this.istr_com_type_id, PowerBuilder.PBSystemFunctions.Len(this.istr_com_type_id) - new PowerBuilder.PBInt(1));
 			}
 		}
 
@@ -205,7 +205,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 			{
 				this.istr_prop_type
 			};
-			PowerBuilder.DB.PBSQL.Select(((PowerBuilder.PBSessionBase)PowerBuilder.Web.PBSession.CurrentSession).rtthis, new PowerBuilder.DB.DBStatement(new PowerBuilder.DB.DBStatement(new string[]
+			PowerBuilder.DB.PBSQL.Select(PowerBuilder.Web.PBSession.CurrentSession.rtthis, new PowerBuilder.DB.DBStatement(new PowerBuilder.DB.DBStatement(new string[]
 			{
 				"select sys_property     from sr_parameters "
 			}, null), new PowerBuilder.DB.DBOutputVarInfo[]
@@ -317,9 +317,9 @@ using PowerBuilder = Sybase.PowerBuilder;
 			((PowerBuilder.IPBSession)PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(encryptor);
 			// The encryptor is destroyed only after all three decrypts are done. A non-zero
 			// SQLCode after the connect is reported along with SQLErrText.
-			PowerBuilder.DB.PBSQL.Start(((PowerBuilder.PBSessionBase)PowerBuilder.Web.PBSession.CurrentSession).rtthis, this.proptransobj, (bool)c__traveller.GetCurrentApplication().@FreeDBLibraries);
+			PowerBuilder.DB.PBSQL.Start(PowerBuilder.Web.PBSession.CurrentSession.rtthis, this.proptransobj, c__traveller.GetCurrentApplication().@FreeDBLibraries);
 			sqlCode = this.proptransobj.SQLCode;
-			if (sqlCode != new PowerBuilder.PBInt((int)0))
+			if (sqlCode != new PowerBuilder.PBInt(0))
 			{
 				result.ws_status = new PowerBuilder.PBInt((int)-1);
 				result.ws_message = new PowerBuilder.PBString("Error - Cannot Connect to the Property Database: ") + this.proptransobj.SQLErrText;
@@ -350,7 +350,7 @@ using PowerBuilder = Sybase.PowerBuilder;
 			PowerBuilder.PBString item = PowerBuilder.PBString.DefaultValue;
 			PowerBuilder.PBString remainder = PowerBuilder.PBString.DefaultValue;
 			PowerBuilder.PBString more = PowerBuilder.PBString.DefaultValue;
-			rc = new PowerBuilder.PBInt((int)0);
+			rc = new PowerBuilder.PBInt(0);
 			section = new PowerBuilder.PBString("Application");
 			found = new PowerBuilder.PBString("N");
 			if (propType != new PowerBuilder.PBString("P"))
@@ -363,12 +363,12 @@ using PowerBuilder = Sybase.PowerBuilder;
 					rateAnalExcludes = new PowerBuilder.PBString("");
 				}
 				text = PowerBuilder.PBSystemFunctions.Trim(rateAnalExcludes);
-				index = new PowerBuilder.PBInt((int)0);
+				index = new PowerBuilder.PBInt(0);
 				more = new PowerBuilder.PBString("Y");
 				while (more == new PowerBuilder.PBString("Y"))
 				{
 					length = PowerBuilder.PBSystemFunctions.Len(text);
-					if (length < new PowerBuilder.PBInt((int)1))
+					if (length < new PowerBuilder.PBInt(1))
 					{
 						more = new PowerBuilder.PBString("N");
 					}
@@ -376,18 +376,18 @@ using PowerBuilder = Sybase.PowerBuilder;
 					{
 						// Starts one past the end because position is decremented before each
 						// read. The scan stops at the last comma, or at 0 when there is none.
-						position = length + new PowerBuilder.PBInt((int)1);
+						position = length + new PowerBuilder.PBInt(1);
 						searching = new PowerBuilder.PBString("Y");
 						while (searching == new PowerBuilder.PBString("Y"))
 						{
-							position -= new PowerBuilder.PBInt((int)1);
-							if (position < new PowerBuilder.PBInt((int)1))
+							position -= new PowerBuilder.PBInt(1);
+							if (position < new PowerBuilder.PBInt(1))
 							{
 								searching = new PowerBuilder.PBString("N");
 							}
 							else
 							{
-								character = PowerBuilder.PBSystemFunctions.Mid(text, position, new PowerBuilder.PBInt((int)1));
+								character = PowerBuilder.PBSystemFunctions.Mid(text, position, new PowerBuilder.PBInt(1));
 								if (character == new PowerBuilder.PBString(","))
 								{
 									searching = new PowerBuilder.PBString("N");
@@ -397,17 +397,17 @@ using PowerBuilder = Sybase.PowerBuilder;
 						}
 						splitPos = position;
 						// When there is no comma, the whole remaining text becomes one entry.
-						if (splitPos == new PowerBuilder.PBInt((int)0))
+						if (splitPos == new PowerBuilder.PBInt(0))
 						{
 							item = text;
 							remainder = new PowerBuilder.PBString("");
 						}
 						else
 						{
-							remainder = PowerBuilder.PBSystemFunctions.Trim(PowerBuilder.PBSystemFunctions.Mid(text, new PowerBuilder.PBInt((int)1), splitPos - new PowerBuilder.PBInt((int)1)));
-							item = PowerBuilder.PBSystemFunctions.Trim(PowerBuilder.PBSystemFunctions.Mid(text, splitPos + new PowerBuilder.PBInt((int)1)));
+							remainder = PowerBuilder.PBSystemFunctions.Trim(PowerBuilder.PBSystemFunctions.Mid(text, new PowerBuilder.PBInt(1), splitPos - new PowerBuilder.PBInt(1)));
+							item = PowerBuilder.PBSystemFunctions.Trim(PowerBuilder.PBSystemFunctions.Mid(text, splitPos + new PowerBuilder.PBInt(1)));
 						}
-						index += new PowerBuilder.PBInt((int)1);
+						index += new PowerBuilder.PBInt(1);
 						// index restarts at 0 for each list, so entries start at element 1. Extend
 						// grows the array to fit.
 						this.istr_ra_desc[this.istr_ra_desc.Extend((int)index)] = item;
@@ -420,29 +420,29 @@ using PowerBuilder = Sybase.PowerBuilder;
 					propTypeExcludes = new PowerBuilder.PBString("");
 				}
 				text = PowerBuilder.PBSystemFunctions.Trim(propTypeExcludes);
-				index = new PowerBuilder.PBInt((int)0);
+				index = new PowerBuilder.PBInt(0);
 				more = new PowerBuilder.PBString("Y");
 				while (more == new PowerBuilder.PBString("Y"))
 				{
 					length = PowerBuilder.PBSystemFunctions.Len(text);
-					if (length < new PowerBuilder.PBInt((int)1))
+					if (length < new PowerBuilder.PBInt(1))
 					{
 						more = new PowerBuilder.PBString("N");
 					}
 					else
 					{
-						position = length + new PowerBuilder.PBInt((int)1);
+						position = length + new PowerBuilder.PBInt(1);
 						searching = new PowerBuilder.PBString("Y");
 						while (searching == new PowerBuilder.PBString("Y"))
 						{
-							position -= new PowerBuilder.PBInt((int)1);
-							if (position < new PowerBuilder.PBInt((int)1))
+							position -= new PowerBuilder.PBInt(1);
+							if (position < new PowerBuilder.PBInt(1))
 							{
 								searching = new PowerBuilder.PBString("N");
 							}
 							else
 							{
-								character = PowerBuilder.PBSystemFunctions.Mid(text, position, new PowerBuilder.PBInt((int)1));
+								character = PowerBuilder.PBSystemFunctions.Mid(text, position, new PowerBuilder.PBInt(1));
 								if (character == new PowerBuilder.PBString(","))
 								{
 									searching = new PowerBuilder.PBString("N");
@@ -453,17 +453,17 @@ using PowerBuilder = Sybase.PowerBuilder;
 						splitPos = position;
 						// Same rule as the first list: when there is no comma, the whole text is
 						// one entry.
-						if (splitPos == new PowerBuilder.PBInt((int)0))
+						if (splitPos == new PowerBuilder.PBInt(0))
 						{
 							item = text;
 							remainder = new PowerBuilder.PBString("");
 						}
 						else
 						{
-							remainder = PowerBuilder.PBSystemFunctions.Trim(PowerBuilder.PBSystemFunctions.Mid(text, new PowerBuilder.PBInt((int)1), splitPos - new PowerBuilder.PBInt((int)1)));
-							item = PowerBuilder.PBSystemFunctions.Trim(PowerBuilder.PBSystemFunctions.Mid(text, splitPos + new PowerBuilder.PBInt((int)1)));
+							remainder = PowerBuilder.PBSystemFunctions.Trim(PowerBuilder.PBSystemFunctions.Mid(text, new PowerBuilder.PBInt(1), splitPos - new PowerBuilder.PBInt(1)));
+							item = PowerBuilder.PBSystemFunctions.Trim(PowerBuilder.PBSystemFunctions.Mid(text, splitPos + new PowerBuilder.PBInt(1)));
 						}
-						index += new PowerBuilder.PBInt((int)1);
+						index += new PowerBuilder.PBInt(1);
 						this.istr_pt_desc[this.istr_pt_desc.Extend((int)index)] = item;
 						text = PowerBuilder.PBSystemFunctions.Trim(remainder);
 					}

@@ -27,21 +27,21 @@
 			c__st_rs_help_ret ls_help_ret = (c__st_rs_help_ret)((global::Sybase.PowerBuilder.IPBSession)global::Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_help_ret));
 			// The login result is cloned, so fields read below come from this copy and not from
 			// the object f_check_login returned.
-			ls_login_result = (c__login_result)global::Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			ls_login_result = global::Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			i_login_ok = ls_login_result.validated;
 			ll_ret = ls_login_result.ws_status;
 			s_return_msg = ls_login_result.ws_message;
 			// On a failed login only the status and message are copied, and every help field keeps
 			// its default. The database check at the end still runs on this path.
-			if((global::Sybase.PowerBuilder.PBBoolean)false == (global::Sybase.PowerBuilder.PBBoolean)i_login_ok)
+			if((global::Sybase.PowerBuilder.PBBoolean)false == i_login_ok)
 			{
 				ls_help_notes.ws_status = ll_ret;
 				ls_help_notes.ws_message = s_return_msg;
 			}
 			else
 			{
-				global::Sybase.PowerBuilder.IPBValue[] _o_s_responsible_code = new global::Sybase.PowerBuilder.IPBValue[] { (global::Sybase.PowerBuilder.IPBValue)s_responsible_code };
-				global::System.IntPtr _rt1 = ((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+				global::Sybase.PowerBuilder.IPBValue[] _o_s_responsible_code = new global::Sybase.PowerBuilder.IPBValue[] { s_responsible_code };
+				global::System.IntPtr _rt1 = global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				global::Sybase.PowerBuilder.DB.DBOutputVarInfo[] _nm1 = { new global::Sybase.PowerBuilder.DB.DBOutputVarInfo(false) };
 				global::Sybase.PowerBuilder.DB.DBStatement _stmt1;
 				// The user id is compared upper-cased on both sides, so the lookup ignores case.
@@ -66,7 +66,7 @@
 				// Service-level help is looked up with "ALL" for both request and function. The
 				// read-count query below uses the same 'ALL' literals, so the two must stay in
 				// step.
-				ls_help_ret = (c__st_rs_help_ret)global::Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_get_prov_help.f_rs_get_prov_help(s_service_code_in, new global::Sybase.PowerBuilder.PBString("ALL"), new global::Sybase.PowerBuilder.PBString("ALL")));
+				ls_help_ret = global::Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_get_prov_help.f_rs_get_prov_help(s_service_code_in, new global::Sybase.PowerBuilder.PBString("ALL"), new global::Sybase.PowerBuilder.PBString("ALL")));
 				s_text = ls_help_ret.s_help_text;
 				s_doc_name = ls_help_ret.s_doc_name;
 				if(true == (bool)global::Sybase.PowerBuilder.PBSystemFunctions.IsNull(s_text))
@@ -80,20 +80,20 @@
 				i_pos = global::Sybase.PowerBuilder.PBSystemFunctions.Len(s_text);
 				// The flag is set to true when help exists. Whitespace-only text counts as no
 				// text, so only then is the document name checked as a fallback.
-				if((global::Sybase.PowerBuilder.PBString)global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_text) != (global::Sybase.PowerBuilder.PBString)"")
+				if(global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_text) != (global::Sybase.PowerBuilder.PBString)"")
 				{
 					ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
 				}
-				if((global::Sybase.PowerBuilder.PBBoolean)false == (global::Sybase.PowerBuilder.PBBoolean)ls_no_help_available)
+				if((global::Sybase.PowerBuilder.PBBoolean)false == ls_no_help_available)
 				{
-					if((global::Sybase.PowerBuilder.PBString)global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_doc_name) != (global::Sybase.PowerBuilder.PBString)"")
+					if(global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_doc_name) != (global::Sybase.PowerBuilder.PBString)"")
 					{
 						ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
 					}
 				}
 				// When no help text and no document name exist, serv_help_text, serv_help_url and
 				// serv_read_ind stay at their defaults, and no read lookup is run.
-				if((global::Sybase.PowerBuilder.PBBoolean)true == (global::Sybase.PowerBuilder.PBBoolean)ls_no_help_available)
+				if((global::Sybase.PowerBuilder.PBBoolean)true == ls_no_help_available)
 				{
 					// The raw s_help_text is encoded here, not the null-normalised s_text. A help
 					// entry with only a document name therefore passes a null or empty value to
@@ -102,8 +102,8 @@
 					ls_help_notes.serv_help_url = ls_help_ret.s_doc_name;
 					// ll_occurrence is wrapped in a fresh array for each query, so each count is
 					// read back from its own array.
-					global::Sybase.PowerBuilder.IPBValue[] _o_ll_occurrence = new global::Sybase.PowerBuilder.IPBValue[] { (global::Sybase.PowerBuilder.IPBValue)ll_occurrence };
-					global::System.IntPtr _rt2 = ((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					global::Sybase.PowerBuilder.IPBValue[] _o_ll_occurrence = new global::Sybase.PowerBuilder.IPBValue[] { ll_occurrence };
+					global::System.IntPtr _rt2 = global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					global::Sybase.PowerBuilder.DB.DBOutputVarInfo[] _nm2 = { new global::Sybase.PowerBuilder.DB.DBOutputVarInfo(false) };
 					global::Sybase.PowerBuilder.DB.DBStatement _stmt2;
 					// The read-count table is keyed by responsible code, not user id, which is why
@@ -118,7 +118,7 @@
 					ll_occurrence = (global::Sybase.PowerBuilder.PBLong)_o_ll_occurrence[0];
 					// Any count above zero means the person has read this note, so duplicate rows
 					// in sr_read_help still give "Y".
-					if((global::Sybase.PowerBuilder.PBLong)0 == (global::Sybase.PowerBuilder.PBLong)ll_occurrence)
+					if((global::Sybase.PowerBuilder.PBLong)0 == ll_occurrence)
 					{
 						ls_help_notes.serv_read_ind = new global::Sybase.PowerBuilder.PBString("N");
 					}
@@ -134,7 +134,7 @@
 				ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(false);
 				// Request-level help keeps function as "ALL". It pairs with the 'ALL'
 				// function_code literal in the count query below.
-				ls_help_ret = (c__st_rs_help_ret)global::Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_get_help_text.f_rs_get_help_text(s_service_code_in, s_request_code_in, new global::Sybase.PowerBuilder.PBString("ALL")));
+				ls_help_ret = global::Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_get_help_text.f_rs_get_help_text(s_service_code_in, s_request_code_in, new global::Sybase.PowerBuilder.PBString("ALL")));
 				s_text = ls_help_ret.s_help_text;
 				s_doc_name = ls_help_ret.s_doc_name;
 				if(true == (bool)global::Sybase.PowerBuilder.PBSystemFunctions.IsNull(s_text))
@@ -145,23 +145,23 @@
 				{
 					s_doc_name = new global::Sybase.PowerBuilder.PBString("");
 				}
-				if((global::Sybase.PowerBuilder.PBString)global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_text) != (global::Sybase.PowerBuilder.PBString)"")
+				if(global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_text) != (global::Sybase.PowerBuilder.PBString)"")
 				{
 					ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
 				}
-				if((global::Sybase.PowerBuilder.PBBoolean)false == (global::Sybase.PowerBuilder.PBBoolean)ls_no_help_available)
+				if((global::Sybase.PowerBuilder.PBBoolean)false == ls_no_help_available)
 				{
-					if((global::Sybase.PowerBuilder.PBString)global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_doc_name) != (global::Sybase.PowerBuilder.PBString)"")
+					if(global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_doc_name) != (global::Sybase.PowerBuilder.PBString)"")
 					{
 						ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
 					}
 				}
-				if((global::Sybase.PowerBuilder.PBBoolean)true == (global::Sybase.PowerBuilder.PBBoolean)ls_no_help_available)
+				if((global::Sybase.PowerBuilder.PBBoolean)true == ls_no_help_available)
 				{
 					ls_help_notes.req_help_text = c__f_encode_base64_string.f_encode_base64_string(ls_help_ret.s_help_text);
 					ls_help_notes.req_help_url = ls_help_ret.s_doc_name;
-					global::Sybase.PowerBuilder.IPBValue[] _o_ll_occurrence_0 = new global::Sybase.PowerBuilder.IPBValue[] { (global::Sybase.PowerBuilder.IPBValue)ll_occurrence };
-					global::System.IntPtr _rt3 = ((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+					global::Sybase.PowerBuilder.IPBValue[] _o_ll_occurrence_0 = new global::Sybase.PowerBuilder.IPBValue[] { ll_occurrence };
+					global::System.IntPtr _rt3 = global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 					global::Sybase.PowerBuilder.DB.DBOutputVarInfo[] _nm3 = { new global::Sybase.PowerBuilder.DB.DBOutputVarInfo(false) };
 					global::Sybase.PowerBuilder.DB.DBStatement _stmt3;
 					// The request level matches on the request code but fixes function_code to
@@ -174,7 +174,7 @@
 					global::Sybase.PowerBuilder.PBDataType[] _rd2=new global::Sybase.PowerBuilder.PBDataType[] {global::Sybase.PowerBuilder.PBDataType.Long};
 					global::Sybase.PowerBuilder.DB.PBSQL.Select(_rt3,_stmt3,_o_2,_i_2,_rd2,c__traveller.GetCurrentApplication().sqlca);
 					ll_occurrence = (global::Sybase.PowerBuilder.PBLong)_o_ll_occurrence_0[0];
-					if((global::Sybase.PowerBuilder.PBLong)0 == (global::Sybase.PowerBuilder.PBLong)ll_occurrence)
+					if((global::Sybase.PowerBuilder.PBLong)0 == ll_occurrence)
 					{
 						ls_help_notes.req_read_ind = new global::Sybase.PowerBuilder.PBString("N");
 					}
@@ -186,14 +186,14 @@
 				// The function level is skipped for both a null and an empty function code. In
 				// that case the func_* fields keep their defaults. A code of only spaces still
 				// passes this test.
-				if((global::Sybase.PowerBuilder.PBBoolean)true != (global::Sybase.PowerBuilder.PBBoolean)global::Sybase.PowerBuilder.PBSystemFunctions.IsNull(function_code) && (global::Sybase.PowerBuilder.PBString)function_code != (global::Sybase.PowerBuilder.PBString)"")
+				if((global::Sybase.PowerBuilder.PBBoolean)true != global::Sybase.PowerBuilder.PBSystemFunctions.IsNull(function_code) && function_code != (global::Sybase.PowerBuilder.PBString)"")
 				{
 					s_text = new global::Sybase.PowerBuilder.PBString("");
 					s_doc_name = new global::Sybase.PowerBuilder.PBString("");
 					ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(false);
 					// All three codes are passed through unchanged, so this level looks up only an
 					// exact function match.
-					ls_help_ret = (c__st_rs_help_ret)global::Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_get_help_text.f_rs_get_help_text(s_service_code_in, s_request_code_in, s_function_code_in));
+					ls_help_ret = global::Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_get_help_text.f_rs_get_help_text(s_service_code_in, s_request_code_in, s_function_code_in));
 					s_text = ls_help_ret.s_help_text;
 					s_doc_name = ls_help_ret.s_doc_name;
 					if(true == (bool)global::Sybase.PowerBuilder.PBSystemFunctions.IsNull(s_text))
@@ -204,25 +204,25 @@
 					{
 						s_doc_name = new global::Sybase.PowerBuilder.PBString("");
 					}
-					if((global::Sybase.PowerBuilder.PBString)global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_text) != (global::Sybase.PowerBuilder.PBString)"")
+					if(global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_text) != (global::Sybase.PowerBuilder.PBString)"")
 					{
 						ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
 					}
-					if((global::Sybase.PowerBuilder.PBBoolean)false == (global::Sybase.PowerBuilder.PBBoolean)ls_no_help_available)
+					if((global::Sybase.PowerBuilder.PBBoolean)false == ls_no_help_available)
 					{
-						if((global::Sybase.PowerBuilder.PBString)global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_doc_name) != (global::Sybase.PowerBuilder.PBString)"")
+						if(global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_doc_name) != (global::Sybase.PowerBuilder.PBString)"")
 						{
 							ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
 						}
 					}
-					if((global::Sybase.PowerBuilder.PBBoolean)true == (global::Sybase.PowerBuilder.PBBoolean)ls_no_help_available)
+					if((global::Sybase.PowerBuilder.PBBoolean)true == ls_no_help_available)
 					{
 						// Function-level text is base64-encoded in the same way as the service and
 						// request levels, so callers decode all three alike.
 						ls_help_notes.func_help_text = c__f_encode_base64_string.f_encode_base64_string(ls_help_ret.s_help_text);
 						ls_help_notes.func_help_url = ls_help_ret.s_doc_name;
-						global::Sybase.PowerBuilder.IPBValue[] _o_ll_occurrence_1 = new global::Sybase.PowerBuilder.IPBValue[] { (global::Sybase.PowerBuilder.IPBValue)ll_occurrence };
-						global::System.IntPtr _rt4 = ((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis;
+						global::Sybase.PowerBuilder.IPBValue[] _o_ll_occurrence_1 = new global::Sybase.PowerBuilder.IPBValue[] { ll_occurrence };
+						global::System.IntPtr _rt4 = global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 						global::Sybase.PowerBuilder.DB.DBOutputVarInfo[] _nm4 = { new global::Sybase.PowerBuilder.DB.DBOutputVarInfo(false) };
 						global::Sybase.PowerBuilder.DB.DBStatement _stmt4;
 						// The trailing " " piece closes the statement after the fourth bound
@@ -235,7 +235,7 @@
 						global::Sybase.PowerBuilder.PBDataType[] _rd1=new global::Sybase.PowerBuilder.PBDataType[] {global::Sybase.PowerBuilder.PBDataType.Long};
 						global::Sybase.PowerBuilder.DB.PBSQL.Select(_rt4,_stmt4,_o_1,_i_1,_rd1,c__traveller.GetCurrentApplication().sqlca);
 						ll_occurrence = (global::Sybase.PowerBuilder.PBLong)_o_ll_occurrence_1[0];
-						if((global::Sybase.PowerBuilder.PBLong)0 == (global::Sybase.PowerBuilder.PBLong)ll_occurrence)
+						if((global::Sybase.PowerBuilder.PBLong)0 == ll_occurrence)
 						{
 							ls_help_notes.func_read_ind = new global::Sybase.PowerBuilder.PBString("N");
 						}
@@ -250,9 +250,9 @@
 			// login message mentions the database. s_return_msg is set only from the login result,
 			// so help lookups never trigger this.
 			i_pos = global::Sybase.PowerBuilder.PBSystemFunctions.Pos(s_return_msg, "database");
-			if((global::Sybase.PowerBuilder.PBLong)0 != (global::Sybase.PowerBuilder.PBLong)i_pos)
+			if((global::Sybase.PowerBuilder.PBLong)0 != i_pos)
 			{
-				global::Sybase.PowerBuilder.DB.PBSQL.Stop(((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+				global::Sybase.PowerBuilder.DB.PBSQL.Stop(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 			}
 			return ls_help_notes;
 		}

@@ -95,7 +95,7 @@ using Sybase.PowerBuilder.Web;
 			__dataTypes1[6] = PBDataType.String;
 			__dataTypes1[7] = PBDataType.String;
 			// If no assignment row exists or the select fails, no summary row is adjusted.
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, __dbStatement2, __iPBValues1, __iPBValues2, __dataTypes1, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, __dbStatement2, __iPBValues1, __iPBValues2, __dataTypes1, c__traveller.GetCurrentApplication().sqlca);
 			_li_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if ((bool)(_li_sqlcode != new PBLong(0))) {
 				return;
@@ -197,7 +197,7 @@ using Sybase.PowerBuilder.Web;
 			__dataTypes2[4] = PBDataType.Long;
 			__dataTypes2[5] = PBDataType.Long;
 			__dataTypes2[6] = PBDataType.Long;
-			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, __dbStatement4, __iPBValues3, __iPBValues4, __dataTypes2, c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Select(PBSession.CurrentSession.rtthis, __dbStatement4, __iPBValues3, __iPBValues4, __dataTypes2, c__traveller.GetCurrentApplication().sqlca);
 			_li_call_no = (PBLong)__iPBValues4[0];
 			_li_refer_no = (PBLong)__iPBValues4[1];
 			_li_count_no = (PBLong)__iPBValues4[2];

@@ -83,13 +83,13 @@ using System;
 						"    order by name_id desc " },
 						new IPBValue[] { ls_surname, ls_given, test_ctr },
 						c__traveller.GetCurrentApplication().sqlca);
-					PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, curs_name);
+					PBSQL.Open(PBSession.CurrentSession.rtthis, curs_name);
 					IPBValue[] lv_fetch = new IPBValue[] { lb_chk_value };
-					PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, curs_name,
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, curs_name,
 						new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next),
 						new PBDataType[] { PBDataType.Long }, lv_fetch);
 					lb_chk_value = (PBLong)lv_fetch[0];
-					PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, curs_name);
+					PBSQL.Close(PBSession.CurrentSession.rtthis, curs_name);
 				}
 
 				// This is the last attempt before inserting, and it runs only when an officer code
@@ -126,13 +126,13 @@ using System;
 						" " },
 						new IPBValue[] { a_officer },
 						c__traveller.GetCurrentApplication().sqlca);
-					PBSQL.Open(((PBSessionBase)PBSession.CurrentSession).rtthis, curs_name_input);
+					PBSQL.Open(PBSession.CurrentSession.rtthis, curs_name_input);
 					// Each fetch overwrites the row variables. SQLCode turns nonzero once the rows
 					// run out or an error occurs, and that ends the loop. Rows are examined only
 					// while SQLCode is zero.
 					do {
 						IPBValue[] lv_row = new IPBValue[] { li_id, ls_cur_surname, ls_cur_given, ls_cur_phone, ls_cur_work, ls_cur_mobile, ls_cur_fax, ls_cur_email, ls_cur_company, ls_db_responsible };
-						PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, curs_name_input,
+						PBSQL.Fetch(PBSession.CurrentSession.rtthis, curs_name_input,
 							new DBStatement(new DBOutputVarInfo[] {
 								new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false),
 								new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) },
@@ -195,7 +195,7 @@ using System;
 							}
 						}
 					} while ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == ll_zero));
-					PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, curs_name_input);
+					PBSQL.Close(PBSession.CurrentSession.rtthis, curs_name_input);
 				}
 
 				// A positive id from any of the lookups means the existing record is reused, and
@@ -204,7 +204,7 @@ using System;
 					name_id = lb_chk_value;
 
 					IPBValue[] lv_ctr = new IPBValue[] { li_name_ctr };
-					PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+					PBSQL.Select(PBSession.CurrentSession.rtthis,
 						new DBStatement(
 							new DBStatement(new string[] { "select name_ctr     from sr_new_name    where name_id = ", " " }, new IPBValue[] { name_id }),
 							new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
@@ -223,14 +223,14 @@ using System;
 						// own SQLCode. The surrounding transaction settings therefore decide
 						// nothing about these single-row changes.
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-						PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,
+						PBSQL.Update(PBSession.CurrentSession.rtthis,
 							new DBStatement(new string[] { "update sr_new_name    set name_ctr = ", "    where name_id = ", " " }, new IPBValue[] { test_ctr, name_id }),
 							new IPBValue[] { test_ctr, name_id },
 							c__traveller.GetCurrentApplication().sqlca);
 						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == ll_zero)) {
-							PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						} else {
-							PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 					}
 
@@ -240,14 +240,14 @@ using System;
 					// written.
 					if ((bool)(!(PBSystemFunctions.IsNull((PBAny)a_officer) | a_officer == new PBString("")) & a_officer != ls_db_responsible)) {
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-						PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,
+						PBSQL.Update(PBSession.CurrentSession.rtthis,
 							new DBStatement(new string[] { "update sr_new_name    set responsible_code = ", "    where name_id = ", " " }, new IPBValue[] { a_officer, name_id }),
 							new IPBValue[] { a_officer, name_id },
 							c__traveller.GetCurrentApplication().sqlca);
 						if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == ll_zero)) {
-							PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						} else {
-							PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 						}
 					}
 				} else {
@@ -256,7 +256,7 @@ using System;
 					// caller can see that the save did not complete.
 					name_id = c__f_rs_set_name_no.f_rs_set_name_no();
 					if ((bool)(name_id > ll_zero)) {
-						PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis,
+						PBSQL.Insert(PBSession.CurrentSession.rtthis,
 							new DBStatement(new string[] {
 								"insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,   work_phone,mobile_no,fax_no,email_address,company_name,name_ctr)   VALUES (",
 								",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ",", ")" },
@@ -273,7 +273,7 @@ using System;
 				// Nulls become empty strings and a null counter becomes zero, so the equality
 				// tests that follow work.
 				IPBValue[] lv_name = new IPBValue[] { ls_db_surname, ls_db_given, ls_db_initials, ls_db_title, ls_db_phone, ls_db_work, ls_db_mobile, ls_db_fax, ls_db_email, ls_db_company, li_name_ctr };
-				PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+				PBSQL.Select(PBSession.CurrentSession.rtthis,
 					new DBStatement(
 						new DBStatement(new string[] {
 							"select surname,given_names,initials,pref_title,telephone,work_phone,mobile_no,fax_no,   email_address,company_name,name_ctr     from sr_new_name    where name_id = ",
@@ -344,7 +344,7 @@ using System;
 						name_id = lb_chk_value;
 
 						IPBValue[] lv_ctr = new IPBValue[] { li_name_ctr };
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+						PBSQL.Select(PBSession.CurrentSession.rtthis,
 							new DBStatement(
 								new DBStatement(new string[] { "select name_ctr     from sr_new_name    where name_id = ", " " }, new IPBValue[] { name_id }),
 								new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
@@ -357,14 +357,14 @@ using System;
 
 						if ((bool)(li_name_ctr == ll_zero & test_ctr > ll_zero)) {
 							c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-							PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,
+							PBSQL.Update(PBSession.CurrentSession.rtthis,
 								new DBStatement(new string[] { "update sr_new_name    set name_ctr = ", "    where name_id = ", " " }, new IPBValue[] { test_ctr, name_id }),
 								new IPBValue[] { test_ctr, name_id },
 								c__traveller.GetCurrentApplication().sqlca);
 							if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode == ll_zero)) {
-								PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							} else {
-								PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+								PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 							}
 						}
 					} else {
@@ -372,7 +372,7 @@ using System;
 						// and the caller gets the new id back.
 						name_id = c__f_rs_set_name_no.f_rs_set_name_no();
 						if ((bool)(name_id > ll_zero)) {
-							PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).rtthis,
+							PBSQL.Insert(PBSession.CurrentSession.rtthis,
 								new DBStatement(new string[] {
 									"insert INTO sr_new_name (name_id,surname,given_names,initials,pref_title,telephone,   work_phone,mobile_no,fax_no,email_address,company_name,name_ctr)   VALUES (",
 									",", ",", ",", ",", ",", ",", ",   ", ",", ",", ",", ",", ")" },
@@ -485,7 +485,7 @@ using System;
 					// entries have already been written.
 					if ((bool)(audit == new PBBoolean(true))) {
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-						PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis,
+						PBSQL.Update(PBSession.CurrentSession.rtthis,
 							new DBStatement(new string[] {
 								"update sr_new_name    SET initials = ",
 								",   pref_title = ",

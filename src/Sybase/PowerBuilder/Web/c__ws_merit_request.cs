@@ -76,7 +76,7 @@ using Sybase.PowerBuilder.Web;
 			DBCursor cur_c1 = null;			
 			IPBValue[] lv_site_setup, lv_parameters, lv_fetch, lv_address;
 			
-			gst_result = (c__login_result)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
+			gst_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			lb_validated = gst_result.validated;
 			ls_status = gst_result.ws_status;
 			ls_message = gst_result.ws_message;
@@ -97,16 +97,16 @@ using Sybase.PowerBuilder.Web;
 				ltx_SQLCA.LogID = c__traveller.GetCurrentApplication().sqlca.LogID;
 				ltx_SQLCA.LogPass = c__traveller.GetCurrentApplication().sqlca.LogPass;
 				ltx_SQLCA.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-				PBSQL.Start(((PBSessionBase)(PBSession.CurrentSession)).rtthis, ltx_SQLCA, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+				PBSQL.Start(PBSession.CurrentSession.rtthis, ltx_SQLCA, c__traveller.GetCurrentApplication().FreeDBLibraries);
 				ls_system_type = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("SYSTEMTYPE"), new PBString("S"));
 				ld_recent_date.SetNull();
 				ld_old_date.SetNull();
 				lv_site_setup = new IPBValue[]{(IPBValue)(object)ls_entity,(IPBValue)(object)ls_action};
-				PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select t_entity,t_actn     from sr_site_setup    where system_code = ", " "}, new IPBValue[]{(IPBValue)(object)ls_system_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)ls_system_type}, lv_site_setup, new PBDataType[]{PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select t_entity,t_actn     from sr_site_setup    where system_code = ", " "}, new IPBValue[]{(IPBValue)(object)ls_system_type}), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)ls_system_type}, lv_site_setup, new PBDataType[]{PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_entity = (PBString)(object)lv_site_setup[0];
 				ls_action = (PBString)(object)lv_site_setup[1];
 				lv_parameters = new IPBValue[]{(IPBValue)(object)ls_ltype,(IPBValue)(object)ls_atype};
-				PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select wb_ltype,wb_atype     from sr_parameters "}, (IPBValue[])null), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), (IPBValue[])null, lv_parameters, new PBDataType[]{PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select wb_ltype,wb_atype     from sr_parameters "}, null), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), null, lv_parameters, new PBDataType[]{PBDataType.String,PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				ls_ltype = (PBString)(object)lv_parameters[0];
 				ls_atype = (PBString)(object)lv_parameters[1];
 				ld_recent_date.SetNull();
@@ -232,15 +232,15 @@ using Sybase.PowerBuilder.Web;
 				cur_c1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
 				// The statement is prepared on the new transaction, ltx_SQLCA. That is why the
 				// loop tests ltx_SQLCA.SQLCode after each fetch.
-				PBSQL.Prepare(((PBSessionBase)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql_stmt.Value, ltx_SQLCA);
-				if (!(bool)(cur_c1 == null))
+				PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, ls_sql_stmt.Value, ltx_SQLCA);
+				if (!(cur_c1 == null))
 				{
 				}
 				else
 				{
 					cur_c1 = new DBCursor("__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
 				}
-				PBSQL.OpenDynamically3(((PBSessionBase)(PBSession.CurrentSession)).rtthis, cur_c1, new DBStatement("__DBVARPrefix_c1"), (IPBValue[])null);
+				PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, cur_c1, new DBStatement("__DBVARPrefix_c1"), null);
 				do
 				{
 					// The fetch array must list thirteen values in the same order and of the same
@@ -248,7 +248,7 @@ using Sybase.PowerBuilder.Web;
 					// fetch call and to the index reads below. Adding or moving a column means
 					// changing all three together.
 					lv_fetch = new IPBValue[]{(IPBValue)(object)ls_service_code,(IPBValue)(object)ls_request_code,(IPBValue)(object)ls_function_code,(IPBValue)(object)ll_request_id,(IPBValue)(object)ldt_date,(IPBValue)(object)ldt_due_date,(IPBValue)(object)ls_finalized,(IPBValue)(object)ls_count_only,(IPBValue)(object)ll_address_id,(IPBValue)(object)ll_location_id,(IPBValue)(object)ll_name_id,(IPBValue)(object)ls_request_name,(IPBValue)(object)ls_function_name};
-					PBSQL.Fetch(((PBSessionBase)(PBSession.CurrentSession)).rtthis, (DBDeclaration)cur_c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.DateTime,PBDataType.DateTime,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String}, lv_fetch);
+					PBSQL.Fetch(PBSession.CurrentSession.rtthis, cur_c1, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false),new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.DateTime,PBDataType.DateTime,PBDataType.String,PBDataType.String,PBDataType.Long,PBDataType.Long,PBDataType.Long,PBDataType.String,PBDataType.String}, lv_fetch);
 					ls_service_code = (PBString)(object)lv_fetch[0];
 					ls_request_code = (PBString)(object)lv_fetch[1];
 					ls_function_code = (PBString)(object)lv_fetch[2];
@@ -293,7 +293,7 @@ using Sybase.PowerBuilder.Web;
 							// The display address uses the suffix in place of the house number
 							// whenever a suffix is present. Null street, type or locality parts
 							// become empty text, so the joined string is not made null by them.
-							PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[]{"select case when house_no_suffix IS not null then house_no_suffix else house_number end + ' ' + ISNULL (street_name,'')+ ' ' + ISNULL (type_name,'')+ ' ' + ISNULL (locality_name,''),property_no     from sr_new_address    where address_id = ", " "}, new IPBValue[]{(IPBValue)(object)ll_location_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)ll_location_id}, lv_address, new PBDataType[]{PBDataType.String,PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
+							PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select case when house_no_suffix IS not null then house_no_suffix else house_number end + ' ' + ISNULL (street_name,'')+ ' ' + ISNULL (type_name,'')+ ' ' + ISNULL (locality_name,''),property_no     from sr_new_address    where address_id = ", " "}, new IPBValue[]{(IPBValue)(object)ll_location_id}), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(object)ll_location_id}, lv_address, new PBDataType[]{PBDataType.String,PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
 							ls_location = (PBString)(object)lv_address[0];
 							ll_property_no = (PBLong)(object)lv_address[1];
 							((c__address_history_details)((PBArray)gst_address_history.address_history_dets)[gst_address_history.address_history_dets.Extend((int)ll_total_count)]).location = ls_location;
@@ -302,14 +302,14 @@ using Sybase.PowerBuilder.Web;
 					}
 				}
 				while (!(bool)(ltx_SQLCA.SQLCode != (PBLong)new PBInt(0)));
-				PBSQL.Close(((PBSessionBase)(PBSession.CurrentSession)).rtthis, (DBDeclaration)cur_c1);
-				PBSQL.Stop(((PBSessionBase)(PBSession.CurrentSession)).rtthis, ltx_SQLCA);
+				PBSQL.Close(PBSession.CurrentSession.rtthis, cur_c1);
+				PBSQL.Stop(PBSession.CurrentSession.rtthis, ltx_SQLCA);
 				// The session is stopped only when the login message does not contain "database".
 				// Pos returns 0 when the text is absent.
 				ll_count = PBSystemFunctions.Pos(ls_message, new PBString("database"));
 				if ((bool)(ll_count == (PBLong)new PBInt(0)))
 				{
-					PBSQL.Stop(((PBSessionBase)(PBSession.CurrentSession)).rtthis, c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
 			// This line is reached on both the failed-login path and the success path, so

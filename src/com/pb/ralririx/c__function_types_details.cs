@@ -195,7 +195,7 @@ public class c__function_types_details : PBStructure {
 		// Only the ad-hoc officer array is cloned explicitly. This means adding or removing
 		// officers on the clone does not change the original's array. All other fields are
 		// assigned directly.
-		clone.adhoc_officers = (PBUnboundedArray)((PBArray)this.adhoc_officers).Clone();
+		clone.adhoc_officers = (PBUnboundedArray)(this.adhoc_officers).Clone();
 		clone.edms_link = this.edms_link;
 		clone.email_notify_message = this.email_notify_message;
 		clone.email_notify_subject = this.email_notify_subject;
@@ -338,7 +338,7 @@ public class c__function_types_details : PBStructure {
 		ret.Add(new PBAny(this.edms_autosave_attach));
 		// The officer array is wrapped as a single entry, which keeps the total at 51. It becomes
 		// slot 41 on the way back in.
-		ret.Add(new PBAny((PBArray)this.adhoc_officers));
+		ret.Add(new PBAny(this.adhoc_officers));
 		ret.Add(new PBAny(this.edms_link));
 		ret.Add(new PBAny(this.email_notify_message));
 		ret.Add(new PBAny(this.email_notify_subject));

@@ -132,7 +132,7 @@ using Sybase.PowerBuilder.DB;
                 sqldorsarix.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
                 // Connects sqldorsarix. The lookups for responsible code and priority name still
                 // go through sqlca, so both connections are in use for the rest of the method.
-                PBSQL.Start(((PBSessionBase)PBSession.CurrentSession).rtthis, sqldorsarix, (bool)c__traveller.GetCurrentApplication().FreeDBLibraries);
+                PBSQL.Start(PBSession.CurrentSession.rtthis, sqldorsarix, c__traveller.GetCurrentApplication().FreeDBLibraries);
                 // 
                 //  Get the responsible code of the user
                 // 
@@ -140,7 +140,7 @@ using Sybase.PowerBuilder.DB;
                 // user_id is matched case-insensitively, because both sides are upper-cased. If no
                 // sr_responsible row matches, responsible_officer keeps the value it had, and a
                 // filtered retrieve then matches on that value.
-                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                PBSQL.Select(PBSession.CurrentSession.rtthis,
                     new DBStatement(new DBStatement(new string[] {
                         "select responsible_code     from sr_responsible    where upper (user_id)= upper (",
                         ")"
@@ -187,10 +187,10 @@ using Sybase.PowerBuilder.DB;
                 //  Open cursor for select
                 // 
                 c1 = new DBCursor(@"__DBVARPrefix_c1", c__traveller.GetCurrentApplication().sqlsa);
-                PBSQL.Prepare(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlsa, massaged_msg.Value, sqldorsarix);
+                PBSQL.Prepare(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlsa, massaged_msg.Value, sqldorsarix);
                 // The statement is prepared on sqldorsarix, so the cursor reads through the
                 // second connection.
-                PBSQL.OpenDynamically3(((PBSessionBase)PBSession.CurrentSession).rtthis, c1, new DBStatement(@"__DBVARPrefix_c1"), sql_params);
+                PBSQL.OpenDynamically3(PBSession.CurrentSession.rtthis, c1, new DBStatement(@"__DBVARPrefix_c1"), sql_params);
                 // 
                 //  Start reading the cursor
                 // 
@@ -261,7 +261,7 @@ using Sybase.PowerBuilder.DB;
                     }
                     // The type list must match fetch_values position by position. Positions 0, 20,
                     // 48, 49 and 50 are longs, 1 is a datetime, and all the others are strings.
-                    PBSQL.Fetch(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)c1, new DBStatement(fetch_info, DBFetchDirection.Next), new PBDataType[] {
+                    PBSQL.Fetch(PBSession.CurrentSession.rtthis, c1, new DBStatement(fetch_info, DBFetchDirection.Next), new PBDataType[] {
                         PBDataType.Long,
                         PBDataType.DateTime,
                         PBDataType.String,
@@ -416,7 +416,7 @@ using Sybase.PowerBuilder.DB;
                     }
                 } while ((bool)(sqldorsarix.SQLCode == (PBLong)new PBInt(0)));
                 // The cursor is closed here whatever stopped the loop.
-                PBSQL.Close(((PBSessionBase)PBSession.CurrentSession).rtthis, (DBDeclaration)c1);
+                PBSQL.Close(PBSession.CurrentSession.rtthis, c1);
                 // 
                 //  Allocate requests held in document management
                 // 
@@ -475,12 +475,12 @@ using Sybase.PowerBuilder.DB;
                         }
                     }
                     // UpperBound is 0 for an empty list, so the copy loop below is skipped.
-                    if ((bool)(PBSystemFunctions.UpperBound((PBAny)(PBArray)web_input_srv_req.web_input_det) > (PBLong)new PBInt(0)))
+                    if ((bool)(PBSystemFunctions.UpperBound((PBAny)web_input_srv_req.web_input_det) > (PBLong)new PBInt(0)))
                     {
                         // 
                         //  Allocate requests stored in database
                         // 
-                        for (ix = (PBLong)new PBInt(1); (bool)(ix <= PBSystemFunctions.UpperBound((PBAny)(PBArray)web_input_srv_req.web_input_det)); ix += (PBLong)1)
+                        for (ix = (PBLong)new PBInt(1); (bool)(ix <= PBSystemFunctions.UpperBound((PBAny)web_input_srv_req.web_input_det)); ix += (PBLong)1)
                         {
                             // PowerBuilder arrays here are indexed from 1 up to UpperBound
                             // inclusive.
@@ -568,7 +568,7 @@ using Sybase.PowerBuilder.DB;
                         // The select writes into priority_values, so the result is copied back
                         // below. An unmatched code gives an empty priority_name.
                         IPBValue[] priority_values = new IPBValue[] { new PBString(@"") };
-                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
+                        PBSQL.Select(PBSession.CurrentSession.rtthis,
                             new DBStatement(new DBStatement(new string[] {
                                 "select priority_name     from sr_priority_codes    where priority_code = ",
                                 " "
@@ -745,9 +745,9 @@ using Sybase.PowerBuilder.DB;
                 db_pos = PBSystemFunctions.Pos(message, new PBString(@"database"));
                 if ((bool)(db_pos == (PBLong)new PBInt(0)))
                 {
-                    PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, c__traveller.GetCurrentApplication().sqlca);
+                    PBSQL.Stop(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
                 }
-                PBSQL.Stop(((PBSessionBase)PBSession.CurrentSession).rtthis, sqldorsarix);
+                PBSQL.Stop(PBSession.CurrentSession.rtthis, sqldorsarix);
             }
             // The same object is returned on both paths. On a failed login it holds only the
             // status and message set above.
