@@ -4,7 +4,7 @@ using Sybase.PowerBuilder.Web;
 
 #region  PowerBuilder 
 
-[Group("f_set_event_entry", GroupType.FUNCOBJ, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
+[PBGroup("f_set_event_entry", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
 public class c__f_set_event_entry : Sybase.PowerBuilder.PBFunction_Object
 {
 	#region Function: f_set_event_entry
@@ -13,7 +13,7 @@ public class c__f_set_event_entry : Sybase.PowerBuilder.PBFunction_Object
 	/// Writes one row to sr_event_det stamped with the current date and time, then commits; the
 	/// caller's structure is cloned first so it is never modified.
 	/// </summary>
-	[Function("f_set_event_entry", Modifier.NONE, FunctionType.FUNCGLOBAL)]
+	[PBFunction("f_set_event_entry", PBModifier.None, PBFunctionType.GlobalFunction)]
 	public static void f_set_event_entry (c__st_event_ret  a_param)
 	{
 

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder.Web;
 
 #region  PowerBuilder 
 
-[Group("f_set_othr_no", GroupType.FUNCOBJ, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
+[PBGroup("f_set_othr_no", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
 public class c__f_set_othr_no : Sybase.PowerBuilder.PBFunction_Object
 {
 	#region Function: f_set_othr_no
@@ -12,7 +12,7 @@ public class c__f_set_othr_no : Sybase.PowerBuilder.PBFunction_Object
 	/// Hands out the current next_other_id from sr_parameters and stores that value plus one, so
 	/// repeated calls return 5, 6, 7 and so on.
 	/// </summary>
-	[Function("f_set_othr_no", Modifier.NONE, FunctionType.FUNCGLOBAL)]
+	[PBFunction("f_set_othr_no", PBModifier.None, PBFunctionType.GlobalFunction)]
 	public static PBLong f_set_othr_no ()
 	{
 

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder.Web;
 
 #region  PowerBuilder 
 
-[Group("f_setup_transaction", GroupType.FUNCOBJ, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
+[PBGroup("f_setup_transaction", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
 public class c__f_setup_transaction : Sybase.PowerBuilder.PBFunction_Object
 {
 	#region Function: f_setup_transaction
@@ -12,7 +12,7 @@ public class c__f_setup_transaction : Sybase.PowerBuilder.PBFunction_Object
 	/// Reads connection settings from the ini file into the shared sqlca transaction and connects;
 	/// returns sqlca.SQLCode, so 0 means connected and any other value is the connect failure code.
 	/// </summary>
-	[Function("f_setup_transaction", Modifier.NONE, FunctionType.FUNCGLOBAL)]
+	[PBFunction("f_setup_transaction", PBModifier.None, PBFunctionType.GlobalFunction)]
 	public static PBInt f_setup_transaction ()
 	{
 

@@ -3,7 +3,7 @@ using Sybase.PowerBuilder.Web;
 
 #region  PowerBuilder 
 
-[Group("f_sr_need_day", GroupType.FUNCOBJ, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
+[PBGroup("f_sr_need_day", PBGroupType.Function, "c:\\devt\\merit\\belnenor\\velsavik.pbl")]
 public class c__f_sr_need_day : Sybase.PowerBuilder.PBFunction_Object
 {
 	#region Function: f_sr_need_day
@@ -14,7 +14,7 @@ public class c__f_sr_need_day : Sybase.PowerBuilder.PBFunction_Object
 	/// the result on or after a_base_date; a_frequency, a_skip_ind and a_skip_next are copied but
 	/// never used.
 	/// </summary>
-	[Function("f_sr_need_day", Modifier.NONE, FunctionType.FUNCGLOBAL)]
+	[PBFunction("f_sr_need_day", PBModifier.None, PBFunctionType.GlobalFunction)]
 	public static PBDate f_sr_need_day (PBDate a_base_date, PBDate a_check_date, 
 		PBString a_frequency, PBString a_inc_sat, PBString a_inc_sun, PBString a_inc_hols, 
 		PBString a_inc_shols, PBString a_skip_ind, PBString a_skip_next, 

@@ -14,7 +14,7 @@ public partial class c__nvo_ecm : PBNonVisualObject
     /// tag/value metadata. The name argument is never read. Returns the list even when every call
     /// fails, with doc_dets empty in that case.
     /// </summary>
-    [PBFunction(Name = "of_get_doc_sets", Modifier = PBModifier.Public, ObjectFunctionType = PBFunctionType.Function)]
+    [PBFunction(Name = "of_get_doc_sets", Modifier = PBModifier.Public, FunctionType = PBFunctionType.Function)]
     public virtual c__document_list of_get_doc_sets([PBArray(typeof(PBString))] PBUnboundedStringArray name, [PBArray(typeof(PBString))] PBUnboundedStringArray obj_id)
     {
         // Declarations

@@ -48,8 +48,8 @@ using Sybase.PowerBuilder.Web;
             PBString property_xml = PBString.DefaultValue;
             PBString accessors_xml = PBString.DefaultValue;
             PBBoolean success = PBBoolean.DefaultValue;
-            c__document_list doc_list = (c__document_list)Session.CreateInstance(typeof(c__document_list));
-            c__ws_result ws_result = (c__ws_result)Session.CreateInstance(typeof(c__ws_result));
+            c__document_list doc_list = (c__document_list)PBSession.CurrentSession.CreateInstance(typeof(c__document_list));
+            c__ws_result ws_result = (c__ws_result)PBSession.CurrentSession.CreateInstance(typeof(c__ws_result));
             // The availability check runs first. Status 0 means the server can be used, and any
             // other status is reported through the else branch.
             ws_result = PBSystemFunctions.PBClone(this.of_chk_available());

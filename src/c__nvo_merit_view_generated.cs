@@ -10,7 +10,7 @@ public partial class c__nvo_merit_view : PBNonVisualObject {
 		
 	#region Function "of_process_filter" of type Function
 	
-	[PBFunctionAttribute("of_process_filter", Access = PBModifier.None, Type = PBFunctionType.Function)]
+	[PBFunctionAttribute("of_process_filter", Modifier = PBModifier.None, FunctionType = PBFunctionType.Function)]
 	public virtual PBString of_process_filter() {
 		
 		// Return Type: string

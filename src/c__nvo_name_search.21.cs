@@ -44,7 +44,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
         lb_more_to_process = true;
 
         //  break up address into tokens
-        while (lb_more_to_process == PBBoolean.TRUE)
+        while (lb_more_to_process == PBBoolean.True)
         {
             // f_get_token takes ls_precis by reference and shortens it. The loop stops at the
             // first empty token returned.
@@ -95,7 +95,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                         // With two tokens, a first token that passes of_is_valid_suffix is taken
                         // as the house number and the second as the street. Otherwise the pair is
                         // read as street name then street type.
-                        if (of_is_valid_suffix(lb_address_parts[1]) == PBBoolean.TRUE)
+                        if (of_is_valid_suffix(lb_address_parts[1]) == PBBoolean.True)
                         {
                             ls_house_number = lb_address_parts[1];
                             ls_street = lb_address_parts[2];
@@ -127,12 +127,12 @@ public partial class c__nvo_name_search : PBNonVisualObject
                             for (ll_max_part = PBSystemFunctions.UpperBound(lb_address_parts) - 1; ll_max_part >= 1; ll_max_part += -1)
                             {
                                 lb_suffix_found = of_is_valid_suffix(lb_address_parts[ll_max_part]);
-                                if (lb_suffix_found == PBBoolean.TRUE)
+                                if (lb_suffix_found == PBBoolean.True)
                                 {
                                     break;
                                 }
                             }
-                            if (lb_suffix_found == PBBoolean.TRUE)
+                            if (lb_suffix_found == PBBoolean.True)
                             {
                                 // once we have found a valid suffix
                                 for (li_i = 1; li_i <= ll_max_part; li_i += 1)
@@ -200,14 +200,14 @@ public partial class c__nvo_name_search : PBNonVisualObject
             // is split into its numeric part and its suffix
             if (PBSystemFunctions.UpperBound(lb_address_parts) <= 3)
             {
-                if (PBSystemFunctions.IsNumber(ls_house_number) == PBBoolean.FALSE)
+                if (PBSystemFunctions.IsNumber(ls_house_number) == PBBoolean.False)
                 {
                     // Let's get the length of our 1st Part
                     ll_len = PBSystemFunctions.Len(ls_house_number);
                     // Let's trim the last character and store the rest
                     ls_unit_precis = PBSystemFunctions.Left(ls_house_number, ll_len - 1);
                     // Check if the rest is a number
-                    if (PBSystemFunctions.IsNumber(ls_unit_precis) == PBBoolean.TRUE)
+                    if (PBSystemFunctions.IsNumber(ls_unit_precis) == PBBoolean.True)
                     {
                         ls_unit_number = ls_house_number;
                         ls_house_number = ls_unit_precis;
@@ -215,7 +215,7 @@ public partial class c__nvo_name_search : PBNonVisualObject
                     else
                     {
                         // Check if the whole 1st part is a valid suffix
-                        if (of_is_valid_suffix(ls_house_number) == PBBoolean.TRUE)
+                        if (of_is_valid_suffix(ls_house_number) == PBBoolean.True)
                         {
                             ls_unit_number = ls_house_number;
                         }

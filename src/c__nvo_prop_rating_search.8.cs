@@ -7,7 +7,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 {
 	#region of_stack_cm_addrs (1:6)
 
-	[PBFunction(@"of_stack_cm_addrs",ModifierKind.Scriptable,PBFunctionType.Function)]
+	[PBFunction(@"of_stack_cm_addrs",PBModifier.Public,PBFunctionType.Function)]
 
 	public virtual void of_stack_cm_addrs()
 	{
@@ -89,7 +89,7 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 
 	#region of_is_valid_suffix (8:26)
 
-	[PBFunction(@"of_is_valid_suffix",ModifierKind.Scriptable,PBFunctionType.Function)]
+	[PBFunction(@"of_is_valid_suffix",PBModifier.Public,PBFunctionType.Function)]
 	public virtual PBBoolean of_is_valid_suffix(PBString suffix)
 	{
 		PBBoolean lb_ret = PBBoolean.DefaultValue;

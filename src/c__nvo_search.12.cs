@@ -10,7 +10,7 @@ public partial class c__nvo_search : PBNonVisualObject
     /// then appends one search entry per id to ist_search_list.search_dets. A zero-match search
     /// leaves the list unchanged.
     /// </summary>
-    [PBFunction(Name = "of_get_company_names", Modifiers = PBModifier.Public, Type = PBFunctionType.Subroutine, TypeName = null)]
+    [PBFunction(Name = "of_get_company_names", Modifier = PBModifier.Public, FunctionType = PBFunctionType.Subroutine, TypeName = null)]
     public virtual void of_get_company_names()
     {
         PBLong appcount;

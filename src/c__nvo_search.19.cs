@@ -16,7 +16,7 @@ public partial class c__nvo_search : PBNonVisualObject {
     /// istr_search_string. The search string, the limit, the provider filter and the target list
     /// must be set before the call.
     /// </summary>
-    [PBFunction(Alias = "of_get_prov_names", AccessModifier = AccessModifier.kPublic, Type = FunctionType.kObject)]
+    [PBFunction(Name = "of_get_prov_names", Modifier = PBModifier.Public, FunctionType = PBFunctionType.Function)]
     public virtual void of_get_prov_names() {
         PBLong ll_cnt = PBLong.DefaultValue;
         PBLong ll_upper_bd = PBLong.DefaultValue;

@@ -10,7 +10,7 @@
 		/// It uses an exact match when ib_match is true and a loose wildcard match otherwise, and
 		/// skips contacts already present in sr_new_name.
 		/// </summary>
-		[PBFunction(name="of_get_pathway_names_talvovex", type=PBFunctionType.Function)]
+		[PBFunction(Name="of_get_pathway_names_talvovex", FunctionType=PBFunctionType.Function)]
 		public virtual void of_get_pathway_names_talvovex()
 		{
 			#region Locals

@@ -12,7 +12,7 @@ public partial class c__nvo_search : PBNonVisualObject
 	/// Looks up one Merit_Names row by Entity_Name_Address_Id and returns "title given-names
 	/// surname", trimmed and capped at 100 characters.
 	/// </summary>
-	[ PBFunctionAttribute( Name = @"of_get_propgov_phone_no", MethodAccess = MethodAccess.Public, ReturnType = PBFunctionReturnType.PBString, ArgumentCount = 1, Argument1Type = typeof(PBLong), Argument1Name = @"a_key_id", Argument1AccessType = PBArgumentAccessType.Value ) ]
+	[ PBFunctionAttribute( Name = @"of_get_propgov_phone_no", Modifier = PBModifier.Public, ReturnType = PBFunctionReturnType.PBString, ArgumentCount = 1, Argument1Type = typeof(PBLong), Argument1Name = @"a_key_id", Argument1AccessType = PBArgumentAccessType.Value ) ]
 	public virtual PBString of_get_propgov_phone_no( PBLong a_key_id )
 	{
 		PBLong vl_key_id = PBLong.DefaultValue;
@@ -111,7 +111,7 @@ public partial class c__nvo_search : PBNonVisualObject
 	/// Looks up one ev_name row by name_num and returns "title given middle surname", trimmed and
 	/// capped at 100 characters.
 	/// </summary>
-	[ PBFunctionAttribute( Name = @"of_get_authority_phone_no", MethodAccess = MethodAccess.Public, ReturnType = PBFunctionReturnType.PBString, ArgumentCount = 1, Argument1Type = typeof(PBLong), Argument1Name = @"a_key_id", Argument1AccessType = PBArgumentAccessType.Value ) ]
+	[ PBFunctionAttribute( Name = @"of_get_authority_phone_no", Modifier = PBModifier.Public, ReturnType = PBFunctionReturnType.PBString, ArgumentCount = 1, Argument1Type = typeof(PBLong), Argument1Name = @"a_key_id", Argument1AccessType = PBArgumentAccessType.Value ) ]
 	public virtual PBString of_get_authority_phone_no( PBLong a_key_id )
 	{
 		PBLong vl_key_id = PBLong.DefaultValue;

@@ -43,8 +43,8 @@ public partial class c__nvo_trim : PBNonVisualObject
 		PBOleObject conqry_recs = null;
 		PBOleObject conqry = null;
 		PBOleObject item_rec = null;
-		c__document_list doc_list = (c__document_list)Session.CreateInstance(typeof(c__document_list));
-		c__ws_result ws_login = (c__ws_result)Session.CreateInstance(typeof(c__ws_result));
+		c__document_list doc_list = (c__document_list)PBSessionBase.CurrentSession.CreateInstance(typeof(c__document_list));
+		c__ws_result ws_login = (c__ws_result)PBSessionBase.CurrentSession.CreateInstance(typeof(c__ws_result));
 		
 		PBRuntimeError re_corr = null;
 		PBOLERuntimeError ore_corr = null;

@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 
 public partial class c__nvo_workflow : PBNonVisualObject
 {
-	[PBFunction(name=@"uo_process_stack", extendedProperties=(int)PBModifier.None, type=PBFunctionType.Event)]
+	[PBFunction(Name=@"uo_process_stack", Modifier=PBModifier.None, FunctionType=PBFunctionType.Event)]
 	public virtual void uo_process_stack()
 	{
 		PBLong ll_sqlca_code=PBLong.DefaultValue;
@@ -212,7 +212,7 @@ public partial class c__nvo_workflow : PBNonVisualObject
 		this.uo_insert_json_foot();
 	}
 
-	[PBFunction(name=@"uo_insert_json_head", extendedProperties=(int)PBModifier.None, type=PBFunctionType.Event)]
+	[PBFunction(Name=@"uo_insert_json_head", Modifier=PBModifier.None, FunctionType=PBFunctionType.Event)]
 	public virtual void uo_insert_json_head()
 	{
 		// Opens the top-level object and its "nodes" array; the closing brackets are left to

@@ -64,7 +64,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 	/// passed to the bulk call as they are, so their entries are expected to line up by index.
 	/// Returns status 0 on success and -1 when a task is finalised.
 	/// </summary>
-	[Function(FunctionType.Public), Description(""), UserObject("ws_merit_action", "c:\\devt\\merit\\belnenor\\merit_action_ws.pbl")]
+	[PBFunction(PBModifier.Public), Description(""), UserObject("ws_merit_action", "c:\\devt\\merit\\belnenor\\merit_action_ws.pbl")]
 	public virtual c__ws_result ws_bulk_complete_actions_offline(PBString user_id, PBString password, c__bulk_action_complete_offline action_complete)
 	{
 		PBLong li_count = new PBLong();
@@ -88,9 +88,9 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		PBDateTime ld_completed_date = new PBDateTime();
 		var lda_prompt_for_time = new PBUnboundedDateTimeArray();
 		var lsa_attach_details = new PBUnboundedArray(typeof(c__attach_details));
-		var lstr_login_result = (c__login_result)CurrentSession.CreateInstance(typeof(c__login_result));
-		var lstr_result = (c__ws_result)CurrentSession.CreateInstance(typeof(c__ws_result));
-		var lstr_completed_action = (c__completed_action)CurrentSession.CreateInstance(typeof(c__completed_action));
+		var lstr_login_result = (c__login_result)PBSession.CurrentSession.CreateInstance(typeof(c__login_result));
+		var lstr_result = (c__ws_result)PBSession.CurrentSession.CreateInstance(typeof(c__ws_result));
+		var lstr_completed_action = (c__completed_action)PBSession.CurrentSession.CreateInstance(typeof(c__completed_action));
 		// This local hides the instance field of the same name, so the instance created below is
 		// never stored on the object.
 		c__u_rs_nvo_act_process iu_act_process = null;
@@ -197,7 +197,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		return lstr_result;
 	}
 
-	[Event("create")]
+	[PBEvent("create")]
 	public override void create()
 	{
 		base.create();
@@ -206,7 +206,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 		this.TriggerEvent("constructor");
 	}
 
-	[Event("destroy")]
+	[PBEvent("destroy")]
 	public override void destroy()
 	{
 		// The destructor event is triggered before base.destroy, while the object is still whole.

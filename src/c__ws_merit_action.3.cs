@@ -9,7 +9,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 {
     #region Public Methods
 
-    [PBFunction("ws_get_officer_filters", accessLevel = PBFunctionAccessLevel.Public)]
+    [PBFunction("ws_get_officer_filters", Modifier = PBModifier.Public)]
     public virtual c__filter_list ws_get_officer_filters (PBString user_id, PBString password, PBString filter_type)
     {
         PBLong ls_status = PBLong.DefaultValue;

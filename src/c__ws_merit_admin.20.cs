@@ -59,7 +59,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		user_id}), new DBOutputVarInfo[] {
 		new DBOutputVarInfo(false)}),		new IPBValue[] {
 		user_id}, temp,		new PBDataType[] {
-		PBDataTypes.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 current_centre_code=(PBString)temp[0];
                 // A user with no centre stored yet reads as null; the null is replaced with an
                 // empty string so that the change test and the description lookup get a string.
@@ -97,7 +97,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		user_id}), new DBOutputVarInfo[] {
 		new DBOutputVarInfo(false)}),		new IPBValue[] {
 		user_id}, temp,		new PBDataType[] {
-		PBDataTypes.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                         l_how_received_code=(PBString)temp[0];
                         // Code table 41 supplies the centre descriptions; the same structure is
                         // reused for the old and the new code, so the key must be set again before
@@ -184,7 +184,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		user_id}), new DBOutputVarInfo[] {
 		new DBOutputVarInfo(false)}),		new IPBValue[] {
 		user_id}, temp,		new PBDataType[] {
-		PBDataTypes.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                 current_how_received_code=(PBString)temp[0];
                 // A user with no code stored yet reads as null; the null is replaced with an empty
                 // string so that the change test and the description lookup get a string.
@@ -222,7 +222,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		user_id}), new DBOutputVarInfo[] {
 		new DBOutputVarInfo(false)}),		new IPBValue[] {
 		user_id}, temp,		new PBDataType[] {
-		PBDataTypes.String}, c__traveller.GetCurrentApplication().sqlca);
+		PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
                         // The responsible code is stored in this variable and passed to the audit
                         // entry.
                         l_centre_code=(PBString)temp[0];

@@ -35,7 +35,7 @@ public partial class c__ws_merit_admin : PBNonVisualObject
 		, new IPBValue[]{user_id})
 		, new DBOutputVarInfo[]{new DBOutputVarInfo(false)}
 		), new IPBValue[]{user_id}, ipbParams = new IPBValue[]{role}
-		, new PBDataType[]{PBSQLDataTypes.TYPE_CHAR}
+		, new PBDataType[]{PBDataType.String}
 		, c__traveller.GetCurrentApplication().sqlca);
 		role=(PBString)ipbParams[0];
 		}

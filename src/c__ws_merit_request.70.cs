@@ -17,7 +17,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 	/// officer linked to user_id. It always returns a list, with ws_status and ws_message set only
 	/// on login or officer lookup failure.
 	/// </summary>
-	[Sybase.PowerBuilder.PBFunctionAttribute(Name="ws_get_allocation_created", Type=PBFunctionType.External, Modifier=PBModifier.Public)]
+	[Sybase.PowerBuilder.PBFunctionAttribute(Name="ws_get_allocation_created", FunctionType=PBFunctionType.External, Modifier=PBModifier.Public)]
 	public virtual c__requests_created_list ws_get_allocation_created(PBString user_id, PBString password)
 	{
 		PBLong ws_status = PBLong.DefaultValue;

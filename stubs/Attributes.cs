@@ -24,24 +24,11 @@ namespace Sybase.PowerBuilder
 	public class PBFunctionAttribute : Attribute
 	{
 		public string Name { get; set; }
-		public string name { get { return Name; } set { Name = value; } }
-		public string sName { get { return Name; } set { Name = value; } }
-		public string Alias { get { return Name; } set { Name = value; } }
 		public string Declaration { get; set; }
 		public string Library { get; set; }
 		public string TypeName { get; set; }
 		public PBModifier Modifier { get; set; }
-		public PBModifier Access { get { return Modifier; } set { Modifier = value; } }
-		public PBModifier Modifiers { get { return Modifier; } set { Modifier = value; } }
 		public PBFunctionType FunctionType { get; set; }
-		public PBFunctionType ObjectFunctionType { get { return FunctionType; } set { FunctionType = value; } }
-		// Written with PBFunctionType and with FunctionType values.
-		public object Type { get; set; }
-		public object type { get { return Type; } set { Type = value; } }
-		public int extendedProperties { get; set; }
-		public MethodAccess MethodAccess { get; set; }
-		public AccessModifier AccessModifier { get; set; }
-		public PBFunctionAccessLevel accessLevel { get; set; }
 		public PBFunctionReturnType ReturnType { get; set; }
 		public int ArgumentCount { get; set; }
 		public System.Type Argument1Type { get; set; }
@@ -156,34 +143,6 @@ namespace Sybase.PowerBuilder
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
 	public class PBReadOnlyAttribute : Attribute { }
 
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-	public class FunctionAttribute : Attribute
-	{
-		public string Name;
-		public Modifier Modifier;
-		public FunctionType FunctionType;
-		public FunctionAttribute(FunctionType functionType) { FunctionType = functionType; }
-		public FunctionAttribute(string name, Modifier modifier, FunctionType functionType)
-		{
-			Name = name; Modifier = modifier; FunctionType = functionType;
-		}
-	}
-
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-	public class GroupAttribute : Attribute
-	{
-		public string Name, Library;
-		public GroupType GroupType;
-		public GroupAttribute(string name, GroupType groupType, string library) { Name = name; GroupType = groupType; Library = library; }
-	}
-
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-	public class EventAttribute : Attribute
-	{
-		public string Name;
-		public EventAttribute(string name) { Name = name; }
-	}
-
 	// Initial values of properties: name, value, type, repeated.
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
 	public class PBFieldInfoCollectionAttribute : Attribute
@@ -213,19 +172,5 @@ namespace Sybase.PowerBuilder
 	{
 		public PBEventTokens Token;
 		public PBEventTokenAttribute(PBEventTokens token) { Token = token; }
-	}
-
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-	public class PBNameAttribute : Attribute
-	{
-		public string Name;
-		public PBNameAttribute(string name) { Name = name; }
-	}
-
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-	public class PBMethodAttribute : Attribute
-	{
-		public PBMethodType MethodType;
-		public PBMethodAttribute(PBMethodType methodType) { MethodType = methodType; }
 	}
 }

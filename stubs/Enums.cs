@@ -1,7 +1,7 @@
 // Stand-in for the PowerBuilder runtime: the enumerations the generated code names, with the
 // values its numbers stood for (PBDataType 10 = String, 8 = Long, 4 = DateTime; PBGroupType
 // 6 = structure, 2 = user object, 5 = function). Also the small "...Value" wrappers the system
-// functions take and the constant holders used in attribute arguments.
+// functions take.
 namespace Sybase.PowerBuilder
 {
 	public enum PBDataType
@@ -10,16 +10,10 @@ namespace Sybase.PowerBuilder
 		Time = 11, Boolean = 12, Blob = 13, Real = 14, LongLong = 15, UInt = 16, Byte = 17,
 	}
 
-	// Constant holders some files use in place of PBDataType members.
-	public static class PBDataTypes { public const PBDataType String = PBDataType.String; }
-	public static class PBSQLDataTypes { public const PBDataType TYPE_CHAR = PBDataType.String; }
-
 	public enum PBModifier
 	{
 		None = 0, Public = 1, Protected = 2, Private = 3, Local = 4,
 	}
-
-	public static class ModifierKind { public const PBModifier Scriptable = PBModifier.Public; }
 
 	public enum PBFunctionType
 	{
@@ -35,8 +29,6 @@ namespace Sybase.PowerBuilder
 	{
 		Global = 1, Instance = 2, Structure = 3,
 	}
-
-	public static class PBVariableType { public const VariableTypeKind Instance = VariableTypeKind.Instance; }
 
 	public enum RuntimeErrorCode
 	{
@@ -77,15 +69,8 @@ namespace Sybase.PowerBuilder
 
 	// Enumerations that appear only as attribute arguments.
 	public enum PBMemberType { String, Int, DateTime, Inherit }
-	public enum FunctionType { FUNCGLOBAL, Public, kObject }
-	public enum Modifier { NONE }
-	public enum GroupType { FUNCOBJ }
 	public enum StringValueType { Normal }
-	public enum MethodAccess { Public }
 	public enum PBFunctionReturnType { PBString }
 	public enum PBArgumentAccessType { Value }
-	public enum AccessModifier { kPublic }
-	public enum PBFunctionAccessLevel { Public }
 	public enum PBEventTokens { PBDberror }
-	public enum PBMethodType { Function }
 }

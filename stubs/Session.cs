@@ -83,17 +83,6 @@ namespace Sybase.PowerBuilder
 		}
 	}
 
-	// Other spellings the code uses to reach the current session.
-	public static class Session
-	{
-		public static object CreateInstance(Type type) { return PBSession.CurrentSession.CreateInstance(type); }
-	}
-
-	public static class CurrentSession
-	{
-		public static object CreateInstance(Type type) { return PBSession.CurrentSession.CreateInstance(type); }
-	}
-
 	public static class PBSessionManager
 	{
 		public static IPBSession GetCurrentSession() { return PBSession.CurrentSession; }

@@ -334,9 +334,7 @@ namespace Sybase.PowerBuilder
         public override string ToString() => isNull ? "false" : (v ? "true" : "false");
 
         public static PBBoolean True => new PBBoolean(true);
-        public static PBBoolean TRUE => new PBBoolean(true);
         public static PBBoolean False => new PBBoolean(false);
-        public static PBBoolean FALSE => new PBBoolean(false);
         bool? Tri => IsNull() ? (bool?)null : v;
         static bool? T(PBBoolean b) => Read(b).Tri;
 

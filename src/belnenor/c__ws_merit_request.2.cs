@@ -21,7 +21,7 @@ using Sybase.PowerBuilder.DB;
 		/// into the returned list. If login fails, only the status and message are set and no
 		/// database work is done.
 		/// </summary>
-		[PBFunction(sName="ws_get_audit_details")]
+		[PBFunction(Name="ws_get_audit_details")]
 		public virtual c__audit_list ws_get_audit_details( PBString user_id,  PBString password,  PBLong a_id,  PBString a_type)
 		{
 //

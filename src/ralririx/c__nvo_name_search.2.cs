@@ -11,7 +11,7 @@ using Sybase.PowerBuilder;
         /// Infodbo.Names is built from the criteria and run through dw_list. Rows are only
         /// appended, never cleared, and every row gets name_id "0" and order_no 2.
         /// </summary>
-        [PBName("of_ret_pathway"), PBMethod(PBMethodType.Function)]
+        [PBFunction("of_ret_pathway", PBFunctionType.Function)]
         public virtual void of_ret_pathway(c__name_search a_params) {
             PBLong ll_rc = PBLong.DefaultValue;
             PBLong ll_num = PBLong.DefaultValue;
