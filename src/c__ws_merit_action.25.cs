@@ -53,7 +53,7 @@ public partial class c__ws_merit_action : PBNonVisualObject
 
         #region Execution
 
-        login = (c__login_result)c__f_check_login.f_check_login(user_id, password).PBClone();
+        login = (c__login_result)c__f_check_login.f_check_login(user_id, password).Clone();
         validated = login.validated;
         status = login.ws_status;
         sqlerrtext = login.ws_message;

@@ -30,7 +30,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
 		c__booking_requests booking = (c__booking_requests)PBSession.GetCurrentSession().CreateInstance(typeof(c__booking_requests));
 		DBCursor cc1 = null;
 		
-		login_result = (c__login_result)c__f_check_login.f_check_login(user_id, password).PBClone();
+		login_result = (c__login_result)c__f_check_login.f_check_login(user_id, password).Clone();
 		validated = login_result.validated;
 		ws_status = login_result.ws_status;
 		ws_message = login_result.ws_message;

@@ -74,10 +74,10 @@ public partial class c__ws_traveller : PBNonVisualObject
 			trans.Database = c__traveller.GetCurrentApplication().sqlca.Database;
 			trans.ServerName = c__traveller.GetCurrentApplication().sqlca.ServerName;
 			trans.DBParm = c__traveller.GetCurrentApplication().sqlca.DBParm;
-			PBSQL.Start(RtThis, trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
+			PBSQL.Start(rtthis, trans, c__traveller.GetCurrentApplication().FreeDBLibraries);
 			
 			IPBValue[] officer_values = new IPBValue[] { responsible_code, surname, given_names, telephone, supervisor_code, i_user_id, mail_id, group_code, status_ind, other_officer, terminate_ind, fax_no, level_no, div_code, dep_code, def_printer, mobile_no, location, officer_type, provider_no, comments, profile_name, profile_password, mail_client, calendar_code, user_profile, security_group, case_mgr, class_name, centre_code };
-			PBSQL.Select(RtThis, new DBStatement(new DBStatement(new string[] { 
+			PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[] { 
 			"select responsible_code,surname,given_names,telephone,supervisor_code,sr_responsible.user_id, " + 
 			"  mail_id,group_code,status_ind,other_officer,terminate_ind,fax_no, " + 
 			"  level_no,div_code,dep_code,def_printer,mobile_no,location,officer_type, " + 
@@ -122,10 +122,10 @@ public partial class c__ws_traveller : PBNonVisualObject
 			{
 				result.ws_message=new PBString("Invalid Officer Code");
 				result.ws_status=new PBLong(-1);
-				PBSQL.Stop(RtThis, trans);
+				PBSQL.Stop(rtthis, trans);
 				if ((bool)(PBSystemFunctions.Pos(validation,new PBString("database")) == new PBInt(0)))
 				{
-					PBSQL.Stop(RtThis,c__traveller.GetCurrentApplication().sqlca);
+					PBSQL.Stop(rtthis,c__traveller.GetCurrentApplication().sqlca);
 				}
 				return result;
 			}
@@ -165,7 +165,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				if (!(bool)((PBSystemFunctions.IsNull(div_code) || div_code == new PBString(""))))
 				{
 					IPBValue[] div_values = new IPBValue[] { lookup_name };
-					PBSQL.Select(RtThis, new DBStatement(new DBStatement(new string[] { 
+					PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[] { 
 						"select div_name " + 
 						"    from sr_div_codes " + 
 						"   where div_code = ", 
@@ -182,7 +182,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				if (!(bool)((PBSystemFunctions.IsNull(dep_code) || dep_code == new PBString("")) || (PBSystemFunctions.IsNull(div_code) || div_code == new PBString(""))))
 				{
 					IPBValue[] dep_values = new IPBValue[] { lookup_name };
-					PBSQL.Select(RtThis, new DBStatement(new DBStatement(new string[] { 
+					PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[] { 
 						"select dep_name " + 
 						"    from sr_dep_codes " + 
 						"   where div_code = ", 
@@ -200,7 +200,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				if (!(bool)((PBSystemFunctions.IsNull(centre_code) || centre_code == new PBString(""))))
 				{
 					IPBValue[] centre_values = new IPBValue[] { lookup_name };
-					PBSQL.Select(RtThis, new DBStatement(new DBStatement(new string[] { 
+					PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[] { 
 						"select centre_name " + 
 						"    from sr_centre_type " + 
 						"   where centre_code = ", 
@@ -217,7 +217,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				result.officer_det=PBSystemFunctions.PBClone(officer_det);
 
 				IPBValue[] request_values = new IPBValue[] { request_count };
-				PBSQL.Select(RtThis, new DBStatement(new DBStatement(new string[] { 
+				PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[] { 
 					"select count (request_id) " + 
 					"   from sr_requests " + 
 					"   where responsible_code = ", 
@@ -227,7 +227,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 				officer_det.request_count=request_count;
 
 				IPBValue[] action_values = new IPBValue[] { action_count };
-				PBSQL.Select(RtThis, new DBStatement(new DBStatement(new string[] { 
+				PBSQL.Select(rtthis, new DBStatement(new DBStatement(new string[] { 
 					"select count (action_id) " + 
 					"   from sr_assigned_to " + 
 					"   where responsible_code = ", 
@@ -236,7 +236,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 
 				officer_det.action_count=action_count;
 				result.officer_det=PBSystemFunctions.PBClone(officer_det);
-				PBSQL.Stop(RtThis, trans);
+				PBSQL.Stop(rtthis, trans);
 			}
 		}
 		
@@ -244,7 +244,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		
 		if ((bool)(count == new PBInt(0)))
 		{
-			PBSQL.Stop(RtThis,c__traveller.GetCurrentApplication().sqlca);
+			PBSQL.Stop(rtthis,c__traveller.GetCurrentApplication().sqlca);
 		}
 		
 		return result;

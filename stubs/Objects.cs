@@ -99,7 +99,6 @@ namespace Sybase.PowerBuilder
 		public virtual void destroy() { }
 
 		public IntPtr rtthis { get { return PBSession.CurrentSession.rtthis; } }
-		public IntPtr RtThis { get { return rtthis; } }
 
 		public static IPBSession GetCurrentSession() { return PBSession.CurrentSession; }
 		public IPBSession GetSession() { return PBSession.CurrentSession; }
@@ -288,8 +287,6 @@ namespace Sybase.PowerBuilder
 
 	public class PBStructure : PBPowerObject
 	{
-		public object PBClone() { return Clone(); }
-
 		// The fields in declaration order, each as an any; the generated structures give their own.
 		public virtual PBUnboundedAnyArray ToUnboundedAnyArray()
 		{

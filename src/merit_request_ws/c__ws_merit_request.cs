@@ -16,7 +16,7 @@ using Sybase.PowerBuilder.Web;
 			c__attach_list attach_list=(c__attach_list)this.CreateInstance(typeof(c__attach_list));
 			c__login_result login_result=(c__login_result)this.CreateInstance(typeof(c__login_result));
 			c__nvo_web_input nvo_web_input=null;
-			login_result=(c__login_result)(c__f_check_login.f_check_login(user_id,password).PBClone());
+			login_result=(c__login_result)(c__f_check_login.f_check_login(user_id,password).Clone());
 			validated = login_result.validated;
 			ws_status = login_result.ws_status;
 			ws_message = login_result.ws_message;
@@ -28,7 +28,7 @@ using Sybase.PowerBuilder.Web;
 			else
 			{
 				nvo_web_input = (c__nvo_web_input)this.CreateInstance(typeof(c__nvo_web_input));
-			    attach_list = (c__attach_list)nvo_web_input.of_get_attachments(request_id).PBClone();
+			    attach_list = (c__attach_list)nvo_web_input.of_get_attachments(request_id).Clone();
 				found = PBSystemFunctions.Pos(ws_message,new PBString("database"));
 				if(found == 0)
 				{
@@ -49,7 +49,7 @@ using Sybase.PowerBuilder.Web;
 			c__login_result login_result=(c__login_result)this.CreateInstance(typeof(c__login_result));
 			c__ws_result ws_result=(c__ws_result)this.CreateInstance(typeof(c__ws_result));
 			c__nvo_web_input nvo_web_input=null;
-			login_result=(c__login_result)(c__f_check_login.f_check_login(user_id,password).PBClone());
+			login_result=(c__login_result)(c__f_check_login.f_check_login(user_id,password).Clone());
 			validated = login_result.validated;
 			ws_status = login_result.ws_status;
 			ws_message = login_result.ws_message;
@@ -88,7 +88,7 @@ using Sybase.PowerBuilder.Web;
 			PBBoolean validated=default(PBBoolean);
 			c__login_result login_result=(c__login_result)this.CreateInstance(typeof(c__login_result));
 			c__ws_result ws_result=(c__ws_result)this.CreateInstance(typeof(c__ws_result));
-			login_result=(c__login_result)(c__f_check_login.f_check_login(user_id,password).PBClone());
+			login_result=(c__login_result)(c__f_check_login.f_check_login(user_id,password).Clone());
 			validated = login_result.validated;
 			ws_status = login_result.ws_status;
 			ws_message = login_result.ws_message;
@@ -182,7 +182,7 @@ using Sybase.PowerBuilder.Web;
 			PBBoolean validated=default(PBBoolean);
 			c__ws_result ws_result=(c__ws_result)this.CreateInstance(typeof(c__ws_result));
 			c__login_result login_result=(c__login_result)this.CreateInstance(typeof(c__login_result));
-			login_result=(c__login_result)(c__f_check_login.f_check_login(user_id,password).PBClone());
+			login_result=(c__login_result)(c__f_check_login.f_check_login(user_id,password).Clone());
 			validated = login_result.validated;
 			ws_status = login_result.ws_status;
 			ws_message = login_result.ws_message;
