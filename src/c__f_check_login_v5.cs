@@ -9,18 +9,18 @@ public class c__f_check_login_v5 : PBFunction_Object
     {
 
         #region Local Variable Declarations
-        PBULong _length = (PBULong)(new PBInt(3));
-        PBULong _format = (PBULong)(new PBInt(0));
+        PBULong _logon_type = (PBULong)(new PBInt(3));
+        PBULong _logon_provider = (PBULong)(new PBInt(0));
         PBInt _i = 0;
-        PBInt _hi = 0;
-        PBInt _lo = 0;
+        PBInt _low_nibble = 0;
+        PBInt _high_nibble = 0;
         PBInt _dec = 0;
-        PBByte _ch = 0;
-        PBBoundedCharArray _b = (PBBoundedCharArray)((new PBBoundedStringArray(
+        PBByte _hash_byte = 0;
+        PBBoundedCharArray _hex_digits = (PBBoundedCharArray)((new PBBoundedStringArray(
         new PBArray.ArrayBounds(new int[] { 1, 16 })
         , new PBString[] { new PBString("0"), new PBString("1"), new PBString("2"), new PBString("3"), new PBString("4"), new PBString("5"), new PBString("6"), new PBString("7"), new PBString("8"), new PBString("9"), new PBString("a"), new PBString("b"), new PBString("c"), new PBString("d"), new PBString("e"), new PBString("f") }
         ))).ToBounded(typeof(PBChar), new PBArray.ArrayBounds(new int[] { 0, 15 }));
-        PBULong _chk = 0;
+        PBULong _token_handle = 0;
         PBBoolean _found = false;
         PBString _login_id = "";
         PBString _db_password = "";
@@ -74,11 +74,11 @@ public class c__f_check_login_v5 : PBFunction_Object
         _i = new PBInt(1);
         while ((bool)(_i <= new PBInt(32)))
         {
-            PBSystemFunctions.GetByte(_hash_rec.hashblob, (PBULong)_i, ref _ch);
-            _dec = (PBInt)_ch;
-            _hi = (PBInt)(PBSystemFunctions.Mod((PBDouble)(_dec), (PBDouble)(new PBInt(16))));
-            _lo = (PBInt)((PBDouble)(_dec - _hi) / (PBDouble)(new PBInt(16)));
-            _integration_hash += (PBString)(PBChar)((PBArray)_b)[(PBLong)_lo] + (PBString)(PBChar)((PBArray)_b)[(PBLong)_hi];
+            PBSystemFunctions.GetByte(_hash_rec.hashblob, (PBULong)_i, ref _hash_byte);
+            _dec = (PBInt)_hash_byte;
+            _low_nibble = (PBInt)(PBSystemFunctions.Mod((PBDouble)(_dec), (PBDouble)(new PBInt(16))));
+            _high_nibble = (PBInt)((PBDouble)(_dec - _low_nibble) / (PBDouble)(new PBInt(16)));
+            _integration_hash += (PBString)(PBChar)((PBArray)_hex_digits)[(PBLong)_high_nibble] + (PBString)(PBChar)((PBArray)_hex_digits)[(PBLong)_low_nibble];
             _i += (PBInt)(short)1;
         }
         if ((bool)(_integration_hash == password))
@@ -89,7 +89,7 @@ public class c__f_check_login_v5 : PBFunction_Object
         {
             if ((bool)(_use_windows_flag == new PBString("Y")))
             {
-                _found = c__traveller.logonuser(user_id, _domain, password, _length, _format, ref _chk);
+                _found = c__traveller.logonuser(user_id, _domain, password, _logon_type, _logon_provider, ref _token_handle);
             }
             else
             {
@@ -139,11 +139,11 @@ public class c__f_check_login_v5 : PBFunction_Object
             _i = new PBInt(1);
             while ((bool)(_i <= new PBInt(32)))
             {
-                PBSystemFunctions.GetByte(_hash_rec_plain.hashblob, (PBULong)_i, ref _ch);
-                _dec = (PBInt)_ch;
-                _hi = (PBInt)(PBSystemFunctions.Mod((PBDouble)(_dec), (PBDouble)(new PBInt(16))));
-                _lo = (PBInt)((PBDouble)(_dec - _hi) / (PBDouble)(new PBInt(16)));
-                _password_hash += (PBString)(PBChar)((PBArray)_b)[(PBLong)_lo] + (PBString)(PBChar)((PBArray)_b)[(PBLong)_hi];
+                PBSystemFunctions.GetByte(_hash_rec_plain.hashblob, (PBULong)_i, ref _hash_byte);
+                _dec = (PBInt)_hash_byte;
+                _low_nibble = (PBInt)(PBSystemFunctions.Mod((PBDouble)(_dec), (PBDouble)(new PBInt(16))));
+                _high_nibble = (PBInt)((PBDouble)(_dec - _low_nibble) / (PBDouble)(new PBInt(16)));
+                _password_hash += (PBString)(PBChar)((PBArray)_hex_digits)[(PBLong)_high_nibble] + (PBString)(PBChar)((PBArray)_hex_digits)[(PBLong)_low_nibble];
                 _i += (PBInt)(short)1;
             }
             if ((bool)(_db_password != password))
@@ -179,7 +179,7 @@ public class c__f_check_login_v5 : PBFunction_Object
                 return _login_data;
             }
         }
-        c__traveller.closehandle(_chk);
+        c__traveller.closehandle(_token_handle);
 
         _responsible_values = new IPBValue[] { _responsible_code, _surname, _given_names, _responsible_code_copy, _class_code, _security_group, _terminate_ind };
         PBSQL.Select(global::Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select responsible_code,surname,given_names,responsible_code,class_code,security_group,terminate_ind     from sr_responsible    WHERE Upper (user_id)= Upper (", ")" }, new IPBValue[] { user_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { user_id }, _responsible_values, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String }, c__traveller.GetCurrentApplication().sqlca);
