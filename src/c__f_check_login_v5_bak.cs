@@ -10,23 +10,23 @@ public class c__f_check_login_v5_bak : PBFunction_Object
   [Sybase.PowerBuilder.PBFunction("f_check_login_v5_bak", PBModifier.None, PBFunctionType.Function)]
   public static c__login_result f_check_login_v5_bak(PBString user_id, PBString password)
   {
-    PBULong domainconsentflags = new PBULong(3);
+    PBULong logon_type = new PBULong(3);
 
-    PBULong handle = new PBULong(0);
+    PBULong logon_provider = new PBULong(0);
 
     PBInt i = PBInt.DefaultValue;
 
-    PBInt i2 = PBInt.DefaultValue;
+    PBInt li_high_nibble = PBInt.DefaultValue;
 
-    PBInt i1 = PBInt.DefaultValue;
+    PBInt li_low_nibble = PBInt.DefaultValue;
 
-    PBInt i3 = PBInt.DefaultValue;
+    PBInt li_byte_value = PBInt.DefaultValue;
 
     PBByte ascii = PBByte.DefaultValue;
 
     PBBoundedCharArray hex = (PBBoundedCharArray) new PBBoundedStringArray(new PBArray.ArrayBounds(new int[] {1, 16}), new PBString[] {new PBString("0"), new PBString("1"), new PBString("2"), new PBString("3"), new PBString("4"), new PBString("5"), new PBString("6"), new PBString("7"), new PBString("8"), new PBString("9"), new PBString("a"), new PBString("b"), new PBString("c"), new PBString("d"), new PBString("e"), new PBString("f")}).ToBounded(typeof(PBChar), new PBArray.ArrayBounds(new int[] {0, 15}));
 
-    PBULong userResult = PBULong.DefaultValue;
+    PBULong token_handle = PBULong.DefaultValue;
 
     PBBoolean validlog = PBBoolean.DefaultValue;
 
@@ -54,7 +54,7 @@ public class c__f_check_login_v5_bak : PBFunction_Object
 
     PBString ls_crm_user = PBString.DefaultValue;
 
-    PBString ls_usehash = PBString.DefaultValue;
+    PBString ls_use_nt_auth = PBString.DefaultValue;
 
     PBString ls_term = PBString.DefaultValue;
 
@@ -62,15 +62,15 @@ public class c__f_check_login_v5_bak : PBFunction_Object
 
     c__login_result lt_result = (c__login_result)((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 
-    c__hash_chk lb_hash = (c__hash_chk)((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__hash_chk));
+    c__hash_chk lstr_hash = (c__hash_chk)((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__hash_chk));
 
-    ls_usehash = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("UseNTAuth"), new PBString("N"));
+    ls_use_nt_auth = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("UseNTAuth"), new PBString("N"));
 
     ls_tntfail = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("TravellerNTFailsUseCRMPass"), new PBString("N"));
 
     ls_dom = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("TravellerNTDomain"), new PBString(""));
 
-    if (ls_usehash == new PBString("Y"))
+    if (ls_use_nt_auth == new PBString("Y"))
     {
       lv_values = new IPBValue[] {ls_crm_user};
 
@@ -86,26 +86,26 @@ public class c__f_check_login_v5_bak : PBFunction_Object
       // CRM users are not authenticated against the network
       if (ls_crm_user == new PBString("Y"))
       {
-        ls_usehash = new PBString("N");
+        ls_use_nt_auth = new PBString("N");
       }
     }
 
-    lb_hash = PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(new PBString("HASH_PREFIX_PLACEHOLDER-") + user_id));
+    lstr_hash = PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(new PBString("HASH_PREFIX_PLACEHOLDER-") + user_id));
 
     i = new PBInt(1);
 
     while (i <= new PBInt(32))
 
     {
-      PBSystemFunctions.GetByte(lb_hash.hashblob, (PBULong) i, ref ascii);
+      PBSystemFunctions.GetByte(lstr_hash.hashblob, (PBULong) i, ref ascii);
 
-      i3 = (PBInt) ascii;
+      li_byte_value = (PBInt) ascii;
 
-      i1 = (PBInt) PBSystemFunctions.Mod((PBDouble) i3, (PBDouble) new PBInt(16));
+      li_low_nibble = (PBInt) PBSystemFunctions.Mod((PBDouble) li_byte_value, (PBDouble) new PBInt(16));
 
-      i2 = (PBInt)((PBDouble)(i3 - i1) / (PBDouble) new PBInt(16));
+      li_high_nibble = (PBInt)((PBDouble)(li_byte_value - li_low_nibble) / (PBDouble) new PBInt(16));
 
-      ls_hashedpass = ls_hashedpass + ((PBString) (PBChar) hex[(PBLong) i2] + (PBString) (PBChar) hex[(PBLong) i1]);
+      ls_hashedpass = ls_hashedpass + ((PBString) (PBChar) hex[(PBLong) li_high_nibble] + (PBString) (PBChar) hex[(PBLong) li_low_nibble]);
 
       i = i + new PBInt(1);
     }
@@ -116,9 +116,9 @@ public class c__f_check_login_v5_bak : PBFunction_Object
     }
     else
     {
-      if (ls_usehash == new PBString("Y"))
+      if (ls_use_nt_auth == new PBString("Y"))
       {
-        validlog = c__traveller.logonuser(user_id, ls_dom, password, domainconsentflags, handle, ref userResult);
+        validlog = c__traveller.logonuser(user_id, ls_dom, password, logon_type, logon_provider, ref token_handle);
 
       }
       else
@@ -127,7 +127,7 @@ public class c__f_check_login_v5_bak : PBFunction_Object
       }
     }
 
-    if (validlog == new PBBoolean(false) & ls_usehash == new PBString("Y"))
+    if (validlog == new PBBoolean(false) & ls_use_nt_auth == new PBString("Y"))
     {
       if (ls_tntfail != new PBString("Y"))
       {
@@ -142,7 +142,7 @@ public class c__f_check_login_v5_bak : PBFunction_Object
 
     }
 
-    if (!validlog | ls_usehash == new PBString("Y") & validlog == new PBBoolean(false))
+    if (!validlog | ls_use_nt_auth == new PBString("Y") & validlog == new PBBoolean(false))
     {
       //Merit has been upgraded to Sql Server 2008 and the database has a different collations CS_AS instead of SQL_U_....
       lv_values = new IPBValue[] {l_loginname, l_password, l_status};
@@ -242,7 +242,7 @@ public class c__f_check_login_v5_bak : PBFunction_Object
       }
     }
 
-    c__traveller.closehandle(userResult);
+    c__traveller.closehandle(token_handle);
 
     //load the user information
     lv_values = new IPBValue[] {ls_resp_code, ls_surname, ls_given, ls_resp_code, ls_class, ls_security, ls_term};
