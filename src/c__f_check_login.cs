@@ -8,17 +8,17 @@ public class c__f_check_login : PB.PBFunction_Object
     [PB.PBFunctionAttribute("f_check_login", PB.PBModifier.None, PB.PBFunctionType.Function)]
     public static c__login_result f_check_login(PB.PBString user_id, PB.PBString password)
 {
-	PB.PBULong loid = (PB.PBULong) 3;
-	PB.PBULong access = (PB.PBULong) 0;
-	PB.PBInt p = PB.PBInt.DefaultValue;
+	PB.PBULong logon_type = (PB.PBULong) 3;
+	PB.PBULong logon_provider = (PB.PBULong) 0;
+	PB.PBInt li_high_nibble = PB.PBInt.DefaultValue;
 	PB.PBInt i = PB.PBInt.DefaultValue;
 	PB.PBInt hashvalue_int = PB.PBInt.DefaultValue;
-	PB.PBInt t = PB.PBInt.DefaultValue;
+	PB.PBInt li_low_nibble = PB.PBInt.DefaultValue;
 	PB.PBByte hashvalue = PB.PBByte.DefaultValue;
 	PB.PBBoundedCharArray ch_lookup;
-	PB.PBULong hproperty;
+	PB.PBULong token_handle;
 	PB.PBBoolean ntvalid;
-	PB.PBLong ls_message;
+	PB.PBLong ll_setup_status;
 	PB.PBString ls_login_id;
 	PB.PBString ls_password;
 	PB.PBString ls_surname;
@@ -37,7 +37,7 @@ public class c__f_check_login : PB.PBFunction_Object
 	PB.PBString ls_hashstr;
 	c__login_result lstr_login_result;
 	c__hash_chk hash;
-	c__hash_chk hash1;
+	c__hash_chk lstr_password_hash;
 
 	PB.IPBValue[] __temp1;
 	PB.IPBValue[] __temp2;
@@ -46,9 +46,9 @@ public class c__f_check_login : PB.PBFunction_Object
 	PB.IPBValue[] __temp5;
 	
 	ch_lookup = (PB.PBBoundedCharArray) (object) (new PB.PBBoundedStringArray(new PB.PBArray.ArrayBounds(new int[]{1, 16}), new PB.PBString[]{new PB.PBString("0"), new PB.PBString("1"), new PB.PBString("2"), new PB.PBString("3"), new PB.PBString("4"), new PB.PBString("5"), new PB.PBString("6"), new PB.PBString("7"), new PB.PBString("8"), new PB.PBString("9"), new PB.PBString("a"), new PB.PBString("b"), new PB.PBString("c"), new PB.PBString("d"), new PB.PBString("e"), new PB.PBString("f")})).ToBounded(typeof(PB.PBChar), new PB.PBArray.ArrayBounds(new int[]{0, 15}));
-	hproperty = PB.PBULong.DefaultValue;
+	token_handle = PB.PBULong.DefaultValue;
 	ntvalid = PB.PBBoolean.DefaultValue;
-	ls_message = PB.PBLong.DefaultValue;
+	ll_setup_status = PB.PBLong.DefaultValue;
 	ls_login_id = PB.PBString.DefaultValue;
 	ls_password = PB.PBString.DefaultValue;
 	ls_surname = PB.PBString.DefaultValue;
@@ -67,12 +67,12 @@ public class c__f_check_login : PB.PBFunction_Object
 	ls_hashstr = PB.PBString.DefaultValue;
 	lstr_login_result = (c__login_result) ((PB.IPBSession) PB.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 	hash = (c__hash_chk) ((PB.IPBSession) PB.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__hash_chk));
-	hash1 = (c__hash_chk) ((PB.IPBSession) PB.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__hash_chk));
+	lstr_password_hash = (c__hash_chk) ((PB.IPBSession) PB.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__hash_chk));
 	
-	ls_message = (PB.PBLong) c__f_setup_transaction.f_setup_transaction();
-	if (ls_message != 0)
+	ll_setup_status = (PB.PBLong) c__f_setup_transaction.f_setup_transaction();
+	if (ll_setup_status != 0)
 	{
-		lstr_login_result.ws_status = ls_message;
+		lstr_login_result.ws_status = ll_setup_status;
 		lstr_login_result.ws_message = "Error connecting to the database";
 	 	lstr_login_result.validated = false;
 		return lstr_login_result;
@@ -104,9 +104,9 @@ public class c__f_check_login : PB.PBFunction_Object
 	{
 		PB.PBSystemFunctions.GetByte(hash.hashblob, (PB.PBULong) i, ref hashvalue);
 		hashvalue_int = (PB.PBInt) hashvalue;
-		t = (PB.PBInt) PB.PBSystemFunctions.Mod((PB.PBDouble) hashvalue_int, (PB.PBDouble) (PB.PBInt) 16);
-		p = (PB.PBInt) ((PB.PBDouble) (hashvalue_int - t) / (PB.PBDouble) (PB.PBInt) 16);
-		ls_password_crypt = ls_password_crypt + (PB.PBString) (PB.PBChar) ((PB.PBArray) ch_lookup)[(PB.PBLong) p] + (PB.PBString) (PB.PBChar) ((PB.PBArray) ch_lookup)[(PB.PBLong) t];
+		li_low_nibble = (PB.PBInt) PB.PBSystemFunctions.Mod((PB.PBDouble) hashvalue_int, (PB.PBDouble) (PB.PBInt) 16);
+		li_high_nibble = (PB.PBInt) ((PB.PBDouble) (hashvalue_int - li_low_nibble) / (PB.PBDouble) (PB.PBInt) 16);
+		ls_password_crypt = ls_password_crypt + (PB.PBString) (PB.PBChar) ((PB.PBArray) ch_lookup)[(PB.PBLong) li_high_nibble] + (PB.PBString) (PB.PBChar) ((PB.PBArray) ch_lookup)[(PB.PBLong) li_low_nibble];
 	}
 
 	if (ls_password_crypt == PB.PBSystemFunctions.Lower(password))
@@ -116,7 +116,7 @@ public class c__f_check_login : PB.PBFunction_Object
 	}
 	else if (ls_usenetworkauth == (PB.PBString) "Y")
 	{
-		ntvalid = c__traveller.logonuser(user_id, ls_usentdomain, password, loid, access, ref hproperty);
+		ntvalid = c__traveller.logonuser(user_id, ls_usentdomain, password, logon_type, logon_provider, ref token_handle);
 	}
 	else
 	{
@@ -169,14 +169,14 @@ public class c__f_check_login : PB.PBFunction_Object
 			return lstr_login_result;
 		}			
 
-		hash1 = PB.PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(ls_password));
+		lstr_password_hash = PB.PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(ls_password));
 		for (i = 1; i <= 32; i = i + (PB.PBInt) (short) 1)
 		{
-			PB.PBSystemFunctions.GetByte(hash1.hashblob, (PB.PBULong) i, ref hashvalue);
+			PB.PBSystemFunctions.GetByte(lstr_password_hash.hashblob, (PB.PBULong) i, ref hashvalue);
 			hashvalue_int = (PB.PBInt) hashvalue;
-			t = (PB.PBInt) PB.PBSystemFunctions.Mod((PB.PBDouble) hashvalue_int, (PB.PBDouble) (PB.PBInt) 16);
-			p = (PB.PBInt) ((PB.PBDouble) (hashvalue_int - t) / (PB.PBDouble) (PB.PBInt) 16);
-			ls_hashstr = ls_hashstr + (PB.PBString) (PB.PBChar) ((PB.PBArray) ch_lookup)[(PB.PBLong) p] + (PB.PBString) (PB.PBChar) ((PB.PBArray) ch_lookup)[(PB.PBLong) t];
+			li_low_nibble = (PB.PBInt) PB.PBSystemFunctions.Mod((PB.PBDouble) hashvalue_int, (PB.PBDouble) (PB.PBInt) 16);
+			li_high_nibble = (PB.PBInt) ((PB.PBDouble) (hashvalue_int - li_low_nibble) / (PB.PBDouble) (PB.PBInt) 16);
+			ls_hashstr = ls_hashstr + (PB.PBString) (PB.PBChar) ((PB.PBArray) ch_lookup)[(PB.PBLong) li_high_nibble] + (PB.PBString) (PB.PBChar) ((PB.PBArray) ch_lookup)[(PB.PBLong) li_low_nibble];
 		}
 		if (ls_password != password)
 		{
@@ -215,7 +215,7 @@ public class c__f_check_login : PB.PBFunction_Object
 		}			
 	}
 	
-	c__traveller.closehandle(hproperty);
+	c__traveller.closehandle(token_handle);
 
 	//SELECT responsible_code, surname, given_names, responsible_code, class_code, security_group, terminate_ind FROM sr_responsible WHERE upper(user_id) = upper(:user_id);
 	__temp5 = new PB.IPBValue[]{ls_responsible_code,ls_surname,ls_given_names,ls_cpref,ls_class_code,ls_security_group,ls_terminate_ind};
