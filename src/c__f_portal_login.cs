@@ -7,20 +7,20 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 	[PBFunction("f_portal_login", PBModifier.Public, PBFunctionType.GlobalFunction)]
 	public static c__portal_login f_portal_login(PBString user_id, PBString password) {
 		PBInt i_ptr;
-		PBInt v_ptr;
-		PBInt nibble;
-		PBInt counter;
-		PBByte chartrace;
+		PBInt byte_value;
+		PBInt low_nibble;
+		PBInt high_nibble;
+		PBByte hash_byte;
 		PBBoundedCharArray hex;
-		PBULong g_module;
+		PBULong token_handle;
 		PBBoolean validated;
-		PBLong confg;
+		PBLong login_status;
 		PBLong i_name_id;
 		PBLong li_pos;
 		PBLong userror;
-		PBString rr;
+		PBString login_message;
 		PBString password_for_user;
-		PBString temp_pass;
+		PBString password_hash;
 		PBString exp_source;
 		PBString company_name;
 		PBString pref_title;
@@ -34,9 +34,9 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 		PBString portal_id;
 		PBString postalcode;
 		PBDecimal li_name_id;
-		c__portal_login dw_hold;
+		c__portal_login lstr_result;
 		c__login_result i_login_rtn;
-		c__hash_chk li_obj;
+		c__hash_chk lstr_hash;
 		IPBValue[] portal_values;
 		IPBValue[] name_values;
 
@@ -46,37 +46,37 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 		i_ptr = PBInt.DefaultValue;
 
-		v_ptr = PBInt.DefaultValue;
+		byte_value = PBInt.DefaultValue;
 
 		password_for_user = PBString.DefaultValue;
 
 		tel_num = PBString.DefaultValue;
 
-		rr = PBString.DefaultValue;
+		login_message = PBString.DefaultValue;
 
 		i_name_id = PBLong.DefaultValue;
 
-		confg = PBLong.DefaultValue;
+		login_status = PBLong.DefaultValue;
 
 		li_pos = PBLong.DefaultValue;
 
 		trad_name = PBString.DefaultValue;
 
-		temp_pass = PBString.DefaultValue;
+		password_hash = PBString.DefaultValue;
 
 		exp_source = PBString.DefaultValue;
 
-		chartrace = PBByte.DefaultValue;
+		hash_byte = PBByte.DefaultValue;
 
-		counter = PBInt.DefaultValue;
+		high_nibble = PBInt.DefaultValue;
 
-		g_module = PBULong.DefaultValue;
+		token_handle = PBULong.DefaultValue;
 
 		validated = PBBoolean.DefaultValue;
 
 		userror = PBLong.DefaultValue;
 
-		nibble = PBInt.DefaultValue;
+		low_nibble = PBInt.DefaultValue;
 
 		li_name_id = new PBDecimal(new decimal(0), 0);
 
@@ -98,11 +98,11 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 		postalcode = PBString.DefaultValue;
 
-		dw_hold = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
+		lstr_result = (c__portal_login)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
 
 		i_login_rtn = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 
-		li_obj = (c__hash_chk)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__hash_chk));
+		lstr_hash = (c__hash_chk)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__hash_chk));
 
 		li_pos = PBSystemFunctions.Pos(user_id, new PBString("@"));
 
@@ -114,13 +114,13 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 			if ((bool)(i_name_id != (PBLong)new PBInt(0))) {
 
-				dw_hold.ws_status = i_name_id;
+				lstr_result.ws_status = i_name_id;
 
-				dw_hold.ws_message = new PBString("Error connecting to the database");
+				lstr_result.ws_message = new PBString("Error connecting to the database");
 
-				dw_hold.s_validated = new PBBoolean(false);
+				lstr_result.s_validated = new PBBoolean(false);
 
-				return dw_hold;
+				return lstr_result;
 
 			}
 
@@ -172,13 +172,13 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 				if ((bool)(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0))) {
 
-					dw_hold.ws_message = new PBString("Error retrieving password data: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+					lstr_result.ws_message = new PBString("Error retrieving password data: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 
-					dw_hold.ws_status = (PBLong)new PBInt(-1);
+					lstr_result.ws_status = (PBLong)new PBInt(-1);
 
-					dw_hold.s_validated = new PBBoolean(false);
+					lstr_result.s_validated = new PBBoolean(false);
 
-					return dw_hold;
+					return lstr_result;
 
 				}
 
@@ -186,31 +186,31 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 			if ((bool)(active_ind != new PBString("Y"))) {
 
-				dw_hold.ws_message = new PBString("Error user not active in Merit Portal. Please contact the Merit Administrator");
+				lstr_result.ws_message = new PBString("Error user not active in Merit Portal. Please contact the Merit Administrator");
 
-				dw_hold.ws_status = (PBLong)new PBInt(-1);
+				lstr_result.ws_status = (PBLong)new PBInt(-1);
 
-				dw_hold.s_validated = new PBBoolean(false);
+				lstr_result.s_validated = new PBBoolean(false);
 
-				return dw_hold;
+				return lstr_result;
 
 			}
 
-			li_obj = PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(password_for_user));
+			lstr_hash = PBSystemFunctions.PBClone(c__f_hashstring.f_hashstring(password_for_user));
 
 			i_ptr = new PBInt(1);
 
 			while ((bool)(i_ptr <= new PBInt(32))) {
 
-				PBSystemFunctions.GetByte(li_obj.hashblob, (PBULong)i_ptr, ref chartrace);
+				PBSystemFunctions.GetByte(lstr_hash.hashblob, (PBULong)i_ptr, ref hash_byte);
 
-				v_ptr = (PBInt)chartrace;
+				byte_value = (PBInt)hash_byte;
 
-				nibble = (PBInt)PBSystemFunctions.Mod((PBDouble)v_ptr, (PBDouble)new PBInt(16));
+				low_nibble = (PBInt)PBSystemFunctions.Mod((PBDouble)byte_value, (PBDouble)new PBInt(16));
 
-				counter = (PBInt)((PBDouble)(v_ptr - nibble) / (PBDouble)new PBInt(16));
+				high_nibble = (PBInt)((PBDouble)(byte_value - low_nibble) / (PBDouble)new PBInt(16));
 
-				temp_pass += (PBString)(PBChar)((PBArray)hex)[(PBLong)counter] + (PBString)(PBChar)((PBArray)hex)[(PBLong)nibble];
+				password_hash += (PBString)(PBChar)((PBArray)hex)[(PBLong)high_nibble] + (PBString)(PBChar)((PBArray)hex)[(PBLong)low_nibble];
 
 				i_ptr += new PBInt(1);
 
@@ -218,23 +218,23 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 			if ((bool)(password_for_user != password)) {
 
-				if ((bool)(temp_pass != password)) {
+				if ((bool)(password_hash != password)) {
 
-					dw_hold.ws_message = new PBString("Error invalid Merit Portal username/password entered");
+					lstr_result.ws_message = new PBString("Error invalid Merit Portal username/password entered");
 
-					dw_hold.ws_status = (PBLong)new PBInt(-1);
+					lstr_result.ws_status = (PBLong)new PBInt(-1);
 
-					dw_hold.s_validated = new PBBoolean(false);
+					lstr_result.s_validated = new PBBoolean(false);
 
-					return dw_hold;
+					return lstr_result;
 
 				}
 
 			}
 
-			dw_hold.s_security_question = PBSystemFunctions.String((PBAny)userror);
+			lstr_result.s_security_question = PBSystemFunctions.String((PBAny)userror);
 
-			dw_hold.s_sec_quest_answer = exp_source;
+			lstr_result.s_sec_quest_answer = exp_source;
 
 			name_values = new IPBValue[] { surname, given_names, company_name, pref_title, tel_num, email_addr };
 
@@ -302,7 +302,7 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 				}
 
-				dw_hold.s_customer_address = postalcode;
+				lstr_result.s_customer_address = postalcode;
 
 			} else {
 
@@ -310,33 +310,33 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 			}
 
-			c__traveller.closehandle(g_module);
+			c__traveller.closehandle(token_handle);
 
-			dw_hold.s_user_id = user_id;
+			lstr_result.s_user_id = user_id;
 
-			dw_hold.s_user_type = user_type;
+			lstr_result.s_user_type = user_type;
 
-			dw_hold.s_portal_id = portal_id;
+			lstr_result.s_portal_id = portal_id;
 
-			dw_hold.s_responsible_code = new PBString("");
+			lstr_result.s_responsible_code = new PBString("");
 
-			dw_hold.s_user_name = trad_name;
+			lstr_result.s_user_name = trad_name;
 
-			dw_hold.s_password = temp_pass;
+			lstr_result.s_password = password_hash;
 
-			dw_hold.s_title = pref_title;
+			lstr_result.s_title = pref_title;
 
-			dw_hold.s_mobile = email_addr;
+			lstr_result.s_mobile = email_addr;
 
-			dw_hold.s_telephone = tel_num;
+			lstr_result.s_telephone = tel_num;
 
-			dw_hold.s_name_id.AssignFrom(li_name_id);
+			lstr_result.s_name_id.AssignFrom(li_name_id);
 
-			dw_hold.ws_message = new PBString("");
+			lstr_result.ws_message = new PBString("");
 
-			dw_hold.ws_status = (PBLong)new PBInt(0);
+			lstr_result.ws_status = (PBLong)new PBInt(0);
 
-			dw_hold.s_validated = new PBBoolean(true);
+			lstr_result.s_validated = new PBBoolean(true);
 
 		} else {
 
@@ -346,9 +346,9 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 			validated = i_login_rtn.validated;
 
-			confg = i_login_rtn.ws_status;
+			login_status = i_login_rtn.ws_status;
 
-			rr = i_login_rtn.ws_message;
+			login_message = i_login_rtn.ws_message;
 
 			if ((bool)(validated == new PBBoolean(true))) {
 
@@ -358,21 +358,21 @@ public class c__f_portal_login : Sybase.PowerBuilder.PBFunction_Object {
 
 			// this is a merit user logging in.
 
-			dw_hold.s_user_id = user_id;
+			lstr_result.s_user_id = user_id;
 
-			dw_hold.s_user_type = user_type;
+			lstr_result.s_user_type = user_type;
 
-			dw_hold.s_portal_id = new PBString("");
+			lstr_result.s_portal_id = new PBString("");
 
-			dw_hold.s_validated = validated;
+			lstr_result.s_validated = validated;
 
-			dw_hold.ws_message = rr;
+			lstr_result.ws_message = login_message;
 
-			dw_hold.ws_status = confg;
+			lstr_result.ws_status = login_status;
 
 		}
 
-		return dw_hold;
+		return lstr_result;
 	}
 
 	public c__f_portal_login() {}
