@@ -34,7 +34,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 		PBBoundedStringArray hex_chars = new PBBoundedStringArray(new PBArray.ArrayBounds(new int[] { 1, 16 }), new PBString[] { new PBString("0"), new PBString("1"), new PBString("2"), new PBString("3"), new PBString("4"), new PBString("5"), new PBString("6"), new PBString("7"), new PBString("8"), new PBString("9"), new PBString("a"), new PBString("b"), new PBString("c"), new PBString("d"), new PBString("e"), new PBString("f") });
 		PBBoundedCharArray hex_chars_enum = (PBBoundedCharArray)(hex_chars).ToBounded(typeof(PBChar), new PBArray.ArrayBounds(new int[] { 0, 15 }));
 
-		PBULong fileHandle = PBULong.DefaultValue;
+		PBULong token_handle = PBULong.DefaultValue;
 
 		PBInt current_base_16_digit = PBInt.DefaultValue;
 		PBInt current_base_16_remainder = PBInt.DefaultValue;
@@ -180,7 +180,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 			//Do NT Authentication
 			if ((bool)(ntauth == new PBString("Y"))) 
 			{
-				b_check_result = c__traveller.logonuser(user_id, nt_domain, password, logon_type, logon_provider, ref fileHandle);
+				b_check_result = c__traveller.logonuser(user_id, nt_domain, password, logon_type, logon_provider, ref token_handle);
 
 
 			}
@@ -334,7 +334,7 @@ public class c__f_portal_login_bak : Sybase.PowerBuilder.PBFunction_Object
 
 
 
-		c__traveller.closehandle(fileHandle);
+		c__traveller.closehandle(token_handle);
 
 		//Go fetch information for the valid login
 		user_values = new IPBValue[] { dw_login_name, n_surname, n_given_names, n_responsible_code, n_class_code, n_security_group, n_terminate_ind };
