@@ -33,9 +33,9 @@ using Sybase.PowerBuilder.DB;
 //
 			PBLong ll_status=new PBLong();
 			PBLong ll_count=new PBLong();
-			PBLong ls_counter=new PBLong();
+			PBLong ll_key_id=new PBLong();
 			PBUnboundedLongArray ll_keys=new PBUnboundedLongArray();
-			PBLong ls_length=new PBLong();
+			PBLong ll_key_index=new PBLong();
 			PBLong ll_end=new PBLong();
 			PBLong ll_scrn_no=new PBLong();
 			PBString ls_key=new PBString();
@@ -175,18 +175,18 @@ using Sybase.PowerBuilder.DB;
                         DBOutputVarInfo[] outputvar = new DBOutputVarInfo[1];
                         outputvar[0] = new DBOutputVarInfo(false);
                         IPBValue[] PBouputvals = new IPBValue[1];
-                        PBouputvals[0] = ls_counter;
+                        PBouputvals[0] = ll_key_id;
 						PBSQL.Fetch(rtthis, dcsr_audits,new DBStatement(outputvar,DBFetchDirection.Next),new PBDataType[]{ PBDataType.Long },PBouputvals);
 
 
-                        ls_counter = (PBLong)PBouputvals[0];
+                        ll_key_id = (PBLong)PBouputvals[0];
                         
 						if (c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0))
 						{
 							// Here ll_count numbers the action keys. Later it is reused as a
 							// DataStore row number.
 							ll_count=ll_count+1;
-							((PBArray)ll_keys)[ll_keys.Extend((int)(ll_count))]=ls_counter;
+							((PBArray)ll_keys)[ll_keys.Extend((int)(ll_count))]=ll_key_id;
 							((PBArray)lsa_type)[lsa_type.Extend((int)(ll_count))]=new PBString("A");
 							((PBArray)lsa_audit_type)[lsa_audit_type.Extend((int)(ll_count))]=new PBString("ACTION");
 						}
@@ -238,20 +238,20 @@ using Sybase.PowerBuilder.DB;
 				if (PBSystemFunctions.UpperBound(ll_keys)>new PBInt(0))
 				{
 					// First pass: logged events from sr_event_det for each key.
-					ls_length=new PBInt(1);
-					while(new PBBoolean(ls_length<=PBSystemFunctions.UpperBound(ll_keys))) {
-						ls_counter=(PBLong)((PBArray)ll_keys)[ls_length];
-						ls_type=(PBString)((PBArray)lsa_type)[ls_length];
+					ll_key_index=new PBInt(1);
+					while(new PBBoolean(ll_key_index<=PBSystemFunctions.UpperBound(ll_keys))) {
+						ll_key_id=(PBLong)((PBArray)ll_keys)[ll_key_index];
+						ls_type=(PBString)((PBArray)lsa_type)[ll_key_index];
 						// Action events also take key_class 'Y' rows for the same key_id. Every
 						// other level matches its own letter only.
 						if (ls_type == "A")
 						{
-							ls_sql= new PBString("select event_datetime, event_type, responsible_code, event_desc from sr_event_det where ") + new PBString("key_id = ") + PBSystemFunctions.String((PBAny)ls_counter) + new PBString(" and (key_class = 'Y' or key_class = '") + ls_type + new PBString("')") + new PBString(" order by event_datetime desc ");
+							ls_sql= new PBString("select event_datetime, event_type, responsible_code, event_desc from sr_event_det where ") + new PBString("key_id = ") + PBSystemFunctions.String((PBAny)ll_key_id) + new PBString(" and (key_class = 'Y' or key_class = '") + ls_type + new PBString("')") + new PBString(" order by event_datetime desc ");
 						}
 						else
 						{
 							ls_sql=new PBString("select event_datetime, event_type, responsible_code, event_desc from sr_event_det ")
-								+new PBString("where key_id = ")+PBSystemFunctions.String((PBAny)ls_counter)+new PBString(" and key_class = '")+ls_type+new PBString("'")
+								+new PBString("where key_id = ")+PBSystemFunctions.String((PBAny)ll_key_id)+new PBString(" and key_class = '")+ls_type+new PBString("'")
 								+new PBString(" order by event_datetime desc ");
 						}
 						// This cursor is opened dynamically from the SQL built above through
@@ -364,7 +364,7 @@ using Sybase.PowerBuilder.DB;
 							}
 						} while(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
 						PBSQL.Close(rtthis, dcsr_audit);
-						ls_length=ls_length+(PBLong)1;
+						ll_key_index=ll_key_index+(PBLong)1;
 					}
 				}
 				// Request details are read once, before the change-history pass. The received-by
@@ -411,14 +411,14 @@ using Sybase.PowerBuilder.DB;
 					
                     // Second pass: recorded data changes from pb_audit for each key, followed by
                     // one row for the request's creation or one or two rows for an action's task.
-                    ls_length=new PBInt(1);
-					while(new PBBoolean(ls_length<=PBSystemFunctions.UpperBound(ll_keys))) {
-						ls_counter=(PBLong)((PBArray)ll_keys)[ls_length];
+                    ll_key_index=new PBInt(1);
+					while(new PBBoolean(ll_key_index<=PBSystemFunctions.UpperBound(ll_keys))) {
+						ll_key_id=(PBLong)((PBArray)ll_keys)[ll_key_index];
 						// pb_audit's record_key is matched against the string form of the key. The
 						// entity is matched against the upper-cased column.
-						ls_key=PBSystemFunctions.String(((PBLong)((PBArray)ll_keys)[ls_length]));
-						ls_audit_type=(PBString)((PBArray)lsa_audit_type)[ls_length];
-						ls_type=(PBString)((PBArray)lsa_type)[ls_length];
+						ls_key=PBSystemFunctions.String(((PBLong)((PBArray)ll_keys)[ll_key_index]));
+						ls_audit_type=(PBString)((PBArray)lsa_audit_type)[ll_key_index];
+						ls_type=(PBString)((PBArray)lsa_type)[ll_key_index];
 
                         String prefix1="__DBVARPrefix_c3";
                         String[] dbparms = new string[3]; dbparms[0] = @"select date_time_stamp,user_id,change_field,old_data,new_data,operation from pb_audit where record_key = ";
@@ -625,7 +625,7 @@ using Sybase.PowerBuilder.DB;
 								String[] dbparms1 = new string[2]; dbparms1[0] = @"select assign_time,outcome_time,responsible_code,finalised_ind,reason_assigned     from sr_assigned_to    where action_id = ";
                                 dbparms1[1] = " ";
                                 IPBValue[] PBarrayofinputvarvals1 = new IPBValue[1];
-                                PBarrayofinputvarvals1[0] = ls_counter;
+                                PBarrayofinputvarvals1[0] = ll_key_id;
                                 DBStatement dbstmt = new DBStatement(dbparms1, PBarrayofinputvarvals1);
 
                                 DBOutputVarInfo[] outputvar1 = new DBOutputVarInfo[5];
@@ -701,7 +701,7 @@ using Sybase.PowerBuilder.DB;
                                         PBUnboundedLongArray array4 = new PBUnboundedLongArray(new PBLong[] { ll_count });
                                         ((PBExtObject)__specialvar__4)[property4, index5, array4] = ldt_action;
 
-										ls_desc_by=c__f_rs_who_closed_act.f_rs_who_closed_act(ls_counter);
+										ls_desc_by=c__f_rs_who_closed_act.f_rs_who_closed_act(ll_key_id);
 										ls_desc_by=c__f_rs_get_officer_name.f_rs_get_officer_name(ls_desc_by);
 
                                         PBDWObject __specialvar__5 = lds_audit.Object;
@@ -727,7 +727,7 @@ using Sybase.PowerBuilder.DB;
                                         PBUnboundedLongArray array7 = new PBUnboundedLongArray(new PBLong[] { ll_count });
                                         ((PBExtObject)__specialvar__7)[property7, index8, array7] = ldt_action;
 
-										ls_desc_by=c__f_rs_who_closed_act.f_rs_who_closed_act(ls_counter);
+										ls_desc_by=c__f_rs_who_closed_act.f_rs_who_closed_act(ll_key_id);
 										ls_desc_by=c__f_rs_get_officer_name.f_rs_get_officer_name(ls_desc_by);
 
                                         PBDWObject __specialvar__8 = lds_audit.Object;
@@ -766,19 +766,19 @@ using Sybase.PowerBuilder.DB;
 								}
 							}
 						}
-						ls_length=ls_length+(PBLong)1;
+						ll_key_index=ll_key_index+(PBLong)1;
 					}
 				}
 				// Third pass: who viewed each key, from sr_request_look. Rows are added only when
 				// the viewer's responsible code joins to sr_responsible.
 				if (PBSystemFunctions.UpperBound(ll_keys)>new PBInt(0))
 				{
-					ls_length=new PBInt(1);
-					while(new PBBoolean(ls_length<=PBSystemFunctions.UpperBound(ll_keys))) {
-						ls_counter=(PBLong)((PBArray)ll_keys)[ls_length];
-						ls_key=PBSystemFunctions.String(((PBLong)((PBArray)ll_keys)[ls_length]));
-						ls_audit_type=(PBString)((PBArray)lsa_audit_type)[ls_length];
-						ls_type=(PBString)((PBArray)lsa_type)[ls_length];
+					ll_key_index=new PBInt(1);
+					while(new PBBoolean(ll_key_index<=PBSystemFunctions.UpperBound(ll_keys))) {
+						ll_key_id=(PBLong)((PBArray)ll_keys)[ll_key_index];
+						ls_key=PBSystemFunctions.String(((PBLong)((PBArray)ll_keys)[ll_key_index]));
+						ls_audit_type=(PBString)((PBArray)lsa_audit_type)[ll_key_index];
+						ls_type=(PBString)((PBArray)lsa_type)[ll_key_index];
 
                         String prefix1 = "__DBVARPrefix_c5";
                         // ISNULL makes a missing name part empty rather than nulling the whole
@@ -790,7 +790,7 @@ using Sybase.PowerBuilder.DB;
                         IPBValue[] PBarrayofinputvarvals = new IPBValue[2];
                         // This query binds the numeric key, unlike the change-history query, which
                         // binds its string form.
-                        PBarrayofinputvarvals[0] = ls_counter;
+                        PBarrayofinputvarvals[0] = ll_key_id;
                         PBarrayofinputvarvals[1] = ls_audit_type;
 
                         dcsr_requests = new DBCursor(prefix1, dbparms, PBarrayofinputvarvals, c__traveller.GetCurrentApplication().sqlca);
@@ -861,7 +861,7 @@ using Sybase.PowerBuilder.DB;
 							}
 						} while(c__traveller.GetCurrentApplication().sqlca.SQLCode == new PBInt(0));
 						PBSQL.Close(rtthis, dcsr_requests);
-						ls_length=ls_length+(PBLong)1;
+						ll_key_index=ll_key_index+(PBLong)1;
 					}
 				}
 
