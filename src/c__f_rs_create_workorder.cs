@@ -15,7 +15,7 @@ PBLong ll_action_id = PBLong.DefaultValue;
 PBLong ll_batchno = PBLong.DefaultValue;
 PBLong ll_relno = PBLong.DefaultValue;
 PBLong ll_appno = PBLong.DefaultValue;
-PBLong ll_appid = PBLong.DefaultValue;
+PBLong ll_location_id = PBLong.DefaultValue;
 PBLong ll_name_id = PBLong.DefaultValue;
 PBLong ll_asgn_sec_id = PBLong.DefaultValue;
 PBLong ll_result = PBLong.DefaultValue;
@@ -33,8 +33,7 @@ PBString lstr_text = PBString.DefaultValue;
 PBString lstr_service = PBString.DefaultValue;
 PBString lstr_request_code = PBString.DefaultValue;
 PBString lstr_requestids = PBString.DefaultValue;
-PBString lstr_requesttypes = PBString.DefaultValue;
-PBString lstr_temp = PBString.DefaultValue;
+PBString lstr_action_ids = PBString.DefaultValue;
 PBString lstr_address_text = PBString.DefaultValue;
 PBString lstr_description = PBString.DefaultValue;
 PBString lstr_doc_links = PBString.DefaultValue;
@@ -99,48 +98,47 @@ lstr_action_desc = action_format;
 // The default "N" matches no name below, so it leaves the system code empty. In that case only the
 // batch row and the events are written.
 lstr_flag = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Application"), new PBString("AssetType"), new PBString("N"));
-PBString pbvar1 = lstr_flag;
-if (pbvar1 == new PBString("Hansen"))
+if (lstr_flag == new PBString("Hansen"))
 {
 	lstr_assetdesc = new PBString("H");
 }
-else if (pbvar1 == new PBString("Asset"))
+else if (lstr_flag == new PBString("Asset"))
 {
 	lstr_assetdesc = new PBString("A");
 }
-else if (pbvar1 == new PBString("HansenIT"))
+else if (lstr_flag == new PBString("HansenIT"))
 {
 	lstr_assetdesc = new PBString("I");
 }
-else if (pbvar1 == new PBString("Confirm"))
+else if (lstr_flag == new PBString("Confirm"))
 {
 	lstr_assetdesc = new PBString("C");
 }
-else if (pbvar1 == new PBString("Conquest"))
+else if (lstr_flag == new PBString("Conquest"))
 {
 	lstr_assetdesc = new PBString("Q");
 }
-else if (pbvar1 == new PBString("T1 Assets"))
+else if (lstr_flag == new PBString("T1 Assets"))
 {
 	lstr_assetdesc = new PBString("T");
 }
-else if (pbvar1 == new PBString("T1 Assets - Web Service"))
+else if (lstr_flag == new PBString("T1 Assets - Web Service"))
 {
 	lstr_assetdesc = new PBString("S");
 }
-else if (pbvar1 == new PBString("Assetic"))
+else if (lstr_flag == new PBString("Assetic"))
 {
 	lstr_assetdesc = new PBString("E");
 }
-else if (pbvar1 == new PBString("Reflect"))
+else if (lstr_flag == new PBString("Reflect"))
 {
 	lstr_assetdesc = new PBString("R");
 }
-else if (pbvar1 == new PBString("FieldTec - WMS"))
+else if (lstr_flag == new PBString("FieldTec - WMS"))
 {
 	lstr_assetdesc = new PBString("W");
 }
-else if (pbvar1 == new PBString("T1 Work Request"))
+else if (lstr_flag == new PBString("T1 Work Request"))
 {
 	lstr_assetdesc = new PBString("U");
 }
@@ -162,7 +160,7 @@ IPBValue[] _pbarr1 = new IPBValue[12];
 _pbarr1[0] = lstr_service;
 _pbarr1[1] = lstr_request_code;
 _pbarr1[2] = lstr_hanaction;
-_pbarr1[3] = ll_appid;
+_pbarr1[3] = ll_location_id;
 _pbarr1[4] = ll_name_id;
 _pbarr1[5] = lstr_received_by;
 _pbarr1[6] = ll_address;
@@ -175,7 +173,7 @@ PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(ne
 lstr_service = (PBString)_pbarr1[0];
 lstr_request_code = (PBString)_pbarr1[1];
 lstr_hanaction = (PBString)_pbarr1[2];
-ll_appid = (PBLong)_pbarr1[3];
+ll_location_id = (PBLong)_pbarr1[3];
 ll_name_id = (PBLong)_pbarr1[4];
 lstr_received_by = (PBString)_pbarr1[5];
 ll_address = (PBLong)_pbarr1[6];
@@ -186,7 +184,7 @@ lstr_received_code = (PBString)_pbarr1[10];
 lstr_status = (PBString)_pbarr1[11];
 // Address and location texts are both built from location_id. address_id is used only for the
 // Conquest street details.
-ll_appno = ll_appid;
+ll_appno = ll_location_id;
 // This starting value is replaced by the select result below.
 ll_batchno = (PBLong)new PBInt(0);
 IPBValue[] _pbarr3 = new IPBValue[1];
@@ -205,7 +203,7 @@ ll_relno = ll_batchno;
 lstr_text = PBSystemFunctions.String((PBAny)ll_request_id);
 lstr_requestids = lstr_text;
 lstr_text = PBSystemFunctions.String((PBAny)ll_action_id);
-lstr_requesttypes = lstr_text;
+lstr_action_ids = lstr_text;
 ld_today = PBSystemFunctions.Today();
 lt_now = PBSystemFunctions.Now();
 ldt_tdate = PBSystemFunctions.DateTime(ld_today, lt_now);
@@ -216,8 +214,7 @@ lstr_text = c__f_rs_get_addr_det.f_rs_get_addr_det(ll_appno);
 // the description to 255 characters.
 if(PBSystemFunctions.Len(lstr_text) > (PBLong)new PBInt(100))
 {
-lstr_temp = PBSystemFunctions.Mid(lstr_text, (PBLong)new PBInt(1), (PBLong)new PBInt(100));
-lstr_text = lstr_temp;
+lstr_text = PBSystemFunctions.Mid(lstr_text, (PBLong)new PBInt(1), (PBLong)new PBInt(100));
 }
 lstr_address_text = lstr_text;
 lstr_text = c__f_rs_get_addr_desc.f_rs_get_addr_desc(ll_request_id, ll_appno);
@@ -233,25 +230,24 @@ lstr_address_full = lstr_address_text;
 }
 // Without a location_id (null or 0), the location text falls back to the address text and no
 // property number is read.
-if(PBSystemFunctions.IsNull((PBAny)ll_appid) | ll_appid == (PBLong)new PBInt(0))
+if(PBSystemFunctions.IsNull((PBAny)ll_location_id) | ll_location_id == (PBLong)new PBInt(0))
 {
 	lstr_location_text = lstr_address_text;
 }
 else
 {
-	lstr_text = c__f_rs_get_addr_det.f_rs_get_addr_det(ll_appid);
+	lstr_text = c__f_rs_get_addr_det.f_rs_get_addr_det(ll_location_id);
 	if(PBSystemFunctions.Len(lstr_text) > (PBLong)new PBInt(100))
 	{
-	lstr_temp = PBSystemFunctions.Mid(lstr_text, (PBLong)new PBInt(1), (PBLong)new PBInt(100));
-	lstr_text = lstr_temp;
+	lstr_text = PBSystemFunctions.Mid(lstr_text, (PBLong)new PBInt(1), (PBLong)new PBInt(100));
 	}
 	lstr_location_text = lstr_text;
 	IPBValue[] _pbarr4 = new IPBValue[1];
 	_pbarr4[0] = lstr_prop_num;
-	PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select property_no     from sr_new_address    where address_id = ", " "}, new IPBValue[] {ll_appid}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ll_appid}, _pbarr4, new[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+	PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new[] {"select property_no     from sr_new_address    where address_id = ", " "}, new IPBValue[] {ll_location_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {ll_location_id}, _pbarr4, new[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 	lstr_prop_num = (PBString)_pbarr4[0];
 }
-lstr_text = c__f_rs_get_addr_desc.f_rs_get_addr_desc(ll_request_id, ll_appid);
+lstr_text = c__f_rs_get_addr_desc.f_rs_get_addr_desc(ll_request_id, ll_location_id);
 if(!(PBSystemFunctions.IsNull((PBAny)lstr_text) | lstr_text == new PBString("")))
 {
 lstr_location_full = lstr_location_text + new PBString(" ") + lstr_text;
@@ -263,23 +259,21 @@ lstr_location_full = lstr_location_text;
 lstr_text = c__f_rs_get_norm_name.f_rs_get_norm_name(ll_name_id);
 if(PBSystemFunctions.Len(lstr_text) > (PBLong)new PBInt(100))
 {
-	lstr_temp = PBSystemFunctions.Mid(lstr_text, (PBLong)new PBInt(1), (PBLong)new PBInt(100));
-	lstr_text = lstr_temp;
+	lstr_text = PBSystemFunctions.Mid(lstr_text, (PBLong)new PBInt(1), (PBLong)new PBInt(100));
 }
 lstr_cust_name = lstr_text;
 lstr_text = c__f_rs_get_detail_text.f_rs_get_detail_text(ll_request_id);
 if(PBSystemFunctions.Len(lstr_text) > (PBLong)new PBInt(255))
 {
-	lstr_temp = PBSystemFunctions.Mid(lstr_text, (PBLong)new PBInt(1), (PBLong)new PBInt(255));
-	lstr_text = lstr_temp;
+	lstr_text = PBSystemFunctions.Mid(lstr_text, (PBLong)new PBInt(1), (PBLong)new PBInt(255));
 }
 lstr_description = lstr_text;
 lstr_doc_links = new PBString("");
 // Autocommit is turned off so the batch insert can be rolled back on error. It is switched back on
 // in both outcomes before anything else uses sqlca.
 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-DBStatement _pbstmt1 = new DBStatement(new[] {"insert INTO sr_wor_batch    (rel_no,   request_id,   action_id,   date_created,   merit_officer,   address_text,   location_text,   cust_name_text,   request_desc,   request_doc_links,   status_id)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {ll_relno, lstr_requestids, lstr_requesttypes, ldt_created, lstr_officer_name, lstr_address_text, lstr_location_text, lstr_cust_name, lstr_description, lstr_doc_links, ll_asgn_sec_id});
-PBSQL.Insert(PBSession.CurrentSession.rtthis, _pbstmt1, new IPBValue[] {ll_relno, lstr_requestids, lstr_requesttypes, ldt_created, lstr_officer_name, lstr_address_text, lstr_location_text, lstr_cust_name, lstr_description, lstr_doc_links, ll_asgn_sec_id}, c__traveller.GetCurrentApplication().sqlca);
+DBStatement _pbstmt1 = new DBStatement(new[] {"insert INTO sr_wor_batch    (rel_no,   request_id,   action_id,   date_created,   merit_officer,   address_text,   location_text,   cust_name_text,   request_desc,   request_doc_links,   status_id)   VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[] {ll_relno, lstr_requestids, lstr_action_ids, ldt_created, lstr_officer_name, lstr_address_text, lstr_location_text, lstr_cust_name, lstr_description, lstr_doc_links, ll_asgn_sec_id});
+PBSQL.Insert(PBSession.CurrentSession.rtthis, _pbstmt1, new IPBValue[] {ll_relno, lstr_requestids, lstr_action_ids, ldt_created, lstr_officer_name, lstr_address_text, lstr_location_text, lstr_cust_name, lstr_description, lstr_doc_links, ll_asgn_sec_id}, c__traveller.GetCurrentApplication().sqlca);
 if(c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0))
 {
 	c__f_rs_write_error_log.f_rs_write_error_log(new PBString("Asset Work Order creation failure: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText + new PBString(" Request/Relno=") + lstr_requestids + new PBString("/") + PBSystemFunctions.String((PBAny)ll_relno));
@@ -293,12 +287,11 @@ else
 {
 PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
-PBString pbvar2 = lstr_assetdesc;
 // The "Asset" system needs nothing beyond the sr_wor_batch row already committed.
-if(pbvar2 == new PBString("A"))
+if(lstr_assetdesc == new PBString("A"))
 {
 }
-else if(pbvar2 == new PBString("H"))
+else if(lstr_assetdesc == new PBString("H"))
 {
 	myassets = c__f_rs_connect_assetdb.f_rs_connect_assetdb();
 	// By this point the batch row is already committed. Returning -1 on a connect failure leaves
@@ -346,7 +339,7 @@ else if(pbvar2 == new PBString("H"))
 	PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 	PBSQL.Stop(PBSession.CurrentSession.rtthis, myassets);
 }
-else if(pbvar2 == new PBString("Q"))
+else if(lstr_assetdesc == new PBString("Q"))
 {
 	myassettrans = c__f_rs_connect_asset_transobj.f_rs_connect_asset_transobj();
 	PBSQL.Start(PBSession.CurrentSession.rtthis, myassettrans, c__traveller.GetCurrentApplication().FreeDBLibraries);
@@ -505,9 +498,9 @@ else
 	// The three T1 variants share one marker row in sr_wor_t1_batch and then call their own
 	// helper. "S" is the web service variant and "U" is the work request variant; any other value
 	// in this group uses the plain T1 helper.
-	PBBoolean pbvar3 = pbvar2 == new PBString("T");
-	if(!(bool)pbvar3) pbvar3 |= pbvar2 == new PBString("S");
-	if(!(bool)pbvar3) pbvar3 |= pbvar2 == new PBString("U");
+	PBBoolean pbvar3 = lstr_assetdesc == new PBString("T");
+	if(!(bool)pbvar3) pbvar3 |= lstr_assetdesc == new PBString("S");
+	if(!(bool)pbvar3) pbvar3 |= lstr_assetdesc == new PBString("U");
 	if(pbvar3)
 	{
 	// The helper runs whether or not this marker insert succeeded.
@@ -535,7 +528,7 @@ else
 		c__f_rs_create_t1_workorder.f_rs_create_t1_workorder(ll_request_id, ll_action_id);
 	}
 	}
-	else if(pbvar2 == new PBString("W"))
+	else if(lstr_assetdesc == new PBString("W"))
 	{
 	// WMS, Reflect and Assetic also record a marker row in sr_wor_t1_batch before calling their
 	// helper.
@@ -550,7 +543,7 @@ else
 	}
 	c__f_rs_create_wms_workorder.f_rs_create_wms_workorder(ll_request_id, ll_action_id, new PBString("CREATE"));
 	}
-	else if(pbvar2 == new PBString("R"))
+	else if(lstr_assetdesc == new PBString("R"))
 	{
 	PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new[] {"insert into sr_wor_t1_batch (rel_no)VALUES (", ")"}, new IPBValue[] {ll_relno}), new IPBValue[] {ll_relno}, c__traveller.GetCurrentApplication().sqlca);
 	if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
@@ -563,7 +556,7 @@ else
 	}
 	c__f_rs_create_reflect_workorder.f_rs_create_reflect_workorder(ll_request_id, ll_action_id);
 	}
-	else if(pbvar2 == new PBString("E"))
+	else if(lstr_assetdesc == new PBString("E"))
 	{
 	PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new[] {"insert into sr_wor_t1_batch (rel_no)VALUES (", ")"}, new IPBValue[] {ll_relno}), new IPBValue[] {ll_relno}, c__traveller.GetCurrentApplication().sqlca);
 	if(c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
