@@ -157,8 +157,7 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 			}
 			// A request with no function code skips this lookup, leaving the function description
 			// and oride_ind at their defaults.
-			PBBoolean boolAnd2 = ls_function_code != new PBString("");
-			if (boolAnd2)
+			if (ls_function_code != new PBString(""))
 			{
 				IPBValue[] lv_function = new IPBValue[]{ls_function_desc,ls_oride_ind};
 				of_select(new string[]{"select function_name,oride_ind " +
@@ -210,8 +209,7 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 			ls_address = c__f_global_replace.f_global_replace(ls_address,new PBString(">"),new PBString("&gt;"));
 			ls_address = c__f_global_replace.f_global_replace(ls_address,new PBString("'"),new PBString("&apos;"));
 			ls_address = c__f_global_replace.f_global_replace(ls_address,new PBString("\""),new PBString("&quot;"));
-			PBBoolean boolAnd7 = ls_address_struct.s_postcode != new PBString("");
-			if (boolAnd7)
+			if (ls_address_struct.s_postcode != new PBString(""))
 			{
 				ls_state = new PBString("");
 				// The state comes from the first postcode digit: 1 or 2 is NSW, 3 or 8 is VIC, 4
@@ -220,8 +218,7 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 				ls_state = PBSystemFunctions.Mid(ls_address_struct.s_postcode,new PBInt(1),new PBInt(1));
 				PBBoolean boolOr8 = ls_state == new PBString("1");
 				if (!(bool)boolOr8) boolOr8 = ls_state == new PBString("2");
-				PBBoolean boolAnd9 = boolOr8;
-				if (boolAnd9)
+				if (boolOr8)
 				{
 					ls_state1 = new PBString("NSW");
 				}
@@ -229,8 +226,7 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 				{
 					PBBoolean boolOr10 = ls_state == new PBString("3");
 					if (!(bool)boolOr10) boolOr10 = ls_state == new PBString("8");
-					PBBoolean boolAnd11 = boolOr10;
-					if (boolAnd11)
+					if (boolOr10)
 					{
 						ls_state1 = new PBString("VIC");
 					}
@@ -238,29 +234,25 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 					{
 						PBBoolean boolOr12 = ls_state == new PBString("4");
 						if (!(bool)boolOr12) boolOr12 = ls_state == new PBString("9");
-						PBBoolean boolAnd13 = boolOr12;
-						if (boolAnd13)
+						if (boolOr12)
 						{
 							ls_state1 = new PBString("QLD");
 						}
 						else
 						{
-							PBBoolean boolAnd14 = ls_state == new PBString("5");
-							if (boolAnd14)
+							if (ls_state == new PBString("5"))
 							{
 								ls_state1 = new PBString("SA");
 							}
 							else
 							{
-								PBBoolean boolAnd15 = ls_state == new PBString("6");
-								if (boolAnd15)
+								if (ls_state == new PBString("6"))
 								{
 									ls_state1 = new PBString("WA");
 								}
 								else
 								{
-									PBBoolean boolAnd16 = ls_state == new PBString("7");
-									if (boolAnd16)
+									if (ls_state == new PBString("7"))
 									{
 										ls_state1 = new PBString("TAS");
 									}
@@ -273,22 +265,19 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 				// For example, "2605" first maps to NSW, then becomes ACT because 2605 lies in
 				// 2600-2619. Long("0260") gives 260, so a leading 0 is allowed for the 200-299 and
 				// 800-999 ranges.
-				PBBoolean boolAnd17 = ls_state == new PBString("0") & PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(200) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(299);
-				if (boolAnd17)
+				if (ls_state == new PBString("0") & PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(200) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(299))
 				{
 					ls_state1 = new PBString("ACT");
 				}
 				else
 				{
-					PBBoolean boolAnd18 = ls_state == new PBString("0") & PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(800) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(999);
-					if (boolAnd18)
+					if (ls_state == new PBString("0") & PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(800) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(999))
 					{
 						ls_state1 = new PBString("NT");
 					}
 					else
 					{
-						PBBoolean boolAnd19 = ls_state == new PBString("2") & ( PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(2600) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(2619) | PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(2900) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(2919) );
-						if (boolAnd19)
+						if (ls_state == new PBString("2") & ( PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(2600) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(2619) | PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(2900) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(2919) ))
 						{
 							ls_state1 = new PBString("ACT");
 						}
@@ -327,15 +316,13 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 			ls_gen_udf = c__f_global_replace.f_global_replace(ls_gen_udf,new PBString("\""),new PBString("&quot;"));
 			// This is the same postcode-to-state mapping as for the location, but it writes
 			// ls_state2 for the customer address.
-			PBBoolean boolAnd20 = ls_address_struct1.s_postcode != new PBString("");
-			if (boolAnd20)
+			if (ls_address_struct1.s_postcode != new PBString(""))
 			{
 				ls_state = new PBString("");
 				ls_state = PBSystemFunctions.Mid(ls_address_struct1.s_postcode,new PBInt(1),new PBInt(1));
 				PBBoolean boolOr21 = ls_state == new PBString("1");
 				if (!(bool)boolOr21) boolOr21 = ls_state == new PBString("2");
-				PBBoolean boolAnd22 = boolOr21;
-				if (boolAnd22)
+				if (boolOr21)
 				{
 					ls_state2 = new PBString("NSW");
 				}
@@ -343,8 +330,7 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 				{
 					PBBoolean boolOr23 = ls_state == new PBString("3");
 					if (!(bool)boolOr23) boolOr23 = ls_state == new PBString("8");
-					PBBoolean boolAnd24 = boolOr23;
-					if (boolAnd24)
+					if (boolOr23)
 					{
 						ls_state2 = new PBString("VIC");
 					}
@@ -352,29 +338,25 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 					{
 						PBBoolean boolOr25 = ls_state == new PBString("4");
 						if (!(bool)boolOr25) boolOr25 = ls_state == new PBString("9");
-						PBBoolean boolAnd26 = boolOr25;
-						if (boolAnd26)
+						if (boolOr25)
 						{
 							ls_state2 = new PBString("QLD");
 						}
 						else
 						{
-							PBBoolean boolAnd27 = ls_state == new PBString("5");
-							if (boolAnd27)
+							if (ls_state == new PBString("5"))
 							{
 								ls_state2 = new PBString("SA");
 							}
 							else
 							{
-								PBBoolean boolAnd28 = ls_state == new PBString("6");
-								if (boolAnd28)
+								if (ls_state == new PBString("6"))
 								{
 									ls_state2 = new PBString("WA");
 								}
 								else
 								{
-									PBBoolean boolAnd29 = ls_state == new PBString("7");
-									if (boolAnd29)
+									if (ls_state == new PBString("7"))
 									{
 										ls_state2 = new PBString("TAS");
 									}
@@ -383,22 +365,19 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 						}
 					}
 				}
-				PBBoolean boolAnd30 = ls_state == new PBString("0") & PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(200) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(299);
-				if (boolAnd30)
+				if (ls_state == new PBString("0") & PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(200) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(299))
 				{
 					ls_state2 = new PBString("ACT");
 				}
 				else
 				{
-					PBBoolean boolAnd31 = ls_state == new PBString("0") & PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(800) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(999);
-					if (boolAnd31)
+					if (ls_state == new PBString("0") & PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(800) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(999))
 					{
 						ls_state2 = new PBString("NT");
 					}
 					else
 					{
-						PBBoolean boolAnd32 = ls_state == new PBString("2") & ( PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(2600) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(2619) | PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(2900) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(2919) );
-						if (boolAnd32)
+						if (ls_state == new PBString("2") & ( PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(2600) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(2619) | PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(2900) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(2919) ))
 						{
 							ls_state2 = new PBString("ACT");
 						}
@@ -519,8 +498,7 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 			// The endpoint comes from the Asset/WebServer ini setting. If it is empty, the user is
 			// warned and no call is made.
 			ls_url = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("Asset"),new PBString("WebServer"),new PBString(""));
-			PBBoolean boolOr33 = ls_url == new PBString("");
-			if (boolOr33)
+			if (ls_url == new PBString(""))
 			{
 				Sybase.PowerBuilder.Web.PBSystemFunctions.MessageBox(new PBString("Error"),new PBString("Web Server not set. Please contact your System Admininstrator"),new PBIconValue(PBIcon.Exclamation));
 			}
@@ -547,8 +525,7 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 					// "<requestID>42</requestID>" at position 1 gives a start of 12, the closing
 					// tag at 14, and a length of 2.
 					ll_pos = PBSystemFunctions.Pos(ls_rtn,new PBString("<requestID>"),new PBInt(1));
-					PBBoolean boolGreater34 = ll_pos > new PBInt(0);
-					if (boolGreater34)
+					if (ll_pos > new PBInt(0))
 					{
 						ll_pos2 = PBSystemFunctions.Pos(ls_rtn,new PBString("</requestID>"),new PBInt(1));
 						ll_start_pos = ll_pos + new PBInt(11);
@@ -556,8 +533,7 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 						ls_task_id = PBSystemFunctions.Mid(ls_rtn,ll_start_pos,ll_length);
 						// A task id that is not numeric is stored as 0 in wko_id. The raw text is
 						// still written to wko_tid below.
-						boolGreater34 = PBSystemFunctions.IsNumber(ls_task_id);
-						if (boolGreater34)
+						if (PBSystemFunctions.IsNumber(ls_task_id))
 						{
 							ll_task_id = PBSystemFunctions.Long(ls_task_id);
 						}
@@ -571,8 +547,7 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 					// searched from ll_pos. 8 is the length of "<status>".
 					ll_pos = PBSystemFunctions.Pos(ls_rtn,new PBString("<status>"),new PBInt(1));
 					ls_finalised_ind = new PBString("N");
-					PBBoolean boolGreater35 = ll_pos > new PBInt(0);
-					if (boolGreater35)
+					if (ll_pos > new PBInt(0))
 					{
 						ll_pos2 = PBSystemFunctions.Pos(ls_rtn,new PBString("</status>"),ll_pos);
 						ll_start_pos = ll_pos + new PBInt(8);
@@ -591,22 +566,19 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 							ls_status_code = new PBString("2001");
 						}
 						// If the code is not numeric, ll_status_id keeps its previous value.
-						boolGreater35 = PBSystemFunctions.IsNumber(ls_status_code);
-						if (boolGreater35)
+						if (PBSystemFunctions.IsNumber(ls_status_code))
 						{
 							ll_status_id = PBSystemFunctions.Long(ls_status_code);
 						}
-						PBLong local36 = ll_status_id;
 						// Codes 2001-2003, 2005 and 2006 count as open and clear the expected
 						// response date. Codes 2004 and 2007-2010 mark the work order as
 						// finalised. Any other code leaves finalised_ind at "N".
-						PBBoolean boolOr37 = local36 == new PBInt(2001);
-						if (!(bool)boolOr37) boolOr37 = local36 == new PBInt(2002);
-						if (!(bool)boolOr37) boolOr37 = local36 == new PBInt(2003);
-						if (!(bool)boolOr37) boolOr37 = local36 == new PBInt(2005);
-						if (!(bool)boolOr37) boolOr37 = local36 == new PBInt(2006);
-						PBBoolean boolAnd38 = boolOr37;
-						if (boolAnd38)
+						PBBoolean boolOr37 = ll_status_id == new PBInt(2001);
+						if (!(bool)boolOr37) boolOr37 = ll_status_id == new PBInt(2002);
+						if (!(bool)boolOr37) boolOr37 = ll_status_id == new PBInt(2003);
+						if (!(bool)boolOr37) boolOr37 = ll_status_id == new PBInt(2005);
+						if (!(bool)boolOr37) boolOr37 = ll_status_id == new PBInt(2006);
+						if (boolOr37)
 						{
 							ls_finalised_ind = new PBString("N");
 							// This null is overwritten further down when the response contains a
@@ -615,21 +587,19 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 						}
 						else
 						{
-							PBBoolean boolOr39 = local36 == new PBInt(2004);
-							if (!(bool)boolOr39) boolOr39 = local36 == new PBInt(2007);
-							if (!(bool)boolOr39) boolOr39 = local36 == new PBInt(2008);
-							if (!(bool)boolOr39) boolOr39 = local36 == new PBInt(2009);
-							if (!(bool)boolOr39) boolOr39 = local36 == new PBInt(2010);
-							PBBoolean boolAnd40 = boolOr39;
-							if (boolAnd40)
+							PBBoolean boolOr39 = ll_status_id == new PBInt(2004);
+							if (!(bool)boolOr39) boolOr39 = ll_status_id == new PBInt(2007);
+							if (!(bool)boolOr39) boolOr39 = ll_status_id == new PBInt(2008);
+							if (!(bool)boolOr39) boolOr39 = ll_status_id == new PBInt(2009);
+							if (!(bool)boolOr39) boolOr39 = ll_status_id == new PBInt(2010);
+							if (boolOr39)
 							{
 								ls_finalised_ind = new PBString("Y");
 							}
 						}
 					}
 					ll_pos = PBSystemFunctions.Pos(ls_rtn,new PBString("<assignment>"),new PBInt(1));
-					PBBoolean boolGreater41 = ll_pos > new PBInt(0);
-					if (boolGreater41)
+					if (ll_pos > new PBInt(0))
 					{
 						ll_pos2 = PBSystemFunctions.Pos(ls_rtn,new PBString("</assignment>"),new PBInt(1));
 						// 12 is the length of "<assignment>".
@@ -639,16 +609,14 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 					}
 					ll_pos = PBSystemFunctions.Pos(ls_rtn,new PBString("<inspectionStarted>"),new PBInt(1));
 					ldt_inspectionStarted.SetNull();
-					PBBoolean boolGreater42 = ll_pos > new PBInt(0);
-					if (boolGreater42)
+					if (ll_pos > new PBInt(0))
 					{
 						ll_pos2 = PBSystemFunctions.Pos(ls_rtn,new PBString("</inspectionStarted>"),new PBInt(1));
 						// 19 is the length of "<inspectionStarted>".
 						ll_start_pos = ll_pos + new PBInt(19);
 						ll_length = ll_pos2 - ll_start_pos;
 						ls_response = PBSystemFunctions.Mid(ls_rtn,ll_start_pos,ll_length);
-						boolGreater42 = ls_response != new PBString("");
-						if (boolGreater42)
+						if (ls_response != new PBString(""))
 						{
 							// The value is read as characters 1-10 for the date and 12-19 for the
 							// time, skipping the separator at character 11; any fraction or zone
@@ -660,16 +628,14 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 					}
 					ll_pos = PBSystemFunctions.Pos(ls_rtn,new PBString("<expectedResponse>"),new PBInt(1));
 					ldt_expectedResponse.SetNull();
-					PBBoolean boolGreater43 = ll_pos > new PBInt(0);
-					if (boolGreater43)
+					if (ll_pos > new PBInt(0))
 					{
 						ll_pos2 = PBSystemFunctions.Pos(ls_rtn,new PBString("</expectedResponse>"),new PBInt(1));
 						// 18 is the length of "<expectedResponse>".
 						ll_start_pos = ll_pos + new PBInt(18);
 						ll_length = ll_pos2 - ll_start_pos;
 						ls_response = PBSystemFunctions.Mid(ls_rtn,ll_start_pos,ll_length);
-						boolGreater43 = ls_response != new PBString("");
-						if (boolGreater43)
+						if (ls_response != new PBString(""))
 						{
 							ls_task_date = PBSystemFunctions.Mid(ls_response,new PBInt(1),new PBInt(10));
 							ls_task_time = PBSystemFunctions.Mid(ls_response,new PBInt(12),new PBInt(8));
@@ -678,8 +644,7 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 					}
 					// Write-back only happens when a requestID tag was found, because ls_task_id
 					// is otherwise still its default.
-					PBBoolean boolAnd44 = ls_task_id != new PBString("");
-					if (boolAnd44)
+					if (ls_task_id != new PBString(""))
 					{
 						// Each of the two updates is committed or rolled back on its own, so the
 						// first one stays committed even if the second fails.
