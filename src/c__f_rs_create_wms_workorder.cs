@@ -58,7 +58,7 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 		PBString ls_inst = PBString.DefaultValue;
 		PBString ls_state2 = PBString.DefaultValue;
 		PBString ls_state1 = PBString.DefaultValue;
-		PBString ls_state = PBString.DefaultValue;
+		PBString ls_postcode_digit = PBString.DefaultValue;
 		PBString ls_gen_udf = PBString.DefaultValue;
 		PBString ls_req_udf = PBString.DefaultValue;
 		PBString ls_method = PBString.DefaultValue;
@@ -211,48 +211,48 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 			ls_address = c__f_global_replace.f_global_replace(ls_address,new PBString("\""),new PBString("&quot;"));
 			if (ls_address_struct.s_postcode != new PBString(""))
 			{
-				ls_state = new PBString("");
+				ls_postcode_digit = new PBString("");
 				// The state comes from the first postcode digit: 1 or 2 is NSW, 3 or 8 is VIC, 4
 				// or 9 is QLD, 5 is SA, 6 is WA, 7 is TAS. Any other first digit leaves ls_state1
 				// empty.
-				ls_state = PBSystemFunctions.Mid(ls_address_struct.s_postcode,new PBInt(1),new PBInt(1));
-				PBBoolean boolOr8 = ls_state == new PBString("1");
-				if (!(bool)boolOr8) boolOr8 = ls_state == new PBString("2");
+				ls_postcode_digit = PBSystemFunctions.Mid(ls_address_struct.s_postcode,new PBInt(1),new PBInt(1));
+				PBBoolean boolOr8 = ls_postcode_digit == new PBString("1");
+				if (!(bool)boolOr8) boolOr8 = ls_postcode_digit == new PBString("2");
 				if (boolOr8)
 				{
 					ls_state1 = new PBString("NSW");
 				}
 				else
 				{
-					PBBoolean boolOr10 = ls_state == new PBString("3");
-					if (!(bool)boolOr10) boolOr10 = ls_state == new PBString("8");
+					PBBoolean boolOr10 = ls_postcode_digit == new PBString("3");
+					if (!(bool)boolOr10) boolOr10 = ls_postcode_digit == new PBString("8");
 					if (boolOr10)
 					{
 						ls_state1 = new PBString("VIC");
 					}
 					else
 					{
-						PBBoolean boolOr12 = ls_state == new PBString("4");
-						if (!(bool)boolOr12) boolOr12 = ls_state == new PBString("9");
+						PBBoolean boolOr12 = ls_postcode_digit == new PBString("4");
+						if (!(bool)boolOr12) boolOr12 = ls_postcode_digit == new PBString("9");
 						if (boolOr12)
 						{
 							ls_state1 = new PBString("QLD");
 						}
 						else
 						{
-							if (ls_state == new PBString("5"))
+							if (ls_postcode_digit == new PBString("5"))
 							{
 								ls_state1 = new PBString("SA");
 							}
 							else
 							{
-								if (ls_state == new PBString("6"))
+								if (ls_postcode_digit == new PBString("6"))
 								{
 									ls_state1 = new PBString("WA");
 								}
 								else
 								{
-									if (ls_state == new PBString("7"))
+									if (ls_postcode_digit == new PBString("7"))
 									{
 										ls_state1 = new PBString("TAS");
 									}
@@ -265,19 +265,19 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 				// For example, "2605" first maps to NSW, then becomes ACT because 2605 lies in
 				// 2600-2619. Long("0260") gives 260, so a leading 0 is allowed for the 200-299 and
 				// 800-999 ranges.
-				if (ls_state == new PBString("0") & PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(200) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(299))
+				if (ls_postcode_digit == new PBString("0") & PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(200) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(299))
 				{
 					ls_state1 = new PBString("ACT");
 				}
 				else
 				{
-					if (ls_state == new PBString("0") & PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(800) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(999))
+					if (ls_postcode_digit == new PBString("0") & PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(800) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(999))
 					{
 						ls_state1 = new PBString("NT");
 					}
 					else
 					{
-						if (ls_state == new PBString("2") & ( PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(2600) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(2619) | PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(2900) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(2919) ))
+						if (ls_postcode_digit == new PBString("2") & ( PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(2600) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(2619) | PBSystemFunctions.Long(ls_address_struct.s_postcode) >= new PBInt(2900) & PBSystemFunctions.Long(ls_address_struct.s_postcode) <= new PBInt(2919) ))
 						{
 							ls_state1 = new PBString("ACT");
 						}
@@ -318,45 +318,45 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 			// ls_state2 for the customer address.
 			if (ls_address_struct1.s_postcode != new PBString(""))
 			{
-				ls_state = new PBString("");
-				ls_state = PBSystemFunctions.Mid(ls_address_struct1.s_postcode,new PBInt(1),new PBInt(1));
-				PBBoolean boolOr21 = ls_state == new PBString("1");
-				if (!(bool)boolOr21) boolOr21 = ls_state == new PBString("2");
+				ls_postcode_digit = new PBString("");
+				ls_postcode_digit = PBSystemFunctions.Mid(ls_address_struct1.s_postcode,new PBInt(1),new PBInt(1));
+				PBBoolean boolOr21 = ls_postcode_digit == new PBString("1");
+				if (!(bool)boolOr21) boolOr21 = ls_postcode_digit == new PBString("2");
 				if (boolOr21)
 				{
 					ls_state2 = new PBString("NSW");
 				}
 				else
 				{
-					PBBoolean boolOr23 = ls_state == new PBString("3");
-					if (!(bool)boolOr23) boolOr23 = ls_state == new PBString("8");
+					PBBoolean boolOr23 = ls_postcode_digit == new PBString("3");
+					if (!(bool)boolOr23) boolOr23 = ls_postcode_digit == new PBString("8");
 					if (boolOr23)
 					{
 						ls_state2 = new PBString("VIC");
 					}
 					else
 					{
-						PBBoolean boolOr25 = ls_state == new PBString("4");
-						if (!(bool)boolOr25) boolOr25 = ls_state == new PBString("9");
+						PBBoolean boolOr25 = ls_postcode_digit == new PBString("4");
+						if (!(bool)boolOr25) boolOr25 = ls_postcode_digit == new PBString("9");
 						if (boolOr25)
 						{
 							ls_state2 = new PBString("QLD");
 						}
 						else
 						{
-							if (ls_state == new PBString("5"))
+							if (ls_postcode_digit == new PBString("5"))
 							{
 								ls_state2 = new PBString("SA");
 							}
 							else
 							{
-								if (ls_state == new PBString("6"))
+								if (ls_postcode_digit == new PBString("6"))
 								{
 									ls_state2 = new PBString("WA");
 								}
 								else
 								{
-									if (ls_state == new PBString("7"))
+									if (ls_postcode_digit == new PBString("7"))
 									{
 										ls_state2 = new PBString("TAS");
 									}
@@ -365,19 +365,19 @@ public class c__f_rs_create_wms_workorder : PBFunction_Object
 						}
 					}
 				}
-				if (ls_state == new PBString("0") & PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(200) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(299))
+				if (ls_postcode_digit == new PBString("0") & PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(200) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(299))
 				{
 					ls_state2 = new PBString("ACT");
 				}
 				else
 				{
-					if (ls_state == new PBString("0") & PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(800) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(999))
+					if (ls_postcode_digit == new PBString("0") & PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(800) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(999))
 					{
 						ls_state2 = new PBString("NT");
 					}
 					else
 					{
-						if (ls_state == new PBString("2") & ( PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(2600) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(2619) | PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(2900) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(2919) ))
+						if (ls_postcode_digit == new PBString("2") & ( PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(2600) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(2619) | PBSystemFunctions.Long(ls_address_struct1.s_postcode) >= new PBInt(2900) & PBSystemFunctions.Long(ls_address_struct1.s_postcode) <= new PBInt(2919) ))
 						{
 							ls_state2 = new PBString("ACT");
 						}
