@@ -17,7 +17,7 @@ using System;
 		private PBLong of_new_name(PBLong a_name_id, PBString a_surname, PBString a_given, PBString a_initials, PBString a_title, PBString a_phone, PBString a_work, PBString a_mobile, PBString a_fax, PBString a_email, PBString a_company, PBLong a_name_ctr, PBString a_officer) {
 			#region Arguments
 			PBLong name_id = a_name_id;
-			PBLong lb_chk_value = PBLong.DefaultValue;
+			PBLong ll_found_name_id = PBLong.DefaultValue;
 			PBLong test_ctr = a_name_ctr;
 			PBLong li_id = PBLong.DefaultValue;
 			PBLong li_name_ctr = PBLong.DefaultValue;
@@ -69,13 +69,13 @@ using System;
 			if ((bool)(name_id == ll_zero)) {
 				// A nonzero result is taken as the id of an existing record that matches all the
 				// given fields, and the later steps treat it as such.
-				lb_chk_value = c__f_rs_chk_name_all.f_rs_chk_name_all(ls_surname, ls_given, ls_initials, ls_title, ls_phone, ls_work, ls_mobile, ls_fax, ls_email, ls_company);
+				ll_found_name_id = c__f_rs_chk_name_all.f_rs_chk_name_all(ls_surname, ls_given, ls_initials, ls_title, ls_phone, ls_work, ls_mobile, ls_fax, ls_email, ls_company);
 
 				// This second lookup runs only when the general check found nothing and the caller
 				// supplied a positive counter. It matches surname and given names without regard
 				// to case, plus the exact counter. Rows come in descending name_id order, so the
 				// single fetch takes the highest matching id.
-				if ((bool)(lb_chk_value == ll_zero & test_ctr > ll_zero)) {
+				if ((bool)(ll_found_name_id == ll_zero & test_ctr > ll_zero)) {
 					curs_name = new DBCursor("__DBVARPrefix_c1", new string[] {
 						"select name_id from sr_new_name    where upper (surname)= upper (",
 						")and upper (given_names)= upper (",
@@ -84,18 +84,18 @@ using System;
 						new IPBValue[] { ls_surname, ls_given, test_ctr },
 						c__traveller.GetCurrentApplication().sqlca);
 					PBSQL.Open(PBSession.CurrentSession.rtthis, curs_name);
-					IPBValue[] lv_fetch = new IPBValue[] { lb_chk_value };
+					IPBValue[] lv_fetch = new IPBValue[] { ll_found_name_id };
 					PBSQL.Fetch(PBSession.CurrentSession.rtthis, curs_name,
 						new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false) }, DBFetchDirection.Next),
 						new PBDataType[] { PBDataType.Long }, lv_fetch);
-					lb_chk_value = (PBLong)lv_fetch[0];
+					ll_found_name_id = (PBLong)lv_fetch[0];
 					PBSQL.Close(PBSession.CurrentSession.rtthis, curs_name);
 				}
 
 				// This is the last attempt before inserting, and it runs only when an officer code
 				// is present (not null or empty). Null inputs become empty strings so they compare
 				// equal to null columns that are normalised the same way inside the loop.
-				if ((bool)(lb_chk_value == ll_zero & !(PBSystemFunctions.IsNull((PBAny)a_officer) | a_officer == new PBString("")))) {
+				if ((bool)(ll_found_name_id == ll_zero & !(PBSystemFunctions.IsNull((PBAny)a_officer) | a_officer == new PBString("")))) {
 					if ((bool)PBSystemFunctions.IsNull((PBAny)ls_surname)) {
 						ls_surname = new PBString("");
 					}
@@ -190,7 +190,7 @@ using System;
 							// with null yields null, which counts as false, so a row with a
 							// missing phone could never match.
 							if ((bool)(ls_cur_surname == ls_surname & ls_cur_given == ls_given & ls_cur_phone == ls_phone & ls_cur_work == ls_work & ls_cur_mobile == ls_mobile & ls_cur_fax == ls_fax & ls_cur_email == ls_email & ls_cur_company == ls_company)) {
-								lb_chk_value = li_id;
+								ll_found_name_id = li_id;
 								break;
 							}
 						}
@@ -200,8 +200,8 @@ using System;
 
 				// A positive id from any of the lookups means the existing record is reused, and
 				// no new row is inserted.
-				if ((bool)(lb_chk_value > ll_zero)) {
-					name_id = lb_chk_value;
+				if ((bool)(ll_found_name_id > ll_zero)) {
+					name_id = ll_found_name_id;
 
 					IPBValue[] lv_ctr = new IPBValue[] { li_name_ctr };
 					PBSQL.Select(PBSession.CurrentSession.rtthis,
@@ -337,11 +337,11 @@ using System;
 				// record is left untouched. Only when both names agree are the other contact
 				// fields merged and audited below.
 				if ((bool)(PBSystemFunctions.Upper(ls_surname) != PBSystemFunctions.Upper(ls_db_surname) | PBSystemFunctions.Upper(ls_given) != PBSystemFunctions.Upper(ls_db_given))) {
-					lb_chk_value = c__f_rs_chk_name_all.f_rs_chk_name_all(ls_surname, ls_given, ls_initials, ls_title, ls_phone, ls_work, ls_mobile, ls_fax, ls_email, ls_company);
+					ll_found_name_id = c__f_rs_chk_name_all.f_rs_chk_name_all(ls_surname, ls_given, ls_initials, ls_title, ls_phone, ls_work, ls_mobile, ls_fax, ls_email, ls_company);
 					// A nonzero match moves the request to that record. Only its counter may be
 					// filled in; the officer is not changed on this path.
-					if ((bool)(lb_chk_value != ll_zero)) {
-						name_id = lb_chk_value;
+					if ((bool)(ll_found_name_id != ll_zero)) {
+						name_id = ll_found_name_id;
 
 						IPBValue[] lv_ctr = new IPBValue[] { li_name_ctr };
 						PBSQL.Select(PBSession.CurrentSession.rtthis,
