@@ -201,7 +201,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         c__st_rs_code_ret lrs_common_rs = (c__st_rs_code_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_code_ret));
         c__login_result lu_check = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
         c__request_udf_list_v5 ds_udf_list = (c__request_udf_list_v5)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_udf_list_v5));
-        PBUnboundedArray ll_v1_udf_list = new PBUnboundedArray(typeof(c__udf_details_v5));
+        PBUnboundedArray lstr_udf_list = new PBUnboundedArray(typeof(c__udf_details_v5));
         DBCursor c1 = null;
         DBCursor c2 = null;
         DBCursor c3 = null;
@@ -689,14 +689,14 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         if ((bool)(ll_action_id != ll_break))
                         {
                             ll_out++;
-                            c__udf_details_v5 lstr_group = (c__udf_details_v5)GetExtended(ll_v1_udf_list, ll_out);
+                            c__udf_details_v5 lstr_group = (c__udf_details_v5)GetExtended(lstr_udf_list, ll_out);
                             lstr_group.action_required = (PBString)Get(ls_action_reqd_arr, ll_idx);
                             lstr_group.udf_action_id = (PBLong)Get(ll_row_act_id, ll_idx);
                             // Field positions restart at 1 inside each new action group.
                             ll_act_udf = (PBLong)new PBInt(0);
                         }
                         ll_act_udf++;
-                        c__udf_details_v5 lstr_parent = (c__udf_details_v5)GetExtended(ll_v1_udf_list, ll_out);
+                        c__udf_details_v5 lstr_parent = (c__udf_details_v5)GetExtended(lstr_udf_list, ll_out);
                         c__udf_details lstr_act = (c__udf_details)GetExtended(lstr_parent.act_udfs, ll_act_udf);
                         lstr_act.udf_number = (PBLong)Get(ll_udf_number, ll_idx);
                         lstr_act.udf_order = (PBLong)Get(ll_udf_order, ll_idx);
@@ -720,7 +720,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     else
                     {
                         ll_out++;
-                        c__udf_details_v5 lstr_det = (c__udf_details_v5)GetExtended(ll_v1_udf_list, ll_out);
+                        c__udf_details_v5 lstr_det = (c__udf_details_v5)GetExtended(lstr_udf_list, ll_out);
                         lstr_det.udf_number = (PBLong)Get(ll_udf_number, ll_idx);
                         lstr_det.udf_order = (PBLong)Get(ll_udf_order, ll_idx);
                         lstr_det.udf_name = (PBString)Get(ls_udf_name_arr, ll_idx);
@@ -749,7 +749,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 // returned along with status -1 and a message.
                 if ((bool)(ll_row == (PBLong)new PBInt(0)))
                 {
-                    c__udf_details_v5 lstr_empty = (c__udf_details_v5)GetExtended(ll_v1_udf_list, (PBLong)new PBInt(1));
+                    c__udf_details_v5 lstr_empty = (c__udf_details_v5)GetExtended(lstr_udf_list, (PBLong)new PBInt(1));
                     lstr_empty.udf_number = (PBLong)new PBInt(0);
                     lstr_empty.udf_order = (PBLong)new PBInt(0);
                     lstr_empty.udf_name = new PBString("");
@@ -769,7 +769,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
                     ds_udf_list.ws_status = (PBLong)new PBInt(-1);
                     ds_udf_list.ws_message = new PBString("No Defined Fields");
                 }
-                ds_udf_list.udf_dets.AssignFrom(ll_v1_udf_list);
+                ds_udf_list.udf_dets.AssignFrom(lstr_udf_list);
             }
             else
             {
