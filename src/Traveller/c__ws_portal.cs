@@ -16,7 +16,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 	public virtual c__chat_log_list ws_get_chat_log(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, Sybase.PowerBuilder.PBString received_ind, Sybase.PowerBuilder.PBString from_officer_code) {
 		Sybase.PowerBuilder.PBLong rtn = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong i = Sybase.PowerBuilder.PBLong.DefaultValue;
-		Sybase.PowerBuilder.PBLong ls_status = Sybase.PowerBuilder.PBLong.DefaultValue;
+		Sybase.PowerBuilder.PBLong ll_status = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBString ls_Message = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString ls_user_type = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString ls_portal_id = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -28,8 +28,8 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 		Sybase.PowerBuilder.PBString ls_chat_status = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString login_to_officer = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString ls_from_officer_status = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBBoolean ls_validate = Sybase.PowerBuilder.PBBoolean.DefaultValue;
-		Sybase.PowerBuilder.PBDateTime ls_chat_date = Sybase.PowerBuilder.PBDateTime.DefaultValue;
+		Sybase.PowerBuilder.PBBoolean lb_validated = Sybase.PowerBuilder.PBBoolean.DefaultValue;
+		Sybase.PowerBuilder.PBDateTime ldt_chat_date = Sybase.PowerBuilder.PBDateTime.DefaultValue;
 		c__portal_login l_ret_dets = (c__portal_login)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
 		c__chat_log_list l_chat_log_list = (c__chat_log_list)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__chat_log_list));
 		Sybase.PowerBuilder.PBTransaction tr_1 = null;
@@ -38,15 +38,15 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 		// The login result is cloned, so the fields read below come from a copy of what
 		// f_portal_login returns.
 		l_ret_dets = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
-		ls_validate = l_ret_dets.s_validated;
-		ls_status = l_ret_dets.ws_status;
+		lb_validated = l_ret_dets.s_validated;
+		ll_status = l_ret_dets.ws_status;
 		ls_Message = l_ret_dets.ws_message;
 		ls_user_type = l_ret_dets.s_user_type;
 		ls_portal_id = l_ret_dets.s_portal_id;
 		// On a failed login, only the login's message and status are passed back to the caller.
-		if(ls_validate == new Sybase.PowerBuilder.PBBoolean(false)) {
+		if(lb_validated == new Sybase.PowerBuilder.PBBoolean(false)) {
 			l_chat_log_list.ws_message = ls_Message;
-			l_chat_log_list.ws_status = ls_status;
+			l_chat_log_list.ws_status = ll_status;
 		}
 		else {
 			// tr_1 copies the connection settings of sqlca, so updates go to the same database
@@ -104,7 +104,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 					// Fetches until sqlca reports a non-zero code, meaning no more rows or an
 					// error. Both cases end the loop the same way.
 					do {
-						Sybase.PowerBuilder.IPBValue[] luv_2 = new Sybase.PowerBuilder.IPBValue[] { ls_chat_guid, ls_from_officer, ls_to_officer, ls_chat_date, ls_chat_txt, ls_officer_name };
+						Sybase.PowerBuilder.IPBValue[] luv_2 = new Sybase.PowerBuilder.IPBValue[] { ls_chat_guid, ls_from_officer, ls_to_officer, ldt_chat_date, ls_chat_txt, ls_officer_name };
 						Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, csr_1, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { 
 							new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 							new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
@@ -116,7 +116,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 						ls_chat_guid = (Sybase.PowerBuilder.PBString)luv_2[0];
 						ls_from_officer = (Sybase.PowerBuilder.PBString)luv_2[1];
 						ls_to_officer = (Sybase.PowerBuilder.PBString)luv_2[2];
-						ls_chat_date = (Sybase.PowerBuilder.PBDateTime)luv_2[3];
+						ldt_chat_date = (Sybase.PowerBuilder.PBDateTime)luv_2[3];
 						ls_chat_txt = (Sybase.PowerBuilder.PBString)luv_2[4];
 						ls_officer_name = (Sybase.PowerBuilder.PBString)luv_2[5];
 						// Only a successful fetch adds a row. The fetch that ends the loop leaves
@@ -129,7 +129,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 							// successful fetch writes to element 3.
 							l_chat_log_list.chat_log_dets[l_chat_log_list.chat_log_dets.Extend((int)(i))].from_officer_code = ls_from_officer;
 							l_chat_log_list.chat_log_dets[l_chat_log_list.chat_log_dets.Extend((int)(i))].from_officer_name = ls_officer_name;
-							l_chat_log_list.chat_log_dets[l_chat_log_list.chat_log_dets.Extend((int)(i))].chat_datetime = ls_chat_date;
+							l_chat_log_list.chat_log_dets[l_chat_log_list.chat_log_dets.Extend((int)(i))].chat_datetime = ldt_chat_date;
 							l_chat_log_list.chat_log_dets[l_chat_log_list.chat_log_dets.Extend((int)(i))].chat_txt = ls_chat_txt;
 							// The read flag is written through tr_1, a second connection with its
 							// own commit scope. This leaves the cursor on sqlca open while each
@@ -195,7 +195,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 						}
 						Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, csr_2);
 						do {
-							Sybase.PowerBuilder.IPBValue[] luv_3 = new Sybase.PowerBuilder.IPBValue[] { ls_chat_guid, ls_from_officer, ls_to_officer, ls_chat_date, ls_chat_txt, ls_officer_name };
+							Sybase.PowerBuilder.IPBValue[] luv_3 = new Sybase.PowerBuilder.IPBValue[] { ls_chat_guid, ls_from_officer, ls_to_officer, ldt_chat_date, ls_chat_txt, ls_officer_name };
 							Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, csr_2, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { 
 								new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
 								new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), 
@@ -207,14 +207,14 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 							ls_chat_guid = (Sybase.PowerBuilder.PBString)luv_3[0];
 							ls_from_officer = (Sybase.PowerBuilder.PBString)luv_3[1];
 							ls_to_officer = (Sybase.PowerBuilder.PBString)luv_3[2];
-							ls_chat_date = (Sybase.PowerBuilder.PBDateTime)luv_3[3];
+							ldt_chat_date = (Sybase.PowerBuilder.PBDateTime)luv_3[3];
 							ls_chat_txt = (Sybase.PowerBuilder.PBString)luv_3[4];
 							ls_officer_name = (Sybase.PowerBuilder.PBString)luv_3[5];
 							if(c__traveller.GetCurrentApplication().sqlca.SQLCode == new Sybase.PowerBuilder.PBInt(0)) {
 								i = i + new Sybase.PowerBuilder.PBInt(1);
 								l_chat_log_list.chat_log_dets[l_chat_log_list.chat_log_dets.Extend((int)(i))].from_officer_code = ls_from_officer;
 								l_chat_log_list.chat_log_dets[l_chat_log_list.chat_log_dets.Extend((int)(i))].from_officer_name = ls_officer_name;
-								l_chat_log_list.chat_log_dets[l_chat_log_list.chat_log_dets.Extend((int)(i))].chat_datetime = ls_chat_date;
+								l_chat_log_list.chat_log_dets[l_chat_log_list.chat_log_dets.Extend((int)(i))].chat_datetime = ldt_chat_date;
 								l_chat_log_list.chat_log_dets[l_chat_log_list.chat_log_dets.Extend((int)(i))].chat_txt = ls_chat_txt;
 								// A message is "Sent" when the caller is the sender and "Received"
 								// when the caller is the recipient. If neither matches, the status
@@ -271,24 +271,24 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject {
 	/// </summary>
 	[Sybase.PowerBuilder.PBFunctionAttribute("ws_community_dir_srch", Sybase.PowerBuilder.PBModifier.Public, Sybase.PowerBuilder.PBFunctionType.Function)]
 	public virtual c__com_directory_srch_list ws_community_dir_srch(Sybase.PowerBuilder.PBString user_id, Sybase.PowerBuilder.PBString password, c__com_directory_srch_input srch_param) {
-		Sybase.PowerBuilder.PBLong ls_status = Sybase.PowerBuilder.PBLong.DefaultValue;
+		Sybase.PowerBuilder.PBLong ll_status = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBLong l_pos = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.PBString ls_Message = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString ls_user_type = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString ls_portal_id = Sybase.PowerBuilder.PBString.DefaultValue;
-		Sybase.PowerBuilder.PBBoolean ls_validate = Sybase.PowerBuilder.PBBoolean.DefaultValue;
+		Sybase.PowerBuilder.PBBoolean lb_validated = Sybase.PowerBuilder.PBBoolean.DefaultValue;
 		c__portal_login l_ret_dets = (c__portal_login)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__portal_login));
 		c__com_directory_srch_list l_directory_srch_list = (c__com_directory_srch_list)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__com_directory_srch_list));
 		c__nvo_community_directory nvo_1 = null;
 		l_ret_dets = Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_portal_login.f_portal_login(user_id, password));
-		ls_validate = l_ret_dets.s_validated;
-		ls_status = l_ret_dets.ws_status;
+		lb_validated = l_ret_dets.s_validated;
+		ll_status = l_ret_dets.ws_status;
 		ls_Message = l_ret_dets.ws_message;
 		ls_user_type = l_ret_dets.s_user_type;
 		ls_portal_id = l_ret_dets.s_portal_id;
-		if(ls_validate == new Sybase.PowerBuilder.PBBoolean(false)) {
+		if(lb_validated == new Sybase.PowerBuilder.PBBoolean(false)) {
 			l_directory_srch_list.ws_message = ls_Message;
-			l_directory_srch_list.ws_status = ls_status;
+			l_directory_srch_list.ws_status = ll_status;
 		}
 		else {
 			nvo_1 = (c__nvo_community_directory)CreateInstance(typeof(c__nvo_community_directory));
