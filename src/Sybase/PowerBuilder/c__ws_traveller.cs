@@ -9,10 +9,10 @@ using Sybase.PowerBuilder.Web;
 		[PBFunctionAttribute("ws_message_received", PBModifier.Public, PBFunctionType.Function)]
 		public virtual c__message_list ws_message_received(PBString user_id, PBString password, PBString archived)
 		{
-			PBLong ls_status = PBLong.DefaultValue;
+			PBLong ll_status = PBLong.DefaultValue;
 			PBLong li_count = PBLong.DefaultValue;
-			PBLong ls_message_id = PBLong.DefaultValue;
-			PBLong ls_request_id = PBLong.DefaultValue;
+			PBLong ll_message_id = PBLong.DefaultValue;
+			PBLong ll_request_id = PBLong.DefaultValue;
 			PBLong li_db_error = PBLong.DefaultValue;
 			PBString ls_responsible = PBString.DefaultValue;
 			PBString ls_sqlstmt = PBString.DefaultValue;
@@ -28,7 +28,7 @@ using Sybase.PowerBuilder.Web;
 			PBString ls_message = PBString.DefaultValue;
 			PBString ls_read_ind = PBString.DefaultValue;
 			PBDateTime ldt_sent_time = PBDateTime.DefaultValue;
-			PBBoolean ls_validated = PBBoolean.DefaultValue;
+			PBBoolean lb_validated = PBBoolean.DefaultValue;
 			PBTransaction temp_trans = null;
 			c__login_result lr_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 			c__message_list lr_message_list = (c__message_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__message_list));
@@ -36,15 +36,15 @@ using Sybase.PowerBuilder.Web;
 			// The login result is cloned, so later changes to lr_login_result cannot affect the
 			// object that f_check_login returned.
 			lr_login_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
-			ls_validated = lr_login_result.validated;
-			ls_status = lr_login_result.ws_status;
+			lb_validated = lr_login_result.validated;
+			ll_status = lr_login_result.ws_status;
 			ls_message = lr_login_result.ws_message;
 			// On a failed login, only the status and message are copied. The returned list then
 			// holds no message rows and no database work is done.
-			if ((bool)(ls_validated == new PBBoolean(false)))
+			if ((bool)(lb_validated == new PBBoolean(false)))
 			{
 				lr_message_list.ws_message = ls_message;
-				lr_message_list.ws_status = ls_status;
+				lr_message_list.ws_status = ll_status;
 			}
 			else
 			{
@@ -96,11 +96,11 @@ using Sybase.PowerBuilder.Web;
 					// The order here must match the column order of the SELECT built above. The
 					// seventh column, message_type, lands in ls_message_details, which is never
 					// copied into the result.
-					IPBValue[] temp_FetchValues = new IPBValue[] { ls_message_id, ls_sent_to_responsible_code, ls_request_id, ls_message_txt, ls_message_subject, ls_sent_by_responsible_code, ls_message_details, ldt_sent_time, ls_read_ind };
+					IPBValue[] temp_FetchValues = new IPBValue[] { ll_message_id, ls_sent_to_responsible_code, ll_request_id, ls_message_txt, ls_message_subject, ls_sent_by_responsible_code, ls_message_details, ldt_sent_time, ls_read_ind };
 					PBSQL.Fetch(PBSession.CurrentSession.rtthis, mycursor, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[] { PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.String }, temp_FetchValues);
-					ls_message_id = ((PBLong)(temp_FetchValues[0]));
+					ll_message_id = ((PBLong)(temp_FetchValues[0]));
 					ls_sent_to_responsible_code = ((PBString)(temp_FetchValues[1]));
-					ls_request_id = ((PBLong)(temp_FetchValues[2]));
+					ll_request_id = ((PBLong)(temp_FetchValues[2]));
 					ls_message_txt = ((PBString)(temp_FetchValues[3]));
 					ls_message_subject = ((PBString)(temp_FetchValues[4]));
 					ls_sent_by_responsible_code = ((PBString)(temp_FetchValues[5]));
@@ -113,8 +113,8 @@ using Sybase.PowerBuilder.Web;
 						// Extend(li_count) grows the 1-based array to li_count entries and returns
 						// that index. For the third fetched row, li_count is 3, so every field
 						// below goes into element 3.
-						lr_message_list.message_dets[lr_message_list.message_dets.Extend((int)(li_count))].message_id = ls_message_id;
-						lr_message_list.message_dets[lr_message_list.message_dets.Extend((int)(li_count))].request_id = ls_request_id;
+						lr_message_list.message_dets[lr_message_list.message_dets.Extend((int)(li_count))].message_id = ll_message_id;
+						lr_message_list.message_dets[lr_message_list.message_dets.Extend((int)(li_count))].request_id = ll_request_id;
 						lr_message_list.message_dets[lr_message_list.message_dets.Extend((int)(li_count))].message_txt = ls_message_txt;
 						lr_message_list.message_dets[lr_message_list.message_dets.Extend((int)(li_count))].message_subject = ls_message_subject;
 						lr_message_list.message_dets[lr_message_list.message_dets.Extend((int)(li_count))].message_date = ldt_sent_time;
