@@ -40,10 +40,10 @@ public partial class c__ws_traveller : PBNonVisualObject
 		PBDateTime ldt_old_set_date;
 		PBDateTime ldt_old_from_date;
 		PBDateTime ldt_old_to_date;
-		PBBoolean ll_validated;
-		PBBoolean ll_change_ind_text;
-		PBBoolean ll_change_ind_date;
-		PBBoolean ll_change_ind_other;
+		PBBoolean lb_validated;
+		PBBoolean lb_change_ind_text;
+		PBBoolean lb_change_ind_date;
+		PBBoolean lb_change_ind_other;
 		c__login_result lnv_login;
 		c__ws_result lst_results;
 		c__st_rs_event_ret lst_rs_event_ret;
@@ -73,10 +73,10 @@ public partial class c__ws_traveller : PBNonVisualObject
 		ldt_old_set_date = PBDateTime.DefaultValue;
 		ldt_old_from_date = PBDateTime.DefaultValue;
 		ldt_old_to_date = PBDateTime.DefaultValue;
-		ll_validated = PBBoolean.DefaultValue;
-		ll_change_ind_text = PBBoolean.DefaultValue;
-		ll_change_ind_date = PBBoolean.DefaultValue;
-		ll_change_ind_other = PBBoolean.DefaultValue;
+		lb_validated = PBBoolean.DefaultValue;
+		lb_change_ind_text = PBBoolean.DefaultValue;
+		lb_change_ind_date = PBBoolean.DefaultValue;
+		lb_change_ind_other = PBBoolean.DefaultValue;
 		lnv_login = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
 		lst_results = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
 		lst_rs_event_ret = (c__st_rs_event_ret)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_event_ret));
@@ -86,10 +86,10 @@ public partial class c__ws_traveller : PBNonVisualObject
 		lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 		// Login is checked before anything else; its status and message are kept so a failed login
 		// returns them unchanged.
-		ll_validated = lnv_login.validated;
+		lb_validated = lnv_login.validated;
 		ll_temp = lnv_login.ws_status;
 		ls_temp = lnv_login.ws_message;
-		if (ll_validated == false)
+		if (lb_validated == false)
 		{
 			lst_results.ws_status = ll_temp;
 			lst_results.ws_message = ls_temp;
@@ -375,10 +375,10 @@ public partial class c__ws_traveller : PBNonVisualObject
 		// reported in the set date and set time audit entries.
 		ldt_set_date = PBSystemFunctions.DateTime(PBSystemFunctions.Today());
 		ldt_set_time = PBSystemFunctions.DateTime(PBSystemFunctions.Today(), PBSystemFunctions.Now());
-		// ll_change_ind_other is never set in this method, so only a text change leads to the
+		// lb_change_ind_other is never set in this method, so only a text change leads to the
 		// event and audit block below.
-		ll_change_ind_text = false;
-		ll_change_ind_date = false;
+		lb_change_ind_text = false;
+		lb_change_ind_date = false;
 		if (whole_street == "Y")
 		{
 		lv_values = new IPBValue[] { ls_street_name, ls_type_name, ls_locality_name };
@@ -450,13 +450,13 @@ public partial class c__ws_traveller : PBNonVisualObject
 		if (PBSystemFunctions.Upper(ls_note_text) != PBSystemFunctions.Upper(comments))
 		{
 		c__f_rs_set_addr_text.f_rs_set_addr_text(note_id, comments);
-		ll_change_ind_text = true;
+		lb_change_ind_text = true;
 		}
 		// Dates are compared at minute precision through formatted strings, so a difference in
 		// seconds alone does not count as a change.
 		if (PBSystemFunctions.String(ldt_old_from_date, "dd-mm-yyyy hh:mm") != PBSystemFunctions.String(from_datetime, "dd-mm-yyyy hh:mm"))
 		{
-		ll_change_ind_date = true;
+		lb_change_ind_date = true;
 		// Unlike the add path, the date-only values here come from DateTime(Date(...)) without an
 		// explicit midnight time.
 		ldt_from_date = PBSystemFunctions.DateTime(PBSystemFunctions.Date(from_datetime));
@@ -471,7 +471,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		}
 		if (PBSystemFunctions.String(ldt_old_to_date, "dd-mm-yyyy hh:mm") != PBSystemFunctions.String(to_datetime, "dd-mm-yyyy hh:mm"))
 		{
-		ll_change_ind_date = true;
+		lb_change_ind_date = true;
 		ldt_to_date = PBSystemFunctions.DateTime(PBSystemFunctions.Date(to_datetime));
 		ldt_to_time = to_datetime;
 		}
@@ -483,7 +483,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		// The row, with the new officer and set time, is updated only when a from or to date
 		// changed. A text-only change leaves the officer and set columns untouched, even though
 		// the audit entries still report them.
-		if (ll_change_ind_date == true)
+		if (lb_change_ind_date == true)
 		{
 		c__traveller.GetCurrentApplication().sqlca.AutoCommit = false;
 		if (whole_street == "Y")
@@ -511,7 +511,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		ls_sql_errtext = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 		// The date flag is cleared on failure so that date changes are not audited for an update
 		// that was rolled back.
-		ll_change_ind_date = false;
+		lb_change_ind_date = false;
 		PBSQL.Rollback(lnv_session.rtthis, c__traveller.GetCurrentApplication().sqlca);
 		lst_results.ws_status = -1;
 		lst_results.ws_message = "Error updating address note. SQL Error: " + ls_sql_errtext;
@@ -519,7 +519,7 @@ public partial class c__ws_traveller : PBNonVisualObject
 		}
 		// Events and audits for modify are triggered only by a text change. A date change without
 		// a text change updates the row but writes no event or audit.
-		if (ll_change_ind_text == true || ll_change_ind_other == true)
+		if (lb_change_ind_text == true || lb_change_ind_other == true)
 		{
 		lst_rs_event_ret.s_key_id.AssignFrom((PBDecimal)address_id);
 		lst_rs_event_ret.s_class = "P";
@@ -527,11 +527,11 @@ public partial class c__ws_traveller : PBNonVisualObject
 		lst_rs_event_ret.s_desc = "Note Changed";
 		lst_rs_event_ret.s_officer = ls_responsible_code;
 		c__f_rs_set_event_entry.f_rs_set_event_entry(lst_rs_event_ret);
-		if (ll_change_ind_text == true)
+		if (lb_change_ind_text == true)
 		{
 		c__f_rs_write_audit_entry.f_rs_write_audit_entry(ref user_id, "ADDRESS", "NOTE", "Note Details", "M", PBSystemFunctions.String(address_id), ls_note_text, comments);
 		}
-		if (ll_change_ind_date == true)
+		if (lb_change_ind_date == true)
 		{
 		// The day part and the clock part are audited as separate entries, so changing only the
 		// time writes only the time entry. For example, a change from 05-03-2024 09:00 to
