@@ -18,7 +18,7 @@ Sybase.PowerBuilder.PBString l_reassign_type = Sybase.PowerBuilder.PBString.Defa
 Sybase.PowerBuilder.PBString l_reassign_code = Sybase.PowerBuilder.PBString.DefaultValue;
 Sybase.PowerBuilder.PBString l_old_responsible = Sybase.PowerBuilder.PBString.DefaultValue;
 Sybase.PowerBuilder.PBString l_new_responsible = Sybase.PowerBuilder.PBString.DefaultValue;
-Sybase.PowerBuilder.PBBoolean ll_responsible = Sybase.PowerBuilder.PBBoolean.DefaultValue;
+Sybase.PowerBuilder.PBBoolean lb_responsible = Sybase.PowerBuilder.PBBoolean.DefaultValue;
 is_new_resp = new Sybase.PowerBuilder.PBString("");
 l_request_id = request_id;
 l_action_id = action_id;
@@ -63,19 +63,19 @@ if ((bool)(c__traveller.GetCurrentApplication ().sqlca.SQLCode != new Sybase.Pow
 {
 return is_new_resp;
 }
-ll_responsible = new Sybase.PowerBuilder.PBBoolean(false);
+lb_responsible = new Sybase.PowerBuilder.PBBoolean(false);
 if ((bool)(l_reassign_type == new Sybase.PowerBuilder.PBString("A")))
 {
-ll_responsible = new Sybase.PowerBuilder.PBBoolean(true);
+lb_responsible = new Sybase.PowerBuilder.PBBoolean(true);
 }
 // Scope "P" applies only when the calling officer is the rule's old responsible person, while
 // scope "A" applies to every officer.
 if ((bool)(l_reassign_type == new Sybase.PowerBuilder.PBString("P") & officer_code == l_old_responsible))
 {
-ll_responsible = new Sybase.PowerBuilder.PBBoolean(true);
+lb_responsible = new Sybase.PowerBuilder.PBBoolean(true);
 }
 // A rule type other than "A" or "P" never reassigns.
-if ((bool)(ll_responsible == new Sybase.PowerBuilder.PBBoolean(false)))
+if ((bool)(lb_responsible == new Sybase.PowerBuilder.PBBoolean(false)))
 {
 return is_new_resp;
 }
