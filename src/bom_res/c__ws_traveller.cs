@@ -313,7 +313,7 @@ using Sybase.PowerBuilder.DB;
 			PBDate    today;
 			PBTime    ltime;
 			PBTime    new_time;
-			PBDateTime ls_datetime;
+			PBDateTime ldt_today;
 			PBDateTime ldt_doc_dttm;
 			IPBValue[] lv_select_into;
 			c__login_result l_login_result = (c__login_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
@@ -349,7 +349,7 @@ using Sybase.PowerBuilder.DB;
 				new_time = ltime;
 				// note_date takes a date-only DateTime value. note_time takes today combined with
 				// the computed time.
-				ls_datetime = PBSystemFunctions.DateTime(today);
+				ldt_today = PBSystemFunctions.DateTime(today);
 				ldt_doc_dttm = PBSystemFunctions.DateTime(today, ltime);
 				// action_id is always 0 for these rows.
 				ll_max_note_id = new PBInt(0);
@@ -384,14 +384,14 @@ using Sybase.PowerBuilder.DB;
 								"  VALUES (",",   ",",   'TRAVELLER',   ",",   ",",   ",",   ",",   ",")"}, new IPBValue[]{
 							request_id,
 							ll_max_note_id,
-							ls_datetime,
+							ldt_today,
 							ldt_doc_dttm,
 							ls_desc,
 							ls_doc_name,
 							lstr_dms_filename}), new IPBValue[]{
 							request_id,
 							ll_max_note_id,
-							ls_datetime,
+							ldt_today,
 							ldt_doc_dttm,
 							ls_desc,
 							ls_doc_name,
