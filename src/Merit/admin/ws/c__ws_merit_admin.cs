@@ -51,11 +51,10 @@
 				global::Sybase.PowerBuilder.IPBValue[] _iv1=new global::Sybase.PowerBuilder.IPBValue[] {user_id};
 				_stmt1 = new global::Sybase.PowerBuilder.DB.DBStatement(new global::Sybase.PowerBuilder.DB.DBStatement(_obj1,_iv1), _nm1);
 				global::Sybase.PowerBuilder.IPBValue[] _o_4=new global::Sybase.PowerBuilder.IPBValue[] {user_id};
-				global::Sybase.PowerBuilder.IPBValue[] _i_4=_o_s_responsible_code;
 				global::Sybase.PowerBuilder.PBDataType[] _rd4=new global::Sybase.PowerBuilder.PBDataType[] {global::Sybase.PowerBuilder.PBDataType.String};
 				// If no row matches, s_responsible_code keeps its default value. The read-count
 				// queries below then run with that value.
-				global::Sybase.PowerBuilder.DB.PBSQL.Select(_rt1,_stmt1,_o_4,_i_4,_rd4,c__traveller.GetCurrentApplication().sqlca);
+				global::Sybase.PowerBuilder.DB.PBSQL.Select(_rt1,_stmt1,_o_4,_o_s_responsible_code,_rd4,c__traveller.GetCurrentApplication().sqlca);
 				// The Select writes its result into the array, not the local variable, so it must
 				// be copied back before use.
 				s_responsible_code = (global::Sybase.PowerBuilder.PBString)_o_s_responsible_code[0];
@@ -112,9 +111,8 @@
 					global::Sybase.PowerBuilder.IPBValue[] _iv2=new global::Sybase.PowerBuilder.IPBValue[] {s_responsible_code, s_service_code_in};
 					_stmt2 = new global::Sybase.PowerBuilder.DB.DBStatement(new global::Sybase.PowerBuilder.DB.DBStatement(_obj2,_iv2), _nm2);
 					global::Sybase.PowerBuilder.IPBValue[] _o_3=new global::Sybase.PowerBuilder.IPBValue[] {s_responsible_code, s_service_code_in};
-					global::Sybase.PowerBuilder.IPBValue[] _i_3=_o_ll_occurrence;
 					global::Sybase.PowerBuilder.PBDataType[] _rd3=new global::Sybase.PowerBuilder.PBDataType[] {global::Sybase.PowerBuilder.PBDataType.Long};
-					global::Sybase.PowerBuilder.DB.PBSQL.Select(_rt2,_stmt2,_o_3,_i_3,_rd3,c__traveller.GetCurrentApplication().sqlca);
+					global::Sybase.PowerBuilder.DB.PBSQL.Select(_rt2,_stmt2,_o_3,_o_ll_occurrence,_rd3,c__traveller.GetCurrentApplication().sqlca);
 					ll_occurrence = (global::Sybase.PowerBuilder.PBLong)_o_ll_occurrence[0];
 					// Any count above zero means the person has read this note, so duplicate rows
 					// in sr_read_help still give "Y".
@@ -170,9 +168,8 @@
 					global::Sybase.PowerBuilder.IPBValue[] _iv3=new global::Sybase.PowerBuilder.IPBValue[] {s_responsible_code, s_service_code_in, s_request_code_in};
 					_stmt3 = new global::Sybase.PowerBuilder.DB.DBStatement(new global::Sybase.PowerBuilder.DB.DBStatement(_obj3,_iv3), _nm3);
 					global::Sybase.PowerBuilder.IPBValue[] _o_2=new global::Sybase.PowerBuilder.IPBValue[] {s_responsible_code, s_service_code_in, s_request_code_in};
-					global::Sybase.PowerBuilder.IPBValue[] _i_2=_o_ll_occurrence_0;
 					global::Sybase.PowerBuilder.PBDataType[] _rd2=new global::Sybase.PowerBuilder.PBDataType[] {global::Sybase.PowerBuilder.PBDataType.Long};
-					global::Sybase.PowerBuilder.DB.PBSQL.Select(_rt3,_stmt3,_o_2,_i_2,_rd2,c__traveller.GetCurrentApplication().sqlca);
+					global::Sybase.PowerBuilder.DB.PBSQL.Select(_rt3,_stmt3,_o_2,_o_ll_occurrence_0,_rd2,c__traveller.GetCurrentApplication().sqlca);
 					ll_occurrence = (global::Sybase.PowerBuilder.PBLong)_o_ll_occurrence_0[0];
 					if((global::Sybase.PowerBuilder.PBLong)0 == ll_occurrence)
 					{
@@ -231,9 +228,8 @@
 						global::Sybase.PowerBuilder.IPBValue[] _iv4=new global::Sybase.PowerBuilder.IPBValue[] {s_responsible_code, s_service_code_in, s_request_code_in, s_function_code_in};
 						_stmt4 = new global::Sybase.PowerBuilder.DB.DBStatement(new global::Sybase.PowerBuilder.DB.DBStatement(_obj4,_iv4), _nm4);
 						global::Sybase.PowerBuilder.IPBValue[] _o_1=new global::Sybase.PowerBuilder.IPBValue[] {s_responsible_code, s_service_code_in, s_request_code_in, s_function_code_in};
-						global::Sybase.PowerBuilder.IPBValue[] _i_1=_o_ll_occurrence_1;
 						global::Sybase.PowerBuilder.PBDataType[] _rd1=new global::Sybase.PowerBuilder.PBDataType[] {global::Sybase.PowerBuilder.PBDataType.Long};
-						global::Sybase.PowerBuilder.DB.PBSQL.Select(_rt4,_stmt4,_o_1,_i_1,_rd1,c__traveller.GetCurrentApplication().sqlca);
+						global::Sybase.PowerBuilder.DB.PBSQL.Select(_rt4,_stmt4,_o_1,_o_ll_occurrence_1,_rd1,c__traveller.GetCurrentApplication().sqlca);
 						ll_occurrence = (global::Sybase.PowerBuilder.PBLong)_o_ll_occurrence_1[0];
 						if((global::Sybase.PowerBuilder.PBLong)0 == ll_occurrence)
 						{
