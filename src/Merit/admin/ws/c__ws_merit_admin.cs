@@ -20,7 +20,7 @@
 			global::Sybase.PowerBuilder.PBString s_service_code_in = global::Sybase.PowerBuilder.PBString.DefaultValue;
 			global::Sybase.PowerBuilder.PBString s_text = global::Sybase.PowerBuilder.PBString.DefaultValue;
 			global::Sybase.PowerBuilder.PBBoolean i_login_ok = global::Sybase.PowerBuilder.PBBoolean.DefaultValue;
-			global::Sybase.PowerBuilder.PBBoolean ls_no_help_available = global::Sybase.PowerBuilder.PBBoolean.DefaultValue;
+			global::Sybase.PowerBuilder.PBBoolean lb_no_help_available = global::Sybase.PowerBuilder.PBBoolean.DefaultValue;
 			string[] _obj1, _obj2, _obj3, _obj4;
 			c__help_notes_v5 ls_help_notes = (c__help_notes_v5)((global::Sybase.PowerBuilder.IPBSession)global::Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__help_notes_v5));
 			c__login_result ls_login_result = (c__login_result)((global::Sybase.PowerBuilder.IPBSession)global::Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__login_result));
@@ -61,7 +61,7 @@
 				s_service_code_in = service_code;
 				s_request_code_in = request_code;
 				s_function_code_in = function_code;
-				ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(false);
+				lb_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(false);
 				// Service-level help is looked up with "ALL" for both request and function. The
 				// read-count query below uses the same 'ALL' literals, so the two must stay in
 				// step.
@@ -81,18 +81,18 @@
 				// text, so only then is the document name checked as a fallback.
 				if(global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_text) != (global::Sybase.PowerBuilder.PBString)"")
 				{
-					ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
+					lb_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
 				}
-				if((global::Sybase.PowerBuilder.PBBoolean)false == ls_no_help_available)
+				if((global::Sybase.PowerBuilder.PBBoolean)false == lb_no_help_available)
 				{
 					if(global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_doc_name) != (global::Sybase.PowerBuilder.PBString)"")
 					{
-						ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
+						lb_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
 					}
 				}
 				// When no help text and no document name exist, serv_help_text, serv_help_url and
 				// serv_read_ind stay at their defaults, and no read lookup is run.
-				if((global::Sybase.PowerBuilder.PBBoolean)true == ls_no_help_available)
+				if((global::Sybase.PowerBuilder.PBBoolean)true == lb_no_help_available)
 				{
 					// The raw s_help_text is encoded here, not the null-normalised s_text. A help
 					// entry with only a document name therefore passes a null or empty value to
@@ -129,7 +129,7 @@
 				// carries into the request-level checks.
 				s_text = new global::Sybase.PowerBuilder.PBString("");
 				s_doc_name = new global::Sybase.PowerBuilder.PBString("");
-				ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(false);
+				lb_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(false);
 				// Request-level help keeps function as "ALL". It pairs with the 'ALL'
 				// function_code literal in the count query below.
 				ls_help_ret = global::Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_get_help_text.f_rs_get_help_text(s_service_code_in, s_request_code_in, new global::Sybase.PowerBuilder.PBString("ALL")));
@@ -145,16 +145,16 @@
 				}
 				if(global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_text) != (global::Sybase.PowerBuilder.PBString)"")
 				{
-					ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
+					lb_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
 				}
-				if((global::Sybase.PowerBuilder.PBBoolean)false == ls_no_help_available)
+				if((global::Sybase.PowerBuilder.PBBoolean)false == lb_no_help_available)
 				{
 					if(global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_doc_name) != (global::Sybase.PowerBuilder.PBString)"")
 					{
-						ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
+						lb_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
 					}
 				}
-				if((global::Sybase.PowerBuilder.PBBoolean)true == ls_no_help_available)
+				if((global::Sybase.PowerBuilder.PBBoolean)true == lb_no_help_available)
 				{
 					ls_help_notes.req_help_text = c__f_encode_base64_string.f_encode_base64_string(ls_help_ret.s_help_text);
 					ls_help_notes.req_help_url = ls_help_ret.s_doc_name;
@@ -187,7 +187,7 @@
 				{
 					s_text = new global::Sybase.PowerBuilder.PBString("");
 					s_doc_name = new global::Sybase.PowerBuilder.PBString("");
-					ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(false);
+					lb_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(false);
 					// All three codes are passed through unchanged, so this level looks up only an
 					// exact function match.
 					ls_help_ret = global::Sybase.PowerBuilder.PBSystemFunctions.PBClone(c__f_rs_get_help_text.f_rs_get_help_text(s_service_code_in, s_request_code_in, s_function_code_in));
@@ -203,16 +203,16 @@
 					}
 					if(global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_text) != (global::Sybase.PowerBuilder.PBString)"")
 					{
-						ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
+						lb_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
 					}
-					if((global::Sybase.PowerBuilder.PBBoolean)false == ls_no_help_available)
+					if((global::Sybase.PowerBuilder.PBBoolean)false == lb_no_help_available)
 					{
 						if(global::Sybase.PowerBuilder.PBSystemFunctions.Trim(s_doc_name) != (global::Sybase.PowerBuilder.PBString)"")
 						{
-							ls_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
+							lb_no_help_available = new global::Sybase.PowerBuilder.PBBoolean(true);
 						}
 					}
-					if((global::Sybase.PowerBuilder.PBBoolean)true == ls_no_help_available)
+					if((global::Sybase.PowerBuilder.PBBoolean)true == lb_no_help_available)
 					{
 						// Function-level text is base64-encoded in the same way as the service and
 						// request levels, so callers decode all three alike.
