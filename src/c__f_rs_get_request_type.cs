@@ -17,8 +17,8 @@ public class c__f_rs_get_request_type: PBFunction_Object
 	{
 		#region Locals
 
-		PBLong sqlc_af_rs_get_request_type_1 = new PBLong();
-		PBString r_st__f_name = new PBString();
+		PBLong ll_sqlcode = new PBLong();
+		PBString ls_request_name = new PBString();
 		PBString requesttype = new PBString();
 		
 		#endregion
@@ -46,7 +46,7 @@ public class c__f_rs_get_request_type: PBFunction_Object
 
 				Sybase.PowerBuilder.IPBValue[] values = new Sybase.PowerBuilder.IPBValue[] 
 				{ 
-					r_st__f_name
+					ls_request_name
 				};
 				nint thisPtr_sqlc_af_rs_get_request_type_1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
 				Sybase.PowerBuilder.DB.DBStatement sqlc_af_rs_get_request_type_1_Statement
@@ -61,22 +61,21 @@ public class c__f_rs_get_request_type: PBFunction_Object
 				{ 
 					r_a_service, r_a_request
 				};
-				Sybase.PowerBuilder.IPBValue[] parms = values;
 				Sybase.PowerBuilder.PBDataType[] outputTypes = new Sybase.PowerBuilder.PBDataType[] { 
 					Sybase.PowerBuilder.PBDataType.String};
-				Sybase.PowerBuilder.DB.PBSQL.Select(thisPtr_sqlc_af_rs_get_request_type_1, sqlc_af_rs_get_request_type_1_Statement, variables, parms, outputTypes, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(thisPtr_sqlc_af_rs_get_request_type_1, sqlc_af_rs_get_request_type_1_Statement, variables, values, outputTypes, c__traveller.GetCurrentApplication().sqlca);
 
 				// The select writes its single column into the values array, so the result is read
 				// back from the array and not from the local it was built from.
-				r_st__f_name = (PBString)values[0];
+				ls_request_name = (PBString)values[0];
 
-				sqlc_af_rs_get_request_type_1 = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+				ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			}
 			// Only SQLCode 0 takes the stored name. Any other code, whether no row or an error,
 			// falls back to the request code.
-			if ((bool) (sqlc_af_rs_get_request_type_1 == new PBLong(0)))
+			if ((bool) (ll_sqlcode == new PBLong(0)))
 		{
-			requesttype = PBSystemFunctions.Trim(r_st__f_name);
+			requesttype = PBSystemFunctions.Trim(ls_request_name);
 		}
 		else
 		{
