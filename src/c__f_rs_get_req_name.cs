@@ -17,7 +17,7 @@ public class c__f_rs_get_req_name: PBFunction_Object
 	{
 		#region Locals
 
-		PBLong sqlc_af_rs_get_req_name_1 = new PBLong();
+		PBLong ll_sqlcode = new PBLong();
 		PBLong v_name_id = new PBLong();
 		PBLong v_req_id = new PBLong();
 		PBString requestname = new PBString();
@@ -56,10 +56,9 @@ public class c__f_rs_get_req_name: PBFunction_Object
 				{ 
 					v_name_id
 				};
-				Sybase.PowerBuilder.IPBValue[] parms = values;
 				Sybase.PowerBuilder.PBDataType[] outputTypes = new Sybase.PowerBuilder.PBDataType[] { 
 					Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String, Sybase.PowerBuilder.PBDataType.String};
-				Sybase.PowerBuilder.DB.PBSQL.Select(thisPtr__sqlc_af_rs_get_req_name_1, _sqlc_af_rs_get_req_name_1_Statement, variables, parms, outputTypes, c__traveller.GetCurrentApplication().sqlca);
+				Sybase.PowerBuilder.DB.PBSQL.Select(thisPtr__sqlc_af_rs_get_req_name_1, _sqlc_af_rs_get_req_name_1_Statement, variables, values, outputTypes, c__traveller.GetCurrentApplication().sqlca);
 
 				surname = (PBString)values[0];
 				given_names = (PBString)values[1];
@@ -69,12 +68,12 @@ public class c__f_rs_get_req_name: PBFunction_Object
 				work_phone = (PBString)values[5];
 				mobile_no = (PBString)values[6];
 
-				sqlc_af_rs_get_req_name_1 = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+				ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			}
 			// A failed or empty select clears every field. The result is then "", since trimming "
 			// " plus an empty title leaves nothing. The updated-contact lookup is skipped in this
 			// case.
-			if ((bool) (sqlc_af_rs_get_req_name_1 != new PBLong(0)))
+			if ((bool) (ll_sqlcode != new PBLong(0)))
 		{
 			requestname = new PBString("");
 			surname = new PBString("");
