@@ -13,7 +13,7 @@ using Sybase.PowerBuilder.DB;
 		[PBFunction("f_rs_create_udfs")  ]
 		public static void f_rs_create_udfs(PBLong a_key_id,PBString a_class)
 		{
-			PBLong nr = PBLong.DefaultValue;
+			PBLong ll_sqlcode = PBLong.DefaultValue;
 			PBLong numfiles = PBLong.DefaultValue;
 			PBLong row = PBLong.DefaultValue;
 			PBLong i = PBLong.DefaultValue;
@@ -41,17 +41,17 @@ using Sybase.PowerBuilder.DB;
 				get_udf_no = new DBCursor("__DBVARPrefix_c1", new string[] {"   select udf_no    from sr_gen_udf    where active_ind = ", " "}, new IPBValue[]{yn},c__traveller.GetCurrentApplication().sqlca);
 			}
 			PBSQL.Open(PBSession.CurrentSession.rtthis,get_udf_no);
-			nr = 0;
+			ll_sqlcode = 0;
 
 			// The cursor loop stops on the first nonzero SQLCode, so it ends on both end of data
 			// (100) and an error; only rows fetched with code 0 are kept.
-			while( (bool)(nr == 0) )
+			while( (bool)(ll_sqlcode == 0) )
 			{
 				IPBValue[] _refargs = { row };
 				PBSQL.Fetch(PBSession.CurrentSession.rtthis,get_udf_no , new DBStatement(new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }, DBFetchDirection.Next), new PBDataType[1] { PBDataType.Int }, _refargs);
 				row = (PBLong)(_refargs[0]);
-				nr = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-				if( (bool)(nr == 0) )
+				ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+				if( (bool)(ll_sqlcode == 0) )
 				{
 					numfiles = (numfiles + 1);
 					udfs[udfs.Extend(numfiles)] = row;
@@ -80,8 +80,8 @@ false), new DBOutputVarInfo(false) }), new IPBValue[]{class_code, row}, _Out0 , 
 				udf_type = (PBString)(_Out0[1]);
 				// The SQLCode of this select is checked before the insert. If the field has no
 				// row for this class, it is skipped.
-				nr = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-				if( (bool)(nr != 0) )
+				ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+				if( (bool)(ll_sqlcode != 0) )
 				{
 					continue;
 				}
@@ -90,7 +90,7 @@ false), new DBOutputVarInfo(false) }), new IPBValue[]{class_code, row}, _Out0 , 
 "insert INTO sr_data_udf    (key_id,   order_no,   class_code,   udf_no,   udf_type,   data_value)   VALUES (", ",   ", 
 ",   ", ",   ", ",   ", ",   ", ")"}, new IPBValue[]{key_id, order_no, class_code, row, udf_type, data_value}), new IPBValue[]{key_id, order_no, class_code, row, udf_type, data_value}, c__traveller.GetCurrentApplication().sqlca);
 				PBSQL.Commit(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
-				nr = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+				ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 				c__traveller.GetCurrentApplication().sqlca.AutoCommit = true;
 			}
 			return;
