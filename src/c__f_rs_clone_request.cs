@@ -14,7 +14,7 @@ public class c__f_rs_clone_request : PBFunction_Object
         PBLong s_req_id = PBLong.DefaultValue;
         PBLong new_req_id = PBLong.DefaultValue;
         PBLong i = PBLong.DefaultValue;
-        PBLong its = PBLong.DefaultValue;
+        PBLong ll_upper = PBLong.DefaultValue;
         PBUnboundedLongArray empty_ids = new PBUnboundedLongArray();
         PBUnboundedLongArray link_ids = new PBUnboundedLongArray();
         PBLong link_id = PBLong.DefaultValue;
@@ -447,9 +447,9 @@ public class c__f_rs_clone_request : PBFunction_Object
         PBSQL.Close(PBSession.CurrentSession.rtthis, c_sr_req_udf);
 
         // With no rows fetched UpperBound is 0 and the insert loop does not run.
-        its = PBSystemFunctions.UpperBound((PBAny)order_nos);
+        ll_upper = PBSystemFunctions.UpperBound((PBAny)order_nos);
         i = new PBLong(0);
-        while ((bool)(i < its))
+        while ((bool)(i < ll_upper))
         {
             i += new PBLong(1);
             order_no = (PBLong)order_nos[(int)i];
@@ -503,9 +503,9 @@ public class c__f_rs_clone_request : PBFunction_Object
             }
             PBSQL.Close(PBSession.CurrentSession.rtthis, c_sr_req_addrs);
 
-            its = PBSystemFunctions.UpperBound((PBAny)address_ids);
+            ll_upper = PBSystemFunctions.UpperBound((PBAny)address_ids);
             i = new PBLong(0);
-            while ((bool)(i < its))
+            while ((bool)(i < ll_upper))
             {
                 i += new PBLong(1);
                 address_id = (PBLong)address_ids[(int)i];
@@ -551,9 +551,9 @@ public class c__f_rs_clone_request : PBFunction_Object
         }
         PBSQL.Close(PBSession.CurrentSession.rtthis, c_sr_req_facilities);
 
-        its = PBSystemFunctions.UpperBound((PBAny)facility_ids);
+        ll_upper = PBSystemFunctions.UpperBound((PBAny)facility_ids);
         i = new PBLong(0);
-        while ((bool)(i < its))
+        while ((bool)(i < ll_upper))
         {
             i += new PBLong(1);
             facility_id = (PBLong)facility_ids[(int)i];
@@ -600,9 +600,9 @@ public class c__f_rs_clone_request : PBFunction_Object
             }
             PBSQL.Close(PBSession.CurrentSession.rtthis, c_sr_req_inst_texts);
 
-            its = PBSystemFunctions.UpperBound((PBAny)part_nos);
+            ll_upper = PBSystemFunctions.UpperBound((PBAny)part_nos);
             i = new PBLong(0);
-            while ((bool)(i < its))
+            while ((bool)(i < ll_upper))
             {
                 i += new PBLong(1);
                 part_no = (PBLong)part_nos[(int)i];
@@ -643,9 +643,9 @@ public class c__f_rs_clone_request : PBFunction_Object
             }
             PBSQL.Close(PBSession.CurrentSession.rtthis, c_sr_req_names);
 
-            its = PBSystemFunctions.UpperBound((PBAny)name_ids);
+            ll_upper = PBSystemFunctions.UpperBound((PBAny)name_ids);
             i = new PBLong(0);
-            while ((bool)(i < its))
+            while ((bool)(i < ll_upper))
             {
                 i += new PBLong(1);
                 name_id = (PBLong)name_ids[(int)i];
@@ -691,9 +691,9 @@ public class c__f_rs_clone_request : PBFunction_Object
         }
         PBSQL.Close(PBSession.CurrentSession.rtthis, c_sr_req_points);
 
-        its = PBSystemFunctions.UpperBound((PBAny)x_coord_txts);
+        ll_upper = PBSystemFunctions.UpperBound((PBAny)x_coord_txts);
         i = new PBLong(0);
-        while ((bool)(i < its))
+        while ((bool)(i < ll_upper))
         {
             i += new PBLong(1);
             x_coord_txt = (PBString)x_coord_txts[(int)i];
@@ -735,9 +735,9 @@ public class c__f_rs_clone_request : PBFunction_Object
         }
         PBSQL.Close(PBSession.CurrentSession.rtthis, c_select_sr_request_link);
 
-        its = PBSystemFunctions.UpperBound((PBAny)link_ids);
+        ll_upper = PBSystemFunctions.UpperBound((PBAny)link_ids);
         i = new PBLong(0);
-        while ((bool)(i < its))
+        while ((bool)(i < ll_upper))
         {
             i += new PBLong(1);
             link_id = (PBLong)link_ids[(int)i];
