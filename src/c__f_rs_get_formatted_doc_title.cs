@@ -251,13 +251,12 @@ public class c__f_rs_get_formatted_doc_title : PBFunction_Object
 				else
 				{
 					ls_field_name = lst_notify.s_fld_name;
-					PBString pBString = ls_field_name;
 					// The request id field is matched written either with an underscore or with a
 					// space.
-					PBBoolean lb_is_request_id = pBString == new PBString("request_id");
+					PBBoolean lb_is_request_id = ls_field_name == new PBString("request_id");
 					if (!(bool)lb_is_request_id)
 					{
-						lb_is_request_id = lb_is_request_id | pBString == new PBString("request id");
+						lb_is_request_id = lb_is_request_id | ls_field_name == new PBString("request id");
 					}
 					if ((bool)lb_is_request_id)
 					{
@@ -265,23 +264,23 @@ public class c__f_rs_get_formatted_doc_title : PBFunction_Object
 						// title.
 						ls_data = PBSystemFunctions.String((PBAny)ll_request_id);
 					}
-					else if ((bool)(pBString == new PBString("document title")))
+					else if ((bool)(ls_field_name == new PBString("document title")))
 					{
 						ls_data = ls_doc_title;
 					}
-					else if ((bool)(pBString == new PBString("customer name")))
+					else if ((bool)(ls_field_name == new PBString("customer name")))
 					{
 						ls_data = ls_customer_name;
 					}
-					else if ((bool)(pBString == new PBString("loc address")))
+					else if ((bool)(ls_field_name == new PBString("loc address")))
 					{
 						ls_data = ls_loc_address;
 					}
-					else if ((bool)(pBString == new PBString("suburb")))
+					else if ((bool)(ls_field_name == new PBString("suburb")))
 					{
 						ls_data = ls_locality;
 					}
-					else if ((bool)(pBString == new PBString("service")))
+					else if ((bool)(ls_field_name == new PBString("service")))
 					{
 						ls_data = c__f_rs_get_service_type.f_rs_get_service_type(ls_service);
 						// A null description from the lookup is replaced with empty so the title
@@ -291,7 +290,7 @@ public class c__f_rs_get_formatted_doc_title : PBFunction_Object
 							ls_data = new PBString("");
 						}
 					}
-					else if ((bool)(pBString == new PBString("request")))
+					else if ((bool)(ls_field_name == new PBString("request")))
 					{
 						ls_data = c__f_rs_get_request_type.f_rs_get_request_type(ls_service, ls_request);
 						if ((bool)PBSystemFunctions.IsNull((PBAny)ls_data))
@@ -299,7 +298,7 @@ public class c__f_rs_get_formatted_doc_title : PBFunction_Object
 							ls_data = new PBString("");
 						}
 					}
-					else if ((bool)(pBString == new PBString("function")))
+					else if ((bool)(ls_field_name == new PBString("function")))
 					{
 						ls_data = c__f_rs_get_function_type.f_rs_get_function_type(ls_service, ls_request, ls_function);
 						if ((bool)PBSystemFunctions.IsNull((PBAny)ls_data))
