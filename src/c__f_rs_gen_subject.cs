@@ -177,12 +177,11 @@ public class c__f_rs_gen_subject:
             // assignment and action and carries a notify type per event. All other events read
             // sr_notify_cust, which holds separate email and SMS indicators. The two branches fill
             // the result differently.
-            PBString sswitchvar1 = sevent /* STRING */;
-            PBBoolean condition1 = sswitchvar1 == new PBString("O") ;
-            if(!(bool)condition1)condition1 = condition1 | sswitchvar1 == new PBString("B") ;
-            if(!(bool)condition1)condition1 = condition1 | sswitchvar1 == new PBString("E") ;
-            if(!(bool)condition1)condition1 = condition1 | sswitchvar1 == new PBString("G") ;
-            if(!(bool)condition1)condition1 = condition1 | sswitchvar1 == new PBString("H") ;
+            PBBoolean condition1 = sevent == new PBString("O") ;
+            if(!(bool)condition1)condition1 = condition1 | sevent == new PBString("B") ;
+            if(!(bool)condition1)condition1 = condition1 | sevent == new PBString("E") ;
+            if(!(bool)condition1)condition1 = condition1 | sevent == new PBString("G") ;
+            if(!(bool)condition1)condition1 = condition1 | sevent == new PBString("H") ;
             if((bool)condition1)
             {
                 lposition_no = a_position_no;
@@ -367,9 +366,8 @@ public class c__f_rs_gen_subject:
                 // H is served by the same oi_ columns as O. B maps to oo_, E to oe_ and G to oc_.
                 // The order of the tests has no effect because each value maps to exactly one
                 // group.
-                PBString sswitchvar2 = sevent;
-                PBBoolean condition2 = sswitchvar2 == new PBString("O") ;
-                if(!(bool)condition2)condition2 = condition2 | sswitchvar2 == new PBString("H") ;
+                PBBoolean condition2 = sevent == new PBString("O") ;
+                if(!(bool)condition2)condition2 = condition2 | sevent == new PBString("H") ;
                 if((bool)condition2)
                 {
                     // Notify type E fills subject and message, S fills only the SMS text, and B
@@ -401,7 +399,7 @@ public class c__f_rs_gen_subject:
                 }
                 else
                 {
-                    if((bool)(sswitchvar2 == new PBString("B")))
+                    if((bool)(sevent == new PBString("B")))
                     {
                         if((bool)(soo_notify_type == new PBString("E") | soo_notify_type == new PBString("S") | soo_notify_type == new PBString("B")))
                         {
@@ -424,7 +422,7 @@ public class c__f_rs_gen_subject:
                     }
                     else
                     {
-                        if((bool)(sswitchvar2 == new PBString("E")))
+                        if((bool)(sevent == new PBString("E")))
                         {
                             if((bool)(soe_notify_type == new PBString("E") | soe_notify_type == new PBString("S") | soe_notify_type == new PBString("B")))
                             {
@@ -447,7 +445,7 @@ public class c__f_rs_gen_subject:
                         }
                         else
                         {
-                            if((bool)(sswitchvar2 == new PBString("G")))
+                            if((bool)(sevent == new PBString("G")))
                             {
                                 if((bool)(soc_notify_type == new PBString("E") | soc_notify_type == new PBString("S") | soc_notify_type == new PBString("B")))
                                 {
