@@ -60,8 +60,6 @@ public class c__f_rs_dorsarix_login: PBFunction_Object
         l_standalone = new PBBoolean(true);
         l_infox_ticket = new PBString("");
         
-        IPBValue PBVariable5 = l_user;
-        IPBValue PBVariable6 = l_password;
         IPBValue[] PBOutputs;
         DBStatement PB_SELECT = new DBStatement(new string[] {
                 "select fld_no_01,fld_no_02 " + 
@@ -74,7 +72,7 @@ public class c__f_rs_dorsarix_login: PBFunction_Object
         PB_SELECT = new DBStatement(PB_SELECT, new DBOutputVarInfo[] {
                 new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
         PBSQL.Select(PBSession.CurrentSession.rtthis, PB_SELECT, new IPBValue[] {user_id}, PBOutputs = new IPBValue[] {
-            PBVariable5, PBVariable6}, new PBDataType[] {
+            l_user, l_password}, new PBDataType[] {
             PBDataType.String, PBDataType.String}, traveller_app.sqlca);
         l_user = (PBString)PBOutputs[0];
         l_password = (PBString)PBOutputs[1];
