@@ -21,7 +21,7 @@ public partial class c__ws_portal : PBNonVisualObject {
 	public virtual c__portal_issue_list ws_get_portal_issues(PBString user_id, PBString password, PBString finalised_ind, PBLong name_id) {
 		PBLong ll_row = PBLong.DefaultValue;
 		PBLong li_counter = PBLong.DefaultValue;
-		PBLong ls_status = PBLong.DefaultValue;
+		PBLong ll_sqlcode = PBLong.DefaultValue;
 		PBLong ll_days = PBLong.DefaultValue;
 		PBLong li_dir_cnt = PBLong.DefaultValue;
 		PBLong li_com_cnt = PBLong.DefaultValue;
@@ -184,13 +184,13 @@ public partial class c__ws_portal : PBNonVisualObject {
 				DBCursor ___tmp_dc1_1 = dbcCursor1;
 				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ___tmp_dc1_1);
 				li_counter = (PBLong)new PBInt(0);
-				ls_status = (PBLong)new PBInt(0);
+				ll_sqlcode = (PBLong)new PBInt(0);
 
 				//##############################################
 				//# Loop through Rows from SQL Cursor
 				//#
 				while (true) {
-					if (!((bool)(ls_status == (PBLong)new PBInt(0)))) { break; }
+					if (!((bool)(ll_sqlcode == (PBLong)new PBInt(0)))) { break; }
 					IPBValue[] __output1_1 = new IPBValue[] { ldt_issue_date, ls_service_code, ls_request_code, ls_function_code, ldt_due_date, ldt_complete_date, li_loc_id, li_request_id }; PBDataType[] __outputType1_1 = new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.Long, PBDataType.Long }; DBOutputVarInfo[] __outputVars1_1 = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }; DBStatement __statement1_1 = new DBStatement(__outputVars1_1, DBFetchDirection.Next);PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ___tmp_dc1_1, __statement1_1, __outputType1_1,__output1_1 );
 					ldt_issue_date = (PBDateTime)__output1_1[0];
 					ls_service_code = (PBString)__output1_1[1];
@@ -201,9 +201,9 @@ public partial class c__ws_portal : PBNonVisualObject {
 					li_loc_id = (PBLong)__output1_1[6];
 					li_request_id = (PBLong)__output1_1[7];
 
-					ls_status = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+					ll_sqlcode = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 
-					if ((bool)(ls_status == (PBLong)new PBInt(0))) {
+					if ((bool)(ll_sqlcode == (PBLong)new PBInt(0))) {
 						li_counter = li_counter + (PBLong)new PBInt(1);
 						lds_issues.InsertRow((PBLong)new PBInt(0));
 
@@ -286,13 +286,13 @@ public partial class c__ws_portal : PBNonVisualObject {
 				DBCursor ___tmp_dc3_2 = dbcCursor3;
 				PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ___tmp_dc3_2);
 				li_counter = (PBLong)new PBInt(0);
-				ls_status = (PBLong)new PBInt(0);
+				ll_sqlcode = (PBLong)new PBInt(0);
 
 				//##############################################
 				//# Loop through Rows from SQL Cursor
 				//#
 				while (true) {
-					if (!((bool)(ls_status == (PBLong)new PBInt(0)))) { break; }
+					if (!((bool)(ll_sqlcode == (PBLong)new PBInt(0)))) { break; }
 					IPBValue[] __output2_4 = new IPBValue[] { ldt_issue_date, ls_service_code, ls_request_code, ls_function_code, ldt_due_date, ldt_complete_date, li_loc_id, li_request_id, ls_finalise_ind, ls_status_code }; PBDataType[] __outputType2_4 = new PBDataType[] { PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime, PBDataType.DateTime, PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.String }; DBOutputVarInfo[] __outputVars2_4 = new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }; DBStatement __statement2_4 = new DBStatement(__outputVars2_4, DBFetchDirection.Next);PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, ___tmp_dc3_2, __statement2_4, __outputType2_4,__output2_4 );
 					ldt_issue_date = (PBDateTime)__output2_4[0];
 					ls_service_code = (PBString)__output2_4[1];
@@ -305,9 +305,9 @@ public partial class c__ws_portal : PBNonVisualObject {
 					ls_finalise_ind = (PBString)__output2_4[8];
 					ls_status_code = (PBString)__output2_4[9];
 
-					ls_status = SQLCH.SQLCode;
+					ll_sqlcode = SQLCH.SQLCode;
 
-					if ((bool)(ls_status == (PBLong)new PBInt(0))) {
+					if ((bool)(ll_sqlcode == (PBLong)new PBInt(0))) {
 
 						//##########################################
 						//# Initiate row in datstore
