@@ -34,7 +34,7 @@ using Sybase.PowerBuilder.Web;
 		[PBFunction("ws_get_address_history_v5",PBModifier.None,PBFunctionType.Function)]
 		public virtual c__address_history_list ws_get_address_history_v5(PBString user_id, PBString password, PBString house_no, PBString house_suffix, PBString street_name, PBString street_type, PBString locality)
 		{
-			PBLong ls_status = PBLong.DefaultValue;
+			PBLong ll_status = PBLong.DefaultValue;
 			PBLong ll_months = PBLong.DefaultValue;
 			PBLong ll_days = PBLong.DefaultValue;
 			PBLong ll_location_id = PBLong.DefaultValue;
@@ -78,13 +78,13 @@ using Sybase.PowerBuilder.Web;
 			
 			gst_result = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
 			lb_validated = gst_result.validated;
-			ls_status = gst_result.ws_status;
+			ll_status = gst_result.ws_status;
 			ls_message = gst_result.ws_message;
 			// When the login fails, only the status and message from the login check are returned.
 			// The result then has a total_count of 0 and no details.
 			if ((bool)(lb_validated == new PBBoolean(false)))
 			{
-				gst_address_history.ws_status = ls_status;
+				gst_address_history.ws_status = ll_status;
 				gst_address_history.ws_message = ls_message;
 			}
 			else
