@@ -48,20 +48,20 @@ public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
         Sybase.PowerBuilder.PBBoolean lb_diff_xmlserv = PBBoolean.DefaultValue;
         Sybase.PowerBuilder.PBBlob lblb_base64 = PBBlob.DefaultValue;
         Sybase.PowerBuilder.PBBlob lblb_savefile = PBBlob.DefaultValue;
-        c__st_rs_web_service lstr_xsas250_params = (c__st_rs_web_service)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_web_service));
+        c__st_rs_web_service lstr_params = (c__st_rs_web_service)((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_rs_web_service));
         Sybase.PowerBuilder.PBOleObject ole_3 = null;
-        Sybase.PowerBuilder.PBRuntimeError x250sas_err = null;
+        Sybase.PowerBuilder.PBRuntimeError lre_error = null;
 
         // The work is done on a clone so that changes here, such as the null-to-empty fix for
         // a_web_service, never reach the caller's structure.
-        lstr_xsas250_params = Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_params);
-        ls_mode = lstr_xsas250_params.a_mode;
-        ls_url = lstr_xsas250_params.a_url;
-        ls_arguments = lstr_xsas250_params.a_arguments;
-        ls_xml = lstr_xsas250_params.a_xml;
-        ls_type = lstr_xsas250_params.a_type;
-        ls_web_service = lstr_xsas250_params.a_web_service;
-        lblb_savefile.AssignFrom(lstr_xsas250_params.a_document);
+        lstr_params = Sybase.PowerBuilder.PBSystemFunctions.PBClone(a_params);
+        ls_mode = lstr_params.a_mode;
+        ls_url = lstr_params.a_url;
+        ls_arguments = lstr_params.a_arguments;
+        ls_xml = lstr_params.a_xml;
+        ls_type = lstr_params.a_type;
+        ls_web_service = lstr_params.a_web_service;
+        lblb_savefile.AssignFrom(lstr_params.a_document);
         ls_xmlhdr = new Sybase.PowerBuilder.PBString("");
 
         if (Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_web_service))
@@ -711,20 +711,20 @@ public class c__f_rs_web_service_call : Sybase.PowerBuilder.PBFunction_Object
                 PBRuntimeError.Throw(Sybase.PowerBuilder.RuntimeErrorCode.ArrayBoundsExceeded);
             }
         }
-        catch (PBRuntimeErrorE x250sas_ex)
+        catch (PBRuntimeErrorE ex)
         {
-            x250sas_err = x250sas_ex.E;
+            lre_error = ex.E;
 
             // The error text keeps anything already received. A failure after send therefore shows
             // the server's reply first and the runtime message after it. ls_upto is never
             // assigned, so the "Upto:" part stays empty.
             if (ls_response == new Sybase.PowerBuilder.PBString(""))
             {
-                ls_response = new Sybase.PowerBuilder.PBString("<tns:errorResult Error Connecting to Web Service>: ") + x250sas_err.GetMessage() + new Sybase.PowerBuilder.PBString("\r\nLine:") + Sybase.PowerBuilder.PBSystemFunctions.String(x250sas_err.Line) + new Sybase.PowerBuilder.PBString("\rUpto:") + ls_upto;
+                ls_response = new Sybase.PowerBuilder.PBString("<tns:errorResult Error Connecting to Web Service>: ") + lre_error.GetMessage() + new Sybase.PowerBuilder.PBString("\r\nLine:") + Sybase.PowerBuilder.PBSystemFunctions.String(lre_error.Line) + new Sybase.PowerBuilder.PBString("\rUpto:") + ls_upto;
             }
             else
             {
-                ls_response += new Sybase.PowerBuilder.PBString("\r\n<tns:errorResult Error Connecting to Web Service>: ") + x250sas_err.GetMessage() + new Sybase.PowerBuilder.PBString("\r\nLine:") + Sybase.PowerBuilder.PBSystemFunctions.String(x250sas_err.Line) + new Sybase.PowerBuilder.PBString("\rUpto:") + ls_upto;
+                ls_response += new Sybase.PowerBuilder.PBString("\r\n<tns:errorResult Error Connecting to Web Service>: ") + lre_error.GetMessage() + new Sybase.PowerBuilder.PBString("\r\nLine:") + Sybase.PowerBuilder.PBSystemFunctions.String(lre_error.Line) + new Sybase.PowerBuilder.PBString("\rUpto:") + ls_upto;
             }
         }
 
