@@ -17,29 +17,29 @@ public class c__f_rs_set_othr_no : PBFunction_Object
 [PBFunction("f_rs_set_othr_no", PBModifier.None, PBFunctionType.GlobalFunction)]
     public static PBLong f_rs_set_othr_no()
     {
-        PBLong r__z_id = PBLong.DefaultValue;
-        PBLong l__z_en = PBLong.DefaultValue;
-        PBLong l__z_num = PBLong.DefaultValue;
+        PBLong l_ret_code = PBLong.DefaultValue;
+        PBLong l_next_id = PBLong.DefaultValue;
+        PBLong l_new_next_id = PBLong.DefaultValue;
         // select
-        IPBValue[] l_into = new IPBValue[] { l__z_en };
+        IPBValue[] l_into = new IPBValue[] { l_next_id };
         PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select next_other_id " + "    " + "from sr_parameters " }, null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, l_into, new PBDataType[] { NextOtherIdDataType }, c__traveller.GetCurrentApplication().sqlca);
-        l__z_en = (PBLong)l_into[0];
-        r__z_id = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+        l_next_id = (PBLong)l_into[0];
+        l_ret_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
         // The counter is only advanced when the select succeeded; otherwise the value from the
         // select is returned without any update.
-        if ((bool)(r__z_id == new PBLong(0)))
+        if ((bool)(l_ret_code == new PBLong(0)))
         {
-            l__z_num = l__z_en + new PBLong(1);
+            l_new_next_id = l_next_id + new PBLong(1);
             //UPDATE
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
             // The read and the update run as separate statements with no lock between them, so two
             // callers in between can both receive the same number.
-            PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_parameters " + "   SET next_other_id = ", " " }, new IPBValue[] { l__z_num }), new IPBValue[] { l__z_num }, c__traveller.GetCurrentApplication().sqlca);
-            r__z_id = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "update sr_parameters " + "   SET next_other_id = ", " " }, new IPBValue[] { l_new_next_id }), new IPBValue[] { l_new_next_id }, c__traveller.GetCurrentApplication().sqlca);
+            l_ret_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-            r__z_id = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+            l_ret_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
         }
-        return l__z_en;
+        return l_next_id;
     }
 }
