@@ -11,14 +11,14 @@ public class c__f_rs_set_note_text : PBFunction_Object
 [PBFunction("f_rs_set_note_text", PBModifier.None, PBFunctionType.GlobalFunction)]
     public static void f_rs_set_note_text(PBLong a_req_id, PBLong a_act_id, PBString a_code, PBDateTime a_date1, PBDateTime a_date2, PBString a_text, PBLong a_comment_id)
     {
-        PBLong r__z_id = PBLong.DefaultValue;
+        PBLong l_ret_code = PBLong.DefaultValue;
         PBLong l_req_id = PBLong.DefaultValue;
         PBLong l_act_id = PBLong.DefaultValue;
-        PBInt l__z_len = PBInt.DefaultValue;
+        PBInt l_text_len = PBInt.DefaultValue;
         PBInt l_part_no = PBInt.DefaultValue;
         PBInt l_start_pos = PBInt.DefaultValue;
         PBInt l_num_chars = PBInt.DefaultValue;
-        PBString l__z_text = PBString.DefaultValue;
+        PBString l_text = PBString.DefaultValue;
         PBString l_code = PBString.DefaultValue;
         PBString l_part_text = PBString.DefaultValue;
         PBString l_item = PBString.DefaultValue;
@@ -37,11 +37,11 @@ public class c__f_rs_set_note_text : PBFunction_Object
         // later still leaves the old note gone.
         PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
         // TO SPLIT LINES UP FOR TABLE
-        l__z_text = Trim(l_item);
-        l__z_len = (PBInt)Len(l__z_text);
+        l_text = Trim(l_item);
+        l_text_len = (PBInt)Len(l_text);
         // Blank or whitespace-only text, and null text, store nothing, so the earlier delete
         // leaves the note removed.
-        if ((bool)(l__z_len < new PBInt(1) | IsNull((PBAny)l_item)))
+        if ((bool)(l_text_len < new PBInt(1) | IsNull((PBAny)l_item)))
         {
         }
         else
@@ -55,18 +55,18 @@ public class c__f_rs_set_note_text : PBFunction_Object
                 // character a full part would end on, so reaching the text length means this part
                 // is the final one.
                 l_num_chars = (l_start_pos + new PBInt(249));
-                if ((bool)(l_num_chars >= l__z_len))
+                if ((bool)(l_num_chars >= l_text_len))
                 {
                     // Take only what is left. With a 600 character text the parts start at 1, 251
                     // and 501, and the third takes 600 - 501 + 1 = 100 characters.
-                    l_num_chars = (l__z_len - l_start_pos + new PBInt(1));
+                    l_num_chars = (l_text_len - l_start_pos + new PBInt(1));
                     l_more = new PBString("N");
                 }
                 else
                 {
                     l_num_chars = new PBInt(250);
                 }
-                l_part_text = Mid(l__z_text, l_start_pos, l_num_chars);
+                l_part_text = Mid(l_text, l_start_pos, l_num_chars);
                 // Part numbers start at 1 and rise by one per insert, giving the order in which
                 // the parts join back into the text.
                 l_part_no = (l_part_no + new PBInt(1));
@@ -78,9 +78,9 @@ public class c__f_rs_set_note_text : PBFunction_Object
                 PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert INTO sr_new_note_text " + "   (request_id,  " + " action_id,  " + " note_code,  " + " note_date,  " + " note_time,  " + " part_no,  " + " part_text,  " + " comment_id)  " + " VALUES (", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ",   ", ")" }, new IPBValue[] { l_req_id, l_act_id, l_code, l_date1, l_time1, l_part_no, l_part_text, a_comment_id }), new IPBValue[] { l_req_id, l_act_id, l_code, l_date1, l_time1, l_part_no, l_part_text, a_comment_id }, c__traveller.GetCurrentApplication().sqlca);
                 // The status codes are read but nothing here acts on them, so a failed insert does
                 // not stop the loop.
-                r__z_id = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+                l_ret_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-                r__z_id = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+                l_ret_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
                 c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
             }
         }
