@@ -53,17 +53,17 @@ public partial class c__nvo_search : PBNonVisualObject
         
         c__search_details lstr_search=(c__search_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_details));
         
-        DBCursor DBCx82=null;
+        DBCursor lc_exact_match=null;
         
-        DBCursor DBCx83=null;
+        DBCursor lc_like_match=null;
         
         IPBValue[] arr = null;
         
-        IPBValue[] arrx = null;
+        IPBValue[] la_exact_into = null;
         
-        IPBValue[] arry = null;
+        IPBValue[] la_like_into = null;
         
-        IPBValue[] arrz = null;       
+        IPBValue[] la_name_id_into = null;       
         
         // Only the property system "P" is searched; any other system value leaves the shared
         // result list untouched.
@@ -79,24 +79,24 @@ public partial class c__nvo_search : PBNonVisualObject
         if ((bool)(this.ib_match == new PBBoolean(true)))
         {
             lstr_upp_strg=lstr_srch;
-            DBOutputVarInfo[] valuser89 = new DBOutputVarInfo[1];
-            valuser89[0] = new DBOutputVarInfo(false);
-            DBStatement acusy=new DBStatement(valuser89,DBFetchDirection.Next);             
+            DBOutputVarInfo[] lo_exact_fetch_info = new DBOutputVarInfo[1];
+            lo_exact_fetch_info[0] = new DBOutputVarInfo(false);
+            DBStatement lst_exact_fetch=new DBStatement(lo_exact_fetch_info,DBFetchDirection.Next);             
             // Both sides are upper-cased, so "smith" finds "SMITH" and "Smith".
-            DBCx82=new DBCursor("__DBVARPrefix_c10",new string[]{"   select name_ctr    from nucname    where upper (name)= upper (",")   "},new IPBValue[]{lstr_upp_strg},this.proptransobj);             
-            if (DBCx82==null) 
+            lc_exact_match=new DBCursor("__DBVARPrefix_c10",new string[]{"   select name_ctr    from nucname    where upper (name)= upper (",")   "},new IPBValue[]{lstr_upp_strg},this.proptransobj);             
+            if (lc_exact_match==null) 
             { 
-                DBCx82=new DBCursor("__DBVARPrefix_c10",new string[]{"   select name_ctr    from nucname    where upper (name)= upper (",")   "},new IPBValue[]{lstr_upp_strg},this.proptransobj);
+                lc_exact_match=new DBCursor("__DBVARPrefix_c10",new string[]{"   select name_ctr    from nucname    where upper (name)= upper (",")   "},new IPBValue[]{lstr_upp_strg},this.proptransobj);
             }
-            PBSQL.Open(PBSession.CurrentSession.rtthis,DBCx82);
+            PBSQL.Open(PBSession.CurrentSession.rtthis,lc_exact_match);
             ll_cnt=(PBLong)new PBInt(0);
             sqlcode=(PBLong)new PBInt(0);
             // The fetch loop ends on any non-zero SQL code: no more rows, a database error, or the
             // limit being passed.
             while ((bool)(sqlcode==(PBLong)new PBInt(0)))
             {
-                arrx=new IPBValue[]{ll_ids_ctr};
-                PBSQL.Fetch(PBSession.CurrentSession.rtthis,DBCx82,acusy,new PBDataType[]{PBDataType.Long},arrx);ll_ids_ctr=(PBLong)arrx[0];
+                la_exact_into=new IPBValue[]{ll_ids_ctr};
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis,lc_exact_match,lst_exact_fetch,new PBDataType[]{PBDataType.Long},la_exact_into);ll_ids_ctr=(PBLong)la_exact_into[0];
                 sqlcode=this.proptransobj.SQLCode;
                 if ((bool)(sqlcode==(PBLong)new PBInt(0)))
                 {
@@ -111,26 +111,26 @@ public partial class c__nvo_search : PBNonVisualObject
                     ((PBArray) lnghead_ctr)[lnghead_ctr.Extend((int) ll_cnt)]=ll_ids_ctr;
                 }
             }
-            PBSQL.Close(PBSession.CurrentSession.rtthis,DBCx82);
+            PBSQL.Close(PBSession.CurrentSession.rtthis,lc_exact_match);
         }else {
             // Wrapping the text in "%" makes LIKE match it anywhere in the name. For example,
             // "smi" becomes "%smi%", which matches "GOLDSMITH".
             lstr_upp_strg=new PBString("%")+lstr_upp_strg+new PBString("%");
-            DBOutputVarInfo[] valuser90 = new DBOutputVarInfo[1];
-            valuser90[0] = new DBOutputVarInfo(false);
-            DBStatement acusz=new DBStatement(valuser90,DBFetchDirection.Next);             
-            DBCx83=new DBCursor("__DBVARPrefix_c9",new string[]{"   select name_ctr    from nucname    where upper (name)like upper (",")   "},new IPBValue[]{lstr_upp_strg},this.proptransobj);             
-            if (DBCx83==null) 
+            DBOutputVarInfo[] lo_like_fetch_info = new DBOutputVarInfo[1];
+            lo_like_fetch_info[0] = new DBOutputVarInfo(false);
+            DBStatement lst_like_fetch=new DBStatement(lo_like_fetch_info,DBFetchDirection.Next);             
+            lc_like_match=new DBCursor("__DBVARPrefix_c9",new string[]{"   select name_ctr    from nucname    where upper (name)like upper (",")   "},new IPBValue[]{lstr_upp_strg},this.proptransobj);             
+            if (lc_like_match==null) 
             { 
-                DBCx83=new DBCursor("__DBVARPrefix_c9",new string[]{"   select name_ctr    from nucname    where upper (name)like upper (",")   "},new IPBValue[]{lstr_upp_strg},this.proptransobj);
+                lc_like_match=new DBCursor("__DBVARPrefix_c9",new string[]{"   select name_ctr    from nucname    where upper (name)like upper (",")   "},new IPBValue[]{lstr_upp_strg},this.proptransobj);
             }
-            PBSQL.Open(PBSession.CurrentSession.rtthis,DBCx83);
+            PBSQL.Open(PBSession.CurrentSession.rtthis,lc_like_match);
             ll_cnt=(PBLong)new PBInt(0);
             sqlcode=(PBLong)new PBInt(0);
             while ((bool)(sqlcode==(PBLong)new PBInt(0)))
             {
-                arry=new IPBValue[]{ll_ids_ctr};
-                PBSQL.Fetch(PBSession.CurrentSession.rtthis,DBCx83,acusz,new PBDataType[]{PBDataType.Long},arry);ll_ids_ctr=(PBLong)arry[0];
+                la_like_into=new IPBValue[]{ll_ids_ctr};
+                PBSQL.Fetch(PBSession.CurrentSession.rtthis,lc_like_match,lst_like_fetch,new PBDataType[]{PBDataType.Long},la_like_into);ll_ids_ctr=(PBLong)la_like_into[0];
                 sqlcode=this.proptransobj.SQLCode;
                 if ((bool)(sqlcode==(PBLong)new PBInt(0)))
                 {
@@ -144,7 +144,7 @@ public partial class c__nvo_search : PBNonVisualObject
                     ((PBArray) lnghead_ctr)[lnghead_ctr.Extend((int) ll_cnt)]=ll_ids_ctr;
                 }
             }
-            PBSQL.Close(PBSession.CurrentSession.rtthis,DBCx83);            
+            PBSQL.Close(PBSession.CurrentSession.rtthis,lc_like_match);            
         }
         // UpperBound of the collected keys is the number of matches. With no matches it is 0, the
         // loop below does not run, and nothing is added.
@@ -154,22 +154,22 @@ public partial class c__nvo_search : PBNonVisualObject
         {
             ll_cnt+=(PBLong)new PBInt(1);
             ll_nbr=(PBLong)((PBArray) lnghead_ctr)[ll_cnt];
-            arrz=new IPBValue[]{sqlcode};
-            DBOutputVarInfo[] valuser91 = new DBOutputVarInfo[1];
-            valuser91[0] = new DBOutputVarInfo(false);
-            DBStatement acusid=new DBStatement(new DBStatement(new string[]{"select name_id     from sr_new_name    where name_ctr = ","    "},new IPBValue[]{ll_nbr}),valuser91);
-            PBSQL.Select(PBSession.CurrentSession.rtthis,acusid,new IPBValue[]{ll_nbr},arrz,new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);sqlcode=(PBLong)arrz[0];
+            la_name_id_into=new IPBValue[]{sqlcode};
+            DBOutputVarInfo[] lo_name_id_info = new DBOutputVarInfo[1];
+            lo_name_id_info[0] = new DBOutputVarInfo(false);
+            DBStatement lst_name_id_select=new DBStatement(new DBStatement(new string[]{"select name_id     from sr_new_name    where name_ctr = ","    "},new IPBValue[]{ll_nbr}),lo_name_id_info);
+            PBSQL.Select(PBSession.CurrentSession.rtthis,lst_name_id_select,new IPBValue[]{ll_nbr},la_name_id_into,new PBDataType[]{PBDataType.Long},c__traveller.GetCurrentApplication().sqlca);sqlcode=(PBLong)la_name_id_into[0];
             sqlcode=c__traveller.GetCurrentApplication().sqlca.SQLCode;
             arr=new IPBValue[]{lstr_1,lstr_2,lstr_3,lstr_4,lstr_5,lstr_6,lstr_7};
-            DBOutputVarInfo[] valuser92 = new DBOutputVarInfo[7];
-            for (int li_out = 0; li_out < valuser92.Length; li_out++)
+            DBOutputVarInfo[] lo_name_info = new DBOutputVarInfo[7];
+            for (int li_out = 0; li_out < lo_name_info.Length; li_out++)
             {
-                valuser92[li_out] = new DBOutputVarInfo(false);
+                lo_name_info[li_out] = new DBOutputVarInfo(false);
             }
-            DBStatement acusname=new DBStatement(new DBStatement(new string[]{"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ","    "},new IPBValue[]{ll_nbr}),valuser92);
+            DBStatement lst_name_select=new DBStatement(new DBStatement(new string[]{"select name,given_names,title_desc,home_phone,work_phone,mobile_phone,name     from nucname    where name_ctr = ","    "},new IPBValue[]{ll_nbr}),lo_name_info);
             // The details query runs on proptransobj, the same transaction used for the name
             // search. The name_id lookup above uses the application's sqlca instead.
-            PBSQL.Select(PBSession.CurrentSession.rtthis,acusname,new IPBValue[]{ll_nbr},arr,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},this.proptransobj);lstr_1=(PBString)arr[0];lstr_2=(PBString)arr[1];lstr_3=(PBString)arr[2];lstr_4=(PBString)arr[3];lstr_5=(PBString)arr[4];lstr_6=(PBString)arr[5];lstr_7=(PBString)arr[6];
+            PBSQL.Select(PBSession.CurrentSession.rtthis,lst_name_select,new IPBValue[]{ll_nbr},arr,new PBDataType[]{PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String,PBDataType.String},this.proptransobj);lstr_1=(PBString)arr[0];lstr_2=(PBString)arr[1];lstr_3=(PBString)arr[2];lstr_4=(PBString)arr[3];lstr_5=(PBString)arr[4];lstr_6=(PBString)arr[5];lstr_7=(PBString)arr[6];
             sqlcode=this.proptransobj.SQLCode;
             // A failed details lookup ends the whole method. Results appended for earlier keys
             // stay in the shared list; later keys are skipped.
