@@ -24,7 +24,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject {
         c__ws_result ret = (c__ws_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__ws_result));
         c__request_creation uo_req_input = (c__request_creation)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_creation));
         c__request_input str_input = (c__request_input)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__request_input));
-        c__oblelix nuovo = null;
+        c__oblelix lnv_create = null;
         DBStatement __Stat1 = new DBStatement(new string[] {@"select entry_type,service_code,request_code,function_code     from sr_portal_srf    where trigger_type = 'COMMUNITY' "}, null);
 		__Stat1 = new DBStatement(__Stat1, new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)});
         IPBValue[] __Out1 = new IPBValue[] {in_type, sixt, req_type, func_type};
@@ -41,7 +41,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject {
         // service code and a request code. A null or empty value in either one gives status -1. An
         // empty function code is still passed through.
         if (!(PBSystemFunctions.IsNull(sixt) | sixt == new PBString("")) & !(PBSystemFunctions.IsNull(req_type) | req_type == new PBString(""))) {
-            nuovo = (c__oblelix)base.CreateInstance(typeof(c__oblelix));
+            lnv_create = (c__oblelix)base.CreateInstance(typeof(c__oblelix));
             str_input.service_type = sixt;
             str_input.request_type = req_type;
             str_input.function_type = func_type;
@@ -99,7 +99,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject {
             }
             // The result of createrequest is cloned before use, so later reads of request_id come
             // from the clone and not from the object that createrequest returned.
-            uo_req_input = PBSystemFunctions.PBClone(nuovo.createrequest(str_input));
+            uo_req_input = PBSystemFunctions.PBClone(lnv_create.createrequest(str_input));
             l = uo_req_input.request_id;
             if (l > 0) {
                 // The service, request and function codes are read back from the saved request.
