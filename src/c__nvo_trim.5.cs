@@ -12,7 +12,7 @@ public partial class c__nvo_trim : PBNonVisualObject
 		PBLong ll_connect = PBLong.DefaultValue;
 		PBLong ll_doc_offset = PBLong.DefaultValue;
 		PBLong ll_rand = PBLong.DefaultValue;
-		PBLong ll_rand1 = PBLong.DefaultValue;
+		PBLong ll_edms_srf_link = PBLong.DefaultValue;
 		PBLong ll_address_id = PBLong.DefaultValue;
 		PBLong ll_name_id = PBLong.DefaultValue;
 		PBInt li_rvalue = PBInt.DefaultValue;
@@ -290,9 +290,9 @@ public partial class c__nvo_trim : PBNonVisualObject
 							}), true);
 							if (PBSystemFunctions.IsNumber(ls_edms_srf_link))
 							{
-								ll_rand1.Assign(PBSystemFunctions.Long((PBAny) ls_edms_srf_link));
+								ll_edms_srf_link.Assign(PBSystemFunctions.Long((PBAny) ls_edms_srf_link));
 								local_doc_out = (PBOleObject) (PBPowerObject) (gobj_trim).__invoke_method((PBString) "getrecord", (PBUInt) 1, new PBUnboundedAnyArray(new PBAny[] {
-									(PBAny) ll_rand1
+									(PBAny) ll_edms_srf_link
 								}), true);
 								if ((!(PBSystemFunctions.IsNull((PBAny) local_doc_out))))
 								{
