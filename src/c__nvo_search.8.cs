@@ -40,8 +40,8 @@ public partial class c__nvo_search : PBNonVisualObject
 		PBString ls_mobile_tel_no = PBString.DefaultValue;
 		PBString ls_nucmin = PBString.DefaultValue;
 		PBString ls_nuccoid = PBString.DefaultValue;
-		PBString ls_nucctel1x = PBString.DefaultValue;
-		PBString ls_nucctel2x = PBString.DefaultValue;
+		PBString ls_bh_telephone = PBString.DefaultValue;
+		PBString ls_ah_telephone = PBString.DefaultValue;
 		c__search_details lnv_search = (c__search_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__search_details));
 
 		ls_type = new PBString("Request");
@@ -203,7 +203,7 @@ public partial class c__nvo_search : PBNonVisualObject
 			if (ls_nucmin == new PBString("2"))
 			{ // organisation
 				ls_type = new PBString("Provider");
-				IPBValue[] _temp_Select3 = new IPBValue[] {ls_provider_no, ls_org_name, ls_address_line1, ls_address_line2, ls_postcode, ls_nucctel1x, ls_nucctel2x, ls_contact_name, ls_contact_no, ls_mobile_tel_no};
+				IPBValue[] _temp_Select3 = new IPBValue[] {ls_provider_no, ls_org_name, ls_address_line1, ls_address_line2, ls_postcode, ls_bh_telephone, ls_ah_telephone, ls_contact_name, ls_contact_no, ls_mobile_tel_no};
 				PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {@"select provider_no,provider_name,address_line_1,address_line_2,postcode,bh_telephone,ah_telephone,   contact_name,contact_phone,contact_mobile     from sr_providers    where provider_no = ", @" "}, new IPBValue[] {ls_nuccoid}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
 		false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(
 		false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}),  new IPBValue[] {ls_nuccoid}, _temp_Select3,  new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -212,8 +212,8 @@ public partial class c__nvo_search : PBNonVisualObject
 				ls_address_line1 = (PBString)_temp_Select3[2];
 				ls_address_line2 = (PBString)_temp_Select3[3];
 				ls_postcode = (PBString)_temp_Select3[4];
-				ls_nucctel1x = (PBString)_temp_Select3[5];
-				ls_nucctel2x = (PBString)_temp_Select3[6];
+				ls_bh_telephone = (PBString)_temp_Select3[5];
+				ls_ah_telephone = (PBString)_temp_Select3[6];
 				ls_contact_name = (PBString)_temp_Select3[7];
 				ls_contact_no = (PBString)_temp_Select3[8];
 				ls_mobile_tel_no = (PBString)_temp_Select3[9];
@@ -240,13 +240,13 @@ public partial class c__nvo_search : PBNonVisualObject
 				{
 					ls_postcode = new PBString("");
 				}
-				if (PBSystemFunctions.IsNull(ls_nucctel1x))
+				if (PBSystemFunctions.IsNull(ls_bh_telephone))
 				{
-					ls_nucctel1x = new PBString("");
+					ls_bh_telephone = new PBString("");
 				}
-				if (PBSystemFunctions.IsNull(ls_nucctel2x))
+				if (PBSystemFunctions.IsNull(ls_ah_telephone))
 				{
-					ls_nucctel2x = new PBString("");
+					ls_ah_telephone = new PBString("");
 				}
 				if (PBSystemFunctions.IsNull(ls_contact_name))
 				{
@@ -271,13 +271,13 @@ public partial class c__nvo_search : PBNonVisualObject
 				ls_org_name = PBSystemFunctions.Trim(ls_org_name + new PBString(" ") + ls_postcode);
 				// The business-hours phone is preferred, and the after-hours phone is used only
 				// when it is blank.
-				if (ls_nucctel1x != new PBString(""))
+				if (ls_bh_telephone != new PBString(""))
 				{
-					ls_org_name = PBSystemFunctions.Trim(ls_org_name + new PBString(" ") + ls_nucctel1x);
+					ls_org_name = PBSystemFunctions.Trim(ls_org_name + new PBString(" ") + ls_bh_telephone);
 				}
 				else
 				{
-					ls_org_name = PBSystemFunctions.Trim(ls_org_name + new PBString(" ") + ls_nucctel2x);
+					ls_org_name = PBSystemFunctions.Trim(ls_org_name + new PBString(" ") + ls_ah_telephone);
 				}
 				// Contact details are added only when a contact name exists; a contact phone
 				// without a name is left out.
