@@ -35,7 +35,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
         PBString s_house_end_sfx = PBString.DefaultValue;
         PBString s_house_no_end = PBString.DefaultValue;
         c__prop_rating_list adr_list = (c__prop_rating_list)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__prop_rating_list));
-        DBCursor prati = null;
+        DBCursor lc_owner_property = null;
         IPBValue[] prepareRetVals;
         //Switch to web service to retrieve all rating addresses 
         if ((istr_cloud_enabled == new PBString("Y"))) {
@@ -81,18 +81,18 @@ public partial class c__nvo_name_search : PBNonVisualObject {
             IPBValue[] vals1 = new IPBValue[1];
             // The owner counter is bound as a host variable, not joined into the SQL text.
             vals1[0] = il_name_ctr;
-            prati = new DBCursor(__DBVARPrefix__, sqlfrag1, vals1, proptransobj);
-            if (prati == null) {
+            lc_owner_property = new DBCursor(__DBVARPrefix__, sqlfrag1, vals1, proptransobj);
+            if (lc_owner_property == null) {
                 string __DBVARPrefix__1 = "__DBVARPrefix_c1";
                 sqlfrag1 = new string[]{"   select distinct (parcel_number),house_number,house_alpha,house_end_number,house_end_alpha,unit_number,   street_name,street_type_desc,suburb,postcode    from av_property    where owner_nar = ", " "
 				};
                 IPBValue[] vals2 = new IPBValue[1];
                 vals2[0] = il_name_ctr;
-                prati = new DBCursor(__DBVARPrefix__1, sqlfrag1, vals2, proptransobj);
+                lc_owner_property = new DBCursor(__DBVARPrefix__1, sqlfrag1, vals2, proptransobj);
             }	//Open the cursor
             // The cursor has to be open before the first fetch. It is closed only after the loop
             // ends.
-            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, prati);	//Loop through the results
+            PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_owner_property);	//Loop through the results
             i_rpt_number = (PBLong)new PBInt(0);
             // SQLCode is 0 for each row fetched. Once it changes (100 at end of data, -1 on error)
             // the loop stops and no row is written for that fetch.
@@ -110,7 +110,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
                 prepareRetVals[9] = s_postcode;
                 // The ten output slots and their data types must match the column order of the
                 // SELECT exactly. Reordering either side puts values into the wrong variables.
-                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, prati, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, prepareRetVals);
+                PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_owner_property, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, prepareRetVals);
                 i_property_no = (PBLong)prepareRetVals[0];
                 i_house_number = (PBLong)prepareRetVals[1];
                 s_house_alpha = (PBString)prepareRetVals[2];
@@ -215,7 +215,7 @@ public partial class c__nvo_name_search : PBNonVisualObject {
             }
             // Releases the cursor on proptransobj once fetching stops, whether it ended at end of
             // data or on an error code.
-            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, prati);
+            PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, lc_owner_property);
         }   //end else
     }
     #endregion
