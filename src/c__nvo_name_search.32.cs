@@ -13,8 +13,8 @@ public partial class c__nvo_name_search : PBNonVisualObject
 	[PBFunction("of_get_proclaim_addr_dets", PBModifier.Public, PBFunctionType.Function)]
 	public virtual void of_get_proclaim_addr_dets(PBLong name_ctr)
 	{
-		PBLong ailrows = PBLong.DefaultValue;
-		PBLong aillgth = PBLong.DefaultValue;
+		PBLong ll_row = PBLong.DefaultValue;
+		PBLong ll_idx = PBLong.DefaultValue;
 		PBLong alladdrctr = PBLong.DefaultValue;
 		PBLong alladdrctrmax = PBLong.DefaultValue;
 		PBLong il_addrcounter = PBLong.DefaultValue;
@@ -48,28 +48,28 @@ public partial class c__nvo_name_search : PBNonVisualObject
 			}
 			if (PBSystemFunctions.UpperBound(lstr_response.prop_rating_dets) > new PBInt(0))
 			{
-				aillgth = new PBInt(1);
+				ll_idx = new PBInt(1);
 				// The array is read from 1 to its upper bound. With an upper bound of 3, rows are
 				// written for entries 1, 2 and 3.
-				while(aillgth <= PBSystemFunctions.UpperBound(lstr_response.prop_rating_dets))
+				while(ll_idx <= PBSystemFunctions.UpperBound(lstr_response.prop_rating_dets))
 				{
 					// InsertRow(0) appends at the end, and the new row number is used for every
 					// SetItem below.
-					ailrows = dw_addr_list.InsertRow(new PBInt(0));
-					dw_addr_list.SetItem(ailrows,new PBString("house_number"),((c__prop_rating_details)lstr_response.prop_rating_dets[aillgth]).house_number);
-					dw_addr_list.SetItem(ailrows,new PBString("house_no_suffix"),((c__prop_rating_details)lstr_response.prop_rating_dets[aillgth]).house_suffix);
-					dw_addr_list.SetItem(ailrows,new PBString("street_name"),((c__prop_rating_details)lstr_response.prop_rating_dets[aillgth]).street_name);
-					dw_addr_list.SetItem(ailrows,new PBString("type_name"),((c__prop_rating_details)lstr_response.prop_rating_dets[aillgth]).street_type);
-					dw_addr_list.SetItem(ailrows,new PBString("locality_name"),((c__prop_rating_details)lstr_response.prop_rating_dets[aillgth]).locality_name);
-					dw_addr_list.SetItem(ailrows,new PBString("postcode"),((c__prop_rating_details)lstr_response.prop_rating_dets[aillgth]).postcode);
-					dw_addr_list.SetItem(ailrows,new PBString("property_no"),((c__prop_rating_details)lstr_response.prop_rating_dets[aillgth]).property_no);
-					dw_addr_list.SetItem(ailrows,new PBString("address_ctr"),((c__prop_rating_details)lstr_response.prop_rating_dets[aillgth]).address_ctr);
-					dw_addr_list.SetItem(ailrows,new PBString("prop_name"),new PBString("P&R"));
-					dw_addr_list.SetItem(ailrows,new PBString("prop_sys"),istr_prop_type);
+					ll_row = dw_addr_list.InsertRow(new PBInt(0));
+					dw_addr_list.SetItem(ll_row,new PBString("house_number"),((c__prop_rating_details)lstr_response.prop_rating_dets[ll_idx]).house_number);
+					dw_addr_list.SetItem(ll_row,new PBString("house_no_suffix"),((c__prop_rating_details)lstr_response.prop_rating_dets[ll_idx]).house_suffix);
+					dw_addr_list.SetItem(ll_row,new PBString("street_name"),((c__prop_rating_details)lstr_response.prop_rating_dets[ll_idx]).street_name);
+					dw_addr_list.SetItem(ll_row,new PBString("type_name"),((c__prop_rating_details)lstr_response.prop_rating_dets[ll_idx]).street_type);
+					dw_addr_list.SetItem(ll_row,new PBString("locality_name"),((c__prop_rating_details)lstr_response.prop_rating_dets[ll_idx]).locality_name);
+					dw_addr_list.SetItem(ll_row,new PBString("postcode"),((c__prop_rating_details)lstr_response.prop_rating_dets[ll_idx]).postcode);
+					dw_addr_list.SetItem(ll_row,new PBString("property_no"),((c__prop_rating_details)lstr_response.prop_rating_dets[ll_idx]).property_no);
+					dw_addr_list.SetItem(ll_row,new PBString("address_ctr"),((c__prop_rating_details)lstr_response.prop_rating_dets[ll_idx]).address_ctr);
+					dw_addr_list.SetItem(ll_row,new PBString("prop_name"),new PBString("P&R"));
+					dw_addr_list.SetItem(ll_row,new PBString("prop_sys"),istr_prop_type);
 					// Rows from both sources get address_id "0", prop_name "P&R" and order_no 2.
-					dw_addr_list.SetItem(ailrows,new PBString("address_id"),new PBString("0"));
-					dw_addr_list.SetItem(ailrows,new PBString("order_no"),new PBInt(2));
-					aillgth += (PBLong)1;
+					dw_addr_list.SetItem(ll_row,new PBString("address_id"),new PBString("0"));
+					dw_addr_list.SetItem(ll_row,new PBString("order_no"),new PBInt(2));
+					ll_idx += (PBLong)1;
 				}
 			}
 
@@ -166,21 +166,21 @@ public partial class c__nvo_name_search : PBNonVisualObject
 				// This row index is one past the current count, and the Object assignments below
 				// target it. The same row is used as the index for lal_oldaddressctr, so both stay
 				// aligned only while rows are added in this way.
-				ailrows = dw_addr_list.RowCount() + new PBInt(1);
-				dw_addr_list.Object["house_number",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = ls_housesuffix;
-				dw_addr_list.Object["house_no_suffix",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = ls_sfnum;
-				dw_addr_list.Object["street_name",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = ls_parte1;
-				dw_addr_list.Object["type_name",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = ls_parte2;
-				dw_addr_list.Object["locality_name",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = ls_localityname;
-				dw_addr_list.Object["postcode",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = ls_postcode;
-				dw_addr_list.Object["property_no",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = ls_propinfo;
-				dw_addr_list.Object["address_id",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = new PBInt(0);
-				dw_addr_list.Object["address_ctr",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = il_addrcounter;
-				dw_addr_list.Object["conf_ind",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = ls_sttype;
-				dw_addr_list.Object["prop_sys",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = new PBString("P");
-				dw_addr_list.Object["prop_name",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = new PBString("P&R");
-				dw_addr_list.Object["order_no",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ailrows})] = new PBInt(2);
-				((PBArray)lal_oldaddressctr)[lal_oldaddressctr.Extend((int)ailrows)] = il_addrcounter;
+				ll_row = dw_addr_list.RowCount() + new PBInt(1);
+				dw_addr_list.Object["house_number",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ll_row})] = ls_housesuffix;
+				dw_addr_list.Object["house_no_suffix",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ll_row})] = ls_sfnum;
+				dw_addr_list.Object["street_name",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ll_row})] = ls_parte1;
+				dw_addr_list.Object["type_name",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ll_row})] = ls_parte2;
+				dw_addr_list.Object["locality_name",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ll_row})] = ls_localityname;
+				dw_addr_list.Object["postcode",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ll_row})] = ls_postcode;
+				dw_addr_list.Object["property_no",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ll_row})] = ls_propinfo;
+				dw_addr_list.Object["address_id",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ll_row})] = new PBInt(0);
+				dw_addr_list.Object["address_ctr",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ll_row})] = il_addrcounter;
+				dw_addr_list.Object["conf_ind",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ll_row})] = ls_sttype;
+				dw_addr_list.Object["prop_sys",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ll_row})] = new PBString("P");
+				dw_addr_list.Object["prop_name",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ll_row})] = new PBString("P&R");
+				dw_addr_list.Object["order_no",new PBUInt((ushort)1),new PBUnboundedLongArray(new PBLong[]{ll_row})] = new PBInt(2);
+				((PBArray)lal_oldaddressctr)[lal_oldaddressctr.Extend((int)ll_row)] = il_addrcounter;
 			}
 
 
