@@ -25,7 +25,7 @@ public partial class c__nvo_search:PBNonVisualObject {
 		PBLong ll_find_id = Sybase.PowerBuilder.PBLong.DefaultValue;
 		PBLong ll_ctr = Sybase.PowerBuilder.PBLong.DefaultValue;
 		PBLong ll_num = Sybase.PowerBuilder.PBLong.DefaultValue;
-		PBLong lson = Sybase.PowerBuilder.PBLong.DefaultValue;
+		PBLong ll_upper = Sybase.PowerBuilder.PBLong.DefaultValue;
 		PBUnboundedLongArray ll_ints = new PBUnboundedLongArray();
 		PBLong ll_row = Sybase.PowerBuilder.PBLong.DefaultValue;
 		PBString ls_full_name = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -175,9 +175,9 @@ public partial class c__nvo_search:PBNonVisualObject {
 				PBSQL.Close(PBSession.CurrentSession.rtthis, fujcur);
 			}
 			// PowerBuilder arrays start at 1. The counter is raised before it is used, so the ids
-			// are read at positions 1 through lson.
-			lson = PBSystemFunctions.UpperBound(ll_ints);
-			for (ll_num = new PBLong(0); ((ll_num < lson)); ) {
+			// are read at positions 1 through ll_upper.
+			ll_upper = PBSystemFunctions.UpperBound(ll_ints);
+			for (ll_num = new PBLong(0); ((ll_num < ll_upper)); ) {
 				ll_num++;
 				ll_find_id = (PBLong)((PBArray)ll_ints)[ll_num];
 				{
