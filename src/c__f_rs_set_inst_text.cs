@@ -21,7 +21,7 @@ public class c__f_rs_set_inst_text : PBFunction_Object
 		PBLong ll_request_id = PBLong.DefaultValue;
 		PBLong ll_sql_code = PBLong.DefaultValue;
 		
-		PBInt li__ct = PBInt.DefaultValue;
+		PBInt li_part_no = PBInt.DefaultValue;
 		PBInt li_start = PBInt.DefaultValue;
 		PBInt li_end = PBInt.DefaultValue;
 		PBInt li_length = PBInt.DefaultValue;
@@ -68,7 +68,7 @@ public class c__f_rs_set_inst_text : PBFunction_Object
 		
 		ls_ret = new PBString("");
 		
-		li__ct = new PBInt(0);
+		li_part_no = new PBInt(0);
 		
 		li_start = new PBInt(1);
 		
@@ -100,14 +100,14 @@ public class c__f_rs_set_inst_text : PBFunction_Object
 			
 			
 			// Part numbers start at 1 and stay in step with the insert order.
-			li__ct = (li__ct + new PBInt(1));
+			li_part_no = (li_part_no + new PBInt(1));
 			
 			li_start = (li_start + li_end);
 			
 			c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			
-			DBStatement __statement__3 = new DBStatement(new System.String[]{ "insert INTO sr_req_inst_texts\t(request_id,\t part_no,  \t part_text) \t VALUES (" , ",\t " , ",  \t " , ")" }, new IPBValue[]{ll_request_id, li__ct, ls_part});
-			PBSQL.Insert(PBSession.CurrentSession.rtthis, __statement__3, new IPBValue[]{ll_request_id, li__ct, ls_part}, c__traveller.GetCurrentApplication().sqlca);
+			DBStatement __statement__3 = new DBStatement(new System.String[]{ "insert INTO sr_req_inst_texts\t(request_id,\t part_no,  \t part_text) \t VALUES (" , ",\t " , ",  \t " , ")" }, new IPBValue[]{ll_request_id, li_part_no, ls_part});
+			PBSQL.Insert(PBSession.CurrentSession.rtthis, __statement__3, new IPBValue[]{ll_request_id, li_part_no, ls_part}, c__traveller.GetCurrentApplication().sqlca);
 			ll_sql_code = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			
 			if ((bool) ( ll_sql_code == new PBInt(0) ))
