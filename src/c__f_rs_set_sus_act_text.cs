@@ -25,9 +25,9 @@ public static void f_rs_set_sus_act_text(PBLong a_txt_id, PBString a_text) {
 
     PBString ls_next;
 
-    PBString ll_text, ls_part;
+    PBString ls_text, ls_part;
 
-    ll_text = a_text;
+    ls_text = a_text;
     ll_txt_id = a_txt_id;
 
  //  the long text field is needed - delete existing
@@ -52,13 +52,13 @@ public static void f_rs_set_sus_act_text(PBLong a_txt_id, PBString a_text) {
 
     // Get Length of text //
 
-    ls_str = PBSystemFunctions.Trim(ll_text);
+    ls_str = PBSystemFunctions.Trim(ls_text);
 
     li_tlen = (PBInt)PBSystemFunctions.Len(ls_str);
 
     // The null test is on the untrimmed text, but the length is of the trimmed text. Blank or
     // all-space text therefore only deletes the old note and stores no rows.
-    if (!(bool)(PBSystemFunctions.IsNull(ll_text) | (PBLong) li_tlen < (PBLong) new PBInt(1))) {
+    if (!(bool)(PBSystemFunctions.IsNull(ls_text) | (PBLong) li_tlen < (PBLong) new PBInt(1))) {
 
     // Seperate the text block into several blocks.  Each record can store     //
 
