@@ -20,8 +20,8 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 		PBString ls_out_array = PBString.DefaultValue;
 		PBString ls_in = PBString.DefaultValue;
 		PBString ls_out = PBString.DefaultValue;
-		PBString ld_out = PBString.DefaultValue;
-		PBString ld_add = PBString.DefaultValue;
+		PBString ls_additional_desc = PBString.DefaultValue;
+		PBString ls_property_type_desc = PBString.DefaultValue;
 		PBString ls_propertypetype = PBString.DefaultValue;
 		PBString ls_rateannounce = PBString.DefaultValue;
 		PBString ls_chargerecov = PBString.DefaultValue;
@@ -78,8 +78,8 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				iArgs[2] = ls_in;
 				iArgs[3] = ls_out_array;
 				iArgs[4] = ls_out;
-				iArgs[5] = ld_out;
-				iArgs[6] = ld_add;
+				iArgs[5] = ls_additional_desc;
+				iArgs[6] = ls_property_type_desc;
 				iArgs[7] = ls_propertypetype;
 				iArgs[8] = ls_rateannounce;
 				iArgs[9] = ls_chargerecov;
@@ -105,8 +105,8 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				ls_in = (PBString)iArgs[2];
 				ls_out_array = (PBString)iArgs[3];
 				ls_out = (PBString)iArgs[4];
-				ld_out = (PBString)iArgs[5];
-				ld_add = (PBString)iArgs[6];
+				ls_additional_desc = (PBString)iArgs[5];
+				ls_property_type_desc = (PBString)iArgs[6];
 				ls_propertypetype = (PBString)iArgs[7];
 				ls_rateannounce = (PBString)iArgs[8];
 				ls_chargerecov = (PBString)iArgs[9];
@@ -115,8 +115,8 @@ public partial class c__nvo_prop_rating_search : PBNonVisualObject
 				( (c__prop_rating_details)li_result.prop_rating_dets[ li_result.prop_rating_dets.Extend( 1 ) ] ).status = ls_in;
 				( (c__prop_rating_details)li_result.prop_rating_dets[ li_result.prop_rating_dets.Extend( 1 ) ] ).charge_balance = ls_out_array;
 				( (c__prop_rating_details)li_result.prop_rating_dets[ li_result.prop_rating_dets.Extend( 1 ) ] ).override_legal_desc = ls_out;
-				( (c__prop_rating_details)li_result.prop_rating_dets[ li_result.prop_rating_dets.Extend( 1 ) ] ).additional_desc = ld_out;
-				( (c__prop_rating_details)li_result.prop_rating_dets[ li_result.prop_rating_dets.Extend( 1 ) ] ).property_type_desc = ld_add;
+				( (c__prop_rating_details)li_result.prop_rating_dets[ li_result.prop_rating_dets.Extend( 1 ) ] ).additional_desc = ls_additional_desc;
+				( (c__prop_rating_details)li_result.prop_rating_dets[ li_result.prop_rating_dets.Extend( 1 ) ] ).property_type_desc = ls_property_type_desc;
 				( (c__prop_rating_details)li_result.prop_rating_dets[ li_result.prop_rating_dets.Extend( 1 ) ] ).rate_notice_desc = ls_propertypetype;
 				( (c__prop_rating_details)li_result.prop_rating_dets[ li_result.prop_rating_dets.Extend( 1 ) ] ).rate_recover_desc = ls_rateannounce;
 				( (c__prop_rating_details)li_result.prop_rating_dets[ li_result.prop_rating_dets.Extend( 1 ) ] ).rate_analysis_desc = ls_chargerecov;
