@@ -78,7 +78,7 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 		PBString _phonenum = PBString.DefaultValue;
 		PBString _mobilenu = PBString.DefaultValue;
 		PBString _prvtindic = PBString.DefaultValue;
-		PBString _arraystring = PBString.DefaultValue;
+		PBString ls_sqlerrtext = PBString.DefaultValue;
 		PBUnboundedStringArray _langcode = new PBUnboundedStringArray();
 		c__com_directory_details _com_directory_details = (c__com_directory_details)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__com_directory_details));
 		PBUnboundedArray _com_directory_contacts = new PBUnboundedArray(typeof(c__com_directory_contacts));
@@ -429,9 +429,9 @@ public partial class c__nvo_community_directory : PBNonVisualObject
 		else
 		{
 			// SQLErrText is read before any other statement can overwrite it on sqlca.
-			_arraystring = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+			ls_sqlerrtext = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 			_com_directory_details.ws_status = new PBInt(-1);
-			_com_directory_details.ws_message = _arraystring;
+			_com_directory_details.ws_message = ls_sqlerrtext;
 		}
 		PBSQL.Stop(PBSession.CurrentSession.rtthis, _pb_trans);
 		// Returned in both outcomes. On error the caller must check ws_status, because the detail
