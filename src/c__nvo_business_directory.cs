@@ -468,7 +468,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
         PBString l_given_names = PBString.DefaultValue;
         PBString l_full_name = PBString.DefaultValue;
         PBBlob lb_blob = PBBlob.DefaultValue;
-        PBBoolean ll_modified = PBBoolean.DefaultValue;
+        PBBoolean lb_modified = PBBoolean.DefaultValue;
         c__ws_result lnv_ws_return = (c__ws_result) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__ws_result));
         c__ws_result lnv_request_result = (c__ws_result) ((IPBSession) PBSessionBase.GetCurrentSession()).CreateInstance(typeof (c__ws_result));
         l_name_id = bus_det.name_id;
@@ -586,7 +586,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                 lnv_ws_return.ws_message = new PBString("Database error adding pending info: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                 lnv_ws_return.ws_status = (PBLong) new PBInt(-1);
                 PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-                ll_modified = new PBBoolean(true);
+                lb_modified = new PBBoolean(true);
             }
         }
         else
@@ -663,7 +663,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                 lnv_ws_return.ws_message = new PBString("Database error adding pending info: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                 lnv_ws_return.ws_status = (PBLong) new PBInt(-1);
                 PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-                ll_modified = new PBBoolean(true);
+                lb_modified = new PBBoolean(true);
             }
         }
         if ((bool) (l_logo != new PBString("")))
@@ -691,7 +691,7 @@ public partial class c__nvo_business_directory : PBNonVisualObject
                 lnv_ws_return.ws_message = new PBString("Database error adding image: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
                 lnv_ws_return.ws_status = (PBLong) new PBInt(-1);
                 PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-                ll_modified = new PBBoolean(true);
+                lb_modified = new PBBoolean(true);
             }
         }
         lv_inputs = new IPBValue[1] { l_name_id };
@@ -709,10 +709,10 @@ public partial class c__nvo_business_directory : PBNonVisualObject
             lnv_ws_return.ws_message = new PBString("Database error updating pending status: ") + c__traveller.GetCurrentApplication().sqlca.SQLErrText;
             lnv_ws_return.ws_status = (PBLong) new PBInt(-1);
             PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-            ll_modified = new PBBoolean(true);
+            lb_modified = new PBBoolean(true);
         }
         mode = new PBString("SUBMIT");
-        if ((bool) (ll_modified == new PBBoolean(false)))
+        if ((bool) (lb_modified == new PBBoolean(false)))
         {
             if ((bool) (PBSystemFunctions.Upper(mode) == new PBString("SUBMIT")))
             {
