@@ -175,7 +175,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 	{
 		PBLong ll_loop = PBLong.DefaultValue;
 		PBLong ll_upper_limit = PBLong.DefaultValue;
-		PBBoolean ll_prop_check = PBBoolean.DefaultValue;
+		PBBoolean lb_prop_check = PBBoolean.DefaultValue;
 		c__name_search_result ls_nsr = (c__name_search_result)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search_result));
 		c__name_search ls_org_search_value = (c__name_search)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search));
 		c__name_search ls_temp_search_value = (c__name_search)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__name_search));
@@ -184,7 +184,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 		// The search values are cloned, so the lookup routines below work on copies rather than
 		// the caller's object.
 		ist_chk_name = PBSystemFunctions.PBClone(ls_org_search_value);
-		ll_prop_check = ls_org_search_value.search_property_rating;
+		lb_prop_check = ls_org_search_value.search_property_rating;
 		istr_o_surname = ist_chk_name.surname;
 		istr_o_given = ist_chk_name.given_names;
 		istr_o_inits = ist_chk_name.initials;
@@ -204,7 +204,7 @@ public partial class c__nvo_name_search : Sybase.PowerBuilder.PBNonVisualObject
 			return ls_nsr;
 		}
 		il_srch_limit = PBSystemFunctions.Long(c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("APPLICATION"), new PBString("TRAVELLERNAMESRCHLIMIT"), new PBString("150")));
-		if (ll_prop_check == new PBBoolean(false))
+		if (lb_prop_check == new PBBoolean(false))
 		{
 			// When cloud is enabled, the property lookup runs whatever il_prop_connect held.
 			if (istr_cloud_enabled == new PBString("Y"))
