@@ -43,7 +43,7 @@ public partial class c__nvo_ishare : PBNonVisualObject {
         PBString tag_name = PBString.DefaultValue;
         PBString dummy_val = PBString.DefaultValue;
         PBString accessor_arr = PBString.DefaultValue;
-        PBBoolean is_iplus_doc = PBBoolean.DefaultValue;
+        PBBoolean lb_iplus_doc = PBBoolean.DefaultValue;
         
         c__document_list rcode;
         
@@ -213,7 +213,7 @@ public partial class c__nvo_ishare : PBNonVisualObject {
                                     if (PBSystemFunctions.UpperBound(iplus_list) > 0)
                                     {
                                         
-                                        is_iplus_doc = false;
+                                        lb_iplus_doc = false;
                                         
                                         // The array is walked from index 0 up to its upper bound.
                                         for (pos_val = 0; pos_val <= PBSystemFunctions.UpperBound(iplus_list); pos_val++)
@@ -223,7 +223,7 @@ public partial class c__nvo_ishare : PBNonVisualObject {
                                             if (PBSystemFunctions.Upper(doc_id) == doc_md5)
                                             {
                                                 
-                                                is_iplus_doc = true;
+                                                lb_iplus_doc = true;
                                                 break;
                                             }
                                         }
@@ -231,7 +231,7 @@ public partial class c__nvo_ishare : PBNonVisualObject {
                                     }
                                     // Documents whose upper-cased id matched an entry in the list
                                     // are left out. pos_temp counts only documents that are added.
-                                    if (is_iplus_doc == false)
+                                    if (lb_iplus_doc == false)
                                     {
                                         
                                         // Set Document ID & Description in Result List
