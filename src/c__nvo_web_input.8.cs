@@ -30,7 +30,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 		PBString l_service = PBString.DefaultValue ;
 		PBString l_request = PBString.DefaultValue ;
 		PBString l_function = PBString.DefaultValue ;
-		PBString lt_errmsg = PBString.DefaultValue ;
+		PBString ls_errmsg = PBString.DefaultValue ;
 		PBString ls_data_value = PBString.DefaultValue ;
 		PBString ls_temp = PBString.DefaultValue ;
 
@@ -98,10 +98,10 @@ public partial class c__nvo_web_input : PBNonVisualObject
 			}
 			else
 			{
-				lt_errmsg = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+				ls_errmsg = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 				PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				lnv_stat.ws_status = new PBInt(-1);
-				lnv_stat.ws_message = new PBString("Error updating udf data. SQL Error: ")+lt_errmsg;
+				lnv_stat.ws_message = new PBString("Error updating udf data. SQL Error: ")+ls_errmsg;
 				return lnv_stat;
 			}
 
@@ -259,12 +259,12 @@ public partial class c__nvo_web_input : PBNonVisualObject
 				{
 					// The error text is captured before the rollback, because the rollback resets
 					// the SQLCA error fields.
-					lt_errmsg = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
+					ls_errmsg = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 					// A failed insert does not end the loop. Later rows are still attempted, and
 					// the returned status carries the message from the last failure.
 					lnv_stat.ws_status = new PBInt(-1);
-					lnv_stat.ws_message = new PBString("Error updating udf data. SQL Error: ")+lt_errmsg;
+					lnv_stat.ws_message = new PBString("Error updating udf data. SQL Error: ")+ls_errmsg;
 
 				}
 
