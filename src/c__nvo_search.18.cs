@@ -5,7 +5,7 @@ using Sybase.PowerBuilder.Web;
 public partial class c__nvo_search : PBNonVisualObject {
 	[PBFunction("of_get_user_names", PBModifier.None, PBFunctionType.Event)]
 	public virtual void of_get_user_names() {
-		PBLong lb__index = PBLong.DefaultValue;
+		PBLong ll_quote_pos = PBLong.DefaultValue;
 		PBLong ln__count = PBLong.DefaultValue;
 		PBLong ln__rtn = PBLong.DefaultValue;
 		PBLong ln__responsible_count = PBLong.DefaultValue;
@@ -42,16 +42,16 @@ public partial class c__nvo_search : PBNonVisualObject {
 		if ((bool)(ib_match == new PBBoolean(true))) {
 			// Removes at most one quote at the start and one near the end, so a search string
 			// wrapped in quotes still matches the stored name exactly.
-			lb__index = PBSystemFunctions.Pos(lstr_search_string, new PBString("'"), (PBLong)1);
-			if ((bool)(lb__index > (PBLong)0)) {
-				lstr_search_string = PBSystemFunctions.Replace(lstr_search_string, lb__index, (PBLong)1, new PBString(""));
+			ll_quote_pos = PBSystemFunctions.Pos(lstr_search_string, new PBString("'"), (PBLong)1);
+			if ((bool)(ll_quote_pos > (PBLong)0)) {
+				lstr_search_string = PBSystemFunctions.Replace(lstr_search_string, ll_quote_pos, (PBLong)1, new PBString(""));
 			}
 
 			// The search starts at Len - 1, so only a quote among the last two characters is
 			// removed, and only the first one found.
-			lb__index = PBSystemFunctions.Pos(lstr_search_string, new PBString("'"), PBSystemFunctions.Len(lstr_search_string) - (PBLong)1);
-			if ((bool)(lb__index > (PBLong)0)) {
-				lstr_search_string = PBSystemFunctions.Replace(lstr_search_string, lb__index, (PBLong)1, new PBString(""));
+			ll_quote_pos = PBSystemFunctions.Pos(lstr_search_string, new PBString("'"), PBSystemFunctions.Len(lstr_search_string) - (PBLong)1);
+			if ((bool)(ll_quote_pos > (PBLong)0)) {
+				lstr_search_string = PBSystemFunctions.Replace(lstr_search_string, ll_quote_pos, (PBLong)1, new PBString(""));
 			}
 
 			// Matches either name order, so "John Smith" and "Smith John" both find the same
