@@ -18,7 +18,7 @@ public partial class c__nvo_web_input : PBNonVisualObject {
 
         PBUnboundedLongArray ll_file_id = new PBUnboundedLongArray();
 
-        PBLong ls_file_id = default;
+        PBLong ll_convert_rc = default;
 
         PBString ls_filename = default,
                  ls_filepath = default,
@@ -142,9 +142,9 @@ public partial class c__nvo_web_input : PBNonVisualObject {
                         + ls_filename;
                     // The "E" mode encodes blob_file into base64 text in ls_encod_msg; a negative
                     // return marks a failed conversion.
-                    ls_file_id = c__f_rs_base64_converter.f_rs_base64_converter((PBString)"E",
+                    ll_convert_rc = c__f_rs_base64_converter.f_rs_base64_converter((PBString)"E",
                         ref ls_encod_msg, ref blob_file, ref ls_errors);
-                    if ((int)ls_file_id < 0) {
+                    if ((int)ll_convert_rc < 0) {
                         ((c__attach_details)attachments_list_ret.attach_dets[attachments_list_ret.attach_dets.Extend((int)lli_rtn)])
                             .error_msg = (PBString)"Error converting file to base64";
                     } else {
