@@ -7,9 +7,9 @@ public class c__f_rs_send_mail : PBFunction_Object {
 	[PBFunction("f_rs_send_mail", PBModifier.Public, PBFunctionType.Subroutine)]
 	public static void f_rs_send_mail(c__st_rs_req_mail a_req_mail) {
 
-		PBLong ls_req_id = PBLong.DefaultValue;
+		PBLong ll_req_id = PBLong.DefaultValue;
 		PBLong i_ole_status = PBLong.DefaultValue;
-		PBLong ls_act_id = PBLong.DefaultValue;
+		PBLong ll_act_id = PBLong.DefaultValue;
 		PBLong li_segment = PBLong.DefaultValue;
 		PBString ls_officer_id = PBString.DefaultValue;
 		PBString ls_surname = PBString.DefaultValue;
@@ -52,8 +52,8 @@ public class c__f_rs_send_mail : PBFunction_Object {
 		PBException ll_exception = null;
 		IPBValue[] lv_values = null;
 
-		ls_req_id = a_req_mail.s_req_id;
-		ls_act_id = a_req_mail.s_act_id;
+		ll_req_id = a_req_mail.s_req_id;
+		ll_act_id = a_req_mail.s_act_id;
 		ls_officer_id = a_req_mail.s_officer_id;
 		ls_reason = a_req_mail.s_reason;
 		ls_message = a_req_mail.s_message;
@@ -359,11 +359,11 @@ public class c__f_rs_send_mail : PBFunction_Object {
 
 				//Failed Logins - check here that the request ID is 0 and the type of notification has actually flagged a failed login this
 				//is so no other notifications add a subject that confuses the employee.
-				if ((bool) (ls_req_id == (PBLong) 0 & ls_provider_no == "LOGIN ATTEMPT") ) {
+				if ((bool) (ll_req_id == (PBLong) 0 & ls_provider_no == "LOGIN ATTEMPT") ) {
 					myMail["subject"] = (PBAny) new PBString("Merit Notification Failed Login Attempt");
 				}
 				else {
-					myMail["subject"] = (PBAny) (new PBString("Merit Notification (") + PBSystemFunctions.String((PBAny) ls_req_id) + new PBString(")") + new PBString(" ") + ls_reason);
+					myMail["subject"] = (PBAny) (new PBString("Merit Notification (") + PBSystemFunctions.String((PBAny) ll_req_id) + new PBString(")") + new PBString(" ") + ls_reason);
 				}
 
 				ls_body = ls_body_text;
