@@ -13,7 +13,7 @@ public partial class c__nvo_objective : Sybase.PowerBuilder.PBNonVisualObject
     [PBFunction("of_link_document", PBModifier.Public, PBFunctionType.Function)]
     public virtual c__ws_result of_link_document(PBString user_id, PBString request_id, PBString doc_id)
     {
-        PBLong ls_req_no = PBLong.DefaultValue;
+        PBLong ll_req_no = PBLong.DefaultValue;
         PBLong nRtn = PBLong.DefaultValue;
         PBString ls_service_code = PBString.DefaultValue;
         PBString ls_request_code = PBString.DefaultValue;
@@ -43,12 +43,12 @@ public partial class c__nvo_objective : Sybase.PowerBuilder.PBNonVisualObject
         {
             // request_id arrives as text but is stored numerically in sr_requests, so it is
             // converted before the lookup.
-            ls_req_no = PBSystemFunctions.Long(request_id);
+            ll_req_no = PBSystemFunctions.Long(request_id);
             {
                 IPBValue[] pBValues = new IPBValue[] { ls_service_code, ls_request_code, ls_function_code, dt_request };
                 nint num = PBSession.CurrentSession.rtthis;
                 string[] strArray = new string[] { "select service_code,request_code,function_code,request_time     from sr_requests    where request_id = ", " " };
-                { PBLong _pb2_1 = ls_req_no; PBSQL.Select(num, new DBStatement(new DBStatement(strArray, new IPBValue[] { _pb2_1 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { _pb2_1 }, pBValues, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca); }
+                { PBLong _pb2_1 = ll_req_no; PBSQL.Select(num, new DBStatement(new DBStatement(strArray, new IPBValue[] { _pb2_1 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { _pb2_1 }, pBValues, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca); }
                 ls_service_code = (PBString) pBValues[0];
                 ls_request_code = (PBString) pBValues[1];
                 ls_function_code = (PBString) pBValues[2];
@@ -203,11 +203,11 @@ public partial class c__nvo_objective : Sybase.PowerBuilder.PBNonVisualObject
             {
                 ls_request = "";
                 ls_response = "";
-                // RequestNo here is built from the numeric ls_req_no, not the escaped request_id
+                // RequestNo here is built from the numeric ll_req_no, not the escaped request_id
                 // text. Input "0042" is sent as 42, and non-numeric input goes through Long() and
                 // is sent as whatever Long() returns. The CRMREQUEST body instead uses the raw
                 // request_id text, so the two bodies can disagree.
-                ls_request = ("<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + "<urn:metadataRequest xmlns:urn=\"urn:objective.com:applink\">" + "<urn:objects requestType=\"LINKDATA\">" + "<urn:object key=\"") + ls_doc_key + "\">" + "<urn:properties>" + "<urn:property name=\"RequestNo\">" + "<urn:value>" + PBSystemFunctions.String(ls_req_no) + "</urn:value>" + "</urn:property>" + "</urn:properties>" + "</urn:object>" + "</urn:objects>" + "</urn:metadataRequest>";
+                ls_request = ("<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + "<urn:metadataRequest xmlns:urn=\"urn:objective.com:applink\">" + "<urn:objects requestType=\"LINKDATA\">" + "<urn:object key=\"") + ls_doc_key + "\">" + "<urn:properties>" + "<urn:property name=\"RequestNo\">" + "<urn:value>" + PBSystemFunctions.String(ll_req_no) + "</urn:value>" + "</urn:property>" + "</urn:properties>" + "</urn:object>" + "</urn:objects>" + "</urn:metadataRequest>";
                 ls_response = c__f_rs_web_service.f_rs_web_service(new PBString("PUT"), ls_url, ls_proxy, ls_request, new PBString("DOCUMENT"), new PBString(""));
                 nRtn = PBSystemFunctions.Pos(ls_response, "<urn:failure");
                 if (nRtn == new PBInt(0))
