@@ -46,9 +46,8 @@ public partial class c__nvo_objective : Sybase.PowerBuilder.PBNonVisualObject
             ll_req_no = PBSystemFunctions.Long(request_id);
             {
                 IPBValue[] pBValues = new IPBValue[] { ls_service_code, ls_request_code, ls_function_code, dt_request };
-                nint num = PBSession.CurrentSession.rtthis;
                 string[] strArray = new string[] { "select service_code,request_code,function_code,request_time     from sr_requests    where request_id = ", " " };
-                { PBLong _pb2_1 = ll_req_no; PBSQL.Select(num, new DBStatement(new DBStatement(strArray, new IPBValue[] { _pb2_1 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { _pb2_1 }, pBValues, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca); }
+                { PBLong _pb2_1 = ll_req_no; PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(strArray, new IPBValue[] { _pb2_1 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) }), new IPBValue[] { _pb2_1 }, pBValues, new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.DateTime }, c__traveller.GetCurrentApplication().sqlca); }
                 ls_service_code = (PBString) pBValues[0];
                 ls_request_code = (PBString) pBValues[1];
                 ls_function_code = (PBString) pBValues[2];
@@ -60,9 +59,8 @@ public partial class c__nvo_objective : Sybase.PowerBuilder.PBNonVisualObject
             }
             {
                 IPBValue[] pBValues2 = new IPBValue[] { ls_service_desc };
-                nint num = PBSession.CurrentSession.rtthis;
                 string[] strArray2 = new string[] { "select service_name     from sr_service_types    where service_code = ", " " };
-                { PBString _pb2_1 = ls_service_code; PBSQL.Select(num, new DBStatement(new DBStatement(strArray2, new IPBValue[] { _pb2_1 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { _pb2_1 }, pBValues2, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca); }
+                { PBString _pb2_1 = ls_service_code; PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(strArray2, new IPBValue[] { _pb2_1 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { _pb2_1 }, pBValues2, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca); }
                 ls_service_desc = (PBString) pBValues2[0];
                 // If no row matches, the output variable stays null. Null is normalised to "" so
                 // the escaping and the non-empty checks below behave.
@@ -73,9 +71,8 @@ public partial class c__nvo_objective : Sybase.PowerBuilder.PBNonVisualObject
             }
             {
                 IPBValue[] pBValues3 = new IPBValue[] { ls_request_desc };
-                nint num = PBSession.CurrentSession.rtthis;
                 string[] strArray3 = new string[] { "select request_name     from sr_request_types    where service_code = ", "    and request_code = ", " " };
-                { PBString _pb2_1 = ls_service_code;PBString _pb2_2 = ls_request_code; PBSQL.Select(num, new DBStatement(new DBStatement(strArray3, new IPBValue[] { _pb2_1, _pb2_2 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { _pb2_1, _pb2_2 }, pBValues3, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca); }
+                { PBString _pb2_1 = ls_service_code;PBString _pb2_2 = ls_request_code; PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(strArray3, new IPBValue[] { _pb2_1, _pb2_2 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { _pb2_1, _pb2_2 }, pBValues3, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca); }
                 ls_request_desc = (PBString) pBValues3[0];
                 if ((bool) PBSystemFunctions.IsNull(ls_request_desc))
                 {
@@ -89,9 +86,8 @@ public partial class c__nvo_objective : Sybase.PowerBuilder.PBNonVisualObject
             {
                 {
                     IPBValue[] pBValues4 = new IPBValue[] { ls_function_desc };
-                    nint num = PBSession.CurrentSession.rtthis;
                     string[] strArray4 = new string[] { "select function_name     from sr_request_fncts    where service_code = ", "    and request_code = ", "    and function_code = ", " " };
-                    { PBString _pb2_1 = ls_service_code;PBString _pb2_2 = ls_request_code; PBString _pb2_3 = ls_function_code; PBSQL.Select(num, new DBStatement(new DBStatement(strArray4, new IPBValue[] { _pb2_1, _pb2_2, _pb2_3 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { _pb2_1, _pb2_2, _pb2_3 }, pBValues4, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca); }
+                    { PBString _pb2_1 = ls_service_code;PBString _pb2_2 = ls_request_code; PBString _pb2_3 = ls_function_code; PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(strArray4, new IPBValue[] { _pb2_1, _pb2_2, _pb2_3 }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { _pb2_1, _pb2_2, _pb2_3 }, pBValues4, new PBDataType[] { PBDataType.String }, c__traveller.GetCurrentApplication().sqlca); }
                     ls_function_desc = (PBString) pBValues4[0];
                     if ((bool) PBSystemFunctions.IsNull(ls_function_desc))
                     {
