@@ -100,8 +100,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		ls_docmgmt_include_application_no_in_search = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("ObjectiveIncludeAppNo"), new PBString("N"));
 
 		Sybase.PowerBuilder.IPBValue[] __PBArgs__0 = new Sybase.PowerBuilder.IPBValue[] {ls_docmgmt_include_property_no_in_search};
-		nint __pbthis0 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-		Sybase.PowerBuilder.DB.PBSQL.Select(__pbthis0, new DBStatement(new DBStatement(new string[]{"select sys_property     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new DBOutputVarInfo(false)}), null, __PBArgs__0, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select sys_property     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new DBOutputVarInfo(false)}), null, __PBArgs__0, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 		ls_docmgmt_include_property_no_in_search = (PBString)__PBArgs__0[0];
 
 		li_Max_Document_Size_in_bytes = Sybase.PowerBuilder.PBSystemFunctions.Long(c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("MaxDocSizeinBytes"), new PBString("10000")));
@@ -122,8 +121,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		ls_docmgmt_doc_title_include_file_extension = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("EDMSDocTitleIncludeFileExtension"), new PBString("Y"));
 
 		Sybase.PowerBuilder.IPBValue[] __PBArgs__1 = new Sybase.PowerBuilder.IPBValue[] {ls_service_code, ls_request_code, ls_function_code, li_location_id, li_name_id};
-		nint __pbthis1 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-		Sybase.PowerBuilder.DB.PBSQL.Select(__pbthis1, new DBStatement(new DBStatement(new string[]{"select service_code," +
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select service_code," +
     "request_code," +
     "function_code," +
     "location_id," +
@@ -139,8 +137,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		if (li_name_id > 0) //then
 		{
 		Sybase.PowerBuilder.IPBValue[] __PBArgs__2 = new Sybase.PowerBuilder.IPBValue[] {lws_person_surname, lws_person_firstnames, lws_person_title};
-		nint __pbthis2 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-		Sybase.PowerBuilder.DB.PBSQL.Select(__pbthis2, new DBStatement(new DBStatement(new string[]{"select surname," +
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select surname," +
     "given_names," +
     "pref_title " +
     "    from sr_new_name" +
@@ -170,8 +167,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		else
 		{
 		Sybase.PowerBuilder.IPBValue[] __PBArgs__3 = new Sybase.PowerBuilder.IPBValue[] {ls_option};
-		nint __pbthis3 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-		Sybase.PowerBuilder.DB.PBSQL.Select(__pbthis3, new DBStatement(new DBStatement(new string[]{"select oride_ind     from sr_request_fncts    where service_code = ",
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select oride_ind     from sr_request_fncts    where service_code = ",
     "    and request_code = ",
     "    and function_code = ",
     " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_function_code}, __PBArgs__3, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -187,8 +183,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		} //end if
 
 		Sybase.PowerBuilder.IPBValue[] __PBArgs__4 = new Sybase.PowerBuilder.IPBValue[] {ls_rwb_attach_save, ls_user_def_dtype, ls_edms_srf_link};
-		nint __pbthis4 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-		Sybase.PowerBuilder.DB.PBSQL.Select(__pbthis4, new DBStatement(new DBStatement(new string[]{"select rwb_attach_save,user_def_dtype,edms_srf_link     from sr_request_doc_save    where service_code = ",
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select rwb_attach_save,user_def_dtype,edms_srf_link     from sr_request_doc_save    where service_code = ",
     "    and request_code = ",
     "    and function_code = ",
     " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_doc_function}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code, ls_request_code, ls_doc_function}, __PBArgs__4, new PBDataType[]{PBDataType.String, PBDataType.String, PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -239,8 +234,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		} //end if
 
 		Sybase.PowerBuilder.IPBValue[] __PBArgs__5 = new Sybase.PowerBuilder.IPBValue[] {ls_service_desc};
-		nint __pbthis5 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-		Sybase.PowerBuilder.DB.PBSQL.Select(__pbthis5, new DBStatement(new DBStatement(new string[]{"select service_name " +
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select service_name " +
     "    from sr_service_types" +
     "    where service_code = ",
     " "}, new Sybase.PowerBuilder.IPBValue[]{ls_service_code}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{ls_service_code}, __PBArgs__5, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -259,8 +253,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		} //end if
 
 		Sybase.PowerBuilder.IPBValue[] __PBArgs__6 = new Sybase.PowerBuilder.IPBValue[] {ls_request_desc};
-		nint __pbthis6 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-		Sybase.PowerBuilder.DB.PBSQL.Select(__pbthis6, new DBStatement(new DBStatement(new string[]{"select request_name " +
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select request_name " +
     "    from sr_request_types" +
     "    where service_code = ",
     "    and request_code = ",
@@ -281,8 +274,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		if (ls_function_code != new PBString("")) //then
 		{
 		Sybase.PowerBuilder.IPBValue[] __PBArgs__7 = new Sybase.PowerBuilder.IPBValue[] {ls_function_desc};
-		nint __pbthis7 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-		Sybase.PowerBuilder.DB.PBSQL.Select(__pbthis7, new DBStatement(new DBStatement(new string[]{"select function_name " +
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select function_name " +
     "    from sr_request_fncts" +
     "    where service_code = ",
     "    and request_code = ",
@@ -335,8 +327,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		do
 		{
 			Sybase.PowerBuilder.IPBValue[] __PBArgs__8 = new Sybase.PowerBuilder.IPBValue[] {li_name_id};
-			nint __pbthis8 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(__pbthis8, sqlca_n_curs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, __PBArgs__8);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca_n_curs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, __PBArgs__8);
 			li_name_id = (PBLong)__PBArgs__8[0];
 		if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0) //then
 		{
@@ -431,8 +422,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		do
 		{
 			Sybase.PowerBuilder.IPBValue[] __PBArgs__9 = new Sybase.PowerBuilder.IPBValue[] {ls_ref_no};
-			nint __pbthis9 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(__pbthis9, sqlca_f_curs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, __PBArgs__9);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca_f_curs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.String}, __PBArgs__9);
 			ls_ref_no = (PBString)__PBArgs__9[0];
 		if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0) //then
 		{
@@ -477,8 +467,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		do
 		{
 			Sybase.PowerBuilder.IPBValue[] __PBArgs__10 = new Sybase.PowerBuilder.IPBValue[] {li_address_id};
-			nint __pbthis10 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(__pbthis10, sqlca_a_curs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, __PBArgs__10);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca_a_curs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, __PBArgs__10);
 			li_address_id = (PBLong)__PBArgs__10[0];
 		if (c__traveller.GetCurrentApplication().sqlca.SQLCode == 0) //then
 		{
@@ -508,8 +497,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		}
 
 		Sybase.PowerBuilder.IPBValue[] __PBArgs__11 = new Sybase.PowerBuilder.IPBValue[] {ls_property_no};
-		nint __pbthis11 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-		Sybase.PowerBuilder.DB.PBSQL.Select(__pbthis11, new DBStatement(new DBStatement(new string[]{"select property_no " +
+		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select property_no " +
     "    from sr_new_address" +
     "    where address_id = ",
     " "}, new Sybase.PowerBuilder.IPBValue[]{li_address_id}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{li_address_id}, __PBArgs__11, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
@@ -595,8 +583,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		do
 		{
 			Sybase.PowerBuilder.IPBValue[] __PBArgs__12 = new Sybase.PowerBuilder.IPBValue[] {li_land_no};
-			nint __pbthis12 = Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis;
-			Sybase.PowerBuilder.DB.PBSQL.Fetch(__pbthis12, sqlca_p_curs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, __PBArgs__12);
+			Sybase.PowerBuilder.DB.PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, sqlca_p_curs, new DBStatement(new DBOutputVarInfo[]{new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[]{PBDataType.Long}, __PBArgs__12);
 			li_land_no = (PBLong)__PBArgs__12[0];
 		if (proptransobj.SQLCode == 0) //then
 		{
