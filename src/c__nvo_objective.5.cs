@@ -70,7 +70,7 @@ public partial class c__nvo_objective : PBNonVisualObject
 		PBString ls_property_no = Sybase.PowerBuilder.PBString.DefaultValue;
 		PBUnboundedStringArray lua_address_array = new PBUnboundedStringArray();
 		PBString ls_formatted_address = Sybase.PowerBuilder.PBString.DefaultValue;
-		PBString ls_docmgmt_include_property_no_in_search = Sybase.PowerBuilder.PBString.DefaultValue;
+		PBString ls_sys_property = Sybase.PowerBuilder.PBString.DefaultValue;
 		PBString ls_object_type = Sybase.PowerBuilder.PBString.DefaultValue;
 		PBString lws_ws_results = Sybase.PowerBuilder.PBString.DefaultValue;
 		PBString ls_WebServer = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -99,9 +99,9 @@ public partial class c__nvo_objective : PBNonVisualObject
 		ls_docmgmt_include_name_address_in_search = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("ObjectiveIncludeNameAddress"), new PBString("N"));
 		ls_docmgmt_include_application_no_in_search = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("ObjectiveIncludeAppNo"), new PBString("N"));
 
-		Sybase.PowerBuilder.IPBValue[] __PBArgs__0 = new Sybase.PowerBuilder.IPBValue[] {ls_docmgmt_include_property_no_in_search};
+		Sybase.PowerBuilder.IPBValue[] __PBArgs__0 = new Sybase.PowerBuilder.IPBValue[] {ls_sys_property};
 		Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select sys_property     from sr_parameters "}, null), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new DBOutputVarInfo(false)}), null, __PBArgs__0, new PBDataType[]{PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-		ls_docmgmt_include_property_no_in_search = (PBString)__PBArgs__0[0];
+		ls_sys_property = (PBString)__PBArgs__0[0];
 
 		li_Max_Document_Size_in_bytes = Sybase.PowerBuilder.PBSystemFunctions.Long(c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("MaxDocSizeinBytes"), new PBString("10000")));
 		lws_successmsg = c__f_rs_get_ini_value.f_rs_get_ini_value(new PBString("DocMgmt"), new PBString("SuccessMsgt"), new PBString("Registration of Document Successful.") + new PBString("\r\n\r\n") + new PBString("Objective may still be indexing the document. It may take a few minutes to show."));
