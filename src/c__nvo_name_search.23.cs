@@ -82,12 +82,11 @@ public partial class c__nvo_name_search : PBNonVisualObject
     DBOutputVarInfo[] outputBindArg = new DBOutputVarInfo[1];
     outputBindArg[0] = new DBOutputVarInfo(false);
     DBStatement dbDynamicStatement = new DBStatement(statement, outputBindArg);
-    nint thiz = currentSession.rtthis;
     PBDataType[] dataTypes = new PBDataType[1]
     {
       PBDataType.String
     };
-    PBSQL.Select(thiz, dbDynamicStatement, null, selectValues, dataTypes, c__traveller.GetCurrentApplication().sqlca);
+    PBSQL.Select(currentSession.rtthis, dbDynamicStatement, null, selectValues, dataTypes, c__traveller.GetCurrentApplication().sqlca);
     ls_sys_property = (PBString) selectValues[0];
     if ((bool) (this.istr_cloud_enabled == new PBString("Y")))
     {
