@@ -86,16 +86,13 @@ public partial class c__nvo_web_input : PBNonVisualObject
 		if (idbcur_sendudfs == null)
 		idbcur_sendudfs = new DBCursor("__DBVARPrefix_c1", new string[] {"   select order_no,udf_level,udf_no,udf_type,data_value    from sr_web_inp_udfs    where request_id = ", " "}, new IPBValue[] {request_id}, c__traveller.GetCurrentApplication().sqlca);
 		#endregion
-		DBDeclaration __temp_dbdcl_0 = idbcur_sendudfs;
-		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __temp_dbdcl_0);
-		idbcur_sendudfs = (DBCursor)__temp_dbdcl_0;
+		PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, idbcur_sendudfs);
 		ll_cnt = new PBInt(0);
 		// Fetches until SQLCode turns nonzero: 100 at the end of the rows or -1 on an error.
 		// Either way the rows already read are kept. With no matching rows nothing is inserted.
 		while (ll_cnt == new PBInt(0)) {
 			IPBValue[] __ref_pbvalarray_10 = new IPBValue[]{li_ord, ls_bridge, li_level, ls_type, ls_val};
 			#region FETCH Statement
-			DBDeclaration __temp_dbdcl_11 = idbcur_sendudfs;
 			DBOutputVarInfo __temp_t_18 = new DBOutputVarInfo(false);
 			DBOutputVarInfo __temp_t_19 = new DBOutputVarInfo(false);
 			DBOutputVarInfo __temp_t_20 = new DBOutputVarInfo(false);
@@ -103,13 +100,12 @@ public partial class c__nvo_web_input : PBNonVisualObject
 			DBOutputVarInfo __temp_t_22 = new DBOutputVarInfo(false);
 			DBStatement __temp_dbstmt_12 = new DBStatement(new DBOutputVarInfo[] {__temp_t_18, __temp_t_19, __temp_t_20, __temp_t_21, __temp_t_22}, DBFetchDirection.Next);
 			PBDataType[] __ref_pbdatatypearray_13 = new PBDataType[]{PBDataType.Long, PBDataType.String, PBDataType.Long, PBDataType.String, PBDataType.String};
-			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __temp_dbdcl_11, __temp_dbstmt_12, __ref_pbdatatypearray_13, __ref_pbvalarray_10);
+			PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, idbcur_sendudfs, __temp_dbstmt_12, __ref_pbdatatypearray_13, __ref_pbvalarray_10);
 			li_ord = (PBInt)__ref_pbvalarray_10[0];
 			ls_bridge = (PBString)__ref_pbvalarray_10[1];
 			li_level = (PBInt)__ref_pbvalarray_10[2];
 			ls_type = (PBString)__ref_pbvalarray_10[3];
 			ls_val = (PBString)__ref_pbvalarray_10[4];
-			idbcur_sendudfs = (DBCursor)__temp_dbdcl_11;
 			#endregion
 			ll_cnt = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 			if (ll_cnt == new PBInt(0)) {
@@ -122,9 +118,7 @@ public partial class c__nvo_web_input : PBNonVisualObject
 			}
 		}
 		#region CLOSE Statement
-		DBDeclaration __temp_dbdcl_23 = idbcur_sendudfs;
-		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, __temp_dbdcl_23);
-		idbcur_sendudfs = (DBCursor)__temp_dbdcl_23;
+		PBSQL.Close(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, idbcur_sendudfs);
 		#endregion
 		// All five lists grow together, one entry per fetched row, so the bound of any one list
 		// gives the row count.
