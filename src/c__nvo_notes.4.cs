@@ -127,8 +127,7 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
         // request matched, which skips everything below.
         ls_old_partic_list = new PBString("");
 
-        string name_idCursor = "__DBVARPrefix_c3";
-        tempCursor0 = new Sybase.PowerBuilder.DB.DBCursor(name_idCursor, new string[] { "select request_id from sr_req_names where name_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { name_id }, c__traveller.GetCurrentApplication().sqlca);
+        tempCursor0 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c3", new string[] { "select request_id from sr_req_names where name_id = ", " " }, new Sybase.PowerBuilder.IPBValue[] { name_id }, c__traveller.GetCurrentApplication().sqlca);
 
         Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempCursor0);
         // The loop tests sqlca.SQLCode, so a fetch that reports 100 (no more rows) or an error
@@ -463,13 +462,12 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
                 li_request_id = (PBLong)((PBArray)ai_request_id)[li_found];
                 ls_id = PBSystemFunctions.String((PBAny)li_request_id);
 
-                string li_idCursor = "__DBVARPrefix_c4";
                 // The comment query has two parts. The first is request-level comments (key_class
                 // 'R'). The second is task-level comments (key_class 'A' or 'Y') whose task on
                 // this request was assigned for COMMENT. REASSIGN entries are excluded in both
                 // parts. The request id is passed as a string because key_code is a character
                 // column.
-                tempCursor2 = new Sybase.PowerBuilder.DB.DBCursor(li_idCursor, new string[] { "SELECT key_id,key_code,key_time,key_type,comment_txt    FROM sr_comments    where (key_code = ", " and key_class = 'R')   and (upper (key_type)<> 'REASSIGN')   or (key_code in (Select convert (char,action_id)from sr_assigned_to where request_id = ", " and reason_assigned = 'COMMENT')and key_class in ('A','Y')and upper (key_type)<> 'REASSIGN')" }, new Sybase.PowerBuilder.IPBValue[] { ls_id, ls_id }, c__traveller.GetCurrentApplication().sqlca);
+                tempCursor2 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c4", new string[] { "SELECT key_id,key_code,key_time,key_type,comment_txt    FROM sr_comments    where (key_code = ", " and key_class = 'R')   and (upper (key_type)<> 'REASSIGN')   or (key_code in (Select convert (char,action_id)from sr_assigned_to where request_id = ", " and reason_assigned = 'COMMENT')and key_class in ('A','Y')and upper (key_type)<> 'REASSIGN')" }, new Sybase.PowerBuilder.IPBValue[] { ls_id, ls_id }, c__traveller.GetCurrentApplication().sqlca);
                 Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempCursor2);
                 do
                 {
@@ -679,11 +677,10 @@ public partial class c__nvo_notes : Sybase.PowerBuilder.PBNonVisualObject
                         enumNotEqualVar0 = enumNotEqualVar0 || ls_log_type == new PBString("0");
                         if ((bool)enumNotEqualVar0)
                         {
-                            string li_request_idCursor = "__DBVARPrefix_c13";
                             // The request id, the action id and the minute-formatted time bound
                             // to the query all come from this row.
                             ls_notes_raw = PBSystemFunctions.String(((PBExtObject)tempds.Object)[new PBString("note_datetime"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[] { li_row }), PBBoolean.True], new PBString("yyyy-mm-dd hh:mm"));
-                            tempCursor3 = new Sybase.PowerBuilder.DB.DBCursor(li_request_idCursor, new string[] { "select doc_name from sr_new_attach    where request_id = ", "    and action_id = ", "    and convert (char (16),note_time,120)= ", "    and upper (note_code)= 'EMAILNOT' " }, new Sybase.PowerBuilder.IPBValue[] { lstr_note.request_id, lstr_note.action_id, ls_notes_raw }, esa);
+                            tempCursor3 = new Sybase.PowerBuilder.DB.DBCursor("__DBVARPrefix_c13", new string[] { "select doc_name from sr_new_attach    where request_id = ", "    and action_id = ", "    and convert (char (16),note_time,120)= ", "    and upper (note_code)= 'EMAILNOT' " }, new Sybase.PowerBuilder.IPBValue[] { lstr_note.request_id, lstr_note.action_id, ls_notes_raw }, esa);
                             Sybase.PowerBuilder.DB.PBSQL.Open(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, tempCursor3);
                             do
                             {
