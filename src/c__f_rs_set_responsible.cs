@@ -12,10 +12,7 @@ public class c__f_rs_set_responsible: PBFunction_Object
 	[PBFunction("f_rs_set_responsible", PBModifier.Public, PBFunctionType.Other)]
 	public static PBString f_rs_set_responsible(PBString a_officer)
 	{
-	PBString v_err = PBString.DefaultValue;
-	PBString v_dummy = PBString.DefaultValue;
-		v_err  = v_dummy;
-		return v_err;
+		return PBString.DefaultValue;
 	}
 	/// <summary>
 	/// Picks the responsible officer for a request. Precedence is function row, then request type,
