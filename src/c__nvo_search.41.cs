@@ -228,7 +228,7 @@ public partial class c__nvo_search : PBNonVisualObject
     public virtual PBString of_get_magiq_email_addr(PBLong a_key_id)
     {
         PBLong ll_keyid = PBLong.DefaultValue;
-        PBLong ls_sqlcode = PBLong.DefaultValue;
+        PBLong ll_sqlcode = PBLong.DefaultValue;
         PBString ls_result = PBString.DefaultValue;
         PBString ls_surname = PBString.DefaultValue;
         PBString ls_firstname = PBString.DefaultValue;
@@ -253,9 +253,9 @@ public partial class c__nvo_search : PBNonVisualObject
         ls_workphone = (PBString)lv_select_values[4];
         ls_mobileno = (PBString)lv_select_values[5];
         ls_email = (PBString)lv_select_values[6];
-        // ls_sqlcode holds the select's SQLCode here, but it is reused below for the length of the
+        // ll_sqlcode holds the select's SQLCode here, but it is reused below for the length of the
         // result.
-        ls_sqlcode = proptransobj.SQLCode;
+        ll_sqlcode = proptransobj.SQLCode;
         // Nulls are turned into "" before joining, because joining a null makes the whole name
         // null.
         if ((bool)(PBSystemFunctions.IsNull(((PBAny)(ls_surname)))))
@@ -308,8 +308,8 @@ public partial class c__nvo_search : PBNonVisualObject
         // others.
         ls_name = PBSystemFunctions.Trim(ls_title + new PBString(" ") + ls_firstname + new PBString(" ") + ls_surname);
         ls_result += ls_name;
-        ls_sqlcode = PBSystemFunctions.Len(ls_result);
-        if ((bool)(ls_sqlcode > (PBLong)new PBInt(500)))
+        ll_sqlcode = PBSystemFunctions.Len(ls_result);
+        if ((bool)(ll_sqlcode > (PBLong)new PBInt(500)))
         {
             ls_result = PBSystemFunctions.Mid(ls_result, (PBLong)new PBInt(1), (PBLong)new PBInt(500));
         }
