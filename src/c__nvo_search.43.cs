@@ -11,7 +11,7 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
         Sybase.PowerBuilder.PBLong ll_part_cnt = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBLong ll_default = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBLong i_x = Sybase.PowerBuilder.PBLong.DefaultValue;
-        Sybase.PowerBuilder.PBLong li_xx = Sybase.PowerBuilder.PBLong.DefaultValue;
+        Sybase.PowerBuilder.PBLong ll_next_idx = Sybase.PowerBuilder.PBLong.DefaultValue;
         Sybase.PowerBuilder.PBString ls_find_upper = Sybase.PowerBuilder.PBString.DefaultValue;
         Sybase.PowerBuilder.PBString ls_group = Sybase.PowerBuilder.PBString.DefaultValue;
         Sybase.PowerBuilder.PBString ls_user_id = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -510,9 +510,9 @@ public partial class c__nvo_search : Sybase.PowerBuilder.PBNonVisualObject
                         li_cloud = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
                         while (li_cloud <= Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(lst_cloud.search_dets)))
                         {
-                            li_xx = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(ist_search_list.search_dets));
-                            li_xx++;
-                            ((Sybase.PowerBuilder.PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)li_xx)] = (c__search_details)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)(c__search_details)((Sybase.PowerBuilder.PBArray)lst_cloud.search_dets)[li_cloud]);
+                            ll_next_idx = Sybase.PowerBuilder.PBSystemFunctions.UpperBound((Sybase.PowerBuilder.PBAny)(ist_search_list.search_dets));
+                            ll_next_idx++;
+                            ((Sybase.PowerBuilder.PBArray)ist_search_list.search_dets)[ist_search_list.search_dets.Extend((int)ll_next_idx)] = (c__search_details)Sybase.PowerBuilder.PBSystemFunctions.PBClone((Sybase.PowerBuilder.PBPowerObject)(c__search_details)((Sybase.PowerBuilder.PBArray)lst_cloud.search_dets)[li_cloud]);
                             li_cloud = li_cloud + (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1);
                         }
                     }
