@@ -28,9 +28,9 @@ using Sybase.PowerBuilder.Web;
 			PBLong esc4_over_hrs = PBLong.DefaultValue;
 			PBLong esc5_over_days = PBLong.DefaultValue;
 			PBLong esc5_over_hrs = PBLong.DefaultValue;
-			PBString our_own_code = PBString.DefaultValue;
-			PBString base_lab_num = PBString.DefaultValue;
-			PBString dummy_label = PBString.DefaultValue;
+			PBString ls_function_code = PBString.DefaultValue;
+			PBString ls_assign_code = PBString.DefaultValue;
+			PBString ls_assign_name = PBString.DefaultValue;
 			PBString escalation_ind = PBString.DefaultValue;
 			PBString over_act_off = PBString.DefaultValue;
 			PBString over_res_off = PBString.DefaultValue;
@@ -107,12 +107,12 @@ using Sybase.PowerBuilder.Web;
 			// change as a REQUEST.
 			if (oride_ind == new PBString(@"Y"))
 			{
-				our_own_code = function_code;
+				ls_function_code = function_code;
 				function_type = new PBString(@"FUNCTION");
 			}
 			else
 			{
-				our_own_code = new PBString(@"");
+				ls_function_code = new PBString(@"");
 				function_type = new PBString(@"REQUEST");
 			}
 			// The method letter is matched case-insensitively, so "t" and "T" both select the
@@ -126,36 +126,36 @@ using Sybase.PowerBuilder.Web;
 				// The three key values are passed twice, once to build the statement and once as
 				// bind values. Both arrays must keep the same order as the placeholders in the
 				// where clause.
-				IPBValue[] ps = new IPBValue[] {base_lab_num}, ph_parms1 = new IPBValue[] {service_code, request_code, our_own_code}, ph_parms2 = new IPBValue[] {service_code, request_code, our_own_code};
+				IPBValue[] ps = new IPBValue[] {ls_assign_code}, ph_parms1 = new IPBValue[] {service_code, request_code, ls_function_code}, ph_parms2 = new IPBValue[] {service_code, request_code, ls_function_code};
 				PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select assign_code "+
 				"    from sr_actn_reqd_code "+
 				"   where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_name = '**Phone**' "}, ph_parms1), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), ph_parms2, ps, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
 				// When no row matches, the output stays null and is normalised to an empty string
 				// below.
-				base_lab_num = (PBString)ps[0];
-				dummy_label = new PBString(@"**Phone**");
+				ls_assign_code = (PBString)ps[0];
+				ls_assign_name = new PBString(@"**Phone**");
 			}
 			else
 			{
 				if (upper_notif == new PBString(@"L"))
 				{
-					IPBValue[] ps = new IPBValue[] {base_lab_num}, ph_parms1 = new IPBValue[] {service_code, request_code, our_own_code}, ph_parms2 = new IPBValue[] {service_code, request_code, our_own_code};
+					IPBValue[] ps = new IPBValue[] {ls_assign_code}, ph_parms1 = new IPBValue[] {service_code, request_code, ls_function_code}, ph_parms2 = new IPBValue[] {service_code, request_code, ls_function_code};
 					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select assign_code "+
 					"    from sr_actn_reqd_code "+
 					"   where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_name = '**Letter**' "}, ph_parms1), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), ph_parms2, ps, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-					base_lab_num = (PBString)ps[0];
-					dummy_label = new PBString(@"**Letter**");
+					ls_assign_code = (PBString)ps[0];
+					ls_assign_name = new PBString(@"**Letter**");
 				}
 				else
 				{
 					if (upper_notif == new PBString(@"P"))
 					{
-						IPBValue[] ps = new IPBValue[] {base_lab_num}, ph_parms1 = new IPBValue[] {service_code, request_code, our_own_code}, ph_parms2 = new IPBValue[] {service_code, request_code, our_own_code};
+						IPBValue[] ps = new IPBValue[] {ls_assign_code}, ph_parms1 = new IPBValue[] {service_code, request_code, ls_function_code}, ph_parms2 = new IPBValue[] {service_code, request_code, ls_function_code};
 						PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select assign_code "+
 						"    from sr_actn_reqd_code "+
 						"   where service_code = ", "    and request_code = ", "    and function_code = ", "    and assign_name = '**In Person**' "}, ph_parms1), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), ph_parms2, ps, new PBDataType[] {PBDataType.String}, c__traveller.GetCurrentApplication().sqlca);
-						base_lab_num = (PBString)ps[0];
-						dummy_label = new PBString(@"**In Person**");
+						ls_assign_code = (PBString)ps[0];
+						ls_assign_name = new PBString(@"**In Person**");
 					}
 					else
 					{
@@ -165,17 +165,17 @@ using Sybase.PowerBuilder.Web;
 			}
 			// The double negation is the same as a plain IsNull test. A null assign code is
 			// treated like an empty one, so both cases lead to creating the action.
-			if (!!PBSystemFunctions.IsNull((PBAny)base_lab_num))
+			if (!!PBSystemFunctions.IsNull((PBAny)ls_assign_code))
 			{
-				base_lab_num = new PBString(@"");
+				ls_assign_code = new PBString(@"");
 			}
 			// An empty assign code means no action exists yet for this method, so one is created.
 			// The new assign code is the number from f_rs_set_othr_no turned into a string, for
 			// example 12345 becomes "12345".
-			if (base_lab_num == new PBString(@""))
+			if (ls_assign_code == new PBString(@""))
 			{
 				othr_no = c__f_rs_set_othr_no.f_rs_set_othr_no();
-				base_lab_num = PBSystemFunctions.String((PBAny)othr_no);
+				ls_assign_code = PBSystemFunctions.String((PBAny)othr_no);
 				// All default flags are "N", and the "oth" and priority fields are empty. Every
 				// day and hour threshold is 0.
 				escalation_ind = new PBString(@"N");
@@ -268,7 +268,7 @@ using Sybase.PowerBuilder.Web;
 				}
 				insert_parts[78] = ")";
 				// The order of these values must match the insert column list one for one.
-				IPBValue[] ph_parms3 = new IPBValue[] {service_code, request_code, our_own_code, base_lab_num, dummy_label, escalation_ind, if_over_days, if_over_hrs, if_under_days, if_under_hrs, over_act_off, over_res_off, over_sup_off, over_inp_off, over_oth_off, under_act_off, under_res_off, under_sup_off, under_inp_off, under_oth_off, atime_act_off, atime_res_off, atime_sup_off, atime_inp_off, atime_oth_off, over_log, under_log, atime_log, esc1_up_priority, esc1_priority, esc2_act_off, esc2_res_off, esc2_sup_off, esc2_inp_off, esc2_oth_off, esc2_log, esc2_esc_ind, esc2_over_days, esc2_over_hrs, esc2_up_priority, esc2_priority, esc3_act_off, esc3_res_off, esc3_sup_off, esc3_inp_off, esc3_oth_off, esc3_log, esc3_esc_ind, esc3_over_days, esc3_over_hrs, esc3_up_priority, esc3_priority, esc4_act_off, esc4_res_off, esc4_sup_off, esc4_inp_off, esc4_oth_off, esc4_log, esc4_esc_ind, esc4_over_days, esc4_over_hrs, esc4_up_priority, esc4_priority, esc5_act_off, esc5_res_off, esc5_sup_off, esc5_inp_off, esc5_oth_off, esc5_log, esc5_esc_ind, esc5_over_days, esc5_over_hrs, esc5_up_priority, esc5_priority, priority_code, action_format, active_ind, allow_man_ind};
+				IPBValue[] ph_parms3 = new IPBValue[] {service_code, request_code, ls_function_code, ls_assign_code, ls_assign_name, escalation_ind, if_over_days, if_over_hrs, if_under_days, if_under_hrs, over_act_off, over_res_off, over_sup_off, over_inp_off, over_oth_off, under_act_off, under_res_off, under_sup_off, under_inp_off, under_oth_off, atime_act_off, atime_res_off, atime_sup_off, atime_inp_off, atime_oth_off, over_log, under_log, atime_log, esc1_up_priority, esc1_priority, esc2_act_off, esc2_res_off, esc2_sup_off, esc2_inp_off, esc2_oth_off, esc2_log, esc2_esc_ind, esc2_over_days, esc2_over_hrs, esc2_up_priority, esc2_priority, esc3_act_off, esc3_res_off, esc3_sup_off, esc3_inp_off, esc3_oth_off, esc3_log, esc3_esc_ind, esc3_over_days, esc3_over_hrs, esc3_up_priority, esc3_priority, esc4_act_off, esc4_res_off, esc4_sup_off, esc4_inp_off, esc4_oth_off, esc4_log, esc4_esc_ind, esc4_over_days, esc4_over_hrs, esc4_up_priority, esc4_priority, esc5_act_off, esc5_res_off, esc5_sup_off, esc5_inp_off, esc5_oth_off, esc5_log, esc5_esc_ind, esc5_over_days, esc5_over_hrs, esc5_up_priority, esc5_priority, priority_code, action_format, active_ind, allow_man_ind};
 				// A separate copy of the values is passed to the insert alongside ph_parms3.
 				IPBValue[] ps = (IPBValue[])ph_parms3.Clone();
 				PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(insert_parts, ph_parms3), ps, c__traveller.GetCurrentApplication().sqlca);
@@ -277,8 +277,8 @@ using Sybase.PowerBuilder.Web;
 				if (c__traveller.GetCurrentApplication().sqlca.SQLCode == (PBLong)new PBInt(0))
 				{
 					PBSQL.Commit(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
-					lstr_answer.ws_message = base_lab_num;
-					IPBValue[] ps_out = new IPBValue[] {action_name}, ph_parms = new IPBValue[] {service_code, request_code, our_own_code, base_lab_num}, ph_parms_in = new IPBValue[] {service_code, request_code, our_own_code, base_lab_num};
+					lstr_answer.ws_message = ls_assign_code;
+					IPBValue[] ps_out = new IPBValue[] {action_name}, ph_parms = new IPBValue[] {service_code, request_code, ls_function_code, ls_assign_code}, ph_parms_in = new IPBValue[] {service_code, request_code, ls_function_code, ls_assign_code};
 					// This looks for an existing 'NORESPONSE' completion entry under the new
 					// assign code.
 					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select action_name "+
@@ -290,7 +290,7 @@ using Sybase.PowerBuilder.Web;
 					if (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0))
 					{
 						c__traveller.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
-						IPBValue[] ph_parms4 = new IPBValue[] {service_code, request_code, our_own_code, base_lab_num}, ph_parms5 = new IPBValue[] {service_code, request_code, our_own_code, base_lab_num};
+						IPBValue[] ph_parms4 = new IPBValue[] {service_code, request_code, ls_function_code, ls_assign_code}, ph_parms5 = new IPBValue[] {service_code, request_code, ls_function_code, ls_assign_code};
 						// The entry is inserted with fixed values: 'Not Started Yet', status OPEN,
 						// active "Y", manual "A", and the true/false, note and new-request flags
 						// all "N".
@@ -321,13 +321,13 @@ using Sybase.PowerBuilder.Web;
 					request_type = c__f_rs_get_request_type.f_rs_get_request_type(service_code, request_code);
 					// The function type text is looked up only when a function code is in use.
 					// Otherwise it stays at its default, leaving that audit field empty.
-					if (!(PBSystemFunctions.IsNull((PBAny)our_own_code) | our_own_code == new PBString(@"")))
+					if (!(PBSystemFunctions.IsNull((PBAny)ls_function_code) | ls_function_code == new PBString(@"")))
 					{
 						function_type_text = c__f_rs_get_function_type.f_rs_get_function_type(service_code, request_code, function_code);
 					}
 					// The audit text joins five fields with pipes, for example
 					// "SVC|REQ||12345|NORESPONSE" for a request-level action.
-					audit_text = service_type + new PBString(@"|") + request_type + new PBString(@"|") + function_type_text + new PBString(@"|") + base_lab_num + new PBString(@"|NORESPONSE");
+					audit_text = service_type + new PBString(@"|") + request_type + new PBString(@"|") + function_type_text + new PBString(@"|") + ls_assign_code + new PBString(@"|NORESPONSE");
 					audit_subject = new PBString(@"Action Completed");
 					// user_id is passed by reference, so the audit call may change the caller's
 					// value.
@@ -339,7 +339,7 @@ using Sybase.PowerBuilder.Web;
 					// it.
 					sql_err_text = c__traveller.GetCurrentApplication().sqlca.SQLErrText;
 					lstr_answer.ws_status = (PBLong)new PBInt(-1);
-					lstr_answer.ws_message = (new PBString(@"Error - inserting notification ") + dummy_label + new PBString(@"SQL Error: ") + sql_err_text);
+					lstr_answer.ws_message = (new PBString(@"Error - inserting notification ") + ls_assign_name + new PBString(@"SQL Error: ") + sql_err_text);
 					PBSQL.Rollback(PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
 				}
 			}
