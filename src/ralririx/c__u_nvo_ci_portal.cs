@@ -19,11 +19,11 @@ using Sybase.PowerBuilder.DB;
 		{
 			PBLong cnt = PBLong.DefaultValue;
 			PBString table = PBString.DefaultValue;
-			PBLong rows_2783 = PBLong.DefaultValue;
-			PBLong rows_2831 = PBLong.DefaultValue;
-			PBLong rows_2879 = PBLong.DefaultValue;
-			PBLong rows_2927 = PBLong.DefaultValue;
-			PBLong xx = PBLong.DefaultValue;
+			PBLong ll_sqlcode_ci = PBLong.DefaultValue;
+			PBLong ll_sqlcode_ci_future = PBLong.DefaultValue;
+			PBLong ll_sqlcode_crp = PBLong.DefaultValue;
+			PBLong ll_sqlcode_crp_future = PBLong.DefaultValue;
+			PBLong ll_entry = PBLong.DefaultValue;
 			PBString type_desc = PBString.DefaultValue;
 			PBString type_text = PBString.DefaultValue;
 			DBCursor cs_ci = null;
@@ -34,7 +34,7 @@ using Sybase.PowerBuilder.DB;
 			// Start from the current upper bound so the new entries are appended rather than
 			// overwriting earlier summaries. For example, a list holding 5 entries receives its
 			// first theme entry at index 6.
-			xx = PBSystemFunctions.UpperBound(ist_assoc_list.assoc_sum_det);
+			ll_entry = PBSystemFunctions.UpperBound(ist_assoc_list.assoc_sum_det);
 			if(cs_ci == null)
 			{
 				string __DBVARPrefix_c1 = "__DBVARPrefix_c1";
@@ -50,8 +50,8 @@ using Sybase.PowerBuilder.DB;
 			// Zero means the last fetch returned a row. Any other SQLCode ends the loop, whether
 			// it signals that rows ran out or that an error occurred, so a failing fetch simply
 			// stops this group.
-			rows_2783 = 0;
-			while (rows_2783 == 0)
+			ll_sqlcode_ci = 0;
+			while (ll_sqlcode_ci == 0)
 			{
 				
 				// The output slots are filled positionally from the four selected columns, in
@@ -64,25 +64,25 @@ using Sybase.PowerBuilder.DB;
 				type_text = (PBString)__DBFetch0[3];
 				// SQLCode must be read right after the fetch, before any other statement on
 				// transobj resets it.
-				rows_2783 = transobj.SQLCode;
+				ll_sqlcode_ci = transobj.SQLCode;
 				// On the final, non-zero fetch the variables have still been reassigned above, but
 				// nothing is appended. The stale values are not used after the loop.
-				if (rows_2783 == 0)
+				if (ll_sqlcode_ci == 0)
 				{
 					
-					// xx is bumped before writing so it always points at the slot being filled.
-					// Extend grows the array to at least xx, which makes repeated Extend(xx) calls
+					// ll_entry is bumped before writing so it always points at the slot being filled.
+					// Extend grows the array to at least ll_entry, which makes repeated Extend(ll_entry) calls
 					// for the same entry land on the same element.
-					xx++;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_text = type_text;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_desc = type_desc;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_cnt = cnt;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_key = table;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).status_ind = new PBString("");
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_code = 1;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).assoc_type = new PBString("THEME");
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).property_no = property_no;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).sys_name = new PBString("CI");
+					ll_entry++;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_text = type_text;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_desc = type_desc;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_cnt = cnt;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_key = table;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).status_ind = new PBString("");
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_code = 1;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).assoc_type = new PBString("THEME");
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).property_no = property_no;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).sys_name = new PBString("CI");
 				}
 			}
 			// The cursor must be closed before the next group opens, since all four groups share
@@ -98,11 +98,11 @@ using Sybase.PowerBuilder.DB;
 				@"    and nucAssociation.date_effective > getdate ()   GROUP BY nucAssociationControl.related_table2,nucAssociation.association_type,nucAssociationControl.identity1_description    ORDER BY nucAssociationControl.identity1_description    "};
 				cs_ci_future = new DBCursor(__DBVARPrefix_c2, __DBText_c2, new IPBValue[] { property_no }, transobj);
 			}
-			// xx carries over from the previous group, so these entries follow the current key1
+			// ll_entry carries over from the previous group, so these entries follow the current key1
 			// entries without a gap.
 			PBSQL.Open(PBSession.CurrentSession.rtthis, cs_ci_future);
-			rows_2831 = 0;
-			while (rows_2831 == 0)
+			ll_sqlcode_ci_future = 0;
+			while (ll_sqlcode_ci_future == 0)
 			{
 				
 				IPBValue[] __DBFetch1 = new IPBValue[4] { table, type_desc, cnt, type_text };
@@ -111,20 +111,20 @@ using Sybase.PowerBuilder.DB;
 				type_desc = (PBString)__DBFetch1[1];
 				cnt = (PBLong)__DBFetch1[2];
 				type_text = (PBString)__DBFetch1[3];
-				rows_2831 = transobj.SQLCode;
-				if (rows_2831 == 0)
+				ll_sqlcode_ci_future = transobj.SQLCode;
+				if (ll_sqlcode_ci_future == 0)
 				{
 					
-					xx++;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_text = type_text;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_desc = type_desc;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_cnt = cnt;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_key = table;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).status_ind = new PBString("Future");
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_code = 2;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).assoc_type = new PBString("THEME");
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).property_no = property_no;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).sys_name = new PBString("CI");
+					ll_entry++;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_text = type_text;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_desc = type_desc;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_cnt = cnt;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_key = table;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).status_ind = new PBString("Future");
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_code = 2;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).assoc_type = new PBString("THEME");
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).property_no = property_no;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).sys_name = new PBString("CI");
 				}
 			}
 			PBSQL.Close(PBSession.CurrentSession.rtthis, cs_ci_future);
@@ -142,8 +142,8 @@ using Sybase.PowerBuilder.DB;
 			PBSQL.Open(PBSession.CurrentSession.rtthis, cs_crp);
 			// Each group has its own loop flag starting at 0, so the previous group's end code
 			// does not skip this loop.
-			rows_2879 = 0;
-			while (rows_2879 == 0)
+			ll_sqlcode_crp = 0;
+			while (ll_sqlcode_crp == 0)
 			{
 				
 				IPBValue[] __DBFetch2 = new IPBValue[4] { table, type_desc, cnt, type_text };
@@ -152,20 +152,20 @@ using Sybase.PowerBuilder.DB;
 				type_desc = (PBString)__DBFetch2[1];
 				cnt = (PBLong)__DBFetch2[2];
 				type_text = (PBString)__DBFetch2[3];
-				rows_2879 = transobj.SQLCode;
-				if (rows_2879 == 0)
+				ll_sqlcode_crp = transobj.SQLCode;
+				if (ll_sqlcode_crp == 0)
 				{
 					
-					xx++;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_text = type_text;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_desc = type_desc;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_cnt = cnt;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_key = table;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).status_ind = new PBString("");
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_code = 3;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).assoc_type = new PBString("THEME");
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).property_no = property_no;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).sys_name = new PBString("CI");
+					ll_entry++;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_text = type_text;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_desc = type_desc;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_cnt = cnt;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_key = table;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).status_ind = new PBString("");
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_code = 3;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).assoc_type = new PBString("THEME");
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).property_no = property_no;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).sys_name = new PBString("CI");
 				}
 			}
 			PBSQL.Close(PBSession.CurrentSession.rtthis, cs_crp);
@@ -180,8 +180,8 @@ using Sybase.PowerBuilder.DB;
 				cs_crp_future = new DBCursor(__DBVARPrefix_c4, __DBText_c4, new IPBValue[] { property_no }, transobj);
 			}
 			PBSQL.Open(PBSession.CurrentSession.rtthis, cs_crp_future);
-			rows_2927 = 0;
-			while (rows_2927 == 0)
+			ll_sqlcode_crp_future = 0;
+			while (ll_sqlcode_crp_future == 0)
 			{
 				
 				IPBValue[] __DBFetch3 = new IPBValue[4] { table, type_desc, cnt, type_text };
@@ -190,23 +190,23 @@ using Sybase.PowerBuilder.DB;
 				type_desc = (PBString)__DBFetch3[1];
 				cnt = (PBLong)__DBFetch3[2];
 				type_text = (PBString)__DBFetch3[3];
-				rows_2927 = transobj.SQLCode;
-				if (rows_2927 == 0)
+				ll_sqlcode_crp_future = transobj.SQLCode;
+				if (ll_sqlcode_crp_future == 0)
 				{
 					
-					xx++;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_text = type_text;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_desc = type_desc;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_cnt = cnt;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_key = table;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).status_ind = new PBString("Future");
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).type_code = 4;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).assoc_type = new PBString("THEME");
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).property_no = property_no;
-					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(xx)]).sys_name = new PBString("CI");
+					ll_entry++;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_text = type_text;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_desc = type_desc;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_cnt = cnt;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_key = table;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).status_ind = new PBString("Future");
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).type_code = 4;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).assoc_type = new PBString("THEME");
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).property_no = property_no;
+					((c__assoc_sum_details)((PBArray)ist_assoc_list.assoc_sum_det)[ist_assoc_list.assoc_sum_det.Extend(ll_entry)]).sys_name = new PBString("CI");
 				}
 			}
-			// After this close, xx equals the list's new upper bound. If every query returned no
+			// After this close, ll_entry equals the list's new upper bound. If every query returned no
 			// rows, the list is left unchanged apart from any Extend calls, which are never
 			// reached in that case.
 			PBSQL.Close(PBSession.CurrentSession.rtthis, cs_crp_future);
