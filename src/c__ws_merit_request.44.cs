@@ -15,7 +15,7 @@ public partial class c__ws_merit_request:PBNonVisualObject
 		PBLong i = PBLong.DefaultValue;
 		PBLong j = PBLong.DefaultValue;
 		PBLong k = PBLong.DefaultValue;
-		PBLong l = PBLong.DefaultValue;
+		PBLong l_comment_id = PBLong.DefaultValue;
 		PBString l_ws_message = PBString.DefaultValue;
 		PBString l_note_type = PBString.DefaultValue;
 		PBString l_notify_text = PBString.DefaultValue;
@@ -113,15 +113,15 @@ public partial class c__ws_merit_request:PBNonVisualObject
 			}
 			if (l_action_id > new PBInt(0))
 			{
-				l = c__f_rs_set_comment.f_rs_set_comment(PBSystemFunctions.String((PBAny)(l_action_id)), new PBString("A"), l_reason_type, l_notify_text, l_resp_code);
+				l_comment_id = c__f_rs_set_comment.f_rs_set_comment(PBSystemFunctions.String((PBAny)(l_action_id)), new PBString("A"), l_reason_type, l_notify_text, l_resp_code);
 			}
 			else
 			{
-				l = c__f_rs_set_comment.f_rs_set_comment(l_resp_desc, new PBString("R"), l_reason_type, l_notify_text, l_resp_code);
+				l_comment_id = c__f_rs_set_comment.f_rs_set_comment(l_resp_desc, new PBString("R"), l_reason_type, l_notify_text, l_resp_code);
 			}
 			if (PBSystemFunctions.UpperBound(l_attachment) > new PBInt(0))
 			{
-				l_attach_file = l_nvo_notes.uo_note_attachment(l_request_id, l_action_id, l_attachment, l_attach_description, l_notify_text, l_resp_code, l);
+				l_attach_file = l_nvo_notes.uo_note_attachment(l_request_id, l_action_id, l_attachment, l_attach_description, l_notify_text, l_resp_code, l_comment_id);
 			}
 			if (PBSystemFunctions.UpperBound(l_note_types) > new PBInt(0))
 			{
@@ -185,7 +185,7 @@ public partial class c__ws_merit_request:PBNonVisualObject
 							}
 							if (PBSystemFunctions.UpperBound(l_attachment) > new PBInt(0))
 							{
-								l_attach_file = l_nvo_notes.uo_note_attachment(l_request_id, l_action_id, l_attachment, l_attach_description, l_notify_text, l_resp_code, l);
+								l_attach_file = l_nvo_notes.uo_note_attachment(l_request_id, l_action_id, l_attachment, l_attach_description, l_notify_text, l_resp_code, l_comment_id);
 							}
 							else
 							{
@@ -194,13 +194,13 @@ public partial class c__ws_merit_request:PBNonVisualObject
 							if (l_rc >= new PBInt(0))
 							{
 								l_ws_result.ws_message = new PBString("Success - Request comment successfully added to Request ") + PBSystemFunctions.String((PBAny)(l_request_id));
-								l_nvo_notes.uo_note_notify_new(l_resp_code, l_mail_id, l_note_type, ref l_notify_result, l_notify_to_item, l_notify_name_type_item, l_notify_name_code_item, l_notify_name_item, l_attachment, l_email_from_type, l_email_from, l_email_subject, l_link_to, l_manual_ind, l_mobile_no, l_notify_attach_item, l_request_id, l_action_id, l, email_type_bk, l_reason_type);
+								l_nvo_notes.uo_note_notify_new(l_resp_code, l_mail_id, l_note_type, ref l_notify_result, l_notify_to_item, l_notify_name_type_item, l_notify_name_code_item, l_notify_name_item, l_attachment, l_email_from_type, l_email_from, l_email_subject, l_link_to, l_manual_ind, l_mobile_no, l_notify_attach_item, l_request_id, l_action_id, l_comment_id, email_type_bk, l_reason_type);
 								break;
 							}
 							l_ws_result.ws_message = new PBString("Error inserting request_comment");
 							break;
 						case var case3Value1 when case3Value1 == new PBString("EMAIL")| case3Value1 == new PBString("SMS")| case3Value1 == new PBString("NOTES")| case3Value1 == new PBString("MSG"):
-							l_nvo_notes.uo_note_notify_new(l_resp_code, l_mail_id, l_note_type, ref l_notify_text, l_notify_to_item, l_notify_name_type_item, l_notify_name_code_item, l_notify_name_item, l_file_attach, l_email_from_type, l_email_from, l_email_subject, l_link_to, l_manual_ind, l_mobile_no, l_notify_attach_item, l_request_id, l_action_id, l, email_type_bk, l_reason_type);
+							l_nvo_notes.uo_note_notify_new(l_resp_code, l_mail_id, l_note_type, ref l_notify_text, l_notify_to_item, l_notify_name_type_item, l_notify_name_code_item, l_notify_name_item, l_file_attach, l_email_from_type, l_email_from, l_email_subject, l_link_to, l_manual_ind, l_mobile_no, l_notify_attach_item, l_request_id, l_action_id, l_comment_id, email_type_bk, l_reason_type);
 							l_ws_result.ws_message = l_notify_result;
 							break;
 						default:
