@@ -11,7 +11,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 	{
 		PBLong ws_status = PBLong.DefaultValue;
 		PBLong address_id = PBLong.DefaultValue;
-		PBLong lb_office_id = PBLong.DefaultValue;
+		PBLong ll_request_address_id = PBLong.DefaultValue;
 		PBLong ll_pos = PBLong.DefaultValue;
 		PBLong street_id = PBLong.DefaultValue;
 		PBLong ll_count = PBLong.DefaultValue;
@@ -380,9 +380,9 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					//same as the defaulted site
 					
 					
-					IPBValue[] request_out = new IPBValue[] {lb_office_id,location_id};
+					IPBValue[] request_out = new IPBValue[] {ll_request_address_id,location_id};
 					Sybase.PowerBuilder.DB.PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select address_id,location_id     from sr_requests    where request_id = ", " "}, new IPBValue[] {request_id}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {request_id}, request_out, new PBDataType[] {PBDataType.Long, PBDataType.Long}, c__traveller.GetCurrentApplication().sqlca);
-					lb_office_id = (PBLong)request_out[0];
+					ll_request_address_id = (PBLong)request_out[0];
 					location_id = (PBLong)request_out[1];
 					
 					
@@ -391,10 +391,10 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 					
 					// The request's main address is filled only when it is null or zero, so an
 					// existing main address is never replaced.
-					if(PBSystemFunctions.IsNull(lb_office_id) | lb_office_id == (PBLong)new PBInt(0)) {
+					if(PBSystemFunctions.IsNull(ll_request_address_id) | ll_request_address_id == (PBLong)new PBInt(0)) {
 						
 						
-						lb_office_id = address_id;
+						ll_request_address_id = address_id;
 						b_updated = new PBBoolean(true);
 						
 					}
@@ -420,7 +420,7 @@ public partial class c__ws_merit_request : Sybase.PowerBuilder.PBNonVisualObject
 						
 						// Both columns are always written. The one that was not blank keeps the
 						// value just read, except that a null read becomes a write of null.
-						Sybase.PowerBuilder.DB.PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update sr_requests    set address_id = ", ",   location_id = ", "    where request_id = ", " "}, new IPBValue[] {lb_office_id,location_id,request_id}), new IPBValue[] {lb_office_id,location_id,request_id}, c__traveller.GetCurrentApplication().sqlca);
+						Sybase.PowerBuilder.DB.PBSQL.Update(PBSession.CurrentSession.rtthis, new DBStatement(new string[]{"update sr_requests    set address_id = ", ",   location_id = ", "    where request_id = ", " "}, new IPBValue[] {ll_request_address_id,location_id,request_id}), new IPBValue[] {ll_request_address_id,location_id,request_id}, c__traveller.GetCurrentApplication().sqlca);
 						
 						
 						
