@@ -66,7 +66,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         PBString show_text = PBString.DefaultValue;
         PBUnboundedStringArray udf_showtext = new PBUnboundedStringArray();
         PBString security_group = PBString.DefaultValue;
-        PBBoolean do_it = PBBoolean.DefaultValue;
+        PBBoolean lb_validated = PBBoolean.DefaultValue;
         PBBoolean function_override = PBBoolean.DefaultValue;
         PBBoolean action_reqd_and_level_F = PBBoolean.DefaultValue;
         c__st_rs_code_ret st_args = SrfUdfDb.Create<c__st_rs_code_ret>();
@@ -86,7 +86,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         // login check returned. Status and message are kept from it and returned as they are when
         // validation fails.
         login_result = (c__login_result)(object)PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id, password));
-        do_it = login_result.validated;
+        lb_validated = login_result.validated;
         ws_status = login_result.ws_status;
         ws_message = login_result.ws_message;
         service_code = s_code;
@@ -111,7 +111,7 @@ public partial class c__ws_merit_request : PBNonVisualObject
         {
             main_access_level = (new PBString("A"));
         }
-        if ((bool)(do_it == new PBBoolean(false)))
+        if ((bool)(lb_validated == new PBBoolean(false)))
         {
             ls_args.ws_status = ws_status;
             ls_args.ws_message = ws_message;
