@@ -150,7 +150,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject
         Sybase.PowerBuilder.PBLong rtn = PBLong.DefaultValue;
         Sybase.PowerBuilder.PBLong cnt = PBLong.DefaultValue;
         Sybase.PowerBuilder.PBLong pos = PBLong.DefaultValue;
-        Sybase.PowerBuilder.PBString lb_result = PBString.DefaultValue;
+        Sybase.PowerBuilder.PBString ls_result = PBString.DefaultValue;
         Sybase.PowerBuilder.PBString name_guid = PBString.DefaultValue;
         Sybase.PowerBuilder.PBString email_address = PBString.DefaultValue;
         Sybase.PowerBuilder.PBString password = PBString.DefaultValue;
@@ -171,8 +171,8 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject
         rtnval = c__f_setup_transaction.f_setup_transaction();
         if ((bool)(rtnval != new Sybase.PowerBuilder.PBInt(0)))
         {
-            lb_result = new Sybase.PowerBuilder.PBString("Error connecting to the database");
-            return lb_result;
+            ls_result = new Sybase.PowerBuilder.PBString("Error connecting to the database");
+            return ls_result;
         }
         name_guid = c__f_get_guid.f_get_guid();
         user_type = new Sybase.PowerBuilder.PBString("CUSTOMER");
@@ -202,7 +202,7 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject
         // Any existing portal user with this e-mail blocks registration, and nothing is inserted.
         if ((bool)(cnt > new Sybase.PowerBuilder.PBInt(0)))
         {
-            lb_result = new Sybase.PowerBuilder.PBString("FAILED - EMAIL ADDRESS already exists");
+            ls_result = new Sybase.PowerBuilder.PBString("FAILED - EMAIL ADDRESS already exists");
         }
         else
         {
@@ -241,14 +241,14 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject
             rtnval = c__traveller.GetCurrentApplication().sqlca.SQLCode;
             if ((bool)(rtnval == new Sybase.PowerBuilder.PBInt(0)))
             {
-                lb_result = new Sybase.PowerBuilder.PBString("OK");
+                ls_result = new Sybase.PowerBuilder.PBString("OK");
                 // The REGISTER notice is sent only after a successful insert. name_no is passed in
                 // three argument positions, converted to a long each time.
                 c__f_rs_gen_notify_portal.f_rs_gen_notify_portal(name_guid, (Sybase.PowerBuilder.PBLong)name_no, new Sybase.PowerBuilder.PBString("REGISTER"), (Sybase.PowerBuilder.PBLong)name_no, (Sybase.PowerBuilder.PBLong)name_no);
             }
             else
             {
-                lb_result = new Sybase.PowerBuilder.PBString("FAILED");
+                ls_result = new Sybase.PowerBuilder.PBString("FAILED");
             }
             // Commit runs whether the insert succeeded or failed. AutoCommit is then switched back
             // on for later work on this connection.
@@ -263,6 +263,6 @@ public partial class c__ws_portal: Sybase.PowerBuilder.PBNonVisualObject
             // We did a select put a close here to rollback 
             PBSQL.Stop(PBSession.CurrentSession.rtthis,c__traveller.GetCurrentApplication().sqlca);
         }
-        return lb_result;
+        return ls_result;
     }
 }
