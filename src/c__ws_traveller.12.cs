@@ -191,21 +191,14 @@ public partial class c__ws_traveller : PBNonVisualObject {
     [PBFunctionAttribute("of_get_code_desc", PBModifier.Public, PBFunctionType.Function)]
     public virtual PBString of_get_code_desc(PBString a_type, PBString a_code) {
         PBString lc_description = PBString.DefaultValue;
-        PBString lc_ret;
-        PBString li_type;
-        PBString ll_ri;
-        li_type = a_type;
-        ll_ri = a_code;
-        lc_ret = new PBString("");
         {
             IPBValue[] _T = { lc_description };
-            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select description     from nucdescriptor    where descriptor_type = ", "    and descriptor_value = ", "    " }, new IPBValue[] { li_type, ll_ri }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { li_type, ll_ri }, _T, new PBDataType[] { PBDataType.String }, this.proptransobj);
+            PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select description     from nucdescriptor    where descriptor_type = ", "    and descriptor_value = ", "    " }, new IPBValue[] { a_type, a_code }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { a_type, a_code }, _T, new PBDataType[] { PBDataType.String }, this.proptransobj);
             lc_description = (PBString)_T[0];
         }
         if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull((PBAny)lc_description))) {
             lc_description = new PBString("");
         }
-        lc_ret = lc_description;
-        return lc_ret;
+        return lc_description;
     }
 }
