@@ -80,8 +80,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
         PBString ls_received_by = PBString.DefaultValue;
         PBString ls_facility_type = PBString.DefaultValue;
         PBString ls_temp = PBString.DefaultValue;
-        PBDate ls_period_from = PBDate.DefaultValue;
-        PBDate ls_period_to = PBDate.DefaultValue;
+        PBDate ld_period_from = PBDate.DefaultValue;
+        PBDate ld_period_to = PBDate.DefaultValue;
         PBDateTime ldtm_due_date = PBDateTime.DefaultValue;
         PBDateTime ldtm_due_time = PBDateTime.DefaultValue;
         PBDateTime ldtm_date_notified = PBDateTime.DefaultValue;
@@ -190,8 +190,8 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 // 0 means no limit.
                 ll_filter_value = PBSystemFunctions.Long((PBString)ls_filter_params[new PBLong(7)]);
                 ls_priority = (PBString)ls_filter_params[new PBLong(8)];
-                ls_period_from = PBSystemFunctions.Date((PBString)ls_filter_params[new PBLong(10)]);
-                ls_period_to = PBSystemFunctions.Date((PBString)ls_filter_params[new PBLong(11)]);
+                ld_period_from = PBSystemFunctions.Date((PBString)ls_filter_params[new PBLong(10)]);
+                ld_period_to = PBSystemFunctions.Date((PBString)ls_filter_params[new PBLong(11)]);
                 // Users at level 8 are always limited to their own computer_point as provider,
                 // whatever the filter says.
                 if ((bool)(ls_level_no == new PBString("8")))
@@ -258,16 +258,16 @@ public partial class c__ws_merit_request : PBNonVisualObject
                 }
                 // The period bounds may be replaced here according to the use-dates option, before
                 // they are checked.
-                c__f_get_dates.f_get_dates(ls_use_dates, ref ls_period_from, ref ls_period_to);
+                c__f_get_dates.f_get_dates(ls_use_dates, ref ld_period_from, ref ld_period_to);
                 // Date filtering is turned off when either bound is null or equals 1900-01-01. A
                 // range with only one end never produces half a condition.
                 if ((bool)(ls_use_dates != new PBString("N")))
                 {
-                    if ((bool)(PBSystemFunctions.IsNull(ls_period_from) | ls_period_from == PBSystemFunctions.Date(new PBString("1900-01-01"))))
+                    if ((bool)(PBSystemFunctions.IsNull(ld_period_from) | ld_period_from == PBSystemFunctions.Date(new PBString("1900-01-01"))))
                     {
                         ls_use_dates = new PBString("N");
                     }
-                    if ((bool)(PBSystemFunctions.IsNull(ls_period_to) | ls_period_to == PBSystemFunctions.Date(new PBString("1900-01-01"))))
+                    if ((bool)(PBSystemFunctions.IsNull(ld_period_to) | ld_period_to == PBSystemFunctions.Date(new PBString("1900-01-01"))))
                     {
                         ls_use_dates = new PBString("N");
                     }
@@ -477,23 +477,23 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         {
                             // Both bounds are set at 00:00:00, so the upper bound is midnight at
                             // the start of period_to.
-                            ls_sql_select += new PBString(" and (sr_requests.request_date >= TO_DATE('") + PBSystemFunctions.String(ls_period_from, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
-                            ls_sql_select += new PBString(" and (sr_requests.request_date <= TO_DATE ('") + PBSystemFunctions.String(ls_period_to, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.request_date >= TO_DATE('") + PBSystemFunctions.String(ld_period_from, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.request_date <= TO_DATE ('") + PBSystemFunctions.String(ld_period_to, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
                         }
                         else if ((bool)(ls_temp == new PBString("DUE")))
                         {
-                            ls_sql_select += new PBString(" and (sr_requests.booked_date >= TO_DATE('") + PBSystemFunctions.String(ls_period_from, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
-                            ls_sql_select += new PBString(" and (sr_requests.booked_date <= TO_DATE ('") + PBSystemFunctions.String(ls_period_to, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.booked_date >= TO_DATE('") + PBSystemFunctions.String(ld_period_from, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.booked_date <= TO_DATE ('") + PBSystemFunctions.String(ld_period_to, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
                         }
                         else if ((bool)(ls_temp == new PBString("STAGE")))
                         {
-                            ls_sql_select += new PBString(" and (sr_requests.status_date >= TO_DATE('") + PBSystemFunctions.String(ls_period_from, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
-                            ls_sql_select += new PBString(" and (sr_requests.status_date <= TO_DATE ('") + PBSystemFunctions.String(ls_period_to, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.status_date >= TO_DATE('") + PBSystemFunctions.String(ld_period_from, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.status_date <= TO_DATE ('") + PBSystemFunctions.String(ld_period_to, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
                         }
                         else if ((bool)(ls_temp == PBSystemFunctions.Upper(ls_system_type) + new PBString(" TYPE")))
                         {
-                            ls_sql_select += new PBString(" and (sr_requests.date_notified >= TO_DATE('") + PBSystemFunctions.String(ls_period_from, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
-                            ls_sql_select += new PBString(" and (sr_requests.date_notified <= TO_DATE ('") + PBSystemFunctions.String(ls_period_to, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.date_notified >= TO_DATE('") + PBSystemFunctions.String(ld_period_from, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
+                            ls_sql_select += new PBString(" and (sr_requests.date_notified <= TO_DATE ('") + PBSystemFunctions.String(ld_period_to, new PBString("dd-mm-yyyy")) + new PBString(" 00:00:00',") + new PBString("'DD-MM-YYYY HH24:MI:SS'))");
                         }
                     }
                     else
@@ -501,23 +501,23 @@ public partial class c__ws_merit_request : PBNonVisualObject
                         ls_temp = PBSystemFunctions.Upper(ls_date_type);
                         if ((bool)(ls_temp == new PBString("INPUT")))
                         {
-                            ls_sql_select += new PBString(" and (sr_requests.request_date >= '") + PBSystemFunctions.String(ls_period_from, new PBString("yyyy-mm-dd")) + new PBString("')");
-                            ls_sql_select += new PBString(" and (sr_requests.request_date <= '") + PBSystemFunctions.String(ls_period_to, new PBString("yyyy-mm-dd")) + new PBString("')");
+                            ls_sql_select += new PBString(" and (sr_requests.request_date >= '") + PBSystemFunctions.String(ld_period_from, new PBString("yyyy-mm-dd")) + new PBString("')");
+                            ls_sql_select += new PBString(" and (sr_requests.request_date <= '") + PBSystemFunctions.String(ld_period_to, new PBString("yyyy-mm-dd")) + new PBString("')");
                         }
                         else if ((bool)(ls_temp == new PBString("DUE")))
                         {
-                            ls_sql_select += new PBString(" and (sr_requests.booked_date >= '") + PBSystemFunctions.String(ls_period_from, new PBString("yyyy-mm-dd")) + new PBString("')");
-                            ls_sql_select += new PBString(" and (sr_requests.booked_date <= '") + PBSystemFunctions.String(ls_period_to, new PBString("yyyy-mm-dd")) + new PBString("')");
+                            ls_sql_select += new PBString(" and (sr_requests.booked_date >= '") + PBSystemFunctions.String(ld_period_from, new PBString("yyyy-mm-dd")) + new PBString("')");
+                            ls_sql_select += new PBString(" and (sr_requests.booked_date <= '") + PBSystemFunctions.String(ld_period_to, new PBString("yyyy-mm-dd")) + new PBString("')");
                         }
                         else if ((bool)(ls_temp == new PBString("STAGE")))
                         {
-                            ls_sql_select += new PBString(" and (sr_requests.status_date >= '") + PBSystemFunctions.String(ls_period_from, new PBString("yyyy-mm-dd")) + new PBString("')");
-                            ls_sql_select += new PBString(" and (sr_requests.status_date <= '") + PBSystemFunctions.String(ls_period_to, new PBString("yyyy-mm-dd")) + new PBString("')");
+                            ls_sql_select += new PBString(" and (sr_requests.status_date >= '") + PBSystemFunctions.String(ld_period_from, new PBString("yyyy-mm-dd")) + new PBString("')");
+                            ls_sql_select += new PBString(" and (sr_requests.status_date <= '") + PBSystemFunctions.String(ld_period_to, new PBString("yyyy-mm-dd")) + new PBString("')");
                         }
                         else if ((bool)(ls_temp == PBSystemFunctions.Upper(ls_system_type) + new PBString(" TYPE")))
                         {
-                            ls_sql_select += new PBString(" and (sr_requests.date_notified >= '") + PBSystemFunctions.String(ls_period_from, new PBString("yyyy-mm-dd")) + new PBString("')");
-                            ls_sql_select += new PBString(" and (sr_requests.date_notified <= '") + PBSystemFunctions.String(ls_period_to, new PBString("yyyy-mm-dd")) + new PBString("')");
+                            ls_sql_select += new PBString(" and (sr_requests.date_notified >= '") + PBSystemFunctions.String(ld_period_from, new PBString("yyyy-mm-dd")) + new PBString("')");
+                            ls_sql_select += new PBString(" and (sr_requests.date_notified <= '") + PBSystemFunctions.String(ld_period_to, new PBString("yyyy-mm-dd")) + new PBString("')");
                         }
                     }
                 }
