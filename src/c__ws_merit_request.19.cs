@@ -27,22 +27,22 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         PBString ls_address_type_new = PBString.DefaultValue;
         PBString ls_address_type_list = PBString.DefaultValue;
         PBString ls_address_type_curr = PBString.DefaultValue;
-        PBString ld_service_code = PBString.DefaultValue;
-        PBString ld_request_code = PBString.DefaultValue;
-        PBString ld_function_code = PBString.DefaultValue;
+        PBString ls_service_code = PBString.DefaultValue;
+        PBString ls_request_code = PBString.DefaultValue;
+        PBString ls_function_code = PBString.DefaultValue;
         PBString ls_sql = PBString.DefaultValue;
         PBString ls_sqlins = PBString.DefaultValue;
-        PBString ld_finalised_ind = PBString.DefaultValue;
-        PBString ld_count_only = PBString.DefaultValue;
-        PBString ld_house_number = PBString.DefaultValue;
-        PBString ld_house_suffix = PBString.DefaultValue;
-        PBString ld_street_name = PBString.DefaultValue;
-        PBString ld_street_type = PBString.DefaultValue;
-        PBString ld_locality = PBString.DefaultValue;
-        PBString ld_postcode = PBString.DefaultValue;
-        PBString ld_service_name = PBString.DefaultValue;
-        PBString ld_request_name = PBString.DefaultValue;
-        PBString ld_function_name = PBString.DefaultValue;
+        PBString ls_finalised_ind = PBString.DefaultValue;
+        PBString ls_count_only = PBString.DefaultValue;
+        PBString ls_house_number = PBString.DefaultValue;
+        PBString ls_house_suffix = PBString.DefaultValue;
+        PBString ls_street_name = PBString.DefaultValue;
+        PBString ls_street_type = PBString.DefaultValue;
+        PBString ls_locality = PBString.DefaultValue;
+        PBString ls_postcode = PBString.DefaultValue;
+        PBString ls_service_name = PBString.DefaultValue;
+        PBString ls_request_name = PBString.DefaultValue;
+        PBString ls_function_name = PBString.DefaultValue;
         PBBoolean lb_validated = PBBoolean.DefaultValue;
         PBDate ld_end_date = PBDate.DefaultValue;
         PBDate ld_start_date = PBDate.DefaultValue;
@@ -226,24 +226,24 @@ public partial class c__ws_merit_request : PBNonVisualObject {
         {
             // The order of these variables, the PBDataType list and the SELECT columns must all
             // match position for position.
-            lv_outputs = new IPBValue[] { ld_service_code, ld_request_code, ld_function_code, ll_request_id, ldt_request_date, ldt_booked_date, ld_finalised_ind, ld_count_only, ld_house_number, ld_house_suffix, ld_street_name, ld_street_type, ld_locality, ld_postcode, ld_request_name, ld_function_name, ll_address_id };
+            lv_outputs = new IPBValue[] { ls_service_code, ls_request_code, ls_function_code, ll_request_id, ldt_request_date, ldt_booked_date, ls_finalised_ind, ls_count_only, ls_house_number, ls_house_suffix, ls_street_name, ls_street_type, ls_locality, ls_postcode, ls_request_name, ls_function_name, ll_address_id };
             PBSQL.Fetch(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, dbc_address_hist, new DBStatement(new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}, DBFetchDirection.Next), new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long, PBDataType.DateTime, PBDataType.DateTime, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.Long}, lv_outputs);
-            ld_service_code = (PBString) lv_outputs[0];
-            ld_request_code = (PBString) lv_outputs[1];
-            ld_function_code = (PBString) lv_outputs[2];
+            ls_service_code = (PBString) lv_outputs[0];
+            ls_request_code = (PBString) lv_outputs[1];
+            ls_function_code = (PBString) lv_outputs[2];
             ll_request_id = (PBLong) lv_outputs[3];
             ldt_request_date = (PBDateTime) lv_outputs[4];
             ldt_booked_date = (PBDateTime) lv_outputs[5];
-            ld_finalised_ind = (PBString) lv_outputs[6];
-            ld_count_only = (PBString) lv_outputs[7];
-            ld_house_number = (PBString) lv_outputs[8];
-            ld_house_suffix = (PBString) lv_outputs[9];
-            ld_street_name = (PBString) lv_outputs[10];
-            ld_street_type = (PBString) lv_outputs[11];
-            ld_locality = (PBString) lv_outputs[12];
-            ld_postcode = (PBString) lv_outputs[13];
-            ld_request_name = (PBString) lv_outputs[14];
-            ld_function_name = (PBString) lv_outputs[15];
+            ls_finalised_ind = (PBString) lv_outputs[6];
+            ls_count_only = (PBString) lv_outputs[7];
+            ls_house_number = (PBString) lv_outputs[8];
+            ls_house_suffix = (PBString) lv_outputs[9];
+            ls_street_name = (PBString) lv_outputs[10];
+            ls_street_type = (PBString) lv_outputs[11];
+            ls_locality = (PBString) lv_outputs[12];
+            ls_postcode = (PBString) lv_outputs[13];
+            ls_request_name = (PBString) lv_outputs[14];
+            ls_function_name = (PBString) lv_outputs[15];
             ll_address_id = (PBLong) lv_outputs[16];
             // SQLCode 0 means a row was read. Any other code, whether end of data or an error,
             // stops the loop after this pass.
@@ -255,29 +255,29 @@ public partial class c__ws_merit_request : PBNonVisualObject {
                 ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).request_id = ll_request_id;
                 ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).request_date = PBSystemFunctions.Date((PBAny) ldt_request_date);
                 ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).due_date = PBSystemFunctions.Date((PBAny) ldt_booked_date);
-                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).count_only = ld_count_only;
-                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).finalised_ind = ld_finalised_ind;
-                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).function_name = ld_function_name;
-                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).request_name = ld_request_name;
-                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).house_number = ld_house_number;
-                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).house_suffix = ld_house_suffix;
-                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).street_name = ld_street_name;
-                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).street_type = ld_street_type;
-                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).locality_name = ld_locality;
-                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).postcode = ld_postcode;
-                lv_outputs = new IPBValue[] { ld_service_name };
+                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).count_only = ls_count_only;
+                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).finalised_ind = ls_finalised_ind;
+                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).function_name = ls_function_name;
+                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).request_name = ls_request_name;
+                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).house_number = ls_house_number;
+                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).house_suffix = ls_house_suffix;
+                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).street_name = ls_street_name;
+                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).street_type = ls_street_type;
+                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).locality_name = ls_locality;
+                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).postcode = ls_postcode;
+                lv_outputs = new IPBValue[] { ls_service_name };
                 // The service name is looked up once for each row, through sqlsaa. A missing
                 // service code gives a null name here.
-                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select service_name " + "    from sr_service_types " + "   where service_code = ", " "}, new IPBValue[] { ld_service_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false)}), new IPBValue[] { ld_service_code}, lv_outputs, new PBDataType[] { PBDataType.String}, sqlsaa);
-                ld_service_name = (PBString) lv_outputs[0];
+                PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] {"select service_name " + "    from sr_service_types " + "   where service_code = ", " "}, new IPBValue[] { ls_service_code}), new DBOutputVarInfo[] { new DBOutputVarInfo(false)}), new IPBValue[] { ls_service_code}, lv_outputs, new PBDataType[] { PBDataType.String}, sqlsaa);
+                ls_service_name = (PBString) lv_outputs[0];
                 // A null name becomes an empty string, so callers never receive a null
                 // service_name.
-                if ((bool) PBSystemFunctions.IsNull((PBAny) ld_service_name))
+                if ((bool) PBSystemFunctions.IsNull((PBAny) ls_service_name))
                 {
-                    ld_service_name = new PBString("");
+                    ls_service_name = new PBString("");
                 }
                 
-                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).service_name = ld_service_name;
+                ((c__address_history_details) ((PBArray) request_list.address_history_dets)[request_list.address_history_dets.Extend((int) ll_counter)]).service_name = ls_service_name;
             }
             
         } while (!(((bool) (c__traveller.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)))));
