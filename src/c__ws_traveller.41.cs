@@ -17,7 +17,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 		//            -3 = DataSource Error
 		// PowerScript local variable declarations and initializations
 
-		PBLong ls_ret=PBLong.DefaultValue;
+		PBLong ll_ret=PBLong.DefaultValue;
 		PBLong li_cnt=PBLong.DefaultValue;
 		PBLong li_cnt1=PBLong.DefaultValue;
 		PBUnboundedLongArray li_udf_number=new PBUnboundedLongArray();
@@ -56,7 +56,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 		lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 		
 		lb_success = lnv_login.validated;
-		ls_ret = lnv_login.ws_status;
+		ll_ret = lnv_login.ws_status;
 		ls_db_message = lnv_login.ws_message;
 		
 		// On a failed login no database work is done. The caller gets the login's own status and
@@ -64,7 +64,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 		if (lb_success == (new PBBoolean(false))) 
 		{
 			lnv_ud.ws_message = ls_db_message;
-			lnv_ud.ws_status = ls_ret;
+			lnv_ud.ws_status = ll_ret;
 		} 
 		else 
 		{
@@ -165,8 +165,8 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 
 				// Only SQLCode 0 counts as an existing row. Any other code, including not-found,
 				// takes the insert path below.
-				ls_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-				if (ls_ret == new PBLong(0)) 
+				ll_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+				if (ll_ret == new PBLong(0)) 
 				{
 					// A stored null is treated as an empty string. Without this, the comparison
 					// with the incoming value would not evaluate as a plain true or false.
@@ -212,10 +212,10 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 								ls_class_code}, c__traveller.GetCurrentApplication().sqlca);
 						}
 
-						ls_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+						ll_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
 						// Each field is committed or rolled back on its own. A failure on a later
 						// field does not undo earlier ones that were already committed.
-						if (((ls_ret == (new PBInt(0))))) 
+						if (((ll_ret == (new PBInt(0))))) 
 						{
 							// EXECSQL commit;
 							Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
@@ -300,8 +300,8 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 							ls_class_code}, c__traveller.GetCurrentApplication().sqlca);
 					}
 
-					ls_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
-					if (ls_ret == (new PBInt(0))) 
+					ll_ret = c__traveller.GetCurrentApplication().sqlca.SQLCode;
+					if (ll_ret == (new PBInt(0))) 
 					{
 						// EXECSQL commit;
 						Sybase.PowerBuilder.DB.PBSQL.Commit(Sybase.PowerBuilder.Web.PBSession.CurrentSession.rtthis, c__traveller.GetCurrentApplication().sqlca);
@@ -342,7 +342,7 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 		//Retrieve list of documents currently associated with the specified meritID
 		// PowerScript local variable declarations and initializations
 
-		PBLong ls_ret=PBLong.DefaultValue;
+		PBLong ll_ret=PBLong.DefaultValue;
 		PBLong ll_pos=PBLong.DefaultValue;
 		PBString ls_docmgmt=PBString.DefaultValue;
 		PBString ls_system=PBString.DefaultValue;
@@ -360,12 +360,12 @@ public partial class c__ws_traveller : PBNonVisualObject    {
 		lnv_login = PBSystemFunctions.PBClone(c__f_check_login.f_check_login(user_id,password));
 		
 		lb_success = lnv_login.validated;
-		ls_ret = lnv_login.ws_status;
+		ll_ret = lnv_login.ws_status;
 		ls_db_message = lnv_login.ws_message;
 		
 		if (lb_success == (new PBBoolean(false))) 
 		{
-			lo_request_list.ws_status = ls_ret;
+			lo_request_list.ws_status = ll_ret;
 			lo_request_list.ws_message = ls_db_message;
 		} 
 		else 
